@@ -1,0 +1,374 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Drawing.Imaging;
+using Steema.TeeChart;
+using ObteTo.Gcb.API;
+using ObteTo.Gcb.Commodities;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Security;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Settings;
+using FeatureFlag = ObteTo.Gcb.Extensibility.HandlersHelper.FeatureFlag;
+using XtremeCommandBars;
+using Comp = ObteTo.Gdm.Extensibility.DataChartComponent;
+
+namespace ObteTo.Gcb.Extensibility
+{
+	public partial class CurveDataChart : UserControl, IAppExt, ObteTo.Gdm.Extensibility.IApp, IGcbAPI, IGdmBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ISubscriber, ICmdHandler
+	{
+		/// <summary>
+		/// Sets the enabled and checked state of each command this view handles. Any command not
+		/// matched below, and not inside one of the id ranges in the default branch, is left with
+		/// e.Handled false so another handler can decide it.
+		/// </summary>
+		[CLSCompliant(false)]
+		public void UpdateCommand(IdeCmdUpdateEventArgs e)
+		{
+			// Subscribers are raised first and get the first say. If one of them marks the command
+			// handled, none of the rules below are applied to it.
+			RaiseCmdUpdate(this, e);
+
+			if (e.Handled) return;
+
+			switch (e.CmdId)
+			{
+				case 1417:
+					// Needs a chart-capable view mode and at least one series, since the command
+					// has nothing to act on in an empty chart.
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries) && _SeriesList.Count > 0;
+					e.Handled = true;
+					break;
+				case 1410:
+					e.Checked = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Enabled = true;
+					e.Handled = true;
+					break;
+				case 1411:
+					e.Checked = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.LegendNumeric);
+					e.Enabled = true;
+					e.Handled = true;
+					break;
+				case 1479:
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 905:
+				case 1404:
+				case 1444:
+					e.Enabled = false;
+					e.Handled = true;
+					break;
+				case 558:
+				case 754:
+				case 766:
+				case 804:
+					// Curves loaded in any view kind are enough. In the Products and Shapes views
+					// the grid rows count as well, so the command stays available there with no
+					// curves as long as the grid has rows.
+					e.Enabled = _Curves.Count > 0 || (((_ViewKind == ViewKind.Products || _ViewKind == ViewKind.Shapes) && DataGrid.RowCount > 0));
+					e.Handled = true;
+					break;
+				case 767:
+					// Only a null check is made on _CurveTenors, so an empty non-null collection
+					// still enables the command. Products and Shapes views enable it whether or
+					// not tenors exist.
+					e.Enabled = _CurveTenors != null || (_ViewKind == ViewKind.Products || _ViewKind == ViewKind.Shapes);
+					e.Handled = true;
+					break;
+				case 768:
+					// Enabled when the clipboard holds either curve URIs or shape URIs. The
+					// clipboard is read on every update request.
+					e.Enabled = ClipboardManager.ContainsUris(UriBase.IsCurveUri) || ClipboardManager.ContainsUris(UriBase.IsShapeUri);
+					e.Handled = true;
+					break;
+				case 765:
+					e.Enabled = _Curves.Count > 0 || _OnDates.Count > 0 || _ViewKind == ViewKind.Products;
+					e.Handled = true;
+					break;
+				case 1910:
+					e.Enabled = _Curves.Count > 0 || _ViewKind == ViewKind.Shapes;
+					e.Handled = true;
+					break;
+				case 910:
+					e.Enabled = _ViewCurves.Count > 0;
+					e.Handled = true;
+					break;
+				case 833:
+					e.Enabled = _Curves.Count > 0;
+					e.Handled = true;
+					break;
+				case 753:
+				case 755:
+					// Needs at least two columns. With a single column there is nothing to reorder
+					// or compare against.
+					e.Enabled = _ColumnList.Count > 1;
+					e.Handled = true;
+					break;
+				case 505:
+				case 506:
+					e.Enabled = _SeriesList.Count > 0;
+					e.Handled = true;
+					break;
+				case 1400:
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1421:
+					// The tick shows the view-wide chart type only when no series is under the hit
+					// point. When a series is hit, Checked is left as it arrived, so a per-series
+					// state set elsewhere is not overwritten. This rule holds for every chart and
+					// surface type case below.
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Bar;
+					// 2D chart types are mutually exclusive with the Grid3D attribute. The surface
+					// types further down use the opposite test, so exactly one of the two groups
+					// is enabled at a time.
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1420:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Line;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1425:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Pie;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1424:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackedArea;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1423:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Area;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1422:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Arrow;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1429:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.HorizBar;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1431:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackedBar;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1432:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Step;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1436:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackedHorizBar;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1434:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.FastLine;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1437:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Point;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1435:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Bubble;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1477:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.HighLow;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1475:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Gantt;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1478:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Histogram;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1474:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Candle;
+					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1433:
+					// Surface commands compare against _SurfaceType, not _ChartType. The 3D
+					// selection is therefore tracked apart from the 2D chart type.
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Surface;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1455:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.WaterFall;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1456:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.ColorGrid;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1457:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Tower;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1464:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.TriSurface;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1465:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Isosurface;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1454:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Contour;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1430:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Points3D;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1473:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Polar3D;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1476:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Bar3D;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1463:
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Vector3D;
+					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1418:
+					e.Checked = View3D;
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1412:
+					e.Checked = AllowRotate;
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1438:
+					e.Checked = ShowLabels;
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1413:
+					e.Checked = ShowLegends;
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1448:
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
+					e.Handled = true;
+					break;
+				case 1414:
+				case 1415:
+				case 1439:
+					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries) && _SeriesList.Count > 0;
+					e.Handled = true;
+					break;
+				case 1007:
+					// Grid placement commands work like radio buttons over the single
+					// _GridPlacement value. They are enabled only in Interactive mode, not in
+					// ASeries mode.
+					e.Checked = _GridPlacement == DataGridPlacement.Bottom;
+					e.Enabled = _ViewMode == DataChartViewMode.Interactive;
+					e.Handled = true;
+					break;
+				case 1009:
+					e.Checked = _GridPlacement == DataGridPlacement.Right;
+					e.Enabled = _ViewMode == DataChartViewMode.Interactive;
+					e.Handled = true;
+					break;
+				case 1008:
+					e.Checked = _GridPlacement == DataGridPlacement.Top;
+					e.Enabled = _ViewMode == DataChartViewMode.Interactive;
+					e.Handled = true;
+					break;
+				case 1010:
+					e.Checked = _GridPlacement == DataGridPlacement.Left;
+					e.Enabled = _ViewMode == DataChartViewMode.Interactive;
+					e.Handled = true;
+					break;
+				case 938:
+					e.Enabled = SupportsLiveUpdates;
+					// Checked is tied to Enabled so that a view unable to take live updates never
+					// shows the command ticked, even if LiveUpdates is true.
+					e.Checked = LiveUpdates && e.Enabled;
+					e.Handled = true;
+					break;
+				case 1215:
+				case 1452:
+					e.Checked = false;
+					e.Enabled = false;
+					e.Handled = true;
+					break;
+				case 751:
+				case 752:
+				case 1522:
+				case 1523:
+					e.Enabled = false;
+					e.Handled = true;
+					break;
+				default:
+					// Column-visibility commands take consecutive ids starting at -281, one per
+					// column. With 3 columns the range is -281 to -279. The control's Parameter is
+					// used as the list index, not the id, so each Parameter must stay within 0 to
+					// Count-1. With no columns the range ends below its start.
+					if (e.CmdId.IsBetween(-281, -281 + (_ColumnList.Count - 1)))
+					{
+						e.Checked = _ColumnList[((ICommandBarControl)e.Control).Parameter].Visible;
+						e.Handled = true;
+						break;
+					}
+					else if (e.CmdId.IsBetween(-82201, -82189)) // Chart Theme
+					{
+						// Theme ids run from -82201 up to -82189. The distance from -82201 is
+						// compared with the enum's integer value, so id -82198 ticks the theme
+						// whose value is 3. Reordering the enum changes which entry is ticked.
+						e.Checked = ((int)ChartTheme == Math.Abs(((ICommandBarControl)e.Control).Id - (-82201)));
+						e.Handled = true;
+						break;
+					}
+					else if (e.CmdId.IsBetween(-82251, -82230)) // Chart Palette
+					{
+						// Palette ids run from -82251 up to -82230 and use the same offset rule.
+						// Id -82245 ticks the palette whose value is 6.
+						e.Checked = ((int)ChartPalette == Math.Abs(((ICommandBarControl)e.Control).Id - (-82251)));
+						e.Handled = true;
+					}
+					// Ids outside every range fall out of the switch with Handled still false.
+					break;
+			}
+		}
+	}
+}

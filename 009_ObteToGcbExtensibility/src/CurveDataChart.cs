@@ -1,0 +1,609 @@
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using ObteTo.Gcb.API;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Base.API;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Extensibility.DataCharts;
+using ObteTo.Gdm.Resources;
+using Steema.TeeChart;
+using Steema.TeeChart.Styles;
+using Ixbetia.WinACL;
+
+namespace ObteTo.Gcb.Extensibility
+{
+    public partial class CurveDataChart : UserControl, IAppExt, IApp, IGcbAPI, ObteTo.Gdm.API.IGdmBaseAPI,
+        IDataChartExt, IDataChart, ObteTo.Gdm.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler
+    {
+
+	#region Member Variables
+
+        private IdeAppExt _IdeApp;
+		private bool _Initialized;
+		private readonly DataGridViewColumnCollection _ColumnList;
+		private readonly SeriesCollection _SeriesList;
+		
+		private DataChartViewMode _HitOrigin;
+		private readonly DataChartsExt.StatusesInfoExt _Statuses;
+		private CurveTenors _CurveTenors;
+		private CurveSeries _CurveSeries;
+		private ProductInfo _Product;
+		private ContractData _ContractData;
+		private ContractDataSeries _ContractDataSeries;
+		private SeriesRangeInfo _RangeInfo;
+		private ShapeInfo _ShapeInfo;
+		private PeriodCodeValues _ContractValues;
+		private ChartClickedPart _ChartHitInfo;
+		private Point _ChartHitPoint;
+		private Steema.TeeChart.Tools.NearestPoint _SeriesPointTool;
+		private Steema.TeeChart.Tools.Rotate _RotateTool;
+		private ContextToolTip _GridToolTip;
+		private ContextToolTip _ChartToolTip;
+		private Point _ChartTipHit;
+		private bool _IsBusy;
+		private bool _ByCode;
+		private bool _Closing;
+		private bool _Abort;
+		private ViewKind _ViewKind;
+		private DataChartAttribute _Attributes;
+		private DataChartViewMode _ViewMode;
+		private ChartType _ChartType;
+		private ChartTheme _ChartTheme;
+		private bool _Changed;
+		private string _IndexFormat;
+		private string _DateTimeFormat;
+		private string _DateFormat;
+		private string _TimeFormat;
+		private List<OnSkippedUrisEventHandler> e_OnSkippedUris;
+		private List<EventHandler> e_RangeChanged;
+		private List<IdeCmdExecuteEventHandler> e_CmdExecute;
+		private List<IdeCmdUpdateEventHandler> e_CmdUpdate;
+		private List<ExceptionEventHandler> e_OnException;
+		private IContainer components;
+		internal AxXtremeDockingPane.AxDockingPane DkPane1;
+		internal System.Windows.Forms.Panel pnlBase;
+		internal ThemedPanel pnlChart;
+		internal TChart DataChart;
+		internal System.Windows.Forms.Panel pnlGrid;
+		internal DataGridView DataGrid;
+		internal OnDatePicker DatePkr;
+		internal BandList blTenors;
+		internal BandList blTimeZones;
+		internal BandList blMonths;
+		internal BandList blYears;
+		internal BandList blProfiles;
+		private bool? _SupportsLiveUpdates;
+
+		#endregion
+
+        #region ICmdHandler Implementation
+
+        [CLSCompliant(false)]
+        public void ExecCommand(
+            ObteTo.Gdm.Extensibility.IdeCmdExecuteEventArgs e)
+        {
+            // This must stay ahead of the switch; if it moves after, subscribers can no longer
+            // override any built-in command.
+            RaiseCmdExecute(this, e);
+            if (e.Handled) { return; }
+
+            switch (e.CmdId)
+            {
+                case (int)CmdIds.ViewChartGrid:
+
+                    // This is a toggle. Any mode other than ChartOnly, including ChartSurface,
+                    // returns to ChartOnly, so pressing Grid while in Surface mode goes back to
+                    // the chart alone and does not switch to the grid.
+                    ViewMode = (_ViewMode == DataChartViewMode.ChartOnly) ?
+                        DataChartViewMode.ChartGrid :
+                        DataChartViewMode.ChartOnly;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ViewChartSurface:
+
+                    // This works like the grid toggle. Leaving ChartSurface or ChartGrid always
+                    // returns to ChartOnly first.
+                    ViewMode = (_ViewMode == DataChartViewMode.ChartOnly) ?
+                        DataChartViewMode.ChartSurface :
+                        DataChartViewMode.ChartOnly;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.EditChartSettings:
+
+                    ShowChartSettings();
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ViewContractConversions:
+
+                    ShowConversions();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.EditProperties:
+
+                    ShowProperties();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.ViewProcessLog:
+
+                    ShowProcessLog();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.FileRefresh:
+
+                    RefreshData();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.FileExport:
+
+                    Export();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.PrintPreview:
+
+                    PrintPreview();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.Print:
+
+                    Print();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.EditUndo:
+                case (int)StdIds.EditRedo:
+                case (int)StdIds.EditCopy:
+                case (int)StdIds.EditPaste:
+                case (int)StdIds.EditCut:
+
+                    // While a cell is being edited, the clipboard and undo commands go to the cell
+                    // editor through GdmGlobals. Otherwise only Copy and Paste act on the grid as
+                    // a whole, and Undo, Redo and Cut are consumed with no effect. All five are
+                    // marked handled either way.
+                    if (DataGrid.IsCurrentCellInEditMode)
+                    {
+                        GdmGlobals.ProcessEditCmd(e.CmdId);
+                    }
+                    else
+                    {
+                        switch (e.CmdId)
+                        {
+                            case (int)StdIds.EditCopy:
+
+                                // Copying without an editor copies the current grid selection.
+                                DataGrid.CopyToClipboard();
+                                break;
+
+                            case (int)StdIds.EditPaste:
+
+                                DataGrid.PasteFromClipboard();
+                                break;
+                        }
+                    }
+
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.CopyToClipboard:
+
+                    Dialogs.ShowCopyToClipboard(DataGrid);
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.SelectAll:
+
+                    DataGrid.SelectAll();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.FileSave:
+
+                    Save();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.ClearAll:
+
+                    ClearAll();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.CopyUris:
+
+                    CopyUris();
+                    e.Handled = true;
+                    break;
+
+                case (int)StdIds.PasteUris:
+
+                    PasteUris();
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ToggleStatusColumn:
+
+                    ShowActions = !ShowActions;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ToggleStatuses:
+
+                    ShowStatuses = !ShowStatuses;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ToggleLiveUpdates:
+
+                    LiveUpdates = !LiveUpdates;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ToggleShowTenorSources:
+
+                    ShowTenorSources = !ShowTenorSources;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ToggleShowUnseenTenors:
+
+                    ShowUnseenTenors = !ShowUnseenTenors;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartDot:
+
+                    SetChartType(ChartType.Dot);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartLine:
+
+                    SetChartType(ChartType.Line);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartArea:
+
+                    SetChartType(ChartType.Area);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartBar:
+
+                    SetChartType(ChartType.Bar);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartBox:
+
+                    SetChartType(ChartType.Box);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartPie:
+
+                    SetChartType(ChartType.Pie);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartDoughnut:
+
+                    SetChartType(ChartType.Doughnut);
+                    e.Handled = true;
+                    break;
+                
+                case (int)CmdIds.SetChartMarksman:
+
+                    SetChartType(ChartType.Marksman);
+                    e.Handled = true;
+                    break;
+                
+                case (int)CmdIds.SetChartFunnel:
+
+                    SetChartType(ChartType.Funnel);
+                    e.Handled = true;
+                    break;
+                
+                case (int)CmdIds.SetChartPyramid:
+
+                    SetChartType(ChartType.Pyramid);
+                    e.Handled = true;
+                    break;
+                
+                case (int)CmdIds.SetChartBubble:
+
+                    SetChartType(ChartType.Bubble);
+                    e.Handled = true;
+                    break;
+                
+                case (int)CmdIds.SetChartPoint:
+
+                    SetChartType(ChartType.Point);
+                    e.Handled = true;
+                    break;
+                    
+                case (int)CmdIds.SetChartRoulette:
+
+                    SetChartType(ChartType.Roulette);
+                    e.Handled = true;
+                    break;
+                    
+                case (int)CmdIds.SetChartTagCloud:
+
+                    SetChartType(ChartType.TagCloud);
+                    e.Handled = true;
+                    break;
+                    
+                // The thermometer command maps to ChartType.Circular, not to a type named after
+                // it.
+                case (int)CmdIds.SetChartTermometer:
+
+                    SetChartType(ChartType.Circular);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartLinearGauge:
+
+                    SetChartType(ChartType.LinearGauge);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetChartNumericGauge:
+
+                    SetChartType(ChartType.NumericGauge);
+                    e.Handled = true;
+                    break;
+                 
+                case (int)CmdIds.SetSurfaceLine:
+
+                    SurfaceType = ChartType.SurfaceLine;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfacePoint:
+
+                    SurfaceType = ChartType.SurfacePoint;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfaceTriangle:
+
+                    SurfaceType = ChartType.SurfaceTriangle;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfaceArrow:
+
+                    SurfaceType = ChartType.SurfaceArrow;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfacePolygon:
+
+                    SurfaceType = ChartType.SurfacePolygon;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfaceStar:
+
+                    SurfaceType = ChartType.SurfaceStar;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfaceUnion:
+
+                    SurfaceType = ChartType.SurfaceUnion;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfaceContour:
+
+                    SurfaceType = ChartType.SurfaceContour;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfaceVector:
+
+                    SurfaceType = ChartType.SurfaceVector;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfaceCube:
+
+                    SurfaceType = ChartType.SurfaceCube;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.SetSurfaceGrid:
+
+                    SurfaceType = ChartType.SurfaceGrid;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.CopyChartToClipboard:
+
+                    // Copies the chart as a PNG image. The grid data is not included.
+                    DataChart.Export.Image.PNG.CopyToClipboard();
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ShowChartLegend:
+
+                    ShowLegends = !ShowLegends;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ShowChartLabels:
+
+                    ShowLabels = !ShowLabels;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.AllowChartRotate:
+
+                    AllowRotate = !AllowRotate;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ChartToggle3D:
+
+                    View3D = !View3D;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.UndoChartChanges:
+
+                    // Clearing the zoom history before Undo makes Undo fall back to the chart's
+                    // unzoomed state, instead of stepping back one zoom level.
+                    DataChart.Zoom.HistorySteps.Clear();
+                    DataChart.Zoom.Undo();
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ChartZoomOut:
+
+                    // ZoomPercent with a value above 100 widens the visible range, which zooms
+                    // out. A value below 100 zooms in, so 110 and 90 each change the view by about
+                    // ten percent.
+                    DataChart.Zoom.ZoomPercent(110);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ChartZoomIn:
+
+                    DataChart.Zoom.ZoomPercent(90);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.DataGridVisible:
+
+                    // DataGridVisible sets the placement to None rather than toggling it, so this
+                    // command always hides the grid.
+                    GridPlacement = DataGridPlacement.None;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.DataGridLeft:
+
+                    GridPlacement = DataGridPlacement.Left;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.DataGridRight:
+
+                    GridPlacement = DataGridPlacement.Right;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.DataGridBottom:
+
+                    GridPlacement = DataGridPlacement.Bottom;
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.RestoreOriginalChartColors:
+
+                    // The command id is passed as the mode so that SetSeriesColor can tell a
+                    // restore apart from a change. The colour argument of 0 has no meaning here.
+                    SetSeriesColor((int)CmdIds.RestoreOriginalChartColors, 0);
+                    e.Handled = true;
+                    break;
+
+                case (int)CmdIds.ChangeSeriesColor:
+
+                    // A color only exists when the command came from a color-selector control. If
+                    // it came from anywhere else, the command is still marked handled, but no
+                    // series color changes.
+                    if (e.Control != null &&
+                        e.Control.IsType<XtremeCommandBars.CommandBarControlColorSelector>())
+                    {
+                        // The selector's Color is converted to an int and passed through as is.
+                        SetSeriesColor((int)CmdIds.ChangeSeriesColor, Convert.ToInt32(e.Control.AsType<XtremeCommandBars.CommandBarControlColorSelector>().Color));
+                    }
+                    e.Handled = true;
+                    break;
+
+                default:
+
+                    if (e.CmdId.IsBetween(
+                        (int)CmdIds.DataGridFieldVisibilityStart,
+                        ((int)CmdIds.DataGridFieldVisibilityStart +
+                        (_ColumnList.Count - 1))))
+                    {
+                        // The column-visibility range is sized from _ColumnList.Count, so a menu
+                        // id maps to a column only while the column set stays the same. The column
+                        // itself is looked up by the control's Parameter, which is used as the
+                        // column name, not by its id offset.
+                        _ColumnList[e.Control.Parameter].Visible = !
+                          _ColumnList[e.Control.Parameter].Visible;
+
+                        // The Status column needs taller rows. Setting RowCount to zero first
+                        // drops the existing rows, so the new template height applies when the
+                        // rows are recreated at _ViewTenors.Count. For example, 28 pixels with
+                        // Status shown and 22 with it hidden.
+                        if (string.CompareOrdinal(e.Control.Parameter, "Status") == 0)
+                        {
+                            DataGrid.RowCount = 0;
+                            DataGrid.RowTemplate.Height = _ColumnList["Status"].Visible ? 28 : 22;
+                            DataGrid.RowCount = _ViewTenors.Count;
+                        }
+
+                        e.Handled = true;
+                    }
+                    else
+                        if (e.CmdId.IsBetween(
+                        (int)CmdIds.ChartThemeMetro,
+                        (int)CmdIds.ChartThemeICE))
+                    {
+                        // The theme is the command's offset from ChartThemeMetro. This relies on
+                        // the theme command ids being consecutive and in the same order as the
+                        // ChartTheme values. For example, ChartThemeMetro + 2 selects the theme
+                        // whose value is 2. The IsBetween check has already kept the offset
+                        // non-negative.
+                        ChartTheme = (ChartTheme)(Math.Abs(e.Control.Id - (int)CmdIds.ChartThemeMetro));
+                        e.Handled = true;
+                    }
+                    else
+                        if (e.CmdId.IsBetween(
+                        (int)CmdIds.ChartColorPaletteiPad,
+                        (int)CmdIds.ChartColorPalettePepper))
+                    {
+                        // The palette is chosen the same way, by offset from
+                        // ChartColorPaletteiPad, so the palette command ids must follow the
+                        // ChartPalette order.
+                        ChartPalette = (ChartPalette)(Math.Abs(e.Control.Id - (int)CmdIds.ChartColorPaletteiPad));
+                        e.Handled = true;
+                    }
+
+                    break;
+            }
+        }
+        /// <summary>
+        /// These overloads wrap menu and task command arguments in the execute form, so that every
+        /// entry point follows the same subscriber-first dispatch.
+        /// </summary>
+        [CLSCompliant(false)]
+        public void ExecCommand(ObteTo.Gdm.Extensibility.IdeMenuCmdEventArgs e)
+        { ExecCommand(new ObteTo.Gdm.Extensibility.IdeCmdExecuteEventArgs(e)); }
+        [CLSCompliant(false)]
+        public void ExecCommand(ObteTo.Gdm.Extensibility.IdeTaskCmdEventArgs e)
+        { ExecCommand(new ObteTo.Gdm.Extensibility.IdeCmdExecuteEventArgs(e)); }
+
+        #endregion
+    }
+}

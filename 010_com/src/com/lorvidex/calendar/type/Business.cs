@@ -1,0 +1,16 @@
+using System.Runtime.Versioning;
+using org.joda.time;
+using org.json;
+
+
+namespace com.lorvidex.calendar.type
+{
+	/// <summary>
+	/// This class is a Daily calendar with no overrides.
+	/// </summary>
+	public class Business : Daily
+    {
+		public Business() {}
+		public Business( CalendarCode p1 ) {}
+	}
+}

@@ -1,0 +1,11 @@
+namespace com.lorvidex.data
+{
+    /// <summary>
+    /// Empty placeholder type with only a constructor.
+    /// </summary>
+    public class ColumnType
+    {
+        public ColumnType()
+        {}
+    }
+}

@@ -1,0 +1,10 @@
+namespace org.drools.builder
+{
+	/// <summary>
+	/// This class has no members; it exists only so that code naming the type compiles.
+	/// </summary>
+	public class KnowledgeBuilder
+	{
+
+	}
+}

@@ -1,0 +1,361 @@
+namespace ObteTo.Gdm{[System.Flags()]
+public enum ActionOption : int {
+        None = 0,
+    
+    Clickable = 1,
+    
+    DoubleClickable = 2,
+    
+    Configurable = 4,
+    
+    Toggleable = 8,
+    
+    Disabled = 1073741824,
+    
+    Selected = -2147483648,
+}
+
+public enum AppHostType : int {
+        None = 0,
+    
+    Gdm = 1,
+    
+    Gdb = 2,
+    
+    GcbRT = 3,
+    
+    Excel = 4,
+}
+
+[System.Flags()]
+public enum CommandBarControlOption : int {
+        None = 0,
+    
+    BeginGroup = 1,
+    
+    Enabled = 2,
+    
+    Checked = 4,
+    
+    Visible = 8,
+    
+    DefaultItem = 16,
+    
+    Toggleable = 32,
+    
+    Temporary = 64,
+    
+    Stretched = 128,
+    
+    RightAlign = 256,
+    
+    HideCustomize = 512,
+    
+    Icon = 1024,
+    
+    Caption = 2048,
+    
+    Disabled = 4096,
+    
+    Invisible = 8192,
+    
+    Wrapped = 16384,
+    
+    Default = Visible | Enabled,
+    
+    IconAndCaption = (Icon | Caption),
+}
+
+[System.Flags()]
+public enum CommandBarOption : int {
+        None = 0,
+    
+    NotCustomizable = 1,
+    
+    Stretched = 2,
+    
+    HideMenuBar = 4,
+    
+    FlatToolBar = 8,
+    
+    HideWrap = 16,
+    
+    Hidden = 32,
+    
+    Default = (Stretched | NotCustomizable),
+}
+
+[System.Flags()]
+public enum DirectionMethod : int {
+        None = 0,
+    
+    Left = 1,
+    
+    Up = 2,
+    
+    Right = 4,
+    
+    Down = 8,
+    
+    UpDown = (Up | Down),
+    
+    LeftRight = (Left | Right),
+    
+    All = ((Left | Right) 
+                | (Up | Down)),
+}
+
+public enum EditorKind : int {
+        None = 0,
+    
+    VB = 1,
+    
+    CSharp = 2,
+    
+    Xml = 3,
+    
+    XmlSchema = 4,
+    
+    Xslt = 5,
+    
+    Html = 6,
+    
+    Text = 7,
+    
+    Metadata = 8,
+}
+
+[System.Flags()]
+public enum EditorOption : int {
+        None = 0,
+    
+    DisableCompile = 1,
+    
+    DisableRun = 2,
+    
+    DisableTestRun = 4,
+    
+    ReadOnly = 8,
+}
+
+[System.Flags()]
+public enum FileSaveOption : int {
+        None = 0,
+    
+    Automatic = 1,
+    
+    Open = 2,
+    
+    Silent = 4,
+}
+
+[System.Flags()]
+public enum FormShowOption : int {
+        None = 0,
+    
+    Modeless = 1,
+    
+    ShowInTaskbar = 2,
+    
+    AppWindowStyle = 4,
+    
+    MinimizeBox = 8,
+    
+    MaximizeBox = 16,
+    
+    Sizable = 32,
+    
+    Center = 64,
+    
+    SizeBox = (MinimizeBox | MaximizeBox),
+    
+    SizableModal = (Sizable | Center),
+    
+    SizableNonModal = (Sizable | Center | Modeless | MinimizeBox | MaximizeBox),
+}
+
+public static class GdmConstants {
+	public const string InputFilterCode = "[A-Z][a-z][0-9]_-.";
+
+    public const string InputFilterDBCode = "[A-Z][a-z][0-9]_";
+
+    public const string InputFilterIdentity = "[A-Z][a-z][0-9] _-.`~!@#$%^*()+={}[]:;\"\'<>,";
+
+    public const string InputFilterPassword = "[A-Z][a-z][0-9] `~!@#$%^*()_+-={}|[]\\:\";\'<>?,./";
+
+    public const string InputFilterVariable = "[A-Z][a-z][0-9]_";
+
+    public const string DialogsStore = "Dialogs";
+
+    public const string DataChartStore = "DataCharts";
+
+    public const string WorkspaceStore = "Workspaces";
+
+    public const string SearchFiltersStore = "SearchFilters";
+
+    public const string SeriesActionStore = "SeriesActionScripts";
+
+    public const string VectorActionStore = "VectorActionScripts";
+
+    public const string CurveActionStore = "CurveActionScripts";
+
+    public const string MatrixActionStore = "MatrixActionScripts";
+
+    public const string AggCurveActionStore = "AggCurveActionScripts";
+
+    public const string StructureActionStore = "StructureActionScripts";
+
+    public const int DefaultUnspecifiedId = 0;
+
+    public const string DefaultUnspecifiedText = "";
+
+    public const int DefaultNewLinkId = -2;
+
+    public const string DefaultNewLinkText = "<New...>";
+
+    public const int DefaultBrowseLinkId = -3;
+
+    public const string DefaultBrowseLinkText = "<Browse...>";
+
+    public const int DefaultPickLinkId = -4;
+
+    public const string DefaultPickLinkText = "<Pick...>";
+
+    public const int DefaultRuleLinkId = -5;
+
+    public const string DefaultRuleLinkText = "<Rule...>";
+
+    public const int DefaultSearchLinkId = -6;
+
+    public const string DefaultSearchLinkText = "<Search...>";
+
+    public const int DefaultOtherLinkId = -7;
+
+    public const string DefaultOtherLinkText = "<Other...>";
+
+    public const float DefaultDpiX = 96F;
+
+    public const float DefaultDpiY = 96F;
+
+    public const int DefaultExcelUnit = 256;
+
+    internal const byte VBLeftButton = 1;
+    
+    internal const byte VBRightButton = 2;
+
+    internal const byte VBMiddleButton = 4;
+
+    internal const byte VBBeginDrag = 1;
+    
+    internal const byte VBEndDrag = 2;
+
+    internal const byte VBLeave = 1;
+
+    internal const byte VBEnter = 0;
+
+    internal const byte VBOver = 2;
+
+    internal const byte VBDropEffectCopy = 1;
+
+    internal const byte VBDropEffectNone = 0;
+
+    internal const byte VBDropEffectMove = 2;
+
+    internal const int VBDropEffectScroll = -2147483648;
+
+    internal const byte VBShiftMask = 1;
+
+    internal const byte VBCtrlMask = 2;
+
+    internal const byte VBAltMask = 4;
+
+    internal const byte VBArrow = 1;
+}
+
+public enum GenericError : int {
+        [System.ComponentModel.DescriptionAttribute("Unknown Error")]
+    Unknown = 0,
+    
+    LicenseExpired = -1,
+    
+    [System.ComponentModel.DescriptionAttribute("Maximum Connections")]
+    MaxConnections = -2,
+    
+    [System.ComponentModel.DescriptionAttribute("Product Access Denied")]
+    ProductAccess = -3,
+    
+    [System.ComponentModel.DescriptionAttribute("User Access Denied")]
+    UserAccess = -4,
+    
+    AccessDenied = -5,
+    
+    CreateDenied = -6,
+    
+    UpdateDenied = -7,
+    
+    DeleteDenied = -8,
+    
+    DeleteRangeDenied = -9,
+    
+    ReadDenied = -10,
+    
+    [System.ComponentModel.DescriptionAttribute("Unknown Data Accessor")]
+    UnknownAccessor = -11,
+    
+    CreateConstraint = -12,
+    
+    UpdateConstraint = -13,
+    
+    DeleteConstraint = -14,
+    
+    [System.ComponentModel.DescriptionAttribute("Multiple Delete Constraint")]
+    MultiDeleteConstraint = -15,
+    
+    CopyDenied = -16,
+    
+    MoveDenied = -17,
+    
+    CloneDenied = -18,
+    
+    ImportDenied = -19,
+    
+    ExportDenied = -20,
+    
+    UpdateRangeDenied = -21,
+    
+    ExecuteDenied = -22,
+    
+    ExecuteRangeDenied = -23,
+    
+    ImportRangeDenied = -24,
+    
+    ExportRangeDenied = -25,
+    
+    [System.ComponentModel.DescriptionAttribute("Access Denied")]
+    CustomDenied = -26,
+    
+    DataTruncation = -27,
+    
+    FeatureDenied = -28,
+    
+    UpdateLocked = -29,
+    
+    DeleteLocked = -30,
+    
+    [System.ComponentModel.DescriptionAttribute("Access Denied Not Administrator")]
+    AccessDeniedNotAdmin = -31,
+    
+    RollbackDenied = -32,
+}
+
+[System.Flags()]
+public enum GroupPolicyKind : int {
+        None = 0,
+    
+    Machine = 1,
+    
+    User = 2,
+    
+    Preference = 4,
+}
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+using ObteTo.Gdm.Core;
+
+namespace ObteTo.Gdm.Base
+{
+  /// <summary>
+  /// This class represents a strongly-typed, serializable collection of DateTime objects and 
+  /// inherits the <see cref="ObteTo.Gdm.Core.CollectionBase{T}"/> abstract class.
+  /// </summary>
+  [ComVisible(false)]
+  public class ReadOnlyDateCollection : Core.ReadOnlyCollectionBase<DateTime>, ICloneable<ReadOnlyDateCollection>, IDataView
+  {
+    #region _DateCollection
+
+    /// <summary>
+    /// Builds a DataSet holding the single table from ToDataTable.
+    /// </summary>
+    public DataSet ToDataSet()
+    {
+      return this.ToDataTable().AsDataSet();
+    }
+
+    public DataTable ToDataTable()
+    {
+      // The table is named after the read-only type, so its name differs from the table produced
+      // by DateCollection.
+      var table = new DataTable(nameof(ReadOnlyDateCollection)) { MinimumCapacity = this.Count };
+
+      table.Columns.Add(new DataColumn("Value", typeof(DateTime)));
+      foreach (var value in this)
+      {
+        table.Rows.Add(value);
+      }
+      return table;
+    }
+
+    public ReadOnlyDateCollection Clone()
+    {
+      // Clone copies the current elements into a new read-only collection of the same type.
+      return new ReadOnlyDateCollection(this);
+    }
+
+    #endregion
+
+    #region << Constructors and Related >>
+    /// <summary>
+    /// The default capacity of 50 is only a starting allocation; there are no mutators here.
+    /// </summary>
+    public ReadOnlyDateCollection() : base(50) { }
+
+    public ReadOnlyDateCollection(IEnumerable<DateTime> values) : base(values) { }
+
+    #endregion
+  }
+}

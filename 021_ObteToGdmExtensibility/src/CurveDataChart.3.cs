@@ -1,0 +1,171 @@
+using System;
+using System.Windows.Forms;
+
+using Steema.TeeChart;
+
+using XtremeCommandBars;
+
+using ObteTo.Gdm;
+using ObteTo.Gdm.Core;
+
+namespace ObteTo.Gdm.Extensibility
+{
+    public partial class CurveDataChart : UserControl, IDataChartExt
+    {
+        /// <summary>
+        /// Builds the right-click menu from the state captured at the last chart click and shows it
+        /// modally; the hit info is consumed and reset afterwards, so each menu reflects exactly
+        /// one click.
+        /// </summary>
+        void ShowChartMenu()
+        {
+            // Nothing is shown before initialisation or when the host has switched the menu off;
+            // the shared popup is left untouched in that case.
+            if (Initialized == false || DisableMenu == true)
+                return;
+
+            // Attributes of the clicked series drive the Conversion, Revert and Save states.
+            // ASeries may be null when the click missed a series, and the flags are then whatever
+            // GetColAttributes returns for null.
+            DataChartAttribute flags = GetColAttributes(_ChartHitInfo.ASeries);
+
+            var popup = Dialogs.CmdPopup;
+            // The popup is shared through Dialogs, so items left by an earlier menu must be
+            // cleared before adding new ones.
+            popup.Clear();
+
+            if (PreviewMode == false)
+            {
+                // A series that already has a conversion offers Edit; otherwise Apply is offered,
+                // and it is only enabled when the series allows one. Both keep command id 910, so
+                // one handler serves either caption.
+                if (flags.HasFlag(DataChartAttribute.EditFilter) == true)
+                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup).Enabled = _ViewKind == CurveViewKind.Formatted || _ViewKind == CurveViewKind.Variable;
+                else
+                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.ApplyFilter)  && (_ViewKind == CurveViewKind.Formatted || _ViewKind == CurveViewKind.Variable);
+            }
+
+            popup.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
+
+            DataCharts.AddChartTypes(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1400, "&Type"), this);
+            DataCharts.AddChartThemes(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1459, "&Theme"), this);
+            DataCharts.AddChartPalettes(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1460, "&Palette"), this);
+
+            // The colour picker only applies to a single series, so it is added only when the
+            // click landed on one.
+            if (_ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series)
+            {
+                Dialogs.CreateColorSelector(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.NotDropDownStyled | CommandBarControlOption.SyncItemCaption);
+            }
+       
+            var viewPopup = popup.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
+
+            if (DisableView == false)
+            {
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.SyncItemCaption);
+                DataCharts.AddGridPlacements(viewPopup.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.SyncItemCaption), this);
+            }
+
+            // Negative ids are used for the Dates and Tenors view choices and the tenor sort
+            // orders, apart from the positive ids used elsewhere in the menu.
+            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -83001, "Dates", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
+
+            var tenorPopup = viewPopup.AddEx(XTPControlType.xtpControlSplitButtonPopup, -83000, "Tenors", CommandBarControlOption.SyncItemCaption);
+            // The tenor view-type choices are offered only when VersionInfo is at least 4.4.4;
+            // older versions get the sort orders alone.
+            if (CoreExtensions.IsGreaterThanEqualTo(VersionInfo, "4.4.4"))
+            {
+                tenorPopup.AddEx(XTPControlType.xtpControlLabel, 0, "View Type").IconId = 840;
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1472, "Original", CommandBarControlOption.SyncItemCaption);
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1470, "Absolutes", CommandBarControlOption.SyncItemCaption);
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1471, "Relatives", CommandBarControlOption.SyncItemCaption);
+            }
+
+            tenorPopup.AddEx(XTPControlType.xtpControlLabel, 0, "Sort Order").IconId = 1860;
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83021, "None", CommandBarControlOption.SyncItemCaption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83020, "Default", CommandBarControlOption.SyncItemCaption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83019, "Maturity", CommandBarControlOption.SyncItemCaption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83018, "Clusters", CommandBarControlOption.SyncItemCaption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83017, "Labels", CommandBarControlOption.SyncItemCaption);
+
+            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82999, "Date Point", CommandBarControlOption.SyncItemCaption);
+            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82998, "Tenor History", CommandBarControlOption.SyncItemCaption);
+            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82997, "Date History", CommandBarControlOption.SyncItemCaption);
+
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 1469, "Tenor Sources", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 1468, "Unseen Tenors", CommandBarControlOption.SyncItemCaption);
+            
+            // Legends, labels, 3D and rotation are offered only in the Standard and AutoCurve view
+            // modes.
+            if (_ViewMode == DataChartViewMode.Standard || _ViewMode == DataChartViewMode.AutoCurve)
+            {
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.SyncItemCaption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.SyncItemCaption);
+            }
+
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.ShowInPopupsAndToolbars);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.ShowInPopupsAndToolbars);
+
+            if (PreviewMode == false)
+            {
+                popup.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
+                popup.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
+            }
+
+            popup.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.BeginGroup);
+            popup.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
+
+            if (PreviewMode == false)
+            {
+                // With an editable chart and a clicked series, Revert follows that series'
+                // Modified flag; otherwise it falls back to the chart-wide Changed state.
+                if (_Attributes.HasFlag(DataChartAttribute.Readonly) == false && _ChartHitInfo.ASeries != null)
+                    popup.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Modified);
+                else
+                    popup.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
+
+                if (ReportMode == false && _Attributes.HasFlag(DataChartAttribute.Readonly) == false)
+                {
+                    popup.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
+                }
+
+                // Save follows the same rule as Revert, so the two are always enabled together.
+                if (_Attributes.HasFlag(DataChartAttribute.Readonly) == false && _ChartHitInfo.ASeries != null)
+                    popup.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Modified);
+                else
+                    popup.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = Changed;
+
+                if (ReportMode == false)
+                {
+                    // Single removal needs a writable chart and a clicked series; Remove All is
+                    // always enabled here.
+                    popup.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = _Attributes.HasFlag(DataChartAttribute.Readonly) == false && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+                    popup.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
+                }
+            }
+            else if (ReportMode == false)
+            {
+                popup.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
+            }
+
+            // Log and Properties need a clicked series and a Formatted or Variable view, the same
+            // view kinds that Conversion requires.
+            popup.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.BeginGroup).Enabled = (_ViewKind == CurveViewKind.Formatted || _ViewKind == CurveViewKind.Variable) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+            popup.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = (_ViewKind == CurveViewKind.Formatted || _ViewKind == CurveViewKind.Variable) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+
+
+            // Initial checked and enabled states are pushed through UpdateCommand before display,
+            // so the radio items show the current view and sort order.
+            IdeMenus.UpdateActions(popup.Controls, UpdateCommand);
+            popup.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)), c => UpdateCommand(new IdeCmdUpdateEventArgs(c)));
+            // The popup is cleared after it closes and the click point and hit info are reset, so
+            // a later menu never acts on a stale series.
+            popup.Clear();
+            _ChartHitPoint = System.Drawing.Point.Empty;
+            _ChartHitInfo = new ChartClickedPart();
+        }
+    }
+}

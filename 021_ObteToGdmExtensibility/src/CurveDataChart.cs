@@ -1,0 +1,462 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+
+using XtremeCommandBars;
+using XtremeDockingPane;
+using XtremePropertyGrid;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Data;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Editors;
+using ObteTo.Gdm.Transforms;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Types;
+using ObteTo.Gdm.Controls;
+using Ixbetia;
+using ObteTo.DataLibrary;
+
+using Steema.TeeChart.Export;
+using Steema.TeeChart.Tools;
+using Steema.TeeChart;
+using Steema.TeeChart.Styles;
+using Steema.TeeChart.Themes;
+
+namespace ObteTo.Gdm.Extensibility
+{
+	public partial class CurveDataChart : System.Windows.Forms.UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler
+	{
+		internal AxXtremeDockingPane.AxDockingPane DkPane1;
+		internal System.Windows.Forms.Panel pnlBase;
+		internal ObteTo.Gdm.Controls.ThemedPanel pnlChart;
+		internal Steema.TeeChart.TChart DataChart;
+		internal System.Windows.Forms.Panel pnlGrid;
+		internal System.Windows.Forms.DataGridView DataGrid;
+		internal ObteTo.Gdm.Controls.OnDatePicker DatePkr;
+		internal ObteTo.Gdm.Controls.BandList blTenors;
+		internal ObteTo.Gdm.Controls.BandList blStatuses;
+		internal ObteTo.Gdm.Controls.BandList blActions;
+		private IdeAppExt _IdeApp;
+		private bool _Initialized;
+		private System.Collections.Generic.List<OnSkippedUrisEventHandler> e_OnSkippedUris;
+		private System.Collections.Generic.List<EventHandler> e_RangeChanged;
+		private System.Collections.Generic.List<IdeCmdExecuteEventHandler> e_CmdExecute;
+		private System.Collections.Generic.List<IdeCmdUpdateEventHandler> e_CmdUpdate;
+		private System.Collections.Generic.List<ObteTo.Gdm.Base.ExceptionEventHandler> e_OnException;
+		private static ActionScriptManager _ActionScripts;
+		private readonly System.Windows.Forms.DataGridViewColumnCollection _ColumnList;
+		private readonly Steema.TeeChart.Styles.SeriesCollection _SeriesList;
+		private DataChartViewMode _HitOrigin;
+		private Steema.TeeChart.ChartClickedPart _ChartHitInfo;
+		private System.Drawing.Point _ChartHitPoint;
+		private Steema.TeeChart.Tools.NearestPoint _SeriesPointTool;
+		private Steema.TeeChart.Tools.Rotate _RotateTool;
+		private System.Nullable<bool> _SupportsLiveUpdates;
+		private readonly ObteTo.Gdm.Extensibility.DataChartsExt.StatusesInfoExt _Statuses;
+		private Ixbetia.WinACL.ContextToolTip _GridToolTip;
+		private Ixbetia.WinACL.ContextToolTip _ChartToolTip;
+		private System.Drawing.Point _ChartTipHit;
+		private bool _Closing;
+		private bool _IsBusy;
+		private bool _ByCode;
+		private bool _Abort;
+		private DataChartViewMode _ViewMode;
+		private TenorViewKind _TenorKind;
+		private ChartType _ChartType;
+		private ChartTheme _ChartTheme;
+		private bool _Changed;
+		private string _IndexFormat;
+		private string _DateTimeFormat;
+		private string _DateFormat;
+		private string _TimeFormat;
+
+		private IContainer components;
+
+		[CLSCompliant(false)]
+		public void ExecCommand(IdeCmdExecuteEventArgs e)
+		{
+			this.RaiseCmdExecute(this, e);
+			if (!e.Handled)
+			{
+				int cmdId = e.CmdId;
+				switch (cmdId)
+				{
+				case 1410:
+					// The toggle goes from Curve to Tenor and from any other mode back to Curve.
+					// From Perspective it therefore returns to Curve rather than going to Tenor.
+					this.ViewMode = ((this._ViewMode == DataChartViewMode.Curve) ? DataChartViewMode.Tenor : DataChartViewMode.Curve);
+					e.Handled = true;
+					return;
+				case 1411:
+					// Works the same way as the tenor toggle but switches between Curve and
+					// Perspective.
+					this.ViewMode = ((this._ViewMode == DataChartViewMode.Curve) ? DataChartViewMode.Perspective : DataChartViewMode.Curve);
+					e.Handled = true;
+					return;
+				case 1479:
+					this.ShowChartSettings();
+					e.Handled = true;
+					return;
+				case 910:
+					this.ShowConversions();
+					e.Handled = true;
+					return;
+				case 833:
+					this.ShowProperties();
+					e.Handled = true;
+					return;
+				case 1910:
+					this.ShowProcessLog();
+					e.Handled = true;
+					return;
+				case 804:
+					this.RefreshData();
+					e.Handled = true;
+					return;
+				case 764:
+					this.Revert();
+					e.Handled = true;
+					return;
+				case 558:
+					this.Export();
+					e.Handled = true;
+					return;
+				case 505:
+					this.PrintPreview();
+					e.Handled = true;
+					return;
+				case 506:
+					this.Print();
+					e.Handled = true;
+					return;
+				case 751:
+				case 752:
+				case 753:
+				case 754:
+				case 755:
+					// While a grid cell is being edited, all five edit ids go to the shared editor
+					// handling, so keyboard-style edits act on the cell text rather than the grid.
+					// Outside edit mode only 754 (copy) and 755 (paste) do anything here; 751, 752
+					// and 753 are still marked handled.
+					if (this.DataGrid.IsCurrentCellInEditMode)
+					{
+						GdmGlobals.ProcessEditCmd(e.CmdId);
+					}
+					else
+					{
+						switch (e.CmdId)
+						{
+						case 754:
+							this.DataGrid.CopyToClipboard();
+							break;
+						case 755:
+							this.DataGrid.PasteFromClipboard();
+							break;
+						}
+					}
+					e.Handled = true;
+					return;
+				case 766:
+					this.Dialogs.ShowCopyToClipboard(this.DataGrid, (IWin32Window)null);
+					e.Handled = true;
+					return;
+				case 760:
+					this.DataGrid.SelectAll();
+					e.Handled = true;
+					return;
+				case 503:
+					this.Save();
+					e.Handled = true;
+					return;
+				case 759:
+					this.Remove();
+					e.Handled = true;
+					return;
+				case 765:
+					this.ClearAll();
+					e.Handled = true;
+					return;
+				case 767:
+					this.CopyUris();
+					e.Handled = true;
+					return;
+				case 768:
+					this.PasteUris();
+					e.Handled = true;
+					return;
+				case 1215:
+					this.ShowActions = !this.ShowActions;
+					e.Handled = true;
+					return;
+				case 1452:
+					this.ShowStatuses = !this.ShowStatuses;
+					e.Handled = true;
+					return;
+				case 938:
+					this.LiveUpdates = !this.LiveUpdates;
+					e.Handled = true;
+					return;
+				case 1469:
+					this.ShowTenorSources = !this.ShowTenorSources;
+					e.Handled = true;
+					return;
+				case 1468:
+					this.ShowUnseenTenors = !this.ShowUnseenTenors;
+					e.Handled = true;
+					return;
+				case 1421:
+					this.SetChartType(ChartType.Line);
+					e.Handled = true;
+					return;
+				case 1420:
+					this.SetChartType(ChartType.Area);
+					e.Handled = true;
+					return;
+				case 1425:
+					this.SetChartType(ChartType.Bar);
+					e.Handled = true;
+					return;
+				case 1424:
+					this.SetChartType(ChartType.Hbar);
+					e.Handled = true;
+					return;
+				case 1423:
+					this.SetChartType(ChartType.BarStacked);
+					e.Handled = true;
+					return;
+				case 1422:
+					this.SetChartType(ChartType.HbarStacked);
+					e.Handled = true;
+					return;
+				case 1429:
+					this.SetChartType(ChartType.SlopeBar);
+					e.Handled = true;
+					return;
+				case 1431:
+					this.SetChartType(ChartType.BarLine);
+					e.Handled = true;
+					return;
+				case 1432:
+					this.SetChartType(ChartType.BarAverage);
+					e.Handled = true;
+					return;
+				case 1436:
+					this.SetChartType(ChartType.AreaStacked);
+					e.Handled = true;
+					return;
+				case 1434:
+					this.SetChartType(ChartType.HareaStacked);
+					e.Handled = true;
+					return;
+				case 1437:
+					this.SetChartType(ChartType.ShareArea);
+					e.Handled = true;
+					return;
+				case 1435:
+					this.SetChartType(ChartType.Smith);
+					e.Handled = true;
+					return;
+				case 1477:
+					this.SetChartType(ChartType.Polar);
+					e.Handled = true;
+					return;
+				case 1475:
+					this.SetChartType(ChartType.Radar);
+					e.Handled = true;
+					return;
+				case 1478:
+					this.SetChartType(ChartType.Pie);
+					e.Handled = true;
+					return;
+				case 1474:
+					this.SetChartType(ChartType.Funnel);
+					e.Handled = true;
+					return;
+				case 1433:
+					// Surface and point-based chart kinds are set through SurfaceType, not
+					// SetChartType.
+					this.SurfaceType = ChartType.Surface;
+					e.Handled = true;
+					return;
+				case 1455:
+					this.SurfaceType = ChartType.SurfaceMesh;
+					e.Handled = true;
+					return;
+				case 1457:
+					this.SurfaceType = ChartType.SurfaceOutline;
+					e.Handled = true;
+					return;
+				case 1456:
+					this.SurfaceType = ChartType.SurfaceChart;
+					e.Handled = true;
+					return;
+				case 1464:
+					this.SurfaceType = ChartType.SurfaceWireFrame;
+					e.Handled = true;
+					return;
+				case 1465:
+					this.SurfaceType = ChartType.Bar3D;
+					e.Handled = true;
+					return;
+				case 1454:
+					this.SurfaceType = ChartType.PointEmission;
+					e.Handled = true;
+					return;
+				case 1430:
+					this.SurfaceType = ChartType.PointCloud;
+					e.Handled = true;
+					return;
+				case 1473:
+					this.SurfaceType = ChartType.Points;
+					e.Handled = true;
+					return;
+				case 1476:
+					this.SurfaceType = ChartType.PointGroup;
+					e.Handled = true;
+					return;
+				case 1463:
+					this.SurfaceType = ChartType.WaveMap;
+					e.Handled = true;
+					return;
+				case 1417:
+					this.DataChart.Export.Image.PNG.CopyToClipboard();
+					e.Handled = true;
+					return;
+				case 1413:
+					this.ShowLegends = !this.ShowLegends;
+					e.Handled = true;
+					return;
+				case 1438:
+					this.ShowLabels = !this.ShowLabels;
+					e.Handled = true;
+					return;
+				case 1412:
+					this.AllowRotate = !this.AllowRotate;
+					e.Handled = true;
+					return;
+				case 1418:
+					this.View3D = !this.View3D;
+					e.Handled = true;
+					return;
+				case 1439:
+					// The zoom history is emptied before Undo, so this undo does not step back
+					// through earlier zooms one at a time.
+					this.DataChart.Zoom.HistorySteps.Clear();
+					this.DataChart.Zoom.Undo();
+					e.Handled = true;
+					return;
+				case 1414:
+					// ZoomPercent above 100 zooms in and below 100 zooms out; 110 and 90 give
+					// roughly symmetric 10 percent steps.
+					this.DataChart.Zoom.ZoomPercent(110.0);
+					e.Handled = true;
+					return;
+				case 1415:
+					this.DataChart.Zoom.ZoomPercent(90.0);
+					e.Handled = true;
+					return;
+				case 1007:
+					this.GridPlacement = DataGridPlacement.Left;
+					e.Handled = true;
+					return;
+				case 1009:
+					this.GridPlacement = DataGridPlacement.Right;
+					e.Handled = true;
+					return;
+				case 1008:
+					this.GridPlacement = DataGridPlacement.Bottom;
+					e.Handled = true;
+					return;
+				case 1010:
+					this.GridPlacement = DataGridPlacement.Top;
+					e.Handled = true;
+					return;
+				case 1472:
+					this.TenorView = TenorViewKind.Index;
+					e.Handled = true;
+					return;
+				case 1470:
+					this.TenorView = TenorViewKind.Code;
+					e.Handled = true;
+					return;
+				case 1471:
+					this.TenorView = TenorViewKind.Name;
+					e.Handled = true;
+					return;
+				case 1416:
+					this.SetColumnColor(1416, 0);
+					e.Handled = true;
+					return;
+				case 34999:
+					// Only a colour-selector control carries a colour. Any other control, or none,
+					// leaves the column colour as it is, but the command still counts as handled.
+					if (e.Control != null && e.Control.IsType<CommandBarControlColorSelector>())
+					{
+						// The selector's Color is passed as an int, while the 1416 case passes 0.
+						// The command id goes along so SetColumnColor can tell the two requests
+						// apart.
+						this.SetColumnColor(34999, Convert.ToInt32(e.Control.AsType<CommandBarControlColorSelector>().Color));
+					}
+					e.Handled = true;
+					return;
+				}
+				// Status, curve view, sort order, theme and palette commands use ranges of ids
+				// checked through DataCharts, not fixed cases, so they are tried only after the
+				// switch finds no match. The status branch reads e.Control, so it expects a
+				// control to be present. Conversion.Val turns the control's Parameter text into a
+				// number; text that does not start with a number gives 0.
+				if (DataCharts.IsDataStatusCmdId(e.CmdId))
+				{
+					this.ChangeStatus((int)Conversion.Val(e.Control.Parameter), e.Control.Checked);
+					e.Handled = true;
+					return;
+				}
+				if (DataCharts.IsCurveViewCmdId(e.CmdId))
+				{
+					// The second argument to each DataCharts lookup below is the value used when
+					// the id does not map to a specific option.
+					this.CurveView = DataCharts.GetCurveViewFromCmdId(e.CmdId, CurveViewKind.Series);
+					e.Handled = true;
+					return;
+				}
+				if (DataCharts.IsTenorSortOrderCmdId(e.CmdId))
+				{
+					this.TenorSortOrder = DataCharts.GetTenorSortOrderFromCmdId(e.CmdId, TenorSortOrder.Ascending);
+					e.Handled = true;
+					return;
+				}
+				if (DataCharts.IsChartThemeCmdId(e.CmdId))
+				{
+					this.ChartTheme = DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Default);
+					e.Handled = true;
+					return;
+				}
+				// This is the last check. No return is needed because nothing follows it, and any
+				// other id falls through unhandled.
+				if (DataCharts.IsChartPaletteCmdId(e.CmdId))
+				{
+					this.ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Earth);
+					e.Handled = true;
+				}
+			}
+		}
+
+		[CLSCompliant(false)]
+		public void ExecCommand(IdeMenuCmdEventArgs e)
+		{
+			// The menu and task overloads wrap their arguments into an IdeCmdExecuteEventArgs, so
+			// all three entry points share the same subscriber and dispatch path.
+			this.ExecCommand(new IdeCmdExecuteEventArgs(e));
+		}
+
+		[CLSCompliant(false)]
+		public void ExecCommand(IdeTaskCmdEventArgs e)
+		{
+			this.ExecCommand(new IdeCmdExecuteEventArgs(e));
+		}
+	}
+}

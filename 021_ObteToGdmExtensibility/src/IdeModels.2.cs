@@ -1,0 +1,540 @@
+using System;
+using System.Windows.Forms;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+namespace ObteTo.Gdm.Extensibility
+{
+    /// <summary>
+    /// GDM Models
+    /// </summary>
+    public partial class IdeModels : Models, IAppExt
+    {
+        private void Folders_AfterSelect(object sender, IdeFolderNodeEventArgs e)
+        {
+            // Selects the model that owns a child item through its ModelId; a null argument leaves
+            // the model unselected and does nothing else.
+            void SetSelProfileModel(IProfileInfo profile)
+            {
+                if(profile == null)
+                    return;
+                this._SelModel = this.Find(profile.ModelId);
+            }
+
+            void SetSelModel(int id)
+            {
+                // Assigns and tests in one step: if the id matches no model, _SelModel is left
+                // null and _SelUri keeps its cleared value.
+                if((this._SelModel = this.Find(id)) == null)
+                    return;
+                this._SelUri = this._SelModel.Uri;
+                if(string.IsNullOrEmpty(this._SelModel.DefaultProfile))
+                    return;
+                // The model's DefaultProfile name is tried in turn against profiles, curves,
+                // matrices, options and structures; the first collection that holds a match wins
+                // and the rest are left unset.
+                if((this._SelProfile = this._SelModel.Profiles.Find(this._SelModel.DefaultProfile)) != null)
+                {
+                    this._SelVersion = this._SelProfile.Versions.Find(this._SelProfile.DefaultVersion);
+                    return;
+                }
+                // Reached only when no profile matches DefaultProfile, so at most one of profile,
+                // curve, matrix, option or structure gets selected here.
+                if((this._SelCurve = this._SelModel.Curves.Find(this._SelModel.DefaultProfile)) != null)
+                    return;
+                if((this._SelMatrix = this._SelModel.Matrices.Find(this._SelModel.DefaultProfile)) != null)
+                    return;
+                if((this._SelOption = this._SelModel.Options.Find(this._SelModel.DefaultProfile)) != null)
+                    return;
+                this._SelStructure = this._SelModel.Structures.Find(this._SelModel.DefaultProfile);
+            }
+
+            KeyInfo key = e.NodeInfo;
+            // Every selection field is cleared before resolving the new node, so a field that the
+            // case below does not set keeps no value from the previous selection.
+            this.Reset();
+            if(key.RefType == KeyRefType.NONE)
+                return;
+
+            try
+            {
+                switch(key.RefType)
+                {
+                    case KeyRefType.MODEL:
+                        SetSelModel(key.Id);
+                        break;
+                    case KeyRefType.PROFILES:
+                        // A PROFILES folder sits directly under its model node, so the model id is
+                        // read from the parent node's name.
+                        if(e.Node.Parent != null)
+                            SetSelModel(KeyInfo.GetId(e.Node.Parent.Name));
+                        else
+                            Logger.Add(new NullReferenceException(string.Format("key:{0}, node:{1}",key, e.Node.FullPath)), "IdeModels.Folders_AfterSelect");
+                        break;
+                    case KeyRefType.CURVES:
+                        // A CURVES folder sits two levels below its model node, so the model id is
+                        // read from the grandparent node's name.
+                        if(e.Node.Parent?.Parent != null)
+                            SetSelModel(KeyInfo.GetId(e.Node.Parent.Parent.Name));
+                        else
+                            Logger.Add(new NullReferenceException(string.Format("key:{0}, node:{1}",key, e.Node.FullPath)), "IdeModels.Folders_AfterSelect");
+                        break;
+                    case KeyRefType.PROFILE:
+                        this._SelProfile = this.FindProfile(key.Id);
+                        if(this._SelProfile != null)
+                        {
+                            this._SelUri = this._SelProfile.Uri;
+                            this._SelModel = this.Find(this._SelProfile.ModelId);
+                            this._SelVersion = this._SelProfile.Versions.Find(this._SelProfile.DefaultVersion);
+                        }
+                        break;
+                    case KeyRefType.VERSION:
+                        this._SelVersion = this.FindVersion(key.Id);
+                        if(this._SelVersion != null)
+                        {
+                            this._SelUri = this._SelVersion.Uri;
+                            // The profile is assigned first and then passed on, so the owning
+                            // model is selected only when the version's ProfileId resolves.
+                            SetSelProfileModel(this._SelProfile = this.FindProfile(this._SelVersion.ProfileId));
+                        }
+                        break;
+                    case KeyRefType.CURVE:
+                    case KeyRefType.SURFACE:
+                        this._SelCurve = this.FindCurve(key.Id);
+                        if(this._SelCurve != null)
+                        {
+                            this._SelUri = this._SelCurve.Uri;
+                            this._SelModel = this.Find(this._SelCurve.ModelId);
+                            // Only a CURVE node marked as partial loads its dates and tenors on
+                            // selection; a SURFACE node, or a curve whose children are already
+                            // loaded, is left as it is.
+                            if(key.RefType == KeyRefType.CURVE && e.Node.IsPartialNode())
+                                this.LoadCurveDatesAndTenors(e.Node, this._SelCurve);
+                        }
+                        break;
+                    case KeyRefType.CURVE_DATE:
+                        this._SelCurveDate = this.FindCurveDate(key.Id);
+                        if(this._SelCurveDate != null)
+                        {
+                            this._SelUri = this._SelCurveDate.Uri;
+                            // _SelCurve is not null-checked before the accessor type test below,
+                            // so a curve date whose CurveId does not resolve throws there and
+                            // lands in the catch block.
+                            SetSelProfileModel(this._SelCurve = this.FindCurve(this._SelCurveDate.CurveId));
+                            // Versions under a date are loaded only for the MOST_RECENT accessor
+                            // type; for other types the date node keeps the children it already
+                            // has.
+                            if(this.Types.GetAccessorType(this._SelCurve.DataTypeId) == AccessorType.MOST_RECENT)
+                                this.LoadCurveVersions(e.Node, this._SelCurveDate);
+                        }
+                        break;
+                    case KeyRefType.CURVE_DATES:
+                        // A date folder takes its owning curve id from the parent node's name,
+                        // because the folder's own key carries none.
+                        if(e.Node.Parent != null)
+                        {
+                            this._SelCurve = this.FindCurve(KeyInfo.GetId(e.Node.Parent.Name));
+                            if(this._SelCurve != null)
+                            {
+                                this._SelUri = this._SelCurve.Uri;
+                                this._SelModel = this.Find(this._SelCurve.ModelId);
+                            }
+                        }
+                        break;
+                    case KeyRefType.CURVE_TENOR:
+                        this._SelTenor = this.FindTenor(key.Id);
+                        if(this._SelTenor != null)
+                        {
+                            this._SelUri = this._SelTenor.Uri;
+                            SetSelProfileModel(this._SelCurve = this.FindCurve(this._SelTenor.CurveId));
+                            if(this.Types.GetAccessorType(this._SelCurve.DataTypeId) == AccessorType.MOST_RECENT)
+                                this.LoadTenorVersions(e.Node, this._SelTenor);
+                        }
+                        break;
+                    case KeyRefType.CURVE_VERSION:
+                        this._SelCurveVersion = this.FindCurveVersion(key.Id);
+                        if(this._SelCurveVersion != null)
+                        {
+                            this._SelUri = this._SelCurveVersion.Uri;
+                            // The curve is reached through the date this version belongs to; if
+                            // that date does not resolve, the curve and model stay unselected.
+                            this._SelCurveDate = this.FindCurveDate(this._SelCurveVersion.CurveDateId);
+                            if(this._SelCurveDate != null)
+                                SetSelProfileModel(this._SelCurve = this.FindCurve(this._SelCurveDate.CurveId));
+                        }
+                        break;
+                    case KeyRefType.CURVE_TENOR_VERSION:
+                        this._SelTenorVersion = this.FindTenorVersion(key.Id);
+                        if(this._SelTenorVersion != null)
+                        {
+                            this._SelUri = this._SelTenorVersion.Uri;
+                            // The curve is reached through the tenor this version belongs to; if
+                            // that tenor does not resolve, the curve and model stay unselected.
+                            this._SelTenor = this.FindTenor(this._SelTenorVersion.TenorId);
+                            if(this._SelTenor != null)
+                                SetSelProfileModel(this._SelCurve = this.FindCurve(this._SelTenor.CurveId));
+                        }
+                        break;
+                    case KeyRefType.MATRIX:
+                    case KeyRefType.MATRIX_STD:
+                        this._SelMatrix = this.FindMatrix(key.Id);
+                        if(this._SelMatrix != null)
+                        {
+                            this._SelUri = this._SelMatrix.Uri;
+                            this._SelModel = this.Find(this._SelMatrix.ModelId);
+                        }
+                        break;
+                    case KeyRefType.MATRIX_DATE:
+                        this._SelMatrixDate = this.FindMatrixDate(key.Id);
+                        if(this._SelMatrixDate != null)
+                        {
+                            this._SelUri = this._SelMatrixDate.Uri;
+                            SetSelProfileModel(this._SelMatrix = this.FindMatrix(this._SelMatrixDate.MatrixId));
+                        }
+                        break;
+                    case KeyRefType.MATRIX_DATES:
+                        if(e.Node.Parent != null)
+                        {
+                            this._SelMatrix = this.FindMatrix(KeyInfo.GetId(e.Node.Parent.Name));
+                            if(this._SelMatrix != null)
+                            {
+                                this._SelUri = this._SelMatrix.Uri;
+                                this._SelModel = this.Find(this._SelMatrix.ModelId);
+                            }
+                        }
+                        break;
+                    case KeyRefType.MATRIX_TENOR:
+                        this._SelMatrixTenor = this.FindMatrixTenor(key.Id);
+                        if(this._SelMatrixTenor != null)
+                        {
+                            this._SelUri = this._SelMatrixTenor.Uri;
+                            SetSelProfileModel(this._SelMatrix = this.FindMatrix(this._SelMatrixTenor.MatrixId));
+                        }
+                        break;
+                    case KeyRefType.MATRIX_VERSION:
+                        this._SelMatrixVersion = this.FindMatrixVersion(key.Id);
+                        if(this._SelMatrixVersion != null)
+                        {
+                            this._SelUri = this._SelMatrixVersion.Uri;
+                            this._SelMatrixDate = this.FindMatrixDate(this._SelMatrixVersion.MatrixDateId);
+                            if(this._SelMatrixDate != null)
+                                SetSelProfileModel(this._SelMatrix = this.FindMatrix(this._SelMatrixDate.MatrixId));
+                        }
+                        break;
+                    case KeyRefType.MATRIX_TENOR_VERSION:
+                        this._SelMatrixTenorVersion = this.FindMatrixTenorVersion(key.Id);
+                        if(this._SelMatrixTenorVersion != null)
+                        {
+                            this._SelUri = this._SelMatrixTenorVersion.Uri;
+                            this._SelMatrixTenor = this.FindMatrixTenor(this._SelMatrixTenorVersion.TenorId);
+                            if(this._SelMatrixTenor != null)
+                                SetSelProfileModel(this._SelMatrix = this.FindMatrix(this._SelMatrixTenor.MatrixId));
+                        }
+                        break;
+                    case KeyRefType.OPTION:
+                    case KeyRefType.OPTION_STD:
+                        this._SelOption = this.FindOption(key.Id);
+                        if(this._SelOption != null)
+                        {
+                            this._SelUri = this._SelOption.Uri;
+                            this._SelModel = this.Find(this._SelOption.ModelId);
+                        }
+                        break;
+                    case KeyRefType.OPTION_DATE:
+                        this._SelOptionDate = this.FindOptionDate(key.Id);
+                        if(this._SelOptionDate != null)
+                        {
+                            this._SelUri = this._SelOptionDate.Uri;
+                            SetSelProfileModel(this._SelOption = this.FindOption(this._SelOptionDate.OptionId));
+                        }
+                        break;
+                    case KeyRefType.OPTION_DATES:
+                        if(e.Node.Parent != null)
+                        {
+                            this._SelOption = this.FindOption(KeyInfo.GetId(e.Node.Parent.Name));
+                            if(this._SelOption != null)
+                            {
+                                this._SelUri = this._SelOption.Uri;
+                                this._SelModel = this.Find(this._SelOption.ModelId);
+                            }
+                        }
+                        break;
+                    case KeyRefType.OPTION_TENOR:
+                        this._SelOptionTenor = this.FindOptionTenor(key.Id);
+                        if(this._SelOptionTenor != null)
+                        {
+                            this._SelUri = this._SelOptionTenor.Uri;
+                            SetSelProfileModel(this._SelOption = this.FindOption(this._SelOptionTenor.OptionId));
+                        }
+                        break;
+                    case KeyRefType.OPTION_VERSION:
+                        this._SelOptionVersion = this.FindOptionVersion(key.Id);
+                        if(this._SelOptionVersion != null)
+                        {
+                            this._SelUri = this._SelOptionVersion.Uri;
+                            this._SelOptionDate = this.FindOptionDate(this._SelOptionVersion.OptionDateId);
+                            if(this._SelOptionDate != null)
+                                SetSelProfileModel(this._SelOption = this.FindOption(this._SelOptionDate.OptionId));
+                        }
+                        break;
+                    case KeyRefType.OPTION_TENOR_VERSION:
+                        this._SelOptionTenorVersion = this.FindOptionTenorVersion(key.Id);
+                        if(this._SelOptionTenorVersion != null)
+                        {
+                            this._SelUri = this._SelOptionTenorVersion.Uri;
+                            this._SelOptionTenor = this.FindOptionTenor(this._SelOptionTenorVersion.TenorId);
+                            if(this._SelOptionTenor != null)
+                                SetSelProfileModel(this._SelOption = this.FindOption(this._SelOptionTenor.OptionId));
+                        }
+                        break;
+
+                    case KeyRefType.STRUCTURE:
+                    case KeyRefType.STRUCTURE_STD:
+                        this._SelStructure = this.FindStructure(key.Id);
+                        if(this._SelStructure != null)
+                        {
+                            this._SelUri = this._SelStructure.Uri;
+                            this._SelModel = this.Find(this._SelStructure.ModelId);
+                        }
+                        break;
+                    case KeyRefType.STRUCTURE_DATE:
+                        this._SelStructureDate = this.FindStructureDate(key.Id);
+                        if(this._SelStructureDate != null)
+                        {
+                            this._SelUri = this._SelStructureDate.Uri;
+                            SetSelProfileModel(this._SelStructure = this.FindStructure(this._SelStructureDate.StructureId));
+                        }
+                        break;
+                    case KeyRefType.STRUCTURE_VERSION:
+                        this._SelStructureVersion = this.FindStructureVersion(key.Id);
+                        if(this._SelStructureVersion != null)
+                        {
+                            this._SelUri = this._SelStructureVersion.Uri;
+                            this._SelStructureDate = this.FindStructureDate(this._SelStructureVersion.StructureDateId);
+                            if(this._SelStructureDate != null)
+                                SetSelProfileModel(this._SelStructure = this.FindStructure(this._SelStructureDate.StructureId));
+                        }
+                        break;
+                }
+            }
+            catch(Exception ex)
+            {
+                // Flattens the multi-line ToString() of the current selection into one
+                // comma-separated line so the log entry stays on a single line and records exactly
+                // which selected items were resolved before the failure.
+                Logger.Add(ex, string.Format("IdeModels.Folders_AfterSelect[Key: {0}, {1}]", key, this.ToString().Split(new[] {"\r\n"}, StringSplitOptions.RemoveEmptyEntries).Join(", ")));
+            }
+        }
+
+        /// <summary>
+        /// Loads the dates and tenors of a partial curve node just before it expands, so the expand
+        /// shows the real children. Nodes of any other kind are left to expand as they are.
+        /// </summary>
+        private void Folders_BeforeExpand(object sender, IdeFolderNodeEventArgs e)
+        {
+            KeyInfo key = e.NodeInfo;
+            // NONE keys and nodes that are already fully loaded need no work here.
+            if(key.RefType == KeyRefType.NONE || !e.Node.IsPartialNode())
+                return;
+            if(key.RefType == KeyRefType.CURVE)
+                this.LoadCurveDatesAndTenors(e.Node, this.FindCurve(key.Id));
+        }
+
+        /// <summary>
+        /// Lists each selected item that is set, one per line, in the fixed order below; unset
+        /// items add nothing, so an empty selection gives an empty string.
+        /// </summary>
+        public override string ToString()
+        {
+            return new[]
+            {
+                this._SelUri != null ? "uri: " + this._SelUri + "\r\n" : string.Empty,
+                _SelModel != null ? string.Format("model: {0}\r\n", this._SelModel) : string.Empty,
+                _SelProfile != null ? string.Format("profile: {0}\r\n", this._SelProfile) : string.Empty,
+                _SelVersion != null ? string.Format("version: {0}\r\n", this._SelVersion) : string.Empty,
+                _SelCurve != null ? string.Format("curve: {0}\r\n", this._SelCurve) : string.Empty,
+                _SelCurveDate != null ? string.Format("curve_date: {0}\r\n", this._SelCurveDate) : string.Empty,
+                _SelCurveVersion != null ? string.Format("curve_version: {0}\r\n", this._SelCurveVersion) : string.Empty,
+                _SelTenor != null ? string.Format("tenor: {0}\r\n", this._SelTenor) : string.Empty,
+                _SelTenorVersion != null ? string.Format("tenor_version: {0}\r\n", this._SelTenorVersion) : string.Empty,
+                _SelMatrix != null ? string.Format("matrix: {0}\r\n", this._SelMatrix) : string.Empty,
+                _SelMatrixDate != null ? string.Format("matrix_date: {0}\r\n", this._SelMatrixDate) : string.Empty,
+                _SelMatrixVersion != null ? string.Format("matrix_version: {0}\r\n", this._SelMatrixVersion) : string.Empty,
+                _SelMatrixTenor != null ? string.Format("matrix_tenor: {0}\r\n", this._SelMatrixTenor) : string.Empty,
+                _SelMatrixTenorVersion != null ? string.Format("matrix_tenor_version: {0}\r\n", this._SelMatrixTenorVersion) : string.Empty,
+                _SelOption != null ? string.Format("option: {0}\r\n", this._SelOption) : string.Empty,
+                _SelOptionDate != null ? string.Format("option_date: {0}\r\n", this._SelOptionDate) : string.Empty,
+                _SelOptionVersion != null ? string.Format("option_version: {0}\r\n", this._SelOptionVersion) : string.Empty,
+                _SelOptionTenor != null ? string.Format("option_tenor: {0}\r\n", this._SelOptionTenor) : string.Empty,
+                _SelOptionTenorVersion != null ? string.Format("option_tenor_version: {0}\r\n", this._SelOptionTenorVersion) : string.Empty,
+                _SelStructure != null ? string.Format("structure: {0}\r\n", this._SelStructure) : string.Empty,
+                _SelStructureDate != null ? string.Format("structure_date: {0}\r\n", this._SelStructureDate) : string.Empty,
+                _SelStructureVersion != null ? string.Format("structure_version: {0}\r\n", this._SelStructureVersion) : string.Empty
+            }.Join(string.Empty, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>
+        /// Resolves a tree node to the Uri of the item it stands for. The node name is parsed as a
+        /// key. A null node, an unknown key type, an id that matches nothing, or any exception all
+        /// give null.
+        /// </summary>
+        public string GetUri( TreeNode node )
+        {
+            if(node == null)
+                return null;
+            KeyInfo key = new KeyInfo(node.Name);
+            try
+            {
+                switch(key.RefType)
+                {
+                    case KeyRefType.MODEL:
+                        return this.Find(key.Id)?.Uri;
+                    case KeyRefType.PROFILE:
+                        return this.FindProfile(key.Id)?.Uri;
+                    case KeyRefType.VERSION:
+                        return this.FindVersion(key.Id)?.Uri;
+                    case KeyRefType.CURVE:
+                    case KeyRefType.SURFACE:
+                        return this.FindCurve(key.Id)?.Uri;
+                    case KeyRefType.CURVE_DATE:
+                        return this.FindCurveDate(key.Id)?.Uri;
+                    case KeyRefType.CURVE_TENOR:
+                        return this.FindTenor(key.Id)?.Uri;
+                    case KeyRefType.CURVE_VERSION:
+                        return this.FindCurveVersion(key.Id)?.Uri;
+                    case KeyRefType.CURVE_TENOR_VERSION:
+                        return this.FindTenorVersion(key.Id)?.Uri;
+                    case KeyRefType.MATRIX:
+                    case KeyRefType.MATRIX_STD:
+                        return this.FindMatrix(key.Id)?.Uri;
+                    case KeyRefType.MATRIX_DATE:
+                        return this.FindMatrixDate(key.Id)?.Uri;
+                    case KeyRefType.MATRIX_TENOR:
+                        return this.FindMatrixTenor(key.Id)?.Uri;
+                    case KeyRefType.MATRIX_VERSION:
+                        return this.FindMatrixVersion(key.Id)?.Uri;
+                    case KeyRefType.MATRIX_TENOR_VERSION:
+                        return this.FindMatrixTenorVersion(key.Id)?.Uri;
+                    case KeyRefType.OPTION:
+                    case KeyRefType.OPTION_STD:
+                        return this.FindOption(key.Id)?.Uri;
+                    case KeyRefType.OPTION_DATE:
+                        return this.FindOptionDate(key.Id)?.Uri;
+                    case KeyRefType.OPTION_TENOR:
+                        return this.FindOptionTenor(key.Id)?.Uri;
+                    case KeyRefType.OPTION_VERSION:
+                        return this.FindOptionVersion(key.Id)?.Uri;
+                    case KeyRefType.OPTION_TENOR_VERSION:
+                        return this.FindOptionTenorVersion(key.Id)?.Uri;
+                    case KeyRefType.STRUCTURE:
+                    case KeyRefType.STRUCTURE_STD:
+                        return this.FindStructure(key.Id)?.Uri;
+                    case KeyRefType.STRUCTURE_DATE:
+                        return this.FindStructureDate(key.Id)?.Uri;
+                    case KeyRefType.STRUCTURE_VERSION:
+                        return this.FindStructureVersion(key.Id)?.Uri;
+                }
+            }
+            catch { }
+            return null;
+        }
+
+        /// <summary>
+        /// Reloads the part of the catalogue under the selected node while the wait cursor is
+        /// shown. Selecting the models folder reloads all models, and any item inside a model
+        /// reloads that model.
+        /// </summary>
+        public void Refresh()
+        {
+            using(new WaitCursor())
+            {
+                KeyInfo Key = this.Folders.SelNodeInfo;
+                switch(Key.RefType)
+                {
+                    case KeyRefType.MODEL_FOLDER:
+                        this.RefreshModels();
+                        break;
+                    case KeyRefType.MODEL:
+                    case KeyRefType.PROFILE:
+                    case KeyRefType.VERSION:
+                        this.RefreshModel();
+                        break;
+                    case KeyRefType.CURVE_DATES:
+                    case KeyRefType.CURVE:
+                    case KeyRefType.SURFACE:
+                    case KeyRefType.CURVE_VERSION:
+                    case KeyRefType.CURVE_TENOR:
+                    case KeyRefType.CURVE_DATE:
+                    case KeyRefType.CURVE_TENOR_VERSION:
+                        this.RefreshModel();
+                        break;
+                    case KeyRefType.MATRIX_DATES:
+                    case KeyRefType.MATRIX:
+                    case KeyRefType.MATRIX_STD:
+                    case KeyRefType.MATRIX_VERSION:
+                    case KeyRefType.MATRIX_TENOR:
+                    case KeyRefType.MATRIX_DATE:
+                    case KeyRefType.MATRIX_TENOR_VERSION:
+                        this.RefreshModel();
+                        break;
+                    case KeyRefType.OPTION_DATES:
+                    case KeyRefType.OPTION:
+                    case KeyRefType.OPTION_STD:
+                    case KeyRefType.OPTION_VERSION:
+                    case KeyRefType.OPTION_TENOR:
+                    case KeyRefType.OPTION_DATE:
+                    case KeyRefType.OPTION_TENOR_VERSION:
+                        this.RefreshModel();
+                        break;
+                    case KeyRefType.STRUCTURE:
+                    case KeyRefType.STRUCTURE_STD:
+                    case KeyRefType.STRUCTURE_VERSION:
+                    case KeyRefType.STRUCTURE_DATE:
+                        this.RefreshModel();
+                        break;
+                    // Folder nodes are not refreshed here; raising AfterSelect again resolves the
+                    // selection once more from the current catalogue.
+                    case KeyRefType.PROFILES:
+                    case KeyRefType.CURVES:
+                        this.Folders.RaiseOnAfterSelect();
+                        break;
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Adds one tree node for each model under ModelsNode, together with its profiles, curves,
+        /// matrices, options, structures and properties. Nothing is added when there is no
+        /// ModelsNode or the list is empty.
+        /// </summary>
+        private void AddToWorkspace(Models models)
+        {
+            if(this.ModelsNode == null || models.Count == 0)
+                return;
+            // BeginUpdate and EndUpdate bracket the whole batch so the tree is redrawn once and
+            // not after every added node. There is no try/finally, so an exception here would
+            // leave updates suspended.
+            this.Folders.BeginUpdate();
+            foreach(Model model in models)
+            {
+                // The template properties are fetched once per model and shared by every child
+                // builder called below.
+                TemplateProperties properties = this.Types.Templates.GetDistinctProperties(model.TemplateId);
+                // The image key depends on whether the model has the CREATE_MODEL permission. The
+                // node text is the Uri when the ShowUris option flag is set, and the name
+                // otherwise.
+                TreeNode node = model.HasPermission(Permission.CREATE_MODEL) ?
+                    this.ModelsNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.MODEL, model.Id), ((this._Options & IdeModelOption.ShowUris) != 0 ? model.Uri : model.Name), "1204", "1204") :
+                    this.ModelsNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.MODEL, model.Id), ((this._Options & IdeModelOption.ShowUris) != 0 ? model.Uri : model.Name), "1222", "1222");
+                this.AddProfiles(node, model, properties);
+                this.AddCurves(node, model, properties);
+                this.AddMatrices(node, model, properties);
+                this.AddOptions(node, model, properties);
+                this.AddStructures(node, model, properties);
+                this.AddProperties(node, model);
+            }
+            this.Folders.EndUpdate();
+        }
+    }
+}

@@ -1,0 +1,629 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using ObteTo.Gdm.Resources;
+
+namespace ObteTo.Gdm.Extensibility {
+    public partial class SeriesDataChart : System.Windows.Forms.UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler {
+        /// <summary>
+        /// Right-click menu shared by all the period band lists; sender tells which list was
+        /// clicked. Does nothing until the control is initialized and a non-default range is
+        /// loaded.
+        /// </summary>
+        private void blYears_BandRightClick(object sender, ObteTo.Gdm.Controls.BandList.BandEventArgs e) {
+            if (!Initialized || _Range.IsDefault) {
+                return;
+            }
+            int bandCount = ((ObteTo.Gdm.Controls.BandList)sender).Count;
+            bool canSelectAlternate = true;
+            // Odd/even selection is left out for weekdays and statuses, and for months when the
+            // range uses the MultipleDays frequency; those menus offer only Select All.
+            if (sender.Equals((object)blMonths) && _Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.MultipleDays) {
+                canSelectAlternate = false;
+            } else if (sender.Equals((object)blWeekdays) || sender.Equals((object)blStatuses)) {
+                canSelectAlternate = false;
+            }
+            // The popup is a shared object, so it is cleared before building and again after use
+            // so no items carry over to the next menu.
+            global::XtremeCommandBars.CommandBar
+            cmdPopup = Dialogs.CmdPopup;
+            cmdPopup.Clear();
+            cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1404, "&Range Picker");
+            if (canSelectAlternate) {
+                // Seasons are offered only on the month list, and only when it has more than 12
+                // bands. In that case Select Odd is always enabled, while elsewhere it needs more
+                // than 2 bands.
+                if (sender.Equals((object)blMonths) && bandCount > 12) {
+                    global::XtremeCommandBars.CommandBarControl
+                    commandBar = cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "&Seasons", global::ObteTo.Gdm.CommandBarControlOption.BeginGroup);
+                    // The Category string "4021" is read back in the season case and passed to
+                    // SetSeasons as the country id, which acts only on 4021.
+                    commandBar.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "United &Kingdom")
+                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 4301, "&Spring").Category = "4021";
+                    commandBar.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "United &Kingdom")
+                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 4302, "Su&mmer").Category = "4021";
+                    commandBar.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "United &Kingdom")
+                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 4303, "&Autumn").Category = "4021";
+                    commandBar.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "United &Kingdom")
+                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 4304, "&Winter").Category = "4021";
+                    cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1426, "Select &Odd").Enabled = true;
+                } else {
+                    cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1426, "Select &Odd",
+                    global::ObteTo.Gdm.CommandBarControlOption.BeginGroup).Enabled = bandCount > 2;
+                }
+                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1427, "Select &Even").Enabled = bandCount > 2;
+                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 760, "Select &All").Enabled = bandCount > 2;
+            } else {
+                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 760, "Select &All",
+                global::ObteTo.Gdm.CommandBarControlOption.BeginGroup).Enabled = bandCount > 2;
+            }
+            cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1428, "Extended Range",
+            global::ObteTo.Gdm.CommandBarControlOption.BeginGroup).Checked = ExtendedRange;
+            // With ReturnCmd the popup returns the chosen id instead of firing it; 0 means the
+            // menu was dismissed.
+            int commandId = cmdPopup.ShowPopup(global::XtremeCommandBars.XTPTrackPopupFlags.xtpTrackPopupReturnCmd,
+            Type.Missing, Type.Missing);
+            if (commandId != 0) {
+                global::XtremeCommandBars.CommandBarControl
+                item = cmdPopup.Controls.Find(Missing.Value, commandId, Missing.Value, true);
+                switch (item.Id) {
+                case 4301:
+                case 4302:
+                case 4303:
+                case 4304:
+                    SetSeasons(Convert.ToInt32(ObteTo.Gdm.Core.Conversion.Val(item.Category)), item.Id);
+                    break;
+                case 1426:
+                {
+                    // Band 0 is always cleared and skipped. Only bands from index 1 on are tested,
+                    // and by their Tag value, not their position. For example, year 2023 is
+                    // selected and month 4 is cleared.
+                    int index = 1;
+                    if (sender.Equals((object)blYears)) {
+                        // The band list and _RangeInfo are updated together so the drawn filter
+                        // matches what the bands show.
+                        blYears[0].Selected = false;
+                        for (; index < blYears.Count; index++) {
+                            ObteTo.Gdm.Controls.BandList.BandInfo
+                            bandInfo = blYears[index];
+                            int year = Convert.ToInt32(bandInfo.Tag);
+                            if (year % 2 != 0) {
+                                bandInfo.Selected = true;
+                                _RangeInfo.SetYear(year, true);
+                            } else {
+                                bandInfo.Selected = false;
+                                _RangeInfo.SetYear(year, false);
+                            }
+                        }
+                    } else if (sender.Equals((object)blMonths)) {
+                        blMonths[0].Selected = false;
+                        for (; index < blMonths.Count; index++) {
+                            ObteTo.Gdm.Controls.BandList.BandInfo
+                            bandInfo2 = blMonths[index];
+                            int month = Convert.ToInt32(bandInfo2.Tag);
+                            if (month % 2 != 0) {
+                                bandInfo2.Selected = true;
+                                _RangeInfo.SetMonth(month, true);
+                            } else {
+                                bandInfo2.Selected = false;
+                                _RangeInfo.SetMonth(month, false);
+                            }
+                        }
+                    } else if (sender.Equals((object)blDays)) {
+                        blDays[0].Selected = false;
+                        for (; index < blDays.Count; index++) {
+                            ObteTo.Gdm.Controls.BandList.BandInfo
+                            bandInfo3 = blDays[index];
+                            int day = Convert.ToInt32(bandInfo3.Tag);
+                            if (day % 2 != 0) {
+                                bandInfo3.Selected = true;
+                                _RangeInfo.SetDay(day, true);
+                            } else {
+                                bandInfo3.Selected = false;
+                                _RangeInfo.SetDay(day, false);
+                            }
+                        }
+                    } else if (sender.Equals((object)blHours)) {
+                        blHours[0].Selected = false;
+                        for (; index < blHours.Count; index++) {
+                            ObteTo.Gdm.Controls.BandList.BandInfo
+                            bandInfo4 = blHours[index];
+                            int hour = Convert.ToInt32(bandInfo4.Tag);
+                            if (hour % 2 != 0) {
+                                bandInfo4.Selected = true;
+                                _RangeInfo.SetHour(hour, true);
+                            } else {
+                                bandInfo4.Selected = false;
+                                _RangeInfo.SetHour(hour, false);
+                            }
+                        }
+                    }
+                    // One redraw after the whole pass, not one per band.
+                    DrawDataChart();
+                    break;
+                }
+                case 1427: {
+                    // Same as Select Odd with the parity reversed: Tag values divisible by 2 are
+                    // selected.
+                    int index = 1;
+                    if (sender.Equals((object)blYears)) {
+                        blYears[0].Selected = false;
+                        for (; index < blYears.Count; index++) {
+                            ObteTo.Gdm.Controls.BandList.BandInfo
+                            bandInfo = blYears[index];
+                            int year = Convert.ToInt32(bandInfo.Tag);
+                            if (year % 2 == 0) {
+                                bandInfo.Selected = true;
+                                _RangeInfo.SetYear(year, true);
+                            } else {
+                                bandInfo.Selected = false;
+                                _RangeInfo.SetYear(year, false);
+                            }
+                        }
+                    } else if (sender.Equals((object)blMonths)) {
+                        blMonths[0].Selected = false;
+                        for (; index < blMonths.Count; index++) {
+                            ObteTo.Gdm.Controls.BandList.BandInfo
+                            bandInfo2 = blMonths[index];
+                            int month = Convert.ToInt32(bandInfo2.Tag);
+                            if (month % 2 == 0) {
+                                bandInfo2.Selected = true;
+                                _RangeInfo.SetMonth(month, true);
+                            } else {
+                                bandInfo2.Selected = false;
+                                _RangeInfo.SetMonth(month, false);
+                            }
+                        }
+                    } else if (sender.Equals((object)blDays)) {
+                        blDays[0].Selected = false;
+                        for (; index < blDays.Count; index++) {
+                            ObteTo.Gdm.Controls.BandList.BandInfo
+                            bandInfo3 = blDays[index];
+                            int day = Convert.ToInt32(bandInfo3.Tag);
+                            if (day % 2 == 0) {
+                                bandInfo3.Selected = true;
+                                _RangeInfo.SetDay(day, true);
+                            } else {
+                                bandInfo3.Selected = false;
+                                _RangeInfo.SetDay(day, false);
+                            }
+                        }
+                    } else if (sender.Equals((object)blHours)) {
+                        blHours[0].Selected = false;
+                        for (; index < blHours.Count; index++) {
+                            ObteTo.Gdm.Controls.BandList.BandInfo
+                            bandInfo4 = blHours[index];
+                            int hour = Convert.ToInt32(bandInfo4.Tag);
+                            if (hour % 2 == 0) {
+                                bandInfo4.Selected = true;
+                                _RangeInfo.SetHour(hour, true);
+                            } else {
+                                bandInfo4.Selected = false;
+                                _RangeInfo.SetHour(hour, false);
+                            }
+                        }
+                    }
+                    DrawDataChart();
+                    break;
+                }
+                case 760:
+                    if (sender.Equals((object)blYears)) {
+                        blYears.SelectAll();
+                        _RangeInfo.SetAllYears(true);
+                    } else if (sender.Equals((object)blMonths)) {
+                        blMonths.SelectAll();
+                        _RangeInfo.SetAllMonths(true);
+                    } else if (sender.Equals((object)blWeekdays)) {
+                        blWeekdays.SelectAll();
+                        if (_Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.DaysAndWeeks) {
+                            _RangeInfo.SetAllWeeks(e.Band.Selected);
+                        } else
+                        {
+                            _RangeInfo.SetAllWeekdays(e.Band.Selected);
+                        }
+                    } else if (sender.Equals((object)blDays)) {
+                        blDays.SelectAll();
+                        _RangeInfo.SetAllDays(e.Band.Selected);
+                    } else if (sender.Equals((object)blHours)) {
+                        blHours.SelectAll();
+                        _RangeInfo.SetAllHours(true);
+                    } else if (sender.Equals((object)blStatuses)) {
+                        blStatuses.SelectAll();
+                        _Statuses.SetAllStatuses(true);
+                    }
+                    // The chart is redrawn after whichever list was reset.
+                    DrawDataChart();
+                    break;
+                default:
+                    // Ids not handled here, such as Range Picker and Extended Range, go to the
+                    // general command handler.
+                    ExecCommand(new IdeCmdExecuteEventArgs(item));
+                    break;
+                }
+            }
+            cmdPopup.Clear();
+        }
+        /// <summary>
+        /// Replaces the month filter with one season. Months are cleared in both _RangeInfo and the
+        /// band list first, so the season is the only selection left.
+        /// </summary>
+        private void SetSeasons(int countryId, int seasonId) {
+            if (countryId == 4021) {
+                _RangeInfo.SetAllMonths(false);
+                blMonths.DeselectAll();
+                switch (seasonId) {
+                case 4301:
+                    _RangeInfo.SetMonths(3, 5, true);
+                    blMonths.SetSelectedByKey("3", true);
+                    blMonths.SetSelectedByKey("4", true);
+                    blMonths.SetSelectedByKey("5", true);
+                    break;
+                case 4302:
+                    _RangeInfo.SetMonths(6, 8, true);
+                    blMonths.SetSelectedByKey("6", true);
+                    blMonths.SetSelectedByKey("7", true);
+                    blMonths.SetSelectedByKey("8", true);
+                    break;
+                case 4303:
+                    _RangeInfo.SetMonths(9, 11, true);
+                    blMonths.SetSelectedByKey("9", true);
+                    blMonths.SetSelectedByKey("10", true);
+                    blMonths.SetSelectedByKey("11", true);
+                    break;
+                case 4304:
+                    // Winter spans the year end (12, 1, 2), so it is set as the range 1..2 plus
+                    // month 12 on its own, not as one range.
+                    _RangeInfo.SetMonths(1, 2, true);
+                    _RangeInfo.SetMonth(12, true);
+                    blMonths.SetSelectedByKey("12", true);
+                    blMonths.SetSelectedByKey("1", true);
+                    blMonths.SetSelectedByKey("2", true);
+                    break;
+                }
+                DrawDataChart();
+            }
+        }
+        /// <summary>
+        /// Sets the abort flag, then pumps pending messages so a running loop that checks _Abort
+        /// can see it and UI input is handled.
+        /// </summary>
+        public void Abort() {
+            _Abort = true;
+            Application.DoEvents();
+        }
+        /// <summary>
+        /// Rebuilds the grid rows and the chart from the current filter. When columns are already
+        /// loaded, only the chart is redrawn. Otherwise the model data is loaded and the columns
+        /// are added.
+        /// </summary>
+        private void DrawDataChart() {
+            using (new ObteTo.Gdm.WaitCursor()) {
+                // Clearing the zoom history before Undo returns the chart to its unzoomed view,
+                // not to an earlier zoom step.
+                DataChart.Zoom.HistorySteps.Clear();
+                DataChart.Zoom.Undo();
+                // The row count is cleared before ArrangeIndexes rebuilds _ViewIndexes, so the
+                // virtual grid never asks for rows that no longer exist.
+                DataGrid.RowCount = 0;
+                ArrangeIndexes();
+                if (_ViewIndexes.Count > 0) {
+                    // Highlighting starts at row 0, and the grid gets one row per visible index.
+                    HighlightRange(0);
+                    DataGrid.RowCount = _ViewIndexes.Count;
+                }
+                // Column 0 is not a data column, so more than one entry means data is already
+                // loaded and only the chart needs refreshing.
+                if (_ColumnList.Count > 1) {
+                    RedrawChart();
+                    return;
+                }
+                if (_Uris.Count > 0 && !_Range.IsDefault) {
+                    // Only model URIs are loaded, using the range's original URI.
+                    var normeZas = LoadModels(new ObteTo.Gdm.Base.StringCollection(
+                        _Uris.Where(ObteTo.Gdm.Base.UriBase.IsModelUri)), _Range.GetOriginalUri());
+                    if (((System.Collections.ObjectModel.Collection<
+                        ObteTo.DataLibrary.NormeZa>)
+                    normeZas).Count < 1) {
+                        // If no data came back, the method stops and the chart is left as it was.
+                        return;
+                    }
+                    ObteTo.Gdm.Base.RangeUri
+                    rangeUri = new ObteTo.Gdm.Base.RangeUri(((System.Collections.ObjectModel.Collection<
+                        ObteTo.DataLibrary.NormeZa>)
+                    normeZas)[0].
+                        RangeUri, ObteTo.Gdm.Base.RangeKind.Absolute);
+                    if (_Range.ScaleMethod == ObteTo.Gdm.Base.ScaleMethod.ByMax) {
+                        rangeUri.ScaleMethod = ObteTo.Gdm.Base.ScaleMethod.ByMax;
+                    }
+                    if (_Range.FrequencyMethod == rangeUri.FrequencyMethod ||
+                    _Range.FromDate == rangeUri.FromDate || _Range.ToDate == rangeUri.ToDate) {
+                        SetRange(rangeUri);
+                    }
+                    AddDataChart(normeZas);
+                }
+            }
+        }
+        /// <summary>
+        /// Rebuilds chart values from the loaded columns. Column 0 is skipped, and only numeric and
+        /// sparse numeric columns are charted; the rest stay grid-only.
+        /// </summary>
+        private void RedrawChart() {
+            if (_ColumnList.Count <= 1) {
+                return;
+            }
+            var list = new System.Collections.Generic.List<DataCharts.ChartValues<double>>(_ColumnList.Count - 2);
+            for (int i = 1; i < _ColumnList.Count; i++) {
+                ColumnInfo columnInfo = (ColumnInfo)_ColumnList[i];
+                switch (columnInfo.BaseType) {
+                case ObteTo.Gdm.Base.BaseType.Number:
+                case ObteTo.Gdm.Base.BaseType.Integer:
+                case ObteTo.Gdm.Base.BaseType.Double:
+                case ObteTo.Gdm.Base.BaseType.Single:
+                    list.Add(new DataCharts.ChartValues<double>(columnInfo.NumericSeries.Data,
+                    columnInfo.Statuses?.Data, columnInfo.StatusInfos?.Data, columnInfo.Series));
+                    break;
+                case ObteTo.Gdm.Base.BaseType.SparseNumber:
+                case ObteTo.Gdm.Base.BaseType.SparseInteger:
+                    list.Add(new DataCharts.ChartValues<double>(columnInfo.NumericSeries.Data,
+                    columnInfo.Statuses?.Data, columnInfo.StatusInfos?.Data, columnInfo.Series));
+                    break;
+                }
+            }
+            if (list.Count > 0) {
+                DrawChart(list);
+            }
+        }
+        /// <summary>
+        /// Adds one grid column per loaded item and one chart series per numeric item. An item is
+        /// used only when its Size equals _Indexes.Length. Others are skipped and listed as "size -
+        /// name" in one error raised at the end.
+        /// </summary>
+        private void AddDataChart(ObteTo.DataLibrary.NormeZas normeZas) {
+            if (((System.Collections.ObjectModel.Collection<
+                ObteTo.DataLibrary.NormeZa>)
+            normeZas).Count == 0) {
+                return;
+            }
+            System.Collections.Generic.List<DataCharts.ChartValues<double>>
+            list = new System.Collections.Generic.List<DataCharts.ChartValues<double>>((
+            (System.Collections.ObjectModel.Collection<ObteTo.DataLibrary.NormeZa>)
+            normeZas).Count);
+            int skippedCount = 0;
+            StringBuilder stringBuilder = new StringBuilder(1024);
+            bool hasStatuses = false;
+            foreach (ObteTo.DataLibrary.NormeZa item in (System.Collections.ObjectModel.Collection<
+                ObteTo.DataLibrary.NormeZa>)
+            normeZas) {
+                if (item.Size == _Indexes.Length) {
+                    ColumnInfo columnInfo = null;
+                    switch (item.BaseType) {
+                    case ObteTo.Gdm.Base.BaseType.Number:
+                    case ObteTo.Gdm.Base.BaseType.Integer:
+                    case ObteTo.Gdm.Base.BaseType.Double:
+                    case ObteTo.Gdm.Base.BaseType.Single:
+                        // Numeric and sparse numeric items get a new chart series. String, date
+                        // and boolean items get a null series and appear only in the grid.
+                        columnInfo = new ColumnInfo(item.NumericSeries, item.Statuses, item.StatusInfos,
+                        DataCharts.AddNewChart(_SeriesList, ChartType, _Options));
+                        list.Add(new DataCharts.ChartValues<double>(item.NumericSeries.Data,
+                        item.Statuses?.Data, item.StatusInfos?.Data, columnInfo.Series));
+                        break;
+                    case ObteTo.Gdm.Base.BaseType.String:
+                        columnInfo = new ColumnInfo(item.StringSeries, item.Statuses, item.StatusInfos, null);
+                        break;
+                    case ObteTo.Gdm.Base.BaseType.Date:
+                        columnInfo = new ColumnInfo(item.DateSeries, item.Statuses, item.StatusInfos, null);
+                        break;
+                    case ObteTo.Gdm.Base.BaseType.Boolean:
+                        columnInfo = new ColumnInfo(item.BooleanSeries, item.Statuses, item.StatusInfos, null);
+                        break;
+                    case ObteTo.Gdm.Base.BaseType.SparseNumber:
+                    case ObteTo.Gdm.Base.BaseType.SparseInteger:
+                    {
+                        ObteTo.DataLibrary.NumericSeries
+                        sparseNumericSeries = item.SparseNumericSeries;
+                        columnInfo = new ColumnInfo(sparseNumericSeries, item.Statuses, item.StatusInfos,
+                            DataCharts.AddNewChart(
+                            _SeriesList, ChartType,
+                            _Options));
+                        list.Add(new DataCharts.ChartValues<double>(
+                        sparseNumericSeries.Data, item.Statuses?.Data, item.StatusInfos?.Data,
+                        columnInfo.Series));
+                        break;
+                    }
+                    case ObteTo.Gdm.Base.BaseType.SparseString: {
+                        ObteTo.DataLibrary.StringSeries
+                        sparseStringSeries = item.SparseStringSeries;
+                        columnInfo = new ColumnInfo(sparseStringSeries, item.Statuses, item.StatusInfos, null);
+                        break;
+                    }
+                    case ObteTo.Gdm.Base.BaseType.SparseDate: {
+                        ObteTo.DataLibrary.DateSeries
+                        sparseDateSeries = item.SparseDateSeries;
+                        columnInfo = new ColumnInfo(sparseDateSeries, item.Statuses, item.StatusInfos, null);
+                        break;
+                    }
+                    case ObteTo.Gdm.Base.BaseType.SparseBoolean: {
+                        ObteTo.DataLibrary.BooleanSeries
+                        sparseBooleanSeries = item.SparseBooleanSeries;
+                        columnInfo = new ColumnInfo(sparseBooleanSeries, item.Statuses, item.StatusInfos, null);
+                        break;
+                    }
+                    }
+                    if (columnInfo != null) {
+                        // Read-only columns get the locked cell style.
+                        columnInfo.DefaultCellStyle = columnInfo.ReadOnly ? LockedCellStyle : ValueCellStyle;
+                        columnInfo.FillWeight = 1f;
+                        _ColumnList.Add(columnInfo);
+                    }
+                    // Statuses are resynchronized once, after all columns are added, if any item
+                    // has statuses.
+                    if (!hasStatuses) {
+                        hasStatuses = item.HasStatuses;
+                    }
+                } else {
+                    stringBuilder.AppendLine($"{item.Size} - {item.DisplayName}");
+                    skippedCount++;
+                }
+            }
+            if (list.Count > 0) {
+                DrawChart(list);
+            }
+            if (hasStatuses) {
+                ResynchronizeStatuses();
+            }
+            if (skippedCount > 0) {
+                // One report for all skipped items, giving the expected length, the range URI and
+                // the list of skipped items.
+                RaiseOnException(this,
+                new ObteTo.Gdm.Base.ExceptionEventArgs(new Exception(
+                ResModule.LoadResString(215, _Indexes.Length, _Range.GetUri(),
+                stringBuilder.ToString()))));
+            }
+        }
+        /// <summary>
+        /// Fills every series in list from _ViewIndexes. Repaint is turned off and each series is
+        /// held in BeginUpdate until all points are added, so the chart draws once.
+        /// </summary>
+        private void DrawChart(System.Collections.Generic.List<DataCharts.ChartValues<double>>
+        list) {
+            using (new ObteTo.Gdm.WaitCursor()) {
+                InitializeSeriesPointTool();
+                DataChart.AutoRepaint = false;
+                for (int i = 0; i < list.Count; i++) {
+                    list[i].Series.BeginUpdate();
+                    list[i].Series.Clear();
+                }
+                // Points are added only when the view mode is Grid or Both; otherwise the series
+                // are left cleared.
+                if (_ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both) {
+                    // A text axis labels points with the index formatted by _IndexFormat;
+                    // otherwise the DateTime index is the x value.
+                    if (UseTextAxis) {
+                        for (int j = 0; j < _ViewIndexes.Count; j++) {
+                            for (int i = 0; i < list.Count; i++) {
+                                double value = list[i].GetValue(_ViewIndexes[j]);
+                                if (!double.IsNaN(value) && !double.IsInfinity(value)) {
+                                    list[i].Series.Add(value, _Indexes[_ViewIndexes[j]].ToString(_IndexFormat));
+                                } else {
+                                    // NaN and infinite values become transparent null points
+                                    // rather than being dropped, so every series keeps one point
+                                    // per visible index and the series stay aligned.
+                                    list[i].Series.Add((double?)null,
+                            _Indexes[_ViewIndexes[j]].ToString(_IndexFormat), Color.Transparent);
+                                }
+                            }
+                        }
+                    } else {
+                        DateTime[] indexes;
+                        for (int k = 0; k < _ViewIndexes.Count; k++) {
+                            for (int i = 0; i < list.Count; i++) {
+                                double value2 = list[i].GetValue(_ViewIndexes[k]);
+                                if (!double.IsNaN(value2) && !double.IsInfinity(value2)) {
+                                    indexes = _Indexes;
+                                    list[i].Series.Add(indexes[_ViewIndexes[k]], value2);
+                                } else {
+                                    indexes = _Indexes;
+                                    list[i].Series.Add(indexes[_ViewIndexes[k]], (double?)null, Color.Transparent);
+                                }
+                            }
+                        }
+                    }
+                }
+                // EndUpdate must match every BeginUpdate above before repaint is turned back on.
+                for (int i = 0; i < list.Count; i++) {
+                    list[i].Series.EndUpdate();
+                }
+                DataChart.AutoRepaint = true;
+                DataChart.Refresh();
+            }
+        }
+        /// <summary>
+        /// Maps a status flag value to a change. 2-32 set a check state, 128-512 set an action
+        /// state, 2048 sets delivery (Default when state is true, Deleted when false) and 64 sets
+        /// the lock to the opposite of state. Other values do nothing.
+        /// </summary>
+        private void ChangeStatus(int status, bool state) {
+            switch (status) {
+            case 2:
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Error);
+                break;
+            case 8:
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.VeryHigh);
+                break;
+            case 4:
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.High);
+                break;
+            case 32:
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Low);
+                break;
+            case 16:
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.VeryLow);
+                break;
+            case 128:
+                ChangeActionState(ObteTo.DataLibrary.DataActionState.Modified);
+                break;
+            case 256:
+                ChangeActionState(ObteTo.DataLibrary.DataActionState.Reconciled);
+                break;
+            case 512:
+                ChangeActionState(ObteTo.DataLibrary.DataActionState.None);
+                break;
+            case 2048:
+                ChangeDeliveryState(state ? ObteTo.DataLibrary.DataDeliveryState.Default
+                : ObteTo.DataLibrary.DataDeliveryState.Deleted);
+                break;
+            case 64:
+                ChangeLockState(!state);
+                break;
+            }
+        }
+        /// <summary>
+        /// Applies a check state to the selected data cells. It does nothing when statuses are
+        /// hidden or nothing is selected.
+        /// </summary>
+        private void ChangeCheckState(ObteTo.DataLibrary.DataCheckState state) {
+            if (!_Statuses.ShowStatuses || DataGrid.SelectedCells.Count == 0) {
+                return;
+            }
+            // All-or-nothing check before any change. If any selected cell has statuses, has no
+            // pending status change, and its current check state may not be removed under
+            // PolicyControl, nothing is changed and an error is shown. The grid row plus
+            // _ZoomOffset maps the row to its position in _ViewIndexes.
+            if (DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(
+            (cell) => cell.ColumnIndex > 0).Select((cell) => new { cell, info =
+            (ColumnInfo)_ColumnList[cell.ColumnIndex] }).Where((b) => b.info.HasStatuses &&
+            !b.info.HasStatusChanged(_ViewIndexes[b.cell.RowIndex + _ZoomOffset]) &&
+            !PolicyControl.CanDeleteDataCheckState(b.info.GetCheckState(
+            _ViewIndexes[b.cell.RowIndex + _ZoomOffset]))).Select((b) => b.cell).Any()) {
+                ObteTo.Gdm.ErrorDialog.Show(ObteTo.Gdm.GenericError.NONEDITABLE_VALUES,
+                ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
+                return;
+            }
+            bool changed = false;
+            // Column 0 is excluded here as in the check above, and columns without statuses are
+            // skipped.
+            foreach (DataGridViewCell item in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(
+            (cell) => cell.ColumnIndex > 0)) {
+                ColumnInfo columnInfo = (ColumnInfo)_ColumnList[item.ColumnIndex];
+                if (columnInfo.HasStatuses) {
+                    columnInfo.SetCheckState(_ViewIndexes[item.RowIndex + _ZoomOffset], item.RowIndex, state);
+                    changed = true;
+                }
+            }
+            if (changed) {
+                // Changed is recomputed from the whole data set, not just set to true, since a
+                // state can be set back to its stored value.
+                Changed = HasChanged();
+                // The chart is redrawn only when status band 0 is not selected; with it selected,
+                // the check-state change does not trigger a redraw.
+                if (!blStatuses[0].Selected) {
+                    DrawDataChart();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,1109 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using ObteTo.DataLibrary;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.CommonDialogs;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.DataCharts;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.UI;
+using ObteTo.Gdm.UI.Controls;
+using Steema.TeeChart;
+using Steema.TeeChart.Drawing;
+using Steema.TeeChart.Export;
+using Steema.TeeChart.Functions;
+using Steema.TeeChart.Styles;
+using Steema.TeeChart.Tools;
+using Ixbetia.WinACL;
+using XtremeCommandBars;
+using static ObteTo.Gdm.Core.CoreExtensions;
+using static ObteTo.Gdm.Core.InformationExtensions;
+
+#pragma warning disable 1591
+
+namespace ObteTo.Gdm.Extensibility
+{
+public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, IGdmBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ISubscriber, ICmdHandler
+{
+
+  #region Private static fields
+
+  /// <summary>
+  /// This field is static, so one script manager is shared by every chart instance.
+  /// </summary>
+  private static ActionScriptManager _ActionScripts;
+
+  #endregion
+
+  #region Private instance fields
+
+	private IdeAppExt _IdeApp;
+	private ModelUri _Uri;
+	private ModelUri _SelUri;
+  private StructureDefinition _Definition;
+  private StructuredSeries _StructuredSeries;
+	private readonly DataGridViewColumnCollection _ColumnList;
+	private readonly SeriesCollection _SeriesList;
+  private DataChartViewMode _HitOrigin;
+  private ChartClickedPart _ChartHitInfo;
+  private Rotate _RotateTool;
+  private DragPoint _DragPointTool;
+  private NearestPoint _SeriesPointTool;
+	private Ixbetia.WinACL.ContextToolTip _GridToolTip;
+	private Ixbetia.WinACL.ContextToolTip _ChartToolTip;
+  private Point _ChartHitPoint;
+  private Point _ChartTipHit;
+  private int _ZoomOffset;
+  private string _ToolTipText;
+  private bool? _SupportsLiveUpdates;
+  private DataCharts.SeriesRangeInfo _DatesInfo;
+  private DataCharts.VectorRangeInfo _RowsInfo;
+  private RangeUri _Range;
+  private readonly DataChartsExt.StatusesInfoExt _Statuses;
+  private bool _Initialized;
+  private bool _IsBusy;
+  private bool _Closing;
+  private bool _Abort;
+  private DataChartViewMode _ViewMode;
+  private ChartType _ChartType;
+  private ChartTheme _ChartTheme;
+  private bool _Changed;
+  private string _IndexFormat;
+  private string _DateTimeFormat;
+  private string _DateFormat;
+  private string _TimeFormat;
+
+  /// <summary>
+  /// Each event keeps its own handler list. The Raise methods invoke these lists, which the
+  /// subscriber hooks above rely on.
+  /// </summary>
+  private List<OnSkippedUrisEventHandler> e_OnSkippedUris;
+  private List<EventHandler> e_RangeChanged;
+  private List<IdeCmdExecuteEventHandler> e_CmdExecute;
+  private List<IdeCmdUpdateEventHandler> e_CmdUpdate;
+  private List<ExceptionEventHandler> e_OnException;
+
+  #endregion
+
+  #region Designer fields
+
+  private IContainer components;
+  internal AxXtremeDockingPane.AxDockingPane DkPane1;
+  internal Panel pnlBase;
+  internal ThemedPanel pnlChart;
+  internal Panel pnlGrid;
+  internal TChart DataChart;
+  internal BandList blBlocks;
+  internal BandList blChunks;
+  internal BandList blParts;
+  internal BandList blStatuses;
+  internal BandList blActions;
+  internal DataGridView DataGrid;
+
+  #endregion
+
+  #region Public instance callbacks
+
+  [System.CLSCompliant(false)]
+	public void ExecCommand(IdeCmdExecuteEventArgs e)
+  {
+    // Subscribers to the command-execute event get the first chance at every command. If one of
+    // them sets Handled, none of the built-in handling below runs.
+    RaiseCmdExecute(this, e);
+
+    if(e.Handled) return;
+
+    switch(e.CmdId) {
+
+      #region Standart DataChart commands
+
+      case GdmResources.CtxCmdBarsFlat: {
+        // This toggles between Flat and Grid. From Graph it also lands on Flat, because only an
+        // exact Flat state switches away. For example, Graph -> Flat, then Flat -> Grid.
+        ViewMode = ViewMode == DataChartViewMode.Flat ? DataChartViewMode.Grid : DataChartViewMode.Flat;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdBarsGraph: {
+        // This mirrors the Flat/Grid toggle. Only Flat switches to Graph; Grid or Graph both
+        // return to Flat.
+        ViewMode = ViewMode == DataChartViewMode.Flat ? DataChartViewMode.Graph : DataChartViewMode.Flat;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdShowChart: {
+        ShowChartSettings();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdPickRange: {
+        // In report mode no dialog opens, but the command still counts as handled. The picker is
+        // opened with live ranges disabled, so the chosen range is always a fixed one.
+        if(!ReportMode && Dialogs.ShowSelectRange(_Range.GetOriginalUri(), _Range.Kind, RangePickerOption.DisableAllowLiveRange, null) == DialogResult.OK) {
+          // The structure is reloaded with the picked range before RangeChanged is raised. That
+          // way listeners see the data that already belongs to the new range.
+          LoadStructure(_Uri, Dialogs.SelRangeUri, true);
+          RaiseRangeChanged(this, EventArgs.Empty);
+        }
+
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdShowConfigureColumns: {
+        ShowColumns();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdShowProperties: {
+        ShowProperties();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdRefreshData: {
+        RefreshData();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdEditRevert: {
+        Revert();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.EditorCmdExport: {
+        Export();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.FileCmdPrintPreview: {
+        PrintPreview();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.FileCmdPrint: {
+        Print();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.EditCmdUndo:
+      case GdmResources.EditCmdRedo:
+      case GdmResources.EditCmdCut:
+      case GdmResources.EditCmdCopy:
+      case GdmResources.EditCmdPaste: {
+
+        // While a grid cell is being edited, all five edit commands go to the global edit
+        // processor and act on the cell editor. Outside edit mode only Copy and Paste touch the
+        // grid, and Undo, Redo and Cut do nothing. All five are still marked handled.
+        if(DataGrid.IsCurrentCellInEditMode) {
+          ObteTo.Gdm.GdmGlobals.ProcessEditCmd(e.CmdId);
+        } else {
+
+          switch(e.CmdId) {
+            case GdmResources.EditCmdCopy: {
+              DataGrid.CopyToClipboard();
+              break;
+            }
+
+            case GdmResources.EditCmdPaste: {
+              DataGrid.PasteFromClipboard();
+              break;
+            }
+          }
+
+        }
+
+        e.Handled = true;
+        break;
+      }
+
+      case GdmResources.CmdCopyToClipboard: {
+        Dialogs.ShowCopyToClipboard(DataGrid, null);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdSelectAll: {
+        DataGrid.SelectAll();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.FileCmdSave: {
+        Save();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdEditClear: {
+        ClearAll();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdEditCopy: {
+        CopyUris();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdEditPaste: {
+        PasteUris();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdStructRange: {
+        ExtendedRange = !ExtendedRange;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdStructActions: {
+        ShowActions = !ShowActions;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdStructStatuses: {
+        ShowStatuses = !ShowStatuses;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdStructureLive: {
+        LiveUpdates = !LiveUpdates;
+        e.Handled = true;
+
+        break;
+      }
+
+#endregion
+
+      #region Chart types
+
+      case GdmResources.CmdChartAreaStacked: {
+        SetChartType(ChartType.AreaStacked);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartArea: {
+        SetChartType(ChartType.Area);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartAreaPercent: {
+        SetChartType(ChartType.AreaPercent);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartBarBundle: {
+        SetChartType(ChartType.BarBundle);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartBarStacked: {
+        SetChartType(ChartType.BarStacked);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartBar: {
+        SetChartType(ChartType.Bar);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartBarJoin: {
+        SetChartType(ChartType.BarJoin);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartCandleBar: {
+        SetChartType(ChartType.CandleBar);
+
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartCandleStick: {
+        SetChartType(ChartType.CandleStick);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartCandleStickLine: {
+        SetChartType(ChartType.CandleStickLine);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartHistogram: {
+        SetChartType(ChartType.Histogram);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartHistogramPercent: {
+        SetChartType(ChartType.HistogramPercent);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartHistogramLine: {
+        SetChartType(ChartType.HistogramLine);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartLineStacked: {
+        SetChartType(ChartType.LineStacked);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartLine: {
+        SetChartType(ChartType.Line);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPercentAreas: {
+        SetChartType(ChartType.PercentAreas);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPoint: {
+        SetChartType(ChartType.Point);
+        e.Handled = true;
+
+        break;
+      }
+      #endregion
+
+      #region Export commands
+
+      case GdmResources.CmdCopyToClipboardImage: {
+        DataChart.Export.Image.PNG.CopyToClipboard();
+        e.Handled = true;
+
+        break;
+      }
+
+      #endregion
+
+      #region Chart appearance commands
+
+      case GdmResources.CmdChartShowLegends: {
+        ShowLegends = !ShowLegends;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartValues: {
+        ShowLabels = !ShowLabels;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartAllowRatation: {
+        AllowRotate = !AllowRotate;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartView3D: {
+        View3D = !View3D;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartUndoZoom: {
+        DataChart.Zoom.HistorySteps.Clear();
+        DataChart.Zoom.Undo();
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartZoomIn: {
+        // Zoom steps are relative percentages, so in and out are not exact inverses. For example,
+        // 100 zoomed in then out gives 100 * 1.10 * 0.90 = 99.
+        DataChart.Zoom.ZoomPercent(110);
+        e.Handled = true;
+        break;
+      }
+
+      case GdmResources.CmdChartZoomOut: {
+        DataChart.Zoom.ZoomPercent(90);
+        e.Handled = true;
+
+        break;
+      }
+
+#endregion
+
+      #region DataGrid placement commands
+
+      case GdmResources.CmdChartPartHide: {
+        GridPlacement = DataGridPlacement.Hide;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPartBottom: {
+        GridPlacement = DataGridPlacement.Bottom;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPartRight: {
+        GridPlacement = DataGridPlacement.Right;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPartFloat: {
+        GridPlacement = DataGridPlacement.Floated;
+        e.Handled = true;
+
+        break;
+      }
+
+#endregion
+
+      #region Default color/colors
+
+      case GdmResources.CmdColumnColorDefault: {
+        // The default-colour command passes 0 as the colour together with its own id.
+        // SetColumnColor can tell it apart from the selector by that id.
+        SetColumnColor(GdmResources.CmdColumnColorDefault, 0);
+
+        e.Handled = true;
+
+        break;
+      }
+      case GdmResources.CmdColumnColorSelector: {
+
+        // The colour is read only when the sending control really is a colour selector. Otherwise
+        // nothing changes, but the command is still consumed.
+        if(e.Control != null && e.Control.IsType<CommandBarControlColorSelector>()) {
+          // The selector's colour is converted to an int so it travels the same path as the
+          // default value of 0.
+          SetColumnColor(GdmResources.CmdColumnColorSelector, Convert.ToInt32(e.Control.AsType<CommandBarControlColorSelector>().Color));
+        }
+
+        e.Handled = true;
+        break;
+      }
+
+#endregion
+
+      default: {
+
+        #region Chart themes/palettes
+
+        // Status, theme and palette commands use id ranges instead of fixed constants, so they are
+        // resolved here by DataCharts lookups. Order matters only if an id satisfied more than one
+        // test; status is tested first.
+        if(DataCharts.IsDataStatusCmdId(e.CmdId)) {
+          // The status number comes from the control's Parameter through Val, and the new on/off
+          // state is taken from the control's Checked flag.
+          ChangeStatus((int)Conversion.Val(e.Control.Parameter), e.Control.Checked);
+          e.Handled = true;
+        } else if(DataCharts.IsChartThemeCmdId(e.CmdId)) {
+          // An id the lookup cannot map yields ChartTheme.Other rather than failing.
+          ChartTheme = DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Other);
+          e.Handled = true;
+        } else if(DataCharts.IsChartPaletteCmdId(e.CmdId)) {
+          // An unmapped palette id likewise yields ChartPalette.Other.
+          ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Other);
+          e.Handled = true;
+        }
+
+        #endregion
+
+        break;
+      }
+    }
+  }
+
+  [System.CLSCompliant(false)]
+  public void ExecCommand(IdeMenuCmdEventArgs e)
+  {
+    // Menu events are wrapped into the common execute arguments. They therefore pass through the
+    // same subscriber hook and switch as any other command.
+    ExecCommand(new IdeCmdExecuteEventArgs(e));
+  }
+
+  [System.CLSCompliant(false)]
+  public void ExecCommand(IdeTaskCmdEventArgs e)
+  {
+    // Task-pane commands are wrapped the same way.
+    ExecCommand(new IdeCmdExecuteEventArgs(e));
+  }
+
+  [System.CLSCompliant(false)]
+	public void UpdateCommand(IdeCmdUpdateEventArgs e)
+  {
+    // Subscribers may also decide enabled and checked states first. If Handled comes back set, the
+    // defaults below are skipped.
+    RaiseCmdUpdate(this, e);
+
+    if(e.Handled) return;
+
+    switch(e.CmdId) {
+
+      #region Standart DataChart commands
+
+      case GdmResources.CmdCopyToClipboardImage: {
+        // Copying the chart image needs the chart to be visible (Flat or Graph) and at least one
+        // series to exist.
+        e.Enabled = (_ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph) && _SeriesList.Count > 0;
+        e.Handled = true;
+
+        break;
+      }
+      case GdmResources.CtxCmdBarsFlat: {
+        // The Flat button shows checked whenever the chart is visible. In Flat mode both this
+        // button and the Graph button are checked at once.
+        e.Checked = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = true;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdBarsGraph: {
+        // The Graph button shows checked whenever the grid is visible (Flat or Grid).
+        e.Checked = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Grid;
+        e.Enabled = true;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdShowChart: {
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdStructRange: {
+        e.Checked = ExtendedRange;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdEditPaste: {
+        // Paste is offered only when the clipboard holds at least one model or alias URI.
+        e.Enabled = ClipboardManager.ContainsUris(UriBase.IsModelOrAliasUri);
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdEditClear:
+      case GdmResources.CmdShowProperties: {
+        // Clear and Properties need a loaded structured series.
+        e.Enabled = _StructuredSeries != null;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.FileCmdSave: {
+        e.Enabled = Changed;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.EditorCmdExport:
+      case GdmResources.EditCmdCopy:
+      case GdmResources.EditCmdCut:
+      case GdmResources.EditCmdPaste:
+      case GdmResources.CmdCopyToClipboard:
+      case GdmResources.CtxCmdEditCopy:
+      case GdmResources.CmdRefreshData: {
+        // Export, clipboard, URI copy and refresh all depend on grid columns. With zero columns
+        // they stay disabled.
+        e.Enabled = _ColumnList.Count > 0;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.FileCmdPrintPreview:
+      case GdmResources.FileCmdPrint: {
+        // Printing is tied to series, not columns, so an empty chart cannot be printed.
+        e.Enabled = _SeriesList.Count > 0;
+        e.Handled = true;
+        break;
+      }
+
+      case GdmResources.ViewCmdChart: {
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+#endregion
+
+      #region Chart types
+
+      case GdmResources.CmdChartAreaStacked: {
+
+        // The check mark reflects the chart-wide type only when no series was hit by the last
+        // click. When a series was hit, Checked is left as set upstream, so per-series menus are
+        // not overridden.
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.AreaStacked;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartArea: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.Area;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartAreaPercent: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.AreaPercent;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartBarBundle: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.BarBundle;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartBarStacked: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.BarStacked;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartBar: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.Bar;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartBarJoin: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.BarJoin;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartCandleStick: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.CandleStick;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartCandleBar: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.CandleBar;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartCandleStickLine: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.CandleStickLine;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartHistogram: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.Histogram;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartHistogramPercent: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.HistogramPercent;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartHistogramLine: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.HistogramLine;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartLineStacked: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.LineStacked;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartLine: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.Line;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPercentAreas: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.PercentAreas;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPoint: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.Point;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+#endregion
+
+      #region Chart appearance commands
+
+      case GdmResources.CmdChartView3D: {
+        e.Checked = View3D;
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartAllowRatation: {
+        e.Checked = AllowRotate;
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartValues: {
+        e.Checked = ShowLabels;
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartShowLegends: {
+        e.Checked = ShowLegends;
+        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartZoomIn:
+      case GdmResources.CmdChartZoomOut:
+      case GdmResources.CmdChartUndoZoom: {
+        // Zoom commands are enabled only for a visible chart with series. They do not set Handled
+        // here.
+        e.Enabled = (_ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph) && _SeriesList.Count > 0;
+        break;
+      }
+
+      case GdmResources.CmdChartPartHide: {
+        e.Checked = _GridPlacement == DataGridPlacement.Hide;
+        // Grid placement choices are enabled only in Flat mode.
+        e.Enabled = _ViewMode == DataChartViewMode.Flat;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPartRight: {
+        e.Checked = _GridPlacement == DataGridPlacement.Right;
+        e.Enabled = _ViewMode == DataChartViewMode.Flat;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPartBottom: {
+        e.Checked = _GridPlacement == DataGridPlacement.Bottom;
+        e.Enabled = _ViewMode == DataChartViewMode.Flat;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdChartPartFloat: {
+        e.Checked = _GridPlacement == DataGridPlacement.Floated;
+        e.Enabled = _ViewMode == DataChartViewMode.Flat;
+        e.Handled = true;
+
+        break;
+      }
+
+#endregion
+
+      case GdmResources.CtxCmdStructActions: {
+        e.Checked = ShowActions;
+        e.Enabled = true;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdStructStatuses: {
+        // This reads the status list's own flag, the same state that ShowStatuses toggles.
+        e.Checked = _Statuses.ShowStatuses;
+        e.Enabled = true;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CtxCmdStructureLive: {
+        e.Enabled = SupportsLiveUpdates;
+        // Checked requires Enabled, so live updates never appear checked where they are
+        // unsupported, even if LiveUpdates is still true.
+        e.Checked = LiveUpdates && e.Enabled;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.EditCmdUndo:
+      case GdmResources.EditCmdRedo:
+      case 1522:
+      case 1523: {
+        // Undo and Redo are always reported disabled here. Execute still forwards them to the cell
+        // editor while a cell is in edit mode.
+        e.Enabled = false;
+        e.Handled = true;
+
+        break;
+      }
+
+      case GdmResources.CmdPickRange: {
+        // Picking a range needs a current range. Execute dereferences _Range for this command.
+        e.Enabled = _Range != null;
+        e.Handled = true;
+
+        break;
+      }
+
+      #region Unsupported commands
+
+      case 905:
+      case 910:
+      case 1430:
+      case 1433:
+      case 1444:
+      case 1454:
+      case 1455:
+      case 1456:
+      case 1457:
+      case 1463:
+      case 1464:
+      case 1465:
+      case 1473:
+      case 1476: {
+        // These command ids are reported unchecked and disabled and are marked handled, so no
+        // other handler can enable them for this view.
+        e.Checked = false;
+        e.Enabled = false;
+        e.Handled = true;
+
+        break;
+      }
+
+#endregion
+
+      default: {
+
+      #region Chart themes/palettes
+
+        if(DataCharts.IsChartThemeCmdId(e.CmdId)) {
+          // A theme entry is checked when its mapped theme equals the current one. An unmapped id
+          // maps to Other and so matches only when the current theme is Other.
+          e.Checked = ChartTheme == DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Other);
+          e.Handled = true;
+        } else if(DataCharts.IsChartPaletteCmdId(e.CmdId)) {
+          // Palette entries follow the same rule as themes.
+          e.Checked = ChartPalette == DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Other);
+          e.Handled = true;
+        }
+
+      #endregion
+
+        break;
+      }
+    }
+  }
+
+  #endregion
+
+}
+}

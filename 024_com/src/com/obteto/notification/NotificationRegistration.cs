@@ -1,0 +1,10 @@
+namespace com.obteto.notification
+{
+	/// <summary>
+	/// Declares no members.
+	/// </summary>
+	public class NotificationRegistration
+	{
+
+	}
+}

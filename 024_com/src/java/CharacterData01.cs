@@ -1,0 +1,11 @@
+namespace java {
+	namespace lang {
+		/// <summary>
+		/// Placeholder type that only exists so references to it compile.
+		/// </summary>
+		public class CharacterData01
+		{
+			public CharacterData01() {}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace java {
+	namespace lang {
+		/// <summary>
+		/// Placeholder type that only exists so references to it compile.
+		/// </summary>
+		public class Void
+		{
+			public Void() {}
+		}
+	}
+}

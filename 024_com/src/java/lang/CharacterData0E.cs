@@ -1,0 +1,10 @@
+namespace java.lang
+{
+    /// <summary>
+    /// Empty placeholder kept so references to the name compile.
+    /// </summary>
+    public class CharacterData0E
+    {
+        public CharacterData0E() { }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using java.io;
+using java.util;
+
+namespace java.security
+{
+    /// <summary>
+    /// add keeps nothing, elements returns null, and implies is always true.
+    /// </summary>
+    public class BasicPermissionCollection: PermissionCollection, Serializable
+    {
+        public BasicPermissionCollection()
+        {
+        }
+        public void add(Permission p1)
+        {
+        }
+        public java.util.Enumeration elements()
+        {
+                return null;
+        }
+        public bool implies(Permission p1)
+        {
+            return Convert.ToBoolean(1);
+        }
+    }
+}

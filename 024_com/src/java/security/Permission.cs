@@ -1,0 +1,34 @@
+using System;
+using java.io;
+using System.Security;
+
+namespace java.security
+{
+    /// <summary>
+    /// checkGuard never throws, so a guard built on this type never denies.
+    /// </summary>
+    public abstract class Permission : Guard,Serializable
+    {
+        public Permission()
+        {
+        }
+        public Permission(java.lang.String p1)
+        {
+        }
+        public java.lang.String toString()
+        {
+            return null;
+        }
+        public java.lang.String getName()
+        {
+            return null;
+        }
+        public PermissionCollection newPermissionCollection()
+        {
+            return null;
+        }
+        public void checkGuard(java.lang.Object p1)
+        {
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using java.io;
+using System.Security;
+using java.util;
+
+namespace java.security
+{
+    /// <summary>
+    /// add keeps nothing, elements returns null, and implies is always true.
+    /// </summary>
+    public class Permissions : PermissionCollection, Serializable
+    {
+        public Permissions()
+        {
+        }
+        public void add(Permission p1)
+        {
+        }
+        public java.util.Enumeration elements()
+        {
+            return null;
+        }
+        public bool implies(Permission p1)
+        {
+            return Convert.ToBoolean(1);
+        }
+    }
+}

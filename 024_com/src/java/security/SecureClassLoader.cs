@@ -1,0 +1,12 @@
+namespace java.security
+{
+    /// <summary>
+    /// Adds only a constructor to ClassLoader.
+    /// </summary>
+    public class SecureClassLoader : java.lang.ClassLoader
+    {
+        public SecureClassLoader()
+        {
+        }
+    }
+}

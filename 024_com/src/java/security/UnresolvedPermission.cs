@@ -1,0 +1,44 @@
+using System;
+
+namespace java.security
+{
+	#region UnresolvedPermission
+
+	/// <summary>
+	/// Wrapper class for java.security.UnresolvedPermission
+	/// </summary>
+	public class UnresolvedPermission : Permission, java.io.Serializable
+    {
+		#region Constructors
+
+		public UnresolvedPermission() { }
+
+		#endregion Constructors
+
+		#region Methods
+
+		/// <summary>
+		/// equals and implies always return true, so any permission compares equal to and is
+		/// implied by this one.
+		/// </summary>
+		public bool equals(java.lang.Object obj) { return true; }
+
+		public java.lang.String toString() { return null; }
+
+		public int hashCode() { return 1; }
+
+		public java.lang.String getActions() { return null; }
+
+		public bool  implies(Permission p) { return true; }
+
+		public PermissionCollection newPermissionCollection() { return null; }
+
+		public java.lang.String getUnresolvedActions() { return null; }
+
+		public java.lang.String getUnresolvedName() { return null; }
+
+		public java.lang.String getUnresolvedType() { return null; }
+		#endregion Methods
+	}
+	#endregion UnresolvedPermission
+}

@@ -1,0 +1,34 @@
+using System;
+
+namespace java.util
+{
+	#region PropertyPermissionCollection
+
+	/// <summary>
+	/// Wrapper class for java.util.PropertyPermissionCollection
+	/// </summary>
+	public class PropertyPermissionCollection : java.security.PermissionCollection, java.io.Serializable
+    {
+		#region Constructors
+
+		public PropertyPermissionCollection() { }
+
+		#endregion Constructors
+
+		#region Methods
+
+		/// <summary>
+		/// add stores nothing, yet implies below returns true.
+		/// </summary>
+		public void add(java.security.Permission permission) { }
+
+		public java.util.Enumeration elements() { return null; }
+
+		/// <summary>
+		/// Always true for any permission, including null.
+		/// </summary>
+		public bool  implies(java.security.Permission permission) { return true; }
+		#endregion Methods
+	}
+	#endregion PropertyPermissionCollection
+}

@@ -1,0 +1,41 @@
+using System;
+using System.ComponentModel;
+
+namespace ObteTo.Gdm.Extensibility
+{
+	/// <summary>
+	/// Flags enum; the combined members below are unions of the single bits, so a test such as
+	/// (state &amp; ServerAndActive) == ServerAndActive needs both bits set.
+	/// </summary>
+	[Flags]
+	public enum IdeCmdActionState
+	{
+		/// <summary>
+		/// Zero means no state bit is set, so the command is disabled and hidden.
+		/// </summary>
+		[Description( "None" )] None,
+		[Description( "Enabled" )] Enabled = 0x0001,
+		[Description( "Checked" )] Checked = 0x0002,
+		[Description( "Visible" )] Visible = 0x0004,
+		[Description( "Server connected" )] Server = 0x0008,
+		[Description( "Active form" )] Active = 0x0010,
+		[Description( "VBA" )] Vba = 0x0020,
+		[Description( "IDE" )] Ide = 0x0040,
+		[Description( "Plugin" )] Plugin = 0x0080,
+		/// <summary>
+		/// Default is Enabled | Visible, value 0x0005.
+		/// </summary>
+		[Description( "Default" )] Default = ( Enabled | Visible ),
+		[Description( "Server connected and active form" )] ServerAndActive = ( Server | Active ),
+		[Description( "Server Connected and IDE" )] ServerAndIde = ( Server | Ide ),
+		[Description( "Server connected and plugin" )] ServerAndPlugin = ( Server | Plugin ),
+		[Description( "IDE and active form" )] IdeAndActive = ( Ide | Active ),
+		[Description( "IDE and plugin" )] IdeAndPlugin = ( Ide | Plugin ),
+		[Description( "Server connected, IDE and active form" )] IdeServerAndActive = ( Server | Ide | Active ),
+		[Description( "Server connected, IDE and plugin" )] IdeServerAndPlugin = ( Server | Ide | Plugin ),
+		/// <summary>
+		/// Plugin | Active | Server gives 0x0098.
+		/// </summary>
+		[Description( "Server connectedm plugin and active form" )] PluginServerAndActive = ( Plugin | Active | Server ),
+	}
+}

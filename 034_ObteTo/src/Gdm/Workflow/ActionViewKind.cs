@@ -1,0 +1,12 @@
+namespace ObteTo.Gdm.Workflow
+{
+   /// <summary>
+   /// Grouping used by the action view.
+   /// </summary>
+   internal enum ActionViewKind
+   {
+      Category,
+      Library,
+      Type
+   }
+}

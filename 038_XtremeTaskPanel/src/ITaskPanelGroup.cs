@@ -1,0 +1,27 @@
+namespace XtremeTaskPanel
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Group interface; it shares DispIds 0x20, 0x66, 0x67 and 0x69 with item interfaces, so common
+    /// operations dispatch identically.
+    /// </summary>
+    [Guid("C0DE1910-42C4-4CC1-9B7C-04345B9BA591"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ITaskPanelGroup
+    {
+        [DispId(0x20), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetIconPadding([In] int left, [In] int top, [In] int right, [In] int bottom);
+        [DispId(0x66), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        bool IsGroup();
+        [DispId(0x67), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Remove();
+        [DispId(0x68), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetIconSize(int cx, int cy);
+        [DispId(0x69), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnsureVisible();
+        [DispId(0x6c), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetBackgroundImage(int ImageIndex, XTPItemAlignment Alignment);
+    }
+}

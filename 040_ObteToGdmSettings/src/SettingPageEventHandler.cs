@@ -1,0 +1,7 @@
+namespace ObteTo.Gdm.Settings
+{
+	/// <summary>
+	/// Handler signature for events raised by setting pages.
+	/// </summary>
+	public delegate void OnSettingPageEventHandler(object sender, SettingEventArgs e);
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace XtremeReportControl
+{
+	/// <summary>
+	/// TypeLibType 4112 adds the hidden flag to the 4096 dispatchable flag used elsewhere.
+	/// </summary>
+	[Guid("C0DE1910-09F5-4E50-A6E4-A8B5A193C8D1")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	[TypeLibType(4112)]
+	[ComImport()]
+	public interface IReportControlGlobalSettings
+	{
+		 [DispId(107)]
+		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		PropExchange CreatePropExchange();
+		
+		/// <summary>
+		/// These report the component's memory mode; they are queries, not setters.
+		/// </summary>
+		[DispId(2)]
+		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+		bool UseReportCustomHeap();
+		
+		[DispId(3)]
+		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+		bool UseBatchAllocation();
+		
+		/// <summary>
+		/// Frees extra data kept by batch allocation.
+		/// </summary>
+		[DispId(4)]
+		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+		void FreeBatchExtraData();
+	}
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace XtremeSuiteControls
+{
+    /// <summary>
+    /// Mirrors KeyPress; KeyAscii is ref, so the handler's change returns to the control.
+    /// </summary>
+    [ComVisible(false)]
+	public delegate void _DListViewEvents_KeyPressEventHandler(ref short KeyAscii);
+}

@@ -1,0 +1,343 @@
+using System.Windows.Forms;
+
+
+
+
+using ObteTo.Gdm.API;
+
+using ObteTo.Gdm.Cssa;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Security;
+using ObteTo.Gdm.Base;
+
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Retentivity;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Tasks.ChangeAlert;
+using ObteTo.Gdm.Types;
+using ObteTo.Gdm.UI;
+
+
+
+namespace ObteTo.Gdm.Ide
+{
+    internal partial class FolderManager : IdeHandlerExt
+    {
+        IdeForm _Parent;
+        IBrowserCtlExt _BrowserExt;
+        bool _RefreshByF5;
+
+        public IdeExplorerImpl Explorer { get; }
+
+        void FoldersHandler_IdeCmdExecute(object sender, IdeCmdExecuteEventArgs e)
+        {
+            // Context-menu commands act on the node under the mouse, which may differ from the
+            // selected node; every other origin acts on the selection.
+            KeyInfo info;
+            if (e.Origin == IdeCmdOrigin.ContextMenu)
+                info = Folders.HitNodeInfo;
+            else
+                info = Folders.SelNodeInfo;
+
+            if (e.CmdId == 602)
+            {
+                CreateGroup();
+                e.Handled = true;
+            }
+            else if (IsKeyOwned(info) && (Folders.Focused || !IsActiveTab(typeof(frmExplorer), typeof(frmFormulaTab))))
+            {
+                switch (e.CmdId)
+                {
+                    #region Create...
+
+                    case IdeDevCmdIds.kIdeDevCreateModel:
+                        CreateModel(false);
+                        e.Handled = true;
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevCreateModelLink:
+                        CreateModel(true);
+                        e.Handled = true;
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevChangeCalendar:
+                        // Handled reflects the dialog result, so a cancelled dialog leaves the
+                        // command open to later handlers.
+                        e.Handled = ShowCalendar() == DialogResult.OK;
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevChangeRelationships:
+                        e.Handled = ShowRelationships() == DialogResult.OK;
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevCreateExplorerViewMenu:
+                    case IdeDevCmdIds.kIdeDevCreatePublishingControllerViewMenu:
+                    case IdeDevCmdIds.kIdeDevCreateRepositoryBrowserViewMenu:
+                    case IdeDevCmdIds.kIdeDevCreateLinkExplorerViewMenu:
+                    case IdeDevCmdIds.kIdeDevCreateSystemsModelingViewMenu:
+                        // The view target is looked up by the hit or selected node's id among the
+                        // workspace models.
+                        MyApp.IdeFolders.GoToView(e.CmdId, Workspace.Models.Find(info.Id));
+                        e.Handled = true;
+                        break;
+
+                    case 520:
+                        CloneModel();
+                        e.Handled = true;
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevCreateProfile:
+                        CreateProfile();
+                        e.Handled = true;
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevCreateCurve:
+                        CreateCurve();
+                        e.Handled = true;
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevCreateMatrix:
+                        CreateMatrix();
+                        e.Handled = true;
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevCreateVersion:
+                        CreateVersion();
+                        e.Handled = true;
+                        break;
+
+                    #endregion
+
+                    #region Clipboard...
+
+                    case IdeDevCmdIds.kIdeDevClipboardCopy:
+                        // Handled is whatever the copy reports, so a failed or empty copy can
+                        // still be handled elsewhere.
+                        e.Handled = CopyToClipboard();
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevClipboardPaste:
+                        // Pasting onto a model adds links from the clipboard; pasting onto the
+                        // workspace models branch adds the models themselves. Both paths read only
+                        // URIs that pass the model-or-alias check, and an empty clipboard adds
+                        // nothing.
+                        switch (info.RefType)
+                        {
+                            case KeyRefType.kKeyRefType_Model:
+                                CreateModelLinks(ClipboardManager.GetUris(UriBase.IsModelOrAliasUri));
+                                break;
+                            case KeyRefType.kKeyRefType_WorkspaceModels:
+                                // Workspace only pastes model or model link URI's that are in
+                                // the Models branch of the browser.
+                                var models = Workspace.AddModels(ClipboardManager.GetUris(UriBase.IsModelOrAliasUri));
+
+                                // The selection event is raised again only when something was
+                                // added and the models branch is still selected, so a view bound
+                                // to that node reloads with the new entries.
+                                if ((models.Count > 0) && (Folders.SelNodeRefType == KeyRefType.kKeyRefType_WorkspaceModels))
+                                {
+                                    Folders.RaiseOnAfterSelect();
+                                }
+                                break;
+
+                            // A paste on any other node type does nothing but is still marked
+                            // handled below, so the command never reaches another handler.
+                            default:
+                                break;
+                        }
+
+                        e.Handled = true;
+                        break;
+
+                    #endregion
+
+                    #region Edit...
+
+                    // A node type with no edit action leaves the command unhandled.
+                    case IdeDevCmdIds.kIdeDevEditModel:
+                        switch (info.RefType)
+                        {
+                            case KeyRefType.kKeyRefType_Model: UpdateModel(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelProfile: UpdateProfile(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelCurve: UpdateCurve(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelTenor: UpdateTenor(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelMatrix: UpdateMatrix(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelMatrixTenor: UpdateMatrixTenor(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelOption: UpdateOption(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelStructure: UpdateStructure(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelVersion: UpdateVersion(); e.Handled = true; break;      
+                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.kKeyRefType_ProfileGroup:
+                            case KeyRefType.kKeyRefType_StructureGroup: EditGroup(); e.Handled = true; break;    
+                            default: break;
+                        }
+                        break;
+
+                    // Each node type has its own delete; types not listed here, such as curve or
+                    // matrix tenors under a date, leave the command unhandled.
+                    case IdeDevCmdIds.kIdeDevDeleteModel:
+                        switch (info.RefType)
+                        {
+                            case KeyRefType.kKeyRefType_Model: DeleteModel(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelProfile: DeleteProfile(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelCurve: DeleteCurve(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelOption: DeleteOption(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelStructure: DeleteStructure(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelMatrix: DeleteMatrix(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelCurveDate: DeleteCurveDate(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelTenor: DeleteTenor(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelMatrixDate: DeleteMatrixDate(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelMatrixTenor: DeleteMatrixTenor(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelOptionDate: DeleteOptionDate(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelStructureDate: DeleteStructureDate(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelOptionTenor: DeleteOptionTenor(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelVersion: DeleteVersion(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.kKeyRefType_ProfileGroup:
+                            case KeyRefType.kKeyRefType_StructureGroup: DeleteGroup(); e.Handled = true; break;
+                            default: break;
+                        }
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevDeleteModelLink:
+                        // Removing a link applies only to a model node; on other nodes the command
+                        // stays unhandled.
+                        if (info.RefType == KeyRefType.kKeyRefType_Model)
+                        {
+                            RemoveModel();
+                            e.Handled = true;
+                        }
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevDeleteAllModelLink:
+                        // Clearing all links is limited to the workspace models branch, so it
+                        // cannot be set off from a single model.
+                        if (info.RefType == KeyRefType.kKeyRefType_WorkspaceModels)
+                        {
+                            Workspace.ClearModels();
+                            e.Handled = true;
+                        }
+                        break;
+
+                    #endregion
+
+                    #region Properties...
+
+                    // Properties for any child node, such as a date, tenor, row, strike or expiry,
+                    // open the page of the item that owns it.
+                    case IdeDevCmdIds.kIdeDevModelProperty:
+                        switch (info.RefType)
+                        {
+                            case KeyRefType.kKeyRefType_Model: ShowModelProperties(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelCurve:
+                            case KeyRefType.kKeyRefType_ModelCurveDate:
+                            case KeyRefType.kKeyRefType_ModelCurveTenor:
+                            case KeyRefType.kKeyRefType_ModelTenor:
+                            case KeyRefType.kKeyRefType_ModelTenorDate: ShowCurveProperties(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelMatrix:
+                            case KeyRefType.kKeyRefType_ModelMatrixDate:
+                            case KeyRefType.kKeyRefType_ModelMatrixTenor:
+                            case KeyRefType.kKeyRefType_ModelMatrixRow:
+                            case KeyRefType.kKeyRefType_ModelMatrixColumn: ShowMatrixProperties(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelOption:
+                            case KeyRefType.kKeyRefType_ModelOptionDate:
+                            case KeyRefType.kKeyRefType_ModelOptionTenor:
+                            case KeyRefType.kKeyRefType_ModelOptionStrike:
+                            case KeyRefType.kKeyRefType_ModelOptionExpiry: ShowOptionProperties(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelProfile:
+                            // A version shares the profile property page.
+                            case KeyRefType.kKeyRefType_ModelVersion: ShowProfileProperties(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelStructure:
+                            case KeyRefType.kKeyRefType_ModelStructureDate:
+                            case KeyRefType.kKeyRefType_ModelStructureTenor: ShowStructureProperties(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.kKeyRefType_ProfileGroup:
+                            case KeyRefType.kKeyRefType_StructureGroup: ShowGroupProperties(); e.Handled = true; break;
+                            default: break;
+                        }
+                        break;
+
+                    #endregion
+
+                    #region Copy/Move...
+
+                    case IdeDevCmdIds.kIdeDevCopyMenu:
+                        switch (info.RefType)
+                        {
+                            // Copying a model is marked handled without doing anything, so no
+                            // other handler acts on it.
+                            case KeyRefType.kKeyRefType_Model: e.Handled = true; break;
+                            // The flag passed to each copy-or-move method is false for copy and
+                            // true for move.
+                            case KeyRefType.kKeyRefType_ModelProfile: CopyOrMoveProfile(false); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelCurve: CopyOrMoveCurve(false); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelMatrix: CopyOrMoveMatrix(false); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelOption: CopyOrMoveOption(false); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelStructure: CopyOrMoveStructure(false); e.Handled = true; break;
+                            // A version is always copied, never moved; the move menu has no
+                            // version case, so a move on a version stays unhandled.
+                            case KeyRefType.kKeyRefType_ModelVersion: CopyVersion(); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.kKeyRefType_ProfileGroup:
+                            case KeyRefType.kKeyRefType_StructureGroup: CopyOrMoveGroup(false); e.Handled = true; break;
+                            default: break;
+                        }
+                        break;
+
+                    case IdeDevCmdIds.kIdeDevMoveMenu:
+                        switch (info.RefType)
+                        {
+                            // Moving a model is likewise swallowed here.
+                            case KeyRefType.kKeyRefType_Model: e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelProfile: CopyOrMoveProfile(true); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelCurve: CopyOrMoveCurve(true); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelMatrix: CopyOrMoveMatrix(true); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelOption: CopyOrMoveOption(true); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelStructure: CopyOrMoveStructure(true); e.Handled = true; break;
+                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.kKeyRefType_ProfileGroup:
+                            case KeyRefType.kKeyRefType_StructureGroup: CopyOrMoveGroup(true); e.Handled = true; break;
+                            default: break;
+                        }
+                        break;
+
+                    #endregion
+
+                    case IdeDevCmdIds.kIdeDevRefreshFolder:
+                        // Handled comes from the refresh result.
+                        e.Handled = RefreshFolders();
+                        break;
+
+                    default:
+                        // Any owned command without a case here goes to the explorer's
+                        // context-menu processor, which reports whether it took the command.
+                        e.Handled = Explorer.ProcessContextMenu(e.CmdId, Folders, Workspace);
+                        break;
+                }
+            }
+            else
+            {
+                switch (e.CmdId)
+                {
+                    // These ids are marked handled here, which stops any other handler from acting
+                    // on them.
+                    case 751:
+                    case 752:
+                    case 753:
+                    case 754:
+                    case 755:
+                    case 760:
+                        GdmGlobals.ProcessEditCmd(e.CmdId);
+                        e.Handled = true;
+                        break;
+
+                    // Command 953 is passed on but left unhandled, so later handlers still see it
+                    // after the edit processor has run.
+                    case 953:
+                        GdmGlobals.ProcessEditCmd(e.CmdId);
+                        break;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,905 @@
+using ObteTo.Data.Diagnostics;
+using ObteTo.DataLibrary;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Base.API;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Ide;
+using ObteTo.Gdm.Security;
+using ObteTo.Gdm.UI;
+using System;
+using System.Windows.Forms;
+using XtremeDockingPane;
+
+namespace ObteTo.Gdm.Ide
+{
+  internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlExt, IPersistenceStore, IPersistence, IDataChartCtlExt
+  {
+    /// <summary>
+    /// Decides enabled, checked and label state for one command id; every branch that sets state
+    /// also sets Handled, except where the active pane is null for 751–755, and the default case
+    /// when the folder tree has focus or the id is unlisted, so those return with the event
+    /// untouched.
+    /// </summary>
+    private void frmWorkspace_IdeCmdUpdate(object sender, IdeCmdUpdateEventArgs e)
+    {
+      // Read once up front; every branch that tests RefType or IsApplicable uses this same
+      // snapshot of the folder tree selection.
+      var keyInfo = ((IdeFolders) this.Folders).SelNodeInfo;
+      // Cases here are checked whatever has focus; the default branch adds the folder-focus
+      // condition for the remaining ids.
+      switch (e.CmdId)
+      {
+        // The three ids share one view and node check; 519 and 523 differ from 517 in which node
+        // types allow them.
+        case 517:
+        case 519:
+        case 523:
+          switch (this._ViewMode)
+          {
+            case IdeViewMode.EditTable:
+              switch (keyInfo.RefType)
+              {
+                case KeyRefType.Folder:
+                  // On a Folder node only 519 and 523 can be enabled, and only with at least one
+                  // selected grid row; 517 is always disabled in EditTable.
+                  e.Enabled = (e.CmdId == 519 || e.CmdId == 523) && this._IdeBrowser.SelRowsSize > 0;
+                  break;
+                case KeyRefType.Model:
+                case KeyRefType.ModelAlias:
+                  // Model, alias, curve, matrix, structure and series nodes allow only 523, each
+                  // needing at least one selected row.
+                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  break;
+                case KeyRefType.CurveOnDates:
+                case KeyRefType.CurveVersions:
+                case KeyRefType.CurveValues:
+                case KeyRefType.CurveTenorVersions:
+                case KeyRefType.CurveTenors:
+                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  break;
+                case KeyRefType.MatrixOnDates:
+                case KeyRefType.MatrixVersions:
+                case KeyRefType.MatrixValues:
+                case KeyRefType.MatrixTenorVersions:
+                case KeyRefType.MatrixTenors:
+                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  break;
+                case KeyRefType.StructureOnDates:
+                case KeyRefType.StructureVersions:
+                case KeyRefType.StructureValues:
+                case KeyRefType.StructureTenorVersions:
+                case KeyRefType.StructureTenors:
+                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  break;
+                case KeyRefType.SeriesOnDates:
+                case KeyRefType.SeriesVersions:
+                case KeyRefType.SeriesValues:
+                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  break;
+                default:
+                  e.Enabled = false;
+                  break;
+              }
+              break;
+            case IdeViewMode.Hierarchical:
+              IdeCmdUpdateEventArgs e1 = e;
+              bool flag;
+              switch (keyInfo.RefType)
+              {
+                case KeyRefType.Model:
+                case KeyRefType.Folder:
+                  // Hierarchical view allows only 523, on Model or Folder nodes with a selection.
+                  flag = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  break;
+                default:
+                  flag = false;
+                  break;
+              }
+              e1.Enabled = flag;
+              break;
+            case IdeViewMode.TreeView:
+              // TreeView enables all three ids whenever any row is selected, whatever the node
+              // type.
+              e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+              break;
+            default:
+              e.Enabled = false;
+              break;
+          }
+          e.Handled = true;
+          break;
+        case 1625:
+          // Uses the browser's own view mode here, unlike the other cases, which read _ViewMode.
+          switch (this._IdeBrowser.ViewMode)
+          {
+            case IdeViewMode.EditTable:
+              e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+              break;
+            case IdeViewMode.ListView:
+            case IdeViewMode.DetailView:
+            case IdeViewMode.ListChartView:
+              e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+              break;
+            default:
+              e.Enabled = false;
+              break;
+          }
+
+          // Applied after the view switch so the group policy and the AuditHistory feature flag
+          // can veto any view that enabled it; both must allow it.
+          e.Enabled = e.Enabled && !GroupPolicies.DisableHistoryReport && (this.FeatureControl.AuditHistory);
+          e.Handled = true;
+          break;
+        case 503:
+          // Enabled only while the model manager reports unsaved changes.
+          e.Enabled = this._ModelMngr.Changed;
+          e.Handled = true;
+          break;
+        case 606:
+          e.Enabled = keyInfo.IsApplicable(KeyRefType.Formula);
+          e.Handled = true;
+          break;
+        case 607:
+          e.Enabled = keyInfo.IsApplicable(KeyRefType.Calendar);
+          e.Handled = true;
+          break;
+        case 760:
+        case 762:
+          e.Enabled = this._IdeBrowser.Size > 0;
+          e.Handled = true;
+          break;
+        case 512:
+          // Always disabled, but marked handled so no other handler can enable it.
+          e.Enabled = false;
+          e.Handled = true;
+          break;
+        case 1203:
+          switch (keyInfo.RefType)
+          {
+            case KeyRefType.Model:
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1237, "&Data", "Model Data", "View Model Data");
+              break;
+            case KeyRefType.CurveVersions:
+            case KeyRefType.MatrixVersions:
+            case KeyRefType.StructureVersions:
+            case KeyRefType.ModelAlias:
+            case KeyRefType.SeriesVersions:
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1207, "&Versions", "Versions", "View Versions");
+              break;
+            case KeyRefType.MatrixTenorVersions:
+            case KeyRefType.StructureTenorVersions:
+            case KeyRefType.CurveTenorVersions:
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1207, "&Versions", "Versions", "View Versions");
+              break;
+            case KeyRefType.CurveOnDates:
+            case KeyRefType.MatrixOnDates:
+            case KeyRefType.StructureOnDates:
+            case KeyRefType.SeriesOnDates:
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1259, "On&Dates", "OnDates", "View OnDates");
+              break;
+            case KeyRefType.MatrixTenors:
+            case KeyRefType.StructureTenors:
+            case KeyRefType.CurveTenors:
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1241, "&Tenors", "Tenors", "View Tenors");
+              break;
+            case KeyRefType.ModelProperties:
+            case KeyRefType.ModelPropertyValues:
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1217, "&Properties", "Properties", "View Properties");
+              break;
+            default:
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1203, "&Models", "Models", ResModule.LoadResMenuString(1203));
+              break;
+          }
+          // View toggles are enabled by membership in the _AllowedViews flags and checked when
+          // that view is current; since HasFlag is used, _AllowedViews must be a flags
+          // combination.
+          e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.EditTable);
+          e.Checked = this._ViewMode == IdeViewMode.EditTable;
+          e.Handled = true;
+          break;
+        case 1224:
+          e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.Hierarchical);
+          e.Checked = this._ViewMode == IdeViewMode.Hierarchical;
+          e.Handled = true;
+          break;
+        case 1316:
+          e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.TreeView);
+          e.Checked = this._ViewMode == IdeViewMode.TreeView;
+          e.Handled = true;
+          break;
+        case 1209:
+          e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.GridView);
+          e.Checked = this._ViewMode == IdeViewMode.GridView;
+          e.Handled = true;
+          break;
+        case 1211:
+          e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.SelectView);
+          e.Checked = this._ViewMode == IdeViewMode.SelectView;
+          e.Handled = true;
+          break;
+        case 835:
+          // The NewGridView toggle is subject to the same history policy and feature flag as
+          // command 1625.
+          e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.NewGridView) && !GroupPolicies.DisableHistoryReport && (this.FeatureControl.AuditHistory);
+          e.Checked = this._ViewMode == IdeViewMode.NewGridView;
+          e.Handled = true;
+          break;
+        case 961:
+          // Always enabled.
+          e.Enabled = true;
+          e.Handled = true;
+          break;
+        case 977:
+          // Paging to all pages is blocked while the browser is busy, when there are no pages, or
+          // when all are already shown.
+          e.Enabled = !this._IdeBrowser.IsBusy && this._IdeBrowser.HasPages && !this._IdeBrowser.IsAll;
+          e.Handled = true;
+          break;
+        case 956:
+        case 958:
+          e.Enabled = !this._IdeBrowser.IsBusy && this._IdeBrowser.HasPages;
+          e.Handled = true;
+          break;
+        case 954:
+        case 955:
+          // Backward navigation is off while a range is shown or on the first page.
+          e.Enabled = !this._IdeBrowser.IsRange && !this._IdeBrowser.IsFirst;
+          e.Handled = true;
+          break;
+        case 959:
+        case 960:
+          // Forward navigation is off while a range is shown or on the last page.
+          e.Enabled = !this._IdeBrowser.IsRange && !this._IdeBrowser.IsLast;
+          e.Handled = true;
+          break;
+        case 539:
+          // Enabled only with the browser grid pane active and a non-empty browser.
+          e.Enabled = this.DkPane2.GetActivePaneId() == 451 && this._IdeBrowser.Size > 0;
+          e.Handled = true;
+          break;
+        case 505:
+        case 506:
+        case 558:
+        case 766:
+        case 905:
+        case 910:
+        case 938:
+        case 1007:
+        case 1008:
+        case 1009:
+        case 1010:
+        case 1215:
+        case 1400:
+        case 1404:
+        case 1410:
+        case 1411:
+        case 1412:
+        case 1413:
+        case 1414:
+        case 1415:
+        case 1417:
+        case 1418:
+        case 1420:
+        case 1421:
+        case 1422:
+        case 1423:
+        case 1424:
+        case 1425:
+        case 1429:
+        case 1430:
+        case 1431:
+        case 1432:
+        case 1433:
+        case 1434:
+        case 1435:
+        case 1436:
+        case 1437:
+        case 1438:
+        case 1439:
+        case 1444:
+        case 1452:
+        case 1454:
+        case 1455:
+        case 1456:
+        case 1457:
+        case 1463:
+        case 1464:
+        case 1465:
+        case 1473:
+        case 1474:
+        case 1475:
+        case 1476:
+        case 1477:
+        case 1478:
+        case 1479:
+          // One shared list of ids, routed by the active docked pane: 451 is the browser grid,
+          // 453–458 forward to the matching data chart control, which sets the state itself.
+          switch (this.DkPane2.GetActivePaneId())
+          {
+            // In the grid pane only 505, 506, 766 and 1444 can be enabled; every other id in the
+            // list is disabled.
+            case 451:
+              switch (e.CmdId)
+              {
+                case 505:
+                case 506:
+                  e.Enabled = true;
+                  e.Handled = true;
+                  break;
+                case 766:
+                  e.Enabled = this._IdeBrowser.Size > 0;
+                  e.Handled = true;
+                  break;
+                case 1444:
+                  IdeCmdUpdateEventArgs e2 = e;
+                  bool flag;
+                  // 1444 in EditTable needs exactly one selected row on a Model node but two or
+                  // more on a ModelAlias node; all other views disable it.
+                  if (this._ViewMode == IdeViewMode.EditTable)
+                  {
+                    switch (keyInfo.RefType)
+                    {
+                      case KeyRefType.Model:
+                        flag = this._IdeBrowser.SelRowsSize == 1;
+                        break;
+                      case KeyRefType.ModelAlias:
+                        flag = this._IdeBrowser.SelRowsSize > 1;
+                        break;
+                      default:
+                        flag = false;
+                        break;
+                    }
+                  }
+                  else
+                    flag = false;
+                  e2.Enabled = flag;
+                  e.Handled = true;
+                  break;
+                default:
+                  e.Enabled = false;
+                  e.Handled = true;
+                  break;
+              }
+              break;
+            case 453:
+              this.SeriesDataChart1.UpdateCommand(e);
+              e.Handled = true;
+              break;
+            case 454:
+              this.VectorDataChart1.UpdateCommand(e);
+              e.Handled = true;
+              break;
+            case 455:
+              this.CurveDataChart1.UpdateCommand(e);
+              e.Handled = true;
+              break;
+            case 456:
+              this.AggregatedCurveDataChart1.UpdateCommand(e);
+              e.Handled = true;
+              break;
+            case 457:
+              this.MatrixDataChart1.UpdateCommand(e);
+              e.Handled = true;
+              break;
+            case 458:
+              this.StructureDataChart1.UpdateCommand(e);
+              e.Handled = true;
+              break;
+            default:
+              // Handled is not set here, but the assignment after this switch sets it for every
+              // pane id.
+              e.Enabled = false;
+              break;
+          }
+          // Covers the default pane branch; in the other branches this repeats the assignment
+          // already made.
+          e.Handled = true;
+          break;
+        default:
+          // Commands not listed above are only decided here while the folder tree lacks focus;
+          // with the tree focused they fall through with Handled left false.
+          if (!((IdeFolders) this.Folders).Focused)
+          {
+            switch (e.CmdId)
+            {
+              case 603:
+              case 2001:
+                IdeCmdUpdateEventArgs e3 = e;
+                IdeViewMode viewMode = this._ViewMode;
+                bool flag1;
+                switch (viewMode)
+                {
+                  case IdeViewMode.EditTable:
+                    // The second test repeats the case label and is always true here; the result
+                    // rests on the IsApplicable check alone.
+                    flag1 = keyInfo.IsApplicable(KeyRefType.Model) && this._ViewMode == IdeViewMode.EditTable;
+                    break;
+                  case IdeViewMode.Hierarchical:
+                    flag1 = false;
+                    break;
+                  default:
+                    // Views other than EditTable and Hierarchical keep whatever Enabled value the
+                    // event already carried, so an earlier handler's decision stands.
+                    flag1 = e.Enabled;
+                    break;
+                }
+                e3.Enabled = flag1;
+                e.Handled = true;
+                return;
+              case 604:
+                e.Enabled = keyInfo.IsApplicable(KeyRefType.ModelAlias);
+                e.Handled = true;
+                return;
+              case 623:
+                e.Enabled = keyInfo.IsApplicable(KeyRefType.CurveOnDates);
+                e.Handled = true;
+                return;
+              case 631:
+                e.Enabled = keyInfo.IsApplicable(KeyRefType.MatrixOnDates);
+                e.Handled = true;
+                return;
+              case 605:
+                e.Enabled = keyInfo.IsApplicable(KeyRefType.Schedule);
+                e.Handled = true;
+                return;
+              case 751:
+              case 752:
+              case 753:
+                // A null active pane returns without setting Handled, leaving the command state to
+                // whoever else handles the event.
+                if (this.DkPane2.ActivePane == null)
+                  return;
+                // Pane 451 is the browser grid; any other active pane enables the command outright
+                // and leaves the decision to that pane's own handling.
+                if (this.DkPane2.ActivePane.Id == 451)
+                {
+                  if (this._ViewMode == IdeViewMode.EditTable)
+                  {
+                    switch (keyInfo.RefType)
+                    {
+                      case KeyRefType.ModelProperties:
+                      case KeyRefType.ModelPropertyValues:
+                        e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      default:
+                        e.Enabled = false;
+                        break;
+                    }
+                  }
+                  else
+                    e.Enabled = false;
+                }
+                else
+                  e.Enabled = true;
+                e.Handled = true;
+                return;
+              case 754:
+                // Same null-pane early return as above, Handled stays false.
+                if (this.DkPane2.ActivePane == null)
+                  return;
+                if (this.DkPane2.ActivePane.Id == 451)
+                {
+                  switch (this._ViewMode)
+                  {
+                    case IdeViewMode.EditTable:
+                    case IdeViewMode.Hierarchical:
+                      switch (keyInfo.RefType)
+                      {
+                        case KeyRefType.Model:
+                        case KeyRefType.Folder:
+                        case KeyRefType.ModelAlias:
+                          e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                          break;
+                        case KeyRefType.CurveOnDates:
+                        case KeyRefType.CurveVersions:
+                        case KeyRefType.CurveValues:
+                        case KeyRefType.CurveTenorVersions:
+                        case KeyRefType.CurveTenors:
+                          e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                          break;
+                        case KeyRefType.MatrixOnDates:
+                        case KeyRefType.MatrixVersions:
+                        case KeyRefType.MatrixValues:
+                        case KeyRefType.MatrixTenors:
+                        case KeyRefType.MatrixCells:
+                          e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                          break;
+                        case KeyRefType.StructureOnDates:
+                        case KeyRefType.StructureVersions:
+                        case KeyRefType.StructureValues:
+                        case KeyRefType.StructureTenorVersions:
+                        case KeyRefType.StructureTenors:
+                          e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                          break;
+                        case KeyRefType.SeriesOnDates:
+                        case KeyRefType.SeriesVersions:
+                        case KeyRefType.SeriesValues:
+                          e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                          break;
+                        case KeyRefType.ModelProperties:
+                        case KeyRefType.ModelPropertyValues:
+                          e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                          break;
+                        default:
+                          e.Enabled = false;
+                          break;
+                      }
+                      break;
+                    case IdeViewMode.TreeView:
+                      e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                      break;
+                    default:
+                      e.Enabled = false;
+                      break;
+                  }
+                }
+                else
+                  e.Enabled = true;
+                e.Handled = true;
+                return;
+              case 755:
+                // Same null-pane early return as above, Handled stays false.
+                if (this.DkPane2.ActivePane == null)
+                  return;
+                if (this.DkPane2.ActivePane.Id == 451)
+                {
+                  switch (this._ViewMode)
+                  {
+                    case IdeViewMode.EditTable:
+                    case IdeViewMode.Hierarchical:
+                      switch (keyInfo.RefType)
+                      {
+                        case KeyRefType.ModelProperties:
+                        case KeyRefType.ModelPropertyValues:
+                          e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                          break;
+                        case KeyRefType.Folder:
+                          // On a Folder node the command is enabled only when the clipboard holds
+                          // URIs that pass UriBase.IsModelOrAliasUri, not by the grid selection.
+                          e.Enabled = ClipboardManager.ContainsUris(new Func<string, bool>(UriBase.IsModelOrAliasUri));
+                          break;
+                        default:
+                          e.Enabled = false;
+                          break;
+                      }
+                      break;
+                    case IdeViewMode.TreeView:
+                      // In TreeView the grid selection plays no part; only the clipboard content
+                      // matters.
+                      e.Enabled = ClipboardManager.ContainsUris(new Func<string, bool>(UriBase.IsModelOrAliasUri));
+                      break;
+                    default:
+                      e.Enabled = false;
+                      break;
+                  }
+                }
+                else
+                  e.Enabled = true;
+                e.Handled = true;
+                return;
+              case 758:
+                switch (this._ViewMode)
+                {
+                  case IdeViewMode.EditTable:
+                    switch (keyInfo.RefType)
+                    {
+                      case KeyRefType.MatrixTenors:
+                      case KeyRefType.Model:
+                      case KeyRefType.Folder:
+                      case KeyRefType.ModelAlias:
+                      case KeyRefType.CurveTenors:
+                        e.Enabled = this._IdeBrowser.CanEdit();
+                        break;
+                      case KeyRefType.ModelProperties:
+                        // For ModelProperties, editing also requires a selected ModelPropertyValue
+                        // whose type is not static; with no selected item the command is disabled.
+                        if (this._IdeBrowser.CanEdit())
+                        {
+                          ModelPropertyValue selItem = this._IdeBrowser.GetSelItem<ModelPropertyValue>();
+                          e.Enabled = selItem != null && !selItem.Type.IsStatic();
+                          break;
+                        }
+                        e.Enabled = false;
+                        break;
+                      case KeyRefType.ModelPropertyValues:
+                        e.Enabled = this._IdeBrowser.CanEdit();
+                        break;
+                      default:
+                        e.Enabled = false;
+                        break;
+                    }
+                    break;
+                  case IdeViewMode.TreeView:
+                    e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                    break;
+                  case IdeViewMode.GridView:
+                  case IdeViewMode.SelectView:
+                    e.Enabled = this._IdeBrowser.CanEdit();
+                    break;
+                  default:
+                    e.Enabled = false;
+                    break;
+                }
+                e.Handled = true;
+                return;
+              case 759:
+                switch (this._ViewMode)
+                {
+                  case IdeViewMode.EditTable:
+                    switch (keyInfo.RefType)
+                    {
+                      case KeyRefType.Model:
+                      case KeyRefType.Folder:
+                      case KeyRefType.ModelAlias:
+                        e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      case KeyRefType.CurveOnDates:
+                      case KeyRefType.CurveVersions:
+                      case KeyRefType.CurveValues:
+                      case KeyRefType.CurveTenorVersions:
+                      case KeyRefType.CurveTenors:
+                        e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      case KeyRefType.MatrixOnDates:
+                      case KeyRefType.MatrixVersions:
+                      case KeyRefType.MatrixValues:
+                      case KeyRefType.MatrixTenorVersions:
+                      case KeyRefType.MatrixTenors:
+                        e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      case KeyRefType.StructureOnDates:
+                      case KeyRefType.StructureVersions:
+                      case KeyRefType.StructureValues:
+                      case KeyRefType.StructureTenorVersions:
+                      case KeyRefType.StructureTenors:
+                        e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      case KeyRefType.SeriesOnDates:
+                      case KeyRefType.SeriesVersions:
+                      case KeyRefType.SeriesValues:
+                        e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      case KeyRefType.ModelPropertyValues:
+                        e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      default:
+                        e.Enabled = false;
+                        break;
+                    }
+                    break;
+                  case IdeViewMode.Hierarchical:
+                    switch (keyInfo.RefType)
+                    {
+                      case KeyRefType.Model:
+                      case KeyRefType.Folder:
+                        e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      default:
+                        e.Enabled = false;
+                        break;
+                    }
+                    break;
+                  case IdeViewMode.GridView:
+                  case IdeViewMode.SelectView:
+                  case IdeViewMode.TreeView:
+                    e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                    break;
+                  default:
+                    e.Enabled = false;
+                    break;
+                }
+                e.Handled = true;
+                return;
+              case 520:
+                IdeCmdUpdateEventArgs e4 = e;
+                bool flag2;
+                if (this._ViewMode == IdeViewMode.EditTable)
+                  flag2 = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.CanEdit();
+                else
+                  flag2 = false;
+                e4.Enabled = flag2;
+                e.Handled = true;
+                return;
+              case 833:
+                switch (this._ViewMode)
+                {
+                  case IdeViewMode.EditTable:
+                    switch (keyInfo.RefType)
+                    {
+                      case KeyRefType.Model:
+                      case KeyRefType.Folder:
+                        // Inside the EditTable case _ViewMode cannot be Hierarchical, so this
+                        // always takes the SelRowsSize > 0 arm; CanEdit is never consulted for
+                        // Model or Folder here.
+                        e.Enabled = this._ViewMode == IdeViewMode.Hierarchical ? this._IdeBrowser.CanEdit() : this._IdeBrowser.SelRowsSize > 0;
+                        break;
+                      case KeyRefType.CurveOnDates:
+                      case KeyRefType.MatrixOnDates:
+                      case KeyRefType.StructureOnDates:
+                      case KeyRefType.ModelAlias:
+                      case KeyRefType.SeriesOnDates:
+                        e.Enabled = this._IdeBrowser.CanEdit();
+                        break;
+                      case KeyRefType.CurveVersions:
+                      case KeyRefType.MatrixVersions:
+                      case KeyRefType.StructureVersions:
+                      case KeyRefType.SeriesVersions:
+                        e.Enabled = this._IdeBrowser.CanEdit();
+                        break;
+                      case KeyRefType.MatrixTenors:
+                      case KeyRefType.StructureTenors:
+                      case KeyRefType.CurveTenors:
+                        e.Enabled = this._IdeBrowser.CanEdit();
+                        break;
+                      case KeyRefType.MatrixTenorVersions:
+                      case KeyRefType.StructureTenorVersions:
+                      case KeyRefType.CurveTenorVersions:
+                        e.Enabled = this._IdeBrowser.CanEdit();
+                        break;
+                      default:
+                        e.Enabled = false;
+                        break;
+                    }
+                    break;
+                  case IdeViewMode.Hierarchical:
+                    e.Enabled = (keyInfo.RefType == KeyRefType.Folder || keyInfo.RefType == KeyRefType.Model) && this._IdeBrowser.CanEdit();
+                    break;
+                  case IdeViewMode.TreeView:
+                    e.Enabled = this._IdeBrowser.SelRowsSize > 0;
+                    break;
+                  case IdeViewMode.GridView:
+                  case IdeViewMode.SelectView:
+                    e.Enabled = this._IdeBrowser.CanEdit();
+                    break;
+                  default:
+                    e.Enabled = false;
+                    break;
+                }
+                e.Handled = true;
+                return;
+              case 508:
+                if (this._ViewMode == IdeViewMode.EditTable)
+                {
+                  switch (keyInfo.RefType)
+                  {
+                    case KeyRefType.Model:
+                    case KeyRefType.ModelAlias:
+                      // Exactly one selected row is required, so a multi-row selection disables
+                      // it.
+                      e.Enabled = this._IdeBrowser.SelRowsSize == 1;
+                      break;
+                    default:
+                      e.Enabled = false;
+                      break;
+                  }
+                }
+                else
+                  e.Enabled = false;
+                e.Handled = true;
+                return;
+              case 509:
+                IdeCmdUpdateEventArgs e5 = e;
+                bool flag3;
+                if (this._ViewMode == IdeViewMode.EditTable)
+                  flag3 = keyInfo.RefType == KeyRefType.Model && this._IdeBrowser.SelRowsSize == 1;
+                else
+                  flag3 = false;
+                e5.Enabled = flag3;
+                e.Handled = true;
+                return;
+              case 518:
+                IdeCmdUpdateEventArgs e6 = e;
+                bool flag4;
+                if (this._ViewMode == IdeViewMode.EditTable)
+                  flag4 = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.SelRowsSize > 0;
+                else
+                  flag4 = e.Enabled;
+                e6.Enabled = flag4;
+                e.Handled = true;
+                return;
+              case 765:
+                IdeCmdUpdateEventArgs e7 = e;
+                bool flag5;
+                if (this._ViewMode == IdeViewMode.EditTable)
+                  flag5 = keyInfo.RefType == KeyRefType.Folder && Workspace.HasModels;
+                else
+                  flag5 = e.Enabled;
+                e7.Enabled = flag5;
+                e.Handled = true;
+                return;
+              case 837:
+                switch (this._ViewMode)
+                {
+                  case IdeViewMode.EditTable:
+                    switch (keyInfo.RefType)
+                    {
+                      case KeyRefType.Model:
+                      case KeyRefType.Folder:
+                      case KeyRefType.ModelAlias:
+                        e.Enabled = this._IdeBrowser.SelRowsSize == 1;
+                        break;
+                      case KeyRefType.CurveOnDates:
+                      case KeyRefType.CurveVersions:
+                      case KeyRefType.CurveValues:
+                      case KeyRefType.CurveTenorVersions:
+                      case KeyRefType.CurveTenors:
+                        e.Enabled = this._IdeBrowser.SelRowsSize == 1;
+                        break;
+                      case KeyRefType.MatrixOnDates:
+                      case KeyRefType.MatrixVersions:
+                      case KeyRefType.MatrixValues:
+                      case KeyRefType.MatrixTenorVersions:
+                      case KeyRefType.MatrixTenors:
+                        e.Enabled = this._IdeBrowser.SelRowsSize == 1;
+                        break;
+                      case KeyRefType.StructureOnDates:
+                      case KeyRefType.StructureVersions:
+                      case KeyRefType.StructureValues:
+                      case KeyRefType.StructureTenorVersions:
+                      case KeyRefType.StructureTenors:
+                        e.Enabled = this._IdeBrowser.SelRowsSize == 1;
+                        break;
+                      case KeyRefType.SeriesOnDates:
+                      case KeyRefType.SeriesVersions:
+                      case KeyRefType.SeriesValues:
+                        e.Enabled = this._IdeBrowser.SelRowsSize == 1;
+                        break;
+                      default:
+                        e.Enabled = false;
+                        break;
+                    }
+                    break;
+                  case IdeViewMode.TreeView:
+                    // TreeView needs exactly one selected row; views other than EditTable and
+                    // TreeView disable the command.
+                    e.Enabled = this._IdeBrowser.SelRowsSize == 1;
+                    break;
+                  default:
+                    e.Enabled = false;
+                    break;
+                }
+                e.Handled = true;
+                return;
+              case 921:
+                IdeCmdUpdateEventArgs e8 = e;
+                bool flag6;
+                switch (this._ViewMode)
+                {
+                  case IdeViewMode.EditTable:
+                    // In EditTable only a Folder node with a single selected row qualifies;
+                    // TreeView needs one selected row on any node.
+                    flag6 = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.SelRowsSize == 1;
+                    break;
+                  case IdeViewMode.TreeView:
+                    flag6 = this._IdeBrowser.SelRowsSize == 1;
+                    break;
+                  default:
+                    flag6 = false;
+                    break;
+                }
+                e8.Enabled = flag6;
+                e.Handled = true;
+                return;
+              case 852:
+              case 1318:
+              case 1319:
+              case 1322:
+              case 1323:
+              case 1324:
+                // These ids need exactly one selected row in any view; zero or several rows
+                // disable them.
+                e.Enabled = this._IdeBrowser.SelRowsSize == 1;
+                e.Handled = true;
+                return;
+              default:
+                return;
+            }
+          }
+          return;
+      }
+    }
+  }
+}
