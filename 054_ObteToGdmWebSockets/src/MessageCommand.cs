@@ -29,6 +29,10 @@ namespace ObteTo.Gdm.WebSockets
         /// <summary>
         /// Ping server
         /// </summary>
-        Ping
+        Ping,
+        /// <summary>
+        /// Client registration with the server
+        /// </summary>
+        Register
     }
 }
