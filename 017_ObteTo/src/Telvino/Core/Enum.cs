@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace ObteTo.Telvino.Core
+namespace ObteTo.Gdm.Core
 {
     /// <summary>
     /// Provides a simple mechanism for working <see cref="Enum"/>.

@@ -1,6 +1,6 @@
 using System;
 
-namespace ObteTo.Telvino.Core
+namespace ObteTo.Gdm.Core
 {
     /// <summary>
     /// Setting Cancel to true also calls OnCancel, so derived args can react at the moment a

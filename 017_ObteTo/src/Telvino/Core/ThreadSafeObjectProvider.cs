@@ -1,6 +1,6 @@
 using System;
 
-namespace ObteTo.Telvino.Core
+namespace ObteTo.Gdm.Core
 {
     /// <summary>
     /// Provides a simple mechanism to call the default constructor on an instance of 
