@@ -2,11 +2,9 @@ using System;
 using com.lorvidex.data;
 using com.lorvidex.calendar;
 using java.util;
-using com.lorvidex.see.core;
 using java.text;
 using com.obteto.types.type;
 using com.obteto.gdm.template.core;
-using com.obteto.types.parser;
 
 namespace com.lorvidex.curve {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using java.util;
 using java.text;
-using com.lorvidex.see.core;
 using com.lorvidex.calendar;
 using com.lorvidex.data;
 

@@ -11,6 +11,12 @@ namespace com.lorvidex.util
 		public BaseURI()
 		{
 		}
+		public BaseURI(java.lang.String uri)
+		{
+		}
+		public BaseURI(string uri)
+		{
+		}
 		public java.lang.String toString()
 		{
 			return null;

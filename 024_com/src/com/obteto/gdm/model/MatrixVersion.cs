@@ -1,5 +1,4 @@
 using System;
-using com.obteto.utilities;
 using com.lorvidex.util;
 
 namespace com.obteto.gdm.model {

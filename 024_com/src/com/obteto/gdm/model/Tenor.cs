@@ -1,6 +1,5 @@
 using com.obteto.types.type;
 using System;
-using com.obteto.utilities;
 
 namespace com.obteto.gdm.model {
     /// <summary>

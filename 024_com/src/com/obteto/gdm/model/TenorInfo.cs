@@ -1,5 +1,4 @@
 using System;
-using com.obteto.utilities;
 
 namespace com.obteto.gdm.model {
     /// <summary>

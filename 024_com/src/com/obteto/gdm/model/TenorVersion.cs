@@ -1,5 +1,4 @@
 using System;
-using com.obteto.utilities;
 using com.obteto.@event;
 using com.lorvidex.util;
 

@@ -1,6 +1,5 @@
 using System;
 using com.obteto.@event;
-using com.obteto.utilities;
 using com.obteto.types.type;
 using com.lorvidex.util;
 using com.lorvidex.gdm;

@@ -1,6 +1,5 @@
 using System;
 using com.obteto.types.type;
-using com.obteto.utilities;
 using com.lorvidex.util;
 
 namespace com.obteto.gdm.model {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using com.lorvidex.util;
 using com.lorvidex.data;
 using java.util;
-using com.obteto.types.class_;
 using com.obteto.types.type;
 
 namespace com.obteto.gdm.template.core {
@@ -75,12 +74,12 @@ namespace com.obteto.gdm.template.core {
         /// <summary>
         /// Returns null, so no sort order is ever applied.
         /// </summary>
-        public com.obteto.types.type.SortColumn[] getSortOrder()
+        public com.obteto.gdm.SortColumn[] getSortOrder()
         {
           return null;
         }
 
-        public void setSortOrder(com.obteto.types.type.SortColumn[] param1)
+        public void setSortOrder(com.obteto.gdm.SortColumn[] param1)
         {
         }
 

@@ -3,7 +3,6 @@ using com.lorvidex.util;
 using com.lorvidex.data;
 using java.util;
 using com.obteto.types.type;
-using com.obteto.util.parser.expression;
 using java.lang;
 using java.text;
 

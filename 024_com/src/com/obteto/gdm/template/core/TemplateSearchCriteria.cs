@@ -3,7 +3,6 @@ using com.lorvidex.util;
 using com.lorvidex.data;
 using java.util;
 using com.obteto.types.type;
-using com.obteto.types.class_;
 
 namespace com.obteto.gdm.template.core {
      /**
@@ -90,12 +89,12 @@ namespace com.obteto.gdm.template.core {
         /// <summary>
         /// Returns null, so no sort order is applied.
         /// </summary>
-        public com.obteto.types.type.SortColumn[] getSortOrder()
+        public com.obteto.gdm.SortColumn[] getSortOrder()
         {
           return null;
         }
 
-        public void setSortOrder(com.obteto.types.type.SortColumn[] param1)
+        public void setSortOrder(com.obteto.gdm.SortColumn[] param1)
         {
         }
 

@@ -1,0 +1,9 @@
+namespace com.lorvidex.checks
+{
+	/// <summary>
+	/// A check run over a time series.
+	/// </summary>
+	public interface TimeSeriesCheck
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace com.lorvidex.util
+{
+	/// <summary>
+	/// A collection of entities.
+	/// </summary>
+	public interface EntityCollection : NamedCollection
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.obteto.conversion
+{
+	/// <summary>
+	/// Dimension a unit measures.
+	/// </summary>
+	public class Dimension : java.io.Serializable
+	{
+		public Dimension() { }
+	}
+}

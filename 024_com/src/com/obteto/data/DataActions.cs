@@ -1,0 +1,9 @@
+namespace com.obteto.data
+{
+	/// <summary>
+	/// Data web service actions.
+	/// </summary>
+	public interface DataActions
+	{
+	}
+}

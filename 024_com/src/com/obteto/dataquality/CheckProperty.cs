@@ -1,0 +1,9 @@
+namespace com.obteto.dataquality
+{
+	/// <summary>
+	/// A property of a quality check.
+	/// </summary>
+	public interface CheckProperty
+	{
+	}
+}

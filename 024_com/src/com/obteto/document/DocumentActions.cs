@@ -1,0 +1,9 @@
+namespace com.obteto.document
+{
+	/// <summary>
+	/// Document web service actions.
+	/// </summary>
+	public interface DocumentActions
+	{
+	}
+}

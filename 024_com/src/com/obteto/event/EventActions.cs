@@ -1,0 +1,9 @@
+namespace com.obteto.@event
+{
+	/// <summary>
+	/// Event web service actions.
+	/// </summary>
+	public interface EventActions
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace com.obteto.gdm.group
+{
+	/// <summary>
+	/// Group web service actions.
+	/// </summary>
+	public interface GroupActions
+	{
+	}
+}

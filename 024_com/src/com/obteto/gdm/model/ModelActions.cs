@@ -1,0 +1,9 @@
+namespace com.obteto.gdm.model
+{
+	/// <summary>
+	/// Model web service actions.
+	/// </summary>
+	public interface ModelActions
+	{
+	}
+}

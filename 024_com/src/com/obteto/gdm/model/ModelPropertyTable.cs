@@ -1,0 +1,10 @@
+namespace com.obteto.gdm.model
+{
+	/// <summary>
+	/// A table of model property values.
+	/// </summary>
+	public class ModelPropertyTable : java.io.Serializable
+	{
+		public ModelPropertyTable() { }
+	}
+}

@@ -1,0 +1,9 @@
+namespace com.obteto.gdm.template
+{
+	/// <summary>
+	/// Template web service actions.
+	/// </summary>
+	public interface TemplateActions
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace com.obteto.security
+{
+	/// <summary>
+	/// Security web service actions.
+	/// </summary>
+	public interface SecurityActions
+	{
+	}
+}

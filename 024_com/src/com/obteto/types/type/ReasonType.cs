@@ -1,0 +1,10 @@
+namespace com.obteto.types.type
+{
+	/// <summary>
+	/// Type of a reason.
+	/// </summary>
+	public class ReasonType : java.io.Serializable
+	{
+		public ReasonType() { }
+	}
+}

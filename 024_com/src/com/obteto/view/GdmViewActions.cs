@@ -1,0 +1,9 @@
+namespace com.obteto.view
+{
+	/// <summary>
+	/// View web service actions.
+	/// </summary>
+	public interface GdmViewActions
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace java.lang
+{
+	/// <summary>
+	/// Wrapper interface for java.lang.Readable
+	/// </summary>
+	public interface Readable
+	{
+	}
+}

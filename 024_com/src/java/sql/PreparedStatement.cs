@@ -1,0 +1,9 @@
+namespace java.sql
+{
+	/// <summary>
+	/// Wrapper interface for java.sql.PreparedStatement
+	/// </summary>
+	public interface PreparedStatement
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace java.util
+{
+	/// <summary>
+	/// Wrapper interface for java.util.Set
+	/// </summary>
+	public interface Set : Collection
+	{
+	}
+}

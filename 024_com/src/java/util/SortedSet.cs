@@ -1,0 +1,9 @@
+namespace java.util
+{
+	/// <summary>
+	/// Wrapper interface for java.util.SortedSet
+	/// </summary>
+	public interface SortedSet : Set
+	{
+	}
+}

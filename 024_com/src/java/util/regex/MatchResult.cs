@@ -1,0 +1,9 @@
+namespace java.util.regex
+{
+	/// <summary>
+	/// Wrapper interface for java.util.regex.MatchResult
+	/// </summary>
+	public interface MatchResult
+	{
+	}
+}
