@@ -32,7 +32,7 @@ namespace ObteTo.Gdm.OpenID
 
     #region Public Methods
 
-    public async Task<BrowserResult> InvokeAsync(BrowserOptions options)
+    public async Task<BrowserResult> InvokeAsync(BrowserOptions options, CancellationToken cancellationToken = default)
     {
       Result = new BrowserResult { ResultType = BrowserResultType.UserCancel };
       // With no end URL, such as at logout, the start page is loaded off-screen. Success is set on
