@@ -128,6 +128,23 @@ namespace QuaroNix
 		[DispId(-552)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		public virtual extern void AboutBox();
+
+		// The events of _DFlowGraphEvents_Event; the runtime serves them through the event provider.
+		public virtual extern event _DFlowGraphEvents_MouseMoveEventHandler MouseMove;
+		public virtual extern event _DFlowGraphEvents_MouseDownEventHandler MouseDown;
+		public virtual extern event _DFlowGraphEvents_MouseUpEventHandler MouseUp;
+		public virtual extern event _DFlowGraphEvents_DblClickEventHandler DblClick;
+		public virtual extern event _DFlowGraphEvents_ConnectionChangedEventHandler ConnectionChanged;
+		public virtual extern event _DFlowGraphEvents_SelectionChangedEventHandler SelectionChanged;
+		public virtual extern event _DFlowGraphEvents_PageZoomLevelChangedEventHandler PageZoomLevelChanged;
+		public virtual extern event _DFlowGraphEvents_PageScrollOffsetChangedEventHandler PageScrollOffsetChanged;
+		public virtual extern event _DFlowGraphEvents_NodeLocationChangedEventHandler NodeLocationChanged;
+		public virtual extern event _DFlowGraphEvents_ActivePageChangedEventHandler ActivePageChanged;
+		public virtual extern event _DFlowGraphEvents_EndLabelEditEventHandler EndLabelEdit;
+		public virtual extern event _DFlowGraphEvents_ConnectionChangingEventHandler ConnectionChanging;
+		public virtual extern event _DFlowGraphEvents_OLEDragOverEventHandler OLEDragOver;
+		public virtual extern event _DFlowGraphEvents_OLEDragDropEventHandler OLEDragDrop;
+		public virtual extern event _DFlowGraphEvents_ReCreatedEventHandler ReCreated;
 	}
 
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("C0DE1910-D6ED-41B5-B980-4F229707D9D5")]
