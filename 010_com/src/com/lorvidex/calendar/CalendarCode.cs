@@ -2,7 +2,6 @@ using System.CodeDom;
 using System.Collections.Generic;
 using com.lorvidex.calendar.type;
 using org.joda.time;
-using org.json;
 
 
 namespace com.lorvidex.calendar

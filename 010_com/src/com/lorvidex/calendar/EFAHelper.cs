@@ -1,5 +1,4 @@
 using org.joda.time;
-using org.json;
 
 namespace com.lorvidex.calendar
 {

@@ -1,6 +1,5 @@
 using System.CodeDom;
 using org.joda.time;
-using org.json;
 
 namespace com.lorvidex.calendar
 {

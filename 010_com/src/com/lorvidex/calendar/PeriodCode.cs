@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using org.joda.time;
-using org.json;
 
 namespace com.lorvidex.calendar
 {

@@ -1,4 +1,3 @@
-using org.json;
 using org.joda.time;
 
 namespace com.lorvidex.calendar

@@ -4,7 +4,6 @@ using java.util;
 using java.io;
 using com.lorvidex.data;
 using org.joda.time;
-using org.joda.time.format;
 using com.lorvidex.calendar;
 using String = java.lang.String;
 

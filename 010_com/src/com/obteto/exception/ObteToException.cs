@@ -4,7 +4,7 @@ using System.Runtime;
 
 namespace com.obteto.exception
 {
-	public class ObteToException : global::java.security.RuntimeException
+	public class ObteToException : global::java.lang.RuntimeException
 	{
 		/// <summary>
 		/// Arguments are ignored; getCode and getStatuscode still return 1.

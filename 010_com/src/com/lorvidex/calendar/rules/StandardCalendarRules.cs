@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices.ComTypes;
 using org.joda.time;
-using org.json;
 
 namespace com.lorvidex.calendar.rules
 {

@@ -1,6 +1,5 @@
 using System.Runtime.Versioning;
 using org.joda.time;
-using org.json;
 
 
 namespace com.lorvidex.calendar.type

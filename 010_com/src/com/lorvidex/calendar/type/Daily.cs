@@ -1,6 +1,5 @@
 using System.Deployment.Application;
 using org.joda.time;
-using org.json;
 
 namespace com.lorvidex.calendar.type
 {

@@ -1,0 +1,9 @@
+namespace com.obteto.conversion
+{
+	/// <summary>
+	/// Provides currency rates to the currency conversion.
+	/// </summary>
+	public interface CurrencyProvider
+	{
+	}
+}

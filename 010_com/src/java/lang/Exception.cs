@@ -1,0 +1,10 @@
+namespace java.lang
+{
+	/// <summary>
+	/// Wrapper class for java.lang.Exception
+	/// </summary>
+	public class Exception : Throwable
+	{
+		public Exception() { }
+	}
+}
