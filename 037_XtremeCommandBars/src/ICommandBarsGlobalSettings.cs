@@ -11,7 +11,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICommandBarsGlobalSettings {
+    public partial interface ICommandBarsGlobalSettings {
         
         /// <summary>
         /// Each call returns a PropExchange object through DispId 107.

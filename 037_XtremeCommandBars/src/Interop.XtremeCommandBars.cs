@@ -5,6 +5,7 @@ namespace XtremeCommandBars
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System;
+    using QuaroNix;
     
     
     /// <summary>

@@ -1,0 +1,1599 @@
+// Declarations of the command bars type library that the project's files use and that the other
+// files of this folder do not hold: coclass interfaces, dispatch interfaces and enums. Members are
+// reached by DispId through IDispatch; ids below 200 are the ones the wrappers and the other files
+// give, ids from 201 on are numbered here.
+#pragma warning disable 1591
+
+
+namespace XtremeCommandBars {
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    
+    
+    [Guid("C0DE1910-A899-4393-364A-CE07AAD69B9C")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DCommandBars : System.Collections.IEnumerable {
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(5)]
+        XTPVisualTheme VisualTheme {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(29)]
+        ImageManagerIcons Icons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Interface)] set;
+        }
+        
+        [DispId(30)]
+        XTPScaleMode ScaleMode {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(46)]
+        bool RightToLeft {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(69)]
+        bool IsAllCaps {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(71)]
+        bool IsAllowFrameTransparency {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(10002000)]
+        bool ReCreateReparented {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(1)]
+        int Count {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(0)]
+        CommandBar this[[In()] int index] {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(4)]
+        MenuBar ActiveMenuBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(10)]
+        KeyBindings KeyBindings {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(12)]
+        CommandBarsOptions Options {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(22)]
+        TabWorkspace TabWorkspace {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(25)]
+        StatusBar StatusBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(28)]
+        MessageBar MessageBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(27)]
+        CommandBarControls DesignerControls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(33)]
+        CommandBarsGlobalSettings GlobalSettings {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(40)]
+        CommandBarControl CustomizedControl {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(42)]
+        ToolTipContext ToolTipContext {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(43)]
+        bool TrackingMode {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(44)]
+        CommandBar FocusedCommandBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(54)]
+        CommandBarActions Actions {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(55)]
+        PaintManager PaintManager {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(61)]
+        CommandBarsContextMenus ContextMenus {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(64)]
+        RecentFileList RecentFileList {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(201)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBar Add([In(), MarshalAs(UnmanagedType.BStr)] string name, [In()] XTPBarPosition position);
+        
+        [DispId(202)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddImageList([In(), MarshalAs(UnmanagedType.Struct)] object imageList);
+        
+        [DispId(203)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetClientRect(out int left, out int top, out int right, out int bottom);
+        
+        [DispId(204)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RecalcLayout();
+        
+        [DispId(205)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddIconHandle([In()] int icon, [In()] int command, [In()] int imageState, [In()] bool alpha);
+        
+        [DispId(206)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SaveCommandBars([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object registryKey, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object appName, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object section);
+        
+        [DispId(207)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void LoadCommandBars([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object registryKey, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object appName, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object section);
+        
+        [DispId(208)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void LoadDesignerBars([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object fileNameOrResource, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object instance);
+        
+        [DispId(209)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarControl FindControl([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object type, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object id, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object visible, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object recursive);
+        
+        [DispId(210)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AboutBox();
+        
+        [DispId(211)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DockToolBar([In()] CommandBar toolBar, [In()] int x, [In()] int y, [In()] XTPBarPosition position);
+        
+        [DispId(212)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        uint GetSpecialColor([In()] XTPColorManagerColor index);
+        
+        [DispId(213)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TabWorkspace ShowTabWorkspace([In()] bool show);
+        
+        [DispId(214)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void MoveAlignedControl([In(), MarshalAs(UnmanagedType.Struct)] object control, out int left, out int top, out int right, out int bottom);
+        
+        [DispId(215)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void LoadStateFromString([In(), MarshalAs(UnmanagedType.BStr)] string profile, [In()] bool restoreControls, [In()] bool restoreOptions, [In()] bool silent);
+        
+        [DispId(216)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SaveStateToString([In()] bool saveControls, [In()] bool saveOnlyCustomized, [In()] bool saveOptions);
+        
+        [DispId(217)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableCustomization([In()] bool enable);
+        
+        [DispId(218)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableDefaultResetCustomizedToolbarChoice([In()] bool enable, [In()] bool defaultYes);
+        
+        [DispId(219)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        object GetDispatch();
+        
+        [DispId(220)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetMDIClient([In()] int hWnd);
+        
+        [DispId(221)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ClosePopups();
+        
+        [DispId(222)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetSpecialColor([In()] XTPColorManagerColor index, [In()] uint color);
+        
+        [DispId(223)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        DialogBar AddDialogBar([In(), MarshalAs(UnmanagedType.BStr)] string name, [In()] XTPBarPosition position);
+        
+        [DispId(224)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void LoadStateFromXMLString([In(), MarshalAs(UnmanagedType.BStr)] string profile, [In(), MarshalAs(UnmanagedType.BStr)] string state, [In(), Optional(), MarshalAs(UnmanagedType.Interface)] StateOptions options);
+        
+        [DispId(225)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SaveStateToXMLString([In(), MarshalAs(UnmanagedType.BStr)] string profile, [In(), Optional(), MarshalAs(UnmanagedType.Interface)] StateOptions options);
+        
+        [DispId(226)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        StateOptions CreateStateOptions();
+        
+        [DispId(227)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DoPropExchange([In()] PropExchange pPX, [In(), Optional(), MarshalAs(UnmanagedType.Interface)] StateOptions options);
+        
+        [DispId(228)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DeleteAll();
+        
+        [DispId(229)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBar AddMenuBar([In(), MarshalAs(UnmanagedType.BStr)] string name);
+        
+        [DispId(230)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TabToolBar AddTabToolBar([In(), MarshalAs(UnmanagedType.BStr)] string name);
+        
+        [DispId(231)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RibbonBar AddRibbonBar([In(), MarshalAs(UnmanagedType.BStr)] string name);
+        
+        [DispId(232)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AttachToWindow([In()] int hWnd);
+        
+        [DispId(233)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ShowCustomizeDialog([In()] int activeTab);
+        
+        [DispId(234)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableOffice2007Frame([In()] bool enable);
+        
+        [DispId(235)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableFrameTheme([In()] bool enable);
+        
+        [DispId(236)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableActions();
+        
+        [DispId(237)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarGalleryItems CreateGalleryItems([In()] int id);
+        
+        [DispId(238)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableOffice2007FrameHandle([In()] int hWnd);
+        
+        [DispId(239)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableFrameThemeHandle([In()] int hWnd);
+        
+        [DispId(240)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarControl CreateCommandBarControl([In(), MarshalAs(UnmanagedType.BStr)] string className);
+        
+        [DispId(241)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBar CreateCommandBar([In(), MarshalAs(UnmanagedType.BStr)] string className);
+        
+        [DispId(242)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int ContextHelp();
+        
+        [DispId(243)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OLEDrag();
+        
+        [DispId(244)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        MiniToolBar AddMiniToolBar([In(), MarshalAs(UnmanagedType.BStr)] string name);
+        
+        [DispId(245)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DisableOffice2007FrameHandle([In()] int hWnd);
+        
+        [DispId(246)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DisableFrameThemeHandle([In()] int hWnd);
+        
+        [DispId(247)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddCustomBar([In()] CommandBar commandBar, [In(), MarshalAs(UnmanagedType.BStr)] string name, [In()] XTPBarPosition position);
+        
+        [DispId(248)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableToolbarComposition([In()] bool enable);
+        
+        [DispId(249)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetAllCaps([In()] bool setAllCaps);
+        
+        [DispId(250)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AllowFrameTransparency([In()] bool setAllowTransparency);
+        
+        [DispId(251)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        bool SetOfficeSetBackImage([In()] XTPBackImage backImage);
+    }
+    
+    [Guid("C0DE1910-DDB0-EC13-61C4-70A6DA2853B5")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DCommandBarsFrame : System.Collections.IEnumerable {
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(5)]
+        XTPVisualTheme VisualTheme {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(29)]
+        ImageManagerIcons Icons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Interface)] set;
+        }
+        
+        [DispId(30)]
+        XTPScaleMode ScaleMode {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(46)]
+        bool RightToLeft {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(69)]
+        bool IsAllCaps {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(71)]
+        bool IsAllowFrameTransparency {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(10002000)]
+        bool ReCreateReparented {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(1)]
+        int Count {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(0)]
+        CommandBar this[[In()] int index] {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(4)]
+        MenuBar ActiveMenuBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(10)]
+        KeyBindings KeyBindings {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(12)]
+        CommandBarsOptions Options {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(22)]
+        TabWorkspace TabWorkspace {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(25)]
+        StatusBar StatusBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(28)]
+        MessageBar MessageBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(27)]
+        CommandBarControls DesignerControls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(33)]
+        CommandBarsGlobalSettings GlobalSettings {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(40)]
+        CommandBarControl CustomizedControl {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(42)]
+        ToolTipContext ToolTipContext {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(43)]
+        bool TrackingMode {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(44)]
+        CommandBar FocusedCommandBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(54)]
+        CommandBarActions Actions {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(55)]
+        PaintManager PaintManager {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(61)]
+        CommandBarsContextMenus ContextMenus {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(64)]
+        RecentFileList RecentFileList {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(201)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBar Add([In(), MarshalAs(UnmanagedType.BStr)] string name, [In()] XTPBarPosition position);
+        
+        [DispId(202)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddImageList([In(), MarshalAs(UnmanagedType.Struct)] object imageList);
+        
+        [DispId(203)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetClientRect(out int left, out int top, out int right, out int bottom);
+        
+        [DispId(204)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RecalcLayout();
+        
+        [DispId(205)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddIconHandle([In()] int icon, [In()] int command, [In()] int imageState, [In()] bool alpha);
+        
+        [DispId(206)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SaveCommandBars([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object registryKey, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object appName, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object section);
+        
+        [DispId(207)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void LoadCommandBars([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object registryKey, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object appName, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object section);
+        
+        [DispId(208)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void LoadDesignerBars([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object fileNameOrResource, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object instance);
+        
+        [DispId(209)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarControl FindControl([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object type, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object id, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object visible, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object recursive);
+        
+        [DispId(210)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AboutBox();
+        
+        [DispId(211)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DockToolBar([In()] CommandBar toolBar, [In()] int x, [In()] int y, [In()] XTPBarPosition position);
+        
+        [DispId(212)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        uint GetSpecialColor([In()] XTPColorManagerColor index);
+        
+        [DispId(213)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TabWorkspace ShowTabWorkspace([In()] bool show);
+        
+        [DispId(214)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void MoveAlignedControl([In(), MarshalAs(UnmanagedType.Struct)] object control, out int left, out int top, out int right, out int bottom);
+        
+        [DispId(215)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void LoadStateFromString([In(), MarshalAs(UnmanagedType.BStr)] string profile, [In()] bool restoreControls, [In()] bool restoreOptions, [In()] bool silent);
+        
+        [DispId(216)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SaveStateToString([In()] bool saveControls, [In()] bool saveOnlyCustomized, [In()] bool saveOptions);
+        
+        [DispId(217)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableCustomization([In()] bool enable);
+        
+        [DispId(218)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableDefaultResetCustomizedToolbarChoice([In()] bool enable, [In()] bool defaultYes);
+        
+        [DispId(219)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        object GetDispatch();
+        
+        [DispId(220)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetMDIClient([In()] int hWnd);
+        
+        [DispId(221)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ClosePopups();
+        
+        [DispId(222)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetSpecialColor([In()] XTPColorManagerColor index, [In()] uint color);
+        
+        [DispId(223)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        DialogBar AddDialogBar([In(), MarshalAs(UnmanagedType.BStr)] string name, [In()] XTPBarPosition position);
+        
+        [DispId(224)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void LoadStateFromXMLString([In(), MarshalAs(UnmanagedType.BStr)] string profile, [In(), MarshalAs(UnmanagedType.BStr)] string state, [In(), Optional(), MarshalAs(UnmanagedType.Interface)] StateOptions options);
+        
+        [DispId(225)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SaveStateToXMLString([In(), MarshalAs(UnmanagedType.BStr)] string profile, [In(), Optional(), MarshalAs(UnmanagedType.Interface)] StateOptions options);
+        
+        [DispId(226)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        StateOptions CreateStateOptions();
+        
+        [DispId(227)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DoPropExchange([In()] PropExchange pPX, [In(), Optional(), MarshalAs(UnmanagedType.Interface)] StateOptions options);
+        
+        [DispId(228)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DeleteAll();
+        
+        [DispId(229)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBar AddMenuBar([In(), MarshalAs(UnmanagedType.BStr)] string name);
+        
+        [DispId(230)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TabToolBar AddTabToolBar([In(), MarshalAs(UnmanagedType.BStr)] string name);
+        
+        [DispId(231)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RibbonBar AddRibbonBar([In(), MarshalAs(UnmanagedType.BStr)] string name);
+        
+        [DispId(232)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AttachToWindow([In()] int hWnd);
+        
+        [DispId(233)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ShowCustomizeDialog([In()] int activeTab);
+        
+        [DispId(234)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableOffice2007Frame([In()] bool enable);
+        
+        [DispId(235)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableFrameTheme([In()] bool enable);
+        
+        [DispId(236)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableActions();
+        
+        [DispId(237)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarGalleryItems CreateGalleryItems([In()] int id);
+        
+        [DispId(238)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableOffice2007FrameHandle([In()] int hWnd);
+        
+        [DispId(239)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableFrameThemeHandle([In()] int hWnd);
+        
+        [DispId(240)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarControl CreateCommandBarControl([In(), MarshalAs(UnmanagedType.BStr)] string className);
+        
+        [DispId(241)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBar CreateCommandBar([In(), MarshalAs(UnmanagedType.BStr)] string className);
+        
+        [DispId(242)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int ContextHelp();
+        
+        [DispId(243)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OLEDrag();
+        
+        [DispId(244)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        MiniToolBar AddMiniToolBar([In(), MarshalAs(UnmanagedType.BStr)] string name);
+        
+        [DispId(245)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DisableOffice2007FrameHandle([In()] int hWnd);
+        
+        [DispId(246)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DisableFrameThemeHandle([In()] int hWnd);
+        
+        [DispId(247)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddCustomBar([In()] CommandBar commandBar, [In(), MarshalAs(UnmanagedType.BStr)] string name, [In()] XTPBarPosition position);
+        
+        [DispId(248)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableToolbarComposition([In()] bool enable);
+        
+        [DispId(249)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetAllCaps([In()] bool setAllCaps);
+        
+        [DispId(250)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AllowFrameTransparency([In()] bool setAllowTransparency);
+        
+        [DispId(251)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        bool SetOfficeSetBackImage([In()] XTPBackImage backImage);
+    }
+    
+    [Guid("C0DE1910-EEB7-A3B0-8C57-B605678930B6")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DImageManager {
+        
+        [DispId(1)]
+        ImageManagerIcons Icons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Interface)] set;
+        }
+        
+        [DispId(252)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        bool IsAlphaIconsSupported();
+        
+        [DispId(210)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AboutBox();
+    }
+    
+    [Guid("C0DE1910-2A97-DAA5-9E47-85F62F0C60F9")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DCommandBarsEvents {
+        
+        [DispId(253)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Execute([In()] CommandBarControl control);
+        
+        [DispId(254)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Update([In()] CommandBarControl control);
+        
+        [DispId(255)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Resize();
+        
+        [DispId(256)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetClientBordersWidth(ref int left, ref int top, ref int right, ref int bottom);
+        
+        [DispId(257)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ControlSelected([In()] CommandBarControl control);
+        
+        [DispId(258)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void InitCommandsPopup([In()] CommandBar commandBar);
+        
+        [DispId(259)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ResizeClient([In()] int left, [In()] int top, [In()] int right, [In()] int bottom);
+        
+        [DispId(260)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SpecialColorChanged();
+        
+        [DispId(261)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RepositionAlignedControls(ref int left, ref int top, ref int right, ref int bottom);
+        
+        [DispId(262)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Customization([In()] CustomizeOptions options);
+        
+        [DispId(263)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ToolBarVisibleChanged([In()] CommandBar toolBar);
+        
+        [DispId(264)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ControlRButtonUp([In()] CommandBarControl control);
+        
+        [DispId(265)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationDone();
+        
+        [DispId(266)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CommandBarKeyDown(ref int keyCode, [In()] int shift);
+        
+        [DispId(267)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ToolBarContextMenu([In()] CommandBar toolBar, [In()] CommandBar popup);
+        
+        [DispId(268)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void TrackingModeChanged([In()] CommandBar commandBar, [In()] bool mode);
+        
+        [DispId(269)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationResetToolBar([In()] CommandBar toolBar);
+        
+        [DispId(270)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationAddToolBar([In()] CommandBar toolBar);
+        
+        [DispId(271)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationDeleteToolBar([In()] CommandBar toolBar);
+        
+        [DispId(272)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ControlNotify([In()] CommandBarControl control, [In()] int code, [In()] int notifyData, ref object handled);
+        
+        [DispId(273)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetActiveDocumentID(ref int id);
+        
+        [DispId(274)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationResetAll();
+        
+        [DispId(275)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void MessageBarClosed([In()] MessageBar messageBar);
+        
+        [DispId(276)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OLEStartDrag(ref object data, ref int allowedEffects);
+        
+        [DispId(277)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OLECompleteDrag(ref int effect);
+        
+        [DispId(278)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ReCreated();
+    }
+    
+    [Guid("C0DE1910-05DA-804C-C473-1CDCF574D847")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DCommandBarsFrameEvents {
+        
+        [DispId(253)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Execute([In()] CommandBarControl control);
+        
+        [DispId(254)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Update([In()] CommandBarControl control);
+        
+        [DispId(255)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Resize();
+        
+        [DispId(256)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetClientBordersWidth(ref int left, ref int top, ref int right, ref int bottom);
+        
+        [DispId(257)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ControlSelected([In()] CommandBarControl control);
+        
+        [DispId(258)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void InitCommandsPopup([In()] CommandBar commandBar);
+        
+        [DispId(259)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ResizeClient([In()] int left, [In()] int top, [In()] int right, [In()] int bottom);
+        
+        [DispId(260)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SpecialColorChanged();
+        
+        [DispId(261)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RepositionAlignedControls(ref int left, ref int top, ref int right, ref int bottom);
+        
+        [DispId(262)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Customization([In()] CustomizeOptions options);
+        
+        [DispId(263)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ToolBarVisibleChanged([In()] CommandBar toolBar);
+        
+        [DispId(264)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ControlRButtonUp([In()] CommandBarControl control);
+        
+        [DispId(265)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationDone();
+        
+        [DispId(266)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CommandBarKeyDown(ref int keyCode, [In()] int shift);
+        
+        [DispId(267)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ToolBarContextMenu([In()] CommandBar toolBar, [In()] CommandBar popup);
+        
+        [DispId(268)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void TrackingModeChanged([In()] CommandBar commandBar, [In()] bool mode);
+        
+        [DispId(269)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationResetToolBar([In()] CommandBar toolBar);
+        
+        [DispId(270)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationAddToolBar([In()] CommandBar toolBar);
+        
+        [DispId(271)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationDeleteToolBar([In()] CommandBar toolBar);
+        
+        [DispId(272)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ControlNotify([In()] CommandBarControl control, [In()] int code, [In()] int notifyData, ref object handled);
+        
+        [DispId(273)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetActiveDocumentID(ref int id);
+        
+        [DispId(274)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CustomizationResetAll();
+        
+        [DispId(275)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void MessageBarClosed([In()] MessageBar messageBar);
+        
+        [DispId(276)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OLEStartDrag(ref object data, ref int allowedEffects);
+        
+        [DispId(277)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OLECompleteDrag(ref int effect);
+        
+        [DispId(278)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ReCreated();
+    }
+    
+    [Guid("C0DE1910-0AE6-2B7F-54C0-1A5BAB5D851D")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DImageManagerEvents {
+    }
+    
+    [Guid("C0DE1910-2592-0072-2C43-573816E73641")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ITabToolBarEvents {
+    }
+    
+    [Guid("C0DE1910-C332-354B-A69B-EAE44F55B011")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ITabWorkspaceEvents {
+    }
+    
+    [ComVisible(false)]
+    public interface ITabToolBarEvents_Event {
+    }
+    
+    [ComVisible(false)]
+    public interface ITabWorkspaceEvents_Event {
+    }
+    
+    [Guid("C0DE1910-B78F-92BF-CBB7-147F80788DA7")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ITabToolBar : System.Collections.IEnumerable {
+        
+        [DispId(8)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableDocking([In()] XTPToolBarFlags dwFlags);
+        
+        [DispId(14)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Delete();
+        
+        [DispId(17)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetWindowRect(out int Left, out int Top, out int Right, out int Bottom);
+        
+        [DispId(7)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetIconSize([In()] int cx, [In()] int cy);
+        
+        [DispId(43)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int GetIconWidth();
+        
+        [DispId(44)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int GetIconHeight();
+        
+        [DispId(11)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarControl FindControl([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Type, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Id, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Visible, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Recursive);
+        
+        [DispId(18)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetFlags([In()] XTPMenuBarFlags Add, [In()] XTPMenuBarFlags Remove);
+        
+        [DispId(16)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ModifyStyle([In()] XTPCommandBarStyle Remove, [In()] XTPCommandBarStyle Add);
+        
+        [DispId(31)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RedrawBar();
+        
+        [DispId(32)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RecalcLayout();
+        
+        [DispId(35)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Reset();
+        
+        [DispId(100)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TabControlItem InsertCategory([In()] int Index, [In(), MarshalAs(UnmanagedType.BStr)] string Category);
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(102)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RemoveCategory([In()] int Index);
+        
+        [DispId(105)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void UpdateTabs();
+    }
+    
+    [Guid("C0DE1910-B78F-92BF-CBB7-147F80788DA7")]
+    [CoClass(typeof(TabToolBarClass))]
+    [ComImport()]
+    public interface TabToolBar : ITabToolBar {
+    }
+    
+    [Guid("C0DE1910-ED2B-9676-8480-259F08E4CD3D")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ITabWorkspace : System.Collections.IEnumerable {
+        
+        [DispId(5)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableGroups();
+        
+        [DispId(6)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Refresh();
+        
+        [DispId(0)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TabControlItem Item([In()] int Index);
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(9)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TabControlItem HitTest([In()] int x, [In()] int y);
+        
+        [DispId(11)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DoWorkspaceCommand([In()] XTPWorkspaceCommand Id);
+        
+        [DispId(12)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        bool IsWorkspaceCommandEnabled([In()] XTPWorkspaceCommand Id);
+        
+        [DispId(21)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TabControlItem FindItem([In()] int hWnd);
+        
+        [DispId(22)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int FindGroup([In()] TabControlItem pItem);
+        
+        [DispId(23)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CreateGroup([In()] TabControlItem Item, [In()] bool Horiz);
+        
+        [DispId(24)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void MoveToGroup([In()] TabControlItem Item, [In()] int Group);
+        
+        [DispId(31)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ShowNewWindowTab([In()] bool Show, [In()] int Command);
+    }
+    
+    [Guid("C0DE1910-ED2B-9676-8480-259F08E4CD3D")]
+    [CoClass(typeof(TabWorkspaceClass))]
+    [ComImport()]
+    public interface TabWorkspace : ITabWorkspace {
+    }
+    
+    [Guid("C0DE1910-2615-0847-B075-36CE51D5FFDE")]
+    [CoClass(typeof(ToolTipContextClass))]
+    [ComImport()]
+    public interface ToolTipContext : QuaroNix.IToolTipContext {
+    }
+    
+    [Guid("C0DE1910-4F53-182A-9B24-EB2B74B96192")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ITabControlItem {
+    }
+    
+    [Guid("C0DE1910-4F53-182A-9B24-EB2B74B96192")]
+    [ComImport()]
+    public interface TabControlItem : ITabControlItem {
+    }
+    
+    [Guid("C0DE1910-976E-D751-5E27-909CBE483249")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ICommandBar {
+        
+        [DispId(279)]
+        CommandBarControls Controls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(280)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(281)]
+        string Title {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-976E-D751-5E27-909CBE483249")]
+    [ComImport()]
+    public interface CommandBar : ICommandBar {
+    }
+    
+    [Guid("C0DE1910-602C-2B9C-4388-A6E0B4ED7474")]
+    [ComImport()]
+    public interface CommandBarControl : ICommandBarControl {
+    }
+    
+    [Guid("C0DE1910-D445-C9BB-6FA7-0E7AD38CE272")]
+    [ComImport()]
+    public interface CommandBarControls : ICommandBarControls {
+    }
+    
+    [Guid("C0DE1910-50B5-185D-4747-C3409A8B22E8")]
+    [ComImport()]
+    public interface CommandBarPopup : ICommandBarPopup {
+    }
+    
+    [Guid("C0DE1910-0994-B90F-62DD-09DD83413101")]
+    [ComImport()]
+    public interface CommandBarEdit : ICommandBarEdit {
+    }
+    
+    [Guid("C0DE1910-5DD0-A0B1-FB50-87D4FDE2446C")]
+    [ComImport()]
+    public interface CommandBarComboBox : ICommandBarComboBox {
+    }
+    
+    [Guid("C0DE1910-0D2F-210D-98EB-EF1C1AB00008")]
+    [ComImport()]
+    public interface CommandBarCheckBox : ICommandBarCheckBox {
+    }
+    
+    [Guid("C0DE1910-ED02-70B1-C84E-1035839682A7")]
+    [ComImport()]
+    public interface CommandBarControlCustom : ICommandBarControlCustom {
+    }
+    
+    [Guid("C0DE1910-9C8D-A711-0577-673399D4B726")]
+    [ComImport()]
+    public interface CommandBarGallery : ICommandBarGallery {
+    }
+    
+    [Guid("C0DE1910-4316-D849-9980-E4AE56C72A03")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ICommandBarGalleryItem {
+    }
+    
+    [Guid("C0DE1910-4316-D849-9980-E4AE56C72A03")]
+    [ComImport()]
+    public interface CommandBarGalleryItem : ICommandBarGalleryItem {
+    }
+    
+    [Guid("C0DE1910-23FD-68A1-2B3A-2C1C6C54CDF6")]
+    [ComImport()]
+    public interface CommandBarGalleryItems : ICommandBarGalleryItems {
+    }
+    
+    [Guid("C0DE1910-114A-3972-19CE-4689ECC27EFE")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ICommandBarControlColorSelector {
+    }
+    
+    [Guid("C0DE1910-114A-3972-19CE-4689ECC27EFE")]
+    [ComImport()]
+    public interface CommandBarControlColorSelector : ICommandBarControlColorSelector {
+    }
+    
+    [Guid("C0DE1910-7661-05AE-769A-9A81E6E0C766")]
+    [ComImport()]
+    public interface CommandBarsContextMenus : ICommandBarsContextMenus {
+    }
+    
+    [Guid("C0DE1910-D9E2-5DBD-8A13-9ABDB9DD2881")]
+    [CoClass(typeof(CommandBarsGlobalSettingsClass))]
+    [ComImport()]
+    public interface CommandBarsGlobalSettings : ICommandBarsGlobalSettings {
+    }
+    
+    [Guid("C0DE1910-62DD-41B8-4D1F-777CED38F642")]
+    [ComImport()]
+    public interface CommandBarsOptions : ICommandBarsOptions {
+    }
+    
+    [Guid("C0DE1910-CA77-73BB-31C5-AD5D18795A1A")]
+    [ComImport()]
+    public interface CustomizeOptions : ICustomizeOptions {
+    }
+    
+    [Guid("C0DE1910-F00E-AC93-EFE0-56773013488C")]
+    [ComImport()]
+    public interface DialogBar : IDialogBar {
+    }
+    
+    [Guid("C0DE1910-F2DE-7CC0-D8D3-A51AED768FE9")]
+    [ComImport()]
+    public interface FrameShadow : IFrameShadow {
+    }
+    
+    [Guid("C0DE1910-79F1-2068-AC66-1D1C0CF37EF8")]
+    [ComImport()]
+    public interface FrameShadowManager : IFrameShadowManager {
+    }
+    
+    [Guid("C0DE1910-B2AF-718D-9C3F-CDCC29A0CE6A")]
+    [ComImport()]
+    public interface FrameShadows : IFrameShadows {
+    }
+    
+    [Guid("C0DE1910-E41C-4123-378B-B682B40FC786")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IStatusBar {
+    }
+    
+    [Guid("C0DE1910-E41C-4123-378B-B682B40FC786")]
+    [ComImport()]
+    public interface StatusBar : IStatusBar {
+    }
+    
+    [Guid("C0DE1910-34B0-66EB-C24C-CFDBBCE17854")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IStatusBarPane {
+    }
+    
+    [Guid("C0DE1910-34B0-66EB-C24C-CFDBBCE17854")]
+    [ComImport()]
+    public interface StatusBarPane : IStatusBarPane {
+    }
+    
+    [Guid("C0DE1910-B47B-AACF-0B6A-A39D65189C92")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IRibbonBar {
+    }
+    
+    [Guid("C0DE1910-B47B-AACF-0B6A-A39D65189C92")]
+    [ComImport()]
+    public interface RibbonBar : IRibbonBar {
+    }
+    
+    [Guid("C0DE1910-A527-B2D4-F0B1-D063B1A8123E")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IRibbonTab {
+    }
+    
+    [Guid("C0DE1910-A527-B2D4-F0B1-D063B1A8123E")]
+    [ComImport()]
+    public interface RibbonTab : IRibbonTab {
+    }
+    
+    [Guid("C0DE1910-9C68-00B2-2CD0-054B459A261D")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IRibbonGroup {
+    }
+    
+    [Guid("C0DE1910-9C68-00B2-2CD0-054B459A261D")]
+    [ComImport()]
+    public interface RibbonGroup : IRibbonGroup {
+    }
+    
+    [Guid("C0DE1910-1168-A957-BCE1-EE6AA5FAFB85")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IStateOptions {
+    }
+    
+    [Guid("C0DE1910-1168-A957-BCE1-EE6AA5FAFB85")]
+    [ComImport()]
+    public interface StateOptions : IStateOptions {
+    }
+    
+    [Guid("C0DE1910-2EFA-BC27-9D92-D53B43430A03")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ICommandBarAction {
+    }
+    
+    [Guid("C0DE1910-2EFA-BC27-9D92-D53B43430A03")]
+    [ComImport()]
+    public interface CommandBarAction : ICommandBarAction {
+    }
+    
+    [Guid("C0DE1910-EA9B-468D-2075-85477200B008")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ICommandBarActions {
+    }
+    
+    [Guid("C0DE1910-EA9B-468D-2075-85477200B008")]
+    [ComImport()]
+    public interface CommandBarActions : ICommandBarActions {
+    }
+    
+    [Guid("C0DE1910-CEF1-6B4A-F29D-03B9AA9BD670")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IImageManagerIcons {
+    }
+    
+    [Guid("C0DE1910-CEF1-6B4A-F29D-03B9AA9BD670")]
+    [ComImport()]
+    public interface ImageManagerIcons : IImageManagerIcons {
+    }
+    
+    [Guid("C0DE1910-A98C-7310-215D-01A62647BBA0")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IMiniToolBar {
+    }
+    
+    [Guid("C0DE1910-A98C-7310-215D-01A62647BBA0")]
+    [ComImport()]
+    public interface MiniToolBar : IMiniToolBar {
+    }
+    
+    [Guid("C0DE1910-B83B-49C5-CEDE-038DE856266B")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IPropExchange {
+    }
+    
+    [Guid("C0DE1910-B83B-49C5-CEDE-038DE856266B")]
+    [ComImport()]
+    public interface PropExchange : IPropExchange {
+    }
+    
+    [Guid("C0DE1910-9FEC-A380-B9FD-D715ADE03687")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IKeyBindings {
+    }
+    
+    [Guid("C0DE1910-9FEC-A380-B9FD-D715ADE03687")]
+    [ComImport()]
+    public interface KeyBindings : IKeyBindings {
+    }
+    
+    [Guid("C0DE1910-9E43-7B35-AAE8-1B60FF96613E")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IRecentFileList {
+    }
+    
+    [Guid("C0DE1910-9E43-7B35-AAE8-1B60FF96613E")]
+    [ComImport()]
+    public interface RecentFileList : IRecentFileList {
+    }
+    
+    [Guid("C0DE1910-8010-33C7-7063-403F33F55748")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IRecentFileListItem {
+    }
+    
+    [Guid("C0DE1910-8010-33C7-7063-403F33F55748")]
+    [ComImport()]
+    public interface RecentFileListItem : IRecentFileListItem {
+    }
+    
+    [Guid("C0DE1910-2E57-7208-7838-99EFEEB5E77B")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IMessageBar {
+    }
+    
+    [Guid("C0DE1910-2E57-7208-7838-99EFEEB5E77B")]
+    [ComImport()]
+    public interface MessageBar : IMessageBar {
+    }
+    
+    [Guid("C0DE1910-C874-2ECF-B208-E35E8446E7B3")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IMenuBar {
+    }
+    
+    [Guid("C0DE1910-C874-2ECF-B208-E35E8446E7B3")]
+    [ComImport()]
+    public interface MenuBar : IMenuBar {
+    }
+    
+    [Guid("C0DE1910-A026-0324-DC85-BE0747266DE1")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IPaintManager {
+    }
+    
+    [Guid("C0DE1910-A026-0324-DC85-BE0747266DE1")]
+    [ComImport()]
+    public interface PaintManager : IPaintManager {
+    }
+    
+    [Guid("C0DE1910-CFDD-BDFF-F032-5A90999D0A9F")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ITabControl {
+    }
+    
+    [Guid("C0DE1910-CFDD-BDFF-F032-5A90999D0A9F")]
+    [ComImport()]
+    public interface TabControl : ITabControl {
+    }
+    
+    public partial interface ICommandBarsGlobalSettings {
+        
+        [DispId(282)]
+        string License {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-942E-8FD6-713C-1316B1C1391C")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComImport()]
+    public class CommandBarsGlobalSettingsClass : ICommandBarsGlobalSettings, CommandBarsGlobalSettings {
+        
+        [DispId(107)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        public virtual extern PropExchange CreatePropExchange();
+        
+        [DispId(282)]
+        public virtual extern string License {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-0514-615C-E004-068FA13B8DC9")]
+    public enum XTPVisualTheme {
+        
+        // Fields
+        
+        xtpThemeOffice2000 = 0,
+    }
+    
+    [Guid("C0DE1910-32E4-B6B9-3EA2-D515F9779DB7")]
+    public enum XTPToolBarFlags {
+        
+        // Fields
+    }
+    
+    [Guid("C0DE1910-FC5F-C433-26BB-5DB85E3E65AF")]
+    public enum XTPWorkspaceCommand {
+        
+        // Fields
+    }
+    
+    [Guid("C0DE1910-0FAD-257B-66EF-F7CB41DAFE33")]
+    public enum XTPTrackPopupFlags {
+        
+        // Fields
+    }
+    
+    [Guid("C0DE1910-4355-3EA1-AE32-987ABF11ECED")]
+    public enum XTPTabColorStyle {
+        
+        // Fields
+    }
+    
+    [Guid("C0DE1910-2B60-21BF-E84C-793C419FA585")]
+    public enum XTPRibbonTheme {
+        
+        // Fields
+    }
+}
