@@ -129,6 +129,55 @@ namespace QuaroNix
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		public virtual extern void AboutBox();
 
+		[DispId(-515)]
+		[ComAliasName("stdole.OLE_HANDLE")]
+		public virtual extern int hWnd { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-515)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-515)] set; }
+
+		[DispId(2)]
+		public virtual extern FlowGraphPage ActivePage { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] [param: MarshalAs(UnmanagedType.Interface)] set; }
+
+		[DispId(32)]
+		public virtual extern bool AllowMoveNodes { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(32)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(32)] set; }
+
+		[DispId(33)]
+		public virtual extern FlowGraphResize AllowResizeNodes { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(33)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(33)] set; }
+
+		[DispId(34)]
+		public virtual extern bool AllowModifyConnections { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(34)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(34)] set; }
+
+		[DispId(36)]
+		public virtual extern FlowGraphSmoothingMode SmoothingMode { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(36)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(36)] set; }
+
+		[DispId(49)]
+		public virtual extern bool EnableMarkup { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(49)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(49)] set; }
+
+		[DispId(240)]
+		public virtual extern int ScrollBarAppearance { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(240)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(240)] set; }
+
+		[DispId(42)]
+		public virtual extern OLEDropConstants OLEDropMode { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(42)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(42)] set; }
+
+		[DispId(10002000)]
+		public virtual extern bool ReCreateReparented { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] set; }
+
+		[DispId(1)]
+		public virtual extern FlowGraphPages Pages { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispId(29)]
+		public virtual extern ToolTipContext ToolTipContext { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(29)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispId(5)]
+		public virtual extern FlowGraphUndoManager UndoManager { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispId(7)]
+		public virtual extern FlowGraphPaintManager PaintManager { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispId(30)]
+		public virtual extern FlowGraphImages Images { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(30)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispId(31)]
+		public virtual extern FlowGraphPageHistory History { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(31)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		// The events of _DFlowGraphEvents_Event; the runtime serves them through the event provider.
 		public virtual extern event _DFlowGraphEvents_MouseMoveEventHandler MouseMove;
 		public virtual extern event _DFlowGraphEvents_MouseDownEventHandler MouseDown;
