@@ -13,6 +13,11 @@ namespace XtremeTaskPanel
     [Guid("C0DE1910-CD87-48F0-AD57-63682A2F3FCC"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IImageManagerIcons : IEnumerable
     {
+        /// <summary>
+        /// Number of icons held; callers use it as the next free command id.
+        /// </summary>
+        [DispId(1)]
+        int Count { [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
         [DispId(2), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddIcon(int Handle, int Command, XTPImageState imageState);
         [DispId(8), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
