@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Globalization;
 
 namespace ObteTo.Gdm
@@ -17,6 +19,52 @@ namespace ObteTo.Gdm
         public static bool IsMinOrMax(this TimeSpan value)
         {
             return value == TimeSpan.MinValue || value == TimeSpan.MaxValue;
+        }
+
+        /// <summary>The pixel size of an <see cref="ImageSize"/>; empty for Automatic and Standard.</summary>
+        public static Size GetSize(this ImageSize size)
+        {
+            return size > ImageSize.Automatic ? new Size((int)size, (int)size) : Size.Empty;
+        }
+
+        /// <summary>The icon at the given size; Automatic and Standard keep it as it is.</summary>
+        public static Icon ToIcon(this Icon icon, ImageSize size)
+        {
+            return ToIcon(icon, size.GetSize(), true);
+        }
+
+        /// <summary>
+        /// The image of the icon that best fits the size; with exact, one of another size is
+        /// redrawn at the size asked for. An empty size keeps the icon as it is.
+        /// </summary>
+        public static Icon ToIcon(this Icon icon, Size size, bool exact)
+        {
+            if (icon == null || size.IsEmpty) return icon;
+            var result = new Icon(icon, size);
+            if (!exact || result.Size == size) return result;
+            using (var bitmap = ToBitmap(result, size))
+                return Icon.FromHandle(bitmap.GetHicon());
+        }
+
+        /// <summary>The icon drawn as a bitmap of the given size (its own size for Automatic and Standard).</summary>
+        public static Bitmap ToBitmap(this Icon icon, ImageSize size)
+        {
+            return ToBitmap(icon, size.GetSize());
+        }
+
+        /// <summary>The icon drawn as a 32-bit bitmap of the given size; an empty size keeps its own.</summary>
+        public static Bitmap ToBitmap(this Icon icon, Size size)
+        {
+            if (icon == null) return null;
+            if (size.IsEmpty) return icon.ToBitmap();
+            var bitmap = new Bitmap(size.Width, size.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            using (var graphics = Graphics.FromImage(bitmap))
+            using (var source = new Icon(icon, size))
+            {
+                graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                graphics.DrawIcon(source, new Rectangle(Point.Empty, size));
+            }
+            return bitmap;
         }
     }
 }

@@ -1,0 +1,144 @@
+namespace ObteTo.Gdm
+{
+    // Option sets taken by the GdmExtensions helpers; the members are the ones those helpers read.
+
+    /// <summary>Image sizes in pixels. Automatic adds both small and large; Standard keeps an image as stored.</summary>
+    public enum ImageSize
+    {
+        Standard = -1,
+        Automatic = 0,
+        Small = 16,
+        Image16x16 = Small,
+        Bit16 = Small,
+        Large = 32,
+        Image32x32 = Large,
+    }
+
+    [System.Flags]
+    public enum MenuBarOption
+    {
+        None = 0,
+        Stretched = 0x1,
+        HideWrap = 0x2,
+        NotCustomizable = 0x4,
+        Hidden = 0x8,
+    }
+
+    [System.Flags]
+    public enum RibbonBarOption
+    {
+        None = 0,
+        Default = None,
+        Stretched = 0x1,
+        EnableFrameTheme = 0x2,
+        HideTabs = 0x4,
+        HideQuickAccess = 0x8,
+        HideQuickAccessMenu = 0x10,
+        HideMinimize = 0x20,
+        HideCustomize = 0x40,
+        Hidden = 0x80,
+    }
+
+    [System.Flags]
+    public enum RibbonTabOption
+    {
+        None = 0,
+        Hidden = 0x1,
+        Selected = 0x2,
+    }
+
+    [System.Flags]
+    public enum RibbonGroupOption
+    {
+        None = 0,
+        Default = None,
+        AutoArrange = 0x1,
+        EnableGrouping = 0x2,
+        CenterControls = 0x4,
+        Hidden = 0x8,
+        /// <summary>The group may shrink when the ribbon is narrow (its AllowReduce takes 0x10).</summary>
+        Compactable = 0x10,
+    }
+
+    /// <summary>How ArrangePanes places a set of docking panes.</summary>
+    public enum PaneTabLayout
+    {
+        Default = 0,
+        MergedTabs,
+        HorizontalTabs,
+        VerticalTabs,
+    }
+
+    [System.Flags]
+    public enum PopulateOption
+    {
+        None = 0,
+        Default = None,
+        /// <summary>Keeps the item's selected entry across the rebuild.</summary>
+        KeepSelected = 0x1,
+        /// <summary>Adds an empty entry (data 0) first.</summary>
+        IncludeUnspecified = 0x2,
+        /// <summary>Adds a "&lt;New...&gt;" entry (data -2) last.</summary>
+        IncludeOtherLink = 0x4,
+    }
+
+    /// <summary>Selection commands of a report list.</summary>
+    public enum ListSelectMethod
+    {
+        None = 0,
+        SelectAll,
+        DeselectAll,
+        Invert,
+        Remove,
+    }
+
+    [System.Flags]
+    public enum ReportColumnOption
+    {
+        None = 0,
+        AlignLeft = 0x1,
+        AlignCenter = 0x2,
+        AlignRight = 0x4,
+        WordBreak = 0x8,
+        Resizable = 0x10,
+        Groupable = 0x20,
+        Dragable = 0x40,
+        Removable = 0x80,
+        Filtrable = 0x100,
+        Sortable = 0x200,
+        Visible = 0x400,
+        Editable = 0x800,
+        SortDescending = 0x1000,
+        TreeColumn = 0x2000,
+        Toggleable = 0x4000,
+        HideFooterDivider = 0x8000,
+        HideHeaderDivider = 0x10000,
+        AutoSelect = 0x20000,
+        StrictEdit = 0x40000,
+        Default = Resizable | Groupable | Dragable | Removable | Filtrable | Sortable | Visible,
+    }
+
+    [System.Flags]
+    public enum StatusPaneOption
+    {
+        None = 0,
+        NoBorders = 0x1,
+    }
+
+    /// <summary>Web browser commands (OLECMDID of the OLE command target).</summary>
+    public enum OLECMDID
+    {
+        OLECMDID_COPY = 12,
+        OLECMDID_SELECTALL = 17,
+        OLECMDID_FIND = 32,
+    }
+
+    /// <summary>How a web browser command runs (OLECMDEXECOPT of the OLE command target).</summary>
+    public enum OLECMDEXECOPT
+    {
+        OLECMDEXECOPT_DODEFAULT = 0,
+        OLECMDEXECOPT_PROMPTUSER = 1,
+        OLECMDEXECOPT_DONTPROMPTUSER = 2,
+        OLECMDEXECOPT_SHOWHELP = 3,
+    }
+}
