@@ -352,6 +352,8 @@ namespace XtremeReportControl
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]
         public virtual extern void AboutBox();
+        public virtual extern event _DFieldChooserEvents_ReCreatedEventHandler ReCreated;
+        public virtual extern event _DFieldChooserEvents_SelectionChangedEventHandler SelectionChanged;
     }
 
     [ComImport, InterfaceType((short)2), Guid("C0DE1910-DE43-4B56-BCEB-E14B825CF245"), TypeLibType((short)0x1000)]
