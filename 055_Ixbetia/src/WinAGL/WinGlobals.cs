@@ -32,7 +32,7 @@ namespace Ixbetia.WinAGL
     /// breakpoints inside must be set explicitly.
     /// </summary>
     [DebuggerStepThrough]
-    public static class WinGlobals
+    public static partial class WinGlobals
     {
 
         #region Global Variables
@@ -320,20 +320,20 @@ namespace Ixbetia.WinAGL
             switch (hive)
             {
                 case RegistryHive.ClassesRoot:
-                    return Registry.ClassesRoot;
+                    return Microsoft.Win32.Registry.ClassesRoot;
                 case RegistryHive.CurrentUser:
-                    return Registry.CurrentUser;
+                    return Microsoft.Win32.Registry.CurrentUser;
                 case RegistryHive.LocalMachine:
-                    return Registry.LocalMachine;
+                    return Microsoft.Win32.Registry.LocalMachine;
                 case RegistryHive.Users:
-                    return Registry.Users;
+                    return Microsoft.Win32.Registry.Users;
                 case RegistryHive.CurrentConfig:
-                    return Registry.CurrentConfig;
+                    return Microsoft.Win32.Registry.CurrentConfig;
                 case RegistryHive.PerformanceData:
-                    return Registry.PerformanceData;
+                    return Microsoft.Win32.Registry.PerformanceData;
             }
 
-            return Registry.CurrentUser;
+            return Microsoft.Win32.Registry.CurrentUser;
         }
 
         /// <summary>
@@ -881,11 +881,11 @@ namespace Ixbetia.WinAGL
             value = DateTime.MinValue;
             // Any failed check leaves value at DateTime.MinValue. Characters after the first 17
             // are ignored.
-            if (!Information.IsNumeric(timeId)) return;
+            if (!Microsoft.VisualBasic.Information.IsNumeric(timeId)) return;
             //Length minimum
             if (timeId.Length < 17) return;
             // it's numeric
-            if (!Information.IsNumeric(timeId)) return;
+            if (!Microsoft.VisualBasic.Information.IsNumeric(timeId)) return;
             // convert
             var year = Convert.ToInt32(timeId.Substring(0, 4));
             var month = Convert.ToInt32(timeId.Substring(4, 2));
@@ -1796,7 +1796,7 @@ namespace Ixbetia.WinAGL
                 pFrom = source + @"" + "\0" + "\0",
                 fFlags = (ushort)flags
             };
-            return WinDeclarations.SHFileOperation(ref shFileOpStruct) != 0 &&
+            return WinDeclarations.SHFileOperation(ref shFileOpStruct) == 0 &&
                    shFileOpStruct.fAnyOperationsAborted == 0;
         }
 
@@ -1823,7 +1823,7 @@ namespace Ixbetia.WinAGL
                 pTo = destination + @"" + "\0" + "\0",
                 fFlags = (ushort)flags
             };
-            return WinDeclarations.SHFileOperation(ref shFileOpStruct) != 0 &&
+            return WinDeclarations.SHFileOperation(ref shFileOpStruct) == 0 &&
                    shFileOpStruct.fAnyOperationsAborted == 0;
         }
 
@@ -1850,7 +1850,7 @@ namespace Ixbetia.WinAGL
                 pTo = destination + @"" + "\0" + "\0",
                 fFlags = (ushort)flags
             };
-            return WinDeclarations.SHFileOperation(ref shFileOpStruct) != 0 &&
+            return WinDeclarations.SHFileOperation(ref shFileOpStruct) == 0 &&
                    shFileOpStruct.fAnyOperationsAborted == 0;
         }
 
@@ -3711,12 +3711,12 @@ namespace Ixbetia.WinAGL
 
         public static string CompactString(string text, int width, EllipsisFormat format)
         {
-            return CompactString(null, text, width, null, format);
+            return CompactString((IDeviceContext)null, text, width, null, format);
         }
 
         public static string CompactString(string text, int width, Font font, EllipsisFormat format)
         {
-            return CompactString(null, text, width, font, format);
+            return CompactString((IDeviceContext)null, text, width, font, format);
         }
 
         public static string CompactString(this IDeviceContext dc, string text, int width, EllipsisFormat format)
