@@ -9,9 +9,9 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino
+namespace ObteTo.Gdm
 {
 	/// <summary>
 	/// Holds every policy flag as a static field. The static constructor loads them from the

@@ -1,7 +1,7 @@
 using System;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino
+namespace ObteTo.Gdm
 {
 	/// <summary>
 	/// Marks a setting read from the registry. Section is the subkey below the root for each kind,

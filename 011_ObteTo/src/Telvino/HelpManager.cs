@@ -7,14 +7,14 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 
 using Ixbetia.WinAPI;
 
 using static Ixbetia.WinAPI.WinDeclarations;
 
-namespace ObteTo.Telvino
+namespace ObteTo.Gdm
 {
     /// <summary>
     /// Opens the help site and resolves topic keys to numeric ids. The static constructor runs

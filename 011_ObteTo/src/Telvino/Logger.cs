@@ -7,12 +7,12 @@ using System.Runtime.ExceptionServices;
 using System.Security.Principal;
 using System.Threading;
 
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 
 using Ixbetia;
 
-namespace ObteTo.Telvino
+namespace ObteTo.Gdm
 {
     /// <summary>
     /// Keeps named log files and routes every entry to the OnLogging subscribers. With logging

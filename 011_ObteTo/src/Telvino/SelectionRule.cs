@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System;
 using System.Runtime.Serialization;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino;
+namespace ObteTo.Gdm;
 
 [Serializable]
 [DataContract]
