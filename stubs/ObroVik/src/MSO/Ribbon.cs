@@ -38,7 +38,8 @@ namespace ObroVik.MSO
 	public enum OBDELIXRibbons
 	{
 		msrExcelWorkbook = 0x1,
-		msoRibbonWorkbook = msrExcelWorkbook
+		msoRibbonWorkbook = msrExcelWorkbook,
+		OBDELIXRibbon_Excel2007 = msrExcelWorkbook
 	}
 
 	public enum OBDELIXRibbonXControlSize
@@ -46,7 +47,7 @@ namespace ObroVik.MSO
 		Regular = 0,
 		Large = 1,
 		msobxcsNormal = Regular,
-		msobxcsLarge = Large
+		OBDELIXRibbonXControlSizeLarge = Large
 	}
 
 	/// <summary>
@@ -211,12 +212,23 @@ namespace ObroVik.MSO
 	[ToolboxItem(false)]
 	public class OBDELIXRibbonTab : OBDELIXRibbonContainerControl
 	{
+		private bool shared;
+
 		public OBDELIXRibbonTab()
 		{
 		}
 
 		public OBDELIXRibbonTab(IContainer container) : base(container)
 		{
+		}
+
+		/// <summary>
+		/// True when the tab is shared with other add-ins that declare a tab of the same Id.
+		/// </summary>
+		public bool Shared
+		{
+			get { return this.shared; }
+			set { this.shared = value; }
 		}
 	}
 
@@ -256,6 +268,7 @@ namespace ObroVik.MSO
 	public class OBDELIXRibbonButton : OBDELIXRibbonCustomControl
 	{
 		private OBDELIXRibbonXControlSize size = OBDELIXRibbonXControlSize.Regular;
+		private bool showCaption = true;
 
 		public event OBDELIXRibbonOnAction_EventHandler OnClick;
 
@@ -265,6 +278,13 @@ namespace ObroVik.MSO
 
 		public OBDELIXRibbonButton(IContainer container) : base(container)
 		{
+		}
+
+		[DefaultValue(true)]
+		public bool ShowCaption
+		{
+			get { return this.showCaption; }
+			set { this.showCaption = value; }
 		}
 
 		public OBDELIXRibbonXControlSize Size
