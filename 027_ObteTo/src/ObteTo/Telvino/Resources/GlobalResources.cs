@@ -6,10 +6,10 @@ using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using ObteTo.Telvino;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Resources
+namespace ObteTo.Gdm.Resources
 {
     /// <summary>
     /// Provides resources that are embedded in this assembly.
