@@ -108,4 +108,49 @@ namespace ObteTo.Gdm {public abstract class VersioningBase : ObteTo.Gdm.IVersion
             return y.Version.CompareTo(x.Version);
         }
     }
-}}
+}
+    /// <summary>
+    /// What the previous-versions dialog works on: the versions of one item and the actions the
+    /// owner allows on them (see <see cref="VersioningBase"/> for the default answers).
+    /// </summary>
+    public interface IVersioning
+    {
+        System.Collections.Generic.List<ObteTo.Gdm.Base.IVersioningInfo> Versions { get; }
+        VersioningOption Options { get; }
+
+        bool Compare(ObteTo.Gdm.Base.IVersioningInfo source, ObteTo.Gdm.Base.IVersioningInfo destination, System.Windows.Forms.IWin32Window owner);
+        bool Deploy(ObteTo.Gdm.Base.IVersioningInfo version, ObteTo.Gdm.Base.DeployState state);
+        bool Refresh();
+        bool Rollback();
+        bool Revert(ObteTo.Gdm.Base.IVersioningInfo version);
+        bool ViewDetails(ObteTo.Gdm.Base.IVersioningInfo version, System.Windows.Forms.IWin32Window owner);
+        bool Delete(ObteTo.Gdm.Base.IVersioningInfo version);
+        bool Delete(System.Collections.Generic.IEnumerable<ObteTo.Gdm.Base.IVersioningInfo> versions);
+        string GetUserFullName(string username);
+
+        System.Drawing.Icon Icon { get; }
+        System.Drawing.Bitmap Image { get; }
+        string Text { get; }
+    }
+
+    /// <summary>The actions an <see cref="IVersioning"/> owner allows in the versions dialog.</summary>
+    [System.Flags]
+    public enum VersioningOption
+    {
+        None = 0,
+        CanView = 0x1,
+        CanSetState = 0x2,
+        CanRevert = 0x4,
+        CanRollback = 0x8,
+        CanDelete = 0x10,
+        CanRefresh = 0x20,
+        CanCompare = 0x40,
+        /// <summary>Deploying offers production only, no testing state.</summary>
+        NoTestingState = 0x80,
+        /// <summary>Versions deploy and roll back by whole bucket.</summary>
+        OnlyWholeBuckets = 0x100,
+        /// <summary>A rollback keeps the id of the version it replaces.</summary>
+        CloningOnRollback = 0x200,
+        All = CanView | CanSetState | CanRevert | CanRollback | CanDelete | CanRefresh | CanCompare
+    }
+}
