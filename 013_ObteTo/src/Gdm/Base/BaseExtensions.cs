@@ -1933,7 +1933,7 @@ namespace ObteTo.Gdm.Base
 
         #region IMetaType Extensions
 
-        public static string GetDisplayName(this IMetaType type, string format, TextCasing nameCasing = TextCasing.NoChange, TextCasing codeCasing = TextCasing.NoChange)
+        public static string GetDisplayName(this IMetaType type, string format = null, TextCasing nameCasing = TextCasing.NoChange, TextCasing codeCasing = TextCasing.NoChange)
         {
             // A null type gives an empty string rather than throwing.
             return type == null ? string.Empty : BaseGlobals.GetDisplayName(type.Name, type.Code, format, nameCasing, codeCasing);

@@ -1299,7 +1299,7 @@ namespace ObteTo.Gdm.Base
         /// The code casing.
         /// </param>
         /// <returns><see cref="string"/></returns>
-        public static string GetDisplayName(string name, string code, string format, TextCasing nameCasing = TextCasing.Unchanged, TextCasing codeCasing = TextCasing.Unchanged)
+        public static string GetDisplayName(string name, string code, string format = null, TextCasing nameCasing = TextCasing.Unchanged, TextCasing codeCasing = TextCasing.Unchanged)
         {
             // With no name, the cased code is returned, or an empty string when the code is null
             // too.
@@ -1824,7 +1824,7 @@ namespace ObteTo.Gdm.Base
         {
             // The shared settings apply here, so null properties are omitted and dates are written
             // in ISO form.
-            return JsonConvert.SerializeObject(value, type, format, _JsonSettings);
+            return JsonConvert.SerializeObject(value, type, (Formatting)format, _JsonSettings);
         }
 
         /// <summary>
@@ -2323,7 +2323,7 @@ namespace ObteTo.Gdm.Base
             try
             {
                 // Only objects are reformatted. Arrays and invalid JSON are returned unchanged.
-                return JObject.Parse(StripJsonClassName(json)).ToString(format);
+                return JObject.Parse(StripJsonClassName(json)).ToString((Formatting)format);
             }
             // ReSharper disable once EmptyGeneralCatchClause
             catch { }

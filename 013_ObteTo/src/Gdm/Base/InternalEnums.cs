@@ -48,6 +48,14 @@ namespace ObteTo.Gdm.Base
         // Summary:
         //     Market Rest Service.
         MarketView = 112,
+        //
+        // Summary:
+        //     Copyright-restricted curve source.
+        CopyRight = 113,
+        //
+        // Summary:
+        //     RTI curve source.
+        Rti = 114,
     }
 
     // Summary:
@@ -387,6 +395,10 @@ namespace ObteTo.Gdm.Base
     [Guid("157F6DD9-FA33-4B59-9765-FEB1313E24F8")]
     public enum CalendarBaseType
     {
+        // Summary:
+        //     No calendar.
+        None = 0,
+        //
         // Summary:
         //     Quoting
         Quoting = -1,

@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.Base {
     [ComDefaultInterface(typeof(_NodeItem))]
     [ClassInterface(ClassInterfaceType.None)]
     [DataContract]
-    public class NodeItem : IEntity<NodeItem>, IReadOnlyEntity<NodeItem>, _NodeItem {
+    public class NodeItem : IEntity<NodeItem>, IReadOnlyEntity<NodeItem>, IPropertyItem, _NodeItem {
 
         #region Constructors
 

@@ -10,6 +10,7 @@ namespace ObteTo.Gdm.Base
   [Guid("BF987D54-A355-4aec-A512-D307F47AB05C")]
   public enum RangeKind
   {
+    None = 0,
     /// <summary>
     /// There is no zero member, so default(RangeKind) is not a named kind.
     /// </summary>

@@ -138,7 +138,7 @@ namespace ObteTo.Gdm.Base
         public bool Contains(int id)
         {
             // Contains uses the flat Find, so nested children are not considered.
-            return (Find(id) != null);
+            return (this.Find(id) != null);
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.Base
         /// <returns>System.Boolean.</returns>
         public bool Contains(string name)
         {
-            return (Find(name) != null);
+            return (this.Find(name) != null);
         }
 
         /// <summary>

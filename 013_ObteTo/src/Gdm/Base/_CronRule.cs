@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using ObteTo.Gdm.Core;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using ObteTo.Serialization;
 
 namespace ObteTo.Gdm.Base
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using ObteTo.Gdm.Core;
-using ObteTo.Serialization;
 using Newtonsoft.Json;
 
 namespace ObteTo.Gdm.Base

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using ObteTo.Gdm.Core;
-using ObteTo.Serialization;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-namespace ObteTo.Telvino.Base
+namespace ObteTo.Gdm.Base
 {
 	using System;
 	using System.Collections.Specialized;
@@ -7,7 +7,7 @@ namespace ObteTo.Telvino.Base
 	using System.Runtime.InteropServices;
 	using System.Runtime.Serialization;
 	using System.Xml.Serialization;
-	using ObteTo.Telvino.Core;
+	using ObteTo.Gdm.Core;
 
 	/// <summary>
 	/// Describes a holiday (or other) rule

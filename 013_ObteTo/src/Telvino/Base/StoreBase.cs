@@ -7,11 +7,11 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml.Serialization;
-using static ObteTo.Telvino.Core.CoreGlobals;
-using IException = ObteTo.Telvino.Core.IException;
-using Strings = ObteTo.Telvino.Core.Strings;
+using static ObteTo.Gdm.Core.CoreGlobals;
+using IException = ObteTo.Gdm.Core.IException;
+using Strings = ObteTo.Gdm.Core.Strings;
 
-namespace ObteTo.Telvino.Base
+namespace ObteTo.Gdm.Base
 {
     /// <summary>
     /// Defines a basic storage mechanism for isolated storage.

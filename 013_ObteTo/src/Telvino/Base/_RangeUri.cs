@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace ObteTo.Telvino.Base
+namespace ObteTo.Gdm.Base
 {
     /// <summary>
     /// Interface for RangeUri

@@ -3,7 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace ObteTo.Telvino.Base
+namespace ObteTo.Gdm.Base
 {
     /// <summary>
     /// Interface for SortColumns

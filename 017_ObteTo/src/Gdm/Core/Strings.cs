@@ -103,7 +103,6 @@ namespace ObteTo.Gdm.Core
         }
 
         public static string Join(IEnumerable<string> values, string delimiter = " ") => values == null ? string.Empty : string.Join(delimiter ?? string.Empty, values);
-        public static string Join(object[] values, string delimiter = " ") => values == null ? string.Empty : string.Join(delimiter ?? string.Empty, values);
 
         /// <summary>
         /// Visual Basic Like: ? one character, * any run, # one digit, [list] and [!list].
