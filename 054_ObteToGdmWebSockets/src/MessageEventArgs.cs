@@ -97,6 +97,11 @@ namespace ObteTo.Gdm.WebSockets
                     _Kind = MessageKind.Csv;
                     _Message = msgData;
                 }
+                else if (msgType.Equals(MessageKind.Notification.ToString(), StringComparison.OrdinalIgnoreCase))
+                {
+                    _Kind = MessageKind.Notification;
+                    _Message = msgData;
+                }
                 else
                 {
                     _Command = msgType.ParseToCommand();

@@ -31,7 +31,7 @@ namespace ObteTo.Gdm.WebSockets
         /// </summary>
         Command,
         /// <summary>
-        /// A notification in JSON
+        /// "notification:" text, a notification in JSON
         /// </summary>
         Notification
     }
