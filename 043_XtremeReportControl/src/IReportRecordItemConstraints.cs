@@ -31,5 +31,8 @@ namespace XtremeReportControl
 		[DispId(5)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void DeleteAll();
+        [DispId(1)]
+        int Count { [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+
 	}
 }

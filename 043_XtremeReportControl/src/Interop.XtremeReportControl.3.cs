@@ -112,6 +112,18 @@ namespace XtremeReportControl {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(41)]
         void DoPropExchange([In()] [MarshalAs(UnmanagedType.Interface)] PropExchange pPX);
+        /// <summary>
+        /// Index is a position in the collection (DispId 0, the default member); get_X(Index) reads the
+        /// same item by the accessor name the project also uses.
+        /// </summary>
+        [DispId(0)]
+        ReportRecord this[int Index] { [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ReportRecord get_Record(int Index);
+        [DispId(3)]
+        int Count { [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+
     }
     
     /// <summary>
@@ -170,6 +182,32 @@ namespace XtremeReportControl {
                     ref int right, 
                     ref int bottom, 
                     bool AsMerged);
+        /// <summary>
+        /// Record is null on a group row; Childs holds the rows below this one in the tree.
+        /// </summary>
+        [DispId(1)]
+        ReportRecord Record { [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        int Index { [DispId(2), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+        [DispId(3)]
+        bool Selected { [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+        [DispId(4)]
+        bool Expanded { [DispId(4), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [DispId(4), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+        [DispId(5)]
+        ReportRows Childs { [DispId(5), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(6)]
+        ReportRow ParentRow { [DispId(6), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(7)]
+        ReportRow Parent { [DispId(7), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(9)]
+        bool GroupRow { [DispId(9), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+        [DispId(10)]
+        int Level { [DispId(10), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+        [DispId(12)]
+        int RowTreeLevel { [DispId(12), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+        [DispId(14)]
+        ReportRow NextSiblingRow { [DispId(14), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
     }
     
     /// <summary>
@@ -232,6 +270,18 @@ namespace XtremeReportControl {
                     int Item, 
                     [MarshalAs(UnmanagedType.BStr)] string Text, 
                     XTPReportTextSearchParms Flags);
+        /// <summary>
+        /// Index is a position in the collection (DispId 0, the default member); get_X(Index) reads the
+        /// same item by the accessor name the project also uses.
+        /// </summary>
+        [DispId(0)]
+        ReportRow this[int Index] { [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ReportRow get_Row(int Index);
+        [DispId(5)]
+        int Count { [DispId(5), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+
     }
     
     /// <summary>
@@ -271,6 +321,18 @@ namespace XtremeReportControl {
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         new System.Collections.IEnumerator GetEnumerator();
+        /// <summary>
+        /// Index is a position in the collection (DispId 0, the default member); get_X(Index) reads the
+        /// same item by the accessor name the project also uses.
+        /// </summary>
+        [DispId(0)]
+        ReportRow this[int Index] { [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ReportRow get_Row(int Index);
+        [DispId(3)]
+        int Count { [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+
     }
     
     /// <summary>
@@ -368,6 +430,9 @@ namespace XtremeReportControl {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(8)]
         void ShowImage(bool ShowImage, int ImageBase);
+        [DispId(1)]
+        XTPToolTipStyle Style { [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+
     }
     
     /// <summary>
@@ -585,6 +650,17 @@ namespace XtremeReportControl {
     [GuidAttribute("C0DE1910-4290-47A7-8B05-90AC979F12D5")]
     [ComImport()]
     public class ImageManagerIconsClass : IImageManagerIcons, ImageManagerIcons, IEnumerable {
+        
+        /// <summary>
+        ///Correlates to the ActiveX ImageManagerIcons::get_Count method.
+        /// </summary>
+        [DispIdAttribute(1)]
+        public virtual extern int Count {
+            [PreserveSig()]
+            [DispIdAttribute(1)]
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            get;
+        }
         
         /// <summary>
         ///Correlates to the ActiveX ImageManagerIcons::AddIcon method.

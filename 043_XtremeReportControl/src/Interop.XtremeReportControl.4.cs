@@ -162,7 +162,14 @@ namespace XtremeReportControl
         /// 267386880 = 0x0FF00000, which covers the six icon bits from 1048576 through 67108864.
         /// 1048581 &amp; 267386880 = 1048576.
         /// </summary>
-        xtpAlignmentIconMask = 267386880
+        xtpAlignmentIconMask = 267386880,
+        /// <summary>
+        /// Names the project's files use for members above; same values.
+        /// </summary>
+        xtpColumnTextLeft = 0,
+        xtpColumnTextCenter = 1,
+        xtpColumnTextRight = 2,
+        xtpColumnTextWordBreak = 16
     }
 
     [Guid("C0DE1910-6D7A-4D2A-9099-FB757E033183")]
@@ -249,7 +256,14 @@ namespace XtremeReportControl
         xtpBorderStaticEdge = 2,
         xtpBorderClientEdge = 3,
         xtpBorderFrame = 4,
-        xtpBorderThemedFrame = 5
+        xtpBorderThemedFrame = 5,
+        /// <summary>
+        /// Names the project's files use: Flat is xtpBorderFlat, Simple3D the static edge and
+        /// Material3D the themed frame.
+        /// </summary>
+        Flat = 1,
+        Simple3D = 2,
+        Material3D = 5
     }
 
     /// <summary>
@@ -306,7 +320,11 @@ namespace XtremeReportControl
         xtpCustomMeasureRow = 2,
         xtpCustomBeforeDrawRow = 4,
         xtpCustomDrawPreviewItem = 8,
-        xtpCustomMeasurePreviewItem = 16
+        xtpCustomMeasurePreviewItem = 16,
+        /// <summary>
+        /// Flag the project sets to have items drawn struck out.
+        /// </summary>
+        xtpCustomItemFontStrikeOut = 32
     }
 
     [Guid("C0DE1910-05D3-4D1A-BE7C-BB5ED62562C9")]
@@ -357,7 +375,11 @@ namespace XtremeReportControl
         xtpReportElementRectHeaderRecordsArea = 4,
         xtpReportElementRectFooterRecordsArea = 5,
         xtpReportElementRectHeaderRecordsDividerArea = 6,
-        xtpReportElementRectFooterRecordsDividerArea = 7
+        xtpReportElementRectFooterRecordsDividerArea = 7,
+        /// <summary>
+        /// Name the project uses for xtpReportElementRectFooterArea.
+        /// </summary>
+        xtpElementFooter = 3
     }
 
     [Guid("C0DE1910-284A-4577-95D2-6A9052D92EDF")]
@@ -365,7 +387,11 @@ namespace XtremeReportControl
     {
         xtpReportFilterTreeSimple = 0,
         xtpReportFilterTreeByParentAndChildren = 1,
-        xtpReportFilterTreeByEndChildrenOnly = 2
+        xtpReportFilterTreeByEndChildrenOnly = 2,
+        /// <summary>
+        /// Name the project uses: filter keeps a match with its parents and children.
+        /// </summary>
+        Select = 1
     }
 
     /// <summary>
@@ -378,7 +404,11 @@ namespace XtremeReportControl
         xtpReportFixedRowsDividerThin = 1,
         xtpReportFixedRowsDividerBold = 2,
         xtpReportFixedRowsDividerShade = 4,
-        xtpReportFixedRowsDividerOutlook = 8
+        xtpReportFixedRowsDividerOutlook = 8,
+        /// <summary>
+        /// Name the project uses: the bold divider.
+        /// </summary>
+        Double = 2
     }
 
     /// <summary>
@@ -402,7 +432,12 @@ namespace XtremeReportControl
         xtpGridSmallDots = 1,
         xtpGridLargeDots = 2,
         xtpGridDashes = 3,
-        xtpGridSolid = 4
+        xtpGridSolid = 4,
+        /// <summary>
+        /// Names the project's files use for members above; same values.
+        /// </summary>
+        NoLines = 0,
+        xtpReportGridSmallDots = 1
     }
 
     [Guid("C0DE1910-BDFF-48F3-9833-737C7636BC05")]
@@ -419,7 +454,16 @@ namespace XtremeReportControl
         /// Same value as xtpHitTestBodyRows. Enum.ToString and switch labels cannot tell the two
         /// apart, and a switch with both as cases does not compile.
         /// </summary>
-        xtpHitTestReportArea = 3
+        xtpHitTestReportArea = 3,
+        /// <summary>
+        /// Names the project's files use: Header is xtpHitTestHeader, Row and xtpHitTestRows are
+        /// xtpHitTestBodyRows; xtpReportHitTestItemButton is an item button, past the codes above.
+        /// </summary>
+        Header = 1,
+        xtpReportHitTestHeader = 1,
+        Row = 3,
+        xtpHitTestRows = 3,
+        xtpReportHitTestItemButton = 7
     }
 
     [Guid("C0DE1910-6F36-4AC4-900E-8A519038A20D")]
@@ -437,7 +481,11 @@ namespace XtremeReportControl
     {
         xtpReportItemControlUnknown = 0,
         xtpReportItemControlLeft = 1,
-        xtpReportItemControlRight = 2
+        xtpReportItemControlRight = 2,
+        /// <summary>
+        /// Names the project's files use for members above; same values.
+        /// </summary>
+        xtpItemControlRight = 2
     }
 
     [Guid("C0DE1910-EBFD-4364-8065-94BCAA2BDDA1")]
@@ -465,7 +513,14 @@ namespace XtremeReportControl
         xtpReportThemeVisualStudio2012Blue = 7,
         xtpReportThemeVisualStudio2015 = 8,
         xtpReportThemeExplorer = 9,
-        xtpReportThemeResource = 10
+        xtpReportThemeResource = 10,
+        /// <summary>
+        /// Names the project's settings use; the theme list here has no Office 2007/2010 entry, so they
+        /// select the nearest look: Office 2003 Luna and Office 2013.
+        /// </summary>
+        xtpReportThemeOffice2007 = 3,
+        Office2007 = 3,
+        xtpReportThemeOffice2010 = 4
     }
 
     [Guid("C0DE1910-AFCC-47B7-B8D6-98347B5904BA")]
@@ -527,7 +582,11 @@ namespace XtremeReportControl
     {
         xtpTreeStructureNone = 0,
         xtpTreeStructureSolid = 1,
-        xtpTreeStructureDots = 2
+        xtpTreeStructureDots = 2,
+        /// <summary>
+        /// Names the project's files use for members above; same values.
+        /// </summary>
+        Solid = 1
     }
 
     /// <summary>
@@ -565,7 +624,11 @@ namespace XtremeReportControl
         xtpToolTipIconNone = 0,
         xtpToolTipIconInfo = 1,
         xtpToolTipIconWarning = 2,
-        xtpToolTipIconError = 3
+        xtpToolTipIconError = 3,
+        /// <summary>
+        /// Names the project's files use for members above; same values.
+        /// </summary>
+        Info = 1
     }
 
     [Guid("C0DE1910-B35E-475C-A137-D4F6EB712324")]
@@ -583,7 +646,15 @@ namespace XtremeReportControl
         /// <summary>
         /// Same value as Office2013, so both names select the same style.
         /// </summary>
-        xtpToolTipOffice2016 = 8
+        xtpToolTipOffice2016 = 8,
+        /// <summary>
+        /// Names the project's files use: Office2007 is the Office style, the balloon one is
+        /// xtpToolTipBalloon.
+        /// </summary>
+        Standard = 0,
+        ToolTipOffice2007Balloon = 1,
+        Office2007 = 2,
+        Office2013 = 8
     }
 
     /// <summary>

@@ -45,6 +45,18 @@ namespace XtremeReportControl
     [ComImport, Guid("C0DE1910-7B42-4E9D-A1C8-5F36D2E0B934"), TypeLibType((short)0x1000), InterfaceType((short)2)]
     public interface ReportHitTestInfo
     {
+		/// <summary>
+		/// Result of HitTest: the area hit (ht) and the column, row and item under the point, each null when none.
+		/// </summary>
+		[DispId(1)]
+		ReportColumn Column { [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		ReportRow Row { [DispId(2), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(3)]
+		ReportRecordItem Item { [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(4)]
+		XTPReportHitTestInfoCode ht { [DispId(4), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+
     }
 
     [ComImport, Guid("C0DE1910-4E85-4A17-9C3B-D2F6E8A1B045"), TypeLibType((short)0x1000), InterfaceType((short)2)]
@@ -60,6 +72,11 @@ namespace XtremeReportControl
     [ComImport, Guid("C0DE1910-3D58-4F1B-8A29-C7E6B0D4F167"), TypeLibType((short)0x1000), InterfaceType((short)2)]
     public interface ReportRecordItemConstraint
     {
+		[DispId(1)]
+		string Caption { [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(2)]
+		object Data { [DispId(2), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [DispId(2), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set; }
+
     }
 
     [ComImport, Guid("C0DE1910-8F14-4B6E-9D3A-2C5B7E0A1278"), TypeLibType((short)0x1000), InterfaceType((short)2)]
@@ -75,6 +92,16 @@ namespace XtremeReportControl
     [ComImport, Guid("C0DE1910-1B76-4E3F-A8C5-9D2E6F4B049A"), TypeLibType((short)0x1000), InterfaceType((short)2)]
     public interface ReportToolTipInfo
     {
+		/// <summary>
+		/// Passed to GetToolTipInfo: the row and item under the mouse; setting Text replaces the tooltip.
+		/// </summary>
+		[DispId(1)]
+		ReportRow Row { [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		ReportRecordItem Item { [DispId(2), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(3)]
+		string Text { [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
     }
 
     /// <summary>
