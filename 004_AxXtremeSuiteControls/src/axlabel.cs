@@ -139,7 +139,7 @@ namespace AxXtremeSuiteControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [DispId(-512)]
         [ComAliasName("stdole.StdFont")]
-        public override Font Font
+        public override System.Drawing.Font Font
         {
             get
             {

@@ -253,6 +253,9 @@ namespace XtremeSuiteControls
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(-552)]
         public virtual extern void AboutBox();
+
+        [DispId(5)]
+        public virtual extern TaskbarManagerJumpList JumpList { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
     
     /// <summary>
@@ -386,6 +389,12 @@ namespace XtremeSuiteControls
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(-552)]
         public virtual extern void AboutBox();
+
+        [DispId(-517)]
+        public virtual extern string Text { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-517)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-517)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(1)]
+        public virtual extern stdole.StdPicture Icon { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] set; }
     }
     
     [ComImport]

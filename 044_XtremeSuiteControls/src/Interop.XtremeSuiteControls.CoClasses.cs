@@ -156,6 +156,9 @@ namespace XtremeSuiteControls
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(-552)]
         void AboutBox();
+
+        [DispId(5)]
+        TaskbarManagerJumpList JumpList { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
     [ComImport]
@@ -222,6 +225,12 @@ namespace XtremeSuiteControls
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(-552)]
         void AboutBox();
+
+        [DispId(-517)]
+        string Text { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-517)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-517)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(1)]
+        stdole.StdPicture Icon { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] set; }
     }
 
     [ComImport]
@@ -416,6 +425,18 @@ namespace XtremeSuiteControls
         [DispId(107)]
         [return: MarshalAs(UnmanagedType.Interface)]
         PropExchange CreatePropExchange();
+
+        /// <summary>
+        /// The licence text the controls check when they are created.
+        /// </summary>
+        [DispId(1)]
+        string License { [MethodImpl(MethodImplOptions.InternalCall)] [DispId(1)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [DispId(1)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        /// <summary>
+        /// The resource images (visual theme) the controls draw with.
+        /// </summary>
+        [DispId(106)]
+        ResourceImages ResourceImages { [MethodImpl(MethodImplOptions.InternalCall)] [DispId(106)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
     [ComImport]
@@ -470,6 +491,79 @@ namespace XtremeSuiteControls
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(-552)]
         void AboutBox();
+
+        [DispId(-515)]
+        [ComAliasName("stdole.OLE_HANDLE")]
+        int hWnd { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-515)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-515)] set; }
+
+        [DispId(-514)]
+        bool Enabled { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-514)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-514)] set; }
+
+        [DispId(-512)]
+        stdole.StdFont Font { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-512)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-512)] set; }
+
+        [DispId(8)]
+        bool AllowReorder { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] set; }
+
+        [DispId(11)]
+        ImageManagerIcons Icons { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(11)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(11)] [param: MarshalAs(UnmanagedType.Interface)] set; }
+
+        [DispId(20)]
+        bool DrawFocusRect { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(20)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(20)] set; }
+
+        [DispId(-611)]
+        bool RightToLeft { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-611)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-611)] set; }
+
+        [DispId(38)]
+        bool AutoResizeClient { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(38)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(38)] set; }
+
+        [DispId(7)]
+        int ItemCount { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] set; }
+
+        [DispId(40)]
+        int SelectedItem { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(40)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(40)] set; }
+
+        [DispId(41)]
+        XTPTabAppearanceStyle Appearance { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(41)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(41)] set; }
+
+        [DispId(42)]
+        XTPTabColorStyle Color { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(42)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(42)] set; }
+
+        [DispId(45)]
+        int HeaderScrollOffset { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(45)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(45)] set; }
+
+        [DispId(46)]
+        bool EnableMarkup { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(46)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(46)] set; }
+
+        [DispId(52)]
+        OLEDropConstants OLEDropMode { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(52)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(52)] set; }
+
+        [DispId(22)]
+        XTPTabItemButtonFlags ShowCloseItemButton { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(22)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(22)] set; }
+
+        [DispId(10002000)]
+        bool ReCreateReparented { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] set; }
+
+        [DispId(2)]
+        TabPaintManager PaintManager { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        [DispId(10)]
+        TabControlItem Selected { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        [DispId(12)]
+        ToolTipContext ToolTipContext { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(12)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        [DispId(16)]
+        float ClientLeft { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(16)] get; }
+
+        [DispId(17)]
+        float ClientTop { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(17)] get; }
+
+        [DispId(18)]
+        float ClientWidth { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(18)] get; }
+
+        [DispId(19)]
+        float ClientHeight { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(19)] get; }
     }
 
     [ComImport]
@@ -590,6 +684,45 @@ namespace XtremeSuiteControls
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(-552)]
         void AboutBox();
+
+        [DispId(1)]
+        int TagCloudMargin { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] set; }
+
+        [DispId(2)]
+        int TagCloudPadding { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] set; }
+
+        [DispId(3)]
+        bool EnableTooltip { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(3)] set; }
+
+        [DispId(4)]
+        bool EnableFocusRect { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(4)] set; }
+
+        [DispId(5)]
+        XTPTagCloudSort SortOrder { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] set; }
+
+        [DispId(6)]
+        TagCloudTag CurSel { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(6)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(6)] [param: MarshalAs(UnmanagedType.Interface)] set; }
+
+        [DispId(7)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundGradientColorLight { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] set; }
+
+        [DispId(8)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundGradientColorDark { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] set; }
+
+        [DispId(9)]
+        float BackgroundGradientFactor { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(9)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(9)] set; }
+
+        [DispId(10)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BorderColor { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10)] set; }
+
+        [DispId(17)]
+        bool HorizontalGradient { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(17)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(17)] set; }
+
+        [DispId(18)]
+        bool IsAscending { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(18)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(18)] set; }
     }
 
     [ComImport]
@@ -614,6 +747,29 @@ namespace XtremeSuiteControls
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(-552)]
         void AboutBox();
+
+        [DispId(-515)]
+        [ComAliasName("stdole.OLE_HANDLE")]
+        int hWnd { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-515)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-515)] set; }
+
+        [DispId(-501)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackColor { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-501)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-501)] set; }
+
+        [DispId(52)]
+        OLEDropConstants OLEDropMode { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(52)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(52)] set; }
+
+        [DispId(11)]
+        stdole.StdPicture Picture { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(11)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(11)] set; }
+
+        [DispId(12)]
+        PictureAlignmentStyle PictureAlignment { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(12)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(12)] set; }
+
+        [DispId(10002000)]
+        bool ReCreateReparented { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] set; }
+
+        [DispId(1)]
+        bool AutoSize { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] set; }
     }
 
     [ComImport]
@@ -806,6 +962,20 @@ namespace XtremeSuiteControls
         [DispId(1)]
         int Count { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [DispId(1)] get; }
 
+        /// <summary>
+        /// Handle is an HICON passed as a 32-bit OLE_HANDLE; the icon is stored under Command.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void AddIcon([ComAliasName("stdole.OLE_HANDLE")] int Handle, int Command, XTPImageState imageState);
+
+        /// <summary>
+        /// Handle is an HBITMAP; Commands is one id or an array of ids, one per image in the strip.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(8)]
+        void AddBitmap([ComAliasName("stdole.OLE_HANDLE")] int Handle, [In, MarshalAs(UnmanagedType.Struct)] object Commands, XTPImageState imageState, bool Alpha);
+
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(5)]
         void RemoveAll();
@@ -898,5 +1068,309 @@ namespace XtremeSuiteControls
         XPCOLOR_SPLITTER_FACE = 55,
         XPCOLOR_LABEL = 56,
         XPCOLOR_STATICFRAME = 57
+    }
+
+    /// <summary>
+    /// The icons of a control's image manager, as its Icons property hands them out.
+    /// </summary>
+    [ComImport]
+    [Guid("C0DE1910-CD87-48F0-AD57-63682A2F3FCC")]
+    [CoClass(typeof(ImageManagerIconsClass))]
+    public interface ImageManagerIcons : IImageManagerIcons
+    {
+    }
+
+    [ComImport]
+    [Guid("C0DE1910-1B5D-4E9A-8F37-C2A6D0E4B719")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    public class ImageManagerIconsClass : IImageManagerIcons, ImageManagerIcons
+    {
+        [DispId(1)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(1)] get; }
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        [DispId(2)]
+        public virtual extern void AddIcon([ComAliasName("stdole.OLE_HANDLE")] int Handle, int Command, XTPImageState imageState);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        [DispId(8)]
+        public virtual extern void AddBitmap([ComAliasName("stdole.OLE_HANDLE")] int Handle, [In, MarshalAs(UnmanagedType.Struct)] object Commands, XTPImageState imageState, bool Alpha);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        [DispId(5)]
+        public virtual extern void RemoveAll();
+
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        public virtual extern IEnumerator GetEnumerator();
+    }
+
+    /// <summary>
+    /// The markup context of a control that draws markup text; nothing here calls into it.
+    /// </summary>
+    [ComImport]
+    [Guid("C0DE1910-7E2B-4A91-B6D3-58F0C1A9E264")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface MarkupContext
+    {
+    }
+
+    [Guid("C0DE1910-A1C6-4B57-9E7F-80C2D9E3B105")]
+    public enum XTPImageState
+    {
+        xtpImageNormal = 0,
+        xtpImageDisabled = 1,
+        xtpImageHot = 2,
+        xtpImageChecked = 3,
+        xtpImagePressed = 4
+    }
+
+    [Guid("C0DE1910-5C2E-4F8B-A3D9-17B6E0C4F832")]
+    public enum OLEDropConstants
+    {
+        xtpOLEDropNone,
+        xtpOLEDropManual,
+        xtpOLEDropAutomatic
+    }
+
+    /// <summary>
+    /// The states of the popup window, in the order it passes through them when shown.
+    /// </summary>
+    [Guid("C0DE1910-2D7F-4A36-B1C8-9E5F0A3D6B27")]
+    public enum XTPPopupState
+    {
+        xtpPopupStateClosed = 0,
+        xtpPopupStateExpanding = 1,
+        xtpPopupStateShow = 2,
+        xtpPopupStateCollapsing = 3
+    }
+
+    [Guid("C0DE1910-8B3A-4E1D-9C62-F7A0D5B2E4C8")]
+    public enum XTPPopupAnimation
+    {
+        xtpPopupAnimationNone = 0,
+        xtpPopupAnimationFade = 1,
+        xtpPopupAnimationSlide = 2,
+        xtpPopupAnimationUnfold = 3
+    }
+
+    // The enums below are passed to and from the controls as plain numbers; callers name only the
+    // members listed.
+
+    [Guid("C0DE1910-6F1C-4D8E-A2B7-3C9E5D0F1A64")]
+    public enum XTPPopupPaintTheme
+    {
+        xtpPopupThemeBlack = 8
+    }
+
+    [Guid("C0DE1910-D4A9-4C3F-8E61-2B7F0C5E9D13")]
+    public enum XTPPopupLocation
+    {
+    }
+
+    [Guid("C0DE1910-3E8D-4B2A-9F05-C6A1E7D4B380")]
+    public enum AppearanceStyle
+    {
+    }
+
+    [Guid("C0DE1910-9A7C-4E5B-B0D2-4F3E8C1A6D95")]
+    public enum AlignmentStyle
+    {
+    }
+
+    [Guid("C0DE1910-0B6E-4F9C-A5D3-E2C7B1F8A046")]
+    public enum CheckAlignment
+    {
+    }
+
+    [Guid("C0DE1910-C5F2-4A1E-8B9D-6E0A3D7C2F51")]
+    public enum PictureAlignmentStyle
+    {
+    }
+
+    [Guid("C0DE1910-4A8F-4D6C-9E3B-B1D5F0E2C7A9")]
+    public enum DateTimeFormat
+    {
+    }
+
+    [Guid("C0DE1910-E7B1-4C0A-A6F4-5D2C9B8E3F17")]
+    public enum UpDownAlignment
+    {
+    }
+
+    [Guid("C0DE1910-1F9D-4E7B-8C2A-A4E6D3B0F5C8")]
+    public enum UpDownOrientation
+    {
+    }
+
+    [Guid("C0DE1910-B2C4-4A9E-9D7F-0E8B5A1C6D32")]
+    public enum WebBrowserScrollBar
+    {
+    }
+
+    [ComImport]
+    [Guid("C0DE1910-B5C0-470C-8296-1BC876D883D4")]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DWebBrowser
+    {
+
+        [DispId(-501)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackColor { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-501)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-501)] set; }
+
+        [DispId(-513)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint ForeColor { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-513)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-513)] set; }
+
+        [DispId(-512)]
+        stdole.StdFont Font { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-512)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-512)] set; }
+
+        [DispId(-504)]
+        short BorderStyle { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-504)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-504)] set; }
+
+        [DispId(-520)]
+        short Appearance { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-520)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-520)] set; }
+
+        [DispId(1)]
+        bool WebBrowserContextMenu { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] set; }
+
+        [DispId(2)]
+        WebBrowserScrollBar ScrollBarStyle { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] set; }
+
+        [DispId(3)]
+        bool ScriptErrorsSuppressed { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(3)] set; }
+
+        [DispId(5)]
+        bool Offline { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] set; }
+
+        [DispId(6)]
+        bool Silent { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(6)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(6)] set; }
+
+        [DispId(7)]
+        string InnerHTML { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(4)]
+        bool StaticText { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(4)] set; }
+
+        [DispId(8)]
+        bool RegisterAsDropTarget { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] set; }
+
+        [DispId(10002000)]
+        bool ReCreateReparented { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] set; }
+
+        [DispId(9)]
+        string LocationURL { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(9)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        [DispId(10)]
+        string LocationName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        [DispId(11)]
+        object Document { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(11)] get; }
+
+        [DispId(12)]
+        object Application { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(12)] get; }
+
+        [DispId(13)]
+        bool Busy { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(13)] get; }
+
+        [DispId(14)]
+        int ReadyState { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(14)] get; }
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Navigate([MarshalAs(UnmanagedType.BStr)] string URL, [MarshalAs(UnmanagedType.Struct)] object Flags, [MarshalAs(UnmanagedType.Struct)] object TargetFrameName, [MarshalAs(UnmanagedType.Struct)] object PostData, [MarshalAs(UnmanagedType.Struct)] object Headers);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ExecWB(int CmdID, int CmdExecOpt, [MarshalAs(UnmanagedType.Struct)] object PvaIn, [MarshalAs(UnmanagedType.Struct)] object PvaOut);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GoBack();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GoForward();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GoHome();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GoSearch();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Refresh2([MarshalAs(UnmanagedType.Struct)] object Level);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Stop();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Refresh();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetObjectForScripting([MarshalAs(UnmanagedType.Struct)] object External);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AboutBox();
+    }
+
+    [ComImport]
+    [Guid("C0DE1910-B014-40B0-95B5-E39945AEEC54")]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DUpDown
+    {
+
+        [DispId(0)]
+        int Value { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(0)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(0)] set; }
+
+        [DispId(1)]
+        int Min { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] set; }
+
+        [DispId(2)]
+        int Max { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] set; }
+
+        [DispId(3)]
+        int Increment { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(3)] set; }
+
+        [DispId(5)]
+        UpDownOrientation Orientation { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(5)] set; }
+
+        [DispId(6)]
+        bool UseVisualStyle { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(6)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(6)] set; }
+
+        [DispId(11)]
+        AppearanceStyle Appearance { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(11)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(11)] set; }
+
+        [DispId(-514)]
+        bool Enabled { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-514)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(-514)] set; }
+
+        [DispId(7)]
+        bool AutoBuddy { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(7)] set; }
+
+        [DispId(8)]
+        string BuddyControl { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(9)]
+        string BuddyProperty { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(9)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(9)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(4)]
+        bool SyncBuddy { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(4)] set; }
+
+        [DispId(10)]
+        UpDownAlignment Alignment { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10)] set; }
+
+        [DispId(70)]
+        string ControlToolTip { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(70)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(70)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(10002000)]
+        bool ReCreateReparented { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(10002000)] set; }
+
+        [DispId(71)]
+        ToolTipContext ToolTipContext { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(71)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AboutBox();
     }
 }
