@@ -28,7 +28,7 @@ namespace Xceed.Zip
     internal static void VerifyLicense()
     {
       if( mg_license == null )
-        throw new LicenseException( "A valid license key must be set in Xceed.Zip.Licenser.LicenseKey before the component is used." );
+        throw new LicenseException( "The license key in Xceed.Zip.Licenser.LicenseKey is missing or could not be verified." );
     }
 
     internal static void VerifyLicense( FeatureID feature )
