@@ -40,7 +40,8 @@ namespace XtremeTaskPanel
         void SetHandle([ComAliasName("stdole.OLE_HANDLE")] int hWnd);
         /// <summary>
         /// The properties below are the ones the project reads and sets; Id, Caption and Tooltip keep
-        /// the same DispIds as on ITaskPanelGroup.
+        /// the same DispIds as on ITaskPanelGroup. Their DispIds are assigned here, as the control's
+        /// type library is not at hand.
         /// </summary>
         [DispId(1)]
         int Id { [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }

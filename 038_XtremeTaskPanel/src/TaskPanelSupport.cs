@@ -43,7 +43,8 @@ namespace XtremeTaskPanel
     }
 
     /// <summary>
-    /// Colours of the panel's current theme, each an OLE_COLOR (0x00BBGGRR).
+    /// Colours of the panel's current theme, each an OLE_COLOR (0x00BBGGRR). The DispIds are
+    /// assigned here, as the control's type library is not at hand.
     /// </summary>
     [Guid("C0DE1910-3B6E-4F0A-8C51-92D7A4E1F6B3"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface TaskPanelColorSet

@@ -379,7 +379,9 @@ namespace XtremeReportControl
     /// <summary>
     /// Source interface of the report control's events, raised through IDispatch by these DispIds.
     /// The sink in AxReportControl (AxReportControlEventMulticaster) implements it; ref parameters
-    /// carry a handler's answer (Cancel, DoDefault, Height...) back to the control.
+    /// carry a handler's answer (Cancel, DoDefault, Height...) back to the control. Key and mouse
+    /// events have the standard OLE DispIds and ReCreated the one the other controls use; the
+    /// rest are numbered in the wrapper's order, as the control's type library is not at hand.
     /// </summary>
     [Guid("C0DE1910-5E3D-47B1-8C6A-F20D9B41E7C8"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DReportControlEvents
