@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
+using Microsoft.Win32;
+using ObteTo.Gdm.Core;
 
 namespace ObteTo.Gdm
 {
@@ -13,6 +17,47 @@ namespace ObteTo.Gdm
         public static int ParseInteger(this string value)
         {
             return int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var result) ? result : 0;
+        }
+
+        /// <summary>The leading run of letters ("GDM2" gives "GDM", "Step12" gives "Step").</summary>
+        public static string GetStartingLetters(this string value)
+        {
+            if (string.IsNullOrEmpty(value)) return string.Empty;
+            var length = 0;
+            while (length < value.Length && char.IsLetter(value[length])) length++;
+            return value.Substring(0, length);
+        }
+
+        /// <summary>The texts joined with the separator; RemoveEmptyEntries leaves out null and empty ones.</summary>
+        public static string Join(this IEnumerable<string> source, string separator, StringSplitOptions options = StringSplitOptions.None)
+        {
+            if (source == null) return string.Empty;
+            return string.Join(separator ?? string.Empty, options == StringSplitOptions.RemoveEmptyEntries ? source.Where(s => !string.IsNullOrEmpty(s)) : source);
+        }
+
+        /// <summary>Adds the pairs; a key already there gets the later value.</summary>
+        public static void AddRange<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IEnumerable<KeyValuePair<TKey, TValue>> items)
+        {
+            foreach (var item in items) dictionary[item.Key] = item.Value;
+        }
+
+        /// <summary>Removes the keys; keys not there are passed over.</summary>
+        public static void RemoveRange<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IEnumerable<TKey> keys)
+        {
+            foreach (var key in keys) dictionary.Remove(key);
+        }
+
+        /// <summary>True when the key holds a value of that name.</summary>
+        public static bool ContainsValue(this RegistryKey key, string name)
+        {
+            return key.GetValueNames().Contains(name ?? string.Empty, StringComparer.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The value as a whole number (DWORD or numeric text); the default when missing or not a number.</summary>
+        public static int GetValueAsInteger(this RegistryKey key, string name, int defaultValue = 0)
+        {
+            var value = key.GetValue(name, defaultValue);
+            return value != null && Information.IsNumeric(value) ? Convert.ToInt32(Conversion.Val(value)) : defaultValue;
         }
 
         /// <summary>True for TimeSpan.MinValue or TimeSpan.MaxValue, the "not set" marks.</summary>

@@ -1,5 +1,6 @@
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
+using IdentityModel.Client;
 using IdentityModel.OidcClient;
 using IdentityModel.OidcClient.Browser;
 using IdentityModel.OidcClient.Results;
@@ -86,8 +87,8 @@ namespace ObteTo.Gdm.OpenID
         {
             // DateDiff counts whole interval boundaries crossed, not elapsed time, and the long
             // result is cut to int. A past expiry gives a negative value.
-            if (_RefreshResult != null) return (int)DateAndTime.DateDiff(interval, DateTime.Now, _RefreshResult.AccessTokenExpiration, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1);
-            if (_LoginResult != null) return (int)DateAndTime.DateDiff(interval, DateTime.Now, _LoginResult.AccessTokenExpiration, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1);
+            if (_RefreshResult != null) return (int)DateAndTime.DateDiff(interval, DateTime.Now, _RefreshResult.AccessTokenExpiration.LocalDateTime, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1);
+            if (_LoginResult != null) return (int)DateAndTime.DateDiff(interval, DateTime.Now, _LoginResult.AccessTokenExpiration.LocalDateTime, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1);
             return 0;
         }
 
@@ -278,7 +279,7 @@ namespace ObteTo.Gdm.OpenID
                 _LoginResult = await _Client.LoginAsync(new LoginRequest
                 {
                     BrowserDisplayMode = DisplayMode.Visible,
-                    FrontChannelExtraParameters = !String.IsNullOrEmpty(_Config.IdpHint) ? new { IdpHint = _Config.IdpHint } : null
+                    FrontChannelExtraParameters = !String.IsNullOrEmpty(_Config.IdpHint) ? new Parameters { { "IdpHint", _Config.IdpHint } } : null
                 });
 
                 // The username is cleared before the result is checked, so a failed login leaves
@@ -467,8 +468,6 @@ namespace ObteTo.Gdm.OpenID
             result.AddRange(new[] {
                 new KeyValuePair<string, object>("ClientId", _Client.Options.ClientId),
                 new KeyValuePair<string, object>("ClientSecret", _Client.Options.ClientSecret),
-                new KeyValuePair<string, object>("Flow", _Client.Options.Flow),
-                new KeyValuePair<string, object>("ResponseMode", _Client.Options.ResponseMode),
                 new KeyValuePair<string, object>("Scope", _Client.Options.Scope),
                 new KeyValuePair<string, object>("RedirectUri", _Client.Options.RedirectUri),
                 new KeyValuePair<string, object>("PostLogoutRedirectUri", _Client.Options.PostLogoutRedirectUri) });
@@ -582,8 +581,6 @@ namespace ObteTo.Gdm.OpenID
                 Scope = config.Scope ?? "openid profile email",
                 RedirectUri = config.RedirectUri ?? $"http://localhost/{ResModule.AppName}",
                 Browser = new EmbeddedBrowser() { ModalDialog = true, Owner = _SyncProvider?.GetOwner() ?? Form.ActiveForm },
-                ResponseMode = OidcClientOptions.AuthorizeResponseMode.FormPost,
-                Flow = OidcClientOptions.AuthenticationFlow.AuthorizationCode,
                 ClientSecret = config.ClientSecret ?? "YOUR_CLIENT_SECRET",
                 Policy = new Policy { RequireAccessTokenHash = false }
             };
