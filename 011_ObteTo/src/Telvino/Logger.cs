@@ -35,7 +35,7 @@ namespace ObteTo.Gdm
         public static bool AppendLog => CommandLineArgs.Current.AppendLog;
         public static LoggingLevel LoggingLevel => CommandLineArgs.Current.LoggingLevel;
 
-        public static string Location => TelvinoGlobals.GetAppLogs();
+        public static string Location => GdmGlobals.GetAppLogs();
 
         public static IAppLogger Default => _Default;
 
@@ -51,7 +51,7 @@ namespace ObteTo.Gdm
         {
             // Subscribes only when both logging and the PrimaryExceptions level are on, because
             // only then is the list that collects them created.
-            if (!IsEnabled || !LoggingLevel.HasFlag(LoggingLevel.PrimaryExceptions))
+            if (!IsEnabled || !LoggingLevel.HasFlag(LoggingLevel.Primary))
             {
                 return;
             }
@@ -89,7 +89,7 @@ namespace ObteTo.Gdm
                 var logger = new LoggerBase($"{_App}-PEX", Location, GetOptions());
                 foreach (var kvp in _PrimaryExceptions)
                 {
-                    logger.Add(LoggingLevel.Errors, false, kvp.Key, kvp.Value);
+                    logger.Add(LoggingLevel.Error, false, kvp.Key, kvp.Value);
                 }
                 logger.Flush();
                 logger.Dispose();
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm
 
             // Elapsed time is logged as minutes:seconds:fraction. Minutes wrap at 60, so a
             // 61-minute run shows as 01.
-            Add(LoggingLevel.Events, false, $"{new TimeSpan(DateTime.Now.Ticks).Subtract(start):mm\\:ss\\:fffffff}: {(message ?? key)}");
+            Add(LoggingLevel.Information, false, $"{new TimeSpan(DateTime.Now.Ticks).Subtract(start):mm\\:ss\\:fffffff}: {(message ?? key)}");
             if (reset)
             {
                 // Only a stop removes the key. Splits leave it so that later splits measure from
@@ -218,7 +218,7 @@ namespace ObteTo.Gdm
 
         public static void LogEvent(string message)
         {
-            LogEvent(LoggingLevel.Events, message);
+            LogEvent(LoggingLevel.Information, message);
         }
 
         public static void LogEvent(LoggingLevel level, string message)
@@ -228,7 +228,7 @@ namespace ObteTo.Gdm
 
         public static void LogEvent(Exception exception)
         {
-            LogEvent(LoggingLevel.Errors, exception, (string)null);
+            LogEvent(LoggingLevel.Error, exception, (string)null);
         }
 
         public static void LogEvent(LoggingLevel level, Exception exception)
@@ -263,12 +263,12 @@ namespace ObteTo.Gdm
 
         public static void Add(string name, string message)
         {
-            Add(name, LoggingLevel.Events, false, message);
+            Add(name, LoggingLevel.Information, false, message);
         }
 
         public static void Add(string name, bool flush, string message)
         {
-            Add(name, LoggingLevel.Events, flush, message);
+            Add(name, LoggingLevel.Information, flush, message);
         }
 
         public static void Add(string name, LoggingLevel level, string message)
@@ -328,12 +328,12 @@ namespace ObteTo.Gdm
 
         public static void Add(string name, Exception exception)
         {
-            Add(name, LoggingLevel.Errors, false, exception);
+            Add(name, LoggingLevel.Error, false, exception);
         }
 
         public static void Add(string name, Exception exception, string context)
         {
-            Add(name, LoggingLevel.Errors, false, exception, context);
+            Add(name, LoggingLevel.Error, false, exception, context);
         }
 
         public static void Add(string name, LoggingLevel level, Exception exception)
@@ -348,12 +348,12 @@ namespace ObteTo.Gdm
 
         public static void Add(string name, bool flush, Exception exception)
         {
-            Add(name, LoggingLevel.Errors, flush, exception);
+            Add(name, LoggingLevel.Error, flush, exception);
         }
 
         public static void Add(string name, bool flush, Exception exception, string context)
         {
-            Add(name, LoggingLevel.Errors, flush, exception, context);
+            Add(name, LoggingLevel.Error, flush, exception, context);
         }
 
         public static void Add(string name, LoggingLevel level, bool flush, Exception exception)
@@ -446,12 +446,12 @@ namespace ObteTo.Gdm
             }
             
             // Timers exist only at the Events level, so StartTimer does nothing at other levels.
-            if (LoggingLevel.HasFlag(LoggingLevel.Events))
+            if (LoggingLevel.HasFlag(LoggingLevel.Information))
             {
                 _Timers = new Dictionary<string, TimeSpan>(50, StringComparer.OrdinalIgnoreCase);
             }
             
-            if (LoggingLevel.HasFlag(LoggingLevel.PrimaryExceptions))
+            if (LoggingLevel.HasFlag(LoggingLevel.Primary))
             {
                 _PrimaryExceptions = new List<KeyValuePair<DateTime, string>>(200);
             }
@@ -472,15 +472,15 @@ namespace ObteTo.Gdm
             var tz = TimeZoneInfo.Local;
 
             // Writes an environment summary to the APP log at startup, to help with diagnostics.
-            Add($"Product: {AppInfo.Acronym}, {TelvinoGlobals.ProductGuid:B}, {(TelvinoGlobals.IsClickOnce ? "ClickOnce" : (TelvinoGlobals.ProductIsPerMachine ? "PerMachine" : "PerUser"))}, {TelvinoGlobals.ProductVersion}");
-            Add($"OS: {TelvinoGlobals.WindowsVersionText}, Platform: {(Environment.Is64BitOperatingSystem ? "x64" : "x86")}, Process: {(Environment.Is64BitProcess ? "x64" : "x86")}, Session: {(TelvinoGlobals.IsCitrix ? "Citrix" : (TelvinoGlobals.IsTerminal ? "Terminal" : "Windows"))}");
-            Add($"AddDomain: {AppDomain.CurrentDomain.FriendlyName}, IsDefault: {AppDomain.CurrentDomain.IsDefaultAppDomain()}, ThreadId: {Thread.CurrentThread.ManagedThreadId}, ProcessId: {Process.GetCurrentProcess().Id}, AppHost: {TelvinoGlobals.AppHostType}");
+            Add($"Product: {AppInfo.Acronym}, {GdmGlobals.ProductGuid:B}, {(GdmGlobals.IsClickOnce ? "ClickOnce" : (GdmGlobals.ProductIsPerMachine ? "PerMachine" : "PerUser"))}, {GdmGlobals.ProductVersion}");
+            Add($"OS: {GdmGlobals.WindowsVersionText}, Platform: {(Environment.Is64BitOperatingSystem ? "x64" : "x86")}, Process: {(Environment.Is64BitProcess ? "x64" : "x86")}, Session: {(GdmGlobals.IsCitrix ? "Citrix" : (GdmGlobals.IsTerminal ? "Terminal" : "Windows"))}");
+            Add($"AddDomain: {AppDomain.CurrentDomain.FriendlyName}, IsDefault: {AppDomain.CurrentDomain.IsDefaultAppDomain()}, ThreadId: {Thread.CurrentThread.ManagedThreadId}, ProcessId: {Process.GetCurrentProcess().Id}, AppHost: {GdmGlobals.AppHostType}");
             Add($"Culture: {culture.Name}, Calendar: {format.Calendar.GetType().Name}, TimeZone: {tz.Id}, Offset: {tz.BaseUtcOffset}, Daylight: {(tz.SupportsDaylightSavingTime ? "ON" : "OFF")} ({tz.DaylightName})");
             Add($"CurrencySymbol: {number.CurrencySymbol}, CurrencyDecimalSeparator: {number.CurrencyDecimalSeparator}, CurrencyGroupSeparator: {number.CurrencyGroupSeparator}");
             Add($"ShortDatePattern: {format.ShortDatePattern}, LongDatePattern: {format.LongDatePattern}, FirstDayOfWeek: {format.FirstDayOfWeek}");
             Add($"ShortTimePattern: {format.ShortTimePattern}, LongTimePattern: {format.LongTimePattern}");
-            Add($"DPI: {TelvinoGlobals.DpiX}x{TelvinoGlobals.DpiY}, ScaleFactor: {TelvinoGlobals.DpiScaleFactor.Width}x{TelvinoGlobals.DpiScaleFactor.Height}");
-            Add($"Location: {TelvinoGlobals.ProductFolder}, Bin: {TelvinoGlobals.BinFolder}, AppData: {TelvinoGlobals.GetUsersAppData()}");
+            Add($"DPI: {GdmGlobals.DpiX}x{GdmGlobals.DpiY}, ScaleFactor: {GdmGlobals.DpiScaleFactor.Width}x{GdmGlobals.DpiScaleFactor.Height}");
+            Add($"Location: {GdmGlobals.ProductFolder}, Bin: {GdmGlobals.BinFolder}, AppData: {GdmGlobals.GetUsersAppData()}");
             Add($"CommandLine: {Environment.CommandLine}");
         }
 
@@ -488,121 +488,121 @@ namespace ObteTo.Gdm
         /// Sends every interface call to the static Logger members, so code given IAppLogger writes
         /// to the APP log.
         /// </summary>
-        private class AppLoggerImpl : IAppLogger, ITimingLogger
+        private class AppLoggerImpl : IAppLogger, ITimingLogger, ILogger
         {
             void IMessageLogger.Add(string message)
             {
-                ObteTo.Telvino.Logger.Add(message);
+                ObteTo.Gdm.Logger.Add(message);
             }
 
             void IMessageLogger.Add(bool flush, string message)
             {
-                ObteTo.Telvino.Logger.Add(flush, message);
+                ObteTo.Gdm.Logger.Add(flush, message);
             }
 
             void IMessageLogger.Add(LoggingLevel level, string message)
             {
-                ObteTo.Telvino.Logger.Add(level, message);
+                ObteTo.Gdm.Logger.Add(level, message);
             }
 
             void IMessageLogger.Add(LoggingLevel level, bool flush, string message)
             {
-                ObteTo.Telvino.Logger.Add(level, flush, message);
+                ObteTo.Gdm.Logger.Add(level, flush, message);
             }
 
             void IExceptionLogger.Add(Exception exception)
             {
-                ObteTo.Telvino.Logger.Add(exception);
+                ObteTo.Gdm.Logger.Add(exception);
             }
 
             void IExceptionLogger.Add(Exception exception, string context)
             {
-                ObteTo.Telvino.Logger.Add(exception, context);
+                ObteTo.Gdm.Logger.Add(exception, context);
             }
 
             void IExceptionLogger.Add(LoggingLevel level, Exception exception)
             {
-                ObteTo.Telvino.Logger.Add(level, exception);
+                ObteTo.Gdm.Logger.Add(level, exception);
             }
 
             void IExceptionLogger.Add(LoggingLevel level, Exception exception, string context)
             {
-                ObteTo.Telvino.Logger.Add(level, exception, context);
+                ObteTo.Gdm.Logger.Add(level, exception, context);
             }
 
             void IExceptionLogger.Add(bool flush, Exception exception)
             {
-                ObteTo.Telvino.Logger.Add(flush, exception);
+                ObteTo.Gdm.Logger.Add(flush, exception);
             }
 
             void IExceptionLogger.Add(bool flush, Exception exception, string context)
             {
-                ObteTo.Telvino.Logger.Add(flush, exception, context);
+                ObteTo.Gdm.Logger.Add(flush, exception, context);
             }
 
             void IExceptionLogger.Add(LoggingLevel level, bool flush, Exception exception)
             {
-                ObteTo.Telvino.Logger.Add(level, flush, exception);
+                ObteTo.Gdm.Logger.Add(level, flush, exception);
             }
 
             void IExceptionLogger.Add(LoggingLevel level, bool flush, Exception exception, string context)
             {
-                ObteTo.Telvino.Logger.Add(level, flush, exception, context);
+                ObteTo.Gdm.Logger.Add(level, flush, exception, context);
             }
 
             void IEventLogger.LogEvent(string message)
             {
-                ObteTo.Telvino.Logger.LogEvent(message);
+                ObteTo.Gdm.Logger.LogEvent(message);
             }
 
             void IEventLogger.LogEvent(LoggingLevel level, string message)
             {
-                ObteTo.Telvino.Logger.LogEvent(level, message);
+                ObteTo.Gdm.Logger.LogEvent(level, message);
             }
 
             void IEventLogger.LogEvent(Exception exception)
             {
-                ObteTo.Telvino.Logger.LogEvent(exception);
+                ObteTo.Gdm.Logger.LogEvent(exception);
             }
 
             void IEventLogger.LogEvent(LoggingLevel level, Exception exception)
             {
-                ObteTo.Telvino.Logger.LogEvent(level, exception);
+                ObteTo.Gdm.Logger.LogEvent(level, exception);
             }
 
             void IEventLogger.LogEvent(LoggingLevel level, Exception exception, string context)
             {
-                ObteTo.Telvino.Logger.LogEvent(level, exception, context);
+                ObteTo.Gdm.Logger.LogEvent(level, exception, context);
             }
 
             void ITimingLogger.SplitTimer(string key)
             {
-                ObteTo.Telvino.Logger.SplitTimer(key);
+                ObteTo.Gdm.Logger.SplitTimer(key);
             }
 
             void ITimingLogger.SplitTimer(string key, string message)
             {
-                ObteTo.Telvino.Logger.SplitTimer(key, message);
+                ObteTo.Gdm.Logger.SplitTimer(key, message);
             }
 
             void ITimingLogger.StartTimer(string key)
             {
-                ObteTo.Telvino.Logger.StartTimer(key);
+                ObteTo.Gdm.Logger.StartTimer(key);
             }
 
             void ITimingLogger.StopTimer(string key)
             {
-                ObteTo.Telvino.Logger.StopTimer(key);
+                ObteTo.Gdm.Logger.StopTimer(key);
             }
 
             void ITimingLogger.StopTimer(string key, string message)
             {
-                ObteTo.Telvino.Logger.StopTimer(key, message);
+                ObteTo.Gdm.Logger.StopTimer(key, message);
             }
 
             void IFlushable.Flush()
             {
-                ObteTo.Telvino.Logger.Flush();
+                ObteTo.Gdm.Logger.Flush();
             }
         }
     }
