@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Ixbetia.WinAGL;
 using Ixbetia.WinAPI;
-using Ixbetia.WinGUI;
 namespace Ixbetia.WinACL;
 /// <summary>
 /// Hooks one edit window and checks each typed character and each paste against _Text, the expanded

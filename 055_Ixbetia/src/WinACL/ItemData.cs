@@ -2742,7 +2742,7 @@ namespace Ixbetia.WinACL
 							// Numeric text is stored as int and all other text as string. Data
 							// searches then have to use the matching type, because object matches
 							// use Equals.
-							yield return (Information.IsNumeric(value)) ?
+							yield return (Microsoft.VisualBasic.Information.IsNumeric(value)) ?
 								new ItemData(txt.Substring(0, p), int.Parse(value)) : new ItemData(txt.Substring(0, p), value);
 						}
 						else yield return new ItemData(txt);

@@ -1479,8 +1479,8 @@ namespace Ixbetia.WinACL
             // Numeric strings are cast straight to the enum, so a combined value written by
             // CreateHyperlink(text, TaskDialogHyperlink) parses back to the same flags. A few
             // names have aliases. Any other string yields None, which copies nothing.
-            if (Information.IsNumeric(hyperlink))
-                return (TaskDialogHyperlink)(int)Conversion.Val(hyperlink);
+            if (Microsoft.VisualBasic.Information.IsNumeric(hyperlink))
+                return (TaskDialogHyperlink)(int)Microsoft.VisualBasic.Conversion.Val(hyperlink);
             else if (string.Compare(hyperlink, "CopyText", StringComparison.OrdinalIgnoreCase) == 0)
                 return TaskDialogHyperlink.CopyContent;
             else if (string.Compare(hyperlink, "CopyContent", StringComparison.OrdinalIgnoreCase) == 0)
@@ -2070,37 +2070,37 @@ namespace Ixbetia.WinACL
                     // IDs, including the OK button and custom button IDs, pass through unchanged.
                     switch ((DialogResult)button)
                     {
-                        case DialogResult.Cancel:
+                        case System.Windows.Forms.DialogResult.Cancel:
                             {
                                 _DialogResult = (int)TaskDialogButton.Cancel;
                                 break;
                             }
 
-                        case DialogResult.Abort:
+                        case System.Windows.Forms.DialogResult.Abort:
                             {
                                 _DialogResult = (int)TaskDialogButton.Close;
                                 break;
                             }
 
-                        case DialogResult.Retry:
+                        case System.Windows.Forms.DialogResult.Retry:
                             {
                                 _DialogResult = (int)TaskDialogButton.Retry;
                                 break;
                             }
 
-                        case DialogResult.Ignore:
+                        case System.Windows.Forms.DialogResult.Ignore:
                             {
                                 _DialogResult = (int)TaskDialogButton.IgnoreAll;
                                 break;
                             }
 
-                        case DialogResult.Yes:
+                        case System.Windows.Forms.DialogResult.Yes:
                             {
                                 _DialogResult = (int)TaskDialogButton.Yes;
                                 break;
                             }
 
-                        case DialogResult.No:
+                        case System.Windows.Forms.DialogResult.No:
                             {
                                 _DialogResult = (int)TaskDialogButton.No;
                                 break;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using Ixbetia.WinAGL;
 using Ixbetia.WinAPI;
-using Ixbetia.WinShell;
 
 namespace Ixbetia.WinACL {
 /// <summary>

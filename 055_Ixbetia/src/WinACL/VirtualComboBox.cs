@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using Ixbetia.WinAGL;
 using static Ixbetia.WinAGL.WinGlobals;
+using ComboBoxStyle = System.Windows.Forms.ComboBoxStyle;
 // ReSharper disable SpecifyACultureInStringConversionExplicitly
 // ReSharper disable ConvertIfStatementToReturnStatement
 // ReSharper disable VirtualMemberCallInConstructor

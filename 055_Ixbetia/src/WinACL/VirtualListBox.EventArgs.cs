@@ -31,3 +31,8 @@ namespace Ixbetia.WinACL
         }
       }
     }
+
+namespace Ixbetia.WinACL
+  {
+    public delegate void VirtualItemEventHandler(object sender, VirtualItemEventArgs e);
+  }

@@ -677,11 +677,11 @@ namespace Ixbetia.WinACL
 
             OnVirtualItemNeeded(ea);
 
-            CalcDrawItemColors(this, e, _HotIndex, out Color backColor, out Color foreColor);
+            WinGlobals.CalcDrawItemColors(this, e, _HotIndex, out Color backColor, out Color foreColor);
 
             using (var brush = new SolidBrush(backColor)) e.Graphics.FillRectangle(brush, e.Bounds);
 
-            TextFormatFlags flags = CalcDrawItemFormat(this, AutoEllipsis ? TextFormatFlags.EndEllipsis : TextFormatFlags.Default);
+            TextFormatFlags flags = WinGlobals.CalcDrawItemFormat(this, AutoEllipsis ? TextFormatFlags.EndEllipsis : TextFormatFlags.Default);
 
             // The text comes from ToString, not GetItemText. A null item draws no text.
             TextRenderer.DrawText(e.Graphics, ea.Item?.ToString(), null, e.Bounds, foreColor, flags);
@@ -695,12 +695,12 @@ namespace Ixbetia.WinACL
             {
                 if (e.State.HasFlag(DrawItemState.Selected) && _HotIndex == -1)
                 {
-                    DrawFocusRectangle(e, foreColor, backColor);
+                    WinGlobals.DrawFocusRectangle(e, foreColor, backColor);
                     return;
                 }
             }
             else
-                DrawFocusRectangle(e, foreColor, backColor);
+                WinGlobals.DrawFocusRectangle(e, foreColor, backColor);
         }
 
         protected void InvalidateItem(int index)

@@ -232,6 +232,14 @@ namespace Ixbetia.WinAPI
 		{
 			return (value & flag) == flag;
 		}
+
+		/// <summary>
+		/// Returns value with the bits of flag set (state true) or cleared.
+		/// </summary>
+		public static int SetFlag(this int value, int flag, bool state)
+		{
+			return state ? value | flag : value & ~flag;
+		}
 	}
 }
 

@@ -52,7 +52,7 @@ namespace Ixbetia.WinAPI
 	}
 
 	[StructLayout(LayoutKind.Sequential)]
-	public struct SIZE
+	public partial struct SIZE
 	{
 		public int cX;
 		public int cY;
@@ -214,5 +214,144 @@ namespace Ixbetia.WinAPI
 		public int stateMask;
 		public int state;
 		public int uAlign;
+	}
+}
+
+namespace Ixbetia.WinAPI
+{
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+	public struct TOOLINFO
+	{
+		public int cbSize;
+		public int uFlags;
+		public IntPtr hWnd;
+		public IntPtr uId;
+		public RECT rect;
+		public IntPtr hInst;
+		[MarshalAs(UnmanagedType.LPWStr)] public string lpszText;
+		public IntPtr lParam;
+	}
+
+	/// <summary>
+	/// APPLICATION_RECOVERY_CALLBACK.
+	/// </summary>
+	[CLSCompliant(false)]
+	public delegate uint InternalRecoveryCallback(IntPtr parameter);
+
+	public static partial class WinDeclarations
+	{
+		[DllImport("kernel32.dll")]
+		[CLSCompliant(false)]
+		public static extern int RegisterApplicationRecoveryCallback(InternalRecoveryCallback pRecoveyCallback, IntPtr pvParameter, uint dwPingInterval, uint dwFlags);
+
+		[DllImport("kernel32.dll")]
+		public static extern int UnregisterApplicationRecoveryCallback();
+
+		[DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
+		public static extern int RegisterApplicationRestart(string pwzCommandline, int dwFlags);
+
+		[DllImport("kernel32.dll")]
+		public static extern int UnregisterApplicationRestart();
+
+		[DllImport("kernel32.dll")]
+		public static extern void ApplicationRecoveryFinished(bool bSuccess);
+
+		[DllImport("kernel32.dll")]
+		public static extern int ApplicationRecoveryInProgress(out bool pbCancelled);
+
+		[DllImport("user32.dll", CharSet = CharSet.Unicode)]
+		public static extern IntPtr CreateWindowEx(int dwExStyle, string lpClassName, string lpWindowName, int dwStyle, int x, int y, int nWidth, int nHeight,
+			IntPtr hWndParent, IntPtr hMenu, IntPtr hInstance, int lpParam);
+
+		[DllImport("user32.dll")]
+		public static extern bool DestroyWindow(IntPtr hWnd);
+
+		[DllImport("user32.dll", CharSet = CharSet.Unicode, EntryPoint = "SendMessageW")]
+		public static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, int lParam);
+
+		[DllImport("user32.dll", CharSet = CharSet.Unicode, EntryPoint = "SendMessageW")]
+		public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, ref TOOLINFO lParam);
+
+		[DllImport("user32.dll", CharSet = CharSet.Unicode, EntryPoint = "SendMessageW")]
+		public static extern int SendMessageByStr(IntPtr hWnd, int msg, int wParam, [MarshalAs(UnmanagedType.LPWStr)] string lParam);
+	}
+}
+
+namespace Ixbetia.WinAPI
+{
+	/// <summary>
+	/// A RECT passed by reference, so that null can stand for "the whole client area".
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public class COMRECT
+	{
+		public int Left;
+		public int Top;
+		public int Right;
+		public int Bottom;
+	}
+
+	[StructLayout(LayoutKind.Sequential)]
+	public struct SCROLLINFO
+	{
+		public int cbSize;
+		public int fMask;
+		public int nMin;
+		public int nMax;
+		public int nPage;
+		public int nPos;
+		public int nTrackPos;
+	}
+
+	[StructLayout(LayoutKind.Sequential)]
+	public struct BUTTON_SPLITINFO
+	{
+		public int mask;
+		public IntPtr himlGlyph;
+		public int uSplitStyle;
+		public SIZE size;
+	}
+
+	public partial struct SIZE
+	{
+		public SIZE(int x, int y)
+		{
+			cX = x;
+			cY = y;
+		}
+	}
+
+	public static partial class WinDeclarations
+	{
+		public const int SIF_RANGE = 0x1;
+		public const int SIF_PAGE = 0x2;
+		public const int SIF_POS = 0x4;
+		public const int SIF_DISABLENOSCROLL = 0x8;
+		public const int SIF_TRACKPOS = 0x10;
+		public const int SIF_ALL = SIF_RANGE | SIF_PAGE | SIF_POS | SIF_TRACKPOS;
+
+		[DllImport("user32.dll")]
+		public static extern bool GetScrollInfo(IntPtr hwnd, int fnBar, ref SCROLLINFO lpsi);
+
+		[DllImport("user32.dll")]
+		public static extern int SetScrollInfo(IntPtr hwnd, int fnBar, ref SCROLLINFO lpsi, int fRedraw);
+
+		[DllImport("user32.dll")]
+		public static extern bool IsWindowVisible(IntPtr hWnd);
+
+		[DllImport("user32.dll")]
+		public static extern bool InvalidateRect(IntPtr hWnd, COMRECT lpRect, bool bErase);
+
+		[DllImport("user32.dll")]
+		public static extern bool InvalidateRect(IntPtr hWnd, ref RECT lpRect, bool bErase);
+
+		[DllImport("user32.dll", CharSet = CharSet.Unicode, EntryPoint = "SendMessageW")]
+		public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, ref RECT lParam);
+
+		[DllImport("user32.dll", CharSet = CharSet.Unicode, EntryPoint = "SendMessageW")]
+		public static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref BUTTON_SPLITINFO lParam);
+
+		[DllImport("wininet.dll", CharSet = CharSet.Unicode)]
+		public static extern bool InternetCheckConnection(string lpszUrl, int dwFlags, int dwReserved);
 	}
 }
