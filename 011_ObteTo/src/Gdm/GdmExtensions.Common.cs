@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
+using System.ComponentModel;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Globalization;
 using Microsoft.Win32;
 using ObteTo.Gdm.Core;
@@ -13,6 +15,22 @@ namespace ObteTo.Gdm
     // compiled part holds.
     public static partial class GdmExtensions
     {
+        /// <summary>The letters typed so far for a report list's type-ahead search (see SelectRow).</summary>
+        private static string _PrevKeyText = string.Empty;
+
+        /// <summary>The [Description] text of an enum value; the fallback when it has none.</summary>
+        public static string GetDescription(this Enum value, string defaultValue = null)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field != null ? (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute)) : null;
+            return attribute != null ? attribute.Description : (defaultValue ?? value.ToString());
+        }
+
+        /// <summary>The texts without repeats; ignoreCase makes "Abc" and "abc" one.</summary>
+        public static IEnumerable<string> Distinct(this IEnumerable<string> source, bool ignoreCase)
+        {
+            return source.Distinct(ignoreCase ? StringComparer.OrdinalIgnoreCase : StringComparer.Ordinal);
+        }
         /// <summary>Reads a whole number written in invariant form; 0 when it is not one.</summary>
         public static int ParseInteger(this string value)
         {
@@ -89,6 +107,56 @@ namespace ObteTo.Gdm
             if (!exact || result.Size == size) return result;
             using (var bitmap = ToBitmap(result, size))
                 return Icon.FromHandle(bitmap.GetHicon());
+        }
+
+        /// <summary>The icon at the given size, redrawn when it holds no image of that size.</summary>
+        public static Icon ToIcon(this Icon icon, Size size)
+        {
+            return ToIcon(icon, size, true);
+        }
+
+        /// <summary>The icon as an image of its own size.</summary>
+        public static Image ToImage(this Icon icon)
+        {
+            return icon?.ToBitmap();
+        }
+
+        /// <summary>The image scaled by the screen's DPI factor; at 96 DPI the image itself.</summary>
+        public static Image ResizeToDpi(this Image image)
+        {
+            return image is Bitmap bitmap ? ResizeToDpi(bitmap) : image;
+        }
+
+        /// <summary>The bitmap scaled by the screen's DPI factor; at 96 DPI the bitmap itself.</summary>
+        public static Bitmap ResizeToDpi(this Bitmap image)
+        {
+            if (image == null) return null;
+            var size = GdmGlobals.SetDpiSize(image.Size);
+            if (size == image.Size) return image;
+            var result = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
+            using (var graphics = Graphics.FromImage(result))
+            {
+                graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                graphics.DrawImage(image, new Rectangle(Point.Empty, size));
+            }
+            return result;
+        }
+
+        /// <summary>A copy of the image with each old colour drawn as the new colour at the same index.</summary>
+        public static Image ReplaceColor(this Image image, Color[] oldColors, Color[] newColors)
+        {
+            if (image == null) return null;
+            var count = Math.Min(oldColors?.Length ?? 0, newColors?.Length ?? 0);
+            var map = new ColorMap[count];
+            for (var i = 0; i < count; i++) map[i] = new ColorMap { OldColor = oldColors[i], NewColor = newColors[i] };
+            var result = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
+            using (var graphics = Graphics.FromImage(result))
+            using (var attributes = new ImageAttributes())
+            {
+                attributes.SetRemapTable(map);
+                graphics.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+            }
+            return result;
         }
 
         /// <summary>The icon drawn as a bitmap of the given size (its own size for Automatic and Standard).</summary>
