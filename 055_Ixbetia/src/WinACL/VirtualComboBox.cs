@@ -125,7 +125,7 @@ namespace Ixbetia.WinACL
         public void AutoSizeDropDownList<T>(IEnumerable<T> items, Func<T, string> func)
           {
             // count and formattedText describe the widest entry under the current Font.
-            GetMaxDisplaySize(Font, items, func, out var count, out var formattedText, StringFormat.GenericDefault);
+            WinGlobals.GetMaxDisplaySize(Font, items, func, out var count, out var formattedText, StringFormat.GenericDefault);
 
             var width  = TextRenderer.MeasureText(formattedText, Font, new Size(short.MaxValue, short.MaxValue), TextFormatFlags.SingleLine).Width;
                 // A scroll bar appears only when there are more entries than MaxDropDownItems, so
