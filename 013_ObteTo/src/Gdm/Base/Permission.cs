@@ -52,6 +52,11 @@ namespace ObteTo.Gdm.Base
     /// <summary>
     /// 63 is all six single rights.
     /// </summary>
-    FullControl = 63
+    FullControl = 63,
+    READ = Read,
+    WRITE = Write,
+    EXECUTE = Execute,
+    Full = FullControl,
+    FULL = FullControl,
   }
 }

@@ -18,6 +18,7 @@ namespace ObteTo.Gdm.Base
     /// <summary>
     /// Skips missing values while rescaling.
     /// </summary>
-    IgnoreMissing = 1
+    IgnoreMissing = 1,
+    Default = None,
   }
 }

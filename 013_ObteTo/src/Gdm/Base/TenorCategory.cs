@@ -31,6 +31,14 @@ namespace ObteTo.Gdm.Base
     /// <summary>
     /// All is 16777471, which is Others plus every bit from 1 to 128 (255).
     /// </summary>
-    All = 16777471
+    All = 16777471,
+    Unknown = None,
+    Unspecified = None,
+    Default = All,
+    Expiry = 256,
+    Roll = 512,
+    Composite = 1024,
+    ContinuousContract = 2048,
+    Standard = 4096,
   }
 }

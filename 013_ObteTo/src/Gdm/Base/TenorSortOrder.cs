@@ -17,6 +17,22 @@ namespace ObteTo.Gdm.Base
     Default = 1,
     Maturity = 2,
     Clusters = 3,
-    Labels = 4
+    Labels = 4,
+    Unspecified = None,
+    NoSort = None,
+    Reversed = 5,
+    Reversed_DeliveryDates = 6,
+    Standard = 7,
+    Standard_DeliveryDates = 8,
+    Ascending = 9,
+    Descending = 10,
+    AbsoluteChronological = 11,
+    Ascending_from_past = 12,
+    Ascending_to_future = 13,
+    Chronological = 14,
+    Descending_to_future = 15,
+    ReverseAbsoluteChronological = 16,
+    ReverseChronological = 17,
+    ChronologicalOrder = 18,
   }
 }

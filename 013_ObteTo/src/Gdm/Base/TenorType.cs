@@ -15,6 +15,12 @@ namespace ObteTo.Gdm.Base
     /// </summary>
     Default = 0,
     Relative = 1,
-    Absolute = 2
+    Absolute = 2,
+    None = Default,
+    Relatives = Relative,
+    Absolutes = Absolute,
+    Maturity = 3,
+    Standard = 4,
+    Invalid = -1,
   }
 }
