@@ -4,8 +4,8 @@ namespace AxXtremeSuiteControls
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// The sink AxDateTimePicker connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxDateTimePicker. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxDateTimePickerEventMulticaster : XtremeSuiteControls._DDateTimePickerEvents
@@ -56,8 +56,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxFormExtender connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxFormExtender. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxFormExtenderEventMulticaster : XtremeSuiteControls._DFormExtenderEvents
@@ -77,8 +77,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxTabControlPage connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxTabControlPage. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxTabControlPageEventMulticaster : XtremeSuiteControls._DTabControlPageEvents
@@ -124,8 +124,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxPopupControl connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxPopupControl. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxPopupControlEventMulticaster : XtremeSuiteControls._DPopupControlEvents
@@ -157,8 +157,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxWebBrowser connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxWebBrowser. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxWebBrowserEventMulticaster : XtremeSuiteControls._DWebBrowserEvents
@@ -313,8 +313,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxTrayIcon connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxTrayIcon. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxTrayIconEventMulticaster : XtremeSuiteControls._DTrayIconEvents
@@ -370,8 +370,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxHexEdit connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxHexEdit. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxHexEditEventMulticaster : XtremeSuiteControls._DHexEditEvents
@@ -391,8 +391,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxGroupBox connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxGroupBox. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxGroupBoxEventMulticaster : XtremeSuiteControls._DGroupBoxEvents
@@ -451,8 +451,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxColorPicker connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxColorPicker. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxColorPickerEventMulticaster : XtremeSuiteControls._DColorPickerEvents
@@ -517,8 +517,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxRadioButton connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxRadioButton. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxRadioButtonEventMulticaster : XtremeSuiteControls._DRadioButtonEvents
@@ -603,8 +603,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxScrollBar connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxScrollBar. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxScrollBarEventMulticaster : XtremeSuiteControls._DScrollBarEvents
@@ -636,8 +636,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxTabControl connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxTabControl. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxTabControlEventMulticaster : XtremeSuiteControls._DTabControlEvents
@@ -714,8 +714,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxTagCloud connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxTagCloud. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxTagCloudEventMulticaster : XtremeSuiteControls._DTagCloudEvents
@@ -747,8 +747,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxTaskbarManager connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxTaskbarManager. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxTaskbarManagerEventMulticaster : XtremeSuiteControls._DTaskbarManagerEvents
@@ -762,8 +762,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxUpDown connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxUpDown. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxUpDownEventMulticaster : XtremeSuiteControls._DUpDownEvents
@@ -801,8 +801,8 @@ namespace AxXtremeSuiteControls
     }
 
     /// <summary>
-    /// The sink AxLabel connects to the control: each event method builds the event object, raises the
-    /// wrapper's event and copies ref values back for the control.
+    /// Event sink of AxLabel. Each event method builds the event object, raises the wrapper's
+    /// event and copies ref values back for the control.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     public class AxLabelEventMulticaster : XtremeSuiteControls._DLabelEvents
