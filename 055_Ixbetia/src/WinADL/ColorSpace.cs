@@ -561,9 +561,9 @@ namespace Ixbetia.WinADL
             double b = (double)(blue) / 255;
             // Values at or below 0.04045 use the linear segment, so the darkest inputs are divided
             // by 12.92 instead of raised to a power.
-            double r2 = r > 0.04045 ? Math.Pow((r + 0.055) / 1.055, 2.2) : (r / 12.92);
-            double g2 = g > 0.04045 ? Math.Pow((g + 0.055) / 1.055, 2.2) : (g / 12.92);
-            double b2 = b > 0.04045 ? Math.Pow((b + 0.055) / 1.055, 2.2) : (b / 12.92);
+            double r2 = r > 0.04045 ? Math.Pow((r + 0.055) / 1.055, 2.4) : (r / 12.92);
+            double g2 = g > 0.04045 ? Math.Pow((g + 0.055) / 1.055, 2.4) : (g / 12.92);
+            double b2 = b > 0.04045 ? Math.Pow((b + 0.055) / 1.055, 2.4) : (b / 12.92);
 
             // XYZ comes out on a 0–1 scale: white gives (0.9505, 1.0, 1.089). XyzToLab divides by
             // CIEXYZ.D65, so that reference has to use this same scale.

@@ -242,7 +242,9 @@ namespace Ixbetia.WinAGL
 					if (run.Bold) rtf.Append(@"\b");
 					if (run.Italic) rtf.Append(@"\i");
 					if (run.Underline) rtf.Append(@"\ul");
-					rtf.Append(' ');
+					// The space ends a control word; without one it would be text.
+					if (run.Bold || run.Italic || run.Underline)
+						rtf.Append(' ');
 					AppendEscaped(rtf, run.Text);
 					rtf.Append('}');
 				}
@@ -332,7 +334,7 @@ namespace Ixbetia.WinAGL
 				if (font.Underline) style.Append("text-decoration:underline;");
 			}
 			if (!color.IsEmpty)
-				style.Append("color:").Append(ColorTranslator.ToHtml(color)).Append(';');
+				style.Append("color:").Append(ColorTranslator.ToHtml(Color.FromArgb(color.R, color.G, color.B))).Append(';');
 			html.Append("<span style=\"").Append(style).Append("\">")
 				.Append(WebUtility.HtmlEncode(text)).Append("</span>");
 		}
