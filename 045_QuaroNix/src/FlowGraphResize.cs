@@ -12,6 +12,10 @@ namespace QuaroNix
     {
         xtpFlowGraphResizeHorizontal = 1,
         xtpFlowGraphResizeVertical = 2,
-        xtpFlowGraphResizeBoth = 3
+        xtpFlowGraphResizeBoth = 3,
+        /// <summary>
+        /// No bit set: nodes cannot be resized.
+        /// </summary>
+        NoResize = 0
     }
 }

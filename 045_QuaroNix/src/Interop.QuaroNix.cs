@@ -482,7 +482,10 @@ namespace QuaroNix
 		xtpFlowGraphPointInput,
 		xtpFlowGraphPointOutput,
 		xtpFlowGraphPointInputAndOutput,
-		xtpFlowGraphPointBoth
+		xtpFlowGraphPointBoth,
+		// The same input and output values under the names callers also use.
+		flowConnectionInput = xtpFlowGraphPointInput,
+		flowConnectionOutput = xtpFlowGraphPointOutput
 	}
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("C0DE1910-0996-42E3-84A7-A77FBED84061")]
 	public interface FlowGraphConnectionPoints : IEnumerable
