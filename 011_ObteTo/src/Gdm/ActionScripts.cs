@@ -44,7 +44,7 @@ namespace ObteTo.Gdm
       // The item is inserted before handlers run, so they already see it in the collection. Cancel
       // and Handled on the args are not read afterwards.
       base.InsertItem(index, item);
-      RaiseOnActionScript(this, new ActionScriptEventArgs<T>(item, ExecutionMethod.Create));
+      RaiseOnActionScript(this, new ActionScriptEventArgs<T>(item, ExecutionMethod.Created));
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ namespace ObteTo.Gdm
     {
       // Handlers run before removal, so the item can still be read at that index. An invalid index
       // throws here, before anything is removed.
-      RaiseOnActionScript(this, new ActionScriptEventArgs<T>(this[index], ExecutionMethod.Delete));
+      RaiseOnActionScript(this, new ActionScriptEventArgs<T>(this[index], ExecutionMethod.Deleted));
       base.RemoveItem(index);
     }
 
@@ -67,7 +67,7 @@ namespace ObteTo.Gdm
       base.ClearItems();
       // A clear sends one Delete notification with a null Action, after the items are already
       // gone.
-      RaiseOnActionScript(this, new ActionScriptEventArgs<T>(ExecutionMethod.Delete));
+      RaiseOnActionScript(this, new ActionScriptEventArgs<T>(ExecutionMethod.Deleted));
     }
 
     public event OnActionScriptEventHandler<T> OnActionScript
