@@ -19,7 +19,7 @@ namespace ObteTo.Gdm
     {
         public SelectionRule Find(int id)
         {
-            return Find(id, FindByMethod.AutoDetect);
+            return Find(id, FindByMethod.Id);
         }
         /// <summary>
         /// Matches by Id only; findBy, excludeId and ignoreCase have no effect. The expression must

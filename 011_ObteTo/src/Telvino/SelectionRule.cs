@@ -92,7 +92,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [DataMember]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public int Id
     {
         get
@@ -106,7 +106,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [DataMember]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public int KindId
     {
         get
@@ -120,7 +120,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [DataMember]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public int TypeId
     {
         get
@@ -135,7 +135,7 @@ public class SelectionRule : IEntity<SelectionRule>
 
     [DataMember]
     [XmlElement(IsNullable = true)]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public string LeftValue
     {
         get
@@ -150,7 +150,7 @@ public class SelectionRule : IEntity<SelectionRule>
 
     [DataMember]
     [XmlElement(IsNullable = true)]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public string RightValue
     {
         get
@@ -164,7 +164,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [DataMember]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public int OptionFlags
     {
         get
@@ -178,7 +178,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [XmlIgnore]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public BaseType Type
     {
         get
@@ -192,7 +192,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [XmlIgnore]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public SelectionRuleKind Kind
     {
         get
@@ -206,7 +206,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [XmlIgnore]
-    [TelvinoElement(TelvinoElementFlags.CopyRemove)]
+    [GdmElement(GdmElementFlags.CopyRemove)]
     public SelectionRuleOption Options
     {
         get
@@ -360,7 +360,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [XmlIgnore]
-    [TelvinoElement(TelvinoElementFlags.Copy)]
+    [GdmElement(GdmElementFlags.Copy)]
     public bool MatchCase
     {
         get
@@ -375,7 +375,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [XmlIgnore]
-    [TelvinoElement(TelvinoElementFlags.Copy)]
+    [GdmElement(GdmElementFlags.Copy)]
     public bool MatchWholeWord
     {
         get
@@ -389,7 +389,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [XmlIgnore]
-    [TelvinoElement(TelvinoElementFlags.Copy)]
+    [GdmElement(GdmElementFlags.Copy)]
     public bool Linked
     {
         get
@@ -403,7 +403,7 @@ public class SelectionRule : IEntity<SelectionRule>
     }
 
     [XmlIgnore]
-    [TelvinoElement(TelvinoElementFlags.Copy)]
+    [GdmElement(GdmElementFlags.Copy)]
     public bool StopIfFound
     {
         get
@@ -481,16 +481,16 @@ public class SelectionRule : IEntity<SelectionRule>
                 // values are inserted as stored, without escaping.
                 return rule.Type switch
                 {
-                    BaseType.NUMBER => "Value " + text + " " + rule.LeftValue + " and " + rule.RightValue,
-                    BaseType.DATETIME => "Value " + text + " #" + rule.LeftValue + "# and #" + rule.RightValue + "#",
+                    BaseType.Numeric => "Value " + text + " " + rule.LeftValue + " and " + rule.RightValue,
+                    BaseType.DateTime => "Value " + text + " #" + rule.LeftValue + "# and #" + rule.RightValue + "#",
                     _ => "Value " + text + " '" + rule.LeftValue + "' and '" + rule.RightValue + "'",
                 };
             default:
                 {
                     return rule.Type switch
                     {
-                        BaseType.NUMBER => "Value " + text + " " + rule.LeftValue,
-                        BaseType.DATETIME => "Value " + text + " #" + rule.LeftValue + "#",
+                        BaseType.Numeric => "Value " + text + " " + rule.LeftValue,
+                        BaseType.DateTime => "Value " + text + " #" + rule.LeftValue + "#",
                         _ => "Value " + text + " '" + rule.LeftValue + "'",
                     };
                 }
