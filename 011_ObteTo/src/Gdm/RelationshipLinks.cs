@@ -66,7 +66,7 @@ namespace ObteTo.Gdm
 					return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 				case FindByMethod.Name:
 					return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-				case FindByMethod.ToString:
+				case FindByMethod.Key:
 					// Matches the whole dot-separated ToString form, so all eight fields must
 					// agree; names compare case-insensitively by default.
 					return this.FirstOrDefault(p => string.Compare(p.ToString(), Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
