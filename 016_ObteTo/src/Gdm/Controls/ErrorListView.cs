@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
-using Ixbetia.AGL;
 using Ixbetia.WinAGL;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Resources;

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ObteTo.Telvino.Common;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Core;
 using Ixbetia.WinAGL;
 
-namespace ObteTo.Telvino.Controls {
+namespace ObteTo.Gdm.Controls {
     /// <summary>
     /// Star rating control drawn as a row of fixed-size images; Rating and hover positions are
     /// 1-based, with 0 meaning none.

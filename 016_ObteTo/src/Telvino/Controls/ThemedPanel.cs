@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ixbetia.WinAGL;
 
-namespace ObteTo.Telvino.Controls
+namespace ObteTo.Gdm.Controls
 {
     [DesignerCategory("Generic")]
     public class ThemedPanel : Panel
