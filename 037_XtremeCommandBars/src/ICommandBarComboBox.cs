@@ -10,7 +10,7 @@ namespace XtremeCommandBars
 	/// type.
 	/// </summary>
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("C0DE1910-1A6F-478C-8C8D-38C067A2BC1F"), TypeLibType(TypeLibTypeFlags.FDispatchable)]
-	public interface ICommandBarComboBox
+	public partial interface ICommandBarComboBox
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(16)]

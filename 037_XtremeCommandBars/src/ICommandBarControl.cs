@@ -9,7 +9,7 @@ namespace XtremeCommandBars
 	/// an id changed here must change there too.
 	/// </summary>
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("C0DE1910-9E07-4079-924A-4CB1C11FC700"), TypeLibType(TypeLibTypeFlags.FDispatchable)]
-	public interface ICommandBarControl
+	public partial interface ICommandBarControl
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(16)]

@@ -9,7 +9,7 @@ namespace XtremeCommandBars
 	/// Collection interface; it derives from IEnumerable so foreach works over the COM collection.
 	/// </summary>
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("C0DE1910-27BF-4CB1-9ABF-1788D9835223"), TypeLibType(TypeLibTypeFlags.FDispatchable)]
-	public interface ICommandBarControls : IEnumerable
+	public partial interface ICommandBarControls : IEnumerable
 	{
 		/// <summary>
 		/// DispId -4 is DISPID_NEWENUM; the custom marshaler turns the returned IEnumVARIANT into

@@ -9,7 +9,7 @@ namespace XtremeCommandBars
 	/// same DispIds.
 	/// </summary>
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("C0DE1910-7A03-46D9-B095-9FB1F825530D"), TypeLibType(TypeLibTypeFlags.FDispatchable)]
-	public interface ICommandBarEdit
+	public partial interface ICommandBarEdit
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(16)]

@@ -11,7 +11,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICommandBarPopup {
+    public partial interface ICommandBarPopup {
         
         [DispId(16)]
         void Delete();

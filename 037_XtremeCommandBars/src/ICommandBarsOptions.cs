@@ -7,7 +7,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICommandBarsOptions {
+    public partial interface ICommandBarsOptions {
         
         /// <summary>
         /// LargeIcons picks which of the two icon-size settings the width and height apply to; the

@@ -7,7 +7,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICustomizeOptions {
+    public partial interface ICustomizeOptions {
         
         /// <summary>
         /// hWnd is a 32-bit OLE_HANDLE; the page window handle must fit in an int.

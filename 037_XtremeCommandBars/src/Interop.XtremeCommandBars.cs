@@ -129,7 +129,7 @@ namespace XtremeCommandBars
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("XtremeCommandBars.ITabWorkspaceEvents\0\0")]
     [ComImport()]
-    public class TabWorkspaceClass : ITabWorkspace, TabWorkspace, ITabWorkspaceEvents_Event, System.Collections.IEnumerable
+    public partial class TabWorkspaceClass : ITabWorkspace, TabWorkspace, ITabWorkspaceEvents_Event, System.Collections.IEnumerable
     {
         
         // Methods            
@@ -217,7 +217,7 @@ namespace XtremeCommandBars
     [Guid("C0DE1910-8C00-4F05-AF87-9F05BCB55475")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
-    public class ToolTipContextClass : IToolTipContext, ToolTipContext
+    public partial class ToolTipContextClass : IToolTipContext, ToolTipContext
     {
         
         // Methods            
@@ -456,6 +456,8 @@ namespace XtremeCommandBars
         xtpButtonIconAndCaptionBelow = 4,
         
         xtpButtonCaptionAndDescription = 5,
+        
+        xtpButtonCaptionBelow = xtpButtonIconAndCaptionBelow,
     }
 
     [Guid("C0DE1910-0E11-4AE3-AD8D-AD6D22403E31")]
@@ -614,6 +616,12 @@ namespace XtremeCommandBars
         xtpEditStyleLowerCase = 16,
         
         xtpEditStylePassword = 32,
+        
+        xtpEditDropList = 64,
+        
+        xtpEditNumber = 0x2000,
+        
+        xtpComboNumber = xtpEditNumber,
     }
 
     [Guid("C0DE1910-98A5-4403-98ED-1A224CBEAF22")]
@@ -623,6 +631,10 @@ namespace XtremeCommandBars
         // Fields
         
         XTP_CBRS_GRIPPER = 0x400000,
+        
+        xtpButtonHasMenuArrow = 0x800000,
+        
+        xtpCommandBarNoCloseAlways = 0x1000000,
     }
 
     [Guid("C0DE1910-9F1F-4BA8-8943-8AC219C9E80F")]
@@ -752,6 +764,26 @@ namespace XtremeCommandBars
         XTP_CBN_DROPDOWN = 7,
         
         XTP_BS_TABCHANGED = 0x1100,
+        
+        CBN_SELCHANGE = 1,
+        
+        CBN_SETFOCUS = XTP_CBN_SETFOCUS,
+        
+        CBN_KILLFOCUS = XTP_CBN_KILLFOCUS,
+        
+        CBN_EDIT_CHANGE = XTP_CBN_EDITCHANGE,
+        
+        CBN_EDIT_SETFOCUS = XTP_EN_SETFOCUS,
+        
+        CBN_EDIT_KILLFOCUS = XTP_EN_KILLFOCUS,
+        
+        CBN_SPINUP = XTP_EN_SPINUP,
+        
+        CBN_SPINDOWN = XTP_EN_SPINDOWN,
+        
+        CBN_BUDDYDOWN = XTP_EN_BUDDYBUTTONCLICK,
+        
+        xtpEditChanged = XTP_EN_CHANGE,
     }
 
     [Guid("C0DE1910-A3F1-440B-A8BB-4235F3DE131A")]
@@ -783,6 +815,8 @@ namespace XtremeCommandBars
         xtpControlGallery = 10,
         
         xtpControlRadioButton = 11,
+        
+        Button = xtpControlButton,
     }
 
     [Guid("C0DE1910-F093-478A-A745-0BE78B9CF98E")]

@@ -15,7 +15,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DCommandBars : System.Collections.IEnumerable {
+    public partial interface _DCommandBars : System.Collections.IEnumerable {
         
         [DispId(-4)]
         [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
@@ -380,7 +380,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DCommandBarsFrame : System.Collections.IEnumerable {
+    public partial interface _DCommandBarsFrame : System.Collections.IEnumerable {
         
         [DispId(-4)]
         [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
@@ -745,7 +745,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DImageManager {
+    public partial interface _DImageManager {
         
         [DispId(1)]
         ImageManagerIcons Icons {
@@ -766,7 +766,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DCommandBarsEvents {
+    public partial interface _DCommandBarsEvents {
         
         [DispId(253)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -877,7 +877,7 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DCommandBarsFrameEvents {
+    public partial interface _DCommandBarsFrameEvents {
         
         [DispId(253)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -988,36 +988,36 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DImageManagerEvents {
+    public partial interface _DImageManagerEvents {
     }
     
     [Guid("C0DE1910-2592-0072-2C43-573816E73641")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ITabToolBarEvents {
+    public partial interface ITabToolBarEvents {
     }
     
     [Guid("C0DE1910-C332-354B-A69B-EAE44F55B011")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ITabWorkspaceEvents {
+    public partial interface ITabWorkspaceEvents {
     }
     
     [ComVisible(false)]
-    public interface ITabToolBarEvents_Event {
+    public partial interface ITabToolBarEvents_Event {
     }
     
     [ComVisible(false)]
-    public interface ITabWorkspaceEvents_Event {
+    public partial interface ITabWorkspaceEvents_Event {
     }
     
     [Guid("C0DE1910-B78F-92BF-CBB7-147F80788DA7")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ITabToolBar : System.Collections.IEnumerable {
+    public partial interface ITabToolBar : System.Collections.IEnumerable {
         
         [DispId(8)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -1092,14 +1092,14 @@ namespace XtremeCommandBars {
     [Guid("C0DE1910-B78F-92BF-CBB7-147F80788DA7")]
     [CoClass(typeof(TabToolBarClass))]
     [ComImport()]
-    public interface TabToolBar : ITabToolBar {
+    public partial interface TabToolBar : ITabToolBar {
     }
     
     [Guid("C0DE1910-ED2B-9676-8480-259F08E4CD3D")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ITabWorkspace : System.Collections.IEnumerable {
+    public partial interface ITabWorkspace : System.Collections.IEnumerable {
         
         [DispId(5)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -1159,404 +1159,2104 @@ namespace XtremeCommandBars {
     [Guid("C0DE1910-ED2B-9676-8480-259F08E4CD3D")]
     [CoClass(typeof(TabWorkspaceClass))]
     [ComImport()]
-    public interface TabWorkspace : ITabWorkspace {
+    public partial interface TabWorkspace : ITabWorkspace {
     }
     
     [Guid("C0DE1910-2615-0847-B075-36CE51D5FFDE")]
     [CoClass(typeof(ToolTipContextClass))]
     [ComImport()]
-    public interface ToolTipContext : QuaroNix.IToolTipContext {
-    }
-    
-    [Guid("C0DE1910-4F53-182A-9B24-EB2B74B96192")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ITabControlItem {
-    }
-    
-    [Guid("C0DE1910-4F53-182A-9B24-EB2B74B96192")]
-    [ComImport()]
-    public interface TabControlItem : ITabControlItem {
-    }
-    
-    [Guid("C0DE1910-976E-D751-5E27-909CBE483249")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICommandBar {
+    public partial interface ToolTipContext : QuaroNix.IToolTipContext {
         
         [DispId(279)]
-        CommandBarControls Controls {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
-        }
-        
-        [DispId(280)]
-        bool Visible {
+        QuaroNix.XTPToolTipStyle Style {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(281)]
-        string Title {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        [DispId(280)]
+        int MaxTipWidth {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
+    }
+    
+    [Guid("C0DE1910-4F53-182A-9B24-EB2B74B96192")]
+    [ComImport()]
+    public partial interface TabControlItem : ITabControlItem {
     }
     
     [Guid("C0DE1910-976E-D751-5E27-909CBE483249")]
     [ComImport()]
-    public interface CommandBar : ICommandBar {
+    public partial interface CommandBar : ICommandBar {
     }
     
     [Guid("C0DE1910-602C-2B9C-4388-A6E0B4ED7474")]
     [ComImport()]
-    public interface CommandBarControl : ICommandBarControl {
+    public partial interface CommandBarControl : ICommandBarControl {
     }
     
     [Guid("C0DE1910-D445-C9BB-6FA7-0E7AD38CE272")]
     [ComImport()]
-    public interface CommandBarControls : ICommandBarControls {
+    public partial interface CommandBarControls : ICommandBarControls {
     }
     
     [Guid("C0DE1910-50B5-185D-4747-C3409A8B22E8")]
     [ComImport()]
-    public interface CommandBarPopup : ICommandBarPopup {
+    public partial interface CommandBarPopup : ICommandBarPopup {
     }
     
     [Guid("C0DE1910-0994-B90F-62DD-09DD83413101")]
     [ComImport()]
-    public interface CommandBarEdit : ICommandBarEdit {
+    public partial interface CommandBarEdit : ICommandBarEdit {
     }
     
     [Guid("C0DE1910-5DD0-A0B1-FB50-87D4FDE2446C")]
     [ComImport()]
-    public interface CommandBarComboBox : ICommandBarComboBox {
+    public partial interface CommandBarComboBox : ICommandBarComboBox {
     }
     
     [Guid("C0DE1910-0D2F-210D-98EB-EF1C1AB00008")]
     [ComImport()]
-    public interface CommandBarCheckBox : ICommandBarCheckBox {
+    public partial interface CommandBarCheckBox : ICommandBarCheckBox {
     }
     
     [Guid("C0DE1910-ED02-70B1-C84E-1035839682A7")]
     [ComImport()]
-    public interface CommandBarControlCustom : ICommandBarControlCustom {
+    public partial interface CommandBarControlCustom : ICommandBarControlCustom {
     }
     
     [Guid("C0DE1910-9C8D-A711-0577-673399D4B726")]
     [ComImport()]
-    public interface CommandBarGallery : ICommandBarGallery {
-    }
-    
-    [Guid("C0DE1910-4316-D849-9980-E4AE56C72A03")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICommandBarGalleryItem {
-    }
-    
-    [Guid("C0DE1910-4316-D849-9980-E4AE56C72A03")]
-    [ComImport()]
-    public interface CommandBarGalleryItem : ICommandBarGalleryItem {
+    public partial interface CommandBarGallery : ICommandBarGallery {
     }
     
     [Guid("C0DE1910-23FD-68A1-2B3A-2C1C6C54CDF6")]
     [ComImport()]
-    public interface CommandBarGalleryItems : ICommandBarGalleryItems {
-    }
-    
-    [Guid("C0DE1910-114A-3972-19CE-4689ECC27EFE")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICommandBarControlColorSelector {
-    }
-    
-    [Guid("C0DE1910-114A-3972-19CE-4689ECC27EFE")]
-    [ComImport()]
-    public interface CommandBarControlColorSelector : ICommandBarControlColorSelector {
+    public partial interface CommandBarGalleryItems : ICommandBarGalleryItems {
     }
     
     [Guid("C0DE1910-7661-05AE-769A-9A81E6E0C766")]
     [ComImport()]
-    public interface CommandBarsContextMenus : ICommandBarsContextMenus {
+    public partial interface CommandBarsContextMenus : ICommandBarsContextMenus {
     }
     
     [Guid("C0DE1910-D9E2-5DBD-8A13-9ABDB9DD2881")]
     [CoClass(typeof(CommandBarsGlobalSettingsClass))]
     [ComImport()]
-    public interface CommandBarsGlobalSettings : ICommandBarsGlobalSettings {
+    public partial interface CommandBarsGlobalSettings : ICommandBarsGlobalSettings {
     }
     
     [Guid("C0DE1910-62DD-41B8-4D1F-777CED38F642")]
     [ComImport()]
-    public interface CommandBarsOptions : ICommandBarsOptions {
+    public partial interface CommandBarsOptions : ICommandBarsOptions {
     }
     
     [Guid("C0DE1910-CA77-73BB-31C5-AD5D18795A1A")]
     [ComImport()]
-    public interface CustomizeOptions : ICustomizeOptions {
+    public partial interface CustomizeOptions : ICustomizeOptions {
     }
     
     [Guid("C0DE1910-F00E-AC93-EFE0-56773013488C")]
     [ComImport()]
-    public interface DialogBar : IDialogBar {
+    public partial interface DialogBar : IDialogBar {
     }
     
     [Guid("C0DE1910-F2DE-7CC0-D8D3-A51AED768FE9")]
     [ComImport()]
-    public interface FrameShadow : IFrameShadow {
+    public partial interface FrameShadow : IFrameShadow {
     }
     
     [Guid("C0DE1910-79F1-2068-AC66-1D1C0CF37EF8")]
     [ComImport()]
-    public interface FrameShadowManager : IFrameShadowManager {
+    public partial interface FrameShadowManager : IFrameShadowManager {
     }
     
     [Guid("C0DE1910-B2AF-718D-9C3F-CDCC29A0CE6A")]
     [ComImport()]
-    public interface FrameShadows : IFrameShadows {
-    }
-    
-    [Guid("C0DE1910-E41C-4123-378B-B682B40FC786")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IStatusBar {
+    public partial interface FrameShadows : IFrameShadows {
     }
     
     [Guid("C0DE1910-E41C-4123-378B-B682B40FC786")]
     [ComImport()]
-    public interface StatusBar : IStatusBar {
-    }
-    
-    [Guid("C0DE1910-34B0-66EB-C24C-CFDBBCE17854")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IStatusBarPane {
+    public partial interface StatusBar : IStatusBar {
     }
     
     [Guid("C0DE1910-34B0-66EB-C24C-CFDBBCE17854")]
     [ComImport()]
-    public interface StatusBarPane : IStatusBarPane {
-    }
-    
-    [Guid("C0DE1910-B47B-AACF-0B6A-A39D65189C92")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IRibbonBar {
+    public partial interface StatusBarPane : IStatusBarPane {
     }
     
     [Guid("C0DE1910-B47B-AACF-0B6A-A39D65189C92")]
     [ComImport()]
-    public interface RibbonBar : IRibbonBar {
-    }
-    
-    [Guid("C0DE1910-A527-B2D4-F0B1-D063B1A8123E")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IRibbonTab {
+    public partial interface RibbonBar : IRibbonBar {
     }
     
     [Guid("C0DE1910-A527-B2D4-F0B1-D063B1A8123E")]
     [ComImport()]
-    public interface RibbonTab : IRibbonTab {
-    }
-    
-    [Guid("C0DE1910-9C68-00B2-2CD0-054B459A261D")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IRibbonGroup {
+    public partial interface RibbonTab : IRibbonTab {
     }
     
     [Guid("C0DE1910-9C68-00B2-2CD0-054B459A261D")]
     [ComImport()]
-    public interface RibbonGroup : IRibbonGroup {
-    }
-    
-    [Guid("C0DE1910-1168-A957-BCE1-EE6AA5FAFB85")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IStateOptions {
+    public partial interface RibbonGroup : IRibbonGroup {
     }
     
     [Guid("C0DE1910-1168-A957-BCE1-EE6AA5FAFB85")]
     [ComImport()]
-    public interface StateOptions : IStateOptions {
-    }
-    
-    [Guid("C0DE1910-2EFA-BC27-9D92-D53B43430A03")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICommandBarAction {
+    public partial interface StateOptions : IStateOptions {
     }
     
     [Guid("C0DE1910-2EFA-BC27-9D92-D53B43430A03")]
     [ComImport()]
-    public interface CommandBarAction : ICommandBarAction {
-    }
-    
-    [Guid("C0DE1910-EA9B-468D-2075-85477200B008")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ICommandBarActions {
+    public partial interface CommandBarAction : ICommandBarAction {
     }
     
     [Guid("C0DE1910-EA9B-468D-2075-85477200B008")]
     [ComImport()]
-    public interface CommandBarActions : ICommandBarActions {
-    }
-    
-    [Guid("C0DE1910-CEF1-6B4A-F29D-03B9AA9BD670")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IImageManagerIcons {
+    public partial interface CommandBarActions : ICommandBarActions {
     }
     
     [Guid("C0DE1910-CEF1-6B4A-F29D-03B9AA9BD670")]
     [ComImport()]
-    public interface ImageManagerIcons : IImageManagerIcons {
-    }
-    
-    [Guid("C0DE1910-A98C-7310-215D-01A62647BBA0")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IMiniToolBar {
+    public partial interface ImageManagerIcons : IImageManagerIcons {
     }
     
     [Guid("C0DE1910-A98C-7310-215D-01A62647BBA0")]
     [ComImport()]
-    public interface MiniToolBar : IMiniToolBar {
-    }
-    
-    [Guid("C0DE1910-B83B-49C5-CEDE-038DE856266B")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IPropExchange {
+    public partial interface MiniToolBar : IMiniToolBar {
     }
     
     [Guid("C0DE1910-B83B-49C5-CEDE-038DE856266B")]
     [ComImport()]
-    public interface PropExchange : IPropExchange {
-    }
-    
-    [Guid("C0DE1910-9FEC-A380-B9FD-D715ADE03687")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IKeyBindings {
+    public partial interface PropExchange : IPropExchange {
     }
     
     [Guid("C0DE1910-9FEC-A380-B9FD-D715ADE03687")]
     [ComImport()]
-    public interface KeyBindings : IKeyBindings {
-    }
-    
-    [Guid("C0DE1910-9E43-7B35-AAE8-1B60FF96613E")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IRecentFileList {
+    public partial interface KeyBindings : IKeyBindings {
     }
     
     [Guid("C0DE1910-9E43-7B35-AAE8-1B60FF96613E")]
     [ComImport()]
-    public interface RecentFileList : IRecentFileList {
-    }
-    
-    [Guid("C0DE1910-8010-33C7-7063-403F33F55748")]
-    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IRecentFileListItem {
+    public partial interface RecentFileList : IRecentFileList {
     }
     
     [Guid("C0DE1910-8010-33C7-7063-403F33F55748")]
     [ComImport()]
-    public interface RecentFileListItem : IRecentFileListItem {
+    public partial interface RecentFileListItem : IRecentFileListItem {
     }
     
     [Guid("C0DE1910-2E57-7208-7838-99EFEEB5E77B")]
+    [ComImport()]
+    public partial interface MessageBar : IMessageBar {
+    }
+    
+    [Guid("C0DE1910-A026-0324-DC85-BE0747266DE1")]
+    [ComImport()]
+    public partial interface PaintManager : IPaintManager {
+    }
+    
+    public partial interface ICommandBarControl {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(286)]
+        bool BeginGroup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(291)]
+        string Parameter {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(279)]
+        XTPButtonStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(292)]
+        XTPControlType Type {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(293)]
+        string Category {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(294)]
+        XTPControlFlags Flags {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(295)]
+        XTPControlHideFlags HideFlags {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(296)]
+        CommandBarAction Action {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Interface)] set;
+        }
+        
+        [DispId(297)]
+        CommandBar CommandBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(298)]
+        CommandBarControls Controls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(299)]
+        int Height {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(300)]
+        int Index {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(301)]
+        CommandBar Parent {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(302)]
+        bool DefaultItem {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(303)]
+        bool CloseSubMenuOnClick {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    public partial interface ICommandBarPopup {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(286)]
+        bool BeginGroup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(291)]
+        string Parameter {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(279)]
+        XTPButtonStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(292)]
+        XTPControlType Type {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(297)]
+        CommandBar CommandBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(298)]
+        CommandBarControls Controls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+    }
+    
+    public partial interface ICommandBarEdit {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(286)]
+        bool BeginGroup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(291)]
+        string Parameter {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(279)]
+        XTPButtonStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(292)]
+        XTPControlType Type {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(304)]
+        string Text {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(305)]
+        string EditHint {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(306)]
+        int EditIconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(307)]
+        int BuddyButtonId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(308)]
+        int EditHandle {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(309)]
+        XTPCommandBarEditStyle EditStyle {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(310)]
+        bool ReadOnly {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    public partial interface ICommandBarComboBox {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(286)]
+        bool BeginGroup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(291)]
+        string Parameter {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(279)]
+        XTPButtonStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(292)]
+        XTPControlType Type {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(304)]
+        string Text {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(311)]
+        int ListIndex {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(312)]
+        int ListCount {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(313)]
+        string[] List {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR)] get;
+        }
+        
+        [DispId(314)]
+        bool AutoComplete {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(315)]
+        bool DropDownListStyle {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(305)]
+        string EditHint {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(306)]
+        int EditIconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    public partial interface ICommandBarCheckBox {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(286)]
+        bool BeginGroup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(291)]
+        string Parameter {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(279)]
+        XTPButtonStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(292)]
+        XTPControlType Type {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+    }
+    
+    public partial interface ICommandBarControlCustom {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(286)]
+        bool BeginGroup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(291)]
+        string Parameter {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(279)]
+        XTPButtonStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(292)]
+        XTPControlType Type {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+    }
+    
+    public partial interface ICommandBarGallery {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(286)]
+        bool BeginGroup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(291)]
+        string Parameter {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(279)]
+        XTPButtonStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(292)]
+        XTPControlType Type {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+    }
+    
+    [Guid("C0DE1910-114A-3972-19CE-4689ECC27EFE")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IMessageBar {
+    public partial interface ICommandBarControlColorSelector {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(286)]
+        bool BeginGroup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(291)]
+        string Parameter {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(279)]
+        XTPButtonStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(292)]
+        XTPControlType Type {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(316)]
+        uint Color {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
     }
     
-    [Guid("C0DE1910-2E57-7208-7838-99EFEEB5E77B")]
+    [Guid("C0DE1910-114A-3972-19CE-4689ECC27EFE")]
     [ComImport()]
-    public interface MessageBar : IMessageBar {
+    public partial interface CommandBarControlColorSelector : ICommandBarControlColorSelector {
+    }
+    
+    [Guid("C0DE1910-4316-D849-9980-E4AE56C72A03")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface ICommandBarGalleryItem {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-4316-D849-9980-E4AE56C72A03")]
+    [ComImport()]
+    public partial interface CommandBarGalleryItem : ICommandBarGalleryItem {
+    }
+    
+    public partial interface ICommandBarControls {
+        
+        [DispId(317)]
+        int Count {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(0)]
+        CommandBarControl this[[In()] int Index] {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+    }
+    
+    [Guid("C0DE1910-976E-D751-5E27-909CBE483249")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface ICommandBar {
+        
+        [DispId(298)]
+        CommandBarControls Controls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(318)]
+        string Title {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(319)]
+        bool Closeable {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(320)]
+        bool ContextMenuPresent {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(321)]
+        bool Customizable {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(322)]
+        bool ShowExpandButton {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(323)]
+        bool ShowGripper {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(324)]
+        XTPBarPosition Position {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(325)]
+        int hWnd {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(326)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Delete();
+        
+        [DispId(327)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableDocking([In()] XTPToolBarFlags dwFlags);
+        
+        [DispId(328)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ModifyStyle([In()] XTPCommandBarStyle Remove, [In()] XTPCommandBarStyle Add);
+        
+        [DispId(209)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarControl FindControl([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Type, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Id, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Visible, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Recursive);
+        
+        [DispId(329)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int ShowPopup([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
+        
+        [DispId(330)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetIconSize([In()] int cx, [In()] int cy);
     }
     
     [Guid("C0DE1910-C874-2ECF-B208-E35E8446E7B3")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IMenuBar {
+    public partial interface IMenuBar {
+        
+        [DispId(298)]
+        CommandBarControls Controls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(319)]
+        bool Closeable {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(320)]
+        bool ContextMenuPresent {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(321)]
+        bool Customizable {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(322)]
+        bool ShowExpandButton {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(325)]
+        int hWnd {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(327)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableDocking([In()] XTPToolBarFlags dwFlags);
+        
+        [DispId(328)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ModifyStyle([In()] XTPCommandBarStyle Remove, [In()] XTPCommandBarStyle Add);
     }
     
     [Guid("C0DE1910-C874-2ECF-B208-E35E8446E7B3")]
     [ComImport()]
-    public interface MenuBar : IMenuBar {
+    public partial interface MenuBar : IMenuBar {
+    }
+    
+    [Guid("C0DE1910-B47B-AACF-0B6A-A39D65189C92")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IRibbonBar {
+        
+        [DispId(298)]
+        CommandBarControls Controls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(331)]
+        bool Minimized {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(332)]
+        int TabCount {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(333)]
+        RibbonTab SelectedTab {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Interface)] set;
+        }
+        
+        [DispId(334)]
+        bool AllowMinimize {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(335)]
+        bool AllowQuickAccessCustomization {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(336)]
+        CommandBarControl ControlQuickAccess {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(337)]
+        CommandBarControls QuickAccessControls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(338)]
+        bool ShowQuickAccess {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(339)]
+        bool TabsVisible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(325)]
+        int hWnd {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(340)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RemoveTab([In()] int Index);
+        
+        [DispId(341)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RibbonTab InsertTab([In()] int Index, [In(), MarshalAs(UnmanagedType.BStr)] string Caption);
+        
+        [DispId(342)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarPopup AddSystemButton();
+        
+        [DispId(327)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableDocking([In()] XTPToolBarFlags dwFlags);
+        
+        [DispId(235)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void EnableFrameTheme();
+    }
+    
+    [Guid("C0DE1910-A527-B2D4-F0B1-D063B1A8123E")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IRibbonTab {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(316)]
+        XTPRibbonTabContextColor Color {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(343)]
+        string ContextCaption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(300)]
+        int Index {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(344)]
+        bool Selected {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(345)]
+        RibbonGroups Groups {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+    }
+    
+    [Guid("C0DE1910-0E3F-D243-7EB7-C83B0F06C58D")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IRibbonGroups : System.Collections.IEnumerable {
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(346)]
+        int GroupCount {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(347)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RibbonGroup InsertGroup([In()] int Index, [In(), MarshalAs(UnmanagedType.BStr)] string Caption, [In()] int Id);
+    }
+    
+    [Guid("C0DE1910-0E3F-D243-7EB7-C83B0F06C58D")]
+    [ComImport()]
+    public partial interface RibbonGroups : IRibbonGroups {
+    }
+    
+    [Guid("C0DE1910-9C68-00B2-2CD0-054B459A261D")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IRibbonGroup {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(348)]
+        int AllowReduce {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(349)]
+        bool AutoArrangeEditCaption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(350)]
+        bool ControlsCentering {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(351)]
+        bool ControlsGrouping {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-E41C-4123-378B-B682B40FC786")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IStatusBar {
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(352)]
+        string IdleText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(353)]
+        ToolTipContext ToolTipContext {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(249)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetAllCaps([In()] bool AllCaps);
+        
+        [DispId(354)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        StatusBarPane AddPane([In()] int Id);
+    }
+    
+    [Guid("C0DE1910-34B0-66EB-C24C-CFDBBCE17854")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IStatusBarPane {
+        
+        [DispId(355)]
+        uint BackgroundColor {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(356)]
+        int Handle {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(357)]
+        int IconIndex {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(304)]
+        string Text {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(358)]
+        uint TextColor {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(359)]
+        uint TextGrayColor {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(360)]
+        string ToolTip {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(288)]
+        int Width {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(361)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RedrawPane();
+    }
+    
+    [Guid("C0DE1910-1168-A957-BCE1-EE6AA5FAFB85")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IStateOptions {
+    }
+    
+    [Guid("C0DE1910-2EFA-BC27-9D92-D53B43430A03")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface ICommandBarAction {
+        
+        [DispId(281)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(285)]
+        bool Checked {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(290)]
+        string DescriptionText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(283)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(287)]
+        int IconId {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(282)]
+        int Id {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(362)]
+        object Tag {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set;
+        }
+        
+        [DispId(289)]
+        string TooltipText {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-EA9B-468D-2075-85477200B008")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface ICommandBarActions : System.Collections.IEnumerable {
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+    }
+    
+    [Guid("C0DE1910-CEF1-6B4A-F29D-03B9AA9BD670")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IImageManagerIcons : System.Collections.IEnumerable {
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(317)]
+        int Count {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(363)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RemoveIcon([In()] int Command);
+        
+        [DispId(227)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void DoPropExchange([In()] PropExchange pPX);
+    }
+    
+    [Guid("C0DE1910-2A2C-0C3C-276D-562BB7BBBD14")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IImageManagerIcon {
+    }
+    
+    [Guid("C0DE1910-2A2C-0C3C-276D-562BB7BBBD14")]
+    [ComImport()]
+    public partial interface ImageManagerIcon : IImageManagerIcon {
+    }
+    
+    [Guid("C0DE1910-A98C-7310-215D-01A62647BBA0")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IMiniToolBar {
+        
+        [DispId(298)]
+        CommandBarControls Controls {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(364)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int PopupContextMenu([In()] CommandBar ContextMenu, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
+        
+        [DispId(365)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int PopupMiniToolBar([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
+    }
+    
+    [Guid("C0DE1910-B83B-49C5-CEDE-038DE856266B")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IPropExchange {
+        
+        [DispId(366)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        bool CreateAsBinaryFile([In()] bool Loading, [In(), MarshalAs(UnmanagedType.BStr)] string FileName);
+        
+        [DispId(367)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ExchangeString([In(), MarshalAs(UnmanagedType.BStr)] string PropName, [In(), MarshalAs(UnmanagedType.BStr)] ref string Value);
+    }
+    
+    [Guid("C0DE1910-9FEC-A380-B9FD-D715ADE03687")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IKeyBindings {
+        
+        [DispId(368)]
+        bool AllowDoubleKeyShortcuts {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(369)]
+        bool DisableOnCapture {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(326)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Delete([In()] int Id);
+    }
+    
+    [Guid("C0DE1910-9E43-7B35-AAE8-1B60FF96613E")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IRecentFileList : System.Collections.IEnumerable {
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(317)]
+        int Count {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
+        
+        [DispId(370)]
+        int MaxSize {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(371)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Remove([In()] int Index);
+    }
+    
+    [Guid("C0DE1910-8010-33C7-7063-403F33F55748")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IRecentFileListItem {
+        
+        [DispId(372)]
+        string PathName {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-2E57-7208-7838-99EFEEB5E77B")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface IMessageBar {
+        
+        [DispId(373)]
+        string Message {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(284)]
+        bool Visible {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(374)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddCloseButton([In(), MarshalAs(UnmanagedType.BStr)] string ToolTip);
+        
+        [DispId(375)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RemoveButtons();
     }
     
     [Guid("C0DE1910-A026-0324-DC85-BE0747266DE1")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IPaintManager {
+    public partial interface IPaintManager {
+        
+        [DispId(376)]
+        bool FlatToolBar {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(377)]
+        bool ShowShadow {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(378)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void RefreshMetrics();
     }
     
-    [Guid("C0DE1910-A026-0324-DC85-BE0747266DE1")]
-    [ComImport()]
-    public interface PaintManager : IPaintManager {
-    }
-    
-    [Guid("C0DE1910-CFDD-BDFF-F032-5A90999D0A9F")]
+    [Guid("C0DE1910-4F53-182A-9B24-EB2B74B96192")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface ITabControl {
+    public partial interface ITabControlItem {
+        
+        [DispId(356)]
+        int Handle {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+        }
     }
     
-    [Guid("C0DE1910-CFDD-BDFF-F032-5A90999D0A9F")]
+    [Guid("C0DE1910-2AFC-C993-9C3A-A6E1C75A08F6")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
-    public interface TabControl : ITabControl {
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface ITabPaintManager {
+        
+        [DispId(379)]
+        bool BoldSelected {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(380)]
+        bool HotTracking {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(381)]
+        bool ShowIcons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(316)]
+        XtremeSuiteControls.XTPTabColorStyle Color {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(382)]
+        XtremeSuiteControls.XTPTabClientFrame ClientFrame {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(383)]
+        XtremeSuiteControls.TabManagerMargin ClientMargin {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(384)]
+        int SelectTabOnDragOver {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(385)]
+        XtremeSuiteControls.XTPTabToolTipBehaviour ToolTipBehaviour {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-2AFC-C993-9C3A-A6E1C75A08F6")]
+    [ComImport()]
+    public partial interface TabPaintManager : ITabPaintManager {
+    }
+    
+    public partial interface ITabWorkspace {
+        
+        [DispId(386)]
+        bool AllowReorder {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(387)]
+        bool AutoTheme {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(388)]
+        bool AutoUpdateTabCaption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(389)]
+        bool EnableMarkup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(294)]
+        XTPWorkspaceButtons Flags {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(390)]
+        TabPaintManager PaintManager {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(391)]
+        bool ThemedBackColor {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    public partial class TabWorkspaceClass {
+        
+        [DispId(386)]
+        public virtual extern bool AllowReorder {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(387)]
+        public virtual extern bool AutoTheme {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(388)]
+        public virtual extern bool AutoUpdateTabCaption {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(389)]
+        public virtual extern bool EnableMarkup {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(294)]
+        public virtual extern XTPWorkspaceButtons Flags {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(390)]
+        public virtual extern TabPaintManager PaintManager {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(391)]
+        public virtual extern bool ThemedBackColor {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    public partial interface ICommandBarsOptions {
+        
+        [DispId(392)]
+        bool AltDragCustomization {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(393)]
+        bool IconsWithShadow {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(394)]
+        bool ShowContextMenuAccelerators {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(395)]
+        bool ShowKeyboardTips {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(396)]
+        bool ToolBarAccelTips {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(397)]
+        bool ToolBarScreenTips {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(398)]
+        bool UseDisabledIcons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(399)]
+        bool UseFadedIcons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(400)]
+        int UpdatePeriod {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    public partial interface ICustomizeOptions {
+        
+        [DispId(401)]
+        bool AllowNewToolbars {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(402)]
+        bool ShowMenusPage {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(403)]
+        bool ShowOptionsPage {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(404)]
+        bool ShowRibbonQuickAccessPage {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
     }
     
     public partial interface ICommandBarsGlobalSettings {
         
-        [DispId(282)]
+        [DispId(405)]
         string License {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(406)]
+        ImageManagerIcons Icons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
     }
     
     [Guid("C0DE1910-942E-8FD6-713C-1316B1C1391C")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
-    public class CommandBarsGlobalSettingsClass : ICommandBarsGlobalSettings, CommandBarsGlobalSettings {
+    public partial class CommandBarsGlobalSettingsClass : ICommandBarsGlobalSettings, CommandBarsGlobalSettings {
         
         [DispId(107)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern PropExchange CreatePropExchange();
         
-        [DispId(282)]
+        [DispId(405)]
         public virtual extern string License {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
+        
+        [DispId(406)]
+        public virtual extern ImageManagerIcons Icons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+    }
+    
+    public partial class ToolTipContextClass {
+        
+        [DispId(279)]
+        public virtual extern QuaroNix.XTPToolTipStyle Style {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+        
+        [DispId(280)]
+        public virtual extern int MaxTipWidth {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
+    }
+    
+    [Guid("C0DE1910-A899-4393-364A-CE07AAD69B9C")]
+    [ComImport()]
+    public partial interface CommandBars : _DCommandBars {
+    }
+    
+    [Guid("C0DE1910-DDB0-EC13-61C4-70A6DA2853B5")]
+    [ComImport()]
+    public partial interface CommandBarsFrame : _DCommandBarsFrame {
     }
     
     [Guid("C0DE1910-0514-615C-E004-068FA13B8DC9")]
@@ -1565,35 +3265,157 @@ namespace XtremeCommandBars {
         // Fields
         
         xtpThemeOffice2000 = 0,
+        
+        xtpThemeOfficeXP = 1,
+        
+        xtpThemeOffice2003 = 2,
+        
+        xtpThemeNativeWinXP = 3,
+        
+        xtpThemeWhidbey = 4,
+        
+        xtpThemeOffice2007 = 5,
+        
+        xtpThemeRibbon = 6,
+        
+        xtpThemeVisualStudio2008 = 7,
+        
+        xtpThemeVisualStudio6 = 8,
+        
+        xtpThemeVisualStudio2010 = 9,
+        
+        xtpThemeOffice2010 = 10,
+        
+        xtpThemeOffice2013 = 11,
+        
+        xtpThemeVisualStudio2012 = 12,
+        
+        xtpThemeResource = 13,
+        
+        Office2007 = xtpThemeOffice2007,
+        
+        Ribbon = xtpThemeRibbon,
+        
+        Office2013 = xtpThemeOffice2013,
     }
     
     [Guid("C0DE1910-32E4-B6B9-3EA2-D515F9779DB7")]
+    [Flags()]
     public enum XTPToolBarFlags {
         
         // Fields
+        
+        xtpFlagAlignTop = 0x1,
+        
+        xtpFlagAlignBottom = 0x2,
+        
+        xtpFlagAlignLeft = 0x4,
+        
+        xtpFlagAlignRight = 0x8,
+        
+        xtpFlagFloating = 0x10,
+        
+        xtpFlagHideWrap = 0x20,
+        
+        xtpFlagStretched = 0x40,
+        
+        xtpFlagAlignAny = 0xF,
     }
     
     [Guid("C0DE1910-FC5F-C433-26BB-5DB85E3E65AF")]
     public enum XTPWorkspaceCommand {
         
         // Fields
+        
+        xtpWorkspaceNewHorizontalGroup = 0,
+        
+        xtpWorkspaceNewVerticalGroup = 1,
+        
+        xtpWorkspaceMoveNext = 2,
+        
+        xtpWorkspaceMovePrevious = 3,
     }
     
     [Guid("C0DE1910-0FAD-257B-66EF-F7CB41DAFE33")]
+    [Flags()]
     public enum XTPTrackPopupFlags {
         
         // Fields
-    }
-    
-    [Guid("C0DE1910-4355-3EA1-AE32-987ABF11ECED")]
-    public enum XTPTabColorStyle {
         
-        // Fields
+        xtpTrackPopupReturnCmd = 0x1,
+        
+        xtpTrackPopupReturnSelected = 0x2,
+        
+        xtpTrackPopupRight = 0x4,
+        
+        xtpFlagReturnTrackEvent = 0x8,
+        
+        TPM_RETURNCMD = xtpTrackPopupReturnCmd,
     }
     
     [Guid("C0DE1910-2B60-21BF-E84C-793C419FA585")]
     public enum XTPRibbonTheme {
         
         // Fields
+        
+        xtpThemeRibbonOffice2007 = 0,
+        
+        xtpThemeRibbonOffice2010 = 1,
+        
+        xtpThemeRibbonOffice2013 = 2,
+        
+        xtpThemeResource = 3,
+    }
+    
+    [Guid("C0DE1910-2F91-D1FA-B314-8F2115F31EA6")]
+    [Flags()]
+    public enum XTPWorkspaceButtons {
+        
+        // Fields
+        
+        xtpWorkspaceHideArrows = 0x1,
+        
+        xtpWorkspaceHideClose = 0x2,
+        
+        xtpWorkspaceHideAll = 0x4,
+        
+        xtpWorkspaceShowActiveFiles = 0x8,
+        
+        xtpWorkspaceShowCloseTab = 0x10,
+        
+        CloseActive = xtpWorkspaceShowCloseTab,
+        
+        NavigateButtons = xtpWorkspaceShowActiveFiles,
+    }
+    
+    public static class XTPControlId {
+        
+        public const int FILE_SAVE = 1731;
+        
+        public const int FILE_CLOSE = 505;
+        
+        public const int EDIT_CUT = 751;
+        
+        public const int EDIT_COPY = 752;
+        
+        public const int EDIT_PASTE = 753;
+        
+        public const int EDIT_SELECTALL = 754;
+        
+        public const int EDIT_FIND = 776;
+        
+        public const int EDIT_FIND_NEXT = 777;
+        
+        public const int VSTUDIO_ERRORLIST = 836;
+        
+        public const int EDIT_GOTO = 1529;
+        
+        public const int ACTION_FIND = 1530;
+        
+        public const int ACTION_FINDREPLACE = 1532;
+        
+        public const int ACTION_FINDNEXT = 1533;
+        
+        public const int FORMULA_CHECK = 1536;
     }
 }

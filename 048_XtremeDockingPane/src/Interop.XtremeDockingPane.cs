@@ -1,4 +1,7 @@
 namespace XtremeDockingPane {
+    using XtremeCommandBars;
+    using XTPToolTipIcon = QuaroNix.XTPToolTipIcon;
+    using XTPTabColorStyle = XtremeSuiteControls.XTPTabColorStyle;
     
     
     /// <summary>
@@ -52,7 +55,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-5B83-4371-AA36-E45E7CD86B3B")]
-    public interface IDockingPanePaintManager {
+    public partial interface IDockingPanePaintManager {
         
         /// <summary>
         /// Sets four colours at once: active and inactive titles, each for horizontal and for
@@ -85,7 +88,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-E16F-4EE6-9C6C-F897F2B706AA")]
-    public interface IDockingPaneOptions {
+    public partial interface IDockingPaneOptions {
         
         /// <summary>
         /// Edge order is Left, Top, Right, Bottom, and each value goes to the component as given.
@@ -103,7 +106,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-2228-4D03-A6B5-E0204CB31DC3")]
-    public interface IDockingPaneTrackSize {
+    public partial interface IDockingPaneTrackSize {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
         [System.Runtime.InteropServices.DispIdAttribute(3)]
@@ -157,7 +160,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-065B-43BF-8175-266F50EAC4B1")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class DockingPaneOptionsClass : IDockingPaneOptions, DockingPaneOptions {
+    public partial class DockingPaneOptionsClass : IDockingPaneOptions, DockingPaneOptions {
         
         /// <summary>
         /// Must keep DispId 29 to match IDockingPaneOptions.SetSideDockingMargin.
@@ -174,7 +177,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-FA19-43FC-84F3-45634D1E790D")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class DockingPanePaintManagerClass : IDockingPanePaintManager, DockingPanePaintManager {
+    public partial class DockingPanePaintManagerClass : IDockingPanePaintManager, DockingPanePaintManager {
         
         /// <summary>
         /// Takes the four OLE_COLOR values in the same order as the interface: active horizontal,
@@ -206,7 +209,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-6804-4153-B45E-E349371FFB3E")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class DockingPaneTrackSizeClass : IDockingPaneTrackSize, DockingPaneTrackSize {
+    public partial class DockingPaneTrackSizeClass : IDockingPaneTrackSize, DockingPaneTrackSize {
         
         [System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -267,6 +270,8 @@ namespace XtremeDockingPane {
         PaneSplitterGripperOfficeXP = 256,
         
         PaneSplitterGripperOffice2003 = 512,
+        
+        xtpPaneSplitterDefault = PaneSplitterFlat,
     }
     
     /// <summary>
@@ -350,7 +355,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-CD87-48F0-AD57-63682A2F3FCC")]
-    public interface IImageManagerIcons : System.Collections.IEnumerable {
+    public partial interface IImageManagerIcons : System.Collections.IEnumerable {
         
         /// <summary>
         /// Handle is an icon handle passed as int. The entry is stored under Command and
@@ -493,7 +498,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Reflection.DefaultMemberAttribute("Handle")]
-    public interface IPane {
+    public partial interface IPane {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
         [System.Runtime.InteropServices.DispIdAttribute(10)]
@@ -534,7 +539,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-2E69-4810-B1EB-C9D75112ECC5")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
-    public interface IPaneContainer : System.Collections.IEnumerable {
+    public partial interface IPaneContainer : System.Collections.IEnumerable {
         
         /// <summary>
         /// DISPID_NEWENUM again, so foreach walks a container through the marshalled IEnumVARIANT.
@@ -552,7 +557,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-9CE6-4D40-B6C5-3B9425FBB55A")]
-    public interface ITabPaintManager {
+    public partial interface ITabPaintManager {
         
         /// <summary>
         /// Asks the component whether the given tab colour style is supported.
