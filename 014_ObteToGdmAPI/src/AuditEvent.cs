@@ -15,7 +15,7 @@ namespace ObteTo.Gdm.API
     [ComDefaultInterface(typeof(_AuditEvent))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.audit"), DataContract]
-    public class AuditEvent : IEntity<AuditEvent>, IReadOnlyEntity<AuditEvent>, _AuditEvent
+    public class AuditEvent : IEntity<AuditEvent>, IReadOnlyEntity<AuditEvent>, IId, _AuditEvent
     {
         #region <Private Fields>
         private int _Id;

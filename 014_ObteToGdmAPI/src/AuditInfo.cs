@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.API
     [ComDefaultInterface(typeof(_AuditInfo))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.audit")]
-    public class AuditInfo : IEntity<AuditInfo>, IReadOnlyEntity<AuditInfo>, IIdentifier, IUri, _AuditInfo
+    public class AuditInfo : IEntity<AuditInfo>, IReadOnlyEntity<AuditInfo>, IIdentifier, IId, IUri, _AuditInfo
     {
         #region <Private Fields>
         private int _Id;

@@ -291,7 +291,7 @@ namespace ObteTo.Gdm.API
     [ComDefaultInterface(typeof(_AuditPolicy))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.audit")]
-    public class AuditPolicy : IEntity<AuditPolicy>, IReadOnlyEntity<AuditPolicy>, IIdentifier, IUri, _AuditPolicy
+    public class AuditPolicy : IEntity<AuditPolicy>, IReadOnlyEntity<AuditPolicy>, IIdentifier, IId, IUri, _AuditPolicy
     {
         #region <Private Fields>
         private int _Id;

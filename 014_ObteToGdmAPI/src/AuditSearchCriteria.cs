@@ -122,12 +122,12 @@ namespace ObteTo.Gdm.API
 		{
 			return new[]
 			{
-				new SortColumn(nameof(Audit.LoggedOn), "Logged On", false, true),
-				new SortColumn(nameof(Audit.Action), "Action", true, false),
-				new SortColumn(nameof(Audit.Uri), "Uri", true, true),
-				new SortColumn(nameof(Audit.Host), "Host", true, false),
-				new SortColumn(nameof(Audit.User), "User", true, true),
-				new SortColumn(nameof(Audit.ApplicationType), "Client Name", true, false)
+				new SortColumn("LoggedOn", "Logged On", false, true),
+				new SortColumn("Action", "Action", true, false),
+				new SortColumn("Uri", "Uri", true, true),
+				new SortColumn("Host", "Host", true, false),
+				new SortColumn("User", "User", true, true),
+				new SortColumn("ApplicationType", "Client Name", true, false)
 			};
 		}
 

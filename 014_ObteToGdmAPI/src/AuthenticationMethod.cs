@@ -16,6 +16,10 @@ namespace ObteTo.Gdm.API
 		/// Windows based authentication.
 		/// </summary>
 		Windows = 0,
+		/// <summary>
+		/// Kerberos (the Windows domain protocol) authentication, the same as Windows.
+		/// </summary>
+		Kerberos = Windows,
 
 		/// <summary>
 		/// Gdm based authentication.

@@ -53,13 +53,13 @@ namespace ObteTo.Gdm.API
 
 		Int32Collection _CompanyInfos.GetIds()
 		{
-			return new Int32Collection(GetIds());
+			return new Int32Collection(this.GetIds());
 		}
 
 
 		StringCollection _CompanyInfos.GetUris()
 		{
-			return new StringCollection(GetUris());
+			return new StringCollection(this.GetUris());
 		}
 
 

@@ -18,7 +18,7 @@ namespace ObteTo.Gdm.API
   [ComDefaultInterface(typeof(_FormulaBranch))]
   [ClassInterface(ClassInterfaceType.None)]
   [XmlType(Namespace = "java:com.lorvidex.formula")]
-  public class FormulaBranch : IEntity<FormulaBranch>, _FormulaBranch
+  public class FormulaBranch : IEntity<FormulaBranch>, IId, IUri, _FormulaBranch
   {
     private int _Id;
     private int _FormulaId;

@@ -204,7 +204,7 @@ namespace ObteTo.Gdm.API
   [ComDefaultInterface(typeof(_FormulaInfo))]
   [ClassInterface(ClassInterfaceType.None)]
   [XmlType(Namespace = "java:com.lorvidex.formula")]
-  public class FormulaInfo : IEntity<FormulaInfo>, _FormulaInfo
+  public class FormulaInfo : IEntity<FormulaInfo>, IId, IUri, IPermission, _FormulaInfo
   {
     private int _Id;
     private string _Name;

@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using System.Web.Services;
 using System.Web.Services.Configuration;
 using System.Web.Services.Description;
-using System.Web.Services.Diagnostics;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using ObteTo.Gdm.Base;

@@ -6,7 +6,6 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Core.EntityServices;
 
 namespace ObteTo.Gdm.API
 {

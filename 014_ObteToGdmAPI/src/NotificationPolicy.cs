@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.API
     [Serializable]
     [DataContract]
     [XmlType(Namespace = "java:com.lorvidex.notification")]
-    public class NotificationPolicy : IEntity<NotificationPolicy>, _NotificationPolicy
+    public class NotificationPolicy : IEntity<NotificationPolicy>, IId, IUri, _NotificationPolicy
     {
         private int _Id;
         private string _Uri;

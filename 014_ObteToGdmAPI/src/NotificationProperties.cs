@@ -176,6 +176,14 @@ namespace ObteTo.Gdm.API
 
         #region methods
         /// <summary>
+        /// The property of that name, case ignored; null when there is none.
+        /// </summary>
+        public NotificationProperty Find(string name)
+        {
+            return Find(name, FindByMethod.Name);
+        }
+
+        /// <summary>
         /// Find returns null for an unknown name, and that null is passed on to Remove.
         /// </summary>
         public void Remove(string name)

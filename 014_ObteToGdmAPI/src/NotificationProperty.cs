@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.API
     [Serializable]
     [DataContract]
     [XmlType(Namespace = "java:com.lorvidex.notification")]
-    public class NotificationProperty : IEntity<NotificationProperty>, _NotificationProperty
+    public class NotificationProperty : IEntity<NotificationProperty>, IPropertyItem, _NotificationProperty
     {
         private int _Id;
         private string _Name;

@@ -20,6 +20,10 @@ namespace ObteTo.Gdm.API {
     [Guid("75C9D51D-AAB3-45ce-8F10-72F4C5449CBE"), Flags]
     public enum LoginOption {
         AuthenticationMethod = 1,
+        /// <summary>
+        /// The lowest bit of the authentication field.
+        /// </summary>
+        UseWindowsAuthentication = 1,
         AuthenticationMask = 1 + 2 + 4, // 7
         ChangePasswordAtNextLogon = 8,
         AllowChangePassword = 16,
@@ -63,6 +67,7 @@ namespace ObteTo.Gdm.API {
         EnforceRanking = 128,
         AutoSyncCalendars = 256,
         AutoSyncFunctions = 512,
+        UseWindowsAuthentication = 1024,
         EnableDecompression = 2048,
         AllowAutoRedirect = 4096,
         PreAuthenticate = 8192,
@@ -72,6 +77,7 @@ namespace ObteTo.Gdm.API {
         /// bit.
         /// </summary>
         ImpersonationMask = 16384 + 32768, //49152
+        ImpersonateC = ImpersonationLevel,
         BypassDefaultProxy = 65536,
         DisableResponseCache = 131072,
         DisableServiceCache = 262144,
@@ -81,6 +87,11 @@ namespace ObteTo.Gdm.API {
         /// the lowest of them.
         /// </summary>
         AuthenticationMask = 524288 + 1048576 + 2097152, // 3670016
+        /// <summary>
+        /// Set once an authentication method is written into the field; then the field counts,
+        /// not UseWindowsAuthentication.
+        /// </summary>
+        UseAuthenticationMethod = 4194304,
         /// <summary>
         /// The Defaults values are presets. Changing a sum changes the behaviour of every caller
         /// that uses the preset, so keep the trailing total comment in step.

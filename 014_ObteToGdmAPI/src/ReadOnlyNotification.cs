@@ -3,7 +3,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.OpenId;
+using ObteTo.Gdm.OpenID;
 using System.Xml.Serialization;
 
 namespace ObteTo.Gdm.API

@@ -980,7 +980,7 @@ namespace ObteTo.Gdm.API
         string result = Service.GetLicenseAgreement();
         // The service may send the agreement compressed or plain. If decompression does not
         // succeed, the raw text is returned unchanged.
-        return CoreGlobals.Decompress(result, out string decompress) == true ? decompress : result;
+        return CoreGlobals.Decompress(result) ?? result;
       }
       catch (Exception ex)
       {

@@ -150,7 +150,7 @@ namespace ObteTo.Gdm.API
 		/// <param name="type">The NotificationAlertType wish to check the permissions against</param>
 		public static void ApplyPermission(this PolicyControl control, NotificationAlert type)
 		{
-			((IPermission)type).Permission = type.Type == NotificationAlertType.Public ? control.GetPermission(type.Uri) : Permission.Administrator;
+			((Base.IPermission)type).Permission = type.Type == NotificationAlertType.Public ? control.GetPermission(type.Uri) : Permission.Administrator;
 		}
 
 		/// <summary>

@@ -30,8 +30,8 @@ namespace ObteTo.Gdm.API
 		private readonly ServiceAssertion _Assertion;
 		internal ServiceAssertion Assertion => _Assertion;
 
-		private readonly Policy _Policy;
-		internal Policy Policy
+		private readonly Microsoft.Web.Services3.Design.Policy _Policy;
+		internal Microsoft.Web.Services3.Design.Policy Policy
 		{
 			get { return this._Policy; }
 		}
@@ -612,7 +612,7 @@ namespace ObteTo.Gdm.API
 			_Assertion = new ServiceAssertion(this);
 			// The policy holds the single assertion that adds the client header and security token
 			// to every outgoing message.
-			this._Policy = new Policy(new PolicyAssertion[]{this._Assertion});
+			this._Policy = new Microsoft.Web.Services3.Design.Policy(new PolicyAssertion[]{this._Assertion});
 			this.Credentials = CredentialCache.DefaultCredentials;
 			this.SetPolicy(this._Policy);
 		}

@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.API
 		/// </summary>
 		public IEnumerable<string> GetIds()
 		{
-			return (this.SelectDistinct(p => p.Id, p => p.Id != null));
+			return (this.SelectDistinct(p => p.Id, predicate: p => p.Id != null));
 		}
 
 		public void Remove(string id)

@@ -17,7 +17,7 @@ namespace ObteTo.Gdm.API
   [DataContract]
   [Serializable]
   [XmlType(Namespace = "java:com.lorvidex.schedule")]
-  public class StandardJob : IEntity<StandardJob>, IPermission, IUri, _StandardJob
+  public class StandardJob : IEntity<StandardJob>, IId, IPermission, IUri, _StandardJob
   {
     #region Methods
 

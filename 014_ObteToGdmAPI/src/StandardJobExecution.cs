@@ -17,7 +17,7 @@ namespace ObteTo.Gdm.API
   [DataContract]
   [Serializable]
   [XmlType(Namespace = "java:com.lorvidex.schedule")]
-  public class StandardJobExecution : IEntity<StandardJobExecution>, _StandardJobExecution
+  public class StandardJobExecution : IEntity<StandardJobExecution>, IId, _StandardJobExecution
   {
     #region Fields
 

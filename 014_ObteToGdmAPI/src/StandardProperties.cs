@@ -12,7 +12,7 @@ namespace ObteTo.Gdm.API
     /// <remarks>You should view the documentation for the interfaces that this interface extends.</remarks>
     [Guid("FD5F050A-2FED-4A4D-B5B3-A38B43E24142")]
     [CLSCompliant(false)]
-    public interface _StandardProperties : IEntities<StandardProperty>, IReadOnlyEntities<StandardProperty>, System.Collections.IEnumerable
+    public interface _StandardProperties : System.Collections.IEnumerable
     {
         /// <summary>
         /// Redeclared with new so the COM dual interface exposes a non-generic enumerator of its

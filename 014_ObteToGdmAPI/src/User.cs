@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.API
     [XmlTypeAttribute(Namespace = "java:com.lorvidex.security")]
     [Serializable]
 	[DataContract]
-    public class User : IEntity<User>, IUri, IPermission, _User
+    public class User : IEntity<User>, IUri, IPermission, IMetaType, _User
     {
         #region Private Fields
 

@@ -582,23 +582,10 @@ namespace ObteTo.Gdm.API
 	[CLSCompliant(false)]
 	[Guid("34FD7104-6403-4E81-AF4B-4A563DC8271D")]
 	[EditorBrowsable(EditorBrowsableState.Never)]
-	public interface _SessionInfo
+	public partial interface _SessionInfo
 	{
-		string ToXml();
-		void FromXml(
-			string xml);
-		string ToJson();
-		void FromJson(
-			string json);
-		SessionInfo Clone();
 		void CopyFrom(
 			SessionInfo session);
-		/// <summary>
-		/// The parameter is named license even though its type is SessionInfo. The name has no
-		/// effect on callers that pass it by position.
-		/// </summary>
-		void CopyTo(
-			SessionInfo license);
 		/// <summary>
 		/// The session Id is a string, unlike the int Id of the other entities in this file. This
 		/// is why _SessionInfos has no GetIds.
@@ -643,7 +630,7 @@ namespace ObteTo.Gdm.API
 	[CLSCompliant(false)]
 	[Guid("9F3426EC-09F4-4EE6-A93E-878A4DFB8CE7")]
 	[EditorBrowsable(EditorBrowsableState.Never)]
-	public interface _SessionInfos
+	public partial interface _SessionInfos
 	{
 		void Sort(
 			ObteTo.Gdm.Base.SortByMethod sortBy =
@@ -654,9 +641,6 @@ namespace ObteTo.Gdm.API
 		string ToJson();
 		void FromJson(
 			string json);
-		SessionInfo[] ToArray();
-		void FromArray(
-			ref SessionInfo[] sessions);
 		SessionInfos Clone();
 		/// <summary>
 		/// excludeId is an int, while SessionInfo.Id is a string.
@@ -668,27 +652,9 @@ namespace ObteTo.Gdm.API
 			bool ignoreCase = true);
 		void Add(
 			SessionInfo session);
-		void AddRange(
-			SessionInfos sessions);
 		void Insert(
 			int index,
 			SessionInfo session);
-		void InsertRange(
-			int index,
-			SessionInfos sessions);
-		SessionInfos GetRange(
-			int index,
-			int count);
-		bool Swap(
-			int fromIndex,
-			int toIndex);
-		void RemoveRange(
-			int index,
-			int count);
-		void Reverse();
-		void ReverseRange(
-			int index,
-			int count);
 		SessionInfo this[int index]
 		{
 			get;
@@ -696,14 +662,11 @@ namespace ObteTo.Gdm.API
 		}
 		int IndexOf(
 			SessionInfo session);
-		void Remove(
-			SessionInfo session);
 		bool Contains(
 			SessionInfo session);
 		void Clear();
 		void RemoveAt(
 			int index);
-		IEnumerator GetEnumerator();
 		int Count
 		{
 		  get;
@@ -1152,192 +1115,6 @@ namespace ObteTo.Gdm.API
 		int GetHashCode();
 		bool Equals(
 			object obj);
-	}
-
-	[CLSCompliant(false)]
-	[Guid("A5CB1A8A-7F67-4394-84C1-CD74E2267E72")]
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	public interface _StandardProperties
-	{
-		void Sort(
-			ObteTo.Gdm.Base.SortByMethod sortBy =
-				ObteTo.Gdm.Base.SortByMethod.None);
-		string ToXml();
-		void FromXml(
-			string xml);
-		string ToJson();
-		void FromJson(
-			string json);
-		StandardProperty[] ToArray();
-		void FromArray(
-			ref StandardProperty[] items);
-		StandardProperties Clone();
-		StandardProperty Find(
-			object expression,
-			ObteTo.Gdm.Base.FindByMethod findBy,
-			int excludeId = int.MinValue,
-			bool ignoreCase = true);
-		double GetValueAsDouble(
-			string name);
-		int GetValueAsInteger(
-			string name);
-		DateTime GetValueAsDateTime(
-			string name);
-		bool GetValueAsBoolean(
-			string name);
-		/// <summary>
-		/// Only GetValue takes ignoreCase, defaulting to true, while the typed getters take only a
-		/// name.
-		/// </summary>
-		string GetValue(
-			string name,
-			bool ignoreCase = true);
-		StandardProperty SetValue(
-			string name,
-			string value);
-		StandardProperty SetValueAsDateTime(
-			string name,
-			DateTime value);
-		StandardProperty SetValueAsInteger(
-			string name,
-			int value);
-		StandardProperty SetValueAsDouble(
-			string name,
-			double value);
-		StandardProperty SetValueAsBoolean(
-			string name,
-			bool value);
-		void Add(
-			StandardProperty item);
-		void AddRange(
-			StandardProperties items);
-		void Insert(
-			int index,
-			StandardProperty item);
-		void InsertRange(
-			int index,
-			StandardProperties items);
-		StandardProperties GetRange(
-			int index,
-			int count);
-		bool Swap(
-			int fromIndex,
-			int toIndex);
-		void RemoveRange(
-			int index,
-			int count);
-		void Reverse();
-		void ReverseRange(
-			int index,
-			int count);
-		StandardProperty this[int index]
-		{
-			get;
-			set;
-		}
-		int IndexOf(
-			StandardProperty item);
-		void Remove(
-			StandardProperty item);
-		bool Contains(
-			StandardProperty item);
-		void Clear();
-		void RemoveAt(
-			int index);
-		IEnumerator GetEnumerator();
-		int Count
-		{
-		  get;
-		}
-		string ToString();
-		int GetHashCode();
-		bool Equals(
-			object obj);
-	}
-
-	[CLSCompliant(false)]
-	[Guid("8B7CFB0C-A10B-40FC-BD51-8D7B83F1723B")]
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	public interface _StandardProperty
-	{
-		string ToXml();
-		void FromXml(
-			string xml);
-		string ToJson();
-		void FromJson(
-			string json);
-		StandardProperty Clone();
-		void CopyFrom(
-			StandardProperty item);
-		void CopyTo(
-			StandardProperty item);
-		int Id
-		{
-		  get;
-		  set;
-		}
-		string Name
-		{
-		  get;
-		  set;
-		}
-		int TypeId
-		{
-		  get;
-		  set;
-		}
-		string Value
-		{
-		  get;
-		  set;
-		}
-		ObteTo.Gdm.Base.BaseType Type
-		{
-		  get;
-		  set;
-		}
-		object Tag
-		{
-		  get;
-		  set;
-		}
-		double ValueAsDouble
-		{
-		  get;
-		  set;
-		}
-		int ValueAsInteger
-		{
-		  get;
-		  set;
-		}
-		bool ValueAsBoolean
-		{
-		  get;
-		  set;
-		}
-		DateTime ValueAsDateTime
-		{
-		  get;
-		  set;
-		}
-		void Reset();
-		string FormatBoolean(
-			string style = "");
-		string FormatInteger(
-			string style = "");
-		string FormatDouble(
-			string style = "");
-		string FormatDateTime(
-			string style = "");
-		string FormatValue(
-			ObteTo.Gdm.Base.BaseType type,
-			string style = "");
-		bool IsEmpty();
-		int ToInteger();
-		double ToDouble();
-		bool ToBoolean();
-		DateTime ToDateTime();
 	}
 
 	[CLSCompliant(false)]

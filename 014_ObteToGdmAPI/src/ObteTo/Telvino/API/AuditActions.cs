@@ -1,9 +1,9 @@
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Base;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-namespace ObteTo.Telvino.API {
+namespace ObteTo.Gdm.API {
 	/// <summary>
 	/// Access TELVINO Audit api
 	/// </summary>

@@ -1,8 +1,8 @@
 using System;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Design;
-using ObteTo.Telvino.Base;
-namespace ObteTo.Telvino.API
+using ObteTo.Gdm.Base;
+namespace ObteTo.Gdm.API
 {
     /// <summary>
     /// Audit proxy that wraps arrays in containers, and each id is written as a "JavaLangint" item.

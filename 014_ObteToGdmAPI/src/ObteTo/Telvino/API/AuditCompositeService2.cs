@@ -1,8 +1,8 @@
 using System;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Design;
-using ObteTo.Telvino.Base;
-namespace ObteTo.Telvino.API
+using ObteTo.Gdm.Base;
+namespace ObteTo.Gdm.API
 {
     /// <summary>
     /// Same audit operations as AuditCompositeService1, but arrays are written as repeated bare

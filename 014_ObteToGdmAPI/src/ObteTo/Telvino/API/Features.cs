@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Reflection;
 
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
 	/// <summary>
 	/// Exposes which features and product modules the current user may use, derived once from a
@@ -132,7 +132,7 @@ namespace ObteTo.Telvino.API
 		}
 
 		/// <summary>
-		/// A feature is supported only when its enum field carries a TelvinoVersionAttribute and
+		/// A feature is supported only when its enum field carries a GdmVersionAttribute and
 		/// the server version is at least that value; undefined values and unattributed members
 		/// return false.
 		/// </summary>
@@ -142,7 +142,7 @@ namespace ObteTo.Telvino.API
 			{
 				return false;
 			}
-			TelvinoVersionAttribute telvinoVersionAttribute = (TelvinoVersionAttribute)Attribute.GetCustomAttribute(feature.GetType().GetField(feature.ToString()), typeof(TelvinoVersionAttribute));
+			GdmVersionAttribute telvinoVersionAttribute = (GdmVersionAttribute)Attribute.GetCustomAttribute(feature.GetType().GetField(feature.ToString()), typeof(GdmVersionAttribute));
 			return telvinoVersionAttribute != null && _Version >= telvinoVersionAttribute.Version;
 		}
 

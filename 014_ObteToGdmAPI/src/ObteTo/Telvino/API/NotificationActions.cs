@@ -1,11 +1,11 @@
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Base;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using ObteTo.Telvino.OpenID;
+using ObteTo.Gdm.OpenID;
 
-namespace ObteTo.Telvino.API {
+namespace ObteTo.Gdm.API {
 	/// <summary>
 	/// Access TELVINO Notification api
 	/// </summary>

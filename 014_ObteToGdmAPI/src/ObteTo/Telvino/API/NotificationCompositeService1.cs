@@ -1,7 +1,7 @@
 using System;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
     /// <summary>
     /// Client proxy for the notification operations that sends arrays wrapped in a container

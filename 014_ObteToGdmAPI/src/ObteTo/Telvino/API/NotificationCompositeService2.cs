@@ -1,7 +1,7 @@
 using System;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
     /// <summary>
     /// Same operations as NotificationCompositeService1, but arrays are written as repeated bare

@@ -2,9 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
 	/// <summary>
 	/// Base class for anything that has to do with generic URI XML processing.

@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
 
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
 	/// <summary>
 	/// Collection of policies with lookup by id or URI; the explicit _Policies members expose the
@@ -81,7 +81,7 @@ namespace ObteTo.Telvino.API
 			{
 				FindByMethod.Id => this.FirstOrDefault((Policy p) => p.Id == Convert.ToInt32(expression)),
 				FindByMethod.Uri => this.FirstOrDefault((Policy p) => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId),
-				_ => Find(expression, (ObteTo.Telvino.Core.Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Uri), excludeId, ignoreCase),
+				_ => Find(expression, (ObteTo.Gdm.Core.Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Uri), excludeId, ignoreCase),
 			};
 		}
 

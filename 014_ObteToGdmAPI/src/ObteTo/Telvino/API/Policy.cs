@@ -5,10 +5,10 @@ using System.Runtime.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
 	/// <summary>
 	/// A single policy entry: id, URI and permission, serializable as XML, data contract or JSON.
@@ -30,7 +30,7 @@ namespace ObteTo.Telvino.API
 		private object _Tag;
 
 		[global::System.Runtime.Serialization.DataMember]
-		[TelvinoElement(TelvinoElementFlags.Default | TelvinoElementFlags.Browsable)]
+		[GdmElement(GdmElementFlags.Default | GdmElementFlags.Browsable)]
 		public int Id
 		{
 			get
@@ -45,7 +45,7 @@ namespace ObteTo.Telvino.API
 
 		[XmlElement(IsNullable = true)]
 		[global::System.Runtime.Serialization.DataMember]
-		[TelvinoElement(TelvinoElementFlags.Default | TelvinoElementFlags.Browsable)]
+		[GdmElement(GdmElementFlags.Default | GdmElementFlags.Browsable)]
 		public string Uri
 		{
 			get
@@ -64,7 +64,7 @@ namespace ObteTo.Telvino.API
 		/// </summary>
 		[XmlElement("Permission")]
 		[global::System.Runtime.Serialization.DataMember(Name = "Permission")]
-		[TelvinoElement(TelvinoElementFlags.Default | TelvinoElementFlags.Browsable)]
+		[GdmElement(GdmElementFlags.Default | GdmElementFlags.Browsable)]
 		public int PermissionAsInt
 		{
 			get
@@ -78,11 +78,11 @@ namespace ObteTo.Telvino.API
 		}
 
 		[XmlIgnore]
-		[TelvinoElement(TelvinoElementFlags.Default)]
+		[GdmElement(GdmElementFlags.Default)]
 		public PolicyCategory Category => BaseGlobals.GetPolicyCategory(_Uri);
 
 		[XmlIgnore]
-		[TelvinoElement(TelvinoElementFlags.Default)]
+		[GdmElement(GdmElementFlags.Default)]
 		public Permission Permission
 		{
 			get
@@ -96,7 +96,7 @@ namespace ObteTo.Telvino.API
 		}
 
 		[XmlIgnore]
-		[TelvinoElement(TelvinoElementFlags.Default | TelvinoElementFlags.Browsable)]
+		[GdmElement(GdmElementFlags.Default | GdmElementFlags.Browsable)]
 		public string PermissionText => Permission.GetPermissionText();
 
 		/// <summary>

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.API {
+namespace ObteTo.Gdm.API {
 	/// <summary>
 	/// Transform info collection
 	/// </summary>

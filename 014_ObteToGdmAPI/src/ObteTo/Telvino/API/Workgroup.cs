@@ -1,11 +1,11 @@
-using ObteTo.Telvino.Base                       ;
-using ObteTo.Telvino.Core                       ;
+using ObteTo.Gdm.Base                       ;
+using ObteTo.Gdm.Core                       ;
 using System ;
 using System.Runtime.InteropServices           ;
 using System.Runtime.Serialization             ;
 using System.Xml.Serialization                 ;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
 	/// <summary>
 	/// Serialized both as a data contract and through XmlSerializer, under the XML type namespace
@@ -165,7 +165,7 @@ namespace ObteTo.Telvino.API
 		#region Proeprties  =================================================================================================
 
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.RequiresCreate | TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresCreate | GdmElementFlags.RequiresUpdate)]
 		public int Id
 		{
 			get { return _Id; }
@@ -195,7 +195,7 @@ namespace ObteTo.Telvino.API
 
 		[DataMember]
 		[XmlElement(IsNullable = true)]
-		[TelvinoElement(TelvinoElementFlags.RequiresCreate | TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresCreate | GdmElementFlags.RequiresUpdate)]
 		public string Name
 		{
 			get { return _Name ; }
@@ -204,7 +204,7 @@ namespace ObteTo.Telvino.API
 
 		[DataMember]
 		[XmlElement(IsNullable = true)]
-		[TelvinoElement(TelvinoElementFlags.RequiresCreate | TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresCreate | GdmElementFlags.RequiresUpdate)]
 		public string Description
 		{
 			get { return _Description ; }
@@ -218,7 +218,7 @@ namespace ObteTo.Telvino.API
 		
 		[DataMember]
 		[XmlElement(IsNullable = true)]
-		[TelvinoElement(TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresUpdate)]
 		public Users Users
 		{
 			get { return _Users ; }
@@ -229,7 +229,7 @@ namespace ObteTo.Telvino.API
 
 		[DataMember]
 		[XmlElement(IsNullable = true)]
-		[TelvinoElement(TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresUpdate)]
 		public PolicyGroups PolicyGroups
 		{
 			get { return _PolicyGroups ; }
@@ -238,7 +238,7 @@ namespace ObteTo.Telvino.API
 
 		[DataMember]
 		[XmlElement(IsNullable = true)]
-		[TelvinoElement(TelvinoElementFlags.RequiresCreate | TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresCreate | GdmElementFlags.RequiresUpdate)]
 		public string CompanyCode
 		{
 			get { return _CompanyCode ; }
@@ -259,7 +259,7 @@ namespace ObteTo.Telvino.API
 		}
 
 		[XmlIgnore]
-		[TelvinoElement(TelvinoElementFlags.RequiresCreate | TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresCreate | GdmElementFlags.RequiresUpdate)]
 		public string Uri
 		{
 			// Derived from CompanyCode and Name on every read, so changing either changes the Uri.
@@ -276,7 +276,7 @@ namespace ObteTo.Telvino.API
 		Permission _Permission = Permission.Full;
 
 		[XmlIgnore]
-		[TelvinoElement(TelvinoElementFlags.RequiresCreate)]
+		[GdmElement(GdmElementFlags.RequiresCreate)]
 		public Permission Permission
 		{
 			get { return _Permission; }
@@ -284,7 +284,7 @@ namespace ObteTo.Telvino.API
 		}       
         
 		[XmlIgnore]
-		[TelvinoElement(TelvinoElementFlags.RequiresCreate | TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresCreate | GdmElementFlags.RequiresUpdate)]
 		public string PermissionText
 		{
 			get { return Permission.GetPermissionText() ; }
@@ -306,7 +306,7 @@ namespace ObteTo.Telvino.API
 		}
 
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.RequiresCreate | TelvinoElementFlags.RequiresUpdate)]
+		[GdmElement(GdmElementFlags.RequiresCreate | GdmElementFlags.RequiresUpdate)]
 		public bool IsSystem
 		{
 			get { return _IsSystem ; }

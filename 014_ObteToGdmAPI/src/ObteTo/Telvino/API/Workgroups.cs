@@ -1,12 +1,12 @@
-using ObteTo.Telvino.Base ;
-using ObteTo.Telvino.Core ;
+using ObteTo.Gdm.Base ;
+using ObteTo.Gdm.Core ;
 using System ;
 using System.Collections ;
 using System.Collections.Generic ;
 using System.Linq ;
 using System.Runtime.InteropServices ;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
 	/// <summary>
 	/// COM-visible collection of workgroups. COM callers go through the _Workgroups interface,

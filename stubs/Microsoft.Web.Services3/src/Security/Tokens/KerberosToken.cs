@@ -36,6 +36,14 @@ namespace Microsoft.Web.Services3.Security.Tokens
         {
         }
 
+        /// <summary>
+        /// The name of the client in the ticket; there is no ticket here.
+        /// </summary>
+        public string ClientPrincipal
+        {
+            get { throw new NotSupportedException("Kerberos tickets are not available in the WSE stand-in."); }
+        }
+
         public override bool IsCurrent
         {
             get { return true; }
