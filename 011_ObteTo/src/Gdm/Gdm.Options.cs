@@ -14,6 +14,14 @@ namespace ObteTo.Gdm
         Image32x32 = Large,
     }
 
+    /// <summary>How an image is drawn: as it is, or greyed out for a disabled command.</summary>
+    public enum ImageState
+    {
+        Normal = 0,
+        Disabled = 1,
+        Gray = 2,
+    }
+
     [System.Flags]
     public enum MenuBarOption
     {

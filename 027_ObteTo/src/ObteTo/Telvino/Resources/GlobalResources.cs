@@ -24,14 +24,14 @@ namespace ObteTo.Gdm.Resources
         /// </summary>
         static GlobalResources()
         {
-            _Resources = new ResourceManager("ObteTo.Telvino.Resources.Properties.Resources", typeof(GlobalResources).Assembly);
+            _Resources = new System.Resources.ResourceManager("ObteTo.Telvino.Resources.Properties.Resources", typeof(GlobalResources).Assembly);
         }
 
         #endregion
 
         #region Fields
 
-        private static readonly ResourceManager _Resources;
+        private static readonly System.Resources.ResourceManager _Resources;
 
         #endregion
 
@@ -758,7 +758,7 @@ namespace ObteTo.Gdm.Resources
 
         #region ShieldInfo ToolTip
 
-        public static void AddShieldInfo(this Control control, GenericError error = GenericError.None, int width = 0)
+        public static void AddShieldInfo(this Control control, GenericError error = GenericError.Unknown, int width = 0)
         {
             // The enum name is split into words and sentence-cased to form the notice text.
             AddShieldInfo(control, error.ToString().AsBrokenWords().ToSentenceCase(), width);
@@ -882,7 +882,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource data from</param>
         /// <param name="key">name of resource string you wish to load</param>
         /// <returns>resource data string loaded from resources</returns>
-        public static string LoadResData(this ResourceManager primary, string key)
+        public static string LoadResData(this System.Resources.ResourceManager primary, string key)
         {
             return primary.LoadResData(key, Encoding.ASCII);
         }
@@ -895,7 +895,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="encoding">the text encoding to use for byte conversion. (default: ASCII)</param>
         /// <returns>resource data string loaded from resources</returns>
-        public static string LoadResData(this ResourceManager primary, string key, Encoding encoding)
+        public static string LoadResData(this System.Resources.ResourceManager primary, string key, Encoding encoding)
         {
             //try loading from primary source, try loading from global, otherwise return default
             var result = primary.LoadBytes(key) ?? LoadGlbResBytes(key);
@@ -911,7 +911,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource data from</param>
         /// <param name="key">name of resource you wish to load</param>
         /// <returns>resource data bytes loaded from resources</returns>
-        public static byte[] LoadResBytes(this ResourceManager primary, string key)
+        public static byte[] LoadResBytes(this System.Resources.ResourceManager primary, string key)
         {
             //try loading from primary source, try loading from global, otherwise return default
             return primary.LoadBytes(key) ?? LoadGlbResBytes(key);
@@ -924,7 +924,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource data from</param>
         /// <param name="key">name of resource you wish to load</param>
         /// <returns>resource data stream loaded from resources</returns>
-        public static UnmanagedMemoryStream LoadResStream(this ResourceManager primary, string key)
+        public static UnmanagedMemoryStream LoadResStream(this System.Resources.ResourceManager primary, string key)
         {
             //try loading from primary source, try loading from global, otherwise return default
             return primary.LoadStream(key) ?? LoadGlbResStream(key);
@@ -939,7 +939,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="state">the image state the resulting image should represent</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Image LoadResImage(this ResourceManager primary, string key, ImageState state, ImageSize size = ImageSize.Small)
+        public static Image LoadResImage(this System.Resources.ResourceManager primary, string key, ImageState state, ImageSize size = ImageSize.Small)
         {
             return primary.LoadResBitmap(key, state, size);
         }
@@ -953,7 +953,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="state">the image state the resulting image should represent</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Bitmap LoadResBitmap(this ResourceManager primary, string key, ImageState state, ImageSize size = ImageSize.Small)
+        public static Bitmap LoadResBitmap(this System.Resources.ResourceManager primary, string key, ImageState state, ImageSize size = ImageSize.Small)
         {
             // For the disabled state the normal bitmap is loaded first and then converted. A null
             // result passes through ConvertBitmap unchanged.
@@ -968,7 +968,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Image LoadResImage(this ResourceManager primary, string key, ImageSize size = ImageSize.Small)
+        public static Image LoadResImage(this System.Resources.ResourceManager primary, string key, ImageSize size = ImageSize.Small)
         {
             return primary.LoadResBitmap(key, size);
         }
@@ -981,7 +981,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Bitmap LoadResBitmap(this ResourceManager primary, string key, ImageSize size = ImageSize.Small)
+        public static Bitmap LoadResBitmap(this System.Resources.ResourceManager primary, string key, ImageSize size = ImageSize.Small)
         {
             // Lookup order: an icon at the requested size, then a bitmap in the primary set, then
             // the global set. LoadResIconBitmap already falls back to a global icon, so a global
@@ -997,7 +997,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Image LoadResImage(this ResourceManager primary, string key, Size size)
+        public static Image LoadResImage(this System.Resources.ResourceManager primary, string key, Size size)
         {
             return primary.LoadResBitmap(key, size);
         }
@@ -1010,7 +1010,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Bitmap LoadResBitmap(this ResourceManager primary, string key, Size size)
+        public static Bitmap LoadResBitmap(this System.Resources.ResourceManager primary, string key, Size size)
         {
             // Same lookup order as the ImageSize overload, using an explicit size.
             return primary.LoadResIconBitmap(key, size) ?? primary.LoadBitmap(key) ?? LoadGlbResBitmap(key, size);
@@ -1023,7 +1023,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource data from</param>
         /// <param name="key">name of resource string you wish to load</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Image LoadResIconImage(this ResourceManager primary, string key)
+        public static Image LoadResIconImage(this System.Resources.ResourceManager primary, string key)
         {
             return primary.LoadResIconBitmap(key);
         }
@@ -1035,7 +1035,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource data from</param>
         /// <param name="key">name of resource string you wish to load</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Bitmap LoadResIconBitmap(this ResourceManager primary, string key)
+        public static Bitmap LoadResIconBitmap(this System.Resources.ResourceManager primary, string key)
         {
             // A primary icon is converted at its own size; a global icon is used only when the
             // primary set has none.
@@ -1058,7 +1058,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Image LoadResIconImage(this ResourceManager primary, string key, ImageSize size)
+        public static Image LoadResIconImage(this System.Resources.ResourceManager primary, string key, ImageSize size)
         {
             return primary.LoadResIconBitmap(key, size);
         }
@@ -1071,7 +1071,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Bitmap LoadResIconBitmap(this ResourceManager primary, string key, ImageSize size)
+        public static Bitmap LoadResIconBitmap(this System.Resources.ResourceManager primary, string key, ImageSize size)
         {
             // The primary icon is tried first, then the global icon with the same key, and both
             // are converted to the requested size.
@@ -1086,7 +1086,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Image LoadResIconImage(this ResourceManager primary, string key, Size size)
+        public static Image LoadResIconImage(this System.Resources.ResourceManager primary, string key, Size size)
         {
             return primary.LoadResIconBitmap(key, size);
         }
@@ -1099,7 +1099,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the image size the requested image must be</param>
         /// <returns>resource image loaded from resources</returns>
-        public static Bitmap LoadResIconBitmap(this ResourceManager primary, string key, Size size)
+        public static Bitmap LoadResIconBitmap(this System.Resources.ResourceManager primary, string key, Size size)
         {
             // Only a global icon is resized here. A primary icon loaded at the size is converted
             // as it comes back.
@@ -1121,7 +1121,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource data from</param>
         /// <param name="key">name of resource string you wish to load</param>
         /// <returns>resource icon loaded from resources</returns>
-        public static Icon LoadResIcon(this ResourceManager primary, string key)
+        public static Icon LoadResIcon(this System.Resources.ResourceManager primary, string key)
         {
             return primary.LoadIcon(key) ?? LoadGlbResIcon(key);
         }
@@ -1134,7 +1134,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the icon size the requested icon must be</param>
         /// <returns>resource icon loaded from resources</returns>
-        public static Icon LoadResIcon(this ResourceManager primary, string key, ImageSize size)
+        public static Icon LoadResIcon(this System.Resources.ResourceManager primary, string key, ImageSize size)
         {
             return primary.LoadIcon(key, size) ?? LoadGlbResIcon(key, size);
         }
@@ -1147,7 +1147,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">name of resource string you wish to load</param>
         /// <param name="size">the icon size the requested icon must be</param>
         /// <returns>resource icon loaded from resources</returns>
-        public static Icon LoadResIcon(this ResourceManager primary, string key, Size size)
+        public static Icon LoadResIcon(this System.Resources.ResourceManager primary, string key, Size size)
         {
             return primary.LoadIcon(key, size) ?? LoadGlbResIcon(key, size);
         }
@@ -1159,7 +1159,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource data from</param>
         /// <param name="key">name of resource string you wish to load</param>
         /// <returns>resource cursor loaded from resources</returns>
-        public static Cursor LoadResCursor(this ResourceManager primary, string key)
+        public static Cursor LoadResCursor(this System.Resources.ResourceManager primary, string key)
         {
             return primary.LoadCursor(key) ?? LoadGlbResCursor(key);
         }
@@ -1172,7 +1172,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="id">resource id of menu to load</param>
         /// <param name="args">additional formatting arguments</param>
         /// <returns>resource menu string</returns>
-        public static string LoadResMenuString(this ResourceManager primary, int id, params object[] args)
+        public static string LoadResMenuString(this System.Resources.ResourceManager primary, int id, params object[] args)
         {
             var str = primary.LoadMenuString(id, args);
             // An empty string also counts as missing, so an entry left blank in the primary set is
@@ -1188,7 +1188,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource id from</param>
         /// <param name="id">resource id of menu to load</param>
         /// <returns>resource menu string</returns>
-        public static string LoadResMenuString(this ResourceManager primary, int id)
+        public static string LoadResMenuString(this System.Resources.ResourceManager primary, int id)
         {
             var str = primary.LoadMenuString(id);
             if (string.IsNullOrEmpty(str)) { str = LoadGlbResMenuString(id); }
@@ -1203,7 +1203,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">resource key of menu to load</param>
         /// <param name="id">resource id associated with specifed menu key</param>
         /// <returns>resource menu string</returns>
-        public static string LoadResMenuString(this ResourceManager primary, string key, int id)
+        public static string LoadResMenuString(this System.Resources.ResourceManager primary, string key, int id)
         {
             var str = primary.LoadMenuString(key, id);
             if (string.IsNullOrEmpty(str)) { str = LoadGlbResMenuString(key, id); }
@@ -1219,7 +1219,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="id">resource id associated with specifed menu key</param>
         /// <param name="args">additional formatting arguments</param>
         /// <returns>resource menu string</returns>
-        public static string LoadResMenuString(this ResourceManager primary, string key, int id, params object[] args)
+        public static string LoadResMenuString(this System.Resources.ResourceManager primary, string key, int id, params object[] args)
         {
             var str = primary.LoadMenuString(key, id, args);
             if (string.IsNullOrEmpty(str)) { str = LoadGlbResMenuString(key, id, args); }
@@ -1234,7 +1234,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="id">resource id of string to load</param>
         /// <param name="args">additional formatting arguments</param>
         /// <returns>resource id string loaded from resource of manager</returns>
-        public static string LoadResString(this ResourceManager primary, int id, params object[] args)
+        public static string LoadResString(this System.Resources.ResourceManager primary, int id, params object[] args)
         {
             var str = primary.LoadString(id, args);
             // An empty primary string falls back to the global string as well as a missing one.
@@ -1249,7 +1249,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource id from</param>
         /// <param name="id">resource id of string to load</param>
         /// <returns>resource id string loaded from resource of manager</returns>
-        public static string LoadResString(this ResourceManager primary, int id)
+        public static string LoadResString(this System.Resources.ResourceManager primary, int id)
         {
             var str = primary.LoadString(id);
             if (string.IsNullOrEmpty(str)) { str = LoadGlbResString(id); }
@@ -1264,7 +1264,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="key">resource key of string to load</param>
         /// <param name="args">additional formatting arguments</param>
         /// <returns>resource key string loaded from resource of manager</returns>
-        public static string LoadResString(this ResourceManager primary, string key, params object[] args)
+        public static string LoadResString(this System.Resources.ResourceManager primary, string key, params object[] args)
         {
             var str = primary.LoadString(key, args);
             if (string.IsNullOrEmpty(str)) { str = LoadGlbResString(key, args); }
@@ -1278,7 +1278,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource key from</param>
         /// <param name="key">resource key of string to load</param>
         /// <returns>resource key string loaded from resource of manager</returns>
-        public static string LoadResString(this ResourceManager primary, string key)
+        public static string LoadResString(this System.Resources.ResourceManager primary, string key)
         {
             var str = primary.LoadString(key);
             if (string.IsNullOrEmpty(str)) { str = LoadGlbResString(key); }
@@ -1292,7 +1292,7 @@ namespace ObteTo.Gdm.Resources
         /// <param name="primary">primary resource manager to load resource key from</param>
         /// <param name="key">resource key of object to load</param>
         /// <returns>resource object loaded from resource of manager</returns>
-        public static object LoadResObject(this ResourceManager primary, string key)
+        public static object LoadResObject(this System.Resources.ResourceManager primary, string key)
         {
             return primary.LoadObject(key) ?? LoadGlbResObject(key);
         }
