@@ -249,7 +249,7 @@ namespace ObteTo.DataLibrary
         ///     Determines if a security is read only withing the database.
         /// </summary>
         [XmlIgnore]
-        public bool ReadOnly => !Permission.HasFlag(Permission.W);
+        public bool ReadOnly => !Permission.HasFlag(Permission.Write);
 
         /// <summary>
         ///     A unique model URI

@@ -141,15 +141,15 @@ namespace ObteTo.DataLibrary
             // the ordering must stay consistent for any pair.
             switch (SortBy)
             {
-                case SortByMethod.BaseType:
+                case SortByMethod.BaseTypeId:
                     return x.BaseType.CompareTo(y.BaseType);
 
                 // This branch orders by the fragment of ModelUri, not by the ModelName property;
                 // the default branch is the one that uses ModelName.
-                case SortByMethod.ModelName:
+                case SortByMethod.DisplayName:
                     return string.Compare(x.ModelUri.GetFragment(), y.ModelUri.GetFragment(), StringComparison.OrdinalIgnoreCase);
 
-                case SortByMethod.ModelUri:
+                case SortByMethod.Uri:
                     // The whole ModelUri is compared here, so items that share a fragment but
                     // differ earlier in the address are kept apart.
                     return string.Compare(x.ModelUri, y.ModelUri, StringComparison.OrdinalIgnoreCase);
@@ -188,7 +188,7 @@ namespace ObteTo.DataLibrary
             // later items.
             switch (findBy)
             {
-                case FindByMethod.ModelName0:
+                case FindByMethod.Name:
                     // Convert.ToString turns a null expression into an empty string, so null looks
                     // for an item whose ModelName compares equal to empty.
                     return this.FirstOrDefault(p => string.Compare(p.ModelName, Convert.ToString(expression), ignoreCase) == 0);
@@ -202,7 +202,7 @@ namespace ObteTo.DataLibrary
                 default:
                     // Any other FindByMethod is redirected once to Uri or ModelName0, both handled
                     // above, so the recursion always ends after one step.
-                    return Find(expression, Convert.ToString(expression).IsUri() ? FindByMethod.Uri : FindByMethod.ModelName0, excludeId, ignoreCase);
+                    return Find(expression, Convert.ToString(expression).IsUri() ? FindByMethod.Uri : FindByMethod.Name, excludeId, ignoreCase);
             }
         }
 

@@ -165,7 +165,7 @@ namespace ObteTo.DataLibrary
 
         public virtual BooleanVector Rescale(string to, RescalingOption options = RescalingOption.None)
         {
-            return Rescale(new RangeUri(to, RangeKind.Point), options);
+            return Rescale(new RangeUri(to, RangeKind.Vector), options);
         }
         public virtual BooleanVector Rescale(RangeUri to, RescalingOption options = RescalingOption.None)
         {
@@ -543,7 +543,7 @@ namespace ObteTo.DataLibrary
 
         public virtual bool Initialize(string rangeUri)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.Point), new bool[] { });
+            return Initialize(new RangeUri(rangeUri, RangeKind.Vector), new bool[] { });
         }
         public virtual bool Initialize(RangeUri rangeUri)
         {
@@ -551,7 +551,7 @@ namespace ObteTo.DataLibrary
         }
         public virtual bool Initialize(string rangeUri, IEnumerable<bool> values)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.Point), values);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Vector), values);
         }
         public virtual bool Initialize(RangeUri rangeUri, IEnumerable<bool> values)
         {

@@ -123,7 +123,6 @@ namespace ObteTo.DataLibrary
         switch (gd.BaseType)
         {
           case BaseType.SparseNumericSeries:
-          case BaseType.NamedSparseNumericSeries:
             {
               idx2 = gd.SparseNumericSeries.Indexes;
               break;
@@ -175,7 +174,6 @@ namespace ObteTo.DataLibrary
           switch (gd.BaseType)
           {
             case BaseType.SparseNumericSeries:
-            case BaseType.NamedSparseNumericSeries:
               {
                 idx = gd.SparseNumericSeries.Indexes;
                 break;
@@ -508,7 +506,7 @@ namespace ObteTo.DataLibrary
     {
       // Only items typed as Exception that also carry one are turned into event args.
       return list
-        .Where(gd => gd.BaseType == BaseType.Exception && gd.HasException)
+        .Where(gd => gd.BaseType == BaseType.None && gd.HasException)
         .Select(gd => new ExceptionEventArgs(gd.Exception))
         ;
     }
@@ -925,7 +923,7 @@ namespace ObteTo.DataLibrary
     public static void FillSampleValues(this StructuredSeriesColumn column, int size)
     {
       // Index column as date
-      if (column.BaseType == BaseType.DateColumn && column.ColumnType == StructureColumnType.Index)
+      if (column.BaseType == BaseType.DateTime && column.ColumnType == StructureColumnType.Index)
       {
         if (column.IndexColumn == null)
           column.IndexColumn = new StructureDateColumn();
@@ -941,7 +939,7 @@ namespace ObteTo.DataLibrary
       // Value columns
       switch (column.BaseType)
       {
-        case BaseType.NumericColumn:
+        case BaseType.Numeric:
           if (column.NumericColumn == null)
             column.NumericColumn = new StructureNumericColumn();
           // A numeric column marked as Status gets encoded status values instead of plain numbers.
@@ -950,17 +948,17 @@ namespace ObteTo.DataLibrary
           else
             column.NumericColumn.FillSampleValues(size);
           break;
-        case BaseType.DateColumn:
+        case BaseType.DateTime:
           if (column.DateColumn == null)
             column.DateColumn = new StructureDateColumn();
           column.DateColumn.FillSampleValues(size);
           break;
-        case BaseType.StringColumn:
+        case BaseType.String:
           if (column.StringColumn == null)
             column.StringColumn = new StructureStringColumn();
           column.StringColumn.FillSampleValues(size);
           break;
-        case BaseType.BooleanColumn:
+        case BaseType.Boolean:
           if (column.BooleanColumn == null)
             column.BooleanColumn = new StructureBooleanColumn();
           column.BooleanColumn.FillSampleValues(size);
@@ -1073,7 +1071,7 @@ namespace ObteTo.DataLibrary
       range.FromDate = la[0];
       range.ToDate = la[la.Count - 1];
       // The narrowed range is merged with that literal before it is turned into the series uri.
-      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.MergeAll).GetUri();
+      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.All).GetUri();
     }
 
     /// <summary>
@@ -1108,7 +1106,7 @@ namespace ObteTo.DataLibrary
       // The passed range is changed to the first and last kept dates.
       range.FromDate = la[0];
       range.ToDate = la[la.Count - 1];
-      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.MergeAll).GetUri();
+      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.All).GetUri();
     }
 
     /// <summary>
@@ -1147,7 +1145,7 @@ namespace ObteTo.DataLibrary
       // original range.
       range.FromDate = la[0];
       range.ToDate = la[la.Count - 1];
-      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.MergeAll).GetUri();
+      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.All).GetUri();
     }
 
     /// <summary>
@@ -1181,7 +1179,7 @@ namespace ObteTo.DataLibrary
       series.Data = ld.ToArray();
       range.FromDate = la[0];
       range.ToDate = la[la.Count - 1];
-      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.MergeAll).GetUri();
+      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.All).GetUri();
     }
 
     /// <summary>
@@ -1216,7 +1214,7 @@ namespace ObteTo.DataLibrary
       // As in the other sparse fills, the caller's range ends up trimmed to the kept dates.
       range.FromDate = la[0];
       range.ToDate = la[la.Count - 1];
-      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.MergeAll).GetUri();
+      series.RangeUri = range.Merge("range://Q:1/default", RangeMergeOption.All).GetUri();
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ namespace ObteTo.DataLibrary
     [ClassInterface(ClassInterfaceType.None)]
     [DataContract]
     [XmlType("NormeZaProperty", Namespace = "java:com.lorvidex.data")]
-    public class DataProperty : IEntity<DataProperty>, _DataProperty
+    public class DataProperty : IEntity<DataProperty>, IPropertyItem, _DataProperty
     {
         #region Private Fields
 
@@ -249,7 +249,7 @@ namespace ObteTo.DataLibrary
         {
             // The type is fixed at DataProperty, and setters on the writable interfaces discard
             // what they are given.
-            get { return (int)BaseType.DataProperty; }
+            get { return (int)BaseType.String; }
         }
 
         #endregion
@@ -258,7 +258,7 @@ namespace ObteTo.DataLibrary
 
         int IPropertyItem.TypeId
         {
-            get { return (int)BaseType.DataProperty; }
+            get { return (int)BaseType.String; }
             set { } // do nothing
         }
 
@@ -268,7 +268,7 @@ namespace ObteTo.DataLibrary
 
         BaseType IReadOnlyPropertyItem.Type
         {
-            get { return BaseType.DataProperty; }
+            get { return BaseType.String; }
         }
 
         #endregion
@@ -277,7 +277,7 @@ namespace ObteTo.DataLibrary
 
         BaseType IPropertyItem.Type
         {
-            get { return BaseType.DataProperty; }
+            get { return BaseType.String; }
             set { } // do nothing
         }
 

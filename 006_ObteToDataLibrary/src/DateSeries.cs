@@ -185,7 +185,7 @@ namespace ObteTo.DataLibrary
         /// <param name="options">Rescaling options. Set the appropriate flag if rescaling a native series to its parent.</param>
         public virtual DateSeries Rescale(string to, RescalingOption options = RescalingOption.None)
         {
-            return Rescale(new RangeUri(to, RangeKind.OneElement), options);
+            return Rescale(new RangeUri(to, RangeKind.Series), options);
         }
 
         /// <summary>Converts a series to a specific range/scale and/or elements of a series to a specific frequency.</summary>
@@ -203,7 +203,7 @@ namespace ObteTo.DataLibrary
             // An identical range, or no frequency change over the same dates, needs no rescaling,
             // so a copy is returned.
             if (to.Equals(Range.GetUri()) ||
-                ((to.FrequencyMethod == FrequencyMethod.None) &&
+                ((to.FrequencyMethod == FrequencyMethod.Default) &&
                 (to.FromDate == Range.FromDate && to.ToDate == Range.ToDate)))
             {
                 return Clone();
@@ -641,7 +641,7 @@ namespace ObteTo.DataLibrary
         public virtual bool Initialize(string rangeUri)
         {
             // A string range is parsed as a one-element Range URI.
-            return Initialize(new RangeUri(rangeUri, RangeKind.OneElement), new DateTime[0]);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Series), new DateTime[0]);
         }
 
         public virtual bool Initialize(RangeUri rangeUri)
@@ -651,7 +651,7 @@ namespace ObteTo.DataLibrary
 
         public virtual bool Initialize(string rangeUri, IEnumerable<DateTime> values)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.OneElement), values);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Series), values);
         }
 
         public virtual bool Initialize(RangeUri rangeUri, IEnumerable<DateTime> values)

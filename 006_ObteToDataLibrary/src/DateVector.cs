@@ -163,7 +163,7 @@ namespace ObteTo.DataLibrary
 
         public virtual DateVector Rescale(string to, RescalingOption options = RescalingOption.None)
         {
-            return Rescale(new RangeUri(to, RangeKind.Point), options);
+            return Rescale(new RangeUri(to, RangeKind.Vector), options);
         }
         public virtual DateVector Rescale(RangeUri to, RescalingOption options = RescalingOption.None)
         {
@@ -551,7 +551,7 @@ namespace ObteTo.DataLibrary
 
         public virtual bool Initialize(string rangeUri)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.Point), new DateTime[] { });
+            return Initialize(new RangeUri(rangeUri, RangeKind.Vector), new DateTime[] { });
         }
         public virtual bool Initialize(RangeUri rangeUri)
         {
@@ -559,7 +559,7 @@ namespace ObteTo.DataLibrary
         }
         public virtual bool Initialize(string rangeUri, IEnumerable<DateTime> values)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.Point), values);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Vector), values);
         }
         public virtual bool Initialize(RangeUri rangeUri, IEnumerable<DateTime> values)
         {

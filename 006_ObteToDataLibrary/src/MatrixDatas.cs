@@ -85,13 +85,13 @@ namespace ObteTo.DataLibrary
                     num = x.BaseType.CompareTo(y.BaseType);
                     break;
                 default:
-                    if (base.SortBy == SortByMethod.AliasUri)
+                    if (base.SortBy == SortByMethod.DisplayName)
                     {
                         // Only fragment 0 of each ModelUri is compared, so items that share that
                         // fragment count as equal in this order.
                         num = string.Compare(UriBase.GetFragment(x.ModelUri, 0), UriBase.GetFragment(y.ModelUri, 0), StringComparison.OrdinalIgnoreCase);
                     }
-                    else if (base.SortBy == SortByMethod.ModelUri)
+                    else if (base.SortBy == SortByMethod.Uri)
                     {
                         num = string.Compare(x.ModelUri, y.ModelUri, StringComparison.OrdinalIgnoreCase);
                     }

@@ -72,19 +72,15 @@ namespace ObteTo.DataLibrary
 			// null slot, return null.
 			switch (_BaseType)
 			{
-				case (BaseType.Numeric):
-				case (BaseType.NumericInt64):
-				case (BaseType.Status):
-				case (BaseType.StatusInfo):
+				case (BaseType.NumericSeries):
 					return _NumericSeries?.ToDataTable();
-				case (BaseType.String):
+				case (BaseType.StringSeries):
 					return _StringSeries?.ToDataTable();
-				case (BaseType.Date):
+				case (BaseType.DateSeries):
 					return _DateSeries?.ToDataTable();
-				case (BaseType.Boolean):
+				case (BaseType.BooleanSeries):
 					return _BooleanSeries?.ToDataTable();
 				case (BaseType.NumericVector):
-				case (BaseType.NumericVectorInt64):
 					return _NumericVector?.ToDataTable();
 				case (BaseType.StringVector):
 					return _StringVector?.ToDataTable();
@@ -93,19 +89,16 @@ namespace ObteTo.DataLibrary
 				case (BaseType.BooleanVector):
 					return _BooleanVector?.ToDataTable();
 				case (BaseType.StructuredSeries):
-				case (BaseType.PublicationSeries):
-				case (BaseType.ChainedSeries):
 					return _StructuredSeries?.ToDataTable();
-				case (BaseType.Segmented):
+				case (BaseType.AggregatedCurve):
 					return _AggregatedCurveData?.ToDataTable();
-				case (BaseType.SparseNumeric):
-				case (BaseType.SparseNumericInt64):
+				case (BaseType.SparseNumericSeries):
 					return _SparseNumericSeries?.ToDataTable();
-				case (BaseType.SparseString):
+				case (BaseType.SparseStringSeries):
 					return _SparseStringSeries?.ToDataTable();
-				case (BaseType.SparseDate):
+				case (BaseType.SparseDateSeries):
 					return _SparseDateSeries?.ToDataTable();
-				case (BaseType.SparseBoolean):
+				case (BaseType.SparseBooleanSeries):
 					return _SparseBooleanSeries?.ToDataTable();
 				case (BaseType.Matrix):
 					return _MatrixData?.ToDataTable();
@@ -329,7 +322,19 @@ namespace ObteTo.DataLibrary
 		#region READ-WRITE - DATA STRUCTURE
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		public NumericSeries NumericSeries { get { return _NumericSeries; } }
+		public NumericSeries NumericSeries
+		{
+			get { return _NumericSeries; }
+			set
+			{
+				if (value != null)
+				{
+					Reset();
+					_BaseType = BaseType.NumericSeries;
+				}
+				_NumericSeries = value;
+			}
+		}
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
@@ -345,7 +350,7 @@ namespace ObteTo.DataLibrary
 				if (value != null)
 				{
 					Reset();
-					_BaseType = BaseType.String;
+					_BaseType = BaseType.StringSeries;
 				}
 				_StringSeries = value;
 			}
@@ -361,7 +366,7 @@ namespace ObteTo.DataLibrary
 				if (value != null)
 				{
 					Reset();
-					_BaseType = BaseType.Date;
+					_BaseType = BaseType.DateSeries;
 				}
 				_DateSeries = value;
 			}
@@ -377,7 +382,7 @@ namespace ObteTo.DataLibrary
 				if (value != null)
 				{
 					Reset();
-					_BaseType = BaseType.Boolean;
+					_BaseType = BaseType.BooleanSeries;
 				}
 				_BooleanSeries = value;
 			}
@@ -489,7 +494,7 @@ namespace ObteTo.DataLibrary
 				if (value != null)
 				{
 					Reset();
-					_BaseType = BaseType.Segmented;
+					_BaseType = BaseType.AggregatedCurve;
 				}
 				_AggregatedCurveData = value;
 			}
@@ -523,7 +528,7 @@ namespace ObteTo.DataLibrary
 					Reset();
 					// The Int64 variant is kept when the incoming series declares it; any other
 					// declared type is stored as SparseNumeric.
-					_BaseType = value.BaseType.EqualsAny(new[] { BaseType.SparseNumeric, BaseType.SparseNumericInt64 }) ? value.BaseType : BaseType.SparseNumeric;
+					_BaseType = value.BaseType.EqualsAny(new[] { BaseType.SparseNumericSeries }) ? value.BaseType : BaseType.SparseNumericSeries;
 				}
 				_SparseNumericSeries = value;
 			}
@@ -539,7 +544,7 @@ namespace ObteTo.DataLibrary
 				if (value != null)
 				{
 					Reset();
-					_BaseType = BaseType.SparseString;
+					_BaseType = BaseType.SparseStringSeries;
 				}
 				_SparseStringSeries = value;
 			}
@@ -555,7 +560,7 @@ namespace ObteTo.DataLibrary
 				if (value != null)
 				{
 					Reset();
-					_BaseType = BaseType.SparseDate;
+					_BaseType = BaseType.SparseDateSeries;
 				}
 				_SparseDateSeries = value;
 			}
@@ -571,7 +576,7 @@ namespace ObteTo.DataLibrary
 				if (value != null)
 				{
 					Reset();
-					_BaseType = BaseType.SparseBoolean;
+					_BaseType = BaseType.SparseBooleanSeries;
 				}
 				_SparseBooleanSeries = value;
 			}
@@ -652,19 +657,15 @@ namespace ObteTo.DataLibrary
 				// or a kind whose slot is null, counts as 0.
 				switch (_BaseType)
 				{
-					case (BaseType.Numeric):
-					case (BaseType.NumericInt64):
-					case (BaseType.Status):
-					case (BaseType.StatusInfo):
+					case (BaseType.NumericSeries):
 						return _NumericSeries?.Size ?? 0;
-					case (BaseType.String):
+					case (BaseType.StringSeries):
 						return _StringSeries?.Size ?? 0;
-					case (BaseType.Date):
+					case (BaseType.DateSeries):
 						return _DateSeries?.Size ?? 0;
-					case (BaseType.Boolean):
+					case (BaseType.BooleanSeries):
 						return _BooleanSeries?.Size ?? 0;
 					case (BaseType.NumericVector):
-					case (BaseType.NumericVectorInt64):
 						return _NumericVector?.Size ?? 0;
 					case (BaseType.StringVector):
 						return _StringVector?.Size ?? 0;
@@ -677,19 +678,16 @@ namespace ObteTo.DataLibrary
 					case (BaseType.Matrix):
 						return _MatrixData?.Size ?? 0;
 					case (BaseType.StructuredSeries):
-					case (BaseType.PublicationSeries):
-					case (BaseType.ChainedSeries):
 						return _StructuredSeries?.Size ?? 0;
-					case (BaseType.Segmented):
+					case (BaseType.AggregatedCurve):
 						return _AggregatedCurveData?.Size ?? 0;
-					case (BaseType.SparseNumeric):
-					case (BaseType.SparseNumericInt64):
+					case (BaseType.SparseNumericSeries):
 						return _SparseNumericSeries?.Size ?? 0;
-					case (BaseType.SparseString):
+					case (BaseType.SparseStringSeries):
 						return _SparseStringSeries?.Size ?? 0;
-					case (BaseType.SparseDate):
+					case (BaseType.SparseDateSeries):
 						return _SparseDateSeries?.Size ?? 0;
-					case (BaseType.SparseBoolean):
+					case (BaseType.SparseBooleanSeries):
 						return _SparseBooleanSeries?.Size ?? 0;
 				}
 
@@ -716,19 +714,15 @@ namespace ObteTo.DataLibrary
 			{
 				switch (_BaseType)
 				{
-					case (BaseType.Numeric):
-					case (BaseType.NumericInt64):
-					case (BaseType.Status):
-					case (BaseType.StatusInfo):
+					case (BaseType.NumericSeries):
 						return _NumericSeries?.Range.GetUri();
-					case (BaseType.String):
+					case (BaseType.StringSeries):
 						return _StringSeries?.Range.GetUri();
-					case (BaseType.Date):
+					case (BaseType.DateSeries):
 						return _DateSeries?.Range.GetUri();
-					case (BaseType.Boolean):
+					case (BaseType.BooleanSeries):
 						return _BooleanSeries?.Range.GetUri();
 					case (BaseType.NumericVector):
-					case (BaseType.NumericVectorInt64):
 						return _NumericVector?.Range.GetUri();
 					case (BaseType.StringVector):
 						return _StringVector?.Range.GetUri();
@@ -737,17 +731,14 @@ namespace ObteTo.DataLibrary
 					case (BaseType.BooleanVector):
 						return _BooleanVector?.Range.GetUri();
 					case (BaseType.StructuredSeries):
-					case (BaseType.PublicationSeries):
-					case (BaseType.ChainedSeries):
 						return _StructuredSeries?.Range.GetUri();
-					case (BaseType.SparseNumeric):
-					case (BaseType.SparseNumericInt64):
+					case (BaseType.SparseNumericSeries):
 						return _SparseNumericSeries?.Range.GetUri();
-					case (BaseType.SparseString):
+					case (BaseType.SparseStringSeries):
 						return _SparseStringSeries?.Range.GetUri();
-					case (BaseType.SparseDate):
+					case (BaseType.SparseDateSeries):
 						return _SparseDateSeries?.Range.GetUri();
-					case (BaseType.SparseBoolean):
+					case (BaseType.SparseBooleanSeries):
 						return _SparseBooleanSeries?.Range.GetUri();
 				}
 
@@ -767,19 +758,15 @@ namespace ObteTo.DataLibrary
 			{
 				switch (_BaseType)
 				{
-					case (BaseType.Numeric):
-					case (BaseType.NumericInt64):
-					case (BaseType.Status):
-					case (BaseType.StatusInfo):
+					case (BaseType.NumericSeries):
 						return _NumericSeries?.Range;
-					case (BaseType.String):
+					case (BaseType.StringSeries):
 						return _StringSeries?.Range;
-					case (BaseType.Date):
+					case (BaseType.DateSeries):
 						return _DateSeries?.Range;
-					case (BaseType.Boolean):
+					case (BaseType.BooleanSeries):
 						return _BooleanSeries?.Range;
 					case (BaseType.NumericVector):
-					case (BaseType.NumericVectorInt64):
 						return _NumericVector?.Range;
 					case (BaseType.StringVector):
 						return _StringVector?.Range;
@@ -788,17 +775,14 @@ namespace ObteTo.DataLibrary
 					case (BaseType.BooleanVector):
 						return _BooleanVector?.Range;
 					case (BaseType.StructuredSeries):
-					case (BaseType.PublicationSeries):
-					case (BaseType.ChainedSeries):
 						return _StructuredSeries?.Range;
-					case (BaseType.SparseNumeric):
-					case (BaseType.SparseNumericInt64):
+					case (BaseType.SparseNumericSeries):
 						return _SparseNumericSeries?.Range;
-					case (BaseType.SparseString):
+					case (BaseType.SparseStringSeries):
 						return _SparseStringSeries?.Range;
-					case (BaseType.SparseDate):
+					case (BaseType.SparseDateSeries):
 						return _SparseDateSeries?.Range;
-					case (BaseType.SparseBoolean):
+					case (BaseType.SparseBooleanSeries):
 						return _SparseBooleanSeries?.Range;
 				}
 
@@ -818,23 +802,19 @@ namespace ObteTo.DataLibrary
 			{
 				switch (_BaseType)
 				{
-					case (BaseType.Numeric):
-					case (BaseType.NumericInt64):
-					case (BaseType.Status):
-					case (BaseType.StatusInfo):
+					case (BaseType.NumericSeries):
 						if (_NumericSeries != null) return _NumericSeries.Properties;
 						break;
-					case (BaseType.String):
+					case (BaseType.StringSeries):
 						if (_StringSeries != null) return _StringSeries.Properties;
 						break;
-					case (BaseType.Date):
+					case (BaseType.DateSeries):
 						if (_DateSeries != null) return _DateSeries.Properties;
 						break;
-					case (BaseType.Boolean):
+					case (BaseType.BooleanSeries):
 						if (_BooleanSeries != null) return _BooleanSeries.Properties;
 						break;
 					case (BaseType.NumericVector):
-					case (BaseType.NumericVectorInt64):
 						if (_NumericVector != null) return _NumericVector.Properties;
 						break;
 					case (BaseType.StringVector):
@@ -853,24 +833,21 @@ namespace ObteTo.DataLibrary
 						if (_MatrixData != null) return _MatrixData.Properties;
 						break;
 					case (BaseType.StructuredSeries):
-					case (BaseType.PublicationSeries):
-					case (BaseType.ChainedSeries):
 						if (_StructuredSeries != null) return _StructuredSeries.Properties;
 						break;
-					case (BaseType.Segmented):
+					case (BaseType.AggregatedCurve):
 						if (_AggregatedCurveData != null) return _AggregatedCurveData.Properties;
 						break;
-					case (BaseType.SparseNumeric):
-					case (BaseType.SparseNumericInt64):
+					case (BaseType.SparseNumericSeries):
 						if (_SparseNumericSeries != null) return _SparseNumericSeries.Properties;
 						break;
-					case (BaseType.SparseString):
+					case (BaseType.SparseStringSeries):
 						if (_SparseStringSeries != null) return _SparseStringSeries.Properties;
 						break;
-					case (BaseType.SparseDate):
+					case (BaseType.SparseDateSeries):
 						if (_SparseDateSeries != null) return _SparseDateSeries.Properties;
 						break;
-					case (BaseType.SparseBoolean):
+					case (BaseType.SparseBooleanSeries):
 						if (_SparseBooleanSeries != null) return _SparseBooleanSeries.Properties;
 						break;
 				}
@@ -894,19 +871,15 @@ namespace ObteTo.DataLibrary
 			{
 				switch (_BaseType)
 				{
-					case (BaseType.Numeric):
-					case (BaseType.NumericInt64):
-					case (BaseType.Status):
-					case (BaseType.StatusInfo):
+					case (BaseType.NumericSeries):
 						return _NumericSeries != null && _NumericSeries.HasProperties;
-					case (BaseType.String):
+					case (BaseType.StringSeries):
 						return _StringSeries != null && _StringSeries.HasProperties;
-					case (BaseType.Date):
+					case (BaseType.DateSeries):
 						return _DateSeries != null && _DateSeries.HasProperties;
-					case (BaseType.Boolean):
+					case (BaseType.BooleanSeries):
 						return _BooleanSeries != null && _BooleanSeries.HasProperties;
 					case (BaseType.NumericVector):
-					case (BaseType.NumericVectorInt64):
 						return _NumericVector != null && _NumericVector.HasProperties;
 					case (BaseType.StringVector):
 						return _StringVector != null && _StringVector.HasProperties;
@@ -919,19 +892,16 @@ namespace ObteTo.DataLibrary
 					case (BaseType.Matrix):
 						return _MatrixData != null && _MatrixData.HasProperties;
 					case (BaseType.StructuredSeries):
-					case (BaseType.PublicationSeries):
-					case (BaseType.ChainedSeries):
 						return _StructuredSeries != null && _StructuredSeries.HasProperties;
-					case (BaseType.Segmented):
+					case (BaseType.AggregatedCurve):
 						return _AggregatedCurveData != null && _AggregatedCurveData.HasProperties;
-					case (BaseType.SparseNumeric):
-					case (BaseType.SparseNumericInt64):
+					case (BaseType.SparseNumericSeries):
 						return _SparseNumericSeries != null && _SparseNumericSeries.HasProperties;
-					case (BaseType.SparseString):
+					case (BaseType.SparseStringSeries):
 						return _SparseStringSeries != null && _SparseStringSeries.HasProperties;
-					case (BaseType.SparseDate):
+					case (BaseType.SparseDateSeries):
 						return _SparseDateSeries != null && _SparseDateSeries.HasProperties;
-					case (BaseType.SparseBoolean):
+					case (BaseType.SparseBooleanSeries):
 						return _SparseBooleanSeries != null && _SparseBooleanSeries.HasProperties;
 				}
 
@@ -953,27 +923,23 @@ namespace ObteTo.DataLibrary
 			// whenever either side lacks the matching payload, even if both are empty.
 			switch (normeZa.BaseType)
 			{
-				case (BaseType.Numeric):
-				case (BaseType.NumericInt64):
-				case (BaseType.Status):
-				case (BaseType.StatusInfo):
+				case (BaseType.NumericSeries):
 					if (_NumericSeries != null && normeZa.NumericSeries != null)
 						return _NumericSeries.IsComparable(normeZa.NumericSeries);
 					break;
-				case (BaseType.String):
+				case (BaseType.StringSeries):
 					if (_StringSeries != null && normeZa.StringSeries != null)
 						return _StringSeries.IsComparable(normeZa.StringSeries);
 					break;
-				case (BaseType.Date):
+				case (BaseType.DateSeries):
 					if (_DateSeries != null && normeZa.DateSeries != null)
 						return _DateSeries.IsComparable(normeZa.DateSeries);
 					break;
-				case (BaseType.Boolean):
+				case (BaseType.BooleanSeries):
 					if (_BooleanSeries != null && normeZa.BooleanSeries != null)
 						return _BooleanSeries.IsComparable(normeZa.BooleanSeries);
 					break;
 				case (BaseType.NumericVector):
-				case (BaseType.NumericVectorInt64):
 					if (_NumericVector != null && normeZa.NumericVector != null)
 						return _NumericVector.IsComparable(normeZa.NumericVector);
 					break;
@@ -998,29 +964,26 @@ namespace ObteTo.DataLibrary
 						return _MatrixData.IsComparable(normeZa.MatrixData);
 					break;
 				case (BaseType.StructuredSeries):
-				case (BaseType.PublicationSeries):
-				case (BaseType.ChainedSeries):
 					if (_StructuredSeries != null && normeZa.StructuredSeries != null)
 						return _StructuredSeries.IsComparable(normeZa.StructuredSeries);
 					break;
-				case (BaseType.Segmented):
+				case (BaseType.AggregatedCurve):
 					if (_AggregatedCurveData != null && normeZa.AggregatedCurveData != null)
 						return _AggregatedCurveData.IsComparable(normeZa.AggregatedCurveData);
 					break;
-				case (BaseType.SparseNumeric):
-				case (BaseType.SparseNumericInt64):
+				case (BaseType.SparseNumericSeries):
 					if (_SparseNumericSeries != null && normeZa.SparseNumericSeries != null)
 						return _SparseNumericSeries.IsComparable(normeZa.SparseNumericSeries);
 					break;
-				case (BaseType.SparseString):
+				case (BaseType.SparseStringSeries):
 					if (_SparseStringSeries != null && normeZa.SparseStringSeries != null)
 						return _SparseStringSeries.IsComparable(normeZa.SparseStringSeries);
 					break;
-				case (BaseType.SparseDate):
+				case (BaseType.SparseDateSeries):
 					if (_SparseDateSeries != null && normeZa.SparseDateSeries != null)
 						return _SparseDateSeries.IsComparable(normeZa.SparseDateSeries);
 					break;
-				case (BaseType.SparseBoolean):
+				case (BaseType.SparseBooleanSeries):
 					if (_SparseBooleanSeries != null && normeZa.SparseBooleanSeries != null)
 						return _SparseBooleanSeries.IsComparable(normeZa.SparseBooleanSeries);
 					break;
@@ -1040,27 +1003,23 @@ namespace ObteTo.DataLibrary
 			// on either side gives false.
 			switch (normeZa.BaseType)
 			{
-				case (BaseType.Numeric):
-				case (BaseType.NumericInt64):
-				case (BaseType.Status):
-				case (BaseType.StatusInfo):
+				case (BaseType.NumericSeries):
 					if (_NumericSeries != null && normeZa.NumericSeries != null)
 						return _NumericSeries.SequenceEquals(normeZa.NumericSeries);
 					break;
-				case (BaseType.String):
+				case (BaseType.StringSeries):
 					if (_StringSeries != null && normeZa.StringSeries != null)
 						return _StringSeries.SequenceEquals(normeZa.StringSeries);
 					break;
-				case (BaseType.Date):
+				case (BaseType.DateSeries):
 					if (_DateSeries != null && normeZa.DateSeries != null)
 						return _DateSeries.SequenceEquals(normeZa.DateSeries);
 					break;
-				case (BaseType.Boolean):
+				case (BaseType.BooleanSeries):
 					if (_BooleanSeries != null && normeZa.BooleanSeries != null)
 						return _BooleanSeries.SequenceEquals(normeZa.BooleanSeries);
 					break;
 				case (BaseType.NumericVector):
-				case (BaseType.NumericVectorInt64):
 					if (_NumericVector != null && normeZa.NumericVector != null)
 						return _NumericVector.SequenceEquals(normeZa.NumericVector);
 					break;
@@ -1085,29 +1044,26 @@ namespace ObteTo.DataLibrary
 						return _MatrixData.SequenceEquals(normeZa.MatrixData);
 					break;
 				case (BaseType.StructuredSeries):
-				case (BaseType.PublicationSeries):
-				case (BaseType.ChainedSeries):
 					if (_StructuredSeries != null && normeZa.StructuredSeries != null)
 						return _StructuredSeries.SequenceEquals(normeZa.StructuredSeries);
 					break;
-				case (BaseType.Segmented):
+				case (BaseType.AggregatedCurve):
 					if (_AggregatedCurveData != null && normeZa.AggregatedCurveData != null)
 						return _AggregatedCurveData.SequenceEquals(normeZa.AggregatedCurveData);
 					break;
-				case (BaseType.SparseNumeric):
-				case (BaseType.SparseNumericInt64):
+				case (BaseType.SparseNumericSeries):
 					if (_SparseNumericSeries != null && normeZa.SparseNumericSeries != null)
 						return _SparseNumericSeries.SequenceEquals(normeZa.SparseNumericSeries);
 					break;
-				case (BaseType.SparseString):
+				case (BaseType.SparseStringSeries):
 					if (_SparseStringSeries != null && normeZa.SparseStringSeries != null)
 						return _SparseStringSeries.SequenceEquals(normeZa.SparseStringSeries);
 					break;
-				case (BaseType.SparseDate):
+				case (BaseType.SparseDateSeries):
 					if (_SparseDateSeries != null && normeZa.SparseDateSeries != null)
 						return _SparseDateSeries.SequenceEquals(normeZa.SparseDateSeries);
 					break;
-				case (BaseType.SparseBoolean):
+				case (BaseType.SparseBooleanSeries):
 					if (_SparseBooleanSeries != null && normeZa.SparseBooleanSeries != null)
 						return _SparseBooleanSeries.SequenceEquals(normeZa.SparseBooleanSeries);
 					break;
@@ -1123,7 +1079,7 @@ namespace ObteTo.DataLibrary
 		{
 			// Every slot returns to null and BaseType to Empty. Tag is the one field left
 			// untouched, so tagging survives a reset and a reload.
-			_BaseType = BaseType.Empty;
+			_BaseType = BaseType.None;
 			_Exception = null;
 			_Properties = null;
 			_Identities = null;
@@ -1758,23 +1714,19 @@ namespace ObteTo.DataLibrary
 			Reset();
 			switch (baseType)
 			{
-				case (BaseType.Numeric):
-				case (BaseType.NumericInt64):
-				case (BaseType.Status):
-				case (BaseType.StatusInfo):
+				case (BaseType.NumericSeries):
 					NumericSeries = new NumericSeries(range);
 					break;
-				case (BaseType.String):
+				case (BaseType.StringSeries):
 					StringSeries = new StringSeries(range);
 					break;
-				case (BaseType.Date):
+				case (BaseType.DateSeries):
 					DateSeries = new DateSeries(range);
 					break;
-				case (BaseType.Boolean):
+				case (BaseType.BooleanSeries):
 					BooleanSeries = new BooleanSeries(range);
 					break;
 				case (BaseType.NumericVector):
-				case (BaseType.NumericVectorInt64):
 					NumericVector = new NumericVector(range);
 					break;
 				case (BaseType.StringVector):
@@ -1795,24 +1747,21 @@ namespace ObteTo.DataLibrary
 					MatrixData = new MatrixData();
 					break;
 				case (BaseType.StructuredSeries):
-				case (BaseType.PublicationSeries):
-				case (BaseType.ChainedSeries):
 					StructuredSeries = new StructuredSeries();
 					break;
-				case (BaseType.Segmented):
+				case (BaseType.AggregatedCurve):
 					AggregatedCurveData = new AggregatedCurveData();
 					break;
-				case (BaseType.SparseNumeric):
-				case (BaseType.SparseNumericInt64):
+				case (BaseType.SparseNumericSeries):
 					SparseNumericSeries = new SparseNumericSeries(range);
 					break;
-				case (BaseType.SparseString):
+				case (BaseType.SparseStringSeries):
 					SparseStringSeries = new SparseStringSeries(range);
 					break;
-				case (BaseType.SparseDate):
+				case (BaseType.SparseDateSeries):
 					SparseDateSeries = new SparseDateSeries(range);
 					break;
-				case (BaseType.SparseBoolean):
+				case (BaseType.SparseBooleanSeries):
 					SparseBooleanSeries = new SparseBooleanSeries(range);
 					break;
 			}

@@ -29,20 +29,19 @@ namespace ObteTo.DataLibrary
                 DateTime[] dateTimeIndexes = null;
                 switch (sparseData[0].BaseType)
                 {
-                    case BaseType.NumericSparseSeries:
-                    case BaseType.SingleSparseSeries:
+                    case BaseType.SparseNumericSeries:
                         dateTimeIndexes = sparseData[0].SparseNumericSeries.Indexes;
                         break;
 
-                    case BaseType.StringSparseSeries:
+                    case BaseType.SparseStringSeries:
                         dateTimeIndexes = sparseData[0].SparseStringSeries.Indexes;
                         break;
 
-                    case BaseType.DateSparseSeries:
+                    case BaseType.SparseDateSeries:
                         dateTimeIndexes = sparseData[0].SparseDateSeries.Indexes;
                         break;
 
-                    case BaseType.BooleanSparseSeries:
+                    case BaseType.SparseBooleanSeries:
                         dateTimeIndexes = sparseData[0].SparseBooleanSeries.Indexes;
                         break;
 
@@ -67,8 +66,7 @@ namespace ObteTo.DataLibrary
                     {
                         switch (sparseData[v].BaseType)
                         {
-                            case BaseType.NumericSparseSeries:
-                            case BaseType.SingleSparseSeries:
+                            case BaseType.SparseNumericSeries:
                                 var value = sparseData[v].SparseNumericSeries[i];
                                 // Negative infinity is skipped, so the cell stays DBNull rather
                                 // than holding the value; continue moves on to the next item in
@@ -79,15 +77,15 @@ namespace ObteTo.DataLibrary
                                 row[v + 1] = value;
                                 break;
 
-                            case BaseType.StringSparseSeries:
+                            case BaseType.SparseStringSeries:
                                 row[v + 1] = sparseData[v].SparseStringSeries[i];
                                 break;
 
-                            case BaseType.DateSparseSeries:
+                            case BaseType.SparseDateSeries:
                                 row[v + 1] = sparseData[v].SparseDateSeries[i];
                                 break;
 
-                            case BaseType.BooleanSparseSeries:
+                            case BaseType.SparseBooleanSeries:
                                 row[v + 1] = sparseData[v].SparseBooleanSeries[i];
                                 break;
                         }
@@ -127,10 +125,6 @@ namespace ObteTo.DataLibrary
                         switch (series[v].BaseType)
                         {
                             case BaseType.NumericSeries:
-                            case BaseType.SingleSeries:
-                            // Arrays are read through NumericSeries the same way as series.
-                            case BaseType.NumericArray:
-                            case BaseType.SingleArray:
                                 var value = series[v].NumericSeries[i];
                                 if (double.IsNegativeInfinity(value))
                                     continue;
@@ -184,7 +178,6 @@ namespace ObteTo.DataLibrary
                         switch (vectors[v].BaseType)
                         {
                             case BaseType.NumericVector:
-                            case BaseType.SingleVector:
                                 var value = vectors[v].NumericVector[i];
                                 if (double.IsNegativeInfinity(value))
                                     continue;

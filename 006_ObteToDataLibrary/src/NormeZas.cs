@@ -29,7 +29,7 @@ namespace ObteTo.DataLibrary
         #endregion
 
         #region Entities
-        public NormeZa Find(string uri) => Find(uri, FindByMethod.KeyUri);
+        public NormeZa Find(string uri) => Find(uri, FindByMethod.Uri);
 
         /// <summary>
         /// Resolves one item by ModelName or by KeyUri, where a match on either ModelUri or
@@ -40,13 +40,13 @@ namespace ObteTo.DataLibrary
         {
             switch (findBy)
             {
-                case Gdm.Base.FindByMethod.ModelName:
+                case Gdm.Base.FindByMethod.Name:
                     return (
                         from p in this
                         where string.Compare(p.ModelName, Convert.ToString(expression), ignoreCase) == 0
                         select p).FirstOrDefault();
 
-                case Gdm.Base.FindByMethod.KeyUri:
+                case Gdm.Base.FindByMethod.Uri:
                     return (
                         from p in this
                         where
@@ -59,8 +59,8 @@ namespace ObteTo.DataLibrary
                 // ignoreCase are passed on unchanged.
                 default:
                     return Find(expression, Gdm.Base.UriBase.IsUri(Convert.ToString(expression))
-                        ? Gdm.Base.FindByMethod.KeyUri
-                        : Gdm.Base.FindByMethod.ModelName, excludeId, ignoreCase);
+                        ? Gdm.Base.FindByMethod.Uri
+                        : Gdm.Base.FindByMethod.Name, excludeId, ignoreCase);
             }
         }
 
@@ -81,7 +81,7 @@ namespace ObteTo.DataLibrary
             int _result;
             switch (SortBy)
             {
-                case SortByMethod.BaseType:
+                case SortByMethod.BaseTypeId:
                     _result = x.BaseType.CompareTo(y.BaseType);
                     break;
 
@@ -89,11 +89,11 @@ namespace ObteTo.DataLibrary
                     _result = string.Compare(UriBase.GetFragment(x.ModelUri, 0), UriBase.GetFragment(y.ModelUri, 0), StringComparison.OrdinalIgnoreCase);
                     break;
 
-                case SortByMethod.KeyUri:
+                case SortByMethod.Uri:
                     _result = string.Compare(x.ModelUri, y.ModelUri, StringComparison.OrdinalIgnoreCase);
                     break;
 
-                case SortByMethod.Time:
+                case SortByMethod.OnDate:
                     _result = UriBase.GetFragmentAsDateTime(x.ModelUri, 3).Date.CompareTo(UriBase.GetFragmentAsDateTime(y.ModelUri, 3).Date);
                     break;
 

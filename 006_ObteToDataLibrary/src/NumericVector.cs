@@ -164,7 +164,7 @@ namespace ObteTo.DataLibrary
 
         public virtual NumericVector Rescale(String to, RescalingOption options = RescalingOption.None)
         {
-            return Rescale(new RangeUri(to, RangeKind.Index), options);
+            return Rescale(new RangeUri(to, RangeKind.Vector), options);
         }
 
         public virtual NumericVector Rescale(RangeUri to, RescalingOption options = RescalingOption.None)
@@ -618,7 +618,7 @@ namespace ObteTo.DataLibrary
 
         public virtual bool Initialize(String rangeUri)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.Index), new double[0]);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Vector), new double[0]);
         }
 
         public virtual bool Initialize(RangeUri rangeUri)
@@ -628,7 +628,7 @@ namespace ObteTo.DataLibrary
 
         public virtual bool Initialize(String rangeUri, IEnumerable<double> values)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.Index), values);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Vector), values);
         }
 
         public virtual bool Initialize(RangeUri rangeUri, IEnumerable<double> values)

@@ -113,7 +113,7 @@ namespace ObteTo.DataLibrary
 
         /// <inheritdoc />
         [XmlIgnore]
-        public bool ReadOnly => !HasPermission(Permission.WriteSeries);
+        public bool ReadOnly => !HasPermission(Permission.Write);
 
         #endregion
 
@@ -194,7 +194,7 @@ namespace ObteTo.DataLibrary
         public string RangeUri
         {
             get { return _Range.GetUri(); }
-            set { _Range = ObteTo.Gdm.Base.RangeUri.Merge(Properties, value); }
+            set { _Range = ObteTo.Gdm.Base.RangeUri.Merge(Properties, value, RangeKind.Series); }
         }
 
         [XmlIgnore]

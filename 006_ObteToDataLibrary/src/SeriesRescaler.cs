@@ -64,7 +64,7 @@ namespace ObteTo.DataLibrary
         public static NumericSeries Rescale(NumericSeries series, RangeUri toRange, RescalingOption options)
         {
             var fromRange = series.Range.Clone();
-            if (fromRange.FrequencyMethod == toRange.FrequencyMethod || toRange.ScaleMethod == ScaleMethod.Undefined)
+            if (fromRange.FrequencyMethod == toRange.FrequencyMethod || toRange.ScaleMethod == ScaleMethod.Default)
                 return null;
 
             var fromIndexes = fromRange.GetSeriesIndexes();
@@ -312,7 +312,7 @@ namespace ObteTo.DataLibrary
                 {
                     // The merged range covers both spans. Positions are taken from it so old and
                     // new values keep their dates.
-                    var mergedRange = series.Range.Merge(range, RangeMergeOption.MergeRange);
+                    var mergedRange = series.Range.Merge(range, RangeMergeOption.Combine);
 
                     // When the new span lies inside the existing one, the values overwrite Data in
                     // place and the range is unchanged.
@@ -436,7 +436,7 @@ namespace ObteTo.DataLibrary
         public static StringSeries Rescale(StringSeries series, RangeUri toRange, RescalingOption options)
         {
             var fromRange = series.Range.Clone();
-            if (fromRange.FrequencyMethod == toRange.FrequencyMethod || toRange.ScaleMethod == ScaleMethod.Undefined)
+            if (fromRange.FrequencyMethod == toRange.FrequencyMethod || toRange.ScaleMethod == ScaleMethod.Default)
                 return null;
 
             var fromIndexes = fromRange.GetSeriesIndexes();
@@ -632,7 +632,7 @@ namespace ObteTo.DataLibrary
                 if (series.Range.FromDate != range.FromDate ||
                     series.Range.ToDate != range.ToDate)
                 {
-                    var mergedRange = series.Range.Merge(range, RangeMergeOption.MergeRange);
+                    var mergedRange = series.Range.Merge(range, RangeMergeOption.Combine);
 
                     if (series.Range.ContainsRange(range))
                     {
@@ -748,7 +748,7 @@ namespace ObteTo.DataLibrary
         public static DateSeries Rescale(DateSeries series, RangeUri toRange, RescalingOption options)
         {
             var fromRange = series.Range.Clone();
-            if (fromRange.FrequencyMethod == toRange.FrequencyMethod || toRange.ScaleMethod == ScaleMethod.Undefined)
+            if (fromRange.FrequencyMethod == toRange.FrequencyMethod || toRange.ScaleMethod == ScaleMethod.Default)
                 return null;
 
             var fromIndexes = fromRange.GetSeriesIndexes();
@@ -941,7 +941,7 @@ namespace ObteTo.DataLibrary
                 if (series.Range.FromDate != range.FromDate ||
                     series.Range.ToDate != range.ToDate)
                 {
-                    var mergedRange = series.Range.Merge(range, RangeMergeOption.MergeRange);
+                    var mergedRange = series.Range.Merge(range, RangeMergeOption.Combine);
 
                     if (series.Range.ContainsRange(range))
                     {
@@ -1047,7 +1047,7 @@ namespace ObteTo.DataLibrary
         public static BooleanSeries Rescale(BooleanSeries series, RangeUri toRange, RescalingOption options)
         {
             var fromRange = series.Range.Clone();
-            if (fromRange.FrequencyMethod == toRange.FrequencyMethod || toRange.ScaleMethod == ScaleMethod.Undefined)
+            if (fromRange.FrequencyMethod == toRange.FrequencyMethod || toRange.ScaleMethod == ScaleMethod.Default)
                 return null;
 
             var fromIndexes = fromRange.GetSeriesIndexes();
@@ -1236,7 +1236,7 @@ namespace ObteTo.DataLibrary
                 if (series.Range.FromDate != range.FromDate ||
                     series.Range.ToDate != range.ToDate)
                 {
-                    var mergedRange = series.Range.Merge(range, RangeMergeOption.MergeRange);
+                    var mergedRange = series.Range.Merge(range, RangeMergeOption.Combine);
 
                     if (series.Range.ContainsRange(range))
                     {

@@ -555,14 +555,14 @@ namespace ObteTo.DataLibrary
             {
                 // setup the range.
                 var rangeUri = new RangeUri(
-                    FrequencyMethod.Static,
+                    FrequencyMethod.Default,
                     ScaleMethod.None,
                     _Indexes[0],
                     _Indexes[_Indexes.Length - 1]
                     );
 
                 // merge in required items.
-                RangeUri = ((UriBase)rangeUri.Merge("range://Q:1/default", RangeMergeOption.CasePreference)).GetUri();
+                RangeUri = ((UriBase)rangeUri.Merge("range://Q:1/default", RangeMergeOption.Default)).GetUri();
             }
             else
             {
@@ -611,7 +611,7 @@ namespace ObteTo.DataLibrary
         public override bool Initialize(String rangeUri, IEnumerable<bool> values)
         {
             // The string is parsed as a RangeUri of kind Both before the shared overload runs.
-            return Initialize(new RangeUri(rangeUri, RangeKind.Both), values);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Series), values);
         }
 
         /// <summary>
@@ -632,7 +632,7 @@ namespace ObteTo.DataLibrary
             // The indexes are taken from the base class after it has initialized from the range.
             // The same range merge as the index-based Initialize is then applied, so both paths
             // finish with comparable range settings.
-            RangeUri = ((UriBase)Range.Merge("range://Q:1/default", RangeMergeOption.CasePreference)).GetUri();
+            RangeUri = ((UriBase)Range.Merge("range://Q:1/default", RangeMergeOption.Default)).GetUri();
             return true;
         }
 

@@ -528,14 +528,14 @@ namespace ObteTo.DataLibrary
             {
                 // setup the range.
                 var rangeUri = new RangeUri(
-                    FrequencyMethod.Static,
+                    FrequencyMethod.Default,
                     ScaleMethod.None,
                     _Indexes[0],
                     _Indexes[_Indexes.Length - 1]
                     );
 
                 // merge in required items.
-                RangeUri = ((UriBase)rangeUri.Merge("range://Q:1/default", RangeMergeOption.CasePreference)).GetUri();
+                RangeUri = ((UriBase)rangeUri.Merge("range://Q:1/default", RangeMergeOption.Default)).GetUri();
             }
             else
             {
@@ -584,7 +584,7 @@ namespace ObteTo.DataLibrary
         public override bool Initialize(String rangeUri, IEnumerable<DateTime> values)
         {
             // The string is parsed as a RangeUri of kind Both.
-            return Initialize(new RangeUri(rangeUri, RangeKind.Both), values);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Series), values);
         }
 
         /// <summary>
@@ -604,7 +604,7 @@ namespace ObteTo.DataLibrary
             _Indexes = base.GetIndexes();
             // The indexes come from the base class's range initialization. The same default merge
             // as the index-based path is then applied.
-            RangeUri = ((UriBase)Range.Merge("range://Q:1/default", RangeMergeOption.CasePreference)).GetUri();
+            RangeUri = ((UriBase)Range.Merge("range://Q:1/default", RangeMergeOption.Default)).GetUri();
             return true;
         }
 

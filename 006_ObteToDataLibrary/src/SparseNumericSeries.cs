@@ -336,12 +336,12 @@ public class SparseNumericSeries : NumericSeries, IEntity<SparseNumericSeries>, 
     {
       // The range runs from the first to the last element. That matches the earliest and latest
       // date only when the indexes are sorted.
-      var anUri = new RangeUri(FrequencyMethod.Irregular, ScaleMethod.Year,
+      var anUri = new RangeUri(FrequencyMethod.Default, ScaleMethod.None,
         this._Indexes[0], this._Indexes[this._Indexes.Length - 1]);
       RangeUri = anUri.Merge("range://Q:1/default").GetUri();
     }
     else
-      RangeUri = RangeUri.GetDefault();
+      RangeUri = Gdm.Base.RangeUri.GetDefault();
 
     return true;				// Return success response.
   }
@@ -356,7 +356,7 @@ public class SparseNumericSeries : NumericSeries, IEntity<SparseNumericSeries>, 
 
 
 	public override bool Initialize(string rangeUri, IEnumerable<double> values)
-		{ return Initialize(new RangeUri(rangeUri, RangeKind.Time), values); }
+		{ return Initialize(new RangeUri(rangeUri, RangeKind.Series), values); }
 
 
 	/// <summary>

@@ -323,12 +323,12 @@ public class SparseStringSeries : StringSeries, IEntity<SparseStringSeries>, IRe
     {
       // The first and last elements bound the range; they are the earliest and latest dates only
       // if the indexes are sorted.
-      var anUri = new RangeUri(FrequencyMethod.Irregular, ScaleMethod.Year,
+      var anUri = new RangeUri(FrequencyMethod.Default, ScaleMethod.None,
         this._Indexes[0], this._Indexes[this._Indexes.Length - 1]);
       RangeUri = anUri.Merge("range://Q:1/default").GetUri();
     }
     else
-      RangeUri = RangeUri.GetDefault();
+      RangeUri = Gdm.Base.RangeUri.GetDefault();
 
     return true;				// Return success response.
   }
@@ -343,7 +343,7 @@ public class SparseStringSeries : StringSeries, IEntity<SparseStringSeries>, IRe
 
 
 	public override bool Initialize(string rangeUri, IEnumerable<string> values)
-		{ return Initialize(new RangeUri(rangeUri, RangeKind.Time), values); }
+		{ return Initialize(new RangeUri(rangeUri, RangeKind.Series), values); }
 
 
 	/// <summary>

@@ -140,7 +140,7 @@ namespace ObteTo.DataLibrary
             if (!to.HasToDate) { to.ToDate = Range.ToDate; }
             // Return a clone of this one if it's being rescaled to itself.
             if (to.Equals(Range.GetUri()) ||
-                (to.FrequencyMethod == FrequencyMethod.NotApplicable &&
+                (to.FrequencyMethod == FrequencyMethod.Default &&
                  to.FromDate == Range.FromDate && to.ToDate == Range.ToDate))
             {
                 return Clone();

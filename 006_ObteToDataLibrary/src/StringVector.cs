@@ -157,7 +157,7 @@ namespace ObteTo.DataLibrary
 
         public virtual StringVector Rescale(String to, RescalingOption options = RescalingOption.None)
         {
-            return Rescale(new RangeUri(to, RangeKind.Index), options);
+            return Rescale(new RangeUri(to, RangeKind.Vector), options);
         }
 
         public virtual StringVector Rescale(RangeUri to, RescalingOption options = RescalingOption.None)
@@ -568,7 +568,7 @@ namespace ObteTo.DataLibrary
 
         public virtual bool Initialize(String rangeUri)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.Index), new string[0]);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Vector), new string[0]);
         }
 
         public virtual bool Initialize(RangeUri rangeUri)
@@ -578,7 +578,7 @@ namespace ObteTo.DataLibrary
 
         public virtual bool Initialize(String rangeUri, IEnumerable<string> values)
         {
-            return Initialize(new RangeUri(rangeUri, RangeKind.Index), values);
+            return Initialize(new RangeUri(rangeUri, RangeKind.Vector), values);
         }
 
         public virtual bool Initialize(RangeUri rangeUri, IEnumerable<string> values)

@@ -437,7 +437,7 @@ namespace ObteTo.DataLibrary {
         /// <inheritdoc/>
         [XmlIgnore]
         public override BaseType BaseType {
-            get { return BaseType.BOOLEAN; }
+            get { return BaseType.Boolean; }
         }
 
         /// <summary>

@@ -241,7 +241,7 @@ namespace ObteTo.DataLibrary
         [XmlIgnore]
         public override BaseType BaseType
         {
-            get { return BaseType.Single; }
+            get { return BaseType.Numeric; }
         }
         [XmlIgnore]
         public double this[int index]

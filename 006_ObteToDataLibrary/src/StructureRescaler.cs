@@ -28,7 +28,7 @@ namespace ObteTo.DataLibrary
 				switch (bt) 
 				{					
 					// Double and Currency columns share the same numeric storage.
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Currency:
 						double[] nvalues = destColumn.NumericColumn.Data;
 						sourceColumn.NumericColumn.AppendRange(nvalues);
@@ -93,7 +93,7 @@ namespace ObteTo.DataLibrary
 				
 				switch (bt) 
 				{					
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Currency:
 						// The casts rely on ValidateInputValues having built a list of exactly
 						// this element type for this column's base type.
@@ -145,7 +145,7 @@ namespace ObteTo.DataLibrary
 				
 				switch (bt) 
 				{					
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Currency:
 						double[] nvalues = destColumn.NumericColumn.Data;
 						sourceColumn.NumericColumn.PrependRange(nvalues);
@@ -206,7 +206,7 @@ namespace ObteTo.DataLibrary
 				
 				switch (bt) 
 				{					
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Currency:
 						double[] nvalues = ((List<double>)values[i]).ToArray();
 						columnSrc.NumericColumn.PrependRange(nvalues);
@@ -280,7 +280,7 @@ namespace ObteTo.DataLibrary
 				
 				switch (scol.BaseType) 
 				{					
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Currency:
 						List<double> arr = new List<double>();
 						// A null argument, or one of a type not listed below, yields an empty
@@ -511,7 +511,7 @@ namespace ObteTo.DataLibrary
 				BaseType bt = sourceColumn.BaseType;
 				switch (bt) 
 				{					
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Currency:
 						double[] nvalues = destColumn.NumericColumn.Data;
 						sourceColumn.NumericColumn.Overlay(nvalues, length);
@@ -561,7 +561,7 @@ namespace ObteTo.DataLibrary
 				BaseType bt = sourceColumn.BaseType;
 				switch (bt) 
 				{					
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Currency:
 						double[] nvalues = destColumn.NumericColumn.Data;
 						sourceColumn.NumericColumn.Overlay(nvalues, sourceIndex, destinationIndex, length);
@@ -615,7 +615,7 @@ namespace ObteTo.DataLibrary
 				
 				switch (bt) 
 				{					
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Currency:
 						double[] nvalues = sourceColumn.NumericColumn.GetValues(fromIndex, toIndex, options);
 						destColumn.NumericColumn.AppendRange(nvalues);
@@ -688,7 +688,7 @@ namespace ObteTo.DataLibrary
 		{
 			switch (column.BaseType) 
 			{
-				case BaseType.Double:
+				case BaseType.Numeric:
 				case BaseType.Currency:
 					column.NumericColumn.Resize(size);
 					break;

@@ -93,7 +93,7 @@ namespace ObteTo.DataLibrary
                     case BaseType.DateTime:
                         list.Add(new List<DateTime>(sorted.Length));
                         continue;
-                    case BaseType.Double:
+                    case BaseType.Numeric:
                         list.Add(new List<double>(sorted.Length));
                         continue;
                     case BaseType.Boolean:
@@ -120,7 +120,7 @@ namespace ObteTo.DataLibrary
                         case BaseType.DateTime:
                             ((List<DateTime>)list[n]).Add(col.ColumnType == StructureColumnType.Index ? sorted[j] : col.DateColumn[i[j]]);
                             continue;
-                        case BaseType.Double:
+                        case BaseType.Numeric:
                             ((List<double>)list[n]).Add(col.NumericColumn[i[j]]);
                             continue;
                         case BaseType.Boolean:
@@ -146,7 +146,7 @@ namespace ObteTo.DataLibrary
                             col.DateColumn.Data = ((List<DateTime>)list[n]).ToArray();
 
                         continue;
-                    case BaseType.Double:
+                    case BaseType.Numeric:
                         col.NumericColumn.Data = ((List<double>)list[n]).ToArray();
                         continue;
                     case BaseType.Boolean:
@@ -414,7 +414,7 @@ namespace ObteTo.DataLibrary
             if (Size <= 0)
                 return [];
 
-            return new RangeUri($"range://1/{Size}", RangeKind.Start).GetVectorIndexes();
+            return new RangeUri($"range://1/{Size}", RangeKind.Vector).GetVectorIndexes();
         }
 
         [XmlIgnore]

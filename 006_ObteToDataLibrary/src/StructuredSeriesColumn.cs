@@ -138,14 +138,13 @@ namespace ObteTo.DataLibrary
 
             switch (_Column.BaseType)
             {
-                case BaseType.Integer:
-                case BaseType.Double:
+                case BaseType.Numeric:
                     _Column.NumericColumn = NumericColumn.GetColumn(from, to, options);
                     break;
                 case BaseType.String:
                     _Column.StringColumn = StringColumn.GetColumn(from, to, options);
                     break;
-                case BaseType.Date:
+                case BaseType.DateTime:
                     // An index column keeps its dates in IndexColumn. DateColumn reads as null in
                     // that state.
                     if (ColumnType == StructureColumnType.Index)
@@ -171,12 +170,11 @@ namespace ObteTo.DataLibrary
         {
             switch (BaseType)
             {
-                case BaseType.Integer:
-                case BaseType.Double:
+                case BaseType.Numeric:
                     return NumericColumn.GetValues(from, to, options);
                 case BaseType.String:
                     return StringColumn.GetValues(from, to, options);
-                case BaseType.Date:
+                case BaseType.DateTime:
                     if (ColumnType != StructureColumnType.Index)
                         return DateColumn.GetValues(from, to, options);
                     else
@@ -339,7 +337,7 @@ namespace ObteTo.DataLibrary
             {
                 if (value != null)
                 {
-                    BaseType = BaseType.Date;
+                    BaseType = BaseType.DateTime;
                     ColumnType = StructureColumnType.Index;
                 }
                 _IndexColumn = value;
@@ -355,7 +353,7 @@ namespace ObteTo.DataLibrary
             get => _NumericColumn;
             set
             {
-                if (value != null) BaseType = BaseType.Integer;
+                if (value != null) BaseType = BaseType.Numeric;
                 _NumericColumn = value;
             }
         }
@@ -383,7 +381,7 @@ namespace ObteTo.DataLibrary
             {
                 if (value != null)
                 {
-                    BaseType = BaseType.Date;
+                    BaseType = BaseType.DateTime;
                     if (ColumnType == StructureColumnType.Index)
                         ColumnType = StructureColumnType.None;
                 }
@@ -622,8 +620,7 @@ namespace ObteTo.DataLibrary
             {
                 switch (BaseType)
                 {
-                    case BaseType.Integer:
-                    case BaseType.Double:
+                    case BaseType.Numeric:
                         // This setter sets BaseType to Integer, so a Double definition ends up as
                         // Integer.
                         NumericColumn = new StructureNumericColumn();
@@ -631,7 +628,7 @@ namespace ObteTo.DataLibrary
                     case BaseType.String:
                         StringColumn = new StructureStringColumn();
                         break;
-                    case BaseType.Date:
+                    case BaseType.DateTime:
                         // ColumnType is not Index on this branch, so the setter keeps it
                         // unchanged.
                         DateColumn = new StructureDateColumn();

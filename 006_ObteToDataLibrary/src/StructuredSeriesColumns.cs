@@ -156,7 +156,7 @@ namespace ObteTo.DataLibrary
         {
             // This is an exact match with case ignored by default, so "Price" and "PRICE" find the
             // same column.
-            return Find(name, FindByMethod.ExactValue);
+            return Find(name, FindByMethod.Name);
         }
 
         /// <summary>
@@ -182,11 +182,11 @@ namespace ObteTo.DataLibrary
         /// precisely how the search is to be carried out. For example you may
         /// want to search for a column that contains the string value
         /// <i>abc</i> but the column value is <i>abcd</i>. In this case you
-        /// may wish to use the <see cref="FindByMethod.CloseMatch"/> property
+        /// may wish to use the <see cref="FindByMethod.Value"/> property
         /// for the <paramref name="findBy"/> parameter. If you were searching
         /// and the string value of the expression was explicitly
         /// <i>abc</i> then you would use the
-        /// <see cref="FindByMethod.ExactValue"/> value.
+        /// <see cref="FindByMethod.Name"/> value.
         /// </remarks>
         public override StructuredSeriesColumn Find(
                                              object expression,
@@ -203,13 +203,13 @@ namespace ObteTo.DataLibrary
                     // expression converts to 0, so it matches a column whose Id is 0.
                     return this.FirstOrDefault( p => p.Id.Equals(Convert.ToInt32(expression)));
 
-                case (FindByMethod.ExactValue):
+                case (FindByMethod.Name):
                     // string.Compare treats two null strings as equal. So a column with a null
                     // Name matches a null expression, unless its Id equals excludeId.
                     return this.FirstOrDefault(p => ((string.Compare(p.Name, Convert.ToString( expression ), ignoreCase ) == 0)
                         && (!p.Id.Equals(excludeId))));
 
-                case (FindByMethod.CloseMatch):
+                case (FindByMethod.Value):
                     // Columns with a null Name are skipped here, because IndexOf would throw on
                     // them. A null expression becomes the empty string, and IndexOf finds the
                     // empty string at position 0. So a null or empty expression matches the first
@@ -223,7 +223,7 @@ namespace ObteTo.DataLibrary
             // expression itself. A numeric expression is searched as an Id, and anything else as a
             // close match on Name. The recursive call always lands on a handled case, so it goes
             // only one level deep.
-            findBy = Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.CloseMatch;
+            findBy = Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Value;
 
             return Find(expression, findBy, excludeId, ignoreCase);
         }

@@ -315,7 +315,7 @@ namespace ObteTo.DataLibrary
             // it alone, so Properties must be assigned before RangeUri during deserialization or
             // the merge reads an empty bag created on demand. The merged result replaces the whole
             // range object, so references taken earlier from Range keep the old range.
-            set { _Range = Gdm.Base.RangeUri.Merge(Properties, value, Gdm.Base.RangeKind.DateRange,true); }
+            set { _Range = Gdm.Base.RangeUri.Merge(Properties, value, Gdm.Base.RangeKind.Vector,true); }
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace ObteTo.DataLibrary
         {
             // Both range and bag are replaced with fresh objects, so any range or properties held
             // by callers are detached from this vector afterwards.
-            _Range = new RangeUri(RangeKind.DateRange);
+            _Range = new RangeUri(RangeKind.Vector);
             _Properties = new DataProperties();
         }
 
@@ -498,7 +498,7 @@ namespace ObteTo.DataLibrary
         {
             // The text is always parsed as a date range, matching the kind used for this vector's
             // own range.
-            return Range.CanRescale(new RangeUri(to, RangeKind.DateRange));
+            return Range.CanRescale(new RangeUri(to, RangeKind.Vector));
         }
 
         /// <summary>

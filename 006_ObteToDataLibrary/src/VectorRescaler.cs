@@ -19,7 +19,7 @@ namespace ObteTo.DataLibrary
             if (values.Length == 0) return;
             // The range is rebuilt from a copy of the vector's uri. Data and RangeUri are assigned
             // together at the end, so the vector's range and its data length stay in step.
-            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Positive).Append(values.Length);
+            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Vector).Append(values.Length);
             double[] oldData = new double[range.GetIndexesSize()];
             // Old values keep their positions; the new ones start right after vector.Size.
             System.Array.Copy(vector.Data, oldData, vector.Size);
@@ -34,7 +34,7 @@ namespace ObteTo.DataLibrary
             // Only a range that starts above 1 can take values in front of it. Otherwise the call
             // does nothing, because indexes below 1 are not used.
             if (vector.Range.StartValue <= 1) return;
-            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Positive).Prepend(values.Length);
+            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Vector).Prepend(values.Length);
             double[] oldData = new double[range.GetIndexesSize()];
             if ((vector.Range.StartValue - values.Length) < 1)
                 Array.Resize(ref values, ((vector.Range.StartValue - 2) + 1));
@@ -137,7 +137,7 @@ namespace ObteTo.DataLibrary
                         // This changes the caller's rangeUri: an open-ended range with a start
                         // gets an end that fits the values. The recursive call then takes the
                         // closed branch, so the recursion ends.
-                        rangeUri.SetUri(appendedRange.GetUri(), RangeKind.Positive);
+                        rangeUri.SetUri(appendedRange.GetUri(), RangeKind.Vector);
                         result = GetValues(rangeUri, values);
                     }
                     else
@@ -223,7 +223,7 @@ namespace ObteTo.DataLibrary
         {
             if (values == null) return;
             if (values.Length == 0) return;
-            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Positive).Append(values.Length);
+            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Vector).Append(values.Length);
             string[] oldData = new string[range.GetIndexesSize()];
             System.Array.Copy(vector.Data, oldData, vector.Size);
             System.Array.Copy(values, 0, oldData, vector.Size, values.Length);
@@ -235,7 +235,7 @@ namespace ObteTo.DataLibrary
             if (values == null) return;
             if (values.Length == 0) return;
             if (vector.Range.StartValue <= 1) return;
-            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Positive).Prepend(values.Length);
+            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Vector).Prepend(values.Length);
             string[] oldData = new string[range.GetIndexesSize()];
             if ((vector.Range.StartValue - values.Length) < 1)
                 Array.Resize(ref values, ((vector.Range.StartValue - 2) + 1));
@@ -318,7 +318,7 @@ namespace ObteTo.DataLibrary
                     if (rangeUri.HasStartValue)
                     {
                         RangeUri appendedRange = rangeUri.Append(values.Length);
-                        rangeUri.SetUri(appendedRange.GetUri(), RangeKind.Positive);
+                        rangeUri.SetUri(appendedRange.GetUri(), RangeKind.Vector);
                         result = GetValues(rangeUri, values);
                     }
                     else
@@ -387,7 +387,7 @@ namespace ObteTo.DataLibrary
         {
             if (values == null) return;
             if (values.Length == 0) return;
-            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Positive).Append(values.Length);
+            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Vector).Append(values.Length);
             DateTime[] oldData = new DateTime[range.GetIndexesSize()];
             // Dates are converted to local time in the caller's array itself before copying, so
             // the caller sees the converted values.
@@ -403,7 +403,7 @@ namespace ObteTo.DataLibrary
             if (values == null) return;
             if (values.Length == 0) return;
             if (vector.Range.StartValue <= 1) return;
-            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Positive).Prepend(values.Length);
+            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Vector).Prepend(values.Length);
             DateTime[] oldData = new DateTime[range.GetIndexesSize()];
             if ((vector.Range.StartValue - values.Length) < 1)
                 Array.Resize(ref values, ((vector.Range.StartValue - 2) + 1));
@@ -494,7 +494,7 @@ namespace ObteTo.DataLibrary
                     if (rangeUri.HasStartValue)
                     {
                         RangeUri appendedRange = rangeUri.Append(values.Length);
-                        rangeUri.SetUri(appendedRange.GetUri(), RangeKind.Positive);
+                        rangeUri.SetUri(appendedRange.GetUri(), RangeKind.Vector);
                         result = GetValues(rangeUri, values);
                     }
                     else
@@ -563,7 +563,7 @@ namespace ObteTo.DataLibrary
         {
             if (values == null) return;
             if (values.Length == 0) return;
-            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Positive).Append(values.Length);
+            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Vector).Append(values.Length);
             bool[] oldData = new bool[range.GetIndexesSize()];
             System.Array.Copy(vector.Data, oldData, vector.Size);
             System.Array.Copy(values, 0, oldData, vector.Size, values.Length);
@@ -575,7 +575,7 @@ namespace ObteTo.DataLibrary
             if (values == null) return;
             if (values.Length == 0) return;
             if (vector.Range.StartValue <= 1) return;
-            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Positive).Prepend(values.Length);
+            RangeUri range = new RangeUri(vector.RangeUri, RangeKind.Vector).Prepend(values.Length);
             bool[] oldData = new bool[range.GetIndexesSize()];
             if ((vector.Range.StartValue - values.Length) < 1)
                 Array.Resize(ref values, ((vector.Range.StartValue - 2) + 1));
@@ -658,7 +658,7 @@ namespace ObteTo.DataLibrary
                     if (rangeUri.HasStartValue)
                     {
                         RangeUri appendedRange = rangeUri.Append(values.Length);
-                        rangeUri.SetUri(appendedRange.GetUri(), RangeKind.Positive);
+                        rangeUri.SetUri(appendedRange.GetUri(), RangeKind.Vector);
                         result = GetValues(rangeUri, values);
                     }
                     else

@@ -18,7 +18,7 @@ namespace ObteTo.DataLibrary
         /// <summary>
         /// If no sort method is given, MaturityTenor is used.
         /// </summary>
-        void Sort(SortByMethod sortBy = SortByMethod.MaturityTenor);
+        void Sort(SortByMethod sortBy = SortByMethod.Default);
 
         string ToXml();
 

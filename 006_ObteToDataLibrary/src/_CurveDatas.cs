@@ -15,7 +15,7 @@ namespace ObteTo.DataLibrary
     [EditorBrowsable(EditorBrowsableState.Never)]
     public interface _CurveDatas
     {
-        void Sort(SortByMethod sortBy = SortByMethod.MaturityTenor);
+        void Sort(SortByMethod sortBy = SortByMethod.Default);
 
         string ToXml();
 
@@ -37,9 +37,9 @@ namespace ObteTo.DataLibrary
         MatrixData AsMatrix(
             CurveDataViewType view = CurveDataViewType.Dates, 
             TenorCategory category = TenorCategory.Default, 
-            TenorSortOrder sortOrder = TenorSortOrder.Forward);
+            TenorSortOrder sortOrder = TenorSortOrder.Ascending);
 
-        string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Forward);
+        string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Ascending);
 
         DateTime[] GetDates();
 

@@ -24,7 +24,7 @@ namespace ObteTo.DataLibrary
         /// <summary>
         /// The optional default is copied into callers when they compile.
         /// </summary>
-        void Sort(SortByMethod sortBy = SortByMethod.ByRangeUri);
+        void Sort(SortByMethod sortBy = SortByMethod.Default);
  
         string ToXml();
         void FromXml(string xml);

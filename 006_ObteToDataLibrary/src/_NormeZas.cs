@@ -25,7 +25,7 @@ namespace ObteTo.DataLibrary
         /// The default is compiled into each caller. Changing it here does not change already-built
         /// callers.
         /// </summary>
-        void Sort( SortByMethod sortBy = SortByMethod.ByRangeUri );
+        void Sort( SortByMethod sortBy = SortByMethod.Default );
         
         string ToXml();
         void FromXml( string xml );
