@@ -6,6 +6,7 @@ namespace ObteTo.Gdm.Settings
 	public enum ColorScheme
 	{
 		Automatic = 0,
+		Undefined = Automatic,
 		BrickRed,
 		DarkCyan,
 		DarkGreen,

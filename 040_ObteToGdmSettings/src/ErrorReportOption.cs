@@ -12,6 +12,9 @@ namespace ObteTo.Gdm.Settings
 		None = 0,
 		Enabled = 1,
 		Log = 2,
-		Send = 4
+		Send = 4,
+		SaveErrors = Enabled,
+		LogErrors = Log,
+		SendErrors = Send,
 	}
 }

@@ -16,5 +16,6 @@ namespace ObteTo.Gdm.Settings
 		NeedRestart = (1 << 3),	// True when Value changed on restart
 		Disabled = (1 << 4),	// Item is disabled
 		Virtual = (1 << 5),		// Item value is virtual stored in Gdm
+		Hidden = (1 << 6),		// Item is kept out of view
 	}
 }

@@ -23,5 +23,9 @@ namespace ObteTo.Gdm.Settings
 		Spinner,			// Integer
 		Slider,				// Integer
 		DropDown,			// SettingItemDropDown
+		SectionGroup,		// Heading of a group of items; holds no value
+		List,				// One entry picked from an item list
+		MultiList,			// Several entries picked from an item list
+		Set,				// A set of entries of an item list
 	}
 }

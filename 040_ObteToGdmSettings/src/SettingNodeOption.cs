@@ -17,5 +17,6 @@ namespace ObteTo.Gdm.Settings
 		Disabled = (1 << 3),	// Item is disabled
 		Changed = (1 << 4),	// The Value was changed
 		NeedRestart = (1 << 5),	// True when Value changed on restart
+		Hidden = (1 << 6),	// Node is kept out of view
 	}
 }

@@ -6,6 +6,7 @@ namespace ObteTo.Gdm.Settings
 	public enum VisualTheme
 	{
 		Automatic = 0,
+		Undefined = Automatic,
 		Standard,
 		Scenic,
 		Blue,

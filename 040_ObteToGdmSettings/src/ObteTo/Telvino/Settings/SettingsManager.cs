@@ -1,4 +1,4 @@
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,8 +10,8 @@ using System.Drawing.Drawing2D;
 using Microsoft.Win32;
 using Ixbetia.WinAPI;
 using Ixbetia.WinACL;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Controls;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Controls;
 using AxXtremeCommandBars;
 using AxXtremeDockingPane;
 using AxXtremeReportControl;
@@ -20,7 +20,7 @@ using AxXtremePropertyGrid;
 using AxXtremeTaskPanel;
 using AxXtremeSuiteControls;
 using XTPVisualTheme = XtremeCommandBars.XTPVisualTheme;
-using XTPTabColorStyle = XtremeCommandBars.XTPTabColorStyle;
+using XTPTabColorStyle = XtremeSuiteControls.XTPTabColorStyle;
 using DockingContextStickerStyle = XtremeDockingPane.DockingContextStickerStyle;
 using DockingPaneSplitterStyle = XtremeDockingPane.DockingPaneSplitterStyle;
 using XTPTaskPanelVisualTheme = XtremeTaskPanel.XTPTaskPanelVisualTheme;
@@ -31,7 +31,7 @@ using XTPReportPaintTheme = XtremeReportControl.XTPReportPaintTheme;
 using XTPReportColumnStyle = XtremeReportControl.XTPReportColumnStyle;
 using XTPPropertyGridVisualTheme = XtremePropertyGrid.XTPPropertyGridVisualTheme;
 
-namespace ObteTo.Telvino.Settings
+namespace ObteTo.Gdm.Settings
 {
     public static partial class SettingsManager
     {
