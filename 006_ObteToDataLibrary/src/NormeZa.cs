@@ -526,8 +526,8 @@ namespace ObteTo.DataLibrary
 				if (value != null)
 				{
 					Reset();
-					// The Int64 variant is kept when the incoming series declares it; any other
-					// declared type is stored as SparseNumeric.
+					// BaseType has no Int64 variant of the sparse numeric kind, so every declared
+					// type is stored as SparseNumericSeries.
 					_BaseType = value.BaseType.EqualsAny(new[] { BaseType.SparseNumericSeries }) ? value.BaseType : BaseType.SparseNumericSeries;
 				}
 				_SparseNumericSeries = value;

@@ -345,7 +345,7 @@ namespace ObteTo.DataLibrary
         }
 
         /// <summary>
-        /// A non-null value sets BaseType to Integer, also when the definition was Double.
+        /// A non-null value sets BaseType to Numeric.
         /// </summary>
         [DataMember, XmlElement(IsNullable = true)]
         public StructureNumericColumn NumericColumn
@@ -621,8 +621,7 @@ namespace ObteTo.DataLibrary
                 switch (BaseType)
                 {
                     case BaseType.Numeric:
-                        // This setter sets BaseType to Integer, so a Double definition ends up as
-                        // Integer.
+                        // This setter sets BaseType to Numeric.
                         NumericColumn = new StructureNumericColumn();
                         break;
                     case BaseType.String:
