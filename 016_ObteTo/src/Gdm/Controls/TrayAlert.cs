@@ -214,8 +214,8 @@ namespace ObteTo.Gdm.Controls
         /// window. The default is Slide.</returns>
         public TrayAlertAnimation Animation
         {
-            get { return TrayPopup.Animation; }
-            set { TrayPopup.Animation = value; }
+            get { return (TrayAlertAnimation)TrayPopup.Animation; }
+            set { TrayPopup.Animation = (XTPPopupAnimation)value; }
         }
         
         /// <summary>
@@ -867,7 +867,7 @@ namespace ObteTo.Gdm.Controls
         {
             // The popup's state is copied so PopupState can be read without querying the popup
             // control.
-            _State = TrayPopup.Ctlstate;
+            _State = (TrayAlertState)TrayPopup.Ctlstate;
             RaisePopupStateChanged(this, EventArgs.Empty);
         }
 

@@ -11,6 +11,10 @@ namespace ObteTo.Gdm.Controls
 		None = 0,
 		Fade = 1,
 		Slide = 2,
+		/// <summary>
+		/// The popup slides up out of the tray; the same animation as Slide.
+		/// </summary>
+		SlideUp = Slide,
 		Unfold = 3,
 	}
 }
