@@ -1,0 +1,64 @@
+using System;
+using System.Data;
+using System.Linq;
+using ObteTo.Gdm.Base;
+using Xunit;
+
+namespace ObteTo.DataLibrary.Tests
+{
+    // Time series as the API reads them from the server and the add-ins and charts show them.
+    public class SeriesTests
+    {
+        private static readonly string Days = new RangeUri(FrequencyMethod.Daily, ScaleMethod.None, new DateTime(2024, 1, 1), new DateTime(2024, 1, 5)).GetUri();
+
+        [Fact]
+        public void ValuesAreReadByDate()
+        {
+            var series = new NumericSeries(Days, new double[] { 1, 2, 3, 4, 5 });
+            Assert.Equal(new DateTime(2024, 1, 3), series.GetIndexes()[2]);
+            Assert.Equal(new double[] { 2, 3 }, series.GetValues(new DateTime(2024, 1, 2), new DateTime(2024, 1, 3)));
+        }
+
+        [Fact]
+        public void XmlRoundTripKeepsRangeAndValues()
+        {
+            var series = new NumericSeries(Days, new double[] { 1, 2, 3, 4, 5 });
+            var copy = new NumericSeries();
+            copy.FromXml(series.ToXml());
+            Assert.Equal(series.RangeUri, copy.RangeUri);
+            Assert.Equal(series.Data, copy.Data);
+        }
+
+        [Fact]
+        public void AppendMovesTheEndDate()
+        {
+            var series = new NumericSeries(Days, new double[] { 1, 2, 3, 4, 5 });
+            series.AppendRange(new double[] { 6, 7 });
+            Assert.Equal(7, series.Size);
+            Assert.Equal(new DateTime(2024, 1, 7), series.GetIndexes().Last());
+        }
+
+        [Fact]
+        public void SeriesOfOneRangeMakeOneTable()
+        {
+            var items = new NormeZas();
+            items.Add(Item("A", new NumericSeries(Days, new double[] { 1, 2, 3, 4, 5 })));
+            items.Add(Item("B", new NormeZa(new StringSeries(Days, new[] { "a", "b", "c", "d", "e" }))));
+
+            Assert.All(items, item => Assert.True(item.IsSeries));
+            DataTable table = items.ToDataTable();
+
+            Assert.Equal(new[] { typeof(DateTime), typeof(double), typeof(string) }, table.Columns.Cast<DataColumn>().Select(c => c.DataType));
+            Assert.Equal(5, table.Rows.Count);
+            Assert.Equal(new object[] { new DateTime(2024, 1, 2), 2.0, "b" }, table.Rows[1].ItemArray);
+        }
+
+        private static NormeZa Item(string name, NumericSeries series) => Item(name, new NormeZa(series));
+
+        private static NormeZa Item(string name, NormeZa item)
+        {
+            item.Properties.SetValue("DisplayName", name);
+            return item;
+        }
+    }
+}
