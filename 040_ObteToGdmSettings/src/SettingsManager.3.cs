@@ -518,7 +518,7 @@ namespace ObteTo.Gdm.Settings {
                 if (!node.Options.HasFlag(SettingNodeOption.Automatic)) {
                     // Page handlers get the acronym instead of a value, so each page reads its own
                     // data from the legacy store.
-                    OptionPageEventArgs e = new(node.Key, DialogAction.ExecuteStart, value2: acronym);
+                    OptionPageEventArgs e = new(node.Key, DialogAction.ExecuteStart, null, acronym);
                     try {
                         RaiseOnPageAction(e);
                         if (e.Handled)
