@@ -227,11 +227,11 @@ namespace AxXtremeCommandBars {
         
         public int code;
         
-        public int notifyData;
+        public object notifyData;
         
         public object handled;
         
-        public _DCommandBarsEvents_ControlNotifyEvent(CommandBarControl control, int code, int notifyData, object handled) {
+        public _DCommandBarsEvents_ControlNotifyEvent(CommandBarControl control, int code, object notifyData, object handled) {
             this.control = control;
             this.code = code;
             this.notifyData = notifyData;
@@ -399,7 +399,7 @@ namespace AxXtremeCommandBars {
             this.parent.RaiseOnCustomizationDeleteToolBar(this.parent, e);
         }
         
-        public virtual void ControlNotify(CommandBarControl control, int code, int notifyData, ref object handled) {
+        public virtual void ControlNotify(CommandBarControl control, int code, object notifyData, ref object handled) {
             _DCommandBarsEvents_ControlNotifyEvent e = new _DCommandBarsEvents_ControlNotifyEvent(control, code, notifyData, handled);
             this.parent.RaiseOnControlNotify(this.parent, e);
             handled = e.handled;
@@ -660,11 +660,11 @@ namespace AxXtremeCommandBars {
         
         public int code;
         
-        public int notifyData;
+        public object notifyData;
         
         public object handled;
         
-        public _DCommandBarsFrameEvents_ControlNotifyEvent(CommandBarControl control, int code, int notifyData, object handled) {
+        public _DCommandBarsFrameEvents_ControlNotifyEvent(CommandBarControl control, int code, object notifyData, object handled) {
             this.control = control;
             this.code = code;
             this.notifyData = notifyData;
@@ -832,7 +832,7 @@ namespace AxXtremeCommandBars {
             this.parent.RaiseOnCustomizationDeleteToolBar(this.parent, e);
         }
         
-        public virtual void ControlNotify(CommandBarControl control, int code, int notifyData, ref object handled) {
+        public virtual void ControlNotify(CommandBarControl control, int code, object notifyData, ref object handled) {
             _DCommandBarsFrameEvents_ControlNotifyEvent e = new _DCommandBarsFrameEvents_ControlNotifyEvent(control, code, notifyData, handled);
             this.parent.RaiseOnControlNotify(this.parent, e);
             handled = e.handled;

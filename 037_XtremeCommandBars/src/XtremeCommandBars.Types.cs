@@ -846,7 +846,7 @@ namespace XtremeCommandBars {
         
         [DispId(272)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        void ControlNotify([In()] CommandBarControl control, [In()] int code, [In()] int notifyData, ref object handled);
+        void ControlNotify([In()] CommandBarControl control, [In()] int code, [In(), MarshalAs(UnmanagedType.Struct)] object notifyData, ref object handled);
         
         [DispId(273)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -957,7 +957,7 @@ namespace XtremeCommandBars {
         
         [DispId(272)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        void ControlNotify([In()] CommandBarControl control, [In()] int code, [In()] int notifyData, ref object handled);
+        void ControlNotify([In()] CommandBarControl control, [In()] int code, [In(), MarshalAs(UnmanagedType.Struct)] object notifyData, ref object handled);
         
         [DispId(273)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -2437,9 +2437,18 @@ namespace XtremeCommandBars {
         [DispId(341)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        RibbonTab InsertTab([In()] int Index, [In(), MarshalAs(UnmanagedType.BStr)] string Caption);
+        RibbonTab FindTab([In()] int Id);
         
         [DispId(342)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetWindowRect(out int Left, out int Top, out int Right, out int Bottom);
+        
+        [DispId(343)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RibbonTab InsertTab([In()] int Index, [In(), MarshalAs(UnmanagedType.BStr)] string Caption);
+        
+        [DispId(344)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         CommandBarPopup AddSystemButton();
@@ -2471,7 +2480,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(343)]
+        [DispId(345)]
         string ContextCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2488,7 +2497,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(344)]
+        [DispId(346)]
         bool Selected {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2500,10 +2509,14 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(345)]
+        [DispId(347)]
         RibbonGroups Groups {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
+        
+        [DispId(348)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetRect(out int Left, out int Top, out int Right, out int Bottom);
     }
     
     [Guid("C0DE1910-0E3F-D243-7EB7-C83B0F06C58D")]
@@ -2519,12 +2532,12 @@ namespace XtremeCommandBars {
             "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
         
-        [DispId(346)]
+        [DispId(349)]
         int GroupCount {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(347)]
+        [DispId(350)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         RibbonGroup InsertGroup([In()] int Index, [In(), MarshalAs(UnmanagedType.BStr)] string Caption, [In()] int Id);
@@ -2539,7 +2552,19 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public partial interface IRibbonGroup {
+    public partial interface IRibbonGroup : System.Collections.IEnumerable {
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(201)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarControl Add([In()] XTPControlType Type, [In()] int Id, [In(), MarshalAs(UnmanagedType.BStr)] string Caption, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Before, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Temporary);
         
         [DispId(281)]
         string Caption {
@@ -2553,25 +2578,25 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(348)]
+        [DispId(351)]
         int AllowReduce {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(349)]
+        [DispId(352)]
         bool AutoArrangeEditCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(350)]
+        [DispId(353)]
         bool ControlsCentering {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(351)]
+        [DispId(354)]
         bool ControlsGrouping {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2596,13 +2621,13 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(352)]
+        [DispId(355)]
         string IdleText {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(353)]
+        [DispId(356)]
         ToolTipContext ToolTipContext {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
@@ -2611,7 +2636,7 @@ namespace XtremeCommandBars {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void SetAllCaps([In()] bool AllCaps);
         
-        [DispId(354)]
+        [DispId(357)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         StatusBarPane AddPane([In()] int Id);
@@ -2623,19 +2648,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IStatusBarPane {
         
-        [DispId(355)]
+        [DispId(358)]
         uint BackgroundColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(356)]
+        [DispId(359)]
         int Handle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(357)]
+        [DispId(360)]
         int IconIndex {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2652,19 +2677,19 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(358)]
+        [DispId(361)]
         uint TextColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(359)]
+        [DispId(362)]
         uint TextGrayColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(360)]
+        [DispId(363)]
         string ToolTip {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2682,7 +2707,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(361)]
+        [DispId(364)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RedrawPane();
     }
@@ -2735,7 +2760,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(362)]
+        [DispId(365)]
         object Tag {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set;
@@ -2786,9 +2811,17 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(363)]
+        [DispId(366)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RemoveIcon([In()] int Command);
+        
+        [DispId(367)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddIcon([In()] int Handle, [In()] int Command, [In()] XTPImageState imageState);
+        
+        [DispId(368)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddBitmap([In()] int Handle, [In(), MarshalAs(UnmanagedType.Struct)] object Commands, [In()] XTPImageState imageState, [In()] bool Alpha);
         
         [DispId(227)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -2818,11 +2851,11 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(364)]
+        [DispId(369)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int PopupContextMenu([In()] CommandBar ContextMenu, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
         
-        [DispId(365)]
+        [DispId(370)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int PopupMiniToolBar([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
     }
@@ -2833,11 +2866,11 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IPropExchange {
         
-        [DispId(366)]
+        [DispId(371)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         bool CreateAsBinaryFile([In()] bool Loading, [In(), MarshalAs(UnmanagedType.BStr)] string FileName);
         
-        [DispId(367)]
+        [DispId(372)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ExchangeString([In(), MarshalAs(UnmanagedType.BStr)] string PropName, [In(), MarshalAs(UnmanagedType.BStr)] ref string Value);
     }
@@ -2848,13 +2881,13 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IKeyBindings {
         
-        [DispId(368)]
+        [DispId(373)]
         bool AllowDoubleKeyShortcuts {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(369)]
+        [DispId(374)]
         bool DisableOnCapture {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2863,6 +2896,14 @@ namespace XtremeCommandBars {
         [DispId(326)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Delete([In()] int Id);
+        
+        [DispId(201)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void Add([In()] int fVirt, [In()] int Key, [In()] int Cmd);
+        
+        [DispId(375)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddShortcut([In()] int Cmd, [In(), MarshalAs(UnmanagedType.BStr)] string Shortcut);
     }
     
     [Guid("C0DE1910-9E43-7B35-AAE8-1B60FF96613E")]
@@ -2883,13 +2924,13 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(370)]
+        [DispId(376)]
         int MaxSize {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(371)]
+        [DispId(377)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Remove([In()] int Index);
     }
@@ -2900,7 +2941,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IRecentFileListItem {
         
-        [DispId(372)]
+        [DispId(378)]
         string PathName {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2913,7 +2954,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IMessageBar {
         
-        [DispId(373)]
+        [DispId(379)]
         string Message {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2925,11 +2966,11 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(374)]
+        [DispId(380)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddCloseButton([In(), MarshalAs(UnmanagedType.BStr)] string ToolTip);
         
-        [DispId(375)]
+        [DispId(381)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RemoveButtons();
     }
@@ -2940,19 +2981,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IPaintManager {
         
-        [DispId(376)]
+        [DispId(382)]
         bool FlatToolBar {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(377)]
+        [DispId(383)]
         bool ShowShadow {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(378)]
+        [DispId(384)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RefreshMetrics();
     }
@@ -2963,7 +3004,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ITabControlItem {
         
-        [DispId(356)]
+        [DispId(359)]
         int Handle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
@@ -2975,19 +3016,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ITabPaintManager {
         
-        [DispId(379)]
+        [DispId(385)]
         bool BoldSelected {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(380)]
+        [DispId(386)]
         bool HotTracking {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(381)]
+        [DispId(387)]
         bool ShowIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2999,24 +3040,24 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(382)]
+        [DispId(388)]
         XtremeSuiteControls.XTPTabClientFrame ClientFrame {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(383)]
+        [DispId(389)]
         XtremeSuiteControls.TabManagerMargin ClientMargin {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(384)]
+        [DispId(390)]
         int SelectTabOnDragOver {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(385)]
+        [DispId(391)]
         XtremeSuiteControls.XTPTabToolTipBehaviour ToolTipBehaviour {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3030,25 +3071,25 @@ namespace XtremeCommandBars {
     
     public partial interface ITabWorkspace {
         
-        [DispId(386)]
+        [DispId(392)]
         bool AllowReorder {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(387)]
+        [DispId(393)]
         bool AutoTheme {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(388)]
+        [DispId(394)]
         bool AutoUpdateTabCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(389)]
+        [DispId(395)]
         bool EnableMarkup {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3060,12 +3101,12 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(390)]
+        [DispId(396)]
         TabPaintManager PaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(391)]
+        [DispId(397)]
         bool ThemedBackColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3074,25 +3115,25 @@ namespace XtremeCommandBars {
     
     public partial class TabWorkspaceClass {
         
-        [DispId(386)]
+        [DispId(392)]
         public virtual extern bool AllowReorder {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(387)]
+        [DispId(393)]
         public virtual extern bool AutoTheme {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(388)]
+        [DispId(394)]
         public virtual extern bool AutoUpdateTabCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(389)]
+        [DispId(395)]
         public virtual extern bool EnableMarkup {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3104,12 +3145,12 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(390)]
+        [DispId(396)]
         public virtual extern TabPaintManager PaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(391)]
+        [DispId(397)]
         public virtual extern bool ThemedBackColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3118,55 +3159,55 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarsOptions {
         
-        [DispId(392)]
+        [DispId(398)]
         bool AltDragCustomization {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(393)]
+        [DispId(399)]
         bool IconsWithShadow {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(394)]
+        [DispId(400)]
         bool ShowContextMenuAccelerators {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(395)]
+        [DispId(401)]
         bool ShowKeyboardTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(396)]
+        [DispId(402)]
         bool ToolBarAccelTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(397)]
+        [DispId(403)]
         bool ToolBarScreenTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(398)]
+        [DispId(404)]
         bool UseDisabledIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(399)]
+        [DispId(405)]
         bool UseFadedIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(400)]
+        [DispId(406)]
         int UpdatePeriod {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3175,25 +3216,25 @@ namespace XtremeCommandBars {
     
     public partial interface ICustomizeOptions {
         
-        [DispId(401)]
+        [DispId(407)]
         bool AllowNewToolbars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(402)]
+        [DispId(408)]
         bool ShowMenusPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(403)]
+        [DispId(409)]
         bool ShowOptionsPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(404)]
+        [DispId(410)]
         bool ShowRibbonQuickAccessPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3202,12 +3243,12 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarsGlobalSettings {
         
-        [DispId(405)]
+        [DispId(411)]
         string License {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(406)]
+        [DispId(412)]
         ImageManagerIcons Icons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
@@ -3223,12 +3264,12 @@ namespace XtremeCommandBars {
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern PropExchange CreatePropExchange();
         
-        [DispId(405)]
+        [DispId(411)]
         public virtual extern string License {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(406)]
+        [DispId(412)]
         public virtual extern ImageManagerIcons Icons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }

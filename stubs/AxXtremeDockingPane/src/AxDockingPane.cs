@@ -15,7 +15,7 @@ namespace AxXtremeDockingPane {
     [DesignTimeVisible(true)]
     [DesignerCategory("Generic")]
     [AxHost.ClsidAttribute("{c0de1910-7f0e-4ad4-94e1-d2f1a0c5e8b3}")]
-    public class AxDockingPane : AxHost {
+    public class AxDockingPane : AxHost, System.Collections.IEnumerable {
         
         private XtremeDockingPane._DDockingPane ocx;
         
@@ -48,6 +48,13 @@ namespace AxXtremeDockingPane {
             }
         }
 
+        
+        public virtual System.Collections.IEnumerator GetEnumerator() {
+            if ((this.ocx == null)) {
+                throw new AxHost.InvalidActiveXStateException("GetEnumerator", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            return this.ocx.GetEnumerator();
+        }
         
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
