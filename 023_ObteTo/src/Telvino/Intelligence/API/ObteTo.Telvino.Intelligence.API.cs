@@ -1,7 +1,7 @@
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 using System;
 using System.Collections;
-namespace ObteTo.Telvino.Intelligence.API
+namespace ObteTo.Gdm.Intelligence.API
 {
   /// <summary>
   /// Interface _RuleImports
@@ -251,7 +251,7 @@ namespace ObteTo.Telvino.Intelligence.API
     /// _RulePackage GetExpanderList method member
     StringCollection GetExpanderList();
     /// _RulePackage HasPermission method member
-    bool HasPermission(ObteTo.Telvino.Base.Permission permission);
+    bool HasPermission(ObteTo.Gdm.Base.Permission permission);
   }
   /// <summary>
   /// Interface _RulePackageInfo
@@ -312,7 +312,7 @@ namespace ObteTo.Telvino.Intelligence.API
     /// _RulePackageInfo GetExpanderList method member
     StringCollection GetExpanderList();
     /// _RulePackageInfo HasPermission method member
-    bool HasPermission(ObteTo.Telvino.Base.Permission permission);
+    bool HasPermission(ObteTo.Gdm.Base.Permission permission);
   }
   /// <summary>
   /// Interface _RulePackageInfos
@@ -499,7 +499,7 @@ namespace ObteTo.Telvino.Intelligence.API
     /// Tag property
     object Tag { get; set; }
     /// _RuleSnippet HasPermission method member
-    bool HasPermission(ObteTo.Telvino.Base.Permission permission);
+    bool HasPermission(ObteTo.Gdm.Base.Permission permission);
   }
   /// <summary>
   /// Interface _RuleSnippetVariable

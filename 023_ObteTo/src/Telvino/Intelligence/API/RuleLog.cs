@@ -1,11 +1,11 @@
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace ObteTo.Telvino.Intelligence.API
+namespace ObteTo.Gdm.Intelligence.API
 {
     /// <summary>API based on the Property Bag of the Intelligence's Rule log.</summary>
     [DataContract, Serializable]
@@ -21,7 +21,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The name of the log. Do not translate.</summary>
         [ System.Xml.Serialization.XmlElement(IsNullable=true), DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public String	Name
         {
             get { return _Name;  }
@@ -40,7 +40,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The lines of the log entry.</summary>
         [ System.Xml.Serialization.XmlElement("Log"), DataMember(Name="Log") ]
-        [ TelvinoElement(TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Gettable) ]
         public StringCollection Lines 
         { 
             get { return _Lines; }

@@ -1,4 +1,4 @@
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
@@ -6,7 +6,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace ObteTo.Telvino.Intelligence.API
+namespace ObteTo.Gdm.Intelligence.API
 {
     /// <summary>The Property Bag API used to represent Intelligence rule packages.</summary>
     [DataContract, Serializable]
@@ -25,7 +25,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The documentation of the rule package.</summary>
         [XmlIgnore, Obsolete("Use GetPackageDocumentation and SetPackageDocumentation methods", false)]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public String Documentation
         {
             get { return _Documentation;  }
@@ -44,7 +44,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The package rules..</summary>
         [XmlElement, DataMember]
-        [ TelvinoElement(TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Gettable) ]
         public Rules Rules
         {
             get { return _Rules;  }
@@ -58,7 +58,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The imports defined in the DL file.</summary>
         [XmlElement, DataMember]
-        [ TelvinoElement(TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Gettable) ]
         public RuleImports RuleImports
         {
             get { return _RuleImports;  }
@@ -72,7 +72,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The package rule functions.</summary>
         [XmlElement, DataMember]
-        [ TelvinoElement(TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Gettable) ]
         public RuleFunctions RuleFunctions
         {
             get { return _RuleFunctions; }

@@ -3,10 +3,10 @@ using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using System.Xml;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Intelligence.API
+namespace ObteTo.Gdm.Intelligence.API
 {
     /// <summary>The Property Bag API used to represent Intelligence rule packages.</summary>
     [DataContract, Serializable]
@@ -21,7 +21,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The unique identifier of the entity as defined in the ERXML Database.</summary>
         [System.Xml.Serialization.XmlElement, DataMember]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public int Id
         {
             get { return _Id;  }
@@ -37,7 +37,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The name of the rule. Original unchanged name of the entity. Unique property.</summary>
         [ System.Xml.Serialization.XmlElement(IsNullable=true), DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public String	Name
         {
             get { return _Name;  }
@@ -59,7 +59,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The plain text description of the rule package.</summary>
         [ System.Xml.Serialization.XmlElement(IsNullable=true), DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public String Description
         {
             get { return _Description;  }
@@ -72,7 +72,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The category name of the rule package.</summary>
         [ System.Xml.Serialization.XmlElement(IsNullable=true), DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public String Category
         {
             get { return _Category;  }
@@ -85,7 +85,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>Determines whether the expander execution of the rule package is applicable of execution.</summary>
         [ System.Xml.Serialization.XmlElement, DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public bool UseExpanders
         {
             get { return _UseExpanders;  }
@@ -99,7 +99,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The expanders parameter of the rule package.</summary>
         [ System.Xml.Serialization.XmlElement(IsNullable=true), DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public String Expanders
         {
             get { return _Expanders;  }
@@ -115,7 +115,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The version identifier of the entity.</summary>
         [ System.Xml.Serialization.XmlElement, DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public int Version 
         { 
             get { return _Version;  }
@@ -136,7 +136,7 @@ namespace ObteTo.Telvino.Intelligence.API
         /// VersionState; two members with that name would conflict.
         /// </summary>
         [ XmlIgnore ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public DeployState VersionState
         {
             // The cast does not validate, so an integer with no DeployState member passes through
@@ -147,7 +147,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The version state of the entity.</summary>
         [ System.Xml.Serialization.XmlElement("VersionState"), DataMember(Name="VersionState") ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public int VersionStateAsInt
         {
             get { return _VersionState;  }
@@ -168,7 +168,7 @@ namespace ObteTo.Telvino.Intelligence.API
         #region DisplayName
 
         [XmlIgnore]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public string DisplayName
         {
             // Falls back to Name when Description is null or empty: Name "Pkg1" with Description
@@ -191,7 +191,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The date when the entity was modified last time.</summary>
         [ System.Xml.Serialization.XmlElement, DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public DateTime	ModifiedDate
         {
             // The stored value goes through GetLocalDateTime on write and GetSerializableDateTime
@@ -206,7 +206,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The identity of the user that changed the entity last time.</summary>
         [ System.Xml.Serialization.XmlElement(IsNullable=true), DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public String ModifiedBy
         {
             get { return _ModifiedBy;  }
@@ -220,7 +220,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The reason why the entity was changed.</summary>
         [ System.Xml.Serialization.XmlElement(IsNullable=true), DataMember ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public String ModifiedReason
         {
             get { return _ModifiedReason;  }
@@ -238,7 +238,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The user access permission to the entity.</summary>
         [ XmlIgnore ]
-        [ TelvinoElement(TelvinoElementFlags.Settable) ]
+        [ GdmElement(GdmElementFlags.Settable) ]
         public Permission Permission
         {
             get { return _Permission;  }
@@ -250,7 +250,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The user access permission explained.</summary>
         [ XmlIgnore ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public string PermissionText
         {
             get { return BaseExtensions.GetPermissionText(Permission); }
@@ -270,7 +270,7 @@ namespace ObteTo.Telvino.Intelligence.API
 
         /// <summary>The URI language identifier used for accessing this entity.</summary>
         [ XmlIgnore ]
-        [ TelvinoElement(TelvinoElementFlags.Settable | TelvinoElementFlags.Gettable) ]
+        [ GdmElement(GdmElementFlags.Settable | GdmElementFlags.Gettable) ]
         public string Uri
         {
             // Built from "rule" and Name on every read. The empty setter discards assignments, so

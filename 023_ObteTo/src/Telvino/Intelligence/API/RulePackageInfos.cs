@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Linq;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 using System.Collections.Generic;
 using System.Collections;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Intelligence.API
+namespace ObteTo.Gdm.Intelligence.API
 {
     /// <summary>Strongly typed collection of <see cref="RulePackageInfo"/> instances.</summary>
     [ System.Serializable ]

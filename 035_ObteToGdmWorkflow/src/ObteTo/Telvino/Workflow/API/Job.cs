@@ -2,10 +2,10 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.Workflow.API;
+namespace ObteTo.Gdm.Workflow.API;
 
 /// <summary>
 /// Represents a "Job".
@@ -309,7 +309,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the name of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public string Name
@@ -322,7 +322,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the category of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public string Category
@@ -335,7 +335,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the description of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public string Description
@@ -348,7 +348,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets whether this <see cref="Job"/> can be executed concurrently.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     public bool IsConcurrent
     {
@@ -360,7 +360,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets whether this <see cref="Job"/> can be executed.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     public bool IsDisabled
     {
@@ -372,7 +372,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the <see cref="Job"/> activation criteria.
     /// </summary>
-    [TelvinoElement(TelvinoElementFlags.Save)]
+    [GdmElement(GdmElementFlags.Save)]
     [DataMember(Name = "JobActivation")]
     [XmlElement("JobActivation", IsNullable = true)]
     public JobActivation Activation
@@ -385,7 +385,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets some text information about this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public string Message
@@ -398,7 +398,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the <see cref="Timer"/> of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement(TelvinoElementFlags.Save)]
+    [GdmElement(GdmElementFlags.Save)]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public Timer Timer
@@ -411,7 +411,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the number of times that this <see cref="Job"/> should be executed if this <see cref="Job"/> has failed or crashed.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     public int Retries
     {
@@ -423,7 +423,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the length of time, in minutes, between each re-run of this <see cref="Job"/> if this <see cref="Job"/> has failed or crashed.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember(Name = "RetriesIntervalInMinutes")]
     [XmlElement("RetriesIntervalInMinutes")]
     public int RetriesInterval
@@ -434,22 +434,22 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     private int _RetriesInterval;
 
     /// <summary>
-    /// Gets or sets the <see cref="Telvino.API.User"/> that is used to impersonate this <see cref="Job"/>.
+    /// Gets or sets the <see cref="Gdm.API.User"/> that is used to impersonate this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement(TelvinoElementFlags.Save)]
+    [GdmElement(GdmElementFlags.Save)]
     [DataMember]
     [XmlElement(IsNullable = true)]
-    public Telvino.API.User User
+    public Gdm.API.User User
     {
         get { return _User; }
         set { _User = value; }
     }
-    private Telvino.API.User _User;
+    private Gdm.API.User _User;
 
     /// <summary>
-    /// Gets or sets the execution <see cref="Telvino.API.JobPriority"/> of this <see cref="Job"/>.
+    /// Gets or sets the execution <see cref="Gdm.API.JobPriority"/> of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember(Name = "Priority")]
     [XmlElement("Priority")]
     public int PriorityAsInt
@@ -462,7 +462,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the expected runtime, in seconds, of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     public int ExpectedRuntime
     {
@@ -472,9 +472,9 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     private int _ExpectedRuntime;
 
     /// <summary>
-    /// Gets or sets the execution <see cref="Telvino.API.JobPriority"/> of this <see cref="Job"/>.
+    /// Gets or sets the execution <see cref="Gdm.API.JobPriority"/> of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [XmlIgnore]
     public JobPriority Priority
     {
@@ -487,7 +487,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets text description of how this <see cref="Job"/> failed.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public string Reason
@@ -500,7 +500,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets whether or not a failed <see cref="Job"/> is to be automatically re-queued to run if <see cref="Job"/> is auto-recoverable.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     public bool IsAutoRecoverable
     {
@@ -512,7 +512,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets whether or not this <see cref="Job"/> is to be executed in job level debugging mode.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     public bool IsJobLevelDebug
     {
@@ -524,7 +524,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets or sets the <see cref="Base.Permission"/> of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement(TelvinoElementFlags.After)]
+    [GdmElement(GdmElementFlags.After)]
     [XmlIgnore]
     public Permission Permission
     {
@@ -540,14 +540,14 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// <summary>
     /// Gets the text description of the <see cref="Base.Permission"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [XmlIgnore]
     public string PermissionText => Permission.GetPermissionText();
 
     /// <summary>
     /// Gets the URI of this <see cref="Job"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [XmlIgnore]
     public string Uri
     {
@@ -571,7 +571,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     public bool HasTimer => _Timer != null;
 
     /// <summary>
-    /// Gets a value that indicates if a <see cref="Telvino.API.User"/> is present in this <see cref="Job"/>.
+    /// Gets a value that indicates if a <see cref="Gdm.API.User"/> is present in this <see cref="Job"/>.
     /// </summary>
     [XmlIgnore]
     public bool HasUser => _User != null;

@@ -2,10 +2,10 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.Workflow.API;
+namespace ObteTo.Gdm.Workflow.API;
 
 /// <summary>
 /// Represents a <see cref="Job"/> execution.
@@ -124,7 +124,7 @@ public class JobExecution : JobExecutionInfo, IEntity<JobExecution>, _JobExecuti
     /// <summary>
     /// Gets the category of either <see cref="JobExecution.Job"/> if present or the original category of this <see cref="JobExecution"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public override string? JobCategory
@@ -149,7 +149,7 @@ public class JobExecution : JobExecutionInfo, IEntity<JobExecution>, _JobExecuti
     /// <summary>
     /// Gets the name of either <see cref="JobExecution.Job"/> if present or the original name of this <see cref="JobExecution"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public override string? JobName
@@ -168,7 +168,7 @@ public class JobExecution : JobExecutionInfo, IEntity<JobExecution>, _JobExecuti
     /// <summary>
     /// Gets the name of either the workflow of <see cref="JobExecution.Job"/> if present or the original name of this <see cref="JobExecution"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public override string? WorkflowName
@@ -208,7 +208,7 @@ public class JobExecution : JobExecutionInfo, IEntity<JobExecution>, _JobExecuti
     /// <summary>
     /// Gets or sets the <see cref="Job"/> of this <see cref="JobExecution"/>.
     /// </summary>
-    [TelvinoElement(TelvinoElementFlags.Save)]
+    [GdmElement(GdmElementFlags.Save)]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public Job? Job
@@ -221,7 +221,7 @@ public class JobExecution : JobExecutionInfo, IEntity<JobExecution>, _JobExecuti
     /// <summary>
     /// Gets the execution log of this <see cref="JobExecution"/>.
     /// </summary>
-    [TelvinoElement]
+    [GdmElement]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public string? ExecutionLog
@@ -234,7 +234,7 @@ public class JobExecution : JobExecutionInfo, IEntity<JobExecution>, _JobExecuti
     /// <summary>
     /// Gets the list of text describing what is currently executing in this <see cref="JobExecution"/>.
     /// </summary>
-    [TelvinoElement(TelvinoElementFlags.Save)]
+    [GdmElement(GdmElementFlags.Save)]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public StringCollection? Current
@@ -251,7 +251,7 @@ public class JobExecution : JobExecutionInfo, IEntity<JobExecution>, _JobExecuti
     /// <summary>
     /// Gets a collection of <see cref="JobExecutionStep"/> of this <see cref="JobExecution"/>.
     /// </summary>
-    [TelvinoElement(TelvinoElementFlags.Save)]
+    [GdmElement(GdmElementFlags.Save)]
     [DataMember]
     [XmlElement(IsNullable = true)]
     public JobExecutionSteps? CurrentSteps

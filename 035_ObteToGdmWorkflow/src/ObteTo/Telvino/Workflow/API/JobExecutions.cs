@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.Workflow.API;
+namespace ObteTo.Gdm.Workflow.API;
 
 /// <summary>
 /// Represents a list of <see cref="JobExecutions"/> collection.

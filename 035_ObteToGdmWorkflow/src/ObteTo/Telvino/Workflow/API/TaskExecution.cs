@@ -1,5 +1,5 @@
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -9,9 +9,9 @@ using System.Runtime.Serialization.Json;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Workflow.API
+namespace ObteTo.Gdm.Workflow.API
 {
 	/// <summary>
 	/// One run of a task, carried over XML, JSON and COM. Dates are stored in local time and
@@ -118,7 +118,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string State
 		{
 			get { return this._State; }
@@ -127,7 +127,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlContent)]
+		[GdmElement(GdmElementFlags.XmlContent)]
 		public JobExecution JobExecution
 		{
 			get { return this._JobExecution; }
@@ -136,7 +136,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlContent)]
+		[GdmElement(GdmElementFlags.XmlContent)]
 		public Task Task
 		{
 			get { return this._Task; }
@@ -145,7 +145,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string User
 		{
 			get { return this._User; }
@@ -154,7 +154,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlContent)]
+		[GdmElement(GdmElementFlags.XmlContent)]
 		public StringCollection Comments
 		{
 			get { return this._Comments; }
@@ -190,7 +190,7 @@ namespace ObteTo.Telvino.Workflow.API
 		}
 
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public int Priority
 		{
 			get { return this._Priority; }
@@ -199,7 +199,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string Outcome
 		{
 			get { return this._Outcome; }

@@ -2,11 +2,11 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Workflow.API
+namespace ObteTo.Gdm.Workflow.API
 {
 	/// <summary>
 	/// A thin wrapper: every schedule value lives in the inner StandardTimer, and each property
@@ -171,7 +171,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string CronExpression
 		{
 			get { return this._StdTimer.CronExpression; }
@@ -180,7 +180,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = false)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public System.DateTime StartTime
 		{
 			// Stored as local time and read back in the serializable form.
@@ -190,7 +190,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = false)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public System.DateTime EndTime
 		{
 			get { return CoreGlobals.GetSerializableDateTime(this._StdTimer.EndTime); }
@@ -198,7 +198,7 @@ namespace ObteTo.Telvino.Workflow.API
 		}
 
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public int RepeatCount
 		{
 			get { return this._StdTimer.RepeatCount; }
@@ -211,7 +211,7 @@ namespace ObteTo.Telvino.Workflow.API
 		/// </summary>
 		[XmlElement(ElementName = "RepeatIntervalInMinutes")]
 		[DataMember(Name = "RepeatIntervalInMinutes")]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public int RepeatInterval
 		{
 			get { return this._StdTimer.RepeatInterval; }
@@ -224,7 +224,7 @@ namespace ObteTo.Telvino.Workflow.API
 		/// </summary>
 		[XmlElement(ElementName = "Timezone", IsNullable = true)]
 		[DataMember(Name = "TimeZone")]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string TimeZone
 		{
 			get { return this._StdTimer.TimeZone; }
@@ -233,7 +233,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = false)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public System.DateTime DueNext
 		{
 			get { return CoreGlobals.GetSerializableDateTime(this._StdTimer.DueNext); }
@@ -242,7 +242,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = false)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public System.DateTime LastRun
 		{
 			get { return CoreGlobals.GetSerializableDateTime(this._StdTimer.LastRun); }
@@ -251,7 +251,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string State
 		{
 			get { return this._StdTimer.State; }
@@ -260,7 +260,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = false)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public System.DateTime FinalFireTime
 		{
 			get { return CoreGlobals.GetSerializableDateTime(this._StdTimer.FinalFireTime); }
@@ -269,7 +269,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string Calendar
 		{
 			get { return this._StdTimer.Calendar; }
@@ -278,7 +278,7 @@ namespace ObteTo.Telvino.Workflow.API
 
 		[XmlElement(IsNullable = true)]
 		[DataMember]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string MisfirePolicy
 		{
 			get { return this._StdTimer.MisfirePolicy; }
@@ -296,7 +296,7 @@ namespace ObteTo.Telvino.Workflow.API
 		/// never restored from a payload.
 		/// </summary>
 		[XmlIgnore]
-		[TelvinoElement(TelvinoElementFlags.XmlAttribute)]
+		[GdmElement(GdmElementFlags.XmlAttribute)]
 		public string CalendarCode
 		{
 			get { return this._StdTimer.CalendarCode; }

@@ -1,5 +1,5 @@
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 
-namespace ObteTo.Telvino.Workflow.API
+namespace ObteTo.Gdm.Workflow.API
 {
 	/// <summary>
 	/// A list of workflows exposed to COM. It can be searched by id, name or URI, either on this
