@@ -53,6 +53,23 @@ namespace ObteTo.DataLibrary.Tests
             Assert.Equal(new object[] { new DateTime(2024, 1, 2), 2.0, "b" }, table.Rows[1].ItemArray);
         }
 
+        [Fact]
+        public void SparseSeriesOnTheSameDatesShareATable()
+        {
+            var dates = new[] { new DateTime(2024, 1, 1), new DateTime(2024, 1, 9) };
+            var items = new NormeZas();
+            items.Add(new NormeZa(new SparseNumericSeries(dates, new double[] { 1, 9 })));
+            items.Add(new NormeZa(new SparseNumericSeries(dates, new double[] { 2, 3 })));
+            items.Add(new NormeZa(new SparseNumericSeries(new[] { new DateTime(2024, 1, 1) }, new double[] { 4 })));
+
+            Assert.All(items, item => Assert.True(item.IsSparse));
+            DataTable table = items.ToDataTable();
+
+            // The third series has other dates, so it is left out.
+            Assert.Equal(3, table.Columns.Count);
+            Assert.Equal(new object[] { new DateTime(2024, 1, 9), 9.0, 3.0 }, table.Rows[1].ItemArray);
+        }
+
         private static NormeZa Item(string name, NumericSeries series) => Item(name, new NormeZa(series));
 
         private static NormeZa Item(string name, NormeZa item)

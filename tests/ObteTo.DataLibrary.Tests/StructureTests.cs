@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using ObteTo.Gdm.Base;
 using Xunit;
 
@@ -25,6 +27,26 @@ namespace ObteTo.DataLibrary.Tests
                 Assert.Equal(7, copy.PartitionMaxSize);
                 Assert.True(copy.IsIdentical(definition));
             }
+        }
+
+        [Fact]
+        public void StructuredSeriesTravelsAsXmlAndShowsAsATable()
+        {
+            var definition = new StructureDefinition("Trades");
+            definition.Columns.Add(new StructureColumnDefinition("Date", BaseType.DateTime, StructureColumnType.Index));
+            definition.Columns.Add(new StructureColumnDefinition("Price", BaseType.Numeric));
+            var series = new StructuredSeries(definition);
+            series.Columns[0].IndexColumn.AppendRange(new[] { new DateTime(2024, 1, 1), new DateTime(2024, 1, 2) });
+            series.Columns[1].NumericColumn.AppendRange(new double[] { 5, 6 });
+
+            var copy = new StructuredSeries();
+            copy.FromXml(series.ToXml());
+            Assert.True(copy.IsIdentical(series));
+            Assert.Equal(new double[] { 5, 6 }, copy.Columns[1].NumericColumn.Data);
+
+            var table = copy.ToDataTable();
+            Assert.Equal(new[] { typeof(DateTime), typeof(double) }, table.Columns.Cast<DataColumn>().Select(c => c.DataType));
+            Assert.Equal(new object[] { new DateTime(2024, 1, 2), 6.0 }, table.Rows[1].ItemArray);
         }
 
         [Fact]
