@@ -52,11 +52,6 @@ namespace ObteTo.Gdm.Base
     /// <summary>
     /// 63 is all six single rights.
     /// </summary>
-    FullControl = 63,
-    READ = Read,
-    WRITE = Write,
-    EXECUTE = Execute,
-    Full = FullControl,
-    FULL = FullControl,
+    FullControl = 63
   }
 }

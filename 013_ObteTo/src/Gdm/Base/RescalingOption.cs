@@ -18,7 +18,6 @@ namespace ObteTo.Gdm.Base
     /// <summary>
     /// Skips missing values while rescaling.
     /// </summary>
-    IgnoreMissing = 1,
-    Default = None,
+    IgnoreMissing = 1
   }
 }

@@ -29,11 +29,8 @@ namespace ObteTo.Gdm.Base
     Rank = 13,
     Key = 14,
     /// <summary>
-    /// None, SystemDefault and Ascending are the default order; the others are further sort keys.
+    /// Further sort keys the suite uses.
     /// </summary>
-    None = Default,
-    SystemDefault = Default,
-    Ascending = Default,
     ModifiedDate = 15,
     Forwards = 16,
     ModifiedBy = 17,

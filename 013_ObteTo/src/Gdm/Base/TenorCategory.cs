@@ -32,9 +32,6 @@ namespace ObteTo.Gdm.Base
     /// All is 16777471, which is Others plus every bit from 1 to 128 (255).
     /// </summary>
     All = 16777471,
-    Unknown = None,
-    Unspecified = None,
-    Default = All,
     Expiry = 256,
     Roll = 512,
     Composite = 1024,

@@ -18,8 +18,6 @@ namespace ObteTo.Gdm.Base
     Maturity = 2,
     Clusters = 3,
     Labels = 4,
-    Unspecified = None,
-    NoSort = None,
     Reversed = 5,
     Reversed_DeliveryDates = 6,
     Standard = 7,

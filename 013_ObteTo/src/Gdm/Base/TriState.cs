@@ -18,41 +18,6 @@ namespace ObteTo.Gdm.Base
     /// <summary>
     /// -2 leaves the value to the default, which is distinct from both False and True.
     /// </summary>
-    Default = -2,
-    /// <summary>
-    /// Other names the suite uses: each stands for True, False or Default.
-    /// </summary>
-    Any = Default,
-    Unspecified = Default,
-    None = Default,
-    UseDefault = Default,
-    NotSet = Default,
-    Null = Default,
-    Undefined = Default,
-    Cancel = -3,
-    OnlyTrue = True,
-    Indeterminate = Default,
-    Unchecked = False,
-    Checked = True,
-    Either = Default,
-    Mixed = Default,
-    Intermediate = Default,
-    No = False,
-    IndeterminateFalse = Default,
-    Unknown = Default,
-    EitherState = Default,
-    All = Default,
-    ByProfile = -4,
-    ByDefault = Default,
-    Skip = -5,
-    Yes = True,
-    Gray = Default,
-    Off = False,
-    Swung = -6,
-    IndeterminateValue = Default,
-    Free = -7,
-    TriStateUseDefault = Default,
-    Auto = Default,
-    Inherit = Default,
+    Default = -2
   }
 }

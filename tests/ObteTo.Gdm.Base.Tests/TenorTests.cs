@@ -1,0 +1,28 @@
+using ObteTo.Gdm.Base;
+using Xunit;
+
+namespace ObteTo.Gdm.Base.Tests
+{
+    // Curve tenor labels: their category decides how curve data is grouped and listed.
+    public class TenorTests
+    {
+        [Fact]
+        public void LabelsFallInTheirCategory()
+        {
+            Assert.Equal(TenorCategory.Hours, BaseGlobals.GetTenorCategory("HH3"));
+            Assert.Equal(TenorCategory.Prompt, BaseGlobals.GetTenorCategory("SPOT"));
+            Assert.Equal(TenorCategory.Days, BaseGlobals.GetTenorCategory("DA1"));
+            Assert.Equal(TenorCategory.Months, BaseGlobals.GetTenorCategory("M2"));
+            Assert.Equal(TenorCategory.Quarters, BaseGlobals.GetTenorCategory("2025Q1"));
+            Assert.Equal(TenorCategory.Seasons, BaseGlobals.GetTenorCategory("SW1"));
+            Assert.Equal(TenorCategory.Years, BaseGlobals.GetTenorCategory("GY1"));
+            Assert.Equal(TenorCategory.Others, BaseGlobals.GetTenorCategory("XYZ"));
+        }
+
+        [Fact]
+        public void CategoriesOfALabelListAreCombined()
+        {
+            Assert.Equal(TenorCategory.Days | TenorCategory.Months | TenorCategory.Years, BaseGlobals.GetTenorCategories(new[] { "DA", "M1", "M2", "Y1" }));
+        }
+    }
+}
