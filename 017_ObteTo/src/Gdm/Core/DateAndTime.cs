@@ -41,7 +41,7 @@ namespace ObteTo.Gdm.Core
         FirstFourDays = 2,
         FirstFullWeek = 3,
         /// <summary>The week holding 1 January, as Jan1.</summary>
-        FirstDay = 1
+        FirstDay = 4
     }
 
     /// <summary>
@@ -50,6 +50,7 @@ namespace ObteTo.Gdm.Core
     public static class DateAndTime
     {
         static VB.DateInterval ToVB(DateInterval interval) => interval == DateInterval.Week ? VB.DateInterval.WeekOfYear : (VB.DateInterval)(int)interval;
+        static VB.FirstWeekOfYear ToVB(FirstWeekOfYear week) => week == FirstWeekOfYear.FirstDay ? VB.FirstWeekOfYear.Jan1 : (VB.FirstWeekOfYear)(int)week;
 
         public static DateTime DateAdd(DateInterval interval, double number, DateTime date) => VB.DateAndTime.DateAdd(ToVB(interval), number, date);
 
@@ -57,10 +58,10 @@ namespace ObteTo.Gdm.Core
         /// Number of interval boundaries crossed from date1 to date2 (negative when date2 is earlier).
         /// </summary>
         public static long DateDiff(DateInterval interval, DateTime date1, DateTime date2, FirstDayOfWeek dayOfWeek = FirstDayOfWeek.Sunday, FirstWeekOfYear weekOfYear = FirstWeekOfYear.Jan1)
-            => VB.DateAndTime.DateDiff(ToVB(interval), date1, date2, (VB.FirstDayOfWeek)(int)dayOfWeek, (VB.FirstWeekOfYear)(int)weekOfYear);
+            => VB.DateAndTime.DateDiff(ToVB(interval), date1, date2, (VB.FirstDayOfWeek)(int)dayOfWeek, ToVB(weekOfYear));
 
         public static int DatePart(DateInterval interval, DateTime date, FirstDayOfWeek dayOfWeek = FirstDayOfWeek.Sunday, FirstWeekOfYear weekOfYear = FirstWeekOfYear.Jan1)
-            => VB.DateAndTime.DatePart(ToVB(interval), date, (VB.FirstDayOfWeek)(int)dayOfWeek, (VB.FirstWeekOfYear)(int)weekOfYear);
+            => VB.DateAndTime.DatePart(ToVB(interval), date, (VB.FirstDayOfWeek)(int)dayOfWeek, ToVB(weekOfYear));
 
         public static string MonthName(int month, bool abbreviate = false) => VB.DateAndTime.MonthName(month, abbreviate);
 
