@@ -366,18 +366,18 @@ namespace ObteTo.DataLibrary
 			return IndexOf(tenor, type);
 		}
 
-		public int IndexOf(string tenor, TenorType type = TenorType.None)
+		public int IndexOf(string tenor, TenorType type = TenorType.Default)
 		{
 			// With no type given, plain tenors are searched first, then absolute and then relative
 			// labels. The first match wins, and its position also indexes Values and Sources.
-			if (type == TenorType.None && HasTenors)
+			if (type == TenorType.Default && HasTenors)
 			{
 				var index = _Tenors.Data.GetTenorIndex(tenor);
 				if (index > -1)
 					return index;
 			}
 
-			if (type == TenorType.None || type == TenorType.Absolute)
+			if (type == TenorType.Default || type == TenorType.Absolute)
 			{
 				if (HasAbsolutes)
 				{
@@ -387,7 +387,7 @@ namespace ObteTo.DataLibrary
 				}
 			}
 
-			if ((type == TenorType.None || type == TenorType.Relative) && HasRelatives)
+			if ((type == TenorType.Default || type == TenorType.Relative) && HasRelatives)
 			{
 				var index = _Relatives.Data.GetTenorIndex(tenor);
 				if (index > -1)
@@ -492,7 +492,7 @@ namespace ObteTo.DataLibrary
 			return GetValue(tenor, type);
 		}
 
-		public double GetValue(string tenor, TenorType type = TenorType.None)
+		public double GetValue(string tenor, TenorType type = TenorType.Default)
 		{
 			var index = IndexOf(tenor, type);
 			// NegativeInfinity marks a missing tenor, which keeps it apart from NaN, the value
@@ -512,7 +512,7 @@ namespace ObteTo.DataLibrary
 		/// This always returns true: an unknown tenor is appended with this value rather than
 		/// rejected.
 		/// </summary>
-		public bool SetValue(string tenor, double value, TenorType type = TenorType.None)
+		public bool SetValue(string tenor, double value, TenorType type = TenorType.Default)
 		{
 			var index = IndexOf(tenor, type);
 			if (index > -1)
@@ -547,7 +547,7 @@ namespace ObteTo.DataLibrary
 			return GetSource(tenor, type);
 		}
 
-		public string GetSource(string tenor, TenorType type = TenorType.None)
+		public string GetSource(string tenor, TenorType type = TenorType.Default)
 		{
 			var index = IndexOf(tenor, type);
 			if (index <= -1)
@@ -561,7 +561,7 @@ namespace ObteTo.DataLibrary
 			return SetSource(tenor, source, type);
 		}
 
-		public bool SetSource(string tenor, string source, TenorType type = TenorType.None)
+		public bool SetSource(string tenor, string source, TenorType type = TenorType.Default)
 		{
 			var index = IndexOf(tenor, type);
 			if (index > -1)

@@ -244,7 +244,7 @@ namespace ObteTo.DataLibrary
 			string[] tenors = GetTenors(type, sortOrder);
 			// The all-flags value and Unknown both mean no filtering; any other value keeps only
 			// tenors whose category is one of its flags.
-			if (category != (TenorCategory.Roll | TenorCategory.Expiry | TenorCategory.All) && category != TenorCategory.Unknown)
+			if (category != (TenorCategory.Roll | TenorCategory.Expiry | TenorCategory.All) && category != TenorCategory.None)
 				return tenors.Where(sv => category.HasFlag(BaseGlobals.GetTenorCategory(sv))).ToArray();
 
 			return tenors;

@@ -232,7 +232,7 @@ namespace ObteTo.DataLibrary
         /// <returns>A new <see cref="SparseBooleanSeries"/> instance rescaled accordingly.</returns>
         /// <remarks>This implementation prevents rescaling of <see cref="SparseBooleanSeries"/> types for 
         /// performance and consistency reasons.</remarks>
-        public SparseBooleanSeries Rescale(String to, RescalingOption options = RescalingOption.Default)
+        public SparseBooleanSeries Rescale(String to, RescalingOption options = RescalingOption.None)
         {
             // The same instance comes back, not a new one, whatever the target range or options.
             // Callers that mutate the result also mutate this series.
@@ -247,7 +247,7 @@ namespace ObteTo.DataLibrary
         /// <returns>A new <see cref="SparseBooleanSeries"/> instance rescaled accordingly.</returns>
         /// <remarks>This implementation prevents rescaling of <see cref="SparseBooleanSeries"/> types for 
         /// performance and consistency reasons.</remarks>
-        public SparseBooleanSeries Rescale(RangeUri to, RescalingOption options = RescalingOption.Default)
+        public SparseBooleanSeries Rescale(RangeUri to, RescalingOption options = RescalingOption.None)
         {
             return this;
         }
@@ -259,7 +259,7 @@ namespace ObteTo.DataLibrary
         /// <param name="to">The end time.</param>
         /// <param name="options">The optional rescaling instructions.</param>
         /// <returns>A <see cref="SparseBooleanSeries"/> instance.</returns>
-        public SparseBooleanSeries GetSeries(DateTime from, DateTime to, RescalingOption options = RescalingOption.Default)
+        public SparseBooleanSeries GetSeries(DateTime from, DateTime to, RescalingOption options = RescalingOption.None)
         {
             // The time window is selected by SeriesRescaler even though Rescale itself is
             // disabled.
@@ -275,7 +275,7 @@ namespace ObteTo.DataLibrary
         /// <returns>A <see cref="Boolean"/> instance.</returns>
         /// <remarks>The return values are the same as if the <see cref="GetSeries(DateTime,DateTime,RescalingOption)"/> method 
         /// were called and the <see cref="Data"/> property returned of that result.</remarks>
-        public override bool[] GetValues(DateTime from, DateTime to, RescalingOption options = RescalingOption.Default)
+        public override bool[] GetValues(DateTime from, DateTime to, RescalingOption options = RescalingOption.None)
         {
             return SeriesRescaler.GetValues(this, from, to, options);
         }

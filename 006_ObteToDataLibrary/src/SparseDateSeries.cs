@@ -216,7 +216,7 @@ namespace ObteTo.DataLibrary
         /// <returns>A new <see cref="SparseDateSeries"/> instance rescaled accordingly.</returns>
         /// <remarks>This implementation prevents rescaling of <see cref="SparseDateSeries"/> types for 
         /// performance and consistency reasons.</remarks>
-        public SparseDateSeries Rescale(String to, RescalingOption options = RescalingOption.Default)
+        public SparseDateSeries Rescale(String to, RescalingOption options = RescalingOption.None)
         {
             // The same instance is returned, so the range and options have no effect.
             return this;
@@ -230,7 +230,7 @@ namespace ObteTo.DataLibrary
         /// <returns>A new <see cref="SparseDateSeries"/> instance rescaled accordingly.</returns>
         /// <remarks>This implementation prevents rescaling of <see cref="SparseDateSeries"/> types for 
         /// performance and consistency reasons.</remarks>
-        public SparseDateSeries Rescale(RangeUri to, RescalingOption options = RescalingOption.Default)
+        public SparseDateSeries Rescale(RangeUri to, RescalingOption options = RescalingOption.None)
         {
             // No new series is created, and changes made to the result also affect this one.
             return this;
@@ -243,7 +243,7 @@ namespace ObteTo.DataLibrary
         /// <param name="to">The end time.</param>
         /// <param name="options">The optional rescaling instructions.</param>
         /// <returns>A <see cref="SparseDateSeries"/> instance.</returns>
-        public SparseDateSeries GetSeries(DateTime from, DateTime to, RescalingOption options = RescalingOption.Default)
+        public SparseDateSeries GetSeries(DateTime from, DateTime to, RescalingOption options = RescalingOption.None)
         {
             // The window is selected by SeriesRescaler, independent of the disabled Rescale.
             return SeriesRescaler.GetSeries(this, from, to, options);
@@ -258,7 +258,7 @@ namespace ObteTo.DataLibrary
         /// <returns>A <see cref="DateTime"/> instance.</returns>
         /// <remarks>The return values are the same as if the <see cref="GetSeries(DateTime,DateTime,RescalingOption)"/> method 
         /// were called and the <see cref="Data"/> property returned of that result.</remarks>
-        public override DateTime[] GetValues(DateTime from, DateTime to, RescalingOption options = RescalingOption.Default)
+        public override DateTime[] GetValues(DateTime from, DateTime to, RescalingOption options = RescalingOption.None)
         {
             return SeriesRescaler.GetValues(this, from, to, options);
         }

@@ -168,13 +168,13 @@ public class SparseNumericSeries : NumericSeries, IEntity<SparseNumericSeries>, 
 	/// </summary>
 	public override TriState CanRescale(string to)
 	{
-		return TriState.Indeterminate;		// Return indeterminate response.
+		return TriState.Default;		// Return indeterminate response.
 	}
 
 
 	public override TriState CanRescale(RangeUri to)
 	{
-		return TriState.Indeterminate;		// Return indeterminate response.
+		return TriState.Default;		// Return indeterminate response.
 	}
 
 
@@ -182,25 +182,25 @@ public class SparseNumericSeries : NumericSeries, IEntity<SparseNumericSeries>, 
 	/// No rescaling takes place: the same instance comes back unchanged whatever the target and
 	/// options are.
 	/// </summary>
-	public SparseNumericSeries Rescale(string to, RescalingOption options = RescalingOption.Default)
+	public SparseNumericSeries Rescale(string to, RescalingOption options = RescalingOption.None)
 	{
 		return this;							// Return this same instance.
 	}
 
 
-	public SparseNumericSeries Rescale(RangeUri to, RescalingOption options = RescalingOption.Default)
+	public SparseNumericSeries Rescale(RangeUri to, RescalingOption options = RescalingOption.None)
 	{
 		return this;							// Return this same instance.
 	}
 
 
-	public SparseNumericSeries GetSeries(DateTime from, DateTime to, RescalingOption options = RescalingOption.Default)
+	public SparseNumericSeries GetSeries(DateTime from, DateTime to, RescalingOption options = RescalingOption.None)
 	{
     return SeriesRescaler.GetSeries(this, from, to, options);
 	}
 
 
-	public override double[] GetValues(DateTime from, DateTime to, RescalingOption options = RescalingOption.Default)
+	public override double[] GetValues(DateTime from, DateTime to, RescalingOption options = RescalingOption.None)
 	{
     return SeriesRescaler.GetValues(this, from, to, options);
 	}

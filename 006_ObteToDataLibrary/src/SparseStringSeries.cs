@@ -161,38 +161,38 @@ public class SparseStringSeries : StringSeries, IEntity<SparseStringSeries>, IRe
 	/// </summary>
 	public override TriState CanRescale(string to)
 	{
-		return TriState.Indeterminate;		// Return indeterminate response.
+		return TriState.Default;		// Return indeterminate response.
 	}
 
 
 	public override TriState CanRescale(RangeUri to)
 	{
-		return TriState.Indeterminate;		// Return indeterminate response.
+		return TriState.Default;		// Return indeterminate response.
 	}
 
 
 	/// <summary>
 	/// No rescaling happens: this same instance is returned unchanged.
 	/// </summary>
-	public SparseStringSeries Rescale(string to, RescalingOption options = RescalingOption.Default)
+	public SparseStringSeries Rescale(string to, RescalingOption options = RescalingOption.None)
 	{
 		return this;							// Return this same instance.
 	}
 
 
-	public SparseStringSeries Rescale(RangeUri to, RescalingOption options = RescalingOption.Default)
+	public SparseStringSeries Rescale(RangeUri to, RescalingOption options = RescalingOption.None)
 	{
 		return this;							// Return this same instance.
 	}
 
 
-	public SparseStringSeries GetSeries(DateTime from, DateTime to, RescalingOption options = RescalingOption.Default)
+	public SparseStringSeries GetSeries(DateTime from, DateTime to, RescalingOption options = RescalingOption.None)
 	{
     return SeriesRescaler.GetSeries(this, from, to, options);
 	}
 
 
-	public override string[] GetValues(DateTime from, DateTime to, RescalingOption options = RescalingOption.Default)
+	public override string[] GetValues(DateTime from, DateTime to, RescalingOption options = RescalingOption.None)
 	{
     return SeriesRescaler.GetValues(this, from, to, options);
 	}

@@ -50,9 +50,9 @@ namespace ObteTo.DataLibrary
         int IndexOf(DateTime index);
 
         /// <summary>
-        /// Tenor lookups default to TenorType.None (plain, then absolute, then relative labels) unless another type is passed.
+        /// Tenor lookups default to TenorType.Default (plain, then absolute, then relative labels) unless another type is passed.
         /// </summary>
-        int IndexOfTenor(string tenor, TenorType type = TenorType.None);
+        int IndexOfTenor(string tenor, TenorType type = TenorType.Default);
 
         void Append(string tenor, double value);
 
@@ -61,12 +61,12 @@ namespace ObteTo.DataLibrary
         /// </summary>
         void AppendRange(ref string[] tenors, ref double[] values);
 
-        double GetTenorValue(string tenor, TenorType type = TenorType.None);
+        double GetTenorValue(string tenor, TenorType type = TenorType.Default);
 
         /// <summary>
         /// The bool result reports whether the value was set, in place of an exception.
         /// </summary>
-        bool SetTenorValue(string tenor, double value, TenorType type = TenorType.None);
+        bool SetTenorValue(string tenor, double value, TenorType type = TenorType.Default);
 
         double GetValue(DateTime index);
 
@@ -79,9 +79,9 @@ namespace ObteTo.DataLibrary
 
         bool SetSource(DateTime index, string source);
 
-        string GetTenorSource(string tenor, TenorType type = TenorType.None);
+        string GetTenorSource(string tenor, TenorType type = TenorType.Default);
 
-        bool SetTenorSource(string tenor, string source, TenorType type = TenorType.None);
+        bool SetTenorSource(string tenor, string source, TenorType type = TenorType.Default);
 
         BaseType BaseType { get; }
 

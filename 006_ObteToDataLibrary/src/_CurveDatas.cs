@@ -36,7 +36,7 @@ namespace ObteTo.DataLibrary
         /// </summary>
         MatrixData AsMatrix(
             CurveDataViewType view = CurveDataViewType.Dates, 
-            TenorCategory category = TenorCategory.Default, 
+            TenorCategory category = TenorCategory.All, 
             TenorSortOrder sortOrder = TenorSortOrder.Ascending);
 
         string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Ascending);
