@@ -141,7 +141,7 @@ namespace ObteTo.DataLibrary
             // the ordering must stay consistent for any pair.
             switch (SortBy)
             {
-                case SortByMethod.BaseTypeId:
+                case SortByMethod.Type:
                     return x.BaseType.CompareTo(y.BaseType);
 
                 // This branch orders by the fragment of ModelUri, not by the ModelName property;

@@ -25,7 +25,7 @@ namespace ObteTo.DataLibrary
 			return ToDataTable(CurveDataViewType.None);
 		}
 
-		public DataTable ToDataTable(CurveDataViewType view, TenorSortOrder sortOrder = TenorSortOrder.Ascending)
+		public DataTable ToDataTable(CurveDataViewType view, TenorSortOrder sortOrder = TenorSortOrder.Default)
 		{
 			var dt = new DataTable { TableName = "CurveData" };
 
@@ -229,7 +229,7 @@ namespace ObteTo.DataLibrary
 			return copy;
 		}
 
-		public MatrixData AsMatrix(CurveDataViewType view = CurveDataViewType.Dates, TenorSortOrder sortOrder = TenorSortOrder.Ascending)
+		public MatrixData AsMatrix(CurveDataViewType view = CurveDataViewType.Dates, TenorSortOrder sortOrder = TenorSortOrder.Default)
 		{
 			var matrix = new MatrixData
 			{
@@ -272,7 +272,7 @@ namespace ObteTo.DataLibrary
 			return matrix;
 		}
 
-		public string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Ascending)
+		public string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Default)
 		{
 			// Dates are built only for chronological sorting; other orders sort by label alone.
 			var dates = sortOrder == TenorSortOrder.Chronological ? GetDates() : null;

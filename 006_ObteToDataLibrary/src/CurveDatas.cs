@@ -42,7 +42,7 @@ namespace ObteTo.DataLibrary
 		/// </summary>
 		/// <seealso cref="CurveData.Dates"/>
 		/// <returns>A <see cref="DataTable"/> object.</returns>
-		public override DataTable ToDataTable() => ToDataTable(CurveDataViewType.Dates, TenorCategory.Roll | TenorCategory.Expiry | TenorCategory.All, TenorSortOrder.Ascending);
+		public override DataTable ToDataTable() => ToDataTable(CurveDataViewType.Dates, TenorCategory.Roll | TenorCategory.Expiry | TenorCategory.All, TenorSortOrder.Default);
 		/// <summary>
 		/// Gets a System::DataTable object with CurveData as selected view type.
 		/// </summary>
@@ -50,7 +50,7 @@ namespace ObteTo.DataLibrary
 		/// <param name="category">Expiry and/or Roll, Front or Back month tenors.</param>
 		/// <param name="sortOrder">Tenor sorting order</param> 
 		/// <returns>A <see cref="DataTable"/> object.</returns>
-		public DataTable ToDataTable(CurveDataViewType view, TenorCategory category = Gdm.Base.TenorCategory.Roll | Gdm.Base.TenorCategory.Expiry | Gdm.Base.TenorCategory.All, TenorSortOrder sortOrder = TenorSortOrder.Ascending)
+		public DataTable ToDataTable(CurveDataViewType view, TenorCategory category = Gdm.Base.TenorCategory.Roll | Gdm.Base.TenorCategory.Expiry | Gdm.Base.TenorCategory.All, TenorSortOrder sortOrder = TenorSortOrder.Default)
 		{
 			DataTable dataTable = new() { TableName = "CurveData"};
 			MatrixData matrix = AsMatrix(view, category, sortOrder);
@@ -101,7 +101,7 @@ namespace ObteTo.DataLibrary
 			// Any SortBy value not listed falls back to a case-insensitive compare of ModelName.
 			int result = SortBy switch
 			{
-				SortByMethod.BaseTypeId => x.BaseType.CompareTo(y.BaseType),
+				SortByMethod.Type => x.BaseType.CompareTo(y.BaseType),
 				SortByMethod.DisplayName => string.Compare(UriBase.GetFragment(x.ModelUri, 0), UriBase.GetFragment(y.ModelUri, 0), StringComparison.OrdinalIgnoreCase),
 				SortByMethod.Uri => string.Compare(x.ModelUri, y.ModelUri, StringComparison.OrdinalIgnoreCase),
 				SortByMethod.OnDate => x.OnDate.CompareTo(y.OnDate),
@@ -121,7 +121,7 @@ namespace ObteTo.DataLibrary
 		/// <param name="sortOrder">Tenor sorting order (default Expiry sorting with first missing at bottom).</param>
 		/// <returns>A Gdm::MatrixData object.</returns>
 		/// <seealso cref="MatrixData"/>
-		public MatrixData AsMatrix(CurveDataViewType view = CurveDataViewType.Dates, TenorCategory category = TenorCategory.Roll | TenorCategory.Expiry | TenorCategory.All, TenorSortOrder sortOrder = TenorSortOrder.Ascending)
+		public MatrixData AsMatrix(CurveDataViewType view = CurveDataViewType.Dates, TenorCategory category = TenorCategory.Roll | TenorCategory.Expiry | TenorCategory.All, TenorSortOrder sortOrder = TenorSortOrder.Default)
 		{
 			// Column names come from every curve in collection order, whether or not it has
 			// values, so the column count equals Count.
@@ -216,7 +216,7 @@ namespace ObteTo.DataLibrary
 		/// </summary>
 		/// <param name="type">Is expiry is absolute or relative dates?</param>
 		/// <param name="sortOrder">Tenor sorting order (default Expiry is sorted, empty at the bottom).</param>
-		public string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Ascending)
+		public string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Default)
 		{
 			List<string> tenors = new(100);
 			foreach (var cd in this) tenors.AddRange(cd.GetTenors(type));
@@ -239,7 +239,7 @@ namespace ObteTo.DataLibrary
 		/// <param name="type">Is expiry is absolute or relative dates?</param>
 		/// <param name="category">Model Database (EnumValues not Flags) value of Expiry or Roll and/or Front or Back month tenors.</param>
 		/// <param name="sortOrder">Tenor sorting order (default Expiry is sorted, empty at the bottom).</param>
-		public string[] GetTenors(TenorType type, TenorCategory category, TenorSortOrder sortOrder = TenorSortOrder.Ascending)
+		public string[] GetTenors(TenorType type, TenorCategory category, TenorSortOrder sortOrder = TenorSortOrder.Default)
 		{
 			string[] tenors = GetTenors(type, sortOrder);
 			// The all-flags value and Unknown both mean no filtering; any other value keeps only

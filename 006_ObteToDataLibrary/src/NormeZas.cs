@@ -81,7 +81,7 @@ namespace ObteTo.DataLibrary
             int _result;
             switch (SortBy)
             {
-                case SortByMethod.BaseTypeId:
+                case SortByMethod.Type:
                     _result = x.BaseType.CompareTo(y.BaseType);
                     break;
 

@@ -31,9 +31,9 @@ namespace ObteTo.DataLibrary
         /// <summary>
         /// By default the matrix uses the Dates view and Forward tenor order.
         /// </summary>
-        MatrixData AsMatrix(CurveDataViewType view = CurveDataViewType.Dates, TenorSortOrder sortOrder = TenorSortOrder.Ascending);
+        MatrixData AsMatrix(CurveDataViewType view = CurveDataViewType.Dates, TenorSortOrder sortOrder = TenorSortOrder.Default);
 
-        string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Ascending);
+        string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Default);
 
         DateTime[] GetDates();
 

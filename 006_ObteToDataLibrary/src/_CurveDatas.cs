@@ -37,9 +37,9 @@ namespace ObteTo.DataLibrary
         MatrixData AsMatrix(
             CurveDataViewType view = CurveDataViewType.Dates, 
             TenorCategory category = TenorCategory.All, 
-            TenorSortOrder sortOrder = TenorSortOrder.Ascending);
+            TenorSortOrder sortOrder = TenorSortOrder.Default);
 
-        string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Ascending);
+        string[] GetTenors(TenorType type, TenorSortOrder sortOrder = TenorSortOrder.Default);
 
         DateTime[] GetDates();
 
