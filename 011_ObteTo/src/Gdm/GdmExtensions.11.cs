@@ -10,6 +10,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
+using TreeView = System.Windows.Forms.TreeView;
 using QuaroNix;
 using XtremeSuiteControls;
 

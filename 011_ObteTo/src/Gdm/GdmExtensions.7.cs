@@ -273,13 +273,13 @@ namespace ObteTo.Gdm
         /// UseDefault flips the current visibility, while True or False sets it outright. A caption
         /// that matches no column is ignored.
         /// </summary>
-        public static void ToggleVisibility(this ReportColumns columns, string caption, TriState state = TriState.UseDefault)
+        public static void ToggleVisibility(this ReportColumns columns, string caption, TriState state = TriState.Default)
         {
             ReportColumn column = columns.Find(caption);
             if ((column == null))
                 return;
 
-            if ((state == TriState.UseDefault))
+            if ((state == TriState.Default))
             {
                 column.Visible = !column.Visible;
             }
@@ -508,10 +508,10 @@ namespace ObteTo.Gdm
         /// </summary>
         public static bool SetColumnShield(this ReportRecordItem item, Permission permission)
         {
-            return item.SetColumnShield(permission, Permission.READ | Permission.FULL | Permission.WRITE, Permission.READ | Permission.WRITE);
+            return item.SetColumnShield(permission, Permission.Read | Permission.FullControl | Permission.Write, Permission.Read | Permission.Write);
         }
 
-        public static bool SetColumnShield(this ReportRecordItem item, Permission permission, Permission test, Permission ignore = Permission.READ | Permission.WRITE)
+        public static bool SetColumnShield(this ReportRecordItem item, Permission permission, Permission test, Permission ignore = Permission.Read | Permission.Write)
         {
             // Every flag in test must be present. A single missing flag shows the shield icon and
             // its tooltip, and the method returns true.

@@ -97,7 +97,7 @@ namespace ObteTo.Gdm
         }
         public static IEnumerable<T> GetSelItems<T>(this AxXtremeReportControl.AxReportControl control, TriState selected = TriState.True)
         {
-            if (selected == TriState.UseDefault)
+            if (selected == TriState.Default)
             {
                 // UseDefault means the selected rows when any are selected, otherwise every row;
                 // for example, with zero rows selected, all items are returned.

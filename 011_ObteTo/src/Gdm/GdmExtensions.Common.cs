@@ -15,9 +15,6 @@ namespace ObteTo.Gdm
     // compiled part holds.
     public static partial class GdmExtensions
     {
-        /// <summary>The letters typed so far for a report list's type-ahead search (see SelectRow).</summary>
-        private static string _PrevKeyText = string.Empty;
-
         /// <summary>The [Description] text of an enum value; the fallback when it has none.</summary>
         public static string GetDescription(this Enum value, string defaultValue = null)
         {

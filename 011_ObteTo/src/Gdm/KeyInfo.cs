@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace ObteTo.Gdm
+{
+    /// <summary>
+    /// The kind of item an explorer tree node stands for (the first part of its <see cref="KeyInfo"/>).
+    /// </summary>
+    public enum KeyRefType
+    {
+        None = 0,
+    }
+
+    /// <summary>The parts of a <see cref="KeyInfo"/> a comparison looks at.</summary>
+    [Flags]
+    public enum KeyRefPart
+    {
+        None = 0,
+        RefType = 0x1,
+        Id = 0x2,
+        Code = 0x4,
+        Parameters = 0x8,
+        All = RefType | Id | Code | Parameters,
+    }
+
+    /// <summary>
+    /// The key of an explorer tree node (its Name): the kind of item, its id, its code and any
+    /// parameters, written "type:id:code?name=value&amp;...". The type is a <see cref="KeyRefType"/>
+    /// number or a text of the caller's own. Keys compare without regard to case.
+    /// </summary>
+    [Serializable]
+    public struct KeyInfo
+    {
+        private const char Separator = ':';
+        private const char ParameterStart = '?';
+
+        public static readonly KeyInfo Empty = new KeyInfo(string.Empty);
+
+        private readonly string _RefType;
+        private readonly int _Id;
+        private readonly string _Code;
+        private readonly string _Parameters;
+
+        /// <summary>The kind of item; None when the type is a text of the caller's own.</summary>
+        public KeyRefType RefType => int.TryParse(_RefType, NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? (KeyRefType)value : KeyRefType.None;
+
+        /// <summary>The type part as written.</summary>
+        public string RefTypeText => _RefType ?? string.Empty;
+
+        public int Id => _Id;
+        public string Code => _Code ?? string.Empty;
+        public string Parameters => _Parameters ?? string.Empty;
+        public string Key => GetKey();
+        public bool IsEmpty => string.IsNullOrEmpty(_RefType) && _Id == 0 && string.IsNullOrEmpty(_Code) && string.IsNullOrEmpty(_Parameters);
+
+        #region Constructors
+
+        /// <summary>Reads a key; text that is no key gives the parts it has (missing ones empty, id 0).</summary>
+        public KeyInfo(string key)
+        {
+            _RefType = null;
+            _Id = 0;
+            _Code = null;
+            _Parameters = null;
+            if (string.IsNullOrEmpty(key)) return;
+
+            var index = key.IndexOf(ParameterStart);
+            if (index > -1)
+            {
+                _Parameters = key.Substring(index + 1);
+                key = key.Substring(0, index);
+            }
+            var parts = key.Split(new[] { Separator }, 3);
+            _RefType = parts[0];
+            if (parts.Length > 1) int.TryParse(parts[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out _Id);
+            if (parts.Length > 2) _Code = parts[2];
+        }
+
+        public KeyInfo(KeyRefType refType) : this(refType, 0, null, null) { }
+        public KeyInfo(KeyRefType refType, int id) : this(refType, id, null, null) { }
+        public KeyInfo(KeyRefType refType, string code) : this(refType, 0, code, null) { }
+        public KeyInfo(KeyRefType refType, int id, string code) : this(refType, id, code, null) { }
+
+        public KeyInfo(KeyRefType refType, int id, string code, string parameters)
+            : this(((int)refType).ToString(CultureInfo.InvariantCulture), id, code, parameters)
+        {
+        }
+
+        public KeyInfo(string refType, int id, string code, string parameters)
+        {
+            _RefType = refType;
+            _Id = id;
+            _Code = code;
+            _Parameters = parameters;
+        }
+
+        #endregion
+
+        /// <summary>The key text of this key.</summary>
+        public string GetKey()
+        {
+            if (IsEmpty) return string.Empty;
+            var key = string.Concat(RefTypeText, Separator.ToString(), _Id.ToString(CultureInfo.InvariantCulture), Separator.ToString(), Code);
+            return string.IsNullOrEmpty(_Parameters) ? key : key + ParameterStart + _Parameters;
+        }
+
+        /// <summary>A parameter's value ("name=value" after the "?"); null when it is not there.</summary>
+        public string GetParameter(string name)
+        {
+            foreach (var pair in Parameters.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var index = pair.IndexOf('=');
+                var key = index > -1 ? pair.Substring(0, index) : pair;
+                if (string.Equals(key, name, StringComparison.OrdinalIgnoreCase))
+                    return index > -1 ? Uri.UnescapeDataString(pair.Substring(index + 1)) : string.Empty;
+            }
+            return null;
+        }
+
+        /// <summary>A parameter's value as a whole number; the default when missing or not a number.</summary>
+        public int GetParameterAsInteger(string name, int defaultValue = 0)
+        {
+            return int.TryParse(GetParameter(name), NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : defaultValue;
+        }
+
+        public override string ToString() => GetKey();
+
+        #region Static helpers
+
+        public static string GetKey(KeyRefType refType) => new KeyInfo(refType).GetKey();
+        public static string GetKey(KeyRefType refType, int id) => new KeyInfo(refType, id).GetKey();
+        public static string GetKey(KeyRefType refType, string code) => new KeyInfo(refType, code).GetKey();
+        public static string GetKey(KeyRefType refType, int id, string code) => new KeyInfo(refType, id, code).GetKey();
+        public static string GetKey(KeyRefType refType, int id, string code, string parameters) => new KeyInfo(refType, id, code, parameters).GetKey();
+        public static string GetKey(string refType, int id) => new KeyInfo(refType, id, null, null).GetKey();
+        public static string GetKey(string refType, int id, string code) => new KeyInfo(refType, id, code, null).GetKey();
+
+        public static KeyRefType GetRefType(string key) => new KeyInfo(key).RefType;
+        public static int GetId(string key) => new KeyInfo(key).Id;
+        public static string GetCode(string key) => new KeyInfo(key).Code;
+
+        /// <summary>True when both keys are the same, without regard to case.</summary>
+        public static bool Compare(string key1, string key2)
+        {
+            return string.Equals(new KeyInfo(key1).GetKey(), new KeyInfo(key2).GetKey(), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>True when the key is of the given kind.</summary>
+        public static bool Compare(string key, KeyRefType refType)
+        {
+            return new KeyInfo(key).RefType == refType;
+        }
+
+        public static bool Compare(string key1, string key2, KeyRefPart parts)
+        {
+            return Compare(new KeyInfo(key1), new KeyInfo(key2), parts);
+        }
+
+        /// <summary>True when the chosen parts agree; None and All compare whole keys.</summary>
+        public static bool Compare(KeyInfo key1, KeyInfo key2, KeyRefPart parts)
+        {
+            if (parts == KeyRefPart.None || parts == KeyRefPart.All)
+                return string.Equals(key1.GetKey(), key2.GetKey(), StringComparison.OrdinalIgnoreCase);
+            if (parts.HasFlag(KeyRefPart.RefType) && !string.Equals(key1.RefTypeText, key2.RefTypeText, StringComparison.OrdinalIgnoreCase)) return false;
+            if (parts.HasFlag(KeyRefPart.Id) && key1.Id != key2.Id) return false;
+            if (parts.HasFlag(KeyRefPart.Code) && !string.Equals(key1.Code, key2.Code, StringComparison.OrdinalIgnoreCase)) return false;
+            if (parts.HasFlag(KeyRefPart.Parameters) && !string.Equals(key1.Parameters, key2.Parameters, StringComparison.OrdinalIgnoreCase)) return false;
+            return true;
+        }
+
+        #endregion
+    }
+}
