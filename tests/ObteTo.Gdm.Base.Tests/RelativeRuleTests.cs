@@ -44,6 +44,17 @@ namespace ObteTo.Gdm.Base.Tests
         }
 
         [Fact]
+        public void StockPresetIsFoundByNameAndResolves()
+        {
+            var preset = RangePreset.GetRangePreset("last month");
+            Assert.True(preset.IsStock);
+            Assert.Equal("LastMonth", preset.Code);
+            var start = preset.Range.Substring(0, preset.Range.IndexOf('/'));
+            var month = DateTime.Today.AddMonths(-1);
+            Assert.Equal(new DateTime(month.Year, month.Month, 1), Resolve(start));
+        }
+
+        [Fact]
         public void PlainDateIsReadAsItIs()
         {
             Assert.Equal(new DateTime(2024, 3, 15), Resolve("15-03-2024"));
