@@ -556,6 +556,27 @@ namespace ObteTo.Gdm.Settings {
         }
 
         /// <summary>
+        /// Reads an item's value from the legacy store: under the item's key path, then its old key
+        /// path, by its key or its old key. True with the value found; false with the default.
+        /// </summary>
+        private static bool ImportSetting(SettingItem item, object defaultValue, RegistryKey root, out object value) {
+            value = defaultValue;
+            foreach (string path in new[] { item.GetKeyPath(), item.GetOldKeyPath() }.Distinct(StringComparer.OrdinalIgnoreCase)) {
+                using RegistryKey subKey = root.OpenSubKey(path, RegistryKeyPermissionCheck.ReadSubTree);
+                if (subKey == null)
+                    continue;
+                foreach (string name in new[] { item.Key, item.OldKey }.Where(name => !string.IsNullOrEmpty(name))) {
+                    object found = subKey.GetValue(name);
+                    if (found != null) {
+                        value = found;
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Setting XmlResolver to null stops external DTDs and entities in the file from being
         /// fetched. The root element must be named "Settings", compared with case. A parse error is
         /// logged and gives the empty document, never an exception.
