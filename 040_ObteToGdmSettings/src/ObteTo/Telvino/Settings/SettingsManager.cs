@@ -206,13 +206,13 @@ namespace ObteTo.Gdm.Settings
             switch (theme)
             {
                 case VisualTheme.Scenic:
-                    path = System.IO.Path.Combine(TelvinoGlobals.BinFolder, "Codejock.Windows7.v19.1.0.dll");
+                    path = System.IO.Path.Combine(GdmGlobals.BinFolder, "Codejock.Windows7.v19.1.0.dll");
                     stheme = "Windows7Blue.ini";
                     break;
                 case VisualTheme.Blue:
                 case VisualTheme.Silver:
                 case VisualTheme.LightGray:
-                    path = System.IO.Path.Combine(TelvinoGlobals.BinFolder, "Codejock.Office2010.v19.1.0.dll");
+                    path = System.IO.Path.Combine(GdmGlobals.BinFolder, "Codejock.Office2010.v19.1.0.dll");
                     stheme = theme == VisualTheme.Silver ? "Office2010Silver.ini" : theme == VisualTheme.LightGray ? "Office2010Black.ini" : "Office2010Blue.ini";
                     break;
                 case VisualTheme.DarkGray:
@@ -229,7 +229,7 @@ namespace ObteTo.Gdm.Settings
                         else
                             scheme = ColorScheme.DodgerBlue;
                     }
-                    path = System.IO.Path.Combine(TelvinoGlobals.BinFolder, "Codejock.Office2016.v19.1.0.dll");
+                    path = System.IO.Path.Combine(GdmGlobals.BinFolder, "Codejock.Office2016.v19.1.0.dll");
                     var ss = new[] { String.Empty, "PowerPoint", "Publisher", "Excel", "OneNote", "Access", "Outlook", "Word" }[(int)scheme];
                     stheme = theme == VisualTheme.White ? "Office2016" + ss + "White.ini" : theme == VisualTheme.DarkGray ? "Office2016" + ss + "DarkGray.ini" : theme == VisualTheme.Black ? "Office2016" + ss + "Black.ini" : "Office2016" + ss + "ColorFul.ini";
                     break;
