@@ -50,6 +50,20 @@ namespace ObteTo.Gdm
             return string.Join(separator ?? string.Empty, options == StringSplitOptions.RemoveEmptyEntries ? source.Where(s => !string.IsNullOrEmpty(s)) : source);
         }
 
+        /// <summary>The index at which the item keeps the sorted list sorted (after items equal to it).</summary>
+        public static int InsertIndexOf<T>(this IList<T> list, T item, IComparer<T> comparer)
+        {
+            comparer = comparer ?? Comparer<T>.Default;
+            int low = 0, high = list.Count;
+            while (low < high)
+            {
+                var middle = (low + high) / 2;
+                if (comparer.Compare(list[middle], item) <= 0) low = middle + 1;
+                else high = middle;
+            }
+            return low;
+        }
+
         /// <summary>Adds the pairs; a key already there gets the later value.</summary>
         public static void AddRange<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IEnumerable<KeyValuePair<TKey, TValue>> items)
         {
