@@ -2295,6 +2295,10 @@ namespace XtremeCommandBars {
         [DispId(330)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void SetIconSize([In()] int cx, [In()] int cy);
+        
+        [DispId(17)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetWindowRect(out int Left, out int Top, out int Right, out int Bottom);
     }
     
     [Guid("C0DE1910-C874-2ECF-B208-E35E8446E7B3")]
@@ -2361,7 +2365,14 @@ namespace XtremeCommandBars {
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public partial interface IRibbonBar {
+    public partial interface IRibbonBar : System.Collections.IEnumerable {
+        
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
+            "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
         
         [DispId(298)]
         CommandBarControls Controls {
@@ -2640,6 +2651,11 @@ namespace XtremeCommandBars {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         StatusBarPane AddPane([In()] int Id);
+        
+        [DispId(358)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        StatusBarPane FindPane([In()] int Id);
     }
     
     [Guid("C0DE1910-34B0-66EB-C24C-CFDBBCE17854")]
@@ -2648,19 +2664,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IStatusBarPane {
         
-        [DispId(358)]
+        [DispId(359)]
         uint BackgroundColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(359)]
+        [DispId(360)]
         int Handle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(360)]
+        [DispId(361)]
         int IconIndex {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2677,19 +2693,19 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(361)]
+        [DispId(362)]
         uint TextColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(362)]
+        [DispId(363)]
         uint TextGrayColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(363)]
+        [DispId(364)]
         string ToolTip {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2707,7 +2723,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(364)]
+        [DispId(365)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RedrawPane();
     }
@@ -2760,7 +2776,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(365)]
+        [DispId(366)]
         object Tag {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set;
@@ -2811,15 +2827,15 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(366)]
+        [DispId(367)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RemoveIcon([In()] int Command);
         
-        [DispId(367)]
+        [DispId(368)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddIcon([In()] int Handle, [In()] int Command, [In()] XTPImageState imageState);
         
-        [DispId(368)]
+        [DispId(369)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddBitmap([In()] int Handle, [In(), MarshalAs(UnmanagedType.Struct)] object Commands, [In()] XTPImageState imageState, [In()] bool Alpha);
         
@@ -2851,11 +2867,11 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(369)]
+        [DispId(370)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int PopupContextMenu([In()] CommandBar ContextMenu, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
         
-        [DispId(370)]
+        [DispId(371)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int PopupMiniToolBar([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
     }
@@ -2866,11 +2882,11 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IPropExchange {
         
-        [DispId(371)]
+        [DispId(372)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         bool CreateAsBinaryFile([In()] bool Loading, [In(), MarshalAs(UnmanagedType.BStr)] string FileName);
         
-        [DispId(372)]
+        [DispId(373)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ExchangeString([In(), MarshalAs(UnmanagedType.BStr)] string PropName, [In(), MarshalAs(UnmanagedType.BStr)] ref string Value);
     }
@@ -2881,13 +2897,13 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IKeyBindings {
         
-        [DispId(373)]
+        [DispId(374)]
         bool AllowDoubleKeyShortcuts {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(374)]
+        [DispId(375)]
         bool DisableOnCapture {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2901,7 +2917,7 @@ namespace XtremeCommandBars {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Add([In()] int fVirt, [In()] int Key, [In()] int Cmd);
         
-        [DispId(375)]
+        [DispId(376)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddShortcut([In()] int Cmd, [In(), MarshalAs(UnmanagedType.BStr)] string Shortcut);
     }
@@ -2924,15 +2940,20 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(376)]
+        [DispId(377)]
         int MaxSize {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(377)]
+        [DispId(378)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Remove([In()] int Index);
+        
+        [DispId(201)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RecentFileListItem Add([In(), MarshalAs(UnmanagedType.BStr)] string FileName);
     }
     
     [Guid("C0DE1910-8010-33C7-7063-403F33F55748")]
@@ -2941,8 +2962,14 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IRecentFileListItem {
         
-        [DispId(378)]
+        [DispId(379)]
         string PathName {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
+        }
+        
+        [DispId(281)]
+        string Caption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
@@ -2954,7 +2981,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IMessageBar {
         
-        [DispId(379)]
+        [DispId(380)]
         string Message {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2966,11 +2993,15 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(380)]
+        [DispId(381)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddCloseButton([In(), MarshalAs(UnmanagedType.BStr)] string ToolTip);
         
-        [DispId(381)]
+        [DispId(382)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddButton([In()] int Id, [In(), MarshalAs(UnmanagedType.BStr)] string Caption, [In(), MarshalAs(UnmanagedType.BStr)] string ToolTip);
+        
+        [DispId(383)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RemoveButtons();
     }
@@ -2981,19 +3012,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IPaintManager {
         
-        [DispId(382)]
+        [DispId(384)]
         bool FlatToolBar {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(383)]
+        [DispId(385)]
         bool ShowShadow {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(384)]
+        [DispId(386)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RefreshMetrics();
     }
@@ -3004,7 +3035,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ITabControlItem {
         
-        [DispId(359)]
+        [DispId(360)]
         int Handle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
@@ -3016,19 +3047,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ITabPaintManager {
         
-        [DispId(385)]
+        [DispId(387)]
         bool BoldSelected {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(386)]
+        [DispId(388)]
         bool HotTracking {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(387)]
+        [DispId(389)]
         bool ShowIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3040,24 +3071,24 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(388)]
+        [DispId(390)]
         XtremeSuiteControls.XTPTabClientFrame ClientFrame {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(389)]
+        [DispId(391)]
         XtremeSuiteControls.TabManagerMargin ClientMargin {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(390)]
+        [DispId(392)]
         int SelectTabOnDragOver {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(391)]
+        [DispId(393)]
         XtremeSuiteControls.XTPTabToolTipBehaviour ToolTipBehaviour {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3071,25 +3102,25 @@ namespace XtremeCommandBars {
     
     public partial interface ITabWorkspace {
         
-        [DispId(392)]
+        [DispId(394)]
         bool AllowReorder {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(393)]
+        [DispId(395)]
         bool AutoTheme {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(394)]
+        [DispId(396)]
         bool AutoUpdateTabCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(395)]
+        [DispId(397)]
         bool EnableMarkup {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3101,12 +3132,12 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(396)]
+        [DispId(398)]
         TabPaintManager PaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(397)]
+        [DispId(399)]
         bool ThemedBackColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3115,25 +3146,25 @@ namespace XtremeCommandBars {
     
     public partial class TabWorkspaceClass {
         
-        [DispId(392)]
+        [DispId(394)]
         public virtual extern bool AllowReorder {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(393)]
+        [DispId(395)]
         public virtual extern bool AutoTheme {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(394)]
+        [DispId(396)]
         public virtual extern bool AutoUpdateTabCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(395)]
+        [DispId(397)]
         public virtual extern bool EnableMarkup {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3145,12 +3176,12 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(396)]
+        [DispId(398)]
         public virtual extern TabPaintManager PaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(397)]
+        [DispId(399)]
         public virtual extern bool ThemedBackColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3159,55 +3190,55 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarsOptions {
         
-        [DispId(398)]
+        [DispId(400)]
         bool AltDragCustomization {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(399)]
+        [DispId(401)]
         bool IconsWithShadow {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(400)]
+        [DispId(402)]
         bool ShowContextMenuAccelerators {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(401)]
+        [DispId(403)]
         bool ShowKeyboardTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(402)]
+        [DispId(404)]
         bool ToolBarAccelTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(403)]
+        [DispId(405)]
         bool ToolBarScreenTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(404)]
+        [DispId(406)]
         bool UseDisabledIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(405)]
+        [DispId(407)]
         bool UseFadedIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(406)]
+        [DispId(408)]
         int UpdatePeriod {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3216,25 +3247,25 @@ namespace XtremeCommandBars {
     
     public partial interface ICustomizeOptions {
         
-        [DispId(407)]
+        [DispId(409)]
         bool AllowNewToolbars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(408)]
+        [DispId(410)]
         bool ShowMenusPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(409)]
+        [DispId(411)]
         bool ShowOptionsPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(410)]
+        [DispId(412)]
         bool ShowRibbonQuickAccessPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3243,13 +3274,18 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarsGlobalSettings {
         
-        [DispId(411)]
+        [DispId(413)]
         string License {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(412)]
+        [DispId(414)]
         ImageManagerIcons Icons {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
+        [DispId(415)]
+        ResourceImages ResourceImages {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
     }
@@ -3264,15 +3300,31 @@ namespace XtremeCommandBars {
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern PropExchange CreatePropExchange();
         
-        [DispId(411)]
+        [DispId(413)]
         public virtual extern string License {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(412)]
+        [DispId(414)]
         public virtual extern ImageManagerIcons Icons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
+        
+        [DispId(415)]
+        public virtual extern ResourceImages ResourceImages {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+    }
+    
+    [Guid("C0DE1910-CD6C-CFB8-24B7-E2318D218B1A")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface ResourceImages {
+        
+        [DispId(416)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        bool LoadFromFile([In(), MarshalAs(UnmanagedType.BStr)] string DllFileName, [In(), MarshalAs(UnmanagedType.BStr)] string IniFileName);
     }
     
     public partial class ToolTipContextClass {

@@ -335,7 +335,7 @@ namespace XtremeDockingPane {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4112)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.GuidAttribute("C0DE1910-F12D-4505-A024-BED9CFE58E50")]
-    public interface IDockingPaneGlobalSettings {
+    public partial interface IDockingPaneGlobalSettings {
         
         /// <summary>
         /// Returns a new PropExchange. It is the object that the DoPropExchange members on the

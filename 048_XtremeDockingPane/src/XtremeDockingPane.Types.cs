@@ -456,6 +456,14 @@ namespace XtremeDockingPane {
     public partial interface DockingPaneGlobalSettings : IDockingPaneGlobalSettings {
     }
     
+    public partial interface IDockingPaneGlobalSettings {
+        
+        [DispId(239)]
+        ResourceImages ResourceImages {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+    }
+    
     [Guid("C0DE1910-5D61-066A-E6BA-5917D934F96B")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
@@ -465,6 +473,22 @@ namespace XtremeDockingPane {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern PropExchange CreatePropExchange();
+        
+        [DispId(239)]
+        public virtual extern ResourceImages ResourceImages {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+    }
+    
+    [Guid("C0DE1910-82CC-BBB5-B155-19B75F26D356")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public partial interface ResourceImages {
+        
+        [DispId(240)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        bool LoadFromFile([In(), MarshalAs(UnmanagedType.BStr)] string DllFileName, [In(), MarshalAs(UnmanagedType.BStr)] string IniFileName);
     }
     
     [Guid("C0DE1910-7090-EF4B-56C3-75ED6733D641")]
@@ -480,7 +504,7 @@ namespace XtremeDockingPane {
             "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
         
-        [DispId(239)]
+        [DispId(241)]
         Pane ActivePane {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
@@ -490,118 +514,122 @@ namespace XtremeDockingPane {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(240)]
+        [DispId(242)]
         DockingPanePaintManager PaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(241)]
+        [DispId(243)]
         TabPaintManager PanelPaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(242)]
+        [DispId(244)]
         TabPaintManager TabPaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(243)]
+        [DispId(245)]
         int PanesCount {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(244)]
+        [DispId(246)]
         VisualTheme VisualTheme {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(245)]
+        [DispId(247)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Pane get_Panes([In()] int Index);
         
-        [DispId(246)]
+        [DispId(248)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AttachToWindow([In()] int hWnd);
         
-        [DispId(247)]
+        [DispId(249)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void CloseAll();
         
-        [DispId(248)]
+        [DispId(250)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Pane CreatePane([In()] int Id, [In()] int cx, [In()] int cy, [In()] DockingDirection Direction, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Neighbour);
         
-        [DispId(249)]
+        [DispId(251)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void DestroyAll();
         
-        [DispId(250)]
+        [DispId(252)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void DestroyPane([In()] Pane Pane);
         
-        [DispId(251)]
+        [DispId(253)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void DockPane([In()] Pane Pane, [In()] int cx, [In()] int cy, [In()] DockingDirection Direction, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Neighbour);
         
-        [DispId(252)]
+        [DispId(254)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AttachPane([In()] Pane Pane, [In()] Pane Neighbour);
         
-        [DispId(253)]
+        [DispId(255)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void EnableKeyboardNavigate([In()] DockingPaneKeyboardNavigate Options);
         
-        [DispId(254)]
+        [DispId(256)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Pane FindPane([In()] int Id);
         
-        [DispId(255)]
+        [DispId(257)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void FloatPane([In()] Pane Pane, [In()] int Left, [In()] int Top, [In()] int Right, [In()] int Bottom);
         
-        [DispId(256)]
+        [DispId(258)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void GetClientRect(out int Left, out int Top, out int Right, out int Bottom);
         
-        [DispId(257)]
+        [DispId(259)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void LoadStateFromString([In(), MarshalAs(UnmanagedType.BStr)] string State);
         
-        [DispId(258)]
+        [DispId(260)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string SaveStateToString();
         
-        [DispId(259)]
+        [DispId(261)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void NormalizeSplitters();
         
-        [DispId(260)]
+        [DispId(262)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RecalcLayout();
         
-        [DispId(261)]
+        [DispId(263)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RedrawPanes();
         
-        [DispId(262)]
+        [DispId(264)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void SetCommandBars([In(), MarshalAs(UnmanagedType.Struct)] object CommandBars);
         
-        [DispId(263)]
+        [DispId(265)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SetMDIClient([In()] int hWnd);
+        
+        [DispId(266)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Pane ShowPane([In(), MarshalAs(UnmanagedType.Struct)] object Index);
         
-        [DispId(264)]
+        [DispId(267)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ApplyTheme();
         
-        [DispId(265)]
+        [DispId(268)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void SelectPanes([In()] int[] Ids);
     }
@@ -617,19 +645,19 @@ namespace XtremeDockingPane {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface _DDockingPaneEvents {
         
-        [DispId(266)]
+        [DispId(269)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Action([In()] DockingPaneAction action, [In()] Pane pane, [In()] PaneContainer container, ref bool cancel);
         
-        [DispId(252)]
+        [DispId(254)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AttachPane([In()] Pane item);
         
-        [DispId(267)]
+        [DispId(270)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void PanePopupMenu([In()] Pane pane, [In()] int x, [In()] int y, ref bool handled);
         
-        [DispId(268)]
+        [DispId(271)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Resize();
     }

@@ -279,6 +279,13 @@ namespace AxXtremeDockingPane {
             this.ocx.SetCommandBars(commandBars);
         }
         
+        public virtual void SetMDIClient(int hWnd) {
+            if ((this.ocx == null)) {
+                throw new AxHost.InvalidActiveXStateException("SetMDIClient", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            this.ocx.SetMDIClient(hWnd);
+        }
+        
         public virtual XtremeDockingPane.Pane ShowPane(object index) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ShowPane", AxHost.ActiveXInvokeKind.MethodInvoke);
