@@ -9,9 +9,11 @@ namespace ObteTo.Gdm
         Automatic = 0,
         Small = 16,
         Image16x16 = Small,
+        Image16 = Small,
         Bit16 = Small,
         Large = 32,
         Image32x32 = Large,
+        Image32 = Large,
     }
 
     /// <summary>How an image is drawn: as it is, or greyed out for a disabled command.</summary>

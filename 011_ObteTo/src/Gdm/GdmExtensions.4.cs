@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using AxXtremeDockingPane;
 using XtremeDockingPane;
+using XTPImageState = XtremeCommandBars.XTPImageState;
 using ObteTo.Gdm.Core;
 using System.Drawing;
 

@@ -34,6 +34,18 @@ namespace ObteTo.Gdm
             return int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var result) ? result : 0;
         }
 
+        /// <summary>The object stored under the key; null when there is none.</summary>
+        public static object LoadObject(this System.Resources.ResourceManager manager, string key)
+        {
+            return manager.GetObject(key);
+        }
+
+        /// <summary>The image stored under this key in the resources; null when there is none.</summary>
+        public static Image LoadImage(this string key, System.Resources.ResourceManager manager)
+        {
+            return manager.GetObject(key) as Image;
+        }
+
         /// <summary>The leading run of letters ("GDM2" gives "GDM", "Step12" gives "Step").</summary>
         public static string GetStartingLetters(this string value)
         {

@@ -292,7 +292,7 @@ namespace ObteTo.Gdm
             // joined with CRLF as text. This lets plain-text drop targets read it as separate
             // lines.
             data.SetData(collection);
-            data.SetData(Core.CoreExtensions.Join(collection, "\r\n"));
+            data.SetData(Join(collection, "\r\n"));
             return data;
         }
 

@@ -20,6 +20,9 @@ using XtremeReportControl;
 using XtremeTaskPanel;
 using XtremeSuiteControls;
 using System.ComponentModel;
+using TaskDialog = Ixbetia.WinACL.TaskDialog;
+using TaskDialogIcon = Ixbetia.WinACL.TaskDialogIcon;
+using TaskDialogButton = Ixbetia.WinACL.TaskDialogButton;
 
 namespace ObteTo.Gdm.Resources
 {

@@ -268,7 +268,7 @@ namespace ObteTo.Gdm.Resources
         }
 
         /// <summary>
-        /// Every list built here has its image size passed through TelvinoGlobals.SetDpiSize, so
+        /// Every list built here has its image size passed through GdmGlobals.SetDpiSize, so
         /// the size of the list's images can differ from the size that was asked for.
         /// </summary>
         public static ImageList NewImageList(Size size, ColorDepth depth, Color transparentColor)
@@ -276,7 +276,7 @@ namespace ObteTo.Gdm.Resources
             return new ImageList
             {
                 ColorDepth = depth,
-                ImageSize = TelvinoGlobals.SetDpiSize(size),
+                ImageSize = GdmGlobals.SetDpiSize(size),
                 TransparentColor = transparentColor
             };
         }
