@@ -16,10 +16,6 @@ namespace ObteTo.Gdm.API
 		/// Windows based authentication.
 		/// </summary>
 		Windows = 0,
-		/// <summary>
-		/// Kerberos (the Windows domain protocol) authentication, the same as Windows.
-		/// </summary>
-		Kerberos = Windows,
 
 		/// <summary>
 		/// Gdm based authentication.

@@ -20,7 +20,7 @@ namespace ObteTo.Gdm.API
 		/// <summary>
 		/// When no direction is given, the list is sorted ascending.
 		/// </summary>
-		void Sort(SortByMethod sortBy = SortByMethod.Ascending);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 		void FromXml(string xml);
@@ -93,7 +93,7 @@ namespace ObteTo.Gdm.API
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public interface _Users
 	{
-		void Sort(SortByMethod sortBy = SortByMethod.Ascending);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 		void FromXml(string xml);
@@ -153,7 +153,7 @@ namespace ObteTo.Gdm.API
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public interface _Transforms
 	{
-		void Sort(SortByMethod sortBy = SortByMethod.Ascending);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 		void FromXml(string xml);
@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.API
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public interface _TransformInfos
 	{
-		void Sort(SortByMethod sortBy = SortByMethod.Ascending);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 		void FromXml(string xml);

@@ -213,7 +213,7 @@ namespace ObteTo.Gdm.API
 		/// replace it with whatever the deserialized instance holds instead of keeping the current
 		/// value.
 		/// </summary>
-		private Permission _Permission = Permission.All;
+		private Permission _Permission = Permission.FullControl;
 		[GdmElement(GdmElementFlags.MetaType)]
     [XmlIgnore]
 		public Permission Permission

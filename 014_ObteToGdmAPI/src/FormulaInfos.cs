@@ -214,7 +214,7 @@ namespace ObteTo.Gdm.API
     /// Permission is XmlIgnore and no DataMember, so an object read from XML gets All from the
     /// temporary instance, whatever it held before.
     /// </summary>
-    private Permission _Permission = Permission.All;
+    private Permission _Permission = Permission.FullControl;
 
     // Non-serializable members.
     [NonSerialized]

@@ -16,7 +16,6 @@ namespace ObteTo.Gdm.API
         // 0 for unknown
         [Description("There was an unknown error performing the current operation.")]
 		UNKNOWN = 0,
-		None = UNKNOWN,
 
 		// 1-100 for generic errors
         [Description("There was an error performing the current operation.")]

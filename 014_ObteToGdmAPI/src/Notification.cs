@@ -479,7 +479,7 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public static ProcessStatus GetActionStatus(string action)
         {
-            if (String.IsNullOrEmpty(action))                                                                       { return ProcessStatus.Unknown;      }
+            if (String.IsNullOrEmpty(action))                                                                       { return ProcessStatus.None;      }
 
             if (String.Compare(action, "run", StringComparison.OrdinalIgnoreCase) == 0 ||
                 String.Compare(action, "running", StringComparison.OrdinalIgnoreCase)  == 0)                        { return ProcessStatus.Running;      }
@@ -487,7 +487,7 @@ namespace ObteTo.Gdm.API
             if (String.Compare(action, "warn", StringComparison.OrdinalIgnoreCase) == 0 ||
                 String.Compare(action, "warning", StringComparison.OrdinalIgnoreCase) == 0)                         { return ProcessStatus.Warning;      }
 
-            if (String.Compare(action, "error", StringComparison.OrdinalIgnoreCase) == 0)                           { return ProcessStatus.Error;        }
+            if (String.Compare(action, "error", StringComparison.OrdinalIgnoreCase) == 0)                           { return ProcessStatus.Failed;        }
 
             if (String.Compare(action, "complete", StringComparison.OrdinalIgnoreCase) == 0 ||
                 String.Compare(action, "completed", StringComparison.OrdinalIgnoreCase) == 0)                       { return ProcessStatus.Completed;    }
@@ -517,7 +517,7 @@ namespace ObteTo.Gdm.API
 
 			if (String.Compare(action, "shield", StringComparison.OrdinalIgnoreCase) == 0)							{ return ProcessStatus.Shield;		 }
 
-            return ProcessStatus.Unknown;
+            return ProcessStatus.None;
         }
 
         //
@@ -531,15 +531,15 @@ namespace ObteTo.Gdm.API
             _Properties = new NotificationProperties();
         }
 
-        public Notification(string module, string entity) : this(module, entity, null, ProcessStatus.Unknown, null)
+        public Notification(string module, string entity) : this(module, entity, null, ProcessStatus.None, null)
         {
         }
 
-        public Notification(string module, string entity, string action) : this(module, entity, action, ProcessStatus.Unknown, null)
+        public Notification(string module, string entity, string action) : this(module, entity, action, ProcessStatus.None, null)
         {
         }
 
-        public Notification(string module, string entity, string action, string uri) : this(module, entity, action, ProcessStatus.Unknown, uri)
+        public Notification(string module, string entity, string action, string uri) : this(module, entity, action, ProcessStatus.None, uri)
         {
         }
 

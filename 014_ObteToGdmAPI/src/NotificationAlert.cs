@@ -308,7 +308,7 @@ namespace ObteTo.Gdm.API
         /// <summary>Gets the user permission.</summary>
         [XmlIgnore]
         [GdmElement(GdmElementFlags.DefaultNoWrite)]
-        public Permission Permission { get; protected internal set; } = Permission.All;
+        public Permission Permission { get; protected internal set; } = Permission.FullControl;
 
         /// <summary>Gets the permission text.</summary>
         /// <value>The permission text.</value>

@@ -277,7 +277,7 @@ namespace ObteTo.Gdm.API
 
 		[GdmElement( GdmElementFlags.Fetch )]
 		[XmlIgnore]
-		public Permission Permission { get; protected internal set; } = Permission.All;
+		public Permission Permission { get; protected internal set; } = Permission.FullControl;
 
 		[GdmElement( GdmElementFlags.Fetch | GdmElementFlags.Insert )]
 		[XmlIgnore]

@@ -26,9 +26,9 @@ namespace ObteTo.Gdm.API
 	{
 		/// <summary>
 		/// Unlike the alert collection, Sort takes no children flag and defaults to
-		/// SortByMethod.None.
+		/// SortByMethod.Default.
 		/// </summary>
-		void Sort(SortByMethod sortBy = SortByMethod.None);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 

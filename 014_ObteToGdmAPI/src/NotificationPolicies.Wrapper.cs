@@ -35,9 +35,9 @@ namespace ObteTo.Gdm.API
 	public interface _NotificationPolicies
 	{
 		/// <summary>
-		/// Sort defaults to SortByMethod.None when no method is given.
+		/// Sort defaults to SortByMethod.Default when no method is given.
 		/// </summary>
-		void Sort(SortByMethod sortBy = SortByMethod.None);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 

@@ -14,7 +14,7 @@ namespace ObteTo.Gdm.API
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public interface _NotificationProperties
 	{
-		void Sort(SortByMethod sortBy = SortByMethod.None);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 

@@ -230,7 +230,7 @@ namespace ObteTo.Gdm.API
         public NotificationProperty()
         {
             _Id = 0;
-            _TypeId = (int)BaseType.Undefined;
+            _TypeId = (int)BaseType.None;
         }
 
         public NotificationProperty(string name)

@@ -15,9 +15,9 @@ namespace ObteTo.Gdm.API
 	public interface _NotificationUsers
 	{
 		/// <summary>
-		/// Sort defaults to SortByMethod.None.
+		/// Sort defaults to SortByMethod.Default.
 		/// </summary>
-		void Sort(SortByMethod sortBy = SortByMethod.None);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 

@@ -21,9 +21,9 @@ namespace ObteTo.Gdm.API
 	public interface _Notifications
 	{
 		/// <summary>
-		/// Sort defaults to SortByMethod.None.
+		/// Sort defaults to SortByMethod.Default.
 		/// </summary>
-		void Sort(SortByMethod sortBy = SortByMethod.None);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 

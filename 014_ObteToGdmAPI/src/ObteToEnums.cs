@@ -20,10 +20,6 @@ namespace ObteTo.Gdm.API {
     [Guid("75C9D51D-AAB3-45ce-8F10-72F4C5449CBE"), Flags]
     public enum LoginOption {
         AuthenticationMethod = 1,
-        /// <summary>
-        /// The lowest bit of the authentication field.
-        /// </summary>
-        UseWindowsAuthentication = 1,
         AuthenticationMask = 1 + 2 + 4, // 7
         ChangePasswordAtNextLogon = 8,
         AllowChangePassword = 16,
@@ -77,7 +73,6 @@ namespace ObteTo.Gdm.API {
         /// bit.
         /// </summary>
         ImpersonationMask = 16384 + 32768, //49152
-        ImpersonateC = ImpersonationLevel,
         BypassDefaultProxy = 65536,
         DisableResponseCache = 131072,
         DisableServiceCache = 262144,

@@ -401,7 +401,7 @@ namespace ObteTo.Gdm.API
 
         public bool CanUpdate(UriBase uri)
         {
-            return HasPermission(uri, Permission.Update);
+            return HasPermission(uri, Permission.Write);
         }
 
         public bool CanRead(UriBase uri)
@@ -440,7 +440,7 @@ namespace ObteTo.Gdm.API
 
         public bool CanCorrect(IEnumerable<string> uris)
         {
-            return HasPermission(uris, Permission.Correct);
+            return HasPermission(uris, Permission.Correction);
         }
 
         public bool CanExecute(IEnumerable<string> uris)
@@ -460,7 +460,7 @@ namespace ObteTo.Gdm.API
 
         public bool CanUpdate(IEnumerable<string> uris)
         {
-            return HasPermission(uris, Permission.Update);
+            return HasPermission(uris, Permission.Write);
         }
 
         public bool CanRead(IEnumerable<string> uris)
@@ -481,7 +481,7 @@ namespace ObteTo.Gdm.API
 
         public bool CanCorrect(string uri)
         {
-            return HasPermission(uri, Permission.Correct);
+            return HasPermission(uri, Permission.Correction);
         }
 
         public bool CanRollback(string uri)
@@ -506,7 +506,7 @@ namespace ObteTo.Gdm.API
 
         public bool CanUpdate(string uri)
         {
-            return HasPermission(uri, Permission.Update);
+            return HasPermission(uri, Permission.Write);
         }
 
         public bool CanRead(string uri)
@@ -520,7 +520,7 @@ namespace ObteTo.Gdm.API
             // a combined value needs every bit. A non-administrator with no sets gets false.
             return IsAdministrator
                 || _PolicySets.Count > 0
-                && _PolicySets.All(pl => !pl.Value.Policies.Any(sl => !UriBase.IsVirtualUri(sl.Policy) && !sl.Permission.HasFlag(Permission.Read | Permission.Update | Permission.Create | Permission.Execute | Permission.Correct)));
+                && _PolicySets.All(pl => !pl.Value.Policies.Any(sl => !UriBase.IsVirtualUri(sl.Policy) && !sl.Permission.HasFlag(Permission.Read | Permission.Write | Permission.Create | Permission.Execute | Permission.Correction)));
         }
 
         public bool CanExportAll()
@@ -536,8 +536,8 @@ namespace ObteTo.Gdm.API
                 return true;
 
             uri = GetSubstitute(uri);
-            return HasPermission(uri, Permission.Read | Permission.Update | Permission.Create | Permission.Execute | Permission.Correct)
-                && GetRelations(uri).All(sv => HasPermission(sv, Permission.Read | Permission.Update | Permission.Create | Permission.Execute | Permission.Correct));
+            return HasPermission(uri, Permission.Read | Permission.Write | Permission.Create | Permission.Execute | Permission.Correction)
+                && GetRelations(uri).All(sv => HasPermission(sv, Permission.Read | Permission.Write | Permission.Create | Permission.Execute | Permission.Correction));
         }
 
         public bool CanExport(string uri)

@@ -15,7 +15,7 @@ namespace ObteTo.Gdm.API
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public interface _PolicyGroups
 	{
-		void Sort(SortByMethod sortBy = SortByMethod.None);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 

@@ -573,7 +573,7 @@ namespace ObteTo.Gdm.API
         /// <param name="entity">The entity</param>
         /// <param name="action">The action</param>
         public ReadOnlyNotification(string module, string entity, string action) 
-            : this(module, entity, action, ProcessStatus.Succeeded, null, null, null)
+            : this(module, entity, action, ProcessStatus.Success, null, null, null)
         {
         }
 
@@ -586,7 +586,7 @@ namespace ObteTo.Gdm.API
         /// <param name="action">The action</param>
         /// <param name="properties">The read-only notification properties</param>
         public ReadOnlyNotification(string module, string entity, string action, ReadOnlyNotificationProperties properties) 
-            : this(module, entity, action, ProcessStatus.Succeeded, null, null, properties)
+            : this(module, entity, action, ProcessStatus.Success, null, null, properties)
         {
         }
 

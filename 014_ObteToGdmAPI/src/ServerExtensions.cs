@@ -150,7 +150,7 @@ namespace ObteTo.Gdm.API
 		/// <param name="type">The NotificationAlertType wish to check the permissions against</param>
 		public static void ApplyPermission(this PolicyControl control, NotificationAlert type)
 		{
-			((Base.IPermission)type).Permission = type.Type == NotificationAlertType.Public ? control.GetPermission(type.Uri) : Permission.Administrator;
+			((Base.IPermission)type).Permission = type.Type == NotificationAlertType.Public ? control.GetPermission(type.Uri) : Permission.FullControl;
 		}
 
 		/// <summary>
@@ -170,7 +170,7 @@ namespace ObteTo.Gdm.API
 
 		public static bool CanUpdateFormulas(this PolicyControl control)
 		{
-			return control.GetPermission("formula://*").HasFlag(Permission.Update);
+			return control.GetPermission("formula://*").HasFlag(Permission.Write);
 		}
 
 		public static bool CanCreateFormulas(this PolicyControl control)
@@ -184,10 +184,10 @@ namespace ObteTo.Gdm.API
 		public static AuthenticationMethod GetAuthenticationMethod(this LoginOption options)
 		{
 			// The authentication method is a multi-bit field inside the flags; masking it out and
-			// dividing by the UseWindowsAuthentication bit shifts it down so that bit reads as 1.
-			// Only bits inside LoginOption.AuthenticationMethod count, so other login flags never
+			// dividing by its lowest bit (AuthenticationMethod) shifts it down so that bit reads as 1.
+			// Only bits inside LoginOption.AuthenticationMask count, so other login flags never
 			// leak into the result.
-			return (AuthenticationMethod)(((int)options & (int)LoginOption.AuthenticationMethod) / (int)LoginOption.UseWindowsAuthentication);
+			return (AuthenticationMethod)(((int)options & (int)LoginOption.AuthenticationMask) / (int)LoginOption.AuthenticationMethod);
 		}
 
 		public static LoginOption SetAuthenticationMethod(this LoginOption options, AuthenticationMethod method)
@@ -198,17 +198,17 @@ namespace ObteTo.Gdm.API
 				method = AuthenticationMethod.Windows;
 
 			// The enum value is OR-ed in unshifted, while the getter divides by
-			// UseWindowsAuthentication, so a round trip only returns the same method if that
+			// AuthenticationMethod, so a round trip only returns the same method if that
 			// flag's value is 1. Clearing the whole field first keeps a previous method's bits
 			// from combining with the new one.
-			return (options & ~LoginOption.AuthenticationMethod) | (LoginOption)method;
+			return (options & ~LoginOption.AuthenticationMask) | (LoginOption)method;
 		}
 
 		public static AuthenticationMethod GetAuthenticationMethod(this ServerOption options)
 		{
 			// The server field starts at 0x80000, so the masked value divided by 0x80000 gives the
 			// method; for example a field value of 0x100000 reads back as method 2.
-			return (AuthenticationMethod)(((int)options & (int)ServerOption.AuthenticationMethod) / 0x80000);
+			return (AuthenticationMethod)(((int)options & (int)ServerOption.AuthenticationMask) / 0x80000);
 		}
 
 		public static ServerOption SetAuthenticationMethod(this ServerOption options, AuthenticationMethod method)
@@ -219,7 +219,7 @@ namespace ObteTo.Gdm.API
 			// Both the old Windows flag and the method field are cleared, the method is shifted up
 			// by 0x80000, and UseAuthenticationMethod is always set, so after this call the method
 			// field is what counts rather than the legacy Windows bit.
-			return (options & ~(ServerOption.UseWindowsAuthentication | ServerOption.AuthenticationMethod)) | (ServerOption)((int)method * 0x80000) | ServerOption.UseAuthenticationMethod;
+			return (options & ~(ServerOption.UseWindowsAuthentication | ServerOption.AuthenticationMask)) | (ServerOption)((int)method * 0x80000) | ServerOption.UseAuthenticationMethod;
 		}
 
 		public static string GetDescription(this AuthenticationMethod value)
@@ -241,9 +241,9 @@ namespace ObteTo.Gdm.API
 
 		public static ImpersonationLevel GetImpersonationLevel(this ServerOption options)
 		{
-			// The impersonation level sits in its own bit range; dividing by ImpersonateC, the
+			// The impersonation level sits in its own bit range; dividing by ImpersonationLevel, the
 			// lowest bit of that range, turns the masked bits into the level number.
-			return (ImpersonationLevel)(((int)options & (int)ServerOption.ImpersonationLevel) / (int)ServerOption.ImpersonateC);
+			return (ImpersonationLevel)(((int)options & (int)ServerOption.ImpersonationMask) / (int)ServerOption.ImpersonationLevel);
 		}
 
 		public static ServerOption SetImpersonationLevel(this ServerOption options, ImpersonationLevel level)
@@ -253,7 +253,7 @@ namespace ObteTo.Gdm.API
 
 			// An undefined level becomes the default level before it is shifted into place, and
 			// the old level bits are cleared first so the two values never merge.
-			return (options & ~ServerOption.ImpersonationLevel) | (ServerOption)((int)level * (int)ServerOption.ImpersonateC);
+			return (options & ~ServerOption.ImpersonationMask) | (ServerOption)((int)level * (int)ServerOption.ImpersonationLevel);
 		}
 
 
@@ -276,7 +276,7 @@ namespace ObteTo.Gdm.API
 
 		public static bool CanUpdate(this PolicyControl control, SecurityType type)
 		{
-			return control.HasPermission(type, Permission.Update);
+			return control.HasPermission(type, Permission.Write);
 		}
 
 		public static bool CanRead(this PolicyControl control, SecurityType type)
@@ -407,7 +407,7 @@ namespace ObteTo.Gdm.API
 
 		public static Permission GetPermission(this PolicyControl control, SecurityType type)
 		{
-			if (control.IsAdministrator) return Permission.Administrator;
+			if (control.IsAdministrator) return Permission.FullControl;
 
 			switch (type)
 			{
@@ -446,7 +446,7 @@ namespace ObteTo.Gdm.API
 
 		public static bool CanUpdate(this PolicyControl control, Type type)
 		{
-			return control.HasPermission(type, Permission.Update);
+			return control.HasPermission(type, Permission.Write);
 		}
 
 		public static bool CanRead(this PolicyControl control, Type type)
@@ -468,7 +468,7 @@ namespace ObteTo.Gdm.API
 
 		public static Permission GetPermission(this PolicyControl control, Type type)
 		{
-			return control.IsAdministrator ? Permission.Administrator : control.GetPermission(Strings.LCase(type.Name) + "://*", true);
+			return control.IsAdministrator ? Permission.FullControl : control.GetPermission(Strings.LCase(type.Name) + "://*", true);
 		}
 		#endregion
 
@@ -477,7 +477,7 @@ namespace ObteTo.Gdm.API
 			// A numeric error carried by the exception takes precedence; the message text is
 			// matched only when that number maps to None.
 			var result = (APIErrors)exception.GetErrorNo();
-			if (result != APIErrors.None)
+			if (result != APIErrors.UNKNOWN)
 				return result;
 
 			var message = exception.Message;

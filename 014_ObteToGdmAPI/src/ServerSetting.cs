@@ -35,7 +35,7 @@ namespace ObteTo.Gdm.API
 
 		private bool _IsSystem;
 
-		private Permission _Permission = Permission.All;
+		private Permission _Permission = Permission.FullControl;
 
 		private object _Tag;
 
@@ -210,7 +210,7 @@ namespace ObteTo.Gdm.API
 			{
 				// Undefined is never stored: it becomes type id 11, the same id the parameterless
 				// constructor sets, so a setting always carries a concrete type.
-				this._TypeId = ( (value != BaseType.Undefined) ?  ( (int)value ) : 11 );
+				this._TypeId = ( (value != BaseType.None) ?  ( (int)value ) : 11 );
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace ObteTo.Gdm.API
 				return this._Permission;
 			}
 			// Outside code can only change the permission through the explicit
-			// IPermission.Permission implementation above. It starts as Permission.All.
+			// IPermission.Permission implementation above. It starts as Permission.FullControl.
 			protected internal set 
 			{
 				this._Permission = value;
@@ -340,7 +340,7 @@ namespace ObteTo.Gdm.API
 		public ServerSetting( string section, string key, BaseType type, string value )
 		: this( section, key, value )
 		{
-			// Unlike the Type setter, this stores the id as given, so BaseType.Undefined is kept
+			// Unlike the Type setter, this stores the id as given, so BaseType.None is kept
 			// here rather than mapped to 11.
 			this._TypeId = (int)type;
 		}

@@ -290,7 +290,7 @@ public class ServerSettings : Entities<ServerSettings, ServerSetting>, _ServerSe
     {
         // Written with the fixed default culture so the stored text does not depend on the
         // machine's regional settings.
-        return SetValue(section, key, BaseType.Date, value.ToString(CoreGlobals.DefaultCulture));
+        return SetValue(section, key, BaseType.DateTime, value.ToString(CoreGlobals.DefaultCulture));
     }
 
     /// <summary>Sets the server setting value based on a known section and key.</summary>
@@ -300,7 +300,7 @@ public class ServerSettings : Entities<ServerSettings, ServerSetting>, _ServerSe
     /// <returns>The server setting information that has been modified.</returns>
     public ServerSetting SetValueAsInteger(string section, string key, int value)
     {
-        return SetValue(section, key, BaseType.Integer, value.ToString(CoreGlobals.DefaultCulture));
+        return SetValue(section, key, BaseType.Numeric, value.ToString(CoreGlobals.DefaultCulture));
     }
 
     /// <summary>Sets the server setting value based on a known section and key.</summary>
@@ -312,7 +312,7 @@ public class ServerSettings : Entities<ServerSettings, ServerSetting>, _ServerSe
     {
         // This stores the entry with the Integer type while the text may contain a decimal part,
         // for example "2.5".
-        return SetValue(section, key, BaseType.Integer, value.ToString(CoreGlobals.DefaultCulture));
+        return SetValue(section, key, BaseType.Numeric, value.ToString(CoreGlobals.DefaultCulture));
     }
 
     /// <summary>Sets the server setting value based on a known section and key.</summary>

@@ -1440,7 +1440,7 @@ namespace ObteTo.Gdm.API
       // every other case returns UseDefault.
       if( HasSecurityTokenProvider || !AuthenticationMethod.IsFederated() )
       {
-        return TriState.UseDefault;
+        return TriState.Default;
       }
 
       try
@@ -1462,7 +1462,7 @@ namespace ObteTo.Gdm.API
         // returns without effect.
         Username = authenticationClient.Username;
         SetSecurityTokenProvider( u => authenticationClient.GetUserToken() );
-        SetSecurityTokenProviderAsync( u => authenticationClient.GetUserTokenAsync() );
+        SetSecurityTokenProviderAsync( u => Task.Run<SecurityToken>( () => authenticationClient.GetUserToken() ) );
 
         return TriState.True;
       }

@@ -226,7 +226,7 @@ namespace ObteTo.Gdm.API
 			// A Kerberos token is sent only when the machine is in a domain and the method is
 			// Kerberos. Every other case falls back to a username token.
 			if (CoreGlobals.IsInDomain()
-				&& this._ServerUri.AuthenticationMethod == AuthenticationMethod.Kerberos)
+				&& this._ServerUri.AuthenticationMethod == AuthenticationMethod.Windows)
 				security.Tokens.Add(GetKerberosToken());
 			else security.Tokens.Add(GetUserToken());
 		}

@@ -484,7 +484,7 @@ namespace ObteTo.Gdm.API
     /// New jobs start with All. Permission has XmlIgnore and no DataMember, so it is not carried in
     /// the XML or data-contract form.
     /// </summary>
-    private Base.Permission _Permission = Base.Permission.All;
+    private Base.Permission _Permission = Base.Permission.FullControl;
 
     #endregion
   }

@@ -91,7 +91,7 @@ public class StandardTimer : IEntity<StandardTimer>, IReadOnlyEntity<StandardTim
 			value = cronRule.GetNextRuleDate(DateTime.Now);
 			// Holiday filtering only applies to a valid calendar of the Holidays base type; any
 			// other calendar leaves the cron date unchanged.
-			if (value.IsMinOrMax() || calendar.BaseType != CalendarBaseType.Holidays || !calendar.IsValid) {
+			if (value.IsMinOrMax() || calendar.BaseType != CalendarBaseType.Holiday || !calendar.IsValid) {
 				return value;
 			}
 			int maxyear = CronRule.GetMaxValue(CronRulePart.Year, CronRuleOption.ZeroBased);
@@ -163,7 +163,7 @@ public class StandardTimer : IEntity<StandardTimer>, IReadOnlyEntity<StandardTim
 			// The first run is always one interval after StartTime, not StartTime itself, and it
 			// does not take the current time into account.
 			DateTime nextrun = StartTime.AddMinutes(RepeatInterval);
-			if (calendar.BaseType == CalendarBaseType.Holidays && calendar.IsValid) {
+			if (calendar.BaseType == CalendarBaseType.Holiday && calendar.IsValid) {
 				int yearmax = CronRule.GetMaxValue(CronRulePart.Year, CronRuleOption.ZeroBased);
 				HolidayRules holidays = new HolidayRules(calendar.Algorithm, ";");
 				bool onlyholidays = RunOnlyOnHolidays;
@@ -239,7 +239,7 @@ public class StandardTimer : IEntity<StandardTimer>, IReadOnlyEntity<StandardTim
 			return values;
 		}
 		CalendarInfo calendar = CalendarInfo.GetCalendar(CalendarCode);
-		if (calendar.BaseType != CalendarBaseType.Holidays || !calendar.IsValid) {
+		if (calendar.BaseType != CalendarBaseType.Holiday || !calendar.IsValid) {
 			return values;
 		}
 		HolidayRules holidays = new HolidayRules(calendar.Algorithm, ";");

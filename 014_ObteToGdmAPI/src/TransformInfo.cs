@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.API
 
 		#region Constructures
 		#region Protected Data Members
-		private Permission _Permission = Permission.Default | Permission.Delete;
+		private Permission _Permission = Permission.ReadWrite | Permission.Delete;
 		#endregion Protected Data Members
 
 		public TransformInfo()

@@ -430,7 +430,7 @@ namespace ObteTo.Gdm.API
 
         #region IPermission Members
 
-		private Permission _Permission = Permission.Default;
+		private Permission _Permission = Permission.ReadWrite;
 
 		[XmlIgnore]
 		[GdmElement(GdmElementFlags.ReadOnly | GdmElementFlags.Security)]

@@ -149,11 +149,11 @@ namespace ObteTo.Gdm.API
 	public interface _ServerSettings
 	{
 		/// <summary>
-		/// The default SortByMethod.None is compiled into callers that omit the argument.
+		/// The default SortByMethod.Default is compiled into callers that omit the argument.
 		/// </summary>
 		void Sort(
 			ObteTo.Gdm.Base.SortByMethod sortBy =
-				ObteTo.Gdm.Base.SortByMethod.None);
+				ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(
 			string xml);
@@ -634,7 +634,7 @@ namespace ObteTo.Gdm.API
 	{
 		void Sort(
 			ObteTo.Gdm.Base.SortByMethod sortBy =
-				ObteTo.Gdm.Base.SortByMethod.None);
+				ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(
 			string xml);
@@ -979,7 +979,7 @@ namespace ObteTo.Gdm.API
 	{
 		void Sort(
 			ObteTo.Gdm.Base.SortByMethod sortBy =
-				ObteTo.Gdm.Base.SortByMethod.None);
+				ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(
 			string xml);
@@ -1051,7 +1051,7 @@ namespace ObteTo.Gdm.API
 	{
 		void Sort(
 			ObteTo.Gdm.Base.SortByMethod sortBy =
-				ObteTo.Gdm.Base.SortByMethod.None);
+				ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(
 			string xml);
@@ -1302,7 +1302,7 @@ namespace ObteTo.Gdm.API
 	{
 		void Sort(
 			ObteTo.Gdm.Base.SortByMethod sortBy =
-				ObteTo.Gdm.Base.SortByMethod.None);
+				ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(
 			string xml);

@@ -174,35 +174,35 @@ namespace ObteTo.Gdm.API
 			}
 			// Server administration needs both the feature policy and full control of the server
 			// database; either alone is not enough.
-			_Features.ServerAdministration = policyControl.HasPermission("feature://serveradministration", Base.Permission.Allow) && policyControl.HasFullControl(SecurityType.ServerDatabase);
-			_Features.Auditing = policyControl.HasPermission("feature://auditing", Base.Permission.Allow);
-			_Features.Importing = policyControl.HasPermission("feature://importing", Base.Permission.Allow);
-			_Features.Exporting = policyControl.HasPermission("feature://exporting", Base.Permission.Allow);
-			_Features.TypesManager = policyControl.HasPermission("feature://typesmanager", Base.Permission.Allow);
-			_Features.TemplatesManager = policyControl.HasPermission("feature://templatesmanager", Base.Permission.Allow);
-			_Features.ResourceManager = policyControl.HasPermission("feature://resourcemanager", Base.Permission.Allow);
-			_Features.BatchUpdates = policyControl.HasPermission("feature://batchupdates", Base.Permission.Allow);
-			_Features.AuditHistory = policyControl.HasPermission("feature://audithistory", Base.Permission.Allow);
-			_Features.Deployments = policyControl.HasPermission("feature://deployments", Base.Permission.Allow);
-			_Features.NotificationsManager = policyControl.HasPermission("feature://notificationsmanager", Base.Permission.Allow);
+			_Features.ServerAdministration = policyControl.HasPermission("feature://serveradministration", Base.Permission.Execute) && policyControl.HasFullControl(SecurityType.ServerDatabase);
+			_Features.Auditing = policyControl.HasPermission("feature://auditing", Base.Permission.Execute);
+			_Features.Importing = policyControl.HasPermission("feature://importing", Base.Permission.Execute);
+			_Features.Exporting = policyControl.HasPermission("feature://exporting", Base.Permission.Execute);
+			_Features.TypesManager = policyControl.HasPermission("feature://typesmanager", Base.Permission.Execute);
+			_Features.TemplatesManager = policyControl.HasPermission("feature://templatesmanager", Base.Permission.Execute);
+			_Features.ResourceManager = policyControl.HasPermission("feature://resourcemanager", Base.Permission.Execute);
+			_Features.BatchUpdates = policyControl.HasPermission("feature://batchupdates", Base.Permission.Execute);
+			_Features.AuditHistory = policyControl.HasPermission("feature://audithistory", Base.Permission.Execute);
+			_Features.Deployments = policyControl.HasPermission("feature://deployments", Base.Permission.Execute);
+			_Features.NotificationsManager = policyControl.HasPermission("feature://notificationsmanager", Base.Permission.Execute);
 			// The SaveWorksheetData flag is driven by the gea_actions policy, not by a policy of
 			// the same name.
-			_Features.SaveWorksheetData = policyControl.HasPermission("feature://gea_actions", Base.Permission.Allow);
-			_Features.FormulaViewer = policyControl.HasPermission("feature://formulaviewer", Base.Permission.Allow);
-			_Features.Dashboard = policyControl.HasPermission("feature://gdb", Base.Permission.Allow);
-			_Features.Workflow = policyControl.HasPermission("feature://gwf", Base.Permission.Allow);
-			_Features.CurveBuilder = policyControl.HasPermission("feature://gcb", Base.Permission.Allow);
-			_Features.MatrixBuilder = policyControl.HasPermission("feature://gmb", Base.Permission.Allow);
-			_Features.QualityManager = policyControl.HasPermission("feature://gqm", Base.Permission.Allow);
-			_Features.DataContent = policyControl.HasPermission("feature://gcm", Base.Permission.Allow);
-			_Features.RiskSimulator = policyControl.HasPermission("feature://grs", Base.Permission.Allow);
-			_Features.Intelligence = policyControl.HasPermission("feature://giq", Base.Permission.Allow);
-			_Features.QueryReporting = policyControl.HasPermission("feature://gqr", Base.Permission.Allow);
-			_Features.DataContentManager = policyControl.HasPermission("feature://datacontentmanager", Base.Permission.Allow);
-			_Features.DataQualityManager = policyControl.HasPermission("feature://dataqualitymanager", Base.Permission.Allow);
-			_Features.Notifications = policyControl.HasPermission("feature://notifications", Base.Permission.Allow);
-			_Features.VersionSourceEditing = policyControl.HasPermission("feature://versionsourceediting", Base.Permission.Allow);
-			_Features.GcbRT = policyControl.HasPermission("feature://gcbrt", Base.Permission.Allow);
+			_Features.SaveWorksheetData = policyControl.HasPermission("feature://gea_actions", Base.Permission.Execute);
+			_Features.FormulaViewer = policyControl.HasPermission("feature://formulaviewer", Base.Permission.Execute);
+			_Features.Dashboard = policyControl.HasPermission("feature://gdb", Base.Permission.Execute);
+			_Features.Workflow = policyControl.HasPermission("feature://gwf", Base.Permission.Execute);
+			_Features.CurveBuilder = policyControl.HasPermission("feature://gcb", Base.Permission.Execute);
+			_Features.MatrixBuilder = policyControl.HasPermission("feature://gmb", Base.Permission.Execute);
+			_Features.QualityManager = policyControl.HasPermission("feature://gqm", Base.Permission.Execute);
+			_Features.DataContent = policyControl.HasPermission("feature://gcm", Base.Permission.Execute);
+			_Features.RiskSimulator = policyControl.HasPermission("feature://grs", Base.Permission.Execute);
+			_Features.Intelligence = policyControl.HasPermission("feature://giq", Base.Permission.Execute);
+			_Features.QueryReporting = policyControl.HasPermission("feature://gqr", Base.Permission.Execute);
+			_Features.DataContentManager = policyControl.HasPermission("feature://datacontentmanager", Base.Permission.Execute);
+			_Features.DataQualityManager = policyControl.HasPermission("feature://dataqualitymanager", Base.Permission.Execute);
+			_Features.Notifications = policyControl.HasPermission("feature://notifications", Base.Permission.Execute);
+			_Features.VersionSourceEditing = policyControl.HasPermission("feature://versionsourceediting", Base.Permission.Execute);
+			_Features.GcbRT = policyControl.HasPermission("feature://gcbrt", Base.Permission.Execute);
 		}
 
 		/// <summary>

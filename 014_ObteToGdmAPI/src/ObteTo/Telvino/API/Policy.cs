@@ -189,7 +189,7 @@ namespace ObteTo.Gdm.API
 		/// Policies made without an explicit permission default to Deny and id 0.
 		/// </summary>
 		public Policy(string uri)
-			: this(uri, Permission.Deny)
+			: this(uri, Permission.None)
 		{
 		}
 
@@ -201,7 +201,7 @@ namespace ObteTo.Gdm.API
 		}
 
 		public Policy(int id, string uri)
-			: this(id, uri, Permission.Deny)
+			: this(id, uri, Permission.None)
 		{
 		}
 

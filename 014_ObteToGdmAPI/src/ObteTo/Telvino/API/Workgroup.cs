@@ -273,7 +273,7 @@ namespace ObteTo.Gdm.API
 		/// Defaults to Full. Not a data member and ignored by XML, so a deserialized instance
 		/// starts with Full.
 		/// </summary>
-		Permission _Permission = Permission.Full;
+		Permission _Permission = Permission.FullControl;
 
 		[XmlIgnore]
 		[GdmElement(GdmElementFlags.RequiresCreate)]
