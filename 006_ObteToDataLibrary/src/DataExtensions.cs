@@ -784,7 +784,7 @@ namespace ObteTo.DataLibrary
     /// </summary>
     public static TenorType GetTenorType(this CurveDataViewType view)
     {
-      // Any view other than Absolutes or Relatives maps to Invalid.
+      // Any view other than Absolutes or Relatives maps to Default, the plain tenors.
       switch (view)
       {
         case CurveDataViewType.Absolutes:
@@ -794,7 +794,7 @@ namespace ObteTo.DataLibrary
           return TenorType.Relative;
       }
 
-      return TenorType.Invalid;
+      return TenorType.Default;
     }
 
     /// <summary>
