@@ -941,25 +941,25 @@ namespace ObteTo.Gdm.Settings
         {
             if (e.Key.Like("*.Environment", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2014, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2014, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.Formatting", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2015, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2015, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.FileLocations", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2016, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2016, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.ErrorReporting", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2017, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2017, ImageSize.Large);
                 return true;
             }
 
@@ -967,43 +967,43 @@ namespace ObteTo.Gdm.Settings
             // would match them too. Matching ignores case.
             if (e.Key.Like("*.ChartViewer.DataGrid", true) || e.Key.Like("*.ChartViewer.Statuses", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(1411, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(1411, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.ChartViewer.RangeScale", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(1404, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(1404, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.ChartViewer.DataChart", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(1410, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(1410, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.ChartViewer*", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2018, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2018, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.VisualThemes*", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2013, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2013, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.CodeEditor*", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2133, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2133, ImageSize.Large);
                 return true;
             }
 
             if (e.Key.Like("*.ImportExport*", true))
             {
-                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2005, ImageSize.Size32);
+                e.Image = Resources.GlobalResources.LoadGlbResBitmap(2005, ImageSize.Large);
                 return true;
             }
 

@@ -139,11 +139,11 @@ namespace ObteTo.Gdm.Settings
 
             // Banner & icons...
             pbWizard.BackgroundImage = GlobalResources.LoadGlbResImage(2010, ImageSize.Size48);
-            pbWizard.Image = GlobalResources.LoadGlbResImage(2026, ImageSize.Size32);
-            pbInfo.Image = GlobalResources.LoadGlbResImage(1759, ImageSize.Size16);
-            pbExport.Image = GlobalResources.LoadGlbResImage(2023, ImageSize.Size32);
-            pbImport.Image = GlobalResources.LoadGlbResImage(2024, ImageSize.Size32);
-            pbReset.Image = GlobalResources.LoadGlbResImage(2025, ImageSize.Size32);
+            pbWizard.Image = GlobalResources.LoadGlbResImage(2026, ImageSize.Large);
+            pbInfo.Image = GlobalResources.LoadGlbResImage(1759, ImageSize.Small);
+            pbExport.Image = GlobalResources.LoadGlbResImage(2023, ImageSize.Large);
+            pbImport.Image = GlobalResources.LoadGlbResImage(2024, ImageSize.Large);
+            pbReset.Image = GlobalResources.LoadGlbResImage(2025, ImageSize.Large);
 
             // Texts...
             lblPageText.Text = ResModule.LoadResString(208);

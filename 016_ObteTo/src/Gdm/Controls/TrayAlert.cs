@@ -798,16 +798,16 @@ namespace ObteTo.Gdm.Controls
         private void InitializeDefaults()
         {
             BackgroundImageLayout = ImageLayout.Center;
-            BackgroundImage = GlobalResources.LoadGlbResImage(1560 , ImageSize._16F);
+            BackgroundImage = GlobalResources.LoadGlbResImage(1560 , ImageSize.Small);
 
             BackColor = ControlPaint.Light(SystemColors.Window);
             ForeColor = ControlPaint.Light(SystemColors.WindowText);
-            Icon = GlobalResources.LoadGlbResIcon(1560 , ImageSize._16F);
+            Icon = GlobalResources.LoadGlbResIcon(1560 , ImageSize.Small);
 
-            _HeaderIcon = GlobalResources.LoadGlbResIcon(1560 , ImageSize._16F);
+            _HeaderIcon = GlobalResources.LoadGlbResIcon(1560 , ImageSize.Small);
             // The default alert image is stored so ShowPopup can register it under 1575 when the
             // caller gives no image.
-            _AlertEvent = GlobalResources.LoadGlbResImage(1575 , ImageSize._32F);
+            _AlertEvent = GlobalResources.LoadGlbResImage(1575 , ImageSize.Large);
             _BorderColor = SystemColors.ActiveBorder;
             _HeaderBackColor = BackColor;
             _HeaderForeColor = ForeColor;
@@ -823,7 +823,7 @@ namespace ObteTo.Gdm.Controls
         {
             // The close-button strip must hold at least three images, one each for the normal, hot
             // and pressed states.
-            ImageList iml = GlobalResources.NewImageStrip(GlobalResources.LoadGlbResBitmap("CLOSE_STRIP" , ImageSize._16F));
+            ImageList iml = GlobalResources.NewImageStrip(GlobalResources.LoadGlbResBitmap("CLOSE_STRIP" , ImageSize.Small));
 
             TrayPopup.VisualTheme = XTPPopupPaintTheme.xtpPopupThemeBlack;
             TrayPopup.Animation = XTPPopupAnimation.xtpPopupAnimationSlide;
@@ -833,11 +833,11 @@ namespace ObteTo.Gdm.Controls
             TrayPopup.SetSize(_Size.Width, _Size.Height);
 
             //assign icons to TrayPopup
-            TrayPopup.Icons.AddIcon(GlobalResources.LoadGlbResIcon(1560, ImageSize._16F).Handle.ToInt32(), 1560, XTPImageState.xtpImageNormal);
+            TrayPopup.Icons.AddIcon(GlobalResources.LoadGlbResIcon(1560, ImageSize.Small).Handle.ToInt32(), 1560, XTPImageState.xtpImageNormal);
             TrayPopup.Icons.AddBitmap(((Bitmap)iml.Images[0]).GetHbitmap().ToInt32(), 1732, XTPImageState.xtpImageNormal, true);
             TrayPopup.Icons.AddBitmap(((Bitmap)iml.Images[1]).GetHbitmap().ToInt32(), 1732, XTPImageState.xtpImageHot, true);
             TrayPopup.Icons.AddBitmap(((Bitmap)iml.Images[2]).GetHbitmap().ToInt32(), 1732, XTPImageState.xtpImagePressed, true);
-            TrayPopup.Icons.AddBitmap(GlobalResources.LoadGlbResBitmap(1575 , ImageSize._32F).GetHbitmap().ToInt32(), 1575, XTPImageState.xtpImageNormal, true);
+            TrayPopup.Icons.AddBitmap(GlobalResources.LoadGlbResBitmap(1575 , ImageSize.Large).GetHbitmap().ToInt32(), 1575, XTPImageState.xtpImageNormal, true);
 
             // The bitmaps taken from the list have already been turned into GDI handles, so the
             // list can be disposed here.
@@ -847,7 +847,7 @@ namespace ObteTo.Gdm.Controls
         private void InitializeControls()
         {
             TrayIcon.Visible = false; //make the tray icon invisible
-            TrayIcon.Icon = GlobalResources.LoadGlbResIcon(1560 , ImageSize._16F);
+            TrayIcon.Icon = GlobalResources.LoadGlbResIcon(1560 , ImageSize.Small);
         }
 
         private void TrayPopup_ItemClick(object sender, AxXtremeSuiteControls._DPopupControlEvents_ItemClickEvent e)

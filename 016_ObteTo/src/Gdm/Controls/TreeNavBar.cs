@@ -438,7 +438,7 @@ namespace ObteTo.Gdm.Controls
 
 			// Image indices below depend on the order of images in the strip; each button uses a
 			// normal, hot and disabled image from it.
-			ImageList imgList = GlobalResources.NewImageStrip(ResModule.LoadResImage("TREENAV_STRIP", ImageSize.Small16), new Size(16, 16), ColorDepth.Depth32Bit);
+			ImageList imgList = GlobalResources.NewImageStrip(ResModule.LoadResImage("TREENAV_STRIP", ImageSize.Small), new Size(16, 16), ColorDepth.Depth32Bit);
 
 			this.Controls.Add(this.btnBack = new ToolButton()
 			{

@@ -14,11 +14,11 @@ namespace ObteTo.Gdm.Controls {
     /// </summary>
     [DesignerCategory("Generic")]
     public class StarRating : Control {
-        private static readonly Image _GoldStar = ResModule.LoadResImage("PNG_GOLDSTAR", ImageSize.Size16);
-        private static readonly Image _YellowStar = ResModule.LoadResImage("PNG_YELLOWSTAR", ImageSize.Size16);
-        private static readonly Image _BlueStar = ResModule.LoadResImage("PNG_BLUESTAR", ImageSize.Size16);
-        private static readonly Image _GrayStar = ResModule.LoadResImage("PNG_GRAYSTAR", ImageSize.Size16);
-        private static readonly Image _HoverStar = ResModule.LoadResImage("PNG_HOVERSTAR", ImageSize.Size16);
+        private static readonly Image _GoldStar = ResModule.LoadResImage("PNG_GOLDSTAR", ImageSize.Small);
+        private static readonly Image _YellowStar = ResModule.LoadResImage("PNG_YELLOWSTAR", ImageSize.Small);
+        private static readonly Image _BlueStar = ResModule.LoadResImage("PNG_BLUESTAR", ImageSize.Small);
+        private static readonly Image _GrayStar = ResModule.LoadResImage("PNG_GRAYSTAR", ImageSize.Small);
+        private static readonly Image _HoverStar = ResModule.LoadResImage("PNG_HOVERSTAR", ImageSize.Small);
         private int _MaxStars = 5;
         private int _MaxWidth = 65;
         private const int MAX_STARS = 5;
@@ -139,8 +139,8 @@ namespace ObteTo.Gdm.Controls {
                 // control's 15-pixel height; 5 stars give 65 by 13.
                 Bitmap img = new Bitmap(STAR_WIDTH * maxStars, STAR_WIDTH);
                 using (Graphics g = Graphics.FromImage(img)) {
-                    Image goldStar = ResModule.LoadResImage("PNG_GOLDSTAR", ImageSize.Size16);
-                    Image grayStar = ResModule.LoadResImage("PNG_GRAYSTAR", ImageSize.Size16);
+                    Image goldStar = ResModule.LoadResImage("PNG_GOLDSTAR", ImageSize.Small);
+                    Image grayStar = ResModule.LoadResImage("PNG_GRAYSTAR", ImageSize.Small);
                     int left = 0;
                     for (int i = 1; i <= maxStars; i++) {
                         g.DrawImage((i <= rating) ? goldStar : grayStar, new Point(left, 0));
