@@ -12,17 +12,13 @@ namespace ObteTo.Gdm.API
 	using System.Xml.Serialization;
 
 	using ObteTo.DataLibrary;
-	using ObteTo.DataLibrary.Utility;
 
 	
 	using ObteTo.Gdm.Core;
 
-	using ObteTo.Gdm.Base.API;
-	using ObteTo.Gdm.API.Mapper;
 	
 	using ObteTo.Gdm.Base;
 	
-	using ObteTo.Gdm.Core.Mapping;
 
 	
 	/// <summary>

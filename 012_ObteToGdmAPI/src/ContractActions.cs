@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using ObteTo.Gdm.API.ContractActionsWebService;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 
@@ -120,7 +119,7 @@ namespace ObteTo.Gdm.API
     /// <returns>new instance w/ shared authentication header</returns>
     public ContractActions NewInstance(ServerOption options) { return NewInstance<ContractActions>(options); }
     #endregion
-        public override ObteTo.Gdm.Base.ServiceInfo ServiceInfo { get { return Service.ServiceInfo; } }
+        public override ServiceInfo ServiceInfo { get { return Service.ServiceInfo; } }
 
         #region Properties
         /// <summary>

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using System.Threading.Tasks;
-using ObteTo.Gdm.Base.API;
 
 
 namespace ObteTo.Gdm.API

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Web.Services.Protocols;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Base.API;
 
 namespace ObteTo.Gdm.API
 {

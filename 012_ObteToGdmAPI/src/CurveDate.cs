@@ -8,52 +8,6 @@ using System.Runtime.InteropServices;
 namespace ObteTo.Gdm.API
 {
 	#region ' _CurveDate Interface Definition '
-	/// <summary>
-	/// An object that define the date on which a time series will be versioned.
-	/// </summary>
-	[Guid( "794A1A3F-64AE-4929-AEDD-FB880B6CDF6D" )]
-	[ComVisible( true )]
-	public interface _CurveDate
-	{
-		/// <summary>
-		/// Copies the contents of this CurveDate object to the specified CurveDate object
-		/// </summary>
-		/// <param name="curveDate">The CurveDate to copy the values of this CurveDate to</param>
-		/// <note>Obsoleted, replaced with Clone and CopyFrom</note>
-		void CopyTo( CurveDate curveDate );
-
-		/// <summary>
-		/// Copies the contents of this CurveDate object to the specified CurveDate object
-		/// </summary>
-		/// <param name="curveDate">The CurveDate to copy the values of this CurveDate to</param>
-		/// <param name="children">If true, will perform a deep type copy</param>
-		/// <note>Obsoleted, replaced with Clone and CopyFrom</note>
-		void CopyTo( CurveDate curveDate, Boolean children );
-
-		/// <summary>
-		/// Find the CurveVersion in this CurveDate by Id
-		/// </summary>
-		/// <param name="id">The Id of the CurveVersion to find</param>
-		/// <returns>CurveVersion object that contains the specified Id, null otherwise</returns>
-		CurveVersion FindVersion( Int32 id );
-
-		/// <summary>
-		/// Find the CurveVersion in this CurveDate by name
-		/// </summary>
-		/// <param name="name">The name of the CurveVersion to find</param>
-		/// <returns>CurveVersion object that contains the specified name, null otherwise</returns>
-		CurveVersion FindVersion( String name );
-
-		/// <summary>
-		/// Find the CurveVersion in this CurveDate by Id or name
-		/// </summary>
-		/// <param name="expression">Id or name to find</param>
-		/// <param name="findBy">Find expression</param>
-		/// <param name="excludeId">Exclude this row in search, used in exist test against an updateable entity</param>
-		/// <param name="ignoreCase">Ignore case in string search (id not relevant)</param>
-		/// <returns>CurveVersion object that contains the specified Id or name, null otherwise</returns>
-		CurveVersion FindVersion( Object expression, FindByMethod findBy, Int32 excludeId = Int32.MinValue, Boolean ignoreCase = true );
-	}
 	#endregion
 
 	/// <summary>

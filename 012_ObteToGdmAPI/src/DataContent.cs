@@ -6,9 +6,7 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.API;
 #if TEST
-using ObteTo.Gdm.Base.API;
 #else
-using ObteTo.Gdm.Base.API.Gdm;
 #endif
 
 
@@ -113,7 +111,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentSet"/> that corresponds to the specified identifier.</returns>
         public DataContentSet FindSet(int id)
         {
-            return this.FindSet(id, FindByMethod.ById);
+            return this.FindSet(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -123,7 +121,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentSet"/> that corresponds to the specified code.</returns>
         public DataContentSet FindSet(string code)
         {
-            return this.FindSet(code, FindByMethod.ByCode);
+            return this.FindSet(code, FindByMethod.Code);
         }
 
         /// <summary>
@@ -146,7 +144,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentFile"/> that corresponds to the specified identifier.</returns>
         public DataContentFile FindFile(int id)
         {
-            return this.FindFile(id, FindByMethod.ById);
+            return this.FindFile(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -156,7 +154,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentFile"/> that corresponds to the specified code.</returns>
         public DataContentFile FindFile(string code)
         {
-            return this.FindFile(code, FindByMethod.ByCode);
+            return this.FindFile(code, FindByMethod.Code);
         }
 
         /// <summary>
@@ -179,7 +177,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataLicense"/> that corresponds to the specified identifier.</returns>
         public DataLicense FindLicense(int id)
         {
-            return this.FindLicense(id, FindByMethod.ById);
+            return this.FindLicense(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -202,7 +200,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DatasetPackage"/> that corresponds to the specified identifier.</returns>
         public DatasetPackage FindSetPackage(int id)
         {
-            return this.FindSetPackage(id, FindByMethod.ById);
+            return this.FindSetPackage(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -212,7 +210,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DatasetPackage"/> that corresponds to the specified code.</returns>
         public DatasetPackage FindSetPackage(string code)
         {
-            return this.FindSetPackage(code, FindByMethod.ByCode);
+            return this.FindSetPackage(code, FindByMethod.Code);
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace ObteTo.Gdm.API
         case FindByMethod.Uri:
           return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-        case FindByMethod.Display:
+        case FindByMethod.DisplayName:
           // If the trimmed text has a code enclosed by '(' and ')', the search goes by that code.
           // Otherwise the whole untrimmed expression is compared with DisplayName.
           string code = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');

@@ -8,9 +8,7 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.API;
 #if TEST
-using ObteTo.Gdm.Base.API;
 #else
-using ObteTo.Gdm.Base.API.Gdm;
 #endif
 
 
@@ -338,7 +336,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DatasetPackage"/> that corresponds to the specified identifier.</returns>
         public DatasetPackage FindSetPackage(int id)
         {
-            return this.FindSetPackage(id, FindByMethod.ById);
+            return this.FindSetPackage(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -348,7 +346,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DatasetPackage"/> that corresponds to the specified code.</returns>
         public DatasetPackage FindSetPackage(string code)
         {
-            return this.FindSetPackage(code, FindByMethod.ByCode);
+            return this.FindSetPackage(code, FindByMethod.Code);
         }
 
         /// <summary>

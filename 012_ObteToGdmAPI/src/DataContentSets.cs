@@ -6,9 +6,7 @@ using System.Runtime.InteropServices;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 #if TEST
-using ObteTo.Gdm.Base.API;
 #else
-using ObteTo.Gdm.Base.API.Gdm;
 #endif
 
 
@@ -186,7 +184,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentSet"/> that corresponds to the specified identifier.</returns>
         public DataContentSet Find(int id)
         {
-            return this.Find(id, FindByMethod.ById);
+            return this.Find(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -196,7 +194,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentSet"/> that corresponds to the specified code.</returns>
         public DataContentSet Find(string code)
         {
-            return this.Find(code, FindByMethod.ByCode);
+            return this.Find(code, FindByMethod.Code);
         }
 
         /// <summary>
@@ -211,25 +209,25 @@ namespace ObteTo.Gdm.API
         {
             switch (findBy)
             {
-                case FindByMethod.ById:
+                case FindByMethod.Id:
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
-                case FindByMethod.ByCode:
+                case FindByMethod.Code:
                     return this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-                case FindByMethod.ByName:
+                case FindByMethod.Name:
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-                case FindByMethod.ByURI:
+                case FindByMethod.Uri:
                     return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-                case FindByMethod.ByDisplayName:
+                case FindByMethod.DisplayName:
                     string code = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');
 
-                    return string.IsNullOrEmpty(code) ? this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId) : this.Find(code, FindByMethod.ByCode, excludeId, ignoreCase);
+                    return string.IsNullOrEmpty(code) ? this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId) : this.Find(code, FindByMethod.Code, excludeId, ignoreCase);
 
                 default:
-                    return this.Find(expression, Information.IsNumeric(expression) ? FindByMethod.ById : FindByMethod.ByCode, excludeId, ignoreCase);
+                    return this.Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
             }
         }
 
@@ -240,7 +238,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DatasetPackage"/> that corresponds to the specified identifier.</returns>
         public DatasetPackage FindSetPackage(int id)
         {
-            return this.FindSetPackage(id, FindByMethod.ById);
+            return this.FindSetPackage(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -250,7 +248,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DatasetPackage"/> that corresponds to the specified code.</returns>
         public DatasetPackage FindSetPackage(string code)
         {
-            return this.FindSetPackage(code, FindByMethod.ByCode);
+            return this.FindSetPackage(code, FindByMethod.Code);
         }
 
         /// <summary>
@@ -274,7 +272,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentSet"/> that contains the dataset package that corresponds to the specified identifier or null if not found.</returns>
         public DataContentSet FindRoot(int id, OriginKind kind)
         {
-            return this.FindRoot(id, FindByMethod.ById, kind);
+            return this.FindRoot(id, FindByMethod.Id, kind);
         }
 
         /// <summary>
@@ -285,7 +283,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentSet"/> that contains the dataset package that corresponds to the specified code or null if not found.</returns>
         public DataContentSet FindRoot(string code, OriginKind kind)
         {
-            return this.FindRoot(code, FindByMethod.ByCode, kind);
+            return this.FindRoot(code, FindByMethod.Code, kind);
         }
 
         /// <summary>

@@ -194,7 +194,7 @@ namespace ObteTo.Gdm.API
         case FindByMethod.Uri:
           return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-        case FindByMethod.Display:
+        case FindByMethod.DisplayName:
           // A code enclosed by '(' and ')' wins. Without one, the untrimmed expression is compared
           // with DisplayName.
           string code = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');

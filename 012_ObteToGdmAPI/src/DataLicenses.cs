@@ -6,9 +6,7 @@ using System.Runtime.InteropServices;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 #if TEST
-using ObteTo.Gdm.Base.API;
 #else
-using ObteTo.Gdm.Base.API.Gdm;
 #endif
 
 
@@ -139,7 +137,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataLicense"/> that corresponds to the specified identifier.</returns>
         public DataLicense Find(int id)
         {
-            return this.Find(id, FindByMethod.ById);
+            return this.Find(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -154,16 +152,16 @@ namespace ObteTo.Gdm.API
         {
             switch (findBy)
             {
-                case FindByMethod.ById:
+                case FindByMethod.Id:
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
-                case FindByMethod.ByType:
+                case FindByMethod.Type:
                     return this.FirstOrDefault(p => (int)p.Type == Convert.ToInt32(expression) && p.Id != excludeId);
 
-                case FindByMethod.ByCode:
+                case FindByMethod.Code:
                     return this.FirstOrDefault(p => string.Compare(p.Contract, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-                case FindByMethod.ByReference:
+                case FindByMethod.Reference:
                     return this.FirstOrDefault(p => string.Compare(p.Reference, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
                 default:

@@ -309,7 +309,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DataPackage"/> containing <paramref name="id"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DataPackage Find(int id) => Find(id, FindByMethod.ById);
+        public DataPackage Find(int id) => Find(id, FindByMethod.Id);
 
         /// <summary>
         /// Find and return the entity that matches a specified code.
@@ -321,7 +321,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DataPackage"/> containing <paramref name="code"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DataPackage Find(string code) => Find(code, FindByMethod.ByCode);
+        public DataPackage Find(string code) => Find(code, FindByMethod.Code);
         
         /// <inheritdoc />
         public override DataPackage Find(object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
@@ -329,28 +329,28 @@ namespace ObteTo.Gdm.API
             // The id search ignores excludeId and ignoreCase. The text searches honour both.
             switch (findBy)
             {
-                case FindByMethod.ById:
+                case FindByMethod.Id:
                     // Convert.ToInt32 runs inside the predicate, once per element. A non-numeric
                     // string therefore throws only when the collection is not empty. A null
                     // expression converts to 0 and matches an element whose Id is 0.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
-                case FindByMethod.ByCode:
+                case FindByMethod.Code:
                     // string.Compare with a bool argument is culture-sensitive, unlike the ordinal
                     // comparison used for sorting. excludeId lets a caller look for another
                     // element with the same code while skipping one id. The default int.MinValue
                     // skips nothing unless an element has that id.
                     return this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 
-                case FindByMethod.ByName:
+                case FindByMethod.Name:
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 
-                case FindByMethod.ByUri:
+                case FindByMethod.Uri:
                     // Uri search exists only at this level. DatasetPackages.Find has no ByUri
                     // case.
                     return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-                case FindByMethod.ByDisplayName:
+                case FindByMethod.DisplayName:
                 {
                     // DisplayName can be:
                     //
@@ -364,14 +364,14 @@ namespace ObteTo.Gdm.API
                     // Otherwise the whole expression, untrimmed, must equal DisplayName.
                     return string.IsNullOrEmpty(_name) ?
                         this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId) :
-                        Find(_name, FindByMethod.ByCode, excludeId, ignoreCase);
+                        Find(_name, FindByMethod.Code, excludeId, ignoreCase);
                 }
                 // Automatic.
                 default:
                     // An expression that Information.IsNumeric accepts, such as 42 or "42", is
                     // searched by id; anything else is searched by code. The recursion stops after
                     // one step because ById and ByCode have their own cases above.
-                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ById : FindByMethod.ByCode, excludeId, ignoreCase);
+                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
             }
         }
         
@@ -385,7 +385,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DatasetPackage"/> containing <paramref name="id"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DatasetPackage FindDatasetPackage(int id) => FindDatasetPackage(id, FindByMethod.ById);
+        public DatasetPackage FindDatasetPackage(int id) => FindDatasetPackage(id, FindByMethod.Id);
 
         /// <summary>
         /// Find and return the dataset package that matches a specified code.
@@ -397,7 +397,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DatasetPackage"/> containing <paramref name="code"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DatasetPackage FindDatasetPackage(string code) => FindDatasetPackage(code, FindByMethod.ByCode);
+        public DatasetPackage FindDatasetPackage(string code) => FindDatasetPackage(code, FindByMethod.Code);
 
         /// <summary>
         /// Find and return the dataset package that matches a specified expression value.
@@ -409,11 +409,11 @@ namespace ObteTo.Gdm.API
         /// A search by method, indicating how to match <paramref name="expression"/>.
         /// </param>
         /// <param name="excludeId">
-        /// For search by <see cref="FindByMethod.ByCode"/> only, it is
+        /// For search by <see cref="FindByMethod.Code"/> only, it is
         /// the unique identifier to exclude from returned value.
         /// </param>
         /// <param name="ignoreCase">
-        /// For search by <see cref="FindByMethod.ByCode"/> only, indicates whether
+        /// For search by <see cref="FindByMethod.Code"/> only, indicates whether
         /// case is to be ignored when searching an expression.
         /// The default value is <c>true</c>.
         /// </param>
@@ -438,7 +438,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DataPackage"/> containing <paramref name="id"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DataPackage FindRoot(int id, OriginKind kind) => FindRoot(id, FindByMethod.ById, kind);
+        public DataPackage FindRoot(int id, OriginKind kind) => FindRoot(id, FindByMethod.Id, kind);
         
         /// <summary>
         /// Find and return the root entity for a specified datasource package origin that matches a specified code.
@@ -453,7 +453,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DataPackage"/> containing <paramref name="code"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DataPackage FindRoot(string code, OriginKind kind) => FindRoot(code, FindByMethod.ByCode, kind);
+        public DataPackage FindRoot(string code, OriginKind kind) => FindRoot(code, FindByMethod.Code, kind);
 
         /// <summary>
         /// Find and return the root entity whose dataset packages match a specified expression value.
@@ -468,11 +468,11 @@ namespace ObteTo.Gdm.API
         /// The specific origin kind (for subpackages).
         /// </param>
         /// <param name="excludeId">
-        /// For search by <see cref="FindByMethod.ByCode"/> only, it is
+        /// For search by <see cref="FindByMethod.Code"/> only, it is
         /// the unique identifier to exclude from returned value.
         /// </param>
         /// <param name="ignoreCase">
-        /// For search by <see cref="FindByMethod.ByCode"/> only, indicates whether
+        /// For search by <see cref="FindByMethod.Code"/> only, indicates whether
         /// case is to be ignored when searching an expression.
         /// The default value is <c>true</c>.
         /// </param>
@@ -523,7 +523,7 @@ namespace ObteTo.Gdm.API
         /// <returns>
         /// The code for the entity with this <paramref name="id"/>. If not found, returns an empty string.
         /// </returns>
-        public string GetDatasetPackageCode(int id) => GetDatasetPackageCode(id, FindByMethod.ById);
+        public string GetDatasetPackageCode(int id) => GetDatasetPackageCode(id, FindByMethod.Id);
         
         /// <summary>
         /// Retrieve the code from a specified name.
@@ -534,7 +534,7 @@ namespace ObteTo.Gdm.API
         /// <returns>
         /// The code for the entity with this <paramref name="name"/>. If not found, returns an empty string.
         /// </returns>
-        public string GetDatasetPackageCode(string name) => GetDatasetPackageCode(name, FindByMethod.ByName);
+        public string GetDatasetPackageCode(string name) => GetDatasetPackageCode(name, FindByMethod.Name);
 
         /// <summary>
         /// Retrieve the code from a specified expression value.
@@ -563,7 +563,7 @@ namespace ObteTo.Gdm.API
         /// <returns>
         /// The name for the entity with this <paramref name="id"/>. If not found, returns an empty string.
         /// </returns>
-        public string GetDatasetPackageName(int id) => GetDatasetPackageName(id, FindByMethod.ById);
+        public string GetDatasetPackageName(int id) => GetDatasetPackageName(id, FindByMethod.Id);
         
         /// <summary>
         /// Retrieve the name from a specified code.
@@ -574,7 +574,7 @@ namespace ObteTo.Gdm.API
         /// <returns>
         /// The name for the entity with this <paramref name="code"/>. If not found, returns an empty string.
         /// </returns>
-        public string GetDatasetPackageName(string code) => GetDatasetPackageName(code, FindByMethod.ByCode);
+        public string GetDatasetPackageName(string code) => GetDatasetPackageName(code, FindByMethod.Code);
 
         /// <summary>
         /// Retrieve the name from a specified expression value.
@@ -603,7 +603,7 @@ namespace ObteTo.Gdm.API
         /// <returns>
         /// The display name for the entity with this <paramref name="id"/>. If not found, returns an empty string.
         /// </returns>
-        public string GetDatasetPackageDisplayName(int id) => GetDatasetPackageDisplayName(id, FindByMethod.ById);
+        public string GetDatasetPackageDisplayName(int id) => GetDatasetPackageDisplayName(id, FindByMethod.Id);
         
         /// <summary>
         /// Retrieve the display name from a specified code.
@@ -614,7 +614,7 @@ namespace ObteTo.Gdm.API
         /// <returns>
         /// The display name for the entity with this <paramref name="code"/>. If not found, returns an empty string.
         /// </returns>
-        public string GetDatasetPackageDisplayName(string code) => GetDatasetPackageDisplayName(code, FindByMethod.ByCode);
+        public string GetDatasetPackageDisplayName(string code) => GetDatasetPackageDisplayName(code, FindByMethod.Code);
 
         /// <summary>
         /// Retrieve the display name from a specified expression value.
@@ -644,7 +644,7 @@ namespace ObteTo.Gdm.API
         /// The unique identifier for the entity with this <paramref name="name"/>.
         /// If not found, returns zero.
         /// </returns>
-        public int GetDatasetPackageId(string name) => GetDatasetPackageId(name, FindByMethod.ByName);
+        public int GetDatasetPackageId(string name) => GetDatasetPackageId(name, FindByMethod.Name);
 
         /// <summary>
         /// Retrieve the identifier from a specified expression value.
@@ -912,7 +912,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DatasetPackage"/> containing <paramref name="id"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DatasetPackage FindDatasetPackage(int id) => FindDatasetPackage(id, FindByMethod.ById);
+        public DatasetPackage FindDatasetPackage(int id) => FindDatasetPackage(id, FindByMethod.Id);
 
         /// <summary>
         /// Find and return the dataset package that matches a specified code.
@@ -924,7 +924,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DatasetPackage"/> containing <paramref name="code"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DatasetPackage FindDatasetPackage(string code) => FindDatasetPackage(code, FindByMethod.ByCode);
+        public DatasetPackage FindDatasetPackage(string code) => FindDatasetPackage(code, FindByMethod.Code);
 
         /// <summary>
         /// Find and return the dataset package that matches a specified expression value.
@@ -936,11 +936,11 @@ namespace ObteTo.Gdm.API
         /// A search by method, indicating how to match <paramref name="expression"/>.
         /// </param>
         /// <param name="excludeId">
-        /// For search by <see cref="FindByMethod.ByCode"/> only, it is
+        /// For search by <see cref="FindByMethod.Code"/> only, it is
         /// the unique identifier to exclude from returned value.
         /// </param>
         /// <param name="ignoreCase">
-        /// For search by <see cref="FindByMethod.ByCode"/> only, indicates whether
+        /// For search by <see cref="FindByMethod.Code"/> only, indicates whether
         /// case is to be ignored when searching an expression.
         /// The default value is <c>true</c>.
         /// </param>
@@ -1242,7 +1242,7 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DatasetPackage"/> containing <paramref name="id"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DatasetPackage Find(int id) => Find(id, FindByMethod.ById);
+        public DatasetPackage Find(int id) => Find(id, FindByMethod.Id);
 
         /// <summary>
         /// Find and return the entity that matches a specified code.
@@ -1254,27 +1254,27 @@ namespace ObteTo.Gdm.API
         /// The <see cref="DatasetPackage"/> containing <paramref name="code"/>.
         /// If not found it returns <c>null</c>.
         /// </returns>
-        public DatasetPackage Find(string code) => Find(code, FindByMethod.ByCode);
+        public DatasetPackage Find(string code) => Find(code, FindByMethod.Code);
         
         /// <inheritdoc />
         public override DatasetPackage Find(object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
         {
             switch (findBy)
             {
-                case FindByMethod.ById:
+                case FindByMethod.Id:
                     // Same id rule as DataPackages.Find. excludeId and ignoreCase are not applied,
                     // and the conversion runs per element, so an empty collection never throws.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
-                case FindByMethod.ByCode:
+                case FindByMethod.Code:
                     // The comparison is culture-sensitive, with case optional. The default
                     // excludeId of int.MinValue skips nothing unless an element has that id.
                     return this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 
-                case FindByMethod.ByName:
+                case FindByMethod.Name:
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-                case FindByMethod.ByDisplayName:
+                case FindByMethod.DisplayName:
                 {
                     // DisplayName can be:
                     //
@@ -1287,7 +1287,7 @@ namespace ObteTo.Gdm.API
                     // looked up as a code; otherwise the whole expression must equal DisplayName.
                     return string.IsNullOrEmpty(_name) ?
                         this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId) :
-                        Find(_name, FindByMethod.ByCode, excludeId, ignoreCase);
+                        Find(_name, FindByMethod.Code, excludeId, ignoreCase);
                 }
                 
                 // Automatic.
@@ -1295,7 +1295,7 @@ namespace ObteTo.Gdm.API
                     // Same automatic choice as in DataPackages.Find. ByUri has no case here, so a
                     // uri passed with ByUri lands in this branch and is searched as a code, or as
                     // an id if it is numeric.
-                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ById : FindByMethod.ByCode, excludeId, ignoreCase);
+                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
             }
         }
 

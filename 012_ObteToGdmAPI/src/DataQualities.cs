@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using System.Web.Services.Protocols;
-using ObteTo.ActiveDataStore;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;

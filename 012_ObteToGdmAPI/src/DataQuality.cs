@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using System.Web.Services.Protocols;
-using ObteTo.ActiveDataStore;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
@@ -23,7 +22,7 @@ namespace ObteTo.Gdm.API
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComDefaultInterface(typeof(_DataQuality))]
 	[XmlType(Namespace = "java:com.lorvidex.dataquality")]
-	public class DataQuality : DataQualityInfo , _DataQuality
+	public class DataQuality : DataQualityInfo , IEntity<DataQuality> , _DataQuality
 	{
 		#region member variables
 		private string _Property;

@@ -13,7 +13,7 @@ namespace ObteTo.Gdm.API
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(_DatasetPackage))]
     [Guid("7ED171F1-9952-4017-9F0D-668C57CFA9F5")]
-    public class DatasetPackage : IEntity<DatasetPackage>, _DatasetPackage
+    public class DatasetPackage : IEntity<DatasetPackage>, IMetaType, IPermission, _DatasetPackage
     {
         /// <summary>
         /// Only the Id is cleared by ResetIds; PackageId and ContentSetId keep their values, so a

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.API;
 using ObteTo.DataLibrary;
 
 using Microsoft.Web.Services3;
@@ -1093,94 +1092,71 @@ namespace ObteTo.Gdm.API
 
             switch (type)
             {
-                case MetaType.Access:
+                case MetaType.AccessTypes:
                     // Authentication uses the "datatype" policy, not its own name. Event and
                     // EventStatus share the "eventtype" policy.
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("accessor://*"));
-                case MetaType.Authentication:
+                case MetaType.DataTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("datatype://*"));
-                case MetaType.Model:
+                case MetaType.ModelTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("modeltype://*"));
-                case MetaType.Group:
+                case MetaType.GroupTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("grouptype://*"));
-                case MetaType.Event:
-                case MetaType.EventStatus:
+                case MetaType.EventTypes:
+                case MetaType.EventStatusTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("eventtype://*"));
-                case MetaType.Identity:
+                case MetaType.IdentityTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("identitytype://*"));
-                case MetaType.Calendar:
+                case MetaType.CalendarTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("calendartype://*"));
-                case MetaType.Link:
+                case MetaType.LinkTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("linktype://*"));
-                case MetaType.Reason:
+                case MetaType.ReasonTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("reasontype://*"));
-                case MetaType.TimeZone:
+                case MetaType.TimeZoneTypes:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("timezonetype://*"));
 
-                case MetaType.NotificationEvent:
+                case MetaType.NotificationEvents:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("notificationevent://*"));
-                case MetaType.NotificationAlert:
+                case MetaType.NotificationAlerts:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("notificationalert://*"));
-                case MetaType.DataSupplier:
+                case MetaType.DataSuppliers:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("datasupplier://*"));
-                case MetaType.DataPackage:
+                case MetaType.DataPackages:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("datapackage://*"));
-                case MetaType.DataSubscription:
+                case MetaType.DataSubscriptions:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("datasubscription://*"));
-                case MetaType.DataOutputFile:
+                case MetaType.DataOutputFiles:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("dataoutputfile://*"));
 
-                case MetaType.Transform:
+                case MetaType.Transforms:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("transform://*"));
 
-                case MetaType.Unit:
+                case MetaType.Units:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("unit://*"));
-                case MetaType.Property:
+                case MetaType.Templates:
                 // Property and Dimension both use the "template" policy.
-                case MetaType.Dimension:
+                case MetaType.TemplateViews:
                     return control.HasFullControl((IReadOnlyUri)control.GetPolicy("template://*"));
                 default:
 
                     full = MetaType.None;
-                    if (type.HasFlag(MetaType.Access) == true)
+                    if (type.HasFlag(MetaType.AccessTypes) == true)
                     {
-                        if (control.HasFullControl(MetaType.Access) == true)
+                        if (control.HasFullControl(MetaType.AccessTypes) == true)
                         {
-                            full |= MetaType.Access;
+                            full |= MetaType.AccessTypes;
                         }
                         else
                         {
                             return false;
                         }
                     }
-                    if (type.HasFlag(MetaType.Authentication) == true)
+                    if (type.HasFlag(MetaType.DataTypes) == true)
                     {
-                        if (control.HasFullControl(MetaType.Authentication) == true)
+                        if (control.HasFullControl(MetaType.DataTypes) == true)
                         {
-                            full |= MetaType.Authentication;
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-
-                    if (type.HasFlag(MetaType.Model) == true)
-                    {
-                        if (control.HasFullControl(MetaType.Model) == true)
-                        {
-                            full |= MetaType.Model;
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-                    if (type.HasFlag(MetaType.Group) == true)
-                    {
-                        if (control.HasFullControl(MetaType.Group) == true)
-                        {
-                            full |= MetaType.Group;
+                            full |= MetaType.DataTypes;
                         }
                         else
                         {
@@ -1188,24 +1164,47 @@ namespace ObteTo.Gdm.API
                         }
                     }
 
-                    if (type.HasFlag(MetaType.Event) == true)
+                    if (type.HasFlag(MetaType.ModelTypes) == true)
                     {
-                        if (control.HasFullControl(MetaType.Event) == true)
+                        if (control.HasFullControl(MetaType.ModelTypes) == true)
                         {
-                            full |= MetaType.Event;
+                            full |= MetaType.ModelTypes;
                         }
                         else
                         {
                             return false;
                         }
                     }
-                    if (type.HasFlag(MetaType.EventStatus) == true)
+                    if (type.HasFlag(MetaType.GroupTypes) == true)
+                    {
+                        if (control.HasFullControl(MetaType.GroupTypes) == true)
+                        {
+                            full |= MetaType.GroupTypes;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+
+                    if (type.HasFlag(MetaType.EventTypes) == true)
+                    {
+                        if (control.HasFullControl(MetaType.EventTypes) == true)
+                        {
+                            full |= MetaType.EventTypes;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                    if (type.HasFlag(MetaType.EventStatusTypes) == true)
                     {
                         // EventStatus is checked through the Event rights, as in the single-kind
                         // case.
-                        if (control.HasFullControl(MetaType.Event) == true)
+                        if (control.HasFullControl(MetaType.EventTypes) == true)
                         {
-                            full |= MetaType.EventStatus;
+                            full |= MetaType.EventStatusTypes;
                         }
                         else
                         {
@@ -1213,56 +1212,22 @@ namespace ObteTo.Gdm.API
                         }
                     }
 
-                    if (type.HasFlag(MetaType.Identity) == true)
+                    if (type.HasFlag(MetaType.IdentityTypes) == true)
                     {
-                        if (control.HasFullControl(MetaType.Identity) == true)
+                        if (control.HasFullControl(MetaType.IdentityTypes) == true)
                         {
-                            full |= MetaType.Identity;
+                            full |= MetaType.IdentityTypes;
                         }
                         else
                         {
                             return false;
                         }
                     }
-                    if (type.HasFlag(MetaType.Calendar) == true)
+                    if (type.HasFlag(MetaType.CalendarTypes) == true)
                     {
-                        if (control.HasFullControl(MetaType.Calendar) == true)
+                        if (control.HasFullControl(MetaType.CalendarTypes) == true)
                         {
-                            full |= MetaType.Calendar;
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-
-                    if (type.HasFlag(MetaType.Link) == true)
-                    {
-                        if (control.HasFullControl(MetaType.Link) == true)
-                        {
-                            full |= MetaType.Link;
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-                    if (type.HasFlag(MetaType.Reason) == true)
-                    {
-                        if (control.HasFullControl(MetaType.Reason) == true)
-                        {
-                            full |= MetaType.Reason;
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-                    if (type.HasFlag(MetaType.TimeZone) == true)
-                    {
-                        if (control.HasFullControl(MetaType.TimeZone) == true)
-                        {
-                            full |= MetaType.TimeZone;
+                            full |= MetaType.CalendarTypes;
                         }
                         else
                         {
@@ -1270,67 +1235,33 @@ namespace ObteTo.Gdm.API
                         }
                     }
 
-                    if (type.HasFlag(MetaType.NotificationEvent) == true)
+                    if (type.HasFlag(MetaType.LinkTypes) == true)
                     {
-                        if (control.HasFullControl(MetaType.NotificationEvent) == true)
+                        if (control.HasFullControl(MetaType.LinkTypes) == true)
                         {
-                            full |= MetaType.NotificationEvent;
+                            full |= MetaType.LinkTypes;
                         }
                         else
                         {
                             return false;
                         }
                     }
-                    if (type.HasFlag(MetaType.NotificationAlert) == true)
+                    if (type.HasFlag(MetaType.ReasonTypes) == true)
                     {
-                        if (control.HasFullControl(MetaType.NotificationAlert) == true)
+                        if (control.HasFullControl(MetaType.ReasonTypes) == true)
                         {
-                            full |= MetaType.NotificationAlert;
+                            full |= MetaType.ReasonTypes;
                         }
                         else
                         {
                             return false;
                         }
                     }
-
-                    if (type.HasFlag(MetaType.DataSupplier) == true)
+                    if (type.HasFlag(MetaType.TimeZoneTypes) == true)
                     {
-                        if (control.HasFullControl(MetaType.DataSupplier) == true)
+                        if (control.HasFullControl(MetaType.TimeZoneTypes) == true)
                         {
-                            full |= MetaType.DataSupplier;
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-                    if (type.HasFlag(MetaType.DataPackage) == true)
-                    {
-                        if (control.HasFullControl(MetaType.DataPackage) == true)
-                        {
-                            full |= MetaType.DataPackage;
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-                    if (type.HasFlag(MetaType.DataSubscription) == true)
-                    {
-                        if (control.HasFullControl(MetaType.DataSubscription) == true)
-                        {
-                            full |= MetaType.DataSubscription;
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-                    if (type.HasFlag(MetaType.DataOutputFile) == true)
-                    {
-                        if (control.HasFullControl(MetaType.DataOutputFile) == true)
-                        {
-                            full |= MetaType.DataOutputFile;
+                            full |= MetaType.TimeZoneTypes;
                         }
                         else
                         {
@@ -1338,11 +1269,22 @@ namespace ObteTo.Gdm.API
                         }
                     }
 
-                    if (type.HasFlag(MetaType.Transform) == true)
+                    if (type.HasFlag(MetaType.NotificationEvents) == true)
                     {
-                        if (control.HasFullControl(MetaType.Transform) == true)
+                        if (control.HasFullControl(MetaType.NotificationEvents) == true)
                         {
-                            full |= MetaType.Transform;
+                            full |= MetaType.NotificationEvents;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                    if (type.HasFlag(MetaType.NotificationAlerts) == true)
+                    {
+                        if (control.HasFullControl(MetaType.NotificationAlerts) == true)
+                        {
+                            full |= MetaType.NotificationAlerts;
                         }
                         else
                         {
@@ -1350,11 +1292,68 @@ namespace ObteTo.Gdm.API
                         }
                     }
 
-                    if (type.HasFlag(MetaType.Unit) == true)
+                    if (type.HasFlag(MetaType.DataSuppliers) == true)
                     {
-                        if (control.HasFullControl(MetaType.Unit) == true)
+                        if (control.HasFullControl(MetaType.DataSuppliers) == true)
                         {
-                            full |= MetaType.Unit;
+                            full |= MetaType.DataSuppliers;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                    if (type.HasFlag(MetaType.DataPackages) == true)
+                    {
+                        if (control.HasFullControl(MetaType.DataPackages) == true)
+                        {
+                            full |= MetaType.DataPackages;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                    if (type.HasFlag(MetaType.DataSubscriptions) == true)
+                    {
+                        if (control.HasFullControl(MetaType.DataSubscriptions) == true)
+                        {
+                            full |= MetaType.DataSubscriptions;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                    if (type.HasFlag(MetaType.DataOutputFiles) == true)
+                    {
+                        if (control.HasFullControl(MetaType.DataOutputFiles) == true)
+                        {
+                            full |= MetaType.DataOutputFiles;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+
+                    if (type.HasFlag(MetaType.Transforms) == true)
+                    {
+                        if (control.HasFullControl(MetaType.Transforms) == true)
+                        {
+                            full |= MetaType.Transforms;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+
+                    if (type.HasFlag(MetaType.Units) == true)
+                    {
+                        if (control.HasFullControl(MetaType.Units) == true)
+                        {
+                            full |= MetaType.Units;
                         }
                         else
                         {
@@ -1364,11 +1363,11 @@ namespace ObteTo.Gdm.API
                     // Property and Dimension share one right, but only Property is added to the
                     // result. So a combination that includes Dimension never equals the result,
                     // and the check fails.
-                    if (type.HasFlag(MetaType.Property) == true || type.HasFlag(MetaType.Dimension) == true)
+                    if (type.HasFlag(MetaType.Templates) == true || type.HasFlag(MetaType.TemplateViews) == true)
                     {
-                        if (control.HasFullControl(MetaType.Property) == true)
+                        if (control.HasFullControl(MetaType.Templates) == true)
                         {
-                            full |= MetaType.Property;
+                            full |= MetaType.Templates;
                         }
                         else
                         {
@@ -1395,163 +1394,163 @@ namespace ObteTo.Gdm.API
 
             switch (type)
             {
-                case MetaType.Access:
-                    return (control.GetPermission(MetaType.Access) & permission) == permission;
-                case MetaType.Authentication:
-                    return (control.GetPermission(MetaType.Authentication) & permission) == permission;
-                case MetaType.Model:
-                    return (control.GetPermission(MetaType.Model) & permission) == permission;
-                case MetaType.Group:
-                    return (control.GetPermission(MetaType.Group) & permission) == permission;
-                case MetaType.Event:
-                case MetaType.EventStatus:
-                    return (control.GetPermission(MetaType.Event) & permission) == permission;
-                case MetaType.Identity:
-                    return (control.GetPermission(MetaType.Identity) & permission) == permission;
-                case MetaType.Calendar:
-                    return (control.GetPermission(MetaType.Calendar) & permission) == permission;
-                case MetaType.Link:
-                    return (control.GetPermission(MetaType.Link) & permission) == permission;
-                case MetaType.Reason:
-                    return (control.GetPermission(MetaType.Reason) & permission) == permission;
-                case MetaType.TimeZone:
-                    return (control.GetPermission(MetaType.TimeZone) & permission) == permission;
+                case MetaType.AccessTypes:
+                    return (control.GetPermission(MetaType.AccessTypes) & permission) == permission;
+                case MetaType.DataTypes:
+                    return (control.GetPermission(MetaType.DataTypes) & permission) == permission;
+                case MetaType.ModelTypes:
+                    return (control.GetPermission(MetaType.ModelTypes) & permission) == permission;
+                case MetaType.GroupTypes:
+                    return (control.GetPermission(MetaType.GroupTypes) & permission) == permission;
+                case MetaType.EventTypes:
+                case MetaType.EventStatusTypes:
+                    return (control.GetPermission(MetaType.EventTypes) & permission) == permission;
+                case MetaType.IdentityTypes:
+                    return (control.GetPermission(MetaType.IdentityTypes) & permission) == permission;
+                case MetaType.CalendarTypes:
+                    return (control.GetPermission(MetaType.CalendarTypes) & permission) == permission;
+                case MetaType.LinkTypes:
+                    return (control.GetPermission(MetaType.LinkTypes) & permission) == permission;
+                case MetaType.ReasonTypes:
+                    return (control.GetPermission(MetaType.ReasonTypes) & permission) == permission;
+                case MetaType.TimeZoneTypes:
+                    return (control.GetPermission(MetaType.TimeZoneTypes) & permission) == permission;
 
-                case MetaType.NotificationEvent:
-                    return (control.GetPermission(MetaType.NotificationEvent) & permission) == permission;
-                case MetaType.NotificationAlert:
-                    return (control.GetPermission(MetaType.NotificationAlert) & permission) == permission;
-                case MetaType.DataSupplier:
-                    return (control.GetPermission(MetaType.DataSupplier) & permission) == permission;
-                case MetaType.DataPackage:
-                    return (control.GetPermission(MetaType.DataPackage) & permission) == permission;
-                case MetaType.DataSubscription:
-                    return (control.GetPermission(MetaType.DataSubscription) & permission) == permission;
-                case MetaType.DataOutputFile:
-                    return (control.GetPermission(MetaType.DataOutputFile) & permission) == permission;
+                case MetaType.NotificationEvents:
+                    return (control.GetPermission(MetaType.NotificationEvents) & permission) == permission;
+                case MetaType.NotificationAlerts:
+                    return (control.GetPermission(MetaType.NotificationAlerts) & permission) == permission;
+                case MetaType.DataSuppliers:
+                    return (control.GetPermission(MetaType.DataSuppliers) & permission) == permission;
+                case MetaType.DataPackages:
+                    return (control.GetPermission(MetaType.DataPackages) & permission) == permission;
+                case MetaType.DataSubscriptions:
+                    return (control.GetPermission(MetaType.DataSubscriptions) & permission) == permission;
+                case MetaType.DataOutputFiles:
+                    return (control.GetPermission(MetaType.DataOutputFiles) & permission) == permission;
 
-                case MetaType.Transform:
-                    return (control.GetPermission(MetaType.Transform) & permission) == permission;
+                case MetaType.Transforms:
+                    return (control.GetPermission(MetaType.Transforms) & permission) == permission;
 
-                case MetaType.Unit:
-                    return (control.GetPermission(MetaType.Unit) & permission) == permission;
-                case MetaType.Property:
-                case MetaType.Dimension:
-                    return (control.GetPermission(MetaType.Property) & permission) == permission;
+                case MetaType.Units:
+                    return (control.GetPermission(MetaType.Units) & permission) == permission;
+                case MetaType.Templates:
+                case MetaType.TemplateViews:
+                    return (control.GetPermission(MetaType.Templates) & permission) == permission;
                 default:
 
                     // Unlike HasFullControl, this does not return early on a failure. Each kind
                     // that is allowed sets its bit, and the final comparison needs all of them.
                     MetaType o = MetaType.None;
-                    if (type.HasFlag(MetaType.Access) == true &&
-                        control.HasPermission(MetaType.Access, permission) == true)
+                    if (type.HasFlag(MetaType.AccessTypes) == true &&
+                        control.HasPermission(MetaType.AccessTypes, permission) == true)
                     {
-                        o |= MetaType.Access;
+                        o |= MetaType.AccessTypes;
                     }
-                    if (type.HasFlag(MetaType.Authentication) == true &&
-                        control.HasPermission(MetaType.Authentication, permission) == true)
+                    if (type.HasFlag(MetaType.DataTypes) == true &&
+                        control.HasPermission(MetaType.DataTypes, permission) == true)
                     {
-                        o |= MetaType.Authentication;
-                    }
-
-                    if (type.HasFlag(MetaType.Model) == true &&
-                        control.HasPermission(MetaType.Model, permission) == true)
-                    {
-                        o |= MetaType.Model;
-                    }
-                    if (type.HasFlag(MetaType.Group) == true &&
-                        control.HasPermission(MetaType.Group, permission) == true)
-                    {
-                        o |= MetaType.Group;
+                        o |= MetaType.DataTypes;
                     }
 
-                    if (type.HasFlag(MetaType.Event) == true &&
-                        control.HasPermission(MetaType.Event, permission) == true)
+                    if (type.HasFlag(MetaType.ModelTypes) == true &&
+                        control.HasPermission(MetaType.ModelTypes, permission) == true)
                     {
-                        o |= MetaType.Event;
+                        o |= MetaType.ModelTypes;
                     }
-                    if (type.HasFlag(MetaType.EventStatus) == true &&
-                        control.HasPermission(MetaType.Event, permission) == true)
+                    if (type.HasFlag(MetaType.GroupTypes) == true &&
+                        control.HasPermission(MetaType.GroupTypes, permission) == true)
                     {
-                        o |= MetaType.EventStatus;
-                    }
-
-                    if (type.HasFlag(MetaType.Identity) == true &&
-                        control.HasPermission(MetaType.Identity, permission) == true)
-                    {
-                        o |= MetaType.Identity;
-                    }
-                    if (type.HasFlag(MetaType.Calendar) == true &&
-                        control.HasPermission(MetaType.Calendar, permission) == true)
-                    {
-                        o |= MetaType.Calendar;
+                        o |= MetaType.GroupTypes;
                     }
 
-                    if (type.HasFlag(MetaType.Link) == true &&
-                        control.HasPermission(MetaType.Link, permission) == true)
+                    if (type.HasFlag(MetaType.EventTypes) == true &&
+                        control.HasPermission(MetaType.EventTypes, permission) == true)
                     {
-                        o |= MetaType.Link;
+                        o |= MetaType.EventTypes;
                     }
-                    if (type.HasFlag(MetaType.Reason) == true &&
-                        control.HasPermission(MetaType.Reason, permission) == true)
+                    if (type.HasFlag(MetaType.EventStatusTypes) == true &&
+                        control.HasPermission(MetaType.EventTypes, permission) == true)
                     {
-                        o |= MetaType.Reason;
-                    }
-                    if (type.HasFlag(MetaType.TimeZone) == true &&
-                        control.HasPermission(MetaType.TimeZone, permission) == true)
-                    {
-                        o |= MetaType.TimeZone;
+                        o |= MetaType.EventStatusTypes;
                     }
 
-                    if (type.HasFlag(MetaType.NotificationEvent) == true &&
-                        control.HasPermission(MetaType.NotificationEvent, permission) == true)
+                    if (type.HasFlag(MetaType.IdentityTypes) == true &&
+                        control.HasPermission(MetaType.IdentityTypes, permission) == true)
                     {
-                        o |= MetaType.NotificationEvent;
+                        o |= MetaType.IdentityTypes;
                     }
-                    if (type.HasFlag(MetaType.NotificationAlert) == true &&
-                        control.HasPermission(MetaType.NotificationAlert, permission) == true)
+                    if (type.HasFlag(MetaType.CalendarTypes) == true &&
+                        control.HasPermission(MetaType.CalendarTypes, permission) == true)
                     {
-                        o |= MetaType.NotificationAlert;
-                    }
-
-                    if (type.HasFlag(MetaType.DataSupplier) == true &&
-                        control.HasPermission(MetaType.DataSupplier, permission) == true)
-                    {
-                        o |= MetaType.DataSupplier;
-                    }
-                    if (type.HasFlag(MetaType.DataPackage) == true &&
-                        control.HasPermission(MetaType.DataPackage, permission) == true)
-                    {
-                        o |= MetaType.DataPackage;
-                    }
-                    if (type.HasFlag(MetaType.DataSubscription) == true &&
-                        control.HasPermission(MetaType.DataSubscription, permission) == true)
-                    {
-                        o |= MetaType.DataSubscription;
-                    }
-                    if (type.HasFlag(MetaType.DataOutputFile) == true &&
-                        control.HasPermission(MetaType.DataOutputFile, permission) == true)
-                    {
-                        o |= MetaType.DataOutputFile;
+                        o |= MetaType.CalendarTypes;
                     }
 
-                    if (type.HasFlag(MetaType.Transform) == true &&
-                        control.HasPermission(MetaType.Transform, permission) == true)
+                    if (type.HasFlag(MetaType.LinkTypes) == true &&
+                        control.HasPermission(MetaType.LinkTypes, permission) == true)
                     {
-                        o |= MetaType.Transform;
+                        o |= MetaType.LinkTypes;
+                    }
+                    if (type.HasFlag(MetaType.ReasonTypes) == true &&
+                        control.HasPermission(MetaType.ReasonTypes, permission) == true)
+                    {
+                        o |= MetaType.ReasonTypes;
+                    }
+                    if (type.HasFlag(MetaType.TimeZoneTypes) == true &&
+                        control.HasPermission(MetaType.TimeZoneTypes, permission) == true)
+                    {
+                        o |= MetaType.TimeZoneTypes;
                     }
 
-                    if (type.HasFlag(MetaType.Unit) == true &&
-                        control.HasPermission(MetaType.Unit, permission) == true)
+                    if (type.HasFlag(MetaType.NotificationEvents) == true &&
+                        control.HasPermission(MetaType.NotificationEvents, permission) == true)
                     {
-                        o |= MetaType.Unit;
+                        o |= MetaType.NotificationEvents;
+                    }
+                    if (type.HasFlag(MetaType.NotificationAlerts) == true &&
+                        control.HasPermission(MetaType.NotificationAlerts, permission) == true)
+                    {
+                        o |= MetaType.NotificationAlerts;
+                    }
+
+                    if (type.HasFlag(MetaType.DataSuppliers) == true &&
+                        control.HasPermission(MetaType.DataSuppliers, permission) == true)
+                    {
+                        o |= MetaType.DataSuppliers;
+                    }
+                    if (type.HasFlag(MetaType.DataPackages) == true &&
+                        control.HasPermission(MetaType.DataPackages, permission) == true)
+                    {
+                        o |= MetaType.DataPackages;
+                    }
+                    if (type.HasFlag(MetaType.DataSubscriptions) == true &&
+                        control.HasPermission(MetaType.DataSubscriptions, permission) == true)
+                    {
+                        o |= MetaType.DataSubscriptions;
+                    }
+                    if (type.HasFlag(MetaType.DataOutputFiles) == true &&
+                        control.HasPermission(MetaType.DataOutputFiles, permission) == true)
+                    {
+                        o |= MetaType.DataOutputFiles;
+                    }
+
+                    if (type.HasFlag(MetaType.Transforms) == true &&
+                        control.HasPermission(MetaType.Transforms, permission) == true)
+                    {
+                        o |= MetaType.Transforms;
+                    }
+
+                    if (type.HasFlag(MetaType.Units) == true &&
+                        control.HasPermission(MetaType.Units, permission) == true)
+                    {
+                        o |= MetaType.Units;
                     }
                     // Only Property is added to the result, so a request that includes Dimension
                     // leaves that bit unset and the check fails.
-                    if ((type & (MetaType.Property | MetaType.Dimension)) > 0 &&
-                        control.HasPermission(MetaType.Property, permission) == true)
+                    if ((type & (MetaType.Templates | MetaType.TemplateViews)) > 0 &&
+                        control.HasPermission(MetaType.Templates, permission) == true)
                     {
-                        o |= MetaType.Property;
+                        o |= MetaType.Templates;
                     }
 
                     return (type & o) == type;
@@ -1571,47 +1570,47 @@ namespace ObteTo.Gdm.API
 
             switch (type)
             {
-                case MetaType.Access:
+                case MetaType.AccessTypes:
                     return control.GetPermission("accessor://*", true);
-                case MetaType.Authentication:
+                case MetaType.DataTypes:
                     return control.GetPermission("datatype://*", true);
-                case MetaType.Model:
+                case MetaType.ModelTypes:
                     return control.GetPermission("modeltype://*", true);
-                case MetaType.Group:
+                case MetaType.GroupTypes:
                     return control.GetPermission("grouptype://*", true);
-                case MetaType.Event:
-                case MetaType.EventStatus:
+                case MetaType.EventTypes:
+                case MetaType.EventStatusTypes:
                     return control.GetPermission("eventtype://*", true);
-                case MetaType.Identity:
+                case MetaType.IdentityTypes:
                     return control.GetPermission("identitytype://*", true);
-                case MetaType.Calendar:
+                case MetaType.CalendarTypes:
                     return control.GetPermission("calendartype://*", true);
-                case MetaType.Link:
+                case MetaType.LinkTypes:
                     return control.GetPermission("linktype://*", true);
-                case MetaType.TimeZone:
+                case MetaType.TimeZoneTypes:
                     return control.GetPermission("timezonetype://*", true);
-                case MetaType.Reason:
+                case MetaType.ReasonTypes:
                     return control.GetPermission("reasontype://*", true);
 
-                case MetaType.NotificationEvent:
+                case MetaType.NotificationEvents:
                     return control.GetPermission("notificationevent://*", true);
-                case MetaType.NotificationAlert:
+                case MetaType.NotificationAlerts:
                     return control.GetPermission("notificationalert://*", true);
-                case MetaType.DataSupplier:
+                case MetaType.DataSuppliers:
                     return control.GetPermission("datasupplier://*", true);
-                case MetaType.DataPackage:
+                case MetaType.DataPackages:
                     return control.GetPermission("datapackage://*", true);
-                case MetaType.DataSubscription:
+                case MetaType.DataSubscriptions:
                     return control.GetPermission("datasubscription://*", true);
-                case MetaType.DataOutputFile:
+                case MetaType.DataOutputFiles:
                     return control.GetPermission("dataoutputfile://*", true);
 
-                case MetaType.Unit:
+                case MetaType.Units:
                     return control.GetPermission("unit://*", true);
-                case MetaType.Transform:
+                case MetaType.Transforms:
                     return control.GetPermission("transform://*", true);
-                case MetaType.Property:
-                case MetaType.Dimension:
+                case MetaType.Templates:
+                case MetaType.TemplateViews:
                     return control.GetPermission("template://*", true);
                 default:
                     return Permission.None;
@@ -1649,7 +1648,7 @@ namespace ObteTo.Gdm.API
 
         /// <summary>
         /// Only the Model flag is known. Its full control is taken from the "accessor" policy, the
-        /// same one that MetaType.Access uses.
+        /// same one that MetaType.AccessTypes uses.
         /// </summary>
         public static bool HasFullControl(this PolicyControl control, QuickType type)
         {
@@ -1720,9 +1719,9 @@ namespace ObteTo.Gdm.API
 
             if (type == QuickType.Model)
             {
-                // QuickType.Model reads the MetaType.Access rights, which matches the "accessor"
+                // QuickType.Model reads the MetaType.AccessTypes rights, which matches the "accessor"
                 // policy used above.
-                return control.GetPermission(MetaType.Access);
+                return control.GetPermission(MetaType.AccessTypes);
             }
             else
             {

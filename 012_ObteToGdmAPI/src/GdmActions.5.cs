@@ -2,16 +2,7 @@ using System.Collections.Generic;
 using System.Web.Services.Protocols;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.API;
-using ObteTo.Gdm.Base.Messages;
-using ObteTo.Gdm.Base.XmlSerialization;
-using ObteTo.Gdm.Base.XmlSerialization.MessageConfigurations;
-using ObteTo.Gdm.Base.XmlSerialization.MessageEvaluators;
-using ObteTo.Gdm.Base.XmlSerialization.MessageEvaluators.Field;
-using ObteTo.Gdm.Base.XmlSerialization.MessageEvaluators.Record;
-using ObteTo.Gdm.Base.XmlSerialization.Nodes;
 using ObteTo.Gdm.Core;
-using PriceReturnMode = ObteTo.Gdm.Core.PriceReturnMode;
 
 namespace ObteTo.Gdm.API
 {
@@ -366,24 +357,24 @@ namespace ObteTo.Gdm.API
 		/// through the _GdmActions interface. This explicit interface member takes a
 		/// StringCollection, while the public overload below takes IEnumerable&lt;string&gt;; both
 		/// pass the call to the same ModelActions.SetMatrixVersionsStatus, so any change to the
-		/// rule belongs there and not in either wrapper. Gdm.Core.VersionStatus here and
-		/// Core.VersionStatus in the next lines both resolve from inside ObteTo.Gdm to
-		/// ObteTo.Gdm.Core.VersionStatus, so the two signatures share one status type. The bool
+		/// rule belongs there and not in either wrapper. VersionStatus here and
+		/// VersionStatus in the next lines both resolve from inside ObteTo.Gdm to
+		/// ObteTo.VersionStatus, so the two signatures share one status type. The bool
 		/// is passed back from the model component unchanged.
 		/// </summary>
-		bool _GdmActions.SetMatrixVersionsStatus(StringCollection uris, Gdm.Core.VersionStatus status) { return ModelActions.SetMatrixVersionsStatus(uris, status); }
+		bool _GdmActions.SetMatrixVersionsStatus(StringCollection uris, VersionStatus status) { return ModelActions.SetMatrixVersionsStatus(uris, status); }
 		/// <summary>
 		/// Public overload for .NET callers of the bulk matrix version status change. It forwards
 		/// to the same model call as the interface member above, so both entry points behave the
 		/// same.
 		/// </summary>
-		public bool SetMatrixVersionsStatus(IEnumerable<string> uris, Core.VersionStatus status) { return ModelActions.SetMatrixVersionsStatus(uris, status); }
+		public bool SetMatrixVersionsStatus(IEnumerable<string> uris, VersionStatus status) { return ModelActions.SetMatrixVersionsStatus(uris, status); }
 		/// <summary>
 		/// Sets the status of a single matrix version named by its uri. This wrapper adds no checks
 		/// of its own; any handling of a null or unknown uri is left to
 		/// ModelActions.SetMatrixVersionStatus.
 		/// </summary>
-		public bool SetMatrixVersionStatus(string uri, Core.VersionStatus status) { return ModelActions.SetMatrixVersionStatus(uri, status); }
+		public bool SetMatrixVersionStatus(string uri, VersionStatus status) { return ModelActions.SetMatrixVersionStatus(uri, status); }
 
 		/// <summary>
 		/// Gets the associated <see cref="MatrixVersions"/> identified by the delivered ids.
@@ -473,19 +464,19 @@ namespace ObteTo.Gdm.API
 		/// through the _GdmActions interface. Like the matrix version status members, this
 		/// StringCollection form and the IEnumerable&lt;string&gt; overload below both forward to
 		/// the same ModelActions method. The status type is the same
-		/// ObteTo.Gdm.Core.VersionStatus that versions use.
+		/// ObteTo.VersionStatus that versions use.
 		/// </summary>
-		bool _GdmActions.SetMatrixDatesStatus(StringCollection uris, Gdm.Core.VersionStatus status) { return ModelActions.SetMatrixDatesStatus(uris, status); }
+		bool _GdmActions.SetMatrixDatesStatus(StringCollection uris, VersionStatus status) { return ModelActions.SetMatrixDatesStatus(uris, status); }
 		/// <summary>
 		/// Public overload for .NET callers of the bulk matrix date status change. It reaches the
 		/// same model call as the interface member above.
 		/// </summary>
-		public bool SetMatrixDatesStatus(IEnumerable<string> uris, Core.VersionStatus status) { return ModelActions.SetMatrixDatesStatus(uris, status); }
+		public bool SetMatrixDatesStatus(IEnumerable<string> uris, VersionStatus status) { return ModelActions.SetMatrixDatesStatus(uris, status); }
 		/// <summary>
 		/// Sets the status of a single matrix date named by its uri. The call and its bool result
 		/// are passed through unchanged.
 		/// </summary>
-		public bool SetMatrixDateStatus(string uri, Core.VersionStatus status) { return ModelActions.SetMatrixDateStatus(uri, status); }
+		public bool SetMatrixDateStatus(string uri, VersionStatus status) { return ModelActions.SetMatrixDateStatus(uri, status); }
 
 		/// <summary>
 		/// Returns the dates held for the matrix named by the uri, as a DateCollection. The wrapper
@@ -967,19 +958,19 @@ namespace ObteTo.Gdm.API
 		/// Sets one status on every curve version named in the uri collection, for callers that go
 		/// through the _GdmActions interface. Like the matrix status members, the StringCollection
 		/// and IEnumerable&lt;string&gt; forms both reach the same ModelActions method and share
-		/// the type ObteTo.Gdm.Core.VersionStatus.
+		/// the type ObteTo.VersionStatus.
 		/// </summary>
-		bool _GdmActions.SetCurveVersionsStatus(StringCollection uris, Gdm.Core.VersionStatus status) { return ModelActions.SetCurveVersionsStatus(uris, status); }
+		bool _GdmActions.SetCurveVersionsStatus(StringCollection uris, VersionStatus status) { return ModelActions.SetCurveVersionsStatus(uris, status); }
 		/// <summary>
 		/// Public overload for .NET callers of the bulk curve version status change. It forwards to
 		/// the same model call as the interface member above.
 		/// </summary>
-		public bool SetCurveVersionsStatus(IEnumerable<string> uris, Core.VersionStatus status) { return ModelActions.SetCurveVersionsStatus(uris, status); }
+		public bool SetCurveVersionsStatus(IEnumerable<string> uris, VersionStatus status) { return ModelActions.SetCurveVersionsStatus(uris, status); }
 		/// <summary>
 		/// Sets the status of a single curve version named by its uri. The bool result comes
 		/// straight from the model component.
 		/// </summary>
-		public bool SetCurveVersionStatus(string uri, Core.VersionStatus status) { return ModelActions.SetCurveVersionStatus(uri, status); }
+		public bool SetCurveVersionStatus(string uri, VersionStatus status) { return ModelActions.SetCurveVersionStatus(uri, status); }
 
 		/// <summary>
 		/// Gets the associated <see cref="CurveVersions"/> identified by the delivered ids.
@@ -1069,17 +1060,17 @@ namespace ObteTo.Gdm.API
 		/// through the _GdmActions interface. This and the IEnumerable&lt;string&gt; overload below
 		/// forward to the same ModelActions.SetCurveDatesStatus.
 		/// </summary>
-		bool _GdmActions.SetCurveDatesStatus(StringCollection uris, Gdm.Core.VersionStatus status) { return ModelActions.SetCurveDatesStatus(uris, status); }
+		bool _GdmActions.SetCurveDatesStatus(StringCollection uris, VersionStatus status) { return ModelActions.SetCurveDatesStatus(uris, status); }
 		/// <summary>
 		/// Public overload for .NET callers of the bulk curve date status change. It uses the same
 		/// model call as the interface member above.
 		/// </summary>
-		public bool SetCurveDatesStatus(IEnumerable<string> uris, Core.VersionStatus status) { return ModelActions.SetCurveDatesStatus(uris, status); }
+		public bool SetCurveDatesStatus(IEnumerable<string> uris, VersionStatus status) { return ModelActions.SetCurveDatesStatus(uris, status); }
 		/// <summary>
 		/// Sets the status of a single curve date named by its uri. The wrapper adds no checks of
 		/// its own.
 		/// </summary>
-		public bool SetCurveDateStatus(string uri, Core.VersionStatus status) { return ModelActions.SetCurveDateStatus(uri, status); }
+		public bool SetCurveDateStatus(string uri, VersionStatus status) { return ModelActions.SetCurveDateStatus(uri, status); }
 
 		/// <summary>
 		/// Returns the dates held for the curve named by the uri, as a DateCollection. The model

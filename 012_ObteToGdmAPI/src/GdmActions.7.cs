@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.API;
 
 namespace ObteTo.Gdm.API
 {

@@ -11,13 +11,8 @@ namespace ObteTo.Gdm.API
     /// <summary>
     /// <see cref="_GdmActions" />
     /// </summary>
-    [Guid("3C2AB483-7F91-4CFC-B408-C9E7C85EFB82")]
-    [ClassInterface(ClassInterfaceType.None)]
-    [ComDefaultInterface(typeof(_GdmActions))]
-    public class GdmActions : GdmBaseActions, _GdmActions
+    public partial class GdmActions : GdmBaseActions, _GdmActions
     {
-        private ViewActions _ViewActions;
-        private TypeActions _TypeActions;
         #region GET EventType
         public EventType GetEventType(int id)
         {

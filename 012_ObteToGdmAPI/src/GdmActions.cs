@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.API
     [Guid("3C2AB483-7F91-4CFC-B408-C9E7C85EFB82")]
     [ComDefaultInterfaceAttribute(typeof(_GdmActions))]
     [ClassInterface(ClassInterfaceType.None)]
-    public class GdmActions : GdmBaseActions, _GdmActions, IGdmAPI
+    public partial class GdmActions : GdmBaseActions, _GdmActions, IGdmAPI
     {
         #region Fields
         /// <summary>
@@ -1110,39 +1110,9 @@ namespace ObteTo.Gdm.API
         /// </summary>
         protected internal new GdmActions API { get { return this; } }
 
-        public DataActions DataActions { get { return this._DataActions; } }
-
-        public DataContentActions DataContentActions { get { return this._DataContentActions; } }
-
-        public DataQualityActions DataQualityActions { get { return this._DataQualityActions; } }
-
-        public DocumentActions DocumentActions { get { return this._DocumentActions; } }
-
-        public EventActions EventActions { get { return this._EventActions; } }
-
-        public GroupActions GroupActions { get { return this._GroupActions; } }
-
-        public IdentityActions IdentityActions { get { return this._IdentityActions; } }
-
-        public ModelActions ModelActions { get { return this._ModelActions; } }
-
-        public TemplateActions TemplateActions { get { return this._TemplateActions; } }
-
-        public TypeActions TypeActions { get { return this._TypeActions; } }
-
         #endregion
 
         #region View Members
-
-        public ViewActionsService Service
-        {
-            get { return this.GdmViewActions; }
-        }
-
-        public ViewActions ViewActions
-        {
-            get { return this._ViewActions; }
-        }
 
         /// <summary>
         /// Only a first-page request with a positive page size goes through ViewActions.Search.

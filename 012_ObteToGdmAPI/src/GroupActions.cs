@@ -4,11 +4,8 @@ using System.Linq;
 using System.Web.Services;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using ObteTo.Gdm.Argus;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Config;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Data;
 
 namespace ObteTo.Gdm.API
 {

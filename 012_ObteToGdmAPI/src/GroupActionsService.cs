@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using ObteTo.Gdm.Core.Search;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Web.Services;
@@ -71,7 +70,7 @@ namespace ObteTo.Gdm.API {
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<string[]> SearchGroupUrisAsync(ObteTo.Gdm.Core.Search.GroupSearchCriteria groupSearchCriteria, int page, int pageSize) {
+        public Task<string[]> SearchGroupUrisAsync(GroupSearchCriteria groupSearchCriteria, int page, int pageSize) {
             return Task.Run(() => this.SearchGroupUris(groupSearchCriteria, page, pageSize));
         }
         
@@ -81,7 +80,7 @@ namespace ObteTo.Gdm.API {
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<GroupInfo[]> SearchGroupsAsync(ObteTo.Gdm.Core.Search.GroupSearchCriteria criteria, int page, int pageSize) {
+        public Task<GroupInfo[]> SearchGroupsAsync(GroupSearchCriteria criteria, int page, int pageSize) {
             return Task.Run(() => this.SearchGroups(criteria, page, pageSize));
         }
         
@@ -116,7 +115,7 @@ namespace ObteTo.Gdm.API {
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Core.Search.SearchCriteria> GetDynamicGroupCriteriaAsync(int id) {
+        public Task<SearchCriteria> GetDynamicGroupCriteriaAsync(int id) {
             return Task.Run(() => this.GetDynamicGroupCriteria(id));
         }
         
@@ -161,7 +160,7 @@ namespace ObteTo.Gdm.API {
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<GroupInfo> UpdateDynamicGroupAsync(GroupInfo groupInfo, ObteTo.Gdm.Core.Search.SearchCriteria criteria) {
+        public Task<GroupInfo> UpdateDynamicGroupAsync(GroupInfo groupInfo, SearchCriteria criteria) {
             return Task.Run(() => this.UpdateDynamicGroup(groupInfo, criteria));
         }
         
@@ -171,7 +170,7 @@ namespace ObteTo.Gdm.API {
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<GroupInfo> CreateDynamicRootGroupAsync(string rootName, GroupInfo groupInfo, ObteTo.Gdm.Core.Search.SearchCriteria criteria) {
+        public Task<GroupInfo> CreateDynamicRootGroupAsync(string rootName, GroupInfo groupInfo, SearchCriteria criteria) {
             return Task.Run(() => this.CreateDynamicRootGroup(rootName, groupInfo, criteria));
         }
 
@@ -238,7 +237,7 @@ namespace ObteTo.Gdm.API {
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute()]
-        public string[] SearchGroupUris(ObteTo.Gdm.Core.Search.GroupSearchCriteria groupSearchCriteria, int page, int pageSize) {
+        public string[] SearchGroupUris(GroupSearchCriteria groupSearchCriteria, int page, int pageSize) {
             return CompositeService.SearchGroupUris(groupSearchCriteria, page, pageSize);
         }
         
@@ -248,7 +247,7 @@ namespace ObteTo.Gdm.API {
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute()]
-        public GroupInfo[] SearchGroups(ObteTo.Gdm.Core.Search.GroupSearchCriteria criteria, int page, int pageSize) {
+        public GroupInfo[] SearchGroups(GroupSearchCriteria criteria, int page, int pageSize) {
             return CompositeService.SearchGroups(criteria, page, pageSize);
         }
         
@@ -296,8 +295,8 @@ namespace ObteTo.Gdm.API {
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getDynamicGroupCriteria", ResponseElementName="getDynamicGroupCriteriaResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
         [return: System.Xml.Serialization.XmlElementAttribute("return")]
-        public ObteTo.Gdm.Core.Search.SearchCriteria GetDynamicGroupCriteria(int id) {
-            return ((ObteTo.Gdm.Core.Search.SearchCriteria)(this.Invoke("GetDynamicGroupCriteria", new object[] {
+        public SearchCriteria GetDynamicGroupCriteria(int id) {
+            return ((SearchCriteria)(this.Invoke("GetDynamicGroupCriteria", new object[] {
                         id})[0]));
         }
         
@@ -377,7 +376,7 @@ namespace ObteTo.Gdm.API {
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="updateDynamicGroup", ResponseElementName="updateDynamicGroupResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
         [return: System.Xml.Serialization.XmlElementAttribute("return")]
-        public GroupInfo UpdateDynamicGroup(GroupInfo groupInfo, ObteTo.Gdm.Core.Search.SearchCriteria criteria) {
+        public GroupInfo UpdateDynamicGroup(GroupInfo groupInfo, SearchCriteria criteria) {
             return ((GroupInfo)(this.Invoke("UpdateDynamicGroup", new object[] {
                         groupInfo,
                         criteria})[0]));
@@ -392,7 +391,7 @@ namespace ObteTo.Gdm.API {
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="createDynamicRootGroup", ResponseElementName="createDynamicRootGroupResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
         [return: System.Xml.Serialization.XmlElementAttribute("return")]
-        public GroupInfo CreateDynamicRootGroup(string rootName, GroupInfo groupInfo, ObteTo.Gdm.Core.Search.SearchCriteria criteria) {
+        public GroupInfo CreateDynamicRootGroup(string rootName, GroupInfo groupInfo, SearchCriteria criteria) {
             return ((GroupInfo)(this.Invoke("CreateDynamicRootGroup", new object[] {
                         rootName,
                         groupInfo,

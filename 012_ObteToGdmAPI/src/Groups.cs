@@ -114,7 +114,7 @@ namespace ObteTo.Gdm.API
 		/// <returns>The <see cref="Group" /> for the given id, if found, otherwise <strong>null</strong>(<strong>Nothing</strong> in Visual Basic) is returned.</returns>
 		public Group Find(int id)
 		{
-			return Find(id, FindByMethod.ID);
+			return Find(id, FindByMethod.Id);
 		}
 		/// <overloads>
 		/// Finds a <see cref="Group" /> for the supplied parameter.
@@ -157,7 +157,7 @@ namespace ObteTo.Gdm.API
 			// on the first comparison.
 			switch (findBy)
 			{
-				case FindByMethod.ID:
+				case FindByMethod.Id:
 					return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
 				case FindByMethod.Type:
@@ -186,7 +186,7 @@ namespace ObteTo.Gdm.API
 					// Any other method is resolved from the value: numeric expressions search by
 					// ID and everything else by Code. The same excludeId and ignoreCase are passed
 					// on.
-					return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ID : FindByMethod.Code, excludeId, ignoreCase);
+					return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
 			}
 		}
 		/// <summary>
@@ -195,7 +195,7 @@ namespace ObteTo.Gdm.API
 		/// <param name="id">Group ID to find.</param>
 		public Group FindChild(int id)
 		{
-			return FindChild(id, FindByMethod.ID);
+			return FindChild(id, FindByMethod.Id);
 		}
 		/// <overloads>
 		/// Finds a <see cref="Group" /> in either the <see cref="Entities2.0[TEntities, TEntity].Items" /> collection or a <see cref="Group" />'s <see cref="Groups" /> collection.
@@ -245,7 +245,7 @@ namespace ObteTo.Gdm.API
 		{
 			switch (findBy)
 			{
-				case FindByMethod.ID:
+				case FindByMethod.Id:
 					foreach (var group in parent)
 					{
 						if (Convert.ToInt32(expression) == group.Id)
@@ -345,7 +345,7 @@ namespace ObteTo.Gdm.API
 				default:
 					// Re-enters with ID or Code on the same parent, so the resolved search still
 					// covers the whole subtree.
-					return FindChild(parent, expression, Information.IsNumeric(expression) ? FindByMethod.ID : FindByMethod.Code, excludeId, ignoreCase);
+					return FindChild(parent, expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
 			}
 			return null;
 		}

@@ -8,7 +8,6 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using ObteTo.Gdm.Base;
 using ObteTo.DataLibrary;
-using ObteTo.Web.Soap;
 
 // Suppress 1591 warning - identifier comments
 #pragma warning disable 1591

@@ -6,7 +6,6 @@ using System.Web.Services;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Data;
 
 namespace ObteTo.Gdm.API
 {

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using ObteTo.Gdm.Base;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
-using ObteTo.DataLibrary.Product;
 
 namespace ObteTo.Gdm.API
 {

@@ -120,7 +120,7 @@ namespace ObteTo.Gdm.API
         public override Base.OriginKind Origin
         {
             // Every matrix version reports Imported, regardless of its other values.
-            get { return Base.OriginKind.Imported; }
+            get { return Base.OriginKind.MatrixVersion; }
         }
         #endregion
    }

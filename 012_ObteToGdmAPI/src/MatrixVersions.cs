@@ -127,7 +127,7 @@ namespace ObteTo.Gdm.API
 
         public MatrixVersion Find(int id)
         {
-            return Find(id, Base.FindByMethod.ById);
+            return Find(id, Base.FindByMethod.Id);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public MatrixVersion Find(string name)
         {
-            return Find(name, Base.FindByMethod.ByName);
+            return Find(name, Base.FindByMethod.Name);
         }
 
         /// <summary>
@@ -148,19 +148,19 @@ namespace ObteTo.Gdm.API
         {
             switch (findBy)
             {
-                case Base.FindByMethod.ById:
+                case Base.FindByMethod.Id:
                     // Convert.ToInt32 runs once per item, so a non-numeric string throws only when
                     // the collection has items. A null expression converts to 0.
                     return this.FirstOrDefault(p => p.Id == System.Convert.ToInt32(expression));
-                case Base.FindByMethod.ByName:
+                case Base.FindByMethod.Name:
                     return this.FirstOrDefault(p => string.Compare(p.Name, System.Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-                case Base.FindByMethod.ByUri:
+                case Base.FindByMethod.Uri:
                     return this.FirstOrDefault(p => string.Compare(p.Uri, System.Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 default:
                     // Any other findBy, such as ByCode, is rerouted: numeric expressions go to
                     // ById and everything else to ByName. Both are handled cases, so this recurses
                     // only once.
-                    return Find(expression, Core.Information.IsNumeric(expression) ? Base.FindByMethod.ById : Base.FindByMethod.ByName, excludeId, ignoreCase);
+                    return Find(expression, Core.Information.IsNumeric(expression) ? Base.FindByMethod.Id : Base.FindByMethod.Name, excludeId, ignoreCase);
             }
         }
 

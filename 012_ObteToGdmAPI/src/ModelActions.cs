@@ -5743,7 +5743,7 @@ namespace ObteTo.Gdm.API
         /// With early binding, the proxy is built immediately for the new URI. Otherwise any
         /// existing proxy is kept, and one is made lazily only once _Service is null.
         /// </summary>
-        public override void Connect(Base.ServerUri uri)
+        public override void Connect(ServerUri uri)
         {
             if (uri.EarlyBinding)
                 _Service = new ModelActionsService(uri);
@@ -5786,12 +5786,12 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public ModelActions() : this("http://localhost:80/") { }
         public ModelActions(string uri) : this(new ServerUri(uri)) { }
-        public ModelActions(Base.ServerUri uri) : this(null, uri) { }
+        public ModelActions(ServerUri uri) : this(null, uri) { }
         /// <summary>
         /// Connect runs in the constructor, so an early-binding URI creates the proxy at
         /// construction time.
         /// </summary>
-        public ModelActions(ServiceActions host, Base.ServerUri uri)
+        public ModelActions(ServiceActions host, ServerUri uri)
             : base(host)
         {
             Connect(uri);

@@ -4,7 +4,6 @@ using Microsoft.Web.Services3;
 using System.Web.Services.Protocols;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.Api;
 using System.Threading.Tasks;
 using System.ComponentModel;
 
@@ -193,9 +192,9 @@ namespace ObteTo.Gdm.API
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public Task<VersionInfo[]> GetVersionInfosAsync(Int32[] ids) => Task.Run(() => GetVersionInfos(ids));
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version[]> GetVersionsForUrisAsync(string[] uris) => Task.Run(() => GetVersionsForUris(uris));
+        public Task<API.Version[]> GetVersionsForUrisAsync(string[] uris) => Task.Run(() => GetVersionsForUris(uris));
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version[]> GetVersionsAsync(Int32[] ids) => Task.Run(() => GetVersions(ids));
+        public Task<API.Version[]> GetVersionsAsync(Int32[] ids) => Task.Run(() => GetVersions(ids));
         /// <summary>
         /// deleteData is forwarded unchanged and decides, inside DeleteVersionsForUris, whether
         /// data goes along with the versions. Passing the wrong flag cannot be undone at this
@@ -210,13 +209,13 @@ namespace ObteTo.Gdm.API
         /// check here. Any pairing between them is enforced only by UpdateVersions.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version[]> UpdateVersionsAsync(Base.Version[] versions, NormeZa[] normeZas) => Task.Run(() => UpdateVersions(versions, normeZas));
+        public Task<API.Version[]> UpdateVersionsAsync(API.Version[] versions, NormeZa[] normeZas) => Task.Run(() => UpdateVersions(versions, normeZas));
         /// <summary>
         /// The uris, versions and normeZas arrays travel together unchecked. The task has no
         /// result, so the created versions are not returned by this wrapper.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task CreateVersionsForUrisAsync(string[] uris, Base.Version[] versions, NormeZa[] normeZas) => Task.Run(() => CreateVersionsForUris(uris, versions, normeZas));
+        public Task CreateVersionsForUrisAsync(string[] uris, API.Version[] versions, NormeZa[] normeZas) => Task.Run(() => CreateVersionsForUris(uris, versions, normeZas));
         /// <summary>
         /// The parameter is named versionUri but is passed to GetFormulaForModelUri as it stands.
         /// </summary>
@@ -227,9 +226,9 @@ namespace ObteTo.Gdm.API
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public Task<VersionInfo> GetVersionInfoAsync(Int32 id) => Task.Run(() => GetVersionInfo(id));
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version> GetVersionForUriAsync(string uri) => Task.Run(() => GetVersionForUri(uri));
+        public Task<API.Version> GetVersionForUriAsync(string uri) => Task.Run(() => GetVersionForUri(uri));
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version> GetVersionAsync(Int32 id) => Task.Run(() => GetVersion(id));
+        public Task<API.Version> GetVersionAsync(Int32 id) => Task.Run(() => GetVersion(id));
         /// <summary>
         /// deleteData has the same meaning here as in the batch form, applied to one version.
         /// </summary>
@@ -242,17 +241,17 @@ namespace ObteTo.Gdm.API
         /// given by toProfileURI.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version> CopyVersionForUriAsync(string versionURI, string toProfileURI, Base.Version newVersion, Int32 copyOptions) => Task.Run(() => CopyVersionForUri(versionURI, toProfileURI, newVersion, copyOptions));
+        public Task<API.Version> CopyVersionForUriAsync(string versionURI, string toProfileURI, API.Version newVersion, Int32 copyOptions) => Task.Run(() => CopyVersionForUri(versionURI, toProfileURI, newVersion, copyOptions));
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version> CopyVersionAsync(Int32 versionId, Int32 toProfileId, Base.Version newVersion, Int32 copyOptions) => Task.Run(() => CopyVersion(versionId, toProfileId, newVersion, copyOptions));
+        public Task<API.Version> CopyVersionAsync(Int32 versionId, Int32 toProfileId, API.Version newVersion, Int32 copyOptions) => Task.Run(() => CopyVersion(versionId, toProfileId, newVersion, copyOptions));
         /// <summary>
         /// The single version and its NormeZa go together into UpdateVersion. The updated version
         /// is the task result.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version> UpdateVersionAsync(Base.Version version, NormeZa normeZa) => Task.Run(() => UpdateVersion(version, normeZa));
+        public Task<API.Version> UpdateVersionAsync(API.Version version, NormeZa normeZa) => Task.Run(() => UpdateVersion(version, normeZa));
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<Base.Version> CreateVersionForUriAsync(string uri, Base.Version version, NormeZa normeZa) => Task.Run(() => CreateVersionForUri(uri, version, normeZa));
+        public Task<API.Version> CreateVersionForUriAsync(string uri, API.Version version, NormeZa normeZa) => Task.Run(() => CreateVersionForUri(uri, version, normeZa));
         #endregion
 
         #region Profiles

@@ -5,7 +5,6 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Microsoft.Web.Services3;
 using ObteTo.Gdm.Core;
-using ObteTo.DataLibrary.Utilities;
 
 namespace ObteTo.Gdm.API {
 	public partial class ModelActionsService : ServiceAPI, IModelCompositeService, ICompositeService {

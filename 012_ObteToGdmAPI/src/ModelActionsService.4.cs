@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using ObteTo.Gdm.Base.API;
 
 namespace ObteTo.Gdm.API
 {

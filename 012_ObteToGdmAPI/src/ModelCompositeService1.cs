@@ -331,11 +331,11 @@ namespace ObteTo.Gdm.API
         /// </summary>
         [SoapDocumentMethod("", RequestElementName = "getVersionsForURIs", ResponseElementName = "getVersionsForURIsResponse", RequestNamespace = "http://www.lorvidex.com", ResponseNamespace = "http://www.lorvidex.com")]
         [return: XmlArray("return")]
-        public ObteTo.Gdm.Base.Version[] GetVersionsForUris([XmlArrayItem("JavaLangstring")] string[] uris) => (ObteTo.Gdm.Base.Version[])((object[])this.Invoke("GetVersionsForUris", new object[1] { uris }))[0] ?? new ObteTo.Gdm.Base.Version[0];
+        public ObteTo.Gdm.API.Version[] GetVersionsForUris([XmlArrayItem("JavaLangstring")] string[] uris) => (ObteTo.Gdm.API.Version[])((object[])this.Invoke("GetVersionsForUris", new object[1] { uris }))[0] ?? new ObteTo.Gdm.API.Version[0];
 
         [SoapDocumentMethod("", RequestElementName = "getVersions", ResponseElementName = "getVersionsResponse", RequestNamespace = "http://www.lorvidex.com", ResponseNamespace = "http://www.lorvidex.com")]
         [return: XmlArray("return")]
-        public ObteTo.Gdm.Base.Version[] GetVersions([XmlArrayItem("JavaLangint")] int[] ids) => (ObteTo.Gdm.Base.Version[])((object[])Invoke("GetVersions", new object[1] { ids }))[0] ?? new ObteTo.Gdm.Base.Version[0];
+        public ObteTo.Gdm.API.Version[] GetVersions([XmlArrayItem("JavaLangint")] int[] ids) => (ObteTo.Gdm.API.Version[])((object[])Invoke("GetVersions", new object[1] { ids }))[0] ?? new ObteTo.Gdm.API.Version[0];
 
         /// <summary>
         /// The deleteData flag travels as a second request parameter. What the server removes when
@@ -357,14 +357,14 @@ namespace ObteTo.Gdm.API
         /// </summary>
         [SoapDocumentMethod("", RequestElementName = "updateVersions", ResponseElementName = "updateVersionsResponse", RequestNamespace = "http://www.lorvidex.com", ResponseNamespace = "http://www.lorvidex.com")]
         [return: XmlArray("return")]
-        public ObteTo.Gdm.Base.Version[] UpdateVersions(ObteTo.Gdm.Base.Version[] versions, NormeZa[] normeZas) => (ObteTo.Gdm.Base.Version[])((object[])this.Invoke("UpdateVersions", new object[2] { versions, normeZas }))[0] ?? new ObteTo.Gdm.Base.Version[0];
+        public ObteTo.Gdm.API.Version[] UpdateVersions(ObteTo.Gdm.API.Version[] versions, NormeZa[] normeZas) => (ObteTo.Gdm.API.Version[])((object[])this.Invoke("UpdateVersions", new object[2] { versions, normeZas }))[0] ?? new ObteTo.Gdm.API.Version[0];
 
         /// <summary>
         /// Takes three parallel arrays: uris, versions and normeZas. Unlike UpdateVersions, it
         /// returns nothing.
         /// </summary>
         [SoapDocumentMethod("", RequestElementName = "createVersionsForURIs", ResponseElementName = "createVersionsForURIsResponse", RequestNamespace = "http://www.lorvidex.com", ResponseNamespace = "http://www.lorvidex.com")]
-        public void CreateVersionsForUris([XmlArrayItem("JavaLangstring")] string[] uris, ObteTo.Gdm.Base.Version[] versions, NormeZa[] normeZas) => Invoke("CreateVersionsForUris", new object[3] { uris, versions, normeZas });
+        public void CreateVersionsForUris([XmlArrayItem("JavaLangstring")] string[] uris, ObteTo.Gdm.API.Version[] versions, NormeZa[] normeZas) => Invoke("CreateVersionsForUris", new object[3] { uris, versions, normeZas });
 
         [SoapDocumentMethod("", RequestElementName = "getProfileInfosForURIs", ResponseElementName = "getProfileInfosForURIsResponse", RequestNamespace = "http://www.lorvidex.com", ResponseNamespace = "http://www.lorvidex.com")]
         [return: XmlArray("return")]

@@ -2,7 +2,6 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using ObteTo.Gdm.Base;
 using ObteTo.DataLibrary;
-using ModelInfo = ObteTo.Gdm.Base.ModelInfo;
 
 namespace ObteTo.Gdm.API
 {

@@ -123,7 +123,7 @@ namespace ObteTo.Gdm.API
 
         public ModelInfo Find(int id)
         {
-            return Find(id, Base.FindByMethod.ById);
+            return Find(id, Base.FindByMethod.Id);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public ModelInfo Find(string code)
         {
-            return Find(code, Base.FindByMethod.ByCode);
+            return Find(code, Base.FindByMethod.Code);
         }
 
         /// <summary>
@@ -144,22 +144,22 @@ namespace ObteTo.Gdm.API
         {
             switch (findBy)
             {
-                case Base.FindByMethod.ById:
+                case Base.FindByMethod.Id:
                     // The expression is converted per item: a non-numeric string throws only if
                     // the collection has items, and null becomes 0.
                     return this.FirstOrDefault(p => p.Id == System.Convert.ToInt32(expression));
-                case Base.FindByMethod.ByType:
+                case Base.FindByMethod.Type:
                     return this.FirstOrDefault(p => p.TypeId == System.Convert.ToInt32(expression) && p.Id != excludeId);
-                case Base.FindByMethod.ByCode:
+                case Base.FindByMethod.Code:
                     return this.FirstOrDefault(p => string.Compare(p.Code, System.Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-                case Base.FindByMethod.ByName:
+                case Base.FindByMethod.Name:
                     return this.FirstOrDefault(p => string.Compare(p.Name, System.Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-                case Base.FindByMethod.ByUri:
+                case Base.FindByMethod.Uri:
                     return this.FirstOrDefault(p => string.Compare(p.Uri, System.Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 default:
                     // Unhandled modes go to ById when the expression is numeric and to ByCode
                     // otherwise. Both are handled, so this recurses only once.
-                    return Find(expression, Core.Information.IsNumeric(expression) ? Base.FindByMethod.ById : Base.FindByMethod.ByCode, excludeId, ignoreCase);
+                    return Find(expression, Core.Information.IsNumeric(expression) ? Base.FindByMethod.Id : Base.FindByMethod.Code, excludeId, ignoreCase);
             }
         }
 

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.API;
 using ObteTo.Gdm.Core;
 
 namespace ObteTo.Gdm.API
@@ -20,7 +19,7 @@ namespace ObteTo.Gdm.API
     [ComDefaultInterface(typeof(_ModelPropertyRow))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.gdm.model")]
-    public class ModelPropertyRow : IEntity<ModelPropertyRow>, _ModelPropertyRow
+    public class ModelPropertyRow : IEntity<ModelPropertyRow>, IUri, IReadOnlyUri, _ModelPropertyRow
     {
         #region Attributes
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.InteropServices;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.API;
 using ObteTo.Gdm.Core;
 
 namespace ObteTo.Gdm.API

@@ -781,7 +781,7 @@ namespace ObteTo.Gdm.API {
         #region FindColumn(...)
         public ModelPropertyValue FindColumn(int id)
         {
-            return FindColumn(id, FindByMethod.ID, int.MinValue, true);
+            return FindColumn(id, FindByMethod.Id, int.MinValue, true);
         }
 
         public ModelPropertyValue FindColumn(string name)
@@ -799,7 +799,7 @@ namespace ObteTo.Gdm.API {
         #region FindRow(...)
         public ModelPropertyRow FindRow(int id)
         {
-            return FindRow(id, FindByMethod.ID, int.MinValue, true);
+            return FindRow(id, FindByMethod.Id, int.MinValue, true);
         }
 
         public ModelPropertyRow FindRow(object expression, FindByMethod findBy,

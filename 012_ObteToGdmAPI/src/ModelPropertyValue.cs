@@ -22,6 +22,7 @@ namespace ObteTo.Gdm.API
     public class ModelPropertyValue :
         IEntity<ModelPropertyValue>,
         IPropertyItem,
+        IPermission,
         _ModelPropertyValue
     {
         #region GDM Framework

@@ -11,19 +11,6 @@ namespace ObteTo.Gdm.API
     #endregion Includes
 
     #region ModelPropertyVersion public interfaces
-    /// <summary>
-    /// Defines the properties and methods of a model property version entity.
-    /// </summary>
-    [ComVisible(true)]
-    [Guid("7AE1717A-83AE-4B63-8D91-7D1A466CFC28")]
-    public interface _ModelPropertyVersion
-        : IEntity<ModelPropertyVersion>, IReadOnlyEntity<ModelPropertyVersion>,
-        ICloneable<ModelPropertyVersion>, ICopyable<ModelPropertyVersion>, IReplicable,
-        IId, IReadOnlyId, IModifierInfo
-    {
-        #region _ModelPropertyVersion properties
-        #endregion _ModelPropertyVersion properties
-    }
     #endregion ModelPropertyVersion public interfaces
 
     #region ModelPropertyVersion class definition
@@ -36,7 +23,7 @@ namespace ObteTo.Gdm.API
     [DataContract]
     [Serializable]
     [XmlType(Namespace = "java:com.lorvidex.gdm.model")]
-    public class ModelPropertyVersion : _ModelPropertyVersion
+    public class ModelPropertyVersion : IEntity<ModelPropertyVersion>, _ModelPropertyVersion
     {
         #region ModelPropertyVersion members
 

@@ -11,49 +11,6 @@ namespace ObteTo.Gdm.API
     #endregion Includes
 
     #region ModelPropertyVersions public interfaces
-    /// <summary>
-    /// Defines an collection of <c>ModelPropertyVersion</c> entities.
-    /// </summary>
-    [ComVisible(true)]
-    [Guid("355E9E1B-37F6-43AC-965C-BADE82CD4A9D")]
-    public interface _ModelPropertyVersions : IEnumerable<ModelPropertyVersion>
-    {
-        #region _ModelPropertyVersions members
-
-        /// <summary>
-        /// Non-generic enumerator that COM clients use to walk the list.
-        /// </summary>
-        new System.Collections.IEnumerator GetEnumerator();
-
-        /// <summary>
-        /// The array is passed by ref so that COM clients can hand over a SAFEARRAY.
-        /// </summary>
-        void FromArray(ref ModelPropertyVersion[] versions);
-        ModelPropertyVersion[] ToArray();
-
-        void AddRange(ModelPropertyVersions versions);
-        void InsertRange(int index, ModelPropertyVersions versions);
-        /// <summary>
-        /// The returned list is a new ModelPropertyVersions instance.
-        /// </summary>
-        ModelPropertyVersions GetRange(int index, int count);
-        /// <summary>
-        /// Collects the Id of every entry into a collection that COM clients can read.
-        /// </summary>
-        Int32Collection GetIds();
-
-        /// <summary>
-        /// Returns the result of the base Swap for the two positions.
-        /// </summary>
-        bool Swap(int fromIndex, int toIndex);
-
-        void RemoveRange(int index, int count);
-        void Reverse();
-        void ReverseRange(int index, int count);
-        void Remove(ModelPropertyVersion version);
-
-        #endregion _ModelPropertyVersions members
-    }
     #endregion ModelPropertyVersions public interfaces
 
     #region ModelPropertyVersions class definition
@@ -158,7 +115,7 @@ namespace ObteTo.Gdm.API
         /// <returns>
         /// A <c>ModelPropertyVersion</c> entity if it was found; otherwise <LINK ModelPropertyVersion"<c>null</c>".
         /// </returns>
-        public ModelPropertyVersion Find(int id) => Find(id, FindByMethod.ID);
+        public ModelPropertyVersion Find(int id) => Find(id, FindByMethod.Id);
 
         /// <summary>
         /// Finds a <c>ModelPropertyVersion</c> entity in the collection
@@ -190,7 +147,7 @@ namespace ObteTo.Gdm.API
             // after one extra call.
             switch (findBy)
             {
-                case FindByMethod.ID:
+                case FindByMethod.Id:
                     // The expression is converted to Int32 inside the predicate, once for each
                     // entity checked, so an expression that cannot be converted throws rather than
                     // returning null. The first match in list order is returned.
@@ -205,7 +162,7 @@ namespace ObteTo.Gdm.API
                 default:
                     // A numeric expression, for example 42 or "42", is looked up as an ID and
                     // anything else as a value; excludeId and ignoreCase are passed on unchanged.
-                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ID : FindByMethod.Value,
+                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Value,
                         excludeId, ignoreCase);
             }
         }

@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.API
         public ModelType Find(int id)
         {
             // The ID overload always searches by ID, and excludeId has no effect on that path.
-            return this.Find(id, FindByMethod.ID);
+            return this.Find(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace ObteTo.Gdm.API
             switch (findBy)
             {
                 //-----------------------------------------------------------------------
-                case FindByMethod.ID:
+                case FindByMethod.Id:
                     // excludeId is not applied here. Convert.ToInt32 runs once per element and
                     // throws if the expression is not convertible to an integer. A null expression
                     // converts to 0, so it matches an entry whose Id is 0.
@@ -139,7 +139,7 @@ namespace ObteTo.Gdm.API
                 case FindByMethod.Name:
                     return this.FirstOrDefault(p => (string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId));
                 //-----------------------------------------------------------------------
-                case FindByMethod.URI:
+                case FindByMethod.Uri:
                     return this.FirstOrDefault(p => (string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId));
                 //-----------------------------------------------------------------------
                 case FindByMethod.DisplayName:
@@ -159,7 +159,7 @@ namespace ObteTo.Gdm.API
                     // and anything else as a Code. For example, 42 or "42" searches IDs and "ABC"
                     // searches Codes. The recursion always passes an explicit ID or Code, so it
                     // ends after one step.
-                    return this.Find(expression, Information.IsNumeric(expression) ? FindByMethod.ID : FindByMethod.Code, excludeId, ignoreCase);
+                    return this.Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
                 //-----------------------------------------------------------------------
             }
             //-----------------------------------------------------------------------

@@ -13,7 +13,7 @@ using ObteTo.Gdm.Core;
 [Serializable]
 [DataContract]
 [ComVisible(false)]
-public class OnDateBase : IEntity<OnDateBase>, IOnDateInfo
+public class OnDateBase : IEntity<OnDateBase>, IOnDateInfo, IPermission
 {
   #region Protected Fields
 

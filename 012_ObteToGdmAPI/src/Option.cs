@@ -9,26 +9,6 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.API
 {
-	public interface _Options
-	{
-		System.Collections.IEnumerator GetEnumerator();
-		Option[] ToArray();
-		void FromArray(ref Option[] options);
-		void Clear();
-		void Add(Option option);
-		void AddRange(Options options);
-		void Insert(int index, Option option);
-		void InsertRange(int index, Options options);
-		void Remove(Option option);
-		void RemoveAt(int index);
-		void RemoveRange(int index, int count);
-		Options GetRange(int index, int count);
-		bool Swap(int fromIndex, int toIndex);
-		void Reverse();
-		void ReverseRange(int index, int count);
-		Int32Collection GetIds();
-		StringCollection GetUris();
-	}
 	[Serializable]
 	[GuidAttribute("6B105FEB-FF90-464F-A458-0DEAAE017711")]
 	[ComDefaultInterfaceAttribute(typeof(_Options))]

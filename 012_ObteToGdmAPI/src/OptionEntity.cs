@@ -8,10 +8,6 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.API
 {
-	public interface _Option
-	{
-		// interface for automation purpose
-	}
 	/// <summary>
 	/// An OptionInfo extended with option dates, tenors, identities and events, exposed to COM only
 	/// through the empty _Option interface.

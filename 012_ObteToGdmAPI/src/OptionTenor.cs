@@ -8,30 +8,6 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.API
 {
-	/// <summary>
-	/// COM default interface. Methods that take or return collection types are implemented
-	/// explicitly in the class.
-	/// </summary>
-	public interface _OptionTenorInfos
-	{
-		System.Collections.IEnumerator GetEnumerator();
-		OptionTenorInfo[] ToArray();
-		void FromArray(ref OptionTenorInfo[] tenors);
-		void Clear();
-		void Add(OptionTenorInfo tenor);
-		void AddRange(OptionTenorInfos tenors);
-		void Insert(int index, OptionTenorInfo tenor);
-		void InsertRange(int index, OptionTenorInfos tenors);
-		void Remove(OptionTenorInfo tenor);
-		void RemoveAt(int index);
-		void RemoveRange(int index, int count);
-		OptionTenorInfos GetRange(int index, int count);
-		bool Swap(int fromIndex, int toIndex);
-		void Reverse();
-		void ReverseRange(int index, int count);
-		Int32Collection GetIds();
-		StringCollection GetUris();
-	}
 	[Serializable]
 	[GuidAttribute("DE020745-18CE-4E5E-8594-1A3043E87871")]
 	[ComDefaultInterfaceAttribute(typeof(_OptionTenorInfos))]

@@ -167,7 +167,7 @@ namespace ObteTo.Gdm.API
         /// <summary>
         /// Gets the origin of data associated with this option version.
         /// </summary>
-        public override Base.OriginKind Origin => Base.OriginKind.OptionVersionProfile;
+        public override Base.OriginKind Origin => Base.OriginKind.OptionVersion;
 
         #endregion
 

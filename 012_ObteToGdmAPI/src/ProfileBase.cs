@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.API
     [Serializable]
     [ComVisible(false)]
     [DataContract]
-    public class ProfileBase : Base.IEntity<ProfileBase>, API.IProfileInfo
+    public class ProfileBase : Base.IEntity<ProfileBase>, API.IProfileInfo, Base.IPermission
     {
         #region [ Members ]
 

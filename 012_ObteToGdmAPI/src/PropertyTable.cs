@@ -462,13 +462,13 @@ namespace ObteTo.Gdm.API
 
         public PropertyItem FindColumn(Int32 id)
         {
-            return FindColumn(id, FindByMethod.ById);
+            return FindColumn(id, FindByMethod.Id);
         }
 
         public PropertyItem FindColumn(String name)
         {
-            // Searches by name using FindByMethod.ByKey.
-            return FindColumn(name, FindByMethod.ByKey);
+            // Searches by name using FindByMethod.Key.
+            return FindColumn(name, FindByMethod.Key);
         }
 
         public PropertyItem FindColumn(Object expression, FindByMethod findBy, 
@@ -484,13 +484,13 @@ namespace ObteTo.Gdm.API
 
         public PropertyRow FindRow(Int32 id)
         {
-            return FindRow(id, FindByMethod.ById);
+            return FindRow(id, FindByMethod.Id);
         }
 
         public PropertyRow FindRow(String uri)
         {
             // The string is looked up as a row URI, not a name.
-            return FindRow(uri, FindByMethod.ByUri);
+            return FindRow(uri, FindByMethod.Uri);
         }
 
         public PropertyRow FindRow(Object expression, FindByMethod findBy,

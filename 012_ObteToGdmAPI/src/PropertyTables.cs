@@ -200,12 +200,12 @@ namespace ObteTo.Gdm.API
 
         public PropertyTable Find(Int32 id)
         {
-            return Find(id, FindByMethod.ById);
+            return Find(id, FindByMethod.Id);
         }
 
         public PropertyTable Find(String name)
         {
-            return Find(name, FindByMethod.ByName);
+            return Find(name, FindByMethod.Name);
         }
 
         public override PropertyTable Find(Object expression, FindByMethod findBy, 
@@ -216,13 +216,13 @@ namespace ObteTo.Gdm.API
             {
                 // By id, excludeId is not applied, and an expression that cannot convert to Int32
                 // throws.
-                case FindByMethod.ById: return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
+                case FindByMethod.Id: return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
                 // By name, the table with Id equal to excludeId is skipped, so a caller can look
                 // for a duplicate name on other tables.
-                case FindByMethod.ByName: return this.FirstOrDefault(p => String.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
+                case FindByMethod.Name: return this.FirstOrDefault(p => String.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 // Any other method picks ById for a numeric expression and ByName otherwise, then
                 // runs the search again.
-                default: return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ById : FindByMethod.ByName, excludeId, ignoreCase);
+                default: return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
             }
         }
 

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 
-using ObteTo.Gdm.Base.API;
 
 namespace ObteTo.Gdm.API
 {

@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.API
         /// helper are shared, so calls running at the same time share one proxy instance.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.Template[]> GetAllTemplatesAsync()
+        public Task<Template[]> GetAllTemplatesAsync()
         {
             return Task.Run(()=>GetAllTemplates());
         }
@@ -33,13 +33,13 @@ namespace ObteTo.Gdm.API
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<string[]> SearchTemplateUrisAsync(ObteTo.Gdm.Base.TemplateSearchCriteria criteria, int page, int pageSize)
+        public Task<string[]> SearchTemplateUrisAsync(TemplateSearchCriteria criteria, int page, int pageSize)
         {
             return Task.Run(()=>SearchTemplateUris(criteria, page, pageSize));
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.TemplateInfo[]> SearchTemplatesAsync(ObteTo.Gdm.Base.TemplateSearchCriteria criteria, int page, int pageSize)
+        public Task<TemplateInfo[]> SearchTemplatesAsync(TemplateSearchCriteria criteria, int page, int pageSize)
         {
             return Task.Run(()=>SearchTemplates(criteria, page, pageSize));
         }
@@ -63,13 +63,13 @@ namespace ObteTo.Gdm.API
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.Template> GetTemplateForUriAsync(string uri)
+        public Task<Template> GetTemplateForUriAsync(string uri)
         {
             return Task.Run(()=>GetTemplateForUri(uri));
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.Template> GetTemplateAsync(int id)
+        public Task<Template> GetTemplateAsync(int id)
         {
             return Task.Run(()=>GetTemplate(id));
         }
@@ -82,13 +82,13 @@ namespace ObteTo.Gdm.API
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.Template> UpdateTemplateAsync(ObteTo.Gdm.Base.Template template)
+        public Task<Template> UpdateTemplateAsync(Template template)
         {
             return Task.Run(()=>UpdateTemplate(template));
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.TemplateView[]> GetAllTemplateViewsAsync()
+        public Task<TemplateView[]> GetAllTemplateViewsAsync()
         {
             return Task.Run(()=>GetAllTemplateViews());
         }
@@ -100,13 +100,13 @@ namespace ObteTo.Gdm.API
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.TemplateView> GetTemplateViewForUriAsync(string uri)
+        public Task<TemplateView> GetTemplateViewForUriAsync(string uri)
         {
             return Task.Run(()=>GetTemplateViewForUri(uri));
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.TemplateView> GetTemplateViewAsync(int id)
+        public Task<TemplateView> GetTemplateViewAsync(int id)
         {
             return Task.Run(()=>GetTemplateView(id));
         }
@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.API
         }
         
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Task<ObteTo.Gdm.Base.TemplateView> UpdateTemplateViewAsync(ObteTo.Gdm.Base.TemplateView view)
+        public Task<TemplateView> UpdateTemplateViewAsync(TemplateView view)
         {
             return Task.Run(()=>UpdateTemplateView(view));
         }

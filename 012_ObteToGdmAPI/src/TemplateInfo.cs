@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.API
     [XmlType(Namespace = "java:com.lorvidex.gdm.template.core")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(_TemplateInfo))]
-    public class TemplateInfo : IEntity<TemplateInfo>, IReplicable, _TemplateInfo
+    public class TemplateInfo : IEntity<TemplateInfo>, IReplicable, IPermission, _TemplateInfo
     {
         #region Fields
 

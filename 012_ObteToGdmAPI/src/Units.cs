@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.API;
 using ObteTo.Gdm.Core;
 
 namespace ObteTo.Gdm.API

@@ -13,7 +13,7 @@ namespace ObteTo.Gdm.API
 	/// Contains a version definition: Model URI and content.
 	/// </summary>
 	[Serializable, ComVisible(false), DataContract]
-	public class VersionBase : IEntity<VersionBase>, IVersionInfo
+	public class VersionBase : IEntity<VersionBase>, IVersionInfo, IPermission
 	{
 		#region Data Members
 
@@ -482,7 +482,7 @@ namespace ObteTo.Gdm.API
 		/// <remarks>
 		/// This read-only property is used to determine what kind of adapter should be in play when fetching data related to this version.
 		/// </remarks>
-		public virtual OriginKind Origin => OriginKind.Undefined;
+		public virtual OriginKind Origin => OriginKind.None;
 
 		#endregion
 

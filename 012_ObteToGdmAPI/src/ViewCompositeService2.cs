@@ -6,6 +6,7 @@ namespace ObteTo.Gdm.API
 	using System.ComponentModel;
 	using System.Xml.Serialization;
 	using System.Web.Services.Protocols;
+	using System.Web.Services.Description;
 	using System.Web.Services;
 	using ObteTo.Gdm.Base;
 	

@@ -12,9 +12,6 @@ using System.Xml.Schema;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.API.PackageService;
-using ObteTo.Gdm.API.Properties;
-using static ObteTo.Gdm.API.PackageService.V2ContentServiceForPackages;
 
 namespace ObteTo.Gdm.API {
 	[GuidAttribute("218239A1-6593-4420-BE63-09149E45196D")]

@@ -6,9 +6,7 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 
 #if (API)
-using ObteTo.Gdm.API.Properties;
 #else
-using ObteTo.Gdm.Base.Properties;
 #endif
 
 namespace ObteTo.Gdm.API {

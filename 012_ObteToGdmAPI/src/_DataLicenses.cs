@@ -12,9 +12,7 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
 
 #if (API)
-using ObteTo.Gdm.API.Properties;
 #else
-using ObteTo.Gdm.Base.Properties;
 #endif
 
 namespace ObteTo.Gdm.API {

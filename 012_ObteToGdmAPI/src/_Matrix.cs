@@ -6,8 +6,6 @@ using System.Xml.Serialization;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.DataLibrary;
-using ObteTo.DataLibrary.BaseTypes;
-using ObteTo.DataLibrary.Interfaces;
 
 namespace ObteTo.Gdm.API
 {

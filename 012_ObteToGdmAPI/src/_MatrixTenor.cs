@@ -7,8 +7,6 @@ using System.Xml.Serialization;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.DataLibrary;
-using ObteTo.DataLibrary.BaseTypes;
-using ObteTo.DataLibrary.Interfaces;
 
 namespace ObteTo.Gdm.API
 {

@@ -9,12 +9,10 @@ using System.Runtime.InteropServices;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.DataLibrary;
-using ObteTo.Gdm.Base.API;
 
 
 
 
-using ObteTo.DataLibrary.Utils;
 
 
 namespace ObteTo.Gdm.API

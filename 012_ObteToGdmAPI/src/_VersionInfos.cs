@@ -9,10 +9,8 @@ using System.Runtime.InteropServices;
 using ObteTo.Gdm.Core;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.API;
 using System.Collections;
 
-using ObteTo.DataLibrary.Utils;
 
 namespace ObteTo.Gdm.API
 {
@@ -25,7 +23,7 @@ namespace ObteTo.Gdm.API
 	[EditorBrowsableAttribute(EditorBrowsableState.Never)]
     public interface _VersionInfos
 	{
-		void Sort(SortByMethod sortBy = SortByMethod.Ascending);
+		void Sort(SortByMethod sortBy = default(SortByMethod));
 
 		string ToXml();
 		void FromXml(string xml);

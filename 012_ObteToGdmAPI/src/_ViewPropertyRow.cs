@@ -10,10 +10,8 @@ using System.Runtime.InteropServices;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.DataLibrary;
-using ObteTo.Gdm.Base.API;
 using System.Collections;
 
-using ObteTo.DataLibrary.Utils;
 
 
 namespace ObteTo.Gdm.API

@@ -9,9 +9,7 @@ using System.Runtime.InteropServices;
 using ObteTo.Gdm.Core;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.API;
 
-using ObteTo.DataLibrary.Utils;
 using System.Collections;
 
 namespace ObteTo.Gdm.API
@@ -25,7 +23,7 @@ namespace ObteTo.Gdm.API
 	[EditorBrowsableAttribute(EditorBrowsableState.Never)]
     public interface _ViewPropertyTables
 	{
-		void Sort(SortByMethod sortBy = SortByMethod.Ascending);
+		void Sort(SortByMethod sortBy = default(SortByMethod));
 
 		string ToXml();
 		void FromXml(string xml);

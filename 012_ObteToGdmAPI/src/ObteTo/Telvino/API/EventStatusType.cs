@@ -6,28 +6,25 @@ using System.Reflection;
 using System.Collections.Generic;
 using System.Xml;
 using System.Linq;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using static ObteTo.Telvino.Core.Strings;
-using static ObteTo.Telvino.Base.ErrorParams;
-using static ObteTo.Telvino.Base.ErrorMessages;
-using static ObteTo.Telvino.Base.BaseGlobals;
-using static ObteTo.Telvino.Base.BaseExtensions;
-using static ObteTo.Telvino.Core.Runtime;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using static ObteTo.Gdm.Core.Strings;
+using static ObteTo.Gdm.Base.BaseGlobals;
+using static ObteTo.Gdm.Base.BaseExtensions;
 using static System.Reflection.BindingFlags;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
 	/// <summary>
 	/// XmlType namespace fixes the element namespace used in XML round-tripping, so changing it
 	/// breaks XML exchanged with other systems.
 	/// </summary>
 	[Serializable, DataContract, ClassInterface(ClassInterfaceType.None), ComDefaultInterface(typeof(_EventStatusType)), Guid("D12452A0-78F8-41f5-A9AE-FA8D4A3DCBBC"), XmlType(Namespace = "java:com.lorvidex.types.type")]
-	public class EventStatusType : IEntity<EventStatusType>, IReadOnlyEntity<EventStatusType>, IReplicable, _EventStatusType
+	public class EventStatusType : IEntity<EventStatusType>, IReadOnlyEntity<EventStatusType>, IReplicable, IPermission, _EventStatusType
 	{
 		int _Id;
 
-		[DataMember] [TelvinoElement(TelvinoElementFlags.AddUpdate | TelvinoElementFlags.SelectReadOnly)]
+		[DataMember] [GdmElement(GdmElementFlags.AddUpdate | GdmElementFlags.SelectReadOnly)]
 		public int Id
 		{
 			get { return _Id; }
@@ -37,7 +34,7 @@ namespace ObteTo.Telvino.API
 		string _Code;
 
 		[XmlElement(IsNullable = true)]
-		[DataMember] [TelvinoElement(TelvinoElementFlags.AddUpdate | TelvinoElementFlags.SelectReadOnly)]
+		[DataMember] [GdmElement(GdmElementFlags.AddUpdate | GdmElementFlags.SelectReadOnly)]
 		public string Code
 		{
 			get { return _Code; }
@@ -47,7 +44,7 @@ namespace ObteTo.Telvino.API
 		string _Name;
 
 		[XmlElement(IsNullable = true)]
-		[DataMember] [TelvinoElement(TelvinoElementFlags.AddUpdate | TelvinoElementFlags.SelectReadOnly)]
+		[DataMember] [GdmElement(GdmElementFlags.AddUpdate | GdmElementFlags.SelectReadOnly)]
 		public string Name
 		{
 			get { return _Name; }
@@ -59,7 +56,7 @@ namespace ObteTo.Telvino.API
 		/// <summary>
 		/// Unlike the other members, Type is flagged Select rather than SelectReadOnly.
 		/// </summary>
-		[XmlElement(IsNullable = true)] [DataMember] [TelvinoElement(TelvinoElementFlags.AddUpdate | TelvinoElementFlags.Select)]
+		[XmlElement(IsNullable = true)] [DataMember] [GdmElement(GdmElementFlags.AddUpdate | GdmElementFlags.Select)]
 		public EventType Type
 		{
 			get { return _Type; }
@@ -68,7 +65,7 @@ namespace ObteTo.Telvino.API
 
 		bool _IsSystem;
 
-		[DataMember] [TelvinoElement(TelvinoElementFlags.AddUpdate | TelvinoElementFlags.SelectReadOnly)]
+		[DataMember] [GdmElement(GdmElementFlags.AddUpdate | GdmElementFlags.SelectReadOnly)]
 		public bool IsSystem
 		{
 			get { return _IsSystem; }
@@ -82,13 +79,13 @@ namespace ObteTo.Telvino.API
 
 		Permission IPermission.Permission { get { return this.Permission; } set { this.Permission = value; } }
 
-		[XmlIgnore] [TelvinoElement(TelvinoElementFlags.SelectRead)] public Permission Permission
+		[XmlIgnore] [GdmElement(GdmElementFlags.SelectRead)] public Permission Permission
 		{
 			get { return _Permission; }
 			protected internal set { _Permission = value; }
 		}
 
-		[XmlIgnore] [TelvinoElement(TelvinoElementFlags.SelectReadOnly)]
+		[XmlIgnore] [GdmElement(GdmElementFlags.SelectReadOnly)]
 		public string PermissionText { get { return Permission.GetPermissionText(); } }
 
 		/// <summary>
@@ -99,7 +96,7 @@ namespace ObteTo.Telvino.API
 
 		public string DisplayName { get { return this.GetDisplayName(); } }
 
-		[XmlIgnore] [TelvinoElement(TelvinoElementFlags.SelectReadOnly)]
+		[XmlIgnore] [GdmElement(GdmElementFlags.SelectReadOnly)]
 		public string Uri { get { return "eventstatustype://" + Code; } set { } }
 
 		[XmlIgnore] public object Tag { get; set; }

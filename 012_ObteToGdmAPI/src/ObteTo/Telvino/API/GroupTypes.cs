@@ -3,14 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using static ObteTo.Telvino.Base.ErrorParams;
-using static ObteTo.Telvino.Core.Runtime;
-using static ObteTo.Telvino.Core.Strings;
-using static ObteTo.Telvino.Base.ErrorMessages;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using static ObteTo.Gdm.Core.Strings;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
 	/// <summary>
 	/// With ClassInterfaceType.None, COM sees only _GroupTypes, so each member meant for COM needs

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
     /// <summary>
     /// COM clients bind to this interface by its fixed GUID, so the GUID and member order must stay

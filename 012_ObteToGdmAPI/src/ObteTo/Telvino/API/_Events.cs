@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
     /// <summary>
     /// COM clients bind to this interface by its fixed GUID, so changing the GUID or the order of

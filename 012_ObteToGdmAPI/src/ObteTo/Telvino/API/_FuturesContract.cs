@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace ObteTo.Telvino.API
+namespace ObteTo.Gdm.API
 {
     /// <summary>
     /// COM clients bind to this interface by its fixed GUID, so the GUID and member order must stay

@@ -1,11 +1,11 @@
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace ObteTo.Telvino.API {
+namespace ObteTo.Gdm.API {
     /// <summary>
     /// COM-visible contract for a tenor's descriptive data. The Guid fixes the interface identity
     /// that COM clients bind to, so the members' order and signatures form the vtable layout.
