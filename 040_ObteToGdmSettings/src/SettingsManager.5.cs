@@ -9,14 +9,11 @@ using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Controls;
 using Microsoft.Win32;
 using Ixbetia;
-using Ixbetia.Extensions;
 using Ixbetia.WinAGL;
 using Ixbetia.WinAPI;
 using static ObteTo.Gdm.Core.CoreGlobals;
-using static ObteTo.Gdm.Base.BaseDeclarations;
 using static ObteTo.Gdm.GdmGlobals;
 using System.Xml;
-using Ixbetia.WinForms.Extensions;
 using ObteTo.Gdm.Base;
 using AxXtremeCommandBars;
 using AxXtremeDockingPane;
@@ -309,7 +306,7 @@ namespace ObteTo.Gdm.Settings
           {
             // The date is written with DefaultCulture, so reading it back does not depend on the
             // culture of the user's session.
-            xmlNode.AddXmlNode(dateTimePicker.Name, dateTimePicker.Value.ToString(DefaultCulture)).SetAttributeValue("checked", dateTimePicker.Checked);
+            xmlNode.AddXmlNode(dateTimePicker.Name, dateTimePicker.Value.ToString(CoreGlobals.DefaultCulture)).SetAttributeValue("checked", dateTimePicker.Checked);
           }
           else if (GlobalSettings.SmartDialogs && types.HasFlag(StateControlKind.TextBoxes) && ctl is TextBox textBox)
           {
@@ -357,7 +354,7 @@ namespace ObteTo.Gdm.Settings
               // matches the text exactly, so a reordered list still selects the same item by its
               // text.
               var index = comboBox.FindStringExact(childNode.InnerText);
-              if (index == -1) index = childNode.GetAttributeValue("selindex", 0);
+              if (index == -1) index = childNode.GetAttributeValueAsInteger("selindex", 0);
               // An index that is at or beyond the item count is ignored and leaves the current
               // selection unchanged; a stored index of -1 clears the selection.
               if (index < comboBox.Items.Count)
@@ -377,7 +374,7 @@ namespace ObteTo.Gdm.Settings
               // List boxes use the same text-then-index lookup as combo boxes, and the same bounds
               // check applies before selecting.
               var index = listBox.FindStringExact(childNode.InnerText);
-              if (index == -1) index = childNode.GetAttributeValue("selindex", 0);
+              if (index == -1) index = childNode.GetAttributeValueAsInteger("selindex", 0);
               if (index < listBox.Items.Count)
                 listBox.SelectedIndex = index;
             }

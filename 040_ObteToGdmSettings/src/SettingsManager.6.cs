@@ -13,6 +13,8 @@ using AxXtremeReportControl;
 using AxXtremeCommandBars;
 using AxXtremeDockingPane;
 using ObteTo.Gdm.Settings;
+using XTPTabColorStyle = XtremeSuiteControls.XTPTabColorStyle;
+using XTPTabToolTipBehaviour = XtremeSuiteControls.XTPTabToolTipBehaviour;
 
 namespace ObteTo.Gdm.Settings
 {
@@ -224,8 +226,8 @@ namespace ObteTo.Gdm.Settings
 				control.PaintManager.FlatToolBar = flatToolBar;
 
 				//Setup ToolTips
-				control.ToolTipContext.Style = ((control.VisualTheme == XTPVisualTheme.Office2007) || (control.VisualTheme == XTPVisualTheme.Ribbon)) ? XTPToolTipStyle.Office2007 : ((control.VisualTheme == XTPVisualTheme.Office2013) ? XTPToolTipStyle.Office2013 : XTPToolTipStyle.Standard);
-				control.ToolTipContext.ShowTitleAndDescription(true, XTPToolTipIcon.Info);
+				control.ToolTipContext.Style = (QuaroNix.XTPToolTipStyle)(((control.VisualTheme == XTPVisualTheme.Office2007) || (control.VisualTheme == XTPVisualTheme.Ribbon)) ? XTPToolTipStyle.Office2007 : ((control.VisualTheme == XTPVisualTheme.Office2013) ? XTPToolTipStyle.Office2013 : XTPToolTipStyle.Standard));
+				control.ToolTipContext.ShowTitleAndDescription(true, (QuaroNix.XTPToolTipIcon)XTPToolTipIcon.Info);
 				control.ToolTipContext.SetMargin(0, 0, 0, 0);
 				control.ToolTipContext.MaxTipWidth = (int)GdmGlobals.SetDpiX(300);
 
@@ -242,7 +244,7 @@ namespace ObteTo.Gdm.Settings
 					control.TabWorkspace.PaintManager.HotTracking = GetValueAsBoolean("WorkspaceHotTracking", false);
 					control.TabWorkspace.PaintManager.ShowIcons = GetValueAsBoolean("WorkspacePanelIcons", false);
 					control.TabWorkspace.PaintManager.Color = (XTPTabColorStyle)GetValueAsInteger("WorkspaceTabColor", 0);
-					control.TabWorkspace.PaintManager.ToolTipBehaviour = XTPTabToolTipBehaviour.ShowSmall;
+					control.TabWorkspace.PaintManager.ToolTipBehaviour = XTPTabToolTipBehaviour.xtpTabToolTipShrinkedOnly;
 				}
 
 				//Status Bar settings

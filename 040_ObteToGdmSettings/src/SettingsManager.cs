@@ -1,6 +1,7 @@
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Resources;
 using Microsoft.Win32;
+using Registry = Microsoft.Win32.Registry;
 using Ixbetia.WinACL;
 using Ixbetia.WinAGL;
 using System;

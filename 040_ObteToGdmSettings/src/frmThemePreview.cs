@@ -5,7 +5,6 @@ using Console = System.Console;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.DbClient;
 
 namespace ObteTo.Gdm.Settings {
 

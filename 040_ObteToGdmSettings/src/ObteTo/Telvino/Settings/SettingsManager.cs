@@ -302,7 +302,7 @@ namespace ObteTo.Gdm.Settings
         }
         public static void ApplyTheme(Control control) { ApplyTheme(control, null, ThemeControlKind.None); }
         public static void ApplyTheme(Control control, ThemeControlKind skip) { ApplyTheme(control, null, skip); }
-        public static void ApplyTheme(Control control, Control[] exclude) { ApplyTheme(control, exclude, ThemeControlKind.None); }
+        public static void ApplyTheme(Control control, params Control[] exclude) { ApplyTheme(control, exclude, ThemeControlKind.None); }
         public static void ApplyTheme(Control control, Control[] exclude, ThemeControlKind skip)
         {
             if (control == null)
