@@ -22,5 +22,14 @@ namespace ObteTo.Gdm.Settings
                 parts.Add(arg.ToString());
             return string.Join(".", parts);
         }
+
+        /// <summary>
+        /// Visual Basic Like match of the text against the pattern (* ? # [list]), as setting keys are
+        /// matched by their suffix.
+        /// </summary>
+        internal static bool Like(this string value, string pattern, bool ignoreCase = false)
+        {
+            return Core.Strings.Like(value, pattern, ignoreCase);
+        }
     }
 }
