@@ -20,7 +20,7 @@ namespace ObteTo.Gdm.Settings
         private bool ExportSettings()
         {
             if (IsOptionsSet()
-                && SettingsManager.Export(txtExport.Text, _ExportViewInfo.CheckedKeys!, TriState.Off))
+                && SettingsManager.Export(txtExport.Text, _ExportViewInfo.CheckedKeys!, TriState.False))
             {
                 _Callback?.Invoke(this, new DialogActionEventArgs(DialogAction.ScreenExport, _ExportViewInfo.CheckedKeys));
                 return true;
@@ -36,11 +36,11 @@ namespace ObteTo.Gdm.Settings
             // settings untouched. The source is either the chosen version entry or the file path.
             if (IsSettingsSet()
                 && (!rdYesSave.Checked
-                    || SettingsManager.Export(txtBackup.Text, _AllKeys!, TriState.Unknown))
+                    || SettingsManager.Export(txtBackup.Text, _AllKeys!, TriState.Default))
                 && SettingsManager.Import(rdImportVersion.Checked
                         ? cmbVersions.GetSelData<string>(null!)
                         : txtImport.Text,
-                    _ImportViewInfo.CheckedKeys!, TriState.Off))
+                    _ImportViewInfo.CheckedKeys!, TriState.False))
             {
                 _Callback?.Invoke(this, new DialogActionEventArgs(DialogAction.ScreenImport, _ImportViewInfo.CheckedKeys));
                 return true;
@@ -54,7 +54,7 @@ namespace ObteTo.Gdm.Settings
             // Nothing is reset unless the backup, when asked for, was written first.
             if (IsSettingsSet()
                 && (!rdYesSave.Checked
-                    || SettingsManager.Export(txtBackup.Text, _AllKeys!, TriState.Unknown)))
+                    || SettingsManager.Export(txtBackup.Text, _AllKeys!, TriState.Default)))
             {
                 SettingsManager.Reset(_ResetViewInfo.CheckedKeys!);
                 SettingsManager.Save();
