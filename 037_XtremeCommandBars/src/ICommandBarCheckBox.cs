@@ -9,7 +9,7 @@ namespace XtremeCommandBars
 	/// method order or names, must match the component's type library.
 	/// </summary>
 	[ComImport, Guid("C0DE1910-5C60-475B-A774-4B22FAC0B9EC"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
-	public partial interface ICommandBarCheckBox
+	public interface ICommandBarCheckBox
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(16)]

@@ -9,7 +9,7 @@ namespace XtremeCommandBars
 	/// control so the shared ids stay aligned.
 	/// </summary>
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("C0DE1910-CB1F-40FD-B073-4BC151A5205F")]
-	public partial interface ICommandBarControlCustom
+	public interface ICommandBarControlCustom
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(16)]

@@ -9,7 +9,7 @@ namespace XtremeCommandBars
 	/// 61 are specific to galleries.
 	/// </summary>
 	[ComImport, Guid("C0DE1910-55CC-4D4C-A6CF-260F62044127"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
-	public partial interface ICommandBarGallery
+	public interface ICommandBarGallery
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(16)]

@@ -1481,17 +1481,12 @@ namespace XtremeCommandBars {
         }
         
         [DispId(301)]
-        CommandBar Parent {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
-        }
-        
-        [DispId(302)]
         bool DefaultItem {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(303)]
+        [DispId(302)]
         bool CloseSubMenuOnClick {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -1506,119 +1501,19 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(282)]
-        int Id {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(283)]
-        bool Enabled {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(284)]
-        bool Visible {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(285)]
-        bool Checked {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(286)]
-        bool BeginGroup {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(287)]
-        int IconId {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(288)]
-        int Width {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(289)]
-        string TooltipText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(290)]
-        string DescriptionText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(291)]
-        string Parameter {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
         [DispId(279)]
         XTPButtonStyle Style {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(292)]
-        XTPControlType Type {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
         [DispId(297)]
         CommandBar CommandBar {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
-        
-        [DispId(298)]
-        CommandBarControls Controls {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
-        }
     }
     
     public partial interface ICommandBarEdit {
-        
-        [DispId(281)]
-        string Caption {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(282)]
-        int Id {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(283)]
-        bool Enabled {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(284)]
-        bool Visible {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(285)]
-        bool Checked {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
         
         [DispId(286)]
         bool BeginGroup {
@@ -1626,14 +1521,8 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(287)]
-        int IconId {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(288)]
-        int Width {
+        [DispId(282)]
+        int Id {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
@@ -1644,65 +1533,48 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(290)]
-        string DescriptionText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(291)]
-        string Parameter {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(279)]
-        XTPButtonStyle Style {
+        [DispId(288)]
+        int Width {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(292)]
-        XTPControlType Type {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-        }
-        
-        [DispId(304)]
+        [DispId(303)]
         string Text {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(305)]
+        [DispId(304)]
         string EditHint {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(306)]
+        [DispId(305)]
         int EditIconId {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(307)]
+        [DispId(306)]
         int BuddyButtonId {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(308)]
+        [DispId(307)]
         int EditHandle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(309)]
+        [DispId(308)]
         XTPCommandBarEditStyle EditStyle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(310)]
+        [DispId(309)]
         bool ReadOnly {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -1711,18 +1583,6 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarComboBox {
         
-        [DispId(281)]
-        string Caption {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(282)]
-        int Id {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
         [DispId(283)]
         bool Enabled {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
@@ -1735,343 +1595,56 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(285)]
-        bool Checked {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(286)]
-        bool BeginGroup {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(287)]
-        int IconId {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
         [DispId(288)]
         int Width {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(289)]
-        string TooltipText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(290)]
-        string DescriptionText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(291)]
-        string Parameter {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(279)]
-        XTPButtonStyle Style {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(292)]
-        XTPControlType Type {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-        }
-        
-        [DispId(304)]
+        [DispId(303)]
         string Text {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(311)]
+        [DispId(310)]
         int ListIndex {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(312)]
+        [DispId(311)]
         int ListCount {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(313)]
+        [DispId(312)]
         string[] List {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR)] get;
         }
         
-        [DispId(314)]
+        [DispId(313)]
         bool AutoComplete {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(315)]
+        [DispId(314)]
         bool DropDownListStyle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(305)]
+        [DispId(304)]
         string EditHint {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(306)]
+        [DispId(305)]
         int EditIconId {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-    }
-    
-    public partial interface ICommandBarCheckBox {
-        
-        [DispId(281)]
-        string Caption {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(282)]
-        int Id {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(283)]
-        bool Enabled {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(284)]
-        bool Visible {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(285)]
-        bool Checked {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(286)]
-        bool BeginGroup {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(287)]
-        int IconId {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(288)]
-        int Width {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(289)]
-        string TooltipText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(290)]
-        string DescriptionText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(291)]
-        string Parameter {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(279)]
-        XTPButtonStyle Style {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(292)]
-        XTPControlType Type {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-        }
-    }
-    
-    public partial interface ICommandBarControlCustom {
-        
-        [DispId(281)]
-        string Caption {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(282)]
-        int Id {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(283)]
-        bool Enabled {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(284)]
-        bool Visible {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(285)]
-        bool Checked {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(286)]
-        bool BeginGroup {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(287)]
-        int IconId {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(288)]
-        int Width {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(289)]
-        string TooltipText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(290)]
-        string DescriptionText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(291)]
-        string Parameter {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(279)]
-        XTPButtonStyle Style {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(292)]
-        XTPControlType Type {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-        }
-    }
-    
-    public partial interface ICommandBarGallery {
-        
-        [DispId(281)]
-        string Caption {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(282)]
-        int Id {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(283)]
-        bool Enabled {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(284)]
-        bool Visible {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(285)]
-        bool Checked {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(286)]
-        bool BeginGroup {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(287)]
-        int IconId {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(288)]
-        int Width {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(289)]
-        string TooltipText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(290)]
-        string DescriptionText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(291)]
-        string Parameter {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(279)]
-        XTPButtonStyle Style {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(292)]
-        XTPControlType Type {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
     }
     
@@ -2081,84 +1654,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ICommandBarControlColorSelector {
         
-        [DispId(281)]
-        string Caption {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(282)]
-        int Id {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(283)]
-        bool Enabled {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(284)]
-        bool Visible {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(285)]
-        bool Checked {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(286)]
-        bool BeginGroup {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(287)]
-        int IconId {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(288)]
-        int Width {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(289)]
-        string TooltipText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(290)]
-        string DescriptionText {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(291)]
-        string Parameter {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(279)]
-        XTPButtonStyle Style {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
-        
-        [DispId(292)]
-        XTPControlType Type {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-        }
-        
-        [DispId(316)]
+        [DispId(315)]
         uint Color {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2196,7 +1692,7 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarControls {
         
-        [DispId(317)]
+        [DispId(316)]
         int Count {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
@@ -2224,62 +1720,62 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(318)]
+        [DispId(317)]
         string Title {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(319)]
+        [DispId(318)]
         bool Closeable {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(320)]
+        [DispId(319)]
         bool ContextMenuPresent {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(321)]
+        [DispId(320)]
         bool Customizable {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(322)]
+        [DispId(321)]
         bool ShowExpandButton {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(323)]
+        [DispId(322)]
         bool ShowGripper {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(324)]
+        [DispId(323)]
         XTPBarPosition Position {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(325)]
+        [DispId(324)]
         int hWnd {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(326)]
+        [DispId(325)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Delete();
         
-        [DispId(327)]
+        [DispId(326)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void EnableDocking([In()] XTPToolBarFlags dwFlags);
         
-        [DispId(328)]
+        [DispId(327)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ModifyStyle([In()] XTPCommandBarStyle Remove, [In()] XTPCommandBarStyle Add);
         
@@ -2288,11 +1784,11 @@ namespace XtremeCommandBars {
         [return: MarshalAs(UnmanagedType.Interface)]
         CommandBarControl FindControl([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Type, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Id, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Visible, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Recursive);
         
-        [DispId(329)]
+        [DispId(328)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int ShowPopup([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
         
-        [DispId(330)]
+        [DispId(329)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void SetIconSize([In()] int cx, [In()] int cy);
         
@@ -2318,40 +1814,40 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(319)]
+        [DispId(318)]
         bool Closeable {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(320)]
+        [DispId(319)]
         bool ContextMenuPresent {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(321)]
+        [DispId(320)]
         bool Customizable {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(322)]
+        [DispId(321)]
         bool ShowExpandButton {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(325)]
+        [DispId(324)]
         int hWnd {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(327)]
+        [DispId(326)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void EnableDocking([In()] XTPToolBarFlags dwFlags);
         
-        [DispId(328)]
+        [DispId(327)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ModifyStyle([In()] XTPCommandBarStyle Remove, [In()] XTPCommandBarStyle Add);
     }
@@ -2385,86 +1881,86 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(331)]
+        [DispId(330)]
         bool Minimized {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(332)]
+        [DispId(331)]
         int TabCount {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(333)]
+        [DispId(332)]
         RibbonTab SelectedTab {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Interface)] set;
         }
         
-        [DispId(334)]
+        [DispId(333)]
         bool AllowMinimize {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(335)]
+        [DispId(334)]
         bool AllowQuickAccessCustomization {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(336)]
+        [DispId(335)]
         CommandBarControl ControlQuickAccess {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(337)]
+        [DispId(336)]
         CommandBarControls QuickAccessControls {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(338)]
+        [DispId(337)]
         bool ShowQuickAccess {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(339)]
+        [DispId(338)]
         bool TabsVisible {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(325)]
+        [DispId(324)]
         int hWnd {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(340)]
+        [DispId(339)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RemoveTab([In()] int Index);
         
-        [DispId(341)]
+        [DispId(340)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         RibbonTab FindTab([In()] int Id);
         
-        [DispId(342)]
+        [DispId(341)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void GetWindowRect(out int Left, out int Top, out int Right, out int Bottom);
         
-        [DispId(343)]
+        [DispId(342)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         RibbonTab InsertTab([In()] int Index, [In(), MarshalAs(UnmanagedType.BStr)] string Caption);
         
-        [DispId(344)]
+        [DispId(343)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         CommandBarPopup AddSystemButton();
         
-        [DispId(327)]
+        [DispId(326)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void EnableDocking([In()] XTPToolBarFlags dwFlags);
         
@@ -2485,13 +1981,13 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(316)]
+        [DispId(315)]
         XTPRibbonTabContextColor Color {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(345)]
+        [DispId(344)]
         string ContextCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2508,7 +2004,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(346)]
+        [DispId(345)]
         bool Selected {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2520,12 +2016,12 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(347)]
+        [DispId(346)]
         RibbonGroups Groups {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(348)]
+        [DispId(347)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void GetRect(out int Left, out int Top, out int Right, out int Bottom);
     }
@@ -2543,12 +2039,12 @@ namespace XtremeCommandBars {
             "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
         
-        [DispId(349)]
+        [DispId(348)]
         int GroupCount {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(350)]
+        [DispId(349)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         RibbonGroup InsertGroup([In()] int Index, [In(), MarshalAs(UnmanagedType.BStr)] string Caption, [In()] int Id);
@@ -2589,25 +2085,25 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(351)]
+        [DispId(350)]
         int AllowReduce {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(352)]
+        [DispId(351)]
         bool AutoArrangeEditCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(353)]
+        [DispId(352)]
         bool ControlsCentering {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(354)]
+        [DispId(353)]
         bool ControlsGrouping {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2632,13 +2128,13 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(355)]
+        [DispId(354)]
         string IdleText {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(356)]
+        [DispId(355)]
         ToolTipContext ToolTipContext {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
@@ -2647,12 +2143,12 @@ namespace XtremeCommandBars {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void SetAllCaps([In()] bool AllCaps);
         
-        [DispId(357)]
+        [DispId(356)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         StatusBarPane AddPane([In()] int Id);
         
-        [DispId(358)]
+        [DispId(357)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         StatusBarPane FindPane([In()] int Id);
@@ -2664,19 +2160,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IStatusBarPane {
         
-        [DispId(359)]
+        [DispId(358)]
         uint BackgroundColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(360)]
+        [DispId(359)]
         int Handle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(361)]
+        [DispId(360)]
         int IconIndex {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -2687,25 +2183,25 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(304)]
+        [DispId(303)]
         string Text {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(362)]
+        [DispId(361)]
         uint TextColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(363)]
+        [DispId(362)]
         uint TextGrayColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(364)]
+        [DispId(363)]
         string ToolTip {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2723,7 +2219,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(365)]
+        [DispId(364)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RedrawPane();
     }
@@ -2776,7 +2272,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(366)]
+        [DispId(365)]
         object Tag {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set;
@@ -2822,20 +2318,20 @@ namespace XtremeCommandBars {
             "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
         
-        [DispId(317)]
+        [DispId(316)]
         int Count {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(367)]
+        [DispId(366)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RemoveIcon([In()] int Command);
         
-        [DispId(368)]
+        [DispId(367)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddIcon([In()] int Handle, [In()] int Command, [In()] XTPImageState imageState);
         
-        [DispId(369)]
+        [DispId(368)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddBitmap([In()] int Handle, [In(), MarshalAs(UnmanagedType.Struct)] object Commands, [In()] XTPImageState imageState, [In()] bool Alpha);
         
@@ -2867,11 +2363,11 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(370)]
+        [DispId(369)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int PopupContextMenu([In()] CommandBar ContextMenu, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
         
-        [DispId(371)]
+        [DispId(370)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int PopupMiniToolBar([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
     }
@@ -2882,11 +2378,11 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IPropExchange {
         
-        [DispId(372)]
+        [DispId(371)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         bool CreateAsBinaryFile([In()] bool Loading, [In(), MarshalAs(UnmanagedType.BStr)] string FileName);
         
-        [DispId(373)]
+        [DispId(372)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ExchangeString([In(), MarshalAs(UnmanagedType.BStr)] string PropName, [In(), MarshalAs(UnmanagedType.BStr)] ref string Value);
     }
@@ -2897,19 +2393,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IKeyBindings {
         
-        [DispId(374)]
+        [DispId(373)]
         bool AllowDoubleKeyShortcuts {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(375)]
+        [DispId(374)]
         bool DisableOnCapture {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(326)]
+        [DispId(325)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Delete([In()] int Id);
         
@@ -2917,7 +2413,7 @@ namespace XtremeCommandBars {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Add([In()] int fVirt, [In()] int Key, [In()] int Cmd);
         
-        [DispId(376)]
+        [DispId(375)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddShortcut([In()] int Cmd, [In(), MarshalAs(UnmanagedType.BStr)] string Shortcut);
     }
@@ -2935,18 +2431,18 @@ namespace XtremeCommandBars {
             "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
         
-        [DispId(317)]
+        [DispId(316)]
         int Count {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(377)]
+        [DispId(376)]
         int MaxSize {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(378)]
+        [DispId(377)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Remove([In()] int Index);
         
@@ -2962,7 +2458,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IRecentFileListItem {
         
-        [DispId(379)]
+        [DispId(378)]
         string PathName {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2981,7 +2477,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IMessageBar {
         
-        [DispId(380)]
+        [DispId(379)]
         string Message {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
@@ -2993,15 +2489,15 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(381)]
+        [DispId(380)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddCloseButton([In(), MarshalAs(UnmanagedType.BStr)] string ToolTip);
         
-        [DispId(382)]
+        [DispId(381)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddButton([In()] int Id, [In(), MarshalAs(UnmanagedType.BStr)] string Caption, [In(), MarshalAs(UnmanagedType.BStr)] string ToolTip);
         
-        [DispId(383)]
+        [DispId(382)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RemoveButtons();
     }
@@ -3012,19 +2508,19 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IPaintManager {
         
-        [DispId(384)]
+        [DispId(383)]
         bool FlatToolBar {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(385)]
+        [DispId(384)]
         bool ShowShadow {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(386)]
+        [DispId(385)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RefreshMetrics();
     }
@@ -3035,7 +2531,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ITabControlItem {
         
-        [DispId(360)]
+        [DispId(359)]
         int Handle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
@@ -3047,48 +2543,48 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ITabPaintManager {
         
-        [DispId(387)]
+        [DispId(386)]
         bool BoldSelected {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(388)]
+        [DispId(387)]
         bool HotTracking {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(389)]
+        [DispId(388)]
         bool ShowIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(316)]
+        [DispId(315)]
         XtremeSuiteControls.XTPTabColorStyle Color {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(390)]
+        [DispId(389)]
         XtremeSuiteControls.XTPTabClientFrame ClientFrame {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(391)]
+        [DispId(390)]
         XtremeSuiteControls.TabManagerMargin ClientMargin {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(392)]
+        [DispId(391)]
         int SelectTabOnDragOver {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(393)]
+        [DispId(392)]
         XtremeSuiteControls.XTPTabToolTipBehaviour ToolTipBehaviour {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3102,25 +2598,25 @@ namespace XtremeCommandBars {
     
     public partial interface ITabWorkspace {
         
-        [DispId(394)]
+        [DispId(393)]
         bool AllowReorder {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(395)]
+        [DispId(394)]
         bool AutoTheme {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(396)]
+        [DispId(395)]
         bool AutoUpdateTabCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(397)]
+        [DispId(396)]
         bool EnableMarkup {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3132,12 +2628,12 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(398)]
+        [DispId(397)]
         TabPaintManager PaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(399)]
+        [DispId(398)]
         bool ThemedBackColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3146,25 +2642,25 @@ namespace XtremeCommandBars {
     
     public partial class TabWorkspaceClass {
         
-        [DispId(394)]
+        [DispId(393)]
         public virtual extern bool AllowReorder {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(395)]
+        [DispId(394)]
         public virtual extern bool AutoTheme {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(396)]
+        [DispId(395)]
         public virtual extern bool AutoUpdateTabCaption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(397)]
+        [DispId(396)]
         public virtual extern bool EnableMarkup {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3176,12 +2672,12 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(398)]
+        [DispId(397)]
         public virtual extern TabPaintManager PaintManager {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(399)]
+        [DispId(398)]
         public virtual extern bool ThemedBackColor {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3190,55 +2686,55 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarsOptions {
         
-        [DispId(400)]
+        [DispId(399)]
         bool AltDragCustomization {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(401)]
+        [DispId(400)]
         bool IconsWithShadow {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(402)]
+        [DispId(401)]
         bool ShowContextMenuAccelerators {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(403)]
+        [DispId(402)]
         bool ShowKeyboardTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(404)]
+        [DispId(403)]
         bool ToolBarAccelTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(405)]
+        [DispId(404)]
         bool ToolBarScreenTips {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(406)]
+        [DispId(405)]
         bool UseDisabledIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(407)]
+        [DispId(406)]
         bool UseFadedIcons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(408)]
+        [DispId(407)]
         int UpdatePeriod {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3247,25 +2743,25 @@ namespace XtremeCommandBars {
     
     public partial interface ICustomizeOptions {
         
-        [DispId(409)]
+        [DispId(408)]
         bool AllowNewToolbars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(410)]
+        [DispId(409)]
         bool ShowMenusPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(411)]
+        [DispId(410)]
         bool ShowOptionsPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(412)]
+        [DispId(411)]
         bool ShowRibbonQuickAccessPage {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
@@ -3274,17 +2770,17 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarsGlobalSettings {
         
-        [DispId(413)]
+        [DispId(412)]
         string License {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(414)]
+        [DispId(413)]
         ImageManagerIcons Icons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(415)]
+        [DispId(414)]
         ResourceImages ResourceImages {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
@@ -3300,17 +2796,17 @@ namespace XtremeCommandBars {
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern PropExchange CreatePropExchange();
         
-        [DispId(413)]
+        [DispId(412)]
         public virtual extern string License {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
         }
         
-        [DispId(414)]
+        [DispId(413)]
         public virtual extern ImageManagerIcons Icons {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
         
-        [DispId(415)]
+        [DispId(414)]
         public virtual extern ResourceImages ResourceImages {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
@@ -3322,7 +2818,7 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ResourceImages {
         
-        [DispId(416)]
+        [DispId(415)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         bool LoadFromFile([In(), MarshalAs(UnmanagedType.BStr)] string DllFileName, [In(), MarshalAs(UnmanagedType.BStr)] string IniFileName);
     }
@@ -3357,33 +2853,15 @@ namespace XtremeCommandBars {
         
         // Fields
         
-        xtpThemeOffice2000 = 0,
+        xtpThemeOffice2007 = 0,
         
-        xtpThemeOfficeXP = 1,
+        xtpThemeRibbon = 1,
         
-        xtpThemeOffice2003 = 2,
+        xtpThemeVisualStudio2010 = 2,
         
-        xtpThemeNativeWinXP = 3,
+        xtpThemeOffice2013 = 3,
         
-        xtpThemeWhidbey = 4,
-        
-        xtpThemeOffice2007 = 5,
-        
-        xtpThemeRibbon = 6,
-        
-        xtpThemeVisualStudio2008 = 7,
-        
-        xtpThemeVisualStudio6 = 8,
-        
-        xtpThemeVisualStudio2010 = 9,
-        
-        xtpThemeOffice2010 = 10,
-        
-        xtpThemeOffice2013 = 11,
-        
-        xtpThemeVisualStudio2012 = 12,
-        
-        xtpThemeResource = 13,
+        xtpThemeResource = 4,
         
         Office2007 = xtpThemeOffice2007,
         
@@ -3419,14 +2897,6 @@ namespace XtremeCommandBars {
     public enum XTPWorkspaceCommand {
         
         // Fields
-        
-        xtpWorkspaceNewHorizontalGroup = 0,
-        
-        xtpWorkspaceNewVerticalGroup = 1,
-        
-        xtpWorkspaceMoveNext = 2,
-        
-        xtpWorkspaceMovePrevious = 3,
     }
     
     [Guid("C0DE1910-0FAD-257B-66EF-F7CB41DAFE33")]
@@ -3451,13 +2921,7 @@ namespace XtremeCommandBars {
         
         // Fields
         
-        xtpThemeRibbonOffice2007 = 0,
-        
-        xtpThemeRibbonOffice2010 = 1,
-        
-        xtpThemeRibbonOffice2013 = 2,
-        
-        xtpThemeResource = 3,
+        xtpThemeResource = 0,
     }
     
     [Guid("C0DE1910-2F91-D1FA-B314-8F2115F31EA6")]

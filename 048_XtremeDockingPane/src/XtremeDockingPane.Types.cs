@@ -747,12 +747,6 @@ namespace XtremeDockingPane {
         // Fields
         
         PaneActionActivated = 0,
-        
-        PaneActionDeactivated = 1,
-        
-        PaneActionClosing = 2,
-        
-        PaneActionClosed = 3,
     }
     
     [Guid("C0DE1910-49AF-121C-8B87-2AD6EB717247")]
@@ -775,8 +769,6 @@ namespace XtremeDockingPane {
     public enum DockingPaneKeyboardNavigate {
         
         // Fields
-        
-        Disabled = 0,
         
         Local = 1,
     }
