@@ -2018,5 +2018,23 @@ namespace ObteTo.Gdm.Base
             }
         }
         #endregion
+
+        #region Serialization and date extension forms
+
+        // Extension forms of the BaseGlobals and CoreGlobals helpers, for the data and API
+        // classes that serialize themselves (this.ConvertToXml()) and store dates local.
+        public static string ConvertToXml<T>(this T value) => BaseGlobals.ConvertToXml(value);
+
+        public static string ConvertToJson<T>(this T value) => BaseGlobals.ConvertToJson(value);
+
+        public static T ConvertFromXml<T>(this string xml) => BaseGlobals.ConvertFromXml<T>(xml);
+
+        public static T ConvertFromJson<T>(this string json) => BaseGlobals.ConvertFromJson<T>(json);
+
+        public static DateTime GetLocalDateTime(this DateTime value) => CoreGlobals.GetLocalDateTime(value);
+
+        public static DateTime GetSerializableDateTime(this DateTime value) => CoreGlobals.GetSerializableDateTime(value);
+
+        #endregion
     }
 }
