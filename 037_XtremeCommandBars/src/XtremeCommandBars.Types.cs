@@ -1671,18 +1671,6 @@ namespace XtremeCommandBars {
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ICommandBarGalleryItem {
-        
-        [DispId(281)]
-        string Caption {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set;
-        }
-        
-        [DispId(282)]
-        int Id {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
-        }
     }
     
     [Guid("C0DE1910-4316-D849-9980-E4AE56C72A03")]
@@ -1763,19 +1751,14 @@ namespace XtremeCommandBars {
         }
         
         [DispId(324)]
-        int hWnd {
-            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
-        }
-        
-        [DispId(325)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Delete();
         
-        [DispId(326)]
+        [DispId(325)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void EnableDocking([In()] XTPToolBarFlags dwFlags);
         
-        [DispId(327)]
+        [DispId(326)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ModifyStyle([In()] XTPCommandBarStyle Remove, [In()] XTPCommandBarStyle Add);
         
@@ -1784,11 +1767,11 @@ namespace XtremeCommandBars {
         [return: MarshalAs(UnmanagedType.Interface)]
         CommandBarControl FindControl([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Type, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Id, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Visible, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Recursive);
         
-        [DispId(328)]
+        [DispId(327)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int ShowPopup([In(), Optional(), MarshalAs(UnmanagedType.Struct)] object Flags, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object x, [In(), Optional(), MarshalAs(UnmanagedType.Struct)] object y);
         
-        [DispId(329)]
+        [DispId(328)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void SetIconSize([In()] int cx, [In()] int cy);
         
@@ -1838,16 +1821,16 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(324)]
+        [DispId(329)]
         int hWnd {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
         
-        [DispId(326)]
+        [DispId(325)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void EnableDocking([In()] XTPToolBarFlags dwFlags);
         
-        [DispId(327)]
+        [DispId(326)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ModifyStyle([In()] XTPCommandBarStyle Remove, [In()] XTPCommandBarStyle Add);
     }
@@ -1932,7 +1915,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(324)]
+        [DispId(329)]
         int hWnd {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
@@ -1960,7 +1943,7 @@ namespace XtremeCommandBars {
         [return: MarshalAs(UnmanagedType.Interface)]
         CommandBarPopup AddSystemButton();
         
-        [DispId(326)]
+        [DispId(325)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void EnableDocking([In()] XTPToolBarFlags dwFlags);
         
@@ -2405,7 +2388,7 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
         
-        [DispId(325)]
+        [DispId(324)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void Delete([In()] int Id);
         
