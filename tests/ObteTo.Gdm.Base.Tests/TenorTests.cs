@@ -24,5 +24,14 @@ namespace ObteTo.Gdm.Base.Tests
         {
             Assert.Equal(TenorCategory.Days | TenorCategory.Months | TenorCategory.Years, BaseGlobals.GetTenorCategories(new[] { "DA", "M1", "M2", "Y1" }));
         }
+    
+        [Fact]
+        public void ChronologicalOrderFollowsTheTenorDates()
+        {
+            var tenors = new[] { "M3", "M1", "M2" };
+            var dates = new[] { new System.DateTime(2026, 3, 1), new System.DateTime(2026, 1, 1), new System.DateTime(2026, 2, 1) };
+            Assert.Equal(new[] { "M1", "M2", "M3" }, BaseGlobals.SortTenors(tenors, dates, TenorSortOrder.Chronological));
+            Assert.Equal(new[] { "M3", "M2", "M1" }, BaseGlobals.SortTenors(tenors, dates, TenorSortOrder.ReverseChronological));
+        }
     }
 }

@@ -316,9 +316,15 @@ namespace ObteTo.Gdm.Base
                     tenors = BlendTenors(tenors);
                     break;
                 case TenorSortOrder.Maturity:
+                case TenorSortOrder.Chronological:
                     // The Maturity order needs indexes. Passing null here throws
-                    // ArgumentNullException from the private overload.
+                    // ArgumentNullException from the private overload. Chronological is the
+                    // same date order, for callers that pass the tenors' dates.
                     tenors = SortTenors(tenors, indexes, false);
+                    break;
+                case TenorSortOrder.ReverseChronological:
+                    // The date order, latest date first.
+                    tenors = SortTenors(tenors, indexes, false).Reverse();
                     break;
                 case TenorSortOrder.Clusters:
                     tenors = GroupTenors(tenors);
