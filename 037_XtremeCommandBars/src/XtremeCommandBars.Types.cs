@@ -1,7 +1,10 @@
 // Declarations of the command bars type library that the project's files use and that the other
-// files of this folder do not hold: coclass interfaces, dispatch interfaces and enums. Members are
-// reached by DispId through IDispatch; ids below 200 are the ones the wrappers and the other files
-// give, ids from 201 on are numbered here.
+// files of this folder do not hold: coclass interfaces, dispatch interfaces, enums and the command
+// ids of XTPControlId. Types that another interop part declares are taken from there, not declared
+// again: IToolTipContext, XTPToolTipIcon and XTPToolTipStyle from QuaroNix, XTPTabColorStyle,
+// XTPTabClientFrame, XTPTabToolTipBehaviour and TabManagerMargin from XtremeSuiteControls.
+// Members are reached by DispId through IDispatch; ids below 200 are the ones the wrappers and the
+// other files give, ids from 201 on are numbered here.
 #pragma warning disable 1591
 
 

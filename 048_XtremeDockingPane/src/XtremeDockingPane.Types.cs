@@ -1,7 +1,9 @@
 // Declarations of the docking pane type library that the project's files use and that
 // Interop.XtremeDockingPane.cs does not hold: coclass interfaces, dispatch interfaces and enums.
-// Types shared with the command bars library (XTPImageState, XTPColorManagerColor, PropExchange ...)
-// are taken from XtremeCommandBars. Ids from 201 on are numbered here.
+// Types that another interop part declares are taken from there, not declared again: XTPImageState,
+// XTPColorManagerColor, XTPCurrentSystemTheme, PropExchange and ImageManagerIcon from
+// XtremeCommandBars, XTPTabColorStyle from XtremeSuiteControls, XTPToolTipIcon from QuaroNix.
+// Members are reached by DispId through IDispatch; ids from 201 on are numbered here.
 #pragma warning disable 1591
 
 
