@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.Xml.Schema;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base.API;
 namespace ObteTo.Gdm.Workflow.JbpmXml
 {
 	/// <summary>
