@@ -3,7 +3,9 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using ObteTo.Gdm.Core;
 
 namespace ObteTo.Gdm
@@ -82,6 +84,36 @@ namespace ObteTo.Gdm
             return CreateFolder(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ObteTo", AppInfo.Acronym));
         }
 
+        /// <summary>The folder error reports are written to.</summary>
+        public static string GetAppErrLogs()
+        {
+            return CreateFolder(Path.Combine(GetAppLogs(), "Errors"));
+        }
+
+        /// <summary>The acronyms of the product versions with settings for this user (keys under Software\ObteTo).</summary>
+        public static string[] GetAcronyms()
+        {
+            try
+            {
+                using (var key = Registry.CurrentUser.OpenSubKey(@"Software\ObteTo"))
+                    return key?.GetSubKeyNames() ?? new string[0];
+            }
+            catch
+            {
+                return new string[0];
+            }
+        }
+
+        /// <summary>True on the first start after a ClickOnce install or update.</summary>
+        public static bool IsClickOnceFirstRun
+        {
+            get
+            {
+                try { return IsClickOnce && System.Deployment.Application.ApplicationDeployment.CurrentDeployment.IsFirstRun; }
+                catch { return false; }
+            }
+        }
+
         /// <summary>The folder the log files are written to.</summary>
         public static string GetAppLogs()
         {
@@ -93,6 +125,18 @@ namespace ObteTo.Gdm
         #region Machine and session
 
         public static string WindowsVersionText => Environment.OSVersion.VersionString;
+
+        /// <summary>The owner Windows is registered to.</summary>
+        public static string RegOwner => GetWindowsRegistration("RegisteredOwner");
+
+        /// <summary>The organisation Windows is registered to.</summary>
+        public static string RegCompany => GetWindowsRegistration("RegisteredOrganization");
+
+        /// <summary>The Windows sound folder.</summary>
+        public static string GetWindowsMedia()
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "Media");
+        }
 
         /// <summary>True in a remote desktop (terminal server) session.</summary>
         public static bool IsTerminal
@@ -129,6 +173,118 @@ namespace ObteTo.Gdm
         public static bool IsShiftPressed => (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
         public static bool IsCtrlPressed => (Control.ModifierKeys & Keys.Control) == Keys.Control;
 
+        /// <summary>True while the Esc key is held down (lets long loops stop on request).</summary>
+        public static bool IsEscPressed
+        {
+            get
+            {
+                try { return (GetAsyncKeyState((int)Keys.Escape) & 0x8000) != 0; }
+                catch { return false; }
+            }
+        }
+
+        /// <summary>Filters the keys typed into edit boxes (see Ixbetia.WinACL.EditFilter).</summary>
+        public static Ixbetia.WinACL.EditFilter EditFilter => Ixbetia.WinACL.EditFilter.Default;
+
+        /// <summary>Runs an edit command (undo, redo, cut, copy, paste, select all) on the focused edit control.</summary>
+        public static void ProcessEditCmd(int cmdId)
+        {
+            var control = GetFocusedControl();
+            if (control != null) ProcessEditCmd(control.Handle, cmdId);
+        }
+
+        /// <summary>Runs an edit command on the edit control with this window handle.</summary>
+        public static void ProcessEditCmd(IntPtr handle, int cmdId)
+        {
+            if (Control.FromHandle(handle) is TextBoxBase box)
+            {
+                switch (cmdId)
+                {
+                    case CmdIds.Undo: if (box.CanUndo) box.Undo(); break;
+                    case CmdIds.Redo: if (box is RichTextBox rich && rich.CanRedo) rich.Redo(); break;
+                    case CmdIds.Cut: box.Cut(); break;
+                    case CmdIds.Copy: box.Copy(); break;
+                    case CmdIds.Paste: box.Paste(); break;
+                    case CmdIds.SelectAll: box.SelectAll(); break;
+                }
+                return;
+            }
+            // A native edit window takes the matching window messages.
+            const int WM_CUT = 0x300, WM_COPY = 0x301, WM_PASTE = 0x302, WM_UNDO = 0x304, EM_SETSEL = 0xB1;
+            try
+            {
+                switch (cmdId)
+                {
+                    case CmdIds.Undo: SendMessage(handle, WM_UNDO, IntPtr.Zero, IntPtr.Zero); break;
+                    case CmdIds.Cut: SendMessage(handle, WM_CUT, IntPtr.Zero, IntPtr.Zero); break;
+                    case CmdIds.Copy: SendMessage(handle, WM_COPY, IntPtr.Zero, IntPtr.Zero); break;
+                    case CmdIds.Paste: SendMessage(handle, WM_PASTE, IntPtr.Zero, IntPtr.Zero); break;
+                    case CmdIds.SelectAll: SendMessage(handle, EM_SETSEL, IntPtr.Zero, (IntPtr)(-1)); break;
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Add(ex, "GdmGlobals.ProcessEditCmd");
+            }
+        }
+
+        /// <summary>Sends a key press (down and up) to the window.</summary>
+        public static void SendKeys(IntPtr handle, Keys key)
+        {
+            const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101;
+            try
+            {
+                SendMessage(handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
+                SendMessage(handle, WM_KEYUP, (IntPtr)(int)key, IntPtr.Zero);
+            }
+            catch (Exception ex)
+            {
+                Logger.Add(ex, "GdmGlobals.SendKeys");
+            }
+        }
+
+        /// <summary>Takes the focus away from the control (a form keeps no active control), so pending edits end.</summary>
+        public static void KillFocus(Control control)
+        {
+            if (control == null || !control.ContainsFocus) return;
+            if (control is ContainerControl container) container.ActiveControl = null;
+            else control.Parent?.Focus();
+        }
+
+        /// <summary>Plays a sound file; a missing file or no sound device plays nothing.</summary>
+        public static void PlaySound(string filename)
+        {
+            if (string.IsNullOrWhiteSpace(filename)) return;
+            try
+            {
+                var path = File.Exists(filename) ? filename : Path.Combine(GetWindowsMedia(), filename);
+                if (!File.Exists(path)) return;
+                using (var player = new System.Media.SoundPlayer(path)) player.Play();
+            }
+            catch (Exception ex)
+            {
+                Logger.Add(ex, "GdmGlobals.PlaySound");
+            }
+        }
+
+        /// <summary>Asks for a line of text; value is the text shown first and, on OK, the text typed.</summary>
+        public static DialogResult InputBox(string prompt, string title, ref string value)
+        {
+            using (var form = new Form { Text = title, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false, ClientSize = new Size(360, 110) })
+            using (var label = new Label { Text = prompt, Left = 10, Top = 10, Width = 340, Height = 20 })
+            using (var text = new TextBox { Text = value ?? string.Empty, Left = 10, Top = 35, Width = 340 })
+            using (var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 190, Top = 72, Width = 75 })
+            using (var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 275, Top = 72, Width = 75 })
+            {
+                form.Controls.AddRange(new Control[] { label, text, ok, cancel });
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
+                var result = form.ShowDialog(Form.ActiveForm);
+                if (result == DialogResult.OK) value = text.Text;
+                return result;
+            }
+        }
+
         /// <summary>The buttons of an ActiveX mouse event (1 left, 2 right, 4 middle).</summary>
         public static MouseButtons GetMouseButtons(int button)
         {
@@ -156,6 +312,99 @@ namespace ObteTo.Gdm
         }
 
         #endregion
+
+        #region Window cookies
+
+        /// <summary>Marks the window with a named value other programs can read (a window property).</summary>
+        public static void AddAppCookie(IntPtr handle, string name, string value)
+        {
+            try
+            {
+                RemoveAppCookie(handle, name);
+                SetProp(handle, name, (IntPtr)GlobalAddAtom(value ?? string.Empty));
+            }
+            catch (Exception ex)
+            {
+                Logger.Add(ex, "GdmGlobals.AddAppCookie");
+            }
+        }
+
+        /// <summary>The named value of a window (at most maxLength characters); null when it has none.</summary>
+        public static string GetAppCookie(IntPtr handle, string name, int maxLength)
+        {
+            try
+            {
+                var atom = GetProp(handle, name);
+                if (atom == IntPtr.Zero) return null;
+                var buffer = new System.Text.StringBuilder(Math.Max(1, maxLength));
+                var length = GlobalGetAtomName((ushort)atom.ToInt32(), buffer, buffer.Capacity);
+                return length > 0 ? buffer.ToString(0, length) : null;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>Removes the named value from the window.</summary>
+        public static void RemoveAppCookie(IntPtr handle, string name)
+        {
+            try
+            {
+                var atom = RemoveProp(handle, name);
+                if (atom != IntPtr.Zero) GlobalDeleteAtom((ushort)atom.ToInt32());
+            }
+            catch (Exception ex)
+            {
+                Logger.Add(ex, "GdmGlobals.RemoveAppCookie");
+            }
+        }
+
+        #endregion
+
+        private static Control GetFocusedControl()
+        {
+            Control control = Form.ActiveForm;
+            while (control is ContainerControl container && container.ActiveControl != null) control = container.ActiveControl;
+            return control;
+        }
+
+        private static string GetWindowsRegistration(string name)
+        {
+            try
+            {
+                using (var key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion"))
+                    return Convert.ToString(key?.GetValue(name)) ?? string.Empty;
+            }
+            catch
+            {
+                return string.Empty;
+            }
+        }
+
+        [DllImport("user32.dll")]
+        private static extern short GetAsyncKeyState(int key);
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr handle, int msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        private static extern bool SetProp(IntPtr handle, string name, IntPtr data);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        private static extern IntPtr GetProp(IntPtr handle, string name);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        private static extern IntPtr RemoveProp(IntPtr handle, string name);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+        private static extern ushort GlobalAddAtom(string name);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+        private static extern int GlobalGetAtomName(ushort atom, System.Text.StringBuilder buffer, int size);
+
+        [DllImport("kernel32.dll")]
+        private static extern ushort GlobalDeleteAtom(ushort atom);
 
         private static string ProcessName
         {
