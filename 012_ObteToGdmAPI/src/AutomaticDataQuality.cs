@@ -146,7 +146,7 @@ namespace ObteTo.Gdm.API
             get { return _ApprovalRules != null && _ApprovalRules.Count > 0 ? _ApprovalRules.ToText(",") : null; }
             // A null or empty value gives an empty collection. Otherwise the text is split on
             // commas using the option shown.
-            set { _ApprovalRules = !string.IsNullOrEmpty(value) ? new StringCollection(value, ",", SplitOptions.NoTrimAndDistinct) : new StringCollection(); }
+            set { _ApprovalRules = !string.IsNullOrEmpty(value) ? new StringCollection(value, ",", SplitOptions.RemoveEmptyEntries) : new StringCollection(); }
         }
 
         /// <summary>Gets or sets a <see cref="StringCollection"/> of one or more users from whom exactly one approval is required to authorize the result for the Quality Check.</summary>

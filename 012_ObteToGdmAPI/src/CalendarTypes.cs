@@ -125,7 +125,7 @@ namespace ObteTo.Gdm.API
 
         public CalendarType Find(int id)
         {
-            return Find(id, FindByMethod.IdNumber);
+            return Find(id, FindByMethod.Id);
         }
 
         public CalendarType Find(string code)
@@ -141,7 +141,7 @@ namespace ObteTo.Gdm.API
         {
             switch (findBy)
             {
-                case FindByMethod.IdNumber:
+                case FindByMethod.Id:
                     // The id lookup does not apply excludeId. Input that Convert.ToInt32 cannot
                     // convert throws here instead of returning null.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
@@ -167,7 +167,7 @@ namespace ObteTo.Gdm.API
                 default:
                     // Any other mode guesses from the value: numeric input is looked up as an id,
                     // everything else as a code.
-                    return Find(expression, (Information.IsNumeric(expression) ? FindByMethod.IdNumber : FindByMethod.Code), excludeId, ignoreCase);
+                    return Find(expression, (Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code), excludeId, ignoreCase);
             }
         }
 

@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.API
     [Serializable]
     [XmlType(Namespace = "java:com.lorvidex.types.type")]
 
-    public class CategoryInfo : IEntity<CategoryInfo>, IPermission, _CategoryInfo
+    public class CategoryInfo : IEntity<CategoryInfo>, IPermission, IId, _CategoryInfo
     {
         //========================================================================//
         // P R I V A T E   F I E L D S                                            //
@@ -35,8 +35,7 @@ namespace ObteTo.Gdm.API
         /// A new instance starts with every permission flag set; only code with internal or derived
         /// access can narrow it through the Permission setter.
         /// </summary>
-        private Permission _Permission = Permission.Execute | Permission.Read | Permission.Write | 
-                                         Permission.Delete | Permission.Browse | Permission.Design;
+        private Permission _Permission = Permission.FullControl;
 
         /// <summary>
         /// Serializes the contents of an object into its equivalent XML representation.

@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.API
 
         public CategoryInfo Find(int id)
         {
-            return Find(id, FindByMethod.IdNumber);
+            return Find(id, FindByMethod.Id);
         }
 
         public CategoryInfo Find(string code)
@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.API
         {
             switch (findBy)
             {
-                case FindByMethod.IdNumber:
+                case FindByMethod.Id:
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
                 case FindByMethod.Code:
@@ -150,7 +150,7 @@ namespace ObteTo.Gdm.API
                     return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
                 default:
-                    return Find(expression, (Information.IsNumeric(expression) ? FindByMethod.IdNumber : FindByMethod.Code), excludeId, ignoreCase);
+                    return Find(expression, (Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code), excludeId, ignoreCase);
             }
         }
 

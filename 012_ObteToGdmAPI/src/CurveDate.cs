@@ -302,9 +302,9 @@ namespace ObteTo.Gdm.API
 		/// </summary>
 		public override OriginKind Origin
 		{
-			// This value is fixed: every CurveDate reports OriginKind.CurveEntry, whatever its
+			// This value is fixed: every CurveDate reports OriginKind.CurveDate, whatever its
 			// data.
-			get { return OriginKind.CurveEntry; }
+			get { return OriginKind.CurveDate; }
 		}
 
 		/// <summary>

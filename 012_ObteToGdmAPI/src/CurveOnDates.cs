@@ -26,7 +26,7 @@ namespace ObteTo.Gdm.API
 
 		CurveOnDates _CurveOnDates.GetRange(int index, int count) => new CurveOnDates(base.GetRange(index, count));
 
-		Base.StringCollection _CurveOnDates.GetUris() => new Base.StringCollection(this.GetUris());
+		Base.StringCollection _CurveOnDates.GetUris() => new Base.StringCollection(Base.BaseExtensions.GetUris(this));
 
 		protected override int Compare(CurveOnDate x, CurveOnDate y)
 		{
@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.API
 			return string.Compare(x.CurveUri, y.CurveUri, StringComparison.OrdinalIgnoreCase);
 		}
 
-		public CurveOnDate Find(string uri) => Find(uri, Base.FindByMethod.ByProperty);
+		public CurveOnDate Find(string uri) => Find(uri, Base.FindByMethod.Uri);
 
 		/// <summary>
 		/// Only the URI is matched: findBy and excludeId are ignored, the expression is turned into

@@ -218,7 +218,7 @@ namespace ObteTo.Gdm.API
                     // curve it is checking. The default Int32.MinValue excludes nothing in
                     // practice.
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-                case Base.FindByMethod.DataTypeId:
+                case Base.FindByMethod.Type:
                     // The DataTypeId search returns only the first curve of that type, even when
                     // several curves share it.
                     return this.FirstOrDefault(p => p.DataTypeId == Convert.ToInt32(expression) && p.Id != excludeId);

@@ -17,7 +17,7 @@ namespace ObteTo.Gdm.API
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.datacontent")]
     [DataContract]
-    public class DataContact : IEntity<DataContact>, _DataContact
+    public class DataContact : IEntity<DataContact>, IId, _DataContact
     {
         #region Private Property Declarations
 

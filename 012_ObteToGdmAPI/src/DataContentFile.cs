@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.API
         private string           _SupplierName;
         private DateTime         _AsOfDate;
         private PropertyItems    _Properties = new PropertyItems();
-        private Permission       _Permission = Permission.All;
+        private Permission       _Permission = Permission.FullControl;
         private Object           _Tag = null;
 
         #endregion
@@ -457,7 +457,7 @@ namespace ObteTo.Gdm.API
                 case FindByMethod.Uri   : return this.FirstOrDefault(p => string.Compare(p.Uri,  Convert.ToString(expression), ignoreCase) == 0 && (p.Id != excludeId));
                 // Text of the form "Daily Feed (DF01)" is searched by the code inside the
                 // parentheses, here "DF01".
-                case FindByMethod._TEXT : var code = ObteTo.Gdm.Core.Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');
+                case FindByMethod.DisplayName : var code = ObteTo.Gdm.Core.Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');
                                           // When there is nothing between parentheses, the whole
                                           // untrimmed expression is compared with DisplayName.
                                           return string.IsNullOrEmpty(code) ? this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && (p.Id != excludeId)) : Find(code, FindByMethod.Code, excludeId, ignoreCase);

@@ -253,7 +253,7 @@ namespace ObteTo.Gdm.API
         /// Starts as Everyone. It has no DataMember and is XmlIgnore, so neither serialized form
         /// carries it.
         /// </summary>
-        private Permission _Permission = Permission.Everyone;
+        private Permission _Permission = Permission.FullControl;
         [GdmElement(GdmElementFlags.Get), XmlIgnore]
         public Permission Permission
         {

@@ -400,7 +400,7 @@ namespace ObteTo.Gdm.API
         private DatasetPackages _DatasetPackages = new DatasetPackages();
         private object _Tag;
 
-        private Permission _Permission = Permission.All;
+        private Permission _Permission = Permission.FullControl;
 
         #endregion
     }

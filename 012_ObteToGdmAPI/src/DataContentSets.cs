@@ -297,7 +297,7 @@ namespace ObteTo.Gdm.API
         /// <returns>A <see cref="DataContentSet"/> that contains the dataset package that corresponds to the specified expression or null if not found.</returns>
         public DataContentSet FindRoot(object expression, FindByMethod findBy, OriginKind kind, int excludeId = int.MinValue, bool ignoreCase = true)
         {
-            if (kind == OriginKind.Dataset)
+            if (kind == OriginKind.DataContentSet)
             {
                 foreach (DataContentSet cs in this)
                 {

@@ -294,7 +294,7 @@ namespace ObteTo.Gdm.API
     {
       switch (kind)
       {
-        case OriginKind.Dataset:
+        case OriginKind.DataContentSet:
           {
             foreach (DataContent dataContent in this)
             {
@@ -306,7 +306,7 @@ namespace ObteTo.Gdm.API
             break;
           }
 
-        case OriginKind.File:
+        case OriginKind.DataContentFile:
           {
             foreach (DataContent dataContent in this)
             {
@@ -318,7 +318,7 @@ namespace ObteTo.Gdm.API
             break;
           }
 
-        case OriginKind.License:
+        case OriginKind.DataLicense:
           {
             foreach (DataContent dataContent in this)
             {
@@ -330,7 +330,7 @@ namespace ObteTo.Gdm.API
             break;
           }
 
-        case OriginKind.SetPackage:
+        case OriginKind.DatasetPackage:
           {
             foreach (DataContent dataContent in this)
             {

@@ -15,7 +15,7 @@ namespace ObteTo.Gdm.API
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(_DataLoad))]
     [Serializable(), DataContract(), XmlType(Namespace = "java:com.lorvidex.datacontent")]
-    public class DataLoad : IEntity<DataLoad>, IReadOnlyEntity<DataLoad>, ICloneable<DataLoad>, ICopyable<DataLoad>, IReplicable, IProperties, _DataLoad
+    public class DataLoad : IEntity<DataLoad>, IReadOnlyEntity<DataLoad>, ICloneable<DataLoad>, ICopyable<DataLoad>, IReplicable, IProperties, IId, _DataLoad
     {
         #region Persistent Properties
         private int _Id;

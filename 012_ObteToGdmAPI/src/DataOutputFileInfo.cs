@@ -249,7 +249,7 @@ namespace ObteTo.Gdm.API
         /// Initialised to an empty collection so a new instance never starts with null Properties.
         /// </summary>
         private PropertyItems _Properties = new PropertyItems();
-        private Permission _Permission = Permission.Default;
+        private Permission _Permission = Permission.FullControl;
 
         public DataOutputFileInfo()
         { }

@@ -249,7 +249,7 @@ namespace ObteTo.Gdm.API
             foreach (var _pkg in _roots)
             {
                 // Create/Use commodity root.
-                var _root = _commodities.Find(_pkg.Commodity, FindByMethod.ByText);
+                var _root = _commodities.Find(_pkg.Commodity, FindByMethod.Name);
 
                 // Commodity nodes are shared. The first package with a given commodity text
                 // creates the node and gives it its own Id and Code, and later packages with the
@@ -259,19 +259,19 @@ namespace ObteTo.Gdm.API
                 // collection.
                 if (_root == null)
                 {
-                    _root = new NodeItem(_pkg.Id, _pkg.Code, BaseType.Node, _pkg.Commodity);
+                    _root = new NodeItem(_pkg.Id, _pkg.Code, BaseType.Folder, _pkg.Commodity);
                     _commodities.Add(_root);
                 }
                 
                 // Create/Use commodity market.
-                var _market = _root.ChildItems.Find(_pkg.Market, FindByMethod.ByText);
+                var _market = _root.ChildItems.Find(_pkg.Market, FindByMethod.Name);
 
                 // Markets are matched only among the children of their own commodity node. The
                 // same market text under two commodities therefore gives two separate nodes. A
                 // market node takes the Id and Code of the first package that reaches it.
                 if (_market == null)
                 {
-                    _market = new NodeItem(_pkg.Id, _pkg.Code, BaseType.Node, _pkg.Market);
+                    _market = new NodeItem(_pkg.Id, _pkg.Code, BaseType.Folder, _pkg.Market);
                     _root.ChildItems.Add(_market);
                 }
                 
@@ -483,7 +483,7 @@ namespace ObteTo.Gdm.API
         public DataPackage FindRoot(object expression, FindByMethod findBy, OriginKind kind, int excludeId = int.MinValue, bool ignoreCase = true)
         {
             // Do not use external search since kind matter.
-            if (kind == OriginKind.Database)
+            if (kind == OriginKind.DataPackage)
             { 
                 // Only the Database origin is searched. Any other kind returns null without
                 // looking at the packages.

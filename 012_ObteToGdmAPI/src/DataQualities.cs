@@ -94,7 +94,7 @@ namespace ObteTo.Gdm.API
 		/// <returns>DataQuality or null</returns>
 		public DataQuality Find(int id)
 		{
-			return Find(id, FindByMethod.DataQualityId);
+			return Find(id, FindByMethod.Id);
 		}
 
 		/// <summary>
@@ -104,7 +104,7 @@ namespace ObteTo.Gdm.API
 		/// <returns>DataQuality or null</returns>
 		public DataQuality Find(string name)
 		{
-			return Find(name, FindByMethod.DataQualityName);
+			return Find(name, FindByMethod.Name);
 		}
 
 		/// <summary>
@@ -119,21 +119,21 @@ namespace ObteTo.Gdm.API
 		{
 			switch (findBy)
 			{
-				case FindByMethod.DataQualityId:
+				case FindByMethod.Id:
 					// The id lookup ignores excludeId. Convert.ToInt32 turns a null expression
 					// into 0 and throws on text that is not a number.
 					return this.FirstOrDefault((p) => p.Id == Convert.ToInt32(expression));
-				case FindByMethod.DataQualityName:
+				case FindByMethod.Name:
 					// excludeId lets a caller test a name against every item except one. The
 					// default Int32.MinValue skips only an item with that id.
 					return this.FirstOrDefault((p) => (string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0) && p.Id != excludeId);
-				case FindByMethod.DataQualityUri:
+				case FindByMethod.Uri:
 					return this.FirstOrDefault((p) => (string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0) && p.Id != excludeId);
 				default:
 					// Expressions that Information.IsNumeric accepts are looked up as ids;
 					// everything else is looked up as a name. A Uri is never matched by this
 					// fallback.
-					return Find(expression, Information.IsNumeric(expression) ? FindByMethod.DataQualityId : FindByMethod.DataQualityName, excludeId, ignoreCase);
+					return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
 			}
 		}
 		#endregion

@@ -208,7 +208,7 @@ namespace ObteTo.Gdm.API
 			{
 				// Null or empty text leaves an empty collection, not null. A rule name that
 				// contains a comma would come back split in two.
-				_Rules = !String.IsNullOrEmpty(value) ? new StringCollection(value, ",", SplitOptions.StringSplitEntriesIgnoreCaseRemoveDuplicates) : new StringCollection();
+				_Rules = !String.IsNullOrEmpty(value) ? new StringCollection(value, ",", SplitOptions.RemoveEmptyEntries) : new StringCollection();
 			} 
 		}
 

@@ -145,7 +145,7 @@ public class DataQualityInfo : IEntity<DataQualityInfo>, IReadOnlyUri, IUri, IRe
     #endregion IEntity
 
     #region member variables
-    private QualityCheckType _Type = QualityCheckType.None;
+    private QualityCheckType _Type = QualityCheckType.Unspecified;
 
     #endregion member variables
 
@@ -345,7 +345,7 @@ public class DataQualityInfo : IEntity<DataQualityInfo>, IReadOnlyUri, IUri, IRe
     /// <summary>
     /// New instances allow everything until a caller narrows the permission.
     /// </summary>
-    private Permission _Permission = Permission.AllowAll;
+    private Permission _Permission = Permission.FullControl;
 
     /// <inheritdoc/>
     [XmlIgnore]
@@ -379,19 +379,18 @@ public class DataQualityInfo : IEntity<DataQualityInfo>, IReadOnlyUri, IUri, IRe
             String prefix = String.IsNullOrEmpty(Dataset) ? DataPackage : Dataset;
             switch (Type)
                 {
-                case QualityCheckType.PreUpdateCheck: return UriBase.GetUri("preupdatecheck", prefix, Name);
+                case QualityCheckType.PreUpdate: return UriBase.GetUri("preupdatecheck", prefix, Name);
                 // PostUpdateCheck and UpdateCheck share one scheme, so both give the same Uri for
                 // the same prefix and name.
-                case QualityCheckType.PostUpdateCheck:
-                case QualityCheckType.UpdateCheck: return UriBase.GetUri("postupdatecheck", prefix, Name);
+                case QualityCheckType.PostUpdate: return UriBase.GetUri("postupdatecheck", prefix, Name);
                 case QualityCheckType.Derivation: return UriBase.GetUri("derivation", prefix, Name);
                 case QualityCheckType.Integration: return UriBase.GetUri("integration", prefix, Name);
                 case QualityCheckType.Alert: return UriBase.GetUri("alert", prefix, Name);
-                case QualityCheckType.MultiSourceCheck: return UriBase.GetUri("multisourcecheck", prefix, Name);
-                case QualityCheckType.PreUpdatePropertyCheck: return UriBase.GetUri("preupdatepropertycheck", prefix, Name);
-                case QualityCheckType.PostUpdatePropertyCheck: return UriBase.GetUri("postupdatepropertycheck", prefix, Name);
+                case QualityCheckType.MultiSource: return UriBase.GetUri("multisourcecheck", prefix, Name);
+                case QualityCheckType.PreUpdateProperty: return UriBase.GetUri("preupdatepropertycheck", prefix, Name);
+                case QualityCheckType.PostUpdateProperty: return UriBase.GetUri("postupdatepropertycheck", prefix, Name);
                 // ManualCheck takes no dataset or package prefix, only the name.
-                case QualityCheckType.ManualCheck: return UriBase.GetUri("manualcheck", Name);
+                case QualityCheckType.Manual: return UriBase.GetUri("manualcheck", Name);
                 default: return "qualitycheck://" + Name;
                 }
             }
@@ -425,7 +424,7 @@ public class DataQualityInfo : IEntity<DataQualityInfo>, IReadOnlyUri, IUri, IRe
     /// </summary>
     /// <param name="name">The name of DataQualityInfo.</param>
     /// <param name="description">The description of DataQualityInfo.</param>
-    public DataQualityInfo(String name, String description) : this(name, QualityCheckType.None, description) { }
+    public DataQualityInfo(String name, String description) : this(name, QualityCheckType.Unspecified, description) { }
 
     /// <summary>
     /// Initializes a new instance of the <see cref="DataQualityInfo"/> class with a specified name and type, whilst using a null <see cref="Description"/> value.

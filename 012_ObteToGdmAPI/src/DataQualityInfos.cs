@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.API
 		/// <returns>DataQualityInfo or null</returns>
 		public DataQualityInfo Find(int id)
 		{
-			return Find(id, FindByMethod.DataQualityId);
+			return Find(id, FindByMethod.Id);
 		}
 
 		/// <summary>
@@ -102,7 +102,7 @@ namespace ObteTo.Gdm.API
 		/// <returns>DataQualityInfo or null</returns>
 		public DataQualityInfo Find(string name)
 		{
-			return Find(name, FindByMethod.DataQualityName);
+			return Find(name, FindByMethod.Name);
 		}
 
 		/// <summary>
@@ -117,21 +117,21 @@ namespace ObteTo.Gdm.API
 		{
 			switch (findBy)
 			{
-				case FindByMethod.DataQualityId:
+				case FindByMethod.Id:
 					// excludeId has no effect on id lookups. A null expression converts to 0, and
 					// non-numeric text throws instead of returning null.
 					return this.FirstOrDefault((p) => p.Id == Convert.ToInt32(expression));
-				case FindByMethod.DataQualityName:
+				case FindByMethod.Name:
 					// Items whose id equals excludeId are passed over, so a name can be checked
 					// against all other items. Int32.MinValue, the default, skips only an item
 					// with that id.
 					return this.FirstOrDefault((p) => (string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0) && p.Id != excludeId);
-				case FindByMethod.DataQualityUri:
+				case FindByMethod.Uri:
 					return this.FirstOrDefault((p) => (string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0) && p.Id != excludeId);
 				default:
 					// Numeric expressions search by id and all others by name. This path never
 					// searches by Uri.
-					return Find(expression, Information.IsNumeric(expression) ? FindByMethod.DataQualityId : FindByMethod.DataQualityName, excludeId, ignoreCase);
+					return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
 			}
 		}
 		#endregion

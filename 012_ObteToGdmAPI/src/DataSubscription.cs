@@ -13,7 +13,7 @@ namespace ObteTo.Gdm.API
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(_DataSubscription))]
     [Guid("AD6273F5-A05E-49B8-AC6F-7AAF59CD5164")]
-    public class DataSubscription : IEntity<DataSubscription>, IProperties, IPermission, _DataSubscription
+    public class DataSubscription : IEntity<DataSubscription>, IProperties, IPermission, IId, IMetaType, _DataSubscription
     {
         /// <summary>
         /// Only the Id and the property item ids are cleared by ResetIds; OutputFileId keeps its
@@ -41,7 +41,7 @@ namespace ObteTo.Gdm.API
         /// and ResetIds use null checks for that case.
         /// </summary>
         private PropertyItems _Properties = new PropertyItems();
-        private Permission _Permission = Permission.Full;
+        private Permission _Permission = Permission.FullControl;
         private object _Tag;
 
         public virtual string ToXml()

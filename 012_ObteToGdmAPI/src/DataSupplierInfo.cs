@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.API
 		/// Every supplier starts with all access levels granted; narrowing them needs the protected
 		/// internal setter or the IPermission interface.
 		/// </summary>
-		private Permission _Permission = Permission.Owner | Permission.GroupManager | Permission.GroupMember | Permission.OthersInDomain | Permission.OthersInForest | Permission.Anonymous;
+		private Permission _Permission = Permission.FullControl;
 
 		Permission IPermission.Permission
 		{

@@ -306,35 +306,35 @@ namespace ObteTo.Gdm.API
     {
       switch (kind)
       {
-        case OriginKind.ContentOrigin:
+        case OriginKind.DataContent:
           foreach (var ds in this)
           {
             if (ds.FindContent(expression, findBy, excludeId, ignoreCase) != null) return ds;
           }
           break;
 
-        case OriginKind.SetOrigin:
+        case OriginKind.DataContentSet:
           foreach (var ds in this)
           {
             if (ds.FindSet(expression, findBy, excludeId, ignoreCase) != null) return ds;
           }
           break;
 
-        case OriginKind.FileOrigin:
+        case OriginKind.DataContentFile:
           foreach (var ds in this)
           {
             if (ds.FindFile(expression, findBy, excludeId, ignoreCase) != null) return ds;
           }
           break;
 
-        case OriginKind.LicenseOrigin:
+        case OriginKind.DataLicense:
           foreach (var ds in this)
           {
             if (ds.FindLicense(expression, findBy, excludeId, ignoreCase) != null) return ds;
           }
           break;
 
-        case OriginKind.SetPackageOrigin:
+        case OriginKind.DatasetPackage:
           foreach (var ds in this)
           {
             if (ds.FindSetPackage(expression, findBy, excludeId, ignoreCase) != null) return ds;

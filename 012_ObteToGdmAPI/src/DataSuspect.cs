@@ -18,7 +18,7 @@ namespace ObteTo.Gdm.API
     [DataContract]
     [Guid("C79DDCBE-1114-43AD-AB36-0B886425CDC3")]
     [XmlType(Namespace = "java:com.lorvidex.dataquality")]
-    public class DataSuspect : IEntity<DataSuspect>, _DataSuspect
+    public class DataSuspect : IEntity<DataSuspect>, IId, IUri, _DataSuspect
     {
         #region Xml Access
 

@@ -413,7 +413,7 @@ public class DataSuspectCriteria : IEntity<DataSuspectCriteria>, IReplicable, IC
         _Property = null;
         _Uri = null;
         _TestName = null;
-        _Status = (int) SuspectStatus.None;
+        _Status = (int) SuspectStatus.Unspecified;
         _CheckId = 0;
         _MyTeam = false;
         _Uris = null;
@@ -426,7 +426,7 @@ public class DataSuspectCriteria : IEntity<DataSuspectCriteria>, IReplicable, IC
         _Custom = false;
         _ModifiedBy = null;
         _StrictMatch = false;
-        _QualityType = (int) QualityCheckType.None;
+        _QualityType = (int) QualityCheckType.Unspecified;
         // Ranges are cleared last through ResetRange so that both reset paths share one set of
         // date defaults.
         ResetRange();
@@ -453,7 +453,7 @@ public class DataSuspectCriteria : IEntity<DataSuspectCriteria>, IReplicable, IC
     /// <summary>
     /// None is the start value even before Reset runs in the constructor.
     /// </summary>
-    private int _QualityType = (int) QualityCheckType.None;
+    private int _QualityType = (int) QualityCheckType.Unspecified;
 
     #region Constructors/Destructor
     /// <summary>

@@ -139,7 +139,7 @@ namespace ObteTo.Gdm.API
                 case FindByMethod.Name: return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 // The expression is treated as the numeric value of a BaseType; excludeId and
                 // ignoreCase do not apply here.
-                case FindByMethod.BaseType: return this.Find((BaseType)Convert.ToInt32(expression));
+                case FindByMethod.Type: return this.Find((BaseType)Convert.ToInt32(expression));
                 case FindByMethod.Uri: return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 case FindByMethod.DisplayName:
                     {

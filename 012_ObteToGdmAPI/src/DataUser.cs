@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.API
         { }
         /// <summary>
         /// id is the record's own key, used by DataUsers.Find(int); userId is matched only under
-        /// FindByMethod.UserId.
+        /// FindByMethod.Id.
         /// </summary>
         public DataUser(int id, int userId)
         {

@@ -118,13 +118,13 @@ namespace ObteTo.Gdm.API
         }
 
         /// <summary>
-        /// Matches on UserId only for FindByMethod.UserId; every other mode, Code included,
+        /// Matches on UserId only for FindByMethod.Id; every other mode, Code included,
         /// compares Id. excludeId and ignoreCase are ignored. Convert.ToInt32 throws on a
         /// non-numeric expression, and null converts to 0.
         /// </summary>
         public override DataUser Find(object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
         {
-            if (findBy == FindByMethod.UserId)
+            if (findBy == FindByMethod.Id)
                 return this.FirstOrDefault(p => p.UserId == Convert.ToInt32(expression));
             else
                 return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));

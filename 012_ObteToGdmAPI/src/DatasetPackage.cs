@@ -25,7 +25,7 @@ namespace ObteTo.Gdm.API
         private string _Details;
         private int _PackageId;
         private int _ContentSetId;
-        private Permission _Permission = Permission.Full;
+        private Permission _Permission = Permission.FullControl;
         private object _Tag;
 
         public virtual string ToXml()

@@ -153,7 +153,7 @@ namespace ObteTo.Gdm.API {
                     // never leaves stale content beside the new filename.
                     _Content = string.Empty;
                     // The result mirrors whether compression succeeded.
-                    return CoreGlobals.Compress(File.ReadAllBytes(filename), out _Content);
+                    return GdmApiExtensions.Compress(File.ReadAllBytes(filename), out _Content);
                 }
 
                 this.Filename = Path.GetFileName(filename);
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.API {
             {
                 // If decompression fails, the content is written as plain Base64-decoded bytes
                 // instead; a caller passing true cannot tell which path ran.
-                if (isCompressed && CoreGlobals.Decompress(_Content, out byte[] content))
+                if (isCompressed && GdmApiExtensions.Decompress(_Content, out byte[] content))
                 {
                     // FileMode.Create overwrites an existing file; an exception after opening
                     // skips Close, so the handle stays open until finalization.

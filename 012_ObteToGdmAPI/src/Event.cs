@@ -17,7 +17,7 @@ namespace ObteTo.Gdm.API
     [ComDefaultInterface(typeof(_Event))]
     [ClassInterface(ClassInterfaceType.None)]    
     [XmlType(Namespace = "java:com.lorvidex.event")]
-    public class Event : IEntity<Event>, IIdentifier, IProperties, IIdentities, _Event
+    public class Event : IEntity<Event>, IIdentifier, IProperties, IIdentities, IReadOnlyUri, IId, _Event
     {
         private int _Id;
         private int _RefId;

@@ -98,7 +98,7 @@ namespace ObteTo.Gdm.API
 		/// The Events origin uses the Groups sort columns; every other origin uses the Models sort
 		/// columns.
 		/// </summary>
-		public static IEnumerable<SortColumn> GetApplicableSortOrder(OriginKind origin) { return origin == OriginKind.Events ? SearchCriteria.GetSortColumns(SearchKind.Groups) : SearchCriteria.GetSortColumns(SearchKind.Models); }
+		public static IEnumerable<SortColumn> GetApplicableSortOrder(OriginKind origin) { return origin == OriginKind.Event ? SearchCriteria.GetSortColumns(SearchKind.Groups) : SearchCriteria.GetSortColumns(SearchKind.Models); }
 
 		public static IEnumerable<SortColumn> GetDefaultSortOrder(OriginKind origin) { return GetApplicableSortOrder(origin).Where(p => p.Enabled); }
 		#endregion

@@ -120,7 +120,7 @@ namespace ObteTo.Gdm.API
         {
             // Values outside 0..7 fall back to Dynamic, so the update-strategy bits above the
             // field are never overwritten.
-            if ((int)type < 0 || (int)type > 7) type = StructurePartitionType.Dynamic;
+            if ((int)type < 0 || (int)type > 7) type = StructurePartitionType.None;
             // Only bits 0..2 are replaced. Bits 4..6, which hold the update strategy, and all
             // other option bits are kept.
             return (StructureOption)(((int)options & ~7) | (int)type);
@@ -144,7 +144,7 @@ namespace ObteTo.Gdm.API
         {
             // A strategy wider than 3 bits would run into bit 7 after the shift, so values outside
             // 0..7 become None.
-            if ((int)strategy < 0 || (int)strategy > 7) strategy = StructureUpdateStrategy.None;
+            if ((int)strategy < 0 || (int)strategy > 7) strategy = StructureUpdateStrategy.AllowDuplicates;
             // Clears bits 4..6 and places the strategy there with a shift of 4. Example: strategy
             // 2 with options 0x05 gives 0x25.
             return (StructureOption)(((int)options & ~112) | ((int)strategy << 4));
@@ -168,7 +168,7 @@ namespace ObteTo.Gdm.API
         {
             // Values outside 0..15 fall back to Default, so the option bits above bit 3 are never
             // touched.
-            if ((int)type < 0 || (int)type > 15) type = StructureColumnType.Default;
+            if ((int)type < 0 || (int)type > 15) type = StructureColumnType.None;
             return (StructureColumnOption)(((int)options & ~15) | (int)type);
         }
 
@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdateDataStatuses(this PolicyControl control)
         {
-            return control.GetDataStatusPermissions().HasFlag(Permission.Update);
+            return control.GetDataStatusPermissions().HasFlag(Permission.Write);
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdateDataCheckState(this PolicyControl control, DataCheckState state)
         {
-            return control.HasPermission("datastatus://" + state.ToString().ToLower(), Permission.Update);
+            return control.HasPermission("datastatus://" + state.ToString().ToLower(), Permission.Write);
         }
 
         public static bool CanDeleteDataActionState(this PolicyControl control, DataActionState state)
@@ -265,7 +265,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdateDataActionState(this PolicyControl control, DataActionState state)
         {
-            return control.HasPermission("datastatus://" + state.ToString().ToLower(), Permission.Update);
+            return control.HasPermission("datastatus://" + state.ToString().ToLower(), Permission.Write);
         }
 
         public static bool CanDeleteDataDeliveryState(this PolicyControl control, DataDeliveryState state)
@@ -275,7 +275,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdateDataDeliveryState(this PolicyControl control, DataDeliveryState state)
         {
-            return control.HasPermission("datastatus://" + state.ToString().ToLower(), Permission.Update);
+            return control.HasPermission("datastatus://" + state.ToString().ToLower(), Permission.Write);
         }
 
         public static bool CanDeleteDataStatus(this PolicyControl control, DataStatus status)
@@ -285,7 +285,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdateDataStatus(this PolicyControl control, DataStatus status)
         {
-            return control.HasPermission("datastatus://" + status.ToString().ToLower(), Permission.Update);
+            return control.HasPermission("datastatus://" + status.ToString().ToLower(), Permission.Write);
         }
 
         #endregion
@@ -344,7 +344,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdateChecks(this PolicyControl control, QualityCheckType type)
         {
-            return control.GetPermission(type).HasFlag(Permission.Update);
+            return control.GetPermission(type).HasFlag(Permission.Write);
         }
 
         public static bool CanDeleteChecks(this PolicyControl control, QualityCheckType type)
@@ -383,7 +383,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdate(this PolicyControl control, QualityCheckType type)
         {
-            return control.HasPermission(type, Permission.Update);
+            return control.HasPermission(type, Permission.Write);
         }
 
         public static bool CanRead(this PolicyControl control, QualityCheckType type)
@@ -406,13 +406,13 @@ namespace ObteTo.Gdm.API
 
             switch (type)
             {
-                case QualityCheckType.All:
+                case QualityCheckType.Unspecified:
                     // For All, the checked rights are the union over every check type, so a right
                     // granted on any single type counts here.
-                    value = (control.GetPermission(QualityCheckType.All) & permission) == permission;
+                    value = (control.GetPermission(QualityCheckType.Unspecified) & permission) == permission;
                     break;
-                case QualityCheckType.AutoCorrection:
-                    value = (control.GetPermission(QualityCheckType.AutoCorrection) & permission) == permission;
+                case QualityCheckType.PreUpdate:
+                    value = (control.GetPermission(QualityCheckType.PreUpdate) & permission) == permission;
                     break;
                 case QualityCheckType.Derivation:
                     value = (control.GetPermission(QualityCheckType.Derivation) & permission) == permission;
@@ -420,14 +420,14 @@ namespace ObteTo.Gdm.API
                 case QualityCheckType.Integration:
                     value = (control.GetPermission(QualityCheckType.Integration) & permission) == permission;
                     break;
-                case QualityCheckType.ManualCheck:
-                    value = (control.GetPermission(QualityCheckType.ManualCheck) & permission) == permission;
+                case QualityCheckType.Manual:
+                    value = (control.GetPermission(QualityCheckType.Manual) & permission) == permission;
                     break;
-                case QualityCheckType.Notification:
-                    value = (control.GetPermission(QualityCheckType.Notification) & permission) == permission;
+                case QualityCheckType.Alert:
+                    value = (control.GetPermission(QualityCheckType.Alert) & permission) == permission;
                     break;
-                case QualityCheckType.Reasonability:
-                    value = (control.GetPermission(QualityCheckType.Reasonability) & permission) == permission;
+                case QualityCheckType.PostUpdate:
+                    value = (control.GetPermission(QualityCheckType.PostUpdate) & permission) == permission;
                     break;
                 case QualityCheckType.MultiSource:
                     value = (control.GetPermission(QualityCheckType.MultiSource) & permission) == permission;
@@ -456,27 +456,27 @@ namespace ObteTo.Gdm.API
 
             if (control.IsAdministrator == true)
             {
-                return Permission.Full;
+                return Permission.FullControl;
             }
 
             switch (type)
             {
                 // All is the OR of the rights on each check type. Example: Read on one type and
                 // Update on another give Read|Update.
-                case QualityCheckType.All:
-                    value = control.GetPermission(QualityCheckType.AutoCorrection) |
-                        control.GetPermission(QualityCheckType.ManualCheck) |
-                        control.GetPermission(QualityCheckType.Reasonability) |
+                case QualityCheckType.Unspecified:
+                    value = control.GetPermission(QualityCheckType.PreUpdate) |
+                        control.GetPermission(QualityCheckType.Manual) |
+                        control.GetPermission(QualityCheckType.PostUpdate) |
                         control.GetPermission(QualityCheckType.PostUpdateProperty) |
                         control.GetPermission(QualityCheckType.Derivation) |
                         control.GetPermission(QualityCheckType.PreUpdateProperty) |
                         control.GetPermission(QualityCheckType.Integration) |
-                        control.GetPermission(QualityCheckType.Notification) |
+                        control.GetPermission(QualityCheckType.Alert) |
                         control.GetPermission(QualityCheckType.MultiSource);
                     break;
                 // AutoCorrection is read from the "preupdatecheck" policy and Reasonability from
                 // "postupdatecheck", so these names differ from the enum names.
-                case QualityCheckType.AutoCorrection:
+                case QualityCheckType.PreUpdate:
                     value = control.GetPermission("preupdatecheck://*", true);
                     break;
                 case QualityCheckType.Derivation:
@@ -485,13 +485,13 @@ namespace ObteTo.Gdm.API
                 case QualityCheckType.Integration:
                     value = control.GetPermission("integration://*", true);
                     break;
-                case QualityCheckType.ManualCheck:
+                case QualityCheckType.Manual:
                     value = control.GetPermission("manualcheck://*", true);
                     break;
-                case QualityCheckType.Notification:
+                case QualityCheckType.Alert:
                     value = control.GetPermission("alert://*", true);
                     break;
-                case QualityCheckType.Reasonability:
+                case QualityCheckType.PostUpdate:
                     value = control.GetPermission("postupdatecheck://*", true);
                     break;
                 case QualityCheckType.MultiSource:
@@ -523,7 +523,7 @@ namespace ObteTo.Gdm.API
         {
             if (kind == GroupKind.Private)
             {
-                group.Permission = Permission.Full;
+                group.Permission = Permission.FullControl;
             }
             else
             {
@@ -535,7 +535,7 @@ namespace ObteTo.Gdm.API
         {
             if (kind == GroupKind.Private)
             {
-                control.SetPermissions(groups, Permission.Full);
+                control.SetPermissions(groups, Permission.FullControl);
             }
             else
             {
@@ -576,7 +576,7 @@ namespace ObteTo.Gdm.API
         {
             if (kind == GroupKind.Private)
             {
-                group.Permission = Permission.Full;
+                group.Permission = Permission.FullControl;
 
                 if (group.HasChildren == true)
                 {
@@ -595,7 +595,7 @@ namespace ObteTo.Gdm.API
             {
                 foreach (Group group in groups)
                 {
-                    group.Permission = Permission.Full;
+                    group.Permission = Permission.FullControl;
 
                     if (group.HasChildren == true)
                     {
@@ -669,7 +669,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdateGroups(this PolicyControl control)
         {
-            return control.GetGroupPermissions().HasFlag(Permission.Update);
+            return control.GetGroupPermissions().HasFlag(Permission.Write);
         }
 
         public static bool CanCreateGroups(this PolicyControl control)
@@ -700,7 +700,7 @@ namespace ObteTo.Gdm.API
             }
             else if (control.IsAdministrator == true)
             {
-                data.Properties.SetValueAsInteger("Permissions", (int)Permission.Full);
+                data.Properties.SetValueAsInteger("Permissions", (int)Permission.FullControl);
                 return;
             }
 
@@ -764,7 +764,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdateModels(this PolicyControl control)
         {
-            return control.GetModelPermissions().HasFlag(Permission.Update);
+            return control.GetModelPermissions().HasFlag(Permission.Write);
         }
 
         public static bool CanCreateModels(this PolicyControl control)
@@ -1068,7 +1068,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdate(this PolicyControl control, MetaType type)
         {
-            return control.HasPermission(type, Permission.Update);
+            return control.HasPermission(type, Permission.Write);
         }
 
         public static bool CanRead(this PolicyControl control, MetaType type)
@@ -1565,7 +1565,7 @@ namespace ObteTo.Gdm.API
         {
             if (control.IsAdministrator == true)
             {
-                return Permission.Full;
+                return Permission.FullControl;
             }
 
             switch (type)
@@ -1638,7 +1638,7 @@ namespace ObteTo.Gdm.API
 
         public static bool CanUpdate(this PolicyControl control, QuickType type)
         {
-            return control.HasPermission(type, Permission.Update);
+            return control.HasPermission(type, Permission.Write);
         }
 
         public static bool CanRead(this PolicyControl control, QuickType type)
@@ -1659,7 +1659,7 @@ namespace ObteTo.Gdm.API
                 return true;
             }
 
-            if (type == QuickType.Model)
+            if (type == QuickType.None)
             {
                 return control.HasFullControl((IReadOnlyUri)control.GetPolicy("accessor://*"));
             }
@@ -1667,11 +1667,11 @@ namespace ObteTo.Gdm.API
             {
                 full = QuickType.None;
 
-                if (type.HasFlag(QuickType.Model) == true)
+                if (type.HasFlag(QuickType.None) == true)
                 {
-                    if (control.HasFullControl(QuickType.Model) == true)
+                    if (control.HasFullControl(QuickType.None) == true)
                     {
-                        full |= QuickType.Model;
+                        full |= QuickType.None;
                     }
                     else
                     {
@@ -1693,17 +1693,17 @@ namespace ObteTo.Gdm.API
                 return true;
             }
 
-            if (type == QuickType.Model)
+            if (type == QuickType.None)
             {
-                return (control.GetPermission(QuickType.Model) & permission) == permission;
+                return (control.GetPermission(QuickType.None) & permission) == permission;
             }
             else
             {
                 QuickType o = QuickType.None;
-                if (type.HasFlag(QuickType.Model) == true &&
-                    control.HasPermission(QuickType.Model, permission) == true)
+                if (type.HasFlag(QuickType.None) == true &&
+                    control.HasPermission(QuickType.None, permission) == true)
                 {
-                    o |= QuickType.Model;
+                    o |= QuickType.None;
                 }
 
                 return (type & o) == type;
@@ -1714,12 +1714,12 @@ namespace ObteTo.Gdm.API
         {
             if (control.IsAdministrator == true)
             {
-                return Permission.Full;
+                return Permission.FullControl;
             }
 
-            if (type == QuickType.Model)
+            if (type == QuickType.None)
             {
-                // QuickType.Model reads the MetaType.AccessTypes rights, which matches the "accessor"
+                // QuickType.None reads the MetaType.AccessTypes rights, which matches the "accessor"
                 // policy used above.
                 return control.GetPermission(MetaType.AccessTypes);
             }

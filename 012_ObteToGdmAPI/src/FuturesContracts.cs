@@ -26,7 +26,7 @@ namespace ObteTo.Gdm.API
 
 		FuturesContracts _FuturesContracts.GetRange(int index, int count) => new FuturesContracts(base.GetRange(index, count));
 
-		Base.StringCollection _FuturesContracts.GetUris() => new Base.StringCollection(this.GetUris());
+		Base.StringCollection _FuturesContracts.GetUris() => new Base.StringCollection(Base.BaseExtensions.GetUris(this));
 
 		protected override int Compare(FuturesContract x, FuturesContract y)
 		{
@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.API
 			return string.Compare(x.Uri, y.Uri, StringComparison.OrdinalIgnoreCase);
 		}
 
-		public FuturesContract Find(string uri) => Find(uri, Base.FindByMethod.ByProperty);
+		public FuturesContract Find(string uri) => Find(uri, Base.FindByMethod.Uri);
 
 		/// <summary>
 		/// Only Uri is matched: findBy and excludeId are ignored, and the first case-insensitive

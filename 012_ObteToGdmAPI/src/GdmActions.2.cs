@@ -824,7 +824,7 @@ namespace ObteTo.Gdm.API
                 this._DataActions = new DataActions( this, base.ServerUri );
                 // Created on first access only and then cached, so every later call shares this
                 // one instance and its service.
-                if ( this.ServerUri.Options > Options.None )
+                if ( this.ServerUri.Options > ServerOption.None )
                 {
                     // This subscribes exactly once per instance because the cached path above
                     // returns before reaching this line.

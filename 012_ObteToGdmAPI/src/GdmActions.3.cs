@@ -194,7 +194,7 @@ namespace ObteTo.Gdm.API
                     // The after-invoke handler is attached only when client options are set, and
                     // only once, when the wrapper is created. Options changed on ServerUri
                     // afterwards have no effect on an existing wrapper.
-                    if (ServerUri.Options != WcfClientOptions.None)
+                    if (ServerUri.Options != ServerOption.None)
                         _DataContentActions.Service.OnAfterInvoke += OnAfterInvoke;
                 }
 
@@ -1008,7 +1008,7 @@ namespace ObteTo.Gdm.API
                     // The after-invoke handler is attached only when client options are set, and
                     // only once, when the wrapper is created. Options changed on ServerUri
                     // afterwards have no effect on an existing wrapper.
-                    if (ServerUri.Options != WcfClientOptions.None)
+                    if (ServerUri.Options != ServerOption.None)
                         _DataQualityActions.Service.OnAfterInvoke += OnAfterInvoke;
                 }
 

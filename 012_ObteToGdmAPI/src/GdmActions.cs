@@ -150,11 +150,11 @@ namespace ObteTo.Gdm.API
                 try
                 {
                     var actions = new List<System.Threading.Tasks.Task<bool>>();
-                    if (options.HasFlag(ServerOption.PolicyControl))
+                    if (options.HasFlag(ServerOption.AutoSyncPolicies))
                         actions.Add(System.Threading.Tasks.Task.Run<bool>(SyncPolicyControl));
-                    if (options.HasFlag(ServerOption.Calendar))
+                    if (options.HasFlag(ServerOption.AutoSyncCalendars))
                         actions.Add(System.Threading.Tasks.Task.Run<bool>(SyncCalendars));
-                    if (options.HasFlag(ServerOption.Function))
+                    if (options.HasFlag(ServerOption.AutoSyncFunctions))
                         actions.Add(System.Threading.Tasks.Task.Run<bool>(SyncFunctions));
 
                     System.Threading.Tasks.Task.WaitAll(actions.ToArray());
@@ -164,11 +164,11 @@ namespace ObteTo.Gdm.API
                     // If starting or awaiting the parallel tasks throws, every selected sync runs
                     // again, one after another on the calling thread. An exception from this
                     // second pass is caught below and returns false.
-                    if (options.HasFlag(ServerOption.PolicyControl))
+                    if (options.HasFlag(ServerOption.AutoSyncPolicies))
                         SyncPolicyControl();
-                    if (options.HasFlag(ServerOption.Calendar))
+                    if (options.HasFlag(ServerOption.AutoSyncCalendars))
                         SyncCalendars();
-                    if (options.HasFlag(ServerOption.Function))
+                    if (options.HasFlag(ServerOption.AutoSyncFunctions))
                         SyncFunctions();
                 }
 
@@ -227,7 +227,7 @@ namespace ObteTo.Gdm.API
             this.ClearException();
             try
             {
-                TimeZone.SyncTimeZones(this.GetAllTimeZoneTypes().ToTimeZones());
+                ObteTo.Gdm.Base.TimeZone.SyncTimeZones(this.GetAllTimeZoneTypes().ToTimeZones());
                 return true;
             }
             catch (Exception e)

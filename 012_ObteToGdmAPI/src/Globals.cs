@@ -22,6 +22,19 @@ namespace ObteTo.Gdm.API
 		public const string AUTOLST_USERDEFINED = "%USER_DEFINED%";
 
 		public const string FCP_PREFIX = "FWD_";
+		// Data types and origins the server knows that Base's BaseType and OriginKind do not list yet;
+		// they take values past the last members.
+		const BaseType PresetData = (BaseType)(1001);
+		const BaseType EmailData = (BaseType)(1002);
+		const BaseType ApprovalFlowDefData = (BaseType)(1003);
+		const BaseType DynamicAddressData = (BaseType)(1004);
+		const BaseType STable = (BaseType)(1005);
+		const OriginKind InPlaceSeries = (OriginKind)(1001);
+		const OriginKind TableSeries = (OriginKind)(1002);
+		const OriginKind TableEvents = (OriginKind)(1003);
+		const OriginKind DynamicRange = (OriginKind)(1004);
+		const OriginKind FwdCurve = (OriginKind)(1005);
+
 		public const string FORMULA_CATEGORY = "{FORMULA}";
 		public const string UNKNOWN_CATEGORY = "{UNKNOWN}";
 		public const string FWD_CONTRACT_VIEW = FCP_PREFIX + "CONTRACT";
@@ -43,21 +56,21 @@ namespace ObteTo.Gdm.API
 			// added last, whichever branch is taken.
 			yield return VersionType.Freeform;
 
-			if (type == BaseType.FormulaData || type == BaseType.PresetData)
+			if (type == BaseType.Formula || type == PresetData)
 			{
 				yield return VersionType.SnapshotAndApply;
 			}
-			else if (type == BaseType.EmailData)
+			else if (type == EmailData)
 			{
 				yield return VersionType.AlwaysNew;
 			}
-			else if (type == BaseType.ApprovalFlowDefData || type == BaseType.DynamicAddressData)
+			else if (type == ApprovalFlowDefData || type == DynamicAddressData)
 			{
 				yield return VersionType.Single;
 				yield return VersionType.SnapshotAndApply;
 				yield return VersionType.SnapshotChangedAndApply;
 			}
-			else if (type.IsSeries() || type.IsSparse() || type == BaseType.EventData || type == BaseType.STable)
+			else if (type.IsSeries() || type.IsSparse() || type == BaseType.Event || type == STable)
 			{
 				yield return VersionType.Single;
 				yield return VersionType.MultiSource;
@@ -80,25 +93,25 @@ namespace ObteTo.Gdm.API
 			// Origins not listed in this switch get only the unit factors.
 			switch (origin)
 			{
-				case OriginKind.InPlaceSeries:
-				case OriginKind.TableSeries:
-				case OriginKind.TableEvents:
-					yield return new PropertyItem(nameof(MetaData.Owner), BaseType.String);
-					yield return new PropertyItem(nameof(MetaData.Purpose), BaseType.String);
-					yield return new PropertyItem(nameof(MetaData.Reference), BaseType.String);
+				case InPlaceSeries:
+				case TableSeries:
+				case TableEvents:
+					yield return new PropertyItem("Owner", BaseType.String);
+					yield return new PropertyItem("Purpose", BaseType.String);
+					yield return new PropertyItem("Reference", BaseType.String);
 					break;
 
-				case OriginKind.DynamicRange:
-					yield return new PropertyItem(nameof(MetaData.RangeUri), BaseType.ApplicableRange);
+				case DynamicRange:
+					yield return new PropertyItem("RangeUri", BaseType.Range);
 					break;
 
-				case OriginKind.FwdCurve:
+				case FwdCurve:
 					// The forward-curve calendar properties use literal names, unlike the
 					// nameof-based names elsewhere, so renaming a member will not update them.
 					yield return new PropertyItem("quotecal", BaseType.Calendar);
 					yield return new PropertyItem("rollcal", BaseType.Calendar);
-					yield return new PropertyItem(nameof(_FwdContractProperty.ValidFrom), BaseType.DateTime);
-					yield return new PropertyItem(nameof(_FwdContractProperty.ValidTo), BaseType.DateTime);
+					yield return new PropertyItem("ValidFrom", BaseType.DateTime);
+					yield return new PropertyItem("ValidTo", BaseType.DateTime);
 					break;
 			}
 		}
@@ -117,7 +130,7 @@ namespace ObteTo.Gdm.API
 		{
 			switch (GetAutoListEnumType(autoList))
 			{
-				case BaseType.Timezone:
+				case BaseType.TimeZone:
 				case BaseType.Currency:
 					return Math.Max(5, size);
 
@@ -166,7 +179,7 @@ namespace ObteTo.Gdm.API
 			switch (Core.Strings.UCase(autoList))
 			{
 				case AUTOLST_CURRENCY: return BaseType.Currency;
-				case AUTOLST_TIMEZONE: return BaseType.Timezone;
+				case AUTOLST_TIMEZONE: return BaseType.TimeZone;
 				case AUTOLST_UNIT: return BaseType.Unit;
 				case AUTOLST_USER: return BaseType.User;
 				case AUTOLST_WORKGROUP: return BaseType.Workgroup;

@@ -139,7 +139,7 @@ namespace ObteTo.Gdm.API
                         // A display name has the form "Name (Code)", so when text is enclosed in
                         // parentheses it is treated as the code. If no enclosed text is found, the
                         // whole expression is matched against DisplayName instead.
-                        var code = CoreExtensions.GetEnclosed(Strings.Trim(Convert.ToString(expression)), '(', ')');
+                        var code = GdmApiExtensions.GetEnclosed(Strings.Trim(Convert.ToString(expression)), '(', ')');
                         if (string.IsNullOrEmpty(code)) return this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                         else return Find(code, FindByMethod.Code, excludeId, ignoreCase);
                     }
@@ -258,7 +258,7 @@ namespace ObteTo.Gdm.API
     [DataContract, Serializable]
     [XmlInclude(typeof(Group))]
     [XmlType(Namespace = "java:com.lorvidex.gdm.group")]
-    public class GroupInfo : IEntity<GroupInfo>, ICloneable<GroupInfo>, ICopyable<GroupInfo>, IReplicable, IPermission, IUri, IProperties, _GroupInfo
+    public class GroupInfo : IEntity<GroupInfo>, ICloneable<GroupInfo>, ICopyable<GroupInfo>, IReplicable, IPermission, IUri, IProperties, IId, _GroupInfo
     {
         #region Private Fields
 
@@ -275,7 +275,7 @@ namespace ObteTo.Gdm.API
         private string _Uri;
         private object _Tag;
         private PropertyItems _Properties = new PropertyItems();
-        private Permission _Permission = Permission.All;
+        private Permission _Permission = Permission.FullControl;
 
         #endregion        
 

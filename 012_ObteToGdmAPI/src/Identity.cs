@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.API
 	[XmlType(Namespace = "java:com.lorvidex.types.identity")]
 	[DataContract(Name = "Identity")]
 	[Serializable]
-	public class Identity : IEntity<Identity>, IProperties, _Identity
+	public class Identity : IEntity<Identity>, IProperties, IReadOnlyUri, IId, _Identity
 	{
 		#region Internal Fields 
 

@@ -556,6 +556,14 @@ namespace ObteTo.Gdm.API
 			return NewInstance<ImportExportActions>( options );
 		}
 
+		// Formats served by their own endpoints. Base's TransformFormat does not list them yet, so they
+		// take values past its last member; the names are what GetService(string) matches.
+		const TransformFormat Query = (TransformFormat)(1001);
+		const TransformFormat Workflow = (TransformFormat)(1002);
+		const TransformFormat Measurement = (TransformFormat)(1003);
+		const TransformFormat Medical = (TransformFormat)(1004);
+		const TransformFormat Item = (TransformFormat)(1005);
+
 		/// <summary>
 		/// Maps a format to the subsidiary service that handles it. Query, Workflow, Measurement,
 		/// Medical and Item each have their own endpoint; every other format goes to the general
@@ -565,19 +573,19 @@ namespace ObteTo.Gdm.API
 		{
 			switch ( format )
 			{
-				case TransformFormat.Query:
+				case Query:
 				return GqrImportExportAPI;
 
-				case TransformFormat.Workflow:
+				case Workflow:
 				return GwfImportExportAPI;
 
-				case TransformFormat.Measurement:
+				case Measurement:
 				return GmbImportExportAPI;
 
-				case TransformFormat.Medical:
+				case Medical:
 				return GcbImportExportAPI;
 
-				case TransformFormat.Item:
+				case Item:
 				return GiqImportExportAPI;
 
 				default:
@@ -597,25 +605,25 @@ namespace ObteTo.Gdm.API
 			// Names are compared ordinally and case-insensitively, so "query", "QUERY" and "Query"
 			// all reach the query service. Any other format string, including ones that parse to a
 			// valid TransformFormat, is sent to the general Service.
-			if ( String.Compare( format, TransformFormat.Query.ToString(), StringComparison.OrdinalIgnoreCase ) == 0 )
+			if ( String.Compare( format, nameof(Query), StringComparison.OrdinalIgnoreCase ) == 0 )
 			{
-				f = TransformFormat.Query;
+				f = Query;
 			}
-			else if ( String.Compare( format, TransformFormat.Workflow.ToString(), StringComparison.OrdinalIgnoreCase ) == 0 )
+			else if ( String.Compare( format, nameof(Workflow), StringComparison.OrdinalIgnoreCase ) == 0 )
 			{
-				f = TransformFormat.Workflow;
+				f = Workflow;
 			}
-			else if ( String.Compare( format, TransformFormat.Medical.ToString(), StringComparison.OrdinalIgnoreCase ) == 0 )
+			else if ( String.Compare( format, nameof(Medical), StringComparison.OrdinalIgnoreCase ) == 0 )
 			{
-				f = TransformFormat.Medical;
+				f = Medical;
 			}
-			else if ( String.Compare( format, TransformFormat.Item.ToString(), StringComparison.OrdinalIgnoreCase ) == 0 )
+			else if ( String.Compare( format, nameof(Item), StringComparison.OrdinalIgnoreCase ) == 0 )
 			{
-				f = TransformFormat.Item;
+				f = Item;
 			}
-			else if ( String.Compare( format, TransformFormat.Measurement.ToString(), StringComparison.OrdinalIgnoreCase ) == 0 )
+			else if ( String.Compare( format, nameof(Measurement), StringComparison.OrdinalIgnoreCase ) == 0 )
 			{
-				f = TransformFormat.Measurement;
+				f = Measurement;
 			}
 
 			// Reuses the enum overload so the format-to-service table lives in one place. A new

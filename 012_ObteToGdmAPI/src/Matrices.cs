@@ -78,7 +78,7 @@ namespace ObteTo.Gdm.API
                     {
                         return this.FirstOrDefault(p => String.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                     }
-                case FindByMethod.TypeId:
+                case FindByMethod.Type:
                     {
                         return this.FirstOrDefault(p => p.DataTypeId == Convert.ToInt32(expression) && p.Id != excludeId);
                     }

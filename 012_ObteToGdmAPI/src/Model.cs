@@ -474,7 +474,7 @@ namespace ObteTo.Gdm.API
 		/// </summary>
 		/// <param name="onDate">Is the date.</param>
 		/// <returns>Returns the <see cref="CurveDate"/> or null reference if it does not exist.</returns>
-		public CurveDate FindCurveDate(DateTime onDate) { return FindCurveDate(onDate, FindByMethod.Date); }
+		public CurveDate FindCurveDate(DateTime onDate) { return FindCurveDate(onDate, FindByMethod.Name); }
 
 		/// <summary>
 		/// Searches and retrieves the curve date that match the specified expression.
@@ -504,7 +504,7 @@ namespace ObteTo.Gdm.API
 		/// </summary>
 		/// <param name="onDate">Is the date.</param>
 		/// <returns>Returns the <see cref="MatrixDate"/> or null reference if it does not exist.</returns>
-		public MatrixDate FindMatrixDate(DateTime onDate) { return FindMatrixDate(onDate, FindByMethod.Date); }
+		public MatrixDate FindMatrixDate(DateTime onDate) { return FindMatrixDate(onDate, FindByMethod.Name); }
 
 		/// <summary>
 		/// Searches and retrieves the matrix date that match the specified expression.
@@ -531,7 +531,7 @@ namespace ObteTo.Gdm.API
 		/// </summary>
 		/// <param name="onDate">Is the date.</param>
 		/// <returns>Returns the <see cref="OptionDate"/> or null reference if it does not exist.</returns>
-		public OptionDate FindOptionDate(DateTime onDate) { return FindOptionDate(onDate, FindByMethod.Date); }
+		public OptionDate FindOptionDate(DateTime onDate) { return FindOptionDate(onDate, FindByMethod.Name); }
 
 		/// <summary>
 		/// Searches and retrieves the option date that match the specified expression.
@@ -558,7 +558,7 @@ namespace ObteTo.Gdm.API
 		/// </summary>
 		/// <param name="onDate">Is the date.</param>
 		/// <returns>Returns the <see cref="StructureDate"/> or null reference if it does not exist.</returns>
-		public StructureDate FindStructureDate(DateTime onDate) { return FindStructureDate(onDate, FindByMethod.Date); }
+		public StructureDate FindStructureDate(DateTime onDate) { return FindStructureDate(onDate, FindByMethod.Name); }
 
 		/// <summary>
 		/// Searches and retrieves the structure date that match the specified expression.

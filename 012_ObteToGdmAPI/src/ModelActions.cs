@@ -5342,7 +5342,7 @@ namespace ObteTo.Gdm.API
                 // Servers older than 4.4.4 are handled on the client when unique URIs are
                 // requested: the server's answer is mapped back onto the input order here. Newer
                 // servers, or requests without UniqueUris, take the plain call in the else branch.
-                if (VersionInfo.IsLessThan("4.4.4") && criteria.OptionFlags.HasFlag(Base.ValidationCriteriaOption.UniqueUris))
+                if (VersionInfo.IsLessThan("4.4.4") && criteria.OptionFlags.HasFlag((Base.ValidationCriteriaOption)2048 /* UniqueUris, the first option after Range */))
                 {
                     string[] InputUris = uris.AsArray();
                     Base.StringCollection ValidUris = new Base.StringCollection(Service.ValidateUris(InputUris, criteria));
@@ -5360,7 +5360,7 @@ namespace ObteTo.Gdm.API
                         // The search is case-insensitive and matches any valid URI that starts
                         // with this input, so a valid URI that is longer than the input still
                         // counts as a hit.
-                        int j = ValidUris.IndexOfStartingWith(uniqueUris[i], true);
+                        int j = ValidUris.IndexOfStartingWith(p => p, uniqueUris[i], true);
                         if (j == -1)
                         {
                             // If there is no direct hit, parts of the URI are cleared one at a
@@ -5371,19 +5371,19 @@ namespace ObteTo.Gdm.API
                             if (Uri.HasTenorVersion)
                             {
                                 Uri.TenorVersion = null;
-                                j = ValidUris.IndexOfStartingWith(Uri.GetUri(), true);
+                                j = ValidUris.IndexOfStartingWith(p => p, Uri.GetUri(), true);
                             }
                             // Each later step runs only if every earlier step missed. Once a match
                             // is found, the URI is not shortened any further.
                             if (j == -1 && Uri.HasCurveDate)
                             {
                                 Uri.CurveDate = null;
-                                j = ValidUris.IndexOfStartingWith(Uri.GetUri(), true);
+                                j = ValidUris.IndexOfStartingWith(p => p, Uri.GetUri(), true);
                             }
                             if (j == -1 && Uri.HasVersion)
                             {
                                 Uri.Version = null;
-                                j = ValidUris.IndexOfStartingWith(Uri.GetUri(), true);
+                                j = ValidUris.IndexOfStartingWith(p => p, Uri.GetUri(), true);
                             }
                         }
                         // An input that has no matching valid URI becomes an empty string rather
@@ -5430,7 +5430,7 @@ namespace ObteTo.Gdm.API
                         // Only the alias URIs are sent for validation. The answer is read back in
                         // the same order, so the j-th valid entry belongs to the j-th alias met
                         // while walking Uris.
-                        Base.StringCollection ValidUris = new Base.StringCollection(ValidateUris(Uris.StartingWith("alias://", true), Base.ValidationCriteriaOption.ResolveAliases));
+                        Base.StringCollection ValidUris = new Base.StringCollection(ValidateUris(Uris.StartingWith(p => p, "alias://", true), Base.ValidationCriteriaOption.AliasUris));
                         // Index i walks every input and j advances only on aliases. The loop stops
                         // as soon as the answers run out, so any aliases after that point keep
                         // their original text.

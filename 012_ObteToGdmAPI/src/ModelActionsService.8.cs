@@ -269,7 +269,7 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public ModelActionsService() : base()
         {
-            Url = DGServerUri.GetGdmUrlPath() + "gdm-ws/ModelActionsService";
+            Url = "http://localhost:80/" + "gdm-ws/ModelActionsService";
         }
         
         /// <summary>

@@ -28,7 +28,7 @@ namespace ObteTo.Gdm.API
         /// and is ignored by XML, so FromXml and FromJson take it from the freshly deserialized
         /// instance, not from the text.
         /// </summary>
-        private Base.Permission _Permission = Base.Permission.All;
+        private Base.Permission _Permission = Base.Permission.FullControl;
         private object _Tag;
 
 

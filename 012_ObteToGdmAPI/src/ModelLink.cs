@@ -15,7 +15,7 @@ namespace ObteTo.Gdm.API
     [Serializable, ClassInterface(ClassInterfaceType.None)]
     [Guid("FF7DD236-8C1E-4959-804D-CE7957AE0E70"), ComDefaultInterface(typeof(_ModelLink))]
     [DataContract, XmlType(Namespace = @"java:com.lorvidex.gdm.model")]
-    public class ModelLink : IEntity<ModelLink>, _ModelLink
+    public class ModelLink : IEntity<ModelLink>, IReadOnlyUri, IId, _ModelLink
         {
         private int _Id;
         private int _TypeId;

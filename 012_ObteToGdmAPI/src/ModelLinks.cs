@@ -77,7 +77,7 @@ namespace ObteTo.Gdm.API
             // practice.
             switch(findBy)
                 {
-                case FindByMethod.TypeId:
+                case FindByMethod.Type:
                     // Convert.ToInt32 runs inside the lambda, once per element, and throws if
                     // expression cannot be converted. On an empty collection it never runs, so the
                     // result is just null.

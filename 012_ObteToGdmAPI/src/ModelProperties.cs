@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.API
         /// <returns> Returns the first <see cref="ModelProperty"/> object that matches the specified identifier
         /// otherwise returns null.
         /// </returns>
-        public ModelProperty Find(int id) => this.Find(id, FindByMethod.Default);
+        public ModelProperty Find(int id) => this.Find(id, FindByMethod.Id);
 
         /// <summary>
         /// Searches the collection for a property or model with the specified 'uri'.
@@ -79,14 +79,14 @@ namespace ObteTo.Gdm.API
             // Uri. The recursive call then ends at one of the first two cases.
             switch(findBy)
                 {
-                case FindByMethod.Default:
+                case FindByMethod.Id:
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
                 case FindByMethod.Uri:
                     // The match is on ModelUri. Entries without a model have a null ModelUri and
                     // match only a null expression.
                     return this.FirstOrDefault(p => string.Compare(p.ModelUri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 default:
-                    return this.Find(expression, Information.IsNumeric(expression) ? FindByMethod.Default : FindByMethod.Uri, excludeId, ignoreCase);
+                    return this.Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Uri, excludeId, ignoreCase);
                 }
             }
 

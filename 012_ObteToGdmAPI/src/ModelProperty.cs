@@ -14,7 +14,7 @@ namespace ObteTo.Gdm.API
     [Serializable, ClassInterface(ClassInterfaceType.None)]
     [Guid("D04A794D-DFF4-4eb9-A3F3-C42387B737F4"), ComDefaultInterface(typeof(_ModelProperty))]
     [DataContract, XmlType(Namespace = @"java:com.lorvidex.gdm.model")]
-    public class ModelProperty : IEntity<ModelProperty>, IUri, IReadOnlyUri, IPermission, _ModelProperty
+    public class ModelProperty : IEntity<ModelProperty>, IUri, IReadOnlyUri, IPermission, IId, _ModelProperty
         {
         private int _Id;
         private ModelInfo _Model;

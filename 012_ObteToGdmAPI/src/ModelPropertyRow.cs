@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.API
     [ComDefaultInterface(typeof(_ModelPropertyRow))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.gdm.model")]
-    public class ModelPropertyRow : IEntity<ModelPropertyRow>, IUri, IReadOnlyUri, _ModelPropertyRow
+    public class ModelPropertyRow : IEntity<ModelPropertyRow>, IUri, IReadOnlyUri, IId, _ModelPropertyRow
     {
         #region Attributes
 

@@ -201,11 +201,11 @@ namespace ObteTo.Gdm.API
         }
 
         /// <summary>
-        /// Permission.Default applies until a deserializer or internal caller sets one. It is
+        /// Permission.FullControl applies until a deserializer or internal caller sets one. It is
         /// XmlIgnore, so XML round trips keep the default.
         /// </summary>
         Permission
-                 _Permission = Permission.Default;
+                 _Permission = Permission.FullControl;
 
         [GdmElement(GdmElementFlags.Permission)]
         [XmlIgnore]
@@ -575,7 +575,7 @@ namespace ObteTo.Gdm.API
         public
         ModelPropertyValue(
             ModelInfo model)
-            : this(0, BaseType.Model, null)
+            : this(0, BaseType.ModelRef, null)
         {
             _Model = model;
         }
@@ -699,7 +699,7 @@ namespace ObteTo.Gdm.API
 
                     break;
 
-                case BaseType.Character:
+                case BaseType.String:
 
                     // The text is cut to Size characters. For example, "ABCDEF" with Size 3
                     // becomes "ABC".
@@ -707,7 +707,6 @@ namespace ObteTo.Gdm.API
                     break;
 
                 // Text values are deliberately not copied, so Value stays null in the copy.
-                case BaseType.Text:
                     break;
 
                 default:

@@ -23,7 +23,7 @@ namespace ObteTo.Gdm.API
     [DataContract]
     [Serializable]
     [XmlType(Namespace = "java:com.lorvidex.gdm.model")]
-    public class ModelPropertyVersion : IEntity<ModelPropertyVersion>, _ModelPropertyVersion
+    public class ModelPropertyVersion : IEntity<ModelPropertyVersion>, IId, _ModelPropertyVersion
     {
         #region ModelPropertyVersion members
 

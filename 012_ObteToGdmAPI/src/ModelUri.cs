@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.API
 
         public static IEnumerable<string> GetAggregatedCurveUris(IEnumerable<string> uris)
         {
-            return GetModelUris(uris, BaseTypeAttribute.Aggregate);
+            return GetModelUris(uris, BaseTypeAttribute.AggregatedCurve);
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace ObteTo.Gdm.API
 
         public static IEnumerable<string> GetStructureUris(IEnumerable<string> uris)
         {
-            return GetModelUris(uris, BaseTypeAttribute.EnergyStructure);
+            return GetModelUris(uris, BaseTypeAttribute.Structure);
         }
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace ObteTo.Gdm.API
                 int n = Strings.InStr(uri, "?", false); // remove URI options.
                 // The BaseType option value is cast to the enum without a range check, so a value
                 // outside the enum matches only if baseTypes happens to contain that same number.
-                if (n > 0 && CoreExtensions.Contains(baseTypes, (BaseType)GetParameterAsInteger(uri, "BaseType")))
+                if (n > 0 && System.Linq.Enumerable.Contains(baseTypes, (BaseType)GetParameterAsInteger(uri, "BaseType")))
                 {
                     string s = Strings.Mid(uri, 1, n - 1);
                     if (hs.Add(s))

@@ -186,7 +186,7 @@ namespace ObteTo.Gdm.API
             return findBy switch
             {
                 FindByMethod.Id                     => this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression)),
-                FindByMethod.TypeId                 => this.FirstOrDefault(p => p.TypeId == Convert.ToInt32(expression) && p.Id != excludeId),
+                FindByMethod.Type                 => this.FirstOrDefault(p => p.TypeId == Convert.ToInt32(expression) && p.Id != excludeId),
                 FindByMethod.Code                   => this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId),
                 FindByMethod.Name                   => this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId),
                 FindByMethod.Uri                    => this.FirstOrDefault(p => string.Compare(p.Uri,  Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId),

@@ -311,7 +311,7 @@ public class OnDateBase : IEntity<OnDateBase>, IOnDateInfo, IPermission
   /// <summary>
   /// New instances start with every permission.
   /// </summary>
-  Permission _Permission = Permission.All;
+  Permission _Permission = Permission.FullControl;
 
   /// <summary>
   /// Gets the permission of the current instance.
@@ -345,7 +345,7 @@ public class OnDateBase : IEntity<OnDateBase>, IOnDateInfo, IPermission
   /// </returns>
   public bool HasPermission(Permission permission)
   {
-    // True only when every requested bit is present; Permission.All passes any check, and an
+    // True only when every requested bit is present; Permission.FullControl passes any check, and an
     // argument with no bits set always returns true.
     return (Permission & permission) == permission;
   }

@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.API
 					// These string matches use culture-sensitive comparison, while Compare sorts
 					// with OrdinalIgnoreCase.
 					return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-				case FindByMethod.TypeId:
+				case FindByMethod.Type:
 					return this.FirstOrDefault(p => p.DataTypeId == Convert.ToInt32(expression) && p.Id != excludeId);
 				case FindByMethod.Uri:
 					return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);

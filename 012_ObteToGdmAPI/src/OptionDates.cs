@@ -31,8 +31,8 @@ namespace ObteTo.Gdm.API
     /// receive those types.
     /// </summary>
     OptionDates _OptionDates.GetRange(int index, int count) => new OptionDates(GetRange(index, count));
-    Int32Collection _OptionDates.GetIds() => new Int32Collection(GetIds());
-    StringCollection _OptionDates.GetUris() => new StringCollection(GetUris());
+    Int32Collection _OptionDates.GetIds() => new Int32Collection(this.GetIds());
+    StringCollection _OptionDates.GetUris() => new StringCollection(this.GetUris());
     OptionDate[] _OptionDates.ToArray() => ToArray();
     bool _OptionDates.Swap(int fromIndex, int toIndex) => Swap(fromIndex, toIndex);
     void _OptionDates.RemoveRange(int index, int count) => RemoveRange(index, count);

@@ -205,7 +205,7 @@ namespace ObteTo.Gdm.API
 					{
 							// This is always OptionSeries, for productions and composites alike,
 							// and it has no setter.
-							return OriginKind.OptionSeries ;
+							return OriginKind.Option ;
 					}
 			}
 			/// <summary>

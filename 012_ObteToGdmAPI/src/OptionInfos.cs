@@ -26,8 +26,8 @@ namespace ObteTo.Gdm.API
     void _OptionInfos.AddRange(OptionInfos options) => AddRange(options);
     void _OptionInfos.InsertRange(int index, OptionInfos options) => InsertRange(index, options);
     OptionInfos _OptionInfos.GetRange(int index, int count) => new OptionInfos(GetRange(index, count));
-    Int32Collection _OptionInfos.GetIds() => new Int32Collection(GetIds());
-    StringCollection _OptionInfos.GetUris() => new StringCollection(GetUris());
+    Int32Collection _OptionInfos.GetIds() => new Int32Collection(this.GetIds());
+    StringCollection _OptionInfos.GetUris() => new StringCollection(this.GetUris());
     OptionInfo[] _OptionInfos.ToArray() => ToArray();
     bool _OptionInfos.Swap(int fromIndex, int toIndex) => Swap(fromIndex, toIndex);
     void _OptionInfos.RemoveRange(int index, int count) => RemoveRange(index, count);

@@ -33,7 +33,7 @@ namespace ObteTo.Gdm.API
         /// New profiles start with all six listed rights. Afterwards the permission can be changed
         /// only from this assembly, from derived types, or through IPermission.
         /// </summary>
-        Base.Permission m_permission = Base.Permission.Read | Base.Permission.Write | Base.Permission.Execute | Base.Permission.ReadSecurity | Base.Permission.OwnerSecurity | Base.Permission.WriteSecurity;
+        Base.Permission m_permission = Base.Permission.FullControl;
         /// <summary>
         /// Starts non-null, but the setter and deserialization can store null, which is why
         /// HasProperties and ResetIds check for it.

@@ -169,7 +169,7 @@ namespace ObteTo.Gdm.API
 			get
 			{
 				// Fixed for this type. It does not depend on the profile's content.
-				return OriginKind.Native;
+				return OriginKind.Profile;
 			}
 		}
 

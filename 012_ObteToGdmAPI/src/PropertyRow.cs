@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.API
 	[XmlType(Namespace = "java:com.lorvidex.types.type")]
 	[DataContract(Name = "PropertyRow")]
 	[Serializable]
-	public class PropertyRow : IEntity<PropertyRow>, IUri, _PropertyRow
+	public class PropertyRow : IEntity<PropertyRow>, IUri, IId, _PropertyRow
 	{
 		#region Internal Fields 
 

@@ -23,7 +23,7 @@ namespace ObteTo.Gdm.API
         ICloneable<PropertyTable>, 
         ICopyable<PropertyTable>, 
         IReplicable, 
-        _PropertyTable
+        _PropertyTable, IId
     {
         #region --- Properties/Variables ---
 
@@ -180,7 +180,7 @@ namespace ObteTo.Gdm.API
             {
                 // Each new value takes the column's name with an Undefined type; the column types
                 // are not copied.
-                columns.Add(new PropertyItem(_Columns[i].Name, BaseType.Undefined));
+                columns.Add(new PropertyItem(_Columns[i].Name, BaseType.None));
             }
 
             PropertyRow row = new PropertyRow(columns);

@@ -18,7 +18,7 @@ namespace ObteTo.Gdm.API
     [ComDefaultInterface(typeof(_QualityCheck))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.dataquality")]
-    public class QualityCheck : IEntity<QualityCheck>, IReadOnlyEntity<QualityCheck>, ICloneable<QualityCheck>, _QualityCheck
+    public class QualityCheck : IEntity<QualityCheck>, IReadOnlyEntity<QualityCheck>, ICloneable<QualityCheck>, IUri, IId, _QualityCheck
     {
         // local database
         private int _Id = 0;

@@ -269,7 +269,7 @@ namespace ObteTo.Gdm.API
 		private string _Reason = null;
 		private bool _IsSystem = false;
 		private object _Tag = null;
-		private Permission _Permission = Permission.All;
+		private Permission _Permission = Permission.FullControl;
 
 		public virtual string ToXml()
 		{
@@ -437,7 +437,7 @@ namespace ObteTo.Gdm.API
 		}
 
 		/// <summary>
-		/// Chains to the parameterless constructor so that field defaults such as Permission.All
+		/// Chains to the parameterless constructor so that field defaults such as Permission.FullControl
 		/// apply before the values are assigned.
 		/// </summary>
 		public ReasonType(string code, string reason, ReasonCategory category): this()

@@ -512,7 +512,7 @@ namespace ObteTo.Gdm.API
         /// Initializes a new instance of this class.
         /// </summary>
         public SearchCriteria(SearchKind kind, Boolean custom)
-            : this(kind, OriginKind.Normal, custom)
+            : this(kind, OriginKind.None, custom)
         {
         }
 

@@ -17,7 +17,7 @@ namespace ObteTo.Gdm.API
     [XmlType(Namespace = "java:com.lorvidex.dataquality")]
     [DataContract]
     [Serializable]
-    public class StandardCheck : IEntity<StandardCheck>, _StandardCheck, IReplicable
+    public class StandardCheck : IEntity<StandardCheck>, IId, _StandardCheck, IReplicable
     {
         #region Implementation...
 

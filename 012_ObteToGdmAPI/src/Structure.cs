@@ -338,7 +338,7 @@ namespace ObteTo.Gdm.API
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
                 case FindByMethod.Name:
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-                case FindByMethod.DataTypeId:
+                case FindByMethod.Type:
                     // DataTypeId is not unique, so this returns the first structure in list order
                     // with that type.
                     return this.FirstOrDefault(p => p.DataTypeId == Convert.ToInt32(expression) && p.Id != excludeId);

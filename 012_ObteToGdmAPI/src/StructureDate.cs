@@ -162,7 +162,7 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public override OriginKind Origin
         {
-            get { return OriginKind.Manual; }
+            get { return OriginKind.StructureDate; }
         }
 
         [XmlIgnore]

@@ -17,7 +17,7 @@ namespace ObteTo.Gdm.API
     [XmlType(TypeName = "DataAction", Namespace = "java:com.lorvidex.dataquality")]
     [DataContract]
     [Serializable]
-    public class SuspectAction : IEntity<SuspectAction>, _SuspectAction, IReplicable
+    public class SuspectAction : IEntity<SuspectAction>, IId, _SuspectAction, IReplicable
     {
         #region Implementation...
 

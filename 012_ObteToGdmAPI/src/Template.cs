@@ -485,11 +485,11 @@ namespace ObteTo.Gdm.API
         public TemplateProperty FindProperty(int id)
         {
             // int.MinValue as excludeId means no id is excluded, and the name search ignores case.
-            return FindProperty(id, FindByMethod.Identifier, int.MinValue, true);
+            return FindProperty(id, FindByMethod.Id, int.MinValue, true);
         }
         public TemplateProperty FindProperty(int id, bool includeViews)
         {
-            return FindProperty(id, FindByMethod.Identifier, includeViews, int.MinValue, true);
+            return FindProperty(id, FindByMethod.Id, includeViews, int.MinValue, true);
         }
         public TemplateProperty FindProperty(string name)
         {
@@ -567,7 +567,7 @@ namespace ObteTo.Gdm.API
 
         public TemplateView FindView(int id)
         {
-            return FindView(id, FindByMethod.Identifier, int.MinValue, true);
+            return FindView(id, FindByMethod.Id, int.MinValue, true);
         }
         public TemplateView FindView(string code)
         {
@@ -614,7 +614,7 @@ namespace ObteTo.Gdm.API
 
         public Template FindTemplate(int id)
         {
-            return FindTemplate(id, FindByMethod.Identifier, int.MinValue, true);
+            return FindTemplate(id, FindByMethod.Id, int.MinValue, true);
         }
         public Template FindTemplate(string code)
         {

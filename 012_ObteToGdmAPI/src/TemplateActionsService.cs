@@ -338,7 +338,7 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public TemplateActionsService() : base()
         {
-            Url = DGServerUri.GetGdmUrlPath()+CONTEXT_PATH;
+            Url = "http://localhost:80/"+CONTEXT_PATH;
         }
         
         /// <summary>

@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.API
     [XmlType(Namespace = "java:com.lorvidex.gdm.template.core")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(_TemplateInfo))]
-    public class TemplateInfo : IEntity<TemplateInfo>, IReplicable, IPermission, _TemplateInfo
+    public class TemplateInfo : IEntity<TemplateInfo>, IReplicable, IPermission, IId, IMetaType, _TemplateInfo
     {
         #region Fields
 
@@ -189,7 +189,7 @@ namespace ObteTo.Gdm.API
         /// New templates start with Public permission until the setter, which only this assembly or
         /// subclasses can call, changes it.
         /// </summary>
-        private Permission _Permission = Permission.Public;
+        private Permission _Permission = Permission.FullControl;
 
         [GdmElement(GdmElementFlags.Permission)]
         [XmlIgnore]

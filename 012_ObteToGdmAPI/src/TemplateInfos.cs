@@ -132,15 +132,13 @@ namespace ObteTo.Gdm.API
                     // Convert.ToInt32 runs once per element and throws if the expression is not
                     // convertible to an integer.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
-                case FindByMethod.IdExclude:
-                    return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression) && p.Id != excludeId);
                 case FindByMethod.Code:
                     return this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 case FindByMethod.Name:
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 case FindByMethod.Uri:
                     return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-                case FindByMethod.DataGridView:
+                case FindByMethod.DisplayName:
                     // Display text such as "Name (CODE)" yields the enclosed code, which is then
                     // searched by Code; text with no parenthesised part is matched against
                     // DisplayName instead.

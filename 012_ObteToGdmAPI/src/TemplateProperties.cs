@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.API
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
                 // DataTypeId
-                case FindByMethod.DataTypeId:
+                case FindByMethod.Type:
                     return this.FirstOrDefault(p => p.DataTypeId == Convert.ToInt32(expression) && p.Id != excludeId);
 
                 // Name
@@ -185,7 +185,7 @@ namespace ObteTo.Gdm.API
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
                 // DataTypeDisplayName
-                case FindByMethod.DataTypeDisplayName:
+                case FindByMethod.DisplayName:
                     // This matches on the property's own DisplayName, not a data type's name.
                     return this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
@@ -261,7 +261,7 @@ namespace ObteTo.Gdm.API
                     }
                 }
             }
-            else if (findBy == FindByMethod.DataTypeId)
+            else if (findBy == FindByMethod.Type)
             {
                 foreach (TemplateProperty p in parent)
                 {

@@ -128,7 +128,7 @@ using ObteTo.Gdm.Core;
 	[Guid("A2DA2775-893E-4715-9C33-191C63B618F4")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComDefaultInterface(typeof(_TemplateProperty))]
-	public class TemplateProperty : IEntity<TemplateProperty>, _TemplateProperty
+	public class TemplateProperty : IEntity<TemplateProperty>, IId, _TemplateProperty
 	{
 		#region Serialization Support
 

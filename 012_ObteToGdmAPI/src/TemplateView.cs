@@ -146,6 +146,15 @@ namespace ObteTo.Gdm.API
             return HasProperties && Properties.IsDefined(name, attributes, true);
         }
 
+        public TemplateProperty FindProperty(int id) => FindProperty(id, FindByMethod.Id);
+
+        public TemplateProperty FindProperty(string name) => FindProperty(name, FindByMethod.Name);
+
+        public TemplateProperty FindProperty(object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
+        {
+            return _Properties?.Find(expression, findBy, excludeId, ignoreCase);
+        }
+
         public void SortProperties(SortByMethod sortBy)
         {
             _Properties?.Sort(sortBy);
@@ -164,5 +173,13 @@ namespace ObteTo.Gdm.API
         }
 
         public TemplateView() { }
+
+        /// <summary>
+        /// A view with the template fields of the given template info and no properties yet.
+        /// </summary>
+        public TemplateView(TemplateInfo info)
+        {
+            base.CopyFrom(info);
+        }
     }
 }

@@ -135,7 +135,7 @@ namespace ObteTo.Gdm.API
                     // equals excludeId, so a caller can test a value for uniqueness without
                     // matching the item being edited.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
-                case FindByMethod.ModelType:
+                case FindByMethod.Type:
                     // The expression goes through Convert.ToInt32 for every item, so text that is
                     // not numeric throws here instead of returning null.
                     return this.FirstOrDefault(p => p.ModelTypeId == Convert.ToInt32(expression) && p.Id != excludeId);

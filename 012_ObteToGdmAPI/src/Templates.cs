@@ -204,7 +204,7 @@ namespace ObteTo.Gdm.API
                 // Information.IsNumeric accepts it, and as a code otherwise.
                 default: return this.Find(expression, Information.IsNumeric(expression) ? SearchType.Id : SearchType.Code, excludeId, ignoreCase);
                 case SearchType.Id: return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
-                case SearchType.ModelTypeId: return this.FirstOrDefault(p => p.ModelTypeId == Convert.ToInt32(expression) && p.Id != excludeId);
+                case SearchType.Type: return this.FirstOrDefault(p => p.ModelTypeId == Convert.ToInt32(expression) && p.Id != excludeId);
                 case SearchType.Code: return this.FirstOrDefault(p => String.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 case SearchType.Name: return this.FirstOrDefault(p => String.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 case SearchType.Uri: return this.FirstOrDefault(p => String.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
@@ -246,7 +246,7 @@ namespace ObteTo.Gdm.API
                         if (child != null) return child;
                     }
                     break;
-                case SearchType.ModelTypeId:
+                case SearchType.Type:
                     foreach (Template template in parent)
                     {
                         if (Convert.ToInt32(expression) == template.ModelTypeId && template.Id != excludeId)

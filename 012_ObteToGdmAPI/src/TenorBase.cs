@@ -28,7 +28,7 @@ namespace ObteTo.Gdm.API
         string m_timeZone;
         string m_defaultVersion;
         bool m_relative;
-        Permission m_permission = Permission.Read | Permission.Write | Permission.Execute | Permission.ReadSecurity | Permission.OwnerSecurity | Permission.WriteSecurity;
+        Permission m_permission = Permission.FullControl;
         PropertyItems m_properties = new PropertyItems();
         object m_tag;
 

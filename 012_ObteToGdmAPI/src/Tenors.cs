@@ -166,6 +166,42 @@ namespace ObteTo.Gdm.API
 
         #endregion
 
+        #region [ Versions and Relations ]
+
+        public TenorVersion FindVersion(int id) => FindVersion(id, Base.FindByMethod.Id);
+
+        public TenorVersion FindVersion(string name) => FindVersion(name, Base.FindByMethod.Name);
+
+        public TenorVersion FindVersion(object expression, Base.FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
+        {
+            // Tenors are searched in collection order, and the first version found wins.
+            return this.Select(t => t.FindVersion(expression, findBy, excludeId, ignoreCase)).FirstOrDefault(v => v != null);
+        }
+
+        public void EnforceRelations()
+        {
+            this.ForEach(p => p.EnforceRelations());
+        }
+
+        public void EnforceRelations(int tenorId, string tenorUri)
+        {
+            this.ForEach(p => p.EnforceRelations(tenorId, tenorUri));
+        }
+
+        public static void EnforceRelations(IEnumerable<Tenor> tenors)
+        {
+            foreach (var p in tenors)
+                p.EnforceRelations();
+        }
+
+        public static void EnforceRelations(IEnumerable<Tenor> tenors, int tenorId, string tenorUri)
+        {
+            foreach (var p in tenors)
+                p.EnforceRelations(tenorId, tenorUri);
+        }
+
+        #endregion
+
         #region [ Constructors ]
 
         public Tenors() : base(30) { }

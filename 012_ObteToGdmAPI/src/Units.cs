@@ -110,25 +110,25 @@ namespace ObteTo.Gdm.API
 
         public Unit Find(int id)
         {
-            return Find(id, FindByMethod.IdLong);
+            return Find(id, FindByMethod.Id);
         }
 
         public Unit Find(string code)
         {
             // Code lookup is case-sensitive and excludes no id, because int.MinValue is the
             // default exclusion value.
-            return Find(code, FindByMethod.CodeUnit, int.MinValue, false);
+            return Find(code, FindByMethod.Code, int.MinValue, false);
         }
 
         public override Unit Find(object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
         {
             switch (findBy)
             {
-                case FindByMethod.IdLong:
+                case FindByMethod.Id:
                     // Lookup by id ignores excludeId, and Convert.ToInt32 throws if the expression
                     // is not convertible to an integer.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
-                case FindByMethod.CodeUnit:
+                case FindByMethod.Code:
                     return this.FirstOrDefault(p => (string.CompareOrdinal(p.Code, Convert.ToString(expression)) == 0) && p.Id != excludeId);
                 case FindByMethod.Name:
                     return this.FirstOrDefault(p => (string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0) && p.Id != excludeId);
@@ -137,13 +137,13 @@ namespace ObteTo.Gdm.API
                     string code = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');
                     // With no parenthesised part, the whole trimmed-off input is compared against
                     // DisplayName instead, honouring ignoreCase and excludeId.
-                    return string.IsNullOrEmpty(code) ? this.FirstOrDefault(p => (string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0) && p.Id != excludeId) : Find(code, FindByMethod.CodeUnit, excludeId, ignoreCase);
+                    return string.IsNullOrEmpty(code) ? this.FirstOrDefault(p => (string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0) && p.Id != excludeId) : Find(code, FindByMethod.Code, excludeId, ignoreCase);
                 case FindByMethod.Uri:
                     return this.FirstOrDefault(p => (string.CompareOrdinal(p.Uri, Convert.ToString(expression)) == 0) && p.Id != excludeId);
                 default:
                     // Any other find method falls back to id when the expression is numeric and to
                     // code otherwise, so a numeric-looking code such as "10" is searched as an id.
-                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.IdLong : FindByMethod.CodeUnit, excludeId, ignoreCase);
+                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
             }
         }
         #endregion
@@ -201,14 +201,14 @@ namespace ObteTo.Gdm.API
 
         public UnitDimension GetDimension(string code)
         {
-            return Find(code)?.Dimension ?? UnitDimension.Invalid;
+            return Find(code)?.Dimension ?? default(UnitDimension);
         }
 
         public UnitDimension GetDimension(int id)
         {
             // Searches directly rather than through Find so a missing id gives
-            // UnitDimension.Invalid without the lookup path's conversion.
-            return this.FirstOrDefault(p => p.Id == id)?.Dimension ?? UnitDimension.Invalid;
+            // default(UnitDimension) without the lookup path's conversion.
+            return this.FirstOrDefault(p => p.Id == id)?.Dimension ?? default(UnitDimension);
         }
 
         public string GetDimensionName(string code)
@@ -517,7 +517,7 @@ namespace ObteTo.Gdm.API
             }
         }
 
-        private Permission _Permission = Permission.Default;
+        private Permission _Permission = Permission.FullControl;
         Permission IPermission.Permission
         {
             get => Permission;

@@ -30,7 +30,7 @@ namespace ObteTo.Gdm.API
 		/// Rights for the current <see cref="User">user</see> to view this entity. This data is transient.
 		/// </summary>
 		/// <exclude />
-		private Permission _Permission = Permission.Default;
+		private Permission _Permission = Permission.FullControl;
 		private object _Tag;
 
 		#endregion

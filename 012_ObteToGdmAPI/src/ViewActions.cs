@@ -440,7 +440,7 @@ namespace ObteTo.Gdm.API
                 // A zone that matches the server zone, ignoring case, is sent as null. The server
                 // then skips the conversion, so asking for the server zone and asking for none
                 // give the same result.
-                if (String.Compare(timeZone, TimeZone.ServerTimeZone, StringComparison.OrdinalIgnoreCase) == 0)
+                if (String.Compare(timeZone, ObteTo.Gdm.Base.TimeZone.ServerTimeZone, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     timeZone = null;
                 }
@@ -785,7 +785,7 @@ namespace ObteTo.Gdm.API
             var collection = new StringCollection();
             // This is built only from the local time zone list with no service call, so it never
             // touches Exception.
-            foreach (TimeZone timeZone in TimeZone.TimeZones)
+            foreach (ObteTo.Gdm.Base.TimeZone timeZone in ObteTo.Gdm.Base.TimeZone.TimeZones)
             {
                 collection.Add(timeZone.Code);
             }
@@ -1311,7 +1311,7 @@ namespace ObteTo.Gdm.API
             catch (Exception exception)
             {
                 Exception = new ExceptionEventArgs(exception);
-                return LoginOption.None;
+                return default(LoginOption);
             }
         }
 

@@ -11,6 +11,9 @@ using ObteTo.Gdm.Core;
 namespace ObteTo.Gdm.API {
     /// <remarks/>
     internal class ViewCompositeService1 : ServiceAPI, IViewCompositeService, ICompositeService {
+        // A method flag the Base API's GdmWebMethodFlags does not list yet; the next free bit.
+        const GdmWebMethodFlags DisableGzipAndImageGeneration = (GdmWebMethodFlags)2;
+
         
         /// <summary>
         /// Wraps an existing ServiceAPI through the base constructor. Every method below goes
@@ -218,7 +221,7 @@ namespace ObteTo.Gdm.API {
         }
         
         /// <remarks/>
-        [GdmWebMethod(GdmWebMethodFlags.DisableGzipAndImageGeneration)]
+        [GdmWebMethod(DisableGzipAndImageGeneration)]
         [SoapDocumentMethod("", RequestElementName="getTimeZoneIds", ResponseElementName="getTimeZoneIdsResponse", RequestNamespace="http://services.example", ResponseNamespace="http://services.example")]
         [return: XmlArray("return")]
         [return: XmlArrayItem("JavaLangstring")]

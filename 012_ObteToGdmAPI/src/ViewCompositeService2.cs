@@ -16,6 +16,9 @@ namespace ObteTo.Gdm.API
     /// operations in lower camel case, so those element names must not follow the C# method names.
     /// </summary>
     internal class ViewCompositeService2 : ServiceAPI, IViewCompositeService, ICompositeService {
+        // A method flag the Base API's GdmWebMethodFlags does not list yet; the next free bit.
+        const GdmWebMethodFlags NonExecutable = (GdmWebMethodFlags)4;
+
         /// <summary>
         /// Every method in this class returns its result in the first slot of the object array from
         /// Invoke. That slot holds the value of the "return" element.
@@ -207,7 +210,7 @@ namespace ObteTo.Gdm.API
         /// out of IntelliSense, though it stays public and callable.
         /// </summary>
         [SoapDocumentMethod("", RequestElementName="getTimeZoneIds", ResponseElementName="getTimeZoneIdsResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
-        [GdmWebMethod(GdmWebMethodFlags.NonExecutable)]
+        [GdmWebMethod(NonExecutable)]
         [return: XmlElement("return")]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public string[] GetTimeZoneIds() {

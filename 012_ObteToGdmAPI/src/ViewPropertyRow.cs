@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.API
     /// </summary>
     [Serializable, DataContract(), XmlType(Namespace = "java:com.lorvidex.gdm.model")]
     [Guid("6B7852FE-2E63-4CFB-8BA1-493312016294"), ClassInterface( ClassInterfaceType.None), ComDefaultInterface( typeof( _ViewPropertyRow))]
-    public class ViewPropertyRow : IEntity<ViewPropertyRow>, IUri, IReadOnlyUri, _ViewPropertyRow
+    public class ViewPropertyRow : IEntity<ViewPropertyRow>, IUri, IReadOnlyUri, IId, _ViewPropertyRow
     {
         #region  Public Properties
 

@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.API
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("A2EBEADA-C99F-4C6E-B52C-561A02C483E3")]
     [XmlType(Namespace = "java:com.lorvidex.gdm.model")]
-    public class ViewPropertyTable : IEntity<ViewPropertyTable>, _ViewPropertyTable
+    public class ViewPropertyTable : IEntity<ViewPropertyTable>, IId, _ViewPropertyTable
     {
         #region Fields
 

@@ -128,8 +128,8 @@ namespace ObteTo
 							return this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 						case Base.FindByMethod.Name:
 							return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-						case Base.FindByMethod.DisplayNameAfterNameOrAfterCode:
-							String code = Core.CoreExtensions.GetEnclosed(Core.Strings.Trim(Convert.ToString(expression)), '(', ')');
+						case Base.FindByMethod.DisplayName:
+							String code = GdmApiExtensions.GetEnclosed(Core.Strings.Trim(Convert.ToString(expression)), '(', ')');
 							if (string.IsNullOrEmpty(code))
 								return this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 							return Find(code, Base.FindByMethod.Code, excludeId, ignoreCase);
@@ -325,7 +325,7 @@ namespace ObteTo
 				/// A new package starts with every permission this code sets: list, view, retrieve,
 				/// store, alter and delete.
 				/// </summary>
-				private Base.Permission _Permission = Base.Permission.List | Base.Permission.View | Base.Permission.Retrieve | Base.Permission.Store | Base.Permission.Alter | Base.Permission.Delete;
+				private Base.Permission _Permission = Base.Permission.FullControl;
 				
 				[XmlIgnore]
 				[Base.GdmElement(Base.GdmElementFlags.System)]

@@ -20,7 +20,7 @@ namespace ObteTo.Gdm.API
 	/// breaks XML exchanged with other systems.
 	/// </summary>
 	[Serializable, DataContract, ClassInterface(ClassInterfaceType.None), ComDefaultInterface(typeof(_EventStatusType)), Guid("D12452A0-78F8-41f5-A9AE-FA8D4A3DCBBC"), XmlType(Namespace = "java:com.lorvidex.types.type")]
-	public class EventStatusType : IEntity<EventStatusType>, IReadOnlyEntity<EventStatusType>, IReplicable, IPermission, _EventStatusType
+	public class EventStatusType : IEntity<EventStatusType>, IReadOnlyEntity<EventStatusType>, IReplicable, IPermission, IId, IMetaType, _EventStatusType
 	{
 		int _Id;
 
@@ -75,7 +75,7 @@ namespace ObteTo.Gdm.API
 		/// <summary>
 		/// New records start with every permission until a loader narrows it.
 		/// </summary>
-		Permission _Permission = Permission.All;
+		Permission _Permission = Permission.FullControl;
 
 		Permission IPermission.Permission { get { return this.Permission; } set { this.Permission = value; } }
 
