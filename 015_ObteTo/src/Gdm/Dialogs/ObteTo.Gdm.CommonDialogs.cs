@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Dialogs
 
 		private void txtName_GotFocus(object sender, EventArgs e)
 		{
-			GdmGlobals.EditFilter.Attach(txtName, EditFilterType.FileNameChars);
+			EditFilter.Default.Attach(txtName, EditFilterType.Filenames);
 		}
 
 		private void txtProgram_LostFocus(object sender, EventArgs e)
@@ -338,8 +338,8 @@ namespace ObteTo.Gdm.Dialogs
 		{
 			SuspendLayout();
 			SettingsManager.ApplyTheme(this);
-			imgProgram.Image = GlobalResources.LoadGlbResImage(1510, ImageSize.x32);
-			imgAccount.Image = GlobalResources.LoadGlbResImage(913, ImageSize.x32);
+			imgProgram.Image = GlobalResources.LoadGlbResImage(1510, ImageSize.Large);
+			imgAccount.Image = GlobalResources.LoadGlbResImage(913, ImageSize.Large);
 			GlobalResources.AddFieldReqIcon(new Control[4] { txtProgram, txtName, txtUsername, txtPassword }, false);
 			Label7.Text = ResModule.LoadResString(317);
 			Label9.Text = ResModule.LoadResString(318);

@@ -102,7 +102,7 @@ internal static class ResModule
 	/// <param name="state">The state<see cref="ImageState"/>.</param>
 	/// <param name="size">The size<see cref="ImageSize"/>.</param>
 	/// <returns>The <see cref="Image"/>.</returns>
-	public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small16)
+	public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small)
 	{
 		// Image overloads take either a state and a preset size, a preset size alone, or an
 		// explicit Size. The preset defaults to Small16.
@@ -116,7 +116,7 @@ internal static class ResModule
 	/// <param name="state">The state<see cref="ImageState"/>.</param>
 	/// <param name="size">The size<see cref="ImageSize"/>.</param>
 	/// <returns>The <see cref="Bitmap"/>.</returns>
-	public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small16)
+	public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small)
 	{
 		// The Bitmap variants mirror the Image overloads with the same arguments.
 		return GlobalResources.LoadResBitmap(_Resources, key, state, size);
@@ -128,7 +128,7 @@ internal static class ResModule
 	/// <param name="key">The key<see cref="string"/>.</param>
 	/// <param name="size">The size<see cref="ImageSize"/>.</param>
 	/// <returns>The <see cref="Image"/>.</returns>
-	public static Image LoadResImage(string key, ImageSize size = ImageSize.Small16)
+	public static Image LoadResImage(string key, ImageSize size = ImageSize.Small)
 	{
 		return GlobalResources.LoadResImage(_Resources, key, size);
 	}
@@ -139,7 +139,7 @@ internal static class ResModule
 	/// <param name="key">The key<see cref="string"/>.</param>
 	/// <param name="size">The size<see cref="ImageSize"/>.</param>
 	/// <returns>The <see cref="Bitmap"/>.</returns>
-	public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small16)
+	public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small)
 	{
 		return GlobalResources.LoadResBitmap(_Resources, key, size);
 	}
@@ -373,6 +373,6 @@ internal static class ResModule
 	{
 		// The base name must match the embedded resource name in this assembly, or every lookup
 		// above fails. The static constructor runs before the first member is used.
-		_Resources = new ResourceManager("ObteTo.Gdm.Dialogs.Properties.Resources", typeof(ResModule).Assembly);
+		_Resources = new System.Resources.ResourceManager("ObteTo.Gdm.Dialogs.Properties.Resources", typeof(ResModule).Assembly);
 	}
 }

@@ -9,7 +9,6 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
 using Ixbetia.WinACL;
-using static ObteTo.Gdm.Core.FacadeCore;
 using static Ixbetia.WinAPI.WinDeclarations;
 
 namespace ObteTo.Gdm.Dialogs

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
-using static ObteTo.Gdm.Core.FacadeCore;
 using Ixbetia.WinAPI;
-using Ixbetia.WinOS;
 
 namespace ObteTo.Gdm.Dialogs
 {

@@ -6,7 +6,6 @@ using QuaroNix;
 using ObteTo.Gdm.Settings;
 using XtremeCommandBars;
 using System.Drawing;
-using ObteTo.Gdm.Controls.AdvancedGrid;
 using ObteTo.Gdm.Resources;
 
 namespace ObteTo.Gdm.Dialogs

@@ -9,14 +9,14 @@ using System.Xml;
 using System.Xml.Xsl;
 using Ixbetia.WinACL;
 
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Base;
-using Res = ObteTo.Telvino.Resources.GlobalResources;
-using TimeZone = ObteTo.Telvino.Base.TimeZone;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Base;
+using Res = ObteTo.Gdm.Resources.GlobalResources;
+using TimeZone = ObteTo.Gdm.Base.TimeZone;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace ObteTo.Telvino.Dialogs
+namespace ObteTo.Gdm.Dialogs
 {
     /// <summary>
     /// Page script can reach this control only because it is COM-visible;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using GemBox.Spreadsheet;
 
-namespace ObteTo.Telvino.Dialogs
+namespace ObteTo.Gdm.Dialogs
 {
     /// <summary>
     /// Thin view over a GemBox row. Every getter and setter reads or writes the row directly, so

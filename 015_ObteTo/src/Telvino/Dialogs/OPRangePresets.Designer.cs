@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace ObteTo.Telvino.Dialogs
+namespace ObteTo.Gdm.Dialogs
 {
     partial class OPRangePresets
     {

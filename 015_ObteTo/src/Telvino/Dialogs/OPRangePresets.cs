@@ -3,12 +3,12 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Settings;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Settings;
 using Ixbetia.WinACL;
 
-namespace ObteTo.Telvino.Dialogs
+namespace ObteTo.Gdm.Dialogs
 {
     internal partial class OPRangePresets : OptionPage
     {

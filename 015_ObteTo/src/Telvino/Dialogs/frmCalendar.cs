@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Settings;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Settings;
 using Ixbetia.WinACL;
 
-namespace ObteTo.Telvino.Dialogs
+namespace ObteTo.Gdm.Dialogs
 {
     /// <summary>
     /// Date range picker. The chosen range is stored on the manager only when the OK path runs to

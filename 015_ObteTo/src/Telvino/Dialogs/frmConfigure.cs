@@ -3,13 +3,13 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using AxXtremePropertyGrid;
-using ObteTo.Telvino.Settings;
+using ObteTo.Gdm.Settings;
 using System.Linq;
 using System.Collections.Generic;
 using XtremePropertyGrid;
 using Ixbetia.WinACL;
 
-namespace ObteTo.Telvino.Dialogs
+namespace ObteTo.Gdm.Dialogs
 {
     internal partial class frmConfigure : Form
     {

@@ -1,0 +1,116 @@
+namespace ObteTo.Gdm.Dialogs
+{
+    using AxXtremeCommandBars;
+    using AxXtremeReportControl;
+
+    using ObteTo.Gdm.Base;
+
+    using Ixbetia.WinACL;
+
+    using XtremeCommandBars;
+    using XtremeReportControl;
+
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.IO;
+    using System.Linq;
+    using System.Text;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// The common dialogs of the suite: the file, folder and print dialogs of its base, and the
+    /// dialogs of this assembly. Every Show method sets DialogResult, and the Sel properties hold
+    /// what was chosen in the last dialog closed with OK.
+    /// </summary>
+    public partial class CommonDialogs : Dialogs
+    {
+        #region Private Properties
+
+        private Form _PopupHost;
+        private AxCommandBars _CmdBars;
+        private CommandBar _CmdPopup;
+
+        #endregion
+
+        #region Selections
+
+        public DateTime SelStartDate { get; protected internal set; }
+
+        public DateTime SelEndDate { get; protected internal set; }
+
+        public RangeUri SelRangeUri { get; protected internal set; }
+
+        public StoreData SelStoreData { get; protected internal set; }
+
+        public SortColumns SelSortOrder { get; protected internal set; }
+
+        public SelectionRules SelSelectionRules { get; protected internal set; }
+
+        public SelectionRuleOption SelSelectionOptions { get; protected internal set; }
+
+        public string SelCronRule { get; protected internal set; }
+
+        public string SelRelativeRule { get; protected internal set; }
+
+        public StringCollection SelEnumerations { get; protected internal set; }
+
+        public TextToTable TextToTable { get; protected internal set; }
+
+        #endregion
+
+        #region Command Bars
+
+        /// <summary>
+        /// The shortcut menu shared by the dialogs; callers clear it before filling it.
+        /// </summary>
+        public CommandBar CmdPopup
+        {
+            get
+            {
+                if (_CmdPopup is null)
+                {
+                    // The command bars need a window to live in; a hidden form holds them.
+                    _PopupHost = new Form { ShowInTaskbar = false, Visible = false };
+                    _CmdBars = new AxCommandBars();
+                    ((System.ComponentModel.ISupportInitialize)_CmdBars).BeginInit();
+                    _PopupHost.Controls.Add(_CmdBars);
+                    ((System.ComponentModel.ISupportInitialize)_CmdBars).EndInit();
+                    _CmdPopup = _CmdBars.Add("Popup", XTPBarPosition.xtpBarPopup);
+                }
+                return _CmdPopup;
+            }
+        }
+
+        #endregion
+
+        #region CommonDialog Methods
+
+        /// <summary>
+        /// Clears the selections as well as the base dialog state.
+        /// </summary>
+        public new void Reset()
+        {
+            SelStartDate = default;
+            SelEndDate = default;
+            SelRangeUri = null;
+            SelStoreData = null;
+            SelSortOrder = null;
+            SelSelectionRules = null;
+            SelSelectionOptions = default;
+            SelCronRule = null;
+            SelRelativeRule = null;
+            SelEnumerations = null;
+            TextToTable = null;
+            base.Reset();
+        }
+
+        public new DialogResult DialogResult
+        {
+            get => base.DialogResult;
+            protected internal set => base.DialogResult = value;
+        }
+
+        #endregion
+    }
+}
