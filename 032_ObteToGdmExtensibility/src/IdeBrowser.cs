@@ -484,7 +484,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <summary>
         /// Copy the selected items' to the clipboard
         /// </summary>
-        public void CopySelUris(TriState selected = TriState.NotSet)
+        public void CopySelUris(TriState selected = TriState.Default)
         {
             _RptCtl.CopySelUris(selected);
         }
@@ -1108,7 +1108,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the identifiers for the selected items
         /// </summary>
         /// <param name="selected">True to return selected; false to return not</param>
-        public IEnumerable<int> GetSelIds(TriState selected = TriState.NotSet)
+        public IEnumerable<int> GetSelIds(TriState selected = TriState.Default)
         {
             return _RptCtl.GetSelIds(selected);
         }
@@ -1126,7 +1126,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the uris for the selected items
         /// </summary>
         /// <param name="selected">True to return selected; false to return not</param>
-        public IEnumerable<string> GetSelUris(TriState selected = TriState.NotSet)
+        public IEnumerable<string> GetSelUris(TriState selected = TriState.Default)
         {
             return _RptCtl.GetSelUris(selected);
         }
@@ -1144,7 +1144,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the plugins for the selected items
         /// </summary>
         /// <param name="selected">True to return selected; false to return not</param>
-        public IEnumerable<T> GetSelItems<T>(TriState selected = TriState.NotSet)
+        public IEnumerable<T> GetSelItems<T>(TriState selected = TriState.Default)
         {
             return _RptCtl.GetSelItems<T>(selected);
         }

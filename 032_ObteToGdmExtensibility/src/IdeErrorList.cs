@@ -57,37 +57,37 @@ namespace ObteTo.Gdm.Extensibility
         /// The overloads without a key pass a null key, so such entries can only be removed by
         /// kind, by category or by clearing the whole list.
         /// </summary>
-        public void Add(string description, ErrorKind kind = ErrorKind.Message)
+        public void Add(string description, ErrorKind kind = ErrorKind.Information)
         {
             // The null source and category are cast so the string overload is picked over the
             // line/column one.
             this._ErrorList.Add(null, description, (string)null, (string)null, kind);
         }
-        public void Add(string description, int line, int column, ErrorKind kind = ErrorKind.Message)
+        public void Add(string description, int line, int column, ErrorKind kind = ErrorKind.Information)
         {
             this._ErrorList.Add(null, description, line, column, kind);
         }
-        public void Add(string description, string source, string category, ErrorKind kind = ErrorKind.Message)
+        public void Add(string description, string source, string category, ErrorKind kind = ErrorKind.Information)
         {
             this._ErrorList.Add(null, description, source, category, kind);
         }
-        public void Add(string description, int line, int column, string source, string category, ErrorKind kind = ErrorKind.Message)
+        public void Add(string description, int line, int column, string source, string category, ErrorKind kind = ErrorKind.Information)
         {
             this._ErrorList.Add(null, description, line, column, source, category, kind);
         }
-        public void Add(string key, string description, ErrorKind kind = ErrorKind.Message)
+        public void Add(string key, string description, ErrorKind kind = ErrorKind.Information)
         {
             this._ErrorList.Add(key, description, (string)null, (string)null, kind);
         }
-        public void Add(string key, string description, int line, int column, ErrorKind kind = ErrorKind.Message)
+        public void Add(string key, string description, int line, int column, ErrorKind kind = ErrorKind.Information)
         {
             this._ErrorList.Add(key, description, line, column, kind);
         }
-        public void Add(string key, string description, string source, string category, ErrorKind kind = ErrorKind.Message)
+        public void Add(string key, string description, string source, string category, ErrorKind kind = ErrorKind.Information)
         {
             this._ErrorList.Add(key, description, source, category, kind);
         }
-        public void Add(string key, string description, int line, int column, string source, string category, ErrorKind kind = ErrorKind.Message)
+        public void Add(string key, string description, int line, int column, string source, string category, ErrorKind kind = ErrorKind.Information)
         {
             this._ErrorList.Add(key, description, line, column, source, category, kind);
         }

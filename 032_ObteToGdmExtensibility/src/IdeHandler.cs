@@ -7,7 +7,6 @@ using System.ComponentModel;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.Explorers;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Dialogs;
 

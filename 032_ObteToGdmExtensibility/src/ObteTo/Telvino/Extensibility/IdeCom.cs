@@ -5,14 +5,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.UI;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.UI;
 using Ixbetia.WinAPI;
 using XtremeCommandBars;
 using XtremeTaskPanel;
 
-namespace ObteTo.Telvino.Extensibility;
+namespace ObteTo.Gdm.Extensibility;
 
 #pragma warning disable 3016
 

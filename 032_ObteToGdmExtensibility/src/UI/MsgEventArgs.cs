@@ -1,0 +1,37 @@
+using ObteTo.Gdm.Core;
+
+namespace ObteTo.Gdm.UI
+{
+	/// <summary>
+	/// Base of the host and Office message arguments: the data (WParam) and extended information
+	/// (LParam) sent with a message. Recipients mark it handled or cancelled.
+	/// </summary>
+	public class MsgEventArgs : HandleableEventArgs
+	{
+		private readonly object _WParam;
+		private readonly object _LParam;
+
+		/// <summary>
+		/// Gets the data information associated with the message.
+		/// </summary>
+		public object WParam => _WParam;
+		/// <summary>
+		/// Gets the extended information associated with the message.
+		/// </summary>
+		public object LParam => _LParam;
+
+		public MsgEventArgs()
+			: this(null, null)
+		{
+		}
+		public MsgEventArgs(object wParam)
+			: this(wParam, null)
+		{
+		}
+		public MsgEventArgs(object wParam, object lParam)
+		{
+			_WParam = wParam;
+			_LParam = lParam;
+		}
+	}
+}
