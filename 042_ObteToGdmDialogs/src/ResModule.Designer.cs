@@ -36,19 +36,19 @@ namespace ObteTo.Gdm.Dialogs
 			return GlobalResources.LoadResStream(_Resources, key);
 		}
 
-		public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Size16x16)
+		public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small)
 		{
 			return GlobalResources.LoadResImage(_Resources, key, state, size);
 		}
-		public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Size16x16)
+		public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small)
 		{
 			return GlobalResources.LoadResBitmap(_Resources, key, state, size);
 		}
-		public static Image LoadResImage(string key, ImageSize size = ImageSize.Size16x16)
+		public static Image LoadResImage(string key, ImageSize size = ImageSize.Small)
 		{
 			return GlobalResources.LoadResImage(_Resources, key, size);
 		}
-		public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Size16x16)
+		public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small)
 		{
 			return GlobalResources.LoadResBitmap(_Resources, key, size);
 		}
