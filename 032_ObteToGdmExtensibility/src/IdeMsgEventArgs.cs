@@ -1,5 +1,3 @@
-using ObteTo.Gdm.UI;
-
 namespace ObteTo.Gdm.Extensibility
 {
 	/// <summary>

@@ -1,6 +1,6 @@
 using ObteTo.Gdm.Core;
 
-namespace ObteTo.Gdm.UI
+namespace ObteTo.Gdm.Extensibility
 {
 	/// <summary>
 	/// Base of the host and Office message arguments: the data (WParam) and extended information

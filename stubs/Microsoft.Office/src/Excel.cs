@@ -1,0 +1,231 @@
+// Stand-in for the Excel interop types (Microsoft.Office.Interop.Excel), which can't be had here:
+// plain interfaces and enums in the interop's style (same names and enum values), with only the
+// members the suite's code calls. No Excel runs, so nothing implements them; the Office add-in
+// host (stubs/ObroVik) would hand the real application object over.
+// C# can't declare the interop's indexed properties: Range.Offset and Range.Resize are declared
+// as ranges whose default indexer ([row, column]) gives the offset or resized range, so callers
+// written as range.Offset[r, c] and range.Resize[r, c] stand as they are.
+using System.Collections;
+
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlFindLookIn
+    {
+        xlFormulas = -4123,
+        xlComments = -4144,
+        xlValues = -4163
+    }
+
+    public enum XlLookAt
+    {
+        xlWhole = 1,
+        xlPart = 2
+    }
+
+    public enum XlSearchOrder
+    {
+        xlByRows = 1,
+        xlByColumns = 2
+    }
+
+    public enum XlSearchDirection
+    {
+        xlNext = 1,
+        xlPrevious = 2
+    }
+
+    public enum XlDVType
+    {
+        xlValidateList = 3
+    }
+
+    public enum XlDVAlertStyle
+    {
+        xlValidAlertStop = 1,
+        xlValidAlertWarning = 2,
+        xlValidAlertInformation = 3
+    }
+
+    public enum XlFormatConditionOperator
+    {
+        xlBetween = 1
+    }
+
+    /// <summary>
+    /// The Excel application.
+    /// </summary>
+    public interface _Application
+    {
+        Application Application { get; }
+        int Hwnd { get; }
+        bool Visible { get; set; }
+        object StatusBar { get; set; }
+        object ActiveSheet { get; }
+        object Selection { get; }
+        Workbook ActiveWorkbook { get; }
+        ErrorCheckingOptions ErrorCheckingOptions { get; }
+        Microsoft.Office.Core.CommandBars CommandBars { get; }
+
+        Range Intersect(Range Arg1, Range Arg2, object Arg3 = null, object Arg4 = null);
+    }
+
+    public interface Application : _Application
+    {
+    }
+
+    public interface ErrorCheckingOptions
+    {
+        bool NumberAsText { get; set; }
+    }
+
+    public interface _Workbook
+    {
+        Application Application { get; }
+        string Name { get; }
+        bool Saved { get; set; }
+        object CustomDocumentProperties { get; }
+    }
+
+    public interface Workbook : _Workbook
+    {
+    }
+
+    public interface _Worksheet
+    {
+        Application Application { get; }
+        string Name { get; set; }
+        Names Names { get; }
+        Range Rows { get; }
+        Range Columns { get; }
+
+        object DropDowns(object Index);
+    }
+
+    public interface Worksheet : _Worksheet
+    {
+    }
+
+    /// <summary>
+    /// A cell, row, column or block of cells.
+    /// </summary>
+    public interface Range : IEnumerable
+    {
+        Application Application { get; }
+        Worksheet Worksheet { get; }
+        int Row { get; }
+        int Column { get; }
+        int Count { get; }
+        object Value2 { get; set; }
+        object Left { get; }
+        object Top { get; }
+        object Width { get; }
+        object ColumnWidth { get; set; }
+        Font Font { get; }
+        Comment Comment { get; }
+        Validation Validation { get; }
+        Range Cells { get; }
+        Range CurrentRegion { get; }
+        /// <summary>
+        /// Indexed as Offset[rowOffset, columnOffset].
+        /// </summary>
+        Range Offset { get; }
+        /// <summary>
+        /// Indexed as Resize[rowSize, columnSize].
+        /// </summary>
+        Range Resize { get; }
+
+        Range this[object RowIndex, object ColumnIndex] { get; }
+
+        Range Find(object What, object After = null, object LookIn = null, object LookAt = null, object SearchOrder = null,
+            XlSearchDirection SearchDirection = XlSearchDirection.xlNext, object MatchCase = null, object MatchByte = null, object SearchFormat = null);
+        object ClearContents();
+        object ClearComments();
+        Comment AddComment(object Text = null);
+    }
+
+    public interface Font
+    {
+        object Bold { get; set; }
+        object Name { get; set; }
+        object Size { get; set; }
+    }
+
+    public interface Comment
+    {
+        Shape Shape { get; }
+
+        string Text(object Text = null, object Start = null, object Overwrite = null);
+    }
+
+    public interface Shape
+    {
+        TextFrame TextFrame { get; }
+    }
+
+    public interface TextFrame
+    {
+        bool AutoSize { get; set; }
+
+        Characters Characters(object Start = null, object Length = null);
+    }
+
+    public interface Characters
+    {
+        Font Font { get; }
+    }
+
+    /// <summary>
+    /// The data validation of a range.
+    /// </summary>
+    public interface Validation
+    {
+        bool ShowError { get; set; }
+
+        void Add(XlDVType Type, object AlertStyle = null, object Operator = null, object Formula1 = null, object Formula2 = null);
+        void Delete();
+    }
+
+    /// <summary>
+    /// A defined name.
+    /// </summary>
+    public interface Name
+    {
+        string Name { get; set; }
+        Range RefersToRange { get; }
+
+        void Delete();
+    }
+
+    public interface Names : IEnumerable
+    {
+        int Count { get; }
+
+        Name Add(object Name = null, object RefersTo = null, object Visible = null, object MacroType = null, object ShortcutKey = null,
+            object Category = null, object NameLocal = null, object RefersToLocal = null, object CategoryLocal = null,
+            object RefersToR1C1 = null, object RefersToR1C1Local = null);
+    }
+
+    /// <summary>
+    /// A drop-down list box on a worksheet.
+    /// </summary>
+    public interface DropDown
+    {
+        Range TopLeftCell { get; }
+        int ListCount { get; set; }
+        string Text { get; set; }
+        double Width { get; set; }
+
+        object AddItem(object Text, object Index = null);
+        object get_List(object Index = null);
+        object get_Selected(object Index = null);
+        void set_Selected(object Index, object RHS);
+    }
+
+    public interface DropDowns : IEnumerable
+    {
+        int Count { get; }
+
+        DropDown Add(double Left, double Top, double Width, double Height, object Editable = null);
+        object Item(object Index);
+    }
+}
