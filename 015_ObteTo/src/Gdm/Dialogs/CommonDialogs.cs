@@ -84,6 +84,47 @@ namespace ObteTo.Gdm.Dialogs
 
         #endregion
 
+        #region Store
+
+        /// <summary>
+        /// Saves the object's persistence data into its store under the name, with the name and
+        /// description put on the data, and selects it. Fails (false) when the object gives no
+        /// data, the name is taken and overwrite is off, or the store can't write.
+        /// </summary>
+        protected internal bool SaveToStore(IPersistenceStore persistable, string name, string description, bool overwrite)
+        {
+            if (!persistable.HasStore)
+                return false;
+            var store = persistable.Store;
+            if (!overwrite && store.FileExists(name))
+                return false;
+            if (!(persistable.GetPersistenceData() is StoreData data))
+                return false;
+            data.Name = name;
+            data.Description = description;
+            if (!store.WriteSerialized(name, data, typeof(StoreData)))
+                return false;
+            SelStoreData = data;
+            return true;
+        }
+
+        #endregion
+
+        #region Cron Rule Report
+
+        /// <summary>
+        /// Raised by the cron rule dialog's Report button with the rule being edited; the button
+        /// shows only when a handler is attached.
+        /// </summary>
+        public event ExecutionEventHandler OnCronRuleReport;
+
+        protected internal bool HasOnCronRuleReport => OnCronRuleReport != null;
+
+        protected internal void RaiseOnCronRuleReport(ExecutionEventArgs e)
+            => OnCronRuleReport?.Invoke(this, e);
+
+        #endregion
+
         #region CommonDialog Methods
 
         /// <summary>
