@@ -43,5 +43,13 @@ namespace Ixbetia.WinAPI
 		/// The value identifying the general start page.
 		/// </summary>
 		public static readonly Int32 START_PAGE_GENERAL = -1;
+
+		public const int WM_KEYDOWN = 0x0100;
+		public const int WM_KEYUP = 0x0101;
+		public const int WM_CTLCOLORLISTBOX = 0x0134;
+		/// <summary>The index of the list box item that has the focus rectangle.</summary>
+		public const int LB_GETCARETINDEX = 0x019F;
+		/// <summary>SetWindowPos: keeps the current size (cx and cy are ignored).</summary>
+		public const int SWP_NOSIZE = 0x0001;
 	}
 }
