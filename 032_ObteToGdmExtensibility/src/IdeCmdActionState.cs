@@ -22,6 +22,7 @@ namespace ObteTo.Gdm.Extensibility
 		[Description( "VBA" )] Vba = 0x0020,
 		[Description( "IDE" )] Ide = 0x0040,
 		[Description( "Plugin" )] Plugin = 0x0080,
+		[Description( "Parent form" )] Parent = 0x0100,
 		/// <summary>
 		/// Default is Enabled | Visible, value 0x0005.
 		/// </summary>
@@ -37,5 +38,10 @@ namespace ObteTo.Gdm.Extensibility
 		/// Plugin | Active | Server gives 0x0098.
 		/// </summary>
 		[Description( "Server connectedm plugin and active form" )] PluginServerAndActive = ( Plugin | Active | Server ),
+		/// <summary>
+		/// Every single bit; a state with none of them set leaves a command as it is.
+		/// </summary>
+		[Description( "All states" )] AllStates = ( Enabled | Checked | Visible | Server | Active | Vba | Ide | Plugin | Parent ),
+		[Description( "All states" )] AllDelimiters = AllStates,
 	}
 }

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 
+using VariantType = Microsoft.VisualBasic.VariantType;
+
 namespace ObteTo.Gdm.Extensibility
 {
     /// <summary>

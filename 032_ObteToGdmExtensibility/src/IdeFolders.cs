@@ -9,6 +9,8 @@ using Ixbetia.WinAPI;
 using Ixbetia.WinACL;
 using XtremeCommandBars;
 
+using VariantType = Microsoft.VisualBasic.VariantType;
+
 namespace ObteTo.Gdm.Extensibility
 {
     [CLSCompliant(false)]

@@ -83,10 +83,10 @@ namespace ObteTo.Gdm.Extensibility
 
         public bool HasFormsChanged(TriState state, IdeMsgOption options = IdeMsgOption.AllRecipients)
         {
-            // Auto counts only changed forms that stay open on disconnect, True only those that
-            // close on disconnect, and Inherit counts every changed form; other values never
+            // False counts only changed forms that stay open on disconnect, True only those that
+            // close on disconnect, and Default counts every changed form; other values never
             // match.
-            return GetForms<IdeForm>(options).Any(frm => ((state == TriState.Auto && !frm.CloseOnDisconnect) || (state == TriState.True && frm.CloseOnDisconnect) || state == TriState.Inherit) && frm.Changed);
+            return GetForms<IdeForm>(options).Any(frm => ((state == TriState.False && !frm.CloseOnDisconnect) || (state == TriState.True && frm.CloseOnDisconnect) || state == TriState.Default) && frm.Changed);
         }
 
         public DialogResult ShowSaveChanges(TriState state, IdeMsgOption options = IdeMsgOption.AllRecipients, IWin32Window owner = null)

@@ -201,7 +201,7 @@ namespace ObteTo.Gdm.Extensibility
             if (allTrue && !allFalse && !allIntermediate) return Base.TriState.True;
             if (allFalse && !allTrue && !allIntermediate) return Base.TriState.False;
 
-            return Base.TriState.Intermediate;
+            return Base.TriState.Default;
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace ObteTo.Gdm.Extensibility
             ResumeLayout();
 
             var items = new List<ListViewItem>(50);
-            items.AddRange(from x in (from frm in _MngRef.GetForms<IdeForm>(_Options) select new { frm, bs = _State == TriState.TriStateUseDefault || (_State == TriState.True ? frm.CloseOnDisconnect : _State == TriState.False && !frm.CloseOnDisconnect) }) where (x.bs && x.frm.Changed && !string.IsNullOrEmpty(x.frm.Text)) let y = new { x.frm, bs = x.bs, sv = x.frm.Text.EndsWith("*", StringComparison.Ordinal) ? x.frm.Text.Substring(0, x.frm.Text.Length - 1) : x.frm.Text } select  lvItems.CreateItem(null, y.sv, GetImageKey(y.frm)));
+            items.AddRange(from x in (from frm in _MngRef.GetForms<IdeForm>(_Options) select new { frm, bs = _State == TriState.Default || (_State == TriState.True ? frm.CloseOnDisconnect : _State == TriState.False && !frm.CloseOnDisconnect) }) where (x.bs && x.frm.Changed && !string.IsNullOrEmpty(x.frm.Text)) let y = new { x.frm, bs = x.bs, sv = x.frm.Text.EndsWith("*", StringComparison.Ordinal) ? x.frm.Text.Substring(0, x.frm.Text.Length - 1) : x.frm.Text } select  lvItems.CreateItem(null, y.sv, GetImageKey(y.frm)));
             lvItems.Items.AddRange(items.ToArray());
             lvItems.EndUpdate();
             lvItems.Select();
