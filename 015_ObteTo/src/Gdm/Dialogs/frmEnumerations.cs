@@ -458,7 +458,7 @@ namespace ObteTo.Gdm.Dialogs
                 // CmdTimer_Tick switches on.
                 ToolStripItem tsb = tsCmds.Items[0];
                 tsb.ToolTipText = "New (Ctrl+N)";
-                tsb.Image = GlobalResources.LoadGlbResImage(IMG_NEW, ImageSize.Icon16);
+                tsb.Image = GlobalResources.LoadGlbResImage(IMG_NEW, ImageSize.Small);
                 tsb.Tag = IMG_NEW;
             }
 
@@ -466,7 +466,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 ToolStripItem tsb = tsCmds.Items[2];
                 tsb.ToolTipText = "Insert Above (Ctrl+Enter)";
-                tsb.Image = GlobalResources.LoadGlbResImage(IMG_INSERTABOVE, ImageSize.Icon16);
+                tsb.Image = GlobalResources.LoadGlbResImage(IMG_INSERTABOVE, ImageSize.Small);
                 tsb.Tag = IMG_INSERTABOVE;
             }
 
@@ -474,7 +474,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 ToolStripItem tsb = tsCmds.Items[3];
                 tsb.ToolTipText = "Insert Below (Enter)";
-                tsb.Image = GlobalResources.LoadGlbResImage(IMG_INSERTBELOW, ImageSize.Icon16);
+                tsb.Image = GlobalResources.LoadGlbResImage(IMG_INSERTBELOW, ImageSize.Small);
                 tsb.Tag = IMG_INSERTBELOW;
             }
 
@@ -482,7 +482,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 ToolStripItem tsb = tsCmds.Items[5];
                 tsb.ToolTipText = "Replace (Shift+Enter)";
-                tsb.Image = GlobalResources.LoadGlbResImage(IMG_REPLACE, ImageSize.Icon16);
+                tsb.Image = GlobalResources.LoadGlbResImage(IMG_REPLACE, ImageSize.Small);
                 tsb.Tag = IMG_REPLACE;
             }
 
@@ -490,7 +490,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 ToolStripItem tsb = tsCmds.Items[6];
                 tsb.ToolTipText = "Delete (Ctrl+Del)";
-                tsb.Image = GlobalResources.LoadGlbResImage(IMG_DELETE, ImageSize.Icon16);
+                tsb.Image = GlobalResources.LoadGlbResImage(IMG_DELETE, ImageSize.Small);
                 tsb.Tag = IMG_DELETE;
             }
 
@@ -498,7 +498,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 ToolStripItem tsb = tsCmds.Items[8];
                 tsb.ToolTipText = "Move Up (Shift+Up Arrow)";
-                tsb.Image = GlobalResources.LoadGlbResImage(IMG_MOVEUP, ImageSize.Icon16);
+                tsb.Image = GlobalResources.LoadGlbResImage(IMG_MOVEUP, ImageSize.Small);
                 tsb.Tag = IMG_MOVEUP;
             }
 
@@ -506,7 +506,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 ToolStripItem tsb = tsCmds.Items[9];
                 tsb.ToolTipText = "Move Down (Shift+Down Arrow)";
-                tsb.Image = GlobalResources.LoadGlbResImage(IMG_MOVEDOWN, ImageSize.Icon16);
+                tsb.Image = GlobalResources.LoadGlbResImage(IMG_MOVEDOWN, ImageSize.Small);
                 tsb.Tag = IMG_MOVEDOWN;
             }
 
@@ -514,7 +514,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 ToolStripItem tsb = tsCmds.Items[11];
                 tsb.ToolTipText = "Sort Ascending";
-                tsb.Image = GlobalResources.LoadGlbResImage(IMG_SORT, ImageSize.Icon16);
+                tsb.Image = GlobalResources.LoadGlbResImage(IMG_SORT, ImageSize.Small);
                 tsb.Tag = IMG_SORT;
             }
 

@@ -579,7 +579,7 @@ partial class frmTaskList : Form
     /// </summary>
     void frmTaskList_Shown(object sender, EventArgs e)
     {
-        Application.DoEvents();
+        System.Windows.Forms.Application.DoEvents();
         LoadTaskList();
     }
 

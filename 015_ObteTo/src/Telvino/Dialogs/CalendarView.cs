@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.Dialogs
 
         public bool Navigate(ICalendarInfo info)
         {
-            return Navigate(info, null);
+            return Navigate(info, (string)null);
         }
 
         public bool Navigate(ICalendarInfo info, string timeZone)
@@ -312,7 +312,7 @@ namespace ObteTo.Gdm.Dialogs
             DateTime[] values = GetQuotingIndexes().AsArray();
             // Needs a manager from Initialize. An empty list returns false with no message, unlike
             // the other export and copy methods.
-            return (values.Length > 0) && (_MngRef.ShowExportToFile(values, TelvinoGlobals.IsCtrlPressed) == DialogResult.OK);
+            return (values.Length > 0) && (_MngRef.ShowExportToFile(values, GdmGlobals.IsCtrlPressed) == DialogResult.OK);
         }
 
         public virtual bool ExportHolidayIndexes()
@@ -322,7 +322,7 @@ namespace ObteTo.Gdm.Dialogs
             // Holding Ctrl is passed through to the export dialog.
             if (values.Length > 0)
             {
-                return (_MngRef.ShowExportToFile(values, TelvinoGlobals.IsCtrlPressed) == DialogResult.OK);
+                return (_MngRef.ShowExportToFile(values, GdmGlobals.IsCtrlPressed) == DialogResult.OK);
             }
 
             TaskDialog.Show(ResModule.LoadResString(226), TaskDialogIcon.Information, TaskDialogButton.OK);
@@ -335,7 +335,7 @@ namespace ObteTo.Gdm.Dialogs
             DateTime[] values = GetRolloverIndexes().AsArray();
             if (values.Length > 0)
             {
-                return (_MngRef.ShowExportToFile(values, TelvinoGlobals.IsCtrlPressed) == DialogResult.OK);
+                return (_MngRef.ShowExportToFile(values, GdmGlobals.IsCtrlPressed) == DialogResult.OK);
             }
 
             TaskDialog.Show(ResModule.LoadResString(225), TaskDialogIcon.Information, TaskDialogButton.OK);
@@ -348,7 +348,7 @@ namespace ObteTo.Gdm.Dialogs
             DataTable table = GetRolloverExpires();
             if (table.HasData())
             {
-                return (_MngRef.ShowExportToFile(table, false, TelvinoGlobals.IsCtrlPressed) == DialogResult.OK);
+                return (_MngRef.ShowExportToFile(table, false, GdmGlobals.IsCtrlPressed) == DialogResult.OK);
             }
 
             TaskDialog.Show(ResModule.LoadResString(230), TaskDialogIcon.Information, TaskDialogButton.OK);

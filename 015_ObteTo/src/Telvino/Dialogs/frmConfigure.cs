@@ -135,14 +135,77 @@ namespace ObteTo.Gdm.Dialogs
             itemCategory.Expanded = true;
         }
 
+        /// <summary>
+        /// Adds the item for a member of the given type: whole numbers, fractions, booleans,
+        /// colours and dates get their own item kinds, an enum is a text item choosing among its
+        /// names, anything else edits as text. The attribute's description is the item's help.
+        /// </summary>
+        private static PropertyGridItem AddProperty(PropertyGridItem category, string name, Type type, ConfigurableAttribute attribute)
+        {
+            var item = category.AddChildItem(GetItemType(type), name);
+            item.Description = attribute.Description;
+            if (type.IsEnum)
+            {
+                foreach (var value in Enum.GetNames(type))
+                    item.Constraints.Add(value);
+                item.Flags |= PropertyItemFlags.PropertyItemHasComboButton;
+            }
+            ModifyUI(item, attribute);
+            return item;
+        }
+
+        private static PropertyItemType GetItemType(Type type)
+        {
+            if (type.IsEnum)
+                return PropertyItemType.PropertyItemString;
+            if (type == typeof(int) || type == typeof(short) || type == typeof(long) || type == typeof(byte))
+                return PropertyItemType.PropertyItemNumber;
+            if (type == typeof(double) || type == typeof(float) || type == typeof(decimal))
+                return PropertyItemType.PropertyItemDouble;
+            if (type == typeof(bool))
+                return PropertyItemType.PropertyItemBool;
+            if (type == typeof(Color))
+                return PropertyItemType.PropertyItemColor;
+            if (type == typeof(DateTime))
+                return PropertyItemType.PropertyItemDate;
+            return PropertyItemType.PropertyItemString;
+        }
+
+        /// <summary>
+        /// Puts the member's value on the item: an enum by its name, a colour as an OLE colour.
+        /// </summary>
+        private static void SetValue(PropertyGridItem item, Type type, ConfigurableAttribute attribute, object value)
+        {
+            if (type.IsEnum)
+                item.Value = Convert.ToString(value);
+            else if (type == typeof(Color))
+                item.Value = ColorTranslator.ToOle((Color)value);
+            else
+                item.Value = value;
+        }
+
+        /// <summary>
+        /// The item's value as the type of the member in its Tag.
+        /// </summary>
+        private static object GetValue(PropertyGridItem item)
+        {
+            var type = item.Tag is PropertyInfo pi ? pi.PropertyType : ((FieldInfo)item.Tag).FieldType;
+            var value = item.Value;
+            if (type.IsEnum)
+                return Enum.Parse(type, Convert.ToString(value));
+            if (type == typeof(Color))
+                return ColorTranslator.FromOle(Convert.ToInt32(value));
+            return Convert.ChangeType(value, type);
+        }
+
         private static void ModifyUI(PropertyGridItem item, ConfigurableAttribute attribute)
         {
-            if (attribute.Kind == ConfigurableAttribute.UIKind.SpinButton)
+            if (attribute.Kind == ConfigurableAttribute.UIKind.Spinner)
             {
                 item.AddSpinButton().Min = attribute.Min;
                 item.AddSpinButton().Max = attribute.Max;
             }
-            else if (attribute.Kind == ConfigurableAttribute.UIKind.SliderControl)
+            else if (attribute.Kind == ConfigurableAttribute.UIKind.Slider)
             {
                 item.AddSliderControl().Min = attribute.Min;
                 item.AddSliderControl().Max = attribute.Max;
