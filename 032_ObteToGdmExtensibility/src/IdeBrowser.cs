@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Extensibility
         public virtual void Synchronize(ExecutionEventArgs e)
         {
             // Only delete executions are synchronized. Every other method is ignored.
-            if (e.Method != ExecutionMethod.Delete)
+            if (e.Method != ExecutionMethod.Deleted)
             {
                 return;
             }
@@ -1471,7 +1471,7 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         public void RemoveSelected()
         {
-            _RptCtl.ExecSelCmd(ListSelectMethod.Delete);
+            _RptCtl.ExecSelCmd(ListSelectMethod.Remove);
 
             // raise the populate event
             RaiseOnPopulate();

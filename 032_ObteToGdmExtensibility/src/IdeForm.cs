@@ -1042,7 +1042,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="ids"></param>
         protected internal void AddActions(IEnumerable<int> ids)
         {
-            _CmdIds.AddRange(ids);
+            _CmdIds.UnionWith(ids);
         }
 
         void IMsgHandler.RemoveAction(int id)

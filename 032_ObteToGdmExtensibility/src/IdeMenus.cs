@@ -1921,6 +1921,45 @@ namespace ObteTo.Gdm.Extensibility
             Initialize(menus);
         }
         /// <summary>
+        /// Binds the command bars once: its actions, status bar and a popup bar for context menus,
+        /// and the command events relayed by this class. A null control, or a second call, is
+        /// ignored.
+        /// </summary>
+        protected void Initialize(AxCommandBars menus)
+        {
+            if (menus == null || _CmdBars != null)
+                return;
+            _CmdBars = menus;
+            _Actions = _CmdBars.Actions;
+            _StatusBar = _CmdBars.StatusBar;
+            _ContextMenu = _CmdBars.Add("Context Menu", XtremeCommandBars.XTPBarPosition.xtpBarPopup);
+            _CmdBars.Execute += CmdBars_Execute;
+            _CmdBars.InitCommandsPopup += CmdBars_InitCommandsPopup;
+            _CmdBars.ControlNotify += CmdBars_ControlNotify;
+            _CmdBars.ControlSelected += CmdBars_ControlSelected;
+            _CmdBars.Customization += CmdBars_Customization;
+            _Initialized = true;
+        }
+        /// <summary>
+        /// Detaches the command events and drops the command bars; calling it again only clears
+        /// the flag.
+        /// </summary>
+        protected void Uninitialize()
+        {
+            if (_CmdBars != null)
+            {
+                _CmdBars.Execute -= CmdBars_Execute;
+                _CmdBars.InitCommandsPopup -= CmdBars_InitCommandsPopup;
+                _CmdBars.ControlNotify -= CmdBars_ControlNotify;
+                _CmdBars.ControlSelected -= CmdBars_ControlSelected;
+                _CmdBars.Customization -= CmdBars_Customization;
+                _CmdBarWindow?.ReleaseHandle();
+                _CmdBarWindow = null;
+                _CmdBars = null;
+            }
+            _Initialized = false;
+        }
+        /// <summary>
         /// Subclasses a command bar window to draw a colored line along its bottom after the normal
         /// paint.
         /// </summary>

@@ -1562,7 +1562,7 @@ namespace ObteTo.Gdm.Extensibility
 
         protected internal void AddActions(IEnumerable<Int32> ids)
         {
-            _CmdIds.AddRange(ids);
+            _CmdIds.UnionWith(ids);
         }
 
         void IMsgHandler.RemoveAction(Int32 id)

@@ -321,9 +321,9 @@ namespace ObteTo.Gdm.Extensibility
             // 2 name, 4 status.
             rptPlugins.Columns.Add(0, "Icon", 1700, "", ReportColumnOption.Visible);
             rptPlugins.Columns.Add(1, "Startup", 1703, "", ReportColumnOption.Visible | ReportColumnOption.Sortable);
-            rptPlugins.Columns.Add(2, "Name", 150, ReportColumnOption.Visible | ReportColumnOption.Draggable | ReportColumnOption.Groupable | ReportColumnOption.Sortable | ReportColumnOption.Resizable);
-            rptPlugins.Columns.Add(3, "Version", 50, ReportColumnOption.Visible | ReportColumnOption.Draggable | ReportColumnOption.Groupable | ReportColumnOption.AlignRight | ReportColumnOption.Sortable | ReportColumnOption.Resizable);
-            rptPlugins.Columns.Add(4, "Status", 65, ReportColumnOption.Visible | ReportColumnOption.Draggable | ReportColumnOption.Groupable | ReportColumnOption.AlignRight | ReportColumnOption.Sortable | ReportColumnOption.Resizable);
+            rptPlugins.Columns.Add(2, "Name", 150, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Groupable | ReportColumnOption.Sortable | ReportColumnOption.Resizable);
+            rptPlugins.Columns.Add(3, "Version", 50, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Groupable | ReportColumnOption.AlignRight | ReportColumnOption.Sortable | ReportColumnOption.Resizable);
+            rptPlugins.Columns.Add(4, "Status", 65, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Groupable | ReportColumnOption.AlignRight | ReportColumnOption.Sortable | ReportColumnOption.Resizable);
 
             // Only plugins with access get a row, so the other handlers never see the rest.
             foreach (var plugin in ((IEnumerable<PluginInfo>)_Plugins).Where(plugin => plugin.HasAccess))

@@ -153,7 +153,7 @@ namespace ObteTo.Gdm.Extensibility
             RestoreState(this);
 
             lblInfo.Text = ResModule.LoadResString(_State == TriState.True ? 102 : 101);
-            lvItems.SmallImageList = GlobalResources.GetGlbResImageList(new[] { "500" }, ImageSize.x16);
+            lvItems.SmallImageList = GlobalResources.GetGlbResImageList(new[] { "500" }, ImageSize.Small);
             lvItems.BeginUpdate();
             ResumeLayout();
 

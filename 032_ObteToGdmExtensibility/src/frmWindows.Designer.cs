@@ -238,7 +238,7 @@ namespace ObteTo.Gdm.Extensibility
             ApplyTheme(this);
             RestoreState(this);
 
-            lvWindows.SmallImageList = GlobalResources.GetGlbResImageList(new[] { "500" }, ImageSize.x16);
+            lvWindows.SmallImageList = GlobalResources.GetGlbResImageList(new[] { "500" }, ImageSize.Small);
             lvWindows.BeginUpdate();
             var items = new List<ListViewItem>(50);
             if (_Options.HasFlag(IdeMsgOption.MdiChildren))
