@@ -12,11 +12,11 @@ namespace ObteTo.Gdm.Dialogs
 {
 	internal static class ResModule
 	{
-		private static readonly ResourceManager _Resources;
+		private static readonly System.Resources.ResourceManager _Resources;
 
 		static ResModule()
 		{
-			_Resources = new ResourceManager("ObteTo.Gdm.Dialogs.Properties.Resources", typeof(ResModule).Assembly);
+			_Resources = new System.Resources.ResourceManager("ObteTo.Gdm.Dialogs.Properties.Resources", typeof(ResModule).Assembly);
 		}
 
 		public static string LoadResData(string key)

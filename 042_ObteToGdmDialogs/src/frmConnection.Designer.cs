@@ -633,16 +633,16 @@ namespace ObteTo.Gdm.Dialogs
             CancelButton = btnCancel;
         }
 
-        private void TestServerStatus(TriState state = TriState.Intermediate)
+        private void TestServerStatus(TriState state = TriState.Default)
         {
             if (!_AutoCheck || _ViewMode == 2 || _Closing)
                 return;
 
             List<string> items = new List<string>();
             HashSet<string> range = new HashSet<string>();
-            if (state == TriState.True || state == TriState.Intermediate)
+            if (state == TriState.True || state == TriState.Default)
                 items.AddRange(rptServers.SelectedRows.Cast<ReportRow>().Select(rw => _Servers[_Servers.IndexOfName(rw.Record.Tag.ToString())]).Where(sv => range.Add(sv)));
-            if (state == TriState.Intermediate)
+            if (state == TriState.Default)
                 items.AddRange(_Servers.Where(sv => range.Add(sv)));
             if (items.Count == 0)
                 return;

@@ -36,6 +36,22 @@ namespace ObteTo.Gdm.Dialogs
         private ImageList _CloseStrip;
         private const string InputFilterServerName = "[A-Z][a-z][0-9]_-. :@#$";
 
+        /// <summary>
+        /// What the dialog opens for: selecting a server to connect to (the login view, which
+        /// Options widens to all pages), or creating server registrations (registrations only).
+        /// The values are the view modes.
+        /// </summary>
+        internal enum Kind
+        {
+            Select = 0,
+            Create = 2,
+        }
+
+        public frmConnection(DialogsManager manager, Kind kind)
+            : this(manager, (int)kind)
+        {
+        }
+
         public frmConnection(DialogsManager manager, int viewMode)
         {
             InitializeComponent();
