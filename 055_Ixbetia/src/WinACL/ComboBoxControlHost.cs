@@ -181,6 +181,16 @@ namespace Ixbetia.WinACL
 			base.WndProc(ref m);
 		}
 
+		/// <summary>
+		/// Closes and drops the popup, so the next ShowDropDown builds it again with the current
+		/// items and drop-down width.
+		/// </summary>
+		public void ResetDropDown()
+		{
+			HideDropDown();
+			DisposePopup();
+		}
+
 		void DisposePopup()
 		{
 			if (_Popup == null)

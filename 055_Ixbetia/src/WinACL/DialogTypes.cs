@@ -235,6 +235,19 @@ namespace Ixbetia.WinACL
 		Custom,
 		Decimal,
 		NumericAndRange,
+		/// <summary>
+		/// The characters of a cron rule, given by the caller as the filter, matched in either
+		/// case (the rule box upper-cases what is typed).
+		/// </summary>
+		CronRuleCase = 0x80,
+		// Character classes that combine as flags (apart from the values above). With a filter
+		// given by the caller, that filter is the set; without one, the union of the classes.
+		/// <summary>Letters, upper and lower case.</summary>
+		AlphaUpperLower = 0x100,
+		/// <summary>Arithmetic and comparison symbols and the decimal point.</summary>
+		MathSymbols = 0x200,
+		/// <summary>Round, square and curly brackets and the apostrophe.</summary>
+		BracketsAndApostrophe = 0x400,
 	}
 
 	[Flags]

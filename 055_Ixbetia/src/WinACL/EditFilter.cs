@@ -41,6 +41,9 @@ public class EditFilter : IDisposable
 
     private static Regex _FilterParser;
 
+    // The EditFilterType values that are character classes combined as flags.
+    private const int ClassFlags = (int)(EditFilterType.AlphaUpperLower | EditFilterType.MathSymbols | EditFilterType.BracketsAndApostrophe);
+
     /// <summary>
     /// Moves the mouse cursor onto the edit, sets up the tooltip and beeps. Any failure while
     /// setting up the tooltip is swallowed, so the beep still plays.
@@ -234,8 +237,23 @@ public class EditFilter : IDisposable
             case EditFilterType.Custom:
                 _Compare = StringComparison.Ordinal;
                 break;
+            case EditFilterType.CronRuleCase:
+                _Filter = _Filter ?? string.Empty;
+                break;
             default:
-                _Filter = string.Empty;
+                if (((int)_FilterType & ClassFlags) != 0)
+                {
+                    // The caller's filter when given, else the characters of each class set.
+                    if (string.IsNullOrEmpty(_Filter))
+                    {
+                        _Filter = string.Empty;
+                        if (_FilterType.HasFlag(EditFilterType.AlphaUpperLower)) _Filter += "[A-Z][a-z]";
+                        if (_FilterType.HasFlag(EditFilterType.MathSymbols)) _Filter += "+-*/^%=<>.";
+                        if (_FilterType.HasFlag(EditFilterType.BracketsAndApostrophe)) _Filter += "()[]{}'";
+                    }
+                }
+                else
+                    _Filter = string.Empty;
                 break;
         }
         // Must run before hooking so _Text is ready for the first message.

@@ -20,6 +20,11 @@ namespace Ixbetia.WinACL
         private Color _HoverBackColor = Color.Empty;
         private Color _HoverForeColor = Color.Empty;
         private Color _CheckedForeColor = Color.Empty;
+        private Color _CheckedBackColor = Color.Empty;
+        private Color _BorderColor = Color.Empty;
+        private Color _InactiveForeColor = SystemColors.GrayText;
+        private Image _PressedImage;
+        private Image _CheckedImage;
         private bool _FlatStyle;
         private bool _UseVisualStyle = true;
         private bool _Hot;
@@ -96,6 +101,43 @@ namespace Ixbetia.WinACL
             set { _CheckedForeColor = value; Invalidate(); }
         }
 
+        /// <summary>The image shown while the button is pressed; CheckedImage, then HotImage, when not set.</summary>
+        [DefaultValue(null)]
+        public Image PressedImage
+        {
+            get => _PressedImage;
+            set { _PressedImage = value; Invalidate(); }
+        }
+
+        /// <summary>The image of the pressed (checked) look when PressedImage is not set.</summary>
+        [DefaultValue(null)]
+        public Image CheckedImage
+        {
+            get => _CheckedImage;
+            set { _CheckedImage = value; Invalidate(); }
+        }
+
+        /// <summary>The back colour while the button is pressed; the hover colour when empty.</summary>
+        public Color CheckedBackColor
+        {
+            get => _CheckedBackColor;
+            set { _CheckedBackColor = value; Invalidate(); }
+        }
+
+        /// <summary>The frame drawn round a hot or pressed button; when empty, the 3D or visual style frame.</summary>
+        public Color BorderColor
+        {
+            get => _BorderColor;
+            set { _BorderColor = value; Invalidate(); }
+        }
+
+        /// <summary>The text colour while the button is disabled.</summary>
+        public Color InactiveForeColor
+        {
+            get => _InactiveForeColor;
+            set { _InactiveForeColor = value; Invalidate(); }
+        }
+
         protected override Size DefaultSize => new Size(16, 16);
 
         /// <summary>Raises Click as a mouse click would, when the button is enabled and shown.</summary>
@@ -157,12 +199,18 @@ namespace Ixbetia.WinACL
             var rc = ClientRectangle;
             bool hot = Enabled && (_Hot || _Pressed);
 
-            if (hot && !_HoverBackColor.IsEmpty)
-                using (var brush = new SolidBrush(_HoverBackColor)) g.FillRectangle(brush, rc);
+            Color back = _Pressed && !_CheckedBackColor.IsEmpty ? _CheckedBackColor : _HoverBackColor;
+            if (hot && !back.IsEmpty)
+                using (var brush = new SolidBrush(back)) g.FillRectangle(brush, rc);
 
-            // The frame: none for a flat button at rest, else the visual style's tool bar button
-            // or a plain 3D frame.
-            if (hot || !_FlatStyle)
+            // The frame: none for a flat button at rest; the border colour when one is set, else
+            // the visual style's tool bar button or a plain 3D frame.
+            if (hot && !_BorderColor.IsEmpty)
+            {
+                using (var pen = new Pen(_BorderColor))
+                    g.DrawRectangle(pen, rc.Left, rc.Top, rc.Width - 1, rc.Height - 1);
+            }
+            else if (hot || !_FlatStyle)
             {
                 if (_UseVisualStyle && Application.RenderWithVisualStyles)
                 {
@@ -170,13 +218,15 @@ namespace Ixbetia.WinACL
                     if (VisualStyleRenderer.IsElementDefined(element))
                         new VisualStyleRenderer(element).DrawBackground(g, rc);
                 }
-                else if (hot && _HoverBackColor.IsEmpty)
+                else if (hot && back.IsEmpty)
                     ControlPaint.DrawBorder3D(g, rc, _Pressed ? Border3DStyle.SunkenOuter : Border3DStyle.RaisedInner);
                 else if (!_FlatStyle)
                     ControlPaint.DrawBorder3D(g, rc, Border3DStyle.RaisedInner);
             }
 
-            Image image = !Enabled ? _DisabledImage : (hot && _HotImage != null ? _HotImage : _Image);
+            Image image = !Enabled ? _DisabledImage
+                : _Pressed && (_PressedImage ?? _CheckedImage) != null ? (_PressedImage ?? _CheckedImage)
+                : (hot && _HotImage != null ? _HotImage : _Image);
             if (image != null)
             {
                 var at = new Point(rc.Left + (rc.Width - image.Width) / 2 + (_Pressed ? 1 : 0), rc.Top + (rc.Height - image.Height) / 2 + (_Pressed ? 1 : 0));
@@ -189,7 +239,7 @@ namespace Ixbetia.WinACL
             }
             else if (!string.IsNullOrEmpty(Text))
             {
-                Color fore = !Enabled ? SystemColors.GrayText
+                Color fore = !Enabled ? _InactiveForeColor
                     : _Pressed && !_CheckedForeColor.IsEmpty ? _CheckedForeColor
                     : hot && !_HoverForeColor.IsEmpty ? _HoverForeColor
                     : ForeColor;

@@ -2626,7 +2626,7 @@ namespace Ixbetia.WinAGL
             return numSelected;
         }
 
-        public static void SetListItemsState(this ListView control, ListItemsState state, int count = 0)
+        public static void SetListItemsState(this ListView control, ListItemsState state = ListItemsState.SelectAll, int count = 0)
         {
             if (!control.MultiSelect)
             {

@@ -90,6 +90,11 @@ namespace ObteTo.Gdm.Core
         public static bool IsBetween<T>(this T value, T min, T max) where T : IComparable<T> => value.CompareTo(min) >= 0 && value.CompareTo(max) <= 0;
 
         /// <summary>
+        /// An int tested against double bounds (inclusive), e.g. an index or a count against 0d and 3.
+        /// </summary>
+        public static bool IsBetween(this int value, double min, double max) => value >= min && value <= max;
+
+        /// <summary>
         /// NaN and infinities mark a missing number.
         /// </summary>
         public static bool IsMissing(this double value) => double.IsNaN(value) || double.IsInfinity(value);
