@@ -1,0 +1,28 @@
+using System;
+
+namespace ObteTo.Gdm.Extensibility
+{
+    /// <summary>   How a search dialog opens: its views, selection and criteria modes. </summary>
+    [Flags]
+    public enum SearchOption
+    {
+        None = 0,
+        /// <summary>   The result views; without any of them the dialog opens its default views. </summary>
+        ListView = 0x0001,
+        TreeView = 0x0002,
+        DetailsView = 0x0004,
+        PreviewPane = 0x0008,
+        MultiSelect = 0x0010,
+        /// <summary>   Edits the criteria instead of running the search. </summary>
+        EditCriteria = 0x0020,
+        /// <summary>   Keeps the dialog from adding the default views. </summary>
+        NoDefaultView = 0x0040,
+        AutoSearch = 0x0080
+    }
+
+    /// <summary>   Which view the relationships dialog opens with. </summary>
+    public enum RelationshipView
+    {
+        None = 0
+    }
+}
