@@ -73,7 +73,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="state"></param>
         /// <param name="size"></param>
         /// <returns></returns>
-        public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small16X16)
+        public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small)
         {
             // The state selects a variant of the same image key; the size defaults to the small
             // 16x16 form when omitted.
@@ -87,7 +87,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="state"></param>
         /// <param name="size"></param>
         /// <returns></returns>
-        public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small16X16)
+        public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small)
         {
             return GlobalResources.LoadResBitmap(_Resources, key, state, size);
         }
@@ -98,7 +98,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="key"></param>
         /// <param name="size"></param>
         /// <returns></returns>
-        public static Image LoadResImage(string key, ImageSize size = ImageSize.Small16X16)
+        public static Image LoadResImage(string key, ImageSize size = ImageSize.Small)
         {
             // Same as the stateful overload but without a state, so the loader's default variant
             // is used.
@@ -111,7 +111,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="key"></param>
         /// <param name="size"></param>
         /// <returns></returns>
-        public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small16X16)
+        public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small)
         {
             return GlobalResources.LoadResBitmap(_Resources, key, size);
         }
