@@ -1637,7 +1637,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="cmdId">The command id</param>
         public virtual void ProcessEditCmd(int cmdId)
         {
-            GdmGlobals.ProcessEditCmd(_RptCtl.InplaceEditHwnd, cmdId);
+            GdmGlobals.ProcessEditCmd(new IntPtr(_RptCtl.InplaceEditHwnd), cmdId);
         }
 
         /// <summary>
