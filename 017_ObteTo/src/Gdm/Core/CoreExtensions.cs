@@ -45,6 +45,38 @@ namespace ObteTo.Gdm.Core
         }
 
         /// <summary>
+        /// Runs the action on each item in order until the event is handled: Handled is checked
+        /// before each item, so the handler that sets it is the last one called.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> source, HandleableEventArgs e, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                if (e != null && e.Handled) { return; }
+                action(item);
+            }
+        }
+
+        /// <summary>
+        /// The items in consecutive chunks of size items, in order; the last chunk holds the rest.
+        /// </summary>
+        public static IEnumerable<IEnumerable<T>> Split<T>(this IEnumerable<T> source, int size)
+        {
+            if (size < 1) throw new ArgumentOutOfRangeException(nameof(size));
+            var chunk = new List<T>(size);
+            foreach (var item in source)
+            {
+                chunk.Add(item);
+                if (chunk.Count == size)
+                {
+                    yield return chunk;
+                    chunk = new List<T>(size);
+                }
+            }
+            if (chunk.Count > 0) yield return chunk;
+        }
+
+        /// <summary>
         /// Position of the first item that matches, or notFound.
         /// </summary>
         public static int IndexOf<T>(this IEnumerable<T> source, Func<T, bool> predicate, int notFound = -1)

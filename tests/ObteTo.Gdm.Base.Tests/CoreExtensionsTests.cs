@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Linq;
+using ObteTo.Gdm.Core;
+using Xunit;
+
+namespace ObteTo.Gdm.Base.Tests
+{
+    // Event handlers are called in turn until one handles the event; batches of work are cut
+    // into chunks of one size.
+    public class CoreExtensionsTests
+    {
+        [Fact]
+        public void HandlersStopOnceTheEventIsHandled()
+        {
+            var called = new List<int>();
+            var e = new HandleableEventArgs();
+            new[] { 1, 2, 3 }.ForEach(e, i => { called.Add(i); if (i == 2) e.Handled = true; });
+            Assert.Equal(new[] { 1, 2 }, called);
+        }
+
+        [Fact]
+        public void ItemsSplitIntoChunksWithTheRestLast()
+        {
+            var chunks = Enumerable.Range(1, 7).ToArray().Split(3).Select(c => c.ToArray()).ToArray();
+            Assert.Equal(new[] { new[] { 1, 2, 3 }, new[] { 4, 5, 6 }, new[] { 7 } }, chunks);
+            Assert.True(1.IsBetween(0d, 3));
+            Assert.False(4.IsBetween(0d, 3));
+        }
+    }
+}
