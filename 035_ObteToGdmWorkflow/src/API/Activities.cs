@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.Workflow.API
 
 		Int32Collection _Activities.GetIds()
 		{
-			return new Int32Collection(GetIds());
+			return new Int32Collection(this.GetIds());
 		}
 
 		int _Activities.Capacity

@@ -135,10 +135,10 @@ namespace ObteTo.Gdm.Workflow.API
         #region [public] Permission
 
         /// <summary>
-        /// Defaults to Permission.Allowed. The property is XmlIgnore and has no DataMember, so
+        /// Defaults to Permission.FullControl. The property is XmlIgnore and has no DataMember, so
         /// neither XmlSerializer nor DataContractSerializer writes it.
         /// </summary>
-        private Permission _Permission = Permission.Allowed;
+        private Permission _Permission = Permission.FullControl;
 
         /// <summary>Gets/sets the permission of this deployment.</summary>
         [XmlIgnore, GdmElement(GdmElementFlags.IgnoreNone)]

@@ -170,7 +170,7 @@ namespace ObteTo.Gdm.Workflow.API
 
         public static Boolean CanUpdateDeployments(this PolicyControl control)
         {
-            return control.GetDeploymentPermissions().HasFlag(Permission.Update);
+            return control.GetDeploymentPermissions().HasFlag(Permission.Write);
         }
 
         public static Boolean CanCreateDeployments(this PolicyControl control)
@@ -190,7 +190,7 @@ namespace ObteTo.Gdm.Workflow.API
 
         public static Boolean CanUpdateJobs(this PolicyControl control)
         {
-            return control.GetJobPermissions().HasFlag(Permission.Update);
+            return control.GetJobPermissions().HasFlag(Permission.Write);
         }
 
         public static Boolean CanCreateJobs(this PolicyControl control)
@@ -205,7 +205,7 @@ namespace ObteTo.Gdm.Workflow.API
 
         public static Boolean CanUpdateWorkflows(this PolicyControl control)
         {
-            return control.GetWorkflowPermissions().HasFlag(Permission.Update);
+            return control.GetWorkflowPermissions().HasFlag(Permission.Write);
         }
 
         public static Boolean CanCreateWorkflows(this PolicyControl control)

@@ -20,7 +20,7 @@ namespace ObteTo.Gdm.Workflow.API
 	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.ComDefaultInterfaceAttribute(typeof(ObteTo.Gdm.Workflow.API._JobExecutionInfo))]
 	[SuppressMessage("Microsoft.Maintainability", "CA1501")]
-	public class JobExecutionInfo : IEntity<JobExecutionInfo>, _JobExecutionInfo
+	public class JobExecutionInfo : IEntity<JobExecutionInfo>, IReadOnlyId, _JobExecutionInfo
 	{
 		private System.Int32 _Id;
 		private System.String _JobCategory;

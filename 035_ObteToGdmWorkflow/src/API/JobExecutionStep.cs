@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.Workflow.API
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.workflow"), DataContract]
     [Serializable]
-    public class JobExecutionStep : IEntity<JobExecutionStep>, IReadOnlyEntity<JobExecutionStep>, _JobExecutionStep
+    public class JobExecutionStep : IEntity<JobExecutionStep>, IReadOnlyEntity<JobExecutionStep>, IReadOnlyId, _JobExecutionStep
     {
         private Int32 _Id;
         private DateTime _Start;

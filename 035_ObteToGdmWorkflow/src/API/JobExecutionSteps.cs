@@ -54,7 +54,7 @@ namespace ObteTo.Gdm.Workflow.API
 
         Int32Collection _JobExecutionSteps.GetIds()
         {
-            return new Int32Collection(GetIds());
+            return new Int32Collection(this.GetIds());
         }
 
 

@@ -20,7 +20,7 @@ namespace ObteTo.Gdm.Workflow.API
 	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.ComDefaultInterfaceAttribute(typeof(ObteTo.Gdm.Workflow.API._JobInfo))]
 	[SuppressMessage("Microsoft.Maintainability", "CA1501")]
-	public class JobInfo : IEntity<JobInfo>, IPermission, IUri, _JobInfo
+	public class JobInfo : IEntity<JobInfo>, IPermission, IUri, IReadOnlyId, _JobInfo
     {
 		private System.Int32 _Id;
         private System.Int32 _WorkflowId;
@@ -342,7 +342,7 @@ namespace ObteTo.Gdm.Workflow.API
 		/// <summary>
 		/// Instances created through a constructor start with Full permission.
 		/// </summary>
-		private Permission _Permission = Permission.Full;
+		private Permission _Permission = Permission.FullControl;
 
         /// <summary>Gets or sets the user's access permission for this object.</summary>
         /// <returns>The permission value.</returns>

@@ -46,7 +46,7 @@ namespace ObteTo.Gdm.Workflow.API
 
         Int32Collection _Jobs.GetIds()
         {
-            return new Int32Collection(GetIds());
+            return new Int32Collection(this.GetIds());
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace ObteTo.Gdm.Workflow.API
         /// </summary>
         StringCollection _Jobs.GetUris()
         {
-            return new StringCollection(GetUris());
+            return new StringCollection(this.GetUris());
         }
 
 

@@ -88,7 +88,7 @@ namespace ObteTo.Gdm.Workflow.API
 
 		Int32Collection _RuntimeActivities.GetIds()
 		{
-			return new Int32Collection(GetIds());
+			return new Int32Collection(this.GetIds());
 		}
 
 		int _RuntimeActivities.Capacity

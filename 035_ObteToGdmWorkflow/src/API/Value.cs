@@ -185,8 +185,8 @@ namespace ObteTo.Gdm.Workflow.API
 		{
 			// Read and write both convert, so the stored date is kept as local time while
 			// serializers see the serializable form.
-			get { return CoreGlobals.GetSerializableDateTime(_DateValue); }
-            set { _DateValue = CoreGlobals.GetLocalDateTime(value); }            
+			get { return _DateValue.HasValue ? CoreGlobals.GetSerializableDateTime(_DateValue.Value) : (DateTime?)null; }
+            set { _DateValue = value.HasValue ? CoreGlobals.GetLocalDateTime(value.Value) : (DateTime?)null; }            
 		}
 		
 		/// <summary>
@@ -1029,7 +1029,7 @@ namespace ObteTo.Gdm.Workflow.API
 						// "amount"; the first match in list order wins.
 						return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0);
 					}
-				case FindByMethod.Kind:
+				case FindByMethod.Code: // the value kind (Base has no Kind member)
 					{
 						// The expression must be a ValueKind or a boxed value of its underlying
 						// type, or the unboxing cast throws.
@@ -1039,7 +1039,7 @@ namespace ObteTo.Gdm.Workflow.API
 
 			// Reached only for other findBy values; the expression picks Name or Kind, and a
 			// numeric expression is read as a kind.
-			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Kind : FindByMethod.Name, excludeId, ignoreCase);
+			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Code : FindByMethod.Name, excludeId, ignoreCase);
 		}
 
 		public List<SettingVariablesType> ToInputs()

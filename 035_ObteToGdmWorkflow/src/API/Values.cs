@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.Workflow.API
                     // The expression must be a string here and must be a ValueKind in the Kind
                     // case, or the cast throws. The first match in collection order wins.
                     return this.FirstOrDefault(p => string.Compare(p.Type, (string)expression, ignoreCase) == 0);
-                case FindByMethod.Kind:
+                case FindByMethod.Code: // the value kind (Base has no Kind member)
                     return this.FirstOrDefault(p => p.Kind == (ValueKind)expression);
                 case FindByMethod.Value:
                     foreach (var v in this)
@@ -166,7 +166,7 @@ namespace ObteTo.Gdm.Workflow.API
                     // For any other lookup mode, a numeric expression is treated as a value kind
                     // and anything else as a type name. The re-entry always lands on Kind or Type,
                     // so it cannot recurse again.
-                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Kind : FindByMethod.Type, excludeId, ignoreCase);
+                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Code : FindByMethod.Type, excludeId, ignoreCase);
             }
         }
 

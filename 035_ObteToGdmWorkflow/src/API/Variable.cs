@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.Workflow.API
   [ClassInterface(ClassInterfaceType.None)]
   [ComDefaultInterface(typeof(_Variable))]
   [System.Xml.Serialization.XmlType(Namespace = "java:com.lorvidex.workflow")]
-  public partial class Variable : ICloneable<Variable>, IReplicable, _Variable
+  public partial class Variable : IEntity<Variable>, ICloneable<Variable>, IReplicable, _Variable
   {
     /// <summary>
     /// Serializes through the shared XML converter. FromXml reads back into this same instance via

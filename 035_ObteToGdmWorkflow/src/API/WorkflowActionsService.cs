@@ -39,363 +39,363 @@ namespace ObteTo.Gdm.Workflow.API
       // Task.Run moves the blocking SOAP call onto a thread-pool thread. The call itself is still
       // synchronous and has no cancellation, and exceptions surface when the task is awaited.
       // Every Async method below follows the same pattern.
-      return Task.Run(() => GetLastExecutionForJobUri(uri, states));
+      return System.Threading.Tasks.Task.Run(() => GetLastExecutionForJobUri(uri, states));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job> UpdateJobAsync(Job job, bool start)
     {
-      return Task.Run(() => UpdateJob(job, start));
+      return System.Threading.Tasks.Task.Run(() => UpdateJob(job, start));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job> DeleteJobAsync(int id)
     {
-      return Task.Run(() => DeleteJob(id));
+      return System.Threading.Tasks.Task.Run(() => DeleteJob(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<int> SearchJobsCountAsync(JobSearchCriteria criteria)
     {
-      return Task.Run(() => SearchJobsCount(criteria));
+      return System.Threading.Tasks.Task.Run(() => SearchJobsCount(criteria));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job> GetJobAsync(int id)
     {
-      return Task.Run(() => GetJob(id));
+      return System.Threading.Tasks.Task.Run(() => GetJob(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobExecution> GetJobExecutionAsync(int id)
     {
-      return Task.Run(() => GetJobExecution(id));
+      return System.Threading.Tasks.Task.Run(() => GetJobExecution(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobExecution> ExecuteJobAsync(string workflowUri, Job job)
     {
-      return Task.Run(() => ExecuteJob(workflowUri, job));
+      return System.Threading.Tasks.Task.Run(() => ExecuteJob(workflowUri, job));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<string> GetExecutionLogAsync(int executionId, string debugLevel)
     {
-      return Task.Run(() => GetExecutionLog(executionId, debugLevel));
+      return System.Threading.Tasks.Task.Run(() => GetExecutionLog(executionId, debugLevel));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<WorkflowInfo[]> GetAllWorkflowInfosAsync()
     {
-      return Task.Run(() => GetAllWorkflowInfos());
+      return System.Threading.Tasks.Task.Run(() => GetAllWorkflowInfos());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow[]> GetAllWorkflowsAsync()
     {
-      return Task.Run(() => GetAllWorkflows());
+      return System.Threading.Tasks.Task.Run(() => GetAllWorkflows());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<WorkflowInfo[]> GetWorkflowVersionsAsync(int id)
     {
-      return Task.Run(() => GetWorkflowVersions(id));
+      return System.Threading.Tasks.Task.Run(() => GetWorkflowVersions(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow[]> GetAllWorkflowsForCategoryAsync(string category)
     {
-      return Task.Run(() => GetAllWorkflowsForCategory(category));
+      return System.Threading.Tasks.Task.Run(() => GetAllWorkflowsForCategory(category));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow[]> GetWorkflowsAsync(int[] ids)
     {
-      return Task.Run(() => GetWorkflows(ids));
+      return System.Threading.Tasks.Task.Run(() => GetWorkflows(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow[]> GetWorkflowsForUrisAsync(string[] workflowUris)
     {
-      return Task.Run(() => GetWorkflowsForUris(workflowUris));
+      return System.Threading.Tasks.Task.Run(() => GetWorkflowsForUris(workflowUris));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow[]> GetBestWorkflowsAsync(string[] uris)
     {
-      return Task.Run(() => GetBestWorkflows(uris));
+      return System.Threading.Tasks.Task.Run(() => GetBestWorkflows(uris));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task DeleteWorkflowsAsync(int[] ids)
+    public System.Threading.Tasks.Task DeleteWorkflowsAsync(int[] ids)
     {
       // Methods that return nothing yield a plain Task. It completes when the synchronous call
       // returns and faults with that call's exception.
-      return Task.Run(() => DeleteWorkflows(ids));
+      return System.Threading.Tasks.Task.Run(() => DeleteWorkflows(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task DeleteWorkflowVersionsAsync(int[] ids)
+    public System.Threading.Tasks.Task DeleteWorkflowVersionsAsync(int[] ids)
     {
-      return Task.Run(() => DeleteWorkflowVersions(ids));
+      return System.Threading.Tasks.Task.Run(() => DeleteWorkflowVersions(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow[]> GetAllLatestWorkflowsAsync()
     {
-      return Task.Run(() => GetAllLatestWorkflows());
+      return System.Threading.Tasks.Task.Run(() => GetAllLatestWorkflows());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<string[]> GetAllWorkflowCategoriesAsync()
     {
-      return Task.Run(() => GetAllWorkflowCategories());
+      return System.Threading.Tasks.Task.Run(() => GetAllWorkflowCategories());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobExecution> TestWorkflowAsync(Workflow workflow, Job job)
     {
-      return Task.Run(() => TestWorkflow(workflow, job));
+      return System.Threading.Tasks.Task.Run(() => TestWorkflow(workflow, job));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task SetWorkflowVersionStateAsync(int id, int versionState)
+    public System.Threading.Tasks.Task SetWorkflowVersionStateAsync(int id, int versionState)
     {
-      return Task.Run(() => SetWorkflowVersionState(id, versionState));
+      return System.Threading.Tasks.Task.Run(() => SetWorkflowVersionState(id, versionState));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task RollbackWorkflowAsync(int id)
+    public System.Threading.Tasks.Task RollbackWorkflowAsync(int id)
     {
-      return Task.Run(() => RollbackWorkflow(id));
+      return System.Threading.Tasks.Task.Run(() => RollbackWorkflow(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow> UpdateWorkflowAsync(Workflow definition, bool deploy)
     {
-      return Task.Run(() => UpdateWorkflow(definition, deploy));
+      return System.Threading.Tasks.Task.Run(() => UpdateWorkflow(definition, deploy));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task DeleteWorkflowForUriAsync(string workflowUri)
+    public System.Threading.Tasks.Task DeleteWorkflowForUriAsync(string workflowUri)
     {
-      return Task.Run(() => DeleteWorkflowForUri(workflowUri));
+      return System.Threading.Tasks.Task.Run(() => DeleteWorkflowForUri(workflowUri));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task DeleteWorkflowAsync(int id)
+    public System.Threading.Tasks.Task DeleteWorkflowAsync(int id)
     {
-      return Task.Run(() => DeleteWorkflow(id));
+      return System.Threading.Tasks.Task.Run(() => DeleteWorkflow(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow> GetWorkflowVersionAsync(int id)
     {
-      return Task.Run(() => GetWorkflowVersion(id));
+      return System.Threading.Tasks.Task.Run(() => GetWorkflowVersion(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow> GetBestWorkflowAsync(string uri)
     {
-      return Task.Run(() => GetBestWorkflow(uri));
+      return System.Threading.Tasks.Task.Run(() => GetBestWorkflow(uri));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow> GetWorkflowAsync(int id)
     {
-      return Task.Run(() => GetWorkflow(id));
+      return System.Threading.Tasks.Task.Run(() => GetWorkflow(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Workflow> GetWorkflowForUriAsync(string workflowUri)
     {
-      return Task.Run(() => GetWorkflowForUri(workflowUri));
+      return System.Threading.Tasks.Task.Run(() => GetWorkflowForUri(workflowUri));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<int> SearchJobExecutionsCountAsync(JobExecutionSearchCriteria criteria)
     {
-      return Task.Run(() => SearchJobExecutionsCount(criteria));
+      return System.Threading.Tasks.Task.Run(() => SearchJobExecutionsCount(criteria));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> GetAllTasksAsync()
     {
-      return Task.Run(() => GetAllTasks());
+      return System.Threading.Tasks.Task.Run(() => GetAllTasks());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> GetMyWorkgroupTasksAsync()
     {
-      return Task.Run(() => GetMyWorkgroupTasks());
+      return System.Threading.Tasks.Task.Run(() => GetMyWorkgroupTasks());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> GetMyTasksAsync()
     {
-      return Task.Run(() => GetMyTasks());
+      return System.Threading.Tasks.Task.Run(() => GetMyTasks());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> GetWorkgroupTasksAsync(string workgroup)
     {
-      return Task.Run(() => GetWorkgroupTasks(workgroup));
+      return System.Threading.Tasks.Task.Run(() => GetWorkgroupTasks(workgroup));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> GetTasksAsync(int[] ids)
     {
-      return Task.Run(() => GetTasks(ids));
+      return System.Threading.Tasks.Task.Run(() => GetTasks(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> UpdateTasksAsync(TaskExecution[] taskExecutions)
     {
-      return Task.Run(() => UpdateTasks(taskExecutions));
+      return System.Threading.Tasks.Task.Run(() => UpdateTasks(taskExecutions));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> GetUserTasksAsync(string username)
     {
-      return Task.Run(() => GetUserTasks(username));
+      return System.Threading.Tasks.Task.Run(() => GetUserTasks(username));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> GetExecutionTasksAsync(Execution execution)
     {
-      return Task.Run(() => GetExecutionTasks(execution));
+      return System.Threading.Tasks.Task.Run(() => GetExecutionTasks(execution));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution[]> GetWorkflowTasksAsync(string workflowUri)
     {
-      return Task.Run(() => GetWorkflowTasks(workflowUri));
+      return System.Threading.Tasks.Task.Run(() => GetWorkflowTasks(workflowUri));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution> UpdateTaskAsync(TaskExecution taskExecution)
     {
-      return Task.Run(() => UpdateTask(taskExecution));
+      return System.Threading.Tasks.Task.Run(() => UpdateTask(taskExecution));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<TaskExecution> GetTaskAsync(int id)
     {
-      return Task.Run(() => GetTask(id));
+      return System.Threading.Tasks.Task.Run(() => GetTask(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Action[]> GetAllActionsAsync()
     {
-      return Task.Run(() => GetAllActions());
+      return System.Threading.Tasks.Task.Run(() => GetAllActions());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<string[]> GetAllActionCategoriesAsync()
     {
-      return Task.Run(() => GetAllActionCategories());
+      return System.Threading.Tasks.Task.Run(() => GetAllActionCategories());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Action[]> GetAllActionsForCategoryAsync(string category)
     {
-      return Task.Run(() => GetAllActionsForCategory(category));
+      return System.Threading.Tasks.Task.Run(() => GetAllActionsForCategory(category));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Action[]> GetActionsAsync(int[] ids)
     {
-      return Task.Run(() => GetActions(ids));
+      return System.Threading.Tasks.Task.Run(() => GetActions(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<string> TestActionAsync(Action action, string text)
     {
-      return Task.Run(() => TestAction(action, text));
+      return System.Threading.Tasks.Task.Run(() => TestAction(action, text));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Action> GetActionAsync(int id)
     {
-      return Task.Run(() => GetAction(id));
+      return System.Threading.Tasks.Task.Run(() => GetAction(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Action> GetActionForNameAsync(string deployment, string name)
     {
-      return Task.Run(() => GetActionForName(deployment, name));
+      return System.Threading.Tasks.Task.Run(() => GetActionForName(deployment, name));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Activation[]> GetAllActivationsAsync()
     {
-      return Task.Run(() => GetAllActivations());
+      return System.Threading.Tasks.Task.Run(() => GetAllActivations());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Activation[]> GetActivationsAsync(int[] ids)
     {
-      return Task.Run(() => GetActivations(ids));
+      return System.Threading.Tasks.Task.Run(() => GetActivations(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<string[]> GetAllActivationCategoriesAsync()
     {
-      return Task.Run(() => GetAllActivationCategories());
+      return System.Threading.Tasks.Task.Run(() => GetAllActivationCategories());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Activation[]> GetAllActivationsForCategoryAsync(string category)
     {
-      return Task.Run(() => GetAllActivationsForCategory(category));
+      return System.Threading.Tasks.Task.Run(() => GetAllActivationsForCategory(category));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Activation> GetActivationAsync(int id)
     {
-      return Task.Run(() => GetActivation(id));
+      return System.Threading.Tasks.Task.Run(() => GetActivation(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Activation> GetActivationForNameAsync(string deployment, string name)
     {
-      return Task.Run(() => GetActivationForName(deployment, name));
+      return System.Threading.Tasks.Task.Run(() => GetActivationForName(deployment, name));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Deployment[]> GetAllDeploymentsAsync()
     {
-      return Task.Run(() => GetAllDeployments());
+      return System.Threading.Tasks.Task.Run(() => GetAllDeployments());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Deployment[]> GetDeploymentsAsync(int[] ids)
     {
-      return Task.Run(() => GetDeployments(ids));
+      return System.Threading.Tasks.Task.Run(() => GetDeployments(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Deployment> GetDeploymentForNameAsync(string name)
     {
-      return Task.Run(() => GetDeploymentForName(name));
+      return System.Threading.Tasks.Task.Run(() => GetDeploymentForName(name));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Deployment> GetDeploymentAsync(int id)
     {
-      return Task.Run(() => GetDeployment(id));
+      return System.Threading.Tasks.Task.Run(() => GetDeployment(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task DeleteDeploymentAsync(int id)
+    public System.Threading.Tasks.Task DeleteDeploymentAsync(int id)
     {
-      return Task.Run(() => DeleteDeployment(id));
+      return System.Threading.Tasks.Task.Run(() => DeleteDeployment(id));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Deployment> UpdateDeploymentAsync(Deployment deployment)
     {
-      return Task.Run(() => UpdateDeployment(deployment));
+      return System.Threading.Tasks.Task.Run(() => UpdateDeployment(deployment));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -403,115 +403,115 @@ namespace ObteTo.Gdm.Workflow.API
     {
       // page and pageSize go to the composite unchanged. Their base and valid range are set by the
       // server.
-      return Task.Run(() => SearchJobExecutionInfos(criteria, page, pageSize));
+      return System.Threading.Tasks.Task.Run(() => SearchJobExecutionInfos(criteria, page, pageSize));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobExecution[]> SearchJobExecutionsAsync(JobExecutionSearchCriteria criteria, bool fullDetails, int page, int pageSize)
     {
-      return Task.Run(() => SearchJobExecutions(criteria, fullDetails, page, pageSize));
+      return System.Threading.Tasks.Task.Run(() => SearchJobExecutions(criteria, fullDetails, page, pageSize));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobExecution> ExecuteJobOnceAsync(string workflowUri, string jobUri, Argument[] arguments)
     {
-      return Task.Run(() => ExecuteJobOnce(workflowUri, jobUri, arguments));
+      return System.Threading.Tasks.Task.Run(() => ExecuteJobOnce(workflowUri, jobUri, arguments));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<string[]> GetAllJobCategoriesAsync()
     {
-      return Task.Run(() => GetAllJobCategories());
+      return System.Threading.Tasks.Task.Run(() => GetAllJobCategories());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job[]> DeleteJobsAsync(int[] ids)
     {
-      return Task.Run(() => DeleteJobs(ids));
+      return System.Threading.Tasks.Task.Run(() => DeleteJobs(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task AbortJobExecutionsAsync(int[] ids)
+    public System.Threading.Tasks.Task AbortJobExecutionsAsync(int[] ids)
     {
-      return Task.Run(() => AbortJobExecutions(ids));
+      return System.Threading.Tasks.Task.Run(() => AbortJobExecutions(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobExecution[]> ExecuteJobsAsync(int[] ids)
     {
-      return Task.Run(() => ExecuteJobs(ids));
+      return System.Threading.Tasks.Task.Run(() => ExecuteJobs(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobExecution[]> ExecuteJobsForUrisAsync(string[] uris)
     {
-      return Task.Run(() => ExecuteJobsForUris(uris));
+      return System.Threading.Tasks.Task.Run(() => ExecuteJobsForUris(uris));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobExecution[]> ExecuteJobsWithContextAsync(Job[] jobs)
     {
-      return Task.Run(() => ExecuteJobsWithContext(jobs));
+      return System.Threading.Tasks.Task.Run(() => ExecuteJobsWithContext(jobs));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job[]> GetJobContextsAsync(int[] ids)
     {
-      return Task.Run(() => GetJobContexts(ids));
+      return System.Threading.Tasks.Task.Run(() => GetJobContexts(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task ScheduleJobsAsync(int[] ids, Job jobTemplate)
+    public System.Threading.Tasks.Task ScheduleJobsAsync(int[] ids, Job jobTemplate)
     {
-      return Task.Run(() => ScheduleJobs(ids, jobTemplate));
+      return System.Threading.Tasks.Task.Run(() => ScheduleJobs(ids, jobTemplate));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task EnableJobsAsync(int[] ids, bool enable)
+    public System.Threading.Tasks.Task EnableJobsAsync(int[] ids, bool enable)
     {
-      return Task.Run(() => EnableJobs(ids, enable));
+      return System.Threading.Tasks.Task.Run(() => EnableJobs(ids, enable));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    public Task UpdateJobContextsAsync(Job[] jobs)
+    public System.Threading.Tasks.Task UpdateJobContextsAsync(Job[] jobs)
     {
-      return Task.Run(() => UpdateJobContexts(jobs));
+      return System.Threading.Tasks.Task.Run(() => UpdateJobContexts(jobs));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job[]> UpdateJobsAsync(Job[] jobs, bool start)
     {
-      return Task.Run(() => UpdateJobs(jobs, start));
+      return System.Threading.Tasks.Task.Run(() => UpdateJobs(jobs, start));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job[]> GetJobsAsync(int[] ids)
     {
-      return Task.Run(() => GetJobs(ids));
+      return System.Threading.Tasks.Task.Run(() => GetJobs(ids));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<JobInfo[]> GetAllJobInfosAsync()
     {
-      return Task.Run(() => GetAllJobInfos());
+      return System.Threading.Tasks.Task.Run(() => GetAllJobInfos());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job[]> GetAllJobsAsync()
     {
-      return Task.Run(() => GetAllJobs());
+      return System.Threading.Tasks.Task.Run(() => GetAllJobs());
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job[]> SearchJobsAsync(JobSearchCriteria criteria, int page, int pageSize)
     {
-      return Task.Run(() => SearchJobs(criteria, page, pageSize));
+      return System.Threading.Tasks.Task.Run(() => SearchJobs(criteria, page, pageSize));
     }
 
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public Task<Job[]> GetAllJobsForCategoryAsync(string category)
     {
-      return Task.Run(() => GetAllJobsForCategory(category));
+      return System.Threading.Tasks.Task.Run(() => GetAllJobsForCategory(category));
     }
 
     /// <summary>

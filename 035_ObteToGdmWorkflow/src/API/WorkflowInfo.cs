@@ -166,9 +166,9 @@ namespace ObteTo.Gdm.Workflow.API
         #region [public] Permission
 
         /// <summary>
-        /// New instances start with Permission.Allowed.
+        /// New instances start with Permission.FullControl.
         /// </summary>
-        private Permission _Permission = Permission.Allowed;
+        private Permission _Permission = Permission.FullControl;
 
         /// <summary>Gets/sets the permission of this workflow instance.</summary>
         [XmlIgnore, GdmElement(GdmElementFlags.IgnoreNone)]

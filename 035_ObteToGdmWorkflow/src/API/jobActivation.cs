@@ -12,7 +12,7 @@ namespace ObteTo.Gdm.Workflow.API
   [ClassInterface(ClassInterfaceType.None)]
   [ComDefaultInterface(typeof(_JobActivation))]
   [System.Xml.Serialization.XmlType(Namespace = "java:com.lorvidex.workflow")]
-  public partial class JobActivation : ICloneable<JobActivation>, IReplicable, _JobActivation
+  public partial class JobActivation : IEntity<JobActivation>, ICloneable<JobActivation>, IReplicable, _JobActivation
   {
     /// <summary>
     /// XML round trips go through the shared converter. FromXml overwrites this instance's fields.

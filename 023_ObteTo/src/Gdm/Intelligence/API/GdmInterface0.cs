@@ -289,7 +289,7 @@ namespace ObteTo.Gdm.Intelligence.API {
 
 		public static bool CanDeleteRulePackages(this PolicyControl control)
 		{
-			return GetRulePermissions(control).HasFlag(Permission.DeleteRulePackage);
+			return GetRulePermissions(control).HasFlag(Permission.Delete);
 		}
 
 		/// <summary>
@@ -303,14 +303,13 @@ namespace ObteTo.Gdm.Intelligence.API {
 
 		public static bool CanUpdateRulePackages(this PolicyControl control)
 		{
-			return GetRulePermissions(control).HasFlag(Permission.UpdateRulePackage);
+			return GetRulePermissions(control).HasFlag(Permission.Write);
 		}
 
 		public static bool CanCreateRulePackages(this PolicyControl control)
 		{
-			// The flag is spelled CreateRulePackge as it stands in Permission, and renaming one
-			// side without the other breaks the build.
-			return GetRulePermissions(control).HasFlag(Permission.CreateRulePackge);
+			// Rights on rule packages are the Base flags: Delete, Write (update) and Create.
+			return GetRulePermissions(control).HasFlag(Permission.Create);
 		}
 
 		static Permission GetRulePermissions(this PolicyControl control)
@@ -479,7 +478,7 @@ namespace ObteTo.Gdm.Intelligence.API {
 	[Guid("5F925DF9-C992-4f6a-B51D-84D72392119F")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComDefaultInterface(typeof(_RuleExpanderCategory))]
-	public class RuleExpanderCategory : IEntity<RuleExpanderCategory>, _RuleExpanderCategory
+	public class RuleExpanderCategory : IEntity<RuleExpanderCategory>, IId, IReadOnlyId, _RuleExpanderCategory
 	{
 		#region Construction
 		
@@ -887,7 +886,7 @@ namespace ObteTo.Gdm.Intelligence.API {
 	[Guid("8933FE8C-A5B0-4CA6-B07A-CE94DC8AFA0F")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComDefaultInterface(typeof(_RuleExpanderLine))]
-	public class RuleExpanderLine : IEntity<RuleExpanderLine>, _RuleExpanderLine
+	public class RuleExpanderLine : IEntity<RuleExpanderLine>, IId, IReadOnlyId, _RuleExpanderLine
 	{
 		#region Construction
 		

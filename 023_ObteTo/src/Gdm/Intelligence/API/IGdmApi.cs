@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.Intelligence.API
         /// The default value appears to COM callers as an optional parameter, so late-bound clients
         /// may omit it.
         /// </summary>
-        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.None);
+        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 
         string ToXml();
 
@@ -316,7 +316,7 @@ namespace ObteTo.Gdm.Intelligence.API
     [CLSCompliant(false), EditorBrowsable(EditorBrowsableState.Never), GuidAttribute("A02AF9F3-87A5-42BA-8FFF-83BE8CEF9BDD")]
     public interface _RuleExpanders
     {
-        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.None);
+        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 
         string ToXml();
 
@@ -388,7 +388,7 @@ namespace ObteTo.Gdm.Intelligence.API
     [GuidAttribute("DB823DB9-29D1-4322-8B03-632169A1B173"), EditorBrowsable(EditorBrowsableState.Never), CLSCompliant(false)]
     public interface _RuleExpanderCategories
     {
-        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.None);
+        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 
         string ToXml();
 
@@ -508,7 +508,7 @@ namespace ObteTo.Gdm.Intelligence.API
     [CLSCompliant(false), EditorBrowsable(EditorBrowsableState.Never), GuidAttribute("31069167-07FB-4043-9608-C76AE421D975")]
     public interface _RuleFunctions
     {
-        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.None);
+        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 
         string ToXml();
 
@@ -624,7 +624,7 @@ namespace ObteTo.Gdm.Intelligence.API
     [CLSCompliant(false), EditorBrowsable(EditorBrowsableState.Never), GuidAttribute("79789A03-8ACB-4895-BE7B-5FDFCA66DF01")]
     public interface _RuleErrors
     {
-        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.None);
+        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 
         string ToXml();
 
@@ -725,7 +725,7 @@ namespace ObteTo.Gdm.Intelligence.API
     [CLSCompliant(false), EditorBrowsable(EditorBrowsableState.Never), GuidAttribute("43D917B2-C327-4D93-9C9C-FE0DEBF211D8")]
     public interface _RuleExpanderLines
     {
-        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.None);
+        void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 
         string ToXml();
 

@@ -351,18 +351,19 @@ namespace ObteTo.Gdm.Intelligence.API
 
     /// <summary>
     /// The type is inferred from naming convention alone. The checks run in order, so "maxcalendar"
-    /// is Decimal because the "max" test comes before the "calendar" test.
+    /// is Numeric because the "max" test comes before the "calendar" test.
     /// </summary>
     public static BaseType GetPropertyType(string propertyName)
     {
       if (propertyName.EndsWith("threshold",StringComparison.OrdinalIgnoreCase) || propertyName.StartsWith("allowed",StringComparison.OrdinalIgnoreCase))
-        return BaseType.Decimal;
+        return BaseType.Numeric;
 
       if (propertyName.StartsWith("min",StringComparison.OrdinalIgnoreCase) || propertyName.StartsWith("max",StringComparison.OrdinalIgnoreCase))
-        return BaseType.Decimal;
+        return BaseType.Numeric;
 
       if (propertyName.EndsWith("calendar",StringComparison.OrdinalIgnoreCase))
-        return BaseType.CalendarUri;
+        // Base has no calendar type: a calendar is named by its code, edited as text.
+        return BaseType.String;
 
       return BaseType.String;
     }

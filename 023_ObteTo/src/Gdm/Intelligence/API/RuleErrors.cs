@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Intelligence.API
         {
             // The id is turned into its string form and matched against Message, so Find(5)
             // returns the first error whose message is "5".
-            return this.Find((object)id, FindByMethod.Path, int.MinValue, true);
+            return this.Find((object)id, FindByMethod.Reference, int.MinValue, true);
         }
 
         public override RuleError Find(object expression, FindByMethod findBy, int excludeId = -2147483648, bool ignoreCase = true)

@@ -71,9 +71,9 @@ namespace ObteTo.Gdm.Intelligence.API
 
         public RuleImport Find(string path)
         {
-            // Path lookups use FindByMethod.Path, not Name. The override below only matches text
-            // in its Path case.
-            return Find((object)path, FindByMethod.Path, int.MinValue, true);
+            // Path lookups use FindByMethod.Reference (Base has no Path member), not Name. The
+            // override below only matches text in its Reference (path) case.
+            return Find((object)path, FindByMethod.Reference, int.MinValue, true);
         }
 
         public override RuleImport Find(object expression, FindByMethod findBy, int excludeId = -2147483648, bool ignoreCase = true)
@@ -85,12 +85,12 @@ namespace ObteTo.Gdm.Intelligence.API
                 case FindByMethod.Id:
                     import = this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
                     break;
-                case FindByMethod.Path:
+                case FindByMethod.Reference:
                     import = this.FirstOrDefault(p => string.Compare(p.Path, Convert.ToString(expression), ignoreCase) == 0
                                               && p.Id != excludeId);
                     break;
                 default:
-                    import = this.Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Path, excludeId, ignoreCase);
+                    import = this.Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Reference, excludeId, ignoreCase);
                     break;
             }
 

@@ -32,7 +32,7 @@ namespace ObteTo.Gdm.Intelligence.API
     /// <summary>
     /// A new snippet grants all permissions until a loaded or assigned value replaces this default.
     /// </summary>
-    private Permission _Permission = Permission.All;
+    private Permission _Permission = Permission.FullControl;
 
     #endregion
 

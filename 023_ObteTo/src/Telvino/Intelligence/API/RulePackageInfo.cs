@@ -234,7 +234,7 @@ namespace ObteTo.Gdm.Intelligence.API
         /// Not serialized. New instances start with All, and only the setter or CopyFrom changes
         /// it.
         /// </summary>
-        private Permission _Permission = Permission.All;
+        private Permission _Permission = Permission.FullControl;
 
         /// <summary>The user access permission to the entity.</summary>
         [ XmlIgnore ]

@@ -535,7 +535,7 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     /// By default a new job is granted every listed operation. Permission is ignored by XML
     /// serialization, so a job read from XML gets this default unless CopyFrom sets another value.
     /// </summary>
-    private Permission _Permission = Permission.Launch | Permission.Update | Permission.Save | Permission.Export | Permission.Delete | Permission.ReadPermission;
+    private Permission _Permission = Permission.Execute | Permission.Write | Permission.Export | Permission.Delete | Permission.Read;
 
     /// <summary>
     /// Gets the text description of the <see cref="Base.Permission"/>.
