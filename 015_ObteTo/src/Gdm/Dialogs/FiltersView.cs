@@ -1892,7 +1892,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 Logger.Add(e, "FiltersView.CalibrateFilters");
                 Logger.StopTimer("FiltersView.CalibrateFilters");
-                TaskDialog.Show("Filters View", ResModule.LoadResString(395), e, TaskDialogIcon.BarWarning);
+                TaskDialog.Show("Filters View", ResModule.LoadResString(395), e, TaskDialogIcon.ShieldWarningBar);
             }
 
             _FireSelEvent = true;
@@ -3032,7 +3032,7 @@ namespace ObteTo.Gdm.Dialogs
             if (e.Action != DialogAction.OnSelected) return;
             if (!(e.WParam is StoreData sd)) return;
             if (!_SavedView.Properties.Contains(sd.Name)) return;
-            TaskDialog.Show(ResModule.LoadResString(254, sd.Name), TaskDialogIcon.SearchFilter, TaskDialogButton.OK);
+            TaskDialog.Show(ResModule.LoadResString(254, sd.Name), TaskDialogIcon.Information, TaskDialogButton.OK);
             e.Cancel = true;
         } // Store_OnAction
 

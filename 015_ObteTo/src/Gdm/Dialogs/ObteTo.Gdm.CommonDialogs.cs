@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Dialogs
 				}
 				catch (Exception ex)
 				{
-					TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(322), ex, TaskDialogIcon.ErrorWrap);
+					TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(322), ex, TaskDialogIcon.Error);
 					return;
 				}
 				// Save and keep the task only when Add returned one; otherwise the dialog still
@@ -218,7 +218,7 @@ namespace ObteTo.Gdm.Dialogs
 				}
 				catch (Exception ex2)
 				{
-					TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(323), ex2, TaskDialogIcon.ErrorWrap);
+					TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(323), ex2, TaskDialogIcon.Error);
 					return;
 				}
 			}
@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Dialogs
 
 		private void txtName_GotFocus(object sender, EventArgs e)
 		{
-			EditFilter.Default.Attach(txtName, EditFilterType.Filenames);
+			GdmGlobals.EditFilter.Attach(txtName, EditFilterType.Filenames);
 		}
 
 		private void txtProgram_LostFocus(object sender, EventArgs e)

@@ -334,7 +334,7 @@ namespace ObteTo.Gdm.Dialogs
                 _TempFolder = new TemporaryImageFolder();
             }
 
-            _TempFolder.CreateImages(keys, fp => _FlowGraph.Images.AddImage().LoadFromFile(fp), ImageSize.size16);
+            _TempFolder.CreateImages(keys, fp => _FlowGraph.Images.AddImage().LoadFromFile(fp), ImageSize.Small);
         }
 
         protected AxXtremeCommandBars.AxCommandBars CmdBars => _CmdBars;

@@ -804,12 +804,12 @@ internal class frmCronRule : System.Windows.Forms.Form
 
         Settings.SettingsManager.ApplyTheme(this, TskPnl);
 
-        pbRule.Image               = Resources.GlobalResources.LoadGlbResImage(0x470, ImageSize.W32);
+        pbRule.Image               = Resources.GlobalResources.LoadGlbResImage(0x470, ImageSize.Large);
         lblInfo.Text               = ResModule.LoadResString(374);
         cmbPreset.Populate(ResModule.LoadResString(382), ";", ":");
         // Leading spaces leave room for the image that is aligned to the left of the button text.
         btnReport.Text             = "&Report...".PadLeft(14);
-        btnReport.Image            = Resources.GlobalResources.LoadGlbResImage(512, ImageSize.W16);
+        btnReport.Image            = Resources.GlobalResources.LoadGlbResImage(512, ImageSize.Small);
         btnReport.TextAlign        = System.Drawing.ContentAlignment.MiddleCenter;
         btnReport.ImageAlign       = System.Drawing.ContentAlignment.MiddleLeft;
         pnlCtl.Size                = new System.Drawing.Size(458, 90);

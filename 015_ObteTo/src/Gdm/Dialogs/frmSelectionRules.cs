@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Dialogs
         {
             // The confirmation is shown only when exactly one row is selected; any other count
             // returns without prompting.
-            if (rptRules.SelectedRows.Count != 1 || TaskDialog.Show(ResModule.LoadResString(348), TaskDialogIcon.SecurityQuestion, TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes) return;
+            if (rptRules.SelectedRows.Count != 1 || TaskDialog.Show(ResModule.LoadResString(348), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes) return;
 
             // The rule is taken out of the collection before the row goes away, because the row's
             // Tag is the only link to it.
@@ -190,7 +190,7 @@ namespace ObteTo.Gdm.Dialogs
         /// </summary>
         private void btnClear_Click(object sender, EventArgs e)
         {
-            if (TaskDialog.Show(ResModule.LoadResString(349), TaskDialogIcon.SecurityQuestion, TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes) return;
+            if (TaskDialog.Show(ResModule.LoadResString(349), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes) return;
 
             // Both the collection and the grid are emptied so they stay in step; OK is left in its
             // current state, so clearing can still be confirmed.
@@ -563,8 +563,8 @@ namespace ObteTo.Gdm.Dialogs
             SettingsManager.ApplyTheme(this);
 
             // Initialize Type combo box then apply RuleKinds
-            btnUp.Image = GlobalResources.LoadGlbResImage(1733, ImageSize.Std16);
-            btnDown.Image = GlobalResources.LoadGlbResImage(1718, ImageSize.Std16);
+            btnUp.Image = GlobalResources.LoadGlbResImage(1733, ImageSize.Small);
+            btnDown.Image = GlobalResources.LoadGlbResImage(1718, ImageSize.Small);
 
             cmbType.Items.Clear();
             cmbType.Items.AddRange(new object[]{ new ItemData("DateTime", BaseType.DateTime),

@@ -149,10 +149,10 @@ partial class frmTaskList : Form
         {
             var tsk = (Task)Rpt1.SelectedRows[0].Record.Tag;
 
-            if (TaskDialog.Show(ResModule.LoadResString(qsDeleteTask, Strings.Mid(tsk.Name, Strings.Len(ReservedTaskPrefix) + 1)), qIcon, YesNo) == Yes)
+            if (TaskDialog.Show(ResModule.LoadResString(qsDeleteTask, Strings.Mid(tsk.Name, Strings.Len(ReservedTaskPrefix) + 1)), Question, YesNo) == Yes)
             {
                 if (tsk.Status == TS_RUNNING)
-                    TaskDialog.Show(ResModule.LoadResString(emTaskIsRunning, Strings.Mid(tsk.Name, Strings.Len(ReservedTaskPrefix) + 1)), wIcon, Ok);
+                    TaskDialog.Show(ResModule.LoadResString(emTaskIsRunning, Strings.Mid(tsk.Name, Strings.Len(ReservedTaskPrefix) + 1)), Warning, Ok);
                 else
                 {
                     try
@@ -162,13 +162,13 @@ partial class frmTaskList : Form
                         changed = true;
                     }
                     catch (Exception exc)
-                    { TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(emCannotDeleteTask, tsk.Name), exc, eIcon, Ok); }
+                    { TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(emCannotDeleteTask, tsk.Name), exc, Error, Ok); }
                 }
             }
         }
         else
         {
-            if (TaskDialog.Show(ResModule.LoadResString(qsDeleteTasks, Rpt1.SelectedRows.Count), qIcon, YesNo) == Yes)
+            if (TaskDialog.Show(ResModule.LoadResString(qsDeleteTasks, Rpt1.SelectedRows.Count), Question, YesNo) == Yes)
             {
                 // The selection is copied first because RemoveRowEx changes the selected-row
                 // collection while the loop runs.
@@ -179,7 +179,7 @@ partial class frmTaskList : Form
 
                     if (tsk.Status == TS_RUNNING)
                     {
-                        TaskDialog.Show(ResModule.LoadResString(emTaskIsRunning, Strings.Mid(tsk.Name, Strings.Len(ReservedTaskPrefix) + 1)), wIcon, Ok);
+                        TaskDialog.Show(ResModule.LoadResString(emTaskIsRunning, Strings.Mid(tsk.Name, Strings.Len(ReservedTaskPrefix) + 1)), Warning, Ok);
                         break;
                     }
                     else
@@ -192,7 +192,7 @@ partial class frmTaskList : Form
                         }
                         catch (Exception exc)
                         {
-                            TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(emCannotDeleteTask, tsk.Name), exc, eIcon, Ok);
+                            TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(emCannotDeleteTask, tsk.Name), exc, Error, Ok);
                             break;
                         }
                     }
@@ -546,9 +546,9 @@ partial class frmTaskList : Form
         catch (Exception exc)
         {
             if ((_Tasks?.Scheduler != null) && (_Tasks.Scheduler.HasException))
-                TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(emCannotEnumerateTasks), _Tasks.Scheduler.Exception, eIcon, Ok);
+                TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(emCannotEnumerateTasks), _Tasks.Scheduler.Exception, Error, Ok);
             else
-                TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(emCannotEnumerateTasks), exc, eIcon, Ok);
+                TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(emCannotEnumerateTasks), exc, Error, Ok);
 
             _Tasks = null;
         }
