@@ -4,6 +4,7 @@ namespace ObteTo.Gdm.Dialogs
     using AxXtremeReportControl;
 
     using ObteTo.Gdm.Base;
+    using ObteTo.Gdm.Core;
 
     using Ixbetia.WinACL;
 
@@ -13,6 +14,7 @@ namespace ObteTo.Gdm.Dialogs
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.Drawing;
     using System.IO;
     using System.Linq;
     using System.Text;
@@ -79,6 +81,52 @@ namespace ObteTo.Gdm.Dialogs
                     _CmdPopup = _CmdBars.Add("Popup", XTPBarPosition.xtpBarPopup);
                 }
                 return _CmdPopup;
+            }
+        }
+
+        #endregion
+
+        #region Date and Time
+
+        /// <summary>
+        /// Picks a date; the choice is SelStartDate.
+        /// </summary>
+        public DialogResult ShowPickDate()
+            => ShowPickDateTime(default(DateTimeCriteria), null, DateTimePart.Date);
+
+        public DialogResult ShowPickDate(DateTimeCriteria criteria)
+            => ShowPickDateTime(criteria, null, DateTimePart.Date);
+
+        /// <summary>
+        /// Picks a date and time; the choice is SelStartDate.
+        /// </summary>
+        public DialogResult ShowPickDateTime()
+            => ShowPickDateTime(default(DateTimeCriteria), null, DateTimePart.DateTime);
+
+        /// <summary>
+        /// Picks the parts of a date and time in a picker opened at the screen location.
+        /// </summary>
+        public DialogResult ShowPickDateTime(Point location, DateTimePart parts = DateTimePart.DateTime)
+            => ShowPickDateTime(default(DateTimeCriteria), location, parts);
+
+        public DialogResult ShowPickDateTime(DateTimeCriteria criteria, DateTimePart parts = DateTimePart.DateTime)
+            => ShowPickDateTime(criteria, null, parts);
+
+        /// <summary>
+        /// Picks the parts of a date and time within the criteria, starting from its start value;
+        /// the picker opens at the screen location when one is given, else over the active form.
+        /// </summary>
+        public DialogResult ShowPickDateTime(DateTimeCriteria criteria, Point? location, DateTimePart parts)
+        {
+            WaitCursor.Show();
+            using (var frm = new frmPickDateTime(this, criteria, parts))
+            {
+                if (location.HasValue)
+                {
+                    frm.StartPosition = FormStartPosition.Manual;
+                    frm.Location = location.Value;
+                }
+                return DialogResult = frm.ShowDialog(Form.ActiveForm);
             }
         }
 
