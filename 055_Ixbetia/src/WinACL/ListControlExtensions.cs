@@ -1,54 +1,85 @@
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using System.Windows.Forms;
-using Ixbetia.WinAPI;
 
 namespace Ixbetia.WinACL
 {
 	/// <summary>
-	/// Sizing helpers for the standard combo and list boxes.
+	/// The ItemData list helpers as extensions of the combo and list boxes, under the names the
+	/// callers use (GetSelData for GetSelectedData ...). Each hands over to ItemData.
 	/// </summary>
 	public static class ListControlExtensions
 	{
-		private const int CB_INITSTORAGE = 0x0161;
-		private const int LB_INITSTORAGE = 0x01A8;
+		#region ComboBox
+
+		public static T GetSelItem<T>(this ComboBox control, T @default = default(T)) => ItemData.GetSelectedItem(control, @default);
+
+		public static T GetSelData<T>(this ComboBox control, T @default = default(T)) => ItemData.GetSelectedData(control, @default);
+
+		public static T GetSelTag<T>(this ComboBox control, T @default = default(T)) => ItemData.GetSelectedTag(control, @default);
+
+		public static T GetDataByItem<T>(this ComboBox control, object item, T @default = default(T)) => ItemData.GeDataByItem(control, item, @default);
+
+		public static T GetDataByItem<T>(this ComboBox control, string text, bool ignoreCase = true, T @default = default(T)) => ItemData.GeDataByItem(control, text, ignoreCase, @default);
+
+		public static void SelectByItem(this ComboBox control, string text, bool ignoreCase = true, int @default = -1) => ItemData.SelectByItem(control, text, ignoreCase, @default);
+
+		public static void SelectByItem(this ComboBox control, object item, int @default = -1) => ItemData.SelectByItem(control, item, @default);
+
+		public static void SelectByData(this ComboBox control, string text, bool ignoreCase = true, int @default = -1) => ItemData.SelectByData(control, text, ignoreCase, @default);
+
+		public static void SelectByData(this ComboBox control, object data, int @default = -1) => ItemData.SelectByData(control, data, @default);
+
+		public static int IndexOfItem(this ComboBox control, string text, bool ignoreCase = true) => ItemData.IndexOfItem(control, text, ignoreCase);
+
+		public static int IndexOfItem(this ComboBox control, object item) => ItemData.IndexOfItem(control, item);
+
+		public static int IndexOfData(this ComboBox control, string text, bool ignoreCase = true) => ItemData.IndexOfData(control, text, ignoreCase);
+
+		public static int IndexOfData(this ComboBox control, object data) => ItemData.IndexOfData(control, data);
+
+		public static void RemoveByData(this ComboBox control, string text, bool ignoreCase = true) => ItemData.RemoveByData(control, text, ignoreCase);
+
+		public static void RemoveByData(this ComboBox control, object data) => ItemData.RemoveByData(control, data);
+
+		public static void Populate<T>(this ComboBox control, IEnumerable<T> items, Func<T, ItemData> func) => ItemData.Populate(control, items, func);
+
+		public static void Populate(this ComboBox control, IEnumerable<ItemData> items) => ItemData.Populate(control, items);
+
+		public static void Populate(this ComboBox control, string data, string delimiter = ";") => ItemData.Populate(control, data, delimiter);
+
+		public static void Populate(this ComboBox control, string data, string rowDelimiter, string colDelimiter) => ItemData.Populate(control, data, rowDelimiter, colDelimiter);
+
+		public static void PopulateEnum<TEnum>(this ComboBox control, params TEnum[] exclude) where TEnum : struct, IConvertible => ItemData.PopulateEnum(control, exclude);
+
+		public static void AutoSizeDropDownList(this ComboBox control) => ItemData.AutoSizeDropDownList(control);
 
 		/// <summary>
-		/// Widens the drop-down list to the widest item text under the control's font (plus the
-		/// scroll bar when there are more items than MaxDropDownItems); never narrower than the
-		/// control.
+		/// Reserves room for count items before a large add; bytes is the text memory, a negative
+		/// value per item (-100 gives 100 bytes each), zero 50 bytes per item.
 		/// </summary>
-		public static void AutoSizeDropDownList(this ComboBox control)
-		{
-			int width = 0;
-			foreach (var item in control.Items)
-				width = Math.Max(width, TextRenderer.MeasureText(control.GetItemText(item), control.Font).Width);
-			if (control.Items.Count > control.MaxDropDownItems)
-				width += SystemInformation.VerticalScrollBarWidth;
-			control.DropDownWidth = Math.Max(control.Width, width);
-		}
+		public static void SetCapacity(this ComboBox control, int count, int bytes) => ItemData.SetCapacity(control, count, bytes);
 
-		/// <summary>
-		/// Reserves room in the native list for count items before a large add (CB_INITSTORAGE).
-		/// itemBytes is the string memory to reserve: a negative value is bytes per item (-100 gives
-		/// 100 bytes for each), a positive one the total.
-		/// </summary>
-		public static void SetCapacity(this ComboBox control, int count, int itemBytes)
-		{
-			if (control.IsHandleCreated)
-				WinDeclarations.SendMessageByVal(control.Handle, CB_INITSTORAGE, count, StorageBytes(count, itemBytes));
-		}
+		#endregion
 
-		/// <summary>
-		/// Reserves room in the native list for count items before a large add (LB_INITSTORAGE);
-		/// itemBytes as for the combo box.
-		/// </summary>
-		public static void SetCapacity(this ListBox control, int count, int itemBytes)
-		{
-			if (control.IsHandleCreated)
-				WinDeclarations.SendMessageByVal(control.Handle, LB_INITSTORAGE, count, StorageBytes(count, itemBytes));
-		}
+		#region ListBox
 
-		private static int StorageBytes(int count, int itemBytes) => itemBytes < 0 ? count * -itemBytes : itemBytes;
+		public static T GetSelData<T>(this ListBox control, T @default = default(T)) => ItemData.GetSelectedData(control, @default);
+
+		public static IEnumerable<T> GetSelItems<T>(this ListBox control) => ItemData.GetSelectedItems<T>(control);
+
+		public static IEnumerable<T> GetSelDatas<T>(this ListBox control) => ItemData.GetSelectedDatas<T>(control);
+
+		public static void Populate<T>(this ListBox control, IEnumerable<T> items, Func<T, ItemData> func) => ItemData.Populate(control, items, func);
+
+		public static void Populate(this ListBox control, IEnumerable<ItemData> items) => ItemData.Populate(control, items);
+
+		public static void Populate(this ListBox control, string data, string delimiter = ";") => ItemData.Populate(control, data, delimiter);
+
+		public static void Populate(this ListBox control, string data, string rowDelimiter, string colDelimiter) => ItemData.Populate(control, data, rowDelimiter, colDelimiter);
+
+		public static void SetCapacity(this ListBox control, int count, int bytes) => ItemData.SetCapacity(control, count, bytes);
+
+		#endregion
 	}
 }
