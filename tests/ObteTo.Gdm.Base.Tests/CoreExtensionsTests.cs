@@ -26,5 +26,19 @@ namespace ObteTo.Gdm.Base.Tests
             Assert.True(1.IsBetween(0d, 3));
             Assert.False(4.IsBetween(0d, 3));
         }
+    
+        [Fact]
+        public void XmlNodesAndAttributesAreWrittenAsTheCalendarViewSavesThem()
+        {
+            var doc = new System.Xml.XmlDocument();
+            var root = doc.AppendChild(doc.CreateElement("Calendars"));
+            var node = root.AddNode("Quoting", "a<b", true);
+            node.AddAttribute("code", 5);
+            node.SetAttributeValue("skip", null);
+            var loose = root.CreateNode("Loose");
+            Assert.Null(loose.ParentNode);
+            Assert.Equal("<Calendars><Quoting code=\"5\"><![CDATA[a<b]]></Quoting></Calendars>", doc.OuterXml);
+            Assert.Equal(5, node.GetAttributeValueAsInteger("code"));
+        }
     }
 }

@@ -352,6 +352,54 @@ namespace ObteTo.Gdm.Core
             return value == null ? defaultValue : CoreGlobals.ParseInteger(value, defaultValue);
         }
 
+        /// <summary>
+        /// Sets (adds or replaces) the attribute; its value is the text of value when one is given.
+        /// </summary>
+        public static XmlAttribute AddAttribute(this XmlNode node, string name, object value = null)
+        {
+            var att = node.OwnerDocument.CreateAttribute(name);
+            node.Attributes.SetNamedItem(att);
+            if (value != null)
+                att.Value = value.ToString();
+            return att;
+        }
+
+        /// <summary>
+        /// Sets the attribute only when value is not null.
+        /// </summary>
+        public static void SetAttributeValue(this XmlNode node, string name, object value)
+        {
+            if (value != null)
+                AddAttribute(node, name, value);
+        }
+
+        /// <summary>
+        /// Appends a new child element holding the text of value (as a CDATA section with cDataSec).
+        /// </summary>
+        public static XmlNode AddNode(this XmlNode parent, string name, object value = null, bool cDataSec = false)
+        {
+            var node = CreateNode(parent, name, value, cDataSec);
+            parent.AppendChild(node);
+            return node;
+        }
+
+        /// <summary>
+        /// The same element as AddNode, built in the parent's document but not attached.
+        /// </summary>
+        public static XmlNode CreateNode(this XmlNode parent, string name, object value = null, bool cDataSec = false)
+        {
+            var document = parent as XmlDocument ?? parent.OwnerDocument;
+            var node = document.CreateElement(name);
+            if (value != null)
+            {
+                if (cDataSec)
+                    node.AppendChild(document.CreateCDataSection(value.ToString()));
+                else
+                    node.InnerText = value.ToString();
+            }
+            return node;
+        }
+
         #endregion
 
         #region Resources
