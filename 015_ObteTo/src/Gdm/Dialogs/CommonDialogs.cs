@@ -132,6 +132,23 @@ namespace ObteTo.Gdm.Dialogs
 
         #endregion
 
+        #region Input
+
+        /// <summary>
+        /// Asks for input in the given controls, under the title, instruction and image; the
+        /// callback, when set, checks the input on OK and can keep the dialog open.
+        /// </summary>
+        public DialogResult ShowInput(Control[] controls, string title, string instruction, Image image = null, IWin32Window owner = null)
+        {
+            WaitCursor.Show();
+            if (owner is null)
+                owner = Form.ActiveForm;
+            using (var frm = new frmInput(this, controls, title, instruction, image))
+                return DialogResult = frm.ShowDialog(owner);
+        }
+
+        #endregion
+
         #region Store
 
         /// <summary>
