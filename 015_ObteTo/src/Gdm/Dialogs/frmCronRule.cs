@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
+using Ixbetia.WinACL;
 
 internal class frmCronRule : System.Windows.Forms.Form
 {
