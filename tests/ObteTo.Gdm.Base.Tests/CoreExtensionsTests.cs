@@ -40,5 +40,25 @@ namespace ObteTo.Gdm.Base.Tests
             Assert.Equal("<Calendars><Quoting code=\"5\"><![CDATA[a<b]]></Quoting></Calendars>", doc.OuterXml);
             Assert.Equal(5, node.GetAttributeValueAsInteger("code"));
         }
+    
+        [Fact]
+        public void TableFiltersAndColumnValues()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Name", typeof(string));
+            table.Columns.Add("Count", typeof(int));
+            table.Rows.Add("a", 1);
+            table.Rows.Add("b", 2);
+            table.Rows.Add("a", 3);
+            Assert.True(table.HasData());
+            var view = table.SelectAsTable("Count > 1");
+            Assert.Equal(2, view.Rows.Count);
+            Assert.Equal(new[] { "a", "b" }, table.EnumValues("Name", true).ToArray());
+            Assert.Equal(new[] { 2, 3 }, view.GetValues<int>("Count", false).ToArray());
+            var set = new HashSet<string>();
+            set.AddRange(table.EnumValues("Name", false));
+            Assert.Equal(2, set.Count);
+            Assert.Equal(new[] { new System.DateTime(2026, 1, 2) }, new[] { new System.DateTime(2026, 1, 2, 5, 0, 0) }.ResetTime().ToArray());
+        }
     }
 }

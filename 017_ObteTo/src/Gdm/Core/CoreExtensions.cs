@@ -39,6 +39,14 @@ namespace ObteTo.Gdm.Core
         /// </summary>
         public static T[] AsArray<T>(this IEnumerable<T> source) => source == null ? new T[0] : source as T[] ?? source.ToArray();
 
+        /// <summary>
+        /// Adds each item to the collection (a set keeps one of each).
+        /// </summary>
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items) { collection.Add(item); }
+        }
+
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
         {
             foreach (var item in source) { action(item); }
@@ -213,6 +221,11 @@ namespace ObteTo.Gdm.Core
         public static DateTime SetKind(this DateTime value, DateTimeKind kind) => DateTime.SpecifyKind(value, kind);
 
         public static DateTime ResetTime(this DateTime value) => value.Date;
+
+        /// <summary>
+        /// Each value's date, the time of day dropped.
+        /// </summary>
+        public static IEnumerable<DateTime> ResetTime(this IEnumerable<DateTime> values) => values.Select(value => value.Date);
         public static DateTime ResetSecond(this DateTime value) => new DateTime(value.Year, value.Month, value.Day, value.Hour, value.Minute, 0, value.Kind);
         public static DateTime ResetMillisecond(this DateTime value) => new DateTime(value.Year, value.Month, value.Day, value.Hour, value.Minute, value.Second, value.Kind);
 
@@ -334,6 +347,48 @@ namespace ObteTo.Gdm.Core
             int day = 1 + ((int)transition.DayOfWeek - (int)first.DayOfWeek + 7) % 7 + (transition.Week - 1) * 7;
             while (day > DateTime.DaysInMonth(year, transition.Month)) { day -= 7; }
             return new DateTime(year, transition.Month, day) + time;
+        }
+
+        #endregion
+
+        #region DataTable
+
+        /// <summary>
+        /// True when the table has rows.
+        /// </summary>
+        public static bool HasData(this DataTable table) => table != null && table.Rows.Count > 0;
+
+        /// <summary>
+        /// A new table with the same columns holding the rows the filter expression (DataTable.Select
+        /// syntax) matches, in table order.
+        /// </summary>
+        public static DataTable SelectAsTable(this DataTable table, string filter)
+        {
+            var result = table.Clone();
+            foreach (var row in table.Select(filter)) { result.ImportRow(row); }
+            return result;
+        }
+
+        /// <summary>
+        /// The column's values as text (a null value as empty text), once each when distinct.
+        /// </summary>
+        public static IEnumerable<string> EnumValues(this DataTable table, string column, bool distinct)
+        {
+            var values = table.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[column], CultureInfo.CurrentCulture));
+            return distinct ? values.Distinct() : values;
+        }
+
+        /// <summary>
+        /// The column's values as T (a null value as default(T)), once each when distinct.
+        /// </summary>
+        public static IEnumerable<T> GetValues<T>(this DataTable table, string column, bool distinct)
+        {
+            var values = table.Rows.Cast<DataRow>().Select(row =>
+            {
+                var value = row[column];
+                return value == null || value == DBNull.Value ? default(T) : value is T t ? t : (T)Convert.ChangeType(value, typeof(T), CultureInfo.CurrentCulture);
+            });
+            return distinct ? values.Distinct() : values;
         }
 
         #endregion
