@@ -81,5 +81,26 @@ namespace Ixbetia.WinACL
 		public static void SetCapacity(this ListBox control, int count, int bytes) => ItemData.SetCapacity(control, count, bytes);
 
 		#endregion
+
+		#region ListView and up-down boxes
+
+		/// <summary>
+		/// A new item with the text, image key and Tag, in the group when one is given; it is not
+		/// added to the list (the caller adds it, often with others in one AddRange).
+		/// </summary>
+		public static ListViewItem CreateItem(this ListView control, ListViewGroup group, string text, string imageKey = null, object tag = null)
+		{
+			var item = new ListViewItem(text, group) { Tag = tag };
+			if (imageKey != null)
+				item.ImageKey = imageKey;
+			return item;
+		}
+
+		/// <summary>
+		/// Selects all the text of the up-down box's edit part.
+		/// </summary>
+		public static void SelectAll(this UpDownBase control) => control.Select(0, control.Text.Length);
+
+		#endregion
 	}
 }
