@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Extensibility
                 var st = new System.IO.MemoryStream();
                 form.Icon.Save(st);
 
-                var key = st.ToArray().ComputeHashToStr();
+                var key = CoreGlobals.ComputeHashToStr(st.ToArray());
                 if (!lvItems.SmallImageList.Images.ContainsKey(key))
                 {
                     lvItems.SmallImageList.Images.Add(key, new System.Drawing.Icon(form.Icon, new System.Drawing.Size(16, 16)));

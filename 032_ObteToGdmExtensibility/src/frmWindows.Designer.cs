@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
+using Ixbetia.WinACL;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
 using Ixbetia.WinAGL;
@@ -298,7 +299,7 @@ namespace ObteTo.Gdm.Extensibility
                 using (var st = new MemoryStream())
                 {
                     form.Icon.Save(st);
-                    var key = st.ToArray().ComputeHashToStr();
+                    var key = CoreGlobals.ComputeHashToStr(st.ToArray());
                     if (!lvWindows.SmallImageList.Images.ContainsKey(key))
                     {
                         lvWindows.SmallImageList.Images.Add(key, new Icon(form.Icon, new Size(16, 16)));
