@@ -2124,7 +2124,7 @@ namespace ObteTo.Gdm.Dialogs
                         // Static filters offer their child node names, or, for date ranges, the
                         // non-special range presets. Other node types get only "*".
                         if (item.HasChildren) cl.AddRange(item.ChildItems.GetNames().ToArray());
-                        else if (item.Type == BaseType.DateRange)
+                        else if (item.Type == BaseType.Range)
                         {
                             cl.AddRange(RangePreset.RangePresets.Where(rp => !rp.IsSpecial).Select(rp => rp.Name).ToArray());
                         } // if
@@ -2251,7 +2251,7 @@ namespace ObteTo.Gdm.Dialogs
                         Dock = DockStyle.Fill,
                         Margin = index == 0 ? firstPadding : (index == size - 1 ? lastPadding : middlePadding),
                         Compact = _ViewMode == FiltersViewMode.Compact,
-                        SelectionMode = ni.Type == BaseType.Enum ? _MultiSelect ? SelectionMode.MultiExtended : SelectionMode.One : SelectionMode.One,
+                        SelectionMode = ni.Type == BaseType.Enumeration ? _MultiSelect ? SelectionMode.MultiExtended : SelectionMode.One : SelectionMode.One,
                         Tag = ni // backup of initial values
                     });
 
@@ -2446,7 +2446,7 @@ namespace ObteTo.Gdm.Dialogs
                                 else
                                 {
                                     NodeItem ni = (NodeItem)cl.Tag;
-                                    if (ni.Type == BaseType.Enum)
+                                    if (ni.Type == BaseType.Enumeration)
                                     {
                                         string[] values = items[cl.ColumnName].ToArray();
                                         if (values.Length != 0)
@@ -2560,7 +2560,7 @@ namespace ObteTo.Gdm.Dialogs
                                 else
                                 {
                                     NodeItem ni = (NodeItem)cl.Tag;
-                                    if (ni.Type == BaseType.Enum)
+                                    if (ni.Type == BaseType.Enumeration)
                                     {
                                         string[] values = SplitExpressions(items, cl);
                                         // Skips only this static column. It is not counted towards
@@ -2783,7 +2783,7 @@ namespace ObteTo.Gdm.Dialogs
                         string sf = GetSimpleFilter();
                         // The simple search is applied only to text-like columns (untyped, Text or
                         // Memo).
-                        items.AddRange(_FilterColumns.Select(cl => (PropertyItem)cl.Tag).Where(item => item.TypeId == 0 || item.Type == BaseType.Text || item.Type == BaseType.Memo).Select(item => new PropertyItem(item.Name, item.Type, sf)));
+                        items.AddRange(_FilterColumns.Select(cl => (PropertyItem)cl.Tag).Where(item => item.TypeId == 0 || item.Type == BaseType.String).Select(item => new PropertyItem(item.Name, item.Type, sf)));
                     } // if
 
                     break;

@@ -74,7 +74,7 @@ namespace ObteTo.Gdm.Dialogs
             {
                 // Number and DateTime values that fail parsing become null rather than raising an
                 // error, so the checks below report them the same way as empty values.
-                case BaseType.Number:
+                case BaseType.Numeric:
                     if (Information.IsNumeric(cmbLeftValue.Text)) l = cmbLeftValue.Text;
                     if (Information.IsNumeric(cmbRightValue.Text)) r = cmbRightValue.Text;
                     break;
@@ -568,7 +568,7 @@ namespace ObteTo.Gdm.Dialogs
 
             cmbType.Items.Clear();
             cmbType.Items.AddRange(new object[]{ new ItemData("DateTime", BaseType.DateTime),
-                                                 new ItemData("Number", BaseType.Number),
+                                                 new ItemData("Number", BaseType.Numeric),
                                                  new ItemData("String", BaseType.String) });
             // Index 2 is String, and setting it runs the type handler that fills the condition
             // list.
