@@ -60,5 +60,31 @@ namespace ObteTo.Gdm.Base.Tests
             Assert.Equal(2, set.Count);
             Assert.Equal(new[] { new System.DateTime(2026, 1, 2) }, new[] { new System.DateTime(2026, 1, 2, 5, 0, 0) }.ResetTime().ToArray());
         }
+    
+        [Fact]
+        public void TextDateAndXmlForms()
+        {
+            Assert.Equal("DF01", "Daily Feed (DF01)".GetEnclosed('(', ')'));
+            Assert.Equal("a" + System.Environment.NewLine + "b" + System.Environment.NewLine + "c", "a\rb\nc".NormalizeNewLine());
+            Assert.True(5.EqualsNone(1, 2, 3));
+            Assert.False(2.EqualsNone(1, 2, 3));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture; // weeks start on Sunday
+                Assert.Equal(1, new System.DateTime(2026, 11, 7).WeekOfMonth());  // Nov 1 2026 is a Sunday
+                Assert.Equal(2, new System.DateTime(2026, 11, 8).WeekOfMonth());
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+
+            var doc = new System.Xml.XmlDocument();
+            var root = doc.AddNodeAtRoot("Types");
+            root.AddNodeAtRoot("AccessTypes");
+            Assert.Same(root.SelectSingleNode("AccessTypes"), root.AddNodeIfNotFound("AccessTypes"));
+            Assert.Equal("<Types><AccessTypes /></Types>", doc.OuterXml);
+            ((System.Xml.XmlElement)root).SetAttribute("on", "true");
+            Assert.True(root.GetAttributeValueAsBoolean("on"));
+            Assert.Equal("true", doc.GetInnerText("//Types/@on"));
+        }
     }
 }

@@ -476,7 +476,7 @@ namespace Ixbetia.WinAGL
 
         #region File/Folder Size Functions
 
-        public static string BytesToStr(long bytes)
+        public static string BytesToStr(this long bytes)
         {
             var ret = new StringBuilder(255);
             // A zero result from the formatter falls back to the plain byte count as digits.

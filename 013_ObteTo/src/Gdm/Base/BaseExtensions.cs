@@ -2036,5 +2036,22 @@ namespace ObteTo.Gdm.Base
         public static DateTime GetSerializableDateTime(this DateTime value) => CoreGlobals.GetSerializableDateTime(value);
 
         #endregion
+
+        #region Uri extension forms
+
+        // Extension forms of the UriBase helpers, as the callers use them on uri texts.
+        public static string GetFragment(this string uri, int index) => UriBase.GetFragment(uri, index);
+
+        public static string[] GetFragments(this string uri) => UriBase.GetFragments(uri);
+
+        public static string GetParameter(this string uri, string key) => UriBase.GetParameter(uri, key);
+
+        public static string ClearParameters(this string uri) => UriBase.ClearParameters(uri);
+
+        public static IEnumerable<string> SplitUris(this string data) => UriBase.SplitUris(data);
+
+        public static bool IsAliasUri(this string uri) => UriBase.IsAliasUri(uri);
+
+        #endregion
     }
 }

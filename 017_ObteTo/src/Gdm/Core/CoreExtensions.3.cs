@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Xml;
+
+namespace ObteTo.Gdm.Core
+{
+    /// <summary>
+    /// Extension forms of the Core helpers (parsing, tests, dates, text, xml) as the upper parts
+    /// call them on values.
+    /// </summary>
+    public static partial class CoreExtensions
+    {
+        #region Parsing and tests
+
+        public static DateTime ParseDateTime(this object value) => CoreGlobals.ParseDateTime(value);
+
+        public static DateTime ParseDateTime(this object value, DateTime defaultValue) => CoreGlobals.ParseDateTime(value, defaultValue);
+
+        public static double ParseDouble(this object value) => CoreGlobals.ParseDouble(value);
+
+        public static double ParseDouble(this object value, double defaultValue) => CoreGlobals.ParseDouble(value, defaultValue);
+
+        public static bool ParseBoolean(this object value) => CoreGlobals.ParseBoolean(value);
+
+        public static bool ParseBoolean(this object value, bool defaultValue) => CoreGlobals.ParseBoolean(value, defaultValue);
+
+        public static bool IsNumeric(this object value) => Information.IsNumeric(value);
+
+        public static bool IsDate(this object value) => Information.IsDate(value);
+
+        public static int ComputeId(this string value, bool ignoreCase = false) => CoreGlobals.ComputeId(value, ignoreCase);
+
+        /// <summary>
+        /// True when the value equals none of the values.
+        /// </summary>
+        public static bool EqualsNone<T>(this T value, params T[] values) => !value.EqualsAny(values);
+
+        #endregion
+
+        #region Text
+
+        /// <summary>
+        /// The text inside the last open...close pair, e.g. "DF01" of "Daily Feed (DF01)"; empty
+        /// when there is none.
+        /// </summary>
+        public static string GetEnclosed(this string value, char open, char close)
+        {
+            if (string.IsNullOrEmpty(value)) return string.Empty;
+            int start = value.LastIndexOf(open);
+            int end = start < 0 ? -1 : value.IndexOf(close, start + 1);
+            return end < 0 ? string.Empty : value.Substring(start + 1, end - start - 1).Trim();
+        }
+
+        public static int CountOf(this string value, char c) => value == null ? 0 : value.Count(x => x == c);
+
+        public static bool StartsWithDigit(this string value) => !string.IsNullOrEmpty(value) && char.IsDigit(value[0]);
+
+        /// <summary>
+        /// The text with every line break (CR LF, CR or LF) written as Environment.NewLine.
+        /// </summary>
+        public static string NormalizeNewLine(this string value)
+            => value == null ? string.Empty : value.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", Environment.NewLine);
+
+        #endregion
+
+        #region Dates
+
+        /// <summary>
+        /// The week of the month the date falls in, counting from 1, weeks starting on the current
+        /// culture's first day of the week.
+        /// </summary>
+        public static int WeekOfMonth(this DateTime value)
+        {
+            var firstDay = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+            var first = new DateTime(value.Year, value.Month, 1);
+            int offset = ((int)first.DayOfWeek - (int)firstDay + 7) % 7;
+            return (value.Day - 1 + offset) / 7 + 1;
+        }
+
+        /// <summary>
+        /// The week of the year under the current culture's calendar week rule and first day.
+        /// </summary>
+        public static int WeekOfYear(this DateTime value)
+        {
+            var format = CultureInfo.CurrentCulture.DateTimeFormat;
+            return CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(value, format.CalendarWeekRule, format.FirstDayOfWeek);
+        }
+
+        /// <summary>
+        /// The same date and time marked as universal time (not converted), so it is written
+        /// without a shift.
+        /// </summary>
+        public static DateTime AsUniversalDate(this DateTime value) => DateTime.SpecifyKind(value, DateTimeKind.Utc);
+
+        #endregion
+
+        #region DataTable
+
+        public static IEnumerable<string> GetColumnNames(this DataTable table) => table.Columns.Cast<DataColumn>().Select(column => column.ColumnName);
+
+        #endregion
+
+        #region Xml
+
+        /// <summary>
+        /// The document the node belongs to (the node itself when it is the document).
+        /// </summary>
+        public static XmlDocument GetDocument(this XmlNode node) => node as XmlDocument ?? node?.OwnerDocument;
+
+        /// <summary>
+        /// The document element of the node's document.
+        /// </summary>
+        public static XmlNode GetRootNode(this XmlNode node) => node.GetDocument()?.DocumentElement;
+
+        /// <summary>
+        /// The text the xpath selects from the node, or the default when it selects nothing.
+        /// </summary>
+        public static string GetInnerText(this XmlNode node, string xpath, string defaultValue = null)
+            => node?.SelectSingleNode(xpath)?.InnerText ?? defaultValue;
+
+        public static bool GetAttributeValueAsBoolean(this XmlNode node, string name, bool defaultValue = false)
+        {
+            var value = node.GetAttributeValue(name);
+            return value == null ? defaultValue : CoreGlobals.ParseBoolean(value, defaultValue);
+        }
+
+        public static DateTime GetAttributeValueAsDateTime(this XmlNode node, string name, DateTime defaultValue = default(DateTime))
+        {
+            var value = node.GetAttributeValue(name);
+            return value == null ? defaultValue : CoreGlobals.ParseDateTime(value, defaultValue);
+        }
+
+        /// <summary>
+        /// The child element of that name, added when there is none.
+        /// </summary>
+        public static XmlNode GetOrAddNode(this XmlNode parent, string name) => parent.SelectSingleNode(name) ?? parent.AddNode(name);
+
+        /// <summary>
+        /// The element of that name under the node (anywhere below it when descendants is set),
+        /// added as a child when there is none.
+        /// </summary>
+        public static XmlNode AddNodeIfNotFound(this XmlNode parent, string name, bool descendants = false)
+            => parent.SelectSingleNode((descendants ? ".//" : string.Empty) + name) ?? parent.AddNode(name);
+
+        /// <summary>
+        /// Adds an element under the document element of the node's document; in a document with
+        /// no element yet, the new element becomes the document element.
+        /// </summary>
+        public static XmlNode AddNodeAtRoot(this XmlNode node, string name)
+        {
+            var document = node.GetDocument();
+            return ((XmlNode)document.DocumentElement ?? document).AddNode(name);
+        }
+
+        #endregion
+    }
+}
