@@ -486,12 +486,12 @@ namespace ObteTo.Gdm.Dialogs
             }
             idas.Add(new ItemData("Between", SelectionRuleKind.Between));
             idas.Add(new ItemData("Not Between", SelectionRuleKind.NotBetween));
-            idas.Add(new ItemData("Equal To", SelectionRuleKind.Equal));
-            idas.Add(new ItemData("Not Equal To", SelectionRuleKind.NotEqual));
+            idas.Add(new ItemData("Equal To", SelectionRuleKind.EqualTo));
+            idas.Add(new ItemData("Not Equal To", SelectionRuleKind.NotEqualTo));
             idas.Add(new ItemData("Greater Than", SelectionRuleKind.GreaterThan));
             idas.Add(new ItemData("Less Than", SelectionRuleKind.LessThan));
-            idas.Add(new ItemData("Greater Than or Equal To", SelectionRuleKind.GreaterThanOrEqual));
-            idas.Add(new ItemData("Less Than or Equal To", SelectionRuleKind.LessThanOrEqual));
+            idas.Add(new ItemData("Greater Than or Equal To", SelectionRuleKind.GreaterThanOrEqualTo));
+            idas.Add(new ItemData("Less Than or Equal To", SelectionRuleKind.LessThanOrEqualTo));
             cmbKind.Items.AddRange(idas.ToArray());
             // The previous kind is kept if the new type offers it; otherwise the first entry is
             // selected.

@@ -625,14 +625,14 @@ partial class frmTaskList : Form
         else
         {
             var CmdBar = CmdBar1.Add("Standard", CommandBarOption.Default);
-            _ = CmdBar.AddEx(xtpControlButton, cmTaskNew, CommandBarControlOption.ShowIcon | CommandBarControlOption.ShowCaption);
+            _ = CmdBar.AddEx(xtpControlButton, cmTaskNew, CommandBarControlOption.Icon | CommandBarControlOption.Caption);
             _ = CmdBar.AddEx(xtpControlButton, cmTaskEdit, CommandBarControlOption.BeginGroup);
             _ = CmdBar.AddEx(xtpControlButton, cmTaskDelete);
-            _ = CmdBar.AddEx(xtpControlButton, cmTaskSettings, CommandBarControlOption.BeginGroup | CommandBarControlOption.ShowIcon | CommandBarControlOption.ShowCaption);
-            _ = CmdBar.AddEx(xtpControlButton, cmTaskRun, CommandBarControlOption.BeginGroup | CommandBarControlOption.ShowIcon | CommandBarControlOption.ShowCaption);
+            _ = CmdBar.AddEx(xtpControlButton, cmTaskSettings, CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon | CommandBarControlOption.Caption);
+            _ = CmdBar.AddEx(xtpControlButton, cmTaskRun, CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon | CommandBarControlOption.Caption);
             _ = CmdBar.AddEx(xtpControlButton, cmTaskStop);
             _ = CmdBar.AddEx(xtpControlButton, cmTaskRefresh, CommandBarControlOption.BeginGroup);
-            _CmdFilterExp = CmdBar.AddEx(xtpControlEdit, cmReportFilterExp, CommandBarControlOption.BeginGroup | CommandBarControlOption.ShowCaption).AsType<CommandBarEdit>();
+            _CmdFilterExp = CmdBar.AddEx(xtpControlEdit, cmReportFilterExp, CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption).AsType<CommandBarEdit>();
         }
 
         CmdBar1.AddShortcut(Keys.Control, Keys.N, cmTaskNew);
@@ -658,15 +658,15 @@ partial class frmTaskList : Form
         Rpt1.Icons = ReportIcons;
         _ = Rpt1.Columns.Add(iaIcon, "Icon", icIconColumn, string.Empty, ReportColumnOption.ShowInChooser);
         _ = Rpt1.Columns.Add(iaItem, "Enabled", icNotChecked, string.Empty, ReportColumnOption.ShowInChooser | ReportColumnOption.Groupable);
-        _ = Rpt1.Columns.Add(iaTask, "Name", 75, ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Draggable | ReportColumnOption.Movable | ReportColumnOption.ShowInChooser);
-        var col = Rpt1.Columns.Add(iaProgram, "Program", 100, ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Draggable | ReportColumnOption.Movable);
+        _ = Rpt1.Columns.Add(iaTask, "Name", 75, ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Movable | ReportColumnOption.ShowInChooser);
+        var col = Rpt1.Columns.Add(iaProgram, "Program", 100, ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Dragable | ReportColumnOption.Movable);
         // Program is hidden by default; restored column state can still show it.
         col.Visible = false;
         _ = Rpt1.Columns.Add(iaSchedule, "Schedule", 150, ReportColumnOption.Default);
         _ = Rpt1.Columns.Add(iaStatus, "Status", 50, ReportColumnOption.Default);
         _ = Rpt1.Columns.Add(iaNextRunTime, "Next Run Time", 90, ReportColumnOption.Default);
         _ = Rpt1.Columns.Add(iaLastRunTime, "Last Run Time", 90, ReportColumnOption.Default);
-        _ = Rpt1.Columns.Add(iaExitCode, "Exit Code", 50, ReportColumnOption.AlignRight | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Draggable | ReportColumnOption.Movable);
+        _ = Rpt1.Columns.Add(iaExitCode, "Exit Code", 50, ReportColumnOption.AlignRight | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Dragable | ReportColumnOption.Movable);
 
         // Custom item drawing is what raises DrawItem, which highlights filter matches.
         Rpt1.SetCustomDraw(xtpCustomDrawItem);

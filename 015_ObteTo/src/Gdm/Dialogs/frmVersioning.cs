@@ -723,10 +723,10 @@ namespace ObteTo.Gdm.Dialogs
 
       // Initialize the report columns
       rptVersions.Columns.Add(0, "Icon", 1700,
-        string.Empty, ReportColumnOption.Draggable);
+        string.Empty, ReportColumnOption.Dragable);
       // The Status column is shown only when states can be set.
       rptVersions.Columns.Add(1, "Status", 1781,
-        string.Empty, ReportColumnOption.Draggable | ReportColumnOption.GroupableEnabled)
+        string.Empty, ReportColumnOption.Dragable | ReportColumnOption.GroupableEnabled)
         .Visible = _Versioning.Options.HasFlag(VersioningOption.CanSetState);
       // The column indexes here must match the item order in LoadVersions.
       rptVersions.Columns.Add(2, "Id", 30,
@@ -734,16 +734,16 @@ namespace ObteTo.Gdm.Dialogs
         ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.AlignRight);
       rptVersions.Columns.Add(3, "Version", 30,
         ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Selectable |
-        ReportColumnOption.GroupableEnabled | ReportColumnOption.Draggable | ReportColumnOption.AlignRight);
+        ReportColumnOption.GroupableEnabled | ReportColumnOption.Dragable | ReportColumnOption.AlignRight);
       rptVersions.Columns.Add(4, "Modified Reason", 250,
         ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Draggable);
+        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Dragable);
       rptVersions.Columns.Add(5, "Modified By", 85,
         ReportColumnOption.Resizable | ReportColumnOption.ShowInTip | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Draggable);
+        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Dragable);
       rptVersions.Columns.Add(6, "Modified Date", 75,
         ReportColumnOption.Resizable | ReportColumnOption.ShowInTip | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Draggable);
+        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Dragable);
 
       // prepare the reports and restore their state and settings
       SettingsManager.RestoreState(GdmExtensions.GetStateKey(rptVersions,
