@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Dialogs
             this._Action = MenuCmdFlag.Create;
             this._MngRef.Callback = Input_Action;
             if (this._MngRef.ShowInput(new Control[] { lblName, txtName }, "Header Format", ResModule.LoadResString(383),
-                                       GlobalResources.LoadGlbResImage(2161, ImageSize.Medium)) != DialogResult.OK)
+                                       GlobalResources.LoadGlbResImage(2161, ImageSize.Large)) != DialogResult.OK)
                 return;
             // The trimmed name comes from the input box, which Input_Action has already checked
             // for blank and duplicate names before OK is allowed.
@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Dialogs
             this._MngRef.Callback = Input_Action;
             txtName.Text = item.Name;
             if (this._MngRef.ShowInput(new Control[] { lblName, txtName }, "Header Format", ResModule.LoadResString(383),
-                                       GlobalResources.LoadGlbResImage(2161, ImageSize.Medium)) != DialogResult.OK)
+                                       GlobalResources.LoadGlbResImage(2161, ImageSize.Large)) != DialogResult.OK)
                 return;
             // Input_Action rejects a name used by another format but allows the unchanged name of
             // the current one.

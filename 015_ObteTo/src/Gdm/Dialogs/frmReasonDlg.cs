@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Dialogs
                 AcceptButton = add4;
             }
 
-            pbFooter.Image = GlobalResources.LoadGlbResIconImage("1759", ImageSize.Medium);
+            pbFooter.Image = GlobalResources.LoadGlbResIconImage("1759", ImageSize.Large);
             lblFooter.Text = string.IsNullOrEmpty(_TaskInfo.FooterText) ? ResModule.LoadResString(367) : _TaskInfo.FooterText;
 
             if (_TaskInfo.ForceReason && AcceptButton != null)

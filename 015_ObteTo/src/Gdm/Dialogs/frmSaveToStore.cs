@@ -89,11 +89,11 @@ namespace ObteTo.Gdm.Dialogs
             SettingsManager.ApplyTheme(this);
             if (_IconId == 529)
             {
-                imgSave.BackgroundImage = GlobalResources.LoadGlbResImage(529, ImageSize.Medium);
+                imgSave.BackgroundImage = GlobalResources.LoadGlbResImage(529, ImageSize.Large);
             }
             else
             {
-                imgSave.BackgroundImage = GlobalResources.LoadGlbResImage(_IconId, ImageSize.Medium);
+                imgSave.BackgroundImage = GlobalResources.LoadGlbResImage(_IconId, ImageSize.Large);
                 // The small overlay and padding apply only when a custom icon was found; otherwise
                 // the icon from 529 is used.
                 if (imgSave.BackgroundImage != null)
@@ -103,7 +103,7 @@ namespace ObteTo.Gdm.Dialogs
                 }
                 else
                 {
-                    imgSave.BackgroundImage = GlobalResources.LoadGlbResImage(529, ImageSize.Medium);
+                    imgSave.BackgroundImage = GlobalResources.LoadGlbResImage(529, ImageSize.Large);
                 }
             }
             GlobalResources.AddFieldReqIcon(txtName, false);

@@ -176,11 +176,11 @@ namespace ObteTo.Gdm.Dialogs
         private void InitializeControls()
         {
             SuspendLayout();
-            tbNew.Image = GlobalResources.LoadGlbResImage(647, ImageSize.Medium);
-            tbEdit.Image = GlobalResources.LoadGlbResImage(547, ImageSize.Medium);
-            tbDelete.Image = GlobalResources.LoadGlbResImage(546, ImageSize.Medium);
-            lvPresets.SmallImageList = GlobalResources.NewImageList(ImageSize.Medium);
-            GlobalResources.AddGlbResImages(lvPresets.SmallImageList, ["1404"], ImageSize.Medium);
+            tbNew.Image = GlobalResources.LoadGlbResImage(647, ImageSize.Large);
+            tbEdit.Image = GlobalResources.LoadGlbResImage(547, ImageSize.Large);
+            tbDelete.Image = GlobalResources.LoadGlbResImage(546, ImageSize.Large);
+            lvPresets.SmallImageList = GlobalResources.NewImageList(ImageSize.Large);
+            GlobalResources.AddGlbResImages(lvPresets.SmallImageList, ["1404"], ImageSize.Large);
             SettingsManager.ApplyTheme(this);
             ResumeLayout();
         }
