@@ -9,6 +9,7 @@ namespace ObteTo.Gdm.Base.Tests
 {
     // The server progress dialogs do one batch per pass and close after the last; each pass must
     // run the work and then its completion, and closing must be reported once.
+    [Collection("WinForms")]
     public class ProgressDialogTests
     {
         private class CountingDialog : ProgressDialog

@@ -2789,10 +2789,9 @@ namespace Ixbetia.WinACL
 		/// <returns>The maximum number of items to display.</returns>
 		public static int GetMaxDropDownItems(ComboBox control)
 		{
-			const int CB_GETMINVISIBLE = 0x1702;
-			// Reading Handle creates the window handle if it does not exist yet. The message
-			// returns the minimum number of visible drop-down items.
-			return WinDeclarations.SendMessageByVal(control.Handle, CB_GETMINVISIBLE, 0, 0);
+			// The count the combo box shows at once (what CB_GETMINVISIBLE reports), read from the
+			// control so it also works where there is no user32 (Mono).
+			return control.MaxDropDownItems;
 		}
 		/// <summary>
 		/// Sets the maximum number of drop-down items.

@@ -101,6 +101,29 @@ namespace Ixbetia.WinACL
 		/// </summary>
 		public static void SelectAll(this UpDownBase control) => control.Select(0, control.Text.Length);
 
+		/// <summary>
+		/// The edit box inside the up-down box.
+		/// </summary>
+		public static TextBox GetEditControl(this UpDownBase control)
+		{
+			foreach (Control child in control.Controls)
+			{
+				if (child is TextBox box)
+					return box;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The text typed in the edit box; empty when it is blank.
+		/// </summary>
+		public static string GetText(this UpDownBase control) => string.IsNullOrWhiteSpace(control.Text) ? string.Empty : control.Text;
+
+		/// <summary>
+		/// Sets the value, kept within Minimum and Maximum.
+		/// </summary>
+		public static void SetValue(this NumericUpDown control, decimal value) => control.Value = Math.Max(control.Minimum, Math.Min(control.Maximum, value));
+
 		#endregion
 	}
 }

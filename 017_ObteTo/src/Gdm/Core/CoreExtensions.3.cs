@@ -156,5 +156,52 @@ namespace ObteTo.Gdm.Core
         }
 
         #endregion
+
+        #region Registry
+
+        /// <summary>
+        /// Copies the subkeys (recursively) and then the values of source into destination. Without
+        /// overwrite only values missing from the destination are added (names compared ignoring
+        /// case) and the default value is left alone. A null key counts as success; false when any
+        /// part failed (the rest is still copied).
+        /// </summary>
+        public static bool CopyRegistry(this Microsoft.Win32.RegistryKey source, Microsoft.Win32.RegistryKey destination, bool overwrite = false)
+        {
+            if (source == null || destination == null)
+                return true;
+
+            bool error = false;
+            try
+            {
+                foreach (var keyName in source.GetSubKeyNames())
+                {
+                    if (!CopyRegistry(source.OpenSubKey(keyName, false), destination.CreateSubKey(keyName, Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree), overwrite))
+                        error = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                error = true;
+                System.Diagnostics.Trace.WriteLine(ex);
+            }
+
+            try
+            {
+                if (overwrite && source.GetValue(null) != null)
+                    destination.SetValue(null, source.GetValue(null));
+
+                foreach (string valueName in source.GetValueNames().Where(key => overwrite || !destination.GetValueNames().Contains(key, StringComparer.OrdinalIgnoreCase)))
+                    destination.SetValue(valueName, source.GetValue(valueName));
+            }
+            catch (Exception ex)
+            {
+                error = true;
+                System.Diagnostics.Trace.WriteLine(ex);
+            }
+
+            return !error;
+        }
+
+        #endregion
     }
 }
