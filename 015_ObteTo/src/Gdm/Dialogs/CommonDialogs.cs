@@ -1,7 +1,6 @@
 namespace ObteTo.Gdm.Dialogs
 {
     using AxXtremeCommandBars;
-    using AxXtremeReportControl;
 
     using ObteTo.Gdm.Base;
     using ObteTo.Gdm.Core;
@@ -9,15 +8,9 @@ namespace ObteTo.Gdm.Dialogs
     using Ixbetia.WinACL;
 
     using XtremeCommandBars;
-    using XtremeReportControl;
 
     using System;
-    using System.Collections.Generic;
-    using System.Data;
     using System.Drawing;
-    using System.IO;
-    using System.Linq;
-    using System.Text;
     using System.Windows.Forms;
 
     /// <summary>
@@ -78,6 +71,8 @@ namespace ObteTo.Gdm.Dialogs
                     ((System.ComponentModel.ISupportInitialize)_CmdBars).BeginInit();
                     _PopupHost.Controls.Add(_CmdBars);
                     ((System.ComponentModel.ISupportInitialize)_CmdBars).EndInit();
+                    // The control is made (its handle created) although its form is never shown.
+                    _ = _CmdBars.Handle;
                     _CmdPopup = _CmdBars.Add("Popup", XTPBarPosition.xtpBarPopup);
                 }
                 return _CmdPopup;
