@@ -65,7 +65,8 @@ namespace ObteTo.Gdm.Base.Tests
         public void TextDateAndXmlForms()
         {
             Assert.Equal("DF01", "Daily Feed (DF01)".GetEnclosed('(', ')'));
-            Assert.Equal("a" + System.Environment.NewLine + "b" + System.Environment.NewLine + "c", "a\rb\nc".NormalizeNewLine());
+            Assert.Equal("a\r\nb\r\nc\r\nd", "a\rb\nc\r\nd".NormalizeNewLine());
+            Assert.NotEqual(CoreGlobals.ComputeId(1, "In"), CoreGlobals.ComputeId(2, "In"));
             Assert.True(5.EqualsNone(1, 2, 3));
             Assert.False(2.EqualsNone(1, 2, 3));
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;

@@ -59,10 +59,19 @@ namespace ObteTo.Gdm.Core
         public static bool StartsWithDigit(this string value) => !string.IsNullOrEmpty(value) && char.IsDigit(value[0]);
 
         /// <summary>
-        /// The text with every line break (CR LF, CR or LF) written as Environment.NewLine.
+        /// Makes every line ending CRLF: lone CR and lone LF become CRLF, existing CRLF pairs stay.
         /// </summary>
         public static string NormalizeNewLine(this string value)
-            => value == null ? string.Empty : value.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", Environment.NewLine);
+            => value == null ? null : System.Text.RegularExpressions.Regex.Replace(value, "\r\n|\r|\n", "\r\n");
+
+        public static bool IsType<T>(this object value) => value is T;
+
+        private static readonly System.Reflection.PropertyInfo _DoubleBuffered = typeof(System.Windows.Forms.Control).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        /// <summary>
+        /// Turns the control's (protected) DoubleBuffered on or off, e.g. for a grid that flickers.
+        /// </summary>
+        public static void SetOptimizedDoubleBuffer(this System.Windows.Forms.Control control, bool value) => _DoubleBuffered.SetValue(control, value, null);
 
         #endregion
 

@@ -347,6 +347,12 @@ namespace ObteTo.Gdm.Core
             }
         }
 
+        /// <summary>
+        /// An id for an (id, text) pair, e.g. one connection point per node and text: the id of the
+        /// text "id|text".
+        /// </summary>
+        public static int ComputeId(int id, string value) => ComputeId(id.ToString(CultureInfo.InvariantCulture) + "|" + value);
+
         public static string ComputeHashToStr(string data) => ComputeHashToStr(Encoding.UTF8.GetBytes(data ?? string.Empty));
 
         public static string ComputeHashToStr(byte[] data)
