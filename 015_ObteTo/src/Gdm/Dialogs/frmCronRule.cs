@@ -458,7 +458,7 @@ internal class frmCronRule : System.Windows.Forms.Form
 
     private void btnReport_Click(object sender, EventArgs e)
     {
-        var args = new ExecutionEventArgs(txtRule.Text, ExecutionMethod.Default);
+        var args = new ExecutionEventArgs(txtRule.Text, ExecutionMethod.None);
         // The manager raises the report event; btnReport is visible only when that event has a
         // subscriber.
         _MngRef.RaiseOnCronRuleReport(args);
@@ -482,9 +482,9 @@ internal class frmCronRule : System.Windows.Forms.Form
                 5 => CronRulePart.Month,
                 6 => CronRulePart.Weekday,
                 7 => CronRulePart.Year,
-                _ => CronRulePart.Unspecified
+                _ => CronRulePart.None
             };
-            if (cp != CronRulePart.Unspecified)
+            if (cp != CronRulePart.None)
             {
                 if (_ActivePart is not null && _ActivePart.Part == cp)
                 {
@@ -574,7 +574,7 @@ internal class frmCronRule : System.Windows.Forms.Form
 
         // Unspecified means no part was recognized at all, so only the generic parse message is
         // shown.
-        if (result == CronRulePart.Unspecified)
+        if (result == CronRulePart.None)
         {
             this.txtResult.Text = $"{ResModule.LoadResString(380)}";
         }

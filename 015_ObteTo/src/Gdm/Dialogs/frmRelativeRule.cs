@@ -96,7 +96,7 @@ namespace ObteTo.Gdm.Dialogs
 				// The grid reflects a rule whose first term is the anchor literal. When the typed
 				// text starts with another kind, the current prefix and interval are put in front
 				// so the spinners stay consistent with udPrefix.
-				if (rules[0].Kind != RelativeRuleKind.Literal)
+				if (rules[0].Kind != RelativeRuleKind.Prefix)
 				{
 					rules.Insert(0, new RelativeRule(udPrefix.Text + udInterval.GetText()));
 				}
@@ -520,7 +520,7 @@ namespace ObteTo.Gdm.Dialogs
 			// The range is cloned so that giving it a default FromDate does not change the
 			// caller's object. Previews are computed relative to FromDate, which falls back to
 			// now.
-			_Range = range is not null ? range.Clone() : new RangeUri(FrequencyMethod.Start, ScaleMethod.DateRange);
+			_Range = range is not null ? range.Clone() : new RangeUri(FrequencyMethod.Default, ScaleMethod.Default);
 			if (!_Range.HasFromDate) _Range.FromDate = DateTime.Now;
 		}
 

@@ -90,7 +90,7 @@ namespace ObteTo.Gdm.Dialogs
           {
             var rec = rw.Record;
             var info = rec.Tag as IVersioningInfo;
-            info.State = info.Version == ver.Version ? state : DeployState.None;
+            info.State = info.Version == ver.Version ? state : DeployState.Development;
             // Cell 1 is the Status column; the icon has to be updated along with the tag, or the
             // list shows a stale state.
             rec[1].SetVersionState(info.State);
@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.Dialogs
           {
             var rec = rw.Record;
             var info = rec.Tag as IVersioningInfo;
-            info.State = info.Id == ver.Id ? state : DeployState.None;
+            info.State = info.Id == ver.Id ? state : DeployState.Development;
             rec[1].SetVersionState(info.State);
           }
         rptVersions.Populate();
@@ -317,15 +317,15 @@ namespace ObteTo.Gdm.Dialogs
       foreach (var ver in _Versioning.Versions)
       {
         if (ver.State == DeployState.Production) prod.Add(ver);
-        if (ver.State == DeployState.Testing) test.Add(ver);
+        if (ver.State == DeployState.Test) test.Add(ver);
         // Every state is cleared first. At most one version then gets its state back, and
         // Production takes priority over Testing. For example, two Production versions and one
         // Testing version end with only the first Production version marked.
-        ver.State = DeployState.None;
+        ver.State = DeployState.Development;
       }
       // select the version with the highest version number
       if (prod.Count > 0) prod[0].State = DeployState.Production;
-      else if (test.Count > 0) test[0].State = DeployState.Testing;
+      else if (test.Count > 0) test[0].State = DeployState.Test;
     }
     #endregion
 
@@ -377,11 +377,11 @@ namespace ObteTo.Gdm.Dialogs
           break;
 
         case ID_RESET_VERSION_STATUS:
-          Deploy(DeployState.None);
+          Deploy(DeployState.Development);
           break;
 
         case ID_TESTING_VERSION:
-          Deploy(DeployState.Testing);
+          Deploy(DeployState.Test);
           break;
 
         case ID_ROLLBACK_VERSION:
@@ -423,11 +423,11 @@ namespace ObteTo.Gdm.Dialogs
           break;
 
         case ID_TESTING_VERSION:
-          e.control.Enabled = _SelState != DeployState.Testing;
+          e.control.Enabled = _SelState != DeployState.Test;
           break;
 
         case ID_RESET_VERSION_STATUS:
-          e.control.Enabled = _SelState != DeployState.None;
+          e.control.Enabled = _SelState != DeployState.Development;
           break;
 
         case ID_REVERT_VERSION:
@@ -513,7 +513,7 @@ namespace ObteTo.Gdm.Dialogs
       // A multi-row or empty selection has no single state and is treated as None.
       _SelState = rptVersions.SelectedRows.Count == 1 ?
         ((IVersioningInfo)rptVersions.SelectedRows[0].Record.Tag).State :
-        DeployState.None;
+        DeployState.Development;
     }
 
     #region Number: F-103

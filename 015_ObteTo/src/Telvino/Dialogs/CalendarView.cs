@@ -53,14 +53,13 @@ namespace ObteTo.Gdm.Dialogs
                 return false;
 
             // setup the initial values
-            RangeUri q = new RangeUri(FrequencyMethod.Date, ScaleMethod.NoScale,
-                RangeMethod.YEAR, string.IsNullOrEmpty(timeZone) ? TimeZone.ServerTimeZone : timeZone);
+            RangeUri q = new RangeUri(FrequencyMethod.Daily, ScaleMethod.None,
+                RangeMethod.ThisYear, string.IsNullOrEmpty(timeZone) ? TimeZone.ServerTimeZone : timeZone);
             RangeUri r = null;
 
             // get the frequency if available, otherwise it will be set to date
             if (quoting.IsValid)
-                q.Frequency = quoting.BaseType == CalendarBaseType.Holiday ? quoting.Algorithm :
-                    quoting.BaseType == CalendarBaseType.Model ? quoting.Code : q.Frequency;
+                q.Frequency = quoting.BaseType == CalendarBaseType.Holiday ? quoting.Algorithm : q.Frequency;
 
             if (rollover.IsValid)
             {
@@ -78,12 +77,12 @@ namespace ObteTo.Gdm.Dialogs
                     if (y.HasHolidayCalendar)
                     {
                         q.Frequency = y.HolidayCalendar.Code;
-                        q.RangeMethod = RangeMethod.YEAR;
+                        q.RangeMethod = RangeMethod.ThisYear;
                     }
-                    else if (y.OffsetMethod != FrequencyMethod.NotValid)
+                    else if (y.OffsetMethod != FrequencyMethod.Default)
                     {
                         q.FrequencyMethod = y.OffsetMethod;
-                        q.RangeMethod = RangeMethod.YEAR;
+                        q.RangeMethod = RangeMethod.ThisYear;
                     }
                 }
             }
@@ -111,8 +110,8 @@ namespace ObteTo.Gdm.Dialogs
                 return false;
 
             // setup the initial values
-            RangeUri q = new RangeUri(FrequencyMethod.Date, ScaleMethod.NoScale,
-                RangeMethod.YEAR, string.IsNullOrEmpty(timeZone) ? TimeZone.ServerTimeZone : timeZone);
+            RangeUri q = new RangeUri(FrequencyMethod.Daily, ScaleMethod.None,
+                RangeMethod.ThisYear, string.IsNullOrEmpty(timeZone) ? TimeZone.ServerTimeZone : timeZone);
             RangeUri r = null;
 
             // Base types not listed leave quoting as plain dates with no rollover.
@@ -122,16 +121,9 @@ namespace ObteTo.Gdm.Dialogs
                     // direct holiday calendar
                     q.Frequency = info.Algorithm;
                     break;
-                case CalendarBaseType.Model:
-                    // generic model format
-                    q.Frequency = info.Code;
-                    break;
-                case CalendarBaseType.Service:
                 // These base types are shown as the rollover calendar, and the quoting range is
                 // derived from the same algorithm.
-                case CalendarBaseType.Offset:
-                case CalendarBaseType.Series:
-                case CalendarBaseType.Calendar:
+                case CalendarBaseType.Rollover:
                     // use model as the default frequency
                     r = q.Clone();
                     r.Frequency = info.Code;
@@ -141,12 +133,12 @@ namespace ObteTo.Gdm.Dialogs
                     if (x.HasHolidayCalendar)
                     {
                         q.Frequency = x.HolidayCalendar.Code;
-                        q.RangeMethod = RangeMethod.YEAR;
+                        q.RangeMethod = RangeMethod.ThisYear;
                     }
-                    else if (x.OffsetMethod != FrequencyMethod.NotValid)
+                    else if (x.OffsetMethod != FrequencyMethod.Default)
                     {
                         q.FrequencyMethod = x.OffsetMethod;
-                        q.RangeMethod = RangeMethod.YEAR;
+                        q.RangeMethod = RangeMethod.ThisYear;
                     }
                     break;
             }
@@ -171,7 +163,7 @@ namespace ObteTo.Gdm.Dialogs
         public bool Navigate(RangeUri quoting, RangeUri rollover)
         {
             // set range objects to module variable
-            _Quoting = (quoting != null) ? quoting.Clone() : new RangeUri(FrequencyMethod.Date, ScaleMethod.NoScale, RangeMethod.YEAR);
+            _Quoting = (quoting != null) ? quoting.Clone() : new RangeUri(FrequencyMethod.Daily, ScaleMethod.None, RangeMethod.ThisYear);
             _Rollover = (rollover != null) ? rollover.Clone() : null;
 
             // initialize the view
@@ -415,7 +407,7 @@ namespace ObteTo.Gdm.Dialogs
                 return new DateTime[] { };
 
             var range = _Quoting.Clone();
-            if (range.IsIntraday) range.FrequencyMethod = FrequencyMethod.CalendarDay;
+            if (range.IsIntraday) range.FrequencyMethod = FrequencyMethod.Daily;
 
             return range.GetSeriesIndexes();
         }
@@ -428,7 +420,7 @@ namespace ObteTo.Gdm.Dialogs
             // Uses the same calendar-day switch as the quoting dates, so holidays are read from
             // the same days.
             var range = _Quoting.Clone();
-            if (range.IsIntraday) range.FrequencyMethod = FrequencyMethod.CalendarDay;
+            if (range.IsIntraday) range.FrequencyMethod = FrequencyMethod.Daily;
 
             return range.GetHolidays();
         }
@@ -596,7 +588,7 @@ namespace ObteTo.Gdm.Dialogs
                 {
                     // display calendarday intraday range in calendar
                     RangeUri q = quoting.Clone();
-                    if (q.HasIndexes) q.FrequencyMethod = FrequencyMethod.CalendarDay;
+                    if (q.HasIndexes) q.FrequencyMethod = FrequencyMethod.Daily;
 
                     // use expanded indexes or generated range
                     qIndexes.AddRange(q.HasIndexes ? q.GetSeriesIndexes() :
@@ -910,13 +902,13 @@ namespace ObteTo.Gdm.Dialogs
 
         private void InitializeControls()
         {
-            btnPrev.Image = Res.LoadGlbResImage(955, ImageSize.DefaultImageSize);
+            btnPrev.Image = Res.LoadGlbResImage(955, ImageSize.Standard);
             btnPrev.BackColor = System.Drawing.Color.FromArgb(206, 227, 253);
             // Hover colour matches the normal background, so the button does not change colour on
             // hover.
             btnPrev.HoverBackColor = this.btnPrev.BackColor;
 
-            btnNext.Image = Res.LoadGlbResImage(959, ImageSize.DefaultImageSize);
+            btnNext.Image = Res.LoadGlbResImage(959, ImageSize.Standard);
             btnNext.BackColor = System.Drawing.Color.FromArgb(206, 227, 253);
             btnNext.HoverBackColor = this.btnNext.BackColor;
 
