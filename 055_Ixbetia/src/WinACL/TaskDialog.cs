@@ -2021,6 +2021,10 @@ namespace Ixbetia.WinACL
                 AddCustomButton(262144, TaskDialogButton.Run.ToString());
             if (_Buttons.HasFlag(TaskDialogButton.RunAll))
                 AddCustomButton(524288, TaskDialogButton.RunAll.ToString().AsBrokenWords());
+            if (_Buttons.HasFlag(TaskDialogButton.Button1))
+                AddCustomButton((int)TaskDialogButton.Button1, TaskDialogButton.Button1.ToString());
+            if (_Buttons.HasFlag(TaskDialogButton.Button2))
+                AddCustomButton((int)TaskDialogButton.Button2, TaskDialogButton.Button2.ToString());
             try
             {
                 var buttons = GetCustomButtons();

@@ -30,6 +30,12 @@ namespace Ixbetia.WinACL
 		Ignore = 0x20000,
 		Run = 0x40000,
 		RunAll = 0x80000,
+		/// <summary>
+		/// Two general buttons that the caller captions through TaskDialogInfo.ButtonLabels (e.g.
+		/// "Approve" / "Unapprove"); a dialog without labels shows their names.
+		/// </summary>
+		Button1 = 0x100000,
+		Button2 = 0x200000,
 		Ok = OK,
 		OKCancel = OK | Cancel,
 		YesNo = Yes | No,
