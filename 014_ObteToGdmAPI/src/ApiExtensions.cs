@@ -12,16 +12,13 @@ using ObteTo.Gdm.Core;
 namespace ObteTo.Gdm.API
 {
 	/// <summary>
-	/// The helpers this part calls as extension methods: forms of the Core and Base globals, and a
-	/// few text, version and registry readers. Internal, so parts that see both this one and
-	/// Core/Base get no second candidate.
+	/// The helpers this part calls as extension methods that Core and Base lack in that form:
+	/// formatting and parsing, XML/JSON forms of the Base globals, text, version and registry
+	/// readers. Internal, so parts that see both this one and Core/Base get no second candidate.
 	/// </summary>
 	internal static class ApiExtensions
 	{
 		#region Dates, numbers and text (Core and Base globals)
-
-		public static DateTime GetSerializableDateTime(this DateTime value) => CoreGlobals.GetSerializableDateTime(value);
-		public static DateTime GetLocalDateTime(this DateTime value) => CoreGlobals.GetLocalDateTime(value);
 
 		public static string FormatBoolean(this bool value, string style = "") => CoreGlobals.FormatBoolean(value, style);
 		public static string FormatInteger(this int value, string style = "") => CoreGlobals.FormatInteger(value, style);
@@ -53,10 +50,7 @@ namespace ObteTo.Gdm.API
 
 		public static int ParseInteger(this string value, IFormatProvider provider) => CoreGlobals.ParseInteger(value, provider);
 		public static double ParseDouble(this string value, IFormatProvider provider) => CoreGlobals.ParseDouble(value, provider);
-		public static bool ParseBoolean(this string value) => CoreGlobals.ParseBoolean(value);
-		public static DateTime ParseDateTime(this string value) => CoreGlobals.ParseDateTime(value);
 
-		public static bool IsNumeric(this object value) => Information.IsNumeric(value);
 		public static string LCase(this string value) => Strings.LCase(value);
 
 		public static string ConvertToXml<T>(this T value) => BaseGlobals.ConvertToXml(value);
@@ -67,20 +61,6 @@ namespace ObteTo.Gdm.API
 		#endregion
 
 		#region Text
-
-		/// <summary>
-		/// The text inside the last open...close pair, e.g. "jsmith" of "John Smith (jsmith)"; empty
-		/// when there is none.
-		/// </summary>
-		public static string GetEnclosed(this string value, char open, char close)
-		{
-			if (string.IsNullOrEmpty(value)) return string.Empty;
-			int start = value.LastIndexOf(open);
-			int end = start < 0 ? -1 : value.IndexOf(close, start + 1);
-			return end < 0 ? string.Empty : value.Substring(start + 1, end - start - 1).Trim();
-		}
-
-		public static int CountOf(this string value, char c) => value == null ? 0 : value.Count(x => x == c);
 
 		public static bool EqualsAny(this string value, string[] values, bool ignoreCase)
 			=> values.Any(v => string.Equals(value, v, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
