@@ -152,5 +152,17 @@ namespace ObteTo.Gdm.Dialogs
                         TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
             }
         }
+
+        /// <summary>
+        /// Shows the text as an error message with OK.
+        /// </summary>
+        public static TaskDialogButton ShowError(this string text, IWin32Window owner = null)
+            => TaskDialog.Show(text, TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
+
+        /// <summary>
+        /// Shows the text as a warning asking Yes or No; the button pressed is returned.
+        /// </summary>
+        public static TaskDialogButton ShowWarning(this string text, IWin32Window owner = null)
+            => TaskDialog.Show(text, TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.No, null, owner);
     }
 }
