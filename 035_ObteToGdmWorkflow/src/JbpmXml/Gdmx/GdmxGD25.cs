@@ -18,7 +18,7 @@ namespace ObteTo.Gdm.Workflow.JbpmXml.Gdmx {
         private GdmxGD25JobExecution[] jobExecutionField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("jobExecution")]
+        [System.Xml.Serialization.XmlElementAttribute("jobExecution", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public GdmxGD25JobExecution[] jobExecution {
             get {
                 return this.jobExecutionField;
