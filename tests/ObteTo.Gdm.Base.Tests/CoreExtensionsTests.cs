@@ -87,5 +87,16 @@ namespace ObteTo.Gdm.Base.Tests
             Assert.True(root.GetAttributeValueAsBoolean("on"));
             Assert.Equal("true", doc.GetInnerText("//Types/@on"));
         }
+    
+        [Fact]
+        public void ServerNamesAreFoundAndRemovedIgnoringCase()
+        {
+            var list = new ObteTo.Gdm.Base.StringCollection(new[] { "Alpha", "Beta", "alpha" });
+            Assert.Equal(0, list.IndexOf("ALPHA", true));
+            Assert.Equal(-1, list.IndexOf("ALPHA", false));
+            Assert.True(list.Remove("BETA", true));
+            Assert.False(list.Remove("Gamma", true));
+            Assert.Equal(new[] { "Alpha", "alpha" }, list.ToArray());
+        }
     }
 }

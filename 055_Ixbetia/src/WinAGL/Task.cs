@@ -293,6 +293,22 @@ namespace Ixbetia.WinAGL
 		}
 
 		/// <summary>
+		/// Sets the account the task runs as (the password only with an account, as CreateTask
+		/// does) and stores the work item.
+		/// </summary>
+		public void Save(string accountName, string password)
+		{
+			SecureString securepassword = null;
+			if ((accountName != null) && (password != null))
+			{
+				securepassword = new SecureString();
+				WinGlobals.SetPassword(securepassword, password);
+			}
+			SetAccountInformation(accountName, securepassword);
+			Save();
+		}
+
+		/// <summary>
 		/// Drops the current work item object and reads the task again from the scheduler, so
 		/// changes made elsewhere are seen.
 		/// </summary>

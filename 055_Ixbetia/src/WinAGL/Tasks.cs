@@ -206,6 +206,15 @@ namespace Ixbetia.WinAGL
         }
 
         /// <summary>
+        /// Adds a new task to the collection, run as the given account, with the defaults of the
+        /// short overloads (normal priority, interactive, only when the user is logged on).
+        /// </summary>
+        public Task Add(string name, string program, string parameters, string workingDirectory, string accountName, string password)
+        {
+            return Add(name, program, parameters, workingDirectory, accountName, password, ProcessPriorityClass.Normal, (TaskFlags.Interactive | TaskFlags.RunOnlyIfLoggedOn));
+        }
+
+        /// <summary>
         /// Adds a new task to the collection
         /// </summary>
         /// <param name="name">Task name</param>

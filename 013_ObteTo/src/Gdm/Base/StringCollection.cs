@@ -349,6 +349,30 @@ namespace ObteTo.Gdm.Base
         #endregion
 
         /// <summary>
+        /// The index of the first item equal to value (ignoring case when asked), or -1.
+        /// </summary>
+        public int IndexOf(String value, Boolean ignoreCase)
+        {
+            var comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+            for (int i = 0; i < Count; i++)
+            {
+                if (String.Equals(this[i], value, comparison)) return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Removes the first item equal to value (ignoring case when asked); false when none is.
+        /// </summary>
+        public Boolean Remove(String value, Boolean ignoreCase)
+        {
+            int index = IndexOf(value, ignoreCase);
+            if (index < 0) return false;
+            RemoveAt(index);
+            return true;
+        }
+
+        /// <summary>
         /// Determines whether the collection has the specified object elements at the same relative locations.
         /// </summary>
         /// <param name="values">A collection of the same type as this one that contains elements to test.</param>
