@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.UI;
 using Ixbetia.WinAPI;
 using XtremeCommandBars;
