@@ -2053,5 +2053,13 @@ namespace ObteTo.Gdm.Base
         public static bool IsAliasUri(this string uri) => UriBase.IsAliasUri(uri);
 
         #endregion
+
+        #region Json extension forms
+
+        public static string FormatJson(this string json, JsonFormat format = JsonFormat.Indented) => BaseGlobals.FormatJson(json, format);
+
+        public static DataTable ConvertJsonToTable(this string json, params string[] propertyNames) => BaseGlobals.ConvertJsonToTable(json, propertyNames);
+
+        #endregion
     }
 }

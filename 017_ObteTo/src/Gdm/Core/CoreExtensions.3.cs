@@ -164,6 +164,26 @@ namespace ObteTo.Gdm.Core
             return ((XmlNode)document.DocumentElement ?? document).AddNode(name);
         }
 
+        /// <summary>
+        /// Removes the prolog of the document: the xml declaration, processing instructions, the
+        /// document type and comments before the document element.
+        /// </summary>
+        public static void RemoveHeaders(this XmlDocument document)
+        {
+            foreach (var node in document.ChildNodes.Cast<XmlNode>().TakeWhile(n => n.NodeType != XmlNodeType.Element).ToList())
+                document.RemoveChild(node);
+        }
+
+        #endregion
+
+        #region Compression
+
+        /// <summary>The text compressed and written as Base64 (CoreGlobals.Compress).</summary>
+        public static string Compress(this string value) => CoreGlobals.Compress(value);
+
+        /// <summary>The text of Base64 written by Compress.</summary>
+        public static string Decompress(this string value) => CoreGlobals.Decompress(value);
+
         #endregion
 
         #region Registry
