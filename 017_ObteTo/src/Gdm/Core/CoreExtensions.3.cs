@@ -104,6 +104,16 @@ namespace ObteTo.Gdm.Core
         /// </summary>
         public static DateTime AsUniversalDate(this DateTime value) => DateTime.SpecifyKind(value, DateTimeKind.Utc);
 
+        /// <summary>
+        /// True when some date has a time of day, so the dates need a date-and-time format.
+        /// </summary>
+        public static bool IsIntraday(this IEnumerable<DateTime> values) => values != null && values.Any(value => value.TimeOfDay != TimeSpan.Zero);
+
+        /// <summary>
+        /// True when the version is at least the other version text ("4.4.4").
+        /// </summary>
+        public static bool IsGreaterThanEqualTo(this Version version, string other) => version != null && version >= new Version(other);
+
         #endregion
 
         #region DataTable
