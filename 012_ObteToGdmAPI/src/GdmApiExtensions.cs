@@ -5,33 +5,11 @@ using ObteTo.Gdm.Core;
 namespace ObteTo.Gdm.API
 {
     /// <summary>
-    /// Small helpers the API classes call as extensions: date conversion for serialization, the
-    /// enclosed part of display texts such as "Name (CODE)", numeric tests, server version tests
-    /// and JSON/date parsing.
+    /// Small helpers the API classes call: document contents compressed to Base64 text and back,
+    /// and the server version test Core does not have.
     /// </summary>
     internal static class GdmApiExtensions
     {
-        public static bool IsNumeric(this object value) => Information.IsNumeric(value);
-
-        public static DateTime ParseDateTime(this string value) => CoreGlobals.ParseDateTime(value);
-
-        /// <summary>
-        /// The text inside the last open...close pair, e.g. "DF01" of "Daily Feed (DF01)"; empty
-        /// when there is none.
-        /// </summary>
-        public static string GetEnclosed(this string value, char open, char close)
-        {
-            if (string.IsNullOrEmpty(value)) return string.Empty;
-            int start = value.LastIndexOf(open);
-            int end = start < 0 ? -1 : value.IndexOf(close, start + 1);
-            return end < 0 ? string.Empty : value.Substring(start + 1, end - start - 1).Trim();
-        }
-
-        /// <summary>
-        /// The date as universal time, the form dates are kept in internally.
-        /// </summary>
-        public static DateTime AsUniversalDate(this DateTime value) => value.ToUniversalTime();
-
         /// <summary>
         /// GZip-compresses the bytes into Base64 text, the form document contents travel in.
         /// </summary>
@@ -62,8 +40,6 @@ namespace ObteTo.Gdm.API
             output = done ? System.Text.Encoding.UTF8.GetString(bytes) : null;
             return done;
         }
-
-        public static bool IsGreaterThanEqualTo(this System.Version version, string other) => version != null && version >= new System.Version(other);
 
         public static bool IsLessThan(this System.Version version, string other) => version != null && version < new System.Version(other);
     }

@@ -139,7 +139,7 @@ namespace ObteTo.Gdm.API
                         // A display name has the form "Name (Code)", so when text is enclosed in
                         // parentheses it is treated as the code. If no enclosed text is found, the
                         // whole expression is matched against DisplayName instead.
-                        var code = GdmApiExtensions.GetEnclosed(Strings.Trim(Convert.ToString(expression)), '(', ')');
+                        var code = CoreExtensions.GetEnclosed(Strings.Trim(Convert.ToString(expression)), '(', ')');
                         if (string.IsNullOrEmpty(code)) return this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                         else return Find(code, FindByMethod.Code, excludeId, ignoreCase);
                     }

@@ -140,7 +140,7 @@ namespace ObteTo
 							// A display name such as "Crude Oil (CL)" yields the enclosed "CL",
 							// and the search then goes by code. Text with nothing in parentheses
 							// is matched against DisplayName as a whole.
-							String code = GdmApiExtensions.GetEnclosed(Core.Strings.Trim(Convert.ToString(expression)), '(', ')');
+							String code = Core.CoreExtensions.GetEnclosed(Core.Strings.Trim(Convert.ToString(expression)), '(', ')');
 							if (string.IsNullOrEmpty(code))
 								return this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 							return Find(code, Base.FindByMethod.Code, excludeId, ignoreCase);

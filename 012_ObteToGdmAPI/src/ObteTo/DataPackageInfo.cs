@@ -129,7 +129,7 @@ namespace ObteTo
 						case Base.FindByMethod.Name:
 							return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 						case Base.FindByMethod.DisplayName:
-							String code = GdmApiExtensions.GetEnclosed(Core.Strings.Trim(Convert.ToString(expression)), '(', ')');
+							String code = Core.CoreExtensions.GetEnclosed(Core.Strings.Trim(Convert.ToString(expression)), '(', ')');
 							if (string.IsNullOrEmpty(code))
 								return this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 							return Find(code, Base.FindByMethod.Code, excludeId, ignoreCase);
