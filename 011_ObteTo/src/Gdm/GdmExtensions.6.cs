@@ -33,13 +33,13 @@ namespace ObteTo.Gdm
                 && control.EditOptions.Constraints.Count > 0
                 && !string.IsNullOrEmpty(Strings.Trim(Convert.ToString(control.Value))))
             {
-                foreach (ReportRecordItemConstraint constraint in control.EditOptions.Constraints) selectedItemData = constraint.Data;    
+                foreach (ReportRecordItemConstraint constraint in control.EditOptions.Constraints) selectedItemData = CoreGlobals.ParseInteger(constraint.Data);    
             }
             control.EditOptions.PopulateEnum(exclude, options);
             if (!options.HasFlag(PopulateOption.KeepSelected) || control.EditOptions.Constraints.Count < 1) return;
             // The caption is restored only when an entry with the captured data still exists after
             // rebuilding. Otherwise the item's value is left as it was.
-            var selected = control.EditOptions.Constraints.Cast<ReportRecordItemConstraint>().FirstOrDefault(p => p.Data == selectedItemData);
+            var selected = control.EditOptions.Constraints.Cast<ReportRecordItemConstraint>().FirstOrDefault(p => CoreGlobals.ParseInteger(p.Data) == selectedItemData);
             if (selected != null) control.Value = selected.Caption;
 
         }
@@ -105,11 +105,11 @@ namespace ObteTo.Gdm
             int selectedItemData = 0;
             if (options.HasFlag(PopulateOption.KeepSelected) && control.EditOptions.Constraints.Count > 0 && !string.IsNullOrWhiteSpace(Convert.ToString(control.Value)))
             {
-                foreach (ReportRecordItemConstraint constraint in control.EditOptions.Constraints) selectedItemData = constraint.Data;
+                foreach (ReportRecordItemConstraint constraint in control.EditOptions.Constraints) selectedItemData = CoreGlobals.ParseInteger(constraint.Data);
             }
             control.EditOptions.Populate(items, func, options);
             if (!options.HasFlag(PopulateOption.KeepSelected) || control.EditOptions.Constraints.Count < 1) return;
-            var selected = control.EditOptions.Constraints.Cast<ReportRecordItemConstraint>().FirstOrDefault(p => p.Data == selectedItemData);
+            var selected = control.EditOptions.Constraints.Cast<ReportRecordItemConstraint>().FirstOrDefault(p => CoreGlobals.ParseInteger(p.Data) == selectedItemData);
             if (selected != null) control.Value = selected.Caption;
         }
 
@@ -166,11 +166,11 @@ namespace ObteTo.Gdm
             int selectedItemData = 0;
             if (options.HasFlag(PopulateOption.KeepSelected) && control.EditOptions.Constraints.Count > 0 && !string.IsNullOrWhiteSpace(Convert.ToString(control.Value)))
             {
-                foreach (ReportRecordItemConstraint constraint in control.EditOptions.Constraints) selectedItemData = constraint.Data;
+                foreach (ReportRecordItemConstraint constraint in control.EditOptions.Constraints) selectedItemData = CoreGlobals.ParseInteger(constraint.Data);
             }
             control.EditOptions.Populate(items, options);
             if (!options.HasFlag(PopulateOption.KeepSelected) || control.EditOptions.Constraints.Count < 1) return;
-            var selected = control.EditOptions.Constraints.Cast<ReportRecordItemConstraint>().FirstOrDefault(p => p.Data == selectedItemData);
+            var selected = control.EditOptions.Constraints.Cast<ReportRecordItemConstraint>().FirstOrDefault(p => CoreGlobals.ParseInteger(p.Data) == selectedItemData);
             if (selected != null) control.Value = selected.Caption;
         }
 
@@ -249,7 +249,7 @@ namespace ObteTo.Gdm
             // Returns -1 when no entry matches. Callers should not use -1 as the data of a real
             // entry.
             ReportRecordItemConstraint constraint = column.EditOptions.Constraints.GetItemByText(text, ignoreCase);
-            if (constraint != null) return constraint.Data;
+            if (constraint != null) return CoreGlobals.ParseInteger(constraint.Data);
             return -1;
         }
 
@@ -273,7 +273,7 @@ namespace ObteTo.Gdm
         public static int GetItemData(this ReportRecordItem item, string text, bool ignoreCase = true)
         {
             ReportRecordItemConstraint constraint = item.EditOptions.Constraints.GetItemByText(text, ignoreCase);
-            if (constraint != null) return constraint.Data;
+            if (constraint != null) return CoreGlobals.ParseInteger(constraint.Data);
             return -1;
         }
 
@@ -297,7 +297,7 @@ namespace ObteTo.Gdm
         public static int GetItemData(this ReportRecordItemEditOptions options, string text, bool ignoreCase = true)
         {
             ReportRecordItemConstraint constraint = options.Constraints.GetItemByText(text, ignoreCase);
-            if (constraint != null) return constraint.Data;
+            if (constraint != null) return CoreGlobals.ParseInteger(constraint.Data);
             return -1;
         }
 
@@ -321,7 +321,7 @@ namespace ObteTo.Gdm
         public static int GetItemData(this ReportRecordItemConstraints constraints, string text, bool ignoreCase = true)
         {
             ReportRecordItemConstraint constraint = constraints.GetItemByText(text, ignoreCase);
-            if (constraint != null) return constraint.Data;
+            if (constraint != null) return CoreGlobals.ParseInteger(constraint.Data);
             return -1;
         }
         /// <summary>
@@ -334,7 +334,7 @@ namespace ObteTo.Gdm
         {
             // When several entries share the same data, the first one in list order is returned.
             // Returns null when none match.
-            return (from item in constraints.Cast<ReportRecordItemConstraint>() where item.Data == data select item).FirstOrDefault();
+            return (from item in constraints.Cast<ReportRecordItemConstraint>() where CoreGlobals.ParseInteger(item.Data) == data select item).FirstOrDefault();
         }
 
         /// <summary>
