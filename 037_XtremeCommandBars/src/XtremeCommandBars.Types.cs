@@ -2100,6 +2100,10 @@ namespace XtremeCommandBars {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
         }
+        
+        [DispId(347)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetRect(out int Left, out int Top, out int Right, out int Bottom);
     }
     
     [Guid("C0DE1910-E41C-4123-378B-B682B40FC786")]
@@ -2289,6 +2293,11 @@ namespace XtremeCommandBars {
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, " +
             "Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(201)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        CommandBarAction Add([In()] int Id, [In(), MarshalAs(UnmanagedType.BStr)] string Caption, [In(), MarshalAs(UnmanagedType.BStr)] string TooltipText, [In(), MarshalAs(UnmanagedType.BStr)] string DescriptionText, [In(), MarshalAs(UnmanagedType.BStr)] string Category);
     }
     
     [Guid("C0DE1910-CEF1-6B4A-F29D-03B9AA9BD670")]
