@@ -463,17 +463,4 @@ namespace ObteTo.Gdm.Core
 
         #endregion
     }
-
-    /// <summary>
-    /// Runs the enclosed code with CoreGlobals.DefaultCulture as the thread's culture and puts the
-    /// previous one back when disposed.
-    /// </summary>
-    public sealed class DefaultCulture : IDisposable
-    {
-        readonly CultureInfo _Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-
-        public DefaultCulture() { System.Threading.Thread.CurrentThread.CurrentCulture = CoreGlobals.DefaultCulture; }
-
-        public void Dispose() { System.Threading.Thread.CurrentThread.CurrentCulture = _Culture; }
-    }
 }
