@@ -1742,7 +1742,7 @@ namespace Ixbetia.WinACL
         /// <param name="owner">The owner. If null, Form.ActiveForm is assumed.</param>
         /// <returns></returns>
         /// <remarks></remarks>
-        public static TaskDialogButton Show(string instruction, string text, Icon icon = null, TaskDialogButton buttons = TaskDialogButton.OK, string title = null, IWin32Window owner = null)
+        public static TaskDialogButton Show(string instruction, string text, Icon icon, TaskDialogButton buttons = TaskDialogButton.OK, string title = null, IWin32Window owner = null)
         {
             return new TaskDialog(instruction, text, TaskDialogIcon.None, buttons, title) { CustomMainIcon = icon }.Show(owner);
         }
@@ -1776,7 +1776,7 @@ namespace Ixbetia.WinACL
         /// <param name="owner">The owner. If null, Form.ActiveForm is assumed.</param>
         /// <returns></returns>
         /// <remarks></remarks>
-        public static TaskDialogButton Show(string instruction, string text, string details, Icon icon = null, TaskDialogButton buttons = TaskDialogButton.OK, string title = null, IWin32Window owner = null)
+        public static TaskDialogButton Show(string instruction, string text, string details, Icon icon, TaskDialogButton buttons = TaskDialogButton.OK, string title = null, IWin32Window owner = null)
         {
             return new TaskDialog(instruction, text, details, TaskDialogIcon.None, buttons, title) { CustomMainIcon = icon }.Show(owner);
         }
@@ -1810,7 +1810,7 @@ namespace Ixbetia.WinACL
         /// <param name="owner">The owner. If null, Form.ActiveForm is assumed.</param>
         /// <returns></returns>
         /// <remarks></remarks>
-        public static TaskDialogButton Show(string instruction, string text, string details, string footer, Icon icon = null, Icon footerIcon = null, TaskDialogButton buttons = TaskDialogButton.OK, string title = null, IWin32Window owner = null)
+        public static TaskDialogButton Show(string instruction, string text, string details, string footer, Icon icon, Icon footerIcon = null, TaskDialogButton buttons = TaskDialogButton.OK, string title = null, IWin32Window owner = null)
         {
             return new TaskDialog(instruction, text, details, footer, TaskDialogIcon.None, TaskDialogIcon.None, buttons, title) { CustomMainIcon = icon, CustomFooterIcon = footerIcon }.Show(owner);
         }
