@@ -1,5 +1,6 @@
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
+using Ixbetia.WinAPI;
 using System;
 using System.Drawing;
 using System.Globalization;

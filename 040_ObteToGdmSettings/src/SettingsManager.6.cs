@@ -4,6 +4,7 @@ using System.Drawing;
 using Microsoft.Win32;
 using Ixbetia.WinAGL;
 using Ixbetia.WinAPI;
+using Ixbetia.WinACL;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Controls;
 using XtremeReportControl;
