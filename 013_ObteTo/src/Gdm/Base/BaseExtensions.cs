@@ -2052,6 +2052,26 @@ namespace ObteTo.Gdm.Base
 
         public static bool IsAliasUri(this string uri) => UriBase.IsAliasUri(uri);
 
+        public static bool IsModelOrAliasUri(this string uri) => UriBase.IsModelOrAliasUri(uri);
+
+        public static bool IsFormulaUri(this string uri) => UriBase.IsFormulaUri(uri);
+
+        public static string SetParameter(this string uri, string key, string value) => UriBase.SetParameter(uri, key, value);
+
+        public static IEnumerable<string> GetParameterKeys(this string uri) => UriBase.GetParameterKeys(uri);
+
+        public static KeyValuePair<string, string>[] GetParameterKeyValues(this string uri) => UriBase.GetParameterKeyValues(uri);
+
+        public static int GetParameterAsInteger(this string uri, string key) => UriBase.GetParameterAsInteger(uri, key);
+
+        public static string ReplacePrefix(this string uri, string prefix) => UriBase.ReplacePrefix(uri, prefix);
+
+        public static IEnumerable<string> ReplacePrefix(this IEnumerable<string> uris, string prefix) => UriBase.ReplacePrefix(uris, prefix);
+
+        public static bool ContainsModelUris(this IEnumerable<string> uris, bool skipAlias = false) => UriBase.ContainsModelUris(uris, skipAlias);
+
+        public static IEnumerable<string> GetModelUris(this IEnumerable<string> uris, bool skipAlias = false) => UriBase.GetModelUris(uris, skipAlias);
+
         #endregion
 
         #region Json extension forms

@@ -56,6 +56,14 @@ namespace ObteTo.Gdm.Core
 
         public static int CountOf(this string value, char c) => value == null ? 0 : value.Count(x => x == c);
 
+        public static string LCase(this string value) => Strings.LCase(value);
+
+        public static string UCase(this string value) => Strings.UCase(value);
+
+        public static string TrimWhitespaces(this string value) => Strings.TrimWhitespaces(value);
+
+        public static string ComputeHashToStr(this string value) => CoreGlobals.ComputeHashToStr(value);
+
         public static bool StartsWithDigit(this string value) => !string.IsNullOrEmpty(value) && char.IsDigit(value[0]);
 
         /// <summary>
@@ -113,6 +121,11 @@ namespace ObteTo.Gdm.Core
         /// True when the version is at least the other version text ("4.4.4").
         /// </summary>
         public static bool IsGreaterThanEqualTo(this Version version, string other) => version != null && version >= new Version(other);
+
+        /// <summary>
+        /// True when the version is below the other version text.
+        /// </summary>
+        public static bool IsLessThan(this Version version, string other) => version != null && version < new Version(other);
 
         #endregion
 
