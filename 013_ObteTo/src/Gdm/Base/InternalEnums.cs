@@ -387,6 +387,14 @@ namespace ObteTo.Gdm.Base
         // Summary:
         //     Can the item be used as a template?
         ExcludeTemplate = 33554432,
+        //
+        // Summary:
+        //     A type registered as a custom type (support depends on the server version).
+        CustomRegister = 67108864,
+        //
+        // Summary:
+        //     A type no longer supported.
+        Deprecated = 134217728,
     }
 
     // Summary:
@@ -564,6 +572,14 @@ namespace ObteTo.Gdm.Base
         // Summary:
         //     Production.
         Production = 2,
+        //
+        // Summary:
+        //     Client-side only: the state is not known (items that carry no deploy state).
+        Unknown = -2,
+        //
+        // Summary:
+        //     Client-side only: the item cannot be modified by users (native transforms).
+        ReadOnly = 3,
     }
 
     // Summary:
@@ -611,6 +627,10 @@ namespace ObteTo.Gdm.Base
         // Summary:
         //     Select.
         Select = 9,
+        //
+        // Summary:
+        //     Password changed.
+        ChangePassword = 10,
     }
 
     // Summary:
@@ -685,6 +705,22 @@ namespace ObteTo.Gdm.Base
         // Summary:
         //     Key.
         Key = 8,
+        //
+        // Summary:
+        //     The id of the user an entry refers to (not the entry's own id). Client-side finds.
+        UserId = 9,
+        //
+        // Summary:
+        //     UUID text of a version. Client-side finds.
+        Uuid = 10,
+        //
+        // Summary:
+        //     The event (action) of an audit record. Client-side finds.
+        Event = 11,
+        //
+        // Summary:
+        //     The user named on an audit record. Client-side finds.
+        User = 12,
     }
 
     // Summary:
