@@ -166,33 +166,28 @@ namespace ObteTo.Gdm.Extensibility
         {
             return HasItems(
                 ErrorKind.Exception |
-                ErrorKind.UnknownException |
-                ErrorKind.UIException |
-                ErrorKind.CompleteWithErrors);
+                ErrorKind.Failed);
         }
 
         public bool HasMessages()
         {
             return HasItems(
                 ErrorKind.Error |
-                ErrorKind.Message |
-                ErrorKind.Success |
-                ErrorKind.CompleteSuccessfully);
+                ErrorKind.Information |
+                ErrorKind.Success);
         }
 
         public bool HasWarnings()
         {
             return HasItems(
-                ErrorKind.Warning |
-                ErrorKind.CompleteWithWarnings |
-                ErrorKind.CompleteWithInformation);
+                ErrorKind.Warning);
         }
 
         public bool HasLogs()
         {
             return HasItems(
-                ErrorKind.Info |
-                ErrorKind.Verbose);
+                ErrorKind.Log |
+                ErrorKind.Debug);
         }
         /// <summary>
         /// Without a key the requested kind is ignored and any item of any kind in the whole list
