@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ObteTo.Gdm.Core;
 
 namespace ObteTo.Gdm.Extensibility
 {

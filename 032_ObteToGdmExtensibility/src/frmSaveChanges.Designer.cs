@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using Ixbetia.WinACL;
 using ObteTo.Gdm.Resources;
 using System.Linq;
 using System.Windows.Forms;
