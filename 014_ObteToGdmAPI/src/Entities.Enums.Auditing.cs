@@ -58,11 +58,11 @@ namespace ObteTo.Gdm.API {
 		}
 
 		public AuditEvent Find(int id) {
-			return Find(id, FindByMethod.ById);
+			return Find(id, FindByMethod.Id);
 		}
 
 		public AuditEvent Find(string name) {
-			return Find(name, FindByMethod.ByName);
+			return Find(name, FindByMethod.Name);
 		}
 
 		/// <summary>
@@ -72,18 +72,18 @@ namespace ObteTo.Gdm.API {
 		public override AuditEvent Find(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true) {
 			AuditEvent result;
 			switch (findBy) {
-				case FindByMethod.ById:
+				case FindByMethod.Id:
 					// Convert.ToInt32 runs for every item and throws if the expression is not
 					// numeric.
 					result = Items.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 					break;
-				case FindByMethod.ByName:
+				case FindByMethod.Name:
 					result = Items.FirstOrDefault(p => String.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 					break;
 				default:
 					// Any other mode picks ById when the expression looks numeric, otherwise
 					// ByName, and searches again with that method.
-					result = Find(expression, Information.IsNumeric(expression) ? FindByMethod.ById : FindByMethod.ByName, excludeId, ignoreCase);
+					result = Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
 					break;
 			}
 			return result;

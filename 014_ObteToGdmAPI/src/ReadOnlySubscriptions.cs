@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.API
         public ReadOnlySubscription Find(int id)
         {
             // Searches by the ID derived from each subscription's event URI.
-            return Find(id, FindByMethod.ID);
+            return Find(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.API
         {
             // Any findBy other than ID falls through to event-URI matching; excludeId is not used,
             // and Convert.ToInt32 throws on a non-numeric expression.
-            return (findBy == FindByMethod.ID)
+            return (findBy == FindByMethod.Id)
                 ? (from p in this
                    where p.Id == Convert.ToInt32(expression)
                    select p).FirstOrDefault()

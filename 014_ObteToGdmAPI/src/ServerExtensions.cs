@@ -79,8 +79,9 @@ namespace ObteTo.Gdm.API
 			if (!attributes.HasFlag(BaseTypeAttribute.CustomRegister)) return true;
 
 			if (version.IsLessThan("4.2.0")) return false; // All custom registrations introduced in 4.2.0
-			if (type == BaseType.Provider && version.IsLessThan("4.2.2")) return false; // Provider not supported until DM 4.2.2
-			if (type == BaseType.Scenario && version.IsLessThan("5.1.0")) return false; // Scenario not supported until DM 5.1
+			// BaseType.Provider and BaseType.Scenario are not in 013 (server numbers unknown), so these checks cannot be true:
+			// if (type == BaseType.Provider && version.IsLessThan("4.2.2")) return false; // Provider not supported until DM 4.2.2
+			// if (type == BaseType.Scenario && version.IsLessThan("5.1.0")) return false; // Scenario not supported until DM 5.1
 
 			return true;
 		}
@@ -293,35 +294,34 @@ namespace ObteTo.Gdm.API
 
 			switch (type)
 			{
-				case SecurityType.User:
+				case SecurityType.Users:
 					return control.HasFullControl(control.GetPolicy("user://*"));
-				case SecurityType.Role:
-				case SecurityType.Write:
+				case SecurityType.PolicyGroups:
 					return control.HasFullControl(control.GetPolicy("policygroup://*"));
-				case SecurityType.Workgroup:
+				case SecurityType.Workgroups:
 					return control.HasFullControl(control.GetPolicy("workgroup://*"));
-				case SecurityType.Edit:
+				case SecurityType.Companies:
 					// Full control of Edit depends only on the multi-tenant flag, not on any
 					// policy.
 					return control.IsMultiTenant;
-				case SecurityType.Configuration:
+				case SecurityType.ServerSettings:
 					return control.HasFullControl(control.GetPolicy("setting://*"));
 				// For a combination of flags, each part is checked in turn and the first part that
 				// is not fully controlled ends the check with false.
 				default: // Composite
 					var result = SecurityType.None;
 
-					if (type.HasFlag(SecurityType.User))
+					if (type.HasFlag(SecurityType.Users))
 					{
-						if (HasFullControl(control, SecurityType.User))
-							result |= SecurityType.User;
+						if (HasFullControl(control, SecurityType.Users))
+							result |= SecurityType.Users;
 						else
 							return false;
 					}
-					if (type.HasFlag(SecurityType.Write))
+					if (type.HasFlag(SecurityType.PolicyGroups))
 					{
-						if (HasFullControl(control, SecurityType.Write))
-							result |= SecurityType.Write;
+						if (HasFullControl(control, SecurityType.PolicyGroups))
+							result |= SecurityType.PolicyGroups;
 						else
 							return false;
 					}
@@ -330,29 +330,29 @@ namespace ObteTo.Gdm.API
 					// share through the same policy group.
 					if (Convert.ToBoolean(type))
 					{
-						if (HasFullControl(control, SecurityType.Write))
-							result |= SecurityType.Role;
+						if (HasFullControl(control, SecurityType.PolicyGroups))
+							result |= SecurityType.PolicyGroups;
 						else
 							return false;
 					}
-					if (type.HasFlag(SecurityType.Workgroup))
+					if (type.HasFlag(SecurityType.Workgroups))
 					{
-						if (HasFullControl(control, SecurityType.Workgroup))
-							result |= SecurityType.Workgroup;
+						if (HasFullControl(control, SecurityType.Workgroups))
+							result |= SecurityType.Workgroups;
 						else
 							return false;
 					}
-					if (type.HasFlag(SecurityType.Edit))
+					if (type.HasFlag(SecurityType.Companies))
 					{
 						if (control.IsMultiTenant)
-							result |= SecurityType.Edit;
+							result |= SecurityType.Companies;
 						else
 							return false;
 					}
-					if (type.HasFlag(SecurityType.Configuration))
+					if (type.HasFlag(SecurityType.ServerSettings))
 					{
-						if (HasFullControl(control, SecurityType.Configuration))
-							result |= SecurityType.Configuration;
+						if (HasFullControl(control, SecurityType.ServerSettings))
+							result |= SecurityType.ServerSettings;
 						else
 							return false;
 					}
@@ -369,37 +369,36 @@ namespace ObteTo.Gdm.API
 
 			switch (type)
 			{
-				case SecurityType.User:
+				case SecurityType.Users:
 					// Every bit of the requested permission must be present; asking for
 					// Read|Update with only Read granted gives false.
-					return (control.GetPermission(SecurityType.User) & permission) == permission;
-				case SecurityType.Role:
-				case SecurityType.Write:
-					return (control.GetPermission(SecurityType.Write) & permission) == permission;
-				case SecurityType.Workgroup:
-					return (control.GetPermission(SecurityType.Workgroup) & permission) == permission;
-				case SecurityType.Edit:
-					return (control.GetPermission(SecurityType.Edit) & permission) == permission;
-				case SecurityType.Configuration:
-					return (control.GetPermission(SecurityType.Configuration) & permission) == permission;
+					return (control.GetPermission(SecurityType.Users) & permission) == permission;
+				case SecurityType.PolicyGroups:
+					return (control.GetPermission(SecurityType.PolicyGroups) & permission) == permission;
+				case SecurityType.Workgroups:
+					return (control.GetPermission(SecurityType.Workgroups) & permission) == permission;
+				case SecurityType.Companies:
+					return (control.GetPermission(SecurityType.Companies) & permission) == permission;
+				case SecurityType.ServerSettings:
+					return (control.GetPermission(SecurityType.ServerSettings) & permission) == permission;
 				default: // Composite
 					var result = SecurityType.None;
 
 					// Unlike HasFullControl, parts without permission are skipped instead of
 					// returning early, and the final comparison rejects the type if any requested
 					// bit is missing.
-					if (type.HasFlag(SecurityType.User) && HasPermission(control, SecurityType.User, permission))
-						result |= SecurityType.User;
-					if (type.HasFlag(SecurityType.Write) && HasPermission(control, SecurityType.Write, permission))
-						result |= SecurityType.Write;
-					if (type.HasFlag(SecurityType.Role) && HasPermission(control, SecurityType.Role, permission))
-						result |= SecurityType.Role;
-					if (type.HasFlag(SecurityType.Workgroup) && HasPermission(control, SecurityType.Workgroup, permission))
-						result |= SecurityType.Workgroup;
-					if (type.HasFlag(SecurityType.Edit) && HasPermission(control, SecurityType.Edit, permission))
-						result |= SecurityType.Edit;
-					if (type.HasFlag(SecurityType.Configuration) && HasPermission(control, SecurityType.Configuration, permission))
-						result |= SecurityType.Configuration;
+					if (type.HasFlag(SecurityType.Users) && HasPermission(control, SecurityType.Users, permission))
+						result |= SecurityType.Users;
+					if (type.HasFlag(SecurityType.PolicyGroups) && HasPermission(control, SecurityType.PolicyGroups, permission))
+						result |= SecurityType.PolicyGroups;
+					if (type.HasFlag(SecurityType.PolicyGroups) && HasPermission(control, SecurityType.PolicyGroups, permission))
+						result |= SecurityType.PolicyGroups;
+					if (type.HasFlag(SecurityType.Workgroups) && HasPermission(control, SecurityType.Workgroups, permission))
+						result |= SecurityType.Workgroups;
+					if (type.HasFlag(SecurityType.Companies) && HasPermission(control, SecurityType.Companies, permission))
+						result |= SecurityType.Companies;
+					if (type.HasFlag(SecurityType.ServerSettings) && HasPermission(control, SecurityType.ServerSettings, permission))
+						result |= SecurityType.ServerSettings;
 
 					return (type & result) == type;
 			}
@@ -411,16 +410,15 @@ namespace ObteTo.Gdm.API
 
 			switch (type)
 			{
-				case SecurityType.User:
+				case SecurityType.Users:
 					return control.GetPermission("user://*", true);
-				case SecurityType.Edit:
+				case SecurityType.Companies:
 					return control.GetPermission("company://*", true);
-				case SecurityType.Configuration:
+				case SecurityType.ServerSettings:
 					return control.GetPermission("setting://*", true);
-				case SecurityType.Role:
-				case SecurityType.Write:
+				case SecurityType.PolicyGroups:
 					return control.GetPermission("policygroup://*", true);
-				case SecurityType.Workgroup:
+				case SecurityType.Workgroups:
 					return control.GetPermission("workgroup://*", true);
 				// None or an unknown combination gives no permission, so composite types should be
 				// checked through HasPermission, which splits them.

@@ -139,7 +139,7 @@ public class ServerSettings : Entities<ServerSettings, ServerSetting>, _ServerSe
         {
             FindByMethod.Id => this.FirstOrDefault((ServerSetting p) => p.Id == Convert.ToInt32(expression)),
             FindByMethod.Key => this.FirstOrDefault((ServerSetting p) => string.Compare(p.Key, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId),
-            FindByMethod.Display => this.FirstOrDefault((ServerSetting p) => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId),
+            FindByMethod.DisplayName => this.FirstOrDefault((ServerSetting p) => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId),
             _ => Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Key, excludeId, ignoreCase),
         };
     }

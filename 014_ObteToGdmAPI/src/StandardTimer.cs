@@ -94,7 +94,7 @@ public class StandardTimer : IEntity<StandardTimer>, IReadOnlyEntity<StandardTim
 			if (value.IsMinOrMax() || calendar.BaseType != CalendarBaseType.Holiday || !calendar.IsValid) {
 				return value;
 			}
-			int maxyear = CronRule.GetMaxValue(CronRulePart.Year, CronRuleOption.ZeroBased);
+			int maxyear = CronRule.GetMaxValue(CronRulePart.Year, CronRuleOption.None);
 			HolidayRules holidays = new HolidayRules(calendar.Algorithm, ";");
 			// Sorted so the rule dates can be scanned in order and searched with
 			// Array.BinarySearch.
@@ -164,7 +164,7 @@ public class StandardTimer : IEntity<StandardTimer>, IReadOnlyEntity<StandardTim
 			// does not take the current time into account.
 			DateTime nextrun = StartTime.AddMinutes(RepeatInterval);
 			if (calendar.BaseType == CalendarBaseType.Holiday && calendar.IsValid) {
-				int yearmax = CronRule.GetMaxValue(CronRulePart.Year, CronRuleOption.ZeroBased);
+				int yearmax = CronRule.GetMaxValue(CronRulePart.Year, CronRuleOption.None);
 				HolidayRules holidays = new HolidayRules(calendar.Algorithm, ";");
 				bool onlyholidays = RunOnlyOnHolidays;
 				DateTime[] exceptions = new DateTime[0];
@@ -214,13 +214,13 @@ public class StandardTimer : IEntity<StandardTimer>, IReadOnlyEntity<StandardTim
 			t = to;
 		}
 		if (!string.IsNullOrEmpty(CronExpression) && CronRule.CanParse(CronExpression)) {
-			values = new CronRule(CronExpression, CronRuleOption.ZeroBased).GetRuleDates(f, t);
+			values = new CronRule(CronExpression, CronRuleOption.None).GetRuleDates(f, t);
 		}
 		else if (RepeatInterval > 0 && !StartTime.IsMinOrMax()) {
 			DateTime nextrun = StartTime;
 			list = new List<DateTime>(300);
 			DateTime int32max = EndTime.IsMinOrMax() ? DateTime.MaxValue : EndTime;
-			int yearmax = CronRule.GetMaxValue(CronRulePart.Year, CronRuleOption.ZeroBased);
+			int yearmax = CronRule.GetMaxValue(CronRulePart.Year, CronRuleOption.None);
 			// Repeat times start one interval after StartTime; only those after f and no later
 			// than both t and EndTime are kept.
 			while (nextrun < t && nextrun < int32max && nextrun.Year < yearmax) {

@@ -57,7 +57,7 @@ namespace ObteTo.Gdm.API
 		/// Finds the first matching subscriber.
 		/// </summary>
 		/// <param name="id">The subscriber identifier.</param>
-		public Subscriber Find(int id) { return Find(id, FindByMethod.Identifier); }
+		public Subscriber Find(int id) { return Find(id, FindByMethod.Id); }
 
 		/// <summary>
 		/// Finds the first matching subscriber.
@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.API
 
 			switch (findBy)
 			{
-				case FindByMethod.Identifier:
+				case FindByMethod.Id:
 					// The identifier search ignores excludeId; only the name search honours it.
 					retVal = this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 					break;
@@ -93,7 +93,7 @@ namespace ObteTo.Gdm.API
 					// Any other findBy value picks the mode from the expression itself, so "42"
 					// searches by identifier and "Sales" by name; the recursive call always takes
 					// one of the two cases above.
-					retVal = Find(expression, (Information.IsNumeric(expression) ? FindByMethod.Identifier : FindByMethod.Name),
+					retVal = Find(expression, (Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name),
 						excludeId, ignoreCase);
 					break;
 			}

@@ -28,7 +28,7 @@ namespace ObteTo.Gdm.API
 		/// Finds the first matching subscription.
 		/// </summary>
 		/// <param name="id">The subscription identifier.</param>
-		public Subscription Find(int id) { return Find(id, FindByMethod.Identifier); }
+		public Subscription Find(int id) { return Find(id, FindByMethod.Id); }
 
 		/// <summary>
 		/// Finds the first matching subscription.
@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.API
 
 			// Every findBy value other than Identifier, including Name, matches on the event
 			// address; excludeId is never used here.
-			if (findBy == FindByMethod.Identifier)
+			if (findBy == FindByMethod.Id)
 				retVal = this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 			else
 				retVal = this.FirstOrDefault(p => string.Compare(p.EventUri, Convert.ToString(expression), ignoreCase) == 0);

@@ -81,7 +81,7 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public User Find(int id)
         {
-            return Find(id, FindByMethod.Primary);
+            return Find(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -89,19 +89,18 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public User Find(string username)
         {
-            return Find(username, FindByMethod.Username);
+            return Find(username, FindByMethod.Name);
         }
 
         public override User Find(object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
         {
             switch (findBy)
             {
-                case FindByMethod.Primary:
+                case FindByMethod.Id:
                     {
                         return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
                     }
-                case FindByMethod.LoginName:
-                case FindByMethod.Username:
+                case FindByMethod.Name:
                     {
                         return this.FirstOrDefault(p => String.Compare(p.Username, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                     }
@@ -112,7 +111,7 @@ namespace ObteTo.Gdm.API
                         {
                             return this.FirstOrDefault(p => String.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                         }
-                        return Find(name, FindByMethod.Username, excludeId, ignoreCase);
+                        return Find(name, FindByMethod.Name, excludeId, ignoreCase);
                     }
                 case FindByMethod.Uri:
                     {
@@ -120,7 +119,7 @@ namespace ObteTo.Gdm.API
                     }
                 default:
                     {
-                        return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Primary : FindByMethod.Username, excludeId, ignoreCase);
+                        return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
                     }
             }
         }

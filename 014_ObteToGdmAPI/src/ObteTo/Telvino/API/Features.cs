@@ -174,7 +174,7 @@ namespace ObteTo.Gdm.API
 			}
 			// Server administration needs both the feature policy and full control of the server
 			// database; either alone is not enough.
-			_Features.ServerAdministration = policyControl.HasPermission("feature://serveradministration", Base.Permission.Execute) && policyControl.HasFullControl(SecurityType.ServerDatabase);
+			_Features.ServerAdministration = policyControl.HasPermission("feature://serveradministration", Base.Permission.Execute) && policyControl.HasFullControl(SecurityType.ServerSettings);
 			_Features.Auditing = policyControl.HasPermission("feature://auditing", Base.Permission.Execute);
 			_Features.Importing = policyControl.HasPermission("feature://importing", Base.Permission.Execute);
 			_Features.Exporting = policyControl.HasPermission("feature://exporting", Base.Permission.Execute);

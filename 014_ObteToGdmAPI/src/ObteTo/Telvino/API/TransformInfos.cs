@@ -44,27 +44,27 @@ namespace ObteTo.Gdm.API {
 				default: return string.Compare(x.Name, y.Name, StringComparison.OrdinalIgnoreCase);
 			}
 		}
-		public TransformInfo Find(int id) { return Find(id, FindByMethod.ById); }
-		public TransformInfo Find(string code) { return Find(code, FindByMethod.ByCode); }
+		public TransformInfo Find(int id) { return Find(id, FindByMethod.Id); }
+		public TransformInfo Find(string code) { return Find(code, FindByMethod.Code); }
 		public override TransformInfo Find(object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true) {
 			switch (findBy) {
 				// The id search ignores excludeId. Convert.ToInt32 throws if the expression is not
 				// numeric.
-				case FindByMethod.ById: return this.FirstOrDefault(p => p.Id.Equals(Convert.ToInt32(expression)));
+				case FindByMethod.Id: return this.FirstOrDefault(p => p.Id.Equals(Convert.ToInt32(expression)));
 				// excludeId skips one record, which lets a duplicate-code check pass over the item
 				// being edited. The default int.MinValue excludes nothing in practice.
-				case FindByMethod.ByCode: return this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-				case FindByMethod.ByName: return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
+				case FindByMethod.Code: return this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
+				case FindByMethod.Name: return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 				// When a display string contains text in parentheses, that text is taken as the
 				// code and the search becomes a code lookup. For example "Foo (X1)" looks up code
 				// "X1". Without parentheses it matches DisplayName exactly.
-				case FindByMethod.ByDescription: string code = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')'); // incoming code should be trimmed
+				case FindByMethod.DisplayName: string code = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')'); // incoming code should be trimmed
 									  if (string.IsNullOrEmpty(code)) return this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-									  else return Find(code, FindByMethod.ByCode, excludeId, ignoreCase);
-				case FindByMethod.ByUri: return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
+									  else return Find(code, FindByMethod.Code, excludeId, ignoreCase);
+				case FindByMethod.Uri: return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 				// Any other findBy guesses the key. Numeric input is treated as an id and anything
 				// else as a code.
-				default: return Find(expression, (Information.IsNumeric(expression) ? FindByMethod.ById : FindByMethod.ByCode), excludeId, ignoreCase);
+				default: return Find(expression, (Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code), excludeId, ignoreCase);
 			}
 		}
 		/// <summary>
