@@ -129,8 +129,8 @@ namespace ObteTo.Gdm.Dialogs
 
 			// In the same way, the list-wide BypassProxy always sets or clears DefaultProxyBypass
 			// on every returned server.
-			server.Options = (ServerOption)(BypassProxy ? (int)server.Options | (int)ServerOption.DefaultProxyBypass
-														: (int)server.Options & ~(int)ServerOption.DefaultProxyBypass);
+			server.Options = (ServerOption)(BypassProxy ? (int)server.Options | (int)ServerOption.BypassDefaultProxy
+														: (int)server.Options & ~(int)ServerOption.BypassDefaultProxy);
 
 			return server;
 		}
