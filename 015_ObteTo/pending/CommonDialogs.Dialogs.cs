@@ -1,6 +1,7 @@
 namespace ObteTo.Gdm.Dialogs
 {
     using ObteTo.Gdm.Base;
+    using ObteTo.Gdm.Controls;
 
     using System;
     using System.Collections.Generic;
@@ -111,29 +112,6 @@ namespace ObteTo.Gdm.Dialogs
         }
 
         /// <summary>
-        /// Edits a sort order, with a way back to the default one; the order is SelSortOrder.
-        /// </summary>
-        public DialogResult ShowSelectSortOrder(SortColumns sortOrder, SortColumns defaultOrder = null, IWin32Window owner = null)
-        {
-            SelSortOrder = null;
-            owner = GetOwner(owner);
-            using (var frm = new frmSortOrder(this, sortOrder, defaultOrder))
-                return DialogResult = frm.ShowDialog(owner);
-        }
-
-        /// <summary>
-        /// Edits selection rules; the rules are SelSelectionRules and the options
-        /// SelSelectionOptions.
-        /// </summary>
-        public DialogResult ShowSelectionRules(SelectionRules rules, SelectionRuleOption options, IWin32Window owner = null)
-        {
-            SelSelectionRules = null;
-            owner = GetOwner(owner);
-            using (var frm = new frmSelectionRules(this, rules, options))
-                return DialogResult = frm.ShowDialog(owner);
-        }
-
-        /// <summary>
         /// Edits (or, read only, shows) a list of enumeration values; the list is
         /// SelEnumerations.
         /// </summary>
@@ -185,22 +163,19 @@ namespace ObteTo.Gdm.Dialogs
         }
 
         /// <summary>
-        /// Shows the versions of an entity, to deploy, revert, roll back or delete them.
+        /// Shows a list of errors, warnings and messages (a process log); a modeless list stays
+        /// open beside its owner and leaves the result None.
         /// </summary>
-        public DialogResult ShowVersioning(IVersioning versioning, IWin32Window owner = null)
+        public DialogResult ShowErrorList(ErrorListView.ErrorItem[] items, IWin32Window owner = null, bool modeless = false)
         {
-            owner = GetOwner(owner);
-            using (var frm = new frmVersioning(this, versioning))
-                return DialogResult = frm.ShowDialog(owner);
-        }
-
-        /// <summary>
-        /// Shows the relationships the handler draws.
-        /// </summary>
-        public DialogResult ShowRelationships(IRelationshipHandler handler, IWin32Window owner = null)
-        {
-            owner = GetOwner(owner);
-            using (var frm = new frmRelationships(this, handler))
+            WaitCursor.Show();
+            if (modeless)
+            {
+                new frmErrorList(this, items).Show(owner);
+                return DialogResult = DialogResult.None;
+            }
+            owner = owner ?? Form.ActiveForm;
+            using (var frm = new frmErrorList(this, items))
                 return DialogResult = frm.ShowDialog(owner);
         }
 
