@@ -167,8 +167,11 @@ namespace Ixbetia.WinAGL
 		UpperCase,
 		WantTabs,
 		COMPREQD,
-		ES_EX_AUTOSELECT,
-		ES_EX_SELECTBACKCOLOR,
+		// The two below combine as flags, above the values of the other styles.
+		/// <summary>The whole text is selected when the box gets the focus.</summary>
+		ES_EX_AUTOSELECT = 0x10000,
+		/// <summary>The selection colours are given (see SetExtendedFlags).</summary>
+		ES_EX_SELECTBACKCOLOR = 0x20000,
 	}
 
 	/// <summary>

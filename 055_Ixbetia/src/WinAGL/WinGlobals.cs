@@ -2894,6 +2894,34 @@ namespace Ixbetia.WinAGL
             }
         }
 
+        /// <summary>
+        /// Applies the ES_EX_ styles to an edit box: with ES_EX_AUTOSELECT the whole text is
+        /// selected whenever the box gets the focus (by key or by click). ES_EX_SELECTBACKCOLOR
+        /// asks for the given selection colours; they are not applied, since a standard edit box
+        /// draws its selection with the system highlight colours.
+        /// </summary>
+        public static void SetExtendedFlags(this TextBox box, TextBoxStyle styles, Color selectBackColor, Color selectForeColor)
+        {
+            if ((styles & TextBoxStyle.ES_EX_AUTOSELECT) == TextBoxStyle.ES_EX_AUTOSELECT)
+            {
+                bool entered = false;
+                box.Enter += (s, e) =>
+                {
+                    entered = true;
+                    if (box.IsHandleCreated)
+                        box.BeginInvoke(new Action(box.SelectAll));
+                };
+                // A click that gives the focus would put the caret at the click; the text is
+                // selected again once the button is released.
+                box.MouseUp += (s, e) =>
+                {
+                    if (entered && box.SelectionLength == 0)
+                        box.SelectAll();
+                    entered = false;
+                };
+            }
+        }
+
         public static void SetExtendedStyle(this TextBox control, TextBoxStyle style, bool state)
         {
             SetExtendedStyle(control.Handle, style, state);

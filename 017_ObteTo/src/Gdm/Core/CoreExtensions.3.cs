@@ -19,6 +19,15 @@ namespace ObteTo.Gdm.Core
 
         public static DateTime ParseDateTime(this object value, DateTime defaultValue) => CoreGlobals.ParseDateTime(value, defaultValue);
 
+        public static int ParseInteger(this object value, int defaultValue = 0) => CoreGlobals.ParseInteger(value, defaultValue);
+
+        /// <summary>
+        /// The value read as a date under the named culture (the default culture when no name is
+        /// given), or defaultValue.
+        /// </summary>
+        public static DateTime ParseDateTime(this object value, string cultureName, DateTime defaultValue)
+            => CoreGlobals.ParseDateTime(value, string.IsNullOrEmpty(cultureName) ? (IFormatProvider)CoreGlobals.DefaultCulture : CultureInfo.GetCultureInfo(cultureName), defaultValue);
+
         public static double ParseDouble(this object value) => CoreGlobals.ParseDouble(value);
 
         public static double ParseDouble(this object value, double defaultValue) => CoreGlobals.ParseDouble(value, defaultValue);
@@ -153,6 +162,17 @@ namespace ObteTo.Gdm.Core
         public static string GetInnerText(this XmlNode node, string xpath, string defaultValue = null)
             => node?.SelectSingleNode(xpath)?.InnerText ?? defaultValue;
 
+        /// <summary>
+        /// The attribute read as a boolean, or the default when the node has no such attribute.
+        /// </summary>
+        public static bool GetAttributeValue(this XmlNode node, string name, bool defaultValue) => node.GetAttributeValueAsBoolean(name, defaultValue);
+
+        /// <summary>
+        /// The node's text read as a date, or the default when it is empty or no date.
+        /// </summary>
+        public static DateTime GetValue(this XmlNode node, DateTime defaultValue)
+            => string.IsNullOrWhiteSpace(node?.InnerText) ? defaultValue : CoreGlobals.ParseDateTime(node.InnerText, defaultValue);
+
         public static bool GetAttributeValueAsBoolean(this XmlNode node, string name, bool defaultValue = false)
         {
             var value = node.GetAttributeValue(name);
@@ -210,6 +230,25 @@ namespace ObteTo.Gdm.Core
         #endregion
 
         #region Registry
+
+        /// <summary>
+        /// The value kept under the name as text, or the default when there is none.
+        /// </summary>
+        public static string GetValueAsString(this Microsoft.Win32.RegistryKey key, string name, string defaultValue)
+            => Convert.ToString(key.GetValue(name, defaultValue), CultureInfo.InvariantCulture) ?? defaultValue;
+
+        public static bool GetValueAsBoolean(this Microsoft.Win32.RegistryKey key, string name, bool defaultValue)
+            => CoreGlobals.ParseBoolean(key.GetValue(name, defaultValue), defaultValue);
+
+        /// <summary>
+        /// The whole number kept under the name; the default when there is none or it lies outside
+        /// minValue..maxValue (as the server list reads its timeout).
+        /// </summary>
+        public static int GetValueAsInteger(this Microsoft.Win32.RegistryKey key, string name, int minValue, int maxValue, int defaultValue)
+        {
+            int value = CoreGlobals.ParseInteger(key.GetValue(name, defaultValue), defaultValue);
+            return value < minValue || value > maxValue ? defaultValue : value;
+        }
 
         /// <summary>
         /// Copies the subkeys (recursively) and then the values of source into destination. Without
