@@ -2212,6 +2212,10 @@ namespace XtremeCommandBars {
         [DispId(364)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void RedrawPane();
+        
+        [DispId(416)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void GetRect(out int Left, out int Top, out int Right, out int Bottom);
     }
     
     [Guid("C0DE1910-1168-A957-BCE1-EE6AA5FAFB85")]
