@@ -7,8 +7,6 @@ using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Dialogs;
 using System.Drawing;
-using Ixbetia.IO;
-using Ixbetia.SearchEngine;
 
 namespace ObteTo.Gdm.Transforms
 {

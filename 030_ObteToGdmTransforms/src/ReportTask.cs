@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Ixbetia.IO;
 using ObteTo.Gdm.Base;
 
 

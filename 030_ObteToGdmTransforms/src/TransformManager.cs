@@ -15,7 +15,7 @@ namespace ObteTo.Gdm.Transforms
     /// It keeps the last file-dialog selections in _SelExport, _SelImport and _SelUris, and keeps
     /// its own handler lists for the import, export and status events.
     /// </summary>
-    public class TransformManager : DialogsBase, IGdmBaseAPI, IDialogsContext, IStoreBase, IDisposable
+    public class TransformManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDialogsContext, IStoreBase, IDisposable
     {
         private GdmBaseActions _API;
 
@@ -81,9 +81,9 @@ namespace ObteTo.Gdm.Transforms
 
         protected internal GdmBaseActions API => _API;
 
-        Version IGdmBaseAPI.VersionInfo => VersionInfo;
+        System.Version IGdmBaseAPI.VersionInfo => VersionInfo;
 
-        protected internal Version VersionInfo => _API.VersionInfo;
+        protected internal System.Version VersionInfo => _API.VersionInfo;
 
         public virtual void Dispose()
         {

@@ -13,7 +13,6 @@ using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
 using Ixbetia.WinACL;
 using Ixbetia.WinAGL;
-using Ixbetia.WinXPack;
 using XtremeReportControl;
 using Strings = ObteTo.Gdm.Core.Strings;
 using TaskDialog = Ixbetia.WinACL.TaskDialog;

@@ -1,5 +1,6 @@
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Resources;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Resources;
 using System.Collections.Generic;
 using System.Linq;
 using System;
@@ -8,7 +9,7 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 
-namespace ObteTo.Telvino.Transforms;
+namespace ObteTo.Gdm.Transforms;
 
 /// <summary>
 /// Task-list helpers for the report grid, plus resource loaders that all read from this assembly's
@@ -18,7 +19,7 @@ static internal class ResModule
 {
 #region Private static fields
 
-    private static readonly ResourceManager _Resources;
+    private static readonly System.Resources.ResourceManager _Resources;
 
 #endregion
 
@@ -192,16 +193,16 @@ static internal class ResModule
 
     public static UnmanagedMemoryStream LoadResStream(string key) => GlobalResources.LoadResStream(_Resources, key);
 
-    public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small16) =>
+    public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small) =>
         GlobalResources.LoadResImage(_Resources, key, state, size);
 
-    public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small16) =>
+    public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small) =>
         GlobalResources.LoadResBitmap(_Resources, key, state, size);
 
-    public static Image LoadResImage(string key, ImageSize size = ImageSize.Small16) =>
+    public static Image LoadResImage(string key, ImageSize size = ImageSize.Small) =>
         GlobalResources.LoadResImage(_Resources, key, size);
 
-    public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small16) =>
+    public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small) =>
         GlobalResources.LoadResBitmap(_Resources, key, size);
 
     public static Image LoadResImage(string key, Size size) => GlobalResources.LoadResImage(_Resources, key, size);
@@ -257,6 +258,6 @@ static internal class ResModule
     {
         // The base name must match the embedded resource name in this assembly, or every lookup
         // fails. The static constructor runs before any loader is first used.
-        _Resources = new ResourceManager("ObteTo.Telvino.Transforms.Properties.Resources", typeof(ResModule).Assembly);
+        _Resources = new System.Resources.ResourceManager("ObteTo.Telvino.Transforms.Properties.Resources", typeof(ResModule).Assembly);
     }
 }
