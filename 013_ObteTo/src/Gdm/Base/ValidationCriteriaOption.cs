@@ -28,6 +28,10 @@ namespace ObteTo.Gdm.Base
     /// <summary>
     /// Range is the highest bit in use. New options start at 2048.
     /// </summary>
-    Range = 1024
+    Range = 1024,
+    /// <summary>
+    /// One result per input uri, in input order (the first option after Range).
+    /// </summary>
+    UniqueUris = 2048
   }
 }
