@@ -55,8 +55,8 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
 
     [XmlElement(IsNullable = true)]
     [DataMember]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION |
-        GdmElementFlags.PROP_READONLY)]
+    [GdmElement(GdmElementFlags.NotCopyable |
+        GdmElementFlags.ReadOnly)]
     public string Name
     {
         get => _Name;
@@ -65,8 +65,8 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
 
     [XmlElement(IsNullable = true)]
     [DataMember]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION |
-        GdmElementFlags.PROP_READONLY)]
+    [GdmElement(GdmElementFlags.NotCopyable |
+        GdmElementFlags.ReadOnly)]
     public string Profile
     {
         get => _Profile;
@@ -75,7 +75,7 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
 
     [XmlElement(IsNullable = true)]
     [DataMember]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION)]
+    [GdmElement(GdmElementFlags.NotCopyable)]
     public CurveSources? Inputs
     {
         get => _Inputs;
@@ -86,8 +86,8 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
 
     [XmlElement(IsNullable = true)]
     [DataMember]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION |
-        GdmElementFlags.PROP_READONLY)]
+    [GdmElement(GdmElementFlags.NotCopyable |
+        GdmElementFlags.ReadOnly)]
     public string ProcessLog
     {
         get => _ProcessLog;
@@ -98,8 +98,8 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
     public bool HasProcessLog => !string.IsNullOrWhiteSpace(_ProcessLog);
 
     [XmlIgnore()]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION |
-        GdmElementFlags.PROP_READONLY)]
+    [GdmElement(GdmElementFlags.NotCopyable |
+        GdmElementFlags.ReadOnly)]
     public DateTime OnDate
     {
         get => _OnDate;
@@ -108,8 +108,8 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
 
     [XmlElement("Ondate", IsNullable = true)]
     [DataMember(Name = "Ondate")]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION |
-        GdmElementFlags.PROP_READONLY)]
+    [GdmElement(GdmElementFlags.NotCopyable |
+        GdmElementFlags.ReadOnly)]
     public string OnDateAsString
     {
         get => _OnDate.ToString("dd-MM-yyyy");
@@ -118,8 +118,8 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
 
     [XmlElement()]
     [DataMember]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION |
-        GdmElementFlags.PROP_READONLY)]
+    [GdmElement(GdmElementFlags.NotCopyable |
+        GdmElementFlags.ReadOnly)]
     public string BuildTime
     {
         get => _BuildTime;
@@ -128,8 +128,8 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
 
     [XmlElement()]
     [DataMember]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION |
-        GdmElementFlags.PROP_READONLY)]
+    [GdmElement(GdmElementFlags.NotCopyable |
+        GdmElementFlags.ReadOnly)]
     public CurveStatus Status
     {
         get => _Status;
@@ -138,8 +138,8 @@ public class CurveAudit : IEntity<CurveAudit>, IReadOnlyEntity<CurveAudit>, IClo
 
     [XmlElement(IsNullable = true)]
     [DataMember]
-    [GdmElement(GdmElementFlags.PROP_NO_REPLICATION |
-        GdmElementFlags.PROP_READONLY)]
+    [GdmElement(GdmElementFlags.NotCopyable |
+        GdmElementFlags.ReadOnly)]
     public string Uri
     {
         get => _Uri;

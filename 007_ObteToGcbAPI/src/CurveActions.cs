@@ -41,17 +41,17 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.VersionInformations GetShapeVersions(System.String uri)
+        public ObteTo.Gcb.API.VersionInformations GetShapeVersions(System.String uri)
         {
             ClearException();
             try
             {
-                return new ObteTo.Gdm.Base.VersionInformations(Service.GetShapeVersions(uri));
+                return new ObteTo.Gcb.API.VersionInformations(Service.GetShapeVersions(uri));
             }
             catch (Exception ex)
             {
                 Exception = new ExceptionEventArgs(ex);
-                return new ObteTo.Gdm.Base.VersionInformations();
+                return new ObteTo.Gcb.API.VersionInformations();
             }
         }
 
@@ -901,7 +901,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.CurveAudit GetCurveAudit(System.String uri)
+        public ObteTo.Gcb.API.CurveAudit GetCurveAudit(System.String uri)
         {
             ClearException();
             try
@@ -915,7 +915,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gcb.API.CurveInfos SearchCurves(ObteTo.Gdm.Base.CurveSearchCriteria criteria, System.Int32 page, System.Int32 pageSize)
+        public ObteTo.Gcb.API.CurveInfos SearchCurves(ObteTo.Gcb.API.CurveSearchCriteria criteria, System.Int32 page, System.Int32 pageSize)
         {
             ClearException();
             try
@@ -929,14 +929,14 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean SaveCurves(ref ObteTo.Gdm.Base.Curves curves, System.String reason)
+        public System.Boolean SaveCurves(ref ObteTo.Gcb.API.Curves curves, System.String reason)
         {
             ClearException();
             try
             {
                 // The cast picks the IEnumerable<Curve> AsArray extension for the Curves
                 // collection. The ref argument is then replaced with the curves the server saved.
-                curves = new ObteTo.Gdm.Base.Curves(Service.SaveCurves(((System.Collections.Generic.IEnumerable<ObteTo.Gdm.Base.Curve>) curves).AsArray(), reason));
+                curves = new ObteTo.Gcb.API.Curves(Service.SaveCurves(((System.Collections.Generic.IEnumerable<ObteTo.Gcb.API.Curve>) curves).AsArray(), reason));
                 return true;
             }
             catch (Exception ex)
@@ -946,7 +946,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean SaveCurves(System.Collections.Generic.IEnumerable<ObteTo.Gdm.Base.Curve> curves, System.String reason)
+        public System.Boolean SaveCurves(System.Collections.Generic.IEnumerable<ObteTo.Gcb.API.Curve> curves, System.String reason)
         {
             ClearException();
             try
@@ -961,7 +961,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean SaveCurve(ObteTo.Gdm.Base.Curve curve, System.String reason)
+        public System.Boolean SaveCurve(ObteTo.Gcb.API.Curve curve, System.String reason)
         {
             ClearException();
             try
@@ -1030,17 +1030,17 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.VersionInformations GetCurveVersions(System.String uri)
+        public ObteTo.Gcb.API.VersionInformations GetCurveVersions(System.String uri)
         {
             ClearException();
             try
             {
-                return new ObteTo.Gdm.Base.VersionInformations(Service.GetCurveVersions(uri));
+                return new ObteTo.Gcb.API.VersionInformations(Service.GetCurveVersions(uri));
             }
             catch (Exception ex)
             {
                 Exception = new ExceptionEventArgs(ex);
-                return new ObteTo.Gdm.Base.VersionInformations();
+                return new ObteTo.Gcb.API.VersionInformations();
             }
         }
 
@@ -1058,12 +1058,12 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        ObteTo.Gdm.Base.CurveMatrix _CurveActions.GetCombinedCurves(ObteTo.Gdm.Base.StringCollection uris, System.String options)
+        ObteTo.Gcb.API.CurveMatrix _CurveActions.GetCombinedCurves(ObteTo.Gdm.Base.StringCollection uris, System.String options)
         {
             return GetCombinedCurves(uris, options);
         }
 
-        public ObteTo.Gdm.Base.CurveMatrix GetCombinedCurves(System.Collections.Generic.IEnumerable<System.String> uris, System.String options)
+        public ObteTo.Gcb.API.CurveMatrix GetCombinedCurves(System.Collections.Generic.IEnumerable<System.String> uris, System.String options)
         {
             ClearException();
             try
@@ -1077,26 +1077,26 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        ObteTo.Gdm.Base.Curves _CurveActions.GetCurves(ObteTo.Gdm.Base.StringCollection uris)
+        ObteTo.Gcb.API.Curves _CurveActions.GetCurves(ObteTo.Gdm.Base.StringCollection uris)
         {
             return GetCurves(uris);
         }
 
-        public ObteTo.Gdm.Base.Curves GetCurves(System.Collections.Generic.IEnumerable<System.String> uris)
+        public ObteTo.Gcb.API.Curves GetCurves(System.Collections.Generic.IEnumerable<System.String> uris)
         {
             ClearException();
             try
             {
-                return new ObteTo.Gdm.Base.Curves(Service.GetCurves(uris.AsArray()));
+                return new ObteTo.Gcb.API.Curves(Service.GetCurves(uris.AsArray()));
             }
             catch (Exception ex)
             {
                 Exception = new ExceptionEventArgs(ex);
-                return new ObteTo.Gdm.Base.Curves();
+                return new ObteTo.Gcb.API.Curves();
             }
         }
 
-        public ObteTo.Gdm.Base.Curve GetCurve(System.String uri)
+        public ObteTo.Gcb.API.Curve GetCurve(System.String uri)
         {
             ClearException();
             try
@@ -1110,12 +1110,12 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.Curve BuildDynamicCurve(ObteTo.Gcb.API.CurveDefinition definition, System.DateTime ondate)
+        public ObteTo.Gcb.API.Curve BuildDynamicCurve(ObteTo.Gcb.API.CurveDefinition definition, System.DateTime ondate)
         {
             return BuildDynamicCurve(definition, ondate.ToString("dd-MM-yyyy"));
         }
 
-        public ObteTo.Gdm.Base.Curve BuildDynamicCurve(ObteTo.Gcb.API.CurveDefinition definition, System.String ondate)
+        public ObteTo.Gcb.API.Curve BuildDynamicCurve(ObteTo.Gcb.API.CurveDefinition definition, System.String ondate)
         {
             ClearException();
             try
@@ -1228,7 +1228,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.DebugRuleExecution DebugCurveDefinition(ObteTo.Gcb.API.CurveDefinition definition, ObteTo.Gdm.Base.TestCase testCase)
+        public ObteTo.Gcb.API.DebugRuleExecution DebugCurveDefinition(ObteTo.Gcb.API.CurveDefinition definition, ObteTo.Gcb.API.TestCase testCase)
         {
             ClearException();
             try
@@ -1256,7 +1256,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.RulePackage GetRulePackageVersion(System.String uri, System.Int32 version)
+        public ObteTo.Gcb.API.RulePackage GetRulePackageVersion(System.String uri, System.Int32 version)
         {
             ClearException();
             try
@@ -1366,7 +1366,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gcb.API.RuleErrors CompileRulePackage(ObteTo.Gdm.Base.RulePackage rulePackage)
+        public ObteTo.Gcb.API.RuleErrors CompileRulePackage(ObteTo.Gcb.API.RulePackage rulePackage)
         {
             ClearException();
             try
@@ -1380,7 +1380,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.DebugRuleExecution DebugRulePackage(ObteTo.Gdm.Base.RulePackage rulePackage, ObteTo.Gdm.Base.TestCase testCase)
+        public ObteTo.Gcb.API.DebugRuleExecution DebugRulePackage(ObteTo.Gcb.API.RulePackage rulePackage, ObteTo.Gcb.API.TestCase testCase)
         {
             ClearException();
             try
@@ -1469,7 +1469,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.RulePackage GetLatestRulePackage(System.String uri)
+        public ObteTo.Gcb.API.RulePackage GetLatestRulePackage(System.String uri)
         {
             ClearException();
             try
@@ -1483,7 +1483,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.RulePackage GetRulePackage(System.String uri)
+        public ObteTo.Gcb.API.RulePackage GetRulePackage(System.String uri)
         {
             ClearException();
             try
@@ -1532,12 +1532,12 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean CreateRulePackage(ref ObteTo.Gdm.Base.RulePackage rulePackage)
+        public System.Boolean CreateRulePackage(ref ObteTo.Gcb.API.RulePackage rulePackage)
         {
             return UpdateRulePackage(ref rulePackage);
         }
 
-        public System.Boolean UpdateRulePackage(ref ObteTo.Gdm.Base.RulePackage rulePackage)
+        public System.Boolean UpdateRulePackage(ref ObteTo.Gcb.API.RulePackage rulePackage)
         {
             ClearException();
             try
@@ -2295,7 +2295,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.ProductSearchResults GetProducts(System.String source, ObteTo.Gdm.Base.ProductSearchCriteria criteria, System.Int32 page, System.Int32 pageSize)
+        public ObteTo.Gcb.API.ProductSearchResults GetProducts(System.String source, ObteTo.Gcb.API.ProductSearchCriteria criteria, System.Int32 page, System.Int32 pageSize)
         {
             Exception = null;
             try
@@ -2305,18 +2305,18 @@ namespace ObteTo.Gcb.API
             catch (Exception ex)
             {
                 Exception = new ExceptionEventArgs(ex);
-                return new ObteTo.Gdm.Base.ProductSearchResults();
+                return new ObteTo.Gcb.API.ProductSearchResults();
             }
         }
 
-        public ObteTo.Gdm.Base.ContractData GetLatestContractData(System.String product, System.String profile)
+        public ObteTo.Gcb.API.ContractData GetLatestContractData(System.String product, System.String profile)
         {
             // With no date given, today's local date is used, formatted as dash-separated
             // day-month-year.
             return GetLatestContractData(product, profile, System.DateTime.Today.ToString("dd-MM-yyyy"));
         }
 
-        public ObteTo.Gdm.Base.ContractData GetLatestContractData(System.String product, System.String profile, System.String ondate)
+        public ObteTo.Gcb.API.ContractData GetLatestContractData(System.String product, System.String profile, System.String ondate)
         {
             ClearException();
             try
@@ -2372,7 +2372,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.SearchResult<ObteTo.Gcb.API.ProductInfos> SearchProducts(ObteTo.Gdm.Base.SearchCriteria<ObteTo.Gdm.Base.ProductSearchCriteria> criteria)
+        public ObteTo.Gdm.Base.SearchResult<ObteTo.Gcb.API.ProductInfos> SearchProducts(ObteTo.Gdm.Base.SearchCriteria<ObteTo.Gcb.API.ProductSearchCriteria> criteria)
         {
             ClearException();
             try
@@ -2391,7 +2391,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gcb.API.ProductInfos SearchProducts(ObteTo.Gdm.Base.ProductSearchCriteria criteria, System.Int32 page, System.Int32 pageSize)
+        public ObteTo.Gcb.API.ProductInfos SearchProducts(ObteTo.Gcb.API.ProductSearchCriteria criteria, System.Int32 page, System.Int32 pageSize)
         {
             Exception = null;
             try
@@ -2405,7 +2405,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Int32 SearchProductsCount(ObteTo.Gdm.Base.ProductSearchCriteria criteria)
+        public System.Int32 SearchProductsCount(ObteTo.Gcb.API.ProductSearchCriteria criteria)
         {
             Exception = null;
             try
@@ -2421,17 +2421,17 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        ObteTo.Gdm.Base.CurveMatrix _CurveActions.GetCombinedContractDatas(ObteTo.Gdm.Base.StringCollection uris, System.String ondate, System.String options)
+        ObteTo.Gcb.API.CurveMatrix _CurveActions.GetCombinedContractDatas(ObteTo.Gdm.Base.StringCollection uris, System.String ondate, System.String options)
         {
             return GetCombinedContractDatas(uris, ondate, options);
         }
 
-        public ObteTo.Gdm.Base.CurveMatrix GetCombinedContractDatas(System.Collections.Generic.IEnumerable<System.String> uris, System.DateTime ondate, System.String options)
+        public ObteTo.Gcb.API.CurveMatrix GetCombinedContractDatas(System.Collections.Generic.IEnumerable<System.String> uris, System.DateTime ondate, System.String options)
         {
             return GetCombinedContractDatas(uris, ondate.ToString("dd-MM-yyyy"), options);
         }
 
-        public ObteTo.Gdm.Base.CurveMatrix GetCombinedContractDatas(System.Collections.Generic.IEnumerable<System.String> uris, System.String ondate, System.String options)
+        public ObteTo.Gcb.API.CurveMatrix GetCombinedContractDatas(System.Collections.Generic.IEnumerable<System.String> uris, System.String ondate, System.String options)
         {
             ClearException();
             try
@@ -2459,7 +2459,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.Product GetProduct(System.String product)
+        public ObteTo.Gcb.API.Product GetProduct(System.String product)
         {
             ClearException();
             try
@@ -2473,7 +2473,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.CurveMatrix GetCombinedDatas(System.String product, System.String profile, System.String startOndate, System.String endOndate, System.String options)
+        public ObteTo.Gcb.API.CurveMatrix GetCombinedDatas(System.String product, System.String profile, System.String startOndate, System.String endOndate, System.String options)
         {
             ClearException();
             try
@@ -2501,7 +2501,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.ContractDataSeries GetContractDataSeries(System.String product, System.String profile)
+        public ObteTo.Gcb.API.ContractDataSeries GetContractDataSeries(System.String product, System.String profile)
         {
             ClearException();
             try
@@ -2515,13 +2515,13 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.ContractData GetContractData(System.String product, System.String profile)
+        public ObteTo.Gcb.API.ContractData GetContractData(System.String product, System.String profile)
         {
             // A null ondate is forwarded. This class does not pick a date for it.
             return GetContractData(product, profile, null);
         }
 
-        public ObteTo.Gdm.Base.ContractData GetContractData(System.String product, System.String profile, System.String ondate)
+        public ObteTo.Gcb.API.ContractData GetContractData(System.String product, System.String profile, System.String ondate)
         {
             ClearException();
             try
@@ -2549,17 +2549,17 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.Products GetAllProducts()
+        public ObteTo.Gcb.API.Products GetAllProducts()
         {
             ClearException();
             try
             {
-                return new ObteTo.Gdm.Base.Products(Service.GetAllProducts());
+                return new ObteTo.Gcb.API.Products(Service.GetAllProducts());
             }
             catch (Exception ex)
             {
                 Exception = new ExceptionEventArgs(ex);
-                return new ObteTo.Gdm.Base.Products();
+                return new ObteTo.Gcb.API.Products();
             }
         }
 
@@ -2659,12 +2659,12 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean UpdateProducts(ref ObteTo.Gdm.Base.Products products)
+        public System.Boolean UpdateProducts(ref ObteTo.Gcb.API.Products products)
         {
             ClearException();
             try
             {
-                products = new ObteTo.Gdm.Base.Products(Service.UpdateProducts(products.ToArray()));
+                products = new ObteTo.Gcb.API.Products(Service.UpdateProducts(products.ToArray()));
                 return true;
             }
             catch (Exception ex)
@@ -2674,7 +2674,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean UpdateProducts(System.Collections.Generic.IEnumerable<ObteTo.Gdm.Base.Product> products)
+        public System.Boolean UpdateProducts(System.Collections.Generic.IEnumerable<ObteTo.Gcb.API.Product> products)
         {
             ClearException();
             try
@@ -2689,7 +2689,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean UpdateProduct(ref ObteTo.Gdm.Base.Product product)
+        public System.Boolean UpdateProduct(ref ObteTo.Gcb.API.Product product)
         {
             ClearException();
             try
@@ -2704,7 +2704,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean UpdateContractDataSeries(ref ObteTo.Gdm.Base.ContractDataSeries series)
+        public System.Boolean UpdateContractDataSeries(ref ObteTo.Gcb.API.ContractDataSeries series)
         {
             ClearException();
             try
@@ -2719,12 +2719,12 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean UpdateContractDatas(ref ObteTo.Gdm.Base.ContractDatas contracts)
+        public System.Boolean UpdateContractDatas(ref ObteTo.Gcb.API.ContractDatas contracts)
         {
             ClearException();
             try
             {
-                contracts = new ObteTo.Gdm.Base.ContractDatas(Service.UpdateContractDatas(contracts.ToArray()));
+                contracts = new ObteTo.Gcb.API.ContractDatas(Service.UpdateContractDatas(contracts.ToArray()));
                 return true;
             }
             catch (Exception ex)
@@ -2734,7 +2734,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean UpdateContractDatas(System.Collections.Generic.IEnumerable<ObteTo.Gdm.Base.ContractData> contracts)
+        public System.Boolean UpdateContractDatas(System.Collections.Generic.IEnumerable<ObteTo.Gcb.API.ContractData> contracts)
         {
             ClearException();
             try
@@ -2749,7 +2749,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean UpdateContractData(ref ObteTo.Gdm.Base.ContractData contract)
+        public System.Boolean UpdateContractData(ref ObteTo.Gcb.API.ContractData contract)
         {
             ClearException();
             try
@@ -2764,7 +2764,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gcb.API.FinaliserLogs GetFinaliserLogs(ObteTo.Gdm.Base.FinaliserLogFilter criteria, System.Int32 page)
+        public ObteTo.Gcb.API.FinaliserLogs GetFinaliserLogs(ObteTo.Gcb.API.FinaliserLogFilter criteria, System.Int32 page)
         {
             Exception = null;
             try
@@ -2778,7 +2778,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gdm.Base.SearchResult<ObteTo.Gcb.API.AuditLogs> SearchAudit(ObteTo.Gdm.Base.SearchCriteria<ObteTo.Gdm.Base.AuditLogFilter> criteria)
+        public ObteTo.Gdm.Base.SearchResult<ObteTo.Gcb.API.AuditLogs> SearchAudit(ObteTo.Gdm.Base.SearchCriteria<ObteTo.Gcb.API.AuditLogFilter> criteria)
         {
             ClearException();
             try
@@ -2794,7 +2794,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gcb.API.AuditLogs SearchAudit(ObteTo.Gdm.Base.AuditLogFilter criteria, System.Int32 page, System.Int32 pageSize)
+        public ObteTo.Gcb.API.AuditLogs SearchAudit(ObteTo.Gcb.API.AuditLogFilter criteria, System.Int32 page, System.Int32 pageSize)
         {
             Exception = null;
             try
@@ -2808,7 +2808,7 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Int32 SearchAuditCount(ObteTo.Gdm.Base.AuditLogFilter criteria)
+        public System.Int32 SearchAuditCount(ObteTo.Gcb.API.AuditLogFilter criteria)
         {
             Exception = null;
             try
@@ -2900,21 +2900,21 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gcb.API.CalendarTypes GetAllCalendarTypes()
+        public ObteTo.Gdm.API.CalendarTypes GetAllCalendarTypes()
         {
             ClearException();
             try
             {
-                return new ObteTo.Gcb.API.CalendarTypes(Service.GetAllCalendarTypes());
+                return new ObteTo.Gdm.API.CalendarTypes(Service.GetAllCalendarTypes());
             }
             catch (Exception ex)
             {
                 Exception = new ExceptionEventArgs(ex);
-                return new ObteTo.Gcb.API.CalendarTypes();
+                return new ObteTo.Gdm.API.CalendarTypes();
             }
         }
 
-        public ObteTo.Gcb.API.CalendarType GetCalendarType(System.String code)
+        public ObteTo.Gdm.API.CalendarType GetCalendarType(System.String code)
         {
             ClearException();
             try
@@ -2943,12 +2943,12 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean CreateCalendarType(ref ObteTo.Gcb.API.CalendarType type)
+        public System.Boolean CreateCalendarType(ref ObteTo.Gdm.API.CalendarType type)
         {
             return UpdateCalendarType(ref type);
         }
 
-        public System.Boolean UpdateCalendarType(ref ObteTo.Gcb.API.CalendarType type)
+        public System.Boolean UpdateCalendarType(ref ObteTo.Gdm.API.CalendarType type)
         {
             ClearException();
             try
@@ -2963,21 +2963,21 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public ObteTo.Gcb.API.Units GetAllUnits()
+        public ObteTo.Gdm.API.Units GetAllUnits()
         {
             ClearException();
             try
             {
-                return new ObteTo.Gcb.API.Units(Service.GetAllUnits());
+                return new ObteTo.Gdm.API.Units(Service.GetAllUnits());
             }
             catch (Exception ex)
             {
                 Exception = new ExceptionEventArgs(ex);
-                return new ObteTo.Gcb.API.Units();
+                return new ObteTo.Gdm.API.Units();
             }
         }
 
-        public ObteTo.Gdm.Base.SimpleProperties GetCompanyProperties()
+        public ObteTo.Gcb.API.SimpleProperties GetCompanyProperties()
         {
             ClearException();
             try
@@ -2987,11 +2987,11 @@ namespace ObteTo.Gcb.API
             catch (Exception ex)
             {
                 Exception = new ExceptionEventArgs(ex);
-                return new ObteTo.Gdm.Base.SimpleProperties();
+                return new ObteTo.Gcb.API.SimpleProperties();
             }
         }
 
-        public ObteTo.Gcb.API.Unit GetUnit(System.String code)
+        public ObteTo.Gdm.API.Unit GetUnit(System.String code)
         {
             ClearException();
             try
@@ -3020,12 +3020,12 @@ namespace ObteTo.Gcb.API
             }
         }
 
-        public System.Boolean CreateUnit(ref ObteTo.Gcb.API.Unit unit)
+        public System.Boolean CreateUnit(ref ObteTo.Gdm.API.Unit unit)
         {
             return UpdateUnit(ref unit);
         }
 
-        public System.Boolean UpdateUnit(ref ObteTo.Gcb.API.Unit unit)
+        public System.Boolean UpdateUnit(ref ObteTo.Gdm.API.Unit unit)
         {
             ClearException();
             try

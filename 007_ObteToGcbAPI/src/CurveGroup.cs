@@ -20,7 +20,7 @@ namespace ObteTo.Gcb.API
     [ComDefaultInterface(typeof(_CurveGroup))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.curvebuilder.entity")]
-    public class CurveGroup : IEntity<CurveGroup>, _CurveGroup
+    public class CurveGroup : IEntity<CurveGroup>, IMetaType, _CurveGroup
     {
         #region Public Methods
         /// <summary>

@@ -34,13 +34,13 @@ namespace ObteTo.Gcb.API
         }
 
         public CurveTenor Find(string tenor) => this.Find(tenor, FindByMethod.Name);
-        public CurveTenor Find(DateTime expiry) => this.Find(expiry, FindByMethod.ID);
+        public CurveTenor Find(DateTime expiry) => this.Find(expiry, FindByMethod.Id);
 
         public override CurveTenor Find(object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
         {
             switch (findBy)
             {
-                case FindByMethod.ID:
+                case FindByMethod.Id:
                     var val = Convert.ToDateTime(expression);
                     return this.FirstOrDefault(p => p.Expiry.Equals(val));
                 case FindByMethod.Source:

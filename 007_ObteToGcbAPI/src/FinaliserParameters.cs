@@ -254,7 +254,7 @@ namespace ObteTo.Gcb.API
         {
             switch (findBy)
             {
-                case FindByMethod.ById:
+                case FindByMethod.Id:
 
                     // ById ignores excludeId, and Convert.ToInt32 throws when the expression is
                     // not numeric.
@@ -266,7 +266,7 @@ namespace ObteTo.Gcb.API
                     // null as well.
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
-                case FindByMethod.ByValue:
+                case FindByMethod.Value:
 
                     return this.FirstOrDefault(p => string.Compare(p.Value, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 

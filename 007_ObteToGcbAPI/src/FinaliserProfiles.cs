@@ -87,7 +87,7 @@ namespace ObteTo.Gcb.API
 
         public FinaliserProfile Find(int id)
         {
-            return Find(id, FindByMethod.ById);
+            return Find(id, FindByMethod.Id);
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace ObteTo.Gcb.API
         /// </summary>
         public FinaliserProfile Find(string code)
         {
-            return Find(code, FindByMethod.ByCode);
+            return Find(code, FindByMethod.Code);
         }
         
         public override FinaliserProfile Find(object expression, FindByMethod findBy,
@@ -104,7 +104,7 @@ namespace ObteTo.Gcb.API
         {
             switch (findBy)
             {
-                case FindByMethod.ById:
+                case FindByMethod.Id:
 
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
@@ -114,7 +114,7 @@ namespace ObteTo.Gcb.API
 
                 // Text such as "Label (ABC)" is trimmed and the bracketed part is searched as a
                 // Code. Without brackets, the whole text is compared with each DisplayName.
-                case FindByMethod.ByDisplayName:
+                case FindByMethod.DisplayName:
 
                     var displayName = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');
 
@@ -123,7 +123,7 @@ namespace ObteTo.Gcb.API
                         return this.FirstOrDefault(p => string.Compare(p.DisplayName, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                     }
 
-                    return Find(displayName, FindByMethod.ByCode, excludeId, ignoreCase);
+                    return Find(displayName, FindByMethod.Code, excludeId, ignoreCase);
 
                 // ByCode and every mode not listed above fall through to a Code comparison.
                 default:

@@ -74,12 +74,12 @@ namespace ObteTo.Gcb.API
 
         public Product Find(int id)
         {
-            return Find(id, FindByMethod.ById);
+            return Find(id, FindByMethod.Id);
         }
 
         public Product Find(string code)
         {
-            return Find(code, FindByMethod.ByCode);
+            return Find(code, FindByMethod.Code);
         }
 
         /// <summary>
@@ -92,24 +92,24 @@ namespace ObteTo.Gcb.API
             Product product;
             switch (findBy)
             {
-                case FindByMethod.ById:
+                case FindByMethod.Id:
                     // ById ignores excludeId and throws if expression cannot be converted to an
                     // integer.
                     product = this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
                     break;
-                case FindByMethod.ByCode:
+                case FindByMethod.Code:
                     product = this.FirstOrDefault(p => (string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 ||
                                                         string.Compare(p.ToString(), Convert.ToString(expression), ignoreCase) == 0 ||
                                                          string.Compare(p.ToString(@"P"), Convert.ToString(expression), ignoreCase) == 0) &&
                                                         p.Id != excludeId);
                     break;
-                case FindByMethod.ByName:
+                case FindByMethod.Name:
                     product = this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                     break;
                 // Any other FindByMethod is resolved once: a numeric expression is looked up by
                 // id, anything else by name.
                 default:
-                    product = Find(expression, Information.IsNumeric(expression) ? FindByMethod.ById : FindByMethod.ByName, excludeId, ignoreCase);
+                    product = Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
                     break;
             }
             return product;

@@ -52,7 +52,7 @@ namespace ObteTo.Gcb.API
 
         public ProfileInfo Find(string name)
         {
-            return Find(name, FindByMethod.ByName);
+            return Find(name, FindByMethod.Name);
         }
 
         /// <summary>

@@ -123,7 +123,7 @@ namespace ObteTo.Gcb.API
 
 		public RuleImport Find(string path)
 		{
-			return Find(path, FindByMethod.ByUri);
+			return Find(path, FindByMethod.Uri);
 		}
 
 		/// <summary>
@@ -143,12 +143,12 @@ namespace ObteTo.Gcb.API
 					// the collection has an element.
 					return this.FirstOrDefault(p => (p.Id == Convert.ToInt32(expression)));
 
-				case FindByMethod.ByUri:
+				case FindByMethod.Uri:
 					return this.FirstOrDefault(p => (String.Compare(p.Path, Convert.ToString(expression), ignoreCase) == 0) && (p.Id != excludeId));
 			}
 
 			// Locate opposite of methods as determined by implicit check
-			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ByRuleId : FindByMethod.ByUri, excludeId, ignoreCase);
+			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ByRuleId : FindByMethod.Uri, excludeId, ignoreCase);
 		}
 
 		/// <summary>

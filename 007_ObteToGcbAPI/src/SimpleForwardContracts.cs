@@ -52,7 +52,7 @@ namespace ObteTo.Gcb.API
 
         public SimpleForwardContract Find(string role)
         {
-            return Find(role, FindByMethod.ByName);
+            return Find(role, FindByMethod.Name);
         }
 
         /// <summary>

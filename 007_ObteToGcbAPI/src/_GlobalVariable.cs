@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using ObteTo.Gcb.API.Hidden;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;

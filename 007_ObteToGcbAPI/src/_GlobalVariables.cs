@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using ObteTo.Gcb.API.Hidden;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
@@ -22,7 +21,7 @@ namespace ObteTo.Gcb.API
 	{
 		//Methods
 
-		void Sort(SortByMethod sortBy = SortByMethod.SystemDefault);
+		void Sort(SortByMethod sortBy = SortByMethod.Default);
 
 		string ToXml();
 

@@ -11,7 +11,7 @@ namespace ObteTo.Gcb.API {
 		/// The optional sortBy reaches COM clients as an optional parameter. Changing its default
 		/// changes the behaviour of callers that omit it.
 		/// </summary>
-		void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Ascending);
+		void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(string xml);
 

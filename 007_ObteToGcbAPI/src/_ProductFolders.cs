@@ -10,7 +10,7 @@ namespace ObteTo.Gcb.API {
 		/// <summary>
 		/// Omitting sortBy sorts in ascending order. The default is part of the COM contract.
 		/// </summary>
-		void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Ascending);
+		void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(string xml);
 

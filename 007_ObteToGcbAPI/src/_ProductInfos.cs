@@ -11,7 +11,7 @@ namespace ObteTo.Gcb.API {
 		/// The default ascending sort is part of the COM signature, so changing it changes what
 		/// existing callers get.
 		/// </summary>
-		void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Ascending);
+		void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(string xml);
 		

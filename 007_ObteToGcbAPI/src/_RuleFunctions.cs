@@ -10,7 +10,7 @@ namespace ObteTo.Gcb.API {
 		/// <summary>
 		/// The default ascending sortBy is part of the COM signature.
 		/// </summary>
-		void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Ascending);
+		void Sort(ObteTo.Gdm.Base.SortByMethod sortBy = ObteTo.Gdm.Base.SortByMethod.Default);
 		string ToXml();
 		void FromXml(string xml);
 

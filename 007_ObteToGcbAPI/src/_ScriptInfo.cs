@@ -7,9 +7,7 @@ using System.Web.Services;
 using ObteTo;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.Uri;
 using ObteTo.Gdm.Base.API;
-using ObteTo.Gdm.Base.Utils;
 
 namespace ObteTo.Gcb.API
 {

@@ -42,10 +42,10 @@ public interface _StatisticsTenorXYArrays
 #region Methods
 
     /// <summary>
-    /// The default SortByMethod.None is seen by COM clients as an optional argument, so Sort can be
+    /// The default SortByMethod.Default is seen by COM clients as an optional argument, so Sort can be
     /// called with no arguments.
     /// </summary>
-    void Sort(SortByMethod sortBy = SortByMethod.None);
+    void Sort(SortByMethod sortBy = SortByMethod.Default);
 
     /// <summary>
     /// Converts this ObteTo.Gcb.API.StatisticsTenorXYArray to an XML presentation.

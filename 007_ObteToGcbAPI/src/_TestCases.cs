@@ -41,9 +41,9 @@ public interface _TestCases
 #region Methods
 
     /// <summary>
-    /// Sort defaults to SortByMethod.None, so COM callers may omit the argument.
+    /// Sort defaults to SortByMethod.Default, so COM callers may omit the argument.
     /// </summary>
-    void Sort(SortByMethod sortBy = SortByMethod.None);
+    void Sort(SortByMethod sortBy = SortByMethod.Default);
 
     /// <summary>
     /// Converts this ObteTo.Gcb.API.TestCase to an XML presentation.

@@ -41,9 +41,9 @@ public interface _TestExpectationFailures
 #region Methods
 
     /// <summary>
-    /// SortByMethod.None is the default, which makes the sortBy argument optional for COM callers.
+    /// SortByMethod.Default is the default, which makes the sortBy argument optional for COM callers.
     /// </summary>
-    void Sort(SortByMethod sortBy = SortByMethod.None);
+    void Sort(SortByMethod sortBy = SortByMethod.Default);
 
     /// <summary>
     /// Converts this ObteTo.Gcb.API.TestExpectationFailure to an XML presentation.

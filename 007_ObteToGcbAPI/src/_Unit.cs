@@ -18,7 +18,7 @@ using ObteTo.Gdm.Base;
 #endregion Namespaces
 
 /// <summary>
-/// COM helper interface 'ObteTo.Gcb.API._Unit' provides COM access (for ObteTo.Gcb.API.Unit class) for COM clients like Microsoft Excel applications.
+/// COM helper interface 'ObteTo.Gcb.API._Unit' provides COM access (for ObteTo.Gdm.API.Unit class) for COM clients like Microsoft Excel applications.
 /// </summary>
 [Guid("FF1AC6D5-4815-4CCE-AB13-E50604A384B7")]
 [CLSCompliant(false), EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
@@ -27,27 +27,27 @@ public interface _Unit
 #region Methods
 
     /// <summary>
-    /// Converts this ObteTo.Gcb.API.Unit to an XML presentation.
+    /// Converts this ObteTo.Gdm.API.Unit to an XML presentation.
     /// </summary>
-    /// <returns>The ObteTo.Gcb.API.Unit as an XML formatted string.</returns>
+    /// <returns>The ObteTo.Gdm.API.Unit as an XML formatted string.</returns>
     string ToXml();
 
     /// <summary>
-    /// Converts an XML presentation into this ObteTo.Gcb.API.Unit.
+    /// Converts an XML presentation into this ObteTo.Gdm.API.Unit.
     /// </summary>
-    /// <param name="xml">ObteTo.Gcb.API.Unit as an XML formatted string.</param>
+    /// <param name="xml">ObteTo.Gdm.API.Unit as an XML formatted string.</param>
     void FromXml(string xml);
 
     /// <summary>
-    /// Converts this ObteTo.Gcb.API.Unit to an JSON presentation.
+    /// Converts this ObteTo.Gdm.API.Unit to an JSON presentation.
     /// </summary>
-    /// <returns>The ObteTo.Gcb.API.Unit as an JSON formatted string.</returns>
+    /// <returns>The ObteTo.Gdm.API.Unit as an JSON formatted string.</returns>
     string ToJson();
 
     /// <summary>
-    /// Converts an JSON presentation into this ObteTo.Gcb.API.Unit.
+    /// Converts an JSON presentation into this ObteTo.Gdm.API.Unit.
     /// </summary>
-    /// <param name="json">ObteTo.Gcb.API.Unit as an JSON formatted string.</param>
+    /// <param name="json">ObteTo.Gdm.API.Unit as an JSON formatted string.</param>
     void FromJson(string json);
 
     /// <summary>

@@ -19,7 +19,7 @@ using ObteTo.Gdm.Base;
 #endregion Namespaces
 
 /// <summary>
-/// COM helper interface 'ObteTo.Gcb.API._Units' provides COM access (for ObteTo.Gcb.API.Units class) for COM clients like Microsoft Excel applications.
+/// COM helper interface 'ObteTo.Gcb.API._Units' provides COM access (for ObteTo.Gdm.API.Units class) for COM clients like Microsoft Excel applications.
 /// </summary>
 [Guid("D80BAAC1-166E-402C-B928-2C41233741C2")]
 [CLSCompliant(false), EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
@@ -41,44 +41,44 @@ public interface _Units
 #region Methods
 
     /// <summary>
-    /// Sort with no argument uses SortByMethod.None.
+    /// Sort with no argument uses SortByMethod.Default.
     /// </summary>
-    void Sort(SortByMethod sortBy = SortByMethod.None);
+    void Sort(SortByMethod sortBy = SortByMethod.Default);
 
     /// <summary>
-    /// Converts this ObteTo.Gcb.API.Unit to an XML presentation.
+    /// Converts this ObteTo.Gdm.API.Unit to an XML presentation.
     /// </summary>
-    /// <returns>The ObteTo.Gcb.API.Unit as an XML formatted string.</returns>
+    /// <returns>The ObteTo.Gdm.API.Unit as an XML formatted string.</returns>
     string ToXml();
 
     /// <summary>
-    /// Converts an XML presentation into this ObteTo.Gcb.API.Unit.
+    /// Converts an XML presentation into this ObteTo.Gdm.API.Unit.
     /// </summary>
-    /// <param name="xml">ObteTo.Gcb.API.Unit as an XML formatted string.</param>
+    /// <param name="xml">ObteTo.Gdm.API.Unit as an XML formatted string.</param>
     void FromXml(string xml);
 
     /// <summary>
-    /// Converts this ObteTo.Gcb.API.Unit to an JSON presentation.
+    /// Converts this ObteTo.Gdm.API.Unit to an JSON presentation.
     /// </summary>
-    /// <returns>The ObteTo.Gcb.API.Unit as an JSON formatted string.</returns>
+    /// <returns>The ObteTo.Gdm.API.Unit as an JSON formatted string.</returns>
     string ToJson();
 
     /// <summary>
-    /// Converts an JSON presentation into this ObteTo.Gcb.API.Unit.
+    /// Converts an JSON presentation into this ObteTo.Gdm.API.Unit.
     /// </summary>
-    /// <param name="json">ObteTo.Gcb.API.Unit as an JSON formatted string.</param>
+    /// <param name="json">ObteTo.Gdm.API.Unit as an JSON formatted string.</param>
     void FromJson(string json);
 
     /// <summary>
-    /// Returns a copy of the elements in this collection as a one-dimensional ObteTo.Gcb.API.Unit.
+    /// Returns a copy of the elements in this collection as a one-dimensional ObteTo.Gdm.API.Unit.
     /// </summary>
-    /// <returns>One-dimensional ObteTo.Gcb.API.Unit of this instance.</returns>
+    /// <returns>One-dimensional ObteTo.Gdm.API.Unit of this instance.</returns>
     Unit[] ToArray();
 
     /// <summary>
-    /// Copy items synchronously from the given ObteTo.Gcb.API.Unit into this instance.
+    /// Copy items synchronously from the given ObteTo.Gdm.API.Unit into this instance.
     /// </summary>
-    /// <param name="units">Source ObteTo.Gcb.API.Unit to copy from.</param>
+    /// <param name="units">Source ObteTo.Gdm.API.Unit to copy from.</param>
     void FromArray(ref Unit[] units);
 
     /// <summary>
@@ -109,7 +109,7 @@ public interface _Units
     /// </summary>
     /// <param name="index">The zero-based index at which copy of the range begins.</param>
     /// <param name="count">The number of elements to copy.</param>
-    /// <returns>ObteTo.Gcb.API.Units that represents a range of elements from the source collection.</returns>
+    /// <returns>ObteTo.Gdm.API.Units that represents a range of elements from the source collection.</returns>
     Units GetRange(int index, int count);
 
     /// <summary>

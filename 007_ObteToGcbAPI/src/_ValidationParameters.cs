@@ -41,9 +41,9 @@ public interface _ValidationParameters
 #region Methods
 
     /// <summary>
-    /// Sort uses SortByMethod.None when it is called without an argument.
+    /// Sort uses SortByMethod.Default when it is called without an argument.
     /// </summary>
-    void Sort(SortByMethod sortBy = SortByMethod.None);
+    void Sort(SortByMethod sortBy = SortByMethod.Default);
 
     /// <summary>
     /// Converts this ObteTo.Gcb.API.ValidationParameter to an XML presentation.

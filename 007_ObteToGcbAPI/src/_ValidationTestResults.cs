@@ -41,9 +41,9 @@ public interface _ValidationTestResults
 #region Methods
 
     /// <summary>
-    /// Sort is optional-argument for COM clients and defaults to SortByMethod.None.
+    /// Sort is optional-argument for COM clients and defaults to SortByMethod.Default.
     /// </summary>
-    void Sort(SortByMethod sortBy = SortByMethod.None);
+    void Sort(SortByMethod sortBy = SortByMethod.Default);
 
     /// <summary>
     /// Converts this ObteTo.Gcb.API.ValidationTestResult to an XML presentation.

@@ -41,9 +41,9 @@ public interface _VersionInformations
 #region Methods
 
     /// <summary>
-    /// The sortBy argument is optional for COM callers and defaults to SortByMethod.None.
+    /// The sortBy argument is optional for COM callers and defaults to SortByMethod.Default.
     /// </summary>
-    void Sort(SortByMethod sortBy = SortByMethod.None);
+    void Sort(SortByMethod sortBy = SortByMethod.Default);
 
     /// <summary>
     /// Converts this ObteTo.Gcb.API.VersionInformation to an XML presentation.
