@@ -309,6 +309,31 @@ namespace XtremeSuiteControls
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IPopupControlItem
     {
+        [DispId(1)]
+        int Id { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+
+        [DispId(2)]
+        bool HyperLink { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+
+        [DispId(3)]
+        int IconIndex { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+
+        [DispId(4)]
+        bool Button { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+
+        [DispId(5)]
+        XTPItemAlignment TextAlignment { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+
+        [DispId(6)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint TextColor { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+
+        [DispId(7)]
+        stdole.StdFont Font { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Interface)] set; }
+
+        [DispId(8)]
+        int Width { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
+
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(9)]
         void SetIcon([ComAliasName("stdole.OLE_HANDLE")] int Handle, XTPPopupItemIcon itemIcon);
@@ -991,6 +1016,18 @@ namespace XtremeSuiteControls
     /// The states an item icon is drawn for. The values are bits, so one icon can serve several
     /// states.
     /// </summary>
+    /// <summary>
+    /// How a popup item's text sits in its rectangle; the values are the Win32 DrawText flags
+    /// (left = 0; vertically centred on a single line = DT_VCENTER | DT_SINGLELINE), ORed together.
+    /// </summary>
+    [Guid("C0DE1910-5B1E-4F7A-9C2D-8E3A6B4D2F71")]
+    [Flags]
+    public enum XTPItemAlignment
+    {
+        xtpItemAlignTextLeft = 0,
+        xtpAlignLeftCenter = 0x24
+    }
+
     [Guid("C0DE1910-61A4-4C8E-9F0B-2D7E5A3C1B94")]
     public enum XTPPopupItemIcon
     {

@@ -64,6 +64,12 @@ public enum CommandBarControlOption : int {
     Default = Visible | Enabled,
     
     IconAndCaption = (Icon | Caption),
+    
+    ShowPopupBarTip = 32768,
+    
+    xtpFlagRightAlign = RightAlign,
+    
+    xtpFlagShowPopupBarTip = ShowPopupBarTip,
 }
 
 [System.Flags()]
@@ -83,6 +89,12 @@ public enum CommandBarOption : int {
     Hidden = 32,
     
     Default = (Stretched | NotCustomizable),
+    
+    ShowGrabber = 64,
+    
+    xtpFlagStretched = Stretched,
+    
+    xtpFlagShowGrabber = ShowGrabber,
 }
 
 [System.Flags()]

@@ -14,6 +14,7 @@ namespace ObteTo.Gdm
         Large = 32,
         Image32x32 = Large,
         Image32 = Large,
+        Size48 = 48,
     }
 
     /// <summary>How an image is drawn: as it is, or greyed out for a disabled command.</summary>
@@ -68,6 +69,9 @@ namespace ObteTo.Gdm
         Hidden = 0x8,
         /// <summary>The group may shrink when the ribbon is narrow (its AllowReduce takes 0x10).</summary>
         Compactable = 0x10,
+        /// <summary>The group shows its option button (the small arrow in its caption).</summary>
+        ShowOptionButton = 0x20,
+        xtpRibbonGroupShowOptionButton = ShowOptionButton,
     }
 
     /// <summary>How ArrangePanes places a set of docking panes.</summary>
@@ -133,6 +137,13 @@ namespace ObteTo.Gdm
     {
         None = 0,
         NoBorders = 0x1,
+        /// <summary>The pane is drawn with its border (the status bar's default; NoBorders wins over it).</summary>
+        Border = 0x2,
+        /// <summary>The pane takes the width the other panes leave free.</summary>
+        AutoFill = 0x4,
+        xtpStatusPaneNoBorders = NoBorders,
+        xtpStatusPaneBorder = Border,
+        xtpStatusPaneAutoFill = AutoFill,
     }
 
     /// <summary>Web browser commands (OLECMDID of the OLE command target).</summary>

@@ -15,6 +15,13 @@ namespace ObteTo.Gdm
             return Rectangle.FromLTRB(left, top, right, bottom);
         }
 
+        /// <summary>The client area the command bars leave free, in the host form's coordinates.</summary>
+        public static Rectangle GetClientRect(this _DCommandBars control)
+        {
+            control.GetClientRect(out var left, out var top, out var right, out var bottom);
+            return Rectangle.FromLTRB(left, top, right, bottom);
+        }
+
         /// <summary>The bar's window rectangle in screen coordinates.</summary>
         public static Rectangle GetWindowRect(this ICommandBar control)
         {

@@ -192,6 +192,8 @@ namespace ObteTo.Gdm
             // AllowReduce gets the masked int value itself, so it is either 0 or 0x10, not a bool.
             group.AllowReduce = (int)options & 0x10;
             group.Visible = !options.HasFlag(RibbonGroupOption.Hidden);
+            if (options.HasFlag(RibbonGroupOption.ShowOptionButton))
+                group.ShowOptionButton = true;
 
             return group;
         }

@@ -483,6 +483,8 @@ namespace ObteTo.Gdm
 				flags |= XTPControlFlags.xtpFlagRightAlign;
 			if (options.HasFlag(CommandBarControlOption.Wrapped))
 				flags |= XTPControlFlags.xtpFlagWrapRow;
+			if (options.HasFlag(CommandBarControlOption.ShowPopupBarTip))
+				flags |= XTPControlFlags.xtpFlagShowPopupBarTip;
 			control.Flags = flags;
 
 			// Same rule for hide flags: HideCustomize is only ever added, never removed.
@@ -527,6 +529,8 @@ namespace ObteTo.Gdm
 				// on, so the bar cannot be closed in any state.
 				commandBar.ModifyStyle(XTPCommandBarStyle.xtpCommandBarNoCloseAlways, XTPCommandBarStyle.xtpCommandBarNoCloseAlways);
 			}
+			if (options.HasFlag(CommandBarOption.ShowGrabber))
+				commandBar.ShowGripper = true;
 			XTPToolBarFlags flags = 0;
 			if (options.HasFlag(CommandBarOption.Stretched))
 				flags |= XTPToolBarFlags.xtpFlagStretched;

@@ -94,6 +94,34 @@ namespace ObteTo.Gdm
             return key.GetValueNames().Contains(name ?? string.Empty, StringComparer.OrdinalIgnoreCase);
         }
 
+        /// <summary>The value as text; null when the key holds no value of that name.</summary>
+        public static string GetValueAsString(this RegistryKey key, string name)
+        {
+            var value = key.GetValue(name);
+            return value == null ? null : Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>True when the key has a subkey at the path (relative, with backslashes).</summary>
+        public static bool ContainsKey(this RegistryKey key, string path)
+        {
+            using (var subKey = key.OpenSubKey(path, false))
+            {
+                return subKey != null;
+            }
+        }
+
+        /// <summary>
+        /// The default value of the subkey (as the settings keep their StateInfo marker), or the value
+        /// of that name in it, as text; null when the subkey or the value is not there.
+        /// </summary>
+        public static string GetSubKeyValueAsString(this RegistryKey key, string subKeyName, string name = null)
+        {
+            using (var subKey = key.OpenSubKey(subKeyName, false))
+            {
+                return subKey?.GetValueAsString(name);
+            }
+        }
+
         /// <summary>The value as a whole number (DWORD or numeric text); the default when missing or not a number.</summary>
         public static int GetValueAsInteger(this RegistryKey key, string name, int defaultValue = 0)
         {

@@ -116,10 +116,12 @@ namespace ObteTo.Gdm
         public static void SetOptions(this StatusBarPane pane, StatusPaneOption options)
         {
             const int SBPS_NOBORDERS = 0x100;
+            const int SBPS_STRETCH = 0x800;
             try
             {
                 // The pane's style is reached through its dispatch interface.
                 var style = (int)((dynamic)pane).Style;
+                style = options.HasFlag(StatusPaneOption.AutoFill) ? style | SBPS_STRETCH : style;
                 ((dynamic)pane).Style = options.HasFlag(StatusPaneOption.NoBorders) ? style | SBPS_NOBORDERS : style & ~SBPS_NOBORDERS;
             }
             catch (Exception ex)
