@@ -367,22 +367,22 @@ namespace ObteTo.Gdm.Settings {
                     _ExportSetting(item);
             }
 
-            // Nodes store their options as SettingNodeOption and their default under
-            // "DefaultValue". Items store their type as an int and their default under "Value".
-            // _ExportSetting overwrites "Value" with the current value right afterwards.
+            // Nodes store their options as SettingNodeOption names. Items store their type as an
+            // int, their options by name and their default under "Value"; _ExportSetting
+            // overwrites "Value" with the current value right afterwards. The label is the
+            // setting's title (Text); a node holds no value of its own here, so it gets none.
             XmlNode _CreateSetting(SettingBase sb) {
                 XmlNode node = root.OwnerDocument.CreateElement("Setting");
-                if (sb is SettingNode) {
+                if (sb is SettingNode sn) {
                     node.SetAttributeValue("Key", sb.Key);
-                    node.SetAttributeValue("Label", sb.Label);
-                    node.SetAttributeValue("Options", ((SettingNodeOption)sb.Options).ToOptions());
-                    node.SetAttributeValue("DefaultValue", sb.DefaultValue);
+                    node.SetAttributeValue("Label", sb.Text);
+                    node.SetAttributeValue("Options", sn.Options.ToString());
                 } else {
                     node.SetAttributeValue("Key", sb.Key);
-                    node.SetAttributeValue("Label", sb.Label);
+                    node.SetAttributeValue("Label", sb.Text);
                     node.SetAttributeValue("Type", (int)((SettingItem)sb).Type);
-                    node.SetAttributeValue("Options", ((SettingItem)sb).Options.ToOptions());
-                    node.SetAttributeValue("Value", sb.DefaultValue);
+                    node.SetAttributeValue("Options", ((SettingItem)sb).Options.ToString());
+                    node.SetAttributeValue("Value", ((SettingItem)sb).DefaultValue);
                 }
 
                 root.AppendChild(node);
@@ -394,21 +394,11 @@ namespace ObteTo.Gdm.Settings {
                 XmlNode node = root.SelectSingleNode($"Setting[@Key='{sb.Key}']");
                 node ??= _CreateSetting(sb);
                 Debug.Assert(node != null);
-                // A changed setting writes three characters, in the order roaming, current,
-                // default. An unchanged one writes the plain scope name.
-                node.SetAttributeValue("Scope", sb.HasChanged ? $"{sb.ScValueRoam.ToChar()}{sb.ScValueCurrent.ToChar()}{sb.ScValueDefault.ToChar()}" : sb.Scope.ToString());
-                if (sb is SettingNode) {
-                    node.SetAttributeValue("Value", sb.DefaultValue);
-                } else {
-                    SettingItem si = (SettingItem)sb;
-                    object value = si.GetValue(SettingScope.Current, false, true);
-                    // List, multi-list and set values go through the item list before writing, so
-                    // the file holds the form ItemList.FromVariant produces rather than the raw
-                    // variant.
-                    if (si.Type == SettingItemType.List || si.Type == SettingItemType.MultiList || si.Type == SettingItemType.Set)
-                        value = ItemList.FromVariant(si.ItemList.Items, value);
-                    node.SetAttributeValue("Value", value);
-                }
+                // Items write their current value in its stored text form (list, multi-list and
+                // set values are already kept as text), which ImportFromFile reads back. The
+                // settings here keep one value each, so no per-scope "Scope" attribute is written.
+                if (sb is SettingItem si)
+                    node.SetAttributeValue("Value", si.Value);
             }
 
             // With silent False, both success and failure are shown. With True, nothing is shown.

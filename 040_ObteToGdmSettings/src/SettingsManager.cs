@@ -153,10 +153,10 @@ namespace ObteTo.Gdm.Settings
     {
       if (owner == null)
         owner = Form.ActiveForm;
-      if (TaskDialog.Show("Reset Usage Data", ResModule.LoadResString((short) 203), TaskDialogIcon.ShieldQuestion, TaskDialogButton.Yes | TaskDialogButton.No, (string) null, owner) != TaskDialogButton.Yes)
+      if (TaskDialog.Show("Reset Usage Data", ResModule.LoadResString((short) 203), TaskDialogIcon.Shield, TaskDialogButton.Yes | TaskDialogButton.No, (string) null, owner) != TaskDialogButton.Yes)
         return DialogResult.Cancel;
       SettingsManager.ResetStateInfo();
-      TaskDialog.Show("Reset Usage Data", ResModule.LoadResString((short) 204), TaskDialogIcon.ShieldOk, TaskDialogButton.Ok, (string) null, owner);
+      TaskDialog.Show("Reset Usage Data", ResModule.LoadResString((short) 204), TaskDialogIcon.ShieldSuccessGreenBar, TaskDialogButton.Ok, (string) null, owner);
       return DialogResult.OK;
     }
 
