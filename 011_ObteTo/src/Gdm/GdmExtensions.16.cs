@@ -7,8 +7,8 @@ namespace ObteTo.Gdm
         /// <summary>
         /// Sets how the form shows before Show/ShowDialog: in the taskbar or not (ShowInTaskbar or
         /// AppWindowStyle); the minimize and maximize boxes and a sizable border when asked for
-        /// (left as designed otherwise); centred on the screen for a modeless form, on its owner
-        /// for a modal one.
+        /// (left as designed otherwise); Center puts it in the middle of the screen (as a modal
+        /// report is shown: "centred on the screen and owned by owner").
         /// </summary>
         public static void SetShowOptions(this Form form, FormShowOption options)
         {
@@ -17,7 +17,7 @@ namespace ObteTo.Gdm
             if (options.HasFlag(FormShowOption.MaximizeBox)) form.MaximizeBox = true;
             if (options.HasFlag(FormShowOption.Sizable)) form.FormBorderStyle = FormBorderStyle.Sizable;
             if (options.HasFlag(FormShowOption.Center))
-                form.StartPosition = options.HasFlag(FormShowOption.Modeless) ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+                form.StartPosition = FormStartPosition.CenterScreen;
         }
     }
 }
