@@ -3,7 +3,6 @@ using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using System;
 using static ObteTo.Gdm.Core.CoreGlobals;
-using static ObteTo.Gdm.Core.CoreSystem;
 using static ObteTo.Gdm.Core.Strings;
 
 namespace ObteTo.Gdm.Security
@@ -82,7 +81,7 @@ namespace ObteTo.Gdm.Security
         /// <summary>
         /// Login id is trimmed so surrounding spaces do not produce a different user URI.
         /// </summary>
-        public string Uri => UriBase.GetUri(SecurityType.UsersUsername, Trim(_LoginId));
+        public string Uri => UriBase.GetUri(SecurityType.Users, Trim(_LoginId));
 
         /// <summary>
         ///  Gets/sets the MINIMUM password length.
@@ -162,7 +161,7 @@ namespace ObteTo.Gdm.Security
             LoginId = null;
             FirstName = null;
             LastName = null;
-            Options = ObteTo.Gdm.API.LoginOption.Null;
+            Options = default(ObteTo.Gdm.API.LoginOption);
         }
 
         /// <summary>
@@ -247,7 +246,7 @@ namespace ObteTo.Gdm.Security
             {
                 // A missing setting gives NA for strength and 0 for length, and
                 // ValidatePasswordPolicy then normalises both.
-                _Strength = (PasswordStrength)settings.GetValueAsInteger("SECURITY_DOMAIN", "SECURITY_PASSWORD_STRENGTH", (int)PasswordStrength.NA);
+                _Strength = (PasswordStrength)settings.GetValueAsInteger("SECURITY_DOMAIN", "SECURITY_PASSWORD_STRENGTH", (int)PasswordStrength.None);
                 _MinLength = settings.GetValueAsInteger("SECURITY_DOMAIN", "SECURITY_PASSWORD_MINLEN", 0);
             }
             ValidatePasswordPolicy();
@@ -280,7 +279,7 @@ namespace ObteTo.Gdm.Security
             if (_Strength < PasswordStrength.Weak || _Strength > PasswordStrength.Medium)
             {
                 // Default NA Strength policy
-                _Strength = PasswordStrength.NA;
+                _Strength = PasswordStrength.None;
             }
         }
 
@@ -312,7 +311,7 @@ namespace ObteTo.Gdm.Security
             // can tell "not rated" apart from "rated weak".
             if (string.IsNullOrEmpty(password) || password.Length < minLen)
             {
-                return PasswordStrength.NA;
+                return PasswordStrength.None;
             }
 
             int strong = 0, weak = 0, number = 0, symbol = 0;

@@ -8,8 +8,6 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using static ObteTo.Gdm.Core.CoreGlobals;
-using static ObteTo.Gdm.Core.CoreSystem;
-using static ObteTo.Gdm.Core.LangEnums;
 using static ObteTo.Gdm.Core.Strings;
 using GdmApi = ObteTo.Gdm.API;
 
@@ -21,7 +19,7 @@ namespace ObteTo.Gdm.Security
         /// Resources are looked up by this manifest base name in this assembly, so renaming the
         /// Properties.Resources namespace or moving the file breaks every loader below.
         /// </summary>
-        private static readonly ResourceManager _Resources = new ResourceManager("ObteTo.Gdm.Security.Properties.Resources", typeof(ResModule).Assembly);
+        private static readonly System.Resources.ResourceManager _Resources = new System.Resources.ResourceManager("ObteTo.Gdm.Security.Properties.Resources", typeof(ResModule).Assembly);
 
         public const string NEWPOLICY_HINT = "Click here to add a new Policy";
 
