@@ -267,12 +267,12 @@ namespace ObteTo.Gdm.Extensibility
                     ShowHistory();
                     break;
                 }
-                case TreeNavBarButton.Cancel:
+                case TreeNavBarButton.Clear:
                 {
                     _NavBar.Clear();
                     break;
                 }
-                case TreeNavBarButton.FindPrev:
+                case TreeNavBarButton.FindPrevious:
                 {
                     FindPrevious(GetFindText());
                     break;
@@ -445,7 +445,7 @@ namespace ObteTo.Gdm.Extensibility
                 }
             }
 
-            _NavBar.SetEnableState(TreeNavBarButton.FindPrev, prev);
+            _NavBar.SetEnableState(TreeNavBarButton.FindPrevious, prev);
             _NavBar.SetEnableState(TreeNavBarButton.FindNext, next);
             _NavBar.SetEnableState(TreeNavBarButton.LevelUp, LevelUp(true));
             _NavBar.SetEnableState(TreeNavBarButton.LevelIn, LevelIn(true));
@@ -540,7 +540,7 @@ namespace ObteTo.Gdm.Extensibility
 
             TreeView.TopNode = GetTopNode(oNode);
             EndUpdate();
-            _NavBar.SetEnableState(TreeNavBarButton.FindPrev, false);
+            _NavBar.SetEnableState(TreeNavBarButton.FindPrevious, false);
             _NavBar.SetEnableState(TreeNavBarButton.FindNext, false);
         }
 
