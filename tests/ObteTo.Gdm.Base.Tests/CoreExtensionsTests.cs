@@ -98,5 +98,17 @@ namespace ObteTo.Gdm.Base.Tests
             Assert.False(list.Remove("Gamma", true));
             Assert.Equal(new[] { "Alpha", "alpha" }, list.ToArray());
         }
+    
+        [Fact]
+        public void RepeatsDropAndNamesLowerTheirFirstLetter()
+        {
+            var list = new ObteTo.Gdm.Base.StringCollection(new[] { "a", "B", "A", "b", "c" });
+            list.RemoveDuplicates();
+            Assert.Equal(new[] { "a", "B", "c" }, list.ToArray());
+            Assert.Equal("curveInfo", "CurveInfo".ToFirstLower());
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<f FromDate=\"2026-03-04\"/>");
+            Assert.Equal(new System.DateTime(2026, 3, 4), doc.DocumentElement.GetValueAsDateTime("@FromDate"));
+        }
     }
 }

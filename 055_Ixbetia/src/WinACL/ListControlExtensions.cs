@@ -124,6 +124,13 @@ namespace Ixbetia.WinACL
 		/// </summary>
 		public static void SetValue(this NumericUpDown control, decimal value) => control.Value = Math.Max(control.Minimum, Math.Min(control.Maximum, value));
 
+		/// <summary>
+		/// Sets the date, kept within MinDate and MaxDate (an unreadable stored date comes as
+		/// default(DateTime) and lands on MinDate).
+		/// </summary>
+		public static void SetValue(this DateTimePicker control, DateTime value)
+			=> control.Value = value < control.MinDate ? control.MinDate : value > control.MaxDate ? control.MaxDate : value;
+
 		#endregion
 	}
 }

@@ -362,6 +362,20 @@ namespace ObteTo.Gdm.Base
         }
 
         /// <summary>
+        /// Drops every later repeat of an item (compared ignoring case when asked), keeping the
+        /// first one where it stands.
+        /// </summary>
+        public void RemoveDuplicates(Boolean ignoreCase = true)
+        {
+            var seen = new HashSet<String>(ignoreCase ? StringComparer.OrdinalIgnoreCase : StringComparer.Ordinal);
+            for (int i = 0; i < Count; )
+            {
+                if (seen.Add(this[i] ?? String.Empty)) i++;
+                else RemoveAt(i);
+            }
+        }
+
+        /// <summary>
         /// Removes the first item equal to value (ignoring case when asked); false when none is.
         /// </summary>
         public Boolean Remove(String value, Boolean ignoreCase)

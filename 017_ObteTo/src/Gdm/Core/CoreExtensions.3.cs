@@ -73,6 +73,12 @@ namespace ObteTo.Gdm.Core
 
         public static string ComputeHashToStr(this string value) => CoreGlobals.ComputeHashToStr(value);
 
+        /// <summary>
+        /// The text with its first character in lower case (e.g. a type name as an element name).
+        /// </summary>
+        public static string ToFirstLower(this string value)
+            => string.IsNullOrEmpty(value) ? value : char.ToLowerInvariant(value[0]) + value.Substring(1);
+
         public static bool StartsWithDigit(this string value) => !string.IsNullOrEmpty(value) && char.IsDigit(value[0]);
 
         /// <summary>
@@ -172,6 +178,15 @@ namespace ObteTo.Gdm.Core
         /// </summary>
         public static DateTime GetValue(this XmlNode node, DateTime defaultValue)
             => string.IsNullOrWhiteSpace(node?.InnerText) ? defaultValue : CoreGlobals.ParseDateTime(node.InnerText, defaultValue);
+
+        /// <summary>
+        /// The text the xpath selects from the node read as a date, or the default.
+        /// </summary>
+        public static DateTime GetValueAsDateTime(this XmlNode node, string xpath, DateTime defaultValue = default(DateTime))
+        {
+            var text = node.GetInnerText(xpath);
+            return string.IsNullOrWhiteSpace(text) ? defaultValue : CoreGlobals.ParseDateTime(text, defaultValue);
+        }
 
         public static bool GetAttributeValueAsBoolean(this XmlNode node, string name, bool defaultValue = false)
         {
