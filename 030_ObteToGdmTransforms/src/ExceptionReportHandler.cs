@@ -5,6 +5,7 @@ namespace ObteTo.Gdm.Transforms
 	using System.Windows.Forms;
 	using ObteTo.Gdm.Base;
 	using ObteTo.Gdm.Core;
+	using Ixbetia.WinACL;
 
     #region Public Classes
     /// <summary>

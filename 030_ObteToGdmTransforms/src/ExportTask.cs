@@ -89,11 +89,11 @@ namespace ObteTo.Gdm.Transforms
         {
             ClearException();
             var uriList = uris.AsArray();
-            var xdoc = TransformHandler.GetNewXmlDoc(TransformFormat.Setting);
+            var xdoc = TransformHandler.GetNewXmlDoc(TransformFormat.GDMXGDAPP);
             var xnode = xdoc.ChildNodes[0];
             try
             {
-                foreach (var ie in ImportExportHandler.GetHandlers(TransformFormat.Setting).Where(handler => handler.HasUris(uriList)))
+                foreach (var ie in ImportExportHandler.GetHandlers(TransformFormat.GDMXGDAPP).Where(handler => handler.HasUris(uriList)))
                     ie.Export(xnode, ie.GetUris(uriList));
             }
             catch (System.Exception e)
@@ -142,7 +142,7 @@ namespace ObteTo.Gdm.Transforms
             {
                 // Falls back to Auto when no handler claims the task. The handler is looked up
                 // from Format, so this order matters.
-                if (!HasFormat) Format = ImportExportFormatHandler.GetHandlers().FirstOrDefault(handler => handler.CanHandle(this))?.Format ?? TransformFormat.Auto;
+                if (!HasFormat) Format = ImportExportFormatHandler.GetHandlers().FirstOrDefault(handler => handler.CanHandle(this))?.Format ?? TransformFormat.None;
                 if (!HasHandler) Handler = ImportExportFormatHandler.GetHandler(Format);
             }
             catch (System.Exception e)

@@ -110,7 +110,7 @@ namespace ObteTo.Gdm.Transforms
         }
         public virtual Boolean HasUris(IEnumerable<String> uris)
         {
-            return uris.ContainsLike(Uri, true);
+            return uris.ContainsLike(u => u, Uri, true);
         }
         /// <summary>
         /// Gets the full uri of the items in the source.
@@ -119,7 +119,7 @@ namespace ObteTo.Gdm.Transforms
         /// <returns></returns>
         public virtual IEnumerable<String> GetUris(IEnumerable<String> uris)
         {
-            return UriBase.GetUris(uris, uri => uri.Like(Uri));
+            return UriBase.GetUris(uris, uri => Strings.Like(uri, Uri));
         }
 
         /// <summary>

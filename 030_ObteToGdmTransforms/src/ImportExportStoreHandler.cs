@@ -22,7 +22,7 @@ namespace ObteTo.Gdm.Transforms
 
     public override TransformFormat Format
     {
-      get { return TransformFormat.Custom; }
+      get { return TransformFormat.None; }
     }
 
     public override ImportExportOption Options

@@ -215,7 +215,7 @@ namespace ObteTo.Gdm.Transforms
                 // URI.
                 GetSelUris (record.Childs, uris);
               }
-              else if (ieHdlr.Format.EqualsAny (GdmBase.TransformFormat.Export, GdmBase.TransformFormat.Import))
+              else if (ieHdlr.Format.EqualsAny (GdmBase.TransformFormat.None, GdmBase.TransformFormat.None))
               {
                 uris.Add(ieHdlr.Uri);
               }
@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.Transforms
       {
         // Unchecking first makes the rules a replacement of the current selection. Without this
         // option, matches are added to it.
-        if (options.HasFlag (SelectionRuleOption.UncheckAll))
+        if (options.HasFlag (SelectionRuleOption.ResetSelection))
         {
           UncheckAll();
         }
@@ -516,11 +516,11 @@ namespace ObteTo.Gdm.Transforms
 
         switch (GetCheckState (parent))
         {
-          case GdmBase.TriState.Checked:
+          case GdmBase.TriState.True:
             SetCheckIcon (rec, Glyphs.Checked, false);
             break;
           
-          case GdmBase.TriState.Unchecked:
+          case GdmBase.TriState.False:
             SetCheckIcon (rec, Glyphs.Unchecked, false);
             break;
           
@@ -539,11 +539,11 @@ namespace ObteTo.Gdm.Transforms
       {
         switch (GetCheckState(record))
         {
-          case GdmBase.TriState.Checked:
+          case GdmBase.TriState.True:
             SetCheckIcon (record, Glyphs.Checked, false);
             break;
           
-          case GdmBase.TriState.Unchecked:
+          case GdmBase.TriState.False:
             SetCheckIcon (record, Glyphs.Unchecked, false);
             break;
           
@@ -560,11 +560,11 @@ namespace ObteTo.Gdm.Transforms
       {
         switch (GetCheckState (parent))
         {
-          case GdmBase.TriState.Checked:
+          case GdmBase.TriState.True:
             SetCheckIcon (parent, Glyphs.Checked, false);
             break;
           
-          case GdmBase.TriState.Unchecked:
+          case GdmBase.TriState.False:
             SetCheckIcon (parent, Glyphs.Unchecked, false);
             break;
           
@@ -732,11 +732,11 @@ namespace ObteTo.Gdm.Transforms
     {
       switch (GetCheckState (_Control.Rows))
       {
-        case GdmBase.TriState.Checked:
+        case GdmBase.TriState.True:
           SetCheckHeaderIcon (Glyphs.Checked);
           break;
         
-        case GdmBase.TriState.Unchecked:
+        case GdmBase.TriState.False:
           SetCheckHeaderIcon (Glyphs.Unchecked);
           break;
         
@@ -763,7 +763,7 @@ namespace ObteTo.Gdm.Transforms
       // flag gets set and the result is Indeterminate.
       if (records.Count == 0)
       {
-        return GdmBase.TriState.Unchecked;
+        return GdmBase.TriState.False;
       }
 
       // Hidden records do not affect the state. Once all three glyph kinds have been seen, the
@@ -797,15 +797,15 @@ namespace ObteTo.Gdm.Transforms
       // gives Indeterminate.
       if (hasChecked && !hasUnchecked && !hasIndeterminate)
       {
-        return GdmBase.TriState.Checked;
+        return GdmBase.TriState.True;
       }
       
       if (hasUnchecked && !hasChecked && !hasIndeterminate)
       {
-        return GdmBase.TriState.Unchecked;
+        return GdmBase.TriState.False;
       }
       
-      return GdmBase.TriState.Indeterminate;
+      return GdmBase.TriState.Default;
     }
 
     public GdmBase.TriState GetCheckState (XtremeReportControl.ReportRow row)
@@ -825,7 +825,7 @@ namespace ObteTo.Gdm.Transforms
       // all hidden children give Indeterminate.
       if (rows.Count == 0)
       {
-        return GdmBase.TriState.Unchecked;
+        return GdmBase.TriState.False;
       }
 
       foreach (XtremeReportControl.ReportRecord record in rows.Cast<XtremeReportControl.ReportRow>()
@@ -856,15 +856,15 @@ namespace ObteTo.Gdm.Transforms
       
       if (hasChecked && !hasUnchecked && !hasIndeterminate)
       {
-        return GdmBase.TriState.Checked;
+        return GdmBase.TriState.True;
       }
       
       if (hasUnchecked && !hasChecked && !hasIndeterminate)
       {
-        return GdmBase.TriState.Unchecked;
+        return GdmBase.TriState.False;
       }
       
-      return GdmBase.TriState.Indeterminate;
+      return GdmBase.TriState.Default;
     }
 
     public List<XtremeReportControl.ReportRecord> GetSelRecords (SelectionRules rules)
@@ -933,7 +933,7 @@ namespace ObteTo.Gdm.Transforms
         if (_CloseStrip == null)
         {
           _CloseStrip = GdmResources.GlobalResources.NewImageStrip(
-            GdmResources.GlobalResources.LoadGlbResImage("CLOSE_STRIP", ImageSize.ISize16));          
+            GdmResources.GlobalResources.LoadGlbResImage("CLOSE_STRIP", ImageSize.Small));          
         }
 
         return _CloseStrip.Images;

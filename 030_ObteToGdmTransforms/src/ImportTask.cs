@@ -207,7 +207,7 @@ namespace ObteTo.Gdm.Transforms
 
             try
             {
-                foreach (ImportExportHandler handler in ImportExportHandler.GetHandlers(TransformFormat.AppSettings).Where(handler => handler.HasItems(doc)))
+                foreach (ImportExportHandler handler in ImportExportHandler.GetHandlers(TransformFormat.GDMXGDAPP).Where(handler => handler.HasItems(doc)))
                 {
                     // App settings are imported with an empty uri list.
                     handler.Import(doc, new SysStr[0]);
@@ -526,7 +526,7 @@ namespace ObteTo.Gdm.Transforms
                                         .Distinct(true)
                                         .Where(File.Exists)
                                         .Select(TransformHandler.GetDocumentFormat)
-                                        .FirstOrDefault(f => f != TransformFormat.Undefined);
+                                        .FirstOrDefault(f => f != TransformFormat.None);
                 }
                 // The handler is looked up even when Format was already set.
                 if (!HasHandler)

@@ -14,6 +14,7 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
+using Ixbetia.WinACL;
 
 namespace ObteTo.Gdm.Transforms
 {
@@ -244,12 +245,12 @@ namespace ObteTo.Gdm.Transforms
 		/// </returns>
 		/// <remarks>
 		/// <para>The method is a short form of calling:</para>
-		/// <code>ConvertToText(list, DelimiterKind.Auto, propertyNames)</code>
+		/// <code>ConvertToText(list, DelimiterKind.Automatic, propertyNames)</code>
 		/// </remarks>
 		/// <seealso cref="ConvertToText{T}(IEnumerable{T}, DelimiterKind, string[])"/> 
 		protected string ConvertToText<T>(IEnumerable<T> list, params string[] propertyNames)
 		{
-			return ConvertToText(list, DelimiterKind.Auto, propertyNames);
+			return ConvertToText(list, DelimiterKind.Automatic, propertyNames);
 		}
 
 		/// <summary>
@@ -313,7 +314,7 @@ namespace ObteTo.Gdm.Transforms
 						var attr = (GdmElementAttribute)Attribute.GetCustomAttribute(item, typeof(GdmElementAttribute));
 						// Both HidePlaceholder and Hidden exclude a column; the attribute must
 						// also mark the property as a column.
-						if (show && attr.Column && ((attr.Flags & (GdmElementFlag.HidePlaceholder | GdmElementFlag.Hidden)) == 0))
+						if (show && attr.Column && ((attr.Flags & (GdmElementFlags.HidePlaceholder | GdmElementFlags.Hidden)) == 0))
 						{
 							info.Add(item);
 							if (i > 0)
@@ -399,7 +400,7 @@ namespace ObteTo.Gdm.Transforms
 		{
 			return kind switch
 			{
-				DelimiterKind.Auto => Application.CurrentCulture.NumberFormat.NumberDecimalSeparator == "," ? ";" : ",",
+				DelimiterKind.Automatic => Application.CurrentCulture.NumberFormat.NumberDecimalSeparator == "," ? ";" : ",",
 				DelimiterKind.Comma => ",",
 				DelimiterKind.Semicolon => ";",
 				_ => "\t",
@@ -660,7 +661,7 @@ namespace ObteTo.Gdm.Transforms
 							{
 								// Any of HidePlaceholder, Empty, Hidden or DesignTimeOnly
 								// suppresses the empty placeholder.
-								if ((attr.Flags & (GdmElementFlag.HidePlaceholder | GdmElementFlag.Empty | GdmElementFlag.Hidden | GdmElementFlag.DesignTimeOnly)) == 0)
+								if ((attr.Flags & (GdmElementFlags.HidePlaceholder | GdmElementFlags.Empty | GdmElementFlags.Hidden | GdmElementFlags.DesignTimeOnly)) == 0)
 									node.AddAttribute(item.Name, string.Empty);
 							}
 						}
@@ -722,7 +723,7 @@ namespace ObteTo.Gdm.Transforms
 				// formatting error counts as no change.
 				if (BaseGlobals.CanParseJson(json))
 				{
-					json = BaseGlobals.FormatJson(json, JsonFormat.Pretty);
+					json = BaseGlobals.FormatJson(json, JsonFormat.Indented);
 					return true;
 				}
 			}

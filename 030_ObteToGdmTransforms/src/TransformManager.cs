@@ -168,7 +168,7 @@ namespace ObteTo.Gdm.Transforms
             RaiseOnImport(task.Format, task.Uris);
 
         protected internal void RaiseOnImport(TransformFormat format, StringCollection uris) =>
-            RaiseOnImport(this, new ExecutionEventArgs(format, uris, ExecutionMethod.ProcessImport));
+            RaiseOnImport(this, new ExecutionEventArgs(format, uris, ExecutionMethod.Imported));
 
         public event ExecutionEventHandler OnExport
         {
@@ -183,7 +183,7 @@ namespace ObteTo.Gdm.Transforms
             RaiseOnExport(task.Format, task.Uris);
 
         protected internal void RaiseOnExport(TransformFormat format, StringCollection uris) =>
-            RaiseOnExport(this, new ExecutionEventArgs(format, uris, ExecutionMethod.ProcessExport));
+            RaiseOnExport(this, new ExecutionEventArgs(format, uris, ExecutionMethod.Exported));
 
         public event OnStatusEventHandler OnStatus
         {
@@ -234,7 +234,7 @@ namespace ObteTo.Gdm.Transforms
 
         public System.Windows.Forms.DialogResult ShowExportSettings(System.Windows.Forms.IWin32Window owner = null, bool modeless = false)
         {
-            return ShowExportWizard(new ExportTask { Format = TransformFormat.Settings }, owner, modeless);
+            return ShowExportWizard(new ExportTask { Format = TransformFormat.GDMXGDAPP }, owner, modeless);
         }
 
         public System.Windows.Forms.DialogResult ShowExportWizard(System.Windows.Forms.IWin32Window owner = null, bool modeless = false)
@@ -256,11 +256,11 @@ namespace ObteTo.Gdm.Transforms
         {
             // Only the Settings format skips the policy and feature checks. A null task still
             // compares unequal to Settings, so it is checked too.
-            if (task?.Format != TransformFormat.Settings)
+            if (task?.Format != TransformFormat.GDMXGDAPP)
             {
                 if (GroupPolicies.DisableExportWizard || !FeatureControl.Exporting)
                 {
-                    ErrorDialog.Show(GenericError.NoPermission);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     return DialogResult = System.Windows.Forms.DialogResult.Abort;
                 }
             }
@@ -288,11 +288,11 @@ namespace ObteTo.Gdm.Transforms
 
         public System.Windows.Forms.DialogResult ShowExport(ExportTask task, System.Windows.Forms.IWin32Window owner = null, bool modeless = false)
         {
-            if (task?.Format != TransformFormat.Settings)
+            if (task?.Format != TransformFormat.GDMXGDAPP)
             {
                 if (GroupPolicies.DisableExportWizard || !FeatureControl.Exporting)
                 {
-                    ErrorDialog.Show(GenericError.NoPermission);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     return DialogResult = System.Windows.Forms.DialogResult.Abort;
                 }
             }
@@ -321,7 +321,7 @@ namespace ObteTo.Gdm.Transforms
 
             // Settings always runs modally, even when modeless is requested. In the modeless
             // branch the form is not disposed here, and the method returns the None set above.
-            if (modeless && task.Format != TransformFormat.Settings)
+            if (modeless && task.Format != TransformFormat.GDMXGDAPP)
             {
                 frmExportTask f = new frmExportTask(this, task);
                 if (owner != null)
@@ -400,7 +400,7 @@ namespace ObteTo.Gdm.Transforms
 
         public System.Windows.Forms.DialogResult ShowImportSettings(System.Windows.Forms.IWin32Window owner = null, bool modeless = false)
         {
-            return ShowImportWizard(new ImportTask { Format = TransformFormat.Settings }, owner, modeless);
+            return ShowImportWizard(new ImportTask { Format = TransformFormat.GDMXGDAPP }, owner, modeless);
         }
 
         public System.Windows.Forms.DialogResult ShowImportWizard(System.Windows.Forms.IWin32Window owner = null, bool modeless = false)
@@ -410,11 +410,11 @@ namespace ObteTo.Gdm.Transforms
 
         public System.Windows.Forms.DialogResult ShowImportWizard(ImportTask task, System.Windows.Forms.IWin32Window owner = null, bool modeless = false)
         {
-            if (task?.Format != TransformFormat.Settings)
+            if (task?.Format != TransformFormat.GDMXGDAPP)
             {
                 if (GroupPolicies.DisableImportWizard || !FeatureControl.Importing)
                 {
-                    ErrorDialog.Show(GenericError.NoPermission);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     return DialogResult = System.Windows.Forms.DialogResult.Abort;
                 }
             }
@@ -453,11 +453,11 @@ namespace ObteTo.Gdm.Transforms
 
         public System.Windows.Forms.DialogResult ShowImport(ImportTask task, System.Windows.Forms.IWin32Window owner, bool modeless)
         {
-            if (task?.Format != TransformFormat.Settings)
+            if (task?.Format != TransformFormat.GDMXGDAPP)
             {
                 if (GroupPolicies.DisableImportWizard || !FeatureControl.Importing)
                 {
-                    ErrorDialog.Show(GenericError.NoPermission);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     return DialogResult = System.Windows.Forms.DialogResult.Abort;
                 }
             }
@@ -485,7 +485,7 @@ namespace ObteTo.Gdm.Transforms
 
             // As with export, Settings always runs modally, and a modeless form is not disposed
             // here.
-            if (modeless && task.Format != TransformFormat.Settings)
+            if (modeless && task.Format != TransformFormat.GDMXGDAPP)
             {
                 frmImportTask f = new frmImportTask(this, task);
                 if (owner != null)
@@ -563,7 +563,7 @@ namespace ObteTo.Gdm.Transforms
 
             // The chosen dates become a daily period range.
             range = new RangeUri(
-                FrequencyMethod.Daily, ScaleMethod.Period, Dialogs.SelStartDate, Dialogs.SelEndDate);
+                FrequencyMethod.Daily, ScaleMethod.Default, Dialogs.SelStartDate, Dialogs.SelEndDate);
 
             return DialogResult = ShowReport(new ReportTask(
                 new CronFiringReportHandler.ReportData(rule, range), new CronFiringReportHandler()));
@@ -584,10 +584,10 @@ namespace ObteTo.Gdm.Transforms
             // Default resolves by the Ctrl key. With Ctrl held, the report is written to a
             // temporary file and opened. Otherwise it goes through Save As and the saved file is
             // then opened.
-            if (options == FileSaveOption.Default)
-                options = GdmGlobals.IsCtrlPressed ? FileSaveOption.OpenWith : FileSaveOption.FileSave;
+            if (options == FileSaveOption.Automatic)
+                options = GdmGlobals.IsCtrlPressed ? FileSaveOption.Open : FileSaveOption.Automatic;
 
-            if (options.HasFlag(FileSaveOption.OpenWith))
+            if (options.HasFlag(FileSaveOption.Open))
             {
                 // The file goes into the Internet cache folder under a random name ending in .ext.
                 string filename = Path.Combine(
@@ -643,7 +643,7 @@ namespace ObteTo.Gdm.Transforms
                 if (!saved) return DialogResult;
 
                 // FileSave also opens the saved file. None only saves it.
-                if (options.HasFlag(FileSaveOption.FileSave))
+                if (options.HasFlag(FileSaveOption.Automatic))
                 {
                     System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo
                     {
@@ -837,7 +837,7 @@ namespace ObteTo.Gdm.Transforms
             {
                 using (frmReport frm = new frmReport(this, task))
                 {
-                    frm.SetShowOptions(FormShowOption.CenterInScreen);
+                    frm.SetShowOptions(FormShowOption.Center);
                     DialogResult = frm.ShowDialog(owner);
                 }
             }
