@@ -121,7 +121,7 @@ namespace ObteTo.Gcb.API
         {
             // Only Text parameters get a category; every other type reports Unknown whatever the
             // name.
-            get { return Type == ParameterType.Text ? GetCategory(Name) : ValueCategory.Unknown; }
+            get { return Type == ParameterType.String ? GetCategory(Name) : ValueCategory.Unknown; }
         }
 
         /// <summary>

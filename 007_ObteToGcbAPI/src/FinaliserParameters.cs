@@ -246,7 +246,7 @@ namespace ObteTo.Gcb.API
         public FinaliserParameter Find(string name)
         {
             // int.MinValue as excludeId means no item is excluded.
-            return Find(name, FindByMethod.ByHint, int.MinValue);
+            return Find(name, FindByMethod.Name, int.MinValue);
         }
 
         public override FinaliserParameter Find(object expression, FindByMethod findBy,
@@ -260,7 +260,7 @@ namespace ObteTo.Gcb.API
                     // not numeric.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
-                case FindByMethod.ByHint:
+                case FindByMethod.Name:
 
                     // string.Compare with a null expression matches only parameters whose Name is
                     // null as well.

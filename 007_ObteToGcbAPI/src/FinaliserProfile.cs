@@ -158,10 +158,10 @@ namespace ObteTo.Gcb.API
         }
 
         /// <summary>
-        /// A new profile starts with all six permissions; only this assembly and subclasses can
+        /// A new profile starts with every permission (create, read, delete, write, execute); only this assembly and subclasses can
         /// change them.
         /// </summary>
-        private Permission _Permission = Permission.Insert | Permission.Select | Permission.Delete | Permission.Update | Permission.View | Permission.Execute;
+        private Permission _Permission = Permission.Create | Permission.Read | Permission.Delete | Permission.Write | Permission.Execute;
         [XmlIgnore]
         [GdmElement(GdmElementFlags.ExtendFirst)]
         public Permission Permission

@@ -108,7 +108,7 @@ namespace ObteTo.Gcb.API
 
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
-                case FindByMethod.ByHint:
+                case FindByMethod.Name:
 
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 

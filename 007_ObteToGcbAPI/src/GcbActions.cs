@@ -433,7 +433,7 @@ namespace ObteTo.Gcb.API
         /// <summary>
 	    /// Returns the ServiceInfo instance for the active API service.
 	    /// </summary>
-        public override ServiceInfo ServiceInfo { get { return Service.ServiceInfo; } }
+        public override ObteTo.Gdm.API.ServiceInfo ServiceInfo { get { return Service.ServiceInfo; } }
 
         /// <summary>
         /// Returns the active <see cref="CurveActionsService"/> for 

@@ -61,7 +61,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateShapes(this PolicyControl control) => GetShapePermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateShapes(this PolicyControl control) => GetShapePermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create Shapes.
@@ -100,7 +100,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateShapeDefinitions(this PolicyControl control) => GetShapeDefinitionPermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateShapeDefinitions(this PolicyControl control) => GetShapeDefinitionPermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create Shape definitions.
@@ -138,7 +138,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateScripts(this PolicyControl control) => GetScriptPermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateScripts(this PolicyControl control) => GetScriptPermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create ScriptSet.
@@ -170,7 +170,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateCurves(this PolicyControl control) => GetCurvePermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateCurves(this PolicyControl control) => GetCurvePermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create curves.
@@ -202,7 +202,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateProducts(this PolicyControl control) => GetProductPermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateProducts(this PolicyControl control) => GetProductPermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create products.
@@ -234,7 +234,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateCurveFolders(this PolicyControl control) => GetCurveFolderPermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateCurveFolders(this PolicyControl control) => GetCurveFolderPermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create CurveFolderSet.
@@ -266,7 +266,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateCurveGroups(this PolicyControl control) => GetCurveGroupPermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateCurveGroups(this PolicyControl control) => GetCurveGroupPermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create CurveGroupSet.
@@ -304,7 +304,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateCurveDefinitions(this PolicyControl control) => GetCurveDefinitionPermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateCurveDefinitions(this PolicyControl control) => GetCurveDefinitionPermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create curve definitions.
@@ -343,7 +343,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="control">The PolicyControl to process</param>
 		/// <returns>True if update is permitted, false otherwise</returns>
-		public static bool CanUpdateRulePackages(this PolicyControl control) => GetRulePermissions(control).HasFlag(Permission.Update);
+		public static bool CanUpdateRulePackages(this PolicyControl control) => GetRulePermissions(control).HasFlag(Permission.Write);
 
 		/// <summary>
 		/// Checks if the control has permission to create rules or rule packages.
@@ -446,7 +446,7 @@ namespace ObteTo.Gcb.API {
 		/// <param name="control">The PolicyControl to process</param>
 		/// <param name="type">The combined meta types to examine</param>
 		/// <returns>True if the permission flag is set, false otherwise</returns>
-		public static bool CanUpdate(this PolicyControl control, MetaType type) => HasPermission(control, type, Permission.Update);
+		public static bool CanUpdate(this PolicyControl control, MetaType type) => HasPermission(control, type, Permission.Write);
 
 		/// <summary>
 		/// Checks whether read permission is granted for one or more meta type.
