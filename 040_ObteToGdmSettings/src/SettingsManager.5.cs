@@ -9,6 +9,7 @@ using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Controls;
 using Microsoft.Win32;
 using Ixbetia;
+using Ixbetia.WinACL;
 using Ixbetia.WinAGL;
 using Ixbetia.WinAPI;
 using static ObteTo.Gdm.Core.CoreGlobals;

@@ -55,6 +55,34 @@ namespace ObteTo.Gdm.Settings
     private static bool _UseThemeStyles;
     private static readonly Color[] _SchemeColors;
 
+    /// <summary>
+    /// The settings live under HKCU\Software\ObteTo\&lt;acronym&gt;, the key whose "Settings" and
+    /// "Servers" subkeys the installer backs up and 042's server list reads. The scheme colours
+    /// are indexed by ColorScheme; Automatic has none (Color.Empty), the others are the colours
+    /// they are named after.
+    /// </summary>
+    static SettingsManager()
+    {
+      _Nodes = new SettingNodes();
+      _Items = new Dictionary<string, SettingItem>(StringComparer.OrdinalIgnoreCase);
+      _QuickLists = new Dictionary<string, KeyValuePair<int, string>[]>(StringComparer.OrdinalIgnoreCase);
+      _HelpInfos = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+      _ResetInfos = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+      _Cookies = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+      _AppRootPath = "Software\\ObteTo\\" + AppInfo.Acronym;
+      _SchemeColors = new Color[]
+      {
+        Color.Empty,
+        Color.FromArgb(203, 65, 84),
+        Color.DarkCyan,
+        Color.DarkGreen,
+        Color.DarkMagenta,
+        Color.DarkRed,
+        Color.DodgerBlue,
+        Color.RoyalBlue,
+      };
+    }
+
     internal static bool Changed
     {
       get => _Changed;
