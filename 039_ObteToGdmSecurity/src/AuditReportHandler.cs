@@ -14,7 +14,7 @@ namespace ObteTo.Gdm.Security
   public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
   {
   #region class AuditReportHandler
-  private class AuditReportHandler : ReportHandlerUI
+  private partial class AuditReportHandler : ReportHandlerUI
   {
     #region Private Members
 

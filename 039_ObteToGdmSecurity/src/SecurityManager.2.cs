@@ -14,7 +14,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Resources;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Dialogs;
@@ -31,8 +30,8 @@ namespace ObteTo.Gdm.Security
 
     // GdmBaseActions:
     GdmBaseActions IGdmBaseAPI.API { get => API; }
-    // the GdmBaseActions:
-    internal protected GdmBaseActions API { get => _API; }
+    // the GdmBaseActions (repeat of SecurityManager.cs's API property; built once there):
+    // internal protected GdmBaseActions API { get => _API; }
 
     #endregion
 

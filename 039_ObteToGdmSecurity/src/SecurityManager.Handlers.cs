@@ -895,16 +895,17 @@ namespace ObteTo.Gdm.Security
 
             #region Fields 
 
-            private readonly SecurityManager _Manager;
-            private AuditSearchCriteria _Criteria;
-            private SearchResultNavigator _Navigator;
+            // These fields repeat those declared in AuditReportHandler.cs; built once there.
+            // private readonly SecurityManager _Manager;
+            // private AuditSearchCriteria _Criteria;
+            // private SearchResultNavigator _Navigator;
 
-            private XtremeCommandBars.CommandBarEdit _FetchPtr;
-            private XtremeCommandBars.CommandBarControl _FetchLbl;
-            private bool _Aborted, _Running;
-            private int _Page;
+            // private XtremeCommandBars.CommandBarEdit _FetchPtr;
+            // private XtremeCommandBars.CommandBarControl _FetchLbl;
+            // private bool _Aborted, _Running;
+            // private int _Page;
 
-            private System.ComponentModel.BackgroundWorker ExpThread;
+            // private System.ComponentModel.BackgroundWorker ExpThread;
 
             #endregion
         }

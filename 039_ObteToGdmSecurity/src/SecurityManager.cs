@@ -908,11 +908,11 @@ namespace ObteTo.Gdm.Security
             get { return this._API.FeatureControl; }
         }
 
-        Version IGdmBaseAPI.VersionInfo
+        System.Version IGdmBaseAPI.VersionInfo
         {
             get { return VersionInfo; }
         }
-        protected internal Version VersionInfo
+        protected internal System.Version VersionInfo
         {
             get { return this._API.VersionInfo; }
         }

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Ixbetia;
-using Ixbetia.Reporting;
 using Ixbetia.WinACL;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;

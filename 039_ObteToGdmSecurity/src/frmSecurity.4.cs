@@ -12,13 +12,11 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Dialogs;
 
-using Ixbetia.Collections;
 using Ixbetia.WinACL;
 
 

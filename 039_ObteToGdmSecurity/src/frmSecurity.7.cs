@@ -11,7 +11,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Dialogs;
 

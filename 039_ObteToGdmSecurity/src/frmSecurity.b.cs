@@ -18,20 +18,21 @@ namespace ObteTo.Gdm.Security
 {
     internal partial class frmSecurity : System.Windows.Forms.Form, IListNavigator<ObteTo.Gdm.API.ServerSetting>
 	{
-        private readonly SecurityManager _MngRef;
-		private KeyInfo _SelKey;
+        // The fields below repeat those declared in frmSecurity.cs; built once there.
+        // private readonly SecurityManager _MngRef;
+		// private KeyInfo _SelKey;
 
-		internal AxXtremeDockingPane.AxDockingPane DkPane1;
-		internal AxXtremeDockingPane.AxDockingPane DkPane2;
-		internal System.Windows.Forms.Panel pnlClient;
-		internal System.Windows.Forms.Panel pnlItems;
-		internal AxXtremeCommandBars.AxCommandBars CmdBar1;
-		internal System.Windows.Forms.TreeView tvSecurity;
-		internal AxXtremeReportControl.AxReportControl rptClient;
-		internal AxXtremeReportControl.AxReportControl rptItems;
-		internal System.Windows.Forms.TextBox txtPolicy;
-		internal AxXtremeReportControl.AxReportControl rptPolicies;
-		private System.Windows.Forms.Panel pnlPolicies;
+		// internal AxXtremeDockingPane.AxDockingPane DkPane1;
+		// internal AxXtremeDockingPane.AxDockingPane DkPane2;
+		// internal System.Windows.Forms.Panel pnlClient;
+		// internal System.Windows.Forms.Panel pnlItems;
+		// internal AxXtremeCommandBars.AxCommandBars CmdBar1;
+		// internal System.Windows.Forms.TreeView tvSecurity;
+		// internal AxXtremeReportControl.AxReportControl rptClient;
+		// internal AxXtremeReportControl.AxReportControl rptItems;
+		// internal System.Windows.Forms.TextBox txtPolicy;
+		// internal AxXtremeReportControl.AxReportControl rptPolicies;
+		// private System.Windows.Forms.Panel pnlPolicies;
 
 		private void InitializeComponent()
 		{

@@ -8,8 +8,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using static ObteTo.Gdm.Resources.ResModule;
-using Settings = ObteTo.Gdm.Settings.Settings;
+using static ObteTo.Gdm.Security.ResModule;
 
 namespace ObteTo.Gdm.Security
 {

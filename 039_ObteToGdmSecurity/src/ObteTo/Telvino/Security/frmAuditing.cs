@@ -1,13 +1,13 @@
 #region Using_Directives
 
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Controls;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Dialogs;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Settings;
-using ObteTo.Telvino.Transforms;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Transforms;
 using Ixbetia.WinACL;
 using Ixbetia.WinAGL;
 using System;
@@ -22,7 +22,7 @@ using XtremeReportControl;
 
 #endregion
 
-namespace ObteTo.Telvino.Security
+namespace ObteTo.Gdm.Security
 {
     internal partial class frmAuditing : Form
     {
