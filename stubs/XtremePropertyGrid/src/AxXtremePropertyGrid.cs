@@ -226,6 +226,29 @@ namespace AxXtremePropertyGrid
             }
         }
 
+        [DispId(17)]
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool NavigateCaptions
+        {
+            get
+            {
+                if (ocx == null)
+                {
+                    throw new AxHost.InvalidActiveXStateException("NavigateCaptions", AxHost.ActiveXInvokeKind.PropertyGet);
+                }
+                return ocx.NavigateCaptions;
+            }
+            set
+            {
+                if (ocx == null)
+                {
+                    throw new AxHost.InvalidActiveXStateException("NavigateCaptions", AxHost.ActiveXInvokeKind.PropertySet);
+                }
+                ocx.NavigateCaptions = value;
+            }
+        }
+
         [DispId(9)]
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

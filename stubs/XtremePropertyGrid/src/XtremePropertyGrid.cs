@@ -44,6 +44,9 @@ namespace XtremePropertyGrid
         [DispId(8)]
         bool NavigateItems { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(8)] set; }
 
+        [DispId(17)]
+        bool NavigateCaptions { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(17)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(17)] set; }
+
         [DispId(9)]
         bool HighlightChangedItems { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(9)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(9)] set; }
 
@@ -365,6 +368,25 @@ namespace XtremePropertyGrid
     }
 
     /// <summary>
+    /// One entry of an item's constraint list: the text shown, the data kept with it and its place.
+    /// </summary>
+    [ComImport]
+    [Guid("C0DE1910-4E51-4B0F-9A2C-7D3E8F1B6A1C")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface PropertyGridItemConstraint
+    {
+        [DispId(1)]
+        string Caption { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(1)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(2)]
+        object Data { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] [return: MarshalAs(UnmanagedType.Struct)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(2)] [param: MarshalAs(UnmanagedType.Struct)] set; }
+
+        [DispId(3)]
+        int Index { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(3)] get; }
+    }
+
+    /// <summary>
     /// The values an item offers in its drop-down; Data is kept with each value.
     /// </summary>
     [ComImport]
@@ -380,9 +402,16 @@ namespace XtremePropertyGrid
         [DispId(2)]
         void Add([MarshalAs(UnmanagedType.BStr)] string Constraint, [Optional] [MarshalAs(UnmanagedType.Struct)] object Data);
 
+        [DispId(0)]
+        PropertyGridItemConstraint this[int Index] { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(0)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(3)]
         void Clear();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        [DispId(4)]
+        void Remove(int Index);
 
         [DispId(-4)]
         [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
