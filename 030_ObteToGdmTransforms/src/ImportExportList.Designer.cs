@@ -6,6 +6,7 @@ namespace ObteTo.Gdm.Transforms
     using System.Windows.Forms;
     using System.Linq;
     using Base;
+    using Core;
     using Resources;
 
     class ImportExportList : UserControl
@@ -92,7 +93,7 @@ namespace ObteTo.Gdm.Transforms
             this.ClearAll();
             this._Formats.AddRange(ImportExportFormatHandler.GetHandlers(action).Where(
                 p => formats.Contains(p.Format)).Select(
-                p => new ItemInfo(p.Format, p.Name, (p.Icon ?? GlobalResources.LoadGlbResIcon(974)).ToImage(ImageSize.Size32x32), action + " " + p.Description)));
+                p => new ItemInfo(p.Format, p.Name, (p.Icon ?? GlobalResources.LoadGlbResIcon(974)).ToImage(ImageSize.Image32x32), action + " " + p.Description)));
             this.AddJobs(action);
             this.dgFormats.RowCount = this._Formats.Count;
             this.dgFormats.Invalidate();
@@ -106,7 +107,7 @@ namespace ObteTo.Gdm.Transforms
         {
             this.ClearAll();
             this._Formats.AddRange(ImportExportFormatHandler.GetHandlers(action).Select(
-                p => new ItemInfo(p.Format, p.Name, (p.Icon ?? GlobalResources.LoadGlbResIcon(974)).ToImage(ImageSize.Size32x32), action + " " + p.Description)));
+                p => new ItemInfo(p.Format, p.Name, (p.Icon ?? GlobalResources.LoadGlbResIcon(974)).ToImage(ImageSize.Image32x32), action + " " + p.Description)));
             this.AddJobs(action);
             this.dgFormats.RowCount = this._Formats.Count;
             this.dgFormats.Invalidate();
@@ -120,11 +121,11 @@ namespace ObteTo.Gdm.Transforms
         {
             if (action == TaskAction.Export)
             {
-                this._Formats.Add(new ItemInfo(TransformFormat.Unknown, "Open Export Job", GlobalResources.LoadGlbResIcon(531).ToImage(ImageSize.Size32x32), ResModule.LoadResString(156)));
+                this._Formats.Add(new ItemInfo(TransformFormat.None, "Open Export Job", GlobalResources.LoadGlbResIcon(531).ToImage(ImageSize.Image32x32), ResModule.LoadResString(156)));
             }
             else if (action == TaskAction.Import)
             {
-                this._Formats.Add(new ItemInfo(TransformFormat.Unknown, "Open Import Job", GlobalResources.LoadGlbResIcon(532).ToImage(ImageSize.Size32x32), ResModule.LoadResString(179)));
+                this._Formats.Add(new ItemInfo(TransformFormat.None, "Open Import Job", GlobalResources.LoadGlbResIcon(532).ToImage(ImageSize.Image32x32), ResModule.LoadResString(179)));
             }
         }
 
@@ -140,7 +141,7 @@ namespace ObteTo.Gdm.Transforms
         {
             get
             {
-                return !this.IsSelected ? TransformFormat.Unknown : this._Formats[this.dgFormats.SelectedRows[0].Index].Format;
+                return !this.IsSelected ? TransformFormat.None : this._Formats[this.dgFormats.SelectedRows[0].Index].Format;
             }
             set
             {

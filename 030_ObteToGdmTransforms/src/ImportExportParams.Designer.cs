@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Transforms
         {
             if (e.button.Id != 1404)
                 return;
-            if (((CommonDialogs)this._Manager.Dialogs).ShowSelectRange(e.button.Item.Value as string, RangePickerOption.Default, null) != DialogResult.OK)
+            if (((CommonDialogs)this._Manager.Dialogs).ShowSelectRange(e.button.Item.Value as string, RangePickerOption.None, null) != DialogResult.OK)
                 return;
             e.button.Item.Value = ((CommonDialogs)this._Manager.Dialogs).SelRangeUri.GetOriginalUri();
             ((PropertyItem)(object)e.button.Item.Tag).Value = ((CommonDialogs)this._Manager.Dialogs).SelRangeUri.GetOriginalUri();
@@ -96,13 +96,15 @@ namespace ObteTo.Gdm.Transforms
                 case BaseType.Boolean:
                     p.ValueAsBoolean = CoreGlobals.ParseBoolean(e.item.Value, false);
                     break;
-                case BaseType.Integer:
-                    p.ValueAsInteger = CoreGlobals.ParseInteger(e.item.Value, 0);
-                    break;
-                case BaseType.Double:
+                // Integer and double are one numeric base type in 013, so the double branch below
+                // takes both.
+                //case BaseType.Integer:
+                //    p.ValueAsInteger = CoreGlobals.ParseInteger(e.item.Value, 0);
+                //    break;
+                case BaseType.Numeric:
                     p.ValueAsDouble = CoreGlobals.ParseDouble(e.item.Value, 0);
                     break;
-                case BaseType.Time:
+                case BaseType.DateTime:
                     p.ValueAsDateTime = CoreGlobals.ParseDateTime(e.item.Value, new DateTime());
                     break;
                 default:
@@ -146,16 +148,16 @@ namespace ObteTo.Gdm.Transforms
                     case BaseType.Boolean:
                         p = cat.AddChildItem(PropertyItemType.PropertyItemBool, item.Name, item.ValueAsBoolean);
                         break;
-                    case BaseType.Integer:
-                        p = cat.AddChildItem(PropertyItemType.PropertyItemNumber, item.Name, item.ValueAsInteger);
-                        break;
-                    case BaseType.Double:
+                    //case BaseType.Integer:
+                    //    p = cat.AddChildItem(PropertyItemType.PropertyItemNumber, item.Name, item.ValueAsInteger);
+                    //    break;
+                    case BaseType.Numeric:
                         p = cat.AddChildItem(PropertyItemType.PropertyItemDouble, item.Name, item.ValueAsDouble);
                         break;
-                    case BaseType.Time:
+                    case BaseType.DateTime:
                         p = cat.AddChildItem(PropertyItemType.PropertyItemDate, item.Name, item.ValueAsDateTime);
                         break;
-                    case BaseType.RangeUri:
+                    case BaseType.Range:
                         p = cat.AddChildItem(PropertyItemType.PropertyItemString, item.Name, item.Value);
                         p.AddInplaceButton(1404).IconIndex = 1778;
                         break;
@@ -183,7 +185,7 @@ namespace ObteTo.Gdm.Transforms
 
             Resources.GlobalResources.AddGlbResImages(this.pgCtl.Icons, new List<int>
                 {   1778,
-                    1779}, ImageSize.Size16x16);
+                    1779}, ImageSize.Image16x16);
             
             this.ResumeLayout();
 

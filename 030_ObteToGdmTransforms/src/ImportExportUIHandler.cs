@@ -495,7 +495,7 @@ namespace ObteTo.Gdm.Transforms
     public void ToggleCheck (XtremeReportControl.ReportRow row)
     {
       // An indeterminate row becomes Checked, because only Checked toggles to Unchecked.
-      SetCheckIcon (row, (row[1].Icon == Glyphs.Checked) ? Glyphs.Unchecked : Glyphs.Checked);
+      SetCheckIcon (row, (row.Record[1].Icon == Glyphs.Checked) ? Glyphs.Unchecked : Glyphs.Checked);
 
       UpdateCheckParent(row);
       

@@ -20,7 +20,7 @@ namespace ObteTo.Gdm.Transforms
     private TransformManager _MngRef;
     private ReportHandlerUI  _HandlerUI;
     private ReportTask       _Task;
-    private SearchResultNavigator _Navigator;
+    private SearchResultNavigator? _Navigator;
     private XtremeCommandBars.StatusBarPane _StatusPane      = null;
     private XtremeCommandBars.StatusBarPane _ResultsPane     = null;
 
@@ -209,14 +209,14 @@ namespace ObteTo.Gdm.Transforms
         grp1.AddEx(XTPControlType.xtpControlButton, 505);
         grp1.AddEx(XTPControlType.xtpControlButton, 506);
 
-        bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.CombinedLinear);
-        bar.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.CombinedLinear);
-        bar.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.CombinedLinear);
+        bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.Default);
 
         // Ids 1414 and 1415 are added to both layouts but have no action registered here. Their
         // handling falls to the handler's UI through the default branch.
-        bar.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.CombinedLinear);
-        bar.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.CombinedLinear);
+        bar.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.Default);
       }
       else
       {
@@ -226,12 +226,12 @@ namespace ObteTo.Gdm.Transforms
         bar.AddEx(XTPControlType.xtpControlButton, 506, CommandBarControlOption.IconAndCaption | CommandBarControlOption.BeginGroup);
         bar.AddEx(XTPControlType.xtpControlButton, 505);
         
-        bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.CombinedLinear);
-        bar.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.CombinedLinear);
-        bar.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.CombinedLinear);
+        bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.Default);
 
-        bar.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.CombinedLinear);
-        bar.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.CombinedLinear);
+        bar.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.Default);
 
         _HandlerUI?.InitializeToolBar(bar);
       }
@@ -246,10 +246,10 @@ namespace ObteTo.Gdm.Transforms
 
       // Pane 0 is added first. The status and results panes are then added after it, at 175 each,
       // and the IReportUI text setters write into them.
-      CmdBar1.StatusBar.AddPane(0, StatusPaneOption.SBPS_ID_RESTRICTED);
+      CmdBar1.StatusBar.AddPane(0, StatusPaneOption.None);
 
-      _StatusPane  = CmdBar1.StatusBar.AddPane(1, 175, StatusPaneOption.SBPS_NORMAL);
-      _ResultsPane = CmdBar1.StatusBar.AddPane(2, 175, StatusPaneOption.SBPS_NORMAL);
+      _StatusPane  = CmdBar1.StatusBar.AddPane(1, 175, StatusPaneOption.None);
+      _ResultsPane = CmdBar1.StatusBar.AddPane(2, 175, StatusPaneOption.None);
       CmdBar1.StatusBar.Visible = true;
 
       // The browser is moved inside the bordered label. The 2 and 3 pixel shrink keeps the border
@@ -263,7 +263,11 @@ namespace ObteTo.Gdm.Transforms
       _HandlerUI?.InitializeTask(_Task);
 
       if (_Navigator != null)
-        _Navigator.PageSize = SettingsManager.GetValueAsInteger("ReportPageSize", 0);
+      {
+        var navigator = _Navigator.Value;
+        navigator.PageSize = SettingsManager.GetValueAsInteger("ReportPageSize", 0);
+        _Navigator = navigator;
+      }
 
       // This subscription is removed in FormClosing with a new delegate of the same target and
       // method, which delegate equality treats as the same handler.

@@ -750,7 +750,7 @@ namespace ObteTo.Gdm.Transforms
             }
             else if ((_RemActions != null) || _Task.HasXmlDocument)
             {
-                icon = TaskDialogIcon.Success;
+                icon = TaskDialogIcon.SecuritySuccess;
                 title = @"Export Complete";
                 description = ResModule.LoadResString(112);
                 itemStatus = @"Export complete";
@@ -925,7 +925,7 @@ namespace ObteTo.Gdm.Transforms
             SuspendLayout();
 
             // Apply the user selected theme
-            this.ApplyTheme();
+            SettingsManager.ApplyTheme(this);
 
             Icon = GlobalResources.LoadGlbResIcon(510);
             imgExport.Image = GlobalResources.LoadGlbResImage(510, ImageSize.Large);
@@ -944,7 +944,7 @@ namespace ObteTo.Gdm.Transforms
             rptItems.EnableMarkup = true;
             rptItems.ToolTipContext.Style = XTPToolTipStyle.ToolTipOffice2007Balloon;
             rptItems.PaintManager.SetPreviewIndent(20, -3, 9, 1);
-            rptItems.Columns.Add(0, "Icon", 1700, @"Icon", ReportColumnOption.ImageOnly);
+            rptItems.Columns.Add(0, "Icon", 1700, @"Icon", ReportColumnOption.None);
             rptItems.Columns.Add(1, @"Action", 300);
             rptItems.Columns.Add(2, @"Status", 100);
 
@@ -962,7 +962,7 @@ namespace ObteTo.Gdm.Transforms
             switch (e.Key)
             {
                 case "Settings.VisualThemes":
-                    this.ApplyTheme();
+                    SettingsManager.ApplyTheme(this);
                     break;
             }
             ResumeLayout();

@@ -18,6 +18,10 @@ namespace ObteTo.Gdm.Transforms
 {
     internal class frmExportWiz : Form
     {
+        // The console parameters format is not a member of 013's TransformFormat (no server format
+        // carries that name); this value matches no real format.
+        private const TransformFormat ConsoleParam = (TransformFormat)(-1);
+
         private readonly TransformManager _MngRef;
         private readonly DialogActionEventHandler _Callback;
         private readonly ExportTask _Task;
@@ -181,7 +185,7 @@ namespace ObteTo.Gdm.Transforms
 
         private void btnOpenExport_Click(object sender, EventArgs e)
         {
-            _MngRef.Dialogs.RestSystemDialogs();
+            _MngRef.Dialogs.ResetCommonDialogs();
             _MngRef.Dialogs.Title = "Open";
             _MngRef.Dialogs.Filter = ResModule.LoadResString(168);
             _MngRef.Dialogs.DefaultExt = ".gdmej";
@@ -213,7 +217,7 @@ namespace ObteTo.Gdm.Transforms
                 return;
             }
 
-            _MngRef.Dialogs.RestSystemDialogs();
+            _MngRef.Dialogs.ResetCommonDialogs();
             _MngRef.Dialogs.Title = "Save";
             _MngRef.Dialogs.Filter = ResModule.LoadResString(168);
             _MngRef.Dialogs.DefaultExt = ".gdmej";
@@ -237,7 +241,7 @@ namespace ObteTo.Gdm.Transforms
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            _MngRef.Dialogs.RestSystemDialogs();
+            _MngRef.Dialogs.ResetCommonDialogs();
             _MngRef.Dialogs.Title = "Export";
             _MngRef.Dialogs.Filter = ResModule.LoadResString(167);
             _MngRef.Dialogs.DefaultExt = ".xml";
@@ -294,7 +298,7 @@ namespace ObteTo.Gdm.Transforms
 
         private void lstFormat_SelectionChanged(object sender, EventArgs e)
         {
-            if (lstFormat.IsSelected && lstFormat.SelectedItem == TransformFormat.Open)
+            if (lstFormat.IsSelected && lstFormat.SelectedItem == TransformFormat.None)
             {
                 txtOpenExport.Enabled = true;
                 btnOpenExport.Enabled = true;
@@ -316,7 +320,7 @@ namespace ObteTo.Gdm.Transforms
             _IsBusy = true;
             // Double clicking the open entry goes through the file dialog; any other format
             // advances as if Next were pressed.
-            if (lstFormat.SelectedItem == TransformFormat.Open)
+            if (lstFormat.SelectedItem == TransformFormat.None)
             {
                 btnOpenExport_Click(lstFormat, EventArgs.Empty);
             }
@@ -391,7 +395,7 @@ namespace ObteTo.Gdm.Transforms
             if (e.GetMouseButtons() != MouseButtons.Right || hitTest.GetLocation() != XTPReportHitTestInfoCode.xtpHitTestHeader)
                 return;
 
-            if (_MngRef.Dialogs.ShowSelectColumns(rptItems) == ColumnMenuOption.Apply)
+            if (_MngRef.Dialogs.ShowSelectColumns(rptItems) == ColumnMenuOption.SelectionRules)
                 _Handler?.ApplySelectionRules();
         }
 
@@ -502,11 +506,11 @@ namespace ObteTo.Gdm.Transforms
             SettingsManager.ApplyTheme(this);
 
             pbWizard.BackgroundImage = GlobalResources.LoadGlbResImage(2012, ImageSize.Size48);
-            pbWizard.Image = GlobalResources.LoadGlbResImage(510, ImageSize.Size32);
-            pbInfo.Image = GlobalResources.LoadGlbResImage(1759, ImageSize.Size16);
-            pbOptions.Image = GlobalResources.LoadGlbResImage(903, ImageSize.Size32);
-            pbOutput.Image = GlobalResources.LoadGlbResImage(1124, ImageSize.Size32);
-            pbSaveExport.Image = GlobalResources.LoadGlbResImage(531, ImageSize.Size32);
+            pbWizard.Image = GlobalResources.LoadGlbResImage(510, ImageSize.Large);
+            pbInfo.Image = GlobalResources.LoadGlbResImage(1759, ImageSize.Small);
+            pbOptions.Image = GlobalResources.LoadGlbResImage(903, ImageSize.Large);
+            pbOutput.Image = GlobalResources.LoadGlbResImage(1124, ImageSize.Large);
+            pbSaveExport.Image = GlobalResources.LoadGlbResImage(531, ImageSize.Large);
 
             lblInfo.Text = ResModule.LoadResString(171);
             lblInteractiveInfo.Text = ResModule.LoadResString(160);
@@ -514,14 +518,14 @@ namespace ObteTo.Gdm.Transforms
 
             udTimeout.SetTextLength(5);
 
-            tbSearch.Image = GlobalResources.LoadGlbResImage(834, ImageSize.Size16);
-            tbPaste.Image = GlobalResources.LoadGlbResImage(768, ImageSize.Size16);
-            tbRemove.Image = GlobalResources.LoadGlbResImage(1726, ImageSize.Size16);
-            tbExpand.Image = GlobalResources.LoadGlbResImage(1772, ImageSize.Size16);
-            tbCollapse.Image = GlobalResources.LoadGlbResImage(1770, ImageSize.Size16);
-            tbSelRules.Image = GlobalResources.LoadGlbResImage(1144, ImageSize.Size16);
-            tbCheck.Image = GlobalResources.LoadGlbResImage(1767, ImageSize.Size16);
-            tbUncheck.Image = GlobalResources.LoadGlbResImage(1768, ImageSize.Size16);
+            tbSearch.Image = GlobalResources.LoadGlbResImage(834, ImageSize.Small);
+            tbPaste.Image = GlobalResources.LoadGlbResImage(768, ImageSize.Small);
+            tbRemove.Image = GlobalResources.LoadGlbResImage(1726, ImageSize.Small);
+            tbExpand.Image = GlobalResources.LoadGlbResImage(1772, ImageSize.Small);
+            tbCollapse.Image = GlobalResources.LoadGlbResImage(1770, ImageSize.Small);
+            tbSelRules.Image = GlobalResources.LoadGlbResImage(1144, ImageSize.Small);
+            tbCheck.Image = GlobalResources.LoadGlbResImage(1767, ImageSize.Small);
+            tbUncheck.Image = GlobalResources.LoadGlbResImage(1768, ImageSize.Small);
 
             // The clear button and the search icon are placed inside the filter box, with 18 pixel
             // margins kept free for them.
@@ -539,7 +543,7 @@ namespace ObteTo.Gdm.Transforms
                 Top = 1,
                 Height = 16,
                 Width = 16,
-                Image = GlobalResources.LoadGlbResImage(1780, ImageSize.Size16),
+                Image = GlobalResources.LoadGlbResImage(1780, ImageSize.Small),
                 Cursor = Cursors.Arrow
             });
             txtFilter.Controls.Add(pbClearFilter);
@@ -553,10 +557,10 @@ namespace ObteTo.Gdm.Transforms
             rptItems.PaintManager.TreeIndent = 10;
             rptItems.Icons = ResourceManager.ReportIcons;
 
-            rptItems.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.ShowExcludeBreak);
-            rptItems.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.NoOptions);
+            rptItems.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.None);
+            rptItems.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.None);
             rptItems.Columns.Add(2, "Uri", 100);
-            rptItems.Columns.Add(3, "Details", 100, ReportColumnOption.CanGroup | ReportColumnOption.CanSort | ReportColumnOption.IsSearchable);
+            rptItems.Columns.Add(3, "Details", 100, ReportColumnOption.Groupable | ReportColumnOption.Sortable | ReportColumnOption.Filtrable);
 
             lstParams.Initialize(_MngRef);
 
@@ -567,10 +571,10 @@ namespace ObteTo.Gdm.Transforms
 
             // A console parameter task limits the list to that one format so the user cannot
             // switch away from it.
-            if (_Task != null && _Task.Format == TransformFormat.ConsoleParam)
+            if (_Task != null && _Task.Format == ConsoleParam)
             {
-                lstFormat.ShowFormats(new[] { TransformFormat.ConsoleParam }, TaskAction.Export);
-                lstFormat.SelectedItem = TransformFormat.ConsoleParam;
+                lstFormat.ShowFormats(new[] { ConsoleParam }, TaskAction.Export);
+                lstFormat.SelectedItem = ConsoleParam;
             }
             else
             {
@@ -749,12 +753,12 @@ namespace ObteTo.Gdm.Transforms
 
             // The console parameter format skips both the criteria prompt and the export policy
             // check.
-            if (_Handler.Format == TransformFormat.ConsoleParam)
+            if (_Handler.Format == ConsoleParam)
                 return true;
 
             // A criteria entry mixed with other entries needs confirmation; a single entry, even a
             // criteria one, goes straight to the policy check.
-            if (uris.Length > 1 && CoreExtensions.Contains(uris, "criteria://*")
+            if (uris.Length > 1 && uris.ContainsLike(u => u, "criteria://*")
                 && TaskDialog.Show(ResModule.LoadResString(163), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
             {
                 rptItems.Select();
@@ -787,7 +791,7 @@ namespace ObteTo.Gdm.Transforms
             using (new WaitCursor())
             {
                 var format = lstFormat.SelectedItem;
-                if (format != TransformFormat.Open)
+                if (format != TransformFormat.None)
                 {
                     // The handler is rebuilt only when the format changes, so going back and
                     // forward with the same format keeps the user's checks and expanded rows.
@@ -1055,7 +1059,7 @@ namespace ObteTo.Gdm.Transforms
             lstFormat.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             lstFormat.Location = new System.Drawing.Point(30, 14);
             lstFormat.Name = "lstFormat";
-            lstFormat.SelectedItem = TransformFormat.Open;
+            lstFormat.SelectedItem = TransformFormat.None;
             lstFormat.Size = new System.Drawing.Size(634, 323);
             lstFormat.TabIndex = 2;
             lstFormat.ItemDoubleClick += lstFormat_ItemDoubleClick;

@@ -18,6 +18,10 @@ namespace ObteTo.Gdm.Transforms
 {
     internal class frmImportWiz : Form
     {
+        // The transition report format is not a member of 013's TransformFormat (no server format
+        // carries that name); this value matches no real format.
+        private const TransformFormat MemTransitionReport = (TransformFormat)(-1);
+
         private readonly TransformManager _MngRef;
         private readonly DialogActionEventHandler _Callback;
         private readonly ImportTask _Task;
@@ -154,7 +158,7 @@ namespace ObteTo.Gdm.Transforms
             task = null;
             if (cmbServer.SelectedItem == null)
             {
-                TaskDialog.Show(ResModule.LoadResString(189), TaskDialogIcon.Message, TaskDialogButton.OK);
+                TaskDialog.Show(ResModule.LoadResString(189), TaskDialogIcon.Information, TaskDialogButton.OK);
                 cmbServer.Select();
                 return false;
             }
@@ -169,7 +173,7 @@ namespace ObteTo.Gdm.Transforms
                     Parameters = _Parameters?.Clone(),
                     Interactive = chkInteractive.Checked,
                     IgnoreErrors = chkIgnoreErrors.Checked,
-                    InputFile = lstFormat.SelectedItem == TransformFormat.Native ? _Job.InputFile : txtSource.Text
+                    InputFile = lstFormat.SelectedItem == TransformFormat.None ? _Job.InputFile : txtSource.Text
                 };
                 // The up-down holds seconds and the server timeout is in milliseconds: 100 becomes
                 // 100000.
@@ -189,11 +193,11 @@ namespace ObteTo.Gdm.Transforms
             String[] uris = _Handler.GetSelUris().ToArray();
             if (uris.Length == 0)
             {
-                TaskDialog.Show(ResModule.LoadResString(188), TaskDialogIcon.Message, TaskDialogButton.OK);
+                TaskDialog.Show(ResModule.LoadResString(188), TaskDialogIcon.Information, TaskDialogButton.OK);
                 rptItems.Select();
                 return false;
             }
-            if (_Handler.Format == TransformFormat.MemTransitionReport)
+            if (_Handler.Format == MemTransitionReport)
             {
                 cmbServer.Enabled = false;
                 btnServer.Enabled = false;
@@ -205,7 +209,7 @@ namespace ObteTo.Gdm.Transforms
                 return true;
             // When the policy denies the import, the user may let the disallowed items be marked
             // in the list. The page always stays open so the user can review the list.
-            ErrorDialog.Show(GenericError.CannotImportTask);
+            ErrorDialog.Show(GenericError.ImportDenied);
             if (TaskDialog.Show(ResModule.LoadResString(195), TaskDialogIcon.Question,
                 TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes)
             {
@@ -229,7 +233,7 @@ namespace ObteTo.Gdm.Transforms
 
             if (String.IsNullOrEmpty(Strings.Trim(txtSource.Text)))
             {
-                TaskDialog.Show(ResModule.LoadResString(186), TaskDialogIcon.Message, TaskDialogButton.OK);
+                TaskDialog.Show(ResModule.LoadResString(186), TaskDialogIcon.Information, TaskDialogButton.OK);
                 txtSource.Select();
                 return false;
             }
@@ -246,7 +250,7 @@ namespace ObteTo.Gdm.Transforms
             using (new WaitCursor())
             {
                 var format = lstFormat.SelectedItem;
-                if (format != TransformFormat.Native)
+                if (format != TransformFormat.None)
                 {
                     // A non-native source is reloaded only when the format or the path differs
                     // from what the current handler was built for.
@@ -331,9 +335,9 @@ namespace ObteTo.Gdm.Transforms
         /// </summary>
         private void btnBrowse_Click(Object sender, EventArgs e)
         {
-            _MngRef.Dialogs.RestSystemDialogs();
+            _MngRef.Dialogs.ResetCommonDialogs();
             _MngRef.Dialogs.Title = "Open";
-            if (lstFormat.SelectedItem != TransformFormat.Native)
+            if (lstFormat.SelectedItem != TransformFormat.None)
             {
                 _MngRef.Dialogs.Filter = ResModule.LoadResString(183);
                 _MngRef.Dialogs.DefaultExt = ".xml";
@@ -345,7 +349,7 @@ namespace ObteTo.Gdm.Transforms
                 }
                 // Keeps the .xml paths already in the box, adds the newly picked ones, and drops
                 // files that no longer exist and duplicates. The result is joined with ';'.
-                var xmlFiles = new StringCollection((txtSource.Text.Split(';').EndingWith(".xml", true)
+                var xmlFiles = new StringCollection((txtSource.Text.Split(';').EndingWith(s => s, ".xml", true)
                     .Concat(_MngRef.Dialogs.Filenames.Where(sv => sv.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))))
                     .Where(System.IO.File.Exists).Distinct(true));
                 txtSource.Text = xmlFiles.ToString(";");
@@ -360,7 +364,7 @@ namespace ObteTo.Gdm.Transforms
                         // to it. A file that cannot be read is ignored here and reported when Next
                         // is pressed.
                         var task = new ImportTask(xmlFile);
-                        if (task.Format == TransformFormat.Native)
+                        if (task.Format == TransformFormat.None)
                             return;
                         lstFormat.SelectedItem = task.Format;
                         if (sender.Equals(lstFormat))
@@ -390,7 +394,7 @@ namespace ObteTo.Gdm.Transforms
         {
             if (!IsOptionsSet(out var task))
                 return;
-            _MngRef.Dialogs.RestSystemDialogs();
+            _MngRef.Dialogs.ResetCommonDialogs();
             _MngRef.Dialogs.Title = "Save";
             _MngRef.Dialogs.Filter = ResModule.LoadResString(182);
             _MngRef.Dialogs.DefaultExt = ".gdmij";
@@ -400,7 +404,7 @@ namespace ObteTo.Gdm.Transforms
             try
             {
                 System.IO.File.WriteAllText(_MngRef.Dialogs.Filename, task.ToXml());
-                TaskDialog.Show(ResModule.LoadResString(187), TaskDialogIcon.Message, TaskDialogButton.OK);
+                TaskDialog.Show(ResModule.LoadResString(187), TaskDialogIcon.Information, TaskDialogButton.OK);
             }
             catch { }
         }
@@ -522,8 +526,8 @@ namespace ObteTo.Gdm.Transforms
             var info = rptItems.HitTest(e.x, e.y);
             if (e.GetMouseButtons() == MouseButtons.Right && info.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
-                if (_MngRef.Dialogs.ShowSelectColumns(rptItems, ~ColumnMenuOption.ShowUnreferenced)
-                    == ColumnMenuOption.HandledN)
+                if (_MngRef.Dialogs.ShowSelectColumns(rptItems, ColumnMenuOption.All)
+                    == ColumnMenuOption.SelectionRules)
                 {
                     _Handler?.ApplySelectionRules();
                 }
@@ -622,10 +626,10 @@ namespace ObteTo.Gdm.Transforms
             SettingsManager.RestoreState(this);
             SettingsManager.ApplyTheme(this);
             pbWizard.BackgroundImage = GlobalResources.LoadGlbResImage(2012, ImageSize.Large);
-            pbWizard.Image = GlobalResources.LoadGlbResImage(511, ImageSize.Medium);
-            pbOptions.Image = GlobalResources.LoadGlbResImage(903, ImageSize.Medium);
-            pbServer.Image = GlobalResources.LoadGlbResImage(2, ImageSize.Medium);
-            pbSaveImport.Image = GlobalResources.LoadGlbResImage(532, ImageSize.Medium);
+            pbWizard.Image = GlobalResources.LoadGlbResImage(511, ImageSize.Large);
+            pbOptions.Image = GlobalResources.LoadGlbResImage(903, ImageSize.Large);
+            pbServer.Image = GlobalResources.LoadGlbResImage(2, ImageSize.Large);
+            pbSaveImport.Image = GlobalResources.LoadGlbResImage(532, ImageSize.Large);
             lblInteractiveInfo.Text = ResModule.LoadResString(180);
             lblSaveInfo.Text = ResModule.LoadResString(181);
             udTimeout.SetTextLength(5);
@@ -666,10 +670,10 @@ namespace ObteTo.Gdm.Transforms
             rptItems.SortRecordChildren = true;
             rptItems.PaintManager.TreeIndent = 10;
             rptItems.Icons = ResourceManager.ReportIcons;
-            GdmExtensions.Add(rptItems.Columns, 0, "Icon", 1700, "Icon", ReportColumnOption.Default & ~ReportColumnOption.CanSelect);
-            GdmExtensions.Add(rptItems.Columns, 1, "Check", 1703, "Check/uncheck", ReportColumnOption.Default & ~ReportColumnOption.CanMove);
-            GdmExtensions.Add(rptItems.Columns, 2, "Uri", 100, ReportColumnOption.Default & ~ReportColumnOption.CanSelect);
-            GdmExtensions.Add(rptItems.Columns, 3, "Details", 100, ReportColumnOption.Default & ~ReportColumnOption.CanSort);
+            GdmExtensions.Add(rptItems.Columns, 0, "Icon", 1700, "Icon", ReportColumnOption.Default & ~ReportColumnOption.AutoSelect);
+            GdmExtensions.Add(rptItems.Columns, 1, "Check", 1703, "Check/uncheck", ReportColumnOption.Default & ~ReportColumnOption.Dragable);
+            GdmExtensions.Add(rptItems.Columns, 2, "Uri", 100, ReportColumnOption.Default & ~ReportColumnOption.AutoSelect);
+            GdmExtensions.Add(rptItems.Columns, 3, "Details", 100, ReportColumnOption.Default & ~ReportColumnOption.Sortable);
 
             // others
             lstParams.Initialize(_MngRef);
@@ -681,10 +685,10 @@ namespace ObteTo.Gdm.Transforms
             ResumeLayout();
 
             // select action and populate format list
-            if (_Task != null && _Task.Format == TransformFormat.MemTransitionReport)
+            if (_Task != null && _Task.Format == MemTransitionReport)
             {
-                lstFormat.ShowFormats(new[] { TransformFormat.MemTransitionReport }, TaskAction.Import);
-                lstFormat.SelectedItem = TransformFormat.MemTransitionReport;
+                lstFormat.ShowFormats(new[] { MemTransitionReport }, TaskAction.Import);
+                lstFormat.SelectedItem = MemTransitionReport;
             }
             else
             {
@@ -1262,7 +1266,7 @@ namespace ObteTo.Gdm.Transforms
             lstFormat.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             lstFormat.Location = new Point(30, 14);
             lstFormat.Name = "lstFormat";
-            lstFormat.SelectedItem = TransformFormat.Native;
+            lstFormat.SelectedItem = TransformFormat.None;
             lstFormat.Size = new Size(634, 323);
             lstFormat.TabIndex = 2;
             lstFormat.ItemDoubleClick += lstFormat_ItemDoubleClick;
