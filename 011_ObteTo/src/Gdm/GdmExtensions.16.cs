@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace ObteTo.Gdm
@@ -18,6 +19,34 @@ namespace ObteTo.Gdm
             if (options.HasFlag(FormShowOption.Sizable)) form.FormBorderStyle = FormBorderStyle.Sizable;
             if (options.HasFlag(FormShowOption.Center))
                 form.StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        /// <summary>
+        /// Brings a minimised form back before a prompt is shown, so the prompt is not hidden
+        /// behind it, and activates it. restoreLast gives it back the state it had before it was
+        /// minimised (maximised stays maximised), else it comes back Normal.
+        /// </summary>
+        public static void Restore(this Form form, bool restoreLast = false)
+        {
+            if (form.WindowState == FormWindowState.Minimized)
+            {
+                if (!restoreLast || !RestoreLastState(form)) form.WindowState = FormWindowState.Normal;
+            }
+            form.Activate();
+        }
+
+        private static bool RestoreLastState(Form form)
+        {
+            // The window manager keeps the state from before minimising; where there is no user32
+            // (Mono on Linux) the form comes back Normal.
+            try
+            {
+                return Ixbetia.WinAPI.WinDeclarations.ShowWindow(form.Handle, (int)Ixbetia.WinAPI.WindowStyle.RESTORE) || form.WindowState != FormWindowState.Minimized;
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                return false;
+            }
         }
     }
 }
