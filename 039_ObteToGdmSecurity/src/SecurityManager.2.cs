@@ -222,7 +222,7 @@ namespace ObteTo.Gdm.Security
       {
       // A null setting means "add", which needs create permission; editing an existing setting is
       // not checked here.
-      if (setting == null && !PolicyControl.CanCreate(SecurityType.ServerSetting))
+      if (setting == null && !PolicyControl.CanCreate(SecurityType.ServerSettings))
         {
         ErrorDialog.Show(GenericError.CreateDenied);
         // The result is stored in DialogResult as well as returned, so callers can read it
@@ -271,7 +271,7 @@ namespace ObteTo.Gdm.Security
         _ServerSettings = API.GetAllServerSettings();
         _ServerSettings.Sort();
         // Subscribers get a Refresh after each fresh load, including the first implicit one.
-        RaiseOnServerSetting(this, new ExecutionEventArgs(ExecutionMethod.Refresh));
+        RaiseOnServerSetting(this, new ExecutionEventArgs(ExecutionMethod.Reset));
         return _ServerSettings;
         }
       protected internal set => _ServerSettings = value;
@@ -294,7 +294,7 @@ namespace ObteTo.Gdm.Security
             setting => setting != null))
             {
             ServerSettings.Remove(p.Id);
-            RaiseOnServerSetting(this, new ExecutionEventArgs(p, ExecutionMethod.Delete));
+            RaiseOnServerSetting(this, new ExecutionEventArgs(p, ExecutionMethod.Deleted));
             }
           return true;
           }
@@ -323,7 +323,7 @@ namespace ObteTo.Gdm.Security
         if (API.DeleteServerSetting(setting.Id))
           {
           ServerSettings.Remove(setting.Id);
-          RaiseOnServerSetting(this, new ExecutionEventArgs(setting, ExecutionMethod.Delete));
+          RaiseOnServerSetting(this, new ExecutionEventArgs(setting, ExecutionMethod.Deleted));
           return true;
           }
         }
@@ -354,7 +354,7 @@ namespace ObteTo.Gdm.Security
             // The server may return a changed setting through ref, so the copy uses the returned
             // values.
             target.CopyFrom(setting);
-            RaiseOnServerSetting(this, new ExecutionEventArgs(target, ExecutionMethod.Update));
+            RaiseOnServerSetting(this, new ExecutionEventArgs(target, ExecutionMethod.Updated));
             }
           return true;
           }
@@ -386,7 +386,7 @@ namespace ObteTo.Gdm.Security
           // Add does not re-sort, so new settings appear after the sorted ones until the list is
           // reloaded.
           ServerSettings.Add(setting);
-          RaiseOnServerSetting(this, new ExecutionEventArgs(setting, ExecutionMethod.Create));
+          RaiseOnServerSetting(this, new ExecutionEventArgs(setting, ExecutionMethod.Created));
           return true;
           }
         }
@@ -416,7 +416,7 @@ namespace ObteTo.Gdm.Security
             if (target != null)
               {
               target.CopyFrom(setting);
-              RaiseOnServerSetting(this, new ExecutionEventArgs(target, ExecutionMethod.Update));
+              RaiseOnServerSetting(this, new ExecutionEventArgs(target, ExecutionMethod.Updated));
               }
             }
           return true;
@@ -447,7 +447,7 @@ namespace ObteTo.Gdm.Security
           foreach (ServerSetting setting in settings)
             {
             ServerSettings.Add(setting);
-            RaiseOnServerSetting(this, new ExecutionEventArgs(setting, ExecutionMethod.Create));
+            RaiseOnServerSetting(this, new ExecutionEventArgs(setting, ExecutionMethod.Created));
             }
           return true;
           }
@@ -553,7 +553,7 @@ namespace ObteTo.Gdm.Security
         {
         owner = Form.ActiveForm;
         }
-      using (frmSelectPkr dlg = new frmSelectPkr(this, SecurityType.Policy, category, options))
+      using (frmSelectPkr dlg = new frmSelectPkr(this, SecurityType.Policies, category, options))
         {
         return DialogResult = dlg.ShowDialog(owner);
         }

@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Security
                 _Policies = API.GetAllPolicies();
                 _Policies.Sort();
 
-                RaiseOnPolicy(this, new(ExecutionMethod.SyncList));
+                RaiseOnPolicy(this, new(ExecutionMethod.Synchronize));
                 return _Policies;
             }
             protected internal set => _Policies = value;
@@ -239,7 +239,7 @@ namespace ObteTo.Gdm.Security
             // Without an owner, the dialog is parented to the active form, which may itself be
             // null.
             if (owner == null) owner = Form.ActiveForm;
-            using var pkr = new frmSelectPkr(this, SecurityType.PolicyGroup, options);
+            using var pkr = new frmSelectPkr(this, SecurityType.PolicyGroups, options);
             return DialogResult = pkr.ShowDialog(owner);
         }
 
@@ -262,7 +262,7 @@ namespace ObteTo.Gdm.Security
             // Only creating a group, signalled by a null policyGroup, needs the create right.
             // Editing an existing group is not checked here. The caller sees Abort, and
             // DialogResult is set to match.
-            if (policyGroup == null && !PolicyControl.CanCreate(SecurityType.PolicyGroup))
+            if (policyGroup == null && !PolicyControl.CanCreate(SecurityType.PolicyGroups))
             {
                 ErrorDialog.Show((GenericError)~5);
                 DialogResult = DialogResult.Abort;
@@ -341,7 +341,7 @@ namespace ObteTo.Gdm.Security
                 _PolicyGroups = API.GetAllPolicyGroups();
                 _PolicyGroups.Sort();
 
-                RaiseOnPolicyGroup(this, new(ExecutionMethod.SyncList));
+                RaiseOnPolicyGroup(this, new(ExecutionMethod.Synchronize));
                 return _PolicyGroups;
             }
             protected internal set => _PolicyGroups = value;
@@ -364,7 +364,7 @@ namespace ObteTo.Gdm.Security
                     foreach (var pg in pgIds.Select(i => PolicyGroups.Find(i)).Where(pg => pg is not null))
                     {
                         PolicyGroups.Remove(pg.Id);
-                        RaiseOnPolicyGroup(this, new(pg, ExecutionMethod.Delete));
+                        RaiseOnPolicyGroup(this, new(pg, ExecutionMethod.Deleted));
                     }
                     // This runs even when some ids were not in the cache.
                     RemovePolicyGroups(pgIds);
@@ -397,7 +397,7 @@ namespace ObteTo.Gdm.Security
                     (!ServerGlobals.IsMarketView && API.DeletePolicyGroup(group.Id)))
                 {
                     PolicyGroups.Remove(group.Id);
-                    RaiseOnPolicyGroup(this, new(group, ExecutionMethod.Delete));
+                    RaiseOnPolicyGroup(this, new(group, ExecutionMethod.Deleted));
                     RemovePolicyGroup(group.Id);
                     return true;
                 }
@@ -434,7 +434,7 @@ namespace ObteTo.Gdm.Security
                     if (grp != null)
                     {
                         grp.CopyFrom(group);
-                        RaiseOnPolicyGroup(this, new(grp, ExecutionMethod.Update));
+                        RaiseOnPolicyGroup(this, new(grp, ExecutionMethod.Updated));
                     }
                     // Sync runs even when the group was not in the cache.
                     SyncPolicyGroup(group);
@@ -468,7 +468,7 @@ namespace ObteTo.Gdm.Security
                 {
                     // The instance returned by the server is cached as is, not copied.
                     PolicyGroups.Add(group);
-                    RaiseOnPolicyGroup(this, new(group, ExecutionMethod.Create));
+                    RaiseOnPolicyGroup(this, new(group, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -510,7 +510,7 @@ namespace ObteTo.Gdm.Security
                         if (g != null)
                         {
                             g.CopyFrom(grp);
-                            RaiseOnPolicyGroup(this, new(g, ExecutionMethod.Update));
+                            RaiseOnPolicyGroup(this, new(g, ExecutionMethod.Updated));
                         }
                     }
                     foreach (var grp in groups)

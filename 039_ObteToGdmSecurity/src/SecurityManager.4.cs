@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.Security
 					foreach (PolicyGroup ixbetiaPolicyGroup in groups)
 					{
 						PolicyGroups.Add(ixbetiaPolicyGroup);
-						RaiseOnPolicyGroup(this, new ExecutionEventArgs(ixbetiaPolicyGroup, ExecutionMethod.Create));
+						RaiseOnPolicyGroup(this, new ExecutionEventArgs(ixbetiaPolicyGroup, ExecutionMethod.Created));
 					}
 					return true;
 				}
@@ -80,7 +80,7 @@ namespace ObteTo.Gdm.Security
 				owner = Form.ActiveForm;
 			}
 
-			using (frmSelectPkr dlg = new frmSelectPkr(this, SecurityType.Workgroup, options))
+			using (frmSelectPkr dlg = new frmSelectPkr(this, SecurityType.Workgroups, options))
 			{
 				return (DialogResult = dlg.ShowDialog(owner));
 			}
@@ -107,8 +107,8 @@ namespace ObteTo.Gdm.Security
 			// Creating a workgroup needs create rights on workgroups, and in the composite view
 			// also on policy groups, since that view creates both together; editing an existing
 			// workgroup skips this check.
-			if ((workgroup == null) && (!PolicyControl.CanCreate(SecurityType.Workgroup) ||
-				(_CompositeView && !PolicyControl.CanCreate(SecurityType.PolicyGroup))))
+			if ((workgroup == null) && (!PolicyControl.CanCreate(SecurityType.Workgroups) ||
+				(_CompositeView && !PolicyControl.CanCreate(SecurityType.PolicyGroups))))
 			{
 				ErrorDialog.Show(GenericError.NotAdmin);
 				return (DialogResult = DialogResult.Abort);
@@ -263,7 +263,7 @@ namespace ObteTo.Gdm.Security
 				_Workgroups = API.GetAllWorkgroups();
 
 				_Workgroups.Sort();
-				RaiseOnWorkgroup(this, new ExecutionEventArgs(ExecutionMethod.List));
+				RaiseOnWorkgroup(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
 				return _Workgroups;
 			}
@@ -285,7 +285,7 @@ namespace ObteTo.Gdm.Security
 					CompanyCode = user.CompanyCode,
 					Description = "Company administrator policy group",
 					IsSystem = true,
-					Permission = Permission.All,
+					Permission = Permission.FullControl,
 					Policies = new Policies(PolicyControl.GetPolicies())
 				}})
 			};
@@ -586,7 +586,7 @@ namespace ObteTo.Gdm.Security
 						Workgroups.Remove(wg.Id);
 
 						RaiseOnWorkgroup(this, new ExecutionEventArgs(wg,
-							ExecutionMethod.Delete));
+							ExecutionMethod.Deleted));
 					}
 
 					return true;

@@ -30,7 +30,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
         // The cached list and listeners are updated only after the service confirms the delete, so
         // a failed call leaves them unchanged.
         Workgroups.Remove(workgroup.Id);
-        RaiseOnWorkgroup(this, new ExecutionEventArgs(workgroup, ExecutionMethod.Delete));
+        RaiseOnWorkgroup(this, new ExecutionEventArgs(workgroup, ExecutionMethod.Deleted));
         return true;
       }
     }
@@ -89,7 +89,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
           // The cached instance is updated in place, not replaced, so objects already holding it
           // see the new values. Listeners receive that cached instance, not the argument.
           wi.CopyFrom(workgroup, true);
-          RaiseOnWorkgroup(this, new ExecutionEventArgs(wi, ExecutionMethod.Update));
+          RaiseOnWorkgroup(this, new ExecutionEventArgs(wi, ExecutionMethod.Updated));
         }
         return true;
       }
@@ -135,7 +135,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
         // The workgroup added here is the one the service may have rewritten through ref, so it
         // carries whatever the server assigned.
         Workgroups.Add(workgroup);
-        RaiseOnWorkgroup(this, new ExecutionEventArgs(workgroup, ExecutionMethod.Create));
+        RaiseOnWorkgroup(this, new ExecutionEventArgs(workgroup, ExecutionMethod.Created));
         return true;
       }
     }
@@ -306,7 +306,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
       Users = API.GetAllUsers();
     if (owner is null)
       owner = Form.ActiveForm;
-    using (var fsp = new frmSelectPkr(this, SecurityType.User, options))
+    using (var fsp = new frmSelectPkr(this, SecurityType.Users, options))
     {
       DialogResult = fsp.ShowDialog(owner);
       return (DialogResult);
@@ -320,7 +320,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
     // The result stays Cancel after the wizard closes, because the wizard's own result is not
     // stored.
     DialogResult = DialogResult.Cancel;
-    if (PolicyControl.CanCreate(SecurityType.User))
+    if (PolicyControl.CanCreate(SecurityType.Users))
     {
       WaitCursor.Show();
       SelUser = null;
@@ -349,7 +349,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
   {
     // The create permission is checked only for a new user, that is when user is null. Editing an
     // existing user skips this check.
-    if (user is null && !PolicyControl.CanCreate(SecurityType.User))
+    if (user is null && !PolicyControl.CanCreate(SecurityType.Users))
     {
       ErrorDialog.Show(GenericError.ERROR_CANNOT_CREATE);
       DialogResult = DialogResult.Abort;
@@ -393,7 +393,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
       _Users.Sort();
 
       // The Load event fires only when the list is actually fetched, not on each read.
-      RaiseOnUser(this, new ExecutionEventArgs(ExecutionMethod.Load));
+      RaiseOnUser(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
       return _Users;
     }
 
@@ -418,7 +418,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
         foreach (User user in array.Select(id => Users.Find(id)).Where(us => us is not null))
         {
           Users.Remove(user.Id);
-          RaiseOnUser(this, new ExecutionEventArgs(user, ExecutionMethod.Delete));
+          RaiseOnUser(this, new ExecutionEventArgs(user, ExecutionMethod.Deleted));
         }
         RemoveUsers(array);
         return true;
@@ -451,7 +451,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
         {
         Users.Remove(user.Id);
         RemoveUser(user.Id);
-        RaiseOnUser(this, new ExecutionEventArgs(user, ExecutionMethod.Delete));
+        RaiseOnUser(this, new ExecutionEventArgs(user, ExecutionMethod.Deleted));
         return true;
       }
     }
@@ -505,7 +505,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
           ui.CopyFrom(user);
           API.SyncPolicyControl(user);
           SyncUser(user);
-          RaiseOnUser(this, new ExecutionEventArgs(ui, ExecutionMethod.Update));
+          RaiseOnUser(this, new ExecutionEventArgs(ui, ExecutionMethod.Updated));
         }
         return true;
       }
@@ -549,7 +549,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
       if (API.CreateUser(ref user))
       {
         Users.Add(user);
-        RaiseOnUser(this, new ExecutionEventArgs(user, ExecutionMethod.Create));
+        RaiseOnUser(this, new ExecutionEventArgs(user, ExecutionMethod.Created));
         return true;
       }
     }
@@ -599,7 +599,7 @@ public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext
     SelCompanies = null;
     if (owner is null)
       owner = Form.ActiveForm;
-    using (var fsp = new frmSelectPkr(this, SecurityType.Company, options))
+    using (var fsp = new frmSelectPkr(this, SecurityType.Companies, options))
     {
       DialogResult = fsp.ShowDialog(owner);
       return (DialogResult);

@@ -46,7 +46,7 @@ namespace ObteTo.Gdm.Security
 				}
 				// The Get notification fires only when the list is first built, never on a cache
 				// hit.
-				RaiseOnCompany(this, new ExecutionEventArgs( ExecutionMethod.Get ));
+				RaiseOnCompany(this, new ExecutionEventArgs( ExecutionMethod.Cataloged ));
 				return _Companies;
 			}
 			protected internal set { _Companies = value; }
@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Security
 					// be fetched.
 					_Users?.Remove(_Users.Where(p => String.Compare(p.CompanyCode, company.Code, StringComparison.OrdinalIgnoreCase) == 0));
 					_Workgroups?.Remove(_Workgroups.Where(p => String.Compare(p.CompanyCode, company.Code, StringComparison.OrdinalIgnoreCase) == 0));
-					RaiseOnCompany(this, new ExecutionEventArgs(company, ExecutionMethod.Delete));
+					RaiseOnCompany(this, new ExecutionEventArgs(company, ExecutionMethod.Deleted));
 					return true;
 				}
 			}
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.Security
 					// no Modify event is raised for it.
 					if (tco == null) return true;
 					tco.CopyFrom(company);
-					RaiseOnCompany(this, new ExecutionEventArgs(tco, ExecutionMethod.Modify));
+					RaiseOnCompany(this, new ExecutionEventArgs(tco, ExecutionMethod.Updated));
 					return true;
 				}
 			}
@@ -169,7 +169,7 @@ namespace ObteTo.Gdm.Security
 					// The instance returned through ref, as filled in by the server, is what gets
 					// cached and announced.
 					Companies.Add(company);
-					RaiseOnCompany(this, new ExecutionEventArgs(company, ExecutionMethod.Create));
+					RaiseOnCompany(this, new ExecutionEventArgs(company, ExecutionMethod.Created));
 					return true;
 				}
 			}
@@ -206,8 +206,8 @@ namespace ObteTo.Gdm.Security
 					// together with a workgroup changes server-side lists that are already cached
 					// here. Without the reset, the new default workgroup and any matching users or
 					// policies would not show until the next full reload.
-					Reset(SecurityType.Policy | SecurityType.User | SecurityType.Workgroup);	// Force a re-read of workgroups so a new default will show up.
-					RaiseOnCompany(this, new ExecutionEventArgs(company, ExecutionMethod.Create));
+					Reset(SecurityType.Policies | SecurityType.Users | SecurityType.Workgroups);	// Force a re-read of workgroups so a new default will show up.
+					RaiseOnCompany(this, new ExecutionEventArgs(company, ExecutionMethod.Created));
 					return true;
 				}
 			}
@@ -280,10 +280,10 @@ namespace ObteTo.Gdm.Security
 				{
 					// All cached lists are cleared first so the lazy getters read fresh data from
 					// the server. Clearing after the fetch would discard what was just loaded.
-					Reset(SecurityType.Company | SecurityType.AppSettings | SecurityType.Workgroup | SecurityType.User | SecurityType.Policy | SecurityType.Policies);
+					Reset(SecurityType.Companies | SecurityType.AppSettings | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
 					// Loads the lists in parallel before the form is built, so the form's getters
 					// find them already cached. The call blocks until every list has loaded.
-					SuperFetch(SecurityType.Company | SecurityType.Workgroup | SecurityType.User | SecurityType.Policy | SecurityType.Policies);
+					SuperFetch(SecurityType.Companies | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
 					frm = new frmSecurity(this);
 					frm.SetShowOptions(FormShowOption.ShowProfile);
 					frm.Show();
@@ -292,8 +292,8 @@ namespace ObteTo.Gdm.Security
 			}
 			else
 			{
-				Reset(SecurityType.Company | SecurityType.AppSettings | SecurityType.Workgroup | SecurityType.User | SecurityType.Policy | SecurityType.Policies);
-				SuperFetch(SecurityType.Company | SecurityType.Workgroup | SecurityType.User | SecurityType.Policy | SecurityType.Policies);
+				Reset(SecurityType.Companies | SecurityType.AppSettings | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
+				SuperFetch(SecurityType.Companies | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
 				DialogResult r;
 				using (frmSecurity frm = new frmSecurity(this))
 				{
@@ -305,7 +305,7 @@ namespace ObteTo.Gdm.Security
 				if (r == DialogResult.OK) API.SyncPolicyControl();
 				// Users are left out of this reset, so the user list loaded for the dialog stays
 				// cached afterwards. The other lists are read again on their next access.
-				Reset(SecurityType.Company | SecurityType.AppSettings | SecurityType.Workgroup | SecurityType.Policy | SecurityType.Policies);
+				Reset(SecurityType.Companies | SecurityType.AppSettings | SecurityType.Workgroups | SecurityType.Policies | SecurityType.Policies);
 			}
 			// Both modeless and modal calls report OK, whatever button closed the modal form. Only
 			// the licence or policy check returns Abort.
@@ -322,10 +322,10 @@ namespace ObteTo.Gdm.Security
 			List<Task> tasks = new List<Task>(10);
 			// Each task only touches a lazy getter, which loads and caches its list on a pool
 			// thread. A flag that is not set adds no task, so an empty type returns at once.
-			if (type.HasFlag(SecurityType.Company)) tasks.Add(Task.Run<CompanyInfos>(() => Companies));
-			if (type.HasFlag(SecurityType.Workgroup)) tasks.Add(Task.Run<Workgroups>(() => Workgroups));
-			if (type.HasFlag(SecurityType.Policy)) tasks.Add(Task.Run<PolicyGroups>(() => PolicyGroups));
-			if (type.HasFlag(SecurityType.User)) tasks.Add(Task.Run<Users>(() => Users));
+			if (type.HasFlag(SecurityType.Companies)) tasks.Add(Task.Run<CompanyInfos>(() => Companies));
+			if (type.HasFlag(SecurityType.Workgroups)) tasks.Add(Task.Run<Workgroups>(() => Workgroups));
+			if (type.HasFlag(SecurityType.Policies)) tasks.Add(Task.Run<PolicyGroups>(() => PolicyGroups));
+			if (type.HasFlag(SecurityType.Users)) tasks.Add(Task.Run<Users>(() => Users));
 			if (type.HasFlag(SecurityType.Policies)) tasks.Add(Task.Run<Policies>(() => Policies));
 			if (type.HasFlag(SecurityType.AppSettings)) tasks.Add(Task.Run<ServerSettings>(() => ServerSettings));
 			if (type.HasFlag(SecurityType.AuditEvents)) tasks.Add(Task.Run<AuditEvents>(() => AuditEvents));
@@ -413,7 +413,7 @@ namespace ObteTo.Gdm.Security
 					foreach (AuditPolicy pl in arr.Select(id => AuditPolicies.Find(id)).Where(pl => pl != null))
 					{
 						AuditPolicies.Remove(pl.Id);
-						RaiseOnAuditPolicy(this, new ExecutionEventArgs(pl, ExecutionMethod.Delete));
+						RaiseOnAuditPolicy(this, new ExecutionEventArgs(pl, ExecutionMethod.Deleted));
 					}
 					return true;
 				}
@@ -452,7 +452,7 @@ namespace ObteTo.Gdm.Security
 				if (API.DeleteAuditPolicy(policy.Id))
 				{
 					AuditPolicies.Remove(policy.Id);
-					RaiseOnAuditPolicy(this, new ExecutionEventArgs(policy, ExecutionMethod.Delete));
+					RaiseOnAuditPolicy(this, new ExecutionEventArgs(policy, ExecutionMethod.Deleted));
 					return true;
 				}
 			}
@@ -496,7 +496,7 @@ namespace ObteTo.Gdm.Security
 					AuditPolicy tu = AuditPolicies.Find(policy.Id);
 					if (tu == null) return true;
 					tu.CopyFrom(policy);
-					RaiseOnAuditPolicy(this, new ExecutionEventArgs(tu, ExecutionMethod.Modify));
+					RaiseOnAuditPolicy(this, new ExecutionEventArgs(tu, ExecutionMethod.Updated));
 					return true;
 				}
 			}
@@ -535,7 +535,7 @@ namespace ObteTo.Gdm.Security
 				if (API.CreateAuditPolicy(ref policy))
 				{
 					AuditPolicies.Add(policy);
-					RaiseOnAuditPolicy(this, new ExecutionEventArgs(policy, ExecutionMethod.Create));
+					RaiseOnAuditPolicy(this, new ExecutionEventArgs(policy, ExecutionMethod.Created));
 					return true;
 				}
 			}
@@ -621,7 +621,7 @@ namespace ObteTo.Gdm.Security
 				{
 					// Only the audit lists are reset, and nothing is prefetched. They load lazily
 					// when the form first reads them.
-					Reset(SecurityType.Audit);
+					Reset(SecurityType.AllAuditing);
 					frm = new frmAuditing(this);
 					frm.SetShowOptions(FormShowOption.ShowProfile);
 					frm.Show();
@@ -630,7 +630,7 @@ namespace ObteTo.Gdm.Security
 			}
 			else
 			{
-				Reset(SecurityType.Audit);
+				Reset(SecurityType.AllAuditing);
 				using (frmAuditing frm = new frmAuditing(this))
 				{
 					frm.SetShowOptions(FormShowOption.DefaultDialog);

@@ -160,7 +160,7 @@ namespace ObteTo.Gdm.Security
             // Two checks run in order: update rights on the User type first, then on the specific
             // account's Uri. Either refusal returns Abort before the wait cursor is shown or the
             // selected password is cleared.
-            if (!this.PolicyControl.CanUpdate(SecurityType.User))
+            if (!this.PolicyControl.CanUpdate(SecurityType.Users))
             {
                 ErrorDialog.Show(GenericError.AccessDeniedError);
                 return this.DialogResult = DialogResult.Abort;
@@ -514,17 +514,17 @@ namespace ObteTo.Gdm.Security
         {
             switch (type)
             {
-                case SecurityType.Policy:
+                case SecurityType.Policies:
                     foreach (var policy in Policies)
                         yield return new KeyValuePair<String, Int32>(policy.Uri ?? String.Empty, policy.Id);
                     break;
 
-                case SecurityType.PolicyGroup:
+                case SecurityType.PolicyGroups:
                     foreach (var group in PolicyGroups)
                         yield return new KeyValuePair<String, Int32>(group.Name ?? String.Empty, group.Id);
                     break;
 
-                case SecurityType.User:
+                case SecurityType.Users:
                     // A non-null filter is passed to Convert.ToBoolean, which throws if the value
                     // cannot be converted. When it is true, users are listed by display name in
                     // list order. Otherwise, including a null filter, they are listed by username
@@ -541,24 +541,24 @@ namespace ObteTo.Gdm.Security
                     }
                     break;
 
-                case SecurityType.Workgroup:
+                case SecurityType.Workgroups:
                     foreach (var workgroup in Workgroups)
                         yield return new KeyValuePair<String, Int32>(workgroup.Name ?? String.Empty, workgroup.Id);
                     break;
 
-                case SecurityType.Company:
+                case SecurityType.Companies:
                     // Unlike the other cases, a null company name is not replaced with an empty
                     // string.
                     foreach (var user in Companies)
                         yield return new KeyValuePair<String, Int32>(user.Name, user.Id);
                     break;
 
-                case SecurityType.AuditEvent:
+                case SecurityType.AuditEvents:
                     foreach (var user in AuditEvents)
                         yield return new KeyValuePair<String, Int32>(user.Name ?? String.Empty, user.Id);
                     break;
 
-                case SecurityType.AuditPolicy:
+                case SecurityType.AuditPolicies:
                     foreach (var user in AuditPolicies)
                         yield return new KeyValuePair<String, Int32>(user.Uri ?? String.Empty, user.Id);
                     break;
@@ -663,13 +663,13 @@ namespace ObteTo.Gdm.Security
         {
             switch (type)
             {
-                case SecurityType.User:
+                case SecurityType.Users:
                     return Users;
-                case SecurityType.Workgroup:
+                case SecurityType.Workgroups:
                     return Workgroups;
-                case SecurityType.Company:
+                case SecurityType.Companies:
                     return Companies;
-                case SecurityType.PolicyGroup:
+                case SecurityType.PolicyGroups:
                     return PolicyGroups;
                 default:
                     return null;
@@ -759,61 +759,61 @@ namespace ObteTo.Gdm.Security
             // flags clears only the selected password.
             this._SelPassword = default(PasswordInfo);
 
-            if (type.HasFlag(SecurityType.Policy))
+            if (type.HasFlag(SecurityType.Policies))
             {
                 this._SelPolicy = null;
                 this._SelPolicies = null;
                 this._Policies = null;
-                RaiseOnPolicy(this, new ExecutionEventArgs(ExecutionMethod.Delete));
+                RaiseOnPolicy(this, new ExecutionEventArgs(ExecutionMethod.Deleted));
             }
-            if (type.HasFlag(SecurityType.PolicyGroup))
+            if (type.HasFlag(SecurityType.PolicyGroups))
             {
                 this._SelPolicyGroup = null;
                 this._SelPolicyGroups = null;
                 this._PolicyGroups = null;
-                RaiseOnPolicyGroup(this, new ExecutionEventArgs(ExecutionMethod.Delete));
+                RaiseOnPolicyGroup(this, new ExecutionEventArgs(ExecutionMethod.Deleted));
             }
-            if (type.HasFlag(SecurityType.User))
+            if (type.HasFlag(SecurityType.Users))
             {
                 this._SelUser = null;
                 this._SelUsers = null;
                 this._Users = null;
-                RaiseOnUser(this, new ExecutionEventArgs(ExecutionMethod.Delete));
+                RaiseOnUser(this, new ExecutionEventArgs(ExecutionMethod.Deleted));
             }
-            if (type.HasFlag(SecurityType.Workgroup))
+            if (type.HasFlag(SecurityType.Workgroups))
             {
                 // Resetting workgroups also turns off composite view.
                 this._CompositeView = false;
                 this._SelWorkgroup = null;
                 this._SelWorkgroups = null;
                 this._Workgroups = null;
-                RaiseOnWorkgroup(this, new ExecutionEventArgs(ExecutionMethod.Delete));
+                RaiseOnWorkgroup(this, new ExecutionEventArgs(ExecutionMethod.Deleted));
             }
-            if (type.HasFlag(SecurityType.Company))
+            if (type.HasFlag(SecurityType.Companies))
             {
                 this._SelCompany = null;
                 this._SelCompanies = null;
                 this._Companies = null;
-                RaiseOnCompany(this, new ExecutionEventArgs(ExecutionMethod.Delete));
+                RaiseOnCompany(this, new ExecutionEventArgs(ExecutionMethod.Deleted));
             }
             if (type.HasFlag(SecurityType.ServerSCM))
             {
                 this._SelServerSetting = null;
                 this._SelServerSettings = null;
                 this._ServerSettings = null;
-                RaiseOnServerSetting(this, new ExecutionEventArgs(ExecutionMethod.Delete));
+                RaiseOnServerSetting(this, new ExecutionEventArgs(ExecutionMethod.Deleted));
             }
             // Audit events have no selection to clear. Their reset raises the audit action event,
             // not a separate audit event.
-            if (type.HasFlag(SecurityType.AuditEvent))
+            if (type.HasFlag(SecurityType.AuditEvents))
             {
                 this._AuditEvents = null;
-                RaiseOnAuditAction(this, new ExecutionEventArgs(ExecutionMethod.Delete));
+                RaiseOnAuditAction(this, new ExecutionEventArgs(ExecutionMethod.Deleted));
             }
-            if (type.HasFlag(SecurityType.AuditPolicy))
+            if (type.HasFlag(SecurityType.AuditPolicies))
             {
                 this._AuditPolicies = null;
-                RaiseOnAuditPolicy(this, new ExecutionEventArgs(ExecutionMethod.Delete));
+                RaiseOnAuditPolicy(this, new ExecutionEventArgs(ExecutionMethod.Deleted));
             }
         }
         #endregion

@@ -61,19 +61,19 @@ namespace ObteTo.Gdm.Security
 						return;
 					}
 					if (ex != null)
-						TaskDialog.Show("User Credentials", ResModule.LoadResString(155, uname), ex, TaskDialogIcon.ErrorSecurity);
+						TaskDialog.Show("User Credentials", ResModule.LoadResString(155, uname), ex, TaskDialogIcon.ShieldErrorRedBar);
 					else
-						TaskDialog.Show(ResModule.LoadResString(155, uname), TaskDialogIcon.ErrorWarning);
+						TaskDialog.Show(ResModule.LoadResString(155, uname), TaskDialogIcon.Error);
 					txtUsername.Select();
 					return;
 				}
 				// A known account with another sign-in method is refused without contacting the
 				// server.
-				TaskDialog.Show(ResModule.LoadResString(189), TaskDialogIcon.ErrorWarning);
+				TaskDialog.Show(ResModule.LoadResString(189), TaskDialogIcon.Error);
 				txtUsername.Select();
 				return;
 			}
-			TaskDialog.Show(ResModule.LoadResString(154, uname), TaskDialogIcon.ErrorWarning);
+			TaskDialog.Show(ResModule.LoadResString(154, uname), TaskDialogIcon.Error);
 			txtUsername.Select();
 		}
 
@@ -94,7 +94,7 @@ namespace ObteTo.Gdm.Security
 		private void txtPassword_GotFocus(object? sender, EventArgs e)
 		{
 			((TextBox)sender).SelectAll();
-			GdmGlobals.EditFilter.Attach((TextBox)sender, EditFilterType.Extended, "[A-Z][a-z][0-9] `~!@#$%^*()_+-={}|[]\\:\";'<>?,./", CharacterCasing.Normal);
+			GdmGlobals.EditFilter.Attach((TextBox)sender, EditFilterType.Search, "[A-Z][a-z][0-9] `~!@#$%^*()_+-={}|[]\\:\";'<>?,./", CharacterCasing.Normal);
 		}
 
 		private void frmAuthenticateUser_Load(object? sender, EventArgs e)
@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.Security
 					lblInfo.Text = lst[0];
 				lblAlert.Text = lst.Length > 1 ? lst[1] : null;
 			}
-			_MngRef.PopulateSecurityList(txtUsername.AutoCompleteCustomSource, SecurityType.User);
+			_MngRef.PopulateSecurityList(txtUsername.AutoCompleteCustomSource, SecurityType.Users);
 			if (_UserId != 0)
 			{
 				User? user = _MngRef.Users.Find(_UserId);

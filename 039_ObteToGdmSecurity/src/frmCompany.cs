@@ -69,7 +69,7 @@ namespace ObteTo.Gdm.Security
 			if (_MngRef.Companies.Find (name, FindByMethod.Name, excludeId: _SelItem.Id) != null)
 			{
 				if (TaskDialog.Show (ResModule.LoadResString(194, name),
-				                     TaskDialogIcon.Window, TaskDialogButton.Yes | TaskDialogButton.No)
+				                     TaskDialogIcon.Application, TaskDialogButton.Yes | TaskDialogButton.No)
 				    == TaskDialogButton.No)
 				{
 					txtName.SelectAll();

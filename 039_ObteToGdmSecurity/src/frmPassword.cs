@@ -143,7 +143,7 @@ namespace ObteTo.Gdm.Security
 
             // The filter is attached again on every focus of any of the three boxes, because they
             // all share this handler.
-            GdmGlobals.EditFilter.Attach(s, EditFilterType.Password, "[A-Z][a-z][0-9] `~!@#$%^*()_+-={}|[]\\:\";'<>?,./");
+            GdmGlobals.EditFilter.Attach(s, EditFilterType.Passwords, "[A-Z][a-z][0-9] `~!@#$%^*()_+-={}|[]\\:\";'<>?,./");
         }
 
         private void txtOldPwd_TextChanged(object sender, EventArgs e)

@@ -26,7 +26,7 @@ namespace ObteTo.Gdm.Security {
         }
 
         private void DeletePolicyGroup() {
-            if (_MngRef.PolicyControl.CanDelete(SecurityType.PolicyGroup)) {
+            if (_MngRef.PolicyControl.CanDelete(SecurityType.PolicyGroups)) {
                 var policyGroups = rptClient.GetSelItems<PolicyGroup>().ToArray();
                 if (rptClient.SelectedRows.Count == 1) {
                     var policyGroup = policyGroups.First();
@@ -67,7 +67,7 @@ namespace ObteTo.Gdm.Security {
         #region Workgroup Event Handlers
         private void ShowWorkgroups() {
             ToggleClientView(true, !_CompositeView);
-            ShowMainColumns(SecurityType.Workgroup);
+            ShowMainColumns(SecurityType.Workgroups);
             // Lets the column and view changes paint before the possibly long fill under the wait
             // cursor.
             System.Windows.Forms.Application.DoEvents();
@@ -108,7 +108,7 @@ namespace ObteTo.Gdm.Security {
         /// back, so the two must agree.
         /// </summary>
         private void ShowWorkgroupMappings() {
-            ShowClientColumns(SecurityType.PolicyGroup);
+            ShowClientColumns(SecurityType.PolicyGroups);
             if (_SelWorkgroup != null) {
                 foreach (var pg in _MngRef.GetPolicyGroups(_SelWorkgroup)) {
                     var r = rptItems.Records.Add();
@@ -147,7 +147,7 @@ namespace ObteTo.Gdm.Security {
         /// when the save fails or rights are missing.
         /// </summary>
         private bool SaveWorkgroupMappings() {
-            if (_MngRef.PolicyControl.CanUpdate(SecurityType.Workgroup)) {
+            if (_MngRef.PolicyControl.CanUpdate(SecurityType.Workgroups)) {
                 // Mappings are saved only when the current user is not a member of this workgroup.
                 // Otherwise a message is shown and the pending edits are dropped.
                 if (_SelWorkgroup.FindUser(_MngRef.PolicyControl.UserId) == null) {
@@ -268,7 +268,7 @@ namespace ObteTo.Gdm.Security {
         }
 
         private void DeleteWorkgroup() {
-            if (_MngRef.PolicyControl.CanDelete(SecurityType.Workgroup)) {
+            if (_MngRef.PolicyControl.CanDelete(SecurityType.Workgroups)) {
                 var workgroups = rptClient.GetSelItems<Workgroup>().ToArray();
                 // Cascade deletion also removes the workgroups' policy groups. It applies in the
                 // composite view. It also applies in the extended version when Ctrl is held, but

@@ -24,7 +24,7 @@ namespace ObteTo.Gdm.Security {
 
 		private void ShowUsers() {
 			ToggleClientView(true, true);
-			ShowMainColumns(SecurityType.User);
+			ShowMainColumns(SecurityType.Users);
 			Application.DoEvents();
 			using(new WaitCursor()) {
 				// Session infos are fetched once and kept for later calls; outside the main
@@ -122,7 +122,7 @@ namespace ObteTo.Gdm.Security {
 		}
 		private bool SaveUserMappings() {
 			HashSet<Workgroup> lst;
-			if(_MngRef.PolicyControl.CanUpdate(SecurityType.User)) {
+			if(_MngRef.PolicyControl.CanUpdate(SecurityType.Users)) {
 				// A user cannot change their own workgroup mappings; this path shows message 128
 				// and reports success without saving.
 				if(this._SelUser.Id != this._MngRef.PolicyControl.UserId) {
@@ -236,7 +236,7 @@ namespace ObteTo.Gdm.Security {
 			this._Changed = true;
 		}
 		private void DeleteUser() {
-			if(this._MngRef.PolicyControl.CanDelete(SecurityType.User)) {
+			if(this._MngRef.PolicyControl.CanDelete(SecurityType.Users)) {
 				User[] lstUser = this.rptClient.GetSelItems<User>().ToArray();
 				if(lstUser.Length == 1) {
 					User usr = lstUser.First();
@@ -270,7 +270,7 @@ namespace ObteTo.Gdm.Security {
 		}
 		private void ShowCompanies() {
 			ToggleClientView(false, true);
-			ShowMainColumns(SecurityType.Company);
+			ShowMainColumns(SecurityType.Companies);
 			Application.DoEvents();
 			using(new WaitCursor()) {
 				string strCode = this._MngRef.PolicyControl.CompanyCode;

@@ -54,7 +54,7 @@ namespace ObteTo.Gdm.Security
 
 		private void DeleteCompany()
 		{
-			if (!_MngRef.PolicyControl.CanDelete(SecurityType.Company))
+			if (!_MngRef.PolicyControl.CanDelete(SecurityType.Companies))
 			{
 				ErrorDialog.Show(GenericError.CannotDeleteSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
@@ -282,7 +282,7 @@ namespace ObteTo.Gdm.Security
 							else if (pp == Permission.GroupDenied)
 								ri.SetBackColor(ColorTranslator.FromHtml("#FFF176"));
 
-							else if (pp == Permission.UserRead)
+							else if (pp == Permission.Read)
 								ri.SetBackColor(ColorTranslator.FromHtml("#FFB74D"));
 
 							else if (pp == Permission.UserReadDeny)
@@ -291,7 +291,7 @@ namespace ObteTo.Gdm.Security
 							else if (pp == Permission.SelfModified)
 								ri.SetBackColor(ColorTranslator.FromHtml("#E1BEE7"));
 
-							else if (pp == Permission.SelfRead)
+							else if (pp == Permission.Read)
 								ri.SetBackColor(ColorTranslator.FromHtml("#81D4FA"));
 
 							else if (pp == Permission.SelfRestricted)
@@ -319,7 +319,7 @@ namespace ObteTo.Gdm.Security
 		private void ShowPolicies()
 		{
 			ToggleClientView(false, false);
-			ShowMainColumns(SecurityType.Policy);
+			ShowMainColumns(SecurityType.Policies);
 			// This lets the cleared view repaint before the wait cursor and the potentially slow
 			// policy load.
 			Application.DoEvents();
@@ -367,7 +367,7 @@ namespace ObteTo.Gdm.Security
 
 		private void DeletePolicies()
 		{
-			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroup))
+			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
 			{
 				ErrorDialog.Show(GenericError.CannotUpdateSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
@@ -422,7 +422,7 @@ namespace ObteTo.Gdm.Security
 
 		private void AddPolicy()
 		{
-			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroup))
+			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
 			{
 				ErrorDialog.Show(GenericError.CannotUpdateSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
@@ -457,7 +457,7 @@ namespace ObteTo.Gdm.Security
 
 		private void CopyPolicies(int cmdId)
 		{
-			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroup))
+			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
 			{
 				ErrorDialog.Show(GenericError.CannotUpdateSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
@@ -479,7 +479,7 @@ namespace ObteTo.Gdm.Security
 
 		private void ImportPolicies(int cmdId)
 		{
-			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroup))
+			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
 			{
 				ErrorDialog.Show(GenericError.CannotUpdateSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;

@@ -195,12 +195,12 @@ namespace ObteTo.Gdm.Security
                         RestoreViewState(rptClient);
                     }
                     break;
-                case SecurityType.PolicyGroup:
-                    if ((SecurityType)rptClient.Tag != SecurityType.PolicyGroup)
+                case SecurityType.PolicyGroups:
+                    if ((SecurityType)rptClient.Tag != SecurityType.PolicyGroups)
                     {
                         SaveViewState(rptClient);
                         rptClient.ClearAll();
-                        rptClient.Tag = SecurityType.PolicyGroup;
+                        rptClient.Tag = SecurityType.PolicyGroups;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptClient.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.Resizable | ReportColumnOption.Removable);
                         rptClient.Columns.Add(2, "Link Status", 1912, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Draggable);
@@ -213,14 +213,14 @@ namespace ObteTo.Gdm.Security
                         RestoreViewState(rptClient);
                     }
                     // A policy group view lists its policies in the secondary grid.
-                    ShowClientColumns(SecurityType.Policy);
+                    ShowClientColumns(SecurityType.Policies);
                     break;
-                case SecurityType.Workgroup:
-                    if ((SecurityType)rptClient.Tag != SecurityType.Workgroup)
+                case SecurityType.Workgroups:
+                    if ((SecurityType)rptClient.Tag != SecurityType.Workgroups)
                     {
                         SaveViewState(rptClient);
                         rptClient.ClearAll();
-                        rptClient.Tag = SecurityType.Workgroup;
+                        rptClient.Tag = SecurityType.Workgroups;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptClient.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.Resizable | ReportColumnOption.Removable);
                         rptClient.Columns.Add(2, "Link Status", 1912, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Draggable);
@@ -234,7 +234,7 @@ namespace ObteTo.Gdm.Security
                     }
                     // In composite view a workgroup lists its policies directly; otherwise it
                     // lists its policy groups.
-                    ShowClientColumns(_CompositeView ? SecurityType.Policy : SecurityType.PolicyGroup);
+                    ShowClientColumns(_CompositeView ? SecurityType.Policies : SecurityType.PolicyGroups);
                     break;
                 case SecurityType.Session:
                     if ((SecurityType)rptClient.Tag != SecurityType.Session)
@@ -264,14 +264,14 @@ namespace ObteTo.Gdm.Security
                         RestoreViewState(rptClient);
                     }
                     // For users and sessions, the secondary grid lists their workgroups.
-                    ShowClientColumns(SecurityType.Workgroup);
+                    ShowClientColumns(SecurityType.Workgroups);
                     break;
-                case SecurityType.Setting:
-                    if ((SecurityType)rptClient.Tag != SecurityType.Setting)
+                case SecurityType.ServerSettings:
+                    if ((SecurityType)rptClient.Tag != SecurityType.ServerSettings)
                     {
                         SaveViewState(rptClient);
                         rptClient.ClearAll();
-                        rptClient.Tag = SecurityType.Setting;
+                        rptClient.Tag = SecurityType.ServerSettings;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptClient.Columns.Add(1, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Hidden);
                         rptClient.Columns.Add(2, "Setting", 200, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
@@ -280,12 +280,12 @@ namespace ObteTo.Gdm.Security
                         RestoreViewState(rptClient);
                     }
                     break;
-                case SecurityType.Policy:
-                    if ((SecurityType)rptClient.Tag != SecurityType.Policy)
+                case SecurityType.Policies:
+                    if ((SecurityType)rptClient.Tag != SecurityType.Policies)
                     {
                         SaveViewState(rptClient);
                         rptClient.ClearAll();
-                        rptClient.Tag = SecurityType.Policy;
+                        rptClient.Tag = SecurityType.Policies;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptClient.Columns.Add(1, "Uri", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
                         rptClient.Columns.Add(2, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
@@ -320,14 +320,14 @@ namespace ObteTo.Gdm.Security
 
             switch (type)
             {
-                case SecurityType.Policy:
-                    if ((SecurityType)rptItems.Tag != SecurityType.Policy)
+                case SecurityType.Policies:
+                    if ((SecurityType)rptItems.Tag != SecurityType.Policies)
                     {
                         // The layout is saved before Tag changes so it is stored under the
                         // outgoing type's key.
                         SaveViewState(rptItems);
                         ClientTitle = "Policies";
-                        rptItems.Tag = SecurityType.Policy;
+                        rptItems.Tag = SecurityType.Policies;
                         rptItems.ClearAll();
                         rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.Sortable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
@@ -354,14 +354,14 @@ namespace ObteTo.Gdm.Security
                     }
                     break;
 
-                case SecurityType.PolicyGroup:
-                    if ((SecurityType)rptItems.Tag != SecurityType.PolicyGroup)
+                case SecurityType.PolicyGroups:
+                    if ((SecurityType)rptItems.Tag != SecurityType.PolicyGroups)
                     {
                         SaveViewState(rptItems);
                         ClientTitle = "Policy Groups";
                         // The policy entry box is hidden for the group and workgroup lists.
                         txtPolicy.Visible = false;
-                        rptItems.Tag = SecurityType.PolicyGroup;
+                        rptItems.Tag = SecurityType.PolicyGroups;
                         rptItems.ClearAll();
                         rptItems.ShowHeaderRows = false;
                         rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
@@ -377,13 +377,13 @@ namespace ObteTo.Gdm.Security
                     }
                     break;
 
-                case SecurityType.Workgroup:
-                    if ((SecurityType)rptItems.Tag != SecurityType.Workgroup)
+                case SecurityType.Workgroups:
+                    if ((SecurityType)rptItems.Tag != SecurityType.Workgroups)
                     {
                         SaveViewState(rptItems);
                         ClientTitle = "Workgroups";
                         txtPolicy.Visible = false;
-                        rptItems.Tag = SecurityType.Workgroup;
+                        rptItems.Tag = SecurityType.Workgroups;
                         rptItems.ClearAll();
                         rptItems.ShowHeaderRows = false;
                         rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
@@ -409,12 +409,12 @@ namespace ObteTo.Gdm.Security
             rptPolicies.Records.DeleteAll();
             rptPolicies.Populate();
 
-            if ((SecurityType)rptPolicies.Tag != SecurityType.Policy)
+            if ((SecurityType)rptPolicies.Tag != SecurityType.Policies)
             {
                 // The save happens before Tag changes, as in the other grids. On the first call
                 // the saved state belongs to whatever type Tag held initially.
                 SaveViewState(rptPolicies);
-                rptPolicies.Tag = SecurityType.Policy;
+                rptPolicies.Tag = SecurityType.Policies;
                 rptPolicies.Records.DeleteAll();
                 rptPolicies.Columns.DeleteAll();
                 rptPolicies.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);

@@ -389,7 +389,7 @@ namespace ObteTo.Gdm.Security
                         {
                             _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_CHANGEPASSWORD, CommandBarControlOption.xtpFlagLeftPopupWindow);
                         }
-                        else if (_MngRef.PolicyControl.CanUpdate(SecurityType.UserAccount))
+                        else if (_MngRef.PolicyControl.CanUpdate(SecurityType.Users))
                         {
                             _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_RESETPASSWORD, CommandBarControlOption.xtpFlagLeftPopupWindow);
                         }

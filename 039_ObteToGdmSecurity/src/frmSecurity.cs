@@ -139,19 +139,19 @@ namespace ObteTo.Gdm.Security
     {
       switch (_SelType)
       {
-        case SecurityType.PolicyGroup:
+        case SecurityType.PolicyGroups:
           _MngRef.ShowRelationships(_SelPolicyGroup, null, true);
           break;
 
-        case SecurityType.Workgroup:
+        case SecurityType.Workgroups:
           _MngRef.ShowRelationships(_SelWorkgroup, null, true);
           break;
 
-        case SecurityType.Company:
+        case SecurityType.Companies:
           _MngRef.ShowRelationships(_SelCompany, null, true);
           break;
 
-        case SecurityType.User:
+        case SecurityType.Users:
           _MngRef.ShowRelationships(_SelUser, null, true);
           break;
       }
@@ -282,7 +282,7 @@ namespace ObteTo.Gdm.Security
     private void ShowServerSettings()
     {
       ToggleClientView(false);
-      ShowMainColumns(SecurityType.ServerSetting);
+      ShowMainColumns(SecurityType.ServerSettings);
       // Lets the column change repaint before the wait cursor and the fill loop run.
       Application.DoEvents();
 
@@ -409,7 +409,7 @@ namespace ObteTo.Gdm.Security
     private void ShowPolicyGroups()
     {
       ToggleClientView(true);
-      ShowMainColumns(SecurityType.PolicyGroup);
+      ShowMainColumns(SecurityType.PolicyGroups);
       txtPolicy.SetCueBanner("Click here to add a new Policy");
       Application.DoEvents();
 
@@ -458,7 +458,7 @@ namespace ObteTo.Gdm.Security
     /// </summary>
     private void ShowPolicyMappings()
     {
-      ShowClientColumns(SecurityType.Policy);
+      ShowClientColumns(SecurityType.Policies);
 
       if (_SelPolicyGroup != null)
       {
@@ -492,7 +492,7 @@ namespace ObteTo.Gdm.Security
     /// </summary>
     private bool SavePolicyMappings()
     {
-      if (_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroup))
+      if (_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
       {
         var pg = _SelPolicyGroup.Clone();
         pg.Policies.AddRange(rptItems.Records.Cast<ReportRecord>()

@@ -33,7 +33,7 @@ namespace ObteTo.Gdm.Security
             {
                 switch (_Type)
                 {
-                    case SecurityType.Policy:
+                    case SecurityType.Policies:
                         // The checked set includes category nodes, which carry no Policy in Tag,
                         // so only nodes holding a Policy are kept. The other types have no
                         // category level, so their checked nodes under the root are all items.
@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.Security
                         _MngRef.SelPolicy = policies.First();
                         _MngRef.SelPolicies = policies;
                         break;
-                    case SecurityType.PolicyGroup:
+                    case SecurityType.PolicyGroups:
                         var policyGroups = new PolicyGroups(tvSelect.Nodes[0].Nodes.GetCheckedNodes().Select(node => (PolicyGroup)node.Tag));
                         if (_Callback != null)
                         {
@@ -80,7 +80,7 @@ namespace ObteTo.Gdm.Security
                         _MngRef.SelPolicyGroup = policyGroups.First();
                         _MngRef.SelPolicyGroups = policyGroups;
                         break;
-                    case SecurityType.User:
+                    case SecurityType.Users:
                         var users = new Users(tvSelect.Nodes[0].Nodes.GetCheckedNodes().Select(node => (User)node.Tag));
                         if (_Callback != null)
                         {
@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.Security
                         _MngRef.SelUser = users.First();
                         _MngRef.SelUsers = users;
                         break;
-                    case SecurityType.Workgroup:
+                    case SecurityType.Workgroups:
                         var workgroups = new Workgroups(tvSelect.Nodes[0].Nodes.GetCheckedNodes().Select(node => (Workgroup)node.Tag));
                         if (_Callback != null)
                         {
@@ -114,7 +114,7 @@ namespace ObteTo.Gdm.Security
                         _MngRef.SelWorkgroup = workgroups.First();
                         _MngRef.SelWorkgroups = workgroups;
                         break;
-                    case SecurityType.Company:
+                    case SecurityType.Companies:
                         var companies = new CompanyInfos(tvSelect.Nodes[0].Nodes.GetCheckedNodes().Select(node => (CompanyInfo)node.Tag));
                         if (_Callback != null)
                         {
@@ -137,7 +137,7 @@ namespace ObteTo.Gdm.Security
             {
                 switch (_Type)
                 {
-                    case SecurityType.Policy:
+                    case SecurityType.Policies:
                         // In single mode OK is only enabled by AfterSelect when the selected node
                         // holds this type, so the cast matches what was enabled.
                         var policy = (Policy)tvSelect.SelectedNode.Tag;
@@ -156,7 +156,7 @@ namespace ObteTo.Gdm.Security
                         _MngRef.SelPolicy = policy;
                         break;
 
-                    case SecurityType.PolicyGroup:
+                    case SecurityType.PolicyGroups:
                         var policyGroup = (PolicyGroup)tvSelect.SelectedNode.Tag;
                         if (_Callback != null)
                         {
@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Security
                         _MngRef.SelPolicyGroup = policyGroup;
                         break;
 
-                    case SecurityType.User:
+                    case SecurityType.Users:
                         var user = (User)tvSelect.SelectedNode.Tag;
                         if (_Callback != null)
                         {
@@ -190,7 +190,7 @@ namespace ObteTo.Gdm.Security
                         _MngRef.SelUser = user;
                         break;
 
-                    case SecurityType.Workgroup:
+                    case SecurityType.Workgroups:
                         var workgroup = (Workgroup)tvSelect.SelectedNode.Tag;
                         if (_Callback != null)
                         {
@@ -207,7 +207,7 @@ namespace ObteTo.Gdm.Security
                         _MngRef.SelWorkgroup = workgroup;
                         break;
 
-                    case SecurityType.Company:
+                    case SecurityType.Companies:
                         var company = (CompanyInfo)tvSelect.SelectedNode.Tag;
                         if (_Callback != null)
                         {
@@ -254,11 +254,11 @@ namespace ObteTo.Gdm.Security
             // unknown type leaves OK as it was.
             btnOK.Enabled = _Type switch
             {
-                SecurityType.Policy => e.Node.Tag is Policy,
-                SecurityType.PolicyGroup => e.Node.Tag is PolicyGroup,
-                SecurityType.User => e.Node.Tag is User,
-                SecurityType.Workgroup => e.Node.Tag is Workgroup,
-                SecurityType.Company => e.Node.Tag is CompanyInfo,
+                SecurityType.Policies => e.Node.Tag is Policy,
+                SecurityType.PolicyGroups => e.Node.Tag is PolicyGroup,
+                SecurityType.Users => e.Node.Tag is User,
+                SecurityType.Workgroups => e.Node.Tag is Workgroup,
+                SecurityType.Companies => e.Node.Tag is CompanyInfo,
                 _ => btnOK.Enabled
             };
         }
@@ -319,25 +319,25 @@ namespace ObteTo.Gdm.Security
                     // AfterSelect both reject them.
                     rootNode.Nodes.Add(tvSelect.CreateNode(null, "Security Policies", "1604", "1604", groupNodes[PolicyCategory.Security].ToArray()));
                 }
-                if (category.HasFlag(PolicyCategory.Feature) && groupNodes.ContainsKey(PolicyCategory.Feature))
+                if (category.HasFlag(PolicyCategory.Features) && groupNodes.ContainsKey(PolicyCategory.Features))
                 {
-                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "Feature Policies", "1604", "1604", groupNodes[PolicyCategory.Feature].ToArray()));
+                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "Feature Policies", "1604", "1604", groupNodes[PolicyCategory.Features].ToArray()));
                 }
-                if (category.HasFlag(PolicyCategory.MetaType) && groupNodes.ContainsKey(PolicyCategory.MetaType))
+                if (category.HasFlag(PolicyCategory.MetaTypes) && groupNodes.ContainsKey(PolicyCategory.MetaTypes))
                 {
-                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "MetaType Policies", "1604", "1604", groupNodes[PolicyCategory.MetaType].ToArray()));
+                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "MetaType Policies", "1604", "1604", groupNodes[PolicyCategory.MetaTypes].ToArray()));
                 }
-                if (category.HasFlag(PolicyCategory.ExtendedType) && groupNodes.ContainsKey(PolicyCategory.ExtendedType))
+                if (category.HasFlag(PolicyCategory.ExtendedTypes) && groupNodes.ContainsKey(PolicyCategory.ExtendedTypes))
                 {
-                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "ExtendedType Policies", "1604", "1604", groupNodes[PolicyCategory.ExtendedType].ToArray()));
+                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "ExtendedType Policies", "1604", "1604", groupNodes[PolicyCategory.ExtendedTypes].ToArray()));
                 }
-                if (category.HasFlag(PolicyCategory.Model) && groupNodes.ContainsKey(PolicyCategory.Model))
+                if (category.HasFlag(PolicyCategory.Models) && groupNodes.ContainsKey(PolicyCategory.Models))
                 {
-                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "Model Policies", "1604", "1604", groupNodes[PolicyCategory.Model].ToArray()));
+                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "Model Policies", "1604", "1604", groupNodes[PolicyCategory.Models].ToArray()));
                 }
-                if (category.HasFlag(PolicyCategory.Group) && groupNodes.ContainsKey(PolicyCategory.Group))
+                if (category.HasFlag(PolicyCategory.Groups) && groupNodes.ContainsKey(PolicyCategory.Groups))
                 {
-                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "Group Policies", "1604", "1604", groupNodes[PolicyCategory.Group].ToArray()));
+                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "Group Policies", "1604", "1604", groupNodes[PolicyCategory.Groups].ToArray()));
                 }
                 if (category.HasFlag(PolicyCategory.CurveBuilder) && groupNodes.ContainsKey(PolicyCategory.CurveBuilder))
                 {
@@ -351,9 +351,9 @@ namespace ObteTo.Gdm.Security
                 {
                     rootNode.Nodes.Add(tvSelect.CreateNode(null, "Workflow Policies", "1604", "1604", groupNodes[PolicyCategory.Workflow].ToArray()));
                 }
-                if (category.HasFlag(PolicyCategory.Other) && groupNodes.ContainsKey(PolicyCategory.Other))
+                if (category.HasFlag(PolicyCategory.Others) && groupNodes.ContainsKey(PolicyCategory.Others))
                 {
-                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "Other Policies", "1604", "1604", groupNodes[PolicyCategory.Other].ToArray()));
+                    rootNode.Nodes.Add(tvSelect.CreateNode(null, "Other Policies", "1604", "1604", groupNodes[PolicyCategory.Others].ToArray()));
                 }
                 // The root holds the full, unfiltered collection. Its Tag is never an item type,
                 // so the root can never be submitted as a choice.
@@ -458,7 +458,7 @@ namespace ObteTo.Gdm.Security
         {
             switch (_Type)
             {
-                case SecurityType.Policy:
+                case SecurityType.Policies:
                     Text = "Policies";
                     // The multi-select option chooses the plural resource string and noun,
                     // matching the checkbox mode set in Load.
@@ -466,25 +466,25 @@ namespace ObteTo.Gdm.Security
                     System.Windows.Forms.Application.DoEvents();
                     LoadPolicies(_MngRef.Policies, _Category);
                     break;
-                case SecurityType.PolicyGroup:
+                case SecurityType.PolicyGroups:
                     Text = "Policy Groups";
                     lblDesc.Text = _Options.HasFlag(SelectOption.MultiSelect) ? ResModule.LoadResString(115, "policy groups") : ResModule.LoadResString(114, "policy group");
                     System.Windows.Forms.Application.DoEvents();
                     LoadPolicyGroups(_MngRef.PolicyGroups);
                     break;
-                case SecurityType.User:
+                case SecurityType.Users:
                     Text = "Users";
                     lblDesc.Text = _Options.HasFlag(SelectOption.MultiSelect) ? ResModule.LoadResString(115, "users") : ResModule.LoadResString(114, "user");
                     System.Windows.Forms.Application.DoEvents();
                     LoadUsers(_MngRef.Users);
                     break;
-                case SecurityType.Workgroup:
+                case SecurityType.Workgroups:
                     Text = "Workgroups";
                     lblDesc.Text = _Options.HasFlag(SelectOption.MultiSelect) ? ResModule.LoadResString(115, "workgroups") : ResModule.LoadResString(114, "workgroup");
                     System.Windows.Forms.Application.DoEvents();
                     LoadWorkgroups(_MngRef.Workgroups);
                     break;
-                case SecurityType.Company:
+                case SecurityType.Companies:
                     Text = "Companies";
                     lblDesc.Text = _Options.HasFlag(SelectOption.MultiSelect) ? ResModule.LoadResString(115, "companies") : ResModule.LoadResString(114, "company");
                     System.Windows.Forms.Application.DoEvents();

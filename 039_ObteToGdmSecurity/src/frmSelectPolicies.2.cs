@@ -395,11 +395,11 @@ namespace ObteTo.Gdm.Security
                 // includes unsaved rows.
                 if (rptItems.SelectedRows.Count == 1)
                 {
-                    if (TaskDialog.Show(ResModule.LoadResString(156), TaskDialogIcon.ApplicationIconWarning, TaskDialogButton.Yes | TaskDialogButton.No, null, null) == TaskDialogButton.No) return;
+                    if (TaskDialog.Show(ResModule.LoadResString(156), TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.No, null, null) == TaskDialogButton.No) return;
                 }
                 else
                 {
-                    if (TaskDialog.Show(ResModule.LoadResString(157, rptItems.SelectedRows.Count), TaskDialogIcon.ApplicationIconWarning, TaskDialogButton.Yes | TaskDialogButton.No, null, null) == TaskDialogButton.No) return;
+                    if (TaskDialog.Show(ResModule.LoadResString(157, rptItems.SelectedRows.Count), TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.No, null, null) == TaskDialogButton.No) return;
                 }
 
                 _DelPolicies.AddRange(delPolicies);

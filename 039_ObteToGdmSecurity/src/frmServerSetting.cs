@@ -182,12 +182,12 @@ internal partial class frmServerSetting
 
         switch (_SelItem.Type)
         {
-            case BaseType.DmDcDateTime:
+            case BaseType.DateTime:
                 if (!Information.IsDate(value))
                 {
                     if (Information.IsNumeric(value))
                     {
-                        if (TaskDialog.Show(ResModule.LoadResString(161, "Numeric"), TaskDialogIcon.Severity, TaskDialogButton.YesNo) == TaskDialogButton.No)
+                        if (TaskDialog.Show(ResModule.LoadResString(161, "Numeric"), TaskDialogIcon.Warning, TaskDialogButton.YesNo) == TaskDialogButton.No)
                         {
                             return false;
                         }
@@ -200,24 +200,24 @@ internal partial class frmServerSetting
                     }
                     else if (string.Compare(bool.TrueString, value, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(bool.FalseString, value, StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        if (TaskDialog.Show(ResModule.LoadResString(161, "Boolean"), TaskDialogIcon.Severity, TaskDialogButton.YesNo) == TaskDialogButton.No)
+                        if (TaskDialog.Show(ResModule.LoadResString(161, "Boolean"), TaskDialogIcon.Warning, TaskDialogButton.YesNo) == TaskDialogButton.No)
                         {
                             return false;
                         }
 
-                        _SelItem.Type = BaseType.DmDcBoolean;
+                        _SelItem.Type = BaseType.Boolean;
                         // Booleans are stored as "1" for a case-insensitive "true" and "0"
                         // otherwise, so "FALSE" gives "0".
                         _SelItem.Value = Convert.ToString(string.Compare(bool.TrueString, value, StringComparison.OrdinalIgnoreCase) != 0 ? 0 : 1);
                     }
                     else
                     {
-                        if (TaskDialog.Show(ResModule.LoadResString(161, "String"), TaskDialogIcon.Severity, TaskDialogButton.YesNo) == TaskDialogButton.No)
+                        if (TaskDialog.Show(ResModule.LoadResString(161, "String"), TaskDialogIcon.Warning, TaskDialogButton.YesNo) == TaskDialogButton.No)
                         {
                             return false;
                         }
 
-                        _SelItem.Type = BaseType.DmDcString;
+                        _SelItem.Type = BaseType.String;
                         _SelItem.Value = value;
                     }
                 }
@@ -232,32 +232,32 @@ internal partial class frmServerSetting
                 {
                     if (Information.IsDate(value))
                     {
-                        if (TaskDialog.Show(ResModule.LoadResString(161, "DateTime"), TaskDialogIcon.Severity, TaskDialogButton.YesNo) == TaskDialogButton.No)
+                        if (TaskDialog.Show(ResModule.LoadResString(161, "DateTime"), TaskDialogIcon.Warning, TaskDialogButton.YesNo) == TaskDialogButton.No)
                         {
                             return false;
                         }
 
-                        _SelItem.Type = BaseType.DmDcDateTime;
+                        _SelItem.Type = BaseType.DateTime;
                         _SelItem.ValueAsDateTime = DateTime.Parse(value);
                     }
                     else if (string.Compare(bool.TrueString, value, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(bool.FalseString, value, StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        if (TaskDialog.Show(ResModule.LoadResString(161, "Boolean"), TaskDialogIcon.Severity, TaskDialogButton.YesNo) == TaskDialogButton.No)
+                        if (TaskDialog.Show(ResModule.LoadResString(161, "Boolean"), TaskDialogIcon.Warning, TaskDialogButton.YesNo) == TaskDialogButton.No)
                         {
                             return false;
                         }
 
-                        _SelItem.Type = BaseType.DmDcBoolean;
+                        _SelItem.Type = BaseType.Boolean;
                         _SelItem.Value = Convert.ToString(string.Compare(bool.TrueString, value, StringComparison.OrdinalIgnoreCase) != 0 ? 0 : 1);
                     }
                     else
                     {
-                        if (TaskDialog.Show(ResModule.LoadResString(161, "String"), TaskDialogIcon.Severity, TaskDialogButton.YesNo) == TaskDialogButton.No)
+                        if (TaskDialog.Show(ResModule.LoadResString(161, "String"), TaskDialogIcon.Warning, TaskDialogButton.YesNo) == TaskDialogButton.No)
                         {
                             return false;
                         }
 
-                        _SelItem.Type = BaseType.DmDcString;
+                        _SelItem.Type = BaseType.String;
                         _SelItem.Value = value;
                     }
                 }
@@ -267,7 +267,7 @@ internal partial class frmServerSetting
                 }
 
                 break;
-            case BaseType.DmDcBoolean:
+            case BaseType.Boolean:
                 _SelItem.Value = value;
                 break;
             // String and any other type land here: a value that looks like a number, date or
@@ -277,7 +277,7 @@ internal partial class frmServerSetting
             default: // check pasted value type
                 if (Information.IsNumeric(value))
                 {
-                    switch (TaskDialog.Show(ResModule.LoadResString(162, "Numeric"), TaskDialogIcon.Severity, TaskDialogButton.Cancel | TaskDialogButton.Yes | TaskDialogButton.No))
+                    switch (TaskDialog.Show(ResModule.LoadResString(162, "Numeric"), TaskDialogIcon.Warning, TaskDialogButton.Cancel | TaskDialogButton.Yes | TaskDialogButton.No))
                     {
                         case TaskDialogButton.Yes:
                             _SelItem.Type = BaseType.DmDcNumber;
@@ -292,10 +292,10 @@ internal partial class frmServerSetting
                 }
                 else if (Information.IsDate(value))
                 {
-                    switch (TaskDialog.Show(ResModule.LoadResString(162, "DateTime"), TaskDialogIcon.Severity, TaskDialogButton.Cancel | TaskDialogButton.Yes | TaskDialogButton.No))
+                    switch (TaskDialog.Show(ResModule.LoadResString(162, "DateTime"), TaskDialogIcon.Warning, TaskDialogButton.Cancel | TaskDialogButton.Yes | TaskDialogButton.No))
                     {
                         case TaskDialogButton.Yes:
-                            _SelItem.Type = BaseType.DmDcDateTime;
+                            _SelItem.Type = BaseType.DateTime;
                             _SelItem.ValueAsDateTime = DateTime.Parse(value);
                             break;
                         case TaskDialogButton.No:
@@ -307,10 +307,10 @@ internal partial class frmServerSetting
                 }
                 else if (string.Compare(bool.TrueString, value, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(bool.FalseString, value, StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    switch (TaskDialog.Show(ResModule.LoadResString(162, "Boolean"), TaskDialogIcon.Severity, TaskDialogButton.Cancel | TaskDialogButton.Yes | TaskDialogButton.No))
+                    switch (TaskDialog.Show(ResModule.LoadResString(162, "Boolean"), TaskDialogIcon.Warning, TaskDialogButton.Cancel | TaskDialogButton.Yes | TaskDialogButton.No))
                     {
                         case TaskDialogButton.Yes:
-                            _SelItem.Type = BaseType.DmDcBoolean;
+                            _SelItem.Type = BaseType.Boolean;
                             _SelItem.Value = Convert.ToString(string.Compare(bool.TrueString, value, StringComparison.OrdinalIgnoreCase) != 0 ? 0 : 1);
                             break;
                         case TaskDialogButton.No:
@@ -350,11 +350,11 @@ internal partial class frmServerSetting
 
         switch (_SelItem.Type)
         {
-            case BaseType.DmDcDateTime:
+            case BaseType.DateTime:
                 cmbNewValue.Items.Add(new ItemData(string.Empty, 0));
                 cmbNewValue.Text = _SelItem.ValueAsDateTime.ToString(GlobalSettings.ShortDateTimeFormat);
                 break;
-            case BaseType.DmDcBoolean:
+            case BaseType.Boolean:
                 cmbNewValue.DropDownStyle = ComboBoxStyle.DropDownList;
                 cmbNewValue.Items.Add(new ItemData(string.Empty, -1));
                 cmbNewValue.Items.Add(new ItemData(bool.FalseString, 0));
@@ -448,12 +448,12 @@ internal partial class frmServerSetting
                 cmbValue.Items.Clear();
                 switch (type)
                 {
-                    case BaseType.DmDcBoolean:
+                    case BaseType.Boolean:
                         cmbValue.DropDownStyle = ComboBoxStyle.DropDownList;
                         cmbValue.Items.Add(new ItemData(bool.FalseString, 0));
                         cmbValue.Items.Add(new ItemData(bool.TrueString, 1));
                         break;
-                    case BaseType.DmDcDateTime:
+                    case BaseType.DateTime:
                         cmbValue.Items.Add(new ItemData(string.Empty, 0));
                         break;
                 }
@@ -473,7 +473,7 @@ internal partial class frmServerSetting
     {
         // Only a click in the right-most 20 pixels, the drop-down arrow area, of a DateTime value
         // box opens the date picker.
-        if ((BaseType)cmbType.Tag != BaseType.DmDcDateTime || e.X < cmbValue.Width - 20 || e.X > cmbValue.Width)
+        if ((BaseType)cmbType.Tag != BaseType.DateTime || e.X < cmbValue.Width - 20 || e.X > cmbValue.Width)
         {
             return;
         }
@@ -492,7 +492,7 @@ internal partial class frmServerSetting
 
     private void cmbNewValue_MouseUp(object sender, MouseEventArgs e)
     {
-        if (_SelItem.Type != BaseType.DmDcDateTime || e.X < cmbNewValue.Width - 20 || e.X > cmbNewValue.Width)
+        if (_SelItem.Type != BaseType.DateTime || e.X < cmbNewValue.Width - 20 || e.X > cmbNewValue.Width)
         {
             return;
         }
@@ -511,7 +511,7 @@ internal partial class frmServerSetting
     private void txtSection_GotFocus(object sender, EventArgs e)
     {
         // Section and key accept only letters, digits, underscore, hyphen and dot.
-        GdmGlobals.EditFilter.Attach((TextBox)sender, EditFilterType.Alphanumeric, "[A-Z][a-z][0-9]_-.");
+        GdmGlobals.EditFilter.Attach((TextBox)sender, EditFilterType.AlphaNumeric, "[A-Z][a-z][0-9]_-.");
         ((TextBox)sender).SelectAll();
     }
 
@@ -519,7 +519,7 @@ internal partial class frmServerSetting
     {
         if (cmbType.GetSelData<int>(0) == (int)BaseType.DmDcNumber)
         {
-            GdmGlobals.EditFilter.Attach(cmbValue, EditFilterType.Real);
+            GdmGlobals.EditFilter.Attach(cmbValue, EditFilterType.Value);
         }
 
         cmbValue.SelectAll();
@@ -530,10 +530,10 @@ internal partial class frmServerSetting
         switch (_SelItem.Type)
         {
             case BaseType.DmDcNumber:
-                GdmGlobals.EditFilter.Attach(cmbNewValue, EditFilterType.Real);
+                GdmGlobals.EditFilter.Attach(cmbNewValue, EditFilterType.Value);
                 break;
             case BaseType.DmScCronRule:
-                GdmGlobals.EditFilter.Attach(cmbNewValue, EditFilterType.Alphanumeric, CronRule.AllowedCharacters, CharacterCasing.Upper);
+                GdmGlobals.EditFilter.Attach(cmbNewValue, EditFilterType.AlphaNumeric, CronRule.AllowedCharacters, CharacterCasing.Upper);
                 break;
             default:
                 GdmGlobals.EditFilter.Detach();
@@ -604,14 +604,14 @@ internal partial class frmServerSetting
             lblInfo.Text = ResModule.LoadResString(165);
             pnlNavBase.Visible = false;
             cmbType.Items.Clear();
-            cmbType.Items.Add(new ItemData(BaseType.DmDcString.ToString(), Convert.ToInt32(BaseType.DmDcString)));
+            cmbType.Items.Add(new ItemData(BaseType.String.ToString(), Convert.ToInt32(BaseType.String)));
             cmbType.Items.Add(new ItemData(BaseType.DmDcNumber.ToString(), (int)BaseType.DmDcNumber));
-            cmbType.Items.Add(new ItemData(BaseType.DmDcDateTime.ToString(), (int)BaseType.DmDcDateTime));
-            cmbType.Items.Add(new ItemData(BaseType.DmDcBoolean.ToString(), (int)BaseType.DmDcBoolean));
+            cmbType.Items.Add(new ItemData(BaseType.DateTime.ToString(), (int)BaseType.DateTime));
+            cmbType.Items.Add(new ItemData(BaseType.Boolean.ToString(), (int)BaseType.Boolean));
             // -1 forces the selection below to rebuild the value box even for the first type
             // chosen.
             cmbType.Tag = -1;
-            cmbType.SelectByData(Convert.ToInt32(BaseType.DmDcString));
+            cmbType.SelectByData(Convert.ToInt32(BaseType.String));
 
             // Only a stored entry (Id above 0) fills the fields, and its section and key then
             // become read-only so the identity used for the duplicate check cannot change.
@@ -623,7 +623,7 @@ internal partial class frmServerSetting
                 // A stored type id not in the list falls back to String.
                 if (cmbType.SelectedIndex == -1)
                 {
-                    cmbType.SelectByData(Convert.ToInt32(BaseType.DmDcString));
+                    cmbType.SelectByData(Convert.ToInt32(BaseType.String));
                 }
 
                 cmbValue.Text = _SelItem.Value;

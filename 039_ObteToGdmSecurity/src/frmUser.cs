@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Security
                     GlobalResources.AddFieldReqIcon(cmbCompany);
                     cmbCompany.DropDownStyle = ComboBoxStyle.DropDownList;
                     cmbCompany.MaxLength = 32767;
-                    _MngRef.PopulateSecurityList(cmbCompany, SecurityType.Company, PopulateOption.Filtered);
+                    _MngRef.PopulateSecurityList(cmbCompany, SecurityType.Companies, PopulateOption.Filtered);
                     cmbCompany.SelectByData(_MngRef.Companies.GetId(_CompanyCode));
                     // The company stays locked when the given company code resolves to an entry.
                     // It is only selectable when no match was found.
@@ -270,7 +270,7 @@ namespace ObteTo.Gdm.Security
             // on users in general or on this account. The height reduction of 144 matches the
             // hidden login group plus the gap below it. _OnlyDetails then keeps OK from touching
             // the password or audit flag.
-            if (_SelItem != null && (!_MngRef.PolicyControl.CanUpdate(SecurityType.User) || !_MngRef.PolicyControl.CanUpdate(_SelItem.Uri)))
+            if (_SelItem != null && (!_MngRef.PolicyControl.CanUpdate(SecurityType.Users) || !_MngRef.PolicyControl.CanUpdate(_SelItem.Uri)))
             {
                 SuspendLayout();
                 gbLogin.Visible = false;
@@ -290,7 +290,7 @@ namespace ObteTo.Gdm.Security
                 cmbLoginType.SelectByData(_SelItem.AuthenticationMethod);
                 txtLoginName.Text = _SelItem.Username;
                 chkDisableAudit.Checked = _SelItem.AuditDisabled;
-                chkDisableAudit.Enabled = _MngRef.PolicyControl.HasFullControl(SecurityType.User);
+                chkDisableAudit.Enabled = _MngRef.PolicyControl.HasFullControl(SecurityType.Users);
                 // The password button is available only to the account's owner, and only for
                 // database logins.
                 btnPwd.Enabled = _SelItem.AuthenticationMethod == AuthenticationMethod.LoginDB && _SelItem.Id == _MngRef.PolicyControl.UserId;

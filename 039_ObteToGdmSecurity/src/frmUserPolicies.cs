@@ -195,7 +195,7 @@ namespace ObteTo.Gdm.Security
             //---------------------------------------------------------
             // Add records for user defined policies.
             //---------------------------------------------------------
-            foreach (var policy in _Policies.Where(policy => Base.PolicyCategory.AllCategories.HasFlag(policy.Category)))
+            foreach (var policy in _Policies.Where(policy => Base.PolicyCategory.All.HasFlag(policy.Category)))
             {
                 var row = rptItems.Records.Add();
 

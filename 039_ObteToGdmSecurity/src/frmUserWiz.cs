@@ -544,7 +544,7 @@ namespace ObteTo.Gdm.Security
 
 					this.cmbCompany.DropDownStyle = ComboBoxStyle.DropDownList;
 					this.cmbCompany.MaxLength = 32767;
-					_MngRef.PopulateSecurityList(this.cmbCompany, SecurityType.Company, PopulateOption.ClearContents);
+					_MngRef.PopulateSecurityList(this.cmbCompany, SecurityType.Companies, PopulateOption.ClearContents);
 					// When the given company code resolves to an entry, the company is fixed and
 					// the combo is disabled. It stays editable only when nothing matched.
 					this.cmbCompany.SelectByData(_MngRef.Companies.GetId(_CompanyCode));

@@ -346,7 +346,7 @@ namespace ObteTo.Gdm.Security
 			{
                 GlobalResources.AddFieldReqIcon(new Control[] { cmbCompany });
 
-				_MngRef.PopulateSecurityList(cmbCompany, SecurityType.Company, PopulateOption.None);
+				_MngRef.PopulateSecurityList(cmbCompany, SecurityType.Companies, PopulateOption.None);
                 cmbCompany.SelectByData(_MngRef.Companies.GetId(_CompanyCode));
 				// The company can be chosen only when the given code matches no listed company.
 				// Otherwise it stays fixed.

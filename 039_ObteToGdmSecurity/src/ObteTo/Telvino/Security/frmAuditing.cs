@@ -193,7 +193,7 @@ namespace ObteTo.Gdm.Security
                 {
                     DateTime st = dtpFrom.Value;
                     DateTime ed = dtpTo.Value;
-                    PropertyItem item = new PropertyItem("ModifiedFrom", BaseType.Date);
+                    PropertyItem item = new PropertyItem("ModifiedFrom", BaseType.DateTime);
                     if (method == RangeMethod.Custom)
                     {
                         // A custom range is widened to whole days, from 00:00:00 on the first day
