@@ -27,4 +27,6 @@ using System.Runtime.InteropServices;
 // Expose internals to Telvino assemblies
 [assembly: InternalsVisibleTo("Ixbetia")]
 
-[assembly: NeutralResourcesLanguage("en", UltimateResourceFallbackLocation.Satellite)]
+// The neutral resources are embedded in this assembly (the build makes no "en" satellite), so
+// the fallback looks here; with Satellite, ResourceManager throws MissingSatelliteAssemblyException.
+[assembly: NeutralResourcesLanguage("en", UltimateResourceFallbackLocation.MainAssembly)]
