@@ -800,6 +800,13 @@ namespace ObteTo.Gdm
             if (child != null) control.DockPane(child, cx, cy, direction, control.FindPane(neighborId));
         }
 
+        /// <summary>Docks the pane at the size against the frame's side (no neighbour pane).</summary>
+        public static void DockPane(this AxDockingPane control, int paneId, int cx, int cy, DockingDirection direction)
+        {
+            var child = control.FindPane(paneId);
+            if (child != null) control.DockPane(child, cx, cy, direction, null);
+        }
+
         public static void DockPane(this AxDockingPane control, int paneId, DockingDirection direction)
         {
             var child = control.FindPane(paneId);
