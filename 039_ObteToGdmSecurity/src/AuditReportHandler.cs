@@ -11,7 +11,7 @@ namespace ObteTo.Gdm.Security
 {
   using XtremeCommandBars;
 
-  public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
+  public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
   {
   #region class AuditReportHandler
   private partial class AuditReportHandler : ReportHandlerUI

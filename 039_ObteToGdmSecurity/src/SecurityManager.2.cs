@@ -24,7 +24,7 @@ namespace ObteTo.Gdm.Security
   /// <summary>
   /// The Security scope manager.
   /// </summary>
-  public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
+  public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
     {
     #region Base Services
 

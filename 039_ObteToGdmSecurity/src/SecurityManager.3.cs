@@ -23,7 +23,7 @@ namespace ObteTo.Gdm.Security
     /// <summary>
     /// Provides a means to manage the securty on the system.
     /// </summary>
-    public partial class SecurityManager : DialogsBase, ISecurityLists, IManagedSecurityActions
+    public partial class SecurityManager : Ixbetia.WinACL.Dialogs, ISecurityLists, IManagedSecurityActions
     {
         #region Events
 

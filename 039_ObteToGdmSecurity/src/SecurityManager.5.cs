@@ -16,7 +16,7 @@ using System.Threading.Tasks;
 
 namespace ObteTo.Gdm.Security;
 
-public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
+public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
 {
   protected internal bool DeleteWorkgroup(Workgroup workgroup)
   {

@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.Security
 	/// <summary>
 	///     A simple ObteTo GDM security manager class
 	/// </summary>
-	public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
+	public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDialogsContext, ITransformContext, IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
 	{
 		#region Security Shared Lists
 

@@ -26,7 +26,7 @@ namespace ObteTo.Gdm.Security
     /// <summary>
     /// Provides an interface to manage the security
     /// </summary>
-    public partial class SecurityManager : DialogsBase, IGdmBaseAPI, IDialogsContext, ITransformContext,
+    public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDialogsContext, ITransformContext,
         IStoreBase, ISecurityLists, IManagedSecurityActions, IPopulateLists<SecurityType>, IDisposable
     {
         private readonly DialogsManager _Dialogs;

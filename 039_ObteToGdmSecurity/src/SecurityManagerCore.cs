@@ -20,7 +20,7 @@ using ObteTo.Gdm.Transforms;
 namespace ObteTo.Gdm.Security
 {
   /// <summary>Manages security elements in the client/store.</summary>
-  public partial class SecurityManager : DialogsBase, IGdmBaseAPI, ISecurityLists, IManagedSecurityActions
+  public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, ISecurityLists, IManagedSecurityActions
   {
     #region RelationshipHandler class
 

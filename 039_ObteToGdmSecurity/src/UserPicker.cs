@@ -110,7 +110,7 @@ namespace ObteTo.Gdm.Security
 		{
 			this.SuspendLayout();
 			MinimumSize = new System.Drawing.Size(451, 91);
-			pbUser.Image = Resources.GlobalResources.LoadGlbResImage(913, ImageSize.x32);
+			pbUser.Image = Resources.GlobalResources.LoadGlbResImage(913, ImageSize.Image32x32);
 			this.ResumeLayout();
 		}
 

@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Security
 		{
 			this.SuspendLayout();
 			SettingsManager.ApplyTheme(this);
-			imgAccount.Image = GlobalResources.LoadGlbResImage(913, ImageSize.x32);
+			imgAccount.Image = GlobalResources.LoadGlbResImage(913, ImageSize.Image32x32);
 			GlobalResources.AddFieldReqIcon(new Control[] { txtUsername, txtPassword });
 			lblInfo.Text = ResModule.LoadResString(152);
 			lblAlert.Text = ResModule.LoadResString(153);

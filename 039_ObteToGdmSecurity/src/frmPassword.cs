@@ -53,11 +53,11 @@ namespace ObteTo.Gdm.Security
                 {
                     // Only New and Reset dialogs carry the option from the checkbox. Reset
                     // disables the checkbox while it is checked, so a reset always sets the flag.
-                    _SelItem.Options |= LoginOption.ChangePasswordNext;
+                    _SelItem.Options |= LoginOption.ChangePasswordAtNextLogon;
                 }
                 else
                 {
-                    _SelItem.Options &= ~LoginOption.ChangePasswordNext;
+                    _SelItem.Options &= ~LoginOption.ChangePasswordAtNextLogon;
                 }
             }
 
@@ -198,7 +198,7 @@ namespace ObteTo.Gdm.Security
                     Text = "Set Password";
                     lblPwdInfo.Text = ResModule.LoadResString(101);
                     lblNewPwd.Text = "&Password:";
-                    chkChangePwd.Checked = _SelItem.Options.HasFlag(LoginOption.ChangePasswordNext);
+                    chkChangePwd.Checked = _SelItem.Options.HasFlag(LoginOption.ChangePasswordAtNextLogon);
                     pnlOld.Visible = false;
                     pnlNew.Location = pnlOld.Location;
                     // The new panel moves up into the old panel's slot. With the 30-pixel old

@@ -165,8 +165,8 @@ namespace ObteTo.Gdm.Security
                         rptClient.ClearAll();
                         rptClient.Tag = SecurityType.Folder;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(1, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(2, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(1, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(2, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
                         // Folder layouts are not restored, since SaveViewState and
                         // RestoreViewState skip the Folder type.
                         rptClient.Populate();
@@ -182,13 +182,13 @@ namespace ObteTo.Gdm.Security
                         // Column indexes must stay in step with the item order used when the
                         // records are filled. Inserting a column here shifts every later item.
                         rptClient.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.Resizable | ReportColumnOption.Removable);
-                        rptClient.Columns.Add(2, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Hidden);
-                        rptClient.Columns.Add(3, "Code", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(4, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(5, "Address", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(6, "City", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(7, "County", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(8, "Country", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
+                        rptClient.Columns.Add(2, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Hidden);
+                        rptClient.Columns.Add(3, "Code", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(4, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(5, "Address", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(6, "City", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(7, "County", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(8, "Country", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
                         rptClient.Populate();
                         // The saved layout is restored only after the new columns exist and the
                         // Tag names the new type, so the right key is read.
@@ -203,12 +203,12 @@ namespace ObteTo.Gdm.Security
                         rptClient.Tag = SecurityType.PolicyGroups;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptClient.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.Resizable | ReportColumnOption.Removable);
-                        rptClient.Columns.Add(2, "Link Status", 1912, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(3, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Hidden);
-                        rptClient.Columns.Add(4, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(5, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(6, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(7, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(2, "Link Status", 1912, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(3, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Hidden);
+                        rptClient.Columns.Add(4, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(5, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(6, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(7, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
                         rptClient.Populate();
                         RestoreViewState(rptClient);
                     }
@@ -223,12 +223,12 @@ namespace ObteTo.Gdm.Security
                         rptClient.Tag = SecurityType.Workgroups;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptClient.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.Resizable | ReportColumnOption.Removable);
-                        rptClient.Columns.Add(2, "Link Status", 1912, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(3, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Hidden);
-                        rptClient.Columns.Add(4, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(5, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(6, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(7, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(2, "Link Status", 1912, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(3, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Hidden);
+                        rptClient.Columns.Add(4, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(5, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(6, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(7, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
                         rptClient.Populate();
                         RestoreViewState(rptClient);
                     }
@@ -244,22 +244,22 @@ namespace ObteTo.Gdm.Security
                         rptClient.Tag = SecurityType.Session;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptClient.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.Resizable | ReportColumnOption.Removable);
-                        rptClient.Columns.Add(2, "Link Status", 1912, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(3, "Presence Status", 1781, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(4, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Hidden);
-                        rptClient.Columns.Add(5, "Login", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(6, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(7, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(8, "Department", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(9, "Job Function", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(10, "Manager Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(11, "Telephone", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(12, "Mobile", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(13, "Email", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(14, "Authentication", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(15, "Client", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(16, "Start Time", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(17, "IP Address", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
+                        rptClient.Columns.Add(2, "Link Status", 1912, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(3, "Presence Status", 1781, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Removable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(4, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Hidden);
+                        rptClient.Columns.Add(5, "Login", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(6, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(7, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(8, "Department", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(9, "Job Function", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(10, "Manager Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(11, "Telephone", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(12, "Mobile", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(13, "Email", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(14, "Authentication", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(15, "Client", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(16, "Start Time", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(17, "IP Address", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
                         rptClient.Populate();
                         RestoreViewState(rptClient);
                     }
@@ -273,9 +273,9 @@ namespace ObteTo.Gdm.Security
                         rptClient.ClearAll();
                         rptClient.Tag = SecurityType.ServerSettings;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(1, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Hidden);
-                        rptClient.Columns.Add(2, "Setting", 200, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(3, "Value", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(1, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Hidden);
+                        rptClient.Columns.Add(2, "Setting", 200, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(3, "Value", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
                         rptClient.Populate();
                         RestoreViewState(rptClient);
                     }
@@ -287,9 +287,9 @@ namespace ObteTo.Gdm.Security
                         rptClient.ClearAll();
                         rptClient.Tag = SecurityType.Policies;
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(1, "Uri", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptClient.Columns.Add(2, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptClient.Columns.Add(3, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(1, "Uri", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptClient.Columns.Add(2, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptClient.Columns.Add(3, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
                         rptClient.Populate();
                         RestoreViewState(rptClient);
                     }
@@ -330,7 +330,7 @@ namespace ObteTo.Gdm.Security
                         rptItems.Tag = SecurityType.Policies;
                         rptItems.ClearAll();
                         rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
-                        rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.Sortable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
+                        rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.Sortable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
                         // Adds a hidden header record with an editable item and two buttons for
                         // policy entry, kept on its own column layout.
                         var columnStyle = rptItems.HeaderRecords.Add();
@@ -367,11 +367,11 @@ namespace ObteTo.Gdm.Security
                         rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         // This column holds the check state for each group's membership.
                         rptItems.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.Resizable | ReportColumnOption.Autosize);
-                        rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Hidden);
-                        rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptItems.Columns.Add(5, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptItems.Columns.Add(6, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
+                        rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Hidden);
+                        rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptItems.Columns.Add(5, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptItems.Columns.Add(6, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
                         rptItems.Populate();
                         RestoreViewState(rptItems);
                     }
@@ -388,11 +388,11 @@ namespace ObteTo.Gdm.Security
                         rptItems.ShowHeaderRows = false;
                         rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
                         rptItems.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.Resizable | ReportColumnOption.Autosize);
-                        rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Hidden);
-                        rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                        rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptItems.Columns.Add(5, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                        rptItems.Columns.Add(6, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
+                        rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Hidden);
+                        rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                        rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptItems.Columns.Add(5, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                        rptItems.Columns.Add(6, "Description", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
                         rptItems.Populate();
                         RestoreViewState(rptItems);
                     }
@@ -418,9 +418,9 @@ namespace ObteTo.Gdm.Security
                 rptPolicies.Records.DeleteAll();
                 rptPolicies.Columns.DeleteAll();
                 rptPolicies.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Autosize);
-                rptPolicies.Columns.Add(1, "Uri", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
-                rptPolicies.Columns.Add(2, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filterable | ReportColumnOption.Draggable);
-                rptPolicies.Columns.Add(3, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Draggable | ReportColumnOption.Autosize);
+                rptPolicies.Columns.Add(1, "Uri", 100, ReportColumnOption.Sortable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
+                rptPolicies.Columns.Add(2, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Removable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                rptPolicies.Columns.Add(3, "Permissions", 100, ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.Autosize);
                 rptPolicies.Populate();
                 RestoreViewState(rptPolicies);
             }

@@ -178,9 +178,9 @@ namespace ObteTo.Gdm.Security
 
             // The icon column is kept out of filtering because its cell text is always empty.
             rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.xtpColumnFilterHidden);
-            rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.xtpColumnFilterTextBox | ReportColumnOption.xtpColumnFilterDropDownList | ReportColumnOption.xtpColumnEditable | ReportColumnOption.xtpColumnShowInGroupBy | ReportColumnOption.xtpColumnMovable | ReportColumnOption.xtpColumnResizable | ReportColumnOption.xtpColumnSortable);
-            rptItems.Columns.Add(2, "Category", 100, ReportColumnOption.xtpColumnShowInGroupBy | ReportColumnOption.xtpColumnMovable | ReportColumnOption.xtpColumnResizable | ReportColumnOption.xtpColumnSortable);
-            rptItems.Columns.Add(3, "Permissions", 100, ReportColumnOption.xtpColumnFilterTextBox | ReportColumnOption.xtpColumnFilterDropDownList | ReportColumnOption.xtpColumnEditable | ReportColumnOption.xtpColumnShowInGroupBy | ReportColumnOption.xtpColumnMovable | ReportColumnOption.xtpColumnResizable | ReportColumnOption.xtpColumnSortable);
+            rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.xtpColumnFilterTextBox | ReportColumnOption.xtpColumnFilterDropDownList | ReportColumnOption.Editable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
+            rptItems.Columns.Add(2, "Category", 100, ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
+            rptItems.Columns.Add(3, "Permissions", 100, ReportColumnOption.xtpColumnFilterTextBox | ReportColumnOption.xtpColumnFilterDropDownList | ReportColumnOption.Editable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
 
             // Restore report column, sorting, and grouping settings.
             SettingsManager.RestoreState(rptItems);

@@ -581,9 +581,9 @@ namespace ObteTo.Gdm.Security
             rptItems.Columns.DeleteAll();
             rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Icon);
             rptItems.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.IconShowInMenu);
-            rptItems.Columns.Add(2, "Id", 0x1E, ReportColumnOption.Right | ReportColumnOption.PadHeaderText | ReportColumnOption.CanDrag | ReportColumnOption.Sortable | ReportColumnOption.Visible);
-            rptItems.Columns.Add(3, "Name", 0x64, ReportColumnOption.Visible | ReportColumnOption.AllowRemove | ReportColumnOption.CanDrag | ReportColumnOption.Sortable);
-            rptItems.Columns.Add(4, "Company", 0x64, ReportColumnOption.Visible | ReportColumnOption.CanDrag | ReportColumnOption.Sortable | ReportColumnOption.Groupby);
+            rptItems.Columns.Add(2, "Id", 0x1E, ReportColumnOption.Right | ReportColumnOption.PadHeaderText | ReportColumnOption.Dragable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
+            rptItems.Columns.Add(3, "Name", 0x64, ReportColumnOption.Visible | ReportColumnOption.AllowRemove | ReportColumnOption.Dragable | ReportColumnOption.Sortable);
+            rptItems.Columns.Add(4, "Company", 0x64, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Sortable | ReportColumnOption.Groupable);
             rptItems.Columns.Add(5, "Description", 0x64, ReportColumnOption.Left | ReportColumnOption.AllowRemove | ReportColumnOption.Visible | ReportColumnOption.PadHeaderText | ReportColumnOption.Sortable);
             rptItems.Populate();
 

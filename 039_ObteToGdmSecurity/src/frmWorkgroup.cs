@@ -394,11 +394,11 @@ namespace ObteTo.Gdm.Security
 			// index. Column 0 is icon-only.
 			rptItems.Columns.Add(0, "Icon", ImageResource.MetalColumn, String.Empty, ReportColumnOption.AlignImage | ReportColumnOption.IconOnly | ReportColumnOption.NoHeader);
 			rptItems.Columns.Add(1, "Check/Uncheck", ImageResource.CheckColumn, String.Empty, ReportColumnOption.AlignImage | ReportColumnOption.DrawFocusBorder | ReportColumnOption.IconAtRight | ReportColumnOption.NoHeader);
-			rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Resizable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.AllowDrag | ReportColumnOption.Movable | ReportColumnOption.Removable | ReportColumnOption.AlignLeft);
-			rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Movable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
-			rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.AllowDrag | ReportColumnOption.Movable | ReportColumnOption.Removable);
-			rptItems.Columns.Add(5, "Permissions", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.AllowDrag | ReportColumnOption.Movable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
-			rptItems.Columns.Add(6, "Description", 100, ReportColumnOption.Resizable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.AllowDrag | ReportColumnOption.Movable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
+			rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Resizable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.AlignLeft);
+			rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
+			rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable);
+			rptItems.Columns.Add(5, "Permissions", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
+			rptItems.Columns.Add(6, "Description", 100, ReportColumnOption.Resizable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
 
 			rptItems.Populate();
 

@@ -572,8 +572,8 @@ namespace ObteTo.Gdm.Security
                     rptClient.ShowHeaderRows = false;
                     rptClient.Columns.DeleteAll();
                     rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Visible);
-                    rptClient.Columns.Add(1, "Name", 100, ReportColumnOption.Visible | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Filterable | ReportColumnOption.Movable);
-                    rptClient.Columns.Add(2, "Description", 100, ReportColumnOption.Visible | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Filterable | ReportColumnOption.Movable | ReportColumnOption.AutoSize);
+                    rptClient.Columns.Add(1, "Name", 100, ReportColumnOption.Visible | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
+                    rptClient.Columns.Add(2, "Description", 100, ReportColumnOption.Visible | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.AutoSize);
                     rptClient.Populate();
                     break;
                 case SecurityType.Auditing:
@@ -583,7 +583,7 @@ namespace ObteTo.Gdm.Security
                         rptClient.Columns.DeleteAll();
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Visible);
                         rptClient.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.Visible | ReportColumnOption.Resizable);
-                        rptClient.Columns.Add(2, "Uri", 100, ReportColumnOption.Visible | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Filterable | ReportColumnOption.Movable);
+                        rptClient.Columns.Add(2, "Uri", 100, ReportColumnOption.Visible | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable);
                         ReportRecord rc = rptClient.HeaderRecords.Add();
                         rc.AddItem(string.Empty).Icon = 614;
                         rc.AddItem(string.Empty).Icon = 1703;
