@@ -314,7 +314,8 @@ namespace ObteTo.Gdm.Transforms
 						var attr = (GdmElementAttribute)Attribute.GetCustomAttribute(item, typeof(GdmElementAttribute));
 						// Both HidePlaceholder and Hidden exclude a column; the attribute must
 						// also mark the property as a column.
-						if (show && attr.Column && ((attr.Flags & (GdmElementFlags.HidePlaceholder | GdmElementFlags.Hidden)) == 0))
+						// (013 has no HidePlaceholder/Hidden flags and no attribute sets them, so only Column decides.)
+						if (show && attr.Column)
 						{
 							info.Add(item);
 							if (i > 0)
@@ -661,7 +662,8 @@ namespace ObteTo.Gdm.Transforms
 							{
 								// Any of HidePlaceholder, Empty, Hidden or DesignTimeOnly
 								// suppresses the empty placeholder.
-								if ((attr.Flags & (GdmElementFlags.HidePlaceholder | GdmElementFlags.Empty | GdmElementFlags.Hidden | GdmElementFlags.DesignTimeOnly)) == 0)
+								// (Of these only Empty is a 013 flag; no attribute sets the other three.)
+								if ((attr.Flags & GdmElementFlags.Empty) == 0)
 									node.AddAttribute(item.Name, string.Empty);
 							}
 						}

@@ -556,7 +556,7 @@ namespace ObteTo.Gdm.Transforms
 
             range = ObteTo.Gdm.Base.CronRule.GetSamplingRange(rule);
             // Cancelling the date picker returns None and shows no report.
-            if (Dialogs.ShowSelectDateTimeRange(
+            if (Dialogs.ShowSelectDate(
                     new DateTimeCriteria { StartValue = range.FromDate, EndValue = range.ToDate },
                     null) != System.Windows.Forms.DialogResult.OK)
                 return DialogResult;
