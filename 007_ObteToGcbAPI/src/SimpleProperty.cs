@@ -17,7 +17,7 @@ namespace ObteTo.Gcb.API
     [ComDefaultInterface(typeof(_SimpleProperty))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.obteto.bean")]
-    public class SimpleProperty : IEntity<SimpleProperty>, IBasePropertyItem, _SimpleProperty
+    public class SimpleProperty : IEntity<SimpleProperty>, IBasePropertyItem, IReadOnlyId, _SimpleProperty
     {
         public SimpleProperty() { }
 
@@ -79,6 +79,12 @@ namespace ObteTo.Gcb.API
         public virtual DateTime ToDateTime() => CoreGlobals.ParseDateTime(_Value);
 
         public override string ToString() => $"{_Name}={_Value}";
+
+        /// <summary>
+        /// Computed from the name, the key a property is found by.
+        /// </summary>
+        [XmlIgnore]
+        public int Id => CoreGlobals.ComputeId(_Name, true);
 
         [XmlElement(IsNullable = true)]
         [DataMember]
