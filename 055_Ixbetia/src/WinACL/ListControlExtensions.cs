@@ -125,6 +125,21 @@ namespace Ixbetia.WinACL
 		public static void SetValue(this NumericUpDown control, decimal value) => control.Value = Math.Max(control.Minimum, Math.Min(control.Maximum, value));
 
 		/// <summary>
+		/// True when the value lies within Minimum..Maximum, so it can be given to Value.
+		/// </summary>
+		public static bool CanSetValue(this NumericUpDown control, decimal value) => value >= control.Minimum && value <= control.Maximum;
+
+		/// <summary>
+		/// Limits the edit box of the up-down box to that many characters.
+		/// </summary>
+		public static void SetTextLength(this UpDownBase control, int length)
+		{
+			var box = control.GetEditControl();
+			if (box != null)
+				box.MaxLength = length;
+		}
+
+		/// <summary>
 		/// Sets the date, kept within MinDate and MaxDate (an unreadable stored date comes as
 		/// default(DateTime) and lands on MinDate).
 		/// </summary>

@@ -79,6 +79,17 @@ namespace ObteTo.Gdm.Core
         public static string ToFirstLower(this string value)
             => string.IsNullOrEmpty(value) ? value : char.ToLowerInvariant(value[0]) + value.Substring(1);
 
+        /// <summary>
+        /// Visual Basic Like (? * # [list] [!list]) on the text.
+        /// </summary>
+        public static bool Like(this string value, string pattern, bool ignoreCase = false) => Strings.Like(value, pattern, ignoreCase);
+
+        /// <summary>
+        /// The items that match the Like pattern, in order.
+        /// </summary>
+        public static IEnumerable<string> Like(this IEnumerable<string> source, string pattern, bool ignoreCase = false)
+            => source.Where(value => Strings.Like(value, pattern, ignoreCase));
+
         public static bool StartsWithDigit(this string value) => !string.IsNullOrEmpty(value) && char.IsDigit(value[0]);
 
         /// <summary>
