@@ -307,7 +307,7 @@ namespace ObteTo.Gdm.Security
           {
           // A failed dependency check means other records still refer to the setting.
           case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.DeleteDenied, API.Exception); break;
-          default: ErrorDialog.Show(GenericError.None, API.Exception); break;
+          default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
 
@@ -331,9 +331,9 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.CannotDelete2, setting.DisplayName, API.Exception); break;
+          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.DeleteDenied, setting.DisplayName, API.Exception); break;
           case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.DeleteDenied, API.Exception); break;
-          default: ErrorDialog.Show(GenericError.None, API.Exception); break;
+          default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
       return false;
@@ -363,13 +363,13 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.UpdateDenied2, API.Exception); break;
+          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
 
           case APIErrors.FailedDependencyCheck:
           // A not-persisted result is reported the same way as a failed dependency check.
           case APIErrors.NotPersisted: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
 
-          default: ErrorDialog.Show(GenericError.None, API.Exception); break;
+          default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
       return false;
@@ -394,9 +394,9 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.CreateDenied3, API.Exception); break;
+          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
           case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
-          default: ErrorDialog.Show(GenericError.None, API.Exception); break;
+          default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
       return false;
@@ -426,11 +426,11 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.UpdateDenied2, API.Exception); break;
+          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
 
           case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
 
-          default: ErrorDialog.Show(GenericError.None, API.Exception); break;
+          default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
       return false;
@@ -456,9 +456,9 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.CreateDenied3, API.Exception); break;
+          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
           case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
-          default: ErrorDialog.Show(GenericError.None, API.Exception); break;
+          default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
       return false;

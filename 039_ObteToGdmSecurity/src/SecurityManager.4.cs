@@ -34,13 +34,13 @@ namespace ObteTo.Gdm.Security
 			switch (this.API.Exception.GetAPIError())
 			{
 				case APIErrors.PolicyGroupDoesNotExist:
-					ErrorDialog.Show(GenericError.PolicyGroupViewingDenied, this.API.Exception);
+					ErrorDialog.Show(GenericError.ReadDenied, this.API.Exception);
 					break;
 				case APIErrors.UserDoesNotExist:
-					ErrorDialog.Show(GenericError.NotAdmin, this.API.Exception);
+					ErrorDialog.Show(GenericError.AccessDeniedNotAdmin, this.API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.None, this.API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, this.API.Exception);
 					break;
 			}
 			return false;
@@ -110,7 +110,7 @@ namespace ObteTo.Gdm.Security
 			if ((workgroup == null) && (!PolicyControl.CanCreate(SecurityType.Workgroups) ||
 				(_CompositeView && !PolicyControl.CanCreate(SecurityType.PolicyGroups))))
 			{
-				ErrorDialog.Show(GenericError.NotAdmin);
+				ErrorDialog.Show(GenericError.AccessDeniedNotAdmin);
 				return (DialogResult = DialogResult.Abort);
 			}
 
@@ -515,11 +515,11 @@ namespace ObteTo.Gdm.Security
 
 			if (API.Exception.GetAPIError() == APIErrors.UserDoesNotExist)
 			{
-				ErrorDialog.Show(GenericError.UserViewingDenied, API.Exception);
+				ErrorDialog.Show(GenericError.ReadDenied, API.Exception);
 				return false;
 			}
 
-			ErrorDialog.Show(GenericError.None, API.Exception);
+			ErrorDialog.Show(GenericError.Unknown, API.Exception);
 			return false;
 		}
 
@@ -556,11 +556,11 @@ namespace ObteTo.Gdm.Security
 
 			if (API.Exception.GetAPIError() == APIErrors.UserDoesNotExist)
 			{
-				ErrorDialog.Show(GenericError.UserViewingDenied, API.Exception);
+				ErrorDialog.Show(GenericError.ReadDenied, API.Exception);
 				return false;
 			}
 
-			ErrorDialog.Show(GenericError.None, API.Exception);
+			ErrorDialog.Show(GenericError.Unknown, API.Exception);
 			return false;
 		}
 
@@ -600,11 +600,11 @@ namespace ObteTo.Gdm.Security
 
 			if (API.Exception.GetAPIError() == APIErrors.UserDoesNotExist)
 			{
-				ErrorDialog.Show(GenericError.UserViewingDenied, API.Exception);
+				ErrorDialog.Show(GenericError.ReadDenied, API.Exception);
 				return false;
 			}
 
-			ErrorDialog.Show(GenericError.None, API.Exception);
+			ErrorDialog.Show(GenericError.Unknown, API.Exception);
 			return false;
 		}
 

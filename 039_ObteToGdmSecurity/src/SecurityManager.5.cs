@@ -52,13 +52,13 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
       case APIErrors.RESOURCE_NOT_FOUND:
         {
                     // ResourceNotFound = [%1] not found
-        ErrorDialog.Show(GenericError.ERROR_CANNOT_DELETE, API.Exception);
+        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
         break;
       }
 
       default:
         {
-        ErrorDialog.Show(GenericError.NONE, API.Exception);
+        ErrorDialog.Show(GenericError.Unknown, API.Exception);
         break;
       }
 
@@ -109,13 +109,13 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
       case APIErrors.RESOURCE_NOT_FOUND:
         {
                     // ResourceNotFound = [%1] not found
-        ErrorDialog.Show(GenericError.ERROR_CANNOT_EDIT, API.Exception);
+        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
         break;
       }
 
       default:
         {
-        ErrorDialog.Show(GenericError.NONE, API.Exception);
+        ErrorDialog.Show(GenericError.Unknown, API.Exception);
         break;
       }
 
@@ -154,7 +154,7 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
       case APIErrors.RESOURCE_NOT_FOUND:
         {
                     // ResourceNotFound = [%1] not found
-        ErrorDialog.Show(GenericError.ERROR_CANNOT_CREATE, API.Exception);
+        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
         break;
       }
       // Only create handles an already-existing name. The message resource is filled with the
@@ -168,7 +168,7 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
 
       default:
         {
-        ErrorDialog.Show(GenericError.NONE, API.Exception);
+        ErrorDialog.Show(GenericError.Unknown, API.Exception);
         break;
       }
 
@@ -333,7 +333,7 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
     }
     else
     {
-      ErrorDialog.Show(GenericError.ERROR_CANNOT_CREATE);
+      ErrorDialog.Show(GenericError.CreateDenied);
       DialogResult = DialogResult.Abort;
     }
     return DialogResult;
@@ -351,7 +351,7 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
     // existing user skips this check.
     if (user is null && !PolicyControl.CanCreate(SecurityType.Users))
     {
-      ErrorDialog.Show(GenericError.ERROR_CANNOT_CREATE);
+      ErrorDialog.Show(GenericError.CreateDenied);
       DialogResult = DialogResult.Abort;
       return DialogResult.Abort;
     }
@@ -431,11 +431,11 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
     if (API.Exception.GetAPIError() == APIErrors.RESOURCE_NOT_FOUND)
     {
             // ResourceNotFound = [%1] not found
-      ErrorDialog.Show(GenericError.ERROR_CANNOT_DELETE, API.Exception);
+      ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
     }
     else
     {
-      ErrorDialog.Show(GenericError.NONE, API.Exception);
+      ErrorDialog.Show(GenericError.Unknown, API.Exception);
     }
     return false;
   }
@@ -470,13 +470,13 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
       case APIErrors.RESOURCE_NOT_FOUND:
         {
                     // ResourceNotFound = [%1] not found
-        ErrorDialog.Show(GenericError.ERROR_CANNOT_DELETE, API.Exception);
+        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
         break;
       }
 
       default:
         {
-        ErrorDialog.Show(GenericError.NONE, API.Exception);
+        ErrorDialog.Show(GenericError.Unknown, API.Exception);
         break;
       }
 
@@ -525,13 +525,13 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
       case APIErrors.RESOURCE_NOT_FOUND:
         {
                     // ResourceNotFound = [%1] not found
-        ErrorDialog.Show(GenericError.ERROR_CANNOT_EDIT, API.Exception);
+        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
         break;
       }
 
       default:
         {
-        ErrorDialog.Show(GenericError.NONE, API.Exception);
+        ErrorDialog.Show(GenericError.Unknown, API.Exception);
         break;
       }
 
@@ -568,13 +568,13 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
       case APIErrors.RESOURCE_NOT_FOUND:
         {
                     // ResourceNotFound = [%1] not found
-        ErrorDialog.Show(GenericError.ERROR_CANNOT_CREATE, API.Exception);
+        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
         break;
       }
 
       default:
         {
-        ErrorDialog.Show(GenericError.NONE, API.Exception);
+        ErrorDialog.Show(GenericError.Unknown, API.Exception);
         break;
       }
 
@@ -624,7 +624,7 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
     }
     else
     {
-      ErrorDialog.Show(GenericError.ERROR_CANNOT_CREATE);
+      ErrorDialog.Show(GenericError.CreateDenied);
       DialogResult = DialogResult.Abort;
     }
     return DialogResult;
@@ -634,7 +634,7 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
   {
     if (!PolicyControl.IsMultiTenant)
     {
-      ErrorDialog.Show(GenericError.ERROR_CANNOT_EDIT);
+      ErrorDialog.Show(GenericError.UpdateDenied);
       DialogResult = DialogResult.Abort;
       return DialogResult.Abort;
     }

@@ -262,7 +262,7 @@ namespace ObteTo.Gdm.Security
 		{
 			if (GroupPolicies.DisableServerAdministration || FeatureControl.ServerAdministration == false)
 			{
-				ErrorDialog.Show(GenericError.NotLicensedForFeature);
+				ErrorDialog.Show(GenericError.FeatureDenied);
 				DialogResult = DialogResult.Abort;
 				return DialogResult.Abort;
 			}
@@ -608,7 +608,7 @@ namespace ObteTo.Gdm.Security
 			// blocks the dialog. Both show the same not-licensed error.
 			if (GroupPolicies.DisableAuditManager || FeatureControl.Auditing == false)
 			{
-				ErrorDialog.Show(GenericError.NotLicensedForFeature);
+				ErrorDialog.Show(GenericError.FeatureDenied);
 				DialogResult = DialogResult.Abort;
 				return DialogResult.Abort;
 			}

@@ -162,13 +162,13 @@ namespace ObteTo.Gdm.Security
             // selected password is cleared.
             if (!this.PolicyControl.CanUpdate(SecurityType.Users))
             {
-                ErrorDialog.Show(GenericError.AccessDeniedError);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 return this.DialogResult = DialogResult.Abort;
             }
 
             if (!this.PolicyControl.CanUpdate(password.Uri))
             {
-                ErrorDialog.Show(GenericError.AccessDeniedError, password.Uri);
+                ErrorDialog.Show(GenericError.AccessDenied, password.Uri);
                 return this.DialogResult = DialogResult.Abort;
             }
 
@@ -219,7 +219,7 @@ namespace ObteTo.Gdm.Security
         {
             if (String.Compare(password.LoginId, this.API.LoginId, StringComparison.OrdinalIgnoreCase) != 0)
             {
-                ErrorDialog.Show(GenericError.AccessDeniedError);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 return this.DialogResult = DialogResult.Abort;
             }
 

@@ -424,7 +424,7 @@ namespace ObteTo.Gdm.Security
       // feature is off. The dialog's DialogResult is set to Abort as well as returned.
       if (GroupPolicies.DisableHistoryReport || !FeatureControl.AuditHistory)
       {
-        ErrorDialog.Show(GenericError.OperationNotAllowed,
+        ErrorDialog.Show(GenericError.AccessDenied,
                                  TaskDialogIcon.SecurityError, TaskDialogButton.OK);
 
         DialogResult = DialogResult.Abort;
@@ -495,7 +495,7 @@ namespace ObteTo.Gdm.Security
         return Transforms.ShowReport(new ReportTask(criteria), owner, modeless);
       }
 
-      ErrorDialog.Show(GenericError.OperationNotAllowed,
+      ErrorDialog.Show(GenericError.AccessDenied,
                                TaskDialogIcon.SecurityError, TaskDialogButton.OK);
 
       DialogResult = DialogResult.Abort;

@@ -82,7 +82,7 @@ namespace ObteTo.Gdm.Security
 			// update rights still sees those messages first.
 			if (_ReadOnly)
 			{
-				ErrorDialog.Show(GenericError.GDM_SEC_CANT_UPDATE, _SelItem.Uri);
+				ErrorDialog.Show(GenericError.UpdateDenied, _SelItem.Uri);
 				return;
 			}
 

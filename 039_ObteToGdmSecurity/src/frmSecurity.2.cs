@@ -36,7 +36,7 @@ namespace ObteTo.Gdm.Security {
                     // The rights check runs after confirmation. System groups can never be
                     // deleted.
                     if (policyGroup.IsSystem || !_MngRef.PolicyControl.CanDelete(policyGroup.Uri)) {
-                        ErrorDialog.Show(GenericError.PermissionDeniedDelete, _SelPolicyGroup.Uri);
+                        ErrorDialog.Show(GenericError.DeleteDenied, _SelPolicyGroup.Uri);
                         return;
                     }
                 } else {
@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Security {
                     }
                     // One system or forbidden policy group blocks the whole batch.
                     if (policyGroups.Any(pg => pg.IsSystem || !_MngRef.PolicyControl.CanDelete(pg.Uri))) {
-                        ErrorDialog.Show(GenericError.PermissionDeniedDeleteAll);
+                        ErrorDialog.Show(GenericError.DeleteRangeDenied);
                         return;
                     }
                 }
@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Security {
                     RefreshAll();
                 }
             } else {
-                ErrorDialog.Show(GenericError.PermissionDeniedDelete);
+                ErrorDialog.Show(GenericError.DeleteDenied);
             }
         }
         #endregion
@@ -195,7 +195,7 @@ namespace ObteTo.Gdm.Security {
                                 return false;
                             }
                         } else {
-                            ErrorDialog.Show(GenericError.PermissionDeniedUpdate, _SelWorkgroup.Uri);
+                            ErrorDialog.Show(GenericError.UpdateDenied, _SelWorkgroup.Uri);
                             rptClient_SelectionChanged(this, System.EventArgs.Empty);
                         }
                     } else {
@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.Security {
                     return true;
                 }
             } else {
-                ErrorDialog.Show(GenericError.PermissionDeniedUpdate);
+                ErrorDialog.Show(GenericError.UpdateDenied);
             }
             return false;
         }
@@ -282,7 +282,7 @@ namespace ObteTo.Gdm.Security {
                     // The check runs after the user confirms. A refused delete still shows the
                     // confirmation first.
                     if (workgroup.IsSystem || !_MngRef.PolicyControl.CanDelete(workgroup.Uri)) {
-                        ErrorDialog.Show(GenericError.PermissionDeniedDelete, workgroup.Uri);
+                        ErrorDialog.Show(GenericError.DeleteDenied, workgroup.Uri);
                         return;
                     }
                 } else {
@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Security {
                     // One system or forbidden workgroup cancels the whole multi-delete. Nothing is
                     // deleted in part.
                     if (workgroups.Any(wg => wg.IsSystem || !_MngRef.PolicyControl.CanDelete(wg.Uri))) {
-                        ErrorDialog.Show(GenericError.PermissionDeniedDeleteAll);
+                        ErrorDialog.Show(GenericError.DeleteRangeDenied);
                         return;
                     }
                 }
@@ -316,7 +316,7 @@ namespace ObteTo.Gdm.Security {
                     RefreshAll();
                 }
             } else {
-                ErrorDialog.Show(GenericError.PermissionDeniedDelete);
+                ErrorDialog.Show(GenericError.DeleteDenied);
             }
         }
         #endregion

@@ -154,7 +154,7 @@ namespace ObteTo.Gdm.Security {
 							this._CmdFlags &= ~MenuCmdFlag.Save;
 							this._Changed = true;
 							return true;
-						} else ErrorDialog.Show(GenericError.NoUpdateAccess, this._SelUser.Uri);
+						} else ErrorDialog.Show(GenericError.UpdateDenied, this._SelUser.Uri);
 						// When the update is refused the views are reset and false is returned
 						// with the changes kept pending.
 						this.rptClient_SelectionChanged(this, EventArgs.Empty);
@@ -169,7 +169,7 @@ namespace ObteTo.Gdm.Security {
 					this._CmdFlags &= ~MenuCmdFlag.Save;
 					return true;
 				}
-			} else ErrorDialog.Show(GenericError.NoUpdateAccess);
+			} else ErrorDialog.Show(GenericError.UpdateDenied);
 			return false;
 		}
 		private void AddUser() {
@@ -244,13 +244,13 @@ namespace ObteTo.Gdm.Security {
 					// System users, the current user and users without delete rights are refused
 					// after the confirm dialog.
 					if(usr.IsSystem || usr.Id == this._MngRef.PolicyControl.UserId || !this._MngRef.PolicyControl.CanDelete(usr.Uri)) {
-						ErrorDialog.Show(GenericError.NoDeleteAccess, this._SelUser.Uri);
+						ErrorDialog.Show(GenericError.DeleteDenied, this._SelUser.Uri);
 						return;
 					}
 				} else {
 					if(TaskDialog.Show(ResModule.LoadResString(127, this.rptClient.SelectedRows.Count), null, TaskDialogButton.Yes | TaskDialogButton.Cancel, TaskDialogIcon.Delete) == TaskDialogButton.Cancel) return;
 					if(lstUser.Any(user => user.IsSystem || user.Id == this._MngRef.PolicyControl.UserId || !this._MngRef.PolicyControl.CanDelete(user.Uri))) {
-						ErrorDialog.Show(GenericError.NoDeleteAccess);
+						ErrorDialog.Show(GenericError.DeleteDenied);
 						return;
 					}
 				}
@@ -266,7 +266,7 @@ namespace ObteTo.Gdm.Security {
 					this.rptClient_SelectionChanged(this, EventArgs.Empty);
 					this._Changed = true;
 				} else this.RefreshAll();
-			} else ErrorDialog.Show(GenericError.NoDeleteAccess);
+			} else ErrorDialog.Show(GenericError.DeleteDenied);
 		}
 		private void ShowCompanies() {
 			ToggleClientView(false, true);

@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Security
 		{
 			if (!_MngRef.PolicyControl.CanDelete(SecurityType.Companies))
 			{
-				ErrorDialog.Show(GenericError.CannotDeleteSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.DeleteDenied, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Security
 			if (_SelCompany.IsSystem || String.Compare(_SelCompany.Code, _AdminCompany, StringComparison.OrdinalIgnoreCase) == 0
 				|| !_MngRef.PolicyControl.CanDelete(_SelCompany.Uri))
 			{
-				ErrorDialog.Show(GenericError.CannotDeleteSecurity, _SelCompany.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.DeleteDenied, _SelCompany.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
@@ -369,13 +369,13 @@ namespace ObteTo.Gdm.Security
 		{
 			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
 			{
-				ErrorDialog.Show(GenericError.CannotUpdateSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.UpdateDenied, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
 			if (!_MngRef.PolicyControl.CanUpdate(_SelPolicyGroup.Uri))
 			{
-				ErrorDialog.Show(GenericError.CannotUpdateSecurity, _SelPolicyGroup.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.UpdateDenied, _SelPolicyGroup.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
@@ -424,13 +424,13 @@ namespace ObteTo.Gdm.Security
 		{
 			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
 			{
-				ErrorDialog.Show(GenericError.CannotUpdateSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.UpdateDenied, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
 			if (!_MngRef.PolicyControl.CanUpdate(_SelPolicyGroup.Uri))
 			{
-				ErrorDialog.Show(GenericError.CannotUpdateSecurity, _SelPolicyGroup.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.UpdateDenied, _SelPolicyGroup.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
@@ -459,7 +459,7 @@ namespace ObteTo.Gdm.Security
 		{
 			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
 			{
-				ErrorDialog.Show(GenericError.CannotUpdateSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.UpdateDenied, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
@@ -469,7 +469,7 @@ namespace ObteTo.Gdm.Security
 			if (pols == null || pols.Count == 0) return;
 			if (!_MngRef.PolicyControl.CanUpdate(_SelPolicyGroup.Uri))
 			{
-				ErrorDialog.Show(GenericError.CannotUpdateSecurity, _SelPolicyGroup.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.UpdateDenied, _SelPolicyGroup.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
@@ -481,7 +481,7 @@ namespace ObteTo.Gdm.Security
 		{
 			if (!_MngRef.PolicyControl.CanUpdate(SecurityType.PolicyGroups))
 			{
-				ErrorDialog.Show(GenericError.CannotUpdateSecurity, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.UpdateDenied, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 
@@ -490,7 +490,7 @@ namespace ObteTo.Gdm.Security
 			
 			if (!_MngRef.PolicyControl.CanUpdate(_SelPolicyGroup.Uri))
 			{
-				ErrorDialog.Show(GenericError.CannotUpdateSecurity, _SelPolicyGroup.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.UpdateDenied, _SelPolicyGroup.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 				return;
 			}
 			

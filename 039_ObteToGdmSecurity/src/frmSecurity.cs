@@ -523,7 +523,7 @@ namespace ObteTo.Gdm.Security
           }
           else
           {
-            ErrorDialog.Show(GenericError.InsufficientPermission, _SelPolicyGroup.Uri, WinAcl.TaskDialogIcon.None, WinAcl.TaskDialogButton.OK, null, null);
+            ErrorDialog.Show(GenericError.AccessDenied, _SelPolicyGroup.Uri, WinAcl.TaskDialogIcon.None, WinAcl.TaskDialogButton.OK, null, null);
             rptClient_SelectionChanged(this, EventArgs.Empty);
           }
         }
@@ -535,7 +535,7 @@ namespace ObteTo.Gdm.Security
       }
       else
       {
-        ErrorDialog.Show(GenericError.InsufficientPermission, WinAcl.TaskDialogIcon.None, WinAcl.TaskDialogButton.OK, null, null);
+        ErrorDialog.Show(GenericError.AccessDenied, WinAcl.TaskDialogIcon.None, WinAcl.TaskDialogButton.OK, null, null);
       }
 
       return false;

@@ -117,7 +117,7 @@ namespace ObteTo.Gdm.Security
                 }
                 else
                 {
-                    ErrorDialog.Show(GenericError.NotAllowedCreate, LoadResString((int)LogRes.rs_obj_action_notallowed, user.Username));
+                    ErrorDialog.Show(GenericError.CreateDenied, LoadResString((int)LogRes.rs_obj_action_notallowed, user.Username));
                     txtLoginName.SelectAll(); txtLoginName.Select();
                 }
             }
@@ -125,7 +125,7 @@ namespace ObteTo.Gdm.Security
             {
                 if (_ReadOnly)
                 {
-                    ErrorDialog.Show(GenericError.NotAllowedRead, _SelItem.Uri);
+                    ErrorDialog.Show(GenericError.ReadDenied, _SelItem.Uri);
                     return;
                 }
                 // Edits go to a clone, so _SelItem is left unchanged if the update is cancelled or

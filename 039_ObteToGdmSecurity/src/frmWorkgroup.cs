@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.Security
 				}
 				else
 				{
-                    ErrorDialog.Show(GenericError.SecurityPermission, ResModule.LoadResString(142, wg.Name), Ixbetia.WinACL.TaskDialogIcon.None);
+                    ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(142, wg.Name), Ixbetia.WinACL.TaskDialogIcon.None);
 					txtName.SelectAll();
 					txtName.Select();
 				}
@@ -219,7 +219,7 @@ namespace ObteTo.Gdm.Security
 				}
 				else
 				{
-                    ErrorDialog.Show(GenericError.SecurityPermission, ResModule.LoadResString(143, wg.Name), Ixbetia.WinACL.TaskDialogIcon.None);
+                    ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(143, wg.Name), Ixbetia.WinACL.TaskDialogIcon.None);
 					txtName.SelectAll();
 					txtName.Select();
 				}
