@@ -429,17 +429,17 @@ namespace ObteTo.Gdm.Security
             {
                 if (category.HasFlag(PolicyCategory.Drive))
                 {
-                    PrepareColumns(SecurityType.Auditing);
+                    PrepareColumns(SecurityType.AllAuditing);
                     SyncAutoPolicies(PolicyCategory.Drive);
                 }
                 else if (category.HasFlag(PolicyCategory.System))
                 {
-                    PrepareColumns(SecurityType.Auditing);
+                    PrepareColumns(SecurityType.AllAuditing);
                     SyncAutoPolicies(PolicyCategory.System);
                 }
                 else
                 {
-                    PrepareColumns(SecurityType.Auditing, true);
+                    PrepareColumns(SecurityType.AllAuditing, true);
                     SyncAutoPolicies(category);
                 }
                 ResetReportOptions();
@@ -537,7 +537,7 @@ namespace ObteTo.Gdm.Security
             _ResetIsBusy = true;
             using (new WaitCursor())
             {
-                _MngRef.Reset(SecurityType.Auditing);
+                _MngRef.Reset(SecurityType.AllAuditing);
                 _SelAuditPolicy = null;
                 rptClient.Records.DeleteAll();
                 rptClient.Populate();
@@ -576,10 +576,10 @@ namespace ObteTo.Gdm.Security
                     rptClient.Columns.Add(2, "Description", 100, ReportColumnOption.Visible | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Filtrable | ReportColumnOption.Dragable | ReportColumnOption.AutoSize);
                     rptClient.Populate();
                     break;
-                case SecurityType.Auditing:
-                    if (Convert.ToInt32(Conversion.Val(rptClient.Tag)) != (int)SecurityType.Auditing)
+                case SecurityType.AllAuditing:
+                    if (Convert.ToInt32(Conversion.Val(rptClient.Tag)) != (int)SecurityType.AllAuditing)
                     {
-                        rptClient.Tag = SecurityType.Auditing;
+                        rptClient.Tag = SecurityType.AllAuditing;
                         rptClient.Columns.DeleteAll();
                         rptClient.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Visible);
                         rptClient.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.Visible | ReportColumnOption.Resizable);
