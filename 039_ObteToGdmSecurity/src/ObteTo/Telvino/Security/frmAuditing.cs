@@ -611,7 +611,7 @@ namespace ObteTo.Gdm.Security
                 case 759: DeletePolicy(); break;
                 case 754: rptClient.CopySelUris(); break;
                 case 755:
-                    if (txtPolicy.Focused || cmbUri.Focused || cmbUser.Focused) TelvinoGlobals.ProcessEditCmd(755);
+                    if (txtPolicy.Focused || cmbUri.Focused || cmbUser.Focused) GdmGlobals.ProcessEditCmd(755);
                     else rptClient.SelectUris();
                     break;
                 case 505:
@@ -695,7 +695,7 @@ namespace ObteTo.Gdm.Security
                 // With Shift held the new icon goes to every selected row.
                 // rptItems_SelectionChanging cancels the selection change so the current selection
                 // stays.
-                if (TelvinoGlobals.IsShiftPressed && rptItems.SelectedRows.Count > 0) rptItems.SelectedRows.SetCheckIcon(1, icon);
+                if (GdmGlobals.IsShiftPressed && rptItems.SelectedRows.Count > 0) rptItems.SelectedRows.SetCheckIcon(1, icon);
                 else info.Item.Icon = icon;
                 SyncHeaderCheckedState(rptItems);
                 _CmdFlags |= MenuCmdFlag.Save;
@@ -710,7 +710,7 @@ namespace ObteTo.Gdm.Security
 
         private void rptItems_SelectionChanging(object sender, AxXtremeReportControl._DReportControlEvents_SelectionChangingEvent e)
         {
-            if (rptItems.HitTest().IsColumn(1) && TelvinoGlobals.IsShiftPressed) e.cancel = true;
+            if (rptItems.HitTest().IsColumn(1) && GdmGlobals.IsShiftPressed) e.cancel = true;
         }
 
         private void rptItems_MouseUpEvent(object sender, AxXtremeReportControl._DReportControlEvents_MouseUpEvent e)
@@ -731,14 +731,14 @@ namespace ObteTo.Gdm.Security
             // policy. The change is written only when SavePolicy runs.
             if (e.GetMouseButtons() != MouseButtons.Left || info.GetLocation() != XtremeReportControl.XTPReportHitTestInfoCode.xtpHitTestReportArea || !info.IsColumn(1) || !info.HasItem() || tvAuditing.SelectedNode.Name.EqualsAny("1601", "1600", "1100")) return;
             int icon = info.Item.Icon == 1702 ? 1703 : 1702;
-            if (TelvinoGlobals.IsShiftPressed && rptClient.SelectedRows.Count > 0) rptClient.SelectedRows.SetCheckIcon(1, icon);
+            if (GdmGlobals.IsShiftPressed && rptClient.SelectedRows.Count > 0) rptClient.SelectedRows.SetCheckIcon(1, icon);
             else info.Item.Icon = icon;
             _CmdFlags |= MenuCmdFlag.Save;
         }
 
         private void rptClient_SelectionChanging(object sender, AxXtremeReportControl._DReportControlEvents_SelectionChangingEvent e)
         {
-            if (rptClient.HitTest().IsColumn(1) && TelvinoGlobals.IsShiftPressed) e.cancel = true;
+            if (rptClient.HitTest().IsColumn(1) && GdmGlobals.IsShiftPressed) e.cancel = true;
         }
 
         private void rptClient_MouseUpEvent(object sender, AxXtremeReportControl._DReportControlEvents_MouseUpEvent e)
