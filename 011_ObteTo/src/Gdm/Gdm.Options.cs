@@ -15,6 +15,25 @@ namespace ObteTo.Gdm
         Image32x32 = Large,
         Image32 = Large,
         Size48 = 48,
+        // Other names the project's files give the same sizes.
+        Size16 = Small,
+        Size16x16 = Small,
+        Small16 = Small,
+        Small16x16 = Small,
+        _16 = Small,
+        _016x16 = Small,
+        X16 = Small,
+        SmallIcon = Small,
+        ImageSize16 = Small,
+        Ico16x16 = Small,
+        ImSz16 = Small,
+        Medium16 = Small,
+        Size32 = Large,
+        Icon32 = Large,
+        ImageSize32 = Large,
+        S32x32 = Large,
+        Image48 = Size48,
+        OriginalSize = Standard,
     }
 
     /// <summary>How an image is drawn: as it is, or greyed out for a disabled command.</summary>
