@@ -66,7 +66,7 @@ namespace ObteTo.Gdm.Security
 					break;
 
 				
-				case  AuthenticationMethod.GdmLogin:
+				case  AuthenticationMethod.Veldelia:
 
 					U.Password = txtNewPwd.Text;
 
@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Security
 				case  AuthenticationMethod.ObtetoLogin:
 					break;
 				
-				case  AuthenticationMethod.GdmLogin:
+				case  AuthenticationMethod.Veldelia:
 
 					// check whether passwords have been set
 					if(string.IsNullOrWhiteSpace(NewPwd))
@@ -417,7 +417,7 @@ namespace ObteTo.Gdm.Security
 		private void cmbLoginType_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
 			
-			if((AuthenticationMethod) this.cmbLoginType.GetSelData(AuthenticationMethod.ObtetoLogin) == AuthenticationMethod.GdmLogin)
+			if((AuthenticationMethod) this.cmbLoginType.GetSelData(AuthenticationMethod.ObtetoLogin) == AuthenticationMethod.Veldelia)
 			{
 				this.txtNewPwd.Enabled = true;
 				this.lnkPwdStrength.Enabled = true;
@@ -525,8 +525,8 @@ namespace ObteTo.Gdm.Security
 			
 			// populate login types
 			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.ObtetoLogin.GetDescription(), AuthenticationMethod.ObtetoLogin));
-			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.GdmLogin.GetDescription(), AuthenticationMethod.GdmLogin));
-			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.WindowsLogin.GetDescription(), AuthenticationMethod.WindowsLogin));
+			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Veldelia.GetDescription(), AuthenticationMethod.Veldelia));
+			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Windows.GetDescription(), AuthenticationMethod.Windows));
 			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.ActiveDirectoryLogin.GetDescription(), AuthenticationMethod.ActiveDirectoryLogin));
 			
 			// Tenant and multi-tenant servers do not offer the Obteto login type. GdmLogin is
@@ -534,7 +534,7 @@ namespace ObteTo.Gdm.Security
 			if (ServerGlobals.IsMultiTenant || ServerGlobals.IsTenant)
 			{
 				// multi-tenancy
-				cmbLoginType.SelectByData(AuthenticationMethod.GdmLogin);
+				cmbLoginType.SelectByData(AuthenticationMethod.Veldelia);
 				cmbLoginType.RemoveByData(AuthenticationMethod.ObtetoLogin);
 
 				if(ServerGlobals.IsMultiTenant)
