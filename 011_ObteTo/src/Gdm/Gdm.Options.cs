@@ -148,6 +148,11 @@ namespace ObteTo.Gdm
         HideHeaderDivider = 0x10000,
         AutoSelect = 0x20000,
         StrictEdit = 0x40000,
+        /// <summary>The column's width follows the report's (it takes part in the auto-sizing).</summary>
+        AutoSize = 0x80000,
+        Autosize = AutoSize,
+        /// <summary>The column starts hidden, whatever Visible says.</summary>
+        Hidden = 0x100000,
         Default = Resizable | Groupable | Dragable | Removable | Filtrable | Sortable | Visible,
     }
 

@@ -246,8 +246,9 @@ namespace ObteTo.Gdm
             column.AllowRemove = options.HasFlag(ReportColumnOption.Removable);
             column.Filterable = options.HasFlag(ReportColumnOption.Filtrable);
             column.Sortable = options.HasFlag(ReportColumnOption.Sortable);
-            column.Visible = options.HasFlag(ReportColumnOption.Visible);
+            column.Visible = options.HasFlag(ReportColumnOption.Visible) && !options.HasFlag(ReportColumnOption.Hidden);
             column.Editable = options.HasFlag(ReportColumnOption.Editable);
+            if (options.HasFlag(ReportColumnOption.AutoSize)) column.AutoSize = true;
             // Columns sort ascending unless SortDescending is set. The header and footer dividers
             // are drawn unless their Hide flags are set.
             column.SortAscending = options.HasFlag(ReportColumnOption.SortDescending) == false;

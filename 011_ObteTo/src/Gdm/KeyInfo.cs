@@ -10,6 +10,38 @@ namespace ObteTo.Gdm
     public enum KeyRefType
     {
         None = 0,
+        // The security manager's tree (039): each kind its own number, as KeyInfo keeps it.
+        AccessControl = 1,
+        Companies = 2,
+        Company = 3,
+        CriteriaFolder = 4,
+        CurrentUser = 5,
+        MasterPolicyGroup = 6,
+        MstrPolicyGrpFolder = 7,
+        MyProfile = 8,
+        PolicyGroup = 9,
+        PolicyGroupCategory = 10,
+        PolicyGroups = 11,
+        SecMan = 12,
+        SecManCompanies = 13,
+        SecManCompany = 14,
+        SecManSetting = 15,
+        SecManSettings = 16,
+        SecurityCriteria = 17,
+        Server = 18,
+        ServerSetting = 19,
+        ServerSettingCategory = 20,
+        Session = 21,
+        Setting = 22,
+        SupportLog = 23,
+        User = 24,
+        UserAccountCategory = 25,
+        UserProdGrpFolder = 26,
+        UserProductGroup = 27,
+        Users = 28,
+        Workgroup = 29,
+        Workgroups = 30,
+        WorkGroup = Workgroup,
     }
 
     /// <summary>The parts of a <see cref="KeyInfo"/> a comparison looks at.</summary>
