@@ -70,6 +70,16 @@ public enum CommandBarControlOption : int {
     xtpFlagRightAlign = RightAlign,
     
     xtpFlagShowPopupBarTip = ShowPopupBarTip,
+    
+    xtpOptionNone = None,
+    
+    xtpOptionBeginGroup = BeginGroup,
+    
+    NewGroup = BeginGroup,
+    
+    StartGroup = BeginGroup,
+    
+    Hidden = Invisible,
 }
 
 [System.Flags()]

@@ -88,6 +88,7 @@ namespace ObteTo.Gdm
         Hidden = 0x8,
         /// <summary>The group may shrink when the ribbon is narrow (its AllowReduce takes 0x10).</summary>
         Compactable = 0x10,
+        xtpRibbonGroupOptionDefault = Default,
         /// <summary>The group shows its option button (the small arrow in its caption).</summary>
         ShowOptionButton = 0x20,
         xtpRibbonGroupShowOptionButton = ShowOptionButton,
@@ -153,6 +154,15 @@ namespace ObteTo.Gdm
         Autosize = AutoSize,
         /// <summary>The column starts hidden, whatever Visible says.</summary>
         Hidden = 0x100000,
+        // Other names the project's files give the same column options.
+        AllowDrag = Dragable,
+        Draggable = Dragable,
+        Movable = Dragable,
+        AllowRemove = Removable,
+        AllowSort = Sortable,
+        AllowResize = Resizable,
+        AllowGroupBy = Groupable,
+        Filterable = Filtrable,
         Default = Resizable | Groupable | Dragable | Removable | Filtrable | Sortable | Visible,
     }
 
