@@ -38,6 +38,17 @@ namespace ObteTo.Gdm.Base
     /// <summary>
     /// All is 1983, which is AllSecurity|AllAuditing.
     /// </summary>
-    All = 1983
+    All = 1983,
+    /// <summary>
+    /// Client-side only: further sections and list kinds of the security manager, each a bit of
+    /// its own above Companies (not in All; GetUri gives them the plain uri scheme).
+    /// </summary>
+    Folder = 2048,
+    Session = 4096,
+    Server = 8192,
+    EssentialSections = 16384,
+    ManagerSections = 32768,
+    UserMapping = 65536,
+    ServerSCM = 131072
   }
 }
