@@ -66,7 +66,7 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		/// <param name="ruleName">The rule name to find</param>
 		/// <returns>The fired rule or null</returns>
-		public FiredRule Find(string ruleName) => Find(ruleName, FindByMethod.UseTag);
+		public FiredRule Find(string ruleName) => Find(ruleName, FindByMethod.Name);
 
 		/// <summary>
 		/// Tries to find a fired rule by comparing its rule name with the given expression.

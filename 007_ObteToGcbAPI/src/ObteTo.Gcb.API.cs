@@ -1,4 +1,3 @@
-using ObteTo.Gcb.API.Services;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using System;
