@@ -499,8 +499,8 @@ namespace ObteTo.Gdm.Dialogs
 				// added below only when they apply.
 				var server = new ServerUri(first.GetServerUri()) { Name=first.Name, Options = first.Options };
 
-				if (server.AuthenticationMethod == AuthenticationMethod.Login ||
-				    server.AuthenticationMethod == AuthenticationMethod.IntegratedLogin)
+				if (server.AuthenticationMethod == AuthenticationMethod.Veldelia ||
+				    server.AuthenticationMethod == AuthenticationMethod.IpAddress)
 				{
 					server.Username	= first.Username;
 					server.Password	= first.Password;
