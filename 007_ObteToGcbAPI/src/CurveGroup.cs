@@ -93,7 +93,7 @@ namespace ObteTo.Gcb.API
             _TriggerFinalisersWhenReady = group.TriggerFinalisersWhenReady;
             _TriggerOutputAlways = group.TriggerOutputAlways;
             // Permission is copied too, so a copy keeps the access flags of its source rather than
-            // the default of Permission.All.
+            // the default of Permission.FullControl.
             _Permission = group.Permission;
         }
 
@@ -414,7 +414,7 @@ namespace ObteTo.Gcb.API
         private object _Tag;
         private FinaliserParameterInfos _FinaliserParameters = new FinaliserParameterInfos();
         private StringCollection _Content = new StringCollection();
-        private Permission _Permission = Permission.All;
+        private Permission _Permission = Permission.FullControl;
 
         #endregion
     }

@@ -296,7 +296,7 @@ namespace ObteTo.Gcb.API
 		#region Overrides
 		protected override int Compare(StatisticsTenorXYArray x, StatisticsTenorXYArray y)
 		{
-			SortByOption sortBy = SortBy;
+			SortByMethod sortBy = SortBy;
 			// Sorting is always by tenor name, ordinal and case-insensitive, whatever SortBy
 			// holds. For example, "1y" and "1Y" compare equal, and "10Y" sorts before "2Y".
 			return String.Compare(x.Tenor, y.Tenor, StringComparison.OrdinalIgnoreCase);
@@ -572,7 +572,7 @@ namespace ObteTo.Gcb.API
 		#region Overrides
 		protected override int Compare(StatisticsTenorValue x, StatisticsTenorValue y)
 		{
-			SortByOption sortBy = SortBy;
+			SortByMethod sortBy = SortBy;
 			// Sorting is always by tenor name, ordinal and case-insensitive, whatever SortBy
 			// holds.
 			return String.Compare(x.Tenor, y.Tenor, StringComparison.OrdinalIgnoreCase);
@@ -812,7 +812,7 @@ namespace ObteTo.Gcb.API
 		#region Overrides
 		protected override int Compare(ValidationConfiguration x, ValidationConfiguration y)
 		{
-			SortByOption sortBy = SortBy;
+			SortByMethod sortBy = SortBy;
 			// Sorting is always by rule package name, ordinal and case-insensitive, whatever
 			// SortBy holds.
 			return String.Compare(x.RulePackage, y.RulePackage, StringComparison.OrdinalIgnoreCase);

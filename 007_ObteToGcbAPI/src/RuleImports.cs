@@ -118,7 +118,7 @@ namespace ObteTo.Gcb.API
 
 		public RuleImport Find(int id)
 		{
-			return Find(id, FindByMethod.ByRuleId);
+			return Find(id, FindByMethod.Id);
 		}
 
 		public RuleImport Find(string path)
@@ -138,7 +138,7 @@ namespace ObteTo.Gcb.API
 		{
 			switch (findBy)
 			{
-				case FindByMethod.ByRuleId:
+				case FindByMethod.Id:
 					// Convert.ToInt32 throws FormatException for a non-numeric string as soon as
 					// the collection has an element.
 					return this.FirstOrDefault(p => (p.Id == Convert.ToInt32(expression)));
@@ -148,7 +148,7 @@ namespace ObteTo.Gcb.API
 			}
 
 			// Locate opposite of methods as determined by implicit check
-			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ByRuleId : FindByMethod.Uri, excludeId, ignoreCase);
+			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Uri, excludeId, ignoreCase);
 		}
 
 		/// <summary>

@@ -126,13 +126,13 @@ namespace ObteTo.Gcb.API
 
 		public RulePackageInfo Find(int id)
 		{
-			return Find(id, FindByMethod.ByRuleId);
+			return Find(id, FindByMethod.Id);
 		}
 
 		public RulePackageInfo Find(string name)
 		{
 			// ByDescription matches on Name, so this is a lookup by package name.
-			return Find(name, FindByMethod.ByDescription);
+			return Find(name, FindByMethod.Name);
 		}
 
 		/// <summary>
@@ -148,18 +148,18 @@ namespace ObteTo.Gcb.API
 		{
 			switch (findBy)
 			{
-				case FindByMethod.ByRuleId:
+				case FindByMethod.Id:
 					return this.FirstOrDefault(p => (p.Id == Convert.ToInt32(expression)));
 
-				case FindByMethod.ByDescription:
+				case FindByMethod.Name:
 					return this.FirstOrDefault(p => (String.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0) && (p.Id != excludeId));
 
-				case FindByMethod.ByRuleUri:
+				case FindByMethod.Uri:
 					return this.FirstOrDefault(p => (String.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0) && (p.Id != excludeId));
 			}
 
 			// Locate opposite of methods as determined by implicit check
-			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ByRuleId : FindByMethod.ByDescription, excludeId, ignoreCase);
+			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
 		}
 
 		/// <summary>
@@ -254,7 +254,7 @@ namespace ObteTo.Gcb.API
 		/// <summary>
 		/// New instances grant every permission until this is set.
 		/// </summary>
-		private Permission _Permission = Permission.All;
+		private Permission _Permission = Permission.FullControl;
 		private SimpleProperties _MetaInformation;
 		private object _Tag;
 		#endregion

@@ -124,12 +124,12 @@ namespace ObteTo.Gcb.API
 
 		public RulePackage Find(int id)
 		{
-			return Find(id, FindByMethod.ByRuleId);
+			return Find(id, FindByMethod.Id);
 		}
 
 		public RulePackage Find(string name)
 		{
-			return Find(name, FindByMethod.ByDescription);
+			return Find(name, FindByMethod.Name);
 		}
 
 		/// <summary>
@@ -145,20 +145,20 @@ namespace ObteTo.Gcb.API
 		{
 			switch (findBy)
 			{
-				case FindByMethod.ByRuleId:
+				case FindByMethod.Id:
 					// Convert.ToInt32 throws FormatException for a non-numeric string once the
 					// collection has an element.
 					return this.FirstOrDefault(p => (p.Id == Convert.ToInt32(expression)));
 
-				case FindByMethod.ByDescription:
+				case FindByMethod.Name:
 					return this.FirstOrDefault(p => (String.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0) && (p.Id != excludeId));
 
-				case FindByMethod.ByRuleUri:
+				case FindByMethod.Uri:
 					return this.FirstOrDefault(p => (String.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0) && (p.Id != excludeId));
 			}
 
 			// Locate opposite of methods as determined by implicit check
-			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.ByRuleId : FindByMethod.ByDescription, excludeId, ignoreCase);
+			return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
 		}
 
 		/// <summary>

@@ -291,7 +291,7 @@ namespace ObteTo.Gcb.API
         /// with Permission holding 3 and a request of 5, 3 &amp; 5 is 1, which is not 5, so the
         /// result is false; a request of 0 is always granted.
         /// </summary>
-        private Permission _Permission = Permission.All;
+        private Permission _Permission = Permission.FullControl;
 
         /// <summary>
         /// Gets the permission as a string value.
