@@ -34,7 +34,7 @@ public class CurveFolders : Entities<CurveFolders, CurveFolder>, _CurveFolders
         {
             case SortByMethod.Code:
                 return String.Compare(x.Code, y.Code, System.StringComparison.OrdinalIgnoreCase);
-            case SortByMethod.Owner:
+            case SortByMethod.User:
                 return String.Compare(x.Owner, y.Owner, System.StringComparison.OrdinalIgnoreCase);
             case SortByMethod.Uri:
                 return String.Compare(x.Uri, y.Uri, System.StringComparison.OrdinalIgnoreCase);
@@ -46,14 +46,14 @@ public class CurveFolders : Entities<CurveFolders, CurveFolder>, _CurveFolders
     #endregion Protected Methods
     #region Public Methods
 
-    public new CurveFolder? Find(int id) => Find(id, FindByMethod.PrimaryKey, Int32.MinValue, true);
+    public new CurveFolder? Find(int id) => Find(id, FindByMethod.Id, Int32.MinValue, true);
     public new CurveFolder? Find(string code) => Find(code, FindByMethod.Code, Int32.MinValue, true);
 
     public override CurveFolder? Find(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
     {
         switch (findBy)
         {
-            case FindByMethod.PrimaryKey:
+            case FindByMethod.Id:
                 return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
             case FindByMethod.Code:
                 return this.FirstOrDefault(p => String.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
@@ -61,7 +61,7 @@ public class CurveFolders : Entities<CurveFolders, CurveFolder>, _CurveFolders
                 return this.FirstOrDefault(p => String.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
             case FindByMethod.Uri:
                 return this.FirstOrDefault(p => String.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-            case FindByMethod.NameOrUriNamePrimaryKey:
+            case FindByMethod.Key:
                 string? code = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');
                 if (String.IsNullOrEmpty(code))
                 {
@@ -72,12 +72,12 @@ public class CurveFolders : Entities<CurveFolders, CurveFolder>, _CurveFolders
                     return Find(code, FindByMethod.Code, excludeId, ignoreCase);
                 }
         }
-        return Find(expression, Information.IsNumeric(expression) ? FindByMethod.PrimaryKey : FindByMethod.Code, excludeId, ignoreCase);
+        return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
     }
 
     #region Child Item Methods
 
-    public CurveFolder? FindChild(int id) => FindChild(id, FindByMethod.PrimaryKey, Int32.MinValue, true);
+    public CurveFolder? FindChild(int id) => FindChild(id, FindByMethod.Id, Int32.MinValue, true);
     public CurveFolder? FindChild(string code) => FindChild(code, FindByMethod.Code, Int32.MinValue, true);
 
     public CurveFolder? FindChild(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
@@ -89,7 +89,7 @@ public class CurveFolders : Entities<CurveFolders, CurveFolder>, _CurveFolders
     {
         switch (findBy)
         {
-            case FindByMethod.PrimaryKey:
+            case FindByMethod.Id:
                 foreach (var folder in parent)
                 {
                     if (Convert.ToInt32(expression) == folder.Id)
@@ -144,7 +144,7 @@ public class CurveFolders : Entities<CurveFolders, CurveFolder>, _CurveFolders
                     }
                 }
                 break;
-            case FindByMethod.NameOrUriNamePrimaryKey:
+            case FindByMethod.Key:
 
                 foreach (var folder in parent)
                 {
@@ -164,7 +164,7 @@ public class CurveFolders : Entities<CurveFolders, CurveFolder>, _CurveFolders
                 }
                 break;
             default:
-                return FindChild(parent, expression, Information.IsNumeric(expression) ? FindByMethod.PrimaryKey : FindByMethod.Code, excludeId, ignoreCase);
+                return FindChild(parent, expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Code, excludeId, ignoreCase);
         }
         return null;
     }

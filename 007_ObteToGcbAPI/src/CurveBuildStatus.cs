@@ -25,7 +25,7 @@ namespace ObteTo.Gcb.API {
 
 		/// <summary>Finds the status that belongs to the specified uri.</summary>
 		public CurveBuildStatus Find(string uri) {
-			return Find(uri, FindByMethod.SecondaryColumn);
+			return Find(uri, FindByMethod.Uri);
 		}
 
 		/// <summary>Finds an item by the specified expression from this collection.</summary>

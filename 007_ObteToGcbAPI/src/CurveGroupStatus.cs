@@ -82,7 +82,7 @@ namespace ObteTo.Gcb.API {
 		/// <summary>Finds the group status that belongs to the specified group uri.</summary>
 		public CurveGroupStatus Find(string name) {
 			// As in the other collections, the find method is ignored and matching is by uri.
-			return Find(name, FindByMethod.PrimaryColumn);
+			return Find(name, FindByMethod.Key);
 		}
 
 		/// <summary>Finds an item by the specified expression from this collection.</summary>

@@ -24,7 +24,7 @@ namespace ObteTo.Gcb.API {
 
 		/// <summary>Finds the input status that belongs to the specified logical role.</summary>
 		public CurveInputStatus Find(string role) {
-			return Find(role, FindByMethod.PrimaryColumn);
+			return Find(role, FindByMethod.Key);
 		}
 
 		/// <summary>Finds an item by the specified expression from this collection.</summary>

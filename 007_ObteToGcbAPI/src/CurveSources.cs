@@ -110,19 +110,19 @@ namespace ObteTo.Gcb.API
         /// </summary>
         public CurveSource? Find(string code)
         {
-            return Find(code, FindByMethod.Role);
+            return Find(code, FindByMethod.Key);
         }
 
         public override CurveSource? Find(object? expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
         {
             switch (findBy)
             {
-                case FindByMethod.Role:
+                case FindByMethod.Key:
                     // Convert.ToString turns a null expression into an empty string, which does
                     // not match a null Role. The ignoreCase overload uses the current culture, so
                     // it can disagree with the ordinal sort in Compare.
                     return this.FirstOrDefault(p => string.Compare(p.Role, Convert.ToString(expression), ignoreCase) == 0);
-                case FindByMethod.Source:
+                case FindByMethod.Reference:
                     return this.FirstOrDefault(p => string.Compare(p.Source, Convert.ToString(expression), ignoreCase) == 0);
                 // Only Role and Source are searchable; any other mode returns null rather than
                 // throwing. excludeId is ignored, so a duplicate Role or Source yields the first

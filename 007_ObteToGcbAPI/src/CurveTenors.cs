@@ -43,7 +43,7 @@ namespace ObteTo.Gcb.API
                 case FindByMethod.Id:
                     var val = Convert.ToDateTime(expression);
                     return this.FirstOrDefault(p => p.Expiry.Equals(val));
-                case FindByMethod.Source:
+                case FindByMethod.Reference:
                     return this.FirstOrDefault(p => string.Compare(p.Source, Convert.ToString(expression), ignoreCase) == 0);
                 default:
                     return this.FirstOrDefault(p => string.Compare(p.Tenor, Convert.ToString(expression), ignoreCase) == 0);

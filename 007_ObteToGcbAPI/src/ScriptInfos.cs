@@ -94,7 +94,7 @@ namespace ObteTo.Gcb.API
         /// <returns></returns>
         public ScriptInfo Find(string name)
         {
-            return Find(name, FindByMethod.UserFriendlyName);
+            return Find(name, FindByMethod.Name);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace ObteTo.Gcb.API
                     // null converts to 0. excludeId is not applied in this branch.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
-                case FindByMethod.UserFriendlyName:
+                case FindByMethod.Name:
                     // Unlike Compare, this string.Compare overload is culture-sensitive. excludeId
                     // lets a caller look for another script with the same name while skipping the
                     // one being edited.
@@ -128,7 +128,7 @@ namespace ObteTo.Gcb.API
                     // Any other FindByMethod is re-dispatched: to Id when the expression is
                     // numeric, otherwise to name. Both targets are handled above, so the recursion
                     // stops after one step.
-                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.UserFriendlyName, excludeId, ignoreCase);
+                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
             }
         }
 

@@ -93,7 +93,7 @@ namespace ObteTo.Gcb.API
         /// <returns></returns>
         public Script Find(string name)
         {
-            return Find(name, FindByMethod.UserFriendlyName);
+            return Find(name, FindByMethod.Name);
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace ObteTo.Gcb.API
                     // ignores excludeId.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
 
-                case FindByMethod.UserFriendlyName:
+                case FindByMethod.Name:
                     // This name comparison is culture-sensitive. Passing the Id of the script
                     // being edited as excludeId finds only other scripts with that name.
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
@@ -125,7 +125,7 @@ namespace ObteTo.Gcb.API
                 default:
                     // A numeric expression is searched as an Id, anything else as a name. Both are
                     // explicit cases, so the call recurses only once.
-                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.UserFriendlyName, excludeId, ignoreCase);
+                    return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
             }
         }
 

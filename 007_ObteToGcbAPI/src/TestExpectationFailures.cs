@@ -45,7 +45,7 @@ namespace ObteTo.Gcb.API
         {
             // The FindByMethod argument is ignored by the override below, so the lookup is always
             // by Tenor.
-            return Find(tenor, FindByMethod.CodeAsString);
+            return Find(tenor, FindByMethod.Code);
         }        
         
         /// <summary>

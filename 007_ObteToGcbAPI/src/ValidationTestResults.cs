@@ -72,7 +72,7 @@ namespace ObteTo.Gcb.API
         {
             // Int32.MinValue is the same value as excludeId's default, which means no id is
             // excluded.
-            return Find(key, ObteTo.Gdm.Base.FindByMethod.Property, Int32.MinValue);
+            return Find(key, ObteTo.Gdm.Base.FindByMethod.Key, Int32.MinValue);
         }
 
 		#endregion // _ValidationTestResults Members
