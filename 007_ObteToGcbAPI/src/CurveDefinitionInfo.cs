@@ -17,7 +17,7 @@ namespace ObteTo.Gcb.API
     [Serializable]
     [XmlType(Namespace = "java:com.lorvidex.curvebuilder.define")]
 #pragma warning disable 1591
-    public class CurveDefinitionInfo : IEntity<CurveDefinitionInfo>, IVersioningInfo, _CurveDefinitionInfo
+    public class CurveDefinitionInfo : IEntity<CurveDefinitionInfo>, IVersioningInfo, IReadOnlyUri, _CurveDefinitionInfo
     {
         private string _Uri;
         private string _Code;
@@ -492,6 +492,6 @@ namespace ObteTo.Gcb.API
         }
 
         // for components
-        Permission _Permission = Permission.Active;
+        Permission _Permission = Permission.FullControl;
     }
 }

@@ -10,7 +10,7 @@ namespace ObteTo.Gcb.API
 {
     [Guid("EDEC9285-CE74-49FD-B159-97EF1D3E7382"), ClassInterface(ClassInterfaceType.None), ComDefaultInterface(typeof(_CurveFolder))]
     [XmlType(Namespace = "java:com.lorvidex.curvebuilder.entity"), Serializable, DataContract]
-    public class CurveFolder : IEntity<CurveFolder>, _CurveFolder
+    public class CurveFolder : IEntity<CurveFolder>, IReadOnlyId, IReadOnlyUri, _CurveFolder
     {
         private string _Code;
         [GdmElement(GdmElementFlags.Known), XmlElement(IsNullable = true), DataMember]
@@ -84,7 +84,7 @@ namespace ObteTo.Gcb.API
         /// <summary>
         /// New folders start with ReadWriteNew until a caller assigns the real permission.
         /// </summary>
-        private Permission _Permission = Permission.ReadWriteNew;
+        private Permission _Permission = Permission.WriteCreate;
         /// <summary>
         /// Currently specifies the permissions for the current user and the curve folder.
         /// </summary>

@@ -17,7 +17,7 @@ namespace ObteTo.Gcb.API
     [ComDefaultInterface(typeof(_CurveInfo))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(Namespace = "java:com.lorvidex.curvebuilder.entity")]
-    public class CurveInfo : IEntity<CurveInfo>, _CurveInfo
+    public class CurveInfo : IEntity<CurveInfo>, IReadOnlyUri, _CurveInfo
     {
         #region Public Methods
 

@@ -106,7 +106,7 @@ namespace ObteTo.Gcb.API
         [DataMember(Name = "Start"), GdmElement(GdmElementFlags.State)]
         public string StartAsString
         {
-            get => _Start.ToString(dateFormat: "dd-MM-yyyy", timeFormat: "HH:mm:ss");
+            get => _Start.ToString("dd-MM-yyyy HH:mm:ss");
             set => Start = value.ParseDateTime();
         }
 

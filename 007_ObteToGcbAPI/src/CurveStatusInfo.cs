@@ -72,8 +72,8 @@ namespace ObteTo.Gcb.API
             // every Id.
             _Id = CoreGlobals.ComputeHashToStr(_Uri + _CurveStatus + _QualityStatus + _Message + _BuiltIn +
                                                _IsLocked + _IsApproved + _ModifiedBy +
-                                               _CurveInputs?.Select(p => p.Timestamp.ToString()).Join(string.Empty) +
-                                               _LogEntries?.Select(p => p.Timestamp.ToString()).Join(string.Empty));
+                                               _CurveInputs?.Select(p => p.Timestamp.ToString()).Aggregate(string.Empty, string.Concat) +
+                                               _LogEntries?.Select(p => p.Timestamp.ToString()).Aggregate(string.Empty, string.Concat));
         }
         public string Id => _Id;
             

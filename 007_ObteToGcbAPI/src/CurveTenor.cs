@@ -180,7 +180,7 @@ namespace ObteTo.Gcb.API
         [DataMember(Name = "Start"), GdmElement(GdmElementFlags.State)]
         public string StartAsString
         {
-            get => _Start.ToString(dateFormat: "dd-MM-yyyy", timeFormat: "HH:mm:ss");
+            get => _Start.ToString("dd-MM-yyyy HH:mm:ss");
             set => Start = value.ParseDateTime();
         }
 
@@ -196,7 +196,7 @@ namespace ObteTo.Gcb.API
         [DataMember(Name = "End"), GdmElement(GdmElementFlags.State)]
         public string EndAsString
         {
-            get => _End.ToString(dateFormat: "dd-MM-yyyy", timeFormat: "HH:mm:ss");
+            get => _End.ToString("dd-MM-yyyy HH:mm:ss");
             set => End = value.ParseDateTime();
         }
 

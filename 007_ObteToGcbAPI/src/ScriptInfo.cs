@@ -283,10 +283,10 @@ namespace ObteTo.Gcb.API
         /// <summary>
         /// New instances start with full access.
         /// </summary>
-        private Permission _Permission = Permission.Super;
+        private Permission _Permission = Permission.FullControl;
         /// <summary>
         /// Gets or sets the script's permissions.
-        /// Set to Permission.Super to indicate full access
+        /// Set to Permission.FullControl to indicate full access
         /// </summary>
         /// <value>The script's permissions.</value>
         [XmlIgnore()]
