@@ -1172,7 +1172,7 @@ public class ContractDataInfos : Entities<ContractDataInfos, ContractDataInfo>, 
             {
                 // Unlike OnDateAsString, the time of day is kept, so an intraday start survives a
                 // round trip.
-                return _Start.ToString("dd-MM-yyyy", "HH:mm:ss");
+                return _Start.ToString("dd-MM-yyyy HH:mm:ss");
             }
             set
             {
@@ -1235,7 +1235,7 @@ public class ContractDataInfos : Entities<ContractDataInfos, ContractDataInfo>, 
         /// </summary>
         private string GetRangeUri(string timeZone)
         {
-            return new RangeUri(_Calendar, "default", _Start, timeZone: timeZone).Append(_Values.Length).GetUri();
+            return new RangeUri(_Calendar, "default", _Start, _Start) { TimeZone = timeZone }.Append(_Values.Length).GetUri();
         }  
         #endregion
     }

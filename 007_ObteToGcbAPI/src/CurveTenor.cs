@@ -280,7 +280,7 @@ namespace ObteTo.Gcb.API
             {
                 var uri = "fx://" + line;
 
-                var item = new NodeItem(uri.GetFragment(0), BaseType.Enum, (int)Enum<QualityStatus>.FromValue(uri.GetFragment(1), QualityStatus.Unchecked));
+                var item = new NodeItem(uri.GetFragment(0), BaseType.Enumeration, (int)Enum<QualityStatus>.FromValue(uri.GetFragment(1), QualityStatus.Unchecked));
                 foreach (var kv in uri.GetParameterKeyValues())
                 {
                     item.ChildItems.Add(new NodeItem(kv.Key, BaseType.String, kv.Value));

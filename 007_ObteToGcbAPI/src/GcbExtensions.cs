@@ -468,18 +468,18 @@ namespace ObteTo.Gcb.API {
 			if (control.IsAdministrator) return true;
 			// A lone CalendarType is the recursion's base case; without it the flag branch below
 			// would call back into this method forever.
-			if (type == MetaType.CalendarType) return control.HasFullControl(control.GetPolicy("calendartype://*"));
+			if (type == MetaType.CalendarTypes) return control.HasFullControl(control.GetPolicy("calendartype://*"));
 			// Each required flag is checked on its own and collected in full; the first flag that
 			// lacks full control returns false at once.
 			var full = MetaType.None;
-			if (type.HasFlag(MetaType.CalendarType)) {
-				if (HasFullControl(control, MetaType.CalendarType)) full |= MetaType.CalendarType;
+			if (type.HasFlag(MetaType.CalendarTypes)) {
+				if (HasFullControl(control, MetaType.CalendarTypes)) full |= MetaType.CalendarTypes;
 				else return false;
 			}
 			// DataUnit has no single-flag base case like CalendarType, so a lone DataUnit recurses
 			// into this same branch without end. Any change here must keep the recursion finite.
-			if (type.HasFlag(MetaType.DataUnit)) {
-				if (HasFullControl(control, MetaType.DataUnit)) full |= MetaType.DataUnit;
+			if (type.HasFlag(MetaType.Units)) {
+				if (HasFullControl(control, MetaType.Units)) full |= MetaType.Units;
 				else return false;
 			}
 			// Flags other than CalendarType and DataUnit never enter full, so a request containing
@@ -501,17 +501,17 @@ namespace ObteTo.Gcb.API {
 			switch (type) {
 				// Every requested bit must be present. For example, asking for Create|Update when
 				// only Create is granted returns false.
-				case MetaType.CalendarType: return (GetPermission(control, MetaType.CalendarType) & permission) == permission;
-				case MetaType.DataUnit: return (GetPermission(control, MetaType.DataUnit) & permission) == permission;
+				case MetaType.CalendarTypes: return (GetPermission(control, MetaType.CalendarTypes) & permission) == permission;
+				case MetaType.Units: return (GetPermission(control, MetaType.Units) & permission) == permission;
 				// For a combined type, each known flag is checked separately and every flag must
 				// pass. Unknown flags never enter has, so they make the result false.
 				default:
 					var has = MetaType.None;
-					if (type.HasFlag(MetaType.CalendarType)) {
-						if (HasPermission(control, MetaType.CalendarType, permission)) has |= MetaType.CalendarType;
+					if (type.HasFlag(MetaType.CalendarTypes)) {
+						if (HasPermission(control, MetaType.CalendarTypes, permission)) has |= MetaType.CalendarTypes;
 					}
-					if (type.HasFlag(MetaType.DataUnit)) {
-						if (HasPermission(control, MetaType.DataUnit, permission)) has |= MetaType.DataUnit;
+					if (type.HasFlag(MetaType.Units)) {
+						if (HasPermission(control, MetaType.Units, permission)) has |= MetaType.Units;
 					}
 					// MetaType.None satisfies this check trivially and returns true without any
 					// lookup.
@@ -530,8 +530,8 @@ namespace ObteTo.Gcb.API {
 			// unknown ones, so the None fallback below never applies to them.
 			if (control.IsAdministrator) return Permission.FullControl;
 			switch (type) {
-				case MetaType.CalendarType: return control.GetPermission("calendartype://*", true);
-				case MetaType.DataUnit: return control.GetPermission("unit://*", true);
+				case MetaType.CalendarTypes: return control.GetPermission("calendartype://*", true);
+				case MetaType.Units: return control.GetPermission("unit://*", true);
 				// Combined flags fall through to None. Callers with several types must go through
 				// HasPermission, which splits the flags first.
 				default: return Permission.None;

@@ -118,7 +118,7 @@ namespace ObteTo.Gcb.API
             // Names match case-insensitively and ordinally. A null or unmatched name yields
             // default(CurveRoundingMethod) rather than throwing, so callers cannot tell a bad name
             // from the zero-valued member.
-            return Enum.GetValues(typeof(CurveRoundingMethod)).Cast<CurveRoundingMethod>().FirstOrDefault(p => string.Compare(p.ToString(), value, StringComparison.OrdinalIgnoreCase) == 0);
+            return (RoundingMethod)Enum.GetValues(typeof(CurveRoundingMethod)).Cast<CurveRoundingMethod>().FirstOrDefault(p => string.Compare(p.ToString(), value, StringComparison.OrdinalIgnoreCase) == 0);
         }
 
         /// <summary>
