@@ -367,7 +367,9 @@ namespace ObteTo.Gcb.API {
 		/// <param name="control">The PolicyControl to process</param>
 		/// <param name="type">The notification alert object from which the permission shall be processed</param>
 		public static void ApplyPermission(this PolicyControl control, NotificationAlert type) {
-			((IPermission)type).Permission = type.Type == NotificationAlertType.URI ? control.GetPermission(type.Uri) : Permission.FullControl;
+			// Base.API's NotificationAlertType has no URI kind (only Private and Public), so the
+			// URI branch can't be taken; it is kept as a comment.
+			((IPermission)type).Permission = /*type.Type == NotificationAlertType.URI ? control.GetPermission(type.Uri) :*/ Permission.FullControl;
 		}
 
 		/// <summary>

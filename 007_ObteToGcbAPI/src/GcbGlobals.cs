@@ -133,11 +133,13 @@ namespace ObteTo.Gcb.API
             }
 
             // Only assets get the two list properties, and they always come after the base items.
-            if (origin == OriginKind.Asset)
-            {
-                yield return new PropertyItem(DP_COMMODITIES, BaseType.BaseList);
-                yield return new PropertyItem(DP_ROLES, BaseType.BaseList);
-            }
+            // Base's OriginKind has no asset origin, so this branch can't be reached and is kept
+            // as a comment (BaseList is Base's StringVector: lists of commodity and role codes).
+            //if (origin == OriginKind.Asset)
+            //{
+            //    yield return new PropertyItem(DP_COMMODITIES, BaseType.StringVector);
+            //    yield return new PropertyItem(DP_ROLES, BaseType.StringVector);
+            //}
         }
 
         public static IEnumerable<int> GetConvertibleDimensions(UnitDimension dimension)
