@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.API
 		[Description("Administrators policy group not found.")]
 		MISSING_ADMIN_RESOURCEGROUP = 13032,		
 		/// <summary>
-		/// This is the only negative code apart from the two client-side codes at the end. Anything
+		/// This is the only negative server code; the client-side codes at the end are negative too. Anything
 		/// that treats the error number as unsigned, or checks that it is greater than zero, must
 		/// allow for it.
 		/// </summary>
@@ -509,10 +509,14 @@ namespace ObteTo.Gdm.API
 		ACCESS_LOCKED = 800,
 		/// <summary>
 		/// The 12xxx and 13006 to 13008 codes are transport and login conditions, numbered apart
-		/// from the server ranges. 404 matches the HTTP status code.
+		/// from the server ranges. 404, 401 and 407 match the HTTP status codes.
 		/// </summary>
 		[Description("Http page not found.")]
 		HTTP_PAGE_NOT_FOUND = 404,
+		[Description("The server requires authentication.")]
+		InternetAuthenticationRequired = 401,
+		[Description("The proxy server requires authentication.")]
+		InternetProxyAuthenticationRequired = 407,
 		[Description("Server not found.")]
 		SERVER_NOT_FOUND = 12001,
 		[Description("The operation has timed out.")]
@@ -546,7 +550,16 @@ namespace ObteTo.Gdm.API
 		[Description("Restricted Operation")]
 		RESTRICTED_OPERATION = 1702,
 		[Description("Cannot import calendars.")]
-		CANNOT_IMPORT_CALENDARS = 1707
+		CANNOT_IMPORT_CALENDARS = 1707,
+		/// <summary>
+		/// COM HRESULTs, as GetErrorNo gives them for an exception that carries one.
+		/// </summary>
+		[Description("Invalid pointer.")]
+		E_POINTER = unchecked((int)0x80004003),
+		[Description("Access denied.")]
+		E_ACCESSDENIED = unchecked((int)0x80070005),
+		[Description("Unspecified failure.")]
+		E_FAIL = unchecked((int)0x80004005)
 	}
 
     /// <summary>

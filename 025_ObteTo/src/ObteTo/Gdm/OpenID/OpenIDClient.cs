@@ -118,6 +118,13 @@ namespace ObteTo.Gdm.OpenID
         }
 
         //------------------------------------ METHOD
+        public Task<Microsoft.Web.Services3.Security.Tokens.SecurityToken> GetUserTokenAsync()
+        {
+            // As GetUserToken (a login when needed) off the calling thread, for ServerUri's async token provider.
+            return Task.Run<Microsoft.Web.Services3.Security.Tokens.SecurityToken>(() => GetUserToken());
+        }
+
+        //------------------------------------ METHOD
 
         /// <summary>
         /// Refreshes the access token.
