@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading.Tasks;
 using ObteTo.Gdm.API;
@@ -76,6 +77,15 @@ namespace ObteTo.Gdm.Base.API.Tests
             {
                 listener.Stop();
             }
+        }
+
+        [Fact]
+        public void AnErrorIsTheExceptionsNumberElseItsMessage()
+        {
+            Assert.Equal(APIErrors.E_ACCESSDENIED, new UnauthorizedAccessException().GetAPIError());
+            Assert.Equal(APIErrors.E_FAIL, new COMException("failed", unchecked((int)0x80004005)).GetAPIError());
+            Assert.Equal(APIErrors.CANNOT_RESOLVE_REMOTE_NAME, new COMException("The remote name could not be resolved: 'gdm'", 0).GetAPIError());
+            Assert.Equal(APIErrors.UNKNOWN, new COMException(" ", 0).GetAPIError());
         }
 
         private static int FreePort()
