@@ -1973,11 +1973,11 @@ namespace ObteTo.Gdm.Extensibility
                 base.WndProc(ref m);
                 if (m.Msg != WM_PAINT || Color.Equals(Color.Transparent))
                     return;
-                // Line offset from the bottom edge: 2 pixels with the Office 2013 theme, otherwise
-                // 1.
+                // Line offset from the bottom edge: 2 pixels with the Office 2013 theme (the visual
+                // themes the settings draw with it), otherwise 1.
                 var e = ObteTo.Gdm.Settings.GlobalSettings.VisualTheme switch
                 {
-                    ObteTo.Gdm.Settings.VisualTheme.Office2013 => 2,
+                    ObteTo.Gdm.Settings.VisualTheme.DarkGray or ObteTo.Gdm.Settings.VisualTheme.Colorful or ObteTo.Gdm.Settings.VisualTheme.White or ObteTo.Gdm.Settings.VisualTheme.Black => 2,
                     _ => 1
                 };
                 var graphics = Graphics.FromHwnd(Handle);

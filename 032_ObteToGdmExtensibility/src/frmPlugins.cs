@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.Extensibility
             if (rptPlugins.SelectedRows.Count != 1) return;
             using (new WaitCursor())
             {
-                var record = rptPlugins.SelectedRows.Row[0].Record;
+                var record = rptPlugins.SelectedRows[0].Record;
                 var plugin = (PluginInfo)record.Tag;
                 
                 if (plugin.IsRunning)
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 if (rptPlugins.SelectedRows.Count == 1)
                 {
-                    var plugin = (PluginInfo)rptPlugins.SelectedRows.Row[0].Record.Tag;
+                    var plugin = (PluginInfo)rptPlugins.SelectedRows[0].Record.Tag;
                     btnRun.Text = plugin.IsRunning ? "&Stop" : "&Run";
                     btnRestart.Enabled = plugin.IsRunning;
                     btnRun.Enabled = plugin.HasLicense && plugin.HasPermission;
