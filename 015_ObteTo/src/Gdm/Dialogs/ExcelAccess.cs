@@ -463,7 +463,7 @@ namespace ObteTo.Gdm.Dialogs
                         // resolved from the culture of the application.
                         if (delimiter == DelimiterKind.Automatic)
                             delimiter = System.Windows.Forms.Application.CurrentCulture.NumberFormat.NumberDecimalSeparator == "," ? DelimiterKind.Semicolon : DelimiterKind.Comma;
-                        info.Excel.SaveCsv(filename, delimiter);
+                        info.Excel.SaveCsv(filename, (CsvType)delimiter);
                         return true;
                     // Any other extension, or none at all, saves as xlsx under an extended name.
                     // For example, "report.txt" becomes "report.txt.xlsx" and "report" becomes
@@ -476,7 +476,7 @@ namespace ObteTo.Gdm.Dialogs
 			}
 			catch(Exception ex)
 			{
-                TaskDialog.Show("Save To Excel", ResModule.LoadResString(243), ex, TaskDialogIcon.ShieldNot);
+                TaskDialog.Show("Save To Excel", ResModule.LoadResString(243), ex, TaskDialogIcon.ShieldErrorRedBar);
             }
 			return false;
 		}
