@@ -1700,6 +1700,11 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface ICommandBar {
         
+        [DispId(329)]
+        CommandBarControl Parent {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
         [DispId(298)]
         CommandBarControls Controls {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
@@ -2429,6 +2434,11 @@ namespace XtremeCommandBars {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public partial interface IRecentFileList : System.Collections.IEnumerable {
         
+        [DispId(0)]
+        RecentFileListItem this[int Index] {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
         [DispId(-4)]
         [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -2603,6 +2613,11 @@ namespace XtremeCommandBars {
     
     public partial interface ITabWorkspace {
         
+        [DispId(7)]
+        TabControlItem Selected {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
         [DispId(393)]
         bool AllowReorder {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
@@ -2646,6 +2661,11 @@ namespace XtremeCommandBars {
     }
     
     public partial class TabWorkspaceClass {
+        
+        [DispId(7)]
+        public virtual extern TabControlItem Selected {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
         
         [DispId(393)]
         public virtual extern bool AllowReorder {

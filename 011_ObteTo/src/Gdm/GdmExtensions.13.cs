@@ -78,6 +78,43 @@ namespace ObteTo.Gdm
             control.UpdateRecord(row.Record, children);
         }
 
+        /// <summary>Redraws the record and its child records after their items changed.</summary>
+        public static void UpdateRecord(this AxXtremeReportControl.AxReportControl control, ReportRecord record)
+        {
+            control.UpdateRecord(record, true);
+        }
+
+        /// <summary>The item of the type held by the selected row with the identifier; default when none.</summary>
+        public static T FindSelItem<T>(this AxXtremeReportControl.AxReportControl control, int id)
+        {
+            var record = control.FindSelRecord(id);
+            return (record?.Tag is T) ? (T)record.Tag : default(T);
+        }
+
+        /// <summary>The number of selected non-group rows holding an item of the type.</summary>
+        public static int GetSelRowsSize(this AxXtremeReportControl.AxReportControl control, Type type)
+        {
+            return control.FindSelRows(type).Count();
+        }
+
+        /// <summary>Selects the row at the index; an index out of range selects nothing.</summary>
+        public static void SelectRow(this AxXtremeReportControl.AxReportControl control, int rowIndex)
+        {
+            if (rowIndex >= 0 && rowIndex < control.Rows.Count) control.SelectRow(control.Rows[rowIndex]);
+        }
+
+        /// <summary>Selects the first row whose record matches.</summary>
+        public static void SelectRow(this AxXtremeReportControl.AxReportControl control, Func<ReportRecord, bool> predicate)
+        {
+            control.SelectRow(control.Rows.Cast<ReportRow>().FirstOrDefault(rw => rw.Record != null && predicate(rw.Record)));
+        }
+
+        /// <summary>Selects the first non-group row that matches.</summary>
+        public static void SelectRow(this AxXtremeReportControl.AxReportControl control, Func<ReportRow, bool> predicate)
+        {
+            control.SelectRow(control.Rows.Cast<ReportRow>().FirstOrDefault(rw => !rw.GroupRow && predicate(rw)));
+        }
+
         /// <summary>Ends an in-place edit, so the edited value is written to its item.</summary>
         public static void Commit(this AxXtremeReportControl.AxReportControl control)
         {
