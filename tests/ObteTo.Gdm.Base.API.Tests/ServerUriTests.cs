@@ -88,7 +88,7 @@ namespace ObteTo.Gdm.Base.API.Tests
             Assert.Equal(APIErrors.UNKNOWN, new COMException(" ", 0).GetAPIError());
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var socket = new TcpListener(IPAddress.Loopback, 0);
             socket.Start();
