@@ -15,5 +15,6 @@ namespace ObteTo.Gdm.Controls
 		Weak = 1,
 		Medium = 2,
 		Strong = 3,
+		VeryStrong = 4,
 	}
 }
