@@ -383,7 +383,7 @@ namespace ObteTo.Gdm
         }
 
         [DllImport("user32.dll")]
-        private static extern short GetAsyncKeyState(int key);
+        internal static extern short GetAsyncKeyState(int key);
 
         [DllImport("user32.dll")]
         private static extern IntPtr SendMessage(IntPtr handle, int msg, IntPtr wParam, IntPtr lParam);
