@@ -34,6 +34,14 @@ namespace ObteTo.Gdm.Base.API.Tests
         }
 
         [Fact]
+        public void ASavedServerKeepsItsPasswordHidden()
+        {
+            var text = new ServerUri("gdm.example.org", 80) { Username = "alice", Password = "secret" }.GetUri();
+            Assert.DoesNotContain("secret", text);
+            Assert.Equal("secret", new ServerUri(text).Password);
+        }
+
+        [Fact]
         public void BuildVersionAndDateAreReadFromTheServerText()
         {
             const string text = "Version 6.1.0, Build 6.1.0.100, Date 2024-05-01";
