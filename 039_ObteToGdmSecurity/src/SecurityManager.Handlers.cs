@@ -740,48 +740,48 @@ namespace ObteTo.Gdm.Security
             /// </summary>
             protected override void InitializeActions(XtremeCommandBars.CommandBarActions control)
             {
-                control.Add(ResIdMenuKeys_Ex.MENUGDM2KEY_FIRSTPAG, "First", "", ResModule.LoadResMenuString(ResIdMenuKeys_Ex.MENUGDM2KEY_FIRSTPAG), true, false, true);
-                control.Add(ResIdMenuKeys_Ex.MENUGDM2KEY_PREVPAG, "Previous", "", ResModule.LoadResMenuString(ResIdMenuKeys_Ex.MENUGDM2KEY_PREVPAG), true, false, true);
-                control.Add(ResIdMenuKeys_Ex.MENUGDM2KEY_PAG, "Page:", "Current Page", ResModule.LoadResMenuString(ResIdMenuKeys_Ex.MENUGDM2KEY_PAG), true, false, true);
-                control.Add(ResIdMenuKeys_Ex.MENUGDM2KEY_OFPAG, "", "Available Pages", ResModule.LoadResMenuString(ResIdMenuKeys_Ex.MENUGDM2KEY_OFPAG), true, false, true);
-                control.Add(ResIdMenuKeys_Ex.MENUGDM2KEY_NEXTPAG, "Next", "", ResModule.LoadResMenuString(ResIdMenuKeys_Ex.MENUGDM2KEY_NEXTPAG), true, false, true);
-                control.Add(ResIdMenuKeys_Ex.MENUGDM2KEY_LASTPAG, "Last", "", ResModule.LoadResMenuString(ResIdMenuKeys_Ex.MENUGDM2KEY_LASTPAG), true, false, true);
-                control.Add(ResIdMenuKeys_Ex.MENUGDM2KEY_ALLPAG, "Show All", "", ResModule.LoadResMenuString(ResIdMenuKeys_Ex.MENUGDM2KEY_ALLPAG), true, false, true);
+                control.Add(CmdIds.FirstPtr, "First", "", ResModule.LoadResMenuString(CmdIds.FirstPtr), true, false, true);
+                control.Add(CmdIds.PreviousPtr, "Previous", "", ResModule.LoadResMenuString(CmdIds.PreviousPtr), true, false, true);
+                control.Add(CmdIds.FetchPtr, "Page:", "Current Page", ResModule.LoadResMenuString(CmdIds.FetchPtr), true, false, true);
+                control.Add(CmdIds.LabelPtr, "", "Available Pages", ResModule.LoadResMenuString(CmdIds.LabelPtr), true, false, true);
+                control.Add(CmdIds.NextPtr, "Next", "", ResModule.LoadResMenuString(CmdIds.NextPtr), true, false, true);
+                control.Add(CmdIds.LastPtr, "Last", "", ResModule.LoadResMenuString(CmdIds.LastPtr), true, false, true);
+                control.Add(CmdIds.ShowAll, "Show All", "", ResModule.LoadResMenuString(CmdIds.ShowAll), true, false, true);
                 // The Stop caption is loaded from the "Report" resource section, unlike the other
                 // commands.
-                control.Add(ResIdMenuKeys_Ex.MENUGDM2KEY_STOPEXP, "Stop", "", ResModule.LoadResMenuString("Report", ResIdMenuKeys_Ex.MENUGDM2KEY_STOPEXP), true, false, true);
+                control.Add(CmdIds.Stop, "Stop", "", ResModule.LoadResMenuString("Report", CmdIds.Stop), true, false, true);
             }
 
             protected override void InitializeRibbonBar(XtremeCommandBars.RibbonTab control)
             {
                 // nav group
-                var group = control.AddGroup("Results", ResIdMenuKeys_Ex.MENUGROUPKEY_RESULTS, RibbonGroupOption.TextBelow);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_FIRSTPAG);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_PREVPAG);
+                var group = control.AddGroup("Results", CmdIds.ResultsMenu, RibbonGroupOption.TextBelow);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.FirstPtr);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.PreviousPtr);
                 // The page edit and the "of N" label are kept for later updates. Whichever of the
                 // ribbon or the toolbar initializes last owns these fields.
-                _FetchPtr = (XtremeCommandBars.CommandBarEdit)group.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, ResIdMenuKeys_Ex.MENUGDM2KEY_PAG);
-                _FetchLbl = group.AddEx(XtremeCommandBars.XTPControlType.xtpControlLabel, ResIdMenuKeys_Ex.MENUGDM2KEY_OFPAG, " of 0");
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_NEXTPAG);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_LASTPAG);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_ALLPAG);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_STOPEXP);
+                _FetchPtr = (XtremeCommandBars.CommandBarEdit)group.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, CmdIds.FetchPtr);
+                _FetchLbl = group.AddEx(XtremeCommandBars.XTPControlType.xtpControlLabel, CmdIds.LabelPtr, " of 0");
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NextPtr);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.LastPtr);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ShowAll);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Stop);
             }
 
             protected override void InitializeToolBar(XtremeCommandBars.CommandBar control)
             {
-                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_FIRSTPAG,
+                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.FirstPtr,
                               CommandBarControlOption.xtpFlagLeftPopupToolBar);
-                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_PREVPAG);
+                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.PreviousPtr);
                 _FetchPtr = (XtremeCommandBars.CommandBarEdit)control.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit,
-                                                                            ResIdMenuKeys_Ex.MENUGDM2KEY_PAG);
-                _FetchLbl = control.AddEx(XtremeCommandBars.XTPControlType.xtpControlLabel, ResIdMenuKeys_Ex.MENUGDM2KEY_OFPAG,
+                                                                            CmdIds.FetchPtr);
+                _FetchLbl = control.AddEx(XtremeCommandBars.XTPControlType.xtpControlLabel, CmdIds.LabelPtr,
                                           " of 0");
-                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_NEXTPAG);
-                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_LASTPAG);
-                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_ALLPAG,
+                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NextPtr);
+                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.LastPtr);
+                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ShowAll,
                               CommandBarControlOption.xtpFlagLeftPopupToolBar);
-                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ResIdMenuKeys_Ex.MENUGDM2KEY_STOPEXP,
+                control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Stop,
                               CommandBarControlOption.xtpFlagLeftPopupToolBar);
             }
 
@@ -791,11 +791,11 @@ namespace ObteTo.Gdm.Security
             /// </summary>
             protected override void InitializeShortcuts(XtremeCommandBars.KeyBindings control)
             {
-                control.Add(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Home, ResIdMenuKeys_Ex.MENUGDM2KEY_FIRSTPAG);
-                control.Add(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.End, ResIdMenuKeys_Ex.MENUGDM2KEY_LASTPAG);
-                control.Add(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.PageUp, ResIdMenuKeys_Ex.MENUGDM2KEY_PREVPAG);
-                control.Add(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.PageDown, ResIdMenuKeys_Ex.MENUGDM2KEY_NEXTPAG);
-                control.Add(System.Windows.Forms.Keys.Escape, ResIdMenuKeys_Ex.MENUGDM2KEY_STOPEXP);
+                control.Add(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Home, CmdIds.FirstPtr);
+                control.Add(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.End, CmdIds.LastPtr);
+                control.Add(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.PageUp, CmdIds.PreviousPtr);
+                control.Add(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.PageDown, CmdIds.NextPtr);
+                control.Add(System.Windows.Forms.Keys.Escape, CmdIds.Stop);
             }
 
             /// <summary>
@@ -831,13 +831,13 @@ namespace ObteTo.Gdm.Security
             {
                 switch (control.Id)
                 {
-                    case ResIdMenuKeys_Ex.MENUGDM2KEY_PAG:
+                    case CmdIds.FetchPtr:
                         if (_Navigator.SetPage(_FetchPtr.Text))
                         {
                             if (_Navigator.IsRange)
                             {
                                 InitCriteria();
-                                _FetchPtr.BuddyButtonId = ResIdMenuKeys.MENUGDM2KEY_STOPEXP;
+                                _FetchPtr.BuddyButtonId = CmdIds.Stop;
                             }
                             else
                             {
@@ -853,36 +853,36 @@ namespace ObteTo.Gdm.Security
                             _FetchPtr.Text = _Navigator.PageText;
                         }
                         break;
-                    case ResIdMenuKeys_Ex.MENUGDM2KEY_ALLPAG:
+                    case CmdIds.ShowAll:
                         if (_Navigator.SetAllPages())
                         {
                             InitCriteria();
-                            _FetchPtr.BuddyButtonId = ResIdMenuKeys.MENUGDM2KEY_STOPEXP;
+                            _FetchPtr.BuddyButtonId = CmdIds.Stop;
                         }
                         else
                         {
                             _FetchPtr.Text = _Navigator.PageText;
                         }
                         break;
-                    case ResIdMenuKeys_Ex.MENUGDM2KEY_FIRSTPAG:
+                    case CmdIds.FirstPtr:
                         // The move commands fetch straight away. Any bounds handling on the first
                         // or last page is left to the navigator.
                         _Navigator.MoveFirst();
                         ExecCriteria(true);
                         break;
-                    case ResIdMenuKeys_Ex.MENUGDM2KEY_PREVPAG:
+                    case CmdIds.PreviousPtr:
                         _Navigator.MovePrevious();
                         ExecCriteria(true);
                         break;
-                    case ResIdMenuKeys_Ex.MENUGDM2KEY_NEXTPAG:
+                    case CmdIds.NextPtr:
                         _Navigator.MoveNext();
                         ExecCriteria(true);
                         break;
-                    case ResIdMenuKeys_Ex.MENUGDM2KEY_LASTPAG:
+                    case CmdIds.LastPtr:
                         _Navigator.MoveLast();
                         ExecCriteria(true);
                         break;
-                    case ResIdMenuKeys_Ex.MENUGDM2KEY_STOPEXP:
+                    case CmdIds.Stop:
                         // Results are shown only if a run was in progress and the cancel
                         // succeeded. Otherwise Stop does nothing.
                         if (_Running && CancelCriteria())

@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.Security {
 					=> !_MngRef.API.Server.IsMultiTenant || String.Compare(_SelKey.Code, user.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0)) {
 					ReportRecord rrd = this.rptClient.Records.Add();
 					SessionInfo info = _SessionInfos.Find(user.Username, FindByMethod.Text);
-					rrd.AddItem(String.Empty).Icon = ImageBase.CLSD_CLOSED;
+					rrd.AddItem(String.Empty).Icon = CmdIds.User;
 					// The shield column is shown only if at least one row reports a permission, so
 					// one authorised row makes the column visible for the whole list.
 					if(rrd.AddItem(String.Empty).SetColumnShield(_MngRef.PolicyControl.GetPermission(user.Uri))) blnIsAuthorized = true;
@@ -93,10 +93,10 @@ namespace ObteTo.Gdm.Security {
 			if(this._SelUser != null) {
 				foreach(Workgroup wkg in this._MngRef.GetWorkgroups(this._SelUser)) {
 					ReportRecord rrd = this.rptItems.Records.Add();
-					rrd.AddItem(String.Empty).Icon = ImageBase.CLSD_WORKGROUP;
+					rrd.AddItem(String.Empty).Icon = CmdIds.Workgroup;
 					// Column 1 holds the membership checkbox as an icon; SaveUserMappings reads
 					// this icon back to decide what to add and remove.
-					rrd.AddItem(String.Empty).Icon = wkg.Users.Contains(this._SelUser.Id) ? ImageBase.XP_CHECKED : ImageBase.XP_UNCHECKED;
+					rrd.AddItem(String.Empty).Icon = wkg.Users.Contains(this._SelUser.Id) ? CmdIds.Checked : CmdIds.Unchecked;
 					rrd.AddItem(wkg.Id);
 					rrd.AddItem(Strings.Trim(wkg.Name));
 					rrd.AddItem(Strings.Trim(this._MngRef.Companies.GetName(wkg.CompanyCode, ResModule.GetCompanyName(this._MngRef.Users, wkg.CompanyCode))))
@@ -109,7 +109,7 @@ namespace ObteTo.Gdm.Security {
 						// System workgroups show the system form of the check icon only when the
 						// selected user is also a system user; the save step tests only
 						// XP_CHECKED, so the system form always counts as unchecked there.
-						if(this._SelUser.IsSystem) rrd[1].Icon = rrd[1].Icon == ImageBase.XP_CHECKED ? ImageBase.XP_SYS_CHECKED : ImageBase.XP_SYS_UNCHECKED;
+						if(this._SelUser.IsSystem) rrd[1].Icon = rrd[1].Icon == CmdIds.Checked ? CmdIds.CheckGray : CmdIds.UncheckGray;
 						rrd.SetGrayed(true);
 						rrd.SetBold(true);
 					}
@@ -131,7 +131,7 @@ namespace ObteTo.Gdm.Security {
 					lst = new HashSet<Workgroup>();
 					foreach(ReportRecord rrd in this.rptItems.Records) {
 						Workgroup wkg = (Workgroup)rrd.Tag;
-						if(rrd[1].Icon == ImageBase.XP_CHECKED) {
+						if(rrd[1].Icon == CmdIds.Checked) {
 							if(!wkg.Users.Contains(this._SelUser.Id)) add.Add(wkg.Id);
 						} else if(wkg.Users.Contains(this._SelUser.Id)) del.Add(wkg.Id);
 						lst.Add(wkg);
@@ -181,7 +181,7 @@ namespace ObteTo.Gdm.Security {
 			// again, which rebuilds the list, and the new user is looked up by id.
 			if(this._SelKey.RefType == KeyRefType.Company && (!this._MngRef.API.Server.IsMultiTenant || String.Compare(this._SelKey.Code, usr.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0)) {
 				rrd = this.rptClient.Records.Add();
-				rrd.AddItem(String.Empty).Icon = ImageBase.CLSD_CLOSED;
+				rrd.AddItem(String.Empty).Icon = CmdIds.User;
 				rrd.AddItem(String.Empty);
 				rrd.AddItem(String.Empty).SetLinkState(ResModule.IsMapped(this._MngRef.Workgroups, usr));
 				rrd.AddItem(String.Empty);
@@ -277,7 +277,7 @@ namespace ObteTo.Gdm.Security {
 				bool blnIsAuthorized = false;
 				foreach(CompanyInfo cmp in this._MngRef.Companies) {
 					ReportRecord rrd = this.rptClient.Records.Add();
-					rrd.AddItem(String.Empty).Icon = ImageBase.ACL_MANAGER;
+					rrd.AddItem(String.Empty).Icon = CmdIds.Company;
 					if(rrd.AddItem(String.Empty).SetColumnShield(_MngRef.PolicyControl.GetPermission(cmp.Uri))) blnIsAuthorized = true;
 					rrd.AddItem(cmp.Id);
 					rrd.AddItem(Strings.Trim(cmp.Code));
@@ -310,7 +310,7 @@ namespace ObteTo.Gdm.Security {
 			// is added in place; otherwise that node is selected and the new company found by id.
 			if(this._SelKey.RefType == KeyRefType.AccessControl) {
 				ReportRecord rrd = this.rptClient.Records.Add();
-				rrd.AddItem(String.Empty).Icon = ImageBase.ACL_MANAGER;
+				rrd.AddItem(String.Empty).Icon = CmdIds.Company;
 				rrd.AddItem(String.Empty);
 				rrd.AddItem(cmp.Id);
 				rrd.AddItem(Strings.Trim(cmp.Code));

@@ -414,7 +414,7 @@ namespace ObteTo.Gdm.Security
 
 			// EditSave is cleared only when every remaining row shows the policy URI icon, that
 			// is, when no unsaved rows are left.
-			if (rptItems.Records.Cast<ReportRecord>().Any(rec => !(rec[1].Icon == ResID.img16_policyuri)))
+			if (rptItems.Records.Cast<ReportRecord>().Any(rec => !(rec[1].Icon == CmdIds.Policy)))
 				return;
 
 			_CmdFlags &= ~MenuCmdFlag.EditSave;

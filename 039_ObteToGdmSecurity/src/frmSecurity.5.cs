@@ -39,7 +39,7 @@ namespace ObteTo.Gdm.Security
                 clone.Id = 0;
                 // The item order must match the rptItems policy layout: an icon column first, then
                 // the Uri column.
-                record.AddItem(string.Empty).Icon = ImageIds.Check;
+                record.AddItem(string.Empty).Icon = CmdIds.CheckIcon;
                 record.AddItem(clone.Uri.Trim());
                 // Each record's Tag holds its Policy. IsUriNew and the selection pass below cast
                 // Tag to Policy, so every record in rptItems must carry one.

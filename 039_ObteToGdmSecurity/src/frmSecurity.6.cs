@@ -22,21 +22,21 @@ namespace ObteTo.Gdm.Security
         {
             switch (e.control.Id)
             {
-                case CommandIdentifier.CM_SECURITY_GETPOLICYRECORDS:
+                case CmdIds.Save:
                     e.control.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.RefreshList);
                     break;
-                case CommandIdentifier.CM_SECURITY_EDITRECORD:
+                case CmdIds.OpenEdit:
                     // Editing needs focus on the client list rather than the items pane, a report
                     // view, and exactly one selected row.
                     e.control.Enabled = !_TreeFocus
                         && _CmdFlags.HasFlag(MenuCmdFlag.IsReportView)
                         && rptClient.SelectedRows.Count == 1;
                     break;
-                case CommandIdentifier.CM_SECURITY_VIEWRELATIONSHIPS:
+                case CmdIds.Relationships:
                     e.control.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.HasRelationships)
                         && rptClient.SelectedRows.Count == 1;
                     break;
-                case CommandIdentifier.CM_SECURITY_REMOVERECORD:
+                case CmdIds.Delete:
                     // _TreeFocus is true while the items pane (rptItems) has focus. In that case
                     // removal acts on rptItems rows instead of client rows.
                     if (_TreeFocus == false)
@@ -73,18 +73,18 @@ namespace ObteTo.Gdm.Security
                         }
                     }
                     break;
-                case CommandIdentifier.CM_SECURITY_SHOWCOLUMNS:
+                case CmdIds.Copy:
                     e.control.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.VariableColumns)
                         && rptClient.SelectedRows.Count > 0;
                     break;
-                case CommandIdentifier.CM_SECURITY_GETPOLICYURIS:
+                case CmdIds.Paste:
                     e.control.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.ExportAccessList)
                         && ClipboardManager.ContainsUris();
                     break;
-                case CommandIdentifier.CM_SECURITY_GETAUDITHISTORY:
+                case CmdIds.Report:
                     e.control.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.HasAuditHistory);
                     break;
-                case CommandIdentifier.CM_SECURITY_SHOWHISTORY:
+                case CmdIds.AuditReport:
                     // History needs the node flag, the audit-history feature, and the history
                     // report not being disabled by group policy. All three must hold.
                     e.control.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.HasHistory)
@@ -194,12 +194,12 @@ namespace ObteTo.Gdm.Security
                 )) return;
 
             _CmdPopup.Clear();
-            if (ServerGlobals.IsMultiTenant) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_ADDCOMPANY);
-            if (!_CompositeView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_ADDPOLICY, CommandBarControlOption.xtpFlagLeftPopupWindow);
+            if (ServerGlobals.IsMultiTenant) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewCompany);
+            if (!_CompositeView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewPolicyGroup, CommandBarControlOption.xtpFlagLeftPopupWindow);
             // The popup-window alignment flag alternates with whichever controls are present in
             // each view.
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_ADDWORKGROUP, _CompositeView ? CommandBarControlOption.xtpFlagLeftPopupWindow : CommandBarControlOption.xtpFlagRightPopupWindow);
-            if (!ServerGlobals.IsMarketView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_ADDUSERGROUP);
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewWorkgroup, _CompositeView ? CommandBarControlOption.xtpFlagLeftPopupWindow : CommandBarControlOption.xtpFlagRightPopupWindow);
+            if (!ServerGlobals.IsMarketView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewUser);
             _CmdPopup.ShowPopup();
             // The popup is cleared again after ShowPopup so its controls do not stay behind for
             // the next menu build. The same pattern is used in the other handlers.
@@ -366,20 +366,20 @@ namespace ObteTo.Gdm.Security
                     switch (_SelKey.RefType)
                     {
                         case KeyRefType.PolicyGroupCategory:
-                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_ADDCOMPANY);
+                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewCompany);
                             break;
                         case KeyRefType.MasterPolicyGroup:
-                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_ADDPOLICY);
+                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewPolicyGroup);
                             break;
                         case KeyRefType.UserProductGroup:
-                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_ADDWORKGROUP);
+                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewWorkgroup);
                             break;
                         case KeyRefType.UserAccountCategory:
-                            if (!ServerGlobals.IsMarketView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_ADDUSERGROUP);
+                            if (!ServerGlobals.IsMarketView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewUser);
                             break;
                     }
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_EDITRECORD, CommandBarControlOption.xtpFlagLeftPopupWindow);
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_REMOVERECORD);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
                     // Password commands apply only to users who sign in with database
                     // authentication. The current user is offered a change of their own password.
                     // Other users get a reset only when the current user may update user accounts.
@@ -387,19 +387,19 @@ namespace ObteTo.Gdm.Security
                     {
                         if (_MngRef.PolicyControl.UserId == _SelUser.Id)
                         {
-                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_CHANGEPASSWORD, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Password, CommandBarControlOption.xtpFlagLeftPopupWindow);
                         }
                         else if (_MngRef.PolicyControl.CanUpdate(SecurityType.Users))
                         {
-                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_RESETPASSWORD, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, CommandBarControlOption.xtpFlagLeftPopupWindow);
                         }
                     }
                     if (_CmdFlags.HasFlag(MenuCmdFlag.HasRelationships))
-                        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_VIEWRELATIONSHIPS, "View &Relationships", CommandBarControlOption.xtpFlagLeftPopupWindow);
+                        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Relationships, "View &Relationships", CommandBarControlOption.xtpFlagLeftPopupWindow);
                 }
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_SHOWCOLUMNS, CommandBarControlOption.xtpFlagLeftPopupWindow);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_GETPOLICYURIS);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SHOW_PROPERTIES, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Paste);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Report, CommandBarControlOption.xtpFlagLeftPopupWindow);
                 _CmdPopup.ShowPopup();
                 _CmdPopup.Clear();
             }
@@ -469,12 +469,12 @@ namespace ObteTo.Gdm.Security
             {
                 case 0:
                     _CmdPopup.Clear();
-                    if (!_CompositeView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_MODIFYPOLICY);
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_MODIFYDETAIL);
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_MODIFYACCESS)
+                    if (!_CompositeView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.PolicyGroup);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Workgroup);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri)
                         .Enabled = ClipboardManager.ContainsUris();
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_SETDEFAULTIMPORT, CommandBarControlOption.xtpFlagLeftPopupWindow);
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_HELP_CONTENTS);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Policies, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
                     _CmdPopup.ShowPopup();
                     _CmdPopup.Clear();
                     break;
@@ -496,12 +496,12 @@ namespace ObteTo.Gdm.Security
             // Only a left click on an item in column 1 that shows a checked or unchecked icon
             // toggles membership. Other icons in that column are ignored.
             if (e.GetMouseButtons() == MouseButtons.Left && hittest.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestReportArea
-                && hittest.IsColumn(1) && hittest.HasItem() && !hittest.Item.Icon.EqualsNone(unchecked((int)ImageType.SecurityRowChecked), unchecked((int)ImageType.SecurityRowUnchecked)))
+                && hittest.IsColumn(1) && hittest.HasItem() && !hittest.Item.Icon.EqualsNone(CmdIds.Checked, CmdIds.Unchecked))
             {
                 // The new icon is the opposite of the clicked one. With Shift held, it is applied
                 // to every selected row, so all of them get the same state rather than each being
                 // flipped.
-                int icon = hittest.Item.Icon == unchecked((int)ImageType.SecurityRowChecked) ? unchecked((int)ImageType.SecurityRowUnchecked) : unchecked((int)ImageType.SecurityRowChecked);
+                int icon = hittest.Item.Icon == CmdIds.Checked ? CmdIds.Unchecked : CmdIds.Checked;
                 switch (_SelKey.RefType)
                 {
                     case KeyRefType.UserAccountCategory:
@@ -554,13 +554,13 @@ namespace ObteTo.Gdm.Security
             {
                 if (hittest.Row == null) rptItems.SelectedRows.DeleteAll();
                 _CmdPopup.Clear();
-                if(!_CompositeView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_MODIFYPOLICY);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_MODIFYDETAIL);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_MODIFYACCESS)
+                if(!_CompositeView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.PolicyGroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Workgroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri)
                     .Enabled = ClipboardManager.ContainsUris();
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_SETDEFAULTIMPORT, CommandBarControlOption.xtpFlagLeftPopupWindow);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_HELP_CONTENTS);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CommandIdentifier.CM_SECURITY_REMOVERECORD, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Policies, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.xtpFlagLeftPopupWindow);
                 _CmdPopup.ShowPopup();
                 _CmdPopup.Clear();
             }

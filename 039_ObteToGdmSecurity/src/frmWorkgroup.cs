@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.Security
 				//
 				wg.PolicyGroups.AddRange(rptItems.Records
 					.Cast<ReportRecord>()
-					.Where((rc) => rc[1].Icon == ImageResource.CheckOn)
+					.Where((rc) => rc[1].Icon == CmdIds.Checked)
 					.Select((rc) => (PolicyGroup)(rc.Tag)));
 
 				// An empty policy group mapping is allowed, but only after the user confirms.
@@ -176,7 +176,7 @@ namespace ObteTo.Gdm.Security
 			wg.PolicyGroups.Clear();
 			wg.PolicyGroups.AddRange(rptItems.Records
 				.Cast<ReportRecord>()
-				.Where((rc) => rc[1].Icon == ImageResource.CheckOn)
+				.Where((rc) => rc[1].Icon == CmdIds.Checked)
 				.Select((rc) => (PolicyGroup)rc.Tag));
 
 			if (wg.PolicyGroups.Count == 0)
@@ -243,9 +243,9 @@ namespace ObteTo.Gdm.Security
             // Copying only adds checks from the chosen workgroup and never clears existing ones.
             // OK is enabled only if at least one row changed, so a copy that adds nothing disables
             // it.
-            foreach (ReportRecord rec in rptItems.Records.Cast<ReportRecord>().Where((rc) => rc[1].Icon == ImageResource.CheckOff && wg.PolicyGroups.Contains(((PolicyGroup)(rc.Tag)).Id)))
+            foreach (ReportRecord rec in rptItems.Records.Cast<ReportRecord>().Where((rc) => rc[1].Icon == CmdIds.Unchecked && wg.PolicyGroups.Contains(((PolicyGroup)(rc.Tag)).Id)))
             {
-                rec[1].Icon = ImageResource.CheckOn;
+                rec[1].Icon = CmdIds.Checked;
                 chg = true;
             }
 
@@ -267,10 +267,10 @@ namespace ObteTo.Gdm.Security
 
             // Toggling needs a left click on a check cell in the report area, in an editable
             // dialog. Rows showing CheckRO fail the icon test and cannot be toggled.
-            if (_ReadOnly || e.GetMouseButtons() != MouseButtons.Left || info.GetLocation() != XTPReportHitTestInfoCode.xtpHitTestReportArea || !info.IsColumn(1) || !info.HasItem() || info.Item.Icon.EqualsNone(ImageResource.CheckOn, ImageResource.CheckOff))
+            if (_ReadOnly || e.GetMouseButtons() != MouseButtons.Left || info.GetLocation() != XTPReportHitTestInfoCode.xtpHitTestReportArea || !info.IsColumn(1) || !info.HasItem() || info.Item.Icon.EqualsNone(CmdIds.Checked, CmdIds.Unchecked))
                 return;
 
-            int icCheck = (info.Item.Icon == ImageResource.CheckOn) ? ImageResource.CheckOff : ImageResource.CheckOn;
+            int icCheck = (info.Item.Icon == CmdIds.Checked) ? CmdIds.Unchecked : CmdIds.Checked;
 
             // Change the corresponding state of the check image.
             if (GdmGlobals.IsShiftPressed && rptItems.SelectedRows.Count > 0)
@@ -307,10 +307,10 @@ namespace ObteTo.Gdm.Security
             ReportRecordItem rItem = (rptItems.FocusedRow.Record)[1];
 
 			// Only rows with an editable check icon toggle on Space.
-			if (!rItem.Icon.EqualsAny(ImageResource.CheckOn, ImageResource.CheckOff))
+			if (!rItem.Icon.EqualsAny(CmdIds.Checked, CmdIds.Unchecked))
 				return;
 
-			rItem.Icon = (rItem.Icon == ImageResource.CheckOn) ? ImageResource.CheckOff : ImageResource.CheckOn;
+			rItem.Icon = (rItem.Icon == CmdIds.Checked) ? CmdIds.Unchecked : CmdIds.Checked;
 			rptItems.Populate();
 			btnOK.Enabled = true;
 		}
@@ -331,8 +331,8 @@ namespace ObteTo.Gdm.Security
 
 			SettingsManager.ApplyTheme(this);
 
-            pbWorkgroup.Image = GlobalResources.LoadGlbResImage(ImageResource.Workgroup, ImageSize.Large);
-            pbPolicyGrps.Image = GlobalResources.LoadGlbResImage(ImageResource.PolicyGroup, ImageSize.Large);
+            pbWorkgroup.Image = GlobalResources.LoadGlbResImage(CmdIds.Workgroup, ImageSize.Large);
+            pbPolicyGrps.Image = GlobalResources.LoadGlbResImage(CmdIds.PolicyGroup, ImageSize.Large);
 
 			lblWorkgroup.Text = ResModule.LoadResString(116);
 			lblPolicyGrps.Text = ResModule.LoadResString(117);
@@ -392,8 +392,8 @@ namespace ObteTo.Gdm.Security
 			rptItems.Columns.DeleteAll();
 			// Column 1 holds the check icon that all the click, key, copy and save code reads by
 			// index. Column 0 is icon-only.
-			rptItems.Columns.Add(0, "Icon", ImageResource.MetalColumn, String.Empty, ReportColumnOption.AlignImage | ReportColumnOption.IconOnly | ReportColumnOption.NoHeader);
-			rptItems.Columns.Add(1, "Check/Uncheck", ImageResource.CheckColumn, String.Empty, ReportColumnOption.AlignImage | ReportColumnOption.DrawFocusBorder | ReportColumnOption.IconAtRight | ReportColumnOption.NoHeader);
+			rptItems.Columns.Add(0, "Icon", CmdIds.Icon, String.Empty, ReportColumnOption.AlignImage | ReportColumnOption.IconOnly | ReportColumnOption.NoHeader);
+			rptItems.Columns.Add(1, "Check/Uncheck", CmdIds.CheckIcon, String.Empty, ReportColumnOption.AlignImage | ReportColumnOption.DrawFocusBorder | ReportColumnOption.IconAtRight | ReportColumnOption.NoHeader);
 			rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Resizable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.AlignLeft);
 			rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
 			rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.DrawFocusBorder | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable);
@@ -416,8 +416,8 @@ namespace ObteTo.Gdm.Security
 					{
 						ReportRecord rec = rptItems.Records.Add();
 
-						rec.AddItem(String.Empty).Icon = ImageResource.BlankMetalColumn;
-						rec.AddItem(String.Empty).Icon = ImageResource.CheckRO;
+						rec.AddItem(String.Empty).Icon = CmdIds.PolicyGroup;
+						rec.AddItem(String.Empty).Icon = CmdIds.CheckGray;
 						rec.AddItem(pg.Id);
 						rec.AddItem(Strings.Trim(pg.Name));
                         rec.AddItem(Strings.Trim(_MngRef.Companies.GetName(pg.CompanyCode, ResModule.GetCompanyName(_MngRef.Users, pg.CompanyCode))));
@@ -441,8 +441,8 @@ namespace ObteTo.Gdm.Security
 					{
 						ReportRecord rec = rptItems.Records.Add();
 
-						rec.AddItem(String.Empty).Icon = ImageResource.BlankMetalColumn;
-						rec.AddItem(String.Empty).Icon = _SelItem.PolicyGroups.Contains(pg.Id) ? ImageResource.CheckOn : ImageResource.CheckOff;
+						rec.AddItem(String.Empty).Icon = CmdIds.PolicyGroup;
+						rec.AddItem(String.Empty).Icon = _SelItem.PolicyGroups.Contains(pg.Id) ? CmdIds.Checked : CmdIds.Unchecked;
 						rec.AddItem(pg.Id);
 						rec.AddItem(Strings.Trim(pg.Name));
                         rec.AddItem(Strings.Trim(_MngRef.Companies.GetName(pg.CompanyCode, ResModule.GetCompanyName(_MngRef.Users, pg.CompanyCode))));
@@ -488,8 +488,8 @@ namespace ObteTo.Gdm.Security
 				{
 					ReportRecord rec = rptItems.Records.Add();
 
-					rec.AddItem(String.Empty).Icon = ImageResource.BlankMetalColumn;
-					rec.AddItem(String.Empty).Icon = ImageResource.CheckOff;
+					rec.AddItem(String.Empty).Icon = CmdIds.PolicyGroup;
+					rec.AddItem(String.Empty).Icon = CmdIds.Unchecked;
 					rec.AddItem(pg.Id);
 					rec.AddItem(Strings.Trim(pg.Name));
                     rec.AddItem(Strings.Trim(_MngRef.Companies.GetName(pg.CompanyCode, ResModule.GetCompanyName(_MngRef.Users, pg.CompanyCode))));
