@@ -80,6 +80,9 @@ public enum CommandBarControlOption : int {
     StartGroup = BeginGroup,
     
     Hidden = Invisible,
+    
+    /// <summary>The button is drawn with its caption below the icon.</summary>
+    TextBelow = 65536,
 }
 
 [System.Flags()]
@@ -105,6 +108,17 @@ public enum CommandBarOption : int {
     xtpFlagStretched = Stretched,
     
     xtpFlagShowGrabber = ShowGrabber,
+    
+    /// <summary>The bar may be dragged off its dock and float.</summary>
+    Floating = 128,
+    
+    Undockable = Floating,
+    
+    /// <summary>The bar can be closed (hidden) by the user.</summary>
+    Hideable = 256,
+    
+    /// <summary>The bars show tool tips (screen tips) over their buttons; this applies to every bar of the host.</summary>
+    ToolTips = 512,
 }
 
 [System.Flags()]
@@ -194,6 +208,9 @@ public enum FormShowOption : int {
     SizableModal = (Sizable | Center),
     
     SizableNonModal = (Sizable | Center | Modeless | MinimizeBox | MaximizeBox),
+    
+    /// <summary>The form opens centred on its owner.</summary>
+    OwnerCenter = 128,
 }
 
 public static class GdmConstants {

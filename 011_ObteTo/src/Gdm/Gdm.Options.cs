@@ -91,6 +91,8 @@ namespace ObteTo.Gdm
         xtpRibbonGroupOptionDefault = Default,
         /// <summary>The group shows its option button (the small arrow in its caption).</summary>
         ShowOptionButton = 0x20,
+        /// <summary>The option button opens the group's dialog (the dialog launcher).</summary>
+        ExpandAsDialog = ShowOptionButton,
         xtpRibbonGroupShowOptionButton = ShowOptionButton,
     }
 
@@ -124,6 +126,8 @@ namespace ObteTo.Gdm
         DeselectAll,
         Invert,
         Remove,
+        /// <summary>Selects the last non-group row only.</summary>
+        Last,
     }
 
     [System.Flags]
@@ -140,7 +144,11 @@ namespace ObteTo.Gdm
         Removable = 0x80,
         Filtrable = 0x100,
         Sortable = 0x200,
-        Visible = 0x400,
+        /// <summary>
+        /// Columns are shown unless Hidden is given: most callers give no Visible, so it carries
+        /// no bit of its own (Default and the callers that name it keep reading the same).
+        /// </summary>
+        Visible = 0,
         Editable = 0x800,
         SortDescending = 0x1000,
         TreeColumn = 0x2000,
@@ -154,6 +162,12 @@ namespace ObteTo.Gdm
         Autosize = AutoSize,
         /// <summary>The column starts hidden, whatever Visible says.</summary>
         Hidden = 0x100000,
+        /// <summary>The column is listed in the field chooser (the column menu) even when it may not be removed.</summary>
+        ShowInChooser = 0x200000,
+        /// <summary>The column's cells are edited through a drop-down (combo) button.</summary>
+        xtpColumnDropDown = 0x400000,
+        ShowInMenu = ShowInChooser,
+        ShowInFieldChooser = ShowInChooser,
         // Other names the project's files give the same column options.
         AllowDrag = Dragable,
         Draggable = Dragable,
@@ -175,6 +189,8 @@ namespace ObteTo.Gdm
         Border = 0x2,
         /// <summary>The pane takes the width the other panes leave free.</summary>
         AutoFill = 0x4,
+        /// <summary>The pane is drawn raised (popped out) instead of sunken.</summary>
+        PopOut = 0x8,
         xtpStatusPaneNoBorders = NoBorders,
         xtpStatusPaneBorder = Border,
         xtpStatusPaneAutoFill = AutoFill,

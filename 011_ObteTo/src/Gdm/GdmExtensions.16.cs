@@ -19,6 +19,8 @@ namespace ObteTo.Gdm
             if (options.HasFlag(FormShowOption.Sizable)) form.FormBorderStyle = FormBorderStyle.Sizable;
             if (options.HasFlag(FormShowOption.Center))
                 form.StartPosition = FormStartPosition.CenterScreen;
+            if (options.HasFlag(FormShowOption.OwnerCenter))
+                form.StartPosition = FormStartPosition.CenterParent;
         }
 
         /// <summary>

@@ -467,7 +467,9 @@ namespace ObteTo.Gdm
 			// IconAndCaption is tested as a whole mask before its parts, so a value holding both
 			// the icon and caption flags picks the combined style and not just one of them. With
 			// none of the three, Style is left as the control already had it.
-			if ((options & CommandBarControlOption.IconAndCaption) == CommandBarControlOption.IconAndCaption)
+			if (options.HasFlag(CommandBarControlOption.TextBelow))
+				control.Style = XTPButtonStyle.xtpButtonIconAndCaptionBelow;
+			else if ((options & CommandBarControlOption.IconAndCaption) == CommandBarControlOption.IconAndCaption)
 				control.Style = XTPButtonStyle.xtpButtonIconAndCaption;
 			else if (options.HasFlag(CommandBarControlOption.Caption))
 				control.Style = XTPButtonStyle.xtpButtonCaption;
@@ -515,6 +517,9 @@ namespace ObteTo.Gdm
 			if (options.HasFlag(CommandBarOption.FlatToolBar))
 				control.PaintManager.FlatToolBar = true;
 
+			if (options.HasFlag(CommandBarOption.ToolTips))
+				control.Options.ToolBarScreenTips = true;
+
 			var commandBar = control.Add(name, position);
 			commandBar.Title = name;
 
@@ -531,11 +536,15 @@ namespace ObteTo.Gdm
 			}
 			if (options.HasFlag(CommandBarOption.ShowGrabber))
 				commandBar.ShowGripper = true;
+			if (options.HasFlag(CommandBarOption.Hideable))
+				commandBar.Closeable = true;
 			XTPToolBarFlags flags = 0;
 			if (options.HasFlag(CommandBarOption.Stretched))
 				flags |= XTPToolBarFlags.xtpFlagStretched;
 			if (options.HasFlag(CommandBarOption.HideWrap))
 				flags |= XTPToolBarFlags.xtpFlagHideWrap;
+			if (options.HasFlag(CommandBarOption.Floating))
+				flags |= XTPToolBarFlags.xtpFlagFloating;
 
 			// EnableDocking runs only when Stretched or HideWrap was asked for; otherwise the
 			// docking setup of the new bar is left as it is.

@@ -852,6 +852,10 @@ namespace ObteTo.Gdm
                 case ListSelectMethod.Remove:
                     control.RemoveSelected();
                     break;
+
+                case ListSelectMethod.Last:
+                    control.SelectRow(control.Rows.Cast<ReportRow>().LastOrDefault(rw => !rw.GroupRow));
+                    break;
             }
 
         }

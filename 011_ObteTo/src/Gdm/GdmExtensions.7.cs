@@ -258,12 +258,13 @@ namespace ObteTo.Gdm
             column.DrawHeaderDivider = options.HasFlag(ReportColumnOption.HideHeaderDivider) == false;
             // A column shows in the field chooser only if the user may remove it, so a column that
             // cannot be removed cannot be hidden from there either.
-            column.ShowInFieldChooser = column.AllowRemove;
+            column.ShowInFieldChooser = column.AllowRemove || options.HasFlag(ReportColumnOption.ShowInChooser);
             // EditOptions may be null, in which case the edit flags are skipped.
             if (column.EditOptions != null)
             {
                 column.EditOptions.SelectTextOnEdit = options.HasFlag(ReportColumnOption.AutoSelect);
                 column.EditOptions.ConstraintEdit = options.HasFlag(ReportColumnOption.StrictEdit);
+                if (options.HasFlag(ReportColumnOption.xtpColumnDropDown)) column.EditOptions.AddComboButton();
             }
             // The options are kept in Tag so that ResetColumns can restore visibility later.
             column.Tag = options;
@@ -445,7 +446,7 @@ namespace ObteTo.Gdm
             {
                 ReportColumnOption option = (ReportColumnOption)rc.Tag;
 
-                rc.Visible = option.HasFlag(ReportColumnOption.Visible);
+                rc.Visible = !option.HasFlag(ReportColumnOption.Hidden);
                 rc.Move(rc.ItemIndex);
             }
         }

@@ -116,12 +116,14 @@ namespace ObteTo.Gdm
         public static void SetOptions(this StatusBarPane pane, StatusPaneOption options)
         {
             const int SBPS_NOBORDERS = 0x100;
+            const int SBPS_POPOUT = 0x200;
             const int SBPS_STRETCH = 0x800;
             try
             {
                 // The pane's style is reached through its dispatch interface.
                 var style = (int)((dynamic)pane).Style;
                 style = options.HasFlag(StatusPaneOption.AutoFill) ? style | SBPS_STRETCH : style;
+                style = options.HasFlag(StatusPaneOption.PopOut) ? style | SBPS_POPOUT : style;
                 ((dynamic)pane).Style = options.HasFlag(StatusPaneOption.NoBorders) ? style | SBPS_NOBORDERS : style & ~SBPS_NOBORDERS;
             }
             catch (Exception ex)
