@@ -315,10 +315,10 @@ namespace ObteTo.Gdm.Security
           task.Result = ConvertToPdf(ConvertToXml(info).OuterXml, ObteTo.Gdm.Resources.ResModule.LoadResData("AUDITINFOS_PDF", System.Text.Encoding.UTF8));
           return task.HasResult;
         case ReportFormat.Excel:
-        case ReportFormat.ExcelXml:
-        case ReportFormat.Word97:
-        case ReportFormat.Word2007:
-        case ReportFormat.OpenOffice:
+        case ReportFormat.Xlsx:
+        case ReportFormat.Csv:
+        case ReportFormat.Xls:
+        case ReportFormat.Ods:
           // These formats share one tabular export built from the listed columns, so FullName
           // appears in the HTML, PDF and XML output but not here.
           task.Result = ConvertToExcel(info, "Action", "Uri", "User", "Host", "ClientName", "LoggedOn", "Details");

@@ -306,7 +306,7 @@ namespace ObteTo.Gdm.Security
         switch (API.Exception.GetAPIError())
           {
           // A failed dependency check means other records still refer to the setting.
-          case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.DeleteDenied, API.Exception); break;
+          case APIErrors.CONSTRAINT_VIOLATION: ErrorDialog.Show(GenericError.DeleteDenied, API.Exception); break;
           default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
@@ -331,8 +331,8 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.DeleteDenied, setting.DisplayName, API.Exception); break;
-          case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.DeleteDenied, API.Exception); break;
+          case APIErrors.RESTRICTED_OPERATION: ErrorDialog.Show(GenericError.DeleteDenied, setting.DisplayName, API.Exception); break;
+          case APIErrors.CONSTRAINT_VIOLATION: ErrorDialog.Show(GenericError.DeleteDenied, API.Exception); break;
           default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
@@ -363,11 +363,11 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
+          case APIErrors.RESTRICTED_OPERATION: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
 
-          case APIErrors.FailedDependencyCheck:
+          case APIErrors.CONSTRAINT_VIOLATION:
           // A not-persisted result is reported the same way as a failed dependency check.
-          case APIErrors.NotPersisted: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
+          case APIErrors.GENERIC_FAILURE: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
 
           default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
@@ -394,8 +394,8 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
-          case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
+          case APIErrors.RESTRICTED_OPERATION: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
+          case APIErrors.CONSTRAINT_VIOLATION: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
           default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }
@@ -426,9 +426,9 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
+          case APIErrors.RESTRICTED_OPERATION: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
 
-          case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
+          case APIErrors.CONSTRAINT_VIOLATION: ErrorDialog.Show(GenericError.UpdateDenied, API.Exception); break;
 
           default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
@@ -456,8 +456,8 @@ namespace ObteTo.Gdm.Security
         {
         switch (API.Exception.GetAPIError())
           {
-          case APIErrors.DeleteWasNotAllowed: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
-          case APIErrors.FailedDependencyCheck: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
+          case APIErrors.RESTRICTED_OPERATION: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
+          case APIErrors.CONSTRAINT_VIOLATION: ErrorDialog.Show(GenericError.CreateDenied, API.Exception); break;
           default: ErrorDialog.Show(GenericError.Unknown, API.Exception); break;
           }
         }

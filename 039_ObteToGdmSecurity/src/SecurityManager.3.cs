@@ -376,7 +376,7 @@ namespace ObteTo.Gdm.Security
             // exception returns false silently.
             if (API.HasException)
             {
-                if (API.Exception.GetAPIError() == APIErrors.AuthExceptionCannotRevokeMembership)
+                if (API.Exception.GetAPIError() == APIErrors.DENIED_WORKGROUP_UPDATE)
                     ErrorDialog.Show((GenericError)~7, API.Exception);
                 else
                     ErrorDialog.Show((GenericError)0, API.Exception);
@@ -406,10 +406,10 @@ namespace ObteTo.Gdm.Security
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DbItemIsLocked:
+                    case APIErrors.ACCESS_LOCKED:
                         ErrorDialog.Show((GenericError)~13, group.Name, API.Exception);
                         break;
-                    case APIErrors.AuthExceptionCannotRevokeMembership:
+                    case APIErrors.DENIED_WORKGROUP_UPDATE:
                         ErrorDialog.Show((GenericError)~7, API.Exception);
                         break;
                     default:
@@ -445,10 +445,10 @@ namespace ObteTo.Gdm.Security
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DbItemIsLocked:
+                    case APIErrors.ACCESS_LOCKED:
                         ErrorDialog.Show((GenericError)~12, API.Exception);
                         break;
-                    case APIErrors.AuthExceptionCannotRevokeMembership:
+                    case APIErrors.DENIED_WORKGROUP_UPDATE:
                         ErrorDialog.Show((GenericError)~6, API.Exception);
                         break;
                     default:
@@ -476,13 +476,13 @@ namespace ObteTo.Gdm.Security
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DbItemIsLocked:
+                    case APIErrors.ACCESS_LOCKED:
                         ErrorDialog.Show((GenericError)~11, API.Exception);
                         break;
-                    case APIErrors.AuthExceptionCannotRevokeMembership:
+                    case APIErrors.DENIED_WORKGROUP_UPDATE:
                         ErrorDialog.Show((GenericError)~5, API.Exception);
                         break;
-                    case APIErrors.ServerExceptionTooManyNetpacks:
+                    case APIErrors.LICENSE_MAX_CONNECTIONS:
                         // Too many netpacks gets a task dialog naming the group instead of the
                         // standard error dialog.
                         TaskDialog.Show(((GenericError)~11).ToTitle(), ResModule.LoadResString(197, group.Name), API.Exception, TaskDialogIcon.Error);
@@ -524,10 +524,10 @@ namespace ObteTo.Gdm.Security
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DbItemIsLocked:
+                    case APIErrors.ACCESS_LOCKED:
                         ErrorDialog.Show((GenericError)~12, API.Exception);
                         break;
-                    case APIErrors.AuthExceptionCannotRevokeMembership:
+                    case APIErrors.DENIED_WORKGROUP_UPDATE:
                         ErrorDialog.Show((GenericError)~6, API.Exception);
                         break;
                     default:

@@ -33,10 +33,10 @@ namespace ObteTo.Gdm.Security
 			// Server error codes are mapped to messages shown to the user.
 			switch (this.API.Exception.GetAPIError())
 			{
-				case APIErrors.PolicyGroupDoesNotExist:
+				case APIErrors.GROUP_NOT_FOUND:
 					ErrorDialog.Show(GenericError.ReadDenied, this.API.Exception);
 					break;
-				case APIErrors.UserDoesNotExist:
+				case APIErrors.NOT_FOUND_ID:
 					ErrorDialog.Show(GenericError.AccessDeniedNotAdmin, this.API.Exception);
 					break;
 				default:
@@ -166,7 +166,7 @@ namespace ObteTo.Gdm.Security
 			// With no mapped policy group, a policy group whose URI matches the workgroup's apart
 			// from the prefix is reused, but only if no other workgroup already maps it.
 			group = PolicyGroups.Find(workgroup.Uri.ReplacePrefix("policygroup"),
-				FindByMethod.UriNoPrefix);
+				FindByMethod.Uri);
 
 			if (group != null)
 			{
@@ -513,7 +513,7 @@ namespace ObteTo.Gdm.Security
 				return false;
 			}
 
-			if (API.Exception.GetAPIError() == APIErrors.UserDoesNotExist)
+			if (API.Exception.GetAPIError() == APIErrors.NOT_FOUND_ID)
 			{
 				ErrorDialog.Show(GenericError.ReadDenied, API.Exception);
 				return false;
@@ -554,7 +554,7 @@ namespace ObteTo.Gdm.Security
 				return false;
 			}
 
-			if (API.Exception.GetAPIError() == APIErrors.UserDoesNotExist)
+			if (API.Exception.GetAPIError() == APIErrors.NOT_FOUND_ID)
 			{
 				ErrorDialog.Show(GenericError.ReadDenied, API.Exception);
 				return false;
@@ -598,7 +598,7 @@ namespace ObteTo.Gdm.Security
 				return false;
 			}
 
-			if (API.Exception.GetAPIError() == APIErrors.UserDoesNotExist)
+			if (API.Exception.GetAPIError() == APIErrors.NOT_FOUND_ID)
 			{
 				ErrorDialog.Show(GenericError.ReadDenied, API.Exception);
 				return false;

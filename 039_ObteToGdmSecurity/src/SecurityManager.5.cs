@@ -42,14 +42,14 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
     {
       // This case shows the workgroup name in the dialog, unlike the other cases, which pass only
       // the exception.
-      case APIErrors.TRUSTED_USER_EXISTS_FOR_TARGET_USER:
+      case APIErrors.DUPLICATE_WORKGROUP_USER:
         {
                     // TrustedUserExistsForTargetUser = [%1] already has a trusted user.
-        ErrorDialog.Show(GenericError.ERROR_CAPTION_DELETE, workgroup.Name,
+        ErrorDialog.Show(GenericError.DeleteDenied, workgroup.Name,
                     API.Exception);
         break;
       }
-      case APIErrors.RESOURCE_NOT_FOUND:
+      case APIErrors.NOT_FOUND_ID:
         {
                     // ResourceNotFound = [%1] not found
         ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
@@ -99,14 +99,14 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
 
     switch (API.Exception.GetAPIError())
     {
-      case APIErrors.TRUSTED_USER_EXISTS_FOR_TARGET_USER:
+      case APIErrors.DUPLICATE_WORKGROUP_USER:
         {
                     // TrustedUserExistsForTargetUser = [%1] already has a trusted user.
-        ErrorDialog.Show(GenericError.ERROR_CAPTION_EDIT,
+        ErrorDialog.Show(GenericError.UpdateDenied,
                     API.Exception);
         break;
       }
-      case APIErrors.RESOURCE_NOT_FOUND:
+      case APIErrors.NOT_FOUND_ID:
         {
                     // ResourceNotFound = [%1] not found
         ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
@@ -144,14 +144,14 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
 
     switch (API.Exception.GetAPIError())
     {
-      case APIErrors.TRUSTED_USER_EXISTS_FOR_TARGET_USER:
+      case APIErrors.DUPLICATE_WORKGROUP_USER:
         {
                     // TrustedUserExistsForTargetUser = [%1] already has a trusted user.
-        ErrorDialog.Show(GenericError.ERROR_CAPTION_NEW,
+        ErrorDialog.Show(GenericError.CreateDenied,
                     API.Exception);
         break;
       }
-      case APIErrors.RESOURCE_NOT_FOUND:
+      case APIErrors.NOT_FOUND_ID:
         {
                     // ResourceNotFound = [%1] not found
         ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
@@ -159,10 +159,10 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
       }
       // Only create handles an already-existing name. The message resource is filled with the
       // workgroup name and shown as an error task dialog.
-      case APIErrors.RESOURCE_ALREADY_EXISTS:
+      case APIErrors.DUPLICATE_KEY:
         {
                     // ResourceAlreadyExists = [%1] already exists
-        TaskDialog.Show(GenericError.ERROR_CAPTION_NEW.ToTitle(), ResModule.LoadResString(198, workgroup.Name), API.Exception, TaskDialogIcon.Error, TaskDialogButton.OK);
+        TaskDialog.Show(GenericError.CreateDenied.ToTitle(), ResModule.LoadResString(198, workgroup.Name), API.Exception, TaskDialogIcon.Error, TaskDialogButton.OK);
         break;
       }
 
@@ -428,7 +428,7 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
           return false;
     // Deleting several users has no special case for trusted users, so those errors fall back to
     // the generic dialog.
-    if (API.Exception.GetAPIError() == APIErrors.RESOURCE_NOT_FOUND)
+    if (API.Exception.GetAPIError() == APIErrors.NOT_FOUND_ID)
     {
             // ResourceNotFound = [%1] not found
       ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
@@ -460,14 +460,14 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
 
     switch (API.Exception.GetAPIError())
     {
-      case APIErrors.TRUSTED_USER_EXISTS_FOR_TARGET_USER:
+      case APIErrors.DUPLICATE_WORKGROUP_USER:
         {
                     // TrustedUserExistsForTargetUser = [%1] already has a trusted user.
-        ErrorDialog.Show(GenericError.ERROR_CAPTION_DELETE, user.FullName,
+        ErrorDialog.Show(GenericError.DeleteDenied, user.FullName,
                     API.Exception);
         break;
       }
-      case APIErrors.RESOURCE_NOT_FOUND:
+      case APIErrors.NOT_FOUND_ID:
         {
                     // ResourceNotFound = [%1] not found
         ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
@@ -515,14 +515,14 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
 
     switch (API.Exception.GetAPIError())
     {
-      case APIErrors.TRUSTED_USER_EXISTS_FOR_TARGET_USER:
+      case APIErrors.DUPLICATE_WORKGROUP_USER:
         {
                     // TrustedUserExistsForTargetUser = [%1] already has a trusted user.
-        ErrorDialog.Show(GenericError.ERROR_CAPTION_EDIT,
+        ErrorDialog.Show(GenericError.UpdateDenied,
                     API.Exception);
         break;
       }
-      case APIErrors.RESOURCE_NOT_FOUND:
+      case APIErrors.NOT_FOUND_ID:
         {
                     // ResourceNotFound = [%1] not found
         ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
@@ -558,14 +558,14 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
 
     switch (API.Exception.GetAPIError())
     {
-      case APIErrors.TRUSTED_USER_EXISTS_FOR_TARGET_USER:
+      case APIErrors.DUPLICATE_WORKGROUP_USER:
         {
                     // TrustedUserExistsForTargetUser = [%1] already has a trusted user.
-        ErrorDialog.Show(GenericError.ERROR_CAPTION_NEW,
+        ErrorDialog.Show(GenericError.CreateDenied,
                     API.Exception);
         break;
       }
-      case APIErrors.RESOURCE_NOT_FOUND:
+      case APIErrors.NOT_FOUND_ID:
         {
                     // ResourceNotFound = [%1] not found
         ErrorDialog.Show(GenericError.CreateDenied, API.Exception);

@@ -90,14 +90,14 @@ namespace ObteTo.Gdm.Security
 			// own text, and every other error gets the generic action-failed message.
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.APILicenseIsInvalid:
-					ErrorDialog.Show(GenericError.MessageLicenseDeleteDenied, company.Name, API.Exception);
+				case APIErrors.LICENSE_PRODUCT_ACCESS:
+					ErrorDialog.Show(GenericError.DeleteDenied, company.Name, API.Exception);
 					break;
-				case APIErrors.APIModuleDependency:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerModuleDependency, API.Exception);
+				case APIErrors.CONSTRAINT_VIOLATION:
+					ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerActionFailed, API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, API.Exception);
 					break;
 			}
 			return false;
@@ -135,14 +135,14 @@ namespace ObteTo.Gdm.Security
 			if (API.HasException == false) return false;
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.APILicenseIsInvalid:
-					ErrorDialog.Show(GenericError.MessageLicenseUpdateDenied, API.Exception);
+				case APIErrors.LICENSE_PRODUCT_ACCESS:
+					ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
 					break;
-				case APIErrors.APIModuleDependency:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerUpdateDependency, API.Exception);
+				case APIErrors.CONSTRAINT_VIOLATION:
+					ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerActionFailed, API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, API.Exception);
 					break;
 			}
 			return false;
@@ -176,14 +176,14 @@ namespace ObteTo.Gdm.Security
 			if (API.HasException == false) return false;
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.APILicenseIsInvalid:
-					ErrorDialog.Show(GenericError.MessageLicenseCreateDenied, API.Exception);
+				case APIErrors.LICENSE_PRODUCT_ACCESS:
+					ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
 					break;
-				case APIErrors.APIModuleDependency:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerCreateDependency, API.Exception);
+				case APIErrors.CONSTRAINT_VIOLATION:
+					ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerActionFailed, API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, API.Exception);
 					break;
 			}
 			return false;
@@ -214,14 +214,14 @@ namespace ObteTo.Gdm.Security
 			if (API.HasException == false) return false;
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.APILicenseIsInvalid:
-					ErrorDialog.Show(GenericError.MessageLicenseCreateDenied, API.Exception);
+				case APIErrors.LICENSE_PRODUCT_ACCESS:
+					ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
 					break;
-				case APIErrors.APIModuleDependency:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerCreateDependency, API.Exception);
+				case APIErrors.CONSTRAINT_VIOLATION:
+					ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerActionFailed, API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, API.Exception);
 					break;
 			}
 			return false;
@@ -280,7 +280,7 @@ namespace ObteTo.Gdm.Security
 				{
 					// All cached lists are cleared first so the lazy getters read fresh data from
 					// the server. Clearing after the fetch would discard what was just loaded.
-					Reset(SecurityType.Companies | SecurityType.AppSettings | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
+					Reset(SecurityType.Companies | SecurityType.ServerSettings | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
 					// Loads the lists in parallel before the form is built, so the form's getters
 					// find them already cached. The call blocks until every list has loaded.
 					SuperFetch(SecurityType.Companies | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Security
 			}
 			else
 			{
-				Reset(SecurityType.Companies | SecurityType.AppSettings | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
+				Reset(SecurityType.Companies | SecurityType.ServerSettings | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
 				SuperFetch(SecurityType.Companies | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
 				DialogResult r;
 				using (frmSecurity frm = new frmSecurity(this))
@@ -305,7 +305,7 @@ namespace ObteTo.Gdm.Security
 				if (r == DialogResult.OK) API.SyncPolicyControl();
 				// Users are left out of this reset, so the user list loaded for the dialog stays
 				// cached afterwards. The other lists are read again on their next access.
-				Reset(SecurityType.Companies | SecurityType.AppSettings | SecurityType.Workgroups | SecurityType.Policies | SecurityType.Policies);
+				Reset(SecurityType.Companies | SecurityType.ServerSettings | SecurityType.Workgroups | SecurityType.Policies | SecurityType.Policies);
 			}
 			// Both modeless and modal calls report OK, whatever button closed the modal form. Only
 			// the licence or policy check returns Abort.
@@ -327,7 +327,7 @@ namespace ObteTo.Gdm.Security
 			if (type.HasFlag(SecurityType.Policies)) tasks.Add(Task.Run<PolicyGroups>(() => PolicyGroups));
 			if (type.HasFlag(SecurityType.Users)) tasks.Add(Task.Run<Users>(() => Users));
 			if (type.HasFlag(SecurityType.Policies)) tasks.Add(Task.Run<Policies>(() => Policies));
-			if (type.HasFlag(SecurityType.AppSettings)) tasks.Add(Task.Run<ServerSettings>(() => ServerSettings));
+			if (type.HasFlag(SecurityType.ServerSettings)) tasks.Add(Task.Run<ServerSettings>(() => ServerSettings));
 			if (type.HasFlag(SecurityType.AuditEvents)) tasks.Add(Task.Run<AuditEvents>(() => AuditEvents));
 			if (type.HasFlag(SecurityType.AuditPolicies)) tasks.Add(Task.Run<AuditPolicies>(() => AuditPolicies));
 			// If a getter throws, WaitAll still waits for the others and then rethrows the
@@ -423,11 +423,11 @@ namespace ObteTo.Gdm.Security
 			{
 				// A bulk delete has no licence-specific message. Licence errors fall through to
 				// the generic action-failed text.
-				case APIErrors.APIModuleDependency:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerModuleDependency, API.Exception);
+				case APIErrors.CONSTRAINT_VIOLATION:
+					ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerActionFailed, API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, API.Exception);
 					break;
 			}
 			return false;
@@ -459,15 +459,15 @@ namespace ObteTo.Gdm.Security
 			if (API.HasException == false) return false;
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.APILicenseIsInvalid:
+				case APIErrors.LICENSE_PRODUCT_ACCESS:
 					// The licence message for a single audit policy names it by its Uri.
-					ErrorDialog.Show(GenericError.MessageLicenseDeleteDenied, policy.Uri, API.Exception);
+					ErrorDialog.Show(GenericError.DeleteDenied, policy.Uri, API.Exception);
 					break;
-				case APIErrors.APIModuleDependency:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerModuleDependency, API.Exception);
+				case APIErrors.CONSTRAINT_VIOLATION:
+					ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerActionFailed, API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, API.Exception);
 					break;
 			}
 			return false;
@@ -503,14 +503,14 @@ namespace ObteTo.Gdm.Security
 			if (API.HasException == false) return false;
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.APILicenseIsInvalid:
-					ErrorDialog.Show(GenericError.MessageLicenseUpdateDenied, API.Exception);
+				case APIErrors.LICENSE_PRODUCT_ACCESS:
+					ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
 					break;
-				case APIErrors.APIModuleDependency:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerUpdateDependency, API.Exception);
+				case APIErrors.CONSTRAINT_VIOLATION:
+					ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerActionFailed, API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, API.Exception);
 					break;
 			}
 			return false;
@@ -542,14 +542,14 @@ namespace ObteTo.Gdm.Security
 			if (API.HasException == false) return false;
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.APILicenseIsInvalid:
-					ErrorDialog.Show(GenericError.MessageLicenseCreateDenied, API.Exception);
+				case APIErrors.LICENSE_PRODUCT_ACCESS:
+					ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
 					break;
-				case APIErrors.APIModuleDependency:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerCreateDependency, API.Exception);
+				case APIErrors.CONSTRAINT_VIOLATION:
+					ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
 					break;
 				default:
-					ErrorDialog.Show(GenericError.MessageSecurityManagerActionFailed, API.Exception);
+					ErrorDialog.Show(GenericError.Unknown, API.Exception);
 					break;
 			}
 			return false;

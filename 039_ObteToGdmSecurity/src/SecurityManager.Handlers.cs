@@ -169,13 +169,13 @@ namespace ObteTo.Gdm.Security
                         return task.HasResult;
                     // All Excel variants share one path, and the list is passed directly rather
                     // than as XML.
-                    case ReportFormat.Excel97:
-                    case ReportFormat.Excel2000:
-                    case ReportFormat.Excel2003:
-                    case ReportFormat.Excel2007:
+                    case ReportFormat.Csv:
+                    case ReportFormat.Xls:
+                    case ReportFormat.Xlsx:
+                    case ReportFormat.Ods:
                         task.Result = ConvertToExcel(list);
                         return task.HasResult;
-                    case ReportFormat.Signal:
+                    case ReportFormat.Xml:
                         task.Result = ConvertToXml(list).OuterXml;
                         return task.HasResult;
 
@@ -357,13 +357,13 @@ namespace ObteTo.Gdm.Security
                         task.Result = ConvertToPdf(ConvertToXml(list).OuterXml,
                             ResModule.LoadResData("WORKGROUPS_PDF", System.Text.Encoding.UTF8));
                         return task.HasResult;
-                    case ReportFormat.Excel97:
-                    case ReportFormat.Excel2000:
-                    case ReportFormat.Excel2003:
-                    case ReportFormat.Excel2007:
+                    case ReportFormat.Csv:
+                    case ReportFormat.Xls:
+                    case ReportFormat.Xlsx:
+                    case ReportFormat.Ods:
                         task.Result = ConvertToExcel(list);
                         return task.HasResult;
-                    case ReportFormat.Signal:
+                    case ReportFormat.Xml:
                         task.Result = ConvertToXml(list).OuterXml;
                         return task.HasResult;
 
@@ -502,13 +502,13 @@ namespace ObteTo.Gdm.Security
                         task.Result = ConvertToPdf(ConvertToXml(list).OuterXml,
                             ResModule.LoadResData("USERS_PDF", System.Text.Encoding.UTF8));
                         return task.HasResult;
-                    case ReportFormat.Excel97:
-                    case ReportFormat.Excel2000:
-                    case ReportFormat.Excel2003:
-                    case ReportFormat.Excel2007:
+                    case ReportFormat.Csv:
+                    case ReportFormat.Xls:
+                    case ReportFormat.Xlsx:
+                    case ReportFormat.Ods:
                         task.Result = ConvertToExcel(list);
                         return task.HasResult;
-                    case ReportFormat.Signal:
+                    case ReportFormat.Xml:
                         task.Result = ConvertToXml(list).OuterXml;
                         return task.HasResult;
 
@@ -629,13 +629,13 @@ namespace ObteTo.Gdm.Security
                         task.Result = ConvertToPdf(ConvertToXml(list).OuterXml,
                             ResModule.LoadResData("COMPANIES_PDF", System.Text.Encoding.UTF8));
                         return task.HasResult;
-                    case ReportFormat.Excel97:
-                    case ReportFormat.Excel2000:
-                    case ReportFormat.Excel2003:
-                    case ReportFormat.Excel2007:
+                    case ReportFormat.Csv:
+                    case ReportFormat.Xls:
+                    case ReportFormat.Xlsx:
+                    case ReportFormat.Ods:
                         task.Result = ConvertToExcel(list);
                         return task.HasResult;
-                    case ReportFormat.Signal:
+                    case ReportFormat.Xml:
                         task.Result = ConvertToXml(list).OuterXml;
                         return task.HasResult;
 

@@ -563,7 +563,7 @@ namespace ObteTo.Gdm.Security
                         yield return new KeyValuePair<String, Int32>(user.Uri ?? String.Empty, user.Id);
                     break;
 
-                case SecurityType.AuditGroup:
+                case SecurityType.AuditEventCategories:
                     // Both enum cases come from the enum definitions, not the server. Each entry's
                     // text is the member name and its Id is the numeric value; for example, a
                     // member equal to 3 gives the pair with Id 3.
@@ -571,7 +571,7 @@ namespace ObteTo.Gdm.Security
                         yield return new KeyValuePair<String, Int32>(item.ToString(), (Int32) item);
                     break;
 
-                case SecurityType.AuditAction:
+                case SecurityType.AuditActionKinds:
                     foreach (var item in Enum.GetValues(typeof(AuditActionKind)))
                         yield return new KeyValuePair<String, Int32>(item.ToString(), (Int32) item);
                     break;

@@ -523,13 +523,13 @@ namespace ObteTo.Gdm.Security
       {
         IEnumerable<ServerSetting> settings = task.GetDataAsEnumerable<ServerSetting>();
 
-        if (task.Format == ReportFormat.HTML)
+        if (task.Format == ReportFormat.Html)
         {
           task.Result = ConvertToHtml(ConvertToXml(settings).OuterXml, ResModule.LoadResData("SERVERSETTINGS_HTML", System.Text.Encoding.UTF8));
           return task.HasResult;
         }
 
-        if (task.Format == ReportFormat.PDF)
+        if (task.Format == ReportFormat.Pdf)
         {
           task.Result = ConvertToPdf(ConvertToXml(settings).OuterXml, ResModule.LoadResData("SERVERSETTINGS_PDF", System.Text.Encoding.UTF8));
           return task.HasResult;
@@ -537,13 +537,13 @@ namespace ObteTo.Gdm.Security
 
         // Workbook is tested as a flag, so any format that includes the Workbook bit gets the
         // spreadsheet output. HTML, PDF and XML are matched exactly.
-        if ((task.Format & ReportFormat.Workbook) != 0)
+        if ((task.Format & ReportFormat.Excel) != 0)
         {
           task.Result = ConvertToExcel(settings, "DisplayName", "Value");
           return task.HasResult;
         }
 
-        if (task.Format == ReportFormat.XML)
+        if (task.Format == ReportFormat.Xml)
         {
           task.Result = ConvertToXml(settings).OuterXml;
           return task.HasResult;
@@ -577,7 +577,7 @@ namespace ObteTo.Gdm.Security
         // A task without ReportData is refused, not reported on as empty.
         if (data == null) { return false; }
 
-        if (task.Format == ReportFormat.HTML)
+        if (task.Format == ReportFormat.Html)
         {
           task.Result = ConvertToHtml(
               data.Policies != null ? ConvertToXml(data.Users[0], data.Policies).OuterXml : ConvertToXml(data.Users).OuterXml,
@@ -586,7 +586,7 @@ namespace ObteTo.Gdm.Security
           return task.HasResult;
         }
 
-        if (task.Format == ReportFormat.PDF)
+        if (task.Format == ReportFormat.Pdf)
         {
           task.Result = ConvertToPdf(
              data.Policies != null ? ConvertToXml(data.Users[0], data.Policies).OuterXml : ConvertToXml(data.Users).OuterXml,
@@ -595,13 +595,13 @@ namespace ObteTo.Gdm.Security
           return task.HasResult;
         }
 
-        if ((task.Format & ReportFormat.Workbook) != 0)
+        if ((task.Format & ReportFormat.Excel) != 0)
         {
           task.Result = data.Policies != null ? ConvertToExcel(data.Policies) : ConvertToExcel(data.Users);
           return task.HasResult;
         }
 
-        if (task.Format == ReportFormat.XML)
+        if (task.Format == ReportFormat.Xml)
         {
           task.Result = data.Policies != null ? ConvertToXml(data.Users[0], data.Policies).OuterXml : ConvertToXml(data.Users).OuterXml;
           return task.HasResult;

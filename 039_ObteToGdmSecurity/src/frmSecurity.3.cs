@@ -36,7 +36,7 @@ namespace ObteTo.Gdm.Security {
 				foreach(User user in this._MngRef.Users.Where(user
 					=> !_MngRef.API.Server.IsMultiTenant || String.Compare(_SelKey.Code, user.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0)) {
 					ReportRecord rrd = this.rptClient.Records.Add();
-					SessionInfo info = _SessionInfos.Find(user.Username, FindByMethod.Text);
+					SessionInfo info = _SessionInfos.Find(user.Username, FindByMethod.Name);
 					rrd.AddItem(String.Empty).Icon = CmdIds.User;
 					// The shield column is shown only if at least one row reports a permission, so
 					// one authorised row makes the column visible for the whole list.
@@ -44,14 +44,14 @@ namespace ObteTo.Gdm.Security {
 					rrd.AddItem(String.Empty).SetLinkState(ResModule.IsMapped(_MngRef.Workgroups, user));
 					if(info != null) {
 						ReportRecordItem itm = rrd.AddItem(String.Empty);
-						itm.SetPresenceState(PresenceStatus.LoggedOn);
+						itm.SetPresenceState(PresenceStatus.Online);
 						// The tooltip joins the client name, session start and trimmed IP address
 						// through resource string 151.
 						itm.Tooltip = ResModule.LoadResString(151, info.ClientName,
 							info.StartTime.ToString(GlobalSettings.ShortDateTimeFormat), Strings.Trim(info.IPAddress));
                         itm.SetItemId(user.SessionId);
                         itm.SetItemValue(user.CompanyCode);
-                    } else rrd.AddItem(String.Empty).SetPresenceState(PresenceStatus.LoggedOff);
+                    } else rrd.AddItem(String.Empty).SetPresenceState(PresenceStatus.Offline);
                     // Column order here must match the indexes used elsewhere: 1 shield, 2 link
                     // state, 3 presence, 5 username through 14 authentication method. EditUser
                     // writes by these indexes.

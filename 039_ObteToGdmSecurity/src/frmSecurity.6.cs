@@ -352,7 +352,7 @@ namespace ObteTo.Gdm.Security
                         type = TriState.True;
                         break;
                     case KeyRefType.SecurityCriteria:
-                        type = TriState.UseDefault;
+                        type = TriState.Default;
                         break;
                     case KeyRefType.ServerSettingCategory:
                         type = TriState.True;
@@ -383,7 +383,7 @@ namespace ObteTo.Gdm.Security
                     // Password commands apply only to users who sign in with database
                     // authentication. The current user is offered a change of their own password.
                     // Other users get a reset only when the current user may update user accounts.
-                    if (!ServerGlobals.IsMarketView && _SelKey.RefType == KeyRefType.UserAccountCategory && _SelUser != null && _SelUser.AuthenticationMethod == AuthenticationMethod.DATABASE)
+                    if (!ServerGlobals.IsMarketView && _SelKey.RefType == KeyRefType.UserAccountCategory && _SelUser != null && _SelUser.AuthenticationMethod == AuthenticationMethod.Veldelia)
                     {
                         if (_MngRef.PolicyControl.UserId == _SelUser.Id)
                         {

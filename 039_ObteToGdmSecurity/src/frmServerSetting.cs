@@ -81,7 +81,7 @@ internal partial class frmServerSetting
 
     private void btnPicker_Click(object sender, EventArgs e)
     {
-        if (_SelItem.Type == BaseType.DmScCronRule)
+        if (_SelItem.Type == BaseType.CronRule)
         {
             if (((CommonDialogs)_MngRef.Dialogs).ShowSelectCronRule(cmbNewValue.Text) == DialogResult.OK)
             {
@@ -195,7 +195,7 @@ internal partial class frmServerSetting
                         // The type changes only after the user confirms, and the value is then
                         // stored through the typed setter for the new type, e.g. "42" typed for a
                         // DateTime entry becomes a Number with 42.0.
-                        _SelItem.Type = BaseType.DmDcNumber;
+                        _SelItem.Type = BaseType.Numeric;
                         _SelItem.ValueAsDouble = double.Parse(value);
                     }
                     else if (string.Compare(bool.TrueString, value, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(bool.FalseString, value, StringComparison.OrdinalIgnoreCase) == 0)
@@ -227,7 +227,7 @@ internal partial class frmServerSetting
                 }
 
                 break;
-            case BaseType.DmDcNumber:
+            case BaseType.Numeric:
                 if (!Information.IsNumeric(value))
                 {
                     if (Information.IsDate(value))
@@ -280,7 +280,7 @@ internal partial class frmServerSetting
                     switch (TaskDialog.Show(ResModule.LoadResString(162, "Numeric"), TaskDialogIcon.Warning, TaskDialogButton.Cancel | TaskDialogButton.Yes | TaskDialogButton.No))
                     {
                         case TaskDialogButton.Yes:
-                            _SelItem.Type = BaseType.DmDcNumber;
+                            _SelItem.Type = BaseType.Numeric;
                             _SelItem.ValueAsDouble = double.Parse(value);
                             break;
                         case TaskDialogButton.No:
@@ -345,7 +345,7 @@ internal partial class frmServerSetting
             Strings.InStr(_SelItem.DisplayName, "cronrule", true) > 0 ||
             Strings.InStr(_SelItem.DisplayName, "cron rule", true) > 0)
         {
-            _SelItem.Type = BaseType.DmScCronRule;
+            _SelItem.Type = BaseType.CronRule;
         }
 
         switch (_SelItem.Type)
@@ -367,14 +367,14 @@ internal partial class frmServerSetting
                 }
 
                 break;
-            case BaseType.DmDcNumber:
+            case BaseType.Numeric:
                 if (!_SelItem.IsEmpty())
                 {
                     cmbNewValue.Text = _SelItem.ValueAsDouble.ToString();
                 }
 
                 break;
-            case BaseType.DmScCronRule:
+            case BaseType.CronRule:
                 btnPicker.Image = GlobalResources.LoadGlbResBitmap(1136, ImageSize.Small);
                 if (!_SelItem.IsEmpty())
                 {
@@ -391,11 +391,11 @@ internal partial class frmServerSetting
                 break;
         }
 
-        btnPicker.Visible = _SelItem.Type == BaseType.DmScCronRule;
+        btnPicker.Visible = _SelItem.Type == BaseType.CronRule;
 
         // A setting counts as disabled when it is empty, or when it is numeric with a value below
         // 1, so 0.5 shows as disabled.
-        rdDisabled.Checked = _SelItem.IsEmpty() || _SelItem.Type == BaseType.DmDcNumber && _SelItem.ValueAsDouble < 1;
+        rdDisabled.Checked = _SelItem.IsEmpty() || _SelItem.Type == BaseType.Numeric && _SelItem.ValueAsDouble < 1;
 
         cmbNewValue.Select();
         // The focus handler runs directly so the input filter matches the new item's type, even
@@ -517,7 +517,7 @@ internal partial class frmServerSetting
 
     private void cmbValue_GotFocus(object sender, EventArgs e)
     {
-        if (cmbType.GetSelData<int>(0) == (int)BaseType.DmDcNumber)
+        if (cmbType.GetSelData<int>(0) == (int)BaseType.Numeric)
         {
             GdmGlobals.EditFilter.Attach(cmbValue, EditFilterType.Value);
         }
@@ -529,10 +529,10 @@ internal partial class frmServerSetting
     {
         switch (_SelItem.Type)
         {
-            case BaseType.DmDcNumber:
+            case BaseType.Numeric:
                 GdmGlobals.EditFilter.Attach(cmbNewValue, EditFilterType.Value);
                 break;
-            case BaseType.DmScCronRule:
+            case BaseType.CronRule:
                 GdmGlobals.EditFilter.Attach(cmbNewValue, EditFilterType.AlphaNumeric, CronRule.AllowedCharacters, CharacterCasing.Upper);
                 break;
             default:
@@ -554,7 +554,7 @@ internal partial class frmServerSetting
             // Disabling clears the value; numeric settings are then set to 0, which matches the
             // "below 1" disabled rule used in ShowSetting.
             _SelItem.Reset();
-            _SelItem.ValueAsInteger = _SelItem.Type == BaseType.DmDcNumber ? 0 : _SelItem.ValueAsInteger;
+            _SelItem.ValueAsInteger = _SelItem.Type == BaseType.Numeric ? 0 : _SelItem.ValueAsInteger;
             cmbNewValue.Text = _SelItem.Value;
             cmbNewValue.Enabled = false;
             btnPicker.Enabled = false;
@@ -605,7 +605,7 @@ internal partial class frmServerSetting
             pnlNavBase.Visible = false;
             cmbType.Items.Clear();
             cmbType.Items.Add(new ItemData(BaseType.String.ToString(), Convert.ToInt32(BaseType.String)));
-            cmbType.Items.Add(new ItemData(BaseType.DmDcNumber.ToString(), (int)BaseType.DmDcNumber));
+            cmbType.Items.Add(new ItemData(BaseType.Numeric.ToString(), (int)BaseType.Numeric));
             cmbType.Items.Add(new ItemData(BaseType.DateTime.ToString(), (int)BaseType.DateTime));
             cmbType.Items.Add(new ItemData(BaseType.Boolean.ToString(), (int)BaseType.Boolean));
             // -1 forces the selection below to rebuild the value box even for the first type

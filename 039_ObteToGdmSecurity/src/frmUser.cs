@@ -55,7 +55,7 @@ namespace ObteTo.Gdm.Security
                 }
                 // A database login needs a password chosen through the password dialog before the
                 // account can exist.
-                if (login == AuthenticationMethod.LoginDB && !_PwdSet)
+                if (login == AuthenticationMethod.Veldelia && !_PwdSet)
                 {
                     TaskDialog.Show(LoadResString((int)LogRes.rs_pwd_notset), TaskDialogIcon.Information);
                     btnPwd.Select();
@@ -81,7 +81,7 @@ namespace ObteTo.Gdm.Security
                 {
                     user.Password = Strings.LCase(username);
                 }
-                else if (login == AuthenticationMethod.LoginDB)
+                else if (login == AuthenticationMethod.Veldelia)
                 {
                     user.Password = _PwdInfo.NewPassword;
                     // Password dialog options, such as must-change-on-next-login, are OR-ed into
@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.Security
                 {
                     // The password is replaced only if a new one was set in this session.
                     // Otherwise the stored password is kept.
-                    if (login == AuthenticationMethod.LoginDB && _PwdSet)
+                    if (login == AuthenticationMethod.Veldelia && _PwdSet)
                     {
                         user.Password = _PwdInfo.NewPassword;
                     }
@@ -196,7 +196,7 @@ namespace ObteTo.Gdm.Security
 
         private void cmbLoginType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cmbLoginType.GetSelData(AuthenticationMethod.NA) == AuthenticationMethod.LoginDB) // login db changed
+            if (cmbLoginType.GetSelData(AuthenticationMethod.NA) == AuthenticationMethod.Veldelia) // login db changed
             {
                 btnPwd.Text = _SelItem == null ? "Set &Password..." : "Change &Password...";
                 btnPwd.Enabled = true; 
@@ -228,14 +228,14 @@ namespace ObteTo.Gdm.Security
             pbUser.Image = GlobalResources.LoadGlbResImage((int)GlbRes.glb_person);
             Label1.Text = LoadResString((int)LogRes.rs_userinfo);
             cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Windows.GetDescription(), AuthenticationMethod.Windows));
-            cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.LoginDB.GetDescription(), AuthenticationMethod.LoginDB));
+            cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Veldelia.GetDescription(), AuthenticationMethod.Veldelia));
             cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Key.GetDescription(), AuthenticationMethod.Key));
             cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.SL.GetDescription(), AuthenticationMethod.SL));
             cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.ADFS.GetDescription(), AuthenticationMethod.ADFS));
             // Tenant setups drop Windows logins and default to a database login.
             if (ServerGlobals.IsMultiTenant || ServerGlobals.IsTenant)
             {
-                cmbLoginType.SelectByData(AuthenticationMethod.LoginDB);
+                cmbLoginType.SelectByData(AuthenticationMethod.Veldelia);
                 cmbLoginType.RemoveByData(AuthenticationMethod.Windows);
                 if (ServerGlobals.IsMultiTenant)
                 {
@@ -293,7 +293,7 @@ namespace ObteTo.Gdm.Security
                 chkDisableAudit.Enabled = _MngRef.PolicyControl.HasFullControl(SecurityType.Users);
                 // The password button is available only to the account's owner, and only for
                 // database logins.
-                btnPwd.Enabled = _SelItem.AuthenticationMethod == AuthenticationMethod.LoginDB && _SelItem.Id == _MngRef.PolicyControl.UserId;
+                btnPwd.Enabled = _SelItem.AuthenticationMethod == AuthenticationMethod.Veldelia && _SelItem.Id == _MngRef.PolicyControl.UserId;
                 txtFirstName.Text = _SelItem.FirstName;
                 txtLastName.Text = _SelItem.LastName;
                 txtDepartment.Text = _SelItem.Department;

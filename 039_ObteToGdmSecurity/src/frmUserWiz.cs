@@ -281,7 +281,7 @@ namespace ObteTo.Gdm.Security
 			// company code, before any other details exist.
 			if(!_MngRef.PolicyControl.CanCreate(new User(LoginName){CompanyCode = UserCompanyCode}.Uri))
 			{
-				ErrorDialog.Show(GenericError.PolicyCreateUsr, ResModule.LoadResString(144, LoginName));
+				ErrorDialog.Show(GenericError.CreateDenied, ResModule.LoadResString(144, LoginName));
 				this.txtLoginName.SelectAll();
 				this.txtLoginName.Select();
 				return false;
@@ -410,7 +410,7 @@ namespace ObteTo.Gdm.Security
 			((TextBox) sender).SelectAll();
 			
 			// attach filter
-			GdmGlobals.EditFilter.Attach((TextBox) sender, EditFilterType.Accept,
+			GdmGlobals.EditFilter.Attach((TextBox) sender, EditFilterType.Custom,
                 "[A-Z][a-z][0-9] `~!@#$%^*()_+-={}|[]\\:\";'<>?,./");
 		}
 

@@ -294,7 +294,7 @@ namespace ObteTo.Gdm.Security
             if (e.IsCtrlPressed())
             {
                 if (e.GetKeyCode() == Keys.C)
-                    rptItems.CopySelUris(TriState.Unknown);
+                    rptItems.CopySelUris(TriState.Default);
                 else if (e.GetKeyCode() == Keys.V)
                     rptItems.SelectUris();
             }

@@ -345,7 +345,7 @@ namespace ObteTo.Gdm.Security
                     {
                         case PolicyCategory.System:
                         case PolicyCategory.Drive:
-                        case PolicyCategory.AnyType:
+                        case PolicyCategory.All:
                             AuditEventCategory eCategory = AuditEvent.GetCategory(_SelAuditPolicy);
                             switch (eCategory)
                             {
@@ -450,7 +450,7 @@ namespace ObteTo.Gdm.Security
                 {
                     ReportRecord rc = rptClient.Records.Add();
                     rc.AddItem(string.Empty).Icon = 1612;
-                    if ((category & (PolicyCategory.System | PolicyCategory.Drive | PolicyCategory.AnyType)) != 0) rc.AddItem(string.Empty).Icon = policy.Enabled ? 1704 : 1705;
+                    if ((category & (PolicyCategory.System | PolicyCategory.Drive | PolicyCategory.All)) != 0) rc.AddItem(string.Empty).Icon = policy.Enabled ? 1704 : 1705;
                     else rc.AddItem(string.Empty).Icon = policy.Enabled ? 1702 : 1703;
                     rc.AddItem(Strings.Trim(policy.Uri));
                     cmbUri.Items.Add(new ItemData(Strings.Trim(policy.Uri), id));
@@ -816,7 +816,7 @@ namespace ObteTo.Gdm.Security
                     break;
                 case "1100":
                     _CmdFlags = MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.Drive | PolicyCategory.AnyType);
+                    ListPolicies(PolicyCategory.Drive | PolicyCategory.All);
                     break;
                 case "1203":
                     _CmdFlags = MenuCmdFlag.Delete | MenuCmdFlag.Copy | MenuCmdFlag.Paste;
