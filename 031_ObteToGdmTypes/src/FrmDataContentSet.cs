@@ -208,7 +208,7 @@ namespace ObteTo.Gdm.Types
                     _IsDlgShown = true; // Prevent re-entry
                     if (_MngRef.ShowAddDataContent(_Content is object ? _MngRef.DataSuppliers.Find(_Content.SupplierId) : null) == DialogResult.OK && _MngRef.SelDataContent is object)
                     {
-                        _MngRef.PopulateQuickList(cmbContent, QuickType.DataContent);
+                        _MngRef.PopulateQuickList(cmbContent, QuickType.DataContents);
                         cmbContent.SelectByData(_MngRef.SelDataContent.Id);
                     }
                     else
@@ -254,7 +254,7 @@ namespace ObteTo.Gdm.Types
             GlobalResources.AddFieldReqIcon(new Control[] { txtCode, txtName, cmbContent });
             ResumeLayout();
 
-            _MngRef.PopulateQuickList(cmbContent, QuickType.DataContent);
+            _MngRef.PopulateQuickList(cmbContent, QuickType.DataContents);
             if (_Content is object && _Content.Id != 0)
             {
                 // A negative id is not in the quick list, so it is added before being selected.

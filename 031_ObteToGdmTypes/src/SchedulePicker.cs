@@ -255,7 +255,7 @@ namespace ObteTo.Gdm.Types
                     {
                         // The warning text is the parser message that ShowResult already put in
                         // the result box.
-                        TaskDialog.Show(txtResult.Text, TaskDialogIcon.DialogWarning, TaskDialogButton.OK);
+                        TaskDialog.Show(txtResult.Text, TaskDialogIcon.Warning, TaskDialogButton.OK);
                         txtRule.Select();
                         return false;
                     }
@@ -265,7 +265,7 @@ namespace ObteTo.Gdm.Types
                     // the schedule is open-ended.
                     if (dtpEnd.Checked && dtpEnd.Value < dtpStart.Value)
                     {
-                        TaskDialog.Show(ResModule.LoadResString(321), TaskDialogIcon.DialogWarning, TaskDialogButton.OK);
+                        TaskDialog.Show(ResModule.LoadResString(321), TaskDialogIcon.Warning, TaskDialogButton.OK);
                         dtpEnd.Select();
                         return false;
                     }
@@ -305,35 +305,35 @@ namespace ObteTo.Gdm.Types
                     }
                     else
                     {
-                        if (status == CronRulePart.Unknown)
+                        if (status == CronRulePart.None)
                         {
                             txtResult.Text = ResModule.LoadResString(363);
                         }
-                        else if (((int) status & (int) CronRulePart.Second) == (int) CronRulePart.Unknown)
+                        else if (((int) status & (int) CronRulePart.Second) == (int) CronRulePart.None)
                         {
                             txtResult.Text = ResModule.LoadResString(364, "Second");
                         }
-                        else if (((int) status & (int) CronRulePart.Minute) == (int) CronRulePart.Unknown)
+                        else if (((int) status & (int) CronRulePart.Minute) == (int) CronRulePart.None)
                         {
                             txtResult.Text = ResModule.LoadResString(364, "Minute");
                         }
-                        else if (((int) status & (int) CronRulePart.Hour) == (int) CronRulePart.Unknown)
+                        else if (((int) status & (int) CronRulePart.Hour) == (int) CronRulePart.None)
                         {
                             txtResult.Text = ResModule.LoadResString(364, "Hour");
                         }
-                        else if (((int) status & (int) CronRulePart.Day) == (int) CronRulePart.Unknown)
+                        else if (((int) status & (int) CronRulePart.Day) == (int) CronRulePart.None)
                         {
                             txtResult.Text = ResModule.LoadResString(364, "Day");
                         }
-                        else if (((int) status & (int) CronRulePart.Month) == (int) CronRulePart.Unknown)
+                        else if (((int) status & (int) CronRulePart.Month) == (int) CronRulePart.None)
                         {
                             txtResult.Text = ResModule.LoadResString(364, "Month");
                         }
-                        else if (((int) status & (int) CronRulePart.WeekDay) == (int) CronRulePart.Unknown)
+                        else if (((int) status & (int) CronRulePart.Weekday) == (int) CronRulePart.None)
                         {
                             txtResult.Text = ResModule.LoadResString(364, "Weekday");
                         }
-                        else if (((int) status & (int) CronRulePart.Year) == (int) CronRulePart.Unknown)
+                        else if (((int) status & (int) CronRulePart.Year) == (int) CronRulePart.None)
                         {
                             txtResult.Text = ResModule.LoadResString(364, "Year");
                         }
@@ -474,14 +474,14 @@ namespace ObteTo.Gdm.Types
             {
                 // The range asked for becomes the dialog's starting value. The report then uses
                 // whatever range is picked.
-                range = new RangeUri(FrequencyMethod.Hourly, ScaleMethod.Absolute,
+                range = new RangeUri(FrequencyMethod.Hourly, ScaleMethod.Default,
                     timer.StartTime, (timer.EndTime.IsMinOrMax() ? timer.StartTime.AddDays(10) : timer.EndTime));
             }
 
             var sel = new Dialogs.DateTimeCriteria {StartValue = range.FromDate, EndValue = range.ToDate};
 
             if (_MngRef.ShowSelectDateTimeRange(sel) != DialogResult.OK) return;
-            range = new RangeUri(FrequencyMethod.Hourly, ScaleMethod.Absolute,
+            range = new RangeUri(FrequencyMethod.Hourly, ScaleMethod.Default,
                 _MngRef.SelStartDate, _MngRef.SelEndDate);
 
             _MngRef.ShowCronFiringReport(timer, range);

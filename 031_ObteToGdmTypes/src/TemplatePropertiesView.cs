@@ -480,7 +480,7 @@ namespace ObteTo.Gdm.Types
 				// the property does not match itself.
 				if (rec.ParentRecord == null)
 				{
-					if (_Props.Find(prop.Name, FindByMethod.ByName, prop.Id) != null)
+					if (_Props.Find(prop.Name, FindByMethod.Name, prop.Id) != null)
 					{
 						// ReSharper disable once RedundantTernaryExpression
 						TaskDialog.Show(ResModule.LoadResString(_IsView ? 179 : 136, prop.Name),TaskDialogIcon.Error);
@@ -492,7 +492,7 @@ namespace ObteTo.Gdm.Types
 				{
 					var parentProp = rec.ParentRecord.Tag as TemplateProperty;
 					// ReSharper disable once PossibleNullReferenceException
-					if (parentProp.ChildProperties.Find(prop.Name, FindByMethod.ByName, prop.Id) != null)
+					if (parentProp.ChildProperties.Find(prop.Name, FindByMethod.Name, prop.Id) != null)
 					{
 						TaskDialog.Show(ResModule.LoadResString(296, prop.Name, parentProp.Name), TaskDialogIcon.Error);
 						EditPropRecItem(rec, 2);
@@ -546,7 +546,7 @@ namespace ObteTo.Gdm.Types
 				// apart from trimming the default value to it.
 				if (prop.Id < 0)
 				{
-					if (prop.BaseType == BaseType.String || prop.BaseType == BaseType.Base64 || prop.BaseType == BaseType.AutoList)
+					if (prop.BaseType == BaseType.String || prop.BaseType == BaseType.Base64 || prop.BaseType == BaseType.Enumeration)
 					{
 						if (prop.Size == 0)
 						{
@@ -575,7 +575,7 @@ namespace ObteTo.Gdm.Types
 									prop.DefaultValue = prop.DefaultValue.Mid(1, prop.Size);
 								}
 							}
-							else if (prop.BaseType == BaseType.AutoList)
+							else if (prop.BaseType == BaseType.Enumeration)
 							{
 								// For AutoList, the size is recomputed from the default value
 								// instead of truncating it.
@@ -590,7 +590,7 @@ namespace ObteTo.Gdm.Types
 						prop.Size = 0;
 						if (rec.Childs.Count == 0)
 						{
-							if (prop.BaseType == BaseType.OptionTree)
+							if (prop.BaseType == BaseType.Enumeration)
 							{
 								// For an OptionTree with no children, the user may let
 								// InsertOptionProperties create them. Validation still fails so
@@ -629,7 +629,7 @@ namespace ObteTo.Gdm.Types
 					// none.
 					if (prop.ChildProperties.Count == prop.ChildProperties.GetDroppedProperties(false).Count())
 					{
-						if (prop.BaseType == BaseType.OptionTree)
+						if (prop.BaseType == BaseType.Enumeration)
 						{
 							if (TaskDialog.Show(ResModule.LoadResString(303, prop.Name), TaskDialogIcon.Information, TaskDialogButton.YesNo) == TaskDialogButton.Yes)
 							{
@@ -647,7 +647,7 @@ namespace ObteTo.Gdm.Types
 						return false;
 					}
 				}
-				else if (prop.BaseType != BaseType.AutoList)
+				else if (prop.BaseType != BaseType.Enumeration)
 				{
 					prop.Size = 0;
 				}
@@ -667,7 +667,7 @@ namespace ObteTo.Gdm.Types
 				// An OptionTree needs three entries, one per group: CALLPUT as String, STRIKE or
 				// DELTA as Decimal, and PREMIUM or IMPVOL as Decimal. Dropped children do not
 				// count, and the scan stops once three are found.
-				if (prop.BaseType == BaseType.OptionTree)
+				if (prop.BaseType == BaseType.Enumeration)
 				{
 					var dic = new Dictionary<string, bool>();
 
@@ -684,7 +684,7 @@ namespace ObteTo.Gdm.Types
 
 							case "STRIKE":
 							case "DELTA":
-								if (cp.BaseType == BaseType.Decimal)
+								if (cp.BaseType == BaseType.Numeric)
 								{
 									dic.Add(cp.Name.ToUpper(), true);
 								}
@@ -692,7 +692,7 @@ namespace ObteTo.Gdm.Types
 
 							case "PREMIUM":
 							case "IMPVOL":
-								if (cp.BaseType == BaseType.Decimal)
+								if (cp.BaseType == BaseType.Numeric)
 								{
 									dic.Add(cp.Name.ToUpper(), true);
 								}
@@ -800,7 +800,7 @@ namespace ObteTo.Gdm.Types
 				rec[3].Value = item.DataTypeId;
 			}
 
-			if (item.BaseType == BaseType.String || item.BaseType == BaseType.Base64 || item.BaseType == BaseType.AutoList)
+			if (item.BaseType == BaseType.String || item.BaseType == BaseType.Base64 || item.BaseType == BaseType.Enumeration)
 			{
 				rec[4].Value = item.Size;
 			}
@@ -973,11 +973,11 @@ namespace ObteTo.Gdm.Types
 			if (chProp == null)
 			{
 				_PrvPropId--;
-				chProp = new TemplateProperty("STRIKE", _MngRef.DataTypes.GetId(BaseType.Decimal))
+				chProp = new TemplateProperty("STRIKE", _MngRef.DataTypes.GetId(BaseType.Numeric))
 				{
 					Id = _PrvPropId,
 					ParentId = parentProp.Id,
-					BaseType = BaseType.Decimal
+					BaseType = BaseType.Numeric
 				};
 				parentProp.ChildProperties.Add(chProp);
 			}
@@ -985,8 +985,8 @@ namespace ObteTo.Gdm.Types
 			{
 				// qualified, make sure it wasn't dropped and data type is decimal
 				chProp.DropProperty = false;
-				chProp.DataTypeId = _MngRef.DataTypes.GetId(BaseType.Decimal);
-				chProp.BaseType = BaseType.Decimal;
+				chProp.DataTypeId = _MngRef.DataTypes.GetId(BaseType.Numeric);
+				chProp.BaseType = BaseType.Numeric;
 			}
 
 			// decimal premium/impvol
@@ -994,11 +994,11 @@ namespace ObteTo.Gdm.Types
 			if (chProp == null)
 			{
 				_PrvPropId--;
-				chProp = new TemplateProperty("PREMIUM", _MngRef.DataTypes.GetId(BaseType.Decimal))
+				chProp = new TemplateProperty("PREMIUM", _MngRef.DataTypes.GetId(BaseType.Numeric))
 				{
 					Id = _PrvPropId,
 					ParentId = parentProp.Id,
-					BaseType = BaseType.Decimal
+					BaseType = BaseType.Numeric
 				};
 				parentProp.ChildProperties.Add(chProp);
 			}
@@ -1006,8 +1006,8 @@ namespace ObteTo.Gdm.Types
 			{
 				// qualified, make sure it wasn't dropped and data type is decimal
 				chProp.DropProperty = false;
-				chProp.DataTypeId = _MngRef.DataTypes.GetId(BaseType.Decimal);
-				chProp.BaseType = BaseType.Decimal;
+				chProp.DataTypeId = _MngRef.DataTypes.GetId(BaseType.Numeric);
+				chProp.BaseType = BaseType.Numeric;
 			}
 		}
 
@@ -1398,7 +1398,7 @@ namespace ObteTo.Gdm.Types
 					e.cancel = prop.Id > 0;
 					break;
 				case 4:
-					e.cancel = !(prop.BaseType == BaseType.String || prop.BaseType == BaseType.Base64 || prop.BaseType == BaseType.AutoList);
+					e.cancel = !(prop.BaseType == BaseType.String || prop.BaseType == BaseType.Base64 || prop.BaseType == BaseType.Enumeration);
 					break;
 			}
 		}
@@ -1441,9 +1441,9 @@ namespace ObteTo.Gdm.Types
 						prop.BaseType = _MngRef.DataTypes.GetBaseType(dtId);
 					}
 
-					if (prop.BaseType == BaseType.String || prop.BaseType == BaseType.Base64 || prop.BaseType == BaseType.AutoList)
+					if (prop.BaseType == BaseType.String || prop.BaseType == BaseType.Base64 || prop.BaseType == BaseType.Enumeration)
 					{
-						if (prop.BaseType == BaseType.AutoList)
+						if (prop.BaseType == BaseType.Enumeration)
 						{
 							prop.Size = Globals.GetAutoListEnumSize(prop.DefaultValue, prop.Size);
 						}
@@ -1500,7 +1500,7 @@ namespace ObteTo.Gdm.Types
 				case 4:
 					prop.Size = Convert.ToInt32(e.item.Value);
 
-					if (prop.BaseType == BaseType.AutoList)
+					if (prop.BaseType == BaseType.Enumeration)
 					{
 						prop.Size = Globals.GetAutoListEnumSize(prop.DefaultValue, prop.Size);
 						e.row.Record[4].Value = prop.Size;
@@ -1535,11 +1535,11 @@ namespace ObteTo.Gdm.Types
 				else if (e.row.ParentRow != null)
 				{
 					var parentBaseType = ((TemplateProperty)e.row.ParentRow.Record.Tag).BaseType;
-					if (parentBaseType == BaseType.OptionTree)
+					if (parentBaseType == BaseType.Enumeration)
 					{
 						// Option tree children cannot be option trees, accessors or static types.
 						// Structure children must be primitive, and neither AutoList nor static.
-						if (dataType == BaseType.OptionTree || dataType.IsAccessor() || dataType.IsStatic())
+						if (dataType == BaseType.Enumeration || dataType.IsAccessor() || dataType.IsStatic())
 						{
 							TaskDialog.Show(ResModule.LoadResString(129, dataType.ToString()), TaskDialogIcon.Error);
 							e.cancel = true;
@@ -1547,7 +1547,7 @@ namespace ObteTo.Gdm.Types
 					}
 					else if (parentBaseType.IsStructure()) //Structure...
 					{
-						if (dataType == BaseType.AutoList || dataType.IsStatic() || dataType.IsPrimitive() == false)
+						if (dataType == BaseType.Enumeration || dataType.IsStatic() || dataType.IsPrimitive() == false)
 						{
 							TaskDialog.Show(ResModule.LoadResString(305, parentBaseType.ToString().ToLower(), dataType.ToString(), parentBaseType.ToString().ToLower()), TaskDialogIcon.Error);
 							e.cancel = true;
@@ -2002,7 +2002,7 @@ namespace ObteTo.Gdm.Types
 		/// </summary>
 		private void Sync_OnDataType(object sender, ExecutionEventArgs e)
 		{
-			if (e.Method == ExecutionMethod.Add || e.Method == ExecutionMethod.Delete)
+			if (e.Method == ExecutionMethod.Created || e.Method == ExecutionMethod.Deleted)
 			{
 				_MngRef.PopulateTypeList(_DataTypeCol, MetaType.Primitive, PopulateOption.SortItemsByName | PopulateOption.AddNewItem);
 			}

@@ -46,7 +46,7 @@ namespace ObteTo.Gdm.Types
           // Push the refreshed list into the shared time zone table and drop the derived
           // _TimeZones cache, so it is rebuilt on next use.
           SyncTimeZone(type);
-          RaiseOnTimeZoneType(this, new ExecutionEventArgs(found, ExecutionMethod.Update));
+          RaiseOnTimeZoneType(this, new ExecutionEventArgs(found, ExecutionMethod.Updated));
           return true;
         }
       }
@@ -59,7 +59,7 @@ namespace ObteTo.Gdm.Types
             ErrorDialog.Show(GenericError.UpdateFailedExtensibility, API.Exception);
             // An extensibility failure discards the cached time zone types, so the next read
             // reloads them from the server.
-            ResetTypes(MetaType.TimeZoneType);
+            ResetTypes(MetaType.TimeZoneTypes);
             break;
 
           case APIErrors.AccessViolation:
@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.Types
         if (API.CreateTimeZoneType(ref type)) {
           TimeZoneTypes.Add(type);
           SyncTimeZone(type);
-          RaiseOnTimeZoneType(this, new ExecutionEventArgs(type, ExecutionMethod.Create));
+          RaiseOnTimeZoneType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
           return true;
         }
       }
@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Types
         switch (API.Exception.GetAPIError()) {
           case APIErrors.InvalidProxyOperation:
             ErrorDialog.Show(GenericError.CreateFailedExtensibility, API.Exception);
-            ResetTypes(MetaType.TimeZoneType);
+            ResetTypes(MetaType.TimeZoneTypes);
             break;
 
           case APIErrors.AccessViolation:
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Types
         }
 
         // raise event
-        RaiseOnUnitType(this, new ExecutionEventArgs(ExecutionMethod.Load));
+        RaiseOnUnitType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
         return _Units;
       }
@@ -278,7 +278,7 @@ namespace ObteTo.Gdm.Types
         }
 
         // raise event
-        RaiseOnUnitType(this, new ExecutionEventArgs(null, true, ExecutionMethod.Load));
+        RaiseOnUnitType(this, new ExecutionEventArgs(null, true, ExecutionMethod.Cataloged));
 
         return _SystemUnits;
       }
@@ -325,7 +325,7 @@ namespace ObteTo.Gdm.Types
             if (type != null) {
               Units.Remove(id);
               // raise event
-              RaiseOnUnitType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+              RaiseOnUnitType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
             }
           }
           return true;
@@ -368,7 +368,7 @@ namespace ObteTo.Gdm.Types
         if (API.DeleteUnit(type.Id)) {
           SystemUnits.Remove(type.Id);
           ResetUnits();
-          RaiseOnUnitType(this, new ExecutionEventArgs(type, true, ExecutionMethod.Delete));
+          RaiseOnUnitType(this, new ExecutionEventArgs(type, true, ExecutionMethod.Deleted));
           return true;
         }
       }
@@ -422,7 +422,7 @@ namespace ObteTo.Gdm.Types
           // The cached instance is updated in place rather than replaced, so listeners and lists
           // that hold a reference to it see the new values.
           found.CopyFrom(type);
-          RaiseOnUnitType(this, new ExecutionEventArgs(found, true, ExecutionMethod.Update));
+          RaiseOnUnitType(this, new ExecutionEventArgs(found, true, ExecutionMethod.Updated));
           return true;
         }
       }
@@ -431,7 +431,7 @@ namespace ObteTo.Gdm.Types
         switch (API.Exception.GetAPIError()) {
           case APIErrors.InvalidProxyOperation:
             ErrorDialog.Show(GenericError.UpdateFailedExtensibility, API.Exception);
-            ResetTypes(MetaType.Unit);
+            ResetTypes(MetaType.Units);
             break;
 
           case APIErrors.AccessViolation:
@@ -469,7 +469,7 @@ namespace ObteTo.Gdm.Types
         if (API.CreateUnit(ref type)) {
           SystemUnits.Add(type);
           ResetUnits();
-          RaiseOnUnitType(this, new ExecutionEventArgs(type, true, ExecutionMethod.Create));
+          RaiseOnUnitType(this, new ExecutionEventArgs(type, true, ExecutionMethod.Created));
           return true;
         }
       }
@@ -478,7 +478,7 @@ namespace ObteTo.Gdm.Types
         switch (API.Exception.GetAPIError()) {
           case APIErrors.InvalidProxyOperation:
             ErrorDialog.Show(GenericError.CreateFailedExtensibility, API.Exception);
-            ResetTypes(MetaType.Unit);
+            ResetTypes(MetaType.Units);
             break;
 
           case APIErrors.AccessViolation:
@@ -564,7 +564,7 @@ namespace ObteTo.Gdm.Types
     private DialogResult ShowEditReasonType(ReasonType type, ReasonCategory category, IWin32Window owner = null)
     {
       // check policy
-      if (type == null && !PolicyControl.CanCreate(MetaType.ReasonType)) {
+      if (type == null && !PolicyControl.CanCreate(MetaType.ReasonTypes)) {
         // This mirrors the unit dialog: creating without permission shows an error and returns
         // Abort without opening the form.
         ErrorDialog.Show(GenericError.CreateFailedPermissions);
@@ -623,7 +623,7 @@ namespace ObteTo.Gdm.Types
         }
 
         // raise event
-        RaiseOnReasonType(this, new ExecutionEventArgs(ExecutionMethod.Load));
+        RaiseOnReasonType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
         return _ReasonTypes;
       }
@@ -666,7 +666,7 @@ namespace ObteTo.Gdm.Types
             if (type != null) {
               ReasonTypes.Remove(id);
               // raise event
-              RaiseOnReasonType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+              RaiseOnReasonType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
             }
           }
           return true;
@@ -705,7 +705,7 @@ namespace ObteTo.Gdm.Types
         // instance the caller passed in.
         if (API.DeleteReasonType(type.Id)) {
           ReasonTypes.Remove(type.Id);
-          RaiseOnReasonType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+          RaiseOnReasonType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
           return true;
         }
       }
@@ -755,7 +755,7 @@ namespace ObteTo.Gdm.Types
             return true;
           }
           found.CopyFrom(type);
-          RaiseOnReasonType(this, new ExecutionEventArgs(found, ExecutionMethod.Update));
+          RaiseOnReasonType(this, new ExecutionEventArgs(found, ExecutionMethod.Updated));
           return true;
         }
       }
@@ -764,7 +764,7 @@ namespace ObteTo.Gdm.Types
         switch (API.Exception.GetAPIError()) {
           case APIErrors.InvalidProxyOperation:
             ErrorDialog.Show(GenericError.UpdateFailedExtensibility, API.Exception);
-            ResetTypes(MetaType.LinkType);
+            ResetTypes(MetaType.LinkTypes);
             break;
 
           case APIErrors.AccessViolation:
@@ -800,7 +800,7 @@ namespace ObteTo.Gdm.Types
         // The reason type the server returned through ref is added to the cache, then announced.
         if (API.CreateReasonType(ref type)) {
           ReasonTypes.Add(type);
-          RaiseOnReasonType(this, new ExecutionEventArgs(type, ExecutionMethod.Create));
+          RaiseOnReasonType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
           return true;
         }
       }
@@ -809,7 +809,7 @@ namespace ObteTo.Gdm.Types
         switch (API.Exception.GetAPIError()) {
           case APIErrors.InvalidProxyOperation:
             ErrorDialog.Show(GenericError.CreateFailedExtensibility, API.Exception);
-            ResetTypes(MetaType.LinkType);
+            ResetTypes(MetaType.LinkTypes);
             break;
 
           case APIErrors.AccessViolation:
@@ -870,7 +870,7 @@ namespace ObteTo.Gdm.Types
     public DialogResult ShowEditLinkType(LinkType type, IWin32Window owner = null)
     {
       // check policy
-      if (type == null && !PolicyControl.CanCreate(MetaType.LinkType)) {
+      if (type == null && !PolicyControl.CanCreate(MetaType.LinkTypes)) {
         // The permission failure is reported before the wait cursor is shown or the form is built.
         ErrorDialog.Show(GenericError.CreateFailedPermissions);
         return DialogResult = DialogResult.Abort;

@@ -31,7 +31,7 @@ namespace ObteTo.Gdm.Types
         {
             // Only creation is permission-checked here. Passing an existing type opens the dialog
             // without a policy check.
-            if (type is null && !PolicyControl.CanCreate(MetaType.CalendarType))
+            if (type is null && !PolicyControl.CanCreate(MetaType.CalendarTypes))
             {
                 ErrorDialog.Show(GenericError.CannotCreate);
                 // The refusal is stored in DialogResult as well as returned, so the property and
@@ -91,7 +91,7 @@ namespace ObteTo.Gdm.Types
                 // Initializing is raised only on the read that loads the list, and after the wait
                 // cursor is released. Handlers that read CalendarTypes again get the cached list
                 // and cause no reload.
-                RaiseOnCalendarType(this, new ExecutionEventArgs(ExecutionMethod.Initializing));
+                RaiseOnCalendarType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _CalendarTypes;
             }
 
@@ -126,7 +126,7 @@ namespace ObteTo.Gdm.Types
                         if (type is not null)
                         {
                             CalendarTypes.Remove(id);
-                            RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                            RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                         }
                     }
                     // Success is reported once the server accepts the deletion, however many of
@@ -157,7 +157,7 @@ namespace ObteTo.Gdm.Types
                     CalendarTypes.Remove(type.Id);
                     // Calendars are resynced after removal so they match the remaining types.
                     SyncCalendar(type);
-                    RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -197,7 +197,7 @@ namespace ObteTo.Gdm.Types
                     // change. The event carries that cached instance, not the argument.
                     _type.CopyFrom(type);
                     SyncCalendar(type);
-                    RaiseOnCalendarType(this, new ExecutionEventArgs(_type, ExecutionMethod.Update));
+                    RaiseOnCalendarType(this, new ExecutionEventArgs(_type, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.NotPermittedToChange, API.Exception);
                         // After an authorization refusal on update, the calendar type list is
                         // reset. A constraint violation leaves it untouched.
-                        ResetTypes(MetaType.CalendarType);
+                        ResetTypes(MetaType.CalendarTypes);
                         break;
                     case APIErrors.ConstraintViolation:
                         ErrorDialog.Show(GenericError.CannotChange, API.Exception);
@@ -236,7 +236,7 @@ namespace ObteTo.Gdm.Types
                     // already be present from the server.
                     CalendarTypes.Add(type);
                     SyncCalendar(type);
-                    RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Create));
+                    RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.NotPermittedToCreate, API.Exception);
                         // Refused creation resets the calendar type list, as refused updates do.
                         // Delete refusals do not reset it.
-                        ResetTypes(MetaType.CalendarType);
+                        ResetTypes(MetaType.CalendarTypes);
                         break;
                     case APIErrors.ConstraintViolation:
                         ErrorDialog.Show(GenericError.CannotCreate, API.Exception);
@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.Types
                     _EventStatusTypes.Sort();
                 }
                 // Initializing is raised only on the loading read.
-                RaiseOnEventStatusType(this, new ExecutionEventArgs(ExecutionMethod.Initializing));
+                RaiseOnEventStatusType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _EventStatusTypes;
             }
 
@@ -323,7 +323,7 @@ namespace ObteTo.Gdm.Types
                             // The found instance is removed here, whereas the other lists remove
                             // by id.
                             EventStatusTypes.Remove(type);
-                            RaiseOnEventStatusType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                            RaiseOnEventStatusType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                         }
                     }
                     return true;
@@ -360,7 +360,7 @@ namespace ObteTo.Gdm.Types
                 if (API.DeleteEventStatusType(type.Id))
                 {
                     EventStatusTypes.Remove(type.Id);
-                    RaiseOnEventStatusType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnEventStatusType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -397,7 +397,7 @@ namespace ObteTo.Gdm.Types
                     // Copying into the cached instance keeps existing references current. The
                     // event carries the cached object.
                     _type.CopyFrom(type);
-                    RaiseOnEventStatusType(this, new ExecutionEventArgs(_type, ExecutionMethod.Update));
+                    RaiseOnEventStatusType(this, new ExecutionEventArgs(_type, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -447,7 +447,7 @@ namespace ObteTo.Gdm.Types
                     _LinkTypes.Sort();
                 }
                 // Raised only on the read that performed the load.
-                RaiseOnLinkType(this, new ExecutionEventArgs(ExecutionMethod.Initializing));
+                RaiseOnLinkType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _LinkTypes;
             }
 
@@ -479,7 +479,7 @@ namespace ObteTo.Gdm.Types
                         if (type is not null)
                         {
                             LinkTypes.Remove(id);
-                            RaiseOnLinkType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                            RaiseOnLinkType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                         }
                     }
                     return true;
@@ -506,7 +506,7 @@ namespace ObteTo.Gdm.Types
                 if (API.DeleteLinkType(type.Id))
                 {
                     LinkTypes.Remove(type.Id);
-                    RaiseOnLinkType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnLinkType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -542,7 +542,7 @@ namespace ObteTo.Gdm.Types
                     if (_type == null) return true;
                     // The cached instance is updated in place, and the event carries it.
                     _type.CopyFrom(type);
-                    RaiseOnLinkType(this, new ExecutionEventArgs(_type, ExecutionMethod.Update));
+                    RaiseOnLinkType(this, new ExecutionEventArgs(_type, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -553,7 +553,7 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.NOT_AUTHORIZED:
                         ErrorDialog.Show(GenericError.NotPermittedToChange, API.Exception);
                         // An authorization refusal on update resets the link type list.
-                        ResetTypes(MetaType.LinkType);
+                        ResetTypes(MetaType.LinkTypes);
                         break;
                     case APIErrors.ConstraintViolation:
                         ErrorDialog.Show(GenericError.CannotChange, API.Exception);
@@ -577,7 +577,7 @@ namespace ObteTo.Gdm.Types
                 if (API.CreateLinkType(ref type))
                 {
                     LinkTypes.Add(type);
-                    RaiseOnLinkType(this, new ExecutionEventArgs(type, ExecutionMethod.Create));
+                    RaiseOnLinkType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -588,7 +588,7 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.NOT_AUTHORIZED:
                         ErrorDialog.Show(GenericError.NotPermittedToCreate, API.Exception);
                         // A refused creation resets the link type list.
-                        ResetTypes(MetaType.LinkType);
+                        ResetTypes(MetaType.LinkTypes);
                         break;
                     case APIErrors.ConstraintViolation:
                         ErrorDialog.Show(GenericError.CannotCreate, API.Exception);

@@ -36,14 +36,14 @@ namespace ObteTo.Gdm.Types
                         if (eventStatusType2 is null)
                         {
                             EventStatusTypes.Add(eventStatusType);
-                            RaiseOnEventStatusType(this, new ExecutionEventArgs(eventStatusType, ExecutionMethod.Added));
+                            RaiseOnEventStatusType(this, new ExecutionEventArgs(eventStatusType, ExecutionMethod.Created));
                         }
                         else
                         {
                             // Copying into the cached object instead of replacing it keeps the
                             // list's object identity stable for listeners and bound controls.
                             eventStatusType2.CopyFrom(eventStatusType);
-                            RaiseOnEventStatusType(this, new ExecutionEventArgs(eventStatusType2, ExecutionMethod.Edited));
+                            RaiseOnEventStatusType(this, new ExecutionEventArgs(eventStatusType2, ExecutionMethod.Updated));
                         }
                     }
 
@@ -65,7 +65,7 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.DuplicatedTypeCatalogues, API.Exception);
                         // After a duplicate-entry rejection the cached list may be out of step
                         // with the server, so it is reset and reloaded on next access.
-                        ResetTypes(MetaType.EventStatusType);
+                        ResetTypes(MetaType.EventStatusTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.Types
                 if (API.CreateEventStatusType(ref type))
                 {
                     EventStatusTypes.Add(type);
-                    RaiseOnEventStatusType(this, new ExecutionEventArgs(type, ExecutionMethod.Added));
+                    RaiseOnEventStatusType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -115,7 +115,7 @@ namespace ObteTo.Gdm.Types
                 case APIErrors.DuplicatedEntry:
                     {
                         ErrorDialog.Show(GenericError.DuplicatedTypeCatalogues, API.Exception);
-                        ResetTypes(MetaType.EventStatusType);
+                        ResetTypes(MetaType.EventStatusTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
@@ -171,7 +171,7 @@ namespace ObteTo.Gdm.Types
             // opens the dialog without this check.
             if (type is null)
             {
-                if (!PolicyControl.CanCreate(MetaType.EventType))
+                if (!PolicyControl.CanCreate(MetaType.EventTypes))
                 {
                     ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation);
                     // DialogResult is set as well as returned so callers reading the property
@@ -227,7 +227,7 @@ namespace ObteTo.Gdm.Types
 
                 // Loaded is raised outside the wait cursor and only when a fetch took place, never
                 // on cache hits.
-                RaiseOnEventType(this, new ExecutionEventArgs(ExecutionMethod.Loaded));
+                RaiseOnEventType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _EventTypes;
             }
 
@@ -277,7 +277,7 @@ namespace ObteTo.Gdm.Types
                     // Deleting event types resets the event status cache, because status entries
                     // can depend on the deleted types and may have been removed or changed on the
                     // server.
-                    ResetTypes(MetaType.EventStatusType);
+                    ResetTypes(MetaType.EventStatusTypes);
                     return true;
                 }
             }
@@ -317,7 +317,7 @@ namespace ObteTo.Gdm.Types
                     EventTypes.Remove(type.Id);
                     RaiseOnEventType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
 
-                    ResetTypes(MetaType.EventStatusType);
+                    ResetTypes(MetaType.EventStatusTypes);
                     return true;
                 }
             }
@@ -378,7 +378,7 @@ namespace ObteTo.Gdm.Types
                     // one, so holders of the old reference see the change.
                     oldEventType.CopyFrom(type);
 
-                    RaiseOnEventType(this, new ExecutionEventArgs(oldEventType, ExecutionMethod.Edited));
+                    RaiseOnEventType(this, new ExecutionEventArgs(oldEventType, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -393,7 +393,7 @@ namespace ObteTo.Gdm.Types
                 case APIErrors.DuplicatedEntry:
                     {
                         ErrorDialog.Show(GenericError.TypeNameAlreadyInUse, API.Exception);
-                        ResetTypes(MetaType.EventType);
+                        ResetTypes(MetaType.EventTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
@@ -428,7 +428,7 @@ namespace ObteTo.Gdm.Types
                 if (API.CreateEventType(ref type))
                 {
                     EventTypes.Add(type);
-                    RaiseOnEventType(this, new ExecutionEventArgs(type, ExecutionMethod.Added));
+                    RaiseOnEventType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -443,7 +443,7 @@ namespace ObteTo.Gdm.Types
                 case APIErrors.DuplicatedEntry:
                     {
                         ErrorDialog.Show(GenericError.DuplicatedTypeCatalogues, API.Exception);
-                        ResetTypes(MetaType.EventType);
+                        ResetTypes(MetaType.EventTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
@@ -492,7 +492,7 @@ namespace ObteTo.Gdm.Types
         {
             if (type is null)
             {
-                if (!PolicyControl.CanCreate(MetaType.IdentityType))
+                if (!PolicyControl.CanCreate(MetaType.IdentityTypes))
                 {
                     ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation);
                     DialogResult = DialogResult.Abort;
@@ -539,7 +539,7 @@ namespace ObteTo.Gdm.Types
                     _IdentityTypes.Sort();
                 }
 
-                RaiseOnIdentityType(this, new ExecutionEventArgs(ExecutionMethod.Loaded));
+                RaiseOnIdentityType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _IdentityTypes;
             }
 
@@ -674,7 +674,7 @@ namespace ObteTo.Gdm.Types
 
                     oldIdentityType.CopyFrom(type);
 
-                    RaiseOnIdentityType(this, new ExecutionEventArgs(oldIdentityType, ExecutionMethod.Edited));
+                    RaiseOnIdentityType(this, new ExecutionEventArgs(oldIdentityType, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -689,7 +689,7 @@ namespace ObteTo.Gdm.Types
                 case APIErrors.DuplicatedEntry:
                     {
                         ErrorDialog.Show(GenericError.TypeNameAlreadyInUse, API.Exception);
-                        ResetTypes(MetaType.IdentityType);
+                        ResetTypes(MetaType.IdentityTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
@@ -720,7 +720,7 @@ namespace ObteTo.Gdm.Types
                 if (API.CreateIdentityType(ref type))
                 {
                     IdentityTypes.Add(type);
-                    RaiseOnIdentityType(this, new ExecutionEventArgs(type, ExecutionMethod.Added));
+                    RaiseOnIdentityType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -735,7 +735,7 @@ namespace ObteTo.Gdm.Types
                 case APIErrors.DuplicatedEntry:
                     {
                         ErrorDialog.Show(GenericError.DuplicatedTypeCatalogues, API.Exception);
-                        ResetTypes(MetaType.IdentityType);
+                        ResetTypes(MetaType.IdentityTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
@@ -784,7 +784,7 @@ namespace ObteTo.Gdm.Types
         {
             if (type is null)
             {
-                if (!PolicyControl.CanCreate(MetaType.ModelType))
+                if (!PolicyControl.CanCreate(MetaType.ModelTypes))
                 {
                     ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation);
                     DialogResult = DialogResult.Abort;
@@ -831,7 +831,7 @@ namespace ObteTo.Gdm.Types
                     _ModelTypes.Sort();
                 }
 
-                RaiseOnModelType(this, new ExecutionEventArgs(ExecutionMethod.Loaded));
+                RaiseOnModelType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _ModelTypes;
             }
 

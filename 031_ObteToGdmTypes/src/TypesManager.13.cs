@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
@@ -42,7 +41,7 @@ namespace ObteTo.Gdm.Types
                         if (y != null)
                         {
                             ModelTypes.Remove(_value);
-                            RaiseOnModelType(this, new ExecutionEventArgs(y, ExecutionMethod.Delete));
+                            RaiseOnModelType(this, new ExecutionEventArgs(y, ExecutionMethod.Deleted));
                         }
                     }
                     return true;
@@ -71,7 +70,7 @@ namespace ObteTo.Gdm.Types
                 if (API.DeleteModelType(type.Id))
                 {
                     ModelTypes.Remove(type.Id);
-                    RaiseOnModelType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnModelType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -110,7 +109,7 @@ namespace ObteTo.Gdm.Types
                     // The cached instance is updated in place so that existing references to it
                     // see the change, and the event carries that cached instance.
                     t.CopyFrom(type);
-                    RaiseOnModelType(this, new ExecutionEventArgs(t, ExecutionMethod.Modified));
+                    RaiseOnModelType(this, new ExecutionEventArgs(t, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -122,7 +121,7 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.DBBuildInTypeChange, API.Exception);
                         // A built-in type rejected the change, so the cached model types are reset
                         // to drop any local edits made before the call.
-                        ResetTypes(MetaType.ModelType);
+                        ResetTypes(MetaType.ModelTypes);
                         break;
                     case APIErrors.ModelTypeLoops:
                         ErrorDialog.Show(GenericError.Update, API.Exception);
@@ -156,7 +155,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.DBBuildInUse:
                         ErrorDialog.Show(GenericError.DBBuildInTypeCreate, API.Exception);
-                        ResetTypes(MetaType.ModelType);
+                        ResetTypes(MetaType.ModelTypes);
                         break;
                     case APIErrors.ModelTypeLoops:
                         ErrorDialog.Show(GenericError.Create, API.Exception);
@@ -238,7 +237,7 @@ namespace ObteTo.Gdm.Types
                     _GroupTypes = API.GetAllGroupTypes();
                     _GroupTypes.Sort();
                 }
-                RaiseOnGroupType(this, new ExecutionEventArgs(ExecutionMethod.Retrieved));
+                RaiseOnGroupType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _GroupTypes;
             }
             protected internal set
@@ -272,7 +271,7 @@ namespace ObteTo.Gdm.Types
                         if (y != null)
                         {
                             GroupTypes.Remove(_value);
-                            RaiseOnGroupType(this, new ExecutionEventArgs(y, ExecutionMethod.Delete));
+                            RaiseOnGroupType(this, new ExecutionEventArgs(y, ExecutionMethod.Deleted));
                         }
                     }
                     return true;
@@ -299,7 +298,7 @@ namespace ObteTo.Gdm.Types
                 if (API.DeleteGroupType(type.Id))
                 {
                     GroupTypes.Remove(type.Id);
-                    RaiseOnGroupType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnGroupType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -334,7 +333,7 @@ namespace ObteTo.Gdm.Types
                     var t = GroupTypes.Find(type.Id);
                     if (t == null) return true;
                     t.CopyFrom(type);
-                    RaiseOnGroupType(this, new ExecutionEventArgs(t, ExecutionMethod.Modified));
+                    RaiseOnGroupType(this, new ExecutionEventArgs(t, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -441,7 +440,7 @@ namespace ObteTo.Gdm.Types
         /// </summary>
         public DialogResult ShowEditDataType(DataType type, IWin32Window owner = null)
         {
-            if (type == null && !PolicyControl.CanCreate(MetaType.DataType))
+            if (type == null && !PolicyControl.CanCreate(MetaType.DataTypes))
             { ErrorDialog.Show(GenericError.Create); return DialogResult = DialogResult.Abort; }
 
             WaitCursor.Show();
@@ -506,7 +505,7 @@ namespace ObteTo.Gdm.Types
                     _DataTypes = API.GetAllDataTypes();
                     _DataTypes.Sort();
                 }
-                RaiseOnDataType(this, new ExecutionEventArgs(ExecutionMethod.Retrieved));
+                RaiseOnDataType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _DataTypes;
             }
             protected internal set
@@ -540,7 +539,7 @@ namespace ObteTo.Gdm.Types
                         if (y != null)
                         {
                             DataTypes.Remove(_value);
-                            RaiseOnDataType(this, new ExecutionEventArgs(y, ExecutionMethod.Delete));
+                            RaiseOnDataType(this, new ExecutionEventArgs(y, ExecutionMethod.Deleted));
                         }
                     }
                     return true;

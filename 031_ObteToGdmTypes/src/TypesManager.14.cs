@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using xrc = XtremeReportControl;
 using ppg = XtremePropertyGrid;
 using ODUP = XtremeDockingPane.enumODUP;
-using static Ixbetia.WinACL.Controls.TreeNodeExtensions;
 
 using ServerAPI = ObteTo.Gdm.API;
 using NodeExtension = Ixbetia.WinACL.ItemData;
@@ -15,7 +14,6 @@ using NodeExtension = Ixbetia.WinACL.ItemData;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Security;
-using ObteTo.Gdm.Types.Properties;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Dialogs;
@@ -39,7 +37,7 @@ namespace ObteTo.Gdm.Types
                     DataTypes.Remove(type.Id);
 
                     //raise event
-                    RaiseOnDataType(this, new ExecutionEventArgs(type, ExecutionMethod.Remove));
+                    RaiseOnDataType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -93,7 +91,7 @@ namespace ObteTo.Gdm.Types
                     cached.CopyFrom(type);
 
                     //raise event
-                    RaiseOnDataType(this, new ExecutionEventArgs(cached, ExecutionMethod.Update));
+                    RaiseOnDataType(this, new ExecutionEventArgs(cached, ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -108,7 +106,7 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.CannotUpdateDataType, API.Exception);
                         // A name rejection usually means the local list no longer matches the
                         // server, so the data type list is reset to be reloaded.
-                        ResetTypes(MetaType.DataType);
+                        ResetTypes(MetaType.DataTypes);
                         break;
 
                     case APIErrors.GDM_INVALIDROLLINGPERIODNAME:
@@ -141,7 +139,7 @@ namespace ObteTo.Gdm.Types
                     DataTypes.Add(type);
 
                     //raise event
-                    RaiseOnDataType(this, new ExecutionEventArgs(type, ExecutionMethod.Add));
+                    RaiseOnDataType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
 
                     return true;
                 }
@@ -155,7 +153,7 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.GDM_INVALIDDATATYPENAME:
                         ErrorDialog.Show(GenericError.CannotCreateDataType, API.Exception);
                         // This resets the data type list for the same reason as in UpdateDataType.
-                        ResetTypes(MetaType.DataType);
+                        ResetTypes(MetaType.DataTypes);
                         break;
 
                     case APIErrors.GDM_INVALIDROLLINGPERIODNAME:

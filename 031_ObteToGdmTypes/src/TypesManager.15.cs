@@ -13,7 +13,6 @@ using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Resources;
-using ObteTo.Gdm.CommonDialogs;
 using System.ComponentModel;
 namespace ObteTo.Gdm.Types
 {
@@ -36,7 +35,7 @@ namespace ObteTo.Gdm.Types
         private IEnumerable<KeyValuePair<string, int>> EnumTypeList(MetaType type, object filter)
         {
             MetaType fn = type;
-            if (fn == MetaType.DataType)
+            if (fn == MetaType.DataTypes)
             {
                 // Zero or negative filters are treated like null and give the unfiltered list.
                 // Convert.ToInt32 runs before the type test, so a non-null filter that cannot be
@@ -97,7 +96,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.AccessType)
+            else if (fn == MetaType.AccessTypes)
             {
                 // An AccessorType filter is matched against each access type's AccessorType. This
                 // check comes before the numeric checks, so an AccessorType value is never read as
@@ -205,7 +204,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.GroupType)
+            else if (fn == MetaType.GroupTypes)
             {
                 foreach (GroupType agt in GroupTypes)
                 {
@@ -213,7 +212,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.ModelType)
+            else if (fn == MetaType.ModelTypes)
             {
                 foreach (ModelType amt in ModelTypes)
                 {
@@ -221,7 +220,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.IdentityType)
+            else if (fn == MetaType.IdentityTypes)
             {
                 foreach (IdentityType ait in IdentityTypes)
                 {
@@ -229,7 +228,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.LinkType)
+            else if (fn == MetaType.LinkTypes)
             {
                 foreach (LinkType alt in LinkTypes)
                 {
@@ -237,7 +236,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.ReasonType)
+            else if (fn == MetaType.ReasonTypes)
             {
                 IEnumerable<ReasonType> ars = ReasonTypes;
                 // A ReasonCategory filter matches by category, and a numeric filter matches by the
@@ -260,7 +259,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.TimeZoneType)
+            else if (fn == MetaType.TimeZoneTypes)
             {
                 foreach (TimeZoneType atz in TimeZoneTypes)
                 {
@@ -268,7 +267,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.EventType)
+            else if (fn == MetaType.EventTypes)
             {
                 foreach (EventType aet in EventTypes)
                 {
@@ -276,7 +275,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.EventStatusType)
+            else if (fn == MetaType.EventStatusTypes)
             {
                 IEnumerable<EventStatusType> arc = EventStatusTypes;
                 if (filter != null)
@@ -301,7 +300,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.CalendarType)
+            else if (fn == MetaType.CalendarTypes)
             {
                 if (filter != null)
                 {
@@ -335,7 +334,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.DataSupplier)
+            else if (fn == MetaType.DataSuppliers)
             {
                 foreach (DataSupplier ads in DataSuppliers)
                 {
@@ -343,7 +342,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.DataPackage)
+            else if (fn == MetaType.DataPackages)
             {
                 foreach (DataPackage adp in DataPackages)
                 {
@@ -351,7 +350,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.DataSubscription)
+            else if (fn == MetaType.DataSubscriptions)
             {
                 foreach (DataSubscription adp in DataSubscriptions)
                 {
@@ -367,7 +366,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.UnitType)
+            else if (fn == MetaType.Units)
             {
                 IEnumerable<Unit> acs = Units;
                 if (filter != null)
@@ -387,7 +386,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.TransformType)
+            else if (fn == MetaType.Transforms)
             {
                 IEnumerable<TransformInfo> acs = TransformTypes;
                 if (filter is string)
@@ -408,7 +407,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.TemplateView)
+            else if (fn == MetaType.TemplateViews)
             {
                 foreach (TemplateView atv in TemplateViews)
                 {
@@ -416,7 +415,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.TemplateType)
+            else if (fn == MetaType.Templates)
             {
                 // A string filter and a numeric filter choose different ToTemplateInfos overloads.
                 // Any other filter, or a null result, falls back to the full template list.
@@ -528,37 +527,37 @@ namespace ObteTo.Gdm.Types
             {
                 case MetaType.ManagedDataType:
                     return DataTypes;
-                case MetaType.AccessType:
+                case MetaType.AccessTypes:
                     return AccessTypes;
-                case MetaType.GroupType:
+                case MetaType.GroupTypes:
                     return GroupTypes;
-                case MetaType.ModelType:
+                case MetaType.ModelTypes:
                     return ModelTypes;
-                case MetaType.IdentityType:
+                case MetaType.IdentityTypes:
                     return IdentityTypes;
-                case MetaType.LinkType:
+                case MetaType.LinkTypes:
                     return LinkTypes;
-                case MetaType.ReasonType:
+                case MetaType.ReasonTypes:
                     return ReasonTypes;
-                case MetaType.TimeZoneType:
+                case MetaType.TimeZoneTypes:
                     return TimeZoneTypes;
-                case MetaType.EventType:
+                case MetaType.EventTypes:
                     return EventTypes;
-                case MetaType.EventStatusType:
+                case MetaType.EventStatusTypes:
                     return EventStatusTypes;
-                case MetaType.CalendarType:
+                case MetaType.CalendarTypes:
                     return CalendarTypes;
-                case MetaType.DataSupplier:
+                case MetaType.DataSuppliers:
                     return DataSuppliers;
-                case MetaType.DataPackage:
+                case MetaType.DataPackages:
                     return DataPackages;
-                case MetaType.DataSubscription:
+                case MetaType.DataSubscriptions:
                     return DataSubscriptions;
                 case MetaType.DataOutputFileInfo:
                     return DataOutputFiles;
-                case MetaType.UnitType:
+                case MetaType.Units:
                     return Units;
-                case MetaType.TransformType:
+                case MetaType.Transforms:
                     return TransformTypes;
                 default:
                     return null;
@@ -580,7 +579,7 @@ namespace ObteTo.Gdm.Types
         /// </summary>
         public DialogResult ShowSelectType(MetaType type, object filter, IWin32Window owner = null)
         {
-            type &= ~(MetaType.TemplateView | MetaType.TemplateType);
+            type &= ~(MetaType.TemplateViews | MetaType.Templates);
             if (((int)type & 0x3fffff) > 0)
             {
                 // Shows the wait cursor while the picker is created, since building it may load

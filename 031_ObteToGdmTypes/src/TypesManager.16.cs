@@ -32,7 +32,7 @@ namespace ObteTo.Gdm.Types
 		/// </summary>
 		/// <param name="type">A value indicating the Type of MetaType to be displayed</param>
 		/// <param name="owner">The Window in which the Manager is to display.</param>
-		public DialogResult ShowTypesManager(MetaType type = MetaType.Administration & ~MetaType.AccessType, IWin32Window owner = null, bool modeless = false)
+		public DialogResult ShowTypesManager(MetaType type = MetaType.All & ~MetaType.AccessTypes, IWin32Window owner = null, bool modeless = false)
 		{
 			if (GroupPolicies.DisableTypesManager || !FeatureControl.TypesManager)
 			{
@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Types
 			// The link sub-handler flag is cleared before the check below. A request for only that
 			// flag therefore ends as Cancel.
 			type &= ~MetaType.LinkMetaType; // mask away subhandlers not supported by Manager
-			if (((int)(type & MetaType.Administration)) <= 0)
+			if (((int)(type & MetaType.All)) <= 0)
 				return DialogResult = DialogResult.Cancel;
 
 				WaitCursor.Show();
@@ -81,7 +81,7 @@ namespace ObteTo.Gdm.Types
 					// use. The modeless path returns while the window is still open and clears
 					// nothing.
 					_JavaTimeZoneIds = null;
-					ResetTypes(MetaType.TransformType);
+					ResetTypes(MetaType.Transforms);
 					ResetSystemUnits();
 				}
 			return DialogResult = DialogResult.OK;
@@ -97,72 +97,72 @@ namespace ObteTo.Gdm.Types
 
 		public void ResetTypes(MetaType type)
 		{
-			if (type.HasFlag(MetaType.AccessType))
+			if (type.HasFlag(MetaType.AccessTypes))
 			{
 				_SelAccessType = null;
 				_AccessTypes = null;
-				RaiseOnAccessType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnAccessType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.DataType))
+			if (type.HasFlag(MetaType.DataTypes))
 			{
 				_SelDataType = null;
 				_DataTypes = null;
 				_AccessorInfos = null;
-				RaiseOnDataType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnDataType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.GroupType))
+			if (type.HasFlag(MetaType.GroupTypes))
 			{
 				_SelGroupType = null;
 				_GroupTypes = null;
-				RaiseOnGroupType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnGroupType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.ModelType))
+			if (type.HasFlag(MetaType.ModelTypes))
 			{
 				_SelModelType = null;
 				_ModelTypes = null;
-				RaiseOnModelType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnModelType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.IdentityType))
+			if (type.HasFlag(MetaType.IdentityTypes))
 			{
 				_SelIdentityType = null;
 				_IdentityTypes = null;
-				RaiseOnIdentityType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnIdentityType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.EventType))
+			if (type.HasFlag(MetaType.EventTypes))
 			{
 				_SelEventType = null;
 				_EventTypes = null;
-				RaiseOnEventType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnEventType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 				// Resetting event types always resets event status types as well. The recursion
 				// only happens when the status flag is absent, so a status reset never runs twice.
-				if(!type.HasFlag(MetaType.EventStatusType))
+				if(!type.HasFlag(MetaType.EventStatusTypes))
                 {
-					ResetTypes(MetaType.EventStatusType);
+					ResetTypes(MetaType.EventStatusTypes);
 				}
 			}
-			if (type.HasFlag(MetaType.EventStatusType))
+			if (type.HasFlag(MetaType.EventStatusTypes))
 			{
 				_SelEventStatusType = null;
 				_EventStatusTypes = null;
-				RaiseOnEventStatusType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnEventStatusType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.CalendarType))
+			if (type.HasFlag(MetaType.CalendarTypes))
 			{
 				_SelCalendarType = null;
 				_CalendarTypes = null;
-				RaiseOnCalendarType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnCalendarType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.LinkType))
+			if (type.HasFlag(MetaType.LinkTypes))
 			{
 				_SelLinkType = null;
 				_LinkTypes = null;
-				RaiseOnLinkType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnLinkType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.ReasonType))
+			if (type.HasFlag(MetaType.ReasonTypes))
 			{
 				_SelReasonType = null;
 				_ReasonTypes = null;
-				RaiseOnReasonType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnReasonType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
 			if (type.HasFlag(MetaType.DataSupplierMetaType))
 			{
@@ -173,60 +173,60 @@ namespace ObteTo.Gdm.Types
 				_SelDataLicense = null;
 				_SelDataSupplier = null;
 				_DataSuppliers = null;
-				RaiseOnDataSupplier(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnDataSupplier(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
 			if (type.HasFlag(MetaType.DataPackageMetaType))
 			{
 				_SelDatasetPackage = null;
 				_SelDataPackage = null;
 				_DataPackages = null;
-				RaiseOnDataPackage(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnDataPackage(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
 			if (type.HasFlag(MetaType.DataSubscriptionMetaType))
 			{
 				_SelDataSubscription = null;
 				_DataSubscriptions = null;
-				RaiseOnDataSubscription(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnDataSubscription(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
 			if (type.HasFlag(MetaType.DataOutputFileMetaType))
 			{
 				_SelDataOutputFile = null;
 				_DataOutputFiles = null;
-				RaiseOnDataOutputFile(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnDataOutputFile(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.UnitType))
+			if (type.HasFlag(MetaType.Units))
 			{
 				_SelUnit = null;
 				_Units = null;
 				// The system unit cache is reset here in addition to the unit list.
 				ResetSystemUnits();
-				RaiseOnUnitType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnUnitType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.TimeZoneType))
+			if (type.HasFlag(MetaType.TimeZoneTypes))
 			{
 				_SelTimeZoneType = null;
 				_TimeZoneTypes = null;
 				_TimeZones = null;
-				RaiseOnTimeZoneType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnTimeZoneType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.TransformType))
+			if (type.HasFlag(MetaType.Transforms))
 			{
 				_SelTransform = null;
 				_TransformTypes = null;
-				RaiseOnTransformType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnTransformType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
 			if (type.HasFlag(MetaType.NotificationEventType))
 			{
 				_SelNotificationEvent = null;
 				_NotificationEvents = null;
-				RaiseOnNotificationEvent(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnNotificationEvent(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
 			if (type.HasFlag(MetaType.AlertGroupType))
 			{
 				_SelDigest = null;
 				_SelAlertGroup = null;
 				_AlertGroups = null;
-				RaiseOnAlertGroup(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+				RaiseOnAlertGroup(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
 		}
 
@@ -239,14 +239,14 @@ namespace ObteTo.Gdm.Types
         {
 			_SelUnit = null;
 			_Units = null;
-			RaiseOnUnitType(this, new ExecutionEventArgs(ExecutionMethod.ResetCache));
+			RaiseOnUnitType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 		}
 
 		protected internal void ResetSystemUnits()
         {
 			_SelUnit = null;
 			_SystemUnits = null;
-			RaiseOnUnitType(this, new ExecutionEventArgs(null, true, ExecutionMethod.ResetCache));
+			RaiseOnUnitType(this, new ExecutionEventArgs(null, true, ExecutionMethod.Reset));
 		}
 		#endregion
 

@@ -12,7 +12,7 @@ using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Transforms;
-using DialogResult = Ixbetia.WinACL.DialogResult;
+using DialogResult = System.Windows.Forms.DialogResult;
 using TaskDialog = Ixbetia.WinACL.TaskDialog;
 using TaskDialogIcon = Ixbetia.WinACL.TaskDialogIcon;
 using TaskDialogButton = Ixbetia.WinACL.TaskDialogButton;

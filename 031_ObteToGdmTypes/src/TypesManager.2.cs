@@ -93,7 +93,7 @@ namespace ObteTo.Gdm.Types
         {
             // Only creation is checked here; editing an existing file opens the dialog and leaves
             // permission to the save path. The Abort result is also stored in DialogResult.
-            if (outputFile == null && !GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DataOutputFile))
+            if (outputFile == null && !GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DataOutputFiles))
             {
                 ErrorDialog.Show(GenericError.NoCreatePermission);
                 return DialogResult = DialogResult.Abort;
@@ -141,7 +141,7 @@ namespace ObteTo.Gdm.Types
 
                 // The Get event is raised only when the list was actually fetched, never on a
                 // cached read.
-                this.RaiseOnTransformType(this, new Base.ExecutionEventArgs(Base.ExecutionMethod.Get));
+                this.RaiseOnTransformType(this, new Base.ExecutionEventArgs(Base.ExecutionMethod.Cataloged));
 
                 return this._DataOutputFiles;
             }
@@ -170,7 +170,7 @@ namespace ObteTo.Gdm.Types
                 if (this.API.DeleteDataOutputFile(outputFile.Id))
                 {
                     this.DataOutputFiles.Remove(outputFile.Id);
-                    this.RaiseOnDataOutputFile(this, new Base.ExecutionEventArgs(outputFile, Base.ExecutionMethod.Delete));
+                    this.RaiseOnDataOutputFile(this, new Base.ExecutionEventArgs(outputFile, Base.ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -214,7 +214,7 @@ namespace ObteTo.Gdm.Types
                     // call may have replaced; if the id is not cached nothing is changed, but the
                     // Edit event is still raised.
                     this.DataOutputFiles.Find(outputFile.Id)?.CopyFrom(outputFile);
-                    this.RaiseOnDataOutputFile(this, new Base.ExecutionEventArgs(outputFile, Base.ExecutionMethod.Edit));
+                    this.RaiseOnDataOutputFile(this, new Base.ExecutionEventArgs(outputFile, Base.ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -229,7 +229,7 @@ namespace ObteTo.Gdm.Types
                         // A store failure may leave the cached list out of step with the server,
                         // so the DataOutputFile types are reset to force a reload on next access;
                         // permission failures leave the cache as it is.
-                        this.ResetTypes(Base.MetaType.DataOutputFile);
+                        this.ResetTypes(Base.MetaType.DataOutputFiles);
                         break;
 
                     case GdmAPI.APIErrors.SERVICE_Exception:
@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.Types
                     // The new item is appended to the cached list without sorting again, so it
                     // stays at the end until the list is reloaded.
                     this.DataOutputFiles.Add(outputFile);
-                    this.RaiseOnDataOutputFile(this, new Base.ExecutionEventArgs(outputFile, Base.ExecutionMethod.New));
+                    this.RaiseOnDataOutputFile(this, new Base.ExecutionEventArgs(outputFile, Base.ExecutionMethod.Created));
 
                     return true;
                 }
@@ -268,7 +268,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
                         ErrorDialog.Show(GenericError.CreateTypeFailed, this.API.Exception);
-                        this.ResetTypes(Base.MetaType.DataOutputFile);
+                        this.ResetTypes(Base.MetaType.DataOutputFiles);
                         break;
 
                     case GdmAPI.APIErrors.SERVICE_Exception:
@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.Types
         /// <returns>The dialog result.</returns>
         public DialogResult ShowEditDataSubscription(API.DataSubscription subscription, IWin32Window owner = null)
         {
-            if (subscription == null && !GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DataSubscription))
+            if (subscription == null && !GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DataSubscriptions))
             {
                 ErrorDialog.Show(GenericError.NoCreatePermission);
                 return DialogResult = DialogResult.Abort;
@@ -429,7 +429,7 @@ namespace ObteTo.Gdm.Types
                 // Loading the subscription list raises the data package event with a Get
                 // execution, not the subscription event, so OnDataSubscription listeners are not
                 // told of a reload.
-                this.RaiseOnDataPackage(this, new Base.ExecutionEventArgs(Base.ExecutionMethod.Get));
+                this.RaiseOnDataPackage(this, new Base.ExecutionEventArgs(Base.ExecutionMethod.Cataloged));
 
                 return this._DataSubscriptions;
             }
@@ -457,7 +457,7 @@ namespace ObteTo.Gdm.Types
                     // the cached DataSubscriptions list still holds the deleted entry until it is
                     // reset or reloaded.
                     this.DataPackages.Remove(subscription.Id);
-                    this.RaiseOnDataSubscription(this, new Base.ExecutionEventArgs(subscription, Base.ExecutionMethod.Delete));
+                    this.RaiseOnDataSubscription(this, new Base.ExecutionEventArgs(subscription, Base.ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -493,7 +493,7 @@ namespace ObteTo.Gdm.Types
                 if (this.API.UpdateDataSubscription(ref subscription))
                 {
                     this.DataSubscriptions.Find(subscription.Id)?.CopyFrom(subscription);
-                    this.RaiseOnDataSubscription(this, new Base.ExecutionEventArgs(subscription, Base.ExecutionMethod.Edit));
+                    this.RaiseOnDataSubscription(this, new Base.ExecutionEventArgs(subscription, Base.ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -505,7 +505,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
                         ErrorDialog.Show(GenericError.UpdateTypeFailed, this.API.Exception);
-                        this.ResetTypes(Base.MetaType.DataSubscription);
+                        this.ResetTypes(Base.MetaType.DataSubscriptions);
                         break;
 
                     case GdmAPI.APIErrors.SERVICE_Exception:
@@ -530,7 +530,7 @@ namespace ObteTo.Gdm.Types
                 if (this.API.CreateDataSubscription(ref subscription))
                 {
                     this.DataSubscriptions.Add(subscription);
-                    this.RaiseOnDataSubscription(this, new Base.ExecutionEventArgs(subscription, Base.ExecutionMethod.New));
+                    this.RaiseOnDataSubscription(this, new Base.ExecutionEventArgs(subscription, Base.ExecutionMethod.Created));
 
                     return true;
                 }
@@ -542,7 +542,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
                         ErrorDialog.Show(GenericError.CreateTypeFailed, this.API.Exception);
-                        this.ResetTypes(Base.MetaType.DataSubscription);
+                        this.ResetTypes(Base.MetaType.DataSubscriptions);
                         break;
 
                     case GdmAPI.APIErrors.SERVICE_Exception:

@@ -47,7 +47,7 @@ namespace ObteTo.Gdm.Types
             {
                 // Creating needs create rights on suppliers, plus update rights on the found
                 // supplier when there is one.
-                if (!PolicyControl.CanCreate(MetaType.DataSupplier) ||
+                if (!PolicyControl.CanCreate(MetaType.DataSuppliers) ||
                     (supplier != null && !PolicyControl.CanUpdate(supplier.Uri)))
                 {
                     ErrorDialog.Show(GenericError.InsufficientPrivileges);
@@ -131,7 +131,7 @@ namespace ObteTo.Gdm.Types
                     // Quick lists of data packages are reset after a delete so choosers rebuild
                     // without the removed entry. Update and create do not reset them here.
                     ResetQuickLists(QuickType.DataPackage);
-                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Delete));
+                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -188,7 +188,7 @@ namespace ObteTo.Gdm.Types
                         contentSet.DatasetPackages.Remove(datasetPackage.Id);
 
                     ResetQuickLists(QuickType.DataPackage);
-                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Delete));
+                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -263,7 +263,7 @@ namespace ObteTo.Gdm.Types
                     if (datasetItem != null && datasetItem != datasetParent)
                         datasetItem.CopyFrom(datasetPackage);
 
-                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Update));
+                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -277,7 +277,7 @@ namespace ObteTo.Gdm.Types
                             ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
                             // A missing data package means the cached list is stale, so the data
                             // package types are reset to force a reload on next access.
-                            ResetTypes(MetaType.DataPackage);
+                            ResetTypes(MetaType.DataPackages);
 
                             break;
                         }
@@ -334,7 +334,7 @@ namespace ObteTo.Gdm.Types
                     if (datasetItem != null && datasetItem != datasetParent)
                         datasetItem.CopyFrom(datasetPackage);
 
-                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Update));
+                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -348,7 +348,7 @@ namespace ObteTo.Gdm.Types
                             ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
                             // On the content-set path the supplier types are reset instead,
                             // because the stale entry lives under the suppliers.
-                            ResetTypes(MetaType.DataSupplier);
+                            ResetTypes(MetaType.DataSuppliers);
 
                             break;
                         }
@@ -408,7 +408,7 @@ namespace ObteTo.Gdm.Types
                     if (package != null && package != datasetPackages)
                         package.DatasetPackages.Add(datasetPackage);
 
-                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Create));
+                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -420,7 +420,7 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.DataPackageNotFound:
                         {
                             ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
-                            ResetTypes(MetaType.DataPackage);
+                            ResetTypes(MetaType.DataPackages);
 
                             break;
                         }
@@ -470,7 +470,7 @@ namespace ObteTo.Gdm.Types
                     if (contentSet != null && contentSet != contentSets)
                         contentSet.DatasetPackages.Add(datasetPackage);
 
-                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Create));
+                    RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -482,7 +482,7 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.DataPackageNotFound:
                         {
                             ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
-                            ResetTypes(MetaType.DataSupplier);
+                            ResetTypes(MetaType.DataSuppliers);
 
                             break;
                         }
@@ -541,7 +541,7 @@ namespace ObteTo.Gdm.Types
         {
             // A null package means a new one, so only that case needs create rights. Editing an
             // existing package is not checked here.
-            if (package == null && !PolicyControl.CanCreate(MetaType.DataPackage))
+            if (package == null && !PolicyControl.CanCreate(MetaType.DataPackages))
             {
                 ErrorDialog.Show(GenericError.InsufficientPrivileges);
 
@@ -584,7 +584,7 @@ namespace ObteTo.Gdm.Types
 
                 // Populate is raised outside the wait cursor scope, so listeners run after the
                 // cursor is restored.
-                RaiseOnDataPackage(this, new ExecutionEventArgs(ExecutionMethod.Populate));
+                RaiseOnDataPackage(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _DataPackages;
             }
             protected internal set { _DataPackages = value; }
@@ -612,7 +612,7 @@ namespace ObteTo.Gdm.Types
                     DataPackages.Remove(package.Id);
 
                     ResetQuickLists(QuickType.DataPackage);
-                    RaiseOnDataPackage(this, new ExecutionEventArgs(package, ExecutionMethod.Delete));
+                    RaiseOnDataPackage(this, new ExecutionEventArgs(package, ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -664,7 +664,7 @@ namespace ObteTo.Gdm.Types
                         package.EnforceRelations();
                     }
 
-                    RaiseOnDataPackage(this, new ExecutionEventArgs(package, ExecutionMethod.Update));
+                    RaiseOnDataPackage(this, new ExecutionEventArgs(package, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -676,7 +676,7 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.DataPackageNotFound:
                         {
                             ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
-                            ResetTypes(MetaType.DataPackage);
+                            ResetTypes(MetaType.DataPackages);
 
                             break;
                         }
@@ -711,7 +711,7 @@ namespace ObteTo.Gdm.Types
                     ((Collection<DataPackage>)DataPackages).Add(package);
                     package.EnforceRelations();
 
-                    RaiseOnDataPackage(this, new ExecutionEventArgs(package, ExecutionMethod.Create));
+                    RaiseOnDataPackage(this, new ExecutionEventArgs(package, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -725,7 +725,7 @@ namespace ObteTo.Gdm.Types
                             // On create, a not-found error is shown as an already-exists message
                             // and the data package cache is reset.
                             ErrorDialog.Show(GenericError.DataPackageExists, API.Exception);
-                            ResetTypes(MetaType.DataPackage);
+                            ResetTypes(MetaType.DataPackages);
 
                             break;
                         }

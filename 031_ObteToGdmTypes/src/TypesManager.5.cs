@@ -6,9 +6,6 @@ using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Tools;
-using ObteTo.Gdm.Types.Properties;
-using ObteTo.Gdm.Types.ToolActions;
-using ObteTo.Gdm.Types.ToolButtonUpdaters;
 using System;
 using System.Collections.Generic;
 
@@ -67,7 +64,7 @@ namespace ObteTo.Gdm.Types
                     SyncCategoryImportance(content);
 
                     RaiseOnDataContent(this,
-                        new ExecutionEventArgs(content, ExecutionMethod.Update));
+                        new ExecutionEventArgs(content, ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -83,7 +80,7 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
                         // After a structure error the cached supplier types are reset, so they are
                         // reloaded instead of staying out of step with the server.
-                        ResetTypes(MetaType.DataSupplier);
+                        ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
                         ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
@@ -139,7 +136,7 @@ namespace ObteTo.Gdm.Types
                     SyncCategoryImportance(content);
 
                     RaiseOnDataContent(this,
-                        new ExecutionEventArgs(content, ExecutionMethod.Create));
+                        new ExecutionEventArgs(content, ExecutionMethod.Created));
 
                     return true;
                 }
@@ -151,7 +148,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.InvalidStructure:
                         ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
-                        ResetTypes(MetaType.DataSupplier);
+                        ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
                         ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
@@ -207,7 +204,7 @@ namespace ObteTo.Gdm.Types
         {
             // A null supplier means create, so only that case checks the create policy. Editing an
             // existing supplier is not checked here.
-            if (supplier == null && !PolicyControl.CanCreate(MetaType.DataSupplier))
+            if (supplier == null && !PolicyControl.CanCreate(MetaType.DataSuppliers))
             {
                 ErrorDialog.Show(GenericError.CreateDisabled);
 
@@ -253,7 +250,7 @@ namespace ObteTo.Gdm.Types
 
                 // Raised outside the WaitCursor scope, so the cursor is already restored while
                 // handlers run.
-                RaiseOnDataSupplier(this, new ExecutionEventArgs(ExecutionMethod.List));
+                RaiseOnDataSupplier(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
                 return _DataSuppliers;
             }
@@ -277,9 +274,9 @@ namespace ObteTo.Gdm.Types
                     // supplier.
                     DataSuppliers.Remove(supplier.Id);
 
-                    ResetQuickLists(QuickType.DataSupplier);
+                    ResetQuickLists(QuickType.Suppliers);
 
-                    RaiseOnDataSupplier(this, new ExecutionEventArgs(supplier, ExecutionMethod.Delete));
+                    RaiseOnDataSupplier(this, new ExecutionEventArgs(supplier, ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -324,7 +321,7 @@ namespace ObteTo.Gdm.Types
                         supplier.EnforceRelations();
                     }
 
-                    RaiseOnDataSupplier(this, new ExecutionEventArgs(supplier, ExecutionMethod.Update));
+                    RaiseOnDataSupplier(this, new ExecutionEventArgs(supplier, ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -336,7 +333,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.InvalidStructure:
                         ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
-                        ResetTypes(MetaType.DataSupplier);
+                        ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
                         ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
@@ -365,7 +362,7 @@ namespace ObteTo.Gdm.Types
 
                     supplier.EnforceRelations();
 
-                    RaiseOnDataSupplier(this, new ExecutionEventArgs(supplier, ExecutionMethod.Create));
+                    RaiseOnDataSupplier(this, new ExecutionEventArgs(supplier, ExecutionMethod.Created));
 
                     return true;
                 }
@@ -378,7 +375,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.InvalidStructure:
                         ErrorDialog.Show(GenericError.ServerStructureInvalidated, API.Exception);
-                        ResetTypes(MetaType.DataSupplier);
+                        ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
                         ErrorDialog.Show(GenericError.CreateDisabled, API.Exception);
@@ -410,7 +407,7 @@ namespace ObteTo.Gdm.Types
 
                     // The event carries the local DataSupplier, not the info object that was
                     // passed in.
-                    RaiseOnDataSupplier(this, new ExecutionEventArgs(local, ExecutionMethod.Update));
+                    RaiseOnDataSupplier(this, new ExecutionEventArgs(local, ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -422,7 +419,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.InvalidStructure:
                         ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
-                        ResetTypes(MetaType.DataSupplier);
+                        ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
                         ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
@@ -537,7 +534,7 @@ namespace ObteTo.Gdm.Types
 
                         local.IsEnabled = state;
 
-                        RaiseOnAlertGroup(this, new ExecutionEventArgs(local, ExecutionMethod.Update));
+                        RaiseOnAlertGroup(this, new ExecutionEventArgs(local, ExecutionMethod.Updated));
                     }
 
                     // Raised once after all per-group events, even when none of the ids were found
@@ -583,7 +580,7 @@ namespace ObteTo.Gdm.Types
 
                         local.AlertOptions = options;
 
-                        RaiseOnAlertGroup(this, new ExecutionEventArgs(local, ExecutionMethod.Update));
+                        RaiseOnAlertGroup(this, new ExecutionEventArgs(local, ExecutionMethod.Updated));
                     }
 
                     RaiseOnAlertGroupsChanged(this, EventArgs.Empty);
@@ -650,7 +647,7 @@ namespace ObteTo.Gdm.Types
         {
             // The wizard is only for creating, so the create policy is always checked before it
             // opens.
-            if (!PolicyControl.CanCreate(MetaType.NotificationAlert))
+            if (!PolicyControl.CanCreate(MetaType.NotificationAlerts))
             {
                 ErrorDialog.Show(GenericError.CreateDisabled);
 

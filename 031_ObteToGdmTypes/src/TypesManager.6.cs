@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Types
                         }
                         break;
                     }
-                case QuickType.FwdExchanges:
+                case QuickType.ForwardCurrencyProviders:
                     {
                         // This is the complement of the Exchanges case, so each provider appears
                         // in exactly one of the two lists.
@@ -363,7 +363,7 @@ namespace ObteTo.Gdm.Types
                                         yield return new KeyValuePair<string, int>(i, id++);
                                     }
                                     break;
-                                case QuickType.FwdExchanges:
+                                case QuickType.ForwardCurrencyProviders:
                                     // Forward periods are the codes with a numeric tail, plus
                                     // "SPOT", which is matched without regard to case.
                                     foreach (string i in PeriodCodes.Where(code => Information.IsNumeric(Strings.Mid(code, 2)) || String.Compare(code, "SPOT", StringComparison.OrdinalIgnoreCase) == 0))

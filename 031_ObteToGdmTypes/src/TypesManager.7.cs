@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
@@ -108,20 +107,20 @@ namespace ObteTo.Gdm.Types
                 _Categories = null;
                 _SelCategory = null;
 
-                RaiseOnCategory(this, new ExecutionEventArgs(ExecutionMethod.Refresh));
+                RaiseOnCategory(this, new ExecutionEventArgs(ExecutionMethod.Reset));
             }
 
             // Currency lists and currency providers share one cache, so either flag clears it.
             if ((type.HasFlag(QuickType.CurrencyList)) || (type.HasFlag(QuickType.CurrencyProviders)))
             {
                 _CurrencyProviders = null;
-                RaiseOnCurrencyProvider(this, new ExecutionEventArgs(ExecutionMethod.Refresh));
+                RaiseOnCurrencyProvider(this, new ExecutionEventArgs(ExecutionMethod.Reset));
             }
 
             if (type.HasFlag(QuickType.PeriodCodes))
             {
                 _PeriodCodes = null;
-                RaiseOnPeriodCode(this, new ExecutionEventArgs(ExecutionMethod.Refresh));
+                RaiseOnPeriodCode(this, new ExecutionEventArgs(ExecutionMethod.Reset));
             }
 
             if (type.HasFlag(QuickType.Resources))
@@ -131,11 +130,11 @@ namespace ObteTo.Gdm.Types
                 _SelResource = null;
                 _SelSource = null;
                 _Resources = null;
-                RaiseOnResource(this, new ExecutionEventArgs(ExecutionMethod.Refresh));
+                RaiseOnResource(this, new ExecutionEventArgs(ExecutionMethod.Reset));
             }
             // Any one of these three flags resets the whole DataType list.
             if ((type & (QuickType.FuelTypes | QuickType.CImporterType | QuickType.OutageNameContract)) > 0)
-                ResetTypes(MetaType.DataType);
+                ResetTypes(MetaType.DataTypes);
             if (type.HasFlag(QuickType.FancyTypes))
                 ResetTypes(MetaType.FancyType);
 
@@ -202,7 +201,7 @@ namespace ObteTo.Gdm.Types
         public DialogResult ShowAddSource(AccessType accessType, string resource, string source, BaseType type, IWin32Window owner = null)
         {
             //Create rights check for DA
-            if (!PolicyControl.CanCreate(MetaType.AccessType))
+            if (!PolicyControl.CanCreate(MetaType.AccessTypes))
             {
                 ErrorDialog.Show(GenericError.PermissionDenied);
                 // Abort is stored in DialogResult as well as returned, so callers reading the
@@ -214,7 +213,7 @@ namespace ObteTo.Gdm.Types
             //check for source and resource
             if (accessType != null)
             {
-                if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessType, new string[] { accessType.Name })))
+                if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessTypes, new string[] { accessType.Name })))
                 {
                     ErrorDialog.Show(GenericError.PermissionDenied);
                     DialogResult = DialogResult.Abort;
@@ -225,7 +224,7 @@ namespace ObteTo.Gdm.Types
                 // or whitespace-only resource is checked at access-type level only.
                 if (!string.IsNullOrEmpty(Trim(resource)))
                 {
-                    if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessType, new string[] { accessType.Name, resource })))
+                    if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessTypes, new string[] { accessType.Name, resource })))
                     {
                         ErrorDialog.Show(GenericError.PermissionDenied);
                         DialogResult = DialogResult.Abort;
@@ -271,7 +270,7 @@ namespace ObteTo.Gdm.Types
                 if (API.DeleteNormeZas(accessTypeId, resource, array))
                 {
                     foreach (string i in array)
-                        RaiseOnSource(this, new ExecutionEventArgs(new NodeItem(resource, i), accessTypeId, ExecutionMethod.Delete));
+                        RaiseOnSource(this, new ExecutionEventArgs(new NodeItem(resource, i), accessTypeId, ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -324,7 +323,7 @@ namespace ObteTo.Gdm.Types
             {
                 if (API.DeleteNormeZa(accessTypeId, resource, source))
                 {
-                    RaiseOnSource(this, new ExecutionEventArgs(new NodeItem(resource, source), accessTypeId, ExecutionMethod.Delete));
+                    RaiseOnSource(this, new ExecutionEventArgs(new NodeItem(resource, source), accessTypeId, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -419,10 +418,10 @@ namespace ObteTo.Gdm.Types
 
                     switch (type)
                     {
-                        case BaseType.Double:
-                        case BaseType.Single:
-                        case BaseType.Int64:
-                        case BaseType.Int32:
+                        case BaseType.Numeric:
+                        case BaseType.Numeric:
+                        case BaseType.Numeric:
+                        case BaseType.Numeric:
                         {
                             done = data.InitializeNumericSeries(rangeUri);
 
@@ -454,7 +453,7 @@ namespace ObteTo.Gdm.Types
                 {
                     if (API.SetNormeZa(uri.GetUri(), data))
                     {
-                        RaiseOnSource(this, new ExecutionEventArgs(item, accessTypeId, ExecutionMethod.Create));
+                        RaiseOnSource(this, new ExecutionEventArgs(item, accessTypeId, ExecutionMethod.Created));
                         return true;
                     }
                 }
@@ -530,7 +529,7 @@ namespace ObteTo.Gdm.Types
         public DialogResult ShowAddResource(AccessType type, IWin32Window owner = null)
         {
             //Create rights check for DA
-            if (!PolicyControl.CanCreate(MetaType.AccessType))
+            if (!PolicyControl.CanCreate(MetaType.AccessTypes))
             {
                 ErrorDialog.Show(GenericError.PermissionDenied);
                 DialogResult = DialogResult.Abort;
@@ -540,7 +539,7 @@ namespace ObteTo.Gdm.Types
             //check for resource
             if (type != null)
             {
-                if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessType, new string[] { type.Name })))
+                if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessTypes, new string[] { type.Name })))
                 {
                     ErrorDialog.Show(GenericError.PermissionDenied);
                     DialogResult = DialogResult.Abort;
@@ -584,7 +583,7 @@ namespace ObteTo.Gdm.Types
 
                     items.Remove(item);
 
-                    RaiseOnResource(this, new ExecutionEventArgs(item, accessTypeId, ExecutionMethod.Delete));
+                    RaiseOnResource(this, new ExecutionEventArgs(item, accessTypeId, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -659,7 +658,7 @@ namespace ObteTo.Gdm.Types
                     item.Id = items.Count + 1;
                     items.Add(item);
 
-                    RaiseOnResource(this, new ExecutionEventArgs(item, accessTypeId, ExecutionMethod.Create));
+                    RaiseOnResource(this, new ExecutionEventArgs(item, accessTypeId, ExecutionMethod.Created));
                     return true;
                 }
             }

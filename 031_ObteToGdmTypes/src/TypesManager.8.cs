@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.Types
           _Resources = API.GetAllResources();
           _Resources.Sort();
         }
-        RaiseOnResource(this, new ExecutionEventArgs(ExecutionMethod.SynchronousBuildList));
+        RaiseOnResource(this, new ExecutionEventArgs(ExecutionMethod.Synchronize));
         return _Resources;
       }
 
@@ -125,7 +125,7 @@ namespace ObteTo.Gdm.Types
           else
             _Formulas = new FormulaInfos();
         }
-        RaiseOnFormula(this, new ExecutionEventArgs(ExecutionMethod.SynchronousBuildList));
+        RaiseOnFormula(this, new ExecutionEventArgs(ExecutionMethod.Synchronize));
         return _Formulas;
       }
       protected internal set => _Formulas = value;
@@ -300,7 +300,7 @@ namespace ObteTo.Gdm.Types
           _Templates = API.GetAllTemplates();
           _Templates.Sort();
         }
-        RaiseOnTemplate(this, new ExecutionEventArgs(ExecutionMethod.SynchronousBuildList));
+        RaiseOnTemplate(this, new ExecutionEventArgs(ExecutionMethod.Synchronize));
         return _Templates;
       }
       protected internal set => _Templates = value;
@@ -329,12 +329,12 @@ namespace ObteTo.Gdm.Types
             if (parent == null)
               return true;
             parent.ChildTemplates.Remove(template.Id);
-            RaiseOnTemplate(this, new ExecutionEventArgs(template, ExecutionMethod.Delete));
+            RaiseOnTemplate(this, new ExecutionEventArgs(template, ExecutionMethod.Deleted));
           }
           else
           {
             Templates.Remove(template.Id);
-            RaiseOnTemplate(this, new ExecutionEventArgs(template, ExecutionMethod.Delete));
+            RaiseOnTemplate(this, new ExecutionEventArgs(template, ExecutionMethod.Deleted));
           }
           return true;
         }
@@ -376,7 +376,7 @@ namespace ObteTo.Gdm.Types
           if (current == null)
             return true;
           current.CopyFrom(template);
-          RaiseOnTemplate(this, new ExecutionEventArgs(current, ExecutionMethod.Update));
+          RaiseOnTemplate(this, new ExecutionEventArgs(current, ExecutionMethod.Updated));
           return true;
         }
       }
@@ -415,12 +415,12 @@ namespace ObteTo.Gdm.Types
             if (parent == null)
               return true;
             parent.ChildTemplates.Add(template);
-            RaiseOnTemplate(this, new ExecutionEventArgs(template, ExecutionMethod.Insert));
+            RaiseOnTemplate(this, new ExecutionEventArgs(template, ExecutionMethod.Created));
           }
           else
           {
             Templates.Add(template);
-            RaiseOnTemplate(this, new ExecutionEventArgs(template, ExecutionMethod.Insert));
+            RaiseOnTemplate(this, new ExecutionEventArgs(template, ExecutionMethod.Created));
           }
           return true;
         }
@@ -503,7 +503,7 @@ namespace ObteTo.Gdm.Types
           UpdateDefaultCurveInfo(_TemplateViews.Find(DefaultCurveView));
           UpdateDefaultMatrixInfo(_TemplateViews.Find(DefaultMatrixView));
         }
-        RaiseOnTemplateView(this, new ExecutionEventArgs(ExecutionMethod.SynchronousBuildList));
+        RaiseOnTemplateView(this, new ExecutionEventArgs(ExecutionMethod.Synchronize));
         return _TemplateViews;
       }
       protected internal set => _TemplateViews = value;
@@ -555,7 +555,7 @@ namespace ObteTo.Gdm.Types
         if (API.DeleteTemplateView(view.Id))
         {
           TemplateViews.Remove(view.Id);
-          RaiseOnTemplateView(this, new ExecutionEventArgs(view, ExecutionMethod.Delete));
+          RaiseOnTemplateView(this, new ExecutionEventArgs(view, ExecutionMethod.Deleted));
           return true;
         }
       }

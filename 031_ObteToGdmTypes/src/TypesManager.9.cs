@@ -10,7 +10,6 @@ using Ixbetia.WinACL;
 
 
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.Runtime;
 
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Core;
@@ -70,7 +69,7 @@ namespace ObteTo.Gdm.Types {
 
                     // Edit is raised with the cached instance, not the argument, so listeners get
                     // the object they already track.
-                    RaiseOnTemplateView(this, new ExecutionEventArgs(itm, ExecutionMethod.Edit));
+                    RaiseOnTemplateView(this, new ExecutionEventArgs(itm, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -115,7 +114,7 @@ namespace ObteTo.Gdm.Types {
                     UpdateDefaultCurveInfo(view);
                     UpdateDefaultMatrixInfo(view);
 
-                    RaiseOnTemplateView(this, new ExecutionEventArgs(view, ExecutionMethod.Create));
+                    RaiseOnTemplateView(this, new ExecutionEventArgs(view, ExecutionMethod.Created));
 
                     return true;
                 }
@@ -182,7 +181,7 @@ namespace ObteTo.Gdm.Types {
             _SelFormula = null;
             _Formulas = null;
 
-            RaiseOnFormula(this, new ExecutionEventArgs(ExecutionMethod.Clear));
+            RaiseOnFormula(this, new ExecutionEventArgs(ExecutionMethod.Reset));
         }
 
         /// <summary>
@@ -204,8 +203,8 @@ namespace ObteTo.Gdm.Types {
 
             // The TemplateView Clear is raised before the Template Clear, so view listeners reset
             // first.
-            RaiseOnTemplateView(this, new ExecutionEventArgs(ExecutionMethod.Clear));
-            RaiseOnTemplate(this, new ExecutionEventArgs(ExecutionMethod.Clear));
+            RaiseOnTemplateView(this, new ExecutionEventArgs(ExecutionMethod.Reset));
+            RaiseOnTemplate(this, new ExecutionEventArgs(ExecutionMethod.Reset));
         }
 
         #endregion
@@ -251,7 +250,7 @@ namespace ObteTo.Gdm.Types {
             // A null transform means create, so only creation is checked against policy; editing
             // an existing transform skips this check. Abort, not Cancel, tells callers that
             // permission was refused.
-            if (type == null && !PolicyControl.CanCreate(MetaType.Transform)) {
+            if (type == null && !PolicyControl.CanCreate(MetaType.Transforms)) {
                 ErrorDialog.Show(ErrorDialog.GenericError.CreateObject);
 
                 DialogResult = DialogResult.Abort;
@@ -312,7 +311,7 @@ namespace ObteTo.Gdm.Types {
                 }
 
                 // Raise event to refresh the objects
-                RaiseOnTransformType(this, new ExecutionEventArgs(ExecutionMethod.Initialize));
+                RaiseOnTransformType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
                 return _TransformTypes;
             }
@@ -361,7 +360,7 @@ namespace ObteTo.Gdm.Types {
                             // freshly loaded list can no longer hold the deleted ids, and then no
                             // Delete events are raised.
                             TransformTypes.Remove(id);
-                            RaiseOnTransformType(this, new ExecutionEventArgs(itm, ExecutionMethod.Delete));
+                            RaiseOnTransformType(this, new ExecutionEventArgs(itm, ExecutionMethod.Deleted));
                         }
                     }
                     return true;
@@ -402,7 +401,7 @@ namespace ObteTo.Gdm.Types {
                 // leaves the local list untouched.
                 if (API.DeleteTransform(type.Id)) {
                     TransformTypes.Remove(type.Id);
-                    RaiseOnTransformType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnTransformType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -446,7 +445,7 @@ namespace ObteTo.Gdm.Types {
                     // The cached instance is updated in place, so references held by lists and
                     // controls see the new values without being rebuilt.
                     t.CopyFrom(type);
-                    RaiseOnTransformType(this, new ExecutionEventArgs(t, ExecutionMethod.Edit));
+                    RaiseOnTransformType(this, new ExecutionEventArgs(t, ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -458,7 +457,7 @@ namespace ObteTo.Gdm.Types {
                         ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject_NotFound, API.Exception);
                         // A missing record means the cache no longer matches the server, so the
                         // transform list is reset and reloaded on next use.
-                        ResetTypes(MetaType.Transform);
+                        ResetTypes(MetaType.Transforms);
                         break;
                     case APIErrors.DB_KEY_VIOLATION: // An object with the same value already exists on the server
                         ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject, API.Exception);
@@ -486,7 +485,7 @@ namespace ObteTo.Gdm.Types {
                     }
 
                     t.CopyFrom(type);
-                    RaiseOnTransformType(this, new ExecutionEventArgs(t, ExecutionMethod.Edit));
+                    RaiseOnTransformType(this, new ExecutionEventArgs(t, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -495,7 +494,7 @@ namespace ObteTo.Gdm.Types {
                 switch (API.Exception.GetAPIError()) {
                     case APIErrors.APIERR_RECORD_NOT_FOUND: // Server could not locate %1 with ID: %2
                         ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject_NotFound, API.Exception);
-                        ResetTypes(MetaType.Transform);
+                        ResetTypes(MetaType.Transforms);
                         break;
                     case APIErrors.DB_KEY_VIOLATION: // An object with the same value already exists on the server
                         ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject, API.Exception);
@@ -520,7 +519,7 @@ namespace ObteTo.Gdm.Types {
                     // The object the server returned through ref is added, so the cache holds the
                     // values the server assigned, such as the id.
                     TransformTypes.Add(type);
-                    RaiseOnTransformType(this, new ExecutionEventArgs(type, ExecutionMethod.Create));
+                    RaiseOnTransformType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -531,7 +530,7 @@ namespace ObteTo.Gdm.Types {
                         ErrorDialog.Show(ErrorDialog.GenericError.CreateObject_NotFound, API.Exception);
                         // Create can fail with not-found when a record it refers to is gone, so
                         // the transform cache is refreshed as for update.
-                        ResetTypes(MetaType.Transform);
+                        ResetTypes(MetaType.Transforms);
                         break;
                     case APIErrors.DB_KEY_VIOLATION: // An Object with the same value already exists on the server
                         ErrorDialog.Show(ErrorDialog.GenericError.CreateObject, API.Exception);
@@ -554,7 +553,7 @@ namespace ObteTo.Gdm.Types {
             using (new WaitCursor()) {
                 if (API.CreateTransform(ref type)) {
                     TransformTypes.Add(type);
-                    RaiseOnTransformType(this, new ExecutionEventArgs(type, ExecutionMethod.Create));
+                    RaiseOnTransformType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -563,7 +562,7 @@ namespace ObteTo.Gdm.Types {
                 switch (API.Exception.GetAPIError()) {
                     case APIErrors.APIERR_RECORD_NOT_FOUND: // Server could not locate %1 with ID %2
                        ErrorDialog.Show(ErrorDialog.GenericError.CreateObject_NotFound, API.Exception);
-                        ResetTypes(MetaType.Transform);
+                        ResetTypes(MetaType.Transforms);
                         break;
                     case APIErrors.DB_KEY_VIOLATION: // An Object with the same value already exists on the server
                         ErrorDialog.Show(ErrorDialog.GenericError.CreateObject, API.Exception);
@@ -685,7 +684,7 @@ namespace ObteTo.Gdm.Types {
                 }
 
                 // Raise event to refresh the objects
-                RaiseOnTimeZoneType(this, new ExecutionEventArgs(ExecutionMethod.Initialize));
+                RaiseOnTimeZoneType(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
                 return _TimeZoneTypes;
             }
@@ -734,7 +733,7 @@ namespace ObteTo.Gdm.Types {
                         if (itm != null)
                         {
                             TimeZoneTypes.Remove(id); 
-                            RaiseOnTimeZoneType(this, new ExecutionEventArgs(itm, ExecutionMethod.Delete));
+                            RaiseOnTimeZoneType(this, new ExecutionEventArgs(itm, ExecutionMethod.Deleted));
                         }
                     }
                     return true;
@@ -772,7 +771,7 @@ namespace ObteTo.Gdm.Types {
                     // before listeners hear of the delete, so other cached data matches when they
                     // run.
                     SyncTimeZone(type);
-                    RaiseOnTimeZoneType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnTimeZoneType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Forms;
 using Ixbetia.WinACL;
 
 namespace ObteTo.Gdm.Types
@@ -20,7 +19,7 @@ namespace ObteTo.Gdm.Types
 		{
 			if (group == null || group.Id < 1)
 			{
-				if (!PolicyControl.CanCreate(MetaType.NotificationAlert))
+				if (!PolicyControl.CanCreate(MetaType.NotificationAlerts))
 				{
 					ErrorDialog.Show(GenericError.PermissionDeniedOperationCreateTemplateObject);
 					
@@ -79,7 +78,7 @@ namespace ObteTo.Gdm.Types
 				}
 				// Raised after the list is loaded and sorted, so handlers see the full list; it
 				// fires only on the first load, not on cached reads.
-				RaiseOnAlertGroup(this, new ExecutionEventArgs(ExecutionMethod.Loaded));
+				RaiseOnAlertGroup(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 				
 				return _AlertGroups;
 			}
@@ -119,7 +118,7 @@ namespace ObteTo.Gdm.Types
 						{
 							AlertGroups.Remove(id);
 							
-							RaiseOnAlertGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Delete));
+							RaiseOnAlertGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Deleted));
 						}
 					}
 					RaiseOnAlertGroupsChanged(this, EventArgs.Empty);
@@ -155,7 +154,7 @@ namespace ObteTo.Gdm.Types
 					//
 					AlertGroups.Remove(group.Id);
 					
-					RaiseOnAlertGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Delete));
+					RaiseOnAlertGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Deleted));
 					RaiseOnAlertGroupsChanged(this, EventArgs.Empty);
 					
 					return true;
@@ -204,7 +203,7 @@ namespace ObteTo.Gdm.Types
 					{
 						group2.CopyFrom(group);
 						
-						RaiseOnAlertGroup(this, new ExecutionEventArgs(group2, ExecutionMethod.Update));
+						RaiseOnAlertGroup(this, new ExecutionEventArgs(group2, ExecutionMethod.Updated));
 					}
 					// Raised even when the group was not in the cache.
 					RaiseOnAlertGroupsChanged(this, EventArgs.Empty);
@@ -251,7 +250,7 @@ namespace ObteTo.Gdm.Types
 					//
 					AlertGroups.Add(group);
 					
-					RaiseOnAlertGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Create));
+					RaiseOnAlertGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Created));
 					RaiseOnAlertGroupsChanged(this, EventArgs.Empty);
 					
 					return true;

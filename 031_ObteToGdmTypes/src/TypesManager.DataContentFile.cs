@@ -125,7 +125,7 @@ namespace ObteTo.Gdm.Types
                     // File lists are reset only after a successful delete, before listeners are
                     // told.
                     ResetTypes(MetaType.DataContentFile);
-                    RaiseOnDataContentFile(this, new ExecutionEventArgs(contentFile, ExecutionMethod.Delete));
+                    RaiseOnDataContentFile(this, new ExecutionEventArgs(contentFile, ExecutionMethod.Deleted));
                     return true;
                 }
 
@@ -194,7 +194,7 @@ namespace ObteTo.Gdm.Types
                     // The caller's copy is updated only when it is not the same instance already
                     // updated in the cache.
                     if (dtlContentFile != null && dtlContentFile != orgContentFile) dtlContentFile.CopyFrom(contentFile);
-                    RaiseOnDataContentFile(this, new ExecutionEventArgs(contentFile, ExecutionMethod.Update));
+                    RaiseOnDataContentFile(this, new ExecutionEventArgs(contentFile, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -245,7 +245,7 @@ namespace ObteTo.Gdm.Types
                     // caller's content as well.
                     if (orgContent != null) orgContent.Files.Add(contentFile);
                     if (content != null && content != orgContent) content.Files.Add(contentFile);
-                    RaiseOnDataContentFile(this, new ExecutionEventArgs(contentFile, ExecutionMethod.Create));
+                    RaiseOnDataContentFile(this, new ExecutionEventArgs(contentFile, ExecutionMethod.Created));
                     return true;
                 }
             }

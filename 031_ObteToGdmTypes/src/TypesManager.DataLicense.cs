@@ -83,7 +83,7 @@ namespace ObteTo.Gdm.Types
             this.DialogResult = DialogResult.Cancel;
             _SelDataLicense = null;
 
-            if (Security.ShowSelectUser(SelectOption.Multiselect) != DialogResult.OK)
+            if (Security.ShowSelectUser(SelectOption.MultiSelect) != DialogResult.OK)
                 return this.DialogResult;
 
             // Users are added to a clone, so the caller's licence stays unchanged if the server
@@ -151,7 +151,7 @@ namespace ObteTo.Gdm.Types
                     var orgContent = DataSuppliers.FindContent(license.ContentId);
                     if (orgContent != null) orgContent.Licenses.Remove(license.Id);
                     if (content != null && content != orgContent) content.Licenses.Remove(license.Id);
-                    RaiseOnDataLicense(this, new ExecutionEventArgs(license, ExecutionMethod.Delete));
+                    RaiseOnDataLicense(this, new ExecutionEventArgs(license, ExecutionMethod.Deleted));
                     return true;
                 }
 
@@ -202,7 +202,7 @@ namespace ObteTo.Gdm.Types
                     if (orgLicense != null) orgLicense.CopyFrom(license);
                     var dtlLicense = content == null ? null : content.Licenses.Find(license.Id);
                     if (dtlLicense != null && dtlLicense != orgLicense) dtlLicense.CopyFrom(license);
-                    RaiseOnDataLicense(this, new ExecutionEventArgs(license, ExecutionMethod.Update));
+                    RaiseOnDataLicense(this, new ExecutionEventArgs(license, ExecutionMethod.Updated));
                     return true;
                 }
             if (!API.HasException) return false;
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Types
                     // content and, if different, to the caller's content.
                     if (orgContent != null) orgContent.Licenses.Add(license);
                     if (content != null && content != orgContent) content.Licenses.Add(license);
-                    RaiseOnDataLicense(this, new ExecutionEventArgs(license, ExecutionMethod.Create));
+                    RaiseOnDataLicense(this, new ExecutionEventArgs(license, ExecutionMethod.Created));
                     return true;
                 }
             if (!API.HasException) return false;

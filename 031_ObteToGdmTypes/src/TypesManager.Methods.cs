@@ -1,7 +1,6 @@
 namespace ObteTo.Gdm.Types
 {
     using Base;
-    using Controls.Properties;
     using Dialogs;
     using Extensibility;
     using Security;
@@ -166,8 +165,8 @@ namespace ObteTo.Gdm.Types
 
                     // The category sync runs before the event is raised, so handlers see lists
                     // that already reflect the delete.
-                    this.SyncCategory(new ExecutionEventArgs(contentSet, ExecutionMethod.Delete));
-                    this.RaiseOnDataContentSet(this, new ExecutionEventArgs(contentSet, ExecutionMethod.Delete));
+                    this.SyncCategory(new ExecutionEventArgs(contentSet, ExecutionMethod.Deleted));
+                    this.RaiseOnDataContentSet(this, new ExecutionEventArgs(contentSet, ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -273,8 +272,8 @@ namespace ObteTo.Gdm.Types
 
                     // The category sync runs before listeners are notified, with Edit as the
                     // method.
-                    this.SyncCategory(new ExecutionEventArgs(contentSet, ExecutionMethod.Edit));
-                    this.RaiseOnDataContentSet(this, new ExecutionEventArgs(contentSet, ExecutionMethod.Edit));
+                    this.SyncCategory(new ExecutionEventArgs(contentSet, ExecutionMethod.Updated));
+                    this.RaiseOnDataContentSet(this, new ExecutionEventArgs(contentSet, ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -366,8 +365,8 @@ namespace ObteTo.Gdm.Types
                     }
 
                     // The category sync runs before the New event is raised.
-                    this.SyncCategory(new ExecutionEventArgs(contentSet, ExecutionMethod.New));
-                    this.RaiseOnDataContentSet(this, new ExecutionEventArgs(contentSet, ExecutionMethod.New));
+                    this.SyncCategory(new ExecutionEventArgs(contentSet, ExecutionMethod.Created));
+                    this.RaiseOnDataContentSet(this, new ExecutionEventArgs(contentSet, ExecutionMethod.Created));
 
                     return true;
                 }
@@ -559,7 +558,7 @@ namespace ObteTo.Gdm.Types
 
                     // Unlike content sets, no category sync runs for contacts; only listeners are
                     // notified.
-                    this.RaiseOnDataContact(this, new ExecutionEventArgs(contact, ExecutionMethod.Delete));
+                    this.RaiseOnDataContact(this, new ExecutionEventArgs(contact, ExecutionMethod.Deleted));
 
                     return true;
                 }
@@ -652,7 +651,7 @@ namespace ObteTo.Gdm.Types
                         supplierContact.CopyFrom(contact);
                     }
 
-                    this.RaiseOnDataContact(this, new ExecutionEventArgs(contact, ExecutionMethod.Edit));
+                    this.RaiseOnDataContact(this, new ExecutionEventArgs(contact, ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -734,7 +733,7 @@ namespace ObteTo.Gdm.Types
                         supplier.Contacts.Add(contact);
                     }
 
-                    this.RaiseOnDataContact(this, new ExecutionEventArgs(contact, ExecutionMethod.New));
+                    this.RaiseOnDataContact(this, new ExecutionEventArgs(contact, ExecutionMethod.Created));
 
                     return true;
                 }
@@ -975,10 +974,10 @@ namespace ObteTo.Gdm.Types
                         supplier.Contents.Remove(content.Id);
                     }
 
-                    this.RaiseOnDataContent(this, new ExecutionEventArgs(content, ExecutionMethod.Delete));
+                    this.RaiseOnDataContent(this, new ExecutionEventArgs(content, ExecutionMethod.Deleted));
                     // The quick lists for content are reset only after listeners were told. Among
                     // the deletes shown, only content deletion resets quick lists.
-                    this.ResetQuickLists(QuickType.DataContent);
+                    this.ResetQuickLists(QuickType.DataContents);
 
                     return true;
                 }

@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Types
 					_NotificationEvents.Sort();
 				}
 				// Raised only on the first load, after sorting.
-				RaiseOnNotificationEvent(this, new ExecutionEventArgs(ExecutionMethod.Loaded));
+				RaiseOnNotificationEvent(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 				
 				return _NotificationEvents;
 			}

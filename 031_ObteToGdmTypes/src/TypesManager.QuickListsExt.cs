@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Types
 					
 					_CurrencyProviders.Sort();
 				}
-				RaiseOnCurrencyProvider(this, new ExecutionEventArgs(ExecutionMethod.Loaded));
+				RaiseOnCurrencyProvider(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 				
 				return _CurrencyProviders;
 			}
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Types
 					
 					_Categories.Sort();
 				}
-				RaiseOnCategory(this, new ExecutionEventArgs(ExecutionMethod.Loaded));
+				RaiseOnCategory(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 				
 				return _Categories;
 			}
@@ -204,7 +204,7 @@ namespace ObteTo.Gdm.Types
 			
 			categories.Add(ci);
 			
-			RaiseOnCategory(this, new ExecutionEventArgs(ci, ExecutionMethod.Create));
+			RaiseOnCategory(this, new ExecutionEventArgs(ci, ExecutionMethod.Created));
 			
 			return true;
 		}
@@ -223,17 +223,17 @@ namespace ObteTo.Gdm.Types
 			
 			switch (e.Method)
 			{
-				case ExecutionMethod.Create:
+				case ExecutionMethod.Created:
 				{
 					var ci = new CategoryInfo(categories.Count + 1, cs.Code, cs.Name);
 					
 					categories.Add(ci);
 					
-					RaiseOnCategory(this, new ExecutionEventArgs(ci, ExecutionMethod.Create));
+					RaiseOnCategory(this, new ExecutionEventArgs(ci, ExecutionMethod.Created));
 				}
 				break;
 				
-				case ExecutionMethod.Update:
+				case ExecutionMethod.Updated:
 				{
 					var ci = categories.Find(cs.Code);
 					
@@ -241,12 +241,12 @@ namespace ObteTo.Gdm.Types
 					{
 						ci.Name = cs.Name;
 						
-						RaiseOnCategory(this, new ExecutionEventArgs(ci, ExecutionMethod.Update));
+						RaiseOnCategory(this, new ExecutionEventArgs(ci, ExecutionMethod.Updated));
 					}
 				}
 				break;
 				
-				case ExecutionMethod.Delete:
+				case ExecutionMethod.Deleted:
 				{
 					var ci = categories.Find(cs.Code);
 					
@@ -254,7 +254,7 @@ namespace ObteTo.Gdm.Types
 					{
 						categories.Remove(ci.Code);
 						
-						RaiseOnCategory(this, new ExecutionEventArgs(ci, ExecutionMethod.Delete));
+						RaiseOnCategory(this, new ExecutionEventArgs(ci, ExecutionMethod.Deleted));
 					}
 				}
 				break;

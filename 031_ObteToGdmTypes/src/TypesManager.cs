@@ -71,7 +71,7 @@ namespace ObteTo.Gdm.Types
 
 			// Without create permission on reason types, no add callback is passed, so the dialog
 			// cannot offer to add a new reason type.
-			if (!PolicyControl.CanCreate(MetaType.KindOf_ReasonType))
+			if (!PolicyControl.CanCreate(MetaType.ReasonTypes))
             {
 				// The list always holds only reason types whose Category equals the requested
 				// category; an empty list is passed through unchanged.
@@ -119,7 +119,7 @@ namespace ObteTo.Gdm.Types
             _SelCategory = null;
             _SelTemplateProperty = null;
 			_SelTemplate = null;
-			_SelBaseType = BaseType.Unknown;
+			_SelBaseType = BaseType.None;
 			_SelAccessType = null;
 			_SelDataType = null;
 			_SelGroupType = null;
@@ -388,9 +388,9 @@ namespace ObteTo.Gdm.Types
             }
         }
 
-		Version IGdmBaseAPI.VersionInfo => VersionInfo;
+		System.Version IGdmBaseAPI.VersionInfo => VersionInfo;
 
-        protected internal Version VersionInfo
+        protected internal System.Version VersionInfo
         {
             get
             {
@@ -523,7 +523,7 @@ namespace ObteTo.Gdm.Types
 
 			Description = ResModule.LoadResString(370);
 			// Returns null on any result other than OK, so a cancelled selection copies nothing.
-			if (ShowSelectType(MetaType.KindOf_CalendarType, CalendarBaseType.Normal) != DialogResult.OK)
+			if (ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.Normal) != DialogResult.OK)
 				return null;
 
 			return SelCalendarType;

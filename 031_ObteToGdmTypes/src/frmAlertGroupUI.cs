@@ -154,7 +154,7 @@ namespace ObteTo.Gdm.Types
 
                 ErrorDialog.Show(GenericError.PolicyServerCreateDenied,
                                  ResModule.LoadResString(411, _SelItem.Name),
-                                 TaskDialogIcon.AccessDenied,
+                                 TaskDialogIcon.Stop,
                                  TaskDialogButton.Ok);
 
                 tbPages.SelectedTab = tpDetails;
@@ -169,7 +169,7 @@ namespace ObteTo.Gdm.Types
                 {
                     ErrorDialog.Show(GenericError.PolicyServerUpdateDenied,
                                      _SelItem.Uri,
-                                     TaskDialogIcon.AccessDenied,
+                                     TaskDialogIcon.Stop,
                                      TaskDialogButton.Ok);
                     return;
                 }

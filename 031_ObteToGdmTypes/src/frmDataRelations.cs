@@ -157,7 +157,7 @@ namespace ObteTo.Gdm.Types
                     break;
 
                 case KeyRefType.DataOutputFileRoot:
-                    if (_MngRef.ShowSelectType(MetaType.DataOutputFile) != DialogResult.OK)
+                    if (_MngRef.ShowSelectType(MetaType.DataOutputFiles) != DialogResult.OK)
                         break;
                     Application.DoEvents();
                     using (new WaitCursor())
@@ -410,7 +410,7 @@ namespace ObteTo.Gdm.Types
             var args = new KeyEventArgs(e.GetKeyData());
 
             if (args.Control && args.KeyCode == Keys.C)
-                rptItems.CopySelUris(TriState.Checked);
+                rptItems.CopySelUris(TriState.True);
         }
 
         private void rptItems_DrawItem(object sender, _DReportControlEvents_DrawItemEvent e)
@@ -538,10 +538,10 @@ namespace ObteTo.Gdm.Types
         {
             switch (GetCheckState())
             {
-                case TriState.Checked:
+                case TriState.True:
                     SetCheckHeaderIcon(_ReadOnly ? 1704 : 1702);
                     break;
-                case TriState.Unchecked:
+                case TriState.False:
                     SetCheckHeaderIcon(_ReadOnly ? 1705 : 1703);
                     break;
                 default:
@@ -561,7 +561,7 @@ namespace ObteTo.Gdm.Types
             var  other   = false;
 
             if (rptItems.Rows.Count == 0)
-                return TriState.Unchecked;
+                return TriState.False;
 
             foreach (ReportRecord record in rptItems.Rows.Cast<ReportRow>()
                                                          .Where(rw => rw.Record.Visible)
@@ -587,11 +587,11 @@ namespace ObteTo.Gdm.Types
             }
 
             if (check && !uncheck && !other)
-                return TriState.Checked;
+                return TriState.True;
             if (uncheck && !check && !other)
-                return TriState.Unchecked;
+                return TriState.False;
 
-            return TriState.Indeterminate;
+            return TriState.Default;
         }
 
         private void CheckAll()

@@ -216,9 +216,9 @@ namespace ObteTo.Gdm.Types
             // the chosen base type.
             if (_Attributes == (BaseTypeAttribute)0)
             {
-                if (baseTypeAttributes.HasFlag(BaseTypeAttribute.HasAccessor))
+                if (baseTypeAttributes.HasFlag(BaseTypeAttribute.Accessor))
                 {
-                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.Accessor, BaseTypeAttribute.HasAccessor, PopulateOption.Sorted);
+                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.Accessor, BaseTypeAttribute.Accessor, PopulateOption.Sorted);
                     this.cmbAccessType.Enabled = true;
                 }
                 else if (baseTypeAttributes.HasFlag(BaseTypeAttribute.Text) || baseTypeAttributes.HasFlag(BaseTypeAttribute.Numeric)
@@ -267,7 +267,7 @@ namespace ObteTo.Gdm.Types
         {
             // The filter is attached each time the code box gets focus, using the configured code
             // casing.
-            GdmGlobals.EditFilter.Attach(this.txtCode, EditFilterType.General, "[A-Z][a-z][0-9]_-.", GlobalSettings.CodeCharacterCasing);
+            GdmGlobals.EditFilter.Attach(this.txtCode, EditFilterType.Search, "[A-Z][a-z][0-9]_-.", GlobalSettings.CodeCharacterCasing);
         }
         #region  Form  Events 
 
@@ -317,9 +317,9 @@ namespace ObteTo.Gdm.Types
 
             // Base types
             if (_Type == 0)
-                _MngRef.PopulateTypeList(this.cmbBaseType, MetaType.BaseType, _Attributes);
+                _MngRef.PopulateTypeList(this.cmbBaseType, MetaType.BaseTypes, _Attributes);
             else
-                _MngRef.PopulateTypeList(this.cmbBaseType, MetaType.BaseType, _Type);
+                _MngRef.PopulateTypeList(this.cmbBaseType, MetaType.BaseTypes, _Type);
 
             // Access Types
             _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.Accessor, _Attributes);

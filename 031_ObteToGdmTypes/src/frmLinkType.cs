@@ -215,7 +215,7 @@ namespace ObteTo.Gdm.Types
 		private void txtCode_GotFocus(object sender, EventArgs e)
 		{
 			// set input filter type
-			GdmGlobals.EditFilter.Attach(txtCode, EditFilterType.EnglishAlphaNumeric, "[A-Z][a-z][0-9]_-.", GlobalSettings.CodeCharacterCasing);
+			GdmGlobals.EditFilter.Attach(txtCode, EditFilterType.AlphaNumeric, "[A-Z][a-z][0-9]_-.", GlobalSettings.CodeCharacterCasing);
 		}
 
 		private void frmLinkType_Load(object sender, EventArgs e)

@@ -190,7 +190,7 @@ internal partial class frmModelType : Form
     private void txtCode_GotFocus(object sender, EventArgs e)
     {
         // The input filter is attached again every time the code field gets focus.
-        GdmGlobals.EditFilter.Attach(txtCode, EditFilterType.String, "[A-Z][a-z][0-9]_-.",
+        GdmGlobals.EditFilter.Attach(txtCode, EditFilterType.Search, "[A-Z][a-z][0-9]_-.",
             GlobalSettings.CodeCharacterCasing);
     }
 

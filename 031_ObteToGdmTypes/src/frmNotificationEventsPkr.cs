@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Types
 										   select ((NotificationEvent) rw.Record.Tag).Id).ToArray());
 
 			//refresh available events
-			_MngRef.ResetTypes(MetaType.NotificationEvent);
+			_MngRef.ResetTypes(MetaType.NotificationEvents);
 			LoadEvents();
 			
 			//restore selection
@@ -192,7 +192,7 @@ namespace ObteTo.Gdm.Types
 			//confirm delete - no (just exit)
 			string mStr = (rptSelEvents.SelectedRows.Count == 1)? ResModule.LoadResString(245) : ResModule.LoadResString(246, rptSelEvents.SelectedRows.Count);
 			// Only an explicit No aborts. Any other result goes on to remove the events.
-			if (TaskDialog.Show(mStr, TaskDialogIcon.RedSymbol, TaskDialogButton.Yes | TaskDialogButton.No, null, null) == TaskDialogButton.No)
+			if (TaskDialog.Show(mStr, TaskDialogIcon.Stop, TaskDialogButton.Yes | TaskDialogButton.No, null, null) == TaskDialogButton.No)
 			{
 				return;
 			}

@@ -12,7 +12,6 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.Types.Properties;
 using ObteTo.Gdm.Base;
 using Strings = ObteTo.Gdm.Core.Strings;
 using Ixbetia.WinACL;
@@ -301,7 +300,7 @@ namespace ObteTo.Gdm.Types
                 var ids = new HashSet<int>(rptAlerts.SelectedRows.Cast<ReportRow>()
                     .Select(rw => ((NotificationAlert)rw.Record.Tag).Id));
 
-                _MngRef.ResetTypes(MetaType.NotificationAlert | MetaType.NotificationEvent);
+                _MngRef.ResetTypes(MetaType.NotificationAlerts | MetaType.NotificationEvents);
 
                 rptPolicies.Records.DeleteAll();
                 rptPolicies.Populate();

@@ -293,7 +293,7 @@ namespace ObteTo.Gdm.Types
                 
                 // HasFlag needs all three bits set, so a source that grants only some of Retrieve,
                 // Update and Execute is refused.
-                if (permission.HasFlag(Permission.Retrieve | Permission.Update | Permission.Execute))
+                if (permission.HasFlag(Permission.Read | Permission.Write | Permission.Execute))
                 {
                     using (new WaitCursor())
                     {
@@ -439,7 +439,7 @@ namespace ObteTo.Gdm.Types
                 if (_MngRef.API.HasException)
                 {
                     TaskDialog.Show(ResModule.LoadResString(177, _SelKeyInfo.Code),
-                        _MngRef.API.Exception, TaskDialogIcon.ExceptionStop, TaskDialogButton.OK, null, null);
+                        _MngRef.API.Exception, TaskDialogIcon.Stop, TaskDialogButton.OK, null, null);
                 }
 
                 rptSources.FilterText = String.Empty;
@@ -1182,7 +1182,7 @@ namespace ObteTo.Gdm.Types
                                 {
                                     node.Text = rc.Name;
 
-                                    if (PolicyControl.HasPermission(itemUri, Permission.Retrieve | Permission.Execute))
+                                    if (PolicyControl.HasPermission(itemUri, Permission.Read | Permission.Execute))
                                     {
                                         node.ImageKey = "1123";
                                         node.SelectedImageKey = "1123";
@@ -1195,7 +1195,7 @@ namespace ObteTo.Gdm.Types
                                 }
                                 else
                                 {
-                                    if (PolicyControl.HasPermission(itemUri, Permission.Retrieve | Permission.Execute))
+                                    if (PolicyControl.HasPermission(itemUri, Permission.Read | Permission.Execute))
                                     {
                                         parentNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name), rc.Name, "1123", "1123");
                                     }
@@ -1273,7 +1273,7 @@ namespace ObteTo.Gdm.Types
 
                         // Resources without both Retrieve and Execute keep their node but get a
                         // different icon.
-                        if (PolicyControl.HasPermission(itemUri, Permission.Retrieve | Permission.Execute))
+                        if (PolicyControl.HasPermission(itemUri, Permission.Read | Permission.Execute))
                         {
                             parentNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name), rc.Name, "1123", "1123");
                         }

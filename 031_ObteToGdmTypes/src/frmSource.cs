@@ -214,7 +214,7 @@ internal class frmSource : Form
         }
       }
     }
-    _MngRef.PopulateTypeList(cmbBaseType, MetaType.BaseType, BaseTypeAttribute.Declared);
+    _MngRef.PopulateTypeList(cmbBaseType, MetaType.BaseTypes, BaseTypeAttribute.Declared);
     cmbBaseType.SelectByData((int)_BaseType);
     cmbBaseType.Enabled = cmbBaseType.SelectedItem == null;
     btnOK.Enabled = false;

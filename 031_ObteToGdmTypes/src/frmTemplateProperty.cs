@@ -193,7 +193,7 @@ namespace ObteTo.Gdm.Types
         {
             switch (_SelType)
             {
-                case BaseType.Enumerated:
+                case BaseType.Enumeration:
                     {
                         // InitializeEnum keeps any list already edited in this session, so
                         // reopening the editor does not discard earlier changes.
@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Types
 
                         break;
                     }
-                case BaseType.Memo:
+                case BaseType.String:
                     {
                         if (_MngRef.Tools.ShowFormulaEditor(_Formula, _ReadOnly ? EditorOption.ReadOnly | EditorOption.Modal : EditorOption.Modal) == DialogResult.OK)
                         {
@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.Types
                         cmbDataType.Select(); // Select control
                         return false;
                     }
-                    else if (_SelParentType.IsStructure() && (selBaseType == BaseType.Enumerated || selBaseType.IsStatic() || !selBaseType.IsPrimitive()))
+                    else if (_SelParentType.IsStructure() && (selBaseType == BaseType.Enumeration || selBaseType.IsStatic() || !selBaseType.IsPrimitive()))
                     {
                         TaskDialog.Show(ResModule.LoadResString(305, _SelParentType.ToString().ToLower(), selBaseType, _SelParentType.ToString().ToLower()), TaskDialogIcon.Stop);
                         tpTabs.SelectedTab = tpDetails;
@@ -323,7 +323,7 @@ namespace ObteTo.Gdm.Types
                     }
 
                     // Size (required for String, Uuid and Enumerated)
-                    if ((selBaseType == BaseType.String || selBaseType == BaseType.Uuid || selBaseType == BaseType.Enumerated) && udSize.Value < 1)
+                    if ((selBaseType == BaseType.String || selBaseType == BaseType.Uuid || selBaseType == BaseType.Enumeration) && udSize.Value < 1)
                     {
                         TaskDialog.Show(ResModule.LoadResString(139, selType.Name), TaskDialogIcon.Stop);
                         tpTabs.SelectedTab = tpDetails;
@@ -333,7 +333,7 @@ namespace ObteTo.Gdm.Types
                 }
 
                 // Validate formulas
-                if (selBaseType == BaseType.Memo && cmbDefValue.GetSelData(0) == -2 && !VersionBase.IsSourceFormula(_Formula))
+                if (selBaseType == BaseType.String && cmbDefValue.GetSelData(0) == -2 && !VersionBase.IsSourceFormula(_Formula))
                 {
                     TaskDialog.Show(ResModule.LoadResString(317, selType.Name), TaskDialogIcon.Stop);
                     tpTabs.SelectedTab = tpDetails;
@@ -354,8 +354,8 @@ namespace ObteTo.Gdm.Types
                 switch (selBaseType)
                 {
                     case BaseType.Byte:
-                    case BaseType.Double:
-                    case BaseType.Integer:
+                    case BaseType.Numeric:
+                    case BaseType.Numeric:
                     case BaseType.SByte:
                         {
                             // Numbers are stored in CoreGlobals.DefaultCulture, the same culture
@@ -388,7 +388,7 @@ namespace ObteTo.Gdm.Types
                             _SelItem.DefaultValue = Information.IsDate(cmbDefValue.Text) ? CoreGlobals.ParseDateTime(cmbDefValue.Text).ToString(CoreGlobals.DefaultCulture) : String.Empty;
                             break;
                         }
-                    case BaseType.Enumerated:
+                    case BaseType.Enumeration:
                         {
                             if (cmbDefValue.SelectedItem != null)
                             {
@@ -420,7 +420,7 @@ namespace ObteTo.Gdm.Types
 
                             break;
                         }
-                    case BaseType.Memo:
+                    case BaseType.String:
                         {
                             if (_MngRef.API.SupportsFormulas)
                             {
@@ -689,7 +689,7 @@ namespace ObteTo.Gdm.Types
                 {
                     if (_MngRef.ShowAddDataType() == DialogResult.OK)
                     {
-                        _MngRef.PopulateTypeList(cmbDataType, MetaType.DataType, PopulateOption.BlankDisable);
+                        _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.BlankDisable);
                         cmbDataType.SelectByData(_MngRef.SelDataType.Id);
                     }
                     else
@@ -717,7 +717,7 @@ namespace ObteTo.Gdm.Types
                 // accepted type.
                 _SelDataTypeId = cmbDataType.GetSelData(0);
 
-                if (_SelType == BaseType.String || _SelType == BaseType.Uuid || _SelType == BaseType.Enumerated)
+                if (_SelType == BaseType.String || _SelType == BaseType.Uuid || _SelType == BaseType.Enumeration)
                 {
                     // A missing size defaults to 10 for the sized types. The other types are
                     // forced to 0.
@@ -736,7 +736,7 @@ namespace ObteTo.Gdm.Types
                 }
 
                 cmbDefValue.Text = String.Empty;
-                cmbDefValue.Enabled = _MngRef.API.SupportsFormulas && _SelType == BaseType.Memo || !_SelType.IsAccessor();
+                cmbDefValue.Enabled = _MngRef.API.SupportsFormulas && _SelType == BaseType.String || !_SelType.IsAccessor();
 
                 // Non-primitive types cannot be browsed, filtered or versioned, so these options
                 // are cleared and locked.
@@ -795,12 +795,12 @@ namespace ObteTo.Gdm.Types
                     cmbDefValue.DropDownHeight = 1; // Hide if dropped down
                     cmbDefValue.Items.Add(new ItemData(String.Empty, 0));
                 }
-                else if (_SelType == BaseType.Enumerated)
+                else if (_SelType == BaseType.Enumeration)
                 {
                     cmbDefValue.DropDownStyle = ComboBoxStyle.DropDownList;
                     cmbDefValue.Populate(ResModule.LoadResString(189));
                 }
-                else if (_SelType == BaseType.Memo)
+                else if (_SelType == BaseType.String)
                 {
                     cmbDefValue.DropDownStyle = ComboBoxStyle.DropDownList;
                     if (_MngRef.API.SupportsFormulas) // Populate with standard formulas greater than 3.8
@@ -923,13 +923,13 @@ namespace ObteTo.Gdm.Types
             {
                 switch (_SelType)
                 {
-                    case BaseType.Enumerated:
+                    case BaseType.Enumeration:
                         {
                             SetEnumSize();
                             btnEdit.Enabled = cmbDefValue.GetSelData(0) == -2;
                             break;
                         }
-                    case BaseType.Memo:
+                    case BaseType.String:
                         {
                             btnEdit.Enabled = cmbDefValue.GetSelData(0) == -2 && _MngRef.HasTools;
                             break;
@@ -1002,7 +1002,7 @@ namespace ObteTo.Gdm.Types
         private void txtName_GotFocus(object sender, EventArgs e)
         {
             // 1.6.115: only letters, digits and the underscore character are allowed in names
-            GdmGlobals.EditFilter.Attach(txtName, EditFilterType.Name, "[A-Z][a-z][0-9]_");
+            GdmGlobals.EditFilter.Attach(txtName, EditFilterType.Names, "[A-Z][a-z][0-9]_");
         }
 
         /// <summary>
@@ -1037,7 +1037,7 @@ namespace ObteTo.Gdm.Types
             if (_Pages.HasFlag(TemplatePropertyPage.Details))
             {
                 GlobalResources.AddFieldReqIcon(new Control[] { txtName, cmbDataType }, false);
-                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataType, PopulateOption.BlankDisable);
+                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.BlankDisable);
                 // Unsubscribed in FormClosing, so the manager does not keep calling into a closed
                 // form.
                 _MngRef.OnDataType += Sync_OnDataType; // Refresh data type list
@@ -1114,7 +1114,7 @@ namespace ObteTo.Gdm.Types
         {
             if (e.Method == ExecutionMethod.Complete)
             {
-                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataType, PopulateOption.BlankDisable | PopulateOption.Synchronize);
+                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.BlankDisable | PopulateOption.Synchronize);
             }
         }
 
@@ -1152,8 +1152,8 @@ namespace ObteTo.Gdm.Types
                 switch (_SelType)
                 {
                     case BaseType.Byte:
-                    case BaseType.Double:
-                    case BaseType.Integer:
+                    case BaseType.Numeric:
+                    case BaseType.Numeric:
                     case BaseType.SByte:
                         {
                             cmbDefValue.Text = CoreGlobals.FormatDouble(CoreGlobals.ParseDouble(_SelItem.DefaultValue, CoreGlobals.DefaultCulture), "");
@@ -1174,7 +1174,7 @@ namespace ObteTo.Gdm.Types
                             cmbDefValue.Text = CoreGlobals.FormatDateTime(_SelItem.DefaultValue, "");
                             break;
                         }
-                    case BaseType.Enumerated:
+                    case BaseType.Enumeration:
                         {
                             switch (_SelItem.EnumType)
                             {
@@ -1197,7 +1197,7 @@ namespace ObteTo.Gdm.Types
                             }
                             break;
                         }
-                    case BaseType.Memo:
+                    case BaseType.String:
                         {
                             // A formula Uri is shown through the combo selection, so only plain
                             // formula text goes into _Formula.
@@ -1213,7 +1213,7 @@ namespace ObteTo.Gdm.Types
 
                 if (_SelType.IsAccessor() || _SelType.IsCollection() || _SelType.IsReference() || _SelType.IsStatic())
                 {
-                    cmbDefValue.Enabled = _SelType.IsStatic() || (_MngRef.API.SupportsFormulas && _SelType == BaseType.Memo);
+                    cmbDefValue.Enabled = _SelType.IsStatic() || (_MngRef.API.SupportsFormulas && _SelType == BaseType.String);
                     chkIncBrowsing.Checked = false;
                     chkIncFiltering.Checked = false;
                     chkIncBrowsing.Enabled = false;
@@ -1377,7 +1377,7 @@ namespace ObteTo.Gdm.Types
         }
 
         // Populates the version methods supported by the given base type
-        private void PopulateVersionMethod(BaseType baseType, VersionType defaultVersionType = VersionType.Persistent)
+        private void PopulateVersionMethod(BaseType baseType, VersionType defaultVersionType = VersionType.None /*TODO031*/)
         {
             cmbVerMethod.BeginUpdate();
             // Synchronize keeps the current choice if it is still listed. Otherwise the default

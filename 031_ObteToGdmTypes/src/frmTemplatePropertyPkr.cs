@@ -75,8 +75,8 @@ namespace ObteTo.Gdm.Types
                     // A property is kept when no filter is set, when it has every bit of
                     // _Attributes, or when its base type equals _BaseType. Passing either test is
                     // enough, and an Unknown filter never matches on its own.
-                    if ((_BaseType != BaseType.Unknown || _Attributes != BaseTypeAttribute.Unknown) && (_Attributes == BaseTypeAttribute.Unknown || (tp.BaseType.GetAttributes() & _Attributes) != _Attributes)
-                        && (_BaseType == BaseType.Unknown || tp.BaseType != _BaseType))
+                    if ((_BaseType != BaseType.None || _Attributes != BaseTypeAttribute.None) && (_Attributes == BaseTypeAttribute.None || (tp.BaseType.GetAttributes() & _Attributes) != _Attributes)
+                        && (_BaseType == BaseType.None || tp.BaseType != _BaseType))
                         return false;
                     return true;
                 }))
@@ -213,7 +213,7 @@ namespace ObteTo.Gdm.Types
         /// <param name="manager">The manager.</param>
         /// <param name="baseType">Type of the base.</param>
         public frmTemplatePropertyPkr(TypesManager manager, BaseType baseType)
-            : this(manager, BaseTypeAttribute.Unknown)
+            : this(manager, BaseTypeAttribute.None)
         {
             _BaseType = baseType;
         }

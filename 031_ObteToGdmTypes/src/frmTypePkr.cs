@@ -35,7 +35,7 @@ namespace ObteTo.Gdm.Types
         internal ListView lvSelect;
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (_MetaType != MetaType.Undefined)
+            if (_MetaType != MetaType.None)
             {
                 if (_Callback is object)
                 {
@@ -64,110 +64,110 @@ namespace ObteTo.Gdm.Types
                 // kind needs the same type in both places or this cast throws.
                 switch (_MetaType)
                 {
-                    case MetaType.BaseType:
+                    case MetaType.BaseTypes:
                         {
                             // The base-type list stores the enum value boxed as int, not as a
                             // BaseType object.
                             _MngRef.SelBaseType = (BaseType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
-                    case MetaType.AccessType:
+                    case MetaType.AccessTypes:
                         {
                             _MngRef.SelAccessType = (AccessType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.DataType:
+                    case MetaType.DataTypes:
                         {
                             _MngRef.SelDataType = (DataType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.GroupType:
+                    case MetaType.GroupTypes:
                         {
                             _MngRef.SelGroupType = (GroupType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.ModelType:
+                    case MetaType.ModelTypes:
                         {
                             _MngRef.SelModelType = (ModelType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.IdentityType:
+                    case MetaType.IdentityTypes:
                         {
                             _MngRef.SelIdentityType = (IdentityType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.LinkType:
+                    case MetaType.LinkTypes:
                         {
                             _MngRef.SelLinkType = (LinkType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.ReasonType:
+                    case MetaType.ReasonTypes:
                         {
                             _MngRef.SelReasonType = (ReasonType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.EventType:
+                    case MetaType.EventTypes:
                         {
                             _MngRef.SelEventType = (EventType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.EventStatusType:
+                    case MetaType.EventStatusTypes:
                         {
                             _MngRef.SelEventStatusType = (EventStatusType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.CalendarType:
+                    case MetaType.CalendarTypes:
                         {
                             _MngRef.SelCalendarType = (CalendarType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.TimeZoneType:
+                    case MetaType.TimeZoneTypes:
                         {
                             _MngRef.SelTimeZoneType = (TimeZoneType)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.UnitType:
+                    case MetaType.Units:
                         {
                             _MngRef.SelUnit = (Unit)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.TransformType:
+                    case MetaType.Transforms:
                         {
                             _MngRef.SelTransform = (TransformInfo)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.DataSupplier:
+                    case MetaType.DataSuppliers:
                         {
                             _MngRef.SelDataSupplier = (DataSupplier)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.DataPackage:
+                    case MetaType.DataPackages:
                         {
                             _MngRef.SelDataPackage = (DataPackage)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.DataSubscription:
+                    case MetaType.DataSubscriptions:
                         {
                             _MngRef.SelDataSubscription = (DataSubscription)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case MetaType.DataOutputFile:
+                    case MetaType.DataOutputFiles:
                         {
                             _MngRef.SelDataOutputFile = (DataOutputFileInfo)lvSelect.SelectedItems[0].Tag;
                             break;
@@ -178,7 +178,7 @@ namespace ObteTo.Gdm.Types
                 // 3, and only on a real selection. Cancel, veto and handled paths do not save it.
                 SettingsManager.SaveState(lvSelect.GetStateKey("M" + (int)_MetaType), lvSelect);
             }
-            else if (_QuickType != QuickType.Undefined)
+            else if (_QuickType != QuickType.None)
             {
                 if (_Callback is object)
                 {
@@ -196,31 +196,31 @@ namespace ObteTo.Gdm.Types
 
                 switch (_QuickType)
                 {
-                    case QuickType.Category:
+                    case QuickType.Categories:
                         {
                             _MngRef.SelCategory = (CategoryInfo)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case QuickType.DataContent:
+                    case QuickType.DataContents:
                         {
                             _MngRef.SelDataContent = (DataContent)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case QuickType.DataContentSet:
+                    case QuickType.DataContentSets:
                         {
                             _MngRef.SelDataContentSet = (DataContentSet)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case QuickType.DataContentFile:
+                    case QuickType.DataContentFiles:
                         {
                             _MngRef.SelDataContentFile = (DataContentFile)lvSelect.SelectedItems[0].Tag;
                             break;
                         }
 
-                    case QuickType.DatasetPackage:
+                    case QuickType.DatasetPackages:
                         {
                             _MngRef.SelDatasetPackage = (DatasetPackage)lvSelect.SelectedItems[0].Tag;
                             break;
@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.Types
                 lvSelect.Items.Clear();
                 switch (_QuickType)
                 {
-                    case QuickType.Category:
+                    case QuickType.Categories:
                         {
                             // Numeric filter sign selects the source. A positive value is a
                             // supplier id; zero or a negative value is a content id taken as its
@@ -295,7 +295,7 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case QuickType.DataContent:
+                    case QuickType.DataContents:
                         {
                             // With no filter, contents are gathered from every supplier in
                             // supplier order.
@@ -317,7 +317,7 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case QuickType.DataContentSet:
+                    case QuickType.DataContentSets:
                         {
                             if (_Filter is null)
                             {
@@ -339,7 +339,7 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case QuickType.DataContentFile:
+                    case QuickType.DataContentFiles:
                         {
                             if (_Filter is null)
                             {
@@ -359,7 +359,7 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case QuickType.DatasetPackage:
+                    case QuickType.DatasetPackages:
                         {
                             if (_Filter is null)
                             {
@@ -416,7 +416,7 @@ namespace ObteTo.Gdm.Types
                 lvSelect.Items.Clear();
                 switch (_MetaType)
                 {
-                    case MetaType.BaseType:
+                    case MetaType.BaseTypes:
                         {
                             // A filter given as BaseTypeAttribute flags, or as a number, is a
                             // mask. A type is kept only if it carries every flag in the mask.
@@ -437,7 +437,7 @@ namespace ObteTo.Gdm.Types
                                         attrFilter &= ~BaseTypeAttribute.HideNonExtensible;
                                         // The Tag is the int value of the enum, which btnOK_Click
                                         // casts back to BaseType.
-                                        items.AddRange(Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(ver) && (bt.GetAttributes() & attrFilter) == attrFilter && (bt.GetAttributes() & BaseTypeAttribute.Extensible) != BaseTypeAttribute.Extensible).Select(bt => lvSelect.CreateItem(null, bt.ToString(), "1700", (int)bt)));
+                                        items.AddRange(Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(ver) && (bt.GetAttributes() & attrFilter) == attrFilter && (bt.GetAttributes() & BaseTypeAttribute.Extension) != BaseTypeAttribute.Extension).Select(bt => lvSelect.CreateItem(null, bt.ToString(), "1700", (int)bt)));
                                     }
                                     else
                                     {
@@ -455,7 +455,7 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case MetaType.AccessType:
+                    case MetaType.AccessTypes:
                         {
                             // Filter precedence for access types: an AccessorType value first,
                             // then a positive attribute mask, then a non-blank accessor name.
@@ -487,7 +487,7 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case MetaType.DataType:
+                    case MetaType.DataTypes:
                         {
                             // Uses the same mask rules as base types, applied to each data type's
                             // attributes and its base type's version support.
@@ -500,7 +500,7 @@ namespace ObteTo.Gdm.Types
                                     if (attrFilter.HasFlag(BaseTypeAttribute.HideNonExtensible))
                                     {
                                         attrFilter &= ~BaseTypeAttribute.HideNonExtensible;
-                                        items.AddRange(_MngRef.DataTypes.Where(dt => dt.BaseType.IsSupported(ver) && (dt.Attributes & attrFilter) == attrFilter && (dt.Attributes & BaseTypeAttribute.Extensible) != BaseTypeAttribute.Extensible).Select(dt => lvSelect.CreateItem(null, dt.DisplayName, "1104", dt)));
+                                        items.AddRange(_MngRef.DataTypes.Where(dt => dt.BaseType.IsSupported(ver) && (dt.Attributes & attrFilter) == attrFilter && (dt.Attributes & BaseTypeAttribute.Extension) != BaseTypeAttribute.Extension).Select(dt => lvSelect.CreateItem(null, dt.DisplayName, "1104", dt)));
                                     }
                                     else
                                     {
@@ -516,31 +516,31 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case MetaType.GroupType:
+                    case MetaType.GroupTypes:
                         {
                             items.AddRange(_MngRef.GroupTypes.Select(gt => lvSelect.CreateItem(null, gt.DisplayName, "1106", gt)));
                             break;
                         }
 
-                    case MetaType.ModelType:
+                    case MetaType.ModelTypes:
                         {
                             items.AddRange(_MngRef.ModelTypes.Select(mt => lvSelect.CreateItem(null, mt.DisplayName, "1108", mt)));
                             break;
                         }
 
-                    case MetaType.IdentityType:
+                    case MetaType.IdentityTypes:
                         {
                             items.AddRange(_MngRef.IdentityTypes.Select(identity => lvSelect.CreateItem(null, identity.DisplayName, "1110", identity)));
                             break;
                         }
 
-                    case MetaType.LinkType:
+                    case MetaType.LinkTypes:
                         {
                             items.AddRange(_MngRef.LinkTypes.Select(lt => lvSelect.CreateItem(null, lt.DisplayName, "1158", lt)));
                             break;
                         }
 
-                    case MetaType.ReasonType:
+                    case MetaType.ReasonTypes:
                         {
                             IEnumerable<ReasonType> source = _MngRef.ReasonTypes;
                             // A ReasonCategory filter matches on category directly. A numeric
@@ -563,13 +563,13 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case MetaType.EventType:
+                    case MetaType.EventTypes:
                         {
                             items.AddRange(_MngRef.EventTypes.Select(et => lvSelect.CreateItem(null, et.DisplayName, "1112", et)));
                             break;
                         }
 
-                    case MetaType.EventStatusType:
+                    case MetaType.EventStatusTypes:
                         {
                             IEnumerable<EventStatusType> source = _MngRef.EventStatusTypes;
                             if (_Filter is object)
@@ -590,7 +590,7 @@ namespace ObteTo.Gdm.Types
                         }
 
                     case // ---- Calendar Type ----
-                        MetaType.CalendarType:
+                        MetaType.CalendarTypes:
                         {
                             // The filter is read as a CalendarBaseType, either the enum itself or
                             // a number.
@@ -615,37 +615,37 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case MetaType.TimeZoneType:
+                    case MetaType.TimeZoneTypes:
                         {
                             items.AddRange(_MngRef.TimeZoneTypes.Select(tz => lvSelect.CreateItem(null, tz.DisplayName, "1171", tz)));
                             break;
                         }
 
-                    case MetaType.DataSupplier:
+                    case MetaType.DataSuppliers:
                         {
                             items.AddRange(_MngRef.DataSuppliers.Select(supplier => lvSelect.CreateItem(null, supplier.DisplayName, "1146", supplier)));
                             break;
                         }
 
-                    case MetaType.DataPackage:
+                    case MetaType.DataPackages:
                         {
                             items.AddRange(_MngRef.DataPackages.Select(package => lvSelect.CreateItem(null, package.DisplayName, "1149", package)));
                             break;
                         }
 
-                    case MetaType.DataSubscription:
+                    case MetaType.DataSubscriptions:
                         {
                             items.AddRange(_MngRef.DataSubscriptions.Select(subscription => lvSelect.CreateItem(null, subscription.DisplayName, "1163", subscription)));
                             break;
                         }
 
-                    case MetaType.DataOutputFile:
+                    case MetaType.DataOutputFiles:
                         {
                             items.AddRange(_MngRef.DataOutputFiles.Select(info => lvSelect.CreateItem(null, info.DisplayName, "1165", info)));
                             break;
                         }
 
-                    case MetaType.UnitType:
+                    case MetaType.Units:
                         {
                             IEnumerable<Unit> source = _MngRef.Units;
                             if (_Filter is object)
@@ -667,7 +667,7 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case MetaType.TransformType:
+                    case MetaType.Transforms:
                         {
                             // Display names are de-duplicated without regard to case, and the
                             // first transform with a given name wins. Because of the && ordering,
@@ -737,11 +737,11 @@ namespace ObteTo.Gdm.Types
                 // present.
                 case Keys.F5:
                     {
-                        if (_MetaType != MetaType.Undefined)
+                        if (_MetaType != MetaType.None)
                         {
                             PopulateTypes(true);
                         }
-                        else if (_QuickType != QuickType.Undefined)
+                        else if (_QuickType != QuickType.None)
                         {
                             PopulateQuickTypes(true);
                         }
@@ -764,14 +764,14 @@ namespace ObteTo.Gdm.Types
             // The list is filled on Shown rather than Load, so the empty dialog is already visible
             // while the wait cursor runs.
             Application.DoEvents();
-            if (_MetaType != MetaType.Undefined)
+            if (_MetaType != MetaType.None)
             {
                 PopulateTypes(false);
                 // Saved list state is restored only after the items exist, since it is applied to
                 // the filled list.
                 SettingsManager.RestoreState(lvSelect.GetStateKey("M" + (int)_MetaType), lvSelect);
             }
-            else if (_QuickType != QuickType.Undefined)
+            else if (_QuickType != QuickType.None)
             {
                 PopulateQuickTypes(false);
                 SettingsManager.RestoreState(lvSelect.GetStateKey("Q" + (int)_QuickType), lvSelect);
@@ -785,11 +785,11 @@ namespace ObteTo.Gdm.Types
             SuspendLayout();
             SettingsManager.ApplyTheme(this);
             lvSelect.SmallImageList = ResourceManager.SmallImageList;
-            if (_MetaType != MetaType.Undefined)
+            if (_MetaType != MetaType.None)
             {
                 switch (_MetaType)
                 {
-                    case MetaType.BaseType:
+                    case MetaType.BaseTypes:
                         {
                             Text = "Base Types";
                             // The kind name is inserted into resource string 131 to build the
@@ -798,119 +798,119 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case MetaType.AccessType:
+                    case MetaType.AccessTypes:
                         {
                             Text = "Access Types";
                             lblDesc.Text = ResModule.LoadResString(131, "access type");
                             break;
                         }
 
-                    case MetaType.DataType:
+                    case MetaType.DataTypes:
                         {
                             Text = "Data Types";
                             lblDesc.Text = ResModule.LoadResString(131, "data type");
                             break;
                         }
 
-                    case MetaType.GroupType:
+                    case MetaType.GroupTypes:
                         {
                             Text = "Group Types";
                             lblDesc.Text = ResModule.LoadResString(131, "group type");
                             break;
                         }
 
-                    case MetaType.ModelType:
+                    case MetaType.ModelTypes:
                         {
                             Text = "Model Types";
                             lblDesc.Text = ResModule.LoadResString(131, "model type");
                             break;
                         }
 
-                    case MetaType.IdentityType:
+                    case MetaType.IdentityTypes:
                         {
                             Text = "Identity Types";
                             lblDesc.Text = ResModule.LoadResString(131, "identity type");
                             break;
                         }
 
-                    case MetaType.LinkType:
+                    case MetaType.LinkTypes:
                         {
                             Text = "Link Types";
                             lblDesc.Text = ResModule.LoadResString(131, "link type");
                             break;
                         }
 
-                    case MetaType.ReasonType:
+                    case MetaType.ReasonTypes:
                         {
                             Text = "Reason Types";
                             lblDesc.Text = ResModule.LoadResString(131, "reason type");
                             break;
                         }
 
-                    case MetaType.EventType:
+                    case MetaType.EventTypes:
                         {
                             Text = "Event Types";
                             lblDesc.Text = ResModule.LoadResString(131, "event type");
                             break;
                         }
 
-                    case MetaType.EventStatusType:
+                    case MetaType.EventStatusTypes:
                         {
                             Text = "Event Status Types";
                             lblDesc.Text = ResModule.LoadResString(131, "event stautus type");
                             break;
                         }
 
-                    case MetaType.CalendarType:
+                    case MetaType.CalendarTypes:
                         {
                             Text = "Calendar Types";
                             lblDesc.Text = ResModule.LoadResString(131, "calendar type");
                             break;
                         }
 
-                    case MetaType.TimeZoneType:
+                    case MetaType.TimeZoneTypes:
                         {
                             Text = "TimeZone Types";
                             lblDesc.Text = ResModule.LoadResString(131, "timezone type");
                             break;
                         }
 
-                    case MetaType.DataSupplier:
+                    case MetaType.DataSuppliers:
                         {
                             Text = "Data Suppliers";
                             lblDesc.Text = ResModule.LoadResString(131, "data supplier");
                             break;
                         }
 
-                    case MetaType.DataPackage:
+                    case MetaType.DataPackages:
                         {
                             Text = "Data Packages";
                             lblDesc.Text = ResModule.LoadResString(131, "data package");
                             break;
                         }
 
-                    case MetaType.DataSubscription:
+                    case MetaType.DataSubscriptions:
                         {
                             Text = "Data Subscriptions";
                             lblDesc.Text = ResModule.LoadResString(131, "data subscription");
                             break;
                         }
 
-                    case MetaType.DataOutputFile:
+                    case MetaType.DataOutputFiles:
                         {
                             Text = "Data Output Files";
                             lblDesc.Text = ResModule.LoadResString(131, "data output file");
                             break;
                         }
 
-                    case MetaType.UnitType:
+                    case MetaType.Units:
                         {
                             Text = "Unit Types";
                             lblDesc.Text = ResModule.LoadResString(131, "unit type");
                             break;
                         }
 
-                    case MetaType.TransformType:
+                    case MetaType.Transforms:
                         {
                             Text = "Transform Types";
                             lblDesc.Text = ResModule.LoadResString(131, "transform type");
@@ -922,39 +922,39 @@ namespace ObteTo.Gdm.Types
                 // kind, unlike the list state, which is stored per kind.
                 SettingsManager.RestoreState(this.GetStateKey("M"), this);
             }
-            else if (_QuickType != QuickType.Undefined)
+            else if (_QuickType != QuickType.None)
             {
                 switch (_QuickType)
                 {
-                    case QuickType.Category:
+                    case QuickType.Categories:
                         {
                             Text = "Categories";
                             lblDesc.Text = ResModule.LoadResString(131, "category");
                             break;
                         }
 
-                    case QuickType.DataContent:
+                    case QuickType.DataContents:
                         {
                             Text = "Data Contents";
                             lblDesc.Text = ResModule.LoadResString(131, "data content");
                             break;
                         }
 
-                    case QuickType.DataContentSet:
+                    case QuickType.DataContentSets:
                         {
                             Text = "Data Content Sets";
                             lblDesc.Text = ResModule.LoadResString(131, "data content set");
                             break;
                         }
 
-                    case QuickType.DataContentFile:
+                    case QuickType.DataContentFiles:
                         {
                             Text = "Data Content Files";
                             lblDesc.Text = ResModule.LoadResString(131, "data content file");
                             break;
                         }
 
-                    case QuickType.DatasetPackage:
+                    case QuickType.DatasetPackages:
                         {
                             Text = "Dataset Packages";
                             lblDesc.Text = ResModule.LoadResString(131, "dataset package");
@@ -976,13 +976,13 @@ namespace ObteTo.Gdm.Types
 
         private void frmTypePkr_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_MetaType != MetaType.Undefined)
+            if (_MetaType != MetaType.None)
             {
                 // Form layout is saved on every close, including cancel, while list layout is
                 // saved only on OK.
                 SettingsManager.SaveState(this.GetStateKey("M"), this);
             }
-            else if (_QuickType != QuickType.Undefined)
+            else if (_QuickType != QuickType.None)
             {
                 SettingsManager.SaveState(this.GetStateKey("Q"), this);
             }
@@ -1008,10 +1008,10 @@ namespace ObteTo.Gdm.Types
         }
 
         /// <summary>
-        /// Chains with MetaType.Undefined so the meta checks fail and the quick branches run.
+        /// Chains with MetaType.None so the meta checks fail and the quick branches run.
         /// _QuickType is assigned afterwards, which readonly fields allow inside a constructor.
         /// </summary>
-        public frmTypePkr(TypesManager manager, QuickType type, object filter) : this(manager, MetaType.Undefined, filter)
+        public frmTypePkr(TypesManager manager, QuickType type, object filter) : this(manager, MetaType.None, filter)
         {
             _QuickType = type;
         }

@@ -49,7 +49,7 @@ namespace ObteTo.Gdm.Types
 		/// </summary>
 		private void DeleteCalendarType()
 		{
-			if (_MngRef.PolicyControl.CanDelete(MetaType.CalendarType))
+			if (_MngRef.PolicyControl.CanDelete(MetaType.CalendarTypes))
 			{
 				// Exactly one selected row takes the single-item path. Any other count, including
 				// zero, takes the batch path.
@@ -113,13 +113,13 @@ namespace ObteTo.Gdm.Types
 		/// </summary>
 		private void Sync_OnCalendarType(object sender, ExecutionEventArgs e)
 		{
-			if (_IsBusy || _SelType != MetaType.CalendarType)
+			if (_IsBusy || _SelType != MetaType.CalendarTypes)
 			{
 				return;
 			}
 			switch (e.Method)
 			{
-				case ExecutionMethod.Add:
+				case ExecutionMethod.Created:
 					{
 						CalendarType calendarType = (CalendarType)e.Item;
 						// The column order must match the record[n] indexes used in Update: 0 is
@@ -140,7 +140,7 @@ namespace ObteTo.Gdm.Types
 						rptClient.SelectRow(record);
 						break;
 					}
-				case ExecutionMethod.Update:
+				case ExecutionMethod.Updated:
 					{
 						if (rptClient.SelectedRows.Count == 1)
 						{
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Types
 						}
 						break;
 					}
-				case ExecutionMethod.Remove:
+				case ExecutionMethod.Deleted:
 					{
 						// The selected Id is taken before LoadTypes rebuilds the list, so
 						// selection can be restored afterwards. If that entry was the one removed,
@@ -181,7 +181,7 @@ namespace ObteTo.Gdm.Types
 		/// </summary>
 		private void DeleteEventType()
 		{
-			if (_MngRef.PolicyControl.CanDelete(MetaType.EventType))
+			if (_MngRef.PolicyControl.CanDelete(MetaType.EventTypes))
 			{
 				if (rptClient.SelectedRows.Count == 1)
 				{
@@ -233,14 +233,14 @@ namespace ObteTo.Gdm.Types
 
 		private void Sync_OnEventType(object sender, ExecutionEventArgs e)
 		{
-			if (_IsBusy || _SelType != MetaType.EventType)
+			if (_IsBusy || _SelType != MetaType.EventTypes)
 			{
 				return;
 			}
 			switch (e.Method)
 			{
 				// Event rows have five columns. Update writes only indexes 3 (Code) and 4 (Name).
-				case ExecutionMethod.Add:
+				case ExecutionMethod.Created:
 					{
 						EventType eventType = (EventType)e.Item;
 						ReportRecord record = rptClient.Records.Add();
@@ -254,7 +254,7 @@ namespace ObteTo.Gdm.Types
 						rptClient.SelectRow(record);
 						break;
 					}
-				case ExecutionMethod.Update:
+				case ExecutionMethod.Updated:
 					{
 						if (rptClient.SelectedRows.Count == 1)
 						{
@@ -272,7 +272,7 @@ namespace ObteTo.Gdm.Types
 						}
 						break;
 					}
-				case ExecutionMethod.Remove:
+				case ExecutionMethod.Deleted:
 					{
 						int selId = rptClient.GetSelId();
 						LoadTypes();
@@ -287,7 +287,7 @@ namespace ObteTo.Gdm.Types
 		/// </summary>
 		private void DeleteReasonType()
 		{
-			if (_MngRef.PolicyControl.CanDelete(MetaType.ReasonType))
+			if (_MngRef.PolicyControl.CanDelete(MetaType.ReasonTypes))
 			{
 				if (rptClient.SelectedRows.Count == 1)
 				{
@@ -341,7 +341,7 @@ namespace ObteTo.Gdm.Types
 		private void Sync_OnReasonType(object sender, ExecutionEventArgs e)
 		{
 			// Ignored while _IsBusy is set or while another meta type is listed.
-			if (_IsBusy || _SelType != MetaType.ReasonType)
+			if (_IsBusy || _SelType != MetaType.ReasonTypes)
 			{
 				return;
 			}
@@ -349,7 +349,7 @@ namespace ObteTo.Gdm.Types
 			{
 				// Column order is icon, blank, Id, Code, Category and Reason, matching indexes 3
 				// to 5 in Update.
-				case ExecutionMethod.Add:
+				case ExecutionMethod.Created:
 					{
 						ReasonType reasonType = (ReasonType)e.Item;
 						ReportRecord record = rptClient.Records.Add();
@@ -364,7 +364,7 @@ namespace ObteTo.Gdm.Types
 						rptClient.SelectRow(record);
 						break;
 					}
-				case ExecutionMethod.Update:
+				case ExecutionMethod.Updated:
 					{
 						if (rptClient.SelectedRows.Count == 1)
 						{
@@ -383,7 +383,7 @@ namespace ObteTo.Gdm.Types
 						}
 						break;
 					}
-				case ExecutionMethod.Remove:
+				case ExecutionMethod.Deleted:
 					{
 						int selId = rptClient.GetSelId();
 						LoadTypes();
@@ -398,7 +398,7 @@ namespace ObteTo.Gdm.Types
 		/// </summary>
 		private void DeleteLinkType()
 		{
-			if (_MngRef.PolicyControl.CanDelete(MetaType.LinkType))
+			if (_MngRef.PolicyControl.CanDelete(MetaType.LinkTypes))
 			{
 				if (rptClient.SelectedRows.Count == 1)
 				{
@@ -451,7 +451,7 @@ namespace ObteTo.Gdm.Types
 		private void Sync_OnLinkType(object sender, ExecutionEventArgs e)
 		{
 			// Ignored while _IsBusy is set or while another meta type is listed.
-			if (_IsBusy || _SelType != MetaType.LinkType)
+			if (_IsBusy || _SelType != MetaType.LinkTypes)
 			{
 				return;
 			}
@@ -459,7 +459,7 @@ namespace ObteTo.Gdm.Types
 			{
 				// Column order is icon, blank, Id, Code, Name and Description, matching indexes 3
 				// to 5 in Update.
-				case ExecutionMethod.Add:
+				case ExecutionMethod.Created:
 					{
 						LinkType linkType = (LinkType)e.Item;
 						ReportRecord record = rptClient.Records.Add();
@@ -474,7 +474,7 @@ namespace ObteTo.Gdm.Types
 						rptClient.SelectRow(record);
 						break;
 					}
-				case ExecutionMethod.Update:
+				case ExecutionMethod.Updated:
 					{
 						if (rptClient.SelectedRows.Count == 1)
 						{
@@ -491,7 +491,7 @@ namespace ObteTo.Gdm.Types
 						}
 						break;
 					}
-				case ExecutionMethod.Remove:
+				case ExecutionMethod.Deleted:
 					{
 						// The selected Id is captured before the full reload so the same entry can
 						// be selected again.

@@ -18,7 +18,7 @@ namespace ObteTo.Gdm.Types {
         void DeleteIdentityType() {
             // The type-wide permission is checked before anything else, so a user without it never
             // sees a confirmation prompt.
-            if (!_MngRef.PolicyControl.CanDelete(MetaType.IdentityType)) {
+            if (!_MngRef.PolicyControl.CanDelete(MetaType.IdentityTypes)) {
                 ErrorDialog.Show(GenericError.AccessDeniedRes);
                 return;
             }
@@ -74,11 +74,11 @@ namespace ObteTo.Gdm.Types {
         /// busy or while another kind of type is shown, because the columns differ between kinds.
         /// </summary>
         void Sync_OnIdentityType(object sender, ExecutionEventArgs e) {
-            if (_IsBusy || _SelType != MetaType.IdentityType)
+            if (_IsBusy || _SelType != MetaType.IdentityTypes)
                 return;
 
             switch (e.Method) {
-                case ExecutionMethod.Create:
+                case ExecutionMethod.Created:
                     var lType = (IdentityType)e.Item;
                     var lRecord = rptClient.Records.Add();
 
@@ -105,7 +105,7 @@ namespace ObteTo.Gdm.Types {
                     rptClient.Populate();
                     rptClient.SelectRow(lRecord);
                     break;
-                case ExecutionMethod.Update:
+                case ExecutionMethod.Updated:
                     // Only a single selected row is patched; if the changed type is not that row,
                     // the list keeps stale values until it is reloaded.
                     if (rptClient.SelectedRows.Count != 1)
@@ -135,7 +135,7 @@ namespace ObteTo.Gdm.Types {
                     // that handler must tolerate nulls.
                     rptClient_SelectionChanged(null, null);
                     break;
-                case ExecutionMethod.Remove:
+                case ExecutionMethod.Deleted:
                     // The selected id is captured before reloading and reselected afterwards, so
                     // the selection survives a full reload.
                     var lId = rptClient.GetSelId();
@@ -150,7 +150,7 @@ namespace ObteTo.Gdm.Types {
         /// confirmation, built-in check, then per-Uri permission.
         /// </summary>
         void DeleteModelType() {
-            if (!_MngRef.PolicyControl.CanDelete(MetaType.ModelType)) {
+            if (!_MngRef.PolicyControl.CanDelete(MetaType.ModelTypes)) {
                 ErrorDialog.Show(GenericError.AccessDeniedRes);
                 return;
             }
@@ -194,11 +194,11 @@ namespace ObteTo.Gdm.Types {
         /// 3, 4 and 5.
         /// </summary>
         void Sync_OnModelType(object sender, ExecutionEventArgs e) {
-            if (_IsBusy || _SelType != MetaType.ModelType)
+            if (_IsBusy || _SelType != MetaType.ModelTypes)
                 return;
 
             switch (e.Method) {
-                case ExecutionMethod.Create:
+                case ExecutionMethod.Created:
                     var lType = (ModelType)e.Item;
                     var lRecord = rptClient.Records.Add();
 
@@ -214,7 +214,7 @@ namespace ObteTo.Gdm.Types {
                     rptClient.Populate();
                     rptClient.SelectRow(lRecord);
                     break;
-                case ExecutionMethod.Update:
+                case ExecutionMethod.Updated:
                     if (rptClient.SelectedRows.Count != 1)
                         break;
 
@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.Types {
                     rptClient.Populate();
                     rptClient_SelectionChanged(null, null);
                     break;
-                case ExecutionMethod.Remove:
+                case ExecutionMethod.Deleted:
                     var lId = rptClient.GetSelId();
                     // Removal reloads the whole list instead of dropping one row, because the
                     // removed item may not be the selected one.
@@ -247,7 +247,7 @@ namespace ObteTo.Gdm.Types {
         /// other kinds.
         /// </summary>
         void DeleteGroupType() {
-            if (!_MngRef.PolicyControl.CanDelete(MetaType.GroupType)) {
+            if (!_MngRef.PolicyControl.CanDelete(MetaType.GroupTypes)) {
                 ErrorDialog.Show(GenericError.AccessDeniedRes);
                 return;
             }
@@ -291,11 +291,11 @@ namespace ObteTo.Gdm.Types {
         /// them.
         /// </summary>
         void Sync_OnGroupType(object sender, ExecutionEventArgs e) {
-            if (_IsBusy || _SelType != MetaType.GroupType)
+            if (_IsBusy || _SelType != MetaType.GroupTypes)
                 return;
 
             switch (e.Method) {
-                case ExecutionMethod.Create:
+                case ExecutionMethod.Created:
                     var lType = (GroupType)e.Item;
                     var lRecord = rptClient.Records.Add();
 
@@ -310,7 +310,7 @@ namespace ObteTo.Gdm.Types {
                     rptClient.Populate();
                     rptClient.SelectRow(lRecord);
                     break;
-                case ExecutionMethod.Update:
+                case ExecutionMethod.Updated:
                     if (rptClient.SelectedRows.Count != 1)
                         break;
 
@@ -326,7 +326,7 @@ namespace ObteTo.Gdm.Types {
                     rptClient.Populate();
                     rptClient_SelectionChanged(null, null);
                     break;
-                case ExecutionMethod.Remove:
+                case ExecutionMethod.Deleted:
                     var lId = rptClient.GetSelId();
                     LoadTypes();
                     rptClient.SelectId(lId);
@@ -339,7 +339,7 @@ namespace ObteTo.Gdm.Types {
         /// handler for data types.
         /// </summary>
         void DeleteDataType() {
-            if (!_MngRef.PolicyControl.CanDelete(MetaType.DataType)) {
+            if (!_MngRef.PolicyControl.CanDelete(MetaType.DataTypes)) {
                 ErrorDialog.Show(GenericError.AccessDeniedRes);
                 return;
             }

@@ -27,11 +27,11 @@ namespace ObteTo.Gdm.Types
     {
       // Changes made while a refresh is running, or while another type is listed, are ignored
       // here; the list is rebuilt from the source when that type is loaded again.
-      if (_IsBusy || _SelType != MetaType.DataType) return;
+      if (_IsBusy || _SelType != MetaType.DataTypes) return;
 
       switch (e.Method)
       {
-        case ExecutionMethod.Add:
+        case ExecutionMethod.Created:
           var newDataType = (DataType)e.Item;
           // Items are added in column order: icon, blank, id, code, name, base type, access type.
           // The Edit branch writes by index 3 to 6, so both must change together.
@@ -51,7 +51,7 @@ namespace ObteTo.Gdm.Types
           rptClient.SelectRow(newRecord);
           break;
 
-        case ExecutionMethod.Delete:
+        case ExecutionMethod.Deleted:
           // The selected id is read before reloading because LoadTypes replaces every record; the
           // old selection is then restored by id, if it still exists.
           var selId = rptClient.GetSelId();
@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Types
           rptClient.SelectId(selId);
           break;
 
-        case ExecutionMethod.Edit:
+        case ExecutionMethod.Updated:
           // Only a single selected row is updated in place; otherwise the record cannot be matched
           // and the change shows on the next load.
           if (rptClient.SelectedRows.Count != 1) break;
@@ -94,17 +94,17 @@ namespace ObteTo.Gdm.Types
           case 500:
             switch (_SelType)
             {
-              case MetaType.DataType: _MngRef.ShowAddDataType(); break;
-              case MetaType.GroupType: _MngRef.ShowAddGroupType(); break;
-              case MetaType.ModelType: _MngRef.ShowAddModelType(); break;
-              case MetaType.IdentityType: _MngRef.ShowAddIdentityType(); break;
-              case MetaType.LinkType: _MngRef.ShowAddLinkType(); break;
-              case MetaType.ReasonType: _MngRef.ShowAddReasonType(); break;
-              case MetaType.EventType: _MngRef.ShowAddEventType(); break;
-              case MetaType.CalendarType: _MngRef.ShowAddCalendarType(); break;
-              case MetaType.Unit: _MngRef.ShowAddUnit(); break;
-              case MetaType.Transform: _MngRef.ShowAddTransform(); break;
-              case MetaType.TimeZoneType: _MngRef.ShowAddTimeZoneType(); break;
+              case MetaType.DataTypes: _MngRef.ShowAddDataType(); break;
+              case MetaType.GroupTypes: _MngRef.ShowAddGroupType(); break;
+              case MetaType.ModelTypes: _MngRef.ShowAddModelType(); break;
+              case MetaType.IdentityTypes: _MngRef.ShowAddIdentityType(); break;
+              case MetaType.LinkTypes: _MngRef.ShowAddLinkType(); break;
+              case MetaType.ReasonTypes: _MngRef.ShowAddReasonType(); break;
+              case MetaType.EventTypes: _MngRef.ShowAddEventType(); break;
+              case MetaType.CalendarTypes: _MngRef.ShowAddCalendarType(); break;
+              case MetaType.Units: _MngRef.ShowAddUnit(); break;
+              case MetaType.Transforms: _MngRef.ShowAddTransform(); break;
+              case MetaType.TimeZoneTypes: _MngRef.ShowAddTimeZoneType(); break;
             }
             break;
 
@@ -114,34 +114,34 @@ namespace ObteTo.Gdm.Types
             var editRecord = rptClient.SelectedRows[0].Record;
             switch (_SelType)
             {
-              case MetaType.DataType: _MngRef.ShowEditDataType((DataType)editRecord.Tag); break;
-              case MetaType.GroupType: _MngRef.ShowEditGroupType((GroupType)editRecord.Tag); break;
-              case MetaType.ModelType: _MngRef.ShowEditModelType((ModelType)editRecord.Tag); break;
-              case MetaType.IdentityType: _MngRef.ShowEditIdentityType((IdentityType)editRecord.Tag); break;
-              case MetaType.LinkType: _MngRef.ShowEditLinkType((LinkType)editRecord.Tag); break;
-              case MetaType.ReasonType: _MngRef.ShowEditReasonType((ReasonType)editRecord.Tag); break;
-              case MetaType.EventType: _MngRef.ShowEditEventType((EventType)editRecord.Tag, false); break;
-              case MetaType.CalendarType: _MngRef.ShowEditCalendarType((CalendarType)editRecord.Tag); break;
-              case MetaType.Unit: _MngRef.ShowEditUnit((Unit)editRecord.Tag); break;
-              case MetaType.Transform: _MngRef.ShowEditTransform((TransformInfo)editRecord.Tag); break;
-              case MetaType.TimeZoneType: _MngRef.ShowEditTimeZoneType((TimeZoneType)editRecord.Tag); break;
+              case MetaType.DataTypes: _MngRef.ShowEditDataType((DataType)editRecord.Tag); break;
+              case MetaType.GroupTypes: _MngRef.ShowEditGroupType((GroupType)editRecord.Tag); break;
+              case MetaType.ModelTypes: _MngRef.ShowEditModelType((ModelType)editRecord.Tag); break;
+              case MetaType.IdentityTypes: _MngRef.ShowEditIdentityType((IdentityType)editRecord.Tag); break;
+              case MetaType.LinkTypes: _MngRef.ShowEditLinkType((LinkType)editRecord.Tag); break;
+              case MetaType.ReasonTypes: _MngRef.ShowEditReasonType((ReasonType)editRecord.Tag); break;
+              case MetaType.EventTypes: _MngRef.ShowEditEventType((EventType)editRecord.Tag, false); break;
+              case MetaType.CalendarTypes: _MngRef.ShowEditCalendarType((CalendarType)editRecord.Tag); break;
+              case MetaType.Units: _MngRef.ShowEditUnit((Unit)editRecord.Tag); break;
+              case MetaType.Transforms: _MngRef.ShowEditTransform((TransformInfo)editRecord.Tag); break;
+              case MetaType.TimeZoneTypes: _MngRef.ShowEditTimeZoneType((TimeZoneType)editRecord.Tag); break;
             }
             break;
 
           case 759:
             switch (_SelType)
             {
-              case MetaType.DataType: DeleteDataType(); break;
-              case MetaType.GroupType: DeleteGroupType(); break;
-              case MetaType.ModelType: DeleteModelType(); break;
-              case MetaType.IdentityType: DeleteIdentityType(); break;
-              case MetaType.LinkType: DeleteLinkType(); break;
-              case MetaType.ReasonType: DeleteReasonType(); break;
-              case MetaType.EventType: DeleteEventType(); break;
-              case MetaType.CalendarType: DeleteCalendarType(); break;
-              case MetaType.Unit: DeleteUnit(); break;
-              case MetaType.Transform: DeleteTransform(); break;
-              case MetaType.TimeZoneType: DeleteTimeZoneType(); break;
+              case MetaType.DataTypes: DeleteDataType(); break;
+              case MetaType.GroupTypes: DeleteGroupType(); break;
+              case MetaType.ModelTypes: DeleteModelType(); break;
+              case MetaType.IdentityTypes: DeleteIdentityType(); break;
+              case MetaType.LinkTypes: DeleteLinkType(); break;
+              case MetaType.ReasonTypes: DeleteReasonType(); break;
+              case MetaType.EventTypes: DeleteEventType(); break;
+              case MetaType.CalendarTypes: DeleteCalendarType(); break;
+              case MetaType.Units: DeleteUnit(); break;
+              case MetaType.Transforms: DeleteTransform(); break;
+              case MetaType.TimeZoneTypes: DeleteTimeZoneType(); break;
             }
             break;
 
@@ -159,41 +159,41 @@ namespace ObteTo.Gdm.Types
             {
               // Access types have a report but no add, edit or delete branch, and transforms have
               // add and edit but no report; command 512 is disabled for transforms.
-              case MetaType.AccessType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.AccessTypes)); break;
-              case MetaType.DataType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.DataTypes)); break;
-              case MetaType.GroupType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.GroupTypes)); break;
-              case MetaType.ModelType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.ModelTypes)); break;
-              case MetaType.IdentityType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.IdentityTypes)); break;
-              case MetaType.LinkType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.LinkTypes)); break;
-              case MetaType.ReasonType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.ReasonTypes)); break;
-              case MetaType.EventType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.EventTypes)); break;
-              case MetaType.CalendarType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.CalendarTypes)); break;
-              case MetaType.Unit: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.Units)); break;
-              case MetaType.TimeZoneType: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.TimeZoneTypes)); break;
+              case MetaType.AccessTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.AccessTypes)); break;
+              case MetaType.DataTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.DataTypes)); break;
+              case MetaType.GroupTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.GroupTypes)); break;
+              case MetaType.ModelTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.ModelTypes)); break;
+              case MetaType.IdentityTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.IdentityTypes)); break;
+              case MetaType.LinkTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.LinkTypes)); break;
+              case MetaType.ReasonTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.ReasonTypes)); break;
+              case MetaType.EventTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.EventTypes)); break;
+              case MetaType.CalendarTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.CalendarTypes)); break;
+              case MetaType.Units: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.Units)); break;
+              case MetaType.TimeZoneTypes: _MngRef.Transforms.ShowReport(new ReportTask(_MngRef.TimeZoneTypes)); break;
             }
             break;
 
           case 1625:
             switch (_SelType)
             {
-              case MetaType.AccessType: _MngRef.Security.ShowAuditReport("accessor://*"); break;
-              case MetaType.DataType: _MngRef.Security.ShowAuditReport("datatype://*"); break;
-              case MetaType.GroupType: _MngRef.Security.ShowAuditReport("grouptype://*"); break;
-              case MetaType.ModelType: _MngRef.Security.ShowAuditReport("modeltype://*"); break;
-              case MetaType.IdentityType: _MngRef.Security.ShowAuditReport("identitytype://*"); break;
-              case MetaType.LinkType: _MngRef.Security.ShowAuditReport("linktype://*"); break;
-              case MetaType.ReasonType: _MngRef.Security.ShowAuditReport("reasontype://*"); break;
-              case MetaType.EventType: _MngRef.Security.ShowAuditReport("eventtype://*"); break;
-              case MetaType.CalendarType: _MngRef.Security.ShowAuditReport("calendartype://*"); break;
-              case MetaType.Unit: _MngRef.Security.ShowAuditReport("unit://*"); break;
-              case MetaType.Transform: _MngRef.Security.ShowAuditReport("transform://*"); break;
-              case MetaType.TimeZoneType: _MngRef.Security.ShowAuditReport("timezonetype://*"); break;
+              case MetaType.AccessTypes: _MngRef.Security.ShowAuditReport("accessor://*"); break;
+              case MetaType.DataTypes: _MngRef.Security.ShowAuditReport("datatype://*"); break;
+              case MetaType.GroupTypes: _MngRef.Security.ShowAuditReport("grouptype://*"); break;
+              case MetaType.ModelTypes: _MngRef.Security.ShowAuditReport("modeltype://*"); break;
+              case MetaType.IdentityTypes: _MngRef.Security.ShowAuditReport("identitytype://*"); break;
+              case MetaType.LinkTypes: _MngRef.Security.ShowAuditReport("linktype://*"); break;
+              case MetaType.ReasonTypes: _MngRef.Security.ShowAuditReport("reasontype://*"); break;
+              case MetaType.EventTypes: _MngRef.Security.ShowAuditReport("eventtype://*"); break;
+              case MetaType.CalendarTypes: _MngRef.Security.ShowAuditReport("calendartype://*"); break;
+              case MetaType.Units: _MngRef.Security.ShowAuditReport("unit://*"); break;
+              case MetaType.Transforms: _MngRef.Security.ShowAuditReport("transform://*"); break;
+              case MetaType.TimeZoneTypes: _MngRef.Security.ShowAuditReport("timezonetype://*"); break;
             }
             break;
 
           // View option click event
           case 516:
-            if (_SelType == MetaType.Unit)
+            if (_SelType == MetaType.Units)
               ShowDependentUnits();
             break;
 
@@ -221,7 +221,7 @@ namespace ObteTo.Gdm.Types
         510 => _CmdFlags.HasFlag(MenuCmdFlag.Export) && _MngRef.FeatureControl.Exporting && !GroupPolicies.DisableExportWizard,
         804 => _SelType != MetaType.None,
         1625 => _SelType != MetaType.None && _MngRef.FeatureControl.AuditHistory && !GroupPolicies.DisableHistoryReport,
-        512 => _SelType != MetaType.None && _SelType != MetaType.Transform,
+        512 => _SelType != MetaType.None && _SelType != MetaType.Transforms,
         _ => e.control.Enabled
       };
     }
@@ -306,7 +306,7 @@ namespace ObteTo.Gdm.Types
         try
         {
           _CmdUri.Text = ((IReadOnlyUri)selTag).Uri;
-          if (_SelType == MetaType.CalendarType)
+          if (_SelType == MetaType.CalendarTypes)
           {
             //build calendar details
             var selCalendar = (CalendarType)selTag;
@@ -330,7 +330,7 @@ namespace ObteTo.Gdm.Types
         // With no single row, the address box shows the base address of the current type with an
         // empty key.
         _CmdUri.Text = UriBase.GetUri(_SelType, String.Empty);
-        if (_SelType == MetaType.CalendarType)
+        if (_SelType == MetaType.CalendarTypes)
           ShowCalendar(null);
       }
     }
@@ -353,7 +353,7 @@ namespace ObteTo.Gdm.Types
         _CmdPopup.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.xtpFlagRightAlign);
         _CmdPopup.AddEx(XTPControlType.xtpControlButton, 755);
         // Dependent units is enabled only for one selected unit that actually has dependants.
-        if (_SelType == MetaType.Unit)
+        if (_SelType == MetaType.Units)
           _CmdPopup.AddEx(XTPControlType.xtpControlButton, 516, CommandBarControlOption.xtpFlagRightAlign).Enabled =
             rptClient.GetSelRowsSize() == 1 && _MngRef.Units.GetDependentUnits(rptClient.GetSelItem<Unit>()).Any();
         _CmdPopup.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpFlagRightAlign);

@@ -80,7 +80,7 @@ namespace ObteTo.Gdm.Types
 						break;
 					// Access types only allow View, so they can't be added or assigned from this
 					// screen.
-					case MetaType.AccessType:
+					case MetaType.AccessTypes:
 						_CmdFlags = MenuCmdFlag.View;
 	
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -109,7 +109,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.DataType:
+					case MetaType.DataTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -138,7 +138,7 @@ namespace ObteTo.Gdm.Types
 							record.Tag = info;
 						}
 						break;
-					case MetaType.GroupType:
+					case MetaType.GroupTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -158,7 +158,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.ModelType:
+					case MetaType.ModelTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -180,7 +180,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.IdentityType:
+					case MetaType.IdentityTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						// For identity types the uniqueness icon column comes before Id. The cells
@@ -218,7 +218,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.LinkType:
+					case MetaType.LinkTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.ReasonType:
+					case MetaType.ReasonTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -262,7 +262,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.EventType:
+					case MetaType.EventTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -282,7 +282,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.CalendarType:
+					case MetaType.CalendarTypes:
 						// When calendars are read-only, only Add is allowed and Assign is dropped.
 						_CmdFlags = _ReadOnlyCalendars ? MenuCmdFlag.Add : MenuCmdFlag.Add | MenuCmdFlag.Assign;
 	
@@ -308,7 +308,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.Unit:
+					case MetaType.Units:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -340,7 +340,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.TransformType:
+					case MetaType.Transforms:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -379,7 +379,7 @@ namespace ObteTo.Gdm.Types
 							rec.Tag = info;
 						}
 						break;
-					case MetaType.TimeZoneType:
+					case MetaType.TimeZoneTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
 						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
@@ -418,7 +418,7 @@ namespace ObteTo.Gdm.Types
 				rptClient.Populate();
 				
 				// The details pane is shown only for calendar types.
-				ShowDetails(_SelType == MetaType.CalendarType);
+				ShowDetails(_SelType == MetaType.CalendarTypes);
 			}
 		}
 	}

@@ -269,82 +269,82 @@ namespace ObteTo.Gdm.Types
 
             // Add Types root node
             var nodeMetaTypes = tvTypes.Nodes.Add("1100", "Types", "1100", "1100");
-            // The root node carries MetaType.Undefined, which the closing code treats as "no type
+            // The root node carries MetaType.None, which the closing code treats as "no type
             // selected" and skips saving the grid state for.
-            nodeMetaTypes.Tag = MetaType.Undefined;
+            nodeMetaTypes.Tag = MetaType.None;
 
             // Add "Access Type" node
-            if (_MetaType.HasFlag(MetaType.AccessType))
+            if (_MetaType.HasFlag(MetaType.AccessTypes))
             {
                 // Each enabled type overwrites the caption, so with one type the window shows that
                 // type's name; with several, it is replaced later by "Types Manager".
                 Text = "Access Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1101", "Access Types", "1101", "1101");
-                nodeType.Tag = MetaType.AccessType;
+                nodeType.Tag = MetaType.AccessTypes;
             }
 
-            if (_MetaType.HasFlag(MetaType.DataType))
+            if (_MetaType.HasFlag(MetaType.DataTypes))
             {
                 Text = "Data Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1103", "Data Types", "1103", "1103");
-                nodeType.Tag = MetaType.DataType;
+                nodeType.Tag = MetaType.DataTypes;
                 // Each handler subscribed here is unsubscribed in frmTypes_FormClosing; a new type
                 // branch needs a matching removal there or the manager keeps this closed form
                 // alive.
                 _MngRef.OnDataType += Sync_OnDataType;
             }
 
-            if (_MetaType.HasFlag(MetaType.GroupType))
+            if (_MetaType.HasFlag(MetaType.GroupTypes))
             {
                 Text = "Group Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1105", "Group Types", "1105", "1105");
-                nodeType.Tag = MetaType.GroupType;
+                nodeType.Tag = MetaType.GroupTypes;
                 _MngRef.OnGroupType += Sync_OnGroupType;
             }
 
-            if (_MetaType.HasFlag(MetaType.ModelType))
+            if (_MetaType.HasFlag(MetaType.ModelTypes))
             {
                 Text = "Model Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1107", "Model Types", "1107", "1107");
-                nodeType.Tag = MetaType.ModelType;
+                nodeType.Tag = MetaType.ModelTypes;
                 _MngRef.OnModelType += Sync_OnModelType;
             }
 
-            if (_MetaType.HasFlag(MetaType.IdentityType))
+            if (_MetaType.HasFlag(MetaType.IdentityTypes))
             {
                 Text = "Identity Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1109", "Identity Types", "1109", "1109");
-                nodeType.Tag = MetaType.IdentityType;
+                nodeType.Tag = MetaType.IdentityTypes;
                 _MngRef.OnIdentityType += Sync_OnIdentityType;
             }
 
-            if (_MetaType.HasFlag(MetaType.LinkType))
+            if (_MetaType.HasFlag(MetaType.LinkTypes))
             {
                 Text = "Link Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1157", "Link Types", "1157", "1157");
-                nodeType.Tag = MetaType.LinkType;
+                nodeType.Tag = MetaType.LinkTypes;
                 _MngRef.OnLinkType += Sync_OnLinkType;
             }
 
             // Reason types need a server at 4.4.2 or later; on older servers the node is not added
             // even when the flag is set.
-            if (_MetaType.HasFlag(MetaType.ReasonType) && _MngRef.VersionInfo.IsGreaterThanEqualTo("4.4.2"))
+            if (_MetaType.HasFlag(MetaType.ReasonTypes) && _MngRef.VersionInfo.IsGreaterThanEqualTo("4.4.2"))
             {
                 Text = "Reason Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1167", "Reason Types", "1167", "1167");
-                nodeType.Tag = MetaType.ReasonType;
+                nodeType.Tag = MetaType.ReasonTypes;
                 _MngRef.OnReasonType += Sync_OnReasonType;
             }
 
-            if (_MetaType.HasFlag(MetaType.EventType))
+            if (_MetaType.HasFlag(MetaType.EventTypes))
             {
                 Text = "Event Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1111", "Event Types", "1111", "1111");
-                nodeType.Tag = MetaType.EventType;
+                nodeType.Tag = MetaType.EventTypes;
                 _MngRef.OnEventType += Sync_OnEventType;
             }
 
-            if (_MetaType.HasFlag(MetaType.CalendarType))
+            if (_MetaType.HasFlag(MetaType.CalendarTypes))
             {
                 Text = "Calendar Types";
                 // The calendar panel is shown empty as soon as calendar types are enabled, before
@@ -352,32 +352,32 @@ namespace ObteTo.Gdm.Types
                 ShowCalendar(null);
 
                 var nodeType = nodeMetaTypes.Nodes.Add("1133", "Calendar Types", "1133", "1133");
-                nodeType.Tag = MetaType.CalendarType;
+                nodeType.Tag = MetaType.CalendarTypes;
                 _MngRef.OnCalendarType += Sync_OnCalendarType;
             }
 
-            if (_MetaType.HasFlag(MetaType.UnitType))
+            if (_MetaType.HasFlag(MetaType.Units))
             {
                 Text = "Unit Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1115", "Unit Types", "1115", "1115");
-                nodeType.Tag = MetaType.UnitType;
+                nodeType.Tag = MetaType.Units;
                 _MngRef.OnUnitType += Sync_OnUnitType;
             }
 
-            if (_MetaType.HasFlag(MetaType.TransformType))
+            if (_MetaType.HasFlag(MetaType.Transforms))
             {
                 Text = "Transform Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1137", "Transform Types", "1137", "1137");
-                nodeType.Tag = MetaType.TransformType;
+                nodeType.Tag = MetaType.Transforms;
                 _MngRef.OnTransformType += Sync_OnTransformType;
             }
 
             // Time-zone types need a server at 4.4.3 or later.
-            if (_MetaType.HasFlag(MetaType.TimeZoneType) && _MngRef.VersionInfo.IsGreaterThanEqualTo("4.4.3"))
+            if (_MetaType.HasFlag(MetaType.TimeZoneTypes) && _MngRef.VersionInfo.IsGreaterThanEqualTo("4.4.3"))
             {
                 Text = "TimeZone Types";
                 var nodeType = nodeMetaTypes.Nodes.Add("1170", "TimeZone Types", "1170", "1170");
-                nodeType.Tag = MetaType.TimeZoneType;
+                nodeType.Tag = MetaType.TimeZoneTypes;
                 _MngRef.OnTimeZoneType += Sync_OnTimeZoneType;
             }
 
@@ -470,7 +470,7 @@ namespace ObteTo.Gdm.Types
             _MngRef.OnDataType -= Sync_OnDataType;
 
             // Save FramesGrid State
-            if (_SelType > MetaType.Undefined && rptClient.Columns.Count > 0)
+            if (_SelType > MetaType.None && rptClient.Columns.Count > 0)
             {
                 // Grid layout is stored per type id, so each category keeps its own column setup;
                 // it is saved only when a real type is selected and columns exist.

@@ -8,7 +8,6 @@ using AxXtremeReportControl;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
@@ -112,7 +111,7 @@ namespace ObteTo.Gdm.Types
 		{
 			// The per-type delete right is checked before any row is looked at, so a user without
 			// that right gets one warning and no confirmation prompt.
-			if (!_MngRef.PolicyControl.CanDelete(MetaType.Timezone))
+			if (!_MngRef.PolicyControl.CanDelete(MetaType.TimeZoneTypes))
 			{
 				ErrorDialog.Show(GenericError.NatureDelete, TaskDialogIcon.Warning, TaskDialogButton.OK);
 			}
@@ -174,7 +173,7 @@ namespace ObteTo.Gdm.Types
 			// Outside create, update and delete notices are ignored while the form is busy with
 			// its own work, and also when another meta type is shown, because the grid columns are
 			// laid out for timezone types only.
-			if (!_IsBusy && _SelType == MetaType.Timezone)
+			if (!_IsBusy && _SelType == MetaType.TimeZoneTypes)
 			{
 				switch (e.Method)
 				{
@@ -241,7 +240,7 @@ namespace ObteTo.Gdm.Types
 
 		private void DeleteTransform()
 		{
-			if (!_MngRef.PolicyControl.CanDelete(MetaType.Transform))
+			if (!_MngRef.PolicyControl.CanDelete(MetaType.Transforms))
 			{
 				ErrorDialog.Show(GenericError.NatureDelete, TaskDialogIcon.Warning, TaskDialogButton.OK);
 			}
@@ -291,7 +290,7 @@ namespace ObteTo.Gdm.Types
 
 		private void Sync_OnTransformType(object sender, ExecutionEventArgs e)
 		{
-			if (_IsBusy || _SelType != MetaType.Transform)
+			if (_IsBusy || _SelType != MetaType.Transforms)
 			{
 				return;
 			}
@@ -363,7 +362,7 @@ namespace ObteTo.Gdm.Types
 
 		private void DeleteUnit()
 		{
-			if (!_MngRef.PolicyControl.CanDelete(MetaType.Unit))
+			if (!_MngRef.PolicyControl.CanDelete(MetaType.Units))
 			{
 				ErrorDialog.Show(GenericError.NatureDelete, TaskDialogIcon.Warning, TaskDialogButton.OK);
 			}
@@ -415,7 +414,7 @@ namespace ObteTo.Gdm.Types
 		{
 			// Unit notices also need e.DataAsBoolean to be true; when it is false the grid is left
 			// unchanged.
-			if (_IsBusy || _SelType != MetaType.Unit || !e.DataAsBoolean)
+			if (_IsBusy || _SelType != MetaType.Units || !e.DataAsBoolean)
 			{
 				return;
 			}

@@ -84,7 +84,7 @@ namespace ObteTo.Gdm.Types
 				}
 
 				// Check for duplicate name...
-				if (_MngRef.SystemUnits.Find(unitName, FindByMethod.ByDescription) != null)
+				if (_MngRef.SystemUnits.Find(unitName, FindByMethod.DisplayName) != null)
 				{
 					// A duplicate name is only a warning: answering Yes carries on with the save.
 					if (Ixbetia.WinACL.TaskDialog.Show(ResModule.LoadResString(211, unitName), Ixbetia.WinACL.TaskDialogIcon.UserQuestion, Ixbetia.WinACL.TaskDialogButton.Yes | Ixbetia.WinACL.TaskDialogButton.No) == Ixbetia.WinACL.TaskDialogButton.No) { txtName.SelectAll(); txtName.Select(); return; }
@@ -129,7 +129,7 @@ namespace ObteTo.Gdm.Types
 			else // Editing old item...
 			{
 				// Check for duplicate name...
-				if (_MngRef.SystemUnits.Find(unitName, FindByMethod.ByDescription, _SelItem.Id) != null && string.Compare(_SelItem.Name, unitName, StringComparison.OrdinalIgnoreCase) != 0)
+				if (_MngRef.SystemUnits.Find(unitName, FindByMethod.DisplayName, _SelItem.Id) != null && string.Compare(_SelItem.Name, unitName, StringComparison.OrdinalIgnoreCase) != 0)
 				{
 					if (Ixbetia.WinACL.TaskDialog.Show(ResModule.LoadResString(211, unitName), Ixbetia.WinACL.TaskDialogIcon.UserQuestion, Ixbetia.WinACL.TaskDialogButton.Yes | Ixbetia.WinACL.TaskDialogButton.No) == Ixbetia.WinACL.TaskDialogButton.No) { txtName.SelectAll(); txtName.Select(); return; }
 				}
@@ -218,7 +218,7 @@ namespace ObteTo.Gdm.Types
 			GlobalResources.AddFieldReqIcon(new Control[] { txtCode, txtName, cmbDimension }, withUpdate: false);
 			ResumeLayout();
 
-			_MngRef.PopulateQuickList(cmbDimension, QuickType.UnitDimension);
+			_MngRef.PopulateQuickList(cmbDimension, QuickType.UnitDimensions);
 
 			if (_SelItem != null) // Showing an existing item...
 			{
