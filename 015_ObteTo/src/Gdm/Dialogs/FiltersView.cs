@@ -107,7 +107,7 @@ namespace ObteTo.Gdm.Dialogs
             /// </summary>
             public void ResetCache(KeyRefType type)
             {
-                if (type != KeyRefType.Unspecified)
+                if (type != KeyRefType.None)
                 {
                     for (int i = 0; i < _CacheList.Count; i++)
                     {
@@ -2285,7 +2285,7 @@ namespace ObteTo.Gdm.Dialogs
         protected virtual void ResetContext()
         {
             _SelId = -1;
-            _SelType = KeyRefType.Unspecified;
+            _SelType = KeyRefType.None;
             _SelCode = null;
         }
 

@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.Dialogs
                 return;
             // The trimmed name comes from the input box, which Input_Action has already checked
             // for blank and duplicate names before OK is allowed.
-            var item = new PropertyItem(txtName.Text.Trim(), BaseType.StringValue, string.Empty);
+            var item = new PropertyItem(txtName.Text.Trim(), BaseType.String, string.Empty);
             var it = new ListViewItem(item.Name, "2161");
             // New formats start from the same resource text that InitializeFormats puts into empty
             // entries.
@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.Dialogs
             // selection, so the fields end up one after another.
             if (e.KeyCode != Keys.Insert || this.txtFormat.ReadOnly) return;
             foreach (var i in this.lstFields.SelectedIndices)
-                this.txtFormat.SelectedText = this.lstFields.GetItem<string>((int)i);
+                this.txtFormat.SelectedText = ItemData.GetItem<string>(this.lstFields, (int)i);
         }
 
         private void lstFields_SelectedIndexChanged(object sender, EventArgs e)

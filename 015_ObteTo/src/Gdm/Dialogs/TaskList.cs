@@ -446,7 +446,7 @@ namespace ObteTo.Gdm.Dialogs
             // result is set to Abort as well, so callers that read it see the refusal.
             if (GroupPolicies.DisableScheduledTasks)
             {
-                ErrorDialog.Show(GenericError.NotAuthorized);
+                ErrorDialog.Show(GenericError.FeatureDenied);
                 _MngRef.DialogResult = DialogResult.Abort;
 
                 return DialogResult.Abort;
@@ -474,7 +474,7 @@ namespace ObteTo.Gdm.Dialogs
         {
             if (GroupPolicies.DisableScheduledTasks)
             {
-                ErrorDialog.Show(GenericError.NotAuthorized);
+                ErrorDialog.Show(GenericError.FeatureDenied);
                 _MngRef.DialogResult = DialogResult.Abort;
 
                 return _MngRef.DialogResult;
@@ -505,7 +505,7 @@ namespace ObteTo.Gdm.Dialogs
                 else
                 {
                     // Bring the form as foreground
-                    dlgForm.Restore(true, false);
+                    dlgForm.Restore(true);
                 }
             }
             else

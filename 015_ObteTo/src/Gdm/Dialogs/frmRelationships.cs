@@ -166,12 +166,12 @@ namespace ObteTo.Gdm.Dialogs
                 _Handler.InitializeRibbonBar(rb, rt0);
 
                 // Home - Print
-                RibbonGroup gr00 = rt0.AddGroup("Diagram", 503, RibbonGroupOption.ControlsCentering);
+                RibbonGroup gr00 = rt0.AddGroup("Diagram", 503, RibbonGroupOption.CenterControls);
                 gr00.AddEx(XTPControlType.xtpControlButton, 503);
                 gr00.AddEx(XTPControlType.xtpControlButton, 506);
 
                 // Home - Layout
-                RibbonGroup gr01 = rt0.AddGroup("Layout", 1414, RibbonGroupOption.ControlsCentering);
+                RibbonGroup gr01 = rt0.AddGroup("Layout", 1414, RibbonGroupOption.CenterControls);
                 gr01.AddEx(XTPControlType.xtpControlButton, 1414);
                 gr01.AddEx(XTPControlType.xtpControlButton, 1415);
                 gr01.AddEx(XTPControlType.xtpControlButton, 1439, CommandBarControlOption.BeginGroup);
@@ -183,7 +183,7 @@ namespace ObteTo.Gdm.Dialogs
             // 2003 - UI style
             else
             {
-                CommandBar barStd = CmdBar1.Add("Standard", CommandBarOption.Floating | CommandBarOption.GrabHandlesAlways | CommandBarOption.ToolTips);
+                CommandBar barStd = CmdBar1.Add("Standard", CommandBarOption.Floating | CommandBarOption.ShowGrabber | CommandBarOption.ToolTips);
                 _Handler.InitializeToolBar(barStd);
 
                 barStd.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.BeginGroup);
@@ -195,7 +195,7 @@ namespace ObteTo.Gdm.Dialogs
             }
 
             // Status bar    
-            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Auto);
+            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.AutoFill);
             // Pane 0 takes the remaining width. Panes 1 and 2 are fixed at 150 and 90 pixels.
             CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Bold);
             CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.Bold);

@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.Dialogs
             rptOrder.Columns.Add(0, "Icon", (int)gdmXrcImage.uimgLockedRow, "Icon", ReportColumnOption.xtpColumnIconOnly);
             // The column indices must match the AddItem order in LoadSortOrder; record[2] relies
             // on it.
-            rptOrder.Columns.Add(1, "Column", 150, ReportColumnOption.xtpColumnAutoFit | ReportColumnOption.xtpColumnNotMovable);
+            rptOrder.Columns.Add(1, "Column", 150, ReportColumnOption.AutoSize);
             rptOrder.Columns.Add(2, "Order", 150, ReportColumnOption.xtpColumnDropDown);
 
             // set controls state

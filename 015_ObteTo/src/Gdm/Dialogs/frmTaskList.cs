@@ -608,13 +608,13 @@ partial class frmTaskList : Form
             SettingsManager.ApplyTheme(CmdBar1);
             var hTab = ribbonBar.AddTab(cmTabHome, "&Home", RibbonTabOption.None);
 
-            var rbGroup = hTab.AddGroup("Tasks", cmTaskNew, RibbonGroupOption.Centered);
+            var rbGroup = hTab.AddGroup("Tasks", cmTaskNew, RibbonGroupOption.CenterControls);
             _ = rbGroup.AddEx(xtpControlButton, cmTaskNew);
             _ = rbGroup.AddEx(xtpControlButton, cmTaskEdit, CommandBarControlOption.BeginGroup);
             _ = rbGroup.AddEx(xtpControlButton, cmTaskDelete);
             _ = rbGroup.AddEx(xtpControlButton, cmTaskSettings, CommandBarControlOption.BeginGroup);
 
-            rbGroup = hTab.AddGroup("Execute", cmTaskRun, RibbonGroupOption.Centered);
+            rbGroup = hTab.AddGroup("Execute", cmTaskRun, RibbonGroupOption.CenterControls);
             _ = rbGroup.AddEx(xtpControlButton, cmTaskRun);
             _ = rbGroup.AddEx(xtpControlButton, cmTaskStop);
             _ = rbGroup.AddEx(xtpControlButton, cmTaskRefresh, CommandBarControlOption.BeginGroup);
@@ -648,7 +648,7 @@ partial class frmTaskList : Form
         _CmdFilterExp.TooltipText = "Filter";
         _CmdFilterExp.Width = 250;
 
-        CmdBar1.StatusBar.AddPane(0, StatusPaneOption.PopOut | StatusPaneOption.Stretch);
+        CmdBar1.StatusBar.AddPane(0, StatusPaneOption.PopOut | StatusPaneOption.AutoFill);
         CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.PopOut | StatusPaneOption.Center);
         CmdBar1.StatusBar.Visible = true;
 

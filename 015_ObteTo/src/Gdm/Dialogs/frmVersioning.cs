@@ -630,11 +630,11 @@ namespace ObteTo.Gdm.Dialogs
           CommandBarOption.Hideable | CommandBarOption.Floating);
         if (_Versioning.Options.HasFlag(VersioningOption.CanView))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_VIEW_VERSION_DETAILS,
-            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.DrawTextOnly | CommandBarControlOption.TextBelow);
+            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
         if (_Versioning.Options.HasFlag(VersioningOption.CanSetState))
         {
           CommandBarControl popup = stdBar.AddEx(XTPControlType.xtpControlPopup, ID_SET_VERSION_STATUS,
-            "&Set Status ", CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.DrawTextOnly | CommandBarControlOption.TextBelow);
+            "&Set Status ", CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
           popup.AddEx(XTPControlType.xtpControlButton, ID_PROD_VERSION);
           if (!_Versioning.Options.HasFlag(VersioningOption.NoTestingState))
             popup.AddEx(XTPControlType.xtpControlButton, ID_TESTING_VERSION);
@@ -642,25 +642,25 @@ namespace ObteTo.Gdm.Dialogs
         }
         if (_Versioning.Options.HasFlag(VersioningOption.CanRevert))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_REVERT_VERSION,
-            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.DrawTextOnly);
+            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption);
         if (_Versioning.Options.HasFlag(VersioningOption.CanRollback))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_ROLLBACK_VERSION,
-            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.DrawTextOnly);
+            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption);
         if (_Versioning.Options.HasFlag(VersioningOption.CanDelete))
         {
           if ((_Versioning.Options & (VersioningOption.CanRevert | VersioningOption.CanRollback)) != 0)
             stdBar.AddEx(XTPControlType.xtpControlButton, ID_DELETE_VERSION);
           else stdBar.AddEx(XTPControlType.xtpControlButton, ID_DELETE_VERSION,
-              CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.DrawTextOnly | CommandBarControlOption.TextBelow);
+              CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
         }
         if (_Versioning.Options.HasFlag(VersioningOption.CanCompare))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_VERSIONS_DIFF,
-            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.DrawTextOnly | CommandBarControlOption.TextBelow);
+            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
         if (_Versioning.Options.HasFlag(VersioningOption.CanRefresh))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_REFRESH_VERSIONS,
             CommandBarControlOption.TextBelow);
         _CmdFilterExp = stdBar.AddEx(XTPControlType.xtpControlEdit, ID_TB_FIND_TEXT,
-          CommandBarControlOption.DrawTextOnly | CommandBarControlOption.TextBelow).AsType<CommandBarEdit>();
+          CommandBarControlOption.Caption | CommandBarControlOption.TextBelow).AsType<CommandBarEdit>();
         #endregion
       }
 
@@ -680,7 +680,7 @@ namespace ObteTo.Gdm.Dialogs
       _CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup);
       if (_Versioning.Options.HasFlag(VersioningOption.CanView))
         _CmdPopup.AddEx(XTPControlType.xtpControlButton, ID_VIEW_VERSION_DETAILS,
-          CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.DrawTextOnly | CommandBarControlOption.TextBelow);
+          CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
       if (_Versioning.Options.HasFlag(VersioningOption.CanSetState))
       {
         CommandBarControl popup = _CmdPopup.AddEx(XTPControlType.xtpControlPopup, ID_SET_VERSION_STATUS,
@@ -709,13 +709,13 @@ namespace ObteTo.Gdm.Dialogs
           CommandBarControlOption.TextBelow);
 
       // Initialize standard status bar
-      CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Visible | StatusPaneOption.Stretch);
-      CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.Visible | StatusPaneOption.Center);
+      CmdBar1.StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+      CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.Center);
       CmdBar1.StatusBar.Visible = true;
 
       // init report control columns
       rptVersions.Icons = ResourceManager.ReportIcons;
-      rptVersions.Icons.AddBitmap(_Versioning.Image ?? GlobalResources.LoadGlbResBitmap(IDI_VERSION_SINGLE, ImageSize.Bitmap),
+      rptVersions.Icons.AddBitmap(_Versioning.Image ?? GlobalResources.LoadGlbResBitmap(IDI_VERSION_SINGLE, ImageSize.Standard),
         IDI_VERSION_SINGLE);
 
       // Set ReportControl custom draw type
@@ -726,24 +726,24 @@ namespace ObteTo.Gdm.Dialogs
         string.Empty, ReportColumnOption.Dragable);
       // The Status column is shown only when states can be set.
       rptVersions.Columns.Add(1, "Status", 1781,
-        string.Empty, ReportColumnOption.Dragable | ReportColumnOption.GroupableEnabled)
+        string.Empty, ReportColumnOption.Dragable | ReportColumnOption.Groupable)
         .Visible = _Versioning.Options.HasFlag(VersioningOption.CanSetState);
       // The column indexes here must match the item order in LoadVersions.
       rptVersions.Columns.Add(2, "Id", 30,
         ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.AlignRight);
+        ReportColumnOption.Selectable | ReportColumnOption.Groupable | ReportColumnOption.AlignRight);
       rptVersions.Columns.Add(3, "Version", 30,
         ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Selectable |
-        ReportColumnOption.GroupableEnabled | ReportColumnOption.Dragable | ReportColumnOption.AlignRight);
+        ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.AlignRight);
       rptVersions.Columns.Add(4, "Modified Reason", 250,
         ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Dragable);
+        ReportColumnOption.Selectable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
       rptVersions.Columns.Add(5, "Modified By", 85,
         ReportColumnOption.Resizable | ReportColumnOption.ShowInTip | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Dragable);
+        ReportColumnOption.Selectable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
       rptVersions.Columns.Add(6, "Modified Date", 75,
         ReportColumnOption.Resizable | ReportColumnOption.ShowInTip | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.GroupableEnabled | ReportColumnOption.Dragable);
+        ReportColumnOption.Selectable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
 
       // prepare the reports and restore their state and settings
       SettingsManager.RestoreState(GdmExtensions.GetStateKey(rptVersions,
