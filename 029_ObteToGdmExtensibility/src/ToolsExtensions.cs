@@ -73,14 +73,15 @@ namespace ObteTo.Gdm.Extensibility
         [CLSCompliant(false)]
         public static bool SetModelStatus(this ReportRecordItem item, int status)
         {
-            // GroupPriority orders the groups: grayed 0, checked 1, everything else 2.
+            // GroupPriority orders the groups: grayed 0, checked 1, everything else 2. The check
+            // states are 012's: Valid (1) is the checked one, Failed (2) the grayed one.
             switch (ModelStatuses.GetPropertyCheckState(status))
             {
-                case PropertyCheckState.Checked:
+                case PropertyCheckState.Valid:
                     item.Icon = 1843;
                     item.GroupPriority = 1;
                     break;
-                case PropertyCheckState.Grayed:
+                case PropertyCheckState.Failed:
                     item.Icon = 1844;
                     item.GroupPriority = 0;
                     break;
