@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.Dialogs
             // The duplicate check applies only while this picker is open. The callback is cleared
             // again after it closes.
             _MngRef.Callback = RangeDialog_OnAction;
-            DialogResult r = _MngRef.ShowSelectRange(RangeKind.R1C1, RangePickerOption.DefineRange, null);
+            DialogResult r = _MngRef.ShowSelectRange(RangeKind.Series, RangePickerOption.DefineRange, null);
             if (r == DialogResult.OK)
             {
                 RangeUri ru = _MngRef.SelRangeUri;
@@ -65,7 +65,7 @@ namespace ObteTo.Gdm.Dialogs
             RangePreset rp = (RangePreset)lvPresets.SelectedItems[0].Tag;
             _Action = MenuCmdFlag.Edit;
             _MngRef.Callback = RangeDialog_OnAction;
-            RangeUri ru = new(rp.Range, RangeKind.R1C1);
+            RangeUri ru = new(rp.Range, RangeKind.Series);
             ru.SetParameter("PresetName", rp.Name);
             // The name can't be changed while editing, so the Code stays the same. That lets the
             // lookup below find the entry, and it is why the callback's duplicate check covers
