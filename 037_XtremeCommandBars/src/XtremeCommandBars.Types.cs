@@ -2613,7 +2613,7 @@ namespace XtremeCommandBars {
     
     public partial interface ITabWorkspace {
         
-        [DispId(7)]
+        [DispId(418)]
         TabControlItem Selected {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
@@ -2662,7 +2662,7 @@ namespace XtremeCommandBars {
     
     public partial class TabWorkspaceClass {
         
-        [DispId(7)]
+        [DispId(418)]
         public virtual extern TabControlItem Selected {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
         }
