@@ -55,19 +55,19 @@ namespace ObteTo.Gdm.Types
       // not shown under a busy cursor.
       if (API.HasException) {
         switch (API.Exception.GetAPIError()) {
-          case APIErrors.InvalidProxyOperation:
-            ErrorDialog.Show(GenericError.UpdateFailedExtensibility, API.Exception);
+          case APIErrors.UNSUPPORTED_OPERATION:
+            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
             // An extensibility failure discards the cached time zone types, so the next read
             // reloads them from the server.
             ResetTypes(MetaType.TimeZoneTypes);
             break;
 
-          case APIErrors.AccessViolation:
-            ErrorDialog.Show(GenericError.UpdateFailedPermissions, API.Exception);
+          case APIErrors.ACCESS_ERROR:
+            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
             break;
 
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -99,17 +99,17 @@ namespace ObteTo.Gdm.Types
 
       if (API.HasException) {
         switch (API.Exception.GetAPIError()) {
-          case APIErrors.InvalidProxyOperation:
-            ErrorDialog.Show(GenericError.CreateFailedExtensibility, API.Exception);
+          case APIErrors.UNSUPPORTED_OPERATION:
+            ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
             ResetTypes(MetaType.TimeZoneTypes);
             break;
 
-          case APIErrors.AccessViolation:
-            ErrorDialog.Show(GenericError.CreateFailedPermissions, API.Exception);
+          case APIErrors.ACCESS_ERROR:
+            ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
             break;
 
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.Types
       if (type == null && !PolicyControl.CanCreate(MetaType.SystemUnit)) {
         // Permission is checked before any dialog or wait cursor is shown. The Abort result tells
         // callers nothing was attempted.
-        ErrorDialog.Show(GenericError.CreateFailedPermissions);
+        ErrorDialog.Show(GenericError.CreateDenied);
         return DialogResult = DialogResult.Abort;
       }
 
@@ -335,10 +335,10 @@ namespace ObteTo.Gdm.Types
       // When the call fails without an exception, no dialog is shown and the caller only gets
       // false.
       if (API.HasException) {
-        if (API.Exception.GetAPIError() == APIErrors.AccessViolation) {
-          ErrorDialog.Show(GenericError.DeleteFailedPermissions, API.Exception);
+        if (API.Exception.GetAPIError() == APIErrors.ACCESS_ERROR) {
+          ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
         } else {
-          ErrorDialog.Show(GenericError.None, API.Exception);
+          ErrorDialog.Show(GenericError.Unknown, API.Exception);
         }
       }
       return false;
@@ -375,16 +375,16 @@ namespace ObteTo.Gdm.Types
 
       if (API.HasException) {
         switch (API.Exception.GetAPIError()) {
-          case APIErrors.InvalidProxyOperation:
-            ErrorDialog.Show(GenericError.DeleteFailedExtensibility1, type.Name, API.Exception);
+          case APIErrors.UNSUPPORTED_OPERATION:
+            ErrorDialog.Show(GenericError.DeleteDenied, type.Name, API.Exception);
             break;
 
-          case APIErrors.AccessViolation:
-            ErrorDialog.Show(GenericError.DeleteFailedPermissions, API.Exception);
+          case APIErrors.ACCESS_ERROR:
+            ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
             break;
 
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -429,17 +429,17 @@ namespace ObteTo.Gdm.Types
 
       if (API.HasException) {
         switch (API.Exception.GetAPIError()) {
-          case APIErrors.InvalidProxyOperation:
-            ErrorDialog.Show(GenericError.UpdateFailedExtensibility, API.Exception);
+          case APIErrors.UNSUPPORTED_OPERATION:
+            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
             ResetTypes(MetaType.Units);
             break;
 
-          case APIErrors.AccessViolation:
-            ErrorDialog.Show(GenericError.UpdateFailedPermissions, API.Exception);
+          case APIErrors.ACCESS_ERROR:
+            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
             break;
 
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -476,17 +476,17 @@ namespace ObteTo.Gdm.Types
 
       if (API.HasException) {
         switch (API.Exception.GetAPIError()) {
-          case APIErrors.InvalidProxyOperation:
-            ErrorDialog.Show(GenericError.CreateFailedExtensibility, API.Exception);
+          case APIErrors.UNSUPPORTED_OPERATION:
+            ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
             ResetTypes(MetaType.Units);
             break;
 
-          case APIErrors.AccessViolation:
-            ErrorDialog.Show(GenericError.CreateFailedPermissions, API.Exception);
+          case APIErrors.ACCESS_ERROR:
+            ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
             break;
 
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -567,7 +567,7 @@ namespace ObteTo.Gdm.Types
       if (type == null && !PolicyControl.CanCreate(MetaType.ReasonTypes)) {
         // This mirrors the unit dialog: creating without permission shows an error and returns
         // Abort without opening the form.
-        ErrorDialog.Show(GenericError.CreateFailedPermissions);
+        ErrorDialog.Show(GenericError.CreateDenied);
         return DialogResult = DialogResult.Abort;
       }
 
@@ -674,10 +674,10 @@ namespace ObteTo.Gdm.Types
       }
 
       if (API.HasException) {
-        if (API.Exception.GetAPIError() == APIErrors.AccessViolation) {
-          ErrorDialog.Show(GenericError.DeleteFailedPermissions, API.Exception);
+        if (API.Exception.GetAPIError() == APIErrors.ACCESS_ERROR) {
+          ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
         } else {
-          ErrorDialog.Show(GenericError.None, API.Exception);
+          ErrorDialog.Show(GenericError.Unknown, API.Exception);
         }
       }
       return false;
@@ -712,18 +712,18 @@ namespace ObteTo.Gdm.Types
 
       if (API.HasException) {
         switch (API.Exception.GetAPIError()) {
-          case APIErrors.InvalidProxyOperation:
+          case APIErrors.UNSUPPORTED_OPERATION:
             // The extensibility message for reason types is built from the Code, whereas units use
             // Name.
-            ErrorDialog.Show(GenericError.DeleteFailedExtensibility1, type.Code, API.Exception);
+            ErrorDialog.Show(GenericError.DeleteDenied, type.Code, API.Exception);
             break;
 
-          case APIErrors.AccessViolation:
-            ErrorDialog.Show(GenericError.DeleteFailedPermissions, API.Exception);
+          case APIErrors.ACCESS_ERROR:
+            ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
             break;
 
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -762,17 +762,17 @@ namespace ObteTo.Gdm.Types
 
       if (API.HasException) {
         switch (API.Exception.GetAPIError()) {
-          case APIErrors.InvalidProxyOperation:
-            ErrorDialog.Show(GenericError.UpdateFailedExtensibility, API.Exception);
+          case APIErrors.UNSUPPORTED_OPERATION:
+            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
             ResetTypes(MetaType.LinkTypes);
             break;
 
-          case APIErrors.AccessViolation:
-            ErrorDialog.Show(GenericError.UpdateFailedPermissions, API.Exception);
+          case APIErrors.ACCESS_ERROR:
+            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
             break;
 
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -807,17 +807,17 @@ namespace ObteTo.Gdm.Types
 
       if (API.HasException) {
         switch (API.Exception.GetAPIError()) {
-          case APIErrors.InvalidProxyOperation:
-            ErrorDialog.Show(GenericError.CreateFailedExtensibility, API.Exception);
+          case APIErrors.UNSUPPORTED_OPERATION:
+            ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
             ResetTypes(MetaType.LinkTypes);
             break;
 
-          case APIErrors.AccessViolation:
-            ErrorDialog.Show(GenericError.CreateFailedPermissions, API.Exception);
+          case APIErrors.ACCESS_ERROR:
+            ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
             break;
 
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -872,7 +872,7 @@ namespace ObteTo.Gdm.Types
       // check policy
       if (type == null && !PolicyControl.CanCreate(MetaType.LinkTypes)) {
         // The permission failure is reported before the wait cursor is shown or the form is built.
-        ErrorDialog.Show(GenericError.CreateFailedPermissions);
+        ErrorDialog.Show(GenericError.CreateDenied);
         return DialogResult = DialogResult.Abort;
       }
 

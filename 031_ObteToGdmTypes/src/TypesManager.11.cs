@@ -33,7 +33,7 @@ namespace ObteTo.Gdm.Types
             // without a policy check.
             if (type is null && !PolicyControl.CanCreate(MetaType.CalendarTypes))
             {
-                ErrorDialog.Show(GenericError.CannotCreate);
+                ErrorDialog.Show(GenericError.CreateDenied);
                 // The refusal is stored in DialogResult as well as returned, so the property and
                 // the return value agree.
                 return DialogResult = DialogResult.Abort;
@@ -138,8 +138,8 @@ namespace ObteTo.Gdm.Types
             // cursor. A failure that records no exception returns false without any message.
             if (API.HasException)
             {
-                if (API.Exception.GetAPIError() == APIErrors.ConstraintViolation) ErrorDialog.Show(GenericError.ConstraintViolation, API.Exception);
-                else ErrorDialog.Show(GenericError.Exception, API.Exception);
+                if (API.Exception.GetAPIError() == APIErrors.CONSTRAINT_VIOLATION) ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
+                else ErrorDialog.Show(GenericError.Unknown, API.Exception);
             }
             return false;
         }
@@ -165,14 +165,14 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
-                        ErrorDialog.Show(GenericError.NotPermittedToDelete, type.Name, API.Exception);
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
+                        ErrorDialog.Show(GenericError.DeleteDenied, type.Name, API.Exception);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.ConstraintViolation, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -205,17 +205,17 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
-                        ErrorDialog.Show(GenericError.NotPermittedToChange, API.Exception);
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // After an authorization refusal on update, the calendar type list is
                         // reset. A constraint violation leaves it untouched.
                         ResetTypes(MetaType.CalendarTypes);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.CannotChange, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -244,17 +244,17 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
-                        ErrorDialog.Show(GenericError.NotPermittedToCreate, API.Exception);
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         // Refused creation resets the calendar type list, as refused updates do.
                         // Delete refusals do not reset it.
                         ResetTypes(MetaType.CalendarTypes);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.CannotCreate, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -333,16 +333,16 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         // Only the exception message is passed to this error, not the exception
                         // object.
-                        ErrorDialog.Show(GenericError.NotPermittedToDeleteItems, API.Exception.Message);
+                        ErrorDialog.Show(GenericError.DeleteRangeDenied, API.Exception.Message);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.ConstraintViolation, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -368,14 +368,14 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
-                        ErrorDialog.Show(GenericError.NotPermittedToDelete, type.Name, API.Exception);
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
+                        ErrorDialog.Show(GenericError.DeleteDenied, type.Name, API.Exception);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.ConstraintViolation, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -405,16 +405,16 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
-                        ErrorDialog.Show(GenericError.NotPermittedToChange, API.Exception);
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // The event status list is reset after an authorization refusal on update.
                         ResetTypes(MetaType.EventStatus);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.CannotChange, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -489,8 +489,8 @@ namespace ObteTo.Gdm.Types
             {
                 // Batch link deletion shows no specific authorization message. Every
                 // non-constraint error shows the generic exception dialog.
-                if (API.Exception.GetAPIError() == APIErrors.ConstraintViolation) ErrorDialog.Show(GenericError.ConstraintViolation, API.Exception);
-                else ErrorDialog.Show(GenericError.Exception, API.Exception);
+                if (API.Exception.GetAPIError() == APIErrors.CONSTRAINT_VIOLATION) ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
+                else ErrorDialog.Show(GenericError.Unknown, API.Exception);
             }
             return false;
         }
@@ -514,14 +514,14 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
-                        ErrorDialog.Show(GenericError.NotPermittedToDelete, type.Name, API.Exception);
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
+                        ErrorDialog.Show(GenericError.DeleteDenied, type.Name, API.Exception);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.ConstraintViolation, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -550,16 +550,16 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
-                        ErrorDialog.Show(GenericError.NotPermittedToChange, API.Exception);
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // An authorization refusal on update resets the link type list.
                         ResetTypes(MetaType.LinkTypes);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.CannotChange, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -585,16 +585,16 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.NOT_AUTHORIZED:
-                        ErrorDialog.Show(GenericError.NotPermittedToCreate, API.Exception);
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         // A refused creation resets the link type list.
                         ResetTypes(MetaType.LinkTypes);
                         break;
-                    case APIErrors.ConstraintViolation:
-                        ErrorDialog.Show(GenericError.CannotCreate, API.Exception);
+                    case APIErrors.CONSTRAINT_VIOLATION:
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }

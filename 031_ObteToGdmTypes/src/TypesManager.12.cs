@@ -60,9 +60,9 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.DuplicatedEntry:
+                case APIErrors.DUPLICATE_KEY:
                     {
-                        ErrorDialog.Show(GenericError.DuplicatedTypeCatalogues, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                         // After a duplicate-entry rejection the cached list may be out of step
                         // with the server, so it is reset and reloaded on next access.
                         ResetTypes(MetaType.EventStatusTypes);
@@ -70,7 +70,7 @@ namespace ObteTo.Gdm.Types
                     }
                 case APIErrors.EventTypeInUse:
                     {
-                        ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
 
@@ -112,15 +112,15 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.DuplicatedEntry:
+                case APIErrors.DUPLICATE_KEY:
                     {
-                        ErrorDialog.Show(GenericError.DuplicatedTypeCatalogues, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                         ResetTypes(MetaType.EventStatusTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
                     {
-                        ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
 
@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Types
             {
                 if (!PolicyControl.CanCreate(MetaType.EventTypes))
                 {
-                    ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     // DialogResult is set as well as returned so callers reading the property
                     // afterwards see Abort.
                     DialogResult = DialogResult.Abort;
@@ -289,7 +289,7 @@ namespace ObteTo.Gdm.Types
 
             if (API.Exception.GetAPIError() == APIErrors.EventTypeInUse)
             {
-                ErrorDialog.Show(GenericError.CannotDeleteEntryReferences, API.Exception);
+                ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
             }
             else
             {
@@ -329,15 +329,15 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.DuplicatedEntry:
+                case APIErrors.DUPLICATE_KEY:
                     {
-                        ErrorDialog.Show(GenericError.CannotDeleteTypeInUse, type.Name, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, type.Name, API.Exception);
                         break;
                     }
 
                 case APIErrors.EventTypeInUse:
                     {
-                        ErrorDialog.Show(GenericError.CannotDeleteEntryReferences, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
                         break;
                     }
 
@@ -390,15 +390,15 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.DuplicatedEntry:
+                case APIErrors.DUPLICATE_KEY:
                     {
-                        ErrorDialog.Show(GenericError.TypeNameAlreadyInUse, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                         ResetTypes(MetaType.EventTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
                     {
-                        ErrorDialog.Show(GenericError.CannotEditTypeDependantTransactionExists, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                         break;
                     }
 
@@ -440,15 +440,15 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.DuplicatedEntry:
+                case APIErrors.DUPLICATE_KEY:
                     {
-                        ErrorDialog.Show(GenericError.DuplicatedTypeCatalogues, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                         ResetTypes(MetaType.EventTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
                     {
-                        ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
 
@@ -494,7 +494,7 @@ namespace ObteTo.Gdm.Types
             {
                 if (!PolicyControl.CanCreate(MetaType.IdentityTypes))
                 {
-                    ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     DialogResult = DialogResult.Abort;
                     return DialogResult.Abort;
                 }
@@ -592,7 +592,7 @@ namespace ObteTo.Gdm.Types
 
             if (API.Exception.GetAPIError() == APIErrors.EventTypeInUse)
             {
-                ErrorDialog.Show(GenericError.CannotDeleteEntryReferences, API.Exception);
+                ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
             }
             else
             {
@@ -630,15 +630,15 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.DuplicatedEntry:
+                case APIErrors.DUPLICATE_KEY:
                     {
-                        ErrorDialog.Show(GenericError.CannotDeleteTypeInUse, type.Name, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, type.Name, API.Exception);
                         break;
                     }
 
                 case APIErrors.EventTypeInUse:
                     {
-                        ErrorDialog.Show(GenericError.CannotDeleteEntryReferences, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
                         break;
                     }
 
@@ -686,15 +686,15 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.DuplicatedEntry:
+                case APIErrors.DUPLICATE_KEY:
                     {
-                        ErrorDialog.Show(GenericError.TypeNameAlreadyInUse, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                         ResetTypes(MetaType.IdentityTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
                     {
-                        ErrorDialog.Show(GenericError.CannotEditTypeDependantTransactionExists, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                         break;
                     }
 
@@ -732,15 +732,15 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.DuplicatedEntry:
+                case APIErrors.DUPLICATE_KEY:
                     {
-                        ErrorDialog.Show(GenericError.DuplicatedTypeCatalogues, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                         ResetTypes(MetaType.IdentityTypes);
                         break;
                     }
                 case APIErrors.EventTypeInUse:
                     {
-                        ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
 
@@ -786,7 +786,7 @@ namespace ObteTo.Gdm.Types
             {
                 if (!PolicyControl.CanCreate(MetaType.ModelTypes))
                 {
-                    ErrorDialog.Show(GenericError.SecurityAccessDeniedForOperation);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     DialogResult = DialogResult.Abort;
                     return DialogResult.Abort;
                 }

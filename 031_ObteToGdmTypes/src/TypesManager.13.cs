@@ -52,9 +52,9 @@ namespace ObteTo.Gdm.Types
             if (API.HasException)
             {
                 if (API.Exception.GetAPIError() == APIErrors.ModelTypeLoops)
-                    ErrorDialog.Show(GenericError.Delete, API.Exception);
+                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                 else
-                    ErrorDialog.Show(GenericError.None, API.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, API.Exception);
             }
             return false;
         }
@@ -79,13 +79,13 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.DBBuildInType, type.Name, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, type.Name, API.Exception);
                         break;
                     case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.Delete, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -118,16 +118,16 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.DBBuildInTypeChange, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // A built-in type rejected the change, so the cached model types are reset
                         // to drop any local edits made before the call.
                         ResetTypes(MetaType.ModelTypes);
                         break;
                     case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.Update, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -154,14 +154,14 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.DBBuildInTypeCreate, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         ResetTypes(MetaType.ModelTypes);
                         break;
                     case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.Create, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -201,13 +201,13 @@ namespace ObteTo.Gdm.Types
         public DialogResult ShowEditGroupType(GroupType type, IWin32Window owner = null)
         {
             if (type == null && !PolicyControl.CanCreate(MetaType.Group))
-            { ErrorDialog.Show(GenericError.Create); return DialogResult = DialogResult.Abort; }
+            { ErrorDialog.Show(GenericError.CreateDenied); return DialogResult = DialogResult.Abort; }
             if (type != null)
             {
                 if (!PolicyControl.CanRead(MetaType.Group))
-                { ErrorDialog.Show(GenericError.ReadGroupType); return DialogResult = DialogResult.Abort; }
+                { ErrorDialog.Show(GenericError.ReadDenied); return DialogResult = DialogResult.Abort; }
                 else if (!PolicyControl.CanRead(type.Uri))
-                { ErrorDialog.Show(GenericError.ReadGroupType, type.Uri); return DialogResult = DialogResult.Abort; }
+                { ErrorDialog.Show(GenericError.ReadDenied, type.Uri); return DialogResult = DialogResult.Abort; }
             }
 
             // The last selection is cleared before the dialog opens, so the dialog sets it again
@@ -280,9 +280,9 @@ namespace ObteTo.Gdm.Types
             if (API.HasException)
             {
                 if (API.Exception.GetAPIError() == APIErrors.ModelTypeLoops)
-                    ErrorDialog.Show(GenericError.Delete, API.Exception);
+                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                 else
-                    ErrorDialog.Show(GenericError.None, API.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, API.Exception);
             }
             return false;
         }
@@ -307,13 +307,13 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.DBBuildInType, type.Name, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, type.Name, API.Exception);
                         break;
                     case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.Delete, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -342,16 +342,16 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.DBBuildInTypeChange, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // Resets the cached group types after the server refused a change to a
                         // built-in type.
                         ResetTypes(MetaType.Group);
                         break;
                     case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.Update, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -374,14 +374,14 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.DBBuildInTypeCreate, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         ResetTypes(MetaType.Group);
                         break;
                     case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.Create, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -441,7 +441,7 @@ namespace ObteTo.Gdm.Types
         public DialogResult ShowEditDataType(DataType type, IWin32Window owner = null)
         {
             if (type == null && !PolicyControl.CanCreate(MetaType.DataTypes))
-            { ErrorDialog.Show(GenericError.Create); return DialogResult = DialogResult.Abort; }
+            { ErrorDialog.Show(GenericError.CreateDenied); return DialogResult = DialogResult.Abort; }
 
             WaitCursor.Show();
             _SelDataType = null;
@@ -548,9 +548,9 @@ namespace ObteTo.Gdm.Types
             if (API.HasException)
             { 
                 if (API.Exception.GetAPIError() == APIErrors.ModelTypeLoops)
-                    ErrorDialog.Show(GenericError.Delete, API.Exception);
+                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                 else
-                    ErrorDialog.Show(GenericError.None, API.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, API.Exception);
             }
             return false;
         }

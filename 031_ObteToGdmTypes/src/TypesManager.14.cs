@@ -53,11 +53,11 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.GDM_INVALIDDATATYPENAME:
                         // Only this message is given the type name, so the dialog can say which
                         // type could not be removed.
-                        ErrorDialog.Show(GenericError.CannotRemoveDataType, type.Name, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, type.Name, API.Exception);
                         break;
 
                     case APIErrors.GDM_CANTDODML:
-                        ErrorDialog.Show(GenericError.CannotDeleteArchiveType, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                         break;
 
                     default:
@@ -103,18 +103,18 @@ namespace ObteTo.Gdm.Types
                 switch (code)
                 {
                     case APIErrors.GDM_INVALIDDATATYPENAME:
-                        ErrorDialog.Show(GenericError.CannotUpdateDataType, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // A name rejection usually means the local list no longer matches the
                         // server, so the data type list is reset to be reloaded.
                         ResetTypes(MetaType.DataTypes);
                         break;
 
                     case APIErrors.GDM_INVALIDROLLINGPERIODNAME:
-                        ErrorDialog.Show(GenericError.InvalidRollingPeriodName, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                         break;
 
                     case APIErrors.GDM_CANTDODML:
-                        ErrorDialog.Show(GenericError.CannotUpdateArchiveType, API.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
 
                     default:
@@ -151,17 +151,17 @@ namespace ObteTo.Gdm.Types
                 switch (code)
                 {
                     case APIErrors.GDM_INVALIDDATATYPENAME:
-                        ErrorDialog.Show(GenericError.CannotCreateDataType, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         // This resets the data type list for the same reason as in UpdateDataType.
                         ResetTypes(MetaType.DataTypes);
                         break;
 
                     case APIErrors.GDM_INVALIDROLLINGPERIODNAME:
-                        ErrorDialog.Show(GenericError.InvalidRollingPeriodName, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                         break;
 
                     case APIErrors.GDM_CANTDODML:
-                        ErrorDialog.Show(GenericError.CannotCreateArchiveType, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
 
                     default:

@@ -36,7 +36,7 @@ namespace ObteTo.Gdm.Types
 		{
 			if (GroupPolicies.DisableTypesManager || !FeatureControl.TypesManager)
 			{
-				ErrorDialog.Show(GenericError.FeatureNotSupported);
+				ErrorDialog.Show(GenericError.FeatureDenied);
 				DialogResult = DialogResult.Abort;
 				return DialogResult.Abort;
 			}

@@ -95,7 +95,7 @@ namespace ObteTo.Gdm.Types
             // permission to the save path. The Abort result is also stored in DialogResult.
             if (outputFile == null && !GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DataOutputFiles))
             {
-                ErrorDialog.Show(GenericError.NoCreatePermission);
+                ErrorDialog.Show(GenericError.CreateDenied);
                 return DialogResult = DialogResult.Abort;
             }
 
@@ -183,18 +183,18 @@ namespace ObteTo.Gdm.Types
             {
                 switch (GdmAPI.ServerExtensions.GetAPIError(this.API.Exception))
                 {
-                    case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
+                    case GdmAPI.APIErrors.DATABASE_EXCEPTION:
                         // A store failure on delete names the item in the message and, unlike
                         // update and create, does not reset the cached list.
-                        ErrorDialog.Show(GenericError.DeleteTypeFailed_in, outputFile.Name, this.API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, outputFile.Name, this.API.Exception);
                         break;
 
-                    case GdmAPI.APIErrors.SERVICE_Exception:
-                        ErrorDialog.Show(GenericError.NoDeletePermission, this.API.Exception);
+                    case GdmAPI.APIErrors.GENERIC_EXCEPTION:
+                        ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.None, this.API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception);
                         break;
                 }
             }
@@ -224,20 +224,20 @@ namespace ObteTo.Gdm.Types
             {
                 switch (GdmAPI.ServerExtensions.GetAPIError(this.API.Exception))
                 {
-                    case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
-                        ErrorDialog.Show(GenericError.UpdateTypeFailed, this.API.Exception);
+                    case GdmAPI.APIErrors.DATABASE_EXCEPTION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception);
                         // A store failure may leave the cached list out of step with the server,
                         // so the DataOutputFile types are reset to force a reload on next access;
                         // permission failures leave the cache as it is.
                         this.ResetTypes(Base.MetaType.DataOutputFiles);
                         break;
 
-                    case GdmAPI.APIErrors.SERVICE_Exception:
-                        ErrorDialog.Show(GenericError.NoUpdatePermission, this.API.Exception);
+                    case GdmAPI.APIErrors.GENERIC_EXCEPTION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.None, this.API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception);
                         break;
                 }
             }
@@ -266,17 +266,17 @@ namespace ObteTo.Gdm.Types
             {
                 switch (GdmAPI.ServerExtensions.GetAPIError(this.API.Exception))
                 {
-                    case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
-                        ErrorDialog.Show(GenericError.CreateTypeFailed, this.API.Exception);
+                    case GdmAPI.APIErrors.DATABASE_EXCEPTION:
+                        ErrorDialog.Show(GenericError.CreateDenied, this.API.Exception);
                         this.ResetTypes(Base.MetaType.DataOutputFiles);
                         break;
 
-                    case GdmAPI.APIErrors.SERVICE_Exception:
-                        ErrorDialog.Show(GenericError.NoCreatePermission, this.API.Exception);
+                    case GdmAPI.APIErrors.GENERIC_EXCEPTION:
+                        ErrorDialog.Show(GenericError.CreateDenied, this.API.Exception);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.None, this.API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception);
                         break;
                 }
             }
@@ -316,7 +316,7 @@ namespace ObteTo.Gdm.Types
         {
             if (subscription == null && !GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DataSubscriptions))
             {
-                ErrorDialog.Show(GenericError.NoCreatePermission);
+                ErrorDialog.Show(GenericError.CreateDenied);
                 return DialogResult = DialogResult.Abort;
             }
 
@@ -391,14 +391,14 @@ namespace ObteTo.Gdm.Types
             {
                 switch (GdmAPI.ServerExtensions.GetAPIError(this.API.Exception))
                 {
-                    case GdmAPI.APIErrors.SERVICE_Exception:
+                    case GdmAPI.APIErrors.GENERIC_EXCEPTION:
                         // A service error while mapping relations is reported as a
                         // delete-permission failure, since mapping may drop existing links.
-                        ErrorDialog.Show(GenericError.NoDeletePermission, this.API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.None, this.API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception);
                         break;
                 }
             }
@@ -467,16 +467,16 @@ namespace ObteTo.Gdm.Types
             {
                 switch (GdmAPI.ServerExtensions.GetAPIError(this.API.Exception))
                 {
-                    case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
-                        ErrorDialog.Show(GenericError.DeleteTypeFailed_in, subscription.Name, this.API.Exception);
+                    case GdmAPI.APIErrors.DATABASE_EXCEPTION:
+                        ErrorDialog.Show(GenericError.DeleteConstraint, subscription.Name, this.API.Exception);
                         break;
 
-                    case GdmAPI.APIErrors.SERVICE_Exception:
-                        ErrorDialog.Show(GenericError.NoDeletePermission, this.API.Exception);
+                    case GdmAPI.APIErrors.GENERIC_EXCEPTION:
+                        ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.None, this.API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception);
                         break;
                 }
             }
@@ -503,17 +503,17 @@ namespace ObteTo.Gdm.Types
             {
                 switch (GdmAPI.ServerExtensions.GetAPIError(this.API.Exception))
                 {
-                    case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
-                        ErrorDialog.Show(GenericError.UpdateTypeFailed, this.API.Exception);
+                    case GdmAPI.APIErrors.DATABASE_EXCEPTION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception);
                         this.ResetTypes(Base.MetaType.DataSubscriptions);
                         break;
 
-                    case GdmAPI.APIErrors.SERVICE_Exception:
-                        ErrorDialog.Show(GenericError.NoUpdatePermission, this.API.Exception);
+                    case GdmAPI.APIErrors.GENERIC_EXCEPTION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.None, this.API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception);
                         break;
                 }
             }
@@ -540,17 +540,17 @@ namespace ObteTo.Gdm.Types
             {
                 switch (GdmAPI.ServerExtensions.GetAPIError(this.API.Exception))
                 {
-                    case GdmAPI.APIErrors.STORE_ExecuteNonQueryFailed:
-                        ErrorDialog.Show(GenericError.CreateTypeFailed, this.API.Exception);
+                    case GdmAPI.APIErrors.DATABASE_EXCEPTION:
+                        ErrorDialog.Show(GenericError.CreateDenied, this.API.Exception);
                         this.ResetTypes(Base.MetaType.DataSubscriptions);
                         break;
 
-                    case GdmAPI.APIErrors.SERVICE_Exception:
-                        ErrorDialog.Show(GenericError.NoCreatePermission, this.API.Exception);
+                    case GdmAPI.APIErrors.GENERIC_EXCEPTION:
+                        ErrorDialog.Show(GenericError.CreateDenied, this.API.Exception);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.None, this.API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception);
                         break;
                 }
             }
@@ -613,7 +613,7 @@ namespace ObteTo.Gdm.Types
                 if ((!GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DatasetPackage))
                     || ((package != null) && !PolicyControl.CanUpdate(package.Uri))
                 ) {
-                    ErrorDialog.Show(GenericError.NoCreatePermission);
+                    ErrorDialog.Show(GenericError.CreateDenied);
                     return DialogResult = DialogResult.Abort;
                 }
             }

@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.Types
                 if (!PolicyControl.CanCreate(MetaType.DataSuppliers) ||
                     (supplier != null && !PolicyControl.CanUpdate(supplier.Uri)))
                 {
-                    ErrorDialog.Show(GenericError.InsufficientPrivileges);
+                    ErrorDialog.Show(GenericError.AccessDenied);
 
                     // Abort is stored in DialogResult as well as returned, so callers that read
                     // the property see the same result.
@@ -143,15 +143,15 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
-                            ErrorDialog.Show(GenericError.DataPackageDatasetNotFound, datasetPackage.Name, API.Exception);
+                            ErrorDialog.Show(GenericError.Unknown, datasetPackage.Name, API.Exception);
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientDeletePrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                             break;
                         }
 
@@ -198,15 +198,15 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
-                            ErrorDialog.Show(GenericError.DataPackageDatasetNotFound, datasetPackage.Name, API.Exception);
+                            ErrorDialog.Show(GenericError.Unknown, datasetPackage.Name, API.Exception);
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientDeletePrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                             break;
                         }
 
@@ -272,9 +272,9 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
-                            ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
+                            ErrorDialog.Show(GenericError.Unknown, API.Exception);
                             // A missing data package means the cached list is stale, so the data
                             // package types are reset to force a reload on next access.
                             ResetTypes(MetaType.DataPackages);
@@ -282,9 +282,9 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientUpdatePrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                             break;
                         }
 
@@ -343,9 +343,9 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
-                            ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
+                            ErrorDialog.Show(GenericError.Unknown, API.Exception);
                             // On the content-set path the supplier types are reset instead,
                             // because the stale entry lives under the suppliers.
                             ResetTypes(MetaType.DataSuppliers);
@@ -353,9 +353,9 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientUpdatePrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                             break;
                         }
 
@@ -417,17 +417,17 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
-                            ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
+                            ErrorDialog.Show(GenericError.Unknown, API.Exception);
                             ResetTypes(MetaType.DataPackages);
 
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientUpdatePrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                             break;
                         }
 
@@ -479,17 +479,17 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
-                            ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
+                            ErrorDialog.Show(GenericError.Unknown, API.Exception);
                             ResetTypes(MetaType.DataSuppliers);
 
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientUpdatePrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                             break;
                         }
 
@@ -543,7 +543,7 @@ namespace ObteTo.Gdm.Types
             // existing package is not checked here.
             if (package == null && !PolicyControl.CanCreate(MetaType.DataPackages))
             {
-                ErrorDialog.Show(GenericError.InsufficientPrivileges);
+                ErrorDialog.Show(GenericError.AccessDenied);
 
                 DialogResult = DialogResult.Abort;
                 return DialogResult.Abort;
@@ -622,15 +622,15 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
-                            ErrorDialog.Show(GenericError.DataPackageDatasetNotFound, package.Name, API.Exception);
+                            ErrorDialog.Show(GenericError.Unknown, package.Name, API.Exception);
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientDeletePrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                             break;
                         }
 
@@ -673,17 +673,17 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
-                            ErrorDialog.Show(GenericError.DataPackageNotFound, API.Exception);
+                            ErrorDialog.Show(GenericError.Unknown, API.Exception);
                             ResetTypes(MetaType.DataPackages);
 
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientUpdatePrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                             break;
                         }
 
@@ -720,19 +720,19 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataPackageNotFound:
+                    case APIErrors.NO_DATA_PACKAGE_ID:
                         {
                             // On create, a not-found error is shown as an already-exists message
                             // and the data package cache is reset.
-                            ErrorDialog.Show(GenericError.DataPackageExists, API.Exception);
+                            ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
                             ResetTypes(MetaType.DataPackages);
 
                             break;
                         }
 
-                    case APIErrors.InsufficientPrivileges:
+                    case APIErrors.INSUFFICIENT_CREDENTIALS:
                         {
-                            ErrorDialog.Show(GenericError.InsufficientPrivileges, API.Exception);
+                            ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                             break;
                         }
 

@@ -77,16 +77,16 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         // After a structure error the cached supplier types are reset, so they are
                         // reloaded instead of staying out of step with the server.
                         ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -147,14 +147,14 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Types
             // existing supplier is not checked here.
             if (supplier == null && !PolicyControl.CanCreate(MetaType.DataSuppliers))
             {
-                ErrorDialog.Show(GenericError.CreateDisabled);
+                ErrorDialog.Show(GenericError.CreateDenied);
 
                 // The result is also stored in DialogResult so callers can read it after the call
                 // returns.
@@ -289,13 +289,13 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.InvalidStructure:
                         // Unlike the other data-supplier actions, a failed delete does not reset
                         // the types.
-                        ErrorDialog.Show(GenericError.LocalItemIsCorrupt, supplier.Name, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, supplier.Name, API.Exception);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.DeleteDisabled, API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -332,14 +332,14 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -374,14 +374,14 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.ServerStructureInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.CreateDisabled, API.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -418,14 +418,14 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -550,13 +550,13 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -594,13 +594,13 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -625,13 +625,13 @@ namespace ObteTo.Gdm.Types
                 switch (API.Exception.GetAPIError())
                 {
                     case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.LocalStructureInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.ServerComponentInvalidated, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -649,7 +649,7 @@ namespace ObteTo.Gdm.Types
             // opens.
             if (!PolicyControl.CanCreate(MetaType.NotificationAlerts))
             {
-                ErrorDialog.Show(GenericError.CreateDisabled);
+                ErrorDialog.Show(GenericError.CreateDenied);
 
                 return DialogResult = DialogResult.Abort;
             }

@@ -203,7 +203,7 @@ namespace ObteTo.Gdm.Types
             //Create rights check for DA
             if (!PolicyControl.CanCreate(MetaType.AccessTypes))
             {
-                ErrorDialog.Show(GenericError.PermissionDenied);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 // Abort is stored in DialogResult as well as returned, so callers reading the
                 // property see the same result as the return value.
                 DialogResult = DialogResult.Abort;
@@ -215,7 +215,7 @@ namespace ObteTo.Gdm.Types
             {
                 if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessTypes, new string[] { accessType.Name })))
                 {
-                    ErrorDialog.Show(GenericError.PermissionDenied);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     DialogResult = DialogResult.Abort;
                     return DialogResult.Abort;
                 }
@@ -226,7 +226,7 @@ namespace ObteTo.Gdm.Types
                 {
                     if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessTypes, new string[] { accessType.Name, resource })))
                     {
-                        ErrorDialog.Show(GenericError.PermissionDenied);
+                        ErrorDialog.Show(GenericError.AccessDenied);
                         DialogResult = DialogResult.Abort;
                         return DialogResult.Abort;
                     }
@@ -286,24 +286,24 @@ namespace ObteTo.Gdm.Types
             // below.
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.HttpRequestFailed:
+                case APIErrors.HTTP_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.HttpRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
                 case APIErrors.RpcRequestFailed:
                     {
-                        ErrorDialog.Show(GenericError.RpcRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
-                case APIErrors.NoAccess:
+                case APIErrors.ACCESS_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.PermissionDenied, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
                 default:
                     {
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
             }
@@ -333,24 +333,24 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.HttpRequestFailed:
+                case APIErrors.HTTP_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.HttpRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
                 case APIErrors.RpcRequestFailed:
                     {
-                        ErrorDialog.Show(GenericError.RpcRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
-                case APIErrors.NoAccess:
+                case APIErrors.ACCESS_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.PermissionDenied, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
                 default:
                     {
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
             }
@@ -419,9 +419,6 @@ namespace ObteTo.Gdm.Types
                     switch (type)
                     {
                         case BaseType.Numeric:
-                        case BaseType.Numeric:
-                        case BaseType.Numeric:
-                        case BaseType.Numeric:
                         {
                             done = data.InitializeNumericSeries(rangeUri);
 
@@ -466,24 +463,24 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.HttpRequestFailed:
+                case APIErrors.HTTP_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.HttpRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
                 case APIErrors.RpcRequestFailed:
                     {
-                        ErrorDialog.Show(GenericError.RpcRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
-                case APIErrors.NoAccess:
+                case APIErrors.ACCESS_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.PermissionDenied, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
                 default:
                     {
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
             }
@@ -531,7 +528,7 @@ namespace ObteTo.Gdm.Types
             //Create rights check for DA
             if (!PolicyControl.CanCreate(MetaType.AccessTypes))
             {
-                ErrorDialog.Show(GenericError.PermissionDenied);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 DialogResult = DialogResult.Abort;
                 return DialogResult.Abort;
             }
@@ -541,7 +538,7 @@ namespace ObteTo.Gdm.Types
             {
                 if (!PolicyControl.CanCreate(UriBase.GetUri(MetaType.AccessTypes, new string[] { type.Name })))
                 {
-                    ErrorDialog.Show(GenericError.PermissionDenied);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     DialogResult = DialogResult.Abort;
                     return DialogResult.Abort;
                 }
@@ -593,31 +590,31 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.HttpRequestFailed:
+                case APIErrors.HTTP_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.HttpRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
                 case APIErrors.RpcRequestFailed:
                     {
-                        ErrorDialog.Show(GenericError.RpcRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
-                case APIErrors.NoAccess:
+                case APIErrors.ACCESS_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.PermissionDenied, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
                 // Only resource deletion maps this error. It shows the resource name, which is why
                 // the resource string is passed to the dialog.
-                case APIErrors.ObjectContainsSource:
+                case APIErrors.RESOURCE_NOT_EMPTY:
                     {
-                        ErrorDialog.Show(GenericError.ResourceContainsSources, ResModule.LoadResString(348, resource), API.Exception);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, ResModule.LoadResString(348, resource), API.Exception);
                         break;
                     }
                 default:
                     {
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
             }
@@ -668,24 +665,24 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.HttpRequestFailed:
+                case APIErrors.HTTP_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.HttpRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
                 case APIErrors.RpcRequestFailed:
                     {
-                        ErrorDialog.Show(GenericError.RpcRequestFailed, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
-                case APIErrors.NoAccess:
+                case APIErrors.ACCESS_ERROR:
                     {
-                        ErrorDialog.Show(GenericError.PermissionDenied, API.Exception);
+                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
                         break;
                     }
                 default:
                     {
-                        ErrorDialog.Show(GenericError.Exception, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
             }

@@ -29,7 +29,7 @@ namespace ObteTo.Gdm.Types
       // callers reading DialogResult see the refusal.
       if (GroupPolicies.DisableResourceManager || !FeatureControl.ResourceManager)
       {
-        ErrorDialog.Show(GenericError.ClassForbidden);
+        ErrorDialog.Show(GenericError.AccessDenied);
         DialogResult = DialogResult.Abort;
         return DialogResult.Abort;
       }
@@ -226,7 +226,7 @@ namespace ObteTo.Gdm.Types
     {
       if (GroupPolicies.DisableTemplatesManager || !FeatureControl.TemplatesManager)
       {
-        ErrorDialog.Show(GenericError.ClassForbidden);
+        ErrorDialog.Show(GenericError.AccessDenied);
         DialogResult = DialogResult.Abort;
         return DialogResult.Abort;
       }
@@ -350,13 +350,13 @@ namespace ObteTo.Gdm.Types
             TaskDialog.Show(ResModule.LoadResString(229, template.Name), API.Exception, TaskDialogIcon.Error);
             break;
           case APIErrors.TemplateInUse:
-            ErrorDialog.Show(GenericError.DeleteTemplateUsed, template.Name, API.Exception);
+            ErrorDialog.Show(GenericError.DeleteConstraint, template.Name, API.Exception);
             break;
-          case APIErrors.AuthenticationDenied:
+          case APIErrors.AUTHENTICATION_FAILED:
             ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
             break;
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -385,16 +385,16 @@ namespace ObteTo.Gdm.Types
         switch (API.Exception.GetAPIError())
         {
           case APIErrors.TemplateInUse:
-            ErrorDialog.Show(GenericError.UpdateTemplateUsed, API.Exception);
+            ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
             break;
           case APIErrors.TemplateInvalid:
             TaskDialog.Show(ResModule.LoadResString(322), API.Exception, TaskDialogIcon.Error);
             break;
-          case APIErrors.AuthenticationDenied:
+          case APIErrors.AUTHENTICATION_FAILED:
             ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
             break;
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -430,13 +430,13 @@ namespace ObteTo.Gdm.Types
         switch (API.Exception.GetAPIError())
         {
           case APIErrors.TemplateInUse:
-            ErrorDialog.Show(GenericError.CreateTemplateUsed, API.Exception);
+            ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
             break;
-          case APIErrors.AuthenticationDenied:
+          case APIErrors.AUTHENTICATION_FAILED:
             ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
             break;
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }
@@ -566,13 +566,13 @@ namespace ObteTo.Gdm.Types
           case APIErrors.TemplateInUse:
           // Both in-use errors produce the same dialog, which names the view.
           case APIErrors.TemplateViewInUse:
-            ErrorDialog.Show(GenericError.DeleteTemplateUsed, view.Name, API.Exception);
+            ErrorDialog.Show(GenericError.DeleteConstraint, view.Name, API.Exception);
             break;
-          case APIErrors.AuthenticationDenied:
+          case APIErrors.AUTHENTICATION_FAILED:
             ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
             break;
           default:
-            ErrorDialog.Show(GenericError.None, API.Exception);
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
             break;
         }
       }

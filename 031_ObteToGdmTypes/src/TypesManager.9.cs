@@ -76,19 +76,19 @@ namespace ObteTo.Gdm.Types {
 
             if (API.HasException) {
                 switch (API.Exception.GetAPIError()) {
-                    case APIErrors.APIERR_RECORD_NOT_FOUND:
-                        ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject_NotFound, API.Exception);
+                    case APIErrors.NOT_FOUND_ID:
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
-                    case APIErrors.DB_KEY_VIOLATION: // same value already exists in another item
-                        ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject, API.Exception);
+                    case APIErrors.DUPLICATE_KEY: // same value already exists in another item
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
                     // Only updates can report that the server does not support template views, so
                     // that case has its own message.
-                    case APIErrors.APIERR_TEMPLATE_VIEW_NOT_SUPPORTED:
+                    case APIErrors.UNSUPPORTED_OPERATION:
                         TaskDialog.Show(ResModule.LoadResString(322), API.Exception, TaskDialogIcon.Error);
                         break;
                     default:
-                        ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -122,14 +122,14 @@ namespace ObteTo.Gdm.Types {
 
             if (API.HasException) {
                 switch (API.Exception.GetAPIError()) {
-                    case APIErrors.APIERR_RECORD_NOT_FOUND:
-                        ErrorDialog.Show(ErrorDialog.GenericError.CreateObject_NotFound, API.Exception);
+                    case APIErrors.NOT_FOUND_ID:
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
-                    case APIErrors.DB_KEY_VIOLATION: // same value already exists in another item
-                        ErrorDialog.Show(ErrorDialog.GenericError.CreateObject, API.Exception);
+                    case APIErrors.DUPLICATE_KEY: // same value already exists in another item
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -251,7 +251,7 @@ namespace ObteTo.Gdm.Types {
             // an existing transform skips this check. Abort, not Cancel, tells callers that
             // permission was refused.
             if (type == null && !PolicyControl.CanCreate(MetaType.Transforms)) {
-                ErrorDialog.Show(ErrorDialog.GenericError.CreateObject);
+                ErrorDialog.Show(GenericError.CreateDenied);
 
                 DialogResult = DialogResult.Abort;
                 return DialogResult.Abort;
@@ -370,10 +370,10 @@ namespace ObteTo.Gdm.Types {
             if (API.HasException) {
                 // For deletes a key violation means the item is still referenced elsewhere, so it
                 // gets the delete-specific message.
-                if (API.Exception.GetAPIError() == APIErrors.DB_KEY_VIOLATION) {
-                    ErrorDialog.Show(ErrorDialog.GenericError.DeleteObject, API.Exception);
+                if (API.Exception.GetAPIError() == APIErrors.DUPLICATE_KEY) {
+                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                 } else {
-                    ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, API.Exception);
                 }
             }
 
@@ -410,16 +410,16 @@ namespace ObteTo.Gdm.Types {
             // just returns false.
             if (API.HasException) {
                 switch (API.Exception.GetAPIError()) {
-                    case APIErrors.APIERR_RECORD_NOT_FOUND: // Server could not locate %1 with ID %2
+                    case APIErrors.NOT_FOUND_ID: // Server could not locate %1 with ID %2
                         // The name passed here comes from the caller's object, because the server
                         // no longer has the record.
-                        ErrorDialog.Show(ErrorDialog.GenericError.ObjectNotFound, type.Name, API.Exception);
+                        ErrorDialog.Show(GenericError.ReadDenied, type.Name, API.Exception);
                         break;
-                    case APIErrors.DB_KEY_VIOLATION: // this item is referenced by another object and cannot be deleted
-                        ErrorDialog.Show(ErrorDialog.GenericError.DeleteObject, API.Exception);
+                    case APIErrors.DUPLICATE_KEY: // this item is referenced by another object and cannot be deleted
+                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -453,17 +453,17 @@ namespace ObteTo.Gdm.Types {
 
             if (API.HasException) {
                 switch (API.Exception.GetAPIError()) {
-                    case APIErrors.APIERR_RECORD_NOT_FOUND: // Server could not locate %1 with ID %2
-                        ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject_NotFound, API.Exception);
+                    case APIErrors.NOT_FOUND_ID: // Server could not locate %1 with ID %2
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // A missing record means the cache no longer matches the server, so the
                         // transform list is reset and reloaded on next use.
                         ResetTypes(MetaType.Transforms);
                         break;
-                    case APIErrors.DB_KEY_VIOLATION: // An object with the same value already exists on the server
-                        ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject, API.Exception);
+                    case APIErrors.DUPLICATE_KEY: // An object with the same value already exists on the server
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -492,15 +492,15 @@ namespace ObteTo.Gdm.Types {
 
             if (API.HasException) {
                 switch (API.Exception.GetAPIError()) {
-                    case APIErrors.APIERR_RECORD_NOT_FOUND: // Server could not locate %1 with ID: %2
-                        ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject_NotFound, API.Exception);
+                    case APIErrors.NOT_FOUND_ID: // Server could not locate %1 with ID: %2
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         ResetTypes(MetaType.Transforms);
                         break;
-                    case APIErrors.DB_KEY_VIOLATION: // An object with the same value already exists on the server
-                        ErrorDialog.Show(ErrorDialog.GenericError.UpdateObject, API.Exception);
+                    case APIErrors.DUPLICATE_KEY: // An object with the same value already exists on the server
+                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -526,17 +526,17 @@ namespace ObteTo.Gdm.Types {
 
             if (API.HasException) {
                 switch (API.Exception.GetAPIError()) {
-                    case APIErrors.APIERR_RECORD_NOT_FOUND: // Server could not locate %1 with ID %2
-                        ErrorDialog.Show(ErrorDialog.GenericError.CreateObject_NotFound, API.Exception);
+                    case APIErrors.NOT_FOUND_ID: // Server could not locate %1 with ID %2
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         // Create can fail with not-found when a record it refers to is gone, so
                         // the transform cache is refreshed as for update.
                         ResetTypes(MetaType.Transforms);
                         break;
-                    case APIErrors.DB_KEY_VIOLATION: // An Object with the same value already exists on the server
-                        ErrorDialog.Show(ErrorDialog.GenericError.CreateObject, API.Exception);
+                    case APIErrors.DUPLICATE_KEY: // An Object with the same value already exists on the server
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -560,15 +560,15 @@ namespace ObteTo.Gdm.Types {
 
             if (API.HasException) {
                 switch (API.Exception.GetAPIError()) {
-                    case APIErrors.APIERR_RECORD_NOT_FOUND: // Server could not locate %1 with ID %2
-                       ErrorDialog.Show(ErrorDialog.GenericError.CreateObject_NotFound, API.Exception);
+                    case APIErrors.NOT_FOUND_ID: // Server could not locate %1 with ID %2
+                       ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         ResetTypes(MetaType.Transforms);
                         break;
-                    case APIErrors.DB_KEY_VIOLATION: // An Object with the same value already exists on the server
-                        ErrorDialog.Show(ErrorDialog.GenericError.CreateObject, API.Exception);
+                    case APIErrors.DUPLICATE_KEY: // An Object with the same value already exists on the server
+                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }
@@ -618,7 +618,7 @@ namespace ObteTo.Gdm.Types {
             // A null type means create, so only creation needs the policy check; Abort signals
             // that permission was refused.
             if (type == null && !PolicyControl.CanCreate(MetaType.TimeZone)) {
-                ErrorDialog.Show(ErrorDialog.GenericError.CreateObject);
+                ErrorDialog.Show(GenericError.CreateDenied);
 
                 DialogResult = DialogResult.Abort;
                 return DialogResult.Abort;
@@ -742,13 +742,13 @@ namespace ObteTo.Gdm.Types {
 
             if (API.HasException)
             {
-                if (API.Exception.GetAPIError() == APIErrors.DB_KEY_VIOLATION)
+                if (API.Exception.GetAPIError() == APIErrors.DUPLICATE_KEY)
                 {
-                    ErrorDialog.Show(ErrorDialog.GenericError.DeleteObject, API.Exception);
+                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                 }
                 else
                 {
-                    ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, API.Exception);
                 }
             }
 
@@ -780,14 +780,14 @@ namespace ObteTo.Gdm.Types {
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.APIERR_RECORD_NOT_FOUND: // Server could not locate %1 with ID %2
-                        ErrorDialog.Show(ErrorDialog.GenericError.ObjectNotFound, type.Name, API.Exception);
+                    case APIErrors.NOT_FOUND_ID: // Server could not locate %1 with ID %2
+                        ErrorDialog.Show(GenericError.ReadDenied, type.Name, API.Exception);
                         break;
-                    case APIErrors.DB_KEY_VIOLATION: // this item is referenced by another object and cannot be deleted
-                        ErrorDialog.Show(ErrorDialog.GenericError.DeleteObject, API.Exception);
+                    case APIErrors.DUPLICATE_KEY: // this item is referenced by another object and cannot be deleted
+                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                         break;
                     default:
-                        ErrorDialog.Show(ErrorDialog.GenericError.None, API.Exception);
+                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                 }
             }

@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.Types
 			{
 				if (!PolicyControl.CanCreate(MetaType.NotificationAlerts))
 				{
-					ErrorDialog.Show(GenericError.PermissionDeniedOperationCreateTemplateObject);
+					ErrorDialog.Show(GenericError.CreateDenied);
 					
 					return DialogResult = DialogResult.Abort;
 				}
@@ -129,9 +129,9 @@ namespace ObteTo.Gdm.Types
 			// A false result with no exception shows no dialog.
 			if (!API.HasException) return false;
 			
-			if (API.Exception.GetAPIError() == APIErrors.RemoveChildren)
+			if (API.Exception.GetAPIError() == APIErrors.RESOURCE_NOT_EMPTY)
 			{
-				ErrorDialog.Show(GenericError.FailedToDeleteAlertGroup,
+				ErrorDialog.Show(GenericError.Unknown,
 				                 exception: API.Exception);
 			}
 			else
@@ -165,16 +165,16 @@ namespace ObteTo.Gdm.Types
 			switch (API.Exception.GetAPIError())
 			{
 				// A constraint failure here is shown as the group still having alerts associated.
-				case APIErrors.AomFailedConstraint:
+				case APIErrors.CONSTRAINT_VIOLATION:
 				{
-					ErrorDialog.Show(GenericError.NameHasAlertsAssociated,
+					ErrorDialog.Show(GenericError.DeleteConstraint,
 					                 group.Name, API.Exception);
 				}
 				break;
 				
-				case APIErrors.RemoveChildren:
+				case APIErrors.RESOURCE_NOT_EMPTY:
 				{
-					ErrorDialog.Show(GenericError.FailedToDeleteAlertGroup,
+					ErrorDialog.Show(GenericError.Unknown,
 					                 exception: API.Exception);
 				}
 				break;
@@ -215,16 +215,16 @@ namespace ObteTo.Gdm.Types
 			
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.AomFailedConstraint:
+				case APIErrors.CONSTRAINT_VIOLATION:
 				{
-					ErrorDialog.Show(GenericError.NameAlreadyInUseSelectAnotherPleaseTryAgain,
+					ErrorDialog.Show(GenericError.CreateConstraint,
 					                 exception: API.Exception);
 				}
 				break;
 				
-				case APIErrors.RemoveChildren:
+				case APIErrors.RESOURCE_NOT_EMPTY:
 				{
-					ErrorDialog.Show(GenericError.FailedToRemoveAlertUsers,
+					ErrorDialog.Show(GenericError.Unknown,
 					                 exception: API.Exception);
 				}
 				break;
@@ -260,16 +260,16 @@ namespace ObteTo.Gdm.Types
 			
 			switch (API.Exception.GetAPIError())
 			{
-				case APIErrors.AomFailedConstraint:
+				case APIErrors.CONSTRAINT_VIOLATION:
 				{
-					ErrorDialog.Show(GenericError.DBDoesnotAllowAliasValueSelectAnotherPleaseTryAgain,
+					ErrorDialog.Show(GenericError.CreateConstraint,
 					                 exception: API.Exception);
 				}
 				break;
 				
-				case APIErrors.RemoveChildren:
+				case APIErrors.RESOURCE_NOT_EMPTY:
 				{
-					ErrorDialog.Show(GenericError.FailedToAddUsersAlertGroup,
+					ErrorDialog.Show(GenericError.Unknown,
 					                 exception: API.Exception);
 				}
 				break;

@@ -75,7 +75,7 @@ namespace ObteTo.Gdm.Types
             {
                 if (PolicyControl.CanUpdate(MetaType.DataContent) == false || supplier != null && PolicyControl.CanUpdate(supplier.Uri) == false)
                 {
-                    ErrorDialog.Show(GenericError.AccessDeniedUpdatePolicy);
+                    ErrorDialog.Show(GenericError.UpdateDenied);
                     DialogResult = DialogResult.Abort;
                     return DialogResult.Abort;
                 }
@@ -134,10 +134,10 @@ namespace ObteTo.Gdm.Types
             switch (API.Exception.GetAPIError())
             {
                 case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.ItemDeleteFailureInUse, contentFile.Name, API.Exception);
+                    ErrorDialog.Show(GenericError.DeleteConstraint, contentFile.Name, API.Exception);
                     break;
-                case APIErrors.UnauthorizedAccess:
-                    ErrorDialog.Show(GenericError.AccessDeniedDelete, API.Exception);
+                case APIErrors.INSUFFICIENT_CREDENTIALS:
+                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                     break;
                 default:
                     ErrorDialog.Show(API.Exception);
@@ -204,12 +204,12 @@ namespace ObteTo.Gdm.Types
             switch (API.Exception.GetAPIError())
             {
                 case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.ItemUpdateFailureInUse, API.Exception);
+                    ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                     // An in-use conflict resets the content lists so they reload from the server.
                     ResetTypes(MetaType.DataContent);
                     break;
-                case APIErrors.UnauthorizedAccess:
-                    ErrorDialog.Show(GenericError.AccessDeniedUpdate, API.Exception);
+                case APIErrors.INSUFFICIENT_CREDENTIALS:
+                    ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                     break;
                 default:
                     ErrorDialog.Show(API.Exception);
@@ -254,11 +254,11 @@ namespace ObteTo.Gdm.Types
             switch (API.Exception.GetAPIError())
             {
                 case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.ItemUpdateFailureInUse, API.Exception);
+                    ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                     ResetTypes(MetaType.DataContent);
                     break;
-                case APIErrors.UnauthorizedAccess:
-                    ErrorDialog.Show(GenericError.AccessDeniedUpdate, API.Exception);
+                case APIErrors.INSUFFICIENT_CREDENTIALS:
+                    ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                     break;
                 default:
                     ErrorDialog.Show(API.Exception);

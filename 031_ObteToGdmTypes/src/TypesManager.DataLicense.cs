@@ -49,7 +49,7 @@ namespace ObteTo.Gdm.Types
                 // content policy applies then.
                 if (PolicyControl.CanUpdate(MetaType.DataContent) == false || supplier != null && PolicyControl.CanUpdate(supplier.Uri) == false)
                 {
-                    ErrorDialog.Show(GenericError.AccessDeniedUpdatePolicy);
+                    ErrorDialog.Show(GenericError.UpdateDenied);
                     DialogResult = DialogResult.Abort;
                     return DialogResult.Abort;
                 }
@@ -74,7 +74,7 @@ namespace ObteTo.Gdm.Types
             DataSupplier supplier = content != null ? DataSuppliers.Find(content.SupplierId) : DataSuppliers.FindRoot(license.Id, OriginKind.DataLicense);
             if (!PolicyControl.CanUpdate(MetaType.DataContent) || (supplier != null && !PolicyControl.CanUpdate(supplier.Uri)))
             {
-                ErrorDialog.Show(GenericError.AccessDeniedUpdatePolicy);
+                ErrorDialog.Show(GenericError.UpdateDenied);
                 return (DialogResult = DialogResult.Abort);
             }
 
@@ -161,10 +161,10 @@ namespace ObteTo.Gdm.Types
             switch (API.Exception.GetAPIError())
             {
                 case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.ItemDeleteFailureInUse, license.Reference, API.Exception);
+                    ErrorDialog.Show(GenericError.DeleteConstraint, license.Reference, API.Exception);
                     break;
-                case APIErrors.UnauthorizedAccess:
-                    ErrorDialog.Show(GenericError.AccessDeniedDelete, API.Exception);
+                case APIErrors.INSUFFICIENT_CREDENTIALS:
+                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                     break;
                 default:
                     ErrorDialog.Show(API.Exception);
@@ -210,13 +210,13 @@ namespace ObteTo.Gdm.Types
             switch (API.Exception.GetAPIError())
             {
                 case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.ItemUpdateFailureInUse, API.Exception);
+                    ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                     // An in-use conflict may mean the cache is stale, so the content lists are
                     // reset to force a reload.
                     ResetTypes(MetaType.DataContent);
                     break;
-                case APIErrors.UnauthorizedAccess:
-                    ErrorDialog.Show(GenericError.AccessDeniedUpdate, API.Exception);
+                case APIErrors.INSUFFICIENT_CREDENTIALS:
+                    ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                     break;
                 default:
                     ErrorDialog.Show(API.Exception);
@@ -258,13 +258,13 @@ namespace ObteTo.Gdm.Types
             switch (API.Exception.GetAPIError())
             {
                 case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.ItemUpdateFailureInUse, API.Exception);
+                    ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                     // Unlike the update path, a create conflict resets the licence lists, not the
                     // content lists.
                     ResetTypes(MetaType.DataLicense);
                     break;
-                case APIErrors.UnauthorizedAccess:
-                    ErrorDialog.Show(GenericError.AccessDeniedUpdate, API.Exception);
+                case APIErrors.INSUFFICIENT_CREDENTIALS:
+                    ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                     break;
                 default:
                     ErrorDialog.Show(API.Exception);

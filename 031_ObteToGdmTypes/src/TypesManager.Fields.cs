@@ -13,6 +13,26 @@ namespace ObteTo.Gdm.Types
     /// </summary>
     public partial class TypesManager
     {
+        private CalendarTypes _CalendarTypes;
+        private TimeZoneTypes _TimeZoneTypes;
+        private Units _Units;
+        private ReasonTypes _ReasonTypes;
+        private FormulaInfos _Formulas;
+        private Templates _Templates;
+        private TemplateViews _TemplateViews;
+        private NotificationEvents _NotificationEvents;
+        private ModelTypes _ModelTypes;
+        private LinkTypes _LinkTypes;
+        private IdentityTypes _IdentityTypes;
+        private ObteTo.Gdm.API.GroupTypes _GroupTypes;
+        private EventTypes _EventTypes;
+        private EventStatusTypes _EventStatusTypes;
+        private DataTypes _DataTypes;
+        private DataSuppliers _DataSuppliers;
+        private DataPackages _DataPackages;
+        private AccessTypes _AccessTypes;
+        private API.DataSubscriptions _DataSubscriptions;
+        private API.DataOutputFileInfos _DataOutputFiles;
         private Dictionary<int, KeyValuePair<AccessorType, BaseType>> _AccessorInfos;
         private NotificationAlerts _AlertGroups;
         private CategoryInfos _Categories;
@@ -68,7 +88,9 @@ namespace ObteTo.Gdm.Types
         private List<ExecutionEventHandler> e_OnCalendarType;
         private List<ExecutionEventHandler> e_OnCategory;
         private List<ExecutionEventHandler> e_OnCurrencyProvider;
+        private List<ExecutionEventHandler> e_OnDataContact;
         private List<ExecutionEventHandler> e_OnDataContent;
+        private List<ExecutionEventHandler> e_OnDataContentSet;
         private List<ExecutionEventHandler> e_OnDataContentFile;
         private List<ExecutionEventHandler> e_OnDataLicense;
         private List<ExecutionEventHandler> e_OnDataOutputFile;

@@ -182,14 +182,14 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.DataContentSetInUse:
                         // The set's name is passed so the message can say which item is still
                         // linked.
-                        ErrorDialog.Show(GenericError.LinkedToDataContract, contentSet.Name, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, contentSet.Name, this.API.Exception, TaskDialogIcon.Error);
                         break;
-                    case APIErrors.ResourceIsImmutable:
-                        ErrorDialog.Show(GenericError.ApplicationResourcesCannotBeDeleted, this.API.Exception, TaskDialogIcon.Error);
+                    case APIErrors.RESTRICTED_OPERATION:
+                        ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.DatabaseOperation, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception, TaskDialogIcon.Error);
                         break;
                 }
             }
@@ -284,17 +284,17 @@ namespace ObteTo.Gdm.Types
                 switch (this.API.Exception.GetAPIError())
                 {
                     case APIErrors.DataContentSetInUse:
-                        ErrorDialog.Show(GenericError.DependenciesExistForResource, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
                         // After this conflict the content-set type lists are reset, so they are
                         // reloaded instead of showing stale data.
                         this.ResetTypes(MetaType.DataContentSet);
                         break;
-                    case APIErrors.ResourceIsImmutable:
-                        ErrorDialog.Show(GenericError.ApplicationResourcesAreImmutable, this.API.Exception, TaskDialogIcon.Error);
+                    case APIErrors.RESTRICTED_OPERATION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.DatabaseOperation, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception, TaskDialogIcon.Error);
                         break;
                 }
             }
@@ -377,16 +377,16 @@ namespace ObteTo.Gdm.Types
                 switch (this.API.Exception.GetAPIError())
                 {
                     case APIErrors.DataContentSetInUse:
-                        ErrorDialog.Show(GenericError.DependenciesExistForResource, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
                         this.ResetTypes(MetaType.DataContentSet);
                         break;
 
-                    case APIErrors.ResourceIsImmutable:
-                        ErrorDialog.Show(GenericError.ApplicationResourcesAreImmutable, this.API.Exception, TaskDialogIcon.Error);
+                    case APIErrors.RESTRICTED_OPERATION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.DatabaseOperation, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception, TaskDialogIcon.Error);
                         break;
                 }
             }
@@ -570,14 +570,14 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.DataContentSetInUse:
                         // The contact's full name is passed for the message.
-                        ErrorDialog.Show(GenericError.LinkedToDataContract, contact.FullName, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, contact.FullName, this.API.Exception, TaskDialogIcon.Error);
                         break;
-                    case APIErrors.ResourceIsImmutable:
-                        ErrorDialog.Show(GenericError.ApplicationResourcesCannotBeDeleted, this.API.Exception, TaskDialogIcon.Error);
+                    case APIErrors.RESTRICTED_OPERATION:
+                        ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.DatabaseOperation, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception, TaskDialogIcon.Error);
                         break;
                 }
             }
@@ -662,16 +662,16 @@ namespace ObteTo.Gdm.Types
                 switch (this.API.Exception.GetAPIError())
                 {
                     case APIErrors.DataContentSetInUse:
-                        ErrorDialog.Show(GenericError.DependenciesExistForResource, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
                         // After this conflict the content-set type lists are reset.
                         this.ResetTypes(MetaType.DataContentSet);
                         break;
-                    case APIErrors.ResourceIsImmutable:
-                        ErrorDialog.Show(GenericError.ApplicationResourcesAreImmutable, this.API.Exception, TaskDialogIcon.Error);
+                    case APIErrors.RESTRICTED_OPERATION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.DatabaseOperation, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception, TaskDialogIcon.Error);
                         break;
                 }
             }
@@ -744,15 +744,15 @@ namespace ObteTo.Gdm.Types
                 switch (this.API.Exception.GetAPIError())
                 {
                     case APIErrors.DataContentSetInUse:
-                        ErrorDialog.Show(GenericError.DependenciesExistForResource, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
                         this.ResetTypes(MetaType.DataContentSet);
                         break;
-                    case APIErrors.ResourceIsImmutable:
-                        ErrorDialog.Show(GenericError.ApplicationResourcesAreImmutable, this.API.Exception, TaskDialogIcon.Error);
+                    case APIErrors.RESTRICTED_OPERATION:
+                        ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.DatabaseOperation, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception, TaskDialogIcon.Error);
                         break;
                 }
             }
@@ -989,14 +989,14 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.DataContentSetInUse:
                         // The content's name is passed so the message names the linked item.
-                        ErrorDialog.Show(GenericError.LinkedToDataContract, content.Name, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.DeleteConstraint, content.Name, this.API.Exception, TaskDialogIcon.Error);
                         break;
-                    case APIErrors.ResourceIsImmutable:
-                        ErrorDialog.Show(GenericError.ApplicationResourcesCannotBeDeleted, this.API.Exception, TaskDialogIcon.Error);
+                    case APIErrors.RESTRICTED_OPERATION:
+                        ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
 
                     default:
-                        ErrorDialog.Show(GenericError.DatabaseOperation, this.API.Exception, TaskDialogIcon.Error);
+                        ErrorDialog.Show(GenericError.Unknown, this.API.Exception, TaskDialogIcon.Error);
                         break;
                 }
             }

@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Types
 			if (GroupPolicies.DisableNotificationsManager ||
 			    !FeatureControl.NotificationsManager)
 			{
-				ErrorDialog.Show(GenericError.NotificationsManagerModuleNotActiveContactSalesRepresentative);
+				ErrorDialog.Show(GenericError.FeatureDenied);
 				return DialogResult = DialogResult.Abort;
 			}
 			WaitCursor.Show();

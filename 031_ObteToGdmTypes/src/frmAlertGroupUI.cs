@@ -152,7 +152,7 @@ namespace ObteTo.Gdm.Types
                     return;
                 }
 
-                ErrorDialog.Show(GenericError.PolicyServerCreateDenied,
+                ErrorDialog.Show(GenericError.CreateDenied,
                                  ResModule.LoadResString(411, _SelItem.Name),
                                  TaskDialogIcon.Stop,
                                  TaskDialogButton.Ok);
@@ -167,7 +167,7 @@ namespace ObteTo.Gdm.Types
                 // before the callback or the manager is called.
                 if (_ReadOnly)
                 {
-                    ErrorDialog.Show(GenericError.PolicyServerUpdateDenied,
+                    ErrorDialog.Show(GenericError.UpdateDenied,
                                      _SelItem.Uri,
                                      TaskDialogIcon.Stop,
                                      TaskDialogButton.Ok);

@@ -167,7 +167,7 @@ namespace ObteTo.Gdm.Types
 
                 if (_ReadOnly)
                 {
-                    ErrorDialog.Show(GenericError.OperationIsDisabled, _SelItem.Uri, TaskDialogIcon.Error, TaskDialogButton.OK);
+                    ErrorDialog.Show(GenericError.FeatureDenied, _SelItem.Uri, TaskDialogIcon.Error, TaskDialogButton.OK);
                     return;
                 }
 

@@ -136,7 +136,7 @@ namespace ObteTo.Gdm.Types
 				else
 				{
 					// Create Link Type (error)
-					ErrorDialog.Show(GenericError.PolicyUriDeny, ResModule.LoadResString(260, item.Code), TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+					ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(260, item.Code), TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 					txtCode.SelectAll();
 					txtCode.Select();
 					return;
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Types
 				if (_ReadOnly)
 				{
 					// Operation not allowed for uri '{0}'
-					ErrorDialog.Show(GenericError.Restricted, _SelItem.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+					ErrorDialog.Show(GenericError.AccessDenied, _SelItem.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
 					return;
 				}
 

@@ -121,7 +121,7 @@ internal partial class frmModelType : Form
                 else
                 {
                     // Without create permission the dialog stays open with the code selected.
-                    ErrorDialog.Show(GenericError.PolicyPermissionNotFound, ResModule.LoadResString(181, newItem.Code));
+                    ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(181, newItem.Code));
                     txtCode.SelectAll();
                     txtCode.Select();
                     return;

@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.Types
                 // current user.
                 if (ntAlert.Type == NotificationAlertType.Public && !_MngRef.PolicyControl.CanDelete(ntAlert.Uri))
                 {
-                    ErrorDialog.Show(GenericError.SecurityInvalidPermission, ntAlert.Uri);
+                    ErrorDialog.Show(GenericError.AccessDenied, ntAlert.Uri);
                     return;
                 }
             
@@ -182,7 +182,7 @@ namespace ObteTo.Gdm.Types
 
             if (ntPublic.Length != 0 && !_MngRef.PolicyControl.CanDelete(ntPublic.GetUris()))
             {
-                ErrorDialog.Show(GenericError.SecurityMissingPermissions);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 return;
             }
 
@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Types
 
             if (ntAlert.Length != 0 && !_MngRef.PolicyControl.CanUpdate(ntAlert.GetUris()))
             {
-                ErrorDialog.Show(GenericError.SecurityPolEditPermissionDenied);
+                ErrorDialog.Show(GenericError.UpdateDenied);
                 return;
             }
 
@@ -223,7 +223,7 @@ namespace ObteTo.Gdm.Types
 
             if (ntAlert.Length != 0 && !_MngRef.PolicyControl.CanUpdate(ntAlert.GetUris()))
             {
-                ErrorDialog.Show(GenericError.SecurityPolEditPermissionDenied);
+                ErrorDialog.Show(GenericError.UpdateDenied);
                 return;
             }
 
@@ -337,7 +337,7 @@ namespace ObteTo.Gdm.Types
 
             if (ntAlert.Type == NotificationAlertType.Public && !_MngRef.PolicyControl.CanUpdate(ntAlert.Uri))
             {
-                ErrorDialog.Show(GenericError.SecurityPolEditPermissionDenied);
+                ErrorDialog.Show(GenericError.UpdateDenied);
                 return;
             }
 
@@ -427,7 +427,7 @@ namespace ObteTo.Gdm.Types
 
             if (ntAlert.Type == NotificationAlertType.Public && !_MngRef.PolicyControl.CanUpdate(ntAlert.Uri))
             {
-                ErrorDialog.Show(GenericError.SecurityPolEditPermissionDenied);
+                ErrorDialog.Show(GenericError.UpdateDenied);
                 return;
             }
 
@@ -503,7 +503,7 @@ namespace ObteTo.Gdm.Types
             // permission-denied error.
             if (ntAlert.Type != NotificationAlertType.Public || !_MngRef.PolicyControl.CanUpdate(ntAlert.Uri))
             {
-                ErrorDialog.Show(GenericError.SecurityPolEditPermissionDenied);
+                ErrorDialog.Show(GenericError.UpdateDenied);
                 return;
             }
 

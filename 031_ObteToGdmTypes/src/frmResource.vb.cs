@@ -56,7 +56,7 @@ internal partial class frmResource
         var uri = UriBase.GetUri(MetaType.PrivilegeResource, _MngRef.AccessTypes.GetName(type, ""), name);
         if (!_MngRef.PolicyControl.CanCreate(uri))
         {
-            ErrorDialog.Show(GenericError.CreatePermission, ResModule.LoadResString(187, name));
+            ErrorDialog.Show(GenericError.CreateDenied, ResModule.LoadResString(187, name));
 
             txtName.SelectAll();
             txtName.Select();

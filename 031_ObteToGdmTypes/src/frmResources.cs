@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.Types
                     // several items are checked as one collection below.
                     if (!PolicyControl.CanDelete(uris[0]))
                     {
-                        ErrorDialog.Show(GenericError.Unauthorized, uris[0], TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
+                        ErrorDialog.Show(GenericError.AccessDenied, uris[0], TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
                         return;
                     }
                 }
@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.Types
 
                     if (!PolicyControl.CanDelete(uris))
                     {
-                        ErrorDialog.Show(GenericError.UnauthorizedItems, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
+                        ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
                         return;
                     }
                 }
@@ -174,7 +174,7 @@ namespace ObteTo.Gdm.Types
             }
             else
             {
-                ErrorDialog.Show(GenericError.Unauthorized, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
+                ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
             }
         }
 
@@ -195,7 +195,7 @@ namespace ObteTo.Gdm.Types
                 string uri = ObteTo.Gdm.Base.UriBase.GetUri(MetaType.Resource, _SelType.Name, code);
                 if (!PolicyControl.CanDelete(uri))
                 {
-                    ErrorDialog.Show(GenericError.Unauthorized, uri, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
+                    ErrorDialog.Show(GenericError.AccessDenied, uri, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
                     return;
                 }
 
@@ -212,7 +212,7 @@ namespace ObteTo.Gdm.Types
             }
             else
             {
-                ErrorDialog.Show(GenericError.Unauthorized, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
+                ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
             }
         }
 
@@ -388,14 +388,14 @@ namespace ObteTo.Gdm.Types
                                     {
                                         // A CoreItemNotMatch error is shown under the Undefined
                                         // heading; every other API error uses None.
-                                        if (_MngRef.API.Exception.GetAPIError() == GenericError.CoreItemNotMatch)
+                                        if (_MngRef.API.Exception.GetAPIError() == GenericError.Unknown)
                                         {
-                                            ErrorDialog.Show(GenericError.Undefined, _MngRef.API.Exception,
+                                            ErrorDialog.Show(GenericError.Unknown, _MngRef.API.Exception,
                                                 TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
                                         }
                                         else
                                         {
-                                            ErrorDialog.Show(GenericError.None, _MngRef.API.Exception,
+                                            ErrorDialog.Show(GenericError.Unknown, _MngRef.API.Exception,
                                                 TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
                                         }
                                     }

@@ -355,7 +355,6 @@ namespace ObteTo.Gdm.Types
                 {
                     case BaseType.Byte:
                     case BaseType.Numeric:
-                    case BaseType.Numeric:
                     case BaseType.SByte:
                         {
                             // Numbers are stored in CoreGlobals.DefaultCulture, the same culture
@@ -1152,7 +1151,6 @@ namespace ObteTo.Gdm.Types
                 switch (_SelType)
                 {
                     case BaseType.Byte:
-                    case BaseType.Numeric:
                     case BaseType.Numeric:
                     case BaseType.SByte:
                         {

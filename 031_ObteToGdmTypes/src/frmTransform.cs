@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.Types
                 }
                 else
                 {
-                    ErrorDialog.Show(GenericError.PermissionError, ResModule.LoadResString(217, selItem.Code), TaskDialogIcon.Error, TaskDialogButton.Ok);
+                    ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(217, selItem.Code), TaskDialogIcon.Error, TaskDialogButton.Ok);
                     txtCode.SelectAll();
                     txtCode.Select();
                 }
@@ -168,7 +168,7 @@ namespace ObteTo.Gdm.Types
 
             if (_ReadOnly)
             {
-                ErrorDialog.Show(GenericError.ReadOnlyObject, _SelItem.Uri, TaskDialogIcon.Error, TaskDialogButton.Ok);
+                ErrorDialog.Show(GenericError.UpdateLocked, _SelItem.Uri, TaskDialogIcon.Error, TaskDialogButton.Ok);
                 return;
             }
 

@@ -75,7 +75,7 @@ namespace ObteTo.Gdm.Types
 						}
 						else
 						{
-							ErrorDialog.Show(GenericError.CannotDelete, calendarType.Uri, 0, TaskDialogButton.OK, null, null);
+							ErrorDialog.Show(GenericError.DeleteDenied, calendarType.Uri, 0, TaskDialogButton.OK, null, null);
 						}
 					}
 				}
@@ -97,13 +97,13 @@ namespace ObteTo.Gdm.Types
 					}
 					else
 					{
-						ErrorDialog.Show(GenericError.CannotDeleteMultiple, 0, TaskDialogButton.OK, null, null);
+						ErrorDialog.Show(GenericError.MultiDeleteConstraint, 0, TaskDialogButton.OK, null, null);
 					}
 				}
 			}
 			else
 			{
-				ErrorDialog.Show(GenericError.CannotDelete, 0, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.DeleteDenied, 0, TaskDialogButton.OK, null, null);
 			}
 		}
 
@@ -201,7 +201,7 @@ namespace ObteTo.Gdm.Types
 						}
 						else
 						{
-							ErrorDialog.Show(GenericError.CannotDelete, eventType.Uri, 0, TaskDialogButton.OK, null, null);
+							ErrorDialog.Show(GenericError.DeleteDenied, eventType.Uri, 0, TaskDialogButton.OK, null, null);
 						}
 					}
 				}
@@ -221,13 +221,13 @@ namespace ObteTo.Gdm.Types
 					}
 					else
 					{
-						ErrorDialog.Show(GenericError.CannotDeleteMultiple, 0, TaskDialogButton.OK, null, null);
+						ErrorDialog.Show(GenericError.MultiDeleteConstraint, 0, TaskDialogButton.OK, null, null);
 					}
 				}
 			}
 			else
 			{
-				ErrorDialog.Show(GenericError.CannotDelete, 0, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.DeleteDenied, 0, TaskDialogButton.OK, null, null);
 			}
 		}
 
@@ -308,7 +308,7 @@ namespace ObteTo.Gdm.Types
 						}
 						else
 						{
-							ErrorDialog.Show(GenericError.CannotDelete, reasonType.Uri, 0, TaskDialogButton.OK, null, null);
+							ErrorDialog.Show(GenericError.DeleteDenied, reasonType.Uri, 0, TaskDialogButton.OK, null, null);
 						}
 					}
 				}
@@ -328,13 +328,13 @@ namespace ObteTo.Gdm.Types
 					}
 					else
 					{
-						ErrorDialog.Show(GenericError.CannotDeleteMultiple, 0, TaskDialogButton.OK, null, null);
+						ErrorDialog.Show(GenericError.MultiDeleteConstraint, 0, TaskDialogButton.OK, null, null);
 					}
 				}
 			}
 			else
 			{
-				ErrorDialog.Show(GenericError.CannotDelete, 0, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.DeleteDenied, 0, TaskDialogButton.OK, null, null);
 			}
 		}
 
@@ -418,7 +418,7 @@ namespace ObteTo.Gdm.Types
 						}
 						else
 						{
-							ErrorDialog.Show(GenericError.CannotDelete, linkType.Uri, 0, TaskDialogButton.OK, null, null);
+							ErrorDialog.Show(GenericError.DeleteDenied, linkType.Uri, 0, TaskDialogButton.OK, null, null);
 						}
 					}
 				}
@@ -438,13 +438,13 @@ namespace ObteTo.Gdm.Types
 					}
 					else
 					{
-						ErrorDialog.Show(GenericError.CannotDeleteMultiple, 0, TaskDialogButton.OK, null, null);
+						ErrorDialog.Show(GenericError.MultiDeleteConstraint, 0, TaskDialogButton.OK, null, null);
 					}
 				}
 			}
 			else
 			{
-				ErrorDialog.Show(GenericError.CannotDelete, 0, TaskDialogButton.OK, null, null);
+				ErrorDialog.Show(GenericError.DeleteDenied, 0, TaskDialogButton.OK, null, null);
 			}
 		}
 

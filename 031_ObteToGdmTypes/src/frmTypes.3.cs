@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.Types {
             // The type-wide permission is checked before anything else, so a user without it never
             // sees a confirmation prompt.
             if (!_MngRef.PolicyControl.CanDelete(MetaType.IdentityTypes)) {
-                ErrorDialog.Show(GenericError.AccessDeniedRes);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 return;
             }
 
@@ -46,7 +46,7 @@ namespace ObteTo.Gdm.Types {
                     if (_MngRef.DeleteIdentityType(lType))
                         rptClient.RemoveSelected();
                 }
-                else ErrorDialog.Show(GenericError.AccessDeniedRes, lType.Uri);
+                else ErrorDialog.Show(GenericError.AccessDenied, lType.Uri);
             }
             else if (Ixbetia.WinACL.TaskDialog.Show(ResModule.LoadResString(345, "identity types"), Ixbetia.WinACL.TaskDialogIcon.Question, Ixbetia.WinACL.TaskDialogButton.Yes | Ixbetia.WinACL.TaskDialogButton.No) == Ixbetia.WinACL.TaskDialogButton.Yes)
             {
@@ -151,7 +151,7 @@ namespace ObteTo.Gdm.Types {
         /// </summary>
         void DeleteModelType() {
             if (!_MngRef.PolicyControl.CanDelete(MetaType.ModelTypes)) {
-                ErrorDialog.Show(GenericError.AccessDeniedRes);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 return;
             }
 
@@ -170,7 +170,7 @@ namespace ObteTo.Gdm.Types {
                     if (_MngRef.DeleteModelType(lType))
                         rptClient.RemoveSelected();
                 }
-                else ErrorDialog.Show(GenericError.AccessDeniedRes, lType.Uri);
+                else ErrorDialog.Show(GenericError.AccessDenied, lType.Uri);
             }
             else if (Ixbetia.WinACL.TaskDialog.Show(ResModule.LoadResString(345, "model types"), Ixbetia.WinACL.TaskDialogIcon.Question, Ixbetia.WinACL.TaskDialogButton.Yes | Ixbetia.WinACL.TaskDialogButton.No) == Ixbetia.WinACL.TaskDialogButton.Yes)
             {
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Types {
         /// </summary>
         void DeleteGroupType() {
             if (!_MngRef.PolicyControl.CanDelete(MetaType.GroupTypes)) {
-                ErrorDialog.Show(GenericError.AccessDeniedRes);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 return;
             }
 
@@ -267,7 +267,7 @@ namespace ObteTo.Gdm.Types {
                     if (_MngRef.DeleteGroupType(lType))
                         rptClient.RemoveSelected();
                 }
-                else ErrorDialog.Show(GenericError.AccessDeniedRes, lType.Uri);
+                else ErrorDialog.Show(GenericError.AccessDenied, lType.Uri);
             }
             else if (Ixbetia.WinACL.TaskDialog.Show(ResModule.LoadResString(345, "group types"), Ixbetia.WinACL.TaskDialogIcon.Question, Ixbetia.WinACL.TaskDialogButton.Yes | Ixbetia.WinACL.TaskDialogButton.No) == Ixbetia.WinACL.TaskDialogButton.Yes)
             {
@@ -340,7 +340,7 @@ namespace ObteTo.Gdm.Types {
         /// </summary>
         void DeleteDataType() {
             if (!_MngRef.PolicyControl.CanDelete(MetaType.DataTypes)) {
-                ErrorDialog.Show(GenericError.AccessDeniedRes);
+                ErrorDialog.Show(GenericError.AccessDenied);
                 return;
             }
 
@@ -359,7 +359,7 @@ namespace ObteTo.Gdm.Types {
                     if (_MngRef.DeleteDataType(lType))
                         rptClient.RemoveSelected();
                 }
-                else ErrorDialog.Show(GenericError.AccessDeniedRes, lType.Uri);
+                else ErrorDialog.Show(GenericError.AccessDenied, lType.Uri);
             }
             else if (Ixbetia.WinACL.TaskDialog.Show(ResModule.LoadResString(345, "data types"), Ixbetia.WinACL.TaskDialogIcon.Question, Ixbetia.WinACL.TaskDialogButton.Yes | Ixbetia.WinACL.TaskDialogButton.No) == Ixbetia.WinACL.TaskDialogButton.Yes)
             {

@@ -113,7 +113,7 @@ namespace ObteTo.Gdm.Types
 			// that right gets one warning and no confirmation prompt.
 			if (!_MngRef.PolicyControl.CanDelete(MetaType.TimeZoneTypes))
 			{
-				ErrorDialog.Show(GenericError.NatureDelete, TaskDialogIcon.Warning, TaskDialogButton.OK);
+				ErrorDialog.Show(GenericError.DeleteDenied, TaskDialogIcon.Warning, TaskDialogButton.OK);
 			}
 			else if (rptClient.SelectedRows.Count == 1)
 			{
@@ -141,7 +141,7 @@ namespace ObteTo.Gdm.Types
 				}
 				else
 				{
-					ErrorDialog.Show(GenericError.ItemUsed, timeZoneType.Uri, TaskDialogIcon.Warning, TaskDialogButton.OK);
+					ErrorDialog.Show(GenericError.DeleteConstraint, timeZoneType.Uri, TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
 			}
 			else if (TaskDialog.Show(ResModule.LoadResString(345, "timezone types")) == TaskDialogButton.Yes)
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Types
 				}
 				else
 				{
-					ErrorDialog.Show(GenericError.SomeItemUsed, TaskDialogIcon.Warning, TaskDialogButton.OK);
+					ErrorDialog.Show(GenericError.MultiDeleteConstraint, TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
 			}
 		}
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Types
 		{
 			if (!_MngRef.PolicyControl.CanDelete(MetaType.Transforms))
 			{
-				ErrorDialog.Show(GenericError.NatureDelete, TaskDialogIcon.Warning, TaskDialogButton.OK);
+				ErrorDialog.Show(GenericError.DeleteDenied, TaskDialogIcon.Warning, TaskDialogButton.OK);
 			}
 			else if (rptClient.SelectedRows.Count == 1)
 			{
@@ -264,7 +264,7 @@ namespace ObteTo.Gdm.Types
 				}
 				else
 				{
-					ErrorDialog.Show(GenericError.ItemUsed, transformInfo.Uri, TaskDialogIcon.Warning, TaskDialogButton.OK);
+					ErrorDialog.Show(GenericError.DeleteConstraint, transformInfo.Uri, TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
 			}
 			else if (TaskDialog.Show(ResModule.LoadResString(345, "transform types")) == TaskDialogButton.Yes)
@@ -283,7 +283,7 @@ namespace ObteTo.Gdm.Types
 				}
 				else
 				{
-					ErrorDialog.Show(GenericError.SomeItemUsed, TaskDialogIcon.Warning, TaskDialogButton.OK);
+					ErrorDialog.Show(GenericError.MultiDeleteConstraint, TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
 			}
 		}
@@ -364,7 +364,7 @@ namespace ObteTo.Gdm.Types
 		{
 			if (!_MngRef.PolicyControl.CanDelete(MetaType.Units))
 			{
-				ErrorDialog.Show(GenericError.NatureDelete, TaskDialogIcon.Warning, TaskDialogButton.OK);
+				ErrorDialog.Show(GenericError.DeleteDenied, TaskDialogIcon.Warning, TaskDialogButton.OK);
 			}
 			else if (rptClient.SelectedRows.Count == 1)
 			{
@@ -386,7 +386,7 @@ namespace ObteTo.Gdm.Types
 				}
 				else
 				{
-					ErrorDialog.Show(GenericError.ItemUsed, unit.Uri, TaskDialogIcon.Warning, TaskDialogButton.OK);
+					ErrorDialog.Show(GenericError.DeleteConstraint, unit.Uri, TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
 			}
 			else if (TaskDialog.Show(ResModule.LoadResString(345, "units")) == TaskDialogButton.Yes)
@@ -405,7 +405,7 @@ namespace ObteTo.Gdm.Types
 				}
 				else
 				{
-					ErrorDialog.Show(GenericError.SomeItemUsed, TaskDialogIcon.Warning, TaskDialogButton.OK);
+					ErrorDialog.Show(GenericError.MultiDeleteConstraint, TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
 			}
 		}

@@ -122,7 +122,7 @@ namespace ObteTo.Gdm.Types
 				}
 				else
 				{
-					ErrorDialog.Show(GenericError.RequiredPermissionLevel, ResModule.LoadResString(213, unt.Code));
+					ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(213, unt.Code));
 					txtCode.SelectAll(); txtCode.Select();
 				}
 			}
@@ -136,7 +136,7 @@ namespace ObteTo.Gdm.Types
 
 				// Runs after the name warning, so a read-only item may show that prompt before the
 				// update error.
-				if (_ReadOnly) { ErrorDialog.Show(GenericError.UpdateFailed, _SelItem.Uri); return; }
+				if (_ReadOnly) { ErrorDialog.Show(GenericError.UpdateDenied, _SelItem.Uri); return; }
 
 				// Changes go onto a clone, so the selected item stays untouched if the callback or
 				// the update stops the save.
