@@ -37,6 +37,18 @@ namespace ObteTo.Gdm
             return forms.OfType<T>().FirstOrDefault(predicate);
         }
 
+        /// <summary>Enables or disables every control of the set (e.g. a read-only dialog's editors).</summary>
+        public static void SetEnabledState(this System.Collections.Generic.IEnumerable<Control> controls, bool enabled)
+        {
+            foreach (var control in controls) control.Enabled = enabled;
+        }
+
+        /// <summary>Makes every text box of the set read-only or editable again.</summary>
+        public static void SetReadOnlyState(this System.Collections.Generic.IEnumerable<TextBoxBase> textBoxes, bool readOnly)
+        {
+            foreach (var textBox in textBoxes) textBox.ReadOnly = readOnly;
+        }
+
         /// <summary>Makes the text box read-only or editable again.</summary>
         public static void SetReadOnly(this TextBox textBox, bool readOnly)
         {
