@@ -45,6 +45,15 @@ namespace ObteTo.Gdm.Core
             }
         }
 
+        /// <summary>
+        /// The distinct non-empty selected texts, sorted, for pick and auto-complete lists; with
+        /// ignoreCase, texts differing only in case count once (the first one seen).
+        /// </summary>
+        public static string[] QuickList<T>(this IEnumerable<T> source, Func<T, string> selector, bool ignoreCase = false)
+            => source.Select(selector).Where(sv => !string.IsNullOrWhiteSpace(sv))
+                .Distinct(ignoreCase ? StringComparer.OrdinalIgnoreCase : StringComparer.Ordinal)
+                .OrderBy(sv => sv, StringComparer.OrdinalIgnoreCase).ToArray();
+
         #endregion
 
         #region Sequences
