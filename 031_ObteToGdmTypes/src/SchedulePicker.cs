@@ -583,7 +583,7 @@ namespace ObteTo.Gdm.Types
 
         private void txtRule_GotFocus(object sender, EventArgs e)
         {
-            GdmGlobals.EditFilter.Attach(txtRule, EditFilterType.Chars, CronRule.AllowedCharacters, CharacterCasing.Upper, null, EditFilterOption.None);
+            GdmGlobals.EditFilter.Attach(txtRule, EditFilterType.Custom, CronRule.AllowedCharacters, CharacterCasing.Upper, null, EditFilterOption.None);
         }
 
         private void cmbCalendar_SelectedIndexChanged(object sender, EventArgs e)

@@ -13,6 +13,12 @@ namespace ObteTo.Gdm.Types
     /// </summary>
     public partial class TypesManager
     {
+        /// <summary>
+        /// The base types a free property (PropertyItem) of a type may be given in the property
+        /// editors (frmDataType, frmDataSubscription, ShowEditProperties): the scalar kinds.
+        /// </summary>
+        internal static readonly BaseType[] DefaultPropertyTypes = { BaseType.String, BaseType.Numeric, BaseType.DateTime, BaseType.Boolean };
+
         private CalendarTypes _CalendarTypes;
         private TimeZoneTypes _TimeZoneTypes;
         private Units _Units;

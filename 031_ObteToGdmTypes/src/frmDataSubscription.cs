@@ -276,7 +276,7 @@ namespace ObteTo.Gdm.Types
         /// underscore, hyphen and dot, cased as the global setting says.
         /// </summary>
         private void txtCode_GotFocus(object sender, EventArgs e) => 
-            GdmGlobals.EditFilter.Attach(txtCode, EditFilterType.RestrictChars, "[A-Z][a-z][0-9]_-.",
+            GdmGlobals.EditFilter.Attach(txtCode, EditFilterType.Custom, "[A-Z][a-z][0-9]_-.",
                                         GlobalSettings.CodeCharacterCasing);
 
         private void frmDataSubscription_Load(object sender, EventArgs e)

@@ -1375,7 +1375,7 @@ namespace ObteTo.Gdm.Types
         }
 
         // Populates the version methods supported by the given base type
-        private void PopulateVersionMethod(BaseType baseType, VersionType defaultVersionType = VersionType.None /*TODO031*/)
+        private void PopulateVersionMethod(BaseType baseType, VersionType defaultVersionType = VersionType.Persistent)
         {
             cmbVerMethod.BeginUpdate();
             // Synchronize keeps the current choice if it is still listed. Otherwise the default
