@@ -65,8 +65,8 @@ namespace ObteTo.Gdm.Types
 						// overview rows.
 						_CmdFlags = 0;
 						
-						rptClient.Columns.Add(2, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
-						rptClient.Columns.Add(3, "Description", 100, (XtremeReportControl.ReportColumnOption) 125);
+						rptClient.Columns.Add(2, "Name", 100, (ReportColumnOption) 117);
+						rptClient.Columns.Add(3, "Description", 100, (ReportColumnOption) 125);
 	
 						foreach (TreeNode tn in tvTypes.Nodes[0].Nodes)
 						{
@@ -83,10 +83,10 @@ namespace ObteTo.Gdm.Types
 					case MetaType.AccessTypes:
 						_CmdFlags = MenuCmdFlag.View;
 	
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
-						rptClient.Columns.Add(4, "Accessor", 100, (XtremeReportControl.ReportColumnOption) 127);
-						rptClient.Columns.Add(5, "Description", 100, (XtremeReportControl.ReportColumnOption) 125);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Name", 100, (ReportColumnOption) 117);
+						rptClient.Columns.Add(4, "Accessor", 100, (ReportColumnOption) 127);
+						rptClient.Columns.Add(5, "Description", 100, (ReportColumnOption) 125);
 	
 						// The saved layout is restored after the columns exist but before rows are
 						// added, because the state is applied to columns. Each case below follows
@@ -112,11 +112,11 @@ namespace ObteTo.Gdm.Types
 					case MetaType.DataTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
-						rptClient.Columns.Add(5, "Base Type", 100, (XtremeReportControl.ReportColumnOption) 127);
-						rptClient.Columns.Add(6, "Access Type", 100, (XtremeReportControl.ReportColumnOption) 127);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Name", 100, (ReportColumnOption) 117);
+						rptClient.Columns.Add(5, "Base Type", 100, (ReportColumnOption) 127);
+						rptClient.Columns.Add(6, "Access Type", 100, (ReportColumnOption) 127);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						XtremeReportControl.ReportRecord record;
@@ -141,9 +141,9 @@ namespace ObteTo.Gdm.Types
 					case MetaType.GroupTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Name", 100, (ReportColumnOption) 117);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						foreach (ObteTo.Gdm.API.GroupType info in _MngRef.GroupTypes)
@@ -161,10 +161,10 @@ namespace ObteTo.Gdm.Types
 					case MetaType.ModelTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
-						rptClient.Columns.Add(5, "Default Profile", 100, (XtremeReportControl.ReportColumnOption) 61);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Name", 100, (ReportColumnOption) 117);
+						rptClient.Columns.Add(5, "Default Profile", 100, (ReportColumnOption) 61);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						foreach (ObteTo.Gdm.API.ModelType info in _MngRef.ModelTypes)
@@ -187,9 +187,9 @@ namespace ObteTo.Gdm.Types
 						// added below must follow this same order, because items are matched to
 						// columns by position.
 						rptClient.Columns.Add(2, "Is Unique", 1701, "Is Unique", 76);
-						rptClient.Columns.Add(3, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(4, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(5, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
+						rptClient.Columns.Add(3, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(4, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(5, "Name", 100, (ReportColumnOption) 117);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						foreach (ObteTo.Gdm.API.IdentityType info in _MngRef.IdentityTypes)
@@ -221,10 +221,10 @@ namespace ObteTo.Gdm.Types
 					case MetaType.LinkTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
-						rptClient.Columns.Add(5, "Description", 100, (XtremeReportControl.ReportColumnOption) 125);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Name", 100, (ReportColumnOption) 117);
+						rptClient.Columns.Add(5, "Description", 100, (ReportColumnOption) 125);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						foreach (ObteTo.Gdm.API.LinkType info in _MngRef.LinkTypes)
@@ -243,10 +243,10 @@ namespace ObteTo.Gdm.Types
 					case MetaType.ReasonTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Category", 100, (XtremeReportControl.ReportColumnOption) 127);
-						rptClient.Columns.Add(5, "Reason", 100, (XtremeReportControl.ReportColumnOption) 125);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Category", 100, (ReportColumnOption) 127);
+						rptClient.Columns.Add(5, "Reason", 100, (ReportColumnOption) 125);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						foreach (ObteTo.Gdm.API.ReasonType info in _MngRef.ReasonTypes)
@@ -265,9 +265,9 @@ namespace ObteTo.Gdm.Types
 					case MetaType.EventTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Name", 100, (ReportColumnOption) 117);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						foreach (ObteTo.Gdm.API.EventType info in _MngRef.EventTypes)
@@ -286,11 +286,11 @@ namespace ObteTo.Gdm.Types
 						// When calendars are read-only, only Add is allowed and Assign is dropped.
 						_CmdFlags = _ReadOnlyCalendars ? MenuCmdFlag.Add : MenuCmdFlag.Add | MenuCmdFlag.Assign;
 	
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
-						rptClient.Columns.Add(5, "Base Type", 100, (XtremeReportControl.ReportColumnOption) 127);
-						rptClient.Columns.Add(6, "Description", 100, (XtremeReportControl.ReportColumnOption) 125);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Name", 100, (ReportColumnOption) 117);
+						rptClient.Columns.Add(5, "Base Type", 100, (ReportColumnOption) 127);
+						rptClient.Columns.Add(6, "Description", 100, (ReportColumnOption) 125);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						foreach (ObteTo.Gdm.API.CalendarType info in _MngRef.CalendarTypes)
@@ -311,13 +311,13 @@ namespace ObteTo.Gdm.Types
 					case MetaType.Units:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
-						rptClient.Columns.Add(5, "Dimension", 100, (XtremeReportControl.ReportColumnOption) 127);
-						rptClient.Columns.Add(6, "Attributes", 100, (XtremeReportControl.ReportColumnOption) 61);
-						rptClient.Columns.Add(7, "Factor", 100, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(8, "Time Factor", 100, (XtremeReportControl.ReportColumnOption)8253);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Name", 100, (ReportColumnOption) 117);
+						rptClient.Columns.Add(5, "Dimension", 100, (ReportColumnOption) 127);
+						rptClient.Columns.Add(6, "Attributes", 100, (ReportColumnOption) 61);
+						rptClient.Columns.Add(7, "Factor", 100, (ReportColumnOption)8253);
+						rptClient.Columns.Add(8, "Time Factor", 100, (ReportColumnOption)8253);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						// Units are read from SystemUnits, so only the units in that collection
@@ -343,14 +343,14 @@ namespace ObteTo.Gdm.Types
 					case MetaType.Transforms:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Name", 100, (XtremeReportControl.ReportColumnOption) 117);
-						rptClient.Columns.Add(5, "Category", 100, (XtremeReportControl.ReportColumnOption) 127);
-						rptClient.Columns.Add(6, "Description", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(7, "Modified Reason", 100, (XtremeReportControl.ReportColumnOption) 61);
-						rptClient.Columns.Add(8, "Modified Date", 85, (XtremeReportControl.ReportColumnOption) 63);
-						rptClient.Columns.Add(9, "Modified By", 100, (XtremeReportControl.ReportColumnOption) 63);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Name", 100, (ReportColumnOption) 117);
+						rptClient.Columns.Add(5, "Category", 100, (ReportColumnOption) 127);
+						rptClient.Columns.Add(6, "Description", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(7, "Modified Reason", 100, (ReportColumnOption) 61);
+						rptClient.Columns.Add(8, "Modified Date", 85, (ReportColumnOption) 63);
+						rptClient.Columns.Add(9, "Modified By", 100, (ReportColumnOption) 63);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						// Without security there is no user list to consult, so an empty Users
@@ -382,13 +382,13 @@ namespace ObteTo.Gdm.Types
 					case MetaType.TimeZoneTypes:
 						_CmdFlags = MenuCmdFlag.Add | MenuCmdFlag.Assign;
 						
-						rptClient.Columns.Add(2, "Id", 30, (XtremeReportControl.ReportColumnOption)8253);
-						rptClient.Columns.Add(3, "Code", 60, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(4, "Dst", 60, (XtremeReportControl.ReportColumnOption) 61);
-						rptClient.Columns.Add(5, "Name", 100, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(6, "Display Name", 150, (XtremeReportControl.ReportColumnOption) 125);
-						rptClient.Columns.Add(7, "Java Id", 100, (XtremeReportControl.ReportColumnOption) 61);
-						rptClient.Columns.Add(8, "Windows Id", 100, (XtremeReportControl.ReportColumnOption) 61);
+						rptClient.Columns.Add(2, "Id", 30, (ReportColumnOption)8253);
+						rptClient.Columns.Add(3, "Code", 60, (ReportColumnOption) 125);
+						rptClient.Columns.Add(4, "Dst", 60, (ReportColumnOption) 61);
+						rptClient.Columns.Add(5, "Name", 100, (ReportColumnOption) 125);
+						rptClient.Columns.Add(6, "Display Name", 150, (ReportColumnOption) 125);
+						rptClient.Columns.Add(7, "Java Id", 100, (ReportColumnOption) 61);
+						rptClient.Columns.Add(8, "Windows Id", 100, (ReportColumnOption) 61);
 	
 						SettingsManager.RestoreState(rptClient.GetStateKey((int) _SelType), rptClient);
 						foreach (ObteTo.Gdm.API.TimeZoneType info in _MngRef.TimeZoneTypes)
