@@ -309,10 +309,10 @@ namespace ObteTo.Gdm.Security
       switch (task.Format)
       {
         case ReportFormat.Html:
-          task.Result = ConvertToHtml(ConvertToXml(info).OuterXml, ObteTo.Gdm.Resources.ResModule.LoadResData("AUDITINFOS_HTML", System.Text.Encoding.UTF8));
+          task.Result = ConvertToHtml(ConvertToXml(info).OuterXml, ResModule.LoadResData("AUDITINFOS_HTML", System.Text.Encoding.UTF8));
           return task.HasResult;
         case ReportFormat.Pdf:
-          task.Result = ConvertToPdf(ConvertToXml(info).OuterXml, ObteTo.Gdm.Resources.ResModule.LoadResData("AUDITINFOS_PDF", System.Text.Encoding.UTF8));
+          task.Result = ConvertToPdf(ConvertToXml(info).OuterXml, ResModule.LoadResData("AUDITINFOS_PDF", System.Text.Encoding.UTF8));
           return task.HasResult;
         case ReportFormat.Excel:
         case ReportFormat.Xlsx:

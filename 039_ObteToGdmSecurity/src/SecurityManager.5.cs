@@ -237,19 +237,19 @@ public partial class SecurityManager : Ixbetia.WinACL.Dialogs, IGdmBaseAPI, IDia
       if (fup is null)
       {
         fup = new frmUserPolicies(this, user, policies);
-        fup.SetShowOptions(FormShowOption.Taskbar);
+        fup.SetShowOptions(FormShowOption.ShowInTaskbar);
         fup.Show();
       }
       else
       {
-        fup.Restore(true, false);
+        fup.Restore(true);
       }
     }
     else
     {
       using (var fup = new frmUserPolicies(this, user, policies))
       {
-        fup.SetShowOptions(FormShowOption.Dialog);
+        fup.SetShowOptions(FormShowOption.Center);
         DialogResult = fup.ShowDialog(owner);
       }
     }

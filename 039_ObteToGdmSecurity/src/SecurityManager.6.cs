@@ -285,10 +285,10 @@ namespace ObteTo.Gdm.Security
 					// find them already cached. The call blocks until every list has loaded.
 					SuperFetch(SecurityType.Companies | SecurityType.Workgroups | SecurityType.Users | SecurityType.Policies | SecurityType.Policies);
 					frm = new frmSecurity(this);
-					frm.SetShowOptions(FormShowOption.ShowProfile);
+					frm.SetShowOptions(FormShowOption.SizableNonModal);
 					frm.Show();
 				}
-				else frm.Restore(true, false);
+				else frm.Restore(true);
 			}
 			else
 			{
@@ -297,7 +297,7 @@ namespace ObteTo.Gdm.Security
 				DialogResult r;
 				using (frmSecurity frm = new frmSecurity(this))
 				{
-					frm.SetShowOptions(FormShowOption.DefaultDialog);
+					frm.SetShowOptions(FormShowOption.SizableModal);
 					r = frm.ShowDialog(owner);
 				}
 				// Policy control is synchronised only when the user confirms with OK. A cancelled
@@ -623,17 +623,17 @@ namespace ObteTo.Gdm.Security
 					// when the form first reads them.
 					Reset(SecurityType.AllAuditing);
 					frm = new frmAuditing(this);
-					frm.SetShowOptions(FormShowOption.ShowProfile);
+					frm.SetShowOptions(FormShowOption.SizableNonModal);
 					frm.Show();
 				}
-				else frm.Restore(true, false);
+				else frm.Restore(true);
 			}
 			else
 			{
 				Reset(SecurityType.AllAuditing);
 				using (frmAuditing frm = new frmAuditing(this))
 				{
-					frm.SetShowOptions(FormShowOption.DefaultDialog);
+					frm.SetShowOptions(FormShowOption.SizableModal);
 					// The dialog result is not used. The method returns OK however the form was
 					// closed.
 					frm.ShowDialog(owner);

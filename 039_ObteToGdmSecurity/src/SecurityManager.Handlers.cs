@@ -755,7 +755,7 @@ namespace ObteTo.Gdm.Security
             protected override void InitializeRibbonBar(XtremeCommandBars.RibbonTab control)
             {
                 // nav group
-                var group = control.AddGroup("Results", CmdIds.ResultsMenu, RibbonGroupOption.TextBelow);
+                var group = control.AddGroup("Results", CmdIds.ResultsMenu, RibbonGroupOption.Default);
                 group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.FirstPtr);
                 group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.PreviousPtr);
                 // The page edit and the "of N" label are kept for later updates. Whichever of the
@@ -771,7 +771,7 @@ namespace ObteTo.Gdm.Security
             protected override void InitializeToolBar(XtremeCommandBars.CommandBar control)
             {
                 control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.FirstPtr,
-                              CommandBarControlOption.xtpFlagLeftPopupToolBar);
+                              CommandBarControlOption.BeginGroup);
                 control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.PreviousPtr);
                 _FetchPtr = (XtremeCommandBars.CommandBarEdit)control.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit,
                                                                             CmdIds.FetchPtr);
@@ -780,9 +780,9 @@ namespace ObteTo.Gdm.Security
                 control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NextPtr);
                 control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.LastPtr);
                 control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ShowAll,
-                              CommandBarControlOption.xtpFlagLeftPopupToolBar);
+                              CommandBarControlOption.BeginGroup);
                 control.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Stop,
-                              CommandBarControlOption.xtpFlagLeftPopupToolBar);
+                              CommandBarControlOption.BeginGroup);
             }
 
             /// <summary>

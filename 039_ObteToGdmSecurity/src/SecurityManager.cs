@@ -328,7 +328,7 @@ namespace ObteTo.Gdm.Security
             // so no "new" entry is offered. The AutoCompleteStringCollection overloads do no such
             // check because they take no options.
             if (!this.PolicyControl.CanCreate(type))
-                options &= ~PopulateOption.AllowNew;
+                options &= ~PopulateOption.IncludeOtherLink;
 
             control.Populate(EnumSecurityList(type, filter),
                 p => new ItemData(p.Key, p.Value), options);
@@ -357,7 +357,7 @@ namespace ObteTo.Gdm.Security
         public void PopulateSecurityList(ListBox control, SecurityType type, Object filter, PopulateOption options = PopulateOption.None)
         {
             if (!this.PolicyControl.CanCreate(type))
-                options &= ~PopulateOption.AllowNew;
+                options &= ~PopulateOption.IncludeOtherLink;
 
             control.Populate(EnumSecurityList(type, filter),
                 p => new ItemData(p.Key, p.Value), options);
@@ -411,7 +411,7 @@ namespace ObteTo.Gdm.Security
         public void PopulateSecurityList(PropertyGridItem control, SecurityType type, Object filter, PopulateOption options = PopulateOption.None)
         {
             if (!this.PolicyControl.CanCreate(type))
-                options &= ~PopulateOption.AllowNew;
+                options &= ~PopulateOption.IncludeOtherLink;
 
             control.Populate(EnumSecurityList(type, filter), options);
         }
@@ -470,7 +470,7 @@ namespace ObteTo.Gdm.Security
         public void PopulateSecurityList(ReportRecordItem control, SecurityType type, Object filter, PopulateOption options = PopulateOption.None)
         {
             if (!this.PolicyControl.CanCreate(type))
-                options &= ~PopulateOption.AllowNew;
+                options &= ~PopulateOption.IncludeOtherLink;
 
             control.Populate(EnumSecurityList(type, filter), options);
         }
@@ -500,7 +500,7 @@ namespace ObteTo.Gdm.Security
         public void PopulateSecurityList(ReportRecordItemEditOptions control, SecurityType type, Object filter, PopulateOption options = PopulateOption.None)
         {
             if (!this.PolicyControl.CanCreate(type))
-                options &= ~PopulateOption.AllowNew;
+                options &= ~PopulateOption.IncludeOtherLink;
 
             control.Populate(EnumSecurityList(type, filter), options);
         }

@@ -160,9 +160,9 @@ namespace ObteTo.Gdm.Security
 
 			// The drop-downs offer the values already used by existing companies, without a blank
 			// entry. Free text is still accepted.
-			_MngRef.Dialogs.PopulateList (cmbCity,    _MngRef.Companies.QuickList(p => p.City),    PopulateOption.NoBlank);
-			_MngRef.Dialogs.PopulateList (cmbCounty,  _MngRef.Companies.QuickList(p => p.County),  PopulateOption.NoBlank);
-			_MngRef.Dialogs.PopulateList (cmbCountry, _MngRef.Companies.QuickList(p => p.Country), PopulateOption.NoBlank);
+			_MngRef.Dialogs.PopulateList (cmbCity,    _MngRef.Companies.QuickList(p => p.City),    PopulateOption.None);
+			_MngRef.Dialogs.PopulateList (cmbCounty,  _MngRef.Companies.QuickList(p => p.County),  PopulateOption.None);
+			_MngRef.Dialogs.PopulateList (cmbCountry, _MngRef.Companies.QuickList(p => p.Country), PopulateOption.None);
 
 			// Each assignment below fires the shared TextChanged handler and enables OK. That is
 			// why OK is disabled only at the very end of Load.
@@ -184,8 +184,8 @@ namespace ObteTo.Gdm.Security
 			if (_ReadOnly)
 			{
 				Text = ResModule.LoadResString(167, Text);
-				GdmExtensions.SetReadOnlyState(new TextBox[] { txtAddress1, txtAddress2, txtAddress3, txtName, txtPostcode }, true);
-				GdmExtensions.SetEnabledState(new Control[] { cmbCity, cmbCountry, cmbCounty }, false);
+				new TextBox[] { txtAddress1, txtAddress2, txtAddress3, txtName, txtPostcode }.SetReadOnlyState(true);
+				new Control[] { cmbCity, cmbCountry, cmbCounty }.SetEnabledState(false);
 			}
 
 			// Gives focus to the code box, which raises GotFocus and attaches the character

@@ -301,7 +301,7 @@ namespace ObteTo.Gdm.Security {
                         // Policy groups shared by several workgroups are deleted once. Groups that
                         // contain the current user are skipped. The cascade runs only after the
                         // workgroups were deleted successfully, and its own result is not checked.
-                        var pgIds = workgroups.SelectMany(w => w.PolicyGroups).Where(pg => pg.FindUser(_MngRef.PolicyControl.UserId) == null).Select(pg => pg.Id).Distinct().ToArray();
+                        var pgIds = workgroups.SelectMany(w => w.PolicyGroups).Where(pg => !_MngRef.Workgroups.Any(w => w.PolicyGroups.Contains(pg.Id) && w.Users.Contains(_MngRef.PolicyControl.UserId))).Select(pg => pg.Id).Distinct().ToArray();
                         if (pgIds.Length > 0) {
                             _MngRef.DeletePolicyGroups(pgIds);
                         }

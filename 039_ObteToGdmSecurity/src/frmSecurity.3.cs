@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.Security {
 				// On a multi-tenant server only users whose company code matches the selected key
 				// are listed, compared without regard to case; otherwise every user is listed.
 				foreach(User user in this._MngRef.Users.Where(user
-					=> !_MngRef.API.Server.IsMultiTenant || String.Compare(_SelKey.Code, user.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0)) {
+					=> !ServerGlobals.IsMultiTenant || String.Compare(_SelKey.Code, user.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0)) {
 					ReportRecord rrd = this.rptClient.Records.Add();
 					SessionInfo info = _SessionInfos.Find(user.Username, FindByMethod.Name);
 					rrd.AddItem(String.Empty).Icon = CmdIds.User;
@@ -49,7 +49,7 @@ namespace ObteTo.Gdm.Security {
 						// through resource string 151.
 						itm.Tooltip = ResModule.LoadResString(151, info.ClientName,
 							info.StartTime.ToString(GlobalSettings.ShortDateTimeFormat), Strings.Trim(info.IPAddress));
-                        itm.SetItemId(user.SessionId);
+                        itm.SetItemId(info.Id);
                         itm.SetItemValue(user.CompanyCode);
                     } else rrd.AddItem(String.Empty).SetPresenceState(PresenceStatus.Offline);
                     // Column order here must match the indexes used elsewhere: 1 shield, 2 link
@@ -179,7 +179,7 @@ namespace ObteTo.Gdm.Security {
 			// The new row is added in place only when a company node is selected and, on a
 			// multi-tenant server, the user belongs to it; otherwise the company node is selected
 			// again, which rebuilds the list, and the new user is looked up by id.
-			if(this._SelKey.RefType == KeyRefType.Company && (!this._MngRef.API.Server.IsMultiTenant || String.Compare(this._SelKey.Code, usr.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0)) {
+			if(this._SelKey.RefType == KeyRefType.Company && (!ServerGlobals.IsMultiTenant || String.Compare(this._SelKey.Code, usr.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0)) {
 				rrd = this.rptClient.Records.Add();
 				rrd.AddItem(String.Empty).Icon = CmdIds.User;
 				rrd.AddItem(String.Empty);
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Security {
 				User[] lstUser = this.rptClient.GetSelItems<User>().ToArray();
 				if(lstUser.Length == 1) {
 					User usr = lstUser.First();
-					if(TaskDialog.Show(ResModule.LoadResString(126, usr.FullName), null, TaskDialogButton.Yes | TaskDialogButton.Cancel, TaskDialogIcon.Delete) == TaskDialogButton.Cancel) return;
+					if(TaskDialog.Show(ResModule.LoadResString(126, usr.FullName), null, TaskDialogButton.Yes | TaskDialogButton.Cancel, TaskDialogIcon.Warning) == TaskDialogButton.Cancel) return;
 					// System users, the current user and users without delete rights are refused
 					// after the confirm dialog.
 					if(usr.IsSystem || usr.Id == this._MngRef.PolicyControl.UserId || !this._MngRef.PolicyControl.CanDelete(usr.Uri)) {
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Security {
 						return;
 					}
 				} else {
-					if(TaskDialog.Show(ResModule.LoadResString(127, this.rptClient.SelectedRows.Count), null, TaskDialogButton.Yes | TaskDialogButton.Cancel, TaskDialogIcon.Delete) == TaskDialogButton.Cancel) return;
+					if(TaskDialog.Show(ResModule.LoadResString(127, this.rptClient.SelectedRows.Count), null, TaskDialogButton.Yes | TaskDialogButton.Cancel, TaskDialogIcon.Warning) == TaskDialogButton.Cancel) return;
 					if(lstUser.Any(user => user.IsSystem || user.Id == this._MngRef.PolicyControl.UserId || !this._MngRef.PolicyControl.CanDelete(user.Uri))) {
 						ErrorDialog.Show(GenericError.DeleteDenied);
 						return;
@@ -256,12 +256,12 @@ namespace ObteTo.Gdm.Security {
 				}
 				// The user the server connection runs as can never be deleted, whatever the policy
 				// says.
-				if(lstUser.Contains(user => user.Id == this._MngRef.API.Server.UserId)) {
+				if(lstUser.Contains(user => user.Id == this._MngRef.PolicyControl.UserId)) {
 					TaskDialog.Show(ResModule.LoadResString(129));
 					return;
 				}
 				if(this._MngRef.DeleteUsers(lstUser.GetIds())) {
-					this.rptClient.ExecSelCmd(ListSelectMethod.SelNone);
+					this.rptClient.ExecSelCmd(ListSelectMethod.DeselectAll);
 					this.rptClient.ToggleColumn(1);
 					this.rptClient_SelectionChanged(this, EventArgs.Empty);
 					this._Changed = true;

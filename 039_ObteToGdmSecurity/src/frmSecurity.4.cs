@@ -27,6 +27,9 @@ namespace ObteTo.Gdm.Security
 	internal partial class frmSecurity : Form, IListNavigator<ServerSetting>
 	{
 
+		// Columns of the company list, in the order the rows are filled (AddCompany, the access-control list).
+		private const int ColIndCompanyCode = 3, ColIndCompanyName = 4, ColIndCompanyAddress = 5, ColIndCompanyCity = 6, ColIndCompanyCounty = 7, ColIndCompanyCountry = 8;
+
 		#region Events
 
 		private void EditCompany()
@@ -88,7 +91,7 @@ namespace ObteTo.Gdm.Security
 			if (_MngRef.DeleteCompany(_SelCompany))
 			{
 				string key = KeyInfo.GetKey(KeyRefType.Company, _SelCompany.Code);
-				rptClient.ExecSelCmd(ListSelectMethod.InvertSelection);
+				rptClient.ExecSelCmd(ListSelectMethod.Invert);
 				rptClient.ToggleColumn(1);
 				tvSecurity.RemoveNode(key, true);
 				rptClient_SelectionChanged(this, EventArgs.Empty);
@@ -251,12 +254,12 @@ namespace ObteTo.Gdm.Security
 				rptPolicies.Records.DeleteAll();
 				rptPolicies.Columns.DeleteAll();
 
-				rptPolicies.Columns.Add(0, "Icon", 1700, String.Empty, ReportColumnOption.IconAlways);
-				rptPolicies.Columns.Add(1, "Uri", 100, ReportColumnOption.Uri);
-				rptPolicies.Columns.Add(2, "Category", 100, ReportColumnOption.ItemTooltip);
+				rptPolicies.Columns.Add(0, "Icon", 1700, String.Empty, ReportColumnOption.None);
+				rptPolicies.Columns.Add(1, "Uri", 100, ReportColumnOption.Default);
+				rptPolicies.Columns.Add(2, "Category", 100, ReportColumnOption.None);
 				// Report columns 0 to 2 are the fixed icon, Uri and Category columns.
 				for (int i = 2; i < table.Columns.Count; i++)
-					rptPolicies.Columns.Add(i + 1, table.Columns[i].ColumnName, 100, ReportColumnOption.Colorized);
+					rptPolicies.Columns.Add(i + 1, table.Columns[i].ColumnName, 100, ReportColumnOption.None);
 
 				foreach (DataRow trow in table.Rows)
 				{
@@ -404,13 +407,13 @@ namespace ObteTo.Gdm.Security
 
 				if (_MngRef.UpdatePolicyGroup(ref pg))
 				{
-					rptItems.ExecSelCmd(ListSelectMethod.InvertSelection);
+					rptItems.ExecSelCmd(ListSelectMethod.Invert);
 					rptItems.Select();
 					_Changed = true;
 				}
 			}
 			else
-				rptItems.ExecSelCmd(ListSelectMethod.InvertSelection);
+				rptItems.ExecSelCmd(ListSelectMethod.Invert);
 
 			// EditSave is cleared only when every remaining row shows the policy URI icon, that
 			// is, when no unsaved rows are left.

@@ -195,10 +195,10 @@ namespace ObteTo.Gdm.Security
 
             _CmdPopup.Clear();
             if (ServerGlobals.IsMultiTenant) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewCompany);
-            if (!_CompositeView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewPolicyGroup, CommandBarControlOption.xtpFlagLeftPopupWindow);
+            if (!_CompositeView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewPolicyGroup, CommandBarControlOption.BeginGroup);
             // The popup-window alignment flag alternates with whichever controls are present in
             // each view.
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewWorkgroup, _CompositeView ? CommandBarControlOption.xtpFlagLeftPopupWindow : CommandBarControlOption.xtpFlagRightPopupWindow);
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewWorkgroup, _CompositeView ? CommandBarControlOption.BeginGroup : CommandBarControlOption.None);
             if (!ServerGlobals.IsMarketView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewUser);
             _CmdPopup.ShowPopup();
             // The popup is cleared again after ShowPopup so its controls do not stay behind for
@@ -224,7 +224,7 @@ namespace ObteTo.Gdm.Security
 
             if (rptClient.SelectedRows.Count  == 1)
             {
-                var item = rptClient.SelectedRows.GetFirstSelectedRow().Record;
+                var item = rptClient.SelectedRows[0].Record;
                 if (item.Tag is PolicyGroup)
                 {
                     _SelPolicyGroup = (PolicyGroup)item.Tag;
@@ -378,7 +378,7 @@ namespace ObteTo.Gdm.Security
                             if (!ServerGlobals.IsMarketView) _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewUser);
                             break;
                     }
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.BeginGroup);
                     _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
                     // Password commands apply only to users who sign in with database
                     // authentication. The current user is offered a change of their own password.
@@ -387,27 +387,27 @@ namespace ObteTo.Gdm.Security
                     {
                         if (_MngRef.PolicyControl.UserId == _SelUser.Id)
                         {
-                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Password, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Password, CommandBarControlOption.BeginGroup);
                         }
                         else if (_MngRef.PolicyControl.CanUpdate(SecurityType.Users))
                         {
-                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                            _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, CommandBarControlOption.BeginGroup);
                         }
                     }
                     if (_CmdFlags.HasFlag(MenuCmdFlag.HasRelationships))
-                        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Relationships, "View &Relationships", CommandBarControlOption.xtpFlagLeftPopupWindow);
+                        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Relationships, "View &Relationships", CommandBarControlOption.BeginGroup);
                 }
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.BeginGroup);
                 _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Paste);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Report, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Report, CommandBarControlOption.BeginGroup);
                 _CmdPopup.ShowPopup();
                 _CmdPopup.Clear();
             }
             else if (hittest.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
                 _MngRef.Dialogs.ShowSelectColumns(rptClient,
-                    ColumnMenuOption.AddRemoveColumn | ColumnMenuOption.CollapseAll | ColumnMenuOption.ExpandAll |
-                    ColumnMenuOption.GroupByColumn | ColumnMenuOption.GroupByThisColumn | ColumnMenuOption.ShowGroupBy);
+                    ColumnMenuOption.ResetColumn | ColumnMenuOption.ToggleGroups | ColumnMenuOption.ToggleGroups |
+                    ColumnMenuOption.GroupOrder | ColumnMenuOption.GroupOrder | ColumnMenuOption.ToggleGroups);
             }
         } // rptClient_MouseUpEvent -------------------------------
 
@@ -473,7 +473,7 @@ namespace ObteTo.Gdm.Security
                     _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Workgroup);
                     _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri)
                         .Enabled = ClipboardManager.ContainsUris();
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Policies, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Policies, CommandBarControlOption.BeginGroup);
                     _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
                     _CmdPopup.ShowPopup();
                     _CmdPopup.Clear();
@@ -558,17 +558,17 @@ namespace ObteTo.Gdm.Security
                 _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Workgroup);
                 _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri)
                     .Enabled = ClipboardManager.ContainsUris();
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Policies, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Policies, CommandBarControlOption.BeginGroup);
                 _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.xtpFlagLeftPopupWindow);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.BeginGroup);
                 _CmdPopup.ShowPopup();
                 _CmdPopup.Clear();
             }
             else if (hittest.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
                 _MngRef.Dialogs.ShowSelectColumns(rptItems,
-                    ColumnMenuOption.AddRemoveColumn | ColumnMenuOption.CollapseAll | ColumnMenuOption.ExpandAll |
-                    ColumnMenuOption.GroupByColumn | ColumnMenuOption.GroupByThisColumn | ColumnMenuOption.ShowGroupBy);
+                    ColumnMenuOption.ResetColumn | ColumnMenuOption.ToggleGroups | ColumnMenuOption.ToggleGroups |
+                    ColumnMenuOption.GroupOrder | ColumnMenuOption.GroupOrder | ColumnMenuOption.ToggleGroups);
 
             }
         } // rptItems_MouseUpEvent -------------------------------------
@@ -607,8 +607,8 @@ namespace ObteTo.Gdm.Security
             if (hittest.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
                 _MngRef.Dialogs.ShowSelectColumns(rptPolicies,
-                    ColumnMenuOption.AddRemoveColumn | ColumnMenuOption.CollapseAll | ColumnMenuOption.ExpandAll |
-                    ColumnMenuOption.GroupByColumn | ColumnMenuOption.GroupByThisColumn | ColumnMenuOption.ShowGroupBy);
+                    ColumnMenuOption.ResetColumn | ColumnMenuOption.ToggleGroups | ColumnMenuOption.ToggleGroups |
+                    ColumnMenuOption.GroupOrder | ColumnMenuOption.GroupOrder | ColumnMenuOption.ToggleGroups);
             }
         }
 

@@ -110,11 +110,11 @@ namespace ObteTo.Gdm.Security
             // branches must assign _CmdFilter, because it is used right after the if/else.
             if (GlobalSettings.RibbonUI)
             {
-                var ribbon = CmdBar1.AddRibbonBar("Ribbon", XtremeCommandBars.XTPRibbonTheme.xtpThemeResource);
+                var ribbon = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.Default);
                 SettingsManager.ApplyTheme(CmdBar1);
                 var tab = ribbon.AddTab(309, ResModule.LoadResMenuString(309));
 
-                var group = tab.AddGroup(ResModule.LoadResMenuString(500));
+                var group = tab.AddGroup(ResModule.LoadResMenuString(500), 500);
                 group.AddEx(XtremeCommandBars.XTPControlType.xtpControlPopup, 500, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
                 if (ServerGlobals.IsMultiTenant) group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 655);
                 // In composite view, policy groups are left out of the ribbon, the toolbar and the
@@ -129,12 +129,12 @@ namespace ObteTo.Gdm.Security
                 group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
                 group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
 
-                group = tab.AddGroup(ResModule.LoadResMenuString(512));
+                group = tab.AddGroup(ResModule.LoadResMenuString(512), 512);
                 group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 512, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
                 group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1625);
                 group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 921, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
 
-                group = tab.AddGroup(ResModule.LoadResMenuString(313));
+                group = tab.AddGroup(ResModule.LoadResMenuString(313), 313);
                 _CmdFilter = (XtremeCommandBars.CommandBarEdit)group.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, 961);
             }
             else
@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Security
             CmdBar1.AddShortcut(System.Windows.Forms.Keys.F5, 804);
 
             CmdBar1.StatusBar.AddPane(0);
-            CmdBar1.StatusBar.AddPane(1, 120);
+            CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.None);
             CmdBar1.StatusBar.Visible = true;
 
             // This popup bar is kept in _CmdPopup as the shortcut menu.
@@ -280,7 +280,7 @@ namespace ObteTo.Gdm.Security
                         // The section is lowercased for both the key and the caption, so the key
                         // does not depend on how the first setting spelled the section.
                         var section = setting.Section.LCase();
-                        snode.Nodes.Add(KeyInfo.GetKey(KeyRefType.SecManSetting, section), section.StrConv(StrConvType.ProperCase), "722", "722").ToolTipText = ResModule.LoadResString(217, section);
+                        snode.Nodes.Add(KeyInfo.GetKey(KeyRefType.SecManSetting, section), Strings.StrConv(section, StrConvType.ProperCase), "722", "722").ToolTipText = ResModule.LoadResString(217, section);
                     }
                 }
             }

@@ -227,38 +227,38 @@ namespace ObteTo.Gdm.Security
       {
         case KeyRefType.PolicyGroup:
           if (rptClient.SelectedRows.Count == 1)
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_SelPolicyGroup), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_SelPolicyGroup), null, true);
           else if (rptClient.SelectedRows.Count > 0 && rptClient.SelectedRows.Count < _MngRef.PolicyGroups.Count)
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(rptClient.GetSelItems<PolicyGroup>()), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(rptClient.GetSelItems<PolicyGroup>()), null, true);
           else
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_MngRef.PolicyGroups), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_MngRef.PolicyGroups), null, true);
           break;
 
         case KeyRefType.Workgroup:
           if (rptClient.SelectedRows.Count == 1)
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_SelWorkgroup), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_SelWorkgroup), null, true);
           else if (rptClient.SelectedRows.Count > 0 && rptClient.SelectedRows.Count < _MngRef.Workgroups.Count)
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(rptClient.GetSelItems<Workgroup>()), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(rptClient.GetSelItems<Workgroup>()), null, true);
           else
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_MngRef.Workgroups), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_MngRef.Workgroups), null, true);
           break;
 
         case KeyRefType.Company:
           if (rptClient.SelectedRows.Count == 1)
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_SelCompany), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_SelCompany), null, true);
           else if (rptClient.SelectedRows.Count > 0 && rptClient.SelectedRows.Count < _MngRef.PolicyGroups.Count)
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(rptClient.GetSelItems<CompanyInfo>()), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(rptClient.GetSelItems<CompanyInfo>()), null, true);
           else
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_MngRef.Companies), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_MngRef.Companies), null, true);
           break;
 
         case KeyRefType.User:
           if (rptClient.SelectedRows.Count == 1)
             _MngRef.ShowUserPoliciesReport(_SelUser);
           else if (rptClient.SelectedRows.Count > 0 && rptClient.SelectedRows.Count < _MngRef.Users.Count)
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(rptClient.GetSelItems<User>()), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(rptClient.GetSelItems<User>()), null, true);
           else
-            _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_MngRef.Users), null, true);
+            _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_MngRef.Users), null, true);
           break;
 
         case KeyRefType.CurrentUser:
@@ -266,11 +266,11 @@ namespace ObteTo.Gdm.Security
           break;
 
         case KeyRefType.ServerSetting:
-          _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_MngRef.ServerSettings.GetConfigurable()), null, true);
+          _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_MngRef.ServerSettings.GetConfigurable()), null, true);
           break;
 
         case KeyRefType.SupportLog:
-          _MngRef.Transforms.ShowReport(new Transforms.ReportTask(_MngRef.ServerSettings.GetConfigurable(_SelKey.Code)), null, true);
+          _MngRef.Transforms.ShowReport(new ObteTo.Gdm.Transforms.ReportTask(_MngRef.ServerSettings.GetConfigurable(_SelKey.Code)), null, true);
           break;
       }
     }
@@ -281,7 +281,7 @@ namespace ObteTo.Gdm.Security
     /// </summary>
     private void ShowServerSettings()
     {
-      ToggleClientView(false);
+      ToggleClientView(false, false);
       ShowMainColumns(SecurityType.ServerSettings);
       // Lets the column change repaint before the wait cursor and the fill loop run.
       Application.DoEvents();
@@ -408,7 +408,7 @@ namespace ObteTo.Gdm.Security
     /// </summary>
     private void ShowPolicyGroups()
     {
-      ToggleClientView(true);
+      ToggleClientView(true, true);
       ShowMainColumns(SecurityType.PolicyGroups);
       txtPolicy.SetCueBanner("Click here to add a new Policy");
       Application.DoEvents();

@@ -275,7 +275,7 @@ namespace ObteTo.Gdm.Security
             e.Node.SetNodesCheckedState(e.Node.Checked, DirectionMethod.All);
             // Then each ancestor is checked while this node still has a checked child. Running it
             // after the downward pass means the count already reflects the cascade.
-            e.Node.SetNodesCheckedState((e.Node.GetCheckedNodesCount(true) > 0), DirectionMethod.Parent);
+            e.Node.SetNodesCheckedState((e.Node.GetCheckedNodesCount(true) > 0), DirectionMethod.Up);
             tvSelect.EndUpdate();
             // The root is checked whenever any descendant is checked, because the parent pass
             // above propagates upward, so OK is enabled exactly when at least one item is checked.

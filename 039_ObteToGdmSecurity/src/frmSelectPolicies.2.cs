@@ -55,8 +55,8 @@ namespace ObteTo.Gdm.Security
 
             // Column 0 holds only an icon and is fixed width; column 1 stretches to show the
             // policy address.
-            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.DontResizable | ReportColumnOption.NoHeaderContextmenu);
-            rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.StretchenAlways | ReportColumnOption.NoMaximize | ReportColumnOption.NoHeaderContextmenu);
+            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None | ReportColumnOption.None);
+            rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.AutoSize | ReportColumnOption.None | ReportColumnOption.None);
 
             // The header record is the entry row: its second item carries the two buttons whose
             // indexes 0 and 1 are read in rptItems_ItemButtonClick.
@@ -139,7 +139,7 @@ namespace ObteTo.Gdm.Security
 
                     popup.AddEx(XTPControlType.xtpControlButton, 1607, "Copy From Policy Group");
                     popup.AddEx(XTPControlType.xtpControlButton, 768, "Copy From Clipboard").Enabled = ClipboardManager.ContainsUris();
-                    popup.AddEx(XTPControlType.xtpControlButton, 1604, "Import From Global Cache", CommandBarControlOption.xtpButtonAutomatic);
+                    popup.AddEx(XTPControlType.xtpControlButton, 1604, "Import From Global Cache", CommandBarControlOption.Default);
                     popup.AddEx(XTPControlType.xtpControlButton, 501, "Import From File");
 
                     // The popup returns the chosen command id, or a value that matches no case
@@ -204,10 +204,10 @@ namespace ObteTo.Gdm.Security
 
                 popup.AddEx(XTPControlType.xtpControlButton, 1607, "Copy From Policy Group");
                 popup.AddEx(XTPControlType.xtpControlButton, 768, "Copy From Clipboard").Enabled = ClipboardManager.ContainsUris();
-                popup.AddEx(XTPControlType.xtpControlButton, 1604, "Import From Global Cache", CommandBarControlOption.xtpButtonAutomatic);
+                popup.AddEx(XTPControlType.xtpControlButton, 1604, "Import From Global Cache", CommandBarControlOption.Default);
                 popup.AddEx(XTPControlType.xtpControlButton, 501, "Import From File");
                 // Delete is offered only while rows are selected.
-                popup.AddEx(XTPControlType.xtpControlButton, 759, "&Delete", CommandBarControlOption.xtpButtonAutomatic).Enabled = rptItems.SelectedRows.Count > 0;
+                popup.AddEx(XTPControlType.xtpControlButton, 759, "&Delete", CommandBarControlOption.Default).Enabled = rptItems.SelectedRows.Count > 0;
 
                 int sel = popup.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnCmd);
 
@@ -358,7 +358,7 @@ namespace ObteTo.Gdm.Security
                 rptItems.SelectedRows.Add(row);
             }
 
-            if (rptItems.SelectedRows.Count > 0) rptItems.SelectedRows.Row[0].EnsureVisible();
+            if (rptItems.SelectedRows.Count > 0) rptItems.SelectedRows[0].EnsureVisible();
 
             rptItems.Select();
 
@@ -404,11 +404,11 @@ namespace ObteTo.Gdm.Security
 
                 _DelPolicies.AddRange(delPolicies);
 
-                rptItems.ExecSelCmd(ListSelectMethod.DeleteSelected);
+                rptItems.ExecSelCmd(ListSelectMethod.Remove);
             }
             else
             {
-                rptItems.ExecSelCmd(ListSelectMethod.DeleteSelected);
+                rptItems.ExecSelCmd(ListSelectMethod.Remove);
             }
 
             btnOK.Enabled = true;

@@ -83,7 +83,7 @@ internal partial class frmServerSetting
     {
         if (_SelItem.Type == BaseType.CronRule)
         {
-            if (((CommonDialogs)_MngRef.Dialogs).ShowSelectCronRule(cmbNewValue.Text) == DialogResult.OK)
+            if (((CommonDialogs)_MngRef.Dialogs).ShowSelectCronRule(cmbNewValue.Text, CronRuleOption.None) == DialogResult.OK)
             {
                 cmbNewValue.Text = ((CommonDialogs)_MngRef.Dialogs).SelCronRule;
             }

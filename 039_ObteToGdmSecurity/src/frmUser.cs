@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Security
                     GlobalResources.AddFieldReqIcon(cmbCompany);
                     cmbCompany.DropDownStyle = ComboBoxStyle.DropDownList;
                     cmbCompany.MaxLength = 32767;
-                    _MngRef.PopulateSecurityList(cmbCompany, SecurityType.Companies, PopulateOption.Filtered);
+                    _MngRef.PopulateSecurityList(cmbCompany, SecurityType.Companies, PopulateOption.None);
                     cmbCompany.SelectByData(_MngRef.Companies.GetId(_CompanyCode));
                     // The company stays locked when the given company code resolves to an entry.
                     // It is only selectable when no match was found.
@@ -263,7 +263,7 @@ namespace ObteTo.Gdm.Security
                 cmbCompany.MaxLength = 75;
                 _MngRef.Dialogs.PopulateList(cmbCompany, _MngRef.Users.QuickList(p => p.Company));
             }
-            GlobalResources.AddFieldReqIcon(cmbLoginType, txtLoginName, btnPwd, txtFirstName, txtLastName);
+            GlobalResources.AddFieldReqIcon(new Control[] { cmbLoginType, txtLoginName, btnPwd, txtFirstName, txtLastName });
             ResumeLayout();
 
             // This trims the form to the personal details group for anyone who lacks update rights
@@ -328,7 +328,7 @@ namespace ObteTo.Gdm.Security
             else
             {
                 // New accounts default to requiring a password change at first login.
-                _PwdInfo = new PasswordInfo(LoginOption.UserMustChangePassword);
+                _PwdInfo = new PasswordInfo(LoginOption.ChangePasswordAtNextLogon);
             }
             txtLoginName.Select();
             // Loading fills controls whose change events are wired to enable OK. Disabling it last

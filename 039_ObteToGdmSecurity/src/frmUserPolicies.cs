@@ -103,7 +103,7 @@ namespace ObteTo.Gdm.Security
 
             if (rptItems.HitTest(e.x, e.y).GetLocation() == XtremeReportControl.XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
-                ((Dialogs.CommonDialogs)_MngRef.Dialogs).ShowSelectColumns(rptItems, Dialogs.ColumnMenuOption.All & ~Dialogs.ColumnMenuOption.Type);
+                ((Dialogs.CommonDialogs)_MngRef.Dialogs).ShowSelectColumns(rptItems, Dialogs.ColumnMenuOption.All);
             }
         }
 
@@ -138,22 +138,22 @@ namespace ObteTo.Gdm.Security
             if (GlobalSettings.RibbonUI)
             {
                 //------------------------------------------------------
-                var mnuRibbon = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.xtpRibbonWhenPinned | RibbonBarOption.xtpRibbonUseExitButton);
+                var mnuRibbon = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.Default | RibbonBarOption.Default);
                 // The ribbon layout themes the command bars again after the ribbon bar is added.
                 SettingsManager.ApplyTheme((AxXtremeCommandBars.AxCommandBars)CmdBar1);
                 var mnuTab = mnuRibbon.AddTab(cmdHomeTab, "&Home", default(RibbonTabOption));
 
-                var mnuGroup = mnuTab.AddGroup("Reports", cmdPolicyReport, RibbonGroupOption.xtpFlagLargeButtonCaption);
+                var mnuGroup = mnuTab.AddGroup("Reports", cmdPolicyReport, RibbonGroupOption.Default);
                 mnuGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, cmdPolicyReport).Width = 65;
 
-                mnuGroup = mnuTab.AddGroup("Results", cmdHeading3, RibbonGroupOption.xtpFlagLeftAlignCaption | RibbonGroupOption.xtpFlagControlSmallCaption);
+                mnuGroup = mnuTab.AddGroup("Results", cmdHeading3, RibbonGroupOption.Default | RibbonGroupOption.Default);
                 // Both layouts must assign _CmdFilter, because the code below and ControlNotify
                 // use it without a null check.
                 _CmdFilter = (XtremeCommandBars.CommandBarEdit)mnuGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, cmdFilterText);
             }
             else
             {
-                var mnuStandardBar = CmdBar1.Add("Standard", CommandBarOption.xtpFlagAlignTop | CommandBarOption.xtpFlagFloating);
+                var mnuStandardBar = CmdBar1.Add("Standard", CommandBarOption.Default | CommandBarOption.Default);
 
                 mnuStandardBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, cmdPolicyReport);
                 _CmdFilter = (XtremeCommandBars.CommandBarEdit)mnuStandardBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, cmdFilterText, CommandBarControlOption.xtpFlagRightAlign);
@@ -164,8 +164,8 @@ namespace ObteTo.Gdm.Security
 
             _CmdFilter.Width = 300;
 
-            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.xtpStatusPaneShowToolTips);
-            CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.xtpStatusPaneXEqual);
+            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.None);
+            CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.None);
             CmdBar1.StatusBar.Visible = true;
 
             //********************************************************
@@ -177,10 +177,10 @@ namespace ObteTo.Gdm.Security
             rptItems.SetCustomDraw(XtremeReportControl.XTPReportCustomDraw.xtpCustomDrawItem);
 
             // The icon column is kept out of filtering because its cell text is always empty.
-            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.xtpColumnFilterHidden);
-            rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.xtpColumnFilterTextBox | ReportColumnOption.xtpColumnFilterDropDownList | ReportColumnOption.Editable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
+            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.Filtrable | ReportColumnOption.Filtrable | ReportColumnOption.Editable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
             rptItems.Columns.Add(2, "Category", 100, ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
-            rptItems.Columns.Add(3, "Permissions", 100, ReportColumnOption.xtpColumnFilterTextBox | ReportColumnOption.xtpColumnFilterDropDownList | ReportColumnOption.Editable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
+            rptItems.Columns.Add(3, "Permissions", 100, ReportColumnOption.Filtrable | ReportColumnOption.Filtrable | ReportColumnOption.Editable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
 
             // Restore report column, sorting, and grouping settings.
             SettingsManager.RestoreState(rptItems);

@@ -73,7 +73,7 @@ namespace ObteTo.Gdm.Security
 					if(chkChangePwd.Checked)
 					{
 						// change password
-						U.OptionFlags |= LoginOption.PwdMustChange;
+						U.OptionFlags |= LoginOption.ChangePasswordAtNextLogon;
 					}
 
 					break;
@@ -113,7 +113,7 @@ namespace ObteTo.Gdm.Security
             // The user is created before any workgroup mapping, because the mapping needs the
             // stored user passed back through the ref argument. If creation fails the form stays
             // open and no workgroups are mapped.
-            if (!_MngRef.Server.CreateUser(ref U, _MngRef.PolicyControl.OnlyForCallback))
+            if (!_MngRef.CreateUser(ref U))
 			{
 				return;
 			}
@@ -121,7 +121,7 @@ namespace ObteTo.Gdm.Security
             // An empty selection skips the mapping call. The user is still created, which the
             // prompt in IsWorkgroupsSet allows.
             if (IDList.Count > 0)
-				_MngRef.Server.MapWorkgroups(IDList, new Int32Collection(), U, _MngRef.PolicyControl.OnlyForCallback);
+				_MngRef.MapWorkgroups(IDList, new Int32Collection(), U);
 
             _MngRef.SelUser = U;
             _MngRef.DialogResult = DialogResult.OK;
@@ -226,7 +226,7 @@ namespace ObteTo.Gdm.Security
 			
 			// With no workgroups selected, the administrator must confirm. Answering No keeps the
 			// wizard on this page.
-			if(TaskDialog.Show(ResModule.LoadResString(113, "create"), TaskDialogIcon.ActionRequired, TaskDialogButton.YesNo) == TaskDialogButton.No)
+			if(TaskDialog.Show(ResModule.LoadResString(113, "create"), TaskDialogIcon.Confirmation, TaskDialogButton.YesNo) == TaskDialogButton.No)
 			{
 				this.rptItems.Select();
 				return false;
@@ -279,7 +279,7 @@ namespace ObteTo.Gdm.Security
 			
 			// The policy is checked against a provisional user built only from the login name and
 			// company code, before any other details exist.
-			if(!_MngRef.PolicyControl.CanCreate(new User(LoginName){CompanyCode = UserCompanyCode}.Uri))
+			if(!_MngRef.PolicyControl.CanCreate(new User { Username = LoginName, CompanyCode = UserCompanyCode }.Uri))
 			{
 				ErrorDialog.Show(GenericError.CreateDenied, ResModule.LoadResString(144, LoginName));
 				this.txtLoginName.SelectAll();
@@ -461,7 +461,7 @@ namespace ObteTo.Gdm.Security
 			// load workgroups
 			this.rptItems.Records.DeleteAll();
             // On a single-tenant server the company code is null when workgroups are requested.
-            foreach (var W in _MngRef.Server.GetWorkgroups(new User { CompanyCode = CompanyCode }))
+            foreach (var W in _MngRef.GetWorkgroups(new User { CompanyCode = CompanyCode }))
 			{
 				var Record = this.rptItems.Records.Add();
 				Record.AddItem(string.Empty).Icon = 1609;
@@ -544,7 +544,7 @@ namespace ObteTo.Gdm.Security
 
 					this.cmbCompany.DropDownStyle = ComboBoxStyle.DropDownList;
 					this.cmbCompany.MaxLength = 32767;
-					_MngRef.PopulateSecurityList(this.cmbCompany, SecurityType.Companies, PopulateOption.ClearContents);
+					_MngRef.PopulateSecurityList(this.cmbCompany, SecurityType.Companies, PopulateOption.None);
 					// When the given company code resolves to an entry, the company is fixed and
 					// the combo is disabled. It stays editable only when nothing matched.
 					this.cmbCompany.SelectByData(_MngRef.Companies.GetId(_CompanyCode));
@@ -579,12 +579,12 @@ namespace ObteTo.Gdm.Security
 			// create workgroups report
             rptItems.Icons = ResourceManager.ReportIcons;
             rptItems.Columns.DeleteAll();
-            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Icon);
-            rptItems.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.IconShowInMenu);
-            rptItems.Columns.Add(2, "Id", 0x1E, ReportColumnOption.Right | ReportColumnOption.PadHeaderText | ReportColumnOption.Dragable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
+            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptItems.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.None);
+            rptItems.Columns.Add(2, "Id", 0x1E, ReportColumnOption.AlignRight | ReportColumnOption.None | ReportColumnOption.Dragable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
             rptItems.Columns.Add(3, "Name", 0x64, ReportColumnOption.Visible | ReportColumnOption.AllowRemove | ReportColumnOption.Dragable | ReportColumnOption.Sortable);
             rptItems.Columns.Add(4, "Company", 0x64, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Sortable | ReportColumnOption.Groupable);
-            rptItems.Columns.Add(5, "Description", 0x64, ReportColumnOption.Left | ReportColumnOption.AllowRemove | ReportColumnOption.Visible | ReportColumnOption.PadHeaderText | ReportColumnOption.Sortable);
+            rptItems.Columns.Add(5, "Description", 0x64, ReportColumnOption.AlignLeft | ReportColumnOption.AllowRemove | ReportColumnOption.Visible | ReportColumnOption.None | ReportColumnOption.Sortable);
             rptItems.Populate();
 
 			// The saved column layout is restored only after the columns exist, or it would have

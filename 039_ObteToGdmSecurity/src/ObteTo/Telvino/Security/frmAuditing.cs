@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.Security
             {
                 // The rows are removed only after the manager reports success. The selection
                 // handler then runs by hand so the event list empties.
-                rptClient.ExecSelCmd(ListSelectMethod.DelSel);
+                rptClient.ExecSelCmd(ListSelectMethod.Remove);
                 rptClient_SelectionChanged(this, EventArgs.Empty);
             }
             else ResetAll();
@@ -762,7 +762,7 @@ namespace ObteTo.Gdm.Security
                         _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759);
                         break;
                 }
-                _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 754, CommandBarControlOption.DrawTextLeft);
+                _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 754, CommandBarControlOption.None);
                 _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 755);
                 _CmdPopup.Clear();
             }
