@@ -83,6 +83,18 @@ public enum CommandBarControlOption : int {
     
     /// <summary>The button is drawn with its caption below the icon.</summary>
     TextBelow = 65536,
+    
+    /// <summary>The control's popup opens to the left.</summary>
+    xtpFlagLeftPopup = 131072,
+    
+    /// <summary>The user cannot move the control while customizing.</summary>
+    xtpFlagNoMovable = 262144,
+    
+    xtpFlagBeginGroup = BeginGroup,
+    
+    xtpFlagShowCaption = IconAndCaption,
+    
+    xtpFlagRight = RightAlign,
 }
 
 [System.Flags()]

@@ -88,6 +88,7 @@ namespace ObteTo.Gdm
         Hidden = 0x8,
         /// <summary>The group may shrink when the ribbon is narrow (its AllowReduce takes 0x10).</summary>
         Compactable = 0x10,
+        Compact = Compactable,
         xtpRibbonGroupOptionDefault = Default,
         /// <summary>The group shows its option button (the small arrow in its caption).</summary>
         ShowOptionButton = 0x20,
@@ -116,6 +117,13 @@ namespace ObteTo.Gdm
         IncludeUnspecified = 0x2,
         /// <summary>Adds a "&lt;New...&gt;" entry (data -2) last.</summary>
         IncludeOtherLink = 0x4,
+        /// <summary>The entries are listed by caption (the blank and link entries stay first and last).</summary>
+        Sorted = 0x8,
+        IsSorted = Sorted,
+        SortItemsByName = Sorted,
+        AllowAdd = IncludeOtherLink,
+        AddNewItem = IncludeOtherLink,
+        Create = IncludeOtherLink,
     }
 
     /// <summary>Selection commands of a report list.</summary>
@@ -128,6 +136,9 @@ namespace ObteTo.Gdm
         Remove,
         /// <summary>Selects the last non-group row only.</summary>
         Last,
+        /// <summary>Selects the first non-group row only.</summary>
+        First,
+        DelRecord = Remove,
     }
 
     [System.Flags]
@@ -177,6 +188,17 @@ namespace ObteTo.Gdm
         AllowResize = Resizable,
         AllowGroupBy = Groupable,
         Filterable = Filtrable,
+        GroupBy = Groupable,
+        UserGroupable = Groupable,
+        ShowInGroupBy = Groupable,
+        Sort = Sortable,
+        UserSortable = Sortable,
+        Filter = Filtrable,
+        FilterText = Filtrable,
+        AutoColumnSizing = AutoSize,
+        AutoColumnWidth = AutoSize,
+        Reorderable = Dragable,
+        NoHeaderSplitters = HideHeaderDivider,
         Default = Resizable | Groupable | Dragable | Removable | Filtrable | Sortable | Visible,
     }
 
@@ -191,6 +213,10 @@ namespace ObteTo.Gdm
         AutoFill = 0x4,
         /// <summary>The pane is drawn raised (popped out) instead of sunken.</summary>
         PopOut = 0x8,
+        Default = None,
+        Stretch = AutoFill,
+        xtpStatusPaneStretch = AutoFill,
+        Expand = AutoFill,
         xtpStatusPaneNoBorders = NoBorders,
         xtpStatusPaneBorder = Border,
         xtpStatusPaneAutoFill = AutoFill,

@@ -487,6 +487,10 @@ namespace ObteTo.Gdm
 				flags |= XTPControlFlags.xtpFlagWrapRow;
 			if (options.HasFlag(CommandBarControlOption.ShowPopupBarTip))
 				flags |= XTPControlFlags.xtpFlagShowPopupBarTip;
+			if (options.HasFlag(CommandBarControlOption.xtpFlagLeftPopup))
+				flags |= XTPControlFlags.xtpFlagLeftPopup;
+			if (options.HasFlag(CommandBarControlOption.xtpFlagNoMovable))
+				flags |= XTPControlFlags.xtpFlagNoMovable;
 			control.Flags = flags;
 
 			// Same rule for hide flags: HideCustomize is only ever added, never removed.

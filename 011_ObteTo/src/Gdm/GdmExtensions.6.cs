@@ -132,7 +132,7 @@ namespace ObteTo.Gdm
             // indistinguishable from it in lookups by data, and the blank entry is found first.
             if (options.HasFlag(PopulateOption.IncludeUnspecified)) control.Constraints.Add("", 0);
 
-            foreach (T item in items)
+            foreach (T item in options.HasFlag(PopulateOption.Sorted) ? items.OrderBy(i => func(i).Key, StringComparer.CurrentCultureIgnoreCase) : items)
             {
                 var t = func(item);
                 // Items whose caption comes back null are left out of the list, so func can return
@@ -851,6 +851,10 @@ namespace ObteTo.Gdm
 
                 case ListSelectMethod.Remove:
                     control.RemoveSelected();
+                    break;
+
+                case ListSelectMethod.First:
+                    control.SelectRow(control.Rows.Cast<ReportRow>().FirstOrDefault(rw => !rw.GroupRow));
                     break;
 
                 case ListSelectMethod.Last:

@@ -42,6 +42,17 @@ namespace ObteTo.Gdm
         Workgroup = 29,
         Workgroups = 30,
         WorkGroup = Workgroup,
+        // The types manager's tree (031).
+        Resource = 31,
+        Type = 32,
+        Template = 33,
+        Templates = 34,
+        TemplateView = 35,
+        TemplateViews = 36,
+        Source = 37,
+        DataSubscription = 38,
+        DataOutputFile = 39,
+        DataOutputFileRoot = 40,
     }
 
     /// <summary>The parts of a <see cref="KeyInfo"/> a comparison looks at.</summary>

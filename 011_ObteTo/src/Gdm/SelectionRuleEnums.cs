@@ -33,5 +33,6 @@ namespace ObteTo.Gdm
         IncludeHiddenColumns = 0x10,
         /// <summary>The current selection is cleared before the rules are applied.</summary>
         ResetSelection = 0x20,
+        UncheckAllBefore = ResetSelection,
     }
 }
