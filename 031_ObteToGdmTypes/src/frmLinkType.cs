@@ -274,7 +274,7 @@ namespace ObteTo.Gdm.Types
 
 			// initialize object
 			_MngRef = manager;
-			_Callback = ((Dialogs)manager).AcquireCallback();
+			_Callback = ((Ixbetia.WinACL.Dialogs)manager).AcquireCallback();
 			_SelItem = selItem;
 
 			// get read-only state

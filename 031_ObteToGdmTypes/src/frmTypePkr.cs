@@ -426,7 +426,7 @@ namespace ObteTo.Gdm.Types
                                 // below.
                                 if (Convert.ToInt32(_Filter) > 0)
                                 {
-                                    Version ver = _MngRef.VersionInfo;
+                                    System.Version ver = _MngRef.VersionInfo;
                                     var attrFilter = (BaseTypeAttribute)_Filter;
                                     // HideNonExtensible is a marker, not an attribute to match. It
                                     // is removed from the mask and instead drops every type that
