@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Security {
 				User[] lstUser = this.rptClient.GetSelItems<User>().ToArray();
 				if(lstUser.Length == 1) {
 					User usr = lstUser.First();
-					if(TaskDialog.Show(ResModule.LoadResString(126, usr.FullName), null, TaskDialogButton.Yes | TaskDialogButton.Cancel, TaskDialogIcon.Warning) == TaskDialogButton.Cancel) return;
+					if(TaskDialog.Show(ResModule.LoadResString(126, usr.FullName), TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.Cancel) == TaskDialogButton.Cancel) return;
 					// System users, the current user and users without delete rights are refused
 					// after the confirm dialog.
 					if(usr.IsSystem || usr.Id == this._MngRef.PolicyControl.UserId || !this._MngRef.PolicyControl.CanDelete(usr.Uri)) {
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Security {
 						return;
 					}
 				} else {
-					if(TaskDialog.Show(ResModule.LoadResString(127, this.rptClient.SelectedRows.Count), null, TaskDialogButton.Yes | TaskDialogButton.Cancel, TaskDialogIcon.Warning) == TaskDialogButton.Cancel) return;
+					if(TaskDialog.Show(ResModule.LoadResString(127, this.rptClient.SelectedRows.Count), TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.Cancel) == TaskDialogButton.Cancel) return;
 					if(lstUser.Any(user => user.IsSystem || user.Id == this._MngRef.PolicyControl.UserId || !this._MngRef.PolicyControl.CanDelete(user.Uri))) {
 						ErrorDialog.Show(GenericError.DeleteDenied);
 						return;

@@ -329,8 +329,8 @@ namespace ObteTo.Gdm.Security
 
 			using (new WaitCursor())
 			{
-				// Only policies whose category falls within PolicyCategory.Visible are listed.
-				var rng = _MngRef.PolicyControl.GetPolicies().Where(policy => PolicyCategory.Visible.HasFlag(policy.Category));
+				// Only policies whose category falls within PolicyCategory.All are listed.
+				var rng = _MngRef.PolicyControl.GetPolicies().Where(policy => PolicyCategory.All.HasFlag(policy.Category));
 
 				foreach (var pl in rng)
 				{

@@ -316,12 +316,12 @@ namespace ObteTo.Gdm.Security
                 if (_ReadOnly)
                 {
                     Text = LoadResString((int)LogRes.rs_viewing, Text);
-                    new[] { txtFirstName, txtLastName, txtDepartment, txtEmail, txtJob, txtManager, txtMobile, txtPhone }.SetReadOnlyState();
+                    new[] { txtFirstName, txtLastName, txtDepartment, txtEmail, txtJob, txtManager, txtMobile, txtPhone }.SetReadOnlyState(true);
                     new Control[] { btnPwd, cmbCompany, chkDisableAudit }.SetEnabledState(false);
                 }
                 else if (ServerGlobals.IsMarketView)
                 {
-                    new[] { txtFirstName, txtLastName, txtDepartment, txtEmail, txtJob, txtManager, txtMobile, txtPhone }.SetReadOnlyState();
+                    new[] { txtFirstName, txtLastName, txtDepartment, txtEmail, txtJob, txtManager, txtMobile, txtPhone }.SetReadOnlyState(true);
                     new Control[] { btnPwd, cmbCompany }.SetEnabledState(false);
                 }
             }

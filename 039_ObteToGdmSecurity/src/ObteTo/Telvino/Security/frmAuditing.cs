@@ -189,7 +189,7 @@ namespace ObteTo.Gdm.Security
             if (cmbRange.SelectedItem != null)
             {
                 RangeMethod method = (RangeMethod)cmbRange.GetSelData<int>(0);
-                if (method != RangeMethod.None)
+                if (method != RangeMethod.OpenEnded)
                 {
                     DateTime st = dtpFrom.Value;
                     DateTime ed = dtpTo.Value;
@@ -283,7 +283,7 @@ namespace ObteTo.Gdm.Security
             }
             dtpFrom.Enabled = false;
             dtpTo.Enabled = false;
-            if (method == RangeMethod.None)
+            if (method == RangeMethod.OpenEnded)
             {
                 dtpFrom.Value = DateTime.Today;
                 dtpTo.Value = DateTime.Today;
@@ -343,14 +343,14 @@ namespace ObteTo.Gdm.Security
                     string prefix = UriBase.GetPrefix(_SelAuditPolicy.Uri);
                     switch (AuditPolicy.GetCategory(_SelAuditPolicy))
                     {
-                        case PolicyCategory.System:
-                        case PolicyCategory.Drive:
-                        case PolicyCategory.All:
+                        case PolicyCategory.Security:
+                        case PolicyCategory.MetaTypes:
+                        case PolicyCategory.ExtendedTypes:
                             AuditEventCategory eCategory = AuditEvent.GetCategory(_SelAuditPolicy);
                             switch (eCategory)
                             {
-                                case AuditEventCategory.FileCred:
-                                case AuditEventCategory.FolderCred:
+                                case AuditEventCategory.Models:
+                                case AuditEventCategory.Groups:
                                     foreach (AuditEvent evt in _MngRef.AuditEvents.Where(@event => @event.Category == eCategory))
                                     {
                                         ReportRecord rc = rptItems.Records.Add();
@@ -379,8 +379,8 @@ namespace ObteTo.Gdm.Security
                                     break;
                             }
                             break;
-                        case PolicyCategory.File:
-                        case PolicyCategory.Folder:
+                        case PolicyCategory.Models:
+                        case PolicyCategory.Groups:
                             AuditEventCategory category = AuditEvent.GetCategory(_SelAuditPolicy);
                             foreach (AuditEvent evt in _MngRef.AuditEvents.Where(@event => @event.Category == category))
                             {
@@ -392,10 +392,10 @@ namespace ObteTo.Gdm.Security
                                 rc.Tag = evt;
                             }
                             break;
-                        case PolicyCategory.Share:
-                        case PolicyCategory.Printer:
-                        case PolicyCategory.Network:
-                        case PolicyCategory.Website:
+                        case PolicyCategory.CurveBuilder:
+                        case PolicyCategory.Workflow:
+                        case PolicyCategory.Others:
+                        case PolicyCategory.MatrixBuilder:
                             foreach (AuditEvent evt in _MngRef.AuditEvents.Where(@event => @event.Name.EndsWith(prefix, StringComparison.CurrentCultureIgnoreCase)))
                             {
                                 ReportRecord rc = rptItems.Records.Add();
@@ -427,15 +427,15 @@ namespace ObteTo.Gdm.Security
             Application.DoEvents();
             using (new WaitCursor())
             {
-                if (category.HasFlag(PolicyCategory.Drive))
+                if (category.HasFlag(PolicyCategory.MetaTypes))
                 {
                     PrepareColumns(SecurityType.AllAuditing);
-                    SyncAutoPolicies(PolicyCategory.Drive);
+                    SyncAutoPolicies(PolicyCategory.MetaTypes);
                 }
-                else if (category.HasFlag(PolicyCategory.System))
+                else if (category.HasFlag(PolicyCategory.Security))
                 {
                     PrepareColumns(SecurityType.AllAuditing);
-                    SyncAutoPolicies(PolicyCategory.System);
+                    SyncAutoPolicies(PolicyCategory.Security);
                 }
                 else
                 {
@@ -450,7 +450,7 @@ namespace ObteTo.Gdm.Security
                 {
                     ReportRecord rc = rptClient.Records.Add();
                     rc.AddItem(string.Empty).Icon = 1612;
-                    if ((category & (PolicyCategory.System | PolicyCategory.Drive | PolicyCategory.All)) != 0) rc.AddItem(string.Empty).Icon = policy.Enabled ? 1704 : 1705;
+                    if ((category & (PolicyCategory.Security | PolicyCategory.MetaTypes | PolicyCategory.ExtendedTypes)) != 0) rc.AddItem(string.Empty).Icon = policy.Enabled ? 1704 : 1705;
                     else rc.AddItem(string.Empty).Icon = policy.Enabled ? 1702 : 1703;
                     rc.AddItem(Strings.Trim(policy.Uri));
                     cmbUri.Items.Add(new ItemData(Strings.Trim(policy.Uri), id));
@@ -812,35 +812,35 @@ namespace ObteTo.Gdm.Security
                     break;
                 case "1600":
                     _CmdFlags = MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.System);
+                    ListPolicies(PolicyCategory.Security);
                     break;
                 case "1100":
                     _CmdFlags = MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.Drive | PolicyCategory.All);
+                    ListPolicies(PolicyCategory.MetaTypes | PolicyCategory.ExtendedTypes);
                     break;
                 case "1203":
                     _CmdFlags = MenuCmdFlag.Delete | MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.File);
+                    ListPolicies(PolicyCategory.Models);
                     break;
                 case "708":
                     _CmdFlags = MenuCmdFlag.Delete | MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.Folder);
+                    ListPolicies(PolicyCategory.Groups);
                     break;
                 case "1608":
                     _CmdFlags = MenuCmdFlag.Delete | MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.Printer);
+                    ListPolicies(PolicyCategory.Workflow);
                     break;
                 case "1234":
                     _CmdFlags = MenuCmdFlag.Delete | MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.Share);
+                    ListPolicies(PolicyCategory.CurveBuilder);
                     break;
                 case "1250":
                     _CmdFlags = MenuCmdFlag.Delete | MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.Website);
+                    ListPolicies(PolicyCategory.MatrixBuilder);
                     break;
                 case "0":
                     _CmdFlags = MenuCmdFlag.Delete | MenuCmdFlag.Copy | MenuCmdFlag.Paste;
-                    ListPolicies(PolicyCategory.Network);
+                    ListPolicies(PolicyCategory.Others);
                     break;
             }
         }
@@ -920,6 +920,106 @@ namespace ObteTo.Gdm.Security
 
                 _ => e.item.Handle,
             };
+        }
+
+        /// <summary>
+        /// Builds the bars, the panes, the category tree and the report criteria lists, then
+        /// selects the root node so its categories are listed. Closing saves what is restored here.
+        /// </summary>
+        private void frmAuditing_Load(object sender, EventArgs e)
+        {
+            SuspendLayout();
+            Icon = GlobalResources.LoadGlbResIcon(1601);
+            SettingsManager.RestoreState(this);
+            SettingsManager.ApplyTheme(this);
+
+            CmdBar1.Icons = ResourceManager.MenuIcons;
+            CmdBar1.EnableActions();
+            CmdBar1.AddAction(503, "&Save", string.Empty, ResModule.LoadResMenuString(503));
+            CmdBar1.AddAction(759, "&Delete", string.Empty, ResModule.LoadResMenuString(759));
+            CmdBar1.AddAction(754, "&Copy", string.Empty, ResModule.LoadResMenuString(754));
+            CmdBar1.AddAction(755, "Paste", string.Empty, ResModule.LoadResMenuString(755));
+            CmdBar1.AddAction(804, "&Refresh", string.Empty, ResModule.LoadResMenuString(804));
+            CmdBar1.AddAction(1625, "&History Report", string.Empty, ResModule.LoadResMenuString(1625));
+            CmdBar1.AddAction(970, "C&lear Criteria", string.Empty, ResModule.LoadResMenuString(970));
+            CmdBar1.AddAction(961, "Filter", string.Empty, ResModule.LoadResMenuString(961));
+
+            var cbSTD = CmdBar1.Add("Standard", XtremeCommandBars.XTPBarPosition.xtpBarTop);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 503);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 755);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, CommandBarControlOption.BeginGroup);
+            _CmdFilter = (XtremeCommandBars.CommandBarEdit)cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, 961, CommandBarControlOption.BeginGroup);
+            _CmdFilter.EditIconId = 1780;
+            _CmdFilter.EditHint = "Type expression to filter results";
+            _CmdFilter.Width = 200;
+
+            // The two report bars are shown only where audit history may be reported
+            // (ShowAuditCmdBars); the criteria panel below the lists goes with them.
+            _RptCmdBar1 = CmdBar1.Add("Report", XtremeCommandBars.XTPBarPosition.xtpBarTop);
+            _RptCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1625, "&History Report", XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+            _RptCmdBar2 = CmdBar1.Add("Criteria", XtremeCommandBars.XTPBarPosition.xtpBarTop);
+            _RptCmdBar2.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 970, "C&lear Criteria", XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+
+            _CmdPopup = CmdBar1.Add("Shortcut", XtremeCommandBars.XTPBarPosition.xtpBarPopup);
+
+            DkPane1.SetCommandBars(CmdBar1.GetDispatch());
+            DkPane1.Options.DefaultPaneOptions = XtremeDockingPane.PaneOptions.xtpPaneNoHideable;
+            DkPane1.Options.HideClient = true;
+            var pane1 = (XtremeDockingPane.Pane)DkPane1.CreatePane(1, 200, 100, XtremeDockingPane.DockingDirection.xtpPaneDockLeft, null);
+            pane1.MinTrackSize.Width = 200;
+            var pane2 = (XtremeDockingPane.Pane)DkPane1.CreatePane(2, 600, 100, XtremeDockingPane.DockingDirection.xtpPaneDockRight, DkPane1.Panes[1]);
+            pane2.MinTrackSize.Width = 400;
+
+            DkPane2.Options.DefaultPaneOptions = XtremeDockingPane.PaneOptions.xtpPaneNoCloseable |
+                                                XtremeDockingPane.PaneOptions.xtpPaneNoFloatable |
+                                                XtremeDockingPane.PaneOptions.xtpPaneNoHideable;
+            DkPane2.Options.HideClient = true;
+            var pane3 = (XtremeDockingPane.Pane)DkPane2.CreatePane(1, 200, 200, XtremeDockingPane.DockingDirection.xtpPaneDockTop, null);
+            pane3.Options = XtremeDockingPane.PaneOptions.xtpPaneNoCaption;
+            var pane4 = (XtremeDockingPane.Pane)DkPane2.CreatePane(2, 200, 180, XtremeDockingPane.DockingDirection.xtpPaneDockBottom, DkPane2.Panes[1]);
+            pane4.Title = "Events";
+            SettingsManager.RestoreState(DkPane1);
+            SettingsManager.RestoreState(DkPane2);
+
+            rptClient.Icons = ResourceManager.ReportIcons;
+            rptClient.Tag = -1;
+            rptItems.Icons = ResourceManager.ReportIcons;
+            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Visible);
+            rptItems.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.Visible | ReportColumnOption.Resizable);
+            rptItems.Columns.Add(2, "Event", 150, ReportColumnOption.Visible | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Filtrable);
+            rptItems.Columns.Add(3, "Entity", 150, ReportColumnOption.Visible | ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Filtrable | ReportColumnOption.AutoSize);
+            pnlReport.Dock = DockStyle.Bottom;
+            pnlClient.Controls.Add(pnlReport);
+            pnlReport.Visible = true;
+
+            // Report criteria: any user, any action, and the date ranges RangeUri knows.
+            _MngRef.PopulateSecurityList(cmbUser, SecurityType.Users, PopulateOption.IncludeUnspecified);
+            _MngRef.PopulateSecurityList(cmbAction, SecurityType.AuditActionKinds, PopulateOption.IncludeUnspecified);
+            foreach (RangeMethod method in new[] { RangeMethod.OpenEnded, RangeMethod.Custom, RangeMethod.Today, RangeMethod.Yesterday,
+                         RangeMethod.Last24Hours, RangeMethod.Last48Hours, RangeMethod.Last72Hours, RangeMethod.ThisWeek, RangeMethod.LastWeek,
+                         RangeMethod.ThisMonth, RangeMethod.LastMonth, RangeMethod.ThisQuarter, RangeMethod.LastQuarter, RangeMethod.ThisYear, RangeMethod.LastYear })
+                cmbRange.Items.Add(new ItemData(method == RangeMethod.OpenEnded ? "Any Time" : method.ToString().AsBrokenWords(), (int)method));
+            ResetReportOptions();
+
+            // Node names are the icon ids; tvAuditing_AfterSelect lists the policies of the
+            // category each one stands for.
+            tvAuditing.ImageList = ResourceManager.SmallImageList;
+            _RootNode = tvAuditing.Nodes.Add("1601", "Auditing", "1601", "1601");
+            _RootNode.Nodes.Add("1600", "Security", "1600", "1600");
+            _RootNode.Nodes.Add("1100", "Types", "1100", "1100");
+            _RootNode.Nodes.Add("1203", "Models", "1203", "1203");
+            _RootNode.Nodes.Add("708", "Groups", "708", "708");
+            _RootNode.Nodes.Add("1608", "Workflow", "1608", "1608");
+            _RootNode.Nodes.Add("1234", "Curves", "1234", "1234");
+            _RootNode.Nodes.Add("1250", "Matrices", "1250", "1250");
+            _RootNode.Nodes.Add("0", "Others", "702", "702");
+            _RootNode.Expand();
+
+            SettingsManager.OnChange += SettingsManager_OnChange;
+            ResumeLayout();
+            tvAuditing.SelectedNode = _RootNode;
         }
 
         private void frmAuditing_FormClosing(object sender, FormClosingEventArgs e)
