@@ -285,7 +285,7 @@ namespace ObteTo.Gdm.Dialogs
         private bool _DisableAddNew, _DisableDelete, _DisableNameEdit, _DisableTypeEdit;
         private bool _Loading;
 
-        private readonly DataGridView grid;
+        internal readonly DataGridView grid;
         private readonly DataGridViewTextBoxColumn colName;
         private readonly DataGridViewComboBoxColumn colType;
         private readonly DataGridViewTextBoxColumn colValue;

@@ -53,6 +53,14 @@ namespace ObteTo.Gdm.Dialogs
         private void cmbPreset_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!(cmbPreset.SelectedItem is ItemData item) || !(item.Data is RangePreset preset)) return;
+            // Stock presets hold "from/to"; a preset defined here holds the whole range.
+            var parts = preset.Range.Split('/');
+            if (!preset.Range.Contains("://") && parts.Length == 2)
+            {
+                txtFrom.Text = parts[0];
+                txtTo.Text = parts[1];
+                return;
+            }
             var presetRange = new RangeUri(preset.Range, RangeKind.Series);
             txtFrom.Text = presetRange.From;
             txtTo.Text = presetRange.To;
@@ -106,7 +114,7 @@ namespace ObteTo.Gdm.Dialogs
         /// <summary>Fills the list from a resource list of "text:code" entries and selects the current code.</summary>
         private static void FillCodes(ComboBox control, int resId, string current)
         {
-            foreach (var entry in ResModule.LoadResString(resId).Split(';').Where(s => s.Length > 0))
+            foreach (var entry in (ResModule.LoadResString(resId) ?? string.Empty).Split(';').Where(s => s.Length > 0))
             {
                 var j = entry.IndexOf(':');
                 var item = new ItemData(j < 0 ? entry : entry.Substring(0, j), j < 0 ? entry : entry.Substring(j + 1));
