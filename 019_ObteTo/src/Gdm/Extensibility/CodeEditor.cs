@@ -261,111 +261,111 @@ namespace ObteTo.Gdm.Extensibility
             return;
          switch( e.CmdId )
          {
-            case ( CmdID.Copy ):
+            case ( IdeCmd.Copy ):
                Copy();
                e.Handled = true;
                break;
-            case ( CmdID.Paste ):
+            case ( IdeCmd.Paste ):
                Paste();
                e.Handled = true;
                break;
-            case ( CmdID.SyntaxEditorClear ):
+            case ( IdeCmd.Clear ):
                Delete();
                e.Handled = true;
                break;
-            case ( CmdID.Cut ):
+            case ( IdeCmd.Cut ):
                Cut();
                e.Handled = true;
                break;
-            case ( CmdID.Undo ):
+            case ( IdeCmd.Undo ):
                Undo();
                e.Handled = true;
                break;
-            case ( CmdID.Redo ):
+            case ( IdeCmd.Redo ):
                Redo();
                e.Handled = true;
                break;
-            case ( CmdID.Comment ):
+            case ( IdeCmd.Comment ):
                Comment();
                e.Handled = true;
                break;
-            case ( CmdID.Uncomment ):
+            case ( IdeCmd.Uncomment ):
                Uncomment();
                e.Handled = true;
                break;
-            case ( CmdID.FormatDocument ):
+            case ( IdeCmd.FormatDocument ):
                FormatDocument();
                e.Handled = true;
                break;
-            case ( CmdID.FormatSelection ):
+            case ( IdeCmd.FormatSelection ):
                FormatSelection();
                e.Handled = true;
                break;
-            case ( CmdID.SelectAll ):
+            case ( IdeCmd.SelectAll ):
                SelectAll();
                e.Handled = true;
                break;
-            case ( CmdID.ShowMemberList ):
+            case ( IdeCmd.ListMembers ):
                ShowMemberList();
                e.Handled = true;
                break;
-            case ( CmdID.ShowParameterInfo ):
+            case ( IdeCmd.ParameterInfo ):
                ShowParameterInfo();
                e.Handled = true;
                break;
-            case ( CmdID.ShowQuickInfo ):
+            case ( IdeCmd.QuickInfo ):
                ShowQuickInfo();
                e.Handled = true;
                break;
-            case ( CmdID.ShowInsertSnippet ):
+            case ( IdeCmd.InsertSnippet ):
                ShowInsertSnippet();
                e.Handled = true;
                break;
-            case ( CmdID.ShowGoToLine ):
+            case ( IdeCmd.GoToLine ):
                GoToLine();
                e.Handled = true;
                break;
-            case ( CmdID.Indent ):
+            case ( IdeCmd.Indent ):
                Indent();
                e.Handled = true;
                break;
-            case ( CmdID.Unindent ):
+            case ( IdeCmd.Unindent ):
                Unindent();
                e.Handled = true;
                break;
-            case ( CmdID.Print ):
+            case ( IdeCmd.Print ):
                Print( true, true );
                e.Handled = true;
                break;
-            case ( CmdID.PrintPreview ):
+            case ( IdeCmd.PrintPreview ):
                PrintPreview();
                e.Handled = true;
                break;
-            case ( CmdID.ToggleCase ):
+            case ( IdeCmd.ToggleCase ):
                ChangeCase(
                   Enum<CharacterCasing>.Convert( -1 ) );
                e.Handled = true;
                break;
-            case ( CmdID.Lowercase ):
+            case ( IdeCmd.Lowercase ):
                ChangeCase( CharacterCasing.Lower );
                e.Handled = true;
                break;
-            case ( CmdID.Uppercase ):
+            case ( IdeCmd.Uppercase ):
                ChangeCase( CharacterCasing.Upper );
                e.Handled = true;
                break;
-            case ( CmdID.Proper ):
+            case ( IdeCmd.TitleCase ):
                ChangeCase( CharacterCasing.Normal );
                e.Handled = true;
                break;
-            case ( CmdID.Sentence ):
+            case ( IdeCmd.SentenceCase ):
                ChangeCase( 
                   Enum<CharacterCasing>.Convert( -2 ) );
                e.Handled = true;
                break;
             // Escape is sent to the editor window so any open popup closes. Handled is left false,
             // so the command stays open to others.
-            case ( CmdID.Cancel ):
+            case ( IdeCmd.Cancel ):
                GdmGlobals.SendKeys( SyntaxEditor1.Handle, Keys.Escape );
                break;
          }
@@ -393,88 +393,88 @@ namespace ObteTo.Gdm.Extensibility
             return;
          switch( e.CmdId )
          {
-            case ( CmdID.Copy ):
+            case ( IdeCmd.Copy ):
                e.Enabled = CanCopy;
                e.Handled = true;
                break;
-            case ( CmdID.Paste ):
+            case ( IdeCmd.Paste ):
                e.Enabled = CanPaste;
                e.Handled = true;
                break;
-            case ( CmdID.Cut ):
+            case ( IdeCmd.Cut ):
                e.Enabled = CanCut;
                e.Handled = true;
                break;
-            case ( CmdID.SyntaxEditorClear ):
+            case ( IdeCmd.Clear ):
                e.Enabled = CanDelete;
                e.Handled = true;
                break;
-            case ( CmdID.Undo ):
+            case ( IdeCmd.Undo ):
                e.Enabled = CanUndo;
                e.Handled = true;
                break;
-            case ( CmdID.Redo ):
+            case ( IdeCmd.Redo ):
                e.Enabled = CanRedo;
                e.Handled = true;
                break;
-            case ( CmdID.Comment ):
-            case ( CmdID.Uncomment ):
+            case ( IdeCmd.Comment ):
+            case ( IdeCmd.Uncomment ):
                e.Enabled = CanComment;
                e.Handled = true;
                break;
-            case ( CmdID.FormatDocument ):
+            case ( IdeCmd.FormatDocument ):
                e.Enabled = CanFormatDocument;
                e.Handled = true;
                break;
-            case ( CmdID.FormatSelection ):
+            case ( IdeCmd.FormatSelection ):
                e.Enabled = CanFormatSelection;
                e.Handled = true;
                break;
-            case ( CmdID.SelectAll ):
+            case ( IdeCmd.SelectAll ):
             // Select all and printing stay enabled even when the editor is read-only or empty.
-            case ( CmdID.Print ):
-            case ( CmdID.PrintPreview ):
+            case ( IdeCmd.Print ):
+            case ( IdeCmd.PrintPreview ):
                e.Enabled = true;
                e.Handled = true;
                break;
-            case ( CmdID.ShowMemberList ):
+            case ( IdeCmd.ListMembers ):
                e.Enabled = CanShowMemberList;
                e.Handled = true;
                break;
-            case ( CmdID.ShowParameterInfo ):
+            case ( IdeCmd.ParameterInfo ):
                e.Enabled = CanShowParameterInfo;
                e.Handled = true;
                break;
-            case ( CmdID.ShowQuickInfo ):
+            case ( IdeCmd.QuickInfo ):
                e.Enabled = CanShowQuickInfo;
                e.Handled = true;
                break;
-            case ( CmdID.ShowInsertSnippet ):
+            case ( IdeCmd.InsertSnippet ):
                e.Enabled = CanInsertSnippet;
                e.Handled = true;
                break;
-            case ( CmdID.ShowGoToLine ):
+            case ( IdeCmd.GoToLine ):
                e.Enabled = CanGoToLine;
                e.Handled = true;
                break;
-            case ( CmdID.Indent ):
-            case ( CmdID.Unindent ):
+            case ( IdeCmd.Indent ):
+            case ( IdeCmd.Unindent ):
                // Indent stays off for read-only text. This repeats the document read-only check
                // inside CanIndent through the ReadOnly property.
                e.Enabled = CanIndent && !ReadOnly;
                e.Handled = true;
                break;
-            case ( CmdID.Tabify ):
-            case ( CmdID.Untabify ):
+            case ( IdeCmd.Tabify ):
+            case ( IdeCmd.Untabify ):
                e.Enabled = CanTabify && !ReadOnly;
                e.Handled = true;
                break;
             case ( 2124 ):
-            case ( CmdID.ToggleCase ):
-            case ( CmdID.Lowercase ):
-            case ( CmdID.Sentence ):
-            case ( CmdID.Proper ):
-            case ( CmdID.Uppercase ):
+            case ( IdeCmd.ToggleCase ):
+            case ( IdeCmd.Lowercase ):
+            case ( IdeCmd.SentenceCase ):
+            case ( IdeCmd.TitleCase ):
+            case ( IdeCmd.Uppercase ):
                e.Enabled = !ReadOnly && HasSelection;
                e.Handled = true;
                break;
@@ -1931,17 +1931,17 @@ namespace ObteTo.Gdm.Extensibility
          {
             XtremeCommandBars.CommandBar popupBar = Dialogs.CmdPopup;
             popupBar.Clear();
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.Undo, "Undo" ).Enabled = CanUndo;
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.Redo, "Redo" ).Enabled = CanRedo;
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.Cut, "Cut",
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Undo, "Undo" ).Enabled = CanUndo;
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Redo, "Redo" ).Enabled = CanRedo;
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Cut, "Cut",
                CommandBarControlOption.BeginGroup ).Enabled = CanCut;
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.Copy, "Copy" ).Enabled = CanCopy;
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.Paste, "Paste" ).Enabled = CanPaste;
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.SyntaxEditorClear, "Delete" ).Enabled = CanDelete;
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.Comment, "Comment Selection", 
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Copy, "Copy" ).Enabled = CanCopy;
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Paste, "Paste" ).Enabled = CanPaste;
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Clear, "Delete" ).Enabled = CanDelete;
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Comment, "Comment Selection", 
                CommandBarControlOption.BeginGroup ).Enabled = CanComment;
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.Uncomment, "Uncomment Selection" ).Enabled = CanComment;
-            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, CmdID.SelectAll, "Select All",
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Uncomment, "Uncomment Selection" ).Enabled = CanComment;
+            popupBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.SelectAll, "Select All",
                CommandBarControlOption.BeginGroup );
             // Enablement is refreshed through UpdateCommand, so subscribers can override the Can*
             // values set above.

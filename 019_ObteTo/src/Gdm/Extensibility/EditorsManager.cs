@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <returns>修改了对象</returns>
         public DialogResult ShowScriptEditor(ScriptEditorContext context, ScriptBase script, IWin32Window owner = null, bool modeless = false)
         {
-            return ShowScriptEditor(context, script, EditorOption.Default, owner, modeless);
+            return ShowScriptEditor(context, script, EditorOption.None, owner, modeless);
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Extensibility
             // so later reads agree with the return value.
             if (GroupPolicies.DisableActionScripts)
             {
-                ErrorDialog.Show(GenericError.UserLimitation, Ixbetia.WinACL.TaskDialogIcon.Error, Ixbetia.WinACL.TaskDialogButton.OK);
+                ErrorDialog.Show(GenericError.FeatureDenied, Ixbetia.WinACL.TaskDialogIcon.Error, Ixbetia.WinACL.TaskDialogButton.OK);
                 return DialogResult = DialogResult.Cancel;
             }
 
@@ -228,7 +228,7 @@ namespace ObteTo.Gdm.Extensibility
             if (modeless)
             {
                 frmScriptEditor form = new frmScriptEditor(this, context, script, options);
-                form.SetShowOptions(FormShowOption.Center | FormShowOption.Taskbar);
+                form.SetShowOptions(FormShowOption.Center | FormShowOption.ShowInTaskbar);
                 form.Show();
 
                 return DialogResult;
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowXmlEditor(IWin32Window owner = null, bool modeless = false)
         {
-            return ShowXmlEditor(SchemaResolverKind.Any, null, EditorOption.Default, owner, modeless);
+            return ShowXmlEditor(SchemaResolverKind.Any, null, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowXmlEditor(EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -260,7 +260,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowXmlEditor(string text, IWin32Window owner = null, bool modeless = false)
         {
-            return ShowXmlEditor(SchemaResolverKind.Any, text, EditorOption.Default, owner, modeless);
+            return ShowXmlEditor(SchemaResolverKind.Any, text, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowXmlEditor(string text, EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -270,7 +270,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowXmlEditor(SchemaResolverKind schema, IWin32Window owner = null, bool modeless = false)
         {
-            return ShowXmlEditor(schema, EditorOption.Default, owner, modeless);
+            return ShowXmlEditor(schema, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowXmlEditor(SchemaResolverKind schema, EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -280,7 +280,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowXmlEditor(SchemaResolverKind schema, string text, IWin32Window owner = null, bool modeless = false)
         {
-            return ShowXmlEditor(schema, text, EditorOption.Default, owner, modeless);
+            return ShowXmlEditor(schema, text, EditorOption.None, owner, modeless);
         }
 
         /// <summary>
@@ -300,7 +300,7 @@ namespace ObteTo.Gdm.Extensibility
             if (modeless)
             {
                 frmXmlEditor form = new frmXmlEditor(this, schema, text, options);
-                form.SetShowOptions(FormShowOption.Center | FormShowOption.Taskbar);
+                form.SetShowOptions(FormShowOption.Center | FormShowOption.ShowInTaskbar);
                 form.Show();
 
                 return DialogResult;
@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowXmlEditor(XmlEditorContext context, IWin32Window owner = null, bool modeless = false)
         {
-            return ShowXmlEditor(context, null, EditorOption.Default, owner, modeless);
+            return ShowXmlEditor(context, null, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowXmlEditor(XmlEditorContext context, EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -324,7 +324,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowXmlEditor(XmlEditorContext context, string text, IWin32Window owner = null, bool modeless = false)
         {
-            return ShowXmlEditor(context, text, EditorOption.Default, owner, modeless);
+            return ShowXmlEditor(context, text, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowXmlEditor(XmlEditorContext context, string text, EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -338,7 +338,7 @@ namespace ObteTo.Gdm.Extensibility
             if (modeless)
             {
                 frmXmlEditor form = new frmXmlEditor(this, context, text, options);
-                form.SetShowOptions(FormShowOption.Center | FormShowOption.Taskbar);
+                form.SetShowOptions(FormShowOption.Center | FormShowOption.ShowInTaskbar);
                 form.Show();
 
                 return DialogResult;
@@ -388,7 +388,7 @@ namespace ObteTo.Gdm.Extensibility
             if (modeless)
             {
                 frmDiffEditor form = new frmDiffEditor(this, criteria, action);
-                form.SetShowOptions(FormShowOption.Center | FormShowOption.Taskbar);
+                form.SetShowOptions(FormShowOption.Center | FormShowOption.ShowInTaskbar);
                 form.Show();
 
                 return DialogResult;
@@ -406,7 +406,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowRtfEditor(IWin32Window owner = null, bool modeless = false)
         {
-            return ShowRtfEditor(null, EditorOption.Default, owner, modeless);
+            return ShowRtfEditor(null, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowRtfEditor(EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -416,7 +416,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowRtfEditor(string text, IWin32Window owner = null, bool modeless = false)
         {
-            return ShowRtfEditor(text, EditorOption.Default, owner, modeless);
+            return ShowRtfEditor(text, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowRtfEditor(string text, EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -430,7 +430,7 @@ namespace ObteTo.Gdm.Extensibility
             if (modeless)
             {
                 frmRtfEditor form = new frmRtfEditor(this, text, options);
-                form.SetShowOptions(FormShowOption.Center | FormShowOption.Taskbar);
+                form.SetShowOptions(FormShowOption.Center | FormShowOption.ShowInTaskbar);
                 form.Show();
 
                 return DialogResult;
@@ -448,7 +448,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowTextEditor(IWin32Window owner = null, bool modeless = false)
         {
-            return ShowTextEditor(null, EditorOption.Default, owner, modeless);
+            return ShowTextEditor(null, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowTextEditor(EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -458,7 +458,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public DialogResult ShowTextEditor(string text, IWin32Window owner = null, bool modeless = false)
         {
-            return ShowTextEditor(text, EditorOption.Default, owner, modeless);
+            return ShowTextEditor(text, EditorOption.None, owner, modeless);
         }
 
         public DialogResult ShowTextEditor(string text, EditorOption options, IWin32Window owner = null, bool modeless = false)
@@ -477,7 +477,7 @@ namespace ObteTo.Gdm.Extensibility
             if (modeless)
             {
                 frmTextEditor form = new frmTextEditor(this, text, options);
-                form.SetShowOptions(FormShowOption.Center | FormShowOption.Taskbar);
+                form.SetShowOptions(FormShowOption.Center | FormShowOption.ShowInTaskbar);
                 form.Show();
 
                 return DialogResult;
@@ -510,7 +510,7 @@ namespace ObteTo.Gdm.Extensibility
             if (modeless)
             {
                 frmQuickView form = new frmQuickView(this, text, language);
-                form.SetShowOptions(FormShowOption.Center | FormShowOption.Taskbar);
+                form.SetShowOptions(FormShowOption.Center | FormShowOption.ShowInTaskbar);
                 form.Show();
 
                 return DialogResult;

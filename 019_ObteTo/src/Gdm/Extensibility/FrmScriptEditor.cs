@@ -225,7 +225,7 @@ namespace ObteTo.Gdm.Extensibility
                     // ignore warnings
                     if (silent && !results.ContainsErrors())
                     {
-                        if (TaskDialog.Show(ResModule.LoadResString(251), TaskDialogIcon.Alert, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes)
+                        if (TaskDialog.Show(ResModule.LoadResString(251), TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes)
                             return true;
                     }
 
@@ -261,7 +261,7 @@ namespace ObteTo.Gdm.Extensibility
                         // ignore warnings
                         if (silent && !results.ContainsErrors())
                         {
-                            if (TaskDialog.Show(ResModule.LoadResString(252), TaskDialogIcon.Alert, TaskDialogButton.Yes | TaskDialogButton.No) ==
+                            if (TaskDialog.Show(ResModule.LoadResString(252), TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.No) ==
                                 TaskDialogButton.Yes)
                                 return true;
                         }
@@ -399,7 +399,7 @@ namespace ObteTo.Gdm.Extensibility
         private void ShowFindReplace()
         {
             DkPane1.SelectPane(1532);
-            QuickFindReplace1.LookIn = ScriptEditor1.HasSelection ? QuickFindReplace.LookInMethod.Selection : QuickFindReplace.LookInMethod.Script;
+            QuickFindReplace1.LookIn = ScriptEditor1.HasSelection ? QuickFindReplace.LookInMethod.CurrentSelection : QuickFindReplace.LookInMethod.CurrentDocument;
             QuickFindReplace1.Select();
             ClearStatusText();
         }

@@ -1,4 +1,4 @@
-using Gui = ObteTo.Gdm.UI;
+using Gui = ObteTo.Gdm.Extensibility;
 namespace ObteTo.Gdm.Extensibility{
 	public interface IQuickFindContext
 	{

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.CommonDialogs;
+using ObteTo.Gdm.Dialogs;
 using XtremeCommandBars;
 using XtremeReportControl;
 
@@ -211,13 +211,13 @@ namespace ObteTo.Gdm.Extensibility
 			// The popup is rebuilt on every right click and emptied again afterwards, so it never
 			// keeps items from another caller.
 			this._CmdPopup.Clear();
-			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmds.cmdEditUndo, "Undo").Enabled = this.CanUndo;
-			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmds.cmdEditRedo, "Redo").Enabled = this.CanRedo;
-			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmds.cmdEditCut, "Cut", CommandBarControlOption.BeginGroup).Enabled = this.CanCut;
-			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmds.cmdEditCopy, "Copy").Enabled = this.CanCopy;
-			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmds.cmdEditPaste, "Paste").Enabled = this.CanPaste;
-			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmds.cmdEditDelete, "Delete").Enabled = this.CanDelete;
-			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmds.cmdEditSelectAll, "Select All", CommandBarControlOption.BeginGroup);
+			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo, "Undo").Enabled = this.CanUndo;
+			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo, "Redo").Enabled = this.CanRedo;
+			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, "Cut", CommandBarControlOption.BeginGroup).Enabled = this.CanCut;
+			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy, "Copy").Enabled = this.CanCopy;
+			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste, "Paste").Enabled = this.CanPaste;
+			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Delete, "Delete").Enabled = this.CanDelete;
+			this._CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.SelectAll, "Select All", CommandBarControlOption.BeginGroup);
 
 			// Enabled states are recomputed through UpdateCommand so CmdUpdate subscribers can
 			// override them.

@@ -8,7 +8,7 @@ namespace ObteTo.Gdm.Extensibility
 	using ObteTo.Gdm;
 	using ObteTo.Gdm.Core;
 	using ObteTo.Gdm.Settings;
-	using ObteTo.Gdm.CommonDialogs;
+	using ObteTo.Gdm.Dialogs;
 	using ObteTo.Gdm.Controls;
 	using XtremeCommandBars;
 	using XtremeReportControl;

@@ -6,7 +6,7 @@ namespace ObteTo.Gdm.Extensibility
 	using System.Xml.Serialization;
 	using ObteTo.Gdm;
 	using ObteTo.Gdm.Core;
-	using ObteTo.Gdm.CommonDialogs;
+	using ObteTo.Gdm.Dialogs;
 	using XtremeCommandBars;
 	using XtremeReportControl;
 

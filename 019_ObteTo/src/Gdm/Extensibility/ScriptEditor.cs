@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.CommonDialogs;
+using ObteTo.Gdm.Dialogs;
 using XtremeCommandBars;
 using XtremeReportControl;
 using XtremeDockingPane;
@@ -174,117 +174,117 @@ namespace ObteTo.Gdm.Extensibility
 			if (e.Handled) return;
 			switch (e.CmdId)
 			{
-				case IdeCmds.cmdEditCopy:
+				case IdeCmd.Copy:
 					this.Copy();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditPaste:
+				case IdeCmd.Paste:
 					this.Paste();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditDelete:
+				case IdeCmd.Delete:
 					this.Delete();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditCut:
+				case IdeCmd.Cut:
 					this.Cut();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditUndo:
+				case IdeCmd.Undo:
 					this.Undo();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditRedo:
+				case IdeCmd.Redo:
 					this.Redo();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditComment:
+				case IdeCmd.Comment:
 					this.Comment();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditUncomment:
+				case IdeCmd.Uncomment:
 					this.Uncomment();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditFormatDocument:
+				case IdeCmd.FormatDocument:
 					this.FormatDocument();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditFormatSelection:
+				case IdeCmd.FormatSelection:
 					this.FormatSelection();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditListMembers:
+				case IdeCmd.ListMembers:
 					this.ShowMemberList();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditParameterInfo:
+				case IdeCmd.ParameterInfo:
 					this.ShowParameterInfo();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditQuickInfo:
+				case IdeCmd.QuickInfo:
 					this.ShowQuickInfo();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditInsertSnippet:
+				case IdeCmd.InsertSnippet:
 					this.ShowInsertSnippet();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditGoTo:
+				case IdeCmd.GoToLine:
 					this.GoToLine();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditSelectAll:
+				case IdeCmd.SelectAll:
 					this.SelectAll();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdFilePrint:
+				case IdeCmd.Print:
 					this.Print(true, true);
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdFilePrintPreview:
+				case IdeCmd.PrintPreview:
 					this.PrintPreview();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditIndent:
+				case IdeCmd.Indent:
 					this.Indent();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditOutdent:
+				case IdeCmd.Unindent:
 					this.Unindent();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditChangeCaseToggle:
+				case IdeCmd.ToggleCase:
 					// Minus one is not a real CharacterCasing member; ChangeCase reads this
 					// converted value as the sentence-case request.
 					this.ChangeCase(Enum<CharacterCasing>.Convert(-1));
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditChangeCaseLower:
+				case IdeCmd.Lowercase:
 					this.ChangeCase(CharacterCasing.Lower);
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditChangeCaseUpper:
+				case IdeCmd.Uppercase:
 					this.ChangeCase(CharacterCasing.Upper);
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditChangeCaseSentence:
+				case IdeCmd.SentenceCase:
 					// CharacterCasing.Normal is passed through to the view's own case change, not
 					// the sentence-case path above.
 					this.ChangeCase(CharacterCasing.Normal);
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditChangeCaseInvert:
+				case IdeCmd.InvertCase:
 					// Minus two is likewise a private marker value that ChangeCase maps to
 					// toggling the case of each character.
 					this.ChangeCase(Enum<CharacterCasing>.Convert(-2));
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditTabify:
+				case IdeCmd.Tabify:
 					this.Tabify();
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditUntabify:
+				case IdeCmd.Untabify:
 					this.Untabify();
 					e.Handled = true;
 					break;
@@ -294,11 +294,11 @@ namespace ObteTo.Gdm.Extensibility
 					GdmGlobals.SendKeys(this.SyntaxEditor1.Handle, Keys.Escape);
 					break;
 				// These commands are recognised but do nothing here and stay unhandled.
-				case IdeCmds.cmdEditInsertSpacesToTabs:
-				case IdeCmds.cmdEditInsertTabsToSpaces:
-				case IdeCmds.cmdEditAutoCompleteWord:
-				case IdeCmds.cmdEditToggleCharacterCase:
-				case IdeCmds.cmdEditToggleOutline:
+				case IdeCmd.SpacesToTabs:
+				case IdeCmd.TabsToSpaces:
+				case IdeCmd.CompleteWord:
+				case IdeCmd.ToggleCharacterCase:
+				case IdeCmd.ToggleOutline:
 					break;
 			}
 		}
@@ -326,104 +326,104 @@ namespace ObteTo.Gdm.Extensibility
 			if (e.Handled) return;
 			switch (e.CmdId)
 			{
-				case IdeCmds.cmdEditCopy:
+				case IdeCmd.Copy:
 					e.Enabled = this.CanCopy;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditPaste:
+				case IdeCmd.Paste:
 					e.Enabled = this.CanPaste;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditDelete:
+				case IdeCmd.Delete:
 					e.Enabled = this.CanDelete;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditCut:
+				case IdeCmd.Cut:
 					e.Enabled = this.CanCut;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditUndo:
+				case IdeCmd.Undo:
 					e.Enabled = this.CanUndo;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditRedo:
+				case IdeCmd.Redo:
 					e.Enabled = this.CanRedo;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditComment:
-				case IdeCmds.cmdEditUncomment:
+				case IdeCmd.Comment:
+				case IdeCmd.Uncomment:
                     e.Enabled = this.CanComment;
 					e.Handled = true;
 					break;
-                case IdeCmds.cmdEditFormatDocument:
+                case IdeCmd.FormatDocument:
                     e.Enabled = this.CanFormatDocument;
 					e.Handled = true;
 					break;
-                case IdeCmds.cmdEditFormatSelection:
+                case IdeCmd.FormatSelection:
                     e.Enabled = this.CanFormatSelection;
 					e.Handled = true;
 					break;
-                case IdeCmds.cmdEditListMembers:
+                case IdeCmd.ListMembers:
                     e.Enabled = this.CanShowMemberList;
 					e.Handled = true;
 					break;
-                case IdeCmds.cmdEditParameterInfo:
+                case IdeCmd.ParameterInfo:
                     e.Enabled = this.CanShowParameterInfo;
 					e.Handled = true;
 					break;
-                case IdeCmds.cmdEditQuickInfo:
+                case IdeCmd.QuickInfo:
                     e.Enabled = this.CanShowQuickInfo;
 					e.Handled = true;
 					break;
-                case IdeCmds.cmdEditInsertSnippet:
+                case IdeCmd.InsertSnippet:
                     e.Enabled = this.CanInsertSnippet;
 					e.Handled = true;
 					break;
-                case IdeCmds.cmdEditGoTo:
+                case IdeCmd.GoToLine:
                     e.Enabled = this.CanGoToLine;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditSelectAll:
-				case IdeCmds.cmdFilePrint:
-				case IdeCmds.cmdFilePrintPreview:
+				case IdeCmd.SelectAll:
+				case IdeCmd.Print:
+				case IdeCmd.PrintPreview:
 					e.Enabled = true;
 					e.Handled = true;
 					break;
 				// These are enabled by focus alone, although ExecCommand performs no action for
 				// them.
-				case IdeCmds.cmdEditInsertSpacesToTabs:
-				case IdeCmds.cmdEditInsertTabsToSpaces:
+				case IdeCmd.SpacesToTabs:
+				case IdeCmd.TabsToSpaces:
 					e.Enabled = this.Focused;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditIndent:
-				case IdeCmds.cmdEditOutdent:
+				case IdeCmd.Indent:
+				case IdeCmd.Unindent:
 					e.Enabled = this.CanIndent;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditTabify:
+				case IdeCmd.Tabify:
 					e.Enabled = this.CanTabify;
 					e.Handled = true;
 					break;
-				case IdeCmds.cmdEditUntabify:
+				case IdeCmd.Untabify:
 					e.Enabled = this.CanTabify;
 					e.Handled = true;
 					break;
 				// This numeric command shares the change-case enabled state but has no matching
 				// case in ExecCommand.
 				case 2124:
-				case IdeCmds.cmdEditChangeCaseToggle:
-				case IdeCmds.cmdEditChangeCaseLower:
-				case IdeCmds.cmdEditChangeCaseUpper:
-				case IdeCmds.cmdEditChangeCaseSentence:
-				case IdeCmds.cmdEditChangeCaseInvert:
+				case IdeCmd.ToggleCase:
+				case IdeCmd.Lowercase:
+				case IdeCmd.Uppercase:
+				case IdeCmd.SentenceCase:
+				case IdeCmd.InvertCase:
 					e.Enabled = this.CanChangeCase;
 					e.Handled = true;
 					break;
 				// Left unhandled so the host keeps its own enabled state for these commands.
-				case IdeCmds.cmdEditAutoCompleteWord:
-				case IdeCmds.cmdEditToggleCharacterCase:
-				case IdeCmds.cmdEditToggleOutline:
+				case IdeCmd.CompleteWord:
+				case IdeCmd.ToggleCharacterCase:
+				case IdeCmd.ToggleOutline:
 					break;
 			}
 		}

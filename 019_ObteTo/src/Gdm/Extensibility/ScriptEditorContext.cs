@@ -67,7 +67,7 @@ namespace ObteTo.Gdm.Extensibility
         public static string GetDefaultTemplate(ScriptLanguage language)
         {
             // Any language other than VB gets the C# template.
-            if (language == ScriptLanguage.VBscript)
+            if (language == ScriptLanguage.VisualBasic)
             {
                 var script = new VeldeliaScript();
                 script.FromXml(ResModule.LoadResData("VBSCRIPT"));
@@ -83,9 +83,9 @@ namespace ObteTo.Gdm.Extensibility
 
         public bool HasSnippets(ScriptLanguage language)
         {
-            if (language == ScriptLanguage.VBscript)
+            if (language == ScriptLanguage.VisualBasic)
                 return HasVBSnippets;
-            if (language == ScriptLanguage.CSharpScript)
+            if (language == ScriptLanguage.CSharp)
                 return HasCSharpSnippets;
             // Languages other than VB and C# never have snippets.
             return false;
@@ -133,9 +133,9 @@ namespace ObteTo.Gdm.Extensibility
 
             try
             {
-                if (language == ScriptLanguage.VBscript)
+                if (language == ScriptLanguage.VisualBasic)
                     return resolver.SourceProjectContent.LoadForCode(VBLanguage, key, code);
-                if (language == ScriptLanguage.CSharpScript)
+                if (language == ScriptLanguage.CSharp)
                     return resolver.SourceProjectContent.LoadForCode(CSharpLanguage, key, code);
             }
             catch (Exception ex)

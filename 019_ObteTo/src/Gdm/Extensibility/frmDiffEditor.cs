@@ -12,7 +12,7 @@ namespace ObteTo.Gdm.Extensibility
 
         private CommandBar _CmdPopup;
 
-        private StatusBar _StatusBar;
+        private XtremeCommandBars.StatusBar _StatusBar;
         private StatusBarPane _StatusMsg;
         private StatusBarPane _StatusLine;
         private StatusBarPane _StatusColumn;

@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.Extensibility
         
         /// <summary>
         /// The caller's callback is taken once, here. A null kinds lists every editor, and
-        /// EditorKind.Default preselects nothing.
+        /// EditorKind.None preselects nothing.
         /// </summary>
         public frmEditors(EditorsManager manager, IEnumerable<EditorKind> kinds, EditorKind @default)
         {
@@ -36,7 +36,7 @@ namespace ObteTo.Gdm.Extensibility
             // This relies on exactly one selected row, which btnOK.Enabled tracks in
             // rptEditors_SelectionChanged. Tag holds the EditorKind stored when the rows are
             // built.
-            EditorKind kind = ((ReportRecord)rptEditors.SelectedRows[0].Record).Tag.ToEnum<EditorKind>();
+            EditorKind kind = (EditorKind)((ReportRecord)rptEditors.SelectedRows[0].Record).Tag;
 
             if (_Callback != null)
             {
@@ -113,7 +113,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Rows always appear in this fixed order, whatever order _Kinds has. An empty
             // collection adds no rows and leaves OK disabled.
-            if (_Kinds == null || _Kinds.Contains(EditorKind.UnknownXml))
+            if (_Kinds == null || _Kinds.Contains(EditorKind.Xml))
             {
                 ReportRecord rec = (ReportRecord)rptEditors.Records.Add();
 
@@ -121,7 +121,7 @@ namespace ObteTo.Gdm.Extensibility
                 rec.AddItem("XML Editor");
 
                 // btnOK_Click and the default lookup below read the kind back from Tag.
-                rec.Tag = EditorKind.UnknownXml;
+                rec.Tag = EditorKind.Xml;
             }
 
             if (_Kinds == null || _Kinds.Contains(EditorKind.XmlSchema))
@@ -184,14 +184,14 @@ namespace ObteTo.Gdm.Extensibility
                 rec.Tag = EditorKind.CSharp;
             }
 
-            if (_Kinds == null || _Kinds.Contains(EditorKind.VisualBasic))
+            if (_Kinds == null || _Kinds.Contains(EditorKind.VB))
             {
                 ReportRecord rec = (ReportRecord)rptEditors.Records.Add();
 
                 rec.AddItem(string.Empty).Icon = 1543;
                 rec.AddItem("Visual Basic Editor");
 
-                rec.Tag = EditorKind.VisualBasic;
+                rec.Tag = EditorKind.VB;
             }
 
             // Rows exist only after Populate, so the default lookup has to come after it.
@@ -200,7 +200,7 @@ namespace ObteTo.Gdm.Extensibility
             // listed, nothing is selected and OK stays disabled until the user picks a row.
             rptEditors.SelectedRows.DeleteAll();
 
-            if (_Default != EditorKind.Default)
+            if (_Default != EditorKind.None)
             {
                 var row = rptEditors.Rows.Cast<ReportRow>().FirstOrDefault(p =>
                     (EditorKind)((ReportRecord)p.Record).Tag == _Default);

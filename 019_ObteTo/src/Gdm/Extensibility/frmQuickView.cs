@@ -15,7 +15,7 @@ namespace ObteTo.Gdm.Extensibility
 
         private CommandBar _CmdPopup;
 
-        private StatusBar _StatusBar;
+        private XtremeCommandBars.StatusBar _StatusBar;
         private StatusBarPane _StatusMsg;
         private StatusBarPane _StatusLine;
         private StatusBarPane _StatusColumn;
@@ -53,7 +53,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // The search scope is fixed when the pane opens: the selection if one exists,
             // otherwise the whole document.
-            QuickFindReplace1.LookIn = TextEditor1.HasSelection ? QuickFindReplace.LookInMethod.Selection : QuickFindReplace.LookInMethod.Document;
+            QuickFindReplace1.LookIn = TextEditor1.HasSelection ? QuickFindReplace.LookInMethod.CurrentSelection : QuickFindReplace.LookInMethod.CurrentDocument;
             QuickFindReplace1.Select();
 
             ClearStatusText();

@@ -246,8 +246,8 @@ namespace ObteTo.Gdm.Extensibility
 			DkPane1.SelectPane(ID_PANE_QUICKFIND);
 			// When the editor has a selection, the search is limited to it. Otherwise it covers
 			// the whole document.
-			QuickFindReplace1.LookIn = (XmlEditor1.HasSelection) ? QuickFindReplace.LookInMethod.Selection :
-				QuickFindReplace.LookInMethod.Document;
+			QuickFindReplace1.LookIn = (XmlEditor1.HasSelection) ? QuickFindReplace.LookInMethod.CurrentSelection :
+				QuickFindReplace.LookInMethod.CurrentDocument;
 			QuickFindReplace1.Select();
 			ClearStatusText();
 		}

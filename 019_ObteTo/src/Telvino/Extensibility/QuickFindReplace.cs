@@ -6,12 +6,13 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Settings;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Settings;
+using Ixbetia.WinACL;
 using XTP = XtremeCommandBars;
 using ASE = ActiproSoftware.SyntaxEditor;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
     /// <summary>
     /// Find-and-replace panel that runs each search against one active editor view or, for "All

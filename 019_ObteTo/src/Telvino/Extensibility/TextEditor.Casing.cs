@@ -1,9 +1,9 @@
 using System.Windows.Forms;
 
-using ObteTo.Telvino;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor  {
 

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor  {
 
@@ -23,102 +23,102 @@ namespace ObteTo.Telvino.Extensibility {
             // Ids not listed here leave Handled false, so the host can route them elsewhere.
             switch (e.CmdId)
             {
-                case CmdConstants.EditUndo:
+                case IdeCmd.Undo:
                     Undo();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditRedo:
+                case IdeCmd.Redo:
                     Redo();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditCopy:
+                case IdeCmd.Copy:
                     Copy();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditPaste:
+                case IdeCmd.Paste:
                     Paste();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditCut:
+                case IdeCmd.Cut:
                     Cut();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditDelete:
+                case IdeCmd.Delete:
                     Delete();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditGoToLine:
+                case IdeCmd.GoToLine:
                     GoToLine();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditSelectAll:
+                case IdeCmd.SelectAll:
                     SelectAll();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.FilePrint:
+                case IdeCmd.Print:
                     Print(true, true);
                     e.Handled = true;
                     break;
 
-                case CmdConstants.FilePrintPreview:
+                case IdeCmd.PrintPreview:
                     PrintPreview();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditIndent:
+                case IdeCmd.Indent:
                     Indent();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditUpperCase:
+                case IdeCmd.Uppercase:
                     ChangeCase(CharacterCasing.Upper);
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditLowerCase:
+                case IdeCmd.Lowercase:
                     ChangeCase(CharacterCasing.Lower);
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditTitleCase:
+                case IdeCmd.TitleCase:
                     // CharacterCasing.Normal maps to TitleCase in CasingType, so this call
                     // title-cases the selection.
                     ChangeCase(CharacterCasing.Normal);
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditSentenceCase:
+                case IdeCmd.SentenceCase:
                     // SentenceCase has no CharacterCasing member; its negative CasingType value is
                     // carried through CharacterCasing and recognised again inside ChangeCase.
                     ChangeCase(Enum<CharacterCasing>.Convert((int)CasingType.SentenceCase));
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditToggleCase:
+                case IdeCmd.ToggleCase:
                     // ToggleCase travels the same way as SentenceCase, as an out-of-range
                     // CharacterCasing value that ChangeCase checks before the library call.
                     ChangeCase(Enum<CharacterCasing>.Convert((int)CasingType.ToggleCase));
                     e.Handled = true;
                     break;
-                case CmdConstants.EditUnindent:
+                case IdeCmd.Unindent:
                     Unindent();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditTabify:
+                case IdeCmd.Tabify:
                     Tabify();
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditUntabify:
+                case IdeCmd.Untabify:
                     Untabify();
                     e.Handled = true;
                     break;
@@ -153,116 +153,116 @@ namespace ObteTo.Telvino.Extensibility {
 
             switch (e.CmdId)  {
 
-                case CmdConstants.EditUndo:
+                case IdeCmd.Undo:
                     e.Enabled = CanUndo;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditRedo:
+                case IdeCmd.Redo:
                     e.Enabled = CanRedo;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditCopy:
+                case IdeCmd.Copy:
                     e.Enabled = CanCopy;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditPaste:
+                case IdeCmd.Paste:
                     e.Enabled = CanPaste;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditCut:
+                case IdeCmd.Cut:
                     e.Enabled = CanCut;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditDelete:
+                case IdeCmd.Delete:
                     e.Enabled = CanDelete;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditGoToLine:
+                case IdeCmd.GoToLine:
                     e.Enabled = CanGoToLine;
                     e.Handled = true;
                     break;
 
                 // The IntelliPrompt, comment and snippet getters always return false, so these
                 // commands always show as disabled even though their actions exist.
-                case CmdConstants.EditShowMemberList:
+                case IdeCmd.ListMembers:
                     e.Enabled = CanShowMemberList;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditShowParameterInfo:
+                case IdeCmd.ParameterInfo:
                     e.Enabled = CanShowParameterInfo;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditShowQuickInfo:
+                case IdeCmd.QuickInfo:
                     e.Enabled = CanShowQuickInfo;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditInsertSnippet:
+                case IdeCmd.InsertSnippet:
                     e.Enabled = CanInsertSnippet;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditComment:
-                case CmdConstants.EditUncomment:
+                case IdeCmd.Comment:
+                case IdeCmd.Uncomment:
                     e.Enabled = CanComment;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditFormatDocument:
+                case IdeCmd.FormatDocument:
                     e.Enabled = CanFormatDocument;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditFormatSelection:
+                case IdeCmd.FormatSelection:
                     e.Enabled = CanFormatSelection;
                     e.Handled = true;
                     break;
 
                 // Print, preview and select all are always enabled, even on an empty or read-only
                 // document.
-                case CmdConstants.FilePrintPreview:
-                case CmdConstants.FilePrint:
-                case CmdConstants.EditSelectAll:
+                case IdeCmd.PrintPreview:
+                case IdeCmd.Print:
+                case IdeCmd.SelectAll:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
 
                 // EditChangeCase is only reported here; ExecCommand has no case for it, so it
                 // stays unhandled on execute.
-                case CmdConstants.EditChangeCase:
-                case CmdConstants.EditUpperCase:
-                case CmdConstants.EditLowerCase:
-                case CmdConstants.EditToggleCase:
-                case CmdConstants.EditSentenceCase:
-                case CmdConstants.EditTitleCase:
+                case IdeCmd.ChangeCase:
+                case IdeCmd.Uppercase:
+                case IdeCmd.Lowercase:
+                case IdeCmd.ToggleCase:
+                case IdeCmd.SentenceCase:
+                case IdeCmd.TitleCase:
                     e.Enabled = CanChangeCase;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditUnindent:
-                case CmdConstants.EditIndent:
+                case IdeCmd.Unindent:
+                case IdeCmd.Indent:
                     e.Enabled = CanIndent;
                     e.Handled = true;
                     break;
 
-                case CmdConstants.EditTabify:
-                case CmdConstants.EditUntabify:
+                case IdeCmd.Tabify:
+                case IdeCmd.Untabify:
                     e.Enabled = CanTabify;
                     e.Handled = true;
                     break;
 
                 // Zoom is only reported as enabled while the inner editor has focus; ExecCommand
                 // does not run it.
-                case CmdConstants.EditZoomIn:
-                case CmdConstants.EditZoomOut:
+                case IdeCmd.ZoomIn:
+                case IdeCmd.ZoomOut:
                     e.Enabled = Focused;
                     e.Handled = true;
                     break;

@@ -1,10 +1,10 @@
 using ActiproSoftware.SyntaxEditor;
-using ObteTo.Telvino;
+using ObteTo.Gdm;
 using System.Drawing;
 using System.Windows.Forms;
 
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor  {
 

@@ -4,7 +4,7 @@ using System;
 using System.Windows.Forms;
 
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
     /// <summary>
     /// Specifies casing.
     /// </summary>

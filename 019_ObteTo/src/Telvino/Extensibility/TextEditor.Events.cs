@@ -4,7 +4,7 @@ using ActiproSoftware.SyntaxEditor;
 
 using System.Windows.Forms;
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor {
 

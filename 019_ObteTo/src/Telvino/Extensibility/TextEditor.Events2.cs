@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor {
 

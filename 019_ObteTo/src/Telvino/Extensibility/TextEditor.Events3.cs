@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor {
         //-----------------------------------------------------------------------------

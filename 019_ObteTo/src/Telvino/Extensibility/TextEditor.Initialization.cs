@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System;
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor  {
 
@@ -33,15 +33,15 @@ namespace ObteTo.Telvino.Extensibility {
             _CmdPopup.Clear();
 
             //---------------------------------------------------------------------
-            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdConstants.EditUndo, "Undo").Enabled = CanUndo;
-            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdConstants.EditRedo, "Redo").Enabled = CanRedo;
+            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Undo, "Undo").Enabled = CanUndo;
+            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Redo, "Redo").Enabled = CanRedo;
 
             //---------------------------------------------------------------------
-            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdConstants.EditCut, "Cut", CommandBarControlOption.BeginGroup).Enabled = CanCut;
-            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdConstants.EditCopy, "Copy").Enabled = CanCopy;
-            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdConstants.EditPaste, "Paste").Enabled = CanPaste;
-            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdConstants.EditDelete, "Delete").Enabled = CanDelete;
-            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdConstants.EditSelectAll, "Select All", CommandBarControlOption.BeginGroup);
+            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Cut, "Cut", CommandBarControlOption.BeginGroup).Enabled = CanCut;
+            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Copy, "Copy").Enabled = CanCopy;
+            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Paste, "Paste").Enabled = CanPaste;
+            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Delete, "Delete").Enabled = CanDelete;
+            _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.SelectAll, "Select All", CommandBarControlOption.BeginGroup);
 
             // Runs UpdateCommand on each item so host CmdUpdate subscribers can override the
             // enabled states set above.

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using ActiproSoftware.SyntaxEditor;
 
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor {
 

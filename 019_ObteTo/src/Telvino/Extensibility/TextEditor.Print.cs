@@ -1,6 +1,6 @@
 using System.Drawing.Printing;
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
     public partial class TextEditor  {
 
         public void Print(bool showDialog)

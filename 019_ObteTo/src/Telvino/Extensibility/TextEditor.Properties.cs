@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 using ActiproSoftware.SyntaxEditor;
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
     public partial class TextEditor  {
 
         Caret IEditor.Caret {

@@ -1,4 +1,4 @@
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor  {
 

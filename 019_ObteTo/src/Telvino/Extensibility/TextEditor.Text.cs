@@ -2,11 +2,11 @@ using System;
 
 using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
-using ObteTo.Telvino;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Core;
 
 
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
 
     public partial class TextEditor  {
         /// <summary>

@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 using ActiproSoftware.SyntaxEditor;
 using XtremeCommandBars;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
     /// <summary>
     /// This class represents an editor control

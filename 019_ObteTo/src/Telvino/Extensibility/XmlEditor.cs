@@ -10,11 +10,11 @@ using System.Xml.Schema;
 using ActiproSoftware.SyntaxEditor;
 using ActiproSoftware.SyntaxEditor.Addons.Xml;
 
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm.Core;
 
 using XtremeCommandBars;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
     public partial class XmlEditor : UserControl, IEditor, ICmdHandler, ICompiler, ISyntaxValidator
     {
@@ -335,46 +335,46 @@ namespace ObteTo.Telvino.Extensibility
 
             switch (e.CmdId)
             {
-                case Ide.IdeConstants.CmdUndo: Undo(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdRedo: Redo(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdCut: Cut(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdCopy: Copy(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdPaste: Paste(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdDelete: Delete(); e.Handled = true; break;
+                case IdeCmd.Undo: Undo(); e.Handled = true; break;
+                case IdeCmd.Redo: Redo(); e.Handled = true; break;
+                case IdeCmd.Cut: Cut(); e.Handled = true; break;
+                case IdeCmd.Copy: Copy(); e.Handled = true; break;
+                case IdeCmd.Paste: Paste(); e.Handled = true; break;
+                case IdeCmd.Delete: Delete(); e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdComment: Comment(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdUncomment: Uncomment(); e.Handled = true; break;
+                case IdeCmd.Comment: Comment(); e.Handled = true; break;
+                case IdeCmd.Uncomment: Uncomment(); e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdIndent: Indent(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdUnindent: Unindent(); e.Handled = true; break;
+                case IdeCmd.Indent: Indent(); e.Handled = true; break;
+                case IdeCmd.Unindent: Unindent(); e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdFormatDocument: FormatDocument(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdFormatSelection: FormatSelection(); e.Handled = true; break;
+                case IdeCmd.FormatDocument: FormatDocument(); e.Handled = true; break;
+                case IdeCmd.FormatSelection: FormatSelection(); e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdShowMemberList: ShowMemberList(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdShowParameterInfo: ShowParameterInfo(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdShowQuickInfo: ShowQuickInfo(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdInsertSnippet: ShowInsertSnippet(); e.Handled = true; break;
+                case IdeCmd.ListMembers: ShowMemberList(); e.Handled = true; break;
+                case IdeCmd.ParameterInfo: ShowParameterInfo(); e.Handled = true; break;
+                case IdeCmd.QuickInfo: ShowQuickInfo(); e.Handled = true; break;
+                case IdeCmd.InsertSnippet: ShowInsertSnippet(); e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdGoToLine: GoToLine(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdSelectAll: SelectAll(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdPrint: Print(true, true); e.Handled = true; break;
-                case Ide.IdeConstants.CmdPrintPreview: PrintPreview(); e.Handled = true; break;
+                case IdeCmd.GoToLine: GoToLine(); e.Handled = true; break;
+                case IdeCmd.SelectAll: SelectAll(); e.Handled = true; break;
+                case IdeCmd.Print: Print(true, true); e.Handled = true; break;
+                case IdeCmd.PrintPreview: PrintPreview(); e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdTabify: Tabify(); e.Handled = true; break;
-                case Ide.IdeConstants.CmdUntabify: Untabify(); e.Handled = true; break;
+                case IdeCmd.Tabify: Tabify(); e.Handled = true; break;
+                case IdeCmd.Untabify: Untabify(); e.Handled = true; break;
 
                 // Title case is passed as a CharacterCasing value outside the named members, which
                 // ChangeCase recognises by the same conversion.
-                case Ide.IdeConstants.CmdChangeCaseTitle: ChangeCase(Enum<CharacterCasing>.Convert(-1)); e.Handled = true; break;
-                case Ide.IdeConstants.CmdChangeCaseLower: ChangeCase(CharacterCasing.Lower); e.Handled = true; break;
-                case Ide.IdeConstants.CmdChangeCaseUpper: ChangeCase(CharacterCasing.Upper); e.Handled = true; break;
-                case Ide.IdeConstants.CmdChangeCaseToggle: ChangeCase(Enum<CharacterCasing>.Convert(-2)); e.Handled = true; break;
-                case Ide.IdeConstants.CmdChangeCaseSentence: ChangeCase(CharacterCasing.Normal); e.Handled = true; break;
+                case IdeCmd.TitleCase: ChangeCase(Enum<CharacterCasing>.Convert(-1)); e.Handled = true; break;
+                case IdeCmd.Lowercase: ChangeCase(CharacterCasing.Lower); e.Handled = true; break;
+                case IdeCmd.Uppercase: ChangeCase(CharacterCasing.Upper); e.Handled = true; break;
+                case IdeCmd.ToggleCase: ChangeCase(Enum<CharacterCasing>.Convert(-2)); e.Handled = true; break;
+                case IdeCmd.SentenceCase: ChangeCase(CharacterCasing.Normal); e.Handled = true; break;
 
                 // This id is forwarded as an Escape keystroke to the editor window and
                 // deliberately leaves Handled unset, so callers may process it further.
-                case 953: TelvinoGlobals.SendKeys(SyntaxEditor1.Handle, Keys.Escape); break;
+                case 953: GdmGlobals.SendKeys(SyntaxEditor1.Handle, Keys.Escape); break;
             }
         }
 
@@ -404,45 +404,45 @@ namespace ObteTo.Telvino.Extensibility
 
             switch (e.CmdId)
             {
-                case Ide.IdeConstants.CmdUndo: e.Enabled = CanUndo; e.Handled = true; break;
-                case Ide.IdeConstants.CmdRedo: e.Enabled = CanRedo; e.Handled = true; break;
-                case Ide.IdeConstants.CmdCut: e.Enabled = CanCut; e.Handled = true; break;
-                case Ide.IdeConstants.CmdCopy: e.Enabled = CanCopy; e.Handled = true; break;
-                case Ide.IdeConstants.CmdPaste: e.Enabled = CanPaste; e.Handled = true; break;
-                case Ide.IdeConstants.CmdDelete: e.Enabled = CanDelete; e.Handled = true; break;
+                case IdeCmd.Undo: e.Enabled = CanUndo; e.Handled = true; break;
+                case IdeCmd.Redo: e.Enabled = CanRedo; e.Handled = true; break;
+                case IdeCmd.Cut: e.Enabled = CanCut; e.Handled = true; break;
+                case IdeCmd.Copy: e.Enabled = CanCopy; e.Handled = true; break;
+                case IdeCmd.Paste: e.Enabled = CanPaste; e.Handled = true; break;
+                case IdeCmd.Delete: e.Enabled = CanDelete; e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdComment:
-                case Ide.IdeConstants.CmdUncomment: e.Enabled = CanComment; e.Handled = true; break;
+                case IdeCmd.Comment:
+                case IdeCmd.Uncomment: e.Enabled = CanComment; e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdIndent:
-                case Ide.IdeConstants.CmdUnindent: e.Enabled = CanIndent; e.Handled = true; break;
+                case IdeCmd.Indent:
+                case IdeCmd.Unindent: e.Enabled = CanIndent; e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdFormatDocument: e.Enabled = CanFormatDocument; e.Handled = true; break;
-                case Ide.IdeConstants.CmdFormatSelection: e.Enabled = CanFormatSelection; e.Handled = true; break;
+                case IdeCmd.FormatDocument: e.Enabled = CanFormatDocument; e.Handled = true; break;
+                case IdeCmd.FormatSelection: e.Enabled = CanFormatSelection; e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdShowMemberList: e.Enabled = CanShowMemberList; e.Handled = true; break;
-                case Ide.IdeConstants.CmdShowParameterInfo: e.Enabled = CanShowParameterInfo; e.Handled = true; break;
-                case Ide.IdeConstants.CmdShowQuickInfo: e.Enabled = CanShowQuickInfo; e.Handled = true; break;
-                case Ide.IdeConstants.CmdInsertSnippet: e.Enabled = CanInsertSnippet; e.Handled = true; break;
+                case IdeCmd.ListMembers: e.Enabled = CanShowMemberList; e.Handled = true; break;
+                case IdeCmd.ParameterInfo: e.Enabled = CanShowParameterInfo; e.Handled = true; break;
+                case IdeCmd.QuickInfo: e.Enabled = CanShowQuickInfo; e.Handled = true; break;
+                case IdeCmd.InsertSnippet: e.Enabled = CanInsertSnippet; e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdGoToLine: e.Enabled = CanGoToLine; e.Handled = true; break;
-                case Ide.IdeConstants.CmdSelectAll:
-                case Ide.IdeConstants.CmdPrint:
+                case IdeCmd.GoToLine: e.Enabled = CanGoToLine; e.Handled = true; break;
+                case IdeCmd.SelectAll:
+                case IdeCmd.Print:
                 // Select All and printing are always enabled, regardless of read-only state or
                 // selection.
-                case Ide.IdeConstants.CmdPrintPreview: e.Enabled = true; e.Handled = true; break;
+                case IdeCmd.PrintPreview: e.Enabled = true; e.Handled = true; break;
 
-                case Ide.IdeConstants.CmdTabify:
-                case Ide.IdeConstants.CmdUntabify: e.Enabled = CanTabify; e.Handled = true; break;
+                case IdeCmd.Tabify:
+                case IdeCmd.Untabify: e.Enabled = CanTabify; e.Handled = true; break;
 
                 // These ids share the case-change enablement rule: a non-empty selection in a
                 // writable document.
                 case 2124:
-                case Ide.IdeConstants.CmdChangeCaseTitle:
-                case Ide.IdeConstants.CmdChangeCaseLower:
-                case Ide.IdeConstants.CmdChangeCaseUpper:
-                case Ide.IdeConstants.CmdChangeCaseToggle:
-                case Ide.IdeConstants.CmdChangeCaseSentence: e.Enabled = CanChangeCase; e.Handled = true; break;
+                case IdeCmd.TitleCase:
+                case IdeCmd.Lowercase:
+                case IdeCmd.Uppercase:
+                case IdeCmd.ToggleCase:
+                case IdeCmd.SentenceCase: e.Enabled = CanChangeCase; e.Handled = true; break;
 
                 case 2133:
                 // These ids are enabled only while the inner editor itself holds focus.
@@ -1568,13 +1568,13 @@ namespace ObteTo.Telvino.Extensibility
             // selection and read-only flag.
             _CmdPopup.Clear();
 
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, Ide.IdeConstants.CmdUndo, "Undo").Enabled = CanUndo;
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, Ide.IdeConstants.CmdRedo, "Redo").Enabled = CanRedo;
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, Ide.IdeConstants.CmdCut, "Cut", CommandBarControlOption.BeginGroup).Enabled = CanCut;
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, Ide.IdeConstants.CmdCopy, "Copy").Enabled = CanCopy;
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, Ide.IdeConstants.CmdPaste, "Paste").Enabled = CanPaste;
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, Ide.IdeConstants.CmdDelete, "Delete").Enabled = CanDelete;
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, Ide.IdeConstants.CmdSelectAll, "Select All", CommandBarControlOption.BeginGroup);
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo, "Undo").Enabled = CanUndo;
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo, "Redo").Enabled = CanRedo;
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, "Cut", CommandBarControlOption.BeginGroup).Enabled = CanCut;
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy, "Copy").Enabled = CanCopy;
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste, "Paste").Enabled = CanPaste;
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Delete, "Delete").Enabled = CanDelete;
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.SelectAll, "Select All", CommandBarControlOption.BeginGroup);
 
             // Lets UpdateCommand, including CmdUpdate subscribers, refine the Enabled state of
             // each item before the menu is shown.

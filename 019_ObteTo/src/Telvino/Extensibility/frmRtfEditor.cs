@@ -9,12 +9,12 @@ using Ixbetia;
 using Ixbetia.WinAGL;
 using Ixbetia.WinACL;
 using ObteTo;
-using ObteTo.Telvino;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Settings;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Settings;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
 
     internal partial class frmRtfEditor : Form
