@@ -2170,9 +2170,9 @@ namespace ObteTo.Gdm.Types
 			// Column item indexes 0 to 6 are hard-coded throughout this class as filter, browse,
 			// name, type, size, description and more options. Reordering them would break every
 			// index used here.
-			_FilterCol = rptProps.Columns.Add(0, "Enable for filtering", 1703, string.Empty, ReportColumnOption.Large);
-			_ShowCol = rptProps.Columns.Add(1, "Enable for browsing", 1703, string.Empty, ReportColumnOption.Large);
-			ReportColumn col = rptProps.Columns.Add(2, "Name", 120, ReportColumnOption.Advanced);
+			_FilterCol = rptProps.Columns.Add(0, "Enable for filtering", 1703, string.Empty, ReportColumnOption.None);
+			_ShowCol = rptProps.Columns.Add(1, "Enable for browsing", 1703, string.Empty, ReportColumnOption.None);
+			ReportColumn col = rptProps.Columns.Add(2, "Name", 120, ReportColumnOption.None);
 			col.EditOptions.MaxLength = 35;
 			col.EditOptions.SelectTextOnEdit = true;
 			_DataTypeCol = rptProps.Columns.Add(3, "Type", 120, ReportColumnOption.Editable);
@@ -2192,7 +2192,7 @@ namespace ObteTo.Gdm.Types
 			btn.SpinButtonMax = 4000;
 			col = rptProps.Columns.Add(5, "Description", 105, ReportColumnOption.Editable);
 			col.EditOptions.MaxLength = 200;
-			rptProps.Columns.Add(6, "More options...", 1721, string.Empty, ReportColumnOption.Large);
+			rptProps.Columns.Add(6, "More options...", 1721, string.Empty, ReportColumnOption.None);
 
 			WinDeclarations.ShowWindow(rptProps.Handle, 1); //prevent 'jerky' Reporter...
 		}
@@ -2225,8 +2225,8 @@ namespace ObteTo.Gdm.Types
 				rptViews.GroupsOrder.DeleteAll();
 			}
 
-			rptViews.Columns.Add(0, "Enabled for filtering", 1701, string.Empty, ReportColumnOption.Large);
-			rptViews.Columns.Add(1, "Enabled for browsing", 1701, string.Empty, ReportColumnOption.Large);
+			rptViews.Columns.Add(0, "Enabled for filtering", 1701, string.Empty, ReportColumnOption.None);
+			rptViews.Columns.Add(1, "Enabled for browsing", 1701, string.Empty, ReportColumnOption.None);
 			rptViews.Columns.Add(2, "Name", 120, ReportColumnOption.Sortable | ReportColumnOption.Groupable).TreeColumn = true;
 			rptViews.Columns.Add(3, "Type", 120, ReportColumnOption.Visible);
 			rptViews.Columns.Add(4, "Size", 50, ReportColumnOption.Visible);

@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Types
 					if(find == null)
                     {
 						find = new frmTypes(this, type);
-						find.SetShowOptions(FormShowOption.Modeless | FormShowOption.MDI);
+						find.SetShowOptions(FormShowOption.Modeless);
 						find.Show();
 					}
 					else
@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Types
 				{
 					using (frmTypes dlg = new frmTypes(this, type))
 					{
-						dlg.SetShowOptions(FormShowOption.ShowDialog | FormShowOption.MDIDialog);
+						dlg.SetShowOptions(FormShowOption.None);
 						dlg.ShowDialog(owner);
 					}
 

@@ -103,7 +103,7 @@ namespace ObteTo.Gdm.Types
                 // This is a bit test, so any format carrying an Office flag goes to the Excel
                 // path. The exact-match checks above run first, so Html, Pdf and Xml never get
                 // here.
-                if ((task.Format & ReportFormat.OfficeAny) > 0)
+                if ((task.Format & ReportFormat.Excel) > 0)
                 {
                     task.Result = ConvertToExcel(data.Type, data.Range);
 
@@ -287,7 +287,7 @@ namespace ObteTo.Gdm.Types
                     return task.HasResult;
                 }
 
-                if ((task.Format & ReportFormat.OfficeAny) > 0)
+                if ((task.Format & ReportFormat.Excel) > 0)
                 {
                     task.Result = ConvertToExcel(data.Timer, data.Range);
                     return task.HasResult;

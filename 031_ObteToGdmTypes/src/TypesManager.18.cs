@@ -287,7 +287,7 @@ namespace ObteTo.Gdm.Types
             protected override void InitializeToolBar(CommandBar control)
             {
                 control.AddEx(XTPControlType.xtpControlButton, (Int32)BaseCommands.DismissCommand,
-                    CommandBarControlOption.xtpFlagLeftPopup | CommandBarControlOption.xtpFlagFrequent);
+                    CommandBarControlOption.xtpFlagLeftPopup);
             }
             protected override void CmdExecute(CommandBarControl control)
             {

@@ -32,14 +32,14 @@ namespace ObteTo.Gdm.Types {
 				// Any Excel variant matches, because the format is tested against a mask rather
 				// than one value. HTML and PDF are tested for equality, so a combined flag value
 				// falls through to Excel or to false.
-				if ((task.Format & ReportFormat.ExcelMask) != 0) {
+				if ((task.Format & ReportFormat.Excel) != 0) {
 					// The strings are property names of TimeZoneType and become the columns in
 					// this order. Renaming a property without updating the matching string would
 					// break that column.
 					task.Result = ConvertToExcel(items, "Code", "DstCode", "Name", "JavaId", "WindowsId");
 					return task.HasResult;
 				}
-				if (task.Format == ReportFormat.XmlText) {
+				if (task.Format == ReportFormat.Xml) {
 					task.Result = ConvertToXml(items).OuterXml;
 					return task.HasResult;
 				}
@@ -126,13 +126,13 @@ namespace ObteTo.Gdm.Types {
 					task.Result = ConvertToPdf(ConvertToXml(items).OuterXml, ResModule.LoadResData("UNITS_PDF", System.Text.UTF8Encoding.UTF8));
 					return task.HasResult;
 				}
-				if ((task.Format & ReportFormat.ExcelMask) != 0) {
+				if ((task.Format & ReportFormat.Excel) != 0) {
 					// Factor and TimeFactor come out as plain values. Any unit conversion is left
 					// to whoever reads the sheet.
 					task.Result = ConvertToExcel(items, "Code", "Name", "IsMetric", "Factor", "TimeFactor", "Dimension");
 					return task.HasResult;
 				}
-				if (task.Format == ReportFormat.XmlText) {
+				if (task.Format == ReportFormat.Xml) {
 					task.Result = ConvertToXml(items).OuterXml;
 					return task.HasResult;
 				}
@@ -199,11 +199,11 @@ namespace ObteTo.Gdm.Types {
 					task.Result = ConvertToPdf(ConvertToXml(items).OuterXml, ResModule.LoadResData("REASONTYPES_PDF", System.Text.UTF8Encoding.UTF8));
 					return task.HasResult;
 				}
-				if ((task.Format & ReportFormat.ExcelMask) != 0) {
+				if ((task.Format & ReportFormat.Excel) != 0) {
 					task.Result = ConvertToExcel(items, "Code", "Category", "Reason");
 					return task.HasResult;
 				}
-				if (task.Format == ReportFormat.XmlText) {
+				if (task.Format == ReportFormat.Xml) {
 					task.Result = ConvertToXml(items).OuterXml;
 					return task.HasResult;
 				}
@@ -274,11 +274,11 @@ namespace ObteTo.Gdm.Types {
 					task.Result = ConvertToPdf(ConvertToXml(items).OuterXml, ResModule.LoadResData("LINKTYPES_PDF", System.Text.UTF8Encoding.UTF8));
 					return task.HasResult;
 				}
-				if ((task.Format & ReportFormat.ExcelMask) != 0) {
+				if ((task.Format & ReportFormat.Excel) != 0) {
 					task.Result = ConvertToExcel(items, "Code", "Name", "Description");
 					return task.HasResult;
 				}
-				if (task.Format == ReportFormat.XmlText) {
+				if (task.Format == ReportFormat.Xml) {
 					task.Result = ConvertToXml(items).OuterXml;
 					return task.HasResult;
 				}
@@ -341,11 +341,11 @@ namespace ObteTo.Gdm.Types {
 					task.Result = ConvertToPdf(ConvertToXml(items).OuterXml, ResModule.LoadResData("CALENDARTYPES_PDF", System.Text.UTF8Encoding.UTF8));
 					return task.HasResult;
 				}
-				if ((task.Format & ReportFormat.ExcelMask) != 0) {
+				if ((task.Format & ReportFormat.Excel) != 0) {
 					task.Result = ConvertToExcel(items, "Code", "BaseType", "Name", "Description");
 					return task.HasResult;
 				}
-				if (task.Format == ReportFormat.XmlText) {
+				if (task.Format == ReportFormat.Xml) {
 					task.Result = ConvertToXml(items).OuterXml;
 					return task.HasResult;
 				}
@@ -408,13 +408,13 @@ namespace ObteTo.Gdm.Types {
 					task.Result = ConvertToPdf(ConvertToXml(items).OuterXml, ResModule.LoadResData("EVENTSTATUSTYPES_PDF", System.Text.UTF8Encoding.UTF8));
 					return task.HasResult;
 				}
-				if ((task.Format & ReportFormat.ExcelMask) != 0) {
+				if ((task.Format & ReportFormat.Excel) != 0) {
 					// No property names are passed because this class's own ConvertToExcel fixes
 					// the columns.
 					task.Result = ConvertToExcel(items);
 					return task.HasResult;
 				}
-				if (task.Format == ReportFormat.XmlText) {
+				if (task.Format == ReportFormat.Xml) {
 					task.Result = ConvertToXml(items).OuterXml;
 					return task.HasResult;
 				}
@@ -499,11 +499,11 @@ namespace ObteTo.Gdm.Types {
 					task.Result = ConvertToPdf(ConvertToXml(items).OuterXml, ResModule.LoadResData("EVENTTYPES_PDF", System.Text.UTF8Encoding.UTF8));
 					return task.HasResult;
 				}
-				if ((task.Format & ReportFormat.ExcelMask) != 0) {
+				if ((task.Format & ReportFormat.Excel) != 0) {
 					task.Result = ConvertToExcel(items, "Code", "Name");
 					return task.HasResult;
 				}
-				if (task.Format == ReportFormat.XmlText) {
+				if (task.Format == ReportFormat.Xml) {
 					task.Result = ConvertToXml(items).OuterXml;
 					return task.HasResult;
 				}
@@ -566,11 +566,11 @@ namespace ObteTo.Gdm.Types {
 					task.Result = ConvertToPdf(ConvertToXml(items).OuterXml, ResModule.LoadResData("IDENTITYTYPES_PDF", System.Text.UTF8Encoding.UTF8));
 					return task.HasResult;
 				}
-				if ((task.Format & ReportFormat.ExcelMask) != 0) {
+				if ((task.Format & ReportFormat.Excel) != 0) {
 					task.Result = ConvertToExcel(items, "Code", "Name");
 					return task.HasResult;
 				}
-				if (task.Format == ReportFormat.XmlText) {
+				if (task.Format == ReportFormat.Xml) {
 					task.Result = ConvertToXml(items).OuterXml;
 					return task.HasResult;
 				}

@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Types
         if (frm == null)
         {
           frm = new frmResources(this, CommandLineArgs.Current.IsExtendedVersion);
-          frm.SetShowOptions(FormShowOption.AllowOpenOnTop | FormShowOption.AllowSetFocusOnRestore);
+          frm.SetShowOptions(FormShowOption.None);
           frm.Show();
         }
         else
@@ -55,7 +55,7 @@ namespace ObteTo.Gdm.Types
       {
         using (var frm = new frmResources(this, CommandLineArgs.Current.IsExtendedVersion))
         {
-          frm.SetShowOptions(FormShowOption.ShowAndRestore);
+          frm.SetShowOptions(FormShowOption.None);
           frm.ShowDialog(owner);
         }
       }
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Types
         if (frm == null)
         {
           frm = new frmTemplates(this);
-          frm.SetShowOptions(FormShowOption.AllowOpenOnTop | FormShowOption.AllowSetFocusOnRestore);
+          frm.SetShowOptions(FormShowOption.None);
           frm.Show();
         }
         else
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Types
       {
         using (var frm = new frmTemplates(this))
         {
-          frm.SetShowOptions(FormShowOption.ShowAndRestore);
+          frm.SetShowOptions(FormShowOption.None);
           frm.ShowDialog(owner);
         }
       }

@@ -121,7 +121,7 @@ namespace ObteTo.Gdm.Types
 				if (f1 == null)
 				{
 					f1 = new frmNotifications(this);
-					f1.SetShowOptions(FormShowOption.RegisterInMenu);
+					f1.SetShowOptions(FormShowOption.None);
 					
 					f1.Show();
 				}
@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.Types
 			{
 				using (var f1 = new frmNotifications(this))
 				{
-					f1.SetShowOptions(FormShowOption.ExitAppOnClose);
+					f1.SetShowOptions(FormShowOption.None);
 					
 					f1.ShowDialog(owner);
 				}

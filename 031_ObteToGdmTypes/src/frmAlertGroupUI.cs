@@ -474,25 +474,25 @@ namespace ObteTo.Gdm.Types
 
             rptEvents.Icons = ResourceManager.ReportIcons;
             rptEvents.Columns.DeleteAll();
-            rptEvents.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.NoSortable | ReportColumnOption.NoMovable | ReportColumnOption.NoColumnSize | ReportColumnOption.NoResize | ReportColumnOption.NoHeaderSplitters);
+            rptEvents.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.NoHeaderSplitters);
             rptEvents.Columns.Add(1, "Name", 100, ReportColumnOption.AutoColumnSizing | ReportColumnOption.UserSortable | ReportColumnOption.ShowInGroupBy);
-            rptEvents.Columns.Add(2, "Module", 75, ReportColumnOption.ShowInGroupBy | ReportColumnOption.NoColumnSize);
+            rptEvents.Columns.Add(2, "Module", 75, ReportColumnOption.ShowInGroupBy);
             rptEvents.Columns.Add(3, "Entity", 100, ReportColumnOption.AutoColumnSizing | ReportColumnOption.UserSortable | ReportColumnOption.UserGroupable);
             rptEvents.Columns.Add(4, "Action", 100, ReportColumnOption.AutoColumnSizing | ReportColumnOption.UserSortable | ReportColumnOption.UserGroupable);
             rptEvents.Populate();
 
             rptPolicies.Icons = ResourceManager.ReportIcons;
             rptPolicies.Columns.DeleteAll();
-            rptPolicies.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.NoSortable | ReportColumnOption.NoMovable | ReportColumnOption.NoColumnSize | ReportColumnOption.NoResize | ReportColumnOption.NoHeaderSplitters);
+            rptPolicies.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.NoHeaderSplitters);
             rptPolicies.Columns.Add(1, "Uri", 100, ReportColumnOption.AutoColumnSizing | ReportColumnOption.UserSortable | ReportColumnOption.ShowInGroupBy);
             rptPolicies.Populate();
 
             rptUsers.Icons = ResourceManager.ReportIcons;
             rptUsers.Columns.DeleteAll();
-            rptUsers.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.NoSortable | ReportColumnOption.NoMovable | ReportColumnOption.NoColumnSize | ReportColumnOption.NoResize | ReportColumnOption.NoHeaderSplitters);
-            rptUsers.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.NoSortable | ReportColumnOption.NoMovable | ReportColumnOption.NoColumnSize | ReportColumnOption.NoResize | ReportColumnOption.NoHeaderSplitters | ReportColumnOption.ShowInGroupBy);
+            rptUsers.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.NoHeaderSplitters);
+            rptUsers.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.NoHeaderSplitters | ReportColumnOption.ShowInGroupBy);
             rptUsers.Columns.Add(2, "Name", 100, ReportColumnOption.AutoColumnSizing | ReportColumnOption.UserSortable | ReportColumnOption.ShowInGroupBy);
-            rptUsers.Columns.Add(3, "Type", 100, ReportColumnOption.ShowInGroupBy | ReportColumnOption.NoColumnSize);
+            rptUsers.Columns.Add(3, "Type", 100, ReportColumnOption.ShowInGroupBy);
             // Grouping by Type column 3 separates the grid into the "Workgroups" and "Users"
             // captions that LoadUsers sets.
             rptUsers.GroupsOrder.Add(rptUsers.Columns[3]);

@@ -808,10 +808,10 @@ namespace ObteTo.Gdm.Types
 
             // Column indexes are fixed because the handlers refer to column 1 as the check column
             // and to record[1].
-            rptItems.Columns.Add(0, "Icon",  1700, "Icon", ReportColumnOption.IconsOnly);
-            rptItems.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.NoOptions);
-            rptItems.Columns.Add(2, "Code",  60, ReportColumnOption.ExactWidth | ReportColumnOption.ExactOrder);
-            rptItems.Columns.Add(3, "Name",  60, ReportColumnOption.ExactWidth | ReportColumnOption.EndEllipsis);
+            rptItems.Columns.Add(0, "Icon",  1700, "Icon", ReportColumnOption.None);
+            rptItems.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.None);
+            rptItems.Columns.Add(2, "Code",  60, ReportColumnOption.None);
+            rptItems.Columns.Add(3, "Name",  60, ReportColumnOption.None);
         }
 
         private void frmDataRelations_FormClosing(object sender, FormClosingEventArgs e)

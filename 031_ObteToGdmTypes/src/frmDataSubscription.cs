@@ -154,7 +154,7 @@ namespace ObteTo.Gdm.Types
                 }
                 else
                 {
-                    ErrorDialog.Show(GdmConstants.ERR_ACCESSDENIED, ResModule.LoadResString(397, newItem.Code), TaskDialogIcon.Warning, TaskDialogButton.Ok);
+                    ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(397, newItem.Code), TaskDialogIcon.Warning, TaskDialogButton.Ok);
                     txtCode.SelectAll();
                     txtCode.Select();
                 }
@@ -178,7 +178,7 @@ namespace ObteTo.Gdm.Types
 
                 if (_ReadOnly)
                 {
-                    ErrorDialog.Show(GdmConstants.ERR_READONLYOPERATION, _SelItem.Uri, TaskDialogIcon.Warning, TaskDialogButton.Ok);
+                    ErrorDialog.Show(GenericError.UpdateDenied, _SelItem.Uri, TaskDialogIcon.Warning, TaskDialogButton.Ok);
                 }
                 else
                 {

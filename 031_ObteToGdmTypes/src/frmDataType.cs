@@ -325,7 +325,7 @@ namespace ObteTo.Gdm.Types
             _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.Accessor, _Attributes);
 
             // Dimensions
-            _MngRef.PopulateQuickList(this.cmbDimension, QuickType.Dimension, PopulateOption.Unavail);
+            _MngRef.PopulateQuickList(this.cmbDimension, QuickType.Dimension, PopulateOption.None);
 
             // The combo lists are filled above, before this point, because SelectByData can only
             // pick an entry that is already in a list.

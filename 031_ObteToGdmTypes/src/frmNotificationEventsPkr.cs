@@ -47,10 +47,10 @@ namespace ObteTo.Gdm.Types
 			MinimumSize = new System.Drawing.Size(612, 485);
 
 			//init images
-			tbRefresh.Image = GlobalResources.LoadGlbResImage(-1128436852, ImageSize.Gray16);
-			tbClearFilter.Image = GlobalResources.LoadGlbResImage(-1128436706, ImageSize.Gray16);
-			tbAdd.Image = GlobalResources.LoadGlbResImage(-1128436819, ImageSize.Gray16);
-			tbRemove.Image = GlobalResources.LoadGlbResImage(-1128436820, ImageSize.Gray16);
+			tbRefresh.Image = GlobalResources.LoadGlbResImage(-1128436852, ImageState.Gray, ImageSize.Small);
+			tbClearFilter.Image = GlobalResources.LoadGlbResImage(-1128436706, ImageState.Gray, ImageSize.Small);
+			tbAdd.Image = GlobalResources.LoadGlbResImage(-1128436819, ImageState.Gray, ImageSize.Small);
+			tbRemove.Image = GlobalResources.LoadGlbResImage(-1128436820, ImageState.Gray, ImageSize.Small);
 
 			//set cue banners
 			WinGlobals.SetCueBanner(txtFilter.Handle, "Type expression to filter results");
@@ -76,21 +76,21 @@ namespace ObteTo.Gdm.Types
 			rptEvents.Icons = ObteTo.Gdm.Resources.ResourceManager.ReportIcons;
 			rptEvents.SetCustomDraw(XTPReportCustomDraw.xtpCustomDrawItem);
 			rptEvents.Columns.DeleteAll();
-			rptEvents.Columns.Add(0, "Icon", 1700, false, string.Empty, ReportColumnOption.FixedSize);
-			rptEvents.Columns.Add(1, "Name", 100, false, ReportColumnOption.SortAscending | ReportColumnOption.FilterText);
+			rptEvents.Columns.Add(0, "Icon", 1700, false, string.Empty, ReportColumnOption.None);
+			rptEvents.Columns.Add(1, "Name", 100, false, ReportColumnOption.FilterText);
 			rptEvents.Columns.Add(2, "Module", 75, false, ReportColumnOption.FilterText);
-			rptEvents.Columns.Add(3, "Entity", 100, false, ReportColumnOption.AutoColumnWidth | ReportColumnOption.SortAscending | ReportColumnOption.FilterText);
-			rptEvents.Columns.Add(4, "Action", 100, false, ReportColumnOption.AutoColumnWidth | ReportColumnOption.SortAscending | ReportColumnOption.FilterText);
+			rptEvents.Columns.Add(3, "Entity", 100, false, ReportColumnOption.AutoColumnWidth | ReportColumnOption.FilterText);
+			rptEvents.Columns.Add(4, "Action", 100, false, ReportColumnOption.AutoColumnWidth | ReportColumnOption.FilterText);
 			SettingsManager.RestoreState(rptEvents);
 
 			//report - selected events
 			rptSelEvents.Icons = ObteTo.Gdm.Resources.ResourceManager.ReportIcons;
 			rptSelEvents.Columns.DeleteAll();
-			rptSelEvents.Columns.Add(0, "Icon", 1700, false, string.Empty, ReportColumnOption.FixedSize);
-			rptSelEvents.Columns.Add(1, "Name", 100, false, ReportColumnOption.SortAscending | ReportColumnOption.FilterText);
+			rptSelEvents.Columns.Add(0, "Icon", 1700, false, string.Empty, ReportColumnOption.None);
+			rptSelEvents.Columns.Add(1, "Name", 100, false, ReportColumnOption.FilterText);
 			rptSelEvents.Columns.Add(2, "Module", 75, false, ReportColumnOption.FilterText);
-			rptSelEvents.Columns.Add(3, "Entity", 100, false, ReportColumnOption.AutoColumnWidth | ReportColumnOption.SortAscending | ReportColumnOption.FilterText);
-			rptSelEvents.Columns.Add(4, "Action", 100, false, ReportColumnOption.AutoColumnWidth | ReportColumnOption.SortAscending | ReportColumnOption.FilterText);
+			rptSelEvents.Columns.Add(3, "Entity", 100, false, ReportColumnOption.AutoColumnWidth | ReportColumnOption.FilterText);
+			rptSelEvents.Columns.Add(4, "Action", 100, false, ReportColumnOption.AutoColumnWidth | ReportColumnOption.FilterText);
 			SettingsManager.RestoreState(rptSelEvents);
 
 			//start normal rendering

@@ -260,11 +260,11 @@ namespace ObteTo.Gdm.Types
 			// The tray alert exists only to preview themes, so its own control stays hidden.
 			TrayAlert1.Visible = false;
 
-			imgEmail.Image = GlobalResources.LoadGlbResImage(1564, ImageSize.Medium);
-			imgTemplate.Image = GlobalResources.LoadGlbResImage(1565, ImageSize.Medium);
-			imgAlert.Image = GlobalResources.LoadGlbResImage(1570, ImageSize.Medium);
+			imgEmail.Image = GlobalResources.LoadGlbResImage(1564, ImageSize.Large);
+			imgTemplate.Image = GlobalResources.LoadGlbResImage(1565, ImageSize.Large);
+			imgAlert.Image = GlobalResources.LoadGlbResImage(1570, ImageSize.Large);
 			imgSpeaker.Image = GlobalResources.LoadGlbResIcon(1785).ToBitmap();
-			imgTheme.Image = GlobalResources.LoadGlbResImage(1571, ImageSize.Medium);
+			imgTheme.Image = GlobalResources.LoadGlbResImage(1571, ImageSize.Large);
 			btnPlay.Image = GlobalResources.LoadGlbResImage(1512, ImageSize.Small);
 
 			lblEmailsInfo.Text = ResModule.LoadResString(238);

@@ -758,10 +758,10 @@ namespace ObteTo.Gdm.Types
                 _CmdPopup.Clear();
 
                 _CmdPopup.AddEx(XTPControlType.xtpControlButton, 652);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.xtpFlagLeftMargin);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.None);
                 _CmdPopup.AddEx(XTPControlType.xtpControlButton, 759);
 
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1572, CommandBarControlOption.xtpFlagLeftMargin);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1572, CommandBarControlOption.None);
                 _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1626);
 
                 if (_MngRef.API.Is5X)
@@ -769,7 +769,7 @@ namespace ObteTo.Gdm.Types
                     _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1609);
                 }
 
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1563, CommandBarControlOption.xtpFlagLeftMargin);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1563, CommandBarControlOption.None);
 
                 var ctrEnabled = _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1786);
 
@@ -777,9 +777,9 @@ namespace ObteTo.Gdm.Types
                 // the toggle direction.
                 ctrEnabled.Checked = GetEnabledState();
 
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.xtpFlagLeftMargin);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.None);
                 _CmdPopup.AddEx(XTPControlType.xtpControlButton, 755);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpFlagLeftMargin);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.None);
 
                 _CmdPopup.ShowPopup();
                 _CmdPopup.Clear();
@@ -1112,41 +1112,41 @@ namespace ObteTo.Gdm.Types
             if (GlobalSettings.RibbonUI)
             {
                 var barRibbon = CmdBar1.AddRibbonBar("Ribbon",
-                    RibbonBarOption.UseSmallIcons | RibbonBarOption.ShowBorders | RibbonBarOption.PreferMenuMode);
+                    RibbonBarOption.None);
 
                 SettingsManager.ApplyTheme(CmdBar1);
 
                 var tabHome = barRibbon.AddTab(309, "&Home");
-                var grpAlert = tabHome.AddGroup("Alert Groups", 652, RibbonGroupOption.LargeImages);
+                var grpAlert = tabHome.AddGroup("Alert Groups", 652, RibbonGroupOption.None);
 
                 grpAlert.AddEx(XTPControlType.xtpControlButton, 652, "New Alert Group");
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.xtpFlagRightMargin);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.xtpFlagBottomMargin);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 1572, "Events", CommandBarControlOption.xtpFlagRightMargin);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 1626, "Policies", CommandBarControlOption.xtpFlagBottomMargin);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, 1572, "Events", CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, 1626, "Policies", CommandBarControlOption.None);
 
                 if (_MngRef.API.Is5X)
                 {
-                    grpAlert.AddEx(XTPControlType.xtpControlButton, 1609, "Users", CommandBarControlOption.xtpFlagBottomMargin);
+                    grpAlert.AddEx(XTPControlType.xtpControlButton, 1609, "Users", CommandBarControlOption.None);
                 }
 
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 903, CommandBarControlOption.xtpFlagLeftMargin);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.xtpFlagLeftMargin);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpFlagLeftMargin);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, 903, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.None);
 
                 grpAlert = tabHome.AddGroup("Results", 313, RibbonGroupOption.ShowOptionButton);
 
-                _CmdFilter = grpAlert.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.xtpFlagLeftMargin).AsType<CommandBarEdit>();
+                _CmdFilter = grpAlert.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.None).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
             }
             else
             {
-                var cmdBar = CmdBar1.Add("Standard", CommandBarOption.Docked | CommandBarOption.NoCaption);
+                var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
 
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 652, CommandBarControlOption.xtpFlagRightMargin);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.xtpFlagLeftMargin);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 652, CommandBarControlOption.None);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.None);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 759);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 1572, CommandBarControlOption.xtpFlagLeftMargin);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 1572, CommandBarControlOption.None);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 1626);
 
                 if (_MngRef.API.Is5X)
@@ -1154,10 +1154,10 @@ namespace ObteTo.Gdm.Types
                     cmdBar.AddEx(XTPControlType.xtpControlButton, 1609);
                 }
 
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.xtpFlagLeftMargin);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpFlagLeftMargin);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.None);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.None);
 
-                _CmdFilter = cmdBar.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.xtpFlagLeftMargin | CommandBarControlOption.xtpFlagShowCaption).AsType<CommandBarEdit>();
+                _CmdFilter = cmdBar.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.xtpFlagShowCaption).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
 
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 903, CommandBarControlOption.xtpFlagRight);
@@ -1254,10 +1254,10 @@ namespace ObteTo.Gdm.Types
                 XTPReportCustomDraw.xtpCustomMeasurePreviewItem);
             rptAlerts.Icons = ResourceManager.ReportIcons;
             rptAlerts.Columns.DeleteAll();
-            rptAlerts.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.CheckSelectAll | ReportColumnOption.CheckToggle);
-            rptAlerts.Columns.Add(1, "Name", 100, ReportColumnOption.GroupBy | ReportColumnOption.Sort | ReportColumnOption.Filter | ReportColumnOption.SortIncreasing);
-            rptAlerts.Columns.Add(2, "Expires", 75, ReportColumnOption.DefaultWidth | ReportColumnOption.GroupBy | ReportColumnOption.Filter);
-            rptAlerts.Columns.Add(3, "Scope", 75, ReportColumnOption.Icon | ReportColumnOption.Sort | ReportColumnOption.GroupBy);
+            rptAlerts.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptAlerts.Columns.Add(1, "Name", 100, ReportColumnOption.GroupBy | ReportColumnOption.Sort | ReportColumnOption.Filter);
+            rptAlerts.Columns.Add(2, "Expires", 75, ReportColumnOption.GroupBy | ReportColumnOption.Filter);
+            rptAlerts.Columns.Add(3, "Scope", 75, ReportColumnOption.Sort | ReportColumnOption.GroupBy);
             // Rows are grouped by Scope, column 3, which holds only a group caption, giving one
             // group for private and one for public alert groups.
             rptAlerts.GroupsOrder.Add(rptAlerts.Columns.get_Column(3));
@@ -1265,11 +1265,11 @@ namespace ObteTo.Gdm.Types
 
             rptEvents.Icons = ResourceManager.ReportIcons;
             rptEvents.Columns.DeleteAll();
-            rptEvents.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.CheckSelectAll | ReportColumnOption.CheckToggle);
-            rptEvents.Columns.Add(1, "Name", 100, ReportColumnOption.Sort | ReportColumnOption.Filter | ReportColumnOption.SortIncreasing);
-            rptEvents.Columns.Add(2, "Module", 75, ReportColumnOption.Icon | ReportColumnOption.Sort | ReportColumnOption.GroupBy);
-            rptEvents.Columns.Add(3, "Entity", 75, ReportColumnOption.DefaultWidth | ReportColumnOption.GroupBy | ReportColumnOption.Filter);
-            rptEvents.Columns.Add(4, "Action", 75, ReportColumnOption.DefaultWidth | ReportColumnOption.GroupBy | ReportColumnOption.Filter);
+            rptEvents.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptEvents.Columns.Add(1, "Name", 100, ReportColumnOption.Sort | ReportColumnOption.Filter);
+            rptEvents.Columns.Add(2, "Module", 75, ReportColumnOption.Sort | ReportColumnOption.GroupBy);
+            rptEvents.Columns.Add(3, "Entity", 75, ReportColumnOption.GroupBy | ReportColumnOption.Filter);
+            rptEvents.Columns.Add(4, "Action", 75, ReportColumnOption.GroupBy | ReportColumnOption.Filter);
             rptEvents.Populate();
             // Only rptEvents has its column state saved and restored. The FormClosing handler
             // saves the same report.
@@ -1277,15 +1277,15 @@ namespace ObteTo.Gdm.Types
 
             rptPolicies.Icons = ResourceManager.ReportIcons;
             rptPolicies.Columns.DeleteAll();
-            rptPolicies.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.CheckSelectAll | ReportColumnOption.CheckToggle);
-            rptPolicies.Columns.Add(1, "Uri", 100, ReportColumnOption.GroupBy | ReportColumnOption.Sort | ReportColumnOption.Filter | ReportColumnOption.SortIncreasing);
+            rptPolicies.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptPolicies.Columns.Add(1, "Uri", 100, ReportColumnOption.GroupBy | ReportColumnOption.Sort | ReportColumnOption.Filter);
             rptPolicies.Populate();
 
             rptUsers.Icons = ResourceManager.ReportIcons;
             rptUsers.Columns.DeleteAll();
-            rptUsers.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.CheckSelectAll | ReportColumnOption.CheckToggle);
-            rptUsers.Columns.Add(1, "Name", 100, ReportColumnOption.GroupBy | ReportColumnOption.Sort | ReportColumnOption.Filter | ReportColumnOption.SortIncreasing);
-            rptUsers.Columns.Add(2, "Type", 100, ReportColumnOption.Icon | ReportColumnOption.Sort | ReportColumnOption.GroupBy);
+            rptUsers.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptUsers.Columns.Add(1, "Name", 100, ReportColumnOption.GroupBy | ReportColumnOption.Sort | ReportColumnOption.Filter);
+            rptUsers.Columns.Add(2, "Type", 100, ReportColumnOption.Sort | ReportColumnOption.GroupBy);
             rptUsers.GroupsOrder.Add(rptUsers.Columns.get_Column(2));
             rptUsers.Populate();
 

@@ -919,12 +919,12 @@ namespace ObteTo.Gdm.Types
 
                 RibbonTab tab = ribbon.AddTab(309, "&Home", RibbonTabOption.None);
 
-                RibbonGroup group = tab.AddGroup("Resource Management", (int)MenuCmd.EditCreateResource, RibbonGroupOption.LargeIcons);
+                RibbonGroup group = tab.AddGroup("Resource Management", (int)MenuCmd.EditCreateResource, RibbonGroupOption.None);
                 group.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditCreateResource);
                 group.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditDelete, CommandBarControlOption.BeginGroup);
                 group.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.Refresh, CommandBarControlOption.BeginGroup);
 
-                group = tab.AddGroup("Reports", (int)MenuCmd.ViewAuditHistory, RibbonGroupOption.LargeIcons);
+                group = tab.AddGroup("Reports", (int)MenuCmd.ViewAuditHistory, RibbonGroupOption.None);
                 group.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.ViewAuditHistory);
 
                 group = tab.AddGroup("Results", 313, RibbonGroupOption.Compact);
@@ -937,15 +937,15 @@ namespace ObteTo.Gdm.Types
             {
                 CommandBar bar = CmdBar1.Add("Standard", CommandBarOption.Default);
                 bar.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditCreateResource,
-                    CommandBarControlOption.BeginGroup | CommandBarControlOption.IconAndCaption | CommandBarControlOption.KeepVisible);
+                    CommandBarControlOption.BeginGroup | CommandBarControlOption.IconAndCaption);
                 bar.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditDelete, CommandBarControlOption.BeginGroup);
                 bar.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.Refresh, CommandBarControlOption.BeginGroup);
                 bar.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.ViewAuditHistory, CommandBarControlOption.BeginGroup);
                 _CmdFilter = bar.AddEx(XTPControlType.xtpControlEdit, (int)MenuCmd.Filter,
-                    CommandBarControlOption.BeginGroup | CommandBarControlOption.KeepVisible).AsType<CommandBarEdit>();
+                    CommandBarControlOption.BeginGroup).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
                 _CmdUri = bar.AddEx(XTPControlType.xtpControlEdit, 0,
-                    CommandBarControlOption.BeginGroup | CommandBarControlOption.Stretched | CommandBarControlOption.KeepVisible).AsType<CommandBarEdit>();
+                    CommandBarControlOption.BeginGroup | CommandBarControlOption.Stretched).AsType<CommandBarEdit>();
             }
 
             _CmdFilter.EditIconId = 1780;
@@ -963,8 +963,8 @@ namespace ObteTo.Gdm.Types
             CmdBar1.AddShortcut(Keys.Control, Keys.Delete, (int)MenuCmd.EditDelete);
             CmdBar1.AddShortcut(Keys.F5, (int)MenuCmd.Refresh);
 
-            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Visible | StatusPaneOption.Stretch);
-            CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.Visible | StatusPaneOption.FixedWidth);
+            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Stretch);
+            CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.None);
             CmdBar1.StatusBar.Visible = true;
 
             _CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup);

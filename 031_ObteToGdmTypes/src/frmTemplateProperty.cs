@@ -208,7 +208,7 @@ namespace ObteTo.Gdm.Types
                     }
                 case BaseType.String:
                     {
-                        if (_MngRef.Tools.ShowFormulaEditor(_Formula, _ReadOnly ? EditorOption.ReadOnly | EditorOption.Modal : EditorOption.Modal) == DialogResult.OK)
+                        if (_MngRef.Tools.ShowFormulaEditor(_Formula, _ReadOnly ? EditorOption.ReadOnly : EditorOption.None) == DialogResult.OK)
                         {
                             _Formula = _MngRef.Tools.SelFormula;
                             btnOK.Enabled = true;
@@ -688,7 +688,7 @@ namespace ObteTo.Gdm.Types
                 {
                     if (_MngRef.ShowAddDataType() == DialogResult.OK)
                     {
-                        _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.BlankDisable);
+                        _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.None);
                         cmbDataType.SelectByData(_MngRef.SelDataType.Id);
                     }
                     else
@@ -1036,7 +1036,7 @@ namespace ObteTo.Gdm.Types
             if (_Pages.HasFlag(TemplatePropertyPage.Details))
             {
                 GlobalResources.AddFieldReqIcon(new Control[] { txtName, cmbDataType }, false);
-                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.BlankDisable);
+                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.None);
                 // Unsubscribed in FormClosing, so the manager does not keep calling into a closed
                 // form.
                 _MngRef.OnDataType += Sync_OnDataType; // Refresh data type list
@@ -1113,7 +1113,7 @@ namespace ObteTo.Gdm.Types
         {
             if (e.Method == ExecutionMethod.Complete)
             {
-                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.BlankDisable | PopulateOption.Synchronize);
+                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.None);
             }
         }
 
@@ -1380,7 +1380,7 @@ namespace ObteTo.Gdm.Types
             cmbVerMethod.BeginUpdate();
             // Synchronize keeps the current choice if it is still listed. Otherwise the default
             // method is selected.
-            cmbVerMethod.Populate(Globals.GetVersionTypes(baseType), type => new ItemData(type.GetDescription(), (int)type), PopulateOption.Synchronize);
+            cmbVerMethod.Populate(Globals.GetVersionTypes(baseType), type => new ItemData(type.GetDescription(), (int)type), PopulateOption.None);
             if (cmbVerMethod.SelectedIndex == -1)
             {
                 cmbVerMethod.SelectByData((int)defaultVersionType);

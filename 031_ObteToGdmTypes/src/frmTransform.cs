@@ -382,9 +382,9 @@ namespace ObteTo.Gdm.Types
                 pop.AddEx(XTPControlType.xtpControlButton, 2121, "XML Editor");
                 pop.AddEx(XTPControlType.xtpControlButton, 2123, "XSLT Editor");
                 pop.AddEx(XTPControlType.xtpControlButton, 2122, "XML Schema Editor");
-                pop.AddEx(XTPControlType.xtpControlButton, 2120, "HTML Editor", CommandBarControlOption.Info);
+                pop.AddEx(XTPControlType.xtpControlButton, 2120, "HTML Editor", CommandBarControlOption.None);
                 pop.AddEx(XTPControlType.xtpControlButton, 2130, "Metadata Editor");
-                pop.AddEx(XTPControlType.xtpControlButton, 2131, "Text Editor", CommandBarControlOption.Info);
+                pop.AddEx(XTPControlType.xtpControlButton, 2131, "Text Editor", CommandBarControlOption.None);
 
                 Point p = gbDetails.PointToScreen(new Point(btnEditor.Left, btnEditor.Bottom));
                 // The popup is placed under the button's bottom-left corner, converted from

@@ -144,18 +144,18 @@ namespace ObteTo.Gdm.Types
                 SettingsManager.ApplyTheme(CmdBar1);
 
                 XtremeCommandBars.RibbonTab cmdRibbonTabNavigation = cmdRibbon.AddTab(309, "&Home", RibbonTabOption.None);
-                XtremeCommandBars.RibbonGroup cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Types Management", 500, RibbonGroupOption.LargeControls);
+                XtremeCommandBars.RibbonGroup cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Types Management", 500, RibbonGroupOption.None);
                 cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 500, "New Type");
                 cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 758, CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpFlagBeginGroup | CommandBarControlOption.xtpFlagRightAlign);
                 cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759, CommandBarControlOption.xtpFlagBeginGroup | CommandBarControlOption.xtpFlagRightAlign);
                 cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 510, CommandBarControlOption.xtpFlagShowCaption);
                 cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpFlagShowCaption);
-                cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Reports", 512, RibbonGroupOption.LargeControls);
+                cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Reports", 512, RibbonGroupOption.None);
                 cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 512);
                 cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1625);
 
                 // Add results commandbar edit control..
-                cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Results", 313, RibbonGroupOption.SmallControls);
+                cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Results", 313, RibbonGroupOption.None);
 
                 // Uri readonly textbox
                 _CmdUri = cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, 0).AsType<XtremeCommandBars.CommandBarEdit>();
@@ -212,7 +212,7 @@ namespace ObteTo.Gdm.Types
             // Add status bar panes
             CmdBar1.StatusBar.AddPane(0, StatusPaneOption.xtpStatusPaneStretch);
             // Pane 0 stretches to fill the bar while pane 1 keeps a fixed 120-pixel width.
-            CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.xtpStatusPaneNoStretch);
+            CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.None);
 
             // Show status bar
             CmdBar1.StatusBar.Visible = true;
