@@ -3270,8 +3270,8 @@ namespace ObteTo.Gdm.Dialogs
             pnlSimple.SetBounds(0, 0, Width, pnlSimple.Height);
             pnlSimple.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
-            pbIcon.Image = RC.LoadGlbResImage(GlobalSysImages.FilterSmall, ImageSize.Small);
-            pbGo.Image = RC.LoadGlbResImage(GlobalSysImages.Search, ImageSize.Small);
+            pbIcon.Image = null /* no image id known for FilterSmall: blank */;
+            pbGo.Image = null /* no image id known for Search: blank */;
 
             lblSimpleFilter.Padding = new Padding(0, 2, 16, 2);
             lblSimpleFilter.Controls.Add(tbSimpleFilterMenu);
@@ -3826,8 +3826,8 @@ namespace ObteTo.Gdm.Dialogs
             {
                 #region Colors...
 
-                case VisualTheme.Office12:
-                case VisualTheme.MaterialDesign:
+                case VisualTheme.Blue:
+                case VisualTheme.Scenic:
                     control.BackColor = Color.FromArgb(187, 206, 230);
                     control._HeaderBackColor = Color.FromArgb(236, 243, 250);
                     control._HeaderForeColor = SystemColors.ControlText;
@@ -3835,7 +3835,7 @@ namespace ObteTo.Gdm.Dialogs
                     control._MenuButtonHoverColor = SystemColors.ControlText;
                     break;
 
-                case VisualTheme.Office14:
+                case VisualTheme.Silver:
                     control.BackColor = Color.FromArgb(221, 225, 230);
                     control._HeaderBackColor = Color.FromArgb(243, 246, 248);
                     control._HeaderForeColor = SystemColors.ControlText;
@@ -3843,7 +3843,7 @@ namespace ObteTo.Gdm.Dialogs
                     control._MenuButtonHoverColor = SystemColors.ControlText;
                     break;
 
-                case VisualTheme.Office2007:
+                case VisualTheme.LightGray:
                     control.BackColor = Color.FromArgb(130, 135, 144);
                     control._HeaderBackColor = Color.FromArgb(230, 230, 230);
                     control._HeaderForeColor = SystemColors.ControlText;
@@ -3851,7 +3851,7 @@ namespace ObteTo.Gdm.Dialogs
                     control._MenuButtonHoverColor = SystemColors.ControlText;
                     break;
 
-                case VisualTheme.Office2010:
+                case VisualTheme.DarkGray:
                     control.BackColor = Color.FromArgb(160, 160, 160);
                     control._HeaderBackColor = Color.FromArgb(102, 102, 102);
                     control._HeaderForeColor = Color.FromArgb(200, 200, 200);
@@ -3859,7 +3859,7 @@ namespace ObteTo.Gdm.Dialogs
                     control._MenuButtonHoverColor = Color.FromArgb(240, 240, 240);
                     break;
 
-                case VisualTheme.Office2013:
+                case VisualTheme.Black:
                     control.BackColor = Color.FromArgb(68, 68, 68);
                     control._HeaderBackColor = Color.FromArgb(35, 35, 35);
                     control._HeaderForeColor = Color.FromArgb(200, 200, 200);
@@ -3867,7 +3867,7 @@ namespace ObteTo.Gdm.Dialogs
                     control._MenuButtonHoverColor = Color.FromArgb(240, 240, 240);
                     break;
 
-                case VisualTheme.Office2003:
+                case VisualTheme.Colorful:
                     control.BackColor = Color.FromArgb(220, 220, 220);
                     control._HeaderBackColor = Color.FromArgb(255, 255, 255);
                     control._HeaderForeColor = SystemColors.ControlText;
@@ -3875,7 +3875,7 @@ namespace ObteTo.Gdm.Dialogs
                     control._MenuButtonHoverColor = SystemColors.ControlText;
                     break;
 
-                case VisualTheme.OneNote2010:
+                case VisualTheme.White:
                     control.BackColor = Color.FromArgb(230, 230, 230);
                     control._HeaderBackColor = Color.FromArgb(255, 255, 255);
                     control._HeaderForeColor = SystemColors.ControlText;
@@ -3883,7 +3883,7 @@ namespace ObteTo.Gdm.Dialogs
                     control._MenuButtonHoverColor = SystemColors.ControlText;
                     break;
 
-                case VisualTheme.OfficeXP:
+                case VisualTheme.Standard:
                     control.BackColor = Color.FromArgb(45, 63, 92);
                     control._HeaderBackColor = Color.FromArgb(188, 199, 216);
                     control._HeaderForeColor = SystemColors.ControlText;

@@ -498,8 +498,7 @@ namespace ObteTo.Gdm.Dialogs
                 if (dlgForm == null)
                 {
                     dlgForm = new frmTaskList(_MngRef);
-                    dlgForm.SetShowOptions(FormShowOption.StartupLocation |
-                                           FormShowOption.NoShowCenter);
+                    dlgForm.SetShowOptions(FormShowOption.None);
                     dlgForm.Show();
                 }
                 else
@@ -511,8 +510,7 @@ namespace ObteTo.Gdm.Dialogs
             else
             {
                 var dlgForm = new frmTaskList(_MngRef);
-                dlgForm.SetShowOptions(FormShowOption.NoShowInTaskbar |
-                                       FormShowOption.OwnerCenter);
+                dlgForm.SetShowOptions(FormShowOption.OwnerCenter);
                 // A modeless list leaves the result at None because Show returns at once; only the
                 // modal path records the dialog's outcome.
                 _MngRef.DialogResult = dlgForm.ShowDialog(owner);

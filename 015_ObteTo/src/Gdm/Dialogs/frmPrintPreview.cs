@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Dialogs
         {
             SuspendLayout();
 
-            Icon = GlobalResources.LoadGlbResIcon(GlobalResources.GdmImages.PrintPreview);
+            Icon = null; // no image id known for GdmImages.PrintPreview: the default icon
 
             // Restores the saved bounds. SaveState in FormClosing writes them back.
             SettingsManager.RestoreState(this, 55, 65);

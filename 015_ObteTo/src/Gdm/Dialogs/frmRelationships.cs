@@ -197,8 +197,8 @@ namespace ObteTo.Gdm.Dialogs
             // Status bar    
             CmdBar1.StatusBar.AddPane(0, StatusPaneOption.AutoFill);
             // Pane 0 takes the remaining width. Panes 1 and 2 are fixed at 150 and 90 pixels.
-            CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Bold);
-            CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.Bold);
+            CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.None);
+            CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.None);
             CmdBar1.StatusBar.Visible = true;
             
             #endregion

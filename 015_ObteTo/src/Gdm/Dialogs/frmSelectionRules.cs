@@ -594,8 +594,8 @@ namespace ObteTo.Gdm.Dialogs
             rptRules.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.ShowInMenu);
             rptRules.Columns.Add(1, "Rule (applied in order shown)", 300);
             rptRules.Columns.Add(2, "Type", 60).MinimumWidth = 60;
-            rptRules.Columns.Add(3, "Linked",  45, ReportColumnOption.Icon | ReportColumnOption.TreeColumn).Alignment = XTPColumnAlignment.xtpAlignmentIconCenter;
-            rptRules.Columns.Add(4, "Stop If True", 72, ReportColumnOption.Icon | ReportColumnOption.TreeColumn).Alignment = XTPColumnAlignment.xtpAlignmentIconCenter;
+            rptRules.Columns.Add(3, "Linked",  45, ReportColumnOption.TreeColumn).Alignment = XTPColumnAlignment.xtpAlignmentIconCenter;
+            rptRules.Columns.Add(4, "Stop If True", 72, ReportColumnOption.TreeColumn).Alignment = XTPColumnAlignment.xtpAlignmentIconCenter;
 
             // Sync options.
             chkMatchCase.Checked = _Options.HasFlag(SelectionRuleOption.MatchCase);

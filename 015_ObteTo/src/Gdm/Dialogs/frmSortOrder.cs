@@ -178,23 +178,23 @@ namespace ObteTo.Gdm.Dialogs
             {
                 // toggle: ascending -> descending -> none -> ascending
                 if (column.Enabled)
-                    UpdateOrder(column.Ascending ? (int)xtpPopupControlOrder.xtpPopupOrderDesc : 0);
+                    UpdateOrder(column.Ascending ? (int)CmdIds.SortDesc : 0);
                 else
-                    UpdateOrder((int)xtpPopupControlOrder.xtpPopupOrderAsc);
+                    UpdateOrder((int)CmdIds.SortAsc);
             }
             else
             {
                 switch (order)
                 {
-                    case (int)xtpPopupControlOrder.xtpPopupOrderAsc:
+                    case (int)CmdIds.SortAsc:
                         column.Ascending = true;
                         column.Enabled = true;
-                        record[2].Icon = (int)xtpPopupControlOrder.xtpPopupOrderAsc;
+                        record[2].Icon = (int)CmdIds.SortAsc;
                         break;
-                    case (int)xtpPopupControlOrder.xtpPopupOrderDesc:
+                    case (int)CmdIds.SortDesc:
                         column.Descending = true;
                         column.Enabled = true;
-                        record[2].Icon = (int)xtpPopupControlOrder.xtpPopupOrderDesc;
+                        record[2].Icon = (int)CmdIds.SortDesc;
                         break;
                     default:
                         // Clearing leaves Ascending as it was.
@@ -224,12 +224,12 @@ namespace ObteTo.Gdm.Dialogs
                 foreach (SortColumn column in _SortOrder)
                 {
                     ReportRecord newRecord = rptOrder.Records.Add();
-                    newRecord.AddItem(string.Empty).Icon = gdmXrcImage.uimgRptTrue;
+                    newRecord.AddItem(string.Empty).Icon = CmdIds.Checked;
                     // Shows the alias when it is non-blank after trimming, otherwise the name.
                     newRecord.AddItem(Strings.Trim(!string.IsNullOrEmpty(Strings.Trim(column.AliasName)) ? column.AliasName : column.Name));
                     // The icon index equals the popup command id (Asc or Desc), and 0 means no
                     // sort.
-                    newRecord.AddItem(string.Empty).Icon = column.Enabled ? column.Ascending ? (int)xtpPopupControlOrder.xtpPopupOrderAsc : (int)xtpPopupControlOrder.xtpPopupOrderDesc : 0;
+                    newRecord.AddItem(string.Empty).Icon = column.Enabled ? column.Ascending ? (int)CmdIds.SortAsc : (int)CmdIds.SortDesc : 0;
                     newRecord.Tag = column;
                 }
 
@@ -255,13 +255,13 @@ namespace ObteTo.Gdm.Dialogs
             // format form background color
             SettingsManager.ApplyTheme(this);
 
-            btnUp.Image = GlobalResources.LoadGlbResImage(gdmXrcImage.uimgGridMoveUp, ImageSize.Image16);
-            btnDown.Image = GlobalResources.LoadGlbResImage(gdmXrcImage.uimgGridMoveDown, ImageSize.Image16);
+            btnUp.Image = null /* no image id known for uimgGridMoveUp: blank */;
+            btnDown.Image = null /* no image id known for uimgGridMoveDown: blank */;
 
             // The trailing spaces leave room for the right-aligned image. MouseUp treats that
             // right edge as the drop-down area.
             btnOrder.Text = "Order" + Strings.Space(4);
-            btnOrder.Image = GlobalResources.LoadGlbResImage(gdmXrcImage.uimgSymbolSort, ImageSize.Image16);
+            btnOrder.Image = null /* no image id known for uimgSymbolSort: blank */;
             btnOrder.ImageAlign = ContentAlignment.MiddleRight;
 
             _ToolTip = new ToolTip();
@@ -285,7 +285,7 @@ namespace ObteTo.Gdm.Dialogs
             // setup the image list
             rptOrder.Icons = ResourceManager.ReportIcons;
 
-            rptOrder.Columns.Add(0, "Icon", (int)gdmXrcImage.uimgLockedRow, "Icon", ReportColumnOption.xtpColumnIconOnly);
+            rptOrder.Columns.Add(0, "Icon", -1 /* no image id known for uimgLockedRow */, "Icon", ReportColumnOption.None);
             // The column indices must match the AddItem order in LoadSortOrder; record[2] relies
             // on it.
             rptOrder.Columns.Add(1, "Column", 150, ReportColumnOption.AutoSize);
@@ -374,9 +374,9 @@ namespace ObteTo.Gdm.Dialogs
                 CommandBar popup = _MngRef.CmdPopup;
                 // The popup belongs to the manager, so it is cleared before and after use.
                 popup.Clear();
-                popup.AddEx(XTPControlType.xtpControlButton, (int)xtpPopupControlOrder.xtpPopupOrderAsc, "Ascending");
-                popup.AddEx(XTPControlType.xtpControlButton, (int)xtpPopupControlOrder.xtpPopupOrderDesc, "Descending");
-                popup.AddEx(XTPControlType.xtpControlButton, 0, "None", CommandBarControlOption.xtpOptionIconAndComboToolbarOnly);
+                popup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.SortAsc, "Ascending");
+                popup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.SortDesc, "Descending");
+                popup.AddEx(XTPControlType.xtpControlButton, 0, "None");
                 var pt = PointToScreen(new Point(btnOrder.Left, btnOrder.Bottom));
                 // The returned id is passed as is. "None" has id 0, which UpdateOrder treats as
                 // clear.

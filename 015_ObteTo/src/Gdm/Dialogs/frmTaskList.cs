@@ -649,7 +649,7 @@ partial class frmTaskList : Form
         _CmdFilterExp.Width = 250;
 
         CmdBar1.StatusBar.AddPane(0, StatusPaneOption.PopOut | StatusPaneOption.AutoFill);
-        CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.PopOut | StatusPaneOption.Center);
+        CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.PopOut);
         CmdBar1.StatusBar.Visible = true;
 
         // This popup bar is reused for every context menu.

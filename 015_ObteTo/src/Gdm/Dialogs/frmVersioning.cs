@@ -572,9 +572,7 @@ namespace ObteTo.Gdm.Dialogs
       {
         #region Ribbon code
         // init ribbon bar
-        RibbonBar rbn = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.QuickAccess |
-          RibbonBarOption.HideFrameCaption | RibbonBarOption.FullScreen |
-          RibbonBarOption.ShowExpandButton | RibbonBarOption.ControlGroupText);
+        RibbonBar rbn = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.Default);
         // The theme is applied to the command bars again after the ribbon is created.
         SettingsManager.ApplyTheme(CmdBar1);
         // page 1
@@ -617,7 +615,7 @@ namespace ObteTo.Gdm.Dialogs
         }
         // add results group
         grp = tab.AddGroup("Results", ID_RIBBON_GROUP_RESULTS,
-          RibbonGroupOption.Client);
+          RibbonGroupOption.None);
         // _CmdFilterExp is set in both branches. The code after this if/else relies on it.
         _CmdFilterExp = grp.AddEx(XTPControlType.xtpControlEdit, ID_TB_FIND_TEXT, CommandBarControlOption.TextBelow)
           .AsType<CommandBarEdit>();
@@ -630,11 +628,11 @@ namespace ObteTo.Gdm.Dialogs
           CommandBarOption.Hideable | CommandBarOption.Floating);
         if (_Versioning.Options.HasFlag(VersioningOption.CanView))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_VIEW_VERSION_DETAILS,
-            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
+            CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
         if (_Versioning.Options.HasFlag(VersioningOption.CanSetState))
         {
           CommandBarControl popup = stdBar.AddEx(XTPControlType.xtpControlPopup, ID_SET_VERSION_STATUS,
-            "&Set Status ", CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
+            "&Set Status ", CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
           popup.AddEx(XTPControlType.xtpControlButton, ID_PROD_VERSION);
           if (!_Versioning.Options.HasFlag(VersioningOption.NoTestingState))
             popup.AddEx(XTPControlType.xtpControlButton, ID_TESTING_VERSION);
@@ -642,20 +640,20 @@ namespace ObteTo.Gdm.Dialogs
         }
         if (_Versioning.Options.HasFlag(VersioningOption.CanRevert))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_REVERT_VERSION,
-            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption);
+            CommandBarControlOption.Caption);
         if (_Versioning.Options.HasFlag(VersioningOption.CanRollback))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_ROLLBACK_VERSION,
-            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption);
+            CommandBarControlOption.Caption);
         if (_Versioning.Options.HasFlag(VersioningOption.CanDelete))
         {
           if ((_Versioning.Options & (VersioningOption.CanRevert | VersioningOption.CanRollback)) != 0)
             stdBar.AddEx(XTPControlType.xtpControlButton, ID_DELETE_VERSION);
           else stdBar.AddEx(XTPControlType.xtpControlButton, ID_DELETE_VERSION,
-              CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
+              CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
         }
         if (_Versioning.Options.HasFlag(VersioningOption.CanCompare))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_VERSIONS_DIFF,
-            CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
+            CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
         if (_Versioning.Options.HasFlag(VersioningOption.CanRefresh))
           stdBar.AddEx(XTPControlType.xtpControlButton, ID_REFRESH_VERSIONS,
             CommandBarControlOption.TextBelow);
@@ -680,7 +678,7 @@ namespace ObteTo.Gdm.Dialogs
       _CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup);
       if (_Versioning.Options.HasFlag(VersioningOption.CanView))
         _CmdPopup.AddEx(XTPControlType.xtpControlButton, ID_VIEW_VERSION_DETAILS,
-          CommandBarControlOption.ShowPopupCaption | CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
+          CommandBarControlOption.Caption | CommandBarControlOption.TextBelow);
       if (_Versioning.Options.HasFlag(VersioningOption.CanSetState))
       {
         CommandBarControl popup = _CmdPopup.AddEx(XTPControlType.xtpControlPopup, ID_SET_VERSION_STATUS,
@@ -710,7 +708,7 @@ namespace ObteTo.Gdm.Dialogs
 
       // Initialize standard status bar
       CmdBar1.StatusBar.AddPane(0, StatusPaneOption.AutoFill);
-      CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.Center);
+      CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.None);
       CmdBar1.StatusBar.Visible = true;
 
       // init report control columns
@@ -730,20 +728,15 @@ namespace ObteTo.Gdm.Dialogs
         .Visible = _Versioning.Options.HasFlag(VersioningOption.CanSetState);
       // The column indexes here must match the item order in LoadVersions.
       rptVersions.Columns.Add(2, "Id", 30,
-        ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.Groupable | ReportColumnOption.AlignRight);
+        ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.AlignRight);
       rptVersions.Columns.Add(3, "Version", 30,
-        ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Selectable |
-        ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.AlignRight);
+        ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.AlignRight);
       rptVersions.Columns.Add(4, "Modified Reason", 250,
-        ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
+        ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
       rptVersions.Columns.Add(5, "Modified By", 85,
-        ReportColumnOption.Resizable | ReportColumnOption.ShowInTip | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
+        ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
       rptVersions.Columns.Add(6, "Modified Date", 75,
-        ReportColumnOption.Resizable | ReportColumnOption.ShowInTip | ReportColumnOption.Sortable | ReportColumnOption.Ellipsis |
-        ReportColumnOption.Selectable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
+        ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Groupable | ReportColumnOption.Dragable);
 
       // prepare the reports and restore their state and settings
       SettingsManager.RestoreState(GdmExtensions.GetStateKey(rptVersions,

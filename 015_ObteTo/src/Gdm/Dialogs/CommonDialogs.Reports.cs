@@ -4,6 +4,8 @@ namespace ObteTo.Gdm.Dialogs
 
     using System.Windows.Forms;
 
+    using XtremeCommandBars;
+
     public partial class CommonDialogs
     {
         #region Report Dialogs
@@ -42,12 +44,44 @@ namespace ObteTo.Gdm.Dialogs
         }
 
         /// <summary>
-        /// Shows the relationships the handler draws.
+        /// Shows the relationships the handler draws, as a dialog or (modeless) a window of its own.
         /// </summary>
-        public DialogResult ShowRelationships(IRelationshipHandler handler, IWin32Window owner = null)
+        public DialogResult ShowRelationships(IRelationshipHandler handler, IWin32Window owner = null, bool modeless = false)
         {
             owner = GetOwner(owner);
+            if (modeless)
+            {
+                new frmRelationships(this, handler).Show(owner);
+                return DialogResult = DialogResult.None;
+            }
             using (var frm = new frmRelationships(this, handler))
+                return DialogResult = frm.ShowDialog(owner);
+        }
+
+        /// <summary>
+        /// Shows the relationships of the source when it draws them itself; managers that know
+        /// other sources override this. Other sources show nothing.
+        /// </summary>
+        public virtual DialogResult ShowRelationships(object source, IWin32Window owner = null, bool modeless = false)
+        {
+            return source is IRelationshipHandler handler
+                ? ShowRelationships(handler, owner, modeless)
+                : DialogResult = DialogResult.None;
+        }
+
+        /// <summary>
+        /// Previews the print view and prints it on request, as a dialog or (modeless) a window of
+        /// its own.
+        /// </summary>
+        public DialogResult ShowPrintPreview(IPrintView printView, IWin32Window owner = null, bool modeless = false)
+        {
+            owner = GetOwner(owner);
+            if (modeless)
+            {
+                new frmPrintPreview(this, printView).Show(owner);
+                return DialogResult = DialogResult.None;
+            }
+            using (var frm = new frmPrintPreview(this, printView))
                 return DialogResult = frm.ShowDialog(owner);
         }
 
