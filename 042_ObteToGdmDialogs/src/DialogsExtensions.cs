@@ -74,8 +74,6 @@ namespace ObteTo.Gdm.Dialogs
             switch (exception.GetAPIError())
             {
                 case APIErrors.E_POINTER:
-                case APIErrors.SparkleInvalidUrl:
-                case APIErrors.SparkleUnknownServer:
                     return TaskDialog.Show(
                         "Connection Error",
                         ResModule.LoadResString(334, uri.Name),
@@ -94,43 +92,44 @@ namespace ObteTo.Gdm.Dialogs
                         ResModule.LoadResString(342, uri.Name),
                         exception,
                         TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
-                case APIErrors.SparkleError:
-                case APIErrors.LicenseNotAvailableOnSpark:
+                case APIErrors.LICENSE_USER_ACCESS:
                     return TaskDialog.Show(
                         "Connection Error",
                         ResModule.LoadResString(335, uri.LoginId),
                         exception,
                         TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
-                case APIErrors.SparkleSystemTimeUpdated:
-                    return TaskDialog.Show(
-                        "Connection Error",
-                        ResModule.LoadResString(337),
-                        exception,
-                        TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
-                case APIErrors.InternetOpenUrlFailed:
-                    return TaskDialog.Show(
-                        "Connection Error",
-                        ResModule.LoadResString(336),
-                        exception,
-                        TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
-                case APIErrors.OpenIdAuthenticationFailed:
-                    return TaskDialog.Show(
-                        "Connection Error",
-                        ErrorDialog.GetString(GenericError.OpenIdAuthenticationFailed),
-                        exception,
-                        TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
-                case APIErrors.OpenIdAuthenticationCancelled:
-                    return TaskDialog.Show(
-                        "Connection Error",
-                        ErrorDialog.GetString(GenericError.OpenIdAuthenticationCancelled),
-                        exception,
-                        TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
-                case APIErrors.OpenIdAuthenticationTimeout:
-                    return TaskDialog.Show(
-                        "Connection Error",
-                        ErrorDialog.GetString(GenericError.OpenIdAuthenticationTimeout),
-                        exception,
-                        TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
+                // No API error number stands for these (an outside update client's time check, a failed
+                // URL open, OpenID sign-in failures raise plain exceptions): they show the default message.
+                // case APIErrors.SparkleSystemTimeUpdated:
+                //     return TaskDialog.Show(
+                //         "Connection Error",
+                //         ResModule.LoadResString(337),
+                //         exception,
+                //         TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
+                // case APIErrors.InternetOpenUrlFailed:
+                //     return TaskDialog.Show(
+                //         "Connection Error",
+                //         ResModule.LoadResString(336),
+                //         exception,
+                //         TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
+                // case APIErrors.OpenIdAuthenticationFailed:
+                //     return TaskDialog.Show(
+                //         "Connection Error",
+                //         ErrorDialog.GetString(GenericError.OpenIdAuthenticationFailed),
+                //         exception,
+                //         TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
+                // case APIErrors.OpenIdAuthenticationCancelled:
+                //     return TaskDialog.Show(
+                //         "Connection Error",
+                //         ErrorDialog.GetString(GenericError.OpenIdAuthenticationCancelled),
+                //         exception,
+                //         TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
+                // case APIErrors.OpenIdAuthenticationTimeout:
+                //     return TaskDialog.Show(
+                //         "Connection Error",
+                //         ErrorDialog.GetString(GenericError.OpenIdAuthenticationTimeout),
+                //         exception,
+                //         TaskDialogIcon.Error, TaskDialogButton.OK, null, owner);
                 case APIErrors.InternetAuthenticationRequired:
                     return TaskDialog.Show(
                         "Connection Error",

@@ -31,7 +31,7 @@ namespace ObteTo.Gdm.Dialogs
             // disabled.
             if (GroupPolicies.DisableServerRegistrations)
             {
-                ErrorDialog.Show(GenericError.GroupPolicyDisableServerRegistrations);
+                ErrorDialog.Show(GenericError.FeatureDenied);
                 return DialogResult = DialogResult.Abort;
             }
             WaitCursor.Show();

@@ -352,9 +352,9 @@ namespace ObteTo.Gdm.Dialogs
 
         private bool ValidateAuthenticationMethod(ServerUri uri, bool focus)
         {
-            var method = cmbType.GetSelData(AuthenticationMethod.None);
-            if (method == AuthenticationMethod.None || method.IsFederated() ||
-                uri.IsUserSet && (method != AuthenticationMethod.StandardA || uri.IsPasswordSet))
+            var method = cmbType.GetSelData(AuthenticationMethod.Windows);
+            if (method == AuthenticationMethod.Windows || method.IsFederated() ||
+                uri.IsUserSet && (method != AuthenticationMethod.Veldelia || uri.IsPasswordSet))
                 return true;
 
             TaskDialog.Show(ResModule.LoadResString(367), TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
@@ -450,7 +450,7 @@ namespace ObteTo.Gdm.Dialogs
             txtProxy.Text = null;
             txtPort.Text = "0";
             cmbColor.SelectByData(Color.Transparent);
-            cmbType.SelectByData(AuthenticationMethod.None);
+            cmbType.SelectByData(AuthenticationMethod.Windows);
             btnClone.Enabled = false;
             btnSave.Enabled = false;
             btnDelete.Enabled = false;
@@ -764,11 +764,10 @@ namespace ObteTo.Gdm.Dialogs
                 {
                     switch (code.Value.GetAPIError())
                     {
-                        case APIErrors.CannotConnectToServer:
-                        case APIErrors.NameResolutionFailure:
-                        case APIErrors.ConnectTimeOut:
-                        case APIErrors.ConnectFailure:
-                        case APIErrors.ConnectAborted:
+                        case APIErrors.SERVER_NOT_FOUND:
+                        case APIErrors.CANNOT_RESOLVE_REMOTE_NAME:
+                        case APIErrors.OPERATION_TIME_OUT:
+                        case APIErrors.REQUEST_ABORTED_CANCELED:
                             // Problem (NameResolutionFailure), HostNotFound (CannotConnectToServer), No Internet Connection
                             record[0].Icon = 923;
                             break;
@@ -918,9 +917,9 @@ namespace ObteTo.Gdm.Dialogs
 
         private void cmbType_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            var method = cmbType.GetSelData(AuthenticationMethod.None);
-            if (method == AuthenticationMethod.StandardA ||
-                method == AuthenticationMethod.StandardB)
+            var method = cmbType.GetSelData(AuthenticationMethod.Windows);
+            if (method == AuthenticationMethod.Veldelia ||
+                method == AuthenticationMethod.IpAddress)
             {
                 txtUsername.Enabled = true;
                 txtPassword.Enabled = true;
@@ -1071,7 +1070,7 @@ namespace ObteTo.Gdm.Dialogs
                 uri = new ServerUri(Strings.Trim(txtServer.Text))
                 {
                     Name = Strings.Trim(txtName.Text),
-                    AuthenticationMethod = cmbType.GetSelData(AuthenticationMethod.None),
+                    AuthenticationMethod = cmbType.GetSelData(AuthenticationMethod.Windows),
                     Username = txtUsername.Enabled ? txtUsername.Text.Trim() : null,
                     Password = txtPassword.Enabled ? txtPassword.Text.Trim() : null,
                     Color = cmbColor.SelectedIndex > 0 ? cmbColor.GetSelItem((string) null) : null
@@ -1293,22 +1292,22 @@ namespace ObteTo.Gdm.Dialogs
             WinGlobals.SetExtendedStyle(txtProxyPort, TextBoxStyle.Numeric, true);
             WinGlobals.SetExtendedStyle(txtPort, TextBoxStyle.Numeric, true);
 
-            cmbType.Items.Add(new ItemData(AuthenticationMethod.None.GetDescription(),
-                AuthenticationMethod.None));
-            cmbType.Items.Add(new ItemData(AuthenticationMethod.StandardA.GetDescription(),
-                AuthenticationMethod.StandardA));
-            cmbType.Items.Add(new ItemData(AuthenticationMethod.StandardB.GetDescription(),
-                AuthenticationMethod.StandardB));
-            cmbType.Items.Add(new ItemData(AuthenticationMethod.Federated.GetDescription(),
-                AuthenticationMethod.Federated));
-            cmbType.SelectByData(AuthenticationMethod.None);
+            cmbType.Items.Add(new ItemData(AuthenticationMethod.Windows.GetDescription(),
+                AuthenticationMethod.Windows));
+            cmbType.Items.Add(new ItemData(AuthenticationMethod.Veldelia.GetDescription(),
+                AuthenticationMethod.Veldelia));
+            cmbType.Items.Add(new ItemData(AuthenticationMethod.IpAddress.GetDescription(),
+                AuthenticationMethod.IpAddress));
+            cmbType.Items.Add(new ItemData(AuthenticationMethod.OpenId.GetDescription(),
+                AuthenticationMethod.OpenId));
+            cmbType.SelectByData(AuthenticationMethod.Windows);
 
             rptServers.Icons = ResourceManager.ReportIcons;
             rptServers.MultipleSelection = false;
             rptServers.SetCustomDraw(XTPReportCustomDraw.xtpCustomDrawItem);
-            rptServers.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.AllowResize & ~ReportColumnOption.AllowAutoArrange);
-            rptServers.Columns.Add(1, "Name", 75, ReportColumnOption.AutoExpand | ReportColumnOption.HiLiteText);
-            rptServers.Columns.Add(2, "Url", 100, ReportColumnOption.AutoExpand | ReportColumnOption.HiLiteText);
+            rptServers.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.AllowResize);
+            rptServers.Columns.Add(1, "Name", 75, ReportColumnOption.AutoSize);
+            rptServers.Columns.Add(2, "Url", 100, ReportColumnOption.AutoSize);
             rptServers.Columns.Add(3, "Order", 1700, "Order", ReportColumnOption.None);
             rptServers.Populate();
             SettingsManager.RestoreState(rptServers);
