@@ -41,7 +41,7 @@ namespace ObteTo.Gdm.Types
       {
         // Only one modeless resource window is kept open; a second request brings the existing
         // window back instead of creating another.
-        var frm = GdmExtensions.Find(Application.OpenForms, (frmResources)null);
+        var frm = Application.OpenForms.Find<frmResources>();
         if (frm == null)
         {
           frm = new frmResources(this, CommandLineArgs.Current.IsExtendedVersion);
@@ -236,7 +236,7 @@ namespace ObteTo.Gdm.Types
         owner = modeless ? null : Form.ActiveForm;
       if (modeless)
       {
-        var frm = GdmExtensions.Find(Application.OpenForms, (frmTemplates)null);
+        var frm = Application.OpenForms.Find<frmTemplates>();
         if (frm == null)
         {
           frm = new frmTemplates(this);

@@ -13,6 +13,7 @@ using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
 
 using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
 using Wac = Ixbetia.WinACL;
 
 namespace ObteTo.Gdm.Types

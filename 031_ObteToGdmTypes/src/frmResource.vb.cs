@@ -98,7 +98,7 @@ internal partial class frmResource
     {
         SuspendLayout();
 
-        this.ApplyTheme();
+        SettingsManager.ApplyTheme(this);
 
         imgResource.Image = GlobalResources.LoadGlbResImage(1123, ImageSize.Size32);
         lblInfo.Text = ResModule.LoadResString(162);
@@ -139,7 +139,7 @@ internal partial class frmResource
 
         _MngRef = manager;
         // The cast requires the manager to also be a Dialogs.
-        _Callback = ((Dialogs)manager).AcquireCallback();
+        _Callback = ((Ixbetia.WinACL.Dialogs)manager).AcquireCallback();
 
         _AccessType = accessType;
     }

@@ -44,7 +44,7 @@ namespace ObteTo.Gdm.Types
                 TemplateView view = _MngRef.TemplateViews.Find(KeyInfo.GetId(tvTemplates.SelectedNode.Name));
                 if (_Callback != null)
                 {
-                    DialogActionEventArgs cbeArgs = new DialogActionEventArgs(DialogAction.item_selaccept, view);
+                    DialogActionEventArgs cbeArgs = new DialogActionEventArgs(DialogAction.Select, view);
                     _Callback(this, cbeArgs);
                     if (cbeArgs.Cancel)
                     {
@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.Types
                 Template template = _MngRef.Templates.FindChild(KeyInfo.GetId(tvTemplates.SelectedNode.Name));
                 if (_Callback != null)
                 {
-                    DialogActionEventArgs cbeArgs = new DialogActionEventArgs(DialogAction.item_selaccept, template);
+                    DialogActionEventArgs cbeArgs = new DialogActionEventArgs(DialogAction.Select, template);
                     _Callback(this, cbeArgs);
                     if (cbeArgs.Cancel)
                     {
@@ -399,8 +399,8 @@ namespace ObteTo.Gdm.Types
             // released once.
             SuspendLayout();
 
-            this.RestoreState();
-            this.ApplyTheme();
+            SettingsManager.RestoreState(this);
+            SettingsManager.ApplyTheme(this);
 
             tvTemplates.ImageList = Resources.ResourceManager.SmallImageList;
 
@@ -431,7 +431,7 @@ namespace ObteTo.Gdm.Types
 
         private void frmTemplatePkr_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.SaveState();
+            SettingsManager.SaveState(this);
         }
 
         private void frmTemplatePkr_FormClosed(object sender, FormClosedEventArgs e)

@@ -450,7 +450,7 @@ namespace ObteTo.Gdm.Types
 
                             // Every branch limits the list to types supported by the manager's
                             // version.
-                            Version version = _MngRef.VersionInfo;
+                            System.Version version = _MngRef.VersionInfo;
                             items.AddRange(Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(version)).Select(bt => lvSelect.CreateItem(null, bt.ToString(), "1700", (int)bt)));
                             break;
                         }
@@ -495,7 +495,7 @@ namespace ObteTo.Gdm.Types
                             {
                                 if (Convert.ToInt32(_Filter) > 0)
                                 {
-                                    Version ver = _MngRef.VersionInfo;
+                                    System.Version ver = _MngRef.VersionInfo;
                                     var attrFilter = (BaseTypeAttribute)_Filter;
                                     if (attrFilter.HasFlag(BaseTypeAttribute.HideNonExtensible))
                                     {
@@ -511,7 +511,7 @@ namespace ObteTo.Gdm.Types
                                 }
                             }
 
-                            Version version = _MngRef.VersionInfo;
+                            System.Version version = _MngRef.VersionInfo;
                             items.AddRange(_MngRef.DataTypes.Where(dt => dt.BaseType.IsSupported(version)).Select(dt => lvSelect.CreateItem(null, dt.DisplayName, "1104", dt)));
                             break;
                         }
