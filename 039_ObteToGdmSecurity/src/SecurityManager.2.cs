@@ -65,7 +65,7 @@ namespace ObteTo.Gdm.Security
         {
         // Format:
         ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(
-          TransformFormat.Security, "Security", ResModule.LoadResString(166),
+          TransformFormat.GDMXGD41, "Security", ResModule.LoadResString(166),
           GlobalResources.LoadGlbResIcon(1600), 1600));
         // ImportExport:
         ImportExportHandler.AddHandler(new CompanyImportExportHandler(this));

@@ -271,7 +271,7 @@ namespace ObteTo.Gdm.Security
 
             #region Properties
 
-            public override TransformFormat Format => TransformFormat.Native;
+            public override TransformFormat Format => TransformFormat.GDMXGD41;
 
             public override System.Type Type => typeof(PolicyGroup);
 
@@ -436,7 +436,7 @@ namespace ObteTo.Gdm.Security
 
             #region Properties
 
-            public override TransformFormat Format => TransformFormat.Native;
+            public override TransformFormat Format => TransformFormat.GDMXGD41;
 
             public override System.Type Type => typeof(Workgroup);
 
@@ -571,7 +571,7 @@ namespace ObteTo.Gdm.Security
 
             #region Properties
 
-            public override TransformFormat Format => TransformFormat.Native;
+            public override TransformFormat Format => TransformFormat.GDMXGD41;
 
             public override System.Type Type => typeof(User);
 
@@ -676,7 +676,7 @@ namespace ObteTo.Gdm.Security
 
             #region Properties
 
-            public override TransformFormat Format => TransformFormat.Native;
+            public override TransformFormat Format => TransformFormat.GDMXGD41;
 
             public override System.Type Type => typeof(CompanyInfo);
 

@@ -58,7 +58,8 @@ namespace ObteTo.Gdm.Security
 			_ReadOnly = readOnly;
 			// Only accounts using directory sign-in are kept; otherwise nothing is selected,
 			// HasSelUser turns false and the text box keeps its old text.
-			if (_User.AuthenticationMethod != AuthenticationMethod.ActiveDirectory)
+			// 014 has no directory sign-in method (the base refused one): Windows accounts stand out.
+			if (_User.AuthenticationMethod == AuthenticationMethod.Windows)
 				_User = null;
 			if (_User != null)
 				txtUser.Text = _User.FullName + " (" + _User.Username + ")";
@@ -100,7 +101,7 @@ namespace ObteTo.Gdm.Security
 			_Initialized = true;
 			// Under basic sign-in nothing is preselected, so HasSelUser stays false until a user
 			// is chosen.
-			if (this._MngRef.ServerUri.AuthenticationMethod == AuthenticationMethod.Basic)
+			if (this._MngRef.ServerUri.AuthenticationMethod == AuthenticationMethod.Veldelia)
 				return;
 			_User = this._MngRef.GetCurrentUser();
 			txtUser.Text = _User.FullName + " (" + _User.Username + ")";

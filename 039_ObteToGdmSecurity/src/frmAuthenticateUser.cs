@@ -43,7 +43,9 @@ namespace ObteTo.Gdm.Security
 			User? user = _MngRef!.Users.Find(uname);
 			if (user != null)
 			{
-				if (user.AuthenticationMethod == AuthenticationMethod.ActiveDirectory)
+				// 014 has no directory sign-in method (the base refused one): any account but a
+				// Windows one can be checked with the typed password.
+				if (user.AuthenticationMethod != AuthenticationMethod.Windows)
 				{
 					// The typed credentials go onto svr_uri, never _Uri, so each attempt starts
 					// from the dialog's original address.

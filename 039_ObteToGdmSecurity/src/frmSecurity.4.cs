@@ -279,26 +279,11 @@ namespace ObteTo.Gdm.Security
 							// Each named permission gets its own background colour. Any other
 							// value of 63 or more is shown in green, and the rest keep the default
 							// background.
-							if (pp == Permission.UserDenied)
-								ri.SetBackColor(ColorTranslator.FromHtml("#EEEEEE"));
-
-							else if (pp == Permission.GroupDenied)
-								ri.SetBackColor(ColorTranslator.FromHtml("#FFF176"));
-
-							else if (pp == Permission.Read)
+							// The UserDenied, GroupDenied, UserReadDeny, SelfModified and SelfRestricted
+							// colours are left out: 013's Permission has no such values (the base
+							// refused them).
+							if (pp == Permission.Read)
 								ri.SetBackColor(ColorTranslator.FromHtml("#FFB74D"));
-
-							else if (pp == Permission.UserReadDeny)
-								ri.SetBackColor(ColorTranslator.FromHtml("#FF9E80"));
-
-							else if (pp == Permission.SelfModified)
-								ri.SetBackColor(ColorTranslator.FromHtml("#E1BEE7"));
-
-							else if (pp == Permission.Read)
-								ri.SetBackColor(ColorTranslator.FromHtml("#81D4FA"));
-
-							else if (pp == Permission.SelfRestricted)
-								ri.SetBackColor(ColorTranslator.FromHtml("#18FFFF"));
 
 							else if ((int)pp >= 63)
 								ri.SetBackColor(ColorTranslator.FromHtml("#00E676"));

@@ -27,7 +27,7 @@ namespace ObteTo.Gdm.Security
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            var login = cmbLoginType.GetSelData(AuthenticationMethod.NA);
+            var login = cmbLoginType.GetSelData((AuthenticationMethod)(-1));
             var username = Strings.Trim(txtLoginName.Text);
             var fname = Strings.Trim(txtFirstName.Text);
             var lname = Strings.Trim(txtLastName.Text);
@@ -196,7 +196,7 @@ namespace ObteTo.Gdm.Security
 
         private void cmbLoginType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cmbLoginType.GetSelData(AuthenticationMethod.NA) == AuthenticationMethod.Veldelia) // login db changed
+            if (cmbLoginType.GetSelData((AuthenticationMethod)(-1)) == AuthenticationMethod.Veldelia) // login db changed
             {
                 btnPwd.Text = _SelItem == null ? "Set &Password..." : "Change &Password...";
                 btnPwd.Enabled = true; 
@@ -229,9 +229,8 @@ namespace ObteTo.Gdm.Security
             Label1.Text = LoadResString((int)LogRes.rs_userinfo);
             cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Windows.GetDescription(), AuthenticationMethod.Windows));
             cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Veldelia.GetDescription(), AuthenticationMethod.Veldelia));
-            cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Key.GetDescription(), AuthenticationMethod.Key));
-            cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.SL.GetDescription(), AuthenticationMethod.SL));
-            cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.ADFS.GetDescription(), AuthenticationMethod.ADFS));
+            // The Key and SL login kinds have no 014 AuthenticationMethod (the base refused them): not offered.
+            cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.OpenId.GetDescription(), AuthenticationMethod.OpenId));
             // Tenant setups drop Windows logins and default to a database login.
             if (ServerGlobals.IsMultiTenant || ServerGlobals.IsTenant)
             {

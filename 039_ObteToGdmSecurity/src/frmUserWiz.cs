@@ -32,7 +32,7 @@ namespace ObteTo.Gdm.Security
 		
 		private void SaveUser()
 		{
-			AuthenticationMethod AuthMethod = (AuthenticationMethod) cmbLoginType.GetSelData(AuthenticationMethod.ObtetoLogin);
+			AuthenticationMethod AuthMethod = (AuthenticationMethod) cmbLoginType.GetSelData(AuthenticationMethod.IpAddress);
 			// In multi-tenant mode the company code comes from the selected company, with an empty
 			// string if none is found. Otherwise it comes from the policy. This must match the
 			// code used by the policy check in IsLoginSet.
@@ -57,7 +57,7 @@ namespace ObteTo.Gdm.Security
 
 			switch(AuthMethod)
 			{
-				case  AuthenticationMethod.ObtetoLogin:
+				case  AuthenticationMethod.IpAddress:
 
 					// A Obteto login gets the lower-cased, trimmed login name as its password.
 					// For example, " JSmith " becomes "jsmith". The password boxes are cleared and
@@ -257,7 +257,7 @@ namespace ObteTo.Gdm.Security
 
 		private bool IsLoginSet()
 		{
-            AuthenticationMethod AuthMethod = (AuthenticationMethod)cmbLoginType.GetSelData(AuthenticationMethod.ObtetoLogin);
+            AuthenticationMethod AuthMethod = (AuthenticationMethod)cmbLoginType.GetSelData(AuthenticationMethod.IpAddress);
 			string LoginName = Strings.Trim(txtLoginName.Text);
             string UserCompanyCode = ServerGlobals.IsMultiTenant ? _MngRef.Companies.GetCode(cmbCompany.GetSelData(0), string.Empty) : _MngRef.PolicyControl.CompanyCode;
 			string NewPwd = txtNewPwd.Text, RetypePwd = txtRetypePwd.Text;
@@ -289,7 +289,7 @@ namespace ObteTo.Gdm.Security
 			
 			switch(AuthMethod)
 			{
-				case  AuthenticationMethod.ObtetoLogin:
+				case  AuthenticationMethod.IpAddress:
 					break;
 				
 				case  AuthenticationMethod.Veldelia:
@@ -417,7 +417,7 @@ namespace ObteTo.Gdm.Security
 		private void cmbLoginType_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
 			
-			if((AuthenticationMethod) this.cmbLoginType.GetSelData(AuthenticationMethod.ObtetoLogin) == AuthenticationMethod.Veldelia)
+			if((AuthenticationMethod) this.cmbLoginType.GetSelData(AuthenticationMethod.IpAddress) == AuthenticationMethod.Veldelia)
 			{
 				this.txtNewPwd.Enabled = true;
 				this.lnkPwdStrength.Enabled = true;
@@ -524,10 +524,10 @@ namespace ObteTo.Gdm.Security
 			this.pbUser.Image = GlobalResources.LoadGlbResImage(2020, ImageSize.Large);
 			
 			// populate login types
-			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.ObtetoLogin.GetDescription(), AuthenticationMethod.ObtetoLogin));
+			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.IpAddress.GetDescription(), AuthenticationMethod.IpAddress));
 			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Veldelia.GetDescription(), AuthenticationMethod.Veldelia));
 			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.Windows.GetDescription(), AuthenticationMethod.Windows));
-			cmbLoginType.Items.Add(new ItemData(AuthenticationMethod.ActiveDirectoryLogin.GetDescription(), AuthenticationMethod.ActiveDirectoryLogin));
+			// The directory login has no 014 AuthenticationMethod (the base refused it): not offered.
 			
 			// Tenant and multi-tenant servers do not offer the Obteto login type. GdmLogin is
 			// selected before Obteto is removed, so the combo never ends up with no selection.
@@ -535,7 +535,7 @@ namespace ObteTo.Gdm.Security
 			{
 				// multi-tenancy
 				cmbLoginType.SelectByData(AuthenticationMethod.Veldelia);
-				cmbLoginType.RemoveByData(AuthenticationMethod.ObtetoLogin);
+				cmbLoginType.RemoveByData(AuthenticationMethod.IpAddress);
 
 				if(ServerGlobals.IsMultiTenant)
 				{
@@ -563,7 +563,7 @@ namespace ObteTo.Gdm.Security
 			}
 			else
 			{
-				cmbLoginType.SelectByData(AuthenticationMethod.ObtetoLogin);
+				cmbLoginType.SelectByData(AuthenticationMethod.IpAddress);
 				// Without tenancy the company is free text, limited to 75 characters, with
 				// suggestions taken from existing users.
 				this.cmbCompany.MaxLength = 75;
