@@ -23,6 +23,14 @@ namespace ObteTo.Gdm.Dialogs
         /// <summary>
         /// Indicates activation all the options.
         /// </summary>
+        /// <summary>
+        /// The calendar shown can be updated from the dialog.
+        /// </summary>
+        CanUpdate = 4,
+        /// <summary>
+        /// The calendar view is shown in a tab control.
+        /// </summary>
+        InTabControl = 8,
         All = CanShowReport | CanCopyCalendar
     }
 }

@@ -46,6 +46,14 @@ namespace ObteTo.Gdm.Dialogs
         [DefaultValue(false)]
         public bool ReuseValue { get; set; }
 
+        /// <summary>Shows the list without letting it be changed.</summary>
+        [DefaultValue(false)]
+        public bool ReadOnly
+        {
+            get => _Options.HasFlag(PropertyViewOption.ReadOnly);
+            set { _Options = value ? _Options | PropertyViewOption.ReadOnly : _Options & ~PropertyViewOption.ReadOnly; ApplyOptions(); }
+        }
+
         /// <summary>The properties as the grid holds them now (rows without a name are left out).</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public PropertyItems Properties
@@ -68,6 +76,10 @@ namespace ObteTo.Gdm.Dialogs
         #endregion
 
         #region Methods
+
+        /// <summary>Sets the manager, the types offered and the stock properties.</summary>
+        public void Initialize(CommonDialogs manager, IEnumerable<BaseType> types, IEnumerable<PropertyItem> stockProperties = null)
+            => Initialize(manager, types, stockProperties, _Options);
 
         /// <summary>Sets the manager, the types offered, the stock properties and the options.</summary>
         public void Initialize(CommonDialogs manager, IEnumerable<BaseType> types, IEnumerable<PropertyItem> stockProperties, PropertyViewOption options)
