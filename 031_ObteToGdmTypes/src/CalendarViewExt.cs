@@ -177,7 +177,7 @@ namespace ObteTo.Gdm.Types
             if (uris.ContainsModelUris())
             {
                 // only model uris launch the application
-                RaiseOnAction(this, new ExecutionEventArgs(uris.GetModelUris().FirstOrDefault()));
+                RaiseOnAction(this, new ExecutionEventArgs(uris.GetModelUris().FirstOrDefault(), ExecutionMethod.None));
             }
             // The drop result is always an empty string, whether or not a model was launched.
             return String.Empty;

@@ -883,7 +883,7 @@ namespace ObteTo.Gdm.Types
 			}
 
 			_SelPropRow.Expanded = true;
-			var row = _SelPropRow.Childs.Row[_SelPropRow.Childs.Count - 1];
+			var row = _SelPropRow.Childs[_SelPropRow.Childs.Count - 1];
 			if (row != null)
 			{
 				rptProps.Navigator.MoveToRow(row.Index);
@@ -1197,22 +1197,22 @@ namespace ObteTo.Gdm.Types
 				ReportRow parentRow = _SelPropRow.ParentRow ;
 				if (bUp)
 				{
-					if (parentRow.Childs.Row[0].Equals(_SelPropRow)) return;
+					if (parentRow.Childs[0].Equals(_SelPropRow)) return;
 				}
 				else
 				{
-					if (parentRow.Childs.Row[parentRow.Childs.Count - 1].Equals(_SelPropRow)) return;
+					if (parentRow.Childs[parentRow.Childs.Count - 1].Equals(_SelPropRow)) return;
 				}
 			}
 			else
 			{
 				if (bUp)
 				{
-					if (rptProps.Rows.Row[0].Equals(_SelPropRow)) return;
+					if (rptProps.Rows[0].Equals(_SelPropRow)) return;
 				}
 				else
 				{
-					if (rptProps.Rows.Row[rptProps.Rows.Count - 1].Equals(_SelPropRow)) return;
+					if (rptProps.Rows[rptProps.Rows.Count - 1].Equals(_SelPropRow)) return;
 				}
 			}
 
@@ -1277,7 +1277,7 @@ namespace ObteTo.Gdm.Types
 			if (rptViews.SelectedRows.Count == 1 && rptViews.SelectedRows[0].GroupRow)
 			{
 				if (rptViews.SelectedRows[0].Childs.Count == 0) return;
-				var selView = (TemplateView)rptViews.SelectedRows[0].Childs.Row[0].Record.Tag;
+				var selView = (TemplateView)rptViews.SelectedRows[0].Childs[0].Record.Tag;
 				// Confirmation is only asked for saved templates.
 				if (_Template.Id > 0)
 				{
@@ -1575,7 +1575,7 @@ namespace ObteTo.Gdm.Types
 			if (rptViews.SelectedRows.Count != 1 || !rptViews.SelectedRows[0].GroupRow) return;
 			if (rptViews.SelectedRows[0].Childs.Count > 0)
 			{
-				_SelView = (TemplateView)rptViews.SelectedRows[0].Childs.Row[0].Record.Tag;
+				_SelView = (TemplateView)rptViews.SelectedRows[0].Childs[0].Record.Tag;
 			}
 		}
 

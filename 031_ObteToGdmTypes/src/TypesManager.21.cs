@@ -435,7 +435,7 @@ namespace ObteTo.Gdm.Types {
 				var typeParentNode = root.AddNodeAtRoot("EventTypes");
 				var elementName = ElementName ?? typeof(T).Name;
 				var typeIds = new HashSet<int>();
-				foreach (EventStatusType current in list) {
+				foreach (EventStatusType current in list.Cast<EventStatusType>()) {
 					var node = ExportToXml(parentNode.AddNode(elementName, null, false), current);
 					// HashSet.Add returns false for an id already seen, so each event type is
 					// written once however many statuses share it. The EventTypeId attribute is

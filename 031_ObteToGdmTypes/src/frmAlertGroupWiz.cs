@@ -147,7 +147,7 @@ namespace ObteTo.Gdm.Types
             }
             else
                 #region Condition/Disclaimer
-                ErrorDialog.Show(SecurityError.PermissionDenied, ResModule.LoadResString(411, _SelItem.Name));
+                ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(411, _SelItem.Name));
             #endregion
         }
         private bool IsDetailsSet()
@@ -185,7 +185,7 @@ namespace ObteTo.Gdm.Types
                 if ((_Type == NotificationAlertType.Public) &&
                     (!_MngRef.PolicyControl.CanCreate(MetaType.Workgroup)))
                 {
-                    ErrorDialog.Show(SecurityError.AccessDenied);
+                    ErrorDialog.Show(GenericError.AccessDenied);
                     return false;
                 }
                 if ((_Type == NotificationAlertType.Private) && (tbPages.TabPages.Contains(tpUsers)))

@@ -141,7 +141,7 @@ namespace ObteTo.Gdm.Types
                 }
                 else
                 {
-                    ErrorDialog.Show(unchecked((GenericError)AuthorizationError.AccessDenied), ResModule.LoadResString(180, newItem.Code), TaskDialogIcon.Error, TaskDialogButton.OK);
+                    ErrorDialog.Show(GenericError.AccessDenied, ResModule.LoadResString(180, newItem.Code), TaskDialogIcon.Error, TaskDialogButton.OK);
                     this.txtCode.SelectAll();
                     this.txtCode.Select();
                 }

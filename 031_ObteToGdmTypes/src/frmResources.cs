@@ -388,7 +388,7 @@ namespace ObteTo.Gdm.Types
                                     {
                                         // A CoreItemNotMatch error is shown under the Undefined
                                         // heading; every other API error uses None.
-                                        if (_MngRef.API.Exception.GetAPIError() == GenericError.Unknown)
+                                        if (_MngRef.API.Exception.GetAPIError() == APIErrors.CoreItemNotMatch)
                                         {
                                             ErrorDialog.Show(GenericError.Unknown, _MngRef.API.Exception,
                                                 TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
