@@ -18,7 +18,7 @@ using Ixbetia.WinACL;
 using XtremeCommandBars;
 using Bar = Steema.TeeChart.Styles.Bar;
 using Legend = Steema.TeeChart.Legend;
-using Pen = Steema.TeeChart.Pen;
+using Pen = Steema.TeeChart.Drawing.ChartPen;
 
 namespace ObteTo.Gdm.Extensibility
 {

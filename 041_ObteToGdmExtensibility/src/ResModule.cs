@@ -24,7 +24,7 @@ namespace ObteTo.Gdm.Extensibility
      /// Created once per AppDomain at type initialization; the base name must equal the embedded
      /// .resources name or lookups find nothing.
      /// </summary>
-     static readonly ResourceManager _Resources = new ResourceManager("ObteTo.Gdm.Extensibility.Properties.Resources", typeof(ResModule).Assembly);
+     static readonly System.Resources.ResourceManager _Resources = new System.Resources.ResourceManager("ObteTo.Gdm.Extensibility.Properties.Resources", typeof(ResModule).Assembly);
 
      #region R E S O U R C E S
 

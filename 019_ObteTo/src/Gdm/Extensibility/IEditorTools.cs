@@ -1,3 +1,6 @@
+using System;
+using System.Windows.Forms;
+
 namespace ObteTo.Gdm.Extensibility
 {
     /// <summary>
@@ -16,5 +19,10 @@ namespace ObteTo.Gdm.Extensibility
         string SelText { get; set; }
 
         EditorKind SelEditor { get; set; }
+
+        DialogResult ShowDiffEditor(DiffCriteria criteria, IWin32Window owner = null, bool modeless = false);
+
+        /// <summary>The action loads a set's text when the set is picked while its Text is still null.</summary>
+        DialogResult ShowDiffEditor(DiffCriteria criteria, Action<DiffCriteria.DiffSet> action, IWin32Window owner = null, bool modeless = false);
     }
 }

@@ -85,8 +85,9 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         public VeldeliaScript(ScriptLanguage language, string code)
-            : base(language, code)
+            : base(language)
         {
+            Code = code;
         }
 
         #endregion

@@ -1,6 +1,7 @@
 using AxXtremePropertyGrid;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Resources;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Resources;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using Ixbetia.WinACL;
@@ -14,7 +15,7 @@ using XtremePropertyGrid;
 
 using PropertyGridItems = XtremePropertyGrid.PropertyGridItems;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
 	/// <summary>
 	/// Side panel that lists a chart, its configured parts and its series in a combo box and edits
