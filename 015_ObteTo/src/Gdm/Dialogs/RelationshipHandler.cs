@@ -327,7 +327,7 @@ namespace ObteTo.Gdm.Dialogs
         /// files loaded at 16 pixels into the graph's image list, and UninitializeControls disposes
         /// it.
         /// </summary>
-        protected void AddImages(string[] keys)
+        protected void AddImages(params string[] keys)
         {
             if (_TempFolder == null)
             {
