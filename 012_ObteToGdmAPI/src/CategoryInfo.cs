@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.API
     [Serializable]
     [XmlType(Namespace = "java:com.lorvidex.types.type")]
 
-    public class CategoryInfo : IEntity<CategoryInfo>, IPermission, IId, _CategoryInfo
+    public class CategoryInfo : IEntity<CategoryInfo>, IPermission, IId, IMetaType, _CategoryInfo
     {
         //========================================================================//
         // P R I V A T E   F I E L D S                                            //
