@@ -40,6 +40,13 @@ namespace ObteTo.Gdm.Transforms
         Custom = 4,
         KeyIsUri = 8,
         Populate = 16,
+        // Set by handlers whose items need what the named server or import step gives (031's
+        // type handlers): an updated server, no approval of merged siblings, an item mapping, a
+        // redistributable package.
+        RequiresUpdatedGdmServer = 32,
+        DoNotApproveMergeSiblings = 64,
+        RequiresItemMapping = 128,
+        CreateRedistributable = 256,
         /// <summary>
         /// This bit sits well above the other flags and still fits in a positive int.
         /// </summary>
@@ -68,6 +75,14 @@ namespace ObteTo.Gdm.Transforms
         /// </summary>
         All = Html | Pdf | Default | Ods | Xml | Text
     }
+    public static class ReportFormatExtensions
+    {
+        /// <summary>
+        /// True when the format holds any of the spreadsheet formats (Csv, Xls, Xlsx, Ods).
+        /// </summary>
+        public static bool IsExcel(this ReportFormat format) => (format & ReportFormat.Excel) != 0;
+    }
+
     [Flags]
     public enum ReportLanguage
     {
