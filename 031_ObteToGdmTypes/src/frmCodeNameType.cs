@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Ixbetia.WinACL;
 using ObteTo.Gdm.Base;
@@ -31,6 +33,8 @@ namespace ObteTo.Gdm.Types
 		internal TextBox txtDescription;
 		internal Button btnOK;
 		internal Button btnCancel;
+		internal Label lblParent;
+		internal ComboBox cmbParent;
 
 		protected frmCodeNameType(TypesManager manager, string caption, string helpTopic)
 		{
@@ -63,6 +67,18 @@ namespace ObteTo.Gdm.Types
 		/// <summary>False for the types that carry no description; the box is then hidden.</summary>
 		protected virtual bool HasDescription => true;
 
+		/// <summary>
+		/// The caption of the parent the item belongs to (supplier, content, package ...), shown
+		/// as a list to pick from; null when the type has no parent.
+		/// </summary>
+		protected virtual string ParentCaption => null;
+		/// <summary>The parents to pick from, as (name, id).</summary>
+		protected virtual IEnumerable<KeyValuePair<string, int>> ParentItems => Enumerable.Empty<KeyValuePair<string, int>>();
+		/// <summary>The parent selected when the dialog opens (-1 for none).</summary>
+		protected virtual int ParentId => -1;
+		/// <summary>The picked parent's id, -1 when none is picked.</summary>
+		protected int SelParentId => cmbParent.SelectedItem is KeyValuePair<string, int> p ? p.Value : -1;
+
 		/// <summary>Extra fields a derived form checks and reads into its item before saving.</summary>
 		protected virtual bool ValidateExtra() => true;
 
@@ -72,7 +88,7 @@ namespace ObteTo.Gdm.Types
 			string name = Strings.Trim(txtName.Text);
 			string desc = Strings.Trim(txtDescription.Text);
 
-			if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(code))
+			if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(code) || (ParentCaption is object && SelParentId == -1))
 			{
 				TaskDialog.Show(ResModule.LoadResString(100), TaskDialogIcon.Information, TaskDialogButton.OK, null, null);
 				return;
@@ -158,6 +174,20 @@ namespace ObteTo.Gdm.Types
 			SuspendLayout();
 			SettingsManager.ApplyTheme(this);
 			Label3.Visible = txtDescription.Visible = HasDescription;
+			if (ParentCaption is object)
+			{
+				lblParent.Text = ParentCaption;
+				lblParent.Visible = cmbParent.Visible = true;
+				cmbParent.DisplayMember = "Key";
+				foreach (var p in ParentItems)
+				{
+					cmbParent.Items.Add(p);
+					if (p.Value == ParentId)
+						cmbParent.SelectedItem = p;
+				}
+				cmbParent.Enabled = !IsEdit || !IsReadOnly;
+				Height += 27;
+			}
 			ResumeLayout();
 
 			if (IsEdit)
@@ -200,12 +230,16 @@ namespace ObteTo.Gdm.Types
 			txtCode = new TextBox { Location = new Point(96, 12), Size = new Size(140, 20), MaxLength = 50, TabIndex = 0 };
 			txtName = new TextBox { Location = new Point(96, 39), Size = new Size(260, 20), MaxLength = 100, TabIndex = 1 };
 			txtDescription = new TextBox { Location = new Point(96, 66), Size = new Size(260, 60), Multiline = true, MaxLength = 255, TabIndex = 2 };
-			btnOK = new Button { Text = "OK", Location = new Point(200, 140), Size = new Size(75, 23), TabIndex = 3 };
-			btnCancel = new Button { Text = "Cancel", Location = new Point(281, 140), Size = new Size(75, 23), TabIndex = 4, DialogResult = DialogResult.Cancel };
+			btnOK = new Button { Text = "OK", Location = new Point(200, 140), Size = new Size(75, 23), TabIndex = 4 };
+			btnCancel = new Button { Text = "Cancel", Location = new Point(281, 140), Size = new Size(75, 23), TabIndex = 5, DialogResult = DialogResult.Cancel };
 
 			txtCode.TextChanged += Field_TextChanged;
 			txtName.TextChanged += Field_TextChanged;
 			txtDescription.TextChanged += Field_TextChanged;
+			lblParent = new Label { Location = new Point(12, 135), AutoSize = true, Visible = false };
+			cmbParent = new ComboBox { Location = new Point(96, 132), Size = new Size(260, 21), DropDownStyle = ComboBoxStyle.DropDownList, TabIndex = 3, Visible = false };
+			cmbParent.SelectedIndexChanged += Field_TextChanged;
+			btnOK.Anchor = btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			txtCode.GotFocus += txtCode_GotFocus;
 			btnOK.Click += btnOK_Click;
 
@@ -213,7 +247,7 @@ namespace ObteTo.Gdm.Types
 			AcceptButton = btnOK;
 			CancelButton = btnCancel;
 			ClientSize = new Size(368, 175);
-			Controls.AddRange(new Control[] { Label1, Label2, Label3, txtCode, txtName, txtDescription, btnOK, btnCancel });
+			Controls.AddRange(new Control[] { Label1, Label2, Label3, txtCode, txtName, txtDescription, lblParent, cmbParent, btnOK, btnCancel });
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
 			MinimizeBox = false;
