@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.Types
 
             // Rights are checked against the root supplier of the chosen content, not the dialog's
             // own supplier. If no root is found, no check is made here.
-            var supplier = _MngRef.DataSuppliers.FindRoot(contentId);
+            var supplier = _MngRef.DataSuppliers.FindRoot(contentId, OriginKind.DataContent);
             if (supplier is object)
             {
                 if (!_MngRef.PolicyControl.CanUpdate(supplier.Uri))

@@ -480,7 +480,7 @@ namespace ObteTo.Gdm.Types
 
             var sel = new Dialogs.DateTimeCriteria {StartValue = range.FromDate, EndValue = range.ToDate};
 
-            if (_MngRef.ShowSelectDateTimeRange(sel) != DialogResult.OK) return;
+            if (_MngRef.ShowSelectDate(sel) != DialogResult.OK) return;
             range = new RangeUri(FrequencyMethod.Hourly, ScaleMethod.Default,
                 _MngRef.SelStartDate, _MngRef.SelEndDate);
 

@@ -535,7 +535,7 @@ namespace ObteTo.Gdm.Types
 
 				// A formula property is accepted only when its default value is either a formula
 				// URI or a source formula.
-				if (prop.BaseType == BaseType.Formula && !prop.DefaultValue.IsFormulaUri() && !prop.DefaultValue.IsSourceFormula())
+				if (prop.BaseType == BaseType.Formula && !prop.DefaultValue.IsFormulaUri() && !API.Version.IsSourceFormula(prop.DefaultValue))
 				{
 					TaskDialog.Show(ResModule.LoadResString(317, dt.Name),TaskDialogIcon.Error);
 					SelectPropRecItem(rec);

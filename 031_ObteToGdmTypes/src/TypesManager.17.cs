@@ -116,7 +116,7 @@ namespace ObteTo.Gdm.Types
             protected XmlNode ConvertToXml(CalendarType type, RangeUri range)
             {
                 var rootNode = ReportHandler.CreateRootNode();
-                var node = rootNode.AddNode("Rollovers", auto: false);
+                var node = rootNode.AddNode("Rollovers");
 
                 // With no type, no range, a non-rollover base type or an open-ended range, the
                 // Rollovers element is returned with no attributes and no Rollover children.
@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.Types
 
                 foreach (ViewPropertyRow result in results.Rows)
                 {
-                    var rolloverNode = node.AddNode("Rollover", auto: false);
+                    var rolloverNode = node.AddNode("Rollover");
                     var rolloverDate = CoreGlobals.ParseDateTime(result[1]);
 
                     rolloverNode.AddAttribute("Index", result[0]);
@@ -310,7 +310,7 @@ namespace ObteTo.Gdm.Types
                     toDate = range.ToDate;
                 }
 
-                var node = rootNode.AddNode("FiringTimes", auto: false);
+                var node = rootNode.AddNode("FiringTimes");
 
                 // Interval timers write the marker "Interval" in place of a cron expression. The
                 // interval details are added as separate attributes further down.
@@ -339,7 +339,7 @@ namespace ObteTo.Gdm.Types
                 // and Value as the readable text for the HTML and PDF output.
                 foreach (var firingTime in timer.GetFiringTimes(fromDate, toDate))
                 {
-                    var firingTimeNode = node.AddNode("FiringTime", auto: false);
+                    var firingTimeNode = node.AddNode("FiringTime");
 
                     firingTimeNode.AddAttribute("Date", firingTime.ToString("dd-MMM-yyyy HH:mm:ss"));
                     firingTimeNode.AddAttribute("Value", firingTime.ToString("dddd, MMMM dd, yyyy 'at' hh:mm:ss tt"));
@@ -356,7 +356,7 @@ namespace ObteTo.Gdm.Types
                 var firingTimes = document.SelectSingleNode(@"//FiringTimes");
                 var firingFromDate = firingTimes.GetValueAsDateTime("@FromDate");
                 var firingToDate = firingTimes.GetValueAsDateTime("@ToDate");
-                var firingCalendar = firingTimes.GetValue("@Calendar");
+                var firingCalendar = firingTimes.GetInnerText("@Calendar");
                 var headerValues = new[] { $@"range://{firingCalendar}/default/{firingFromDate.ToString(@"dd-MM-yyyy HH:mm:ss")}/{firingToDate.ToString(@"dd-MM-yyyy HH:mm:ss")}" };
 
                 worksheetInfo.SetHeaderValues(headerValues);

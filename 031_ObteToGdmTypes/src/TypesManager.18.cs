@@ -316,7 +316,7 @@ namespace ObteTo.Gdm.Types
                     : default;
                 // The report closes only when the dismiss call succeeds. On failure it stays open,
                 // and a dialog appears only if the API recorded an exception.
-                if (_Manager.API.DismissNotifications(ids.GetIds()))
+                if (_Manager.API.DismissNotifications(ids.GetIds(), null))
                 {
                     CloseReport();
                 }

@@ -26,10 +26,10 @@ namespace ObteTo.Gdm.Types {
         // A URI key is reduced to its fragment before it is matched against the key attribute, so
         // a full URI and a bare key find the same element. Views are looked up first, so a view
         // and a template that share a key always resolve to the view.
-        var nd = node?.SelectSingleNode("//templateView[@" + KeyName + "='" + (UriBase.IsUri(uri) ? UriBase.GetFragment(uri) : uri) + "']");
+        var nd = node?.SelectSingleNode("//templateView[@" + KeyName + "='" + (UriBase.IsUri(uri) ? UriBase.GetFragment(uri, 0) : uri) + "']");
 
         if (nd == null) {
-          nd = node?.SelectSingleNode("//templates/template[@" + KeyName + "='" + (UriBase.IsUri(uri) ? UriBase.GetFragment(uri) : uri) + "']");
+          nd = node?.SelectSingleNode("//templates/template[@" + KeyName + "='" + (UriBase.IsUri(uri) ? UriBase.GetFragment(uri, 0) : uri) + "']");
         }
         return nd;
       }

@@ -282,7 +282,7 @@ namespace ObteTo.Gdm.Types
                             node = new NodeItem();
                             foreach (var parent in CurrencyProviders)
                             {
-                                foreach (var item in parent.ChildItems.Where(item => item.Number > 10000))
+                                foreach (var item in parent.ChildItems.Where(item => item.Id > 10000))
                                 {
                                     node.ChildItems.Add(item);
                                 }

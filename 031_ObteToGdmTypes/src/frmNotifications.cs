@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Types
         private bool GetEnabledState()
         {
             var itemsQuery = rptAlerts.SelectedRows.Cast<ReportRow>().Select(rw => (NotificationAlert)rw.Record.Tag);
-            return itemsQuery.All(alert => alert.IsEnabled, true);
+            return itemsQuery.All(alert => alert.IsEnabled);
         }
 
         private void LoadAlertGroups()

@@ -386,18 +386,8 @@ namespace ObteTo.Gdm.Types
                                 {
                                     if (_MngRef.API.HasException)
                                     {
-                                        // A CoreItemNotMatch error is shown under the Undefined
-                                        // heading; every other API error uses None.
-                                        if (_MngRef.API.Exception.GetAPIError() == APIErrors.CoreItemNotMatch)
-                                        {
-                                            ErrorDialog.Show(GenericError.Unknown, _MngRef.API.Exception,
-                                                TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
-                                        }
-                                        else
-                                        {
-                                            ErrorDialog.Show(GenericError.Unknown, _MngRef.API.Exception,
-                                                TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
-                                        }
+                                        ErrorDialog.Show(GenericError.Unknown, _MngRef.API.Exception,
+                                            TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
                                     }
                                 }
                                 break;

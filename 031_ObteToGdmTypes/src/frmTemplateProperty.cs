@@ -198,7 +198,7 @@ namespace ObteTo.Gdm.Types
                         // InitializeEnum keeps any list already edited in this session, so
                         // reopening the editor does not discard earlier changes.
                         InitializeEnum();
-                        if (_MngRef.ShowEditEnumerations(_Enumerations, _ReadOnly, this) == DialogResult.OK)
+                        if (_MngRef.ShowEnumerations(_Enumerations, _ReadOnly, this) == DialogResult.OK)
                         {
                             _Enumerations = _MngRef.SelEnumerations;
                             btnOK.Enabled = true;
