@@ -113,6 +113,7 @@ namespace ObteTo.Gdm
         Default = None,
         /// <summary>Keeps the item's selected entry across the rebuild.</summary>
         KeepSelected = 0x1,
+        Synchronize = KeepSelected,
         /// <summary>Adds an empty entry (data 0) first.</summary>
         IncludeUnspecified = 0x2,
         /// <summary>Adds a "&lt;New...&gt;" entry (data -2) last.</summary>
