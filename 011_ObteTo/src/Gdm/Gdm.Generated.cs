@@ -95,6 +95,11 @@ public enum CommandBarControlOption : int {
     xtpFlagShowCaption = IconAndCaption,
     
     xtpFlagRight = RightAlign,
+    
+    /// <summary>Keyboard navigation skips the control (the control flag xtpFlagSkipFocus).</summary>
+    xtpFlagSkipFocus = 524288,
+    
+    xtpCommandBarControlOptionByPassKeyboard = xtpFlagSkipFocus,
 }
 
 [System.Flags()]
@@ -131,6 +136,12 @@ public enum CommandBarOption : int {
     
     /// <summary>The bars show tool tips (screen tips) over their buttons; this applies to every bar of the host.</summary>
     ToolTips = 512,
+    
+    /// <summary>The bar may dock at the left side.</summary>
+    DockLeftAllowed = 1024,
+    
+    /// <summary>The bar may dock at the top.</summary>
+    DockTopAllowed = 2048,
 }
 
 [System.Flags()]

@@ -491,6 +491,8 @@ namespace ObteTo.Gdm
 				flags |= XTPControlFlags.xtpFlagLeftPopup;
 			if (options.HasFlag(CommandBarControlOption.xtpFlagNoMovable))
 				flags |= XTPControlFlags.xtpFlagNoMovable;
+			if (options.HasFlag(CommandBarControlOption.xtpFlagSkipFocus))
+				flags |= XTPControlFlags.xtpFlagSkipFocus;
 			control.Flags = flags;
 
 			// Same rule for hide flags: HideCustomize is only ever added, never removed.
@@ -549,6 +551,10 @@ namespace ObteTo.Gdm
 				flags |= XTPToolBarFlags.xtpFlagHideWrap;
 			if (options.HasFlag(CommandBarOption.Floating))
 				flags |= XTPToolBarFlags.xtpFlagFloating;
+			if (options.HasFlag(CommandBarOption.DockLeftAllowed))
+				flags |= XTPToolBarFlags.xtpFlagAlignLeft;
+			if (options.HasFlag(CommandBarOption.DockTopAllowed))
+				flags |= XTPToolBarFlags.xtpFlagAlignTop;
 
 			// EnableDocking runs only when Stretched or HideWrap was asked for; otherwise the
 			// docking setup of the new bar is left as it is.
