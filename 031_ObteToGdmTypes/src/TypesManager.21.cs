@@ -460,7 +460,7 @@ namespace ObteTo.Gdm.Types {
 				// Row 0 holds the headers set above, so data starts at row 1. A list of n statuses
 				// fills rows 1 to n.
 				int rowIndex = 1;
-				foreach (EventStatusType row in list) {
+				foreach (EventStatusType row in list.Cast<EventStatusType>()) {
 					sheetInfo.SetValue(rowIndex, 0, row.Code);
 					sheetInfo.SetValue(rowIndex, 1, row.Name);
 					// Statuses without an event type leave the cell empty instead of throwing.

@@ -194,7 +194,7 @@ namespace ObteTo.Gdm.Types
             {
                 string uri = _SelRelations[i];
 
-                if (string.Compare(_SelCode, UriBase.GetFragment(uri), StringComparison.OrdinalIgnoreCase) != 0)
+                if (string.Compare(_SelCode, UriBase.GetFragment(uri, 0), StringComparison.OrdinalIgnoreCase) != 0)
                     continue;
 
                 string code = UriBase.GetParameter(uri, param);

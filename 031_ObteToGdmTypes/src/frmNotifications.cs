@@ -140,7 +140,7 @@ namespace ObteTo.Gdm.Types
                 // The user confirms before the permission check, so a user without rights is asked
                 // first and then refused.
                 if (TaskDialog.Show(ResModule.LoadResString(255, ntAlert.Name),
-                    ShowIcon: TaskDialogIcon.Question, Buttons: TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes)
+                    icon: TaskDialogIcon.Question, buttons: TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes)
                 {
                     return;
                 }
@@ -169,7 +169,7 @@ namespace ObteTo.Gdm.Types
             }
 
             if (TaskDialog.Show(ResModule.LoadResString(256, rptAlerts.SelectedRows.Count),
-                ShowIcon: TaskDialogIcon.Question, Buttons: TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes)
+                icon: TaskDialogIcon.Question, buttons: TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes)
             {
                 return;
             }
@@ -362,8 +362,8 @@ namespace ObteTo.Gdm.Types
         {
             // An empty event list needs confirmation. Answering No cancels the save through
             // e.Cancel in EventsDialog_OnAction.
-            if (events.Count == 0 && TaskDialog.Show(ResModule.LoadResString(248), ShowIcon: TaskDialogIcon.Question,
-                Buttons: TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
+            if (events.Count == 0 && TaskDialog.Show(ResModule.LoadResString(248), icon: TaskDialogIcon.Question,
+                buttons: TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
             {
                 return false;
             }

@@ -810,7 +810,7 @@ namespace ObteTo.Gdm.Types
                         cmbDefValue.Items.Insert(0, new ItemData("{FORMULA}", -2));
                         if (UriBase.IsFormulaUri(_SelItem.DefaultValue))
                         {
-                            cmbDefValue.SelectByData(_MngRef.Formulas.GetId(UriBase.GetFragment(_SelItem.DefaultValue), FindByMethod.Name));
+                            cmbDefValue.SelectByData(_MngRef.Formulas.GetId(UriBase.GetFragment(_SelItem.DefaultValue, 0), FindByMethod.Name));
                         }
                     }
                     else
@@ -1113,7 +1113,7 @@ namespace ObteTo.Gdm.Types
         {
             if (e.Method == ExecutionMethod.Complete)
             {
-                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.None);
+                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.Synchronize);
             }
         }
 
@@ -1380,7 +1380,7 @@ namespace ObteTo.Gdm.Types
             cmbVerMethod.BeginUpdate();
             // Synchronize keeps the current choice if it is still listed. Otherwise the default
             // method is selected.
-            cmbVerMethod.Populate(Globals.GetVersionTypes(baseType), type => new ItemData(type.GetDescription(), (int)type), PopulateOption.None);
+            cmbVerMethod.Populate(Globals.GetVersionTypes(baseType), type => new ItemData(type.GetDescription(), (int)type), PopulateOption.Synchronize);
             if (cmbVerMethod.SelectedIndex == -1)
             {
                 cmbVerMethod.SelectByData((int)defaultVersionType);

@@ -50,10 +50,10 @@ namespace ObteTo.Gdm.Types
 				// which shows the overview of type categories.
 				_SelType = (MetaType) tvTypes.SelectedNode.Tag;
 				
-				rptClient.Columns.Add(0, "Icon", 1700, "Icon", 64);
+				rptClient.Columns.Add(0, "Icon", 1700, "Icon", (ReportColumnOption)64);
 				// The shield column can't be removed on the overview, whose rows have no
 				// permission. Its visibility is decided only after all rows are added.
-				rptClient.Columns.Add(1, "Shield", 1620, "Shield", 12).AllowRemove = (_SelType != MetaType.None);
+				rptClient.Columns.Add(1, "Shield", 1620, "Shield", (ReportColumnOption)12).AllowRemove = (_SelType != MetaType.None);
 				switch (_SelType)
 				{
 					// The overview lists one row per child of the first root node. It takes each
@@ -186,7 +186,7 @@ namespace ObteTo.Gdm.Types
 						// For identity types the uniqueness icon column comes before Id. The cells
 						// added below must follow this same order, because items are matched to
 						// columns by position.
-						rptClient.Columns.Add(2, "Is Unique", 1701, "Is Unique", 76);
+						rptClient.Columns.Add(2, "Is Unique", 1701, "Is Unique", (ReportColumnOption)76);
 						rptClient.Columns.Add(3, "Id", 30, (ReportColumnOption)8253);
 						rptClient.Columns.Add(4, "Code", 100, (ReportColumnOption) 125);
 						rptClient.Columns.Add(5, "Name", 100, (ReportColumnOption) 117);
