@@ -94,4 +94,8 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Xml
     }
 }
 
-namespace ActiproSoftware.ComponentModel { internal static class NamespaceDoc { } }
+namespace ActiproSoftware.ComponentModel
+{
+    /// <summary>A node of a logical tree that has a key (lexical states, languages).</summary>
+    public interface IKeyedLogicalTreeNode { string Key { get; } }
+}

@@ -241,6 +241,8 @@ namespace ActiproSoftware.SyntaxEditor
             return true;
         }
         string CommentPrefix => Document.Language?.LineCommentDelimiter ?? "//";
+        public bool CommentLines(string delimiter) => MapLines(DocumentModificationType.Comment, l => delimiter + l);
+        public bool UncommentLines(string delimiter) => MapLines(DocumentModificationType.Uncomment, l => { string t = l.TrimStart(); return t.StartsWith(delimiter) ? l.Substring(0, l.Length - t.Length) + t.Substring(delimiter.Length) : l; });
         public bool CommentLines() => MapLines(DocumentModificationType.Comment, l => CommentPrefix + l);
         public bool UncommentLines() => MapLines(DocumentModificationType.Uncomment, l => { string t = l.TrimStart(); return t.StartsWith(CommentPrefix) ? l.Substring(0, l.Length - t.Length) + t.Substring(CommentPrefix.Length) : l; });
         public bool Indent() => MapLines(DocumentModificationType.Indent, l => "\t" + l);
@@ -284,6 +286,7 @@ namespace ActiproSoftware.SyntaxEditor
 
     public class HitTestResult
     {
+        public Point Point { get; set; }
         public SyntaxEditorHitTestTarget Target { get; set; }
         public DocumentLine DocumentLine { get; set; }
         public int Offset { get; set; }
@@ -360,6 +363,9 @@ namespace ActiproSoftware.SyntaxEditor
         public bool OverwriteMode { get => _Overwrite; set { if (_Overwrite == value) return; _Overwrite = value; OverwriteModeChanged?.Invoke(this, EventArgs.Empty); } }
         bool _Overwrite;
         public bool IndicatorMarginVisible { get; set; } = true;
+        public int IndicatorMarginWidth { get; set; } = 16;
+        public List<EditorViewButtonCommand> ScrollBarBottomButtons { get; } = new List<EditorViewButtonCommand>();
+        public AutoReplaceEntryCollection AutoReplace { get; } = new AutoReplaceEntryCollection();
         public bool LineNumberMarginVisible { get; set; }
         public int SelectionMarginWidth { get; set; }
         public bool UserMarginVisible { get; set; }
@@ -383,9 +389,9 @@ namespace ActiproSoftware.SyntaxEditor
 
         public HitTestResult HitTest(Point point)
         {
-            var hit = new HitTestResult { View = SelectedView, Target = point.X < 16 && IndicatorMarginVisible ? SyntaxEditorHitTestTarget.IndicatorMargin : SyntaxEditorHitTestTarget.TextArea };
+            var hit = new HitTestResult { Point = point, View = SelectedView, Target = point.X < 16 && IndicatorMarginVisible ? SyntaxEditorHitTestTarget.IndicatorMargin : SyntaxEditorHitTestTarget.TextArea };
             int line = SelectedView.FirstVisibleDisplayLineIndex + point.Y / Math.Max(1, Font.Height);
-            if (line < _Document.Lines.Count) { hit.DocumentLine = _Document.Lines[line]; hit.Offset = hit.DocumentLine.StartOffset; }
+            if (line < _Document.Lines.Count) { hit.DocumentLine = _Document.Lines[line]; hit.Offset = hit.DocumentLine.StartOffset; hit.Token = _Document.GetTextStream(hit.Offset).Token; }
             return hit;
         }
         public void Print(bool showDialog) { }
@@ -412,7 +418,7 @@ namespace ActiproSoftware.SyntaxEditor
         public event TriggerEventHandler TriggerActivated;
         public event KeyTypedEventHandler KeyTyped;
         public event AutoReplaceEventHandler AutoReplacePerformed;
-        public event EventHandler IntelliPromptMemberListClosed;
+        public event CancelEventHandler IntelliPromptMemberListClosed;
         public event EventHandler IntelliPromptMemberListSelectedItemChanged;
         public event EditorViewMouseEventHandler TokenMouseEnter;
         public event EditorViewMouseEventHandler TokenMouseLeave;
@@ -420,10 +426,12 @@ namespace ActiproSoftware.SyntaxEditor
         public event EditorViewMouseEventHandler ViewMouseUp;
         public event EditorViewMouseEventHandler ViewMouseMove;
         public event EditorViewMouseEventHandler ViewMouseHover;
-        public event EventHandler<EditorViewEventArgs> ViewSplitAdded;
-        public event EventHandler<EditorViewEventArgs> SelectedViewChanged;
+        public event EditorViewEventHandler ViewSplitAdded;
+        public event EditorViewEventHandler SelectedViewChanged;
+        public event EditorViewEventHandler ViewVerticalScroll;
+        public event EditorViewEventHandler ViewHorizontalScroll;
         public event PaintEventHandler UserMarginPaint;
-        public event EventHandler<EditorViewButtonLinkEventArgs> ViewButtonLinkClick;
+        public event EditorViewButtonLinkEventHandler ViewButtonLinkClicked;
     }
 
     public class EditorViewButtonLinkEventArgs : EventArgs
@@ -431,11 +439,23 @@ namespace ActiproSoftware.SyntaxEditor
         public EditorViewButtonLinkEventArgs(EditorViewButtonLink link) { Link = link; }
         public EditorViewButtonLink Link { get; }
     }
+    public delegate void EditorViewButtonLinkEventHandler(object sender, EditorViewButtonLinkEventArgs e);
+    public delegate void EditorViewEventHandler(object sender, EditorViewEventArgs e);
+
+    /// <summary>A button shown at the end of a view's scroll bar.</summary>
+    public class EditorViewButtonCommand
+    {
+        public EditorViewButtonCommand(string name, Image image) { Name = name; Image = image; }
+        public string Name { get; }
+        public Image Image { get; set; }
+        public string ToolTipText { get; set; }
+    }
+
     public class EditorViewButtonLink
     {
-        public EditorViewButtonLink(EditorView view, string key) { View = view; Key = key; }
+        public EditorViewButtonLink(EditorView view, EditorViewButtonCommand command) { View = view; Command = command; }
         public EditorView View { get; }
-        public string Key { get; }
+        public EditorViewButtonCommand Command { get; }
     }
 
     public class PrintSettings

@@ -27,6 +27,14 @@ namespace ActiproSoftware.SyntaxEditor
         public DocumentPosition DocumentPosition { get; set; }
     }
 
+    /// <summary>The lexical state a token was read in; with no lexer behind it every token is in DefaultState.</summary>
+    public class LexicalState : ActiproSoftware.ComponentModel.IKeyedLogicalTreeNode
+    {
+        public static readonly LexicalState Default = new LexicalState("DefaultState");
+        public LexicalState(string key) { Key = key; }
+        public string Key { get; }
+    }
+
     public interface IToken { int StartOffset { get; } int EndOffset { get; } string Key { get; } }
 
     public class Token : IToken
@@ -38,7 +46,7 @@ namespace ActiproSoftware.SyntaxEditor
         public TextRange TextRange => new TextRange(StartOffset, EndOffset);
         public string Key { get; }
         public int ID { get; set; }
-        public int LexicalState { get; set; }
+        public LexicalState LexicalState { get; set; } = LexicalState.Default;
         public bool IsWhitespace => Key == "Whitespace";
         public bool IsComment { get; set; }
         public bool IsDocumentEnd { get; set; }
@@ -72,7 +80,7 @@ namespace ActiproSoftware.SyntaxEditor
                 int k = kind(t[s]);
                 if (k != 0) { while (s > 0 && kind(t[s - 1]) == k) s--; while (e < t.Length && kind(t[e]) == k) e++; }
                 else e = s + 1;
-                return new Token(s, e - s, k == 1 ? "Identifier" : k == 2 ? "Whitespace" : k == 3 ? "LineTerminator" : "Operator") { LexicalState = 0 };
+                return new Token(s, e - s, k == 1 ? "Identifier" : k == 2 ? "Whitespace" : k == 3 ? "LineTerminator" : "Operator");
             }
         }
         public string TokenText => _Document.GetSubstring(Token.TextRange);
@@ -119,10 +127,13 @@ namespace ActiproSoftware.SyntaxEditor
         public TextRange TextRange { get; internal set; }
         public object Tag { get; set; }
     }
+    public enum HighlightingStyleLineStyle { Default, Solid, Dot, Dash, Underlined, Wave }
     public class HighlightingStyle
     {
         public HighlightingStyle(string key, string name, Color foreColor, Color backColor) { Key = key; Name = name; ForeColor = foreColor; BackColor = backColor; }
         public string Key { get; } public string Name { get; }
+        public HighlightingStyleLineStyle BorderStyle { get; set; }
+        public Color BorderColor { get; set; }
         public Color ForeColor { get; set; } public Color BackColor { get; set; }
         public bool Bold { get; set; } public bool Italic { get; set; }
     }
@@ -134,7 +145,8 @@ namespace ActiproSoftware.SyntaxEditor
     public class ReadOnlySpanIndicator : SpanIndicator
     {
         public ReadOnlySpanIndicator(string name) : base(name) { }
-        public ReadOnlySpanIndicator(string name, int displayPriority) : base(name) { }
+        public ReadOnlySpanIndicator(string name, Color backColor) : base(name) { BackColor = backColor; }
+        public Color BackColor { get; set; }
     }
 
     public class SpanIndicatorLayer : IEnumerable
@@ -244,9 +256,12 @@ namespace ActiproSoftware.SyntaxEditor
     public class AutoReplaceEntryCollection : List<AutoReplaceEntry> { }
     public class AutoReplaceEventArgs : EventArgs
     {
-        public AutoReplaceEventArgs(AutoReplaceEntry entry) { Entry = entry; }
-        public AutoReplaceEntry Entry { get; }
+        public AutoReplaceEventArgs(AutoReplaceEntry entry, int offset, int length) { AutoReplaceEntry = entry; Offset = offset; Length = length; }
+        public AutoReplaceEntry AutoReplaceEntry { get; }
+        public int Offset { get; }
+        public int Length { get; }
         public bool Cancel { get; set; }
+        public bool CancelKeyPress { get; set; }
     }
     public delegate void AutoReplaceEventHandler(object sender, AutoReplaceEventArgs e);
 
@@ -290,6 +305,8 @@ namespace ActiproSoftware.SyntaxEditor
         public void Show() { Visible = true; }
         public void Show(int offset) { Offset = offset; Visible = true; }
         public void Show(int offset, int length) { Offset = offset; Visible = true; }
+        public void Show(Point location) { Location = location; Visible = true; }
+        public Point Location { get; protected set; }
         public Size Size { get; set; }
     }
 

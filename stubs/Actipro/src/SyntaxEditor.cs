@@ -20,9 +20,9 @@ namespace ActiproSoftware.SyntaxEditor
     public enum SyntaxEditorSplitType { None, Horizontal, Vertical, DualHorizontal, DualVertical, FourWay, HorizontalResizableAtActiveRow }
     public enum FindReplaceSearchType { Normal, RegularExpression, Wildcard }
     public enum IndentType { None, Block, Smart }
-    public enum DocumentModificationType { Typing, MiscellaneousText, InsertText, DeleteText, AppendText, ProgrammaticReplace, Insert, BeforeValidation, Paste, Delete, Replace, Indent, Outdent, Comment, Uncomment, Tabify, Untabify, ChangeCharacterCasing, ConvertSpacesToTabs, ConvertTabsToSpaces, AutoReplace, Custom, Undo, Redo, LoadFile, Clear }
+    public enum DocumentModificationType { Typing, AutomaticEntirety, Cut, SinglePassValidation, Format, MiscellaneousText, InsertText, DeleteText, AppendText, ProgrammaticReplace, Insert, BeforeValidation, Paste, Delete, Replace, Indent, Outdent, Comment, Uncomment, Tabify, Untabify, ChangeCharacterCasing, ConvertSpacesToTabs, ConvertTabsToSpaces, AutoReplace, Custom, Undo, Redo, LoadFile, Clear }
     public enum ScrollBarType { None, Horizontal, Vertical, Both }
-    public enum SyntaxEditorHitTestTarget { None, TextArea, IndicatorMargin, LineNumberMargin, SelectionMargin, UserMargin, Other }
+    public enum SyntaxEditorHitTestTarget { None, Token, TextArea, IndicatorMargin, LineNumberMargin, SelectionMargin, UserMargin, Other }
 
     public struct TextRange
     {
@@ -68,7 +68,10 @@ namespace ActiproSoftware.SyntaxEditor
         public string Text => Document.GetSubstring(StartOffset, Length);
         public int IndentAmount { get { int i = 0; string t = Text; while (i < t.Length && (t[i] == ' ' || t[i] == '\t')) i++; return i; } }
         public LineIndicatorCollection LineIndicators => Document.GetLineIndicators(Index);
-        public object Tag { get; set; }
+        public Color BackColor { get => Document.GetLineState(Index).BackColor; set => Document.GetLineState(Index).BackColor = value; }
+        public Color BorderTopColor { get => Document.GetLineState(Index).BorderTopColor; set => Document.GetLineState(Index).BorderTopColor = value; }
+        public Color BorderBottomColor { get => Document.GetLineState(Index).BorderBottomColor; set => Document.GetLineState(Index).BorderBottomColor = value; }
+        public object Tag { get => Document.GetLineState(Index).Tag; set => Document.GetLineState(Index).Tag = value; }
     }
 
     public class DocumentLineCollection : IEnumerable<DocumentLine>
@@ -94,6 +97,15 @@ namespace ActiproSoftware.SyntaxEditor
             var items = Items;
             for (int i = items.Count - 1; i >= 0; i--) if (offset >= items[i].StartOffset) return i;
             return 0;
+        }
+        /// <summary>Deletes the line and its line terminator from the text.</summary>
+        public void RemoveAt(int index)
+        {
+            var items = Items;
+            var line = items[index];
+            int end = index + 1 < items.Count ? items[index + 1].StartOffset : line.EndOffset;
+            int start = index + 1 < items.Count || index == 0 ? line.StartOffset : items[index - 1].EndOffset;
+            _Document.DeleteText(DocumentModificationType.Delete, start, end - start);
         }
         public IEnumerator<DocumentLine> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -148,6 +160,9 @@ namespace ActiproSoftware.SyntaxEditor
         public SyntaxLanguage Language { get => _Language ?? (_Language = new SyntaxLanguage()); set { _Language = value; } }
         public void ResetLanguage() { _Language = null; }
         readonly Dictionary<int, LineIndicatorCollection> _LineIndicators = new Dictionary<int, LineIndicatorCollection>();
+        internal class LineState { public Color BackColor = Color.Empty, BorderTopColor = Color.Empty, BorderBottomColor = Color.Empty; public object Tag; }
+        readonly Dictionary<int, LineState> _LineStates = new Dictionary<int, LineState>();
+        internal LineState GetLineState(int line) { if (!_LineStates.TryGetValue(line, out var st)) _LineStates[line] = st = new LineState(); return st; }
         internal LineIndicatorCollection GetLineIndicators(int line) { if (!_LineIndicators.TryGetValue(line, out var c)) _LineIndicators[line] = c = new LineIndicatorCollection(); return c; }
 
         public event DocumentModificationEventHandler TextChanged;
@@ -241,6 +256,7 @@ namespace ActiproSoftware.SyntaxEditor
         public bool Redo() { if (!CanRedo) return false; _Undo.Push(_Document.Text); _Restoring = true; try { _Document.SetText(DocumentModificationType.Redo, _Redo.Pop()); } finally { _Restoring = false; } return true; }
         public void Clear() { _Undo.Clear(); _Redo.Clear(); }
         public void StartGroup() { _Group = 1; }
+        public void StartGroup(DocumentModificationType type) => StartGroup();
         public void EndGroup() { _Group = 0; }
         public int UndoStackCount => _Undo.Count;
         public int RedoStackCount => _Redo.Count;

@@ -149,6 +149,13 @@ namespace ObteTo.Gdm.Extensibility
             e.Handled = true;
         }
 
+        /// <summary>As SimulateMenuEvent(editor, e, handler), for a handler that takes only the mouse arguments (an OnMouseUp override).</summary>
+        public static void SimulateMenuEvent(SyntaxEditor editor, KeyEventArgs e, Action<MouseEventArgs> handler)
+        {
+            if (handler == null) return;
+            SimulateMenuEvent(editor, e, (sender, args) => handler(args));
+        }
+
         /// <summary>The member list images (one per reflection member kind); blank placeholders here.</summary>
         public static ImageList NewReflectionImageList()
         {

@@ -595,6 +595,142 @@ namespace ObteTo.Gdm.Extensibility
             SetStatusText(e.Text);
         }
 
+        /// <summary>
+        /// Builds the command bars (name, description and language fields when the script manages
+        /// its own info), the status panes and the find and error panes, then hands the editor its
+        /// context, language, popup menu and the script's code.
+        /// </summary>
+        private void frmScriptEditor_Load(object sender, EventArgs e)
+        {
+            SuspendLayout();
+
+            SettingsManager.RestoreState(this, 55, 65);
+            SettingsManager.ApplyTheme(this);
+
+            Icon = _Script.Language switch
+            {
+                ScriptLanguage.JScript => GlobalResources.LoadGlbResIcon(1543),
+                ScriptLanguage.VBScript => GlobalResources.LoadGlbResIcon(1544),
+                _ => Icon
+            };
+
+            if (!string.IsNullOrEmpty(_MngRef.Title))
+                Text = _MngRef.Title;
+            if (_ReadOnly)
+                Text += " (Read-Only)";
+
+            CmdBar1.Icons = ResourceManager.MenuIcons;
+            CmdBar1.EnableActions();
+
+            CmdBar1.AddAction(1100, "Name", string.Empty, ResModule.LoadResMenuString(1100));
+            CmdBar1.AddAction(1101, "Description", string.Empty, ResModule.LoadResMenuString(1101));
+            CmdBar1.AddAction(1102, "Language", string.Empty, ResModule.LoadResMenuString(1102));
+            CmdBar1.AddAction(IdeCmd.Undo, "Undo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Undo));
+            CmdBar1.AddAction(IdeCmd.Redo, "Redo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Redo));
+            CmdBar1.AddAction(IdeCmd.Cut, "Cut", string.Empty, ResModule.LoadResMenuString(IdeCmd.Cut));
+            CmdBar1.AddAction(IdeCmd.Copy, "Copy", string.Empty, ResModule.LoadResMenuString(IdeCmd.Copy));
+            CmdBar1.AddAction(IdeCmd.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(IdeCmd.Paste));
+            CmdBar1.AddAction(IdeCmd.Delete, "Delete", string.Empty, ResModule.LoadResMenuString(IdeCmd.Delete));
+            CmdBar1.AddAction(IdeCmd.SelectAll, "Select All", string.Empty, ResModule.LoadResMenuString(IdeCmd.SelectAll));
+            CmdBar1.AddAction(IdeCmd.Comment, "Comment", string.Empty, ResModule.LoadResMenuString(IdeCmd.Comment));
+            CmdBar1.AddAction(IdeCmd.Uncomment, "Uncomment", string.Empty, ResModule.LoadResMenuString(IdeCmd.Uncomment));
+            CmdBar1.AddAction(IdeCmd.GoToLine, "Go To Line", string.Empty, ResModule.LoadResMenuString(IdeCmd.GoToLine));
+            CmdBar1.AddAction(1526, "Compile", string.Empty, ResModule.LoadResMenuString(1526));
+            CmdBar1.AddAction(1537, "Test Run", string.Empty, ResModule.LoadResMenuString(1537));
+            CmdBar1.AddAction(1512, "Run", string.Empty, ResModule.LoadResMenuString(1512));
+            CmdBar1.AddAction(1501, "Stop", string.Empty, ResModule.LoadResMenuString(1501));
+            CmdBar1.AddAction(1532, "Find and Replace", string.Empty, ResModule.LoadResMenuString(1532));
+            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
+            CmdBar1.AddAction(836, "Error List", string.Empty, ResModule.LoadResMenuString(836));
+            CmdBar1.AddAction(1731, "OK", string.Empty, ResModule.LoadResMenuString(1731));
+            CmdBar1.AddAction(1732, "Cancel", string.Empty, ResModule.LoadResMenuString(1732));
+
+            // The script's own fields come first, on a bar of their own, when it manages them.
+            if (_Script.ManageInfo)
+            {
+                var infoBar = CmdBar1.Add("Script", CommandBarOption.None);
+                _CmdName = infoBar.AddEx(XTPControlType.xtpControlEdit, 1100).AsType<CommandBarEdit>();
+                _CmdName.Width = 180;
+                ((ICommandBarEdit)_CmdName).Text = _Script.Name;
+                _CmdDescription = infoBar.AddEx(XTPControlType.xtpControlEdit, 1101).AsType<CommandBarEdit>();
+                _CmdDescription.Width = 260;
+                ((ICommandBarEdit)_CmdDescription).Text = _Script.Description;
+                _CmdLanguage = infoBar.AddEx(XTPControlType.xtpControlComboBox, 1102).AsType<CommandBarComboBox>();
+                _CmdLanguage.DropDownListStyle = true;
+                _CmdLanguage.AddItem("C#");
+                _CmdLanguage.set_ItemData(_CmdLanguage.ListCount, (int)ScriptLanguage.CSharp);
+                _CmdLanguage.AddItem("Visual Basic");
+                _CmdLanguage.set_ItemData(_CmdLanguage.ListCount, (int)ScriptLanguage.VisualBasic);
+                _CmdLanguage.SelectItemByData((int)_Script.Language);
+                _CmdLanguage.Enabled = !_ReadOnly;
+            }
+
+            var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Comment, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Uncomment);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1526, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1537);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1512);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1501);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 836);
+            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
+            CmdBar1.AddShortcut(Keys.F3, 777);
+            CmdBar1.AddShortcut(Keys.F5, 1512);
+            CmdBar1.AddShortcut(Keys.Control, Keys.G, IdeCmd.GoToLine);
+
+            _StatusBar = CmdBar1.StatusBar;
+            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+            _StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.None);
+            _StatusColumn = _StatusBar.AddPane(2, 65, StatusPaneOption.NoBorders);
+            _StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.None);
+            _StatusProgress = _StatusBar.AddPane(4, 120, StatusPaneOption.None);
+            _StatusBar.Visible = true;
+
+            _CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup, CommandBarOption.None);
+
+            // The find box and the error list dock below the editor and stay closed until their
+            // commands select them.
+            var paneFind = DkPane1.CreatePane(1532, "Find and Replace", 200, 120, DockingDirection.DockBottomOf);
+            paneFind.Handle = QuickFindReplace1.Handle.ToInt32();
+            var paneErrors = DkPane1.CreatePane(836, "Error List", 200, 120, DockingDirection.DockBottomOf, 1532);
+            paneErrors.Handle = ErrorListView1.Handle.ToInt32();
+            DkPane1.ClosePane(1532);
+            DkPane1.ClosePane(836);
+
+            // The static event is removed again in FormClosing.
+            SettingsManager.OnChange += new OnSettingPageEventHandler(SettingsManager_OnChange);
+
+            ScriptEditor1.Initialize(_Context ?? ScriptEditorContext.Default, _CmdPopup);
+            ScriptEditor1.InitializeLanguage(_Script.Language);
+            QuickFindReplace1.Initialize(ScriptEditor1, _CmdPopup);
+
+            ResumeLayout();
+
+            // A new script starts from the template of its language.
+            ScriptEditor1.Text = string.IsNullOrEmpty(_Script.Code) ? _Script.GetTemplate(_Script.Language) : _Script.Code;
+            ScriptEditor1.ReadOnly = _ReadOnly;
+            ScriptEditor1.Changed = false;
+            _CmdOK.Enabled = false;
+        }
+
+        private void frmScriptEditor_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The form is hidden before the state is saved, so the layout work is not seen.
+            Hide();
+
+            SettingsManager.OnChange -= new OnSettingPageEventHandler(SettingsManager_OnChange);
+            SettingsManager.SaveState(this);
+        }
+
         private void frmScriptEditor_Shown(object sender, EventArgs e)
         {
             // Pumping messages first lets the form paint before BuildDefaultCache, which may take

@@ -154,7 +154,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             Gdm.GdmExtensions.SelectPane(DkPane1, 1532);
             // Searches only the selection when there is one, otherwise the whole content.
-            QuickFindReplace1.LookIn = DiffEditor1.HasSelection ? QuickFindReplace.LookInMethod.SelectedText : QuickFindReplace.LookInMethod.CurrentContent;
+            QuickFindReplace1.LookIn = DiffEditor1.HasSelection ? QuickFindReplace.LookInMethod.CurrentSelection : QuickFindReplace.LookInMethod.CurrentDocument;
             QuickFindReplace1.Select();
             ClearStatusText();
         }
@@ -327,6 +327,93 @@ namespace ObteTo.Gdm.Extensibility
             _CmdSource.Width = DiffEditor1.SourceRectangle.Width - 5;
             _CmdTarget.Width = DiffEditor1.TargetRectangle.Width - 2;
             CmdBar1.RecalcLayout();
+        }
+
+        /// <summary>
+        /// Builds the command bars with the source and target pickers, the status panes and the
+        /// find pane; the comparison itself is shown once the form is up (Shown).
+        /// </summary>
+        private void frmDiffEditor_Load(object sender, EventArgs e)
+        {
+            SuspendLayout();
+
+            SettingsManager.RestoreState(this, 55, 65);
+            SettingsManager.ApplyTheme(this);
+
+            Icon = Resources.GlobalResources.LoadGlbResIcon(2131);
+
+            if (!string.IsNullOrEmpty(_MngRef.Title))
+                Text = _MngRef.Title;
+
+            CmdBar1.Icons = Resources.ResourceManager.MenuIcons;
+            CmdBar1.EnableActions();
+
+            CmdBar1.AddAction(4401, "Source", string.Empty, ResModule.LoadResMenuString(4401));
+            CmdBar1.AddAction(4402, "Target", string.Empty, ResModule.LoadResMenuString(4402));
+            CmdBar1.AddAction(505, "Undo", string.Empty, ResModule.LoadResMenuString(505));
+            CmdBar1.AddAction(506, "Redo", string.Empty, ResModule.LoadResMenuString(506));
+            CmdBar1.AddAction(1529, "Go To Line", string.Empty, ResModule.LoadResMenuString(1529));
+            CmdBar1.AddAction(1532, "Find and Replace", string.Empty, ResModule.LoadResMenuString(1532));
+            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
+            CmdBar1.AddAction(1731, "OK", string.Empty, ResModule.LoadResMenuString(1731));
+            CmdBar1.AddAction(1732, "Cancel", string.Empty, ResModule.LoadResMenuString(1732));
+
+            var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
+            _CmdSource = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 4401).AsType<CommandBarComboBox>();
+            _CmdTarget = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 4402).AsType<CommandBarComboBox>();
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 505, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 506);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
+            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+
+            // The combos list the sets in order, so ListIndex is the set index plus one.
+            _CmdSource.DropDownListStyle = true;
+            foreach (var set in _Criteria.Sources)
+                _CmdSource.AddItem(set.ToString());
+            _CmdSource.ListIndex = _SourceIndex + 1;
+            _CmdTarget.DropDownListStyle = true;
+            foreach (var set in _Criteria.Targets)
+                _CmdTarget.AddItem(set.ToString());
+            _CmdTarget.ListIndex = _TargetIndex + 1;
+
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
+            CmdBar1.AddShortcut(Keys.F3, 777);
+            CmdBar1.AddShortcut(Keys.Control, Keys.G, 1529);
+
+            _StatusBar = CmdBar1.StatusBar;
+            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+            _StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.None);
+            _StatusColumn = _StatusBar.AddPane(2, 65, StatusPaneOption.NoBorders);
+            _StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.None);
+            _StatusProgress = _StatusBar.AddPane(4, 120, StatusPaneOption.None);
+            _StatusBar.Visible = true;
+
+            _CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup, CommandBarOption.None);
+
+            // The find pane docks below the editors and stays closed until Find selects it.
+            var paneFind = DkPane1.CreatePane(1532, "Find and Replace", 200, 120, XtremeDockingPane.DockingDirection.DockBottomOf);
+            paneFind.Handle = QuickFindReplace1.Handle.ToInt32();
+            DkPane1.ClosePane(1532);
+
+            // The static event is removed again in FormClosing.
+            SettingsManager.OnChange += new OnSettingPageEventHandler(SettingsManager_OnChange);
+
+            DiffEditor1.Initialize(_CmdPopup);
+            QuickFindReplace1.Initialize(DiffEditor1, _CmdPopup);
+
+            ResumeLayout();
+
+            _CmdOK.Enabled = false;
+        }
+
+        private void frmDiffEditor_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The form is hidden before the state is saved, so the layout work is not seen.
+            Hide();
+
+            SettingsManager.OnChange -= new OnSettingPageEventHandler(SettingsManager_OnChange);
+            SettingsManager.SaveState(this);
         }
 
         private void frmDiffEditor_Shown(object sender, EventArgs e)

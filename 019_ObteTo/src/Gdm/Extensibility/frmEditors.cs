@@ -105,9 +105,8 @@ namespace ObteTo.Gdm.Extensibility
             rptEditors.ShowRowFocus = false;
             rptEditors.Icons = ResourceManager.ReportIcons;
 
-            rptEditors.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.DontAdjustWidth | ReportColumnOption.Fixed);
-            rptEditors.Columns.Add(1, "Name", 100, ReportColumnOption.Contains | ReportColumnOption.Ends | ReportColumnOption.Equals |
-                ReportColumnOption.NotContains | ReportColumnOption.Starts | ReportColumnOption.WildCard);
+            rptEditors.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptEditors.Columns.Add(1, "Name", 100, ReportColumnOption.Filtrable);
 
             ResumeLayout();
 

@@ -178,6 +178,82 @@ namespace ObteTo.Gdm.Extensibility
             SetStatusText(e.Text);
         }
 
+        /// <summary>
+        /// Builds the command bars, status panes and the find pane, then shows the text read-only
+        /// in the given language.
+        /// </summary>
+        private void frmQuickView_Load(object sender, EventArgs e)
+        {
+            SuspendLayout();
+
+            SettingsManager.RestoreState(this, 55, 65);
+            SettingsManager.ApplyTheme(this);
+
+            Icon = Resources.GlobalResources.LoadGlbResIcon(2131);
+
+            if (!string.IsNullOrEmpty(_MngRef.Title))
+                Text = _MngRef.Title;
+
+            CmdBar1.Icons = Resources.ResourceManager.MenuIcons;
+            CmdBar1.EnableActions();
+
+            CmdBar1.AddAction(504, "Save As", string.Empty, ResModule.LoadResMenuString(504));
+            CmdBar1.AddAction(IdeCmd.Copy, "Copy", string.Empty, ResModule.LoadResMenuString(IdeCmd.Copy));
+            CmdBar1.AddAction(IdeCmd.SelectAll, "Select All", string.Empty, ResModule.LoadResMenuString(IdeCmd.SelectAll));
+            CmdBar1.AddAction(1529, "Go To Line", string.Empty, ResModule.LoadResMenuString(1529));
+            CmdBar1.AddAction(1532, "Find", string.Empty, ResModule.LoadResMenuString(1532));
+            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
+
+            var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 504);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.SelectAll);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1529);
+
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
+            CmdBar1.AddShortcut(Keys.F3, 777);
+            CmdBar1.AddShortcut(Keys.Control, Keys.G, 1529);
+
+            _StatusBar = CmdBar1.StatusBar;
+            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+            _StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.None);
+            _StatusColumn = _StatusBar.AddPane(2, 65, StatusPaneOption.NoBorders);
+            _StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.None);
+            _StatusProgress = _StatusBar.AddPane(4, 120, StatusPaneOption.None);
+            _StatusBar.Visible = true;
+
+            _CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup, CommandBarOption.None);
+
+            // The find pane docks below the text and stays closed until Find selects it.
+            var paneFind = DkPane1.CreatePane(1532, "Find", 200, 120, XtremeDockingPane.DockingDirection.DockBottomOf);
+            paneFind.Handle = QuickFindReplace1.Handle.ToInt32();
+            DkPane1.ClosePane(1532);
+
+            // The static event is removed again in FormClosing.
+            SettingsManager.OnChange += new OnSettingPageEventHandler(SettingsManager_OnChange);
+
+            TextEditor1.Initialize(_CmdPopup);
+            TextEditor1.Language = _Language;
+            QuickFindReplace1.Initialize(TextEditor1, _CmdPopup);
+
+            ResumeLayout();
+
+            TextEditor1.Text = _Text ?? string.Empty;
+            // A quick view only shows the text.
+            TextEditor1.ReadOnly = true;
+            TextEditor1.Changed = false;
+        }
+
+        private void frmQuickView_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The form is hidden before the state is saved, so the layout work is not seen.
+            Hide();
+
+            SettingsManager.OnChange -= new OnSettingPageEventHandler(SettingsManager_OnChange);
+            SettingsManager.SaveState(this);
+        }
+
         private void frmQuickView_Shown(object sender, EventArgs e)
         {
             // Pending messages are processed before the editor takes focus.

@@ -418,6 +418,109 @@ namespace ObteTo.Gdm.Extensibility
             SetStatusText(e.Text);
         }
 
+        /// <summary>
+        /// Builds the command bars, status panes and the find pane, then hands the editor its
+        /// popup menu and the text.
+        /// </summary>
+        private void frmTextEditor_Load(object sender, System.EventArgs e)
+        {
+            SuspendLayout();
+
+            SettingsManager.RestoreState(this, 55, 65);
+            SettingsManager.ApplyTheme(this);
+
+            Icon = GlobalResources.LoadGlbResIcon(2131);
+
+            if (!string.IsNullOrEmpty(_MngRef.Title))
+            {
+                Text = _MngRef.Title;
+            }
+
+            if (_ReadOnly)
+            {
+                Text += " (Read-Only)";
+            }
+
+            CmdBar1.Icons = ResourceManager.MenuIcons;
+            CmdBar1.EnableActions();
+
+            CmdBar1.AddAction(500, "New", string.Empty, ResModule.LoadResMenuString(500));
+            CmdBar1.AddAction(501, "Open", string.Empty, ResModule.LoadResMenuString(501));
+            CmdBar1.AddAction(2132, "Insert File", string.Empty, ResModule.LoadResMenuString(2132));
+            CmdBar1.AddAction(504, "Save As", string.Empty, ResModule.LoadResMenuString(504));
+            CmdBar1.AddAction(IdeCmd.Undo, "Undo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Undo));
+            CmdBar1.AddAction(IdeCmd.Redo, "Redo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Redo));
+            CmdBar1.AddAction(IdeCmd.Cut, "Cut", string.Empty, ResModule.LoadResMenuString(IdeCmd.Cut));
+            CmdBar1.AddAction(IdeCmd.Copy, "Copy", string.Empty, ResModule.LoadResMenuString(IdeCmd.Copy));
+            CmdBar1.AddAction(IdeCmd.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(IdeCmd.Paste));
+            CmdBar1.AddAction(IdeCmd.Delete, "Delete", string.Empty, ResModule.LoadResMenuString(IdeCmd.Delete));
+            CmdBar1.AddAction(IdeCmd.SelectAll, "Select All", string.Empty, ResModule.LoadResMenuString(IdeCmd.SelectAll));
+            CmdBar1.AddAction(IdeCmd.GoToLine, "Go To Line", string.Empty, ResModule.LoadResMenuString(IdeCmd.GoToLine));
+            CmdBar1.AddAction(1532, "Find and Replace", string.Empty, ResModule.LoadResMenuString(1532));
+            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
+            CmdBar1.AddAction(1731, "OK", string.Empty, ResModule.LoadResMenuString(1731));
+            CmdBar1.AddAction(1732, "Cancel", string.Empty, ResModule.LoadResMenuString(1732));
+
+            var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 500);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 501);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 2132);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 504);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
+            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
+            CmdBar1.AddShortcut(Keys.F3, 777);
+            CmdBar1.AddShortcut(Keys.Control, Keys.G, IdeCmd.GoToLine);
+
+            _StatusBar = CmdBar1.StatusBar;
+            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+            _StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.None);
+            _StatusColumn = _StatusBar.AddPane(2, 65, StatusPaneOption.NoBorders);
+            _StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.None);
+            _StatusProgress = _StatusBar.AddPane(4, 120, StatusPaneOption.None);
+            _StatusBar.Visible = true;
+
+            _CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup, CommandBarOption.None);
+
+            // The find pane docks below the editor and stays closed until Find selects it.
+            var paneFind = DkPane1.CreatePane(1532, "Find and Replace", 200, 120, DockingDirection.DockBottomOf);
+            paneFind.Handle = QuickFindReplace1.Handle.ToInt32();
+            DkPane1.ClosePane(1532);
+
+            // The static event is removed again in FormClosing.
+            SettingsManager.OnChange += new OnSettingPageEventHandler(SettingsManager_OnChange);
+
+            TextEditor1.Initialize(_CmdPopup);
+            QuickFindReplace1.Initialize(TextEditor1, _CmdPopup);
+
+            ResumeLayout();
+
+            if (!string.IsNullOrEmpty(_Text))
+            {
+                TextEditor1.Text = _Text;
+            }
+
+            TextEditor1.ReadOnly = _ReadOnly;
+            TextEditor1.Changed = false;
+            _CmdOK.Enabled = false;
+        }
+
+        private void frmTextEditor_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            // The form is hidden before the state is saved, so the layout work is not seen.
+            Hide();
+
+            SettingsManager.OnChange -= new OnSettingPageEventHandler(SettingsManager_OnChange);
+            SettingsManager.SaveState(this);
+        }
+
         private void frmTextEditor_Shown(object sender, System.EventArgs e)
         {
             // Pending messages are pumped first so that the dialog has finished painting before

@@ -431,6 +431,123 @@ namespace ObteTo.Gdm.Extensibility
 
 		#region Form Events
 
+		/// <summary>
+		/// Builds the command bars, status panes and docking panes, then hands the editor its
+		/// schema (or the caller's context), the popup menu and the text.
+		/// </summary>
+		private void frmXmlEditor_Load(object sender, EventArgs e)
+		{
+			SuspendLayout();
+
+			Settings.SettingsManager.RestoreState(this, 55, 65);
+			Settings.SettingsManager.ApplyTheme(this);
+
+			Icon = Resources.GlobalResources.LoadGlbResIcon(_Schema switch
+			{
+				SchemaResolverKind.Xsd => 2122,
+				SchemaResolverKind.Xsl => 2123,
+				SchemaResolverKind.Html => 2120,
+				_ => 2121,
+			});
+
+			if (!string.IsNullOrEmpty(_MngRef.Title))
+				Text = _MngRef.Title;
+			if (_ReadOnly)
+				Text += " (Read-Only)";
+
+			CmdBar1.Icons = Resources.ResourceManager.MenuIcons;
+			CmdBar1.EnableActions();
+
+			CmdBar1.AddAction(ID_FILE_NEW, "New", string.Empty, ResModule.LoadResMenuString(ID_FILE_NEW));
+			CmdBar1.AddAction(ID_FILE_OPEN, "Open", string.Empty, ResModule.LoadResMenuString(ID_FILE_OPEN));
+			CmdBar1.AddAction(ID_INSERT_FILE, "Insert File", string.Empty, ResModule.LoadResMenuString(ID_INSERT_FILE));
+			CmdBar1.AddAction(ID_FILE_SAVEAS, "Save As", string.Empty, ResModule.LoadResMenuString(ID_FILE_SAVEAS));
+			CmdBar1.AddAction(IdeCmd.Undo, "Undo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Undo));
+			CmdBar1.AddAction(IdeCmd.Redo, "Redo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Redo));
+			CmdBar1.AddAction(IdeCmd.Cut, "Cut", string.Empty, ResModule.LoadResMenuString(IdeCmd.Cut));
+			CmdBar1.AddAction(IdeCmd.Copy, "Copy", string.Empty, ResModule.LoadResMenuString(IdeCmd.Copy));
+			CmdBar1.AddAction(IdeCmd.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(IdeCmd.Paste));
+			CmdBar1.AddAction(IdeCmd.Delete, "Delete", string.Empty, ResModule.LoadResMenuString(IdeCmd.Delete));
+			CmdBar1.AddAction(IdeCmd.SelectAll, "Select All", string.Empty, ResModule.LoadResMenuString(IdeCmd.SelectAll));
+			CmdBar1.AddAction(IdeCmd.Comment, "Comment", string.Empty, ResModule.LoadResMenuString(IdeCmd.Comment));
+			CmdBar1.AddAction(IdeCmd.Uncomment, "Uncomment", string.Empty, ResModule.LoadResMenuString(IdeCmd.Uncomment));
+			CmdBar1.AddAction(IdeCmd.FormatDocument, "Format Document", string.Empty, ResModule.LoadResMenuString(IdeCmd.FormatDocument));
+			CmdBar1.AddAction(ID_EDIT_GOTO, "Go To Line", string.Empty, ResModule.LoadResMenuString(ID_EDIT_GOTO));
+			CmdBar1.AddAction(ID_SHOWFINDREPLACE, "Find and Replace", string.Empty, ResModule.LoadResMenuString(ID_SHOWFINDREPLACE));
+			CmdBar1.AddAction(ID_EDIT_FINDNEXT, "Find Next", string.Empty, ResModule.LoadResMenuString(ID_EDIT_FINDNEXT));
+			CmdBar1.AddAction(ID_VIEW_ERRORLIST, "Error List", string.Empty, ResModule.LoadResMenuString(ID_VIEW_ERRORLIST));
+			CmdBar1.AddAction(ID_FILE_SAVE, "OK", string.Empty, ResModule.LoadResMenuString(ID_FILE_SAVE));
+			CmdBar1.AddAction(ID_FILE_EXIT, "Cancel", string.Empty, ResModule.LoadResMenuString(ID_FILE_EXIT));
+
+			var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ID_FILE_NEW);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ID_FILE_OPEN);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ID_INSERT_FILE);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ID_FILE_SAVEAS);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Undo, CommandBarControlOption.BeginGroup);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Redo);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Cut, CommandBarControlOption.BeginGroup);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Copy);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Paste);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Comment, CommandBarControlOption.BeginGroup);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Uncomment);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.FormatDocument);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ID_SHOWFINDREPLACE, CommandBarControlOption.BeginGroup);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ID_VIEW_ERRORLIST);
+			_CmdOK = cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ID_FILE_SAVE, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+			cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, ID_FILE_EXIT, CommandBarControlOption.DefaultItem);
+
+			CmdBar1.AddShortcut(Keys.Control, Keys.F, ID_SHOWFINDREPLACE);
+			CmdBar1.AddShortcut(Keys.F3, ID_EDIT_FINDNEXT);
+			CmdBar1.AddShortcut(Keys.Control, Keys.G, ID_EDIT_GOTO);
+
+			_StatusBar = CmdBar1.StatusBar;
+			_StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+			_StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.None);
+			_StatusColumn = _StatusBar.AddPane(2, 65, StatusPaneOption.NoBorders);
+			_StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.None);
+			_StatusProgress = _StatusBar.AddPane(4, 120, StatusPaneOption.None);
+			_StatusBar.Visible = true;
+
+			_CmdPopup = CmdBar1.Add("Shortcut", XtremeCommandBars.XTPBarPosition.xtpBarPopup, CommandBarOption.None);
+
+			// The find box and the error list dock below the editor and stay closed until their
+			// commands select them.
+			var paneFind = DkPane1.CreatePane(ID_PANE_QUICKFIND, "Find and Replace", 200, 120, XtremeDockingPane.DockingDirection.DockBottomOf);
+			paneFind.Handle = QuickFindReplace1.Handle.ToInt32();
+			var paneErrors = DkPane1.CreatePane(ID_PANE_ERRORLIST, "Error List", 200, 120, XtremeDockingPane.DockingDirection.DockBottomOf, ID_PANE_QUICKFIND);
+			paneErrors.Handle = ErrorListView1.Handle.ToInt32();
+			DkPane1.ClosePane(ID_PANE_QUICKFIND);
+			DkPane1.ClosePane(ID_PANE_ERRORLIST);
+
+			// The static event is removed again in FormClosing.
+			Settings.SettingsManager.OnChange += new Settings.OnSettingPageEventHandler(SettingsManager_OnChange);
+
+			// A caller's context wins over the schema kind.
+			if (_Context != null)
+				XmlEditor1.Initialize(_Context, _CmdPopup);
+			else
+				XmlEditor1.Initialize(_Schema, _CmdPopup);
+			QuickFindReplace1.Initialize(XmlEditor1, _CmdPopup);
+
+			ResumeLayout();
+
+			if (!string.IsNullOrEmpty(_Text))
+				XmlEditor1.Text = _Text;
+			XmlEditor1.ReadOnly = _ReadOnly;
+			XmlEditor1.Changed = false;
+			_CmdOK.Enabled = false;
+		}
+
+		private void frmXmlEditor_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			// The form is hidden before the state is saved, so the layout work is not seen.
+			Hide();
+
+			Settings.SettingsManager.OnChange -= new Settings.OnSettingPageEventHandler(SettingsManager_OnChange);
+			Settings.SettingsManager.SaveState(this);
+		}
+
 		private void frmXmlEditor_Shown(object sender, EventArgs e)
 		{
 			// Pending messages are handled first, so the focus call below happens after the form

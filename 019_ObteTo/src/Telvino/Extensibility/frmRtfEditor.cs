@@ -99,7 +99,7 @@ namespace ObteTo.Gdm.Extensibility
             }
             catch (Exception ex)
             {
-                TaskDialog.Show("Open File", ResModule.LoadResString(248), ex, TaskDialogIcon.TaskDialogIconError, TaskDialogButton.OK, null, null);
+                TaskDialog.Show("Open File", ResModule.LoadResString(248), ex, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
             }
         }
 
@@ -130,7 +130,7 @@ namespace ObteTo.Gdm.Extensibility
                     }
                     catch (Exception ex)
                     {
-                        TaskDialog.Show("Save File", ResModule.LoadResString(247), ex, TaskDialogIcon.TaskDialogIconError, TaskDialogButton.OK, null, null);
+                        TaskDialog.Show("Save File", ResModule.LoadResString(247), ex, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
                     }
                     break;
                 case 3:
@@ -437,7 +437,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // The status pane shows OVR when Insert is toggled on. It is left as "INS" in
                 // read-only mode.
-                _StatusInsert.Text = TelvinoGlobals.GetKeyState(Keys.Insert) ? "OVR" : "INS";
+                _StatusInsert.Text = Control.IsKeyLocked(Keys.Insert) ? "OVR" : "INS";
             }
         }
 
@@ -479,10 +479,10 @@ namespace ObteTo.Gdm.Extensibility
             _CmdPopup.Clear();
             _CmdPopup.AddEx(XTPControlType.xtpControlButton, 751, "Undo");
             _CmdPopup.AddEx(XTPControlType.xtpControlButton, 752, "Redo");
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 753, "Cut", CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 753, "Cut", CommandBarControlOption.BeginGroup);
             _CmdPopup.AddEx(XTPControlType.xtpControlButton, 754, "Copy");
             _CmdPopup.AddEx(XTPControlType.xtpControlButton, 755, "Paste");
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 760, "Select All", CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 760, "Select All", CommandBarControlOption.BeginGroup);
             _CmdPopup.ShowPopup();
             _CmdPopup.Clear();
         }
@@ -606,31 +606,31 @@ namespace ObteTo.Gdm.Extensibility
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 501);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 504);
                 groupCtrl = tabHome.AddGroup("Edit", 751, RibbonGroupOption.Popup | RibbonGroupOption.Commands);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 752);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 754);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 755);
                 groupCtrl = tabHome.AddGroup("Format", 303, RibbonGroupOption.CaptionBelow | RibbonGroupOption.LargeWideCaption);
-                _CmdFontFace = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, 2114, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup).AsType<CommandBarComboBox>();
+                _CmdFontFace = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, 2114, CommandBarControlOption.BeginGroup).AsType<CommandBarComboBox>();
                 _CmdFontSize = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, 2115).AsType<CommandBarComboBox>();
-                _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(groupCtrl.AddEx(XTPControlType.xtpControlButtonPopup, 2112, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup));
+                _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(groupCtrl.AddEx(XTPControlType.xtpControlButtonPopup, 2112, CommandBarControlOption.BeginGroup));
                 _CmdForeColor = _MngRef.Dialogs.CreateColorSelector(groupCtrl.AddEx(XTPControlType.xtpControlButtonPopup, 2113));
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2100, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2100, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 2101);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 2102);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2103, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
-                var cmdChngCase = groupCtrl.AddEx(XTPControlType.xtpControlPopup, 2124, CommandBarControlOption.xtpCommandBarControlOptionDefaultButton);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2103, CommandBarControlOption.BeginGroup);
+                var cmdChngCase = groupCtrl.AddEx(XTPControlType.xtpControlPopup, 2124, CommandBarControlOption.DefaultItem);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2125);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2126);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2127);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2129);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2128);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2104, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2104, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 2105);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 2106);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2109, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2111, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2109, CommandBarControlOption.BeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2111, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 2110);
                 groupCtrl = tabHome.AddGroup("Commit", 1731, RibbonGroupOption.Popup | RibbonGroupOption.Commands);
                 _CmdOK = groupCtrl.AddEx(XTPControlType.xtpControlButton, 1731);
@@ -641,36 +641,36 @@ namespace ObteTo.Gdm.Extensibility
                 var cmdBar = CmdBar1.Add("Standard", CommandBarOption.Caption | CommandBarOption.DockLeftAllowed | CommandBarOption.DockTopAllowed);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 501);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 504);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.BeginGroup);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 752);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.BeginGroup);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 754);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 755);
-                _CmdFontFace = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 2114, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup).AsType<CommandBarComboBox>();
+                _CmdFontFace = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 2114, CommandBarControlOption.BeginGroup).AsType<CommandBarComboBox>();
                 _CmdFontSize = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 2115).AsType<CommandBarComboBox>();
-                _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 2112, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup));
+                _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 2112, CommandBarControlOption.BeginGroup));
                 _CmdForeColor = _MngRef.Dialogs.CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 2113));
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2100, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 2100, CommandBarControlOption.BeginGroup);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 2101);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 2102);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2103, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
-                var cmdChngCase = cmdBar.AddEx(XTPControlType.xtpControlPopup, 2124, CommandBarControlOption.xtpCommandBarControlOptionDefaultButton);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 2103, CommandBarControlOption.BeginGroup);
+                var cmdChngCase = cmdBar.AddEx(XTPControlType.xtpControlPopup, 2124, CommandBarControlOption.DefaultItem);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2125);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2126);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2127);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2129);
                 cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2128);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2104, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 2104, CommandBarControlOption.BeginGroup);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 2105);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 2106);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2109, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2111, CommandBarControlOption.xtpCommandBarControlOptionBeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 2109, CommandBarControlOption.BeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 2111, CommandBarControlOption.BeginGroup);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 2110);
                 // A hidden one-pixel label separates the formatting buttons from OK and Cancel on
                 // the toolbar.
-                cmdBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.xtpCommandBarControlOptionHidden | CommandBarControlOption.xtpCommandBarControlOptionByPassKeyboard).Width = 1;
-                _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.xtpCommandBarControlDefaultPopup | CommandBarControlOption.xtpCommandBarControlOptionDefaultButton | CommandBarControlOption.xtpCommandBarControlOptionDefaultButton);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.xtpCommandBarControlDefaultPopup | CommandBarControlOption.xtpCommandBarControlOptionDefaultButton | CommandBarControlOption.xtpCommandBarControlOptionDefaultButton);
+                cmdBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.Hidden | CommandBarControlOption.xtpCommandBarControlOptionByPassKeyboard).Width = 1;
+                _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.xtpCommandBarControlDefaultPopup | CommandBarControlOption.DefaultItem | CommandBarControlOption.DefaultItem);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.xtpCommandBarControlDefaultPopup | CommandBarControlOption.DefaultItem | CommandBarControlOption.DefaultItem);
             }
 
             _CmdFontFace.DropDownListStyle = false;
@@ -725,7 +725,7 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.AddShortcut(Keys.Control, Keys.A, 760);
 
             _StatusBar = CmdBar1.StatusBar;
-            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.StretchPane | StatusPaneOption.IconPane);
+            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill | StatusPaneOption.IconPane);
             _StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.TextPane);
             _StatusColumn = _StatusBar.AddPane(2, 65, StatusPaneOption.NoBorders);
             _StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.TextPane);
