@@ -49,14 +49,14 @@ namespace ObteTo.Gdm.Types
                 _SelItem.IsEnabled = chkEnabled.Checked;
                 // Each delivery checkbox sets or clears only its own bit. Any other AlertOption
                 // bits already on the item are kept as they were.
-                _SelItem.AlertOptions = chkDirectAlert.Checked ? _SelItem.AlertOptions | AlertOption.Screen : _SelItem.AlertOptions & ~AlertOption.Screen;
+                _SelItem.AlertOptions = chkDirectAlert.Checked ? _SelItem.AlertOptions | AlertOption.DirectAlert : _SelItem.AlertOptions & ~AlertOption.DirectAlert;
                 _SelItem.AlertOptions = chkDirectEmail.Checked ? _SelItem.AlertOptions | AlertOption.DirectEmail : _SelItem.AlertOptions & ~AlertOption.DirectEmail;
                 _SelItem.AlertOptions = chkDigestEmail.Checked ? _SelItem.AlertOptions | AlertOption.DigestEmail : _SelItem.AlertOptions & ~AlertOption.DigestEmail;
                 _SelItem.AlertOptions = chkSummaryEmail.Checked ? _SelItem.AlertOptions | AlertOption.SummaryEmail : _SelItem.AlertOptions & ~AlertOption.SummaryEmail;
 
                 // At least one delivery method is required. The mask tests only the four bits that
                 // this page controls.
-                if ((_SelItem.AlertOptions & (AlertOption.Screen | AlertOption.DirectEmail | AlertOption.DigestEmail | AlertOption.SummaryEmail)) == 0)
+                if ((_SelItem.AlertOptions & (AlertOption.DirectAlert | AlertOption.DirectEmail | AlertOption.DigestEmail | AlertOption.SummaryEmail)) == 0)
                 {
                     TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.Exclamation, TaskDialogButton.Ok);
                     tbPages.SelectedTab = tpDetails;
@@ -383,7 +383,7 @@ namespace ObteTo.Gdm.Types
                 txtDescription.Text = _SelItem.Description;
                 // A new group (Id <= 0) starts enabled, whatever its stored flag.
                 chkEnabled.Checked = _SelItem.Id <= 0 || _SelItem.IsEnabled;
-                chkDirectAlert.Checked = _SelItem.AlertOptions.HasFlag(AlertOption.Screen);
+                chkDirectAlert.Checked = _SelItem.AlertOptions.HasFlag(AlertOption.DirectAlert);
                 chkDirectEmail.Checked = _SelItem.AlertOptions.HasFlag(AlertOption.DirectEmail);
                 chkDigestEmail.Checked = _SelItem.AlertOptions.HasFlag(AlertOption.DigestEmail);
                 chkSummaryEmail.Checked = _SelItem.AlertOptions.HasFlag(AlertOption.SummaryEmail);

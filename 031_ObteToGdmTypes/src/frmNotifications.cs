@@ -602,24 +602,24 @@ namespace ObteTo.Gdm.Types
         {
             var lstOptions = new List<KeyValuePair<AlertOption, string>>();
 
-            if (options.HasFlag(AlertOption.Alert))
+            if (options.HasFlag(AlertOption.DirectAlert))
             {
-                lstOptions.Add(new KeyValuePair<AlertOption, string>(AlertOption.Alert, "Direct Alert"));
+                lstOptions.Add(new KeyValuePair<AlertOption, string>(AlertOption.DirectAlert, "Direct Alert"));
             }
 
-            if (options.HasFlag(AlertOption.Email))
+            if (options.HasFlag(AlertOption.DirectEmail))
             {
-                lstOptions.Add(new KeyValuePair<AlertOption, string>(AlertOption.Email, "Direct Email"));
+                lstOptions.Add(new KeyValuePair<AlertOption, string>(AlertOption.DirectEmail, "Direct Email"));
             }
 
-            if (options.HasFlag(AlertOption.Hourly))
+            if (options.HasFlag(AlertOption.DigestEmail))
             {
-                lstOptions.Add(new KeyValuePair<AlertOption, string>(AlertOption.Hourly, "Hourly Email"));
+                lstOptions.Add(new KeyValuePair<AlertOption, string>(AlertOption.DigestEmail, "Hourly Email"));
             }
 
-            if (options.HasFlag(AlertOption.Daily))
+            if (options.HasFlag(AlertOption.SummaryEmail))
             {
-                lstOptions.Add(new KeyValuePair<AlertOption, string>(AlertOption.Daily, "Daily Email"));
+                lstOptions.Add(new KeyValuePair<AlertOption, string>(AlertOption.SummaryEmail, "Daily Email"));
             }
 
             return lstOptions;
@@ -650,7 +650,7 @@ namespace ObteTo.Gdm.Types
 
                 switch (opt.Key)
                 {
-                    case AlertOption.Alert:
+                    case AlertOption.DirectAlert:
                         pDC.DrawImage(_DirectAlert, new Point(left, rcArea.Top));
                         // 16 px is the width of each small option image. The text that follows
                         // starts just after it.
@@ -663,7 +663,7 @@ namespace ObteTo.Gdm.Types
                         left += szOption.Width;
                         break;
 
-                    case AlertOption.Email:
+                    case AlertOption.DirectEmail:
                         // The email image is drawn 1 px higher than the others, so it does not
                         // share the same top line.
                         pDC.DrawImage(_DirectEmail, new Point(left, rcArea.Top - 1));
@@ -674,7 +674,7 @@ namespace ObteTo.Gdm.Types
                         left += szOption.Width;
                         break;
 
-                    case AlertOption.Hourly:
+                    case AlertOption.DigestEmail:
                         pDC.DrawImage(_DigestEmail, new Point(left, rcArea.Top));
                         left += 16;
                         strOption = "Hourly Email" + (index < lstOptions.Count - 1 ? ", " : string.Empty);
@@ -683,7 +683,7 @@ namespace ObteTo.Gdm.Types
                         left += szOption.Width;
                         break;
 
-                    case AlertOption.Daily:
+                    case AlertOption.SummaryEmail:
                         pDC.DrawImage(_SummaryEmail, new Point(left, rcArea.Top));
                         left += 16;
                         strOption = "Daily Email" + (index < lstOptions.Count - 1 ? ", " : string.Empty);
