@@ -750,7 +750,7 @@ namespace ObteTo.Gdm.Types
 
 			tpProps.Select();
 			rptProps.Select();
-			if (_MngRef.ShowTemplateProperty(_Props, this, currProp, _IsView, _ReadOnly ? TemplatePropertyPage.ViewGroup : TemplatePropertyPage.General) == DialogResult.OK)
+			if (_MngRef.ShowTemplateProperty(_Props, this, currProp, _IsView, _ReadOnly ? TemplatePropertyPage.All | TemplatePropertyPage.ReadOnly : TemplatePropertyPage.All) == DialogResult.OK)
 			{
 				UpdateItem(_MngRef.SelTemplateProperty);
 			}

@@ -381,7 +381,7 @@ namespace ObteTo.Gdm.Types
 			} 
 			else if (info.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader) 
 			{
-				_MngRef.ShowSelectColumns(rptSelEvents, ColumnMenuOption.ALL);
+				_MngRef.ShowSelectColumns(rptSelEvents, ColumnMenuOption.All);
 			}
 		}
 
@@ -469,7 +469,7 @@ namespace ObteTo.Gdm.Types
 			} 
 			else if (info.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader) 
 			{
-				_MngRef.ShowSelectColumns(rptEvents, ColumnMenuOption.ALL);
+				_MngRef.ShowSelectColumns(rptEvents, ColumnMenuOption.All);
 			}
 		}
 		
