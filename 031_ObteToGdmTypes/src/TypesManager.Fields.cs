@@ -17,6 +17,14 @@ namespace ObteTo.Gdm.Types
         /// The base types a free property (PropertyItem) of a type may be given in the property
         /// editors (frmDataType, frmDataSubscription, ShowEditProperties): the scalar kinds.
         /// </summary>
+        /// <summary>
+        /// Codes of the template views whose first Case / Matrix property gives the default curve and
+        /// matrix names (UpdateDefaultCurveInfo/UpdateDefaultMatrixInfo). No file states them; they are
+        /// taken to be the default names themselves. A server without such views keeps the defaults.
+        /// </summary>
+        private const string DEFAULT_CURVE_VIEW = "CURVE";
+        private const string DEFAULT_MATRIX_VIEW = "MATRIX";
+
         internal static readonly BaseType[] DefaultPropertyTypes = { BaseType.String, BaseType.Numeric, BaseType.DateTime, BaseType.Boolean };
 
         private CalendarTypes _CalendarTypes;
