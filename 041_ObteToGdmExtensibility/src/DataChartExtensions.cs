@@ -58,10 +58,10 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			switch (kind) {
 				case TenorViewKind.Absolutes:
-					return TenorType.Absolutes;
+					return TenorType.Absolute;
 
 				case TenorViewKind.Relatives:
-					return TenorType.Relatives;
+					return TenorType.Relative;
 
 				// All and any unknown kind map to TenorType.Invalid, so callers must handle
 				// Invalid.
@@ -189,18 +189,8 @@ namespace ObteTo.Gdm.Extensibility
 			// Types not listed leave ParsingApplied unset, so the grid's default parsing handles
 			// them.
 			switch (type) {
-				case BaseType.Float:
-				case BaseType.Single:
-				case BaseType.Double:
-				case BaseType.Decimal:
-				case BaseType.Number:
-				case BaseType.Integer:
+				case BaseType.Numeric:
 				case BaseType.Currency:
-				case BaseType.Integer2:
-				case BaseType.Integer4:
-				case BaseType.Integer8:
-				case BaseType.Float4:
-				case BaseType.Float8:
 					try {
 						// A value that cannot be converted becomes NaN rather than failing the
 						// edit; ParsingApplied is set either way so the grid keeps the converted
@@ -214,9 +204,6 @@ namespace ObteTo.Gdm.Extensibility
 					break;
 
 				case BaseType.String:
-				case BaseType.Char:
-				case BaseType.Memo:
-				case BaseType.Variant:
 					try {
 						e.Value = Convert.ToString(e.Value);
 					}
@@ -227,11 +214,7 @@ namespace ObteTo.Gdm.Extensibility
 					e.ParsingApplied = true;
 					break;
 
-				// Money is parsed as a date here, not as a number like Currency.
-				case BaseType.Date:
 				case BaseType.DateTime:
-				case BaseType.Time:
-				case BaseType.Money:
 					try {
 						// The value is first normalized through CoreGlobals.FormatDateTime with an
 						// empty format and then converted; on failure it falls back to one day
@@ -244,10 +227,7 @@ namespace ObteTo.Gdm.Extensibility
 					e.ParsingApplied = true;
 					break;
 
-				case BaseType.Logical:
-				case BaseType.Bit:
 				case BaseType.Boolean:
-				case BaseType.YesNo:
 					try {
 						e.Value = Convert.ToBoolean(e.Value);
 					}

@@ -315,7 +315,7 @@ namespace ObteTo.Gdm.Extensibility
                     rect.Height--;
                     e.Graphics.FillRectangle(new SolidBrush(Color), rect);
                 }
-                if (ResultType == DataResultType.RealTime)
+                if (ResultType == DataResultType.Default)
                 {
                     // For real-time columns only one icon is shown. Order of precedence: not
                     // activated, then dated copy, then changed.
@@ -339,11 +339,11 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     switch (ResultType)
                     {
-                        case DataResultType.CalcFormula: e.Graphics.DrawImage(DataCharts.FuncImage, e.CellBounds.X + 10, e.CellBounds.Y + 3); imageWidth = 25; break;
-                        case DataResultType.Convertion: e.Graphics.DrawImage(DataCharts.ConvImage, e.CellBounds.X + 10, e.CellBounds.Y + 3); imageWidth = 25; break;
+                        case DataResultType.Formula: e.Graphics.DrawImage(DataCharts.FuncImage, e.CellBounds.X + 10, e.CellBounds.Y + 3); imageWidth = 25; break;
+                        case DataResultType.Conversion: e.Graphics.DrawImage(DataCharts.ConvImage, e.CellBounds.X + 10, e.CellBounds.Y + 3); imageWidth = 25; break;
                         case DataResultType.DatedCopy: e.Graphics.DrawImage(DataCharts.DatedImage, e.CellBounds.X + 10, e.CellBounds.Y + 2); imageWidth = 25; break;
-                        case DataResultType.Transformation: e.Graphics.DrawImage(DataCharts.TransImage, e.CellBounds.X + 10, e.CellBounds.Y + 3); imageWidth = 25; break;
-                        case DataResultType.TenorFormula: e.Graphics.DrawImage(DataCharts.TenorImage, e.CellBounds.X + 10, e.CellBounds.Y + 3); imageWidth = 25; break;
+                        case DataResultType.Transformed: e.Graphics.DrawImage(DataCharts.TransImage, e.CellBounds.X + 10, e.CellBounds.Y + 3); imageWidth = 25; break;
+                        case DataResultType.Tenor: e.Graphics.DrawImage(DataCharts.TenorImage, e.CellBounds.X + 10, e.CellBounds.Y + 3); imageWidth = 25; break;
 
                     }
                 }
@@ -415,7 +415,7 @@ namespace ObteTo.Gdm.Extensibility
                 get { return _Attributes; }
                 protected set { _Attributes = value; }
             }
-            public virtual DataResultType ResultType { get { return DataResultType.RealTime; } }
+            public virtual DataResultType ResultType { get { return DataResultType.Default; } }
             public virtual BaseType BaseType { get { return _BaseType; } }
             public virtual Permission Permission { get { return Permission.None; } }
             public virtual String Uri
@@ -601,17 +601,17 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Years[i]) return false;
                 // Month_Plus is not stopped here, so it also goes through the weekday and day
                 // checks in the default branch.
-                if (_Frequency == FrequencyMethod.Year) return true;
+                if (_Frequency == FrequencyMethod.Annually) return true;
                 for (i = 0; i < _Months.Length; i++)
                     if (!_Months[i]) return false;
-                if (_Frequency == FrequencyMethod.Month) return true;
+                if (_Frequency == FrequencyMethod.Monthly) return true;
                 switch (_Frequency)
                 {
-                    case FrequencyMethod.Week:
+                    case FrequencyMethod.Weekly:
                         for (i = 0; i < _Weeks.Length; i++)
                             if (!_Weeks[i]) return false;
                         break;
-                    case FrequencyMethod.WeekDay:
+                    case FrequencyMethod.Business:
                         for (i = 0; i < _Weekdays.Length; i++)
                             if (!_Weekdays[i]) return false;
                         break;
@@ -622,7 +622,7 @@ namespace ObteTo.Gdm.Extensibility
                             if (!_Days[i]) return false;
                         break;
                 }
-                if (_Frequency != FrequencyMethod.Hour_15Min_5Min && _Frequency != FrequencyMethod.Hour_30Min && _Frequency != FrequencyMethod.Hour_15Min)
+                if (_Frequency != FrequencyMethod.Minutely5 && _Frequency != FrequencyMethod.Minutely30 && _Frequency != FrequencyMethod.Minutely15)
                     return true;
                 for (i = 0; i < _Hours.Length; i++)
                     if (!_Hours[i]) return false;
@@ -637,33 +637,33 @@ namespace ObteTo.Gdm.Extensibility
                 Boolean result = false;
                 switch (_Frequency)
                 {
-                    case FrequencyMethod.Year:
+                    case FrequencyMethod.Annually:
                         result = IsYearSet(index);
                         break;
-                    case FrequencyMethod.Month:
-                    case FrequencyMethod.Month_Plus:
+                    case FrequencyMethod.Monthly:
+                    case FrequencyMethod.Quarterly:
                         result = IsYearSet(index);
                         if (result) result = IsMonthSet(index);
                         break;
-                    case FrequencyMethod.Week:
+                    case FrequencyMethod.Weekly:
                         result = IsYearSet(index);
                         if (result) result = IsMonthSet(index);
                         if (result) result = IsWeekSet(index);
                         break;
-                    case FrequencyMethod.WeekDay:
+                    case FrequencyMethod.Business:
                         result = IsYearSet(index);
                         if (result) result = IsMonthSet(index);
                         if (result) result = IsWeekdaySet(index);
                         break;
-                    case FrequencyMethod.Day:
+                    case FrequencyMethod.Daily:
                         result = IsYearSet(index);
                         if (result) result = IsMonthSet(index);
                         if (result) result = IsWeekdaySet(index);
                         if (result) result = IsDaySet(index);
                         break;
-                    case FrequencyMethod.Hour_15Min_5Min:
-                    case FrequencyMethod.Hour_30Min:
-                    case FrequencyMethod.Hour_15Min:
+                    case FrequencyMethod.Minutely5:
+                    case FrequencyMethod.Minutely30:
+                    case FrequencyMethod.Minutely15:
                         result = IsYearSet(index);
                         if (result) result = IsMonthSet(index);
                         if (result) result = IsWeekdaySet(index);

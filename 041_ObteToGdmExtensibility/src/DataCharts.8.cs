@@ -130,6 +130,9 @@ namespace ObteTo.Gdm.Extensibility
 			#region private statics
 			private static ImageList _DefaultStatuses;
 			private static ImageList _CustomStatuses;
+
+			// Declared before the colours below, which start from it.
+			private static Color _DefaultStatusColor = Color.Gray;
 			private static Color _ApprovedColor = DefaultStatusColor;
 			private static Color _RejectedColor = DefaultStatusColor;
 			private static Color _RereleasedColor = DefaultStatusColor;
@@ -214,6 +217,22 @@ namespace ObteTo.Gdm.Extensibility
 		#region Normal, LiveIndex and Unseen
 
 		public static Color DefaultStatusColor => _DefaultStatusColor;
+
+			/// <summary>
+			/// The status glyphs, indexed by the SIMG_ constants. No resource of this assembly holds
+			/// them, so each glyph is a blank 12 x 12 placeholder.
+			/// </summary>
+			public static ImageList.ImageCollection DefaultStatuses => (_DefaultStatuses ?? (_DefaultStatuses = NewStatusImages())).Images;
+
+			/// <summary>The glyphs the chart kinds draw for their own statuses, by the same indexes.</summary>
+			public static ImageList.ImageCollection CustomStatuses => (_CustomStatuses ?? (_CustomStatuses = NewStatusImages())).Images;
+
+			private static ImageList NewStatusImages()
+			{
+				var list = new ImageList { ImageSize = new Size(12, 12), ColorDepth = ColorDepth.Depth32Bit };
+				for (int i = 0; i <= SIMG_NORMAL; i++) list.Images.Add(new Bitmap(12, 12));
+				return list;
+			}
 
 			public static Color HighColor => _HighColor;
 
@@ -802,7 +821,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			public virtual void Reset()
 			{
-				_Frequency = FrequencyMethod.None;
+				_Frequency = FrequencyMethod.Default;
 
 				_FromDate = new DateTime();
 				_ToDate = new DateTime();

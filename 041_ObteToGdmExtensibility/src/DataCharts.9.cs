@@ -48,7 +48,10 @@ namespace ObteTo.Gdm.Extensibility
 		Arrow,
 		Gantt,
 		Volume,
-		Polar
+		Polar,
+		/// <summary>No chart kind: a series of no known style, or no type set.</summary>
+		None = -1,
+		Undefined = None
 	};
 
 	/// <summary>
@@ -169,7 +172,9 @@ namespace ObteTo.Gdm.Extensibility
 	{
 		Both,
 		Grid,
-		Chart
+		Chart,
+		/// <summary>Neither the grid nor the chart is shown.</summary>
+		Empty
 	};
 
 	/// <summary>

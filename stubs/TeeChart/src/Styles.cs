@@ -43,7 +43,7 @@ namespace Steema.TeeChart.Styles
         public MarksStyles Style { get; set; }
         public MarksTail TailStyle { get; set; }
         public bool FontSeriesColor { get; set; }
-        public bool DrawEvery { get; set; } = true;
+        public int DrawEvery { get; set; } = 1;
         public Series Series { get; internal set; }
         public ChartPen Arrow { get; } = new ChartPen();
         public int ArrowLength { get; set; } = 8;

@@ -403,7 +403,7 @@ namespace ObteTo.Gdm.Extensibility
 		//
 		private void LoadProperties(object obj, PropertyGridItem parent)
 		{
-			obj.GetType().EnumProperties((info, node, level) =>
+			DataCharts.EnumProperties(obj.GetType(), (info, node, level) =>
 			{
 				PropertyGridItem item;
 				//
@@ -622,23 +622,23 @@ namespace ObteTo.Gdm.Extensibility
 			//
 			if (info.Property.PropertyType == typeof(Color))
 			{
-				item.Value = ColorTranslator.ToWin32(info.Property.GetPropertyValue(info.Obj, Color.Empty));
+				item.Value = ColorTranslator.ToWin32(DataCharts.GetPropertyValue(info.Property, info.Obj, Color.Empty));
 			}
 			else if (info.Property.PropertyType == typeof(bool))
 			{
-				item.Value = (info.Property.GetPropertyValue(info.Obj, false) ? 1 : 0);
+				item.Value = (DataCharts.GetPropertyValue(info.Property, info.Obj, false) ? 1 : 0);
 			}
 			else if (info.Property.PropertyType == typeof(short) || info.Property.PropertyType == typeof(int) || info.Property.PropertyType.IsEnum)
 			{
-				item.Value = info.Property.GetPropertyValue(info.Obj, 0);
+				item.Value = DataCharts.GetPropertyValue(info.Property, info.Obj, 0);
 			}
 			else if (info.Property.PropertyType == typeof(float) || info.Property.PropertyType == typeof(double))
 			{
-				item.Value = info.Property.GetPropertyValue(info.Obj, 0.0);
+				item.Value = DataCharts.GetPropertyValue(info.Property, info.Obj, 0.0);
 			}
 			else
 			{
-				item.Value = info.Property.GetPropertyValue(info.Obj, string.Empty);
+				item.Value = DataCharts.GetPropertyValue(info.Property, info.Obj, string.Empty);
 			}
 		}
 		//
@@ -1181,7 +1181,7 @@ namespace ObteTo.Gdm.Extensibility
 					return false;
 				}
 				//
-				object obj = Property.GetPropertyValue<object>(Obj);
+				object obj = DataCharts.GetPropertyValue<object>(Property, Obj);
 				//
 				if (obj != null && Value != null)
 				{
@@ -1190,37 +1190,37 @@ namespace ObteTo.Gdm.Extensibility
 						// Each typed comparison returns early on equality. Values that differ fall
 						// through to a string or reference comparison before being reported as
 						// changed.
-						if (Value.GetSettingValue(Color.Empty) == obj.GetSettingValue(Color.Empty)) return false;
+						if (DataCharts.GetSettingValue(Value, Color.Empty) == DataCharts.GetSettingValue(obj, Color.Empty)) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(bool))
 					{
-						if (Value.GetSettingValue(false) == obj.GetSettingValue(false)) return false;
+						if (DataCharts.GetSettingValue(Value, false) == DataCharts.GetSettingValue(obj, false)) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(short))
 					{
-						if (Value.GetSettingValue(default(short)) == obj.GetSettingValue(default(short))) return false;
+						if (DataCharts.GetSettingValue(Value, default(short)) == DataCharts.GetSettingValue(obj, default(short))) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(int))
 					{
-						if (Value.GetSettingValue(default(int)) == obj.GetSettingValue(default(int))) return false;
+						if (DataCharts.GetSettingValue(Value, default(int)) == DataCharts.GetSettingValue(obj, default(int))) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(float))
 					{
-						if (Value.GetSettingValue(default(float)) == obj.GetSettingValue(default(float))) return false;
+						if (DataCharts.GetSettingValue(Value, default(float)) == DataCharts.GetSettingValue(obj, default(float))) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(double))
 					{
-						if (Value.GetSettingValue(default(double)) == obj.GetSettingValue(default(double))) return false;
+						if (DataCharts.GetSettingValue(Value, default(double)) == DataCharts.GetSettingValue(obj, default(double))) return false;
 					}
 					//
 					if ( Property.PropertyType.IsEnum)
 					{
-						if (Value.GetSettingValue(default(int)) == obj.GetSettingValue(default(int))) return false;
+						if (DataCharts.GetSettingValue(Value, default(int)) == DataCharts.GetSettingValue(obj, default(int))) return false;
 					}
 					//
 					if((Value.ToString() == obj.ToString()) || Value == obj) return false;
@@ -1239,7 +1239,7 @@ namespace ObteTo.Gdm.Extensibility
 				//
 				if (obj != null && !obj.GetType().IsClass)
 				{
-					Value = property.GetPropertyValue<object>(obj);
+					Value = DataCharts.GetPropertyValue<object>(property, obj);
 				}
 			}
 		}
