@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.Types
                 case SH_CRONRULE:
                     var status = CronRule.GetParserStatus(txtRule.Text);
 
-                    if (status == CronRulePart.Valid)
+                    if (status == CronRulePart.All)
                     {
                         // The preview is built on a new job so that the caller's _Job is never
                         // changed.

@@ -1421,7 +1421,7 @@ namespace ObteTo.Gdm.Types
 					{
 						if (_MngRef.ShowAddDataType(null) == DialogResult.OK)
 						{
-							_MngRef.PopulateTypeList(_DataTypeCol, MetaType.Primitive, PopulateOption.SortItemsByName);
+							_MngRef.PopulateTypeList(_DataTypeCol, MetaType.DataTypes, PopulateOption.SortItemsByName);
 							DataType dt = _MngRef.SelDataType;
 							e.item.Value = dt.Name.Trim();
 							_SelDataTypeId = dt.Id;
@@ -1466,9 +1466,9 @@ namespace ObteTo.Gdm.Types
 					{
 						// Accessors are raised to at least Changeable. Every other type is set to
 						// None.
-						if (prop.VersionType < VersionType.Changeable)
+						if (prop.VersionType < VersionType.Freeform)
 						{
-							prop.VersionType = VersionType.Changeable;
+							prop.VersionType = VersionType.Freeform;
 						}
 					}
 					else
@@ -2004,7 +2004,7 @@ namespace ObteTo.Gdm.Types
 		{
 			if (e.Method == ExecutionMethod.Created || e.Method == ExecutionMethod.Deleted)
 			{
-				_MngRef.PopulateTypeList(_DataTypeCol, MetaType.Primitive, PopulateOption.SortItemsByName | PopulateOption.AddNewItem);
+				_MngRef.PopulateTypeList(_DataTypeCol, MetaType.DataTypes, PopulateOption.SortItemsByName | PopulateOption.AddNewItem);
 			}
 		}
 
@@ -2040,7 +2040,7 @@ namespace ObteTo.Gdm.Types
 			InitViewTab();
 			InitPropsTab();
 
-			_MngRef.PopulateTypeList(_DataTypeCol, MetaType.Primitive, PopulateOption.SortItemsByName );
+			_MngRef.PopulateTypeList(_DataTypeCol, MetaType.DataTypes, PopulateOption.SortItemsByName );
 			_MngRef.OnDataType += Sync_OnDataType;
 
 			CmdTimer = new Timer {Interval = 210, Enabled = true};

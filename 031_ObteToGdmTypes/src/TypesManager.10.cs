@@ -184,7 +184,7 @@ namespace ObteTo.Gdm.Types
     public DialogResult ShowEditUnit(Unit type, IWin32Window owner = null)
     {
       // check policy
-      if (type == null && !PolicyControl.CanCreate(MetaType.SystemUnit)) {
+      if (type == null && !PolicyControl.CanCreate(MetaType.Units)) {
         // Permission is checked before any dialog or wait cursor is shown. The Abort result tells
         // callers nothing was attempted.
         ErrorDialog.Show(GenericError.CreateDenied);

@@ -408,7 +408,7 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.INSUFFICIENT_CREDENTIALS:
                         ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // The event status list is reset after an authorization refusal on update.
-                        ResetTypes(MetaType.EventStatus);
+                        ResetTypes(MetaType.EventStatusTypes);
                         break;
                     case APIErrors.CONSTRAINT_VIOLATION:
                         ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);

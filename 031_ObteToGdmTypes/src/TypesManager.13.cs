@@ -200,11 +200,11 @@ namespace ObteTo.Gdm.Types
         /// </summary>
         public DialogResult ShowEditGroupType(GroupType type, IWin32Window owner = null)
         {
-            if (type == null && !PolicyControl.CanCreate(MetaType.Group))
+            if (type == null && !PolicyControl.CanCreate(MetaType.GroupTypes))
             { ErrorDialog.Show(GenericError.CreateDenied); return DialogResult = DialogResult.Abort; }
             if (type != null)
             {
-                if (!PolicyControl.CanRead(MetaType.Group))
+                if (!PolicyControl.CanRead(MetaType.GroupTypes))
                 { ErrorDialog.Show(GenericError.ReadDenied); return DialogResult = DialogResult.Abort; }
                 else if (!PolicyControl.CanRead(type.Uri))
                 { ErrorDialog.Show(GenericError.ReadDenied, type.Uri); return DialogResult = DialogResult.Abort; }
@@ -345,7 +345,7 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                         // Resets the cached group types after the server refused a change to a
                         // built-in type.
-                        ResetTypes(MetaType.Group);
+                        ResetTypes(MetaType.GroupTypes);
                         break;
                     case APIErrors.ModelTypeLoops:
                         ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
@@ -375,7 +375,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.DBBuildInUse:
                         ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
-                        ResetTypes(MetaType.Group);
+                        ResetTypes(MetaType.GroupTypes);
                         break;
                     case APIErrors.ModelTypeLoops:
                         ErrorDialog.Show(GenericError.CreateDenied, API.Exception);

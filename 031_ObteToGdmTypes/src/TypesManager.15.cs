@@ -154,7 +154,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.ManagedDataType)
+            else if (fn == MetaType.DataTypes)
             {
                 // Same filter rules as the DataType branch, but applied to the managed DataTypes
                 // list, using each item's own Attributes and its base type's version support.
@@ -310,7 +310,7 @@ namespace ObteTo.Gdm.Types
                         // quoting calendars, ASX also takes in the rollover calendars, and
                         // otherwise the base type must match exactly.
                         var bt = (CalendarBaseType)filter;
-                        foreach (CalendarType act in CalendarTypes.Where(cal => (bt == CalendarBaseType.ALL && cal.BaseType.IsQuoting()) || (bt == CalendarBaseType.ASX && cal.BaseType.IsRollover()) || (cal.BaseType == bt)))
+                        foreach (CalendarType act in CalendarTypes.Where(cal => (bt == CalendarBaseType.Quoting && cal.BaseType.IsQuoting()) || (bt == CalendarBaseType.Rollover && cal.BaseType.IsRollover()) || (cal.BaseType == bt)))
                         {
                             yield return new KeyValuePair<string, int>(act.DisplayName, act.Id);
                         }
@@ -358,7 +358,7 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            else if (fn == MetaType.DataOutputFileInfo)
+            else if (fn == MetaType.DataOutputFiles)
             {
                 foreach (DataOutputFileInfo adp in DataOutputFiles)
                 {
@@ -525,7 +525,7 @@ namespace ObteTo.Gdm.Types
         {
             switch (type)
             {
-                case MetaType.ManagedDataType:
+                case MetaType.DataTypes:
                     return DataTypes;
                 case MetaType.AccessTypes:
                     return AccessTypes;
@@ -553,7 +553,7 @@ namespace ObteTo.Gdm.Types
                     return DataPackages;
                 case MetaType.DataSubscriptions:
                     return DataSubscriptions;
-                case MetaType.DataOutputFileInfo:
+                case MetaType.DataOutputFiles:
                     return DataOutputFiles;
                 case MetaType.Units:
                     return Units;

@@ -44,7 +44,7 @@ namespace ObteTo.Gdm.Types
 			DialogResult = DialogResult.Cancel;
 			// The link sub-handler flag is cleared before the check below. A request for only that
 			// flag therefore ends as Cancel.
-			type &= ~MetaType.LinkMetaType; // mask away subhandlers not supported by Manager
+			type &= ~MetaType.LinkTypes; // mask away subhandlers not supported by Manager
 			if (((int)(type & MetaType.All)) <= 0)
 				return DialogResult = DialogResult.Cancel;
 
@@ -164,7 +164,7 @@ namespace ObteTo.Gdm.Types
 				_ReasonTypes = null;
 				RaiseOnReasonType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.DataSupplierMetaType))
+			if (type.HasFlag(MetaType.DataSuppliers))
 			{
 				_SelDataContact = null;
 				_SelDataContentFile = null;
@@ -175,20 +175,20 @@ namespace ObteTo.Gdm.Types
 				_DataSuppliers = null;
 				RaiseOnDataSupplier(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.DataPackageMetaType))
+			if (type.HasFlag(MetaType.DataPackages))
 			{
 				_SelDatasetPackage = null;
 				_SelDataPackage = null;
 				_DataPackages = null;
 				RaiseOnDataPackage(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.DataSubscriptionMetaType))
+			if (type.HasFlag(MetaType.DataSubscriptions))
 			{
 				_SelDataSubscription = null;
 				_DataSubscriptions = null;
 				RaiseOnDataSubscription(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.DataOutputFileMetaType))
+			if (type.HasFlag(MetaType.DataOutputFiles))
 			{
 				_SelDataOutputFile = null;
 				_DataOutputFiles = null;
@@ -215,13 +215,13 @@ namespace ObteTo.Gdm.Types
 				_TransformTypes = null;
 				RaiseOnTransformType(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.NotificationEventType))
+			if (type.HasFlag(MetaType.NotificationEvents))
 			{
 				_SelNotificationEvent = null;
 				_NotificationEvents = null;
 				RaiseOnNotificationEvent(this, new ExecutionEventArgs(ExecutionMethod.Reset));
 			}
-			if (type.HasFlag(MetaType.AlertGroupType))
+			if (type.HasFlag(MetaType.NotificationAlerts))
 			{
 				_SelDigest = null;
 				_SelAlertGroup = null;

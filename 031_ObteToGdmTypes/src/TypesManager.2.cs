@@ -610,7 +610,7 @@ namespace ObteTo.Gdm.Types
             {
                 // Creating a dataset inside an existing package also needs update rights on that
                 // package's Uri.
-                if ((!GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DatasetPackage))
+                if ((!GdmAPI.Extensions.CanCreate(PolicyControl, Base.MetaType.DataSuppliers))
                     || ((package != null) && !PolicyControl.CanUpdate(package.Uri))
                 ) {
                     ErrorDialog.Show(GenericError.CreateDenied);

@@ -130,7 +130,7 @@ namespace ObteTo.Gdm.Types
 
                     // Quick lists of data packages are reset after a delete so choosers rebuild
                     // without the removed entry. Update and create do not reset them here.
-                    ResetQuickLists(QuickType.DataPackage);
+                    ResetQuickLists(QuickType.DatasetPackages);
                     RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Deleted));
 
                     return true;
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.Types
                     if (contentSet != null && contentSet != contentSetParent)
                         contentSet.DatasetPackages.Remove(datasetPackage.Id);
 
-                    ResetQuickLists(QuickType.DataPackage);
+                    ResetQuickLists(QuickType.DatasetPackages);
                     RaiseOnDatasetPackage(this, new ExecutionEventArgs(datasetPackage, ExecutionMethod.Deleted));
 
                     return true;
@@ -611,7 +611,7 @@ namespace ObteTo.Gdm.Types
                     // the lazy load first.
                     DataPackages.Remove(package.Id);
 
-                    ResetQuickLists(QuickType.DataPackage);
+                    ResetQuickLists(QuickType.DatasetPackages);
                     RaiseOnDataPackage(this, new ExecutionEventArgs(package, ExecutionMethod.Deleted));
 
                     return true;

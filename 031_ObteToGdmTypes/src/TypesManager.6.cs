@@ -166,7 +166,7 @@ namespace ObteTo.Gdm.Types
         {
             switch (type)
             {
-                case QuickType.FileSources:
+                case QuickType.Sources:
                     {
                         // A positive number selects a data supplier and a zero or negative number
                         // selects a data content by its absolute value, so -7 looks up content 7.
@@ -237,7 +237,7 @@ namespace ObteTo.Gdm.Types
                         }
                         break;
                     }
-                case QuickType.Exchanges:
+                case QuickType.CurrencyProviders:
                     {
                         // Providers whose name starts with "FWD_" are forward exchanges. InStr is
                         // 1-based and case-insensitive here, so a result of 1 means the prefix
@@ -300,7 +300,7 @@ namespace ObteTo.Gdm.Types
 
                         break;
                     }
-                case QuickType.GeoZones:
+                case QuickType.TimeZones:
                     {
                         foreach (var zone in GdmTimeZone.TimeZones)
                         {
@@ -336,13 +336,13 @@ namespace ObteTo.Gdm.Types
                     {
                         // None, Attach and Subscribe are left out of the list, and each remaining
                         // kind is shown by its description.
-                        foreach (VersionType value in Enum.GetValues(typeof(VersionType)).Cast<VersionType>().Where(vt => vt.EqualsNone(VersionType.None, VersionType.Attach, VersionType.Subscribe)))
+                        foreach (VersionType value in Enum.GetValues(typeof(VersionType)).Cast<VersionType>().Where(vt => vt.EqualsNone(VersionType.None)))
                         {
                             yield return new KeyValuePair<string, int>(value.GetDescription(), (int)value);
                         }
                         break;
                     }
-                case QuickType.Periods:
+                case QuickType.PeriodCodes:
                     {
                         if (filter != null && Information.IsNumeric(filter))
                         {
@@ -355,7 +355,7 @@ namespace ObteTo.Gdm.Types
                             // instead of all codes.
                             switch ((QuickType)Convert.ToInt32(filter))
                             {
-                                case QuickType.Exchanges:
+                                case QuickType.CurrencyProviders:
                                     // Exchange periods are the codes whose text after the first
                                     // character is not numeric.
                                     foreach (string i in PeriodCodes.Where(code => !Information.IsNumeric(Strings.Mid(code, 2))))
@@ -410,7 +410,7 @@ namespace ObteTo.Gdm.Types
                         }
                         break;
                     }
-                case QuickType.DataSets:
+                case QuickType.DataContentSets:
                     {
                         if (filter == null)
                         {
@@ -434,7 +434,7 @@ namespace ObteTo.Gdm.Types
                         }
                         break;
                     }
-                case QuickType.DataFiles:
+                case QuickType.DataContentFiles:
                     {
                         if (filter == null)
                         {

@@ -111,7 +111,7 @@ namespace ObteTo.Gdm.Types
             }
 
             // Currency lists and currency providers share one cache, so either flag clears it.
-            if ((type.HasFlag(QuickType.CurrencyList)) || (type.HasFlag(QuickType.CurrencyProviders)))
+            if ((type.HasFlag(QuickType.Currencies)) || (type.HasFlag(QuickType.CurrencyProviders)))
             {
                 _CurrencyProviders = null;
                 RaiseOnCurrencyProvider(this, new ExecutionEventArgs(ExecutionMethod.Reset));

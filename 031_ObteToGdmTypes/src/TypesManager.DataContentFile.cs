@@ -74,7 +74,7 @@ namespace ObteTo.Gdm.Types
             // As with licences, only a new file (null or Id below 1) is checked for update rights.
             if (contentFile == null || contentFile.Id < 1)
             {
-                if (PolicyControl.CanUpdate(MetaType.DataContent) == false || supplier != null && PolicyControl.CanUpdate(supplier.Uri) == false)
+                if (PolicyControl.CanUpdate(MetaType.DataSuppliers) == false || supplier != null && PolicyControl.CanUpdate(supplier.Uri) == false)
                 {
                     ErrorDialog.Show(GenericError.UpdateDenied);
                     DialogResult = DialogResult.Abort;
@@ -125,7 +125,7 @@ namespace ObteTo.Gdm.Types
                     if (content != null && content != orgContent) content.Files.Remove(contentFile.Id);
                     // File lists are reset only after a successful delete, before listeners are
                     // told.
-                    ResetTypes(MetaType.DataContentFile);
+                    ResetTypes(MetaType.DataSuppliers);
                     RaiseOnDataContentFile(this, new ExecutionEventArgs(contentFile, ExecutionMethod.Deleted));
                     return true;
                 }
@@ -207,7 +207,7 @@ namespace ObteTo.Gdm.Types
                 case APIErrors.APIContextTransaction:
                     ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                     // An in-use conflict resets the content lists so they reload from the server.
-                    ResetTypes(MetaType.DataContent);
+                    ResetTypes(MetaType.DataSuppliers);
                     break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.Types
             {
                 case APIErrors.APIContextTransaction:
                     ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
-                    ResetTypes(MetaType.DataContent);
+                    ResetTypes(MetaType.DataSuppliers);
                     break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);

@@ -47,7 +47,7 @@ namespace ObteTo.Gdm.Types
             {
                 // The supplier check is skipped when no supplier was found, so only the general
                 // content policy applies then.
-                if (PolicyControl.CanUpdate(MetaType.DataContent) == false || supplier != null && PolicyControl.CanUpdate(supplier.Uri) == false)
+                if (PolicyControl.CanUpdate(MetaType.DataSuppliers) == false || supplier != null && PolicyControl.CanUpdate(supplier.Uri) == false)
                 {
                     ErrorDialog.Show(GenericError.UpdateDenied);
                     DialogResult = DialogResult.Abort;
@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Types
         {
             // With content null, license must be non-null, since its Id is read here.
             DataSupplier supplier = content != null ? DataSuppliers.Find(content.SupplierId) : DataSuppliers.FindRoot(license.Id, OriginKind.DataLicense);
-            if (!PolicyControl.CanUpdate(MetaType.DataContent) || (supplier != null && !PolicyControl.CanUpdate(supplier.Uri)))
+            if (!PolicyControl.CanUpdate(MetaType.DataSuppliers) || (supplier != null && !PolicyControl.CanUpdate(supplier.Uri)))
             {
                 ErrorDialog.Show(GenericError.UpdateDenied);
                 return (DialogResult = DialogResult.Abort);
@@ -213,7 +213,7 @@ namespace ObteTo.Gdm.Types
                     ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                     // An in-use conflict may mean the cache is stale, so the content lists are
                     // reset to force a reload.
-                    ResetTypes(MetaType.DataContent);
+                    ResetTypes(MetaType.DataSuppliers);
                     break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
@@ -261,7 +261,7 @@ namespace ObteTo.Gdm.Types
                     ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
                     // Unlike the update path, a create conflict resets the licence lists, not the
                     // content lists.
-                    ResetTypes(MetaType.DataLicense);
+                    ResetTypes(MetaType.DataSuppliers);
                     break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);

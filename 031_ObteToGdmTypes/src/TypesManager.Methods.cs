@@ -38,7 +38,7 @@ namespace ObteTo.Gdm.Types
                 // Access needs update rights on the content-set type. It also needs rights on the
                 // supplier's Uri, but only when a supplier was found. A null supplier passes that
                 // second part.
-                if (!this.PolicyControl.CanUpdate(MetaType.DataContentSet) || !(supplier == null || this.PolicyControl.CanUpdate(supplier.Uri)))
+                if (!this.PolicyControl.CanUpdate(MetaType.DataSuppliers) || !(supplier == null || this.PolicyControl.CanUpdate(supplier.Uri)))
                 {
                     ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.Error);
                     // The manager's DialogResult is set to Abort too, so callers that read the
@@ -287,7 +287,7 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
                         // After this conflict the content-set type lists are reset, so they are
                         // reloaded instead of showing stale data.
-                        this.ResetTypes(MetaType.DataContentSet);
+                        this.ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
@@ -378,7 +378,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.DataContentSetInUse:
                         ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
-                        this.ResetTypes(MetaType.DataContentSet);
+                        this.ResetTypes(MetaType.DataSuppliers);
                         break;
 
                     case APIErrors.RESTRICTED_OPERATION:
@@ -462,7 +462,7 @@ namespace ObteTo.Gdm.Types
             {
                 // A null supplier passes the supplier part of the check, leaving only the type
                 // check.
-                if (!this.PolicyControl.CanUpdate(MetaType.DataContentSet) || !(supplier == null || this.PolicyControl.CanUpdate(supplier.Uri)))
+                if (!this.PolicyControl.CanUpdate(MetaType.DataSuppliers) || !(supplier == null || this.PolicyControl.CanUpdate(supplier.Uri)))
                 {
                     ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.Error);
                     this.DialogResult = DialogResult.Abort;
@@ -664,7 +664,7 @@ namespace ObteTo.Gdm.Types
                     case APIErrors.DataContentSetInUse:
                         ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
                         // After this conflict the content-set type lists are reset.
-                        this.ResetTypes(MetaType.DataContentSet);
+                        this.ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
@@ -745,7 +745,7 @@ namespace ObteTo.Gdm.Types
                 {
                     case APIErrors.DataContentSetInUse:
                         ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
-                        this.ResetTypes(MetaType.DataContentSet);
+                        this.ResetTypes(MetaType.DataSuppliers);
                         break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
@@ -864,7 +864,7 @@ namespace ObteTo.Gdm.Types
             if (content == null || content.Id < 1)
             {
                 // A null supplier passes the supplier part, leaving only the type check.
-                if (!this.PolicyControl.CanUpdate(MetaType.DataContentSet) || !(supplier == null || this.PolicyControl.CanUpdate(supplier.Uri)))
+                if (!this.PolicyControl.CanUpdate(MetaType.DataSuppliers) || !(supplier == null || this.PolicyControl.CanUpdate(supplier.Uri)))
                 {
                     ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.Error);
                     this.DialogResult = DialogResult.Abort;

@@ -140,7 +140,7 @@ namespace ObteTo.Gdm.Types
 				}
 				// The modal manager may have changed queues and notifications, so those cached
 				// types are reset once it closes.
-				ResetTypes(MetaType.Queue | MetaType.Notification);
+				ResetTypes(MetaType.NotificationAlerts | MetaType.NotificationEvents);
 			}
 			// OK is returned whenever the manager was opened, whatever the user did in it.
 			return DialogResult = DialogResult.OK;

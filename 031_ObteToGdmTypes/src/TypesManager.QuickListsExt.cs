@@ -391,7 +391,7 @@ namespace ObteTo.Gdm.Types
 		
 		public override DialogResult ShowEditProperties(PropertyItems properties, IWin32Window owner = null)
 		{
-			return ShowEditProperties(properties, OriginKind.Unassigned, owner);
+			return ShowEditProperties(properties, OriginKind.None, owner);
 		}
 		
 		#endregion Properties (Editor)

@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.Types
         {
 			// Routes to the save dialog with the Unknown category, so only reason types whose
 			// Category is Unknown are offered.
-			return ShowSaveDialog(taskInfo, ReasonCategory.Unknown, owner);
+			return ShowSaveDialog(taskInfo, ReasonCategory.General, owner);
         }
 
         public ReasonDialogResult ShowReasonDialog(ReasonDialogInfo taskInfo, ReasonCategory category, IWin32Window owner = null)
@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Types
 
         public ReasonDialogResult ShowSaveDialog(ReasonDialogInfo taskInfo, IWin32Window owner = null)
 		{
-			return ShowSaveDialog(taskInfo, ReasonCategory.Unknown, owner);
+			return ShowSaveDialog(taskInfo, ReasonCategory.General, owner);
 		}
 
 		public ReasonDialogResult ShowSaveDialog(ReasonDialogInfo taskInfo, ReasonCategory category, IWin32Window owner = null)
@@ -305,7 +305,7 @@ namespace ObteTo.Gdm.Types
 
             // Registers the Meta Types format before the per type import and export handlers that
             // are added after it.
-            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.MetaTypes, "Meta Types", ResModule.LoadResString(122), GlobalResources.LoadGlbResIcon(1100), 1100));
+            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.GDMXGD21, "Meta Types", ResModule.LoadResString(122), GlobalResources.LoadGlbResIcon(1100), 1100));
 			ImportExportHandler.AddHandler(new DataTypeImportExportHandler(this));
 			ImportExportHandler.AddHandler(new GroupTypeImportExportHandler(this));
 			ImportExportHandler.AddHandler(new ModelTypeImportExportHandler(this));
@@ -523,7 +523,7 @@ namespace ObteTo.Gdm.Types
 
 			Description = ResModule.LoadResString(370);
 			// Returns null on any result other than OK, so a cancelled selection copies nothing.
-			if (ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.Normal) != DialogResult.OK)
+			if (ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.Standard) != DialogResult.OK)
 				return null;
 
 			return SelCalendarType;

@@ -169,7 +169,7 @@ namespace ObteTo.Gdm.Types
                     break;
 
                 case KeyRefType.DataSubscription:
-                    if (_MngRef.ShowSelectType(MetaType.DataSubscriptionRoot) != DialogResult.OK)
+                    if (_MngRef.ShowSelectType(MetaType.DataSubscriptions) != DialogResult.OK)
                         break;
                     Application.DoEvents();
                     using (new WaitCursor())

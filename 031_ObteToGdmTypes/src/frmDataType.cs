@@ -218,14 +218,14 @@ namespace ObteTo.Gdm.Types
             {
                 if (baseTypeAttributes.HasFlag(BaseTypeAttribute.Accessor))
                 {
-                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.Accessor, BaseTypeAttribute.Accessor, PopulateOption.Sorted);
+                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.AccessTypes, BaseTypeAttribute.Accessor, PopulateOption.Sorted);
                     this.cmbAccessType.Enabled = true;
                 }
                 else if (baseTypeAttributes.HasFlag(BaseTypeAttribute.Text) || baseTypeAttributes.HasFlag(BaseTypeAttribute.Numeric)
                     || baseTypeAttributes.HasFlag(BaseTypeAttribute.Logical) || baseTypeAttributes.HasFlag(BaseTypeAttribute.Time)
                     || baseTypeAttributes.HasFlag(BaseTypeAttribute.Binary))
                 {
-                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.Accessor, AccessorType.Other);
+                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.AccessTypes, AccessorType.Other);
                     // When only one access type fits, it is selected and locked.
                     if (this.cmbAccessType.Items.Count == 1)
                     {
@@ -239,8 +239,8 @@ namespace ObteTo.Gdm.Types
                 {
                     // Base types without accessor or simple-value attributes get the internal
                     // list, with Unknown preselected and locked.
-                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.Accessor, BaseTypeAttribute.Internal);
-                    this.cmbAccessType.SelectByData(Convert.ToInt32(AccessorType.Unknown));
+                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.AccessTypes, BaseTypeAttribute.Internal);
+                    this.cmbAccessType.SelectByData(Convert.ToInt32(AccessorType.None));
                     this.cmbAccessType.Enabled = false;
                 }
             }
@@ -310,7 +310,7 @@ namespace ObteTo.Gdm.Types
             GlobalResources.AddFieldReqIcon(new Control[] { this.txtCode, this.txtName, this.cmbBaseType, this.cmbAccessType });
 
             // Properties view
-            pCtl.Initialize(_MngRef, TypesManager.DefaultPropertyTypes, Globals.GetStockProperties(OriginKind.Local));
+            pCtl.Initialize(_MngRef, TypesManager.DefaultPropertyTypes, Globals.GetStockProperties(OriginKind.None));
 
 
             this.ResumeLayout();
@@ -322,10 +322,10 @@ namespace ObteTo.Gdm.Types
                 _MngRef.PopulateTypeList(this.cmbBaseType, MetaType.BaseTypes, _Type);
 
             // Access Types
-            _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.Accessor, _Attributes);
+            _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.AccessTypes, _Attributes);
 
             // Dimensions
-            _MngRef.PopulateQuickList(this.cmbDimension, QuickType.Dimension, PopulateOption.None);
+            _MngRef.PopulateQuickList(this.cmbDimension, QuickType.UnitDimensions, PopulateOption.None);
 
             // The combo lists are filled above, before this point, because SelectByData can only
             // pick an entry that is already in a list.

@@ -540,7 +540,7 @@ namespace ObteTo.Gdm.Types
             {
                 // For workgroup members, UserId holds a workgroup id, so it is looked up among
                 // Workgroups rather than Users.
-                if (ntUser.Type == NotificationUserType.WorkgroupMember)
+                if (ntUser.Type == NotificationUserType.Workgroup)
                 {
                     if (!ntWorkgroups.Contains(ntUser.UserId))
                     {

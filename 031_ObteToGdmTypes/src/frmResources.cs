@@ -1148,7 +1148,7 @@ namespace ObteTo.Gdm.Types
             {
                 tvResources.BeginUpdate();
 
-                _MngRef.ResetQuickLists(QuickType.Resource);
+                _MngRef.ResetQuickLists(QuickType.Resources);
 
                 // Tree rebuild happens only when a type or the root is selected; resource nodes
                 // are treated as leaves whose children are never shown in the tree.

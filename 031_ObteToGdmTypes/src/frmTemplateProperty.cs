@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Types
 
                         break;
                     }
-                case BaseType.String:
+                case BaseType.Formula:
                     {
                         if (_MngRef.Tools.ShowFormulaEditor(_Formula, _ReadOnly ? EditorOption.ReadOnly : EditorOption.None) == DialogResult.OK)
                         {
@@ -323,7 +323,7 @@ namespace ObteTo.Gdm.Types
                     }
 
                     // Size (required for String, Uuid and Enumerated)
-                    if ((selBaseType == BaseType.String || selBaseType == BaseType.Uuid || selBaseType == BaseType.Enumeration) && udSize.Value < 1)
+                    if ((selBaseType == BaseType.String || selBaseType == BaseType.String || selBaseType == BaseType.Enumeration) && udSize.Value < 1)
                     {
                         TaskDialog.Show(ResModule.LoadResString(139, selType.Name), TaskDialogIcon.Stop);
                         tpTabs.SelectedTab = tpDetails;
@@ -333,7 +333,7 @@ namespace ObteTo.Gdm.Types
                 }
 
                 // Validate formulas
-                if (selBaseType == BaseType.String && cmbDefValue.GetSelData(0) == -2 && !VersionBase.IsSourceFormula(_Formula))
+                if (selBaseType == BaseType.Formula && cmbDefValue.GetSelData(0) == -2 && !VersionBase.IsSourceFormula(_Formula))
                 {
                     TaskDialog.Show(ResModule.LoadResString(317, selType.Name), TaskDialogIcon.Stop);
                     tpTabs.SelectedTab = tpDetails;
@@ -353,9 +353,7 @@ namespace ObteTo.Gdm.Types
                 // Default value
                 switch (selBaseType)
                 {
-                    case BaseType.Byte:
                     case BaseType.Numeric:
-                    case BaseType.SByte:
                         {
                             // Numbers are stored in CoreGlobals.DefaultCulture, the same culture
                             // ShowProperty parses them with. Text that is not numeric is stored as
@@ -364,7 +362,6 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
                     case BaseType.Boolean:
-                    case BaseType.Guid:
                         {
                             // Maps list positions to stored values: index 1 gives "0", index 2
                             // gives "1", and index 0 or nothing gives empty. ShowProperty reads
@@ -374,7 +371,6 @@ namespace ObteTo.Gdm.Types
                             break;
                         }
                     case BaseType.String:
-                    case BaseType.Uuid:
                         {
                             _SelItem.Size = Convert.ToInt32(udSize.Value);
                             // The default is trimmed and then cut to Size characters. With Size
@@ -419,7 +415,7 @@ namespace ObteTo.Gdm.Types
 
                             break;
                         }
-                    case BaseType.String:
+                    case BaseType.Formula:
                         {
                             if (_MngRef.API.SupportsFormulas)
                             {
@@ -476,16 +472,16 @@ namespace ObteTo.Gdm.Types
                     {
                         _SelItem.StructureColumnType = (StructureColumnType)cmbColumnType.GetSelData(0);
                         // An Id column must have the Identifier base type.
-                        if (_SelItem.StructureColumnType == StructureColumnType.Id) // Note: this is not the primary key
+                        if (_SelItem.StructureColumnType == StructureColumnType.Index) // Note: this is not the primary key
                         {
-                            if (_SelItem.BaseType != BaseType.Identifier) // Individual setting
+                            if (_SelItem.BaseType != BaseType.String) // Individual setting
                             {
                                 TaskDialog.Show(ResModule.LoadResString(319, _SelParentType), TaskDialogIcon.Stop);
                                 tpTabs.SelectedTab = tpStructures;
                                 cmbColumnType.Select(); // Select control
                                 return false;
                             }
-                            else if (_Props.Find(_SelItem.ParentId).ChildProperties.Any(tp => tp.Id != _SelItem.Id && tp.StructureColumnType == StructureColumnType.Id))
+                            else if (_Props.Find(_SelItem.ParentId).ChildProperties.Any(tp => tp.Id != _SelItem.Id && tp.StructureColumnType == StructureColumnType.Index))
                             {
                                 TaskDialog.Show(ResModule.LoadResString(315), TaskDialogIcon.Stop);
                                 tpTabs.SelectedTab = tpStructures;
@@ -522,7 +518,7 @@ namespace ObteTo.Gdm.Types
                     }
 
                     // Specific
-                    if (String.IsNullOrEmpty(versionName) && versionMethod != (int)VersionType.Source && versionMethod != (int)VersionType.Persistent && versionMethod != (int)VersionType.None)
+                    if (String.IsNullOrEmpty(versionName) && versionMethod != (int)VersionType.Freeform && versionMethod != (int)VersionType.None)
                     {
                         TaskDialog.Show(ResModule.LoadResString(153), TaskDialogIcon.Stop);
                         tpTabs.SelectedTab = tpVerCtl;
@@ -531,7 +527,7 @@ namespace ObteTo.Gdm.Types
                     }
 
                     // Structures don't construct properties (exception made for None and Source)
-                    if (_SelItem.BaseType.IsStructure() && versionMethod != (int)VersionType.Source && versionMethod != (int)VersionType.None && String.IsNullOrEmpty(versionName))
+                    if (_SelItem.BaseType.IsStructure() && versionMethod != (int)VersionType.None && String.IsNullOrEmpty(versionName))
                     {
                         TaskDialog.Show(ResModule.LoadResString(320, _SelItem.BaseType, _MngRef.DataTypes.GetDisplayName(_SelItem.DataTypeId, "")), TaskDialogIcon.Stop);
                         tpTabs.SelectedTab = tpVerCtl;
@@ -671,7 +667,7 @@ namespace ObteTo.Gdm.Types
         private void cmbVerMethod_SelectedIndexChanged(object sender, EventArgs e)
         {
             VersionType verType = cmbVerMethod.GetSelData(VersionType.None);
-            txtDefVerName.Enabled = cmbVerMethod.SelectedItem != null && (verType != VersionType.Source);
+            txtDefVerName.Enabled = cmbVerMethod.SelectedItem != null;
             lblVersionInfo.Text = verType != VersionType.None ? ResModule.LoadResString(323 + ((int)verType - 1)) : String.Empty;
             pbVersionInfo.Visible = !String.IsNullOrEmpty(lblVersionInfo.Text);
             btnOK.Enabled = true;
@@ -716,7 +712,7 @@ namespace ObteTo.Gdm.Types
                 // accepted type.
                 _SelDataTypeId = cmbDataType.GetSelData(0);
 
-                if (_SelType == BaseType.String || _SelType == BaseType.Uuid || _SelType == BaseType.Enumeration)
+                if (_SelType == BaseType.String || _SelType == BaseType.String || _SelType == BaseType.Enumeration)
                 {
                     // A missing size defaults to 10 for the sized types. The other types are
                     // forced to 0.
@@ -735,7 +731,7 @@ namespace ObteTo.Gdm.Types
                 }
 
                 cmbDefValue.Text = String.Empty;
-                cmbDefValue.Enabled = _MngRef.API.SupportsFormulas && _SelType == BaseType.String || !_SelType.IsAccessor();
+                cmbDefValue.Enabled = _MngRef.API.SupportsFormulas && _SelType == BaseType.Formula || !_SelType.IsAccessor();
 
                 // Non-primitive types cannot be browsed, filtered or versioned, so these options
                 // are cleared and locked.
@@ -777,15 +773,10 @@ namespace ObteTo.Gdm.Types
                     GdmGlobals.EditFilter.Detach();
                 }
 
-                if (_SelType == BaseType.Boolean || _SelType == BaseType.Guid)
+                if (_SelType == BaseType.Boolean)
                 {
                     cmbDefValue.DropDownStyle = ComboBoxStyle.DropDownList;
                     cmbDefValue.Populate(ResModule.LoadResString(156));
-                }
-                else if (_SelType == BaseType.Identifier)
-                {
-                    cmbDefValue.DropDownStyle = ComboBoxStyle.DropDownList;
-                    cmbDefValue.Populate(ResModule.LoadResString(155));
                 }
                 else if (_SelType == BaseType.DateTime)
                 {
@@ -799,7 +790,7 @@ namespace ObteTo.Gdm.Types
                     cmbDefValue.DropDownStyle = ComboBoxStyle.DropDownList;
                     cmbDefValue.Populate(ResModule.LoadResString(189));
                 }
-                else if (_SelType == BaseType.String)
+                else if (_SelType == BaseType.Formula)
                 {
                     cmbDefValue.DropDownStyle = ComboBoxStyle.DropDownList;
                     if (_MngRef.API.SupportsFormulas) // Populate with standard formulas greater than 3.8
@@ -889,7 +880,7 @@ namespace ObteTo.Gdm.Types
                     if (_SelType.IsAccessor())
                     {
                         WinGlobals.SetCtlsEnabledState(tpVerCtl, true, ~ControlKind.Label);
-                        PopulateVersionMethod(_SelType, VersionType.Persistent);
+                        PopulateVersionMethod(_SelType, VersionType.Freeform);
                         // Refreshes the version info label and the purging controls for the newly
                         // populated method list.
                         cmbVerMethod_SelectedIndexChanged(null, null); // Update version info
@@ -928,7 +919,7 @@ namespace ObteTo.Gdm.Types
                             btnEdit.Enabled = cmbDefValue.GetSelData(0) == -2;
                             break;
                         }
-                    case BaseType.String:
+                    case BaseType.Formula:
                         {
                             btnEdit.Enabled = cmbDefValue.GetSelData(0) == -2 && _MngRef.HasTools;
                             break;
@@ -1150,15 +1141,12 @@ namespace ObteTo.Gdm.Types
                 // Default value
                 switch (_SelType)
                 {
-                    case BaseType.Byte:
                     case BaseType.Numeric:
-                    case BaseType.SByte:
                         {
                             cmbDefValue.Text = CoreGlobals.FormatDouble(CoreGlobals.ParseDouble(_SelItem.DefaultValue, CoreGlobals.DefaultCulture), "");
                             break;
                         }
                     case BaseType.Boolean:
-                    case BaseType.Guid:
                         {
                             if (!String.IsNullOrEmpty(Strings.Trim(_SelItem.DefaultValue)))
                             {
@@ -1195,7 +1183,7 @@ namespace ObteTo.Gdm.Types
                             }
                             break;
                         }
-                    case BaseType.String:
+                    case BaseType.Formula:
                         {
                             // A formula Uri is shown through the combo selection, so only plain
                             // formula text goes into _Formula.
@@ -1211,7 +1199,7 @@ namespace ObteTo.Gdm.Types
 
                 if (_SelType.IsAccessor() || _SelType.IsCollection() || _SelType.IsReference() || _SelType.IsStatic())
                 {
-                    cmbDefValue.Enabled = _SelType.IsStatic() || (_MngRef.API.SupportsFormulas && _SelType == BaseType.String);
+                    cmbDefValue.Enabled = _SelType.IsStatic() || (_MngRef.API.SupportsFormulas && _SelType == BaseType.Formula);
                     chkIncBrowsing.Checked = false;
                     chkIncFiltering.Checked = false;
                     chkIncBrowsing.Enabled = false;
@@ -1375,7 +1363,7 @@ namespace ObteTo.Gdm.Types
         }
 
         // Populates the version methods supported by the given base type
-        private void PopulateVersionMethod(BaseType baseType, VersionType defaultVersionType = VersionType.Persistent)
+        private void PopulateVersionMethod(BaseType baseType, VersionType defaultVersionType = VersionType.Freeform)
         {
             cmbVerMethod.BeginUpdate();
             // Synchronize keeps the current choice if it is still listed. Otherwise the default

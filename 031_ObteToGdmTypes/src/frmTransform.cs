@@ -190,7 +190,7 @@ namespace ObteTo.Gdm.Types
             // aborts the whole update, including the name and category changes.
             if (content != null && !_SelItem.Content.ComputeHashToStr().Equals(v.Content.ComputeHashToStr()))
             {
-                ReasonDialogResult result = _MngRef.ShowSaveDialog(new ReasonDialogInfo(ResModule.LoadResString(343, _SelItem.Name), TaskDialogButton.Save), ReasonCategory.Modification, this);
+                ReasonDialogResult result = _MngRef.ShowSaveDialog(new ReasonDialogInfo(ResModule.LoadResString(343, _SelItem.Name), TaskDialogButton.Save), ReasonCategory.Transform, this);
                 if (result.Button != TaskDialogButton.Save)
                 {
                     return;

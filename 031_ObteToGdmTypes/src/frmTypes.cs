@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.Types
 				// Any selection count other than one comes here, including zero, in which case the
 				// prompt may still show with an empty set. If even one selected item is system,
 				// the whole batch is refused rather than deleting the rest.
-				TimeZoneTypes timeZoneTypes = new TimeZoneTypes(GdmExtensions.GetSelItems<TimeZoneType>(rptClient, TriState.Cancel));
+				TimeZoneTypes timeZoneTypes = new TimeZoneTypes(GdmExtensions.GetSelItems<TimeZoneType>(rptClient, TriState.Default));
 				if (timeZoneTypes.Any((TimeZoneType type) => type.IsSystem))
 				{
 					TaskDialog.Show(ResModule.LoadResString(346, "timezone types"), TaskDialogIcon.Information, TaskDialogButton.OK);
@@ -269,7 +269,7 @@ namespace ObteTo.Gdm.Types
 			}
 			else if (TaskDialog.Show(ResModule.LoadResString(345, "transform types")) == TaskDialogButton.Yes)
 			{
-				TransformInfos transformInfos = new TransformInfos(GdmExtensions.GetSelItems<TransformInfo>(rptClient, TriState.Cancel));
+				TransformInfos transformInfos = new TransformInfos(GdmExtensions.GetSelItems<TransformInfo>(rptClient, TriState.Default));
 				if (transformInfos.Any((TransformInfo info) => info.IsSystem))
 				{
 					TaskDialog.Show(ResModule.LoadResString(346, "transform types"), TaskDialogIcon.Information, TaskDialogButton.OK);
@@ -391,7 +391,7 @@ namespace ObteTo.Gdm.Types
 			}
 			else if (TaskDialog.Show(ResModule.LoadResString(345, "units")) == TaskDialogButton.Yes)
 			{
-				Units units = new Units(rptClient.GetSelItems<Unit>(TriState.Cancel));
+				Units units = new Units(rptClient.GetSelItems<Unit>(TriState.Default));
 				if (units.Any((Unit unit) => unit.IsSystem))
 				{
 					TaskDialog.Show(ResModule.LoadResString(346, "units"), TaskDialogIcon.Information, TaskDialogButton.OK);
