@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ObteTo.Gdm.Core;
@@ -16,6 +17,14 @@ namespace ObteTo.Gdm.Base.Tests
             var e = new HandleableEventArgs();
             new[] { 1, 2, 3 }.ForEach(e, i => { called.Add(i); if (i == 2) e.Handled = true; });
             Assert.Equal(new[] { 1, 2 }, called);
+        }
+
+        [Fact]
+        public void TheRelativeRuleLimitsAreTheIntervalsUpToTheLastDate()
+        {
+            Assert.Equal(39995, DateTime.MaxValue.GetTotalIntervals(DateInterval.Quarter));
+            Assert.Equal(521722, DateTime.MaxValue.GetTotalIntervals(DateInterval.Week));
+            Assert.Equal(10, new DateTime(2024, 3, 15).GetTotalIntervals(DateInterval.Week) - new DateTime(2024, 1, 1).GetTotalIntervals(DateInterval.Week));
         }
 
         [Fact]

@@ -286,9 +286,13 @@ namespace ObteTo.Gdm.Core
 
         /// <summary>
         /// Number of whole intervals from MinValue to the date, i.e. the most that can be added to
-        /// or taken from a date.
+        /// or taken from a date. Weeks are the Sundays crossed since MinValue (a Monday), counted
+        /// here because DateDiff steps back before MinValue to find its week start and throws.
         /// </summary>
-        public static long GetTotalIntervals(this DateTime value, DateInterval interval) => DateAndTime.DateDiff(interval, DateTime.MinValue, value);
+        public static long GetTotalIntervals(this DateTime value, DateInterval interval)
+            => interval == DateInterval.Week || interval == DateInterval.WeekOfYear
+                ? ((value.Date - DateTime.MinValue).Days + 1) / 7
+                : DateAndTime.DateDiff(interval, DateTime.MinValue, value);
 
         /// <summary>
         /// The last such weekday strictly before the date.
