@@ -452,7 +452,7 @@ namespace ObteTo.Gdm.Types
 
         private void btnRule_Click(object sender, EventArgs e)
         {
-            if (_MngRef.ShowSelectCronRule(txtRule.Text, CronRuleOption.All) == DialogResult.OK)
+            if (_MngRef.ShowSelectCronRule(txtRule.Text, CronRuleOption.QuartzSpecific | CronRuleOption.IgnoreTimeZone) == DialogResult.OK)
             {
                 txtRule.Text = _MngRef.SelCronRule;
             }
@@ -578,7 +578,7 @@ namespace ObteTo.Gdm.Types
         {
             // Leaving the box rewrites the text in normalized form. That raises TextChanged, and
             // therefore OnChange, when the text differs.
-            txtRule.Text = new CronRule(txtRule.Text, CronRuleOption.All).RuleString;
+            txtRule.Text = new CronRule(txtRule.Text, CronRuleOption.QuartzSpecific | CronRuleOption.IgnoreTimeZone).RuleString;
         }
 
         private void txtRule_GotFocus(object sender, EventArgs e)

@@ -441,7 +441,7 @@ namespace ObteTo.Gdm.Types {
                         dataset.Links.Add(new RelationshipLink { ItemId = node.Id, TargetNodeId = node.Id});
                     }
 
-                    DataPackage mainPackage = _MngRef.DataPackages.FindRoot(package.Id, OriginKind.All);
+                    DataPackage mainPackage = _MngRef.DataPackages.FindRoot(package.Id, OriginKind.DataPackage);
 
                     // Dataset packages with no root package are drawn with no package child.
                     if (mainPackage != null) {
@@ -507,7 +507,7 @@ namespace ObteTo.Gdm.Types {
                 // file. When nothing matches, no upstream chain is drawn.
                 DataContentFile inputFile = _MngRef.DataSuppliers.FindFile(
                     outputFile.ContentUri, 
-                    FindByMethod.Uri|FindByMethod.Exact);
+                    FindByMethod.Uri);
 
                 if (inputFile == null) {
                     return;

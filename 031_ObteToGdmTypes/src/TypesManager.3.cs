@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.Types
             // The supplier is found from the content set when one is given. Otherwise it is found
             // from the dataset package's own id, and it stays null when both are null.
             var supplier = contentSet != null ? DataSuppliers.FindRoot(contentSet.Id, OriginKind.DataContentSet) :
-                           datasetPackage != null ? DataSuppliers.FindRoot(datasetPackage.Id, OriginKind.IndependentDataPackageDatasets) :
+                           datasetPackage != null ? DataSuppliers.FindRoot(datasetPackage.Id, OriginKind.DatasetPackage) :
                            null;
 
             // A dataset package that is null or has an id below 1 is treated as new. Only new
@@ -70,7 +70,7 @@ namespace ObteTo.Gdm.Types
             {
                 // Links the dataset package to the data package that holds it in the cache. When
                 // none is found, PackageId is left unchanged.
-                patent = DataPackages.FindRoot(datasetPackage.Id, OriginKind.IndependentDataPackageDatasets);
+                patent = DataPackages.FindRoot(datasetPackage.Id, OriginKind.DataPackage);
                 if (patent != null)
                     datasetPackage.PackageId = patent.Id;
             }

@@ -258,7 +258,7 @@ namespace ObteTo.Gdm.Types
                         }
                         break;
                     }
-                case QuickType.AllFXExchanges:
+                case QuickType.CurrencyProviders | QuickType.ForwardCurrencyProviders:
                     {
                         foreach (var node in CurrencyProviders)
                         {

@@ -183,7 +183,7 @@ namespace ObteTo.Gdm.Types
                 // A Public group needs permission to create workgroups, and without it the wizard
                 // cannot leave step 1.
                 if ((_Type == NotificationAlertType.Public) &&
-                    (!_MngRef.PolicyControl.CanCreate(MetaType.Workgroup)))
+                    (!_MngRef.PolicyControl.CanCreate(typeof(Workgroup))))
                 {
                     ErrorDialog.Show(GenericError.AccessDenied);
                     return false;
@@ -439,7 +439,7 @@ namespace ObteTo.Gdm.Types
             // The Users tab and the type choice are offered only on 5X APIs and only when the user
             // is allowed to create users. Otherwise the type controls are hidden and the group
             // stays Private.
-            if (_MngRef.API.Is5X && _MngRef.PolicyControl.CanCreate(MetaType.User))
+            if (_MngRef.API.Is5X && _MngRef.PolicyControl.CanCreate(typeof(User)))
             {
                 // The current user is added first, so their own row starts checked when the rows
                 // below are built.

@@ -5,6 +5,7 @@ using Microsoft.Win32;
 using Ixbetia.WinACL;
 using System;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -78,7 +79,7 @@ namespace ObteTo.Gdm.Types
 				}
 
 				// check if name is unique
-				if (_MngRef.LinkTypes.Find(name, FindByMethod.NameStartsWith) is object)
+				if (_MngRef.LinkTypes.StartingWith(p => p.Name, name).Any())
 				{
 					// Link Type name already exists
 					if (TaskDialog.Show(ResModule.LoadResString(259, name), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No, null, null) == TaskDialogButton.No)
@@ -145,7 +146,7 @@ namespace ObteTo.Gdm.Types
 			else
 			{
 				// check if name is unique
-				var item1 = _MngRef.LinkTypes.Find(name, FindByMethod.NameStartsWith, _SelItem.Id);
+				var item1 = _MngRef.LinkTypes.StartingWith(p => p.Name, name).FirstOrDefault(p => p.Id != _SelItem.Id);
 				// Keeping the current name, ignoring case, never triggers the prompt; the question
 				// is asked only when the name is changed and a match is found.
 				if (item1 is object && 0 != string.Compare(_SelItem.Name, name, StringComparison.OrdinalIgnoreCase))
