@@ -139,6 +139,11 @@ namespace ObteTo.Gdm
         Last,
         /// <summary>Selects the first non-group row only.</summary>
         First,
+        /// <summary>
+        /// Selects the non-group row just above the first selected one (the focused one when none
+        /// is selected), or the top row when there is none above (e.g. before the selected rows go).
+        /// </summary>
+        SelectPrevious,
         DelRecord = Remove,
     }
 

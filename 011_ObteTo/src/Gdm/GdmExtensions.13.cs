@@ -78,6 +78,14 @@ namespace ObteTo.Gdm
             control.UpdateRecord(row.Record, children);
         }
 
+        /// <summary>Empties the report: its records and its columns go (the caller adds new columns).</summary>
+        public static void ClearAll(this AxXtremeReportControl.AxReportControl control)
+        {
+            control.Records.DeleteAll();
+            control.Columns.DeleteAll();
+            control.Populate();
+        }
+
         /// <summary>Redraws the record and its child records after their items changed.</summary>
         public static void UpdateRecord(this AxXtremeReportControl.AxReportControl control, ReportRecord record)
         {

@@ -857,6 +857,13 @@ namespace ObteTo.Gdm
                     control.SelectRow(control.Rows.Cast<ReportRow>().FirstOrDefault(rw => !rw.GroupRow));
                     break;
 
+                case ListSelectMethod.SelectPrevious:
+                    var rows = control.Rows.Cast<ReportRow>().Where(rw => !rw.GroupRow).ToList();
+                    var anchor = control.GetSelRows().FirstOrDefault() ?? control.FocusedRow;
+                    var index = anchor == null ? -1 : rows.FindIndex(rw => rw.Index == anchor.Index);
+                    control.SelectRow(index > 0 ? rows[index - 1] : rows.FirstOrDefault());
+                    break;
+
                 case ListSelectMethod.Last:
                     control.SelectRow(control.Rows.Cast<ReportRow>().LastOrDefault(rw => !rw.GroupRow));
                     break;
