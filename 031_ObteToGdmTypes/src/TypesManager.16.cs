@@ -65,7 +65,7 @@ namespace ObteTo.Gdm.Types
 					}
 					else
 					{
-						find.Restore(true, false);
+						find.Restore(true);
 					}
 				}
 				else

@@ -220,6 +220,9 @@ namespace ObteTo.Gdm.Types
         }
         private class NotificationReportHandler : ReportHandlerUI
         {
+            // The ribbon group of the report's commands (no shared category id for it stands).
+            private const int NotificationsGroupId = 1;
+
             #region Members
 
             private readonly TypesManager _Manager;
@@ -282,7 +285,7 @@ namespace ObteTo.Gdm.Types
             }
             protected override void InitializeRibbonBar(RibbonTab control)
             {
-                control.AddGroup("Notifications", (Int32)CommandCategories.Notifications).AddEx(XTPControlType.xtpControlButton, (Int32)BaseCommands.DismissCommand).Width = 70;
+                control.AddGroup("Notifications", NotificationsGroupId).AddEx(XTPControlType.xtpControlButton, (Int32)BaseCommands.DismissCommand).Width = 70;
             }
             protected override void InitializeToolBar(CommandBar control)
             {

@@ -49,7 +49,7 @@ namespace ObteTo.Gdm.Types
           frm.Show();
         }
         else
-          frm.Restore(true, false);
+          frm.Restore(true);
       }
       else
       {
@@ -244,7 +244,7 @@ namespace ObteTo.Gdm.Types
           frm.Show();
         }
         else
-          frm.Restore(true, false);
+          frm.Restore(true);
       }
       else
       {

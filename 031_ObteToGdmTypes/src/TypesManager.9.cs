@@ -617,7 +617,7 @@ namespace ObteTo.Gdm.Types {
         public DialogResult ShowEditTimeZoneType(TimeZoneType type, IWin32Window owner = null) {
             // A null type means create, so only creation needs the policy check; Abort signals
             // that permission was refused.
-            if (type == null && !PolicyControl.CanCreate(MetaType.TimeZone)) {
+            if (type == null && !PolicyControl.CanCreate(MetaType.TimeZoneTypes)) {
                 ErrorDialog.Show(GenericError.CreateDenied);
 
                 DialogResult = DialogResult.Abort;

@@ -191,9 +191,9 @@ internal class frmSource : Form
   {
     SuspendLayout();
     SettingsManager.ApplyTheme(this);
-    imgSource.Image = GlobalResources.LoadGlbResImage((int)AppIcon.Source, ImageSize.Large);
+    imgSource.Image = null; // the source image id is not known (blank)
     lblInfo.Text = ResModule.LoadResString(163);
-    btnRangePkr.Image = GlobalResources.LoadGlbResImage((int)ToolIcon.Search, ImageSize.Small);
+    btnRangePkr.Image = null; // the search image id is not known (blank)
     GlobalResources.AddFieldReqIcon(new Control[] { cmbAccessType, cmbResource, txtSource, cmbBaseType, cmbBaseType, btnRangePkr }, false);
     ResumeLayout();
     var items = cmbAccessType.Items;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Ixbetia.WinACL;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Resources;
@@ -215,7 +216,7 @@ namespace ObteTo.Gdm.Types
 		{
 			SuspendLayout();
 			SettingsManager.ApplyTheme(this);
-			GlobalResources.AddFieldReqIcon(new Control[] { txtCode, txtName, cmbDimension }, withUpdate: false);
+			GlobalResources.AddFieldReqIcon(new Control[] { txtCode, txtName, cmbDimension }, false);
 			ResumeLayout();
 
 			_MngRef.PopulateQuickList(cmbDimension, QuickType.UnitDimensions);
