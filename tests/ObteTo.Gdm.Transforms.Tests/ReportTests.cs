@@ -85,5 +85,14 @@ namespace ObteTo.Gdm.Transforms.Tests
                 File.Delete(file);
             }
         }
+
+        // Copying an error report puts the error's text on the clipboard.
+        [Fact]
+        public void ErrorReportIsCopiedAsText()
+        {
+            var manager = Manager.New();
+            Assert.True(manager.CopyToClipboard(new ReportTask(new InvalidOperationException("copied error"))));
+            Assert.Contains("copied error", System.Windows.Forms.Clipboard.GetText());
+        }
     }
 }
