@@ -251,12 +251,13 @@ namespace ActiproSoftware.SyntaxEditor
         public bool UntabifySelectedLines() => MapLines(DocumentModificationType.Untabify, l => { int n = 0; while (n < l.Length && l[n] == '\t') n++; return new string(' ', n * Document.TabSize) + l.Substring(n); });
         public bool ConvertTabsToSpaces() => MapLines(DocumentModificationType.ConvertTabsToSpaces, l => l.Replace("\t", new string(' ', Document.TabSize)));
         public bool ConvertSpacesToTabs() => MapLines(DocumentModificationType.ConvertSpacesToTabs, l => l.Replace(new string(' ', Document.TabSize), "\t"));
+        /// <summary>Upper, Lower, or Normal for title case (each word capitalised).</summary>
         public bool ChangeCharacterCasing(CharacterCasing casing)
         {
             if (Selection.Length == 0) return false;
             string t = SelectedText;
             int s = Selection.StartOffset, e = Selection.EndOffset;
-            bool ok = ReplaceSelectedText(DocumentModificationType.ChangeCharacterCasing, casing == CharacterCasing.Upper ? t.ToUpperInvariant() : casing == CharacterCasing.Lower ? t.ToLowerInvariant() : t);
+            bool ok = ReplaceSelectedText(DocumentModificationType.ChangeCharacterCasing, casing == CharacterCasing.Upper ? t.ToUpperInvariant() : casing == CharacterCasing.Lower ? t.ToLowerInvariant() : System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(t.ToLowerInvariant()));
             Selection.Set(s, e);
             return ok;
         }
