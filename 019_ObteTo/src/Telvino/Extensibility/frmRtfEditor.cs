@@ -596,22 +596,22 @@ namespace ObteTo.Gdm.Extensibility
                 // Both layouts must assign _CmdFontFace, _CmdFontSize, _CmdBackColor,
                 // _CmdForeColor and _CmdOK, because the code after the branch and the handlers use
                 // them without null checks.
-                var ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.QuickAccessRight | RibbonBarOption.Caption);
+                var ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.None);
                 SettingsManager.ApplyTheme(CmdBar1);
 
                 // Home
                 var tabHome = ribbonBar.AddTab(309, "&Home");
-                var groupCtrl = tabHome.AddGroup("File", 500, RibbonGroupOption.Popup | RibbonGroupOption.Commands);
+                var groupCtrl = tabHome.AddGroup("File", 500, RibbonGroupOption.None);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 500);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 501);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 504);
-                groupCtrl = tabHome.AddGroup("Edit", 751, RibbonGroupOption.Popup | RibbonGroupOption.Commands);
+                groupCtrl = tabHome.AddGroup("Edit", 751, RibbonGroupOption.None);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 752);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 754);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 755);
-                groupCtrl = tabHome.AddGroup("Format", 303, RibbonGroupOption.CaptionBelow | RibbonGroupOption.LargeWideCaption);
+                groupCtrl = tabHome.AddGroup("Format", 303, RibbonGroupOption.None);
                 _CmdFontFace = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, 2114, CommandBarControlOption.BeginGroup).AsType<CommandBarComboBox>();
                 _CmdFontSize = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, 2115).AsType<CommandBarComboBox>();
                 _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(groupCtrl.AddEx(XTPControlType.xtpControlButtonPopup, 2112, CommandBarControlOption.BeginGroup));
@@ -632,13 +632,13 @@ namespace ObteTo.Gdm.Extensibility
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 2109, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 2111, CommandBarControlOption.BeginGroup);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 2110);
-                groupCtrl = tabHome.AddGroup("Commit", 1731, RibbonGroupOption.Popup | RibbonGroupOption.Commands);
+                groupCtrl = tabHome.AddGroup("Commit", 1731, RibbonGroupOption.None);
                 _CmdOK = groupCtrl.AddEx(XTPControlType.xtpControlButton, 1731);
                 groupCtrl.AddEx(XTPControlType.xtpControlButton, 1732);
             }
             else
             {
-                var cmdBar = CmdBar1.Add("Standard", CommandBarOption.Caption | CommandBarOption.DockLeftAllowed | CommandBarOption.DockTopAllowed);
+                var cmdBar = CmdBar1.Add("Standard", CommandBarOption.DockLeftAllowed | CommandBarOption.DockTopAllowed);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 501);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 504);
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.BeginGroup);
@@ -668,9 +668,9 @@ namespace ObteTo.Gdm.Extensibility
                 cmdBar.AddEx(XTPControlType.xtpControlButton, 2110);
                 // A hidden one-pixel label separates the formatting buttons from OK and Cancel on
                 // the toolbar.
-                cmdBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.Hidden | CommandBarControlOption.xtpCommandBarControlOptionByPassKeyboard).Width = 1;
-                _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.xtpCommandBarControlDefaultPopup | CommandBarControlOption.DefaultItem | CommandBarControlOption.DefaultItem);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.xtpCommandBarControlDefaultPopup | CommandBarControlOption.DefaultItem | CommandBarControlOption.DefaultItem);
+                cmdBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.Hidden | CommandBarControlOption.xtpFlagSkipFocus).Width = 1;
+                _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.DefaultItem);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
             }
 
             _CmdFontFace.DropDownListStyle = false;
@@ -705,12 +705,12 @@ namespace ObteTo.Gdm.Extensibility
             // button (1797, executing as 34999) is inserted before it and tagged with the target
             // id.
             _CmdBackColor.CommandBar.Controls[1].BeginGroup = true;
-            var cmdAuto = _CmdBackColor.InsertBefore(XTPControlType.xtpControlButton, 1797, 34999, CommandBarControlOption.xtpCommandBarControlOptionKeepFocus | CommandBarControlOption.xtpCommandBarControlOptionGroupPopup);
+            var cmdAuto = _CmdBackColor.InsertBefore(XTPControlType.xtpControlButton, 1797, 34999, CommandBarControlOption.None);
             cmdAuto.Width = 148;
             const int backColorId = 2112;
             cmdAuto.Parameter = backColorId.ToString();
             _CmdForeColor.CommandBar.Controls[1].BeginGroup = true;
-            cmdAuto = _CmdForeColor.InsertBefore(XTPControlType.xtpControlButton, 1797, 34999, CommandBarControlOption.xtpCommandBarControlOptionKeepFocus | CommandBarControlOption.xtpCommandBarControlOptionGroupPopup);
+            cmdAuto = _CmdForeColor.InsertBefore(XTPControlType.xtpControlButton, 1797, 34999, CommandBarControlOption.None);
             cmdAuto.Width = 148;
             const int foreColorId = 2113;
             cmdAuto.Parameter = foreColorId.ToString();
@@ -725,11 +725,11 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.AddShortcut(Keys.Control, Keys.A, 760);
 
             _StatusBar = CmdBar1.StatusBar;
-            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill | StatusPaneOption.IconPane);
-            _StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.TextPane);
+            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+            _StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.None);
             _StatusColumn = _StatusBar.AddPane(2, 65, StatusPaneOption.NoBorders);
-            _StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.TextPane);
-            _StatusProgress = _StatusBar.AddPane(4, 120, StatusPaneOption.TextPane);
+            _StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.None);
+            _StatusProgress = _StatusBar.AddPane(4, 120, StatusPaneOption.None);
             _StatusBar.Visible = true;
 
             // Others
