@@ -20,6 +20,12 @@ namespace ObteTo.Gdm.Extensibility
 
         EditorKind SelEditor { get; set; }
 
+        /// <summary>The edited text comes back in SelText.</summary>
+        DialogResult ShowXmlEditor(SchemaResolverKind schema, string text, EditorOption options, IWin32Window owner = null, bool modeless = false);
+
+        /// <summary>The edited text comes back in SelText.</summary>
+        DialogResult ShowTextEditor(string text, EditorOption options, IWin32Window owner = null, bool modeless = false);
+
         DialogResult ShowDiffEditor(DiffCriteria criteria, IWin32Window owner = null, bool modeless = false);
 
         /// <summary>The action loads a set's text when the set is picked while its Text is still null.</summary>
