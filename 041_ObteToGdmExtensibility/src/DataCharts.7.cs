@@ -318,8 +318,8 @@ namespace ObteTo.Gdm.Extensibility
                 if (ResultType == DataResultType.Default)
                 {
                     // For real-time columns only one icon is shown. Order of precedence: not
-                    // activated, then dated copy, then changed.
-                    if ((Permission & Permission.Activated) != Permission.Activated)
+                    // readable, then dated copy, then changed.
+                    if ((Permission & Permission.Read) != Permission.Read)
                     {
                         e.Graphics.DrawImage(DataCharts.SecImage, e.CellBounds.X + 10, e.CellBounds.Y + 2);
                         imageWidth = 25;
