@@ -199,5 +199,30 @@ namespace ObteTo.Gdm.Security.Tests
                 listener.Stop();
             }
         }
+        [Fact]
+        public void AChangedPasswordIsKeptOnlyOnceTheServerAcceptsIt()
+        {
+            var port = FreePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            try
+            {
+                var server = Serve(listener, "<changeUserPasswordResponse xmlns=\"http://services.example\"><return>true</return></changeUserPasswordResponse>");
+                var manager = new SecurityManager(new GdmBaseActions(new ServerUri("127.0.0.1", port) { Context = "gdm", Username = "alice", Password = "secret" }));
+
+                Assert.True(manager.ChangeUserPassword(new PasswordInfo("secret", "Quartz9!x")));
+
+                Assert.True(server.Wait(10000));
+                Assert.Contains("changeUserPassword", server.Result);
+                Assert.Contains(">secret<", server.Result);
+                Assert.Contains(">Quartz9!x<", server.Result);
+                Assert.Equal("Quartz9!x", manager.ServerUri.Password);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 }
