@@ -55,8 +55,8 @@ namespace ObteTo.Gdm.Security
 
             // Column 0 holds only an icon and is fixed width; column 1 stretches to show the
             // policy address.
-            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None | ReportColumnOption.None);
-            rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.AutoSize | ReportColumnOption.None | ReportColumnOption.None);
+            rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptItems.Columns.Add(1, "Uri", 100, ReportColumnOption.AutoSize);
 
             // The header record is the entry row: its second item carries the two buttons whose
             // indexes 0 and 1 are read in rptItems_ItemButtonClick.

@@ -138,7 +138,7 @@ namespace ObteTo.Gdm.Security
             if (GlobalSettings.RibbonUI)
             {
                 //------------------------------------------------------
-                var mnuRibbon = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.Default | RibbonBarOption.Default);
+                var mnuRibbon = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.Default);
                 // The ribbon layout themes the command bars again after the ribbon bar is added.
                 SettingsManager.ApplyTheme((AxXtremeCommandBars.AxCommandBars)CmdBar1);
                 var mnuTab = mnuRibbon.AddTab(cmdHomeTab, "&Home", default(RibbonTabOption));
@@ -146,14 +146,14 @@ namespace ObteTo.Gdm.Security
                 var mnuGroup = mnuTab.AddGroup("Reports", cmdPolicyReport, RibbonGroupOption.Default);
                 mnuGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, cmdPolicyReport).Width = 65;
 
-                mnuGroup = mnuTab.AddGroup("Results", cmdHeading3, RibbonGroupOption.Default | RibbonGroupOption.Default);
+                mnuGroup = mnuTab.AddGroup("Results", cmdHeading3, RibbonGroupOption.Default);
                 // Both layouts must assign _CmdFilter, because the code below and ControlNotify
                 // use it without a null check.
                 _CmdFilter = (XtremeCommandBars.CommandBarEdit)mnuGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, cmdFilterText);
             }
             else
             {
-                var mnuStandardBar = CmdBar1.Add("Standard", CommandBarOption.Default | CommandBarOption.Default);
+                var mnuStandardBar = CmdBar1.Add("Standard", CommandBarOption.Default);
 
                 mnuStandardBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, cmdPolicyReport);
                 _CmdFilter = (XtremeCommandBars.CommandBarEdit)mnuStandardBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, cmdFilterText, CommandBarControlOption.xtpFlagRightAlign);

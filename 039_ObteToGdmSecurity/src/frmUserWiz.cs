@@ -581,10 +581,10 @@ namespace ObteTo.Gdm.Security
             rptItems.Columns.DeleteAll();
             rptItems.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
             rptItems.Columns.Add(1, "Check/Uncheck", 1701, string.Empty, ReportColumnOption.None);
-            rptItems.Columns.Add(2, "Id", 0x1E, ReportColumnOption.AlignRight | ReportColumnOption.None | ReportColumnOption.Dragable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
+            rptItems.Columns.Add(2, "Id", 0x1E, ReportColumnOption.AlignRight | ReportColumnOption.Dragable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
             rptItems.Columns.Add(3, "Name", 0x64, ReportColumnOption.Visible | ReportColumnOption.AllowRemove | ReportColumnOption.Dragable | ReportColumnOption.Sortable);
             rptItems.Columns.Add(4, "Company", 0x64, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Sortable | ReportColumnOption.Groupable);
-            rptItems.Columns.Add(5, "Description", 0x64, ReportColumnOption.AlignLeft | ReportColumnOption.AllowRemove | ReportColumnOption.Visible | ReportColumnOption.None | ReportColumnOption.Sortable);
+            rptItems.Columns.Add(5, "Description", 0x64, ReportColumnOption.AlignLeft | ReportColumnOption.AllowRemove | ReportColumnOption.Visible | ReportColumnOption.Sortable);
             rptItems.Populate();
 
 			// The saved column layout is restored only after the columns exist, or it would have

@@ -392,13 +392,13 @@ namespace ObteTo.Gdm.Security
 			rptItems.Columns.DeleteAll();
 			// Column 1 holds the check icon that all the click, key, copy and save code reads by
 			// index. Column 0 is icon-only.
-			rptItems.Columns.Add(0, "Icon", CmdIds.Icon, String.Empty, ReportColumnOption.AlignCenter | ReportColumnOption.None | ReportColumnOption.None);
-			rptItems.Columns.Add(1, "Check/Uncheck", CmdIds.CheckIcon, String.Empty, ReportColumnOption.AlignCenter | ReportColumnOption.None | ReportColumnOption.None | ReportColumnOption.None);
-			rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Resizable | ReportColumnOption.None | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.AlignLeft);
-			rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.None | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
-			rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.None | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable);
-			rptItems.Columns.Add(5, "Permissions", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.None | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
-			rptItems.Columns.Add(6, "Description", 100, ReportColumnOption.Resizable | ReportColumnOption.None | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
+			rptItems.Columns.Add(0, "Icon", CmdIds.Icon, String.Empty, ReportColumnOption.AlignCenter);
+			rptItems.Columns.Add(1, "Check/Uncheck", CmdIds.CheckIcon, String.Empty, ReportColumnOption.AlignCenter);
+			rptItems.Columns.Add(2, "Id", 30, ReportColumnOption.Resizable | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.AlignLeft);
+			rptItems.Columns.Add(3, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
+			rptItems.Columns.Add(4, "Company", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable);
+			rptItems.Columns.Add(5, "Permissions", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
+			rptItems.Columns.Add(6, "Description", 100, ReportColumnOption.Resizable | ReportColumnOption.Dragable | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Sortable);
 
 			rptItems.Populate();
 
