@@ -68,12 +68,6 @@ namespace ObteTo.Gdm.Types
                         ResetTypes(MetaType.EventStatusTypes);
                         break;
                     }
-                case APIErrors.EventTypeInUse:
-                    {
-                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
-                        break;
-                    }
-
                 default:
                     {
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
@@ -118,12 +112,6 @@ namespace ObteTo.Gdm.Types
                         ResetTypes(MetaType.EventStatusTypes);
                         break;
                     }
-                case APIErrors.EventTypeInUse:
-                    {
-                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
-                        break;
-                    }
-
                 default:
                     {
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
@@ -287,14 +275,7 @@ namespace ObteTo.Gdm.Types
                 return false;
             }
 
-            if (API.Exception.GetAPIError() == APIErrors.EventTypeInUse)
-            {
-                ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
-            }
-            else
-            {
-                ErrorDialog.Show(GenericError.Unknown, API.Exception);
-            }
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
 
             return false;
         }
@@ -332,12 +313,6 @@ namespace ObteTo.Gdm.Types
                 case APIErrors.DUPLICATE_KEY:
                     {
                         ErrorDialog.Show(GenericError.DeleteConstraint, type.Name, API.Exception);
-                        break;
-                    }
-
-                case APIErrors.EventTypeInUse:
-                    {
-                        ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
                         break;
                     }
 
@@ -396,12 +371,6 @@ namespace ObteTo.Gdm.Types
                         ResetTypes(MetaType.EventTypes);
                         break;
                     }
-                case APIErrors.EventTypeInUse:
-                    {
-                        ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
-                        break;
-                    }
-
                 default:
                     {
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
@@ -446,12 +415,6 @@ namespace ObteTo.Gdm.Types
                         ResetTypes(MetaType.EventTypes);
                         break;
                     }
-                case APIErrors.EventTypeInUse:
-                    {
-                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
-                        break;
-                    }
-
                 default:
                     {
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
@@ -590,14 +553,7 @@ namespace ObteTo.Gdm.Types
                 return false;
             }
 
-            if (API.Exception.GetAPIError() == APIErrors.EventTypeInUse)
-            {
-                ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
-            }
-            else
-            {
-                ErrorDialog.Show(GenericError.Unknown, API.Exception);
-            }
+            ErrorDialog.Show(GenericError.Unknown, API.Exception);
 
             return false;
         }
@@ -633,12 +589,6 @@ namespace ObteTo.Gdm.Types
                 case APIErrors.DUPLICATE_KEY:
                     {
                         ErrorDialog.Show(GenericError.DeleteConstraint, type.Name, API.Exception);
-                        break;
-                    }
-
-                case APIErrors.EventTypeInUse:
-                    {
-                        ErrorDialog.Show(GenericError.DeleteConstraint, API.Exception);
                         break;
                     }
 
@@ -692,12 +642,6 @@ namespace ObteTo.Gdm.Types
                         ResetTypes(MetaType.IdentityTypes);
                         break;
                     }
-                case APIErrors.EventTypeInUse:
-                    {
-                        ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
-                        break;
-                    }
-
                 default:
                     {
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
@@ -738,12 +682,6 @@ namespace ObteTo.Gdm.Types
                         ResetTypes(MetaType.IdentityTypes);
                         break;
                     }
-                case APIErrors.EventTypeInUse:
-                    {
-                        ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
-                        break;
-                    }
-
                 default:
                     {
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);

@@ -51,10 +51,7 @@ namespace ObteTo.Gdm.Types
             // which case no dialog is shown and false is returned.
             if (API.HasException)
             {
-                if (API.Exception.GetAPIError() == APIErrors.ModelTypeLoops)
-                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
-                else
-                    ErrorDialog.Show(GenericError.Unknown, API.Exception);
+                ErrorDialog.Show(GenericError.Unknown, API.Exception);
             }
             return false;
         }
@@ -78,12 +75,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.UpdateDenied, type.Name, API.Exception);
-                        break;
-                    case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -117,15 +108,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
-                        // A built-in type rejected the change, so the cached model types are reset
-                        // to drop any local edits made before the call.
-                        ResetTypes(MetaType.ModelTypes);
-                        break;
-                    case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -153,13 +135,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
-                        ResetTypes(MetaType.ModelTypes);
-                        break;
-                    case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -279,10 +254,7 @@ namespace ObteTo.Gdm.Types
             }
             if (API.HasException)
             {
-                if (API.Exception.GetAPIError() == APIErrors.ModelTypeLoops)
-                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
-                else
-                    ErrorDialog.Show(GenericError.Unknown, API.Exception);
+                ErrorDialog.Show(GenericError.Unknown, API.Exception);
             }
             return false;
         }
@@ -306,12 +278,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.UpdateDenied, type.Name, API.Exception);
-                        break;
-                    case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -341,15 +307,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
-                        // Resets the cached group types after the server refused a change to a
-                        // built-in type.
-                        ResetTypes(MetaType.GroupTypes);
-                        break;
-                    case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -373,13 +330,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.DBBuildInUse:
-                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
-                        ResetTypes(MetaType.GroupTypes);
-                        break;
-                    case APIErrors.ModelTypeLoops:
-                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -547,10 +497,7 @@ namespace ObteTo.Gdm.Types
             }
             if (API.HasException)
             { 
-                if (API.Exception.GetAPIError() == APIErrors.ModelTypeLoops)
-                    ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
-                else
-                    ErrorDialog.Show(GenericError.Unknown, API.Exception);
+                ErrorDialog.Show(GenericError.Unknown, API.Exception);
             }
             return false;
         }

@@ -50,16 +50,6 @@ namespace ObteTo.Gdm.Types
                 var code = API.Exception.GetAPIError();
                 switch (code)
                 {
-                    case APIErrors.GDM_INVALIDDATATYPENAME:
-                        // Only this message is given the type name, so the dialog can say which
-                        // type could not be removed.
-                        ErrorDialog.Show(GenericError.DeleteDenied, type.Name, API.Exception);
-                        break;
-
-                    case APIErrors.GDM_CANTDODML:
-                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
-                        break;
-
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -102,21 +92,6 @@ namespace ObteTo.Gdm.Types
                 var code = API.Exception.GetAPIError();
                 switch (code)
                 {
-                    case APIErrors.GDM_INVALIDDATATYPENAME:
-                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
-                        // A name rejection usually means the local list no longer matches the
-                        // server, so the data type list is reset to be reloaded.
-                        ResetTypes(MetaType.DataTypes);
-                        break;
-
-                    case APIErrors.GDM_INVALIDROLLINGPERIODNAME:
-                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
-                        break;
-
-                    case APIErrors.GDM_CANTDODML:
-                        ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
-                        break;
-
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -150,20 +125,6 @@ namespace ObteTo.Gdm.Types
                 var code = API.Exception.GetAPIError();
                 switch (code)
                 {
-                    case APIErrors.GDM_INVALIDDATATYPENAME:
-                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
-                        // This resets the data type list for the same reason as in UpdateDataType.
-                        ResetTypes(MetaType.DataTypes);
-                        break;
-
-                    case APIErrors.GDM_INVALIDROLLINGPERIODNAME:
-                        ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
-                        break;
-
-                    case APIErrors.GDM_CANTDODML:
-                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
-                        break;
-
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;

@@ -76,15 +76,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        // After a structure error the cached supplier types are reset, so they are
-                        // reloaded instead of staying out of step with the server.
-                        ResetTypes(MetaType.DataSuppliers);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -146,13 +137,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        ResetTypes(MetaType.DataSuppliers);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -286,14 +270,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        // Unlike the other data-supplier actions, a failed delete does not reset
-                        // the types.
-                        ErrorDialog.Show(GenericError.Unknown, supplier.Name, API.Exception);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -331,13 +307,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        ResetTypes(MetaType.DataSuppliers);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -373,13 +342,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        ResetTypes(MetaType.DataSuppliers);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -417,13 +379,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        ResetTypes(MetaType.DataSuppliers);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -549,12 +504,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -593,12 +542,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -624,12 +567,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (API.Exception.GetAPIError())
                 {
-                    case APIErrors.InvalidStructure:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
-                    case APIErrors.InvalidComponent:
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;

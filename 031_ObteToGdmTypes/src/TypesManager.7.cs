@@ -291,11 +291,6 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
-                case APIErrors.RpcRequestFailed:
-                    {
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
-                    }
                 case APIErrors.ACCESS_ERROR:
                     {
                         ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
@@ -334,11 +329,6 @@ namespace ObteTo.Gdm.Types
             switch (API.Exception.GetAPIError())
             {
                 case APIErrors.HTTP_ERROR:
-                    {
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
-                    }
-                case APIErrors.RpcRequestFailed:
                     {
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
@@ -468,11 +458,6 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
-                case APIErrors.RpcRequestFailed:
-                    {
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
-                    }
                 case APIErrors.ACCESS_ERROR:
                     {
                         ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
@@ -595,11 +580,6 @@ namespace ObteTo.Gdm.Types
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;
                     }
-                case APIErrors.RpcRequestFailed:
-                    {
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
-                    }
                 case APIErrors.ACCESS_ERROR:
                     {
                         ErrorDialog.Show(GenericError.AccessDenied, API.Exception);
@@ -666,11 +646,6 @@ namespace ObteTo.Gdm.Types
             switch (API.Exception.GetAPIError())
             {
                 case APIErrors.HTTP_ERROR:
-                    {
-                        ErrorDialog.Show(GenericError.Unknown, API.Exception);
-                        break;
-                    }
-                case APIErrors.RpcRequestFailed:
                     {
                         ErrorDialog.Show(GenericError.Unknown, API.Exception);
                         break;

@@ -345,13 +345,6 @@ namespace ObteTo.Gdm.Types
       {
         switch (API.Exception.GetAPIError())
         {
-          case APIErrors.TemplateWithRelatedTransforms:
-            // Resource string 229 takes the template name as its argument.
-            TaskDialog.Show(ResModule.LoadResString(229, template.Name), API.Exception, TaskDialogIcon.Error);
-            break;
-          case APIErrors.TemplateInUse:
-            ErrorDialog.Show(GenericError.DeleteConstraint, template.Name, API.Exception);
-            break;
           case APIErrors.AUTHENTICATION_FAILED:
             ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
             break;
@@ -384,12 +377,6 @@ namespace ObteTo.Gdm.Types
       {
         switch (API.Exception.GetAPIError())
         {
-          case APIErrors.TemplateInUse:
-            ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
-            break;
-          case APIErrors.TemplateInvalid:
-            TaskDialog.Show(ResModule.LoadResString(322), API.Exception, TaskDialogIcon.Error);
-            break;
           case APIErrors.AUTHENTICATION_FAILED:
             ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
             break;
@@ -429,9 +416,6 @@ namespace ObteTo.Gdm.Types
       {
         switch (API.Exception.GetAPIError())
         {
-          case APIErrors.TemplateInUse:
-            ErrorDialog.Show(GenericError.CreateConstraint, API.Exception);
-            break;
           case APIErrors.AUTHENTICATION_FAILED:
             ErrorDialog.Show(GenericError.CreateDenied, API.Exception);
             break;
@@ -563,11 +547,6 @@ namespace ObteTo.Gdm.Types
       {
         switch (API.Exception.GetAPIError())
         {
-          case APIErrors.TemplateInUse:
-          // Both in-use errors produce the same dialog, which names the view.
-          case APIErrors.TemplateViewInUse:
-            ErrorDialog.Show(GenericError.DeleteConstraint, view.Name, API.Exception);
-            break;
           case APIErrors.AUTHENTICATION_FAILED:
             ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
             break;

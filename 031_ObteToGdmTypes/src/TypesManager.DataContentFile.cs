@@ -134,9 +134,6 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.DeleteConstraint, contentFile.Name, API.Exception);
-                    break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                     break;
@@ -204,11 +201,6 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
-                    // An in-use conflict resets the content lists so they reload from the server.
-                    ResetTypes(MetaType.DataSuppliers);
-                    break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                     break;
@@ -254,10 +246,6 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
-                    ResetTypes(MetaType.DataSuppliers);
-                    break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                     break;

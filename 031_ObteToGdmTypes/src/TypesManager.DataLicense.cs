@@ -160,9 +160,6 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.DeleteConstraint, license.Reference, API.Exception);
-                    break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.DeleteDenied, API.Exception);
                     break;
@@ -209,12 +206,6 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
-                    // An in-use conflict may mean the cache is stale, so the content lists are
-                    // reset to force a reload.
-                    ResetTypes(MetaType.DataSuppliers);
-                    break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                     break;
@@ -257,12 +248,6 @@ namespace ObteTo.Gdm.Types
 
             switch (API.Exception.GetAPIError())
             {
-                case APIErrors.APIContextTransaction:
-                    ErrorDialog.Show(GenericError.UpdateConstraint, API.Exception);
-                    // Unlike the update path, a create conflict resets the licence lists, not the
-                    // content lists.
-                    ResetTypes(MetaType.DataSuppliers);
-                    break;
                 case APIErrors.INSUFFICIENT_CREDENTIALS:
                     ErrorDialog.Show(GenericError.UpdateDenied, API.Exception);
                     break;

@@ -179,11 +179,6 @@ namespace ObteTo.Gdm.Types
                 // generic database message.
                 switch (this.API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataContentSetInUse:
-                        // The set's name is passed so the message can say which item is still
-                        // linked.
-                        ErrorDialog.Show(GenericError.DeleteConstraint, contentSet.Name, this.API.Exception, TaskDialogIcon.Error);
-                        break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
@@ -283,12 +278,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (this.API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataContentSetInUse:
-                        ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
-                        // After this conflict the content-set type lists are reset, so they are
-                        // reloaded instead of showing stale data.
-                        this.ResetTypes(MetaType.DataSuppliers);
-                        break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
@@ -376,11 +365,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (this.API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataContentSetInUse:
-                        ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
-                        this.ResetTypes(MetaType.DataSuppliers);
-                        break;
-
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
@@ -568,10 +552,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (this.API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataContentSetInUse:
-                        // The contact's full name is passed for the message.
-                        ErrorDialog.Show(GenericError.DeleteConstraint, contact.FullName, this.API.Exception, TaskDialogIcon.Error);
-                        break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
@@ -661,11 +641,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (this.API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataContentSetInUse:
-                        ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
-                        // After this conflict the content-set type lists are reset.
-                        this.ResetTypes(MetaType.DataSuppliers);
-                        break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
@@ -743,10 +718,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (this.API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataContentSetInUse:
-                        ErrorDialog.Show(GenericError.DeleteConstraint, this.API.Exception, TaskDialogIcon.Error);
-                        this.ResetTypes(MetaType.DataSuppliers);
-                        break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.UpdateDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
@@ -987,10 +958,6 @@ namespace ObteTo.Gdm.Types
             {
                 switch (this.API.Exception.GetAPIError())
                 {
-                    case APIErrors.DataContentSetInUse:
-                        // The content's name is passed so the message names the linked item.
-                        ErrorDialog.Show(GenericError.DeleteConstraint, content.Name, this.API.Exception, TaskDialogIcon.Error);
-                        break;
                     case APIErrors.RESTRICTED_OPERATION:
                         ErrorDialog.Show(GenericError.DeleteDenied, this.API.Exception, TaskDialogIcon.Error);
                         break;
