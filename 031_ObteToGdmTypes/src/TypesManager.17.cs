@@ -491,7 +491,7 @@ namespace ObteTo.Gdm.Types
         private class DataOutputFileImportExportHandler : ImportExportHandler
         {
             private readonly TypesManager _Manager;
-            public override TransformFormat Format { get { return TransformFormat.Xml; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(DataOutputFile); } }
             public override int ListIcon { get { return 1164; } }
             public override int ItemIcon { get { return 1165; } }
@@ -512,7 +512,7 @@ namespace ObteTo.Gdm.Types
         private class DataSubscriptionImportExportHandler : ImportExportHandler
         {
             private readonly TypesManager _Manager;
-            public override TransformFormat Format { get { return TransformFormat.Xml; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(DataSubscription); } }
             public override int ListIcon { get { return 1162; } }
             public override int ItemIcon { get { return 1163; } }
@@ -531,7 +531,7 @@ namespace ObteTo.Gdm.Types
         private class DataPackageImportExportHandler : ImportExportHandler
         {
             private readonly TypesManager _Manager;
-            public override TransformFormat Format { get { return TransformFormat.Xml; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(DataPackage); } }
             public override int ListIcon { get { return 1151; } }
             public override int ItemIcon { get { return 1152; } }
@@ -550,7 +550,7 @@ namespace ObteTo.Gdm.Types
         private class DataContentFileImportExportHandler : ImportExportHandler
         {
             private readonly TypesManager _Manager;
-            public override TransformFormat Format { get { return TransformFormat.Xml; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(DataContentFile); } }
             public override int ListIcon { get { return 1101; } }
             public override int ItemIcon { get { return 1124; } }
@@ -571,7 +571,7 @@ namespace ObteTo.Gdm.Types
         private class DataContentSetImportExportHandler : ImportExportHandler
         {
             private readonly TypesManager _Manager;
-            public override TransformFormat Format { get { return TransformFormat.Xml; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(DataContentSet); } }
             public override int ListIcon { get { return 1119; } }
             public override int ItemIcon { get { return 1120; } }
@@ -590,7 +590,7 @@ namespace ObteTo.Gdm.Types
         private class DataContentImportExportHandler : ImportExportHandler
         {
             private readonly TypesManager _Manager;
-            public override TransformFormat Format { get { return TransformFormat.Xml; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(DataContent); } }
             public override int ListIcon { get { return 1122; } }
             public override int ItemIcon { get { return 1123; } }
@@ -609,7 +609,7 @@ namespace ObteTo.Gdm.Types
         private class DataSupplierImportExportHandler : ImportExportHandler
         {
             private readonly TypesManager _Manager;
-            public override TransformFormat Format { get { return TransformFormat.Xml; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(DataSupplier); } }
             public override int ListIcon { get { return 1145; } }
             public override int ItemIcon { get { return 1146; } }
@@ -629,7 +629,7 @@ namespace ObteTo.Gdm.Types
         {
             private readonly TypesManager _Manager;
             private DataQualityInfos _DataQualities;
-            public override TransformFormat Format { get { return TransformFormat.Xml; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(DataQuality); } }
             /// <summary>
             /// These names set the XML element and key names used for quality checks. They must

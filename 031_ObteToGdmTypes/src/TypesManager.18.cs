@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.Types
             #endregion
             #region Properties
 
-            public override TransformFormat Format { get { return TransformFormat.Xml | TransformFormat.Database; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(NotificationAlert); } }
             public override Int32 ListIcon { get { return (Int32)Icons.ICON_NOTIFICATION_ALERT_GROUP; } }
             public override Int32 ItemIcon { get { return (Int32)Icons.ICON_NOTIFICATION_ALERT; } }
@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Types
             #endregion
             #region Properties
 
-            public override TransformFormat Format { get { return TransformFormat.Xml | TransformFormat.Database; } }
+            public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(NotificationEvent); } }
             public override Int32 ListIcon { get { return (Int32)Icons.ICON_NOTIFICATION_EVENTS; } }
             public override Int32 ItemIcon { get { return (Int32)Icons.ICON_NOTIFICATION_EVENT; } }

@@ -843,7 +843,7 @@ namespace ObteTo.Gdm.Types {
             #region Properties
 
             public override TransformFormat Format {
-                get { return TransformFormat.API; }
+                get { return TransformFormat.GDMXGD21; }
             }
 
             public override Type Type {
@@ -904,7 +904,7 @@ namespace ObteTo.Gdm.Types {
             #region Properties
 
             public override TransformFormat Format {
-                get { return TransformFormat.API; }
+                get { return TransformFormat.GDMXGD21; }
             }
 
             public override Type Type {

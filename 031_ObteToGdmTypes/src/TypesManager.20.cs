@@ -301,7 +301,7 @@ namespace ObteTo.Gdm.Types {
       #region ImportExportHandler overrides
 
       public override TransformFormat Format {
-        get { return TransformFormat.HmtTransform; }
+        get { return TransformFormat.GDMXGD21; }
       }
 
       public override Type Type {

@@ -59,7 +59,7 @@ namespace ObteTo.Gdm.Types {
 			}
 			public override TransformFormat Format {
 				get {
-					return TransformFormat.Text;
+					return TransformFormat.GDMXGD21;
 				}
 			}
 			public override Type Type {
@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.Types {
 
 			public override TransformFormat Format {
 				get {
-					return TransformFormat.Text;
+					return TransformFormat.GDMXGD21;
 				}
 			}
 			public override Type Type {
@@ -218,7 +218,7 @@ namespace ObteTo.Gdm.Types {
 			}
 			public override TransformFormat Format {
 				get {
-					return TransformFormat.Text;
+					return TransformFormat.GDMXGD21;
 				}
 			}
 			public override Type Type {
@@ -293,7 +293,7 @@ namespace ObteTo.Gdm.Types {
 			}
 			public override TransformFormat Format {
 				get {
-					return TransformFormat.Text;
+					return TransformFormat.GDMXGD21;
 				}
 			}
 			public override Type Type {
@@ -360,7 +360,7 @@ namespace ObteTo.Gdm.Types {
 			}
 			public override TransformFormat Format {
 				get {
-					return TransformFormat.Text;
+					return TransformFormat.GDMXGD21;
 				}
 			}
 			public override Type Type {
@@ -518,7 +518,7 @@ namespace ObteTo.Gdm.Types {
 			}
 			public override TransformFormat Format {
 				get {
-					return TransformFormat.Text;
+					return TransformFormat.GDMXGD21;
 				}
 			}
 			public override Type Type {
@@ -585,7 +585,7 @@ namespace ObteTo.Gdm.Types {
 			}
 			public override TransformFormat Format {
 				get {
-					return TransformFormat.Text;
+					return TransformFormat.GDMXGD21;
 				}
 			}
 			public override Type Type {

@@ -74,7 +74,7 @@ namespace ObteTo.Gdm.Types
             public override TransformFormat Format
             {
                 // Import and export for this list is offered in XML and spreadsheet form only.
-                get { return TransformFormat.Xml | TransformFormat.Excel; }
+                get { return TransformFormat.GDMXGD21; }
             }
 
             public override Type Type
@@ -162,7 +162,7 @@ namespace ObteTo.Gdm.Types
 
             public override TransformFormat Format
             {
-                get { return TransformFormat.Xml | TransformFormat.Excel; }
+                get { return TransformFormat.GDMXGD21; }
             }
 
             public override Type Type
@@ -282,7 +282,7 @@ namespace ObteTo.Gdm.Types
 
             public override TransformFormat Format
             {
-                get { return TransformFormat.Xml | TransformFormat.Excel; }
+                get { return TransformFormat.GDMXGD21; }
             }
 
             public override Type Type
