@@ -47,6 +47,15 @@ namespace ObteTo.Gdm.Transforms
         DoNotApproveMergeSiblings = 64,
         RequiresItemMapping = 128,
         CreateRedistributable = 256,
+        // Set by the handlers of 009 (Gcb collections and files), 022 (rule lists) and 034
+        // (workflow options); no 030 code reads them.
+        Collections = 512,
+        Files = 1024,
+        List = 2048,
+        RequiresFileHandle = 4096,
+        SupportsReplace = 8192,
+        SupportsUriQuery = 16384,
+        UseOptions = 32768,
         /// <summary>
         /// This bit sits well above the other flags and still fits in a positive int.
         /// </summary>
@@ -121,6 +130,10 @@ namespace ObteTo.Gdm.Transforms
         ShowDetails = 8,
         NoUI = 16,
         Override = 32,
+        /// <summary>
+        /// Set by 028 Run for a job run from a script; no 030 code reads it.
+        /// </summary>
+        UseScripting = 64,
         /// <summary>
         /// Silent is 6, both error-skipping bits together, and it does not include NoUI.
         /// </summary>
