@@ -1322,7 +1322,7 @@ namespace ObteTo.Gdm.Types
 			if (e.column.ItemIndex == 2)
 			{
 				// The Name cell only accepts identifier characters.
-				GdmGlobals.EditFilter.Attach(rptProps.InplaceEditHwnd, EditFilterType.Identifier, "[A-Z][a-z][0-9]_", CharacterCasing.Normal, null, EditFilterOption.None);
+				GdmGlobals.EditFilter.Attach(rptProps.InplaceEditHwnd, EditFilterType.Custom, "[A-Z][a-z][0-9]_", CharacterCasing.Normal, null, EditFilterOption.None);
 			}
 		}
 

@@ -328,7 +328,7 @@ namespace ObteTo.Gdm.Types
                     if (_Manager.API.HasException)
                     {
                         TaskDialog.Show("Dismiss Notifications", ResModule.LoadResString(414), _Manager.API.Exception,
-                            TaskDialogIcon.UserGroup, TaskDialogButton.Cancel);
+                            TaskDialogIcon.Error, TaskDialogButton.Cancel);
                     }
                 }
             }

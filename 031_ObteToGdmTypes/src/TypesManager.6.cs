@@ -310,7 +310,7 @@ namespace ObteTo.Gdm.Types
                         }
                         break;
                     }
-                case QuickType.Calendars:
+                case QuickType.UnitDimensions:
                     {
                         // A numeric filter that names a defined unit dimension narrows the list to
                         // the dimensions convertible with it. Any other filter lists every

@@ -806,9 +806,7 @@ namespace ObteTo.Gdm.Types
 
             if (hitInfo.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
-                _MngRef.ShowSelectColumns(rptEvents, ColumnMenuOption.UserDefined | 
-                    ColumnMenuOption.AutoColumnSizing | ColumnMenuOption.HeaderMenu | 
-                    ColumnMenuOption.RemoveColumn | ColumnMenuOption.ShowInGroupBy);
+                _MngRef.ShowSelectColumns(rptEvents, ColumnMenuOption.Grouping);
             }
         }
 
@@ -828,8 +826,7 @@ namespace ObteTo.Gdm.Types
 
             if (hitInfo.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
-                _MngRef.ShowSelectColumns(rptPolicies, ColumnMenuOption.UserDefined | ColumnMenuOption.AutoColumnSizing
-                    | ColumnMenuOption.HeaderMenu | ColumnMenuOption.FilterMenu | ColumnMenuOption.RemoveColumn);
+                _MngRef.ShowSelectColumns(rptPolicies, ColumnMenuOption.None);
             }
         }
 
@@ -844,8 +841,7 @@ namespace ObteTo.Gdm.Types
 
             if (hitInfo.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
-                _MngRef.ShowSelectColumns(rptUsers, ColumnMenuOption.UserDefined | ColumnMenuOption.AutoColumnSizing
-                    | ColumnMenuOption.HeaderMenu | ColumnMenuOption.FilterMenu | ColumnMenuOption.RemoveColumn);
+                _MngRef.ShowSelectColumns(rptUsers, ColumnMenuOption.None);
             }
         }
 

@@ -53,7 +53,7 @@ internal partial class frmResource
         }
 
         var item = new NodeItem(name);
-        var uri = UriBase.GetUri(MetaType.PrivilegeResource, _MngRef.AccessTypes.GetName(type, ""), name);
+        var uri = UriBase.GetUri(MetaType.AccessTypes, _MngRef.AccessTypes.GetName(type, ""), name);
         if (!_MngRef.PolicyControl.CanCreate(uri))
         {
             ErrorDialog.Show(GenericError.CreateDenied, ResModule.LoadResString(187, name));

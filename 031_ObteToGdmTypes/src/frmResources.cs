@@ -106,7 +106,7 @@ namespace ObteTo.Gdm.Types
 
         private void DeleteSource()
         {
-            if (PolicyControl.CanDelete(MetaType.Resource))
+            if (PolicyControl.CanDelete(MetaType.AccessTypes))
             {
                 StringCollection uris = new StringCollection();
                 StringCollection names = new StringCollection();
@@ -119,7 +119,7 @@ namespace ObteTo.Gdm.Types
                 foreach (string item in items)
                 {
                     names.Add(item);
-                    uris.Add(UriBase.GetUri(MetaType.Resource, _SelType.Name, _SelKeyInfo.Code, item));
+                    uris.Add(UriBase.GetUri(MetaType.AccessTypes, _SelType.Name, _SelKeyInfo.Code, item));
                 }
 
                 if (uris.Count == 1)
@@ -180,7 +180,7 @@ namespace ObteTo.Gdm.Types
 
         private void DeleteResource()
         {
-            if (PolicyControl.CanDelete(MetaType.Resource))
+            if (PolicyControl.CanDelete(MetaType.AccessTypes))
             {
                 // Only row 0 is read; the Delete command is enabled for a type node only when
                 // exactly one row is selected.
@@ -192,7 +192,7 @@ namespace ObteTo.Gdm.Types
                     return;
                 }
 
-                string uri = ObteTo.Gdm.Base.UriBase.GetUri(MetaType.Resource, _SelType.Name, code);
+                string uri = ObteTo.Gdm.Base.UriBase.GetUri(MetaType.AccessTypes, _SelType.Name, code);
                 if (!PolicyControl.CanDelete(uri))
                 {
                     ErrorDialog.Show(GenericError.AccessDenied, uri, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
@@ -231,12 +231,12 @@ namespace ObteTo.Gdm.Types
                 // For a type node each row's tag holds a resource key, so the resource code comes
                 // from the tag rather than column 2.
                 values.AddRange(from ReportRow rw in rptSources.SelectedRows.Cast<ReportRow>()
-                                select UriBase.GetUri(MetaType.Resource, _SelType.Name, KeyInfo.GetCode(rw.Record.Tag as string)));
+                                select UriBase.GetUri(MetaType.AccessTypes, _SelType.Name, KeyInfo.GetCode(rw.Record.Tag as string)));
             }
             else if (_SelKeyInfo.RefType == KeyRefType.Resource)
             {
                 values.AddRange(from ReportRow rw in rptSources.SelectedRows.Cast<ReportRow>()
-                                select UriBase.GetUri(MetaType.Resource, _SelType.Name, _SelKeyInfo.Code, 
+                                select UriBase.GetUri(MetaType.AccessTypes, _SelType.Name, _SelKeyInfo.Code, 
                                     rw.Record[2].Value.ToString()));
             }
 
@@ -259,14 +259,14 @@ namespace ObteTo.Gdm.Types
             {
                 foreach (ReportRow rw in rptSources.Rows)
                 {
-                    rw.Selected = uris.Contains(UriBase.GetUri(MetaType.Resource, _SelType.Name, KeyInfo.GetCode(rw.Record.Tag as string)));
+                    rw.Selected = uris.Contains(UriBase.GetUri(MetaType.AccessTypes, _SelType.Name, KeyInfo.GetCode(rw.Record.Tag as string)));
                 }
             }
             else if (_SelKeyInfo.RefType == KeyRefType.Resource)
             {
                 foreach (ReportRow rw in rptSources.Rows)
                 {
-                    rw.Selected = uris.Contains(UriBase.GetUri(MetaType.Resource, _SelType.Name, _SelKeyInfo.Code, 
+                    rw.Selected = uris.Contains(UriBase.GetUri(MetaType.AccessTypes, _SelType.Name, _SelKeyInfo.Code, 
                         rw.Record[2].Value.ToString()));
                 }
             }
@@ -282,12 +282,12 @@ namespace ObteTo.Gdm.Types
         {
             ClearDataGrid();
 
-            string uri = UriBase.GetUri(MetaType.Resource, _SelType.Name, resource, source);
+            string uri = UriBase.GetUri(MetaType.AccessTypes, _SelType.Name, resource, source);
             // Set before permission checks so DeleteSource can clear the preview for this source
             // even if loading failed.
             _Uri = new ModelUri(resource, source);
 
-            if (PolicyControl.CanRead(MetaType.Resource))
+            if (PolicyControl.CanRead(MetaType.AccessTypes))
             {
                 Permission permission = PolicyControl.GetPermission(uri);
                 
@@ -414,7 +414,7 @@ namespace ObteTo.Gdm.Types
             ClearDataList();
             ShowColumns(SOURCE_COLUMNS);
 
-            _CmdUri.Text = UriBase.GetUri(MetaType.Resource, _SelType.Name, _SelKeyInfo.Code);
+            _CmdUri.Text = UriBase.GetUri(MetaType.AccessTypes, _SelType.Name, _SelKeyInfo.Code);
 
             using (new WaitCursor())
             {
@@ -465,7 +465,7 @@ namespace ObteTo.Gdm.Types
             ClearDataList();
             ShowColumns(RESOURCE_COLUMNS);
 
-            _CmdUri.Text = UriBase.GetUri(MetaType.Resource, _SelType.Name);
+            _CmdUri.Text = UriBase.GetUri(MetaType.AccessTypes, _SelType.Name);
 
             using (new WaitCursor())
             {
@@ -525,7 +525,7 @@ namespace ObteTo.Gdm.Types
 
         private Permission GetPermission(params string[] fragments)
         {
-            return PolicyControl.GetPermission(UriBase.GetUri(MetaType.Resource, fragments));
+            return PolicyControl.GetPermission(UriBase.GetUri(MetaType.AccessTypes, fragments));
         }
 
         #endregion
@@ -1165,7 +1165,7 @@ namespace ObteTo.Gdm.Types
                             foreach (NodeItem rc in items)
                             {
                                 string itemKey = KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name);
-                                string itemUri = UriBase.GetUri(MetaType.Resource, type.Name, rc.Name);
+                                string itemUri = UriBase.GetUri(MetaType.AccessTypes, type.Name, rc.Name);
                                 TreeNode node = parentNode.FindNode(itemKey, false);
 
                                 if (node != null)
@@ -1259,7 +1259,7 @@ namespace ObteTo.Gdm.Types
                 {
                     foreach (NodeItem rc in items)
                     {
-                        string itemUri = UriBase.GetUri(MetaType.Resource, type.Name, rc.Name);
+                        string itemUri = UriBase.GetUri(MetaType.AccessTypes, type.Name, rc.Name);
 
                         // Resources without both Retrieve and Execute keep their node but get a
                         // different icon.

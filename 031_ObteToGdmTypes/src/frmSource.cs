@@ -71,7 +71,7 @@ internal class frmSource : Form
     }
     // Permission is checked against the URI built from the access type name, resource and source.
     // A denied create leaves the dialog open and returns focus to the source name.
-    var uri = UriBase.GetUri(MetaType.Type, _MngRef.AccessTypes.GetName(accessTypeId), resource, source);
+    var uri = UriBase.GetUri(MetaType.AccessTypes, _MngRef.AccessTypes.GetName(accessTypeId), resource, source);
     if (_MngRef.PolicyControl.CanCreate(uri))
     {
       var item = new NodeItem(resource, source);

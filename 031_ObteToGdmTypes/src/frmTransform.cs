@@ -459,7 +459,7 @@ namespace ObteTo.Gdm.Types
         {
             // The filter is attached on each focus and limits the code to letters, digits,
             // underscore, hyphen and period, in the configured casing.
-            GdmGlobals.EditFilter.Attach(txtCode, EditFilterType.NativeID, "[A-Z][a-z][0-9]_-.", GlobalSettings.CodeCharacterCasing);
+            GdmGlobals.EditFilter.Attach(txtCode, EditFilterType.Custom, "[A-Z][a-z][0-9]_-.", GlobalSettings.CodeCharacterCasing);
         }
 
 
