@@ -12,11 +12,6 @@ namespace ObteTo.Gdm.Types
 		Events   = 2,
 		Policies = 4,
 		Users    = 8,
-		/// <summary>
-		/// The delivery options, which ShowEditAlertGroup takes away from event-type groups; the
-		/// dialog shows them on the Details page, so this bit is outside All.
-		/// </summary>
-		Options  = 16,
 		All      = Details | Events | Policies | Users
 	}
 }

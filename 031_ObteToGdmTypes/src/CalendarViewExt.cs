@@ -89,9 +89,6 @@ namespace ObteTo.Gdm.Types
                 return new DateTime[0];
             }
             RangeUri unit = this.Quoting.Clone();
-            // Intraday ranges are forced to the intraday frequency method on a clone, so the
-            // view's own Quoting range is left unchanged.
-            if (unit.IsIntraday) unit.FrequencyMethod = Base.FrequencyMethod.Intraday;
             // Ranges without their own indexes fall back to the API's rollover index lookup;
             // ranges with indexes are expanded locally.
             if (!unit.HasIndexes)
@@ -111,7 +108,6 @@ namespace ObteTo.Gdm.Types
                 return new DateTime[0];
             }
             RangeUri unit = this.Quoting.Clone();
-            if (unit.IsIntraday) unit.FrequencyMethod = Base.FrequencyMethod.Intraday;
             return unit.GetHolidays();
         }
         /// <summary>

@@ -59,27 +59,9 @@ namespace ObteTo.Gdm.Types
                         // and every one of them must be present on a base type for it to be
                         // listed.
                         var fa = (BaseTypeAttribute)filter;
-                        // IQUOTE_PROVIDER is a selector, not a required attribute. It is stripped
-                        // from the mask, and base types marked EXCLUDE_QUOTE_PROVIDER are then
-                        // dropped. For example, a filter of IQUOTE_PROVIDER plus one attribute A
-                        // lists every supported type that has A and is not marked
-                        // EXCLUDE_QUOTE_PROVIDER.
-                        if (fa.HasFlag(BaseTypeAttribute.IQUOTE_PROVIDER))
+                        foreach (BaseType bt in Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(vr) && (bt.GetAttributes() & fa) == fa))
                         {
-                            // If IQUOTE_PROVIDER was the only flag set, the mask is now zero and
-                            // every supported, non-excluded base type matches.
-                            fa &= ~BaseTypeAttribute.IQUOTE_PROVIDER;
-                            foreach (BaseType bt in Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(vr) && (bt.GetAttributes() & fa) == fa && (bt.GetAttributes() & BaseTypeAttribute.EXCLUDE_QUOTE_PROVIDER) != BaseTypeAttribute.EXCLUDE_QUOTE_PROVIDER))
-                            {
-                                yield return new KeyValuePair<string, int>(bt.ToString(), (int)bt);
-                            }
-                        }
-                        else
-                        {
-                            foreach (BaseType bt in Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(vr) && (bt.GetAttributes() & fa) == fa))
-                            {
-                                yield return new KeyValuePair<string, int>(bt.ToString(), (int)bt);
-                            }
+                            yield return new KeyValuePair<string, int>(bt.ToString(), (int)bt);
                         }
                     }
                 }
@@ -120,7 +102,7 @@ namespace ObteTo.Gdm.Types
                         {
                             if (Convert.ToInt32(filter) > 0)
                             {
-                                var ba = (BaseTypeAttribute)filter & ~BaseTypeAttribute.IQUOTE_PROVIDER;
+                                var ba = (BaseTypeAttribute)filter;
                                 foreach (var acc in AccessTypes.Where(acc => (acc.Attributes & ba) == ba))
                                 {
                                     yield return new KeyValuePair<string, int>(acc.Name ?? string.Empty, acc.Id);
@@ -174,22 +156,9 @@ namespace ObteTo.Gdm.Types
                     {
                         var vr = VersionInfo;
                         var ba = (BaseTypeAttribute)filter;
-                        // IQUOTE_PROVIDER is removed from the required mask and turns on exclusion
-                        // of EXCLUDE_QUOTE_PROVIDER types, as in the DataType branch.
-                        if (ba.HasFlag(BaseTypeAttribute.IQUOTE_PROVIDER))
+                        foreach (DataType dt in DataTypes.Where(dt => dt.BaseType.IsSupported(vr) && (dt.Attributes & ba) == ba))
                         {
-                            ba &= ~BaseTypeAttribute.IQUOTE_PROVIDER;
-                            foreach (DataType dt in DataTypes.Where(dt => dt.BaseType.IsSupported(vr) && (dt.Attributes & ba) == ba && (dt.Attributes & BaseTypeAttribute.EXCLUDE_QUOTE_PROVIDER) != BaseTypeAttribute.EXCLUDE_QUOTE_PROVIDER))
-                            {
-                                yield return new KeyValuePair<string, int>(dt.DisplayName, dt.Id);
-                            }
-                        }
-                        else
-                        {
-                            foreach (DataType dt in DataTypes.Where(dt => dt.BaseType.IsSupported(vr) && (dt.Attributes & ba) == ba))
-                            {
-                                yield return new KeyValuePair<string, int>(dt.DisplayName, dt.Id);
-                            }
+                            yield return new KeyValuePair<string, int>(dt.DisplayName, dt.Id);
                         }
                     }
                 }

@@ -132,11 +132,6 @@ namespace ObteTo.Gdm.Types
                 _Resources = null;
                 RaiseOnResource(this, new ExecutionEventArgs(ExecutionMethod.Reset));
             }
-            // Any one of these three flags resets the whole DataType list.
-            if ((type & (QuickType.FuelTypes | QuickType.CImporterType | QuickType.OutageNameContract)) > 0)
-                ResetTypes(MetaType.DataTypes);
-            if (type.HasFlag(QuickType.FancyTypes))
-                ResetTypes(MetaType.FancyType);
 
             if (type.HasFlag(QuickType.ForwardContracts))
                 _ForwardContracts=null;
@@ -195,7 +190,7 @@ namespace ObteTo.Gdm.Types
 
         public DialogResult ShowAddSource(AccessType type, string resource, string source, IWin32Window owner = null)
         {
-            return ShowAddSource(type, resource, source, BaseType.Any, owner);
+            return ShowAddSource(type, resource, source, BaseType.None, owner);
         }
 
         public DialogResult ShowAddSource(AccessType accessType, string resource, string source, BaseType type, IWin32Window owner = null)
@@ -372,7 +367,7 @@ namespace ObteTo.Gdm.Types
             NodeItem item = new NodeItem(resource, source);
 
             // A plain range string is read as a list range.
-            return CreateSource(accessTypeId, type, ref item, new RangeUri(range, RangeKind.List));
+            return CreateSource(accessTypeId, type, ref item, new RangeUri(range));
         }
 
         bool IManagedTypeActions.CreateSource(int accessTypeId, BaseType type, ref NodeItem item, string range)
@@ -382,7 +377,7 @@ namespace ObteTo.Gdm.Types
 
         protected internal bool CreateSource(int accessTypeId, BaseType type, ref NodeItem item, string range)
         {
-            return CreateSource(accessTypeId, type, ref item, new RangeUri(range, RangeKind.List));
+            return CreateSource(accessTypeId, type, ref item, new RangeUri(range));
         }
 
         bool IManagedTypeActions.CreateSource(int accessTypeId, BaseType type, ref NodeItem item, RangeUri rangeUri)

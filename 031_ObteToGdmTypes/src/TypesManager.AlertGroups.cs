@@ -27,18 +27,6 @@ namespace ObteTo.Gdm.Types
 				}
 			}
 			
-			// Check for Email options should only be set if selected Type is Email
-			//
-			if (group != null)
-			{
-				if (group.Type == NotificationAlertType.Event)
-				{
-					// Event-type groups never get the Options page, whatever flags the caller
-					// passed.
-					pages &= ~AlertGroupPage.Options;
-				}
-			}
-			
 			WaitCursor.Show();
 			
 			// Clears any earlier selection so a stale group is not read back after this dialog
