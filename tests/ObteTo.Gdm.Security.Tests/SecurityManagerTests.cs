@@ -224,5 +224,26 @@ namespace ObteTo.Gdm.Security.Tests
                 listener.Stop();
             }
         }
+        [Fact]
+        public void AMappedUserIsAddedToAndTakenFromTheCachedWorkgroupsOnlyWhereNeeded()
+        {
+            var manager = new SecurityManager(new GdmBaseActions(new ServerUri("127.0.0.1", FreePort())));
+            var bob = new User { Id = 5, Username = "bob" };
+            var traders = NewWorkgroup(7, "Traders");
+            var risk = new Workgroup("Risk", new Users(new[] { bob }), "") { Id = 8 };
+            var ops = new Workgroup("Ops", new Users(new[] { bob }), "") { Id = 9 };
+
+            // Nothing cached yet: no local change and no server load.
+            Assert.False(manager.SyncUserMappings(new[] { 7 }, new int[0], bob));
+
+            manager.Workgroups = new Workgroups(new[] { traders, risk, ops });
+            // Id 99 is in no cached workgroup and is skipped; ops already holds bob.
+            Assert.True(manager.SyncUserMappings(new[] { 7, 9, 99 }, new[] { 8 }, bob));
+            Assert.True(traders.Users.Contains(5));
+            Assert.False(risk.Users.Contains(5));
+            Assert.Equal(1, ops.Users.Count);
+            // Unmapping from a workgroup the user is not in changes nothing.
+            Assert.False(manager.SyncUserMappings(new int[0], new[] { 8 }, bob));
+        }
     }
 }
