@@ -221,25 +221,11 @@ namespace ObteTo.Gdm.Types
                     _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.AccessTypes, BaseTypeAttribute.Accessor, PopulateOption.Sorted);
                     this.cmbAccessType.Enabled = true;
                 }
-                else if (baseTypeAttributes.HasFlag(BaseTypeAttribute.Text) || baseTypeAttributes.HasFlag(BaseTypeAttribute.Numeric)
-                    || baseTypeAttributes.HasFlag(BaseTypeAttribute.Logical) || baseTypeAttributes.HasFlag(BaseTypeAttribute.Time)
-                    || baseTypeAttributes.HasFlag(BaseTypeAttribute.Binary))
-                {
-                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.AccessTypes, AccessorType.Other);
-                    // When only one access type fits, it is selected and locked.
-                    if (this.cmbAccessType.Items.Count == 1)
-                    {
-                        this.cmbAccessType.SelectedIndex = 0;
-                        this.cmbAccessType.Enabled = false;
-                    }
-                    else
-                        this.cmbAccessType.Enabled = true;
-                }
                 else
                 {
                     // Base types without accessor or simple-value attributes get the internal
                     // list, with Unknown preselected and locked.
-                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.AccessTypes, BaseTypeAttribute.Internal);
+                    _MngRef.PopulateTypeList(this.cmbAccessType, MetaType.AccessTypes);
                     this.cmbAccessType.SelectByData(Convert.ToInt32(AccessorType.None));
                     this.cmbAccessType.Enabled = false;
                 }

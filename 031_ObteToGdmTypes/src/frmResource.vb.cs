@@ -107,9 +107,8 @@ internal partial class frmResource
         ResumeLayout();
 
         var items = cmbAccessType.Items;
-        // Only end-user and API-user access types that have a resource list are offered.
-        var itemData = _MngRef.AccessTypes.Where(type => type.AccessorType.EqualsAny(AccessorType.EndUser,
-                     AccessorType.ApiUser) && _MngRef.GetResources(type.Id) is not null).Select(type => new ItemData(type.Name, type.Id)).ToArray();
+        // Only access types that have a resource list are offered.
+        var itemData = _MngRef.AccessTypes.Where(type => _MngRef.GetResources(type.Id) is not null).Select(type => new ItemData(type.Name, type.Id)).ToArray();
         items.AddRange(itemData);
 
         if (_AccessType is not null)

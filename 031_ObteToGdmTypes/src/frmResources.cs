@@ -297,100 +297,8 @@ namespace ObteTo.Gdm.Types
                 {
                     using (new WaitCursor())
                     {
-                        // Only Geographix and Petra accessors are previewed; any other accessor
-                        // type leaves the grid and properties empty.
                         switch (_SelType.AccessorType)
                         {
-                            case AccessorType.Geographix:
-                            case AccessorType.Petra:
-                                ObteTo.DataLibrary.NormeZa geninfo = _MngRef.API.GetNormeZa(accessTypeId,
-                                    resource, source, new RangeUri());
-
-                                if (geninfo != null)
-                                {
-                                    ListViewItem lvi = lvProps.Items.Add("Resource", "1123");
-                                    lvi.SubItems.Add(resource);
-                                    lvi.Group = lvProps.Groups["lvgGeneral"];
-
-                                    lvi = lvProps.Items.Add("Source", "1124");
-                                    lvi.SubItems.Add(source);
-                                    lvi.Group = lvProps.Groups["lvgGeneral"];
-
-                                    lvi = lvProps.Items.Add("Base type", "1226");
-                                    lvi.SubItems.Add(geninfo.BaseType.ToString());
-                                    lvi.Group = lvProps.Groups["lvgGeneral"];
-
-                                    lvi = lvProps.Items.Add("Permission", "1226");
-                                    lvi.SubItems.Add(permission.GetPermissionText());
-                                    lvi.Group = lvProps.Groups["lvgGeneral"];
-
-                                    // Log, marker, core, interval, checkshot, production and
-                                    // injection data use a literal range with frequency, scale and
-                                    // from/to; formation-style types use an algebraic start/end
-                                    // range. Other base types show no range group.
-                                    switch (geninfo.BaseType)
-                                    {
-                                        case BaseType.WellLog:
-                                        case BaseType.WellMarker:
-                                        case BaseType.WellCore:
-                                        case BaseType.WellInterval:
-                                        case BaseType.WellCheckshot:
-                                        case BaseType.Production:
-                                        case BaseType.Injection:
-                                            RangeUri rng = new RangeUri(geninfo.RangeUri, RangeKind.Literal);
-
-                                            lvi = lvProps.Items.Add("Range", "1226");
-                                            lvi.SubItems.Add(rng.GetUri());
-                                            lvi.Group = lvProps.Groups["lvgRange"];
-
-                                            lvi = lvProps.Items.Add("Frequency", "1226");
-                                            lvi.SubItems.Add(rng.Frequency);
-                                            lvi.Group = lvProps.Groups["lvgRange"];
-
-                                            lvi = lvProps.Items.Add("Scale", "1226");
-                                            lvi.SubItems.Add(rng.Scale);
-                                            lvi.Group = lvProps.Groups["lvgRange"];
-
-                                            lvi = lvProps.Items.Add("From", "1226");
-                                            lvi.SubItems.Add(rng.From);
-                                            lvi.Group = lvProps.Groups["lvgRange"];
-
-                                            lvi = lvProps.Items.Add("To", "1226");
-                                            lvi.SubItems.Add(rng.To);
-                                            lvi.Group = lvProps.Groups["lvgRange"];
-                                            break;
-                                        case BaseType.WellFormation:
-                                        case BaseType.Deviation:
-                                        case BaseType.WellPerforation:
-                                        case BaseType.WellViewpoint:
-                                        case BaseType.WellThickness:
-                                            RangeUri arng = new RangeUri(geninfo.RangeUri, RangeKind.Algebraic);
-
-                                            lvi = lvProps.Items.Add("Range", "1226");
-                                            lvi.SubItems.Add(arng.GetUri());
-                                            lvi.Group = lvProps.Groups["lvgRange"];
-
-                                            lvi = lvProps.Items.Add("Start", "1226");
-                                            lvi.SubItems.Add(arng.Start);
-                                            lvi.Group = lvProps.Groups["lvgRange"];
-
-                                            lvi = lvProps.Items.Add("End", "1226");
-                                            lvi.SubItems.Add(arng.End);
-                                            lvi.Group = lvProps.Groups["lvgRange"];
-                                            break;
-                                    }
-
-                                    dgData.DataSource = geninfo.ToDataTable();
-                                }
-                                else
-                                {
-                                    if (_MngRef.API.HasException)
-                                    {
-                                        ErrorDialog.Show(GenericError.Unknown, _MngRef.API.Exception,
-                                            TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
-                                    }
-                                }
-                                break;
                         }
                     }
                 }
@@ -418,11 +326,8 @@ namespace ObteTo.Gdm.Types
 
             using (new WaitCursor())
             {
-                // The wildcard passed for "all sources" depends on the accessor: "*" for
-                // Geographix, "%" for Petra, and an empty pattern otherwise.
-                StringCollection sources = (_SelType.AccessorType == AccessorType.Geographix)
-                    ? _MngRef.API.GetSources(_SelKeyInfo.Id, _SelKeyInfo.Code, "*") : _SelType.AccessorType == AccessorType.Petra
-                    ? _MngRef.API.GetSources(_SelKeyInfo.Id, _SelKeyInfo.Code, "%") : _MngRef.API.GetSources(_SelKeyInfo.Id, _SelKeyInfo.Code, String.Empty);
+                // The empty pattern lists all sources.
+                StringCollection sources = _MngRef.API.GetSources(_SelKeyInfo.Id, _SelKeyInfo.Code, String.Empty);
 
                 // Errors are reported but rows are still built from whatever collection was
                 // returned.
@@ -1154,8 +1059,7 @@ namespace ObteTo.Gdm.Types
                 // are treated as leaves whose children are never shown in the tree.
                 if (_SelKeyInfo.RefType != KeyRefType.Resource)
                 {
-                    foreach (AccessType type in _MngRef.AccessTypes.Where(type => type.AccessorType == AccessorType.Geographix
-                        || type.AccessorType == AccessorType.Petra))
+                    foreach (AccessType type in _MngRef.AccessTypes.Where(type => _MngRef.GetResources(type.Id) != null))
                     {
                         NodeItems items = _MngRef.GetResources(type.Id);
                         TreeNode parentNode = tvResources.Nodes[0].FindNode(KeyInfo.GetKey(KeyRefType.Type, type.Id, type.Accessor), true);
@@ -1247,8 +1151,7 @@ namespace ObteTo.Gdm.Types
             tvResources.Nodes.Clear();
             TreeNode root = tvResources.Nodes.Add("1121", "Resources", "1121", "1121");
 
-            foreach (AccessType type in _MngRef.AccessTypes.Where(type => type.AccessorType == AccessorType.Geographix
-                || type.AccessorType == AccessorType.Petra))
+            foreach (AccessType type in _MngRef.AccessTypes.Where(type => _MngRef.GetResources(type.Id) != null))
             {
                 // Type node keys include the accessor so RefreshResources can find the same node
                 // again by key.

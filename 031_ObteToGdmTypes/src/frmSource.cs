@@ -43,32 +43,6 @@ internal class frmSource : Form
       TaskDialog.Show(ResModule.LoadResString(100), TaskDialogIcon.Error);
       return;
     }
-    // Spatial is tested before Temporal, so a base type carrying both flags is checked only as a
-    // spatial range. The range picker uses the same order, so keep the two in step.
-    if (baseTypeAttr.HasFlag(BaseTypeAttribute.Spatial))
-    {
-      var rangeUri = new RangeUri(sourceRange, RangeKind.Spatial);
-      // A default or open-ended range is rejected. Focus moves to the picker button rather than
-      // the text box, while the typed text stays selected.
-      if (rangeUri.IsDefault || rangeUri.IsOpenEnded)
-      {
-        TaskDialog.Show(ResModule.LoadResString(166, Name), TaskDialogIcon.Error);
-        txtRange.SelectAll();
-        btnRangePkr.Select();
-        return;
-      }
-    }
-    else if (baseTypeAttr.HasFlag(BaseTypeAttribute.Temporal))
-    {
-      var rangeUri = new RangeUri(sourceRange, RangeKind.Temporal);
-      if (rangeUri.IsDefault || rangeUri.IsOpenEnded)
-      {
-        TaskDialog.Show(ResModule.LoadResString(178, Name), TaskDialogIcon.Error);
-        txtRange.SelectAll();
-        btnRangePkr.Select();
-        return;
-      }
-    }
     // Permission is checked against the URI built from the access type name, resource and source.
     // A denied create leaves the dialog open and returns focus to the source name.
     var uri = UriBase.GetUri(MetaType.AccessTypes, _MngRef.AccessTypes.GetName(accessTypeId), resource, source);
@@ -120,17 +94,9 @@ internal class frmSource : Form
     if (cmbBaseType.SelectedItem == null)
       return;
     var baseTypeAttr = ((BaseType)cmbBaseType.GetSelData<int>()).GetAttributes();
-    if (baseTypeAttr.HasFlag(BaseTypeAttribute.Declared))
-    {
-      txtRange.Enabled = true;
-      btnRangePkr.Enabled = true;
-    }
-    else
-    {
-      txtRange.Clear();
-      txtRange.Enabled = false;
-      btnRangePkr.Enabled = false;
-    }
+    // The range is required (btnOK_Click), so it stays open for every base type.
+    txtRange.Enabled = true;
+    btnRangePkr.Enabled = true;
     cmbBaseType.Select();
     btnOK.Enabled = true;
   }
@@ -140,16 +106,8 @@ internal class frmSource : Form
     if (cmbBaseType.SelectedItem == null)
       return;
     var baseTypeAttr = ((BaseType)cmbBaseType.GetSelData<int>()).GetAttributes();
-    if (baseTypeAttr.HasFlag(BaseTypeAttribute.Spatial))
-    {
-      if (_MngRef.ShowSelectRange(RangeKind.Spatial) == DialogResult.OK)
-        txtRange.Text = _MngRef.SelRangeUri.GetUri();
-    }
-    else if (baseTypeAttr.HasFlag(BaseTypeAttribute.Temporal))
-    {
-      if (_MngRef.ShowSelectRange(RangeKind.Temporal) == DialogResult.OK)
-        txtRange.Text = _MngRef.SelRangeUri.GetUri();
-    }
+    if (_MngRef.ShowSelectRange(txtRange.Text) == DialogResult.OK)
+      txtRange.Text = _MngRef.SelRangeUri.GetUri();
   }
 
   /// <summary>
@@ -183,8 +141,7 @@ internal class frmSource : Form
   /// <summary>
   /// Fills the lists and locks each field the caller preset. A preset field stays editable only
   /// when its value cannot be matched in the list, or for the source, is blank after trimming.
-  /// Access types are listed only when they serve Both or Spatial accessors and the manager returns
-  /// resources for them. OK starts disabled and is enabled by any later edit. Focus goes to the
+  /// Access types are listed only when the manager returns resources for them. OK starts disabled and is enabled by any later edit. Focus goes to the
   /// first field still enabled.
   /// </summary>
   private void frmSource_Load(object sender, EventArgs e)
@@ -197,7 +154,7 @@ internal class frmSource : Form
     GlobalResources.AddFieldReqIcon(new Control[] { cmbAccessType, cmbResource, txtSource, cmbBaseType, cmbBaseType, btnRangePkr }, false);
     ResumeLayout();
     var items = cmbAccessType.Items;
-    items.AddRange(_MngRef.AccessTypes.Where(type => type.AccessorType.EqualsAny(AccessorType.Both, AccessorType.Spatial) && _MngRef.GetResources(type.Id) != null)
+    items.AddRange(_MngRef.AccessTypes.Where(type => _MngRef.GetResources(type.Id) != null)
                            .Select(type => new ItemData(type.Name, type.Id)).ToArray());
     if (_AccessType != null)
     {
@@ -214,7 +171,7 @@ internal class frmSource : Form
         }
       }
     }
-    _MngRef.PopulateTypeList(cmbBaseType, MetaType.BaseTypes, BaseTypeAttribute.Declared);
+    _MngRef.PopulateTypeList(cmbBaseType, MetaType.BaseTypes);
     cmbBaseType.SelectByData((int)_BaseType);
     cmbBaseType.Enabled = cmbBaseType.SelectedItem == null;
     btnOK.Enabled = false;

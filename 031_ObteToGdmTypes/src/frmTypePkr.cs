@@ -428,21 +428,7 @@ namespace ObteTo.Gdm.Types
                                 {
                                     System.Version ver = _MngRef.VersionInfo;
                                     var attrFilter = (BaseTypeAttribute)_Filter;
-                                    // HideNonExtensible is a marker, not an attribute to match. It
-                                    // is removed from the mask and instead drops every type that
-                                    // has Extensible. For example, a mask of A | HideNonExtensible
-                                    // keeps types that have A and lack Extensible.
-                                    if (attrFilter.HasFlag(BaseTypeAttribute.HideNonExtensible))
-                                    {
-                                        attrFilter &= ~BaseTypeAttribute.HideNonExtensible;
-                                        // The Tag is the int value of the enum, which btnOK_Click
-                                        // casts back to BaseType.
-                                        items.AddRange(Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(ver) && (bt.GetAttributes() & attrFilter) == attrFilter && (bt.GetAttributes() & BaseTypeAttribute.Extension) != BaseTypeAttribute.Extension).Select(bt => lvSelect.CreateItem(null, bt.ToString(), "1700", (int)bt)));
-                                    }
-                                    else
-                                    {
-                                        items.AddRange(Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(ver) && (bt.GetAttributes() & attrFilter) == attrFilter).Select(bt => lvSelect.CreateItem(null, bt.ToString(), "1700", (int)bt)));
-                                    }
+                                    items.AddRange(Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(ver) && (bt.GetAttributes() & attrFilter) == attrFilter).Select(bt => lvSelect.CreateItem(null, bt.ToString(), "1700", (int)bt)));
 
                                     break;
                                 }
@@ -467,9 +453,7 @@ namespace ObteTo.Gdm.Types
                             }
                             else if (_Filter is object && (_Filter is BaseTypeAttribute || Information.IsNumeric(_Filter)) && Convert.ToInt32(_Filter) > 0)
                             {
-                                // HideNonExtensible is only removed from the mask here; it
-                                // excludes nothing for access types.
-                                var attrFilter = (BaseTypeAttribute)_Filter & ~BaseTypeAttribute.HideNonExtensible;
+                                var attrFilter = (BaseTypeAttribute)_Filter;
                                 items.AddRange(_MngRef.AccessTypes.Where(type => (type.Attributes & attrFilter) == attrFilter).Select(type => lvSelect.CreateItem(null, type.Name, "1102", type)));
                             }
                             else if (_Filter is object && !Information.IsNumeric(_Filter) && !string.IsNullOrEmpty(ObteTo.Gdm.Core.Strings.Trim(Convert.ToString(_Filter))))
@@ -497,15 +481,7 @@ namespace ObteTo.Gdm.Types
                                 {
                                     System.Version ver = _MngRef.VersionInfo;
                                     var attrFilter = (BaseTypeAttribute)_Filter;
-                                    if (attrFilter.HasFlag(BaseTypeAttribute.HideNonExtensible))
-                                    {
-                                        attrFilter &= ~BaseTypeAttribute.HideNonExtensible;
-                                        items.AddRange(_MngRef.DataTypes.Where(dt => dt.BaseType.IsSupported(ver) && (dt.Attributes & attrFilter) == attrFilter && (dt.Attributes & BaseTypeAttribute.Extension) != BaseTypeAttribute.Extension).Select(dt => lvSelect.CreateItem(null, dt.DisplayName, "1104", dt)));
-                                    }
-                                    else
-                                    {
-                                        items.AddRange(_MngRef.DataTypes.Where(dt => dt.BaseType.IsSupported(ver) && (dt.Attributes & attrFilter) == attrFilter).Select(dt => lvSelect.CreateItem(null, dt.DisplayName, "1104", dt)));
-                                    }
+                                    items.AddRange(_MngRef.DataTypes.Where(dt => dt.BaseType.IsSupported(ver) && (dt.Attributes & attrFilter) == attrFilter).Select(dt => lvSelect.CreateItem(null, dt.DisplayName, "1104", dt)));
 
                                     break;
                                 }
@@ -597,13 +573,6 @@ namespace ObteTo.Gdm.Types
                             if (_Filter is object && (_Filter is CalendarBaseType || Information.IsNumeric(_Filter)))
                             {
                                 var calType = (CalendarBaseType)_Filter;
-                                // The value -1 is a special filter meaning Daily or NonPeriodic
-                                // calendars together.
-                                if ((int)calType == -1)
-                                {
-                                    items.AddRange(_MngRef.CalendarTypes.Where(ct => ct.BaseType == CalendarBaseType.Daily || ct.BaseType == CalendarBaseType.NonPeriodic).Select(ct => lvSelect.CreateItem(null, ct.DisplayName, "1134", ct)));
-                                    break;
-                                }
 
                                 // Any other value keeps only calendars of exactly that base type.
                                 // A value with no calendars gives an empty list.
