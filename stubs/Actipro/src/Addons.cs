@@ -13,6 +13,10 @@ namespace ActiproSoftware.Shared.UI.Docking { internal static class NamespaceDoc
 namespace ActiproSoftware.WinUICore { internal static class NamespaceDoc { } }
 namespace ActiproSoftware.Products { internal static class NamespaceDoc { } }
 namespace ActiproSoftware.Products.Shared { internal static class NamespaceDoc { } }
+namespace ActiproSoftware.Text { internal static class NamespaceDoc { } }
+namespace ActiproSoftware.Text.Implementation { internal static class NamespaceDoc { } }
+namespace ActiproSoftware.Windows.Extensions { internal static class NamespaceDoc { } }
+namespace ActiproSoftware.SyntaxEditor.WinForms { internal static class NamespaceDoc { } }
 
 namespace ActiproSoftware.SyntaxEditor.Addons.DotNet.Dom
 {

@@ -431,7 +431,7 @@ namespace ActiproSoftware.SyntaxEditor
         public event EditorViewEventHandler SelectedViewChanged;
         public event EditorViewEventHandler ViewVerticalScroll;
         public event EditorViewEventHandler ViewHorizontalScroll;
-        public event PaintEventHandler UserMarginPaint;
+        public event UserMarginPaintEventHandler UserMarginPaint;
         public event EditorViewButtonLinkEventHandler ViewButtonLinkClicked;
     }
 
@@ -440,6 +440,15 @@ namespace ActiproSoftware.SyntaxEditor
         public EditorViewButtonLinkEventArgs(EditorViewButtonLink link) { Link = link; }
         public EditorViewButtonLink Link { get; }
     }
+    public class UserMarginPaintEventArgs : EventArgs
+    {
+        public UserMarginPaintEventArgs(Graphics graphics, Rectangle bounds, DocumentLine line) { Graphics = graphics; Bounds = bounds; DocumentLine = line; }
+        public Graphics Graphics { get; }
+        public Rectangle Bounds { get; }
+        public DocumentLine DocumentLine { get; }
+    }
+    public delegate void UserMarginPaintEventHandler(object sender, UserMarginPaintEventArgs e);
+
     public delegate void EditorViewButtonLinkEventHandler(object sender, EditorViewButtonLinkEventArgs e);
     public delegate void EditorViewEventHandler(object sender, EditorViewEventArgs e);
 

@@ -411,3 +411,55 @@ namespace Steema.TeeChart
 namespace Steema.TeeChart.Printing { internal static class NamespaceDoc { } }
 namespace Steema.TeeChart.Gdi { internal static class NamespaceDoc { } }
 namespace Steema.TeeChart.Export { internal static class NamespaceDoc { } }
+
+namespace Steema.TeeChart.Tools
+{
+    /// <summary>Lets the user rotate a 3D chart with the mouse; no chart is drawn here, so nothing turns.</summary>
+    public class Rotate : Tool
+    {
+        public Rotate() { }
+        public Rotate(Chart chart) : base(chart) { }
+        public MouseButtons Button { get; set; } = MouseButtons.Left;
+        public bool Inverted { get; set; }
+    }
+
+    public enum DragPointStyles { Both, X, Y }
+    public delegate void DragPointEventHandler(DragPoint sender, int index);
+
+    /// <summary>Lets the user drag a series point; Drag reports the point index of a drag.</summary>
+    public class DragPoint : Tool
+    {
+        public DragPoint() { }
+        public DragPoint(Chart chart) : base(chart) { }
+        public DragPointStyles Style { get; set; }
+        public Cursor Cursor { get; set; } = Cursors.Hand;
+        public Styles.Series Series { get; set; }
+        public event DragPointEventHandler Drag;
+        /// <summary>Tells the handlers that the point at index was dragged.</summary>
+        public void OnDrag(int index) => Drag?.Invoke(this, index);
+    }
+
+    public enum NearestPointDirection { Both, Horizontal, Vertical }
+    public enum NearestPointStyles { None, Circle, Rectangle, Diamond }
+
+    /// <summary>Marks the point of a series nearest to the mouse; Point is its index (-1 for none).</summary>
+    public class NearestPoint : Tool
+    {
+        public NearestPoint() { }
+        public NearestPoint(Chart chart) : base(chart) { }
+        public Styles.Series Series { get; set; }
+        public int Point { get; set; } = -1;
+        public bool DrawLine { get; set; } = true;
+        public NearestPointDirection Direction { get; set; }
+        public NearestPointStyles Style { get; set; } = NearestPointStyles.Circle;
+        public int Size { get; set; } = 10;
+        public Drawing.ChartPen Pen { get; } = new Drawing.ChartPen();
+        public Drawing.ChartBrush Brush { get; } = new Drawing.ChartBrush();
+    }
+}
+
+namespace Steema.TeeChart.Functions { internal static class NamespaceDoc { } }
+namespace Steema.TeeChart.Editors { internal static class NamespaceDoc { } }
+namespace Steema.TeeChart.Events { internal static class NamespaceDoc { } }
+namespace Steema.TeeChart.Interpolate { internal static class NamespaceDoc { } }
+namespace Steema.TeeChart.Extras { internal static class NamespaceDoc { } }
