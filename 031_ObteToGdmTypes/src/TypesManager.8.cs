@@ -509,9 +509,10 @@ namespace ObteTo.Gdm.Types
       // lookup result or a mismatched view leaves the current defaults unchanged.
       if (view == null || string.Compare(view.Code, DEFAULT_CURVE_VIEW, StringComparison.OrdinalIgnoreCase) != 0)
         return;
-      // Only the first Case-based property of the view supplies the default curve name; a view
-      // without one leaves the earlier values in place.
-      var data = view.Properties.GetProperties(BaseType.Case).FirstOrDefault();
+      // Only the first curve property of the view supplies the default curve name (as the first
+      // matrix property does for matrices; BaseType has no Case kind); a view without one leaves
+      // the earlier values in place.
+      var data = view.Properties.GetProperties(BaseType.Curve).FirstOrDefault();
       if (data == null)
         return;
       _DefaultCurveName = data.Name;

@@ -138,9 +138,8 @@ namespace ObteTo.Gdm.Types
                     }
                 }
 
-                // Event-type groups skip the policy create check. Every other type needs CanCreate
-                // on the group's Uri.
-                if (_SelItem.Type == NotificationAlertType.Event || _MngRef.PolicyControl.CanCreate(_SelItem.Uri))
+                // Creating needs CanCreate on the group's Uri.
+                if (_MngRef.PolicyControl.CanCreate(_SelItem.Uri))
                 {
                     // When the create fails, the dialog stays open. On success the manager's
                     // selection is refreshed from its list, using the Id that the create call
@@ -412,10 +411,10 @@ namespace ObteTo.Gdm.Types
             else
                 tbPages.TabPages.Remove(tpPolicies);
 
-            // The Users tab appears only for Generic groups on a 5X API. The current user is
+            // The Users tab appears only on a 5X API. The current user is
             // pre-selected when there are no recipients, which mirrors the fallback applied at
             // save time.
-            if (_SelItem.Type == NotificationAlertType.Generic && _Pages.HasFlag(AlertGroupPage.Users) && _MngRef.API.Is5X)
+            if (_Pages.HasFlag(AlertGroupPage.Users) && _MngRef.API.Is5X)
             {
                 if (!_SelItem.HasUsers)
                     _SelItem.AddUser(_MngRef.PolicyControl.UserId, NotificationUserType.User);

@@ -829,7 +829,6 @@ namespace ObteTo.Gdm.Types
                         {
                             if (_SelType == BaseType.Matrix)
                             {
-                                cmbUpdateStrategy.SelectByData((int)StructureUpdateStrategy.Transactional); // Dropped Manual in 4.2
                                 cmbUpdateStrategy.Enabled = false;
                             }
                             else
@@ -843,7 +842,7 @@ namespace ObteTo.Gdm.Types
                         else // Property is a structural component
                         {
                             TemplateProperty parentProp = _Props.Find(_SelItem.ParentId);
-                            cmbUpdateStrategy.SelectByData(_SelParentType == BaseType.Matrix ? (int)StructureUpdateStrategy.Transactional : (int)parentProp.StructureUpdateStrategy);
+                            cmbUpdateStrategy.SelectByData((int)parentProp.StructureUpdateStrategy);
                             cmbPartitionType.SelectByData((int)parentProp.StructurePartitionType);
                             udPartitionSize.SetValue(parentProp.MaxPartitionSize);
                         }
@@ -861,11 +860,6 @@ namespace ObteTo.Gdm.Types
                         else
                         {
                             cmbColumnType.Enabled = false;
-                        }
-
-                        if (_SelType == BaseType.Container)
-                        {
-                            cmbPartitionType.Enabled = false;
                         }
                     }
                     else
@@ -957,23 +951,14 @@ namespace ObteTo.Gdm.Types
         }
 
         /// <summary>
-        /// Also wired to the partition and column combos. Transactional forces partition index 1
-        /// and locks it. The partition size applies only when a partition type past index 0 is
-        /// chosen.
+        /// Also wired to the partition and column combos. The partition size applies only when a
+        /// partition type past index 0 is chosen.
         /// </summary>
         private void cmbUpdateStrategy_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (sender.Equals(cmbUpdateStrategy) && cmbUpdateStrategy.SelectedItem != null)
             {
-                if (cmbUpdateStrategy.GetSelData(0) == (int)StructureUpdateStrategy.Transactional)
-                {
-                    cmbPartitionType.SelectedIndex = 1; // Containers
-                    cmbPartitionType.Enabled = false;
-                }
-                else
-                {
-                    cmbPartitionType.Enabled = _SelType != BaseType.Container; // Enabled for all structures but SE containers
-                }
+                cmbPartitionType.Enabled = true; // Enabled for all structures
             }
 
             udPartitionSize.Enabled = cmbPartitionType.Enabled && cmbPartitionType.SelectedIndex > 0;
@@ -1098,14 +1083,11 @@ namespace ObteTo.Gdm.Types
         }
 
         /// <summary>
-        /// The type list is refreshed only once a data-type operation completes.
+        /// The type list is refreshed after each data-type operation.
         /// </summary>
         private void Sync_OnDataType(object sender, ExecutionEventArgs e)
         {
-            if (e.Method == ExecutionMethod.Complete)
-            {
-                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.Synchronize);
-            }
+            _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.Synchronize);
         }
 
         /// <summary>
@@ -1164,10 +1146,7 @@ namespace ObteTo.Gdm.Types
                         {
                             switch (_SelItem.EnumType)
                             {
-                                case BaseType.Country: // These are stored within file
                                 case BaseType.Currency:
-                                case BaseType.Language:
-                                case BaseType.Region:
                                 case BaseType.TimeZone:
                                 case BaseType.Unit:
                                     {
@@ -1243,7 +1222,6 @@ namespace ObteTo.Gdm.Types
                     {
                         if (_SelType == BaseType.Matrix)
                         {
-                            cmbUpdateStrategy.SelectByData((int)StructureUpdateStrategy.Transactional); // Dropped Manual in 4.2
                             cmbUpdateStrategy.Enabled = false;
                         }
                         else
@@ -1257,7 +1235,7 @@ namespace ObteTo.Gdm.Types
                     else // Property is a structural component
                     {
                         var parentProp = _Props.Find(_SelItem.ParentId);
-                        cmbUpdateStrategy.SelectByData(_SelParentType == BaseType.Matrix ? (int)StructureUpdateStrategy.Transactional : (int)parentProp.StructureUpdateStrategy);
+                        cmbUpdateStrategy.SelectByData((int)parentProp.StructureUpdateStrategy);
                         cmbPartitionType.SelectByData((int)parentProp.StructurePartitionType);
                         udPartitionSize.SetValue(parentProp.MaxPartitionSize);
                     }
