@@ -594,11 +594,11 @@ namespace ObteTo.Gdm.Types
                 // The popup is rebuilt before each show and emptied afterwards so commands are not
                 // duplicated on the next right click.
                 _CmdPopup.Clear();
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditCreateResource);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditDelete, CommandBarControlOption.BeginGroup);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditCopy, CommandBarControlOption.BeginGroup);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditPaste);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.Refresh, CommandBarControlOption.BeginGroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.NewDataResource);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Delete, CommandBarControlOption.BeginGroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Copy, CommandBarControlOption.BeginGroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Paste);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.BeginGroup);
                 _CmdPopup.ShowPopup();
                 _CmdPopup.Clear();
             }
@@ -679,13 +679,13 @@ namespace ObteTo.Gdm.Types
         {
             switch (e.control.Id)
             {
-                case (int)MenuCmd.Filter:
+                case (int)CmdIds.Filter:
                     if (e.code == NotifyEditChanged)
                     {
                         // The buddy button shows only while there is filter text, and clicking it
                         // clears the filter.
                         _CmdFilter.BuddyButtonId = !String.IsNullOrEmpty(_CmdFilter.Text)
-                            ? (int)MenuCmd.FilterApply : 0;
+                            ? (int)CmdIds.FilterResults : 0;
                         rptSources.FilterText = _CmdFilter.Text;
                         rptSources.Populate();
                     }
@@ -704,7 +704,7 @@ namespace ObteTo.Gdm.Types
         {
             switch (e.control.Id)
             {
-                case (int)MenuCmd.FileNew:
+                case (int)CmdIds.New:
                     if (_SelKeyInfo.RefType == KeyRefType.Type)
                     {
                         CreateResource();
@@ -714,13 +714,13 @@ namespace ObteTo.Gdm.Types
                         CreateSource();
                     }
                     break;
-                case (int)MenuCmd.EditCreateResource:
+                case (int)CmdIds.NewDataResource:
                     CreateResource();
                     break;
-                case (int)MenuCmd.EditCreateSource:
+                case (int)CmdIds.NewDataSource:
                     CreateSource();
                     break;
-                case (int)MenuCmd.EditDelete:
+                case (int)CmdIds.Delete:
                     if (_SelKeyInfo.RefType == KeyRefType.Type)
                     {
                         DeleteResource();
@@ -730,16 +730,16 @@ namespace ObteTo.Gdm.Types
                         DeleteSource();
                     }
                     break;
-                case (int)MenuCmd.ViewAuditHistory:
+                case (int)CmdIds.History:
                     _MngRef.Security.ShowAuditReport(_SelType.Uri, null, true);
                     break;
-                case (int)MenuCmd.EditCopy:
+                case (int)CmdIds.Copy:
                     CopyToClipboard();
                     break;
-                case (int)MenuCmd.EditPaste:
+                case (int)CmdIds.Paste:
                     PasteFromClipboard();
                     break;
-                case (int)MenuCmd.Refresh:
+                case (int)CmdIds.Refresh:
                     RefreshResources();
                     break;
             }
@@ -751,31 +751,31 @@ namespace ObteTo.Gdm.Types
 
             switch (e.control.Id)
             {
-                case (int)MenuCmd.FileNew:
+                case (int)CmdIds.New:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode);
                     break;
-                case (int)MenuCmd.EditCreateResource:
+                case (int)CmdIds.NewDataResource:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode) && _SelKeyInfo.RefType == KeyRefType.Type;
                     break;
-                case (int)MenuCmd.EditCreateSource:
+                case (int)CmdIds.NewDataSource:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode) && _SelKeyInfo.RefType == KeyRefType.Resource;
                     break;
-                case (int)MenuCmd.EditDelete:
+                case (int)CmdIds.Delete:
                     // Deleting sources allows any non-empty selection; deleting a resource needs
                     // exactly one selected row because DeleteResource reads only the first.
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.SourceSelect) && (_SelKeyInfo.RefType == KeyRefType.Resource
                         ? rptSources.SelectedRows.Count > 0 : _SelKeyInfo.RefType == KeyRefType.Type ? rptSources.SelectedRows.Count == 1 : false);
                     break;
-                case (int)MenuCmd.EditCopy:
+                case (int)CmdIds.Copy:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.SourceCopy) && rptSources.SelectedRows.Count > 0;
                     break;
-                case (int)MenuCmd.EditPaste:
+                case (int)CmdIds.Paste:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.SourcePaste) && ClipboardManager.ContainsUris();
                     break;
-                case (int)MenuCmd.ViewRefresh:
+                case (int)CmdIds.Refresh:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode);
                     break;
-                case (int)MenuCmd.ViewAuditHistory:
+                case (int)CmdIds.History:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode) && _MngRef.FeatureControl.AuditHistory
                         && !GroupPolicies.DisableHistoryReport;
                     break;
@@ -799,13 +799,13 @@ namespace ObteTo.Gdm.Types
 
             CmdBar1.Icons = ResourceManager.MenuIcons;
             CmdBar1.EnableActions();
-            CmdBar1.AddAction((int)MenuCmd.EditCreateResource, "New", String.Empty, ResModule.LoadResMenuString((int)MenuCmd.EditCreateResource), true, false, true);
-            CmdBar1.AddAction((int)MenuCmd.EditDelete, "Delete", String.Empty, ResModule.LoadResMenuString((int)MenuCmd.EditDelete), true, false, true);
-            CmdBar1.AddAction((int)MenuCmd.EditCopy, "Copy", String.Empty, ResModule.LoadResMenuString((int)MenuCmd.EditCopy), true, false, true);
-            CmdBar1.AddAction((int)MenuCmd.EditPaste, "Paste", String.Empty, ResModule.LoadResMenuString((int)MenuCmd.EditPaste), true, false, true);
-            CmdBar1.AddAction((int)MenuCmd.ViewAuditHistory, "History Report", String.Empty, ResModule.LoadResMenuString((int)MenuCmd.ViewAuditHistory), true, false, true);
-            CmdBar1.AddAction((int)MenuCmd.Refresh, "Refresh", String.Empty, ResModule.LoadResMenuString((int)MenuCmd.Refresh), true, false, true);
-            CmdBar1.AddAction((int)MenuCmd.Filter, "Filter", String.Empty, ResModule.LoadResMenuString((int)MenuCmd.Filter), true, false, true);
+            CmdBar1.AddAction((int)CmdIds.NewDataResource, "New", String.Empty, ResModule.LoadResMenuString((int)CmdIds.NewDataResource), true, false, true);
+            CmdBar1.AddAction((int)CmdIds.Delete, "Delete", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Delete), true, false, true);
+            CmdBar1.AddAction((int)CmdIds.Copy, "Copy", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Copy), true, false, true);
+            CmdBar1.AddAction((int)CmdIds.Paste, "Paste", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Paste), true, false, true);
+            CmdBar1.AddAction((int)CmdIds.History, "History Report", String.Empty, ResModule.LoadResMenuString((int)CmdIds.History), true, false, true);
+            CmdBar1.AddAction((int)CmdIds.Refresh, "Refresh", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Refresh), true, false, true);
+            CmdBar1.AddAction((int)CmdIds.Filter, "Filter", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Filter), true, false, true);
 
             if (GlobalSettings.RibbonUI)
             {
@@ -814,29 +814,29 @@ namespace ObteTo.Gdm.Types
 
                 RibbonTab tab = ribbon.AddTab(309, "&Home", RibbonTabOption.None);
 
-                RibbonGroup group = tab.AddGroup("Resource Management", (int)MenuCmd.EditCreateResource, RibbonGroupOption.None);
-                group.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditCreateResource);
-                group.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditDelete, CommandBarControlOption.BeginGroup);
-                group.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.Refresh, CommandBarControlOption.BeginGroup);
+                RibbonGroup group = tab.AddGroup("Resource Management", (int)CmdIds.NewDataResource, RibbonGroupOption.None);
+                group.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.NewDataResource);
+                group.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Delete, CommandBarControlOption.BeginGroup);
+                group.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.BeginGroup);
 
-                group = tab.AddGroup("Reports", (int)MenuCmd.ViewAuditHistory, RibbonGroupOption.None);
-                group.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.ViewAuditHistory);
+                group = tab.AddGroup("Reports", (int)CmdIds.History, RibbonGroupOption.None);
+                group.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.History);
 
                 group = tab.AddGroup("Results", 313, RibbonGroupOption.Compact);
                 _CmdUri = group.AddEx(XTPControlType.xtpControlEdit, 0).AsType<CommandBarEdit>();
                 _CmdUri.Width = 250;
-                _CmdFilter = group.AddEx(XTPControlType.xtpControlEdit, (int)MenuCmd.Filter, CommandBarControlOption.BeginGroup).AsType<CommandBarEdit>();
+                _CmdFilter = group.AddEx(XTPControlType.xtpControlEdit, (int)CmdIds.Filter, CommandBarControlOption.BeginGroup).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
             }
             else
             {
                 CommandBar bar = CmdBar1.Add("Standard", CommandBarOption.Default);
-                bar.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditCreateResource,
+                bar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.NewDataResource,
                     CommandBarControlOption.BeginGroup | CommandBarControlOption.IconAndCaption);
-                bar.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.EditDelete, CommandBarControlOption.BeginGroup);
-                bar.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.Refresh, CommandBarControlOption.BeginGroup);
-                bar.AddEx(XTPControlType.xtpControlButton, (int)MenuCmd.ViewAuditHistory, CommandBarControlOption.BeginGroup);
-                _CmdFilter = bar.AddEx(XTPControlType.xtpControlEdit, (int)MenuCmd.Filter,
+                bar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Delete, CommandBarControlOption.BeginGroup);
+                bar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.BeginGroup);
+                bar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.History, CommandBarControlOption.BeginGroup);
+                _CmdFilter = bar.AddEx(XTPControlType.xtpControlEdit, (int)CmdIds.Filter,
                     CommandBarControlOption.BeginGroup).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
                 _CmdUri = bar.AddEx(XTPControlType.xtpControlEdit, 0,
@@ -844,7 +844,7 @@ namespace ObteTo.Gdm.Types
             }
 
             _CmdFilter.EditIconId = 1780;
-            _CmdFilter.BuddyButtonId = (int)MenuCmd.FilterApply;
+            _CmdFilter.BuddyButtonId = (int)CmdIds.FilterResults;
             _CmdFilter.EditHint = "Type expression to filter results";
 
             _CmdUri.EditIconId = 1740;
@@ -852,11 +852,11 @@ namespace ObteTo.Gdm.Types
             _CmdUri.TooltipText = "Uri";
             _CmdUri.Text = @"accessor://";
 
-            CmdBar1.AddShortcut(Keys.Control, Keys.N, (int)MenuCmd.EditCreateResource);
-            CmdBar1.AddShortcut(Keys.Control, Keys.C, (int)MenuCmd.EditCopy);
-            CmdBar1.AddShortcut(Keys.Control, Keys.V, (int)MenuCmd.EditPaste);
-            CmdBar1.AddShortcut(Keys.Control, Keys.Delete, (int)MenuCmd.EditDelete);
-            CmdBar1.AddShortcut(Keys.F5, (int)MenuCmd.Refresh);
+            CmdBar1.AddShortcut(Keys.Control, Keys.N, (int)CmdIds.NewDataResource);
+            CmdBar1.AddShortcut(Keys.Control, Keys.C, (int)CmdIds.Copy);
+            CmdBar1.AddShortcut(Keys.Control, Keys.V, (int)CmdIds.Paste);
+            CmdBar1.AddShortcut(Keys.Control, Keys.Delete, (int)CmdIds.Delete);
+            CmdBar1.AddShortcut(Keys.F5, (int)CmdIds.Refresh);
 
             CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Stretch);
             CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.None);

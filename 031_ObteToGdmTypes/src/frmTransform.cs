@@ -369,6 +369,42 @@ namespace ObteTo.Gdm.Types
             }
         }
 
+        /// <summary>
+        /// Opens the transform's content in the editor picked from the editor button's menu: 2121
+        /// XML, 2123 XSLT, 2122 XML Schema, 2120 HTML (the XML editor with the XHTML schema), 2130
+        /// Metadata, 2131 Text; the button itself (1777) opens the XSLT editor, a transform's own
+        /// kind. 0 (the menu closed without a choice) opens nothing. The text edited is the pending
+        /// content if any, else the chosen file, else the stored content; on OK it becomes the
+        /// pending content that OK saves, as after a compare. Read-only transforms are shown only.
+        /// </summary>
+        private void EditContent(int cmd)
+        {
+            if (cmd <= 0)
+                return;
+
+            string filename = txtFilename.Text.Trim();
+            string text = _Content ?? (File.Exists(filename) ? File.ReadAllText(filename) : _SelItem?.Content) ?? string.Empty;
+            var options = _ReadOnly ? EditorOption.ReadOnly : EditorOption.None;
+
+            DialogResult result;
+            switch (cmd)
+            {
+                case 2121: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.Xml, text, options, this); break;
+                case 2122: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XmlSchema, text, options, this); break;
+                case 2120: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XHTML, text, options, this); break;
+                case 2130: result = _MngRef.Tools.ShowMetadataEditor(text, options, this); break;
+                case 2131: result = _MngRef.Tools.ShowTextEditor(text, options, this); break;
+                default: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XSLT, text, options, this); break;
+            }
+
+            if (result != DialogResult.OK || _ReadOnly)
+                return;
+
+            _Content = _MngRef.Tools.SelText;
+            _Changed = true;
+            btnOK.Enabled = true;
+        }
+
         private void btnEditor_MouseUp(object sender, MouseEventArgs e)
         {
 
