@@ -159,6 +159,11 @@ namespace ActiproSoftware.SyntaxEditor
         public TokenCollection Tokens { get; }
         public SyntaxLanguage Language { get => _Language ?? (_Language = new SyntaxLanguage()); set { _Language = value; } }
         public void ResetLanguage() { _Language = null; }
+        /// <summary>Loads a language definition (see DynamicSyntaxLanguage.LoadFromXml) as the document's language.</summary>
+        public void LoadLanguageFromXml(Stream stream, int encryptionKey) { Language = DynamicSyntaxLanguage.LoadFromXml(stream, encryptionKey); }
+        public void LoadLanguageFromXml(string path, int encryptionKey) { Language = DynamicSyntaxLanguage.LoadFromXml(path, encryptionKey); }
+        /// <summary>False keeps the document to one line: line breaks are taken out of the text set.</summary>
+        public bool Multiline { get; set; } = true;
         readonly Dictionary<int, LineIndicatorCollection> _LineIndicators = new Dictionary<int, LineIndicatorCollection>();
         internal class LineState { public Color BackColor = Color.Empty, BorderTopColor = Color.Empty, BorderBottomColor = Color.Empty; public object Tag; }
         readonly Dictionary<int, LineState> _LineStates = new Dictionary<int, LineState>();
@@ -172,6 +177,7 @@ namespace ActiproSoftware.SyntaxEditor
         internal void SetText(DocumentModificationType type, string text, bool undoable = true)
         {
             text = text ?? string.Empty;
+            if (!Multiline) text = text.Replace("\r", string.Empty).Replace("\n", string.Empty);
             if (text == _Text) return;
             TextChanging?.Invoke(this, new DocumentModificationEventArgs(this, type));
             if (undoable) UndoRedo.Push(_Text);

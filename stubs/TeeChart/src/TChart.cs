@@ -135,8 +135,11 @@ namespace Steema.TeeChart
     public enum LegendStyles { Auto, Series, Values, LastValues, Palette }
     public enum LegendAlignments { Left, Right, Top, Bottom }
 
+    public enum LegendSymbolPosition { Left, Right }
+
     public class LegendSymbol
     {
+        public LegendSymbolPosition Position { get; set; }
         public bool Squared { get; set; }
         public bool Visible { get; set; } = true;
         public Shadow Shadow { get; } = new Shadow();
@@ -175,8 +178,21 @@ namespace Steema.TeeChart
     }
 
     public class AxisTitle : TextShape { public int Angle { get; set; } }
+    /// <summary>A custom label of an axis: its text at a value.</summary>
+    public class AxisLabelItem : TextShape
+    {
+        public double Value { get; set; }
+    }
+
+    public class AxisLabelsItems : List<AxisLabelItem>
+    {
+        public AxisLabelItem Add(double value, string text) { var item = new AxisLabelItem { Value = value, Text = text }; Add(item); return item; }
+        public AxisLabelItem Add(double value) => Add(value, null);
+    }
+
     public class AxisLabels : TextShape
     {
+        public AxisLabelsItems Items { get; } = new AxisLabelsItems();
         public int Angle { get; set; }
         public string ValueFormat { get; set; } = "#,##0.###";
         public string DateTimeFormat { get; set; } = "";
@@ -247,7 +263,10 @@ namespace Steema.TeeChart
         public bool Zoomed { get; internal set; }
         public ChartBrush Brush { get; } = new ChartBrush();
         public ChartPen Pen { get; } = new ChartPen();
-        public void Undo() { Zoomed = false; }
+        public ZoomHistory HistorySteps { get; } = new ZoomHistory();
+        /// <summary>Zooms in (above 100) or out (below 100) by the percentage; only the state is kept here.</summary>
+        public void ZoomPercent(double percent) { Zoomed = percent != 100; }
+        public void Undo() { Zoomed = false; HistorySteps.Clear(); }
     }
 
     public enum ScrollModes { None, Horizontal, Vertical, Both }
