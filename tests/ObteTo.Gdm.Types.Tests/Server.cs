@@ -25,8 +25,19 @@ namespace ObteTo.Gdm.Types.Tests
             _Listener.Start();
         }
 
-        public TypesManager NewManager() =>
-            new TypesManager(new GdmActions(new ServerUri("127.0.0.1", Port) { Context = "gdm", Username = "alice", Password = "secret" }));
+        public TypesManager NewManager(bool administrator = false) =>
+            new TypesManager(administrator ? new AdminActions(Uri) : new GdmActions(Uri));
+
+        private ServerUri Uri => new ServerUri("127.0.0.1", Port) { Context = "gdm", Username = "alice", Password = "secret" };
+
+        // The connection of a user in the administrators' group, so the screens' policy checks pass
+        // without a policy call to the server.
+        private sealed class AdminActions : GdmActions
+        {
+            private readonly PolicyControl _Policies = PolicyControl.Create(new Policies(), new[] { PolicyControl.SEC_ADMIN_GROUP });
+            public AdminActions(ServerUri uri) : base(uri) { }
+            public override PolicyControl PolicyControl => _Policies;
+        }
 
         // Answers the next call with the given SOAP body (or a fault) and returns the request text.
         public Task<string> Answer(string responseBody, bool fault = false) => Task.Run(() =>
