@@ -20,7 +20,7 @@ namespace ObteTo.DataLibrary
     [ComDefaultInterface(typeof (_NumericSeries))]
     [ClassInterface(ClassInterfaceType.None)]
     [XmlType(TypeName = "VeldeliaNumericSeries", Namespace = "java:com.lorvidex.data")]
-    public class NumericSeries : SeriesBase, IEntity<NumericSeries>, IValues<double>, _NumericSeries
+    public class NumericSeries : SeriesBase, IEntity<NumericSeries>, IValues<double>, IRevertibleValues<double>, _NumericSeries
     {
         #region _NumericSeries
 

@@ -93,5 +93,24 @@ namespace Ixbetia.WinADL
 		{
 			chart.Draw(graphics);
 		}
+
+		/// <summary>
+		/// The colour as a Win32 COLORREF (red in the low byte), as ColorTranslator.ToWin32.
+		/// </summary>
+		public static int ToWin32(this Color color) => ColorTranslator.ToWin32(color);
+
+		/// <summary>
+		/// The child controls whose type is one of the types (or derives from one), parents before
+		/// their children, all levels down when recursive.
+		/// </summary>
+		public static IEnumerable<System.Windows.Forms.Control> GetControls(this System.Windows.Forms.Control parent, Type[] types, bool recursive)
+		{
+			foreach (System.Windows.Forms.Control control in parent.Controls)
+			{
+				if (types.Any(t => t.IsInstanceOfType(control))) yield return control;
+				if (!recursive) continue;
+				foreach (var child in control.GetControls(types, true)) yield return child;
+			}
+		}
 	}
 }
