@@ -96,8 +96,6 @@ namespace ObteTo.Gdm.Types
                     if (filter != null)
                     {
                         // A BaseTypeAttribute or numeric filter is a required-attribute mask.
-                        // IQUOTE_PROVIDER is stripped from it, but here there is no
-                        // EXCLUDE_QUOTE_PROVIDER check.
                         if (filter is BaseTypeAttribute || Information.IsNumeric(filter))
                         {
                             if (Convert.ToInt32(filter) > 0)
