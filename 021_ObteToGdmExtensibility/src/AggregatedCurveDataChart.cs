@@ -35,6 +35,88 @@ namespace ObteTo.Gdm.Extensibility
    /// </remarks>
    public partial class AggregatedCurveDataChart : UserControl, IAppExt, IApp, IGdmAPI, IGdmBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ISubscriber, ICmdHandler
    {
+      #region Command Ids
+
+      /// <summary>
+      /// The ids of the chart's own menu commands. Those the IDE menus also have take the IDE's
+      /// ids (CmdIds); the chart-only ones take ids from 84100 on.
+      /// </summary>
+      private static class IdeCmds
+      {
+         public const int AreaAreaOverlapped = 84100;
+         public const int AreaAreaStacked = 84101;
+         public const int AreaAreaStacked100 = 84102;
+         public const int AreaFillCommand = 84103;
+         public const int AreaPoints = 84104;
+         public const int AreaSeriesAbove = 84105;
+         public const int AreaSeriesBelow = 84106;
+         public const int AreaSeriesGtLt = 84107;
+         public const int BarSeriesOverlapped = 84108;
+         public const int BarSeriesSide = 84109;
+         public const int BarSeriesStacked = 84110;
+         public const int BarSeriesStacked100 = 84111;
+         public const int ChartBackFore = 84112;
+         public const int ChartColorEachPoint = 84113;
+         public const int ChartGradient = 84114;
+         public const int ChartPalette = CmdIds.ChartPalette;
+         public const int ChartPalettedColors = 84115;
+         public const int ChartRandomColors = 84116;
+         public const int ChartShowSelector = 84117;
+         public const int ChartTheme = CmdIds.ChartTheme;
+         public const int ColorSelector = CmdIds.ColorPicker;
+         public const int CopyModelUri = CmdIds.CopyUri;
+         public const int EditClear = CmdIds.Delete;
+         public const int EditCopy = CmdIds.Copy;
+         public const int EditCut = CmdIds.Cut;
+         public const int EditPaste = CmdIds.Paste;
+         public const int EditProperties = CmdIds.Properties;
+         public const int EditUndo = CmdIds.Undo;
+         public const int ExcelExport = CmdIds.Excel;
+         public const int ExportCopyPicture = CmdIds.ChartToPicture;
+         public const int FileClose = CmdIds.Close;
+         public const int FileExit = CmdIds.Exit;
+         public const int FileNew = CmdIds.New;
+         public const int FileOpen = CmdIds.Open;
+         public const int FilePrint = 84118;
+         public const int GridBottom = CmdIds.DockBottom;
+         public const int GridCopyClipboard = CmdIds.CopyTable;
+         public const int GridDeleteData = CmdIds.DeleteAll;
+         public const int GridLeft = CmdIds.DockLeft;
+         public const int GridLeftBottom = 84119;
+         public const int GridRight = CmdIds.DockRight;
+         public const int GridRightBottom = 84120;
+         public const int GridSelectAll = CmdIds.SelectAll;
+         public const int GridTop = CmdIds.DockTop;
+         public const int LineSeriesLine = 84121;
+         public const int LineSeriesOverlapped = 84122;
+         public const int LineSeriesStacked = 84123;
+         public const int LineSeriesStacked100 = 84124;
+         public const int LineSeriesStackedSide = 84125;
+         public const int LineSeriesStairs = 84126;
+         public const int PasteModelUri = CmdIds.PasteUri;
+         public const int PatternsCommand = 84127;
+         public const int PieSeriesCircleContinue = 84128;
+         public const int PieSeriesCircleSingle = 84129;
+         public const int PieSeriesEllipse = 84130;
+         public const int PieSeriesPie = 84131;
+         public const int Print = CmdIds.Print;
+         public const int PrintPreview = CmdIds.Preview;
+         public const int ViewBackColor = 84132;
+         public const int ViewCommand = CmdIds.Chart;
+         public const int ViewGrid = CmdIds.Grid;
+         public const int ViewLabels = CmdIds.Labels;
+         public const int ViewLegends = CmdIds.Legends;
+         public const int ViewMinMax = 84133;
+         public const int ViewRotate = CmdIds.FreeRotate;
+         public const int ViewSettings = CmdIds.ChartSettings;
+         public const int ViewView3D = CmdIds.View3D;
+         public const int ZoomMinus = CmdIds.ZoomOut;
+         public const int ZoomPlus = CmdIds.ZoomIn;
+         public const int ZoomUndo = CmdIds.Zoom100Percent;
+      }
+
+      #endregion
+
       #region Declarations
 
       private IdeAppExt _IdeApp;
@@ -63,7 +145,7 @@ namespace ObteTo.Gdm.Extensibility
 
       private DataChartViewMode _ViewMode;
       private ChartTheme _ChartTheme;
-      private DataChartOption _Options = DataChartOption.UseTextAxis;
+      private DataChartOption _Options = DataChartOption.TextAxis;
       private DataGridPlacement _GridPlacement = DataGridPlacement.Bottom;
       private ChartPalette _ChartPalette = ChartPalette.Default;
 
@@ -219,14 +301,14 @@ namespace ObteTo.Gdm.Extensibility
             case IdeCmds.ViewCommand:
                // The chart toggle switches between Both and grid-only. From any single-pane mode
                // it returns to Both.
-               ViewMode = (_ViewMode == DataChartViewMode.Both ? DataChartViewMode.DataGrid : DataChartViewMode.Both);
+               ViewMode = (_ViewMode == DataChartViewMode.Both ? DataChartViewMode.Grid : DataChartViewMode.Both);
                e.Handled = true;
                break;
 
             case IdeCmds.ViewGrid:
                // The grid toggle switches between Both and chart-only. From any single-pane mode
                // it returns to Both.
-               ViewMode = (_ViewMode == DataChartViewMode.Both ? DataChartViewMode.DataChart : DataChartViewMode.Both);
+               ViewMode = (_ViewMode == DataChartViewMode.Both ? DataChartViewMode.Chart : DataChartViewMode.Both);
                e.Handled = true;
                break;
 
@@ -436,24 +518,24 @@ namespace ObteTo.Gdm.Extensibility
          {
             case IdeCmds.ExportCopyPicture:
                // Copying the picture needs a visible chart and at least one series.
-               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart) && _SeriesList.Count > 0;
+               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart) && _SeriesList.Count > 0;
                e.Handled = true;
                break;
 
             case IdeCmds.ViewCommand:
-               e.Checked = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart);
+               e.Checked = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                e.Enabled = true;
                e.Handled = true;
                break;
 
             case IdeCmds.ViewGrid:
-               e.Checked = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataGrid);
+               e.Checked = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid);
                e.Enabled = true;
                e.Handled = true;
                break;
 
             case IdeCmds.ViewSettings:
-               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart);
+               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                e.Handled = true;
                break;
 
@@ -505,32 +587,32 @@ namespace ObteTo.Gdm.Extensibility
 
             case IdeCmds.ViewView3D:
                e.Checked = View3D;
-               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart);
+               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                e.Handled = true;
                break;
 
             case IdeCmds.ViewRotate:
                e.Checked = AllowRotate;
-               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart);
+               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                e.Handled = true;
                break;
 
             case IdeCmds.ViewLabels:
                e.Checked = ShowLabels;
-               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart);
+               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                e.Handled = true;
                break;
 
             case IdeCmds.ViewLegends:
                e.Checked = ShowLegends;
-               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart);
+               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                e.Handled = true;
                break;
 
             case IdeCmds.ZoomUndo:
             case IdeCmds.ZoomPlus:
             case IdeCmds.ZoomMinus:
-               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart) && _SeriesList.Count > 0;
+               e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart) && _SeriesList.Count > 0;
                e.Handled = true;
                break;
 
@@ -634,23 +716,23 @@ namespace ObteTo.Gdm.Extensibility
          DataCharts.AddChartThemes(menu.AddEx(XTPControlType.xtpControlButtonPopup, IdeCmds.ChartTheme, "&Theme"), this);
          DataCharts.AddChartPalettes(menu.AddEx(XTPControlType.xtpControlButtonPopup, IdeCmds.ChartPalette, "&Palette"), this);
 
-         Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, IdeCmds.ViewBackColor, "&Color", CommandBarControlOption.IconAndComboBox | CommandBarControlOption.FormatMenu), _ChartHitInfo.Part == ChartClickedPartStyle.Series);
+         Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, IdeCmds.ViewBackColor, "&Color", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption), _ChartHitInfo.Part == ChartClickedPartStyle.Series);
 
          // -------------------------------------------
          var view = menu.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 
          if (!DisableView)
          {
-            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewCommand, "&Chart", CommandBarControlOption.FormatMenu);
-            DataCharts.AddGridPlacements(view.AddEx(XTPControlType.xtpControlSplitButtonPopup, IdeCmds.ViewGrid, "&Grid", CommandBarControlOption.FormatMenu), this);
+            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewCommand, "&Chart", CommandBarControlOption.Caption);
+            DataCharts.AddGridPlacements(view.AddEx(XTPControlType.xtpControlSplitButtonPopup, IdeCmds.ViewGrid, "&Grid", CommandBarControlOption.Caption), this);
          }
 
-         if (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart)
+         if (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart)
          {
-            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewLegends, "&Legends", CommandBarControlOption.BeginGroupFormatMenu);
-            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewLabels, "&Labels", CommandBarControlOption.FormatMenu);
-            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewView3D, "&3D View", CommandBarControlOption.BeginGroupFormatMenu);
-            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewRotate, "&Free Rotate", CommandBarControlOption.FormatMenu);
+            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewLegends, "&Legends", (CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption));
+            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewLabels, "&Labels", CommandBarControlOption.Caption);
+            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewView3D, "&3D View", (CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption));
+            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewRotate, "&Free Rotate", CommandBarControlOption.Caption);
          }
          // -------------------------------------------
 
@@ -689,8 +771,8 @@ namespace ObteTo.Gdm.Extensibility
          if (!DisableView)
          {
             var view = menu.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
-            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewCommand, "&Chart", CommandBarControlOption.FormatMenu);
-            DataCharts.AddGridPlacements(view.AddEx(XTPControlType.xtpControlSplitButtonPopup, IdeCmds.ViewGrid, "&Grid", CommandBarControlOption.FormatMenu), this);
+            view.AddEx(XTPControlType.xtpControlButton, IdeCmds.ViewCommand, "&Chart", CommandBarControlOption.Caption);
+            DataCharts.AddGridPlacements(view.AddEx(XTPControlType.xtpControlSplitButtonPopup, IdeCmds.ViewGrid, "&Grid", CommandBarControlOption.Caption), this);
          }
 
          menu.AddEx(XTPControlType.xtpControlButton, IdeCmds.CopyModelUri, "Copy Uri", CommandBarControlOption.BeginGroup);
@@ -721,7 +803,7 @@ namespace ObteTo.Gdm.Extensibility
       [Browsable(false)]
       public BaseTypeAttribute BaseTypeAttributes
       {
-         get { return BaseTypeAttribute.AggregatedCurveData; }
+         get { return BaseTypeAttribute.AggregatedCurve; }
       }
 
       /// <summary>
@@ -796,8 +878,8 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(false)]
       private bool LiveUpdates
       {
-         get { return _Options.HasFlag(DataChartOption.LiveDataUpdates); }
-         set { _Options = (value ? _Options | DataChartOption.LiveDataUpdates : _Options & ~DataChartOption.LiveDataUpdates); }
+         get { return _Options.HasFlag(DataChartOption.LiveUpdates); }
+         set { _Options = (value ? _Options | DataChartOption.LiveUpdates : _Options & ~DataChartOption.LiveUpdates); }
       }
 
       /// <summary>
@@ -873,14 +955,14 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(DataChartRenderingMode.HighQuality)]
       public DataChartRenderingMode RenderingMode
       {
-         get { return DataChart.Graphics3D.SmoothingMode; }
+         get { return (DataChartRenderingMode)DataChart.Graphics3D.SmoothingMode; }
          set
          {
             if (value == RenderingMode)
                return;
 
-            DataChart.Graphics3D.SmoothingMode = value;
-            DataChart.Aspect.SmoothingMode = value;
+            DataChart.Graphics3D.SmoothingMode = (SmoothingMode)value;
+            DataChart.Aspect.SmoothingMode = (SmoothingMode)value;
          }
       }
 
@@ -909,13 +991,13 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(false)]
       public bool ShowLabels
       {
-         get { return _Options.HasFlag(DataChartOption.ShowLabels); }
+         get { return _Options.HasFlag(DataChartOption.Labels); }
          set
          {
             if (value == ShowLabels)
                return;
 
-            _Options = (value ? _Options | DataChartOption.ShowLabels : _Options & ~DataChartOption.ShowLabels);
+            _Options = (value ? _Options | DataChartOption.Labels : _Options & ~DataChartOption.Labels);
             ToggleLabels();
          }
       }
@@ -926,13 +1008,13 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(false)]
       public bool ShowLegends
       {
-         get { return _Options.HasFlag(DataChartOption.ShowLegends); }
+         get { return _Options.HasFlag(DataChartOption.Legends); }
          set
          {
             if (value == ShowLegends)
                return;
 
-            _Options = (value ? _Options | DataChartOption.ShowLegends : _Options & ~DataChartOption.ShowLegends);
+            _Options = (value ? _Options | DataChartOption.Legends : _Options & ~DataChartOption.Legends);
             ToggleLegends();
          }
       }
@@ -943,13 +1025,13 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(false)]
       public bool AllowRotate
       {
-         get { return _Options.HasFlag(DataChartOption.AllowFreeRotate); }
+         get { return _Options.HasFlag(DataChartOption.Rotate); }
          set
          {
             if (value == AllowRotate)
                return;
 
-            _Options = (value ? _Options | DataChartOption.AllowFreeRotate : _Options & ~DataChartOption.AllowFreeRotate);
+            _Options = (value ? _Options | DataChartOption.Rotate : _Options & ~DataChartOption.Rotate);
             ToggleRotate();
          }
       }
@@ -1063,8 +1145,8 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(false)]
       private bool ShowStatuses
       {
-         get { return _Options.HasFlag(DataChartOption.ShowStatuses); }
-         set { _Options = (value ? _Options | DataChartOption.ShowStatuses : _Options & ~DataChartOption.ShowStatuses); }
+         get { return _Options.HasFlag(DataChartOption.Statuses); }
+         set { _Options = (value ? _Options | DataChartOption.Statuses : _Options & ~DataChartOption.Statuses); }
       }
 
       /// <summary>
@@ -1082,8 +1164,8 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(false)]
       private bool ShowActions
       {
-         get { return _Options.HasFlag(DataChartOption.ShowActions); }
-         set { _Options = (value ? _Options | DataChartOption.ShowActions : _Options & ~DataChartOption.ShowActions); }
+         get { return _Options.HasFlag(DataChartOption.Actions); }
+         set { _Options = (value ? _Options | DataChartOption.Actions : _Options & ~DataChartOption.Actions); }
       }
 
       /// <summary>
@@ -1126,13 +1208,13 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(false)]
       public bool ShowHeader
       {
-         get { return _Options.HasFlag(DataChartOption.ShowHeader); }
+         get { return _Options.HasFlag(DataChartOption.Header); }
          set
          {
             if (value == ShowHeader)
                return;
 
-            _Options = (value ? _Options | DataChartOption.ShowHeader : _Options & ~DataChartOption.ShowHeader);
+            _Options = (value ? _Options | DataChartOption.Header : _Options & ~DataChartOption.Header);
             DataChart.Header.Visible = value;
          }
       }
@@ -1143,13 +1225,13 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(false)]
       public bool ShowFooter
       {
-         get { return _Options.HasFlag(DataChartOption.ShowFooter); }
+         get { return _Options.HasFlag(DataChartOption.Footer); }
          set
          {
             if (value == ShowFooter)
                return;
 
-            _Options = (value ? _Options | DataChartOption.ShowFooter : _Options & ~DataChartOption.ShowFooter);
+            _Options = (value ? _Options | DataChartOption.Footer : _Options & ~DataChartOption.Footer);
             DataChart.Footer.Visible = value;
          }
       }
@@ -1169,8 +1251,8 @@ namespace ObteTo.Gdm.Extensibility
       [DefaultValue(true)]
       private bool UseTextAxis
       {
-         get { return _Options.HasFlag(DataChartOption.UseTextAxis); }
-         set { _Options = (value ? _Options | DataChartOption.UseTextAxis : _Options & ~DataChartOption.UseTextAxis); }
+         get { return _Options.HasFlag(DataChartOption.TextAxis); }
+         set { _Options = (value ? _Options | DataChartOption.TextAxis : _Options & ~DataChartOption.TextAxis); }
       }
 
       /// <summary>
@@ -1206,12 +1288,12 @@ namespace ObteTo.Gdm.Extensibility
             ReportMode = value.HasFlag(DataChartOption.ReportMode);
             Restricted = value.HasFlag(DataChartOption.Restricted);
 
-            ShowFooter = value.HasFlag(DataChartOption.ShowFooter);
-            ShowHeader = value.HasFlag(DataChartOption.ShowHeader);
-            ShowLabels = value.HasFlag(DataChartOption.ShowLabels);
-            ShowLegends = value.HasFlag(DataChartOption.ShowLegends);
+            ShowFooter = value.HasFlag(DataChartOption.Footer);
+            ShowHeader = value.HasFlag(DataChartOption.Header);
+            ShowLabels = value.HasFlag(DataChartOption.Labels);
+            ShowLegends = value.HasFlag(DataChartOption.Legends);
 
-            AllowRotate = value.HasFlag(DataChartOption.AllowFreeRotate);
+            AllowRotate = value.HasFlag(DataChartOption.Rotate);
             View3D = value.HasFlag(DataChartOption.View3D);
 
             ZoomAnimation = value.HasFlag(DataChartOption.ZoomAnimation);
@@ -1238,7 +1320,7 @@ namespace ObteTo.Gdm.Extensibility
 
             _ViewMode = value;
 
-            ToggleViewMode(hitOrigin == DataChartViewMode.DataChart);
+            ToggleViewMode(hitOrigin == DataChartViewMode.Chart);
          }
       }
 
@@ -1368,12 +1450,12 @@ namespace ObteTo.Gdm.Extensibility
          get { return _IdeApp.ServerUri; }
       }
 
-      Version IGdmBaseAPI.VersionInfo
+      System.Version IGdmBaseAPI.VersionInfo
       {
          get { return VersionInfo; }
       }
 
-      protected Version VersionInfo
+      protected System.Version VersionInfo
       {
          get { return _IdeApp.VersionInfo; }
       }
@@ -1706,7 +1788,7 @@ namespace ObteTo.Gdm.Extensibility
       {
          _ChartHitPoint = e.Location;
          _ChartHitInfo = DataChartExtensions.HitTest(DataChart, e.Location);
-         _HitOrigin = DataChartViewMode.DataChart;
+         _HitOrigin = DataChartViewMode.Chart;
 
          // Shift with a left click jumps the grid to the row behind the clicked point. Shift with
          // a right click shows no menu.
@@ -1743,7 +1825,7 @@ namespace ObteTo.Gdm.Extensibility
                break;
 
             case 2:
-               type = AggregatedCurveOrderType.Cross_Border;
+               type = AggregatedCurveOrderType.CrossBorderFlow;
                break;
 
             case 3:
@@ -1757,7 +1839,7 @@ namespace ObteTo.Gdm.Extensibility
 
             case 5:
                side = AggregatedCurveSideKind.Purchase;
-               type = AggregatedCurveOrderType.Cross_Border;
+               type = AggregatedCurveOrderType.CrossBorderFlow;
                break;
          }
 
@@ -1785,7 +1867,7 @@ namespace ObteTo.Gdm.Extensibility
       {
          _ChartHitPoint = e.Location;
          _ChartHitInfo = DataChartExtensions.HitTest(DataChart, e.Location);
-         _HitOrigin = DataChartViewMode.DataChart;
+         _HitOrigin = DataChartViewMode.Chart;
       }
 
       private void DataChart_MouseMove(object sender, MouseEventArgs e)
@@ -1831,7 +1913,7 @@ namespace ObteTo.Gdm.Extensibility
 
          // This assumes a model is loaded. With series present, _Uri is set.
          text.AppendLine("Uri: " + _Uri.GetUri(false));
-         text.AppendLine(string.Format("Type: {0}", BaseType.AggregatedCurveData));
+         text.AppendLine(string.Format("Type: {0}", BaseType.AggregatedCurve));
 
          // The row index and value are shown only for real points. A smoothed series has no
          // matching row.
@@ -1846,7 +1928,7 @@ namespace ObteTo.Gdm.Extensibility
 
       private void DataChart_MouseLeave(object sender, EventArgs e)
       {
-         ResetToolTips(DataChartToolTipType.DataChart);
+         ResetToolTips(DataChartToolTipType.Chart);
          ResetSeriesPointTool();
 
          _ChartTipHit = Point.Empty;
@@ -1962,7 +2044,7 @@ namespace ObteTo.Gdm.Extensibility
 
       private void DataGrid_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
       {
-         ResetToolTips(DataChartToolTipType.DataCell);
+         ResetToolTips(DataChartToolTipType.Grid);
       }
 
       private void DataGrid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
@@ -1998,7 +2080,7 @@ namespace ObteTo.Gdm.Extensibility
       private void DataGrid_MouseUp(object sender, MouseEventArgs e)
       {
          _GridHitInfo = DataGrid.HitTest(e.X, e.Y);
-         _HitOrigin = DataChartViewMode.DataGrid;
+         _HitOrigin = DataChartViewMode.Grid;
 
          if (e.Button == MouseButtons.Right)
             ShowGridMenu();
@@ -2063,9 +2145,9 @@ namespace ObteTo.Gdm.Extensibility
          _ViewIndex = default;
       }
 
-      private void ResetToolTips(DataChartToolTipType type = DataChartToolTipType.DataView)
+      private void ResetToolTips(DataChartToolTipType type = DataChartToolTipType.Data)
       {
-         if (type.HasFlag(DataChartToolTipType.DataCell) && _GridToolTip is not null)
+         if (type.HasFlag(DataChartToolTipType.Grid) && _GridToolTip is not null)
          {
             _GridToolTip.Hide();
             _GridToolTip.Active = false;
@@ -2073,7 +2155,7 @@ namespace ObteTo.Gdm.Extensibility
             _GridToolTip.ToolTipText = null;
          }
 
-         if (!type.HasFlag(DataChartToolTipType.DataChart) || _ChartToolTip is null)
+         if (!type.HasFlag(DataChartToolTipType.Chart) || _ChartToolTip is null)
             return;
 
          _ChartToolTip.Hide();
@@ -2132,14 +2214,14 @@ namespace ObteTo.Gdm.Extensibility
 
                if (ce.Type == typeof(Steema.TeeChart.Legend) && string.Compare(ce.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
                {
-                  this._Options = (DataChart.Legend.Visible ? this._Options | DataChartOption.ShowLegends : this._Options & ~DataChartOption.ShowLegends);
+                  this._Options = (DataChart.Legend.Visible ? this._Options | DataChartOption.Legends : this._Options & ~DataChartOption.Legends);
                   return;
                }
 
                if (typeof(Steema.TeeChart.Title).IsAssignableFrom(ce.Type) &&  string.Compare(ce.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
                {
-                  this._Options = (DataChart.Header.Visible ? this._Options | DataChartOption.ShowHeader : this._Options & ~DataChartOption.ShowHeader);
-                  this._Options = (DataChart.Footer.Visible ? this._Options | DataChartOption.ShowFooter : this._Options & ~DataChartOption.ShowFooter);
+                  this._Options = (DataChart.Header.Visible ? this._Options | DataChartOption.Header : this._Options & ~DataChartOption.Header);
+                  this._Options = (DataChart.Footer.Visible ? this._Options | DataChartOption.Footer : this._Options & ~DataChartOption.Footer);
                   return;
                }
 
@@ -2341,7 +2423,7 @@ namespace ObteTo.Gdm.Extensibility
                // Servers at version 4.4.4 or later validate against metadata. Older servers use
                // the default criteria.
                var values = new StringCollection(ModelUri.GetValidUris(API.ValidateUris(uris,
-               VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.Metadata : ValidationCriteriaOption.Default)));
+               VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.ModelUris : ValidationCriteriaOption.None)));
 
                uris.Clear();
 
@@ -2408,7 +2490,7 @@ namespace ObteTo.Gdm.Extensibility
                         { _Uri.Hour, _SelAggCurve }
                      };
 
-                     DrawDataChart();
+                     RedrawDataChart(_Uri);
                      refresh = true;
                   }
 
@@ -2464,7 +2546,7 @@ namespace ObteTo.Gdm.Extensibility
          // the lazy Select after one AddModel call and returns false if there is none.
          return (normeZas is not null &&
             normeZas.HasValidAggregatedCurves() &&
-            normeZas.Where((gd) => gd.BaseType == BaseType.AggregatedCurveData && !gd.HasException).Select((gd) => AddModel(gd.AggregatedCurveData)).FirstOrDefault());
+            normeZas.Where((gd) => gd.BaseType == BaseType.AggregatedCurve && !gd.HasException).Select((gd) => AddModel(gd.AggregatedCurveData)).FirstOrDefault());
       }
 
       /// <summary>
@@ -2507,10 +2589,10 @@ namespace ObteTo.Gdm.Extensibility
       #region Controls
 
       internal AxXtremeDockingPane.AxDockingPane DkPane1;
-      internal Panel pnlBase;
+      internal System.Windows.Forms.Panel pnlBase;
       internal Controls.ThemedPanel pnlChart;
       internal TChart DataChart;
-      internal Panel pnlGrid;
+      internal System.Windows.Forms.Panel pnlGrid;
       internal Controls.BandList blHours;
       internal Controls.BandList blParts;
       internal DataGridView DataGrid;
@@ -2528,12 +2610,12 @@ namespace ObteTo.Gdm.Extensibility
 
          blHours = new Controls.BandList();
          DkPane1 = new AxXtremeDockingPane.AxDockingPane();
-         pnlGrid = new Panel();
+         pnlGrid = new System.Windows.Forms.Panel();
          blParts = new Controls.BandList();
          DataGrid = new DataGridView();
          DataChart = new TChart();
          pnlChart = new Controls.ThemedPanel();
-         pnlBase = new Panel();
+         pnlBase = new System.Windows.Forms.Panel();
 
          ((System.ComponentModel.ISupportInitialize)DkPane1).BeginInit();
          pnlGrid.SuspendLayout();
@@ -2704,7 +2786,7 @@ namespace ObteTo.Gdm.Extensibility
          if (_Uri is not null && _SelAggCurve is not null)
          {
             Transforms.ShowExportToFile(new ReportTask(_SelAggCurve,
-               ReportFormat.Excel), FileSaveOption.SaveAllDocuments);
+               ReportFormat.Excel), FileSaveOption.Silent);
          }
       }
 
@@ -2838,7 +2920,7 @@ namespace ObteTo.Gdm.Extensibility
       {
          switch (e.Msg)
          {
-            case IdeMsg.OnNotification:
+            case IdeMsg.Notification:
                OnNotification((NotificationEventArgs)e.WParam);
                break;
          }
@@ -3025,7 +3107,7 @@ namespace ObteTo.Gdm.Extensibility
          if (first)
             ((ISubscriberExt)ParentForm).Subscribe(this);
 
-         ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribe, updated));
+         ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, updated));
          return true;
       }
 
@@ -3098,7 +3180,7 @@ namespace ObteTo.Gdm.Extensibility
          if (_Subscriptions.Count == 0)
             ((ISubscriberExt)ParentForm).Unsubscribe(this);
 
-         ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, updated));
+         ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, updated));
 
          return true;
       }
@@ -3122,7 +3204,7 @@ namespace ObteTo.Gdm.Extensibility
             return false;
 
          ((ISubscriberExt)ParentForm).Unsubscribe(this);
-         ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, updated));
+         ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, updated));
 
          return true;
       }
@@ -3164,20 +3246,20 @@ namespace ObteTo.Gdm.Extensibility
          };
 
          //Data Chart Options.
-         cache.Properties.Add(new PropertyItem("Options", BaseType.Integer, Convert.ToInt32(_Options)));
-         cache.Properties.Add(new PropertyItem("ChartTheme", BaseType.Integer, Convert.ToInt32(_ChartTheme)));
-         cache.Properties.Add(new PropertyItem("ChartPalette", BaseType.Integer, Convert.ToInt32(_ChartPalette)));
+         cache.Properties.Add(new PropertyItem("Options", BaseType.Numeric, Convert.ToInt32(_Options)));
+         cache.Properties.Add(new PropertyItem("ChartTheme", BaseType.Numeric, Convert.ToInt32(_ChartTheme)));
+         cache.Properties.Add(new PropertyItem("ChartPalette", BaseType.Numeric, Convert.ToInt32(_ChartPalette)));
 
-         cache.Properties.Add(new PropertyItem("ViewMode", BaseType.Integer, Convert.ToInt32(_ViewMode)));
-         cache.Properties.Add(new PropertyItem("GridPlacement", BaseType.Integer, Convert.ToInt32(_GridPlacement)));
+         cache.Properties.Add(new PropertyItem("ViewMode", BaseType.Numeric, Convert.ToInt32(_ViewMode)));
+         cache.Properties.Add(new PropertyItem("GridPlacement", BaseType.Numeric, Convert.ToInt32(_GridPlacement)));
 
          // Without a model, only the display options are saved.
          if (_Uri is null)
             return cache;
 
          //Data Values
-         cache.Properties.Add(new PropertyItem("BaseType", BaseType.Integer, Convert.ToInt32(BaseType.AggregatedCurveData)));
-         cache.Properties.Add(new PropertyItem("ModelUri", BaseType.StringType, _Uri.GetUri()));
+         cache.Properties.Add(new PropertyItem("BaseType", BaseType.Numeric, Convert.ToInt32(BaseType.AggregatedCurve)));
+         cache.Properties.Add(new PropertyItem("ModelUri", BaseType.String, _Uri.GetUri()));
 
          //Series list.
          var nSeriesList = new NodeItem("SeriesList", null);
@@ -3187,7 +3269,7 @@ namespace ObteTo.Gdm.Extensibility
             var nSeries = new NodeItem(series.Title, null);
 
             // Colours are saved as ARGB integers and read back with Color.FromArgb.
-            nSeries.ChildItems.Add(new NodeItem("Color", BaseType.Integer, series.Color.ToArgb()));
+            nSeries.ChildItems.Add(new NodeItem("Color", BaseType.Numeric, series.Color.ToArgb()));
 
             nSeriesList.ChildItems.Add(nSeries);
          }
@@ -3203,8 +3285,8 @@ namespace ObteTo.Gdm.Extensibility
             var column = (ColumnInfo)_ColumnList[i];
             var nColumn = new NodeItem(column.Name, null);
 
-            nColumn.ChildItems.Add(new NodeItem("DisplayIndex", BaseType.Integer, column.DisplayIndex));
-            nColumn.ChildItems.Add(new NodeItem("Width", BaseType.Integer, column.Width));
+            nColumn.ChildItems.Add(new NodeItem("DisplayIndex", BaseType.Numeric, column.DisplayIndex));
+            nColumn.ChildItems.Add(new NodeItem("Width", BaseType.Numeric, column.Width));
 
             nColumnList.ChildItems.Add(nColumn);
          }
@@ -3252,7 +3334,7 @@ namespace ObteTo.Gdm.Extensibility
          var bt = cache.Properties.GetValueAsInteger("BaseType");
          // Series and column settings are applied only after the saved model has loaded and its
          // series and columns exist.
-         if (bt == Convert.ToInt32(BaseType.AggregatedCurveData) && cache.Properties.Contains("ModelUri") && AddModel(cache.Properties.GetValue("ModelUri", true)))
+         if (bt == Convert.ToInt32(BaseType.AggregatedCurve) && cache.Properties.Contains("ModelUri") && AddModel(cache.Properties.GetValue("ModelUri", true)))
          {
             // Series list.
             var nSeriesList = cache.Nodes["SeriesList"];
@@ -3440,7 +3522,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // The list of available hours comes from the comma separated fragment of the curve's
             // RangeUri property.
-            var range = Strings.Split(UriBase.GetFragment(_SelAggCurve.Properties.GetValue("RangeUri", true)), ",", StringSplitOptions.None);
+            var range = Strings.Split(UriBase.GetFragment(_SelAggCurve.Properties.GetValue("RangeUri", true), 0), ",", StringSplitOptions.None);
 
             // Builds one band per hour from 00 to 23. An hour listed in the range with an A or B
             // suffix gets its own band for each suffix. The plain hour is added as a placeholder
@@ -3451,13 +3533,13 @@ namespace ObteTo.Gdm.Extensibility
                string hour = i.ToString("00");
                int cnt = blHours.Count;
 
-               if (range.IndexOf(hour, true) > -1)
+               if (Array.FindIndex(range, r => string.Equals(r, hour, StringComparison.OrdinalIgnoreCase)) > -1)
                   blHours.Add(hour, hour);
 
-               if (range.IndexOf(hour + "A", true) > -1)
+               if (Array.FindIndex(range, r => string.Equals(r, hour + "A", StringComparison.OrdinalIgnoreCase)) > -1)
                   blHours.Add(hour + "A", hour + "A");
 
-               if (range.IndexOf(hour + "B", true) > -1)
+               if (Array.FindIndex(range, r => string.Equals(r, hour + "B", StringComparison.OrdinalIgnoreCase)) > -1)
                   blHours.Add(hour + "B", hour + "B");
 
                if (blHours.Count == cnt)
@@ -3467,7 +3549,7 @@ namespace ObteTo.Gdm.Extensibility
             // Bands that are not named in the range stay visible but disabled. This keeps the
             // strip at a full day of hours.
             foreach (Controls.BandList.BandInfo band in blHours)
-               band.Enabled = (range.IndexOf(band.Key, true) > -1);
+               band.Enabled = (Array.FindIndex(range, r => string.Equals(r, band.Key, StringComparison.OrdinalIgnoreCase)) > -1);
 
             var hourBand = blHours.FindByKey(_Uri.Hour);
 
@@ -3619,7 +3701,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // In grid-only mode the series are cleared but not filled. ToggleViewMode redraws them
             // when the chart becomes visible again.
-            if (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.DataChart)
+            if (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart)
             {
                while (row < rowCount)
                {
@@ -3637,14 +3719,14 @@ namespace ObteTo.Gdm.Extensibility
                      {
                         AggregatedCurveOrderType.Limit => _SeriesList[0],
                         AggregatedCurveOrderType.Block => _SeriesList[1],
-                        AggregatedCurveOrderType.Cross_Border => _SeriesList[2],
+                        AggregatedCurveOrderType.CrossBorderFlow => _SeriesList[2],
                         _ => null,
                      },
                      AggregatedCurveSideKind.Purchase => type switch
                      {
                         AggregatedCurveOrderType.Limit => _SeriesList[3],
                         AggregatedCurveOrderType.Block => _SeriesList[4],
-                        AggregatedCurveOrderType.Cross_Border => _SeriesList[5],
+                        AggregatedCurveOrderType.CrossBorderFlow => _SeriesList[5],
                         _ => null,
                      },
                      _ => null,
@@ -3705,7 +3787,7 @@ namespace ObteTo.Gdm.Extensibility
          blParts.Clear();
          // The first band stands for all parts and is tagged -1. The others carry the index of the
          // series they control.
-         blParts.Add("ALL", "All", BandList.BandState.Checked).Tag = -1;
+         blParts.Add("ALL", "All", BandList.BandState.Selected).Tag = -1;
          blParts.Add("SL", "Sale Limit", ControlPaint.Light(Color.IndianRed)).Tag = 0;
          blParts.Add("SB", "Sale Block", ControlPaint.Light(Color.MediumSlateBlue)).Tag = 1;
          blParts.Add("SCB", "Sale Cross-Border", ControlPaint.Light(Color.Violet)).Tag = 2;
@@ -3769,7 +3851,7 @@ namespace ObteTo.Gdm.Extensibility
             }
          }
 
-         else if (_ViewMode == DataChartViewMode.DataChart)
+         else if (_ViewMode == DataChartViewMode.Chart)
          {
             RepositionBands(pnlChart);
 
@@ -3937,14 +4019,14 @@ namespace ObteTo.Gdm.Extensibility
             var text = new StringBuilder(256);
 
             text.AppendLine("Uri: " + uri.GetUri(false));
-            text.AppendLine(string.Format("Type: {0}", BaseType.AggregatedCurveData));
+            text.AppendLine(string.Format("Type: {0}", BaseType.AggregatedCurve));
             text.AppendLine("Column: " + HeaderText);
 
             _ToolTipText = text.ToString();
          }
 
          public ColumnInfo(ModelUri uri, string name, NumericVector data) :
-             base(BaseType.Floating, data, null)
+             base(BaseType.NumericVector, data, null)
          {
             // Data columns default to 120 pixels wide. Saved widths override this when a layout is
             // restored.

@@ -41,7 +41,7 @@ namespace ObteTo.Gdm.Extensibility
 				((ISubscriberExt)ParentForm).Subscribe(this);
 			}
 
-			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OnUriSubscribed, subscribed));
+			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, subscribed));
 			return true;
 		}
 
@@ -99,7 +99,7 @@ namespace ObteTo.Gdm.Extensibility
 				((ISubscriberExt)ParentForm).Unsubscribe(this);
 			}
 
-			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OnUriUnsubscribed, unsubscribed));
+			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, unsubscribed));
 			return true;
 		}
 
@@ -122,7 +122,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 
 			((ISubscriberExt)ParentForm).Unsubscribe(this);
-			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OnUriUnsubscribed, unsubscribed));
+			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, unsubscribed));
 			return true;
 		}
 
@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Extensibility
 			var node = new StoreData
 			{
 				Name = GetType().Name,
-				Properties = { new PropertyItem(nameof(Options), BaseType.Integer, Convert.ToInt32(_Options)), new PropertyItem(nameof(ChartType), BaseType.Integer, Convert.ToInt32(_ChartType)), new PropertyItem(nameof(SurfaceType), BaseType.Integer, Convert.ToInt32(_SurfaceType)), new PropertyItem(nameof(ChartTheme), BaseType.Integer, Convert.ToInt32(_ChartTheme)), new PropertyItem(nameof(ChartPalette), BaseType.Integer, Convert.ToInt32(_ChartPalette)), new PropertyItem(nameof(ViewMode), BaseType.Integer, Convert.ToInt32(_ViewMode)), new PropertyItem(nameof(GridPlacement), BaseType.Integer, Convert.ToInt32(_GridPlacement)), new PropertyItem(nameof(CurveView), BaseType.Integer, Convert.ToInt32(_ViewKind)), new PropertyItem(nameof(TenorView), BaseType.Integer, Convert.ToInt32(_TenorKind)), new PropertyItem(nameof(TenorSortOrder), BaseType.Integer, Convert.ToInt32(_TenorSortOrder)) },
+				Properties = { new PropertyItem(nameof(Options), BaseType.Numeric, Convert.ToInt32(_Options)), new PropertyItem(nameof(ChartType), BaseType.Numeric, Convert.ToInt32(_ChartType)), new PropertyItem(nameof(SurfaceType), BaseType.Numeric, Convert.ToInt32(_SurfaceType)), new PropertyItem(nameof(ChartTheme), BaseType.Numeric, Convert.ToInt32(_ChartTheme)), new PropertyItem(nameof(ChartPalette), BaseType.Numeric, Convert.ToInt32(_ChartPalette)), new PropertyItem(nameof(ViewMode), BaseType.Numeric, Convert.ToInt32(_ViewMode)), new PropertyItem(nameof(GridPlacement), BaseType.Numeric, Convert.ToInt32(_GridPlacement)), new PropertyItem(nameof(CurveView), BaseType.Numeric, Convert.ToInt32(_ViewKind)), new PropertyItem(nameof(TenorView), BaseType.Numeric, Convert.ToInt32(_TenorKind)), new PropertyItem(nameof(TenorSortOrder), BaseType.Numeric, Convert.ToInt32(_TenorSortOrder)) },
 				Uris = _OriginalUris
 			};
 
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.Extensibility
 				DataCharts.ColumnStateInfo stateInfo = (DataCharts.ColumnStateInfo)stateData.Value;
 				// Both "ChartType" and "Type" are written from the same value; only "Type" is read
 				// back on restore.
-				var columnItem = new NodeItem { Name = stateData.Key.ToString(), ChildItems = { new NodeItem("Color", BaseType.Integer, stateInfo.Color.ToArgb()), new NodeItem("Width", BaseType.Integer, stateInfo.Width), new NodeItem("DisplayIndex", BaseType.Integer, stateInfo.DisplayIndex), new NodeItem("Visible", BaseType.Bool, stateInfo.Visible), new NodeItem("ChartType", BaseType.Integer, Convert.ToInt32(stateInfo.ChartType)), new NodeItem("Type", BaseType.Integer, Convert.ToInt32(stateInfo.ChartType)), new NodeItem("Settings") { ChildItems = DataCharts.GetSettings(stateInfo.Column?.Series) } } };
+				var columnItem = new NodeItem { Name = stateData.Key.ToString(), ChildItems = { new NodeItem("Color", BaseType.Numeric, stateInfo.Color.ToArgb()), new NodeItem("Width", BaseType.Numeric, stateInfo.Width), new NodeItem("DisplayIndex", BaseType.Numeric, stateInfo.DisplayIndex), new NodeItem("Visible", BaseType.Boolean, stateInfo.Visible), new NodeItem("ChartType", BaseType.Numeric, Convert.ToInt32(stateInfo.ChartType)), new NodeItem("Type", BaseType.Numeric, Convert.ToInt32(stateInfo.ChartType)), new NodeItem("Settings") { ChildItems = DataCharts.GetSettings(stateInfo.Column?.Series) } } };
 				stateInfos.Add(columnItem);
 			}
 
@@ -334,12 +334,12 @@ namespace ObteTo.Gdm.Extensibility
 
 		public bool SelectRange(string range)
 		{
-			return SelectRange(new RangeUri(ObteTo.Gdm.Core.Strings.Trim(range), RangeKind.Resolved));
+			return SelectRange(new RangeUri(ObteTo.Gdm.Core.Strings.Trim(range), RangeKind.Curve));
 		}
 
 		public bool SelectRange(RangeUri range)
 		{
-			return range != null && range.Kind == RangeKind.Resolved && SelectRange(range.GetSeriesIndexes().ResetTime());
+			return range != null && range.Kind == RangeKind.Curve && SelectRange(range.GetSeriesIndexes().ResetTime());
 		}
 
 		public bool SelectRange(DateTime[] onDates)
@@ -391,7 +391,7 @@ namespace ObteTo.Gdm.Extensibility
 		private TenorCategory GetSelTenorCategories()
 		{
 			// The selected band ids are category flags, combined by OR starting from Unspecified.
-			return blTenors.SelectedIds.Aggregate(TenorCategory.Unspecified, (TenorCategory current, int sc) => current | (TenorCategory)sc);
+			return blTenors.SelectedIds.Aggregate(TenorCategory.None, (TenorCategory current, int sc) => current | (TenorCategory)sc);
 		}
 
 		private void blTenors_BandClick(object sender, BandList.BandEventArgs e)

@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.Extensibility
                         {
                             // Only the two history views are marked as surfaces; the date point
                             // view shares the curve selection above but is drawn flat.
-                            _Attributes = DataChartAttribute.Surface;
+                            _Attributes = DataChartAttribute.SurfaceMode;
                         }
                         break;
                 }

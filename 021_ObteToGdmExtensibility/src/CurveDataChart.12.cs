@@ -274,7 +274,7 @@ namespace ObteTo.Gdm.Extensibility
 
 				// Code 512 clears the action state back to None.
 				case 512:
-					ChangeActionState(DataActionState.None);
+					ChangeActionState(DataActionState.Unapproved);
 					return;
 
 				case 2048:

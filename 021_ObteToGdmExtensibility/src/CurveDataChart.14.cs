@@ -75,7 +75,7 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         private void SetViewMode()
         {
-            if (_ViewMode == DataChartViewMode.ChartAndGrid)
+            if (_ViewMode == DataChartViewMode.Both)
             {
                 // Both panes must be shown before they are docked against each other; a closed
                 // pane could not be positioned.
@@ -112,7 +112,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
             }
-            else if (_ViewMode == DataChartViewMode.ChartOnly)
+            else if (_ViewMode == DataChartViewMode.Chart)
             {
                 RepositionBands(pnlChart);
                 DkPane1.ShowPane(1410);
@@ -845,7 +845,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 get
                 {
-                    if (!_Column.HasStatuses) return DataCheckState.None;
+                    if (!_Column.HasStatuses) return DataCheckState.Unchecked;
                     switch (_ViewKind)
                     {
                     case CurveViewKind.CurveView:
@@ -855,7 +855,7 @@ namespace ObteTo.Gdm.Extensibility
                         return _Column.GetCheckState(_Tenor);
 
                     default:
-                        return DataCheckState.None;
+                        return DataCheckState.Unchecked;
                     }
                 }
                 set
@@ -880,7 +880,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 get
                 {
-                    if (!_Column.HasStatuses) return DataActionState.None;
+                    if (!_Column.HasStatuses) return DataActionState.Unapproved;
                     switch (_ViewKind)
                     {
                     case CurveViewKind.CurveView:
@@ -890,7 +890,7 @@ namespace ObteTo.Gdm.Extensibility
                         return _Column.GetActionState(_Tenor);
 
                     default:
-                        return DataActionState.None;
+                        return DataActionState.Unapproved;
                     }
                 }
                 set
@@ -946,7 +946,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 get
                 {
-                    if (!_Column.HasStatuses) return DataMultiSourceCheckState.None;
+                    if (!_Column.HasStatuses) return DataMultiSourceCheckState.Unchecked;
                     switch (_ViewKind)
                     {
                     case CurveViewKind.CurveView:
@@ -956,7 +956,7 @@ namespace ObteTo.Gdm.Extensibility
                         return _Column.GetMultiSourceCheckState(_Tenor);
 
                     default:
-                        return DataMultiSourceCheckState.None;
+                        return DataMultiSourceCheckState.Unchecked;
                     }
                 }
             }

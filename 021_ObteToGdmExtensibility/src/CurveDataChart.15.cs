@@ -542,7 +542,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(index);
 				if (i <= -1)
 				{
-					return DataDeliveryState.Original;
+					return DataDeliveryState.Collected;
 				}
 				return GetOldDeliveryState(i);
 			}
@@ -551,7 +551,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(rowIndex, index);
 				if (i <= -1)
 				{
-					return DataDeliveryState.Original;
+					return DataDeliveryState.Collected;
 				}
 				return GetOldDeliveryState(rowIndex, i);
 			}
@@ -564,7 +564,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(tenor);
 				if (i <= -1)
 				{
-					return DataDeliveryState.Original;
+					return DataDeliveryState.Collected;
 				}
 				return GetOldDeliveryState(i);
 			}
@@ -573,7 +573,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(rowIndex, tenor);
 				if (i <= -1)
 				{
-					return DataDeliveryState.Original;
+					return DataDeliveryState.Collected;
 				}
 				return GetOldDeliveryState(rowIndex, i);
 			}
@@ -935,7 +935,7 @@ namespace ObteTo.Gdm.Extensibility
 					// The edited code must be recompiled on its next use, so the cached assembly
 					// is dropped only after the script has been stored.
 					script.ResetAssembly();
-					RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(script, name, ExecutionMethod.Update));
+					RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(script, name, ExecutionMethod.Updated));
 				}
 			}
 			public void DeleteAction(String name)
@@ -944,7 +944,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					return;
 				}
-				if (TaskDialog.Show(ResModule.LoadResString(244, name), TaskDialogIcon.QuestionSmall, TaskDialogButton.YesNo, null, null) != TaskDialogButton.Yes)
+				if (TaskDialog.Show(ResModule.LoadResString(244, name), TaskDialogIcon.Question, TaskDialogButton.YesNo, null, null) != TaskDialogButton.Yes)
 				{
 					return;
 				}
@@ -1026,7 +1026,7 @@ namespace ObteTo.Gdm.Extensibility
 						// left half filled; with no access or no files the current list is kept.
 						InnerList.Clear();
 						InnerList.AddRange(scriptsNew);
-						RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.ReInitialize));
+						RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.Reset));
 					}
 				}
 				_IsBusy = false;

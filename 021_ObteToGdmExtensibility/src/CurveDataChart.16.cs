@@ -142,7 +142,7 @@ namespace ObteTo.Gdm.Extensibility
 				// Status values are replaced, not changed in place: SetCheckState returns a new
 				// status that is stored back into the row's array. After that the change flag is
 				// refreshed and both the column and the row are redrawn.
-				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].Statuses[dataIndex].SetCheckState(state);
+				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].DataStatuses.SetCheckState(Statuses[dataIndex], state);
 
 				SetChanged(Changed);
 				Redraw();
@@ -192,7 +192,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (!ContainsStatuses(rowIndex))
 					return;
 
-				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].Statuses[dataIndex].SetActionState(state);
+				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].DataStatuses.SetActionState(Statuses[dataIndex], state);
 
 				SetChanged(Changed);
 				Redraw();
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (!ContainsStatuses(rowIndex))
 					return;
 
-				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].Statuses[dataIndex].SetDeliveryState(state);
+				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].DataStatuses.SetDeliveryState(Statuses[dataIndex], state);
 
 				SetChanged(Changed);
 				Redraw();
@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (!ContainsStatuses(rowIndex))
 					return;
 
-				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].Statuses[dataIndex].SetLockedState(state);
+				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].DataStatuses.SetLockedState(Statuses[dataIndex], state);
 
 				SetChanged(Changed);
 				Redraw();
@@ -326,13 +326,13 @@ namespace ObteTo.Gdm.Extensibility
 			public DataCheckState GetCheckState(DateTime index)
 			{
 				var colIndex = IndexOf(index);
-				return colIndex > -1 ? GetCheckState(colIndex) : DataCheckState.None;
+				return colIndex > -1 ? GetCheckState(colIndex) : DataCheckState.Unchecked;
 			}
 
 			public DataCheckState GetCheckState(Int32 rowIndex, DateTime index)
 			{
 				var colIndex = IndexOf(rowIndex, index);
-				return colIndex > -1 ? GetCheckState(rowIndex, colIndex) : DataCheckState.None;
+				return colIndex > -1 ? GetCheckState(rowIndex, colIndex) : DataCheckState.Unchecked;
 			}
 
 			/// <summary>
@@ -341,77 +341,77 @@ namespace ObteTo.Gdm.Extensibility
 			/// </summary>
 			public DataCheckState GetCheckState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].Statuses[index].GetCheckState();
+				return _Data[rowIndex].DataStatuses.GetCheckState(Statuses[index]);
 			}
 
 			public DataCheckState GetCheckState(String tenor)
 			{
 				var index = IndexOf(tenor);
-				return index > -1 ? GetCheckState(index) : DataCheckState.None;
+				return index > -1 ? GetCheckState(index) : DataCheckState.Unchecked;
 			}
 
 			public DataCheckState GetCheckState(Int32 rowIndex, String tenor)
 			{
 				var index = IndexOf(rowIndex, tenor);
-				return index > -1 ? GetCheckState(rowIndex, index) : DataCheckState.None;
+				return index > -1 ? GetCheckState(rowIndex, index) : DataCheckState.Unchecked;
 			}
 
 			public DataActionState GetActionState(DateTime index)
 			{
 				var colIndex = IndexOf(index);
-				return colIndex > -1 ? GetActionState(colIndex) : DataActionState.None;
+				return colIndex > -1 ? GetActionState(colIndex) : DataActionState.Unapproved;
 			}
 
 			public DataActionState GetActionState(Int32 rowIndex, DateTime index)
 			{
 				var colIndex = IndexOf(rowIndex, index);
-				return colIndex > -1 ? GetActionState(rowIndex, colIndex) : DataActionState.None;
+				return colIndex > -1 ? GetActionState(rowIndex, colIndex) : DataActionState.Unapproved;
 			}
 
 			public DataActionState GetActionState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].Statuses[index].GetActionState();
+				return _Data[rowIndex].DataStatuses.GetActionState(Statuses[index]);
 			}
 
 			public DataActionState GetActionState(String tenor)
 			{
 				var index = IndexOf(tenor);
-				return index > -1 ? GetActionState(index) : DataActionState.None;
+				return index > -1 ? GetActionState(index) : DataActionState.Unapproved;
 			}
 
 			public DataActionState GetActionState(Int32 rowIndex, String tenor)
 			{
 				var index = IndexOf(rowIndex, tenor);
-				return index > -1 ? GetActionState(rowIndex, index) : DataActionState.None;
+				return index > -1 ? GetActionState(rowIndex, index) : DataActionState.Unapproved;
 			}
 
 			public DataMultiSourceCheckState GetMultiSourceCheckState(DateTime index)
 			{
 				var colIndex = IndexOf(index);
-				return colIndex > -1 ? GetMultiSourceCheckState(colIndex) : DataMultiSourceCheckState.None;
+				return colIndex > -1 ? GetMultiSourceCheckState(colIndex) : DataMultiSourceCheckState.Unchecked;
 			}
 
 			public DataMultiSourceCheckState GetMultiSourceCheckState(Int32 rowIndex, DateTime index)
 			{
 				var colIndex = IndexOf(rowIndex, index);
-				return colIndex > -1 ? GetMultiSourceCheckState(rowIndex, colIndex) : DataMultiSourceCheckState.None;
+				return colIndex > -1 ? GetMultiSourceCheckState(rowIndex, colIndex) : DataMultiSourceCheckState.Unchecked;
 			}
 
 			public DataMultiSourceCheckState GetMultiSourceCheckState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].Statuses[index].GetMultiSourceCheckState();
+				return _Data[rowIndex].DataStatuses.GetMultiSourceCheckState(Statuses[index]);
 			}
 
 			public DataMultiSourceCheckState GetMultiSourceCheckState(String tenor)
 			{
 				var index = IndexOf(tenor);
-				return index > -1 ? GetMultiSourceCheckState(index) : DataMultiSourceCheckState.None;
+				return index > -1 ? GetMultiSourceCheckState(index) : DataMultiSourceCheckState.Unchecked;
 			}
 
 			public DataMultiSourceCheckState GetMultiSourceCheckState(Int32 rowIndex, String tenor)
 			{
 				var index = IndexOf(rowIndex, tenor);
-				return index > -1 ? GetMultiSourceCheckState(rowIndex, index) : DataMultiSourceCheckState.None;
+				return index > -1 ? GetMultiSourceCheckState(rowIndex, index) : DataMultiSourceCheckState.Unchecked;
 			}
 
 			public DataDeliveryState GetDeliveryState(DateTime index)
@@ -428,7 +428,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			public DataDeliveryState GetDeliveryState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].Statuses[index].GetDeliveryState();
+				return _Data[rowIndex].DataStatuses.GetDeliveryState(Statuses[index]);
 			}
 
 			public DataDeliveryState GetDeliveryState(String tenor)
@@ -457,7 +457,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			public Boolean GetLockedState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].Statuses[index].GetLockedState();
+				return _Data[rowIndex].DataStatuses.GetLockedState(Statuses[index]);
 			}
 
 			public Boolean GetLockedState(String tenor)
@@ -880,7 +880,7 @@ namespace ObteTo.Gdm.Extensibility
 						ValueType = typeof(Double);
 						break;
 					case BaseType.NumericSeries:
-					case BaseType.TimeSeries:
+					case BaseType.NumericSeries:
 						ValueType = typeof(Double);
 						break;
 				}
@@ -910,7 +910,7 @@ namespace ObteTo.Gdm.Extensibility
 					case BaseType.Curve:
 						return new NormeZa(_CurveData);
 					case BaseType.NumericSeries:
-					case BaseType.TimeSeries:
+					case BaseType.NumericSeries:
 						return new NormeZa(_NumericSeries);
 				}
 

@@ -499,7 +499,7 @@ namespace ObteTo.Gdm.Extensibility
                 XB.AppendLine(String.Format("Type: {0}", _Properties.BaseType));
                 // An Instant result that comes from a dated copy is shown as Dated. Every other
                 // result type is shown as stored.
-                XB.AppendLine(String.Format("Result type: {0}", (_Properties.ResultType == DataResultType.Instant && uri.IsDatedCopy ? DataResultType.Dated : _Properties.ResultType)));
+                XB.AppendLine(String.Format("Result type: {0}", (_Properties.ResultType == DataResultType.Instant && uri.IsDatedCopy ? DataResultType.DatedCopy : _Properties.ResultType)));
                 XB.AppendLine("Status: " + this.CurveStatus.GetStatusText());
                 // This line ends without a newline. Each optional line after it starts with its
                 // own newline, so the tooltip never ends in a blank line.

@@ -40,24 +40,24 @@ namespace ObteTo.Gdm.Extensibility
                 case VeldeliaCmdSet.CxReloadSeries:
                     // Reloading needs the chart pane visible and at least one series plotted; with
                     // an empty series list there is nothing to reload.
-                    e.Enabled = (_ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart)
+                    e.Enabled = (_ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both)
                         && _SeriesList.Count > 0;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxViewSplit:
                     // Split is ticked whenever the grid is shown, so it and Default below are both
                     // ticked in Tabular mode and not exclusive.
-                    e.Checked = _ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart;
+                    e.Checked = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
                     e.Enabled = true;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxViewDefault:
-                    e.Checked = _ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.Chart;
+                    e.Checked = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Chart;
                     e.Enabled = true;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxTransform:
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceChart:
@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
 
                 case VeldeliaCmdSet.CxChartMode:
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxLineChart:
@@ -148,133 +148,133 @@ namespace ObteTo.Gdm.Extensibility
                     // enabled only when the surface attribute is absent, and the surface group
                     // further down only when it is present, so exactly one group can be used at a
                     // time.
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxPointChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.PointChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxBarChart:
                     if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.BarChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxAreaChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.AreaChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxBubbleChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.BubbleChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxPieChart:
                     if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.PieChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedBarCharts:
                     if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackBarChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedBarHRotatedCharts:
                     if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackBarHChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxHistogramChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.HistogramChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxBarHRotatedChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.BarHChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedBar100Charts:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.StackBar100Chart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedAreaCharts:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.StackAreaChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedArea100Charts:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.StackArea100Chart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxDonutChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.DonutChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStepLineChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.StepLineChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxCandleChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.CandleChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxFastLineChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.FastLineChart;
-                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
 
@@ -284,90 +284,90 @@ namespace ObteTo.Gdm.Extensibility
                 case VeldeliaCmdSet.CxSurfaceColourBars:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfaceColourBars;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceHollowBubbles:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfaceBubbles;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfacePointBubbles:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfacePointed;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceBarChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfaceBars;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceGridMeshChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfaceGridMesh;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceChart1:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Surface;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfacePointChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfacePoint;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceWireChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfaceWire;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
 
                 case VeldeliaCmdSet.CxSurfaceBarMeshChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfaceBarMesh;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceGridMeshWireChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfaceGridMeshWire;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceMeshChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.SurfaceMesh;
-                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceChart) &&
-                                (_ViewMode == DataChartViewMode.Tabular ||
-                                 _ViewMode == DataChartViewMode.TabularAndChart);
+                    e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
+                                (_ViewMode == DataChartViewMode.Grid ||
+                                 _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
 
@@ -375,22 +375,22 @@ namespace ObteTo.Gdm.Extensibility
                 
                 case VeldeliaCmdSet.CxGraph3DChart:
                     e.Checked = View3D;
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGraph3DRotate:
                     e.Checked = AllowRotate;
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGraphShowLabels:
                     e.Checked = ShowLabels;
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGraphShowLegends:
                     e.Checked = ShowLegends;
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGraphEdit:
@@ -398,7 +398,7 @@ namespace ObteTo.Gdm.Extensibility
                 case VeldeliaCmdSet.CxGraphPrint:
                     // Edit, copy and print act on the rendered chart, so they need the chart pane
                     // and at least one series.
-                    e.Enabled = (_ViewMode == DataChartViewMode.Tabular || _ViewMode == DataChartViewMode.TabularAndChart)
+                    e.Enabled = (_ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both)
                                 && _SeriesList.Count > 0;
                     e.Handled = true;
                     break;
@@ -406,22 +406,22 @@ namespace ObteTo.Gdm.Extensibility
                     e.Checked = _GridPlacement == DataGridPlacement.Left;
                     // Grid placement is only offered in Tabular mode, not in TabularAndChart; the
                     // tick still follows the stored placement in every mode.
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGridPlacementRight:
                     e.Checked = _GridPlacement == DataGridPlacement.Right;
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGridPlacementTop:
                     e.Checked = _GridPlacement == DataGridPlacement.Top;
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGridPlacementBottom:
                     e.Checked = _GridPlacement == DataGridPlacement.Bottom;
-                    e.Enabled = _ViewMode == DataChartViewMode.Tabular;
+                    e.Enabled = _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
 
@@ -466,7 +466,7 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         // Unspecified is the fallback for an unmapped id; the command is then
                         // ticked only if the current sort order is also Unspecified.
-                        e.Checked = TenorSortOrder == DataCharts.GetTenorSortOrderFromCmdId(e.CmdId, TenorSortOrder.Unspecified);
+                        e.Checked = TenorSortOrder == DataCharts.GetTenorSortOrderFromCmdId(e.CmdId, TenorSortOrder.None);
                         e.Handled = true;
                     }
                     else if (DataCharts.IsCurveViewCmdId(e.CmdId))

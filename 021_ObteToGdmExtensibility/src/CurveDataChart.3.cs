@@ -55,59 +55,59 @@ namespace ObteTo.Gdm.Extensibility
             // click landed on one.
             if (_ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series)
             {
-                Dialogs.CreateColorSelector(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.NotDropDownStyled | CommandBarControlOption.SyncItemCaption);
+                Dialogs.CreateColorSelector(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Caption);
             }
        
             var viewPopup = popup.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 
             if (DisableView == false)
             {
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.SyncItemCaption);
-                DataCharts.AddGridPlacements(viewPopup.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.SyncItemCaption), this);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Caption);
+                DataCharts.AddGridPlacements(viewPopup.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Caption), this);
             }
 
             // Negative ids are used for the Dates and Tenors view choices and the tenor sort
             // orders, apart from the positive ids used elsewhere in the menu.
-            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -83001, "Dates", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
+            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -83001, "Dates", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
 
-            var tenorPopup = viewPopup.AddEx(XTPControlType.xtpControlSplitButtonPopup, -83000, "Tenors", CommandBarControlOption.SyncItemCaption);
+            var tenorPopup = viewPopup.AddEx(XTPControlType.xtpControlSplitButtonPopup, -83000, "Tenors", CommandBarControlOption.Caption);
             // The tenor view-type choices are offered only when VersionInfo is at least 4.4.4;
             // older versions get the sort orders alone.
             if (CoreExtensions.IsGreaterThanEqualTo(VersionInfo, "4.4.4"))
             {
                 tenorPopup.AddEx(XTPControlType.xtpControlLabel, 0, "View Type").IconId = 840;
-                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1472, "Original", CommandBarControlOption.SyncItemCaption);
-                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1470, "Absolutes", CommandBarControlOption.SyncItemCaption);
-                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1471, "Relatives", CommandBarControlOption.SyncItemCaption);
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1472, "Original", CommandBarControlOption.Caption);
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1470, "Absolutes", CommandBarControlOption.Caption);
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1471, "Relatives", CommandBarControlOption.Caption);
             }
 
             tenorPopup.AddEx(XTPControlType.xtpControlLabel, 0, "Sort Order").IconId = 1860;
-            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83021, "None", CommandBarControlOption.SyncItemCaption);
-            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83020, "Default", CommandBarControlOption.SyncItemCaption);
-            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83019, "Maturity", CommandBarControlOption.SyncItemCaption);
-            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83018, "Clusters", CommandBarControlOption.SyncItemCaption);
-            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83017, "Labels", CommandBarControlOption.SyncItemCaption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83021, "None", CommandBarControlOption.Caption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83020, "Default", CommandBarControlOption.Caption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83019, "Maturity", CommandBarControlOption.Caption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83018, "Clusters", CommandBarControlOption.Caption);
+            tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, -83017, "Labels", CommandBarControlOption.Caption);
 
-            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82999, "Date Point", CommandBarControlOption.SyncItemCaption);
-            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82998, "Tenor History", CommandBarControlOption.SyncItemCaption);
-            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82997, "Date History", CommandBarControlOption.SyncItemCaption);
+            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82999, "Date Point", CommandBarControlOption.Caption);
+            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82998, "Tenor History", CommandBarControlOption.Caption);
+            viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82997, "Date History", CommandBarControlOption.Caption);
 
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 1469, "Tenor Sources", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 1468, "Unseen Tenors", CommandBarControlOption.SyncItemCaption);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 1469, "Tenor Sources", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 1468, "Unseen Tenors", CommandBarControlOption.Caption);
             
             // Legends, labels, 3D and rotation are offered only in the Standard and AutoCurve view
             // modes.
             if (_ViewMode == DataChartViewMode.Standard || _ViewMode == DataChartViewMode.AutoCurve)
             {
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.SyncItemCaption);
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.SyncItemCaption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.Caption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Caption);
             }
 
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.SyncItemCaption);
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.ShowInPopupsAndToolbars);
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.ShowInPopupsAndToolbars);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Default);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Default);
 
             if (PreviewMode == false)
             {
@@ -122,19 +122,19 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // With an editable chart and a clicked series, Revert follows that series'
                 // Modified flag; otherwise it falls back to the chart-wide Changed state.
-                if (_Attributes.HasFlag(DataChartAttribute.Readonly) == false && _ChartHitInfo.ASeries != null)
-                    popup.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Modified);
+                if (_Attributes.HasFlag(DataChartAttribute.ReadOnly) == false && _ChartHitInfo.ASeries != null)
+                    popup.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Changed);
                 else
                     popup.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
 
-                if (ReportMode == false && _Attributes.HasFlag(DataChartAttribute.Readonly) == false)
+                if (ReportMode == false && _Attributes.HasFlag(DataChartAttribute.ReadOnly) == false)
                 {
                     popup.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
                 }
 
                 // Save follows the same rule as Revert, so the two are always enabled together.
-                if (_Attributes.HasFlag(DataChartAttribute.Readonly) == false && _ChartHitInfo.ASeries != null)
-                    popup.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Modified);
+                if (_Attributes.HasFlag(DataChartAttribute.ReadOnly) == false && _ChartHitInfo.ASeries != null)
+                    popup.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Changed);
                 else
                     popup.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = Changed;
 
@@ -142,7 +142,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     // Single removal needs a writable chart and a clicked series; Remove All is
                     // always enabled here.
-                    popup.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = _Attributes.HasFlag(DataChartAttribute.Readonly) == false && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+                    popup.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = _Attributes.HasFlag(DataChartAttribute.ReadOnly) == false && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
                     popup.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
                 }
             }

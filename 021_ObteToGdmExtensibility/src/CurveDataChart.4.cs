@@ -55,10 +55,10 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Conversion is offered only in the Absolutes and Relatives views; a convertible
                 // column gets Edit, otherwise Apply, which also needs the column to be updateable.
-                if(attribs.HasFlag(DataChartAttribute.IsConvertible))
-                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.cbFormatMenu).Enabled = (_ViewKind==CurveViewKind.Absolutes || _ViewKind==CurveViewKind.Relatives);
+                if(attribs.HasFlag(DataChartAttribute.CanConvert))
+                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.Caption).Enabled = (_ViewKind==CurveViewKind.Absolutes || _ViewKind==CurveViewKind.Relatives);
                 else
-                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.cbFormatMenu).Enabled = attribs.HasFlag(DataChartAttribute.IsUpdateable) && (_ViewKind==CurveViewKind.Absolutes || _ViewKind==CurveViewKind.Relatives);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsUpdateable) && (_ViewKind==CurveViewKind.Absolutes || _ViewKind==CurveViewKind.Relatives);
 
                 var ctlChgStatuss = cmd.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status");
                 ctlChgStatuss.Enabled = canCpyStatus && this.PolicyControl.CanUpdateDataStatuses();
@@ -78,7 +78,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Color applies only to a column header hit (row -1) on a colorable column.
             if (_GridHitInfo.RowIndex == -1 && attribs.HasFlag(DataChartAttribute.IsColorable))
-                ((ObteTo.Gdm.Dialogs.CommonDialogs)this.Dialogs).CreateColorSelector(cmd.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.cbFormatPanel | CommandBarControlOption.cbFormatPopup);
+                ((ObteTo.Gdm.Dialogs.CommonDialogs)this.Dialogs).CreateColorSelector(cmd.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
 
             var popCurView = cmd.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
             // View starts a new group unless it directly follows the Color item added just above.
@@ -86,49 +86,49 @@ namespace ObteTo.Gdm.Extensibility
 
             if (!this.DisableView)
             {
-                popCurView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.cbFormatPanel);
-                DataCharts.AddGridPlacements(popCurView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.cbFormatPanel), this);
+                popCurView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.IconAndCaption);
+                DataCharts.AddGridPlacements(popCurView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.IconAndCaption), this);
             }
             
-            popCurView.AddEx(XTPControlType.xtpControlRadioButton, -83001, "Dates", CommandBarControlOption.cbFormatPanel | CommandBarControlOption.cbFormatMenu);
+            popCurView.AddEx(XTPControlType.xtpControlRadioButton, -83001, "Dates", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
 
-            var popGridView = popCurView.AddEx(XTPControlType.xtpControlSplitButtonPopup, -83000, "Tenors", CommandBarControlOption.cbFormatPanel);
+            var popGridView = popCurView.AddEx(XTPControlType.xtpControlSplitButtonPopup, -83000, "Tenors", CommandBarControlOption.IconAndCaption);
             
             // The View Type radio items are added only when the reported version is at least
             // 4.4.4.
             if (this.VersionInfo.IsGreaterThanEqualTo("4.4.4"))
             {
                 popGridView.AddEx(XTPControlType.xtpControlLabel, 0, "View Type").IconId = 840;
-                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1472, "Original", CommandBarControlOption.cbFormatPanel);
-                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1470, "Absolutes", CommandBarControlOption.cbFormatPanel);
-                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1471, "Relatives", CommandBarControlOption.cbFormatPanel);
+                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1472, "Original", CommandBarControlOption.IconAndCaption);
+                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1470, "Absolutes", CommandBarControlOption.IconAndCaption);
+                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1471, "Relatives", CommandBarControlOption.IconAndCaption);
             }
             popGridView.AddEx(XTPControlType.xtpControlLabel, 0, "Sort Order").IconId = 1860;
-            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83021, "None", CommandBarControlOption.cbFormatPanel);
-            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83020, "Default", CommandBarControlOption.cbFormatPanel);
-            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83019, "Maturity", CommandBarControlOption.cbFormatPanel);
-            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83018, "Clusters", CommandBarControlOption.cbFormatPanel);
-            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83017, "Labels", CommandBarControlOption.cbFormatPanel);
-            popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82999, "Date Point", CommandBarControlOption.cbFormatPanel);
-            popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82998, "Tenor History", CommandBarControlOption.cbFormatPanel);
-            popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82997, "Date History", CommandBarControlOption.cbFormatPanel);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 1469, "Tenor Sources", CommandBarControlOption.cbFormatPanel | CommandBarControlOption.cbFormatMenu);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 1468, "Unseen Tenors", CommandBarControlOption.cbFormatPanel);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.cbFormatPanel | CommandBarControlOption.cbFormatMenu);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.cbFormatToolBar);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.cbFormatToolBar);
+            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83021, "None", CommandBarControlOption.IconAndCaption);
+            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83020, "Default", CommandBarControlOption.IconAndCaption);
+            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83019, "Maturity", CommandBarControlOption.IconAndCaption);
+            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83018, "Clusters", CommandBarControlOption.IconAndCaption);
+            popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83017, "Labels", CommandBarControlOption.IconAndCaption);
+            popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82999, "Date Point", CommandBarControlOption.IconAndCaption);
+            popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82998, "Tenor History", CommandBarControlOption.IconAndCaption);
+            popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82997, "Date History", CommandBarControlOption.IconAndCaption);
+            popCurView.AddEx(XTPControlType.xtpControlButton, 1469, "Tenor Sources", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
+            popCurView.AddEx(XTPControlType.xtpControlButton, 1468, "Unseen Tenors", CommandBarControlOption.IconAndCaption);
+            popCurView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
+            popCurView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Icon);
+            popCurView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Icon);
 
             if (!this.PreviewMode)
             {
-                cmd.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.cbFormatMenu);
+                cmd.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.Caption);
                 cmd.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
             }
-            cmd.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.cbFormatMenu);
+            cmd.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.Caption);
             cmd.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
             
             if (!this.PreviewMode)
             {
-                cmd.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.cbFormatMenu).Enabled = canRevert;
+                cmd.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.Caption).Enabled = canRevert;
                 if (!this.ReportMode)
                     cmd.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh").Enabled = _ColumnList.Count > 1;
 
@@ -136,11 +136,11 @@ namespace ObteTo.Gdm.Extensibility
                 // 0) is hit, per row in History when a row is hit, and for the whole control
                 // otherwise.
                 if ((_ViewKind == CurveViewKind.Absolutes || _ViewKind == CurveViewKind.Relatives) && _GridHitInfo.ColumnIndex > 0)
-                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.cbFormatMenu).Enabled = attribs.HasFlag(DataChartAttribute.IsChanged);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.Changed);
                 else if (_ViewKind == CurveViewKind.History && _GridHitInfo.RowIndex > -1)
-                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.cbFormatMenu).Enabled = _CurveDatas[_GridHitInfo.RowIndex].Values.Changed;
+                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = _CurveDatas[_GridHitInfo.RowIndex].Values.Changed;
                 else
-                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.cbFormatMenu).Enabled = this.Changed;
+                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = this.Changed;
 
                 if (!this.ReportMode)
                 {
@@ -150,12 +150,12 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         case CurveViewKind.Absolutes:
                         case CurveViewKind.Relatives:
-                            cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.cbFormatMenu).Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
+                            cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
                             break;
                         case CurveViewKind.History:
                         case CurveViewKind.DateHistory:
                         case CurveViewKind.Original:
-                            cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.cbFormatMenu).Enabled = _GridHitInfo.RowIndex > -1;
+                            cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1;
                             break;
                     }
                     cmd.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Extensibility
             }
             else if (!this.ReportMode)
             {
-                cmd.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.cbFormatMenu);
+                cmd.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.Caption);
             }
 
             // Process Log and Properties follow the same per-view rules as Remove; other view
@@ -172,13 +172,13 @@ namespace ObteTo.Gdm.Extensibility
             {
                 case CurveViewKind.Absolutes:
                 case CurveViewKind.Relatives:
-                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.cbFormatMenu).Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
                     cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
                     break;
                 case CurveViewKind.History:
                 case CurveViewKind.DateHistory:
                 case CurveViewKind.Original:
-                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.cbFormatMenu).Enabled = _GridHitInfo.RowIndex > -1 && attribs.HasFlag(DataChartAttribute.IsProcessable);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1 && attribs.HasFlag(DataChartAttribute.IsProcessable);
                     cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = _GridHitInfo.RowIndex > -1;
                     break;
             }
@@ -197,7 +197,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             _ChartHitPoint = e.Location;
             _ChartHitInfo = DataChart.HitTest(e.Location);
-            _HitOrigin = DataChartViewMode.DataChart;
+            _HitOrigin = DataChartViewMode.Chart;
 
             // Shift plus left click jumps the grid to the clicked point; ignored with no series.
             if (e.Button == MouseButtons.Left && (GdmGlobals.IsShiftPressed) && _SeriesList.Count > 0)
@@ -227,7 +227,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             _ChartHitPoint = e.Location;
             _ChartHitInfo = DataChart.HitTest(e.Location);
-            _HitOrigin = DataChartViewMode.DataChart;
+            _HitOrigin = DataChartViewMode.Chart;
         }
         private void DataChart_MouseMove(object sender, MouseEventArgs e)
         {
@@ -312,7 +312,7 @@ namespace ObteTo.Gdm.Extensibility
         }
         private void DataChart_MouseLeave(object sender, EventArgs e)
         {
-            this.ResetToolTips(DataChartToolTipType.CurveChart);
+            this.ResetToolTips(DataChartToolTipType.Chart);
             this.ResetSeriesPointTool();
             // Clearing the hit point lets the next move over the same location open a tooltip
             // again.

@@ -310,22 +310,22 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(true)]
         private bool AllowDragPoint
         {
-            get { return _Options.HasFlag(DataChartOption.AllowDragPoint); }
-            set { _Options = value ? (_Options | DataChartOption.AllowDragPoint) : (_Options & ~DataChartOption.AllowDragPoint); }
+            get { return _Options.HasFlag(DataChartOption.DragPoint); }
+            set { _Options = value ? (_Options | DataChartOption.DragPoint) : (_Options & ~DataChartOption.DragPoint); }
         }
 
         [DefaultValue(false)]
         public bool ShowUnseenTenors
         {
-            get { return _Options.HasFlag(DataChartOption.ShowUnseenTenors); }
+            get { return _Options.HasFlag(DataChartOption.UnseenTenors); }
             set
             {
                 if (value == ShowUnseenTenors)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.ShowUnseenTenors)
-                               : (_Options & ~DataChartOption.ShowUnseenTenors);
+                               ? (_Options | DataChartOption.UnseenTenors)
+                               : (_Options & ~DataChartOption.UnseenTenors);
                 ToggleUnseenTenors();
             }
         }
@@ -333,15 +333,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowTenorSources
         {
-            get { return _Options.HasFlag(DataChartOption.ShowTenorSources); }
+            get { return _Options.HasFlag(DataChartOption.TenorSources); }
             set
             {
                 if (value == ShowTenorSources)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.ShowTenorSources)
-                               : (_Options & ~DataChartOption.ShowTenorSources);
+                               ? (_Options | DataChartOption.TenorSources)
+                               : (_Options & ~DataChartOption.TenorSources);
                 ToggleTenorSources();
             }
         }
@@ -349,15 +349,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowStatuses
         {
-            get { return _Options.HasFlag(DataChartOption.ShowStatuses); }
+            get { return _Options.HasFlag(DataChartOption.Statuses); }
             set
             {
                 if (value == ShowStatuses)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.ShowStatuses)
-                               : (_Options & ~DataChartOption.ShowStatuses);
+                               ? (_Options | DataChartOption.Statuses)
+                               : (_Options & ~DataChartOption.Statuses);
                 ToggleStatuses();
             }
         }
@@ -365,15 +365,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowActions
         {
-            get { return _Options.HasFlag(DataChartOption.ShowActions); }
+            get { return _Options.HasFlag(DataChartOption.Actions); }
             set
             {
                 if (value == ShowActions)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.ShowActions)
-                               : (_Options & ~DataChartOption.ShowActions);
+                               ? (_Options | DataChartOption.Actions)
+                               : (_Options & ~DataChartOption.Actions);
                 ToggleActions();
             }
         }
@@ -381,15 +381,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowLabels
         {
-            get { return _Options.HasFlag(DataChartOption.ShowLabels); }
+            get { return _Options.HasFlag(DataChartOption.Labels); }
             set
             {
                 if (value == ShowLabels)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.ShowLabels)
-                               : (_Options & ~DataChartOption.ShowLabels);
+                               ? (_Options | DataChartOption.Labels)
+                               : (_Options & ~DataChartOption.Labels);
                 ToggleLabels();
             }
         }
@@ -397,15 +397,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowLegends
         {
-            get { return _Options.HasFlag(DataChartOption.ShowLegends); }
+            get { return _Options.HasFlag(DataChartOption.Legends); }
             set
             {
                 if (value == ShowLegends)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.ShowLegends)
-                               : (_Options & ~DataChartOption.ShowLegends);
+                               ? (_Options | DataChartOption.Legends)
+                               : (_Options & ~DataChartOption.Legends);
                 ToggleLegends();
             }
         }
@@ -445,15 +445,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool AllowRotate
         {
-            get { return _Options.HasFlag(DataChartOption.AllowRotate); }
+            get { return _Options.HasFlag(DataChartOption.Rotate); }
             set
             {
                 if (value == AllowRotate)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.AllowRotate)
-                               : (_Options & ~DataChartOption.AllowRotate);
+                               ? (_Options | DataChartOption.Rotate)
+                               : (_Options & ~DataChartOption.Rotate);
                 ToggleRotate();
             }
         }
@@ -477,15 +477,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowHeader
         {
-            get { return _Options.HasFlag(DataChartOption.ShowHeader); }
+            get { return _Options.HasFlag(DataChartOption.Header); }
             set
             {
                 if (value == ShowHeader)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.ShowHeader)
-                               : (_Options & ~DataChartOption.ShowHeader);
+                               ? (_Options | DataChartOption.Header)
+                               : (_Options & ~DataChartOption.Header);
                 DataChart.Header.Visible = value;
             }
         }
@@ -493,15 +493,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowFooter
         {
-            get { return _Options.HasFlag(DataChartOption.ShowFooter); }
+            get { return _Options.HasFlag(DataChartOption.Footer); }
             set
             {
                 if (value == ShowFooter)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.ShowFooter)
-                               : (_Options & ~DataChartOption.ShowFooter);
+                               ? (_Options | DataChartOption.Footer)
+                               : (_Options & ~DataChartOption.Footer);
                 DataChart.Footer.Visible = value;
             }
         }
@@ -509,15 +509,15 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(true)]
         public bool UseTextAxis
         {
-            get { return _Options.HasFlag(DataChartOption.UseTextAxis); }
+            get { return _Options.HasFlag(DataChartOption.TextAxis); }
             set
             {
                 if (value == UseTextAxis)
                     return;
 
                 _Options = value
-                               ? (_Options | DataChartOption.UseTextAxis)
-                               : (_Options & ~DataChartOption.UseTextAxis);
+                               ? (_Options | DataChartOption.TextAxis)
+                               : (_Options & ~DataChartOption.TextAxis);
                 DrawDataChart();
             }
         }
@@ -549,22 +549,22 @@ namespace ObteTo.Gdm.Extensibility
                 // through it ReadOnly, back on even if the incoming value cleared them.
                 ReportMode = value.HasFlag(DataChartOption.ReportMode);
                 Restricted = value.HasFlag(DataChartOption.Restricted);
-                UseTextAxis = value.HasFlag(DataChartOption.UseTextAxis);
-                ShowFooter = value.HasFlag(DataChartOption.ShowFooter);
-                ShowHeader = value.HasFlag(DataChartOption.ShowHeader);
-                ShowLabels = value.HasFlag(DataChartOption.ShowLabels);
-                ShowLegends = value.HasFlag(DataChartOption.ShowLegends);
-                AllowRotate = value.HasFlag(DataChartOption.AllowRotate);
+                UseTextAxis = value.HasFlag(DataChartOption.TextAxis);
+                ShowFooter = value.HasFlag(DataChartOption.Footer);
+                ShowHeader = value.HasFlag(DataChartOption.Header);
+                ShowLabels = value.HasFlag(DataChartOption.Labels);
+                ShowLegends = value.HasFlag(DataChartOption.Legends);
+                AllowRotate = value.HasFlag(DataChartOption.Rotate);
                 View3D = value.HasFlag(DataChartOption.View3D);
                 // ShowStatuses is always switched off here, whatever the incoming value holds for
                 // that flag.
                 ShowStatuses = false;
-                ShowActions = value.HasFlag(DataChartOption.ShowActions);
+                ShowActions = value.HasFlag(DataChartOption.Actions);
                 // Each setter below returns early when the flag already matches, so its toggle
                 // routine runs only for flags that actually change.
                 LiveUpdates = value.HasFlag(DataChartOption.LiveUpdates);
-                ShowUnseenTenors = value.HasFlag(DataChartOption.ShowUnseenTenors);
-                ShowTenorSources = value.HasFlag(DataChartOption.ShowTenorSources);
+                ShowUnseenTenors = value.HasFlag(DataChartOption.UnseenTenors);
+                ShowTenorSources = value.HasFlag(DataChartOption.TenorSources);
                 ZoomAnimation = value.HasFlag(DataChartOption.ZoomAnimation);
                 ZoomHistory = value.HasFlag(DataChartOption.ZoomHistory);
             }
@@ -706,7 +706,7 @@ namespace ObteTo.Gdm.Extensibility
             _OriginalUris.Clear();
         }
 
-        void ResetToolTips(DataChartToolTipType type = DataChartToolTipType.Both)
+        void ResetToolTips(DataChartToolTipType type = DataChartToolTipType.All)
         {
             // Each tooltip is reset only when its flag is requested and it has been created, since
             // InitializeToolTips may not have run yet.
@@ -766,7 +766,7 @@ namespace ObteTo.Gdm.Extensibility
 
                                                        if (args.Type == typeof(Legend) && string.Compare(args.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
                                                        {
-                                                           _Options = DataChart.Legend.Visible ? (_Options | DataChartOption.ShowLegends) : (_Options & ~DataChartOption.ShowLegends);
+                                                           _Options = DataChart.Legend.Visible ? (_Options | DataChartOption.Legends) : (_Options & ~DataChartOption.Legends);
                                                            return;
                                                        }
 
@@ -774,8 +774,8 @@ namespace ObteTo.Gdm.Extensibility
                                                        // either one's Visible change resyncs both flags.
                                                        if (typeof(Title).IsAssignableFrom(args.Type) && string.Compare(args.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
                                                        {
-                                                           _Options = DataChart.Header.Visible ? (_Options | DataChartOption.ShowHeader) : (_Options & ~DataChartOption.ShowHeader);
-                                                           _Options = DataChart.Footer.Visible ? (_Options | DataChartOption.ShowFooter) : (_Options & ~DataChartOption.ShowFooter);
+                                                           _Options = DataChart.Header.Visible ? (_Options | DataChartOption.Header) : (_Options & ~DataChartOption.Header);
+                                                           _Options = DataChart.Footer.Visible ? (_Options | DataChartOption.Footer) : (_Options & ~DataChartOption.Footer);
                                                            return;
                                                        }
 
@@ -878,7 +878,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             // Only application notifications are handled; the cast assumes their args are
             // MsgEventArgs carrying NotificationEventArgs.
-            if (e.Msg == IdeMsg.AppNotification)
+            if (e.Msg == IdeMsg.Notification)
                 OnNotification((NotificationEventArgs)((MsgEventArgs)e).WParam);
         }
 

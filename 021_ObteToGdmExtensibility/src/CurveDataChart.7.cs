@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Extensibility
 
         private DataGridView.HitTestInfo _GridHitInfo = DataGridView.HitTestInfo.Nowhere;
 
-        private DataChartOption    _Options        = DataChartOption.ShowLegend;
+        private DataChartOption    _Options        = DataChartOption.Legends;
         private DataChartBehavior  _Behavior       = DataChartBehavior.Select;
         private DataChartAttribute _Attributes     = DataChartAttribute.ShowToolTips;
         private DataGridPlacement  _GridPlacement  = DataGridPlacement.Bottom;
@@ -540,7 +540,7 @@ namespace ObteTo.Gdm.Extensibility
                 XTPControlType.xtpControlButton
                 , _MENU_NEW
                 , "&New Action..."
-                , CommandBarControlOption.Break
+                , CommandBarControlOption.Wrapped
             ).Enabled = ActionScripts.HasAccess;
             powMenu.AddEx(
                 XTPControlType.xtpControlButton
@@ -556,7 +556,7 @@ namespace ObteTo.Gdm.Extensibility
                 XTPControlType.xtpControlButton
                 , _MENU_REFRESH
                 , "&Refresh Actions"
-                , CommandBarControlOption.Break
+                , CommandBarControlOption.Wrapped
             ).Enabled = !GroupPolicies.DisableActionScripts;
 
             switch (powMenu.ShowPopup(_ACTION_COMMAND))
@@ -852,7 +852,7 @@ namespace ObteTo.Gdm.Extensibility
             default:
                 break;
 
-            case ExecutionMethod.Add:
+            case ExecutionMethod.Created:
                 {
                     ActionScript action = e.Action;
                     // A new instance is appended both as a band and in _Actions. Both lists must
@@ -864,7 +864,7 @@ namespace ObteTo.Gdm.Extensibility
                 }
                 break;
 
-            case ExecutionMethod.Update:
+            case ExecutionMethod.Updated:
                 {
                     ActionScript action = e.Action;
                     // e.Data holds the key the band had before the update, which can be an old
@@ -888,7 +888,7 @@ namespace ObteTo.Gdm.Extensibility
                 }
                 break;
 
-            case ExecutionMethod.Remove:
+            case ExecutionMethod.Deleted:
                 {
                     // The index is taken before the band is removed. Once the band is gone,
                     // IndexOfKey can no longer find the position.
@@ -899,7 +899,7 @@ namespace ObteTo.Gdm.Extensibility
                 }
                 break;
 
-            case ExecutionMethod.Load:
+            case ExecutionMethod.Cataloged:
                 SyncActions();
                 DataGrid.Refresh();
                 break;

@@ -257,7 +257,7 @@ namespace ObteTo.Gdm.Extensibility
       ColumnInfo column;
       // Transform columns stay convertible even when CanConvert is false, so a conversion can be
       // applied on top of an earlier one.
-      if((column = GetHitColumn()) == null || (!column.CanConvert && column.ResultType != DataResultType.Transform))
+      if((column = GetHitColumn()) == null || (!column.CanConvert && column.ResultType != DataResultType.Transformed))
         return;
       // Show dialog
       if(Tools.ShowConversions(column.Properties) != DialogResult.OK)
@@ -278,10 +278,10 @@ namespace ObteTo.Gdm.Extensibility
         NormeZa gdNew;
         // A null result or any result type other than Transform or Processed adds nothing; the
         // error dialog below is shown only if the API recorded an exception.
-        if((gdNew = this.API.GetNormeZa(uriModel)) != null && (gdNew.ResultType == DataResultType.Transform || gdNew.ResultType == DataResultType.Processed))
+        if((gdNew = this.API.GetNormeZa(uriModel)) != null && (gdNew.ResultType == DataResultType.Transformed || gdNew.ResultType == DataResultType.Processed))
         {
           // Remove current veldelia
-          if(column.ResultType == DataResultType.Transform)
+          if(column.ResultType == DataResultType.Transformed)
           {
             // Replacing a Transform column drops its old entry from all three lists, so a chained
             // conversion replaces the column instead of stacking beside it.
@@ -506,7 +506,7 @@ namespace ObteTo.Gdm.Extensibility
           // Export data if any
           if(list.HasValidCurves())
           {
-            ReportTask task = new ReportTask(list.GetCurveDatas(),ReportFormat.xls);
+            ReportTask task = new ReportTask(list.GetCurveDatas(),ReportFormat.Xls);
             if(_ViewKind == CurveViewKind.Columns)
               task.Parameters.SetValueAsInteger("ViewType",(int)TableViewKind.VerticalCurves);
             else switch(_TenorKind)
@@ -518,18 +518,18 @@ namespace ObteTo.Gdm.Extensibility
               default:
                 task.Parameters.SetValueAsInteger("ViewType",(int)TableViewKind.RelativeTenors);break;
             }
-            Transforms.ShowExportToFile(task,FileSaveOption.AutomaticName);
+            Transforms.ShowExportToFile(task,FileSaveOption.Automatic);
           }
           // Export curves if no data available
           else
-            Transforms.ShowExportToFile(new ReportTask(list.GetCurves(),ReportFormat.xls),FileSaveOption.AutomaticName);
+            Transforms.ShowExportToFile(new ReportTask(list.GetCurves(),ReportFormat.Xls),FileSaveOption.Automatic);
           break;
         default:
-          ReportTask task1 = new ReportTask(_CurveDatas,ReportFormat.xls);
+          ReportTask task1 = new ReportTask(_CurveDatas,ReportFormat.Xls);
           // Grid view exports as vertical curves, and the other multi-curve views export as
           // absolute tenors.
           task1.Parameters.SetValueAsInteger("ViewType",_ViewKind == CurveViewKind.Grid ? (int)TableViewKind.VerticalCurves : (int)TableViewKind.AbsoluteTenors);
-          Transforms.ShowExportToFile(task1,FileSaveOption.AutomaticName);
+          Transforms.ShowExportToFile(task1,FileSaveOption.Automatic);
           break;
       }
     }

@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.Extensibility
                 return;
 
             SaveDialogCallback callback = new SaveDialogCallback(IdeApp);
-            TriState all = TriState.Null;
+            TriState all = TriState.Default;
             string comment = null;
 
             switch (_ViewKind)
@@ -398,7 +398,7 @@ namespace ObteTo.Gdm.Extensibility
             if (Behavior == DataChartBehavior.TimeSeries && _SeriesList.Count == 0)
                 ClearAll();
             else
-                ResetToolTips(DataChartToolTipType.ModelType);
+                ResetToolTips(DataChartToolTipType.Range);
 
             return drawChart;
         }
@@ -539,7 +539,7 @@ namespace ObteTo.Gdm.Extensibility
 
                     break;
 
-                case DataChartViewMode.DataChart:
+                case DataChartViewMode.Chart:
 
                     // A click on a series reverts only that series. A click anywhere else on the
                     // chart falls back to reverting everything after confirmation.
@@ -674,7 +674,7 @@ namespace ObteTo.Gdm.Extensibility
                         else
                             ClipboardManager.SetUris(GetUris().ToArray());
                     }
-                    else if (_HitOrigin == DataChartViewMode.DataChart)
+                    else if (_HitOrigin == DataChartViewMode.Chart)
                     {
                         if (_ChartHitInfo.ASeries != null)
                         {
@@ -703,7 +703,7 @@ namespace ObteTo.Gdm.Extensibility
                         else
                             ClipboardManager.SetUris(GetUris().ToArray());
                     }
-                    else if (_HitOrigin == DataChartViewMode.DataChart)
+                    else if (_HitOrigin == DataChartViewMode.Chart)
                         ClipboardManager.SetUris(GetUris().ToArray());
                     break;
             }
@@ -799,7 +799,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             // A right-click on a chart series changes only that series. Anything else sets the
             // default chart type for every column.
-            if (_HitOrigin == DataChartViewMode.DataChart && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series && _ChartHitInfo.ASeries != null)
+            if (_HitOrigin == DataChartViewMode.Chart && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series && _ChartHitInfo.ASeries != null)
             {
                 // GetDataColumn can return null when no column matches, and that would throw here.
                 GetDataColumn(_ChartHitInfo.ASeries).SetChartType(type, _Options);

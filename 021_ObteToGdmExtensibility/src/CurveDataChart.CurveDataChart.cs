@@ -143,7 +143,7 @@ namespace ObteTo.Gdm.Extensibility {
                     if (uris.Count > 0) {
                         // Validation returns URIs carrying a BaseType parameter; only curve types
                         // are kept and others are reported as not suited to the date picker.
-                        var valid = new StringCollection(ModelUri.GetValidUris(API.ValidateUris(uris, VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.FullValidationModels : ValidationCriteriaOption.Minimal)));
+                        var valid = new StringCollection(ModelUri.GetValidUris(API.ValidateUris(uris, VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.CompleteUris : ValidationCriteriaOption.OnlyDefaults)));
                         uris.Clear();
                         foreach (string item in valid) {
                             var baseType = (BaseType)UriBase.GetParameterAsInteger(item, "BaseType");
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Extensibility {
                 if (Behavior == DataChartBehavior.Range && curveUris.Count > 0) {
                     // In Range mode each curve key is expanded into its available daily snapshots,
                     // one URI per on-date.
-                    uris.AddRange(API.ValidateUris(curveUris.ToArray(), new ValidationCriteria(BaseType.UsVanLiquidCurveDailySnapshot, ValidationCriteriaOption.OnDates)));
+                    uris.AddRange(API.ValidateUris(curveUris.ToArray(), new ValidationCriteria(BaseType.UsVanLiquidCurveDailySnapshot, ValidationCriteriaOption.DatedVersions)));
                 }
             }
 

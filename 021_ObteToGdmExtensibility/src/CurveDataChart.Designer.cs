@@ -32,7 +32,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				case CurveViewKind.Curves:
 				{
-					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex] } into b where (b.info.HasStatuses) && (!b.info.HasStatusChanged(_Indexes[b.cell.RowIndex])) && (b.info.GetLockedState(_Indexes[b.cell.RowIndex])) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Modified)) select b.cell).Any())
+					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex] } into b where (b.info.HasStatuses) && (!b.info.HasStatusChanged(_Indexes[b.cell.RowIndex])) && (b.info.GetLockedState(_Indexes[b.cell.RowIndex])) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)) select b.cell).Any())
 					{
 						Accessible = false;
 					}
@@ -41,7 +41,7 @@ namespace ObteTo.Gdm.Extensibility
 				}
 				case CurveViewKind.Tenors:
 				{
-					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex], tenor = GetTenor(cell.RowIndex) } into b where (b.info.HasStatuses) && (!b.info.HasStatusChanged(b.tenor)) && (b.info.GetLockedState(b.tenor)) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Modified)) select b.info).Any())
+					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex], tenor = GetTenor(cell.RowIndex) } into b where (b.info.HasStatuses) && (!b.info.HasStatusChanged(b.tenor)) && (b.info.GetLockedState(b.tenor)) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)) select b.info).Any())
 					{
 						Accessible = false;
 					}
@@ -51,7 +51,7 @@ namespace ObteTo.Gdm.Extensibility
 				case CurveViewKind.Curve:
 				case CurveViewKind.Scenarios:
 				{
-					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex], tenor = GetTenor(cell.ColumnIndex - 1) } into b where (b.info.ContainsStatuses(b.cell.RowIndex)) && (!b.info.HasStatusChanged(b.cell.RowIndex, b.tenor)) && (b.info.GetLockedState(b.cell.RowIndex, b.tenor)) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Modified)) select b.cell).Any())
+					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex], tenor = GetTenor(cell.ColumnIndex - 1) } into b where (b.info.ContainsStatuses(b.cell.RowIndex)) && (!b.info.HasStatusChanged(b.cell.RowIndex, b.tenor)) && (b.info.GetLockedState(b.cell.RowIndex, b.tenor)) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)) select b.cell).Any())
 					{
 						Accessible = false;
 					}
@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Extensibility
 				}
 				case CurveViewKind.Timeline:
 				{
-					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex], index = _Indexes[cell.ColumnIndex - 1] } into b where (b.info.ContainsStatuses(b.cell.RowIndex)) && (!b.info.HasStatusChanged(b.cell.RowIndex, b.index)) && (b.info.GetLockedState(b.cell.RowIndex, b.index)) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Modified)) select b.cell).Any())
+					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex], index = _Indexes[cell.ColumnIndex - 1] } into b where (b.info.ContainsStatuses(b.cell.RowIndex)) && (!b.info.HasStatusChanged(b.cell.RowIndex, b.index)) && (b.info.GetLockedState(b.cell.RowIndex, b.index)) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)) select b.cell).Any())
 					{
 						Accessible = false;
 					}
@@ -154,7 +154,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			else
 			{
-				ObteTo.Gdm.ErrorDialog.Show(GenericError.Unavailable, RL.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
+				ObteTo.Gdm.ErrorDialog.Show(GenericError.Unknown, RL.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace ObteTo.Gdm.Extensibility
 								actStates.Add(((DataChartsExt.ColumnBaseExt)info).GetActionState(columnIndex));
 								devStates.Add(((DataChartsExt.ColumnBaseExt)info).GetDeliveryState(columnIndex));
 								lockStates.Add(((DataChartsExt.ColumnBaseExt)info).GetLockedState(columnIndex));
-								miStates.Add(((DataChartsExt.ColumnBaseExt)info).IsMissing(columnIndex) ? TriState.Yes : TriState.No);
+								miStates.Add(((DataChartsExt.ColumnBaseExt)info).IsMissing(columnIndex) ? TriState.True : TriState.False);
 							}
 
 							if ((chkStates.Count > 1) && (actStates.Count > 1) && (devStates.Count > 1) && (miStates.Count > 1) && (lockStates.Count > 1))
@@ -212,7 +212,7 @@ namespace ObteTo.Gdm.Extensibility
 								actStates.Add(info.GetActionState(cell.RowIndex, columnIndex));
 								devStates.Add(info.GetDeliveryState(cell.RowIndex, columnIndex));
 								lockStates.Add(info.GetLockedState(cell.RowIndex, columnIndex));
-								miStates.Add(info.IsMissing(cell.RowIndex, columnIndex) ? TriState.Yes : TriState.No);
+								miStates.Add(info.IsMissing(cell.RowIndex, columnIndex) ? TriState.True : TriState.False);
 							}
 
 							if ((chkStates.Count > 1) && (actStates.Count > 1) && (devStates.Count > 1) && (miStates.Count > 1) && (lockStates.Count > 1))
@@ -235,7 +235,7 @@ namespace ObteTo.Gdm.Extensibility
 								actStates.Add(info.GetActionState(cell.RowIndex, columnIndex));
 								devStates.Add(info.GetDeliveryState(cell.RowIndex, columnIndex));
 								lockStates.Add(info.GetLockedState(cell.RowIndex, columnIndex));
-								miStates.Add(info.IsMissing(cell.RowIndex, columnIndex) ? TriState.Yes : TriState.No);
+								miStates.Add(info.IsMissing(cell.RowIndex, columnIndex) ? TriState.True : TriState.False);
 							}
 
 							if ((chkStates.Count > 1) && (actStates.Count > 1) && (devStates.Count > 1) && (miStates.Count > 1) && (lockStates.Count > 1))
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Extensibility
 			checkState = (chkStates.Count == 1) ? chkStates.ElementAtOrDefault(0) : Enum<DataCheckState>.Convert(-1);
 			actionState = (actStates.Count == 1) ? actStates.ElementAtOrDefault(0) : Enum<DataActionState>.Convert(-1);
 			deliveryState = (devStates.Count == 1) ? devStates.ElementAtOrDefault(0) : Enum<DataDeliveryState>.Convert(-1);
-			missingState = (miStates.Count == 1) ? miStates.ElementAtOrDefault(0) : TriState.Undefined;
+			missingState = (miStates.Count == 1) ? miStates.ElementAtOrDefault(0) : TriState.Default;
 			lockState = (lockStates.Count == 1) ? lockStates.ElementAtOrDefault(0) : false;
 		}
 

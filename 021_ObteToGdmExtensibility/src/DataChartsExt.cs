@@ -9,7 +9,6 @@ using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.UI;
-using ObteTo.Gdm.UI.Controls;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Ixbetia.WinACL;
@@ -107,9 +106,9 @@ namespace ObteTo.Gdm.Extensibility
             options = SettingsManager.GetValueAsBoolean("ChartHeader", false) ? options | DataChartOption.Header : options & ~DataChartOption.Header;
             options = SettingsManager.GetValueAsBoolean("ChartLabels", false) ? options | DataChartOption.Labels : options & ~DataChartOption.Labels;
             options = SettingsManager.GetValueAsBoolean("ChartLegends", false) ? options | DataChartOption.Legends : options & ~DataChartOption.Legends;
-            options = SettingsManager.GetValueAsBoolean("ChartRotation", false) ? options | DataChartOption.Rotation : options & ~DataChartOption.Rotation;
+            options = SettingsManager.GetValueAsBoolean("ChartRotation", false) ? options | DataChartOption.Rotate : options & ~DataChartOption.Rotate;
             // The "Chart3D" setting drives the Doptimize flag.
-            options = SettingsManager.GetValueAsBoolean("Chart3D", false) ? options | DataChartOption.Doptimize : options & ~DataChartOption.Doptimize;
+            options = SettingsManager.GetValueAsBoolean("Chart3D", false) ? options | DataChartOption.View3D : options & ~DataChartOption.View3D;
             options = SettingsManager.GetValueAsBoolean("ChartDragPoint", false) ? options | DataChartOption.DragPoint : options & ~DataChartOption.DragPoint;
             options = SettingsManager.GetValueAsBoolean("ChartZoomHistory", false) ? options | DataChartOption.ZoomHistory : options & ~DataChartOption.ZoomHistory;
             options = SettingsManager.GetValueAsBoolean("ChartZoomAnimation", false) ? options | DataChartOption.ZoomAnimation : options & ~DataChartOption.ZoomAnimation;
@@ -123,7 +122,7 @@ namespace ObteTo.Gdm.Extensibility
                 options = dataChart is SeriesDataChart
                     ? SettingsManager.GetValueAsBoolean("SeriesExtendedRange", false) ? options | DataChartOption.ExtendedRange : options & ~DataChartOption.ExtendedRange
                     : dataChart is CurveDataChart
-                    ? SettingsManager.GetValueAsBoolean("TenorSources", false) ? options | DataChartOption.EnforceTenors : options & ~DataChartOption.EnforceTenors
+                    ? SettingsManager.GetValueAsBoolean("TenorSources", false) ? options | DataChartOption.TenorSources : options & ~DataChartOption.TenorSources
                     : dataChart is StructureDataChart
                     ? SettingsManager.GetValueAsBoolean("StructureExtendedRange", false) ? options | DataChartOption.ExtendedRange : options & ~DataChartOption.ExtendedRange
                     : dataChart is VectorDataChart
@@ -136,31 +135,31 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     if (dataChart is SeriesDataChart)
                     {
-                        options = SettingsManager.GetValueAsBoolean("SeriesActions", false) ? options | DataChartOption.AllowActions : options & ~DataChartOption.AllowActions;
-                        options = SettingsManager.GetValueAsBoolean("SeriesStatuses", false) ? options | DataChartOption.AllowStatuses : options & ~DataChartOption.AllowStatuses;
+                        options = SettingsManager.GetValueAsBoolean("SeriesActions", false) ? options | DataChartOption.Actions : options & ~DataChartOption.Actions;
+                        options = SettingsManager.GetValueAsBoolean("SeriesStatuses", false) ? options | DataChartOption.Statuses : options & ~DataChartOption.Statuses;
                         options = SettingsManager.GetValueAsBoolean("SeriesLiveUpdates", false) ? options | DataChartOption.LiveUpdates : options & ~DataChartOption.LiveUpdates;
                     }
                     else if (dataChart is CurveDataChart)
                     {
-                        options = SettingsManager.GetValueAsBoolean("CurveActions", false) ? options | DataChartOption.AllowActions : options & ~DataChartOption.AllowActions;
+                        options = SettingsManager.GetValueAsBoolean("CurveActions", false) ? options | DataChartOption.Actions : options & ~DataChartOption.Actions;
                         options = SettingsManager.GetValueAsBoolean("UnseenTenors", false) ? options | DataChartOption.UnseenTenors : options & ~DataChartOption.UnseenTenors;
                         options = SettingsManager.GetValueAsBoolean("CurveLiveUpdates", false) ? options | DataChartOption.LiveUpdates : options & ~DataChartOption.LiveUpdates;
                     }
                     else if (dataChart is MatrixDataChart)
                     {
-                        options = SettingsManager.GetValueAsBoolean("MatrixActions", false) ? options | DataChartOption.AllowActions : options & ~DataChartOption.AllowActions;
+                        options = SettingsManager.GetValueAsBoolean("MatrixActions", false) ? options | DataChartOption.Actions : options & ~DataChartOption.Actions;
                         options = SettingsManager.GetValueAsBoolean("MatrixLiveUpdates", false) ? options | DataChartOption.LiveUpdates : options & ~DataChartOption.LiveUpdates;
                     }
                     else if (dataChart is StructureDataChart)
                     {
-                        options = SettingsManager.GetValueAsBoolean("StructureActions", false) ? options | DataChartOption.AllowActions : options & ~DataChartOption.AllowActions;
-                        options = SettingsManager.GetValueAsBoolean("StructureStatuses", false) ? options | DataChartOption.AllowStatuses : options & ~DataChartOption.AllowStatuses;
+                        options = SettingsManager.GetValueAsBoolean("StructureActions", false) ? options | DataChartOption.Actions : options & ~DataChartOption.Actions;
+                        options = SettingsManager.GetValueAsBoolean("StructureStatuses", false) ? options | DataChartOption.Statuses : options & ~DataChartOption.Statuses;
                         options = SettingsManager.GetValueAsBoolean("StructureLiveUpdates", false) ? options | DataChartOption.LiveUpdates : options & ~DataChartOption.LiveUpdates;
                     }
                     else if (dataChart is VectorDataChart)
                     {
-                        options = SettingsManager.GetValueAsBoolean("VectorActions", false) ? options | DataChartOption.AllowActions : options & ~DataChartOption.AllowActions;
-                        options = SettingsManager.GetValueAsBoolean("VectorStatuses", false) ? options | DataChartOption.AllowStatuses : options & ~DataChartOption.AllowStatuses;
+                        options = SettingsManager.GetValueAsBoolean("VectorActions", false) ? options | DataChartOption.Actions : options & ~DataChartOption.Actions;
+                        options = SettingsManager.GetValueAsBoolean("VectorStatuses", false) ? options | DataChartOption.Statuses : options & ~DataChartOption.Statuses;
                         options = SettingsManager.GetValueAsBoolean("VectorLiveUpdates", false) ? options | DataChartOption.LiveUpdates : options & ~DataChartOption.LiveUpdates;
                     }
                 }
@@ -176,7 +175,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     // A view mode that is already set is kept, so only a chart still at None takes
                     // the stored default.
-                    if (dataChart.ViewMode == DataChartViewMode.None)
+                    if (dataChart.ViewMode == DataChartViewMode.Empty)
                         dataChart.ViewMode = (DataChartViewMode)SettingsManager.GetValueAsInteger("SeriesViewMode", 0);
                     // Grid placement is always overwritten from settings during initial setup,
                     // with 3 as the fallback value.
@@ -184,31 +183,31 @@ namespace ObteTo.Gdm.Extensibility
                 }
                 else if (dataChart is CurveDataChart)
                 {
-                    if (dataChart.ViewMode == DataChartViewMode.None)
+                    if (dataChart.ViewMode == DataChartViewMode.Empty)
                         dataChart.ViewMode = (DataChartViewMode)SettingsManager.GetValueAsInteger("CurveViewMode", 0);
                     dataChart.GridPlacement = (DataGridPlacement)SettingsManager.GetValueAsInteger("CurveGridPlacement", 3);
                 }
                 else if (dataChart is MatrixDataChart)
                 {
-                    if (dataChart.ViewMode == DataChartViewMode.None)
+                    if (dataChart.ViewMode == DataChartViewMode.Empty)
                         dataChart.ViewMode = (DataChartViewMode)SettingsManager.GetValueAsInteger("MatrixViewMode", 0);
                     dataChart.GridPlacement = (DataGridPlacement)SettingsManager.GetValueAsInteger("MatrixGridPlacement", 3);
                 }
                 else if (dataChart is StructureDataChart)
                 {
-                    if (dataChart.ViewMode == DataChartViewMode.None)
+                    if (dataChart.ViewMode == DataChartViewMode.Empty)
                         dataChart.ViewMode = (DataChartViewMode)SettingsManager.GetValueAsInteger("StructureViewMode", 0);
                     dataChart.GridPlacement = (DataGridPlacement)SettingsManager.GetValueAsInteger("StructureGridPlacement", 3);
                 }
                 else if (dataChart is VectorDataChart)
                 {
-                    if (dataChart.ViewMode == DataChartViewMode.None)
+                    if (dataChart.ViewMode == DataChartViewMode.Empty)
                         dataChart.ViewMode = (DataChartViewMode)SettingsManager.GetValueAsInteger("VectorViewMode", 0);
                     dataChart.GridPlacement = (DataGridPlacement)SettingsManager.GetValueAsInteger("VectorGridPlacement", 3);
                 }
                 else if (dataChart is AggregatedCurveDataChart)
                 {
-                    if (dataChart.ViewMode == DataChartViewMode.None)
+                    if (dataChart.ViewMode == DataChartViewMode.Empty)
                         dataChart.ViewMode = (DataChartViewMode)SettingsManager.GetValueAsInteger("AggCurveViewMode", 0);
                     dataChart.GridPlacement = (DataGridPlacement)SettingsManager.GetValueAsInteger("AggCurveGridPlacement", 3);
                 }
@@ -233,57 +232,57 @@ namespace ObteTo.Gdm.Extensibility
             // Action states cannot be changed while the check state is Failed, whatever the policy
             // allows.
             approve.Enabled = checkState != DataCheckState.Failed && pcl.CanUpdateDataActionState(DataActionState.Approved);
-            approve.Parameter = ((int)HideStatusInfo.ApprovedStatus).ToString();
+            approve.Parameter = ((int)DataCharts.StatusesInfo.SHOW_APPROVED).ToString();
 
             var reject = ctl.AddEx(XTPControlType.xtpControlButton, -83999, "Rejected");
             reject.Checked = actionState == DataActionState.Rejected;
             reject.Enabled = checkState != DataCheckState.Failed && pcl.CanUpdateDataActionState(DataActionState.Rejected);
-            reject.Parameter = ((int)HideStatusInfo.RejectedStatus).ToString();
+            reject.Parameter = ((int)DataCharts.StatusesInfo.SHOW_REJECTED).ToString();
 
             var review = ctl.AddEx(XTPControlType.xtpControlButton, -83998, "Unapproved");
             // "Unapproved" is checked when the action state is NotSet.
-            review.Checked = actionState == DataActionState.NotSet;
-            review.Enabled = checkState != DataCheckState.Failed && pcl.CanUpdateDataActionState(DataActionState.NotSet);
-            review.Parameter = ((int)HideStatusInfo.UnapprovedStatus).ToString();
+            review.Checked = actionState == DataActionState.Unapproved;
+            review.Enabled = checkState != DataCheckState.Failed && pcl.CanUpdateDataActionState(DataActionState.Unapproved);
+            review.Parameter = ((int)DataCharts.StatusesInfo.SHOW_UNAPPROVED).ToString();
 
             // BeginGroup starts a separate menu group for the check states, and later for lock and
             // missing.
             var valid = ctl.AddEx(XTPControlType.xtpControlButton, -83997, "Valid", CommandBarControlOption.BeginGroup);
             valid.Checked = checkState == DataCheckState.Valid;
             valid.Enabled = pcl.CanUpdateDataCheckState(DataCheckState.Valid);
-            valid.Parameter = ((int)HideStatusInfo.ValidColour).ToString();
+            valid.Parameter = ((int)DataCharts.StatusesInfo.SHOW_VALID).ToString();
 
             var fail = ctl.AddEx(XTPControlType.xtpControlButton, -83996, "Failed");
             fail.Checked = checkState == DataCheckState.Failed;
             fail.Enabled = pcl.CanUpdateDataCheckState(DataCheckState.Failed);
-            fail.Parameter = ((int)HideStatusInfo.FailedColour).ToString();
+            fail.Parameter = ((int)DataCharts.StatusesInfo.SHOW_FAILED).ToString();
 
             var plausible = ctl.AddEx(XTPControlType.xtpControlButton, -83995, "Plausible");
             plausible.Checked = checkState == DataCheckState.Plausible;
             plausible.Enabled = pcl.CanUpdateDataCheckState(DataCheckState.Plausible);
-            plausible.Parameter = ((int)HideStatusInfo.PlausibleColour).ToString();
+            plausible.Parameter = ((int)DataCharts.StatusesInfo.SHOW_PLAUSIBLE).ToString();
 
             var ignore = ctl.AddEx(XTPControlType.xtpControlButton, -83994, "Ignored");
             ignore.Checked = checkState == DataCheckState.Ignored;
             ignore.Enabled = pcl.CanUpdateDataCheckState(DataCheckState.Ignored);
-            ignore.Parameter = ((int)HideStatusInfo.IgnoredColour).ToString();
+            ignore.Parameter = ((int)DataCharts.StatusesInfo.SHOW_IGNORED).ToString();
 
             var uncheck = ctl.AddEx(XTPControlType.xtpControlButton, -83993, "Unchecked");
-            uncheck.Checked = checkState == DataCheckState.NotSet;
-            uncheck.Enabled = pcl.CanUpdateDataCheckState(DataCheckState.NotSet);
-            uncheck.Parameter = ((int)HideStatusInfo.UncheckedColour).ToString();
+            uncheck.Checked = checkState == DataCheckState.Unchecked;
+            uncheck.Enabled = pcl.CanUpdateDataCheckState(DataCheckState.Unchecked);
+            uncheck.Parameter = ((int)DataCharts.StatusesInfo.SHOW_UNCHECKED).ToString();
 
             var locked = ctl.AddEx(XTPControlType.xtpControlButton, -83992, "Locked", CommandBarControlOption.BeginGroup);
             locked.Checked = lockState;
             locked.Enabled = pcl.CanUpdateDataStatus(DataStatus.Locked);
-            locked.Parameter = ((int)HideStatusInfo.Locked).ToString();
+            locked.Parameter = ((int)DataCharts.StatusesInfo.SHOW_LOCKED).ToString();
 
             var missing = ctl.AddEx(XTPControlType.xtpControlButton, -83991, "Unavailable");
-            missing.Checked = deliveryState == DataDeliveryState.Missing;
+            missing.Checked = deliveryState == DataDeliveryState.Unavailable;
             // Only a missingState of TriState.False disables "Unavailable"; True and any other
             // state leave it to the policy check.
-            missing.Enabled = missingState != TriState.False && pcl.CanUpdateDataDeliveryState(DataDeliveryState.Missing);
-            missing.Parameter = ((int)HideStatusInfo.Missing).ToString();
+            missing.Enabled = missingState != TriState.False && pcl.CanUpdateDataDeliveryState(DataDeliveryState.Unavailable);
+            missing.Parameter = ((int)DataCharts.StatusesInfo.SHOW_UNAVAILABLE).ToString();
         }
 
         internal static string GetFormulaUri(string formula)
@@ -297,10 +296,10 @@ namespace ObteTo.Gdm.Extensibility
         {
             // The ModelUri, Source and ResultType properties go together: SetAttributes recognises
             // the {FORMULA} category, and Formula reads Source back.
-            gd.Properties.SetValue(BaseProperty.ModelUri, GetFormulaUri(formula));
-            gd.Properties.SetValue(DataProperty.Source, formula);
+            gd.Properties.SetValue("ModelUri", GetFormulaUri(formula));
+            gd.Properties.SetValue("Source", formula);
             // The result type is stored as the enum's integer value written as a string.
-            gd.Properties.SetValue(DataProperty.ResultType, Convert.ToString(Convert.ToInt32(DataResultType.Json)));
+            gd.Properties.SetValue("ResultType", Convert.ToString(Convert.ToInt32(DataResultType.Formula)));
         }
 
         #region Nested Types
@@ -335,7 +334,7 @@ namespace ObteTo.Gdm.Extensibility
                 // A blank or whitespace-only reason leaves any earlier ModifiedReason property
                 // untouched.
                 if (!string.IsNullOrEmpty(Strings.Trim(reason)))
-                    this.Properties.SetValue(DataProperty.ModifiedReason, reason);
+                    this.Properties.SetValue("ModifiedReason", reason);
 
                 this.DataGridView.Refresh();
                 // Changed combines values and statuses, so after committing only statuses the
@@ -372,24 +371,24 @@ namespace ObteTo.Gdm.Extensibility
 
             public virtual DataCheckState GetOldCheckState(int index)
             {
-                return !this.HasStatuses ? DataCheckState.NotSet : this._Statuses.OldValue(index).GetCheckState();
+                return !this.HasStatuses ? DataCheckState.Unchecked : DataStatuses.GetCheckState(this._Statuses.OldValue(index));
             }
 
             public virtual DataActionState GetOldActionState(int index)
             {
-                return !this.HasStatuses ? DataActionState.NotSet : this._Statuses.OldValue(index).GetActionState();
+                return !this.HasStatuses ? DataActionState.Unapproved : DataStatuses.GetActionState(this._Statuses.OldValue(index));
             }
 
             public virtual DataDeliveryState GetOldDeliveryState(int index)
             {
                 // The no-status defaults are NotSet, NotSet, Normal and unlocked, so a column
                 // without statuses looks unflagged.
-                return !this.HasStatuses ? DataDeliveryState.Normal : this._Statuses.OldValue(index).GetDeliveryState();
+                return !this.HasStatuses ? DataDeliveryState.None : DataStatuses.GetDeliveryState(this._Statuses.OldValue(index));
             }
 
             public virtual bool GetOldLockedState(int index)
             {
-                return this.HasStatuses && this._Statuses.OldValue(index).GetLockedState();
+                return this.HasStatuses && DataStatuses.GetLockedState(this._Statuses.OldValue(index));
             }
 
             public virtual void RevertStatus(int viewIndex, int rowIndex)
@@ -424,7 +423,7 @@ namespace ObteTo.Gdm.Extensibility
                 // Each status is a double packing several states. SetCheckState returns a new
                 // packed value with only the check part replaced, and it is stored back through
                 // the indexer so the edit is tracked.
-                this._Statuses[dataIndex] = this._Statuses[dataIndex].SetCheckState(state);
+                this._Statuses[dataIndex] = DataStatuses.SetCheckState(this._Statuses[dataIndex], state);
 
                 // SetChanged comes before the redraws so the grid paints the cell with the updated
                 // changed state.
@@ -438,7 +437,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (!this.HasStatuses)
                     return;
 
-                this._Statuses[dataIndex] = this._Statuses[dataIndex].SetActionState(state);
+                this._Statuses[dataIndex] = DataStatuses.SetActionState(this._Statuses[dataIndex], state);
 
                 this.SetChanged(this.Changed);
                 this.Redraw();
@@ -450,7 +449,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (!this.HasStatuses)
                     return;
 
-                this._Statuses[dataIndex] = this._Statuses[dataIndex].SetDeliveryState(state);
+                this._Statuses[dataIndex] = DataStatuses.SetDeliveryState(this._Statuses[dataIndex], state);
 
                 this.SetChanged(this.Changed);
                 this.Redraw();
@@ -462,7 +461,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (!this.HasStatuses)
                     return;
 
-                this._Statuses[dataIndex] = this._Statuses[dataIndex].SetLockedState(state);
+                this._Statuses[dataIndex] = DataStatuses.SetLockedState(this._Statuses[dataIndex], state);
 
                 this.SetChanged(this.Changed);
                 this.Redraw();
@@ -566,27 +565,27 @@ namespace ObteTo.Gdm.Extensibility
             /// </summary>
             public virtual DataCheckState GetCheckState(int index)
             {
-                return this._Statuses[index].GetCheckState();
+                return DataStatuses.GetCheckState(this._Statuses[index]);
             }
 
             public virtual DataActionState GetActionState(int index)
             {
-                return this._Statuses[index].GetActionState();
+                return DataStatuses.GetActionState(this._Statuses[index]);
             }
 
             public virtual DataMultiSourceCheckState GetMultiSourceCheckState(int index)
             {
-                return this._Statuses[index].GetMultiSourceCheckState();
+                return DataStatuses.GetMultiSourceCheckState(this._Statuses[index]);
             }
 
             public virtual DataDeliveryState GetDeliveryState(int index)
             {
-                return this._Statuses[index].GetDeliveryState();
+                return DataStatuses.GetDeliveryState(this._Statuses[index]);
             }
 
             public virtual bool GetLockedState(int index)
             {
-                return this._Statuses[index].GetLockedState();
+                return DataStatuses.GetLockedState(this._Statuses[index]);
             }
 
             public virtual bool HasStatusInfos
@@ -674,7 +673,7 @@ namespace ObteTo.Gdm.Extensibility
             public virtual void CommitValues(string reason)
             {
                 if (!string.IsNullOrEmpty(Strings.Trim(reason)))
-                    this.Properties.SetValue(DataProperty.ModifiedReason, reason);
+                    this.Properties.SetValue("ModifiedReason", reason);
 
                 this.DataGridView.Refresh();
                 this.SetChanged(this.Changed);
@@ -784,7 +783,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Formula columns return their Source property, which SetFormulaProperties stores
                 // as the formula text.
-                get { return !this.IsFormula ? null : this.Properties.GetValue(DataProperty.Source, true); }
+                get { return !this.IsFormula ? null : this.Properties.GetValue("Source", true); }
             }
 
             public BaseType ProfileType
@@ -816,27 +815,27 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Dem, Azn and FreqHigh are cleared first because they are re-derived below. The
                 // other flags, such as SrcV from the constructor, stay set.
-                this.Attributes &= ~(DataChartAttribute.Dem | DataChartAttribute.Azn | DataChartAttribute.FreqHigh);
+                this.Attributes &= ~(DataChartAttribute.CanConvert | DataChartAttribute.CanExecute | DataChartAttribute.CanLiveUpdate);
 
                 if (uri != null)
                 {
                     // The {FORMULA} category matches the uri built by GetFormulaUri, so formula
                     // columns get the Json and Formula flags regardless of result type.
                     if (string.CompareOrdinal(uri.Category, "{FORMULA}") == 0)
-                        this.Attributes |= DataChartAttribute.Json | DataChartAttribute.Formula;
+                        this.Attributes |= DataChartAttribute.Formula | DataChartAttribute.Formula;
 
                     if (uri.IsDatedCopy)
                         this.Attributes |= DataChartAttribute.DatedCopy;
 
                     if (uri.HasParameter("CONVERSION"))
-                        this.Attributes |= DataChartAttribute.Cons;
+                        this.Attributes |= DataChartAttribute.Conversion;
                 }
 
-                if (this.ResultType == DataResultType.TimeSeries && !this.IsDatedCopy)
+                if (this.ResultType == DataResultType.Default && !this.IsDatedCopy)
                 {
                     // Time-series data is editable only with CanUpdateData. The permission test
                     // requires every bit of that flag to be present.
-                    this.ReadOnly = !((this.Permission & Permission.CanUpdateData) == Permission.CanUpdateData);
+                    this.ReadOnly = !((this.Permission & Permission.Write) == Permission.Write);
 
                     if (this.BaseType.IsSeries())
                     {
@@ -844,46 +843,46 @@ namespace ObteTo.Gdm.Extensibility
                         // frequency as the full range. Without that flag an editable series is
                         // made read-only, so aggregated views cannot be edited.
                         if (RangeUri.GetFrequency(this.Range) == RangeUri.GetFrequency(this.FullRange))
-                            this.Attributes |= DataChartAttribute.FreqHigh;
+                            this.Attributes |= DataChartAttribute.CanLiveUpdate;
 
                         if (!this.ReadOnly)
-                            this.ReadOnly = !this.Attributes.HasFlag(DataChartAttribute.FreqHigh);
+                            this.ReadOnly = !this.Attributes.HasFlag(DataChartAttribute.CanLiveUpdate);
                     }
                     else if (this.BaseType.IsVector())
                     {
                         // Vectors are always FreqHigh, so the check below never makes a vector
                         // read-only; only the permission decides.
-                        this.Attributes |= DataChartAttribute.FreqHigh;
+                        this.Attributes |= DataChartAttribute.CanLiveUpdate;
 
                         if (!this.ReadOnly)
-                            this.ReadOnly = !this.Attributes.HasFlag(DataChartAttribute.FreqHigh);
+                            this.ReadOnly = !this.Attributes.HasFlag(DataChartAttribute.CanLiveUpdate);
                     }
                 }
                 else
                 {
                     switch (this.ResultType)
                     {
-                        case DataResultType.Profile:
-                            this.Attributes |= DataChartAttribute.Prof;
+                        case DataResultType.Tenor:
+                            this.Attributes |= DataChartAttribute.Tenor;
                             break;
 
-                        case DataResultType.Json:
-                            this.Attributes |= DataChartAttribute.Json;
+                        case DataResultType.Formula:
+                            this.Attributes |= DataChartAttribute.Formula;
                             break;
 
-                        case DataResultType.XmlTransform:
-                            this.Attributes |= DataChartAttribute.Cons;
+                        case DataResultType.Conversion:
+                            this.Attributes |= DataChartAttribute.Conversion;
                             break;
 
-                        case DataResultType.Audit:
-                            this.Attributes |= DataChartAttribute.Audi;
+                        case DataResultType.Transformed:
+                            this.Attributes |= DataChartAttribute.Transformed;
                             break;
 
-                        case DataResultType.Text:
-                            this.Attributes |= DataChartAttribute.Txto;
+                        case DataResultType.Static:
+                            this.Attributes |= DataChartAttribute.Static;
                             break;
 
-                        case DataResultType.StateData:
+                        case DataResultType.DatedCopy:
                             break;
                     }
 
@@ -891,7 +890,7 @@ namespace ObteTo.Gdm.Extensibility
                     this.ReadOnly = true;
 
                     // Only text output (Txto) freezes the column.
-                    this.Frozen = this.Attributes.HasFlag(DataChartAttribute.Txto);
+                    this.Frozen = this.Attributes.HasFlag(DataChartAttribute.Static);
                 }
 
                 // The ReadOnly attribute mirrors the property as it was finally decided above.
@@ -921,10 +920,10 @@ namespace ObteTo.Gdm.Extensibility
 
             public string GetFriendlyName()
             {
-                var uri = new ModelUri(this.Properties.GetValue(DataProperty.ModelUri, true));
-                var modelDesc = this.Properties.GetValue(DataProperty.ModelDescription, true);
-                string currency = this.Properties.GetValue(DataProperty.Currency, true);
-                string units = this.Properties.GetValue(DataProperty.Unit, true);
+                var uri = new ModelUri(this.Properties.GetValue("ModelUri", true));
+                var modelDesc = this.Properties.GetValue("ModelDescription", true);
+                string currency = this.Properties.GetValue("Currency", true);
+                string units = this.Properties.GetValue("Unit", true);
 
                 modelDesc = !string.IsNullOrEmpty(Strings.Trim(modelDesc)) ? modelDesc + " - " + uri.Profile
                     : Strings.Mid(uri.GetUri(false), 9);
@@ -947,12 +946,12 @@ namespace ObteTo.Gdm.Extensibility
                 : base(baseType, series)
             {
                 // Every extended column is tagged SrcV, and SetAttributes keeps this flag.
-                this.Attributes |= DataChartAttribute.SrcV;
+                this.Attributes |= DataChartAttribute.HasData;
 
                 this._Properties = properties;
                 // ProfileType defaults to the constructor's baseType when the properties hold no
                 // BaseType value.
-                this._ProfileType = (BaseType)this.Properties.GetValueAsInteger(BaseProperty.BaseType, (int)baseType);
+                this._ProfileType = (BaseType)this.Properties.GetValueAsInteger("BaseType", (int)baseType);
             }
 
             #endregion
@@ -1001,7 +1000,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 using (new WaitCursor())
                 {
-                    if (Tools.ShowSearchModels(SearchOption.All, null, false) != DialogResult.OK)
+                    if (Tools.ShowSearchModels(SearchOption.None, null, false) != DialogResult.OK)
                         return this.DialogResult;
 
                     // The save goes ahead only when exactly one model is selected; any other count
@@ -1030,16 +1029,16 @@ namespace ObteTo.Gdm.Extensibility
 
                             // For profile-setting and version-item targets, Json data is stored as
                             // the version's Source text rather than written as data.
-                            if (this._SelType == BaseType.ProfileSettings || this._SelType == BaseType.VersionItem)
+                            if (this._SelType == BaseType.Json || this._SelType == BaseType.Document)
                             {
-                                if (this._ResultType == DataResultType.Json)
+                                if (this._ResultType == DataResultType.Formula)
                                 {
                                     var item = this.Data.SelVersion;
 
                                     if (item == null)
                                         return this.DialogResult;
 
-                                    item.Source = data.Properties.GetValue(DataProperty.Source, true);
+                                    item.Source = data.Properties.GetValue("Source", true);
 
                                     if (ManagedAPI.UpdateVersion(ref item))
                                         this.DialogResult = DialogResult.OK;
@@ -1058,7 +1057,7 @@ namespace ObteTo.Gdm.Extensibility
                         }
                         else
                         {
-                            ErrorDialog.Show(GenericError.NoAccess, uri);
+                            ErrorDialog.Show(GenericError.AccessDenied, uri);
 
                             this.DialogResult = DialogResult.Abort;
                         }
@@ -1080,7 +1079,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 WaitCursor.Show();
 
-                var result = this.Data.ShowNewModelWizard(OriginKind.Static, null);
+                var result = this.Data.ShowNewModelWizard(OriginKind.None, null);
 
                 using (new WaitCursor())
                 {
@@ -1097,9 +1096,9 @@ namespace ObteTo.Gdm.Extensibility
                     if (model == null)
                         return this.DialogResult;
 
-                    if (this._SelType == BaseType.ProfileSettings || this._SelType == BaseType.VersionItem)
+                    if (this._SelType == BaseType.Json || this._SelType == BaseType.Document)
                     {
-                        if (this._ResultType == DataResultType.Json)
+                        if (this._ResultType == DataResultType.Formula)
                         {
                             // If the version does not exist yet, a new Version is built under the
                             // matching profile, named after the uri's version part. Nothing is
@@ -1117,7 +1116,7 @@ namespace ObteTo.Gdm.Extensibility
                             if (item == null)
                                 return this.DialogResult;
 
-                            item.Source = data.Properties.GetValue(DataProperty.Source, true);
+                            item.Source = data.Properties.GetValue("Source", true);
 
                             if (ManagedAPI.UpdateVersion(ref item))
                                 this.DialogResult = DialogResult.OK;
@@ -1149,7 +1148,7 @@ namespace ObteTo.Gdm.Extensibility
                     return TriState.True;
 
                 var info = multiple ? new ReasonDialogInfo(ResModule.LoadResString(223, new ModelUri(uri).GetUri(false)), ResModule.LoadResString(283), TaskDialogButton.Skip | TaskDialogButton.Save | TaskDialogButton.Cancel) : new ReasonDialogInfo(ResModule.LoadResString(221, new ModelUri(uri).GetUri(false)), ResModule.LoadResString(283), TaskDialogButton.Save | TaskDialogButton.Cancel);
-                var dialogResult = this.Types.ShowSaveDialog(info, ReasonCategory.Save, owner);
+                var dialogResult = this.Types.ShowSaveDialog(info, ReasonCategory.Data, owner);
                 TriState result;
 
                 switch (dialogResult.Button)
@@ -1159,7 +1158,7 @@ namespace ObteTo.Gdm.Extensibility
                         break;
 
                     case TaskDialogButton.Skip:
-                        result = TriState.Skip;
+                        result = TriState.Default;
                         break;
 
                     case TaskDialogButton.Cancel:
@@ -1191,9 +1190,9 @@ namespace ObteTo.Gdm.Extensibility
                 if (data == null)
                     return false;
 
-                // Both start as Skip, so an unchanged half neither counts as saved nor as failed.
-                var dataResult = TriState.Skip;
-                var statusesResult = TriState.Skip;
+                // Both start as Default, so an unchanged half neither counts as saved nor as failed.
+                var dataResult = TriState.Default;
+                var statusesResult = TriState.Default;
 
                 using (new WaitCursor())
                 {
@@ -1207,7 +1206,7 @@ namespace ObteTo.Gdm.Extensibility
                     if (data.ValuesChanged)
                         switch (data.BaseType)
                         {
-                            case BaseType.CurveSeries:
+                            case BaseType.Curve:
                                 // The generic data is cloned before ResetDateSequence so the reset
                                 // is applied only to the copy sent to the server. The column's own
                                 // curve data keeps its date sequence.
@@ -1224,8 +1223,8 @@ namespace ObteTo.Gdm.Extensibility
                                     dataResult = TriState.False;
                                 break;
 
-                            case BaseType.MonthlyCurveSeries:
-                            case BaseType.DailyCurveSeries:
+                            case BaseType.CurvePriceSeries:
+                            case BaseType.CurveNumericSeries:
                                 if (this.API.SetVeldeliaCurveData(uri.GetUri(), data.GetNormeZa(), null, reason))
                                 {
                                     data.CommitValues(reason);
@@ -1304,8 +1303,8 @@ namespace ObteTo.Gdm.Extensibility
                     // base type goes through the generic SetNormeZa.
                     result = data.BaseType switch
                     {
-                        BaseType.StructureSeries => this.API.SetVeldeliaStructureData(uri.GetUri(), new NormeZa(data)) ? TriState.True : TriState.False,
-                        BaseType.OptionSeries => this.API.SetVeldeliaOptionData(uri.GetUri(), new NormeZa(data)) ? TriState.True : TriState.False,
+                        BaseType.Structure => this.API.SetVeldeliaStructureData(uri.GetUri(), new NormeZa(data)) ? TriState.True : TriState.False,
+                        BaseType.Option => this.API.SetVeldeliaOptionData(uri.GetUri(), new NormeZa(data)) ? TriState.True : TriState.False,
                         _ => this.API.SetNormeZa(uri.GetUri(), new NormeZa(data)) ? TriState.True : TriState.False,
                     };
 
@@ -1447,24 +1446,24 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (type1)
                 {
-                    case BaseType.DailySeries:
-                    case BaseType.MonthlySeries:
-                    case BaseType.MonthlyCurveSeries:
-                    case BaseType.DailyCurveSeries:
+                    case BaseType.NumericSeries:
+                    case BaseType.PriceSeries:
+                    case BaseType.CurvePriceSeries:
+                    case BaseType.CurveNumericSeries:
 
                         switch (type2)
                         {
-                            case BaseType.DailySeries:
-                            case BaseType.MonthlySeries:
-                            case BaseType.MonthlyCurveSeries:
-                            case BaseType.DailyCurveSeries:
+                            case BaseType.NumericSeries:
+                            case BaseType.PriceSeries:
+                            case BaseType.CurvePriceSeries:
+                            case BaseType.CurveNumericSeries:
                                 return true;
 
                             // Series and curve data can go to a profile-setting or version-item
                             // target only as Json.
-                            case BaseType.ProfileSettings:
-                            case BaseType.VersionItem:
-                                if (resultType == DataResultType.Json)
+                            case BaseType.Json:
+                            case BaseType.Document:
+                                if (resultType == DataResultType.Formula)
                                     return true;
 
                                 TaskDialog.Show(ResModule.LoadResString(220), TaskDialogIcon.Warning, TaskDialogButton.OK);
@@ -1476,19 +1475,18 @@ namespace ObteTo.Gdm.Extensibility
                         }
                         break;
 
-                    case BaseType.DailyOptionSeries:
-                    case BaseType.MonthlyOptionSeries:
+                    case BaseType.Option:
 
-                        if (type2 == BaseType.DailyOptionSeries || type2 == BaseType.MonthlyOptionSeries)
+                        if (type2 == BaseType.Option || type2 == BaseType.Option)
                             return true;
 
                         TaskDialog.Show(ResModule.LoadResString(218), TaskDialogIcon.Warning, TaskDialogButton.OK);
                         break;
 
-                    case BaseType.DailyStructureSeries:
-                    case BaseType.MonthlyStructureSeries:
+                    case BaseType.Structure:
+                    case BaseType.StructuredSeries:
 
-                        if (type2 == BaseType.DailyStructureSeries || type2 == BaseType.MonthlyStructureSeries)
+                        if (type2 == BaseType.Structure || type2 == BaseType.StructuredSeries)
                             return true;
 
                         TaskDialog.Show(ResModule.LoadResString(218), TaskDialogIcon.Warning, TaskDialogButton.OK);
@@ -1529,55 +1527,55 @@ namespace ObteTo.Gdm.Extensibility
             /// </summary>
             public override bool IsStatusSet(double status)
             {
-                var cs = status.GetCheckState();
+                var cs = DataStatuses.GetCheckState(status);
 
-                if (cs == DataCheckState.NotSet && this.HideFlags.HasFlag(HideStatusInfo.UncheckedColour))
+                if (cs == DataCheckState.Unchecked && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_UNCHECKED))
                     return true;
 
-                if (cs == DataCheckState.Valid && this.HideFlags.HasFlag(HideStatusInfo.ValidColour))
+                if (cs == DataCheckState.Valid && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_VALID))
                     return true;
 
-                if (cs == DataCheckState.Ignored && this.HideFlags.HasFlag(HideStatusInfo.IgnoredColour))
+                if (cs == DataCheckState.Ignored && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_IGNORED))
                     return true;
 
-                if (cs == DataCheckState.Failed && this.HideFlags.HasFlag(HideStatusInfo.FailedColour))
+                if (cs == DataCheckState.Failed && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_FAILED))
                     return true;
 
-                if (cs == DataCheckState.Plausible && this.HideFlags.HasFlag(HideStatusInfo.PlausibleColour))
+                if (cs == DataCheckState.Plausible && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_PLAUSIBLE))
                     return true;
 
-                var acs = status.GetActionState();
+                var acs = DataStatuses.GetActionState(status);
 
-                if (acs == DataActionState.Approved && this.HideFlags.HasFlag(HideStatusInfo.ApprovedStatus))
+                if (acs == DataActionState.Approved && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_APPROVED))
                     return true;
 
-                if (acs == DataActionState.Rejected && this.HideFlags.HasFlag(HideStatusInfo.RejectedStatus))
+                if (acs == DataActionState.Rejected && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_REJECTED))
                     return true;
 
-                if (acs == DataActionState.Provisional && this.HideFlags.HasFlag(HideStatusInfo.ProvisionalStatus))
+                if (acs == DataActionState.Rereleased && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_RERELEASED))
                     return true;
 
-                if (acs == DataActionState.NotSet && this.HideFlags.HasFlag(HideStatusInfo.UnapprovedStatus))
+                if (acs == DataActionState.Unapproved && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_UNAPPROVED))
                     return true;
 
-                var dls = status.GetDeliveryState();
+                var dls = DataStatuses.GetDeliveryState(status);
 
                 // Derived and Estimated share the single Estimated hide flag.
-                if ((dls == DataDeliveryState.Derived || dls == DataDeliveryState.Estimated) && this.HideFlags.HasFlag(HideStatusInfo.Estimated))
+                if ((dls == DataDeliveryState.VendorCorrected || dls == DataDeliveryState.UserCorrected) && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_CORRECTED))
                     return true;
 
-                if (dls == DataDeliveryState.Missing && this.HideFlags.HasFlag(HideStatusInfo.Missing))
+                if (dls == DataDeliveryState.Unavailable && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_UNAVAILABLE))
                     return true;
 
-                var msc = status.GetMultiSourceCheckState();
+                var msc = DataStatuses.GetMultiSourceCheckState(status);
 
-                if (msc == DataMultiSourceCheckState.MultiSourceFail && this.HideFlags.HasFlag(HideStatusInfo.MultiSourceFail))
+                if (msc == DataMultiSourceCheckState.Failed && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_MSFAILED))
                     return true;
 
-                if (msc == DataMultiSourceCheckState.MultiSourceWarning && this.HideFlags.HasFlag(HideStatusInfo.MultiSourceWarning))
+                if (msc == DataMultiSourceCheckState.Valid && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_MSVALID))
                     return true;
 
-                if (status.GetLockedState() && this.HideFlags.HasFlag(HideStatusInfo.Locked))
+                if (DataStatuses.GetLockedState(status) && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_LOCKED))
                     return true;
 
                 return false;
@@ -1590,7 +1588,7 @@ namespace ObteTo.Gdm.Extensibility
             /// </summary>
             public override void DrawStatuses(double status, DataGridViewCellPaintingEventArgs e)
             {
-                switch (status.GetCheckState())
+                switch (DataStatuses.GetCheckState(status))
                 {
                     case DataCheckState.Valid:
                         if (this.ShowValid)
@@ -1607,7 +1605,7 @@ namespace ObteTo.Gdm.Extensibility
                             e.Graphics.DrawLines(IgnoredPen, this.GetGlyphPoints(e.CellBounds));
                         break;
 
-                    case DataCheckState.NotSet:
+                    case DataCheckState.Unchecked:
                         if (this.ShowUnchecked)
                             e.Graphics.DrawLines(UncheckedPen, this.GetGlyphPoints(e.CellBounds));
                         break;
@@ -1620,7 +1618,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // Action, delivery and multi-source images are drawn whatever the Show flags say;
                 // only the check-state lines and the lock image are gated.
-                switch (status.GetActionState())
+                switch (DataStatuses.GetActionState(status))
                 {
                     case DataActionState.Approved:
                         // Images are taken by fixed index from CustomStatuses: 0 approved, 1
@@ -1633,40 +1631,40 @@ namespace ObteTo.Gdm.Extensibility
                         e.Graphics.DrawImage(CustomStatuses[1], e.CellBounds.Left, Position == ArrangeStartingPosition.BottomLeft ? e.CellBounds.Top : e.CellBounds.Bottom - 12);
                         break;
 
-                    case DataActionState.Provisional:
+                    case DataActionState.Rereleased:
                         e.Graphics.DrawImage(CustomStatuses[9], e.CellBounds.Left, Position == ArrangeStartingPosition.BottomLeft ? e.CellBounds.Top : e.CellBounds.Bottom - 12);
                         break;
                 }
 
-                switch (status.GetDeliveryState())
+                switch (DataStatuses.GetDeliveryState(status))
                 {
-                    case DataDeliveryState.Missing:
+                    case DataDeliveryState.Unavailable:
                         e.Graphics.DrawImage(CustomStatuses[6], e.CellBounds.Left + 11, Position == ArrangeStartingPosition.BottomLeft ? e.CellBounds.Top : e.CellBounds.Bottom - 12);
                         break;
 
-                    case DataDeliveryState.Derived:
+                    case DataDeliveryState.VendorCorrected:
                         e.Graphics.DrawImage(CustomStatuses[2], e.CellBounds.Left + 11, Position == ArrangeStartingPosition.BottomLeft ? e.CellBounds.Top : e.CellBounds.Bottom - 12);
                         break;
 
-                    case DataDeliveryState.Estimated:
+                    case DataDeliveryState.UserCorrected:
                         e.Graphics.DrawImage(CustomStatuses[3], e.CellBounds.Left + 11, Position == ArrangeStartingPosition.BottomLeft ? e.CellBounds.Top : e.CellBounds.Bottom - 12);
                         break;
                 }
 
-                switch (status.GetMultiSourceCheckState())
+                switch (DataStatuses.GetMultiSourceCheckState(status))
                 {
-                    case DataMultiSourceCheckState.MultiSourceFail:
+                    case DataMultiSourceCheckState.Failed:
                         e.Graphics.DrawImage(CustomStatuses[7], e.CellBounds.Left + 22, Position == ArrangeStartingPosition.BottomLeft ? e.CellBounds.Top : e.CellBounds.Bottom - 12);
                         break;
 
-                    case DataMultiSourceCheckState.MultiSourceWarning:
+                    case DataMultiSourceCheckState.Valid:
                         e.Graphics.DrawImage(CustomStatuses[8], e.CellBounds.Left + 22, Position == ArrangeStartingPosition.BottomLeft ? e.CellBounds.Top : e.CellBounds.Bottom - 12);
                         break;
                 }
 
                 // The lock image uses the opposite vertical rule to the others: it goes to the
                 // bottom only for TopRight and to the top otherwise.
-                if (this.ShowLocked && status.GetLockedState())
+                if (this.ShowLocked && DataStatuses.GetLockedState(status))
                     e.Graphics.DrawImage(CustomStatuses[4], e.CellBounds.Right - 11, Position == ArrangeStartingPosition.TopRight ? e.CellBounds.Bottom - 12 : e.CellBounds.Top);
             }
 
