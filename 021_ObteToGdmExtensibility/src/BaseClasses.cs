@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility {
 
@@ -30,7 +31,7 @@ namespace ObteTo.Gdm.Extensibility {
             // data manager from raising the rest.
             try {
                 switch (e.Method) {
-                    case ExecutionMethod.Refreshed:
+                    case ExecutionMethod.Reset:
                     // The node is added only when its parent structure node is already in the
                     // tree; otherwise the null-conditional skips it and nothing is added.
                     ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Structure, o.StructureId), true)?.Nodes.Add(KeyInfo.GetKey(KeyRefType.StructureDateVersion, o.Id), o.OnDate.ToString(Settings.GlobalSettings.ShortDateFormat), "1308", "1308");
@@ -96,7 +97,7 @@ namespace ObteTo.Gdm.Extensibility {
             // null for an unknown model ends the case without raising an error.
             try {
                 switch (e.Method) {
-                    case ExecutionMethod.Refreshed:
+                    case ExecutionMethod.Reset:
                     var model = Find(o.ModelId);
                     var templateProperties = Types.Templates.GetDistinctProperties(model.TemplateId);
                     var pnode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Model, o.ModelId), true);

@@ -41,11 +41,11 @@ namespace ObteTo.Gdm.Extensibility
 		    if (t_JavaRules != null)
 		    {
 		      FieldInfo[] fields = t_JavaRules.GetFields();
-		      foreach (FieldInfo field in fields)
+		      foreach (FieldInfo @field in fields)
 		      {
 			    // Each public field of the rules type becomes one completion variable, named as
 			    // the field and typed by its full type name.
-			    _JavaRules.AddVariable(field.Name, field.FieldType.FullName, "JavaRules");
+			    _JavaRules.AddVariable(@field.Name, @field.FieldType.FullName, "JavaRules");
 		      }
 	        }
 		  }

@@ -20,6 +20,7 @@ using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Dialogs;
 using System.ComponentModel;
 using System.Reflection;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -186,7 +187,7 @@ namespace ObteTo.Gdm.Extensibility
 				ProcessGroupFragments(uri);
 			else if (TemplateUri.IsTemplateUri(uri))
 				ProcessTemplateFragments(uri);
-			else if (MetaTypeUri.IsMetaTypeUri(uri))
+			else if (UriBase.IsMetaTypeUri(uri))
 				ProcessMetaTypeFragments(uri);
 		}
 
@@ -226,9 +227,9 @@ namespace ObteTo.Gdm.Extensibility
 			if (frags.Length != 0 && frags.Length != 1)
 				return;
 
-			if (GroupTypeUri.IsGroupTypeUri(uri))
+			if (UriBase.IsGroupTypeUri(uri))
 				MemberList.AddRange(Types.GroupTypes.Select(type => new IntelliPromptMemberListItem(type.Code, (int)MemberListKind.Column, type.Name)).ToArray());
-			else if (ModelTypeUri.IsModelTypeUri(uri))
+			else if (UriBase.IsModelTypeUri(uri))
 				MemberList.AddRange(Types.ModelTypes.Select(type => new IntelliPromptMemberListItem(type.Code, (int)MemberListKind.Column, type.Name)).ToArray());
 		}
 

@@ -12,6 +12,7 @@ using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {

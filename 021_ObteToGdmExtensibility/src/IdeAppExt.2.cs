@@ -17,6 +17,7 @@ using ObteTo.Gdm.Tools;
 using ObteTo.Gdm.Resources;
 using i = ObteTo.Gdm.ImageState;
 using g = ObteTo.Gdm.Resources.GlobalResources;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {

@@ -28,7 +28,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.OpenID;
 using ObteTo.Gdm.Resources;
@@ -38,6 +37,8 @@ using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.WebSockets;
 using ObteTo.DataLibrary;
+using Version = System.Version;
+using Task = System.Threading.Tasks.Task;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -326,7 +327,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		private void Transforms_OnImport(object sender, ExecutionEventArgs e)
 		{
-			if (!Connected || e.Method != ExecutionMethod.Import)
+			if (!Connected || e.Method != ExecutionMethod.Imported)
 				return;
 
 			using (new WaitCursor())
@@ -338,7 +339,7 @@ namespace ObteTo.Gdm.Extensibility
 				
 				switch (format)
 				{
-					case TransformFormat.MetaType:
+					case TransformFormat.GDMXGD21:
 						// Get the meta-types effected by the import.
 						MetaType type = UriBase.QueryMetaTypeUris(uris);
 						// Reset the effected metatypes to sync data.
@@ -354,9 +355,9 @@ namespace ObteTo.Gdm.Extensibility
 							Types.ResetTemplates();
 						// Formulas and groups are matched by URI scheme because the meta-type
 						// flags do not cover them.
-						if (uris.ContainsLike("formula://*", true))
+						if (uris.ContainsLike(u => u, "formula://*", true))
 							Types.ResetFormulas();
-						if (uris.ContainsLike("group://*", true))
+						if (uris.ContainsLike(u => u, "group://*", true))
 							Data.ResetGroups(GroupKind.AuthoredTypeGroup | GroupKind.ObjectGroup);
 						break;
 					case TransformFormat.SettingStore:
@@ -365,15 +366,15 @@ namespace ObteTo.Gdm.Extensibility
 					case TransformFormat.Tool:
 						// Each chart kind keeps its own action scripts cache, so only the kinds
 						// whose scripts were imported are refreshed.
-						if (uris.ContainsLike("actionscript://series/*", true))
+						if (uris.ContainsLike(u => u, "actionscript://series/*", true))
 							SeriesDataChart.RefreshActionScripts();
-						if (uris.ContainsLike("actionscript://curve/*", true))
+						if (uris.ContainsLike(u => u, "actionscript://curve/*", true))
 							CurveDataChart.RefreshActionScripts();
-						if (uris.ContainsLike("actionscript://matrix/*", true))
+						if (uris.ContainsLike(u => u, "actionscript://matrix/*", true))
 							MatrixDataChart.RefreshActionScripts();
-						if (uris.ContainsLike("actionscript://structure/*", true))
+						if (uris.ContainsLike(u => u, "actionscript://structure/*", true))
 							StructureDataChart.RefreshActionScripts();
-						if (uris.ContainsLike("actionscript://vector/*", true))
+						if (uris.ContainsLike(u => u, "actionscript://vector/*", true))
 							VectorDataChart.RefreshActionScripts();
 						break;
 				}
@@ -426,7 +427,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				// If the notification service is already running, exit.
 				if (Process.GetProcessesByName("Gdmns").Any(process => (process.Id.IsCurrentUserProcess() && process.MainModule.FileName.Equals(fp, StringComparison.OrdinalIgnoreCase))))
-					return TriState.None;
+					return TriState.Default;
 
 				string cmd = "-splash";
 				if (!string.IsNullOrEmpty(serverUri))
@@ -659,7 +660,7 @@ namespace ObteTo.Gdm.Extensibility
 
 					// A running instance with nothing to do is only brought to the front.
 					if (string.IsNullOrWhiteSpace(args))
-						return TriState.None;
+						return TriState.Default;
 
 					var send = new COPYDATASTRUCT { dwData = new IntPtr(100), lpData = args };
 					// The byte count includes a terminating zero and uses the system ANSI code
@@ -669,7 +670,7 @@ namespace ObteTo.Gdm.Extensibility
 					// GDB_CMD_ARGS goes as wParam so Gdb can tell this command-line message from
 					// other WM_COPYDATA senders.
 					hWnd.SendMessage(WM_COPYDATA, GDB_CMD_ARGS, ref send);
-					return TriState.None;
+					return TriState.Default;
 				}
 
 				args = "-splash " + args;
@@ -945,7 +946,7 @@ namespace ObteTo.Gdm.Extensibility
 
 				if (_API.HasException)
 				{
-					if (Logger.LoggingLevel == LoggingLevel.Full)
+					if (Logger.LoggingLevel == LoggingLevel.All)
 					{
 						Exception err = _API.Exception;
 						AddStatusLog(LoggingLevel.Error, "Subscription error: " + err.Message);
@@ -1354,7 +1355,7 @@ namespace ObteTo.Gdm.Extensibility
 			// URI.
 			exception.Source = "WebSocket[" + _IdeSocket?.Uri + "]";
 
-			if (Logger.LoggingLevel == LoggingLevel.Full)
+			if (Logger.LoggingLevel == LoggingLevel.All)
 				AddStatusLog(LoggingLevel.Error, "Socket error: " + exception.Message);
 
 			// Errors are only reported until the socket has been opened once.
@@ -1515,7 +1516,7 @@ namespace ObteTo.Gdm.Extensibility
 					_ServerCheckOption = ServerCheckOption.Force;
 					RaiseOnSocketStatus(cs);
 
-					if (ex is not null && Logger.LoggingLevel == LoggingLevel.Full)
+					if (ex is not null && Logger.LoggingLevel == LoggingLevel.All)
 						AddStatusLog(LoggingLevel.Error, "Server error: " + ex.Message);
 				}
 				else
@@ -1951,7 +1952,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			if (_Security is not null)
 			{
-				_Security.Reset(SecurityType.AllAccounts);
+				_Security.Reset(SecurityType.AllSecurity);
 				_Security.Reset();
 			}
 
@@ -2004,7 +2005,7 @@ namespace ObteTo.Gdm.Extensibility
 			SettingsManager.AddAction(typeof(SyntaxEditor), ctl => EditorContext.ApplyTheme(ctl as SyntaxEditor));
 			StartSystemMonitor();
 
-			if (Logger.IsEnabled && Logger.LoggingLevel == LoggingLevel.Full)
+			if (Logger.IsEnabled && Logger.LoggingLevel == LoggingLevel.All)
 				ServiceAPI.OnInvokeComplete += ServiceAPI_OnInvokeComplete;
 
 			// API instance.
@@ -2136,7 +2137,7 @@ namespace ObteTo.Gdm.Extensibility
 			if (_Transforms is not null)
 				_Transforms.OnImport -= Transforms_OnImport;
 
-			if (Logger.IsEnabled && Logger.LoggingLevel == LoggingLevel.Full)
+			if (Logger.IsEnabled && Logger.LoggingLevel == LoggingLevel.All)
 				ServiceAPI.OnInvokeComplete -= ServiceAPI_OnInvokeComplete;
 
 			base.Dispose();

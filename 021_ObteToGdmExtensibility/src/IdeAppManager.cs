@@ -18,7 +18,7 @@ namespace ObteTo.Gdm.Extensibility
      /// Every forwarding member reads _IdeApp, so none may be used before an Initialize overload
      /// has run or after Dispose.
      /// </summary>
-     public abstract class IdeAppManager : ObteTo.Gdm.DialogsBase, IAppExt
+     public abstract class IdeAppManager : ObteTo.Gdm.DialogsBase, IAppExt, IStoreBase
      {
           /// <summary>
           /// Stays null when the parameterless constructor is used, until a protected Initialize

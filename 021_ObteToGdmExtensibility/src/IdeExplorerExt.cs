@@ -4,6 +4,7 @@ using System.Linq;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.API;
 using XtremeCommandBars;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -10,7 +11,7 @@ namespace ObteTo.Gdm.Extensibility
     /// Window base for add-ins. It holds its own notification subscriptions and a set of other
     /// subscribers, and forwards notifications to them.
     /// </summary>
-    public class IdeFormExt : IdeForm, IHandlerExt
+    public class IdeFormExt : IdeForm, IHandlerExt, ISubscriberExt
     {
         #region External Provider members
         /// <summary>

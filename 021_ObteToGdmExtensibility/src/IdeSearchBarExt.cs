@@ -48,7 +48,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         case 1209:
 
-                            criteria = new SearchCriteria(SearchKind.Events, OriginKind.Models, info.SearchMode == SearchOption.Advanced)
+                            criteria = new SearchCriteria(SearchKind.Events, OriginKind.Model, info.SearchMode == SearchOption.Advanced)
                             {
                                 EventCriteria = { StrictMatch = info.Options.HasFlag(SearchOption.StrictMatch) }
                             };
@@ -93,7 +93,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         case 1209:
 
-                            criteria = new SearchCriteria(SearchKind.Events, OriginKind.Groups, info.SearchMode == SearchOption.Advanced)
+                            criteria = new SearchCriteria(SearchKind.Events, OriginKind.Group, info.SearchMode == SearchOption.Advanced)
                             {
                                 EventCriteria = { StrictMatch = info.Options.HasFlag(SearchOption.StrictMatch) }
                             };
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Extensibility
                                     break;
 
                                 case 1209:
-                                    criteria = new SearchCriteria(new EventSearchCriteria(info.Expression, OriginKind.Models))
+                                    criteria = new SearchCriteria(new EventSearchCriteria(info.Expression, OriginKind.Model))
                                     {
                                         EventCriteria = { StrictMatch = info.Options.HasFlag(SearchOption.StrictMatch) }
                                     };
@@ -184,7 +184,7 @@ namespace ObteTo.Gdm.Extensibility
                                     break;
 
                                 case 1209:
-                                    criteria = new SearchCriteria(new EventSearchCriteria(info.Expression, OriginKind.Groups))
+                                    criteria = new SearchCriteria(new EventSearchCriteria(info.Expression, OriginKind.Group))
                                     {
                                         EventCriteria = { StrictMatch = info.Options.HasFlag(SearchOption.StrictMatch) }
                                     };
@@ -239,9 +239,9 @@ namespace ObteTo.Gdm.Extensibility
             if (info.SearchBy == 1209)
             {
                 criteria.EventCriteria.Origin = info.SearchFor == SearchKind.Models
-                    ? OriginKind.Models
+                    ? OriginKind.Model
                     : info.SearchFor == SearchKind.Groups
-                    ? OriginKind.Groups
+                    ? OriginKind.Group
                     : criteria.EventCriteria.Origin;
             }
 

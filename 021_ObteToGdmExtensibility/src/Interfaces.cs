@@ -160,6 +160,28 @@ namespace ObteTo.Gdm.Extensibility {
 
     #endregion
 
+    #region IHandlerExt ...
+
+    /// <summary>
+    /// A handler of the IDE (handler, plug-in or window) that reaches the app's Ext services and
+    /// its settings stores.
+    /// </summary>
+    public interface IHandlerExt : IHandler, IAppExt, IStoreBase {
+    }
+
+    #endregion
+
+    #region IPluginExt ...
+
+    /// <summary>
+    /// A plug-in handler that also keeps its own notification subscriptions.
+    /// </summary>
+    [CLSCompliant(false)]
+    public interface IPluginExt : IPlugin, IHandlerExt, ISubscriber {
+    }
+
+    #endregion
+
     #region ISubscriberExt ...
 
     public interface ISubscriberExt : ISubscriber {

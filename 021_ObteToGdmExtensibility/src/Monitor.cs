@@ -6,7 +6,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using XtremeCommandBars;
+using ObteTo.Gdm.Base;
 using Subscriptions = ObteTo.Gdm.API.Subscriptions;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {

@@ -16,6 +16,12 @@ using ObteTo.Gdm.WebSockets;
 namespace ObteTo.Gdm.Extensibility
 {
   /// <summary>
+  /// Handles a message received or sent over the notification web socket.
+  /// </summary>
+  [CLSCompliant(false)]
+  public delegate void MessageReceivedEventHandler(Object sender, MessageEventArgs e);
+
+  /// <summary>
   /// Listens for one subscriber's notifications over a web socket and re-raises socket events on
   /// the thread of the synchronizing object.
   /// </summary>
@@ -131,7 +137,7 @@ namespace ObteTo.Gdm.Extensibility
 	  {
 		// The subscriber is registered only after the socket reports open; started is signalled
 		// only if that call succeeds.
-		Listener.Connect(_Subscriber.Id);
+		Listener.Connect(_Subscriber.Id.ToString());
 		RaiseOnStarted();
 	  }
 	  catch (Exception ex)

@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.Extensibility
         public void Reset()
         {
             SearchMode = SearchOption.None;
-            SearchFor = SearchKind.None;
+            SearchFor = 0;
             SearchBy = 0;
             Expression = null;
             Criteria = null;

@@ -44,8 +44,8 @@ namespace ObteTo.Gdm.Extensibility
         /// multi-select and the tree view again.
         /// </summary>
         const SearchOption DefaultSearchOptions = ViewOptions | SearchOption.MultiSelect;
-        const SearchKind ModelSearchKinds = SearchKind.Models | SearchKind.Metadata | SearchKind.Text;
-        const SearchKind GroupSearchKinds = SearchKind.Groups | SearchKind.Text;
+        const SearchKind ModelSearchKinds = SearchKind.Models | SearchKind.ModelProperties;
+        const SearchKind GroupSearchKinds = SearchKind.Groups;
 
         #endregion
 
@@ -909,7 +909,7 @@ namespace ObteTo.Gdm.Extensibility
             // Template search must include the Templates kind. Any request without it is replaced,
             // not merged, so other kinds the caller asked for are dropped.
             if (!searchBy.HasFlag(SearchKind.Templates)) searchBy = SearchKind.Templates;
-            return (ShowSearch(SearchKind.Templates, searchBy, OriginKind.Templates, options, owner, modeless));
+            return (ShowSearch(SearchKind.Templates, searchBy, OriginKind.Template, options, owner, modeless));
         }
 
         TemplateInfos ISearchTools.SelTemplates { get { return SelTemplates; } set { SelTemplates = value; } }

@@ -725,7 +725,7 @@ namespace ObteTo.Gdm.Extensibility
 			CmdBar1.AddShortcut(Keys.Escape, 1732);
 
 			// Add the status bar.
-			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Auto);
+			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.AutoFill);
 			CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Left);
 			CmdBar1.StatusBar.AddPane(2, 120, StatusPaneOption.Left);
 			CmdBar1.StatusBar.Visible = true;

@@ -361,7 +361,7 @@ namespace ObteTo.Gdm.Extensibility
                                     case BaseType.Boolean:
                                         item.SubItems.Add(prop.FormatBoolean());
                                         break;
-                                    case BaseType.Double:
+                                    case BaseType.Numeric:
                                         item.SubItems.Add(prop.FormatDouble());
                                         break;
                                     default:

@@ -12,23 +12,23 @@ using System.IO;
 using System.Windows.Forms;
 using XtremeCommandBars;
 using ActiproSoftware.SyntaxEditor;
-using ObteTo.Telvino;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Security;
-using ObteTo.Telvino.Transforms;
-using ObteTo.Telvino.WebSockets;
-using ObteTo.Telvino.Data;
-using ObteTo.Telvino.Types;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Dialogs;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Security;
+using ObteTo.Gdm.Transforms;
+using ObteTo.Gdm.WebSockets;
+using ObteTo.Gdm.Data;
+using ObteTo.Gdm.Types;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Dialogs;
 
 #endregion
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
-    public class UriTextBox : UserControl, IAppExt, IApp, ITelvinoAPI, ITelvinoBaseAPI, ICmdHandler
+    public class UriTextBox : UserControl, IAppExt, IApp, IGdmAPI, IGdmBaseAPI, ICmdHandler
     {
         #region Fields
 
@@ -228,7 +228,7 @@ namespace ObteTo.Telvino.Extensibility
                 // This command id is not named. It is handled by sending Escape to the editor, but
                 // it is not marked handled, so callers may still act on it.
                 case 953:
-                    TelvinoGlobals.SendKeys(SyntaxEditor1.Handle, System.Windows.Forms.Keys.Escape); break;
+                    GdmGlobals.SendKeys(SyntaxEditor1.Handle, System.Windows.Forms.Keys.Escape); break;
             }
         }
 
@@ -852,7 +852,7 @@ namespace ObteTo.Telvino.Extensibility
 
         #endregion
 
-        #region ITelvinoAPI Members
+        #region IGdmAPI Members
 
         protected Permission GetPermission(string uri)
         {
@@ -861,20 +861,20 @@ namespace ObteTo.Telvino.Extensibility
 
         #endregion
 
-        #region ITelvinoBaseAPI
+        #region IGdmBaseAPI
 
-        ServerUri ITelvinoBaseAPI.ServerUri { get { return ServerUri; } }
+        ServerUri IGdmBaseAPI.ServerUri { get { return ServerUri; } }
         /// <summary>
         /// These members pass through to _ideApp and fail before Initialize has set it.
         /// </summary>
         protected ServerUri ServerUri { get { return _ideApp.ServerUri; } }
 
-        System.Version ITelvinoBaseAPI.VersionInfo { get { return VersionInfo; } }
+        System.Version IGdmBaseAPI.VersionInfo { get { return VersionInfo; } }
         protected System.Version VersionInfo { get { return _ideApp.VersionInfo; } }
 
-        TelvinoActions ITelvinoAPI.API { get { return this.API; } }
-        TelvinoBaseActions ITelvinoBaseAPI.API { get { return this.API; } }
-        protected TelvinoActions API { get { return _ideApp.API; } }
+        GdmActions IGdmAPI.API { get { return this.API; } }
+        GdmBaseActions IGdmBaseAPI.API { get { return this.API; } }
+        protected GdmActions API { get { return _ideApp.API; } }
 
         ToolsManager IAppExt.Tools { get { return Tools; } }
         protected ToolsManager Tools { get { return _ideApp.Tools; } }
@@ -885,16 +885,16 @@ namespace ObteTo.Telvino.Extensibility
         SecurityManager IAppExt.Security { get { return Security; } }
         protected SecurityManager Security { get { return _ideApp.Security; } }
 
-        ReadOnlyPropertyItems ITelvinoBaseAPI.ServerInfo { get { return ServerInfo; } }
+        ReadOnlyPropertyItems IGdmBaseAPI.ServerInfo { get { return ServerInfo; } }
         protected ReadOnlyPropertyItems ServerInfo { get { return API.ServerInfo; } }
 
-        LicenseControl ITelvinoBaseAPI.LicenseControl { get { return LicenseControl; } }
+        LicenseControl IGdmBaseAPI.LicenseControl { get { return LicenseControl; } }
         protected LicenseControl LicenseControl { get { return API.LicenseControl; } }
 
-        FeatureControl ITelvinoBaseAPI.FeatureControl { get { return FeatureControl; } }
+        FeatureControl IGdmBaseAPI.FeatureControl { get { return FeatureControl; } }
         protected FeatureControl FeatureControl { get { return API.FeatureControl; } }
 
-        PolicyControl ITelvinoBaseAPI.PolicyControl { get { return PolicyControl; } }
+        PolicyControl IGdmBaseAPI.PolicyControl { get { return PolicyControl; } }
         protected PolicyControl PolicyControl { get { return API.PolicyControl; } }
 
         bool IAppExt.Connected { get { return Connected; } }
@@ -909,7 +909,7 @@ namespace ObteTo.Telvino.Extensibility
         DataManager IAppExt.Data { get { return this.Data; } }
         protected DataManager Data { get { return _ideApp.Data; } }
 
-        ObteTo.Telvino.Types.TypesManager IAppExt.Types { get { return this.Types; } }
+        ObteTo.Gdm.Types.TypesManager IAppExt.Types { get { return this.Types; } }
         protected TypesManager Types { get { return _ideApp.Types; } }
 
         CommonDialogs IApp.Dialogs { get { return this.Dialogs; } }

@@ -1,4 +1,4 @@
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
     internal partial class frmConversion : System.Windows.Forms.Form
     {

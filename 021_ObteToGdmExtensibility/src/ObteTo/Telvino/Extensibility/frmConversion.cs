@@ -7,18 +7,18 @@ using System.ComponentModel;
 using Ixbetia.WinACL;
 
 using ObteTo.DataLibrary;
-using ObteTo.Telvino;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Data;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Settings;
-using ObteTo.Telvino.Types;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Data;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Types;
 using XtremeReportControl;
 #endregion
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
     internal partial class frmConversion
     {
@@ -72,13 +72,7 @@ namespace ObteTo.Telvino.Extensibility
             // Currency conversion is offered only when a currency is set and the base type is
             // numeric or money-like. Otherwise the currency group stays unchecked and disabled.
             if (!string.IsNullOrEmpty(Strings.Trim(_Properties.GetValue("Currency", true))) &&
-                (_BaseType == BaseType.Number ||
-                 _BaseType == BaseType.Money ||
-                 _BaseType == BaseType.MoneyRate ||
-                 _BaseType == BaseType.BulkMoney ||
-                 _BaseType == BaseType.MoneyPair ||
-                 _BaseType == BaseType.MoneyCross ||
-                 _BaseType == BaseType.VolatilityMatrix))
+                _BaseType == BaseType.Numeric)
             {
                 // In extended mode a missing PeriodCode is taken from the model's own properties,
                 // so the read-only period box has a value to show.
@@ -91,7 +85,7 @@ namespace ObteTo.Telvino.Extensibility
                 txtAlternate.Text = _Properties.GetValue("AlternateProvider", true);
                 txtPeriod.Text = _Properties.GetValue("PeriodCode", true);
 
-                Data.PopulateQuickList(cmbProvider, QuickType.Provider | QuickType.Currency, PopulateOption.Code);
+                Data.PopulateQuickList(cmbProvider, QuickType.CurrencyProviders | QuickType.Currencies, PopulateOption.Code);
 
                 // current valuation currency
                 string currency = Strings.Trim(_Properties.GetValue("Currency", true));
@@ -125,7 +119,7 @@ namespace ObteTo.Telvino.Extensibility
             {
                 txtDimension.Text = _Unit.Dimension.ToString();
                 txtUnit.Text = _Unit.DisplayName;
-                Data.PopulateQuickList(cmbDimension, QuickType.Dimension, PopulateOption.Code);
+                Data.PopulateQuickList(cmbDimension, QuickType.UnitDimensions, PopulateOption.Code);
 
                 cmbDimension.SelectByData(_Unit.DimensionId);
                 cmbUnit.SelectByData(_Unit.Id);
@@ -187,7 +181,7 @@ namespace ObteTo.Telvino.Extensibility
 
             switch (factor.Type)
             {
-                case BaseType.Double:
+                case BaseType.Numeric:
                     ReportRecordItem recordItem = record.AddItem(factor.ToDouble().ToString());
                     recordItem.CreateEditOptions();
                     recordItem.EditOptions.SelectTextOnEdit = true;
@@ -282,7 +276,7 @@ namespace ObteTo.Telvino.Extensibility
                 // list is emptied.
                 if (id > 0)
                 {
-                    Data.PopulateQuickList(cmbCurrency, QuickType.ProviderCurrency, ((object)item).ToString());
+                    Data.PopulateQuickList(cmbCurrency, QuickType.Currencies, ((object)item).ToString());
                     if (cmbCurrency.Items.Count > 0) cmbCurrency.SelectedIndex = 0;
                 }
                 else
@@ -298,9 +292,9 @@ namespace ObteTo.Telvino.Extensibility
                     // others are fixed to the SPOT period, and both combos are disabled.
                     if (Strings.InStr(Strings.Trim(cmbProvider.Text), "FWD_") == 1)
                     {
-                        Data.PopulateQuickList(cmbAlternate, QuickType.Currency);
+                        Data.PopulateQuickList(cmbAlternate, QuickType.Currencies);
                         if (cmbAlternate.Items.Count > 0) cmbAlternate.SelectedIndex = 0;
-                        Data.PopulateQuickList(cmbPeriod, QuickType.PeriodCode, QuickType.Provider);
+                        Data.PopulateQuickList(cmbPeriod, QuickType.PeriodCodes, QuickType.CurrencyProviders);
                         if (cmbPeriod.Items.Count > 0) cmbPeriod.SelectedIndex = 0;
 
                         cmbAlternate.Enabled = true;
@@ -308,7 +302,7 @@ namespace ObteTo.Telvino.Extensibility
                     }
                     else
                     {
-                        Data.PopulateQuickList(cmbPeriod, QuickType.PeriodCode, QuickType.Currency);
+                        Data.PopulateQuickList(cmbPeriod, QuickType.PeriodCodes, QuickType.Currencies);
                         cmbPeriod.SelectByItem("SPOT");
 
                         cmbAlternate.Items.Clear();
@@ -520,7 +514,7 @@ namespace ObteTo.Telvino.Extensibility
                 {
                     switch (factor.Type)
                     {
-                        case BaseType.Double:
+                        case BaseType.Numeric:
                             // Doubles are written with the fixed default culture so that
                             // SetConversionUri can parse them back whatever the user's locale.
                             uri.SetParameter(factor.Name, factor.ToDouble().ToString(CoreGlobals.DefaultCulture));
@@ -615,7 +609,7 @@ namespace ObteTo.Telvino.Extensibility
                         {
                             switch (pi.Type)
                             {
-                                case BaseType.Double:
+                                case BaseType.Numeric:
                                 {
                                     // Non-numeric text for a double factor is skipped and the row
                                     // keeps its current value.
@@ -697,7 +691,7 @@ namespace ObteTo.Telvino.Extensibility
                     // The unit editor returns an id, and the factor stores the unit's code.
                     pi.Value = Data.Units.GetCode(Convert.ToInt32(Conversion.Val(e.item.Value)));
                     break;
-                case BaseType.Double:
+                case BaseType.Numeric:
                     if (!string.IsNullOrEmpty(Strings.Trim(Convert.ToString(e.item.Value))) &&
                         Information.IsNumeric(e.item.Value))
                     {
