@@ -419,13 +419,13 @@ namespace ObteTo.Gdm.Extensibility
 
 			switch (_ViewKind)
 			{
-				case CurveViewKind.CurveByTenor:
+				case CurveViewKind.Tenors:
 					RedrawTenorView();
 					break;
-				case CurveViewKind.DateByPoints:
+				case CurveViewKind.DatePoints:
 					ToggleDatePointView();
 					break;
-				case CurveViewKind.HistoryByTenor:
+				case CurveViewKind.TenorHistory:
 					ToggleTenorHistoryView();
 					break;
 			}

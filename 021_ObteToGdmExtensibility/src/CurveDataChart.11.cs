@@ -40,12 +40,12 @@ namespace ObteTo.Gdm.Extensibility
                 _DataContext.Clear();
                 _CurveDatas.Clear();
 
-                if (kind == CurveViewKind.DateView || kind == CurveViewKind.TenorView || kind == CurveViewKind.DatePointView)
+                if (kind == CurveViewKind.Dates || kind == CurveViewKind.Tenors || kind == CurveViewKind.DatePoints)
                 {
                     // 3D and rotation are switched off only when leaving a history view for a flat
                     // view, because only the surface views turn them on; a flat view drawn after
                     // another flat view keeps its settings.
-                    if (_ViewKind == CurveViewKind.TenorHistoryView || _ViewKind == CurveViewKind.DateHistoryView)
+                    if (_ViewKind == CurveViewKind.TenorHistory || _ViewKind == CurveViewKind.DateHistory)
                     {
                         View3D = false;
                         AllowRotate = false;
@@ -56,14 +56,14 @@ namespace ObteTo.Gdm.Extensibility
                 // only standard tenors are drawn.
                 if (Initialized && !VersionInfo.IsGreaterThanEqualTo("4.4.4"))
                 {
-                    _TenorKind = TenorViewKind.None;
+                    _TenorKind = TenorViewKind.Original;
                 }
 
                 // When the data has usable series but no usable curves, every requested view falls
                 // back to the date view, since the curve-based views would have nothing to show.
                 if (!_ViewDatas.HasValidCurves() && _ViewDatas.HasValidSeries())
                 {
-                    kind = CurveViewKind.DateView;
+                    kind = CurveViewKind.Dates;
                 }
 
                 _ViewKind = kind;
@@ -71,8 +71,8 @@ namespace ObteTo.Gdm.Extensibility
 
                 switch (_ViewKind)
                 {
-                    case CurveViewKind.DateView:
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Dates:
+                    case CurveViewKind.Tenors:
                         foreach (var gd in _ViewDatas)
                         {
                             switch (gd.BaseType)
@@ -91,30 +91,30 @@ namespace ObteTo.Gdm.Extensibility
                
                         switch (_TenorKind)
                         {
-                            case TenorViewKind.Absolute:
+                            case TenorViewKind.Absolutes:
                                 // Any one curve without absolutes turns the mode off for the whole
                                 // chart. An exception is raised for each such curve, so several
                                 // events can come from a single draw.
                                 foreach (var cd in _CurveDatas.Where(cd => !cd.HasAbsolutes))
                                 {
                                     RaiseOnException(this, new Base.ExceptionEventArgs(cd.ModelUri + " does not contain absolutes"));
-                                    _TenorKind = TenorViewKind.None;
+                                    _TenorKind = TenorViewKind.Original;
                                 }
                                 break;
 
-                            case TenorViewKind.Relative:
+                            case TenorViewKind.Relatives:
                                 foreach (var cd in _CurveDatas.Where(cd => !cd.HasRelatives))
                                 {
                                     RaiseOnException(this, new Base.ExceptionEventArgs(cd.ModelUri + " does not contain relatives"));
-                                    _TenorKind = TenorViewKind.None;
+                                    _TenorKind = TenorViewKind.Original;
                                 }
                                 break;
                         }
                         break;
 
-                    case CurveViewKind.DatePointView:
-                    case CurveViewKind.TenorHistoryView:
-                    case CurveViewKind.DateHistoryView:
+                    case CurveViewKind.DatePoints:
+                    case CurveViewKind.TenorHistory:
+                    case CurveViewKind.DateHistory:
                         var onDates = new HashSet<DateTime>();
 
                         // Curves whose version is the default version are taken first, which makes
@@ -144,7 +144,7 @@ namespace ObteTo.Gdm.Extensibility
                             }
                         }
 
-                        if (_ViewKind == CurveViewKind.TenorHistoryView || _ViewKind == CurveViewKind.DateHistoryView)
+                        if (_ViewKind == CurveViewKind.TenorHistory || _ViewKind == CurveViewKind.DateHistory)
                         {
                             // Only the two history views are marked as surfaces; the date point
                             // view shares the curve selection above but is drawn flat.
@@ -169,18 +169,18 @@ namespace ObteTo.Gdm.Extensibility
 
                 switch (_TenorKind)
                 {
-                    case TenorViewKind.Absolute:
+                    case TenorViewKind.Absolutes:
                         _Absolutes = _CurveDatas.GetTenors(TenorType.Absolute, _TenorSortOrder);
                         break;
 
-                    case TenorViewKind.Relative:
+                    case TenorViewKind.Relatives:
                         _Relatives = _CurveDatas.GetTenors(TenorType.Relative, _TenorSortOrder);
                         break;
                 }
 
                 // The category filter is offered only in views that lay data out by tenor, and
                 // only when standard tenors exist.
-                if (_Tenors.Length != 0 && (_ViewKind == CurveViewKind.TenorView || _ViewKind == CurveViewKind.DatePointView || _ViewKind == CurveViewKind.TenorHistoryView))
+                if (_Tenors.Length != 0 && (_ViewKind == CurveViewKind.Tenors || _ViewKind == CurveViewKind.DatePoints || _ViewKind == CurveViewKind.TenorHistory))
 				{
                     var tenorCategories = BaseGlobals.GetTenorCategories(GetTenors());
                     // The selected ids are captured before Clear so the user's category choice
@@ -218,23 +218,23 @@ namespace ObteTo.Gdm.Extensibility
 
                 switch (_ViewKind)
                 {
-                    case CurveViewKind.DateView:
+                    case CurveViewKind.Dates:
                         DrawDateView(stateInfos);
                         break;
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         DrawTenorView(stateInfos);
                         break;
 
-                    case CurveViewKind.DatePointView:
+                    case CurveViewKind.DatePoints:
                         DrawDatePointView(stateInfos);
                         break;
 
-                    case CurveViewKind.TenorHistoryView:
+                    case CurveViewKind.TenorHistory:
                         DrawTenorHistoryView(stateInfos);
                         break;
 
-                    case CurveViewKind.DateHistoryView:
+                    case CurveViewKind.DateHistory:
                         DrawDateHistoryView(stateInfos);
                         break;
                 }

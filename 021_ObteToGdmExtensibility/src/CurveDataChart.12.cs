@@ -204,16 +204,16 @@ namespace ObteTo.Gdm.Extensibility
 		/// </summary>
 		private string GetTenor(int index) {
 			switch (_TenorKind) {
-				case TenorViewKind.Absolute: return _Absolutes[_ViewTenors[index]];
-				case TenorViewKind.Relative: return _Relatives[_ViewTenors[index]];
+				case TenorViewKind.Absolutes: return _Absolutes[_ViewTenors[index]];
+				case TenorViewKind.Relatives: return _Relatives[_ViewTenors[index]];
 				default: return _Tenors[_ViewTenors[index]];
 			}
 		}
 
 		private string[] GetTenors() {
 			switch (_TenorKind) {
-				case TenorViewKind.Absolute: return _Absolutes;
-				case TenorViewKind.Relative: return _Relatives;
+				case TenorViewKind.Absolutes: return _Absolutes;
+				case TenorViewKind.Relatives: return _Relatives;
 				default: return _Tenors;
 			}
 		}
@@ -225,7 +225,7 @@ namespace ObteTo.Gdm.Extensibility
 		/// </summary>
 		private void ShowCurrencyAndUnits(CurveViewKind kind) {
 			var list = new List<string>();
-			foreach (var viewData in _ViewDatas.Where(gd => !gd.HasException && (gd.BaseType == BaseType.YieldCurve || kind == CurveViewKind.Curve))) {
+			foreach (var viewData in _ViewDatas.Where(gd => !gd.HasException && (gd.BaseType == BaseType.YieldCurve || kind == CurveViewKind.Dates))) {
 				var value = ObteTo.Gdm.Core.Strings.Trim(viewData.Properties.GetValue("Currency", true)) + "/" + ObteTo.Gdm.Core.Strings.Trim(viewData.Properties.GetValue("Unit", true));
 				// When both properties are empty the pair is just "/", and it is dropped. Repeated
 				// pairs are added only once.
@@ -293,7 +293,7 @@ namespace ObteTo.Gdm.Extensibility
 			var reset = true;
 
 			switch (_ViewKind) {
-				case CurveViewKind.Curve:
+				case CurveViewKind.Dates:
 					// Nothing changes unless every selected cell can take the new state. If any
 					// cell with statuses still carries an unchanged check state that policy does
 					// not allow deleting, reset becomes false and the user gets a warning instead.
@@ -318,8 +318,8 @@ namespace ObteTo.Gdm.Extensibility
 					}
 					break;
 
-				case CurveViewKind.History:
-				case CurveViewKind.HistoryTenors:
+				case CurveViewKind.DatePoints:
+				case CurveViewKind.TenorHistory:
 					// In the history views the grid is transposed. The row selects the curve and
 					// the column selects the tenor, so ColumnIndex - 1 skips the label column. A
 					// cell is counted only when IndexOf finds that tenor in the curve (ps > -1).
@@ -335,7 +335,7 @@ namespace ObteTo.Gdm.Extensibility
 					}
 					break;
 
-				case CurveViewKind.MultiCurve:
+				case CurveViewKind.DateHistory:
 					// In the multi-curve view the column, shifted by one past the label column,
 					// selects the date in _Indexes, and IndexOf locates it within the row's curve.
 					if (DataGrid.SelectedCells.Cast<DataGridViewCell>()
@@ -358,7 +358,7 @@ namespace ObteTo.Gdm.Extensibility
 				var dataChange = false;
 
 				switch (_ViewKind) {
-					case CurveViewKind.Curve:
+					case CurveViewKind.Dates:
 						// Column 0 holds the row labels and never carries a status, so it is
 						// filtered out in every view.
 						foreach (var cell in DataGrid.SelectedCells
@@ -382,8 +382,8 @@ namespace ObteTo.Gdm.Extensibility
 						}
 						break;
 
-					case CurveViewKind.History:
-					case CurveViewKind.HistoryTenors:
+					case CurveViewKind.DatePoints:
+					case CurveViewKind.TenorHistory:
 						foreach (var cell in DataGrid.SelectedCells
 							.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0)) {
 							var info = (CurveDataChart.ColumnInfo)_ColumnList[cell.ColumnIndex];
@@ -397,7 +397,7 @@ namespace ObteTo.Gdm.Extensibility
 						}
 						break;
 
-					case CurveViewKind.MultiCurve:
+					case CurveViewKind.DateHistory:
 						foreach (var cell in DataGrid.SelectedCells
 							.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0)) {
 							var info = (CurveDataChart.ColumnInfo)_ColumnList[cell.ColumnIndex];

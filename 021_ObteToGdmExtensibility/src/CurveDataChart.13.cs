@@ -66,8 +66,8 @@ namespace ObteTo.Gdm.Extensibility
 					break;
 				// In strip views the row selects the strip and the column picks the tenor; column
 				// indexes are shifted by one because column 0 is not a data column.
-				case CurveViewKind.Strips:
-				case CurveViewKind.ManualStrips:
+				case CurveViewKind.DatePoints:
+				case CurveViewKind.TenorHistory:
 					if (DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0)
 						.Select(cell => new
 						{
@@ -83,7 +83,7 @@ namespace ObteTo.Gdm.Extensibility
 						.Select(b => b.cell).Any())
 						ok = false;
 					break;
-				case CurveViewKind.Strip:
+				case CurveViewKind.DateHistory:
 					if (DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0)
 						.Select(cell => new
 						{
@@ -129,8 +129,8 @@ namespace ObteTo.Gdm.Extensibility
 							}
 						}
 						break;
-					case CurveViewKind.Strips:
-					case CurveViewKind.ManualStrips:
+					case CurveViewKind.DatePoints:
+					case CurveViewKind.TenorHistory:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
 							ColumnInfo info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex];
@@ -145,7 +145,7 @@ namespace ObteTo.Gdm.Extensibility
 							}
 						}
 						break;
-					case CurveViewKind.Strip:
+					case CurveViewKind.DateHistory:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
 							ColumnInfo info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex];

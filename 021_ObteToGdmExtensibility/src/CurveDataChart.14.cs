@@ -471,7 +471,7 @@ namespace ObteTo.Gdm.Extensibility
             public IEnumerator GetEnumerator()
             {
                 DataTableInfo list;
-                if (_ViewKind == CurveViewKind.TenorView)
+                if (_ViewKind == CurveViewKind.Tenors)
                 {
                     // In TenorView only _Tenors is set and _Indexes stays null, and vice versa, so
                     // the copy must pass the array that matches the view kind.
@@ -509,7 +509,7 @@ namespace ObteTo.Gdm.Extensibility
             public DataRowInfo GetRow(int rowIndex)
             {
                 var cols = new List<DataCellInfo>();
-                if (_ViewKind == CurveViewKind.TenorView)
+                if (_ViewKind == CurveViewKind.Tenors)
                 {
                     foreach (var info in _Columns) cols.Add(new DataCellInfo(_Host, _Tenors[rowIndex], rowIndex, info, new DataGridViewCellStyle()));
                     return new DataRowInfo(_Host, _Tenors[rowIndex], rowIndex, cols.AsReadOnly());
@@ -655,14 +655,14 @@ namespace ObteTo.Gdm.Extensibility
             {
                 _Index     = index;
                 _RowIndex  = rowIndex;
-                _ViewKind  = CurveViewKind.CurveView;
+                _ViewKind  = CurveViewKind.Dates;
             }
 
             internal DataRowInfo(CurveDataChart host, string tenor, int rowIndex, ReadOnlyCollection<DataCellInfo> cells) : this(host, cells)
             {
                 _Tenor     = tenor;
                 _RowIndex  = rowIndex;
-                _ViewKind  = CurveViewKind.TenorView;
+                _ViewKind  = CurveViewKind.Tenors;
             }
 
             internal DataRowInfo(CurveDataChart host, ReadOnlyCollection<DataCellInfo> cells)
@@ -765,10 +765,10 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     switch(_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         return _Column.GetValue(_Index);
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         return _Column.GetValue(_Tenor);
 
                     default:
@@ -782,11 +782,11 @@ namespace ObteTo.Gdm.Extensibility
                     if (_Column.ReadOnly) return;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         _Column.SetValue(_Index, value);
                         break;
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         _Column.SetValue(_Tenor, value);
                         break;
                     }
@@ -807,10 +807,10 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatusInfos) return null;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         return _Column.GetStatusInfo(_Index);
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         return _Column.GetStatusInfo(_Tenor);
 
                     default:
@@ -829,10 +829,10 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return 0.0;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         return _Column.GetStatus(_Index);
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         return _Column.GetStatus(_Tenor);
 
                     default:
@@ -848,10 +848,10 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return DataCheckState.Unchecked;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         return _Column.GetCheckState(_Index);
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         return _Column.GetCheckState(_Tenor);
 
                     default:
@@ -863,13 +863,13 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         // Setters pass the row index along with the key, so the column can address
                         // the displayed row as well as the date or tenor.
                         _Column.SetCheckState(_Index, _RowIndex, value);
                         break;
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         _Column.SetCheckState(_Tenor, _RowIndex, value);
                         break;
                     }
@@ -883,10 +883,10 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return DataActionState.Unapproved;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         return _Column.GetActionState(_Index);
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         return _Column.GetActionState(_Tenor);
 
                     default:
@@ -898,11 +898,11 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         _Column.SetActionState(_Index, _RowIndex, value);
                         break;
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         _Column.SetActionState(_Tenor, _RowIndex, value);
                         break;
                     }
@@ -916,10 +916,10 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return DataDeliveryState.None;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         return _Column.GetDeliveryState(_Index);
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         return _Column.GetDeliveryState(_Tenor);
 
                     default:
@@ -931,11 +931,11 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         _Column.SetDeliveryState(_Index, _RowIndex, value);
                         break;
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         _Column.SetDeliveryState(_Tenor, _RowIndex, value);
                         break;
                     }
@@ -949,10 +949,10 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return DataMultiSourceCheckState.Unchecked;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         return _Column.GetMultiSourceCheckState(_Index);
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         return _Column.GetMultiSourceCheckState(_Tenor);
 
                     default:
@@ -968,10 +968,10 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return false;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         return _Column.GetLockedState(_Index);
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         return _Column.GetLockedState(_Tenor);
 
                     default:
@@ -983,11 +983,11 @@ namespace ObteTo.Gdm.Extensibility
                     if (!_Column.HasStatuses) return;
                     switch (_ViewKind)
                     {
-                    case CurveViewKind.CurveView:
+                    case CurveViewKind.Dates:
                         _Column.SetLockedState(_Index, _RowIndex, value);
                         break;
 
-                    case CurveViewKind.TenorView:
+                    case CurveViewKind.Tenors:
                         _Column.SetLockedState(_Tenor, _RowIndex, value);
                         break;
                     }
@@ -1036,14 +1036,14 @@ namespace ObteTo.Gdm.Extensibility
                 : this(host, rowIndex, column, style)
             {
                 _Index      = index;
-                _ViewKind   = CurveViewKind.CurveView;
+                _ViewKind   = CurveViewKind.Dates;
             }
 
             internal DataCellInfo(CurveDataChart host, string tenor, int rowIndex, ColumnInfo column, DataGridViewCellStyle style)
                 : this(host, rowIndex, column, style)
             {
                 _Tenor      = tenor;
-                _ViewKind   = CurveViewKind.TenorView;
+                _ViewKind   = CurveViewKind.Tenors;
             }
 
             internal DataCellInfo(CurveDataChart host, int rowIndex, ColumnInfo column, DataGridViewCellStyle style)
@@ -1107,14 +1107,14 @@ namespace ObteTo.Gdm.Extensibility
                 : this(row, cell)
             {
                 _Index = index;
-                _ViewKind = CurveViewKind.CurveView;
+                _ViewKind = CurveViewKind.Dates;
             }
 
             public DataCellPaintEventArgs(string tenor, DataRowInfo row, DataCellInfo cell)
                 : this(row, cell)
             {
                 _Tenor = tenor;
-                _ViewKind = CurveViewKind.TenorView;
+                _ViewKind = CurveViewKind.Tenors;
             }
 
             /// <summary>
@@ -1164,14 +1164,14 @@ namespace ObteTo.Gdm.Extensibility
                 : this(host, style)
             {
                 _Index = index;
-                _ViewKind = CurveViewKind.CurveView;
+                _ViewKind = CurveViewKind.Dates;
             }
 
             internal IndexCellInfo(CurveDataChart host, string tenor, DataGridViewCellStyle style)
                 : this(host, style)
             {
                 _Tenor = tenor;
-                _ViewKind = CurveViewKind.TenorView;
+                _ViewKind = CurveViewKind.Tenors;
             }
 
             internal IndexCellInfo(CurveDataChart host, DataGridViewCellStyle style)

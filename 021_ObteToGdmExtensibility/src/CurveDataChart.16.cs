@@ -44,7 +44,7 @@ namespace ObteTo.Gdm.Extensibility
 				_Data = data;
 				_RevertibleValues = data[0].CurveData.Values;
 				_DeliveryDate = deliveryDate;
-				_ViewKind = CurveViewKind.DeliveryDate;
+				_ViewKind = CurveViewKind.Dates;
 				Name = title;
 				HeaderText = title;
 
@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.Extensibility
 				_Data = data;
 				_RevertibleValues = data[0].CurveData.Values;
 				_Tenor = tenor;
-				_ViewKind = CurveViewKind.Tenor;
+				_ViewKind = CurveViewKind.Tenors;
 				Name = title;
 				HeaderText = title;
 
@@ -501,7 +501,7 @@ namespace ObteTo.Gdm.Extensibility
 					// skipped. Without row data it falls back to the column-wide revertible
 					// values.
 					return _Data != null
-						? _Data.Select(ctx => new { ctx = ctx, ps = _ViewKind == CurveViewKind.Tenor ? ctx.IndexOf(_Tenor) : ctx.IndexOf(_DeliveryDate) }).Where(b => b.ps > -1 && b.ctx.RevertibleValues.HasChanged(b.ps)).Select(b => b.ctx).Any()
+						? _Data.Select(ctx => new { ctx = ctx, ps = _ViewKind == CurveViewKind.Tenors ? ctx.IndexOf(_Tenor) : ctx.IndexOf(_DeliveryDate) }).Where(b => b.ps > -1 && b.ctx.RevertibleValues.HasChanged(b.ps)).Select(b => b.ctx).Any()
 						: _RevertibleValues.Changed;
 				}
 			}
@@ -719,9 +719,9 @@ namespace ObteTo.Gdm.Extensibility
 				// absolute, relative and plain tenors.
 				switch (_Host.TenorView)
 				{
-					case TenorViewKind.Absolute:
+					case TenorViewKind.Absolutes:
 						return BaseGlobals.GetTenorIndex(_Absolutes, tenor);
-					case TenorViewKind.Relative:
+					case TenorViewKind.Relatives:
 						return BaseGlobals.GetTenorIndex(_Relatives, tenor);
 					default:
 						return BaseGlobals.GetTenorIndex(_Tenors, tenor);
@@ -770,9 +770,9 @@ namespace ObteTo.Gdm.Extensibility
 			/// </summary>
 			public String GetTenor(Int32 index)
 			{
-				return _Host.TenorView == TenorViewKind.Absolute
+				return _Host.TenorView == TenorViewKind.Absolutes
 						? _Absolutes[index]
-						: (_Host.TenorView == TenorViewKind.Relative ? _Relatives[index] : _Tenors[index]);
+						: (_Host.TenorView == TenorViewKind.Relatives ? _Relatives[index] : _Tenors[index]);
 			}
 
 			public String[] Relatives
@@ -880,7 +880,6 @@ namespace ObteTo.Gdm.Extensibility
 						ValueType = typeof(Double);
 						break;
 					case BaseType.NumericSeries:
-					case BaseType.NumericSeries:
 						ValueType = typeof(Double);
 						break;
 				}
@@ -909,7 +908,6 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					case BaseType.Curve:
 						return new NormeZa(_CurveData);
-					case BaseType.NumericSeries:
 					case BaseType.NumericSeries:
 						return new NormeZa(_NumericSeries);
 				}

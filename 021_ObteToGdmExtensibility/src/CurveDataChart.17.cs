@@ -21,72 +21,9 @@ namespace ObteTo.Gdm.Extensibility
         /// Chart column over one curve or one numeric series. Only the curve constructor fills the
         /// tenor, absolute and relative labels.
         /// </summary>
-        internal class ColumnInfo : DataChartsExt.ColumnBaseExt
+        internal partial class ColumnInfo : DataChartsExt.ColumnBaseExt
         {
-            private readonly CurveDataChart _Host;
-            private readonly DataLibrary.CurveData _CurveData;
-            private readonly DataLibrary.NumericSeries _NumericSeries;
-            private readonly IRevertibleValues<double> _RevertibleValues;
-            private readonly IValues<double> _Values;
-
-            private readonly CurveViewKind _ViewKind;
-            private readonly VersionStatus _CurveStatus;
-            private readonly int _Size;
-
-            private readonly DateTime[] _Indexes;
-            private readonly string[] _Tenors;
-            private readonly string[] _Absolutes;
-            private readonly string[] _Relatives;
-
-            public DataLibrary.CurveData CurveData
-            {
-                get
-                {
-                    return _CurveData;
-                }
-            }
-
-            public DataLibrary.NumericSeries NumericSeries
-            {
-                get
-                {
-                    return _NumericSeries;
-                }
-            }
-
-            public string[] Relatives
-            {
-                get
-                {
-                    return _Relatives;
-                }
-            }
-
-            public string[] Absolutes
-            {
-                get
-                {
-                    return _Absolutes;
-                }
-            }
-
-            public string[] Tenors
-            {
-                get
-                {
-                    return _Tenors;
-                }
-            }
-
-            public override int Size
-            {
-                get
-                {
-                    return _Size;
-                }
-            }
-
-            public ColumnInfo(CurveDataChart host, DataLibrary.NumericSeries data, DataLibrary.NumericSeries statuses, DataLibrary.StringSeries statusInfos, Steema.TeeChart.Styles.Series series)
+            public ColumnInfo(CurveDataChart host, DataLibrary.NumericSeries data, DataLibrary.NumericSeries statuses = null, DataLibrary.StringSeries statusInfos = null, Steema.TeeChart.Styles.Series series = null)
                 : base(data.BaseType, data, series)
             {
                 _Host = host;
@@ -98,7 +35,7 @@ namespace ObteTo.Gdm.Extensibility
                 _RevertibleValues = _NumericSeries;
                 _Size = _NumericSeries.Size;
 
-                _ViewKind = CurveViewKind.Series;
+                _ViewKind = CurveViewKind.Tenors;
                 // The integer "Status" property is cast straight to the VersionStatus flags, so
                 // any stored combination of bits passes through unchecked.
                 _CurveStatus = (VersionStatus)Properties.GetValueAsInteger("Status");
@@ -119,7 +56,7 @@ namespace ObteTo.Gdm.Extensibility
                 Initialize();
             }
 
-            public ColumnInfo(CurveDataChart host, DataLibrary.CurveData data, DataLibrary.NumericSeries statuses, DataLibrary.StringSeries statusInfos, Steema.TeeChart.Styles.Series series)
+            public ColumnInfo(CurveDataChart host, DataLibrary.CurveData data, DataLibrary.NumericSeries statuses = null, DataLibrary.StringSeries statusInfos = null, Steema.TeeChart.Styles.Series series = null)
                 : base(data.BaseType, data, series)
             {
                 _Host = host;
@@ -133,7 +70,7 @@ namespace ObteTo.Gdm.Extensibility
                 _Tenors = _CurveData.Tenors.Data;
                 _Size = _CurveData.Size;
 
-                _ViewKind = CurveViewKind.Curve;
+                _ViewKind = CurveViewKind.Dates;
                 _CurveStatus = (VersionStatus)Properties.GetValueAsInteger("Status");
 
                 // Absolutes and relatives are optional on a curve and stay unset here when the
@@ -231,11 +168,11 @@ namespace ObteTo.Gdm.Extensibility
                 // map to a different position, or to none, after the view changes.
                 switch (_Host.TenorView)
                 {
-                    case TenorViewKind.Absolute:
+                    case TenorViewKind.Absolutes:
                         X = BaseGlobals.GetTenorIndex(_Absolutes, tenor);
                         break;
 
-                    case TenorViewKind.Relative:
+                    case TenorViewKind.Relatives:
                         X = BaseGlobals.GetTenorIndex(_Relatives, tenor);
                         break;
 

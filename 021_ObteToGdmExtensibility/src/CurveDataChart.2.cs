@@ -15,6 +15,85 @@ namespace ObteTo.Gdm.Extensibility
         IPersistence, IMsgProcessor, ISubscriber, ICmdHandler
     {
         /// <summary>
+        /// The ids of the commands the chart updates. Those on the chart's menus take the IDE's ids
+        /// (CmdIds), as the menus and ExecCommand use them; the others take ids from -83120 down.
+        /// </summary>
+        private static class VeldeliaCmdSet
+        {
+            public const int CxAction = CmdIds.Actions;
+            public const int CxAreaChart = CmdIds.AreaChart;
+            public const int CxBarChart = CmdIds.BarChart;
+            public const int CxBarHRotatedChart = CmdIds.HorizontalBarChart;
+            public const int CxBubbleChart = CmdIds.BubbleChart;
+            public const int CxCandleChart = CmdIds.CandleChart;
+            public const int CxChartMode = CmdIds.ChartType;
+            public const int CxCurveTenorGaps = CmdIds.UnseenTenors;
+            public const int CxCurveTenorSource = CmdIds.TenorSources;
+            public const int CxDecreaseLineWidth = -83120;
+            public const int CxDonutChart = CmdIds.DonutChart;
+            public const int CxExpiryCurveTenors = CmdIds.Absolutes;
+            public const int CxFastLineChart = CmdIds.FastLineChart;
+            public const int CxFilterClear = -83121;
+            public const int CxGraph3DChart = CmdIds.View3D;
+            public const int CxGraph3DRotate = CmdIds.FreeRotate;
+            public const int CxGraphCopy = CmdIds.ChartToPicture;
+            public const int CxGraphEdit = CmdIds.ChartSettings;
+            public const int CxGraphPrint = CmdIds.Print;
+            public const int CxGraphShowLabels = CmdIds.Labels;
+            public const int CxGraphShowLegends = CmdIds.Legends;
+            public const int CxGridPlacementBottom = CmdIds.DockBottom;
+            public const int CxGridPlacementLeft = CmdIds.DockLeft;
+            public const int CxGridPlacementRight = CmdIds.DockRight;
+            public const int CxGridPlacementTop = CmdIds.DockTop;
+            public const int CxHistogramChart = CmdIds.HistogramChart;
+            public const int CxIncreaseLineWidth = -83122;
+            public const int CxLineChart = CmdIds.LineChart;
+            public const int CxPasteAs = CmdIds.PasteUri;
+            public const int CxPicker = -83123;
+            public const int CxPickerCurveDate = -83124;
+            public const int CxPickerData = -83125;
+            public const int CxPickerModelGroup = -83126;
+            public const int CxPickerNew = -83127;
+            public const int CxPickerRemove = -83128;
+            public const int CxPickerUpdate = -83129;
+            public const int CxPickerWizard = -83130;
+            public const int CxPicturePreview = -83131;
+            public const int CxPieChart = CmdIds.PieChart;
+            public const int CxPointChart = CmdIds.ScatterChart;
+            public const int CxPrintPreview = CmdIds.Preview;
+            public const int CxRefine = -83132;
+            public const int CxRelativeCurveTenors = CmdIds.Relatives;
+            public const int CxReloadSeries = CmdIds.Refresh;
+            public const int CxSaveAsModel = CmdIds.SaveAs;
+            public const int CxShowGraphSymbols = CmdIds.ChangeStatuses;
+            public const int CxStackedArea100Charts = CmdIds.PolarChart;
+            public const int CxStackedAreaCharts = CmdIds.ArrowChart;
+            public const int CxStackedBar100Charts = CmdIds.VolumeChart;
+            public const int CxStackedBarCharts = CmdIds.VerticalBarChart;
+            public const int CxStackedBarHRotatedCharts = CmdIds.PyramidChart;
+            public const int CxStepLineChart = CmdIds.BezierChart;
+            public const int CxSurfaceBarChart = CmdIds.TowerChart;
+            public const int CxSurfaceBarMeshChart = CmdIds.GanttChart;
+            public const int CxSurfaceChart = -83133;
+            public const int CxSurfaceChart1 = CmdIds.SurfaceChart;
+            public const int CxSurfaceColourBars = CmdIds.HighLowChart;
+            public const int CxSurfaceGridMeshChart = CmdIds.ContourChart;
+            public const int CxSurfaceGridMeshWireChart = CmdIds.IsoSurfaceChart;
+            public const int CxSurfaceHollowBubbles = -83134;
+            public const int CxSurfaceMeshChart = CmdIds.TriSurfaceChart;
+            public const int CxSurfacePointBubbles = -83135;
+            public const int CxSurfacePointChart = CmdIds.PointsChart;
+            public const int CxSurfaceWireChart = CmdIds.VectorChart;
+            public const int CxTenorCurveTenors = CmdIds.Original;
+            public const int CxTransform = CmdIds.Convert;
+            public const int CxUnrefine = -83136;
+            public const int CxViewAll = -83137;
+            public const int CxViewDefault = CmdIds.Chart;
+            public const int CxViewNone = -83138;
+            public const int CxViewSplit = CmdIds.Grid;
+        }
+
+        /// <summary>
         /// Processes the specified <see cref="IdeCmdUpdateEventArgs"/> and updates the state of the processed command.
         /// </summary>
         /// <param name="e">
@@ -74,8 +153,8 @@ namespace ObteTo.Gdm.Extensibility
                     // Requires the grid's current cell to be past the first column, so a selection
                     // in column zero or no current cell disables it, and only in daily or
                     // historical curve views.
-                    e.Enabled = DataGrid.CurrentCellAddress.X > 0 && (_ViewKind == CurveViewKind.DailyCurves
-                                                                      || _ViewKind == CurveViewKind.HistoricalCurves);
+                    e.Enabled = DataGrid.CurrentCellAddress.X > 0 && (_ViewKind == CurveViewKind.Dates
+                                                                      || _ViewKind == CurveViewKind.DateHistory);
                     e.Handled = true;
                     break;
 
@@ -83,15 +162,15 @@ namespace ObteTo.Gdm.Extensibility
                     // The three tenor-view commands act as a radio group: exactly one is ticked,
                     // matching TenorView. Their enabled state is not set here and keeps whatever
                     // value the caller supplied.
-                    e.Checked = TenorView == TenorViewKind.Relative;
+                    e.Checked = TenorView == TenorViewKind.Relatives;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxTenorCurveTenors:
-                    e.Checked = TenorView == TenorViewKind.Tenor;
+                    e.Checked = TenorView == TenorViewKind.Original;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxExpiryCurveTenors:
-                    e.Checked = TenorView == TenorViewKind.Expiry;
+                    e.Checked = TenorView == TenorViewKind.Absolutes;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxCurveTenorSource:
@@ -143,7 +222,7 @@ namespace ObteTo.Gdm.Extensibility
                     // type; only with no hit series does the tick follow the chart-wide type. The
                     // same rule applies to every chart-type and surface-type case below.
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.LineChart;
+                        e.Checked = _ChartType == ChartType.Line;
                     // Plain chart types and surface types are mutually exclusive: this group is
                     // enabled only when the surface attribute is absent, and the surface group
                     // further down only when it is present, so exactly one group can be used at a
@@ -155,14 +234,14 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxPointChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.PointChart;
+                        e.Checked = _ChartType == ChartType.Scatter;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxBarChart:
-                    if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.BarChart;
+                    if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Bar;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -170,7 +249,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxAreaChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.AreaChart;
+                        e.Checked = _ChartType == ChartType.Area;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -178,28 +257,28 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxBubbleChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.BubbleChart;
+                        e.Checked = _ChartType == ChartType.Bubble;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxPieChart:
-                    if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.PieChart;
+                    if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Pie;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedBarCharts:
-                    if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackBarChart;
+                    if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.VerticalBar;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedBarHRotatedCharts:
-                    if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackBarHChart;
+                    if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Pyramid;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -207,7 +286,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxHistogramChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.HistogramChart;
+                        e.Checked = _ChartType == ChartType.Histogram;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -215,7 +294,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxBarHRotatedChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.BarHChart;
+                        e.Checked = _ChartType == ChartType.HorizontalBar;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -223,7 +302,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxStackedBar100Charts:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.StackBar100Chart;
+                        e.Checked = _ChartType == ChartType.Volume;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -231,7 +310,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxStackedAreaCharts:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.StackAreaChart;
+                        e.Checked = _ChartType == ChartType.Arrow;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -239,7 +318,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxStackedArea100Charts:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.StackArea100Chart;
+                        e.Checked = _ChartType == ChartType.Polar;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -247,7 +326,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxDonutChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.DonutChart;
+                        e.Checked = _ChartType == ChartType.Donut;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -255,7 +334,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxStepLineChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.StepLineChart;
+                        e.Checked = _ChartType == ChartType.Bezier;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -263,7 +342,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxCandleChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.CandleChart;
+                        e.Checked = _ChartType == ChartType.Candle;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -271,7 +350,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxFastLineChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _ChartType == ChartType.FastLineChart;
+                        e.Checked = _ChartType == ChartType.FastLine;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -283,7 +362,7 @@ namespace ObteTo.Gdm.Extensibility
                 // between the two modes.
                 case VeldeliaCmdSet.CxSurfaceColourBars:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfaceColourBars;
+                        e.Checked = _SurfaceType == ChartType.HighLow;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -291,7 +370,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxSurfaceHollowBubbles:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfaceBubbles;
+                        e.Checked = _SurfaceType == ChartType.Bubble;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -299,7 +378,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxSurfacePointBubbles:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfacePointed;
+                        e.Checked = _SurfaceType == ChartType.Points;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -307,7 +386,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxSurfaceBarChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfaceBars;
+                        e.Checked = _SurfaceType == ChartType.Tower;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -315,7 +394,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxSurfaceGridMeshChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfaceGridMesh;
+                        e.Checked = _SurfaceType == ChartType.Contour;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -331,7 +410,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxSurfacePointChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfacePoint;
+                        e.Checked = _SurfaceType == ChartType.Points;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -339,7 +418,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxSurfaceWireChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfaceWire;
+                        e.Checked = _SurfaceType == ChartType.Vector;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -348,7 +427,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 case VeldeliaCmdSet.CxSurfaceBarMeshChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfaceBarMesh;
+                        e.Checked = _SurfaceType == ChartType.Gantt;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -356,7 +435,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxSurfaceGridMeshWireChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfaceGridMeshWire;
+                        e.Checked = _SurfaceType == ChartType.IsoSurface;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -364,7 +443,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 case VeldeliaCmdSet.CxSurfaceMeshChart:
                     if (_ChartHitInfo.ASeries == null)
-                        e.Checked = _SurfaceType == ChartType.SurfaceMesh;
+                        e.Checked = _SurfaceType == ChartType.TriSurface;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
                                 (_ViewMode == DataChartViewMode.Grid ||
                                  _ViewMode == DataChartViewMode.Both);
@@ -473,12 +552,12 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         // The fallback HistoricalCurves is passed to the lookup, so an id the
                         // lookup cannot map is compared as if it named the historical view.
-                        e.Checked = _ViewKind == DataCharts.GetCurveViewFromCmdId(e.CmdId, CurveViewKind.HistoricalCurves);
+                        e.Checked = _ViewKind == DataCharts.GetCurveViewFromCmdId(e.CmdId, CurveViewKind.DateHistory);
 
                         // Only the historical-curves entry carries an icon, and only while it is
                         // the active view; the icon is cleared to none otherwise so a stale icon
                         // does not remain after switching view.
-                        if (DataCharts.GetCurveViewFromCmdId(e.CmdId, CurveViewKind.HistoricalCurves) == CurveViewKind.HistoricalCurves)
+                        if (DataCharts.GetCurveViewFromCmdId(e.CmdId, CurveViewKind.DateHistory) == CurveViewKind.DateHistory)
                             e.IconId = e.Checked ? GCI.ICON_EDIT_PIVOT_FILTER : GCI.ICON_NONE;
 
                         e.Handled = true;

@@ -40,9 +40,9 @@ namespace ObteTo.Gdm.Extensibility
                 // and it is only enabled when the series allows one. Both keep command id 910, so
                 // one handler serves either caption.
                 if (flags.HasFlag(DataChartAttribute.EditFilter) == true)
-                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup).Enabled = _ViewKind == CurveViewKind.Formatted || _ViewKind == CurveViewKind.Variable;
+                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup).Enabled = _ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors;
                 else
-                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.ApplyFilter)  && (_ViewKind == CurveViewKind.Formatted || _ViewKind == CurveViewKind.Variable);
+                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.ApplyFilter)  && (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors);
             }
 
             popup.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
@@ -153,8 +153,8 @@ namespace ObteTo.Gdm.Extensibility
 
             // Log and Properties need a clicked series and a Formatted or Variable view, the same
             // view kinds that Conversion requires.
-            popup.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.BeginGroup).Enabled = (_ViewKind == CurveViewKind.Formatted || _ViewKind == CurveViewKind.Variable) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
-            popup.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = (_ViewKind == CurveViewKind.Formatted || _ViewKind == CurveViewKind.Variable) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+            popup.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.BeginGroup).Enabled = (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+            popup.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
 
 
             // Initial checked and enabled states are pushed through UpdateCommand before display,

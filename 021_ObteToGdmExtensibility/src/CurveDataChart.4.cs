@@ -56,9 +56,9 @@ namespace ObteTo.Gdm.Extensibility
                 // Conversion is offered only in the Absolutes and Relatives views; a convertible
                 // column gets Edit, otherwise Apply, which also needs the column to be updateable.
                 if(attribs.HasFlag(DataChartAttribute.CanConvert))
-                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.Caption).Enabled = (_ViewKind==CurveViewKind.Absolutes || _ViewKind==CurveViewKind.Relatives);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.Caption).Enabled = (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
                 else
-                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsUpdateable) && (_ViewKind==CurveViewKind.Absolutes || _ViewKind==CurveViewKind.Relatives);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsUpdateable) && (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
 
                 var ctlChgStatuss = cmd.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status");
                 ctlChgStatuss.Enabled = canCpyStatus && this.PolicyControl.CanUpdateDataStatuses();
@@ -135,9 +135,9 @@ namespace ObteTo.Gdm.Extensibility
                 // Save is enabled per column in Absolutes/Relatives when a data column (not column
                 // 0) is hit, per row in History when a row is hit, and for the whole control
                 // otherwise.
-                if ((_ViewKind == CurveViewKind.Absolutes || _ViewKind == CurveViewKind.Relatives) && _GridHitInfo.ColumnIndex > 0)
+                if ((_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors) && _GridHitInfo.ColumnIndex > 0)
                     cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.Changed);
-                else if (_ViewKind == CurveViewKind.History && _GridHitInfo.RowIndex > -1)
+                else if (_ViewKind == CurveViewKind.DatePoints && _GridHitInfo.RowIndex > -1)
                     cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = _CurveDatas[_GridHitInfo.RowIndex].Values.Changed;
                 else
                     cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = this.Changed;
@@ -148,13 +148,13 @@ namespace ObteTo.Gdm.Extensibility
                     // in the history views; other view kinds add no Remove item.
                     switch (_ViewKind)
                     {
-                        case CurveViewKind.Absolutes:
-                        case CurveViewKind.Relatives:
+                        case CurveViewKind.Dates:
+                        case CurveViewKind.Tenors:
                             cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
                             break;
-                        case CurveViewKind.History:
+                        case CurveViewKind.DatePoints:
                         case CurveViewKind.DateHistory:
-                        case CurveViewKind.Original:
+                        case CurveViewKind.TenorHistory:
                             cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1;
                             break;
                     }
@@ -170,14 +170,14 @@ namespace ObteTo.Gdm.Extensibility
             // kinds add neither.
             switch (_ViewKind)
             {
-                case CurveViewKind.Absolutes:
-                case CurveViewKind.Relatives:
+                case CurveViewKind.Dates:
+                case CurveViewKind.Tenors:
                     cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
                     cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
                     break;
-                case CurveViewKind.History:
+                case CurveViewKind.DatePoints:
                 case CurveViewKind.DateHistory:
-                case CurveViewKind.Original:
+                case CurveViewKind.TenorHistory:
                     cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1 && attribs.HasFlag(DataChartAttribute.IsProcessable);
                     cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = _GridHitInfo.RowIndex > -1;
                     break;
@@ -245,8 +245,8 @@ namespace ObteTo.Gdm.Extensibility
                 // nothing.
                 switch (_ViewKind)
                 {
-                    case CurveViewKind.Absolutes:
-                    case CurveViewKind.Relatives:
+                    case CurveViewKind.Dates:
+                    case CurveViewKind.Tenors:
                         
                         col = (ColumnInfo)_ColumnList[this.FindColumnIndex(hitInfo.ASeries)];
                         
@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.Extensibility
                                     // The tool's point is mapped to the column by index date in
                                     // Absolutes and by tenor in Relatives; tenorIndex -1 means the
                                     // column has no value there and no details are added.
-                                    var tenorIndex = _ViewKind == CurveViewKind.Absolutes ? col.IndexOf(_Indexes[_SeriesPointTool.Point]) : col.IndexOf(GetTenor(_SeriesPointTool.Point));
+                                    var tenorIndex = _ViewKind == CurveViewKind.Dates ? col.IndexOf(_Indexes[_SeriesPointTool.Point]) : col.IndexOf(GetTenor(_SeriesPointTool.Point));
                                     if (tenorIndex > -1)
                                         tip.AppendFormat("\r\n\r\nTenor: {0}\r\nDelivery: {1}\r\nValue: {2}", col.GetTenor(tenorIndex), col.Indexes[tenorIndex].ToString(_IndexFormat),
                                             col.GetValue(tenorIndex));
@@ -425,7 +425,7 @@ namespace ObteTo.Gdm.Extensibility
                 switch (_ViewKind)
                 {
                     // Absolutes rows are keyed by index date, Relatives rows by tenor.
-                    case CurveViewKind.Absolutes:
+                    case CurveViewKind.Dates:
                         if (col.HasValueChanged(_Indexes[e.RowIndex]))
                         {
                             double oldVal = col.GetOldValue(_Indexes[e.RowIndex]);
@@ -440,7 +440,7 @@ namespace ObteTo.Gdm.Extensibility
                             tips.AppendFormat("Current status: {0}", col.GetStatus(_Indexes[e.RowIndex]).GetStatusText());
                         }
                         break;
-                    case CurveViewKind.Relatives:
+                    case CurveViewKind.Tenors:
                         if (col.HasValueChanged(this.GetTenor(e.RowIndex)))
                         {
                             double oldVal = col.GetOldValue(this.GetTenor(e.RowIndex));
@@ -452,9 +452,9 @@ namespace ObteTo.Gdm.Extensibility
                             tips.AppendFormat("Current status: {0}", col.GetStatus(this.GetTenor(e.RowIndex)).GetStatusText());
                         }
                         break;
-                    case CurveViewKind.History:
+                    case CurveViewKind.DatePoints:
                     case CurveViewKind.DateHistory:
-                    case CurveViewKind.Original:
+                    case CurveViewKind.TenorHistory:
                         // In DateHistory the column's date comes from _Indexes shifted by one
                         // because column 0 is the index column; other history views look up by
                         // header text. ydx -1 means no entry, so no tip.
@@ -481,7 +481,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Row tooltips on the index column exist only in the history views, where each row
                 // is its own curve.
-                if (_ViewKind == CurveViewKind.History || _ViewKind == CurveViewKind.DateHistory || _ViewKind == CurveViewKind.Original)
+                if (_ViewKind == CurveViewKind.DatePoints || _ViewKind == CurveViewKind.DateHistory || _ViewKind == CurveViewKind.TenorHistory)
                 {
                     caption = "Curve Details";
                     tips.Append(_DataContext[e.RowIndex].ToolTipText);

@@ -42,7 +42,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // In IndexAsRows, column 0 holds the index label formatted with _IndexFormat, and
                 // every other column is one curve read by the row's index.
-                case CurveViewKind.IndexAsRows:
+                case CurveViewKind.Dates:
                     if (e.ColumnIndex == 0)
                     {
                         e.Value = _Indexes[e.RowIndex].ToString(_IndexFormat);
@@ -77,7 +77,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // In TenorsAsRows, column 0 holds the tenor for the row and every other column is
                 // one curve read by that tenor.
-                case CurveViewKind.TenorsAsRows:
+                case CurveViewKind.Tenors:
                     if (e.ColumnIndex == 0)
                     {
                         e.Value = GetTenor(e.RowIndex);
@@ -109,9 +109,9 @@ namespace ObteTo.Gdm.Extensibility
 
                 // The column layouts fall through to the shared code below, where each row is one
                 // item of _DataContext and column 0 shows its friendly name.
-                case CurveViewKind.TenorsAsColumns:
-                case CurveViewKind.TenorsAsCols:
-                case CurveViewKind.IndexAsCols:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
+                case CurveViewKind.DateHistory:
                     break;
 
                 // An unknown view kind supplies no value at all.
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.Extensibility
             var col = (ColumnInfo)_ColumnList[e.ColumnIndex];
             // In IndexAsCols each grid column past the first maps to _Indexes[columnIndex - 1]; in
             // the other column layouts the header text is the tenor used as the lookup key.
-            var rowIdx = _ViewKind == CurveViewKind.IndexAsCols
+            var rowIdx = _ViewKind == CurveViewKind.DateHistory
                 ? col.IndexOf(e.RowIndex, _Indexes[e.ColumnIndex - 1])
                 : col.IndexOf(e.RowIndex, col.HeaderText);
             // A negative position means this row's item has no point for this column's key, so the
@@ -220,19 +220,19 @@ namespace ObteTo.Gdm.Extensibility
             var col = (ColumnInfo)_ColumnList[e.ColumnIndex];
             switch (_ViewKind)
             {
-                case CurveViewKind.IndexAsRows:
+                case CurveViewKind.Dates:
                     // e.Value is cast to double here, so CellParsing must already have turned the
                     // typed text into a double.
                     col.SetValue(_Indexes[e.RowIndex], (double)e.Value);
                     break;
-                case CurveViewKind.TenorsAsRows:
+                case CurveViewKind.Tenors:
                     col.SetValue(GetTenor(e.RowIndex), (double)e.Value);
                     break;
-                case CurveViewKind.TenorsAsColumns:
-                case CurveViewKind.TenorsAsCols:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
                     col.SetValue(e.RowIndex, col.HeaderText, (double)e.Value);
                     break;
-                case CurveViewKind.IndexAsCols:
+                case CurveViewKind.DateHistory:
                     col.SetValue(e.RowIndex, _Indexes[e.ColumnIndex - 1], (double)e.Value);
                     break;
             }
@@ -251,20 +251,20 @@ namespace ObteTo.Gdm.Extensibility
             var c = (ColumnInfo)_ColumnList[e.ColumnIndex];
             switch (_ViewKind)
             {
-                case CurveViewKind.IndexAsRows:
+                case CurveViewKind.Dates:
                     // A negative-infinity value blocks editing of that cell, and in the column
                     // layouts a read-only row item also blocks it.
                     e.Cancel = (double.IsNegativeInfinity(c.GetValue(_Indexes[e.RowIndex])));
                     break;
-                case CurveViewKind.TenorsAsRows:
+                case CurveViewKind.Tenors:
                     e.Cancel = (double.IsNegativeInfinity(c.GetValue(GetTenor(e.RowIndex))));
                     break;
-                case CurveViewKind.TenorsAsColumns:
-                case CurveViewKind.TenorsAsCols:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
                     e.Cancel = (_DataContext[e.RowIndex].ReadOnly ||
                                 double.IsNegativeInfinity(c.GetValue(e.RowIndex, c.HeaderText)));
                     break;
-                case CurveViewKind.IndexAsCols:
+                case CurveViewKind.DateHistory:
                     e.Cancel = (_DataContext[e.RowIndex].ReadOnly ||
                                 double.IsNegativeInfinity(c.GetValue(e.RowIndex, _Indexes[e.ColumnIndex - 1])));
                     break;
@@ -295,20 +295,20 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     switch (_ViewKind)
                     {
-                        case CurveViewKind.IndexAsRows:
+                        case CurveViewKind.Dates:
                             _Statuses.DrawStatuses(colInfo.GetStatus(_Indexes[e.RowIndex]), e);
                             if (colInfo.HasStatusInfos)
                                 _Statuses.DrawStatusInfo(colInfo.GetStatusInfo(_Indexes[e.RowIndex]), e);
                             break;
-                        case CurveViewKind.TenorsAsRows:
+                        case CurveViewKind.Tenors:
                             _Statuses.DrawStatuses(colInfo.GetStatus(GetTenor(e.RowIndex)), e);
                             if (colInfo.HasStatusInfos)
                                 _Statuses.DrawStatusInfo(colInfo.GetStatusInfo(GetTenor(e.RowIndex)), e);
                             break;
-                        case CurveViewKind.TenorsAsColumns:
-                        case CurveViewKind.TenorsAsCols:
-                        case CurveViewKind.IndexAsCols:
-                            var rowIdx = _ViewKind == CurveViewKind.IndexAsCols
+                        case CurveViewKind.DatePoints:
+                        case CurveViewKind.TenorHistory:
+                        case CurveViewKind.DateHistory:
+                            var rowIdx = _ViewKind == CurveViewKind.DateHistory
                                 ? colInfo.IndexOf(e.RowIndex, _Indexes[e.ColumnIndex - 1])
                                 : colInfo.IndexOf(e.RowIndex, colInfo.HeaderText);
                             if (rowIdx <= -1) break;
@@ -323,16 +323,16 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     switch (_ViewKind)
                     {
-                        case CurveViewKind.IndexAsRows:
+                        case CurveViewKind.Dates:
                             _Statuses.DrawTenorSource(colInfo.GetSource(_Indexes[e.RowIndex]), e);
                             break;
-                        case CurveViewKind.TenorsAsRows:
+                        case CurveViewKind.Tenors:
                             _Statuses.DrawTenorSource(colInfo.GetSource(GetTenor(e.RowIndex)), e);
                             break;
-                        case CurveViewKind.TenorsAsColumns:
-                        case CurveViewKind.TenorsAsCols:
-                        case CurveViewKind.IndexAsCols:
-                            var rowIdx = _ViewKind == CurveViewKind.IndexAsCols
+                        case CurveViewKind.DatePoints:
+                        case CurveViewKind.TenorHistory:
+                        case CurveViewKind.DateHistory:
+                            var rowIdx = _ViewKind == CurveViewKind.DateHistory
                                 ? colInfo.IndexOf(e.RowIndex, _Indexes[e.ColumnIndex - 1])
                                 : colInfo.IndexOf(e.RowIndex, colInfo.HeaderText);
                             if (rowIdx > -1)
@@ -342,7 +342,7 @@ namespace ObteTo.Gdm.Extensibility
                 }
 
                 //Draw Unseen Tenor Icon if the tenors not seen before draw to show we added them for curve completion.
-                if (_ViewKind == CurveViewKind.TenorsAsRows && colInfo.IsUnseenTenor(GetTenor(e.RowIndex)))
+                if (_ViewKind == CurveViewKind.Tenors && colInfo.IsUnseenTenor(GetTenor(e.RowIndex)))
                     _Statuses.DrawUnseenTenor(e);
 
                 e.PaintContent(e.ClipBounds);
@@ -370,20 +370,20 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (_ViewKind)
             {
-                case CurveViewKind.IndexAsRows:
+                case CurveViewKind.Dates:
                     // A cell whose status was changed in this session may be edited if it was
                     // unlocked before the change, even when its current state is locked.
                     if (info.HasStatusChanged(_Indexes.ElementAt(rowIndex)) &&
                         !info.GetOldLockedState(_Indexes[rowIndex])) return true;
                     if (!info.GetLockedState(_Indexes.ElementAt(rowIndex))) return true;
                     break;
-                case CurveViewKind.TenorsAsRows:
+                case CurveViewKind.Tenors:
                     if (info.HasStatusChanged(GetTenor(rowIndex)) &&
                         !info.GetOldLockedState(GetTenor(rowIndex))) return true;
                     if (!info.GetLockedState(GetTenor(rowIndex))) return true;
                     break;
-                case CurveViewKind.TenorsAsColumns:
-                case CurveViewKind.TenorsAsCols:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
                     // In the tenor column layouts the grid column past the first maps to tenor
                     // colIndex - 1.
                     var ixp = info.IndexOf(rowIndex, GetTenor(colIndex - 1));
@@ -392,7 +392,7 @@ namespace ObteTo.Gdm.Extensibility
                         !info.GetOldLockedState(rowIndex, ixp)) return true;
                     if (!info.GetLockedState(rowIndex, ixp)) return true;
                     break;
-                case CurveViewKind.IndexAsCols:
+                case CurveViewKind.DateHistory:
                     var ix = info.IndexOf(rowIndex, _Indexes[colIndex - 1]);
                     if (ix <= -1) break;
                     if (info.HasStatusChanged(rowIndex, ix) &&
@@ -421,7 +421,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (DataGrid.SelectedCells.Count == 0) return false;
                 switch (_ViewKind)
                 {
-                    case CurveViewKind.IndexAsRows:
+                    case CurveViewKind.Dates:
                         // While unseen tenors are shown, revert is not offered in IndexAsRows and
                         // IndexAsCols.
                         if (!ShowUnseenTenors && DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0)
@@ -430,22 +430,22 @@ namespace ObteTo.Gdm.Extensibility
                             .Select(b => b.cell).Any())
                             retval = true;
                         break;
-                    case CurveViewKind.TenorsAsRows:
+                    case CurveViewKind.Tenors:
                         if (DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0)
                             .Select(cell => new {cell, info = _ColumnList[cell.ColumnIndex] as ColumnInfo})
                             .Where(b => b.info.HasValueChanged(GetTenor(b.cell.RowIndex)) || b.info.HasStatusChanged(GetTenor(b.cell.RowIndex)))
                             .Select(b => b.cell).Any())
                             retval = true;
                         break;
-                    case CurveViewKind.TenorsAsColumns:
-                    case CurveViewKind.TenorsAsCols:
+                    case CurveViewKind.DatePoints:
+                    case CurveViewKind.TenorHistory:
                         if (DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0)
                             .Select(cell => new{cell, info = _ColumnList[cell.ColumnIndex] as ColumnInfo})
                             .Select(b => new {b.cell, b.info, ps=b.info.IndexOf(b.cell.RowIndex, GetTenor(b.cell.ColumnIndex - 1))})
                             .Where(b => b.ps > -1 && (b.info.HasValueChanged(b.cell.RowIndex, b.ps) || b.info.HasStatusChanged(b.cell.RowIndex, b.ps)))
                             .Select(b => b.cell).Any()) retval = true;
                         break;
-                    case CurveViewKind.IndexAsCols:
+                    case CurveViewKind.DateHistory:
                         if (!ShowUnseenTenors && DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0)
                             .Select(cell => new {cell, info = _ColumnList[cell.ColumnIndex] as ColumnInfo})
                             .Select(b => new { b.cell, b.info, ps = b.info.IndexOf(b.cell.RowIndex, _Indexes[b.cell.ColumnIndex - 1]) })
@@ -477,18 +477,18 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (_ViewKind)
             {
-                case CurveViewKind.IndexAsRows:
+                case CurveViewKind.Dates:
                     return info.HasValueChanged(_Indexes.ElementAt(rowIndex)) ||
                            info.HasStatusChanged(_Indexes.ElementAt(rowIndex));
-                case CurveViewKind.TenorsAsRows:
+                case CurveViewKind.Tenors:
                     return info.HasValueChanged(GetTenor(rowIndex)) ||
                            info.HasStatusChanged(GetTenor(rowIndex));
-                case CurveViewKind.TenorsAsColumns:
-                case CurveViewKind.TenorsAsCols:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
                     var ixp = info.IndexOf(rowIndex, GetTenor(colIndex - 1));
                     return ixp > -1 && (info.HasValueChanged(rowIndex, ixp) ||
                                         info.HasStatusChanged(rowIndex, ixp));
-                case CurveViewKind.IndexAsCols:
+                case CurveViewKind.DateHistory:
                     var ix = info.IndexOf(rowIndex, _Indexes[colIndex - 1]);
                     if (ix > -1)
                         return info.HasValueChanged(rowIndex, ix) || info.HasStatusChanged(rowIndex, ix);
@@ -502,16 +502,16 @@ namespace ObteTo.Gdm.Extensibility
             var retVal = false;
             switch (_ViewKind)
             {
-                case CurveViewKind.IndexAsRows:
-                case CurveViewKind.TenorsAsRows:
+                case CurveViewKind.Dates:
+                case CurveViewKind.Tenors:
                     // In the row layouts changes are tracked per column; in the column layouts
                     // they are tracked per row item in _DataContext.
                     for (var i = 1; i < _ColumnList.Count; ++i) //skip first column row labels
                         if (((ColumnInfo)_ColumnList[i]).Changed) { retVal = true; break; }
                     break;
-                case CurveViewKind.TenorsAsColumns:
-                case CurveViewKind.TenorsAsCols:
-                case CurveViewKind.IndexAsCols:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
+                case CurveViewKind.DateHistory:
                     for (var i = 0; i < _DataContext.Count; ++i)
                         if (_DataContext[i].Changed) { retVal = true; break; }
                     break;

@@ -166,7 +166,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Out-of-range values fall back to Tenors. The field is not assigned here;
                 // DrawDataChart receives the new kind and is relied on to take it up.
-                if (!Convert.ToInt32(value).IsBetween(0, (int)CurveViewKind.Table))
+                if (!Convert.ToInt32(value).IsBetween(0, (int)CurveViewKind.DateHistory))
                     value = CurveViewKind.Tenors;
 
                 if (value != CurveView)
@@ -180,7 +180,7 @@ namespace ObteTo.Gdm.Extensibility
             get { return _TenorKind; }
             set
             {
-                if (!Convert.ToInt32(value).IsBetween((int)TenorViewKind.Original, (int)TenorViewKind.Relative))
+                if (!Convert.ToInt32(value).IsBetween((int)TenorViewKind.Original, (int)TenorViewKind.Relatives))
                     value = TenorViewKind.Original;
 
                 if (value == TenorView)

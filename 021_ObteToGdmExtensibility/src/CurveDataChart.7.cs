@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.Extensibility
         private DataChartBehavior  _Behavior       = DataChartBehavior.Select;
         private DataChartAttribute _Attributes     = DataChartAttribute.ShowToolTips;
         private DataGridPlacement  _GridPlacement  = DataGridPlacement.Bottom;
-        private CurveViewKind      _ViewKind       = CurveViewKind.ByTenor;
+        private CurveViewKind      _ViewKind       = CurveViewKind.Tenors;
         private TenorSortOrder     _TenorSortOrder = TenorSortOrder.Ascending;
         private ChartType          _SurfaceType    = ChartType.Surface;
         private ChartPalette       _ChartPalette   = ChartPalette.Rainbow;
@@ -632,7 +632,7 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (_ViewKind)
             {
-            case CurveViewKind.ByDate:
+            case CurveViewKind.Dates:
                 // exclude the index column (always be 0)
                 for (int i = 1; i < _ColumnList.Count; i++)
                 {
@@ -651,7 +651,7 @@ namespace ObteTo.Gdm.Extensibility
                 );
                 break;
 
-            case CurveViewKind.ByTenor:
+            case CurveViewKind.Tenors:
                 // exclude the index column (always be 0)
                 for (int i = 1; i < _ColumnList.Count; i++)
                 {
@@ -701,7 +701,7 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (_ViewKind)
             {
-            case CurveViewKind.ByDate:
+            case CurveViewKind.Dates:
                 // exclude the index column (always be 0)
                 for (int i = 1; i < _ColumnList.Count; i++)
                 {
@@ -719,7 +719,7 @@ namespace ObteTo.Gdm.Extensibility
                 );
                 break;
 
-            case CurveViewKind.ByTenor:
+            case CurveViewKind.Tenors:
                 // exclude the index column (always be 0)
                 for (int i = 1; i < _ColumnList.Count; i++)
                 {
@@ -770,12 +770,12 @@ namespace ObteTo.Gdm.Extensibility
             DataTableEventArgs ev;
             switch (_ViewKind)
             {
-            case CurveViewKind.ByDate:
+            case CurveViewKind.Dates:
                 ev = new DataTableEventArgs(
                     new DataTableInfo(this, _Indexes, dataColumns.ToArray(), _ViewKind));
                 break;
 
-            case CurveViewKind.ByTenor:
+            case CurveViewKind.Tenors:
                 ev = new DataTableEventArgs(
                     new DataTableInfo(this, GetTenors(), dataColumns.ToArray(), _ViewKind));
                 break;

@@ -325,15 +325,15 @@ namespace ObteTo.Gdm.Extensibility
       string uri = null;
       switch(_ViewKind)
       {
-        case CurveViewKind.Columns:
-        case CurveViewKind.OneChart:
+        case CurveViewKind.Dates:
+        case CurveViewKind.DatePoints:
           ColumnInfo column;
           if((column = GetHitColumn() ?? GetSelColumn()) != null)
             uri = column.ModelUri;
           break;
-        case CurveViewKind.MultiCharts:
+        case CurveViewKind.TenorHistory:
         case CurveViewKind.Tenors:
-        case CurveViewKind.Grid:
+        case CurveViewKind.DateHistory:
           int index = -1;
           // A grid hit uses the row index; a chart hit counts only on a legend entry in
           // MultiCharts view, where the series order matches _CurveDatas.
@@ -342,7 +342,7 @@ namespace ObteTo.Gdm.Extensibility
             if(_GridHitInfo != null && _GridHitInfo.RowIndex > -1)
               index = _GridHitInfo.RowIndex;
           }
-          else if(_ViewKind == CurveViewKind.MultiCharts && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
+          else if(_ViewKind == CurveViewKind.TenorHistory && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
             index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
           // The index must stay below _CurveDatas.Count; it is taken straight from the hit row or
           // series position.
@@ -393,8 +393,8 @@ namespace ObteTo.Gdm.Extensibility
       // Select a curve for properties
       switch(_ViewKind)
       {
-        case CurveViewKind.Columns:
-        case CurveViewKind.OneChart:
+        case CurveViewKind.Dates:
+        case CurveViewKind.DatePoints:
           ColumnInfo column;
           if((column = GetHitColumn()) != null)
           {
@@ -405,16 +405,16 @@ namespace ObteTo.Gdm.Extensibility
               Tools.ShowProperties(column.Properties);
           }
           break;
-        case CurveViewKind.MultiCharts:
+        case CurveViewKind.TenorHistory:
         case CurveViewKind.Tenors:
-        case CurveViewKind.Grid:
+        case CurveViewKind.DateHistory:
           int index = -1;
           if(_HitOrigin == DataChartViewMode.Grid)
           {
             if(_GridHitInfo != null && _GridHitInfo.RowIndex > -1)
               index = _GridHitInfo.RowIndex;
           }
-          else if(_ViewKind == CurveViewKind.MultiCharts && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
+          else if(_ViewKind == CurveViewKind.TenorHistory && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
             index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
           if(index > -1)
             Tools.ShowProperties(_CurveDatas[index]);
@@ -434,8 +434,8 @@ namespace ObteTo.Gdm.Extensibility
       // Get process log
       switch(_ViewKind)
       {
-        case CurveViewKind.Columns:
-        case CurveViewKind.OneChart:
+        case CurveViewKind.Dates:
+        case CurveViewKind.DatePoints:
           ColumnInfo column;
           if((column = GetHitColumn()) != null)
           {
@@ -445,16 +445,16 @@ namespace ObteTo.Gdm.Extensibility
             uri = column.ModelUri;
           }
           break;
-        case CurveViewKind.MultiCharts:
+        case CurveViewKind.TenorHistory:
         case CurveViewKind.Tenors:
-        case CurveViewKind.Grid:
+        case CurveViewKind.DateHistory:
           int index = -1;
           if(_HitOrigin == DataChartViewMode.Grid)
           {
             if(_GridHitInfo != null && _GridHitInfo.RowIndex > -1)
               index = _GridHitInfo.RowIndex;
           }
-          else if(_ViewKind == CurveViewKind.MultiCharts && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
+          else if(_ViewKind == CurveViewKind.TenorHistory && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
             index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
           if(index > -1)
           {
@@ -478,8 +478,8 @@ namespace ObteTo.Gdm.Extensibility
       switch(_ViewKind)
       {
         // Export column to xls
-        case CurveViewKind.Columns:
-        case CurveViewKind.OneChart:
+        case CurveViewKind.Dates:
+        case CurveViewKind.DatePoints:
           NormeZas list = new NormeZas();
           ColumnInfo column;
           if((column = GetHitColumn()) != null)
@@ -507,7 +507,7 @@ namespace ObteTo.Gdm.Extensibility
           if(list.HasValidCurves())
           {
             ReportTask task = new ReportTask(list.GetCurveDatas(),ReportFormat.Xls);
-            if(_ViewKind == CurveViewKind.Columns)
+            if(_ViewKind == CurveViewKind.Dates)
               task.Parameters.SetValueAsInteger("ViewType",(int)TableViewKind.VerticalCurves);
             else switch(_TenorKind)
             {
@@ -528,7 +528,7 @@ namespace ObteTo.Gdm.Extensibility
           ReportTask task1 = new ReportTask(_CurveDatas,ReportFormat.Xls);
           // Grid view exports as vertical curves, and the other multi-curve views export as
           // absolute tenors.
-          task1.Parameters.SetValueAsInteger("ViewType",_ViewKind == CurveViewKind.Grid ? (int)TableViewKind.VerticalCurves : (int)TableViewKind.AbsoluteTenors);
+          task1.Parameters.SetValueAsInteger("ViewType",_ViewKind == CurveViewKind.DateHistory ? (int)TableViewKind.VerticalCurves : (int)TableViewKind.AbsoluteTenors);
           Transforms.ShowExportToFile(task1,FileSaveOption.Automatic);
           break;
       }
@@ -540,8 +540,8 @@ namespace ObteTo.Gdm.Extensibility
     {
       switch(_ViewKind)
       {
-        case CurveViewKind.Columns:
-        case CurveViewKind.OneChart:
+        case CurveViewKind.Dates:
+        case CurveViewKind.DatePoints:
           // Manage column
           ColumnInfo column;
           if((column = GetHitColumn()) != null)
@@ -550,9 +550,9 @@ namespace ObteTo.Gdm.Extensibility
           else
             SaveAll();
           break;
-        case CurveViewKind.MultiCharts:
+        case CurveViewKind.TenorHistory:
         case CurveViewKind.Tenors:
-        case CurveViewKind.Grid:
+        case CurveViewKind.DateHistory:
           // Save all (selected) curves
           int index = -1;
           if(_HitOrigin == DataChartViewMode.Grid)
@@ -562,7 +562,7 @@ namespace ObteTo.Gdm.Extensibility
             if(_GridHitInfo != null)
               index = _GridHitInfo.RowIndex;
           }
-          else if(_ViewKind == CurveViewKind.MultiCharts && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
+          else if(_ViewKind == CurveViewKind.TenorHistory && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
             index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
           if(index > -1)
             Save(_CurveDatas[index]);

@@ -39,8 +39,8 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (_ViewKind)
             {
-                case CurveViewKind.Time:
-                case CurveViewKind.Term:
+                case CurveViewKind.Dates:
+                case CurveViewKind.Tenors:
                     List<ColumnInfo> columns = new List<ColumnInfo>();
 
                     // Starts at 1 because column 0 is the index/dates column, not a curve.
@@ -92,9 +92,9 @@ namespace ObteTo.Gdm.Extensibility
 
                     break;
 
-                case CurveViewKind.Spatial:
-                case CurveViewKind.Matrix:
-                case CurveViewKind.Metrics:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
+                case CurveViewKind.DateHistory:
                     List<CurveData> rows = new List<CurveData>();
 
                     for (int i = 0; i < _CurveDatas.Count; i++)
@@ -152,17 +152,17 @@ namespace ObteTo.Gdm.Extensibility
 
                 switch (_ViewKind)
                 {
-                    case CurveViewKind.Time:
-                    case CurveViewKind.Term:
+                    case CurveViewKind.Dates:
+                    case CurveViewKind.Tenors:
                         ColumnInfo column = GetHitColumn();
 
                         if (column != null)
                             uris = new StringCollection(_CachedUris.StartingWith($"{ModelUri.GetCurveUri(column.Uri)}/"));
                         break;
 
-                    case CurveViewKind.Spatial:
-                    case CurveViewKind.Matrix:
-                    case CurveViewKind.Metrics:
+                    case CurveViewKind.DatePoints:
+                    case CurveViewKind.TenorHistory:
+                    case CurveViewKind.DateHistory:
                         index = -1;
 
                         // In these views the grid has one row per curve, so the row index is the
@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Extensibility
                             if (_GridHitInfo != null)
                                 index = _GridHitInfo.RowIndex;
                         }
-                        else if (_ViewKind == CurveViewKind.Spatial && _ChartHitInfo.Part == ChartClickedPartStyle.Series)
+                        else if (_ViewKind == CurveViewKind.DatePoints && _ChartHitInfo.Part == ChartClickedPartStyle.Series)
                             index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
 
                         if (index > -1)
@@ -199,7 +199,7 @@ namespace ObteTo.Gdm.Extensibility
                         uris[index] = data.ModelUri;
                 }
 
-                if (_ViewKind == CurveViewKind.Time || _ViewKind == CurveViewKind.Term)
+                if (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors)
                 {
                     // Starts at 1 because column 0 of _ColumnList holds the index/dates column,
                     // not a curve.
@@ -231,8 +231,8 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (_ViewKind)
                 {
-                    case CurveViewKind.Time:
-                    case CurveViewKind.Term:
+                    case CurveViewKind.Dates:
+                    case CurveViewKind.Tenors:
                         ColumnInfo column = GetHitColumn();
 
                         if (column != null)
@@ -271,9 +271,9 @@ namespace ObteTo.Gdm.Extensibility
 
                         break;
 
-                    case CurveViewKind.Spatial:
-                    case CurveViewKind.Matrix:
-                    case CurveViewKind.Metrics:
+                    case CurveViewKind.DatePoints:
+                    case CurveViewKind.TenorHistory:
+                    case CurveViewKind.DateHistory:
                         int index = -1;
 
                         if (_HitOrigin == DataChartViewMode.TimeSeries)
@@ -281,7 +281,7 @@ namespace ObteTo.Gdm.Extensibility
                             if (_GridHitInfo != null)
                                 index = _GridHitInfo.RowIndex;
                         }
-                        else if (_ViewKind == CurveViewKind.Spatial && _ChartHitInfo.Part == ChartClickedPartStyle.Series)
+                        else if (_ViewKind == CurveViewKind.DatePoints && _ChartHitInfo.Part == ChartClickedPartStyle.Series)
                             index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
 
                         if (index > -1)
@@ -423,8 +423,8 @@ namespace ObteTo.Gdm.Extensibility
 
                             switch (_ViewKind)
                             {
-                                case CurveViewKind.Time:
-                                case CurveViewKind.Term:
+                                case CurveViewKind.Dates:
+                                case CurveViewKind.Tenors:
                                     if (column.ValuesChanged)
                                         column.RevertAllValues();
 
@@ -432,8 +432,8 @@ namespace ObteTo.Gdm.Extensibility
                                         column.RevertAllStatuses();
                                     break;
 
-                                case CurveViewKind.Spatial:
-                                case CurveViewKind.Matrix:
+                                case CurveViewKind.DatePoints:
+                                case CurveViewKind.TenorHistory:
                                     if (column.ValuesChanged)
                                         column.RevertAllValues(GetTenors()[column.Index - 1]);
 
@@ -441,7 +441,7 @@ namespace ObteTo.Gdm.Extensibility
                                         column.RevertAllStatuses(GetTenors()[column.Index - 1]);
                                     break;
 
-                                case CurveViewKind.Metrics:
+                                case CurveViewKind.DateHistory:
                                     if (column.ValuesChanged)
                                         column.RevertAllValues(_Indexes[column.Index - 1]);
 
@@ -454,7 +454,7 @@ namespace ObteTo.Gdm.Extensibility
                         {
                             switch (_ViewKind)
                             {
-                                case CurveViewKind.Time:
+                                case CurveViewKind.Dates:
                                     // We can ONLY assume timeseries are columns and not rows...
                                     foreach (DataGridViewCell cell in DataGrid.SelectedCells)
                                     {
@@ -472,7 +472,7 @@ namespace ObteTo.Gdm.Extensibility
 
                                     break;
 
-                                case CurveViewKind.Term:
+                                case CurveViewKind.Tenors:
                                     // We can ONLY assume tenors are rows and not columns...
                                     foreach (DataGridViewCell cell in DataGrid.SelectedCells)
                                     {
@@ -490,8 +490,8 @@ namespace ObteTo.Gdm.Extensibility
 
                                     break;
 
-                                case CurveViewKind.Spatial:
-                                case CurveViewKind.Matrix:
+                                case CurveViewKind.DatePoints:
+                                case CurveViewKind.TenorHistory:
                                     foreach (DataGridViewCell cell in DataGrid.SelectedCells)
                                     {
                                         ColumnInfo column = GetDataColumn(cell.ColumnIndex);
@@ -508,7 +508,7 @@ namespace ObteTo.Gdm.Extensibility
 
                                     break;
 
-                                case CurveViewKind.Metrics:
+                                case CurveViewKind.DateHistory:
                                     // We can ONLY assume both timeseries and tenors are columns and not rows...
                                     foreach (DataGridViewCell cell in DataGrid.SelectedCells)
                                     {
@@ -552,8 +552,8 @@ namespace ObteTo.Gdm.Extensibility
 
                         switch (_ViewKind)
                         {
-                            case CurveViewKind.Time:
-                            case CurveViewKind.Term:
+                            case CurveViewKind.Dates:
+                            case CurveViewKind.Tenors:
                                 if (column.ValuesChanged)
                                     column.RevertAllValues();
 
@@ -561,8 +561,8 @@ namespace ObteTo.Gdm.Extensibility
                                     column.RevertAllStatuses();
                                 break;
 
-                            case CurveViewKind.Spatial:
-                            case CurveViewKind.Matrix:
+                            case CurveViewKind.DatePoints:
+                            case CurveViewKind.TenorHistory:
                                 if (column.ValuesChanged)
                                     column.RevertAllValues(GetTenors()[column.Index - 1]);
 
@@ -570,7 +570,7 @@ namespace ObteTo.Gdm.Extensibility
                                     column.RevertAllStatuses(GetTenors()[column.Index - 1]);
                                 break;
 
-                            case CurveViewKind.Metrics:
+                            case CurveViewKind.DateHistory:
                                 if (column.ValuesChanged)
                                     column.RevertAllValues(_Indexes[column.Index - 1]);
 
@@ -598,8 +598,8 @@ namespace ObteTo.Gdm.Extensibility
 
                 switch (_ViewKind)
                 {
-                    case CurveViewKind.Time:
-                    case CurveViewKind.Term:
+                    case CurveViewKind.Dates:
+                    case CurveViewKind.Tenors:
                         for (; i < _ColumnList.Count; i++)
                         {
                             ColumnInfo column = (ColumnInfo)_ColumnList[i];
@@ -613,8 +613,8 @@ namespace ObteTo.Gdm.Extensibility
 
                         break;
 
-                    case CurveViewKind.Spatial:
-                    case CurveViewKind.Matrix:
+                    case CurveViewKind.DatePoints:
+                    case CurveViewKind.TenorHistory:
                         for (; i < _ColumnList.Count; i++)
                         {
                             ColumnInfo column = (ColumnInfo)_ColumnList[i];
@@ -628,7 +628,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         break;
 
-                    case CurveViewKind.Metrics:
+                    case CurveViewKind.DateHistory:
                         for (; i < _ColumnList.Count; i++)
                         {
                             ColumnInfo column = (ColumnInfo)_ColumnList[i];
@@ -658,8 +658,8 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (_ViewKind)
             {
-                case CurveViewKind.Time:
-                case CurveViewKind.Term:
+                case CurveViewKind.Dates:
+                case CurveViewKind.Tenors:
                     if (_HitOrigin == DataChartViewMode.TimeSeries)
                     {
                         if (_GridHitInfo != null && _GridHitInfo.ColumnIndex > 0)
@@ -691,9 +691,9 @@ namespace ObteTo.Gdm.Extensibility
 
                     break;
 
-                case CurveViewKind.Spatial:
-                case CurveViewKind.Matrix:
-                case CurveViewKind.Metrics:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
+                case CurveViewKind.DateHistory:
                     if (_HitOrigin == DataChartViewMode.TimeSeries)
                     {
                         // A row hit copies that curve's URI. A header or no hit copies all of
@@ -715,16 +715,16 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (_ViewKind)
             {
-                case CurveViewKind.Time:
-                case CurveViewKind.Term:
+                case CurveViewKind.Dates:
+                case CurveViewKind.Tenors:
                     // Skip index and dates...
                     for (int i = 1; i < _ColumnList.Count; i++)
                         uris.Add(((ColumnInfo)_ColumnList[i]).Uri);
                     break;
 
-                case CurveViewKind.Spatial:
-                case CurveViewKind.Matrix:
-                case CurveViewKind.Metrics:
+                case CurveViewKind.DatePoints:
+                case CurveViewKind.TenorHistory:
+                case CurveViewKind.DateHistory:
                     uris = new StringCollection(_CurveDatas.GetUris());
                     break;
             }

@@ -341,7 +341,7 @@ namespace ObteTo.Gdm.Extensibility {
                     // The tenor flags stripped on input are set from the current options:
                     // AllTenors from ShowUnseenTenors, and both AbsTenors and RelTenors when any
                     // tenor view is on.
-                    var datas = API.GetNormeZas(UriBase.SetParameters(FilteredUris, new[] { "AllTenors", "AbsTenors", "RelTenors" }, new object[] { ShowUnseenTenors, TenorView != TenorViewKind.None, TenorView != TenorViewKind.None }));
+                    var datas = API.GetNormeZas(UriBase.SetParameters(FilteredUris, new[] { "AllTenors", "AbsTenors", "RelTenors" }, new object[] { ShowUnseenTenors, TenorView != TenorViewKind.Original, TenorView != TenorViewKind.Original }));
                     var skipped = new StringCollection();
                     foreach (NormeZa item in datas) {
                         // A curve snapshot is kept only when it has values and a series or vol
@@ -457,9 +457,9 @@ namespace ObteTo.Gdm.Extensibility {
         /// </summary>
         public IEnumerable<NormeZa> GetNormeZas() {
             switch (_ViewKind) {
-                case CurveViewKind.Curves:
-                case CurveViewKind.Spreads:
-                case CurveViewKind.Changes: {
+                case CurveViewKind.Dates:
+                case CurveViewKind.Tenors:
+                case CurveViewKind.DatePoints: {
                     for (int i = 0; i < _DataContext.Count; i++) {
                         var data = _DataContext[i].GetNormeZa().Clone();
                         if (data.BaseType == BaseType.UsVanLiquidCurveDailySnapshot) {
@@ -522,7 +522,7 @@ namespace ObteTo.Gdm.Extensibility {
             using (new WaitCursor()) {
                 // Only curves without absolute tenors have to be refetched when a tenor view is
                 // turned on. If none are missing, a redraw is enough.
-                if (_TenorKind != TenorViewKind.None) {
+                if (_TenorKind != TenorViewKind.Original) {
                     bool reload = false;
                     for (int i = 0; i < _NormeZas.Count; i++) {
                         var data = _NormeZas[i];

@@ -30,7 +30,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			switch (_ViewKind)
 			{
-				case CurveViewKind.Curves:
+				case CurveViewKind.Dates:
 				{
 					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex] } into b where (b.info.HasStatuses) && (!b.info.HasStatusChanged(_Indexes[b.cell.RowIndex])) && (b.info.GetLockedState(_Indexes[b.cell.RowIndex])) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)) select b.cell).Any())
 					{
@@ -48,8 +48,8 @@ namespace ObteTo.Gdm.Extensibility
 
 					break;
 				}
-				case CurveViewKind.Curve:
-				case CurveViewKind.Scenarios:
+				case CurveViewKind.DatePoints:
+				case CurveViewKind.TenorHistory:
 				{
 					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex], tenor = GetTenor(cell.ColumnIndex - 1) } into b where (b.info.ContainsStatuses(b.cell.RowIndex)) && (!b.info.HasStatusChanged(b.cell.RowIndex, b.tenor)) && (b.info.GetLockedState(b.cell.RowIndex, b.tenor)) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)) select b.cell).Any())
 					{
@@ -58,7 +58,7 @@ namespace ObteTo.Gdm.Extensibility
 
 					break;
 				}
-				case CurveViewKind.Timeline:
+				case CurveViewKind.DateHistory:
 				{
 					if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex], index = _Indexes[cell.ColumnIndex - 1] } into b where (b.info.ContainsStatuses(b.cell.RowIndex)) && (!b.info.HasStatusChanged(b.cell.RowIndex, b.index)) && (b.info.GetLockedState(b.cell.RowIndex, b.index)) && (!PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)) select b.cell).Any())
 					{
@@ -75,7 +75,7 @@ namespace ObteTo.Gdm.Extensibility
 
 				switch (_ViewKind)
 				{
-					case CurveViewKind.Curves:
+					case CurveViewKind.Dates:
 					{
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
@@ -103,8 +103,8 @@ namespace ObteTo.Gdm.Extensibility
 
 						break;
 					}
-					case CurveViewKind.Curve:
-					case CurveViewKind.Scenarios:
+					case CurveViewKind.DatePoints:
+					case CurveViewKind.TenorHistory:
 					{
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
@@ -122,7 +122,7 @@ namespace ObteTo.Gdm.Extensibility
 
 						break;
 					}
-					case CurveViewKind.Timeline:
+					case CurveViewKind.DateHistory:
 					{
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
@@ -168,7 +168,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			switch (_ViewKind)
 			{
-				case CurveViewKind.Curves:
+				case CurveViewKind.Dates:
 				case CurveViewKind.Tenors:
 					foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 					{
@@ -177,7 +177,7 @@ namespace ObteTo.Gdm.Extensibility
 						{
 							int columnIndex = _ViewKind switch
 							{
-								CurveViewKind.Curves => info.IndexOf(_Indexes[cell.RowIndex]),
+								CurveViewKind.Dates => info.IndexOf(_Indexes[cell.RowIndex]),
 								CurveViewKind.Tenors => info.IndexOf(GetTenor(cell.RowIndex)),
 								_ => -1,
 							};
@@ -198,8 +198,8 @@ namespace ObteTo.Gdm.Extensibility
 						}
 					}
 					break;
-				case CurveViewKind.Curve:
-				case CurveViewKind.Scenarios:
+				case CurveViewKind.DatePoints:
+				case CurveViewKind.TenorHistory:
 					foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 					{
 						var info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
@@ -222,7 +222,7 @@ namespace ObteTo.Gdm.Extensibility
 						}
 					}
 					break;
-				case CurveViewKind.Timeline:
+				case CurveViewKind.DateHistory:
 					foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 					{
 						var info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
@@ -266,7 +266,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				switch (_ViewKind)
 				{
-					case CurveViewKind.Curves:
+					case CurveViewKind.Dates:
 					case CurveViewKind.Tenors:
 						if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select (ColumnInfo)_ColumnList[cell.ColumnIndex] into info where (info.HasStatuses) && (!((DataGridViewBand)info).ReadOnly) select info).Any())
 						{
@@ -274,15 +274,15 @@ namespace ObteTo.Gdm.Extensibility
 						}
 
 						break;
-					case CurveViewKind.Curve:
-					case CurveViewKind.Scenarios:
+					case CurveViewKind.DatePoints:
+					case CurveViewKind.TenorHistory:
 						if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex] } into b where (b.info.ContainsStatuses(b.cell.RowIndex)) select b.cell).Any())
 						{
 							CanModify = true;
 						}
 
 						break;
-					case CurveViewKind.Timeline:
+					case CurveViewKind.DateHistory:
 						if ((from cell in DataGrid.SelectedCells.Cast<DataGridViewCell>() where (cell.ColumnIndex > 0) select new { cell, info = (ColumnInfo)_ColumnList[cell.ColumnIndex] } into b where (b.info.ContainsStatuses(b.cell.RowIndex)) select b.cell).Any())
 						{
 							CanModify = true;

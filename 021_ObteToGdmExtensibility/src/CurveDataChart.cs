@@ -221,39 +221,39 @@ namespace ObteTo.Gdm.Extensibility
 					e.Handled = true;
 					return;
 				case 1424:
-					this.SetChartType(ChartType.Hbar);
+					this.SetChartType(ChartType.HorizontalBar);
 					e.Handled = true;
 					return;
 				case 1423:
-					this.SetChartType(ChartType.BarStacked);
+					this.SetChartType(ChartType.VerticalBar);
 					e.Handled = true;
 					return;
 				case 1422:
-					this.SetChartType(ChartType.HbarStacked);
+					this.SetChartType(ChartType.Pie);
 					e.Handled = true;
 					return;
 				case 1429:
-					this.SetChartType(ChartType.SlopeBar);
+					this.SetChartType(ChartType.Line);
 					e.Handled = true;
 					return;
 				case 1431:
-					this.SetChartType(ChartType.BarLine);
+					this.SetChartType(ChartType.Radar);
 					e.Handled = true;
 					return;
 				case 1432:
-					this.SetChartType(ChartType.BarAverage);
+					this.SetChartType(ChartType.Scatter);
 					e.Handled = true;
 					return;
 				case 1436:
-					this.SetChartType(ChartType.AreaStacked);
+					this.SetChartType(ChartType.Pyramid);
 					e.Handled = true;
 					return;
 				case 1434:
-					this.SetChartType(ChartType.HareaStacked);
+					this.SetChartType(ChartType.Bar);
 					e.Handled = true;
 					return;
 				case 1437:
-					this.SetChartType(ChartType.ShareArea);
+					this.SetChartType(ChartType.Bezier);
 					e.Handled = true;
 					return;
 				case 1435:
@@ -273,7 +273,7 @@ namespace ObteTo.Gdm.Extensibility
 					e.Handled = true;
 					return;
 				case 1474:
-					this.SetChartType(ChartType.Funnel);
+					this.SetChartType(ChartType.Smith);
 					e.Handled = true;
 					return;
 				case 1433:
@@ -283,31 +283,31 @@ namespace ObteTo.Gdm.Extensibility
 					e.Handled = true;
 					return;
 				case 1455:
-					this.SurfaceType = ChartType.SurfaceMesh;
+					this.SurfaceType = ChartType.TriSurface;
 					e.Handled = true;
 					return;
 				case 1457:
-					this.SurfaceType = ChartType.SurfaceOutline;
+					this.SurfaceType = ChartType.IsoSurface;
 					e.Handled = true;
 					return;
 				case 1456:
-					this.SurfaceType = ChartType.SurfaceChart;
+					this.SurfaceType = ChartType.Points;
 					e.Handled = true;
 					return;
 				case 1464:
-					this.SurfaceType = ChartType.SurfaceWireFrame;
+					this.SurfaceType = ChartType.Contour;
 					e.Handled = true;
 					return;
 				case 1465:
-					this.SurfaceType = ChartType.Bar3D;
+					this.SurfaceType = ChartType.Tower;
 					e.Handled = true;
 					return;
 				case 1454:
-					this.SurfaceType = ChartType.PointEmission;
+					this.SurfaceType = ChartType.Vector;
 					e.Handled = true;
 					return;
 				case 1430:
-					this.SurfaceType = ChartType.PointCloud;
+					this.SurfaceType = ChartType.Bubble;
 					e.Handled = true;
 					return;
 				case 1473:
@@ -315,11 +315,11 @@ namespace ObteTo.Gdm.Extensibility
 					e.Handled = true;
 					return;
 				case 1476:
-					this.SurfaceType = ChartType.PointGroup;
+					this.SurfaceType = ChartType.Gantt;
 					e.Handled = true;
 					return;
 				case 1463:
-					this.SurfaceType = ChartType.WaveMap;
+					this.SurfaceType = ChartType.HighLow;
 					e.Handled = true;
 					return;
 				case 1417:
@@ -419,7 +419,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					// The second argument to each DataCharts lookup below is the value used when
 					// the id does not map to a specific option.
-					this.CurveView = DataCharts.GetCurveViewFromCmdId(e.CmdId, CurveViewKind.Series);
+					this.CurveView = DataCharts.GetCurveViewFromCmdId(e.CmdId, CurveViewKind.Tenors);
 					e.Handled = true;
 					return;
 				}

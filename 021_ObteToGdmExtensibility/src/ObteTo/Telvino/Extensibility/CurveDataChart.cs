@@ -3,25 +3,15 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ObteTo.DataLibrary;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Controls;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Core;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
-	public partial class CurveDataChart : UserControl, IAppExt, IApp, ITelvinoAPI, ITelvinoBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ISubscriber, ICmdHandler
+	public partial class CurveDataChart : UserControl, IAppExt, IApp, IGdmAPI, IGdmBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ISubscriber, ICmdHandler
 	{
-		private readonly DataGridViewColumnCollection _ColumnList;
-		internal DataGridView DataGrid;
-		internal BandList blStatuses;
-		private readonly DataChartsExt.StatusesInfoExt _Statuses;
-		private DateTime[] _Indexes;
-		private CurveViewKind _ViewKind;
-
-		public bool ShowStatuses { get; set; }
-
-		protected TelvinoActions API => ApplicationExt.API;
-		protected PolicyControl PolicyControl => ApplicationExt.PolicyControl;
-
 		/// <summary>
 		/// Changes the delivery state of the selected cells.
 		/// </summary>
@@ -38,7 +28,7 @@ namespace ObteTo.Telvino.Extensibility
 			switch (_ViewKind)
 			{
 				// Column 0 is skipped in every view; rows map to dates through _Indexes here.
-				case CurveViewKind.Level:
+				case CurveViewKind.Dates:
 					// A cell is refused only when it already holds a state that was not changed in
 					// this session and the policy does not allow deleting that state.
 					if (
@@ -54,7 +44,7 @@ namespace ObteTo.Telvino.Extensibility
 						ok = false;
 					}
 					break;
-				case CurveViewKind.Tenor:
+				case CurveViewKind.Tenors:
 					if (
 						DataGrid.SelectedCells.Cast<DataGridViewCell>()
 							.Where(cell => cell.ColumnIndex > 0)
@@ -71,8 +61,8 @@ namespace ObteTo.Telvino.Extensibility
 					break;
 				// In these views the column picks the tenor, so column 1 maps to GetTenor(0); ps
 				// of -1 means the row has no entry for that tenor and the cell is ignored.
-				case CurveViewKind.TenorDetailed:
-				case CurveViewKind.TenorRolling:
+				case CurveViewKind.DatePoints:
+				case CurveViewKind.TenorHistory:
 					if (
 						DataGrid.SelectedCells.Cast<DataGridViewCell>()
 							.Where(cell => cell.ColumnIndex > 0)
@@ -90,7 +80,7 @@ namespace ObteTo.Telvino.Extensibility
 					break;
 				// Same as the tenor views, but the column offset selects a date from _Indexes
 				// instead of a tenor.
-				case CurveViewKind.MaturityRolling:
+				case CurveViewKind.DateHistory:
 					if (
 						DataGrid.SelectedCells.Cast<DataGridViewCell>()
 							.Where(cell => cell.ColumnIndex > 0)
@@ -113,7 +103,7 @@ namespace ObteTo.Telvino.Extensibility
 				var changed = false;
 				switch (_ViewKind)
 				{
-					case CurveViewKind.Level:
+					case CurveViewKind.Dates:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
 							var info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
@@ -126,7 +116,7 @@ namespace ObteTo.Telvino.Extensibility
 							}
 						}
 						break;
-					case CurveViewKind.Tenor:
+					case CurveViewKind.Tenors:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
 							var info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
@@ -137,8 +127,8 @@ namespace ObteTo.Telvino.Extensibility
 							}
 						}
 						break;
-					case CurveViewKind.TenorDetailed:
-					case CurveViewKind.TenorRolling:
+					case CurveViewKind.DatePoints:
+					case CurveViewKind.TenorHistory:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
 							var info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
@@ -153,7 +143,7 @@ namespace ObteTo.Telvino.Extensibility
 							}
 						}
 						break;
-					case CurveViewKind.MaturityRolling:
+					case CurveViewKind.DateHistory:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
 							var info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
@@ -181,7 +171,7 @@ namespace ObteTo.Telvino.Extensibility
 					DrawDataChart();
 			}
 			else
-				ErrorDialog.Show(GenericError.Scenario_InvalidOperationOnMissingCells, ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
+				ErrorDialog.Show(GenericError.UpdateConstraint, ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
 		}
 	}
 }
