@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.Extensibility
 
       // These names are read by AsyncDoWork so the server returns only the columns the schema
       // holds.
-      _PropertyNames = table.GetColumnNames();
+      _PropertyNames = table.GetColumnNames().ToArray();
       // Clears the collection context so GetCriteria does not carry a property name from an
       // earlier collection selection.
       _PropertyName = null;
@@ -121,7 +121,7 @@ namespace ObteTo.Gdm.Extensibility
       CacheItem cacheItem = this.GetCache(template.Id, KeyRefType.Template);
       DataTable table = cacheItem?.Table ?? GetTable(this.Types.Templates.GetFilterableProperties(template, true, false));
 
-      _PropertyNames = table.GetColumnNames();
+      _PropertyNames = table.GetColumnNames().ToArray();
       _PropertyName = null;
       base.InitializeFilters(table, cacheItem, !this.IsCached(template.Id, KeyRefType.Template));
 
@@ -152,7 +152,7 @@ namespace ObteTo.Gdm.Extensibility
 
       DataTable table = GetTable(childProperties);
 
-      _PropertyNames = table.GetColumnNames();
+      _PropertyNames = table.GetColumnNames().ToArray();
       // Collection tables are never looked up in the cache; they are always loaded again.
       base.InitializeFilters(table, true);
 

@@ -1662,7 +1662,7 @@ namespace ObteTo.Gdm.Extensibility
 			Logger.Add("Uninitializing server environment...");
 			// Clearing these lists keeps settings from one server from carrying over to the next
 			// connection.
-			FunctionInfo.SyncFunctions();
+			FunctionInfo.SyncFunctions(new FunctionInfos());
 			CalendarInfo.SyncCalendars(new List<CalendarInfo>());
 			Base.TimeZone.SyncTimeZones(new List<Base.TimeZone>());
 		}

@@ -144,7 +144,7 @@ namespace ObteTo.Gdm.Extensibility
 			DkPane1.get_Panes( 1 ).Select();
 			// If text is selected the search is limited to that selection, so replacements stay
 			// inside it.
-			QuickFindReplace1.LookIn = CodeEditor1.HasSelection ? QuickFindReplace.LookInMethod.LookInSelection : QuickFindReplace.LookInMethod.LookInThisDocument;
+			QuickFindReplace1.LookIn = CodeEditor1.HasSelection ? QuickFindReplace.LookInMethod.CurrentSelection : QuickFindReplace.LookInMethod.CurrentDocument;
 			QuickFindReplace1.Select();
 			ClearStatusText();
 		}
@@ -339,6 +339,98 @@ namespace ObteTo.Gdm.Extensibility
 			// Fills the client area left over by command bars and docked panes; the left and top
 			// offsets are taken off the width and height.
 			CodeEditor1.SetBounds( rc.Left, rc.Top, rc.Width - rc.Left, rc.Height - rc.Top );
+		}
+
+		/// <summary>
+		/// Builds the command bar (the commands CmdBar1_Execute handles), the status panes and the
+		/// find and error panes (panes 1 and 2, in that order), then hands the editor the app and
+		/// the formula.
+		/// </summary>
+		private void frmFormula_Load( object sender, EventArgs e )
+		{
+			SuspendLayout();
+
+			SettingsManager.RestoreState( this, 55, 65 );
+			SettingsManager.ApplyTheme( this );
+
+			if (!string.IsNullOrEmpty( _MngRef.Title ))
+				Text = _MngRef.Title;
+			if (_ReadOnly)
+				Text += " (Read-Only)";
+
+			CmdBar1.Icons = Resources.ResourceManager.MenuIcons;
+			CmdBar1.EnableActions();
+
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.EDIT_CUT, "Cut", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.EDIT_CUT ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.EDIT_COPY, "Copy", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.EDIT_COPY ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.EDIT_PASTE, "Paste", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.EDIT_PASTE ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.EDIT_SELECTALL, "Select All", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.EDIT_SELECTALL ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.EDIT_GOTO, "Go To Line", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.EDIT_GOTO ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.ACTION_FIND, "Insert Uris", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.ACTION_FIND ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.FORMULA_CHECK, "Check Formula", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.FORMULA_CHECK ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.ACTION_FINDREPLACE, "Find and Replace", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.ACTION_FINDREPLACE ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.ACTION_FINDNEXT, "Find Next", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.ACTION_FINDNEXT ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.VSTUDIO_ERRORLIST, "Error List", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.VSTUDIO_ERRORLIST ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.FILE_SAVE, "OK", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.FILE_SAVE ) );
+			CmdBar1.AddAction( XtremeCommandBars.XTPControlId.FILE_CLOSE, "Cancel", string.Empty, ResModule.LoadResMenuString( XtremeCommandBars.XTPControlId.FILE_CLOSE ) );
+
+			var cmdBar = CmdBar1.Add( "Standard", CommandBarOption.None );
+			cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.EDIT_CUT );
+			cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.EDIT_COPY );
+			cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.EDIT_PASTE );
+			cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.ACTION_FIND, CommandBarControlOption.BeginGroup );
+			cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.FORMULA_CHECK );
+			cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.ACTION_FINDREPLACE, CommandBarControlOption.BeginGroup );
+			cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.VSTUDIO_ERRORLIST );
+			// A read-only formula can't be saved, so its bar offers Cancel only.
+			if (!_ReadOnly)
+				cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.FILE_SAVE, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem );
+			cmdBar.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, XtremeCommandBars.XTPControlId.FILE_CLOSE, CommandBarControlOption.DefaultItem );
+
+			CmdBar1.AddShortcut( Keys.Control, Keys.F, XtremeCommandBars.XTPControlId.ACTION_FINDREPLACE );
+			CmdBar1.AddShortcut( Keys.F3, XtremeCommandBars.XTPControlId.ACTION_FINDNEXT );
+			CmdBar1.AddShortcut( Keys.Control, Keys.G, XtremeCommandBars.XTPControlId.EDIT_GOTO );
+
+			_StatusBar = CmdBar1.StatusBar;
+			_StatusMsg = _StatusBar.AddPane( 0, StatusPaneOption.AutoFill );
+			_StatusLine = _StatusBar.AddPane( 1, 65, StatusPaneOption.None );
+			_StatusColumn = _StatusBar.AddPane( 2, 65, StatusPaneOption.NoBorders );
+			_StatusInsert = _StatusBar.AddPane( 3, "INS", 30, StatusPaneOption.None );
+			_StatusProgress = _StatusBar.AddPane( 4, 120, StatusPaneOption.None );
+			_StatusBar.Visible = true;
+
+			_CmdPopup = CmdBar1.Add( "Shortcut", XtremeCommandBars.XTPBarPosition.xtpBarPopup, CommandBarOption.None );
+
+			// The find box (pane 1) and the error list (pane 2) dock below the editor and stay
+			// closed until their commands select them.
+			var paneFind = DkPane1.CreatePane( XtremeCommandBars.XTPControlId.ACTION_FINDREPLACE, "Find and Replace", 200, 120, XtremeDockingPane.DockingDirection.DockBottomOf );
+			paneFind.Handle = QuickFindReplace1.Handle.ToInt32();
+			var paneErrors = DkPane1.CreatePane( XtremeCommandBars.XTPControlId.VSTUDIO_ERRORLIST, "Error List", 200, 120, XtremeDockingPane.DockingDirection.DockBottomOf, XtremeCommandBars.XTPControlId.ACTION_FINDREPLACE );
+			paneErrors.Handle = ErrorListView1.Handle.ToInt32();
+			DkPane1.ClosePane( XtremeCommandBars.XTPControlId.ACTION_FINDREPLACE );
+			DkPane1.ClosePane( XtremeCommandBars.XTPControlId.VSTUDIO_ERRORLIST );
+
+			// The static event is removed again in FormClosing.
+			SettingsManager.OnChange += new OnSettingPageEventHandler( SettingsManager_OnChange );
+
+			CodeEditor1.Initialize( _MngRef.IdeApp );
+			QuickFindReplace1.Initialize( CodeEditor1, _CmdPopup );
+
+			ResumeLayout();
+
+			if (!string.IsNullOrEmpty( _Formula ))
+				CodeEditor1.Text = _Formula;
+			CodeEditor1.ReadOnly = _ReadOnly;
+			CodeEditor1.Changed = false;
+		}
+
+		private void frmFormula_FormClosing( object sender, FormClosingEventArgs e )
+		{
+			// The form is hidden before the state is saved, so the layout work is not seen.
+			Hide();
+
+			SettingsManager.OnChange -= new OnSettingPageEventHandler( SettingsManager_OnChange );
+			SettingsManager.SaveState( this );
 		}
 
 		private void frmFormula_FormClosed( object sender, FormClosedEventArgs e )

@@ -197,31 +197,31 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (e.CmdId)
             {
-                case DAZZLE_COMMAND_IDS.ID_EDIT_COPY:
+                case IdeCmd.Copy:
                     Copy();
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_PASTE:
+                case IdeCmd.Paste:
                     Paste();
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_SELECT_ALL:
+                case IdeCmd.SelectAll:
                     SelectAll();
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_CLEAR:
+                case IdeCmd.Delete:
                     Delete();
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_CUT:
+                case IdeCmd.Cut:
                     Cut();
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_UNDO:
+                case IdeCmd.Undo:
                     Undo();
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_REDO:
+                case IdeCmd.Redo:
                     Redo();
                     e.Handled = true;
                     break;
@@ -255,35 +255,35 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (e.CmdId)
             {
-                case DAZZLE_COMMAND_IDS.ID_EDIT_COPY:
+                case IdeCmd.Copy:
                     e.Enabled = CanCopy;
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_PASTE:
+                case IdeCmd.Paste:
                     e.Enabled = CanPaste;
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_CUT:
+                case IdeCmd.Cut:
                     e.Enabled = CanCut;
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_CLEAR:
+                case IdeCmd.Delete:
                     e.Enabled = CanDelete;
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_UNDO:
+                case IdeCmd.Undo:
                     e.Enabled = CanUndo;
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_REDO:
+                case IdeCmd.Redo:
                     e.Enabled = CanRedo;
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_EDIT_SELECT_ALL:
+                case IdeCmd.SelectAll:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
-                case DAZZLE_COMMAND_IDS.ID_TRIGGER_INITIAL_MEMBER_LIST:
+                case IdeCmd.ListMembers:
                     e.Enabled = CanShowMemberList;
                     e.Handled = true;
                     break;
@@ -652,13 +652,13 @@ namespace ObteTo.Gdm.Extensibility
                 var popup = Dialogs.CmdPopup;
                 popup.Clear();
 
-                popup.AddEx(XTPControlType.xtpControlButton, DAZZLE_COMMAND_IDS.ID_EDIT_UNDO, "Undo").Enabled = CanUndo;
-                popup.AddEx(XTPControlType.xtpControlButton, DAZZLE_COMMAND_IDS.ID_EDIT_REDO, "Redo").Enabled = CanRedo;
-                popup.AddEx(XTPControlType.xtpControlButton, DAZZLE_COMMAND_IDS.ID_EDIT_CUT, "Cut", CommandBarControlOption.BeginGroup).Enabled = CanCut;
-                popup.AddEx(XTPControlType.xtpControlButton, DAZZLE_COMMAND_IDS.ID_EDIT_COPY, "Copy").Enabled = CanCopy;
-                popup.AddEx(XTPControlType.xtpControlButton, DAZZLE_COMMAND_IDS.ID_EDIT_PASTE, "Paste").Enabled = CanPaste;
-                popup.AddEx(XTPControlType.xtpControlButton, DAZZLE_COMMAND_IDS.ID_EDIT_CLEAR, "Delete").Enabled = CanDelete;
-                popup.AddEx(XTPControlType.xtpControlButton, DAZZLE_COMMAND_IDS.ID_EDIT_SELECT_ALL, "Select All", CommandBarControlOption.BeginGroup);
+                popup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo, "Undo").Enabled = CanUndo;
+                popup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo, "Redo").Enabled = CanRedo;
+                popup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, "Cut", CommandBarControlOption.BeginGroup).Enabled = CanCut;
+                popup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy, "Copy").Enabled = CanCopy;
+                popup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste, "Paste").Enabled = CanPaste;
+                popup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Delete, "Delete").Enabled = CanDelete;
+                popup.AddEx(XTPControlType.xtpControlButton, IdeCmd.SelectAll, "Select All", CommandBarControlOption.BeginGroup);
 
                 // Item states are refreshed through UpdateCommand, so subscribers to CmdUpdate
                 // also decide what is enabled in the menu.

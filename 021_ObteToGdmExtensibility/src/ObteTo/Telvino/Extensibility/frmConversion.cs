@@ -138,8 +138,8 @@ namespace ObteTo.Gdm.Extensibility
             udPrecision.Value = 2;
             // None is left out of the rounding list, so a rounding option chosen by the user is
             // never None.
-            cmbRounding.PopulateEnum<RoundingMethod>(new[] { RoundingMethod.None }, PopulateOption.None);
-            cmbRounding.SelectByData<RoundingMethod>(RoundingMethod.Normal);
+            cmbRounding.PopulateEnum<RoundingMethod>(RoundingMethod.None);
+            cmbRounding.SelectByData(RoundingMethod.Normal);
 
             // populate input model uri
             if (tmp.HasConversionParameters)
