@@ -71,6 +71,12 @@ namespace Ixbetia.WinAPI
 		[DllImport("kernel32.dll")]
 		public static extern void GetSystemInfo(ref SYSTEM_INFO lpSystemInfo);
 
+		[DllImport("user32.dll")]
+		public static extern bool EnumWindows(EnumChildProc lpEnumFunc, int lParam);
+
+		[DllImport("user32.dll")]
+		public static extern int GetWindowThreadProcessId(IntPtr hWnd, out int lpdwProcessId);
+
 		#endregion
 
 		#region SendMessage forms
@@ -108,5 +114,38 @@ namespace Ixbetia.WinAPI
 		public static bool SetForegroundWindow(this IntPtr hWnd) => WinDeclarations.SetForegroundWindow(hWnd);
 
 		public static int SendMessage(this IntPtr hWnd, int msg, int wParam, ref COPYDATASTRUCT lParam) => WinDeclarations.SendMessage(hWnd, msg, wParam, ref lParam);
+	}
+
+	/// <summary>
+	/// Questions about other processes: whose session they run in, and their top-level windows.
+	/// </summary>
+	public static class ProcessExtensions
+	{
+		/// <summary>
+		/// True when the process runs in the current process's session, i.e. for this signed-in user.
+		/// </summary>
+		public static bool IsCurrentUserProcess(this int processId)
+		{
+			using (var process = System.Diagnostics.Process.GetProcessById(processId))
+			using (var current = System.Diagnostics.Process.GetCurrentProcess())
+				return process.SessionId == current.SessionId;
+		}
+
+		/// <summary>
+		/// The first top-level window of the process for which the callback returns true, or
+		/// IntPtr.Zero when none does.
+		/// </summary>
+		public static IntPtr FindWindowHandle(this System.Diagnostics.Process process, Func<IntPtr, bool> callback)
+		{
+			var found = IntPtr.Zero;
+			WinDeclarations.EnumWindows((hWnd, lParam) =>
+			{
+				WinDeclarations.GetWindowThreadProcessId(hWnd, out int processId);
+				if (processId != process.Id || !callback(hWnd)) return true;
+				found = hWnd;
+				return false;
+			}, 0);
+			return found;
+		}
 	}
 }

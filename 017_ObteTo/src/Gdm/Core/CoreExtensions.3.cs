@@ -98,6 +98,12 @@ namespace ObteTo.Gdm.Core
         public static string NormalizeNewLine(this string value)
             => value == null ? null : System.Text.RegularExpressions.Regex.Replace(value, "\r\n|\r|\n", "\r\n");
 
+        /// <summary>
+        /// Every line ending (CRLF, CR or LF) becomes one space, for a one-line log entry.
+        /// </summary>
+        public static string ToSingleLine(this string value)
+            => value == null ? null : System.Text.RegularExpressions.Regex.Replace(value, "\r\n|\r|\n", " ");
+
         public static bool IsType<T>(this object value) => value is T;
 
         private static readonly System.Reflection.PropertyInfo _DoubleBuffered = typeof(System.Windows.Forms.Control).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
@@ -144,6 +150,11 @@ namespace ObteTo.Gdm.Core
         public static bool IsIntraday(this IEnumerable<DateTime> values) => values != null && values.Any(value => value.TimeOfDay != TimeSpan.Zero);
 
         /// <summary>
+        /// True when the date has a time of day.
+        /// </summary>
+        public static bool IsIntraday(this DateTime value) => value.TimeOfDay != TimeSpan.Zero;
+
+        /// <summary>
         /// True when the version is at least the other version text ("4.4.4").
         /// </summary>
         public static bool IsGreaterThanEqualTo(this Version version, string other) => version != null && version >= new Version(other);
@@ -158,6 +169,20 @@ namespace ObteTo.Gdm.Core
         #region DataTable
 
         public static IEnumerable<string> GetColumnNames(this DataTable table) => table.Columns.Cast<DataColumn>().Select(column => column.ColumnName);
+
+        /// <summary>
+        /// Removes every column that no row keeps (keep(column, row) false for all rows).
+        /// </summary>
+        public static void RemoveColumns(this DataTable table, Func<DataColumn, DataRow, bool> keep)
+        {
+            foreach (var column in table.Columns.Cast<DataColumn>().Where(column => !table.Rows.Cast<DataRow>().Any(row => keep(column, row))).ToArray())
+                table.Columns.Remove(column);
+        }
+
+        /// <summary>
+        /// True when the row's value in the column is null, DBNull or empty text.
+        /// </summary>
+        public static bool IsNullOrEmpty(this DataRow row, DataColumn column) => row.IsNull(column) || string.IsNullOrEmpty(Convert.ToString(row[column], CultureInfo.InvariantCulture));
 
         #endregion
 
