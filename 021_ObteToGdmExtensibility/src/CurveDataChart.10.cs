@@ -12,7 +12,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
-using TeeChart;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -339,7 +338,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		public bool SelectRange(RangeUri range)
 		{
-			return range != null && range.Kind == RangeKind.Curve && SelectRange(range.GetSeriesIndexes().ResetTime());
+			return range != null && range.Kind == RangeKind.Curve && SelectRange(range.GetSeriesIndexes().ResetTime().ToArray());
 		}
 
 		public bool SelectRange(DateTime[] onDates)
@@ -379,7 +378,7 @@ namespace ObteTo.Gdm.Extensibility
 			dates = new HashSet<DateTime>(DatePkr.SelectedValues);
 			// AddRange reports whether anything was added, so the picker is only reassigned when
 			// the selection grows.
-			bool result = dates.AddRange(onDates);
+			bool result = onDates.Count(date => dates.Add(date)) > 0;
 			if (result)
 			{
 				DatePkr.SelectedValues = dates.ToArray();
@@ -448,7 +447,7 @@ namespace ObteTo.Gdm.Extensibility
 			blTenors.Clear();
 			// After clearing, the list always starts with one locked, selected "All" band, which
 			// becomes index 0 and is what the band click handler treats as the select-all entry.
-			blTenors.Add(blTenors.Count, Convert.ToInt32(TenorCategory.All).ToString(), TenorCategory.All.ToString(), BandList.BandState.Tagged | BandList.BandState.Group | BandList.BandState.Locked | BandList.BandState.Selected);
+			blTenors.Add(blTenors.Count, Convert.ToInt32(TenorCategory.All).ToString(), TenorCategory.All.ToString(), BandList.BandState.Special | BandList.BandState.Highlighted | BandList.BandState.Disabled | BandList.BandState.Selected);
 			if (Behavior != 0)
 			{
 				HideTenors();

@@ -77,8 +77,8 @@ namespace ObteTo.Gdm.Extensibility
                         {
                             switch (gd.BaseType)
                             {
-                                case BaseType.CurveDS:
-                                case BaseType.CurveTS:
+                                case BaseType.CurveNumericSeries:
+                                case BaseType.CurvePriceSeries:
                                     // Only curve date series and time series add their own indexes
                                     // here; the dates belonging to curve values are merged in
                                     // afterwards from _CurveDatas.
@@ -120,7 +120,7 @@ namespace ObteTo.Gdm.Extensibility
                         // Curves whose version is the default version are taken first, which makes
                         // them win the one-curve-per-date slot. If two curves share an OnDate,
                         // only the first one added is kept.
-                        foreach (var uri in _ViewDatas.GetUris(BaseType.CurveVS))
+                        foreach (var uri in _ViewDatas.GetUris(BaseType.Curve))
                         {
                             var model = new ModelUri(uri);
                             if (string.Compare(model.CurveVersion, TypesManager.DefaultCurveVersionName, StringComparison.OrdinalIgnoreCase) == 0)
@@ -135,7 +135,7 @@ namespace ObteTo.Gdm.Extensibility
                         // The second pass fills in dates that the default-version pass left empty.
                         // A curve already added is skipped because its OnDate is already in
                         // onDates.
-                        foreach(var gd in _ViewDatas.Where(gd => gd.BaseType == BaseType.CurveVS))
+                        foreach(var gd in _ViewDatas.Where(gd => gd.BaseType == BaseType.Curve))
                         {
                             var model = new ModelUri(gd.ModelUri);
                             if (onDates.Add(model.OnDate))
@@ -265,15 +265,15 @@ namespace ObteTo.Gdm.Extensibility
                         ColumnInfo info = null;
                         switch (gd.BaseType)
                         {
-                            case BaseType.CurveVS:
+                            case BaseType.Curve:
                                 // Each column gets a new chart series. The series' position in
                                 // _SeriesList is later matched back to its column through
                                 // FindColumn.
                                 info = new ColumnInfo(this, gd.CurveData, series: DataCharts.AddNewChart(_SeriesList, ChartType, _Options));
                                 break;
 
-                            case BaseType.CurveDS:
-                            case BaseType.CurveTS:
+                            case BaseType.CurveNumericSeries:
+                            case BaseType.CurvePriceSeries:
                                 info = new ColumnInfo(this, gd.NumericSeries, series: DataCharts.AddNewChart(_SeriesList, ChartType, _Options));
                                 break;
                         }
@@ -296,12 +296,12 @@ namespace ObteTo.Gdm.Extensibility
                     ColumnInfo info = null;
                     switch (gd.BaseType)
                     {
-                        case BaseType.CurveVS:
+                        case BaseType.Curve:
                             info = new ColumnInfo(this, gd.CurveData, series: DataCharts.AddNewChart(_SeriesList, ChartType, _Options));
                             break;
 
-                        case BaseType.CurveDS:
-                        case BaseType.CurveTS:
+                        case BaseType.CurveNumericSeries:
+                        case BaseType.CurvePriceSeries:
                             info = new ColumnInfo(this, gd.NumericSeries, series: DataCharts.AddNewChart(_SeriesList, ChartType, _Options));
                             break;
                     }
@@ -327,7 +327,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // In any other view mode the series stay empty while the grid still gets its row
                 // count.
-                if (_ViewMode == DataChartViewMode.PreTransform || _ViewMode == DataChartViewMode.PostTransform)
+                if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
                 {
                     // display formatted value of date unless well defined
                     if (UseTextAxis)
@@ -446,7 +446,7 @@ namespace ObteTo.Gdm.Extensibility
                     _SeriesList[iss].Clear();
                 }
 
-                if (_ViewMode == DataChartViewMode.PreTransform || _ViewMode == DataChartViewMode.PostTransform)
+                if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
                 {
                     for (var iss = 0; iss < _SeriesList.Count; iss++)
                     {
@@ -531,7 +531,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // In post-transform mode a single curve gives just one date point per series, so
                 // the series are only filled when there are at least two curves.
-                if (_ViewMode == DataChartViewMode.PreTransform || (_ViewMode == DataChartViewMode.PostTransform && _CurveDatas.Count > 1))
+                if (_ViewMode == DataChartViewMode.Chart || (_ViewMode == DataChartViewMode.Both && _CurveDatas.Count > 1))
                 {
                     for (var i = 0; i < _CurveDatas.Count; i++)
                     {
@@ -547,7 +547,7 @@ namespace ObteTo.Gdm.Extensibility
 
                             // OnDates outside the range the chart accepts are replaced by its
                             // minimum date so the point can still be plotted.
-                            var date = data.OnDate.IsValidTCDate() ? data.OnDate : data.OnDate.MinTCDate();
+                            var date = data.OnDate >= DateTime.FromOADate(0) ? data.OnDate : DateTime.FromOADate(0);
 
                             if (!double.IsNegativeInfinity(value))
                             {
@@ -623,7 +623,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     // History columns are added without a series of their own; the one surface
                     // series added below draws all tenors.
-                    var info = new ColumnInfo(this, _DataContext, tenor: tenor, key: tenor);
+                    var info = new ColumnInfo(this, _DataContext, null, tenor, tenor);
                     var stateInfo = stateInfos[info.Name] as DataCharts.ColumnStateInfo;
                     if (ReportMode || PreviewMode) info.ReadOnly = true;
                     info.DefaultCellStyle = info.ReadOnly ? LockedCellStyle : ValueCellStyle;

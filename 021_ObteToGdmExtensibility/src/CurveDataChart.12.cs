@@ -28,7 +28,7 @@ namespace ObteTo.Gdm.Extensibility
 				DataChart.AutoRepaint = false;
 				this.ArrangeIndexes();
 
-				if (_ViewMode == DataChartViewMode.TenorHistory || _ViewMode == DataChartViewMode.Measure) {
+				if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both) {
 					var series = _SeriesList[0];
 					series.BeginUpdate();
 					series.Clear();
@@ -134,8 +134,8 @@ namespace ObteTo.Gdm.Extensibility
 				DataGrid.RowCount = _CurveDatas.Count;
 
 				// Other view modes show only the grid, and the series list is left untouched.
-				if (_ViewMode != DataChartViewMode.TenorHistory &&
-					_ViewMode != DataChartViewMode.Measure) return;
+				if (_ViewMode != DataChartViewMode.Chart &&
+					_ViewMode != DataChartViewMode.Both) return;
 
 				DataChart.AutoRepaint = false;
 				var series = DataCharts.AddNewChart(_SeriesList, _SurfaceType, _Options);
@@ -225,7 +225,7 @@ namespace ObteTo.Gdm.Extensibility
 		/// </summary>
 		private void ShowCurrencyAndUnits(CurveViewKind kind) {
 			var list = new List<string>();
-			foreach (var viewData in _ViewDatas.Where(gd => !gd.HasException && (gd.BaseType == BaseType.YieldCurve || kind == CurveViewKind.Dates))) {
+			foreach (var viewData in _ViewDatas.Where(gd => !gd.HasException && (gd.BaseType == BaseType.Curve || kind == CurveViewKind.Dates))) {
 				var value = ObteTo.Gdm.Core.Strings.Trim(viewData.Properties.GetValue("Currency", true)) + "/" + ObteTo.Gdm.Core.Strings.Trim(viewData.Properties.GetValue("Unit", true));
 				// When both properties are empty the pair is just "/", and it is dropped. Repeated
 				// pairs are added only once.
@@ -245,31 +245,31 @@ namespace ObteTo.Gdm.Extensibility
 		private void ChangeStatus(int status, bool state) {
 			switch (status) {
 				case 2:
-					ChangeCheckState(DataCheckState.Suspect);
+					ChangeCheckState(DataCheckState.Plausible);
 					return;
 
 				case 8:
-					ChangeCheckState(DataCheckState.Missing);
+					ChangeCheckState(DataCheckState.Unchecked);
 					return;
 
 				case 4:
-					ChangeCheckState(DataCheckState.NotAvailable);
+					ChangeCheckState(DataCheckState.Ignored);
 					return;
 
 				case 32:
-					ChangeCheckState(DataCheckState.Assumed);
+					ChangeCheckState(DataCheckState.Plausible);
 					return;
 
 				case 16:
-					ChangeCheckState(DataCheckState.Verified);
+					ChangeCheckState(DataCheckState.Valid);
 					return;
 
 				case 128:
-					ChangeActionState(DataActionState.Calculated);
+					ChangeActionState(DataActionState.Rereleased);
 					return;
 
 				case 256:
-					ChangeActionState(DataActionState.Estimated);
+					ChangeActionState(DataActionState.Rereleased);
 					return;
 
 				// Code 512 clears the action state back to None.
@@ -278,7 +278,7 @@ namespace ObteTo.Gdm.Extensibility
 					return;
 
 				case 2048:
-					ChangeDeliveryState(state ? DataDeliveryState.None : DataDeliveryState.Future);
+					ChangeDeliveryState(state ? DataDeliveryState.None : DataDeliveryState.Unavailable);
 					return;
 
 				case 64:	// LockState
@@ -424,7 +424,7 @@ namespace ObteTo.Gdm.Extensibility
 				// Resource 229 is used when more than one cell is selected and 228 when exactly
 				// one is.
 				ErrorDialog.Show(
-					GenericError.NoEvenSelection,
+					GenericError.Unknown,
 					ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228),
 					TaskDialogIcon.Warning,
 					TaskDialogButton.OK);

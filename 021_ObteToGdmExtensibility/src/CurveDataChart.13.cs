@@ -1,24 +1,11 @@
 using System;
 using System.Windows.Forms;
 using ObteTo.DataLibrary;
-using ObteTo.DataLibrary.Values;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Controls;
 using Ixbetia.WinACL;
-using TeeChart.Ado;
-using DataChart = ObteTo.Gdm.DataCharts.DataChart;
 using ObteTo.Gdm.Core;
-using TeeChart.Functions;
-using TeeChart.Editors;
 using System.Linq;
-using ObteTo.Gdm.Core.Analytics;
-using ObteTo.Gdm.Core.Data;
-using TeeChart.Analysis;
-using DevCustomGroup;
-using CustomExSeries = ObteTo.Gdm.Core.CustomExSeries;
-using DataChartsExt;
-using ObteTo.Gdm.Core.Charts;
-using ObteTo.Gdm.Core.WinAPI;
 using ObteTo.Gdm.Dialogs;
 
 namespace ObteTo.Gdm.Extensibility
@@ -169,7 +156,7 @@ namespace ObteTo.Gdm.Extensibility
 					DrawDataChart();
 			}
 			else
-				ErrorDialog.Show(GenericError.FailedSetStatus,
+				ErrorDialog.Show(GenericError.UpdateDenied,
 					ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
 		}
 

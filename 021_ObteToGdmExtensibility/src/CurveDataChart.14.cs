@@ -48,7 +48,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             // The date picker applies only to the two date-driven behaviors; other behaviors hide
             // it and close up the band space.
-            DatePkr.Visible = Behavior == DataChartBehavior.SingleDate || Behavior == DataChartBehavior.DateRange;
+            DatePkr.Visible = Behavior == DataChartBehavior.Standard || Behavior == DataChartBehavior.Extended;
             RecalcLayout();
         }
 
@@ -302,9 +302,9 @@ namespace ObteTo.Gdm.Extensibility
 
             public bool Selected
             {
-                get { return _Options.HasFlag(ActionOption.Toggled); }
+                get { return _Options.HasFlag(ActionOption.Selected); }
                 // Sets or clears only the Toggled bit, leaving the other option flags unchanged.
-                set { _Options = value ? (_Options | ActionOption.Toggled) : (_Options & (~ActionOption.Toggled)); }
+                set { _Options = value ? (_Options | ActionOption.Selected) : (_Options & (~ActionOption.Selected)); }
             }
 
             public bool Executable
@@ -316,26 +316,26 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Configurable is true only when the action has the ActionClick flag and is not
                 // disabled.
-                get { return _Options.HasFlag(ActionOption.ActionClick) && !Disabled; }
+                get { return _Options.HasFlag(ActionOption.Clickable) && !Disabled; }
             }
 
             public bool Disabled
             {
-                get { return _Options.HasFlag(ActionOption.ActionDisabled); }
+                get { return _Options.HasFlag(ActionOption.Disabled); }
             }
 
             // --------------------------------------------------------------------------------
 
             public bool Clickable
             {
-                get { return _Options.HasFlag(ActionOption.ActionNormal) && !Disabled; }
+                get { return _Options.HasFlag(ActionOption.Configurable) && !Disabled; }
             }
 
             public bool Toggleable
             {
                 // When an action has both the ActionNormal and ActionToggle flags, Clickable takes
                 // precedence and it does not count as toggleable.
-                get { return _Options.HasFlag(ActionOption.ActionToggle) && !Disabled && !Clickable; }
+                get { return _Options.HasFlag(ActionOption.Toggleable) && !Disabled && !Clickable; }
             }
 
             // --------------------------------------------------------------------------------
@@ -448,7 +448,7 @@ namespace ObteTo.Gdm.Extensibility
             // --------------------------------------------------------------------------------
 
             public Action()
-                : base(ActionOption.ActionToggle) { } 
+                : base(ActionOption.Toggleable) { } 
         }
 
 

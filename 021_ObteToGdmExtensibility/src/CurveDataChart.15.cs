@@ -23,7 +23,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.Resources;
@@ -460,7 +459,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(index);
 				if (i <= -1)
 				{
-					return DataCheckState.Original;
+					return DataCheckState.Unchecked;
 				}
 				return GetOldCheckState(i);
 			}
@@ -469,7 +468,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(rowIndex, index);
 				if (i <= -1)
 				{
-					return DataCheckState.Original;
+					return DataCheckState.Unchecked;
 				}
 				return GetOldCheckState(rowIndex, i);
 			}
@@ -482,7 +481,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(tenor);
 				if (i <= -1)
 				{
-					return DataCheckState.Original;
+					return DataCheckState.Unchecked;
 				}
 				return GetOldCheckState(i);
 			}
@@ -491,7 +490,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(rowIndex, tenor);
 				if (i <= -1)
 				{
-					return DataCheckState.Original;
+					return DataCheckState.Unchecked;
 				}
 				return GetOldCheckState(rowIndex, i);
 			}
@@ -501,7 +500,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(index);
 				if (i <= -1)
 				{
-					return DataActionState.Original;
+					return DataActionState.Unapproved;
 				}
 				return GetOldActionState(i);
 			}
@@ -510,7 +509,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(rowIndex, index);
 				if (i <= -1)
 				{
-					return DataActionState.Original;
+					return DataActionState.Unapproved;
 				}
 				return GetOldActionState(rowIndex, i);
 			}
@@ -523,7 +522,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(tenor);
 				if (i <= -1)
 				{
-					return DataActionState.Original;
+					return DataActionState.Unapproved;
 				}
 				return GetOldActionState(i);
 			}
@@ -532,7 +531,7 @@ namespace ObteTo.Gdm.Extensibility
 				Int32 i = IndexOf(rowIndex, tenor);
 				if (i <= -1)
 				{
-					return DataActionState.Original;
+					return DataActionState.Unapproved;
 				}
 				return GetOldActionState(rowIndex, i);
 			}
@@ -718,7 +717,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				if (!LoadAssembly())
 				{
-					return new ActionInstance(new Action(), ActionOption.HasException);
+					return new ActionInstance(new Action(), ActionOption.Disabled);
 				}
 				ClearException();
 				try
@@ -727,12 +726,12 @@ namespace ObteTo.Gdm.Extensibility
 					instance.Initialize(ideApp);
 					// HasException is cleared from the script's own options, so only this method
 					// decides whether the instance is marked as failed.
-					return new ActionInstance(instance, instance.Options & ~ActionOption.HasException);
+					return new ActionInstance(instance, instance.Options & ~ActionOption.Disabled);
 				}
 				catch (Exception ex)
 				{
 					Exception = ex;
-					return new ActionInstance(new Action(), ActionOption.HasException);
+					return new ActionInstance(new Action(), ActionOption.Disabled);
 				}
 			}
 			/// <summary>
@@ -873,7 +872,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				if (GroupPolicies.DisableActionScripts)
 				{
-					ErrorDialog.Show(GenericError.GroupPolicySettingsPreventFunction, TaskDialogIcon.Information, TaskDialogButton.Ok, null, null);
+					ErrorDialog.Show(GenericError.FeatureDenied, TaskDialogIcon.Information, TaskDialogButton.Ok, null, null);
 					return;
 				}
 				if (!_Initialized || !HasAccess)

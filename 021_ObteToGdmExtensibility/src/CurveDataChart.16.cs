@@ -20,7 +20,7 @@ using DataCheckState = ObteTo.DataLibrary.DataCheckState;
 
 namespace ObteTo.Gdm.Extensibility
 {
-	public partial class CurveDataChart : UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler
+	public partial class CurveDataChart : UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.Base.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler
 	{
 		#region (Internal) Classes
 
@@ -142,7 +142,7 @@ namespace ObteTo.Gdm.Extensibility
 				// Status values are replaced, not changed in place: SetCheckState returns a new
 				// status that is stored back into the row's array. After that the change flag is
 				// refreshed and both the column and the row are redrawn.
-				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].DataStatuses.SetCheckState(Statuses[dataIndex], state);
+				_Data[rowIndex].Statuses[dataIndex] = DataStatuses.SetCheckState(_Data[rowIndex].Statuses[dataIndex], state);
 
 				SetChanged(Changed);
 				Redraw();
@@ -192,7 +192,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (!ContainsStatuses(rowIndex))
 					return;
 
-				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].DataStatuses.SetActionState(Statuses[dataIndex], state);
+				_Data[rowIndex].Statuses[dataIndex] = DataStatuses.SetActionState(_Data[rowIndex].Statuses[dataIndex], state);
 
 				SetChanged(Changed);
 				Redraw();
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (!ContainsStatuses(rowIndex))
 					return;
 
-				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].DataStatuses.SetDeliveryState(Statuses[dataIndex], state);
+				_Data[rowIndex].Statuses[dataIndex] = DataStatuses.SetDeliveryState(_Data[rowIndex].Statuses[dataIndex], state);
 
 				SetChanged(Changed);
 				Redraw();
@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (!ContainsStatuses(rowIndex))
 					return;
 
-				_Data[rowIndex].Statuses[dataIndex] = _Data[rowIndex].DataStatuses.SetLockedState(Statuses[dataIndex], state);
+				_Data[rowIndex].Statuses[dataIndex] = DataStatuses.SetLockedState(_Data[rowIndex].Statuses[dataIndex], state);
 
 				SetChanged(Changed);
 				Redraw();
@@ -341,7 +341,7 @@ namespace ObteTo.Gdm.Extensibility
 			/// </summary>
 			public DataCheckState GetCheckState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].DataStatuses.GetCheckState(Statuses[index]);
+				return DataStatuses.GetCheckState(_Data[rowIndex].Statuses[index]);
 			}
 
 			public DataCheckState GetCheckState(String tenor)
@@ -370,7 +370,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			public DataActionState GetActionState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].DataStatuses.GetActionState(Statuses[index]);
+				return DataStatuses.GetActionState(_Data[rowIndex].Statuses[index]);
 			}
 
 			public DataActionState GetActionState(String tenor)
@@ -399,7 +399,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			public DataMultiSourceCheckState GetMultiSourceCheckState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].DataStatuses.GetMultiSourceCheckState(Statuses[index]);
+				return DataStatuses.GetMultiSourceCheckState(_Data[rowIndex].Statuses[index]);
 			}
 
 			public DataMultiSourceCheckState GetMultiSourceCheckState(String tenor)
@@ -428,7 +428,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			public DataDeliveryState GetDeliveryState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].DataStatuses.GetDeliveryState(Statuses[index]);
+				return DataStatuses.GetDeliveryState(_Data[rowIndex].Statuses[index]);
 			}
 
 			public DataDeliveryState GetDeliveryState(String tenor)
@@ -457,7 +457,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			public Boolean GetLockedState(Int32 rowIndex, Int32 index)
 			{
-				return _Data[rowIndex].DataStatuses.GetLockedState(Statuses[index]);
+				return DataStatuses.GetLockedState(_Data[rowIndex].Statuses[index]);
 			}
 
 			public Boolean GetLockedState(String tenor)
@@ -822,11 +822,11 @@ namespace ObteTo.Gdm.Extensibility
 				// results read currency, unit and time zone from the address parameters, and other
 				// results read them from properties. The provider appears in brackets only when it
 				// is set, for example "EUR (ECB)/MWh".
-				if (ResultType != DataResultType.Local)
+				if (ResultType != DataResultType.Formula)
 				{
 					String currency, provider, unit, timeZone;
 
-					if (ResultType == DataResultType.External)
+					if (ResultType == DataResultType.Conversion)
 					{
 						currency = uri.GetParameter("Currency");
 						provider = uri.GetParameter("CurrencyProvider");
@@ -884,12 +884,12 @@ namespace ObteTo.Gdm.Extensibility
 						break;
 				}
 
-				Attributes |= DataChartAttribute.DenyHighlight;
+				Attributes |= DataChartAttribute.ReadOnly;
 
 				// A column that is already read-only stays so; otherwise it becomes read-only only
 				// while the curve version is scheduled.
 				if (!ReadOnly)
-					ReadOnly = _CurveStatus.HasFlag(VersionStatus.Scheduled);
+					ReadOnly = _CurveStatus.HasFlag(VersionStatus.Locked);
 
 				// The changed flag starts from the values already pending at setup, so unsaved
 				// edits show at once.

@@ -308,7 +308,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     // Edits are treated as blocked whenever the ReadOnly bit is set, whatever
                     // other status bits are present.
-                    return _CurveStatus.HasFlag(VersionStatus.ReadOnly);
+                    return _CurveStatus.HasFlag(VersionStatus.Locked);
                 }
             }
 
@@ -386,7 +386,7 @@ namespace ObteTo.Gdm.Extensibility
                 }
             }
 
-            public CurveDataContext(CurveDataChart host, DataLibrary.CurveData data, DataLibrary.NumericSeries statuses, DataLibrary.StringSeries statusInfos)
+            public CurveDataContext(CurveDataChart host, DataLibrary.CurveData data, DataLibrary.NumericSeries statuses = null, DataLibrary.StringSeries statusInfos = null)
             {
                 _Host = host;
 
@@ -436,7 +436,7 @@ namespace ObteTo.Gdm.Extensibility
                 XB.AppendLine(String.Format("Type: {0}", _Properties.BaseType));
                 // An Instant result that comes from a dated copy is shown as Dated. Every other
                 // result type is shown as stored.
-                XB.AppendLine(String.Format("Result type: {0}", (_Properties.ResultType == DataResultType.Instant && uri.IsDatedCopy ? DataResultType.DatedCopy : _Properties.ResultType)));
+                XB.AppendLine(String.Format("Result type: {0}", (_Properties.ResultType == DataResultType.Default && uri.IsDatedCopy ? DataResultType.DatedCopy : _Properties.ResultType)));
                 XB.AppendLine("Status: " + this.CurveStatus.GetStatusText());
                 // This line ends without a newline. Each optional line after it starts with its
                 // own newline, so the tooltip never ends in a blank line.

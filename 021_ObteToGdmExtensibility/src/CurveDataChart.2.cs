@@ -94,6 +94,15 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         /// <summary>
+        /// The icon ids the chart's menu entries take (the IDE's filter icon; 0 for none).
+        /// </summary>
+        private static class GCI
+        {
+            public const int ICON_NONE = 0;
+            public const int ICON_EDIT_PIVOT_FILTER = CmdIds.Filter;
+        }
+
+        /// <summary>
         /// Processes the specified <see cref="IdeCmdUpdateEventArgs"/> and updates the state of the processed command.
         /// </summary>
         /// <param name="e">
@@ -564,14 +573,14 @@ namespace ObteTo.Gdm.Extensibility
                     }
                     else if (DataCharts.IsChartThemeCmdId(e.CmdId))
                     {
-                        e.Checked = ChartTheme == DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Unspecified);
+                        e.Checked = ChartTheme == DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Default);
                         e.Handled = true;
                     }
                     else if (DataCharts.IsChartPaletteCmdId(e.CmdId))
                     {
                         // Light1 is the fallback palette, so an id the lookup cannot map ticks
                         // only while the Light1 palette is active.
-                        e.Checked = ChartPalette == DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Light1);
+                        e.Checked = ChartPalette == DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Default);
                         e.Handled = true;
                     }
                     // An id matching none of the cases or ranges is left unhandled, so the

@@ -39,10 +39,10 @@ namespace ObteTo.Gdm.Extensibility
                 // A series that already has a conversion offers Edit; otherwise Apply is offered,
                 // and it is only enabled when the series allows one. Both keep command id 910, so
                 // one handler serves either caption.
-                if (flags.HasFlag(DataChartAttribute.EditFilter) == true)
+                if (flags.HasFlag(DataChartAttribute.Transformed) == true)
                     popup.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup).Enabled = _ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors;
                 else
-                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.ApplyFilter)  && (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors);
+                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Transformed)  && (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors);
             }
 
             popup.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.Extensibility
             
             // Legends, labels, 3D and rotation are offered only in the Standard and AutoCurve view
             // modes.
-            if (_ViewMode == DataChartViewMode.Standard || _ViewMode == DataChartViewMode.AutoCurve)
+            if (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart)
             {
                 viewPopup.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
                 viewPopup.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.Caption);

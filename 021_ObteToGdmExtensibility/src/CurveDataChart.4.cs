@@ -2,7 +2,6 @@ using ObteTo.DataLibrary;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Collections.Generic;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Dialogs;
@@ -25,8 +24,6 @@ using AxXtremeReportControl;
 using AxXtremePropertyGrid;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Types;
-using ObteTo.Gdm.Acl.Data;
-using ObteTo.Gdm.Acl;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -58,7 +55,7 @@ namespace ObteTo.Gdm.Extensibility
                 if(attribs.HasFlag(DataChartAttribute.CanConvert))
                     cmd.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.Caption).Enabled = (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
                 else
-                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsUpdateable) && (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanLiveUpdate) && (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
 
                 var ctlChgStatuss = cmd.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status");
                 ctlChgStatuss.Enabled = canCpyStatus && this.PolicyControl.CanUpdateDataStatuses();
@@ -77,12 +74,12 @@ namespace ObteTo.Gdm.Extensibility
             }
 
             // Color applies only to a column header hit (row -1) on a colorable column.
-            if (_GridHitInfo.RowIndex == -1 && attribs.HasFlag(DataChartAttribute.IsColorable))
+            if (_GridHitInfo.RowIndex == -1 && attribs.HasFlag(DataChartAttribute.HasChart))
                 ((ObteTo.Gdm.Dialogs.CommonDialogs)this.Dialogs).CreateColorSelector(cmd.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
 
             var popCurView = cmd.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
             // View starts a new group unless it directly follows the Color item added just above.
-            popCurView.BeginGroup = _GridHitInfo.RowIndex != -1 || !attribs.HasFlag(DataChartAttribute.IsColorable);
+            popCurView.BeginGroup = _GridHitInfo.RowIndex != -1 || !attribs.HasFlag(DataChartAttribute.HasChart);
 
             if (!this.DisableView)
             {
@@ -150,7 +147,7 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         case CurveViewKind.Dates:
                         case CurveViewKind.Tenors:
-                            cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
+                            cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
                             break;
                         case CurveViewKind.DatePoints:
                         case CurveViewKind.DateHistory:
@@ -172,13 +169,13 @@ namespace ObteTo.Gdm.Extensibility
             {
                 case CurveViewKind.Dates:
                 case CurveViewKind.Tenors:
-                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
-                    cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = attribs.HasFlag(DataChartAttribute.IsProcessable);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
                     break;
                 case CurveViewKind.DatePoints:
                 case CurveViewKind.DateHistory:
                 case CurveViewKind.TenorHistory:
-                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1 && attribs.HasFlag(DataChartAttribute.IsProcessable);
+                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1 && attribs.HasFlag(DataChartAttribute.CanExecute);
                     cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = _GridHitInfo.RowIndex > -1;
                     break;
             }
@@ -436,8 +433,8 @@ namespace ObteTo.Gdm.Extensibility
                         {
                             // AppendLine ends the Original status line so Current status lands on
                             // the next line.
-                            tips.AppendLine("\r\nOriginal status: " + col.GetOldStatus(_Indexes[e.RowIndex]).GetStatusText());
-                            tips.AppendFormat("Current status: {0}", col.GetStatus(_Indexes[e.RowIndex]).GetStatusText());
+                            tips.AppendLine("\r\nOriginal status: " + DataStatuses.GetStatusText(col.GetOldStatus(_Indexes[e.RowIndex])));
+                            tips.AppendFormat("Current status: {0}", DataStatuses.GetStatusText(col.GetStatus(_Indexes[e.RowIndex])));
                         }
                         break;
                     case CurveViewKind.Tenors:
@@ -448,8 +445,8 @@ namespace ObteTo.Gdm.Extensibility
                         }
                         if (col.HasStatusChanged(this.GetTenor(e.RowIndex)))
                         {
-                            tips.AppendLine("\r\nOriginal status: " + col.GetOldStatus(this.GetTenor(e.RowIndex)).GetStatusText());
-                            tips.AppendFormat("Current status: {0}", col.GetStatus(this.GetTenor(e.RowIndex)).GetStatusText());
+                            tips.AppendLine("\r\nOriginal status: " + DataStatuses.GetStatusText(col.GetOldStatus(this.GetTenor(e.RowIndex))));
+                            tips.AppendFormat("Current status: {0}", DataStatuses.GetStatusText(col.GetStatus(this.GetTenor(e.RowIndex))));
                         }
                         break;
                     case CurveViewKind.DatePoints:
@@ -469,8 +466,8 @@ namespace ObteTo.Gdm.Extensibility
                         }
                         if (col.HasStatusChanged(e.RowIndex, ydx))
                         {
-                            tips.AppendLine("\r\nOriginal status: " + col.GetOldStatus(e.RowIndex, ydx).GetStatusText());
-                            tips.AppendFormat("Current status: {0}", col.GetStatus(e.RowIndex, ydx).GetStatusText());
+                            tips.AppendLine("\r\nOriginal status: " + DataStatuses.GetStatusText(col.GetOldStatus(e.RowIndex, ydx)));
+                            tips.AppendFormat("Current status: {0}", DataStatuses.GetStatusText(col.GetStatus(e.RowIndex, ydx)));
                         }
                         break;
                     default:

@@ -13,7 +13,6 @@ using System.Linq;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Editors;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Tools;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Transforms;
@@ -319,7 +318,7 @@ namespace ObteTo.Gdm.Extensibility
                     }
                 }
 
-                else if (colInfo.BaseType == BaseType.ForwardCurve && ShowTenorSources)
+                else if (colInfo.BaseType == BaseType.Curve && ShowTenorSources)
                 {
                     switch (_ViewKind)
                     {

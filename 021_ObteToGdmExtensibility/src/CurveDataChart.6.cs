@@ -126,7 +126,7 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(typeof(DataChartRenderingMode), nameof(DataChartRenderingMode.HighQuality))]
         public DataChartRenderingMode RenderingMode
         {
-            get { return DataChart.Graphics3D.SmoothingMode; }
+            get { return (DataChartRenderingMode)DataChart.Graphics3D.SmoothingMode; }
             set
             {
                 if (value == RenderingMode)
@@ -134,8 +134,8 @@ namespace ObteTo.Gdm.Extensibility
 
                 // Both the 3D graphics and the aspect carry a smoothing mode; the getter reads
                 // only the graphics one, so they are kept in step here.
-                DataChart.Graphics3D.SmoothingMode = value;
-                DataChart.Aspect.SmoothingMode = value;
+                DataChart.Graphics3D.SmoothingMode = (System.Drawing.Drawing2D.SmoothingMode)value;
+                DataChart.Aspect.SmoothingMode = (System.Drawing.Drawing2D.SmoothingMode)value;
             }
         }
 
@@ -147,7 +147,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Values outside Simple..Interpolated, including undefined casts from stored
                 // settings, fall back to Simple before the change check.
-                if (!Convert.ToInt32(value).IsBetween((int)DataChartBehavior.Simple, (int)DataChartBehavior.Interpolated))
+                if (!Convert.ToInt32(value).IsBetween((int)DataChartBehavior.Simple, (int)DataChartBehavior.Extended))
                     value = DataChartBehavior.Simple;
 
                 if (value == Behavior)
@@ -596,7 +596,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Out-of-range placements fall back to Bottom. A placement change relayouts
                 // without a full redraw.
-                if (!Convert.ToInt32(value).IsBetween((int)DataGridPlacement.None, (int)DataGridPlacement.Bottom))
+                if (!Convert.ToInt32(value).IsBetween((int)DataGridPlacement.Left, (int)DataGridPlacement.Bottom))
                     value = DataGridPlacement.Bottom;
                 if (value == GridPlacement)
                     return;
@@ -814,7 +814,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // The assignments go through the setters, so out-of-range stored integers are
                 // clamped there. Behavior is set first because the Simple check below reads it.
-                Behavior = (DataChartBehavior)SettingsManager.GetValueAsInteger("CurveBehavior", (int)DataChartBehavior.Advanced);
+                Behavior = (DataChartBehavior)SettingsManager.GetValueAsInteger("CurveBehavior", (int)DataChartBehavior.Extended);
                 CurveView = (CurveViewKind)SettingsManager.GetValueAsInteger("CurveView", (int)CurveViewKind.Tenors);
                 TenorView = (TenorViewKind)SettingsManager.GetValueAsInteger("TenorView", (int)TenorViewKind.Original);
                 TenorSortOrder = (TenorSortOrder)SettingsManager.GetValueAsInteger("TenorSortOrder", (int)TenorSortOrder.Ascending);
@@ -952,9 +952,9 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         protected ServerUri ServerUri => _IdeApp.ServerUri;
 
-        Version IGdmBaseAPI.VersionInfo => VersionInfo;
+        System.Version IGdmBaseAPI.VersionInfo => VersionInfo;
 
-        protected Version VersionInfo => _IdeApp.VersionInfo;
+        protected System.Version VersionInfo => _IdeApp.VersionInfo;
 
         GdmActions IGdmAPI.API => API;
 

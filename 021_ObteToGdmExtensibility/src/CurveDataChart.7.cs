@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Drawing;
-using System.Windows;
 
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -28,7 +27,7 @@ using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.Extensibility.DataChartsExt;
+using static ObteTo.Gdm.Extensibility.DataChartsExt;
 
 using ACTIPRO = ActiproSoftware.SyntaxEditor;
 
@@ -73,8 +72,8 @@ namespace ObteTo.Gdm.Extensibility
         private DataGridView.HitTestInfo _GridHitInfo = DataGridView.HitTestInfo.Nowhere;
 
         private DataChartOption    _Options        = DataChartOption.Legends;
-        private DataChartBehavior  _Behavior       = DataChartBehavior.Select;
-        private DataChartAttribute _Attributes     = DataChartAttribute.ShowToolTips;
+        private DataChartBehavior  _Behavior       = DataChartBehavior.Simple;
+        private DataChartAttribute _Attributes     = DataChartAttribute.HasData;
         private DataGridPlacement  _GridPlacement  = DataGridPlacement.Bottom;
         private CurveViewKind      _ViewKind       = CurveViewKind.Tenors;
         private TenorSortOrder     _TenorSortOrder = TenorSortOrder.Ascending;
@@ -336,7 +335,7 @@ namespace ObteTo.Gdm.Extensibility
                 blTenors.Count
               , Convert.ToInt32(TenorCategory.Standard).ToString()
               , TenorCategory.Standard.ToString()
-              , BandList.BandState.Selected | BandList.BandState.Enabled
+              , BandList.BandState.Selected | BandList.BandState.Default
             );
 
             blStatuses.Anchor = (AnchorStyles)(AnchorStyles.Top
@@ -346,32 +345,32 @@ namespace ObteTo.Gdm.Extensibility
             blStatuses.Clear();
             // The "All" band is tagged with _STATUS_ALL (-2), outside the status mask values. This
             // keeps it distinguishable from every real status bit.
-            blStatuses.Add("ALL", "All", BandList.BandState.Enabled).Tag = _STATUS_ALL;
+            blStatuses.Add("ALL", "All", BandList.BandState.Default).Tag = _STATUS_ALL;
             blStatuses.Add(
                 "Unchecked"
               , "Unchecked"
               , DataCharts.StatusesInfo.UncheckedColor
-            ).Tag = (int)StoreStatusMask.Unchecked;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_UNCHECKED;
             blStatuses.Add(
                 "Plausible"
               , "Plausible"
               , DataCharts.StatusesInfo.PlausibleColor
-            ).Tag = (int)StoreStatusMask.Plausible;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_PLAUSIBLE;
             blStatuses.Add(
                 "Valid"
               , "Valid"
               , DataCharts.StatusesInfo.ValidColor
-            ).Tag = (int)StoreStatusMask.Valid;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_VALID;
             blStatuses.Add(
                 "Ignored"
               , "Ignored"
               , DataCharts.StatusesInfo.IgnoredColor
-            ).Tag = (int)StoreStatusMask.Ignored;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_IGNORED;
             blStatuses.Add(
                 "Failed"
               , "Failed"
               , DataCharts.StatusesInfo.FailedColor
-            ).Tag = (int)StoreStatusMask.Failed;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_FAILED;
             // These statuses take their label from fixed positions in DefaultStatuses. Those
             // positions must stay in step with that array's order.
             blStatuses.Add(
@@ -379,49 +378,49 @@ namespace ObteTo.Gdm.Extensibility
               , "Approved"
               , DataCharts.StatusesInfo.DefaultStatuses[0]
               , DataCharts.StatusesInfo.DefaultStatusColor
-            ).Tag = (int)StoreStatusMask.Approved;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_APPROVED;
             blStatuses.Add(
                 "Corrected"
               , "Corrected"
               , DataCharts.StatusesInfo.DefaultStatuses[5]
               , DataCharts.StatusesInfo.DefaultStatusColor
-            ).Tag = (int)StoreStatusMask.Corrected;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_CORRECTED;
             blStatuses.Add(
                 "Rejected"
               , "Rejected"
               , DataCharts.StatusesInfo.DefaultStatuses[1]
               , DataCharts.StatusesInfo.DefaultStatusColor
-            ).Tag = (int)StoreStatusMask.Rejected;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_REJECTED;
             blStatuses.Add(
                 "Rereleased"
               , "Rereleased"
               , DataCharts.StatusesInfo.DefaultStatuses[9]
               , DataCharts.StatusesInfo.DefaultStatusColor
-            ).Tag = (int)StoreStatusMask.Rereleased;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_RERELEASED;
             blStatuses.Add(
                 "Locked"
               , "Locked"
               , DataCharts.StatusesInfo.DefaultStatuses[4]
               , DataCharts.StatusesInfo.DefaultStatusColor
-            ).Tag = (int)StoreStatusMask.Locked;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_LOCKED;
             blStatuses.Add(
                 "Unavailable"
               , "Unavailable"
               , DataCharts.StatusesInfo.DefaultStatuses[6]
               , DataCharts.StatusesInfo.DefaultStatusColor
-            ).Tag = (int)StoreStatusMask.Unavailable;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_UNAVAILABLE;
             blStatuses.Add(
                 "MSValid"
               , "Multi-Source Valid"
               , DataCharts.StatusesInfo.DefaultStatuses[7]
               , DataCharts.StatusesInfo.DefaultStatusColor
-            ).Tag = (int)StoreStatusMask.MSValid;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_MSVALID;
             blStatuses.Add(
                 "MSFailed"
               , "Multi-Source Failed"
               , DataCharts.StatusesInfo.DefaultStatuses[8]
               , DataCharts.StatusesInfo.DefaultStatusColor
-            ).Tag = (int)StoreStatusMask.MSFailed;
+            ).Tag = (int)DataCharts.StatusesInfo.SHOW_MSFAILED;
             // All statuses start selected, so no data is filtered out by status at first.
             blStatuses.SelectAll();
 
@@ -638,16 +637,16 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     var col = (ColumnInfo)_ColumnList[i];
                     dataCells.Add(new DataCellInfo(
-                        sender: this, key: _Indexes[rowIndex], rowIndex, col
+                        this, _Indexes[rowIndex], rowIndex, col
                       , new DataGridViewCellStyle()));
                 }
 
                 ev = new DataCellPaintEventArgs(
                     index: _Indexes[rowIndex]
                   , row  : new DataRowInfo(
-                        sender: this, key: _Indexes[rowIndex], rowIndex, dataCells.AsReadOnly())
+                        this, _Indexes[rowIndex], rowIndex, dataCells.AsReadOnly())
                   , cell : new DataCellInfo(
-                        sender: this, key: _Indexes[rowIndex], rowIndex, column, e.CellStyle)
+                        this, _Indexes[rowIndex], rowIndex, column, e.CellStyle)
                 );
                 break;
 
@@ -657,15 +656,15 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     var col = (ColumnInfo)_ColumnList[i];
                     dataCells.Add(new DataCellInfo(
-                        sender: this, key: GetTenor(rowIndex), rowIndex, col
+                        this, GetTenor(rowIndex), rowIndex, col
                       , new DataGridViewCellStyle()));
                 }
                 ev = new DataCellPaintEventArgs(
-                    index: GetTenor(rowIndex)
+                    tenor: GetTenor(rowIndex)
                   , row  : new DataRowInfo(
-                        sender: this, key: GetTenor(rowIndex), rowIndex, dataCells.AsReadOnly())
+                        this, GetTenor(rowIndex), rowIndex, dataCells.AsReadOnly())
                   , cell : new DataCellInfo(
-                        sender: this, key: GetTenor(rowIndex), rowIndex, column, e.CellStyle)
+                        this, GetTenor(rowIndex), rowIndex, column, e.CellStyle)
                 );
                 break;
             }
@@ -707,15 +706,15 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     var col = (ColumnInfo)_ColumnList[i];
                     dataCells.Add(new DataCellInfo(
-                        sender: this, key: _Indexes[rowIndex], rowIndex, col
+                        this, _Indexes[rowIndex], rowIndex, col
                       , new DataGridViewCellStyle()));
                 }
 
                 ev = new IndexCellPaintEventArgs(
                     row   : new DataRowInfo(
-                        sender: this, key: _Indexes[rowIndex], rowIndex, dataCells.AsReadOnly())
+                        this, _Indexes[rowIndex], rowIndex, dataCells.AsReadOnly())
                   , cell  : new IndexCellInfo(
-                        sender: this, key: _Indexes[rowIndex], e.CellStyle)
+                        this, _Indexes[rowIndex], e.CellStyle)
                 );
                 break;
 
@@ -725,14 +724,14 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     var col = (ColumnInfo)_ColumnList[i];
                     dataCells.Add(new DataCellInfo(
-                        sender: this, key: GetTenor(rowIndex), rowIndex, col
+                        this, GetTenor(rowIndex), rowIndex, col
                       , new DataGridViewCellStyle()));
                 }
 
                 ev = new IndexCellPaintEventArgs(
                     row   : new DataRowInfo(
-                        sender: this, key: GetTenor(rowIndex), rowIndex, dataCells.AsReadOnly())
-                  , cell  : new IndexCellInfo(sender: this, key: GetTenor(rowIndex), e.CellStyle)
+                        this, GetTenor(rowIndex), rowIndex, dataCells.AsReadOnly())
+                  , cell  : new IndexCellInfo(this, GetTenor(rowIndex), e.CellStyle)
                 );
                 break;
             }
@@ -915,18 +914,18 @@ namespace ObteTo.Gdm.Extensibility
             // The image is set first by the Default flag. It is overwritten only when the action
             // is both flagged Unavailable and its script holds an exception. Either condition
             // alone leaves the band as a normal, usable band.
-            if (action.Options.HasFlag(ActionOption.Default))
+            if (action.Options.HasFlag(ActionOption.DoubleClickable))
             {
                 band.State = BandList.BandState.Default;
                 band.Image = GlobalResources.LoadGlbResImage(_IMAGE_DEFAULT, new Size(11, 11));
             }
             else
             {
-                band.State = BandList.BandState.None;
+                band.State = BandList.BandState.Default;
                 band.Image = null;
             }
 
-            if (!action.Options.HasFlag(ActionOption.Unavailable)
+            if (!action.Options.HasFlag(ActionOption.Disabled)
                 || !script.HasException)
             {
                 return;

@@ -268,17 +268,17 @@ namespace ObteTo.Gdm.Extensibility
         string oldModelUri, uriModel;
         // The tenor flags are stripped so the cache key is the same whatever tenor view is active;
         // returning here stops the same conversion being added twice.
-        oldModelUri = UriBase.RemoveParameters(Tools.SelConversionUri.GetUri(),"AllTenors","AbsTenors","RelTenors");
+        oldModelUri = UriBase.RemoveParameters(Tools.SelConversionUri.GetUri(),new[]{"AllTenors","AbsTenors","RelTenors"});
         if(_CachedUris.Contains(oldModelUri))
           return;
         // The tenor flags are put back only for the request: AllTenors follows ShowUnseenTenors,
         // and both AbsTenors and RelTenors are true unless the view is Unseen.
-        uriModel = UriBase.SetParameters(oldModelUri,new string[]{"AllTenors","AbsTenors","RelTenors"},new object[]{this.ShowUnseenTenors,this.TenorView != TenorViewKind.Unseen,this.TenorView != TenorViewKind.Unseen});
+        uriModel = UriBase.SetParameters(oldModelUri,new string[]{"AllTenors","AbsTenors","RelTenors"},new object[]{this.ShowUnseenTenors,this.TenorView != TenorViewKind.All,this.TenorView != TenorViewKind.All});
         // Get new normeza
         NormeZa gdNew;
         // A null result or any result type other than Transform or Processed adds nothing; the
         // error dialog below is shown only if the API recorded an exception.
-        if((gdNew = this.API.GetNormeZa(uriModel)) != null && (gdNew.ResultType == DataResultType.Transformed || gdNew.ResultType == DataResultType.Processed))
+        if((gdNew = this.API.GetNormeZa(uriModel)) != null && (gdNew.ResultType == DataResultType.Transformed || gdNew.ResultType == DataResultType.Conversion))
         {
           // Remove current veldelia
           if(column.ResultType == DataResultType.Transformed)
@@ -294,7 +294,7 @@ namespace ObteTo.Gdm.Extensibility
           _OriginalUris.Add(oldModelUri);
           // ModelUri is stored without tenor flags so that later lookups match the key added to
           // the cache and original lists.
-          gdNew.Properties.SetValue("ModelUri",UriBase.RemoveParameters(gdNew.ModelUri,"AllTenors","AbsTenors","RelTenors"));
+          gdNew.Properties.SetValue("ModelUri",UriBase.RemoveParameters(gdNew.ModelUri,new[]{"AllTenors","AbsTenors","RelTenors"}));
           _NormeZas.Add(gdNew);
           // Regenerate list
           LoadModels();
@@ -508,15 +508,15 @@ namespace ObteTo.Gdm.Extensibility
           {
             ReportTask task = new ReportTask(list.GetCurveDatas(),ReportFormat.Xls);
             if(_ViewKind == CurveViewKind.Dates)
-              task.Parameters.SetValueAsInteger("ViewType",(int)TableViewKind.VerticalCurves);
+              task.Parameters.SetValueAsInteger("ViewType",(int)CurveDataViewType.Dates);
             else switch(_TenorKind)
             {
-              case TenorViewKind.Currents:
-                task.Parameters.SetValueAsInteger("ViewType",(int)TableViewKind.CurrentTenors);break;
+              case TenorViewKind.Original:
+                task.Parameters.SetValueAsInteger("ViewType",(int)CurveDataViewType.Tenors);break;
               case TenorViewKind.Absolutes:
-                task.Parameters.SetValueAsInteger("ViewType",(int)TableViewKind.AbsoluteTenors);break;
+                task.Parameters.SetValueAsInteger("ViewType",(int)CurveDataViewType.Absolutes);break;
               default:
-                task.Parameters.SetValueAsInteger("ViewType",(int)TableViewKind.RelativeTenors);break;
+                task.Parameters.SetValueAsInteger("ViewType",(int)CurveDataViewType.Relatives);break;
             }
             Transforms.ShowExportToFile(task,FileSaveOption.Automatic);
           }
@@ -528,7 +528,7 @@ namespace ObteTo.Gdm.Extensibility
           ReportTask task1 = new ReportTask(_CurveDatas,ReportFormat.Xls);
           // Grid view exports as vertical curves, and the other multi-curve views export as
           // absolute tenors.
-          task1.Parameters.SetValueAsInteger("ViewType",_ViewKind == CurveViewKind.DateHistory ? (int)TableViewKind.VerticalCurves : (int)TableViewKind.AbsoluteTenors);
+          task1.Parameters.SetValueAsInteger("ViewType",_ViewKind == CurveViewKind.DateHistory ? (int)CurveDataViewType.Dates : (int)CurveDataViewType.Absolutes);
           Transforms.ShowExportToFile(task1,FileSaveOption.Automatic);
           break;
       }

@@ -11,10 +11,8 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Tools;
-using ObteTo.Gdm.IO;
 using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.API;
-using ObteTo.Gdm.Serializer;
 
 using ObteTo.DataLibrary;
 using static ObteTo.Gdm.Extensibility.DataChartsExt;
@@ -68,7 +66,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         // Only value changes prompt for a reason. Once the dialog returns Cancel,
                         // no further prompts appear and the rest are saved with the last comment.
-                        if (column.ValuesChanged && all != TriState.Cancel)
+                        if (column.ValuesChanged && all != TriState.False)
                         {
                             // The third argument is true for every item except the last, so the
                             // dialog can offer to apply the answer to the remaining items.
@@ -116,7 +114,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         // Unlike the Time/Term branch, every changed row asks for a reason until
                         // Cancel is returned, because rows are selected by Values.Changed alone.
-                        if (all != TriState.Cancel)
+                        if (all != TriState.False)
                         {
                             all = callback.ShowSaveReason(data.ModelUri, ref comment, i < rows.Count - 1, this);
 
@@ -157,7 +155,7 @@ namespace ObteTo.Gdm.Extensibility
                         ColumnInfo column = GetHitColumn();
 
                         if (column != null)
-                            uris = new StringCollection(_CachedUris.StartingWith($"{ModelUri.GetCurveUri(column.Uri)}/"));
+                            uris = new StringCollection(_CachedUris.StartingWith(s => s, $"{ModelUri.GetCurveUri(column.Uri)}/"));
                         break;
 
                     case CurveViewKind.DatePoints:
@@ -168,7 +166,7 @@ namespace ObteTo.Gdm.Extensibility
                         // In these views the grid has one row per curve, so the row index is the
                         // position in _CurveDatas. In the chart, only the Spatial view maps a
                         // series back to a curve through _SeriesList.
-                        if (_HitOrigin == DataChartViewMode.TimeSeries)
+                        if (_HitOrigin == DataChartViewMode.Grid)
                         {
                             if (_GridHitInfo != null)
                                 index = _GridHitInfo.RowIndex;
@@ -177,7 +175,7 @@ namespace ObteTo.Gdm.Extensibility
                             index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
 
                         if (index > -1)
-                            uris = new StringCollection(_CachedUris.StartingWith($"{ModelUri.GetCurveUri(_CurveDatas[index].ModelUri)}/"));
+                            uris = new StringCollection(_CachedUris.StartingWith(s => s, $"{ModelUri.GetCurveUri(_CurveDatas[index].ModelUri)}/"));
                         break;
                 }
 
@@ -276,7 +274,7 @@ namespace ObteTo.Gdm.Extensibility
                     case CurveViewKind.DateHistory:
                         int index = -1;
 
-                        if (_HitOrigin == DataChartViewMode.TimeSeries)
+                        if (_HitOrigin == DataChartViewMode.Grid)
                         {
                             if (_GridHitInfo != null)
                                 index = _GridHitInfo.RowIndex;
@@ -334,7 +332,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // In non-time-series behaviour, a date stays in the picker only while some cached URI
             // still has that date. Removing the last URI for a date drops that date.
-            if (Behavior != DataChartBehavior.TimeSeries)
+            if (Behavior != DataChartBehavior.Standard)
             {
                 List<DateTime> onDates = new List<DateTime>(DatePkr.SelectedValues);
 
@@ -348,7 +346,7 @@ namespace ObteTo.Gdm.Extensibility
                     // The pattern matches the date segment of a model URI in dd-MM-yyyy form. This
                     // must match the format used when the URIs were cached, or dates would be
                     // dropped early.
-                    if (!_CachedUris.ContainsLike($"model://*/*/*/{modelkey.OnDate:dd-MM-yyyy}/*"))
+                    if (!_CachedUris.ContainsLike(s => s, $"model://*/*/*/{modelkey.OnDate:dd-MM-yyyy}/*"))
                     {
                         _OnDates.Remove(modelkey.OnDate);
                         onDates.Remove(modelkey.OnDate);
@@ -395,7 +393,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // An empty time-series chart is cleared completely. Any other state only needs the
             // model tooltips rebuilt.
-            if (Behavior == DataChartBehavior.TimeSeries && _SeriesList.Count == 0)
+            if (Behavior == DataChartBehavior.Standard && _SeriesList.Count == 0)
                 ClearAll();
             else
                 ResetToolTips(DataChartToolTipType.Range);
@@ -407,7 +405,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (_HitOrigin)
             {
-                case DataChartViewMode.TimeSeries:
+                case DataChartViewMode.Grid:
                     // ColumnIndex 0 is the index/dates column, so clicks there, or outside the
                     // grid, revert everything.
                     if (_GridHitInfo != null && _GridHitInfo.ColumnIndex > 0)
@@ -660,7 +658,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 case CurveViewKind.Dates:
                 case CurveViewKind.Tenors:
-                    if (_HitOrigin == DataChartViewMode.TimeSeries)
+                    if (_HitOrigin == DataChartViewMode.Grid)
                     {
                         if (_GridHitInfo != null && _GridHitInfo.ColumnIndex > 0)
                         {
@@ -694,7 +692,7 @@ namespace ObteTo.Gdm.Extensibility
                 case CurveViewKind.DatePoints:
                 case CurveViewKind.TenorHistory:
                 case CurveViewKind.DateHistory:
-                    if (_HitOrigin == DataChartViewMode.TimeSeries)
+                    if (_HitOrigin == DataChartViewMode.Grid)
                     {
                         // A row hit copies that curve's URI. A header or no hit copies all of
                         // them.
@@ -824,7 +822,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             // Non-regular charts are redrawn, because changing the type in place is not enough for
             // them.
-            if (_Attributes.HasFlag(DataChartAttribute.NonRegular))
+            if (_Attributes.HasFlag(DataChartAttribute.Static))
                 DrawDataChart();
             else
             {

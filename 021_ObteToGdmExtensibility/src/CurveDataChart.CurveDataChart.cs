@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.Extensibility {
 
             // This entry is always added first, even without access or before initialization. In
             // those cases the list is disabled or holds only this entry.
-            var newAction = blActions.Add("608", "New Action", Resources.GlobalResources.LoadGlbResImage(500, new Size(11, 11)), BandList.BandState.Bold);
+            var newAction = blActions.Add("608", "New Action", Resources.GlobalResources.LoadGlbResImage(500, new Size(11, 11)), BandList.BandState.DisplayLabel);
             newAction.ToolTipText = "Click to create new Action";
             newAction.Tag = 608;
             blActions.Enabled = ActionScripts.HasAccess;
@@ -114,7 +114,7 @@ namespace ObteTo.Gdm.Extensibility {
                             // same curve exists. Its on-date is still kept so SelectRange can
                             // select that date.
                             if (uri.HasCurveVersion && _CachedUris.Contains(uri.GetUri(), true) ||
-                                !uri.HasCurveVersion && uri.HasOnDate && _CachedUris.ContainsStartingWith(uri.GetCurveUri() + "/", true)) {
+                                !uri.HasCurveVersion && uri.HasOnDate && _CachedUris.ContainsStartingWith(s => s, uri.GetCurveUri() + "/", true)) {
                                 if (uri.HasOnDate) {
                                     skippedOnDates.Add(uri.OnDate);
                                 }
@@ -168,7 +168,7 @@ namespace ObteTo.Gdm.Extensibility {
                             var uri = new ModelUri(uris[i]);
                             uri.ClearParameters();
                             if (uri.HasCurveVersion && _CachedUris.Contains(uri.GetUri(), true) ||
-                                !uri.HasCurveVersion && uri.HasOnDate && _CachedUris.ContainsStartingWith(uri.GetCurveUri() + "/", true)) {
+                                !uri.HasCurveVersion && uri.HasOnDate && _CachedUris.ContainsStartingWith(s => s, uri.GetCurveUri() + "/", true)) {
 
                                 skipped.Add(SkippedUrisEventArgs.NewKeyValue(SkippedReason.DuplicateModel, uri.Uri));
                                 uris.RemoveAt(i);
@@ -217,7 +217,7 @@ namespace ObteTo.Gdm.Extensibility {
             _OriginalUris.RemoveDuplicates();
             // With no date behavior the cache is the original list itself, and there is no date
             // picker work to do.
-            if (Behavior == DataChartBehavior.None) {
+            if (Behavior == DataChartBehavior.Simple) {
                 _CachedUris = _OriginalUris.Clone();
                 return true;
             }
@@ -236,7 +236,7 @@ namespace ObteTo.Gdm.Extensibility {
                         uris.RemoveAt(i);
                         i--;
                     }
-                    else if (!_CachedUris.ContainsStartingWith(uri.GetCurveUri() + "/", true)) {
+                    else if (!_CachedUris.ContainsStartingWith(s => s, uri.GetCurveUri() + "/", true)) {
                         curveUris.Add(uri.GetCurveUri());
                     }
                     // Requested on-dates are kept so they end up selected in the picker.
@@ -245,10 +245,10 @@ namespace ObteTo.Gdm.Extensibility {
                     }
                 }
 
-                if (Behavior == DataChartBehavior.Range && curveUris.Count > 0) {
+                if (Behavior == DataChartBehavior.Extended && curveUris.Count > 0) {
                     // In Range mode each curve key is expanded into its available daily snapshots,
                     // one URI per on-date.
-                    uris.AddRange(API.ValidateUris(curveUris.ToArray(), new ValidationCriteria(BaseType.UsVanLiquidCurveDailySnapshot, ValidationCriteriaOption.DatedVersions)));
+                    uris.AddRange(API.ValidateUris(curveUris.ToArray(), new ValidationCriteria(BaseType.Curve, ValidationCriteriaOption.DatedVersions)));
                 }
             }
 
@@ -312,7 +312,7 @@ namespace ObteTo.Gdm.Extensibility {
             using (new WaitCursor()) {
                 var FilteredUris = new StringCollection();
                 var FilteredDatas = new NormeZas();
-                if (Behavior != DataChartBehavior.None) {
+                if (Behavior != DataChartBehavior.Simple) {
                     foreach (DateTime dt in DatePkr.SelectedValues) {
                         foreach (var item in _CachedUris.Like(string.Format("model://*/*/*/{0:dd-MM-yyyy}/*", dt), true)) {
                             var data = _NormeZas.Find(item);
@@ -348,12 +348,12 @@ namespace ObteTo.Gdm.Extensibility {
                         // surface only when its series is non-empty. Other items raise their own
                         // exception if they carry one. Otherwise they raise a load error and are
                         // removed from the cache.
-                        if (item.BaseType == BaseType.UsVanLiquidCurveDailySnapshot && item.CurveData.HasValues) {
+                        if (item.BaseType == BaseType.Curve && item.CurveData.HasValues) {
                             DataExtensions.MakeDateSequence(item.CurveData);
                             FilteredDatas.Add(item);
                             _NormeZas.Add(item);
                         }
-                        else if ((item.BaseType == BaseType.SeriesDataSnapshot || item.BaseType == BaseType.VolSurfaceDailySnapshot) && item.NumericSeries.Size > 0) {
+                        else if ((item.BaseType == BaseType.NumericSeries || item.BaseType == BaseType.Matrix) && item.NumericSeries.Size > 0) {
                             FilteredDatas.Add(item);
                             _NormeZas.Add(item);
                         }
@@ -420,11 +420,11 @@ namespace ObteTo.Gdm.Extensibility {
                     var datas = new NormeZas();
                     foreach (NormeZa item in normeZas) {
                         item.Properties.SetValue("ModelUri", UriBase.RemoveParameters(item.ModelUri, new[] { "AllTenors", "AbsTenors", "RelTenors" }));
-                        if (item.BaseType == BaseType.UsVanLiquidCurveDailySnapshot && item.CurveData.HasValues) {
+                        if (item.BaseType == BaseType.Curve && item.CurveData.HasValues) {
                             datas.Add(item);
                             uris.Add(item.ModelUri);
                         }
-                        else if ((item.BaseType == BaseType.SeriesDataSnapshot || item.BaseType == BaseType.VolSurfaceDailySnapshot) && item.NumericSeries.Size > 0) {
+                        else if ((item.BaseType == BaseType.NumericSeries || item.BaseType == BaseType.Matrix) && item.NumericSeries.Size > 0) {
                             datas.Add(item);
                             uris.Add(item.ModelUri);
                         }
@@ -433,7 +433,7 @@ namespace ObteTo.Gdm.Extensibility {
                     if (uris.Count > 0 && LoadOnDates(uris)) {
                         // Data already held under the same URI wins over the supplied copy.
                         foreach (NormeZa normeZa in datas.Where(gd => !_NormeZas.Contains(gd.ModelUri))) {
-                            if (normeZa.BaseType == BaseType.UsVanLiquidCurveDailySnapshot) {
+                            if (normeZa.BaseType == BaseType.Curve) {
                                 DataExtensions.MakeDateSequence(normeZa.CurveData);
                             }
                             _NormeZas.Add(normeZa);
@@ -462,7 +462,7 @@ namespace ObteTo.Gdm.Extensibility {
                 case CurveViewKind.DatePoints: {
                     for (int i = 0; i < _DataContext.Count; i++) {
                         var data = _DataContext[i].GetNormeZa().Clone();
-                        if (data.BaseType == BaseType.UsVanLiquidCurveDailySnapshot) {
+                        if (data.BaseType == BaseType.Curve) {
                             DataExtensions.ResetDateSequence(data.CurveData);
                         }
                         yield return data;
@@ -475,7 +475,7 @@ namespace ObteTo.Gdm.Extensibility {
                         var ci = (ColumnInfo)_ColumnList[i];
                         var data = ci.GetNormeZa().Clone();
                         data.Properties.AddRange(ci.Properties.Clone());
-                        if (data.BaseType == BaseType.UsVanLiquidCurveDailySnapshot) {
+                        if (data.BaseType == BaseType.Curve) {
                             DataExtensions.ResetDateSequence(data.CurveData);
                         }
                         yield return data;
@@ -509,7 +509,7 @@ namespace ObteTo.Gdm.Extensibility {
         private void ToggleUnseenTenors() {
             using (new WaitCursor()) {
                 for (int i = 0; i < _NormeZas.Count; i++) {
-                    if (_NormeZas[i].BaseType == BaseType.UsVanLiquidCurveDailySnapshot) {
+                    if (_NormeZas[i].BaseType == BaseType.Curve) {
                         _NormeZas.RemoveAt(i);
                         i--;
                     }
@@ -526,7 +526,7 @@ namespace ObteTo.Gdm.Extensibility {
                     bool reload = false;
                     for (int i = 0; i < _NormeZas.Count; i++) {
                         var data = _NormeZas[i];
-                        if (data.BaseType == BaseType.UsVanLiquidCurveDailySnapshot && !data.CurveData.HasAbsolutes) {
+                        if (data.BaseType == BaseType.Curve && !data.CurveData.HasAbsolutes) {
                             _NormeZas.RemoveAt(i);
                             reload = true;
                             i--;

@@ -11,7 +11,7 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
-using RL = ObteTo.Gdm.Resources.ResModule;
+using RL = ObteTo.Gdm.Extensibility.ResModule;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -360,7 +360,7 @@ namespace ObteTo.Gdm.Extensibility
 					Band.Color = DataCharts.StatusesInfo.IgnoredColor;
 				}
 
-				Band = blStatuses.FindByKey(DataCheckState.Invalid.ToString());
+				Band = blStatuses.FindByKey(DataCheckState.Failed.ToString());
 				if (Band != null)
 				{
 					Band.Color = DataCharts.StatusesInfo.FailedColor;

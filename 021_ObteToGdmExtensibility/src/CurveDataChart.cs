@@ -28,7 +28,7 @@ using Steema.TeeChart.Themes;
 
 namespace ObteTo.Gdm.Extensibility
 {
-	public partial class CurveDataChart : System.Windows.Forms.UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler
+	public partial class CurveDataChart : System.Windows.Forms.UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.Base.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler
 	{
 		internal AxXtremeDockingPane.AxDockingPane DkPane1;
 		internal System.Windows.Forms.Panel pnlBase;
@@ -88,13 +88,13 @@ namespace ObteTo.Gdm.Extensibility
 				case 1410:
 					// The toggle goes from Curve to Tenor and from any other mode back to Curve.
 					// From Perspective it therefore returns to Curve rather than going to Tenor.
-					this.ViewMode = ((this._ViewMode == DataChartViewMode.Curve) ? DataChartViewMode.Tenor : DataChartViewMode.Curve);
+					this.ViewMode = ((this._ViewMode == DataChartViewMode.Both) ? DataChartViewMode.Grid : DataChartViewMode.Both);
 					e.Handled = true;
 					return;
 				case 1411:
 					// Works the same way as the tenor toggle but switches between Curve and
 					// Perspective.
-					this.ViewMode = ((this._ViewMode == DataChartViewMode.Curve) ? DataChartViewMode.Perspective : DataChartViewMode.Curve);
+					this.ViewMode = ((this._ViewMode == DataChartViewMode.Both) ? DataChartViewMode.Chart : DataChartViewMode.Both);
 					e.Handled = true;
 					return;
 				case 1479:
@@ -376,15 +376,15 @@ namespace ObteTo.Gdm.Extensibility
 					e.Handled = true;
 					return;
 				case 1472:
-					this.TenorView = TenorViewKind.Index;
+					this.TenorView = TenorViewKind.Original;
 					e.Handled = true;
 					return;
 				case 1470:
-					this.TenorView = TenorViewKind.Code;
+					this.TenorView = TenorViewKind.Absolutes;
 					e.Handled = true;
 					return;
 				case 1471:
-					this.TenorView = TenorViewKind.Name;
+					this.TenorView = TenorViewKind.Relatives;
 					e.Handled = true;
 					return;
 				case 1416:
@@ -411,7 +411,7 @@ namespace ObteTo.Gdm.Extensibility
 				// number; text that does not start with a number gives 0.
 				if (DataCharts.IsDataStatusCmdId(e.CmdId))
 				{
-					this.ChangeStatus((int)Conversion.Val(e.Control.Parameter), e.Control.Checked);
+					this.ChangeStatus((int)Microsoft.VisualBasic.Conversion.Val(e.Control.Parameter), e.Control.Checked);
 					e.Handled = true;
 					return;
 				}
@@ -439,7 +439,7 @@ namespace ObteTo.Gdm.Extensibility
 				// other id falls through unhandled.
 				if (DataCharts.IsChartPaletteCmdId(e.CmdId))
 				{
-					this.ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Earth);
+					this.ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Default);
 					e.Handled = true;
 				}
 			}
