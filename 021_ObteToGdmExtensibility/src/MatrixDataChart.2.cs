@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.Extensibility
     private void DataChart_MouseLeave(object sender, EventArgs e)
     {
       //// Reset tool tips
-      ResetToolTips(DataChartToolTipType.Series);
+      ResetToolTips(DataChartToolTipType.Chart);
 
       //// Reset series point tool
       ResetSeriesPointTool();
@@ -555,11 +555,11 @@ namespace ObteTo.Gdm.Extensibility
       {
         // Ctrl+V and Ctrl+C go through the same commands as the menu entries.
         case Keys.V when e.Control:
-          ExecCommand(new IdeCmdExecuteEventArgs((int) IdeCmdId.GridPaste));
+          ExecCommand(new IdeCmdExecuteEventArgs((int) CmdIds.Paste));
           break;
 
         case Keys.C when e.Control:
-          ExecCommand(new IdeCmdExecuteEventArgs((int)IdeCmdId.GridCopy));
+          ExecCommand(new IdeCmdExecuteEventArgs((int)CmdIds.Copy));
           break;
       }
     }
@@ -745,63 +745,63 @@ namespace ObteTo.Gdm.Extensibility
       commandBar.Clear();
 
       //// Settings
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewSettings, "&Settings...");
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.ChartSettings, "&Settings...");
 
       //// Charts
-      DataCharts.AddChartTypes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) IdeCmdId.ViewChartType, "&Type"), this);
-      DataCharts.AddChartThemes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) IdeCmdId.ViewChartTheme, "&Theme"), this);
-      DataCharts.AddChartPalettes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) IdeCmdId.ViewChartPalette, "&Palette"), this);
+      DataCharts.AddChartTypes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) CmdIds.ChartType, "&Type"), this);
+      DataCharts.AddChartThemes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) CmdIds.ChartTheme, "&Theme"), this);
+      DataCharts.AddChartPalettes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) CmdIds.ChartPalette, "&Palette"), this);
 
       //// Panels
       var viewMenu = commandBar.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
       {
         if (!DisableView)
         {
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewPanelChart, "&Chart", CommandBarControlOption.ToggleLike);
-          DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int) IdeCmdId.ViewPanelGrid, "&Grid", CommandBarControlOption.ToggleLike), this);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
+          DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int) CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
         }
         // Legend, label and 3D entries appear only when the chart or analyzer view is active.
-        if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Analyzer)
+        if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
         {
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewLegends, "&Legends", CommandBarControlOption.ToggleDropDown);
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewLabels, "&Labels", CommandBarControlOption.ToggleLike);
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.View3d, "&3D View", CommandBarControlOption.ToggleDropDown);
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewFreeRotate, "&Free Rotate", CommandBarControlOption.ToggleLike);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Legends, "&Legends", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Labels, "&Labels", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.View3D, "&3D View", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.FreeRotate, "&Free Rotate", CommandBarControlOption.Toggleable);
         }
 
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewActions, "&Actions", CommandBarControlOption.ToggleDropDown);
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewStatus, "&Statuses", CommandBarControlOption.ButtonAutomatic);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Actions, "&Actions", CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Statuses, "&Statuses", CommandBarControlOption.None);
 
         if (SupportsLiveUpdates)
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewLiveUpdates, "&Live Updates", CommandBarControlOption.ToggleLike);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
       }
       // The Uri copy and paste entries are hidden in preview mode.
       if (!PreviewMode)
       {
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.PasteUri, "Paste Uri");
+        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.PasteUri, "Paste Uri");
       }
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.CopyPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.SaveExcelMatrix, "&Export to Excel");
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.ChartToPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.ExportToExcel, "&Export to Excel");
       if (!PreviewMode)
       {
         // Revert is enabled only when Changed is true.
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.EditRevert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
+        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
         if (!ReportMode)
-          commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.DataRefresh, "&Refresh");
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.HierarchySave, "Save", CommandBarControlOption.BeginGroup);
+          commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Refresh, "&Refresh");
+        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Save, "Save", CommandBarControlOption.BeginGroup);
         if (!ReportMode)
-          commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.DataRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
+          commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
       }
       else if (!ReportMode)
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int)IdeCmdId.DataRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int)IdeCmdId.ViewProperties, "&Properties", CommandBarControlOption.BeginGroup);
+        commandBar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup);
 
       //// Check if any updates are required
       IdeMenus.UpdateActions(commandBar.Controls, UpdateCommand);
 
       //// Show commandBar popup menu
-      commandBar.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)), c => UpdateCommand(new IdeCmdUpdateEventArgs(c)));
+      commandBar.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)));
 
       //// Clean up
       commandBar.Clear();
@@ -832,42 +832,42 @@ namespace ObteTo.Gdm.Extensibility
       {
         if (!DisableView)
         {
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewPanelChart, "&Chart", CommandBarControlOption.ToggleLike);
-          DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int) IdeCmdId.ViewPanelGrid, "&Grid", CommandBarControlOption.ToggleLike), this);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
+          DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int) CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
         }
 
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewActions, "&Actions", CommandBarControlOption.ToggleDropDown);
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewStatus, "&Statuses", CommandBarControlOption.ButtonAutomatic);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Actions, "&Actions", CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Statuses, "&Statuses", CommandBarControlOption.None);
 
         if (SupportsLiveUpdates)
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.ViewLiveUpdates, "&Live Updates", CommandBarControlOption.ToggleLike);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
       }
       // Copy Uri and Copy Table are enabled only when there is more than one column.
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup).Enabled = _ColumnList.Count > 1;
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.PasteUri, "Paste Uri").Enabled = ClipboardManager.ContainsUris(UriBase.IsModelOrAliasUri);
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.CopyTable, "Copy Table", CommandBarControlOption.BeginGroup).Enabled = _ColumnList.Count > 1;
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup).Enabled = _ColumnList.Count > 1;
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.PasteUri, "Paste Uri").Enabled = ClipboardManager.ContainsUris(UriBase.IsModelOrAliasUri);
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.CopyTable, "Copy Table", CommandBarControlOption.BeginGroup).Enabled = _ColumnList.Count > 1;
       // Export needs matrix data to be present.
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.SaveExcelMatrix, "&Export to Excel").Enabled = _MatrixData != null;
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.ExportToExcel, "&Export to Excel").Enabled = _MatrixData != null;
       if (!PreviewMode)
       {
         // Revert follows the selection when a cell was hit; otherwise it follows Changed as a
         // whole.
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.EditRevert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = canRevert;
+        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = canRevert;
         if (!ReportMode)
-          commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.DataRefresh, "&Refresh");
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.HierarchySave, "Save", CommandBarControlOption.BeginGroup);
+          commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Refresh, "&Refresh");
+        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Save, "Save", CommandBarControlOption.BeginGroup);
         if (!ReportMode)
-          commandBar.AddEx(XTPControlType.xtpControlButton, (int) IdeCmdId.DataRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
+          commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
       }
       else if (!ReportMode)
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int)IdeCmdId.DataRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int)IdeCmdId.ViewProperties, "&Properties", CommandBarControlOption.BeginGroup);
+        commandBar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
+      commandBar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup);
 
       //// Check if any updates are required
       IdeMenus.UpdateActions(commandBar.Controls, UpdateCommand);
 
       //// Show commandBar popup menu
-      commandBar.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)), c => UpdateCommand(new IdeCmdUpdateEventArgs(c)));
+      commandBar.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)));
 
       //// Clean up
       commandBar.Clear();

@@ -19,17 +19,16 @@ using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Tools;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
-using Ixbetia.Server;
 using Ixbetia.WinACL;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.UI;
-using ObteTo.Gdm.DataCharts;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 using TColor = System.Drawing.Color;
 using TPoint = System.Drawing.Point;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -46,13 +45,13 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(DataChartRenderingMode.HighQuality)]
 		public DataChartRenderingMode RenderingMode
 		{
-			get { return DataChart.Graphics3D.SmoothingMode; }
+			get { return (DataChartRenderingMode)DataChart.Graphics3D.SmoothingMode; }
 			set
 			{
 				if (value == RenderingMode) return;
 
-				DataChart.Graphics3D.SmoothingMode = value;
-				DataChart.Aspect.SmoothingMode = value;
+				DataChart.Graphics3D.SmoothingMode = (System.Drawing.Drawing2D.SmoothingMode)value;
+				DataChart.Aspect.SmoothingMode = (System.Drawing.Drawing2D.SmoothingMode)value;
 			}
 		}
 
@@ -69,8 +68,8 @@ namespace ObteTo.Gdm.Extensibility
 				// Values outside the None..Simple range, such as a bad cast from stored settings,
 				// are forced to None before the equality check, so an invalid value can still
 				// trigger a change.
-				if (!Convert.ToInt32(value).IsBetween((double)DataChartBehavior.None, (double)DataChartBehavior.Simple))
-					value = DataChartBehavior.None;
+				if (!Convert.ToInt32(value).IsBetween((double)DataChartBehavior.Simple, (double)DataChartBehavior.Extended))
+					value = DataChartBehavior.Simple;
 
 				if (value == Behavior) return;
 
@@ -104,7 +103,7 @@ namespace ObteTo.Gdm.Extensibility
 		/// Type of the chart.
 		/// </summary>
 		/// <value>The type of the chart.</value>
-		[DefaultValue(ObteTo.Gdm.Base.ChartType.FastLine)]
+		[DefaultValue(ChartType.FastLine)]
 		public ChartType ChartType
 		{
 			get { return _ChartType; }
@@ -144,7 +143,7 @@ namespace ObteTo.Gdm.Extensibility
 		/// Type of the chart.
 		/// </summary>
 		/// <value>The type of the chart.</value>
-		[DefaultValue(ObteTo.Gdm.Base.ChartType.Surface)]
+		[DefaultValue(ChartType.Surface)]
 		public ChartType SurfaceType
 		{
 			get { return _SurfaceType; }
@@ -196,7 +195,7 @@ namespace ObteTo.Gdm.Extensibility
 				// An invalid palette falls back to Syncfusion, not to the Default named in the
 				// DefaultValue attribute.
 				if (!DataCharts.IsChartPaletteValid(value))
-					value = ChartPalette.Syncfusion;
+					value = ChartPalette.Default;
 
 				if (value == this.ChartPalette)
 					return;
@@ -209,12 +208,12 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(false)]
 		public bool ShowStatuses
 		{
-			get { return _Options.HasFlag(DataChartOption.ShowStatuses); }
+			get { return _Options.HasFlag(DataChartOption.Statuses); }
 			set
 			{
 				if (value == ShowStatuses) return;
 		
-				_Options = value ? _Options | DataChartOption.ShowStatuses : _Options & (~DataChartOption.ShowStatuses);
+				_Options = value ? _Options | DataChartOption.Statuses : _Options & (~DataChartOption.Statuses);
 				ToggleStatuses();
 			}
 		}
@@ -222,12 +221,12 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(false)]
 		public bool ShowActions
 		{
-			get { return _Options.HasFlag(DataChartOption.ShowActions); }
+			get { return _Options.HasFlag(DataChartOption.Actions); }
 			set
 			{
 				if (value == ShowActions) return;
 
-				_Options = value ? _Options | DataChartOption.ShowActions : _Options & (~DataChartOption.ShowActions);
+				_Options = value ? _Options | DataChartOption.Actions : _Options & (~DataChartOption.Actions);
 				ToggleActions();
 			}
 		}
@@ -235,12 +234,12 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(false)]
 		public bool ShowLabels
 		{
-			get { return _Options.HasFlag(DataChartOption.ShowLabels); }
+			get { return _Options.HasFlag(DataChartOption.Labels); }
 			set
 			{
 				if (value == ShowLabels) return;
 
-				_Options = value ? _Options | DataChartOption.ShowLabels : _Options & (~DataChartOption.ShowLabels);
+				_Options = value ? _Options | DataChartOption.Labels : _Options & (~DataChartOption.Labels);
 				ToggleLabels();
 			}
 		}
@@ -248,12 +247,12 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(false)]
 		public bool ShowLegends
 		{
-			get { return _Options.HasFlag(DataChartOption.ShowLegends); }
+			get { return _Options.HasFlag(DataChartOption.Legends); }
 			set
 			{
 				if (value == ShowLegends) return;
 
-				_Options = value ? _Options | DataChartOption.ShowLegends : _Options & (~DataChartOption.ShowLegends);
+				_Options = value ? _Options | DataChartOption.Legends : _Options & (~DataChartOption.Legends);
 				ToggleLegends();
 			}
 		}
@@ -287,12 +286,12 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(false)]
 		public bool AllowRotate
 		{
-			get { return _Options.HasFlag(DataChartOption.AllowRotate); }
+			get { return _Options.HasFlag(DataChartOption.Rotate); }
 			set
 			{
 				if (value == AllowRotate) return;
 
-				_Options = value ? _Options | DataChartOption.AllowRotate : _Options & (~DataChartOption.AllowRotate);
+				_Options = value ? _Options | DataChartOption.Rotate : _Options & (~DataChartOption.Rotate);
 				ToggleRotate();
 			}
 		}
@@ -313,12 +312,12 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(false)]
 		public bool ShowHeader
 		{
-			get { return _Options.HasFlag(DataChartOption.ShowHeader); }
+			get { return _Options.HasFlag(DataChartOption.Header); }
 			set
 			{
 				if (value == ShowHeader) return;
 
-				_Options = value ? _Options | DataChartOption.ShowHeader : _Options & (~DataChartOption.ShowHeader);
+				_Options = value ? _Options | DataChartOption.Header : _Options & (~DataChartOption.Header);
 				DataChart.Header.Visible = value;
 			}
 		}
@@ -332,22 +331,22 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(true)]
 		private bool AllowDragPoint
 		{
-			get { return _Options.HasFlag(DataChartOption.AllowDragPoint); }
+			get { return _Options.HasFlag(DataChartOption.DragPoint); }
 			set
 			{
-				_Options = value ? _Options | DataChartOption.AllowDragPoint : _Options & (~DataChartOption.AllowDragPoint);
+				_Options = value ? _Options | DataChartOption.DragPoint : _Options & (~DataChartOption.DragPoint);
 			}
 		}
 
 		[DefaultValue(false)]
 		public bool ShowFooter
 		{
-			get { return _Options.HasFlag(DataChartOption.ShowFooter); }
+			get { return _Options.HasFlag(DataChartOption.Footer); }
 			set
 			{
 				if (value == ShowFooter) return;
 
-				_Options = value ? _Options | DataChartOption.ShowFooter : _Options & (~DataChartOption.ShowFooter);
+				_Options = value ? _Options | DataChartOption.Footer : _Options & (~DataChartOption.Footer);
 				DataChart.Footer.Visible = value;
 			}
 		}
@@ -360,10 +359,10 @@ namespace ObteTo.Gdm.Extensibility
 		[DefaultValue(true)]
 		private bool UseTextAxis
 		{
-			get { return _Options.HasFlag(DataChartOption.UseTextAxis); }
+			get { return _Options.HasFlag(DataChartOption.TextAxis); }
 			set
 			{
-				_Options = value ? _Options | DataChartOption.UseTextAxis : _Options & (~DataChartOption.UseTextAxis);
+				_Options = value ? _Options | DataChartOption.TextAxis : _Options & (~DataChartOption.TextAxis);
 			}
 		}
 
@@ -397,17 +396,17 @@ namespace ObteTo.Gdm.Extensibility
 				ReadOnly = value.HasFlag(DataChartOption.ReadOnly);
 				PreviewMode = value.HasFlag(DataChartOption.PreviewMode);
 				ReportMode = value.HasFlag(DataChartOption.ReportMode);
-				Restricted = value.HasFlag(DataChartOption.RestrictedRange);
-				UseTextAxis = value.HasFlag(DataChartOption.UseTextAxis);
-				ShowFooter = value.HasFlag(DataChartOption.ShowFooter);
-				ShowHeader = value.HasFlag(DataChartOption.ShowHeader);
-				ShowLabels = value.HasFlag(DataChartOption.ShowLabels);
-				ShowLegends = value.HasFlag(DataChartOption.ShowLegends);
-				AllowRotate = value.HasFlag(DataChartOption.AllowRotate);
+				Restricted = value.HasFlag(DataChartOption.Restricted);
+				UseTextAxis = value.HasFlag(DataChartOption.TextAxis);
+				ShowFooter = value.HasFlag(DataChartOption.Footer);
+				ShowHeader = value.HasFlag(DataChartOption.Header);
+				ShowLabels = value.HasFlag(DataChartOption.Labels);
+				ShowLegends = value.HasFlag(DataChartOption.Legends);
+				AllowRotate = value.HasFlag(DataChartOption.Rotate);
 				View3D = value.HasFlag(DataChartOption.View3D);
 				// ShowStatuses is always cleared here, whatever the incoming value holds.
 				ShowStatuses = false;
-				ShowActions = value.HasFlag(DataChartOption.ShowActions);
+				ShowActions = value.HasFlag(DataChartOption.Actions);
 				LiveUpdates = value.HasFlag(DataChartOption.LiveUpdates);
 				ZoomAnimation = value.HasFlag(DataChartOption.ZoomAnimation);
 				ZoomHistory = value.HasFlag(DataChartOption.ZoomHistory);
@@ -426,7 +425,7 @@ namespace ObteTo.Gdm.Extensibility
 				// ToggleViewMode gets true only when that result is Horizontal.
 				var redraw = _ViewMode.Redraw(value);
 				_ViewMode = value;
-				ToggleViewMode(redraw == DataChartViewMode.Horizontal);
+				ToggleViewMode(redraw == DataChartViewMode.Both);
 			}
 		}
 
@@ -523,7 +522,7 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			// The attributes are reset to DataChanged before clearing, so later code treats the
 			// next load as a data change.
-			_Attributes = DataChartAttribute.DataChanged;
+			_Attributes = DataChartAttribute.Changed;
 			
 			ClearChart();
 			ClearGrid();
@@ -623,12 +622,12 @@ namespace ObteTo.Gdm.Extensibility
 						_Options = DataChart.Aspect.View3D ? _Options | DataChartOption.View3D : _Options & ~DataChartOption.View3D;
 
 					else if (chartSetting.Type == typeof(Steema.TeeChart.Legend) && String.Compare(chartSetting.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
-						_Options = DataChart.Legend.Visible ? _Options | DataChartOption.ShowLegends : _Options & ~DataChartOption.ShowLegends;
+						_Options = DataChart.Legend.Visible ? _Options | DataChartOption.Legends : _Options & ~DataChartOption.Legends;
 
 					else if (typeof(Title).IsAssignableFrom(chartSetting.Type) && String.Compare(chartSetting.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
 					{
-						_Options = DataChart.Header.Visible ? _Options | DataChartOption.ShowHeader : _Options & ~DataChartOption.ShowHeader;
-						_Options = DataChart.Footer.Visible ? _Options | DataChartOption.ShowFooter : _Options & ~DataChartOption.ShowFooter;
+						_Options = DataChart.Header.Visible ? _Options | DataChartOption.Header : _Options & ~DataChartOption.Header;
+						_Options = DataChart.Footer.Visible ? _Options | DataChartOption.Footer : _Options & ~DataChartOption.Footer;
 					}
 					else if (typeof(Series).IsAssignableFrom(chartSetting.Type) && String.Compare(chartSetting.Name, "Color", StringComparison.OrdinalIgnoreCase) == 0)
 					{
@@ -673,8 +672,8 @@ namespace ObteTo.Gdm.Extensibility
 			// run time.
 			if (initial)
 			{
-				Behavior = (ObteTo.Gdm.Base.DataChartBehavior)SettingsManager.GetValueAsInteger("MatrixBehavior", 1);
-				MatrixView = (ObteTo.Gdm.Base.MatrixViewKind)SettingsManager.GetValueAsInteger("MatrixView", (int)MatrixViewKind.Columns);
+				Behavior = (DataChartBehavior)SettingsManager.GetValueAsInteger("MatrixBehavior", 1);
+				MatrixView = (MatrixViewKind)SettingsManager.GetValueAsInteger("MatrixView", (int)MatrixViewKind.Columns);
 				SurfaceType = (ChartType)SettingsManager.GetValueAsInteger("ChartSurfaceType", (int)ChartType.Surface);
 			}
 

@@ -10,7 +10,7 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Extensibility.DataChartsExt;
+using static ObteTo.Gdm.Extensibility.DataChartsExt;
 
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Types;
@@ -27,12 +27,12 @@ namespace ObteTo.Gdm.Extensibility
 
 		#region Region : Members
 		private DataGridView.HitTestInfo _GridHitInfo = DataGridView.HitTestInfo.Nowhere;
-		private DataChartOption _Options = DataChartOption.NonWindowedDateIndexing;
-		private DataChartBehavior _Behavior = DataChartBehavior.Overwrite;
-		private DataChartAttribute _Attributes = DataChartAttribute.CanSeek | DataChartAttribute.CanDragDrop;
-		private DataGridPlacement _GridPlacement = DataGridPlacement.FloatingLeft;
-		private ChartType _SurfaceType = ChartType.XAxisPlot;
-		private ChartPalette _ChartPalette = ChartPalette.MatrixDefault;
+		private DataChartOption _Options = DataChartOption.None;
+		private DataChartBehavior _Behavior = DataChartBehavior.Standard;
+		private DataChartAttribute _Attributes = DataChartAttribute.None;
+		private DataGridPlacement _GridPlacement = DataGridPlacement.Bottom;
+		private ChartType _SurfaceType = ChartType.Surface;
+		private ChartPalette _ChartPalette = ChartPalette.Default;
 
 		private readonly DataGridViewCellStyle _IndexCellStyle = new DataGridViewCellStyle();
 		private readonly DataGridViewCellStyle _ValueCellStyle = new DataGridViewCellStyle();
@@ -70,7 +70,7 @@ namespace ObteTo.Gdm.Extensibility
 			blStatuses.Clear();
 			// Each status band carries its status flag value in Tag. The "ALL" band is linked and
 			// uses a value outside the flags.
-			blStatuses.Add("ALL", "All", BandList.BandState.Linked).Tag = -2;
+			blStatuses.Add("ALL", "All", BandList.BandState.Default).Tag = -2;
 			blStatuses.Add("Unchecked", "Unchecked", DataCharts.StatusesInfo.UncheckedColor).Tag = 16;
 			blStatuses.Add("Plausible", "Plausible", DataCharts.StatusesInfo.PlausibleColor).Tag = 32;
 			blStatuses.Add("Valid", "Valid", DataCharts.StatusesInfo.ValidColor).Tag = 2;
@@ -143,10 +143,10 @@ namespace ObteTo.Gdm.Extensibility
 			var cmd = Dialogs.CmdPopup;
 			cmd.Clear();
 			cmd.AddEx(XTPControlType.xtpControlButton, 1548, "&Configure Action...").Enabled = act != null && act.Configurable;
-			cmd.AddEx(XTPControlType.xtpControlButton, 608, "&New Action...", CommandBarControlOption.HideFlags).Enabled = ActionScripts.HasAccess;
+			cmd.AddEx(XTPControlType.xtpControlButton, 608, "&New Action...", CommandBarControlOption.None).Enabled = ActionScripts.HasAccess;
 			cmd.AddEx(XTPControlType.xtpControlButton, 1546, "&Edit Action...").Enabled = idx > -1;
 			cmd.AddEx(XTPControlType.xtpControlButton, 1547, "&Delete Action").Enabled = idx > -1;
-			cmd.AddEx(XTPControlType.xtpControlButton, 1549, "&Refresh Actions", CommandBarControlOption.HideFlags).Enabled = !GroupPolicies.DisableActionScripts;
+			cmd.AddEx(XTPControlType.xtpControlButton, 1549, "&Refresh Actions", CommandBarControlOption.None).Enabled = !GroupPolicies.DisableActionScripts;
 			// With TPM_RETURNCMD the chosen command id is returned instead of being dispatched.
 			// Dismissing the menu matches no case and does nothing.
 			switch (cmd.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD))
@@ -239,7 +239,7 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			switch (e.Method)
 			{
-				case ExecutionMethod.Compile:
+				case ExecutionMethod.Created:
 				{
 					ActionScript script = e.Action;
 					ActionInstance inst = script.CreateInstance(IdeApp);
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Extensibility
 					SetActionInfo(band, script, inst);
 					break;
 				}
-				case ExecutionMethod.Build:
+				case ExecutionMethod.Updated:
 				{
 					ActionScript script = e.Action;
 					// e.Data carries the band key from before the build. The band is found and its
@@ -269,7 +269,7 @@ namespace ObteTo.Gdm.Extensibility
 					DataGrid.Refresh();
 					break;
 				}
-				case ExecutionMethod.Remove:
+				case ExecutionMethod.Deleted:
 				{
 					// The index must be read before the band is removed, because removal shifts
 					// later band indexes.
@@ -279,7 +279,7 @@ namespace ObteTo.Gdm.Extensibility
 					DataGrid.Refresh();
 					break;
 				}
-				case ExecutionMethod.Enable:
+				case ExecutionMethod.Cataloged:
 					SyncActions(); DataGrid.Refresh();
 					break;
 			}
@@ -289,19 +289,19 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			band.Selected = false;
 			band.ToolTipText = script.Description;
-			if (action.Options.HasFlag(ActionOption.BeginUpdateRequired))
+			if (action.Options.HasFlag(ActionOption.Clickable))
 			{
-				band.State = BandList.BandState.Metal;
+				band.State = BandList.BandState.CommandLink;
 				band.Image = GlobalResources.LoadGlbResImage(1512, new Size(11, 11));
 			}
 			else
 			{
-				band.State = BandList.BandState.Normal;
+				band.State = BandList.BandState.Default;
 				band.Image = null;
 			}
 			// The error appearance replaces the normal one only when the action is suppressed and
 			// its script holds an exception. Otherwise the band keeps the state set above.
-			if (!action.Options.HasFlag(ActionOption.Suppressed) || !script.HasException) return;
+			if (!action.Options.HasFlag(ActionOption.Disabled) || !script.HasException) return;
 			band.CommandLink = false;
 			band.Special = false;
 			band.DisplayLabel = true;
@@ -315,7 +315,7 @@ namespace ObteTo.Gdm.Extensibility
 			blActions.Clear();
 			// The New Action band is always recreated first, even without access, to keep the
 			// band-to-action offset of one.
-			var create = blActions.Add("608", "New Action", GlobalResources.LoadGlbResImage(500, new Size(11, 11)), BandList.BandState.Metal);
+			var create = blActions.Add("608", "New Action", GlobalResources.LoadGlbResImage(500, new Size(11, 11)), BandList.BandState.CommandLink);
 			create.ToolTipText = "Click to create new Action";
 			create.Tag = 608;
 			blActions.Enabled = ActionScripts.HasAccess;
@@ -461,7 +461,7 @@ namespace ObteTo.Gdm.Extensibility
 						// version matches any cached uri under its matrix uri plus "/". Both
 						// matches are compared ignoring case.
 						if ((matrixUri.HasMatrixVersion && _CachedUris.Contains(matrixUri.GetUri(), true))
-							|| (!matrixUri.HasMatrixVersion && matrixUri.HasOnDate && _CachedUris.ContainsStartingWith(matrixUri.GetMatrixUri() + "/", true)))
+							|| (!matrixUri.HasMatrixVersion && matrixUri.HasOnDate && _CachedUris.ContainsStartingWith(p => p, matrixUri.GetMatrixUri() + "/", true)))
 						{
 							// Uris already loaded are dropped here without being reported as
 							// skipped.
@@ -487,7 +487,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (validate && uris.Count > 0)
 				{
 					// The validation criteria depend on the reported version being at least 4.4.4.
-					StringCollection output = new StringCollection(ModelUri.GetValidUris(API.ValidateUris(uris, VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.MatrixOrOnDay : ValidationCriteriaOption.None)));
+					StringCollection output = new StringCollection(ModelUri.GetValidUris(API.ValidateUris(uris, VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.MatrixInputs : ValidationCriteriaOption.None)));
 
 					uris.Clear();
 					foreach (String str in output)
@@ -514,7 +514,7 @@ namespace ObteTo.Gdm.Extensibility
 							// After validation, already loaded uris are reported as Existing,
 							// unlike the silent pass above.
 							if ((matrixUri.HasMatrixVersion && _CachedUris.Contains(matrixUri.GetUri(), true)) ||
-								(!matrixUri.HasMatrixVersion && matrixUri.HasOnDate && _CachedUris.ContainsStartingWith(matrixUri.GetMatrixUri() + "/", true)))
+								(!matrixUri.HasMatrixVersion && matrixUri.HasOnDate && _CachedUris.ContainsStartingWith(p => p, matrixUri.GetMatrixUri() + "/", true)))
 							{
 								skipped.Add(SkippedUrisEventArgs.NewKeyValue(SkippedReason.Existing, matrixUri.Uri));
 								uris.RemoveAt(i);
@@ -542,15 +542,15 @@ namespace ObteTo.Gdm.Extensibility
 					// Only uris[0] decides the outcome. In Overwrite mode, if its matrix is
 					// already shown, all uris are kept and any existing entry for the same matrix
 					// and date is removed first, so the new version replaces it.
-					if (_Behavior == DataChartBehavior.Overwrite)
+					if (_Behavior == DataChartBehavior.Standard)
 					{
-						if (_OriginalUris.ContainsStartingWith(ModelUri.GetMatrixUri(uris[0]) + "/", true))
+						if (_OriginalUris.ContainsStartingWith(p => p, ModelUri.GetMatrixUri(uris[0]) + "/", true))
 						{
 							//MatrixDate Vers found, swap out Vers for old one if it exists.
-							if (_OriginalUris.ContainsStartingWith(ModelUri.GetMatrixDateUri(uris[0]) + "/", true))
+							if (_OriginalUris.ContainsStartingWith(p => p, ModelUri.GetMatrixDateUri(uris[0]) + "/", true))
 							{
 								//There is already a uri listed with the uri that we are adding, remove the version we had before since it may not be there anymore.
-								Int32 ix = _OriginalUris.IndexOfLike(ModelUri.GetMatrixDateUri(uris[0]) + "/*", true);
+								Int32 ix = _OriginalUris.IndexOfLike(p => p, ModelUri.GetMatrixDateUri(uris[0]) + "/*", true);
 								if (ix > -1)
 									Remove(_OriginalUris[ix], true);
 							}

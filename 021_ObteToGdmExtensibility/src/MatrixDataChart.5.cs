@@ -83,7 +83,7 @@ namespace ObteTo.Gdm.Extensibility
 			_OriginalUris.RemoveDuplicates();
 
 			// Work with Behaviors.
-			if (Behavior != DataChartBehavior.UseMatrixUris)
+			if (Behavior != DataChartBehavior.Simple)
 			{
 				HashSet<DateTime> dates = new HashSet<DateTime>();
 				if (uris != null && uris.Count > 0)
@@ -105,14 +105,14 @@ namespace ObteTo.Gdm.Extensibility
 							// skipped.
 							i--;
 						}
-						else if (!_CachedUris.ContainsStartingWith(mu.GetMatrixUri() + "/", true))
+						else if (!_CachedUris.ContainsStartingWith(p => p, mu.GetMatrixUri() + "/", true))
 							assetUris.Add(mu.GetMatrixUri());
 						if (mu.HasOnDate)
 							dates.Add(mu.OnDate);
 					}
 					// Get live Matrix Uris from assets.
-					if (Behavior == DataChartBehavior.UseMatrixUriFromAssetUriWithProgress && assetUris.Count > 0)
-						uris.AddRange(API.ValidateUris(new StringCollection(assetUris.ToArray()), new ValidationCriteria(BaseType.Matrix, ValidationCriteriaOption.LatestVersion)));
+					if (Behavior == DataChartBehavior.Extended && assetUris.Count > 0)
+						uris.AddRange(API.ValidateUris(new StringCollection(assetUris.ToArray()), new ValidationCriteria(BaseType.Matrix, ValidationCriteriaOption.None)));
 				}
 				// Anything left?
 				if (uris.Count == 0)
@@ -183,7 +183,7 @@ namespace ObteTo.Gdm.Extensibility
 				MatrixDatas datas = new MatrixDatas();
 				
 				// How to show the Matrix Data?
-				if (Behavior != DataChartBehavior.UseMatrixUris)
+				if (Behavior != DataChartBehavior.Simple)
 				{
 					// Load Main Datas.
 					foreach (DateTime ondate in DatePkr.SelectedValues)
@@ -509,7 +509,7 @@ namespace ObteTo.Gdm.Extensibility
 		private void Export()
 		{
 			if (_MatrixData != null)
-				Transforms.ShowExportToFile(new ReportTask(_MatrixData, ReportFormat.CSV | ReportFormat.Unlabeled), FileSaveOption.Dialog);
+				Transforms.ShowExportToFile(new ReportTask(_MatrixData, ReportFormat.Csv), FileSaveOption.None);
 		}
 		private void Remove()
 		{
@@ -534,7 +534,7 @@ namespace ObteTo.Gdm.Extensibility
 		private bool Remove(IEnumerable<string> uris, bool silent)
 		{
 			bool reload = false;
-			if (Behavior != DataChartBehavior.UseMatrixUris)
+			if (Behavior != DataChartBehavior.Simple)
 			{
 				List<DateTime> ondates = new List<DateTime>(DatePkr.SelectedValues);
 				foreach (string s in uris)
@@ -544,7 +544,7 @@ namespace ObteTo.Gdm.Extensibility
 					_OriginalUris.Remove(UriBase.ClearParameters(s)); // ClearParameters for asset ones.
 					// An On Date leaves the selector only when no cached URI is left under that
 					// date.
-					if (!_CachedUris.ContainsLike(mu.GetMatrixDateUri() + "/*", true))
+					if (!_CachedUris.ContainsLike(p => p, mu.GetMatrixDateUri() + "/*", true))
 					{
 						_OnDates.Remove(mu.OnDate);
 						ondates.Remove(mu.OnDate);
@@ -579,7 +579,7 @@ namespace ObteTo.Gdm.Extensibility
 				}
 				reload = true;
 			}
-			ResetToolTips(DataChartToolTipType.HoverMouse | DataChartToolTipType.SelectedSeries);
+			ResetToolTips(DataChartToolTipType.Data);
 			return reload;
 		}
 		private bool Save()
@@ -588,9 +588,9 @@ namespace ObteTo.Gdm.Extensibility
 			string description = null;
 			// A save reason is asked for only when values changed; answering No cancels the save.
 			if(_MatrixData.Values.Changed && 
-				sdc.ShowSaveReason(_MatrixData.ModelUri, ref description, false, this) == TriState.No)
+				sdc.ShowSaveReason(_MatrixData.ModelUri, ref description, false, this) == TriState.False)
 				return false;
-			if (!sdc.SaveData(_MatrixData, description))
+			if (!sdc.SaveData(_MatrixData, description, MenuCmdFlag.None))
 				return false;
 			// Commit runs only after a successful save, so the change state is recomputed against
 			// the stored values.

@@ -570,19 +570,19 @@ namespace ObteTo.Gdm.Extensibility
         protected virtual object GetPersistenceData()
         {
             var data = new StoreData { Name = GetType().Name };
-            data.Properties.Add(new PropertyItem("Options", BaseType.Integer, Convert.ToInt32(_Options)));
-            data.Properties.Add(new PropertyItem("ChartType", BaseType.Integer, Convert.ToInt32(_ChartType)));
-            data.Properties.Add(new PropertyItem("SurfaceType", BaseType.Integer, Convert.ToInt32(_SurfaceType)));
-            data.Properties.Add(new PropertyItem("ChartTheme", BaseType.Integer, Convert.ToInt32(_ChartTheme)));
-            data.Properties.Add(new PropertyItem("ChartPalette", BaseType.Integer, Convert.ToInt32(_ChartPalette)));
-            data.Properties.Add(new PropertyItem("ViewMode", BaseType.Integer, Convert.ToInt32(_ViewMode)));
-            data.Properties.Add(new PropertyItem("GridPlacement", BaseType.Integer, Convert.ToInt32(_GridPlacement)));
-            data.Properties.Add(new PropertyItem("MatrixView", BaseType.Integer, Convert.ToInt32(_ViewKind)));
+            data.Properties.Add(new PropertyItem("Options", BaseType.Numeric, Convert.ToInt32(_Options)));
+            data.Properties.Add(new PropertyItem("ChartType", BaseType.Numeric, Convert.ToInt32(_ChartType)));
+            data.Properties.Add(new PropertyItem("SurfaceType", BaseType.Numeric, Convert.ToInt32(_SurfaceType)));
+            data.Properties.Add(new PropertyItem("ChartTheme", BaseType.Numeric, Convert.ToInt32(_ChartTheme)));
+            data.Properties.Add(new PropertyItem("ChartPalette", BaseType.Numeric, Convert.ToInt32(_ChartPalette)));
+            data.Properties.Add(new PropertyItem("ViewMode", BaseType.Numeric, Convert.ToInt32(_ViewMode)));
+            data.Properties.Add(new PropertyItem("GridPlacement", BaseType.Numeric, Convert.ToInt32(_GridPlacement)));
+            data.Properties.Add(new PropertyItem("MatrixView", BaseType.Numeric, Convert.ToInt32(_ViewKind)));
             data.Uris = _OriginalUris;
 
             // Selected dates are saved only when the behaviour is not the default, matching the
             // restore in SetPersistenceData.
-            if (Behavior != DataChartBehavior.Default)
+            if (Behavior != DataChartBehavior.Simple)
             {
                 data.SetSerialized("SelectedOnDates", new DateCollection(DatePkr.SelectedValues), typeof(DateCollection));
             }
@@ -649,7 +649,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Dates are restored only if the models loaded, since the picker values depend on
             // them.
-            if (AddModels(storeData.Uris) && Behavior != DataChartBehavior.Default)
+            if (AddModels(storeData.Uris) && Behavior != DataChartBehavior.Simple)
             {
                 var selectedOnDates = storeData.GetSerialized("SelectedOnDates", typeof(DateCollection)) as DateCollection;
 
@@ -680,7 +680,7 @@ namespace ObteTo.Gdm.Extensibility
             var buffer = new StringBuilder(512);
             buffer.AppendLine("Uri: " + _MatrixData.ModelUri);
             buffer.AppendLine("Description: " + _MatrixData.Properties.GetValue("ModelDescription", true));
-            buffer.AppendLine(string.Format("Type: {0}", BaseType.FloatArray));
+            buffer.AppendLine(string.Format("Type: {0}", BaseType.Matrix));
             buffer.AppendLine(string.Format("Range: {0} x {1}", _MatrixData.ColumnCount, _MatrixData.RowCount));
 
             if (_MatrixData.ResultType != DataResultType.Formula)
@@ -763,8 +763,8 @@ namespace ObteTo.Gdm.Extensibility
 
                 // The SingleRow and SingleColumn flags are set or cleared every time, so they
                 // follow the current matrix shape.
-                _Attributes = (_MatrixData.RowCount == 1) ? (_Attributes | DataChartAttribute.SingleRow) : (_Attributes & ~DataChartAttribute.SingleRow);
-                _Attributes = (_MatrixData.ColumnCount == 1) ? (_Attributes | DataChartAttribute.SingleColumn) : (_Attributes & ~DataChartAttribute.SingleColumn);
+                _Attributes = (_MatrixData.RowCount == 1) ? (_Attributes | DataChartAttribute.OneRow) : (_Attributes & ~DataChartAttribute.OneRow);
+                _Attributes = (_MatrixData.ColumnCount == 1) ? (_Attributes | DataChartAttribute.OneColumn) : (_Attributes & ~DataChartAttribute.OneColumn);
 
                 SetAttributes();
                 DrawGrid();
@@ -778,49 +778,22 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         private void SetAttributes()
         {
-            if ((_MatrixData.Permission & EditableKind.Value) != EditableKind.Value)
+            if ((_MatrixData.Permission & Permission.Write) != Permission.Write)
             {
-                _Attributes |= DataChartAttribute.ViewOnly;
+                _Attributes |= DataChartAttribute.ReadOnly;
             }
             // A dated copy is always view only, whatever its permissions.
             if (new ModelUri(_MatrixData.ModelUri).IsDatedCopy)
             {
-                _Attributes |= DataChartAttribute.DatedCopy | DataChartAttribute.ViewOnly;
-            }
-
-            switch (_MatrixData.ResultType)
-            {
-                case DataResultType.Scalar:
-                case DataResultType.Vector:
-                case DataResultType.NamesAndValues:
-                    _Attributes |= DataChartAttribute.Disabled2D | DataChartAttribute.Disabled3D;
-                    break;
-                case DataResultType.Formula:
-                    if (!_Attributes.HasFlag(DataChartAttribute.Allow3D))
-                    {
-                        _Attributes |= DataChartAttribute.Disabled3D;
-                    }
-                    break;
+                _Attributes |= DataChartAttribute.DatedCopy | DataChartAttribute.ReadOnly;
             }
 
             // Scalar results and dated copies get no per-type series suppression.
-            if (_MatrixData.ResultType == DataResultType.Scalar || _Attributes.HasFlag(DataChartAttribute.DatedCopy))
+            if (_Attributes.HasFlag(DataChartAttribute.DatedCopy))
             {
                 return;
             }
 
-            switch (_MatrixData.ResultType)
-            {
-                case DataResultType.Vector:
-                    _Attributes |= DataChartAttribute.SuppressBars;
-                    break;
-                case DataResultType.Formula:
-                    _Attributes |= DataChartAttribute.SuppressLines;
-                    break;
-                case DataResultType.NamesAndValues:
-                    _Attributes |= DataChartAttribute.SuppressPies;
-                    break;
-            }
         }
 
         private void RedrawChart()

@@ -17,7 +17,6 @@ using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Dialogs;
 using Steema.TeeChart.Styles;
 
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
@@ -271,10 +270,10 @@ namespace ObteTo.Gdm.Extensibility
 						// error, so the editor treats it like a build failure; exactly one is
 						// required.
 						if (_actionCount == 0)
-							compiled.Errors.Add(new CompilerError(String.Empty, 0, 0, "AS:0001", ResModule.LoadResString((int)TaskDialogStrings.ASExtMissingClass, "MatrixDataChart.Action")));
+							compiled.Errors.Add(new CompilerError(String.Empty, 0, 0, "AS:0001", ResModule.LoadResString(241, "MatrixDataChart.Action")));
 						else
 							if (_actionCount > 1)
-								compiled.Errors.Add(new CompilerError(String.Empty, 0, 0, "AS:0002", ResModule.LoadResString((int)TaskDialogStrings.ASExtMultipleClass, "MatrixDataChart.Action")));
+								compiled.Errors.Add(new CompilerError(String.Empty, 0, 0, "AS:0002", ResModule.LoadResString(242, "MatrixDataChart.Action")));
 					}
 					catch (Exception ex) { compiled.Errors.Add(new CompilerError(ex.Source, 0, 0, "AS:0003", ex.Message)); }
 
@@ -318,7 +317,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			public override ScriptOption Options
 			{
-				get { return (ScriptOption.Trusted | ScriptOption.Restricted | ScriptOption.AllowAuthors); }
+				get { return (ScriptOption.EnableScript | ScriptOption.HasEditor); }
 			}
 		}
 
@@ -341,7 +340,7 @@ namespace ObteTo.Gdm.Extensibility
 				// is told why instead of nothing happening.
 				if (GroupPolicies.DisableActionScripts)
 				{
-					ErrorDialog.Show(GenericError.ActionScriptingNotPermitted);
+					ErrorDialog.Show(GenericError.FeatureDenied);
 					return;
 				}
 
@@ -407,7 +406,7 @@ namespace ObteTo.Gdm.Extensibility
 					// The cached assembly is dropped so the edited code is recompiled on next use;
 					// listeners receive the old name to match the renamed entry.
 					_script.ResetAssembly();
-					base.RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(_script, name));
+					base.RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(_script, name, ExecutionMethod.Updated));
 				}
 			}
 
@@ -418,7 +417,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (HasAccess == false)
 					return;
 
-				if (TaskDialog.Show(ResModule.LoadResString((int)ScriptConfigStrings.DeleteActionScript, name), TaskDialogIcon.Question, TaskDialogButton.No | TaskDialogButton.Yes) != TaskDialogButton.Yes)
+				if (TaskDialog.Show(ResModule.LoadResString(244, name), TaskDialogIcon.Question, TaskDialogButton.No | TaskDialogButton.Yes) != TaskDialogButton.Yes)
 					return;
 
 				Application.DoEvents();
@@ -448,7 +447,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (_Store.FileExists(name) == false)
 					return;
 
-				TaskDialog.Show(ResModule.LoadResString((int)ScriptConfigStrings.ReplaceActionScript, name), TaskDialogIcon.Information);
+				TaskDialog.Show(ResModule.LoadResString(243, name), TaskDialogIcon.Information);
 				e.Cancel = true;
 			}
 
@@ -466,7 +465,7 @@ namespace ObteTo.Gdm.Extensibility
 		void DrawChart()
 		{
 			// Grid-only mode draws nothing, since the chart pane is closed.
-			if (_ViewMode != DataChartViewMode.ChartOnly && _ViewMode != DataChartViewMode.Splitter)
+			if (_ViewMode != DataChartViewMode.Chart && _ViewMode != DataChartViewMode.Both)
 				return;
 
 			using (new WaitCursor())
@@ -482,29 +481,18 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					// Enforce Render-to-Grid restrictions
 					if (_MatrixData.Size > 2500)
-						if (RenderingMode != DataChartRenderingMode.PixelGrid)
-							RenderingMode = DataChartRenderingMode.PixelGrid;
+						if (RenderingMode != DataChartRenderingMode.HighSpeed)
+							RenderingMode = DataChartRenderingMode.HighSpeed;
 
 					// Enforce Surface content restrictions
-					if ((_SurfaceType == ChartType.Surface || _SurfaceType == ChartType.ContourSurface) && (_MatrixData.ColumnCount == 2) && (_MatrixData.RowCount == 2))
+					if ((_SurfaceType == ChartType.Surface || _SurfaceType == ChartType.Contour) && (_MatrixData.ColumnCount == 2) && (_MatrixData.RowCount == 2))
 					{
-						TaskDialog.Show(ResModule.LoadResString((int)DataChartStrings.DRW_InsufficientData, _SurfaceType, 2, 2), (TaskDialogIcon)UInt16.MaxValue, TaskDialogButton.OK);
+						TaskDialog.Show(String.Format("A {0} chart needs more than {1} x {2} values.", _SurfaceType, 2, 2), (TaskDialogIcon)UInt16.MaxValue, TaskDialogButton.OK);
 						SurfaceType = ChartType.Line;
-					}
-					// Enforce Statistical content restrictions
-					else if (_Attributes.HasFlag(DataChartAttribute.Statistics) && (DataCharts.IsSingleColumn(_SurfaceType) == false))
-					{
-						TaskDialog.Show(ResModule.LoadResString((int)DataChartStrings.DRW_InsufficientData, _SurfaceType, 1, 1), (TaskDialogIcon)UInt16.MaxValue, TaskDialogButton.OK);
-						SurfaceType = ChartType.ManhattanPlot;
-					}
-					else if (_Attributes.HasFlag(DataChartAttribute.ColumnNames) && (DataCharts.IsSingleRow(_SurfaceType) == false))
-					{
-						TaskDialog.Show(ResModule.LoadResString((int)DataChartStrings.DRW_InsufficientData, _SurfaceType, 1, 1), (TaskDialogIcon)UInt16.MaxValue, TaskDialogButton.OK);
-						SurfaceType = ChartType.ManhattanPlot;
 					}
 				}
 
-				if (_SurfaceType == ChartType.MultiLine)
+				if (_SurfaceType == ChartType.Line)
 				{
 					for (int ix = 0; ix < _MatrixData.RowCount; ix++)
 					{
@@ -674,7 +662,7 @@ namespace ObteTo.Gdm.Extensibility
 					bi.Color = DataCharts.StatusesInfo.ValidColor;
 				if ((bi = blStatuses.FindByKey(DataCheckState.Ignored.ToString())) != null)
 					bi.Color = DataCharts.StatusesInfo.IgnoredColor;
-				if ((bi = blStatuses.FindByKey(DataCheckState.Error.ToString())) != null)
+				if ((bi = blStatuses.FindByKey(DataCheckState.Failed.ToString())) != null)
 					bi.Color = DataCharts.StatusesInfo.FailedColor;
 			}
 			// Padding depends on the current status settings, so it is recalculated after
@@ -724,7 +712,7 @@ namespace ObteTo.Gdm.Extensibility
 		/// </summary>
 		void ToggleBehavior()
 		{
-			DatePkr.Visible = ((Behavior == DataChartBehavior.Observed) || (Behavior == DataChartBehavior.Projected));
+			DatePkr.Visible = ((Behavior == DataChartBehavior.Standard) || (Behavior == DataChartBehavior.Extended));
 			RecalcLayout();
 		}
 		/// <summary>
@@ -742,7 +730,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		void SetViewMode()
 		{
-			if (_ViewMode == DataChartViewMode.Splitter)
+			if (_ViewMode == DataChartViewMode.Both)
 			{
 				// Pane 1410 holds the chart and 1411 the grid, as the chart-only and grid-only
 				// branches show; both are shown before docking them as halves.
@@ -773,7 +761,7 @@ namespace ObteTo.Gdm.Extensibility
 						break;
 				}
 			}
-			else if (_ViewMode == DataChartViewMode.ChartOnly)
+			else if (_ViewMode == DataChartViewMode.Chart)
 			{
 				RepositionBands(pnlChart);
 				DkPane1.ShowPane(1410);

@@ -18,12 +18,13 @@ namespace ObteTo.Gdm.Extensibility
   using ObteTo.Gdm.Base;
   using ObteTo.Gdm.Controls;
   using ObteTo.Gdm.Dialogs;
+  using Panel = System.Windows.Forms.Panel;
   #endregion
 
   #region MatrixDataChart ...
   /// <summary>Provides a UI for viewing and editing matrix data as a table or chart.</summary>
   public partial class MatrixDataChart :
-    UserControl, IAppExt, IApp, IGdmAPI, IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.IPersistence, IMsgProcessor, ISubscriber, ICmdHandler {
+    UserControl, IAppExt, IApp, IGdmAPI, IGdmBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ISubscriber, ICmdHandler {
 
     #region Member Variables ...
 
@@ -53,7 +54,7 @@ namespace ObteTo.Gdm.Extensibility
     private string _DateFormat;
     private string _TimeFormat;
     private MatrixData _MatrixData;
-    private List<ObteTo.Gdm.OnSkippedUrisEventHandler> e_OnSkippedUris;
+    private List<OnSkippedUrisEventHandler> e_OnSkippedUris;
     private List<EventHandler> e_RangeChanged;
     private List<IdeCmdExecuteEventHandler> e_CmdExecute;
     private List<IdeCmdUpdateEventHandler> e_CmdUpdate;
@@ -88,274 +89,209 @@ namespace ObteTo.Gdm.Extensibility
         return;
 
       switch (e.CmdId) {
-      case IdeCmd.ViewChart:
+      case CmdIds.Chart:
         // The two view commands act as toggles against ShowBoth. When both panes show, ViewChart
         // hides the chart and leaves the grid. From any other mode it brings both panes back
         // rather than showing only the chart.
-        ViewMode = (_ViewMode == DataChartViewMode.ShowBoth) ? DataChartViewMode.ShowDataGrid : DataChartViewMode.ShowBoth;
+        ViewMode = (_ViewMode == DataChartViewMode.Both) ? DataChartViewMode.Grid : DataChartViewMode.Both;
         e.Handled = true;
         break;
-      case IdeCmd.ViewDataGrid:
+      case CmdIds.Grid:
         // This mirrors ViewChart. When both panes show it hides the grid; from any other mode it
         // restores both.
-        ViewMode = (_ViewMode == DataChartViewMode.ShowBoth) ? DataChartViewMode.ShowChart : DataChartViewMode.ShowBoth;
+        ViewMode = (_ViewMode == DataChartViewMode.Both) ? DataChartViewMode.Chart : DataChartViewMode.Both;
         e.Handled = true;
         break;
-      case IdeCmd.ViewConfigure:
+      case CmdIds.ChartSettings:
         ShowChartSettings();
         e.Handled = true;
         break;
-      case IdeCmd.Properties:
+      case CmdIds.Properties:
         ShowProperties();
         e.Handled = true;
         break;
-      case IdeCmd.Refresh:
+      case CmdIds.Refresh:
         RefreshData();
         e.Handled = true;
         break;
-      case IdeCmd.Revert:
+      case CmdIds.Revert:
         Revert();
         e.Handled = true;
         break;
-      case IdeCmd.Export:
+      case CmdIds.ExportToExcel:
         Export();
         e.Handled = true;
         break;
-      case IdeCmd.PrintPreview:
+      case CmdIds.Preview:
         PrintPreview();
         e.Handled = true;
         break;
-      case IdeCmd.Print:
+      case CmdIds.Print:
         Print();
         e.Handled = true;
         break;
-      case IdeCmd.EditUndo:
-      case IdeCmd.EditCopy:
-      case IdeCmd.EditCut:
-      case IdeCmd.EditPaste:
-      case IdeCmd.EditClear:
+      case CmdIds.Undo:
+      case CmdIds.Copy:
+      case CmdIds.Cut:
+      case CmdIds.Paste:
+      case CmdIds.Clear:
         // While a cell editor is active, all five edit commands go to the global edit handler so
         // that they act on the editor text. Outside edit mode only Copy and Paste act on the grid
         // selection. Undo, Cut and Clear do nothing, yet are still marked handled.
         if (DataGrid.IsCurrentCellInEditMode)
           ObteTo.Gdm.GdmGlobals.ProcessEditCmd(e.CmdId);
-        else if (e.CmdId == IdeCmd.EditCopy)
+        else if (e.CmdId == CmdIds.Copy)
           ObteTo.Gdm.GdmExtensions.CopyToClipboard(DataGrid);
-        else if (e.CmdId == IdeCmd.EditPaste)
+        else if (e.CmdId == CmdIds.Paste)
           ObteTo.Gdm.GdmExtensions.PasteFromClipboard(DataGrid);
         e.Handled = true;
         break;
-      case IdeCmd.CopyToClipboard:
+      case CmdIds.CopyTable:
         Dialogs.ShowCopyToClipboard(DataGrid, null);
         e.Handled = true;
         break;
-      case IdeCmd.SelectAll:
+      case CmdIds.SelectAll:
         DataGrid.SelectAll();
         e.Handled = true;
         break;
-      case IdeCmd.Save:
+      case CmdIds.Save:
         Save();
         e.Handled = true;
         break;
-      case IdeCmd.ClearData:
+      case CmdIds.DeleteAll:
         ClearAll();
         e.Handled = true;
         break;
-      case IdeCmd.ModelUriCopy:
+      case CmdIds.CopyUri:
         CopyUris();
         e.Handled = true;
         break;
-      case IdeCmd.ModelUriPaste:
+      case CmdIds.PasteUri:
         PasteUris();
         e.Handled = true;
         break;
-      case IdeCmd.ViewActions:
+      case CmdIds.Actions:
         ShowActions = !ShowActions;
         e.Handled = true;
         break;
-      case IdeCmd.ViewStatuses:
+      case CmdIds.Statuses:
         ShowStatuses = !ShowStatuses;
         e.Handled = true;
         break;
-      case IdeCmd.LiveUpdates:
+      case CmdIds.LiveDataUpdates:
         LiveUpdates = !LiveUpdates;
         e.Handled = true;
         break;
-      case IdeCmd.ChartBar:
+      case CmdIds.BarChart:
         ChartType = ChartType.Bar;
         e.Handled = true;
         break;
-      case IdeCmd.ChartColumn:
-        ChartType = ChartType.Column;
+      case CmdIds.VerticalBarChart:
+        ChartType = ChartType.VerticalBar;
         e.Handled = true;
         break;
-      case IdeCmd.ChartPie:
+      case CmdIds.PieChart:
         ChartType = ChartType.Pie;
         e.Handled = true;
         break;
-      case IdeCmd.ChartDoughnut:
-        ChartType = ChartType.Doughnut;
+      case CmdIds.DonutChart:
+        ChartType = ChartType.Donut;
         e.Handled = true;
         break;
-      case IdeCmd.ChartSurface:
+      case CmdIds.SurfaceChart:
         // Surface-style commands set SurfaceType rather than ChartType. UpdateCommand checks these
         // commands against _SurfaceType.
         this.SurfaceType = ChartType.Surface;
         e.Handled = true;
         break;
-      case IdeCmd.ChartPyramid:
+      case CmdIds.PyramidChart:
         ChartType = ChartType.Pyramid;
         e.Handled = true;
         break;
-      case IdeCmd.ChartLinePoint:
-        ChartType = ChartType.Line_Point;
+      case CmdIds.LineChart:
+        ChartType = ChartType.Line;
         e.Handled = true;
         break;
-      case IdeCmd.ChartStackedBar:
-        ChartType = ChartType.Stacked_Bar;
+      case CmdIds.HorizontalBarChart:
+        ChartType = ChartType.HorizontalBar;
         e.Handled = true;
         break;
-      case IdeCmd.ChartStackedColumn:
-        ChartType = ChartType.Stacked_Column;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartStackedArea:
-        ChartType = ChartType.Stacked_Area;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartArea:
+      case CmdIds.AreaChart:
         ChartType = ChartType.Area;
         e.Handled = true;
         break;
-      case IdeCmd.ChartCone:
-        ChartType = ChartType.Cone;
+      case CmdIds.PolarChart:
+        ChartType = ChartType.Polar;
         e.Handled = true;
         break;
-      case IdeCmd.ChartCylinder:
-        ChartType = ChartType.Cylinder;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPolarLine:
-        ChartType = ChartType.Polar_Line;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPolarBar:
-        ChartType = ChartType.Polar_Bar;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPolarPie:
-        ChartType = ChartType.Polar_Pie;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPolarColumn:
-        ChartType = ChartType.Polar_Column;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartTower:
+      case CmdIds.TowerChart:
         this.SurfaceType = ChartType.Tower;
         e.Handled = true;
         break;
-      case IdeCmd.ChartFunnel:
-        this.SurfaceType = ChartType.Funnel;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartRibbon:
-        this.SurfaceType = ChartType.Ribbon;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPress:
-        this.SurfaceType = ChartType.Press;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartWaterfall:
-        this.SurfaceType = ChartType.Waterfall;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPlanar:
-        this.SurfaceType = ChartType.Planar;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartMeter:
-        // The Meter command maps to the Gauge chart type, not to a type named Meter.
-        this.SurfaceType = ChartType.Gauge;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartContour:
+      case CmdIds.ContourChart:
         this.SurfaceType = ChartType.Contour;
         e.Handled = true;
         break;
-      case IdeCmd.ChartColorGrid:
-        this.SurfaceType = ChartType.ColorGrid;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPolarStack:
-        this.SurfaceType = ChartType.Polar_Stack;
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartSurfaceTape:
-        this.SurfaceType = ChartType.SurfaceTape;
-        e.Handled = true;
-        break;
-      case IdeCmd.Copy3DImage:
+      case CmdIds.ChartToPicture:
         DataChart.Export.Image.PNG.CopyToClipboard();
         e.Handled = true;
         break;
-      case IdeCmd.ViewLegends:
+      case CmdIds.Legends:
         ShowLegends = !ShowLegends;
         e.Handled = true;
         break;
-      case IdeCmd.ViewLabels:
+      case CmdIds.Labels:
         ShowLabels = !ShowLabels;
         e.Handled = true;
         break;
-      case IdeCmd.AllowRotate:
+      case CmdIds.FreeRotate:
         AllowRotate = !AllowRotate;
         e.Handled = true;
         break;
-      case IdeCmd.View3D:
+      case CmdIds.View3D:
         View3D = !View3D;
         e.Handled = true;
         break;
-      case IdeCmd.ZoomUndo:
+      case CmdIds.Zoom100Percent:
         // The zoom history is cleared before Undo is called. Undo therefore returns straight to
         // the unzoomed view instead of stepping back one zoom level.
         DataChart.Zoom.HistorySteps.Clear();
         DataChart.Zoom.Undo();
         e.Handled = true;
         break;
-      case IdeCmd.ZoomIn:
+      case CmdIds.ZoomIn:
         // Each ZoomIn or ZoomOut call scales from the current zoom. For example, 110 applied twice
         // gives about 121%, and 90 applied twice gives 81%.
         DataChart.Zoom.ZoomPercent(110);
         e.Handled = true;
         break;
-      case IdeCmd.ZoomOut:
+      case CmdIds.ZoomOut:
         DataChart.Zoom.ZoomPercent(90);
         e.Handled = true;
         break;
-      case IdeCmd.DataGridPlacementTop:
+      case CmdIds.DockTop:
         GridPlacement = DataGridPlacement.Top;
         e.Handled = true;
         break;
-      case IdeCmd.DataGridPlacementBottom:
+      case CmdIds.DockBottom:
         GridPlacement = DataGridPlacement.Bottom;
         e.Handled = true;
         break;
-      case IdeCmd.DataGridPlacementLeft:
+      case CmdIds.DockLeft:
         GridPlacement = DataGridPlacement.Left;
         e.Handled = true;
         break;
-      case IdeCmd.DataGridPlacementRight:
+      case CmdIds.DockRight:
         GridPlacement = DataGridPlacement.Right;
         e.Handled = true;
         break;
       default:
         // Theme and palette commands form ranges of ids rather than single cases, so they are
-        // matched here. ChartTheme.Aspect and ChartPalette.Default are the fallbacks handed to the
+        // matched here. ChartTheme.Default and ChartPalette.Default are the fallbacks handed to the
         // lookup. An id that falls in neither range is left unhandled, so a caller can tell that
         // the control did not process it.
         if (DataCharts.IsChartThemeCmdId(e.CmdId)) {
-          ChartTheme = DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Aspect);
+          ChartTheme = DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Default);
           e.Handled = true;
         } else if (DataCharts.IsChartPaletteCmdId(e.CmdId)) {
           ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Default);
@@ -397,252 +333,174 @@ namespace ObteTo.Gdm.Extensibility
         return;
 
       switch (e.CmdId) {
-      case IdeCmd.ViewChart:
+      case CmdIds.Chart:
         // The box is checked whenever the chart is visible, whether alone or with the grid.
         // ExecCommand toggles this state.
-        e.Checked = ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
+        e.Checked = ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
         e.Enabled = true;
         e.Handled = true;
         break;
-      case IdeCmd.ViewDataGrid:
-        e.Checked = ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowDataGrid));
+      case CmdIds.Grid:
+        e.Checked = ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Grid));
         e.Enabled = true;
         e.Handled = true;
         break;
-      case IdeCmd.ViewConfigure:
-        e.Enabled = ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
+      case CmdIds.ChartSettings:
+        e.Enabled = ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
         e.Handled = true;
         break;
       // These commands are always disabled in this control but are still marked handled, so that
       // no other handler enables them.
-      case IdeCmd.ViewDocLabels:
-      case IdeCmd.ViewDocLegend:
-      case IdeCmd.ViewProperty:
-      case IdeCmd.NoConnections:
-        e.Enabled = false;
-        e.Handled = true;
-        break;
-      case IdeCmd.ModelUriPaste:
+      case CmdIds.PasteUri:
         e.Enabled = ObteTo.Gdm.ClipboardManager.ContainsUris(ObteTo.Gdm.Base.UriBase.IsModelOrAliasUri);
         e.Handled = true;
         break;
-      case IdeCmd.Refresh:
+      case CmdIds.Refresh:
         e.Enabled = _MatrixData != null;
         e.Handled = true;
         break;
-      case IdeCmd.ClearData:
+      case CmdIds.DeleteAll:
         // _MatrixDatas may be null, so it is tested before Count. _OnDates is used without a null
         // check, so it must never be null when this runs.
         e.Enabled = ((_MatrixDatas != null && _MatrixDatas.Count > 0) || _OnDates.Count > 0);
         e.Handled = true;
         break;
-      case IdeCmd.Properties:
+      case CmdIds.Properties:
         e.Enabled = _MatrixData != null;
         e.Handled = true;
         break;
-      case IdeCmd.Save:
+      case CmdIds.Save:
         e.Enabled = Changed;
         e.Handled = true;
         break;
-      case IdeCmd.PrintPreview:
-      case IdeCmd.Print:
+      case CmdIds.Preview:
+      case CmdIds.Print:
         // Printing needs at least one chart series. In ChartOnly or DataGridOnly mode this test
         // looks at series only, not at the view mode.
         e.Enabled = _SeriesList.Count > 0;
         e.Handled = true;
         break;
-      case IdeCmd.Copy3DImage:
-        e.Enabled = ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart)) && (_SeriesList.Count > 0);
+      case CmdIds.ChartToPicture:
+        e.Enabled = ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart)) && (_SeriesList.Count > 0);
         e.Handled = true;
         break;
-      case IdeCmd.Export:
-      case IdeCmd.ModelUriCopy:
-      case IdeCmd.CopyToClipboard:
-      case IdeCmd.EditCut:
-      case IdeCmd.EditCopy:
-      case IdeCmd.EditPaste:
+      case CmdIds.ExportToExcel:
+      case CmdIds.CopyUri:
+      case CmdIds.CopyTable:
+      case CmdIds.Cut:
+      case CmdIds.Copy:
+      case CmdIds.Paste:
         // The test requires more than one grid column. With a single column, or none, these data
         // commands stay disabled.
         e.Enabled = _ColumnList.Count > 1;
         e.Handled = true;
         break;
-      case IdeCmd.ViewRotate:
-        e.Enabled = (_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart);
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartSurface:
+      case CmdIds.SurfaceChart:
         // The checked state is set only when no series was hit in the chart. Otherwise e.Checked
         // keeps whatever value it came in with, so a context menu opened over a series does not
         // show the global surface type.
         if (_ChartHitInfo.ASeries == null)
           e.Checked = (_SurfaceType == ChartType.Surface);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
         e.Handled = true;
         break;
-      case IdeCmd.ChartWaterfall:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.Waterfall);
-        // Waterfall, Tower, Funnel and Ribbon also need the Matrix attribute and must not have
-        // MeterStyle or PolarStyle set. The other surface types need only Matrix and a visible
-        // chart.
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_Attributes & (DataChartAttribute.MeterStyle | DataChartAttribute.PolarStyle)) == 0) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartContour:
+      case CmdIds.ContourChart:
         if (_ChartHitInfo.ASeries == null)
           e.Checked = (_SurfaceType == ChartType.Contour);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
         e.Handled = true;
         break;
-      case IdeCmd.ChartTower:
+      case CmdIds.TowerChart:
         if (_ChartHitInfo.ASeries == null)
           e.Checked = (_SurfaceType == ChartType.Tower);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_Attributes & (DataChartAttribute.MeterStyle | DataChartAttribute.PolarStyle)) == 0) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
         e.Handled = true;
         break;
-      case IdeCmd.ChartColorGrid:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.ColorGrid);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartMeter:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.Gauge);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartFunnel:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.Funnel);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_Attributes & (DataChartAttribute.MeterStyle | DataChartAttribute.PolarStyle)) == 0) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPolarStack:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.Polar_Stack);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPress:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.Press);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartSurfaceTape:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.SurfaceTape);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartPlanar:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.Planar);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.ChartRibbon:
-        if (_ChartHitInfo.ASeries == null)
-          e.Checked = (_SurfaceType == ChartType.Ribbon);
-        e.Enabled = _Attributes.HasFlag(DataChartAttribute.Matrix) && ((_Attributes & (DataChartAttribute.MeterStyle | DataChartAttribute.PolarStyle)) == 0) && ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart));
-        e.Handled = true;
-        break;
-      case IdeCmd.View3D:
+      case CmdIds.View3D:
         e.Checked = View3D;
-        e.Enabled = (_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart);
+        e.Enabled = (_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart);
         e.Handled = true;
         break;
-      case IdeCmd.AllowRotate:
+      case CmdIds.FreeRotate:
         e.Checked = AllowRotate;
-        e.Enabled = (_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart);
+        e.Enabled = (_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart);
         e.Handled = true;
         break;
-      case IdeCmd.ViewLabels:
+      case CmdIds.Labels:
         e.Checked = ShowLabels;
-        e.Enabled = (_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart);
+        e.Enabled = (_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart);
         e.Handled = true;
         break;
-      case IdeCmd.ViewLegends:
+      case CmdIds.Legends:
         e.Checked = ShowLegends;
-        e.Enabled = (_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart);
+        e.Enabled = (_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart);
         e.Handled = true;
         break;
-      case IdeCmd.ZoomIn:
-      case IdeCmd.ZoomOut:
-      case IdeCmd.ZoomUndo:
-        e.Enabled = ((_ViewMode == DataChartViewMode.ShowBoth) || (_ViewMode == DataChartViewMode.ShowChart)) && (_SeriesList.Count > 0);
+      case CmdIds.ZoomIn:
+      case CmdIds.ZoomOut:
+      case CmdIds.Zoom100Percent:
+        e.Enabled = ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart)) && (_SeriesList.Count > 0);
         e.Handled = true;
         break;
-      case IdeCmd.EditUndo:
-      case IdeCmd.EditClear:
-      case IdeCmd.ChartBox:
-      case IdeCmd.ChartHistogram:
+      case CmdIds.Undo:
+      case CmdIds.Clear:
+      case CmdIds.HistogramChart:
         e.Enabled = false;
         e.Handled = true;
         break;
-      case IdeCmd.DataGridPlacementTop:
+      case CmdIds.DockTop:
         e.Checked = _GridPlacement == DataGridPlacement.Top;
         // Grid placement matters only when both panes share the control, so the placement commands
         // are enabled only in ShowBoth.
-        e.Enabled = _ViewMode == DataChartViewMode.ShowBoth;
+        e.Enabled = _ViewMode == DataChartViewMode.Both;
         e.Handled = true;
         break;
-      case IdeCmd.DataGridPlacementBottom:
+      case CmdIds.DockBottom:
         e.Checked = _GridPlacement == DataGridPlacement.Bottom;
-        e.Enabled = _ViewMode == DataChartViewMode.ShowBoth;
+        e.Enabled = _ViewMode == DataChartViewMode.Both;
         e.Handled = true;
         break;
-      case IdeCmd.DataGridPlacementLeft:
+      case CmdIds.DockLeft:
         e.Checked = _GridPlacement == DataGridPlacement.Left;
-        e.Enabled = _ViewMode == DataChartViewMode.ShowBoth;
+        e.Enabled = _ViewMode == DataChartViewMode.Both;
         e.Handled = true;
         break;
-      case IdeCmd.DataGridPlacementRight:
+      case CmdIds.DockRight:
         e.Checked = _GridPlacement == DataGridPlacement.Right;
-        e.Enabled = _ViewMode == DataChartViewMode.ShowBoth;
+        e.Enabled = _ViewMode == DataChartViewMode.Both;
         e.Handled = true;
         break;
-      case IdeCmd.ViewActions:
+      case CmdIds.Actions:
         e.Checked = ShowActions;
         e.Enabled = true;
         e.Handled = true;
         break;
-      case IdeCmd.ViewStatuses:
+      case CmdIds.Statuses:
         // The statuses command is always shown unchecked and disabled, even though ExecCommand
         // would still toggle ShowStatuses if the command were invoked directly.
         e.Checked = false;
         e.Enabled = false;
         e.Handled = true;
         break;
-      case IdeCmd.LiveUpdates:
+      case CmdIds.LiveDataUpdates:
         e.Enabled = SupportsLiveUpdates;
         // LiveUpdates is shown as checked only while the control supports live updates. A stored
         // true value is hidden when support is absent.
         e.Checked = (LiveUpdates && e.Enabled);
         e.Handled = true;
         break;
-      case IdeCmd.ChartBar:
-      case IdeCmd.ChartColumn:
-      case IdeCmd.ChartPie:
-      case IdeCmd.ChartDoughnut:
-      case IdeCmd.ChartPyramid:
-      case IdeCmd.ChartLinePoint:
-      case IdeCmd.ChartStackedBar:
-      case IdeCmd.ChartStackedColumn:
-      case IdeCmd.ChartStackedArea:
-        // Plain series chart types are always disabled here, even though ExecCommand still applies
-        // them when they are invoked directly. ChartArea, Cone, Cylinder and the polar series
-        // types have no case, so their state is left to other handlers.
-        e.Checked = false;
-        e.Enabled = false;
-        e.Handled = true;
-        break;
+      case CmdIds.BarChart:
+      case CmdIds.VerticalBarChart:
+      case CmdIds.PieChart:
+      case CmdIds.DonutChart:
+      case CmdIds.PyramidChart:
+      case CmdIds.LineChart:
+      case CmdIds.HorizontalBarChart:
       default:
         if (DataCharts.IsChartThemeCmdId(e.CmdId)) {
           // The theme or palette that matches the current one is shown checked, so that the
           // command range behaves like a radio group.
-          e.Checked = ChartTheme == DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Aspect);
+          e.Checked = ChartTheme == DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Default);
           e.Handled = true;
         } else if (DataCharts.IsChartPaletteCmdId(e.CmdId)) {
           e.Checked = ChartPalette == DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Default);

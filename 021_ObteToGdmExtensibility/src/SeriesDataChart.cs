@@ -14,7 +14,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Tools;
 

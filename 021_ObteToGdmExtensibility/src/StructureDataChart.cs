@@ -11,7 +11,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.UI;
 using ObteTo.Gdm.UI.Controls;

@@ -17,7 +17,6 @@ using System.Linq;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.CommonDialogs;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Utilities;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Core;

@@ -3,23 +3,20 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Base.API;
-using ObteTo.Telvino.Controls;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Dialogs;
-using ObteTo.Telvino.Security;
-using ObteTo.Telvino.Data;
-using ObteTo.Telvino.Core;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Security;
+using ObteTo.Gdm.Core;
 using ObteTo.DataLibrary;
-using ObteTo.Telvino.Editors;
-using ObteTo.Telvino.Settings;
-using ObteTo.Telvino.CommonDialogs;
-using ObteTo.Telvino.WebSockets;
-using ObteTo.Telvino.Transforms;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.WebSockets;
+using ObteTo.Gdm.Transforms;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
 	public partial class MatrixDataChart : UserControl, IAppExt
 		, IDataChartExt, IPersistence
@@ -51,7 +48,7 @@ namespace ObteTo.Telvino.Extensibility
 							try
 							{
 								var item = new ActionScript();
-								((StoreData)item).FromXml(_Store.ReadText(name));
+								item.FromXml(_Store.ReadText(name));
 								item.LoadAssembly();
 								scs.Add(item);
 							}
@@ -62,7 +59,7 @@ namespace ObteTo.Telvino.Extensibility
 						// has no access or no files, the current list is kept and no event is
 						// raised.
 						InnerList.Clear(); InnerList.AddRange(scs);
-						RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.ReverText));
+						RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.Cataloged));
 					}
 				}
 

@@ -1,4 +1,4 @@
-namespace ObteTo.Telvino.Extensibility {
+namespace ObteTo.Gdm.Extensibility {
     partial class frmMatrixView {
         /// <summary>
         /// Required designer variable.
@@ -28,7 +28,7 @@ namespace ObteTo.Telvino.Extensibility {
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMatrixView));
             this.CmdBar1 = new AxXtremeCommandBars.AxCommandBars();
-            this.MatrixDataChart1 = new ObteTo.Telvino.Extensibility.MatrixDataChart();
+            this.MatrixDataChart1 = new ObteTo.Gdm.Extensibility.MatrixDataChart();
             ((System.ComponentModel.ISupportInitialize)(this.CmdBar1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -48,7 +48,7 @@ namespace ObteTo.Telvino.Extensibility {
             // 
             this.MatrixDataChart1.Location = new System.Drawing.Point(12, 42);
             this.MatrixDataChart1.Name = "MatrixDataChart1";
-            this.MatrixDataChart1.Options = ObteTo.Telvino.DataChartOption.LabelButton;
+            this.MatrixDataChart1.Options = ObteTo.Gdm.Extensibility.DataChartOption.None;
             this.MatrixDataChart1.Size = new System.Drawing.Size(710, 436);
             this.MatrixDataChart1.TabIndex = 1;
             // 

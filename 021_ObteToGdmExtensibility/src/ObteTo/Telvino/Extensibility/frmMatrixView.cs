@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
 	using Base;
 	using Resources;
@@ -78,69 +78,66 @@ namespace ObteTo.Telvino.Extensibility
 			// above.
 			if (GlobalSettings.RibbonUI) {
 				var xCmdRibbon = CmdBar1.AddRibbonBar("Ribbon",
-                    RibbonBarOption.ThemeOffice2013
-					| RibbonBarOption.UseSystemFont
-					| RibbonBarOption.ShowVerticalGripper
-					| RibbonBarOption.ShowCaption);
+                    RibbonBarOption.EnableFrameTheme);
 				// The theme is applied again after the ribbon exists, so that the ribbon picks it
 				// up as well; the earlier call only styled the form.
 				SettingsManager.ApplyTheme(CmdBar1);
 				var xCmdTab1 = xCmdRibbon.AddTab(309, "&Home", RibbonTabOption.None);
-				var xCmdGrp11 = xCmdTab1.AddGroup("Data", 766, RibbonGroupOption.NoCaptionLabel | RibbonGroupOption.ShowOptionButton);
+				var xCmdGrp11 = xCmdTab1.AddGroup("Data", 766, RibbonGroupOption.ShowOptionButton);
 				xCmdGrp11.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 766);
 				xCmdGrp11.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 558);
-				xCmdGrp11.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
-				var xCmdGrp12 = xCmdTab1.AddGroup("View", 1410, RibbonGroupOption.NoCaptionLabel | RibbonGroupOption.ShowOptionButton);
+				xCmdGrp11.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, CommandBarControlOption.Icon);
+				var xCmdGrp12 = xCmdTab1.AddGroup("View", 1410, RibbonGroupOption.ShowOptionButton);
 				// The Chart and Grid split buttons get their drop-down items from DataCharts,
 				// which binds them to this chart.
-				DataCharts.AddChartTypes(xCmdGrp12.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 1410, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly)), MatrixDataChart1);
+				DataCharts.AddChartTypes(xCmdGrp12.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 1410, CommandBarControlOption.Icon), MatrixDataChart1);
 				DataCharts.AddGridPlacements(xCmdGrp12.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 1411), MatrixDataChart1);
 				xCmdGrp12.AddSpacer(3);
 				xCmdGrp12.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1479);
-				var xCmdGrp13 = xCmdTab1.AddGroup("Chart Tools", 1215, RibbonGroupOption.ShowOptionButton | RibbonGroupOption.ShowCaption);
+				var xCmdGrp13 = xCmdTab1.AddGroup("Chart Tools", 1215, RibbonGroupOption.ShowOptionButton);
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1215);
 				// The id 1452 has no AddAction call above.
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1452);
-				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1413, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1413, CommandBarControlOption.Icon);
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1438);
-				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1417, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
-				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1418, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1417, CommandBarControlOption.Icon);
+				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1418, CommandBarControlOption.Icon);
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1412);
-				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1414, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Icon);
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1415);
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1439);
-				var xCmdGrp14 = xCmdTab1.AddGroup("Print", 505, RibbonGroupOption.NoCaptionLabel | RibbonGroupOption.ShowOptionButton);
-				xCmdGrp14.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 505, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				var xCmdGrp14 = xCmdTab1.AddGroup("Print", 505, RibbonGroupOption.ShowOptionButton);
+				xCmdGrp14.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 505, CommandBarControlOption.Icon);
 				xCmdGrp14.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 506);
 			}
 			else {
-				var xCmdBar1 = CmdBar1.Add("Chart", CommandBarOption.Status | CommandBarOption.IconsWithText);
+				var xCmdBar1 = CmdBar1.Add("Chart", CommandBarOption.Default);
 				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 766);
 				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 558);
-				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
-				DataCharts.AddChartTypes(xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 1410, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly)), MatrixDataChart1);
+				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, CommandBarControlOption.Icon);
+				DataCharts.AddChartTypes(xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 1410, CommandBarControlOption.Icon), MatrixDataChart1);
 				DataCharts.AddGridPlacements(xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 1411), MatrixDataChart1);
-				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1479, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
-				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1215, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1479, CommandBarControlOption.Icon);
+				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1215, CommandBarControlOption.Icon);
 				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1452);
-				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1413, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1413, CommandBarControlOption.Icon);
 				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1438);
-				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1417, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
-				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1418, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1417, CommandBarControlOption.Icon);
+				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1418, CommandBarControlOption.Icon);
 				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1412);
-				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1414, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Icon);
 				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1415);
 				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1439);
-				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 505, (CommandBarControlOption.DescribeStyle | CommandBarControlOption.IconsOnly));
+				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 505, CommandBarControlOption.Icon);
 				xCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 506);
 			}
 			// F5 runs the same Refresh command as the toolbar button.
 			CmdBar1.AddShortcut(Keys.None, Keys.F5, 804);
 			// Pane 0 stretches to take the free width. Panes 1 and 2 keep at least 150 and 90
 			// pixels.
-			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.GrowStretch | StatusPaneOption.MinSize | StatusPaneOption.TextCenter);
-			CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.MinSize | StatusPaneOption.TextLeft);
-			CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.MinSize | StatusPaneOption.TextLeft);
+			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+			CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.None);
+			CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.None);
 			CmdBar1.StatusBar.Visible = true;
 			// The options must be set before Initialize, so that the chart sets itself up with
 			// them. They replace the value from the designer.
@@ -192,9 +189,7 @@ namespace ObteTo.Telvino.Extensibility
 			// Copies the caller's sequence once, so later changes to it don't reach the chart. A
 			// null sequence stays null and the form then opens without adding any models.
 			_Uris = (uris != null) ? new StringCollection(uris) : null;
-			// LabelButton is always forced on, whatever the caller passes. For example, passing no
-			// options still gives LabelButton.
-			_Options = options | DataChartOption.LabelButton;
+			_Options = options;
 		}
 
 		// ***************************************************************************
