@@ -1065,7 +1065,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 using (frmSearch dlg = new frmSearch(this, kind, searchBy, origin, options))
                 {
-                    dlg.SetShowOptions(FormShowOption.Modal);
+                    dlg.SetShowOptions(FormShowOption.None);
                     // The return value of ShowDialog is not stored here, unlike ShowViewer. The
                     // result comes from DialogResult, which ResetSearch leaves alone and which was
                     // set to None above, so it stays None unless frmSearch sets it through this
@@ -1181,7 +1181,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 using (dlg)
                 {
-                    dlg.SetShowOptions(FormShowOption.Modal);
+                    dlg.SetShowOptions(FormShowOption.None);
                     DialogResult = dlg.ShowDialog(owner);
                 }
             }

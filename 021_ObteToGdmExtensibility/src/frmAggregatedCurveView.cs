@@ -54,7 +54,7 @@ namespace ObteTo.Gdm.Extensibility
 		private void frmAggregatedCurveView_Load(object sender, EventArgs e)
 		{
 			SuspendLayout();
-			Icon = GlobalResources.LoadGlbResIcon(GlobalIcons.Chart);
+			Icon = GlobalResources.LoadGlbResIcon(2018);
 			// Restore Settings
 			Settings.SettingsManager.RestoreState(this, 55, 65);
 			Settings.SettingsManager.ApplyTheme(this);
@@ -64,29 +64,29 @@ namespace ObteTo.Gdm.Extensibility
 			// that refer to its id. Both layouts use only ids registered here.
 			CmdBar1.EnableActions();
 
-			CmdBar1.AddAction((int)EditToolId.CopyAsEmfPicture, "Copy as &Picture", string.Empty, ResModule.LoadResMenuString((uint)EditToolId.CopyAsEmfPicture), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.CopyDataTableAsHtml, "Copy &Table", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.CopyDataTableAsHtml), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.ExportToSpreadsheet, "&Export to Excel", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.ExportToSpreadsheet), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.Refresh, "&Refresh", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.Refresh), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.ChartToPicture, "Copy as &Picture", string.Empty, ResModule.LoadResMenuString(CmdIds.ChartToPicture), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.CopyTable, "Copy &Table", string.Empty, ResModule.LoadResMenuString(CmdIds.CopyTable), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Excel, "&Export to Excel", string.Empty, ResModule.LoadResMenuString(CmdIds.Excel), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Refresh, "&Refresh", string.Empty, ResModule.LoadResMenuString(CmdIds.Refresh), true, false, true);
 
-			CmdBar1.AddAction((int)ViewToolId.CurveSeries, "Chart", "Show/hide chart", ResModule.LoadResMenuString((uint)ViewToolId.CurveSeries), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.CurveDataTable, "Grid", "Show/hide grid", ResModule.LoadResMenuString((uint)ViewToolId.CurveDataTable), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.ChartSettings, "Chart Settings", "Displays chart settings", ResModule.LoadResMenuString((uint)ViewToolId.ChartSettings), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.Legend, "Legends", "Show/hide legends", ResModule.LoadResMenuString((uint)ViewToolId.Legend), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.LabelsVisible, "Labels", "Show/hide labels", ResModule.LoadResMenuString((uint)ViewToolId.LabelsVisible), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.Graph3dView, "3D View", "Enable/disable 3D View", ResModule.LoadResMenuString((uint)ViewToolId.Graph3dView), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.Rotate, "Free Rotate", "Enable/disable free rotate", ResModule.LoadResMenuString((uint)ViewToolId.Rotate), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.ZoomIn, "Zoom In", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.ZoomIn), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.ZoomOut, "Zoom Out", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.ZoomOut), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.Zoom100, "Zoom 100%", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.Zoom100), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Chart, "Chart", "Show/hide chart", ResModule.LoadResMenuString(CmdIds.Chart), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Grid, "Grid", "Show/hide grid", ResModule.LoadResMenuString(CmdIds.Grid), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.ChartSettings, "Chart Settings", "Displays chart settings", ResModule.LoadResMenuString(CmdIds.ChartSettings), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Legends, "Legends", "Show/hide legends", ResModule.LoadResMenuString(CmdIds.Legends), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Labels, "Labels", "Show/hide labels", ResModule.LoadResMenuString(CmdIds.Labels), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.View3D, "3D View", "Enable/disable 3D View", ResModule.LoadResMenuString(CmdIds.View3D), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.FreeRotate, "Free Rotate", "Enable/disable free rotate", ResModule.LoadResMenuString(CmdIds.FreeRotate), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.ZoomIn, "Zoom In", string.Empty, ResModule.LoadResMenuString(CmdIds.ZoomIn), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.ZoomOut, "Zoom Out", string.Empty, ResModule.LoadResMenuString(CmdIds.ZoomOut), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Zoom100Percent, "Zoom 100%", string.Empty, ResModule.LoadResMenuString(CmdIds.Zoom100Percent), true, false, true);
 
-			CmdBar1.AddAction((int)FileToolId.PrintPreview, "Print Preview", string.Empty, ResModule.LoadResMenuString((uint)FileToolId.PrintPreview), true, false, true);
-			CmdBar1.AddAction((int)FileToolId.Print, "Print", string.Empty, ResModule.LoadResMenuString((uint)FileToolId.Print), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Preview, "Print Preview", string.Empty, ResModule.LoadResMenuString(CmdIds.Preview), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.Print, "Print", string.Empty, ResModule.LoadResMenuString(CmdIds.Print), true, false, true);
 
-			CmdBar1.AddAction((int)ViewToolId.DockLeft, "Dock &Left", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.DockLeft), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.DockRight, "Dock &Right", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.DockRight), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.DockTop, "Dock &Top", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.DockTop), true, false, true);
-			CmdBar1.AddAction((int)ViewToolId.DockBottom, "Dock &Bottom", string.Empty, ResModule.LoadResMenuString((uint)ViewToolId.DockBottom), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.DockLeft, "Dock &Left", string.Empty, ResModule.LoadResMenuString(CmdIds.DockLeft), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.DockRight, "Dock &Right", string.Empty, ResModule.LoadResMenuString(CmdIds.DockRight), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.DockTop, "Dock &Top", string.Empty, ResModule.LoadResMenuString(CmdIds.DockTop), true, false, true);
+			CmdBar1.AddAction((int)CmdIds.DockBottom, "Dock &Bottom", string.Empty, ResModule.LoadResMenuString(CmdIds.DockBottom), true, false, true);
 
 			// The ribbon and the floating toolbar hold the same commands. A new command must be
 			// added to both branches to appear in either layout.
@@ -98,69 +98,69 @@ namespace ObteTo.Gdm.Extensibility
 				// the earlier call on the form ran before there was a ribbon to style.
 				Settings.SettingsManager.ApplyTheme(CmdBar1);
 
-				var homeTab = ribbonBar.AddTab((int)RibbonTabId.Home, "&Home");
+				var homeTab = ribbonBar.AddTab((int)CmdIds.Home, "&Home");
 
-				var groupData = homeTab.AddGroup("Data", (int)ViewToolId.CopyDataTableAsHtml, RibbonGroupOption.ShowOptionButton);
-				groupData.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.CopyDataTableAsHtml);
-				groupData.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.ExportToSpreadsheet);
-				groupData.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Refresh, CommandBarControlOption.ShowTextBelow);
+				var groupData = homeTab.AddGroup("Data", (int)CmdIds.CopyTable, RibbonGroupOption.ShowOptionButton);
+				groupData.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.CopyTable);
+				groupData.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Excel);
+				groupData.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.TextBelow);
 
-				var groupView = homeTab.AddGroup("View", (int)ViewToolId.CurveSeries, RibbonGroupOption.ShowOptionButton);
-				groupView.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.CurveSeries, CommandBarControlOption.ShowTextBelow);
-				var it = groupView.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)ViewToolId.CurveDataTable);
+				var groupView = homeTab.AddGroup("View", (int)CmdIds.Chart, RibbonGroupOption.ShowOptionButton);
+				groupView.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Chart, CommandBarControlOption.TextBelow);
+				var it = groupView.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)CmdIds.Grid);
 				// The grid button is a split popup. Its dropdown lists where the grid can be
 				// placed relative to the chart.
 				DataCharts.AddGridPlacements(it, AggregatedCurveDataChart1);
 				groupView.AddSpacer(3);
-				groupView.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.ChartSettings);
+				groupView.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartSettings);
 
-				var groupChartTools = homeTab.AddGroup("Chart Tools", (int)ViewToolId.Legend, RibbonGroupOption.ShowGroupCaption);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Legend);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.LabelsVisible);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Graph3dView, CommandBarControlOption.ShowTextBelow);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Rotate);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.ZoomIn, CommandBarControlOption.ShowTextBelow);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.ZoomOut);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Zoom100);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)EditToolId.CopyAsEmfPicture, CommandBarControlOption.ShowTextBelow);
+				var groupChartTools = homeTab.AddGroup("Chart Tools", (int)CmdIds.Legends, RibbonGroupOption.ShowGroupCaption);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Legends);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Labels);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.View3D, CommandBarControlOption.TextBelow);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.FreeRotate);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ZoomIn, CommandBarControlOption.TextBelow);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ZoomOut);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Zoom100Percent);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartToPicture, CommandBarControlOption.TextBelow);
 
-				var groupPrint = homeTab.AddGroup("Print", (int)FileToolId.PrintPreview, RibbonGroupOption.ShowOptionButton);
-				groupPrint.AddEx(XTPControlType.xtpControlButton, (int)FileToolId.PrintPreview, CommandBarControlOption.ShowTextBelow);
-				groupPrint.AddEx(XTPControlType.xtpControlButton, (int)FileToolId.Print);
+				var groupPrint = homeTab.AddGroup("Print", (int)CmdIds.Preview, RibbonGroupOption.ShowOptionButton);
+				groupPrint.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Preview, CommandBarControlOption.TextBelow);
+				groupPrint.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Print);
 			}
 			else
 			{
 				var commandBar1Chart = CmdBar1.Add("Chart", CommandBarOption.Visible | CommandBarOption.Floating | CommandBarOption.Popup);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.CopyDataTableAsHtml);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.ExportToSpreadsheet);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Refresh, CommandBarControlOption.ShowTextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.CopyTable);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Excel);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.TextBelow);
 
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.CurveSeries, CommandBarControlOption.ShowTextBelow);
-				var it = commandBar1Chart.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)ViewToolId.CurveDataTable);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Chart, CommandBarControlOption.TextBelow);
+				var it = commandBar1Chart.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)CmdIds.Grid);
 				DataCharts.AddGridPlacements(it, AggregatedCurveDataChart1);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.ChartSettings, CommandBarControlOption.ShowTextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartSettings, CommandBarControlOption.TextBelow);
 
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Legend, CommandBarControlOption.ShowTextBelow);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.LabelsVisible);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Graph3dView, CommandBarControlOption.ShowTextBelow);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Rotate);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.ZoomIn, CommandBarControlOption.ShowTextBelow);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.ZoomOut);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)ViewToolId.Zoom100);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)EditToolId.CopyAsEmfPicture, CommandBarControlOption.ShowTextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Legends, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Labels);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.View3D, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.FreeRotate);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ZoomIn, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ZoomOut);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Zoom100Percent);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartToPicture, CommandBarControlOption.TextBelow);
 
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)FileToolId.PrintPreview, CommandBarControlOption.ShowTextBelow);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)FileToolId.Print);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Preview, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Print);
 			}
 
 			// F5 runs the same command id as the Refresh button, so it goes through the same chart
 			// handler.
-			CmdBar1.AddShortcut(Keys.F5, (int)ViewToolId.Refresh);
+			CmdBar1.AddShortcut(Keys.F5, (int)CmdIds.Refresh);
 			// Pane 0 stretches over the free width, and panes 1 and 2 keep fixed widths of 150 and
 			// 90.
-			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Visible | StatusPaneOption.Stretch);
-			CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Visible | StatusPaneOption.Border);
-			CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.Visible | StatusPaneOption.Border);
+			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Stretch);
+			CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Border);
+			CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.Border);
 
 			CmdBar1.StatusBar.Visible = true;
 			// Initialize Chart
@@ -273,7 +273,7 @@ namespace ObteTo.Gdm.Extensibility
 			// 
 			this.AggregatedCurveDataChart1.Location = new System.Drawing.Point(12, 42);
 			this.AggregatedCurveDataChart1.Name = "AggregatedCurveDataChart1";
-			this.AggregatedCurveDataChart1.Options = ObteTo.Gdm.DataChartOption.WarnNoSeries;
+			this.AggregatedCurveDataChart1.Options = ObteTo.Gdm.Extensibility.DataChartOption.WarnNoSeries;
 			this.AggregatedCurveDataChart1.Size = new System.Drawing.Size(710, 282);
 			this.AggregatedCurveDataChart1.TabIndex = 1;
 			// 

@@ -213,14 +213,14 @@ namespace ObteTo.Gdm.Extensibility
                 var tab = ribbon.AddTab(309, "&Home");
 
                 var ribbonGroup1 = tab.AddGroup("Data", 766,
-                                                ObteTo.Gdm.RibbonGroupOption.ControlsCentering);
+                                                ObteTo.Gdm.RibbonGroupOption.CenterControls);
                 ribbonGroup1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 766);
                 ribbonGroup1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 558);
                 ribbonGroup1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804,
                                    ObteTo.Gdm.CommandBarControlOption.BeginGroup);
 
                 var viewGroup = tab.AddGroup("View", 1410,
-                                             ObteTo.Gdm.RibbonGroupOption.ControlsCentering);
+                                             ObteTo.Gdm.RibbonGroupOption.CenterControls);
 
                 DataCharts.AddChartTypes(viewGroup.AddEx(
                   XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 1410,
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Extensibility
                 group1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1439);
 
                 var printGroup = tab.AddGroup("Print", 505,
-                                              ObteTo.Gdm.RibbonGroupOption.ControlsCentering);
+                                              ObteTo.Gdm.RibbonGroupOption.CenterControls);
 
                 printGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 505,
                                  ObteTo.Gdm.CommandBarControlOption.BeginGroup);

@@ -288,8 +288,8 @@ namespace ObteTo.Gdm.Extensibility
             // an unknown kind keeps the current setting.
             QuickFindReplace1.LookIn = _SelKind switch
             {
-                Base.RangeKind.Series => SeriesEditor1.HasSelection ? QuickFindReplace.LookInMethod.Selection : QuickFindReplace.LookInMethod.Text,
-                Base.RangeKind.Vector => VectorEditor1.HasSelection ? QuickFindReplace.LookInMethod.Selection : QuickFindReplace.LookInMethod.Text,
+                Base.RangeKind.Series => SeriesEditor1.HasSelection ? QuickFindReplace.LookInMethod.CurrentSelection : QuickFindReplace.LookInMethod.CurrentDocument,
+                Base.RangeKind.Vector => VectorEditor1.HasSelection ? QuickFindReplace.LookInMethod.CurrentSelection : QuickFindReplace.LookInMethod.CurrentDocument,
                 _ => QuickFindReplace1.LookIn
             };
             QuickFindReplace1.Select();
@@ -842,7 +842,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 case Base.BaseType.Value:
                 case Base.BaseType.Index:
-                case Base.BaseType.Text:
+                case Base.BaseType.String:
                 case Base.BaseType.Collection:
                 case Base.BaseType.Analysis:
                     VectorEditor1.Text = _Formula;
@@ -859,6 +859,116 @@ namespace ObteTo.Gdm.Extensibility
                     SeriesEditor1.Focus();
                     break;
             }
+        }
+
+        /// <summary>
+        /// Builds the command bar (the commands CmdBar1_Execute handles) and the status panes, the
+        /// series and vector tabs (panes 453 and 454, each split into its editor, pane 1, and its
+        /// chart, pane 2) and the find and error panes (panes 3 and 4 in creation order), then
+        /// binds editors and charts to the app.
+        /// </summary>
+        private void frmFormulaView_Load(object sender, EventArgs e)
+        {
+            SuspendLayout();
+
+            Settings.SettingsManager.RestoreState(this, 55, 65);
+            Settings.SettingsManager.ApplyTheme(this);
+
+            if (!string.IsNullOrEmpty(_MngRef.Title))
+                Text = _MngRef.Title;
+
+            CmdBar1.Icons = Resources.ResourceManager.MenuIcons;
+            CmdBar1.EnableActions();
+
+            CmdBar1.AddAction(1512, "Execute", string.Empty, ResModule.LoadResMenuString(1512));
+            CmdBar1.AddAction(834, "Search", string.Empty, ResModule.LoadResMenuString(834));
+            CmdBar1.AddAction(504, "Open Grid", string.Empty, ResModule.LoadResMenuString(504));
+            CmdBar1.AddAction(IdeCmd.Undo, "Undo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Undo));
+            CmdBar1.AddAction(IdeCmd.Redo, "Redo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Redo));
+            CmdBar1.AddAction(IdeCmd.Cut, "Cut", string.Empty, ResModule.LoadResMenuString(IdeCmd.Cut));
+            CmdBar1.AddAction(IdeCmd.Copy, "Copy", string.Empty, ResModule.LoadResMenuString(IdeCmd.Copy));
+            CmdBar1.AddAction(IdeCmd.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(IdeCmd.Paste));
+            CmdBar1.AddAction(IdeCmd.Delete, "Delete", string.Empty, ResModule.LoadResMenuString(IdeCmd.Delete));
+            CmdBar1.AddAction(IdeCmd.Comment, "Comment", string.Empty, ResModule.LoadResMenuString(IdeCmd.Comment));
+            CmdBar1.AddAction(IdeCmd.Uncomment, "Uncomment", string.Empty, ResModule.LoadResMenuString(IdeCmd.Uncomment));
+            CmdBar1.AddAction(IdeCmd.GoToLine, "Go To Line", string.Empty, ResModule.LoadResMenuString(IdeCmd.GoToLine));
+            CmdBar1.AddAction(1532, "Find and Replace", string.Empty, ResModule.LoadResMenuString(1532));
+            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
+            CmdBar1.AddAction(836, "Error List", string.Empty, ResModule.LoadResMenuString(836));
+            CmdBar1.AddAction(1731, "OK", string.Empty, ResModule.LoadResMenuString(1731));
+            CmdBar1.AddAction(1732, "Cancel", string.Empty, ResModule.LoadResMenuString(1732));
+
+            var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Undo);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Redo);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Cut, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Copy);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Paste);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Comment, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Uncomment);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 834, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1512);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 504);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 836);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
+            CmdBar1.AddShortcut(Keys.F3, 777);
+            CmdBar1.AddShortcut(Keys.F5, 1512);
+            CmdBar1.AddShortcut(Keys.Control, Keys.G, IdeCmd.GoToLine);
+
+            _StatusBar = CmdBar1.StatusBar;
+            _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);
+            _StatusLine = _StatusBar.AddPane(1, 65, StatusPaneOption.None);
+            _StatusColumn = _StatusBar.AddPane(2, 65, StatusPaneOption.NoBorders);
+            _StatusInsert = _StatusBar.AddPane(3, "INS", 30, StatusPaneOption.None);
+            _StatusProgress = _StatusBar.AddPane(4, 120, StatusPaneOption.None);
+            _StatusBar.Visible = true;
+
+            _CmdPopup = CmdBar1.Add("Shortcut", XtremeCommandBars.XTPBarPosition.xtpBarPopup, CommandBarOption.None);
+
+            // Series and vectors are two tabs of one pane; the find box and the error list dock
+            // below them and stay closed until their commands select them.
+            var paneSeries = DkPane1.CreatePane(453, "Series", 400, 480, XtremeDockingPane.DockingDirection.DockLeftOf);
+            paneSeries.Handle = pnlSeries.Handle.ToInt32();
+            var paneVectors = DkPane1.CreatePane(454, "Vectors", 400, 480, XtremeDockingPane.DockingDirection.DockLeftOf);
+            paneVectors.Handle = pnlVectors.Handle.ToInt32();
+            DkPane1.AttachPane(454, 453);
+            var paneFind = DkPane1.CreatePane(1532, "Find and Replace", 200, 120, XtremeDockingPane.DockingDirection.DockBottomOf);
+            paneFind.Handle = QuickFindReplace1.Handle.ToInt32();
+            var paneErrors = DkPane1.CreatePane(836, "Error List", 200, 120, XtremeDockingPane.DockingDirection.DockBottomOf, 1532);
+            paneErrors.Handle = ErrorListView1.Handle.ToInt32();
+            DkPane1.ClosePane(1532);
+            DkPane1.ClosePane(836);
+
+            // In each tab the editor is pane 1, which the command handlers test for, and the
+            // chart pane 2 below it.
+            DkPane2.CreatePane(1, "Formula", 376, 180, XtremeDockingPane.DockingDirection.DockTopOf).Handle = SeriesEditor1.Handle.ToInt32();
+            DkPane2.CreatePane(2, "Chart", 376, 240, XtremeDockingPane.DockingDirection.DockBottomOf, 1).Handle = SeriesDataChart1.Handle.ToInt32();
+            DkPane3.CreatePane(1, "Formula", 376, 180, XtremeDockingPane.DockingDirection.DockTopOf).Handle = VectorEditor1.Handle.ToInt32();
+            DkPane3.CreatePane(2, "Chart", 376, 240, XtremeDockingPane.DockingDirection.DockBottomOf, 1).Handle = VectorDataChart1.Handle.ToInt32();
+
+            // The static event is removed again in FormClosing.
+            Settings.SettingsManager.OnChange += new Settings.OnSettingPageEventHandler(SettingsManager_OnChange);
+
+            SeriesEditor1.Initialize(_MngRef.IdeApp);
+            VectorEditor1.Initialize(_MngRef.IdeApp);
+            SeriesDataChart1.Initialize(_MngRef.IdeApp);
+            VectorDataChart1.Initialize(_MngRef.IdeApp);
+            QuickFindReplace1.Initialize(SeriesEditor1, _CmdPopup);
+
+            ResumeLayout();
+        }
+
+        private void frmFormulaView_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The form is hidden before the state is saved, so the layout work is not seen.
+            Hide();
+
+            Settings.SettingsManager.OnChange -= new Settings.OnSettingPageEventHandler(SettingsManager_OnChange);
+            Settings.SettingsManager.SaveState(this);
         }
 
         private void SettingsManager_OnChange(object sender, Settings.SettingEventArgs e)

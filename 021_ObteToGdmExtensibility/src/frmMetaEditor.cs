@@ -726,8 +726,8 @@ namespace ObteTo.Gdm.Extensibility
 
 			// Add the status bar.
 			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.AutoFill);
-			CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Left);
-			CmdBar1.StatusBar.AddPane(2, 120, StatusPaneOption.Left);
+			CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.None);
+			CmdBar1.StatusBar.AddPane(2, 120, StatusPaneOption.None);
 			CmdBar1.StatusBar.Visible = true;
 
 			// Add popup bar

@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using static ObteTo.Gdm.Resources.ResModule;
+using static ObteTo.Gdm.Extensibility.ResModule;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -120,7 +120,7 @@ namespace ObteTo.Gdm.Extensibility
                 // up.
                 SettingsManager.ApplyTheme(CmdBar1);
                 RibbonTab   tabh    = rb.AddTab(309, "&Home");
-                RibbonGroup datagrp = tabh.AddGroup("Data", 1404, RibbonGroupOption.ControlsCentering);
+                RibbonGroup datagrp = tabh.AddGroup("Data", 1404, RibbonGroupOption.CenterControls);
 
                 datagrp.AddEx(XTPControlType.xtpControlButton, 1404);
                 datagrp.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.BeginGroup);
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.Extensibility
                 datagrp.AddEx(XTPControlType.xtpControlButton, 1444);
                 datagrp.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.BeginGroup);
 
-                RibbonGroup viewgrp = tabh.AddGroup("View", 1410, RibbonGroupOption.ControlsCentering);
+                RibbonGroup viewgrp = tabh.AddGroup("View", 1410, RibbonGroupOption.CenterControls);
 
                 // Split buttons whose drop-downs list the chart types and grid placements that the
                 // chart supports.
@@ -156,7 +156,7 @@ namespace ObteTo.Gdm.Extensibility
                 toolgrp.AddEx(XTPControlType.xtpControlButton, 1415);
                 toolgrp.AddEx(XTPControlType.xtpControlButton, 1439);
 
-                RibbonGroup printgrp = tabh.AddGroup("Print", 505, RibbonGroupOption.ControlsCentering);
+                RibbonGroup printgrp = tabh.AddGroup("Print", 505, RibbonGroupOption.CenterControls);
 
                 printgrp.AddEx(XTPControlType.xtpControlButton, 505, CommandBarControlOption.BeginGroup);
                 printgrp.AddEx(XTPControlType.xtpControlButton, 506);

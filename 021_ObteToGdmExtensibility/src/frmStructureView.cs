@@ -278,7 +278,7 @@ namespace ObteTo.Gdm.Extensibility
             StructureDataChart1.AllowDragPoint = false;
             StructureDataChart1.Location = new System.Drawing.Point(12, 42);
             StructureDataChart1.Name = "StructureDataChart1";
-            StructureDataChart1.Options = ObteTo.Gdm.UI.DataChartOption.CanDeleteModels;
+            StructureDataChart1.Options = ObteTo.Gdm.Extensibility.DataChartOption.CanDeleteModels;
             StructureDataChart1.Size = new System.Drawing.Size(710, 436);
             StructureDataChart1.TabIndex = 1;
             // 

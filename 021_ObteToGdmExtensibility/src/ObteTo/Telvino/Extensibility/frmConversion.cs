@@ -234,9 +234,9 @@ namespace ObteTo.Gdm.Extensibility
             rptProps.MultipleSelection = false;
             rptProps.AllowEdit = true;
             rptProps.Icons.AddGlbResImages(new[] { 1700, 1226 }, ImageSize.OriginalSize);
-            rptProps.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.NotResizable | ReportColumnOption.Reorderable);
-            rptProps.Columns.Add(1, "Name", 75, ReportColumnOption.NotResizable | ReportColumnOption.NotReorderable | ReportColumnOption.NotMoveable);
-            rptProps.Columns.Add(2, "Value", 100, ReportColumnOption.NotResizable | ReportColumnOption.NotReorderable | ReportColumnOption.NotMoveable | ReportColumnOption.NotGroupable);
+            rptProps.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Reorderable);
+            rptProps.Columns.Add(1, "Name", 75, ReportColumnOption.None);
+            rptProps.Columns.Add(2, "Value", 100, ReportColumnOption.None);
 
             ResumeLayout();
 
