@@ -19,6 +19,7 @@ namespace ObteTo.Gdm.API {
     [Serializable]
     [Guid("75C9D51D-AAB3-45ce-8F10-72F4C5449CBE"), Flags]
     public enum LoginOption {
+        None = 0,
         AuthenticationMethod = 1,
         AuthenticationMask = 1 + 2 + 4, // 7
         ChangePasswordAtNextLogon = 8,
