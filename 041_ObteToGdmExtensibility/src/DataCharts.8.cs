@@ -115,6 +115,45 @@ namespace ObteTo.Gdm.Extensibility
 
 			protected virtual bool Initialized => _Initialized;
 
+			private IDataChart _DataChart;
+
+			public StatusesInfo()
+			{
+			}
+
+			public StatusesInfo(IDataChart dataChart)
+			{
+				_DataChart = dataChart;
+			}
+
+			/// <summary>The data chart the statuses are drawn for; null when none was given.</summary>
+			protected virtual IDataChart DataChart => _DataChart;
+
+			/// <summary>
+			/// Marks the info initialized, so Initialized reads true from now on. A chart given here
+			/// replaces the one given to the constructor; null keeps it.
+			/// </summary>
+			public virtual void Initialize(IDataChart dataChart)
+			{
+				if (dataChart != null) _DataChart = dataChart;
+				_Initialized = true;
+			}
+
+			/// <summary>
+			/// The corner mark of a check state: a right angle STATUS_GLYPH_SIZE pixels long on each
+			/// side, in the cell corner Position names (the left corners unless Position is a right one).
+			/// </summary>
+			protected Point[] GetGlyphPoints(Rectangle cellBounds)
+			{
+				bool top = Position == ArrangeStartingPosition.TopLeft || Position == ArrangeStartingPosition.TopRight;
+				bool right = Position == ArrangeStartingPosition.TopRight || Position == ArrangeStartingPosition.BottomRight;
+				int x = right ? cellBounds.Right - 2 : cellBounds.Left + 1;
+				int y = top ? cellBounds.Top + 1 : cellBounds.Bottom - 2;
+				int dx = right ? -STATUS_GLYPH_SIZE : STATUS_GLYPH_SIZE;
+				int dy = top ? STATUS_GLYPH_SIZE : -STATUS_GLYPH_SIZE;
+				return new[] { new Point(x + dx, y), new Point(x, y), new Point(x, y + dy) };
+			}
+
 			protected virtual int HideFlags => _HideFlags;
 
 			protected virtual int Flags => _Flags;

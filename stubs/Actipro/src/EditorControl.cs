@@ -383,8 +383,9 @@ namespace ActiproSoftware.SyntaxEditor
         public bool KeyPressTriggersEnabled { get; set; } = true;
         public bool AutoReplaceTriggersEnabled { get; set; }
         public bool LineModificationMarkingEnabled { get; set; }
-        public bool WordWrap { get => _Box.WordWrap; set => _Box.WordWrap = value; }
-        public ScrollBarType ScrollBarType { get; set; } = ScrollBarType.Both;
+        public WordWrapType WordWrap { get => _Box.WordWrap ? WordWrapType.Word : WordWrapType.None; set => _Box.WordWrap = value != WordWrapType.None; }
+        public ScrollBarType ScrollBarType { get => _ScrollBarType; set { _ScrollBarType = value; _Box.ScrollBars = value == ScrollBarType.Both ? ScrollBars.Both : value == ScrollBarType.Horizontal ? ScrollBars.Horizontal : value == ScrollBarType.Vertical ? ScrollBars.Vertical : ScrollBars.None; } }
+        ScrollBarType _ScrollBarType = ScrollBarType.Both;
         public bool Modified { get => _Document.Modified; set => _Document.Modified = value; }
         public new bool Focused => base.Focused || _Box.Focused;
 

@@ -63,6 +63,8 @@ namespace ActiproSoftware.SyntaxEditor
     }
 
     /// <summary>Walks the text token by token: runs of letters/digits/underscore, runs of white space, or single symbols.</summary>
+    public enum TextStreamGoToOption { None, SkipUnparsedTokens }
+
     public class TextStream
     {
         readonly Document _Document;
@@ -92,6 +94,11 @@ namespace ActiproSoftware.SyntaxEditor
         public char PeekCharacter() => _Offset < _Document.Length ? _Document.Text[_Offset] : '\0';
         public bool GoToPreviousToken() { int s = Token.StartOffset; if (s <= 0) return false; _Offset = s - 1; _Offset = Token.StartOffset; return true; }
         public bool GoToNextToken() { int e = Token.EndOffset; if (e >= _Document.Length) return false; _Offset = e; return true; }
+        public int DocumentLineIndex => _Document.Lines.IndexOf(_Offset);
+        public TextStream Clone() => new TextStream(_Document, _Offset);
+        /// <summary>No tokens go unparsed here, so the option changes nothing.</summary>
+        public bool GoToNextToken(TextStreamGoToOption option) => GoToNextToken();
+        public bool GoToPreviousToken(TextStreamGoToOption option) => GoToPreviousToken();
         public bool GoToPreviousTokenWithKey(string key) { while (GoToPreviousToken()) if (Token.Key == key) return true; return false; }
         public bool GoToNextTokenWithKey(string key) { while (GoToNextToken()) if (Token.Key == key) return true; return false; }
         public bool GoToCurrentTokenStart() { _Offset = Token.StartOffset; return true; }

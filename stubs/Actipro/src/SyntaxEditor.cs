@@ -21,7 +21,8 @@ namespace ActiproSoftware.SyntaxEditor
     public enum FindReplaceSearchType { Normal, RegularExpression, Wildcard }
     public enum IndentType { None, Block, Smart }
     public enum DocumentModificationType { Typing, AutomaticEntirety, Cut, SinglePassValidation, Format, MiscellaneousText, InsertText, DeleteText, AppendText, ProgrammaticReplace, Insert, BeforeValidation, Paste, Delete, Replace, Indent, Outdent, Comment, Uncomment, Tabify, Untabify, ChangeCharacterCasing, ConvertSpacesToTabs, ConvertTabsToSpaces, AutoReplace, Custom, Undo, Redo, LoadFile, Clear }
-    public enum ScrollBarType { None, Horizontal, Vertical, Both }
+    public enum ScrollBarType { None, Horizontal, Vertical, Both, Neither = None }
+    public enum WordWrapType { None, Word, Character }
     public enum SyntaxEditorHitTestTarget { None, Token, TextArea, IndicatorMargin, LineNumberMargin, SelectionMargin, UserMargin, Other }
 
     public struct TextRange

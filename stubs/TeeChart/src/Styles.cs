@@ -22,6 +22,8 @@ namespace Steema.TeeChart.Styles
 
     public class ValueList : IEnumerable<double>
     {
+        /// <summary>The capacity new value lists start with.</summary>
+        public static int DefaultCapacity { get; set; } = 1000;
         internal readonly List<double> Items = new List<double>();
         public string Name { get; set; }
         public bool DateTime { get; set; }
@@ -57,6 +59,17 @@ namespace Steema.TeeChart.Styles
         public int VertSize { get; set; } = 4;
         public ChartBrush Brush { get; } = new ChartBrush();
         public ChartPen Pen { get; } = new ChartPen();
+    }
+
+    /// <summary>One point of a series, read and written through the series' indexer.</summary>
+    public class SeriesXYPoint
+    {
+        readonly Series _Series; readonly int _Index;
+        internal SeriesXYPoint(Series series, int index) { _Series = series; _Index = index; }
+        public double X { get => _Series.XValues[_Index]; set => _Series.XValues[_Index] = value; }
+        public double Y { get => _Series.YValues[_Index]; set => _Series.YValues[_Index] = value; }
+        public string Label { get => _Series.Labels[_Index]; set => _Series.Labels[_Index] = value; }
+        public Color Color { get => _Series.Colors[_Index]; set => _Series.Colors[_Index] = value; }
     }
 
     public class SeriesLegend { public bool Visible { get; set; } = true; public string Text { get; set; } }
@@ -101,6 +114,12 @@ namespace Steema.TeeChart.Styles
         public int Add(double[] xValues, double[] yValues) { for (int i = 0; i < yValues.Length; i++) Add(xValues[i], yValues[i]); return Count - 1; }
         public int Add(Array yValues) { foreach (var v in yValues) Add(Convert.ToDouble(v)); return Count - 1; }
         public int Add() { Add(Count, 0); return Count - 1; }
+        public SeriesXYPoint this[int index] => new SeriesXYPoint(this, index);
+        /// <summary>Makes the point a null point (no value): its Y becomes NaN.</summary>
+        public void SetNull(int index) { YValues[index] = double.NaN; }
+        public int Add(double? x, double? y, string label, Color color) => Add(x ?? Count, y ?? double.NaN, label, color);
+        public int Add(object x, double? y, string label, Color color) => Add(x is DateTime d ? d.ToOADate() : x == null ? Count : Convert.ToDouble(x), y ?? double.NaN, label, color);
+        public int Add(double? y, string label, Color color) => Add(Count, y ?? double.NaN, label, color);
         public void Delete(int index) { XValues.Items.RemoveAt(index); YValues.Items.RemoveAt(index); Labels.RemoveAt(index); Colors.RemoveAt(index); }
         public void Clear() { XValues.Items.Clear(); YValues.Items.Clear(); Labels.Clear(); Colors.Clear(); }
         public bool IsNull(int index) => double.IsNaN(YValues[index]);
@@ -141,6 +160,7 @@ namespace Steema.TeeChart.Styles
     {
         public ChartPen LinePen { get; } = new ChartPen();
         public bool ClickableLine { get; set; }
+        public bool Smoothed { get; set; }
     }
     public class Line : Custom { public Line() { } public Line(Chart chart) : base() { chart?.Series.Add(this); } }
     public class FastLine : Series { public FastLine() { } public FastLine(Chart chart) : base(chart) { } public ChartPen LinePen => Pen; public TreatNullsStyle TreatNulls { get; set; } public bool DrawAllPoints { get; set; } = true; }
@@ -164,7 +184,10 @@ namespace Steema.TeeChart.Styles
     public class Polar : CustomPolar { public bool Circled { get; set; } }
     public class Radar : CustomPolar { }
     public class Smith : CustomPolar { public string ImagSymbol { get; set; } = "i"; public ChartFont RLabelsFont { get; } = new ChartFont(); public ChartFont CLabelsFont { get; } = new ChartFont(); }
-    public class Custom3D : Series { public bool UsePalette { get; set; } public bool UseColorRange { get; set; } = true; public PaletteStyles PaletteStyle { get; set; } public bool IrregularGrid { get; set; } public bool SmoothPalette { get; set; } public ValueList ZValues { get; } = new ValueList { Name = "Z" }; }
+    public class Custom3D : Series {
+        public int Add(double x, double? y, double z) => Add(x, y, z, Color.Empty);
+        public int Add(double x, double? y, double z, Color color) { int i = Add(x, y ?? double.NaN, color); ZValues.Items.Add(z); return i; }
+        public bool UsePalette { get; set; } public bool UseColorRange { get; set; } = true; public PaletteStyles PaletteStyle { get; set; } public bool IrregularGrid { get; set; } public bool SmoothPalette { get; set; } public ValueList ZValues { get; } = new ValueList { Name = "Z" }; }
     public class Custom3DGrid : Custom3D { }
     public class Surface : Custom3DGrid { public bool WireFrame { get; set; } public bool DotFrame { get; set; } }
     public class IsoSurface : Surface { }

@@ -331,6 +331,19 @@ namespace Steema.TeeChart
         public new void Refresh() => base.Refresh();
         public Bitmap Bitmap(int width, int height) { var b = new Bitmap(Math.Max(1, width), Math.Max(1, height)); using (var g = Graphics.FromImage(b)) g.Clear(BackColor); return b; }
         public Bitmap Bitmap() => Bitmap(Width, Height);
+        public ChartClickedPart HitTest(Point p) => Chart.CalcClickedPart(p);
+        public Printer Printer { get; } = new Printer();
+        public Export.Exports Export => _Export ?? (_Export = new Export.Exports(this));
+        Export.Exports _Export;
+        /// <summary>Raised for each label an axis draws; the handler may change the text.</summary>
+        public event GetAxisLabelEventHandler GetAxisLabel;
+        /// <summary>Asks the GetAxisLabel handlers for the text of a label of the axis.</summary>
+        public string OnGetAxisLabel(Axis axis, Styles.Series series, int valueIndex, string labelText)
+        {
+            var e = new GetAxisLabelEventArgs(series, valueIndex, labelText);
+            GetAxisLabel?.Invoke(axis, e);
+            return e.LabelText;
+        }
     }
 }
 
@@ -347,6 +360,9 @@ namespace Steema.TeeChart.Styles
         public void Remove(Series series) { _Items.Remove(series); series.Chart = null; _Chart.Invalidate(); }
         public void RemoveAt(int index) => Remove(_Items[index]);
         public void Clear() { foreach (var s in _Items) s.Chart = null; _Items.Clear(); _Chart.Invalidate(); }
+        /// <summary>Removes every series; nothing holds unmanaged resources here, so dispose changes nothing.</summary>
+        public void Clear(bool dispose) => Clear();
+        public void RemoveAllSeries() => Clear();
         public int IndexOf(Series series) => _Items.IndexOf(series);
         public bool Contains(Series series) => _Items.Contains(series);
         public void Exchange(int a, int b) { var t = _Items[a]; _Items[a] = _Items[b]; _Items[b] = t; }
@@ -412,6 +428,23 @@ namespace Steema.TeeChart.Themes
 
 namespace Steema.TeeChart
 {
+    public class GetAxisLabelEventArgs : EventArgs
+    {
+        public GetAxisLabelEventArgs(Styles.Series series, int valueIndex, string labelText) { Series = series; ValueIndex = valueIndex; LabelText = labelText; }
+        public Styles.Series Series { get; }
+        public int ValueIndex { get; }
+        public string LabelText { get; set; }
+    }
+    public delegate void GetAxisLabelEventHandler(object sender, GetAxisLabelEventArgs e);
+
+    /// <summary>Prints the chart; there is no chart image here, so nothing goes to a printer.</summary>
+    public class Printer
+    {
+        public bool Landscape { get; set; }
+        public void Print() { }
+        public void Preview() { }
+    }
+
     public enum ChartClickedPartStyle { None, Legend, Axis, Series, Header, Footer, ChartRect, SeriesMarks, SeriesPointer, SubHeader, SubFooter, AxisTitle }
 
     /// <summary>What lies under a point of the chart.</summary>
@@ -429,7 +462,30 @@ namespace Steema.TeeChart
 // Namespaces the parts import with nothing they call in them; each holds a note so the name exists.
 namespace Steema.TeeChart.Printing { internal static class NamespaceDoc { } }
 namespace Steema.TeeChart.Gdi { internal static class NamespaceDoc { } }
-namespace Steema.TeeChart.Export { internal static class NamespaceDoc { } }
+namespace Steema.TeeChart.Export
+{
+    /// <summary>The chart's export formats.</summary>
+    public class Exports
+    {
+        internal Exports(TChart chart) { Image = new ImageExports(chart); }
+        public ImageExports Image { get; }
+    }
+    public class ImageExports
+    {
+        internal ImageExports(TChart chart) { PNG = new PNGFormat(chart); }
+        public PNGFormat PNG { get; }
+    }
+    /// <summary>The chart as a PNG picture (of the control's background: no chart is drawn here).</summary>
+    public class PNGFormat
+    {
+        readonly TChart _Chart;
+        internal PNGFormat(TChart chart) { _Chart = chart; }
+        public int Width { get; set; }
+        public int Height { get; set; }
+        public void CopyToClipboard() { using (var b = _Chart.Bitmap(Width > 0 ? Width : _Chart.Width, Height > 0 ? Height : _Chart.Height)) Clipboard.SetImage(b); }
+        public void Save(string fileName) { using (var b = _Chart.Bitmap(Width > 0 ? Width : _Chart.Width, Height > 0 ? Height : _Chart.Height)) b.Save(fileName, System.Drawing.Imaging.ImageFormat.Png); }
+    }
+}
 
 namespace Steema.TeeChart.Tools
 {
