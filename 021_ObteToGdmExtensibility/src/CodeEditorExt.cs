@@ -272,11 +272,10 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				MemberList.AddRange(
 					Enum.GetValues(typeof(FrequencyMethod)).Cast<FrequencyMethod>()
-						.Where(fm => fm != FrequencyMethod.All && fm != FrequencyMethod.Calendar)
-						.Select(fm => new IntelliPromptMemberListItem(RangeUri.GetFrequency(fm), (int)MemberListKind.Column, string.Format("{0}\r\n{1}Calendar", fm, CalendarBaseType.CalendarWeek))).ToArray()
+						.Select(fm => new IntelliPromptMemberListItem(RangeUri.GetFrequency(fm), (int)MemberListKind.Column, fm.ToString())).ToArray()
 				);
 				MemberList.AddRange(
-					CalendarInfo.Calendars.Where(info => info.BaseType == CalendarBaseType.CalendarDay || (info.BaseType == CalendarBaseType.CalendarWeek && !info.IsStock))
+					CalendarInfo.Calendars
 						.Select(info => new IntelliPromptMemberListItem(info.Code, (int)MemberListKind.Column, info.Name + "\r\n" + info.BaseType + " Calendar")).ToArray()
 				);
 			}
@@ -299,7 +298,6 @@ namespace ObteTo.Gdm.Extensibility
 					return;
 				MemberList.AddRange(
 					Enum.GetValues(typeof(RangeMethod)).Cast<RangeMethod>()
-					.Where(rm => rm.EqualsNone(RangeMethod.SelectedRange, RangeMethod.EndOfRange, RangeMethod.StartOfRange))
 					.Select(rm => new IntelliPromptMemberListItem(rm.ToString(), (int)MemberListKind.Column, string.Empty, string.Empty, RangeUri.GetRange(rm))).ToArray()
 				);
 			}

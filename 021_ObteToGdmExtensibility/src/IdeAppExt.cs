@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.Extensibility
 			if (!string.IsNullOrEmpty(agreement))
 				Dialogs.ShowAgreement(agreement, owner);
 			else
-				TaskDialog.Show(ResModule.LoadResString(284), TaskDialogIcon.AboutFilled);
+				TaskDialog.Show(ResModule.LoadResString(284), TaskDialogIcon.Information);
 		}
 
 #endregion
@@ -345,13 +345,8 @@ namespace ObteTo.Gdm.Extensibility
 						// Reset the effected metatypes to sync data.
 						Types.ResetTypes(type);
 
-						// Category members, name maps and templates are cached apart from the
-						// meta-types, so each needs its own reset.
-						if (type.HasFlag(MetaType.CategoryMember))
-							Types.ResetQuickLists(QuickType.DataTypeCategory);
-						if (type.HasFlag(MetaType.NameMap))
-							Types.ResetQuickLists(QuickType.DataSourceMap);
-						if (type.HasFlag(MetaType.TypeTemplate))
+						// Templates are cached apart from the meta-types, so they need their own reset.
+						if (type.HasFlag(MetaType.Templates))
 							Types.ResetTemplates();
 						// Formulas and groups are matched by URI scheme because the meta-type
 						// flags do not cover them.
@@ -359,23 +354,6 @@ namespace ObteTo.Gdm.Extensibility
 							Types.ResetFormulas();
 						if (uris.ContainsLike(u => u, "group://*", true))
 							Data.ResetGroups(GroupKind.AuthoredTypeGroup | GroupKind.ObjectGroup);
-						break;
-					case TransformFormat.SettingStore:
-						Types.ResetQuickLists(QuickType.Preference | QuickType.SettingStore | QuickType.SettingItem);
-						break;
-					case TransformFormat.Tool:
-						// Each chart kind keeps its own action scripts cache, so only the kinds
-						// whose scripts were imported are refreshed.
-						if (uris.ContainsLike(u => u, "actionscript://series/*", true))
-							SeriesDataChart.RefreshActionScripts();
-						if (uris.ContainsLike(u => u, "actionscript://curve/*", true))
-							CurveDataChart.RefreshActionScripts();
-						if (uris.ContainsLike(u => u, "actionscript://matrix/*", true))
-							MatrixDataChart.RefreshActionScripts();
-						if (uris.ContainsLike(u => u, "actionscript://structure/*", true))
-							StructureDataChart.RefreshActionScripts();
-						if (uris.ContainsLike(u => u, "actionscript://vector/*", true))
-							VectorDataChart.RefreshActionScripts();
 						break;
 				}
 			}
@@ -1504,7 +1482,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				// After an offline result the next check is forced, and then only a status
 				// carrying both Online and Verified counts as online.
-				ConnectionStatus expected = _ServerCheckOption.HasFlag(ServerCheckOption.Force) ? (ConnectionStatus.Online | ConnectionStatus.Verified) : ConnectionStatus.Online;
+				ConnectionStatus expected = _ServerCheckOption.HasFlag(ServerCheckOption.Service) ? (ConnectionStatus.Online | ConnectionStatus.Ready) : ConnectionStatus.Online;
 				cs = cs.HasFlag(expected) ? ConnectionStatus.Online : ConnectionStatus.Offline;
 
 				RaiseOnServerStatus(cs);
@@ -1513,7 +1491,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					// Forcing the next check makes recovery need a verified response, not just a
 					// reachable endpoint.
-					_ServerCheckOption = ServerCheckOption.Force;
+					_ServerCheckOption = ServerCheckOption.Service;
 					RaiseOnSocketStatus(cs);
 
 					if (ex is not null && Logger.LoggingLevel == LoggingLevel.All)
@@ -1565,7 +1543,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				// After the network drops, the next server check is forced so a cached online
 				// result is not trusted.
-				_ServerCheckOption = ServerCheckOption.Force;
+				_ServerCheckOption = ServerCheckOption.Service;
 
 				RaiseOnSocketStatus(status);
 				if (Options.HasFlag(IdeAppOption.ConnectOnline))
@@ -1591,7 +1569,7 @@ namespace ObteTo.Gdm.Extensibility
 			
 			// Suspended makes StopNotifications skip the server call to delete the subscriber.
 			_Suspended = true;
-			_ServerCheckOption = ServerCheckOption.Force;
+			_ServerCheckOption = ServerCheckOption.Service;
 			
 			AddStatusLog("System suspended...");
 			StopNotifications();
@@ -1678,9 +1656,6 @@ namespace ObteTo.Gdm.Extensibility
 			// Intitialize the options parameter as none.
 			options = LoginOption.None;
 
-			// Set the logon option flag such that the server does not play it as a login option.
-			uri.Options |= ServerOption.LogonTasks;
-
 			// Create a temporary API instance to perform login tasks.
 			GdmActions api = new GdmActions(uri);
 			api.OnException += SuperFetch_OnException;
@@ -1692,7 +1667,7 @@ namespace ObteTo.Gdm.Extensibility
 				Logger.Add(string.Format("Processing logon options: {0}", logonoptions));
 
 				// Check if the API support agreements and if the license agreement was not accepted.
-				if (uri.SupportsAgreements && !logonoptions.HasFlag(LoginOption.AcceptedAgreement))
+				if (uri.SupportsAgreements && !logonoptions.HasFlag(LoginOption.LicenseAgreement))
 				{
 					// Retrieve the license agreement text.
 					string agreement = api.GetLicenseAgreement();
@@ -1715,14 +1690,14 @@ namespace ObteTo.Gdm.Extensibility
 									accepted = true;
 									// This option is reported only when the server records the
 									// acceptance; a dialog OK alone does not accept.
-									options = LoginOption.AcceptedAgreement;
+									options = LoginOption.LicenseAgreement;
 								}
 								else
-									if (api.HasException) TaskDialog.Show("License Agreement", ResModule.LoadResString(287), api.Exception, TaskDialogIcon.SystemIcon, TaskDialogButton.OK);
+									if (api.HasException) TaskDialog.Show("License Agreement", ResModule.LoadResString(287), api.Exception, TaskDialogIcon.Application, TaskDialogButton.OK);
 							}
 							catch (Exception err)
 							{
-								TaskDialog.Show("License Agreement", ResModule.LoadResString(287), err, TaskDialogIcon.SystemIcon, TaskDialogButton.OK);
+								TaskDialog.Show("License Agreement", ResModule.LoadResString(287), err, TaskDialogIcon.Application, TaskDialogButton.OK);
 							}
 						}
 						// If the license agreement was not explicitly accepted...
@@ -1730,13 +1705,13 @@ namespace ObteTo.Gdm.Extensibility
 						{
 							// Returning false with AcceptedAgreement set tells the caller the
 							// login stopped at the agreement.
-							options = LoginOption.AcceptedAgreement;
+							options = LoginOption.LicenseAgreement;
 							return false;
 						}
 					}
 				}
 				// Check if the user authentication method is set to User.
-				if (uri.AuthenticationMethod == AuthenticationMethod.User && logonoptions.HasFlag(LoginOption.MustChangePassword))
+				if (uri.AuthenticationMethod == AuthenticationMethod.Veldelia && logonoptions.HasFlag(LoginOption.ChangePasswordAtNextLogon))
 				{
 					Logger.Add("Performing password change");
 
@@ -1768,19 +1743,19 @@ namespace ObteTo.Gdm.Extensibility
 								e.UpdateUri.Password = pi.NewPassword;
 								e.Update = true;
 
-								options |= LoginOption.MustChangePassword;
+								options |= LoginOption.ChangePasswordAtNextLogon;
 								return true;
 							}
 						}
 						catch (Exception err)
 						{
-							TaskDialog.Show("Change Password", ResModule.LoadResString(288), err, TaskDialogIcon.SystemIcon, TaskDialogButton.OK);
+							TaskDialog.Show("Change Password", ResModule.LoadResString(288), err, TaskDialogIcon.Application, TaskDialogButton.OK);
 						}
 					}
 
 					// Reached on cancel, on a failed change or on an error; the caller gets
 					// MustChangePassword with false.
-					options = LoginOption.MustChangePassword;
+					options = LoginOption.ChangePasswordAtNextLogon;
 					return false;
 				}
 			}
@@ -1866,17 +1841,6 @@ namespace ObteTo.Gdm.Extensibility
 				uri.ShowError(err);
 
 			// 4. Update any help environment variables.
-			if (PolicyControl.AuthenticationMethod == AuthenticationMethod.LDAP)
-			{
-				// With LDAP, a server name of at least three dash-separated parts gives its first
-				// part as the help company; for example a-b-c gives a.
-				string[] domain = uri.Server.Split("-".ToCharArray());
-				if (domain.Length > 2)
-				{
-					HelpManager.SetCompany(domain[0]);
-					return;
-				}
-			}
 			HelpManager.SetCompany(string.Empty);
 		}
 		protected internal void Disconnect()
@@ -2045,8 +2009,6 @@ namespace ObteTo.Gdm.Extensibility
 
 			// Allow the API to handle App OpenID states.
 			OpenIDClient.SetSyncProvider(this);
-
-			ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.Tool, "Settings", ResModule.LoadResString(103), GlobalResources.LoadGlbResIcon(542), 542));
 
 			if (Options.HasFlag(IdeAppOption.BuildActions))
 				ExecBuildActions();

@@ -122,7 +122,7 @@ namespace ObteTo.Gdm.Extensibility
 		private bool SaveChanges()
 		{
 			CmdBar1.Select();
-			if (_Edited && TaskDialog.Show(ResModule.LoadResString(256), TaskDialogIcon.DbConnect, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes)
+			if (_Edited && TaskDialog.Show(ResModule.LoadResString(256), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes)
 				return SaveMetadata();
 			return true;
 		}

@@ -164,8 +164,6 @@ namespace ObteTo.Gdm.Extensibility
                 switch (_BaseType)
                 {
                     case BaseType.Curve:
-                    case BaseType.ForwardCurve:
-                    case BaseType.SpotCurve:
                         AddItem("Curve", "Name", _Uri.Curve);
                         AddItem("Curve", "Date", _Uri.CurveDate);
                         AddItem("Curve", "Type", _BaseType.ToString());
@@ -251,13 +249,13 @@ namespace ObteTo.Gdm.Extensibility
                 AddItem("Version", "Modified on", _Properties.GetValue("ModifiedDate"));
                 AddItem("Version", "Modified reason", _Properties.GetValue("ModifiedReason"));
             }
-            else if (_ResultType == DataResultType.Calculation)
+            else if (_ResultType == DataResultType.Formula)
             {
                 AddItem("General", "Formula", _Properties.GetValue("Source"));
             }
             
             // Hide properties tab if object is a calculated data
-            if (_ResultType == DataResultType.Calculation && _BaseType != BaseType.CurveProcess)
+            if (_ResultType == DataResultType.Formula)
             {
                 tbPages.TabPages.Remove(tpProperties);
             }

@@ -139,7 +139,7 @@ namespace ObteTo.Gdm.Extensibility
             // None is left out of the rounding list, so a rounding option chosen by the user is
             // never None.
             cmbRounding.PopulateEnum<RoundingMethod>(RoundingMethod.None);
-            cmbRounding.SelectByData(RoundingMethod.Normal);
+            cmbRounding.SelectByData(RoundingMethod.HalfUp);
 
             // populate input model uri
             if (tmp.HasConversionParameters)
@@ -666,7 +666,7 @@ namespace ObteTo.Gdm.Extensibility
                 // Names are matched without regard to case. None, Bankers and Trunacte are
                 // excluded, so those names in a URI never set the rounding combo.
                 RoundingMethod rm = ((RoundingMethod[])Enum.GetValues(typeof(RoundingMethod))).Where(v => 
-                    v.EqualsNone(RoundingMethod.None, RoundingMethod.Bankers, RoundingMethod.Trunacte) &&   // bankers === none
+                    v.EqualsNone(RoundingMethod.None, RoundingMethod.HalfEven, RoundingMethod.Down) &&   // bankers === none
                     v.ToString().Equals(selItem, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
                 // A result equal to None leaves the rounding combo as it was. If a precision was
                 // applied above, the options group stays checked.
