@@ -14,7 +14,7 @@ using static ObteTo.Gdm.Core.CoreExtensions;
 using static ObteTo.Gdm.Core.Information;
 using static ObteTo.Gdm.Resources.GlobalResources;
 using static ObteTo.Gdm.Settings.SettingsManager;
-using static ObteTo.Gdm.Workflow.GdmExtensions;
+using static ObteTo.Gdm.GdmExtensions;
 using static ObteTo.Gdm.Workflow.ResModule;
 using Action = ObteTo.Gdm.Workflow.API.Action;
 

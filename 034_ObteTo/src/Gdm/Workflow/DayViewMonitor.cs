@@ -4,7 +4,6 @@ using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.UI.Controls;
 using ObteTo.Gdm.Workflow.API;
 using System;
 using System.Collections.Generic;
@@ -17,7 +16,7 @@ using Ixbetia.WinACL;
 
 namespace ObteTo.Gdm.Workflow
 {
-    [GdmExtension("CAA0097E-EF23-4EE6-9F48-B5112F324C27", ProductKind.ProcessRunner)]
+    [GdmExtension("CAA0097E-EF23-4EE6-9F48-B5112F324C27", ProductKind.Workflow)]
     [GroupPolicy("ObteTo\\DashBoard", "DisableDayViewMonitor")]
     public sealed class DayViewMonitor : Monitor
     {

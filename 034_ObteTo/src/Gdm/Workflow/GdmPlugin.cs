@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.Workflow
     /// or ribbon, toolbar and the action toolbox pane, and routes IDE commands to them by folder
     /// key prefix and command id.
     /// </summary>
-    [GdmExtension("C33A997F-9D21-491D-B8A4-5A844D9E7465", ProductKind.All)]
+    [GdmExtension("C33A997F-9D21-491D-B8A4-5A844D9E7465", ProductKind.Workflow)]
     [GroupPolicy("ObteTo\\Plugins", "DisableWorkflowPlugin")]
     public sealed class GdmPlugin : IdePluginExt
     {

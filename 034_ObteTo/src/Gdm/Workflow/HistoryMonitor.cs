@@ -19,7 +19,7 @@ using XtremeReportControl;
 
 namespace ObteTo.Gdm.Workflow
 {
-    [GdmExtension("846012F6-710E-44A8-9B3D-1A95F065C1E7", ProductKind.Data)]
+    [GdmExtension("846012F6-710E-44A8-9B3D-1A95F065C1E7", ProductKind.Workflow)]
     [GroupPolicy(@"ObteTo\DashBoard", "DisableHistoryMonitor")]
     public sealed class HistoryMonitor : Monitor
     {

@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Ixbetia.WinACL;
-using Ixbetia.WinACL.Controls;
 using XtremeCommandBars;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.Controls.Converters;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Resources;
@@ -18,7 +16,7 @@ using ObteTo.Gdm.Workflow.API;
 
 namespace ObteTo.Gdm.Workflow
 {
-    [GdmExtension("57D6BA5D-3791-4F23-B319-83ED4C08ED92", ProductKind.IDEPlugin)]
+    [GdmExtension("57D6BA5D-3791-4F23-B319-83ED4C08ED92", ProductKind.Workflow)]
     [GroupPolicy("ObteTo\\DashBoard", "DisableProcessMonitor")]
     public sealed class ProcessMonitor : Monitor
     {

@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.Workflow
 
         /// <summary>
         /// Flags are only ever OR-ed in and never cleared, so they record every status the step has
-        /// had. For example, Running then Success leaves IsRunning | HasSucceeded.
+        /// had. For example, Running then Success leaves Running | Success.
         /// </summary>
         private void UpdateStatuses()
         {
@@ -71,32 +71,32 @@ namespace ObteTo.Gdm.Workflow
             {
                 case ProcessStatus.Failed:
                     _StatusPaint = ProcessPaint.Failed;
-                    _StatusFlags |= ProcessStatusFlags.HasFailed;
+                    _StatusFlags |= ProcessStatusFlags.Failed;
                     break;
                 case ProcessStatus.Success:
                     _StatusPaint = ProcessPaint.Success;
-                    _StatusFlags |= ProcessStatusFlags.HasSucceeded;
+                    _StatusFlags |= ProcessStatusFlags.Success;
                     break;
                 case ProcessStatus.Warning:
                     _StatusPaint = ProcessPaint.Warning;
-                    _StatusFlags |= ProcessStatusFlags.HasWarnings;
+                    _StatusFlags |= ProcessStatusFlags.Warning;
                     break;
                 case ProcessStatus.Ready:
                     _StatusPaint = ProcessPaint.Ready;
-                    _StatusFlags |= ProcessStatusFlags.IsReady;
+                    _StatusFlags |= ProcessStatusFlags.Ready;
                     break;
                 case ProcessStatus.Running:
                     _StatusPaint = ProcessPaint.Running;
-                    _StatusFlags |= ProcessStatusFlags.IsRunning;
+                    _StatusFlags |= ProcessStatusFlags.Running;
                     break;
                 case ProcessStatus.Skipped:
                     _StatusPaint = ProcessPaint.Skipped;
-                    _StatusFlags |= ProcessStatusFlags.HasSkipped;
+                    _StatusFlags |= ProcessStatusFlags.Skipped;
                     break;
                 // Waiting and any status not listed above are painted as Waiting.
                 default:
                     _StatusPaint = ProcessPaint.Waiting;
-                    _StatusFlags |= ProcessStatusFlags.IsWaiting;
+                    _StatusFlags |= ProcessStatusFlags.Waiting;
                     break;
             }
 
@@ -120,12 +120,12 @@ namespace ObteTo.Gdm.Workflow
         /// </summary>
         public bool HasWarnings
         {
-            get { return (_StatusFlags & ProcessStatusFlags.HasWarnings) == ProcessStatusFlags.HasWarnings; }
+            get { return (_StatusFlags & ProcessStatusFlags.Warning) == ProcessStatusFlags.Warning; }
         }
 
         public bool HasFailed
         {
-            get { return (_StatusFlags & ProcessStatusFlags.HasFailed) == ProcessStatusFlags.HasFailed; }
+            get { return (_StatusFlags & ProcessStatusFlags.Failed) == ProcessStatusFlags.Failed; }
         }
 
         public bool HasSucceeded

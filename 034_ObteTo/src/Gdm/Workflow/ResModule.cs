@@ -30,13 +30,13 @@ namespace ObteTo.Gdm.Workflow
 		/// Created once in the static constructor and shared by every LoadRes* call, so every
 		/// lookup reads the same embedded resource set.
 		/// </summary>
-		private static readonly ResourceManager _Resources;
+		private static readonly System.Resources.ResourceManager _Resources;
 
 		static ResModule()
 		{
             // The base name must match the embedded resources of this assembly; a mismatch makes
             // every loader fail at lookup time, not here.
-            _Resources = new ResourceManager("ObteTo.Gdm.Workflow.Properties.Resources", typeof(ResModule).Assembly);
+            _Resources = new System.Resources.ResourceManager("ObteTo.Gdm.Workflow.Properties.Resources", typeof(ResModule).Assembly);
 		}
 
 		/// <summary>

@@ -351,7 +351,7 @@ namespace ObteTo.Gdm.Workflow
         /// <summary>
         /// VersionInfo
         /// </summary>
-        public Version VersionInfo
+        public System.Version VersionInfo
         {
             get
             {

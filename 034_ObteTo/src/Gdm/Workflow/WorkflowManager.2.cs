@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Workflow
     /// Gets the version information based on the server version.</summary>
     /// <value>
     /// Information describing the version.</value>
-    protected internal Version VersionInfo => base.VersionInfo;
+    protected internal System.Version VersionInfo => base.VersionInfo;
 
     /// <summary>
     /// Gets the build date.</summary>

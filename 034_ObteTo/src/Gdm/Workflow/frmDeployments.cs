@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using AxXtremeCommandBars;
+using AxXtremeDockingPane;
 using AxXtremeReportControl;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;

@@ -8,23 +8,23 @@ using System.Windows.Forms;
 using AxXtremeDockingPane;
 using AxXtremePropertyGrid;
 using AxXtremeReportControl;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Settings;
-using ObteTo.Telvino.Types;
-using ObteTo.Telvino.Workflow.API;
-using ObteTo.Telvino.Workflow.Steps;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Types;
+using ObteTo.Gdm.Workflow.API;
+using ObteTo.Gdm.Workflow.Steps;
 using Ixbetia.WinACL;
 using Ixbetia.WinAGL;
 using XtremeCommandBars;
 using XtremeDockingPane;
 using XtremePropertyGrid;
 using XtremeReportControl;
-using Timer = ObteTo.Telvino.Workflow.API.Timer;
+using Timer = ObteTo.Gdm.Workflow.API.Timer;
 
-namespace ObteTo.Telvino.Workflow
+namespace ObteTo.Gdm.Workflow
 {
 	/// <summary>
 	/// Edits the inputs of one variable set, one activation (settings and inputs) or several jobs,

@@ -6,7 +6,6 @@ namespace ObteTo.Gdm.Workflow.Steps
   using ObteTo.Gdm.Workflow.JbpmXml;
   using ObteTo.Gdm.Extensibility;
   using ObteTo.Gdm.Controls;
-  using ObteTo.Gdm.Properties;
 
   /// <summary>
   /// Represents a join step that merges the paths of a preceding fork.

@@ -11,11 +11,11 @@ using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
-using ObteTo.Gdm.UI.Controls;
 using ObteTo.Gdm.Workflow.JbpmXml;
 using ObteTo.Gdm.Workflow.API;
 using MindFusion.Diagramming;
 using XtremePropertyGrid;
+using Task = ObteTo.Gdm.Workflow.JbpmXml.Task;
 
 namespace ObteTo.Gdm.Workflow.Steps
 {

@@ -3,7 +3,6 @@ using AxXtremePropertyGrid;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.UI.Controls;
 using ObteTo.Gdm.Workflow.JbpmXml;
 using ObteTo.Gdm.Workflow.API;
 using MindFusion.Diagramming;

@@ -4,17 +4,17 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using ObteTo.Telvino.Workflow.API;
-using ObteTo.Telvino.Workflow.JbpmXml;
-using ObteTo.Telvino.Extensibility;
+using ObteTo.Gdm.Workflow.API;
+using ObteTo.Gdm.Workflow.JbpmXml;
+using ObteTo.Gdm.Extensibility;
 using Ixbetia.WinACL;
 using XtremePropertyGrid;
 using MindFusion.Diagramming;
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 using AxXtremePropertyGrid;
-using ObteTo.Telvino.Controls;
+using ObteTo.Gdm.Controls;
 
-namespace ObteTo.Telvino.Workflow.Steps
+namespace ObteTo.Gdm.Workflow.Steps
 {
 	/// <summary>
 	/// Encapsulates workflow step data specific to an activity.

@@ -1,6 +1,6 @@
 using MindFusion.Diagramming;
 
-namespace ObteTo.Telvino.Workflow.Steps
+namespace ObteTo.Gdm.Workflow.Steps
 {
 	/// <summary>
 	/// Cell drawing arguments that also carry the step whose transition is drawn.

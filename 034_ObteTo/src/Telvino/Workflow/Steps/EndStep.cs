@@ -1,15 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Workflow.JbpmXml;
-using ObteTo.Telvino.Extensibility;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Workflow.JbpmXml;
+using ObteTo.Gdm.Extensibility;
 using XtremePropertyGrid;
 using AxXtremePropertyGrid;
 using MindFusion.Diagramming;
-using ObteTo.Telvino.Controls;
+using ObteTo.Gdm.Controls;
 
-namespace ObteTo.Telvino.Workflow.Steps
+namespace ObteTo.Gdm.Workflow.Steps
 {
 	/// <summary>
 	/// Encapsulates workflow step data specific to an "End".

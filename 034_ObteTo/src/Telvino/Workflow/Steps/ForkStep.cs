@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using MindFusion.Diagramming;
-using ObteTo.Telvino;
-using ObteTo.Telvino.Controls;
-using ObteTo.Telvino.Extensibility;
-using ObteTo.Telvino.Workflow.JbpmXml;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Workflow.JbpmXml;
 
-namespace ObteTo.Telvino.Workflow.Steps
+namespace ObteTo.Gdm.Workflow.Steps
 {
 	/// <summary>
 	/// Step that splits a flow into parallel branches, one table row and transition for each branch
@@ -107,7 +107,7 @@ namespace ObteTo.Telvino.Workflow.Steps
 					if (factory1 != null)
 					{
 						string input = string.Empty;
-						if (TelvinoGlobals.InputBox(@"Type in the transition name.", @"Transition", ref input) == System.Windows.Forms.DialogResult.OK)
+						if (GdmGlobals.InputBox(@"Type in the transition name.", @"Transition", ref input) == System.Windows.Forms.DialogResult.OK)
 						{
 							if (!string.IsNullOrEmpty(input))
 							{

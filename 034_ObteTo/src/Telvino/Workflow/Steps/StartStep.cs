@@ -1,13 +1,13 @@
 using System;
 using System.Drawing;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Workflow.JbpmXml;
-using ObteTo.Telvino.Extensibility;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Workflow.JbpmXml;
+using ObteTo.Gdm.Extensibility;
 using MindFusion.Diagramming;
-using ObteTo.Telvino.Controls;
-using ObteTo.Telvino.Workflow;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Workflow;
 
-namespace ObteTo.Telvino.Workflow.Steps
+namespace ObteTo.Gdm.Workflow.Steps
 {
 	/// <summary>
 	/// Encapsulates workflow step data specific to a "Start".

@@ -4,15 +4,15 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using MindFusion.Diagramming;
 using MindFusion.Diagramming.WinForms;
-using ObteTo.Telvino;
-using ObteTo.Telvino.Controls;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Extensibility;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Types;
-using ObteTo.Telvino.Workflow.JbpmXml;
+using ObteTo.Gdm;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Types;
+using ObteTo.Gdm.Workflow.JbpmXml;
 
-namespace ObteTo.Telvino.Workflow.Steps
+namespace ObteTo.Gdm.Workflow.Steps
 {
 	/// <summary>
 	/// Static drawing helpers and shared pens, fonts and images for workflow step nodes, plus the

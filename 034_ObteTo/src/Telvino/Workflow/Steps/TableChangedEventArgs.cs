@@ -1,6 +1,6 @@
 using MindFusion.Diagramming;
 
-namespace ObteTo.Telvino.Workflow.Steps
+namespace ObteTo.Gdm.Workflow.Steps
 {
 	/// <summary>
 	/// Bundles a diagram, one of its table nodes and the step that node stands for.
