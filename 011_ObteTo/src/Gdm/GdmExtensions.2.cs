@@ -481,7 +481,7 @@ namespace ObteTo.Gdm
         /// Passes null as the third ShowPopup argument.
         /// </summary>
         public static void ShowPopup(this ICommandBar control, Action<CommandBarControl> execute)
-            => ShowPopup(control, execute, null);
+            => ShowPopup(control, execute, (Point?)null);
 
         public static void ShowControl(this ICommandBar controls, XTPControlType type, int id)
         {

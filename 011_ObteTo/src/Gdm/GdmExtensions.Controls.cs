@@ -112,6 +112,26 @@ namespace ObteTo.Gdm
             if (selected != null) execute(selected);
         }
 
+        /// <summary>
+        /// Runs update on every control of the menu (its popups' controls too), so their state is
+        /// set before it shows; then shows it at the mouse and runs execute with the picked control.
+        /// </summary>
+        public static void ShowPopup(this ICommandBar control, Action<CommandBarControl> execute, Action<CommandBarControl> update)
+        {
+            if (update != null) UpdateControls(control.Controls, update);
+            control.ShowPopup(execute, (Point?)null);
+        }
+
+        private static void UpdateControls(ICommandBarControls controls, Action<CommandBarControl> update)
+        {
+            if (controls == null) return;
+            foreach (CommandBarControl item in controls)
+            {
+                update(item);
+                if (item is ICommandBarPopup popup && popup.CommandBar != null) UpdateControls(popup.CommandBar.Controls, update);
+            }
+        }
+
         /// <summary>Applies the options to a status bar pane (NoBorders draws it without a frame).</summary>
         public static void SetOptions(this StatusBarPane pane, StatusPaneOption options)
         {
