@@ -671,4 +671,13 @@ namespace ObteTo.Gdm.Extensibility
 			this.ResumeLayout(false);
 		}
 	}
+
+	/// <summary>
+	/// Image indexes of the IntelliPrompt member list (019's reflection image list). Column is the
+	/// variable/field image, the one 019 shows for named values.
+	/// </summary>
+	internal enum MemberListKind
+	{
+		Column = 11,
+	}
 }
