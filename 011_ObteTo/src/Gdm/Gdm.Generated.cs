@@ -195,6 +195,9 @@ public enum EditorOption : int {
     DisableTestRun = 4,
     
     ReadOnly = 8,
+    
+    /// <summary>The formula is taken once it parses, without its test run (021 frmFormula).</summary>
+    SkipValidation = 16,
 }
 
 [System.Flags()]

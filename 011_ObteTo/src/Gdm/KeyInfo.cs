@@ -53,6 +53,15 @@ namespace ObteTo.Gdm
         DataSubscription = 38,
         DataOutputFile = 39,
         DataOutputFileRoot = 40,
+        // The models tree of structures and their dated versions, the filter tree (021).
+        Model = 41,
+        ModelStructure = 42,
+        Structure = 43,
+        StructureDate = 44,
+        StructureDateVersion = 45,
+        StructureVersion = 46,
+        View = 47,
+        Collection = 48,
     }
 
     /// <summary>The parts of a <see cref="KeyInfo"/> a comparison looks at.</summary>
