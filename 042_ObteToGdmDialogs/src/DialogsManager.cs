@@ -181,6 +181,22 @@ namespace ObteTo.Gdm.Dialogs
             return;
         }
 
+        /// <summary>Shows the licence agreement text only (Close).</summary>
+        public DialogResult ShowAgreement(string agreement, IWin32Window owner = null)
+            => ShowAgreement(agreement, true, owner);
+
+        /// <summary>
+        /// Shows the licence agreement; unless readOnly the user accepts it (OK) or declines it
+        /// (Cancel).
+        /// </summary>
+        public DialogResult ShowAgreement(string agreement, bool readOnly, IWin32Window owner = null)
+        {
+            if (owner is null)
+                owner = Form.ActiveForm;
+            using (var frm = new frmAgreement(agreement, readOnly))
+                return frm.ShowDialog(owner);
+        }
+
         #endregion
 
         #region Public Events

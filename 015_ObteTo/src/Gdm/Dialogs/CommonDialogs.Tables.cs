@@ -133,6 +133,18 @@ namespace ObteTo.Gdm.Dialogs
             return table;
         }
 
+        /// <summary>The list view's columns (in display order) and items as a table of text.</summary>
+        internal static DataTable GetTable(ListView list)
+        {
+            var table = new DataTable("Table");
+            var columns = list.Columns.Cast<ColumnHeader>().OrderBy(c => c.DisplayIndex).ToList();
+            foreach (var column in columns)
+                table.Columns.Add(column.Text, typeof(string));
+            foreach (ListViewItem item in list.Items)
+                table.Rows.Add(columns.Select(c => (object)(c.Index < item.SubItems.Count ? item.SubItems[c.Index].Text : string.Empty)).ToArray());
+            return table;
+        }
+
         #endregion
 
         #region Copy and Export
@@ -204,6 +216,10 @@ namespace ObteTo.Gdm.Dialogs
         /// </summary>
         public void CopyToClipboard(DataTable table, DelimiterKind delimiter)
             => Clipboard.SetText(TableToText(table, delimiter, true));
+
+        /// <summary>Puts the list view's columns and items on the clipboard, as a table.</summary>
+        public void CopyToClipboard(ListView list, DelimiterKind delimiter)
+            => CopyToClipboard(GetTable(list), delimiter);
 
         internal static string TableToText(DataTable table, DelimiterKind delimiter, bool header)
         {
