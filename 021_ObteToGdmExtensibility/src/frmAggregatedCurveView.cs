@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.Extensibility
 			// added to both branches to appear in either layout.
 			if (Settings.GlobalSettings.RibbonUI)
 			{
-				var ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.ShowText | RibbonBarOption.ShowQuickAccess);
+				var ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.ShowText);
 
 				// The theme is applied to the command bars again after the ribbon exists, because
 				// the earlier call on the form ran before there was a ribbon to style.

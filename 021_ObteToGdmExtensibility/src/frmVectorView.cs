@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Extensibility
                 rgrp2.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewChartSety);                
 
                 // This group is a popup, unlike the others, which show a group line.
-                XtremeCommandBars.RibbonGroup rgrp3 = rtab.AddGroup("Chart Tools", MainMenu.ID_ViewActions, RibbonGroupOption.Popup);
+                XtremeCommandBars.RibbonGroup rgrp3 = rtab.AddGroup("Chart Tools", MainMenu.ID_ViewActions, RibbonGroupOption.None);
                 rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewActions);
                 rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewStatuses);
                 rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewLegends, CommandBarControlOption.BeginGroup);
@@ -257,18 +257,13 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.AddShortcut(Keys.F5, MainMenu.ID_ViewRefresh);
             // Pane 0 stretches to take the remaining width. The two fixed panes that follow are
             // 150 and 90 pixels wide.
-            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Visible 
-                                       | StatusPaneOption.StretchRow);
+            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.StretchRow);
 
             CmdBar1.StatusBar.AddPane(StatuBar.ID_StatusPane1, 150, 
-                               StatusPaneOption.Visible 
-                             | StatusPaneOption.Center 
-                             | StatusPaneOption.NoBorders);
+                               StatusPaneOption.NoBorders);
 
             CmdBar1.StatusBar.AddPane(StatuBar.ID_StatusPane2, 090, 
-                               StatusPaneOption.Visible 
-                             | StatusPaneOption.Center 
-                             | StatusPaneOption.NoBorders);
+                               StatusPaneOption.NoBorders);
 
             CmdBar1.StatusBar.Visible = true;
             
