@@ -107,7 +107,7 @@ namespace ObteTo.Gdm.Extensibility
             options = SettingsManager.GetValueAsBoolean("ChartLabels", false) ? options | DataChartOption.Labels : options & ~DataChartOption.Labels;
             options = SettingsManager.GetValueAsBoolean("ChartLegends", false) ? options | DataChartOption.Legends : options & ~DataChartOption.Legends;
             options = SettingsManager.GetValueAsBoolean("ChartRotation", false) ? options | DataChartOption.Rotate : options & ~DataChartOption.Rotate;
-            // The "Chart3D" setting drives the Doptimize flag.
+            // The "Chart3D" setting drives the View3D flag.
             options = SettingsManager.GetValueAsBoolean("Chart3D", false) ? options | DataChartOption.View3D : options & ~DataChartOption.View3D;
             options = SettingsManager.GetValueAsBoolean("ChartDragPoint", false) ? options | DataChartOption.DragPoint : options & ~DataChartOption.DragPoint;
             options = SettingsManager.GetValueAsBoolean("ChartZoomHistory", false) ? options | DataChartOption.ZoomHistory : options & ~DataChartOption.ZoomHistory;
@@ -222,7 +222,7 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         /// <summary>
-        /// Builds the status menu. Each button's Parameter is the HideStatusInfo value for that
+        /// Builds the status menu. Each button's Parameter is the StatusesInfo SHOW_ flag for that
         /// state, which gives the command handler its status.
         /// </summary>
         internal static void AddDataStatusCmds(CommandBarControl ctl, PolicyControl pcl, DataCheckState checkState, DataActionState actionState, DataDeliveryState deliveryState, bool lockState, TriState missingState)
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Extensibility
             reject.Parameter = ((int)DataCharts.StatusesInfo.SHOW_REJECTED).ToString();
 
             var review = ctl.AddEx(XTPControlType.xtpControlButton, -83998, "Unapproved");
-            // "Unapproved" is checked when the action state is NotSet.
+            // "Unapproved" is checked when the action state is Unapproved.
             review.Checked = actionState == DataActionState.Unapproved;
             review.Enabled = checkState != DataCheckState.Failed && pcl.CanUpdateDataActionState(DataActionState.Unapproved);
             review.Parameter = ((int)DataCharts.StatusesInfo.SHOW_UNAPPROVED).ToString();
@@ -381,7 +381,7 @@ namespace ObteTo.Gdm.Extensibility
 
             public virtual DataDeliveryState GetOldDeliveryState(int index)
             {
-                // The no-status defaults are NotSet, NotSet, Normal and unlocked, so a column
+                // The no-status defaults are Unchecked, Unapproved, None and unlocked, so a column
                 // without statuses looks unflagged.
                 return !this.HasStatuses ? DataDeliveryState.None : DataStatuses.GetDeliveryState(this._Statuses.OldValue(index));
             }
@@ -813,14 +813,14 @@ namespace ObteTo.Gdm.Extensibility
 
             protected void SetAttributes(ModelUri uri)
             {
-                // Dem, Azn and FreqHigh are cleared first because they are re-derived below. The
-                // other flags, such as SrcV from the constructor, stay set.
+                // CanConvert, CanExecute and CanLiveUpdate are cleared first because they are re-derived below. The
+                // other flags, such as HasData from the constructor, stay set.
                 this.Attributes &= ~(DataChartAttribute.CanConvert | DataChartAttribute.CanExecute | DataChartAttribute.CanLiveUpdate);
 
                 if (uri != null)
                 {
                     // The {FORMULA} category matches the uri built by GetFormulaUri, so formula
-                    // columns get the Json and Formula flags regardless of result type.
+                    // columns get the Formula flag regardless of result type.
                     if (string.CompareOrdinal(uri.Category, "{FORMULA}") == 0)
                         this.Attributes |= DataChartAttribute.Formula | DataChartAttribute.Formula;
 
@@ -839,7 +839,7 @@ namespace ObteTo.Gdm.Extensibility
 
                     if (this.BaseType.IsSeries())
                     {
-                        // Series are flagged FreqHigh only when the shown range has the same
+                        // Series are flagged CanLiveUpdate only when the shown range has the same
                         // frequency as the full range. Without that flag an editable series is
                         // made read-only, so aggregated views cannot be edited.
                         if (RangeUri.GetFrequency(this.Range) == RangeUri.GetFrequency(this.FullRange))
@@ -850,7 +850,7 @@ namespace ObteTo.Gdm.Extensibility
                     }
                     else if (this.BaseType.IsVector())
                     {
-                        // Vectors are always FreqHigh, so the check below never makes a vector
+                        // Vectors are always CanLiveUpdate, so the check below never makes a vector
                         // read-only; only the permission decides.
                         this.Attributes |= DataChartAttribute.CanLiveUpdate;
 
@@ -889,7 +889,7 @@ namespace ObteTo.Gdm.Extensibility
                     // Every non-time-series result, and any dated copy, is forced read-only.
                     this.ReadOnly = true;
 
-                    // Only text output (Txto) freezes the column.
+                    // Only text output (Static) freezes the column.
                     this.Frozen = this.Attributes.HasFlag(DataChartAttribute.Static);
                 }
 
@@ -945,7 +945,7 @@ namespace ObteTo.Gdm.Extensibility
             protected ColumnBaseExt(BaseType baseType, IDataProperties properties, Series series)
                 : base(baseType, series)
             {
-                // Every extended column is tagged SrcV, and SetAttributes keeps this flag.
+                // Every extended column is tagged HasData, and SetAttributes keeps this flag.
                 this.Attributes |= DataChartAttribute.HasData;
 
                 this._Properties = properties;
@@ -1027,7 +1027,7 @@ namespace ObteTo.Gdm.Extensibility
 
                             WaitCursor.Show();
 
-                            // For profile-setting and version-item targets, Json data is stored as
+                            // For Json and document targets, formula data is stored as
                             // the version's Source text rather than written as data.
                             if (this._SelType == BaseType.Json || this._SelType == BaseType.Document)
                             {
@@ -1138,7 +1138,7 @@ namespace ObteTo.Gdm.Extensibility
             }
 
             /// <summary>
-            /// Returns True to save, Skip (only in the multiple form) to skip this item, and False
+            /// Returns True to save, Default (Skip, only in the multiple form) to skip this item, and False
             /// to cancel. With the confirm setting off, it returns True at once and leaves the
             /// reason unchanged.
             /// </summary>
@@ -1459,8 +1459,8 @@ namespace ObteTo.Gdm.Extensibility
                             case BaseType.CurveNumericSeries:
                                 return true;
 
-                            // Series and curve data can go to a profile-setting or version-item
-                            // target only as Json.
+                            // Series and curve data can go to a Json or document target only as a
+                            // formula result.
                             case BaseType.Json:
                             case BaseType.Document:
                                 if (resultType == DataResultType.Formula)
@@ -1560,7 +1560,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 var dls = DataStatuses.GetDeliveryState(status);
 
-                // Derived and Estimated share the single Estimated hide flag.
+                // Vendor- and user-corrected share the single Corrected hide flag.
                 if ((dls == DataDeliveryState.VendorCorrected || dls == DataDeliveryState.UserCorrected) && this.HideFlags.HasFlag(DataCharts.StatusesInfo.SHOW_CORRECTED))
                     return true;
 
