@@ -317,7 +317,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			public override ScriptOption Options
 			{
-				get { return (ScriptOption.EnableScript | ScriptOption.HasEditor); }
+				get { return (ScriptOption.EnableScript | ScriptOption.HasBrowse | ScriptOption.HasEditor); }
 			}
 		}
 

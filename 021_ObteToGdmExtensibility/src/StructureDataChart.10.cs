@@ -11,10 +11,7 @@ using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Editors;
-using ObteTo.Gdm.Events;
 using ObteTo.Gdm.Transforms;
-using ObteTo.Gdm.WebSockets.Messages;
-
 namespace ObteTo.Gdm.Extensibility {
     /// <summary>
     /// Represents the main DataChart control, supporting both Structure and Time Series data analysis.
@@ -581,7 +578,7 @@ namespace ObteTo.Gdm.Extensibility {
                 _RowIndexes = indexes;
                 _Columns = columns;
                 _ViewIndexes = viewIndexes;
-                _IndexType = BaseType.Number;
+                _IndexType = BaseType.Numeric;
             }
 
             #endregion
@@ -736,7 +733,7 @@ namespace ObteTo.Gdm.Extensibility {
                 _Host = host;
                 _RowIndex = index;
                 _Cells = cells;
-                _IndexType = BaseType.Number;
+                _IndexType = BaseType.Numeric;
             }
 
             #endregion
@@ -933,7 +930,7 @@ namespace ObteTo.Gdm.Extensibility {
             /// Gets/Sets the CheckState obtained from the value.
             /// </summary>
             public DataCheckState CheckState {
-                get { return _Column.HasStatuses ? _Column.GetCheckState(_ViewIndex) : DataCheckState.None; }
+                get { return _Column.HasStatuses ? _Column.GetCheckState(_ViewIndex) : DataCheckState.Unchecked; }
                 // When the column has no statuses, the assignment is ignored and the getter keeps
                 // returning None.
                 set { if (_Column.HasStatuses) _Column.SetCheckState(_DataIndex, _ViewIndex, value); }
@@ -943,7 +940,7 @@ namespace ObteTo.Gdm.Extensibility {
             /// Gets/Sets the DataActionState obtained from the value.
             /// </summary>
             public DataActionState ActionState {
-                get { return _Column.HasStatuses ? _Column.GetActionState(_ViewIndex) : DataActionState.None; }
+                get { return _Column.HasStatuses ? _Column.GetActionState(_ViewIndex) : DataActionState.Unapproved; }
                 set { if (_Column.HasStatuses) _Column.SetActionState(_DataIndex, _ViewIndex, value); }
             }
 
@@ -959,7 +956,7 @@ namespace ObteTo.Gdm.Extensibility {
             /// Gets the MultiSourceState obtained from the value.
             /// </summary>
             public DataMultiSourceCheckState MultiSourceState {
-                get { return _Column.HasStatuses ? _Column.GetMultiSourceCheckState(_ViewIndex) : DataMultiSourceCheckState.None; }
+                get { return _Column.HasStatuses ? _Column.GetMultiSourceCheckState(_ViewIndex) : DataMultiSourceCheckState.Unchecked; }
             }
 
             /// <summary>
@@ -1097,7 +1094,7 @@ namespace ObteTo.Gdm.Extensibility {
             }
 
             public DataCellPaintEventArgs(int index, DataRowInfo row, DataCellInfo cell) {
-                _RowIndex = index; _Row = row; _Cell = cell; _IndexType = BaseType.Number;
+                _RowIndex = index; _Row = row; _Cell = cell; _IndexType = BaseType.Numeric;
             }
 
             #endregion
@@ -1162,7 +1159,7 @@ namespace ObteTo.Gdm.Extensibility {
             }
 
             internal IndexCellInfo(StructureDataChart host, int index, System.Windows.Forms.DataGridViewCellStyle style) {
-                _Host = host; _RowIndex = index; _Style = style; _IndexType = BaseType.Number;
+                _Host = host; _RowIndex = index; _Style = style; _IndexType = BaseType.Numeric;
             }
 
             #endregion
@@ -1412,7 +1409,7 @@ namespace ObteTo.Gdm.Extensibility {
                 // of its code.
                 parameters.GenerateInMemory = false;
                 // compile the code and get the compiler result...
-                var results = BuildFromCode(parameters, language, code);
+                var results = BuildFromCode(parameters, language, new[] { code });
                 // if no errors were returned from the compiler...
                 if (!results.ContainsErrors()) {
                     // load the assembly...
@@ -1469,7 +1466,7 @@ namespace ObteTo.Gdm.Extensibility {
             public override string GetTemplate(ScriptLanguage language) {
                 if (language == ScriptLanguage.CSharp)
                     return ResModule.LoadResData("STRUCTUREACTIONSCRIPT_CS");
-                return language == ScriptLanguage.VisualBasicNET ? ResModule.LoadResData("STRUCTUREACTIONSCRIPT_VB") : base.GetTemplate(language);
+                return language == ScriptLanguage.VisualBasic ? ResModule.LoadResData("STRUCTUREACTIONSCRIPT_VB") : base.GetTemplate(language);
             }
 
             #endregion
@@ -1487,7 +1484,7 @@ namespace ObteTo.Gdm.Extensibility {
             /// Returns the Action script options.
             /// </summary>
             public override ScriptOption Options {
-                get { return ScriptOption.Code | ScriptOption.References | ScriptOption.Update; }
+                get { return ScriptOption.EnableScript | ScriptOption.HasBrowse | ScriptOption.HasEditor; }
             }
 
             #endregion

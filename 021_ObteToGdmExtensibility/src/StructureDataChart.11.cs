@@ -21,8 +21,6 @@ using ObteTo.Tools.Extensions;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.API;
-using ObteTo.Gdm.Session;
-
 using ObteTo.Gdm.Transforms;
 
 using ObteTo.Gdm.WebSockets;
@@ -105,7 +103,6 @@ namespace ObteTo.Gdm.Extensibility
                 switch (BaseType)
                 {
                     case BaseType.Numeric:
-                    case BaseType.UtcTime:
 
                         for (Int32 index = 0; index < dataIndexes.Length && index < values.Length; index++)
                         {
@@ -140,7 +137,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         break;
 
-                    case BaseType.Flag:
+                    case BaseType.Boolean:
 
                         for (Int32 index = 0; index < dataIndexes.Length && index < values.Length; index++)
                             _BooleanColumn[dataIndexes[index]] = (Boolean)values[index];
@@ -169,7 +166,6 @@ namespace ObteTo.Gdm.Extensibility
                 switch (BaseType)
                 {
                     case BaseType.Numeric:
-                    case BaseType.UtcTime:
 
                         for (Int32 index = 0; index < dataIndexes.Length && index < values.Length; index++)
                         {
@@ -223,7 +219,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         break;
 
-                    case BaseType.Flag:
+                    case BaseType.Boolean:
 
                         for (Int32 index = 0; index < dataIndexes.Length && index < values.Length; index++)
                         {
@@ -253,7 +249,6 @@ namespace ObteTo.Gdm.Extensibility
                 switch (BaseType)
                 {
                     case BaseType.Numeric:
-                    case BaseType.UtcTime:
                         return _NumericColumn[index];
 
                     case BaseType.String:
@@ -262,7 +257,7 @@ namespace ObteTo.Gdm.Extensibility
                     case BaseType.DateTime:
                         return _DateColumn[index];
 
-                    case BaseType.Flag:
+                    case BaseType.Boolean:
                         return _BooleanColumn[index];
 
                     default:
@@ -276,7 +271,6 @@ namespace ObteTo.Gdm.Extensibility
                 switch (BaseType)
                 {
                     case BaseType.Numeric:
-                    case BaseType.UtcTime:
                         return _NumericColumn[index].IsMissing();
 
                     case BaseType.String:
@@ -285,7 +279,7 @@ namespace ObteTo.Gdm.Extensibility
                     case BaseType.DateTime:
                         return _DateColumn[index].IsMissing();
 
-                    case BaseType.Flag:
+                    case BaseType.Boolean:
                         return _BooleanColumn[index].IsMissing();
 
                     default:
@@ -324,7 +318,6 @@ namespace ObteTo.Gdm.Extensibility
                 switch (BaseType)
                 {
                     case BaseType.Numeric:
-                    case BaseType.UtcTime:
                         return _NumericColumn.OldValue(index);
 
                     case BaseType.String:
@@ -333,7 +326,7 @@ namespace ObteTo.Gdm.Extensibility
                     case BaseType.DateTime:
                         return _DateColumn.OldValue(index);
 
-                    case BaseType.Flag:
+                    case BaseType.Boolean:
                         return _BooleanColumn.OldValue(index);
 
                     default:
@@ -353,7 +346,7 @@ namespace ObteTo.Gdm.Extensibility
                     switch (BaseType)
                     {
                         case BaseType.Numeric:
-                        case BaseType.UtcTime:
+                        case BaseType.DateTime:
 
                             // The old value is read before Revert below runs. After reverting,
                             // HasChanged would no longer report the edit.
@@ -395,7 +388,7 @@ namespace ObteTo.Gdm.Extensibility
                     switch (BaseType)
                     {
                         case BaseType.Numeric:
-                        case BaseType.UtcTime:
+                        case BaseType.DateTime:
 
                             idx = 0;
                             foreach (var value in viewIndexes.Select(viewIdx => _NumericColumn[viewIdx]))
@@ -503,7 +496,7 @@ namespace ObteTo.Gdm.Extensibility
                 HeaderText = _Column.DisplayName;
                 // Index columns keep their default width. DateTime columns are widened to 136
                 // below, and that includes index columns.
-                if (ColumnType != StructureColumnType.IndexColumn)
+                if (ColumnType != StructureColumnType.Index)
                 {
                     Width = 120;
                 }
@@ -513,7 +506,6 @@ namespace ObteTo.Gdm.Extensibility
                 switch (BaseType)
                 {
                     case BaseType.Numeric:
-                    case BaseType.UtcTime:
                         ValueType = typeof(Double);
                         break;
 
@@ -526,7 +518,7 @@ namespace ObteTo.Gdm.Extensibility
                         Width = 136;
                         break;
 
-                    case BaseType.Flag:
+                    case BaseType.Boolean:
                         ValueType = typeof(Boolean);
                         break;
                 }
@@ -565,7 +557,6 @@ namespace ObteTo.Gdm.Extensibility
                 switch (_Column.BaseType)
                 {
                     case BaseType.Numeric:
-                    case BaseType.UtcTime:
                         _NumericColumn = _Column.NumericColumn;
                         // Revertible is switched on so that edits keep their old values for
                         // HasChanged, OldValue and Revert.
@@ -586,7 +577,7 @@ namespace ObteTo.Gdm.Extensibility
                     case BaseType.DateTime:
                         // For an index column, the date view comes from IndexColumn, not from
                         // DateColumn.
-                        _DateColumn = _Column.ColumnType == StructureColumnType.IndexColumn ?
+                        _DateColumn = _Column.ColumnType == StructureColumnType.Index ?
                                       _Column.IndexColumn : _Column.DateColumn;
 
                         _DateColumn.Revertible = true;
@@ -595,7 +586,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         break;
 
-                    case BaseType.Flag:
+                    case BaseType.Boolean:
                         _BooleanColumn = _Column.BooleanColumn;
                         _BooleanColumn.Revertible = true;
 

@@ -23,7 +23,6 @@ using ObteTo.Gdm.Security;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
-using ColorEventArgs = ObteTo.Gdm.ColorEventArgs;
 using Extensions = ObteTo.Gdm.API.Extensions;
 using DataGridView = System.Windows.Forms.DataGridView;
 
@@ -49,11 +48,11 @@ namespace ObteTo.Gdm.Extensibility
          {
             menu.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker...");
 
-            if (_StructuredSeries != null && _StructuredSeries.BaseType == BaseType.Time)
+            if (_StructuredSeries != null && _StructuredSeries.BaseType == BaseType.DateTime)
                menu.AddEx(XTPControlType.xtpControlButton, 1868, "Columns...").Enabled = _Range != null;
          }
 
-         menu.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.xoHideDisabled);
+         menu.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.None);
 
          CommandBarControl mnuType = menu.AddEx(XTPControlType.xtpControlButtonPopup, 1400, "&Type");
 
@@ -63,60 +62,60 @@ namespace ObteTo.Gdm.Extensibility
 
          // The colour selector is offered only when the right-click landed on a series.
          if (_ChartHitInfo.Part == ChartClickedPartStyle.Series)
-            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.xoCheckable | CommandBarControlOption.xoKeepOpen);
+            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.None);
 
          CommandBarControl mnuView = menu.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 
          if (!DisableView)
          {
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.xoCheckable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
 
-            DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.xoCheckable), this);
+            DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
          }
 
          // Legend, label, 3D and rotation options only apply when the chart is visible.
          if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
          {
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.xoHideDisabled | CommandBarControlOption.xoCheckable);
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.xoCheckable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.Toggleable);
 
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.xoHideDisabled | CommandBarControlOption.xoCheckable);
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.xoCheckable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Toggleable);
          }
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.xoHideDisabled | CommandBarControlOption.xoCheckable);
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.xoCheckable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
 
          if (SupportsLiveUpdates)
-            mnuView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.xoCheckable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.xoHideDisabled | CommandBarControlOption.xoCheckable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.Toggleable);
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.xoHideDisabled);
+            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.None);
             menu.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
          }
          
-         menu.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.xoHideDisabled);
+         menu.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.None);
          menu.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.xoHideDisabled).Enabled = Changed;
+            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.None).Enabled = Changed;
             
             if (!ReportMode)
                menu.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
            
-            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.xoHideDisabled);
+            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.None);
             
             if (!ReportMode)
                menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All").Enabled = _StructuredSeries != null;
          }
          else if (ReportMode)
-            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.xoHideDisabled);
+            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.None);
 
-         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.xoHideDisabled);
+         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.None);
          
          // Enabled and checked states are set before the popup is shown, so the first display is
          // already correct.
@@ -124,9 +123,6 @@ namespace ObteTo.Gdm.Extensibility
          menu.ShowPopup((c) =>
          {
             ExecCommand(new IdeCmdExecuteEventArgs(c));
-         }, (c) =>
-         {
-            UpdateCommand(new IdeCmdUpdateEventArgs(c));
          });
 
          menu.Clear();
@@ -153,13 +149,13 @@ namespace ObteTo.Gdm.Extensibility
          {
             menu.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker...");
 
-            if (_StructuredSeries != null && _StructuredSeries.BaseType == BaseType.Time)
+            if (_StructuredSeries != null && _StructuredSeries.BaseType == BaseType.DateTime)
                menu.AddEx(XTPControlType.xtpControlButton, 1868, "Columns...").Enabled = _Range != null;
          }
 
          if (!PreviewMode)
          {
-            CommandBarControl mnuStatus = menu.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.xoHideDisabled);
+            CommandBarControl mnuStatus = menu.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.None);
             // Status changes require both a changeable selection and policy permission. The
             // submenu is filled only when it is enabled.
             mnuStatus.Enabled = canChgStatus && PolicyControl.CanUpdateDataStatuses();
@@ -173,13 +169,13 @@ namespace ObteTo.Gdm.Extensibility
                TriState extAll;
                
                QuerySelStatuses(out chkState, out actState, out delState, out extended, out extAll);
-               mnuStatus.AddDataStatusCmds(PolicyControl, chkState, actState, delState, extended, extAll);
+               DataChartsExt.AddDataStatusCmds(mnuStatus, PolicyControl, chkState, actState, delState, extended, extAll);
             }
          }
 
          // The colour selector is offered only on the header of a column marked as coloured.
          if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.Colored))
-            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color", CommandBarControlOption.xoHideDisabled | CommandBarControlOption.xoCheckable | CommandBarControlOption.xoKeepOpen));
+            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color", CommandBarControlOption.Toggleable | CommandBarControlOption.None));
 
          CommandBarControl mnuView = menu.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
          // A separator is needed before View only when no Color item precedes it.
@@ -188,53 +184,50 @@ namespace ObteTo.Gdm.Extensibility
 
          if (!DisableView)
          {
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.xoCheckable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
 
-            DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.xoCheckable), this);
+            DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
          }
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.xoHideDisabled | CommandBarControlOption.xoCheckable);
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.xoCheckable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
 
          if (SupportsLiveUpdates)
-            mnuView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.xoCheckable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.xoHideDisabled | CommandBarControlOption.xoCheckable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.Toggleable);
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.xoHideDisabled);
+            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.None);
             menu.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
          }
 
-         menu.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.xoHideDisabled);
+         menu.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.None);
          
          menu.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
          
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.xoHideDisabled).Enabled = canRevert;
+            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.None).Enabled = canRevert;
             
             if (!ReportMode)
                menu.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
 
-            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.xoHideDisabled);
+            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.None);
             
             if (!ReportMode)
                menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
          }
          else if (!ReportMode)
-            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.xoHideDisabled);
+            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.None);
 
-         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.xoHideDisabled);
+         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.None);
          
          IdeMenus.UpdateActions(menu.Controls, UpdateCommand);
          menu.ShowPopup((c) =>
          {
             ExecCommand(new IdeCmdExecuteEventArgs(c));
-         }, (c) =>
-         {
-            UpdateCommand(new IdeCmdUpdateEventArgs(c));
          });
 
          menu.Clear();
@@ -386,20 +379,19 @@ namespace ObteTo.Gdm.Extensibility
                if (hitInfo.PointIndex > -1 && 
                    !(hitInfo.ASeries is Custom custom && custom.Smoothed))
                {
-                  if (_IndexType == BaseType.Time)
+                  if (_IndexType == BaseType.DateTime)
                      toolTip = toolTip + "\r\nIndex: " + _DateIndexes[_ViewIndexes[hitInfo.PointIndex]].ToString(_IndexFormat);
-                  else if (_IndexType == BaseType.Date)
+                  else if (_IndexType == BaseType.Numeric)
                      toolTip += $"\r\nIndex: {_RowIndexes[_ViewIndexes[hitInfo.PointIndex]]}";
 
                   switch (column.BaseType)
                   {                 
-                     case BaseType.Time:
+                     case BaseType.DateTime:
                         DateTime dte = ((DateTime)column.GetValue(_ViewIndexes[hitInfo.PointIndex]));
                         toolTip = toolTip + "\r\nValue: " + dte.ToString(_DateTimeFormat);
                         break;
 
-                     case BaseType.Date:
-                     case BaseType.Double:
+                     case BaseType.Numeric:
                         double d = (double)column.GetValue(_ViewIndexes[hitInfo.PointIndex]);
                         
                         // A missing value that is not NaN shows as an empty value. NaN is shown
@@ -430,7 +422,7 @@ namespace ObteTo.Gdm.Extensibility
 
       private void DataChart_MouseLeave(object sender, EventArgs e)
       {
-         ResetToolTips(DataChartToolTipType.ChartTip);
+         ResetToolTips(DataChartToolTipType.Chart);
 
          ResetSeriesPointTool();
 
@@ -538,12 +530,11 @@ namespace ObteTo.Gdm.Extensibility
             {
                switch (column.BaseType)
                {
-                  case BaseType.Time:
+                  case BaseType.DateTime:
                      toolTipText.AppendFormat("Original value: {0}", CoreGlobals.FormatDateTime(column.GetOldValue(_ViewIndexes[e.RowIndex + _ZoomOffset]), _DateTimeFormat));
                      break;
 
-                  case BaseType.Date:
-                  case BaseType.Double:
+                  case BaseType.Numeric:
                      double vdbl = System.Convert.ToDouble(column.GetOldValue(_ViewIndexes[e.RowIndex + _ZoomOffset]));
                      toolTipText.AppendFormat("Original value: {0}", vdbl.IsMissing() ? double.NaN.ToString() : vdbl.ToString());
                      break;
@@ -584,7 +575,7 @@ namespace ObteTo.Gdm.Extensibility
 
       private void DataGrid_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
       {
-         ResetToolTips(DataChartToolTipType.GridTip);
+         ResetToolTips(DataChartToolTipType.Grid);
       }
 
       private void DataGrid_DataError(object sender, DataGridViewDataErrorEventArgs e)

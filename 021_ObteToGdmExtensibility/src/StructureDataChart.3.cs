@@ -45,14 +45,13 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (col.BaseType)
             {
-                case BaseType.Date:
+                case BaseType.DateTime:
                     var val = (DateTime)col.GetValue(_ViewIndexes[e.RowIndex + _ZoomOffset]);
                     // Missing dates show as an empty cell instead of a formatted placeholder date.
                     e.Value = val.IsMissing() ? null : val.ToString(_DateTimeFormat);
                     break;
 
-                case BaseType.Float:
-                case BaseType.FastFloat:
+                case BaseType.Numeric:
                     var flt = (double)col.GetValue(_ViewIndexes[e.RowIndex + _ZoomOffset]);
                     if (!flt.IsMissing())
                     {
@@ -90,7 +89,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 var col = _ColumnList[e.ColumnIndex] as ColumnInfo;
                 // special index color
-                if (e.ColumnIndex == 0 && _IndexType == BaseType.Date)
+                if (e.ColumnIndex == 0 && _IndexType == BaseType.DateTime)
                 {
                     // Date-indexed grids paint column 0 through the index painter; every other
                     // cell, and column 0 of a non-date index, goes through the data-cell painter.
@@ -376,7 +375,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             // Grid hits return the hit column directly, which is -1 for row headers and empty grid
             // space; chart hits resolve through the clicked series, and anything else gives 0.
-            if (_HitOrigin == DataChartViewMode.View)
+            if (_HitOrigin == DataChartViewMode.Grid)
             {
                 if (!(_GridHitInfo is null))
                     return _GridHitInfo.ColumnIndex;
@@ -455,7 +454,7 @@ namespace ObteTo.Gdm.Extensibility
             // The hit is stored on every mouse-up, not only right clicks, because menu state and
             // revert checks read the last grid hit later.
             _GridHitInfo = DataGrid.HitTest(e.X, e.Y);
-            _HitOrigin = DataChartViewMode.View;
+            _HitOrigin = DataChartViewMode.Grid;
 
             if (e.Button == MouseButtons.Right)
                 ShowGridMenu();
@@ -516,7 +515,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Determines the <see cref='BaseTypeAttribute'/> value(s) of the current charting object.
         /// </summary>
         [Browsable(false)]
-        public BaseTypeAttribute BaseTypeAttributes => BaseTypeAttribute.DataChart;
+        public BaseTypeAttribute BaseTypeAttributes => BaseTypeAttribute.Structure;
 
         /// <summary>
         /// Determines the <see cref='DataChartAttribute'/> value(s) of the current charting object.
@@ -647,14 +646,14 @@ namespace ObteTo.Gdm.Extensibility
         {
             // The getter reads only the 3D graphics smoothing mode; the setter writes both it and
             // the aspect smoothing mode so the two stay in step.
-            get => DataChart.Graphics3D.SmoothingMode;
+            get => (DataChartRenderingMode)DataChart.Graphics3D.SmoothingMode;
             set
             {
                 if (value == RenderingMode)
                     return;
 
-                DataChart.Graphics3D.SmoothingMode = value;
-                DataChart.Aspect.SmoothingMode = value;
+                DataChart.Graphics3D.SmoothingMode = (System.Drawing.Drawing2D.SmoothingMode)value;
+                DataChart.Aspect.SmoothingMode = (System.Drawing.Drawing2D.SmoothingMode)value;
             }
         }
 
@@ -731,7 +730,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // An invalid palette falls back to the ObteTo palette, not to Default.
                 if (!DataCharts.IsChartPaletteValid(value))
-                    value = ChartPalette.ObteToPalette;
+                    value = ChartPalette.Default;
                 if (value == ChartPalette)
                     return;
 
@@ -746,13 +745,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowStatuses
         {
-            get => _Options.HasFlag(DataChartOption.ShowStatuses);
+            get => _Options.HasFlag(DataChartOption.Statuses);
             set
             {
                 if (value == ShowStatuses)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowStatuses : _Options & ~DataChartOption.ShowStatuses;
+                _Options = value ? _Options | DataChartOption.Statuses : _Options & ~DataChartOption.Statuses;
                 ToggleStatuses();
             }
         }
@@ -763,13 +762,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowLabels
         {
-            get => _Options.HasFlag(DataChartOption.ShowLabels);
+            get => _Options.HasFlag(DataChartOption.Labels);
             set
             {
                 if (value == ShowLabels)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowLabels : _Options & ~DataChartOption.ShowLabels;
+                _Options = value ? _Options | DataChartOption.Labels : _Options & ~DataChartOption.Labels;
                 ToggleLabels();
             }
         }
@@ -780,13 +779,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowLegends
         {
-            get => _Options.HasFlag(DataChartOption.ShowLegends);
+            get => _Options.HasFlag(DataChartOption.Legends);
             set
             {
                 if (value == ShowLegends)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowLegends : _Options & ~DataChartOption.ShowLegends;
+                _Options = value ? _Options | DataChartOption.Legends : _Options & ~DataChartOption.Legends;
                 ToggleLegends();
             }
         }
@@ -797,12 +796,12 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(true)]
         public bool AllowDragPoint
         {
-            get => _Options.HasFlag(DataChartOption.AllowDragPoint);
+            get => _Options.HasFlag(DataChartOption.DragPoint);
             set
             {
                 // Unlike the other options there is no equality check, so ToggleDragPoint runs on
                 // every assignment.
-                _Options = value ? _Options | DataChartOption.AllowDragPoint : _Options & ~DataChartOption.AllowDragPoint;
+                _Options = value ? _Options | DataChartOption.DragPoint : _Options & ~DataChartOption.DragPoint;
                 ToggleDragPoint();
             }
         }
@@ -813,13 +812,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool AllowRotate
         {
-            get => _Options.HasFlag(DataChartOption.AllowRotate);
+            get => _Options.HasFlag(DataChartOption.Rotate);
             set
             {
                 if (value == AllowRotate)
                     return;
 
-                _Options = value ? _Options | DataChartOption.AllowRotate : _Options & ~DataChartOption.AllowRotate;
+                _Options = value ? _Options | DataChartOption.Rotate : _Options & ~DataChartOption.Rotate;
                 ToggleRotate();
             }
         }
@@ -881,13 +880,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowHeader
         {
-            get => _Options.HasFlag(DataChartOption.ShowHeader);
+            get => _Options.HasFlag(DataChartOption.Header);
             set
             {
                 if (value == ShowHeader)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowHeader : _Options & ~DataChartOption.ShowHeader;
+                _Options = value ? _Options | DataChartOption.Header : _Options & ~DataChartOption.Header;
                 DataChart.Header.Visible = value;
             }
         }
@@ -898,13 +897,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowFooter
         {
-            get => _Options.HasFlag(DataChartOption.ShowFooter);
+            get => _Options.HasFlag(DataChartOption.Footer);
             set
             {
                 if (value == ShowFooter)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowFooter : _Options & ~DataChartOption.ShowFooter;
+                _Options = value ? _Options | DataChartOption.Footer : _Options & ~DataChartOption.Footer;
                 DataChart.Footer.Visible = value;
             }
         }
@@ -933,13 +932,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowActions
         {
-            get => _Options.HasFlag(DataChartOption.ShowActions);
+            get => _Options.HasFlag(DataChartOption.Actions);
             set
             {
                 if (value == ShowActions)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowActions : _Options & ~DataChartOption.ShowActions;
+                _Options = value ? _Options | DataChartOption.Actions : _Options & ~DataChartOption.Actions;
                 ToggleActions();
             }
         }
@@ -950,13 +949,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(true)]
         public bool UseTextAxis
         {
-            get => _Options.HasFlag(DataChartOption.UseTextAxis);
+            get => _Options.HasFlag(DataChartOption.TextAxis);
             set
             {
                 if (value == UseTextAxis)
                     return;
 
-                _Options = value ? _Options | DataChartOption.UseTextAxis : _Options & ~DataChartOption.UseTextAxis;
+                _Options = value ? _Options | DataChartOption.TextAxis : _Options & ~DataChartOption.TextAxis;
                 RedrawChart();
             }
         }
@@ -992,16 +991,16 @@ namespace ObteTo.Gdm.Extensibility
                 ReportMode = value.HasFlag(DataChartOption.ReportMode);
                 Restricted = value.HasFlag(DataChartOption.Restricted);
                 ExtendedRange = value.HasFlag(DataChartOption.ExtendedRange);
-                AllowDragPoint = value.HasFlag(DataChartOption.AllowDragPoint);
-                ShowFooter = value.HasFlag(DataChartOption.ShowFooter);
-                ShowHeader = value.HasFlag(DataChartOption.ShowHeader);
-                ShowLabels = value.HasFlag(DataChartOption.ShowLabels);
-                ShowLegends = value.HasFlag(DataChartOption.ShowLegends);
-                ShowStatuses = value.HasFlag(DataChartOption.ShowStatuses);
-                AllowRotate = value.HasFlag(DataChartOption.AllowRotate);
+                AllowDragPoint = value.HasFlag(DataChartOption.DragPoint);
+                ShowFooter = value.HasFlag(DataChartOption.Footer);
+                ShowHeader = value.HasFlag(DataChartOption.Header);
+                ShowLabels = value.HasFlag(DataChartOption.Labels);
+                ShowLegends = value.HasFlag(DataChartOption.Legends);
+                ShowStatuses = value.HasFlag(DataChartOption.Statuses);
+                AllowRotate = value.HasFlag(DataChartOption.Rotate);
                 View3D = value.HasFlag(DataChartOption.View3D);
-                UseTextAxis = value.HasFlag(DataChartOption.UseTextAxis);
-                ShowActions = value.HasFlag(DataChartOption.ShowActions);
+                UseTextAxis = value.HasFlag(DataChartOption.TextAxis);
+                ShowActions = value.HasFlag(DataChartOption.Actions);
                 LiveUpdates = value.HasFlag(DataChartOption.LiveUpdates);
                 ZoomAnimation = value.HasFlag(DataChartOption.ZoomAnimation);
                 ZoomHistory = value.HasFlag(DataChartOption.ZoomHistory);
@@ -1171,7 +1170,7 @@ namespace ObteTo.Gdm.Extensibility
             _Range = default;
             _DatesInfo?.Reset();
             _RowsInfo?.Reset();
-            _IndexType = BaseType.Float;
+            _IndexType = BaseType.Numeric;
             // All statuses are enabled again and the status list is fully selected, so the status
             // filter goes back to showing everything.
             _Statuses.SetAllStatuses(true);
@@ -1181,7 +1180,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <summary>
         /// Clears mouse tooltips for specified areas (i.e. - chart or grid).
         /// </summary>
-        private void ResetToolTips(DataChartToolTipType type = DataChartToolTipType.Default)
+        private void ResetToolTips(DataChartToolTipType type = DataChartToolTipType.All)
         {
             // Each tooltip is reset only when its flag is set in the type and it exists; the
             // default type decides which of the two are reset.

@@ -30,7 +30,8 @@ using Ixbetia.WinACL;
 using Application = System.Windows.Forms.Application;
 using Axis = Steema.TeeChart.Axis;
 using Color = System.Drawing.Color;
-using DataGridPlacement = ObteTo.Gdm.DataGridPlacement;
+using DataGridPlacement = ObteTo.Gdm.Extensibility.DataGridPlacement;
+using Version = System.Version;
 using DataGridView = System.Windows.Forms.DataGridView;
 
 using DataGridViewCellEventArgs = System.Windows.Forms.DataGridViewCellEventArgs;
@@ -89,10 +90,10 @@ namespace ObteTo.Gdm.Extensibility
 
         private SortOrder _SortOrder = SortOrder.Ascending;
 
-        private BaseType _IndexType = BaseType.Grid;
-        private DataChartOption _Options = DataChartOption.HasIndexGridLines;
+        private BaseType _IndexType = BaseType.Numeric;
+        private DataChartOption _Options = DataChartOption.None;
         private DataGridPlacement _GridPlacement = DataGridPlacement.Bottom;
-        private ChartPalette _ChartPalette = ChartPalette.Wisdom;
+        private ChartPalette _ChartPalette = ChartPalette.Default;
 
         /// <summary>
         /// The initial capacity of 10 only reserves space; the list grows as needed.
@@ -724,7 +725,7 @@ namespace ObteTo.Gdm.Extensibility
             blBlocks.Clear();
             // The blocks list starts with one disabled placeholder band. It is only shown until
             // real blocks are loaded.
-            blBlocks.Add(String.Empty, String.Empty, BandList.BandState.Blocks).Enabled = false;
+            blBlocks.Add(String.Empty, String.Empty, BandList.BandState.Default).Enabled = false;
 
             blChunks.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             blChunks.SelectionMode = SelectionMode.MultiExtended;
@@ -740,7 +741,7 @@ namespace ObteTo.Gdm.Extensibility
             blStatuses.Clear();
             // The tag -2 marks the "All" entry. The other tags are distinct powers of two, one for
             // each status.
-            blStatuses.Add("ALL", "All", BandList.BandState.Status).Tag = -2;
+            blStatuses.Add("ALL", "All", BandList.BandState.Default).Tag = -2;
             blStatuses.Add("Unchecked", "Unchecked", DataCharts.StatusesInfo.UncheckedColor).Tag = 16;
             blStatuses.Add("Plausible", "Plausible", DataCharts.StatusesInfo.PlausibleColor).Tag = 32;
             blStatuses.Add("Valid", "Valid", DataCharts.StatusesInfo.ValidColor).Tag = 2;

@@ -19,7 +19,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
-using ObteTo.WebSockets;
 using ObteTo.Gdm.WebSockets;
 using ObteTo.Gdm.Controls;
 using GdmExtensions = ObteTo.Gdm.GdmExtensions;
@@ -288,7 +287,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		private void Export()
 		{
-			Transforms.ShowExportToFile(new ObteTo.Gdm.Transforms.ReportTask(_StructuredSeries, ObteTo.Gdm.Transforms.ReportFormat.ExportToFile), FileSaveOption.SaveAs);
+			Transforms.ShowExportToFile(new ObteTo.Gdm.Transforms.ReportTask(_StructuredSeries, ObteTo.Gdm.Transforms.ReportFormat.Excel), FileSaveOption.None);
 		}
 
 		private bool Save()
@@ -347,7 +346,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		private void Revert()
 		{
-			if (_HitOrigin == DataChartViewMode.DataGrid) {
+			if (_HitOrigin == DataChartViewMode.Grid) {
 				if (_GridHitInfo != null && _GridHitInfo.ColumnIndex > -1) {
 					// A row index of -1 means a column header was clicked, so the whole column is
 					// reverted rather than single cells.
@@ -378,7 +377,7 @@ namespace ObteTo.Gdm.Extensibility
 				return;
 			}
 
-			if (_HitOrigin == DataChartViewMode.DataChart) {
+			if (_HitOrigin == DataChartViewMode.Both) {
 				if (_ChartHitInfo.ASeries != null) {
 					// chart line click, revert data in selected column line
 					ColumnInfo c = GetDataColumn(_ChartHitInfo.ASeries);
@@ -485,7 +484,7 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			// A series click in the chart changes only that column. Any other origin changes the
 			// default type for all columns.
-			if (_HitOrigin == DataChartViewMode.DataChart && _ChartHitInfo.Part == ChartClickedPartStyle.Series && _ChartHitInfo.ASeries != null) {
+			if (_HitOrigin == DataChartViewMode.Both && _ChartHitInfo.Part == ChartClickedPartStyle.Series && _ChartHitInfo.ASeries != null) {
 				// setting chart type on a single column so...
 				GetDataColumn(_ChartHitInfo.ASeries).SetChartType(type, _Options);
 				DataChart.Invalidate();
@@ -539,7 +538,7 @@ namespace ObteTo.Gdm.Extensibility
 		private void ToggleRotate()
 		{
 			if (AllowRotate && _RotateTool == null) {
-				_Options |= DataChartOption.AllowRotate;
+				_Options |= DataChartOption.Rotate;
 				_RotateTool = new Rotate();
 				DataChart.Tools.Add(_RotateTool);
 				return;

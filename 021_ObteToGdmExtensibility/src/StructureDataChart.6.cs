@@ -42,7 +42,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Date-indexed data reads its index from _DateIndexes and anything else from
             // _RowIndexes, so viewIndex must be in range for whichever array matches _IndexType.
-            var e = _IndexType == BaseType.Date ? new DataRowEventArgs(
+            var e = _IndexType == BaseType.DateTime ? new DataRowEventArgs(
                 new DataRowInfo(this, _DateIndexes[viewIndex], coll.AsReadOnly())) : new DataRowEventArgs(
                 new DataRowInfo(this, _RowIndexes[viewIndex], coll.AsReadOnly()));
 
@@ -73,7 +73,7 @@ namespace ObteTo.Gdm.Extensibility
                     new DataGridViewCellStyle()));
             }
 
-            var e2 = _IndexType == BaseType.Date
+            var e2 = _IndexType == BaseType.DateTime
                 ? new DataCellPaintEventArgs(_DateIndexes[viewIndex],
                     new DataRowInfo(this, _DateIndexes[viewIndex], coll.AsReadOnly()),
                     new DataCellInfo(this, -1, viewIndex, column, e.CellStyle))
@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Extensibility
                     new DataGridViewCellStyle()));
             }
 
-            var e2 = _IndexType == BaseType.Date
+            var e2 = _IndexType == BaseType.DateTime
                 ? new IndexCellPaintEventArgs(new DataRowInfo(this, _DateIndexes[viewIndex], coll.AsReadOnly()),
                     new IndexCellInfo(this, _DateIndexes[viewIndex], e.CellStyle))
                 : new IndexCellPaintEventArgs(new DataRowInfo(this, _RowIndexes[viewIndex], coll.AsReadOnly()),
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // The whole table goes to the click action along with the current range address, so
             // the action sees every index and the view order as well as the columns.
-            var e = _IndexType == BaseType.Date ? new DataTableEventArgs(
+            var e = _IndexType == BaseType.DateTime ? new DataTableEventArgs(
                 new DataTableInfo(this, _DateIndexes, columns.ToArray(), _ViewIndexes), _Range.GetUri(true)) :
                 new DataTableEventArgs(new DataTableInfo(this, _RowIndexes, columns.ToArray(), _ViewIndexes),
                     _Range.GetUri(true));
@@ -210,7 +210,7 @@ namespace ObteTo.Gdm.Extensibility
                     SetActionInfo(band, script, instance);
                     break;
                 }
-                case ExecutionMethod.Renamed:
+                case ExecutionMethod.Updated:
                 {
                     // Update script of the selected item in the bandlist
                     var script = e.Action;
@@ -237,7 +237,7 @@ namespace ObteTo.Gdm.Extensibility
                     DataGrid.Refresh();
                     break;
                 }
-                case ExecutionMethod.Delete:
+                case ExecutionMethod.Deleted:
                 {
                     // Remove instance in collection
                     var index = blActions.IndexOfKey(e.Action.Name) - 1;
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Extensibility
                     DataGrid.Refresh();
                     break;
                 }
-                case ExecutionMethod.Saved:
+                case ExecutionMethod.Cataloged:
                     // A save rebuilds the whole band list and action list from the manager.
                     SyncActions();
                     DataGrid.Refresh();
@@ -260,22 +260,22 @@ namespace ObteTo.Gdm.Extensibility
         {
             band.Selected = false;
             band.ToolTipText = script.Description;
-            if (action.Options.HasFlag(ActionOption.AlwaysOn))
+            if (action.Options.HasFlag(ActionOption.Clickable))
             {
-                band.State = BandList.BandState.Options;
+                band.State = BandList.BandState.CommandLink;
                 // Always-on actions get the options state and an icon; other actions clear both,
                 // so a reused band loses any old icon.
                 band.Image = GlobalResources.LoadGlbResImage(1512, new Size(11, 11));
             }
             else
             {
-                band.State = BandList.BandState.Normal;
+                band.State = BandList.BandState.Default;
                 band.Image = null;
             }
 
             // The error look applies only when the action opts in with WithErrors and the script
             // has an exception; it replaces the tooltip and icon set above.
-            if (!action.Options.HasFlag(ActionOption.WithErrors) || !script.HasException) return;
+            if (!action.Options.HasFlag(ActionOption.Disabled) || !script.HasException) return;
             band.CommandLink = false;
             band.Special = false;
             band.DisplayLabel = true;
@@ -291,7 +291,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Add band for creating a new action
             var band = blActions.Add("608", "New Action",
-                GlobalResources.LoadGlbResImage(500, new Size(11, 11)), BandList.BandState.Options);
+                GlobalResources.LoadGlbResImage(500, new Size(11, 11)), BandList.BandState.CommandLink);
             band.ToolTipText = "Click to create new Action";
             band.Tag = 608;
 
@@ -381,7 +381,7 @@ namespace ObteTo.Gdm.Extensibility
                     // ReSharper disable once InconsistentNaming
                     var vuris = new StringCollection(ModelUri.GetValidUris(API.ValidateUris(uris,
                         this.VersionInfo.IsGreaterThanEqualTo("4.4.4")
-                            ? ValidationCriteriaOption.ExpectTypes
+                            ? ValidationCriteriaOption.ModelUris
                             : ValidationCriteriaOption.None)));
                     uris.Clear(); // ReSharper disable once InconsistentNaming
                     foreach (var uri in vuris)
@@ -434,8 +434,8 @@ namespace ObteTo.Gdm.Extensibility
                             template?.GetStructureDefinition(first.Profile); // If we have a profile we must comply
                         if (definition != null)
                         {
-                            type = BaseTypeAttribute.Options;
-                            if (definition.Columns.Any(sc => sc.ColumnType == StructureColumnType.Value))
+                            type = BaseTypeAttribute.Vector;
+                            if (definition.Columns.Any(sc => sc.ColumnType == StructureColumnType.Measure))
                                 type = BaseTypeAttribute.Series;
                         }
 
@@ -446,7 +446,7 @@ namespace ObteTo.Gdm.Extensibility
                                     new RangeUri(SettingsManager.GetValueAsString("StructureSeriesRangeUri"),
                                         RangeKind.Series));
                                 break;
-                            case BaseTypeAttribute.Options:
+                            case BaseTypeAttribute.Vector:
                                 loaded = LoadStructure(first,
                                     new RangeUri(SettingsManager.GetValueAsString("StructureVectorRangeUri"),
                                         RangeKind.Vector));
@@ -489,16 +489,16 @@ namespace ObteTo.Gdm.Extensibility
             // their old values.
             if (_DateIndexes.Length != 0)
             {
-                _IndexType = BaseType.Date;
+                _IndexType = BaseType.DateTime;
                 // The range runs from the first index to the last, so the indexes must be in
                 // ascending order.
-                _Range = new RangeUri(FrequencyMethod.MinuteCurrent, ScaleMethod.DoNotScale, _DateIndexes[0],
+                _Range = new RangeUri(FrequencyMethod.Default, ScaleMethod.None, _DateIndexes[0],
                     _DateIndexes[_DateIndexes.Length - 1], _StructuredSeries.TimeZone);
                 _IndexFormat = CoreExtensions.IsIntraday(_DateIndexes) ? DateTimeFormat : DateFormat;
             }
             else if (_RowIndexes.Length != 0)
             {
-                _IndexType = BaseType.ColGram;
+                _IndexType = BaseType.Numeric;
                 _Range = new RangeUri(_RowIndexes[0], _RowIndexes[_RowIndexes.Length - 1]);
             }
 
@@ -534,7 +534,7 @@ namespace ObteTo.Gdm.Extensibility
             else
                 TaskDialog.Show("Structures", ResModule.LoadResString(286),
                     API.Exception!.GetFormattedMessage(),
-                    TaskDialogIcon.CritialError | TaskDialogIcon.UseDialogColor, TaskDialogButton.Close);
+                    TaskDialogIcon.Error, TaskDialogButton.Close);
             return false;
         }
 
@@ -565,7 +565,7 @@ namespace ObteTo.Gdm.Extensibility
             if (DataExtensions.HasValidOptions(normeZas))
             {
                 return normeZas.Where(gd =>
-                        gd.BaseType == BaseType.Options && !gd.HasException && gd.StructuredSeries.IsValid())
+                        gd.BaseType == BaseType.Option && !gd.HasException && gd.StructuredSeries.IsValid())
                     .Select(gd => AddModel(gd.StructuredSeries)).FirstOrDefault();
             }
 

@@ -105,7 +105,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 		if (hasSubscribed) {
 			((ISubscriberExt)ParentForm!).Subscribe(this);
 		}
-		((ISubscriberExt)ParentForm!).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.GdmSubscribed, list));
+		((ISubscriberExt)ParentForm!).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, list));
 		return true;
 	}
 	bool ISubscriber.Unsubscribe(string uri)
@@ -150,7 +150,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 		if (_Subscriptions.Count == 0) {
 			((ISubscriberExt)ParentForm!).Unsubscribe(this);
 		}
-		((ISubscriberExt)ParentForm!).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.GdmUnsubscribed, list));
+		((ISubscriberExt)ParentForm!).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, list));
 		return true;
 	}
 	bool ISubscriber.UnsubscribeAll()
@@ -167,7 +167,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 			return false;
 		}
 		((ISubscriberExt)ParentForm!).Unsubscribe(this);
-		((ISubscriberExt)ParentForm!).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.GdmUnsubscribed, list));
+		((ISubscriberExt)ParentForm!).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, list));
 		return true;
 	}
 	/// <summary>
@@ -225,8 +225,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 				.Where(sc => string.Compare(uniqueIdName, sc.Name, StringComparison.OrdinalIgnoreCase) != 0 && e!.Properties.Contains(sc.Name));
 			foreach (ColumnInfo info in columns) {
 				switch (info.BaseType) {
-					case BaseType.Double:
-					case BaseType.Long:
+					case BaseType.Numeric:
 						// The second argument is the row's position in the current view, less the
 						// zoom offset. It is negative when the row is filtered out of the view,
 						// because IndexOf returns -1.
@@ -263,12 +262,12 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 		StoreData data = new() {
 			Name = GetType().Name,
 			Properties = {
-				new PropertyItem("Options", BaseType.Long, Convert.ToInt32(_Options)),
-				new PropertyItem("ChartType", BaseType.Long, Convert.ToInt32(_ChartType)),
-				new PropertyItem("ChartTheme", BaseType.Long, Convert.ToInt32(_ChartTheme)),
-				new PropertyItem("ChartPalette", BaseType.Long, Convert.ToInt32(_ChartPalette)),
-				new PropertyItem("ViewMode", BaseType.Long, Convert.ToInt32(_ViewMode)),
-				new PropertyItem("GridPlacement", BaseType.Long, Convert.ToInt32(_GridPlacement)),
+				new PropertyItem("Options", BaseType.Numeric, Convert.ToInt32(_Options)),
+				new PropertyItem("ChartType", BaseType.Numeric, Convert.ToInt32(_ChartType)),
+				new PropertyItem("ChartTheme", BaseType.Numeric, Convert.ToInt32(_ChartTheme)),
+				new PropertyItem("ChartPalette", BaseType.Numeric, Convert.ToInt32(_ChartPalette)),
+				new PropertyItem("ViewMode", BaseType.Numeric, Convert.ToInt32(_ViewMode)),
+				new PropertyItem("GridPlacement", BaseType.Numeric, Convert.ToInt32(_GridPlacement)),
 				new PropertyItem("RangeUri", BaseType.String, _Range != null ? _Range.GetUri() : RangeUri.GetDefault())
 			}
 		};
@@ -286,12 +285,12 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
 			NodeItem node = new(info.Name, (object?)null) {
 				ChildItems = {
-					new NodeItem("BaseType", BaseType.Long, Convert.ToInt32(info.BaseType)),
-					new NodeItem("ResultType", BaseType.Long, Convert.ToInt32(info.ResultType)),
-					new NodeItem("Color", BaseType.Long, info.Color.ToArgb()),
-					new NodeItem("DisplayIndex", BaseType.Long, info.DisplayIndex),
-					new NodeItem("Width", BaseType.Long, info.Width),
-					new NodeItem("Type", BaseType.Long, Convert.ToInt32(info.ChartType)),
+					new NodeItem("BaseType", BaseType.Numeric, Convert.ToInt32(info.BaseType)),
+					new NodeItem("ResultType", BaseType.Numeric, Convert.ToInt32(info.ResultType)),
+					new NodeItem("Color", BaseType.Numeric, info.Color.ToArgb()),
+					new NodeItem("DisplayIndex", BaseType.Numeric, info.DisplayIndex),
+					new NodeItem("Width", BaseType.Numeric, info.Width),
+					new NodeItem("Type", BaseType.Numeric, Convert.ToInt32(info.ChartType)),
 					new NodeItem("Settings") { ChildItems = DataCharts.GetSettings(info.Series) }
 				}
 			};

@@ -16,14 +16,8 @@ using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Types;
 using ObteTo.DataLibrary;
 using DataCharts = ObteTo.Gdm.DataCharts;
-using ObteTo.Gdm.Types.DsTypes;
 using Steema.TeeChart.Styles;
 using XtremeCommandBars;
-using static ObteTo.Gdm.DataCharts.DataChartsDeclarations;
-using static ObteTo.Gdm.GdmAPIDeclarations;
-using Header = ObteTo.Gdm.Base.Header;
-using static ObteTo.Gdm.GdmDeclarations;
-
 namespace ObteTo.Gdm.Extensibility
 {
     public partial class StructureDataChart : IDataChartExt
@@ -42,13 +36,13 @@ namespace ObteTo.Gdm.Extensibility
                 // Layout is suspended while whole band lists are cleared and refilled, so the
                 // panel is arranged once at the end by RecalcLayout.
                 SuspendLayout();
-                if (_IndexType == BaseType.Date)
+                if (_IndexType == BaseType.DateTime)
                 {
                     var fromDate = _Range.FromDate;
                     var toDate = _Range.ToDate;
                     // Date filtering state is kept in _DatesInfo. The bands only mirror it, so
                     // every band change below must also be pushed into _DatesInfo.
-                    _DatesInfo = new DataCharts.SeriesRangeInfo(_Range.Merge(FrequencyMethod.ExactMatch));
+                    _DatesInfo = new DataCharts.SeriesRangeInfo(_Range.Merge(FrequencyMethod.Default));
                     blBlocks.Clear();
                     blBlocks.Add("ALL", "All", BandList.BandState.Selected).Tag = -1;
                     {
@@ -332,14 +326,14 @@ namespace ObteTo.Gdm.Extensibility
         {
             using (var cr = new WaitCursor())
             {
-                if (_IndexType == BaseType.Date)
+                if (_IndexType == BaseType.DateTime)
                 {
                     var dtmIndex = _DateIndexes[_ViewIndexes[index]];
                     blBlocks.FindByKey(dtmIndex.Year.ToString())?.Highlight();
                     blChunks.FindByKey(dtmIndex.Month.ToString())?.Highlight();
                     blParts.FindByKey(dtmIndex.Day.ToString())?.Highlight();
                 }
-                else if (_IndexType == BaseType.Number)
+                else if (_IndexType == BaseType.Numeric)
                 {
                     index = _RowIndexes[_ViewIndexes[index]];
                     // The block number is 1-based. For example, row index 250 with BlockSize 100
@@ -406,7 +400,7 @@ namespace ObteTo.Gdm.Extensibility
                         DrawDataChart();
                     }
                 }
-                else if (_IndexType == BaseType.Date) // DATES
+                else if (_IndexType == BaseType.DateTime) // DATES
                 {
                     if (sender.Equals(blBlocks))
                     {
@@ -599,7 +593,7 @@ namespace ObteTo.Gdm.Extensibility
                 int intBlock, intChunk, intHighlighted, intPart;
                 DateTimePart enmPart;
                 BandList.BandInfo blInfo;
-                if (_IndexType == BaseType.Date)
+                if (_IndexType == BaseType.DateTime)
                 {
                     // The defaults start at month 1 and day 1, so that a click on a year alone
                     // lands on the first row of that year. The bands currently highlighted in the
@@ -642,7 +636,7 @@ namespace ObteTo.Gdm.Extensibility
                     var intIndex = 0;
                     intChunk = 1;
                     intPart = 1;
-                    enmPart = DateTimePart.Invalid;
+                    enmPart = DateTimePart.None;
                     blInfo = blBlocks.HighlightedItem;
                     if (blInfo != null)
                         intIndex = Convert.ToInt32(blInfo.Tag);
@@ -706,9 +700,9 @@ namespace ObteTo.Gdm.Extensibility
             cbPopup.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker...").Enabled =
                 _Range != null;
             cbPopup.AddEx(XTPControlType.xtpControlButton, 760, "Select &All",
-                CommandBarControlOption.First).Enabled = intCount > 2;
+                CommandBarControlOption.BeginGroup).Enabled = intCount > 2;
             cbPopup.AddEx(XTPControlType.xtpControlButton, 1428, "Extended Range",
-                CommandBarControlOption.First).Checked = ExtendedRange;
+                CommandBarControlOption.BeginGroup).Checked = ExtendedRange;
             var intID = cbPopup.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD);
             if (intID != 0)
             {
@@ -778,7 +772,7 @@ namespace ObteTo.Gdm.Extensibility
             blBlocks.Clear();
             // Placeholder band keyed by the Range Picker command id, shown disabled while no range
             // is loaded.
-            blBlocks.Add("1404", string.Empty, BandList.BandState.Visible).Enabled = false;
+            blBlocks.Add("1404", string.Empty, BandList.BandState.Default).Enabled = false;
             RecalcLayout();
             ResumeLayout();
         }
@@ -850,8 +844,7 @@ namespace ObteTo.Gdm.Extensibility
                 ColumnInfo infColumn = null;
                 switch (scInfo.BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Integer:
+                    case BaseType.Numeric:
                         infColumn = new ColumnInfo(_StructuredSeries, scInfo, scStatus?.NumericColumn,
                             DataCharts.AddNewChart(_SeriesList, ChartType, _Options));
                         lstValues.Add(new DataCharts.ChartValues<double>(scInfo.NumericColumn.Data,
@@ -860,10 +853,7 @@ namespace ObteTo.Gdm.Extensibility
                     case BaseType.DateTime:
                         infColumn = new ColumnInfo(_StructuredSeries, scInfo, scStatus?.NumericColumn, null);
                         break;
-                    case BaseType.Date:
-                        infColumn = new ColumnInfo(_StructuredSeries, scInfo, scStatus?.NumericColumn, null);
-                        break;
-                    case BaseType.Enum:
+                    case BaseType.Enumeration:
                         infColumn = new ColumnInfo(_StructuredSeries, scInfo, scStatus?.NumericColumn, null);
                         break;
                 }
@@ -912,7 +902,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 var infColumn = (ColumnInfo) _ColumnList[intIndex];
                 var enmBase = infColumn.BaseType;
-                if (enmBase == BaseType.Number || enmBase == BaseType.Integer)
+                if (enmBase == BaseType.Numeric || enmBase == BaseType.Numeric)
                     lstValues.Add(new DataCharts.ChartValues<double>(infColumn.NumericColumn.Data, null,
                         null, infColumn.Series));
             }

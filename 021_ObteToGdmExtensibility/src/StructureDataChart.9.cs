@@ -1,5 +1,4 @@
 using AxXtremeDockingPane;
-using DataCharts;
 using ObteTo;
 
 using ObteTo.DataLibrary;
@@ -190,24 +189,24 @@ namespace ObteTo.Gdm.Extensibility
                     ChangeCheckState(DataCheckState.Unchecked);
                     break;
                 case 128:
-                    ChangeActionState(DataActionState.Reviewed);
+                    ChangeActionState(DataActionState.Approved);
                     break;
                 case 256:
-                    ChangeActionState(DataActionState.ToBeReviewed);
+                    ChangeActionState(DataActionState.Rejected);
                     break;
                 case 512:
-                    ChangeActionState(DataActionState.Unadjusted);
+                    ChangeActionState(DataActionState.Unapproved);
                     break;
                 case 2048:
                     // A false state marks the value as missing, and a true state marks it as
                     // present.
                     if (state == false)
                     {
-                        ChangeDeliveryState(DataDeliveryState.Missing);
+                        ChangeDeliveryState(DataDeliveryState.Unavailable);
                     }
                     else
                     {
-                        ChangeDeliveryState(DataDeliveryState.Present);
+                        ChangeDeliveryState(DataDeliveryState.None);
                     }
                     break;
                 case 64:
@@ -270,7 +269,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Resource string 229 is used when several cells are selected and 228 when only
                 // one is.
-                ErrorDialog.Show(GenericError.InvalidValue, ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
+                ErrorDialog.Show(GenericError.Unknown, ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
             }
         }
 
@@ -316,7 +315,7 @@ namespace ObteTo.Gdm.Extensibility
             }
             else
             {
-                ErrorDialog.Show(GenericError.InvalidValue, ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
+                ErrorDialog.Show(GenericError.Unknown, ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
             }
         }
 
@@ -364,7 +363,7 @@ namespace ObteTo.Gdm.Extensibility
             }
             else
             {
-                ErrorDialog.Show(GenericError.InvalidValue, ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
+                ErrorDialog.Show(GenericError.Unknown, ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
             }
         }
 
@@ -411,7 +410,7 @@ namespace ObteTo.Gdm.Extensibility
             }
             else
             {
-                ErrorDialog.Show(GenericError.InvalidValue, ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
+                ErrorDialog.Show(GenericError.Unknown, ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
             }
         }
 
@@ -456,8 +455,8 @@ namespace ObteTo.Gdm.Extensibility
             checkState = ((checks.Count == 1) ? checks.ElementAtOrDefault(0) : Enum<DataCheckState>.Convert(-1));
             actionState = ((actions.Count == 1) ? actions.ElementAtOrDefault(0) : Enum<DataActionState>.Convert(-1));
             deliveryState = ((deliveries.Count == 1) ? deliveries.ElementAtOrDefault(0) : Enum<DataDeliveryState>.Convert(-1));
-            // Mixed or empty missing flags come back as TriState.UseDefault.
-            missingState = ((missing.Count == 1) ? missing.ElementAtOrDefault(0) : TriState.UseDefault);
+            // Mixed or empty missing flags come back as TriState.Default.
+            missingState = ((missing.Count == 1) ? missing.ElementAtOrDefault(0) : TriState.Default);
             // The lock state is true only when every status cell that was examined is locked.
             // Mixed or empty selections give false.
             lockState = locked.Count == 1 && locked.ElementAtOrDefault(0);

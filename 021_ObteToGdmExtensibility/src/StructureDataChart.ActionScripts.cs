@@ -18,11 +18,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Tools;
 using ObteTo.Gdm.API;
-using ObteTo.Gdm.Session;
-using ObteTo.Gdm.Tools.UI;
-using ObteTo.Gdm.Editors.ScriptEditor;
-
-using ErrorHandler = ObteTo.Gdm.Session.ErrorHandler;
 
 using MessageBoxExt = Ixbetia.WinACL.TaskDialog;
 
@@ -48,7 +43,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 if (GroupPolicies.DisableActionScripts)
                 {
-                    ErrorDialog.Show(GenericError.ActionScriptsDisabled);
+                    ErrorDialog.Show(GenericError.FeatureDenied);
                     return;
                 }
 
@@ -116,7 +111,7 @@ namespace ObteTo.Gdm.Extensibility
                     // listeners receive the previous name together with the edited script.
                     actionScript.ResetAssembly();
 
-                    RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(actionScript, name, ExecutionMethod.Edited));
+                    RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(actionScript, name, ExecutionMethod.Updated));
 
                 }
             }
@@ -222,7 +217,7 @@ namespace ObteTo.Gdm.Extensibility
                         InnerList.Clear();
                         InnerList.AddRange(scripts);
 
-                        RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.Rebuild));
+                        RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.Cataloged));
                     }
                 }
 

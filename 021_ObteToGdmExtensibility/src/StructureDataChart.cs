@@ -9,11 +9,10 @@ using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
+using Panel = System.Windows.Forms.Panel;
 using ObteTo.Gdm.UI;
-using ObteTo.Gdm.UI.Controls;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Export;
@@ -23,8 +22,6 @@ using Steema.TeeChart.Tools;
 using Ixbetia.WinACL;
 using XtremeCommandBars;
 using static ObteTo.Gdm.Core.CoreExtensions;
-using static ObteTo.Gdm.Core.InformationExtensions;
-
 #pragma warning disable 1591
 
 namespace ObteTo.Gdm.Extensibility
@@ -123,35 +120,35 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Standart DataChart commands
 
-      case GdmResources.CtxCmdBarsFlat: {
+      case CmdIds.Chart: {
         // This toggles between Flat and Grid. From Graph it also lands on Flat, because only an
         // exact Flat state switches away. For example, Graph -> Flat, then Flat -> Grid.
-        ViewMode = ViewMode == DataChartViewMode.Flat ? DataChartViewMode.Grid : DataChartViewMode.Flat;
+        ViewMode = ViewMode == DataChartViewMode.Both ? DataChartViewMode.Grid : DataChartViewMode.Both;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdBarsGraph: {
+      case CmdIds.Grid: {
         // This mirrors the Flat/Grid toggle. Only Flat switches to Graph; Grid or Graph both
         // return to Flat.
-        ViewMode = ViewMode == DataChartViewMode.Flat ? DataChartViewMode.Graph : DataChartViewMode.Flat;
+        ViewMode = ViewMode == DataChartViewMode.Both ? DataChartViewMode.Chart : DataChartViewMode.Both;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdShowChart: {
+      case CmdIds.ChartSettings: {
         ShowChartSettings();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdPickRange: {
+      case CmdIds.Range: {
         // In report mode no dialog opens, but the command still counts as handled. The picker is
         // opened with live ranges disabled, so the chosen range is always a fixed one.
-        if(!ReportMode && Dialogs.ShowSelectRange(_Range.GetOriginalUri(), _Range.Kind, RangePickerOption.DisableAllowLiveRange, null) == DialogResult.OK) {
+        if(!ReportMode && Dialogs.ShowSelectRange(_Range.GetOriginalUri(), _Range.Kind, null) == DialogResult.OK) {
           // The structure is reloaded with the picked range before RangeChanged is raised. That
           // way listeners see the data that already belongs to the new range.
           LoadStructure(_Uri, Dialogs.SelRangeUri, true);
@@ -163,60 +160,60 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.CmdShowConfigureColumns: {
+      case CmdIds.Columns: {
         ShowColumns();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdShowProperties: {
+      case CmdIds.Properties: {
         ShowProperties();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdRefreshData: {
+      case CmdIds.Refresh: {
         RefreshData();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdEditRevert: {
+      case CmdIds.Revert: {
         Revert();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.EditorCmdExport: {
+      case CmdIds.ExportToExcel: {
         Export();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.FileCmdPrintPreview: {
+      case CmdIds.Preview: {
         PrintPreview();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.FileCmdPrint: {
+      case CmdIds.Print: {
         Print();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.EditCmdUndo:
-      case GdmResources.EditCmdRedo:
-      case GdmResources.EditCmdCut:
-      case GdmResources.EditCmdCopy:
-      case GdmResources.EditCmdPaste: {
+      case CmdIds.Undo:
+      case CmdIds.Redo:
+      case CmdIds.Cut:
+      case CmdIds.Copy:
+      case CmdIds.Paste: {
 
         // While a grid cell is being edited, all five edit commands go to the global edit
         // processor and act on the cell editor. Outside edit mode only Copy and Paste touch the
@@ -226,12 +223,12 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         } else {
 
           switch(e.CmdId) {
-            case GdmResources.EditCmdCopy: {
+            case CmdIds.Copy: {
               DataGrid.CopyToClipboard();
               break;
             }
 
-            case GdmResources.EditCmdPaste: {
+            case CmdIds.Paste: {
               DataGrid.PasteFromClipboard();
               break;
             }
@@ -243,70 +240,70 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.CmdCopyToClipboard: {
+      case CmdIds.CopyTable: {
         Dialogs.ShowCopyToClipboard(DataGrid, null);
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdSelectAll: {
+      case CmdIds.SelectAll: {
         DataGrid.SelectAll();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.FileCmdSave: {
+      case CmdIds.Save: {
         Save();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdEditClear: {
+      case CmdIds.DeleteAll: {
         ClearAll();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdEditCopy: {
+      case CmdIds.CopyUri: {
         CopyUris();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdEditPaste: {
+      case CmdIds.PasteUri: {
         PasteUris();
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdStructRange: {
+      case CmdIds.ExtendedRange: {
         ExtendedRange = !ExtendedRange;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdStructActions: {
+      case CmdIds.Actions: {
         ShowActions = !ShowActions;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdStructStatuses: {
+      case CmdIds.Statuses: {
         ShowStatuses = !ShowStatuses;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdStructureLive: {
+      case CmdIds.LiveDataUpdates: {
         LiveUpdates = !LiveUpdates;
         e.Handled = true;
 
@@ -317,130 +314,39 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Chart types
 
-      case GdmResources.CmdChartAreaStacked: {
-        SetChartType(ChartType.AreaStacked);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartArea: {
+      case CmdIds.AreaChart: {
         SetChartType(ChartType.Area);
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartAreaPercent: {
-        SetChartType(ChartType.AreaPercent);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartBarBundle: {
-        SetChartType(ChartType.BarBundle);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartBarStacked: {
-        SetChartType(ChartType.BarStacked);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartBar: {
+      case CmdIds.BarChart: {
         SetChartType(ChartType.Bar);
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartBarJoin: {
-        SetChartType(ChartType.BarJoin);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartCandleBar: {
-        SetChartType(ChartType.CandleBar);
-
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartCandleStick: {
-        SetChartType(ChartType.CandleStick);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartCandleStickLine: {
-        SetChartType(ChartType.CandleStickLine);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartHistogram: {
+      case CmdIds.HistogramChart: {
         SetChartType(ChartType.Histogram);
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartHistogramPercent: {
-        SetChartType(ChartType.HistogramPercent);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartHistogramLine: {
-        SetChartType(ChartType.HistogramLine);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartLineStacked: {
-        SetChartType(ChartType.LineStacked);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartLine: {
+      case CmdIds.LineChart: {
         SetChartType(ChartType.Line);
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartPercentAreas: {
-        SetChartType(ChartType.PercentAreas);
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartPoint: {
-        SetChartType(ChartType.Point);
-        e.Handled = true;
-
-        break;
-      }
       #endregion
 
       #region Export commands
 
-      case GdmResources.CmdCopyToClipboardImage: {
+      case CmdIds.ChartToPicture: {
         DataChart.Export.Image.PNG.CopyToClipboard();
         e.Handled = true;
 
@@ -451,35 +357,35 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Chart appearance commands
 
-      case GdmResources.CmdChartShowLegends: {
+      case CmdIds.Legends: {
         ShowLegends = !ShowLegends;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartValues: {
+      case CmdIds.Labels: {
         ShowLabels = !ShowLabels;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartAllowRatation: {
+      case CmdIds.FreeRotate: {
         AllowRotate = !AllowRotate;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartView3D: {
+      case CmdIds.View3D: {
         View3D = !View3D;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartUndoZoom: {
+      case CmdIds.Zoom100Percent: {
         DataChart.Zoom.HistorySteps.Clear();
         DataChart.Zoom.Undo();
         e.Handled = true;
@@ -487,7 +393,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.CmdChartZoomIn: {
+      case CmdIds.ZoomIn: {
         // Zoom steps are relative percentages, so in and out are not exact inverses. For example,
         // 100 zoomed in then out gives 100 * 1.10 * 0.90 = 99.
         DataChart.Zoom.ZoomPercent(110);
@@ -495,7 +401,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.CmdChartZoomOut: {
+      case CmdIds.ZoomOut: {
         DataChart.Zoom.ZoomPercent(90);
         e.Handled = true;
 
@@ -506,29 +412,15 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region DataGrid placement commands
 
-      case GdmResources.CmdChartPartHide: {
-        GridPlacement = DataGridPlacement.Hide;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartPartBottom: {
+      case CmdIds.DockBottom: {
         GridPlacement = DataGridPlacement.Bottom;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartPartRight: {
+      case CmdIds.DockRight: {
         GridPlacement = DataGridPlacement.Right;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartPartFloat: {
-        GridPlacement = DataGridPlacement.Floated;
         e.Handled = true;
 
         break;
@@ -538,23 +430,23 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Default color/colors
 
-      case GdmResources.CmdColumnColorDefault: {
+      case CmdIds.ColorPicker: {
         // The default-colour command passes 0 as the colour together with its own id.
         // SetColumnColor can tell it apart from the selector by that id.
-        SetColumnColor(GdmResources.CmdColumnColorDefault, 0);
+        SetColumnColor(CmdIds.ColorPicker, 0);
 
         e.Handled = true;
 
         break;
       }
-      case GdmResources.CmdColumnColorSelector: {
+      case CmdIds.ColorSelectorControl: {
 
         // The colour is read only when the sending control really is a colour selector. Otherwise
         // nothing changes, but the command is still consumed.
         if(e.Control != null && e.Control.IsType<CommandBarControlColorSelector>()) {
           // The selector's colour is converted to an int so it travels the same path as the
           // default value of 0.
-          SetColumnColor(GdmResources.CmdColumnColorSelector, Convert.ToInt32(e.Control.AsType<CommandBarControlColorSelector>().Color));
+          SetColumnColor(CmdIds.ColorSelectorControl, Convert.ToInt32(e.Control.AsType<CommandBarControlColorSelector>().Color));
         }
 
         e.Handled = true;
@@ -576,12 +468,12 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
           ChangeStatus((int)Conversion.Val(e.Control.Parameter), e.Control.Checked);
           e.Handled = true;
         } else if(DataCharts.IsChartThemeCmdId(e.CmdId)) {
-          // An id the lookup cannot map yields ChartTheme.Other rather than failing.
-          ChartTheme = DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Other);
+          // An id the lookup cannot map yields ChartTheme.Default rather than failing.
+          ChartTheme = DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Default);
           e.Handled = true;
         } else if(DataCharts.IsChartPaletteCmdId(e.CmdId)) {
-          // An unmapped palette id likewise yields ChartPalette.Other.
-          ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Other);
+          // An unmapped palette id likewise yields ChartPalette.Default.
+          ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Default);
           e.Handled = true;
         }
 
@@ -620,48 +512,48 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Standart DataChart commands
 
-      case GdmResources.CmdCopyToClipboardImage: {
+      case CmdIds.ChartToPicture: {
         // Copying the chart image needs the chart to be visible (Flat or Graph) and at least one
         // series to exist.
-        e.Enabled = (_ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph) && _SeriesList.Count > 0;
+        e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart) && _SeriesList.Count > 0;
         e.Handled = true;
 
         break;
       }
-      case GdmResources.CtxCmdBarsFlat: {
+      case CmdIds.Chart: {
         // The Flat button shows checked whenever the chart is visible. In Flat mode both this
         // button and the Graph button are checked at once.
-        e.Checked = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Checked = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Enabled = true;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdBarsGraph: {
+      case CmdIds.Grid: {
         // The Graph button shows checked whenever the grid is visible (Flat or Grid).
-        e.Checked = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Grid;
+        e.Checked = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid;
         e.Enabled = true;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdShowChart: {
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+      case CmdIds.ChartSettings: {
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdStructRange: {
+      case CmdIds.ExtendedRange: {
         e.Checked = ExtendedRange;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CtxCmdEditPaste: {
+      case CmdIds.PasteUri: {
         // Paste is offered only when the clipboard holds at least one model or alias URI.
         e.Enabled = ClipboardManager.ContainsUris(UriBase.IsModelOrAliasUri);
         e.Handled = true;
@@ -669,8 +561,8 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.CtxCmdEditClear:
-      case GdmResources.CmdShowProperties: {
+      case CmdIds.DeleteAll:
+      case CmdIds.Properties: {
         // Clear and Properties need a loaded structured series.
         e.Enabled = _StructuredSeries != null;
         e.Handled = true;
@@ -678,20 +570,20 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.FileCmdSave: {
+      case CmdIds.Save: {
         e.Enabled = Changed;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.EditorCmdExport:
-      case GdmResources.EditCmdCopy:
-      case GdmResources.EditCmdCut:
-      case GdmResources.EditCmdPaste:
-      case GdmResources.CmdCopyToClipboard:
-      case GdmResources.CtxCmdEditCopy:
-      case GdmResources.CmdRefreshData: {
+      case CmdIds.ExportToExcel:
+      case CmdIds.Copy:
+      case CmdIds.Cut:
+      case CmdIds.Paste:
+      case CmdIds.CopyTable:
+      case CmdIds.CopyUri:
+      case CmdIds.Refresh: {
         // Export, clipboard, URI copy and refresh all depend on grid columns. With zero columns
         // they stay disabled.
         e.Enabled = _ColumnList.Count > 0;
@@ -700,16 +592,16 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.FileCmdPrintPreview:
-      case GdmResources.FileCmdPrint: {
+      case CmdIds.Preview:
+      case CmdIds.Print: {
         // Printing is tied to series, not columns, so an empty chart cannot be printed.
         e.Enabled = _SeriesList.Count > 0;
         e.Handled = true;
         break;
       }
 
-      case GdmResources.ViewCmdChart: {
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+      case CmdIds.ChartType: {
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
@@ -719,208 +611,49 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Chart types
 
-      case GdmResources.CmdChartAreaStacked: {
-
-        // The check mark reflects the chart-wide type only when no series was hit by the last
-        // click. When a series was hit, Checked is left as set upstream, so per-series menus are
-        // not overridden.
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.AreaStacked;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartArea: {
+      case CmdIds.AreaChart: {
 
         if(_ChartHitInfo.ASeries == null) {
           e.Checked = _ChartType == ChartType.Area;
         }
 
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartAreaPercent: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.AreaPercent;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartBarBundle: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.BarBundle;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartBarStacked: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.BarStacked;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartBar: {
+      case CmdIds.BarChart: {
 
         if(_ChartHitInfo.ASeries == null) {
           e.Checked = _ChartType == ChartType.Bar;
         }
 
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartBarJoin: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.BarJoin;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartCandleStick: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.CandleStick;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartCandleBar: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.CandleBar;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartCandleStickLine: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.CandleStickLine;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartHistogram: {
+      case CmdIds.HistogramChart: {
 
         if(_ChartHitInfo.ASeries == null) {
           e.Checked = _ChartType == ChartType.Histogram;
         }
 
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartHistogramPercent: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.HistogramPercent;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartHistogramLine: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.HistogramLine;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartLineStacked: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.LineStacked;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartLine: {
+      case CmdIds.LineChart: {
 
         if(_ChartHitInfo.ASeries == null) {
           e.Checked = _ChartType == ChartType.Line;
         }
 
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartPercentAreas: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.PercentAreas;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartPoint: {
-
-        if(_ChartHitInfo.ASeries == null) {
-          e.Checked = _ChartType == ChartType.Point;
-        }
-
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
@@ -930,75 +663,58 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Chart appearance commands
 
-      case GdmResources.CmdChartView3D: {
+      case CmdIds.View3D: {
         e.Checked = View3D;
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartAllowRatation: {
+      case CmdIds.FreeRotate: {
         e.Checked = AllowRotate;
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartValues: {
+      case CmdIds.Labels: {
         e.Checked = ShowLabels;
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartShowLegends: {
+      case CmdIds.Legends: {
         e.Checked = ShowLegends;
-        e.Enabled = _ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph;
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartZoomIn:
-      case GdmResources.CmdChartZoomOut:
-      case GdmResources.CmdChartUndoZoom: {
+      case CmdIds.ZoomIn:
+      case CmdIds.ZoomOut:
+      case CmdIds.Zoom100Percent: {
         // Zoom commands are enabled only for a visible chart with series. They do not set Handled
         // here.
-        e.Enabled = (_ViewMode == DataChartViewMode.Flat || _ViewMode == DataChartViewMode.Graph) && _SeriesList.Count > 0;
+        e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart) && _SeriesList.Count > 0;
         break;
       }
 
-      case GdmResources.CmdChartPartHide: {
-        e.Checked = _GridPlacement == DataGridPlacement.Hide;
-        // Grid placement choices are enabled only in Flat mode.
-        e.Enabled = _ViewMode == DataChartViewMode.Flat;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartPartRight: {
+      case CmdIds.DockRight: {
         e.Checked = _GridPlacement == DataGridPlacement.Right;
-        e.Enabled = _ViewMode == DataChartViewMode.Flat;
+        e.Enabled = _ViewMode == DataChartViewMode.Both;
         e.Handled = true;
 
         break;
       }
 
-      case GdmResources.CmdChartPartBottom: {
+      case CmdIds.DockBottom: {
         e.Checked = _GridPlacement == DataGridPlacement.Bottom;
-        e.Enabled = _ViewMode == DataChartViewMode.Flat;
-        e.Handled = true;
-
-        break;
-      }
-
-      case GdmResources.CmdChartPartFloat: {
-        e.Checked = _GridPlacement == DataGridPlacement.Floated;
-        e.Enabled = _ViewMode == DataChartViewMode.Flat;
+        e.Enabled = _ViewMode == DataChartViewMode.Both;
         e.Handled = true;
 
         break;
@@ -1006,7 +722,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
 #endregion
 
-      case GdmResources.CtxCmdStructActions: {
+      case CmdIds.Actions: {
         e.Checked = ShowActions;
         e.Enabled = true;
         e.Handled = true;
@@ -1014,7 +730,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.CtxCmdStructStatuses: {
+      case CmdIds.Statuses: {
         // This reads the status list's own flag, the same state that ShowStatuses toggles.
         e.Checked = _Statuses.ShowStatuses;
         e.Enabled = true;
@@ -1023,7 +739,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.CtxCmdStructureLive: {
+      case CmdIds.LiveDataUpdates: {
         e.Enabled = SupportsLiveUpdates;
         // Checked requires Enabled, so live updates never appear checked where they are
         // unsupported, even if LiveUpdates is still true.
@@ -1033,8 +749,8 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.EditCmdUndo:
-      case GdmResources.EditCmdRedo:
+      case CmdIds.Undo:
+      case CmdIds.Redo:
       case 1522:
       case 1523: {
         // Undo and Redo are always reported disabled here. Execute still forwards them to the cell
@@ -1045,7 +761,7 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
-      case GdmResources.CmdPickRange: {
+      case CmdIds.Range: {
         // Picking a range needs a current range. Execute dereferences _Range for this command.
         e.Enabled = _Range != null;
         e.Handled = true;
@@ -1087,11 +803,11 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         if(DataCharts.IsChartThemeCmdId(e.CmdId)) {
           // A theme entry is checked when its mapped theme equals the current one. An unmapped id
           // maps to Other and so matches only when the current theme is Other.
-          e.Checked = ChartTheme == DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Other);
+          e.Checked = ChartTheme == DataCharts.GetChartThemeFromCmdId(e.CmdId, ChartTheme.Default);
           e.Handled = true;
         } else if(DataCharts.IsChartPaletteCmdId(e.CmdId)) {
           // Palette entries follow the same rule as themes.
-          e.Checked = ChartPalette == DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Other);
+          e.Checked = ChartPalette == DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Default);
           e.Handled = true;
         }
 
