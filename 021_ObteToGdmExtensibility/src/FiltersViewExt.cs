@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.Extensibility
       if (!this.IsFiltered)
         return result;
 
-      propertyCriteria.Custom = this.ViewMode != FiltersViewMode.Basic;
+      propertyCriteria.Custom = this.ViewMode != FiltersViewMode.Simple;
       propertyCriteria.Properties = this.GetSelection();
 
       return result;

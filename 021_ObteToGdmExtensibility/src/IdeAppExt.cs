@@ -392,7 +392,7 @@ namespace ObteTo.Gdm.Extensibility
 			// If the notifications service is disabled, exit.
 			if (GroupPolicies.DisableNotificationsService)
 			{
-				ErrorDialog.Show(GenericError.GroupPolicyApplied);
+				ErrorDialog.Show(GenericError.FeatureDenied);
 				return TriState.False;
 			}
 
@@ -581,7 +581,7 @@ namespace ObteTo.Gdm.Extensibility
 			// If the dashboard is disabled, exit.
 			if (GroupPolicies.DisableDashboard)
 			{
-				ErrorDialog.Show(GenericError.GroupPolicyApplied);
+				ErrorDialog.Show(GenericError.FeatureDenied);
 				return TriState.False;
 			}
 

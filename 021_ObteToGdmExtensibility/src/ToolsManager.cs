@@ -517,7 +517,7 @@ namespace ObteTo.Gdm.Extensibility
             // Abort is returned without clearing any selection.
             if (GroupPolicies.DisableFormulaViewer)
             {
-                ErrorDialog.Show(GenericError.FormulaViewerDisabled, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
+                ErrorDialog.Show(GenericError.FeatureDenied, TaskDialogIcon.None, TaskDialogButton.OK, null, null);
                 return (DialogResult = DialogResult.Abort);
             }
             WaitCursor.Show();

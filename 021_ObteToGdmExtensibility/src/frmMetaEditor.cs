@@ -708,8 +708,8 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			else
 			{
-				var stdBar = CmdBar1.Add("Standard", CommandBarOption.uftCmdAdviseText);
-				stdBar.AddEx(XTPControlType.xtpControlButton, 500, CommandBarControlOption.IconAndComboBox);
+				var stdBar = CmdBar1.Add("Standard", CommandBarOption.None);
+				stdBar.AddEx(XTPControlType.xtpControlButton, 500);
 				stdBar.AddEx(XTPControlType.xtpControlButton, 501);
 				stdBar.AddEx(XTPControlType.xtpControlButton, 504, CommandBarControlOption.BeginGroup);
 				stdBar.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.BeginGroup);

@@ -85,7 +85,7 @@ namespace ObteTo.Gdm.Extensibility
                 txtAlternate.Text = _Properties.GetValue("AlternateProvider", true);
                 txtPeriod.Text = _Properties.GetValue("PeriodCode", true);
 
-                Data.PopulateQuickList(cmbProvider, QuickType.CurrencyProviders | QuickType.Currencies, PopulateOption.Code);
+                Data.PopulateQuickList(cmbProvider, QuickType.CurrencyProviders | QuickType.Currencies);
 
                 // current valuation currency
                 string currency = Strings.Trim(_Properties.GetValue("Currency", true));
@@ -119,7 +119,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 txtDimension.Text = _Unit.Dimension.ToString();
                 txtUnit.Text = _Unit.DisplayName;
-                Data.PopulateQuickList(cmbDimension, QuickType.UnitDimensions, PopulateOption.Code);
+                Data.PopulateQuickList(cmbDimension, QuickType.UnitDimensions);
 
                 cmbDimension.SelectByData(_Unit.DimensionId);
                 cmbUnit.SelectByData(_Unit.Id);
@@ -191,7 +191,7 @@ namespace ObteTo.Gdm.Extensibility
                     unitRecordItem.CreateEditOptions();
                     unitRecordItem.EditOptions.AddComboButton(false);
                     unitRecordItem.EditOptions.ConstraintEdit = true;
-                    Data.PopulateTypeList(unitRecordItem.EditOptions, MetaType.Units, PopulateOption.Code);
+                    Data.PopulateTypeList(unitRecordItem.EditOptions, MetaType.Units);
                     unitRecordItem.Value = Data.Units.GetId(Data.Units.GetName(factor.Value));
                     break;
                 default:
