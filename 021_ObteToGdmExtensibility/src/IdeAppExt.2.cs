@@ -158,9 +158,9 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         /// <summary>
-        /// With no argument, the handler is created with IdeComMsg.IHandler_Idle.
+        /// With no argument, the handler is created with IdeComMsg.None.
         /// </summary>
-        protected IdeHandlerExt() : base(IdeComMsg.IHandler_Idle) { }
+        protected IdeHandlerExt() : base(IdeComMsg.None) { }
         protected IdeHandlerExt(IdeComMsg msg) : base(msg) { }
     }
 
@@ -337,7 +337,7 @@ namespace ObteTo.Gdm.Extensibility
             // returned.
             var subscripts = ObteTo.Gdm.API.Subscriptions.Subscribe(_Subscriptions, subscriptions);
             if (subscripts == null) return false;
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.IsSubscribe, subscripts));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, subscripts));
             return true;
         }
         bool ISubscriber.Unsubscribe(string uri)
@@ -374,7 +374,7 @@ namespace ObteTo.Gdm.Extensibility
             // carries the entries that were actually removed.
             var subscripts = ObteTo.Gdm.API.Subscriptions.Unsubscribe(_Subscriptions, subscriptions);
             if (subscripts == null) return false;
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.NotSubscribe, subscripts));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, subscripts));
             return true;
         }
         bool ISubscriber.UnsubscribeAll()
@@ -387,7 +387,7 @@ namespace ObteTo.Gdm.Extensibility
             // entries that were removed.
             var subscripts = ObteTo.Gdm.API.Subscriptions.UnsubscribeAll(_Subscriptions);
             if (subscripts == null) return false;
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.NotSubscribe, subscripts));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, subscripts));
             return true;
         }
 
@@ -440,16 +440,16 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (e.Msg)
             {
-                case IdeMsg.Server_StatusChanged:
+                case IdeMsg.ServerStatus:
                     // Server and socket status events report this plugin as the sender, while
                     // notifications keep the original sender.
                     RaiseIdeServerStatus(this, (ConnectionStatusEventArgs)e.WParam);
                     break;
-                // Subscriptions_Validated is raised as IdeSocketStatus.
-                case IdeMsg.Subscriptions_Validated:
+                // The socket status is raised as IdeSocketStatus.
+                case IdeMsg.SocketStatus:
                     RaiseIdeSocketStatus(this, (ConnectionStatusEventArgs)e.WParam);
                     break;
-                case IdeMsg.Subscriptions_Notification:
+                case IdeMsg.Notification:
                     RaiseIdeNotification(sender, (NotificationEventArgs)e.WParam);
                     break;
                 default:

@@ -273,11 +273,11 @@ namespace ObteTo.Gdm.Extensibility
 		/// <summary>A value indicating whether the server is online.</summary>
 		/// <remarks>
 		/// This property indicates whether the server is reachable. Available only when the 
-		/// <see cref="IdeAppOption.ConnectOnline"/> option is used. Suggested actions include 
+		/// <see cref="IdeAppOption.MonitorServerStatus"/> option is used. Suggested actions include 
 		/// displaying an appropriate message to the user, calling the LogoffUser method and 
 		/// leaving the context or application.
 		/// </remarks>
-		public override bool IsServerOnline => Connected && (!Options.HasFlag(IdeAppOption.ConnectOnline) || ServerStatus == ConnectionStatus.Online);
+		public override bool IsServerOnline => Connected && (!Options.HasFlag(IdeAppOption.MonitorServerStatus) || ServerStatus == ConnectionStatus.Online);
 		/// <summary>A value indicating whether the alert socket is connected to the server.</summary>
 		/// <remarks>
 		/// This property indicates whether connectivity to the server is alive and ready to recieve 
@@ -758,7 +758,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					List<Task<bool>> tasks = new List<Task<bool>>();
 					
-					if (Options.HasFlag(IdeAppOption.FetchTypes))
+					if (Options.HasFlag(IdeAppOption.PreCache))
 					{
 						// Tasks not added to the list run without being awaited; they may still be
 						// loading when this method returns, and their faults are not collected.
@@ -781,7 +781,7 @@ namespace ObteTo.Gdm.Extensibility
 						Task.Run(() => (Types.TimeZoneTypes is not null), _CancellationSource.Token);
 					}
 					
-					if (Options.HasFlag(IdeAppOption.FetchEverything))
+					if (Options.HasFlag(IdeAppOption.SuperFetch))
                     {
 						Task.Run(() => (Types.DataTypes is not null), _CancellationSource.Token);
 						Task.Run(() => (Types.AccessTypes is not null), _CancellationSource.Token);
@@ -950,9 +950,9 @@ namespace ObteTo.Gdm.Extensibility
 			if (_Connected && !_Suspended && _Subscriber.Id > 0)
 			{
 				AddStatusLog("Deleting subscriber...");
-				// With ConnectOnline the server is contacted only when it is known to be online,
+				// With MonitorServerStatus the server is contacted only when it is known to be online,
 				// to avoid a call that would time out.
-				if (!Options.HasFlag(IdeAppOption.ConnectOnline) || _ServerStatus == ConnectionStatus.Online)
+				if (!Options.HasFlag(IdeAppOption.MonitorServerStatus) || _ServerStatus == ConnectionStatus.Online)
 					_API.DeleteSubscriber(_Subscriber);
 
 				_Subscriber.Id = 0;
@@ -1397,7 +1397,7 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			// While the server monitor reports the server offline the timer keeps ticking without
 			// retrying, so the socket reconnects on a later tick once the server is back.
-			if (Options.HasFlag(IdeAppOption.ConnectOnline) && _ServerStatus != ConnectionStatus.Online)
+			if (Options.HasFlag(IdeAppOption.MonitorServerStatus) && _ServerStatus != ConnectionStatus.Online)
 				return;
 
 			AddStatusLog("Retrying socket...");
@@ -1439,7 +1439,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		private void StartServerMonitor()
 		{
-			if (Options.HasFlag(IdeAppOption.ConnectOnline))
+			if (Options.HasFlag(IdeAppOption.MonitorServerStatus))
 			{
 				AddStatusLog("Starting server monitor...");
 				// Stopping first disposes any earlier timer and sets the status Offline, so the
@@ -1546,7 +1546,7 @@ namespace ObteTo.Gdm.Extensibility
 				_ServerCheckOption = ServerCheckOption.Service;
 
 				RaiseOnSocketStatus(status);
-				if (Options.HasFlag(IdeAppOption.ConnectOnline))
+				if (Options.HasFlag(IdeAppOption.MonitorServerStatus))
 					RaiseOnServerStatus(status);
 			}
 
@@ -1826,7 +1826,7 @@ namespace ObteTo.Gdm.Extensibility
 				// start on a half-built session.
 				_Connected = true;
 
-				if (Options.HasFlag(IdeAppOption.ConnectOnline))
+				if (Options.HasFlag(IdeAppOption.MonitorServerStatus))
 					StartServerMonitor();
 				else
 				{
@@ -1862,7 +1862,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					// Logoff is skipped when the server is known offline, but Disconnect always
 					// runs to release the client session.
-					if (!Options.HasFlag(IdeAppOption.ConnectOnline) || _ServerStatus == ConnectionStatus.Online)
+					if (!Options.HasFlag(IdeAppOption.MonitorServerStatus) || _ServerStatus == ConnectionStatus.Online)
 						_API.LogoffUser(true);
 					_API.Disconnect();
 

@@ -150,7 +150,7 @@ namespace ObteTo.Gdm.Extensibility
             var current = Subscriptions.Subscribe(_Subscriptions, subscriptions);
             if (current == null)
                 return false;
-            base.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.IDEMSG_NOTIFY_SUBSCRIBE, current));
+            base.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, current));
             return true;
         }
 
@@ -178,7 +178,7 @@ namespace ObteTo.Gdm.Extensibility
             var current = Subscriptions.Unsubscribe(_Subscriptions, subscriptions);
             if (current == null)
                 return false;
-            base.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.IDEMSG_NOTIFY_UNSUBSCRIBE, current));
+            base.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, current));
             return true;
         }
 
@@ -195,7 +195,7 @@ namespace ObteTo.Gdm.Extensibility
             var result = false;
             if (current != null)
             {
-                base.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.IDEMSG_NOTIFY_UNSUBSCRIBE, current));
+                base.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, current));
                 result = true;
             }
             if (!HasSubscribers)
@@ -272,15 +272,15 @@ namespace ObteTo.Gdm.Extensibility
             {
             // For the status and notification messages, WParam must hold the matching event args
             // type, or the cast throws InvalidCastException.
-            case IdeMsg.IDEMSG_SERVERSTATUS:
+            case IdeMsg.ServerStatus:
                 RaiseIdeServerStatus(this, (ConnectionStatusEventArgs)e.WParam);
                 RaiseIdeMessage(sender, e);
                 break;
-            case IdeMsg.IDEMSG_SOCKETSTATUS:
+            case IdeMsg.SocketStatus:
                 RaiseIdeSocketStatus(this, (ConnectionStatusEventArgs)e.WParam);
                 RaiseIdeMessage(sender, e);
                 break;
-            case IdeMsg.IDEMSG_NOTIFY_EVENT:
+            case IdeMsg.Notification:
                 ProcessNotification(sender, e);
                 RaiseIdeMessage(sender, e);
                 break;

@@ -596,9 +596,9 @@ namespace ObteTo.Gdm.Extensibility
 
             if (HasMenus)
             {
-                Menus.SetActionState(965, IdeCmdActionState.NotVisible, IdeCmdActionState.NotVisible);
-                Menus.SetActionState(967, IdeCmdActionState.NotVisible, IdeCmdActionState.Enabled);
-                Menus.SetActionState(968, IdeCmdActionState.NotVisible, IdeCmdActionState.Enabled);
+                Menus.SetActionState(965, IdeCmdActionState.Visible, IdeCmdActionState.None);
+                Menus.SetActionState(967, IdeCmdActionState.Visible, IdeCmdActionState.Enabled);
+                Menus.SetActionState(968, IdeCmdActionState.Visible, IdeCmdActionState.Enabled);
             }
 
             HideOptions();

@@ -678,7 +678,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Needs an initialized monitor; before Initialize there is no instance, so _Instance
             // is null here.
-            _Instance.Owner.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribe, li));
+            _Instance.Owner.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, li));
             return true;
         }
 
@@ -722,7 +722,7 @@ namespace ObteTo.Gdm.Extensibility
             var li = Subscriptions.Unsubscribe(_Subscriptions, subscriptions);
             if (li == null) return false;
 
-            _Instance.Owner.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, li));
+            _Instance.Owner.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, li));
             return true;
         }
 
@@ -738,7 +738,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Sent as a normal Unsubscribe message with every removed subscription, so the host
             // handles it like any other unsubscribe.
-            _Instance.Owner.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, li));
+            _Instance.Owner.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, li));
             return true;
         }
 
@@ -961,7 +961,7 @@ namespace ObteTo.Gdm.Extensibility
                     RaiseIdeSettingsChanged(this, (Settings.SettingEventArgs)e.WParam);
                     return;
 
-                case IdeMsg.Online:
+                case IdeMsg.Connected:
                     RaiseIdeOnline(this, EventArgs.Empty);
                     return;
 
@@ -977,7 +977,7 @@ namespace ObteTo.Gdm.Extensibility
                     RaiseIdeSocketStatus(this, (ConnectionStatusEventArgs)e.WParam);
                     return;
 
-                case IdeMsg.Offline:
+                case IdeMsg.Disconnected:
                     RaiseIdeOffline(this, EventArgs.Empty);
                     return;
 
@@ -986,7 +986,7 @@ namespace ObteTo.Gdm.Extensibility
                     e.Handled = true;
                     return;
 
-                case IdeMsg.Configure:
+                case IdeMsg.ConfigureMonitor:
                     RaiseIdeConfigure(this, e.WParam as Core.HandleableEventArgs);
                     e.Handled = true;
                     return;
@@ -996,7 +996,7 @@ namespace ObteTo.Gdm.Extensibility
                     e.Handled = true;
                     return;
 
-                case IdeMsg.Discard:
+                case IdeMsg.DiscardTimer:
                     // Discard is raised only when the payload has the expected type, but the
                     // message is still marked as handled.
                     var deArgs = e.WParam as DiscardEventArgs;
