@@ -21,7 +21,7 @@ namespace ObteTo.DataLibrary
     [Guid("63D4439F-0541-416b-897C-DE268E856E24")]
     [ComDefaultInterface(typeof(_NumericVector))]
     [ClassInterface(ClassInterfaceType.None)]
-    public class NumericVector : VectorBase, IEntity<NumericVector>, IRevertibleValues<double>, IStatusValues, _NumericVector
+    public class NumericVector : VectorBase, IEntity<NumericVector>, IValues<double>, IRevertibleValues<double>, IStatusValues, _NumericVector
     {
         #region Members
 

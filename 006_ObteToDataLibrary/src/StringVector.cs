@@ -21,7 +21,7 @@ namespace ObteTo.DataLibrary
     [Guid("3289B929-FCB5-4ec8-8205-4E5385520922")]
     [ComDefaultInterface(typeof(_StringVector))]
     [ClassInterface(ClassInterfaceType.None)]
-    public class StringVector : VectorBase, IEntity<StringVector>, IRevertibleValues<string>, _StringVector
+    public class StringVector : VectorBase, IEntity<StringVector>, IValues<string>, IRevertibleValues<string>, _StringVector
     {
         #region Members
 
