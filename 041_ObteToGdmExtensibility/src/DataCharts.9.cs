@@ -162,7 +162,17 @@ namespace ObteTo.Gdm.Extensibility
 		Restricted = 0x80000,
 		ZoomAnimation = 0x100000,
 		ZoomHistory = 0x200000, 
-		LiveUpdates = 0x400000
+		LiveUpdates = 0x400000,
+		/// <summary>
+		/// Options the view forms of the chart kinds set for their own charts: a title on the
+		/// right axis (curve view), a warning when there is no series to show (aggregated curve
+		/// view), models may be deleted (structure view), the data come from the cache (vector
+		/// view).
+		/// </summary>
+		TitleRightAxis = 0x800000,
+		WarnNoSeries = 0x1000000,
+		CanDeleteModels = 0x2000000,
+		CachedData = 0x4000000
 	};
 
 	/// <summary>
