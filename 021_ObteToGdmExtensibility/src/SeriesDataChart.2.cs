@@ -69,7 +69,7 @@ namespace ObteTo.Gdm.Extensibility
         DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Checkable), this);
       }
 
-      if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Split)
+      if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
       {
         viewMenu.AddEx(xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Checkable);
         viewMenu.AddEx(xtpControlButton, 1438, "&Labels", CommandBarControlOption.Checkable);
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Extensibility
 
       // Marks the chart as the origin of the last hit, so commands run from the chart menu can
       // tell it apart from a grid click.
-      _HitOrigin = DataChartViewMode.Split;
+      _HitOrigin = DataChartViewMode.Chart;
 
       ResetDragPoint();
 
@@ -352,7 +352,7 @@ namespace ObteTo.Gdm.Extensibility
     {
       _ChartHitPoint = e.Location;
       _ChartHitInfo = DataChart.HitTest(e.Location);
-      _HitOrigin = DataChartViewMode.Split;
+      _HitOrigin = DataChartViewMode.Chart;
     }
 
     #endregion

@@ -552,7 +552,7 @@ namespace ObteTo.Gdm.Extensibility
 
 					switch (_GridPlacement)
 					{
-						case DataGridPlacement.Below:
+						case DataGridPlacement.Top:
 							// The time bands move into whichever panel sits on top: the chart when
 							// the grid is below, the grid when it is above, or the control itself
 							// for side-by-side layouts so the bands span both panes.
@@ -561,19 +561,19 @@ namespace ObteTo.Gdm.Extensibility
 							DkPane1.DockPane(1411, this.pnlBase.Width, this.pnlBase.Height / 2, XtremeDockingPane.DockingDirection.DockTopOf);
 							break;
 
-						case DataGridPlacement.AtLeft:
+						case DataGridPlacement.Left:
 							RepositionBands(this);
 							DkPane1.DockPane(1410, this.pnlBase.Width / 2, this.pnlBase.Height, XtremeDockingPane.DockingDirection.DockRightOf);
 							DkPane1.DockPane(1411, this.pnlBase.Width / 2, this.pnlBase.Height, XtremeDockingPane.DockingDirection.DockLeftOf);
 							break;
 
-						case DataGridPlacement.AtRight:
+						case DataGridPlacement.Right:
 							RepositionBands(this);
 							DkPane1.DockPane(1410, this.pnlBase.Width / 2, this.pnlBase.Height, XtremeDockingPane.DockingDirection.DockLeftOf);
 							DkPane1.DockPane(1411, this.pnlBase.Width / 2, this.pnlBase.Height, XtremeDockingPane.DockingDirection.DockRightOf);
 							break;
 
-						case DataGridPlacement.Above:
+						case DataGridPlacement.Bottom:
 							RepositionBands(pnlGrid);
 							DkPane1.DockPane(1410, this.pnlBase.Width, this.pnlBase.Height / 2, XtremeDockingPane.DockingDirection.DockTopOf);
 							DkPane1.DockPane(1411, this.pnlBase.Width, this.pnlBase.Height / 2, XtremeDockingPane.DockingDirection.DockBottomOf);
@@ -581,7 +581,7 @@ namespace ObteTo.Gdm.Extensibility
 					}
 					break;
 
-				case DataChartViewMode.ShowGrid:
+				case DataChartViewMode.Chart:
 					RepositionBands(pnlChart);
 					DkPane1.ShowPane(1410);
 					DkPane1.ClosePane(1411);

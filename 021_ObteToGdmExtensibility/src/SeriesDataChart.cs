@@ -95,6 +95,28 @@ namespace ObteTo.Gdm.Extensibility
         private string _RangeToolTipText;
         private readonly DataChartsExt.StatusesInfoExt _Statuses;
 
+        //Range, indexes and rows shown
+        private RangeUri _Range;
+        private RangeUri _DefaultRange;
+        private DateTime[] _Indexes = new DateTime[0];
+        private List<int> _ViewIndexes = new List<int>();
+        private BaseTypeAttribute _IndexType;
+        private readonly StringCollection _Uris = new StringCollection();
+        private DataLibrary.DataConversionMethod _Conversion;
+
+        //Grid support
+        private DataGridView.HitTestInfo _GridHitInfo = DataGridView.HitTestInfo.Nowhere;
+        private SortOrder _SortOrder = SortOrder.Ascending;
+        private readonly DataGridViewCellStyle _IndexCellStyle = new DataGridViewCellStyle();
+        private readonly DataGridViewCellStyle _ValueCellStyle = new DataGridViewCellStyle();
+        private readonly DataGridViewCellStyle _LockedCellStyle = new DataGridViewCellStyle();
+        private readonly DataGridViewCellStyle _EditedCellStyle = new DataGridViewCellStyle();
+
+        private DataChartOption _Options = DataChartOption.None;
+        private DataGridPlacement _GridPlacement = DataGridPlacement.Bottom;
+        private ChartPalette _ChartPalette = ChartPalette.Default;
+        private readonly List<ReadOnlySubscription> _Subscriptions = new List<ReadOnlySubscription>();
+
         #endregion Private Members
 
         #region Designer Members
@@ -135,7 +157,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 #region  View Modes
 
-                case CommandId.Table:
+                case CmdIds.Grid:
                 {
                     // Table and DataChart act as checked toggles over three states. Clicking Table
                     // while both panes are shown hides the table and leaves the chart. From Table
@@ -143,7 +165,7 @@ namespace ObteTo.Gdm.Extensibility
                     // is the only one showing, because the click restores Both instead of leaving
                     // an empty view.
                     ViewMode = (_ViewMode == DataChartViewMode.Both)
-                        ? DataChartViewMode.DataChart
+                        ? DataChartViewMode.Chart
                         : DataChartViewMode.Both;
 
                     e.Handled = true;
@@ -151,12 +173,12 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.DataChart:
+                case CmdIds.Chart:
                 {
                     // This mirrors the Table toggle. From Both it leaves only the table, and from
                     // any single view it returns to Both.
                     ViewMode = (_ViewMode == DataChartViewMode.Both)
-                        ? DataChartViewMode.Table
+                        ? DataChartViewMode.Grid
                         : DataChartViewMode.Both;
                     
                     e.Handled = true;
@@ -168,7 +190,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region DataChart
 
-                case CommandId.ChartOptions:
+                case CmdIds.ChartSettings:
                 {
                     ShowChartSettings();
                     e.Handled = true;
@@ -180,7 +202,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Dialogs
 
-                case CommandId.SelectRange:
+                case CmdIds.Range:
                 {
                     SelectRange();
                     e.Handled = true;
@@ -188,7 +210,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Conversions:
+                case CmdIds.Convert:
                 {
                     ShowConversions();
                     e.Handled = true;
@@ -196,7 +218,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Formula:
+                case CmdIds.Formula:
                 {
                     ExecuteFormula();
                     e.Handled = true;
@@ -204,7 +226,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Properties:
+                case CmdIds.Properties:
                 {
                     ShowProperties();
                     e.Handled = true;
@@ -216,7 +238,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Actions
 
-                case CommandId.Refresh:
+                case CmdIds.Refresh:
                 {
                     RefreshData();
                     e.Handled = true;
@@ -224,7 +246,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Revert:
+                case CmdIds.Revert:
                 {
                     Revert();
                     e.Handled = true;
@@ -232,7 +254,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Export:
+                case CmdIds.ExportToExcel:
                 {
                     Export();
                     e.Handled = true;
@@ -240,7 +262,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.PrintPreview:
+                case CmdIds.Preview:
                 {
                     PrintPreview();
                     e.Handled = true;
@@ -248,7 +270,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Print:
+                case CmdIds.Print:
                 {
                     Print();
                     e.Handled = true;
@@ -260,11 +282,11 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Clipboard
 
-                case CommandId.Cut:
-                case CommandId.Copy:
-                case CommandId.Paste:
-                case CommandId.Delete:
-                case CommandId.SelectAll:
+                case CmdIds.Cut:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.Clear:
+                case CmdIds.SelectAll:
                 {
                     // While a grid cell is being edited, clipboard commands go to the generic edit
                     // handler so they act on the cell's text box. The grid-level copy and paste
@@ -281,13 +303,13 @@ namespace ObteTo.Gdm.Extensibility
                         // which fits this.
                         switch (e.CmdId)
                         {
-                            case CommandId.Copy:
+                            case CmdIds.Copy:
                             {
                                 DataGrid.CopyToClipboard();
                                 break;
                             }
 
-                            case CommandId.Paste:
+                            case CmdIds.Paste:
                             {
                                 DataGrid.PasteFromClipboard();
                                 break;
@@ -302,27 +324,11 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.EditCells:
-                {
-                    Dialogs.ShowCopyToClipboard(DataGrid, null);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.SelectCells:
-                {
-                    DataGrid.SelectAll();
-                    e.Handled = true;
-
-                    break;
-                }
-
                 #endregion Clipboard
 
                 #region Saving
             
-                case CommandId.Corrections:
+                case CmdIds.CorrectionReport:
                 {
                     ShowCorrections();
                     e.Handled = true;
@@ -330,7 +336,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Save:
+                case CmdIds.Save:
                 {
                     Save();
                     e.Handled = true;
@@ -338,8 +344,8 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.SaveAs:
-                case CommandId.SaveAsNewVersion:
+                case CmdIds.Model:
+                case CmdIds.NewModel:
                 {
                     SaveAs(e.CmdId);
                     e.Handled = true;
@@ -351,7 +357,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Ranges
 
-                case CommandId.Remove:
+                case CmdIds.Delete:
                 {
                     Remove();
                     e.Handled = true;
@@ -359,7 +365,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ClearAll:
+                case CmdIds.DeleteAll:
                 {
                     ClearAll();
                     e.Handled = true;
@@ -367,7 +373,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.CopyUris:
+                case CmdIds.CopyUri:
                 {
                     CopyUris();
                     e.Handled = true;
@@ -375,7 +381,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.PasteUris:
+                case CmdIds.PasteUri:
                 {
                     PasteUris();
                     e.Handled = true;
@@ -387,7 +393,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Checked Commands
 
-                case CommandId.ExtendedRange:
+                case CmdIds.ExtendedRange:
                 {
                     ExtendedRange = !ExtendedRange;
                     e.Handled = true;
@@ -395,7 +401,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ShowActions:
+                case CmdIds.Actions:
                 {
                     ShowActions = !ShowActions;
                     e.Handled = true;
@@ -403,7 +409,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ShowStatuses:
+                case CmdIds.Statuses:
                 {
                     ShowStatuses = !ShowStatuses;
                     e.Handled = true;
@@ -411,7 +417,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.LiveUpdate:
+                case CmdIds.LiveDataUpdates:
                 {
                     LiveUpdates = !LiveUpdates;
                     e.Handled = true;
@@ -423,7 +429,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region ChartType Cmds
 
-                case CommandId.LineChart:
+                case CmdIds.LineChart:
                 {
                     SetChartType(ChartType.Line);
                     e.Handled = true;
@@ -431,7 +437,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.BarChart:
+                case CmdIds.BarChart:
                 {
                     SetChartType(ChartType.Bar);
                     e.Handled = true;
@@ -439,7 +445,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.AreaChart:
+                case CmdIds.AreaChart:
                 {
                     SetChartType(ChartType.Area);
                     e.Handled = true;
@@ -447,79 +453,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.PointChart:
-                {
-                    SetChartType(ChartType.Points);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.StepChart:
-                {
-                    SetChartType(ChartType.Step);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.HighLowChart:
-                {
-                    SetChartType(ChartType.HighLow);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.ErrorBarChart:
-                {
-                    SetChartType(ChartType.ErrorBar);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.ErrorRangeChart:
-                {
-                    SetChartType(ChartType.ErrorRange);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.ErrorShapeChart:
-                {
-                    SetChartType(ChartType.ErrorShape);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.TickBirdChart:
-                {
-                    SetChartType(ChartType.TickBird);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.IndexChart:
-                {
-                    SetChartType(ChartType.Index);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.RigByTideChart:
-                {
-                    SetChartType(ChartType.RigByTide);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.HistogramChart:
+                case CmdIds.HistogramChart:
                 {
                     SetChartType(ChartType.Histogram);
                     e.Handled = true;
@@ -527,33 +461,9 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.RoseChart:
-                {
-                    SetChartType(ChartType.Rose);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.WindRoseChart:
-                {
-                    SetChartType(ChartType.WindRose);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.PieChart:
+                case CmdIds.PieChart:
                 {
                     SetChartType(ChartType.Pie);
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.AreaTableChart:
-                {
-                    SetChartType(ChartType.AreaTable);
                     e.Handled = true;
 
                     break;
@@ -563,7 +473,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Image Actions
 
-                case CommandId.CopyToClipboard:
+                case CmdIds.CopyTable:
                 {
                     // Copies the rendered chart to the clipboard as a PNG image. UpdateCommand
                     // enables this only when the chart is visible and at least one series exists.
@@ -578,7 +488,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Checked Commands
 
-                case CommandId.ShowLegend:
+                case CmdIds.Legends:
                 {
                     ShowLegends = !ShowLegends;
                     e.Handled = true;
@@ -586,7 +496,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ShowLabels:
+                case CmdIds.Labels:
                 {
                     ShowLabels = !ShowLabels;
                     e.Handled = true;
@@ -594,7 +504,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ToggleEditMode:
+                case CmdIds.FreeRotate:
                 {
                     AllowRotate = !AllowRotate;
                     e.Handled = true;
@@ -602,7 +512,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.View3D:
+                case CmdIds.View3D:
                 {
                     View3D = !View3D;
                     e.Handled = true;
@@ -613,7 +523,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Zooming
 
-                case CommandId.ResetZoom:
+                case CmdIds.Zoom100Percent:
                 {
                     // The zoom history is cleared before Undo so that the single Undo goes back to
                     // the unzoomed axes instead of only one step back through earlier zooms.
@@ -624,7 +534,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ZoomIn:
+                case CmdIds.ZoomIn:
                 {
                     // Zooms by 10% per click. ZoomOut uses 90, so an in then out pair ends close
                     // to the starting scale but not exactly on it. For example, 110% of 90% is
@@ -635,7 +545,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ZoomOut:
+                case CmdIds.ZoomOut:
                 {
                     DataChart.Zoom.ZoomPercent(90.0);
                     e.Handled = true;
@@ -647,33 +557,33 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Grid Placement
 
-                case CommandId.AutoPanel:
+                case CmdIds.DockLeft:
                 {
-                    GridPlacement = DataGridPlacement.Auto;
+                    GridPlacement = DataGridPlacement.Left;
                     e.Handled = true;
 
                     break;
                 }
 
-                case CommandId.DockedPanel:
+                case CmdIds.DockTop:
                 {
-                    GridPlacement = DataGridPlacement.Docked;
+                    GridPlacement = DataGridPlacement.Top;
                     e.Handled = true;
 
                     break;
                 }
 
-                case CommandId.FloatingPanel:
+                case CmdIds.DockRight:
                 {
-                    GridPlacement = DataGridPlacement.Floating;
+                    GridPlacement = DataGridPlacement.Right;
                     e.Handled = true;
 
                     break;
                 }
 
-                case CommandId.HiddenPanel:
+                case CmdIds.DockBottom:
                 {
-                    GridPlacement = DataGridPlacement.Hidden;
+                    GridPlacement = DataGridPlacement.Bottom;
                     e.Handled = true;
 
                     break;
@@ -684,17 +594,17 @@ namespace ObteTo.Gdm.Extensibility
                 #region Color Commands
 
                 //ColorSelector Buttons
-                case CommandId.ResetColor:
+                case CmdIds.ColorPicker:
                 {
                     // ResetColor passes 0 as the colour. The reset intent comes from the command
                     // id, not from the value.
-                    SetColumnColor(CommandId.ResetColor, 0);
+                    SetColumnColor(CmdIds.ColorPicker, 0);
                     e.Handled = true;
 
                     break;
                 }
 
-                case CommandId.SelectColor:
+                case CmdIds.ColorSelectorControl:
                 {
                     // Only a colour selector control carries a colour. For any other sender the
                     // command is still marked handled but no colour is applied.
@@ -702,7 +612,7 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         // The selector's Color is converted to a plain Int32 before it is passed
                         // on.
-                        SetColumnColor(CommandId.SelectColor, Convert.ToInt32((e.Control as CommandBarControlColorSelector).Color));
+                        SetColumnColor(CmdIds.ColorSelectorControl, Convert.ToInt32((e.Control as CommandBarControlColorSelector).Color));
                     }
 
                     e.Handled = true;
@@ -778,11 +688,11 @@ namespace ObteTo.Gdm.Extensibility
             {
                 #region  Dialogs
 
-                case CommandId.CopyToClipboard:
+                case CmdIds.CopyTable:
                 {
                     // Copying the chart image needs the chart pane visible and at least one series
                     // to draw.
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both))
                                  && (_SeriesList.Count > 0);
 
@@ -791,11 +701,11 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Table:
+                case CmdIds.Grid:
                 {
                     // A view command is checked whenever its pane is showing, including in Both.
                     // This is why clicking a checked item in Both hides that pane.
-                    e.Checked = ((_ViewMode == DataChartViewMode.Table) ||
+                    e.Checked = ((_ViewMode == DataChartViewMode.Grid) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Enabled = true;
@@ -805,9 +715,9 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.DataChart:
+                case CmdIds.Chart:
                 {
-                    e.Checked = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Checked = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Enabled = true;
@@ -817,7 +727,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ExtendedRange:
+                case CmdIds.ExtendedRange:
                 {
                     e.Checked = ExtendedRange;
 
@@ -826,7 +736,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.SelectRange:
+                case CmdIds.Range:
                 {
                     e.Enabled = true;
 
@@ -839,7 +749,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Clipboard
 
-                case CommandId.PasteUris:
+                case CmdIds.PasteUri:
                 {
                     // Enabled only when the clipboard holds URIs that pass IsModelOrAliasUri, so
                     // PasteUris is not offered for other clipboard content.
@@ -850,8 +760,8 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.Cut:
-                case CommandId.SelectAll:
+                case CmdIds.Cut:
+                case CmdIds.SelectAll:
                 case 1522:
                 case 1523:
                 {
@@ -865,7 +775,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Ranges
 
-                case CommandId.ClearAll:
+                case CmdIds.DeleteAll:
                 {
                     // Clearing needs an explicit, closed, absolute range. Default, open-ended and
                     // relative ranges leave ClearAll disabled.
@@ -882,7 +792,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Saving
 
-                case CommandId.Corrections:
+                case CmdIds.CorrectionReport:
                 {
                     // Corrections need a DateTime index and at least one column beyond the index
                     // column.
@@ -898,13 +808,12 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Grid
 
-                case CommandId.Export:
-                case CommandId.Copy:
-                case CommandId.Paste:
-                case CommandId.Delete:
-                case CommandId.EditCells:
-                case CommandId.CopyUris:
-                case CommandId.Refresh:
+                case CmdIds.ExportToExcel:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.Clear:
+                case CmdIds.CopyUri:
+                case CmdIds.Refresh:
                 {
                     // The column list counts more than one, which matches the grid holding the
                     // index column plus data. With only one column these grid and data commands
@@ -916,8 +825,8 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.PrintPreview:
-                case CommandId.Print:
+                case CmdIds.Preview:
+                case CmdIds.Print:
                 {
                     e.Enabled = (_SeriesList.Count > 0);
 
@@ -926,7 +835,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.LiveUpdate:
+                case CmdIds.LiveDataUpdates:
                 {
                     e.Enabled = SupportsLiveUpdates;
                     // Checked also depends on Enabled, so a stored LiveUpdates value of true does
@@ -941,7 +850,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Checked Commands
 
-                case CommandId.ShowActions:
+                case CmdIds.Actions:
                 {
                     e.Checked = ShowActions;
                     e.Enabled = true;
@@ -950,7 +859,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ShowStatuses:
+                case CmdIds.Statuses:
                 {
                     e.Checked = _Statuses.ShowStatuses;
                     e.Enabled = true;
@@ -963,7 +872,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Chart Type
 
-                case CommandId.LineChart:
+                case CmdIds.LineChart:
                 {
                     // The checked mark for a chart type is set only when no series was hit by the
                     // last chart click. When a specific series was hit, Checked is left as the
@@ -974,7 +883,7 @@ namespace ObteTo.Gdm.Extensibility
                         e.Checked = (_ChartType == ChartType.Line);
                     }
 
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -982,14 +891,14 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.BarChart:
+                case CmdIds.BarChart:
                 {
                     if (_ChartHitInfo.ASeries == null)
                     {
                         e.Checked = (_ChartType == ChartType.Bar);
                     }
 
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -997,14 +906,14 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.AreaChart:
+                case CmdIds.AreaChart:
                 {
                     if (_ChartHitInfo.ASeries == null)
                     {
                         e.Checked = (_ChartType == ChartType.Area);
                     }
 
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1012,59 +921,14 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.PointChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.Points);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.StepChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.Step);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.HighLowChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.HighLow);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.HistogramChart:
+                case CmdIds.HistogramChart:
                 {
                     if (_ChartHitInfo.ASeries == null)
                     {
                         e.Checked = (_ChartType == ChartType.Histogram);
                     }
 
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1072,149 +936,14 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ErrorBarChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.ErrorBar);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.ErrorRangeChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.ErrorRange);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.ErrorShapeChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.ErrorShape);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.TickBirdChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.TickBird);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.IndexChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.Index);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.RigByTideChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.RigByTide);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.RoseChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.Rose);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.WindRoseChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.WindRose);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.PieChart:
+                case CmdIds.PieChart:
                 {
                     if (_ChartHitInfo.ASeries == null)
                     {
                         e.Checked = (_ChartType == ChartType.Pie);
                     }
 
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
-                                 (_ViewMode == DataChartViewMode.Both));
-
-                    e.Handled = true;
-
-                    break;
-                }
-
-                case CommandId.AreaTableChart:
-                {
-                    if (_ChartHitInfo.ASeries == null)
-                    {
-                        e.Checked = (_ChartType == ChartType.AreaTable);
-                    }
-
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1226,10 +955,10 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Checked Commands
 
-                case CommandId.View3D:
+                case CmdIds.View3D:
                 {
                     e.Checked = View3D;
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1237,10 +966,10 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ToggleEditMode:
+                case CmdIds.FreeRotate:
                 {
                     e.Checked = AllowRotate;
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1248,10 +977,10 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ShowLabels:
+                case CmdIds.Labels:
                 {
                     e.Checked = ShowLabels;
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1259,10 +988,10 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ShowLegend:
+                case CmdIds.Legends:
                 {
                     e.Checked = ShowLegends;
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1270,9 +999,9 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.ChartOptions:
+                case CmdIds.ChartSettings:
                 {
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1284,7 +1013,7 @@ namespace ObteTo.Gdm.Extensibility
                 // chart commands and is enabled only while the chart is visible.
                 case 1400:
                 {
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
 
                     e.Handled = true;
@@ -1296,13 +1025,13 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Zooming
 
-                case CommandId.ZoomIn:
-                case CommandId.ZoomOut:
-                case CommandId.ResetZoom:
+                case CmdIds.ZoomIn:
+                case CmdIds.ZoomOut:
+                case CmdIds.Zoom100Percent:
                 {
                     // Zooming needs the chart visible and at least one series. Otherwise ResetZoom
                     // would clear and undo against empty axes.
-                    e.Enabled = ((_ViewMode == DataChartViewMode.DataChart) ||
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both)) &&
                                 (_SeriesList.Count > 0);
 
@@ -1340,9 +1069,9 @@ namespace ObteTo.Gdm.Extensibility
 
                 #region Grid Placement
 
-                case CommandId.AutoPanel:
+                case CmdIds.DockLeft:
                 {
-                    e.Checked = (_GridPlacement == DataGridPlacement.Auto);
+                    e.Checked = (_GridPlacement == DataGridPlacement.Left);
                     // Grid placement matters only when chart and table are shown together, so all
                     // four placement commands are disabled in single-pane views.
                     e.Enabled = (_ViewMode == DataChartViewMode.Both);
@@ -1351,27 +1080,27 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case CommandId.DockedPanel:
+                case CmdIds.DockTop:
                 {
-                    e.Checked = (_GridPlacement == DataGridPlacement.Docked);
+                    e.Checked = (_GridPlacement == DataGridPlacement.Top);
                     e.Enabled = (_ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
 
                     break;
                 }
 
-                case CommandId.FloatingPanel:
+                case CmdIds.DockRight:
                 {
-                    e.Checked = (_GridPlacement == DataGridPlacement.Floating);
+                    e.Checked = (_GridPlacement == DataGridPlacement.Right);
                     e.Enabled = (_ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
 
                     break;
                 }
 
-                case CommandId.HiddenPanel:
+                case CmdIds.DockBottom:
                 {
-                    e.Checked = (_GridPlacement == DataGridPlacement.Hidden);
+                    e.Checked = (_GridPlacement == DataGridPlacement.Bottom);
                     e.Enabled = (_ViewMode == DataChartViewMode.Both);
                     e.Handled = true;
 

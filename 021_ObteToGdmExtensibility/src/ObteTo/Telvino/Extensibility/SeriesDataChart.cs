@@ -9,23 +9,17 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ObteTo.DataLibrary;
-using ObteTo.Telvino;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Extensibility;
-using ObteTo.Telvino.Tools;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Tools;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Ixbetia.WinACL;
-using Ixbetia.WinACL.Buttons;
-using Ixbetia.WinACL.Extensions;
-using Ixbetia.WinACL.Input;
-using CoreExtensions = ObteTo.Telvino.Core.CoreExtensions;
-using ResModule = ObteTo.Telvino.Extensibility.ResModule;
-using _Telvino_IPersistence = ObteTo.Telvino.IPersistence;
+using CoreExtensions = ObteTo.Gdm.Core.CoreExtensions;
 using _Tools_Rotate = Steema.TeeChart.Tools.Rotate;
 using _Tools_DragPoint = Steema.TeeChart.Tools.DragPoint;
 
@@ -33,15 +27,15 @@ using GUID = System.String;
 
 #endregion
 
-namespace ObteTo.Telvino.Extensibility {
-    public partial class SeriesDataChart : UserControl, IAppExt, IApp, ITelvinoAPI, ITelvinoBaseAPI, IDataChartExt, IDataChart, _Telvino_IPersistence, IMsgProcessor, ISubscriber, ICmdHandler {
+namespace ObteTo.Gdm.Extensibility {
+    public partial class SeriesDataChart : UserControl, IAppExt, IApp, IGdmAPI, IGdmBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ISubscriber, ICmdHandler {
 
         #region Protected methods
 
         #region Properties
 
         #region GetPersistenceData
-        object _Telvino_IPersistence.GetPersistenceData() {
+        object IPersistence.GetPersistenceData() {
             return GetPersistenceData();
         }
         #endregion
@@ -56,7 +50,7 @@ namespace ObteTo.Telvino.Extensibility {
         protected virtual bool Persistable =>
             true;
 
-        bool _Telvino_IPersistence.Persistable {
+        bool IPersistence.Persistable {
             get {
                 return Persistable;
             }
