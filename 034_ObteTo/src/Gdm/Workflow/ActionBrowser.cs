@@ -173,10 +173,9 @@ namespace ObteTo.Gdm.Workflow
         {
             switch (e.Method)
             {
-                case Base.ExecutionMethod.Deploy:
-                case Base.ExecutionMethod.Undeploy:
-                case Base.ExecutionMethod.Update:
-                case Base.ExecutionMethod.Delete:
+                case Base.ExecutionMethod.Created:
+                case Base.ExecutionMethod.Updated:
+                case Base.ExecutionMethod.Deleted:
                     LoadActions();
                     break;
             }
@@ -346,7 +345,7 @@ namespace ObteTo.Gdm.Workflow
             // The filter limits input on item 1729 to the given character set, upper-cased for the
             // workflow step. Any other item detaches the filter.
             if (!e.item.ReadOnly && e.item.Id == 1729)
-                GdmGlobals.EditFilter.Attach(pgCtl.EditHwnd, EditFilterType.Alpha, "[A-Z][a-z][0-9]_", _Step is WorkflowStep ? CharacterCasing.Upper : CharacterCasing.Normal);
+                GdmGlobals.EditFilter.Attach(pgCtl.EditHwnd, EditFilterType.Alphabets, "[A-Z][a-z][0-9]_", _Step is WorkflowStep ? CharacterCasing.Upper : CharacterCasing.Normal);
             else
                 GdmGlobals.EditFilter.Detach();
         }

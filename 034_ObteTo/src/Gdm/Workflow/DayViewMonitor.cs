@@ -374,7 +374,7 @@ namespace ObteTo.Gdm.Workflow
                                 // Server, Reason and Message columns empty.
                                 var record = rptMonitor.Records.Add();
                                 record.AddItem(job.Id.ToString());
-                                record.AddItem("scheduled").Icon = ResModule.SetIcon(ExecutionState.NotStarted);
+                                record.AddItem("scheduled").Icon = ResModule.SetIcon(ExecutionState.Scheduled);
                                 record.AddItem(job.Category);
                                 record.AddItem(job.Name);
                                 record.AddItem(job.Timer?.DueNext, GlobalSettings.ShortDateTimeFormat);
@@ -466,15 +466,15 @@ namespace ObteTo.Gdm.Workflow
             GlobalResources.AddGlbResImages(rptMonitor.Icons, new int[] {1731, 1760, 1516, 1512, 1515, 1700}, ImageSize.Image16x16);
 
             //add required columns here
-            rptMonitor.Columns.Add(0, "Id", 25, ReportColumnOption.Width100 | ReportColumnOption.AllowDragging | ReportColumnOption.ShowInChooser);
+            rptMonitor.Columns.Add(0, "Id", 25, ReportColumnOption.AllowDrag | ReportColumnOption.ShowInChooser);
             rptMonitor.Columns.Add(1, "Status", 30, ReportColumnOption.ShowInChooser);
             rptMonitor.Columns.Add(2, "Category", 30, ReportColumnOption.ShowInChooser);
-            rptMonitor.Columns.Add(3, "Name", 30, ReportColumnOption.AllowDragging | ReportColumnOption.ShowInChooser);
+            rptMonitor.Columns.Add(3, "Name", 30, ReportColumnOption.AllowDrag | ReportColumnOption.ShowInChooser);
             rptMonitor.Columns.Add(4, "Start", 30, ReportColumnOption.ShowInChooser);
             rptMonitor.Columns.Add(5, "End", 30, ReportColumnOption.ShowInChooser);
-            rptMonitor.Columns.Add(6, "Server", 100, ReportColumnOption.UnlockDragging | ReportColumnOption.ShowInChooser);
-            rptMonitor.Columns.Add(7, "Reason", 100, ReportColumnOption.UnlockDragging | ReportColumnOption.ShowInChooser);
-            rptMonitor.Columns.Add(8, "Message", 100, ReportColumnOption.UnlockDragging | ReportColumnOption.ShowInChooser);
+            rptMonitor.Columns.Add(6, "Server", 100, ReportColumnOption.Dragable | ReportColumnOption.ShowInChooser);
+            rptMonitor.Columns.Add(7, "Reason", 100, ReportColumnOption.Dragable | ReportColumnOption.ShowInChooser);
+            rptMonitor.Columns.Add(8, "Message", 100, ReportColumnOption.Dragable | ReportColumnOption.ShowInChooser);
 
             // The columns must be added before the saved layout is restored onto them.
             SettingsManager.RestoreState(rptMonitor);

@@ -337,7 +337,7 @@ namespace ObteTo.Gdm.Workflow
 
             if (jobs.Length > 0)
             {
-                msg += ResModule.LoadResString(109, jobs.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopySelectLink));
+                msg += ResModule.LoadResString(109, jobs.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyAll));
 
                 if (TaskDialog.Show("Delete Workflow", msg, TaskDialogIcon.Shield, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
                 {
@@ -424,11 +424,11 @@ namespace ObteTo.Gdm.Workflow
             // Icon, shield and status columns take an extra resource-id argument, while the text
             // columns have only a width.
             columns.Add((int)WfColumnKind.Icon, "Icon", 1700, string.Empty,
-                ReportColumnOption.AllowDrag | ReportColumnOption.AllowSort | ReportColumnOption.Fixed);
+                ReportColumnOption.AllowDrag | ReportColumnOption.AllowSort);
             columns.Add((int)WfColumnKind.Shield, "Shield", 1620, string.Empty,
                 ReportColumnOption.AllowSort | ReportColumnOption.AllowResize | ReportColumnOption.AllowDrag);
             columns.Add((int)WfColumnKind.VersionStatus, "Version Status", 1781, string.Empty,
-                ReportColumnOption.Fixed | ReportColumnOption.AllowSort | ReportColumnOption.DontAllowToDrop);
+                ReportColumnOption.AllowSort);
 
             columns.Add((int)WfColumnKind.Id, "Id", 30, ReportColumnOption.AllowSort | ReportColumnOption.AllowDrag |
                                                         ReportColumnOption.AllowResize);
@@ -570,7 +570,7 @@ namespace ObteTo.Gdm.Workflow
                 case ExecutionMethod.Created:
                     AddWorkflow(e.Item as WorkflowInfo);
                     break;
-                case ExecutionMethod.Modified:
+                case ExecutionMethod.Updated:
                     UpdateWorkflow(e.Item as WorkflowInfo);
                     break;
             }
@@ -631,9 +631,9 @@ namespace ObteTo.Gdm.Workflow
 
                 // Every job disabled aborts with a warning, a mix asks whether to continue, and
                 // every job enabled goes straight on. Only the enabled ids are kept in each case.
-                if (state != TriState.Mixed)
+                if (state != TriState.Default)
                 {
-                    if (state == TriState.Unchecked)
+                    if (state == TriState.False)
                     {
                         TaskDialog.Show(ResModule.LoadResString(128), TaskDialogIcon.Warning, TaskDialogButton.Ok);                        
                         return;
@@ -991,7 +991,7 @@ namespace ObteTo.Gdm.Workflow
             {
                 // Passes true when every job is enabled. GetSelectedJobStates with toggle true
                 // reports Checked only then.
-                if (!_Manager.EnableJobs(GetSelectedJobIds(), GetSelectedJobStates() == TriState.Checked))
+                if (!_Manager.EnableJobs(GetSelectedJobIds(), GetSelectedJobStates() == TriState.True))
                 {
                     return;
                 }
@@ -1038,13 +1038,13 @@ namespace ObteTo.Gdm.Workflow
             var shield = false;
 
             columns.Add((int)ExecutionColumnKind.Icon, "Icon", 1700, string.Empty,
-                ReportColumnOption.AllowDrag | ReportColumnOption.AllowSort | ReportColumnOption.Fixed);
+                ReportColumnOption.AllowDrag | ReportColumnOption.AllowSort);
             columns.Add((int)ExecutionColumnKind.Shield, "Shield", 1620, string.Empty, 
                     ReportColumnOption.AllowSort | ReportColumnOption.AllowResize | ReportColumnOption.AllowDrag);
             columns.Add((int)ExecutionColumnKind.WorkflowStatus, "Workflow Status", 1781, string.Empty,
-                ReportColumnOption.Fixed | ReportColumnOption.AllowSort | ReportColumnOption.DontAllowToDrop);
+                ReportColumnOption.AllowSort);
             columns.Add((int)ExecutionColumnKind.JobStatus, "Job Status", 1756, string.Empty,
-                ReportColumnOption.Fixed | ReportColumnOption.AllowSort | ReportColumnOption.DontAllowToDrop);
+                ReportColumnOption.AllowSort);
 
             columns.Add((int)ExecutionColumnKind.Id, "Id", 30, ReportColumnOption.AllowDrag | ReportColumnOption.AllowSort | 
                                                                      ReportColumnOption.AllowResize);
@@ -1055,7 +1055,7 @@ namespace ObteTo.Gdm.Workflow
             // Precedence: the conditional picks GroupsOrderDisabled alone when byCategory is true,
             // and the OR-ed set otherwise.
             columns.Add((int)ExecutionColumnKind.Category, "Category", 100, byCategory ? 
-                    ReportColumnOption.GroupsOrderDisabled : ReportColumnOption.AllowGroupBy | 
+                    ReportColumnOption.None : ReportColumnOption.AllowGroupBy | 
                         ReportColumnOption.AllowResize | ReportColumnOption.AllowSort | ReportColumnOption.AllowDrag);
 
             columns.Add((int)ExecutionColumnKind.Workflow, "Workflow", 100, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowResize | 
@@ -1081,7 +1081,7 @@ namespace ObteTo.Gdm.Workflow
             {
                 var rcd = Explorer.Control.Records.Add();
                 // Jobs link to workflows by name when they have one and by id otherwise. A missing
-                // workflow gives DeployState.None and an empty name.
+                // workflow gives DeployState.Development and an empty name.
                 var wfInfo = string.IsNullOrEmpty(job.WorkflowName) ? _Manager.Workflows.Find(job.WorkflowId) :
                     _Manager.Workflows.Find(job.WorkflowName);
 
@@ -1092,7 +1092,7 @@ namespace ObteTo.Gdm.Workflow
                     shield = true;
                 }
 
-                rcd.AddItem(string.Empty).SetVersionState(wfInfo?.VersionState ?? DeployState.None);
+                rcd.AddItem(string.Empty).SetVersionState(wfInfo?.VersionState ?? DeployState.Development);
                 rcd.AddItem(string.Empty).SetJobState(job.IsDisabled);
                 rcd.AddItem(job.Id);
                 rcd.AddItem(Strings.Trim(job.Name));
@@ -1261,15 +1261,15 @@ namespace ObteTo.Gdm.Workflow
 
             if (enabledJobs.Count > 0 && disabledJobs.Count > 0)
             {
-                return TriState.Mixed;
+                return TriState.Default;
             }
 
             if (enabledJobs.Count > 0 && disabledJobs.Count == 0)
             {
-                return TriState.Checked;
+                return TriState.True;
             }
 
-            return TriState.Unchecked;
+            return TriState.False;
         }
 
         #endregion
@@ -1404,7 +1404,7 @@ namespace ObteTo.Gdm.Workflow
                 var columns = Explorer.Control.Columns;
 
                 columns.Add((int)TaskColumnKind.Icon, "Icon", 1700, string.Empty,
-                    ReportColumnOption.AllowDrag | ReportColumnOption.AllowSort | ReportColumnOption.Fixed);
+                    ReportColumnOption.AllowDrag | ReportColumnOption.AllowSort);
                 columns.Add((int)TaskColumnKind.Id, "Id", 30, ReportColumnOption.AllowSort | ReportColumnOption.AllowDrag |
                                                                ReportColumnOption.AllowResize);
                 columns.Add((int)TaskColumnKind.ExecutionId, "Execution Id", 30, ReportColumnOption.AllowSort |
@@ -1576,7 +1576,7 @@ namespace ObteTo.Gdm.Workflow
 
                     bar.AddEx(XTPControlType.xtpControlButton, 101027, CommandBarControlOption.BeginGroup);
                     // The Enable item shows checked only when every selected job is enabled.
-                    bar.AddEx(XTPControlType.xtpControlButton, 101029).Checked = GetSelectedJobStates() == TriState.Checked;
+                    bar.AddEx(XTPControlType.xtpControlButton, 101029).Checked = GetSelectedJobStates() == TriState.True;
                     bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
                     bar.AddEx(XTPControlType.xtpControlButton, 759);
                     bar.AddEx(XTPControlType.xtpControlButton, 101047, CommandBarControlOption.BeginGroup);
@@ -2390,16 +2390,16 @@ namespace ObteTo.Gdm.Workflow
             #region File New menu
 
             Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, 101003,
-                CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
+                CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
 
             Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, 101005,
-               CommandBarControlOption.IconsOnly);
+               CommandBarControlOption.Icon);
                         
             Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, 101003, 
-                CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
+                CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
 
             Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, 101005,
-               CommandBarControlOption.IconsOnly);
+               CommandBarControlOption.Icon);
 
             #endregion
 
@@ -2408,24 +2408,24 @@ namespace ObteTo.Gdm.Workflow
             if (Menus.RibbonUI)
             {
                 var tab = Menus.RibbonBar.InsertTabEx(302,
-                    101006, "  Workflow  ", RibbonTabOption.Visible);
+                    101006, "  Workflow  ", RibbonTabOption.None);
 
                 tab.Color = XTPRibbonTabContextColor.xtpRibbonTabContextColorGreen;
                 tab.ContextCaption = @"Workflow Tasks";
 
                 //Workflow Group
-                var group = tab.AddGroup("Workflow", 101003, RibbonGroupOption.ControlsCenterAlign);
+                var group = tab.AddGroup("Workflow", 101003, RibbonGroupOption.CenterControls);
                 group.AddEx(XTPControlType.xtpControlButton, 101003, "New Workflow");
                 group.AddEx(XTPControlType.xtpControlButton, 101007, CommandBarControlOption.BeginGroup);
                 group.AddEx(XTPControlType.xtpControlButton, 503, "&Save Workflow");
 
                 //Job Group
-                group = tab.AddGroup("Job", 101005, RibbonGroupOption.ControlsCenterAlign);
+                group = tab.AddGroup("Job", 101005, RibbonGroupOption.CenterControls);
                 group.AddEx(XTPControlType.xtpControlButton, 101005, "New Job");
                 group.AddEx(XTPControlType.xtpControlButton, 101027);
 
                 //Tasks Group
-                group = tab.AddGroup("Tasks", 101044, RibbonGroupOption.ControlsCenterAlign);
+                group = tab.AddGroup("Tasks", 101044, RibbonGroupOption.CenterControls);
 
                 var menu = group.AddEx(XTPControlType.xtpControlButtonPopup, 101044);
                 menu.AddEx(XTPControlType.xtpControlButton, 1603);
@@ -2436,7 +2436,7 @@ namespace ObteTo.Gdm.Workflow
                 group.AddEx(XTPControlType.xtpControlButton, 101033);
 
                 //Execution Group
-                group = tab.AddGroup("Execution", 101047, RibbonGroupOption.ControlsCenterAlign);
+                group = tab.AddGroup("Execution", 101047, RibbonGroupOption.CenterControls);
                 group.AddEx(XTPControlType.xtpControlButton, 101047);
 
                 if (_Manager.V590)
@@ -2459,7 +2459,7 @@ namespace ObteTo.Gdm.Workflow
                 //Search Group
                 if (!SettingsManager.GetValueAsBoolean("MenuNavigationBar", false))
                 {
-                    group = tab.AddGroup("Results", 313, RibbonGroupOption.DontAllowCollapse);
+                    group = tab.AddGroup("Results", 313, RibbonGroupOption.None);
 
                     var c = group.AddEx(XTPControlType.xtpControlEdit, 961);
                     Menus.SynchronizedControls.Add(c);
@@ -2472,29 +2472,27 @@ namespace ObteTo.Gdm.Workflow
                 #endregion
 
                 //Designer Group
-                group = tab.AddGroup("Designer", 101007, RibbonGroupOption.ControlsCenterAlign);
+                group = tab.AddGroup("Designer", 101007, RibbonGroupOption.CenterControls);
                 group.AddEx(XTPControlType.xtpControlButton, 804);
                 group.AddEx(XTPControlType.xtpControlButton, 2119, CommandBarControlOption.BeginGroup);
 
                 AddLayouts(group.AddEx(XTPControlType.xtpControlPopup,
-                  101008, @"Arrange Layout", CommandBarControlOption.BeginGroup | CommandBarControlOption.NoCaption |
-                                   CommandBarControlOption.LargeIcon));
+                  101008, @"Arrange Layout", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
 
-                group.AddEx(XTPControlType.xtpControlButton, 101009, CommandBarControlOption.NoCaption |
-                    CommandBarControlOption.LargeIcon);
+                group.AddEx(XTPControlType.xtpControlButton, 101009, CommandBarControlOption.Icon);
 
                 group.AddSpacer(5);
 
-                group.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.NoCaption);
-                group.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.NoCaption);
-                group.AddEx(XTPControlType.xtpControlButton, 1439, CommandBarControlOption.NoCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, 1439, CommandBarControlOption.Icon);
 
                 group.AddEx(XTPControlType.xtpControlButton, 770, CommandBarControlOption.BeginGroup);
                 
                 group.AddEx(XTPControlType.xtpControlButton, 769);
 
                 //Deployments Group
-                group = tab.AddGroup("Deployments", 101023, RibbonGroupOption.ControlsCenterAlign);
+                group = tab.AddGroup("Deployments", 101023, RibbonGroupOption.CenterControls);
                 group.AddEx(XTPControlType.xtpControlButton, 101023);
                 group.AddEx(XTPControlType.xtpControlButton, 101022,
                     CommandBarControlOption.BeginGroup);
@@ -2508,52 +2506,52 @@ namespace ObteTo.Gdm.Workflow
                 Menus.DockToRightOf(_Toolbar, Menus.ChartToolBar);
 
                 _Toolbar.AddEx(XTPControlType.xtpControlButton, 101003,
-                    CommandBarControlOption.IconsOnly);
+                    CommandBarControlOption.Icon);
                 _Toolbar.AddEx(XTPControlType.xtpControlButton, 101005,
-                    CommandBarControlOption.IconsOnly);
+                    CommandBarControlOption.Icon);
 
                 _Toolbar.AddEx(XTPControlType.xtpControlButton, 101047,
-                    CommandBarControlOption.IconsOnly);
+                    CommandBarControlOption.Icon);
 
                 if (_Manager.V590)
                 {
                     _Toolbar.AddEx(XTPControlType.xtpControlButton, 101045,
-                        CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
+                        CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                     _Toolbar.AddEx(XTPControlType.xtpControlButton, 101046,
-                        CommandBarControlOption.IconsOnly);
+                        CommandBarControlOption.Icon);
                 }
 
                 if (!ResModule.IsOpsVersion)
                 {
                     _Toolbar.AddEx(XTPControlType.xtpControlButton, 101025,
-                        CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
+                        CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                     _Toolbar.AddEx(XTPControlType.xtpControlButton, 101037,
-                        CommandBarControlOption.IconsOnly);
+                        CommandBarControlOption.Icon);
                 }
                 else
                 {
                     _Toolbar.AddEx(XTPControlType.xtpControlButton, 101037,
-                        CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
+                        CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                 }
 
                 AddLayouts(_Toolbar.AddEx(XTPControlType.xtpControlPopup, 101008,
-                    CommandBarControlOption.BeginGroup | CommandBarControlOption.NoCaption | CommandBarControlOption.LargeIcon));
+                    CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
 
                 _Toolbar.Controls.Insert(XTPControlType.xtpControlButton, 101009, 628);
 
                 _Toolbar.AddEx(XTPControlType.xtpControlButton, 101032,
-                    CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
+                    CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                 _Toolbar.AddEx(XTPControlType.xtpControlButton, 101033,
-                    CommandBarControlOption.IconsOnly);
+                    CommandBarControlOption.Icon);
 
                 if (FeatureControl.Deployments)
                 {
                     _Toolbar.AddEx(XTPControlType.xtpControlButton, 101023,
-                        CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
+                        CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                 }
 
                 _Toolbar.AddEx(XTPControlType.xtpControlButton, 101022,
-                    CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
+                    CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
             }
             #endregion
 
@@ -2768,18 +2766,18 @@ namespace ObteTo.Gdm.Workflow
 
         internal void AddLayouts(CommandBarControl control)
         {
-            control.AddEx(XTPControlType.xtpControlButton, 101010, "Flow", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101011, "Flow Chart", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101012, "Anneal", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101013, "Circular", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101014, "Grid", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101015, "Layered", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101016, "Orthogonal", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101017, "Spring", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101018, "Topological", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101019, "Tree", CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101020, "Re-Route", CommandBarControlOption.BeginGroup | CommandBarControlOption.IconsOnly);
-            control.AddEx(XTPControlType.xtpControlButton, 101021, CommandBarControlOption.IconsOnly);
+            control.AddEx(XTPControlType.xtpControlButton, 101010, "Flow", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101011, "Flow Chart", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101012, "Anneal", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101013, "Circular", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101014, "Grid", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101015, "Layered", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101016, "Orthogonal", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101017, "Spring", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101018, "Topological", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101019, "Tree", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101020, "Re-Route", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, 101021, CommandBarControlOption.Icon);
         }
 
         #endregion

@@ -602,7 +602,7 @@ namespace ObteTo.Gdm.Workflow
             }
             else if (hi.ht == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
-                ColumnMenuOption ci = base.Dialogs.ShowSelectColumns(rptMonitor, ColumnMenuOption.All & ~ColumnMenuOption.MultipleSort);
+                ColumnMenuOption ci = base.Dialogs.ShowSelectColumns(rptMonitor, ColumnMenuOption.All & ~ColumnMenuOption.Sorting);
                 if (ci != ColumnMenuOption.Clear)
                 {
                     // Multiple opens the sort-order dialog. Only enabled sort columns go into the
@@ -913,21 +913,21 @@ namespace ObteTo.Gdm.Workflow
         {
             base.SuspendLayout();
             SettingsManager.ApplyTheme(this);
-            rptMonitor.Icons.AddGlbResImages(new int[] { 1731, 1760, 1516, 1512, 1515, 1700, 1808, 0, 1812, 1810, 1809, 1813 }, ImageSize.Default);
+            rptMonitor.Icons.AddGlbResImages(new int[] { 1731, 1760, 1516, 1512, 1515, 1700, 1808, 0, 1812, 1810, 1809, 1813 }, ImageSize.Standard);
             // The column indices 0–11 must match the order of the AddItem calls in both
             // LoadExecutions overloads.
-            rptMonitor.Columns.Add(0, "Id", 25, ReportColumnOption.VisibleSize | ReportColumnOption.Default);
-            rptMonitor.Columns.Add(1, "Priority", 1808, string.Empty, ReportColumnOption.AllowDrag | ReportColumnOption.AllowSize);
-            rptMonitor.Columns.Add(2, "Status", 75, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowSize);
-            rptMonitor.Columns.Add(3, "Category", 30, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowSize);
-            rptMonitor.Columns.Add(4, "Name", 30, ReportColumnOption.AllowRemove | ReportColumnOption.AllowSize | ReportColumnOption.Sortable);
-            rptMonitor.Columns.Add(5, "Workflow", 30, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowSize);
-            rptMonitor.Columns.Add(6, "Scheduled", 25, ReportColumnOption.Autonomous | ReportColumnOption.Sortable);
-            rptMonitor.Columns.Add(7, "Start", 25, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowSize);
-            rptMonitor.Columns.Add(8, "End", 25, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowSize);
-            rptMonitor.Columns.Add(9, "Server", 100, ReportColumnOption.AllowDrag | ReportColumnOption.AllowSize | ReportColumnOption.Hidden);
-            rptMonitor.Columns.Add(10, "Reason", 100, ReportColumnOption.Autonomous | ReportColumnOption.Sortable);
-            rptMonitor.Columns.Add(11, "Message", 100, ReportColumnOption.AllowRemove | ReportColumnOption.AllowSize | ReportColumnOption.VariantHeight);
+            rptMonitor.Columns.Add(0, "Id", 25, ReportColumnOption.Visible | ReportColumnOption.Default);
+            rptMonitor.Columns.Add(1, "Priority", 1808, string.Empty, ReportColumnOption.AllowDrag | ReportColumnOption.AllowResize);
+            rptMonitor.Columns.Add(2, "Status", 75, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowResize);
+            rptMonitor.Columns.Add(3, "Category", 30, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowResize);
+            rptMonitor.Columns.Add(4, "Name", 30, ReportColumnOption.AllowRemove | ReportColumnOption.AllowResize | ReportColumnOption.Sortable);
+            rptMonitor.Columns.Add(5, "Workflow", 30, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowResize);
+            rptMonitor.Columns.Add(6, "Scheduled", 25, ReportColumnOption.Sortable);
+            rptMonitor.Columns.Add(7, "Start", 25, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowResize);
+            rptMonitor.Columns.Add(8, "End", 25, ReportColumnOption.AllowGroupBy | ReportColumnOption.AllowRemove | ReportColumnOption.AllowResize);
+            rptMonitor.Columns.Add(9, "Server", 100, ReportColumnOption.AllowDrag | ReportColumnOption.AllowResize | ReportColumnOption.Hidden);
+            rptMonitor.Columns.Add(10, "Reason", 100, ReportColumnOption.Sortable);
+            rptMonitor.Columns.Add(11, "Message", 100, ReportColumnOption.AllowRemove | ReportColumnOption.AllowResize | ReportColumnOption.WordBreak);
             // The report sorts by Start by default. A restored saved layout may replace this.
             rptMonitor.SortOrder.Add(rptMonitor.Columns[7]);
             // Restored after the columns exist, so the saved widths, visibility and sort order

@@ -344,7 +344,7 @@ namespace ObteTo.Gdm.Workflow
             // would then have only the Start and End columns.
             if (_Manager.GetDashboardSteps(workflow).Count == 0)
             {
-                TaskDialog.Show(ResModule.LoadResString(127), TaskDialogIcon.Restricted);
+                TaskDialog.Show(ResModule.LoadResString(127), TaskDialogIcon.Stop);
                 e.Cancel = true;
             }
         }
@@ -518,14 +518,14 @@ namespace ObteTo.Gdm.Workflow
             // empty one, recomputes the run's status and percent from its step cells.
             if (step != "End")
             {
-                var status = ProcessStatusFlags.Sleeping;
+                var status = ProcessStatusFlags.Idle;
                 var percent = 0;
 
                 foreach (var desc in process.Cells.Cast<DataGridViewCell>().Where(c => c.Tag is ProcessStep).Select(c => (ProcessStep)c.Tag).Where(step1 => step1.Type == ProcessStepType.Step))
                 {
                     if (desc.IsWaiting)
                     {
-                        status |= ProcessStatusFlags.Sleeping;
+                        status |= ProcessStatusFlags.Idle;
                     }
                     else if (desc.IsRunning)
                     {
@@ -541,7 +541,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     else if (desc.HasSucceeded | desc.HasSkipped)
                     {
-                        status |= ProcessStatusFlags.Normal;
+                        status |= ProcessStatusFlags.None;
                     }
 
                     percent += desc.Percent;
@@ -558,9 +558,9 @@ namespace ObteTo.Gdm.Workflow
                 // Waiting and running steps mixed together still make the run Executing. The chain
                 // below sets Executing again whenever any step is running, so this test only
                 // matters when the chain is changed.
-                if ((status & (ProcessStatusFlags.Sleeping | ProcessStatusFlags.Running)) == (ProcessStatusFlags.Sleeping | ProcessStatusFlags.Running))
+                if ((status & (ProcessStatusFlags.Idle | ProcessStatusFlags.Running)) == (ProcessStatusFlags.Idle | ProcessStatusFlags.Running))
                 {
-                    desc1.Status = ProcessStatus.Executing;
+                    desc1.Status = ProcessStatus.Running;
                 }
 
                 // Precedence for the run status is Running, then Failed, then Warning, then
@@ -568,7 +568,7 @@ namespace ObteTo.Gdm.Workflow
                 // other flags decide the result.
                 if ((status & ProcessStatusFlags.Running) == ProcessStatusFlags.Running)
                 {
-                    desc1.Status = ProcessStatus.Executing;
+                    desc1.Status = ProcessStatus.Running;
                 }
                 else if ((status & ProcessStatusFlags.Failed) == ProcessStatusFlags.Failed)
                 {
@@ -578,9 +578,9 @@ namespace ObteTo.Gdm.Workflow
                 {
                     desc1.Status = ProcessStatus.Warning;
                 }
-                else if ((status & ProcessStatusFlags.Normal) == ProcessStatusFlags.Normal)
+                else if ((status & ProcessStatusFlags.None) == ProcessStatusFlags.None)
                 {
-                    desc1.Status = ProcessStatus.Succeeded;
+                    desc1.Status = ProcessStatus.Success;
                 }
                 else
                 {
@@ -627,7 +627,7 @@ namespace ObteTo.Gdm.Workflow
                         }
                         else if (step1.Type == ProcessStepType.Step && step1.IsWaiting)
                         {
-                            step1.Status = ProcessStatus.Cancelled;
+                            step1.Status = ProcessStatus.Canceled;
                             DataGrid.UpdateCellValue(desc.ColumnIndex, desc.RowIndex);
                         }
                     }
@@ -836,7 +836,7 @@ namespace ObteTo.Gdm.Workflow
                 }
                 else
                 {
-                    cell.Tag = new ProcessStep(id, ProcessStatus.Nothing, ProcessStepType.End);
+                    cell.Tag = new ProcessStep(id, ProcessStatus.None, ProcessStepType.End);
                     cell.Value = string.Empty;
                 }
 

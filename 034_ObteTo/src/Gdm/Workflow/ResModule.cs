@@ -110,21 +110,21 @@ namespace ObteTo.Gdm.Workflow
 				.Replace("<?xml version=\"1.0\" encoding=\"us-ascii\"?>", string.Empty);
 		}
 
-		internal static string CompressDiagram(string diagram)
+		internal static string CompressDiagram(this string diagram)
 		{
 			// If compression reports failure the input is returned as is, so callers may get
 			// either form back.
 			return Ixbetia.WinAGL.WinGlobals.Compress(diagram, out string compressed) ? compressed : diagram;
 		}
 
-		internal static string DecompressDiagram(string diagram)
+		internal static string DecompressDiagram(this string diagram)
 		{
 			// Input that cannot be decompressed is returned unchanged, which also lets
 			// uncompressed stored diagrams load.
 			return Ixbetia.WinAGL.WinGlobals.Decompress(diagram, out string decompressed) ? decompressed : diagram;
 		}
 
-		internal static void SetPriority(ReportRecordItem item, JobPriority priority)
+		internal static void SetPriority(this ReportRecordItem item, JobPriority priority)
 		{
 			// GroupPriority sets group order: Highest 0, High 1, Low 3, Lowest 4, Normal and any
 			// unlisted value 5.
@@ -146,15 +146,12 @@ namespace ObteTo.Gdm.Workflow
 		/// Returns an icon id for a run state rather than setting anything; states not listed fall
 		/// back to 1700.
 		/// </summary>
-		internal static int SetIcon(ExecutionState state)
+		internal static int SetIcon(this ExecutionState state)
 		{
 			switch (state)
 			{
-				case ExecutionState.Started: case ExecutionState.Waiting: return 1731;
-				case ExecutionState.Suspended: return 1760;
+				case ExecutionState.Running: case ExecutionState.Waiting: return 1731;
 				case ExecutionState.Aborted: case ExecutionState.Cancelled: case ExecutionState.Completed: return 1516;
-				case ExecutionState.Deleting: return 1512;
-				case ExecutionState.Canceling: case ExecutionState.Resuming: case ExecutionState.Suspending: return 1515;
 				default: return 1700;
 			}
 		}

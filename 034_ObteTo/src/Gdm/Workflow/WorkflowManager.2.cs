@@ -128,23 +128,21 @@ namespace ObteTo.Gdm.Workflow
           return _WorkflowAPI;
         }
 
-        var uri = ServerUri.Clone(ServerCloneOption.Url | ServerCloneOption.ServiceType);
+        var uri = ServerUri.Clone(ServerCloneOption.None);
 
         // A client URL takes precedence over a server URL; with neither, the connection's own URL
         // and service type are used.
         if (ServerInfo.Contains("GWF_CLIENT_URL"))
         {
           uri = ServerUri.Merge(ServerInfo["GWF_CLIENT_URL"].Value
-                                , ServerMergeOption.Connection
-                                | ServerMergeOption.Server
-                                | ServerMergeOption.FromUrl);
+                                , ServerMergeOption.ServerPortAndService
+                                | ServerMergeOption.Server);
         }
         else if (ServerInfo.Contains("GWF_SERVER_URL"))
         {
           uri = ServerUri.Merge(ServerInfo["GWF_SERVER_URL"].Value
-                                , ServerMergeOption.Connection
-                                | ServerMergeOption.Server
-                                | ServerMergeOption.FromUrl);
+                                , ServerMergeOption.ServerPortAndService
+                                | ServerMergeOption.Server);
         }
 
         // The workflow API is built once and cached until Dispose; the constructor that takes a

@@ -203,7 +203,7 @@ namespace ObteTo.Gdm.Workflow
       {
         using var dlg = new frmDeployments(this);
 
-        dlg.SetShowOptions(FormShowOption.Modal);
+        dlg.SetShowOptions(FormShowOption.None);
 
         dlg.ShowDialog(owner);
       }
@@ -268,7 +268,7 @@ namespace ObteTo.Gdm.Workflow
         }
 
         // The Get event is raised only on an actual load, not when the cached list is returned.
-        RaiseOnDeployment(this, new ExecutionEventArgs(ExecutionMethod.Get));
+        RaiseOnDeployment(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
         return _Deployments;
       }
@@ -302,7 +302,7 @@ namespace ObteTo.Gdm.Workflow
           // item is then added to it.
           Deployments.Add(deployment);
 
-          RaiseOnDeployment(this, new ExecutionEventArgs(deployment, ExecutionMethod.Create));
+          RaiseOnDeployment(this, new ExecutionEventArgs(deployment, ExecutionMethod.Created));
 
           return true;
         }
@@ -358,7 +358,7 @@ namespace ObteTo.Gdm.Workflow
 
           obj.CopyFrom(deployment);
 
-          RaiseOnDeployment(this, new ExecutionEventArgs(obj, ExecutionMethod.Update));
+          RaiseOnDeployment(this, new ExecutionEventArgs(obj, ExecutionMethod.Updated));
 
           return true;
         }
@@ -403,7 +403,7 @@ namespace ObteTo.Gdm.Workflow
         {
           Deployments.Remove(deployment.Id);
 
-          RaiseOnDeployment(this, new ExecutionEventArgs(deployment, ExecutionMethod.Delete));
+          RaiseOnDeployment(this, new ExecutionEventArgs(deployment, ExecutionMethod.Deleted));
 
           return true;
         }
@@ -584,7 +584,7 @@ namespace ObteTo.Gdm.Workflow
         VerifyText = "Run with debug",
         Buttons = TaskDialogButton.OK,
         ForceReason = ResModule.IsOpsVersion
-      }, ReasonCategory.Run, owner);
+      }, ReasonCategory.Workflow, owner);
 
       if (result.Button != TaskDialogButton.OK)
       {
@@ -632,7 +632,7 @@ namespace ObteTo.Gdm.Workflow
         VerifyText = "Run with debug",
         Buttons = TaskDialogButton.OK,
         ForceReason = ResModule.IsOpsVersion
-      }, ReasonCategory.Run, owner);
+      }, ReasonCategory.Workflow, owner);
 
       if (result.Button != TaskDialogButton.OK)
       {
@@ -698,7 +698,7 @@ namespace ObteTo.Gdm.Workflow
         VerifyText = ResModule.LoadResString(139),
         Buttons = TaskDialogButton.OK,
         ForceReason = ResModule.IsOpsVersion
-      }, ReasonCategory.Run, owner);
+      }, ReasonCategory.Workflow, owner);
 
       // Ticking the verify box turns later confirmations off and saves that choice right away.
       if (!result.VerifyChecked)
@@ -890,7 +890,7 @@ namespace ObteTo.Gdm.Workflow
           _Jobs.Sort();
         }
 
-        RaiseOnJob(this, new ExecutionEventArgs(ExecutionMethod.Get));
+        RaiseOnJob(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
         return _Jobs;
       }
@@ -966,7 +966,7 @@ namespace ObteTo.Gdm.Workflow
 
           Jobs.Add(obj);
 
-          RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Create));
+          RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Created));
 
           return true;
         }
@@ -1020,7 +1020,7 @@ namespace ObteTo.Gdm.Workflow
 
           obj.CopyFrom(job);
 
-          RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Update));
+          RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Updated));
 
           return true;
         }
@@ -1064,7 +1064,7 @@ namespace ObteTo.Gdm.Workflow
         {
           Jobs.Remove(job);
 
-          RaiseOnJob(this, new ExecutionEventArgs(job, ExecutionMethod.Delete));
+          RaiseOnJob(this, new ExecutionEventArgs(job, ExecutionMethod.Deleted));
 
           --i;
         }
@@ -1097,7 +1097,7 @@ namespace ObteTo.Gdm.Workflow
             {
               Jobs.Remove(obj.Id);
 
-              RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Delete));
+              RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Deleted));
             }
           }
 
@@ -1219,7 +1219,7 @@ namespace ObteTo.Gdm.Workflow
           {
             jinfo.Timer = job.Timer;
 
-            RaiseOnJob(this, new ExecutionEventArgs(jinfo, ExecutionMethod.Update));
+            RaiseOnJob(this, new ExecutionEventArgs(jinfo, ExecutionMethod.Updated));
           }
 
           return true;
@@ -1297,7 +1297,7 @@ namespace ObteTo.Gdm.Workflow
           _Workflows.Sort();
         }
 
-        RaiseOnWorkflow(this, new ExecutionEventArgs(ExecutionMethod.Get));
+        RaiseOnWorkflow(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
 
         return _Workflows;
       }
@@ -1350,7 +1350,7 @@ namespace ObteTo.Gdm.Workflow
 
       // When the fetched workflow reports the Maybe deploy state, the cached entry keeps its own
       // version state and takes every other field from the server copy.
-      if (workflow.VersionState == DeployState.Maybe)
+      if (workflow.VersionState == DeployState.Unknown)
       {
         var vern = obj.VersionState;
 
@@ -1363,7 +1363,7 @@ namespace ObteTo.Gdm.Workflow
         obj.CopyFrom(workflow);
       }
 
-      RaiseOnWorkflow(this, new ExecutionEventArgs(obj, ExecutionMethod.Update));
+      RaiseOnWorkflow(this, new ExecutionEventArgs(obj, ExecutionMethod.Updated));
     }
 
     /// <summary>
@@ -1383,7 +1383,7 @@ namespace ObteTo.Gdm.Workflow
         {
           Workflows.Add(workflow);
 
-          RaiseOnWorkflow(this, new ExecutionEventArgs(workflow, ExecutionMethod.Create));
+          RaiseOnWorkflow(this, new ExecutionEventArgs(workflow, ExecutionMethod.Created));
 
           return true;
         }
@@ -1437,7 +1437,7 @@ namespace ObteTo.Gdm.Workflow
 
           obj.CopyFrom(workflow);
 
-          RaiseOnWorkflow(this, new ExecutionEventArgs(obj, ExecutionMethod.Update));
+          RaiseOnWorkflow(this, new ExecutionEventArgs(obj, ExecutionMethod.Updated));
 
           return true;
         }
@@ -1489,7 +1489,7 @@ namespace ObteTo.Gdm.Workflow
           // job list does not keep entries for a workflow that no longer exists.
           DeleteJobsForWorkflow(workflow);
 
-          RaiseOnWorkflow(this, new ExecutionEventArgs(workflow, ExecutionMethod.Delete));
+          RaiseOnWorkflow(this, new ExecutionEventArgs(workflow, ExecutionMethod.Deleted));
 
           return true;
         }
@@ -1712,7 +1712,7 @@ namespace ObteTo.Gdm.Workflow
       {
         using var dlg = new frmExecutions(this);
 
-        dlg.SetShowOptions(FormShowOption.Modal);
+        dlg.SetShowOptions(FormShowOption.None);
 
         dlg.ShowDialog(owner);
       }
@@ -1819,7 +1819,7 @@ namespace ObteTo.Gdm.Workflow
       {
         using var dlg = new frmExecutions(this, job);
 
-        dlg.SetShowOptions(FormShowOption.Modal);
+        dlg.SetShowOptions(FormShowOption.None);
 
         dlg.ShowDialog(owner);
       }
@@ -1991,7 +1991,7 @@ namespace ObteTo.Gdm.Workflow
 
         using var dlg = new frmExecutions(this, (JobExecution)execution);
 
-        dlg.SetShowOptions(FormShowOption.Modal);
+        dlg.SetShowOptions(FormShowOption.None);
 
         dlg.ShowDialog(owner);
       }
@@ -2123,7 +2123,7 @@ namespace ObteTo.Gdm.Workflow
               {
                 if (value.DefaultValue.BooleanValue.Value)
                 {
-                  steps.Add(new PropertyItem(step.Name, BaseType.Expression, step.Description));
+                  steps.Add(new PropertyItem(step.Name, BaseType.Formula, step.Description));
                 }
               }
             }

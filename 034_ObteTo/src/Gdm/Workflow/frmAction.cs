@@ -167,8 +167,7 @@ namespace ObteTo.Gdm.Workflow
       if (GlobalSettings.RibbonUI)
       {
         RibbonBar ribbonBar = CmdBar1.AddRibbonBar("Ribbon",
-          RibbonBarOption.xtpRibbonHideFrameCaption | RibbonBarOption.xtpRibbonNoGroupCaptions |
-          RibbonBarOption.xtpRibbonDoubleRowCaption);
+          RibbonBarOption.None);
         SettingsManager.ApplyTheme(CmdBar1);
         RibbonTab tab = ribbonBar.AddTab(TAB_HOME, "&Home");
         RibbonGroup group1 = tab.AddGroup("Action", ACT_RUNTEST, RibbonGroupOption.xtpRibbonGroupShowOptionButton);
@@ -179,11 +178,11 @@ namespace ObteTo.Gdm.Workflow
       }
       else
       {
-        CommandBar commandBar = CmdBar1.Add("Standard", CommandBarOption.xtpAddToolbarHideFromMenu);
+        CommandBar commandBar = CmdBar1.Add("Standard", CommandBarOption.None);
         commandBar.AddEx(XTPControlType.xtpControlButton, ACT_RUNTEST);
         commandBar.AddEx(XTPControlType.xtpControlButton, ACT_ACCEPT);
         commandBar.AddEx(XTPControlType.xtpControlButton, ACT_CLEAR,
-          CommandBarControlOption.xtpFlagLeftPopupToolbar);
+          CommandBarControlOption.xtpFlagLeftPopup);
       }
       CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Stretch);
       CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Default);
@@ -197,7 +196,7 @@ namespace ObteTo.Gdm.Workflow
       pane.Title = "Parameters";
       pane.MinTrackSize.Width = 150; pane.MaxTrackSize.Width = 500;
       pane.Handle = pnlParameters.Handle.ToInt32();
-      pgCtl.Icons.AddGlbResImages(new[] { 1778, 1779 }, ImageSize.xtpImageNormal);
+      pgCtl.Icons.AddGlbResImages(new[] { 1778, 1779 }, ImageSize.Standard);
       pgCtl.NavigateItems = true; pgCtl.SplitterPos = 0.4;
 
       PropertyGridUpdateContext context = pgCtl.BeginUpdate();

@@ -371,9 +371,9 @@ internal partial class frmDeployments : Form
         CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Delete, 759);
         CmdBar1.AddShortcut(System.Windows.Forms.Keys.F5, 804);
         // Pane 0 stretches to fill the bar. Panes 1 and 2 are fixed at 150 and 90 wide.
-        CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Visible | StatusPaneOption.Stretch);
-        CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Visible | StatusPaneOption.Border);
-        CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.Visible | StatusPaneOption.Border);
+        CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Stretch);
+        CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Border);
+        CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.Border);
         CmdBar1.StatusBar.Visible = true;
 
         DkPane1.SetCommandBars(CmdBar1.GetDispatch());

@@ -381,7 +381,7 @@ namespace ObteTo.Gdm.Workflow {
             menu.AddEx(XTPControlType.xtpControlButton, IDM.ZORDER_BACK);
 
 
-            _Plugin.AddLayouts(menu.AddEx(XTPControlType.xtpControlPopup, IDM.TAB_WFDESIGNER_DIAGRAM_LAYOUT, CommandBarControlOption.xtpFlagRightAlign | CommandBarControlOption.xtpFlagShowImage | CommandBarControlOption.xtpFlagShowCaption));
+            _Plugin.AddLayouts(menu.AddEx(XTPControlType.xtpControlPopup, IDM.TAB_WFDESIGNER_DIAGRAM_LAYOUT, CommandBarControlOption.xtpFlagRightAlign | CommandBarControlOption.Icon | CommandBarControlOption.xtpFlagShowCaption));
             menu.AddEx(XTPControlType.xtpControlButton, IDM.DIAGRAM_LAYOUT_REVERSE);
 
             if(_Manager.V590)
@@ -698,7 +698,7 @@ namespace ObteTo.Gdm.Workflow {
         /// <summary>
         /// A read-only designer limits the versioning dialog to Edit, Delete and Compare.
         /// </summary>
-        VersioningOption IVersioning.Options { get { return _ReadOnly ? VersioningOption.Edit | VersioningOption.Delete | VersioningOption.Compare : VersioningOption.All; } }
+        VersioningOption IVersioning.Options { get { return _ReadOnly ? VersioningOption.CanDelete | VersioningOption.CanCompare : VersioningOption.All; } }
         bool IVersioning.Revert(IVersioningInfo version) { return false; }
         string IVersioning.GetUserFullName(string username) { return Security.Users.GetFullName(username); }
         List<IVersioningInfo> IVersioning.Versions { get { return _Versions; } }
@@ -749,7 +749,7 @@ namespace ObteTo.Gdm.Workflow {
                 AbstractStep step = (AbstractStep)node.Tag;
                 // Step names must be unique, ignoring case.
                 if(!stepNames.Add(step.Name)) {
-                    _ErrLstInfo.Add(ResModule.LoadResString(2016, step.Name), ErrorKind.Critical);
+                    _ErrLstInfo.Add(ResModule.LoadResString(2016, step.Name), ErrorKind.Error);
                     _Valid = false;
                 }
 
@@ -767,19 +767,19 @@ namespace ObteTo.Gdm.Workflow {
 
             // Exactly one start step is required.
             if(starts == 0 || starts > 1) {
-                _ErrLstInfo.Add(ResModule.LoadResString(2014), ErrorKind.Critical);
+                _ErrLstInfo.Add(ResModule.LoadResString(2014), ErrorKind.Error);
                 _Valid = false;
             }
             
             // At least one end step is required.
             if(ends == 0) {
-                _ErrLstInfo.Add(ResModule.LoadResString(2015), ErrorKind.Critical);
+                _ErrLstInfo.Add(ResModule.LoadResString(2015), ErrorKind.Error);
                 _Valid = false;
             }
             
             // Only the counts of forks and joins are compared. How they pair up is not checked.
             if(forks != joins) {
-                _ErrLstInfo.Add(ResModule.LoadResString(2012), ErrorKind.Critical);
+                _ErrLstInfo.Add(ResModule.LoadResString(2012), ErrorKind.Error);
                 _Valid = false;
             }
 
@@ -1133,7 +1133,7 @@ namespace ObteTo.Gdm.Workflow {
                 SyncErrorList();
                 // Only critical errors block the save. A workflow with lesser errors is saved, and
                 // IsValid tells the manager whether it passed.
-                if(_ErrLstInfo.ErrorList.HasItems(Handle.ToString(), ErrorKind.Critical)) {
+                if(_ErrLstInfo.ErrorList.HasItems(Handle.ToString(), ErrorKind.Error)) {
                     TaskDialog.Show(ResModule.LoadResString(116), TaskDialogIcon.Information, TaskDialogButton.Ok);
                     return;
                 }
@@ -1146,7 +1146,7 @@ namespace ObteTo.Gdm.Workflow {
                         ErrorDialog.Show(GenericError.DeniedCreateParent, ResModule.LoadResString(117, workflow.Name));
                         return;
                     }
-                    workflow.VersionState = DeployState.Deployed;
+                    workflow.VersionState = DeployState.Production;
                 } else {
                     // Inputs are compared as name.type pairs, so removing or retyping an input
                     // triggers the job warning. For example, Count.Int32 becoming Count.String
@@ -1159,7 +1159,7 @@ namespace ObteTo.Gdm.Workflow {
                         // Jobs are matched by workflow id, or by name ignoring case.
                         string[] jobs = Manager.Jobs.Where(job => job.WorkflowId == workflow.Id || string.Compare(job.WorkflowName, workflow.Name, StringComparison.OrdinalIgnoreCase) == 0).Select(job => job.Name).OrderBy(s => s).ToArray();
                         if(jobs.Length > 0) {
-                            string message = ResModule.LoadResString(153, jobs.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyToClipboard));
+                            string message = ResModule.LoadResString(153, jobs.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyAll));
                             if(TaskDialog.Show("Update Workflow", message, TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
                                 return;
                         }
@@ -1172,11 +1172,11 @@ namespace ObteTo.Gdm.Workflow {
                             return;
 
                         workflow.ModifiedReason = result.Reason;
-                        workflow.VersionState = DeployState.Deployed;
+                        workflow.VersionState = DeployState.Production;
                         // On V590 the save dialog's check box chooses between saving the version
                         // as deployed or undeployed. Older 5.x servers always save it as deployed.
                         if(_Manager.V590)
-                            workflow.VersionState = result.VerifyChecked ? DeployState.Deployed : DeployState.Undeployed;
+                            workflow.VersionState = result.VerifyChecked ? DeployState.Production : DeployState.Development;
                     }
                     // Update permission is checked only after the reason dialog, so a denied user
                     // still sees the dialog before the error.

@@ -297,7 +297,7 @@ namespace ObteTo.Gdm.Workflow
                 }
             }
             else {
-                ObteTo.Gdm.Security.ErrorDialog.Show(GenericError.AccessDenied);
+                ErrorDialog.Show(GenericError.AccessDenied);
             }
         }
 
@@ -322,7 +322,7 @@ namespace ObteTo.Gdm.Workflow
                 }
             }
             else {
-                ObteTo.Gdm.Security.ErrorDialog.Show(GenericError.NotExecutableWhenRunning);
+                ErrorDialog.Show(GenericError.NotExecutableWhenRunning);
             }
         }
 
@@ -853,7 +853,7 @@ namespace ObteTo.Gdm.Workflow
                     rec6.AddItem(vv.Name);
                     // Secure values are shown as asterisks of the same length, for example "abc"
                     // becomes "***". A null value gives an empty mask.
-                    rec6.AddItem(vx.Category == ValueCategory.Secure ? new String('*', vv.Value?.Length ?? 0) : vv.Value);
+                    rec6.AddItem(vx.Category == ValueCategory.Password ? new String('*', vv.Value?.Length ?? 0) : vv.Value);
                 }
             }
 
@@ -902,7 +902,7 @@ namespace ObteTo.Gdm.Workflow
                         rec6.AddItem(String.Empty);
                         rec6.AddItem("Inputs").Icon = IconResources.INFORMATION;
                         rec6.AddItem(vv.Name);
-                        rec6.AddItem(vx.Category == ValueCategory.Secure ? new String('*', vv.Value?.Length ?? 0) : vv.Value);
+                        rec6.AddItem(vx.Category == ValueCategory.Password ? new String('*', vv.Value?.Length ?? 0) : vv.Value);
                     }
                 }
                 if (step.arguments.@out != null) {
@@ -913,7 +913,7 @@ namespace ObteTo.Gdm.Workflow
                         rec7.AddItem(String.Empty);
                         rec7.AddItem("Outputs").Icon = IconResources.INFORMATION;
                         rec7.AddItem(vv.Name);
-                        rec7.AddItem(vx.Category == ValueCategory.Secure ? new String('*', vv.Value?.Length ?? 0) : vv.Value);
+                        rec7.AddItem(vx.Category == ValueCategory.Password ? new String('*', vv.Value?.Length ?? 0) : vv.Value);
                     }
                 }
             }
@@ -1005,7 +1005,7 @@ namespace ObteTo.Gdm.Workflow
             ResetStepInfo();
 
             try {
-                cbClient.Image = ResModule.LoadResImage("Workflow", ImageSize.Icon);
+                cbClient.Image = ResModule.LoadResImage("Workflow", ImageSize.SmallIcon);
                 cbClient.Text = "Diagram - " + workflow.DisplayName;
 
                 // A new factory is created for every diagram shown and is bound to diagram1.
@@ -1054,7 +1054,7 @@ namespace ObteTo.Gdm.Workflow
                 // Every state not listed, such as Failed or Aborted, falls to the error pen.
                 switch (_SelExecution.State) {
                     case ExecutionState.Completed:
-                    case ExecutionState.Success:
+                    case ExecutionState.Successful:
                         pen = StepRenderer.SuccessLinkPen; break;
                     case ExecutionState.Running:
                         pen = StepRenderer.RunningLinkPen; break;
@@ -1352,7 +1352,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
                 case ResMenuCommand.LevelIn:
                     // Level In needs a selected sub-workflow step that recorded a child execution.
-                    e.control.Enabled = _SelExecutionStep != null && _SelExecutionStep.type == ExecutionTypeStepType.@subwflow
+                    e.control.Enabled = _SelExecutionStep != null && _SelExecutionStep.type == ExecutionTypeStepType.subworkflow
                                         && _SelExecutionStep.Items != null && _SelExecutionStep.Items.Length != 0;
                     break;
 
@@ -1411,7 +1411,7 @@ namespace ObteTo.Gdm.Workflow
             }
             else if (hit.ht == XTPReportHitTestInfoCode.xtpHitTestHeader) {
                 // Group-by is kept out of the column menu for this grid.
-                var result = _Manager.Dialogs.ShowSelectColumns(rptExecutions, ColumnMenuOption.AllowAll & ~ColumnMenuOption.AllowGroupBy);
+                var result = _Manager.Dialogs.ShowSelectColumns(rptExecutions, ColumnMenuOption.All & ~ColumnMenuOption.Grouping);
                 switch (result) {
                     case ColumnMenuOption.Remove: {
                         // Removing sorting goes back to the default sort order, and the current
@@ -1422,7 +1422,7 @@ namespace ObteTo.Gdm.Workflow
                         ExecSearch(false);
                     } break;
 
-                    case ColumnMenuOption.PopupSortOrder: {
+                    case ColumnMenuOption.SortOrder: {
                         if (_Manager.Dialogs.ShowSelectSortOrder(_SortOrder, new SortColumns(JobExecutionSearchCriteria.GetApplicableSortOrder())) == DialogResult.OK) {
                             _SortOrder = _Manager.Dialogs.SelSortOrder;
                             // Only the enabled sort columns are sent to the server.
@@ -1497,8 +1497,8 @@ namespace ObteTo.Gdm.Workflow
         /// <param name="e">The <see cref="ExecutionEventArgs"/> instance containing the event data.</param>
         private void Manager_OnJob(Object sender, ExecutionEventArgs e) {
             switch (e.Method) {
-                case ExecutionMethod.Add:
-                case ExecutionMethod.Update:
+                case ExecutionMethod.Created:
+                case ExecutionMethod.Updated:
                     using (var wait = new WaitCursor()) {
                         // Filters are rebuilt only when a job brings a category or name not yet
                         // listed. The comparison ignores case.
@@ -1507,7 +1507,7 @@ namespace ObteTo.Gdm.Workflow
                         if (_Manager.Jobs.Any(info => categories.Add(info.Category) || names.Add(info.Name))) LoadFilters();
                     }
                     break;
-                case ExecutionMethod.Delete:
+                case ExecutionMethod.Deleted:
                     using (var wait = new WaitCursor()) {
                         // A deleted job may remove a category or name, so the filters are always
                         // rebuilt.
@@ -1554,7 +1554,7 @@ namespace ObteTo.Gdm.Workflow
             // A double-click only drills into steps that ran and are of the sub-workflow type.
             if (_ExecutionSteps.ContainsKey(e.Node) == false) return;
             _SelExecutionStep = _ExecutionSteps[e.Node];
-            if (_SelExecutionStep.type == ExecutionTypeStepType.@subwflow) ShowChildWorkflow();
+            if (_SelExecutionStep.type == ExecutionTypeStepType.subworkflow) ShowChildWorkflow();
         }
 
         /// <summary>
@@ -1635,7 +1635,7 @@ namespace ObteTo.Gdm.Workflow
             if (e.control == null || e.control.Id != ResMenuCommand.SearchResult || _CmdFetchPtr == null) return;
             // The input filter is attached once per edit handle and limits the page box to the
             // characters in the given set.
-            if (GdmGlobals.EditFilter.IsHooked(_CmdFetchPtr.EditHandle) == false) GdmGlobals.EditFilter.Attach(_CmdFetchPtr.EditHandle, EditFilterType.NumberingPlan, "0123456789-AaLl");
+            if (GdmGlobals.EditFilter.IsHooked(_CmdFetchPtr.EditHandle) == false) GdmGlobals.EditFilter.Attach(_CmdFetchPtr.EditHandle, EditFilterType.Numbers, "0123456789-AaLl");
         }
 
         /// <summary>
@@ -1779,9 +1779,9 @@ namespace ObteTo.Gdm.Workflow
                 _CmdFilterExp.EditIconId = ResMenuCommand.Search;
                 _CmdFilterExp.EditHint = "Type expression to filter results";
             }
-            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.IsIconic | StatusPaneOption.NoBorders);
-            CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.IsIndicator | StatusPaneOption.NoBorders);
-            CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.IsIndicator | StatusPaneOption.NoBorders);
+            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.NoBorders);
+            CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.NoBorders);
+            CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.NoBorders);
             CmdBar1.StatusBar.Visible = true;
             // The popup is shared by the right-click menus of both grids.
             _CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup);
@@ -1811,18 +1811,18 @@ namespace ObteTo.Gdm.Workflow
             SettingsManager.RestoreState(DkPane2);
 
             rptExecutions.Icons = ObteTo.Gdm.Resources.ResourceManager.ReportIcons;
-            rptExecutions.Columns.Add(0, "Id", 20, ReportColumnOption.Visible | ReportColumnOption.NotSizable | ReportColumnOption.NotGroupable);
-            rptExecutions.Columns.Add(1, PRIORITY_FILTER_NAME, 1808, String.Empty, ReportColumnOption.Visible | ReportColumnOption.NotSortable);
-            rptExecutions.Columns.Add(2, STATUS_FILTER_NAME, 75, _Job == null ? ReportColumnOption.W_Def1 : ReportColumnOption.W_Def);
-            rptExecutions.Columns.Add(3, CATEGORY_FILTER_NAME, 75, _Job == null ? ReportColumnOption.W_Def1 : ReportColumnOption.W_Def1 & ~ReportColumnOption.NotGroupable);
-            rptExecutions.Columns.Add(4, NAME_FILTER_NAME, 75, _Job == null ? ReportColumnOption.W_Def2 : ReportColumnOption.W_Def2 & ~ReportColumnOption.NotGroupable);
-            rptExecutions.Columns.Add(5, "Workflow", 75, ReportColumnOption.W_Def1 & ~ReportColumnOption.NotGroupable);
-            rptExecutions.Columns.Add(6, "Scheduled", 40, ReportColumnOption.W_Def2 & ~ReportColumnOption.NotGroupable);
-            rptExecutions.Columns.Add(7, "Start", 40, ReportColumnOption.W_Def1);
-            rptExecutions.Columns.Add(8, "End", 40, ReportColumnOption.W_Def1);
-            rptExecutions.Columns.Add(9, "Server", 50, ReportColumnOption.W_Def1 & ~ReportColumnOption.NotGroupable);
-            rptExecutions.Columns.Add(10, "Reason", 150, ReportColumnOption.W_Def2 & ~ReportColumnOption.NotGroupable);
-            rptExecutions.Columns.Add(11, "Message", 150, ReportColumnOption.W_Def1 | ReportColumnOption.NotGroupable);
+            rptExecutions.Columns.Add(0, "Id", 20, ReportColumnOption.Visible);
+            rptExecutions.Columns.Add(1, PRIORITY_FILTER_NAME, 1808, String.Empty, ReportColumnOption.Visible);
+            rptExecutions.Columns.Add(2, STATUS_FILTER_NAME, 75, _Job == null ? ReportColumnOption.Default : ReportColumnOption.Default);
+            rptExecutions.Columns.Add(3, CATEGORY_FILTER_NAME, 75, _Job == null ? ReportColumnOption.Default : ReportColumnOption.Default | ReportColumnOption.Groupable);
+            rptExecutions.Columns.Add(4, NAME_FILTER_NAME, 75, _Job == null ? ReportColumnOption.Default : ReportColumnOption.Default | ReportColumnOption.Groupable);
+            rptExecutions.Columns.Add(5, "Workflow", 75, ReportColumnOption.Default | ReportColumnOption.Groupable);
+            rptExecutions.Columns.Add(6, "Scheduled", 40, ReportColumnOption.Default | ReportColumnOption.Groupable);
+            rptExecutions.Columns.Add(7, "Start", 40, ReportColumnOption.Default);
+            rptExecutions.Columns.Add(8, "End", 40, ReportColumnOption.Default);
+            rptExecutions.Columns.Add(9, "Server", 50, ReportColumnOption.Default | ReportColumnOption.Groupable);
+            rptExecutions.Columns.Add(10, "Reason", 150, ReportColumnOption.Default | ReportColumnOption.Groupable);
+            rptExecutions.Columns.Add(11, "Message", 150, ReportColumnOption.Default);
             // The grid sorts by the Start column by default.
             rptExecutions.SortOrder.Add(rptExecutions.Columns.get_Column(7));
             // The saved grid layout is kept separately for the all-jobs view (key 0) and the
@@ -1831,9 +1831,9 @@ namespace ObteTo.Gdm.Workflow
 
             rptDetails.Icons = ResourceManager.ReportIcons;
             rptDetails.Columns.Add(0, "Icon", 1700, String.Empty, ReportColumnOption.Movable);
-            rptDetails.Columns.Add(1, "Source", 100, ReportColumnOption.Fixed);
-            rptDetails.Columns.Add(2, NAME_FILTER_NAME, 100, ReportColumnOption.Visible | ReportColumnOption.W_Def2);
-            rptDetails.Columns.Add(3, "Value", 100, ReportColumnOption.Visible | ReportColumnOption.W_Def2);
+            rptDetails.Columns.Add(1, "Source", 100, ReportColumnOption.None);
+            rptDetails.Columns.Add(2, NAME_FILTER_NAME, 100, ReportColumnOption.Visible | ReportColumnOption.Default);
+            rptDetails.Columns.Add(3, "Value", 100, ReportColumnOption.Visible | ReportColumnOption.Default);
             // Detail rows are grouped by the Source column.
             rptDetails.GroupsOrder.Add(rptDetails.Columns.get_Column(1));
             SettingsManager.RestoreState(rptDetails);

@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Workflow
 
             // In read-only mode the arguments open in the runtime context instead of the timer
             // context. _Job.Context changes only when that dialog returns OK.
-            if (_Manager.ShowArguments(act, _Job.Context, _ReadOnly ? ArgumentContext.Runtime : ArgumentContext.Timer, null) != DialogResult.OK)
+            if (_Manager.ShowArguments(act, _Job.Context, _ReadOnly ? ArgumentContext.RunWith : ArgumentContext.Schedule, null) != DialogResult.OK)
                 return;
 
             _Job.Context = _Manager.SelArguments;
@@ -284,7 +284,7 @@ namespace ObteTo.Gdm.Workflow
 
             SettingsManager.ApplyTheme(this);
 
-            imgActivation.Image = Resources.GlobalResources.LoadGlbResImage(1510, ImageSize.Medium);
+            imgActivation.Image = Resources.GlobalResources.LoadGlbResImage(1510, ImageSize.Large);
 
             schedulePicker1.Initialize(_Manager.Types);
             schedulePicker1.InsertGroupBox(gbActivation);

@@ -331,9 +331,9 @@ namespace ObteTo.Gdm.Workflow
 			// The header shows 1747 for a mixed list, 1702 for all ticked and 1703 otherwise.
 			rptJobs.Columns[1].Icon = GetChkState() switch
 			{
-				TriState.Gray => 1747,
-				TriState.Checked => 1702,
-				TriState.Unchecked => 1703,
+				TriState.Default => 1747,
+				TriState.True => 1702,
+				TriState.False => 1703,
 				_ => rptJobs.Columns[1].Icon,
 			};
 
@@ -364,15 +364,15 @@ namespace ObteTo.Gdm.Workflow
 
 			if (checkedCount != 0 && uncheckedCount != 0)
 			{
-				return TriState.Gray;
+				return TriState.Default;
 			}
 			if (checkedCount > 0 && uncheckedCount == 0)
 			{
-				return TriState.Checked;
+				return TriState.True;
 			}
 			else
 			{
-				return TriState.Unchecked;
+				return TriState.False;
 			}
 		}
 
@@ -390,7 +390,7 @@ namespace ObteTo.Gdm.Workflow
 				SetChkState(ht.Row);
 
 				// OK stays enabled while at least one row is ticked.
-				btnOK.Enabled = GetChkState() != TriState.Unchecked;
+				btnOK.Enabled = GetChkState() != TriState.False;
 			}
 		}
 
@@ -507,19 +507,19 @@ namespace ObteTo.Gdm.Workflow
 			rptWorkflows.Icons = Resources.ResourceManager.ReportIcons;
 			rptWorkflows.SetCustomDraw(XTPReportCustomDraw.xtpCustomDrawItem);
 
-			rptWorkflows.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.AutoSizeDontResize);
-			rptWorkflows.Columns.Add(1, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-			rptWorkflows.Columns.Add(2, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Searchable | ReportColumnOption.Filterable);
+			rptWorkflows.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.AutoSize);
+			rptWorkflows.Columns.Add(1, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+			rptWorkflows.Columns.Add(2, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Filtrable | ReportColumnOption.Filterable);
 			rptWorkflows.Columns.Add(3, "Description", 100, ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Filterable);
 
 			rptJobs.AllowColumnRemove = false;
 			rptJobs.Icons = Resources.ResourceManager.ReportIcons;
 
-			rptJobs.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.AutoSizeDontResize);
+			rptJobs.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.AutoSize);
 			// Column 1 is the tick column. Its header icon doubles as the check-all toggle.
-			rptJobs.Columns.Add(1, "Check/Uncheck", 1703, string.Empty, ReportColumnOption.Fixed | ReportColumnOption.NoHeader);
-			rptJobs.Columns.Add(2, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-			rptJobs.Columns.Add(3, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Searchable | ReportColumnOption.Filterable);
+			rptJobs.Columns.Add(1, "Check/Uncheck", 1703, string.Empty, ReportColumnOption.None);
+			rptJobs.Columns.Add(2, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+			rptJobs.Columns.Add(3, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.Filtrable | ReportColumnOption.Filterable);
 			rptJobs.Columns.Add(4, "Schedule", 75, ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Filterable);
 			rptJobs.Columns.Add(5, "Description", 100, ReportColumnOption.Resizable | ReportColumnOption.Sortable | ReportColumnOption.Filterable);
 

@@ -365,7 +365,7 @@ namespace ObteTo.Gdm.Workflow
 
 			switch (variable.Kind)
 			{
-				case ValueKind.Collection:
+				case ValueKind.List:
 					for (int i = 0; i < _SelJobs.Count; i++)
 					{
 						// Pasting applies only in the default context (0) or exactly RunWith; any
@@ -495,7 +495,7 @@ namespace ObteTo.Gdm.Workflow
 							}
 						}
 
-						if (variable.Category == ValueCategory.CronExpression)
+						if (variable.Category == ValueCategory.CronRule)
 						{
 							for (int i = 0; i < _SelJobs.Count && i < rows.Length; i++)
 							{
@@ -650,7 +650,7 @@ namespace ObteTo.Gdm.Workflow
 
 				foreach (PropertyItem item in inputFile.Properties)
 				{
-					if (item.Type != BaseType.DataFile)
+					if (item.Type != BaseType.Document)
 					{
 						// Every property except DataFile ones becomes a map entry of name to
 						// value.
@@ -1151,11 +1151,11 @@ namespace ObteTo.Gdm.Workflow
 				ResourceManager.ReportIcons.AddIcon(ResModule.LoadResIcon("Job"), 101026);
 				rptJobs.AllowColumnRemove = false;
 				rptJobs.Icons = ResourceManager.ReportIcons;
-				rptJobs.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.NoHeader);
-				rptJobs.Columns.Add(1, "Name", 100, ReportColumnOption.Group | ReportColumnOption.AllowSort);
+				rptJobs.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+				rptJobs.Columns.Add(1, "Name", 100, ReportColumnOption.Groupable | ReportColumnOption.AllowSort);
 				rptJobs.Columns.Add(2, "Category", 100, ReportColumnOption.Sortable | ReportColumnOption.AllowSort);
 				rptJobs.Columns.Add(3, "Workflow", 100, ReportColumnOption.ShowInFieldChooser);
-				rptJobs.Columns.Add(4, "Description", 100, ReportColumnOption.GroupDrop | ReportColumnOption.AllowSort);
+				rptJobs.Columns.Add(4, "Description", 100, ReportColumnOption.Groupable | ReportColumnOption.AllowSort);
 				// Rows are grouped by the Workflow column.
 				rptJobs.GroupsOrder.Add(rptJobs.Columns.Column[3]);
 

@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using MindFusion.Diagramming;
+using ColumnStyle = MindFusion.Diagramming.ColumnStyle;
 using XtremePropertyGrid;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
@@ -716,7 +717,7 @@ namespace ObteTo.Gdm.Workflow.Steps
             if (row == null)
                 return default(T);
 
-            if (direction == DirectionMethod.Backward)
+            if (direction == DirectionMethod.Up)
             {
                 foreach (var link in row.IncomingLinks.Cast<DiagramLink>().Where(p => p.Origin != null))
                 {
@@ -770,7 +771,7 @@ namespace ObteTo.Gdm.Workflow.Steps
             if (row == null)
                 return;
 
-            if (direction == DirectionMethod.Backward)
+            if (direction == DirectionMethod.Up)
             {
                 foreach (var link in row.IncomingLinks.Cast<DiagramLink>().Where(p => p.Origin != null))
                 {
@@ -930,8 +931,8 @@ namespace ObteTo.Gdm.Workflow.Steps
                         var uris = ResModule.Manager.Tools.SelUris;
                         // A URI list stores each selected URI as its own value. Any other kind
                         // stores them joined into one text value separated by ";".
-                        if (variable.Kind == ValueKind.URIList)
-                            variable.DefaultValue.SetValue(ValueKind.URIList, new Values(from sv in uris select new Value(sv)));
+                        if (variable.Kind == ValueKind.List)
+                            variable.DefaultValue.SetValue(ValueKind.List, new Values(from sv in uris select new Value(sv)));
                         else
                             variable.DefaultValue.SetValue(variable.Kind, uris.ToText(";"));
                         SyncPropertyValue(item, syncErrorList);
@@ -943,18 +944,18 @@ namespace ObteTo.Gdm.Workflow.Steps
                     // Groups are picked through a search when the variable is a list. For single
                     // text values a single security group is chosen instead. Other kinds fall
                     // through and do nothing.
-                    if (variable.Kind == ValueKind.URIList)
+                    if (variable.Kind == ValueKind.List)
                     {
                         if (ResModule.Manager.Tools.ShowSearchGroups(null) == DialogResult.OK)
                         {
                             var uris = ResModule.Manager.Tools.SelUris;
-                            if (variable.Kind == ValueKind.URIList)
-                                variable.DefaultValue.SetValue(ValueKind.URIList, new Values(from sv in uris select new Value(sv)));
+                            if (variable.Kind == ValueKind.List)
+                                variable.DefaultValue.SetValue(ValueKind.List, new Values(from sv in uris select new Value(sv)));
                             SyncPropertyValue(item, syncErrorList);
                             return true;
                         }
                     }
-                    else if (variable.Kind == ValueKind.TextValue && ResModule.Manager.Data.ShowSelectGroup(GroupKind.SecGrp, SelectOption.Single) == DialogResult.OK)
+                    else if (variable.Kind == ValueKind.String && ResModule.Manager.Data.ShowSelectGroup(GroupKind.SecGrp, SelectOption.Single) == DialogResult.OK)
                     {
                         variable.DefaultValue.SetValue(variable.Kind, ResModule.Manager.Data.SelGroup.Uri);
                         SyncPropertyValue(item, syncErrorList);
@@ -963,13 +964,13 @@ namespace ObteTo.Gdm.Workflow.Steps
                     break;
                 //template
                 case 1202: //multi or single uris
-                    if (variable.Kind == ValueKind.URIList)
+                    if (variable.Kind == ValueKind.List)
                     {
                         if (ResModule.Manager.Tools.ShowSearchTemplates(null) == DialogResult.OK)
                         {
                             var uris = ResModule.Manager.Tools.SelUris;
-                            if (variable.Kind == ValueKind.URIList)
-                                variable.DefaultValue.SetValue(ValueKind.URIList, new Values(from sv in uris select new Value(sv)));
+                            if (variable.Kind == ValueKind.List)
+                                variable.DefaultValue.SetValue(ValueKind.List, new Values(from sv in uris select new Value(sv)));
                             SyncPropertyValue(item, syncErrorList);
                             return true;
                         }
@@ -982,7 +983,7 @@ namespace ObteTo.Gdm.Workflow.Steps
                     }
                     break;
                 case 916: //transform
-                    if (ResModule.Manager.Types.ShowSelectType(MetaType.Transform) == DialogResult.OK)
+                    if (ResModule.Manager.Types.ShowSelectType(MetaType.Transforms) == DialogResult.OK)
                     {
                         variable.DefaultValue.SetValue(variable.Kind, ResModule.Manager.Types.SelTransform.Uri);
                         SyncPropertyValue(item, syncErrorList);
@@ -990,7 +991,7 @@ namespace ObteTo.Gdm.Workflow.Steps
                     }
                     break;
                 case 1134: //calendar type
-                    if (ResModule.Manager.Types.ShowSelectType(MetaType.Calendar) == DialogResult.OK)
+                    if (ResModule.Manager.Types.ShowSelectType(MetaType.CalendarTypes) == DialogResult.OK)
                     {
                         variable.DefaultValue.SetValue(variable.Kind, ResModule.Manager.Types.SelCalendarType.Uri);
                         SyncPropertyValue(item, syncErrorList);
@@ -998,7 +999,7 @@ namespace ObteTo.Gdm.Workflow.Steps
                     }
                     break;
                 case 1136: //cron
-                    if (ResModule.Manager.Dialogs.ShowSelectCronRule(item.Value.ToString(), CronRuleOption.Simple) == DialogResult.OK)
+                    if (ResModule.Manager.Dialogs.ShowSelectCronRule(item.Value.ToString(), CronRuleOption.None) == DialogResult.OK)
                     {
                         variable.DefaultValue.SetValue(variable.Kind, ResModule.Manager.Dialogs.SelCronRule);
                         SyncPropertyValue(item, syncErrorList);
@@ -1023,7 +1024,7 @@ namespace ObteTo.Gdm.Workflow.Steps
                     }
                     break;
                 case 1124: //data file
-                    if (ResModule.Manager.Types.ShowSelectType(QuickType.DataFile) == DialogResult.OK)
+                    if (ResModule.Manager.Types.ShowSelectType(QuickType.DataContentFiles) == DialogResult.OK)
                     {
                         variable.DefaultValue.SetValue(variable.Kind, ResModule.Manager.Types.SelDataContentFile.Code);
                         SyncPropertyValue(item, syncErrorList);
@@ -1040,11 +1041,11 @@ namespace ObteTo.Gdm.Workflow.Steps
             // list kinds are limited to the constrained choices.
             PropertyGridItem item = parent.AddChildItem(PropertyItemType.PropertyItemString, variable.Name, Type.Missing);
             item.Description = ResModule.LoadResString(124, variable.Type, variable.DisplayDescription);
-            item.ConstraintEdit = (variable.Kind == ValueKind.URIList || variable.Kind == ValueKind.ValuesList);
+            item.ConstraintEdit = (variable.Kind == ValueKind.List);
 
             switch (variable.Kind)
             {
-                case ValueKind.TextValue:
+                case ValueKind.String:
                     switch (variable.Category)
                     {
                         case ValueCategory.Model: //model
@@ -1067,7 +1068,7 @@ namespace ObteTo.Gdm.Workflow.Steps
                             button.IconIndex = 1778;
                             button.Tooltip = "Select Transform";
                             break;
-                        case ValueCategory.AppConfigRange: //config;
+                        case ValueCategory.Range: //config;
                             button = item.InplaceButtons.Add(1404);
                             button.IconIndex = 1778;
                             button.Tooltip = "Select Range";
@@ -1082,7 +1083,7 @@ namespace ObteTo.Gdm.Workflow.Steps
                             button.IconIndex = 1778;
                             button.Tooltip = "Select Data File";
                             break;
-                        case ValueCategory.CronString: //cron rule
+                        case ValueCategory.CronRule: //cron rule
                             button = item.InplaceButtons.Add(1136);
                             button.IconIndex = 1778;
                             button.Tooltip = "Select Cron Expression";
@@ -1092,7 +1093,7 @@ namespace ObteTo.Gdm.Workflow.Steps
                             break;
                     }
                     break;
-                case ValueKind.URIList:
+                case ValueKind.List:
                     switch (variable.Category)
                     {
                         case ValueCategory.Model: //model
@@ -1112,13 +1113,13 @@ namespace ObteTo.Gdm.Workflow.Steps
                             break;
                     }
                     break;
-                case ValueKind.TrueFalse:
+                case ValueKind.Boolean:
                     // Offering an empty choice lets a true/false value be left unset.
                     item.Constraints.Add(String.Empty, Type.Missing);
                     item.Constraints.Add(Boolean.TrueString, Type.Missing);
                     item.Constraints.Add(Boolean.FalseString, Type.Missing);
                     break;
-                case ValueKind.DateTime:
+                case ValueKind.Date:
                     PropertyGridInplaceButton button2 = item.InplaceButtons.Add(1401);
                     button2.IconIndex = 1778;
                     button2.Tooltip = "Select Date and Time";

@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.Workflow.Steps
               if (this.Equals(link.Destination.Tag))
               {
                 // Column 1 of the row supplies the transition label shown in the message.
-                info.Add(ResModule.LoadResString(2010, new object[] { table[1, rowIndex].Text, this.Name }), ErrorKind.Warn);
+                info.Add(ResModule.LoadResString(2010, new object[] { table[1, rowIndex].Text, this.Name }), ErrorKind.Warning);
 
                 // Update shape so the user can see the error.
                 link.ToolTip = ResModule.LoadResString(2010, new object[] { table[1, rowIndex].Text, this.Name });
@@ -79,9 +79,9 @@ namespace ObteTo.Gdm.Workflow.Steps
 
       // The fork check runs even when earlier checks failed, so every problem is reported at once.
       // A missing fork returns false directly, whatever validationResult holds.
-      if (this.FindStep<ForkStep>(table.Rows[0], DirectionMethod.Reverse) == null)
+      if (this.FindStep<ForkStep>(table.Rows[0], DirectionMethod.Up) == null)
       {
-        info.Add(ResModule.LoadResString(2006, new object[] { this.Name }), ErrorKind.Warn);
+        info.Add(ResModule.LoadResString(2006, new object[] { this.Name }), ErrorKind.Warning);
         return false;
       }
 

@@ -176,7 +176,7 @@ namespace ObteTo.Gdm.Workflow.Steps
          sItem.AutoComplete = true;
          // Category suggestions come from the categories of existing workflows, and free text is
          // still allowed.
-         ResModule.Manager.Types.PopulateList(sItem, ResModule.Manager.Workflows.QuickList(p => p.Category, true), PopulateOption.TextOnly);
+         ResModule.Manager.Types.PopulateList(sItem, ResModule.Manager.Workflows.QuickList(p => p.Category, true), PopulateOption.None);
          sItem.Description = "Enter the category for this workflow";
          PopulateInputs(control);
          PopulateOutputs(control);

@@ -201,7 +201,7 @@ namespace ObteTo.Gdm.Workflow.Steps
 			// optional variables and an error for required ones.
 			foreach (Variable var in variables.Where(
 				var => var.HasDefaultValue
-					&& var.Kind == ValueKind.Script
+					&& var.Kind == ValueKind.Expression
 					&& var.DefaultValue.Kind == ValueKind.String
 					&& !results.Contains(var.DefaultValue.ToString())))
 			{
