@@ -141,6 +141,10 @@ namespace ObteTo.Gdm.API
     public enum SearchKind
     {
         /// <summary>
+        /// No kind chosen.
+        /// </summary>
+        None = 0,
+        /// <summary>
         /// The lowest bit.
         /// </summary>
         Models = 0x1,
