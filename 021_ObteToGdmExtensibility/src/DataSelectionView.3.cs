@@ -523,7 +523,7 @@ namespace ObteTo.Gdm.Extensibility
 				// 2. If default take the only profile
 				if (dp == TriState.ByProfile) profileName = pu.Profile;
 				// 3. Compare case
-				if (!pu.Profile.Like(dp == TriState.ByDefault ? GetDefaultProfile(pu) : profileName, true))
+				if (!pu.Profile.Like(dp == TriState.Default ? GetDefaultProfile(pu) : profileName, true))
 					continue;
 				// 4. Rewrite version filter
 				foreach (ModelUri vu in p.Value.Uris)
@@ -531,7 +531,7 @@ namespace ObteTo.Gdm.Extensibility
 					// 5. If default take the only version
 					if (dv == TriState.ByProfile) versionName = vu.Version;
 					// 6. Compare case
-					if (!vu.Version.Like(dv == TriState.ByDefault ? GetDefaultVersion(vu) : versionName, true))
+					if (!vu.Version.Like(dv == TriState.Default ? GetDefaultVersion(vu) : versionName, true))
 						continue;
 					// 7. ModelUri returned
 					string uri = vu.GetUri(false);
@@ -618,7 +618,7 @@ namespace ObteTo.Gdm.Extensibility
 				// 2. If default take the only profile
 				if (dp == TriState.ByProfile) profileName = pu.Profile;
 				// 3. Compare case
-				if (!pu.Profile.Like((dp == TriState.ByDefault) ? GetDefaultProfile(pu) : profileName, true))
+				if (!pu.Profile.Like((dp == TriState.Default) ? GetDefaultProfile(pu) : profileName, true))
 					continue;
 				// 4. Rewrite version filter
 				foreach (ModelUri vu in p.Value.Uris.Where(vu => Array.BinarySearch(versionNames, vu.Version,

@@ -44,7 +44,7 @@ namespace ObteTo.Gdm.Extensibility {
                 // is used.
                 var v = dv switch {
                     TriState.Swung => this._Models[uri.GetModelUri()].Profiles[uri.Profile].DefaultVersion,
-                    TriState.UseDefault => this.GetDefaultVersion(uri),
+                    TriState.Default => this.GetDefaultVersion(uri),
                     _ => null
                 };
                 // When v is null for a Swung or UseDefault item, the pattern falls back to
@@ -91,7 +91,7 @@ namespace ObteTo.Gdm.Extensibility {
             name = string.IsNullOrEmpty(Strings.Trim(name)) ? "*" : Strings.Trim(name);
             if (name == "$") {
                 name = "*";
-                return TriState.UseDefault;
+                return TriState.Default;
             }
             return name == "#" ? TriState.Swung : TriState.Free;
         }

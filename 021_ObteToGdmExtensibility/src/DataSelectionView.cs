@@ -159,7 +159,7 @@ namespace ObteTo.Gdm.Extensibility
 			BaseType formulaType = _FormulaType;
 			foreach (var item in GetSelItems().Where(item => !VersionBase.IsSourceFormula(item.Value)))
 			{
-				if (formulaType == BaseType.Undefined) formulaType = item.Type;
+				if (formulaType == BaseType.None) formulaType = item.Type;
 
 				direct = direct + item.Name + " = \"" + item.Value + "\";\n";
 				traces = traces + item.Name + " + ";
@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Extensibility
 				direct = direct + "return Abs(" + traces.Substring(0, traces.Length-3).Trim() + ");";
 			}
 
-			if (formulaType == BaseType.Undefined) formulaType = BaseType.Numeric;
+			if (formulaType == BaseType.None) formulaType = BaseType.Numeric;
 			if (_IdeApp.Tools.ShowFormulaViewer(direct, formulaType, this.ParentForm) == DialogResult.OK) AddFormula(_IdeApp.Tools.SelFormula);
 
 			IsBusy = false;
@@ -406,7 +406,7 @@ namespace ObteTo.Gdm.Extensibility
 			if (hasChecked && !hasUnchecked && !hasPartial) return TriState.True;
 			if (hasUnchecked && !hasChecked && !hasPartial) return TriState.False;
 
-			return TriState.Mixed;
+			return TriState.Default;
 		}
 
 		public void Expand()

@@ -165,12 +165,12 @@ namespace ObteTo.Gdm.Extensibility
         /// The selected argument is passed through unchanged, so ids follow the same row filter as
         /// GetSelModels.
         /// </summary>
-        public IEnumerable<int> GetSelModelIds(TriState selected = TriState.All)
+        public IEnumerable<int> GetSelModelIds(TriState selected = TriState.Default)
         {
             return GetSelModels(selected).GetIds();
         }
 
-        public IEnumerable<ModelInfo> GetSelModels(TriState selected = TriState.All)
+        public IEnumerable<ModelInfo> GetSelModels(TriState selected = TriState.Default)
         {
             switch (_ViewMode)
             {
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.Extensibility
             }
         }
 
-        public IEnumerable<string> GetSelModelUris(TriState selected = TriState.All)
+        public IEnumerable<string> GetSelModelUris(TriState selected = TriState.Default)
         {
             // Every grouped view, model or otherwise, reads addresses the same way through
             // GetSelUris. Views not listed here give an empty sequence.

@@ -53,17 +53,17 @@ namespace ObteTo.Gdm.Extensibility
             Populate();
         }
 
-        public IEnumerable<int> GetSelCurveVersionIds(TriState selected = TriState.Unspecified)
+        public IEnumerable<int> GetSelCurveVersionIds(TriState selected = TriState.Default)
         {
             return GetSelCurveVersions(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelCurveVersionUris(TriState selected = TriState.Unspecified)
+        public IEnumerable<string> GetSelCurveVersionUris(TriState selected = TriState.Default)
         {
             return GetSelCurveVersions(selected).GetUris();
         }
 
-        public IEnumerable<CurveVersion> GetSelCurveVersions(TriState selected = TriState.Unspecified)
+        public IEnumerable<CurveVersion> GetSelCurveVersions(TriState selected = TriState.Default)
         {
             // Curve versions are also returned in the ModelVersions view, while SelCurveVersion
             // and SelectCurveVersion answer only in the CurveVersions view.
@@ -282,12 +282,12 @@ namespace ObteTo.Gdm.Extensibility
             }
         }
 
-        public IEnumerable<int> GetSelTenorIds(TriState selected = TriState.Unspecified)
+        public IEnumerable<int> GetSelTenorIds(TriState selected = TriState.Default)
         {
             return GetSelTenors(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelTenorUris(TriState selected = TriState.Unspecified)
+        public IEnumerable<string> GetSelTenorUris(TriState selected = TriState.Default)
         {
             return GetSelTenors(selected).GetUris();
         }
@@ -296,7 +296,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Outside the Tenors view an empty array is returned rather than null, so callers can
         /// enumerate the result directly.
         /// </summary>
-        public IEnumerable<Tenor> GetSelTenors(TriState selected = TriState.Unspecified)
+        public IEnumerable<Tenor> GetSelTenors(TriState selected = TriState.Default)
         {
             if (_ViewMode != IdeViewMode.Tenors)
                 return new Tenor[0];
@@ -508,17 +508,17 @@ namespace ObteTo.Gdm.Extensibility
             }
         }
 
-        public IEnumerable<int> GetSelCurveDateIds(TriState selected = TriState.Unspecified)
+        public IEnumerable<int> GetSelCurveDateIds(TriState selected = TriState.Default)
         {
             return GetSelCurveDates(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelCurveDateUris(TriState selected = TriState.Unspecified)
+        public IEnumerable<string> GetSelCurveDateUris(TriState selected = TriState.Default)
         {
             return GetSelCurveDates(selected).GetUris();
         }
 
-        public IEnumerable<CurveDate> GetSelCurveDates(TriState selected = TriState.Unspecified)
+        public IEnumerable<CurveDate> GetSelCurveDates(TriState selected = TriState.Default)
         {
             if (_ViewMode != IdeViewMode.CurveDates)
                 return new CurveDate[0];

@@ -127,17 +127,17 @@ namespace ObteTo.Gdm.Extensibility
       get { return _ViewMode.HasFlag(IdeViewMode.Profiles) ? GetSelRecord()?.Tag as Profile : null; }
     }
 
-    public IEnumerable<int> GetSelProfileIds(TriState selected = TriState.EitherState)
+    public IEnumerable<int> GetSelProfileIds(TriState selected = TriState.Default)
     {
       return GetSelProfiles(selected).GetIds();
     }
 
-    public IEnumerable<string> GetSelProfileUris(TriState selected = TriState.EitherState)
+    public IEnumerable<string> GetSelProfileUris(TriState selected = TriState.Default)
     {
       return GetSelProfiles(selected).GetUris();
     }
 
-    public IEnumerable<Profile> GetSelProfiles(TriState selected = TriState.EitherState)
+    public IEnumerable<Profile> GetSelProfiles(TriState selected = TriState.Default)
     {
       if (!_ViewMode.HasFlag(IdeViewMode.Profiles))
       { return Enumerable.Empty<Profile>(); }

@@ -6,7 +6,6 @@ using System.Linq;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Data;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Core;
@@ -49,8 +48,8 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				item.ForeColor = foreColor;
 				item.Icon = (int)XtremeIcons.Lock;
 				switch (value.Type) {
-				case BaseType.Bool:
-				case BaseType.CheckBool:
+				case BaseType.Boolean:
+				case BaseType.Boolean:
 					item = record1.AddItem(version.Value.FormatBool(String.Empty));
 				break;
 				case BaseType.DateTime:
@@ -60,8 +59,8 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 					// form makes ParseExact throw.
 					item = record1.AddItem(DateTime.ParseExact(version.Value, "yyyyMMddHHmmssfff", Extensions.DefaultCulture), GlobalSettings.ShortDateTimeFormat);
 				break;
-				case BaseType.Float:
-				case BaseType.Double:
+				case BaseType.Numeric:
+				case BaseType.Numeric:
 				case BaseType.CheckFloat:
 				case BaseType.CheckDouble:
 					// The stored number is parsed with the default culture and then formatted
@@ -134,7 +133,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 			record.AddItem(value.DisplayName);
 			item = record.AddItem(String.Empty);
 			switch (value.Type) {
-			case BaseType.Bool:
+			case BaseType.Boolean:
 				item.CreateEditOptions();
 				item.EditOptions.AddComboButton(false);
 				item.EditOptions.ConstraintEdit = false;
@@ -152,13 +151,13 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				item.EditOptions.SelectTextOnEdit = true;
 				item.Value = value.FormatDateTime(GlobalSettings.ShortDateTimeFormat);
 			break;
-			case BaseType.Float:
-			case BaseType.Double:
+			case BaseType.Numeric:
+			case BaseType.Numeric:
 				item.CreateEditOptions();
 				item.EditOptions.SelectTextOnEdit = true;
 				item.Value = value.FormatDouble(String.Empty);
 			break;
-			case BaseType.Memo:
+			case BaseType.String:
 				item.CreateEditOptions();
 				item.EditOptions.AddComboButton(false);
 				item.EditOptions.SelectTextOnEdit = true;
@@ -177,14 +176,14 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				item.EditOptions.SelectTextOnEdit = true;
 				item.Value = Strings.Trim(value.Value);
 			break;
-			case BaseType.Enum:
+			case BaseType.Enumeration:
 				item.CreateEditOptions();
 				item.EditOptions.AddComboButton(false);
 				item.EditOptions.ConstraintEdit = true;
 				item.EditOptions.MaxLength = value.Size;
 				item.EditOptions.SelectTextOnEdit = false;
 				switch (templateProp.EnumType) {
-				case BaseType.Calendars:
+				case BaseType.Calendar:
 					this.Types.PopulateQuickList(item.EditOptions, QuickType.Calendars, PopulateOption.None);
 				break;
 				case BaseType.Frequencies:
@@ -193,8 +192,8 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				case BaseType.Models:
 					this.Types.PopulateTypeList(item.EditOptions, MetaType.Models, PopulateOption.None);
 				break;
-				case BaseType.Users:
-					this.Security.PopulateSecurityList(item.EditOptions, SecurityType.User, true, PopulateOption.None);
+				case BaseType.User:
+					this.Security.PopulateSecurityList(item.EditOptions, SecurityType.Users, true, PopulateOption.None);
 				break;
 				case BaseType.Groups:
 					this.Security.PopulateSecurityList(item.EditOptions, SecurityType.Group, PopulateOption.None);
@@ -226,7 +225,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 			case BaseType.CheckDouble:
 				item.Value = value.FormatDouble(String.Empty);
 			break;
-			case BaseType.CheckBool:
+			case BaseType.Boolean:
 				item.Value = value.FormatBoolean(String.Empty);
 			break;
 			case BaseType.CheckDateTime:
@@ -293,7 +292,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 			}
 			ReportColumn column = this.Control.Columns.Add(col, value.DisplayName, 100, ReportColumnOption.Default);
 			switch (value.Type) {
-			case BaseType.Bool:
+			case BaseType.Boolean:
 				column.EditOptions.AddComboButton(true);
 				column.EditOptions.ConstraintEdit = false;
 				column.EditOptions.SelectTextOnEdit = true;
@@ -305,7 +304,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				column.EditOptions.AddComboButton(true);
 				column.EditOptions.SelectTextOnEdit = true;
 			break;
-			case BaseType.Memo:
+			case BaseType.String:
 				column.EditOptions.AddComboButton(true);
 				column.EditOptions.SelectTextOnEdit = true;
 			break;
@@ -318,7 +317,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				column.EditOptions.MaxLength = value.Size;
 				column.EditOptions.SelectTextOnEdit = true;
 			break;
-			case BaseType.Enum:
+			case BaseType.Enumeration:
 				column.EditOptions.AddComboButton(true);
 				column.EditOptions.ConstraintEdit = true;
 				column.EditOptions.MaxLength = value.Size;
@@ -326,7 +325,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				// The template property is looked up by id first and then by name.
 				TemplateProperty templateProp = templateProps.FindChild(value.Id) ?? templateProps.FindChild(value.Name) ?? new TemplateProperty();
 				switch (templateProp.EnumType) {
-				case BaseType.Calendars:
+				case BaseType.Calendar:
 					this.Types.PopulateQuickList(column.EditOptions, QuickType.Calendars, PopulateOption.None);
 				break;
 				case BaseType.Frequencies:
@@ -335,8 +334,8 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				case BaseType.Models:
 					this.Types.PopulateTypeList(column.EditOptions, MetaType.Models, PopulateOption.None);
 				break;
-				case BaseType.Users:
-					this.Security.PopulateSecurityList(column.EditOptions, SecurityType.User, true, PopulateOption.None);
+				case BaseType.User:
+					this.Security.PopulateSecurityList(column.EditOptions, SecurityType.Users, true, PopulateOption.None);
 				break;
 				case BaseType.Groups:
 					this.Security.PopulateSecurityList(column.EditOptions, SecurityType.Group, PopulateOption.None);
@@ -389,16 +388,16 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 		    // item lines up with the column that has the same index.
 		    foreach (ModelPropertyValue value in row.Values.Where(p => !p.Type.IsAccessor())) {
 				switch (value.Type) {
-				case BaseType.Bool:
+				case BaseType.Boolean:
 					record.AddItem(value.FormatBoolean(String.Empty)).Tag = value;
 				break;
 				case BaseType.DateTime:
 					record.AddItem(value.FormatDateTime(GlobalSettings.ShortDateTimeFormat)).Tag = value;
 				break;
-				case BaseType.Float:
+				case BaseType.Numeric:
 					record.AddItem(value.FormatDouble(String.Empty)).Tag = value;
 				break;
-				case BaseType.Enum:
+				case BaseType.Enumeration:
 					// An enum item takes its display text from the choice list of its own column,
 					// which the column build filled earlier.
 					ReportRecordItem item = record.AddItem(0);

@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				switch (value.Type)
 				{
-					case BaseType.Bool:
+					case BaseType.Boolean:
 						record.AddItem(value.FormatBoolean("")).Tag = value;
 						break;
 
@@ -42,11 +42,11 @@ namespace ObteTo.Gdm.Extensibility
 						record.AddItem(value.FormatDateTime(GlobalSettings.ShortDateTimeFormat)).Tag = value;
 						break;
 
-					case BaseType.Double:
+					case BaseType.Numeric:
 						record.AddItem(value.FormatDouble("")).Tag = value;
 						break;
 
-					case BaseType.Enum:
+					case BaseType.Enumeration:
 						record.AddItem(0).Tag = value;
 						break;
 
@@ -88,7 +88,7 @@ namespace ObteTo.Gdm.Extensibility
 			var item = record[2];
 			switch (value.Type)
 			{
-				case BaseType.Bool:
+				case BaseType.Boolean:
 					item.Value = value.FormatBoolean("");
 					break;
 
@@ -96,11 +96,11 @@ namespace ObteTo.Gdm.Extensibility
 					item.Value = value.FormatDateTime(GlobalSettings.ShortDateTimeFormat);
 					break;
 
-				case BaseType.Double:
+				case BaseType.Numeric:
 					item.Value = value.FormatDouble("");
 					break;
 
-				case BaseType.Enum:
+				case BaseType.Enumeration:
 					// Enum cells hold the item data looked up from the cell's list, not the raw
 					// text. AddModelProperty seeds them with 0, so they show nothing until a
 					// lookup sets them.
@@ -133,7 +133,7 @@ namespace ObteTo.Gdm.Extensibility
 				var item = record[i];
 				switch (value.Type)
 				{
-					case BaseType.Bool:
+					case BaseType.Boolean:
 						item.Value = value.FormatBoolean("");
 						break;
 
@@ -141,11 +141,11 @@ namespace ObteTo.Gdm.Extensibility
 						item.Value = value.FormatDateTime(GlobalSettings.ShortDateTimeFormat);
 						break;
 
-					case BaseType.Double:
+					case BaseType.Numeric:
 						item.Value = value.FormatDouble("");
 						break;
 
-					case BaseType.Enum:
+					case BaseType.Enumeration:
 						// Here the lookup goes through the column, while the single-value update
 						// goes through the cell. Both map value.Value to the list's item data.
 						item.Value = Control.Columns.get_Column(i).GetItemData(value.Value, true);
@@ -202,29 +202,29 @@ namespace ObteTo.Gdm.Extensibility
 
 		public ModelPropertyRow SelModelPropertyRow => (_ViewMode == IdeViewMode.Models) ? GetSelRecord()?.Tag as ModelPropertyRow : null;
 
-		public IEnumerable<int> GetSelModelPropertyRowIds(TriState selected = TriState.Null)
+		public IEnumerable<int> GetSelModelPropertyRowIds(TriState selected = TriState.Default)
 		{
 			return GetSelModelPropertyRows(selected).GetIds();
 		}
 
-		public IEnumerable<string> GetSelModelPropertyRowUris(TriState selected = TriState.Null)
+		public IEnumerable<string> GetSelModelPropertyRowUris(TriState selected = TriState.Default)
 		{
 			return GetSelModelPropertyRows(selected).GetUris();
 		}
 
-		public IEnumerable<ModelPropertyRow> GetSelModelPropertyRows(TriState selected = TriState.Null)
+		public IEnumerable<ModelPropertyRow> GetSelModelPropertyRows(TriState selected = TriState.Default)
 		{
 			return (_ViewMode != IdeViewMode.Models) ? new ModelPropertyRow[0] : GetSelItems<ModelPropertyRow>(selected);
 		}
 
 		public ModelPropertyValue SelModelProperty => (_ViewMode == IdeViewMode.Models) ? GetSelRecord()?.Tag as ModelPropertyValue : null;
 
-		public IEnumerable<int> GetSelModelPropertyIds(TriState selected = TriState.Null)
+		public IEnumerable<int> GetSelModelPropertyIds(TriState selected = TriState.Default)
 		{
 			return GetSelModelProperties(selected).GetIds();
 		}
 
-		public IEnumerable<ModelPropertyValue> GetSelModelProperties(TriState selected = TriState.Null)
+		public IEnumerable<ModelPropertyValue> GetSelModelProperties(TriState selected = TriState.Default)
 		{
 			return (_ViewMode != IdeViewMode.Models) ? new ModelPropertyValue[0] : GetSelItems<ModelPropertyValue>(selected);
 		}

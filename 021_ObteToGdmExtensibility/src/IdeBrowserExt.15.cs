@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // The shield column is shown only if at least one row gets a shield for a
                 // permission other than STANDARD or EXECUTE.
-                if (record.AddItem("").SetColumnShield(model.Permission, Permission.STANDARD, Permission.EXECUTE))
+                if (record.AddItem("").SetColumnShield(model.Permission, Permission.STANDARD, Permission.Execute))
                     shielded = true;
 
                 record.AddItem("").SetModelImportance(ci.GetImportance(model.Category));
@@ -113,7 +113,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 record.AddItem("").Icon = 1315;
 
-                if (record.AddItem("").SetColumnShield(model.Permission, Permission.STANDARD, Permission.EXECUTE))
+                if (record.AddItem("").SetColumnShield(model.Permission, Permission.STANDARD, Permission.Execute))
                     shielded = true;
 
                 record.AddItem("").SetModelImportance(ci.GetImportance(model.Category));
@@ -243,7 +243,7 @@ namespace ObteTo.Gdm.Extensibility
 
                     record.AddItem("").Icon = 1204;
 
-                    if (record.AddItem("").SetColumnShield(property.Permission, Permission.STANDARD, Permission.EXECUTE))
+                    if (record.AddItem("").SetColumnShield(property.Permission, Permission.STANDARD, Permission.Execute))
                         shielded = true;
 
                     record.AddItem("").SetModelImportance(ci.GetImportance(property.Model.Category));
@@ -273,7 +273,7 @@ namespace ObteTo.Gdm.Extensibility
                                 case BaseType.DateTime:
                                     record.AddItem(value.FormatDateTime(GlobalSettings.ShortDateTimeFormat));
                                     break;
-                                case BaseType.Double:
+                                case BaseType.Numeric:
                                     record.AddItem(value.FormatDouble(""));
                                     break;
                                 default:

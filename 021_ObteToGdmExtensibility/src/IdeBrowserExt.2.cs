@@ -157,7 +157,7 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
    /// Returns the identifiers of selected TemplateViews.
    /// </summary>
    /// <returns>An enumerator for a list of unique identifiers for TemplateViews.</returns>
-   public IEnumerable<int> GetSelTemplateViewIds( TriState selected = TriState.Undefined )
+   public IEnumerable<int> GetSelTemplateViewIds( TriState selected = TriState.Default )
       {
       // The TriState is passed through unchanged. Undefined is the default.
       return GetSelTemplateViews( selected ).GetIds();
@@ -166,7 +166,7 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
    /// Returns the uri's of selected TemplateViews.
    /// </summary>
    /// <returns>An enumerator for a list of uri's for TemplateViews.</returns>
-   public IEnumerable<string> GetSelTemplateViewUris( TriState selected = TriState.Undefined )
+   public IEnumerable<string> GetSelTemplateViewUris( TriState selected = TriState.Default )
       {
       return GetSelTemplateViews( selected ).GetUris();
       }
@@ -174,7 +174,7 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
    /// Returns the selected TemplateViews.
    /// </summary>
    /// <returns>An enumerator for a list of TemplateViews.</returns>
-   public IEnumerable<TemplateInfo> GetSelTemplateViews( TriState selected = TriState.Undefined )
+   public IEnumerable<TemplateInfo> GetSelTemplateViews( TriState selected = TriState.Default )
       {
       // Outside template-view mode this returns an empty array, never null, so callers can
       // enumerate the result directly.
@@ -383,7 +383,7 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
    /// Returns the identifiers of selected Groups.
    /// </summary>
    /// <returns>An enumerator for a list of unique identifiers for Groups.</returns>
-   public IEnumerable<int> GetSelGroupIds( TriState selected = TriState.Undefined )
+   public IEnumerable<int> GetSelGroupIds( TriState selected = TriState.Default )
       {
       return GetSelGroups( selected ).GetIds();
       }
@@ -391,7 +391,7 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
    /// Returns the uri's of selected Groups.
    /// </summary>
    /// <returns>An enumerator for a list of uri's for Groups.</returns>
-   public IEnumerable<string> GetSelGroupUris( TriState selected = TriState.Undefined )
+   public IEnumerable<string> GetSelGroupUris( TriState selected = TriState.Default )
       {
       return GetSelGroups( selected ).GetUris();
       }
@@ -399,7 +399,7 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
    /// Returns the selected Groups.
    /// </summary>
    /// <returns>An enumerator for a list of Groups.</returns>
-   public IEnumerable<GroupInfo> GetSelGroups( TriState selected = TriState.Undefined )
+   public IEnumerable<GroupInfo> GetSelGroups( TriState selected = TriState.Default )
       {
       // Outside groups mode this returns an empty array rather than null.
       if( _ViewMode != IdeViewMode.Groups )
@@ -631,7 +631,7 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
    /// Returns the identifiers of selected Idents.
    /// </summary>
    /// <returns>An enumerator for a list of unique identifiers for Idents.</returns>
-   public IEnumerable<int> GetSelIdentityIds( TriState selected = TriState.Undefined )
+   public IEnumerable<int> GetSelIdentityIds( TriState selected = TriState.Default )
       {
       // The TriState is passed through to GetSelIdentities.
       return GetSelIdentities( selected ).GetIds();
@@ -640,7 +640,7 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
    /// Returns the selected Idents.
    /// </summary>
    /// <returns>An enumerator for a list of Idents.</returns>
-   public IEnumerable<Identity> GetSelIdentities( TriState selected = TriState.Undefined )
+   public IEnumerable<Identity> GetSelIdentities( TriState selected = TriState.Default )
       {
       // Outside identities mode this returns an empty array rather than null.
       if( _ViewMode != IdeViewMode.Identities )

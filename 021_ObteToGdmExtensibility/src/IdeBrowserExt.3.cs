@@ -7,11 +7,9 @@ using System.ComponentModel;
 using Ixbetia.WinACL;
 using XtremeReportControl;
 
-using ObteTo.DataLibrary.Extensions;
 
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.ComponentModel;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.Security;
@@ -160,12 +158,12 @@ namespace ObteTo.Gdm.Extensibility
             get { return (_ViewMode == IdeViewMode.Events ? (GetSelRecord()?.Tag as Event) : null); }
         }
 
-        public IEnumerable<int> GetSelEventIds(TriState selected = TriState.Any)
+        public IEnumerable<int> GetSelEventIds(TriState selected = TriState.Default)
         {
             return GetSelEvents(selected).GetIds();
         }
 
-        public IEnumerable<Event> GetSelEvents(TriState selected = TriState.Any)
+        public IEnumerable<Event> GetSelEvents(TriState selected = TriState.Default)
         {
             // Outside event view this returns an empty list rather than null.
             return _ViewMode != IdeViewMode.Events ? new Event[0] : GetSelItems<Event>(selected);

@@ -14,6 +14,7 @@ using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
 using XtremeReportControl;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -327,16 +328,16 @@ namespace ObteTo.Gdm.Extensibility
             record.Tag = version;
             Populate();
         }
-        public IEnumerable<int> GetSelStructureVersionIds(TriState selected = TriState.None)
+        public IEnumerable<int> GetSelStructureVersionIds(TriState selected = TriState.Default)
         {
             return GetSelStructureVersions(selected).GetIds();
         }
-        public IEnumerable<string> GetSelStructureVersionUris(TriState selected = TriState.None)
+        public IEnumerable<string> GetSelStructureVersionUris(TriState selected = TriState.Default)
         {
             return GetSelStructureVersions(selected).GetUris();
         }
         public IEnumerable<StructureVersion> GetSelStructureVersions(
-            TriState selected = TriState.None)
+            TriState selected = TriState.Default)
         {
             // Model versions share this record type, so selection is read in that view too. Other
             // views yield an empty array, never null.
@@ -523,16 +524,16 @@ namespace ObteTo.Gdm.Extensibility
                 return (record == null) ? null : record.Tag as StructureDate;
             }
         }
-        public IEnumerable<int> GetSelStructureDateIds(TriState selected = TriState.None)
+        public IEnumerable<int> GetSelStructureDateIds(TriState selected = TriState.Default)
         {
             return GetSelStructureDates(selected).GetIds();
         }
-        public IEnumerable<string> GetSelStructureDateUris(TriState selected = TriState.None)
+        public IEnumerable<string> GetSelStructureDateUris(TriState selected = TriState.Default)
         {
             return GetSelStructureDates(selected).GetUris();
         }
         public IEnumerable<StructureDate> GetSelStructureDates(
-            TriState selected = TriState.None)
+            TriState selected = TriState.Default)
         {
             // Other views return an empty array, never null.
             if (_ViewMode != IdeViewMode.StructureDates)

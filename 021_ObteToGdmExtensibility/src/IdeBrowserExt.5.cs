@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Resources;
@@ -265,7 +264,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the ids of the  currently selected structures or checked objcts.
         /// </summary>
         /// <param name="selected">Specifies whether to return checked, selected or both items.</param>
-        public IEnumerable<int> GetSelStructureIds(TriState selected = TriState.Either)
+        public IEnumerable<int> GetSelStructureIds(TriState selected = TriState.Default)
         {
             // Ids are taken in the same order as the structures returned by GetSelStructures.
             return GetSelStructures(selected).GetIds();
@@ -275,7 +274,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the uris of the  currently selected structures or checked objcts.
         /// </summary>
         /// <param name="selected">Specifies whether to return checked, selected or both items.</param>
-        public IEnumerable<string> GetSelStructureUris(TriState selected = TriState.Either)
+        public IEnumerable<string> GetSelStructureUris(TriState selected = TriState.Default)
         {
             return GetSelStructures(selected).GetUris();
         }
@@ -284,7 +283,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the currently selected structures or checked objcts.
         /// </summary>
         /// <param name="selected">Specifies whether to return checked, selected or both items.</param>
-        public IEnumerable<Structure> GetSelStructures(TriState selected = TriState.Either)
+        public IEnumerable<Structure> GetSelStructures(TriState selected = TriState.Default)
         {
             // Outside structure mode this returns an empty array, never null, so callers can
             // enumerate the result without a check.
@@ -485,7 +484,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the ids of the currently selected versions or checked objcts.
         /// </summary>
         /// <param name="selected">Specifies whether to return checked, selected or both items.</param>
-        public IEnumerable<int> GetSelMatrixTenorVersionIds(TriState selected = TriState.Either)
+        public IEnumerable<int> GetSelMatrixTenorVersionIds(TriState selected = TriState.Default)
         {
             return GetSelMatrixTenorVersions(selected).GetIds();
         }
@@ -494,7 +493,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the uris of the currently selected versions or checked objcts.
         /// </summary>
         /// <param name="selected">Specifies whether to return checked, selected or both items.</param>
-        public IEnumerable<string> GetSelMatrixTenorVersionUris(TriState selected = TriState.Either)
+        public IEnumerable<string> GetSelMatrixTenorVersionUris(TriState selected = TriState.Default)
         {
             return GetSelMatrixTenorVersions(selected).GetUris();
         }
@@ -502,7 +501,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <summary>
         /// Gets the currently selected matrix tenor versions.
         /// </summary>
-        public IEnumerable<MatrixTenorVersion> GetSelMatrixTenorVersions(TriState selected = TriState.Either)
+        public IEnumerable<MatrixTenorVersion> GetSelMatrixTenorVersions(TriState selected = TriState.Default)
         {
             // The result is empty, not null, when the grid is not showing tenor versions.
             return _ViewMode.HasFlag(IdeViewMode.MatrixTenorVersions) ? GetSelItems<MatrixTenorVersion>(selected) : new MatrixTenorVersion[] { };

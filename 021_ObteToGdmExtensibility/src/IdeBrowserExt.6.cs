@@ -48,17 +48,17 @@ namespace ObteTo.Gdm.Extensibility
             Populate();
         }
 
-        public IEnumerable<int> GetSelMatrixVersionIds(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<int> GetSelMatrixVersionIds(TriState selected = TriState.True)
         {
             return GetSelMatrixVersions(selected).GetIds();
         }
 
-        public IEnumerable<String> GetSelMatrixVersionUris(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<String> GetSelMatrixVersionUris(TriState selected = TriState.True)
         {
             return GetSelMatrixVersions(selected).GetUris();
         }
 
-        public IEnumerable<MatrixVersion> GetSelMatrixVersions(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<MatrixVersion> GetSelMatrixVersions(TriState selected = TriState.True)
         {
             // Model versions rows also carry MatrixVersion tags, so both views are accepted here,
             // while select and update work only in the matrix versions view.
@@ -231,17 +231,17 @@ namespace ObteTo.Gdm.Extensibility
             }
         }
 
-        public IEnumerable<int> GetSelMatrixTenorIds(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<int> GetSelMatrixTenorIds(TriState selected = TriState.True)
         {
             return GetSelMatrixTenors(selected).GetIds();
         }
 
-        public IEnumerable<String> GetSelMatrixTenorUris(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<String> GetSelMatrixTenorUris(TriState selected = TriState.True)
         {
             return GetSelMatrixTenors(selected).GetUris();
         }
 
-        public IEnumerable<MatrixTenor> GetSelMatrixTenors(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<MatrixTenor> GetSelMatrixTenors(TriState selected = TriState.True)
         {
             if (_ViewMode != IdeViewMode.MatrixTenors)
             {
@@ -416,17 +416,17 @@ namespace ObteTo.Gdm.Extensibility
             }
         }
 
-        public IEnumerable<int> GetSelMatrixDateIds(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<int> GetSelMatrixDateIds(TriState selected = TriState.True)
         {
             return GetSelMatrixDates(selected).GetIds();
         }
 
-        public IEnumerable<String> GetSelMatrixDateUris(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<String> GetSelMatrixDateUris(TriState selected = TriState.True)
         {
             return GetSelMatrixDates(selected).GetUris();
         }
 
-        public IEnumerable<MatrixDate> GetSelMatrixDates(TriState selected = TriState.OnlyTrue)
+        public IEnumerable<MatrixDate> GetSelMatrixDates(TriState selected = TriState.True)
         {
             if (_ViewMode != IdeViewMode.MatrixDates)
             {

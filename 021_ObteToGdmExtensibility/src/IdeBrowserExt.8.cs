@@ -18,7 +18,6 @@ using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.WebSockets;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.UI;
-using ObteTo.Gdm.CommonDialogs;
 using ActiproSoftware.SyntaxEditor;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
@@ -67,21 +66,21 @@ namespace ObteTo.Gdm.Extensibility
 
       }
 
-      public IEnumerable<int> GetSelOptionVersionIds(TriState selected = TriState.NotSet)
+      public IEnumerable<int> GetSelOptionVersionIds(TriState selected = TriState.Default)
       {
 
          return GetSelOptionVersions(selected).GetIds();
 
       }
 
-      public IEnumerable<string> GetSelOptionVersionUris(TriState selected = TriState.NotSet)
+      public IEnumerable<string> GetSelOptionVersionUris(TriState selected = TriState.Default)
       {
 
          return GetSelOptionVersions(selected).GetUris();
 
       }
 
-      public IEnumerable<OptionVersion> GetSelOptionVersions(TriState selected = TriState.NotSet)
+      public IEnumerable<OptionVersion> GetSelOptionVersions(TriState selected = TriState.Default)
       {
 
          // Rows are also read in ModelVersions view, although SelOptionVersion and the Select
@@ -322,21 +321,21 @@ namespace ObteTo.Gdm.Extensibility
 
       public OptionTenor SelOptionTenor { get { if (_ViewMode != IdeViewMode.OptionTenors) return null; return GetSelRecord()?.Tag as OptionTenor; } }
 
-      public IEnumerable<int> GetSelOptionTenorIds(TriState selected = TriState.NotSet)
+      public IEnumerable<int> GetSelOptionTenorIds(TriState selected = TriState.Default)
       {
 
          return GetSelOptionTenors(selected).GetIds();
 
       }
 
-      public IEnumerable<string> GetSelOptionTenorUris(TriState selected = TriState.NotSet)
+      public IEnumerable<string> GetSelOptionTenorUris(TriState selected = TriState.Default)
       {
 
          return GetSelOptionTenors(selected).GetUris();
 
       }
 
-      public IEnumerable<OptionTenor> GetSelOptionTenors(TriState selected = TriState.NotSet)
+      public IEnumerable<OptionTenor> GetSelOptionTenors(TriState selected = TriState.Default)
       {
 
          if (_ViewMode != IdeViewMode.OptionTenors)
@@ -624,14 +623,14 @@ namespace ObteTo.Gdm.Extensibility
 
       public OptionDate SelOptionDate { get { if (_ViewMode != IdeViewMode.OptionDates) return null; return GetSelRecord()?.Tag as OptionDate; } }
 
-      public IEnumerable<int> GetSelOptionDateIds(TriState selected = TriState.NotSet)
+      public IEnumerable<int> GetSelOptionDateIds(TriState selected = TriState.Default)
       {
 
          return GetSelOptionDates(selected).GetIds();
 
       }
 
-      public IEnumerable<string> GetSelOptionDateUris(TriState selected = TriState.NotSet)
+      public IEnumerable<string> GetSelOptionDateUris(TriState selected = TriState.Default)
       {
 
          return GetSelOptionDates(selected).GetUris();

@@ -15,7 +15,7 @@ namespace ObteTo.Gdm.Extensibility
     {
         #region Options
 
-        public IEnumerable<OptionDate> GetSelOptionDates(TriState selected = TriState.None)
+        public IEnumerable<OptionDate> GetSelOptionDates(TriState selected = TriState.Default)
         {
             // Returns an empty array rather than null when the grid is in another mode, so callers
             // can enumerate the result without checking it.
@@ -151,17 +151,17 @@ namespace ObteTo.Gdm.Extensibility
             get { return _ViewMode.HasFlag(IdeViewMode.Options) ? GetSelRecord()?.Tag as Option : null; }
         }
 
-        public IEnumerable<int> GetSelOptionIds(TriState selected = TriState.None)
+        public IEnumerable<int> GetSelOptionIds(TriState selected = TriState.Default)
         {
             return GetSelOptions(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelOptionUris(TriState selected = TriState.None)
+        public IEnumerable<string> GetSelOptionUris(TriState selected = TriState.Default)
         {
             return GetSelOptions(selected).GetUris();
         }
 
-        public IEnumerable<Option> GetSelOptions(TriState selected = TriState.None)
+        public IEnumerable<Option> GetSelOptions(TriState selected = TriState.Default)
         {
             return _ViewMode.HasFlag(IdeViewMode.Options) ? GetSelItems<Option>(selected) : new Option[0];
         }
@@ -273,17 +273,17 @@ namespace ObteTo.Gdm.Extensibility
             Populate();
         }
 
-        public IEnumerable<int> GetSelTenorVersionIds(TriState selected = TriState.None)
+        public IEnumerable<int> GetSelTenorVersionIds(TriState selected = TriState.Default)
         {
             return GetSelTenorVersions(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelTenorVersionUris(TriState selected = TriState.None)
+        public IEnumerable<string> GetSelTenorVersionUris(TriState selected = TriState.Default)
         {
             return GetSelTenorVersions(selected).GetUris();
         }
 
-        public IEnumerable<TenorVersion> GetSelTenorVersions(TriState selected = TriState.None)
+        public IEnumerable<TenorVersion> GetSelTenorVersions(TriState selected = TriState.Default)
         {
             // Outside the tenor version mode this yields an empty sequence, so the id and uri
             // helpers above also return empty results.

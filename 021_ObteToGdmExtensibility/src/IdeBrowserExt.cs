@@ -231,17 +231,17 @@ namespace ObteTo.Gdm.Extensibility
             get { return _ViewMode == IdeViewMode.Formulas ? GetSelRecord()?.Tag as FormulaInfo : null; }
         }
 
-        public IEnumerable<int> GetSelFormulaIds(TriState selected = TriState.Any)
+        public IEnumerable<int> GetSelFormulaIds(TriState selected = TriState.Default)
         {
             return GetSelFormulas(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelFormulaUris(TriState selected = TriState.Any)
+        public IEnumerable<string> GetSelFormulaUris(TriState selected = TriState.Default)
         {
             return GetSelFormulas(selected).GetUris();
         }
 
-        public IEnumerable<FormulaInfo> GetSelFormulas(TriState selected = TriState.Any)
+        public IEnumerable<FormulaInfo> GetSelFormulas(TriState selected = TriState.Default)
         {
             // Outside formula mode an empty array is returned rather than null, so callers can
             // chain GetIds or GetUris without checks.
@@ -306,17 +306,17 @@ namespace ObteTo.Gdm.Extensibility
             RaiseOnPopulate();
         }
 
-        public IEnumerable<int> GetSelNotificationIds(TriState selected = TriState.Any)
+        public IEnumerable<int> GetSelNotificationIds(TriState selected = TriState.Default)
         {
             return GetSelNotifications(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelNotificationUris(TriState selected = TriState.Any)
+        public IEnumerable<string> GetSelNotificationUris(TriState selected = TriState.Default)
         {
             return GetSelNotifications(selected).GetUris();
         }
 
-        public IEnumerable<Notification> GetSelNotifications(TriState selected = TriState.Any)
+        public IEnumerable<Notification> GetSelNotifications(TriState selected = TriState.Default)
         {
             return _ViewMode != IdeViewMode.Notifications ? new Notification[0] : GetSelItems<Notification>(selected);
         }
@@ -386,17 +386,17 @@ namespace ObteTo.Gdm.Extensibility
             RaiseOnPopulate();
         }
 
-        public IEnumerable<int> GetSelAuditInfoIds(TriState selected = TriState.Any)
+        public IEnumerable<int> GetSelAuditInfoIds(TriState selected = TriState.Default)
         {
             return GetSelAuditInfos(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelAuditInfoUris(TriState selected = TriState.Any)
+        public IEnumerable<string> GetSelAuditInfoUris(TriState selected = TriState.Default)
         {
             return GetSelAuditInfos(selected).GetUris();
         }
 
-        public IEnumerable<AuditInfo> GetSelAuditInfos(TriState selected = TriState.Any)
+        public IEnumerable<AuditInfo> GetSelAuditInfos(TriState selected = TriState.Default)
         {
             return _ViewMode != IdeViewMode.History ? new AuditInfo[0] : GetSelItems<AuditInfo>(selected);
         }
@@ -594,17 +594,17 @@ namespace ObteTo.Gdm.Extensibility
             get { return _ViewMode == IdeViewMode.Templates ? GetSelRecord()?.Tag as TemplateInfo : null; }
         }
 
-        public IEnumerable<int> GetSelTemplateIds(TriState selected = TriState.Any)
+        public IEnumerable<int> GetSelTemplateIds(TriState selected = TriState.Default)
         {
             return GetSelTemplates(selected).GetIds();
         }
 
-        public IEnumerable<string> GetSelTemplateUris(TriState selected = TriState.Any)
+        public IEnumerable<string> GetSelTemplateUris(TriState selected = TriState.Default)
         {
             return GetSelTemplates(selected).GetUris();
         }
 
-        public IEnumerable<TemplateInfo> GetSelTemplates(TriState selected = TriState.Any)
+        public IEnumerable<TemplateInfo> GetSelTemplates(TriState selected = TriState.Default)
         {
             return _ViewMode != IdeViewMode.Templates ? new TemplateInfo[0] : GetSelItems<TemplateInfo>(selected);
         }

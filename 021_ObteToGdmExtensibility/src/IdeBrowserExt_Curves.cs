@@ -141,17 +141,17 @@ namespace ObteTo.Gdm.Extensibility
       get { var r = _ViewMode.HasFlag(IdeViewMode.Curves) ? GetSelRecord() : null; return r != null ? r.Tag as Curve : null; }
     }
 
-    public IEnumerable<int> GetSelCurveIds(TriState selected = TriState.Any)
+    public IEnumerable<int> GetSelCurveIds(TriState selected = TriState.Default)
     {
       return GetSelCurves(selected).GetIds();
     }
 
-    public IEnumerable<string> GetSelCurveUris(TriState selected = TriState.Any)
+    public IEnumerable<string> GetSelCurveUris(TriState selected = TriState.Default)
     {
       return GetSelCurves(selected).GetUris();
     }
 
-    public IEnumerable<Curve> GetSelCurves(TriState selected = TriState.Any)
+    public IEnumerable<Curve> GetSelCurves(TriState selected = TriState.Default)
     {
       // Outside the curve views an empty array is returned rather than null, so callers can
       // enumerate directly.

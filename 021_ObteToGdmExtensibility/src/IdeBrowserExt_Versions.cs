@@ -170,17 +170,17 @@ namespace ObteTo.Gdm.Extensibility
       item.Tooltip = version.StatusText;
     }
 
-    public IEnumerable<int> GetSelVersionIds(TriState selected = TriState.Any)
+    public IEnumerable<int> GetSelVersionIds(TriState selected = TriState.Default)
     {
       return GetSelVersions(selected).GetIds();
     }
 
-    public IEnumerable<string> GetSelVersionUris(TriState selected = TriState.Any)
+    public IEnumerable<string> GetSelVersionUris(TriState selected = TriState.Default)
     {
       return GetSelVersions(selected).GetUris();
     }
 
-    public IEnumerable<Version> GetSelVersions(TriState selected = TriState.Any)
+    public IEnumerable<Version> GetSelVersions(TriState selected = TriState.Default)
     {
       // Versions can also be read in the ModelVersions view, but SelectVersion and SelVersion work
       // only in Versions.

@@ -341,7 +341,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Add:
+                    case ExecutionMethod.Created:
                         {
                             // The new version goes under its tenor node. Its siblings get their
                             // status set again because the default may have changed; for an id
@@ -361,7 +361,7 @@ namespace ObteTo.Gdm.Extensibility
                             }
                             break;
                         }
-                    case ExecutionMethod.Update:
+                    case ExecutionMethod.Updated:
                         {
                             var mtvNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixTenorVersion, mtv.Id), true);
                             var tenor = FindMatrixTenor(mtv.TenorId);
@@ -379,7 +379,7 @@ namespace ObteTo.Gdm.Extensibility
                             }
                             break;
                         }
-                    case ExecutionMethod.Remove:
+                    case ExecutionMethod.Deleted:
                         var node2 = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixTenorVersion, mtv.Id), true);
                         node2?.Remove();
                         break;

@@ -27,7 +27,7 @@ namespace ObteTo.Gdm.Extensibility
          {
             switch (e.Method)
             {
-               case ExecutionMethod.Add:
+               case ExecutionMethod.Created:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixDate, version.MatrixDateId),
                      true);
@@ -53,7 +53,7 @@ namespace ObteTo.Gdm.Extensibility
 
                   break;
                }
-               case ExecutionMethod.Update:
+               case ExecutionMethod.Updated:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixVersion, version.Id), true);
                   if (node != null && FindMatrixDate(version.MatrixDateId) is MatrixDate matrixDate)
@@ -78,7 +78,7 @@ namespace ObteTo.Gdm.Extensibility
 
                   break;
                }
-               case ExecutionMethod.Delete:
+               case ExecutionMethod.Deleted:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixVersion, version.Id), true);
                   node?.Remove();
@@ -104,7 +104,7 @@ namespace ObteTo.Gdm.Extensibility
          {
             switch (e.Method)
             {
-               case ExecutionMethod.Add:
+               case ExecutionMethod.Created:
                {
                   // The new tenor goes under the matrix's Tenors folder. If either the matrix or
                   // that folder is missing from the tree, nothing is added.
@@ -114,7 +114,7 @@ namespace ObteTo.Gdm.Extensibility
 
                   break;
                }
-               case ExecutionMethod.Update:
+               case ExecutionMethod.Updated:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixTenor, tenor.Id), true);
                   if (node != null)
@@ -138,7 +138,7 @@ namespace ObteTo.Gdm.Extensibility
 
                   break;
                }
-               case ExecutionMethod.Delete:
+               case ExecutionMethod.Deleted:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixTenor, tenor.Id), true);
                   node?.Remove();
@@ -164,7 +164,7 @@ namespace ObteTo.Gdm.Extensibility
          {
             switch (e.Method)
             {
-               case ExecutionMethod.Add:
+               case ExecutionMethod.Created:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Matrix, date.MatrixId), true);
                   node?.Nodes.Add(KeyInfo.GetKey(KeyRefType.MatrixDate, date.Id),
@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Extensibility
 
                   break;
                }
-               case ExecutionMethod.Update:
+               case ExecutionMethod.Updated:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixDate, date.Id), true);
                   if (node != null)
@@ -196,7 +196,7 @@ namespace ObteTo.Gdm.Extensibility
 
                   break;
                }
-               case ExecutionMethod.Delete:
+               case ExecutionMethod.Deleted:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixDate, date.Id), true);
                   if (node != null)
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Extensibility
          {
             switch (e.Method)
             {
-               case ExecutionMethod.Add:
+               case ExecutionMethod.Created:
                {
                   // Find is not null-checked here. If the model is missing, the exception is
                   // swallowed below and the tree is left unchanged.
@@ -287,7 +287,7 @@ namespace ObteTo.Gdm.Extensibility
 
                   break;
                }
-               case ExecutionMethod.Update:
+               case ExecutionMethod.Updated:
                {
                   var model = Find(matrix.ModelId);
                   var properties = Types.Templates.GetDistinctProperties(model.TemplateId);
@@ -299,7 +299,7 @@ namespace ObteTo.Gdm.Extensibility
 
                   break;
                }
-               case ExecutionMethod.Delete:
+               case ExecutionMethod.Deleted:
                {
                   var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Matrix, matrix.Id), true);
                   node?.Remove();

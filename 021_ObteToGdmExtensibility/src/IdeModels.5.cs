@@ -217,7 +217,7 @@ namespace ObteTo.Gdm.Extensibility {
 				return;
 			try {
 				switch(e.Method) {
-					case ExecutionMethod.Insert:
+					case ExecutionMethod.Created:
 						var otn = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionTenor, oav.TenorId), true);
 						var ot = FindOptionTenor(oav.TenorId);
 						if(otn != null && ot != null) {
@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.Extensibility {
 							SetVersionStatus(otn.Nodes.Add(KeyInfo.GetKey(KeyRefType.OptionTenorVersion, oav.Id), oav.Name), oav, string.Compare(oav.Name, ot.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
 						}
 						break;
-					case ExecutionMethod.Update:
+					case ExecutionMethod.Updated:
 						var n = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionTenorVersion, oav.Id), true);
 						var t = FindOptionTenor(oav.TenorId);
 						if(n != null && t != null) {
@@ -243,7 +243,7 @@ namespace ObteTo.Gdm.Extensibility {
 							}
 						}
 						break;
-					case ExecutionMethod.Delete:
+					case ExecutionMethod.Deleted:
 						var n2 = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionTenorVersion, oav.Id), true);
 						if(n2 != null)
 							n2.Remove();
@@ -259,7 +259,7 @@ namespace ObteTo.Gdm.Extensibility {
 				return;
 			try {
 				switch(e.Method) {
-					case ExecutionMethod.Insert:
+					case ExecutionMethod.Created:
 						var odn = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionDate, oav.OptionDateId), true);
 						var od = FindOptionDate(oav.OptionDateId);
 						if(odn != null && od != null) {
@@ -274,7 +274,7 @@ namespace ObteTo.Gdm.Extensibility {
 							SetVersionStatus(odn.Nodes.Add(KeyInfo.GetKey(KeyRefType.OptionVersion, oav.Id), oav.Name), oav, string.Compare(oav.Name, od.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
 						}
 						break;
-					case ExecutionMethod.Update:
+					case ExecutionMethod.Updated:
 						var n = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionVersion, oav.Id), true);
 						var o = FindOptionDate(oav.OptionDateId);
 						if(n != null && o != null) {
@@ -285,7 +285,7 @@ namespace ObteTo.Gdm.Extensibility {
 							}
 						}
 						break;
-					case ExecutionMethod.Delete:
+					case ExecutionMethod.Deleted:
 						var n2 = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionVersion, oav.Id), true);
 						if(n2 != null)
 							n2.Remove();
@@ -299,7 +299,7 @@ namespace ObteTo.Gdm.Extensibility {
 				return;
 			try {
 				switch(e.Method) {
-					case ExecutionMethod.Insert:
+					case ExecutionMethod.Created:
 						// A tenor is added only when its option node and tenors node are already
 						// in the tree. Otherwise the insert is dropped.
 						var on = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Option, ot.OptionId), true);
@@ -308,7 +308,7 @@ namespace ObteTo.Gdm.Extensibility {
 							break;
 						tn.Nodes.Add(KeyInfo.GetKey(KeyRefType.OptionTenor, ot.Id), ot.Name, "1289", "1289");
 						break;
-					case ExecutionMethod.Update:
+					case ExecutionMethod.Updated:
 						var otn = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionTenor, ot.Id), true);
 						if(otn != null) {
 							otn.Text = ot.Name;
@@ -322,7 +322,7 @@ namespace ObteTo.Gdm.Extensibility {
                             }
                         }
 						break;
-					case ExecutionMethod.Delete:
+					case ExecutionMethod.Deleted:
 						var n = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionTenor, ot.Id), true);
 						if(n != null)
 							n.Remove();

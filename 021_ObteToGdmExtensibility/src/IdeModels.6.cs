@@ -30,14 +30,14 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Add:
+                    case ExecutionMethod.Created:
                         // If the parent option node is not in the tree, the add is skipped
                         // silently.
                         ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Option, target.OptionId), true)?.Nodes.Add(
                             KeyInfo.GetKey(KeyRefType.OptionOnDate, target.Id), target.OnDate.ToString(
                             GlobalSettings.ShortDateFormat), "1283", "1283");
                         break;
-                    case ExecutionMethod.Modify:
+                    case ExecutionMethod.Updated:
                         TreeNode onDateNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionOnDate, target.Id), true);
                         if (onDateNode != null)
                         {
@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Extensibility
                             }
                         }
                         break;
-                    case ExecutionMethod.Remove:
+                    case ExecutionMethod.Deleted:
                         TreeNode dateNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OptionOnDate, target.Id), true);
                         if (dateNode != null)
                         {
@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Add:
+                    case ExecutionMethod.Created:
                         // This assumes Find returns a model. A null result throws, and the empty
                         // catch below swallows it.
                         Model model = Find(target.ModelId);
@@ -132,14 +132,14 @@ namespace ObteTo.Gdm.Extensibility
                             RefreshModel(model);
                         }
                         break;
-                    case ExecutionMethod.Modify:
+                    case ExecutionMethod.Updated:
                         Model mdl = Find(target.ModelId);
                         TemplateProperties modelProps = Types.Templates.GetDistinctProperties(mdl.TemplateId);
                         TreeNode node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Option, target.Id), true);
                         if (node != null)
                             node.Text = modelProps.GetDisplayName(target.Name, target.DataTypeId, false);
                         break;
-                    case ExecutionMethod.Remove:
+                    case ExecutionMethod.Deleted:
                         ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Option, target.Id), true)?.Remove();
                         break;
                 }

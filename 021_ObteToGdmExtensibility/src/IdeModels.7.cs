@@ -351,7 +351,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				switch (e.Method)
 				{
-					case ExecutionMethod.Insert:
+					case ExecutionMethod.Created:
 					{
 						// The search is recursive from ModelsNode because the tenor may sit at any
 						// depth of the tree.
@@ -382,7 +382,7 @@ namespace ObteTo.Gdm.Extensibility
 					}
 						break;
 					
-					case ExecutionMethod.Update:
+					case ExecutionMethod.Updated:
 					{
 						var versionNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.TenorVersion, version.Id), true);
 						var tenor = FindTenor(version.TenorId);
@@ -403,7 +403,7 @@ namespace ObteTo.Gdm.Extensibility
 					}
 						break;
 					
-					case ExecutionMethod.Delete:
+					case ExecutionMethod.Deleted:
 						ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.TenorVersion, version.Id), true)?.Remove();
 						break;
 				}
@@ -423,7 +423,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				switch (e.Method)
 				{
-					case ExecutionMethod.Insert:
+					case ExecutionMethod.Created:
 					{
 						var curveDateNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.CurveDate, version.CurveDateId), true);
 						var curveDate = FindCurveDate(version.CurveDateId);
@@ -445,7 +445,7 @@ namespace ObteTo.Gdm.Extensibility
 					}
 						break;
 					
-					case ExecutionMethod.Update:
+					case ExecutionMethod.Updated:
 					{
 						var versionNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.CurveVersion, version.Id), true);
 						var curveDate = FindCurveDate(version.CurveDateId);
@@ -466,7 +466,7 @@ namespace ObteTo.Gdm.Extensibility
 					}
 						break;
 					
-					case ExecutionMethod.Delete:
+					case ExecutionMethod.Deleted:
 						ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.CurveVersion, version.Id), true)?.Remove();
 						break;
 				}

@@ -22,7 +22,7 @@ using Version = ObteTo.Gdm.API.Version;
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Create:
+                    case ExecutionMethod.Created:
                         {
                             // The tenor is added under the curve's Tenors child. If either the
                             // curve or that child is missing, the call ends at the null check and
@@ -30,7 +30,7 @@ using Version = ObteTo.Gdm.API.Version;
                             ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Curve, tenor!.CurveId), true)?.FindNode(KeyInfo.GetKey(KeyRefType.StaticTenors), false)?.Nodes.Add(KeyInfo.GetKey(KeyRefType.Tenor, tenor.Id), tenor.Name, "1242", "1242");
                             break;
                         }
-                    case ExecutionMethod.Save:
+                    case ExecutionMethod.Updated:
                         {
                             TreeNode? tnTenor = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Tenor, tenor!.Id), true);
                             if (tnTenor == null) break;
@@ -51,7 +51,7 @@ using Version = ObteTo.Gdm.API.Version;
                             }
                             break;
                         }
-                    case ExecutionMethod.Delete:
+                    case ExecutionMethod.Deleted:
                         {
                             ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Tenor, tenor!.Id), true)?.Remove();
                             break;
@@ -73,7 +73,7 @@ using Version = ObteTo.Gdm.API.Version;
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Create:
+                    case ExecutionMethod.Created:
                         {
                             // The curve-date node text uses the short date format in
                             // GlobalSettings. The Save case below uses the same format, so the
@@ -81,7 +81,7 @@ using Version = ObteTo.Gdm.API.Version;
                             ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Curve, curveDate.CurveId), true)?.Nodes.Add(KeyInfo.GetKey(KeyRefType.OnDate, curveDate!.Id), curveDate!.OnDate.ToString(GlobalSettings.ShortDateFormat), "1239", "1239");
                             break;
                         }
-                    case ExecutionMethod.Save:
+                    case ExecutionMethod.Updated:
                         {
                             TreeNode? tnCurveDate = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OnDate, curveDate!.Id), true);
                             if (tnCurveDate == null) break;
@@ -99,7 +99,7 @@ using Version = ObteTo.Gdm.API.Version;
                             }
                             break;
                         }
-                    case ExecutionMethod.Delete:
+                    case ExecutionMethod.Deleted:
                         {
                             TreeNode? tnCurveDate = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OnDate, curveDate!.Id), true);
                             if (tnCurveDate == null) break;
@@ -146,7 +146,7 @@ using Version = ObteTo.Gdm.API.Version;
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Create:
+                    case ExecutionMethod.Created:
                         {
                             Model model = Find(curve!.ModelId);
                             TemplateProperties properties = Types.Templates.GetDistinctProperties(model!.TemplateId);
@@ -184,7 +184,7 @@ using Version = ObteTo.Gdm.API.Version;
                             }
                             break;
                         }
-                    case ExecutionMethod.Save:
+                    case ExecutionMethod.Updated:
                         {
                             Model model = Find(curve!.ModelId);
                             TemplateProperties properties = Types.Templates.GetDistinctProperties(model!.TemplateId);
@@ -195,7 +195,7 @@ using Version = ObteTo.Gdm.API.Version;
                             }
                             break;
                         }
-                    case ExecutionMethod.Delete:
+                    case ExecutionMethod.Deleted:
                         {
                             ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Curve, curve!.Id), true)?.Remove();
                             break;
@@ -381,7 +381,7 @@ using Version = ObteTo.Gdm.API.Version;
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Create:
+                    case ExecutionMethod.Created:
                         {
                             TreeNode? tnProfile = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Profile, version!.ProfileId), true);
                             Profile profile = FindProfile(version!.ProfileId);
@@ -405,7 +405,7 @@ using Version = ObteTo.Gdm.API.Version;
                             }
                             break;
                         }
-                    case ExecutionMethod.Save:
+                    case ExecutionMethod.Updated:
                         {
                             TreeNode? tnVersion = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Version, version!.Id), true);
                             Profile profile = FindProfile(version!.ProfileId)!;
@@ -422,7 +422,7 @@ using Version = ObteTo.Gdm.API.Version;
                             }
                             break;
                         }
-                    case ExecutionMethod.Delete:
+                    case ExecutionMethod.Deleted:
                         {
                             ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Version, version!.Id), true)?.Remove();
                             break;
@@ -444,7 +444,7 @@ using Version = ObteTo.Gdm.API.Version;
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Create:
+                    case ExecutionMethod.Created:
                         {
                             Model model = Find(profile!.ModelId);
                             TemplateProperties properties = Types.Templates.GetDistinctProperties(model!.TemplateId);
@@ -476,7 +476,7 @@ using Version = ObteTo.Gdm.API.Version;
                             }
                             break;
                         }
-                    case ExecutionMethod.Save:
+                    case ExecutionMethod.Updated:
                         {
                             Model model = Find(profile!.ModelId);
                             TemplateProperties properties = Types.Templates.GetDistinctProperties(model!.TemplateId);
@@ -496,7 +496,7 @@ using Version = ObteTo.Gdm.API.Version;
 
                             break;
                         }
-                    case ExecutionMethod.Delete:
+                    case ExecutionMethod.Deleted:
                         {
                             ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Profile, profile!.Id), true)?.Remove();
                             break;

@@ -320,7 +320,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (e.Method)
                 {
-                    case ExecutionMethod.Add:
+                    case ExecutionMethod.Created:
                         var node1 = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OnDate, version.StructureDateId), true);
                         var structureDate1 = FindStructureDate(version.StructureDateId);
                         if (node1 != null && structureDate1 != null)
@@ -337,7 +337,7 @@ namespace ObteTo.Gdm.Extensibility
                             SetVersionStatus(node1.Nodes.Add(KeyInfo.GetKey(KeyRefType.Version, version.Id), version.Name), version, string.Compare(version.Name, structureDate1.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
                         }
                         break;
-                    case ExecutionMethod.Merge:
+                    case ExecutionMethod.Synchronize:
                         var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Version, version.Id), true);
                         var structureDate = FindStructureDate(version.StructureDateId);
                         if (node != null && structureDate != null)
@@ -350,7 +350,7 @@ namespace ObteTo.Gdm.Extensibility
                             }
                         }
                         break;
-                    case ExecutionMethod.Delete:
+                    case ExecutionMethod.Deleted:
                         // The search is recursive from ModelsNode, so the version node is removed
                         // whether its date is flat or grouped.
                         ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Version, version.Id), true)?.Remove();

@@ -459,7 +459,7 @@ namespace ObteTo.Gdm.Extensibility
             node.Text = _Options.HasFlag(IdeModelOption.ShowUris) ? model.Uri : model.Name;
             // Models the user may modify get an editable icon; all others get a read-only icon,
             // for both normal and selected states.
-            if (model.HasPermission(Permission.Modify))
+            if (model.HasPermission(Permission.Write))
             {
                 node.ImageKey = "1204";
                 node.SelectedImageKey = "1204";
@@ -652,13 +652,13 @@ namespace ObteTo.Gdm.Extensibility
                     // The model is removed from the list and tree first; the deep search
                     // afterwards clears any node with the same key still left anywhere under the
                     // models node.
-                    case ExecutionMethod.Delete:
+                    case ExecutionMethod.Deleted:
                         RemoveModel(item.Id);
                         node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Model, item.Id), true);
                         node?.Remove();
                         break;
 
-                    case ExecutionMethod.Create:
+                    case ExecutionMethod.Created:
                         node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Model, item.Id), true);
                         if (node != null)
                         {

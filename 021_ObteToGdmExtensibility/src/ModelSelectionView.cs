@@ -591,7 +591,7 @@ namespace ObteTo.Gdm.Extensibility {
                 return TriState.False;
             }
 
-            return TriState.Mixed;
+            return TriState.Default;
         }
 
         private IEnumerable<ReportRecord> GetSelRecords(SelectionRules rules) {

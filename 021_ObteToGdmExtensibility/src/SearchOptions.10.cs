@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace ObteTo.Gdm.Extensibility
 {
-public partial class SearchOptions : UserControl, ObteTo.Gdm.API.IAppExt {
+public partial class SearchOptions : UserControl, IAppExt {
         #region Declarations
 
         /// <summary>
@@ -36,7 +36,7 @@ public partial class SearchOptions : UserControl, ObteTo.Gdm.API.IAppExt {
                 switch (p.BaseType)
                 {
                     case BaseType.DateTime:
-                    case BaseType.NullableDateTime:
+                    case BaseType.DateTime:
                         {
                             var item = parent.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, p.DisplayName, string.Empty);
                             // Marks the row as a date entry, the same id used for the Modified row
@@ -49,7 +49,7 @@ public partial class SearchOptions : UserControl, ObteTo.Gdm.API.IAppExt {
                         }
 
                     case BaseType.Boolean:
-                    case BaseType.NullableBoolean:
+                    case BaseType.Boolean:
                         {
                             var item = parent.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, p.DisplayName, string.Empty);
                             item.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
@@ -85,7 +85,7 @@ public partial class SearchOptions : UserControl, ObteTo.Gdm.API.IAppExt {
                             break;
                         }
                     case BaseType.String:
-                    case BaseType.Decimal:
+                    case BaseType.Numeric:
                     case BaseType.NullableInt:
                         {
                             var item = parent.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, p.DisplayName, string.Empty);
@@ -365,7 +365,7 @@ public partial class SearchOptions : UserControl, ObteTo.Gdm.API.IAppExt {
                 pgStandard.LockRedraw = true;
                 var root = pgStandard.AddCategory("Template Details");
                 var item = root.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Type", string.Empty);
-                this.Types.PopulateTypeList(item, ObteTo.Gdm.Base.MetaType.Template, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.TimeUser);
+                this.Types.PopulateTypeList(item, ObteTo.Gdm.Base.MetaType.Templates, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.TimeUser);
                 item.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -410,7 +410,7 @@ public partial class SearchOptions : UserControl, ObteTo.Gdm.API.IAppExt {
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedRange", BaseType.String, string.Empty);
                 item = root2.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", string.Empty);
-                this.Security.PopulateSecurityList(item, ObteTo.Gdm.Base.SecurityType.User, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.TimeUser);
+                this.Security.PopulateSecurityList(item, ObteTo.Gdm.Base.SecurityType.Users, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.TimeUser);
                 item.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 item.DefaultValue = string.Empty;
                 // The "Modified by" row is tagged CreatedBy, so the user chosen here lands in

@@ -7,7 +7,6 @@ using ObteTo.DataLibrary;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
@@ -19,8 +18,6 @@ using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.UI;
 using ObteTo.Gdm.WebSockets;
-using TeeChart;
-using ObteTo.Gdm.DataCharts;
 using Ixbetia.WinACL;
 using AxXtremePropertyGrid;
 using ObteTo.Gdm.Tools;
@@ -267,7 +264,7 @@ namespace ObteTo.Gdm.Extensibility
                         break;
                     default:
                         {
-                            if (item.Type == BaseType.Date || item.Type == BaseType.DateTime)
+                            if (item.Type == BaseType.DateTime || item.Type == BaseType.DateTime)
                             {
                                 // Date fields use a drop-down height of 1, so opening the combo
                                 // shows no list, only the text area.
@@ -298,31 +295,31 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "DataPackageCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.DataPackage);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.DataPackages);
                                                         break;
                                                     }
                                                 case "DatasetPackageCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateQuickList(cmbExpression, QuickType.DatasetPackage);
+                                                        Types.PopulateQuickList(cmbExpression, QuickType.DatasetPackages);
                                                         break;
                                                     }
                                                 case "LinkTypeCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.LinkType);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.LinkTypes);
                                                         break;
                                                     }
                                                 case "Category":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateQuickList(cmbExpression, QuickType.Category);
+                                                        Types.PopulateQuickList(cmbExpression, QuickType.Categories);
                                                         break;
                                                     }
                                                 case "TypeCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.ModelType);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.ModelTypes);
                                                         break;
                                                     }
                                                 case "ProfileTypeCode":
@@ -334,7 +331,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "Currency":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateQuickList(cmbExpression, QuickType.Currency);
+                                                        Types.PopulateQuickList(cmbExpression, QuickType.Currencies);
                                                         break;
                                                     }
                                                 case "QuotingCalendarCode":
@@ -352,13 +349,13 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "Unit":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.Unit);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.Units);
                                                         break;
                                                     }
                                                 case "TimeZone":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateQuickList(cmbExpression, QuickType.TimeZone);
+                                                        Types.PopulateQuickList(cmbExpression, QuickType.TimeZones);
                                                         break;
                                                     }
                                                 case "VersionTypeId":
@@ -376,13 +373,13 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "ModifiedBy":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.User);
+                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Users);
                                                         break;
                                                     }
                                                 case "IdentityTypeCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.IdentityType);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.IdentityTypes);
                                                         break;
                                                     }
                                                 case "GroupCode":
@@ -416,13 +413,13 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "CreatedBy":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.User);
+                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Users);
                                                         break;
                                                     }
                                                 case "IdentityTypeCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.IdentityType);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.IdentityTypes);
                                                         break;
                                                     }
                                             }
@@ -436,13 +433,13 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "ModelTypeCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.ModelType);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.ModelTypes);
                                                         break;
                                                     }
                                                 case "CreatedBy":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.User);
+                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Users);
                                                         break;
                                                     }
                                             }
@@ -462,7 +459,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "User":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.User);
+                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Users);
                                                         break;
                                                     }
                                             }
@@ -490,7 +487,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "User":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.User);
+                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Users);
                                                         break;
                                                     }
                                             }
@@ -521,7 +518,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "User":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.User);
+                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Users);
                                                         break;
                                                     }
                                             }
@@ -540,12 +537,12 @@ namespace ObteTo.Gdm.Extensibility
                                                     case "$ModifiedBy":
                                                         {
                                                             this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                            Security.PopulateSecurityList(cmbExpression, SecurityType.User);
+                                                            Security.PopulateSecurityList(cmbExpression, SecurityType.Users);
                                                             break;
                                                         }
                                                 }
                                             }
-                                            else if (item.Type == BaseType.String || item.Type == BaseType.Memo)
+                                            else if (item.Type == BaseType.String || item.Type == BaseType.String)
                                             {
                                                 // Contains the autocomplete string(s).
                                                 using (new WaitCursor())
@@ -602,7 +599,7 @@ namespace ObteTo.Gdm.Extensibility
                         objItem.Group = lvQuery.Groups[0];
                         switch (item.Type)
                         {
-                            case BaseType.Date:
+                            case BaseType.DateTime:
                             case BaseType.DateTime:
                                 {
                                     // Tooltips are only given to date conditions that have a value
@@ -679,7 +676,7 @@ namespace ObteTo.Gdm.Extensibility
             CultureInfo provider = CoreGlobals.DefaultCulture;
             switch (type)
             {
-                case BaseType.Date:
+                case BaseType.DateTime:
                 case BaseType.DateTime:
                     {
                         if (Information.IsDate(condition))
@@ -732,7 +729,7 @@ namespace ObteTo.Gdm.Extensibility
                 switch (item.Type)
                 {
                     case BaseType.String:
-                    case BaseType.Memo:
+                    case BaseType.String:
                         {
                             if (item.Tag == null)
                             {

@@ -5,7 +5,6 @@ using System.Xml.XPath;
 using System.Drawing;
 using System.Security.Permissions;
 
-using ObteTo.Settings;
 
 using AxXtremeCommandBars;
 using AxXtremeDockingPane;
@@ -16,7 +15,6 @@ using XtremePropertyGrid;
 using XtremeReportControl;
 
 using ObteTo.DataLibrary;
-using ObteTo.Tools;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
@@ -44,10 +42,10 @@ namespace ObteTo.Gdm.Extensibility
             }
 
             switch (pi.Type) {
-                case BaseType.t_Date:
+                case BaseType.DateTime:
                     // Preset names and relative rules are kept as text. Only input that parses as
                     // a date is stored as a DateTime, and anything else clears the item.
-                    if ((item.Description != BaseType.t_Date.ToString()) && SeriesIndexer.IsPreset(Convert.ToString(item.Value)) || SeriesIndexer.IsRelative(Convert.ToString(item.Value))) {
+                    if ((item.Description != BaseType.DateTime.ToString()) && SeriesIndexer.IsPreset(Convert.ToString(item.Value)) || SeriesIndexer.IsRelative(Convert.ToString(item.Value))) {
                         pi.Value = Convert.ToString(item.Value);
                         item.Value = pi.Value;
                     } else if (Information.IsDate(Convert.ToString(item.Value))) {
@@ -81,7 +79,7 @@ namespace ObteTo.Gdm.Extensibility
                     }
 
                     break;
-                case BaseType.t_Boolean:
+                case BaseType.Boolean:
                     int x;
 
                     switch (_Kind) {
@@ -148,8 +146,8 @@ namespace ObteTo.Gdm.Extensibility
             }
 
             switch (pi.Type) {
-                case BaseType.t_Date:
-                case BaseType.t_DateTime:
+                case BaseType.DateTime:
+                case BaseType.DateTime:
                     // Only a click within 20 pixels of the right edge, over the drop-down button,
                     // opens the range popup.
                     if (e.X >= cmbExpression.Width - 20 && e.X <= cmbExpression.Width) {
@@ -278,8 +276,8 @@ namespace ObteTo.Gdm.Extensibility
                 }
             } else {
                 switch (pi.Type) {
-                    case BaseType.t_Date:
-                    case BaseType.t_DateTime:
+                    case BaseType.DateTime:
+                    case BaseType.DateTime:
                         int x, y, w, h;
                         Point pt;
 

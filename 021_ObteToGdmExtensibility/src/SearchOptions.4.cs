@@ -19,6 +19,7 @@ using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.Core;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -49,7 +50,7 @@ namespace ObteTo.Gdm.Extensibility
 					e.cancel = !Information.IsDate(e.newValue);
 					return;
 
-				case BaseType.Double:
+				case BaseType.Numeric:
                     // Only configuration searches require a numeric value here; other kinds leave
                     // the cancel flag as the grid set it.
                     e.cancel = (_Kind == SearchKind.Configurations ? !Information.IsNumeric(e.newValue) : e.cancel);
@@ -58,7 +59,7 @@ namespace ObteTo.Gdm.Extensibility
 				// Integer code fields are checked against the matching reference list and rejected
 				// when no entry has that code. A leading not-operator is stripped first, so "!12"
 				// is looked up as "12".
-				case BaseType.Integer:
+				case BaseType.Numeric:
 					switch (_Kind)
 					{
 						case SearchKind.DataSeries:
@@ -67,37 +68,37 @@ namespace ObteTo.Gdm.Extensibility
 							switch (prop.Name)
 							{
 								case "SupplierCode":
-									e.cancel = Types.DataSuppliers.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.DataSuppliers.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "ContentCode":
-									e.cancel = Types.DataSuppliers.FindContent(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.DataSuppliers.FindContent(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "DataPackageCode":
-									e.cancel = Types.DataPackages.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.DataPackages.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "DatasetPackageCode":
-									e.cancel = Types.DataPackages.FindDatasetPackage(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.DataPackages.FindDatasetPackage(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "LinkTypeCode":
-									e.cancel = Types.LinkTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.LinkTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "Category":
-									e.cancel = Types.Categories.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.Categories.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "TypeCode":
-									e.cancel = Types.ModelTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.ModelTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "ProfileTypeCode":
-									e.cancel = Types.DataTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.DataTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "QuotingCalendarCode":
-									e.cancel = Types.CalendarTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.CalendarTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "RolloverCalendarCode":
-									e.cancel = Types.CalendarTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.CalendarTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "IdentityTypeCode":
-									e.cancel = Types.IdentityTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.IdentityTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								default:
 									e.cancel = e.cancel;
@@ -112,10 +113,10 @@ namespace ObteTo.Gdm.Extensibility
 							switch (prop.Name)
 							{
 								case "TypeCode":
-									e.cancel = Types.GroupTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.GroupTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								case "IdentityTypeCode":
-									e.cancel = Types.IdentityTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.IdentityTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								default:
 									e.cancel = e.cancel;
@@ -127,7 +128,7 @@ namespace ObteTo.Gdm.Extensibility
 							switch (prop.Name)
 							{
 								case "ModelTypeCode":
-									e.cancel = Types.ModelTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.ModelTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								default:
 									e.cancel = e.cancel;
@@ -139,7 +140,7 @@ namespace ObteTo.Gdm.Extensibility
 							switch (prop.Name)
 							{
 								case "TypeCode":
-									e.cancel = Types.EventStatusTypes.Find(StripNotFilter(e.newValue), FindByMethod.CodeId) == null;
+									e.cancel = Types.EventStatusTypes.Find(StripNotFilter(e.newValue), FindByMethod.Id) == null;
 									break;
 								default:
 									e.cancel = e.cancel;

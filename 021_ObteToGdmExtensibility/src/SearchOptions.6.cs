@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Extensibility
 				// ModifiedFrom, shown as "Modified on".
 				item.Tag = new PropertyItem("ModifiedRange", BaseType.String, string.Empty);
 				item = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", string.Empty);
-				this.Security.PopulateSecurityList(item, SecurityType.User, PopulateOption.Listed);
+				this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.Listed);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				item.DefaultValue = string.Empty;
 				item.Tag = new PropertyItem("User", BaseType.String, string.Empty);
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Extensibility
 				XtremePropertyGrid.PropertyGridItem item = detailsCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Status", string.Empty);
 				// Status offers the event status types as display names; GetEventOptions maps the
 				// chosen name back to a code.
-				this.Types.PopulateTypeList(item, MetaType.EventStatus, PopulateOption.Listed);
+				this.Types.PopulateTypeList(item, MetaType.EventStatusTypes, PopulateOption.Listed);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				item.AutoComplete = true;
 				item.DefaultValue = string.Empty;
@@ -289,7 +289,7 @@ namespace ObteTo.Gdm.Extensibility
 				item.DefaultValue = string.Empty;
 				item.Tag = new PropertyItem("ModifiedRange", BaseType.String, string.Empty);
 				item = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", string.Empty);
-				this.Security.PopulateSecurityList(item, SecurityType.User, PopulateOption.Listed);
+				this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.Listed);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				item.DefaultValue = string.Empty;
 				item.Tag = new PropertyItem("User", BaseType.String, string.Empty);

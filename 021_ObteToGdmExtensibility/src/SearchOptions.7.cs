@@ -7,10 +7,8 @@ using ObteTo.DataLibrary;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Tools;
@@ -46,7 +44,7 @@ namespace ObteTo.Gdm.Extensibility
                 itemChild = item.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Type", "");
                 // The list is filled by code, so the shown value is later turned back into a code
                 // through Types.ModelTypes.GetCode.
-                Types.PopulateTypeList(itemChild, MetaType.ModelType, PopulateOption.ByCode);
+                Types.PopulateTypeList(itemChild, MetaType.ModelTypes, PopulateOption.ByCode);
                 itemChild.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 itemChild.AutoComplete = true;
                 itemChild.DefaultValue = "";
@@ -75,14 +73,14 @@ namespace ObteTo.Gdm.Extensibility
                 // the Description carries the date base type as text.
                 itemChild1.ReadOnly = true;
                 itemChild1.DefaultValue = "";
-                itemChild1.Description = BaseType.Date.ToString();
-                itemChild1.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.Date);
+                itemChild1.Description = BaseType.DateTime.ToString();
+                itemChild1.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.DateTime);
                 var itemChild2 = itemChild.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "To", "");
                 itemChild2.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 itemChild2.ReadOnly = true;
                 itemChild2.DefaultValue = "";
-                itemChild2.Description = BaseType.Date.ToString();
-                itemChild2.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedTo", BaseType.Date);
+                itemChild2.Description = BaseType.DateTime.ToString();
+                itemChild2.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedTo", BaseType.DateTime);
                 // The range item is not expandable, so its From and To children stay out of view
                 // in the grid while still being created.
                 itemChild.Expandable = false;
@@ -92,7 +90,7 @@ namespace ObteTo.Gdm.Extensibility
                 // GetCriteriaOptions.
                 itemChild.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedRange", BaseType.String);
                 itemChild = item1.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", "");
-                Security.PopulateSecurityList(itemChild, SecurityType.User, PopulateOption.ByCode);
+                Security.PopulateSecurityList(itemChild, SecurityType.Users, PopulateOption.ByCode);
                 // Unlike Type and Identity type, this item has only a combo button and no edit
                 // flag.
                 itemChild.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
@@ -121,7 +119,7 @@ namespace ObteTo.Gdm.Extensibility
                 node = tvColumns.Nodes.Add("Modified Details");
                 // "Modified on" is keyed to ModifiedFrom, so the column shows the modified date
                 // through that one property.
-                node.Nodes.Add("ModifiedFrom", "Modified on").Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.Date);
+                node.Nodes.Add("ModifiedFrom", "Modified on").Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.DateTime);
                 node.Nodes.Add("CreatedBy", "Modified by").Tag = new ObteTo.Gdm.Base.PropertyItem("CreatedBy", BaseType.String);
                 node.Expand();
                 node = tvColumns.Nodes.Add("Others");

@@ -13,7 +13,6 @@ using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.Editors.Api;
 namespace ObteTo.Gdm.Extensibility
 {
     internal partial class frmSearch : Form, IAppExt

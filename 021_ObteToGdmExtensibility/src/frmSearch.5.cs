@@ -53,7 +53,7 @@ namespace ObteTo.Gdm.Extensibility
 						// default window text and selection caption.
 						switch (_Origin)
 						{
-							case OriginKind.Local:
+							case OriginKind.None:
 								Text = _Options.HasFlag(SearchOption.ViewOnly) ? "View Models" : "Search Models";
 								cbSelModels.Text = "Selected Models";
 								_SelBrowser.ShowColumns(IdeViewMode.Models);

@@ -105,7 +105,7 @@ namespace ObteTo.Gdm.Extensibility
 			
 			// Resetting the quick list makes Data.Categories below return current data rather than
 			// a cached list.
-			Data.ResetQuickLists(QuickType.Category);
+			Data.ResetQuickLists(QuickType.Categories);
 			
 			var lst = Data.Categories;
 			
@@ -160,7 +160,7 @@ namespace ObteTo.Gdm.Extensibility
 			
 			// The supplier types are reset before reading, so Types.DataSuppliers reflects current
 			// data.
-			Data.ResetTypes(MetaType.DataSupplier);
+			Data.ResetTypes(MetaType.DataSuppliers);
 			
 			var ps = Types.DataSuppliers;
 			
@@ -316,7 +316,7 @@ namespace ObteTo.Gdm.Extensibility
 			
 			if (node == null) return;
 			
-			Data.ResetTypes(MetaType.DataPackage);
+			Data.ResetTypes(MetaType.DataPackages);
 			
 			var ps = Types.DataPackages.ToCommodities();
 			

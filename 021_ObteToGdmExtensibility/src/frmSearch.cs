@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Extensibility
         private CommandBarControl _CmdOptions;
 
         private CommandBar _CmdPopup;
-        private StatusBar _StatusBar;
+        private XtremeCommandBars.StatusBar _StatusBar;
         private StatusBarPane _StatusMsg, _StatusInfo, _StatusProgress;
         private bool _StatusStyleChanged;
 
@@ -142,8 +142,8 @@ namespace ObteTo.Gdm.Extensibility
 
         /// <summary>
         /// Picks the source of the returned items. With an empty selection list, the selected
-        /// result rows are used (TriState.Any). Otherwise the whole selection list is used
-        /// (TriState.None), whatever is highlighted in the results.
+        /// result rows are used (TriState.Default). Otherwise the whole selection list is used
+        /// (TriState.Default), whatever is highlighted in the results.
         /// </summary>
         private void GetSelected()
         {
@@ -152,15 +152,15 @@ namespace ObteTo.Gdm.Extensibility
                 switch (_SearchFor)
                 {
                     case SearchKind.Models:
-                        _MngRef.SelModels = new ModelInfos(_IdeBrowser.GetSelModels(TriState.Any));
+                        _MngRef.SelModels = new ModelInfos(_IdeBrowser.GetSelModels(TriState.Default));
                         break;
 
                     case SearchKind.Groups:
-                        _MngRef.SelGroups = new GroupInfos(_IdeBrowser.GetSelGroups(TriState.Any));
+                        _MngRef.SelGroups = new GroupInfos(_IdeBrowser.GetSelGroups(TriState.Default));
                         break;
 
                     case SearchKind.Templates:
-                        _MngRef.SelTemplates = new TemplateInfos(_IdeBrowser.GetSelTemplates(TriState.Any));
+                        _MngRef.SelTemplates = new TemplateInfos(_IdeBrowser.GetSelTemplates(TriState.Default));
                         break;
                 }
             }
@@ -169,15 +169,15 @@ namespace ObteTo.Gdm.Extensibility
                 switch (_SearchFor)
                 {
                     case SearchKind.Models:
-                        _MngRef.SelModels = new ModelInfos(_SelBrowser.GetSelModels(TriState.None));
+                        _MngRef.SelModels = new ModelInfos(_SelBrowser.GetSelModels(TriState.Default));
                         break;
 
                     case SearchKind.Groups:
-                        _MngRef.SelGroups = new GroupInfos(_SelBrowser.GetSelGroups(TriState.None));
+                        _MngRef.SelGroups = new GroupInfos(_SelBrowser.GetSelGroups(TriState.Default));
                         break;
 
                     case SearchKind.Templates:
-                        _MngRef.SelTemplates = new TemplateInfos(_SelBrowser.GetSelTemplates(TriState.None));
+                        _MngRef.SelTemplates = new TemplateInfos(_SelBrowser.GetSelTemplates(TriState.Default));
                         break;
                 }
             }
@@ -200,8 +200,8 @@ namespace ObteTo.Gdm.Extensibility
                     switch (_Origin)
                     {
                         case OriginKind.Repository:
-                            ModelInfos list = new ModelInfos(_IdeBrowser.GetSelModels(TriState.Any));
-                            ModelInfos sels = new ModelInfos(_SelBrowser.GetSelModels(TriState.None));
+                            ModelInfos list = new ModelInfos(_IdeBrowser.GetSelModels(TriState.Default));
+                            ModelInfos sels = new ModelInfos(_SelBrowser.GetSelModels(TriState.Default));
 
                             // The count is read again on each pass because items are removed
                             // during the loop.
@@ -227,7 +227,7 @@ namespace ObteTo.Gdm.Extensibility
                         // check is done here.
                         case OriginKind.Uris:
                             StringCollection opts = new StringCollection(
-                                _IdeBrowser.GetSelModelUris(TriState.Any));
+                                _IdeBrowser.GetSelModelUris(TriState.Default));
                             
                             AddProfiles(opts);
                             break;
@@ -237,8 +237,8 @@ namespace ObteTo.Gdm.Extensibility
 
                 case SearchKind.Groups:
                 {
-                    GroupInfos list = new GroupInfos(_IdeBrowser.GetSelGroups(TriState.Any));
-                    GroupInfos sels = new GroupInfos(_SelBrowser.GetSelGroups(TriState.None));
+                    GroupInfos list = new GroupInfos(_IdeBrowser.GetSelGroups(TriState.Default));
+                    GroupInfos sels = new GroupInfos(_SelBrowser.GetSelGroups(TriState.Default));
 
                     for (int i = 0; i < (int) list.Count; i++)
                     {
@@ -258,8 +258,8 @@ namespace ObteTo.Gdm.Extensibility
 
                 case SearchKind.Templates:
                 {
-                    TemplateInfos list = new TemplateInfos(_IdeBrowser.GetSelTemplates(TriState.Any));
-                    TemplateInfos sels = new TemplateInfos(_SelBrowser.GetSelTemplates(TriState.None));
+                    TemplateInfos list = new TemplateInfos(_IdeBrowser.GetSelTemplates(TriState.Default));
+                    TemplateInfos sels = new TemplateInfos(_SelBrowser.GetSelTemplates(TriState.Default));
 
                     for (int i = 0; i < (int) list.Count; i++)
                     {
@@ -309,7 +309,7 @@ namespace ObteTo.Gdm.Extensibility
                                     StrictMatch = _Options.HasFlag(SearchOption.StrictMatch)
                                 }
                             },
-                            SearchKind.Groups => new SearchCriteria(new EventSearchCriteria(Strings.Trim(_CmdSearchExp.Text), OriginKind.Profiles))
+                            SearchKind.Groups => new SearchCriteria(new EventSearchCriteria(Strings.Trim(_CmdSearchExp.Text), OriginKind.Profile))
                             {
                                 EventCriteria =
                                 {
@@ -380,7 +380,7 @@ namespace ObteTo.Gdm.Extensibility
                                 OriginKind origin = _SearchFor switch
                                 {
                                     SearchKind.Models => OriginKind.Repository,
-                                    SearchKind.Groups => OriginKind.Profiles,
+                                    SearchKind.Groups => OriginKind.Profile,
                                     _ => criteria.EventCriteria.Origin,
                                 };
                                 eventCriteria.Origin = origin;
@@ -635,7 +635,7 @@ namespace ObteTo.Gdm.Extensibility
 
                             case (int) KeyRefType.EventRef:
                             {
-                                SearchCriteria criteria = new SearchCriteria(new EventSearchCriteria(searchExp, OriginKind.Profiles))
+                                SearchCriteria criteria = new SearchCriteria(new EventSearchCriteria(searchExp, OriginKind.Profile))
                                 {
                                     EventCriteria =
                                     {

@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.Extensibility
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("ProfileName", BaseType.String, string.Empty);
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Currency", string.Empty);
-                this.Types.PopulateQuickList(item, QuickType.Currency, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(item, QuickType.Currencies, PopulateOption.AddAllSearchOption);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -138,13 +138,13 @@ namespace ObteTo.Gdm.Extensibility
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("RolloverCalendarCode", BaseType.String, string.Empty);
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Unit", string.Empty);
-                this.Types.PopulateTypeList(item, MetaType.Unit, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(item, MetaType.Units, PopulateOption.AddAllSearchOption);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("Unit", BaseType.String, string.Empty);
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Time zone", string.Empty);
-                this.Types.PopulateQuickList(item, QuickType.TimeZone, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(item, QuickType.TimeZones, PopulateOption.AddAllSearchOption);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -157,7 +157,7 @@ namespace ObteTo.Gdm.Extensibility
                 item = versionCategory.AddChildItem(PropertyItemType.PropertyItemEnum, "Type", string.Empty);
                 this.Types.PopulateQuickList(item, QuickType.Version, PopulateOption.AddAllSearchOption);
                 item.DefaultValue = "0";
-                item.Tag = new ObteTo.Gdm.Base.PropertyItem("VersionTypeId", BaseType.Long, "0");
+                item.Tag = new ObteTo.Gdm.Base.PropertyItem("VersionTypeId", BaseType.Numeric, "0");
                 item = versionCategory.AddChildItem(PropertyItemType.PropertyItemString, "Name", string.Empty);
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("VersionName", BaseType.String, string.Empty);
@@ -200,7 +200,7 @@ namespace ObteTo.Gdm.Extensibility
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedRange", BaseType.String, string.Empty);
                 item = modifiedCategory.AddChildItem(PropertyItemType.PropertyItemString, "Modified by", string.Empty);
-                this.Security.PopulateSecurityList(item, SecurityType.User, PopulateOption.AddAllSearchOption);
+                this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.AddAllSearchOption);
                 // Unlike the other pick lists, this row has only the combo button and no edit flag
                 // or auto-complete. A user can therefore be chosen only from the security list,
                 // not typed.
@@ -235,7 +235,7 @@ namespace ObteTo.Gdm.Extensibility
                 item.AddSpinButton();
                 item.EditStyle = PropertyItemEditStyle.EditStyleNumber;
                 item.DefaultValue = "0";
-                item.Tag = new ObteTo.Gdm.Base.PropertyItem("SampleOf", BaseType.Long, "0");
+                item.Tag = new ObteTo.Gdm.Base.PropertyItem("SampleOf", BaseType.Numeric, "0");
                 otherCategory.Expanded = true;
                 this.pgStandard.LockRedraw = false;
                 // The column tree repeats the grid's categories and keys in the same order. Each
@@ -268,7 +268,7 @@ namespace ObteTo.Gdm.Extensibility
                 TreeNode versionNode = this.tvColumns.Nodes.Add("Version Details");
                 // Here the Tag's empty value is an empty string, while the grid row for the same
                 // key uses "0".
-                versionNode.Nodes.Add("VersionTypeId", "Type").Tag = new ObteTo.Gdm.Base.PropertyItem("VersionTypeId", BaseType.Long, string.Empty);
+                versionNode.Nodes.Add("VersionTypeId", "Type").Tag = new ObteTo.Gdm.Base.PropertyItem("VersionTypeId", BaseType.Numeric, string.Empty);
                 versionNode.Nodes.Add("VersionName", "Name").Tag = new ObteTo.Gdm.Base.PropertyItem("VersionName", BaseType.String, string.Empty);
                 versionNode.Nodes.Add("VersionResource", "Resource").Tag = new ObteTo.Gdm.Base.PropertyItem("VersionResource", BaseType.String, string.Empty);
                 versionNode.Nodes.Add("VersionSource", "Source").Tag = new ObteTo.Gdm.Base.PropertyItem("VersionSource", BaseType.String, string.Empty);

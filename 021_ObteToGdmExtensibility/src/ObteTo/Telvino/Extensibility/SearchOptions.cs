@@ -2,18 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ObteTo.DataLibrary.Localization;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Security;
-using ObteTo.Telvino.Types;
-using ObteTo.Telvino.UI;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Security;
+using ObteTo.Gdm.Types;
 using Ixbetia.WinACL;
 using XtremePropertyGrid;
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
 
     public partial class SearchOptions
@@ -213,18 +211,18 @@ namespace ObteTo.Telvino.Extensibility
                     fromItem.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
                     fromItem.ReadOnly = true;
                     fromItem.DefaultValue = string.Empty;
-                    fromItem.Description = BaseType.Date.ToString();
+                    fromItem.Description = BaseType.DateTime.ToString();
                     // The tag name ModifiedFrom, not the label "From", is the key used when
                     // criteria are read and restored.
-                    fromItem.Tag = new PropertyItem("ModifiedFrom", BaseType.Date, string.Empty);
+                    fromItem.Tag = new PropertyItem("ModifiedFrom", BaseType.DateTime, string.Empty);
 
                     var toItem = item.AddChildItem(PropertyItemType.PropertyItemString, "To", string.Empty);
 
                     toItem.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
                     toItem.ReadOnly = true;
                     toItem.DefaultValue = string.Empty;
-                    toItem.Description = BaseType.Date.ToString();
-                    toItem.Tag = new PropertyItem("ModifiedTo", BaseType.Date, string.Empty);
+                    toItem.Description = BaseType.DateTime.ToString();
+                    toItem.Tag = new PropertyItem("ModifiedTo", BaseType.DateTime, string.Empty);
                 }
 
                 // The row is not expandable, so the From and To children stay hidden until code
@@ -235,7 +233,7 @@ namespace ObteTo.Telvino.Extensibility
 
                 item = modifiedCategory.AddChildItem(PropertyItemType.PropertyItemString, "Modified by", string.Empty);
 
-                Security.PopulateSecurityList(item, SecurityType.User);
+                Security.PopulateSecurityList(item, SecurityType.Users);
                 item.Flags = PropertyItemFlags.ItemHasComboButton;
                 item.DefaultValue = string.Empty;
                 item.Tag = new PropertyItem("User", BaseType.String, string.Empty);
@@ -266,7 +264,7 @@ namespace ObteTo.Telvino.Extensibility
                 root = tvColumns.Nodes.Add("Modified Details");
                 {
                     var n = root.Nodes.Add("ModifiedFrom", "Modified on");
-                    n.Tag = new PropertyItem("ModifiedFrom", BaseType.Date, string.Empty);
+                    n.Tag = new PropertyItem("ModifiedFrom", BaseType.DateTime, string.Empty);
 
                     n = root.Nodes.Add("User", "Modified by");
                     n.Tag = new PropertyItem("User", BaseType.String, string.Empty);
@@ -539,16 +537,16 @@ namespace ObteTo.Telvino.Extensibility
                 fromItem.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
                 fromItem.ReadOnly = true;
                 fromItem.DefaultValue = string.Empty;
-                fromItem.Description = BaseType.Date.ToString();
-                fromItem.Tag = new PropertyItem("$EffectiveFrom", BaseType.Date, string.Empty);
+                fromItem.Description = BaseType.DateTime.ToString();
+                fromItem.Tag = new PropertyItem("$EffectiveFrom", BaseType.DateTime, string.Empty);
 
                 var item = eff.AddChildItem(PropertyItemType.PropertyItemString, "To", string.Empty);
 
                 item.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
                 item.ReadOnly = true;
                 item.DefaultValue = string.Empty;
-                item.Description = BaseType.Date.ToString();
-                item.Tag = new PropertyItem("$EffectiveTo", BaseType.Date, string.Empty);
+                item.Description = BaseType.DateTime.ToString();
+                item.Tag = new PropertyItem("$EffectiveTo", BaseType.DateTime, string.Empty);
             }
 
             eff.Expandable = false;
@@ -557,7 +555,7 @@ namespace ObteTo.Telvino.Extensibility
 
             PropertyGridItem user = parent.AddChildItem(PropertyItemType.PropertyItemString, "Modified by", string.Empty);
 
-            Security.PopulateSecurityList(user, SecurityType.User);
+            Security.PopulateSecurityList(user, SecurityType.Users);
             user.Flags = PropertyItemFlags.ItemHasComboButton;
             user.DefaultValue = string.Empty;
             user.Tag = new PropertyItem("$ModifiedBy", BaseType.String, string.Empty);
@@ -577,7 +575,7 @@ namespace ObteTo.Telvino.Extensibility
         private static void AddEffectiveItems(TreeNode parent)
         {
             var item = parent.Nodes.Add("$EffectiveFrom", "Effective on");
-            item.Tag = new PropertyItem("$EffectiveFrom", BaseType.Date, string.Empty);
+            item.Tag = new PropertyItem("$EffectiveFrom", BaseType.DateTime, string.Empty);
 
             item = parent.Nodes.Add("$ModifiedBy", "Modified by");
             item.Tag = new PropertyItem("$ModifiedBy", BaseType.String, string.Empty);

@@ -9,24 +9,23 @@ using XtremeReportControl;
 using Ixbetia;
 using Ixbetia.WinACL;
 using ObteTo.DataLibrary;
-using ObteTo.Telvino;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.API.Reporting;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Common;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Dialogs;
-using ObteTo.Telvino.Controls;
-using ObteTo.Telvino.Editors;
-using ObteTo.Telvino.Security;
-using ObteTo.Telvino.Settings;
-using ObteTo.Telvino.Settings.DataCharts;
-using ObteTo.Telvino.Settings.StatsTable;
-using ObteTo.Telvino.Transforms;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Editors;
+using ObteTo.Gdm.Security;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Transforms;
+using ObteTo.Gdm.Types;
+using ObteTo.Gdm.Data;
+using Version = System.Version;
 
 
-namespace ObteTo.Telvino.Extensibility
+namespace ObteTo.Gdm.Extensibility
 {
 	internal partial class frmSearch : Form, IAppExt
 	{
@@ -66,7 +65,7 @@ namespace ObteTo.Telvino.Extensibility
 				_Options = _Criteria.ModelCriteria.StrictMatch ? _Options | SearchOption.Strict : _Options & ~SearchOption.Strict;
 			}
 			else if(_Criteria.EventCriteria != null &&
-					_Criteria.EventCriteria.Origin == OriginKind.Local)
+					_Criteria.EventCriteria.Origin == OriginKind.None)
 			{
 				// select privately stored events source
 				SelectFindByItem(1209);
@@ -328,25 +327,25 @@ namespace ObteTo.Telvino.Extensibility
 			return PolicyControl.GetPermission(uri);
 		}
 
-		#region ITelvinoBaseAPI implementation
+		#region IGdmBaseAPI implementation
 
-		ServerUri ITelvinoBaseAPI.ServerUri => ServerUri;
+		ServerUri IGdmBaseAPI.ServerUri => ServerUri;
 
 		protected ServerUri ServerUri => _IdeApp.ServerUri;
 
-		Version ITelvinoBaseAPI.VersionInfo => VersionInfo;
+		Version IGdmBaseAPI.VersionInfo => VersionInfo;
 
 		protected Version VersionInfo => _IdeApp.VersionInfo;
 
 		#endregion
 
-		#region ITelvinoAPI implementation
+		#region IGdmAPI implementation
 
-		TelvinoActions ITelvinoAPI.API => API;
+		GdmActions IGdmAPI.API => API;
 
-		TelvinoBaseActions ITelvinoBaseAPI.API => API;
+		GdmBaseActions IGdmBaseAPI.API => API;
 
-		protected TelvinoActions API => _IdeApp.API;
+		protected GdmActions API => _IdeApp.API;
 
 		#endregion
 
@@ -364,19 +363,19 @@ namespace ObteTo.Telvino.Extensibility
 
 		protected SecurityManager Security => _IdeApp.Security;
 
-		ReadOnlyPropertyItems ITelvinoBaseAPI.ServerInfo => ServerInfo;
+		ReadOnlyPropertyItems IGdmBaseAPI.ServerInfo => ServerInfo;
 
 		protected ReadOnlyPropertyItems ServerInfo => API.ServerInfo;
 
-		LicenseControl ITelvinoBaseAPI.LicenseControl => LicenseControl;
+		LicenseControl IGdmBaseAPI.LicenseControl => LicenseControl;
 
 		protected LicenseControl LicenseControl => API.LicenseControl;
 
-		FeatureControl ITelvinoBaseAPI.FeatureControl => FeatureControl;
+		FeatureControl IGdmBaseAPI.FeatureControl => FeatureControl;
 
 		protected FeatureControl FeatureControl => API.FeatureControl;
 
-		PolicyControl ITelvinoBaseAPI.PolicyControl => PolicyControl;
+		PolicyControl IGdmBaseAPI.PolicyControl => PolicyControl;
 
 		protected PolicyControl PolicyControl => API.PolicyControl;
 
@@ -412,7 +411,7 @@ namespace ObteTo.Telvino.Extensibility
 
 		public frmSearch(ToolsManager manager, SearchCriteria criteria,
 			SearchKind searchBy, SearchOption options)
-			: this(manager, SearchKind.Models, SearchKind.Models | SearchKind.Properties | SearchKind.Events, OriginKind.Local, options)
+			: this(manager, SearchKind.Models, SearchKind.Models | SearchKind.Properties | SearchKind.Events, OriginKind.None, options)
 		{
 			// A null criteria gives a null _Criteria unless ByPassCriteria is set, which
 			// substitutes an empty Models criteria; a supplied criteria is cloned so the dialog
@@ -445,7 +444,7 @@ namespace ObteTo.Telvino.Extensibility
 
 					_SearchFor = SearchKind.Models;
 					_SearchBy = searchBy;
-					_Origin = OriginKind.Local;
+					_Origin = OriginKind.None;
 
 					if(_SearchBy == SearchKind.Properties)
 					{
@@ -489,7 +488,7 @@ namespace ObteTo.Telvino.Extensibility
 
 					_SearchFor = SearchKind.Templates;
 					_SearchBy = SearchKind.Templates;
-					_Origin = OriginKind.Local | OriginKind.Shared | OriginKind.LocalTemplates | OriginKind.SharedTemplates;
+					_Origin = OriginKind.None | OriginKind.Shared | OriginKind.LocalTemplates | OriginKind.SharedTemplates;
 
 					if(_Criteria.TemplateCriteria != null && _Criteria.TemplateCriteria.StrictMatch)
 					{
@@ -526,7 +525,7 @@ namespace ObteTo.Telvino.Extensibility
 			_Origin = origin;
 			_Options = options;
 			// Tree mode applies only to model searches outside the local origin.
-			_TreeMode = _SearchFor == SearchKind.Models && _Origin != OriginKind.Local;
+			_TreeMode = _SearchFor == SearchKind.Models && _Origin != OriginKind.None;
 		}
 
 		#endregion
