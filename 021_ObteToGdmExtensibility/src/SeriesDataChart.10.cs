@@ -72,12 +72,8 @@ namespace ObteTo.Gdm.Extensibility
 
         switch( BaseType )
         {
-          case BaseType.Integer:
-          case BaseType.FractionalSmall:
-          case BaseType.FractionalBig:
-          case BaseType.Fractional:
-          case BaseType.SparseSeriesFractional:
-          case BaseType.SparseSeriesInteger:
+          case BaseType.Numeric:
+          case BaseType.SparseNumericSeries:
             // Only the shorter of dataIndexes and values is walked, so extra entries in either
             // array are ignored; viewIndexes is read at the same positions and must be at least
             // that long when a chart is attached.
@@ -102,17 +98,17 @@ namespace ObteTo.Gdm.Extensibility
           // Text, date and yes/no columns update only the stored series; they have no chart points
           // to refresh.
           case BaseType.String:
-          case BaseType.SparseSeriesString:
+          case BaseType.SparseStringSeries:
             for( int i = 0; i < dataIndexes.Length && i < values.Length; i++ )
               _StringSeries[ dataIndexes[i] ] = ( string )values[i];
             break;
-          case BaseType.Date:
-          case BaseType.SparseSeriesDate:
+          case BaseType.DateTime:
+          case BaseType.SparseDateSeries:
             for( int i = 0; i < dataIndexes.Length && i < values.Length; i++ )
               _DateSeries[ dataIndexes[i] ] = ( DateTime )values[i];
             break;
-          case BaseType.Logical:
-          case BaseType.SparseSeriesLogical:
+          case BaseType.Boolean:
+          case BaseType.SparseBooleanSeries:
             for( int i = 0; i < dataIndexes.Length && i < values.Length; i++ )
               _BooleanSeries[ dataIndexes[i] ] = ( bool )values[i];
             break;
@@ -136,12 +132,8 @@ namespace ObteTo.Gdm.Extensibility
 
         switch( BaseType )
         {
-          case BaseType.Integer:
-          case BaseType.FractionalSmall:
-          case BaseType.FractionalBig:
-          case BaseType.Fractional:
-          case BaseType.SparseSeriesFractional:
-          case BaseType.SparseSeriesInteger:
+          case BaseType.Numeric:
+          case BaseType.SparseNumericSeries:
             for( int i = 0; i < dataIndexes.Length && i < values.Length; i++ )
             {
               // Original values feed the revert baseline, unlike SetValues, which writes the
@@ -170,7 +162,7 @@ namespace ObteTo.Gdm.Extensibility
             }
             break;
           case BaseType.String:
-          case BaseType.SparseSeriesString:
+          case BaseType.SparseStringSeries:
             for( int i = 0; i < dataIndexes.Length && i < values.Length; i++ )
             {
               _StringSeries.SetOriginalValue( dataIndexes[i], ( string )values[i] );
@@ -181,8 +173,8 @@ namespace ObteTo.Gdm.Extensibility
               AddLiveIndex( dataIndexes[i] );
             }
             break;
-          case BaseType.Date:
-          case BaseType.SparseSeriesDate:
+          case BaseType.DateTime:
+          case BaseType.SparseDateSeries:
             for( int i = 0; i < dataIndexes.Length && i < values.Length; i++ )
             {
               _DateSeries.SetOriginalValue( dataIndexes[i], ( DateTime )values[i] );
@@ -193,8 +185,8 @@ namespace ObteTo.Gdm.Extensibility
               AddLiveIndex( dataIndexes[i] );
             }
             break;
-          case BaseType.Logical:
-          case BaseType.SparseSeriesLogical:
+          case BaseType.Boolean:
+          case BaseType.SparseBooleanSeries:
             for( int i = 0; i < dataIndexes.Length && i < values.Length; i++ )
             {
               _BooleanSeries.SetOriginalValue( dataIndexes[i], ( bool )values[i] );
@@ -219,21 +211,17 @@ namespace ObteTo.Gdm.Extensibility
       {
         switch( BaseType )
         {
-          case BaseType.Integer:
-          case BaseType.FractionalSmall:
-          case BaseType.FractionalBig:
-          case BaseType.Fractional:
-          case BaseType.SparseSeriesFractional:
-          case BaseType.SparseSeriesInteger:
+          case BaseType.Numeric:
+          case BaseType.SparseNumericSeries:
             return _NumericSeries[ index ];
           case BaseType.String:
-          case BaseType.SparseSeriesString:
+          case BaseType.SparseStringSeries:
             return _StringSeries[ index ];
-          case BaseType.Date:
-          case BaseType.SparseSeriesDate:
+          case BaseType.DateTime:
+          case BaseType.SparseDateSeries:
             return _DateSeries[ index ];
-          case BaseType.Logical:
-          case BaseType.SparseSeriesLogical:
+          case BaseType.Boolean:
+          case BaseType.SparseBooleanSeries:
             return _BooleanSeries[ index ];
         }
         return null;
@@ -243,23 +231,19 @@ namespace ObteTo.Gdm.Extensibility
       {
         switch( BaseType )
         {
-          case BaseType.Integer:
-          case BaseType.FractionalSmall:
-          case BaseType.FractionalBig:
-          case BaseType.Fractional:
-          case BaseType.SparseSeriesFractional:
-          case BaseType.SparseSeriesInteger:
+          case BaseType.Numeric:
+          case BaseType.SparseNumericSeries:
             return _NumericSeries[ index ].IsMissing();
           case BaseType.String:
-          case BaseType.SparseSeriesString:
+          case BaseType.SparseStringSeries:
             // Missing text is judged by the series itself, because a string has no IsMissing on
             // its own value here.
             return _StringSeries.IsMissing( _StringSeries[ index ] );
-          case BaseType.Date:
-          case BaseType.SparseSeriesDate:
+          case BaseType.DateTime:
+          case BaseType.SparseDateSeries:
             return _DateSeries[ index ].IsMissing();
-          case BaseType.Logical:
-          case BaseType.SparseSeriesLogical:
+          case BaseType.Boolean:
+          case BaseType.SparseBooleanSeries:
             return _BooleanSeries[ index ].IsMissing();
         }
 
@@ -288,21 +272,17 @@ namespace ObteTo.Gdm.Extensibility
       {
         switch( BaseType )
         {
-          case BaseType.Integer:
-          case BaseType.FractionalSmall:
-          case BaseType.FractionalBig:
-          case BaseType.Fractional:
-          case BaseType.SparseSeriesFractional:
-          case BaseType.SparseSeriesInteger:
+          case BaseType.Numeric:
+          case BaseType.SparseNumericSeries:
             return _NumericSeries.OldValue( index );
           case BaseType.String:
-          case BaseType.SparseSeriesString:
+          case BaseType.SparseStringSeries:
             return _StringSeries.OldValue( index );
-          case BaseType.Date:
-          case BaseType.SparseSeriesDate:
+          case BaseType.DateTime:
+          case BaseType.SparseDateSeries:
             return _DateSeries.OldValue( index );
-          case BaseType.Logical:
-          case BaseType.SparseSeriesLogical:
+          case BaseType.Boolean:
+          case BaseType.SparseBooleanSeries:
             return _BooleanSeries.OldValue( index );
         }
 
@@ -318,10 +298,7 @@ namespace ObteTo.Gdm.Extensibility
         {
           switch( BaseType )
           {
-            case BaseType.Integer:
-            case BaseType.FractionalSmall:
-            case BaseType.FractionalBig:
-            case BaseType.Fractional:
+            case BaseType.Numeric:
               // The change is looked up by viewIndex in the series, while the chart point is
               // addressed by rowIndex plus offset; for example rowIndex 4 with offset 2 updates
               // point 6.
@@ -353,12 +330,8 @@ namespace ObteTo.Gdm.Extensibility
         {
           switch( BaseType )
           {
-            case BaseType.Integer:
-            case BaseType.FractionalSmall:
-            case BaseType.FractionalBig:
-            case BaseType.Fractional:
-            case BaseType.SparseSeriesFractional:
-            case BaseType.SparseSeriesInteger:
+            case BaseType.Numeric:
+            case BaseType.SparseNumericSeries:
               // Chart points are filled from 0 in the order of viewIndexes, so the list is
               // expected to match the chart's point order, one entry per point.
               int i = 0;
@@ -476,10 +449,7 @@ namespace ObteTo.Gdm.Extensibility
 
         switch( BaseType )
         {
-          case BaseType.Integer:
-          case BaseType.FractionalSmall:
-          case BaseType.FractionalBig:
-          case BaseType.Fractional:
+          case BaseType.Numeric:
             ValueType = typeof( double );
             switch( ResultType )
             {
@@ -509,20 +479,19 @@ namespace ObteTo.Gdm.Extensibility
             }
             break;
           // Sparse numeric columns get a value type but no compile attributes.
-          case BaseType.SparseSeriesFractional:
-          case BaseType.SparseSeriesInteger:
+          case BaseType.SparseNumericSeries:
             ValueType = typeof( double );
             break;
           case BaseType.String:
-          case BaseType.SparseSeriesString:
+          case BaseType.SparseStringSeries:
             ValueType = typeof( string );
             break;
-          case BaseType.Date:
-          case BaseType.SparseSeriesDate:
+          case BaseType.DateTime:
+          case BaseType.SparseDateSeries:
             ValueType = typeof( DateTime );
             break;
-          case BaseType.Logical:
-          case BaseType.SparseSeriesLogical:
+          case BaseType.Boolean:
+          case BaseType.SparseBooleanSeries:
             ValueType = typeof( bool );
             break;
         }
@@ -537,27 +506,23 @@ namespace ObteTo.Gdm.Extensibility
       {
         switch( BaseType )
         {
-          case BaseType.Integer:
-          case BaseType.FractionalSmall:
-          case BaseType.FractionalBig:
-          case BaseType.Fractional:
+          case BaseType.Numeric:
             return new NormeZa( _NumericSeries );
           case BaseType.String:
             return new NormeZa( _StringSeries );
-          case BaseType.Date:
+          case BaseType.DateTime:
             return new NormeZa( _DateSeries );
-          case BaseType.Logical:
+          case BaseType.Boolean:
             return new NormeZa( _BooleanSeries );
-          case BaseType.SparseSeriesFractional:
-          case BaseType.SparseSeriesInteger:
+          case BaseType.SparseNumericSeries:
             // The cast assumes a sparse column was built from a sparse series; Reinitialize keeps
             // that by storing the sparse series in the same field.
             return new NormeZa( ( SparseNumericSeries )_NumericSeries );
-          case BaseType.SparseSeriesString:
+          case BaseType.SparseStringSeries:
             return new NormeZa( ( SparseStringSeries )_StringSeries );
-          case BaseType.SparseSeriesDate:
+          case BaseType.SparseDateSeries:
             return new NormeZa( ( SparseDateSeries )_DateSeries );
-          case BaseType.SparseSeriesLogical:
+          case BaseType.SparseBooleanSeries:
             return new NormeZa( ( SparseBooleanSeries )_BooleanSeries );
         }
 
@@ -572,10 +537,7 @@ namespace ObteTo.Gdm.Extensibility
       {
         switch( data.BaseType )
         {
-          case BaseType.Integer:
-          case BaseType.FractionalSmall:
-          case BaseType.FractionalBig:
-          case BaseType.Fractional:
+          case BaseType.Numeric:
             {
               SetProperties( data.NumericSeries );
 
@@ -597,7 +559,7 @@ namespace ObteTo.Gdm.Extensibility
               _Size = _StringSeries.Size;
             }
             break;
-          case BaseType.Date:
+          case BaseType.DateTime:
             {
               SetProperties( data.DateSeries );
 
@@ -607,7 +569,7 @@ namespace ObteTo.Gdm.Extensibility
               _Size = _DateSeries.Size;
             }
             break;
-          case BaseType.Logical:
+          case BaseType.Boolean:
             {
               SetProperties( data.BooleanSeries );
 
@@ -617,29 +579,28 @@ namespace ObteTo.Gdm.Extensibility
               _Size = _BooleanSeries.Size;
             }
             break;
-          case BaseType.SparseSeriesFractional:
-          case BaseType.SparseSeriesInteger:
+          case BaseType.SparseNumericSeries:
             SetProperties( data.SparseNumericSeries );
             _NumericSeries = data.SparseNumericSeries;
             _NumericSeries.Revertible = true;
             _RevertibleValues = _NumericSeries;
             _Size = _NumericSeries.Size;
             break;
-          case BaseType.SparseSeriesString:
+          case BaseType.SparseStringSeries:
             SetProperties( data.SparseStringSeries );
             _StringSeries = data.SparseStringSeries;
             _StringSeries.Revertible = true;
             _RevertibleValues = _StringSeries;
             _Size = _StringSeries.Size;
             break;
-          case BaseType.SparseSeriesDate:
+          case BaseType.SparseDateSeries:
             SetProperties( data.SparseDateSeries );
             _DateSeries = data.SparseDateSeries;
             _DateSeries.Revertible = true;
             _RevertibleValues = _DateSeries;
             _Size = _DateSeries.Size;
             break;
-          case BaseType.SparseSeriesLogical:
+          case BaseType.SparseBooleanSeries:
             SetProperties( data.SparseBooleanSeries );
             _BooleanSeries = data.SparseBooleanSeries;
             _BooleanSeries.Revertible = true;

@@ -60,28 +60,28 @@ namespace ObteTo.Gdm.Extensibility
       DataCharts.AddChartPalettes(popup.AddEx(xtpControlButtonPopup, 1460, "&Palette"), this);
 
       if (_ChartHitInfo.Part == ChartClickedPartStyle.Series)
-        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Checkable | CommandBarControlOption.RadioButtonStyle);
+        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.RadioButtonStyle);
 
       var viewMenu = popup.AddEx(xtpControlButtonPopup, 0, "&View");
       if (!DisableView)
       {
-        viewMenu.AddEx(xtpControlButton, 1410, "&Chart", CommandBarControlOption.Checkable);
-        DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Checkable), this);
+        viewMenu.AddEx(xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
+        DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
       }
 
       if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
       {
-        viewMenu.AddEx(xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Checkable);
-        viewMenu.AddEx(xtpControlButton, 1438, "&Labels", CommandBarControlOption.Checkable);
-        viewMenu.AddEx(xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Checkable);
-        viewMenu.AddEx(xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Checkable);
+        viewMenu.AddEx(xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, 1438, "&Labels", CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Toggleable);
       }
 
-      viewMenu.AddEx(xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Checkable);
-      viewMenu.AddEx(xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Checkable);
+      viewMenu.AddEx(xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
       if (SupportsLiveUpdates)
-        viewMenu.AddEx(xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Checkable);
-      viewMenu.AddEx(xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Checkable);
+        viewMenu.AddEx(xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
       if (!PreviewMode)
       {
@@ -176,7 +176,7 @@ namespace ObteTo.Gdm.Extensibility
       // The colour picker appears only for a column header click (row -1) on a column that has a
       // colour.
       if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.Color))
-        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Checkable | CommandBarControlOption.RadioButtonStyle);
+        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.RadioButtonStyle);
 
       var viewMenu = popup.AddEx(xtpControlButtonPopup, 0, "&View");
       // The View menu starts a group only when no colour picker was added above it.
@@ -184,17 +184,17 @@ namespace ObteTo.Gdm.Extensibility
 
       if (!DisableView)
       {
-        viewMenu.AddEx(xtpControlButton, 1410, "&Chart", CommandBarControlOption.Checkable);
-        DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Checkable), this);
+        viewMenu.AddEx(xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
+        DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
       }
 
-      viewMenu.AddEx(xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Checkable);
-      viewMenu.AddEx(xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Checkable);
+      viewMenu.AddEx(xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
 
       if (SupportsLiveUpdates)
-        viewMenu.AddEx(xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Checkable);
+        viewMenu.AddEx(xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
 
-      viewMenu.AddEx(xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Checkable);
+      viewMenu.AddEx(xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
       if (!PreviewMode)
       {

@@ -265,13 +265,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowStatuses
         {
-            get { return _Options.HasFlag(DataChartOption.ShowStatuses); }
+            get { return _Options.HasFlag(DataChartOption.Statuses); }
             set
             {
                 if (value == ShowStatuses)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowStatuses : _Options & ~DataChartOption.ShowStatuses;
+                _Options = value ? _Options | DataChartOption.Statuses : _Options & ~DataChartOption.Statuses;
                 ToggleStatuses();
             }
         }
@@ -279,13 +279,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowLabels
         {
-            get { return _Options.HasFlag(DataChartOption.ShowLabels); }
+            get { return _Options.HasFlag(DataChartOption.Labels); }
             set
             {
                 if (value == ShowLabels)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowLabels : _Options & ~DataChartOption.ShowLabels;
+                _Options = value ? _Options | DataChartOption.Labels : _Options & ~DataChartOption.Labels;
                 ToggleLabels();
             }
         }
@@ -293,13 +293,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowLegends
         {
-            get { return _Options.HasFlag(DataChartOption.ShowLegends); }
+            get { return _Options.HasFlag(DataChartOption.Legends); }
             set
             {
                 if (value == ShowLegends)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowLegends : _Options & ~DataChartOption.ShowLegends;
+                _Options = value ? _Options | DataChartOption.Legends : _Options & ~DataChartOption.Legends;
                 ToggleLegends();
             }
         }
@@ -307,13 +307,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(true)]
         public bool AllowDragPoint
         {
-            get { return _Options.HasFlag(DataChartOption.AllowDragPoint); }
+            get { return _Options.HasFlag(DataChartOption.DragPoint); }
             set
             {
                 if (value == AllowDragPoint)
                     return;
 
-                _Options = value ? _Options | DataChartOption.AllowDragPoint : _Options & ~DataChartOption.AllowDragPoint;
+                _Options = value ? _Options | DataChartOption.DragPoint : _Options & ~DataChartOption.DragPoint;
                 ToggleDragPoint();
             }
         }
@@ -321,13 +321,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool AllowRotate
         {
-            get { return _Options.HasFlag(DataChartOption.AllowRotate); }
+            get { return _Options.HasFlag(DataChartOption.Rotate); }
             set
             {
                 if (value == AllowRotate)
                     return;
 
-                _Options = value ? _Options | DataChartOption.AllowRotate : _Options & ~DataChartOption.AllowRotate;
+                _Options = value ? _Options | DataChartOption.Rotate : _Options & ~DataChartOption.Rotate;
                 ToggleRotate();
             }
         }
@@ -349,13 +349,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowHeader
         {
-            get { return _Options.HasFlag(DataChartOption.ShowHeader); }
+            get { return _Options.HasFlag(DataChartOption.Header); }
             set
             {
                 if (value == ShowHeader)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowHeader : _Options & ~DataChartOption.ShowHeader;
+                _Options = value ? _Options | DataChartOption.Header : _Options & ~DataChartOption.Header;
                 DataChart.Header.Visible = value;
             }
         }
@@ -363,13 +363,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowFooter
         {
-            get { return _Options.HasFlag(DataChartOption.ShowFooter); }
+            get { return _Options.HasFlag(DataChartOption.Footer); }
             set
             {
                 if (value == ShowFooter)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowFooter : _Options & ~DataChartOption.ShowFooter;
+                _Options = value ? _Options | DataChartOption.Footer : _Options & ~DataChartOption.Footer;
                 DataChart.Footer.Visible = value;
             }
         }
@@ -391,13 +391,13 @@ namespace ObteTo.Gdm.Extensibility
         [DefaultValue(false)]
         public bool ShowActions
         {
-            get { return _Options.HasFlag(DataChartOption.ShowActions); }
+            get { return _Options.HasFlag(DataChartOption.Actions); }
             set
             {
                 if (value == ShowActions)
                     return;
 
-                _Options = value ? _Options | DataChartOption.ShowActions : _Options & ~DataChartOption.ShowActions;
+                _Options = value ? _Options | DataChartOption.Actions : _Options & ~DataChartOption.Actions;
                 ToggleActions();
             }
         }
@@ -493,11 +493,7 @@ namespace ObteTo.Gdm.Extensibility
                         sb.AppendFormat("Original value: {0}", CoreGlobals.FormatDateTime(col.GetOldValue(_ViewIndexes[e.RowIndex + _ZoomOffset]), _DateTimeFormat));
                         break;
 
-                    case BaseType.Integer:
-                    case BaseType.Double:
-                    case BaseType.Long:
-                    case BaseType.Decimal:
-                    case BaseType.Range2:
+                    case BaseType.Numeric:
                     case BaseType.Integer64:
 
                         double oldValue = Convert.ToDouble(col.GetOldValue(_ViewIndexes[e.RowIndex + _ZoomOffset]));
@@ -587,11 +583,7 @@ namespace ObteTo.Gdm.Extensibility
                     e.Value = ((DateTime) col.GetValue(_ViewIndexes[e.RowIndex + _ZoomOffset])).IsMissing() ? null : ((DateTime) col.GetValue(_ViewIndexes[e.RowIndex + _ZoomOffset])).ToString(_DateTimeFormat);
                     break;
 
-                case BaseType.Integer:
-                case BaseType.Double:
-                case BaseType.Long:
-                case BaseType.Decimal:
-                case BaseType.Range2:
+                case BaseType.Numeric:
                 case BaseType.Integer64:
 
                     // A value that is not missing is passed through unchanged. A missing NaN is

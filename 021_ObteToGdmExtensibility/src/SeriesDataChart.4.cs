@@ -231,14 +231,14 @@ namespace ObteTo.Gdm.Extensibility
     [DefaultValue(true)]
     public bool UseTextAxis
     {
-      get => _Options.HasFlag(DataChartOption.UseTextAxis);
+      get => _Options.HasFlag(DataChartOption.TextAxis);
       set
       {
         if (value == UseTextAxis)
           return;
 
         // Only the UseTextAxis bit is set or cleared; the other option bits are left intact.
-        _Options = value ? _Options | DataChartOption.UseTextAxis : _Options & ~DataChartOption.UseTextAxis;
+        _Options = value ? _Options | DataChartOption.TextAxis : _Options & ~DataChartOption.TextAxis;
         RedrawChart();
       }
     }
@@ -297,16 +297,16 @@ namespace ObteTo.Gdm.Extensibility
         Restricted = value.HasFlag(DataChartOption.Restricted);
 
         ExtendedRange = value.HasFlag(DataChartOption.ExtendedRange);
-        AllowDragPoint = value.HasFlag(DataChartOption.AllowDragPoint);
-        ShowFooter = value.HasFlag(DataChartOption.ShowFooter);
-        ShowHeader = value.HasFlag(DataChartOption.ShowHeader);
-        ShowLabels = value.HasFlag(DataChartOption.ShowLabels);
-        ShowLegends = value.HasFlag(DataChartOption.ShowLegends);
-        ShowStatuses = value.HasFlag(DataChartOption.ShowStatuses);
-        AllowRotate = value.HasFlag(DataChartOption.AllowRotate);
+        AllowDragPoint = value.HasFlag(DataChartOption.DragPoint);
+        ShowFooter = value.HasFlag(DataChartOption.Footer);
+        ShowHeader = value.HasFlag(DataChartOption.Header);
+        ShowLabels = value.HasFlag(DataChartOption.Labels);
+        ShowLegends = value.HasFlag(DataChartOption.Legends);
+        ShowStatuses = value.HasFlag(DataChartOption.Statuses);
+        AllowRotate = value.HasFlag(DataChartOption.Rotate);
         View3D = value.HasFlag(DataChartOption.View3D);
-        UseTextAxis = value.HasFlag(DataChartOption.UseTextAxis);
-        ShowActions = value.HasFlag(DataChartOption.ShowActions);
+        UseTextAxis = value.HasFlag(DataChartOption.TextAxis);
+        ShowActions = value.HasFlag(DataChartOption.Actions);
 
         LiveUpdates = value.HasFlag(DataChartOption.LiveUpdates);
         ZoomAnimation = value.HasFlag(DataChartOption.ZoomAnimation);
@@ -566,12 +566,12 @@ namespace ObteTo.Gdm.Extensibility
         }
         else if (args.Type == typeof(Steema.TeeChart.Legend) && string.Compare(args.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
         {
-          _Options = DataChart.Legend.Visible ? _Options | DataChartOption.ShowLegends : _Options & ~DataChartOption.ShowLegends;
+          _Options = DataChart.Legend.Visible ? _Options | DataChartOption.Legends : _Options & ~DataChartOption.Legends;
         }
         else if (typeof(Steema.TeeChart.Title).IsAssignableFrom(args.Type) && string.Compare(args.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
         {
-          _Options = DataChart.Header.Visible ? _Options | DataChartOption.ShowHeader : _Options & ~DataChartOption.ShowHeader;
-          _Options = DataChart.Footer.Visible ? _Options | DataChartOption.ShowFooter : _Options & ~DataChartOption.ShowFooter;
+          _Options = DataChart.Header.Visible ? _Options | DataChartOption.Header : _Options & ~DataChartOption.Header;
+          _Options = DataChart.Footer.Visible ? _Options | DataChartOption.Footer : _Options & ~DataChartOption.Footer;
         }
         else if (typeof(Series).IsAssignableFrom(args.Type) && string.Compare(args.Name, "Color", StringComparison.OrdinalIgnoreCase) == 0)
         {

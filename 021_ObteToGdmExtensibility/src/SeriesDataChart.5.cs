@@ -24,12 +24,12 @@ namespace ObteTo.Gdm.Extensibility
 
         Properties =
         {
-          new PropertyItem("Options", BaseType.Integer, Convert.ToInt32(_Options)),
-          new PropertyItem("ChartType", BaseType.Integer, Convert.ToInt32(_ChartType)),
-          new PropertyItem("ChartTheme", BaseType.Integer, Convert.ToInt32(_ChartTheme)),
-          new PropertyItem("ChartPalette", BaseType.Integer, Convert.ToInt32(_ChartPalette)),
-          new PropertyItem("ViewMode", BaseType.Integer, Convert.ToInt32(_ViewMode)),
-          new PropertyItem("GridPlacement", BaseType.Integer, Convert.ToInt32(_GridPlacement)),
+          new PropertyItem("Options", BaseType.Numeric, Convert.ToInt32(_Options)),
+          new PropertyItem("ChartType", BaseType.Numeric, Convert.ToInt32(_ChartType)),
+          new PropertyItem("ChartTheme", BaseType.Numeric, Convert.ToInt32(_ChartTheme)),
+          new PropertyItem("ChartPalette", BaseType.Numeric, Convert.ToInt32(_ChartPalette)),
+          new PropertyItem("ViewMode", BaseType.Numeric, Convert.ToInt32(_ViewMode)),
+          new PropertyItem("GridPlacement", BaseType.Numeric, Convert.ToInt32(_GridPlacement)),
           new PropertyItem("RangeUri", BaseType.String, _Range.GetUri())
         }
       };
@@ -46,12 +46,12 @@ namespace ObteTo.Gdm.Extensibility
 
         NodeItem node = new NodeItem(info.Uri, null);
 
-        node.ChildItems.Add(new NodeItem("BaseType", BaseType.Integer, Convert.ToInt32(info.BaseType)));
-        node.ChildItems.Add(new NodeItem("ResultType", BaseType.Integer, Convert.ToInt32(info.ResultType)));
-        node.ChildItems.Add(new NodeItem("Color", BaseType.Integer, info.Color.ToArgb()));
-        node.ChildItems.Add(new NodeItem("DisplayIndex", BaseType.Integer, info.DisplayIndex));
-        node.ChildItems.Add(new NodeItem("Width", BaseType.Integer, info.Width));
-        node.ChildItems.Add(new NodeItem("Type", BaseType.Integer, Convert.ToInt32(info.ChartType)));
+        node.ChildItems.Add(new NodeItem("BaseType", BaseType.Numeric, Convert.ToInt32(info.BaseType)));
+        node.ChildItems.Add(new NodeItem("ResultType", BaseType.Numeric, Convert.ToInt32(info.ResultType)));
+        node.ChildItems.Add(new NodeItem("Color", BaseType.Numeric, info.Color.ToArgb()));
+        node.ChildItems.Add(new NodeItem("DisplayIndex", BaseType.Numeric, info.DisplayIndex));
+        node.ChildItems.Add(new NodeItem("Width", BaseType.Numeric, info.Width));
+        node.ChildItems.Add(new NodeItem("Type", BaseType.Numeric, Convert.ToInt32(info.ChartType)));
         // Per-series chart settings are nested under a "Settings" child so they can be restored as
         // one block.
         node.ChildItems.Add(new NodeItem("Settings") { ChildItems = DataCharts.GetSettings(info.Series) });

@@ -12,7 +12,6 @@ using ObteTo.Gdm.Types;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.WebSockets;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm;
 using DateTimePart = ObteTo.Gdm.Core.DateTimePart;
 

@@ -358,15 +358,11 @@ namespace ObteTo.Gdm.Extensibility {
             for (int i = 1; i < _ColumnList.Count; i++) {
                 ColumnInfo columnInfo = (ColumnInfo)_ColumnList[i];
                 switch (columnInfo.BaseType) {
-                case ObteTo.Gdm.Base.BaseType.Number:
-                case ObteTo.Gdm.Base.BaseType.Integer:
-                case ObteTo.Gdm.Base.BaseType.Double:
-                case ObteTo.Gdm.Base.BaseType.Single:
+                case ObteTo.Gdm.Base.BaseType.Numeric:
                     list.Add(new DataCharts.ChartValues<double>(columnInfo.NumericSeries.Data,
                     columnInfo.Statuses?.Data, columnInfo.StatusInfos?.Data, columnInfo.Series));
                     break;
-                case ObteTo.Gdm.Base.BaseType.SparseNumber:
-                case ObteTo.Gdm.Base.BaseType.SparseInteger:
+                case ObteTo.Gdm.Base.BaseType.SparseNumericSeries:
                     list.Add(new DataCharts.ChartValues<double>(columnInfo.NumericSeries.Data,
                     columnInfo.Statuses?.Data, columnInfo.StatusInfos?.Data, columnInfo.Series));
                     break;
@@ -400,10 +396,7 @@ namespace ObteTo.Gdm.Extensibility {
                 if (item.Size == _Indexes.Length) {
                     ColumnInfo columnInfo = null;
                     switch (item.BaseType) {
-                    case ObteTo.Gdm.Base.BaseType.Number:
-                    case ObteTo.Gdm.Base.BaseType.Integer:
-                    case ObteTo.Gdm.Base.BaseType.Double:
-                    case ObteTo.Gdm.Base.BaseType.Single:
+                    case ObteTo.Gdm.Base.BaseType.Numeric:
                         // Numeric and sparse numeric items get a new chart series. String, date
                         // and boolean items get a null series and appear only in the grid.
                         columnInfo = new ColumnInfo(item.NumericSeries, item.Statuses, item.StatusInfos,
@@ -414,14 +407,13 @@ namespace ObteTo.Gdm.Extensibility {
                     case ObteTo.Gdm.Base.BaseType.String:
                         columnInfo = new ColumnInfo(item.StringSeries, item.Statuses, item.StatusInfos, null);
                         break;
-                    case ObteTo.Gdm.Base.BaseType.Date:
+                    case ObteTo.Gdm.Base.BaseType.DateTime:
                         columnInfo = new ColumnInfo(item.DateSeries, item.Statuses, item.StatusInfos, null);
                         break;
                     case ObteTo.Gdm.Base.BaseType.Boolean:
                         columnInfo = new ColumnInfo(item.BooleanSeries, item.Statuses, item.StatusInfos, null);
                         break;
-                    case ObteTo.Gdm.Base.BaseType.SparseNumber:
-                    case ObteTo.Gdm.Base.BaseType.SparseInteger:
+                    case ObteTo.Gdm.Base.BaseType.SparseNumericSeries:
                     {
                         ObteTo.DataLibrary.NumericSeries
                         sparseNumericSeries = item.SparseNumericSeries;

@@ -19,7 +19,6 @@ using XtremeDockingPane;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Controls.Tab;
 using ObteTo.Gdm.Core;

@@ -452,7 +452,7 @@ namespace ObteTo.Gdm.Extensibility {
                 return false;
             }
 
-            if (!saveCallback.SaveData(column, reason, ObteTo.Gdm.MenuCmdFlag.NoPrompt)) {
+            if (!saveCallback.SaveData(column, reason, MenuCmdFlag.NoPrompt)) {
                 return false;
             }
 
@@ -485,7 +485,7 @@ namespace ObteTo.Gdm.Extensibility {
 
             for (int i = 0; i < columnList.Count; i++) {
                 ColumnInfo column = columnList[i];
-                ObteTo.Gdm.MenuCmdFlag cmdFlags = ObteTo.Gdm.MenuCmdFlag.NoPrompt;
+                MenuCmdFlag cmdFlags = MenuCmdFlag.NoPrompt;
 
                 if (column.ValuesChanged && saveHandled != ObteTo.Gdm.Base.TriState.Cancel) {
                     saveHandled = saveCallback.ShowSaveReason(column.Uri, ref reason, (i < columnList.Count - 1) ? true : false, this);
@@ -496,7 +496,7 @@ namespace ObteTo.Gdm.Extensibility {
                 }
 
                 if (i < columnList.Count - 1) {
-                    cmdFlags |= ObteTo.Gdm.MenuCmdFlag.IdeUser;
+                    cmdFlags |= MenuCmdFlag.IdeUser;
                 }
 
                 if (!saveCallback.SaveData(column, reason, cmdFlags)) {

@@ -518,7 +518,7 @@ namespace ObteTo.Gdm.Extensibility {
         #region ToggleRotate
         private void ToggleRotate() {
             if (AllowRotate && _RotateTool == null) {
-                _Options |= DataChartOption.AllowRotate;
+                _Options |= DataChartOption.Rotate;
                 _RotateTool = new _Tools_Rotate();
                 DataChart.Tools.Add(_RotateTool);
                 return;
@@ -599,7 +599,7 @@ namespace ObteTo.Gdm.Extensibility {
                     case BaseType.StringList:
                         values.AddRange(BaseGlobals.ConvertFromJson<double[]>(e.GetValue("Values")));
                         break;
-                    case BaseType.Text:
+                    case BaseType.String:
                     case BaseType.TextList:
                         values.AddRange(BaseGlobals.ConvertFromJson<string[]>(e.GetValue("Values")));
                         break;
