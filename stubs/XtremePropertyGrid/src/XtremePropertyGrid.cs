@@ -550,6 +550,20 @@ namespace XtremePropertyGrid
     }
 
     /// <summary>
+    /// The extra members of an option-list item (PropertyItemOption): its constraints shown as
+    /// check boxes when CheckBoxStyle is set (a flags value).
+    /// </summary>
+    [ComImport]
+    [Guid("C0DE1910-4E51-4B0F-9A2C-7D3E8F1B6A1F")]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface PropertyGridItemOption : PropertyGridItem
+    {
+        [DispId(101)]
+        bool CheckBoxStyle { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(101)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(101)] set; }
+    }
+
+    /// <summary>
     /// The colours the grid draws with.
     /// </summary>
     [ComImport]
