@@ -45,8 +45,8 @@ namespace ObteTo.Gdm.Extensibility
                 // them empty after Clear.
                 switch (_ViewMode)
                 {
-                    case DataChartViewMode.Default:
-                    case DataChartViewMode.Locked:
+                    case DataChartViewMode.Both:
+                    case DataChartViewMode.Chart:
                         if (UseTextAxis)
                         {
                             // Points are added index by index across all series so each series

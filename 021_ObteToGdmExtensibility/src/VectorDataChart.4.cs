@@ -16,7 +16,6 @@ using Steema.TeeChart.Tools;
 using System.Linq;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Utilities;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Core;
@@ -81,12 +80,12 @@ namespace ObteTo.Gdm.Extensibility
 
 				switch (column.BaseType)
 				{
-					case BaseType.Double:
+					case BaseType.Numeric:
 					case BaseType.Complex:
 						list.AddRange(BaseGlobals.ConvertFromJson<double[]>(e.GetValue("Values")));
 						break;
 
-					case BaseType.Text:
+					case BaseType.String:
 						list.AddRange(BaseGlobals.ConvertFromJson<string[]>(e.GetValue("Values")));
 						break;
 
@@ -563,7 +562,7 @@ namespace ObteTo.Gdm.Extensibility
 						data = API.GetNormeZaForFormula(column.Formula, _Range.GetUri());
 					}
 
-					if (data == null || data.ResultType != DataResultType.DateTimeIndexed || (data.BaseType != BaseType.Double && data.BaseType != BaseType.Complex))
+					if (data == null || data.ResultType != DataResultType.DateTimeIndexed || (data.BaseType != BaseType.Numeric && data.BaseType != BaseType.Complex))
 					{
 						return false;
 					}
@@ -623,7 +622,7 @@ namespace ObteTo.Gdm.Extensibility
 
 					switch (normeZa.BaseType)
 					{
-						case BaseType.Double:
+						case BaseType.Numeric:
 						case BaseType.Complex:
 							values.Add(new DataCharts.ChartValues<double>(
 								normeZa.NumericVector.Data,
@@ -1108,12 +1107,12 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			StoreData data = new StoreData() { Name = GetType().Name };
 
-			data.Properties.Add(new PropertyItem("Options", BaseType.Integer32, Convert.ToInt32(_Options)));
-			data.Properties.Add(new PropertyItem("ChartType", BaseType.Integer32, Convert.ToInt32(_ChartType)));
-			data.Properties.Add(new PropertyItem("ChartTheme", BaseType.Integer32, Convert.ToInt32(_ChartTheme)));
-			data.Properties.Add(new PropertyItem("ChartPalette", BaseType.Integer32, Convert.ToInt32(_ChartPalette)));
-			data.Properties.Add(new PropertyItem("ViewMode", BaseType.Integer32, Convert.ToInt32(_ViewMode)));
-			data.Properties.Add(new PropertyItem("GridPlacement", BaseType.Integer32, Convert.ToInt32(_GridPlacement)));
+			data.Properties.Add(new PropertyItem("Options", BaseType.Numeric, Convert.ToInt32(_Options)));
+			data.Properties.Add(new PropertyItem("ChartType", BaseType.Numeric, Convert.ToInt32(_ChartType)));
+			data.Properties.Add(new PropertyItem("ChartTheme", BaseType.Numeric, Convert.ToInt32(_ChartTheme)));
+			data.Properties.Add(new PropertyItem("ChartPalette", BaseType.Numeric, Convert.ToInt32(_ChartPalette)));
+			data.Properties.Add(new PropertyItem("ViewMode", BaseType.Numeric, Convert.ToInt32(_ViewMode)));
+			data.Properties.Add(new PropertyItem("GridPlacement", BaseType.Numeric, Convert.ToInt32(_GridPlacement)));
 			data.Properties.Add(new PropertyItem("RangeUri", BaseType.String, _Range.GetUri()));
 
 			for (int index = 1; index < _ColumnList.Count; index++)
@@ -1123,12 +1122,12 @@ namespace ObteTo.Gdm.Extensibility
 				if (!item.IsClientFormula)
 				{
 					NodeItem node = new NodeItem(item.Uri, null);
-					node.ChildItems.Add(new NodeItem("BaseType", BaseType.Integer32, Convert.ToInt32(item.BaseType)));
-					node.ChildItems.Add(new NodeItem("ResultType", BaseType.Integer32, Convert.ToInt32(item.ResultType)));
-					node.ChildItems.Add(new NodeItem("Color", BaseType.Integer32, item.Color.ToArgb()));
-					node.ChildItems.Add(new NodeItem("DisplayIndex", BaseType.Integer32, item.DisplayIndex));
-					node.ChildItems.Add(new NodeItem("Width", BaseType.Integer32, item.Width));
-					node.ChildItems.Add(new NodeItem("Type", BaseType.Integer32, Convert.ToInt32(item.ChartType)));
+					node.ChildItems.Add(new NodeItem("BaseType", BaseType.Numeric, Convert.ToInt32(item.BaseType)));
+					node.ChildItems.Add(new NodeItem("ResultType", BaseType.Numeric, Convert.ToInt32(item.ResultType)));
+					node.ChildItems.Add(new NodeItem("Color", BaseType.Numeric, item.Color.ToArgb()));
+					node.ChildItems.Add(new NodeItem("DisplayIndex", BaseType.Numeric, item.DisplayIndex));
+					node.ChildItems.Add(new NodeItem("Width", BaseType.Numeric, item.Width));
+					node.ChildItems.Add(new NodeItem("Type", BaseType.Numeric, Convert.ToInt32(item.ChartType)));
 					node.ChildItems.Add(new NodeItem("Settings") { ChildItems = DataCharts.GetSettings(item.Series) });
 					data.Nodes.Add(node);
 				}

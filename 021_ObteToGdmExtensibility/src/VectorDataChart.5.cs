@@ -697,7 +697,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 ColumnInfo column = (ColumnInfo)_ColumnList[c];
                 BaseType type = column.BaseType;
-                if (type != BaseType.Float && type != BaseType.Double) { continue; }
+                if (type != BaseType.Numeric && type != BaseType.Numeric) { continue; }
                 list.Add(new DataCharts.ChartValues<double>(column.NumericVector.Data, column.Statuses?.Data, column.StatusInfos?.Data, column.Series));
             }
             if (list.Count > 0) { DrawChart(list); }
@@ -720,8 +720,7 @@ namespace ObteTo.Gdm.Extensibility
                     ColumnInfo column = null;
                     switch (normeZa.BaseType)
                     {
-                        case BaseType.Float:
-                        case BaseType.Double:
+                        case BaseType.Numeric:
                             column = new ColumnInfo(normeZa.NumericVector, normeZa.Statuses, normeZa.StatusInfos, DataCharts.AddNewChart(_SeriesList, _ChartType, _Options));
                             list.Add(new DataCharts.ChartValues<double>(normeZa.NumericVector.Data, normeZa.Statuses?.Data,
                                 normeZa.StatusInfos?.Data,
@@ -730,7 +729,7 @@ namespace ObteTo.Gdm.Extensibility
                         case BaseType.String:
                             column = new ColumnInfo(normeZa.StringVector, normeZa.Statuses, normeZa.StatusInfos, null);
                             break;
-                        case BaseType.Date:
+                        case BaseType.DateTime:
                             column = new ColumnInfo(normeZa.DateVector, normeZa.Statuses, normeZa.StatusInfos, null);
                             break;
                         case BaseType.Boolean:

@@ -38,7 +38,7 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         private void SetViewMode()
         {
-            if (_ViewMode == DataChartViewMode.Standard)
+            if (_ViewMode == DataChartViewMode.Both)
             {
                 DkPane1.ShowPane(ChartPaneId);
                 DkPane1.ShowPane(GridPaneId);
@@ -73,7 +73,7 @@ namespace ObteTo.Gdm.Extensibility
                             XtremeDockingPane.DockingDirection.xtpPaneDockBottom);
                         break;
                 }
-            } else if (_ViewMode == DataChartViewMode.ChartOnly)
+            } else if (_ViewMode == DataChartViewMode.Chart)
             {
                 RepositionBands(pnlChart);
                 DkPane1.ShowPane(ChartPaneId);

@@ -295,8 +295,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (hasCharted) { Series.BeginUpdate(); }
                 switch (BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Percent:
+                    case BaseType.Numeric:
 
                         for (var i = 0; i < dataIndexes.Length && i < values.Length; i++)
                         {
@@ -335,7 +334,7 @@ namespace ObteTo.Gdm.Extensibility
                         }
 
                         break;
-                    case BaseType.True:
+                    case BaseType.Boolean:
 
                         for (var i = 0; i < dataIndexes.Length && i < values.Length; i++)
                         {
@@ -359,8 +358,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (hasCharted) { Series.BeginUpdate(); }
                 switch (BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Percent:
+                    case BaseType.Numeric:
 
                         for (var i = 0; i < dataIndexes.Length && i < values.Length; i++)
                         {
@@ -408,7 +406,7 @@ namespace ObteTo.Gdm.Extensibility
                         }
 
                         break;
-                    case BaseType.True:
+                    case BaseType.Boolean:
 
                         for (var i = 0; i < dataIndexes.Length && i < values.Length; i++)
                         {
@@ -431,14 +429,13 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Percent:
+                    case BaseType.Numeric:
                         return _NumericVector[index];
                     case BaseType.String:
                         return _StringVector[index];
                     case BaseType.DateTime:
                         return _DateVector[index];
-                    case BaseType.True:
+                    case BaseType.Boolean:
                         return _BooleanVector[index];
                     default:
                         return null;
@@ -449,14 +446,13 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Percent:
+                    case BaseType.Numeric:
                         return _NumericVector[index].IsMissing();
                     case BaseType.String:
                         return _StringVector.IsMissing(_StringVector[index]);
                     case BaseType.DateTime:
                         return _DateVector[index].IsMissing();
-                    case BaseType.True:
+                    case BaseType.Boolean:
                         return _BooleanVector[index].IsMissing();
                     default:
                         return false;
@@ -486,14 +482,13 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Percent:
+                    case BaseType.Numeric:
                         return (double)_NumericVector.OldValue(index);
                     case BaseType.String:
                         return (string)_StringVector.OldValue(index);
                     case BaseType.DateTime:
                         return (DateTime)_DateVector.OldValue(index);
-                    case BaseType.True:
+                    case BaseType.Boolean:
                         return (bool)_BooleanVector.OldValue(index);
                     default:
                         return null;
@@ -511,8 +506,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     switch (BaseType)
                     {
-                        case BaseType.Number:
-                        case BaseType.Percent:
+                        case BaseType.Numeric:
                             if (_NumericVector.HasChanged(viewIndex))
                             {
                                 var oldValue = (double)_NumericVector.OldValue(viewIndex);
@@ -541,8 +535,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     switch (BaseType)
                     {
-                        case BaseType.Number:
-                        case BaseType.Percent:
+                        case BaseType.Numeric:
                             var j = 0;
                             foreach (var d in viewIndexes.Select(idx => (double)_NumericVector[idx]))
                             {
@@ -651,8 +644,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (HasChart) Series.Title = GetFriendlyName();
                 switch (BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Percent:
+                    case BaseType.Numeric:
                         ValueType = typeof(double);
                         switch (ResultType)
                         {
@@ -686,7 +678,7 @@ namespace ObteTo.Gdm.Extensibility
                     case BaseType.DateTime:
                         ValueType = typeof(DateTime);
                         break;
-                    case BaseType.True:
+                    case BaseType.Boolean:
                         ValueType = typeof(bool);
                         break;
                 }
@@ -704,14 +696,13 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Percent:
+                    case BaseType.Numeric:
                         return new NormeZa(_NumericVector);
                     case BaseType.String:
                         return new NormeZa(_StringVector);
                     case BaseType.DateTime:
                         return new NormeZa(_DateVector);
-                    case BaseType.True:
+                    case BaseType.Boolean:
                         return new NormeZa(_BooleanVector);
                     default:
                         return new NormeZa();
@@ -726,8 +717,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch (data.BaseType)
                 {
-                    case BaseType.Number:
-                    case BaseType.Percent:
+                    case BaseType.Numeric:
                         SetProperties(data.NumericVector);
                         _NumericVector = data.NumericVector;
                         // Must be revertible before it becomes the revert source, or commit and
@@ -750,7 +740,7 @@ namespace ObteTo.Gdm.Extensibility
                         _RevertibleValues = _DateVector;
                         _Size = _DateVector.Size;
                         break;
-                    case BaseType.True:
+                    case BaseType.Boolean:
                         SetProperties(data.BooleanVector);
                         _BooleanVector = data.BooleanVector;
                         _BooleanVector.Revertible = true;

@@ -29,7 +29,7 @@ using Steema.TeeChart;
 
 namespace ObteTo.Gdm.Extensibility;
  
-public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChart, ObteTo.Gdm.IPersistence, ObteTo.Gdm.API.ISubscriber, ICmdHandler
+public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChart, IPersistence, ObteTo.Gdm.API.ISubscriber, ICmdHandler
 {
     #region Private Fields
            
@@ -51,7 +51,7 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
     private bool _Closing;
     private bool _Abort;
     private RescaleMethod _Rescale = RescaleMethod.None;
-    private DataChartViewMode _ViewMode = DataChartViewMode.ShowGridChart;
+    private DataChartViewMode _ViewMode = DataChartViewMode.Both;
     private ChartType _ChartType = ChartType.Line;
     private ChartTheme _ChartTheme = ChartTheme.Default;
     private bool _Changed;
@@ -100,75 +100,75 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
         {
             // Toggles between grid plus chart and grid only. From either single-view mode, the
             // command always returns to the combined view.
-            case (uint)GdmCommand.DataChartGrid: // toggle
-                this.ViewMode = (_ViewMode == DataChartViewMode.ShowGridChart) ? DataChartViewMode.GridOnly
-                                                                               : DataChartViewMode.ShowGridChart;
+            case CmdIds.Grid: // toggle
+                this.ViewMode = (_ViewMode == DataChartViewMode.Both) ? DataChartViewMode.Grid
+                                                                               : DataChartViewMode.Both;
                 e.Handled = true;
                 break;
 
             // Toggles between grid plus chart and chart only. From either single-view mode, the
             // command always returns to the combined view.
-            case (uint)GdmCommand.DataChartChart: // toggle
-                this.ViewMode = (_ViewMode == DataChartViewMode.ShowGridChart) ? DataChartViewMode.ChartOnly
-                                                                               : DataChartViewMode.ShowGridChart;
+            case CmdIds.Chart: // toggle
+                this.ViewMode = (_ViewMode == DataChartViewMode.Both) ? DataChartViewMode.Chart
+                                                                               : DataChartViewMode.Both;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartProperties:
+            case CmdIds.Properties:
                 this.ShowChartSettings();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartSelectRange:
+            case CmdIds.Range:
                 this.SelectRange();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartConversions: 
+            case CmdIds.Convert: 
                 this.ShowConversions();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartFormula:
+            case CmdIds.Formula:
                 this.ExecuteFormula();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartOptions:
+            case CmdIds.ChartSettings:
                 this.ShowProperties(); 
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartRefresh:
+            case CmdIds.Refresh:
                 this.RefreshData(); 
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartRevert: 
+            case CmdIds.Revert: 
                 this.Revert(); 
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartExport:
+            case CmdIds.ExportToExcel:
                 this.Export(); 
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartPrintPreview: 
+            case CmdIds.Preview: 
                 this.PrintPreview(); 
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartPrint: 
+            case CmdIds.Print: 
                 this.Print(); 
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartCut:
-            case (uint)GdmCommand.DataChartUndo:
-            case (uint)GdmCommand.DataChartRedo:
-            case (uint)GdmCommand.DataChartCopy:
-            case (uint)GdmCommand.DataChartPaste:
+            case CmdIds.Cut:
+            case CmdIds.Undo:
+            case CmdIds.Redo:
+            case CmdIds.Copy:
+            case CmdIds.Paste:
                 // While a cell editor is open, all five edit commands go to the global edit
                 // handler so they act on the editor's text rather than on the grid. Outside edit
                 // mode only Copy and Paste have a grid-level action. Cut, Undo and Redo are still
@@ -181,10 +181,10 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 {
                     switch (e.CmdId)
                     {
-                        case (uint) GdmCommand.DataChartCopy:
+                        case CmdIds.Copy:
                             this.DataGrid.CopyToClipboard();
                             break;
-                        case (uint) GdmCommand.DataChartPaste:
+                        case CmdIds.Paste:
                             this.DataGrid.PasteFromClipboard();
                             break;
                     }
@@ -192,188 +192,154 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartSaveToFile:
-                // The save-to-file command opens the copy dialog for the grid. It reuses that
-                // dialog instead of a separate file writer.
-                Dialogs.ShowCopyToClipboard(DataGrid, null); 
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartSelectAll:
+            case CmdIds.SelectAll:
                 this.DataGrid.SelectAll(); 
                 e.Handled = true;
                 break;
                 
-            case (uint)GdmCommand.DataChartCheckData:
+            case CmdIds.CorrectionReport:
                 this.ShowCorrections(); 
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartSave:
+            case CmdIds.Save:
                 this.Save();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartSaveAs:
-            case (uint)GdmCommand.DataChartSaveACopy:
+            case CmdIds.Model:
+            case CmdIds.NewModel:
                 this.SaveAs(e.CmdId);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartRemove:
+            case CmdIds.Delete:
                 this.Remove();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartClearAll:
+            case CmdIds.DeleteAll:
                 this.ClearAll();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartCopyUrisToClipboard:
+            case CmdIds.CopyUri:
                 this.CopyUris();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartPasteUrisFromClipboard:
+            case CmdIds.PasteUri:
                 this.PasteUris();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleActionScript:
+            case CmdIds.ExtendedRange:
                 // The action-script toggle flips the ExtendedRange property.
                 this.ExtendedRange = !this.ExtendedRange;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleActions:
+            case CmdIds.Actions:
                 this.ShowActions = !this.ShowActions;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleStatuses:
+            case CmdIds.Statuses:
                 this.ShowStatuses = !this.ShowStatuses;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleLiveUpdates:
+            case CmdIds.LiveDataUpdates:
                 this.LiveUpdates = !this.LiveUpdates;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypePoint:
-                this.SetChartType(ChartType.Point);
+            case CmdIds.PointsChart:
+                this.SetChartType(ChartType.Points);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeLine:
+            case CmdIds.LineChart:
                 this.SetChartType(ChartType.Line);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeFastLine:
+            case CmdIds.FastLineChart:
                 this.SetChartType(ChartType.FastLine);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeSmoothLine:
-                this.SetChartType(ChartType.SmoothLine);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeLineScatter:
-                this.SetChartType(ChartType.LineScatter);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeArea:
+            case CmdIds.AreaChart:
                 this.SetChartType(ChartType.Area);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeStackedArea:
-                this.SetChartType(ChartType.StackedArea);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeCandle:
+            case CmdIds.CandleChart:
                 this.SetChartType(ChartType.Candle);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeHighLow:
+            case CmdIds.HighLowChart:
                 this.SetChartType(ChartType.HighLow);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeGanttChart:
-                this.SetChartType(ChartType.GanttChart);
+            case CmdIds.GanttChart:
+                this.SetChartType(ChartType.Gantt);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypePieTrend:
-                this.SetChartType(ChartType.PieTrend);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeErrorBar:
-                this.SetChartType(ChartType.ErrorBar);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeProportional:
-                this.SetChartType(ChartType.SimpleProportional);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeFlow:
-                this.SetChartType(ChartType.Flow);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeArrow:
+            case CmdIds.ArrowChart:
                 this.SetChartType(ChartType.Arrow);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeBubble:
+            case CmdIds.BubbleChart:
                 this.SetChartType(ChartType.Bubble);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeVectorField:
-                this.SetChartType(ChartType.VectorField);
+            case CmdIds.VectorChart:
+                this.SetChartType(ChartType.Vector);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartCopyToClipboard:
+            case CmdIds.CopyTable:
                 // The chart is copied to the clipboard as a PNG image. This is separate from the
                 // grid copy, which copies table data.
                 DataChart.Export.Image.PNG.CopyToClipboard();
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleLegend:
+            case CmdIds.Legends:
                 this.ShowLegends = !this.ShowLegends;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleLabels:
+            case CmdIds.Labels:
                 this.ShowLabels = !this.ShowLabels;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleRotate:
+            case CmdIds.FreeRotate:
                 this.AllowRotate = !this.AllowRotate;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleThreeD:
+            case CmdIds.View3D:
                 this.View3D = !this.View3D;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartUndoZoom:
+            case CmdIds.Zoom100Percent:
                 // Clearing the zoom history before calling Undo makes the undo step return to the
                 // unzoomed axes, not just to the previous zoom level. This works as a full zoom
                 // reset.
@@ -382,52 +348,52 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartZoomIn:
+            case CmdIds.ZoomIn:
                 // Zooming is relative to the current view. 110 enlarges it by about ten percent on
                 // each command, and 90 in the next case shrinks it by the same step.
                 this.DataChart.Zoom.ZoomPercent(110);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartZoomOut:
+            case CmdIds.ZoomOut:
                 this.DataChart.Zoom.ZoomPercent(90);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTableLeft:
+            case CmdIds.DockLeft:
                 this.GridPlacement = DataGridPlacement.Left;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTableRight:
+            case CmdIds.DockRight:
                 this.GridPlacement = DataGridPlacement.Right;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTableTop:
+            case CmdIds.DockTop:
                 this.GridPlacement = DataGridPlacement.Top;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTableBottom:
+            case CmdIds.DockBottom:
                 this.GridPlacement = DataGridPlacement.Bottom;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartColorAutoColor:
+            case CmdIds.ColorPicker:
                 // Auto-color sends the command id with a color value of 0. In this case the value
                 // acts only as a placeholder, not as a chosen color.
-                this.SetColumnColor((int) GdmCommand.DataChartColorAutoColor, 0);
+                this.SetColumnColor(CmdIds.ColorPicker, 0);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartColorSelector:
+            case CmdIds.ColorSelectorControl:
                 // The color comes from the selector control that raised the command. Without a
                 // color selector, nothing is changed, but the command is still consumed.
                 if ((e.Control != null) && e.Control.IsType<CommandBarControlColorSelector>())
                 {
                     // The selector's color is passed on as a plain integer.
-                    this.SetColumnColor((int) GdmCommand.DataChartColorSelector, Convert.ToInt32(e.Control.AsType<CommandBarControlColorSelector>().Color));
+                    this.SetColumnColor(CmdIds.ColorSelectorControl, Convert.ToInt32(e.Control.AsType<CommandBarControlColorSelector>().Color));
                 }
                 e.Handled = true;
                 break;
@@ -488,57 +454,56 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
             
         switch (e.CmdId)
         {
-            case (uint)GdmCommand.DataChartCopyToClipboard:
+            case CmdIds.CopyTable:
                 // Copying the chart image needs a visible chart and at least one series.
-                e.Enabled = ((_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly) && 
+                e.Enabled = ((_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart) && 
                              (_SeriesList.Count > 0));
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartGrid:
-                e.Checked = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+            case CmdIds.Grid:
+                e.Checked = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Enabled = true;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartChart:
-                e.Checked = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.GridOnly);
+            case CmdIds.Chart:
+                e.Checked = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid);
                 e.Enabled = true;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartProperties:
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+            case CmdIds.Properties:
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleActionScript:
+            case CmdIds.ExtendedRange:
                 e.Checked = this.ExtendedRange;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartPasteUrisFromClipboard:
+            case CmdIds.PasteUri:
                 // Paste URIs is enabled only when the clipboard holds URIs that pass the
                 // model-or-alias test.
                 e.Enabled = ClipboardManager.ContainsUris(UriBase.IsModelOrAliasUri);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartClearAll:
+            case CmdIds.DeleteAll:
                 // Clear-all is offered only for a concrete range: not the default range, not
                 // open-ended and not relative.
                 e.Enabled = (!_Range.IsDefault && !_Range.IsOpenEnded && !_Range.IsRelative);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartCopy:
-            case (uint)GdmCommand.DataChartCut:
-            case (uint)GdmCommand.DataChartPaste:
-            case (uint)GdmCommand.DataChartSaveToFile:
-            case (uint)GdmCommand.DataChartCopyUrisToClipboard:
-            case (uint)GdmCommand.DataChartRefresh:
-            case (uint)GdmCommand.DataChartCheckData:
-            case (uint)GdmCommand.DataChartExport:
+            case CmdIds.Copy:
+            case CmdIds.Cut:
+            case CmdIds.Paste:
+            case CmdIds.CopyUri:
+            case CmdIds.Refresh:
+            case CmdIds.CorrectionReport:
+            case CmdIds.ExportToExcel:
                 // Data commands need more than one column. The count of 1 here suggests one column
                 // is always present and holds no series data, so the table counts as empty until a
                 // second column exists.
@@ -546,188 +511,153 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartPrintPreview:
-            case (uint)GdmCommand.DataChartPrint:
+            case CmdIds.Preview:
+            case CmdIds.Print:
                 // Printing works on the chart, so it depends on the series count rather than the
                 // column count.
                 e.Enabled = (_SeriesList.Count > 0);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartType:
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+            case CmdIds.ChartType:
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypePoint:
+            case CmdIds.PointsChart:
                 // When the last chart hit landed on a series, the type check mark is left alone.
                 // In that case the menu describes the clicked series, not the chart-wide default
                 // type.
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Point);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Points);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeLine:
+            case CmdIds.LineChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Line);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeFastLine:
+            case CmdIds.FastLineChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.FastLine);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeSmoothLine:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.SmoothLine);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeLineScatter:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.LineScatter);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeArea:
+            case CmdIds.AreaChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Area);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeStackedArea:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.StackedArea);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeCandle:
+            case CmdIds.CandleChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Candle);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeHighLow:
+            case CmdIds.HighLowChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.HighLow);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 break;
 
-            case (uint)GdmCommand.DataChartTypeGanttChart:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.GanttChart);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+            case CmdIds.GanttChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Gantt);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypePieTrend:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.PieTrend);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeErrorBar:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.ErrorBar);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeProportional:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.SimpleProportional);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeFlow:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Flow);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
-                e.Handled = true;
-                break;
 
-            case (uint)GdmCommand.DataChartTypeArrow:
+            case CmdIds.ArrowChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Arrow);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeBubble:
+            case CmdIds.BubbleChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Bubble);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeVectorField:
-                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.VectorField);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+            case CmdIds.VectorChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Vector);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleThreeD:
+            case CmdIds.View3D:
                 e.Checked = this.View3D;
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleRotate:
+            case CmdIds.FreeRotate:
                 e.Checked = this.AllowRotate;
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleLabels:
+            case CmdIds.Labels:
                 e.Checked = this.ShowLabels;
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleLegend:
+            case CmdIds.Legends:
                 e.Checked = this.ShowLegends;
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartZoomIn:
-            case (uint)GdmCommand.DataChartZoomOut:
-            case (uint)GdmCommand.DataChartUndoZoom:
-                e.Enabled = ((_ViewMode == DataChartViewMode.ShowGridChart || _ViewMode == DataChartViewMode.ChartOnly) && 
+            case CmdIds.ZoomIn:
+            case CmdIds.ZoomOut:
+            case CmdIds.Zoom100Percent:
+                e.Enabled = ((_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart) && 
                              (_SeriesList.Count > 0));
                 e.Handled = true;
                 break;
                     
-            case (uint)GdmCommand.DataChartTableLeft:
+            case CmdIds.DockLeft:
                 e.Checked = (_GridPlacement == DataGridPlacement.Left);
                 // The table-placement commands are enabled only in the combined view. In a
                 // single-view mode there is nothing to place the table against.
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTableRight:
+            case CmdIds.DockRight:
                 e.Checked = (_GridPlacement == DataGridPlacement.Right);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTableTop:
+            case CmdIds.DockTop:
                 e.Checked = (_GridPlacement == DataGridPlacement.Top);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTableBottom:
+            case CmdIds.DockBottom:
                 e.Checked = (_GridPlacement == DataGridPlacement.Bottom);
-                e.Enabled = (_ViewMode == DataChartViewMode.ShowGridChart);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both);
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleActions: 
+            case CmdIds.Actions: 
                 e.Checked = this.ShowActions;
                 e.Enabled = true; 
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleStatuses:
+            case CmdIds.Statuses:
                 // The check mark reads the statuses object directly. The execute path toggles the
                 // ShowStatuses property.
                 e.Checked = _Statuses.ShowStatuses;
@@ -735,7 +665,7 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartToggleLiveUpdates:
+            case CmdIds.LiveDataUpdates:
                 // Enabled is set first because the check mark depends on it. Live updates are
                 // never shown as checked when the data source cannot support them.
                 e.Enabled = SupportsLiveUpdates;
@@ -743,37 +673,20 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartSelectRange:
+            case CmdIds.Range:
                 e.Enabled = true;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartUndo:
-            case (uint)GdmCommand.DataChartRedo:
-            case (uint)GdmCommand.DataChartFind:
-            case (uint)GdmCommand.DataChartReplace:
+            case CmdIds.Undo:
+            case CmdIds.Redo:
+            case CmdIds.Find:
+            case CmdIds.Replace:
                 // These commands are always unavailable in this view.
                 e.Enabled = false;
                 e.Handled = true;
                 break;
 
-            case (uint)GdmCommand.DataChartTypeIvp:
-            case (uint)GdmCommand.DataChartTypeIvnp:
-            case (uint)GdmCommand.DataChartColorBlack:
-            case (uint)GdmCommand.DataChartColorWhite:
-            case (uint)GdmCommand.DataChartColorRed:
-            case (uint)GdmCommand.DataChartColorGreen:
-            case (uint)GdmCommand.DataChartUnitProperties:
-            case (uint)GdmCommand.DataChartMoveUp:
-            case (uint)GdmCommand.DataChartMoveDown:
-            case (uint)GdmCommand.DataChartOutput:
-            case (uint)GdmCommand.DataChartTypeVectorBar:
-                // These commands are listed so they are both unchecked and disabled here. Marking
-                // them handled keeps any other handler from enabling them.
-                e.Checked = false;
-                e.Enabled = false;
-                e.Handled = true;
-                break;
 
             default:
                 if (DataCharts.IsChartThemeCmdId(e.CmdId))
