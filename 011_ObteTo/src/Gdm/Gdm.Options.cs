@@ -89,6 +89,7 @@ namespace ObteTo.Gdm
         /// <summary>The group may shrink when the ribbon is narrow (its AllowReduce takes 0x10).</summary>
         Compactable = 0x10,
         Compact = Compactable,
+        ControlsGrouping = EnableGrouping,
         xtpRibbonGroupOptionDefault = Default,
         /// <summary>The group shows its option button (the small arrow in its caption).</summary>
         ShowOptionButton = 0x20,
@@ -223,6 +224,8 @@ namespace ObteTo.Gdm
         Stretch = AutoFill,
         xtpStatusPaneStretch = AutoFill,
         Expand = AutoFill,
+        StretchRow = AutoFill,
+        Spring = AutoFill,
         xtpStatusPaneNoBorders = NoBorders,
         xtpStatusPaneBorder = Border,
         xtpStatusPaneAutoFill = AutoFill,

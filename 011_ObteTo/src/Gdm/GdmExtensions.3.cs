@@ -618,6 +618,18 @@ namespace ObteTo.Gdm
 
 		#region StatusBar
 
+		/// <summary>Adds a pane with the default options (no borders).</summary>
+		public static StatusBarPane AddPane(this StatusBar control, int id, int width)
+		{
+			return AddPane(control, id, string.Empty, width);
+		}
+
+		/// <summary>Adds a pane with the default options (no borders); the status bar gives it its width.</summary>
+		public static StatusBarPane AddPane(StatusBar control, int id)
+		{
+			return AddPane(control, id, string.Empty);
+		}
+
 		public static StatusBarPane AddPane(this StatusBar control, int id, StatusPaneOption options)
 		{
 			return AddPane(control, id, string.Empty, options);
