@@ -68,7 +68,7 @@ namespace ObteTo.Gdm.Extensibility
         // The criteria gets its own copy, not the collection the caller passed in.
         propertyCriteria.ModelUris = _ModelUris.Clone();
         propertyCriteria.CollectionProperty = _PropertyName;
-        result.Kind = SearchKind.CollectionProperty;
+        result.Kind = SearchKind.PropertyTable;
       }
 
       // Without active filters the criteria holds only the selection, plus the collection scope

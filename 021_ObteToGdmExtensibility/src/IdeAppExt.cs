@@ -353,7 +353,7 @@ namespace ObteTo.Gdm.Extensibility
 						if (uris.ContainsLike(u => u, "formula://*", true))
 							Types.ResetFormulas();
 						if (uris.ContainsLike(u => u, "group://*", true))
-							Data.ResetGroups(GroupKind.AuthoredTypeGroup | GroupKind.ObjectGroup);
+							Data.ResetGroups(GroupKind.All);
 						break;
 				}
 			}
@@ -1901,7 +1901,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				// Groups are reset before Data.Reset so authored and object group caches do not
 				// survive the reset.
-				_Data.ResetGroups(GroupKind.AuthoredTypeGroup | GroupKind.ObjectGroup);
+				_Data.ResetGroups(GroupKind.All);
 				_Data.Reset();
 			}
 

@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.Extensibility
         public void Reset()
         {
             SearchMode = SearchOption.None;
-            SearchFor = 0;
+            SearchFor = SearchKind.None;
             SearchBy = 0;
             Expression = null;
             Criteria = null;
