@@ -299,7 +299,7 @@ namespace ObteTo.Gdm.Extensibility
       if (sender.Equals(DataChart.Axes.Bottom))
       {
         //// Get label value
-        double labelValue = e.LabelText.ToDouble();
+        double labelValue = Microsoft.VisualBasic.Conversion.Val(e.LabelText);
         // ReSharper disable once InconsistentNaming
         int intValue = Convert.ToInt32(labelValue);
         // Axis ticks are 1-based matrix positions, so zero, negative and fractional ticks keep
@@ -317,7 +317,7 @@ namespace ObteTo.Gdm.Extensibility
       else if (sender.Equals(DataChart.Axes.Depth))
       {
         //// Get label value
-        double labelValue = e.LabelText.ToDouble();
+        double labelValue = Microsoft.VisualBasic.Conversion.Val(e.LabelText);
         // ReSharper disable once InconsistentNaming
         int intValue = Convert.ToInt32(labelValue);
         // This applies the same 1-based rule as the bottom axis, here for rows on the depth axis.
@@ -801,7 +801,7 @@ namespace ObteTo.Gdm.Extensibility
       IdeMenus.UpdateActions(commandBar.Controls, UpdateCommand);
 
       //// Show commandBar popup menu
-      commandBar.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)));
+      commandBar.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)), c => UpdateCommand(new IdeCmdUpdateEventArgs(c)));
 
       //// Clean up
       commandBar.Clear();
@@ -867,7 +867,7 @@ namespace ObteTo.Gdm.Extensibility
       IdeMenus.UpdateActions(commandBar.Controls, UpdateCommand);
 
       //// Show commandBar popup menu
-      commandBar.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)));
+      commandBar.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)), c => UpdateCommand(new IdeCmdUpdateEventArgs(c)));
 
       //// Clean up
       commandBar.Clear();

@@ -123,6 +123,9 @@ namespace ObteTo.Gdm.Extensibility
          menu.ShowPopup((c) =>
          {
             ExecCommand(new IdeCmdExecuteEventArgs(c));
+         }, (c) =>
+         {
+            UpdateCommand(new IdeCmdUpdateEventArgs(c));
          });
 
          menu.Clear();
@@ -228,6 +231,9 @@ namespace ObteTo.Gdm.Extensibility
          menu.ShowPopup((c) =>
          {
             ExecCommand(new IdeCmdExecuteEventArgs(c));
+         }, (c) =>
+         {
+            UpdateCommand(new IdeCmdUpdateEventArgs(c));
          });
 
          menu.Clear();
