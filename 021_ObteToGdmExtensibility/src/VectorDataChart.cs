@@ -79,6 +79,16 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
     private DataCharts.VectorRangeInfo _RangeInfo;
     private string _RangeToolTipText;
     private readonly DataChartsExt.StatusesInfoExt _Statuses;
+    private RangeUri _Range;
+    private int[] _Indexes = new int[0];
+    private List<int> _ViewIndexes = new List<int>();
+    private readonly StringCollection _Uris = new StringCollection();
+    private DataGridView.HitTestInfo _GridHitInfo = DataGridView.HitTestInfo.Nowhere;
+    private SortOrder _SortOrder = SortOrder.Ascending;
+    private DataChartOption _Options = DataChartOption.None;
+    private DataGridPlacement _GridPlacement = DataGridPlacement.Bottom;
+    private ChartPalette _ChartPalette = ChartPalette.Default;
+    private readonly List<ReadOnlySubscription> _Subscriptions = new List<ReadOnlySubscription>();
     #endregion
 
     #region Command Execution
