@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Extensibility
       DataCharts.AddChartPalettes(popup.AddEx(xtpControlButtonPopup, 1460, "&Palette"), this);
 
       if (_ChartHitInfo.Part == ChartClickedPartStyle.Series)
-        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.RadioButtonStyle);
+        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.Toggleable);
 
       var viewMenu = popup.AddEx(xtpControlButtonPopup, 0, "&View");
       if (!DisableView)
@@ -176,7 +176,7 @@ namespace ObteTo.Gdm.Extensibility
       // The colour picker appears only for a column header click (row -1) on a column that has a
       // colour.
       if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.Color))
-        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.RadioButtonStyle);
+        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.Toggleable);
 
       var viewMenu = popup.AddEx(xtpControlButtonPopup, 0, "&View");
       // The View menu starts a group only when no colour picker was added above it.

@@ -14,6 +14,7 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Settings;
 
 using DataLibrary = ObteTo.DataLibrary;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Extensibility
 {

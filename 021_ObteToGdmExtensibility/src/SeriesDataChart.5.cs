@@ -335,7 +335,7 @@ namespace ObteTo.Gdm.Extensibility
             // "ALL" for doesn't allow to select certain year. 
             // "ALL" is used to allow to select "All" year automatically, once
             // range is open for time caching linit. 
-            blYears.Add("ALL", "All", BandList.BandState.AlwaysSelected).Tag = -1;
+            blYears.Add("ALL", "All", BandList.BandState.Selected).Tag = -1;
 
             // One band per calendar year, for example 2019..2021 gives three year bands plus
             // "All".
@@ -382,7 +382,7 @@ namespace ObteTo.Gdm.Extensibility
           else
           {
             blMonths.Clear();
-            blMonths.Add("ALL", "All", BandList.BandState.AlwaysSelected).Tag = -1;
+            blMonths.Add("ALL", "All", BandList.BandState.Selected).Tag = -1;
 
             if (frequencyMethod == FrequencyMethod.Quarterly)
             {
@@ -461,9 +461,9 @@ namespace ObteTo.Gdm.Extensibility
             else
             {
               blWeekdays.Clear();
-              blWeekdays.Add("ALL", "All", BandList.BandState.AlwaysSelected).Tag = -1;
+              blWeekdays.Add("ALL", "All", BandList.BandState.Selected).Tag = -1;
 
-              if (frequencyMethod == FrequencyMethod.DailyNonlinear)
+              if (frequencyMethod == FrequencyMethod.Daily)
               {
                 for (index = 1; index <= 4; index++)
                 {
@@ -473,7 +473,7 @@ namespace ObteTo.Gdm.Extensibility
                 // After the loop index is 5, so "BOM" gets key and tag 5, following W01..W04.
                 blWeekdays.Add(index.ToString(), "BOM").Tag = index;
               }
-              else if (frequencyMethod == FrequencyMethod.WorkWeek)//Working Days
+              else if (frequencyMethod == FrequencyMethod.Business)//Working Days
               {
                 foreach (DayOfWeek day in _Range.GetWorkingDays())
                 {
@@ -494,7 +494,7 @@ namespace ObteTo.Gdm.Extensibility
               blWeekdays.Visible = ExtendedRange;
 
               // BandList: Days
-              if (frequencyMethod == FrequencyMethod.WorkWeek || frequencyMethod == FrequencyMethod.DailyNonlinear)
+              if (frequencyMethod == FrequencyMethod.Business || frequencyMethod == FrequencyMethod.Daily)
               {
                 blDays.Clear();
                 blDays.Visible = false;
@@ -505,7 +505,7 @@ namespace ObteTo.Gdm.Extensibility
               else
               {
                 blDays.Clear();
-                blDays.Add("ALL", "All", BandList.BandState.AlwaysSelected).Tag = -1;
+                blDays.Add("ALL", "All", BandList.BandState.Selected).Tag = -1;
 
                 // A range spanning a month boundary may hit any day number, so days 1..31 are
                 // listed. Otherwise only the span of days within that month is listed.
@@ -546,7 +546,7 @@ namespace ObteTo.Gdm.Extensibility
                 else
                 {
                   blHours.Clear();
-                  blHours.Add("ALL", "All", BandList.BandState.AlwaysSelected).Tag = -1;
+                  blHours.Add("ALL", "All", BandList.BandState.Selected).Tag = -1;
 
                   // Ranges longer than a day list all 24 hours. A single-day range lists only its
                   // own hour span.

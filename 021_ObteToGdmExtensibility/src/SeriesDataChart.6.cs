@@ -82,7 +82,7 @@ namespace ObteTo.Gdm.Extensibility
           _RangeInfo.SetAllYears(true);
         }
 
-        if (_Range.FrequencyMethod != FrequencyMethod.Yearly)
+        if (_Range.FrequencyMethod != FrequencyMethod.Annually)
         {
           var cq = FrequencyMethod.Quarterly;
 
@@ -185,7 +185,7 @@ namespace ObteTo.Gdm.Extensibility
             // Week, weekday, day and hour levels exist only below monthly frequency.
             if ((_Range.FrequencyMethod != cm) && (_Range.FrequencyMethod != cq))
             {
-              if (_Range.FrequencyMethod == FrequencyMethod.SpreadWeeks)
+              if (_Range.FrequencyMethod == FrequencyMethod.Weekly)
               {
                 // For SpreadWeeks the weekday band list holds week-of-month bands. Band index
                 // equals the week number because index 0 is the "all" band.
@@ -224,7 +224,7 @@ namespace ObteTo.Gdm.Extensibility
               }
               else
               {
-                var cd = FrequencyMethod.WorkingDays;
+                var cd = FrequencyMethod.Business;
                 
                 // Weekdays are narrowed only for spans under 7 days. A week or more covers every
                 // weekday.
@@ -270,7 +270,7 @@ namespace ObteTo.Gdm.Extensibility
               }
 
               // SpreadWeeks and WorkingDays series have no day-of-month or hour level.
-              if ((_Range.FrequencyMethod != FrequencyMethod.SpreadWeeks) && (_Range.FrequencyMethod != FrequencyMethod.WorkingDays))
+              if ((_Range.FrequencyMethod != FrequencyMethod.Weekly) && (_Range.FrequencyMethod != FrequencyMethod.Business))
               {
                 if (parts.HasFlag(DateTimePart.Day) && (Core.DateAndTime.DateDiff(DateInterval.Day, fromDate, toDate) < 31))
                 {
@@ -296,7 +296,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 if (_Range.IsIntraday)
                 {
-                  if (parts.HasFlag(DateTimePart.Hour) && (Core.DateAndTime.DateDiff(DateInterval.Hour, fromDate, toDate) < 24))
+                  if (parts.HasFlag(DateTimePart.Hours) && (Core.DateAndTime.DateDiff(DateInterval.Hour, fromDate, toDate) < 24))
                   {
                     blHours.DeselectAll();
                     _RangeInfo.SetAllHours(false);
@@ -339,7 +339,7 @@ namespace ObteTo.Gdm.Extensibility
       // is found as precisely as the data allows.
       switch (_Range.FrequencyMethod)
       {
-        case FrequencyMethod.Yearly:
+        case FrequencyMethod.Annually:
           ScrollToView(fromDate, 0, DateTimePart.Year);
           break;
 
@@ -348,14 +348,14 @@ namespace ObteTo.Gdm.Extensibility
           ScrollToView(fromDate, 0, (DateTimePart.Year | DateTimePart.Month));
           break;
 
-        case FrequencyMethod.SpreadWeeks:
+        case FrequencyMethod.Weekly:
         case FrequencyMethod.Daily:
-        case FrequencyMethod.WorkingDays:
+        case FrequencyMethod.Business:
           ScrollToView(fromDate, 0, (DateTimePart.Year | DateTimePart.Month | DateTimePart.Day));
           break;
 
         default:
-          ScrollToView(fromDate, 0, (DateTimePart.Year | DateTimePart.Month | DateTimePart.Day | DateTimePart.Hour));
+          ScrollToView(fromDate, 0, (DateTimePart.Year | DateTimePart.Month | DateTimePart.Day | DateTimePart.Hours));
           break;
       }
 
@@ -473,7 +473,7 @@ namespace ObteTo.Gdm.Extensibility
 
         #region Hour
 
-        if (parts.HasFlag(DateTimePart.Hour))
+        if (parts.HasFlag(DateTimePart.Hours))
         {
           var hour = index.Hour;
 
@@ -521,7 +521,7 @@ namespace ObteTo.Gdm.Extensibility
       {
         blYears.FindByKey(index.Year.ToString())?.Highlight();
 
-        if (_Range.FrequencyMethod != FrequencyMethod.Yearly)
+        if (_Range.FrequencyMethod != FrequencyMethod.Annually)
         {
           if (_Range.FrequencyMethod == FrequencyMethod.Quarterly)
           {
@@ -534,7 +534,7 @@ namespace ObteTo.Gdm.Extensibility
 
           if ((_Range.FrequencyMethod != FrequencyMethod.Monthly) && (_Range.FrequencyMethod != FrequencyMethod.Quarterly))
           {
-            if (_Range.FrequencyMethod == FrequencyMethod.SpreadWeeks)
+            if (_Range.FrequencyMethod == FrequencyMethod.Weekly)
             {
               blWeekdays.FindByKey(index.WeekOfMonth().ToString())?.Highlight();
             }
@@ -543,7 +543,7 @@ namespace ObteTo.Gdm.Extensibility
               blWeekdays.FindByKey(Convert.ToInt32(index.DayOfWeek).ToString())?.Highlight();
             }
 
-            if ((_Range.FrequencyMethod != FrequencyMethod.SpreadWeeks) && (_Range.FrequencyMethod != FrequencyMethod.WorkingDays))
+            if ((_Range.FrequencyMethod != FrequencyMethod.Weekly) && (_Range.FrequencyMethod != FrequencyMethod.Business))
             {
               blDays.FindByKey(index.Day.ToString())?.Highlight();
 
@@ -578,7 +578,7 @@ namespace ObteTo.Gdm.Extensibility
 
         sb.Append($"{Environment.NewLine}Total indexes: {_Indexes.Length}");
 
-        if (_Range.FrequencyMethod == FrequencyMethod.WorkingDays)
+        if (_Range.FrequencyMethod == FrequencyMethod.Business)
         {
           sb.Append($"{Environment.NewLine}{Environment.NewLine}Working days: {Strings.Join(_Range.GetWorkingDayNames(true), ", ")}");
 
@@ -766,7 +766,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // The weekday list holds weeks of month under SpreadWeeks, so its state goes to the
             // week setters.
-            if (_Range.FrequencyMethod == FrequencyMethod.SpreadWeeks)
+            if (_Range.FrequencyMethod == FrequencyMethod.Weekly)
             {
               _RangeInfo.SetAllWeeks(e.Band.Selected);
             }
@@ -779,7 +779,7 @@ namespace ObteTo.Gdm.Extensibility
           }
           else
           {
-            if (_Range.FrequencyMethod == FrequencyMethod.SpreadWeeks)
+            if (_Range.FrequencyMethod == FrequencyMethod.Weekly)
             {
               for (var i = 1; i < blWeekdays.Count; i++)
               {
@@ -957,7 +957,7 @@ namespace ObteTo.Gdm.Extensibility
               weekday = Convert.ToInt32(e.Band.Tag);
               parts = (DateTimePart.Year | DateTimePart.Month);
 
-              if (_Range.FrequencyMethod == FrequencyMethod.SpreadWeeks)
+              if (_Range.FrequencyMethod == FrequencyMethod.Weekly)
               {
                 parts |= DateTimePart.WeekOfMonth;
               }
@@ -974,12 +974,12 @@ namespace ObteTo.Gdm.Extensibility
             else if (sender.Equals(blHours))
             {
               hour = Convert.ToInt32(e.Band.Tag);
-              parts = (DateTimePart.Year | DateTimePart.Month | DateTimePart.DayOfWeek | DateTimePart.Day | DateTimePart.Hour);
+              parts = (DateTimePart.Year | DateTimePart.Month | DateTimePart.DayOfWeek | DateTimePart.Day | DateTimePart.Hours);
             }
 
             switch (_Range.FrequencyMethod)
             {
-              case FrequencyMethod.Yearly:
+              case FrequencyMethod.Annually:
                 ScrollToView(new DateTime(year, 1, 1), 0, parts);
                 break;
 
@@ -993,8 +993,8 @@ namespace ObteTo.Gdm.Extensibility
                 ScrollToView(new DateTime(year, month, 1), 0, parts);
                 break;
 
-              case FrequencyMethod.SpreadWeeks:
-              case FrequencyMethod.WorkingDays:
+              case FrequencyMethod.Weekly:
+              case FrequencyMethod.Business:
                 ScrollToView(new DateTime(year, month, 1), weekday, parts);
                 break;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using ObteTo.Gdm.Resources;
 
 namespace ObteTo.Gdm.Extensibility {
-    public partial class SeriesDataChart : System.Windows.Forms.UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler {
+    public partial class SeriesDataChart : System.Windows.Forms.UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler {
         /// <summary>
         /// Right-click menu shared by all the period band lists; sender tells which list was
         /// clicked. Does nothing until the control is initialized and a non-default range is
@@ -541,7 +541,7 @@ namespace ObteTo.Gdm.Extensibility {
         private void ChangeStatus(int status, bool state) {
             switch (status) {
             case 2:
-                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Error);
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Failed);
                 break;
             case 8:
                 ChangeCheckState(ObteTo.DataLibrary.DataCheckState.VeryHigh);

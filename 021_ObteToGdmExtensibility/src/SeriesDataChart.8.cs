@@ -83,7 +83,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				// Resource 229 is used when more than one cell is selected and 228 for a single
 				// cell.
-				ErrorDialog.Show(GenericError.UserdefinedError, ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
+				ErrorDialog.Show(GenericError.Unknown, ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			else
 			{
-				ErrorDialog.Show(GenericError.UserdefinedError, ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
+				ErrorDialog.Show(GenericError.Unknown, ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Extensibility
 
 					// NotAssigned states never block, because there is nothing to remove.
 					var ds = columnInfo.GetCheckState(_ViewIndexes[cell.RowIndex + _ZoomOffset]);
-					if (ds != ObteTo.DataLibrary.DataCheckState.NotAssigned
+					if (ds != ObteTo.DataLibrary.DataCheckState.Unchecked
 						&& !PolicyControl.CanDeleteDataCheckState(ds))
 					{
 						canChangeCurrent = false;
@@ -225,14 +225,14 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			else
 			{
-				ErrorDialog.Show(GenericError.UserdefinedError, ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
+				ErrorDialog.Show(GenericError.Unknown, ResModule.LoadResString(DataGrid.SelectedCells.Count > 1 ? 229 : 228));
 			}
 		}
 
 		/// <summary>
 		/// Gets the statuses of the selected DataGridView cells.
 		/// </summary>
-		/// <param name="checkState">[out]A <see cref="ObteTo.DataLibrary.DataCheckState"/> value, <see cref="ObteTo.DataLibrary.DataCheckState.NotAssigned"/> if there are more than one check state among the selected cells.</param>
+		/// <param name="checkState">[out]A <see cref="ObteTo.DataLibrary.DataCheckState"/> value, <see cref="ObteTo.DataLibrary.DataCheckState.Unchecked"/> if there are more than one check state among the selected cells.</param>
 		/// <param name="actionState">[out]A <see cref="ObteTo.DataLibrary.DataActionState"/> value, <see cref="ObteTo.DataLibrary.DataActionState.NotAssigned"/> if there are more than one action state among the selected cells.</param>
 		/// <param name="deliveryState">[out]A <see cref="ObteTo.DataLibrary.DataDeliveryState"/> value, <see cref="ObteTo.DataLibrary.DataDeliveryState.NotAssigned"/> if there are more than one delivery state among the selected cells.</param>
 		/// <param name="lockState">[out]The locked state, <c>false</c> if there are more than one locked state among the selected cells.</param>
@@ -366,7 +366,7 @@ namespace ObteTo.Gdm.Extensibility
 			if (blStatuses.Count > 0)
 			{
 				// Sync band colors with current stored colors
-				var band = blStatuses.FindByKey(ObteTo.DataLibrary.DataCheckState.NotAssigned.ToString());
+				var band = blStatuses.FindByKey(ObteTo.DataLibrary.DataCheckState.Unchecked.ToString());
 				if (band != null)
 				{
 					band.Color = DataCharts.StatusesInfo.UncheckedColor;

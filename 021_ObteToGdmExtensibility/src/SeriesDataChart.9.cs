@@ -80,12 +80,12 @@ namespace ObteTo.Gdm.Extensibility
             {
                 get
                 {
-                    return _Options.HasFlag(ActionOption.ShowSelected);
+                    return _Options.HasFlag(ActionOption.Selected);
                 }
                 set
                 {
                     // Only the ShowSelected bit is toggled; every other option bit is preserved.
-                    _Options = value ? _Options | ActionOption.ShowSelected : _Options & ~ActionOption.ShowSelected;
+                    _Options = value ? _Options | ActionOption.Selected : _Options & ~ActionOption.Selected;
                 }
             }
 
@@ -895,7 +895,7 @@ namespace ObteTo.Gdm.Extensibility
                     action.Initialize(ideApp);
                     // A script cannot start itself as disabled or selected; those two bits are
                     // always cleared from its declared options.
-                    return new ActionInstance(action, action.Options & ~(ActionOption.Disabled | ActionOption.ShowSelected));
+                    return new ActionInstance(action, action.Options & ~(ActionOption.Disabled | ActionOption.Selected));
                 }
                 catch (Exception ex)
                 {
@@ -947,7 +947,7 @@ namespace ObteTo.Gdm.Extensibility
                 // reflection-only load from its path, without loading it into the domain for
                 // execution.
                 parameters.GenerateInMemory = false;
-                CompilerResults results = BuildFromCode(parameters, language, code);
+                CompilerResults results = BuildFromCode(parameters, language, new[] { code });
                 if (results.ContainsErrors() == false)
                 {
                     // The resolver lets reflection-only loading find referenced assemblies and is

@@ -448,11 +448,11 @@ namespace ObteTo.Gdm.Extensibility {
             DataChartsExt.SaveDialogCallback saveCallback = new DataChartsExt.SaveDialogCallback(this.IdeApp);
             string reason = null;
 
-            if (column.ValuesChanged && saveCallback.ShowSaveReason(column.Uri, ref reason, false, this) == ObteTo.Gdm.Base.TriState.None) {
+            if (column.ValuesChanged && saveCallback.ShowSaveReason(column.Uri, ref reason, false, this) == ObteTo.Gdm.Base.TriState.Default) {
                 return false;
             }
 
-            if (!saveCallback.SaveData(column, reason, MenuCmdFlag.NoPrompt)) {
+            if (!saveCallback.SaveData(column, reason, ObteTo.Gdm.Base.MenuCmdFlag.NoPrompt)) {
                 return false;
             }
 
@@ -466,7 +466,7 @@ namespace ObteTo.Gdm.Extensibility {
             }
 
             DataChartsExt.SaveDialogCallback saveCallback = new DataChartsExt.SaveDialogCallback(this.IdeApp);
-            var saveHandled = ObteTo.Gdm.Base.TriState.None - 1;
+            var saveHandled = ObteTo.Gdm.Base.TriState.Default - 1;
             var columnList = new System.Collections.Generic.List<ColumnInfo>();
             string reason = null;
 
@@ -485,18 +485,18 @@ namespace ObteTo.Gdm.Extensibility {
 
             for (int i = 0; i < columnList.Count; i++) {
                 ColumnInfo column = columnList[i];
-                MenuCmdFlag cmdFlags = MenuCmdFlag.NoPrompt;
+                ObteTo.Gdm.Base.MenuCmdFlag cmdFlags = ObteTo.Gdm.Base.MenuCmdFlag.NoPrompt;
 
                 if (column.ValuesChanged && saveHandled != ObteTo.Gdm.Base.TriState.Cancel) {
                     saveHandled = saveCallback.ShowSaveReason(column.Uri, ref reason, (i < columnList.Count - 1) ? true : false, this);
 
-                    if (saveHandled == ObteTo.Gdm.Base.TriState.None) {
+                    if (saveHandled == ObteTo.Gdm.Base.TriState.Default) {
                         break;
                     }
                 }
 
                 if (i < columnList.Count - 1) {
-                    cmdFlags |= MenuCmdFlag.IdeUser;
+                    cmdFlags |= ObteTo.Gdm.Base.MenuCmdFlag.IdeUser;
                 }
 
                 if (!saveCallback.SaveData(column, reason, cmdFlags)) {

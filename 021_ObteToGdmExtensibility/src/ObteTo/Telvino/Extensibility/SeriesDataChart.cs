@@ -908,7 +908,7 @@ namespace ObteTo.Gdm.Extensibility {
             if (_Subscriptions.Count == 0) {
                 ((ISubscriberExt)ParentForm).Unsubscribe(this);
             }
-            ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.UnsubscribeFromReadOnly, list));
+            ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, list));
 
             return true;
         }
@@ -935,7 +935,7 @@ namespace ObteTo.Gdm.Extensibility {
             }
 
             ((ISubscriberExt)ParentForm).Unsubscribe(this);
-            ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.UnsubscribeFromReadOnly, list));
+            ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, list));
 
             return true;
         }
