@@ -560,7 +560,7 @@ namespace ObteTo.Gdm.Workflow
         /// </summary>
         private void Manager_OnWorkflow(object sender, ExecutionEventArgs e)
         {
-            if (Folders.SelNodeInfo.Prefix != "101000" || !Explorer.Shown)
+            if (Folders.SelNodeInfo.RefTypeText != "101000" || !Explorer.Shown)
             {
                 return;
             }
@@ -702,7 +702,7 @@ namespace ObteTo.Gdm.Workflow
         /// </summary>
         private void AddJob(string category)
         {
-            var type = Folders.SelNodeInfo.Prefix;
+            var type = Folders.SelNodeInfo.RefTypeText;
 
             if (_Manager.ShowAddJob(category, null) != DialogResult.OK)
             {
@@ -751,7 +751,7 @@ namespace ObteTo.Gdm.Workflow
             {
                 Folders.SelNode = null;
 
-                if (key.Prefix == "101030")
+                if (key.RefTypeText == "101030")
                 {
                     Folders.SelectNode(KeyInfo.GetKey("101030", 1, job.Category), false);
                 }
@@ -766,7 +766,7 @@ namespace ObteTo.Gdm.Workflow
 
             // The WorkflowName column holds the job description, in line with ListJobs, where the
             // Description header uses that column id.
-            switch (key.Prefix)
+            switch (key.RefTypeText)
             {
                 case "101001":
                     rcd[(int)ExecutionColumnKind.Name].Value = Strings.Trim(job.Name);
@@ -1475,7 +1475,7 @@ namespace ObteTo.Gdm.Workflow
         {
             var key = Folders.SelNodeInfo;
 
-            switch (key.Prefix)
+            switch (key.RefTypeText)
             {
                 case "101000":
                     CopyWorkflows();
@@ -1496,7 +1496,7 @@ namespace ObteTo.Gdm.Workflow
         {
             var key = Folders.SelNodeInfo;
 
-            switch (key.Prefix)
+            switch (key.RefTypeText)
             {
                 case "101000":
                     OpenDesigner(false);
@@ -1523,7 +1523,7 @@ namespace ObteTo.Gdm.Workflow
         {
             var key = Folders.SelNodeInfo;
 
-            if (key.Prefix.Equals("101000") && e.Control && e.KeyCode == Keys.Return)
+            if (key.RefTypeText.Equals("101000") && e.Control && e.KeyCode == Keys.Return)
             {
                 OpenDesigner(false);
             }
@@ -1540,7 +1540,7 @@ namespace ObteTo.Gdm.Workflow
             var bar = Menus.ContextMenu;
             bar.Clear();
 
-            switch (key.Prefix)
+            switch (key.RefTypeText)
             {
                 case "101000":
                     bar.AddEx(XTPControlType.xtpControlButton, 101003, "New Workflow");
@@ -1609,7 +1609,7 @@ namespace ObteTo.Gdm.Workflow
             switch (e.CmdId)
             {
                 case 500:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101000":
                             OpenDesigner(new Workflow());
@@ -1634,7 +1634,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 101005:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101030":
                             AddJob(key.Code);
@@ -1649,7 +1649,7 @@ namespace ObteTo.Gdm.Workflow
 
                 case 101007:
 
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101000":
                             OpenDesigner(false);
@@ -1664,7 +1664,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 101039:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101030":
                         case "101001":
@@ -1694,7 +1694,7 @@ namespace ObteTo.Gdm.Workflow
                 case 1609:
                 case 101036:
                     
-                    if (key.Prefix.Equals("101031"))
+                    if (key.RefTypeText.Equals("101031"))
                     {
                         ShowChangeAssignee(e.CmdId);
                         e.Handled = true;
@@ -1704,7 +1704,7 @@ namespace ObteTo.Gdm.Workflow
 
                 case 101032:
                 case 101033:
-                    if (key.Prefix.Equals("101031"))
+                    if (key.RefTypeText.Equals("101031"))
                     {
                         // 101032 selects My Tasks and 101033 selects workgroup tasks.
                         _MyTasks = e.CmdId == 101032;
@@ -1726,7 +1726,7 @@ namespace ObteTo.Gdm.Workflow
                 case 101025:
                 case 101037:
 
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101030":
                         case "101001":
@@ -1765,7 +1765,7 @@ namespace ObteTo.Gdm.Workflow
                         break;
                     }
 
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101000":
                         case "101001":
@@ -1778,7 +1778,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 754:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101000":
                         case "101001":
@@ -1790,7 +1790,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 758:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101001":
                         case "101030":
@@ -1801,7 +1801,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 759:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101000":
                             DeleteWorkflow();
@@ -1819,7 +1819,7 @@ namespace ObteTo.Gdm.Workflow
                 case 510:
                     var xprtr = Transforms;
                     
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101000":
                             xprtr.ShowExportWizard(GetSelectedWorkflowUris(), null, false);
@@ -1848,7 +1848,7 @@ namespace ObteTo.Gdm.Workflow
             {
                 case 754:
 
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101000":
                         case "101030":
@@ -1861,7 +1861,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 758:
-                    if (key.Prefix.Equals("101001") || key.Prefix.Equals("101030"))
+                    if (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
                         e.Handled = true;
@@ -1874,7 +1874,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 101039:
-                    if (key.Prefix.Equals("101001") || key.Prefix.Equals("101030"))
+                    if (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize > 0;
                         e.Handled = true;
@@ -1882,13 +1882,13 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 101027:                    
-                    e.Enabled = (key.Prefix.Equals("101001") || key.Prefix.Equals("101030")) &&
+                    e.Enabled = (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030")) &&
                         Explorer.Browser.SelRowsSize > 0;
                     e.Handled = true;
                     break;
 
                 case 101007:
-                    if (key.Prefix.Equals("101000") || key.Prefix.Equals("101001") || key.Prefix.Equals("101030"))
+                    if (key.RefTypeText.Equals("101000") || key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
                         e.Handled = true;
@@ -1896,7 +1896,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 101028:
-                    e.Enabled = (key.Prefix.Equals("101001") || key.Prefix.Equals("101030")) &&
+                    e.Enabled = (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030")) &&
                         Explorer.Browser.SelRowsSize == 1;
                     e.Handled = true;
                     break;
@@ -1909,7 +1909,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 101025:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101030":
                         case "101001":
@@ -1924,7 +1924,7 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 101037:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101030":
                         case "101001":
@@ -1944,7 +1944,7 @@ namespace ObteTo.Gdm.Workflow
                 case 1609:
                 case 101036:
                 case 101044:
-                    switch (key.Prefix)
+                    switch (key.RefTypeText)
                     {
                         case "101031":
                             e.Enabled = Explorer.Browser.SelRowsSize == 1;
@@ -1971,13 +1971,13 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 759:                    
-                    if (key.Prefix.Equals("101000"))
+                    if (key.RefTypeText.Equals("101000"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
                         e.Handled = true;
                     }
-                    else if (key.Prefix.Equals("101030") ||
-                        key.Prefix.Equals("101001"))
+                    else if (key.RefTypeText.Equals("101030") ||
+                        key.RefTypeText.Equals("101001"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize > 0;
                         e.Handled = true;
@@ -1985,19 +1985,19 @@ namespace ObteTo.Gdm.Workflow
                     break;
 
                 case 101032:
-                    e.Enabled = key.Prefix.Equals("101031");
+                    e.Enabled = key.RefTypeText.Equals("101031");
                     e.Checked = _MyTasks;
                     e.Handled = true;
                     break;
 
                 case 101033:
-                    e.Enabled = key.Prefix.Equals("101031");
+                    e.Enabled = key.RefTypeText.Equals("101031");
                     e.Checked = !_MyTasks;
                     e.Handled = true;
                     break;
 
                 case 804:
-                    if (key.Prefix.Equals("101000") || key.Prefix.Equals("101001"))
+                    if (key.RefTypeText.Equals("101000") || key.RefTypeText.Equals("101001"))
                     {
                         e.Enabled = true;
                         e.Handled = true;
@@ -2016,7 +2016,7 @@ namespace ObteTo.Gdm.Workflow
             {
                 Menus.ShowTab(101006, typeof(GdmPlugin));
 
-                switch (e.NodeInfo.Prefix)
+                switch (e.NodeInfo.RefTypeText)
                 {
                     case "101000":
                         ListWorkflows();
@@ -2049,7 +2049,7 @@ namespace ObteTo.Gdm.Workflow
 
         private void Plugin_IdeFolderToolTip(object sender, IdeFolderNodeToolTipEventArgs e)
         {
-            switch (e.NodeInfo.Prefix)
+            switch (e.NodeInfo.RefTypeText)
             {
                 case "101000":
                     e.ToolTipTitle = e.Node.Text;
@@ -2091,7 +2091,7 @@ namespace ObteTo.Gdm.Workflow
         /// </summary>
         protected override bool IsKeyOwned(KeyInfo key)
         {
-            switch (key.Prefix)
+            switch (key.RefTypeText)
             {
                 case "101000":
                 case "101001":
