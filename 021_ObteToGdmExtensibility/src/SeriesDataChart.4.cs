@@ -12,6 +12,8 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Controls;
+using ObteTo.Gdm.Resources;
 
 using DataLibrary = ObteTo.DataLibrary;
 using Version = System.Version;
@@ -672,6 +674,274 @@ namespace ObteTo.Gdm.Extensibility
       }
 
       return base.ProcessKeyPreview(ref m);
+    }
+
+    #endregion
+
+    #region Actions
+
+    // The action instances follow the bands of blActions, the first band being New Action.
+    private readonly List<ActionInstance> _Actions = new List<ActionInstance>(10);
+
+    internal static ActionScriptManager ActionScripts =>
+      _ActionScripts ?? (_ActionScripts = new ActionScriptManager());
+
+    private bool HasEnforcedActions()
+    {
+      return _Actions.Count > 0 && _Actions.Exists(ax => !ax.Disabled && ax.Selected);
+    }
+
+    private void ResetActions()
+    {
+      _Actions.ForEach(ax => ax.Selected = false);
+      blActions.DeselectAll();
+    }
+
+    private List<DataCellInfo> GetRowCells(int viewIndex)
+    {
+      // Column 0 holds the index, so the row holds the data columns only.
+      var cells = new List<DataCellInfo>();
+      for (var c = 1; c < _ColumnList.Count; c++)
+        cells.Add(new DataCellInfo(this, -1, viewIndex, (ColumnInfo)_ColumnList[c], new DataGridViewCellStyle()));
+      return cells;
+    }
+
+    private bool PerformDataRowIndexAction(int viewIndex)
+    {
+      if (_ColumnList.Count <= 1 || !HasEnforcedActions()) return true;
+
+      var e = new DataRowEventArgs(new DataRowInfo(this, _Indexes[viewIndex], GetRowCells(viewIndex).AsReadOnly()));
+      foreach (var ax in _Actions)
+      {
+        if (ax.Disabled || !ax.Selected || e.Suppress) continue;
+        ax.InvokeOnDataRowIndex(e);
+        if (e.Cancel) break;
+      }
+      // The row is shown unless an action skipped it.
+      return !e.Skip;
+    }
+
+    private void PerformDataCellPaintAction(ColumnInfo column, DataGridViewCellPaintingEventArgs e, int viewIndex)
+    {
+      if (_ColumnList.Count <= 1 || !HasEnforcedActions()) return;
+
+      var e2 = new DataCellPaintEventArgs(_Indexes[viewIndex],
+        new DataRowInfo(this, _Indexes[viewIndex], GetRowCells(viewIndex).AsReadOnly()),
+        new DataCellInfo(this, -1, viewIndex, column, e.CellStyle));
+      foreach (var ax in _Actions)
+      {
+        if (ax.Disabled || !ax.Selected || e2.Suppress) continue;
+        ax.InvokeOnDataCellPaint(e2);
+        if (e2.Cancel) return;
+      }
+    }
+
+    private void PerformIndexCellPaintAction(DataGridViewCellPaintingEventArgs e, int viewIndex)
+    {
+      if (_ColumnList.Count <= 1 || !HasEnforcedActions()) return;
+
+      var e2 = new IndexCellPaintEventArgs(new DataRowInfo(this, _Indexes[viewIndex], GetRowCells(viewIndex).AsReadOnly()),
+        new IndexCellInfo(this, _Indexes[viewIndex], e.CellStyle));
+      foreach (var ax in _Actions)
+      {
+        if (ax.Disabled || !ax.Selected || e2.Suppress) continue;
+        ax.InvokeOnIndexCellPaint(e2);
+        if (e2.Cancel) return;
+      }
+    }
+
+    private void PerformClickAction(ActionInstance action)
+    {
+      if (action == null || action.Disabled) return;
+
+      var columns = new List<ColumnInfo>(_ColumnList.Count);
+      for (var c = 1; c < _ColumnList.Count; c++)
+        columns.Add((ColumnInfo)_ColumnList[c]);
+
+      var e = new DataTableEventArgs(new DataTableInfo(this, _Indexes, columns.ToArray(), _ViewIndexes), _Range.GetUri(true));
+      action.InvokeOnClick(e);
+      if (e.Handled) DataGrid.Refresh();
+    }
+
+    private void PerformBeginUpdate()
+    {
+      // Begin and end reach every enabled action, selected or not, so the calls stay paired.
+      _Actions.FindAll(ax => !ax.Disabled).ForEach(ax => ax.InvokeOnBeginUpdate());
+    }
+
+    private void PerformEndUpdate()
+    {
+      _Actions.FindAll(ax => !ax.Disabled).ForEach(ax => ax.InvokeOnEndUpdate());
+    }
+
+    private void PerformConfigure(ActionInstance action)
+    {
+      if (!action.InvokeOnConfigure()) return;
+      if (action.Toggleable && action.Selected) DrawDataChart();
+    }
+
+    private void ActionManager_OnActionScript(object sender, ActionScriptEventArgs<ActionScript> e)
+    {
+      switch (e.Method)
+      {
+        case ExecutionMethod.Created:
+        {
+          var script = e.Action;
+          var instance = script.CreateInstance(IdeApp);
+          var band = blActions.Add(script.Name, script.Name);
+          _Actions.Add(instance);
+          SetActionInfo(band, script, instance);
+          break;
+        }
+        case ExecutionMethod.Updated:
+        {
+          // e.Data holds the name the script had before the edit.
+          var script = e.Action;
+          var band = blActions.FindByKey((string)e.Data);
+          if (script.CodeChanged)
+          {
+            var instance = script.CreateInstance(IdeApp);
+            _Actions[blActions.IndexOfKey((string)e.Data) - 1] = instance;
+            SetActionInfo(band, script, instance);
+          }
+          band.Key = script.Name;
+          band.Text = script.Name;
+          band.ToolTipText = script.Description;
+          DataGrid.Refresh();
+          break;
+        }
+        case ExecutionMethod.Deleted:
+        {
+          _Actions.RemoveAt(blActions.IndexOfKey(e.Action.Name) - 1);
+          blActions.RemoveByKey(e.Action.Name);
+          DataGrid.Refresh();
+          break;
+        }
+        case ExecutionMethod.Cataloged:
+          SyncActions();
+          DataGrid.Refresh();
+          break;
+      }
+    }
+
+    private void SetActionInfo(BandList.BandInfo band, ActionScript script, ActionInstance action)
+    {
+      band.Selected = false;
+      band.ToolTipText = script.Description;
+      if (action.Clickable)
+      {
+        band.State = BandList.BandState.CommandLink;
+        band.Image = GlobalResources.LoadGlbResImage(1512, new Size(11, 11));
+      }
+      else
+      {
+        band.State = BandList.BandState.Default;
+        band.Image = null;
+      }
+
+      // A script that failed to build shows its error on the band.
+      if (!action.Disabled || !script.HasException) return;
+      band.CommandLink = false;
+      band.Special = false;
+      band.DisplayLabel = true;
+      band.ToolTipText = script.Exception?.Message;
+      band.Image = GlobalResources.LoadGlbResImage(1762, new Size(11, 11));
+    }
+
+    private void SyncActions()
+    {
+      _Actions.Clear();
+      blActions.Clear();
+
+      var band = blActions.Add("608", "New Action", GlobalResources.LoadGlbResImage(500, new Size(11, 11)), BandList.BandState.CommandLink);
+      band.ToolTipText = "Click to create new Action";
+      band.Tag = 608;
+
+      blActions.Enabled = ActionScripts.HasAccess;
+      if (!Initialized || !ActionScripts.HasAccess) return;
+
+      foreach (var script in ActionScripts)
+      {
+        var instance = script.CreateInstance(IdeApp);
+        var nband = blActions.Add(script.Name, script.Name);
+        _Actions.Add(instance);
+        SetActionInfo(nband, script, instance);
+      }
+    }
+
+    private void blActions_MouseUp(object sender, MouseEventArgs e)
+    {
+      if (e.Button == MouseButtons.Right)
+        blActions_BandRightClick(this, new BandList.BandEventArgs(blActions[0], Keys.None));
+    }
+
+    private void blActions_BandRightClick(object sender, BandList.BandEventArgs e)
+    {
+      if (!Initialized) return;
+
+      // The first band (New Action) has no action instance.
+      int index = blActions.IndexOfKey(e.Band.Key) - 1;
+      ActionInstance ai = index > -1 ? _Actions[index] : null;
+
+      var m = ((ObteTo.Gdm.Dialogs.CommonDialogs)Dialogs).CmdPopup;
+      m.Clear();
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1548, "&Configure Action...").Enabled = ai != null && ai.Configurable;
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 608, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1546, "&Edit Action...").Enabled = (index > -1);
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1547, "&Delete Action").Enabled = (index > -1);
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1549, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
+      switch (m.ShowPopup((XtremeCommandBars.XTPTrackPopupFlags)256))
+      {
+        case 608:
+          ActionScripts.CreateAction(ParentForm);
+          break;
+        case 1548:
+          PerformConfigure(_Actions[index]);
+          break;
+        case 1546:
+          ActionScripts.EditAction(e.Band.Text, ParentForm);
+          break;
+        case 1547:
+          ActionScripts.DeleteAction(e.Band.Text);
+          break;
+        case 1549:
+          ActionScripts.RebuildActions();
+          break;
+      }
+    }
+
+    private void blActions_BandClick(object sender, BandList.BandEventArgs e)
+    {
+      if (!Initialized) return;
+
+      if (e.Band.CommandLink && e.Band.Key.Equals("608"))
+      {
+        ActionScripts.CreateAction(ParentForm);
+        return;
+      }
+
+      ActionInstance ai = _Actions[blActions.IndexOfKey(e.Band.Key) - 1];
+      if (!ai.Executable) return;
+
+      if (ai.Clickable)
+        PerformClickAction(ai);
+      else if (ai.Toggleable)
+      {
+        ai.Selected = e.Band.Selected;
+        DrawDataChart();
+      }
+    }
+
+    /// <summary>
+    /// Releases the subscriptions and the hook on the shared action scripts when the form closes.
+    /// </summary>
+    private void ParentForm_Closing(object sender, FormClosingEventArgs e)
+    {
+      _Closing = true;
+      UnsubscribeAll();
+      ActionScripts.OnActionScript -= ActionManager_OnActionScript;
+      if (ParentForm != null)
+        ParentForm.FormClosing -= ParentForm_Closing;
     }
 
     #endregion
