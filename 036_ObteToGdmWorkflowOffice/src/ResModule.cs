@@ -17,7 +17,7 @@ namespace ObteTo.Gdm.Workflow.Office
 	{
 		#region Private Fields
 
-		static readonly ResourceManager _Resources;
+		static readonly System.Resources.ResourceManager _Resources;
 
 		#endregion
 
@@ -31,7 +31,7 @@ namespace ObteTo.Gdm.Workflow.Office
 			// Base name must match the embedded .resources name in this assembly; a mismatch is
 			// not detected here but surfaces as MissingManifestResourceException on the first
 			// lookup.
-			_Resources = new ResourceManager( "ObteTo.Gdm.Workflow.Office.Properties.Resources", typeof( ResModule ).Assembly );
+			_Resources = new System.Resources.ResourceManager( "ObteTo.Gdm.Workflow.Office.Properties.Resources", typeof( ResModule ).Assembly );
 		}
 
 		#endregion
