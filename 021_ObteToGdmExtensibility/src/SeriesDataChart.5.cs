@@ -645,5 +645,146 @@ namespace ObteTo.Gdm.Extensibility
     #endregion
 
     #endregion
+
+    #region Models
+
+    public bool AddModel(string uri)
+    {
+      return AddModels(new[] { uri }, true);
+    }
+
+    public bool AddModels(IEnumerable<string> uris)
+    {
+      return AddModels(uris, true);
+    }
+
+    public bool AddModels(IEnumerable<string> uris, bool validate)
+    {
+      return AddModels(new StringCollection(uris), validate);
+    }
+
+    private bool AddModels(StringCollection uris, bool validate)
+    {
+      var failed = new List<KeyValuePair<SkippedReason, string>>();
+      var loaded = false;
+
+      using (new WaitCursor())
+      {
+        // Well-formed model uris only, each once.
+        uris = new StringCollection(ModelUri.GetValidUris(uris));
+        uris.RemoveDuplicates();
+
+        for (var i = 0; i < uris.Count; i++)
+        {
+          if (UriBase.IsModelUri(uris[i]) && !PolicyControl.CanRead(ModelUri.GetModelUri(uris[i])))
+          {
+            failed.Add(SkippedUrisEventArgs.NewKeyValue(SkippedReason.ModelReadAccess, uris[i]));
+            uris.RemoveAt(i--);
+          }
+        }
+
+        if (validate && uris.Count > 0)
+        {
+          var valid = new StringCollection(ModelUri.GetValidUris(API.ValidateUris(uris, ValidationCriteriaOption.None)));
+          uris.Clear();
+          foreach (var uri in valid)
+          {
+            var modelUri = new ModelUri(uri);
+            modelUri.ClearParameters();
+            uris.Add(modelUri.Uri);
+          }
+          uris.RemoveDuplicates();
+        }
+
+        // A series shown already is not added twice.
+        for (var i = 0; i < uris.Count; i++)
+        {
+          if (IsUriLoaded(uris[i]))
+          {
+            failed.Add(SkippedUrisEventArgs.NewKeyValue(SkippedReason.DuplicateModel, uris[i]));
+            uris.RemoveAt(i--);
+          }
+        }
+
+        if (uris.Count > 0)
+        {
+          if (_ColumnList.Count <= 1)
+          {
+            // The first series set the indexes: DrawDataChart loads the cached uris over the range.
+            _Uris.AddRange(uris);
+            _Uris.RemoveDuplicates();
+            DrawDataChart();
+          }
+          else
+          {
+            var normeZas = LoadModels(uris, _Range.GetUri());
+            _Uris.AddRange(uris);
+            _Uris.RemoveDuplicates();
+            AddDataChart(normeZas);
+          }
+          loaded = _ColumnList.Count > 1;
+        }
+      }
+
+      if (failed.Count > 0)
+        RaiseOnSkippedUris(this, new SkippedUrisEventArgs(failed, true, loaded));
+
+      return loaded;
+    }
+
+    /// <summary>
+    /// Adds the series a client formula gives over the current range.
+    /// </summary>
+    private void AddFormula(string formula)
+    {
+      if (string.IsNullOrEmpty(formula)) return;
+
+      using (new WaitCursor())
+      {
+        string uri = ModelUri.GetUri("{FORMULA}", Ixbetia.WinAGL.WinGlobals.ComputeHashToStr(formula).Replace("-", string.Empty));
+        if (IsUriLoaded(uri)) return;
+
+        var normeZa = API.GetNormeZaForFormula(formula, _Range.GetUri());
+        if (normeZa == null)
+        {
+          if (API.HasException)
+            Ixbetia.WinACL.TaskDialog.Show("Formula Execution", ResModule.LoadResString(216), API.Exception);
+          return;
+        }
+
+        normeZa.Properties.SetValue("ModelUri", uri);
+        normeZa.Properties.SetValue("Source", formula);
+        var normeZas = new ObteTo.DataLibrary.NormeZas();
+        normeZas.Add(normeZa);
+        AddDataChart(normeZas);
+      }
+    }
+
+    private ObteTo.DataLibrary.NormeZas LoadModels(StringCollection uris, string range)
+    {
+      return API.GetNormeZas(uris, range);
+    }
+
+    /// <summary>
+    /// Keeps the uris of the series shown (the columns after the index column are named by
+    /// them), so a new range or a reload can fetch them again.
+    /// </summary>
+    private StringCollection CacheUris()
+    {
+      if (_ColumnList.Count > 1)
+      {
+        _Uris.Clear();
+        for (var c = 1; c < _ColumnList.Count; c++)
+          _Uris.Add(_ColumnList[c].Name);
+      }
+      return new StringCollection(_Uris);
+    }
+
+    public bool IsUriLoaded(string uri)
+    {
+      return _ColumnList.Contains(uri);
+    }
+
+    #endregion
   }
 }
