@@ -614,7 +614,7 @@ namespace ObteTo.Gdm.Extensibility
       _DateTimeFormat = GlobalSettings.ShortDateTimeFormat;
       _Rescale = (RescaleMethod)SettingsManager.GetValueAsInteger("SeriesRescaleMethod", 0);
       _Conversion = (DataLibrary.DataConversionMethod)SettingsManager.GetValueAsInteger("SeriesConversionMethod", 1);
-      _DefaultRange = new(SettingsManager.GetValueAsString("SeriesRangeUri", ""), RangeKind.Default);
+      _DefaultRange = new(SettingsManager.GetValueAsString("SeriesRangeUri", ""), RangeKind.Series);
 
       // An open-ended default range is replaced with the freshly read default, while a user-chosen
       // range is kept.

@@ -310,7 +310,7 @@ namespace ObteTo.Gdm.Extensibility
 
         // Band lists and indexes are built only for a closed, fixed, non-default, non-relative
         // range; any other range clears the view and reloads the models.
-        if (_Range.Kind == RangeKind.FixedRange && !_Range.IsOpenEnded && !_Range.IsDefault && !_Range.IsRelative)
+        if (_Range.Kind == RangeKind.Series && !_Range.IsOpenEnded && !_Range.IsDefault && !_Range.IsRelative)
         {
           int index;
 

@@ -1003,8 +1003,8 @@ namespace ObteTo.Gdm.Extensibility
                 break;
 
               case FrequencyMethod.Hourly:
-              case FrequencyMethod.Minutes:
-              case FrequencyMethod.Seconds:
+              case FrequencyMethod.Minutely:
+              case FrequencyMethod.Secondly:
                 ScrollToView(new DateTime(year, month, day, hour, 0, 0), weekday, parts);
                 break;
             }

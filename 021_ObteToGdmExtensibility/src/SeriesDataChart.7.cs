@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using ObteTo.Gdm.Resources;
 
 namespace ObteTo.Gdm.Extensibility {
-    public partial class SeriesDataChart : System.Windows.Forms.UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler {
+    public partial class SeriesDataChart : System.Windows.Forms.UserControl, IAppExt, IApp, ObteTo.Gdm.API.IGdmAPI, ObteTo.Gdm.API.IGdmBaseAPI, IDataChartExt, IDataChart, ObteTo.Gdm.Base.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler {
         /// <summary>
         /// Right-click menu shared by all the period band lists; sender tells which list was
         /// clicked. Does nothing until the control is initialized and a non-default range is
@@ -334,7 +334,7 @@ namespace ObteTo.Gdm.Extensibility {
                     rangeUri = new ObteTo.Gdm.Base.RangeUri(((System.Collections.ObjectModel.Collection<
                         ObteTo.DataLibrary.NormeZa>)
                     normeZas)[0].
-                        RangeUri, ObteTo.Gdm.Base.RangeKind.Absolute);
+                        RangeUri, ObteTo.Gdm.Base.RangeKind.Series);
                     if (_Range.ScaleMethod == ObteTo.Gdm.Base.ScaleMethod.ByMax) {
                         rangeUri.ScaleMethod = ObteTo.Gdm.Base.ScaleMethod.ByMax;
                     }

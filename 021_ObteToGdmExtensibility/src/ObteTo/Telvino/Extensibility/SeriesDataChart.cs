@@ -169,11 +169,11 @@ namespace ObteTo.Gdm.Extensibility {
             // reloaded into a cleared control.
             StringCollection uris = CacheUris();
 
-            // A non-point range is merged using FrequencyMethod.Last before reloading. A point
+            // A non-point range is merged using FrequencyMethod.Default before reloading. A point
             // range is cloned so that ClearAll cannot change the copy.
             RangeUri range = _IndexType == BaseTypeAttribute.Point
                 ? _Range.Clone()
-                : _Range.Merge(FrequencyMethod.Last);
+                : _Range.Merge(FrequencyMethod.Default);
 
             ClearAll();
 
@@ -830,7 +830,7 @@ namespace ObteTo.Gdm.Extensibility {
             if (empty) {
                 ((ISubscriberExt)ParentForm).Subscribe(this);
             }
-            ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.SubscribeToReadOnly, list));
+            ((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, list));
 
             return true;
         }
