@@ -494,7 +494,6 @@ namespace ObteTo.Gdm.Extensibility
                         break;
 
                     case BaseType.Numeric:
-                    case BaseType.Integer64:
 
                         double oldValue = Convert.ToDouble(col.GetOldValue(_ViewIndexes[e.RowIndex + _ZoomOffset]));
                         // A missing original number is shown as NaN rather than as its raw marker
@@ -584,7 +583,6 @@ namespace ObteTo.Gdm.Extensibility
                     break;
 
                 case BaseType.Numeric:
-                case BaseType.Integer64:
 
                     // A value that is not missing is passed through unchanged. A missing NaN is
                     // still shown as NaN, and any other missing marker is shown as an empty cell.

@@ -203,13 +203,13 @@ namespace ObteTo.Gdm.Extensibility {
 
                     // Only computed Value or Point results are accepted. Any other result leaves
                     // the column unchanged and reports failure.
-                    if (normeZa == null || normeZa.ResultType != DataResultType.Computed || normeZa.BaseType != BaseType.Value && normeZa.BaseType != BaseType.Point) {
+                    if (normeZa == null || normeZa.ResultType != DataResultType.Formula || normeZa.BaseType != BaseType.Numeric && normeZa.BaseType != BaseType.Numeric) {
                         return false;
                     }
 
                     normeZa.Properties.SetValue("ModelUri", column.Uri);
                     normeZa.Properties.SetValue("Source", column.Formula);
-                    normeZa.Properties.SetValue(nameof(normeZa.ResultType), Convert.ToString(Convert.ToInt32(DataResultType.Computed)));
+                    normeZa.Properties.SetValue(nameof(normeZa.ResultType), Convert.ToString(Convert.ToInt32(DataResultType.Formula)));
                     return RefreshColumn(column, normeZa);
                 }
 
@@ -247,15 +247,11 @@ namespace ObteTo.Gdm.Extensibility {
                     var items = new List<DataCharts.ChartValues<double>>(0);
                     switch (normeZa.BaseType) {
 
-                        case BaseType.Value:
-                        case BaseType.Point:
-                        case BaseType.IntegerVariable:
-                        case BaseType.StringVariable:
+                        case BaseType.Numeric:
                             items.Add(new DataCharts.ChartValues<double>(normeZa.NumericSeries.Data, normeZa.Statuses?.Data, normeZa.StatusInfos?.Data, column.Series));
                             break;
 
-                        case BaseType.ValueList:
-                        case BaseType.StringList:
+                        case BaseType.SparseNumericSeries:
                             // List types carry sparse series. These are cast to the dense series
                             // types so they can be charted like the scalar types.
                             items.Add(new DataCharts.ChartValues<double>(((NumericSeries)normeZa.SparseNumericSeries).Data, ((NumericSeries)normeZa.SparseStatuses)?.Data, ((StringSeries)normeZa.SparseStatusInfos)?.Data, column.Series));
@@ -591,24 +587,20 @@ namespace ObteTo.Gdm.Extensibility {
                 var indexes = BaseGlobals.ConvertFromJson<string[]>(e.GetValue("Indexes")).ToDateTime().ToArray();
                 var values = new ArrayList(indexes.Length);
                 switch (column.BaseType) {
-                    case BaseType.Value:
-                    case BaseType.Point:
-                    case BaseType.IntegerVariable:
-                    case BaseType.StringVariable:
-                    case BaseType.ValueList:
-                    case BaseType.StringList:
+                    case BaseType.Numeric:
+                    case BaseType.SparseNumericSeries:
                         values.AddRange(BaseGlobals.ConvertFromJson<double[]>(e.GetValue("Values")));
                         break;
                     case BaseType.String:
-                    case BaseType.TextList:
+                    case BaseType.SparseStringSeries:
                         values.AddRange(BaseGlobals.ConvertFromJson<string[]>(e.GetValue("Values")));
                         break;
-                    case BaseType.Timestamp:
-                    case BaseType.TimestampList:
+                    case BaseType.DateTime:
+                    case BaseType.SparseDateSeries:
                         values.AddRange(BaseGlobals.ConvertFromJson<string[]>(e.GetValue("Values")).ToDateTime().ToArray().ToDeserializableTime());
                         break;
-                    case BaseType.Status:
-                    case BaseType.StatusList:
+                    case BaseType.Boolean:
+                    case BaseType.SparseBooleanSeries:
                         values.AddRange(BaseGlobals.ConvertFromJson<bool[]>(e.GetValue("Values")));
                         break;
                 }
