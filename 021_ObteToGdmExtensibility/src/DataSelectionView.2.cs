@@ -17,6 +17,8 @@ using Microsoft.Win32;
 using ObteToTypes = ObteTo.Gdm.Types;
 using Ctrls = ObteTo.Gdm.Controls;
 using XtremeReportControl;
+using Task = System.Threading.Tasks.Task;
+using TaskStatus = System.Threading.Tasks.TaskStatus;
 
 namespace ObteTo.Gdm.Extensibility
 {

@@ -276,7 +276,7 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			if (!_Initialized || _IsBusy) return;
 
-			if (((CommonDialogs)_IdeApp.Dialogs).ShowSelectionRules(_SelRules) != DialogResult.OK) return;
+			if (((CommonDialogs)_IdeApp.Dialogs).ShowSelectionRules(_SelRules, SelectionRuleOption.None) != DialogResult.OK) return;
 
 			// Lets pending paint messages run once the dialog closes, before the wait cursor and
 			// the bulk update.

@@ -49,7 +49,6 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				item.Icon = (int)XtremeIcons.Lock;
 				switch (value.Type) {
 				case BaseType.Boolean:
-				case BaseType.Boolean:
 					item = record1.AddItem(version.Value.FormatBool(String.Empty));
 				break;
 				case BaseType.DateTime:
@@ -59,7 +58,6 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 					// form makes ParseExact throw.
 					item = record1.AddItem(DateTime.ParseExact(version.Value, "yyyyMMddHHmmssfff", Extensions.DefaultCulture), GlobalSettings.ShortDateTimeFormat);
 				break;
-				case BaseType.Numeric:
 				case BaseType.Numeric:
 				case BaseType.CheckFloat:
 				case BaseType.CheckDouble:
@@ -151,7 +149,6 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				item.EditOptions.SelectTextOnEdit = true;
 				item.Value = value.FormatDateTime(GlobalSettings.ShortDateTimeFormat);
 			break;
-			case BaseType.Numeric:
 			case BaseType.Numeric:
 				item.CreateEditOptions();
 				item.EditOptions.SelectTextOnEdit = true;

@@ -25,14 +25,14 @@ namespace ObteTo.Gdm.Extensibility {
             // 
             // Initialize tsDataCmds
             // 
-            this.tbSearch.Image = GlobalResources.LoadGlbResImage(GlobalResources.BmpTraceSelect, ImageSize.Small);
-            this.tbPaste.Image = GlobalResources.LoadGlbResImage(GlobalResources.BmpOpenData, ImageSize.Small);
-            this.tbRemove.Image = GlobalResources.LoadGlbResImage(GlobalResources.BmpCancel, ImageSize.Small);
-            this.tbExpand.Image = GlobalResources.LoadGlbResImage(GlobalResources.BmpContract, ImageSize.Small);
-            this.tbCollapse.Image = GlobalResources.LoadGlbResImage(GlobalResources.BmpExpandCollapse, ImageSize.Small);
-            this.tbSelRules.Image = GlobalResources.LoadGlbResImage(GlobalResources.BmpAutoExecute, ImageSize.Small);
-            this.tbCheck.Image = GlobalResources.LoadGlbResImage(GlobalResources.BmpTickMarkShadow, ImageSize.Small);
-            this.tbUncheck.Image = GlobalResources.LoadGlbResImage(GlobalResources.BmpTickMarkGrey, ImageSize.Small);
+            this.tbSearch.Image = GlobalResources.LoadGlbResImage(CmdIds.Search, ImageSize.Small);
+            this.tbPaste.Image = GlobalResources.LoadGlbResImage(CmdIds.Paste, ImageSize.Small);
+            this.tbRemove.Image = GlobalResources.LoadGlbResImage(CmdIds.RemoveSelected, ImageSize.Small);
+            this.tbExpand.Image = GlobalResources.LoadGlbResImage(CmdIds.ExpandAll, ImageSize.Small);
+            this.tbCollapse.Image = GlobalResources.LoadGlbResImage(CmdIds.CollapseAll, ImageSize.Small);
+            this.tbSelRules.Image = GlobalResources.LoadGlbResImage(CmdIds.SelectionRule, ImageSize.Small);
+            this.tbCheck.Image = GlobalResources.LoadGlbResImage(CmdIds.CheckAll, ImageSize.Small);
+            this.tbUncheck.Image = GlobalResources.LoadGlbResImage(CmdIds.UncheckAll, ImageSize.Small);
             // 
             // Initialize rptItems
             //
@@ -44,9 +44,9 @@ namespace ObteTo.Gdm.Extensibility {
             // 
             // Populate rptItems Columns
             // 
-            this.rptItems.Columns.Add(0, "Icon", GlobalResources.BmpArrowHandleDown, string.Empty, ReportColumnOption.Tooltip | ReportColumnOption.NotResizable);
-            this.rptItems.Columns.Add(1, "Check", GlobalResources.BmpTickGreyLight, "Check/uncheck", ReportColumnOption.Resizable | ReportColumnOption.NotResizable | ReportColumnOption.Hidden);
-            this.rptItems.Columns.Add(2, "Uri", 100, ReportColumnOption.Resizable | ReportColumnOption.Searchable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
+            this.rptItems.Columns.Add(0, "Icon", 0, string.Empty, ReportColumnOption.None);
+            this.rptItems.Columns.Add(1, "Check", CmdIds.TickGray, "Check/uncheck", ReportColumnOption.Resizable | ReportColumnOption.Hidden);
+            this.rptItems.Columns.Add(2, "Uri", 100, ReportColumnOption.Resizable | ReportColumnOption.Filterable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
             this.rptItems.Columns.Add(3, "Details", 100, ReportColumnOption.Resizable | ReportColumnOption.Visible);
             // 
             // Resume Layout

@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Extensibility {
         public bool HasSelUris() {
             return rptItems.Records
                 .Cast<ReportRecord>()
-                .Any(rc => rc.Visible && (rc[1].Icon != GlobalResources.BmpTickGreyLight));
+                .Any(rc => rc.Visible && (rc[1].Icon != CmdIds.TickGray));
         }
 
         public IEnumerable<string> GetSelUris() {
@@ -73,14 +73,14 @@ namespace ObteTo.Gdm.Extensibility {
         /// </summary>
         private void GetSelUris(ReportRecords records, StringCollection uris) {
             foreach (var child in records.Cast<ReportRecord>().Where(p => p.Visible)) {
-                if (child[1].Icon == GlobalResources.BmpTickGreenLight) {
+                if (child[1].Icon == CmdIds.Ticked) {
                     string uri = child[2].Value as string;
 
                     if ((uri != null) && UriBase.IsUri(uri) && !uris.Contains(uri)) {
                         uris.Add(uri);
                     }
                 }
-                else if ((child[1].Icon == GlobalResources.BmpTickGreenShadow)
+                else if ((child[1].Icon == CmdIds.CheckGray)
                     && (child.Childs.Count > 0)) {
                     GetSelUris(child.Childs, uris);
                 }
@@ -108,8 +108,8 @@ namespace ObteTo.Gdm.Extensibility {
             }
 
             var child = rptItems.Records.Add();
-            child.AddItem(string.Empty).Icon = GlobalResources.BmpNullIcon;
-            child.AddItem(string.Empty).Icon = GlobalResources.BmpTickGreenLight;
+            child.AddItem(string.Empty).Icon = 0;
+            child.AddItem(string.Empty).Icon = CmdIds.Ticked;
             child.AddItem(uri.GetModelUri());
             child.AddItem(Strings.Trim(uri.GetParameter("Name")));
             child.Tag = uri.GetModelUri();
@@ -132,8 +132,8 @@ namespace ObteTo.Gdm.Extensibility {
                 // same as AddUri.
                 foreach (var info in _IdeApp.Tools.SelModels.Where(info => !Uris.Contains(info.Uri))) {
                     var child = rptItems.Records.Add();
-                    child.AddItem(string.Empty).Icon = GlobalResources.BmpNullIcon;
-                    child.AddItem(string.Empty).Icon = GlobalResources.BmpTickGreenLight;
+                    child.AddItem(string.Empty).Icon = 0;
+                    child.AddItem(string.Empty).Icon = CmdIds.Ticked;
                     child.AddItem(info.Uri);
                     child.AddItem(info.Name);
                     child.Tag = info.Uri;
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Extensibility {
 
         public void ApplySelectionRules() {
             if (!_Initialized || (_IdeApp.Dialogs
-                .ShowSelectionRules(_SelRules) != DialogResult.OK)) {
+                .ShowSelectionRules(_SelRules, SelectionRuleOption.None) != DialogResult.OK)) {
                 return;
             }
 
@@ -176,7 +176,7 @@ namespace ObteTo.Gdm.Extensibility {
                 _SelRules = _IdeApp.Dialogs.SelSelectionRules;
 
                 foreach (var record in GetSelRecords(_SelRules)) {
-                    SetCheckIcon(record, GlobalResources.BmpTickGreenLight);
+                    SetCheckIcon(record, CmdIds.Ticked);
                     UpdateCheckParent(record);
                 }
 
@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.Extensibility {
             if (_Initialized && _IdeApp.Connected && (modelUris.Count > 0)) {
                 using (new WaitCursor()) {
                     foreach (var uri in _IdeApp.API.ValidateUris(new StringCollection(modelUris.Keys.ToArray()),
-                        ValidationCriteriaOption.ValidateLongDescription)) {
+                        ValidationCriteriaOption.CompleteUris)) {
                         var modelUri = new ModelUri(uri);
                         // The key is the model address taken from the returned address. If it is
                         // not among the requested keys, the SortedList indexer throws rather than
@@ -228,7 +228,7 @@ namespace ObteTo.Gdm.Extensibility {
                             else {
                                 var child = record.Childs.Add();
 
-                                child.AddItem(string.Empty).Icon = GlobalResources.BmpTickBlueLight;
+                                child.AddItem(string.Empty).Icon = CmdIds.Checked;
                                 // The new child inherits the parent's current tick, so the
                                 // parent's rolled-up state stays the same.
                                 child.AddItem(string.Empty).Icon = record[1].Icon;
@@ -272,14 +272,14 @@ namespace ObteTo.Gdm.Extensibility {
         }
 
         public void CheckAll() {
-            SetCheckIcon(rptItems.Records, GlobalResources.BmpTickGreenLight);
-            SetCheckHeaderIcon(GlobalResources.BmpTickGreenLight);
+            SetCheckIcon(rptItems.Records, CmdIds.Ticked);
+            SetCheckHeaderIcon(CmdIds.Ticked);
             rptItems.Populate();
         }
 
         public void CheckSelected() {
             foreach (var record in GetSelRecords()) {
-                SetCheckIcon(record, GlobalResources.BmpTickGreenLight);
+                SetCheckIcon(record, CmdIds.Ticked);
                 UpdateCheckParent(record);
             }
 
@@ -288,14 +288,14 @@ namespace ObteTo.Gdm.Extensibility {
         }
 
         public void UncheckAll() {
-            SetCheckIcon(rptItems.Records, GlobalResources.BmpTickGreyLight);
-            SetCheckHeaderIcon(GlobalResources.BmpTickGreyLight);
+            SetCheckIcon(rptItems.Records, CmdIds.TickGray);
+            SetCheckHeaderIcon(CmdIds.TickGray);
             rptItems.Populate();
         }
 
         public void UncheckSelected() {
             foreach (var record in GetSelRecords()) {
-                SetCheckIcon(record, GlobalResources.BmpTickGreyLight);
+                SetCheckIcon(record, CmdIds.TickGray);
                 UpdateCheckParent(record);
             }
 
@@ -366,7 +366,7 @@ namespace ObteTo.Gdm.Extensibility {
                 case XTPReportHitTestInfoCode.xtpHitTestHeader:
                     // A header in the mixed (shadow) state checks all records, so only a fully
                     // green header unchecks them.
-                    if (hitTest.Column.Icon != GlobalResources.BmpTickGreenLight) {
+                    if (hitTest.Column.Icon != CmdIds.Ticked) {
                         CheckAll();
                     }
                     else {
@@ -392,7 +392,7 @@ namespace ObteTo.Gdm.Extensibility {
             // A left button release on any header opens the column menu. Choosing the
             // selection-rules entry runs the same path as the toolbar button.
             if (_IdeApp.Dialogs.ShowSelectColumns(rptItems,
-                ColumnMenuOption.ColumnSelectionRules) == ColumnMenuOption.ColumnSelectionRules) {
+                ColumnMenuOption.SelectionRules) == ColumnMenuOption.SelectionRules) {
                 ApplySelectionRules();
             }
         }
@@ -444,8 +444,8 @@ namespace ObteTo.Gdm.Extensibility {
         /// grey.
         /// </summary>
         private void ToggleCheck(ReportRecord record) {
-            SetCheckIcon(record, (record[1].Icon != GlobalResources.BmpTickGreenLight)
-                ? GlobalResources.BmpTickGreenLight : GlobalResources.BmpTickGreyLight);
+            SetCheckIcon(record, (record[1].Icon != CmdIds.Ticked)
+                ? CmdIds.Ticked : CmdIds.TickGray);
             UpdateCheckParent(record);
             UpdateCheckHeader();
             rptItems.Populate();
@@ -461,15 +461,15 @@ namespace ObteTo.Gdm.Extensibility {
                 var item = record[1];
                 switch (GetCheckState(record)) {
                     case TriState.True:
-                        item.Icon = GlobalResources.BmpTickGreenLight;
+                        item.Icon = CmdIds.Ticked;
                         break;
 
                     case TriState.False:
-                        item.Icon = GlobalResources.BmpTickGreyLight;
+                        item.Icon = CmdIds.TickGray;
                         break;
 
                     default:
-                        item.Icon = GlobalResources.BmpTickGreenShadow;
+                        item.Icon = CmdIds.CheckGray;
                         break;
                 }
             }
@@ -539,15 +539,15 @@ namespace ObteTo.Gdm.Extensibility {
         private void UpdateCheckHeader() {
             switch (GetCheckState(rptItems.Records)) {
                 case TriState.True:
-                    SetCheckHeaderIcon(GlobalResources.BmpTickGreenLight);
+                    SetCheckHeaderIcon(CmdIds.Ticked);
                     break;
 
                 case TriState.False:
-                    SetCheckHeaderIcon(GlobalResources.BmpTickGreyLight);
+                    SetCheckHeaderIcon(CmdIds.TickGray);
                     break;
 
                 default:
-                    SetCheckHeaderIcon(GlobalResources.BmpTickGreenShadow);
+                    SetCheckHeaderIcon(CmdIds.CheckGray);
                     break;
             }
         }
@@ -571,13 +571,13 @@ namespace ObteTo.Gdm.Extensibility {
 
             foreach (var child in records.Cast<ReportRecord>().Where(p => p.Visible)) {
                 switch (child[1].Icon) {
-                    case GlobalResources.BmpTickGreenLight:
+                    case CmdIds.Ticked:
                         checkLeft = true;
                         break;
-                    case GlobalResources.BmpTickGreyLight:
+                    case CmdIds.TickGray:
                         checkRight = true;
                         break;
-                    case GlobalResources.BmpTickGreenShadow:
+                    case CmdIds.CheckGray:
                         checkShadow = true;
                         break;
                 }

@@ -36,7 +36,6 @@ public partial class SearchOptions : UserControl, IAppExt {
                 switch (p.BaseType)
                 {
                     case BaseType.DateTime:
-                    case BaseType.DateTime:
                         {
                             var item = parent.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, p.DisplayName, string.Empty);
                             // Marks the row as a date entry, the same id used for the Modified row
@@ -48,7 +47,6 @@ public partial class SearchOptions : UserControl, IAppExt {
                             break;
                         }
 
-                    case BaseType.Boolean:
                     case BaseType.Boolean:
                         {
                             var item = parent.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, p.DisplayName, string.Empty);

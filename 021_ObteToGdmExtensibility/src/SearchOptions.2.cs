@@ -600,7 +600,6 @@ namespace ObteTo.Gdm.Extensibility
                         switch (item.Type)
                         {
                             case BaseType.DateTime:
-                            case BaseType.DateTime:
                                 {
                                     // Tooltips are only given to date conditions that have a value
                                     // other than NULL. They show either the resolved preset range
@@ -677,7 +676,6 @@ namespace ObteTo.Gdm.Extensibility
             switch (type)
             {
                 case BaseType.DateTime:
-                case BaseType.DateTime:
                     {
                         if (Information.IsDate(condition))
                         {
@@ -728,7 +726,6 @@ namespace ObteTo.Gdm.Extensibility
 
                 switch (item.Type)
                 {
-                    case BaseType.String:
                     case BaseType.String:
                         {
                             if (item.Tag == null)

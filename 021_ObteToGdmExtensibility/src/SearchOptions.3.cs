@@ -147,7 +147,6 @@ namespace ObteTo.Gdm.Extensibility
 
             switch (pi.Type) {
                 case BaseType.DateTime:
-                case BaseType.DateTime:
                     // Only a click within 20 pixels of the right edge, over the drop-down button,
                     // opens the range popup.
                     if (e.X >= cmbExpression.Width - 20 && e.X <= cmbExpression.Width) {
@@ -276,7 +275,6 @@ namespace ObteTo.Gdm.Extensibility
                 }
             } else {
                 switch (pi.Type) {
-                    case BaseType.DateTime:
                     case BaseType.DateTime:
                         int x, y, w, h;
                         Point pt;
