@@ -10,7 +10,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
-using ObteTo.Gdm.Data.Objects;
 using ObteTo.Gdm.UI;
 
 namespace ObteTo.Gdm.Extensibility
