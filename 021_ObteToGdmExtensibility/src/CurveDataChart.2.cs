@@ -128,24 +128,24 @@ namespace ObteTo.Gdm.Extensibility
                 case VeldeliaCmdSet.CxReloadSeries:
                     // Reloading needs the chart pane visible and at least one series plotted; with
                     // an empty series list there is nothing to reload.
-                    e.Enabled = (_ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both)
+                    e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid)
                         && _SeriesList.Count > 0;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxViewSplit:
                     // Split is ticked whenever the grid is shown, so it and Default below are both
-                    // ticked in Tabular mode and not exclusive.
-                    e.Checked = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
+                    // ticked in Both mode and not exclusive.
+                    e.Checked = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid;
                     e.Enabled = true;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxViewDefault:
-                    e.Checked = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Chart;
+                    e.Checked = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
                     e.Enabled = true;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxTransform:
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceChart:
@@ -222,7 +222,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
 
                 case VeldeliaCmdSet.CxChartMode:
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxLineChart:
@@ -237,132 +237,132 @@ namespace ObteTo.Gdm.Extensibility
                     // further down only when it is present, so exactly one group can be used at a
                     // time.
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxPointChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Scatter;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxBarChart:
                     if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Bar;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxAreaChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Area;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxBubbleChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Bubble;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxPieChart:
                     if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Pie;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedBarCharts:
                     if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.VerticalBar;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedBarHRotatedCharts:
                     if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Pyramid;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxHistogramChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Histogram;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxBarHRotatedChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.HorizontalBar;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedBar100Charts:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Volume;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedAreaCharts:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Arrow;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStackedArea100Charts:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Polar;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxDonutChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Donut;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxStepLineChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Bezier;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxCandleChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.Candle;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxFastLineChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _ChartType == ChartType.FastLine;
                     e.Enabled = !_Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
 
@@ -373,64 +373,64 @@ namespace ObteTo.Gdm.Extensibility
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.HighLow;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceHollowBubbles:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Bubble;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfacePointBubbles:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Points;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceBarChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Tower;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceGridMeshChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Contour;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceChart1:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Surface;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfacePointChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Points;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceWireChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Vector;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
 
@@ -438,24 +438,24 @@ namespace ObteTo.Gdm.Extensibility
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.Gantt;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceGridMeshWireChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.IsoSurface;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxSurfaceMeshChart:
                     if (_ChartHitInfo.ASeries == null)
                         e.Checked = _SurfaceType == ChartType.TriSurface;
                     e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) &&
-                                (_ViewMode == DataChartViewMode.Grid ||
-                                 _ViewMode == DataChartViewMode.Both);
+                                (_ViewMode == DataChartViewMode.Both ||
+                                 _ViewMode == DataChartViewMode.Grid);
                     e.Handled = true;
                     break;
 
@@ -463,22 +463,22 @@ namespace ObteTo.Gdm.Extensibility
                 
                 case VeldeliaCmdSet.CxGraph3DChart:
                     e.Checked = View3D;
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGraph3DRotate:
                     e.Checked = AllowRotate;
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGraphShowLabels:
                     e.Checked = ShowLabels;
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGraphShowLegends:
                     e.Checked = ShowLegends;
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGraphEdit:
@@ -486,30 +486,30 @@ namespace ObteTo.Gdm.Extensibility
                 case VeldeliaCmdSet.CxGraphPrint:
                     // Edit, copy and print act on the rendered chart, so they need the chart pane
                     // and at least one series.
-                    e.Enabled = (_ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both)
+                    e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Grid)
                                 && _SeriesList.Count > 0;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGridPlacementLeft:
                     e.Checked = _GridPlacement == DataGridPlacement.Left;
-                    // Grid placement is only offered in Tabular mode, not in TabularAndChart; the
+                    // Grid placement is only offered in Both mode, not in Grid; the
                     // tick still follows the stored placement in every mode.
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGridPlacementRight:
                     e.Checked = _GridPlacement == DataGridPlacement.Right;
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGridPlacementTop:
                     e.Checked = _GridPlacement == DataGridPlacement.Top;
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
                 case VeldeliaCmdSet.CxGridPlacementBottom:
                     e.Checked = _GridPlacement == DataGridPlacement.Bottom;
-                    e.Enabled = _ViewMode == DataChartViewMode.Grid;
+                    e.Enabled = _ViewMode == DataChartViewMode.Both;
                     e.Handled = true;
                     break;
 
