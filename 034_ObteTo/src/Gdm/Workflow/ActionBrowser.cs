@@ -641,7 +641,7 @@ namespace ObteTo.Gdm.Workflow
         internal void UpdateSettings()
         {
             SuspendLayout();
-            new Control[] { tpCtl, pgCtl }.ApplyTheme();
+            Settings.SettingsManager.ApplyTheme(new Control[] { tpCtl, pgCtl });
             tpCtl.Behaviour = XTPTaskPanelBehaviour.xtpTaskPanelBehaviourExplorer;
             tpCtl.Animation = XTPTaskPanelAnimation.xtpTaskPanelAnimationNo;
             tpCtl.HotTrackStyle = XTPTaskPanelHotTrackStyle.xtpTaskPanelHighlightItem;

@@ -190,7 +190,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     else
                     {
-                        ErrorDialog.Show(GenericError.AccessDeniedWorkflowExecute);
+                        ErrorDialog.Show(GenericError.ExecuteDenied);
                     }
                 }
 

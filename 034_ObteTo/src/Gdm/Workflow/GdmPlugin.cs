@@ -26,6 +26,7 @@ using XtremeCommandBars;
 using XtremeDockingPane;
 using Ixbetia.WinACL;
 using ObteTo.Gdm.Workflow.JbpmXml;
+using Task = System.Threading.Tasks.Task;
 
 namespace ObteTo.Gdm.Workflow
 {
@@ -144,7 +145,7 @@ namespace ObteTo.Gdm.Workflow
 
                 if (wfInfo != null && !PolicyControl.CanRead(wfInfo.Uri))
                 {
-                    ErrorDialog.Show(GenericError.PolReadWorkflow, wfInfo.Uri);
+                    ErrorDialog.Show(GenericError.ReadDenied, wfInfo.Uri);
                     return;
                 }
 
@@ -185,13 +186,13 @@ namespace ObteTo.Gdm.Workflow
                 {
                     if (!GwfGlobals.CanCreateWorkflows(PolicyControl) || !PolicyControl.CanRead(wfInfo.Uri))
                     {
-                        ErrorDialog.Show(GenericError.PolMakeCopyFrom, wfInfo.Uri);
+                        ErrorDialog.Show(GenericError.CopyDenied, wfInfo.Uri);
                         return;
                     }
                 }
                 else if (!PolicyControl.CanRead(wfInfo.Uri))
                 {
-                    ErrorDialog.Show(GenericError.PolReadWorkflow, wfInfo.Uri);
+                    ErrorDialog.Show(GenericError.ReadDenied, wfInfo.Uri);
                     return;
                 }
 
@@ -225,7 +226,7 @@ namespace ObteTo.Gdm.Workflow
             {
                 if (!GwfGlobals.CanCreateWorkflows(PolicyControl))
                 {
-                    ErrorDialog.Show(GenericError.PolCreateWorkflow);
+                    ErrorDialog.Show(GenericError.CreateDenied);
                     return;
                 }
 
@@ -322,7 +323,7 @@ namespace ObteTo.Gdm.Workflow
         {
             if (!GwfGlobals.CanDeleteWorkflows(PolicyControl))
             {
-                ErrorDialog.Show(GenericError.PolDeleteWorkflow);
+                ErrorDialog.Show(GenericError.DeleteDenied);
                 return;
             }
 
@@ -353,7 +354,7 @@ namespace ObteTo.Gdm.Workflow
             // delete right was already checked on entry.
             if (!PolicyControl.CanDelete(info.Uri))
             {
-                ErrorDialog.Show(GenericError.PolDeleteWorkflow, info.Uri);
+                ErrorDialog.Show(GenericError.DeleteDenied, info.Uri);
                 return;
             }
 
@@ -600,7 +601,7 @@ namespace ObteTo.Gdm.Workflow
         {
             if (!GwfGlobals.CanExecuteJobs(PolicyControl))
             {
-                ErrorDialog.Show(GenericError.PolExecuteJob);
+                ErrorDialog.Show(GenericError.ExecuteDenied);
                 return;
             }
 
@@ -611,13 +612,13 @@ namespace ObteTo.Gdm.Workflow
             // check.
             if (ids.Length == 1 && !PolicyControl.CanExecute(uris.FirstOrDefault()))
             {
-                ErrorDialog.Show(GenericError.PolExecuteJob, uris.FirstOrDefault());
+                ErrorDialog.Show(GenericError.ExecuteDenied, uris.FirstOrDefault());
                 return;
             }
 
             if (ids.Length != 0 && !PolicyControl.CanExecute(uris))
             {
-                ErrorDialog.Show(GenericError.PolExecuteJobs);
+                ErrorDialog.Show(GenericError.ExecuteRangeDenied);
                 return;
             }
 
@@ -827,7 +828,7 @@ namespace ObteTo.Gdm.Workflow
         {
             if (!GwfGlobals.CanDeleteJobs(PolicyControl))
             {
-                ErrorDialog.Show(GenericError.PolDeleteJob);
+                ErrorDialog.Show(GenericError.DeleteDenied);
                 return;
             }
 
@@ -847,7 +848,7 @@ namespace ObteTo.Gdm.Workflow
 
                 if (!PolicyControl.CanDelete(id.Uri))
                 {
-                    ErrorDialog.Show(GenericError.PolDeleteJob, id.Uri);
+                    ErrorDialog.Show(GenericError.DeleteDenied, id.Uri);
                     return;
                 }
             }
@@ -861,7 +862,7 @@ namespace ObteTo.Gdm.Workflow
 
                 if (!PolicyControl.CanDelete(GetSelectedJobUris()))
                 {
-                    ErrorDialog.Show(GenericError.PolDeleteJobs);
+                    ErrorDialog.Show(GenericError.DeleteRangeDenied);
                     return;
                 }
             }
@@ -983,7 +984,7 @@ namespace ObteTo.Gdm.Workflow
 
             if (!PolicyControl.CanUpdate(uris))
             {
-                ErrorDialog.Show(uris.Length == 1 ? GenericError.PolUpdateJob : GenericError.PolUpdateJobs);
+                ErrorDialog.Show(uris.Length == 1 ? GenericError.UpdateDenied : GenericError.UpdateRangeDenied);
                 return;
             }
 

@@ -589,7 +589,7 @@ namespace ObteTo.Gdm.Workflow
                         }
                         else
                         {
-                            ErrorDialog.Show(GenericError.AbortDenied, TaskDialogIcon.None, TaskDialogButton.OK);
+                            ErrorDialog.Show(GenericError.ExecuteDenied, TaskDialogIcon.None, TaskDialogButton.OK);
                         }
                         break;
 

@@ -102,7 +102,7 @@ namespace ObteTo.Gdm.Workflow
 		/// Rewrites serialized workflow XML as text, so it only matches the exact spellings given;
 		/// other attribute order, quoting or encoding declarations pass through unchanged.
 		/// </summary>
-		internal static string GetAsGdmxText(string wfText)
+		internal static string GetAsGdmxText(this string wfText)
 		{
 			return wfText
 				.Replace("<workflow ", "<workflow create=\"true\" overwrite=\"true\" abort=\"true\" ")

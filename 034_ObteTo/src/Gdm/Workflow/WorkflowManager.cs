@@ -12,6 +12,7 @@ using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.UI;
 using ObteTo.Gdm.Workflow.API;
 using Ixbetia.WinACL;
+using Task = System.Threading.Tasks.Task;
 
 namespace ObteTo.Gdm.Workflow
 {
@@ -164,7 +165,7 @@ namespace ObteTo.Gdm.Workflow
     {
       if (GroupPolicies.DisableDeploymentsManager || !FeatureControl.Deployments)
       {
-        ErrorDialog.Show(GenericError.NoLicense);
+        ErrorDialog.Show(GenericError.FeatureDenied);
 
         DialogResult = DialogResult.Abort;
 
@@ -196,7 +197,7 @@ namespace ObteTo.Gdm.Workflow
         }
         else
         {
-          form.Restore(true, false);
+          form.Restore(true);
         }
       }
       else
@@ -314,16 +315,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.NameExists, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.CreateJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -368,16 +359,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.UpdateFailed, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.RemoveJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -413,16 +394,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.RemoveFailed, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.RemoveJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -494,14 +465,14 @@ namespace ObteTo.Gdm.Workflow
         {
           if (!PolicyControl.CanExecute(uris.FirstOrDefault()))
           {
-            ErrorDialog.Show(GenericError.NotAuthorized, uris.FirstOrDefault());
+            ErrorDialog.Show(GenericError.FeatureDenied, uris.FirstOrDefault());
 
             return false;
           }
         }
         else if (ids.Length > 0 && !PolicyControl.CanExecute(uris))
         {
-          ErrorDialog.Show(GenericError.NotAuthorizedRunJob);
+          ErrorDialog.Show(GenericError.ExecuteDenied);
 
           return false;
         }
@@ -550,7 +521,7 @@ namespace ObteTo.Gdm.Workflow
       }
       else
       {
-        ErrorDialog.Show(GenericError.NotAuthorized);
+        ErrorDialog.Show(GenericError.FeatureDenied);
       }
 
       return started;
@@ -810,7 +781,7 @@ namespace ObteTo.Gdm.Workflow
       // editing without this check.
       if (job.Id == 0 && !GwfGlobals.CanCreateJobs(PolicyControl))
       {
-        ErrorDialog.Show(GenericError.CreateJobPolicy);
+        ErrorDialog.Show(GenericError.CreateDenied);
 
         DialogResult = DialogResult.Abort;
 
@@ -976,16 +947,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.NameExists, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.CreateJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -1030,16 +991,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.UpdateFailed, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.UpdateJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -1109,16 +1060,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.RemoveFailed, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.RemoveJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -1230,16 +1171,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.UpdateFailed, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.UpdateJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -1393,16 +1324,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.NameExists, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.CreateJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -1447,16 +1368,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.UpdateFailed, WorkflowAPI.Exception);
-
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.UpdateJobPolicy, WorkflowAPI.Exception);
-
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
 
@@ -1499,14 +1410,6 @@ namespace ObteTo.Gdm.Workflow
       {
         switch (WorkflowAPI.Exception.GetAPIError())
         {
-          case APIErrors.WorkflowNameExists:
-            ErrorDialog.Show(GenericError.RemoveFailed, WorkflowAPI.Exception);
-            break;
-
-          case APIErrors.WorkflowWithSameNameExistsInHierarchy:
-            ErrorDialog.Show(GenericError.RemoveJobPolicy, WorkflowAPI.Exception);
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, WorkflowAPI.Exception);
             break;
@@ -1705,7 +1608,7 @@ namespace ObteTo.Gdm.Workflow
         }
         else
         {
-          form.Restore(true, false);
+          form.Restore(true);
         }
       }
       else
@@ -1812,7 +1715,7 @@ namespace ObteTo.Gdm.Workflow
         }
         else
         {
-          form.Restore(true, false);
+          form.Restore(true);
         }
       }
       else
@@ -1963,7 +1866,7 @@ namespace ObteTo.Gdm.Workflow
         }
         else
         {
-          form.Restore(true, false);
+          form.Restore(true);
         }
       }
       else

@@ -71,7 +71,7 @@ internal partial class frmDeployments : Form
         Deployment selDeployment = _Manager.SelDeployment;
         // Nodes are keyed by the deployment Id string, as in LoadDeployments. No match means the
         // dialog produced a deployment not yet in the tree.
-        TreeNode treeNode = tvDeployments.Nodes.FindNode(selDeployment.Id.ToString(), searchChildren: true);
+        TreeNode treeNode = tvDeployments.Nodes.FindNode(selDeployment.Id.ToString(), children: true);
         if (treeNode != null)
         {
             treeNode.Text = selDeployment.Name;

@@ -664,14 +664,14 @@ namespace ObteTo.Gdm.Workflow {
         bool IVersioning.Delete(IVersioningInfo version) {
             if(PolicyControl.CanDelete(_Workflow.Workflow.Uri))
                 return _Manager.WorkflowAPI.DeleteWorkflowVersion(version.Id);
-            ErrorDialog.Show(GenericError.DeletingObject, _Workflow.Workflow.Uri);
+            ErrorDialog.Show(GenericError.DeleteDenied, _Workflow.Workflow.Uri);
             return false;
         }
 
         bool IVersioning.Delete(IEnumerable<IVersioningInfo> versions) {
             if(PolicyControl.CanDelete(_Workflow.Workflow.Uri))
                 return _Manager.WorkflowAPI.DeleteWorkflowVersions(versions.Select(vr => vr.Id));
-            ErrorDialog.Show(GenericError.DeletingObject, _Workflow.Workflow.Uri);
+            ErrorDialog.Show(GenericError.DeleteDenied, _Workflow.Workflow.Uri);
             return false;
         }
 
@@ -691,7 +691,7 @@ namespace ObteTo.Gdm.Workflow {
                 
                 return false;
             }
-            ErrorDialog.Show(GenericError.UpdatingObject);
+            ErrorDialog.Show(GenericError.UpdateDenied);
             return false;
         }
 
@@ -1143,7 +1143,7 @@ namespace ObteTo.Gdm.Workflow {
                 // deployed.
                 if(workflow.Id < 1) {
                     if(!PolicyControl.CanCreate(workflow.Uri)) {
-                        ErrorDialog.Show(GenericError.DeniedCreateParent, ResModule.LoadResString(117, workflow.Name));
+                        ErrorDialog.Show(GenericError.CreateDenied, ResModule.LoadResString(117, workflow.Name));
                         return;
                     }
                     workflow.VersionState = DeployState.Production;
@@ -1181,7 +1181,7 @@ namespace ObteTo.Gdm.Workflow {
                     // Update permission is checked only after the reason dialog, so a denied user
                     // still sees the dialog before the error.
                     if(!PolicyControl.CanUpdate(workflow.Uri)) {
-                        ErrorDialog.Show(GenericError.UpdatingObject, workflow.Uri);
+                        ErrorDialog.Show(GenericError.UpdateDenied, workflow.Uri);
                         return;
                     }
                 }

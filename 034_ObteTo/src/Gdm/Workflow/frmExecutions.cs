@@ -25,6 +25,8 @@ namespace ObteTo.Gdm.Workflow
     using Steps;
     using Ixbetia.WinACL;
     using Ixbetia.WinAGL;
+    using JobPriority = ObteTo.Gdm.API.JobPriority;
+    using Timer = System.Windows.Forms.Timer;
 
     /// <summary>
     /// Provides support to list executions.
@@ -322,7 +324,7 @@ namespace ObteTo.Gdm.Workflow
                 }
             }
             else {
-                ErrorDialog.Show(GenericError.NotExecutableWhenRunning);
+                ErrorDialog.Show(GenericError.ExecuteDenied);
             }
         }
 
@@ -677,9 +679,9 @@ namespace ObteTo.Gdm.Workflow
                 recExe.AddItem(Strings.Trim(exec.JobCategory));
                 recExe.AddItem(Strings.Trim(exec.JobName));
                 recExe.AddItem(Strings.Trim(exec.WorkflowName));
-                recExe.AddItem(exec.Created, GlobalSettings.ShortDateTimeFormat, null, null, null);
-                recExe.AddItem(exec.Start, GlobalSettings.ShortDateTimeFormat, null, null, null);
-                recExe.AddItem(exec.End, GlobalSettings.ShortDateTimeFormat, null, null, null);
+                recExe.AddItem(exec.Created, GlobalSettings.ShortDateTimeFormat, null, null);
+                recExe.AddItem(exec.Start, GlobalSettings.ShortDateTimeFormat, null, null);
+                recExe.AddItem(exec.End, GlobalSettings.ShortDateTimeFormat, null, null);
                 // Server addresses are left blank when the group policy hides them.
                 recExe.AddItem(GroupPolicies.HideServerUrls ? String.Empty : Strings.Trim(exec.ServerUrl));
                 recExe.AddItem(Strings.Trim(exec.Reason));
@@ -708,9 +710,9 @@ namespace ObteTo.Gdm.Workflow
                 recExe.AddItem(Strings.Trim(exec.Job.Category));
                 recExe.AddItem(Strings.Trim(exec.Job.Name));
                 recExe.AddItem(Strings.Trim(exec.Job.Workflow?.Name));
-                recExe.AddItem(exec.Created, GlobalSettings.ShortDateTimeFormat, null, null, null);
-                recExe.AddItem(exec.Start, GlobalSettings.ShortDateTimeFormat, null, null, null);
-                recExe.AddItem(exec.End, GlobalSettings.ShortDateTimeFormat, null, null, null);
+                recExe.AddItem(exec.Created, GlobalSettings.ShortDateTimeFormat, null, null);
+                recExe.AddItem(exec.Start, GlobalSettings.ShortDateTimeFormat, null, null);
+                recExe.AddItem(exec.End, GlobalSettings.ShortDateTimeFormat, null, null);
                 recExe.AddItem(GroupPolicies.HideServerUrls ? String.Empty : Strings.Trim(exec.ServerUrl));
                 recExe.AddItem(Strings.Trim(exec.Reason));
                 recExe.AddItem(Strings.Trim(exec.Message));

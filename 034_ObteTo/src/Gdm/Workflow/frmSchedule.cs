@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Ixbetia.WinACL;
 using Timer = ObteTo.Gdm.Workflow.API.Timer;
 
 namespace ObteTo.Gdm.Workflow

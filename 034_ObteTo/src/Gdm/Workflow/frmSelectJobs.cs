@@ -479,7 +479,7 @@ namespace ObteTo.Gdm.Workflow
 
 			// Docking panes
 
-			DkPane1.VisualTheme = (VisualTheme) 8;
+			DkPane1.VisualTheme = (XtremeDockingPane.VisualTheme) 8;
 
 			DkPane1.Options.DefaultPaneOptions = PaneOptions.PaneNoCaption;
 			DkPane1.Options.HideClient = true;

@@ -1090,7 +1090,7 @@ namespace ObteTo.Gdm.Workflow
 
 			MinimumSize = new Size(250, 300);
 
-			this.ApplyTheme();
+			SettingsManager.ApplyTheme(this);
 
 			pgCtl.Icons.AddGlbResImages(new[] { 1778, 1779, 1850 });
 			DkPane1.VisualTheme = XtremeDockingPane.VisualTheme.Office2010;
@@ -1157,7 +1157,7 @@ namespace ObteTo.Gdm.Workflow
 				rptJobs.Columns.Add(3, "Workflow", 100, ReportColumnOption.ShowInFieldChooser);
 				rptJobs.Columns.Add(4, "Description", 100, ReportColumnOption.Groupable | ReportColumnOption.AllowSort);
 				// Rows are grouped by the Workflow column.
-				rptJobs.GroupsOrder.Add(rptJobs.Columns.Column[3]);
+				rptJobs.GroupsOrder.Add(rptJobs.Columns.get_Column(3));
 
 				foreach (JobInfo info in _Jobs)
 				{
@@ -1209,7 +1209,7 @@ namespace ObteTo.Gdm.Workflow
 		/// <summary>
 		/// An activation always adds the Schedule flag to the context.
 		/// </summary>
-		public frmArguments(WorkflowManager manager, Activation activation, Arguments arguments, ArgumentContext context) : this(manager, null, arguments, context | ArgumentContext.Schedule)
+		public frmArguments(WorkflowManager manager, Activation activation, Arguments arguments, ArgumentContext context) : this(manager, (Variables)null, arguments, context | ArgumentContext.Schedule)
 		{
 			_Activation = activation != null ? activation.Clone() : new Activation();
 		}
@@ -1217,7 +1217,7 @@ namespace ObteTo.Gdm.Workflow
 		/// <summary>
 		/// Job mode clears the RunWith bit from the context it is given.
 		/// </summary>
-		public frmArguments(WorkflowManager manager, JobInfos jobs, ArgumentContext context) : this(manager, null, null, context & ~ArgumentContext.RunWith)
+		public frmArguments(WorkflowManager manager, JobInfos jobs, ArgumentContext context) : this(manager, (Variables)null, null, context & ~ArgumentContext.RunWith)
 		{
 			_Jobs = jobs;
 		}
