@@ -653,6 +653,56 @@ namespace ObteTo.Gdm.Extensibility
       return AddModels(new[] { uri }, true);
     }
 
+    public bool AddModel(string uri, bool validate)
+    {
+      return AddModels(new[] { uri }, validate);
+    }
+
+    public bool AddModel(ModelUri uri)
+    {
+      return AddModel(uri, true);
+    }
+
+    public bool AddModel(ModelUri uri, bool validate)
+    {
+      return AddModels(new[] { uri.GetUri() }, validate);
+    }
+
+    public bool AddModel(ObteTo.DataLibrary.NormeZa normeZa)
+    {
+      return normeZa != null && AddModels(new[] { normeZa });
+    }
+
+    /// <summary>
+    /// Adds series data given by the caller as columns; as for loaded models, only data over
+    /// the current indexes is taken.
+    /// </summary>
+    public bool AddModels(IEnumerable<ObteTo.DataLibrary.NormeZa> normeZas)
+    {
+      if (normeZas == null) return false;
+      var count = _ColumnList.Count;
+      using (new WaitCursor())
+        AddDataChart(new ObteTo.DataLibrary.NormeZas(normeZas));
+      return _ColumnList.Count > count;
+    }
+
+    /// <summary>Gets the data of the series shown, column by column.</summary>
+    public IEnumerable<ObteTo.DataLibrary.NormeZa> GetNormeZas()
+    {
+      for (var c = 1; c < _ColumnList.Count; c++)
+        yield return ((ColumnInfo)_ColumnList[c]).GetNormeZa();
+    }
+
+    public IEnumerable<ObteTo.DataLibrary.NormeZa> GetNormeZas(BaseType baseType)
+    {
+      return ObteTo.DataLibrary.DataExtensions.GetNormeZas(GetNormeZas(), baseType);
+    }
+
+    public IEnumerable<ObteTo.DataLibrary.NormeZa> GetNormeZas(BaseTypeAttribute attributes)
+    {
+      return ObteTo.DataLibrary.DataExtensions.GetNormeZas(GetNormeZas(), attributes);
+    }
+
     public bool AddModels(IEnumerable<string> uris)
     {
       return AddModels(uris, true);
