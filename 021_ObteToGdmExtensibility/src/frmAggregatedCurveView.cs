@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.Extensibility
 			// added to both branches to appear in either layout.
 			if (Settings.GlobalSettings.RibbonUI)
 			{
-				var ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.ShowText);
+				var ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.None);
 
 				// The theme is applied to the command bars again after the ribbon exists, because
 				// the earlier call on the form ran before there was a ribbon to style.
@@ -114,7 +114,7 @@ namespace ObteTo.Gdm.Extensibility
 				groupView.AddSpacer(3);
 				groupView.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartSettings);
 
-				var groupChartTools = homeTab.AddGroup("Chart Tools", (int)CmdIds.Legends, RibbonGroupOption.ShowGroupCaption);
+				var groupChartTools = homeTab.AddGroup("Chart Tools", (int)CmdIds.Legends, RibbonGroupOption.None);
 				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Legends);
 				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Labels);
 				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.View3D, CommandBarControlOption.TextBelow);
@@ -130,7 +130,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			else
 			{
-				var commandBar1Chart = CmdBar1.Add("Chart", CommandBarOption.Visible | CommandBarOption.Floating | CommandBarOption.Popup);
+				var commandBar1Chart = CmdBar1.Add("Chart", XTPBarPosition.xtpBarPopup, CommandBarOption.Floating);
 				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.CopyTable);
 				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Excel);
 				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.TextBelow);

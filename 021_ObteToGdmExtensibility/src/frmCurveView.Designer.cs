@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.Extensibility
                 viewGroup.AddSpacer(3);
                 viewGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1479);
 
-                var group1 = tab.AddGroup("Chart Tools", 1215, ObteTo.Gdm.RibbonGroupOption.ControlsGrouping);
+                var group1 = tab.AddGroup("Chart Tools", 1215, ObteTo.Gdm.RibbonGroupOption.EnableGrouping);
                 group1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1215);
                 group1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1452);
                 group1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1413, ObteTo.Gdm.CommandBarControlOption.BeginGroup);
@@ -257,7 +257,7 @@ namespace ObteTo.Gdm.Extensibility
             }
             else
             {
-                var menuBar = CmdBar1.Add("Chart", ObteTo.Gdm.CommandBarOption.Menu);
+                var menuBar = CmdBar1.Add("Chart", CommandBarOption.None);
                 menuBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 766);
                 menuBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 558);
                 menuBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804,
@@ -300,13 +300,13 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.AddShortcut(System.Windows.Forms.Keys.F5, 804);
 
             CmdBar1.StatusBar.AddPane(0,
-                ObteTo.Gdm.StatusPaneOption.NoClip | ObteTo.Gdm.StatusPaneOption.AlignRight);
+                StatusPaneOption.None);
 
             CmdBar1.StatusBar.AddPane(1, 150,
-                ObteTo.Gdm.StatusPaneOption.Text);
+                StatusPaneOption.None);
 
             CmdBar1.StatusBar.AddPane(2, 90,
-                ObteTo.Gdm.StatusPaneOption.Text);
+                StatusPaneOption.None);
 
             CmdBar1.StatusBar.Visible = true;
 

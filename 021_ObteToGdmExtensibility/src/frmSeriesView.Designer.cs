@@ -47,7 +47,7 @@ namespace ObteTo.Gdm.Extensibility
             this.SeriesDataChart1.BackColor = System.Drawing.SystemColors.Control;
             this.SeriesDataChart1.Location = new System.Drawing.Point(12, 42);
             this.SeriesDataChart1.Name = "SeriesDataChart1";
-            this.SeriesDataChart1.Options = DataChartOption.DragPoints;
+            this.SeriesDataChart1.Options = DataChartOption.DragPoint;
             this.SeriesDataChart1.Size = new System.Drawing.Size(710, 436);
             this.SeriesDataChart1.TabIndex = 1;
             // 

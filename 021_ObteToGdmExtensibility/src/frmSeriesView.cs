@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.Extensibility
             // loaded on Shown.
             _Uris = uris != null ? new StringCollection(uris) : null;
             // DragPoints is always added to whatever options the caller passes.
-            _Options = options | DataChartOption.DragPoints;
+            _Options = options | DataChartOption.DragPoint;
         }
 
         private void CmdBar1_Execute(object sender, _DCommandBarsEvents_ExecuteEvent e)
@@ -141,7 +141,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 viewgrp.AddEx(XTPControlType.xtpControlButton, 1479);
 
-                RibbonGroup toolgrp = tabh.AddGroup("Chart Tools", 1215, RibbonGroupOption.ControlsGrouping);
+                RibbonGroup toolgrp = tabh.AddGroup("Chart Tools", 1215, RibbonGroupOption.EnableGrouping);
 
                 toolgrp.AddEx(XTPControlType.xtpControlButton, 1215);
                 toolgrp.AddEx(XTPControlType.xtpControlButton, 1452);
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Extensibility
             }
             else
             {
-                CommandBar cb = CmdBar1.Add("Chart", CommandBarOption.tooldefault | CommandBarOption.vertical);
+                CommandBar cb = CmdBar1.Add("Chart", CommandBarOption.None);
 
                 cb.AddEx(XTPControlType.xtpControlButton, 1404);
                 cb.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.BeginGroup);
@@ -200,9 +200,9 @@ namespace ObteTo.Gdm.Extensibility
 
             // Pane 0 springs to fill the leftover width; panes 1 and 2 keep fixed widths of 150
             // and 90.
-            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.LeftAlign | StatusPaneOption.Spring);
-            CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.LeftAlign | StatusPaneOption.SmartText);
-            CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.LeftAlign | StatusPaneOption.SmartText);
+            CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Spring);
+            CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.None);
+            CmdBar1.StatusBar.AddPane(2, 90, StatusPaneOption.None);
             CmdBar1.StatusBar.Visible = true;
 
             // Options are assigned before Initialize, so initialization sees the caller's options

@@ -127,48 +127,48 @@ namespace ObteTo.Gdm.Extensibility
             // first.
             CmdBar1.EnableActions();
 
-            CmdBar1.AddAction(MainMenu.ID_EditRange,     "Range",  "Range picker", ResModule.LoadResMenuString(MainMenu.ID_EditRange),                  true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_EditCopyChart, "Copy as &Picture",   string.Empty, ResModule.LoadResMenuString(MainMenu.ID_EditCopyChart),  true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_EditCopyTable, "Copy &Table",        string.Empty, ResModule.LoadResMenuString(MainMenu.ID_EditCopyTable),  true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_FileExport,    "&Export to Excel",   string.Empty, ResModule.LoadResMenuString(MainMenu.ID_FileExport),     true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewRefresh,   "&Refresh",           string.Empty, ResModule.LoadResMenuString(MainMenu.ID_ViewRefresh),    true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewCorrectionReport,     "Correction Report",           string.Empty, ResModule.LoadResMenuString(MainMenu.ID_ViewCorrectionReport),    true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewChart,     "Chart",      "Show/hide chart",                   
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewChart),   true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewGrid,      "Grid",       "Show/hide grid",                    
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewGrid),    true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewChartSety, "Chart Settings",     "Displays chart settings",   
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewChartSety), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewActions,   "Actions",    "Show/hide actions",                 
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewActions), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewStatuses,  "Statuses",   "Show/hide statuses",                
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewStatuses), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewLegends,   "Legends",    "Show/hide legends",                 
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewLegends), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewLabels,    "Labels",     "Show/hide labels",                  
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewLabels), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewChart3D,   "3D View",    "Enable/disable 3D View",            
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewChart3D), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewChartRoat, "Free Rotate","Enable/disable free rotate",        
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewChartRoat), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewZoomIn,    "Zoom In",    string.Empty,                        
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewZoomIn), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewZoomOut,   "Zoom Out",   string.Empty,                        
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewZoomOut), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewZoom100,   "Zoom 100%",  string.Empty,                        
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewZoom100), true, false, true);            
-            CmdBar1.AddAction(MainMenu.ID_ViewPreview,   "Print Preview",      string.Empty,                    
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewPreview), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewPrint,     "Print",              string.Empty,                    
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewPrint),   true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewDockLeft,  "Dock &Left",    string.Empty,                     
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewDockLeft), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewDockRight, "Dock &Right",   string.Empty,                      
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewDockRight), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewDockTop,   "Dock &Top",     string.Empty,                      
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewDockTop), true, false, true);
-            CmdBar1.AddAction(MainMenu.ID_ViewDockBottom,"Dock &Bottom",  string.Empty,                   
-                              ResModule.LoadResMenuString(MainMenu.ID_ViewDockBottom), true, false, true);
+            CmdBar1.AddAction(CmdIds.Range,     "Range",  "Range picker", ResModule.LoadResMenuString(CmdIds.Range),                  true, false, true);
+            CmdBar1.AddAction(CmdIds.ChartToPicture, "Copy as &Picture",   string.Empty, ResModule.LoadResMenuString(CmdIds.ChartToPicture),  true, false, true);
+            CmdBar1.AddAction(CmdIds.CopyTable, "Copy &Table",        string.Empty, ResModule.LoadResMenuString(CmdIds.CopyTable),  true, false, true);
+            CmdBar1.AddAction(CmdIds.ExportToExcel,    "&Export to Excel",   string.Empty, ResModule.LoadResMenuString(CmdIds.ExportToExcel),     true, false, true);
+            CmdBar1.AddAction(CmdIds.Refresh,   "&Refresh",           string.Empty, ResModule.LoadResMenuString(CmdIds.Refresh),    true, false, true);
+            CmdBar1.AddAction(CmdIds.CorrectionReport,     "Correction Report",           string.Empty, ResModule.LoadResMenuString(CmdIds.CorrectionReport),    true, false, true);
+            CmdBar1.AddAction(CmdIds.Chart,     "Chart",      "Show/hide chart",                   
+                              ResModule.LoadResMenuString(CmdIds.Chart),   true, false, true);
+            CmdBar1.AddAction(CmdIds.Grid,      "Grid",       "Show/hide grid",                    
+                              ResModule.LoadResMenuString(CmdIds.Grid),    true, false, true);
+            CmdBar1.AddAction(CmdIds.ChartSettings, "Chart Settings",     "Displays chart settings",   
+                              ResModule.LoadResMenuString(CmdIds.ChartSettings), true, false, true);
+            CmdBar1.AddAction(CmdIds.Actions,   "Actions",    "Show/hide actions",                 
+                              ResModule.LoadResMenuString(CmdIds.Actions), true, false, true);
+            CmdBar1.AddAction(CmdIds.Statuses,  "Statuses",   "Show/hide statuses",                
+                              ResModule.LoadResMenuString(CmdIds.Statuses), true, false, true);
+            CmdBar1.AddAction(CmdIds.Legends,   "Legends",    "Show/hide legends",                 
+                              ResModule.LoadResMenuString(CmdIds.Legends), true, false, true);
+            CmdBar1.AddAction(CmdIds.Labels,    "Labels",     "Show/hide labels",                  
+                              ResModule.LoadResMenuString(CmdIds.Labels), true, false, true);
+            CmdBar1.AddAction(CmdIds.View3D,   "3D View",    "Enable/disable 3D View",            
+                              ResModule.LoadResMenuString(CmdIds.View3D), true, false, true);
+            CmdBar1.AddAction(CmdIds.FreeRotate, "Free Rotate","Enable/disable free rotate",        
+                              ResModule.LoadResMenuString(CmdIds.FreeRotate), true, false, true);
+            CmdBar1.AddAction(CmdIds.ZoomIn,    "Zoom In",    string.Empty,                        
+                              ResModule.LoadResMenuString(CmdIds.ZoomIn), true, false, true);
+            CmdBar1.AddAction(CmdIds.ZoomOut,   "Zoom Out",   string.Empty,                        
+                              ResModule.LoadResMenuString(CmdIds.ZoomOut), true, false, true);
+            CmdBar1.AddAction(CmdIds.Zoom100Percent,   "Zoom 100%",  string.Empty,                        
+                              ResModule.LoadResMenuString(CmdIds.Zoom100Percent), true, false, true);            
+            CmdBar1.AddAction(CmdIds.Preview,   "Print Preview",      string.Empty,                    
+                              ResModule.LoadResMenuString(CmdIds.Preview), true, false, true);
+            CmdBar1.AddAction(CmdIds.Print,     "Print",              string.Empty,                    
+                              ResModule.LoadResMenuString(CmdIds.Print),   true, false, true);
+            CmdBar1.AddAction(CmdIds.DockLeft,  "Dock &Left",    string.Empty,                     
+                              ResModule.LoadResMenuString(CmdIds.DockLeft), true, false, true);
+            CmdBar1.AddAction(CmdIds.DockRight, "Dock &Right",   string.Empty,                      
+                              ResModule.LoadResMenuString(CmdIds.DockRight), true, false, true);
+            CmdBar1.AddAction(CmdIds.DockTop,   "Dock &Top",     string.Empty,                      
+                              ResModule.LoadResMenuString(CmdIds.DockTop), true, false, true);
+            CmdBar1.AddAction(CmdIds.DockBottom,"Dock &Bottom",  string.Empty,                   
+                              ResModule.LoadResMenuString(CmdIds.DockBottom), true, false, true);
 
             // The same set of action ids is laid out either as a ribbon or as a single toolbar.
             // Command routing through Execute and UpdateEvent is identical in both cases, because
@@ -176,93 +176,85 @@ namespace ObteTo.Gdm.Extensibility
             if (GlobalSettings.RibbonUI)
             {
                 XtremeCommandBars.RibbonBar rbar = CmdBar1.AddRibbonBar("Ribbon",
-                      RibbonBarOption.MinimizeAllowed
-                    | RibbonBarOption.FullScreenButton
-                    | RibbonBarOption.ThemeButton
-                    | RibbonBarOption.HelpButton
-                    | RibbonBarOption.TabsFill
-                    | RibbonBarOption.TabsWrap);
+                      RibbonBarOption.None);
 
                 // The theme is applied again once a ribbon exists, so that the ribbon picks it up
                 // as well as the form.
                 SettingsManager.ApplyTheme(CmdBar1);
 
-                XtremeCommandBars.RibbonTab rtab = rbar.AddTab(Viewport.ID_RibbonHome, "&Home", RibbonTabOption.Visible);
+                XtremeCommandBars.RibbonTab rtab = rbar.AddTab(CmdIds.Home, "&Home", RibbonTabOption.None);
 
-                XtremeCommandBars.RibbonGroup rgrp1 = rtab.AddGroup("Data", MainMenu.ID_EditRange, RibbonGroupOption.GroupLineVisible);
-                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_EditRange);
-                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_EditCopyTable, CommandBarControlOption.BeginGroup);
-                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_FileExport);
-                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewCorrectionReport);
-                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewRefresh, CommandBarControlOption.BeginGroup);
+                XtremeCommandBars.RibbonGroup rgrp1 = rtab.AddGroup("Data", CmdIds.Range, RibbonGroupOption.None);
+                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Range);
+                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.CopyTable, CommandBarControlOption.BeginGroup);
+                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ExportToExcel);
+                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.CorrectionReport);
+                rgrp1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.BeginGroup);
 
-                XtremeCommandBars.RibbonGroup rgrp2 = rtab.AddGroup("View", MainMenu.ID_ViewChart, RibbonGroupOption.GroupLineVisible);
+                XtremeCommandBars.RibbonGroup rgrp2 = rtab.AddGroup("View", CmdIds.Chart, RibbonGroupOption.None);
                 // The split button is created first, and its returned control is then filled with
                 // the chart type entries. The chart is passed in so that those entries can act on
                 // it.
-                DataCharts.AddChartTypes(rgrp2.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, MainMenu.ID_ViewChart, CommandBarControlOption.BeginGroup), VectorDataChart1);
-                DataCharts.AddGridPlacements(rgrp2.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, MainMenu.ID_ViewGrid), VectorDataChart1);
+                DataCharts.AddChartTypes(rgrp2.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, CmdIds.Chart, CommandBarControlOption.BeginGroup), VectorDataChart1);
+                DataCharts.AddGridPlacements(rgrp2.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid), VectorDataChart1);
                 rgrp2.AddSpacer(3);          
-                rgrp2.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewChartSety);                
+                rgrp2.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ChartSettings);                
 
                 // This group is a popup, unlike the others, which show a group line.
-                XtremeCommandBars.RibbonGroup rgrp3 = rtab.AddGroup("Chart Tools", MainMenu.ID_ViewActions, RibbonGroupOption.None);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewActions);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewStatuses);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewLegends, CommandBarControlOption.BeginGroup);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewLabels);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_EditCopyChart, CommandBarControlOption.BeginGroup);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewChart3D, CommandBarControlOption.BeginGroup);                
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewChartRoat);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewZoomIn, CommandBarControlOption.BeginGroup);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewZoomOut);
-                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewZoom100);
+                XtremeCommandBars.RibbonGroup rgrp3 = rtab.AddGroup("Chart Tools", CmdIds.Actions, RibbonGroupOption.None);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Actions);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Statuses);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Legends, CommandBarControlOption.BeginGroup);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Labels);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ChartToPicture, CommandBarControlOption.BeginGroup);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.View3D, CommandBarControlOption.BeginGroup);                
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.FreeRotate);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.BeginGroup);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ZoomOut);
+                rgrp3.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Zoom100Percent);
 
-                XtremeCommandBars.RibbonGroup rgrp4 = rtab.AddGroup("Print", MainMenu.ID_ViewPreview, RibbonGroupOption.GroupLineVisible);
-                rgrp4.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewPreview, CommandBarControlOption.BeginGroup);
-                rgrp4.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewPrint);
+                XtremeCommandBars.RibbonGroup rgrp4 = rtab.AddGroup("Print", CmdIds.Preview, RibbonGroupOption.None);
+                rgrp4.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Preview, CommandBarControlOption.BeginGroup);
+                rgrp4.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Print);
             }
             else
             {
-                XtremeCommandBars.CommandBar cbar = CmdBar1.Add("Chart", CommandBarOption.Visible
-                                                                       | CommandBarOption.Spin
-                                                                       | CommandBarOption.TextAll
-                                                                       | CommandBarOption.RotateText);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_EditRange);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_EditCopyTable, CommandBarControlOption.BeginGroup);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_FileExport);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewCorrectionReport);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewRefresh, CommandBarControlOption.BeginGroup);
+                XtremeCommandBars.CommandBar cbar = CmdBar1.Add("Chart", CommandBarOption.None);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Range);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.CopyTable, CommandBarControlOption.BeginGroup);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ExportToExcel);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.CorrectionReport);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.BeginGroup);
 
                 // This mirrors the ribbon View group. When an action is added or moved, both
                 // layouts have to be changed to keep them in step.
-                DataCharts.AddChartTypes(cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, MainMenu.ID_ViewChart, CommandBarControlOption.BeginGroup), VectorDataChart1);
-                DataCharts.AddGridPlacements(cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, MainMenu.ID_ViewGrid), VectorDataChart1);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewChartSety, CommandBarControlOption.BeginGroup);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewActions, CommandBarControlOption.BeginGroup);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewStatuses);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewLegends, CommandBarControlOption.BeginGroup);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewLabels);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_EditCopyChart, CommandBarControlOption.BeginGroup);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewChart3D, CommandBarControlOption.BeginGroup);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewChartRoat);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewZoomIn, CommandBarControlOption.BeginGroup);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewZoomOut);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewZoom100);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewPreview, CommandBarControlOption.BeginGroup);
-                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, MainMenu.ID_ViewPrint);               
+                DataCharts.AddChartTypes(cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, CmdIds.Chart, CommandBarControlOption.BeginGroup), VectorDataChart1);
+                DataCharts.AddGridPlacements(cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid), VectorDataChart1);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ChartSettings, CommandBarControlOption.BeginGroup);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Actions, CommandBarControlOption.BeginGroup);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Statuses);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Legends, CommandBarControlOption.BeginGroup);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Labels);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ChartToPicture, CommandBarControlOption.BeginGroup);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.View3D, CommandBarControlOption.BeginGroup);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.FreeRotate);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.BeginGroup);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ZoomOut);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Zoom100Percent);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Preview, CommandBarControlOption.BeginGroup);
+                cbar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Print);               
             }
 
             // F5 is bound to the same id as the Refresh button, so both take the Execute path.
-            CmdBar1.AddShortcut(Keys.F5, MainMenu.ID_ViewRefresh);
+            CmdBar1.AddShortcut(Keys.F5, CmdIds.Refresh);
             // Pane 0 stretches to take the remaining width. The two fixed panes that follow are
             // 150 and 90 pixels wide.
             CmdBar1.StatusBar.AddPane(0, StatusPaneOption.StretchRow);
 
-            CmdBar1.StatusBar.AddPane(StatuBar.ID_StatusPane1, 150, 
+            CmdBar1.StatusBar.AddPane(1, 150, 
                                StatusPaneOption.NoBorders);
 
-            CmdBar1.StatusBar.AddPane(StatuBar.ID_StatusPane2, 090, 
+            CmdBar1.StatusBar.AddPane(2, 090, 
                                StatusPaneOption.NoBorders);
 
             CmdBar1.StatusBar.Visible = true;
