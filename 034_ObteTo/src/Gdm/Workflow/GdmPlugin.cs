@@ -1461,7 +1461,7 @@ namespace ObteTo.Gdm.Workflow
                     rcd.AddItem(((PriorityType)task.Priority).ToString());
                     // My tasks show the full name of the assignee. Workgroup tasks show the raw
                     // user or group name in title case, since it may not be a user.
-                    rcd.AddItem(_MyTasks ? Security.Users.GetFullName(task.User) : task.User.StrConv(StrConvType.TitleCase));
+                    rcd.AddItem(_MyTasks ? Security.Users.GetFullName(task.User) : Strings.StrConv(task.User, StrConvType.TitleCase));
                     rcd.AddItem(task.Start, GlobalSettings.ShortDateTimeFormat, null, "Assigned Date");
                     rcd.AddItem(task.Due, GlobalSettings.ShortDateTimeFormat, null, "Due Date");
                     rcd.Tag = task;

@@ -603,11 +603,11 @@ namespace ObteTo.Gdm.Workflow
             else if (hi.ht == XTPReportHitTestInfoCode.xtpHitTestHeader)
             {
                 ColumnMenuOption ci = base.Dialogs.ShowSelectColumns(rptMonitor, ColumnMenuOption.All & ~ColumnMenuOption.Sorting);
-                if (ci != ColumnMenuOption.Clear)
+                if (ci != ColumnMenuOption.None)
                 {
                     // Multiple opens the sort-order dialog. Only enabled sort columns go into the
                     // server criteria, while the report shows the full order.
-                    if (ci == ColumnMenuOption.Multiple && base.Dialogs.ShowSelectSortOrder(_SortOrder, new SortColumns(JobExecutionSearchCriteria.GetApplicableSortOrder())) == DialogResult.OK)
+                    if (ci == ColumnMenuOption.SortOrder && base.Dialogs.ShowSelectSortOrder(_SortOrder, new SortColumns(JobExecutionSearchCriteria.GetApplicableSortOrder())) == DialogResult.OK)
                     {
                         _SortOrder = base.Dialogs.SelSortOrder;
                         _Criteria.SortOrder = new SortColumns(from p in _SortOrder where p.Enabled select p);

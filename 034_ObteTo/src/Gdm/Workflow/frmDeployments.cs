@@ -295,7 +295,7 @@ internal partial class frmDeployments : Form
         ReportHitTestInfo reportHitTestInfo = rptActions.HitTest(e.x, e.y);
         if (reportHitTestInfo.ht == XTPReportHitTestInfoCode.xtpHitTestHeader)
         {
-            _Manager.Dialogs.ShowSelectColumns(rptActions, ColumnMenuOption.Default);
+            _Manager.Dialogs.ShowSelectColumns(rptActions, ColumnMenuOption.All);
         }
     }
 
@@ -308,7 +308,7 @@ internal partial class frmDeployments : Form
         ReportHitTestInfo reportHitTestInfo = rptParameters.HitTest(e.x, e.y);
         if (reportHitTestInfo.ht == XTPReportHitTestInfoCode.xtpHitTestHeader)
         {
-            _Manager.Dialogs.ShowSelectColumns(rptParameters, ColumnMenuOption.Default);
+            _Manager.Dialogs.ShowSelectColumns(rptParameters, ColumnMenuOption.All);
         }
     }
 

@@ -1415,7 +1415,7 @@ namespace ObteTo.Gdm.Workflow
                 // Group-by is kept out of the column menu for this grid.
                 var result = _Manager.Dialogs.ShowSelectColumns(rptExecutions, ColumnMenuOption.All & ~ColumnMenuOption.Grouping);
                 switch (result) {
-                    case ColumnMenuOption.Remove: {
+                    case ColumnMenuOption.ResetSort: {
                         // Removing sorting goes back to the default sort order, and the current
                         // page is searched again.
                         _Criteria.ResetSortOrder();
