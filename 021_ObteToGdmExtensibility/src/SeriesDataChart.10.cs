@@ -395,7 +395,7 @@ namespace ObteTo.Gdm.Extensibility
             string timeZone;
             // Subscript columns take currency, unit and time zone from the URI parameters; other
             // non-formula columns take them from their properties.
-            if( ResultType == DataResultType.Subscript )
+            if( ResultType == DataResultType.Default )
             {
               currency = uri.GetParameter( "Currency" );
               currencyProvider = uri.GetParameter( "CurrencyProvider" );
@@ -453,27 +453,22 @@ namespace ObteTo.Gdm.Extensibility
             ValueType = typeof( double );
             switch( ResultType )
             {
-              case DataResultType.Model:
+              case DataResultType.Default:
                 // Model and serial columns can always compile; formula columns depend on the
                 // formula below.
-                Attributes |= DataChartAttribute.CanCompile | DataChartAttribute.CanAllwaysCompile;
-                break;
-              case DataResultType.Subscript:
-              case DataResultType.ModelSerial:
-              case DataResultType.SubscriptSerial:
-                Attributes |= DataChartAttribute.CanCompile | DataChartAttribute.CanAllwaysCompile;
+                Attributes |= DataChartAttribute.CanExecute | DataChartAttribute.CanConvert;
                 break;
               case DataResultType.Formula:
                 {
                   // A formula that is itself a formula URI does not get CanCompile.
                   if( !UriBase.IsFormulaUri( Formula ) )
-                    Attributes |= DataChartAttribute.CanCompile;
+                    Attributes |= DataChartAttribute.CanExecute;
 
                   // Client formulas stop here and never gain CanAllwaysCompile.
                   if( IsClientFormula )
                     break;
 
-                  Attributes |= DataChartAttribute.CanAllwaysCompile;
+                  Attributes |= DataChartAttribute.CanConvert;
                 }
                 break;
             }

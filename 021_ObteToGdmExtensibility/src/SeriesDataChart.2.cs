@@ -47,10 +47,10 @@ namespace ObteTo.Gdm.Extensibility
          if (attributes.HasFlag(DataChartAttribute.Conversion))
            popup.AddEx(xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
          else
-           popup.AddEx(xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.Convert);
+           popup.AddEx(xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.CanConvert);
 
          if (attributes.HasFlag(DataChartAttribute.Formula))
-           popup.AddEx(xtpControlButton, 905, attributes.HasFlag(DataChartAttribute.SelFormula) ? "Edit &Formula..." : "Apply &Formula...");
+           popup.AddEx(xtpControlButton, 905, attributes.HasFlag(DataChartAttribute.Formula) ? "Edit &Formula..." : "Apply &Formula...");
       }
 
       popup.AddEx(xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
@@ -97,21 +97,21 @@ namespace ObteTo.Gdm.Extensibility
         popup.AddEx(xtpControlButton, 1444, "C&orrection Report");
         // Revert and Save follow the clicked series' adjusted flag when a series was hit.
         // Otherwise they follow the whole control's Changed state.
-        popup.AddEx(xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.ValueAdjusted) : Changed;
+        popup.AddEx(xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
         if (!ReportMode)
-          popup.AddEx(xtpControlButton, 804, "&Refresh").Enabled = _SeriesList.Count > 0 && !attributes.HasFlag(DataChartAttribute.DataFormat);
+          popup.AddEx(xtpControlButton, 804, "&Refresh").Enabled = _SeriesList.Count > 0 && !attributes.HasFlag(DataChartAttribute.Static);
 
-        popup.AddEx(xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.ValueAdjusted) : Changed;
+        popup.AddEx(xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
         var saveMenu = popup.AddEx(xtpControlPopup, 504, "Save To");
-        saveMenu.Enabled = _ChartHitInfo.ASeries != null && !attributes.HasFlag(DataChartAttribute.DataFormat);
+        saveMenu.Enabled = _ChartHitInfo.ASeries != null && !attributes.HasFlag(DataChartAttribute.Static);
         saveMenu.AddEx(xtpControlButton, 603, "&New Model...");
         saveMenu.AddEx(xtpControlButton, 1204, "&Existing Model...");
 
         if (!ReportMode)
         {
-          popup.AddEx(xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.DataFormat);
+          popup.AddEx(xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
           // Remove All is offered only for a fixed, closed, absolute range.
           popup.AddEx(xtpControlButton, 765, "Remove All").Enabled = !_Range.IsDefault && !_Range.IsOpenEnded && !_Range.IsRelative;
         }
@@ -120,7 +120,7 @@ namespace ObteTo.Gdm.Extensibility
         if (!ReportMode)
           popup.AddEx(xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
 
-      popup.AddEx(xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.DataFormat);
+      popup.AddEx(xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
 
       // Action state is refreshed before showing the menu, so the Enabled values set above may be
       // overridden by UpdateCommand.
@@ -157,10 +157,10 @@ namespace ObteTo.Gdm.Extensibility
         if (attributes.HasFlag(DataChartAttribute.Conversion))
           popup.AddEx(xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
         else
-          popup.AddEx(xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.Convert);
+          popup.AddEx(xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.CanConvert);
 
         if (attributes.HasFlag(DataChartAttribute.Formula))
-          popup.AddEx(xtpControlButton, 905, attributes.HasFlag(DataChartAttribute.SelFormula) ? "Edit &Formula..." : "Apply &Formula...");
+          popup.AddEx(xtpControlButton, 905, attributes.HasFlag(DataChartAttribute.Formula) ? "Edit &Formula..." : "Apply &Formula...");
 
         var statuses = popup.AddEx(xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.BeginGroup);
         // The assignment is intended. It both enables the status submenu and decides whether its
@@ -211,20 +211,20 @@ namespace ObteTo.Gdm.Extensibility
         popup.AddEx(xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = revertChanges;
 
         if (!ReportMode)
-          popup.AddEx(xtpControlButton, 804, "&Refresh").Enabled = _ColumnList.Count > 1 && !attributes.HasFlag(DataChartAttribute.DataFormat);
+          popup.AddEx(xtpControlButton, 804, "&Refresh").Enabled = _ColumnList.Count > 1 && !attributes.HasFlag(DataChartAttribute.Static);
 
         // Column 0 is the index column, so a save of a specific series requires a column index
         // greater than 0.
-        popup.AddEx(xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = _GridHitInfo.ColumnIndex > 0 ? attributes.HasFlag(DataChartAttribute.ValueAdjusted) : Changed;
+        popup.AddEx(xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = _GridHitInfo.ColumnIndex > 0 ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
         var saveMenu = popup.AddEx(xtpControlPopup, 504, "Save To");
-        saveMenu.Enabled = _GridHitInfo.ColumnIndex > 0 && !attributes.HasFlag(DataChartAttribute.DataFormat);
+        saveMenu.Enabled = _GridHitInfo.ColumnIndex > 0 && !attributes.HasFlag(DataChartAttribute.Static);
         saveMenu.AddEx(xtpControlButton, 603, "&New Model...");
         saveMenu.AddEx(xtpControlButton, 1204, "&Existing Model...");
 
         if (!ReportMode)
         {
-          popup.AddEx(xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.Column) && !attributes.HasFlag(DataChartAttribute.DataFormat);
+          popup.AddEx(xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
           popup.AddEx(xtpControlButton, 765, "Remove All");
         }
       }
@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.Extensibility
         if (!ReportMode)
           popup.AddEx(xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
 
-      popup.AddEx(xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.Column) && !attributes.HasFlag(DataChartAttribute.DataFormat);
+      popup.AddEx(xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
 
       IdeMenus.UpdateActions(popup.Controls, UpdateCommand);
       popup.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)), c => UpdateCommand(new IdeCmdUpdateEventArgs(c)));
