@@ -175,12 +175,12 @@ namespace ObteTo.Gdm.Extensibility
 
       // The colour picker appears only for a column header click (row -1) on a column that has a
       // colour.
-      if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.Color))
+      if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.HasChart))
         Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.Toggleable);
 
       var viewMenu = popup.AddEx(xtpControlButtonPopup, 0, "&View");
       // The View menu starts a group only when no colour picker was added above it.
-      viewMenu.BeginGroup = _GridHitInfo.RowIndex != -1 || !attributes.HasFlag(DataChartAttribute.Color);
+      viewMenu.BeginGroup = _GridHitInfo.RowIndex != -1 || !attributes.HasFlag(DataChartAttribute.HasChart);
 
       if (!DisableView)
       {

@@ -177,13 +177,13 @@ namespace ObteTo.Gdm.Extensibility
          }
 
          // The colour selector is offered only on the header of a column marked as coloured.
-         if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.Colored))
+         if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.HasChart))
             Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color", CommandBarControlOption.Toggleable | CommandBarControlOption.None));
 
          CommandBarControl mnuView = menu.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
          // A separator is needed before View only when no Color item precedes it.
          mnuView.BeginGroup = _GridHitInfo.RowIndex != -1 ||
-            !attributes.HasFlag(DataChartAttribute.Colored);
+            !attributes.HasFlag(DataChartAttribute.HasChart);
 
          if (!DisableView)
          {
