@@ -2133,7 +2133,7 @@ namespace ObteTo.Gdm.Workflow
 
             if (InvokeRequired)
             {
-                BeginInvoke(new Action<object, ExceptionEventArgs>(WorkflowAPI_OnException), sender, e);
+                BeginInvoke(new Action<object, ExceptionEventArgs>(WorkflowAPI_OnException), new object[] { sender, e });
                 return;
             }
 

@@ -415,9 +415,9 @@ namespace ObteTo.Gdm.Workflow
             // The first stored workflow URI chooses the workflow. Stored jobs are kept only if
             // they belong to that workflow, matched by name ignoring case or by id. Duplicates are
             // dropped.
-            if (sd.Uris.ContainsStartingWith("workflow://"))
+            if (sd.Uris.ContainsStartingWith(u => u, "workflow://"))
             {
-                wf = _Manager.Workflows.Find(sd.Uris.StartingWith("workflow://").First());
+                wf = _Manager.Workflows.Find(sd.Uris.StartingWith(u => u, "workflow://").First());
             }
 
             // Restoring does nothing if the workflow is gone or no jobs are loaded.
@@ -428,7 +428,7 @@ namespace ObteTo.Gdm.Workflow
 
             var jobs = new JobInfos();
 
-            foreach (var j in sd.Uris.StartingWith("job://").Select(sv => _Manager.Jobs.Find(sv))
+            foreach (var j in sd.Uris.StartingWith(u => u, "job://").Select(sv => _Manager.Jobs.Find(sv))
                                                                 .Where(jb => jb != null && (string.Compare(wf.Name, jb.WorkflowName, StringComparison.OrdinalIgnoreCase) == 0 || jb.WorkflowId == wf.Id)))
             {
                 if (!jobs.Contains(j.Id))
