@@ -426,19 +426,19 @@ namespace ObteTo.Gdm.Extensibility {
                         columnInfo.Series));
                         break;
                     }
-                    case ObteTo.Gdm.Base.BaseType.SparseString: {
+                    case ObteTo.Gdm.Base.BaseType.SparseStringSeries: {
                         ObteTo.DataLibrary.StringSeries
                         sparseStringSeries = item.SparseStringSeries;
                         columnInfo = new ColumnInfo(sparseStringSeries, item.Statuses, item.StatusInfos, null);
                         break;
                     }
-                    case ObteTo.Gdm.Base.BaseType.SparseDate: {
+                    case ObteTo.Gdm.Base.BaseType.SparseDateSeries: {
                         ObteTo.DataLibrary.DateSeries
                         sparseDateSeries = item.SparseDateSeries;
                         columnInfo = new ColumnInfo(sparseDateSeries, item.Statuses, item.StatusInfos, null);
                         break;
                     }
-                    case ObteTo.Gdm.Base.BaseType.SparseBoolean: {
+                    case ObteTo.Gdm.Base.BaseType.SparseBooleanSeries: {
                         ObteTo.DataLibrary.BooleanSeries
                         sparseBooleanSeries = item.SparseBooleanSeries;
                         columnInfo = new ColumnInfo(sparseBooleanSeries, item.Statuses, item.StatusInfos, null);
@@ -565,7 +565,7 @@ namespace ObteTo.Gdm.Extensibility {
                 ChangeActionState(ObteTo.DataLibrary.DataActionState.None);
                 break;
             case 2048:
-                ChangeDeliveryState(state ? ObteTo.DataLibrary.DataDeliveryState.Default
+                ChangeDeliveryState(state ? ObteTo.DataLibrary.DataDeliveryState.None
                 : ObteTo.DataLibrary.DataDeliveryState.Deleted);
                 break;
             case 64:
@@ -591,7 +591,7 @@ namespace ObteTo.Gdm.Extensibility {
             !b.info.HasStatusChanged(_ViewIndexes[b.cell.RowIndex + _ZoomOffset]) &&
             !PolicyControl.CanDeleteDataCheckState(b.info.GetCheckState(
             _ViewIndexes[b.cell.RowIndex + _ZoomOffset]))).Select((b) => b.cell).Any()) {
-                ObteTo.Gdm.ErrorDialog.Show(ObteTo.Gdm.GenericError.NONEDITABLE_VALUES,
+                ObteTo.Gdm.ErrorDialog.Show(ObteTo.Gdm.GenericError.UpdateDenied,
                 ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
                 return;
             }

@@ -7,8 +7,6 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 using System.Linq;
-
-using Ixbetia.Globalization;
 using Ixbetia.WinACL;
 
 using ObteTo.Gdm.Base;
@@ -180,7 +178,7 @@ namespace ObteTo.Gdm.Extensibility
 					}
 
 					var da = columnInfo.GetActionState(_ViewIndexes[cell.RowIndex + _ZoomOffset]);
-					if (da != ObteTo.DataLibrary.DataActionState.NotAssigned
+					if (da != ObteTo.DataLibrary.DataActionState.Unapproved
 						&& !PolicyControl.CanDeleteDataActionState(da))
 					{
 						canChangeCurrent = false;
@@ -188,7 +186,7 @@ namespace ObteTo.Gdm.Extensibility
 					}
 
 					var dd = columnInfo.GetDeliveryState(_ViewIndexes[cell.RowIndex + _ZoomOffset]);
-					if (dd != ObteTo.DataLibrary.DataDeliveryState.NotAssigned
+					if (dd != ObteTo.DataLibrary.DataDeliveryState.None
 						&& !PolicyControl.CanDeleteDataDeliveryState(dd))
 					{
 						canChangeCurrent = false;
@@ -233,10 +231,10 @@ namespace ObteTo.Gdm.Extensibility
 		/// Gets the statuses of the selected DataGridView cells.
 		/// </summary>
 		/// <param name="checkState">[out]A <see cref="ObteTo.DataLibrary.DataCheckState"/> value, <see cref="ObteTo.DataLibrary.DataCheckState.Unchecked"/> if there are more than one check state among the selected cells.</param>
-		/// <param name="actionState">[out]A <see cref="ObteTo.DataLibrary.DataActionState"/> value, <see cref="ObteTo.DataLibrary.DataActionState.NotAssigned"/> if there are more than one action state among the selected cells.</param>
-		/// <param name="deliveryState">[out]A <see cref="ObteTo.DataLibrary.DataDeliveryState"/> value, <see cref="ObteTo.DataLibrary.DataDeliveryState.NotAssigned"/> if there are more than one delivery state among the selected cells.</param>
+		/// <param name="actionState">[out]A <see cref="ObteTo.DataLibrary.DataActionState"/> value, <see cref="ObteTo.DataLibrary.DataActionState.Unapproved"/> if there are more than one action state among the selected cells.</param>
+		/// <param name="deliveryState">[out]A <see cref="ObteTo.DataLibrary.DataDeliveryState"/> value, <see cref="ObteTo.DataLibrary.DataDeliveryState.None"/> if there are more than one delivery state among the selected cells.</param>
 		/// <param name="lockState">[out]The locked state, <c>false</c> if there are more than one locked state among the selected cells.</param>
-		/// <param name="missingState">[out]A <strong>TriState</strong> value, <strong>TriState.Indeterminate</strong> if there are more than one missing state among the selected cells.</param>
+		/// <param name="missingState">[out]A <strong>TriState</strong> value, <strong>TriState.Default</strong> if there are more than one missing state among the selected cells.</param>
 		private void QuerySelStatuses(out ObteTo.DataLibrary.DataCheckState checkState,
 				out ObteTo.DataLibrary.DataActionState actionState, out ObteTo.DataLibrary.DataDeliveryState deliveryState,
 				out bool lockState, out TriState missingState)
@@ -280,7 +278,7 @@ namespace ObteTo.Gdm.Extensibility
 			checkState = checks.Count == 1 ? checks.ElementAtOrDefault(0) : ObteTo.Gdm.Core.Enum<ObteTo.DataLibrary.DataCheckState>.Convert(-1);
 			actionState = actions.Count == 1 ? actions.ElementAtOrDefault(0) : ObteTo.Gdm.Core.Enum<ObteTo.DataLibrary.DataActionState>.Convert(-1);
 			deliveryState = deliveries.Count == 1 ? deliveries.ElementAtOrDefault(0) : ObteTo.Gdm.Core.Enum<ObteTo.DataLibrary.DataDeliveryState>.Convert(-1);
-			missingState = missing.Count == 1 ? missing.ElementAtOrDefault(0) : TriState.Indeterminate;
+			missingState = missing.Count == 1 ? missing.ElementAtOrDefault(0) : TriState.Default;
 			// lockState is true only when all inspected cells are locked, so a mixed selection
 			// reports false.
 			lockState = locked.Count == 1 && locked.ElementAtOrDefault(0);
@@ -381,7 +379,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					band.Color = DataCharts.StatusesInfo.ValidColor;
 				}
-				band = blStatuses.FindByKey(ObteTo.DataLibrary.DataCheckState.Ignore.ToString());
+				band = blStatuses.FindByKey(ObteTo.DataLibrary.DataCheckState.Ignored.ToString());
 				if (band != null)
 				{
 					band.Color = DataCharts.StatusesInfo.IgnoredColor;

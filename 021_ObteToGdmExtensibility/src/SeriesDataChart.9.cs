@@ -20,7 +20,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.Controls.Tab;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Editors;
@@ -1020,7 +1019,7 @@ namespace ObteTo.Gdm.Extensibility
                 get
                 {
                     // Every action script reports the same fixed option set, whatever its content.
-                    return ScriptOption.Executable | ScriptOption.Configurable | ScriptOption.Configured;
+                    return ScriptOption.EnableScript | ScriptOption.HasBrowse | ScriptOption.HasEditor;
                 }
             }
         }
@@ -1114,7 +1113,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 if (GroupPolicies.DisableActionScripts)
                 {
-                    ErrorDialog.Show(GenericError.PolicyDisabledActionScript, TaskDialogIcon.None, TaskDialogButton.OK);
+                    ErrorDialog.Show(GenericError.FeatureDenied, TaskDialogIcon.None, TaskDialogButton.OK);
                     return;
                 }
                 if (!_Initialized || !HasAccess)
@@ -1175,7 +1174,7 @@ namespace ObteTo.Gdm.Extensibility
             public void DeleteAction(string name)
             {
                 // Nothing happens unless the user confirms the deletion with Yes.
-                if (!_Initialized || !HasAccess || TaskDialog.Show(ResModule.LoadResString(244, new object[] { name }), TaskDialogIcon.QuestionBlue, TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes)
+                if (!_Initialized || !HasAccess || TaskDialog.Show(ResModule.LoadResString(244, new object[] { name }), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) != TaskDialogButton.Yes)
                     return;
                 Application.DoEvents();
                 using (WaitCursor wait = new WaitCursor())
@@ -1248,7 +1247,7 @@ namespace ObteTo.Gdm.Extensibility
                         // otherwise the previous list stays as it was.
                         InnerList.Clear();
                         InnerList.AddRange(scripts);
-                        RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.ScriptCreated));
+                        RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.Created));
                     }
                 }
                 _IsBusy = false;

@@ -314,15 +314,15 @@ namespace ObteTo.Gdm.Extensibility {
         private void ExecuteFormula() {
             ColumnInfo column = this.GetHitColumn();
 
-            if (column == null || (!column.CanExecute && column.ResultType != ObteTo.Gdm.Base.DataResultType.Descriptive)) {
+            if (column == null || (!column.CanExecute && column.ResultType != ObteTo.Gdm.Base.DataResultType.Formula)) {
                 return;
             }
 
-            if (((column.ResultType == ObteTo.Gdm.Base.DataResultType.Descriptive) ? this.Tools.ShowFormulaEditor(column.Properties.GetValue("Source")) : this.Tools.ShowFormulaEditor(column.Uri, "Abs")) != System.Windows.Forms.DialogResult.OK) {
+            if (((column.ResultType == ObteTo.Gdm.Base.DataResultType.Formula) ? this.Tools.ShowFormulaEditor(column.Properties.GetValue("Source")) : this.Tools.ShowFormulaEditor(column.Uri, "Abs")) != System.Windows.Forms.DialogResult.OK) {
                 return;
             }
 
-            if (column.ResultType == ObteTo.Gdm.Base.DataResultType.Descriptive) {
+            if (column.ResultType == ObteTo.Gdm.Base.DataResultType.Formula) {
                 ObteTo.Gdm.WaitCursor.Show();
 
                 string formula = this.Tools.SelFormula;
@@ -334,11 +334,11 @@ namespace ObteTo.Gdm.Extensibility {
 
                 ObteTo.DataLibrary.NormeZa normeZa = this.API.GetNormeZaForFormula(formula, this._Range.GetUri());
 
-                if (normeZa != null && normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Descriptive) {
-                    if (normeZa.BaseType == ObteTo.Gdm.Base.BaseType.Numeric || normeZa.BaseType == ObteTo.Gdm.Base.BaseType.Nominal) {
+                if (normeZa != null && normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Formula) {
+                    if (normeZa.BaseType == ObteTo.Gdm.Base.BaseType.Numeric || normeZa.BaseType == ObteTo.Gdm.Base.BaseType.Numeric) {
                         normeZa.Properties.SetValue("ModelUri", uri);
                         normeZa.Properties.SetValue("Source", formula);
-                        normeZa.Properties.SetValue(nameof(ObteTo.DataLibrary.NormeZa.ResultType), System.Convert.ToString(System.Convert.ToInt32(ObteTo.Gdm.Base.DataResultType.Descriptive)));
+                        normeZa.Properties.SetValue(nameof(ObteTo.DataLibrary.NormeZa.ResultType), System.Convert.ToString(System.Convert.ToInt32(ObteTo.Gdm.Base.DataResultType.Formula)));
 
                         this.RefreshColumn(column, normeZa);
                         return;
@@ -357,7 +357,7 @@ namespace ObteTo.Gdm.Extensibility {
         private void ShowConversions() {
             ColumnInfo column = this.GetHitColumn();
 
-            if (column == null || (!column.CanConvert && column.ResultType != ObteTo.Gdm.Base.DataResultType.Quantitative)) {
+            if (column == null || (!column.CanConvert && column.ResultType != ObteTo.Gdm.Base.DataResultType.Conversion)) {
                 return;
             }
 
@@ -374,16 +374,16 @@ namespace ObteTo.Gdm.Extensibility {
 
                 ObteTo.DataLibrary.NormeZa normeZa = this.API.GetNormeZa(uri, this._Range.GetUri());
 
-                if (normeZa != null && (normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Quantitative || normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Index)) {
+                if (normeZa != null && (normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Conversion || normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Index)) {
                     if (normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Index) {
-                        normeZa.Properties.SetValue(nameof(ObteTo.DataLibrary.NormeZa.ResultType), System.Convert.ToString(System.Convert.ToInt32(ObteTo.Gdm.Base.DataResultType.Quantitative)));
+                        normeZa.Properties.SetValue(nameof(ObteTo.DataLibrary.NormeZa.ResultType), System.Convert.ToString(System.Convert.ToInt32(ObteTo.Gdm.Base.DataResultType.Conversion)));
                     }
 
-                    if (column.ResultType == ObteTo.Gdm.Base.DataResultType.Quantitative) {
+                    if (column.ResultType == ObteTo.Gdm.Base.DataResultType.Conversion) {
                         this.RefreshColumn(column, normeZa);
                     }
                     else if (column.CanConvert) {
-                        normeZa.Properties.SetValue(nameof(ObteTo.DataLibrary.NormeZa.ResultType), System.Convert.ToString(System.Convert.ToInt32(ObteTo.Gdm.Base.DataResultType.Quantitative)));
+                        normeZa.Properties.SetValue(nameof(ObteTo.DataLibrary.NormeZa.ResultType), System.Convert.ToString(System.Convert.ToInt32(ObteTo.Gdm.Base.DataResultType.Conversion)));
                         this.AddDataChart(new ObteTo.DataLibrary.NormeZas(new ObteTo.DataLibrary.NormeZa[] { normeZa }));
                     }
                 }
@@ -426,7 +426,7 @@ namespace ObteTo.Gdm.Extensibility {
                 }
             }
 
-            this.Transforms.ShowExportToFile(new ObteTo.Gdm.Transforms.ReportTask(normeZas, ObteTo.Gdm.Transforms.ReportFormat.CommaSeparated));
+            this.Transforms.ShowExportToFile(new ObteTo.Gdm.Transforms.ReportTask(normeZas, ObteTo.Gdm.Transforms.ReportFormat.Csv));
         }
 
         private void Save() {
@@ -487,7 +487,7 @@ namespace ObteTo.Gdm.Extensibility {
                 ColumnInfo column = columnList[i];
                 ObteTo.Gdm.Base.MenuCmdFlag cmdFlags = ObteTo.Gdm.Base.MenuCmdFlag.NoPrompt;
 
-                if (column.ValuesChanged && saveHandled != ObteTo.Gdm.Base.TriState.Cancel) {
+                if (column.ValuesChanged && saveHandled != ObteTo.Gdm.Base.TriState.Default) {
                     saveHandled = saveCallback.ShowSaveReason(column.Uri, ref reason, (i < columnList.Count - 1) ? true : false, this);
 
                     if (saveHandled == ObteTo.Gdm.Base.TriState.Default) {
