@@ -2,6 +2,7 @@ namespace ObteTo.Gdm.Extensibility {
 using System;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Collections.Generic;
 using System.Linq;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
@@ -29,7 +30,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 		// A versioned row is first given one placeholder child whose second item carries the
 		// Unassigned icon; once real versions load, that icon is gone, so this check makes
 		// expanding a row fetch versions only once.
-		if (record.Childs.Count > 0 && record.Childs[0][1].Icon != (int)XtremeIcons.Unassigned)
+		if (record.Childs.Count > 0 && record.Childs[0][1].Icon != CmdIds.BuildWaiting)
 			return;
 
 		WaitCursor.Show();
@@ -46,25 +47,22 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				record1.AddItem(String.Empty);
 				ReportRecordItem item = record1.AddItem(String.Empty);
 				item.ForeColor = foreColor;
-				item.Icon = (int)XtremeIcons.Lock;
+				item.Icon = CmdIds.Lock;
 				switch (value.Type) {
 				case BaseType.Boolean:
-					item = record1.AddItem(version.Value.FormatBool(String.Empty));
+					item = record1.AddItem(CoreGlobals.FormatBoolean(version.Value, String.Empty));
 				break;
 				case BaseType.DateTime:
-				case BaseType.CheckDateTime:
 					// Version values are stored as text in the fixed form yyyyMMddHHmmssfff, for
 					// example "20240131154502123", and parsed with the default culture; any other
 					// form makes ParseExact throw.
-					item = record1.AddItem(DateTime.ParseExact(version.Value, "yyyyMMddHHmmssfff", Extensions.DefaultCulture), GlobalSettings.ShortDateTimeFormat);
+					item = record1.AddItem(DateTime.ParseExact(version.Value, "yyyyMMddHHmmssfff", CoreGlobals.DefaultCulture), GlobalSettings.ShortDateTimeFormat);
 				break;
 				case BaseType.Numeric:
-				case BaseType.CheckFloat:
-				case BaseType.CheckDouble:
 					// The stored number is parsed with the default culture and then formatted
 					// again, so a value stored as "1234.5" is shown in the user's own number
 					// format.
-					item = record1.AddItem(Extensions.FormatDouble(Extensions.ParseDouble(version.Value, Extensions.DefaultCulture), String.Empty));
+					item = record1.AddItem(CoreGlobals.FormatDouble(CoreGlobals.ParseDouble(version.Value, CoreGlobals.DefaultCulture), String.Empty));
 				break;
 				default:
 					item = record1.AddItem(version.Value.Trim());
@@ -92,7 +90,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 			record1.AddItem(String.Empty);
 			record1.AddItem(String.Empty);
 			ReportRecordItem item = record1.AddItem("There are no versions");
-			item.Icon = (int)XtremeIcons.Lock;
+			item.Icon = CmdIds.Lock;
 			item.ForeColor = foreColor;
 			record1.AddItem(String.Empty);
 			record1.AddItem(String.Empty);
@@ -126,7 +124,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 			ReportRecord record = this.Control.Records.Add();
 
 			ReportRecordItem item = record.AddItem(String.Empty);
-			item.Icon = (int)XtremeIcons.Property;
+			item.Icon = CmdIds.Properties;
 			record.AddItem(value.Name);
 			record.AddItem(value.DisplayName);
 			item = record.AddItem(String.Empty);
@@ -160,13 +158,6 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				item.EditOptions.SelectTextOnEdit = true;
 				item.Value = Strings.Trim(value.Value);
 			break;
-			case BaseType.String:
-				item.CreateEditOptions();
-				item.EditOptions.AddComboButton(false);
-				item.EditOptions.MaxLength = 200;
-				item.EditOptions.SelectTextOnEdit = true;
-				item.Value = Strings.Trim(value.Value);
-			break;
 			case BaseType.Binary:
 				item.CreateEditOptions();
 				item.EditOptions.MaxLength = value.Size;
@@ -181,52 +172,23 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				item.EditOptions.SelectTextOnEdit = false;
 				switch (templateProp.EnumType) {
 				case BaseType.Calendar:
-					this.Types.PopulateQuickList(item.EditOptions, QuickType.Calendars, PopulateOption.None);
-				break;
-				case BaseType.Frequencies:
-					this.Types.PopulateQuickList(item.EditOptions, QuickType.Frequencies, PopulateOption.None);
-				break;
-				case BaseType.Models:
-					this.Types.PopulateTypeList(item.EditOptions, MetaType.Models, PopulateOption.None);
+					this.Types.PopulateTypeList(item.EditOptions, MetaType.CalendarTypes, PopulateOption.None);
 				break;
 				case BaseType.User:
 					this.Security.PopulateSecurityList(item.EditOptions, SecurityType.Users, true, PopulateOption.None);
 				break;
-				case BaseType.Groups:
-					this.Security.PopulateSecurityList(item.EditOptions, SecurityType.Group, PopulateOption.None);
-				break;
-				case BaseType.Templates:
-					switch (templateProp.EnumCalendarType) {
-					case CalendarBaseType.Data:
-						this.Types.PopulateTypeList(item.EditOptions, MetaType.Templates, CalendarBaseType.Data, PopulateOption.None);
-					break;
-					case CalendarBaseType.Program:
-						this.Types.PopulateTypeList(item.EditOptions, MetaType.Templates, CalendarBaseType.Program, PopulateOption.None);
-					break;
-					default:
-						this.Types.PopulateTypeList(item.EditOptions, MetaType.Templates, PopulateOption.None);
-					break;
-					}
+				case BaseType.Workgroup:
+					this.Security.PopulateSecurityList(item.EditOptions, SecurityType.Workgroups, PopulateOption.None);
 				break;
 				default:
 					// For other enum types the choices are the template default value split on
 					// "·".
-					this.Dialogs.PopulateList(item.EditOptions, new StringCollection(templateProp.DefaultValue, "·", SplitOptions.None), PopulateOption.None);
+					item.EditOptions.Populate(new StringCollection(templateProp.DefaultValue, "·", SplitOptions.None).Select((s, i) => new KeyValuePair<string, int>(s, i)), PopulateOption.None);
 				break;
 				}
 				// The stored value is mapped to the display text of the matching choice in the
 				// list built just above, so the list has to be filled before this line.
 				item.Value = item.GetItemData(value.Value, true);
-			break;
-			case BaseType.CheckFloat:
-			case BaseType.CheckDouble:
-				item.Value = value.FormatDouble(String.Empty);
-			break;
-			case BaseType.Boolean:
-				item.Value = value.FormatBoolean(String.Empty);
-			break;
-			case BaseType.CheckDateTime:
-				item.Value = value.FormatDateTime(GlobalSettings.ShortDateTimeFormat);
 			break;
 			default:
 				item.Value = Strings.Trim(value.Value);
@@ -241,7 +203,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 			if (templateProp.EnableVersioning) {
 				ReportRecord record1 = record.Childs.Add();
 				record1.AddItem(String.Empty);
-				record1.AddItem(String.Empty).Icon = (int)XtremeIcons.Unassigned;
+				record1.AddItem(String.Empty).Icon = CmdIds.BuildWaiting;
 				record1.AddItem(String.Empty);
 				record1.AddItem(String.Empty);
 				record1.AddItem(String.Empty);
@@ -270,7 +232,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 
 		// With no template given, a child-property search takes its template from the search
 		// criteria.
-		if (templateId == 0 && this._Criteria != null && this._Criteria.Kind == SearchKind.ChildProperties) {
+		if (templateId == 0 && this._Criteria != null && this._Criteria.Kind == SearchKind.ModelProperties) {
 			Template template = this.Types.Templates.FindChild(this._Criteria.PropertyCriteria.TemplateCode);
 			if (template != null)
 				templateId = template.Id;
@@ -278,7 +240,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 		TemplateProperties templateProps = this.Types.Templates.GetDistinctProperties(templateId);
 		this.Control.AllowEdit = true;
 		this.Control.Columns.DeleteAll();
-		this.Control.Columns.Add(0, "Icon", (int)XtremeIcons.Flag, String.Empty, ReportColumnOption.ShowInFieldChooser);
+		this.Control.Columns.Add(0, "Icon", 0, String.Empty, ReportColumnOption.ShowInFieldChooser);
 		int col = 1;
 		foreach (ModelPropertyValue value in table.Columns) {
 			// Accessor columns still advance col, so each column index keeps matching the position
@@ -305,11 +267,6 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				column.EditOptions.AddComboButton(true);
 				column.EditOptions.SelectTextOnEdit = true;
 			break;
-			case BaseType.String:
-				column.EditOptions.AddComboButton(true);
-				column.EditOptions.MaxLength = 200;
-				column.EditOptions.SelectTextOnEdit = true;
-			break;
 			case BaseType.Binary:
 				column.EditOptions.MaxLength = value.Size;
 				column.EditOptions.SelectTextOnEdit = true;
@@ -323,35 +280,16 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				TemplateProperty templateProp = templateProps.FindChild(value.Id) ?? templateProps.FindChild(value.Name) ?? new TemplateProperty();
 				switch (templateProp.EnumType) {
 				case BaseType.Calendar:
-					this.Types.PopulateQuickList(column.EditOptions, QuickType.Calendars, PopulateOption.None);
-				break;
-				case BaseType.Frequencies:
-					this.Types.PopulateQuickList(column.EditOptions, QuickType.Frequencies, PopulateOption.None);
-				break;
-				case BaseType.Models:
-					this.Types.PopulateTypeList(column.EditOptions, MetaType.Models, PopulateOption.None);
+					this.Types.PopulateTypeList(column.EditOptions, MetaType.CalendarTypes, PopulateOption.None);
 				break;
 				case BaseType.User:
 					this.Security.PopulateSecurityList(column.EditOptions, SecurityType.Users, true, PopulateOption.None);
 				break;
-				case BaseType.Groups:
-					this.Security.PopulateSecurityList(column.EditOptions, SecurityType.Group, PopulateOption.None);
-				break;
-				case BaseType.Templates:
-					switch (templateProp.EnumCalendarType) {
-					case CalendarBaseType.Data:
-						this.Types.PopulateTypeList(column.EditOptions, MetaType.Templates, CalendarBaseType.Data, PopulateOption.None);
-					break;
-					case CalendarBaseType.Program:
-						this.Types.PopulateTypeList(column.EditOptions, MetaType.Templates, CalendarBaseType.Program, PopulateOption.None);
-					break;
-					default:
-						this.Types.PopulateTypeList(column.EditOptions, MetaType.Templates, PopulateOption.None);
-					break;
-					}
+				case BaseType.Workgroup:
+					this.Security.PopulateSecurityList(column.EditOptions, SecurityType.Workgroups, PopulateOption.None);
 				break;
 				default:
-					this.Dialogs.PopulateList(column.EditOptions, new StringCollection(templateProp.DefaultValue, "·", SplitOptions.None), PopulateOption.None);
+					column.EditOptions.Populate(new StringCollection(templateProp.DefaultValue, "·", SplitOptions.None).Select((s, i) => new KeyValuePair<string, int>(s, i)), PopulateOption.None);
 				break;
 				}
 			break;
@@ -380,7 +318,7 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 	  if (table.HasRows && this.IsModelPropertyValid(table.Rows[0])) {
 		  foreach (ModelPropertyRow row in table.Rows) {
 		    ReportRecord record = this.Control.Records.Add();
-		    record.AddItem(String.Empty).Icon = (int)XtremeIcons.Property;
+		    record.AddItem(String.Empty).Icon = CmdIds.Properties;
 		    // This skips the same accessor values that the column build skipped, so each added
 		    // item lines up with the column that has the same index.
 		    foreach (ModelPropertyValue value in row.Values.Where(p => !p.Type.IsAccessor())) {

@@ -298,7 +298,7 @@ namespace ObteTo.Gdm.Extensibility
 						columnShield = true;
 					}
 
-					record.AddItem(string.Empty).SetModelImportance(categories.GetImportance(toModel.Category, ModelImportance.None));
+					record.AddItem(string.Empty).SetModelImportance(categories.GetImportance(toModel.Category, 0));
 
 					record.AddItem(string.Empty).SetModelStatus(toModel.Status);
 					record.AddItem(toModel.Id);
@@ -347,7 +347,7 @@ namespace ObteTo.Gdm.Extensibility
 			record.AddItem(string.Empty);
 			// Unlike AddModelLinks, importance comes from Types.Categories, and the shield cell
 			// stays empty, so column 1's visibility is left as it was.
-			record.AddItem(string.Empty).SetModelImportance(Types.Categories.GetImportance(toModel.Category, ModelImportance.None));
+			record.AddItem(string.Empty).SetModelImportance(Types.Categories.GetImportance(toModel.Category, 0));
 
 			record.AddItem(string.Empty).SetModelStatus(toModel.Status);
 			record.AddItem(toModel.Id);
@@ -439,7 +439,7 @@ namespace ObteTo.Gdm.Extensibility
 			};
 			// Incoming models are searched as children of the group and outgoing ones as parents.
 			// The group key is "<group type code>/<group code>", for example "T/G1".
-			ShowResults((kind == GroupModelKind.Incoming) ? new SearchCriteria(index, SearchKind.Children) : new SearchCriteria(index, SearchKind.Parents));
+			ShowResults((kind == GroupModelKind.GroupModels) ? new SearchCriteria(index, SearchKind.GroupModels) : new SearchCriteria(index, SearchKind.GroupConstituents));
 		}
 
 		public void ShowModels(Template template, bool onlyModels = false)
@@ -482,7 +482,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				Formula = formula.Uri
 			};
-			ShowResults(new SearchCriteria(criteria, SearchKind.Formula));
+			ShowResults(new SearchCriteria(criteria, SearchKind.FormulaModels));
 		}
 
 		public void ShowModels(ModelSearchCriteria criteria)

@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // The shield column is shown only if at least one row gets a shield for a
                 // permission other than STANDARD or EXECUTE.
-                if (record.AddItem("").SetColumnShield(model.Permission, Permission.STANDARD, Permission.Execute))
+                if (record.AddItem("").SetColumnShield(model.Permission, Permission.ReadWrite, Permission.Execute))
                     shielded = true;
 
                 record.AddItem("").SetModelImportance(ci.GetImportance(model.Category));
@@ -113,7 +113,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 record.AddItem("").Icon = 1315;
 
-                if (record.AddItem("").SetColumnShield(model.Permission, Permission.STANDARD, Permission.Execute))
+                if (record.AddItem("").SetColumnShield(model.Permission, Permission.ReadWrite, Permission.Execute))
                     shielded = true;
 
                 record.AddItem("").SetModelImportance(ci.GetImportance(model.Category));
@@ -223,9 +223,8 @@ namespace ObteTo.Gdm.Extensibility
                             foreach (ModelPropertyValue value in properties[0].Properties)
                             {
                                 Control.Columns.Add(indx, value.Name, 100, 
-                                    ReportColumnOption.RESIZABLE | 
-                                    ReportColumnOption.POPULATE | 
-                                    ReportColumnOption.VISIBLE).AutoSize = false;
+                                    ReportColumnOption.Resizable | 
+                                    ReportColumnOption.Visible).AutoSize = false;
 
                                 indx++;
                             }
@@ -243,7 +242,7 @@ namespace ObteTo.Gdm.Extensibility
 
                     record.AddItem("").Icon = 1204;
 
-                    if (record.AddItem("").SetColumnShield(property.Permission, Permission.STANDARD, Permission.Execute))
+                    if (record.AddItem("").SetColumnShield(property.Permission, Permission.ReadWrite, Permission.Execute))
                         shielded = true;
 
                     record.AddItem("").SetModelImportance(ci.GetImportance(property.Model.Category));

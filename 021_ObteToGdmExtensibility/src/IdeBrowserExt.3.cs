@@ -46,15 +46,15 @@ namespace ObteTo.Gdm.Extensibility
 
                 // Column 0 holds only the icon. The data columns start at index 1, and UpdateEvent
                 // relies on this layout.
-                record.AddItem(string.Empty).Icon = GdmIcons.AppEvent;
+                record.AddItem(string.Empty).Icon = CmdIds.Event;
 
                 record.AddItem(@event.Id);
                 record.AddItem(@event.StatusType?.Type?.DisplayName ?? string.Empty);
                 record.AddItem(@event.StatusType?.DisplayName ?? string.Empty);
 
-                record.AddItem(@event.StartTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "Start Time");
-                record.AddItem(@event.EndTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "End Time");
-                record.AddItem(@event.CreatedDate, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "Created Date");
+                record.AddItem(@event.StartTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "Start Time");
+                record.AddItem(@event.EndTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "End Time");
+                record.AddItem(@event.CreatedDate, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "Created Date");
 
                 record.AddItem(Strings.Trim(comTypes.GetDisplayName(@event.User)));
 
@@ -84,15 +84,15 @@ namespace ObteTo.Gdm.Extensibility
 
             ReportRecord record = Control.Records.Add();
 
-            record.AddItem(string.Empty).Icon = GdmIcons.AppEvent;
+            record.AddItem(string.Empty).Icon = CmdIds.Event;
 
             record.AddItem(@event.Id);
             record.AddItem(@event.StatusType?.Type?.DisplayName ?? string.Empty);
             record.AddItem(@event.StatusType?.DisplayName ?? string.Empty);
 
-            record.AddItem(@event.StartTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "Start Time");
-            record.AddItem(@event.EndTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "End Time");
-            record.AddItem(@event.CreatedDate, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "Created Date");
+            record.AddItem(@event.StartTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "Start Time");
+            record.AddItem(@event.EndTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "End Time");
+            record.AddItem(@event.CreatedDate, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "Created Date");
 
             record.AddItem(Strings.Trim(Security.Users.GetDisplayName(@event.User)));
 
@@ -126,9 +126,9 @@ namespace ObteTo.Gdm.Extensibility
             record[2].Value = @event.StatusType?.Type?.DisplayName ?? string.Empty;
             record[3].Value = @event.StatusType?.DisplayName ?? string.Empty;
 
-            record[4].SetValue(@event.StartTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "Start Time");
-            record[5].SetValue(@event.EndTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "End Time");
-            record[6].SetValue(@event.CreatedDate, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, uiColumnName: "Created Date");
+            record[4].SetValue(@event.StartTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "Start Time");
+            record[5].SetValue(@event.EndTime, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "End Time");
+            record[6].SetValue(@event.CreatedDate, ObteTo.Gdm.Settings.GlobalSettings.ShortDateTimeFormat, groupCaption: "Created Date");
 
             record[7].Value = Strings.Trim(Security.Users.GetDisplayName(@event.User));
 
@@ -189,8 +189,6 @@ namespace ObteTo.Gdm.Extensibility
             switch (_Criteria.Kind)
             {
                 case SearchKind.Models:
-                case SearchKind.Variables:
-                case SearchKind.Constants:
                     ShowColumns(IdeViewMode.Models);
                     break;
 
@@ -232,11 +230,11 @@ namespace ObteTo.Gdm.Extensibility
                     ShowColumns(IdeViewMode.TemplateModels);
                     break;
 
-                case SearchKind.ModelInfoProperties:
+                case SearchKind.PropertyTable:
                     ShowColumns(IdeViewMode.None);
                     break;
 
-                case SearchKind.EntityHistory:
+                case SearchKind.Auditing:
                     ShowColumns(IdeViewMode.History);
 
                     // History is blocked by group policy or by the licensed feature set. The
@@ -247,7 +245,7 @@ namespace ObteTo.Gdm.Extensibility
 
                         RaiseOnFetchComplete(this, EventArgs.Empty);
 
-                        ObteTo.Gdm.ErrorDialog.Show(GenericError.NotAvailableInThisEdition, default(TaskDialogIcon));
+                        ObteTo.Gdm.ErrorDialog.Show(GenericError.FeatureDenied, default(TaskDialogIcon));
                         return;
                     }
                     break;
@@ -336,8 +334,6 @@ namespace ObteTo.Gdm.Extensibility
             switch (result.Kind)
             {
                 case SearchKind.Models:
-                case SearchKind.Variables:
-                case SearchKind.Constants:
                     AddModels(result.ModelInfos);
                     break;
                 case SearchKind.Groups:
@@ -365,10 +361,10 @@ namespace ObteTo.Gdm.Extensibility
                 case SearchKind.FormulaModels:
                     AddModels(result.FormulaModels);
                     break;
-                case SearchKind.ModelInfoProperties:
+                case SearchKind.PropertyTable:
                     AddModelProperties(result.PropertyTable);
                     break;
-                case SearchKind.EntityHistory:
+                case SearchKind.Auditing:
                     AddAuditInfos(result.AuditInfos);
                     break;
                 case SearchKind.Notifications:
@@ -529,14 +525,12 @@ namespace ObteTo.Gdm.Extensibility
             switch (criteria.Kind)
             {
                 case SearchKind.Models:
-                case SearchKind.Variables:
-                case SearchKind.Constants:
                 case SearchKind.Groups:
                 case SearchKind.Templates:
                 case SearchKind.Events:
                 case SearchKind.ModelProperties:
-                case SearchKind.EntityHistory:
-                case SearchKind.ModelInfoProperties:
+                case SearchKind.Auditing:
+                case SearchKind.PropertyTable:
                 case SearchKind.Notifications:
                 case SearchKind.FormulaModels:
                     ResetPageInfo();
@@ -599,8 +593,6 @@ namespace ObteTo.Gdm.Extensibility
             switch (_Criteria.Kind)
             {
                 case SearchKind.Models:
-                case SearchKind.Variables:
-                case SearchKind.Constants:
                     // Only the columns the user left enabled are sent with the search.
                     _Criteria.ModelCriteria.SortOrder = new SortColumns(GetSortOrder().Where(p => p.Enabled));
                     break;
@@ -626,7 +618,7 @@ namespace ObteTo.Gdm.Extensibility
                     _Criteria.PropertyCriteria.SortOrder = new SortColumns(GetSortOrder().Where(p => p.Enabled));
                     break;
 
-                case SearchKind.EntityHistory:
+                case SearchKind.Auditing:
                     _Criteria.AuditCriteria.SortOrder = new SortColumns(GetSortOrder().Where(p => p.Enabled));
                     break;
 

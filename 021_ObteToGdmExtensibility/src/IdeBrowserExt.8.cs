@@ -389,7 +389,7 @@ namespace ObteTo.Gdm.Extensibility
          // Strike is checked before Delta, so a tenor-date property that has both child properties
          // is described by strike.
          var prop = GetContextTemplateProperties().Find(name);
-         if (prop == null || prop.BaseType != TemplatePropertyTypes.TenorDate)
+         if (prop == null || prop.BaseType != BaseType.DateTime)
          {
             return null;
          }

@@ -30,6 +30,10 @@ namespace ObteTo.Gdm.Extensibility
         private int _ExecPage;
         private const int STOCK_TEMPLATEMODELCOLS = 13;
 
+        // Cell indexes of a template row and of a formula row, in the order the rows add them.
+        private enum TemplateRow { Icon, Permission, Id, Code, Name, ModelType, UriName, Description, ModifiedDate, CreatedBy }
+        private enum FormulaRow { Icon, Permission, Id, Name, Model, UriName, Description }
+
         /// <summary>
         /// Only deleted ModelInfo items, single or as a collection, are handled here; every other
         /// deletion and every non-delete method falls through to the base browser.
@@ -90,7 +94,7 @@ namespace ObteTo.Gdm.Extensibility
                 // Cells are added in column order, so the sequence of AddItem calls must match the
                 // column layout that ShowColumns sets for the mode; inserting or reordering a cell
                 // shifts every later column.
-                rr.AddItem(string.Empty).Icon = (int)Icons.Formulas;
+                rr.AddItem(string.Empty).Icon = CmdIds.Formulas;
 
                 // SetColumnShield returns true when the permission needs a shield, so the
                 // permission column is shown only if at least one row in this batch carries one.
@@ -139,7 +143,7 @@ namespace ObteTo.Gdm.Extensibility
 
             var rr = Control.Records.Add();
 
-            rr.AddItem(string.Empty).Icon = (int)Icons.Formulas;
+            rr.AddItem(string.Empty).Icon = CmdIds.Formulas;
             // A single added row leaves the shield cell blank and does not touch the permission
             // column's visibility, unlike the batch add.
             rr.AddItem(string.Empty);
@@ -181,7 +185,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // The id cell is not rewritten, because the record was found by that id and it must
             // not change.
-            rr[(int)FormulaRow.Icon].Icon = (int)Icons.Formulas;
+            rr[(int)FormulaRow.Icon].Icon = CmdIds.Formulas;
             rr[(int)FormulaRow.Name].Value = sString.Trim(formula.Name);
             rr[(int)FormulaRow.Model].Value = sString.Trim(formula.Category);
             rr[(int)FormulaRow.UriName].Value = sString.Trim(formula.Uri);
@@ -286,7 +290,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 var rr = Control.Records.Add();
 
-                rr.AddItem(string.Empty).Icon = (int)Icons.Audit;
+                rr.AddItem(string.Empty).Icon = CmdIds.Auditing;
                 rr.AddItem(sString.Trim(notification.Action));
                 rr.AddItem(sString.Trim(notification.Entity));
                 rr.AddItem(sString.Trim(notification.Uri));
@@ -370,7 +374,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 var rr = Control.Records.Add();
 
-                rr.AddItem(string.Empty).Icon = (int)Icons.ObjectHistory;
+                rr.AddItem(string.Empty).Icon = CmdIds.History;
                 rr.AddItem(sString.Trim(audit.Uri));
                 rr.AddItem(sString.Trim(audit.Action));
                 rr.AddItem(users.GetDisplayName(sString.Trim(audit.User)));
@@ -446,7 +450,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 var rr = Control.Records.Add();
 
-                rr.AddItem(string.Empty).Icon = (int)Icons.Templates;
+                rr.AddItem(string.Empty).Icon = CmdIds.Templates;
 
                 if (rr.AddItem(string.Empty).SetColumnShield(template.Permission))
                 {
@@ -492,7 +496,7 @@ namespace ObteTo.Gdm.Extensibility
 
             var rr = Control.Records.Add();
 
-            rr.AddItem(string.Empty).Icon = (int)Icons.Templates;
+            rr.AddItem(string.Empty).Icon = CmdIds.Templates;
             rr.AddItem(string.Empty);
             rr.AddItem(template.Id);
             rr.AddItem(sString.Trim(template.Code));
@@ -648,7 +652,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // Same cell order as the template view, so TemplateRow indexes also address
                 // template view rows; only the icon differs.
-                rr.AddItem(string.Empty).Icon = (int)Icons.TemplateViews;
+                rr.AddItem(string.Empty).Icon = CmdIds.TemplateViews;
 
                 if (rr.AddItem(string.Empty).SetColumnShield(template.Permission))
                 {

@@ -31,7 +31,7 @@ namespace ObteTo.Gdm.Extensibility
         // Cell order must match the curve column layout; UpdateCurve writes back by index 2 to 8
         // in this same order.
         var record = Control.Records.Add();
-        record.AddItem(string.Empty).Icon = IdeImage.Curve;
+        record.AddItem(string.Empty).Icon = CmdIds.Curve;
         record.AddItem(curve.Id);
         record.AddItem(Strings.Trim(curve.Name));
         record.AddItem(Strings.Trim(templates.GetDisplayName(curve.Name, curve.DataTypeId)));
@@ -66,7 +66,7 @@ namespace ObteTo.Gdm.Extensibility
       if (curve == null) return;
 
       var record = Control.Records.Add();
-      record.AddItem(string.Empty).Icon = IdeImage.Curve;
+      record.AddItem(string.Empty).Icon = CmdIds.Curve;
       record.AddItem(curve.Id);
       record.AddItem(Strings.Trim(curve.Name));
       record.AddItem(Strings.Trim(GetContextTemplateProperties().GetDisplayName(curve.Name, curve.DataTypeId)));

@@ -40,7 +40,7 @@ namespace ObteTo.Gdm.Extensibility
       {
         var record = Control.Records.Add();
         // The default profile is chosen by comparing names without case.
-        record.AddItem(string.Empty).Icon = string.Compare(model.DefaultProfile, profile.Name, StringComparison.OrdinalIgnoreCase) == 0 ? IdeImage.ProfileDefault : IdeImage.Profile;
+        record.AddItem(string.Empty).Icon = string.Compare(model.DefaultProfile, profile.Name, StringComparison.OrdinalIgnoreCase) == 0 ? CmdIds.ProfileDefault : CmdIds.Profile;
         record.AddItem(profile.Id);
         record.AddItem(Strings.Trim(profile.Name));
         record.AddItem(Strings.Trim(templates.GetDisplayName(profile.Name, profile.DataTypeId)));

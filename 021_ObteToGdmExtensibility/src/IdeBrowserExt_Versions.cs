@@ -125,45 +125,32 @@ namespace ObteTo.Gdm.Extensibility
     }
 
     /// <summary>
-    /// Icon precedence: summary with LSS, then summary alone, then Closed, then Locked, then
-    /// origin. For an unlocked non-summary version the default flag wins over IsFinalCopy.
+    /// Icon precedence: Approved, then Locked, then origin. For a version neither approved nor
+    /// locked the default flag wins over IsFinalCopy.
     /// </summary>
     private static void SetVersionStatus(ReportRecordItem item, IVersionInfo version, bool @default = false)
     {
-      if (version.Status.HasFlag(VersionStatus.Summary) && version.Status.HasFlag(VersionStatus.LSS))
+      if (version.Status.HasFlag(VersionStatus.Approved))
       {
-        item.Icon = version.State == VersionState.Closed ? IdeImage.VersionCopyWorkingLocked : version.State == VersionState.Locked ? IdeImage.VersionCopyFinalLocked : IdeImage.VersionCopyWorking;
+        item.Icon = CmdIds.VersionLocked;
       }
-      else if (version.Status.HasFlag(VersionStatus.Summary))
+      else if (version.Status.HasFlag(VersionStatus.Locked))
       {
-        item.Icon = version.State == VersionState.Closed ? 1277 : version.State == VersionState.Locked ? IdeImage.VersionCopyFinalAuto : IdeImage.VersionCopyWorkingAuto;
-      }
-      else if (version.State == VersionState.Closed)
-      {
-        item.Icon = IdeImage.VersionWorkingCopyLocked;
-      }
-      else if (version.State == VersionState.Locked)
-      {
-        item.Icon = IdeImage.VersionFinalCopyLocked;
+        item.Icon = CmdIds.VersionFinalLocked;
       }
       else
       {
-        var icon1 = IdeImage.VersionWorkingCopy;
-        var icon2 = IdeImage.VersionFinalCopy;
+        var icon1 = CmdIds.Version;
+        var icon2 = CmdIds.VersionFinal;
         // Origins not listed keep the plain working and final icons set above.
         switch (version.Origin)
         {
-          case OriginKind.Manual: icon1 = IdeImage.VersionWorkingCopyManual; icon2 = IdeImage.VersionFinalCopyManual; break;
-          case OriginKind.Model: icon1 = IdeImage.VersionWorkingCopyModel; icon2 = IdeImage.VersionFinalCopyModel; break;
-          case OriginKind.Actuals: icon1 = IdeImage.VersionWorkingCopyActual; icon2 = IdeImage.VersionFinalCopyActual; break;
-          case OriginKind.Consensus: icon1 = IdeImage.VersionWorkingCopyConsensus; icon2 = IdeImage.VersionFinalCopyConsensus; break;
-          case OriginKind.CloneFormulae: icon1 = 1286; icon2 = 1287; break;
-          case OriginKind.CloneCalcs: icon1 = 1292; icon2 = 1293; break;
+          case OriginKind.Model: icon1 = CmdIds.Version; icon2 = CmdIds.VersionFinal; break;
         }
 
         // Example: a Model-origin version that is the profile default gets VersionFinalCopyModel
         // even when IsFinalCopy is false.
-        item.Icon = @default ? icon2 : version.IsFinalCopy ? IdeImage.VersionCopyFinal : icon1;
+        item.Icon = @default ? icon2 : version.IsFinalCopy ? CmdIds.VersionFinal : icon1;
       }
 
       // The tooltip is set on every branch.

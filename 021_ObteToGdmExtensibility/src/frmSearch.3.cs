@@ -262,7 +262,7 @@ namespace ObteTo.Gdm.Extensibility
                                 // with id 0.
                                 _CmdFilterExp.BuddyButtonId = string.IsNullOrEmpty(_CmdFilterExp.Text)
                                                                     ? 0
-                                                                    : (int) Icons.Clear + 1;
+                                                                    : CmdIds.Clear + 1;
                                 _IdeBrowser.ApplyFilter(_CmdFilterExp.Text);
                                 cbModels.InfoText = _IdeBrowser.ResultsText;
                                 break;
