@@ -9,6 +9,7 @@ namespace ObteTo.Gdm.API {
     [Serializable]
     [Guid("450ED4DA-3AD0-43E4-8421-02B4ACA6FE1B")]
     public enum JobPriority {
+        NotSet = 0,
         Lowest = 1,
         High = 7,
         Normal = 5,

@@ -127,7 +127,7 @@ namespace ObteTo.Gdm.Workflow.API
         /// Returns the first item whose Name matches ignoring case, or null. Every item checked
         /// before the match must have a non-null Name, or the search throws.
         /// </summary>
-        public static Task Find(this List<Task> list, String name)
+        public static JbpmXml.Task Find(this List<JbpmXml.Task> list, String name)
         {
             return list.FirstOrDefault(type => type.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
         }
