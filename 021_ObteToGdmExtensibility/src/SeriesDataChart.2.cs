@@ -414,7 +414,7 @@ namespace ObteTo.Gdm.Extensibility
 
     private void DataChart_MouseLeave(object sender, EventArgs e)
     {
-      ResetToolTips(DataChartToolTipType.SeriesTool);
+      ResetToolTips(DataChartToolTipType.Chart);
       ResetSeriesPointTool();
 
       _ChartTipHit = Point.Empty;

@@ -1,6 +1,7 @@
 using Ixbetia.WinACL;
 
 using System;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 

@@ -562,7 +562,7 @@ namespace ObteTo.Gdm.Extensibility {
                 ChangeActionState(ObteTo.DataLibrary.DataActionState.Reconciled);
                 break;
             case 512:
-                ChangeActionState(ObteTo.DataLibrary.DataActionState.None);
+                ChangeActionState(ObteTo.DataLibrary.DataActionState.Unapproved);
                 break;
             case 2048:
                 ChangeDeliveryState(state ? ObteTo.DataLibrary.DataDeliveryState.None

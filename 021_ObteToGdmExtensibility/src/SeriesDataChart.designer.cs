@@ -1,3 +1,7 @@
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.DataLibrary;
+
 namespace ObteTo.Gdm.Extensibility {
     partial class SeriesDataChart {
         #region Base Methods
