@@ -811,7 +811,7 @@ namespace ObteTo.Gdm.Workflow
 
         private void HistoryMonitor_IdeMessage(object sender, IdeMsgEventArgs e)
         {
-            if (e.Msg == IdeMsg.QueryProps)
+            if (e.Msg == IdeMsg.PersistenceData)
             {
                 // The saved filter state arrives through this message and is only applied later,
                 // when the panel goes online.
