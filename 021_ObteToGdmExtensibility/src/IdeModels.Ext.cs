@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ObteTo.Gdm.API;
@@ -17,6 +18,67 @@ namespace ObteTo.Gdm.Extensibility
     // ModelsNode) and from IdeWorkspace, which saves the set under "IdeModels".
     public partial class IdeModels
     {
+        #region Construction (IdeWorkspace binds one set to the app and handles its events)
+
+        private IdeModelOption _Options;
+        private string _OnDateFormat;
+        private string _OnDayFormat;
+
+        public IdeModels(IdeComExt ideCom, IdeAppExt ideApp)
+        {
+            _IdeCom = ideCom;
+            _IdeApp = ideApp;
+            _OnDateFormat = Settings.GlobalSettings.OnDateFormat;
+            _OnDayFormat = Settings.GlobalSettings.OnDayFormat;
+            e_OnException = new List<ExceptionEventHandler>();
+            e_OnSkippedUris = new List<OnSkippedUrisEventHandler>();
+            _Initialized = (ideCom != null && ideApp != null);
+        }
+
+        /// <summary>
+        /// Unbinds the set from the app; the models stay in it.
+        /// </summary>
+        public void Uninitialize()
+        {
+            Abort();
+            _Initialized = false;
+            _IdeCom = null;
+            _IdeApp = null;
+        }
+
+        /// <summary>
+        /// Which optional nodes the tree shows.
+        /// </summary>
+        public IdeModelOption Options { get { return _Options; } set { _Options = value; } }
+
+        public bool IsBusy { get { return _IsBusy; } }
+
+        /// <summary>
+        /// Stops a load in progress: the running tasks are cancelled and the loops stop at their
+        /// next check.
+        /// </summary>
+        public void Abort()
+        {
+            _Abort = true;
+            _CancellationSource?.Cancel();
+        }
+
+        public event ExceptionEventHandler OnException
+        {
+            add { e_OnException.Add(value); }
+            remove { e_OnException.Remove(value); }
+        }
+
+        public event OnSkippedUrisEventHandler OnSkippedUris
+        {
+            add { e_OnSkippedUris.Add(value); }
+            remove { e_OnSkippedUris.Remove(value); }
+        }
+
+        protected IdeErrorList ErrorList { get { return _IdeCom?.ErrorList; } }
+
+        #endregion
+
         #region Folders
 
         protected IdeFoldersExt Folders { get { return _IdeCom?.Folders; } }
