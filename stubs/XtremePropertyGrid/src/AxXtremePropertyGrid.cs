@@ -671,10 +671,17 @@ namespace AxXtremePropertyGrid
     public class _DPropertyGridEvents_InplaceButtonDownEvent
     {
         public XtremePropertyGrid.PropertyGridInplaceButton button;
+        public bool cancel;
 
         public _DPropertyGridEvents_InplaceButtonDownEvent(XtremePropertyGrid.PropertyGridInplaceButton button)
         {
             this.button = button;
+        }
+
+        public _DPropertyGridEvents_InplaceButtonDownEvent(XtremePropertyGrid.PropertyGridInplaceButton button, bool cancel)
+        {
+            this.button = button;
+            this.cancel = cancel;
         }
     }
 
