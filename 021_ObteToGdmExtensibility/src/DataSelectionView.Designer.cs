@@ -17,13 +17,8 @@ namespace ObteTo.Gdm.Extensibility
         private int _Options = ((1 << 0) | (1 << 1) | (1 << 2) | (1 << 3) | ALLOW_SELDATA | ALLOW_REORDER | SHOW_URIPICKER);
 
         // Search...
-        private SearchOption _SearchOptions = (Include.SearchEntityComponents |
-                                               Include.SearchDataMappings |
-                                               Include.SearchDataMaps |
-                                               Include.SearchTransforms);
-        private SearchKind _SearchBy = (SearchKind.Id |
-                                        SearchKind.Label |
-                                        SearchKind.CodeName);
+        private SearchOption _SearchOptions = SearchOption.None;
+        private SearchKind _SearchBy = SearchKind.Models;
 
         #endregion Properties
 
@@ -257,10 +252,7 @@ namespace ObteTo.Gdm.Extensibility
             }
         }
 
-        [System.ComponentModel.DefaultValue(Include.SearchEntityComponents |
-                                            Include.SearchDataMappings |
-                                            Include.SearchDataMaps |
-                                            Include.SearchTransforms)]
+        [System.ComponentModel.DefaultValue(SearchOption.None)]
         public SearchOption SearchOptions
         {
             get
@@ -274,9 +266,7 @@ namespace ObteTo.Gdm.Extensibility
             }
         }
 
-        [System.ComponentModel.DefaultValue(SearchKind.Id |
-                                            SearchKind.Label |
-                                            SearchKind.CodeName)]
+        [System.ComponentModel.DefaultValue(SearchKind.Models)]
         public SearchKind SearchBy
         {
             get
@@ -291,17 +281,17 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         [System.ComponentModel.Browsable(false)]
-        [System.ComponentModel.DefaultValue(BaseType.CompositeWithPoints)]
+        [System.ComponentModel.DefaultValue(BaseType.Formula)]
         public BaseType FormulaType
         {
             get
             {
-                return ((_FormulaType == BaseType.None) ? BaseType.CompositeWithPoints : _FormulaType);
+                return ((_FormulaType == BaseType.None) ? BaseType.Formula : _FormulaType);
             }
 
             set
             {
-                _FormulaType = ((value == BaseType.CompositeWithPoints) ? BaseType.None : value);
+                _FormulaType = ((value == BaseType.Formula) ? BaseType.None : value);
             }
         }
         
