@@ -400,7 +400,7 @@ namespace ObteTo.Gdm.Workflow.Steps
          }
          stItem.Value = Priority;
          stItem = item.AddChildItem(PropertyItemType.PropertyItemEnum, "Template", Template);
-         ResModule.Manager.Types.TransformTypes.Where(tp => !string.IsNullOrEmpty(tp.Category) && tp.Category.Equals("Task Template", StringComparison.OrdinalIgnoreCase)).Populate(stItem, tp => new KeyValuePair<string, int>(tp.Name, tp.Id));
+         stItem.Populate(ResModule.Manager.Types.TransformTypes.Where(tp => !string.IsNullOrEmpty(tp.Category) && tp.Category.Equals("Task Template", StringComparison.OrdinalIgnoreCase)), tp => new KeyValuePair<string, int>(tp.Name, tp.Id));
          // When no "Task Template" transform types exist, a placeholder entry with id 0 keeps the
          // list selectable; 0 is also the fallback id for an unknown Template.
          if(stItem.Constraints.Count == 0)
