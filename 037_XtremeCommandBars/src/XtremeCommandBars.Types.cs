@@ -1361,6 +1361,11 @@ namespace XtremeCommandBars {
     
     public partial interface ICommandBarControl {
         
+        [DispId(425)]
+        CommandBar Parent {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get;
+        }
+        
         [DispId(281)]
         string Caption {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
