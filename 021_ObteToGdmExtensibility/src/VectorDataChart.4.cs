@@ -539,7 +539,7 @@ namespace ObteTo.Gdm.Extensibility
 		private bool RefreshColumn(ColumnInfo column)
 		{
 			if (column.Changed
-				&& TaskDialog.Show(ResModule.LoadResString(213, column.Uri), InformationIcons.Question, TaskDialogButton.Yes | TaskDialogButton.No)
+				&& TaskDialog.Show(ResModule.LoadResString(213, column.Uri), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No)
 				== (TaskDialogButton.Yes)
 				&& !Save(column))
 			{
@@ -650,7 +650,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				TaskDialog.Show("Range Indexes",
 					ResModule.LoadResString(215, _Indexes.Length, _Range.GetUri(), String.Format("{0} - {1}", normeZa.Size, normeZa.ModelUri)),
-					InformationIcons.Warning);
+					TaskDialogIcon.Warning);
 				return false;
 			}
 		}
@@ -740,7 +740,7 @@ namespace ObteTo.Gdm.Extensibility
 		///	</summary>
 		private void RevertAll()
 		{
-			if ((Changed && TaskDialog.Show(ResModule.LoadResString(208), InformationIcons.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes))
+			if ((Changed && TaskDialog.Show(ResModule.LoadResString(208), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes))
 			{
 				for (int index = 1; index < _ColumnList.Count; index++)
 				{

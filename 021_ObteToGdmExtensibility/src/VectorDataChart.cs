@@ -88,7 +88,15 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
     private DataChartOption _Options = DataChartOption.None;
     private DataGridPlacement _GridPlacement = DataGridPlacement.Bottom;
     private ChartPalette _ChartPalette = ChartPalette.Default;
-    private readonly List<ReadOnlySubscription> _Subscriptions = new List<ReadOnlySubscription>();
+    private readonly List<ObteTo.Gdm.API.ReadOnlySubscription> _Subscriptions = new List<ObteTo.Gdm.API.ReadOnlySubscription>();
+    private RangeUri _DefaultRange;
+    private bool _HasTimeZone;
+    private string _IndexFormat;
+    private DataLibrary.DataConversionMethod _Conversion;
+    private readonly DataGridViewCellStyle _IndexCellStyle = new DataGridViewCellStyle();
+    private readonly DataGridViewCellStyle _ValueCellStyle = new DataGridViewCellStyle();
+    private readonly DataGridViewCellStyle _LockedCellStyle = new DataGridViewCellStyle();
+    private readonly DataGridViewCellStyle _EditedCellStyle = new DataGridViewCellStyle();
     #endregion
 
     #region Command Execution
