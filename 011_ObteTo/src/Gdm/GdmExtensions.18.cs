@@ -61,6 +61,48 @@ namespace ObteTo.Gdm
             return list.ToList();
         }
 
+        /// <summary>
+        /// Shows a version's deploy state in its Status cell: the testing or production icon with
+        /// its tooltip, nothing for the other states; the value is the state, so the column sorts
+        /// and groups by it.
+        /// </summary>
+        public static ReportRecordItem SetVersionState(this ReportRecordItem item, ObteTo.Gdm.Base.DeployState state)
+        {
+            switch (state)
+            {
+                case ObteTo.Gdm.Base.DeployState.Test:
+                    item.Icon = 1744;
+                    item.Tooltip = "Testing";
+                    break;
+                case ObteTo.Gdm.Base.DeployState.Production:
+                    item.Icon = 1742;
+                    item.Tooltip = "Production";
+                    break;
+                default:
+                    item.Icon = 0;
+                    item.Tooltip = string.Empty;
+                    break;
+            }
+            item.Value = (int)state;
+            return item;
+        }
+
+        /// <summary>The index at which the text keeps the sorted texts sorted (case ignored, after equal ones).</summary>
+        public static int InsertIndexOf(this IEnumerable<string> items, string text)
+        {
+            return items.ToList().InsertIndexOf(text, StringComparer.OrdinalIgnoreCase);
+        }
+
+        public static void BeginUpdate(this IEnumerable<ComboBox> controls)
+        {
+            foreach (var control in controls) control.BeginUpdate();
+        }
+
+        public static void EndUpdate(this IEnumerable<ComboBox> controls)
+        {
+            foreach (var control in controls) control.EndUpdate();
+        }
+
         /// <summary>Runs a selection command on the list view's items (all, none, inverted).</summary>
         public static void ExecSelCmd(this ListView control, ListSelectMethod state)
         {
