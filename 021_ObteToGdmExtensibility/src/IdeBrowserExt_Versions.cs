@@ -146,6 +146,8 @@ namespace ObteTo.Gdm.Extensibility
         switch (version.Origin)
         {
           case OriginKind.Model: icon1 = CmdIds.Version; icon2 = CmdIds.VersionFinal; break;
+          case OriginKind.OptionVersion: icon1 = 1286; icon2 = 1287; break;
+          case OriginKind.OptionTenorVersion: icon1 = 1292; icon2 = 1293; break;
         }
 
         // Example: a Model-origin version that is the profile default gets VersionFinalCopyModel

@@ -53,17 +53,17 @@ namespace ObteTo.Gdm.Extensibility
             // Every selection field is cleared before resolving the new node, so a field that the
             // case below does not set keeps no value from the previous selection.
             this.Reset();
-            if(key.RefType == KeyRefType.NONE)
+            if(key.RefType == KeyRefType.None)
                 return;
 
             try
             {
                 switch(key.RefType)
                 {
-                    case KeyRefType.MODEL:
+                    case KeyRefType.Model:
                         SetSelModel(key.Id);
                         break;
-                    case KeyRefType.PROFILES:
+                    case KeyRefType.Profiles:
                         // A PROFILES folder sits directly under its model node, so the model id is
                         // read from the parent node's name.
                         if(e.Node.Parent != null)
@@ -71,7 +71,7 @@ namespace ObteTo.Gdm.Extensibility
                         else
                             Logger.Add(new NullReferenceException(string.Format("key:{0}, node:{1}",key, e.Node.FullPath)), "IdeModels.Folders_AfterSelect");
                         break;
-                    case KeyRefType.CURVES:
+                    case KeyRefType.Curves:
                         // A CURVES folder sits two levels below its model node, so the model id is
                         // read from the grandparent node's name.
                         if(e.Node.Parent?.Parent != null)
@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Extensibility
                         else
                             Logger.Add(new NullReferenceException(string.Format("key:{0}, node:{1}",key, e.Node.FullPath)), "IdeModels.Folders_AfterSelect");
                         break;
-                    case KeyRefType.PROFILE:
+                    case KeyRefType.Profile:
                         this._SelProfile = this.FindProfile(key.Id);
                         if(this._SelProfile != null)
                         {
@@ -88,7 +88,7 @@ namespace ObteTo.Gdm.Extensibility
                             this._SelVersion = this._SelProfile.Versions.Find(this._SelProfile.DefaultVersion);
                         }
                         break;
-                    case KeyRefType.VERSION:
+                    case KeyRefType.Version:
                         this._SelVersion = this.FindVersion(key.Id);
                         if(this._SelVersion != null)
                         {
@@ -98,8 +98,8 @@ namespace ObteTo.Gdm.Extensibility
                             SetSelProfileModel(this._SelProfile = this.FindProfile(this._SelVersion.ProfileId));
                         }
                         break;
-                    case KeyRefType.CURVE:
-                    case KeyRefType.SURFACE:
+                    case KeyRefType.Curve:
+                    case KeyRefType.Surface:
                         this._SelCurve = this.FindCurve(key.Id);
                         if(this._SelCurve != null)
                         {
@@ -108,11 +108,11 @@ namespace ObteTo.Gdm.Extensibility
                             // Only a CURVE node marked as partial loads its dates and tenors on
                             // selection; a SURFACE node, or a curve whose children are already
                             // loaded, is left as it is.
-                            if(key.RefType == KeyRefType.CURVE && e.Node.IsPartialNode())
+                            if(key.RefType == KeyRefType.Curve && e.Node.IsPartialNode())
                                 this.LoadCurveDatesAndTenors(e.Node, this._SelCurve);
                         }
                         break;
-                    case KeyRefType.CURVE_DATE:
+                    case KeyRefType.CurveDate:
                         this._SelCurveDate = this.FindCurveDate(key.Id);
                         if(this._SelCurveDate != null)
                         {
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.Extensibility
                                 this.LoadCurveVersions(e.Node, this._SelCurveDate);
                         }
                         break;
-                    case KeyRefType.CURVE_DATES:
+                    case KeyRefType.CurveDates:
                         // A date folder takes its owning curve id from the parent node's name,
                         // because the folder's own key carries none.
                         if(e.Node.Parent != null)
@@ -141,7 +141,7 @@ namespace ObteTo.Gdm.Extensibility
                             }
                         }
                         break;
-                    case KeyRefType.CURVE_TENOR:
+                    case KeyRefType.CurveTenor:
                         this._SelTenor = this.FindTenor(key.Id);
                         if(this._SelTenor != null)
                         {
@@ -151,7 +151,7 @@ namespace ObteTo.Gdm.Extensibility
                                 this.LoadTenorVersions(e.Node, this._SelTenor);
                         }
                         break;
-                    case KeyRefType.CURVE_VERSION:
+                    case KeyRefType.CurveVersion:
                         this._SelCurveVersion = this.FindCurveVersion(key.Id);
                         if(this._SelCurveVersion != null)
                         {
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Extensibility
                                 SetSelProfileModel(this._SelCurve = this.FindCurve(this._SelCurveDate.CurveId));
                         }
                         break;
-                    case KeyRefType.CURVE_TENOR_VERSION:
+                    case KeyRefType.CurveTenorVersion:
                         this._SelTenorVersion = this.FindTenorVersion(key.Id);
                         if(this._SelTenorVersion != null)
                         {
@@ -175,8 +175,8 @@ namespace ObteTo.Gdm.Extensibility
                                 SetSelProfileModel(this._SelCurve = this.FindCurve(this._SelTenor.CurveId));
                         }
                         break;
-                    case KeyRefType.MATRIX:
-                    case KeyRefType.MATRIX_STD:
+                    case KeyRefType.Matrix:
+                    case KeyRefType.MatrixStd:
                         this._SelMatrix = this.FindMatrix(key.Id);
                         if(this._SelMatrix != null)
                         {
@@ -184,7 +184,7 @@ namespace ObteTo.Gdm.Extensibility
                             this._SelModel = this.Find(this._SelMatrix.ModelId);
                         }
                         break;
-                    case KeyRefType.MATRIX_DATE:
+                    case KeyRefType.MatrixDate:
                         this._SelMatrixDate = this.FindMatrixDate(key.Id);
                         if(this._SelMatrixDate != null)
                         {
@@ -192,7 +192,7 @@ namespace ObteTo.Gdm.Extensibility
                             SetSelProfileModel(this._SelMatrix = this.FindMatrix(this._SelMatrixDate.MatrixId));
                         }
                         break;
-                    case KeyRefType.MATRIX_DATES:
+                    case KeyRefType.MatrixDates:
                         if(e.Node.Parent != null)
                         {
                             this._SelMatrix = this.FindMatrix(KeyInfo.GetId(e.Node.Parent.Name));
@@ -203,7 +203,7 @@ namespace ObteTo.Gdm.Extensibility
                             }
                         }
                         break;
-                    case KeyRefType.MATRIX_TENOR:
+                    case KeyRefType.MatrixTenor:
                         this._SelMatrixTenor = this.FindMatrixTenor(key.Id);
                         if(this._SelMatrixTenor != null)
                         {
@@ -211,7 +211,7 @@ namespace ObteTo.Gdm.Extensibility
                             SetSelProfileModel(this._SelMatrix = this.FindMatrix(this._SelMatrixTenor.MatrixId));
                         }
                         break;
-                    case KeyRefType.MATRIX_VERSION:
+                    case KeyRefType.MatrixVersion:
                         this._SelMatrixVersion = this.FindMatrixVersion(key.Id);
                         if(this._SelMatrixVersion != null)
                         {
@@ -221,7 +221,7 @@ namespace ObteTo.Gdm.Extensibility
                                 SetSelProfileModel(this._SelMatrix = this.FindMatrix(this._SelMatrixDate.MatrixId));
                         }
                         break;
-                    case KeyRefType.MATRIX_TENOR_VERSION:
+                    case KeyRefType.MatrixTenorVersion:
                         this._SelMatrixTenorVersion = this.FindMatrixTenorVersion(key.Id);
                         if(this._SelMatrixTenorVersion != null)
                         {
@@ -231,8 +231,8 @@ namespace ObteTo.Gdm.Extensibility
                                 SetSelProfileModel(this._SelMatrix = this.FindMatrix(this._SelMatrixTenor.MatrixId));
                         }
                         break;
-                    case KeyRefType.OPTION:
-                    case KeyRefType.OPTION_STD:
+                    case KeyRefType.Option:
+                    case KeyRefType.OptionStd:
                         this._SelOption = this.FindOption(key.Id);
                         if(this._SelOption != null)
                         {
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Extensibility
                             this._SelModel = this.Find(this._SelOption.ModelId);
                         }
                         break;
-                    case KeyRefType.OPTION_DATE:
+                    case KeyRefType.OptionDate:
                         this._SelOptionDate = this.FindOptionDate(key.Id);
                         if(this._SelOptionDate != null)
                         {
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Extensibility
                             SetSelProfileModel(this._SelOption = this.FindOption(this._SelOptionDate.OptionId));
                         }
                         break;
-                    case KeyRefType.OPTION_DATES:
+                    case KeyRefType.OptionDates:
                         if(e.Node.Parent != null)
                         {
                             this._SelOption = this.FindOption(KeyInfo.GetId(e.Node.Parent.Name));
@@ -259,7 +259,7 @@ namespace ObteTo.Gdm.Extensibility
                             }
                         }
                         break;
-                    case KeyRefType.OPTION_TENOR:
+                    case KeyRefType.OptionTenor:
                         this._SelOptionTenor = this.FindOptionTenor(key.Id);
                         if(this._SelOptionTenor != null)
                         {
@@ -267,7 +267,7 @@ namespace ObteTo.Gdm.Extensibility
                             SetSelProfileModel(this._SelOption = this.FindOption(this._SelOptionTenor.OptionId));
                         }
                         break;
-                    case KeyRefType.OPTION_VERSION:
+                    case KeyRefType.OptionVersion:
                         this._SelOptionVersion = this.FindOptionVersion(key.Id);
                         if(this._SelOptionVersion != null)
                         {
@@ -277,7 +277,7 @@ namespace ObteTo.Gdm.Extensibility
                                 SetSelProfileModel(this._SelOption = this.FindOption(this._SelOptionDate.OptionId));
                         }
                         break;
-                    case KeyRefType.OPTION_TENOR_VERSION:
+                    case KeyRefType.OptionTenorVersion:
                         this._SelOptionTenorVersion = this.FindOptionTenorVersion(key.Id);
                         if(this._SelOptionTenorVersion != null)
                         {
@@ -288,8 +288,8 @@ namespace ObteTo.Gdm.Extensibility
                         }
                         break;
 
-                    case KeyRefType.STRUCTURE:
-                    case KeyRefType.STRUCTURE_STD:
+                    case KeyRefType.Structure:
+                    case KeyRefType.StructureStd:
                         this._SelStructure = this.FindStructure(key.Id);
                         if(this._SelStructure != null)
                         {
@@ -297,7 +297,7 @@ namespace ObteTo.Gdm.Extensibility
                             this._SelModel = this.Find(this._SelStructure.ModelId);
                         }
                         break;
-                    case KeyRefType.STRUCTURE_DATE:
+                    case KeyRefType.StructureDate:
                         this._SelStructureDate = this.FindStructureDate(key.Id);
                         if(this._SelStructureDate != null)
                         {
@@ -305,7 +305,7 @@ namespace ObteTo.Gdm.Extensibility
                             SetSelProfileModel(this._SelStructure = this.FindStructure(this._SelStructureDate.StructureId));
                         }
                         break;
-                    case KeyRefType.STRUCTURE_VERSION:
+                    case KeyRefType.StructureVersion:
                         this._SelStructureVersion = this.FindStructureVersion(key.Id);
                         if(this._SelStructureVersion != null)
                         {
@@ -334,9 +334,9 @@ namespace ObteTo.Gdm.Extensibility
         {
             KeyInfo key = e.NodeInfo;
             // NONE keys and nodes that are already fully loaded need no work here.
-            if(key.RefType == KeyRefType.NONE || !e.Node.IsPartialNode())
+            if(key.RefType == KeyRefType.None || !e.Node.IsPartialNode())
                 return;
-            if(key.RefType == KeyRefType.CURVE)
+            if(key.RefType == KeyRefType.Curve)
                 this.LoadCurveDatesAndTenors(e.Node, this.FindCurve(key.Id));
         }
 
@@ -387,51 +387,51 @@ namespace ObteTo.Gdm.Extensibility
             {
                 switch(key.RefType)
                 {
-                    case KeyRefType.MODEL:
+                    case KeyRefType.Model:
                         return this.Find(key.Id)?.Uri;
-                    case KeyRefType.PROFILE:
+                    case KeyRefType.Profile:
                         return this.FindProfile(key.Id)?.Uri;
-                    case KeyRefType.VERSION:
+                    case KeyRefType.Version:
                         return this.FindVersion(key.Id)?.Uri;
-                    case KeyRefType.CURVE:
-                    case KeyRefType.SURFACE:
+                    case KeyRefType.Curve:
+                    case KeyRefType.Surface:
                         return this.FindCurve(key.Id)?.Uri;
-                    case KeyRefType.CURVE_DATE:
+                    case KeyRefType.CurveDate:
                         return this.FindCurveDate(key.Id)?.Uri;
-                    case KeyRefType.CURVE_TENOR:
+                    case KeyRefType.CurveTenor:
                         return this.FindTenor(key.Id)?.Uri;
-                    case KeyRefType.CURVE_VERSION:
+                    case KeyRefType.CurveVersion:
                         return this.FindCurveVersion(key.Id)?.Uri;
-                    case KeyRefType.CURVE_TENOR_VERSION:
+                    case KeyRefType.CurveTenorVersion:
                         return this.FindTenorVersion(key.Id)?.Uri;
-                    case KeyRefType.MATRIX:
-                    case KeyRefType.MATRIX_STD:
+                    case KeyRefType.Matrix:
+                    case KeyRefType.MatrixStd:
                         return this.FindMatrix(key.Id)?.Uri;
-                    case KeyRefType.MATRIX_DATE:
+                    case KeyRefType.MatrixDate:
                         return this.FindMatrixDate(key.Id)?.Uri;
-                    case KeyRefType.MATRIX_TENOR:
+                    case KeyRefType.MatrixTenor:
                         return this.FindMatrixTenor(key.Id)?.Uri;
-                    case KeyRefType.MATRIX_VERSION:
+                    case KeyRefType.MatrixVersion:
                         return this.FindMatrixVersion(key.Id)?.Uri;
-                    case KeyRefType.MATRIX_TENOR_VERSION:
+                    case KeyRefType.MatrixTenorVersion:
                         return this.FindMatrixTenorVersion(key.Id)?.Uri;
-                    case KeyRefType.OPTION:
-                    case KeyRefType.OPTION_STD:
+                    case KeyRefType.Option:
+                    case KeyRefType.OptionStd:
                         return this.FindOption(key.Id)?.Uri;
-                    case KeyRefType.OPTION_DATE:
+                    case KeyRefType.OptionDate:
                         return this.FindOptionDate(key.Id)?.Uri;
-                    case KeyRefType.OPTION_TENOR:
+                    case KeyRefType.OptionTenor:
                         return this.FindOptionTenor(key.Id)?.Uri;
-                    case KeyRefType.OPTION_VERSION:
+                    case KeyRefType.OptionVersion:
                         return this.FindOptionVersion(key.Id)?.Uri;
-                    case KeyRefType.OPTION_TENOR_VERSION:
+                    case KeyRefType.OptionTenorVersion:
                         return this.FindOptionTenorVersion(key.Id)?.Uri;
-                    case KeyRefType.STRUCTURE:
-                    case KeyRefType.STRUCTURE_STD:
+                    case KeyRefType.Structure:
+                    case KeyRefType.StructureStd:
                         return this.FindStructure(key.Id)?.Uri;
-                    case KeyRefType.STRUCTURE_DATE:
+                    case KeyRefType.StructureDate:
                         return this.FindStructureDate(key.Id)?.Uri;
-                    case KeyRefType.STRUCTURE_VERSION:
+                    case KeyRefType.StructureVersion:
                         return this.FindStructureVersion(key.Id)?.Uri;
                 }
             }
@@ -451,51 +451,51 @@ namespace ObteTo.Gdm.Extensibility
                 KeyInfo Key = this.Folders.SelNodeInfo;
                 switch(Key.RefType)
                 {
-                    case KeyRefType.MODEL_FOLDER:
+                    case KeyRefType.ModelFolder:
                         this.RefreshModels();
                         break;
-                    case KeyRefType.MODEL:
-                    case KeyRefType.PROFILE:
-                    case KeyRefType.VERSION:
+                    case KeyRefType.Model:
+                    case KeyRefType.Profile:
+                    case KeyRefType.Version:
                         this.RefreshModel();
                         break;
-                    case KeyRefType.CURVE_DATES:
-                    case KeyRefType.CURVE:
-                    case KeyRefType.SURFACE:
-                    case KeyRefType.CURVE_VERSION:
-                    case KeyRefType.CURVE_TENOR:
-                    case KeyRefType.CURVE_DATE:
-                    case KeyRefType.CURVE_TENOR_VERSION:
+                    case KeyRefType.CurveDates:
+                    case KeyRefType.Curve:
+                    case KeyRefType.Surface:
+                    case KeyRefType.CurveVersion:
+                    case KeyRefType.CurveTenor:
+                    case KeyRefType.CurveDate:
+                    case KeyRefType.CurveTenorVersion:
                         this.RefreshModel();
                         break;
-                    case KeyRefType.MATRIX_DATES:
-                    case KeyRefType.MATRIX:
-                    case KeyRefType.MATRIX_STD:
-                    case KeyRefType.MATRIX_VERSION:
-                    case KeyRefType.MATRIX_TENOR:
-                    case KeyRefType.MATRIX_DATE:
-                    case KeyRefType.MATRIX_TENOR_VERSION:
+                    case KeyRefType.MatrixDates:
+                    case KeyRefType.Matrix:
+                    case KeyRefType.MatrixStd:
+                    case KeyRefType.MatrixVersion:
+                    case KeyRefType.MatrixTenor:
+                    case KeyRefType.MatrixDate:
+                    case KeyRefType.MatrixTenorVersion:
                         this.RefreshModel();
                         break;
-                    case KeyRefType.OPTION_DATES:
-                    case KeyRefType.OPTION:
-                    case KeyRefType.OPTION_STD:
-                    case KeyRefType.OPTION_VERSION:
-                    case KeyRefType.OPTION_TENOR:
-                    case KeyRefType.OPTION_DATE:
-                    case KeyRefType.OPTION_TENOR_VERSION:
+                    case KeyRefType.OptionDates:
+                    case KeyRefType.Option:
+                    case KeyRefType.OptionStd:
+                    case KeyRefType.OptionVersion:
+                    case KeyRefType.OptionTenor:
+                    case KeyRefType.OptionDate:
+                    case KeyRefType.OptionTenorVersion:
                         this.RefreshModel();
                         break;
-                    case KeyRefType.STRUCTURE:
-                    case KeyRefType.STRUCTURE_STD:
-                    case KeyRefType.STRUCTURE_VERSION:
-                    case KeyRefType.STRUCTURE_DATE:
+                    case KeyRefType.Structure:
+                    case KeyRefType.StructureStd:
+                    case KeyRefType.StructureVersion:
+                    case KeyRefType.StructureDate:
                         this.RefreshModel();
                         break;
                     // Folder nodes are not refreshed here; raising AfterSelect again resolves the
                     // selection once more from the current catalogue.
-                    case KeyRefType.PROFILES:
-                    case KeyRefType.CURVES:
+                    case KeyRefType.Profiles:
+                    case KeyRefType.Curves:
                         this.Folders.RaiseOnAfterSelect();
                         break;
                 }
@@ -524,9 +524,9 @@ namespace ObteTo.Gdm.Extensibility
                 // The image key depends on whether the model has the CREATE_MODEL permission. The
                 // node text is the Uri when the ShowUris option flag is set, and the name
                 // otherwise.
-                TreeNode node = model.HasPermission(Permission.CREATE_MODEL) ?
-                    this.ModelsNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.MODEL, model.Id), ((this._Options & IdeModelOption.ShowUris) != 0 ? model.Uri : model.Name), "1204", "1204") :
-                    this.ModelsNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.MODEL, model.Id), ((this._Options & IdeModelOption.ShowUris) != 0 ? model.Uri : model.Name), "1222", "1222");
+                TreeNode node = model.HasPermission(Permission.Create) ?
+                    this.ModelsNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Model, model.Id), ((this._Options & IdeModelOption.ShowUris) != 0 ? model.Uri : model.Name), "1204", "1204") :
+                    this.ModelsNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Model, model.Id), ((this._Options & IdeModelOption.ShowUris) != 0 ? model.Uri : model.Name), "1222", "1222");
                 this.AddProfiles(node, model, properties);
                 this.AddCurves(node, model, properties);
                 this.AddMatrices(node, model, properties);

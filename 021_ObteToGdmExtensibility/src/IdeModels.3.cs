@@ -151,7 +151,7 @@ namespace ObteTo.Gdm.Extensibility
                             // Year and month nodes both use the MatrixYear ref type and differ
                             // only in the query part of the key, so a matrix with dates in 2023
                             // gets "Year=2023", and March of that year gets "Year=2023&Month=3".
-                            key = KeyInfo.GetKey(KeyRefType.MatrixYear, matrix.Id, 0, $"Year={md.OnDate.Year}");
+                            key = KeyInfo.GetKey(KeyRefType.MatrixYear, matrix.Id, null, $"Year={md.OnDate.Year}");
                             var ynode = parent.FindNode(key, false);
                             if (ynode == null)
                                 ynode = parent.Nodes.Insert(nextIndex, key, md.OnDate.ToString("yyyy"), "1253", "1253");
@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Extensibility
                                 foreach (var node in monthNode.FindNodes(KeyRefType.MatrixDate, false).Where(tn => !curValidDayKeys.Contains(tn.Name)))
                                     node.Remove();
                             }
-                            key = KeyInfo.GetKey(KeyRefType.MatrixYear, matrix.Id, 0, $"Year={md.OnDate.Year}&Month={md.OnDate.Month}");
+                            key = KeyInfo.GetKey(KeyRefType.MatrixYear, matrix.Id, null, $"Year={md.OnDate.Year}&Month={md.OnDate.Month}");
                             var mnode = yearNode.FindNode(key, false);
                             if (mnode == null)
                                 mnode = yearNode.Nodes.Insert(yindex, key, md.OnDate.ToString("MMMM"), "1253", "1253");

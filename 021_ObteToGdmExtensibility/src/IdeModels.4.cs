@@ -419,21 +419,21 @@ namespace ObteTo.Gdm.Extensibility
                // Dates are taken in list order and a new year group starts only when the year
                // differs from the previous group's year, so this relies on the dates being sorted.
                // Unsorted input gives repeated year nodes, e.g. 2023, 2024, 2023.
-               if (pnode1 == null || KeyInfo.GetParameterAsInteger(pnode1.Name, "Year") != od.OnDate.Year)
+               if (pnode1 == null || new KeyInfo(pnode1.Name).GetParameterAsInteger("Year") != od.OnDate.Year)
                {
                   pnode1 = parent.Nodes.Add(
-                     KeyInfo.GetKey(KeyRefType.OptionOnDates, option.Id, 0, $"Year={od.OnDate.Year}"),
+                     KeyInfo.GetKey(KeyRefType.OptionOnDates, option.Id, null, $"Year={od.OnDate.Year}"),
                      od.OnDate.ToString("yyyy"), "1282", "1282");
                }
 
                // The month group is matched on both year and month, so January 2023 and January
                // 2024 never share a node even when they come one after the other.
                if (pnode2 == null ||
-                  KeyInfo.GetParameterAsInteger(pnode2.Name, "Year") != od.OnDate.Year ||
-                  KeyInfo.GetParameterAsInteger(pnode2.Name, "Month") != od.OnDate.Month)
+                  new KeyInfo(pnode2.Name).GetParameterAsInteger("Year") != od.OnDate.Year ||
+                  new KeyInfo(pnode2.Name).GetParameterAsInteger("Month") != od.OnDate.Month)
                {
                   pnode2 = pnode1.Nodes.Add(
-                     KeyInfo.GetKey(KeyRefType.OptionOnDates, option.Id, 0,
+                     KeyInfo.GetKey(KeyRefType.OptionOnDates, option.Id, null,
                         $"Year={od.OnDate.Year}&Month={od.OnDate.Month}"),
                      od.OnDate.ToString("MMMM"), "1282", "1282");
                }

@@ -68,7 +68,7 @@ namespace ObteTo.Gdm.Extensibility {
 							// Year keys carry the option id and "Year=", and month keys add
 							// "&Month=", so groups from different options or years never share a
 							// key.
-							var key = KeyInfo.GetKey(KeyRefType.OptionDateMonth, option.Id, 0, string.Format("Year={0}", od.OnDate.Year));
+							var key = KeyInfo.GetKey(KeyRefType.OptionDateMonth, option.Id, null, string.Format("Year={0}", od.OnDate.Year));
 							var node = parent.FindNode(key);
 							if(node == null)
 								node = parent.Nodes.Insert(ii, key, od.OnDate.ToString("yyyy"), "1282", "1282");
@@ -87,7 +87,7 @@ namespace ObteTo.Gdm.Extensibility {
 								foreach(var tn in monthNode.FindNodes(KeyRefType.OptionDate).Where(tn => !dayKeys.Contains(tn.Name)))
 									tn.Remove();
 							}
-							var key = KeyInfo.GetKey(KeyRefType.OptionDateMonth, option.Id, 0, string.Format("Year={0}&Month={1}", od.OnDate.Year, od.OnDate.Month));
+							var key = KeyInfo.GetKey(KeyRefType.OptionDateMonth, option.Id, null, string.Format("Year={0}&Month={1}", od.OnDate.Year, od.OnDate.Month));
 							var node = yearNode.FindNode(key);
 							if(node == null)
 								node = yearNode.Nodes.Insert(monthP, key, od.OnDate.ToString("MMMM"), "1282", "1282");

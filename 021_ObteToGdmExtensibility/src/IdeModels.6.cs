@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using System.Threading.Tasks;
@@ -307,7 +308,7 @@ namespace ObteTo.Gdm.Extensibility
                 }, _CancellationSource.Token),
                 Task.Run(() =>
                 {
-                    curve.Tenors = new Tenors(API.GetTenorInfos(curve.Uri));
+                    curve.Tenors = new Tenors(API.GetTenorInfos(curve.Uri).Select(p => new Tenor(p)));
                     curve.Tenors.Sort();
                 }, _CancellationSource.Token));
             }
@@ -321,7 +322,7 @@ namespace ObteTo.Gdm.Extensibility
                 // Errors are collected while the handler is attached, and any caught exception is
                 // added too. All of them are reported together once both tasks finish.
                 if (_Exceptions.Count > 0)
-                    ErrorList?.AddRange(_Exceptions, ErrorKind.Normal);
+                    ErrorList?.AddRange(_Exceptions, ErrorKind.Error);
 
                 _CancellationSource?.Dispose();
                 _CancellationSource = null;
@@ -391,17 +392,17 @@ namespace ObteTo.Gdm.Extensibility
                     CurveDate curveDate = curve.CurveDates[index];
                     // A year node is reused only while consecutive dates share its year. Its Year
                     // parameter, written into the key, is what the comparison reads back.
-                    if (yearNode == null || KeyInfo.GetParameterAsInteger(yearNode.Name, "Year") != curveDate.OnDate.Year)
+                    if (yearNode == null || new KeyInfo(yearNode.Name).GetParameterAsInteger("Year") != curveDate.OnDate.Year)
                     {
-                        yearNode = parent.Nodes.Add(KeyInfo.GetKey(KeyRefType.CurveOnDates, curve.Id, 0, "Year=" + curveDate.OnDate.Year.ToString()),
+                        yearNode = parent.Nodes.Add(KeyInfo.GetKey(KeyRefType.CurveOnDates, curve.Id, null, "Year=" + curveDate.OnDate.Year.ToString()),
                             curveDate.OnDate.ToString("yyyy"), "1238", "1238");
                     }
                     // The month node is keyed on both year and month. Without the year check, the
                     // same month in a new year would land under the previous year node.
-                    if (monthNode == null || KeyInfo.GetParameterAsInteger(monthNode.Name, "Year") != curveDate.OnDate.Year ||
-                        KeyInfo.GetParameterAsInteger(monthNode.Name, "Month") != curveDate.OnDate.Month)
+                    if (monthNode == null || new KeyInfo(monthNode.Name).GetParameterAsInteger("Year") != curveDate.OnDate.Year ||
+                        new KeyInfo(monthNode.Name).GetParameterAsInteger("Month") != curveDate.OnDate.Month)
                     {
-                        monthNode = yearNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.CurveOnDates, curve.Id, 0, "Year=" + curveDate.OnDate.Year.ToString() +
+                        monthNode = yearNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.CurveOnDates, curve.Id, null, "Year=" + curveDate.OnDate.Year.ToString() +
                             "&Month=" + curveDate.OnDate.Month.ToString()), curveDate.OnDate.ToString("MMMM"), "1238", "1238");
                     }
                     TreeNode dayNode = monthNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.CurveOnDate, curveDate.Id), curveDate.OnDate.ToString(_OnDayFormat),
@@ -455,7 +456,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     curveDate.Versions = API.GetCurveVersions(curveDate.Uri);
                     if (API.HasException)
-                        ErrorList?.Add(API.Exception, ErrorKind.Normal);
+                        ErrorList?.Add(API.Exception, ErrorKind.Error);
                     curveDate.EnforceRelations();
                     curveDate.Versions.ForEach(cv => cv.Id = CoreGlobals.ComputeId(cv.Uri));
                 }
@@ -527,7 +528,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     tenor.Versions = API.GetTenorVersions(tenor.Uri);
                     if (API.HasException)
-                        ErrorList?.Add(API.Exception, ErrorKind.Normal);
+                        ErrorList?.Add(API.Exception, ErrorKind.Error);
                     tenor.EnforceRelations();
                     tenor.Versions.ForEach(tv => tv.Id = CoreGlobals.ComputeId(tv.Uri));
                 }

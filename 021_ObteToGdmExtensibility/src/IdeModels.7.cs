@@ -138,11 +138,11 @@ namespace ObteTo.Gdm.Extensibility
 									tn.Remove();
 								}
 
-							var yearName = KeyInfo.GetKey(KeyRefType.CurveMonthSet, curve.Id, 0, $"Year={curveDate.OnDate.Year}");
+							var yearName = KeyInfo.GetKey(KeyRefType.CurveMonthSet, curve.Id, null, $"Year={curveDate.OnDate.Year}");
 							var yearNode = parent.FindNode(yearName, false);
 
 							if (yearNode == null)
-								yearNode = parent.Nodes.Insert(yrNodeIdx2, KeyInfo.GetKey(KeyRefType.CurveMonthSet, curve.Id, 0, $"Year={curveDate.OnDate.Year}"), curveDate.OnDate.ToString("yyyy"),
+								yearNode = parent.Nodes.Insert(yrNodeIdx2, KeyInfo.GetKey(KeyRefType.CurveMonthSet, curve.Id, null, $"Year={curveDate.OnDate.Year}"), curveDate.OnDate.ToString("yyyy"),
 									"1238", "1238");
 
 							currYearNode = yearNode;
@@ -165,11 +165,11 @@ namespace ObteTo.Gdm.Extensibility
 								foreach (var tn in currMonthNode.FindNodes(KeyRefType.CurveDate, false).Where(tn => !existDays.Contains(tn.Name)))
 									tn.Remove();
 
-							var monthName = KeyInfo.GetKey(KeyRefType.CurveMonthSet, curve.Id, 0, $"Year={curveDate.OnDate.Year}&Month={curveDate.OnDate.Month}");
+							var monthName = KeyInfo.GetKey(KeyRefType.CurveMonthSet, curve.Id, null, $"Year={curveDate.OnDate.Year}&Month={curveDate.OnDate.Month}");
 							var monthNode = currYearNode.FindNode(monthName, false);
 
 							if (monthNode == null)
-								monthNode = currYearNode.Nodes.Insert(mntNodeIdx, KeyInfo.GetKey(KeyRefType.CurveMonthSet, curve.Id, 0, $"Year={curveDate.OnDate.Year}&Month={curveDate.OnDate.Month}"), curveDate.OnDate.ToString("MMMM"),
+								monthNode = currYearNode.Nodes.Insert(mntNodeIdx, KeyInfo.GetKey(KeyRefType.CurveMonthSet, curve.Id, null, $"Year={curveDate.OnDate.Year}&Month={curveDate.OnDate.Month}"), curveDate.OnDate.ToString("MMMM"),
 									"1238", "1238");
 
 							currMonthNode = monthNode;

@@ -42,10 +42,10 @@ namespace ObteTo.Gdm.Extensibility
                     // The year and month checks read the values back from the node key rather than
                     // keeping separate fields. The month check compares the year as well, so the
                     // same month in a different year starts a new month node.
-                    if (yearNode == null || KeyInfo.GetParameterAsInteger(yearNode.Name, "Year") != od.OnDate.Year)
-                        yearNode = parent.Nodes.Add(KeyInfo.GetKey(KeyRefType.Year, structure.Id, 0, $"Year={od.OnDate.Year}"), od.OnDate.ToString("yyyy"), "1307", "1307");
-                    if (monthNode == null || KeyInfo.GetParameterAsInteger(monthNode.Name, "Year") != od.OnDate.Year || KeyInfo.GetParameterAsInteger(monthNode.Name, "Month") != od.OnDate.Month)
-                        monthNode = yearNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Year, structure.Id, 0, $"Year={od.OnDate.Year}&Month={od.OnDate.Month}"), od.OnDate.ToString("MMMM"), "1307", "1307");
+                    if (yearNode == null || new KeyInfo(yearNode.Name).GetParameterAsInteger("Year") != od.OnDate.Year)
+                        yearNode = parent.Nodes.Add(KeyInfo.GetKey(KeyRefType.Year, structure.Id, null, $"Year={od.OnDate.Year}"), od.OnDate.ToString("yyyy"), "1307", "1307");
+                    if (monthNode == null || new KeyInfo(monthNode.Name).GetParameterAsInteger("Year") != od.OnDate.Year || new KeyInfo(monthNode.Name).GetParameterAsInteger("Month") != od.OnDate.Month)
+                        monthNode = yearNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Year, structure.Id, null, $"Year={od.OnDate.Year}&Month={od.OnDate.Month}"), od.OnDate.ToString("MMMM"), "1307", "1307");
                     // The node key depends only on the date id, so RemoveStructureDates can find a
                     // grouped date the same way it finds a flat one.
                     var dayNode = monthNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.OnDate, od.Id), od.OnDate.ToString(_OnDayFormat), "1308", "1308");
@@ -193,7 +193,7 @@ namespace ObteTo.Gdm.Extensibility
                                     node.Remove();
                                 }
 
-                            var key = KeyInfo.GetKey(KeyRefType.Year, structure.Id, 0, $"Year={od.OnDate.Year}");
+                            var key = KeyInfo.GetKey(KeyRefType.Year, structure.Id, null, $"Year={od.OnDate.Year}");
                             yearNode = parent.FindNode(key, false);
                             if (yearNode == null)
                                 yearNode = parent.Nodes.Insert(nPos, key, od.OnDate.ToString("yyyy"), "1307", "1307");
@@ -214,7 +214,7 @@ namespace ObteTo.Gdm.Extensibility
                                 foreach (var node in monthNode.FindNodes(KeyRefType.OnDate, false).Where(tn => !addedOnDates.Contains(tn.Name)))
                                     node.Remove();
 
-                            var key = KeyInfo.GetKey(KeyRefType.Year, structure.Id, 0, $"Year={od.OnDate.Year}&Month={od.OnDate.Month}");
+                            var key = KeyInfo.GetKey(KeyRefType.Year, structure.Id, null, $"Year={od.OnDate.Year}&Month={od.OnDate.Month}");
                             monthNode = yearNode.FindNode(key, false);
                             if (monthNode == null)
                                 monthNode = yearNode.Nodes.Insert(dMonth, key, od.OnDate.ToString("MMMM"), "1307", "1307");

@@ -540,15 +540,15 @@ namespace ObteTo.Gdm.Extensibility
             // Error and warning together take precedence over error alone, and both take
             // precedence over the origin-based icons below; runtime and template versions get
             // their own icons in each case.
-            if (version.Status.HasFlag(VersionStatus.Error) && version.Status.HasFlag(VersionStatus.Warning))
+            if (version.Status.HasFlag(VersionStatus.Approved) && version.Status.HasFlag(VersionStatus.Locked))
                 node.ImageKey =
-                    version.State == VersionState.Runtime ? "1278" :
-                    version.State == VersionState.Template ? "1276" :
+                    version.State == VersionState.Failed ? "1278" :
+                    version.State == VersionState.Valid ? "1276" :
                         "1269";
-            else if (version.Status.HasFlag(VersionStatus.Error))
+            else if (version.Status.HasFlag(VersionStatus.Approved))
                 node.ImageKey =
-                    version.State == VersionState.Runtime ? "1277" :
-                    version.State == VersionState.Template ? "1275" :
+                    version.State == VersionState.Failed ? "1277" :
+                    version.State == VersionState.Valid ? "1275" :
                         "1268";
             else
             {
@@ -556,11 +556,11 @@ namespace ObteTo.Gdm.Extensibility
                 // and final-copy flags never change their image.
                 switch (version.State)
                 {
-                    case VersionState.Runtime:
+                    case VersionState.Failed:
                         node.ImageKey = "1273";
                         return node;
 
-                    case VersionState.Template:
+                    case VersionState.Valid:
                         node.ImageKey = "1272";
                         return node;
                 }
@@ -568,25 +568,25 @@ namespace ObteTo.Gdm.Extensibility
                 string norm = "1208", def = "1233";
                 switch (version.Origin)
                 {
-                    case OriginKind.BaseCurve:
+                    case OriginKind.CurveVersion:
                         norm = "1245"; def = "1246";
                         break;
-                    case OriginKind.CalcCurve:
+                    case OriginKind.TenorVersion:
                         norm = "1248"; def = "1249";
                         break;
-                    case OriginKind.CalcMatrixAverage:
+                    case OriginKind.MatrixVersion:
                         norm = "1257"; def = "1258";
                         break;
-                    case OriginKind.CalcMatrixAsCurve:
+                    case OriginKind.MatrixTenorVersion:
                         norm = "1301"; def = "1302";
                         break;
-                    case OriginKind.CalcMatrixMaximum:
+                    case OriginKind.OptionVersion:
                         norm = "1286"; def = "1287";
                         break;
-                    case OriginKind.CalcMatrixMinimum:
+                    case OriginKind.OptionTenorVersion:
                         norm = "1292"; def = "1293";
                         break;
-                    case OriginKind.OptionSurface:
+                    case OriginKind.StructureVersion:
                         norm = "1311"; def = "1312";
                         break;
                 }
@@ -615,16 +615,16 @@ namespace ObteTo.Gdm.Extensibility
             string norm = "1206", def = "1232";
             switch (profile.Origin)
             {
-                case OriginKind.CalcCurve:
+                case OriginKind.Curve:
                     norm = "1235"; def = "1236";
                     break;
-                case OriginKind.CalcStructure:
+                case OriginKind.Option:
                     norm = "1280"; def = "1281";
                     break;
-                case OriginKind.CalcMatrix:
+                case OriginKind.Matrix:
                     norm = "1251"; def = "1252";
                     break;
-                case OriginKind.CalcOption:
+                case OriginKind.Structure:
                     norm = "1305"; def = "1306";
                     break;
             }
