@@ -108,7 +108,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 case 0x00000002: ChangeCheckState(DataCheckState.Valid); break;
                 case 0x00000008: ChangeCheckState(DataCheckState.Ignored); break;
-                case 0x00000004: ChangeCheckState(DataCheckState.Verified); break;
+                case 0x00000004: ChangeCheckState(DataCheckState.Valid); break;
                 case 0x00000020: ChangeCheckState(DataCheckState.Plausible); break;
                 case 0x00000010: ChangeCheckState(DataCheckState.Unchecked); break;
                 case 0x00000080: ChangeActionState(DataActionState.Add); break;
@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.Extensibility
                   && !PolicyControl.CanDeleteDataCheckState(b.info.GetCheckState(_ViewIndexes[b.cell.RowIndex + _ZoomOffset])))
                 .Select(b => b.cell).Any())
             {
-                ErrorDialog.Show(GenericError.CannotPerformTheOperation,
+                ErrorDialog.Show(GenericError.Unknown,
                     DataGrid.SelectedCells.Count > 1 ? ResModule.LoadResString(229) : ResModule.LoadResString(228));
                 return;
             }
@@ -170,7 +170,7 @@ namespace ObteTo.Gdm.Extensibility
                   && !PolicyControl.CanDeleteDataActionState(b.info.GetActionState(_ViewIndexes[b.cell.RowIndex + _ZoomOffset])))
                 .Select(b => b.cell).Any())
             {
-                ErrorDialog.Show(GenericError.CannotPerformTheOperation,
+                ErrorDialog.Show(GenericError.Unknown,
                     DataGrid.SelectedCells.Count > 1 ? ResModule.LoadResString(229) : ResModule.LoadResString(228));
                 return;
             }
@@ -204,7 +204,7 @@ namespace ObteTo.Gdm.Extensibility
                   && !PolicyControl.CanDeleteDataDeliveryState(b.info.GetDeliveryState(_ViewIndexes[b.cell.RowIndex + _ZoomOffset])))
                 .Select(b => b.cell).Any())
             {
-                ErrorDialog.Show(GenericError.CannotPerformTheOperation,
+                ErrorDialog.Show(GenericError.Unknown,
                     DataGrid.SelectedCells.Count > 1 ? ResModule.LoadResString(229) : ResModule.LoadResString(228));
                 return;
             }
@@ -241,7 +241,7 @@ namespace ObteTo.Gdm.Extensibility
                     && !PolicyControl.CanDeleteDataStatus(DataStatus.Locked))
                 .Select(b => b.cell).Any())
             {
-                ErrorDialog.Show(GenericError.CannotPerformTheOperation,
+                ErrorDialog.Show(GenericError.Unknown,
                     DataGrid.SelectedCells.Count > 1 ? ResModule.LoadResString(229) : ResModule.LoadResString(228));
                 return;
             }
@@ -375,7 +375,7 @@ namespace ObteTo.Gdm.Extensibility
                 bi = blStatuses.FindByKey(DataCheckState.Ignored.ToString());
                 if (bi != null)
                     bi.Color = DataCharts.StatusesInfo.IgnoredColor;
-                bi = blStatuses.FindByKey(DataCheckState.Verified.ToString());
+                bi = blStatuses.FindByKey(DataCheckState.Valid.ToString());
                 // The Verified band takes the colour named FailedColor.
                 if (bi != null)
                     bi.Color = DataCharts.StatusesInfo.FailedColor;

@@ -763,14 +763,14 @@ namespace ObteTo.Gdm.Extensibility
         // Legend, label and 3D entries appear only when the chart or analyzer view is active.
         if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
         {
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Legends, "&Legends", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Legends, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
           viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Labels, "&Labels", CommandBarControlOption.Toggleable);
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.View3D, "&3D View", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.View3D, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
           viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.FreeRotate, "&Free Rotate", CommandBarControlOption.Toggleable);
         }
 
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Actions, "&Actions", CommandBarControlOption.Toggleable);
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Statuses, "&Statuses", CommandBarControlOption.None);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
         if (SupportsLiveUpdates)
           viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
@@ -836,8 +836,8 @@ namespace ObteTo.Gdm.Extensibility
           DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int) CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
         }
 
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Actions, "&Actions", CommandBarControlOption.Toggleable);
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Statuses, "&Statuses", CommandBarControlOption.None);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
         if (SupportsLiveUpdates)
           viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);

@@ -52,7 +52,7 @@ namespace ObteTo.Gdm.Extensibility
                menu.AddEx(XTPControlType.xtpControlButton, 1868, "Columns...").Enabled = _Range != null;
          }
 
-         menu.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.None);
+         menu.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
 
          CommandBarControl mnuType = menu.AddEx(XTPControlType.xtpControlButtonPopup, 1400, "&Type");
 
@@ -76,46 +76,46 @@ namespace ObteTo.Gdm.Extensibility
          // Legend, label, 3D and rotation options only apply when the chart is visible.
          if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
          {
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
             mnuView.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.Toggleable);
 
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
             mnuView.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Toggleable);
          }
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
          mnuView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
 
          if (SupportsLiveUpdates)
             mnuView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.None);
+            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
             menu.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
          }
          
-         menu.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.None);
+         menu.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.BeginGroup);
          menu.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.None).Enabled = Changed;
+            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
             
             if (!ReportMode)
                menu.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
            
-            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.None);
+            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup);
             
             if (!ReportMode)
                menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All").Enabled = _StructuredSeries != null;
          }
          else if (ReportMode)
-            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.None);
+            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
 
-         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.None);
+         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup);
          
          // Enabled and checked states are set before the popup is shown, so the first display is
          // already correct.
@@ -158,7 +158,7 @@ namespace ObteTo.Gdm.Extensibility
 
          if (!PreviewMode)
          {
-            CommandBarControl mnuStatus = menu.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.None);
+            CommandBarControl mnuStatus = menu.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.BeginGroup);
             // Status changes require both a changeable selection and policy permission. The
             // submenu is filled only when it is enabled.
             mnuStatus.Enabled = canChgStatus && PolicyControl.CanUpdateDataStatuses();
@@ -178,7 +178,7 @@ namespace ObteTo.Gdm.Extensibility
 
          // The colour selector is offered only on the header of a column marked as coloured.
          if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.HasChart))
-            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color", CommandBarControlOption.Toggleable | CommandBarControlOption.None));
+            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable | CommandBarControlOption.None));
 
          CommandBarControl mnuView = menu.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
          // A separator is needed before View only when no Color item precedes it.
@@ -192,40 +192,40 @@ namespace ObteTo.Gdm.Extensibility
             DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
          }
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
          mnuView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
 
          if (SupportsLiveUpdates)
             mnuView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.None);
+            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
             menu.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
          }
 
-         menu.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.None);
+         menu.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.BeginGroup);
          
          menu.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
          
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.None).Enabled = canRevert;
+            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = canRevert;
             
             if (!ReportMode)
                menu.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
 
-            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.None);
+            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup);
             
             if (!ReportMode)
                menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
          }
          else if (!ReportMode)
-            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.None);
+            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
 
-         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.None);
+         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup);
          
          IdeMenus.UpdateActions(menu.Controls, UpdateCommand);
          menu.ShowPopup((c) =>

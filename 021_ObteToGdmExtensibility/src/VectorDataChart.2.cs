@@ -38,9 +38,9 @@ namespace ObteTo.Gdm.Extensibility
 			if (!PreviewMode)
 			{
 				if (attributes.HasFlag(DataChartAttribute.Conversion))
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.AssignToPopup);
+					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
 				else
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.AssignToPopup).Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled =
 						attributes.HasFlag(DataChartAttribute.Conversions);
 
 				if (attributes.HasFlag(DataChartAttribute.Formula))
@@ -48,46 +48,46 @@ namespace ObteTo.Gdm.Extensibility
 						string.Format("{0} &Formula...", attributes.HasFlag(DataChartAttribute.Scripted) ? "Edit" : "Apply"));
 			}
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.AssignToPopup);
+			cmdBar.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
 
 			DataCharts.AddChartTypes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1400, "&Type"), this);
 			DataCharts.AddChartThemes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1459, "&Theme"), this);
 			DataCharts.AddChartPalettes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1460, "&Palette"), this);
 
 			if (_ChartHitInfo.Part == ChartClickedPartStyle.Series)
-				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.PropertiesStatic | CommandBarControlOption.NoGetToolTip);
+				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Toggleable);
 
 			var viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 
 			if (!DisableView)
 			{
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.NoGetToolTip);
-				DataCharts.AddGridPlacements(viewctl.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.NoGetToolTip), this);
+				viewctl.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
+				DataCharts.AddGridPlacements(viewctl.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
 			}
 
 			if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
 			{
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.AssignToPopup | CommandBarControlOption.NoGetToolTip);
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.NoGetToolTip);
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.AssignToPopup | CommandBarControlOption.NoGetToolTip);
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.NoGetToolTip);
+				viewctl.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Toggleable);
 			}
 
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.AssignToPopup | CommandBarControlOption.NoGetToolTip);
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.NoGetToolTip);
+			viewctl.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+			viewctl.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
 
 			if (SupportsLiveUpdates)
-				viewctl.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.NoGetToolTip);
+				viewctl.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
 
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.AssignToPopup | CommandBarControlOption.NoGetToolTip);
+			viewctl.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
 			if (!PreviewMode)
 			{
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.AssignToPopup);
+				cmdBar.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
 				cmdBar.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
 			}
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.AssignToPopup);
+			cmdBar.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.BeginGroup);
 			cmdBar.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
 
 			if (!PreviewMode)
@@ -95,14 +95,14 @@ namespace ObteTo.Gdm.Extensibility
 				cmdBar.AddEx(XTPControlType.xtpControlButton, 1444, "C&orrection Report");
 				// With a series under the cursor, Revert and Save follow that series' Changed
 				// flag; on empty chart space they follow the chart-wide Changed state.
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.AssignToPopup).Enabled =
+				cmdBar.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled =
 					_ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
 				if (!ReportMode)
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh").Enabled =
 						(_SeriesList.Count > 0 && !attributes.HasFlag(DataChartAttribute.Context));
 
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.AssignToPopup).Enabled =
+				cmdBar.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled =
 					_ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
 				viewctl = cmdBar.AddEx(XTPControlType.xtpControlPopup, 504, "Save To");
@@ -112,16 +112,16 @@ namespace ObteTo.Gdm.Extensibility
 
 				if (!ReportMode)
 				{
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.AssignToPopup).Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled =
 						_ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Context);
 
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
 				}
 			}
 			else if (!ReportMode)
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.AssignToPopup);
+				cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.AssignToPopup).Enabled =
+			cmdBar.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled =
 				_ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Context);
 
 			// Enabled and checked states are set before showing, so the first paint of the popup
@@ -159,16 +159,16 @@ namespace ObteTo.Gdm.Extensibility
 			if (!PreviewMode)
 			{
 				if (attributes.HasFlag(DataChartAttribute.Conversion))
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.AssignToPopup);
+					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
 				else
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.AssignToPopup).Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled =
 						attributes.HasFlag(DataChartAttribute.Conversions);
 
 				if (attributes.HasFlag(DataChartAttribute.Formula))
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 905,
 						string.Format("{0} &Formula...", attributes.HasFlag(DataChartAttribute.Scripted) ? "Edit" : "Apply"));
 
-				viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.AssignToPopup);
+				viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.BeginGroup);
 				viewctl.Enabled = statusChange && Extensions.CanUpdateDataStatuses(PolicyControl);
 
 				if (viewctl.Enabled)
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.Extensibility
 			// Row index -1 is the column header, so Color is offered only when right-clicking the
 			// header of a column that has the All attribute.
 			if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.All))
-				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.PropertiesStatic | CommandBarControlOption.NoGetToolTip);
+				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Toggleable);
 
 			viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 			// A separator goes before View only when the Color item above it was left out.
@@ -195,37 +195,37 @@ namespace ObteTo.Gdm.Extensibility
 
 			if (!DisableView)
 			{
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.NoGetToolTip);
-				DataCharts.AddGridPlacements(viewctl.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.NoGetToolTip), this);
+				viewctl.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
+				DataCharts.AddGridPlacements(viewctl.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
 			}
 
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.AssignToPopup | CommandBarControlOption.NoGetToolTip);
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.NoGetToolTip);
+			viewctl.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+			viewctl.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
 
 			if (SupportsLiveUpdates)
-				viewctl.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.NoGetToolTip);
+				viewctl.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
 
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.AssignToPopup | CommandBarControlOption.NoGetToolTip);
+			viewctl.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
 			if (!PreviewMode)
 			{
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.AssignToPopup);
+				cmdBar.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
 				cmdBar.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
 			}
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.AssignToPopup);
+			cmdBar.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.BeginGroup);
 			cmdBar.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
 
 			if (!PreviewMode)
 			{
 				cmdBar.AddEx(XTPControlType.xtpControlButton, 1444, "C&orrection Report");
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.AssignToPopup).Enabled = revert;
+				cmdBar.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = revert;
 
 				if (!ReportMode)
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh").Enabled =
 						(_ColumnList.Count > 1 && !attributes.HasFlag(DataChartAttribute.Context));
 
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.AssignToPopup).Enabled =
+				cmdBar.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled =
 					_GridHitInfo.ColumnIndex > 0 ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
 				viewctl = cmdBar.AddEx(XTPControlType.xtpControlPopup, 504, "Save To");
@@ -235,16 +235,16 @@ namespace ObteTo.Gdm.Extensibility
 
 				if (!ReportMode)
 				{
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.AssignToPopup).Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled =
 						attributes.HasFlag(DataChartAttribute.Table) && !attributes.HasFlag(DataChartAttribute.Context);
 
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
 				}
 			}
 			else if (!ReportMode)
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.AssignToPopup);
+				cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.AssignToPopup).Enabled =
+			cmdBar.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled =
 				attributes.HasFlag(DataChartAttribute.Table) && !attributes.HasFlag(DataChartAttribute.Context);
 
 			IdeMenus.UpdateActions(cmdBar.Controls, UpdateCommand);

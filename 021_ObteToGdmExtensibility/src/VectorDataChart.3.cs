@@ -406,7 +406,7 @@ namespace ObteTo.Gdm.Extensibility
                 for (int index = 1; index < _ColumnList.Count; ++index)
                     datas.Add(((ColumnInfo)_ColumnList[index]).GetNormeZa());
             }
-            Transforms.ShowExportToFile(new ReportTask(datas, ReportFormat.CSV), FileSaveOption.ExportFile);
+            Transforms.ShowExportToFile(new ReportTask(datas, ReportFormat.Csv), FileSaveOption.None);
         }
         /// <summary>
         /// Saves user selected column.
@@ -430,7 +430,7 @@ namespace ObteTo.Gdm.Extensibility
             String reason = null;
             // A reason is asked for only when values changed; a Null answer cancels the save,
             // while other answers go on with whatever reason was returned.
-            if (column.ValuesChanged && dialog.ShowSaveReason(column.Uri, ref reason, false, this) == TriState.Null)
+            if (column.ValuesChanged && dialog.ShowSaveReason(column.Uri, ref reason, false, this) == TriState.Default)
                 return false;
             if (!dialog.SaveData(column, reason, MenuCmdFlag.Save))
                 return false;
@@ -472,7 +472,7 @@ namespace ObteTo.Gdm.Extensibility
                     // The third argument is true for every column but the last, so the dialog can
                     // offer to apply its answer to the columns that remain.
                     record = dialog.ShowSaveReason(column.Uri, ref reason, (index < columns.Count - 1), this);
-                    if (record == TriState.Null)
+                    if (record == TriState.Default)
                         break;
                 }
                 // Every save except the last is made without a prompt, so at most one prompt
@@ -500,7 +500,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 DataChartsExt.SaveDialogCallback dialog = new DataChartsExt.SaveDialogCallback(IdeApp);
                 String reason = null;
-                if (dialog.ShowSaveReason(column.Uri, ref reason, false, this) != TriState.Null)
+                if (dialog.ShowSaveReason(column.Uri, ref reason, false, this) != TriState.Default)
                 {
                     // A failed save aborts the removal so no edits are lost.
                     if (!dialog.SaveData(column, reason, MenuCmdFlag.NoSave))

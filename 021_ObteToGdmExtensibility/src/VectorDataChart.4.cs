@@ -16,7 +16,6 @@ using Steema.TeeChart.Tools;
 using System.Linq;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.Utilities;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
@@ -26,7 +25,6 @@ using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Resources;
 #if NetFx40
 #else
-	using Ixbetia.WinUI;
 #endif
 #if NetFx46
 #else
@@ -357,7 +355,7 @@ namespace ObteTo.Gdm.Extensibility
 				((ISubscriberExt)ParentForm).Subscribe(this);
 			}
 
-			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribe, _subscriptions));
+			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, _subscriptions));
 
 			return true;
 		}
@@ -458,7 +456,7 @@ namespace ObteTo.Gdm.Extensibility
 				((ISubscriberExt)ParentForm).Unsubscribe(this);
 			}
 
-			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, _subscriptions));
+			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, _subscriptions));
 
 			return true;
 		}
@@ -490,7 +488,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 
 			((ISubscriberExt)ParentForm).Unsubscribe(this);
-			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, _subscriptions));
+			((ISubscriberExt)ParentForm).SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, _subscriptions));
 
 			return true;
 		}

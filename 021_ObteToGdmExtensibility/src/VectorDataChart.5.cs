@@ -198,7 +198,7 @@ namespace ObteTo.Gdm.Extensibility
                     blBlocks.Clear();
                     // Band 0 is always the "All" band, tagged -1, and the band loops in the click
                     // handlers start at 1 to skip it.
-                    blBlocks.Add("ALL", "All", BandList.BandState.Enabled).Tag = -1;
+                    blBlocks.Add("ALL", "All", BandList.BandState.Default).Tag = -1;
                     if (_RangeInfo.BlockCount == 1)
                     {
                         blBlocks.Add("1", string.Format("{0}-{1}", start, end)).Tag = 1;
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Extensibility
                     if (_RangeInfo.ChunkSize > 0)
                     {
                         blChunks.Clear();
-                        blChunks.Add("ALL", "All", BandList.BandState.Enabled).Tag = -1;
+                        blChunks.Add("ALL", "All", BandList.BandState.Default).Tag = -1;
                         int size = _RangeInfo.ChunkSize;
                         index = 1;
                         for (; index <= _RangeInfo.ChunkCount; index++)
@@ -265,7 +265,7 @@ namespace ObteTo.Gdm.Extensibility
                         if (_RangeInfo.PartSize > 0)
                         {
                             blParts.Clear();
-                            blParts.Add("ALL", "All", BandList.BandState.Enabled).Tag = -1;
+                            blParts.Add("ALL", "All", BandList.BandState.Default).Tag = -1;
                             size = _RangeInfo.PartSize;
                             index = 1;
                             for (; index <= _RangeInfo.PartCount; index++)
@@ -607,8 +607,8 @@ namespace ObteTo.Gdm.Extensibility
             CommandBar cmdBar = ((CommonDialogs)Dialogs).CmdPopup;
             cmdBar.Clear();
             cmdBar.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker");
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 760, "Select &All", CommandBarControlOption.xtpFlagManualUpdate).Enabled = count > 2;
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1428, "Extended Range", CommandBarControlOption.xtpFlagManualUpdate).Checked = ExtendedRange;
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 760, "Select &All", CommandBarControlOption.None).Enabled = count > 2;
+            cmdBar.AddEx(XTPControlType.xtpControlButton, 1428, "Extended Range", CommandBarControlOption.None).Checked = ExtendedRange;
             int value = cmdBar.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnCmd, Type.Missing, Type.Missing);
             if (value != 0)
             {
@@ -1267,7 +1267,7 @@ namespace ObteTo.Gdm.Extensibility
                 // Do not use a cell template to remain compatible to the MS .NET 2.0 DataGridView, and to display
                 // the row header better when the DataGridView's RowHeadersWidthSizeMode is set to AutoSizeToAllHeaders!
 
-                e.Value = _Indexes[_ViewIndexes[e.RowIndex + _ZoomOffset]].ToString(_IndexFormat);
+                e.Value = _Indexes[_ViewIndexes[e.RowIndex + _ZoomOffset]].ToString();
             }
             else
             {
@@ -2333,8 +2333,6 @@ namespace ObteTo.Gdm.Extensibility
       if (_Range != null)
       {
         _HasTimeZone = _Range.HasTimeZone;
-        // Intraday ranges show both date and time; other ranges show the date only.
-        _IndexFormat = _Range.IsIntraday || _Range.IsIntradayOffset ? DateTimeFormat : DateFormat;
       }
 
       InitializeStatuses();

@@ -656,13 +656,13 @@ namespace ObteTo.Gdm.Extensibility
             {
                 if (language == ScriptLanguage.CSharp)
                     return ResModule.LoadResData("VECTORACTIONSCRIPT_CS");
-                else if (language == ScriptLanguage.VbNet)
+                else if (language == ScriptLanguage.VisualBasic)
                     return ResModule.LoadResData("VECTORACTIONSCRIPT_VB");
                 return base.GetTemplate(language);
             }
 
             public override string Uri { get { return UriBase.GetUri("actionscript", "vector", Name); } }
-            public override ScriptOption Options { get { return ScriptOption.Code | ScriptOption.Compiled | ScriptOption.Sandboxed; } }
+            public override ScriptOption Options { get { return ScriptOption.EnableScript | ScriptOption.HasBrowse | ScriptOption.HasEditor; } }
         }
         internal partial class ActionScriptManager : ActionScripts<ActionScript>
         {
@@ -677,7 +677,7 @@ namespace ObteTo.Gdm.Extensibility
                 // initialisation or access returns without any message.
                 if (GroupPolicies.DisableActionScripts)
                 {
-                    ErrorDialog.Show(GenericError.NotPermitted);
+                    ErrorDialog.Show(GenericError.FeatureDenied);
                     return;
                 }
                 if (!_Initialized || !HasAccess) return;

@@ -157,7 +157,7 @@ namespace ObteTo.Gdm.Extensibility
                     actionScript.ResetAssembly();
                     // The event carries the name before the edit, so listeners can match the old
                     // entry after a rename.
-                    RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(actionScript, name, ExecutionMethod.Edit));
+                    RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(actionScript, name, ExecutionMethod.Updated));
                 }
             }
 
@@ -216,7 +216,7 @@ namespace ObteTo.Gdm.Extensibility
                         // emptied store does not clear the list.
                         InnerList.Clear();
                         InnerList.AddRange(list);
-                        RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.Rebuild));
+                        RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(ExecutionMethod.Cataloged));
                     }
                 }
 

@@ -91,7 +91,6 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
     private readonly List<ObteTo.Gdm.API.ReadOnlySubscription> _Subscriptions = new List<ObteTo.Gdm.API.ReadOnlySubscription>();
     private RangeUri _DefaultRange;
     private bool _HasTimeZone;
-    private string _IndexFormat;
     private DataLibrary.DataConversionMethod _Conversion;
     private readonly DataGridViewCellStyle _IndexCellStyle = new DataGridViewCellStyle();
     private readonly DataGridViewCellStyle _ValueCellStyle = new DataGridViewCellStyle();
@@ -441,7 +440,7 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 // Chart Palette
                 else if (DataCharts.IsChartPaletteCmdId(e.CmdId))
                 {
-                    this.ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Professional);
+                    this.ChartPalette = DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Default);
                     e.Handled = true;
                 }
                 break;
@@ -719,7 +718,7 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 else if (DataCharts.IsChartPaletteCmdId(e.CmdId))
                 {
                     // Palette items follow the same rule, with Professional as the fallback.
-                    e.Checked = (this.ChartPalette == DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Professional));
+                    e.Checked = (this.ChartPalette == DataCharts.GetChartPaletteFromCmdId(e.CmdId, ChartPalette.Default));
                     e.Handled = true;
                 }
                 break;
