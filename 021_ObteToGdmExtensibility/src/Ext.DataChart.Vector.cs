@@ -113,10 +113,10 @@ namespace ObteTo.Gdm.Extensibility
                 case 0x00000010: ChangeCheckState(DataCheckState.Unchecked); break;
                 case 0x00000080: ChangeActionState(DataActionState.Add); break;
                 case 0x00000100: ChangeActionState(DataActionState.Recalculate); break;
-                case 0x00000200: ChangeActionState(DataActionState.None); break;
+                case 0x00000200: ChangeActionState(DataActionState.Unapproved); break;
                 // For delivery and lock the meaning of state is inverted: false sets Missing or
                 // locks, true sets None or unlocks.
-                case 0x00000800: ChangeDeliveryState(!state ? DataDeliveryState.Missing : DataDeliveryState.None); break;
+                case 0x00000800: ChangeDeliveryState(!state ? DataDeliveryState.Unavailable : DataDeliveryState.None); break;
                 case 0x00000040: ChangeLockState(!state); break;
             }
         }

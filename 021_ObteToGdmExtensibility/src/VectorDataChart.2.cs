@@ -180,7 +180,7 @@ namespace ObteTo.Gdm.Extensibility
 					TriState display;
 
 					QuerySelStatuses(out check, out action, out delivery, out fill, out display);
-					viewctl.AddDataStatusCmds(PolicyControl, check, action, delivery, fill, display);
+					DataChartsExt.AddDataStatusCmds(viewctl, PolicyControl, check, action, delivery, fill, display);
 				}
 			}
 
@@ -408,7 +408,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		private void DataChart_MouseLeave(object sender, EventArgs e)
 		{
-			ResetToolTips(DataChartToolTipType.ChartPointToolTip);
+			ResetToolTips(DataChartToolTipType.Chart);
 			ResetSeriesPointTool();
 			_ChartTipHit = Point.Empty;
 		}

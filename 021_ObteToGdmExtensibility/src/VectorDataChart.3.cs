@@ -268,8 +268,8 @@ namespace ObteTo.Gdm.Extensibility
                 return;
             // Rebuilds the current range as a date range, so the dialog always opens on a date
             // selection whatever kind the stored range had.
-            RangeUri oldRange = new RangeUri(_Range.GetOriginalUri(), RangeKind.Date);
-            if (Dialogs.ShowSelectRange(oldRange.GetOriginalUri(), RangeKind.Date, null) != System.Windows.Forms.DialogResult.OK)
+            RangeUri oldRange = new RangeUri(_Range.GetOriginalUri(), RangeKind.Vector);
+            if (Dialogs.ShowSelectRange(oldRange.GetOriginalUri(), RangeKind.Vector, null) != System.Windows.Forms.DialogResult.OK)
                 return;
             SetRange(Dialogs.SelRangeUri);
             // Listeners are told of the change only after SetRange has applied the new range; a
@@ -512,7 +512,7 @@ namespace ObteTo.Gdm.Extensibility
             _ColumnList.Remove(column);
             // Statuses and tooltips are rebuilt because they still describe the removed column.
             ResynchronizeStatuses();
-            ResetToolTips(DataChartToolTipType.Full);
+            ResetToolTips(DataChartToolTipType.All);
             Changed = HasChanged();
         }
         /// <summary>

@@ -169,7 +169,7 @@ namespace ObteTo.Gdm.Extensibility
 
         public void SetRange(string rangeUri)
         {
-            SetRange(new RangeUri(rangeUri, RangeKind.Defined));
+            SetRange(new RangeUri(rangeUri, RangeKind.Vector));
         }
 
         public void SetRange(RangeUri rangeUri)
@@ -186,7 +186,7 @@ namespace ObteTo.Gdm.Extensibility
                 CacheUris();
                 // Only a defined, closed, non-default, absolute range can be split into blocks;
                 // any other range clears the view and reloads the cached model URIs unsplit.
-                if (_Range.Kind == RangeKind.Defined && !_Range.IsOpenEnded && !_Range.IsDefault && !_Range.IsRelative)
+                if (_Range.Kind == RangeKind.Vector && !_Range.IsOpenEnded && !_Range.IsDefault && !_Range.IsRelative)
                 {
                     int index; // Generic loop variable.
                     int start = _Range.StartValue;
@@ -413,7 +413,7 @@ namespace ObteTo.Gdm.Extensibility
             blBlocks.Clear();
             // With no range set, one clickable band takes key "1404", which the click handler maps
             // to command 1404.
-            blBlocks.Add("1404", "Click here to select Range", BandList.BandState.Clickable).Enabled = !ReportMode;
+            blBlocks.Add("1404", "Click here to select Range", BandList.BandState.CommandLink).Enabled = !ReportMode;
             RecalcLayout();
             ResumeLayout();
         }
@@ -682,7 +682,7 @@ namespace ObteTo.Gdm.Extensibility
                     // The loaded data may use a different range than requested, so the range is
                     // reset to match it before columns are added, keeping sizes consistent with
                     // _Indexes.
-                    RangeUri range = new RangeUri(datas[0].RangeUri, RangeKind.Defined); // Correct Ranges First.
+                    RangeUri range = new RangeUri(datas[0].RangeUri, RangeKind.Vector); // Correct Ranges First.
                     if (_Range.StartValue != range.StartValue || _Range.EndValue != range.EndValue || _Range.StepValue != range.StepValue)
                     {
                         SetRange(range);

@@ -44,7 +44,7 @@ namespace ObteTo.Gdm.Extensibility
                 DkPane1.ShowPane(GridPaneId);
                 switch (_GridPlacement)
                 {
-                    case DataGridPlacement.Above:
+                    case DataGridPlacement.Top:
                         RepositionBands(pnlChart);
                         GdmExtensions.DockPane(DkPane1, ChartPaneId, pnlBase.Width, pnlBase.Height / 2,
                             XtremeDockingPane.DockingDirection.xtpPaneDockBottom);
@@ -65,7 +65,7 @@ namespace ObteTo.Gdm.Extensibility
                         GdmExtensions.DockPane(DkPane1, GridPaneId, pnlBase.Width / 2, pnlBase.Height,
                             XtremeDockingPane.DockingDirection.xtpPaneDockRight);
                         break;
-                    case DataGridPlacement.Below:
+                    case DataGridPlacement.Bottom:
                         RepositionBands(pnlGrid);
                         GdmExtensions.DockPane(DkPane1, ChartPaneId, pnlBase.Width, pnlBase.Height / 2,
                             XtremeDockingPane.DockingDirection.xtpPaneDockTop);
@@ -222,15 +222,15 @@ namespace ObteTo.Gdm.Extensibility
 
             public bool Selected
             {
-                // The top bit (MinInt32) holds the selection. The setter keeps every other option
-                // bit through the MaxInt32 mask and changes only that bit.
-                get { return (_Options & ActionOption.MinInt32) == ActionOption.MinInt32; }
-                set { _Options = (_Options & ActionOption.MaxInt32) | (value ? ActionOption.MinInt32 : ActionOption.None); }
+                // The Selected bit holds the selection. The setter keeps every other option bit and
+                // changes only that bit.
+                get { return (_Options & ActionOption.Selected) == ActionOption.Selected; }
+                set { _Options = (_Options & ~ActionOption.Selected) | (value ? ActionOption.Selected : ActionOption.None); }
             }
             public bool Executable { get { return !Disabled; } }
             public bool Configurable { get { return (_Options & ActionOption.Configurable) == ActionOption.Configurable && !Disabled; } }
-            public bool Disabled { get { return (_Options & ActionOption.DisableModifier) == ActionOption.DisableModifier; } }
-            public bool Clickable { get { return (_Options & ActionOption.OnClick) == ActionOption.OnClick && !Disabled; } }
+            public bool Disabled { get { return (_Options & ActionOption.Disabled) == ActionOption.Disabled; } }
+            public bool Clickable { get { return (_Options & ActionOption.Clickable) == ActionOption.Clickable && !Disabled; } }
             /// <summary>
             /// An action that is clickable is never reported as toggleable, even when both flags
             /// are set.
@@ -557,7 +557,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // A script that fails to load gives a disabled plain Action instead of null.
                 // Callers always get an instance.
-                if (!LoadAssembly()) return new ActionInstance(new Action(), ActionOption.DisableModifier);
+                if (!LoadAssembly()) return new ActionInstance(new Action(), ActionOption.Disabled);
                 Exception = null;
                 try
                 {
@@ -565,12 +565,12 @@ namespace ObteTo.Gdm.Extensibility
                     action.Initialize(ideApp);
                     // The script's own options cannot make it start disabled or selected, because
                     // those two bits are removed here.
-                    return new ActionInstance(action, action.Options & ~(ActionOption.DisableModifier | ActionOption.MinInt32));
+                    return new ActionInstance(action, action.Options & ~(ActionOption.Disabled | ActionOption.Selected));
                 }
                 catch (Exception ex)
                 {
                     Exception = ex;
-                    return new ActionInstance(new Action(), ActionOption.DisableModifier);
+                    return new ActionInstance(new Action(), ActionOption.Disabled);
                 }
             }
             internal void ResetAssembly()
@@ -611,7 +611,7 @@ namespace ObteTo.Gdm.Extensibility
                 CompilerParameters compilerParams = GetCompilerParameters(language);
                 compilerParams.GenerateExecutable = false;
                 compilerParams.GenerateInMemory = false;
-                CompilerResults results = BuildFromCode(compilerParams, language, code);
+                CompilerResults results = BuildFromCode(compilerParams, language, new[] { code });
                 if (!results.ContainsErrors())
                 {
                     // Check for presence of Action class.
