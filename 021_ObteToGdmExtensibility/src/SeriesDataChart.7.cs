@@ -589,7 +589,7 @@ namespace ObteTo.Gdm.Extensibility {
             (cell) => cell.ColumnIndex > 0).Select((cell) => new { cell, info =
             (ColumnInfo)_ColumnList[cell.ColumnIndex] }).Where((b) => b.info.HasStatuses &&
             !b.info.HasStatusChanged(_ViewIndexes[b.cell.RowIndex + _ZoomOffset]) &&
-            !PolicyControl.CanDeleteDataCheckState(b.info.GetCheckState(
+            !ObteTo.Gdm.API.Extensions.CanDeleteDataCheckState(PolicyControl, b.info.GetCheckState(
             _ViewIndexes[b.cell.RowIndex + _ZoomOffset]))).Select((b) => b.cell).Any()) {
                 ObteTo.Gdm.ErrorDialog.Show(ObteTo.Gdm.GenericError.UpdateDenied,
                 ResModule.LoadResString((DataGrid.SelectedCells.Count > 1) ? 229 : 228));
