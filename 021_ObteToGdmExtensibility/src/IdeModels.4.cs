@@ -568,7 +568,7 @@ namespace ObteTo.Gdm.Extensibility
       private string GetOptionTenorText(TemplateProperties properties, string propertyName, string @default="Strikes")
       {
          var prop = properties.Find(propertyName);
-         if (prop != null && prop.BaseType == BaseType.Grid)
+         if (prop != null && prop.BaseType == BaseType.Collection)
          {
             if (prop.ChildProperties.Contains("STRIKE"))
             {

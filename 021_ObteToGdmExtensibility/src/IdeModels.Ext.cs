@@ -33,6 +33,8 @@ namespace ObteTo.Gdm.Extensibility
             e_OnException = new List<ExceptionEventHandler>();
             e_OnSkippedUris = new List<OnSkippedUrisEventHandler>();
             _Initialized = (ideCom != null && ideApp != null);
+            if (_Initialized)
+                ideCom.Folders.IdeFolderAfterSelect += Folders_AfterSelect;
         }
 
         /// <summary>
@@ -41,6 +43,8 @@ namespace ObteTo.Gdm.Extensibility
         public void Uninitialize()
         {
             Abort();
+            if (_IdeCom?.Folders != null)
+                _IdeCom.Folders.IdeFolderAfterSelect -= Folders_AfterSelect;
             _Initialized = false;
             _IdeCom = null;
             _IdeApp = null;
@@ -76,6 +80,121 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         protected IdeErrorList ErrorList { get { return _IdeCom?.ErrorList; } }
+
+        #endregion
+
+        #region Loading (the pieces call these around their server reads)
+
+        /// <summary>
+        /// Clears the selection before a newly selected node is resolved.
+        /// </summary>
+        private void Reset()
+        {
+            _SelUri = null;
+            _SelModel = null;
+            _SelProfile = null;
+            _SelVersion = null;
+            _SelCurve = null;
+            _SelTenor = null;
+            _SelCurveDate = null;
+            _SelCurveVersion = null;
+            _SelTenorVersion = null;
+            _SelMatrix = null;
+            _SelMatrixDate = null;
+            _SelMatrixTenor = null;
+            _SelMatrixVersion = null;
+            _SelMatrixTenorVersion = null;
+            _SelOption = null;
+            _SelOptionDate = null;
+            _SelOptionTenor = null;
+            _SelOptionVersion = null;
+            _SelOptionTenorVersion = null;
+            _SelStructure = null;
+            _SelStructureDate = null;
+            _SelStructureVersion = null;
+        }
+
+        /// <summary>
+        /// Reads the models at the uris with their details (profiles, curves, matrices, options,
+        /// structures). Uris already in the set are skipped unless reload is asked; the ones the
+        /// server does not give are reported through OnSkippedUris.
+        /// </summary>
+        private Models LoadModels(StringCollection uris, bool reload)
+        {
+            var models = new Models();
+            var skipped = new List<KeyValuePair<SkippedReason, string>>();
+            BeforeProcessStart();
+            try
+            {
+                foreach (var uri in uris)
+                {
+                    if (_Abort)
+                        break;
+                    if (!reload && Find(new ModelUri(uri).GetUri()) != null)
+                        continue;
+                    var model = API.GetModelDetails(uri);
+                    if (model == null)
+                        skipped.Add(new KeyValuePair<SkippedReason, string>(SkippedReason.Invalid, uri));
+                    else
+                        models.Add(model);
+                }
+            }
+            finally
+            {
+                AfterProcessEnd();
+            }
+            if (skipped.Count > 0)
+            {
+                var e = new SkippedUrisEventArgs(skipped, true, models.Count > 0);
+                e_OnSkippedUris.ForEach(h => h?.Invoke(this, e));
+            }
+            return models;
+        }
+
+        private Model ReloadModel(string uri)
+        {
+            if (string.IsNullOrEmpty(uri))
+                return null;
+            var models = LoadModels(new StringCollection(new[] { uri }), true);
+            return (models.Count > 0) ? models[0] : null;
+        }
+
+        private Models ReloadModels(StringCollection uris)
+        {
+            return LoadModels(uris, true);
+        }
+
+        /// <summary>
+        /// Marks the set busy while a load runs; a new load clears an earlier abort.
+        /// </summary>
+        private void BeforeProcessStart()
+        {
+            _IsBusy = true;
+            _Abort = false;
+        }
+
+        private void AfterProcessEnd()
+        {
+            _IsBusy = false;
+        }
+
+        /// <summary>
+        /// Collects the API errors raised while a batch of reads runs; they are reported together
+        /// when the batch ends.
+        /// </summary>
+        private void Batch_OnException(object sender, ExceptionEventArgs e)
+        {
+            if (e?.Exception != null)
+                _Exceptions?.Add(e.Exception);
+        }
+
+        /// <summary>
+        /// A model's matrices: adding them under a new model node is refreshing an empty one.
+        /// </summary>
+        private void AddMatrices(TreeNode parent, Model model, TemplateProperties properties)
+        {
+            RefreshMatrices(parent, model, properties);
+        }
 
         #endregion
 

@@ -253,7 +253,7 @@ namespace ObteTo.Gdm.Extensibility
 
             var node = parent.Nodes.Add(KeyInfo.GetKey(KeyRefType.TemplateProperties, model.TemplateId), "Properties", "1217", "1217");
             // Only template properties that have children get a child node.
-            foreach (var prop in Data.GetTemplateProperties(template).Where(tp => tp.HasChildren))
+            foreach (var prop in Data.Templates.GetDistinctProperties(template).Where(tp => tp.HasChildren))
                 node.Nodes.Add(KeyInfo.GetKey(KeyRefType.TemplateProperty, prop.Id, prop.Name), prop.DisplayName, "1218", "1218");
         }
 
@@ -502,7 +502,7 @@ namespace ObteTo.Gdm.Extensibility
                 // An existing Properties node is reused so only changed property entries are
                 // touched; a new one is added only when none exists yet.
                 var propsNode = parent.FindNode(key, false) ?? parent.Nodes.Add(key, "Properties", "1217", "1217");
-                var uris = Data.GetTemplateProperties(template);
+                var uris = Data.Templates.GetDistinctProperties(template);
 
                 foreach (var uri in uris)
                 {
@@ -716,7 +716,7 @@ namespace ObteTo.Gdm.Extensibility
                                     if (template != null)
                                     {
                                         var parent = node.Nodes.Add(KeyInfo.GetKey(KeyRefType.TemplateProperties, item.TemplateId), "Properties", "1217", "1217");
-                                        foreach (var prop in Data.GetTemplateProperties(template).Where(tp => tp.HasChildren))
+                                        foreach (var prop in Data.Templates.GetDistinctProperties(template).Where(tp => tp.HasChildren))
                                             parent.Nodes.Add(KeyInfo.GetKey(KeyRefType.TemplateProperty, prop.Id, prop.Name), prop.DisplayName, "1218", "1218");
                                     }
                                 }
