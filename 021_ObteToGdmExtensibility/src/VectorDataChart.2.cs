@@ -41,11 +41,11 @@ namespace ObteTo.Gdm.Extensibility
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
 				else
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled =
-						attributes.HasFlag(DataChartAttribute.Conversions);
+						attributes.HasFlag(DataChartAttribute.CanConvert);
 
 				if (attributes.HasFlag(DataChartAttribute.Formula))
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 905,
-						string.Format("{0} &Formula...", attributes.HasFlag(DataChartAttribute.Scripted) ? "Edit" : "Apply"));
+						string.Format("{0} &Formula...", attributes.HasFlag(DataChartAttribute.Formula) ? "Edit" : "Apply"));
 			}
 
 			cmdBar.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
@@ -100,20 +100,20 @@ namespace ObteTo.Gdm.Extensibility
 
 				if (!ReportMode)
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh").Enabled =
-						(_SeriesList.Count > 0 && !attributes.HasFlag(DataChartAttribute.Context));
+						(_SeriesList.Count > 0 && !attributes.HasFlag(DataChartAttribute.Static));
 
 				cmdBar.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled =
 					_ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
 				viewctl = cmdBar.AddEx(XTPControlType.xtpControlPopup, 504, "Save To");
-				viewctl.Enabled = _ChartHitInfo.ASeries != null && !attributes.HasFlag(DataChartAttribute.Context);
+				viewctl.Enabled = _ChartHitInfo.ASeries != null && !attributes.HasFlag(DataChartAttribute.Static);
 				viewctl.AddEx(XTPControlType.xtpControlButton, 603, "&New Model...");
 				viewctl.AddEx(XTPControlType.xtpControlButton, 1204, "&Existing Model...");
 
 				if (!ReportMode)
 				{
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled =
-						_ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Context);
+						_ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
 
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
 				}
@@ -122,7 +122,7 @@ namespace ObteTo.Gdm.Extensibility
 				cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
 
 			cmdBar.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled =
-				_ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Context);
+				_ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
 
 			// Enabled and checked states are set before showing, so the first paint of the popup
 			// is already correct.
@@ -162,11 +162,11 @@ namespace ObteTo.Gdm.Extensibility
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
 				else
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled =
-						attributes.HasFlag(DataChartAttribute.Conversions);
+						attributes.HasFlag(DataChartAttribute.CanConvert);
 
 				if (attributes.HasFlag(DataChartAttribute.Formula))
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 905,
-						string.Format("{0} &Formula...", attributes.HasFlag(DataChartAttribute.Scripted) ? "Edit" : "Apply"));
+						string.Format("{0} &Formula...", attributes.HasFlag(DataChartAttribute.Formula) ? "Edit" : "Apply"));
 
 				viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.BeginGroup);
 				viewctl.Enabled = statusChange && Extensions.CanUpdateDataStatuses(PolicyControl);
@@ -186,12 +186,12 @@ namespace ObteTo.Gdm.Extensibility
 
 			// Row index -1 is the column header, so Color is offered only when right-clicking the
 			// header of a column that has the All attribute.
-			if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.All))
+			if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.HasChart))
 				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Toggleable);
 
 			viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 			// A separator goes before View only when the Color item above it was left out.
-			viewctl.BeginGroup = _GridHitInfo.RowIndex != -1 || !attributes.HasFlag(DataChartAttribute.All);
+			viewctl.BeginGroup = _GridHitInfo.RowIndex != -1 || !attributes.HasFlag(DataChartAttribute.HasChart);
 
 			if (!DisableView)
 			{
@@ -223,20 +223,20 @@ namespace ObteTo.Gdm.Extensibility
 
 				if (!ReportMode)
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh").Enabled =
-						(_ColumnList.Count > 1 && !attributes.HasFlag(DataChartAttribute.Context));
+						(_ColumnList.Count > 1 && !attributes.HasFlag(DataChartAttribute.Static));
 
 				cmdBar.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled =
 					_GridHitInfo.ColumnIndex > 0 ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
 				viewctl = cmdBar.AddEx(XTPControlType.xtpControlPopup, 504, "Save To");
-				viewctl.Enabled = _GridHitInfo.ColumnIndex > 0 && !attributes.HasFlag(DataChartAttribute.Context);
+				viewctl.Enabled = _GridHitInfo.ColumnIndex > 0 && !attributes.HasFlag(DataChartAttribute.Static);
 				viewctl.AddEx(XTPControlType.xtpControlButton, 603, "&New Model...");
 				viewctl.AddEx(XTPControlType.xtpControlButton, 1204, "&Existing Model...");
 
 				if (!ReportMode)
 				{
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled =
-						attributes.HasFlag(DataChartAttribute.Table) && !attributes.HasFlag(DataChartAttribute.Context);
+						attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
 
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
 				}
@@ -245,7 +245,7 @@ namespace ObteTo.Gdm.Extensibility
 				cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
 
 			cmdBar.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled =
-				attributes.HasFlag(DataChartAttribute.Table) && !attributes.HasFlag(DataChartAttribute.Context);
+				attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
 
 			IdeMenus.UpdateActions(cmdBar.Controls, UpdateCommand);
 
