@@ -194,12 +194,12 @@ public partial class SearchOptions : UserControl, IAppExt {
                     {
                         case "ModelTypeCode":
                             {
-                                if (this.HasNotFilter(p.Value))
+                                if (HasNotFilter(p.Value))
                                 {
                                     // A leading '!' on the display name means "not"; it is
                                     // stripped before the name-to-code lookup and put back on the
                                     // code, e.g. "!Pump" becomes '!' plus Pump's code.
-                                    template.ModelTypeCode = '!' + this.Types.ModelTypes.GetCode(this.StripNotFilter(p.Value));
+                                    template.ModelTypeCode = '!' + this.Types.ModelTypes.GetCode(StripNotFilter(p.Value));
                                 }
                                 else
                                 {
@@ -235,7 +235,7 @@ public partial class SearchOptions : UserControl, IAppExt {
 
                         default:
                             {
-                                this.GetCriteriaOptions(template, p);
+                                GetCriteriaOptions(template, p);
                                 break;
                             }
                     }
@@ -274,11 +274,11 @@ public partial class SearchOptions : UserControl, IAppExt {
                                     break;
                                 }
 
-                                if (this.HasNotFilter(criteria.ModelTypeCode))
+                                if (HasNotFilter(criteria.ModelTypeCode))
                                 {
                                     // Mirrors GetTemplateOptions: the code is turned back into a
                                     // display name and the '!' kept in front.
-                                    p.Value = '!' + this.Types.ModelTypes.GetDisplayName(this.StripNotFilter(criteria.ModelTypeCode));
+                                    p.Value = '!' + this.Types.ModelTypes.GetDisplayName(StripNotFilter(criteria.ModelTypeCode));
                                 }
                                 else
                                 {
@@ -341,7 +341,7 @@ public partial class SearchOptions : UserControl, IAppExt {
 
                         default:
                             {
-                                this.SetCriteriaOptions(criteria, p, pg);
+                                SetCriteriaOptions(criteria, p, pg);
                                 break;
                             }
                     }
@@ -363,7 +363,7 @@ public partial class SearchOptions : UserControl, IAppExt {
                 pgStandard.LockRedraw = true;
                 var root = pgStandard.AddCategory("Template Details");
                 var item = root.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Type", string.Empty);
-                this.Types.PopulateTypeList(item, ObteTo.Gdm.Base.MetaType.Templates, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.TimeUser);
+                this.Types.PopulateTypeList(item, ObteTo.Gdm.Base.MetaType.Templates, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.None);
                 item.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -408,7 +408,7 @@ public partial class SearchOptions : UserControl, IAppExt {
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedRange", BaseType.String, string.Empty);
                 item = root2.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", string.Empty);
-                this.Security.PopulateSecurityList(item, ObteTo.Gdm.Base.SecurityType.Users, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.TimeUser);
+                this.Security.PopulateSecurityList(item, ObteTo.Gdm.Base.SecurityType.Users, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.None);
                 item.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 item.DefaultValue = string.Empty;
                 // The "Modified by" row is tagged CreatedBy, so the user chosen here lands in

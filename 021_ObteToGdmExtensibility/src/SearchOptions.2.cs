@@ -28,6 +28,11 @@ namespace ObteTo.Gdm.Extensibility
 {
     public partial class SearchOptions : UserControl, IAppExt
     {
+        // Data of the expression combo's fixed entries: the empty entry (the one a cancelled
+        // picker goes back to), the "<Browse...>" entry that opens the picker, and the two
+        // entries of a boolean field (group and template ids are above zero).
+        private enum ExpressionType { Empty = 0, False = 0, True = 1, Dialog = -2 }
+
         #region event handlers
     
         /// <summary>
@@ -337,13 +342,13 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "QuotingCalendarCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.Calendar, CalendarBaseType.All);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.CalendarTypes, CalendarBaseType.All);
                                                         break;
                                                     }
                                                 case "RolloverCalendarCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.Calendar, CalendarBaseType.Rollover);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.CalendarTypes, CalendarBaseType.Rollover);
                                                         break;
                                                     }
                                                 case "Unit":
@@ -604,7 +609,7 @@ namespace ObteTo.Gdm.Extensibility
                                     // Tooltips are only given to date conditions that have a value
                                     // other than NULL. They show either the resolved preset range
                                     // or the resolved relative date.
-                                    if (this.ParseFragment(itemValue, out string condition) && !string.IsNullOrEmpty(condition) && string.Compare("NULL", condition, StringComparison.OrdinalIgnoreCase) != 0)
+                                    if (ParseFragment(itemValue, out string condition) && !string.IsNullOrEmpty(condition) && string.Compare("NULL", condition, StringComparison.OrdinalIgnoreCase) != 0)
                                     {
                                         if (SeriesIndexer.IsPreset(condition))
                                         {

@@ -30,7 +30,7 @@ namespace ObteTo.Gdm.Extensibility
 				this.pgStandard.LockRedraw = true;
 				XtremePropertyGrid.PropertyGridItem detailsCategory = this.pgStandard.AddCategory("Audit Details");
 				XtremePropertyGrid.PropertyGridItem item = detailsCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Uri", string.Empty);
-				this.Security.PopulateSecurityList(item, SecurityType.Uri, PopulateOption.Listed);
+				this.Security.PopulateSecurityList(item, SecurityType.Uri, PopulateOption.None);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				item.AutoComplete = true;
 				item.DefaultValue = string.Empty;
@@ -38,7 +38,7 @@ namespace ObteTo.Gdm.Extensibility
 				// the Get and Set methods switch on, so it has to match the case labels exactly.
 				item.Tag = new PropertyItem("Uri", BaseType.String, string.Empty);
 				item = detailsCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Action", string.Empty);
-				this.Security.PopulateSecurityList(item, SecurityType.Action, PopulateOption.Listed);
+				this.Security.PopulateSecurityList(item, SecurityType.Action, PopulateOption.None);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				// Unlike Uri, Action is limited to the entries of its list.
 				item.ConstraintEdit = true;
@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Extensibility
 				// ModifiedFrom, shown as "Modified on".
 				item.Tag = new PropertyItem("ModifiedRange", BaseType.String, string.Empty);
 				item = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", string.Empty);
-				this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.Listed);
+				this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.None);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				item.DefaultValue = string.Empty;
 				item.Tag = new PropertyItem("User", BaseType.String, string.Empty);
@@ -114,13 +114,13 @@ namespace ObteTo.Gdm.Extensibility
 					switch (propertyItem.Name)
 					{
 						case "TypeCode":
-							if (this.HasNotFilter(propertyItem.Value))
+							if (HasNotFilter(propertyItem.Value))
 							{
 								// A leading "!" marks a negated filter: the marker is stripped,
 								// the display name is mapped to its code, and the marker is put
 								// back in front of the code, so "!Closed" becomes "!" plus the
 								// code for Closed.
-								options.TypeCode = "!" + this.Types.EventStatusTypes.GetCode(this.StripNotFilter(propertyItem.Value), FindByMethod.DisplayName, "");
+								options.TypeCode = "!" + this.Types.EventStatusTypes.GetCode(StripNotFilter(propertyItem.Value), FindByMethod.DisplayName, "");
 							}
 							else
 							{
@@ -142,7 +142,7 @@ namespace ObteTo.Gdm.Extensibility
 						default:
 							// Names not handled here, such as the Modified fields, go to the
 							// shared handler.
-							this.GetCriteriaOptions(options, propertyItem);
+							GetCriteriaOptions(options, propertyItem);
 							break;
 					}
 				}
@@ -180,13 +180,13 @@ namespace ObteTo.Gdm.Extensibility
 							{
 								break;
 							}
-							if (this.HasNotFilter(criteria.TypeCode))
+							if (HasNotFilter(criteria.TypeCode))
 							{
 								// This is the reverse of the mapping in GetEventOptions: the "!"
 								// is taken off the stored code and put back in front of the
 								// display name, so a saved negated status reads the same way it
 								// was typed.
-								propertyItem.Value = "!" + this.Types.EventStatusTypes.GetDisplayName(this.StripNotFilter(criteria.TypeCode), "");
+								propertyItem.Value = "!" + this.Types.EventStatusTypes.GetDisplayName(StripNotFilter(criteria.TypeCode), "");
 							}
 							else
 							{
@@ -229,7 +229,7 @@ namespace ObteTo.Gdm.Extensibility
 						default:
 							// Names without their own case are passed on together with the grid
 							// item, so the shared handler can fill in the Modified fields.
-							this.SetCriteriaOptions(criteria, propertyItem, current);
+							SetCriteriaOptions(criteria, propertyItem, current);
 							break;
 					}
 				}
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Extensibility
 				XtremePropertyGrid.PropertyGridItem item = detailsCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Status", string.Empty);
 				// Status offers the event status types as display names; GetEventOptions maps the
 				// chosen name back to a code.
-				this.Types.PopulateTypeList(item, MetaType.EventStatusTypes, PopulateOption.Listed);
+				this.Types.PopulateTypeList(item, MetaType.EventStatusTypes, PopulateOption.None);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				item.AutoComplete = true;
 				item.DefaultValue = string.Empty;
@@ -289,7 +289,7 @@ namespace ObteTo.Gdm.Extensibility
 				item.DefaultValue = string.Empty;
 				item.Tag = new PropertyItem("ModifiedRange", BaseType.String, string.Empty);
 				item = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", string.Empty);
-				this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.Listed);
+				this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.None);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				item.DefaultValue = string.Empty;
 				item.Tag = new PropertyItem("User", BaseType.String, string.Empty);
@@ -328,9 +328,9 @@ namespace ObteTo.Gdm.Extensibility
 					switch (propertyItem.Name)
 					{
 						case "TypeCode":
-							if (this.HasNotFilter(propertyItem.Value))
+							if (HasNotFilter(propertyItem.Value))
 							{
-								options.TypeCode = "!" + this.Types.GroupTypes.GetCode(this.StripNotFilter(propertyItem.Value), FindByMethod.DisplayName, "");
+								options.TypeCode = "!" + this.Types.GroupTypes.GetCode(StripNotFilter(propertyItem.Value), FindByMethod.DisplayName, "");
 							}
 							else
 							{
@@ -350,7 +350,7 @@ namespace ObteTo.Gdm.Extensibility
 							options.CreatedBy = propertyItem.Value;
 							break;
 						case "IdentityTypeCode":
-							if (!this.HasNotFilter(propertyItem.Value))
+							if (!HasNotFilter(propertyItem.Value))
 							{
 								options.IdentityTypeCode = this.Types.IdentityTypes.GetCode(propertyItem.Value, FindByMethod.DisplayName, "");
 							}
@@ -359,11 +359,11 @@ namespace ObteTo.Gdm.Extensibility
 								// Same negation rule as the TypeCode case, with the branches in
 								// the opposite order; the "!" marker is carried through onto the
 								// identity type code.
-								options.IdentityTypeCode = "!" + this.Types.IdentityTypes.GetCode(this.StripNotFilter(propertyItem.Value), FindByMethod.DisplayName, "");
+								options.IdentityTypeCode = "!" + this.Types.IdentityTypes.GetCode(StripNotFilter(propertyItem.Value), FindByMethod.DisplayName, "");
 							}
 							break;
 						default:
-							this.GetCriteriaOptions(options, propertyItem);
+							GetCriteriaOptions(options, propertyItem);
 							break;
 					}
 				}
@@ -396,9 +396,9 @@ namespace ObteTo.Gdm.Extensibility
 							{
 								break;
 							}
-							if (this.HasNotFilter(criteria.TypeCode))
+							if (HasNotFilter(criteria.TypeCode))
 							{
-								propertyItem.Value = "!" + this.Types.GroupTypes.GetDisplayName(this.StripNotFilter(criteria.TypeCode), "");
+								propertyItem.Value = "!" + this.Types.GroupTypes.GetDisplayName(StripNotFilter(criteria.TypeCode), "");
 							}
 							else
 							{
@@ -443,7 +443,7 @@ namespace ObteTo.Gdm.Extensibility
 							{
 								break;
 							}
-							if (!this.HasNotFilter(criteria.IdentityTypeCode))
+							if (!HasNotFilter(criteria.IdentityTypeCode))
 							{
 								propertyItem.Value = this.Types.IdentityTypes.GetDisplayName(criteria.IdentityTypeCode, "");
 							}
@@ -452,12 +452,12 @@ namespace ObteTo.Gdm.Extensibility
 								// The "!" is stripped before the display-name lookup and put back
 								// in front of the result, so the field shows the negated form
 								// again.
-								propertyItem.Value = "!" + this.Types.IdentityTypes.GetDisplayName(this.StripNotFilter(criteria.IdentityTypeCode), "");
+								propertyItem.Value = "!" + this.Types.IdentityTypes.GetDisplayName(StripNotFilter(criteria.IdentityTypeCode), "");
 							}
 							current.Value = propertyItem.Value;
 							break;
 						default:
-							this.SetCriteriaOptions(criteria, propertyItem, current);
+							SetCriteriaOptions(criteria, propertyItem, current);
 							break;
 					}
 				}

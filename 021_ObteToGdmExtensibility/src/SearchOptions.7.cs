@@ -44,7 +44,7 @@ namespace ObteTo.Gdm.Extensibility
                 itemChild = item.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Type", "");
                 // The list is filled by code, so the shown value is later turned back into a code
                 // through Types.ModelTypes.GetCode.
-                Types.PopulateTypeList(itemChild, MetaType.ModelTypes, PopulateOption.ByCode);
+                Types.PopulateTypeList(itemChild, MetaType.ModelTypes, PopulateOption.None);
                 itemChild.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 itemChild.AutoComplete = true;
                 itemChild.DefaultValue = "";
@@ -90,7 +90,7 @@ namespace ObteTo.Gdm.Extensibility
                 // GetCriteriaOptions.
                 itemChild.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedRange", BaseType.String);
                 itemChild = item1.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", "");
-                Security.PopulateSecurityList(itemChild, SecurityType.Users, PopulateOption.ByCode);
+                Security.PopulateSecurityList(itemChild, SecurityType.Users, PopulateOption.None);
                 // Unlike Type and Identity type, this item has only a combo button and no edit
                 // flag.
                 itemChild.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Extensibility
                 item1.Expanded = true;
                 var item2 = pgStandard.AddCategory("Others");
                 itemChild = item2.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Identity type", "");
-                Types.PopulateTypeList(itemChild, MetaType.CdmObjectIdentityType, PopulateOption.ByCode);
+                Types.PopulateTypeList(itemChild, MetaType.CdmObjectIdentityType, PopulateOption.None);
                 itemChild.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 itemChild.AutoComplete = true;
                 itemChild.DefaultValue = "";

@@ -40,7 +40,7 @@ namespace ObteTo.Gdm.Extensibility
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Supplier", string.Empty);
                 // This option, and the same option on every other list in this method, asks for an
                 // "all" entry in the pick list. It is passed to each list fill.
-                this.Types.PopulateTypeList(child, MetaType.Firm, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(child, MetaType.Firm, PopulateOption.IncludeUnspecified);
                 // The edit flag plus the combo button let the user either type a code or pick one
                 // from the list, and auto-complete works on what is typed. DefaultValue is empty,
                 // so an untouched row sets no filter.
@@ -52,19 +52,19 @@ namespace ObteTo.Gdm.Extensibility
                 // below, so the two must be spelled alike.
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("SupplierCode", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Content", string.Empty);
-                this.Types.PopulateQuickList(child, QuickType.UsageTag, null, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(child, QuickType.UsageTag, null, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("ContentCode", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Data Package", string.Empty);
-                this.Types.PopulateTypeList(child, MetaType.FirmPackage, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(child, MetaType.FirmPackage, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("DataPackageCode", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Dataset Package", string.Empty);
-                this.Types.PopulateQuickList(child, QuickType.FirmDatasetSet, null, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(child, QuickType.FirmDatasetSet, null, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
@@ -72,13 +72,13 @@ namespace ObteTo.Gdm.Extensibility
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Link Type", string.Empty);
                 // Link Type, like the quick lists for Content, Dataset Package, Category and
                 // Resource, is filled through the overload that takes an extra null argument.
-                this.Types.PopulateTypeList(child, MetaType.SeriesLink, null, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(child, MetaType.SeriesLink, null, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("LinkTypeCode", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Category", string.Empty);
-                this.Types.PopulateQuickList(child, QuickType.SeriesCategory, null, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(child, QuickType.SeriesCategory, null, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
@@ -88,7 +88,7 @@ namespace ObteTo.Gdm.Extensibility
                 child.DefaultValue = string.Empty;
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("Code", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Type", string.Empty);
-                this.Types.PopulateTypeList(child, MetaType.Series, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(child, MetaType.Series, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
@@ -109,7 +109,7 @@ namespace ObteTo.Gdm.Extensibility
                 // category itself is held in its own variable so that rows are added under it.
                 PropertyGridItem dataCategory = this.pgStandard.AddCategory("Data Details");
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Type", string.Empty);
-                this.Types.PopulateTypeList(item, MetaType.Profile, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(item, MetaType.Profile, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.Extensibility
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("ProfileName", BaseType.String, string.Empty);
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Currency", string.Empty);
-                this.Types.PopulateQuickList(item, QuickType.Currencies, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(item, QuickType.Currencies, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -126,25 +126,25 @@ namespace ObteTo.Gdm.Extensibility
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Quoting calendar", string.Empty);
                 // Both calendar rows draw on the Calendar type. Quoting lists every calendar base
                 // type, while Rollover is limited to rollover calendars.
-                this.Types.PopulateTypeList(item, MetaType.Calendar, CalendarBaseType.All, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(item, MetaType.CalendarTypes, CalendarBaseType.All, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("QuotingCalendarCode", BaseType.String, string.Empty);
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Rollover calendar", string.Empty);
-                this.Types.PopulateTypeList(item, MetaType.Calendar, CalendarBaseType.Rollover, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(item, MetaType.CalendarTypes, CalendarBaseType.Rollover, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("RolloverCalendarCode", BaseType.String, string.Empty);
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Unit", string.Empty);
-                this.Types.PopulateTypeList(item, MetaType.Units, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(item, MetaType.Units, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("Unit", BaseType.String, string.Empty);
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Time zone", string.Empty);
-                this.Types.PopulateQuickList(item, QuickType.TimeZones, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(item, QuickType.TimeZones, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -155,14 +155,14 @@ namespace ObteTo.Gdm.Extensibility
                 // string, and it matches the Long type in its Tag, so "no filter" here is the
                 // number 0 and not a blank.
                 item = versionCategory.AddChildItem(PropertyItemType.PropertyItemEnum, "Type", string.Empty);
-                this.Types.PopulateQuickList(item, QuickType.Version, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(item, QuickType.Version, PopulateOption.IncludeUnspecified);
                 item.DefaultValue = "0";
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("VersionTypeId", BaseType.Numeric, "0");
                 item = versionCategory.AddChildItem(PropertyItemType.PropertyItemString, "Name", string.Empty);
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("VersionName", BaseType.String, string.Empty);
                 item = versionCategory.AddChildItem(PropertyItemType.PropertyItemString, "Resource", string.Empty);
-                this.Types.PopulateQuickList(item, QuickType.VersionResource, null, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateQuickList(item, QuickType.VersionResource, null, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -200,7 +200,7 @@ namespace ObteTo.Gdm.Extensibility
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedRange", BaseType.String, string.Empty);
                 item = modifiedCategory.AddChildItem(PropertyItemType.PropertyItemString, "Modified by", string.Empty);
-                this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.AddAllSearchOption);
+                this.Security.PopulateSecurityList(item, SecurityType.Users, PopulateOption.IncludeUnspecified);
                 // Unlike the other pick lists, this row has only the combo button and no edit flag
                 // or auto-complete. A user can therefore be chosen only from the security list,
                 // not typed.
@@ -213,7 +213,7 @@ namespace ObteTo.Gdm.Extensibility
                 modifiedCategory.Expanded = true;
                 PropertyGridItem otherCategory = this.pgStandard.AddCategory("Others");
                 item = otherCategory.AddChildItem(PropertyItemType.PropertyItemString, "Identity type", string.Empty);
-                this.Types.PopulateTypeList(item, MetaType.Identity, PopulateOption.AddAllSearchOption);
+                this.Types.PopulateTypeList(item, MetaType.Identity, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
