@@ -108,6 +108,12 @@ namespace Steema.TeeChart.Styles
         public int Add(double x, double y, string label) => Add(x, y, label, Color.Empty);
         public int Add(double x, double y, string label, Color color) { XValues.Items.Add(x); YValues.Items.Add(y); Labels.Add(label); Colors.Add(color); return Count - 1; }
         public int Add(DateTime x, double y) => Add(x.ToOADate(), y);
+        public int Add(DateTime x, double? y, Color color) => Add(x.ToOADate(), y ?? double.NaN, color);
+        /// <summary>The first point inside the bottom axis' range (all points while the axis is automatic); -1 when none.</summary>
+        public int FirstVisibleIndex { get { for (int i = 0; i < Count; i++) if (InRange(i)) return i; return -1; } }
+        /// <summary>The last point inside the bottom axis' range; -1 when none.</summary>
+        public int LastVisibleIndex { get { for (int i = Count - 1; i >= 0; i--) if (InRange(i)) return i; return -1; } }
+        bool InRange(int i) { var axis = Chart?.Axes.Bottom; return axis == null || axis.Automatic || (XValues[i] >= axis.Minimum && XValues[i] <= axis.Maximum); }
         public int Add(double y) => Add(Count, y);
         public int Add(double y, string label) => Add(Count, y, label);
         public int Add(double y, string label, Color color) => Add(Count, y, label, color);

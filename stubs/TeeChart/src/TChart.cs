@@ -263,10 +263,12 @@ namespace Steema.TeeChart
         public bool Zoomed { get; internal set; }
         public ChartBrush Brush { get; } = new ChartBrush();
         public ChartPen Pen { get; } = new ChartPen();
+        internal Chart Chart;
         public ZoomHistory HistorySteps { get; } = new ZoomHistory();
-        /// <summary>Zooms in (above 100) or out (below 100) by the percentage; only the state is kept here.</summary>
-        public void ZoomPercent(double percent) { Zoomed = percent != 100; }
-        public void Undo() { Zoomed = false; HistorySteps.Clear(); }
+        /// <summary>Zooms in (above 100) or out (below 100) by the percentage; only the state is kept here. Raises TChart.Zoomed.</summary>
+        public void ZoomPercent(double percent) { Zoomed = percent != 100; Chart?.Parent?.RaiseZoomed(); }
+        /// <summary>Back to the whole chart; raises TChart.UndoneZoom.</summary>
+        public void Undo() { Zoomed = false; HistorySteps.Clear(); Chart?.Parent?.RaiseUndoneZoom(); }
     }
 
     public enum ScrollModes { None, Horizontal, Vertical, Both }
@@ -284,7 +286,7 @@ namespace Steema.TeeChart
     public class Chart
     {
         internal TChart Parent;
-        public Chart() { Series = new SeriesCollection(this); }
+        public Chart() { Series = new SeriesCollection(this); Zoom.Chart = this; }
         public SeriesCollection Series { get; }
         public Axes Axes { get; } = new Axes();
         public Walls Walls { get; } = new Walls();
@@ -332,6 +334,10 @@ namespace Steema.TeeChart
         public Bitmap Bitmap(int width, int height) { var b = new Bitmap(Math.Max(1, width), Math.Max(1, height)); using (var g = Graphics.FromImage(b)) g.Clear(BackColor); return b; }
         public Bitmap Bitmap() => Bitmap(Width, Height);
         public ChartClickedPart HitTest(Point p) => Chart.CalcClickedPart(p);
+        public event EventHandler Zoomed;
+        public event EventHandler UndoneZoom;
+        internal void RaiseZoomed() => Zoomed?.Invoke(this, EventArgs.Empty);
+        internal void RaiseUndoneZoom() => UndoneZoom?.Invoke(this, EventArgs.Empty);
         public Printer Printer { get; } = new Printer();
         public Export.Exports Export => _Export ?? (_Export = new Export.Exports(this));
         Export.Exports _Export;
