@@ -17,6 +17,16 @@ namespace ObteTo.Gdm.Extensibility
     public partial class DataSelectionView : UserControl
     {
         #region Private Types
+        // Cell indexes of a row, in the order InitializeComponent adds the columns.
+        private enum ReportRecordColumn { Icon, CheckBox, Label, Description, Model, Version, Validation }
+
+        // The check cell's icons the selection reads: a wholly checked row (a whole model) and an
+        // unchecked one (left out); a partly checked row shows neither (UpdateCheckParent).
+        private enum ItemIcon { Folder = CmdIds.Checked, Ok = CmdIds.Unchecked }
+
+        // Path fragments of a profile address (GetAllSelFragments' indexes 0 and 1).
+        private static class FragmentIndex { public const int Company = 0, Database = 1; }
+
         /// <summary>
         /// Per-model entry in _Models, looked up by the model part of an item's address. TemplateId
         /// values of zero or below are never reported by GetSelTemplateIds.

@@ -737,30 +737,23 @@ namespace ObteTo.Gdm.Extensibility
             rptItems.Icons = ObteTo.Gdm.Resources.ResourceManager.ReportIcons;
             rptItems.PaintManager.ShowNonActiveInPlaceButton = true;
             rptItems.PaintManager.TreeIndent = 10;
-            rptItems.Columns.Add((int)ReportRecordColumn.Icon, "Icon", 1700, string.Empty, (ReportColumnOption)(ReportColumnOption.Fixed | 
-                                                                                                                ReportColumnOption.Movable |
-                                                                                                                ReportColumnOption.Excluded));
-            rptItems.Columns.Add((int)ReportRecordColumn.CheckBox, "Check", 1703, "Check/uncheck", (ReportColumnOption)(ReportColumnOption.Fixed |
-                                                                                                                       ReportColumnOption.Movable |
+            rptItems.Columns.Add((int)ReportRecordColumn.Icon, "Icon", 1700, string.Empty, (ReportColumnOption)(ReportColumnOption.Movable));
+            rptItems.Columns.Add((int)ReportRecordColumn.CheckBox, "Check", 1703, "Check/uncheck", (ReportColumnOption)(ReportColumnOption.Movable |
                                                                                                                        ReportColumnOption.Resizable));
-            rptItems.Columns.Add((int)ReportRecordColumn.Label, "Label", 25, (ReportColumnOption)(ReportColumnOption.Fixed |
-                                                                                                  ReportColumnOption.Movable |
+            rptItems.Columns.Add((int)ReportRecordColumn.Label, "Label", 25, (ReportColumnOption)(ReportColumnOption.Movable |
                                                                                                   ReportColumnOption.Resizable)).EditOptions.SelectTextOnEdit = true;
-            rptItems.Columns.Add((int)ReportRecordColumn.Description, "Model", 100, (ReportColumnOption)(ReportColumnOption.Fixed |
-                                                                                                          ReportColumnOption.Movable |
+            rptItems.Columns.Add((int)ReportRecordColumn.Description, "Model", 100, (ReportColumnOption)(ReportColumnOption.Movable |
                                                                                                           ReportColumnOption.Resizable | 
                                                                                                           ReportColumnOption.TreeColumn |
-                                                                                                          ReportColumnOption.ContentWidth));
-            rptItems.Columns.Add((int)ReportRecordColumn.Model, "Data", 50, (ReportColumnOption)(ReportColumnOption.Fixed |
-                                                                                                  ReportColumnOption.Movable |
+                                                                                                          ReportColumnOption.AutoSize));
+            rptItems.Columns.Add((int)ReportRecordColumn.Model, "Data", 50, (ReportColumnOption)(ReportColumnOption.Movable |
                                                                                                   ReportColumnOption.Resizable |
                                                                                                   ReportColumnOption.Editable | 
-                                                                                                  ReportColumnOption.EditDropList));
-            rptItems.Columns.Add((int)ReportRecordColumn.Version, "Version/OnDate", 50, (ReportColumnOption)(ReportColumnOption.Fixed |
-                                                                                                              ReportColumnOption.Movable |
+                                                                                                  ReportColumnOption.xtpColumnDropDown));
+            rptItems.Columns.Add((int)ReportRecordColumn.Version, "Version/OnDate", 50, (ReportColumnOption)(ReportColumnOption.Movable |
                                                                                                               ReportColumnOption.Resizable |
                                                                                                               ReportColumnOption.Editable | 
-                                                                                                              ReportColumnOption.EditDropList));
+                                                                                                              ReportColumnOption.xtpColumnDropDown));
             rptItems.Columns.Add((int)ReportRecordColumn.Validation, string.Empty, 1721, "Edit", ReportColumnOption.None);
 
             ToggleCmds();
