@@ -83,7 +83,7 @@ namespace ObteTo.Gdm.Extensibility
                                         t.Series.Add(_Indexes[_ViewIndexes[i]], v);
                                     else
                                     {
-                                        t.Series.Add(null, _Indexes[_ViewIndexes[i]], Color.Transparent);
+                                        t.Series.Add(_Indexes[_ViewIndexes[i]], double.NaN, Color.Transparent);
                                     }
                                 }
                             }

@@ -563,7 +563,7 @@ namespace ObteTo.Gdm.Extensibility
         if (e.Action != DialogAction.Update || e.WParam is not ChartSettingEventArgs args)
           return;
 
-        if (args.Type == typeof(Steema.TeeChart.Drawing.Aspect) && string.Compare(args.Name, "View3D", StringComparison.OrdinalIgnoreCase) == 0)
+        if (args.Type == typeof(Steema.TeeChart.Aspect) && string.Compare(args.Name, "View3D", StringComparison.OrdinalIgnoreCase) == 0)
         {
           _Options = DataChart.Aspect.View3D ? _Options | DataChartOption.View3D : _Options & ~DataChartOption.View3D;
         }

@@ -16,8 +16,6 @@ using Ixbetia.WinACL;
 
 using ObteTo.DataLibrary;
 
-using ObteTo.Tools.Extensions;
-
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.API;
@@ -527,7 +525,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // A dated copy is always read-only. Otherwise the column is editable only when the
                 // permission includes the Write flag.
-                ReadOnly = datedCopy ? true : (Permission & ModelPermission.Write) != ModelPermission.Write;
+                ReadOnly = datedCopy ? true : (Permission & Permission.Write) != Permission.Write;
 
                 InitToolTipText();
             }

@@ -228,19 +228,19 @@ namespace ObteTo.Gdm.Extensibility
                                  String.Compare(data.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             _Options = DataChart.Legend.Visible
-                                           ? _Options | DataChartOption.HasLegend
-                                           : _Options & ~DataChartOption.HasLegend;
+                                           ? _Options | DataChartOption.Legends
+                                           : _Options & ~DataChartOption.Legends;
                         }
                         else if (typeof (Title).IsAssignableFrom(data.Type) &&
                                  String.Compare(data.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             _Options = DataChart.Header.Visible
-                                           ? _Options | DataChartOption.HasHeader
-                                           : _Options & ~DataChartOption.HasHeader;
+                                           ? _Options | DataChartOption.Header
+                                           : _Options & ~DataChartOption.Header;
 
                             _Options = DataChart.Footer.Visible
-                                           ? _Options | DataChartOption.HasFooter
-                                           : _Options & ~DataChartOption.HasFooter;
+                                           ? _Options | DataChartOption.Footer
+                                           : _Options & ~DataChartOption.Footer;
                         }
                         else if (typeof (Series).IsAssignableFrom(data.Type) &&
                                  String.Compare(data.Name, "Color", StringComparison.OrdinalIgnoreCase) == 0)

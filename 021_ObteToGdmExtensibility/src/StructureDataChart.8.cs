@@ -15,7 +15,6 @@ using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Types;
 using ObteTo.DataLibrary;
-using DataCharts = ObteTo.Gdm.DataCharts;
 using Steema.TeeChart.Styles;
 using XtremeCommandBars;
 namespace ObteTo.Gdm.Extensibility

@@ -30,7 +30,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Draws the chart.
         /// </summary>
         /// <param name="list">A list of DataSeries.</param>
-        private void DrawChart(List<ChartValues<double>> list)
+        private void DrawChart(List<DataCharts.ChartValues<double>> list)
         {
             // The whole redraw runs under a wait cursor, with AutoRepaint turned off. This
             // prevents a repaint after every single point.
@@ -485,7 +485,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             if (_Statuses.ShowStatuses)
             {
-                switch (StatusesInfo.Alignment)
+                switch (DataCharts.StatusesInfo.Alignment)
                 {
                     case DataGridViewContentAlignment.MiddleCenter:
                     case DataGridViewContentAlignment.BottomLeft:
@@ -533,27 +533,27 @@ namespace ObteTo.Gdm.Extensibility
                 BandList.BandInfo uncheckedBand = blStatuses.FindByKey(DataCheckState.Unchecked.ToString());
                 if (uncheckedBand != null)
                 {
-                    uncheckedBand.Color = StatusesInfo.UncheckedColor;
+                    uncheckedBand.Color = DataCharts.StatusesInfo.UncheckedColor;
                 }
                 uncheckedBand = blStatuses.FindByKey(DataCheckState.Plausible.ToString());
                 if (uncheckedBand != null)
                 {
-                    uncheckedBand.Color = StatusesInfo.PlausibleColor;
+                    uncheckedBand.Color = DataCharts.StatusesInfo.PlausibleColor;
                 }
                 uncheckedBand = blStatuses.FindByKey(DataCheckState.Valid.ToString());
                 if (uncheckedBand != null)
                 {
-                    uncheckedBand.Color = StatusesInfo.ValidColor;
+                    uncheckedBand.Color = DataCharts.StatusesInfo.ValidColor;
                 }
                 uncheckedBand = blStatuses.FindByKey(DataCheckState.Ignored.ToString());
                 if (uncheckedBand != null)
                 {
-                    uncheckedBand.Color = StatusesInfo.IgnoredColor;
+                    uncheckedBand.Color = DataCharts.StatusesInfo.IgnoredColor;
                 }
                 uncheckedBand = blStatuses.FindByKey(DataCheckState.Failed.ToString());
                 if (uncheckedBand != null)
                 {
-                    uncheckedBand.Color = StatusesInfo.FailedColor;
+                    uncheckedBand.Color = DataCharts.StatusesInfo.FailedColor;
                 }
             }
             // Formatting must run after _Statuses.Initialize, because it reads

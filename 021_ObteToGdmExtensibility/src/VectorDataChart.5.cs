@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ObteTo.DataLibrary;
+using Ixbetia.WinACL;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Resources;
@@ -2274,7 +2275,7 @@ namespace ObteTo.Gdm.Extensibility
         if (e.Action != DialogAction.Update || e.WParam is not ChartSettingEventArgs args)
           return;
 
-        if (args.Type == typeof(Steema.TeeChart.Drawing.Aspect) && string.Compare(args.Name, "View3D", StringComparison.OrdinalIgnoreCase) == 0)
+        if (args.Type == typeof(Steema.TeeChart.Aspect) && string.Compare(args.Name, "View3D", StringComparison.OrdinalIgnoreCase) == 0)
         {
           _Options = DataChart.Aspect.View3D ? _Options | DataChartOption.View3D : _Options & ~DataChartOption.View3D;
         }
