@@ -378,8 +378,8 @@ namespace ObteTo.Gdm.Extensibility {
 
                 ObteTo.DataLibrary.NormeZa normeZa = this.API.GetNormeZa(uri, this._Range.GetUri());
 
-                if (normeZa != null && (normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Conversion || normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Index)) {
-                    if (normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Index) {
+                if (normeZa != null && (normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Conversion || normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Transformed)) {
+                    if (normeZa.ResultType == ObteTo.Gdm.Base.DataResultType.Transformed) {
                         normeZa.Properties.SetValue(nameof(ObteTo.DataLibrary.NormeZa.ResultType), System.Convert.ToString(System.Convert.ToInt32(ObteTo.Gdm.Base.DataResultType.Conversion)));
                     }
 

@@ -284,17 +284,17 @@ namespace ObteTo.Gdm.Extensibility
             ColumnInfo column = GetHitColumn();
             // Numeric columns open the editor on their stored "Source" formula; other columns need
             // CanExecute and get a new formula added instead.
-            if ((column == null) || (!column.CanExecute && column.ResultType != DataResultType.Number))
+            if ((column == null) || (!column.CanExecute && column.ResultType != DataResultType.Formula))
                 return;
             DialogResult result;
-            if (column.ResultType == DataResultType.Number)
+            if (column.ResultType == DataResultType.Formula)
                 result = Tools.ShowFormulaEditor(column.Properties.GetValue("Source", true), null);
             else
                 result = Tools.ShowFormulaEditor(column.Uri, "Abs", null);
             if (result != System.Windows.Forms.DialogResult.OK)
                 return;
 
-            if (column.ResultType == DataResultType.Number)
+            if (column.ResultType == DataResultType.Formula)
             {
                 WaitCursor.Show();
                 String source = Tools.SelFormula;
@@ -308,13 +308,13 @@ namespace ObteTo.Gdm.Extensibility
                 // Only a numeric value or matrix result replaces the column; any other result
                 // falls through to the error check, which stays silent when the API recorded no
                 // exception.
-                if ((data != null) && data.ResultType == DataResultType.Number && ((data.BaseType == BaseType.Value) || (data.BaseType == BaseType.Matrix)))
+                if ((data != null) && data.ResultType == DataResultType.Formula && ((data.BaseType == BaseType.NumericVector) || (data.BaseType == BaseType.Matrix)))
                 {
                     // These properties let the refreshed column be re-edited later and found again
                     // by its hashed model uri.
                     data.Properties.SetValue("ModelUri", modelUri);
                     data.Properties.SetValue("Source", source);
-                    data.Properties.SetValue("ResultType", System.Convert.ToString(System.Convert.ToInt32(DataResultType.Number)));
+                    data.Properties.SetValue("ResultType", System.Convert.ToString(System.Convert.ToInt32(DataResultType.Formula)));
                     RefreshColumn(column, data);
                     return;
                 }
@@ -335,7 +335,7 @@ namespace ObteTo.Gdm.Extensibility
         private void ShowConversions()
         {
             ColumnInfo column = GetHitColumn();
-            if ((column == null) || (!column.CanConvert && column.ResultType != DataResultType.Sample))
+            if ((column == null) || (!column.CanConvert && column.ResultType != DataResultType.Conversion))
                 return;
             if (Tools.ShowConversions(column.Properties, null) != System.Windows.Forms.DialogResult.OK)
                 return;
@@ -349,20 +349,20 @@ namespace ObteTo.Gdm.Extensibility
                 NormeZa data = API.GetNormeZa(modelUri, _Range.GetUri());
                 // A Numbers result is accepted and relabelled as Sample, so both kinds are handled
                 // as samples from here on.
-                if (data != null && (data.ResultType == DataResultType.Sample || data.ResultType == DataResultType.Numbers))
+                if (data != null && (data.ResultType == DataResultType.Conversion || data.ResultType == DataResultType.Transformed))
                 {
-                    if (data.ResultType == DataResultType.Numbers)
-                        data.Properties.SetValue<DataProperty>("ResultType", Convert.ToString(Convert.ToInt32(DataResultType.Sample)));
+                    if (data.ResultType == DataResultType.Transformed)
+                        data.Properties.SetValue<DataProperty>("ResultType", Convert.ToString(Convert.ToInt32(DataResultType.Conversion)));
                     // A column that already holds a sample is refreshed in place; otherwise a new
                     // chart series is added, which needs CanConvert.
-                    if (column.ResultType == DataResultType.Sample)
+                    if (column.ResultType == DataResultType.Conversion)
                     {
                         RefreshColumn(column, data);
                         return;
                     }
                     if (column.CanConvert)
                     {
-                        data.Properties.SetValue<DataProperty>("ResultType", Convert.ToString(Convert.ToInt32(DataResultType.Sample)));
+                        data.Properties.SetValue<DataProperty>("ResultType", Convert.ToString(Convert.ToInt32(DataResultType.Conversion)));
                         AddDataChart(new NormeZas(new[] { data }));
                     }
                     return;
