@@ -510,6 +510,12 @@ namespace ObteTo.Gdm.Workflow.API
             }
         }
 
+        /// <summary>
+        /// Every match, unpaged: page and page size -1, as the client's other unpaged searches
+        /// ask the server (008 frmSearch's SearchCurves(criteria, -1, -1)).
+        /// </summary>
+        public Jobs SearchJobs(JobSearchCriteria criteria) { return SearchJobs(criteria, -1, -1); }
+
         public Jobs SearchJobs(JobSearchCriteria criteria, int page, int pageSize)
         {
             Exception = null;
@@ -586,6 +592,7 @@ namespace ObteTo.Gdm.Workflow.API
             }
         }
 
+        public JobExecutions SearchJobExecutions(JobExecutionSearchCriteria criteria, bool fullDetails) { return SearchJobExecutions(criteria, fullDetails, -1, -1); }
         public JobExecutions SearchJobExecutions(JobExecutionSearchCriteria criteria, int page, int pageSize) { return SearchJobExecutions(criteria, false, page, pageSize); }
         public JobExecutions SearchJobExecutions(JobExecutionSearchCriteria criteria, bool fullDetails, int page, int pageSize)
         {

@@ -155,6 +155,17 @@ namespace ObteTo.Gdm.Core
         public static bool IsIntraday(this DateTime value) => value.TimeOfDay != TimeSpan.Zero;
 
         /// <summary>
+        /// Each text read as a date (CoreGlobals.ParseDateTime), e.g. the dates of a JSON array.
+        /// </summary>
+        public static IEnumerable<DateTime> ToDateTime(this IEnumerable<string> values) => values.Select(value => CoreGlobals.ParseDateTime(value));
+
+        /// <summary>
+        /// The dates in the local kind the series store (CoreGlobals.GetLocalDateTime: UTC is
+        /// converted, MinValue and MaxValue stay), as the data library does for its own values.
+        /// </summary>
+        public static DateTime[] ToDeserializableTime(this DateTime[] values) => values.Select(CoreGlobals.GetLocalDateTime).ToArray();
+
+        /// <summary>
         /// True when the version is at least the other version text ("4.4.4").
         /// </summary>
         public static bool IsGreaterThanEqualTo(this Version version, string other) => version != null && version >= new Version(other);

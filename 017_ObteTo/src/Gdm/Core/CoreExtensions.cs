@@ -140,6 +140,11 @@ namespace ObteTo.Gdm.Core
         public static bool IsMissing(this double value) => double.IsNaN(value) || double.IsInfinity(value);
 
         /// <summary>
+        /// True for int.MinValue or int.MaxValue (a count that ran to a limit).
+        /// </summary>
+        public static bool IsMinOrMax(this int value) => value == int.MinValue || value == int.MaxValue;
+
+        /// <summary>
         /// The number with its English ordinal suffix: 1st, 2nd, 3rd, 4th, 11th, 22nd...
         /// </summary>
         public static string ToSuffixedString(this int value)
