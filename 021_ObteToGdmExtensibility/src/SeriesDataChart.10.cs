@@ -395,7 +395,7 @@ namespace ObteTo.Gdm.Extensibility
             string timeZone;
             // Subscript columns take currency, unit and time zone from the URI parameters; other
             // non-formula columns take them from their properties.
-            if( ResultType == DataResultType.Default )
+            if( ResultType == DataResultType.Conversion )
             {
               currency = uri.GetParameter( "Currency" );
               currencyProvider = uri.GetParameter( "CurrencyProvider" );
@@ -456,6 +456,9 @@ namespace ObteTo.Gdm.Extensibility
               case DataResultType.Default:
                 // Model and serial columns can always compile; formula columns depend on the
                 // formula below.
+                Attributes |= DataChartAttribute.CanExecute | DataChartAttribute.CanConvert;
+                break;
+              case DataResultType.Conversion:
                 Attributes |= DataChartAttribute.CanExecute | DataChartAttribute.CanConvert;
                 break;
               case DataResultType.Formula:

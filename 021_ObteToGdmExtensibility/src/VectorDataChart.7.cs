@@ -582,12 +582,12 @@ namespace ObteTo.Gdm.Extensibility
                     builder.AppendLine("Uri: " + uri.GetUri(false));
                     builder.AppendLine("Description: " + Properties.GetValue("ModelDescription", true));
                     builder.AppendLine($"Type: {BaseType}");
-                    if (ResultType != DataResultType.FormulaData)
+                    if (ResultType != DataResultType.Formula)
                     {
                         string currency, currencyProvider, unit, timeZone;
                         // Export columns read their metadata from the uri parameters; other
                         // columns use the model properties.
-                        if (ResultType == DataResultType.UserExport)
+                        if (ResultType == DataResultType.Conversion)
                         {
                             currency = uri.GetParameter("Currency");
                             currencyProvider = uri.GetParameter("CurrencyProvider");
@@ -648,26 +648,24 @@ namespace ObteTo.Gdm.Extensibility
                         ValueType = typeof(double);
                         switch (ResultType)
                         {
-                            case DataResultType.Observed:
-                                // Observed and external numeric data are locked against editing.
-                                Attributes |= DataChartAttribute.Locking;
+                            case DataResultType.Default:
+                                // Model data and converted data can take a formula.
+                                Attributes |= DataChartAttribute.CanExecute;
                                 break;
-                            case DataResultType.UserExport:
-                            case DataResultType.OpenData:
-                            case DataResultType.WebData:
-                                Attributes |= DataChartAttribute.Locking;
+                            case DataResultType.Conversion:
+                                Attributes |= DataChartAttribute.CanExecute;
                                 break;
-                            case DataResultType.FormulaData:
-                                // Formula columns are locked unless the formula is a formula uri,
-                                // and frozen unless they are client formulas.
+                            case DataResultType.Formula:
+                                // Formula columns can take a formula unless the formula is a formula
+                                // uri, and a conversion unless they are client formulas.
                                 if (!UriBase.IsFormulaUri(Formula))
                                 {
-                                    Attributes |= DataChartAttribute.Locking;
+                                    Attributes |= DataChartAttribute.CanExecute;
                                 }
 
                                 if (!IsClientFormula)
                                 {
-                                    Attributes |= DataChartAttribute.Freezing;
+                                    Attributes |= DataChartAttribute.CanConvert;
                                 }
                                 break;
                         }
