@@ -108,11 +108,11 @@ namespace ObteTo.Gdm.Extensibility
             {
                 case 0x00000002: ChangeCheckState(DataCheckState.Valid); break;
                 case 0x00000008: ChangeCheckState(DataCheckState.Ignored); break;
-                case 0x00000004: ChangeCheckState(DataCheckState.Valid); break;
+                case 0x00000004: ChangeCheckState(DataCheckState.Failed); break;
                 case 0x00000020: ChangeCheckState(DataCheckState.Plausible); break;
                 case 0x00000010: ChangeCheckState(DataCheckState.Unchecked); break;
-                case 0x00000080: ChangeActionState(DataActionState.Add); break;
-                case 0x00000100: ChangeActionState(DataActionState.Recalculate); break;
+                case 0x00000080: ChangeActionState(DataActionState.Approved); break;
+                case 0x00000100: ChangeActionState(DataActionState.Rejected); break;
                 case 0x00000200: ChangeActionState(DataActionState.Unapproved); break;
                 // For delivery and lock the meaning of state is inverted: false sets Missing or
                 // locks, true sets None or unlocks.
@@ -408,7 +408,7 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         var info = (ColumnInfo)_ColumnList[i];
                         if (info.ResultType == DataResultType.Formula && UriBase.IsFormulaUri(info.Formula) ||
-                            info.ResultType != DataResultType.Formula && info.ResultType != DataResultType.Dataset)
+                            info.ResultType != DataResultType.Formula)
                         {
                             var uri = new ModelUri(info.Uri);
                             models.Add(uri.GetUri());

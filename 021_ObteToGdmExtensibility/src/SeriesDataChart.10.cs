@@ -381,7 +381,7 @@ namespace ObteTo.Gdm.Extensibility
       {
         StringBuilder sb = new StringBuilder( 512 );
         // Constant columns get an empty tooltip.
-        if( ResultType != DataResultType.Constant )
+        if( ResultType != DataResultType.Static )
         {
           sb.AppendLine( "Uri: " + uri.GetUri( false ) );
           sb.AppendLine( "Description: " + Properties.GetValue( "ModelDescription", true ) );

@@ -473,7 +473,7 @@ namespace ObteTo.Gdm.Extensibility
       _Statuses.SetAllStatuses(true);
       blStatuses.SelectAll();
 
-      _IndexType = BaseTypeAttribute.DateTime;
+      _IndexType = BaseTypeAttribute.Series;
       _SortOrder = SortOrder.Ascending;
       // The first column is the index column, and its glyph is set to match the reset sort order.
       _ColumnList[0].HeaderCell.SortGlyphDirection = SortOrder.Ascending;

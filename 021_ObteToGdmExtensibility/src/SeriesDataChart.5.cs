@@ -326,7 +326,7 @@ namespace ObteTo.Gdm.Extensibility
 
           _RangeInfo = new DataCharts.SeriesRangeInfo(_Range);
 
-          _IndexType = _Range.IsSparse ? BaseTypeAttribute.Sparse : BaseTypeAttribute.Discrete;
+          _IndexType = _Range.IsSparse ? BaseTypeAttribute.Sparse : BaseTypeAttribute.Collection;
 
           // BandList: Years
           {
@@ -601,7 +601,7 @@ namespace ObteTo.Gdm.Extensibility
           RecalcLayout();
 
           //Cache indexes for discrete series.
-          if (_IndexType == BaseTypeAttribute.Discrete)
+          if (_IndexType == BaseTypeAttribute.Collection)
           {
             // Only discrete ranges cache indexes up front. If the range has no explicit indexes,
             // they are derived from the rollover schedule.

@@ -335,8 +335,8 @@ namespace ObteTo.Gdm.Extensibility {
                         ObteTo.DataLibrary.NormeZa>)
                     normeZas)[0].
                         RangeUri, ObteTo.Gdm.Base.RangeKind.Series);
-                    if (_Range.ScaleMethod == ObteTo.Gdm.Base.ScaleMethod.ByMax) {
-                        rangeUri.ScaleMethod = ObteTo.Gdm.Base.ScaleMethod.ByMax;
+                    if (_Range.ScaleMethod == ObteTo.Gdm.Base.ScaleMethod.High) {
+                        rangeUri.ScaleMethod = ObteTo.Gdm.Base.ScaleMethod.High;
                     }
                     if (_Range.FrequencyMethod == rangeUri.FrequencyMethod ||
                     _Range.FromDate == rangeUri.FromDate || _Range.ToDate == rangeUri.ToDate) {
@@ -535,38 +535,38 @@ namespace ObteTo.Gdm.Extensibility {
         }
         /// <summary>
         /// Maps a status flag value to a change. 2-32 set a check state, 128-512 set an action
-        /// state, 2048 sets delivery (Default when state is true, Deleted when false) and 64 sets
+        /// state, 2048 sets delivery (None when state is true, Unavailable when false) and 64 sets
         /// the lock to the opposite of state. Other values do nothing.
         /// </summary>
         private void ChangeStatus(int status, bool state) {
             switch (status) {
             case 2:
-                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Failed);
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Valid);
                 break;
             case 8:
-                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.VeryHigh);
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Ignored);
                 break;
             case 4:
-                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.High);
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Failed);
                 break;
             case 32:
-                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Low);
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Plausible);
                 break;
             case 16:
-                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.VeryLow);
+                ChangeCheckState(ObteTo.DataLibrary.DataCheckState.Unchecked);
                 break;
             case 128:
-                ChangeActionState(ObteTo.DataLibrary.DataActionState.Modified);
+                ChangeActionState(ObteTo.DataLibrary.DataActionState.Approved);
                 break;
             case 256:
-                ChangeActionState(ObteTo.DataLibrary.DataActionState.Reconciled);
+                ChangeActionState(ObteTo.DataLibrary.DataActionState.Rejected);
                 break;
             case 512:
                 ChangeActionState(ObteTo.DataLibrary.DataActionState.Unapproved);
                 break;
             case 2048:
                 ChangeDeliveryState(state ? ObteTo.DataLibrary.DataDeliveryState.None
-                : ObteTo.DataLibrary.DataDeliveryState.Deleted);
+                : ObteTo.DataLibrary.DataDeliveryState.Unavailable);
                 break;
             case 64:
                 ChangeLockState(!state);

@@ -420,8 +420,8 @@ namespace ObteTo.Gdm.Extensibility
 						var columnInfo = (ColumnInfo)_ColumnList[i];
 						// Requests statuses for non-constant, non-group series, and for constants
 						// defined by a formula URI.
-						if (columnInfo.ResultType == DataResultType.Constant && UriBase.IsFormulaUri(columnInfo.Formula)
-							|| columnInfo.ResultType != DataResultType.Constant && columnInfo.ResultType != DataResultType.Group)
+						if (columnInfo.ResultType == DataResultType.Static && UriBase.IsFormulaUri(columnInfo.Formula)
+							|| columnInfo.ResultType != DataResultType.Static)
 						{
 							var modelUri = new ModelUri(columnInfo.Uri);
 

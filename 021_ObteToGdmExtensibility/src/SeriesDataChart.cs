@@ -100,6 +100,8 @@ namespace ObteTo.Gdm.Extensibility
         private RangeUri _DefaultRange;
         private DateTime[] _Indexes = new DateTime[0];
         private List<int> _ViewIndexes = new List<int>();
+        // The index kind: Series for dated indexes, Sparse or Collection (indexes taken from a
+        // fixed range) once a range is set.
         private BaseTypeAttribute _IndexType;
         private readonly StringCollection _Uris = new StringCollection();
         private DataLibrary.DataConversionMethod _Conversion;
@@ -796,7 +798,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     // Corrections need a DateTime index and at least one column beyond the index
                     // column.
-                    e.Enabled = ((_IndexType == BaseTypeAttribute.DateTime) &&
+                    e.Enabled = ((_IndexType == BaseTypeAttribute.Series) &&
                                  (_ColumnList.Count > 1));
 
                     e.Handled = true;

@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Extensibility
 				switch (column.BaseType)
 				{
 					case BaseType.Numeric:
-					case BaseType.Complex:
+					case BaseType.NumericVector:
 						list.AddRange(BaseGlobals.ConvertFromJson<double[]>(e.GetValue("Values")));
 						break;
 
@@ -547,7 +547,7 @@ namespace ObteTo.Gdm.Extensibility
 			bool result;
 			using (WaitCursor wait = new WaitCursor())
 			{
-				if (column.IsFormula && (column.ProfileType != BaseType.Profile && column.ProfileType != BaseType.Calendar))
+				if (column.IsFormula && (column.ProfileType != BaseType.Calendar))
 				{
 					NormeZa data = null;
 
@@ -560,14 +560,14 @@ namespace ObteTo.Gdm.Extensibility
 						data = API.GetNormeZaForFormula(column.Formula, _Range.GetUri());
 					}
 
-					if (data == null || data.ResultType != DataResultType.DateTimeIndexed || (data.BaseType != BaseType.Numeric && data.BaseType != BaseType.Complex))
+					if (data == null || data.ResultType != DataResultType.Formula || (data.BaseType != BaseType.Numeric && data.BaseType != BaseType.NumericVector))
 					{
 						return false;
 					}
 
 					data.Properties.SetValue("ModelUri", column.Uri);
 					data.Properties.SetValue("Source", column.Formula);
-					data.Properties.SetValue("ResultType", Convert.ToString(Convert.ToInt32(DataResultType.DateTimeIndexed)));
+					data.Properties.SetValue("ResultType", Convert.ToString(Convert.ToInt32(DataResultType.Formula)));
 					result = RefreshColumn(column, data);
 				}
 				else
@@ -621,7 +621,7 @@ namespace ObteTo.Gdm.Extensibility
 					switch (normeZa.BaseType)
 					{
 						case BaseType.Numeric:
-						case BaseType.Complex:
+						case BaseType.NumericVector:
 							values.Add(new DataCharts.ChartValues<double>(
 								normeZa.NumericVector.Data,
 								normeZa.Statuses != null ? normeZa.Statuses.Data : null,

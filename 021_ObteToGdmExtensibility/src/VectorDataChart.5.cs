@@ -1243,7 +1243,7 @@ namespace ObteTo.Gdm.Extensibility
                     sb.AppendFormat("Current status: {0}", DataStatuses.GetStatusText(col.Statuses[_ViewIndexes[e.RowIndex + _ZoomOffset]]));
                 }
                 else
-                if ((col.BaseType == BaseType.String) || (col.BaseType == BaseType.Array))
+                if (col.BaseType == BaseType.String)
                 {
                     // Text and array values appear in the tooltip only when the cell display cuts
                     // them off.

@@ -577,7 +577,7 @@ namespace ObteTo.Gdm.Extensibility
             private void InitToolTipText(ModelUri uri)
             {
                 var builder = new StringBuilder(512);
-                if (ResultType != DataResultType.UserData)
+                if (ResultType != DataResultType.Static)
                 {
                     builder.AppendLine("Uri: " + uri.GetUri(false));
                     builder.AppendLine("Description: " + Properties.GetValue("ModelDescription", true));

@@ -50,7 +50,7 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
     private bool _IsBusy;
     private bool _Closing;
     private bool _Abort;
-    private RescaleMethod _Rescale = RescaleMethod.None;
+    private RescaleMethod _Rescale;
     private DataChartViewMode _ViewMode = DataChartViewMode.Both;
     private ChartType _ChartType = ChartType.Line;
     private ChartTheme _ChartTheme = ChartTheme.Default;

@@ -143,7 +143,7 @@ namespace ObteTo.Gdm.Extensibility {
             // For point ranges only the hit or selected column is refreshed. Without such a
             // column, the full reload happens only when data columns exist; index 0 of _ColumnList
             // is not a data column.
-            if (_IndexType == BaseTypeAttribute.Point) {
+            if (_IndexType == BaseTypeAttribute.Primitive) {
                 var column = GetHitColumn() ?? GetSelColumn();
                 if (column != null) {
                     RefreshColumn(column);
@@ -171,7 +171,7 @@ namespace ObteTo.Gdm.Extensibility {
 
             // A non-point range is merged using FrequencyMethod.Default before reloading. A point
             // range is cloned so that ClearAll cannot change the copy.
-            RangeUri range = _IndexType == BaseTypeAttribute.Point
+            RangeUri range = _IndexType == BaseTypeAttribute.Primitive
                 ? _Range.Clone()
                 : _Range.Merge(FrequencyMethod.Default);
 
@@ -196,7 +196,7 @@ namespace ObteTo.Gdm.Extensibility {
             using (new WaitCursor()) {
                 // Formula columns are computed from the formula, except for integer list profiles
                 // and profile type 180, which go through the ordinary data request below.
-                if (column.IsFormula && column.ProfileType != BaseType.IntegerList && (int)column.ProfileType != 180) {
+                if (column.IsFormula && (int)column.ProfileType != 180) {
                     normeZa = UriBase.IsFormulaUri(column.Formula)
                         ? API.GetNormeZa(column.Uri, _Range.GetUri())
                         : API.GetNormeZaForFormula(column.Formula, _Range.GetUri());
