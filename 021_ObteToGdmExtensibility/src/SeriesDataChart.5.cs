@@ -365,7 +365,7 @@ namespace ObteTo.Gdm.Extensibility
           }
 
           // BandList: Months
-          if (frequencyMethod == FrequencyMethod.Rollover)
+          if (frequencyMethod == FrequencyMethod.Annually)
           {
             blMonths.Clear();
             blMonths.Visible = false;

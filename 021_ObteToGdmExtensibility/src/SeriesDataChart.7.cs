@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.Extensibility {
             bool canSelectAlternate = true;
             // Odd/even selection is left out for weekdays and statuses, and for months when the
             // range uses the MultipleDays frequency; those menus offer only Select All.
-            if (sender.Equals((object)blMonths) && _Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.MultipleDays) {
+            if (sender.Equals((object)blMonths) && _Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.Quarterly) {
                 canSelectAlternate = false;
             } else if (sender.Equals((object)blWeekdays) || sender.Equals((object)blStatuses)) {
                 canSelectAlternate = false;
@@ -218,7 +218,7 @@ namespace ObteTo.Gdm.Extensibility {
                         _RangeInfo.SetAllMonths(true);
                     } else if (sender.Equals((object)blWeekdays)) {
                         blWeekdays.SelectAll();
-                        if (_Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.DaysAndWeeks) {
+                        if (_Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.Weekly) {
                             _RangeInfo.SetAllWeeks(e.Band.Selected);
                         } else
                         {
