@@ -130,6 +130,7 @@ namespace ObteTo.Gdm.Extensibility {
         Asynchronous = 16,
 
         Default = RunsOnline,
+        All = RunsOnline | RunsOffline | Configurable | MultiInstance | Asynchronous,
     }
 
     #endregion
