@@ -9,7 +9,6 @@ using AxXtremeReportControl;
 using ObteTo.Gdm.Security;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.UI;

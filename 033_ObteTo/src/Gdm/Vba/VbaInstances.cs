@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.Vba
 
         public TenorVersion NewTenorVersion(string name, string source, string resource,
             string rangeUri, string modifiedBy = null, string modifiedReason = null)
-            => new TenorVersion(name, source, resource, rangeUri, modifiedBy, modifiedReason);
+            => new TenorVersion(name, source, resource, modifiedBy, modifiedReason) { RangeUri = rangeUri };
 
         public CurveVersion NewCurveVersion(string name, string source, string resource,
             string modifiedBy = null, string modifiedReason = null)
@@ -90,7 +90,7 @@ namespace ObteTo.Gdm.Vba
             => new TemplateProperty(name, dataTypeId, size);
 
         public TemplateView NewTemplateView(string code, string name, int modelTypeId, string description = null)
-            => new TemplateView(code, name, modelTypeId, description);
+            => new TemplateView(new TemplateInfo(code, name, modelTypeId, description));
 
         public Template NewTemplate(string code, string name, int modelTypeId, string description = null)
             => new Template(code, name, modelTypeId, description);
@@ -115,7 +115,7 @@ namespace ObteTo.Gdm.Vba
         public GroupType NewGroupType(string code, string name) => new GroupType(code, name);
 
         public DataType NewDataType(string code, string name, BaseType baseType, int accessTypeId)
-            => new DataType(code, name, baseType, accessTypeId);
+            => new DataType(code, name, baseType) { AccessTypeId = accessTypeId };
 
         public AccessType NewAccessType(string name, string accessor, string description = null)
             => new AccessType(name, accessor, description);

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.Vba
 {
@@ -47,7 +48,7 @@ namespace ObteTo.Gdm.Vba
         /// <param name="flush">Whether to flush log immediately to disk.</param>
         public void Add(string message, VbaLoggingLevel level = VbaLoggingLevel.Verbose, bool flush = false)
         {
-            _Log.Add(level, flush, message);
+            _Log.Add((LoggingLevel)level, flush, message);
         }
 
         /// <summary>

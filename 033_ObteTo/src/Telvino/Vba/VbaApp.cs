@@ -4,14 +4,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Dialogs;
-using ObteTo.Telvino.Settings;
-using ObteTo.Telvino.Extensibility;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Extensibility;
 
-namespace ObteTo.Telvino.Vba
+namespace ObteTo.Gdm.Vba
 {
     /// <summary>
     /// Root COM object for scripts. It sets up the UI and settings, owns the IDE application

@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
-using ObteTo.Telvino.Extensibility;
+using ObteTo.Gdm.Extensibility;
 
-namespace ObteTo.Telvino.Vba
+namespace ObteTo.Gdm.Vba
 {
     /// <summary>
     /// Property-key names for data items. Scripts should use these instead of literals, because the

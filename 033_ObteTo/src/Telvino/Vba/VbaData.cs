@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.InteropServices;
 
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Data;
-using ObteTo.Telvino.Dialogs;
-using ObteTo.Telvino.Extensibility;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Data;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Extensibility;
 
-namespace ObteTo.Telvino.Vba
+namespace ObteTo.Gdm.Vba
 {
     /// <summary>
     /// Script-facing wrapper over the data manager's add and select dialogs. Each Show method

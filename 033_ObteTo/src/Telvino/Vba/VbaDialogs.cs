@@ -3,16 +3,16 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Dialogs;
-using ObteTo.Telvino.Extensibility;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Extensibility;
 
 using stdole;
 
 using Ixbetia.WinACL;
 
-namespace ObteTo.Telvino.Vba
+namespace ObteTo.Gdm.Vba
 {
     /// <summary>
     /// Script-facing wrapper over the shared common dialogs. Each Show method returns a result, and

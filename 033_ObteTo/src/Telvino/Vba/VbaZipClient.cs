@@ -4,10 +4,10 @@ using System.Runtime.InteropServices;
 using Xceed.Zip;
 using Xceed.FileSystem.Quick;
 
-using ObteTo.Telvino.Base;
+using ObteTo.Gdm.Base;
 using System.Collections.Generic;
 
-namespace ObteTo.Telvino.Vba
+namespace ObteTo.Gdm.Vba
 {
     /// <summary>
     /// COM-visible zip helper for macros. Errors are caught and kept in HasException and Exception
