@@ -11,10 +11,9 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.UI;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Resources;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Dialogs;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Intelligence.API;
+using ResourceManager = System.Resources.ResourceManager;
 
 namespace ObteTo.Gdm.QualityManager
 {
@@ -125,7 +124,7 @@ namespace ObteTo.Gdm.QualityManager
         /// <param name="state">required image state</param>
         /// <param name="size">requested image size</param>
         /// <returns>Image loaded image or null</returns>
-        public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.XSmall)
+        public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small)
         {
             return GlobalResources.LoadResImage(_Resources, key, state, size);
         }
@@ -137,7 +136,7 @@ namespace ObteTo.Gdm.QualityManager
         /// <param name="state">required image state</param>
         /// <param name="size">requested image size</param>
         /// <returns>bitmap loaded image or null</returns>
-        public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.XSmall)
+        public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small)
         {
             return GlobalResources.LoadResBitmap(_Resources, key, state, size);
         }
@@ -146,12 +145,12 @@ namespace ObteTo.Gdm.QualityManager
         /// Overloads without an ImageState, or taking a pixel Size instead of an ImageSize, leave
         /// the other choices to GlobalResources.
         /// </summary>
-        public static Image LoadResImage(string key, ImageSize size = ImageSize.XSmall)
+        public static Image LoadResImage(string key, ImageSize size = ImageSize.Small)
         {
             return GlobalResources.LoadResImage(_Resources, key, size);
         }
 
-        public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.XSmall)
+        public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small)
         {
             return GlobalResources.LoadResBitmap(_Resources, key, size);
         }
