@@ -182,13 +182,15 @@ namespace ObteTo.Gdm
     /// <summary>
     /// The key of an explorer tree node (its Name): the kind of item, its id, its code and any
     /// parameters, written "type:id:code?name=value&amp;...". The type is a <see cref="KeyRefType"/>
-    /// number or a text of the caller's own. Keys compare without regard to case.
+    /// number or a text of the caller's own. Keys compare without regard to case. Flags other than
+    /// 0 (a node's own marks, e.g. "already loaded") follow the id: "type:id!flags:code".
     /// </summary>
     [Serializable]
     public struct KeyInfo
     {
         private const char Separator = ':';
         private const char ParameterStart = '?';
+        private const char FlagsStart = '!';
 
         public static readonly KeyInfo Empty = new KeyInfo(string.Empty);
 
@@ -196,6 +198,7 @@ namespace ObteTo.Gdm
         private readonly int _Id;
         private readonly string _Code;
         private readonly string _Parameters;
+        private int _Flags;
 
         /// <summary>The kind of item; None when the type is a text of the caller's own.</summary>
         public KeyRefType RefType => int.TryParse(_RefType, NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? (KeyRefType)value : KeyRefType.None;
@@ -206,6 +209,9 @@ namespace ObteTo.Gdm
         public int Id => _Id;
         public string Code => _Code ?? string.Empty;
         public string Parameters => _Parameters ?? string.Empty;
+
+        /// <summary>The node's own marks kept in the key (0 when none).</summary>
+        public int Flags { get => _Flags; set => _Flags = value; }
         public string Key => GetKey();
         public bool IsEmpty => string.IsNullOrEmpty(_RefType) && _Id == 0 && string.IsNullOrEmpty(_Code) && string.IsNullOrEmpty(_Parameters);
 
@@ -218,6 +224,7 @@ namespace ObteTo.Gdm
             _Id = 0;
             _Code = null;
             _Parameters = null;
+            _Flags = 0;
             if (string.IsNullOrEmpty(key)) return;
 
             var index = key.IndexOf(ParameterStart);
@@ -228,7 +235,17 @@ namespace ObteTo.Gdm
             }
             var parts = key.Split(new[] { Separator }, 3);
             _RefType = parts[0];
-            if (parts.Length > 1) int.TryParse(parts[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out _Id);
+            if (parts.Length > 1)
+            {
+                var id = parts[1];
+                var flagsIndex = id.IndexOf(FlagsStart);
+                if (flagsIndex > -1)
+                {
+                    int.TryParse(id.Substring(flagsIndex + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out _Flags);
+                    id = id.Substring(0, flagsIndex);
+                }
+                int.TryParse(id, NumberStyles.Integer, CultureInfo.InvariantCulture, out _Id);
+            }
             if (parts.Length > 2) _Code = parts[2];
         }
 
@@ -248,6 +265,7 @@ namespace ObteTo.Gdm
             _Id = id;
             _Code = code;
             _Parameters = parameters;
+            _Flags = 0;
         }
 
         #endregion
@@ -256,7 +274,8 @@ namespace ObteTo.Gdm
         public string GetKey()
         {
             if (IsEmpty) return string.Empty;
-            var key = string.Concat(RefTypeText, Separator.ToString(), _Id.ToString(CultureInfo.InvariantCulture), Separator.ToString(), Code);
+            var id = _Flags == 0 ? _Id.ToString(CultureInfo.InvariantCulture) : string.Concat(_Id.ToString(CultureInfo.InvariantCulture), FlagsStart.ToString(), _Flags.ToString(CultureInfo.InvariantCulture));
+            var key = string.Concat(RefTypeText, Separator.ToString(), id, Separator.ToString(), Code);
             return string.IsNullOrEmpty(_Parameters) ? key : key + ParameterStart + _Parameters;
         }
 
