@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.Workflow
 
             Title = @"DayView Monitor";
             Description = @"Monitors all job executions and scheduled jobs for a day";
-            Options = MonitorOption.NoAlert | MonitorOption.NoRestart;
+            Options = MonitorOption.None;
             Icon = ResModule.LoadResIcon("DayViewMonitor");
         }
 

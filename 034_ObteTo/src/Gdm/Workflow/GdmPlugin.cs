@@ -418,7 +418,7 @@ namespace ObteTo.Gdm.Workflow
             Explorer.CaptionBar.Image = Folders.ImageList.Images["101000"];
             Explorer.CaptionBar.Text = @"Workflows";
 
-            Explorer.Browser.ShowColumns(IdeViewMode.Detail);
+            Explorer.Browser.ShowColumns(IdeViewMode.Custom);
             Explorer.Browser.CustomKey = @"Workflows";
 
             var columns = Explorer.Control.Columns;
@@ -1032,7 +1032,7 @@ namespace ObteTo.Gdm.Workflow
             Explorer.CaptionBar.Image = Folders.ImageList.Images["101001"];
             Explorer.CaptionBar.Text = @"Workflow Jobs";
 
-            Explorer.Browser.ShowColumns(IdeViewMode.Detail);
+            Explorer.Browser.ShowColumns(IdeViewMode.Custom);
             Explorer.Browser.CustomKey = byCategory ? "WorkflowJobCategory" : "WorkflowJobs";
 
             var columns = Explorer.Control.Columns;
@@ -1388,7 +1388,7 @@ namespace ObteTo.Gdm.Workflow
 
                 #region Browser
 
-                Explorer.Browser.ShowColumns(IdeViewMode.Detail);
+                Explorer.Browser.ShowColumns(IdeViewMode.Custom);
                 Explorer.Browser.CustomKey = "WorkflowTasks";
 
                 if (_MyTasks)

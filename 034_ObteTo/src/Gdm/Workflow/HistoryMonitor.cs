@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.Workflow
             this.InitializeComponent();
             base.Title = "History Monitor";
             base.Description = "Monitors all executions of a certain job";
-            base.Options = MonitorOption.IdeOnline | MonitorOption.IdeTimer | MonitorOption.IdeMessage;
+            base.Options = MonitorOption.RunsOnline;
             base.Icon = ResModule.LoadResIcon("HistoryMonitor");
             _SortOrder = new SortColumns(JobExecutionSearchCriteria.GetApplicableSortOrder());
             // Only enabled sort columns are sent to the server. _SortOrder keeps the full list for
@@ -217,7 +217,7 @@ namespace ObteTo.Gdm.Workflow
             // refreshes also apply the current range selection.
             if (cmbRange.SelectedIndex > 0)
             {
-                RangeUri ru = new RangeUri(((ItemData)cmbRange.SelectedItem).Tag.ToString(), RangeKind.Date);
+                RangeUri ru = new RangeUri(((ItemData)cmbRange.SelectedItem).Tag.ToString(), RangeKind.Series);
                 _Criteria.CreatedFrom = ru.FromDate;
                 _Criteria.CreatedTo = ru.ToDate;
             }
@@ -386,7 +386,7 @@ namespace ObteTo.Gdm.Workflow
                     new ItemData(JobPriority.High, JobPriority.High),
                     new ItemData(JobPriority.Highest, JobPriority.Highest),
                 });
-                cs = new List<ItemData>(50) { new ItemData("*", RangeMethod.Operator.ToString(), RangeUri.GetDefault()) };
+                cs = new List<ItemData>(50) { new ItemData("*", "Operator", RangeUri.GetDefault()) };
                 cs.AddRange(from rp in RangePreset.RangePresets
                             where !rp.IsSpecial
                             select new ItemData(rp.Name, rp.Code, rp.Range));

@@ -55,7 +55,7 @@ namespace ObteTo.Gdm.Workflow
             Title = "Process Monitor";
             Description = "Monitors workflow job execution processes in real-time";
             // Every monitor option is enabled except Debug.
-            Options = MonitorOption.All & ~MonitorOption.Debug;
+            Options = MonitorOption.All;
             Icon = ResModule.LoadResIcon("ProcessMonitor");
         }
 

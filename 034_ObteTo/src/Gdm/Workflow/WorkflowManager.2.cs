@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Workflow
       // used.
       ImportExportHandler.RemoveHandler(typeof(JobImportExportHandler));
       ImportExportHandler.RemoveHandler(typeof(WorkflowImportExportHandler));
-      ImportExportFormatHandler.RemoveHandler(TransformFormat.GWFNXML);
+      ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD25);
       _WorkflowAPI?.Dispose();
       _WorkflowAPI = null;
 
@@ -218,7 +218,7 @@ namespace ObteTo.Gdm.Workflow
       // The format and both handlers are registered only when the manager is built from an
       // IdeAppExt.
       ImportExportFormatHandler.AddHandler(
-        ImportExportFormatHandler.NewHandler(TransformFormat.GWFNXML
+        ImportExportFormatHandler.NewHandler(TransformFormat.GDMXGD25
           , "Workflows"
           , ResModule.LoadResString(144)
           , ResModule.LoadResIcon("Workflows")
@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.Workflow
     {
       private readonly WorkflowManager _Manager;
 
-      public override TransformFormat Format => TransformFormat.GWFNXML;
+      public override TransformFormat Format => TransformFormat.GDMXGD25;
       public override Type Type => typeof(ObteTo.Gdm.Workflow.API.Workflow);
       public override ImportExportOption Options => base.Options
         | ImportExportOption.UseOptions;
@@ -259,7 +259,7 @@ namespace ObteTo.Gdm.Workflow
     {
       private readonly WorkflowManager _Manager;
 
-      public override TransformFormat Format => TransformFormat.GWFNXML;
+      public override TransformFormat Format => TransformFormat.GDMXGD25;
       public override Type Type => typeof(ObteTo.Gdm.Workflow.API.Job);
       public override ImportExportOption Options => base.Options
         | ImportExportOption.UseOptions;

@@ -483,7 +483,7 @@ namespace ObteTo.Gdm.Workflow
                         var rangeKey = RangePreset.GetRangePreset(fSelVal.GetValue(RANGE_FILTER_NAME));
                         // A range preset whose Range text is empty adds no date limits.
                         if (String.IsNullOrEmpty(rangeKey.Range) == false) {
-                            var dateRange = new RangeUri(rangeKey.Range, RangeKind.Dates);
+                            var dateRange = new RangeUri(rangeKey.Range, RangeKind.Series);
                             _Criteria.CreatedFrom = dateRange.FromDate;
                             _Criteria.CreatedTo = dateRange.ToDate;
                         }
@@ -1674,7 +1674,6 @@ namespace ObteTo.Gdm.Workflow
         private void frmExecutions_Load(Object sender, EventArgs e) {
             SuspendLayout();
             SettingsManager.RestoreState(this, 60, 70);
-            Icon = GlobalResources.LoadGlbResIcon(GlbMenuIcons.JOB_EXEC);
             SettingsManager.ApplyTheme(this);
 
             CmdBar1.Icons = ResourceManager.MenuIcons;
@@ -1840,7 +1839,6 @@ namespace ObteTo.Gdm.Workflow
             rptDetails.GroupsOrder.Add(rptDetails.Columns.get_Column(1));
             SettingsManager.RestoreState(rptDetails);
 
-            FiltersView1.ViewMode = FiltersViewMode.Search;
             FiltersView1.AllowViews = false;
             FiltersView1.DisableView = true;
             FiltersView1.UseAsyncTasks = true;
@@ -1857,7 +1855,7 @@ namespace ObteTo.Gdm.Workflow
             ResumeLayout();
             if (_Job != null) {
                 Text += " - " + _Job.Name;
-                cbMain.Text = "Executions for " + _Job.Description.GetDisplayName(_Job.Name);
+                cbMain.Text = "Executions for " + (string.IsNullOrEmpty(_Job.Description) ? _Job.Name : _Job.Description);
             }
             else if (_Execution != null) {
                 Text += " - " + _Execution.JobName;

@@ -955,9 +955,9 @@ namespace ObteTo.Gdm.Workflow.Steps
                             return true;
                         }
                     }
-                    else if (variable.Kind == ValueKind.String && ResModule.Manager.Data.ShowSelectGroup(GroupKind.SecGrp, SelectOption.Single) == DialogResult.OK)
+                    else if (variable.Kind == ValueKind.String && ResModule.Manager.Security.ShowSelectWorkgroup(SelectOption.Single) == DialogResult.OK)
                     {
-                        variable.DefaultValue.SetValue(variable.Kind, ResModule.Manager.Data.SelGroup.Uri);
+                        variable.DefaultValue.SetValue(variable.Kind, ResModule.Manager.Security.SelWorkgroup.Uri);
                         SyncPropertyValue(item, syncErrorList);
                         return true;
                     }
