@@ -17,7 +17,21 @@ namespace ObteTo.Gdm.Extensibility
         EditCriteria = 0x0020,
         /// <summary>   Keeps the dialog from adding the default views. </summary>
         NoDefaultView = 0x0040,
-        AutoSearch = 0x0080
+        AutoSearch = 0x0080,
+        /// <summary>   The search bar's modes: simple text search, criteria search, advanced search; StrictMatch matches the name exactly. </summary>
+        Simple = 0x0100,
+        Search = 0x0200,
+        Advanced = 0x0400,
+        StrictMatch = 0x0800,
+        /// <summary>   Model search filters: formula models, actuals, forecasts, data sets only. </summary>
+        Formulas = 0x1000,
+        Actuals = 0x2000,
+        Forecasts = 0x4000,
+        LimitToDataSets = 0x8000,
+        LinkAccess = 0x10000,
+        /// <summary>   Every option. </summary>
+        All = ListView | TreeView | DetailsView | PreviewPane | MultiSelect | EditCriteria | NoDefaultView | AutoSearch
+            | Simple | Search | Advanced | StrictMatch | Formulas | Actuals | Forecasts | LimitToDataSets | LinkAccess
     }
 
     /// <summary>   Which view the relationships dialog opens with. </summary>
