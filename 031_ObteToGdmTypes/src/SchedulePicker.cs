@@ -698,6 +698,18 @@ namespace ObteTo.Gdm.Types
             ResumeLayout();
         }
 
+        /// <summary>
+        /// Binds the picker to the types manager its calendar list, cron-rule, date and
+        /// firing-report dialogs use, and lists the calendars after a blank entry (data 0, no
+        /// calendar). Call it once before the picker is shown.
+        /// </summary>
+        public void Initialize(TypesManager types)
+        {
+            _MngRef = types;
+            cmbCalendar.Populate(types.CalendarTypes, ct => new ItemData(ct.Name, ct.Id), PopulateOption.IncludeUnspecified);
+            _Initialized = true;
+        }
+
         public SchedulePicker() : base()
         {
             InitializeComponent();
