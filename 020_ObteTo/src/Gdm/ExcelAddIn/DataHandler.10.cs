@@ -8,25 +8,19 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
-using ObteTo.Gdm.DataUnits;
-using ObteTo.Gdm.Diagnostics;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Graphics.ImageService;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.UI;
 
 using ObteTo.DataLibrary;
-using ObteTo.Types.Date;
 using Resources = ObteTo.Gdm.Resources;
 
 using System.Linq;
 using Gdm.Utility.TimeZones;
 using TeeChart;
 using Ixbetia.WinACL;
-using ObteTo.Gdm.CommonDialogs;
 using System.Globalization;
-using ObteTo.Dialogs;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using ContainExQueryPlanTablesDataType = ObteTo.Gdm.API.ContainExQueryPlanTablesDataType;
@@ -34,7 +28,6 @@ using DayOfWeek = ObteTo.Types.Date.DayOfWeek;
 
 using IPoint = ObteTo.Gdm.Graphics.Point;
 using DAO = ObteTo.Gdm.Core.DetachedAppObject;
-using ObteTo.Autom.Extensibility;
 
 namespace ObteTo.Gdm.ExcelAddIn
 {

@@ -7,20 +7,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Core.Text;
 using ObteTo.Gdm.Data;
-using ObteTo.Gdm.EficModel;
 using ObteTo.Gdm.Office;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Dialogs;
 using Ixbetia.WinACL;
-using ObteTo.Gdm.CommonDialogs.SelectData;
-using ObteTo.Gdm.CommonDialogs.ModelGrid;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Transforms;
 using Microsoft.Win32;
-using ObteTo.Gdm.MetadataModel;
 
 namespace ObteTo.Gdm.ExcelAddIn
 {

@@ -5,7 +5,6 @@ using Microsoft.Office.Interop.Excel;
 using Ixbetia;
 using Ixbetia.WinACL;
 using System.Windows.Forms;
-using Ixbetia.Office;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Core;

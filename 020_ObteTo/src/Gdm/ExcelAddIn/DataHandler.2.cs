@@ -13,8 +13,6 @@ using ObteTo.Gdm.Resources;
 
 using Microsoft.Office.Interop.Excel;
 
-using Ixbetia.GenericException;
-using Ixbetia.GenericException.Windows.Forms;
 using Ixbetia.WinACL;
 
 namespace ObteTo.Gdm.ExcelAddIn

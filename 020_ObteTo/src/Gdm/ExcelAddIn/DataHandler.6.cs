@@ -14,7 +14,6 @@ using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.UI;
 using ObteTo.Gdm.API;
-using ObteTo.Gdm.Office.EditExtension;
 using Microsoft.Office.Interop.Excel;
 using Ixbetia.WinACL;
 using TeeChart;

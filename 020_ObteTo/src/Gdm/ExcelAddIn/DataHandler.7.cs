@@ -9,7 +9,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.API;
 using ObteTo.DataLibrary;
 using Ixbetia.WinACL;
-using Ixbetia.ELib;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Extensibility;
 #endregion

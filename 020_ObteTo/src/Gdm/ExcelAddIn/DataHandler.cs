@@ -1,7 +1,5 @@
 using ObteTo.DataLibrary;
-using ObteTo.Gdm.Api.CurveAggregation;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.ExcelAddIn.Macros;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Office;
 using Microsoft.CSharp.RuntimeBinder;

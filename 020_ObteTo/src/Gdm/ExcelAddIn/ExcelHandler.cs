@@ -9,7 +9,6 @@ using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Office;
-using ObteTo.Gdm.Windows.Controls.XtremePropertyGrid;
 using ObteTo.Gdm.Core;
 using Excel = Microsoft.Office.Interop.Excel;
 using Ixbetia.WinACL;

@@ -9,7 +9,6 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Office;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Data.API;
 
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;

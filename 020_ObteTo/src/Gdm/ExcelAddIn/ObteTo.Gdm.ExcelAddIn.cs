@@ -1,7 +1,6 @@
 using ObteTo.DataLibrary;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Dialogs;

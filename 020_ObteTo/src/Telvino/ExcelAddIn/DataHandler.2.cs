@@ -1,9 +1,9 @@
 using ObteTo.DataLibrary;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Extensibility;
-using ObteTo.Telvino.Office;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Office;
 using Microsoft.Office.Interop.Excel;
 using Ixbetia.WinACL;
 using System;

@@ -9,9 +9,9 @@ namespace ObteTo.Telvino.ExcelAddIn
     using System.Windows.Forms;
 
     using ObteTo.DataLibrary;
-    using ObteTo.Telvino.Base;
-    using ObteTo.Telvino.Core;
-    using ObteTo.Telvino.Extensibility;
+    using ObteTo.Gdm.Base;
+    using ObteTo.Gdm.Core;
+    using ObteTo.Gdm.Extensibility;
 
     using Microsoft.Office.Interop.Excel;
 
