@@ -840,11 +840,8 @@ namespace ObteTo.Gdm.Extensibility
             // ones, opens in the series editor.
             switch (_Type)
             {
-                case Base.BaseType.Value:
-                case Base.BaseType.Index:
                 case Base.BaseType.String:
                 case Base.BaseType.Collection:
-                case Base.BaseType.Analysis:
                     VectorEditor1.Text = _Formula;
                     // Setting the text marks the editor changed; reset so the initial formula does
                     // not count as an edit.
