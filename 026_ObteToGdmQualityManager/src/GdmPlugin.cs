@@ -13,7 +13,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Extensibility.Policies;
 using ObteTo.Gdm.Intelligence.API;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
@@ -24,7 +23,7 @@ using XtremeReportControl;
 
 namespace ObteTo.Gdm.QualityManager
 {
-    [GdmExtension("A993FCFE-7F17-47BD-BF72-E1EAE04547FA", ProductKind.Enterprise | ProductKind.Standard)]
+    [GdmExtension("A993FCFE-7F17-47BD-BF72-E1EAE04547FA", ProductKind.DataQuality)]
     [GroupPolicy(@"ObteTo\Plugins", "DisableQualityManagerPlugin")]
     public class GdmPlugin : IdePluginExt
     {

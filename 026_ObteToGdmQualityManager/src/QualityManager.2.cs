@@ -137,7 +137,7 @@ namespace ObteTo.Gdm.QualityManager
         /// <summary>
         /// Gets the version of the server.
         /// </summary>
-        protected internal new Version VersionInfo
+        protected internal new System.Version VersionInfo
         {
             get { return base.VersionInfo; }
         }

@@ -23,7 +23,7 @@ namespace ObteTo.Gdm.Intelligence {
         protected internal new PolicyControl PolicyControl { get { return base.PolicyControl; } }
         protected internal new ObteTo.Gdm.API.FeatureControl FeatureControl { get { return base.FeatureControl; } }
         protected internal new ServerUri ServerUri { get { return base.ServerUri; } }
-        protected internal new Version VersionInfo { get { return base.VersionInfo; } }
+        protected internal new System.Version VersionInfo { get { return base.VersionInfo; } }
 
         /// <summary>
         /// Reading this can create the actions object through IntelligenceAPI.

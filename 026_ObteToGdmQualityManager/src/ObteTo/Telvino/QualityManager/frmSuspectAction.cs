@@ -4,18 +4,18 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Extensibility;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Settings;
-using ObteTo.Telvino.Workflow.API;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Workflow.API;
 using AxXtremeReportControl;
 using XtremeReportControl;
 using Sun = Ixbetia.WinACL;
 
-namespace ObteTo.Telvino.QualityManager
+namespace ObteTo.Gdm.QualityManager
 {
     /// <summary>
     /// Modal dialog that lists suspects grouped by Uri, test and message, collects a reason and a
