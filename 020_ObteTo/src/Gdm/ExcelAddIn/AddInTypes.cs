@@ -1,4 +1,6 @@
 using System;
+using System.Runtime.InteropServices;
+using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.ExcelAddIn
 {
@@ -130,6 +132,129 @@ namespace ObteTo.Gdm.ExcelAddIn
 			SelWorkSheets = false;
 			SelBlockRefresh = false;
 			SelRefreshInterval = 0;
+		}
+	}
+
+	/// <summary>The kind of model a Batcher lookup reads (quotes of a model, an option, a curve).</summary>
+	public enum ModelEntityType
+	{
+		Model = 0,
+		Option,
+		Curve
+	}
+
+	/// <summary>
+	/// One server read found in a workbook's formulas by Batcher; lookups are kept in a set, so two
+	/// formulas asking for the same uri, date and tenor with the same kind make one lookup. Valid is
+	/// set after the uris are validated and is no part of that identity.
+	/// </summary>
+	internal class Lookup
+	{
+		public FormulaType FormulaType { get; set; }
+
+		public string Uri { get; set; }
+
+		public DateTime Date { get; set; }
+
+		public string Tenor { get; set; }
+
+		public FrequencyMethod FrequencyMethod { get; set; }
+
+		public ModelEntityType ModelType { get; set; }
+
+		public bool Valid { get; set; }
+
+		public override bool Equals(object obj)
+		{
+			return obj is Lookup other && other.FormulaType == FormulaType && other.Uri == Uri && other.Date == Date
+				&& other.Tenor == Tenor && other.FrequencyMethod == FrequencyMethod && other.ModelType == ModelType;
+		}
+
+		public override int GetHashCode()
+		{
+			return ((int)FormulaType * 397) ^ (Uri?.GetHashCode() ?? 0) ^ Date.GetHashCode() ^ (Tenor?.GetHashCode() ?? 0);
+		}
+	}
+
+	/// <summary>What the add-in module offers to macros and other add-ins through Excel's COM add-in object.</summary>
+	[ComVisible(true)]
+	public interface IGdmAddIn
+	{
+		bool ExecAction(string action, Microsoft.Office.Interop.Excel.Range range = null);
+
+		bool RefreshAllWorkbooks();
+
+		bool RefreshActiveSheet(Microsoft.Office.Interop.Excel.Range range = null, int refreshInterval = 0, RefreshDataKind dataKind = RefreshDataKind.Data);
+
+		bool RefreshActiveWorkbook();
+	}
+
+	/// <summary>
+	/// How data picked in the add-in is written to a sheet: the layout, headers, indexes and
+	/// missing values (frmSelectData, the worksheet functions and the saved preferences set it).
+	/// </summary>
+	public class SelectDataOptions
+	{
+		/// <summary>The tenor categories a curve's data is filtered by; edited through the configure dialog.</summary>
+		public class TenorFilterInfo
+		{
+			public TenorCategory Categories { get; set; } = TenorCategory.All;
+		}
+
+		public BaseTypeAttribute Type { get; set; }
+
+		public string Name { get; set; } = string.Empty;
+
+		public string Range { get; set; } = string.Empty;
+
+		public string OriginalRange { get; set; } = string.Empty;
+
+		public DisplayType DisplayMode { get; set; } = DisplayType.Vertical;
+
+		public CurveIndexesOption CurveIndexes { get; set; } = CurveIndexesOption.Default;
+
+		public TenorSortOrder TenorOrder { get; set; }
+
+		public TenorFilterInfo TenorFilterCategories { get; set; } = new TenorFilterInfo();
+
+		public bool UnseenTenors { get; set; }
+
+		public PropertyKind PropKind { get; set; }
+
+		public string TemplateCode { get; set; } = string.Empty;
+
+		public string CollPropertyName { get; set; } = string.Empty;
+
+		public string SelHeader { get; set; } = string.Empty;
+
+		public bool ShowHeader { get; set; } = true;
+
+		public bool ReverseOrder { get; set; }
+
+		/// <summary>Decimals of the number format; -1 leaves the cells' format General.</summary>
+		public int Precision { get; set; } = -1;
+
+		public string ReplaceValue { get; set; } = string.Empty;
+
+		public SkipOption Skip { get; set; } = SkipOption.NoSkip;
+
+		public bool ExistingValues { get; set; }
+
+		public bool ClearContents { get; set; }
+
+		public bool IsSelection { get; set; }
+
+		public bool IsCalendar { get; set; }
+
+		public bool IsTemplate { get; set; }
+
+		public bool IsQueryResult { get; set; }
+
+		public SelectDataOptions Clone()
+		{
+			var clone = (SelectDataOptions)MemberwiseClone();
+			clone.TenorFilterCategories = new TenorFilterInfo { Categories = TenorFilterCategories.Categories };
+			return clone;
 		}
 	}
 }

@@ -17,17 +17,11 @@ using ObteTo.DataLibrary;
 using Resources = ObteTo.Gdm.Resources;
 
 using System.Linq;
-using Gdm.Utility.TimeZones;
-using TeeChart;
 using Ixbetia.WinACL;
 using System.Globalization;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using ContainExQueryPlanTablesDataType = ObteTo.Gdm.API.ContainExQueryPlanTablesDataType;
-using DayOfWeek = ObteTo.Types.Date.DayOfWeek;
 
-using IPoint = ObteTo.Gdm.Graphics.Point;
-using DAO = ObteTo.Gdm.Core.DetachedAppObject;
 
 namespace ObteTo.Gdm.ExcelAddIn
 {

@@ -16,7 +16,6 @@ using ObteTo.Gdm.UI;
 using ObteTo.Gdm.API;
 using Microsoft.Office.Interop.Excel;
 using Ixbetia.WinACL;
-using TeeChart;
 using Information = ObteTo.Gdm.Core.Information;
 using Range = Microsoft.Office.Interop.Excel.Range;
 

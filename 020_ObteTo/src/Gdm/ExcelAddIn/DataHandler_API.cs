@@ -18,7 +18,6 @@ using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using Ixbetia.WinACL;
 
-using static ObteTo.Gdm.Extensibility.ExcelGlobals;
 using static ObteTo.Gdm.Extensibility.OfficeGlobals;
 
 using System.Windows.Forms;

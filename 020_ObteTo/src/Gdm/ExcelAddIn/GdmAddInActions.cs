@@ -15,7 +15,6 @@ using Action=System.Action;
 using Application=Microsoft.Office.Interop.Excel.Application;
 using DialogResult=System.Windows.Forms.DialogResult;
 using Exception=System.Exception;
-using ProgressBar=Ixbetia.WinACL.ProgressBar;
 using Range=Microsoft.Office.Interop.Excel.Range;
 using Workbook=Microsoft.Office.Interop.Excel.Workbook;
 using Worksheet=Microsoft.Office.Interop.Excel.Worksheet;

@@ -124,7 +124,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			get => IdeApp.ServerUri;
 		}
 
-		public static Version VersionInfo
+		public static System.Version VersionInfo
 		{
 			get => IdeApp.VersionInfo;
 		}

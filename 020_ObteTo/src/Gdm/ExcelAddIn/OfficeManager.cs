@@ -299,7 +299,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             get { return base.ServerUri; }
         }
 
-        protected internal new Version VersionInfo
+        protected internal new System.Version VersionInfo
         {
             get { return base.VersionInfo; }
         }

@@ -15,7 +15,7 @@ using Point = System.Drawing.Point;
 using Region = Microsoft.Office.Interop.Excel.Range;
 using XlSearchOrder = Microsoft.Office.Interop.Excel.XlSearchOrder;
 
-namespace ObteTo.Telvino.ExcelAddIn
+namespace ObteTo.Gdm.ExcelAddIn
 {
     /// <summary>
     /// Static class to handle data exchange actions with the

@@ -1,4 +1,4 @@
-namespace ObteTo.Telvino.ExcelAddIn
+namespace ObteTo.Gdm.ExcelAddIn
 {
     using System;
     using System.Collections.Generic;

@@ -1,4 +1,4 @@
-namespace ObteTo.Telvino.ExcelAddIn
+namespace ObteTo.Gdm.ExcelAddIn
 {
     partial class frmSelectData
     {
@@ -20,7 +20,7 @@ namespace ObteTo.Telvino.ExcelAddIn
             System.Windows.Forms.ListViewGroup listViewGroup1 = new System.Windows.Forms.ListViewGroup("Main", System.Windows.Forms.HorizontalAlignment.Left);
             System.Windows.Forms.ListViewGroup listViewGroup2 = new System.Windows.Forms.ListViewGroup("Others", System.Windows.Forms.HorizontalAlignment.Left);
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmSelectData));
-            this.dataSelectionView1 = new ObteTo.Telvino.Extensibility.DataSelectionView();
+            this.dataSelectionView1 = new ObteTo.Gdm.Extensibility.DataSelectionView();
             this.grpData = new System.Windows.Forms.GroupBox();
             this.chkDatedCopies = new System.Windows.Forms.ListView();
             this.chkDatedCpsMethod = new System.Windows.Forms.ComboBox();
@@ -552,7 +552,7 @@ namespace ObteTo.Telvino.ExcelAddIn
 
         #endregion
 
-        private ObteTo.Telvino.Extensibility.DataSelectionView dataSelectionView1;
+        private ObteTo.Gdm.Extensibility.DataSelectionView dataSelectionView1;
         private System.Windows.Forms.GroupBox grpData;
         private System.Windows.Forms.ComboBox cmbDataKind;
         private System.Windows.Forms.GroupBox pnlProperties;

@@ -12,7 +12,7 @@ using ObteTo.Gdm.Types;
 using Ixbetia.WinACL;
 using XtremePropertyGrid;
 
-namespace ObteTo.Telvino.ExcelAddIn
+namespace ObteTo.Gdm.ExcelAddIn
 {
     partial class frmSelectData : Form
     {
