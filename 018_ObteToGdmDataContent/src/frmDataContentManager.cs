@@ -518,6 +518,46 @@ namespace ObteTo.Gdm.DataContent
 		    // ds must not be null, since Id, Code and Name are read directly.
 		    return tvFolders.CreateNode(KeyInfo.GetKey(KeyRefType.DataContentSet, ds.Id, ds.Code), ds.Name, "1120");
 		}
+
+        private System.Windows.Forms.TreeView tvFolders;
+        private System.Windows.Forms.Panel pnlClient;
+        private System.Windows.Forms.TabControl tbManager;
+        private System.Windows.Forms.TabPage tbContents;
+        private System.Windows.Forms.Panel pnlContent;
+        private System.Windows.Forms.TabPage tbContacts;
+        private System.Windows.Forms.Panel pnlContact;
+        private System.Windows.Forms.TabPage tbDatasets;
+        private System.Windows.Forms.Panel pnlSet;
+        private System.Windows.Forms.TabPage tbInputFiles;
+        private System.Windows.Forms.Panel pnlFile;
+        private System.Windows.Forms.TabPage tbLicenses;
+        private System.Windows.Forms.Panel pnlUsers;
+        private AxXtremeReportControl.AxReportControl rptUsers;
+        private System.Windows.Forms.ToolStrip tsDataUserCmds;
+        private System.Windows.Forms.ToolStripButton tbAddUser;
+        private System.Windows.Forms.ToolStripButton tbRemoveUser;
+        private System.Windows.Forms.Panel pnlLicense;
+        private System.Windows.Forms.ToolStripButton butNewContent;
+        private System.Windows.Forms.ToolStripButton butEditContent;
+        private System.Windows.Forms.ToolStripButton butDeleteContent;
+        private System.Windows.Forms.ToolStripButton butNewContact;
+        private System.Windows.Forms.ToolStripButton butSaveContact;
+        private System.Windows.Forms.ToolStripButton butDeleteContact;
+        private System.Windows.Forms.ToolStripButton butAddUser;
+        private System.Windows.Forms.ToolStripButton butRemoveUser;
+        private System.Windows.Forms.ToolStripButton butNewLicense;
+        private System.Windows.Forms.ToolStripButton butEditLicense;
+        private System.Windows.Forms.ToolStripButton butDeleteLicense;
+        private System.Windows.Forms.ToolStripButton butAddDataSet;
+        private System.Windows.Forms.ToolStripButton butEditSet;
+        private System.Windows.Forms.ToolStripButton butDeleteSet;
+        private System.Windows.Forms.ToolStripButton butNewFile;
+        private System.Windows.Forms.ToolStripButton butEditFile;
+        private System.Windows.Forms.ToolStripButton butDeleteFile;
+        private System.Windows.Forms.Panel pnlReport;
+        private AxXtremeReportControl.AxReportControl rptItems;
+        private AxXtremeCommandBars.AxCommandBars CmdBar1;
+        private AxXtremeDockingPane.AxDockingPane DkPane1;
 	}
 }
 #pragma warning restore 1591
