@@ -727,7 +727,7 @@ namespace ObteTo.Gdm.QualityManager
             if (_QualityCheckTable.HasValues)
             {
                 _QualityCheckTable.Name = "QualityCheck_Filters";
-                Explorer.Filters.ShowFilters(_QualityCheckTable, new NodeItems { new NodeItem("IndexRange", BaseType.RangeDateTime, "Index Range"), new NodeItem("CheckRange", BaseType.RangeDateTime, "Check Range") });
+                Explorer.Filters.ShowFilters(_QualityCheckTable, new NodeItems { new NodeItem("IndexRange", BaseType.Range, "Index Range"), new NodeItem("CheckRange", BaseType.Range, "Check Range") });
                 // The user's previous filter selection is restored only while one of this plugin's
                 // folders is selected.
                 if (IsKeyOwned(Folders.SelNodeInfo))
@@ -916,7 +916,7 @@ namespace ObteTo.Gdm.QualityManager
             if (_DataSuspectTable.HasValues)
             {
                 _DataSuspectTable.Name = "DataSuspect_Filters";
-                Explorer.Filters.ShowFilters(_DataSuspectTable, new NodeItems { new NodeItem("IndexRange", BaseType.RangeDateTime, "Index Range"), new NodeItem("CheckRange", BaseType.RangeDateTime, "Check Range") });
+                Explorer.Filters.ShowFilters(_DataSuspectTable, new NodeItems { new NodeItem("IndexRange", BaseType.Range, "Index Range"), new NodeItem("CheckRange", BaseType.Range, "Check Range") });
                 if (IsKeyOwned(Folders.SelNodeInfo))
                 {
                     if (_SelDataSuspectFilters != null)
@@ -1023,7 +1023,7 @@ namespace ObteTo.Gdm.QualityManager
 
             if (nums > 0 && grays > 0)
             {
-                return TriState.Mixed;
+                return TriState.Default;
             }
             else if (nums > 0 && grays == 0)
             {

@@ -135,7 +135,7 @@ namespace ObteTo.Gdm.QualityManager
 			if (!API.EnableAutoQualityChecks(idarray, enable))
 			{
 				if (API.HasException)
-					TaskDialog.Show("Quality Checks", GqmGlobals.LoadResString(153), API.Exception, TaskDialogIcon.ShieldError, TaskDialogButton.OK);
+					TaskDialog.Show("Quality Checks", GqmGlobals.LoadResString(153), API.Exception, TaskDialogIcon.ShieldErrorRedBar, TaskDialogButton.OK);
 				return false;
 			}
 

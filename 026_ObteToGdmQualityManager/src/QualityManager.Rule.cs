@@ -89,7 +89,7 @@ namespace ObteTo.Gdm.QualityManager
 						customRules = IntelligenceAPI.GetLatestRulePackage("QUALITY.RULES.AUTOPOST");
 						break;
 					
-					case QualityCheckType.Derive:
+					case QualityCheckType.Derivation:
 						customRules = IntelligenceAPI.GetLatestRulePackage("DERIVATION.RULES");
 						break;
 
@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.QualityManager
 						customRules = IntelligenceAPI.GetLatestRulePackage("QUALITY.RULES.MULTISOURCE");
 						break;
 
-					case QualityCheckType.SupplierAlert:
+					case QualityCheckType.Alert:
 						customRules = IntelligenceAPI.GetLatestRulePackage("ALERT.RULES");
 						break;
 

@@ -24,7 +24,7 @@ namespace ObteTo.Gdm.QualityManager
 		public new void Reset()
 		{
 			// Clears the selections as well as the caches, then the base state.
-			_SelCheckType = QualityCheckType.None;
+			_SelCheckType = QualityCheckType.Unspecified;
 			_SelDataQuality = null;
 			_SelRule = null;
 			_SelRuleCalibration = null;

@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.QualityManager
 				if (form == null)
 				{
 					// Reset all before creating the form.
-					ResetQualityTypes(QualityCheckType.None);
+					ResetQualityTypes(QualityCheckType.Unspecified);
 
 					form = new frmQualityManager(this);
 					form.SetShowOptions(FormShowOption.MdiBringToFront | FormShowOption.MdiFillMain);
@@ -51,7 +51,7 @@ namespace ObteTo.Gdm.QualityManager
 			else
 			{
 				// Reset all before creating the form.
-				ResetQualityTypes(QualityCheckType.None);
+				ResetQualityTypes(QualityCheckType.Unspecified);
 
 				using (var form = new frmQualityManager(this))
 				{

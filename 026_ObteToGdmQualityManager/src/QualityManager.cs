@@ -31,7 +31,7 @@ namespace ObteTo.Gdm.QualityManager
 		#region Private Fields
 
 		private GdmPlugin _Plugin;
-		private QualityCheckType _SelCheckType = QualityCheckType.None;
+		private QualityCheckType _SelCheckType = QualityCheckType.Unspecified;
 		private DataQualityInfos _DataQualities;
 		private DataQualityInfo _SelDataQuality;
 		private StandardChecks _StandardChecks;

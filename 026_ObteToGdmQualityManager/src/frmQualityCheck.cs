@@ -144,7 +144,7 @@ namespace ObteTo.Gdm.QualityManager
       NodeItem node = e.item.Tag as NodeItem;
       switch (node.Type)
       {
-        case BaseType.Number:
+        case BaseType.Numeric:
           node.ValueAsDouble = Convert.ToDouble(e.item.Value);
           break;
         case BaseType.DateTime:
@@ -290,12 +290,12 @@ namespace ObteTo.Gdm.QualityManager
                 break;
               case 2:
                 lblSecondary.Text = "Data package:";
-                _Manager.Types.PopulateTypeList(cmbSecondary, MetaType.DataPackage);
+                _Manager.Types.PopulateTypeList(cmbSecondary, MetaType.DataPackages);
                 txtCodeFilter.Enabled = true;
                 break;
               case 4:
                 lblSecondary.Text = "Dataset package:";
-                _Manager.Types.PopulateQuickList(cmbSecondary, QuickType.DatasetPackage);
+                _Manager.Types.PopulateQuickList(cmbSecondary, QuickType.DatasetPackages);
                 txtCodeFilter.Enabled = true;
                 break;
               case 3:
@@ -524,7 +524,7 @@ namespace ObteTo.Gdm.QualityManager
         {
           // Approval rules come from the manual-finalise package, and automatic rules from the
           // package for this check type. A name may also match a standard check.
-          RulePackage rulePack = _Manager.GetRulePackage(approveType == QualityCheckApprovalType.Automatic ? _Type : QualityCheckType.DataQualityManualFinalise);
+          RulePackage rulePack = _Manager.GetRulePackage(approveType == QualityCheckApprovalType.Automatic ? _Type : QualityCheckType.Manual);
           foreach (string rn in rules)
           {
             bool isValid     = false;
@@ -689,7 +689,7 @@ namespace ObteTo.Gdm.QualityManager
           {
             if (maxVal == null || maxVal.Trim().Length == 0)
             {
-              TaskDialog.Show(GqmGlobals.LoadResString(104), TaskDialogIcon.ErrorBottom);
+              TaskDialog.Show(GqmGlobals.LoadResString(104), TaskDialogIcon.Error);
               // propInfo[0] is the rule name. A name absent from Rules is treated as an approval
               // rule, so the matching tab is shown.
               SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
@@ -700,14 +700,14 @@ namespace ObteTo.Gdm.QualityManager
           {
             if (minVal == null || minVal.Trim().Length == 0)
             {
-              TaskDialog.Show(GqmGlobals.LoadResString(104), TaskDialogIcon.ErrorBottom);
+              TaskDialog.Show(GqmGlobals.LoadResString(104), TaskDialogIcon.Error);
               SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
               return false;
             }
           }
           if (minVal != null && maxVal != null && minVal.Trim().Length != 0 && maxVal.Trim().Length != 0 && Convert.ToDouble(minVal) > Convert.ToDouble(maxVal))
           {
-            TaskDialog.Show(GqmGlobals.LoadResString(105), TaskDialogIcon.ErrorBottom);
+            TaskDialog.Show(GqmGlobals.LoadResString(105), TaskDialogIcon.Error);
             SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
             return false;
           }
@@ -759,7 +759,7 @@ namespace ObteTo.Gdm.QualityManager
         }
         if (act.HasException)
         {
-          TaskDialog.Show("Quality Checks", GqmGlobals.LoadResString(151), act.Exception, TaskDialogIcon.Success);
+          TaskDialog.Show("Quality Checks", GqmGlobals.LoadResString(151), act.Exception, TaskDialogIcon.ShieldSuccessGreenBar);
           return;
         }
       }
@@ -780,7 +780,7 @@ namespace ObteTo.Gdm.QualityManager
       }
       else
       {
-        if (_Manager.ShowSelectRule(QualityCheckType.DataQualityManualFinalise) != DialogResult.OK)
+        if (_Manager.ShowSelectRule(QualityCheckType.Manual) != DialogResult.OK)
           return;
         AddRule(_Manager.SelRule, QualityCheckApprovalType.Manual, false);
         btnOK.Enabled = true;
@@ -828,7 +828,7 @@ namespace ObteTo.Gdm.QualityManager
         }
         if (rootItem == null)
           return;
-        NodeItem xf               = new NodeItem(rule.Name, rule.Name.StartsWith("$", StringComparison.Ordinal) ? BaseType.Any : BaseType.Text);
+        NodeItem xf               = new NodeItem(rule.Name, rule.Name.StartsWith("$", StringComparison.Ordinal) ? BaseType.Any : BaseType.String);
         rules.Add(xf);
         PropertyGridItem item     = rootItem.AddChildItem(PropertyItemType.PropertyItemString, sc);
         item.Description          = Strings.Trim(des);
@@ -973,7 +973,7 @@ namespace ObteTo.Gdm.QualityManager
       PropertyGridItem item;
       switch (prop.Type)
       {
-        case BaseType.Number:
+        case BaseType.Numeric:
           item  = parent.AddChildItem(PropertyItemType.PropertyItemDouble, propertyName);
           break;
         case BaseType.ScadaState:
@@ -1022,13 +1022,13 @@ namespace ObteTo.Gdm.QualityManager
       }
       if (propItem != null)
       {
-        item.Value = prop.Type == BaseType.Number ? (object)propItem.ValueAsDouble : propItem.Value;
+        item.Value = prop.Type == BaseType.Numeric ? (object)propItem.ValueAsDouble : propItem.Value;
       }
       else
       {
         switch (prop.Type)
         {
-          case BaseType.Number:
+          case BaseType.Numeric:
             // With no stored value, a number defaults to 0 on the node, and the grid item keeps
             // its default.
             prop.ValueAsDouble  = 0;

@@ -214,7 +214,7 @@ namespace ObteTo.Gdm.Intelligence {
                     _RulePackages = IntelligenceAPI.GetAllRulePackageInfos();
                     _RulePackages.Sort();
                 }
-                RaiseOnRulePackage(this, new ExecutionEventArgs(ExecutionMethod.Get));
+                RaiseOnRulePackage(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _RulePackages;
             }
             set { _RulePackages = value; }
@@ -254,14 +254,14 @@ namespace ObteTo.Gdm.Intelligence {
                 return;
             // A package whose state is None keeps the deploy state already cached. Without this,
             // copying it over would wipe a known state.
-            if (package.VersionState == DeployState.None) {
+            if (package.VersionState == DeployState.Development) {
                 DeployState state = info.VersionState;
 
                 info.CopyFrom(package);
                 info.VersionState = state;
             } else
                 info.CopyFrom(package);
-            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace ObteTo.Gdm.Intelligence {
                 return;
 
             info.VersionState = state;
-            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
         }
 
         /// <summary>
@@ -295,19 +295,19 @@ namespace ObteTo.Gdm.Intelligence {
                         if (package.Id < 1) {
                             package.CopyFrom(update);
                             RulePackages.Add(update);
-                            RaiseOnRulePackage(this, new ExecutionEventArgs(update, ExecutionMethod.Insert));
+                            RaiseOnRulePackage(this, new ExecutionEventArgs(update, ExecutionMethod.Created));
                             reset = true;
                         } else {
                             RulePackageInfo p = RulePackages.Find(update.Name);
                             if (p != null) {
                                 // Same rule as SyncRulePackage: a None state on the saved package
                                 // falls back to the cached entry's state.
-                                DeployState state = package.VersionState == DeployState.None ? p.VersionState : package.VersionState;
+                                DeployState state = package.VersionState == DeployState.Development ? p.VersionState : package.VersionState;
 
                                 package.CopyFrom(update);
                                 p.CopyFrom(update);
                                 p.VersionState = state;
-                                RaiseOnRulePackage(this, new ExecutionEventArgs(p, ExecutionMethod.Update));
+                                RaiseOnRulePackage(this, new ExecutionEventArgs(p, ExecutionMethod.Updated));
                                 reset = true;
                             }
                         }
@@ -345,7 +345,7 @@ namespace ObteTo.Gdm.Intelligence {
             using (new WaitCursor()) {
                 if (IntelligenceAPI.DeleteRulePackage(package.Name)) {
                     RulePackages.Remove(package);
-                    RaiseOnRulePackage(this, new ExecutionEventArgs(package, ExecutionMethod.Delete));
+                    RaiseOnRulePackage(this, new ExecutionEventArgs(package, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -378,7 +378,7 @@ namespace ObteTo.Gdm.Intelligence {
                         var info = RulePackages.Find(id);
                         if (info != null) {
                             RulePackages.Remove(info);
-                            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Delete));
+                            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Deleted));
                         }
                     }
                     return true;

@@ -1,4 +1,5 @@
 using Ixbetia.WinACL;
+using XtremeCommandBars;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -6,28 +7,28 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ObteTo.Telvino;
-using ObteTo.Telvino.API;
-using ObteTo.Telvino.Base;
-using ObteTo.Telvino.Core;
-using ObteTo.Telvino.Data;
-using ObteTo.Telvino.Dialogs;
-using ObteTo.Telvino.Editors;
-using ObteTo.Telvino.Extensibility;
-using ObteTo.Telvino.Intelligence.API;
-using ObteTo.Telvino.Resources;
-using ObteTo.Telvino.Security;
-using ObteTo.Telvino.Settings;
-using ObteTo.Telvino.Transforms;
-using Resources = ObteTo.Telvino.Resources;
-using Types = ObteTo.Telvino.Types;
+using ObteTo.Gdm;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Data;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Editors;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Intelligence.API;
+using ObteTo.Gdm.Resources;
+using ObteTo.Gdm.Security;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Transforms;
+using Resources = ObteTo.Gdm.Resources;
+using Types = ObteTo.Gdm.Types;
 
-namespace ObteTo.Telvino.Intelligence
+namespace ObteTo.Gdm.Intelligence
 {
 	////////////////////////////////////////////////////////////////////////////
 
-	[TelvinoExtension("307A4C5A-750E-4E2C-9DAE-F3226DC18384", ProductKind.Intelligence), GroupPolicy(@"ObteTo\Plugins", "DisableIntelligencePlugin")]
-	public sealed class TelvinoPlugin : IdePluginExt
+	[GdmExtension("307A4C5A-750E-4E2C-9DAE-F3226DC18384", ProductKind.Intelligence), GroupPolicy(@"ObteTo\Plugins", "DisableIntelligencePlugin")]
+	public sealed class GdmPlugin : IdePluginExt
 	{
 	#region Private Fields
 
@@ -186,10 +187,10 @@ namespace ObteTo.Telvino.Intelligence
 
 			switch(e.Method)
 			{
-				case ExecutionMethod.Insert:
+				case ExecutionMethod.Created:
 					AddRulePackage(e.Item as RulePackageInfo);
 					break;
-				case ExecutionMethod.Update:
+				case ExecutionMethod.Updated:
 					// The doc key is reset before the row is refreshed, so the next
 					// ShowDocumentation fetches again instead of reusing text cached for the same
 					// Uri.
@@ -891,11 +892,11 @@ namespace ObteTo.Telvino.Intelligence
 
 			// The icons must be registered under the command Ids before the actions and controls
 			// below that show them.
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1824, ImageSize.Small), 103101);
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1824, ImageSize.Small), 103102);
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1262, ImageSize.Small), 103103);
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1216, ImageSize.Small), 103104);
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1553, ImageSize.Small), 103105);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1824, ImageSize.Small), 103101);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1824, ImageSize.Small), 103102);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1262, ImageSize.Small), 103103);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1216, ImageSize.Small), 103104);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.AddBitmap(GlobalResources.LoadGlbResBitmap(1553, ImageSize.Small), 103105);
 
 			Menus.AddAction(641, "New &Rule Package", "Create new Rule Package", "Create new Rule Package", IdeCmdActionState.Enabled | IdeCmdActionState.Visible);
 			// Non-breaking spaces pad the caption so the toolbar popup keeps its fixed 90 width.
@@ -966,11 +967,11 @@ namespace ObteTo.Telvino.Intelligence
 			Menus.FileNewMenu.Controls.Remove(641);
 			Menus.StdToolBarNewMenu.Controls.Remove(641);
 
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.RemoveIcon(103101);
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.RemoveIcon(103102);
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.RemoveIcon(103103);
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.RemoveIcon(103104);
-			ObteTo.Telvino.Resources.ResourceManager.MenuIcons.RemoveIcon(103105);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.RemoveIcon(103101);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.RemoveIcon(103102);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.RemoveIcon(103103);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.RemoveIcon(103104);
+			ObteTo.Gdm.Resources.ResourceManager.MenuIcons.RemoveIcon(103105);
 		}
 
 		private void InitializeFolders()
