@@ -11,7 +11,6 @@ namespace ObteTo.Gcb.ExcelAddIn
     using Excel = Microsoft.Office.Interop.Excel;
     using System.Runtime.InteropServices.ComTypes;
 
-    using ObteTo.Gcb.ExcelAddIn.UI;
 
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
@@ -22,9 +21,7 @@ namespace ObteTo.Gcb.ExcelAddIn
     using QueryProcesser = ObteTo.Gdm.Office.QueryProcesser;
     using GcbDataContext = ObteTo.Gcb.API.GcbDataContext;
     using ObteTo.Gdm.Dialogs;
-    using ObteTo.Gcb.API.Dtos;
     using ObteTo.Gcb.Extensibility;
-    using ObteTo.Gcb.Extensibility.Farm.DataProviders;
 
     /// <summary>
     /// The fixed Guid identifies this interface to COM callers; changing it or reordering members

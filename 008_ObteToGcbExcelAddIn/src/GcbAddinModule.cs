@@ -6,7 +6,6 @@ using ObroVik.MSO;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Office;

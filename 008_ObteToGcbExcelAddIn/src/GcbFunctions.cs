@@ -8,8 +8,6 @@ using ObteTo.Gdm.Base;
 using Microsoft.Office.Core;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base.API;
-using ObteTo.Gcb.ExcelAddIn.Dialogs;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Settings;

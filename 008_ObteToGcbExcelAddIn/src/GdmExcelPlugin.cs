@@ -11,7 +11,6 @@ using ObteTo.Gcb.Extensibility;
 using ObteTo.Gdm.UI;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Transforms;
 using Microsoft.Office.Interop.Excel;

@@ -496,7 +496,7 @@ namespace ObteTo.Gcb.ExcelAddIn
                 // The exception is logged and swallowed, so callers of Initialize cannot tell that
                 // the load failed. They go on with whatever mix of loaded and unloaded values the
                 // try block left.
-                Logger.Add(LoggingLevel.High, ex, ResModule.LoadResString(149,
+                Logger.Add(LoggingLevel.Critical, ex, ResModule.LoadResString(149,
                     "initializing user settings for the application"));
             }
         }

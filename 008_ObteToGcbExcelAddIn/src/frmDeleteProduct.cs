@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AxXtremeReportControl;
 using ObteTo.Gdm;
-using ObteTo.Gcb.ExcelAddIn.Forms;
 using ObteTo.Gcb.API;
 using System.ComponentModel;
 using ObteTo.Gdm.Resources;
