@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
         public void PopulateModelInfoCache(Dictionary<string, object> cache) {
 			try {
-				Logger.Add(LoggingLevel.Full, "Populating model info cache...");
+				Logger.Add(LoggingLevel.All, "Populating model info cache...");
 				string[] modelUris = _Lookups.Where(l => (l.FormulaType == FormulaType.DgModelInfo) && l.Valid)
 						.Select(l => l.Uri).Where(UriBase.IsModelUri).Select(ModelUri.GetModelUri).Distinct().ToArray();
 				if (modelUris.Length == 0)
@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
         public void PopulateModelPropertiesCache(Dictionary<string, object> cache) {
 			try {
-				Logger.Add(LoggingLevel.Full, "Populating model properties cache...");
+				Logger.Add(LoggingLevel.All, "Populating model properties cache...");
 				string[] modelUris = _Lookups.Where(l => l.FormulaType.EqualsAny(FormulaType.DgModelProperties, FormulaType.DgModelPropertiesAndProfile,
 						FormulaType.DgModelPropertiesAndProfileRoll, FormulaType.DgModelPropertiesAndProfileExpiry) && l.Valid)
 						.Select(l => l.Uri).Where(UriBase.IsModelUri).Select(ModelUri.GetModelUri).Distinct().ToArray();
@@ -68,7 +68,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
         public void PopulateProfileCache(Dictionary<string, object> cache) {
 			try {
-				Logger.Add(LoggingLevel.Full, "Populating profile cache...");
+				Logger.Add(LoggingLevel.All, "Populating profile cache...");
 				string[] uris = _Lookups.Where(l => l.FormulaType.EqualsAny(FormulaType.DgProfile, FormulaType.DgModelPropertiesAndProfile,
 						FormulaType.DgModelPropertiesAndProfileRoll, FormulaType.DgModelPropertiesAndProfileExpiry) && l.Valid)
                     .Select(l => l.Uri).Where(uri => UriBase.IsModelUri(uri) && !uri.Contains("/OPTION")).ToArray();
@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
         public void PopulateOptionCache(Dictionary<string, object> optionCache) {
             try {
-                Logger.Add(LoggingLevel.Full, "Populating options cache...");
+                Logger.Add(LoggingLevel.All, "Populating options cache...");
                 string[] uris = _Lookups.Where(l => l.FormulaType.EqualsAny(FormulaType.DgProfile, FormulaType.DgModelPropertiesAndProfile,
                         FormulaType.DgModelPropertiesAndProfileRoll, FormulaType.DgModelPropertiesAndProfileExpiry) && l.Valid)
                     .Select(l => l.Uri).Where(uri => UriBase.IsModelUri(uri) && uri.Contains("/OPTION")).ToArray();
@@ -104,7 +104,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
 		public void PopulateNormeZaCache(Dictionary<string, object> cache) {
 			try {
-				Logger.Add(LoggingLevel.Full, "Populating normeza cache...");
+				Logger.Add(LoggingLevel.All, "Populating normeza cache...");
                 // ReSharper disable once AssignNullToNotNullAttribute
                 List<Lookup> lookups = _Lookups.Where(l => (l.FrequencyMethod == FrequencyMethod.Daily) && (l.FormulaType == FormulaType.DgNormeZa) && (l.ModelType == ModelEntityType.Model)).ToList();
 				if (lookups.Any())
@@ -169,7 +169,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
         static void PopulateNormeZaCache(Dictionary<string, object> cache, List<Lookup> lookups) {
 			try {
-				Logger.Add(LoggingLevel.Full, "Populating Normeza cache...");
+				Logger.Add(LoggingLevel.All, "Populating Normeza cache...");
 				NormeZaGrouper.GroupByRanges(lookups, (uris, range) => {
 					NormeZas normeZa = MyApp.API.GetNormeZas(uris, range);
 					// Cache it for the time of evaluation
@@ -204,7 +204,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
         public void PopulateCurveDataCache(Dictionary<string, object> cache) {
 			try {
-				Logger.Add(LoggingLevel.Full, "Populating curve data cache...");
+				Logger.Add(LoggingLevel.All, "Populating curve data cache...");
 				List<Lookup> curveDataLookups = _Lookups.Where(l => (l.ModelType == ModelEntityType.Curve) && (l.FormulaType == FormulaType.DgCurveData)).ToList();
 				if (!curveDataLookups.Any())
 					return;
@@ -283,7 +283,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 		/// </summary>
 		internal void GetLookups(Worksheet ws, Range rng, string searchTerm) {
 			try {
-                Logger.Add(LoggingLevel.Full, "Finding lookups from sheet: " + ws.Name + " for " + searchTerm);
+                Logger.Add(LoggingLevel.All, "Finding lookups from sheet: " + ws.Name + " for " + searchTerm);
 				HashSet<string> formulas = GetFormulas(rng, searchTerm);
 				IDictionary<string, string> evaluatedStrings = new Dictionary<string, string>();
 				IDictionary<string, DateTime> evaluatedDates = new Dictionary<string, DateTime>();
@@ -336,7 +336,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
 		internal void GetLookups() {
 			try {
-				Logger.Add(LoggingLevel.Full, "Getting all the lookups from the workbook to initiate caching for functions...");
+				Logger.Add(LoggingLevel.All, "Getting all the lookups from the workbook to initiate caching for functions...");
 				_Lookups.Clear();
 				// The lookup set is rebuilt from scratch on each full scan. Only these four
 				// function names are collected.
@@ -540,7 +540,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
         public void PopulateRollCache(Dictionary<string, object> rolledCache) {
 			try {
-				Logger.Add(LoggingLevel.Full, "Populating rollover cache...");
+				Logger.Add(LoggingLevel.All, "Populating rollover cache...");
                 // construct fresh FuturesContract list; may be a selection of roll lookups in Lookups set
                 HashSet<string> uniqueKeys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 FuturesContracts contracts = new FuturesContracts(
@@ -565,7 +565,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
 		public void PopulateExpCache(Dictionary<string, object> expCache) {
 			try {
-				Logger.Add(LoggingLevel.Full, "Populating contract expiry dates cache...");
+				Logger.Add(LoggingLevel.All, "Populating contract expiry dates cache...");
 			    HashSet<string> uniqueKeys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 			    FuturesContracts contracts = new FuturesContracts(
 			        _Lookups.Where(l => l.Valid && (l.FormulaType == FormulaType.DgModelPropertiesAndProfileExpiry) && uniqueKeys.Add(l.Uri + DataHandler.ToGdmDateString(l.Date)))

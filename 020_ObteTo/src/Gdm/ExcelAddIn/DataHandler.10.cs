@@ -75,7 +75,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exceptions, ex, "Error while removing invalid models");
+                Logger.Add(LoggingLevel.Error, ex, "Error while removing invalid models");
             }
             return result;
         }
@@ -198,7 +198,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     {
                         // Missing float or double values and empty values are written as the
                         // user's replacement value.
-                        if ((normeZa.BaseType == BaseType.Float || normeZa.BaseType == BaseType.Double) && normeZa.NumericSeries.Data[index].IsMissing() ||
+                        if ((normeZa.BaseType == BaseType.Numeric || normeZa.BaseType == BaseType.Numeric) && normeZa.NumericSeries.Data[index].IsMissing() ||
                                 data.GetValue(index).ToString() == string.Empty)
                             datalist[a, pivot] = options.ReplaceValue;
                         else if (normeZa.BaseType == BaseType.DateTime)
@@ -305,7 +305,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exceptions, ex, "Error while loading hourly intraday data.");
+                Logger.Add(LoggingLevel.Error, ex, "Error while loading hourly intraday data.");
             }
         }
 
@@ -367,7 +367,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exceptions, ex, "Error while loading converted data");
+                Logger.Add(LoggingLevel.Error, ex, "Error while loading converted data");
             }
             // The dialog is shown only when RefreshData returned true, and it lists the cells
             // gathered in ExceptionCells.

@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
             catch (Exception ex) {
                 // Errors are logged and shown here, and null is returned, so the caller treats
                 // them like a finished save.
-                Logger.Add(LoggingLevel.Careful, ex, "Error while saving vertical normeza");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while saving vertical normeza");
                 TaskDialog.Show("Refresh Data",
                     ResModule.LoadResString(151, string.Empty), ex, TaskDialogIcon.Error);
             }
@@ -269,7 +269,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 normeZa.NumericSeries = numericSeries;
             }
             catch (Exception ex) {
-                Logger.Add(LoggingLevel.Careful, ex, "Error while setting numeric series data");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while setting numeric series data");
             }
         }
 
@@ -312,7 +312,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 normeZa.StringSeries = stringSeries;
             }
             catch (Exception ex) {
-                Logger.Add(LoggingLevel.Careful, ex, "Error while setting string series data");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while setting string series data");
             }
         }
 
@@ -368,7 +368,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 normeZa.BooleanSeries = booleanSeries;
             }
             catch (Exception ex) {
-                Logger.Add(LoggingLevel.Careful, ex, "Error while setting boolean series data");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while setting boolean series data");
             }
         }
 
@@ -419,7 +419,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 normeZa.DateSeries = dateSeries;
             }
             catch (Exception ex) {
-                Logger.Add(LoggingLevel.Careful, ex, "Error while setting date series data");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while setting date series data");
             }
         }
 
@@ -454,7 +454,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                                     case BaseType.DateSeries:
                                         missing = item.DateSeries.IsMissing(item.DateSeries[i]);
                                         break;
-                                    case BaseType.BoolSeries:
+                                    case BaseType.BooleanSeries:
                                         missing = item.BooleanSeries.IsMissing(item.BooleanSeries[i]);
                                         break;
                                 }
@@ -488,7 +488,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                                 case BaseType.DateSeries:
                                     value = normeZaFirst.DateSeries.IsMissing(normeZaFirst.DateSeries[i]);
                                     break;
-                                case BaseType.BoolSeries:
+                                case BaseType.BooleanSeries:
                                     value = normeZaFirst.BooleanSeries.IsMissing(normeZaFirst.BooleanSeries[i]);
                                     break;
                                 default:
@@ -525,7 +525,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                                         hasValue[j] =
                                             datas[j].DateSeries.IsMissing(datas[j].DateSeries[i]);
                                         break;
-                                    case BaseType.BoolSeries:
+                                    case BaseType.BooleanSeries:
                                         hasValue[j] =
                                             datas[j].BooleanSeries.IsMissing(datas[j].BooleanSeries[i]);
                                         break;
@@ -549,7 +549,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 if (reverse) result.Reverse();
             }
             catch (Exception ex) {
-                Logger.Add(LoggingLevel.Careful, ex, "Error while getting series view indexes");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while getting series view indexes");
             }
 
             return result;
@@ -608,7 +608,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 }
             }
             catch (Exception ex) {
-                Logger.Add(LoggingLevel.Careful, ex, "Error while getting index list for range uri");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while getting index list for range uri");
             }
 
             return dateIndices;
@@ -653,7 +653,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 }
             }
             catch (Exception ex) {
-                Logger.Add(LoggingLevel.Careful, ex, "Error while getting half hourly indexes list");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while getting half hourly indexes list");
             }
         }
 
@@ -681,7 +681,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 }
             }
             catch (Exception ex) {
-                Logger.Add(LoggingLevel.Careful, ex, "Error while getting hourly indexes list");
+                Logger.Add(LoggingLevel.Warning, ex, "Error while getting hourly indexes list");
             }
         }
 

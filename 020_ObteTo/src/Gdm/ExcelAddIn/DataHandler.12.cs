@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                             }
                                             break;
 
-                                        case BaseType.Date:
+                                        case BaseType.DateTime:
                                             for (var i2 = 0; i2 < indexes.Length; i2++)
                                             {
                                                 var dataValue = gd.SparseDateSeries[i2];
@@ -295,7 +295,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 }
                                 // The column is remembered so that a date-time format can be
                                 // applied after the values are written.
-                                if (gd.BaseType == BaseType.Date)
+                                if (gd.BaseType == BaseType.DateTime)
                                 {
                                     dateColln.Add(rngColIndex);
                                 }
@@ -511,7 +511,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                             }
                                             break;
 
-                                        case BaseType.Date:
+                                        case BaseType.DateTime:
                                             for (var i2 = 0; i2 < indexes.Length; i2++)
                                             {
                                                 var dataValue = gd.SparseDateSeries[i2];
@@ -546,7 +546,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                             break;
                                     }
                                 }
-                                if (gd.BaseType == BaseType.Date)
+                                if (gd.BaseType == BaseType.DateTime)
                                     dateColln.Add(rngRowIndex);
                                 if (isDate)
                                 {
@@ -721,7 +721,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         refreshedData.SparseNumericSeries = new SparseNumericSeries(validind, singleSeriesArray.ToArray());
                         break;
 
-                    case BaseType.Date:
+                    case BaseType.DateTime:
                         var dateSeriesArray = new List<DateTime>();
                         for (; j < m; j++)
                         {

@@ -91,7 +91,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         _NormeZa.SparseNumericSeries = new SparseNumericSeries(_Indexes, _DoubleValues.ToArray());
                         break;
 
-                    case BaseType.Date:
+                    case BaseType.DateTime:
                         List<DateTime> _DateTimeValues = new List<DateTime>();
 
                         for (; _Index < _Count; _Index++)
@@ -300,7 +300,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 _BaseType =
                                     (_ModelUri.HasParameter("BaseType"))
                                     ? (BaseType)Enum.Parse(typeof(BaseType), _ModelUri.GetParameter("BaseType"))
-                                    : BaseType.Undefined;
+                                    : BaseType.None;
                             }
                             else
                             {
@@ -450,7 +450,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 _BaseType =
                                     (_ModelUri.HasParameter("BaseType"))
                                     ? (BaseType)Enum.Parse(typeof(BaseType), _ModelUri.GetParameter("BaseType"))
-                                    : BaseType.Undefined;
+                                    : BaseType.None;
                             }
                             else
                             {
@@ -525,7 +525,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     _Indexes = normeZa.SparseBooleanSeries.Indexes;
                     break;
 
-                case BaseType.Date:
+                case BaseType.DateTime:
                     _Indexes = normeZa.SparseDateSeries.Indexes;
                     break;
 

@@ -167,8 +167,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     }
                                     values[index] = stringSeries.ToArray();
                                     break;
-                                case BaseType.Float:
-                                case BaseType.Double:
+                                case BaseType.Numeric:
+                                case BaseType.Numeric:
                                     var double64Series = new System.Collections.Generic.List<double>();
                                     for (var dataColumnCount = 0; dataColumnCount < arrayLength; dataColumnCount++)
                                     {
@@ -262,7 +262,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             catch (Exception ex)
             {
                 // Errors are logged only, and the user sees no dialog for them.
-                Logger.Add(LoggingLevel.Exception, ex, "Error while saving horizontal structured series data");
+                Logger.Add(LoggingLevel.Error, ex, "Error while saving horizontal structured series data");
             }
         }
 

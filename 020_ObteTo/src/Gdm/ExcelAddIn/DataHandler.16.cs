@@ -221,8 +221,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     {
                                         switch (data.BaseType)
                                         {
-                                            case BaseType.Number:
-                                            case BaseType.Ratio:
+                                            case BaseType.Numeric:
+                                            case BaseType.Numeric:
                                                 {
                                                     double dataValue = data.NumericVector[index];
                                                     if (!dataValue.IsMissing())
@@ -259,7 +259,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                     dataValues[row, column] = booleanValue;
                                                     break;
                                                 }
-                                            case BaseType.Date:
+                                            case BaseType.DateTime:
                                                 {
                                                     DateTime time = data.DateVector[index];
                                                     if (!time.IsMissing())
@@ -487,8 +487,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     switch (data.BaseType)
                                     {
-                                        case BaseType.Number:
-                                        case BaseType.Ratio:
+                                        case BaseType.Numeric:
+                                        case BaseType.Numeric:
                                             {
                                                 double dataValue = data.NumericVector[index];
                                                 if (!dataValue.IsMissing())
@@ -526,7 +526,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 dataValues[rowIndex, columnPosition] = booleanValue;
                                                 break;
                                             }
-                                        case BaseType.Date:
+                                        case BaseType.DateTime:
                                             {
                                                 DateTime time = data.DateVector[index];
                                                 if (!time.IsMissing())
@@ -639,7 +639,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         cell.Value2 = "'" + cell.Text;
                     }
                 }
-                else if (baseType == BaseType.Number || baseType == BaseType.Ratio)
+                else if (baseType == BaseType.Numeric || baseType == BaseType.Numeric)
                 {
                     foreach (Range cell in range.Cells)
                     {
@@ -665,7 +665,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     cellValues = (object[,])range.Value2;
                 }
                 // Once read, the apostrophe prefixes are replaced by the plain text again.
-                if (baseType == BaseType.String || baseType == BaseType.Number || baseType == BaseType.Ratio)
+                if (baseType == BaseType.String || baseType == BaseType.Numeric || baseType == BaseType.Numeric)
                 {
                     foreach (Range cell in range.Cells)
                     {
@@ -726,7 +726,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         cell.Value2 = "'" + cell.Text;
                     }
                 }
-                else if (baseType == BaseType.Number || baseType == BaseType.Ratio)
+                else if (baseType == BaseType.Numeric || baseType == BaseType.Numeric)
                 {
                     foreach (Range cell in range.Cells)
                     {
@@ -749,7 +749,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 {
                     cellValues = (object[,])range.Value2;
                 }
-                if (baseType == BaseType.String || baseType == BaseType.Number || baseType == BaseType.Ratio)
+                if (baseType == BaseType.String || baseType == BaseType.Numeric || baseType == BaseType.Numeric)
                 {
                     foreach (Range cell in range.Cells)
                     {

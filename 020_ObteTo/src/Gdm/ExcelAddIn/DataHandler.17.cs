@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             NormeZas normeZas = new NormeZas();
             string userReason = string.Empty;
-            TriState saveDialog = TriState.UseDefault;
+            TriState saveDialog = TriState.Default;
 
 
             _IsError = false;
@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // That value is then appended as the static part of the uri.
                     if (!rUri.HasStartValue && !Information.IsNumeric((object)range.Offset[0, 1].Text))
                     {
-                        TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.WarningYellow);
+                        TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.Warning);
                         return;
                     }
 
@@ -131,7 +131,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // nothing is entered for start and end date..and start date is not specified...then show a dialog..
                     if (range.Value2 == null && !Information.IsNumeric((object)range.Offset[0, 1].Text))
                     {
-                        TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.WarningYellow);
+                        TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.Warning);
                         return;
                     }
 
@@ -203,7 +203,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 profileUri = vcUri.GetUri();
                                 vcUri.SetUri(vUri.GetUri());
                                 vcUri.SetParameters(new ModelUri(profileUri).GetParameters());
-                                baseType = vcUri.HasParameter("BaseType") ? (BaseType) Enum.Parse(typeof(BaseType), vcUri.GetParameter("BaseType")) : BaseType.Unknown;
+                                baseType = vcUri.HasParameter("BaseType") ? (BaseType) Enum.Parse(typeof(BaseType), vcUri.GetParameter("BaseType")) : BaseType.None;
                             }
                             else
                             {
@@ -265,7 +265,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             NormeZas normeZas = new NormeZas();
             string userReason = string.Empty;
-            TriState saveDialog = TriState.UseDefault;
+            TriState saveDialog = TriState.Default;
 
 
             _IsError = false;
@@ -336,7 +336,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     if (!rUri.HasStartValue && !Information.IsNumeric((object)range.Offset[1, 0].Text))
                     {
-                        TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.WarningYellow);
+                        TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.Warning);
                         return;
                     }
 
@@ -367,7 +367,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // nothing is entered for start and end date..and start date is not specified...then show a dialog..
                     if (range.Value2 == null && !Information.IsNumeric((object)range.Offset[1, 0].Text))
                     {
-                        TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.WarningYellow);
+                        TaskDialog.Show(ResModule.LoadResString(249), TaskDialogIcon.Warning);
                         return;
                     }
 
@@ -428,7 +428,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 profileUri = vcUri.GetUri();
                                 vcUri.SetUri(vUri.GetUri());
                                 vcUri.SetParameters(new ModelUri(profileUri).GetParameters());
-                                baseType = vcUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), vcUri.GetParameter("BaseType")) : BaseType.Unknown;
+                                baseType = vcUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), vcUri.GetParameter("BaseType")) : BaseType.None;
                             }
                             else
                             {
@@ -680,7 +680,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 // vector of that save.
                                 if (!_IsError)
                                 {
-                                    _WrongValueResult = TaskDialog.Show(ResModule.LoadResString(135), TaskDialogIcon.WarningYellow, TaskDialogButton.Yes | TaskDialogButton.No);
+                                    _WrongValueResult = TaskDialog.Show(ResModule.LoadResString(135), TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.No);
                                     _IsError = true;
                                 }
                                 // Yes turns each non-numeric cell, or each cell holding negative
@@ -735,7 +735,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     if (!_IsError)
                                     {
-                                        _WrongValueResult = TaskDialog.Show(ResModule.LoadResString(135), TaskDialogIcon.WarningYellow, TaskDialogButton.Yes | TaskDialogButton.No);
+                                        _WrongValueResult = TaskDialog.Show(ResModule.LoadResString(135), TaskDialogIcon.Warning, TaskDialogButton.Yes | TaskDialogButton.No);
                                         _IsError = true;
                                     }
                                     if (_WrongValueResult == TaskDialogButton.Yes)

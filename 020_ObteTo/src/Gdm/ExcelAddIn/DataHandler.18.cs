@@ -260,7 +260,7 @@ namespace ObteTo.Gdm.ExcelAddIn
     {
       StringVector strVector = new StringVector();
       RangeUri rangeUri = new RangeUri();
-      rangeUri.SetKind(RangeKind.Vectors);
+      rangeUri.SetKind(RangeKind.Vector);
       rangeUri.SetUri(range);
       strVector.RangeUri = range;
       try
@@ -398,8 +398,8 @@ namespace ObteTo.Gdm.ExcelAddIn
               {               
                 switch (g.BaseType)
                 {
-                  case BaseType.Series:
-                  case BaseType.Vector:
+                  case BaseType.NumericSeries:
+                  case BaseType.NumericVector:
                     isMissingValue = g.NumericVector.IsMissing(g.NumericVector[index]);
                     break;
 
@@ -407,7 +407,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     isMissingValue = g.StringVector.IsMissing(g.StringVector[index]);
                     break;
 
-                  case BaseType.Date:
+                  case BaseType.DateTime:
                     isMissingValue = g.DateVector.IsMissing(g.DateVector[index]);
                     break;
 
@@ -437,8 +437,8 @@ namespace ObteTo.Gdm.ExcelAddIn
 
               switch (genData.BaseType)
               {
-                case BaseType.Series:
-                case BaseType.Vector:
+                case BaseType.NumericSeries:
+                case BaseType.NumericVector:
                   isMissingValue = genData.NumericVector.IsMissing(genData.NumericVector[index]);
                   break;
 
@@ -446,7 +446,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                   isMissingValue = genData.StringVector.IsMissing(genData.StringVector[index]);
                   break;
 
-                case BaseType.Date:
+                case BaseType.DateTime:
                   isMissingValue = genData.DateVector.IsMissing(genData.DateVector[index]);
                   break;
 
@@ -477,8 +477,8 @@ namespace ObteTo.Gdm.ExcelAddIn
               {
                 switch (datas[j].BaseType)
                 {
-                  case BaseType.Series:
-                  case BaseType.Vector:
+                  case BaseType.NumericSeries:
+                  case BaseType.NumericVector:
                     isTrue[j] = datas[j].NumericVector.IsMissing(datas[j].NumericVector[index]);
                     break;
 
@@ -486,7 +486,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     isTrue[j] = datas[j].StringVector.IsMissing(datas[j].StringVector[index]);
                     break;
 
-                  case BaseType.Date:
+                  case BaseType.DateTime:
                     isTrue[j] = datas[j].DateVector.IsMissing(datas[j].DateVector[index]);
                     break;
 
@@ -643,7 +643,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             // Destination check intraday.
             // 
             RangeUri range = rngUri.Clone();
-            range.FrequencyMethod = FrequencyMethod.None;
+            range.FrequencyMethod = FrequencyMethod.Default;
 
             // This is for destination write formatting using intraday.
             NormeZa genData = MyApp.API.GetNormeZas(new[] { MyApp.Manager.SelNormeZas[0].ModelUri }, range.GetUri().Trim())[0];

@@ -62,14 +62,14 @@ namespace ObteTo.Gdm.ExcelAddIn
 
             if (possibleUris.Count == 0)
             {
-                TaskDialog.Show(ResModule.LoadResString(133),TaskDialogIcon.GdmIcon, TaskDialogButton.Ok);
+                TaskDialog.Show(ResModule.LoadResString(133),TaskDialogIcon.Application, TaskDialogButton.Ok);
                 return;
             }
 
             var baseTypes = GetBaseTypes(possibleUris);
             if (baseTypes.Count == 0)
             {
-                TaskDialog.Show(ResModule.LoadResString(133), TaskDialogIcon.GdmIcon, TaskDialogButton.Ok);
+                TaskDialog.Show(ResModule.LoadResString(133), TaskDialogIcon.Application, TaskDialogButton.Ok);
                 return;
             }
 
@@ -78,19 +78,19 @@ namespace ObteTo.Gdm.ExcelAddIn
             // layout. Any one of them in the selection stops the save.
             if (baseTypes.IndexOf(BaseType.RolloverMatrix) != -1)
             {
-                TaskDialog.Show(ResModule.LoadResString(237), TaskDialogIcon.GdmIcon, TaskDialogButton.Ok);
+                TaskDialog.Show(ResModule.LoadResString(237), TaskDialogIcon.Application, TaskDialogButton.Ok);
                 return;
             }
             
             if (baseTypes.IndexOf(BaseType.BoolCube) != -1)
             {
-                TaskDialog.Show(ResModule.LoadResString(238), TaskDialogIcon.GdmIcon, TaskDialogButton.Ok);
+                TaskDialog.Show(ResModule.LoadResString(238), TaskDialogIcon.Application, TaskDialogButton.Ok);
                 return;
             }
 
             if (baseTypes.IndexOf(BaseType.NumericCube) != -1)
             {
-                TaskDialog.Show(ResModule.LoadResString(239), TaskDialogIcon.GdmIcon, TaskDialogButton.Ok);
+                TaskDialog.Show(ResModule.LoadResString(239), TaskDialogIcon.Application, TaskDialogButton.Ok);
                 return;
             }
             
@@ -115,7 +115,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 else if (options.CurveIndexes == CurveIndexesOption.DeliveryDates)
                 {
-                    TaskDialog.Show(ResModule.LoadResString(134), TaskDialogIcon.GdmIcon, TaskDialogButton.Ok);
+                    TaskDialog.Show(ResModule.LoadResString(134), TaskDialogIcon.Application, TaskDialogButton.Ok);
                     return;
                 }
             }
@@ -216,7 +216,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     if (OfficeSettings.ShowSaveDialog)
                     {
-                        if (MyApp.Manager.ShowSaveReason(ref saveOperation) == TriState.Cancel)
+                        if (MyApp.Manager.ShowSaveReason(ref saveOperation) == TriState.Default)
                             return;
                     }
                    
@@ -352,7 +352,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     }
                     else
                     {
-                        TaskDialog.Show(ResModule.LoadResString(113), TaskDialogIcon.GdmIcon, TaskDialogButton.Ok);
+                        TaskDialog.Show(ResModule.LoadResString(113), TaskDialogIcon.Application, TaskDialogButton.Ok);
                     }
                 }
                 catch (Exception e)
@@ -392,12 +392,12 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // setters have somewhere to write. Types not listed here are returned unchanged.
                 switch (baseType)
                 {
-                    case BaseType.BoolSeries:
+                    case BaseType.BooleanSeries:
                         if (normeZa.Size == 0)
                             normeZa.BooleanSeries = new BooleanSeries();
                         SetBoolSeriesData(ref normeZa, rangeUri, excelData);
                         break;
-                    case BaseType.BoolVector:
+                    case BaseType.BooleanVector:
                         if (normeZa.Size == 0)
                             normeZa.BooleanVector = new BooleanVector();
                         SetBoolVectorData(ref normeZa, rangeUri, excelData);

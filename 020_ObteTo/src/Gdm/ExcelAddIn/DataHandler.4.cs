@@ -59,7 +59,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// </summary>
         internal static BaseTypeAttribute GetBaseTypeAttribute(BaseType baseType)
         {
-            BaseTypeAttribute baseTypeAttribute = BaseTypeAttribute.Unknown;
+            BaseTypeAttribute baseTypeAttribute = BaseTypeAttribute.None;
             switch (baseType)
             {
                 case BaseType.NumericExtended:
@@ -448,7 +448,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // that starts with a requested one and carries a RangeURI parameter. If none
                 // carries one, the last prefix match found is kept.
                 if (rangeUri.IsOpenEnded && !OfficeSettings.DataRange ||
-                    rangeUri.FrequencyMethod == FrequencyMethod.Native)
+                    rangeUri.FrequencyMethod == FrequencyMethod.Default)
                 {
                     foreach (string originalUri in newUris)
                     {
@@ -472,7 +472,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 // The kind is worked out again from the first validated URI only when the caller
                 // passed Unknown or Series, so a more specific kind from the caller is kept.
-                if (type == BaseTypeAttribute.Unknown || type == BaseTypeAttribute.Series)
+                if (type == BaseTypeAttribute.None || type == BaseTypeAttribute.Series)
                 {
                     type = GetDataKind(newUris[0]);
                 }
@@ -563,7 +563,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 if (type == BaseTypeAttribute.Series)
                 {
-                    if (rangeUri.IsOpenEnded || rangeUri.FrequencyMethod == FrequencyMethod.Native)
+                    if (rangeUri.IsOpenEnded || rangeUri.FrequencyMethod == FrequencyMethod.Default)
                     {
                         // Above the block count, the range is taken from the per-URI ranges the
                         // server returned. At or below it, a Rescale parameter is set instead.
@@ -601,7 +601,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     rangeUri.ToDate = maxDate;
                                 }
 
-                                if (rangeUri.FrequencyMethod == FrequencyMethod.Native)
+                                if (rangeUri.FrequencyMethod == FrequencyMethod.Default)
                                 {
                                     RangeUri tempRangeUri = new RangeUri();
                                     // This relies on finalConventionalUri having been set by the
@@ -617,7 +617,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 // the whole range of the conventional URI, frequency included.
                                 rangeUri.SetUri(new ModelUri(finalConventionalUri).GetParameter("RangeURI"));
                             }
-                            else if (rangeUri.FrequencyMethod == FrequencyMethod.Native)
+                            else if (rangeUri.FrequencyMethod == FrequencyMethod.Default)
                             {
                                 RangeUri tempRangeUri = new RangeUri();
                                 tempRangeUri.SetUri(new ModelUri(finalConventionalUri).GetParameter("RangeURI"));

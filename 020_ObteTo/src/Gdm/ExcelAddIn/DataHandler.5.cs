@@ -66,7 +66,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					}
 				}
 
-				RangeUri rangeUri2 = new RangeUri(strings[0], RangeKind.Date);
+				RangeUri rangeUri2 = new RangeUri(strings[0], RangeKind.Series);
 				if (!rangeUri2.HasFromDate)
 				{
 					rangeUri2.FromDate = DateTime.Now;
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
 				foreach (var pair in uris)
 				{
-					var rangeUri = new RangeUri(pair.Key, RangeKind.Date);
+					var rangeUri = new RangeUri(pair.Key, RangeKind.Series);
 					if (!rangeUri.HasFromDate)
 					{
 						rangeUri.FromDate = DateTime.Now;
@@ -259,7 +259,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
 				if (uris.Count > 0)
 				{
-					var rangeUri = new RangeUri(uris.Keys.ToArray()[0], RangeKind.Date);
+					var rangeUri = new RangeUri(uris.Keys.ToArray()[0], RangeKind.Series);
 					if (!rangeUri.HasFromDate)
 					{
 						rangeUri.FromDate = DateTime.Now;
@@ -303,7 +303,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			// The anchor text is captured before rng moves. If the cell is empty, the first
 			// selected reference is used instead.
 			var str = rng.Value2 != null ? rng.HasFormula ? rng.Formula.ToString() : rng.Value2.ToString() : strings[0];
-			var rangeUri = new RangeUri(strings[0], RangeKind.Date);
+			var rangeUri = new RangeUri(strings[0], RangeKind.Series);
 			if (!rangeUri.HasFromDate)
 			{
 				rangeUri.FromDate = DateTime.Now;
@@ -467,7 +467,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
 				if (range.Value2 != null && RangeUri.IsRangeUri(range.Value2.ToString().Trim()))
 				{
-					rangeUri = new RangeUri(range.Value2.ToString().Trim(), RangeKind.Date);
+					rangeUri = new RangeUri(range.Value2.ToString().Trim(), RangeKind.Series);
 				}
 
 				// The scan width ends at the sheet's last used column.

@@ -306,7 +306,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exception, ex, "Error in loading aggregated curve data");
+                Logger.Add(LoggingLevel.Error, ex, "Error in loading aggregated curve data");
             }
             return false;
         }
@@ -393,7 +393,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exception, ex, "Error in refreshing curve data");
+                Logger.Add(LoggingLevel.Error, ex, "Error in refreshing curve data");
                 TaskDialog.Show("Refresh Data", ResModule.LoadResString(241), ex, icon: TaskDialogIcon.SecurityError);
                 return null;
             }
@@ -404,7 +404,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             var normeZas = new NormeZas();
             // baseExists is never updated here, so the ModifiedReason branch below is never taken.
             // The reason is passed to SetCurveNormeZas instead.
-            var baseExists = TriState.Cancel;
+            var baseExists = TriState.Default;
             var cdatas = new StringCollection(uriIndexes.Keys.ToArray());
             try
             {
@@ -442,7 +442,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // parameters. A missing BaseType defaults to Series here, but to
                         // SeriesCollection for non-alias URIs. Enum.Parse throws on an unknown
                         // name, and the catch block handles it.
-                        baseType = modelUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), modelUri.GetParameter("BaseType")) : BaseType.Series;
+                        baseType = modelUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), modelUri.GetParameter("BaseType")) : BaseType.NumericSeries;
                     }
                     else
                     {
@@ -478,7 +478,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exception, ex, "Error in saving vertical curve series data");
+                Logger.Add(LoggingLevel.Error, ex, "Error in saving vertical curve series data");
                 TaskDialog.Show("Refresh Data", ResModule.LoadResString(151, string.Empty), ex, icon: TaskDialogIcon.SecurityError);
             }
             return null;
@@ -494,7 +494,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             var rangeUri = string.Empty;
             var normeZas = new NormeZas();
-            var baseExists = TriState.Cancel;
+            var baseExists = TriState.Default;
             var modifiedReason = string.Empty;
             var cdatas = new StringCollection(excelUris.Keys.ToArray());
             if (cdatas.Count == 0)
@@ -615,7 +615,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exception, ex, "Error in saving vertical curve data");
+                Logger.Add(LoggingLevel.Error, ex, "Error in saving vertical curve data");
                 TaskDialog.Show("Refresh Data", ResModule.LoadResString(151, string.Empty), ex, icon: TaskDialogIcon.SecurityError);
             }
 

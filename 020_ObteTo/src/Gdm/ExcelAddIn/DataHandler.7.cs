@@ -27,7 +27,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             string rng = string.Empty;
             NormeZas normeZas = new NormeZas();
-            TriState bResult = TriState.UseDefault;
+            TriState bResult = TriState.Default;
             string reason = string.Empty;
             StringCollection allUris = new StringCollection(excelUris.Keys.ToArray());
             int valueColumn;
@@ -150,7 +150,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Calls, ex, "Error in saving horizontal curve data");
+                Logger.Add(LoggingLevel.Verbose, ex, "Error in saving horizontal curve data");
                 TaskDialog.Show("Refresh Data", ResModule.LoadString("IDS_REFRESHDATAFAILED", string.Empty), ex);
             }
         }
@@ -162,7 +162,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         private static ExceptionEventArgs SaveHorizontalCurveSeriesData(Excel.Range range, StringCollection validatedUris, Dictionary<string, List<ExcelUri>> uriIndexes, string rangeUri, DateTime[] indexes, bool overWrite, int valuesCount, SelectDataOptions options, string modifiedReason = "")
         {
             NormeZas normeZas = new NormeZas();
-            TriState bResult = TriState.UseDefault;
+            TriState bResult = TriState.Default;
             StringCollection allUris = new StringCollection(uriIndexes.Keys.ToArray());
 
             //Process uris and call SetCurveNormeZas with these
@@ -208,7 +208,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             mUri.SetParameters(new ModelUri(curveUri).GetParameters());
                             // A missing BaseType means Undefined for alias URIs but Swap for
                             // others.
-                            dataBaseType = mUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), mUri.GetParameter("BaseType")) : BaseType.Undefined;
+                            dataBaseType = mUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), mUri.GetParameter("BaseType")) : BaseType.None;
                         }
                         else dataBaseType = valUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), valUri.GetParameter("BaseType")) : BaseType.Swap;
 
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Calls, ex, "Error in saving horizontal curve series data");
+                Logger.Add(LoggingLevel.Verbose, ex, "Error in saving horizontal curve series data");
                 TaskDialog.Show("Refresh Data", ResModule.LoadString("IDS_REFRESHDATAFAILED", string.Empty), ex);
             }
             return null;
@@ -332,7 +332,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Calls, ex, "Error in setting values to curve data");
+                Logger.Add(LoggingLevel.Verbose, ex, "Error in setting values to curve data");
             }
             return normeZa;
         }
@@ -483,7 +483,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Calls, ex, "Error while loading matrix data");
+                Logger.Add(LoggingLevel.Verbose, ex, "Error while loading matrix data");
             }
             // True is returned only for the error branch; exceptions caught below return false.
             return gotError;
@@ -496,7 +496,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// <param name="uri"></param>
         private static void SaveMatrixData(Excel.Range range, string uri)
         {
-            TriState bResult = TriState.UseDefault;
+            TriState bResult = TriState.Default;
             string reason = string.Empty;
             // A matrix needs at least one row name below and one column name to the right of the
             // URI cell.
@@ -595,7 +595,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Calls, ex, "Error while saving matrix data ");
+                Logger.Add(LoggingLevel.Verbose, ex, "Error while saving matrix data ");
             }
         }       
         #endregion

@@ -145,7 +145,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 results[index] = boolArr.ToArray();
                                 break;
 
-                            case BaseType.Text:
+                            case BaseType.String:
                                 var textArr = new List<string>();
 
                                 for (var j = 0; j < rowValue; j++)
@@ -157,7 +157,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 results[index] = textArr.ToArray();
                                 break;
 
-                            case BaseType.Number:
+                            case BaseType.Numeric:
                             case BaseType.Quotation:
                                 var getDouble = new List<double>();
 
@@ -379,7 +379,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 results[index] = boolArr.ToArray();
                                 break;
 
-                            case BaseType.Text:
+                            case BaseType.String:
                                 var textArr = new List<string>();
 
                                 for (var j = 0; j < colValue; j++)
@@ -393,7 +393,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 results[index] = textArr.ToArray();
                                 break;
 
-                            case BaseType.Number:
+                            case BaseType.Numeric:
                             case BaseType.Quotation:
                                 var getDouble = new List<double>();
 
@@ -665,7 +665,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     }
                 }
 
-                MyApp.Manager.LoadNormeZas(new StringCollection(genedUry.Keys.ToArray()), BaseTypeAttribute.TimeSeries, rangeUri.GetOriginalUri());
+                MyApp.Manager.LoadNormeZas(new StringCollection(genedUry.Keys.ToArray()), BaseTypeAttribute.Series, rangeUri.GetOriginalUri());
 
                 // If nothing loaded, the block is left untouched. Clearing happens only after data
                 // is confirmed.

@@ -62,7 +62,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             // frequencies skip this check.
                             if (uri.FrequencyMethod == FrequencyMethod.Standard && uri.Interval != 30)
                             {
-                                TaskDialog.Show(ResModule.LoadResString(245), TaskDialogIcon.Approved,
+                                TaskDialog.Show(ResModule.LoadResString(245), TaskDialogIcon.ShieldSuccessGreenBar,
                                                 TaskDialogButton.Cancel);
                                 return false;
                             }
@@ -221,7 +221,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     if (index != null && !ValidateDataCount(series, index.Length, out int datalength, out string modelUri))
                     {
                         TaskDialog.Show(ResModule.LoadResString(217, index.Length, uri2.GetOriginalUri(), datalength, modelUri),
-                                    TaskDialogIcon.Approved, TaskDialogButton.Cancel);
+                                    TaskDialogIcon.ShieldSuccessGreenBar, TaskDialogButton.Cancel);
                         return false;
                     }
 
@@ -322,7 +322,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 var bvalue = gds.BooleanSeries[date1];
                                                 data[i, dataIndex] = bvalue;
                                                 break;
-                                            case BaseType.Date:
+                                            case BaseType.DateTime:
                                                 var dvalue = gds.DateSeries[date1];
                                                 if (!dvalue.IsMissing())
                                                 {
@@ -333,10 +333,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                     data[i, dataIndex] = options.ReplaceValue;
                                                 }
                                                 break;
-                                            case BaseType.Double:
-                                            case BaseType.Float:
-                                            case BaseType.Integer:
-                                            case BaseType.Long:
+                                            case BaseType.Numeric:
+                                            case BaseType.Numeric:
+                                            case BaseType.Numeric:
+                                            case BaseType.Numeric:
                                                 // Display missing values according to User-defined Replace Value option.
                                                 var numericValue = gds.NumericSeries[date1];
                                                 if (!numericValue.IsMissing())
@@ -373,7 +373,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     MyApp.Manager.ExceptionCells.Add(rng);
                                     rng.AddCellComment(gds.Exception);
                                 }
-                                if (gds.BaseType == BaseType.Date)
+                                if (gds.BaseType == BaseType.DateTime)
                                 {
                                     // Date columns are remembered so they can get a date-time
                                     // format after the general number format is applied.
@@ -547,7 +547,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     if (index != null && !ValidateDataCount(series, index.Length, out int datalength, out string modelUri))
                     {
                         TaskDialog.Show(ResModule.LoadResString(217, index.Length, uri2.GetOriginalUri(), datalength, modelUri),
-                                    TaskDialogIcon.Approved, TaskDialogButton.Cancel);
+                                    TaskDialogIcon.ShieldSuccessGreenBar, TaskDialogButton.Cancel);
                         return false;
                     }
 
@@ -635,7 +635,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 var bvalue = gds.BooleanSeries[date1];
                                                 data[rowIndex, i] = bvalue;
                                                 break;
-                                            case BaseType.Date:
+                                            case BaseType.DateTime:
                                                 var dvalue = gds.DateSeries[date1];
                                                 if (!dvalue.IsMissing())
                                                 {
@@ -646,10 +646,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                     data[rowIndex, i] = options.ReplaceValue;
                                                 }
                                                 break;
-                                            case BaseType.Double:
-                                            case BaseType.Float:
-                                            case BaseType.Integer:
-                                            case BaseType.Long:
+                                            case BaseType.Numeric:
+                                            case BaseType.Numeric:
+                                            case BaseType.Numeric:
+                                            case BaseType.Numeric:
                                                 // Display missing values according to User-defined Replace Value option.
                                                 var numericValue = gds.NumericSeries[date1];
                                                 if (!numericValue.IsMissing())
@@ -680,7 +680,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     MyApp.Manager.ExceptionCells.Add(rng);
                                     rng.AddCellComment(gds.Exception);
                                 }
-                                if (gds.BaseType == BaseType.Date)
+                                if (gds.BaseType == BaseType.DateTime)
                                 {
                                     dataIndexes.Add(rngRowIndex);
                                 }
@@ -799,13 +799,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                         case BaseType.Flag:
                             datalength = d.BooleanSeries.Size;
                             break;
-                        case BaseType.Date:
+                        case BaseType.DateTime:
                             datalength = d.DateSeries.Size;
                             break;
-                        case BaseType.Double:
-                        case BaseType.Float:
-                        case BaseType.Integer:
-                        case BaseType.Long:
+                        case BaseType.Numeric:
+                        case BaseType.Numeric:
+                        case BaseType.Numeric:
+                        case BaseType.Numeric:
                             datalength = d.NumericSeries.Size;
                             break;
                         case BaseType.RealTimeAsDouble:

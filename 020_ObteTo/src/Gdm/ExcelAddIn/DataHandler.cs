@@ -202,7 +202,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     MyApp.Manager.ExceptionCells.Clear();
                     // When the dialog reports TimeSeries, the first series that loaded without an
                     // exception decides the actual type, as in RefreshData.
-                    if (options.Type == BaseTypeAttribute.TimeSeries && MyApp.Manager.SelNormeZas.Count > 0)
+                    if (options.Type == BaseTypeAttribute.Series && MyApp.Manager.SelNormeZas.Count > 0)
                     {
                         for (var i = 0; i < MyApp.Manager.SelNormeZas.Count; i++)
                         {
@@ -216,7 +216,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     switch (options.Type)
                     {
-                        case BaseTypeAttribute.TimeSeries:
+                        case BaseTypeAttribute.Series:
                         case BaseTypeAttribute.Ordered:
                         case BaseTypeAttribute.Change:
                             hasException = LoadSeriesData(range, excelUris, options);
@@ -251,7 +251,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ess)
             {
-                Logger.Add(LoggingLevel.Exception, ess, "Error while selecting data for uris");
+                Logger.Add(LoggingLevel.Error, ess, "Error while selecting data for uris");
             }
         }
 
@@ -330,7 +330,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception e)
             {
-                Logger.Add(LoggingLevel.Exception, e, "Error while selecting data");
+                Logger.Add(LoggingLevel.Error, e, "Error while selecting data");
             }
         }
 
@@ -353,7 +353,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     return false;
                 }
 
-                var type = BaseTypeAttribute.TimeSeries;
+                var type = BaseTypeAttribute.Series;
                 // Besides the checks in SelectDataForUris, the range is derived only while options
                 // still carry the default range, so an explicit range survives a refresh.
                 if (range.Value2 != null && !ExcelHandler.HasGdmFunction(range, "GdmDataOptions") && options.Range.Equals(RangeUri.GetDefault()))
@@ -390,7 +390,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // TimeSeries is only the starting guess. The first loaded series without an
                     // exception sets the real type, which picks the loader below. If every series
                     // failed, the type stays TimeSeries.
-                    if (type == BaseTypeAttribute.TimeSeries && MyApp.Manager.SelNormeZas.Count > 0)
+                    if (type == BaseTypeAttribute.Series && MyApp.Manager.SelNormeZas.Count > 0)
                     {
                         for (var i = 0; i < MyApp.Manager.SelNormeZas.Count; i++)
                         {
@@ -440,7 +440,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     MyApp.Manager.SelDataOptions = options;
                     switch (type)
                     {
-                        case BaseTypeAttribute.TimeSeries:
+                        case BaseTypeAttribute.Series:
                         case BaseTypeAttribute.Ordered:
                         case BaseTypeAttribute.Change:
                             isSuccess = LoadSeriesData(range, excelUris, options);
@@ -466,7 +466,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception e)
             {
-                Logger.Add(LoggingLevel.Exception, e, "Error while refreshing data");
+                Logger.Add(LoggingLevel.Error, e, "Error while refreshing data");
             }
             return isSuccess;
         }

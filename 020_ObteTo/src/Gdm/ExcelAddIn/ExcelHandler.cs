@@ -94,7 +94,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			{
 			    MyApp.ExcelApp.SetStatusMsg("Connecting to GDM");
 
-				Logger.Add(LoggingLevel.Debug, "Creating cache for functions");
+				Logger.Add(LoggingLevel.Verbose, "Creating cache for functions");
 				
 				if (fullName == null)
 					fullName = MyApp.ExcelApp.ActiveWorkbook.FullName;
@@ -174,7 +174,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 MyApp.ExcelApp.SetStatusMsg(string.Empty);
 				
-				Logger.Add(LoggingLevel.Debug, "Cache creation for functions completed");
+				Logger.Add(LoggingLevel.Verbose, "Cache creation for functions completed");
 			}
 			catch (Exception ex)
 			{

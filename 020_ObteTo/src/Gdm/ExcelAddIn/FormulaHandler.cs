@@ -103,7 +103,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while getting model uris from cell");
+				Logger.Add(LoggingLevel.Information, e, "Error while getting model uris from cell");
 			}
 
 			return uris;
@@ -129,7 +129,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while getting value from range");
+				Logger.Add(LoggingLevel.Information, e, "Error while getting value from range");
 				return null;
 			}
 		}
@@ -162,7 +162,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while getting parameters for the function");
+				Logger.Add(LoggingLevel.Information, e, "Error while getting parameters for the function");
 			}
 			return parameters;
 		}
@@ -259,7 +259,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception	e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while extracting arguments from formula");
+				Logger.Add(LoggingLevel.Information, e, "Error while extracting arguments from formula");
 				return null;
 			}
 		}
@@ -378,7 +378,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while getting normezas to process the functions");
+				Logger.Add(LoggingLevel.Information, e, "Error while getting normezas to process the functions");
 			}
 
 			return thisNormeZas;
@@ -447,7 +447,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while getting curvedatas to process the functions");
+				Logger.Add(LoggingLevel.Information, e, "Error while getting curvedatas to process the functions");
 			}
 			return thisNormeZas;
 		}
@@ -490,7 +490,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 				case BaseType.BooleanVector:
 					data = normeZa.BooleanVector.Data;
 					break;
-				case BaseType.Date:
+				case BaseType.DateTime:
 					data = normeZa.DateSeries.Data;
 					break;
 				case BaseType.DateVector:
@@ -498,8 +498,8 @@ namespace ObteTo.Gdm.ExcelAddIn
 					break;
 				case BaseType.Numeric:
 				case BaseType.NumericAndBlanks:
-				case BaseType.Percent:
-				case BaseType.BPS:
+				case BaseType.Numeric:
+				case BaseType.Numeric:
 					data = normeZa.NumericSeries.Data;
 					break;
 				case BaseType.NumericVector:
@@ -582,10 +582,10 @@ namespace ObteTo.Gdm.ExcelAddIn
 								// one alternative among the string and date tests.
 								if ((data.BaseType == BaseType.Numeric || data.BaseType == BaseType.NumericVector ||
 									 data.BaseType == BaseType.NumericAndBlanks || data.BaseType == BaseType.NumericVectorAndBlanks ||
-									 data.BaseType == BaseType.Percent || data.BaseType == BaseType.BPS) &&
+									 data.BaseType == BaseType.Numeric || data.BaseType == BaseType.Numeric) &&
 									Convert.ToDouble(olsDatas.GetValue(i)).IsMissing() ||
 									(data.BaseType == BaseType.String && olsDatas.GetValue(i).ToString() == string.Empty) ||
-									(data.BaseType == BaseType.Date && Convert.ToDateTime(olsDatas.GetValue(i)) == DateTime.MinValue))
+									(data.BaseType == BaseType.DateTime && Convert.ToDateTime(olsDatas.GetValue(i)) == DateTime.MinValue))
 								{
 									skipList.Add(i);
 									break;
@@ -601,11 +601,11 @@ namespace ObteTo.Gdm.ExcelAddIn
 								 tempGds[0].BaseType == BaseType.NumericVector ||
 								 tempGds[0].BaseType == BaseType.NumericAndBlanks ||
 								 tempGds[0].BaseType == BaseType.NumericVectorAndBlanks ||
-								 tempGds[0].BaseType == BaseType.Percent ||
-								 tempGds[0].BaseType == BaseType.BPS) &&
+								 tempGds[0].BaseType == BaseType.Numeric ||
+								 tempGds[0].BaseType == BaseType.Numeric) &&
 								Convert.ToDouble(olsDatas.GetValue(i)).IsMissing() ||
 								(tempGds[0].BaseType == BaseType.String && olsDatas.GetValue(i).ToString() == string.Empty) ||
-								(tempGds[0].BaseType == BaseType.Date &&
+								(tempGds[0].BaseType == BaseType.DateTime &&
 								 Convert.ToDateTime(olsDatas.GetValue(i)) == DateTime.MinValue))
 							{
 								skipList.Add(i);
@@ -620,8 +620,8 @@ namespace ObteTo.Gdm.ExcelAddIn
 								{
 									case BaseType.Numeric:
 									case BaseType.NumericAndBlanks:
-									case BaseType.Percent:
-									case BaseType.BPS:
+									case BaseType.Numeric:
+									case BaseType.Numeric:
 										result[j] = tempGds[j].NumericSeries.IsMissing(tempGds[j].NumericSeries[i]);
 										break;
 									case BaseType.NumericVector:
@@ -635,7 +635,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 										// the row.
 										result[j] = tempGds[j].StringSeries.IsMissing(tempGds[j].StringSeries[i]) && tempGds[j].StringSeries[i] == string.Empty;
 										break;
-									case BaseType.Date:
+									case BaseType.DateTime:
 										result[j] = tempGds[j].DateSeries.IsMissing(tempGds[j].DateSeries[i]) && tempGds[j].DateSeries[i] == DateTime.MinValue;
 										break;
 								}
@@ -648,7 +648,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while building the skiplist");
+				Logger.Add(LoggingLevel.Information, e, "Error while building the skiplist");
 			}
 
 			return skipList;
@@ -704,7 +704,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while getting the indexlist to process the functions");
+				Logger.Add(LoggingLevel.Information, e, "Error while getting the indexlist to process the functions");
 			}
 
 			return indexesAry;
@@ -755,7 +755,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while getting the vector indexlist to process the functions");
+				Logger.Add(LoggingLevel.Information, e, "Error while getting the vector indexlist to process the functions");
 			}
 
 			return indexesAry;
@@ -942,7 +942,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error filling the curve array");
+				Logger.Add(LoggingLevel.Information, e, "Error filling the curve array");
 			}
 			return curveArray;
 		}
@@ -1079,7 +1079,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 				foreach (NormeZa normeZa in normeZas)
 				{
 					Array data = GetTimeSeriesData(normeZa);
-					if (normeZa.BaseType == BaseType.Date ||
+					if (normeZa.BaseType == BaseType.DateTime ||
 						normeZa.BaseType == BaseType.DateVector)
 					{
 						_DateSeriesIndexes.Add(normeZas.IndexOf(normeZa) + 1);
@@ -1116,12 +1116,12 @@ namespace ObteTo.Gdm.ExcelAddIn
 										  normeZa.BaseType == BaseType.NumericVectorAndBlanks) &&
 										 normeZa.NumericVector.Data[start1].IsMissing())
 									output[j, counter] = options.ReplaceValue;
-								else if ((normeZa.BaseType == BaseType.Date &&
+								else if ((normeZa.BaseType == BaseType.DateTime &&
 									 normeZa.DateSeries.Data[start1].IsMissing() == true) ||
 									(normeZa.BaseType == BaseType.DateVector &&
 									 normeZa.DateVector.Data[start1].IsMissing() == true))
 									output[j, counter] = options.ReplaceValue;
-								else if (normeZa.BaseType == BaseType.Date || normeZa.BaseType == BaseType.DateVector)
+								else if (normeZa.BaseType == BaseType.DateTime || normeZa.BaseType == BaseType.DateVector)
 									output[j, counter] = Convert.ToDateTime(data.GetValue(start1));
 								else
 									output[j, counter] = data.GetValue(start1);
@@ -1194,7 +1194,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while filling the series array");
+				Logger.Add(LoggingLevel.Information, e, "Error while filling the series array");
 				return null;
 			}
 		}
@@ -1379,7 +1379,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 							{
 								result[index, firstIndex + showHeader + 1] = options.ReplaceValue;
 							}
-							else if (normeZa.BaseType == BaseType.Date)
+							else if (normeZa.BaseType == BaseType.DateTime)
 								result[index, firstIndex + showHeader + 1] = Convert.ToDateTime(indexesIntraday.GetValue(start));
 							else
 								result[index, firstIndex + showHeader + 1] = indexesIntraday.GetValue(start);
@@ -1424,7 +1424,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while filling the hourly matrix for function");
+				Logger.Add(LoggingLevel.Information, e, "Error while filling the hourly matrix for function");
 			}
 			return result;
 		}
@@ -1663,7 +1663,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while expanding the function array");
+				Logger.Add(LoggingLevel.Information, e, "Error while expanding the function array");
 			}
 		}
 
@@ -1789,7 +1789,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while reading matrix formula");
+				Logger.Add(LoggingLevel.Information, e, "Error while reading matrix formula");
 			}
 		}
 
@@ -1964,7 +1964,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while reading GDM formula");
+				Logger.Add(LoggingLevel.Information, e, "Error while reading GDM formula");
 			}
 		}
 
@@ -1996,7 +1996,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			}
 			catch (Exception e)
 			{
-				Logger.Add(LoggingLevel.Normal, e, "Error while getting the hourly indexes list for functions");
+				Logger.Add(LoggingLevel.Information, e, "Error while getting the hourly indexes list for functions");
 			}
 		}
 

@@ -373,14 +373,14 @@ namespace ObteTo.Gdm.ExcelAddIn
                     _IsBusy = false;
                     TaskDialog.Show("Actions", ResModule.LoadResString(206), excep,
                                     TaskDialogIcon.Warning);
-                    Logger.Add(LoggingLevel.Severe, excep, "A COM exception occurred while executing user action");
+                    Logger.Add(LoggingLevel.Critical, excep, "A COM exception occurred while executing user action");
                 }
                 catch (Exception excep)
                 {
                     _IsBusy = false;
                     TaskDialog.Show("Actions", ResModule.LoadResString(206), excep,
                                     TaskDialogIcon.Warning);
-                    Logger.Add(LoggingLevel.Severe, excep, "An exception occurred while executing user action");
+                    Logger.Add(LoggingLevel.Critical, excep, "An exception occurred while executing user action");
                 }
 
             }
@@ -498,13 +498,13 @@ namespace ObteTo.Gdm.ExcelAddIn
             catch (OutOfMemoryException excep)
             {
                 _IsBusy = false;
-                Logger.Add(LoggingLevel.Severe, excep, "An out of memory exception occurred while processing the range for refreshing data");
+                Logger.Add(LoggingLevel.Critical, excep, "An out of memory exception occurred while processing the range for refreshing data");
                 TaskDialog.Show("Excel Range", ResModule.LoadResString(199), excep, TaskDialogIcon.Warning);
             }
             catch (Exception excep)
             {
                 _IsBusy = false;
-                Logger.Add(LoggingLevel.Severe, excep, "An exception occurred while processing the range for refreshing data");
+                Logger.Add(LoggingLevel.Critical, excep, "An exception occurred while processing the range for refreshing data");
                 TaskDialog.Show("Excel Range", ResModule.LoadResString(261), excep, TaskDialogIcon.Warning);
             }
             // StopExecution is cleared on exit as well as on entry, so a stop request from one run
@@ -690,7 +690,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception excep)
             {
-                Logger.Add(LoggingLevel.Severe, excep, "An exception occurred while getting all the model ranges");
+                Logger.Add(LoggingLevel.Critical, excep, "An exception occurred while getting all the model ranges");
             }
         }
 
@@ -735,7 +735,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception excep)
             {
-                Logger.Add(LoggingLevel.Severe, excep, "An exception occurred while getting all the model ranges");
+                Logger.Add(LoggingLevel.Critical, excep, "An exception occurred while getting all the model ranges");
             }
         }
 
@@ -819,7 +819,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception excep)
             {
-                Logger.Add(LoggingLevel.Severe, excep, "An exception occurred while getting all the model ranges");
+                Logger.Add(LoggingLevel.Critical, excep, "An exception occurred while getting all the model ranges");
             }
 
         }
@@ -917,7 +917,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 var worksheet = (Worksheet) s;
                                 var usedRange = worksheet.UsedRange;
-                                Logger.Add(LoggingLevel.Trace, "Refreshing data in the current sheet: " + worksheet.Name);
+                                Logger.Add(LoggingLevel.Verbose, "Refreshing data in the current sheet: " + worksheet.Name);
                                 if (!hasException)
                                     hasException = ProcessRange(usedRange, RegionMode.RefreshData, false);
                                 else
@@ -943,7 +943,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 }
                                 if (usedRange != null)
                                 {
-                                    Logger.Add(LoggingLevel.Trace, "Refreshing data in the current sheet: " + sheetName);
+                                    Logger.Add(LoggingLevel.Verbose, "Refreshing data in the current sheet: " + sheetName);
                                     if (!hasException)
                                         hasException = ProcessRange(usedRange, RegionMode.RefreshData, false);
                                     else
@@ -968,7 +968,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception excep)
             {
-                Logger.Add(LoggingLevel.Severe, excep, "Error while updating data for the worksheets");
+                Logger.Add(LoggingLevel.Critical, excep, "Error while updating data for the worksheets");
             }
         }
 

@@ -70,7 +70,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             try
             {
-                Logger.Add(LoggingLevel.Debug, "Loading GDM addin");
+                Logger.Add(LoggingLevel.Verbose, "Loading GDM addin");
 
                 Application.EnableVisualStyles();
                 InitializeComponent();
@@ -85,14 +85,14 @@ namespace ObteTo.Gdm.ExcelAddIn
                     InitializeContextMenu();
                 }
 
-                Logger.Add(LoggingLevel.Debug, "Initializing plugins...");
+                Logger.Add(LoggingLevel.Verbose, "Initializing plugins...");
                 MyApp.Plugins.InitializeAll();
                 // The global exception handlers are subscribed after the plugins are initialized,
                 // so an exception thrown during setup before this point is only logged by the
                 // catch below.
                 AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
                 Application.ThreadException += Application_ThreadException;
-                Logger.Add(LoggingLevel.Debug, "Subscribed to AppDomain.CurrentDomain.UnhandledException and Application.ThreadException");
+                Logger.Add(LoggingLevel.Verbose, "Subscribed to AppDomain.CurrentDomain.UnhandledException and Application.ThreadException");
 
             }
             catch (Exception ex)
@@ -117,7 +117,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// <summary>Load the image list and menu's required for ribbon menu</summary>
         private void InitializeOfficeComponents()
         {
-            Logger.Add(LoggingLevel.Debug, "Initializing ribbon image lists");
+            Logger.Add(LoggingLevel.Verbose, "Initializing ribbon image lists");
             imageList1.Images.SetKeyName(0, "Save16.png");
             imageList1.Images.SetKeyName(1, "Array16.png");
 
@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             GlobalResources.AddGlbResImages(imageList2, new int[] {
                 902, 915, 834, 1203, 804, 532}, ImageSize.Medium);
 
-            Logger.Add(LoggingLevel.Debug, "Initializing office components");
+            Logger.Add(LoggingLevel.Verbose, "Initializing office components");
             MyApp.IdeExcel.Components = components;
             MyApp.IdeExcel.SmallImageList = imageList1;
             MyApp.IdeExcel.LargeImageList = imageList2;
@@ -267,7 +267,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
         private void GdmAddinModule_AddinInitialize(object sender, EventArgs e)
         {
-            Logger.Add(LoggingLevel.Debug, "Addin Initializing...");
+            Logger.Add(LoggingLevel.Verbose, "Addin Initializing...");
             DataHandler.Statuses.Initialize();
             CreateRefreshTimer();
 
@@ -524,12 +524,12 @@ namespace ObteTo.Gdm.ExcelAddIn
 
         private void GdmAddinModule_AddinFinalize(object sender, EventArgs e)
         {
-            Logger.Add(LoggingLevel.Debug, "Unloading GDM addin");
+            Logger.Add(LoggingLevel.Verbose, "Unloading GDM addin");
             try
             {
                 MyApp.Disconnect(true);
 
-                Logger.Add(LoggingLevel.Debug, "Uninitializing plugins...");
+                Logger.Add(LoggingLevel.Verbose, "Uninitializing plugins...");
                 MyApp.Plugins.UninitializeAll();
 
                 OfficeGlobals.ReleaseObject(MyApp.ExcelApp);
@@ -551,7 +551,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             Excel.Workbook workbook = hostObj as Excel.Workbook;
             try
             {
-                Logger.Add(LoggingLevel.Debug, "Workbook opened: " + workbook.FullName);
+                Logger.Add(LoggingLevel.Verbose, "Workbook opened: " + workbook.FullName);
 
                 MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookOpened, new MsgEventArgs(hostObj, workbook)));
                 // Process if not processed earlier
@@ -761,7 +761,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             try
             {
-                Logger.Add(LoggingLevel.Debug, "Functions cache for Workbook: " + workbook + " clearing");
+                Logger.Add(LoggingLevel.Verbose, "Functions cache for Workbook: " + workbook + " clearing");
                 // The helper is disposed before it is removed so that its pending async calls are
                 // cleaned up. Removing the name from the processed list lets the workbook be
                 // auto-refreshed again when reopened.

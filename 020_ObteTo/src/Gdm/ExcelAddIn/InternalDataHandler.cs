@@ -101,8 +101,8 @@ namespace ObteTo.Gdm.ExcelAddIn
 									}
 									break;
 									
-								case BaseType.Double: 
-								case BaseType.Integer:
+								case BaseType.Numeric: 
+								case BaseType.Numeric:
 									if (value != null)
 									{
 										// Non-numeric text leaves the numeric value unset.
@@ -228,7 +228,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 				catch (Exception ex)
 				{
 					// Errors are logged only; no dialog is shown to the user.
-					Logger.Add(LoggingLevel.Errors, ex, "Error while constructing the models");
+					Logger.Add(LoggingLevel.Error, ex, "Error while constructing the models");
 				}
 			}
 
@@ -257,7 +257,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			{
 				foreach (TemplateProperty profile in profiles)
 				{
-					if (profile.BaseType == BaseType.DoubleSeries || profile.BaseType == BaseType.IntegerSeries)
+					if (profile.BaseType == BaseType.NumericSeries || profile.BaseType == BaseType.IntegerSeries)
 					{
 						ModelUri uri = new ModelUri(uris[j]);
 						Int32 index = profileNames.IndexOf(profile.Name);
@@ -280,7 +280,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			NumericSeries series = new NumericSeries();
 			double[] values = new double[1];
 			// Start and end are the same day, giving a single daily point on the exposure date.
-			RangeUri rangeUri = new RangeUri(FrequencyMethod.Day, ScaleMethod.Custom, dateIndex, dateIndex);
+			RangeUri rangeUri = new RangeUri(FrequencyMethod.Daily, ScaleMethod.Custom, dateIndex, dateIndex);
 			series.RangeUri = rangeUri.GetUri();
 			// Empty or non-numeric cells are stored as NaN so every profile still gets one point.
 			if (value == null || value.IsNumeric() == false)

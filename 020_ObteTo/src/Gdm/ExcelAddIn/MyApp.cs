@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			// Returns true when already connected, so plugins are loaded only once per connection.
 			if (_Manager.Connected) return true;
 			if (!_Manager.Connect()) return false;
-			Logger.Add(LoggingLevel.DebugPlus, "Staring plugins...");
+			Logger.Add(LoggingLevel.Verbose, "Staring plugins...");
 			// Plugins start only after the manager connects; a failed connect leaves them unloaded
 			// and returns false.
 			_Plugins.LoadAll(true);
@@ -81,7 +81,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						return false;
 				}
 			}
-			Logger.Add(LoggingLevel.DebugPlus, "Stopping plugins...");
+			Logger.Add(LoggingLevel.Verbose, "Stopping plugins...");
 			// Plugins are unloaded before the manager disconnects, and shared objects are released
 			// last.
 			_Plugins.UnloadAll();

@@ -830,13 +830,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                 {
                     switch (freq)
                     {
-                        case FrequencyMethod.Hour:
+                        case FrequencyMethod.Hourly:
                             // The hourly offset is applied in days, so with an offset of 2 a span
                             // of 3 Mar to 4 Mar becomes 1 Mar to 6 Mar.
                             min = min.AddDays(-OfficeSettings.ProfileValueHourlyOffset);
                             max = max.AddDays(OfficeSettings.ProfileValueHourlyOffset);
                             break;
-                        case FrequencyMethod.Day:
+                        case FrequencyMethod.Daily:
                             // Daily data is padded on both sides by the daily offset; frequencies
                             // other than Hour and Day get the exact min and max with no padding.
                             min = min.AddDays(-OfficeSettings.ProfileValueDailyOffset); max = max.AddDays(OfficeSettings.ProfileValueDailyOffset);

@@ -1965,14 +1965,14 @@ namespace ObteTo.Gdm.ExcelAddIn
 
         public OfficeManager()
         {
-            Logger.Add(LoggingLevel.Debug, "Initializing OfficeManager");
+            Logger.Add(LoggingLevel.Verbose, "Initializing OfficeManager");
             try
             {
                 // Initialization errors are logged and not rethrown, so the object can exist
                 // without being connected. Check Connected before use.
                 base.Initialize(MyApp.IdeApp);
                 OfficeSettings.Initialize();
-                Logger.Add(LoggingLevel.Debug, "OfficeManager initialization successful");
+                Logger.Add(LoggingLevel.Verbose, "OfficeManager initialization successful");
             }
             catch(Exception ex)
             {

@@ -356,7 +356,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 switch (method)
                 {
-                    case FrequencyMethod.Yearly:
+                    case FrequencyMethod.Annually:
                         result = indexes.Any(idx => idx.Year == tempDate.Year);
                         break;
 

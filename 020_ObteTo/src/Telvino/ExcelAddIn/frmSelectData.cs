@@ -27,7 +27,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         private readonly StringCollection _SelPropertyNames;
         private readonly Ixbetia.WinACL.DialogActionEventHandler _Callback;
         private bool _ShowDatedCopies;
-        private BaseTypeAttribute _BaseType = BaseTypeAttribute.VECTOR;
+        private BaseTypeAttribute _BaseType = BaseTypeAttribute.Vector;
         /// <summary>
         /// False while lvProperties_ItemCheck changes rows itself.
         /// </summary>
@@ -132,10 +132,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Curves under AllTenors are inserted as one vector per tenor. Because the
                     // type switches to VECTOR, the RangeURI check further down runs for them as
                     // well.
-                    if ((_BaseType == BaseTypeAttribute.CURVE)
+                    if ((_BaseType == BaseTypeAttribute.Curve)
                         && (options.CurveIndexes == CurveIndexesOption.AllTenors))
                     {
-                        options.Type = BaseTypeAttribute.VECTOR;
+                        options.Type = BaseTypeAttribute.Vector;
 
                         tempUris = new StringCollection(dataSelectionView1.GetSelUris(_BaseType));
                         var curves = _Manager.API.GetCurves(tempUris);
@@ -219,42 +219,42 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 tempUris = new StringCollection(UriBase.GetUris(tempUris, 4, 4));
                                 tempUris.RemoveDuplicates();
                             }
-                            if (_BaseType == BaseTypeAttribute.VECTOR)
+                            if (_BaseType == BaseTypeAttribute.Vector)
                             {
                                 // Vector picks also bring in aggregated curves as time series
                                 // (only with Default dated copies), plus matrices and structured
                                 // series.
                                 if (this.chkDatedCpsMethod.SelectedIndex == 0)
                                 {
-                                    tempUris.AddRange(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AGGREGATED_CURVE)));
+                                    tempUris.AddRange(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AggregatedCurve)));
                                 }
-                                tempUris.AddRange(this.dataSelectionView1.GetSelUris(BaseType.MATRIX));
-                                tempUris.AddRange(this.dataSelectionView1.GetSelUris(BaseType.STRUCTURED_SERIES));
+                                tempUris.AddRange(this.dataSelectionView1.GetSelUris(BaseType.Matrix));
+                                tempUris.AddRange(this.dataSelectionView1.GetSelUris(BaseType.StructuredSeries));
                             }
                         }
                         else if ((this.cmbProfileMethod.SelectedIndex == 0) && (this.cmbVersionMethod.SelectedIndex == 0))
                         {
                             tempUris = new StringCollection(this.dataSelectionView1.GetSelUris(_BaseType));
-                            if (_BaseType == BaseTypeAttribute.VECTOR)
+                            if (_BaseType == BaseTypeAttribute.Vector)
                             {
                                 if (this.chkDatedCpsMethod.SelectedIndex == 0)
                                 {
-                                    tempUris.AddRange(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AGGREGATED_CURVE)));
+                                    tempUris.AddRange(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AggregatedCurve)));
                                 }
-                                tempUris.AddRange(this.dataSelectionView1.GetSelUris(BaseType.MATRIX));
-                                tempUris.AddRange(this.dataSelectionView1.GetSelUris(BaseType.STRUCTURED_SERIES));
+                                tempUris.AddRange(this.dataSelectionView1.GetSelUris(BaseType.Matrix));
+                                tempUris.AddRange(this.dataSelectionView1.GetSelUris(BaseType.StructuredSeries));
                             }
                         }
                         else if (this.cmbProfileMethod.SelectedIndex == 0)
                         {
-                            if (_BaseType == BaseTypeAttribute.VECTOR)
+                            if (_BaseType == BaseTypeAttribute.Vector)
                             {
                                 if (this.chkDatedCpsMethod.SelectedIndex == 0)
                                 {
-                                    tempUris.AddRange(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AGGREGATED_CURVE)));
+                                    tempUris.AddRange(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AggregatedCurve)));
                                 }
-                                tempUris.AddRange(GetProfileUris(this.dataSelectionView1.GetSelUris(BaseType.MATRIX)));
-                                tempUris.AddRange(GetProfileUris(this.dataSelectionView1.GetSelUris(BaseType.STRUCTURED_SERIES)));
+                                tempUris.AddRange(GetProfileUris(this.dataSelectionView1.GetSelUris(BaseType.Matrix)));
+                                tempUris.AddRange(GetProfileUris(this.dataSelectionView1.GetSelUris(BaseType.StructuredSeries)));
                             }
 
                             // Profile Default, version not Default: each selected profile is
@@ -282,19 +282,19 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 profiles.SetValue(item.Name, i);
                             }
 
-                            if ((_BaseType == BaseTypeAttribute.VECTOR) || (_BaseType == BaseTypeAttribute.SCALAR))
+                            if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.SCALAR))
                             {
                                 // Version Default: "$" is passed as the version for vectors and
                                 // scalars, and "#" for the other kinds.
                                 tempUris = new StringCollection(this.dataSelectionView1.GetAllSelUris(profiles, "$", _BaseType));
-                                if (_BaseType == BaseTypeAttribute.VECTOR)
+                                if (_BaseType == BaseTypeAttribute.Vector)
                                 {
                                     if (this.chkDatedCpsMethod.SelectedIndex == 0)
                                     {
-                                        tempUris.AddRange(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AGGREGATED_CURVE)));
+                                        tempUris.AddRange(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AggregatedCurve)));
                                     }
-                                    tempUris.AddRange(this.dataSelectionView1.GetAllSelUris(profiles, "$", BaseType.MATRIX));
-                                    tempUris.AddRange(this.dataSelectionView1.GetAllSelUris(profiles, "$", BaseType.STRUCTURED_SERIES));
+                                    tempUris.AddRange(this.dataSelectionView1.GetAllSelUris(profiles, "$", BaseType.Matrix));
+                                    tempUris.AddRange(this.dataSelectionView1.GetAllSelUris(profiles, "$", BaseType.StructuredSeries));
                                 }
 
                                 // When nothing matched, the fallback builds one URI per selected
@@ -346,8 +346,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                             // and kept once, if a listed URI starts with its GetUri(false) form.
                             if (this.chkDatedCpsMethod.SelectedIndex != 0)
                             {
-                                var cpsUris = (_BaseType == BaseTypeAttribute.VECTOR) 
-                                    ? new StringCollection(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AGGREGATED_CURVE))) 
+                                var cpsUris = (_BaseType == BaseTypeAttribute.Vector) 
+                                    ? new StringCollection(GetCurveToSeriesUris(this.dataSelectionView1.GetSelUris(BaseType.AggregatedCurve))) 
                                     : tempUris.Clone();
                                 tempUris.Clear();
                                 foreach (var uri in cpsUris)
@@ -388,12 +388,12 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         // Formulas are appended after the dated copy filter, so they are not
                         // checked against the listed URIs.
-                        if ((_BaseType == BaseTypeAttribute.VECTOR) || (_BaseType == BaseTypeAttribute.SCALAR))
+                        if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.SCALAR))
                         {
                             tempUris.AddRange(this.dataSelectionView1.GetSelFormulas());
                         }
 
-                        if (_BaseType == BaseTypeAttribute.CURVE)
+                        if (_BaseType == BaseTypeAttribute.Curve)
                         {
                             // Curve URIs without a version get the default curve version, plus one
                             // parameter per chosen tenor option. The HashSet drops repeats, and an
@@ -439,7 +439,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         // For types other than CURVE, ValidatedUris collects every listed URI that
                         // starts with a chosen URI and carries a RangeURI parameter.
-                        if (options.Type != BaseTypeAttribute.CURVE)
+                        if (options.Type != BaseTypeAttribute.Curve)
                         {
                             var allUris = new StringCollection(this.dataSelectionView1.GetAllUris());
                             foreach (var uri in tempUris)
@@ -517,7 +517,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 switch (cmbProfileProp.SelectedIndex)
                                 {
                                     case 0:
-                                        tempUris = new StringCollection(this.dataSelectionView1.GetAllSelProfileUris(BaseTypeAttribute.PROFILE));
+                                        tempUris = new StringCollection(this.dataSelectionView1.GetAllSelProfileUris(BaseTypeAttribute.Profile));
                                         break;
                                     case 1:
                                         var uris = this.dataSelectionView1.GetAllSelProfileUris().Select(p => p).ToArray();
@@ -677,13 +677,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // Vector selections also contribute the profiles of matrices and
                         // structured series. Curve selections also contribute those of cascades
                         // and spreads.
-                        if (this._BaseType == BaseTypeAttribute.VECTOR)
+                        if (this._BaseType == BaseTypeAttribute.Vector)
                         {
                             profileNames.AddRange(this.dataSelectionView1.GetAllSelProfileNames(new BaseType[] {
-                                BaseType.MATRIX, BaseType.STRUCTURED_SERIES 
+                                BaseType.Matrix, BaseType.StructuredSeries 
                             }));
                         }
-                        else if (this._BaseType == BaseTypeAttribute.CURVE)
+                        else if (this._BaseType == BaseTypeAttribute.Curve)
                         {
                             profileNames.AddRange(this.dataSelectionView1.GetAllSelProfileNames(new BaseType[] {
                                 BaseType.CURVE_CASCADE, BaseType.CURVE_SPREAD 
@@ -706,10 +706,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                         else
                         {
                             StringCollection versionNames = new StringCollection(dataSelectionView1.GetAllSelVersionNames(this._BaseType));
-                            if (this._BaseType == BaseTypeAttribute.VECTOR)
+                            if (this._BaseType == BaseTypeAttribute.Vector)
                             {
                                 versionNames.AddRange(dataSelectionView1.GetAllSelVersionNames(new BaseType[] {
-                                    BaseType.MATRIX, BaseType.STRUCTURED_SERIES
+                                    BaseType.Matrix, BaseType.StructuredSeries
                                 }));
                             }
                             versionNames.Sort();
@@ -721,9 +721,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // for the listed URIs, and only for curves, matrices, aggregated curves
                         // and structures.
                         _ShowDatedCopies = UriBase.GetUris(dataSelectionView1.GetAllUris(), 5, 5).Any();
-                        if (_ShowDatedCopies && ((_BaseType == BaseTypeAttribute.CURVE)
-                            || (_BaseType == BaseTypeAttribute.MATRIX)
-                            || (_BaseType == BaseTypeAttribute.AGGREGATED_CURVE)
+                        if (_ShowDatedCopies && ((_BaseType == BaseTypeAttribute.Curve)
+                            || (_BaseType == BaseTypeAttribute.Matrix)
+                            || (_BaseType == BaseTypeAttribute.AggregatedCurve)
                             || (_BaseType == BaseTypeAttribute.PROFORMA)))
                         {
                             ShowDatedCopies();
@@ -763,7 +763,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             case PropertyKind.ProfileEvents:
                             case PropertyKind.ProfileIdentities:
                             case PropertyKind.ProfileAttributes:
-                                SyncCheckList(this.chkProperties, this.dataSelectionView1.GetAllSelProfileNames(BaseTypeAttribute.PROFILE), (cmbProfileProp.SelectedIndex == 0));
+                                SyncCheckList(this.chkProperties, this.dataSelectionView1.GetAllSelProfileNames(BaseTypeAttribute.Profile), (cmbProfileProp.SelectedIndex == 0));
                                 break;
                         }
                         break;
@@ -808,7 +808,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             if (this._IsUserRange) { return; }
 
             string range;
-            if ((this._BaseType != BaseTypeAttribute.CURVE)
+            if ((this._BaseType != BaseTypeAttribute.Curve)
                 || ((this.pgCtl.FindItem("Indexes for curve data") != null) && ((int)this.pgCtl.FindItem("Indexes for curve data").Value == 4)))
             {
                 this._SelOptions.Range = this._SelOptions.OriginalRange = range = dataSelectionView1.GetSelRange();
@@ -1253,7 +1253,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 // Otherwise only the dated copy of the first URI is restored, for curves, and not
                 // when it is the default curve version.
-                if ((_Uris == null) || !dataSelectionView1.GetSelItems(BaseTypeAttribute.CURVE).Any())
+                if ((_Uris == null) || !dataSelectionView1.GetSelItems(BaseTypeAttribute.Curve).Any())
                 {
                     return;
                 }
@@ -1271,10 +1271,10 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// </summary>
         private void ShowDatedCopies()
         {
-            if ((_ViewMode != 2) && _ShowDatedCopies && ((_BaseType == BaseTypeAttribute.VECTOR)
-                || (_BaseType == BaseTypeAttribute.CURVE)
-                || (_BaseType == BaseTypeAttribute.MATRIX)
-                || (_BaseType == BaseTypeAttribute.AGGREGATED_CURVE)
+            if ((_ViewMode != 2) && _ShowDatedCopies && ((_BaseType == BaseTypeAttribute.Vector)
+                || (_BaseType == BaseTypeAttribute.Curve)
+                || (_BaseType == BaseTypeAttribute.Matrix)
+                || (_BaseType == BaseTypeAttribute.AggregatedCurve)
                 || (_BaseType == BaseTypeAttribute.PROFORMA)))
             {
                 this.chkDatedCopies.Enabled = (this.chkDatedCpsMethod.SelectedIndex == 2);
@@ -1569,7 +1569,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         this.dataSelectionView1.SearchOptions = OfficeSettings.SearchOptions;
                         this.dataSelectionView1.SearchBy = SearchKind.ALL;
 
-                        var profileNames = new StringCollection(this.dataSelectionView1.GetAllSelProfileNames(BaseTypeAttribute.PROFILE));
+                        var profileNames = new StringCollection(this.dataSelectionView1.GetAllSelProfileNames(BaseTypeAttribute.Profile));
                         SyncCheckList(this.chkProperties, profileNames, this.cmbProfileProp.SelectedIndex == 0);
 
                         // Setting index 0 runs cmbProfileProp_SelectedValueChanged when the index
@@ -1788,7 +1788,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case 1:
                 {
                     this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.ExtraLarge);
-                    this._BaseType = BaseTypeAttribute.VECTOR;
+                    this._BaseType = BaseTypeAttribute.Vector;
                     lblDataInfo.Text = ResModule.LoadResString(117);
                     lblProfile1.Text = "Profile:";
                     lblVersion.Text = "Version:";
@@ -1814,7 +1814,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case 3:
                 {
                     this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1234, ImageSize.ExtraLarge);
-                    this._BaseType = BaseTypeAttribute.CURVE;
+                    this._BaseType = BaseTypeAttribute.Curve;
                     lblDataInfo.Text = ResModule.LoadResString(119);
                     this.lblProfile1.Text = "Curve:";
                     this.lblVersion.Text = "Ondate:";
@@ -1827,7 +1827,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case 4:
                 {
                     this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1250, ImageSize.ExtraLarge);
-                    this._BaseType = BaseTypeAttribute.MATRIX;
+                    this._BaseType = BaseTypeAttribute.Matrix;
                     lblDataInfo.Text = ResModule.LoadResString(120);
                     this.lblProfile1.Text = "Matrix:";
                     this.lblVersion.Text = "Ondate:";
@@ -1840,7 +1840,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case 5:
                 {
                     this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.ExtraLarge);
-                    this._BaseType = BaseTypeAttribute.AGGREGATED_CURVE;
+                    this._BaseType = BaseTypeAttribute.AggregatedCurve;
                     lblDataInfo.Text = ResModule.LoadResString(126);
                     this.lblProfile1.Text = "Profile:";
                     this.lblVersion.Text = "Version:";
@@ -1867,7 +1867,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             // Conversions for vectors and curves are allowed only when both profile and version
             // are Default; otherwise the status line explains why. ReadMethod_SelectedValueChanged
             // applies the same rule.
-            if ((this._BaseType == BaseTypeAttribute.VECTOR) || (this._BaseType == BaseTypeAttribute.CURVE))
+            if ((this._BaseType == BaseTypeAttribute.Vector) || (this._BaseType == BaseTypeAttribute.Curve))
             {
                 if ((this.cmbProfileMethod.SelectedIndex == 0) &&
                     (this.cmbVersionMethod.SelectedIndex == 0))
@@ -1990,7 +1990,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
             }
 
-            if ((this._BaseType == BaseTypeAttribute.VECTOR) || (this._BaseType == BaseTypeAttribute.CURVE))
+            if ((this._BaseType == BaseTypeAttribute.Vector) || (this._BaseType == BaseTypeAttribute.Curve))
             {
                 if ((this.cmbProfileMethod.SelectedIndex == 0) &&
                     (this.cmbVersionMethod.SelectedIndex == 0))
@@ -2011,7 +2011,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
 
             // For curves SyncRange depends on all three methods.
-            if (this._BaseType == BaseTypeAttribute.CURVE)
+            if (this._BaseType == BaseTypeAttribute.Curve)
             {
                 this.SyncRange();
             }
@@ -2281,19 +2281,19 @@ namespace ObteTo.Gdm.ExcelAddIn
             _ByCode = true;
             switch (options.Type)
             {
-                case BaseTypeAttribute.VECTOR:
+                case BaseTypeAttribute.Vector:
                     this.cmbDataKind.SelectedIndex = 0;
                     break;
                 case BaseTypeAttribute.SCALAR:
                     this.cmbDataKind.SelectedIndex = 1;
                     break;
-                case BaseTypeAttribute.CURVE:
+                case BaseTypeAttribute.Curve:
                     this.cmbDataKind.SelectedIndex = 2;
                     break;
-                case BaseTypeAttribute.MATRIX:
+                case BaseTypeAttribute.Matrix:
                     this.cmbDataKind.SelectedIndex = 3;
                     break;
-                case BaseTypeAttribute.AGGREGATED_CURVE:
+                case BaseTypeAttribute.AggregatedCurve:
                     if (this.cmbDataKind.Items.Count > 4)
                     {
                         this.cmbDataKind.SelectedIndex = 4;
@@ -2328,7 +2328,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             switch (_ViewMode)
             {
                 case 0:
-                    if (_BaseType == BaseTypeAttribute.VECTOR || _BaseType == BaseTypeAttribute.SCALAR || _BaseType == BaseTypeAttribute.PROFORMA || _BaseType == BaseTypeAttribute.CURVE)
+                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.SCALAR || _BaseType == BaseTypeAttribute.PROFORMA || _BaseType == BaseTypeAttribute.Curve)
                     {
                         child = category.AddChildItem(PropertyItemType.PropertyItemString, "Range",
                             (string.IsNullOrEmpty(options.Range) 
@@ -2341,7 +2341,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     category = this.pgCtl.AddCategory("Settings");
                     category.Expanded = true;
 
-                    if (_BaseType == BaseTypeAttribute.CURVE)
+                    if (_BaseType == BaseTypeAttribute.Curve)
                     {
                         // The constraint data must match the CurveIndexesOption values, because
                         // GetSelProperties casts the value straight back.
@@ -2397,13 +2397,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                     spin.Min = -1;
                     child.Tag = "precision";
 
-                    if (_BaseType == BaseTypeAttribute.VECTOR || _BaseType == BaseTypeAttribute.SCALAR || _BaseType == BaseTypeAttribute.CURVE || _BaseType == BaseTypeAttribute.AGGREGATED_CURVE || _BaseType == BaseTypeAttribute.PROFORMA)
+                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.SCALAR || _BaseType == BaseTypeAttribute.Curve || _BaseType == BaseTypeAttribute.AggregatedCurve || _BaseType == BaseTypeAttribute.PROFORMA)
                     {
                         child = category.AddChildItem(PropertyItemType.PropertyItemEnum, "Display mode", (int)options.DisplayMode);
                             child.Constraints.Add("Vertical", 0);
                             child.Constraints.Add("Horizontal", 1);
                         child.Tag = "displaymode";
-                        if (_BaseType == BaseTypeAttribute.VECTOR)
+                        if (_BaseType == BaseTypeAttribute.Vector)
                         {
                             // Intraday modes are offered only for vectors.
                             child.Constraints.Add("Intraday Hourly", 2);
