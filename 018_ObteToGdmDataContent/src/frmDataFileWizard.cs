@@ -370,11 +370,11 @@ namespace ObteTo.Gdm.DataContent
         {
             // The three scheduling values are stored as integer properties written in text.
             // Convert.ToInt32 rounds any fraction to the nearest whole number.
-            _DataFileProps.Add(new PropertyItem("RetryNumber", BaseType.Integer,
+            _DataFileProps.Add(new PropertyItem("RetryNumber", BaseType.Numeric,
                 Convert.ToInt32(txtRetry.Value).ToString()));
-            _DataFileProps.Add(new PropertyItem("RetryDelay", BaseType.Integer,
+            _DataFileProps.Add(new PropertyItem("RetryDelay", BaseType.Numeric,
                 Convert.ToInt32(txtRetryDelay.Value).ToString()));
-            _DataFileProps.Add(new PropertyItem("SplitGdmx", BaseType.Integer,
+            _DataFileProps.Add(new PropertyItem("SplitGdmx", BaseType.Numeric,
                 Convert.ToInt32(txtSplit.Value).ToString()));
         }
 
@@ -448,7 +448,7 @@ namespace ObteTo.Gdm.DataContent
                     }
                     else
                     {
-                        if (!this._Manager.PolicyControl.CanCreate(MetaType.DataOutputFile))
+                        if (!this._Manager.PolicyControl.CanCreate(MetaType.DataOutputFiles))
                         {
                             result = _Manager.ShowSecurityMessage();
                         }
