@@ -20,6 +20,7 @@ using ObteTo.Gdm.Workflow.API;
 using Ixbetia.WinACL;
 using XtremeCommandBars;
 using XtremeReportControl;
+using AxXtremeReportControl;
 
 namespace ObteTo.Gdm.QualityManager
 {
