@@ -183,6 +183,11 @@ namespace ObteTo.Gdm.Core
         public static string StripWhitespace(this string value) => value == null ? null : new string(value.Where(c => !char.IsWhiteSpace(c)).ToArray());
 
         /// <summary>
+        /// The letters of the text, in order (empty for null).
+        /// </summary>
+        public static string GetLetters(this string value) => value == null ? string.Empty : new string(value.Where(char.IsLetter).ToArray());
+
+        /// <summary>
         /// First letter in capitals, the rest as it is.
         /// </summary>
         public static string ToSentenceCase(this string value)
