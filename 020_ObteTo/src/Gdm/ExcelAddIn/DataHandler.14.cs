@@ -61,12 +61,12 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // original range, not from CurrentCell.
                         if (index != -1)
                         {
-                            CurrentCell = (options.DisplayMode == DataDisplayMode.Horizontal) ? range.Offset[0, index + 1]
+                            CurrentCell = (options.DisplayMode == DisplayType.Horizontal) ? range.Offset[0, index + 1]
                                 : range.Offset[index + 1, 0];
                         }
                         else
                         {
-                            CurrentCell = (options.DisplayMode == DataDisplayMode.Horizontal) ? CurrentCell.Offset[0, 1]
+                            CurrentCell = (options.DisplayMode == DisplayType.Horizontal) ? CurrentCell.Offset[0, 1]
                                 : CurrentCell.Offset[1, 0];
                         }
 
@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             // Horizontal mode stacks each column's values downward under a header
                             // row, the "vertical insertion" named below; the else branch lays the
                             // same data across.
-                            if (options.DisplayMode == DataDisplayMode.Horizontal)
+                            if (options.DisplayMode == DisplayType.Horizontal)
                             {
                                 // Vertical data insertion ------------------------------
 
@@ -112,7 +112,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 // the sheet's row count.
                                 if (Row > CurrentCell.Worksheet.Rows.Count)
                                 {
-                                    TaskDialog.Show(ResModule.LoadResString(149, Row.ToString(), CurrentCell.Worksheet.Rows.Count.ToString()), TaskDialogIcons.IconWarning);
+                                    TaskDialog.Show(ResModule.LoadResString(149, Row.ToString(), CurrentCell.Worksheet.Rows.Count.ToString()), TaskDialogIcon.Warning);
                                     return false;
                                 }
 
@@ -307,7 +307,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 // column 5 with 20 values needs column 26.
                                 if (iCount > CurrentCell.Worksheet.Columns.Count)
                                 {
-                                    TaskDialog.Show(ResModule.LoadResString(149, iCount.ToString(), CurrentCell.Worksheet.Columns.Count.ToString()), TaskDialogIcons.IconWarning);
+                                    TaskDialog.Show(ResModule.LoadResString(149, iCount.ToString(), CurrentCell.Worksheet.Columns.Count.ToString()), TaskDialogIcon.Warning);
                                     return false;
                                 }
 
@@ -481,7 +481,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             // Set up current cell to point to the next available space for 
                             // additional data.
 
-                            CurrentCell = (options.DisplayMode == DataDisplayMode.Horizontal) ? CurrentCell.Offset[0, sS.Columns.Count + 2]
+                            CurrentCell = (options.DisplayMode == DisplayType.Horizontal) ? CurrentCell.Offset[0, sS.Columns.Count + 2]
                                 : CurrentCell.Offset[sS.Columns.Count + 2, 0];
                         }
                         else
@@ -494,7 +494,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     Exceptions = true;
                                     CurrentCell.AddCellComment(ResModule.LoadResString(148));
-                                    CurrentCell = (options.DisplayMode == DataDisplayMode.Horizontal) ? CurrentCell.Offset[0, 2]
+                                    CurrentCell = (options.DisplayMode == DisplayType.Horizontal) ? CurrentCell.Offset[0, 2]
                                         : CurrentCell.Offset[2, 0];
                                 }
                             } 
@@ -519,12 +519,12 @@ namespace ObteTo.Gdm.ExcelAddIn
                             else
                             {
                                 // Add a missing comment to the cell...
-                                ((options.DisplayMode == DataDisplayMode.Horizontal) ? CurrentCell.Offset[0, 1]
+                                ((options.DisplayMode == DisplayType.Horizontal) ? CurrentCell.Offset[0, 1]
                                     : CurrentCell.Offset[1, 0]).AddCellComment(ResModule.LoadResString(127, "Structured Series"));
                             }
 
                             // Create a space for the next Model...
-                            CurrentCell = (options.DisplayMode == DataDisplayMode.Horizontal) ? CurrentCell.Offset[0, 2]
+                            CurrentCell = (options.DisplayMode == DisplayType.Horizontal) ? CurrentCell.Offset[0, 2]
                                 : CurrentCell.Offset[2, 0];
 
                             }
@@ -604,7 +604,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         if (colNames.Count != sd.Columns.Count)
                         {
-                            TaskDialog.Show(ResModule.LoadResString(170), TaskDialogIcons.IconError, TaskDialogButton.BtnOK);
+                            TaskDialog.Show(ResModule.LoadResString(170), TaskDialogIcon.Error, TaskDialogButton.OK);
                             return;
                         }
 
@@ -788,7 +788,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             }
                             else
                             {
-                                TaskDialog.Show(ResModule.LoadResString(150, colNames[j]), TaskDialogIcons.IconError);
+                                TaskDialog.Show(ResModule.LoadResString(150, colNames[j]), TaskDialogIcon.Error);
                                 return;
                             }
                         }
@@ -810,16 +810,16 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // result is read after the call.
                         if (MyApp.API.HasException)
                         {
-                            TaskDialog.Show(ResModule.LoadResString(151, "structured series"), MyApp.API.Exception, TaskDialogIcons.IconError);
+                            TaskDialog.Show(ResModule.LoadResString(151, "structured series"), MyApp.API.Exception, TaskDialogIcon.Error);
                         }
                         else
                         {
-                            TaskDialog.Show(ResModule.LoadResString(113), TaskDialogIcons.IconInformation);
+                            TaskDialog.Show(ResModule.LoadResString(113), TaskDialogIcon.Information);
                         }
                     }
                     else if (tp == null)
                     {
-                        TaskDialog.Show(ResModule.LoadResString(152, "Template", "Structured series"), TaskDialogIcons.IconInformation);
+                        TaskDialog.Show(ResModule.LoadResString(152, "Template", "Structured series"), TaskDialogIcon.Information);
                     }
                 }
             }

@@ -188,13 +188,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                         while (nextRowIndex < cols)
                         {
                             //Missing or empty values are written as the replacement value
-                            if ((((normeZa.BaseType == Series || normeZa.BaseType == AggregateSeries) && normeZa.NumericSeries.Data[sourceIndex].IsMissing()) || values.GetValue(sourceIndex).ToString() == Empty))
+                            if ((((normeZa.BaseType == NumericSeries || normeZa.BaseType == AggregatedCurve) && normeZa.NumericSeries.Data[sourceIndex].IsMissing()) || values.GetValue(sourceIndex).ToString() == Empty))
                             {
                                 sourceIndexes[arrayRow, nextRowIndex] = options.ReplaceValue;
                             }
                             else
                             {
-                                if (normeZa.BaseType == Instance)
+                                if (normeZa.BaseType == DateSeries)
                                 {
                                     sourceIndexes[arrayRow, nextRowIndex] = (Convert.ToDateTime((values.GetValue(sourceIndex))));
                                 }
@@ -375,7 +375,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             long rows = range.Rows.Count;
             try
             {
-                if (bt == TextSeries)
+                if (bt == StringSeries)
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -384,7 +384,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         cell.Value2 = "'" + cell.Text;
                     }
                 }
-                else if (bt == Series || bt == AggregateSeries)
+                else if (bt == NumericSeries || bt == AggregatedCurve)
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -413,7 +413,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 // The forced text was needed only while reading. Each non-numeric cell is set back
                 // to its displayed text.
-                if ((bt == TextSeries || bt == Series || bt == AggregateSeries))
+                if ((bt == StringSeries || bt == NumericSeries || bt == AggregatedCurve))
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -469,7 +469,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             long columns = range.Columns.Count;
             try
             {
-                if (baseType == TextSeries)
+                if (baseType == StringSeries)
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -478,7 +478,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         cell.Value2 = "'" + cell.Text;
                     }
                 }
-                else if (baseType == Series || baseType == AggregateSeries)
+                else if (baseType == NumericSeries || baseType == AggregatedCurve)
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -503,7 +503,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 {
                     locObjs = (object[,])range.Value2;
                 }
-                if ((baseType == TextSeries || baseType == Series || baseType == AggregateSeries))
+                if ((baseType == StringSeries || baseType == NumericSeries || baseType == AggregatedCurve))
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {

@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Tenor order is hidden when curve indexes are set to delivery dates
                     item = pgCtl.FindItem("Tenor sort order");
                     if (item != null)
-                        item.Hidden = ((int)e.item.Value == (int)CurveIndexes.DeliveryDates);
+                        item.Hidden = ((int)e.item.Value == (int)CurveIndexesOption.DeliveryDates);
                     break;
                 case "Header format":
                     item = pgCtl.FindItem("Show header");
@@ -112,10 +112,10 @@ namespace ObteTo.Gdm.ExcelAddIn
             _Manager.PopulateHeaderFormats(item);
             item.Tag = "headerformat";
             item = general.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemEnum, "Skip", _SelOptions.Skip);
-            item.Constraints.Add("None", (int)MissingValueSkip.None);
-            item.Constraints.Add("All", (int)MissingValueSkip.All);
-            item.Constraints.Add("First Series", (int)MissingValueSkip.FirstSeries);
-            item.Constraints.Add("Empty Row", (int)MissingValueSkip.EmptyRow);
+            item.Constraints.Add("None", (int)SkipOption.NoSkip);
+            item.Constraints.Add("All", (int)SkipOption.SkipAll);
+            item.Constraints.Add("First Series", (int)SkipOption.SkipFirst);
+            item.Constraints.Add("Empty Row", (int)SkipOption.SkipEmptyRow);
             item.SelectItemByData((int)_SelOptions.Skip);
             item.Tag = "skip";
             item = general.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Replace missing value", _SelOptions.ReplaceValue);
@@ -131,9 +131,9 @@ namespace ObteTo.Gdm.ExcelAddIn
             /// Curves...
             XtremePropertyGrid.PropertyGridItem curves = pgCtl.AddCategory("Curves");
             curves.Expanded = true;
-            // The hide check compares this value with (int)CurveIndexes.DeliveryDates, so the data
+            // The hide check compares this value with (int)CurveIndexesOption.DeliveryDates, so the data
             // values 0 to 3 must stay in step with that enum.
-            item = curves.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemEnum, "Indexes for curve data", (int)CurveIndexes.Tenors);
+            item = curves.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemEnum, "Indexes for curve data", (int)CurveIndexesOption.Tenors);
             item.Constraints.Add("Tenors", 0);
             item.Constraints.Add("AbsoluteTenors", 1);
             item.Constraints.Add("RelativeTenors", 2);
@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             child.Constraints.Add(TenorSortOrder.Descending_to_future.ToString(), (int)TenorSortOrder.Descending_to_future);
             // Applies at load the same hide rule that pgCtl_ValueChanged applies on edits, so the
             // start state matches.
-            child.Hidden = ((int)item.Value == (int)CurveIndexes.DeliveryDates);
+            child.Hidden = ((int)item.Value == (int)CurveIndexesOption.DeliveryDates);
             child.Tag = "tenororder";
             child = curves.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemEnum, "Include unseen tenors");
             child.Constraints.Add("No", 0);

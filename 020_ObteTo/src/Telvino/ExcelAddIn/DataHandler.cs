@@ -37,14 +37,14 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 foreach (Range r in rng.Cells)
                 {
-                    if (result.Count > 0 && (r.Value2 == null || ObteTo.Telvino.Base.RangeUri.IsRangeUri(r.Value2.ToString().Trim())))
+                    if (result.Count > 0 && (r.Value2 == null || ObteTo.Gdm.Base.RangeUri.IsRangeUri(r.Value2.ToString().Trim())))
                     {
                         break;
                     }
 
                     int moveBackwardDate = 0;
 
-                    if ((r.Value2 != null && ObteTo.Telvino.Base.UriBase.IsModelOrAliasUri(r.Value2.ToString())) ||
+                    if ((r.Value2 != null && ObteTo.Gdm.Base.UriBase.IsModelOrAliasUri(r.Value2.ToString())) ||
                         ((bool)r.HasFormula && ExcelHandler.IsFunction(r.Formula.ToString(), "TelvinoUri")))
                     {
                         string uri = r.Value2.ToString();
@@ -56,9 +56,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                             Range rangeDate = r;
                             string date = rangeDate.Value2?.ToString().Trim() ?? string.Empty;
 
-                            while (string.IsNullOrEmpty(date) || (!ObteTo.Telvino.Base.RangeUri.IsRangeUri(date) && !date.StartsWith("Tenors", StringComparison.OrdinalIgnoreCase) && !date.StartsWith("DeliveryDates", StringComparison.OrdinalIgnoreCase) && !date.StartsWith("AbsoluteTenors", StringComparison.OrdinalIgnoreCase) && !date.StartsWith("RelativeTenors", StringComparison.OrdinalIgnoreCase)))
+                            while (string.IsNullOrEmpty(date) || (!ObteTo.Gdm.Base.RangeUri.IsRangeUri(date) && !date.StartsWith("Tenors", StringComparison.OrdinalIgnoreCase) && !date.StartsWith("DeliveryDates", StringComparison.OrdinalIgnoreCase) && !date.StartsWith("AbsoluteTenors", StringComparison.OrdinalIgnoreCase) && !date.StartsWith("RelativeTenors", StringComparison.OrdinalIgnoreCase)))
                             {
-                                if (string.IsNullOrEmpty(date) || (!ObteTo.Telvino.Base.UriBase.IsModelOrAliasUri(date) && !(bool)rangeDate.HasFormula && !ExcelHandler.IsFunction(rangeDate.Formula.ToString(), "TelvinoUri")))
+                                if (string.IsNullOrEmpty(date) || (!ObteTo.Gdm.Base.UriBase.IsModelOrAliasUri(date) && !(bool)rangeDate.HasFormula && !ExcelHandler.IsFunction(rangeDate.Formula.ToString(), "TelvinoUri")))
                                 {
                                     break;
                                 }
@@ -137,7 +137,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     Range rngActive = displayMode == DisplayType.DisplayHorizontal ? range.Offset[0, iCol] : range.Offset[iCol, 0];
 
                     // if encounter an empty first then exit loop
-                    if (!OfficeSettings.IgnoreEmptySpace && (rngActive.Value2 == null || ObteTo.Telvino.Base.RangeUri.IsRangeUri(rngActive.Value2.ToString().Trim())))
+                    if (!OfficeSettings.IgnoreEmptySpace && (rngActive.Value2 == null || ObteTo.Gdm.Base.RangeUri.IsRangeUri(rngActive.Value2.ToString().Trim())))
                     {
                         break;
                     }

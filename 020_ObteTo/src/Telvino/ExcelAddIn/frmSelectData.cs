@@ -1787,7 +1787,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 case 1:
                 {
-                    this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.ExtraLarge);
+                    this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.Size48);
                     this._BaseType = BaseTypeAttribute.Vector;
                     lblDataInfo.Text = ResModule.LoadResString(117);
                     lblProfile1.Text = "Profile:";
@@ -1800,7 +1800,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 case 2:
                 {
-                    this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.ExtraLarge);
+                    this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.Size48);
                     this._BaseType = BaseTypeAttribute.SCALAR;
                     lblDataInfo.Text = ResModule.LoadResString(117);
                     lblProfile1.Text = "Profile:";
@@ -1813,7 +1813,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 case 3:
                 {
-                    this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1234, ImageSize.ExtraLarge);
+                    this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1234, ImageSize.Size48);
                     this._BaseType = BaseTypeAttribute.Curve;
                     lblDataInfo.Text = ResModule.LoadResString(119);
                     this.lblProfile1.Text = "Curve:";
@@ -1826,7 +1826,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 case 4:
                 {
-                    this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1250, ImageSize.ExtraLarge);
+                    this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1250, ImageSize.Size48);
                     this._BaseType = BaseTypeAttribute.Matrix;
                     lblDataInfo.Text = ResModule.LoadResString(120);
                     this.lblProfile1.Text = "Matrix:";
@@ -1839,7 +1839,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 case 5:
                 {
-                    this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.ExtraLarge);
+                    this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.Size48);
                     this._BaseType = BaseTypeAttribute.AggregatedCurve;
                     lblDataInfo.Text = ResModule.LoadResString(126);
                     this.lblProfile1.Text = "Profile:";
@@ -1852,7 +1852,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 case 6:
                 {
-                    this.pbData.Image = global::ObteTo.Telvino.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.ExtraLarge);
+                    this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.Size48);
                     this._BaseType = BaseTypeAttribute.PROFORMA;
                     lblDataInfo.Text = ResModule.LoadResString(117);
                     lblProfile1.Text = "Profile:";
@@ -2588,15 +2588,15 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     cmbDataKind.Items.Add(new ItemData("Aggregated Curves", 5));
                     cmbDataKind.Items.Add(new ItemData("Structure", 6));
-                    this.pbOptions.Image = Resources.GlobalResources.LoadGlbResImage(903, ImageSize.ExtraLarge);
+                    this.pbOptions.Image = Resources.GlobalResources.LoadGlbResImage(903, ImageSize.Size48);
                     this.lblOptions.Text = ResModule.LoadResString(122);
                     dataSelectionView1.AllowLabels = false;
                     pnlData.Visible = true;
                     break;
                 case 1:
-                    this.pbProperties.Image = Resources.GlobalResources.LoadGlbResImage(1225, ImageSize.ExtraLarge);
+                    this.pbProperties.Image = Resources.GlobalResources.LoadGlbResImage(1225, ImageSize.Size48);
                     lvProperties.SmallImageList = Resources.GlobalResources.GetGlbResImageList(new [] { "1226" }, ImageSize.Small);
-                    this.pbOptions.Image = Resources.GlobalResources.LoadGlbResImage(903, ImageSize.ExtraLarge);
+                    this.pbOptions.Image = Resources.GlobalResources.LoadGlbResImage(903, ImageSize.Size48);
                     this.lblOptions.Text = ResModule.LoadResString(124);
                     this.lblPropertiesInfo.Text = ResModule.LoadResString(121);
                     dataSelectionView1.AllowFormulas = false;
