@@ -7,8 +7,6 @@ using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.UI;
-using ObteTo.Gdm.Base.Api;
-using ObteTo.Gdm.Api;
 using ObteTo.Gdm.Data;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.Base.Models;
 using ObteTo.Gdm.Extensibility;
 
 namespace ObteTo.Gdm.Ide

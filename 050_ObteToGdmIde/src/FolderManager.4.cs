@@ -6,7 +6,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.UI;
 using ObteTo.Gdm.Types;
 

@@ -23,7 +23,6 @@ using ObteTo.Gdm.WebSockets;
 using ObteTo.Gdm.UI;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Editors;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Resources;
 
 namespace ObteTo.Gdm.Ide

@@ -4,8 +4,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Extensibility;
 
 using ObteTo.Gdm.API;
-using ObteTo.Gdm.FolderManager;
-using ObteTo.Gdm.Security.API;
 using ObteTo.Gdm.Settings;
 
 namespace ObteTo.Gdm.Ide
@@ -16,7 +14,7 @@ namespace ObteTo.Gdm.Ide
 	/// only when TaskPanel.NewKey reports a key different from the last one. Details are usually
 	/// cleared and refilled on every call.
 	/// </summary>
-	internal class FolderManager : IdeHandlerExt
+	internal partial class FolderManager : IdeHandlerExt
 	{
 		/// <summary>
 		/// Node kinds not listed in the switch leave the panel exactly as it was.

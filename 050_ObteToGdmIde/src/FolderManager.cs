@@ -5,15 +5,12 @@ using System.Windows.Forms;
 
 using ObteTo.Gdm.API;
 
-using ObteTo.Gdm.Cssa;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Base;
 
 using ObteTo.Gdm.Resources;
-using ObteTo.Gdm.Retentivity;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.Tasks.ChangeAlert;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.UI;
 
@@ -26,8 +23,6 @@ namespace ObteTo.Gdm.Ide
         IdeForm _Parent;
         IBrowserCtlExt _BrowserExt;
         bool _RefreshByF5;
-
-        public IdeExplorerImpl Explorer { get; }
 
         void FoldersHandler_IdeCmdExecute(object sender, IdeCmdExecuteEventArgs e)
         {

@@ -11,35 +11,18 @@ using AxXtremeDockingPane;
 using ObteTo.Gdm.Base.API;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.UI;
-using ObteTo.Gdm.UI.Services.Ctls.CSVAdapter;
-using ObteTo.Gdm.UI.Services.Ctls.DataArchive;
 using ObteTo.Gdm.WebSockets;
 using XtremeDockingPane;
 using System.Drawing.Printing;
-using ObteTo.Gdm.Editor.XtremeCtrls;
-using ObteTo.Gdm.Newsbeat.XtremeCtrls;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.Settings.XtremeUI;
-using ObteTo.Gdm.UI.Properties.XtremeCtrls;
-using ObteTo.Gdm.UI.Services.Ctls.Email;
-using ObteTo.Gdm.DataCharts;
 using ActiproSoftware.Text.Implementation;
 using ActiproSoftware.Windows.Extensions;
 using ActiproSoftware.Text;
 using ObteTo.Gdm.Editors;
 using ActiproSoftware.Shared.UI.Docking;
-using ModelOperations = ObteTo.Gdm.Controls.ModelOperations;
 using Ixbetia;
-using Ixbetia.Windows.Presentation;
-using Ixbetia.Property;
-using Ixbetia.Forms;
-using CommandBar = ObteTo.Gdm.Settings.WinUI.CommandBar;
-using CommandBars = ObteTo.Gdm.Settings.WinUI.CommandBars;
-using CommandBarPopup = ObteTo.Gdm.Settings.WinUI.CommandBarPopup;
-using CommandBarButton = ObteTo.Gdm.Settings.WinUI.CommandBarButton;
-using SlnSystem = Ixbetia.System;
 
 #endregion
 

@@ -16,8 +16,9 @@ namespace ObteTo.Gdm.Ide
 	///</summary>
 	class IdeFoldersImpl : IdeFoldersExt
 	{
-		public override bool HasFocus
+		public new bool HasFocus
 		{
+			get { return base.HasFocus; }
 			set { base.HasFocus = value; }
 		}
 

@@ -20,7 +20,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Resources;

@@ -65,7 +65,7 @@ namespace ObteTo.Gdm.Ide
 
                     SettingsManager.Initialize(new CustomSettings { VisualTheme = VisualTheme.Office2016, ColorScheme = ColorScheme.Office2016White });
 
-                    if (!ObteTo.Gdm.Core.CommandLineArgs.Current.IsOff("splash"))
+                    if (!ObteTo.Gdm.Base.CommandLineArgs.Current.IsOff("splash"))
                         ShowSplashScreen();
                 
                     // Bundled modules are written to the registry only on the first ClickOnce run,

@@ -2,10 +2,6 @@ using System.Drawing;
 using System.IO;
 using System.Security;
 using System.Windows.Forms;
-using AxInterop.XtremeCommandBars;
-using AxInterop.XtremeDockingPane;
-using AxInterop.XtremeReportControl;
-using AxInterop.XtremeTaskPanel;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
 using ObteTo.Gdm.Core;
@@ -66,22 +62,22 @@ namespace ObteTo.Gdm.Ide
         /// The default size of Icon applies only when the caller passes none; the state selects the
         /// image variant.
         /// </summary>
-        public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Icon)
+        public static Image LoadResImage(string key, ImageState state, ImageSize size = ImageSize.Small)
         {
             return ObteTo.Gdm.Resources.GlobalResources.LoadResImage(_Resources, key, state, size);
         }
 
-        public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Icon)
+        public static Bitmap LoadResBitmap(string key, ImageState state, ImageSize size = ImageSize.Small)
         {
             return ObteTo.Gdm.Resources.GlobalResources.LoadResBitmap(_Resources, key, state, size);
         }
 
-        public static Image LoadResImage(string key, ImageSize size = ImageSize.Icon)
+        public static Image LoadResImage(string key, ImageSize size = ImageSize.Small)
         {
             return ObteTo.Gdm.Resources.GlobalResources.LoadResImage(_Resources, key, size);
         }
 
-        public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Icon)
+        public static Bitmap LoadResBitmap(string key, ImageSize size = ImageSize.Small)
         {
             return ObteTo.Gdm.Resources.GlobalResources.LoadResBitmap(_Resources, key, size);
         }

@@ -1,8 +1,4 @@
-using ObteTo.Gdm.Base.Common;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Collections;
-using ObteTo.Gdm.UI.Data;
-using ObteTo.Gdm.DataCharts;
 
 namespace ObteTo.Gdm.Ide
 {

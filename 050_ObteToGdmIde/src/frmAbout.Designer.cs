@@ -1,6 +1,5 @@
 using Ixbetia;
 using ObteTo.Gdm;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Settings;
 using System;

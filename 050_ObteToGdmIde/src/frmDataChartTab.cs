@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Ide.UI;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Resources;

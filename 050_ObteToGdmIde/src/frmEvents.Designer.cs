@@ -1,4 +1,3 @@
-using AGL.XtremeCommandBars.Comon;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;

@@ -13,11 +13,9 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Types;
-using ObteTo.Gdm.DataCharts;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.API;
 using String = System.String;
-using static ObteTo.Gdm.Ide.Explorer;
 
 namespace ObteTo.Gdm.Ide
 {

@@ -18,7 +18,7 @@ using System.Windows.Forms;
 using Ixbetia.WinACL;
 using Ixbetia.WinAGL;
 using XtremeCommandBars;
-using ScriptBase = ObteTo.Gdm.Extensibility.ScriptBase;
+using ScriptBase = ObteTo.Gdm.ScriptBase;
 
 namespace ObteTo.Gdm.Ide
 {

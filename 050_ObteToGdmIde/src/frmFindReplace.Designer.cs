@@ -1,7 +1,6 @@
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Properties;
 using ObteTo.Gdm.Security;
 using System.Windows.Forms;
 

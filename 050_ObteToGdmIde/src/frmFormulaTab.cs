@@ -21,7 +21,6 @@ using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Types;
 using Ixbetia.WinACL;
 using Ixbetia.WinADL;
-using SyntaxEditor;
 using XtremeCommandBars;
 using XtremeDockingPane;
 using XtremeReportControl;

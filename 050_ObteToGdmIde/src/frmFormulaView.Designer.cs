@@ -7,7 +7,6 @@ using AxXtremeReportControl;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.CrossCutting;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Settings;

@@ -4,9 +4,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ObteTo.Util;
 using ObteTo.Gdm.Dialogs;
-using ObteTo.Gdm.Forms;
 using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.Extensibility;
 

@@ -14,11 +14,8 @@ using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
 using Ixbetia;
-using Ixbetia.Suncom1;
-using Ixbetia.WinSec;
 using Ixbetia.WinACL;
 using AxXtremeDockingPane;
-using ObteTo.Gdm.Extensibility.Library;
 using ObteTo.Gdm.Base.API;
 using Version = ObteTo.Gdm.API.Version;
 

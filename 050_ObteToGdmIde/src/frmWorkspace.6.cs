@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor.WinForms;
 
 using ObteTo.DataLibrary;
-using ObteTo.DataLibrary.Dto;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;

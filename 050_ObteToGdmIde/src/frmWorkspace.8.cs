@@ -7,7 +7,6 @@ using AxXtremeDockingPane;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Editors;
 using ObteTo.Gdm.Extensibility;

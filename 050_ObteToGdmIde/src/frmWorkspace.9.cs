@@ -6,23 +6,17 @@ using System.Windows.Forms;
 using XtremeCommandBars;
 using XtremeReportControl;
 using XtremeDockingPane;
-using XtremeDockingPane.AutoHide;
 
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;
-using ObteTo.Gdm.Common;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.MessageBox;
-using ObteTo.Gdm.Reporting;
-using ObteTo.Gdm.Resources.I18N;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.UI;
-using ObteTo.Gdm.Workspace;
 
 namespace ObteTo.Gdm.Ide
 {

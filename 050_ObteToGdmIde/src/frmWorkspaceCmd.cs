@@ -1,4 +1,3 @@
-using ObteTo.Data.Diagnostics;
 using ObteTo.DataLibrary;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
