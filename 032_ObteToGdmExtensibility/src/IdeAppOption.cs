@@ -23,5 +23,7 @@ namespace ObteTo.Gdm.Extensibility
 		/// </summary>
 		[Description( "Synchronously update client-side server status" )] DisableServerSync = 0x0040,
 		[Description( "Enable settings sync" )] EnableSyncSettings = 0x0080,
+		/// <summary>Connects without loading the server environment (calendars, time zones, functions).</summary>
+		[Description( "No server environment" )] NoEnvironment = 0x0100,
 	}
 }

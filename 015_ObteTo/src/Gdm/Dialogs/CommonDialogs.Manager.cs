@@ -57,6 +57,20 @@ namespace ObteTo.Gdm.Dialogs
         }
 
         /// <summary>
+        /// Gives the property grid item the texts as its list (once each, blanks out; Sorted,
+        /// IncludeUnspecified and IncludeOtherLink as for the combo box); the item's value is left
+        /// as it is, so free text still stands.
+        /// </summary>
+        public void PopulateList(XtremePropertyGrid.PropertyGridItem item, IEnumerable<string> items, PopulateOption options = PopulateOption.None)
+        {
+            var value = item.Value;
+            var list = (items ?? Enumerable.Empty<string>()).Where(s => !string.IsNullOrWhiteSpace(s)).Distinct(StringComparer.CurrentCultureIgnoreCase);
+            if (options.HasFlag(PopulateOption.Sorted)) list = list.OrderBy(s => s, StringComparer.CurrentCultureIgnoreCase);
+            item.Populate(list.Select(s => new KeyValuePair<string, int>(s, 0)), options & ~PopulateOption.KeepSelected);
+            item.Value = value;
+        }
+
+        /// <summary>
         /// Lets go of the manager: its selections, and the hidden window holding the shared
         /// shortcut menu.
         /// </summary>
