@@ -374,6 +374,30 @@ namespace ObteTo.Gdm.QualityManager
       btnOK.Enabled = true;
     }
 
+    private void frmQualityCheck_Load(object sender, EventArgs e)
+    {
+      // The controls are filled from the edited clone; nothing is changed yet.
+      InitializeCheck();
+      btnOK.Enabled = false;
+    }
+
+    private void btnTest_MouseUp(object sender, MouseEventArgs e)
+    {
+      if (e.Button != MouseButtons.Left)
+        return;
+      // The commands drop down under the button, as for the add buttons: 1512 only checks the
+      // rules, 1520 also shows the exceptions found.
+      CommandBar popup = _Manager.Dialogs.CmdPopup;
+      popup.Clear();
+      popup.AddEx(XTPControlType.xtpControlButton, 1512, "Check Rules");
+      popup.AddEx(XTPControlType.xtpControlButton, 1520, "Check Rules and Show Exceptions");
+      Point pnt = btnTest.Parent.PointToScreen(new Point(btnTest.Left, btnTest.Bottom));
+      int cmdId = popup.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD, pnt.X, pnt.Y);
+      popup.Clear();
+      if (cmdId == 1512 || cmdId == 1520)
+        RunRule(cmdId);
+    }
+
     private void frmQualityCheck_FormClosed(object sender, FormClosedEventArgs e)
     {
       // Returns focus to the owner window after the dialog closes.

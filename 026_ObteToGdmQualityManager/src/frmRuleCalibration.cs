@@ -288,10 +288,10 @@ namespace ObteTo.Gdm.QualityManager {
             // have exactly two parameter columns.
             if( _ByCode || _Calibration.ChildItems.Count != 2 ) return true;
 
-            var cols = _Calibration.GetNames().ToArray();
+            var cols = _Calibration.ChildItems.Select( p => p.Name ).ToArray();
 
             //only checks table for Ranges and Profiles with two columns
-            if( !cols.ContainsLike( "*Min*", false ) || !cols.ContainsLike( "*Max*", false ) ) return true;
+            if( !cols.ContainsLike( p => p, "*Min*", false ) || !cols.ContainsLike( p => p, "*Max*", false ) ) return true;
 
             var hasError = false;
             // Seeded with "*" so a step row named "*" counts as a duplicate of the default row.
@@ -497,6 +497,28 @@ namespace ObteTo.Gdm.QualityManager {
         private void dataGridView1_CellValueChanged( object sender, DataGridViewCellEventArgs e ) {
             // Any cell change enables OK unless the dialog is read-only.
             btnOK.Enabled = !_ReadOnly;
+        }
+
+        private void frmRuleCalibration_Load( object sender, System.EventArgs e ) {
+            // The size saved when the dialog last closed is put back, then the grid is filled
+            // from the calibration.
+            SettingsManager.RestoreState( this );
+            LoadTable();
+            btnOK.Enabled = false;
+        }
+
+        private void btnTest_MouseUp( object sender, MouseEventArgs e ) {
+            if( e.Button != MouseButtons.Left ) return;
+            // As the check editor's add buttons: the commands drop down under the button; 1512
+            // only checks the rule, 1520 also shows the exceptions found.
+            var popup = _Manager.Dialogs.CmdPopup;
+            popup.Clear();
+            popup.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, 1512, "Check Rule" );
+            popup.AddEx( XtremeCommandBars.XTPControlType.xtpControlButton, 1520, "Check Rule and Show Exceptions" );
+            Point pnt = btnTest.Parent.PointToScreen( new Point( btnTest.Left, btnTest.Bottom ) );
+            int cmdId = popup.ShowPopup( XtremeCommandBars.XTPTrackPopupFlags.TPM_RETURNCMD, pnt.X, pnt.Y );
+            popup.Clear();
+            if( cmdId == 1512 || cmdId == 1520 ) RunRule( cmdId );
         }
 
         private void frmRuleCalibration_FormClosing( object sender, FormClosingEventArgs e ) {
