@@ -108,5 +108,46 @@ namespace ObteTo.Gdm.Vba.Tests
             var g = new VbaGlobals();
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), g.GetSpecialFolder(VbaSpecialFolder.ApplicationData));
         }
+
+        [Fact]
+        public void MailMessage_AttachmentsAreFoundByNameIgnoringCase()
+        {
+            var mail = new VbaMailMessage();
+            Assert.True(mail.AddAttachment("report.txt", "content"));
+            Assert.True(mail.RemoveAttachment("REPORT.TXT"));
+            Assert.False(mail.RemoveAttachment("report.txt"));
+        }
+
+        [Fact]
+        public void MailMessage_SendFailureIsKeptNotThrown()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            var mail = new VbaMailMessage { Server = "127.0.0.1", Port = port, From = "a@example.com", To = "b@example.com", Subject = "s", Body = "b" };
+            Assert.False(mail.Send());
+            Assert.True(mail.HasException);
+        }
+
+        [Fact]
+        public void Instances_CarryEveryGivenValue()
+        {
+            var inst = new VbaInstances();
+
+            var tenor = inst.NewTenorVersion("v1", "src", "res", "range://x", "me", "why");
+            Assert.Equal("range://x", tenor.RangeUri);
+            Assert.Equal("me", tenor.ModifiedBy);
+
+            var dataType = inst.NewDataType("DT", "Data type", ObteTo.Gdm.Base.BaseType.Numeric, 7);
+            Assert.Equal(7, dataType.AccessTypeId);
+            Assert.Equal("DT", dataType.Code);
+
+            var view = inst.NewTemplateView("TV", "View", 3, "desc");
+            Assert.Equal("TV", view.Code);
+            Assert.Equal(3, view.ModelTypeId);
+            Assert.Equal("desc", view.Description);
+        }
     }
 }
