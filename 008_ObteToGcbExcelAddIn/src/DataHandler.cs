@@ -11,6 +11,7 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.UI;
+using Curve = ObteTo.Gcb.API.Curve;
 
 
 namespace ObteTo.Gcb.ExcelAddIn
@@ -349,7 +350,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				MyApp.GcbAPI.UpdateProducts(ref products);
 				if (MyApp.GcbAPI.HasException)
 				{
-					TaskDialog.Show("Products", ResModule.LoadResString(136), MyApp.GcbAPI.Exception, TaskDialogIcon.AttentionStop);
+					TaskDialog.Show("Products", ResModule.LoadResString(136), MyApp.GcbAPI.Exception, TaskDialogIcon.Stop);
 				}
 			}
 			catch (Exception ex)
@@ -483,7 +484,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				MyApp.GcbAPI.UpdateContractDatas(datas);
 				if (MyApp.GcbAPI.HasException)
 				{
-					TaskDialog.Show("Contracts", ResModule.LoadResString(137), MyApp.GcbAPI.Exception, TaskDialogIcon.AttentionStop);
+					TaskDialog.Show("Contracts", ResModule.LoadResString(137), MyApp.GcbAPI.Exception, TaskDialogIcon.Stop);
 				}
 			}
 			catch (Exception ex)
@@ -539,7 +540,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				MyApp.GcbAPI.UpdateContractDataSeries(ref series);
 				if (MyApp.GcbAPI.HasException)
 				{
-					TaskDialog.Show("Contracts", ResModule.LoadResString(137), MyApp.GcbAPI.Exception, TaskDialogIcon.AttentionStop);
+					TaskDialog.Show("Contracts", ResModule.LoadResString(137), MyApp.GcbAPI.Exception, TaskDialogIcon.Stop);
 				}
 			}
 			catch (Exception ex)
@@ -626,7 +627,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				MyApp.GcbAPI.SaveCurve(curveData, reason);
 				if (MyApp.GcbAPI.HasException)
 				{
-					TaskDialog.Show("Curves", "Error saving curves.", MyApp.GcbAPI.Exception, TaskDialogIcon.AttentionStop);
+					TaskDialog.Show("Curves", "Error saving curves.", MyApp.GcbAPI.Exception, TaskDialogIcon.Stop);
 				}
 			}
 			catch (Exception ex)
@@ -661,7 +662,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				curveSeries.Name = curveData.Name = curveData.Code;
 				if (curveUri.CurveDate == null)
 				{
-					TaskDialog.Show("Curves", ResModule.LoadResString(148), TaskDialogIcon.AttentionStop);
+					TaskDialog.Show("Curves", ResModule.LoadResString(148), TaskDialogIcon.Stop);
 					return;
 				}
 
@@ -735,7 +736,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				MyApp.GcbAPI.SaveCurve(curveData, reason);
 				if (MyApp.GcbAPI.HasException)
 				{
-					TaskDialog.Show("Curves", ResModule.LoadResString(138), MyApp.GcbAPI.Exception, TaskDialogIcon.AttentionStop);
+					TaskDialog.Show("Curves", ResModule.LoadResString(138), MyApp.GcbAPI.Exception, TaskDialogIcon.Stop);
 				}
 			}
 			catch (Exception ex)
@@ -910,12 +911,12 @@ namespace ObteTo.Gcb.ExcelAddIn
                 if (MyApp.GcbAPI.HasException)
                 {
                     TaskDialog.Show("Curves", ResModule.LoadResString(138), MyApp.GcbAPI.Exception,
-                        TaskDialogIcon.AttentionStop);
+                        TaskDialogIcon.Stop);
                 }
             }
             catch (Exception ex)
             {
-                TaskDialog.Show("Curves", ResModule.LoadResString(138), ex, TaskDialogIcon.AttentionStop);
+                TaskDialog.Show("Curves", ResModule.LoadResString(138), ex, TaskDialogIcon.Stop);
             }
         }
 
@@ -1066,7 +1067,7 @@ namespace ObteTo.Gcb.ExcelAddIn
                         catch (Exception ex)
                         {
                             TaskDialog.Show("Curves", ResModule.LoadResString(138), ex,
-                                TaskDialogIcon.AttentionStop);
+                                TaskDialogIcon.Stop);
                         }
                     }
                 }.Show(MyApp.ExcelApp.GetAppWindow());
@@ -1075,7 +1076,7 @@ namespace ObteTo.Gcb.ExcelAddIn
             catch (Exception ex)
             {
                 TaskDialog.Show("Curves", ResModule.LoadResString(138), ex,
-                    TaskDialogIcon.AttentionStop);
+                    TaskDialogIcon.Stop);
             }
         }
 

@@ -18,8 +18,6 @@ namespace ObteTo.Gcb.ExcelAddIn
     using ObteTo.Gdm;
     using ObteTo.Gdm.Core;
     using ObteTo.Gdm.Office;
-    using QueryProcesser = ObteTo.Gdm.Office.QueryProcesser;
-    using GcbDataContext = ObteTo.Gcb.API.GcbDataContext;
     using ObteTo.Gdm.Dialogs;
     using ObteTo.Gcb.Extensibility;
 

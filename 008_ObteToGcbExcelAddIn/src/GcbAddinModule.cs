@@ -74,7 +74,7 @@ namespace ObteTo.Gcb.ExcelAddIn
             // then be only partly initialized.
             try
             {
-                Logger.Add(LoggingLevel.Info, "Loading GcbRT addin");
+                Logger.Add(LoggingLevel.Information, "Loading GcbRT addin");
                 System.Windows.Forms.Application.EnableVisualStyles();
                 // Order matters: InitializeComponent creates the image lists, the next call fills
                 // them, and only then can InitializeRibbonMenu look images up by key.
@@ -94,14 +94,14 @@ namespace ObteTo.Gcb.ExcelAddIn
 
         private void InitializeOfficeComponents()
         {
-            Logger.Add(LoggingLevel.Info, "Initializing ribbon image lists");
+            Logger.Add(LoggingLevel.Information, "Initializing ribbon image lists");
             // Every resource id used as an image key below must be loaded here.
             // ImageList.IndexOfKey returns -1 for a missing key, which leaves the button without
             // an image instead of throwing.
             GlobalResources.AddGlbResImages(imageList1, new[] {902, 915, 834, 804, 1868, 560, 903, 1759, 919, 1155, 1235, 1237, 774, 1050, 1059, 1444, 922, 947, 932, 930, 948, 931});
             GlobalResources.AddGlbResImages(imageList2, new[] { 902, 915}, ImageSize.Large);
 
-            Logger.Add(LoggingLevel.Info, "Initializing office components");
+            Logger.Add(LoggingLevel.Information, "Initializing office components");
             // The ribbon objects are shared through MyApp.IdeExcel so other code can add controls
             // to this tab and group.
             MyApp.IdeExcel.Components = components;
@@ -386,7 +386,7 @@ namespace ObteTo.Gcb.ExcelAddIn
         /// </summary>
         private void GcbAddinModule_AddinFinalize(object sender, EventArgs e)
         {
-            Logger.Add(LoggingLevel.Info, "Unloading GcbRT addin");
+            Logger.Add(LoggingLevel.Information, "Unloading GcbRT addin");
             try
             {
                 //unsubscribe

@@ -40,7 +40,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			{
 				// Errors are logged at Fatal level and swallowed, so a failing menu command never
 				// throws back into Excel.
-				Logger.Add(LoggingLevel.Fatal, exc, ResModule.LoadResString(149, "searching for curves"));
+				Logger.Add(LoggingLevel.Critical, exc, ResModule.LoadResString(149, "searching for curves"));
 			}
 		}
 		/// <summary>
@@ -82,7 +82,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			}
 			catch (Exception exc)
 			{
-				Logger.Add(LoggingLevel.Fatal, exc, ResModule.LoadResString(149, "refreshing the entities"));
+				Logger.Add(LoggingLevel.Critical, exc, ResModule.LoadResString(149, "refreshing the entities"));
 			}
 		}
 		/// <summary>
@@ -171,7 +171,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			}
 			catch (Exception exc)
 			{
-				Logger.Add(LoggingLevel.Fatal, exc, ResModule.LoadResString(149, "detecting the entities to save"));
+				Logger.Add(LoggingLevel.Critical, exc, ResModule.LoadResString(149, "detecting the entities to save"));
 			}
 		}
 		/// <summary>
@@ -247,7 +247,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			}
 			catch (Exception exc)
 			{
-				Logger.Add(LoggingLevel.Fatal, exc, ResModule.LoadResString(149, "converting curve data"));
+				Logger.Add(LoggingLevel.Critical, exc, ResModule.LoadResString(149, "converting curve data"));
 			}
 		}
 		#endregion

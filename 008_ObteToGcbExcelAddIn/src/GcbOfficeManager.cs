@@ -22,6 +22,8 @@ using System.Globalization;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Curve = ObteTo.Gcb.API.Curve;
+using Curves = ObteTo.Gcb.API.Curves;
 
 
 namespace ObteTo.Gcb.ExcelAddIn
@@ -1111,7 +1113,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			DateTime minDate = DateTime.MaxValue;
 			DateTime maxDate = DateTime.MinValue;
 			string timeZone = "UTC";
-			RangeUri rUri = new RangeUri(RangeKind.Dates);
+			RangeUri rUri = new RangeUri(RangeKind.Series);
 
 			try
 			{
@@ -1374,7 +1376,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				}
 				if (range == null)
 				{
-					TaskDialog.Show(ResModule.LoadResString(151, "ContractDataSeries"), TaskDialogIcon.FailedPage, TaskDialogButton.OK);
+					TaskDialog.Show(ResModule.LoadResString(151, "ContractDataSeries"), TaskDialogIcon.Error, TaskDialogButton.OK);
 					return;
 				}
 
@@ -2277,7 +2279,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			{
 				if (options.HasFlag(LoginOption.ChangePassword) && e.Update && e.UpdateUri != null)
 				{
-					TaskDialog.Show("Change Password", ResModule.LoadResString(110), TaskDialogIcon.InformationBlue, TaskDialogButton.OK);
+					TaskDialog.Show("Change Password", ResModule.LoadResString(110), TaskDialogIcon.Information, TaskDialogButton.OK);
 					// After a password change the new password is copied into the uri before
 					// connecting with it.
 					uri.Password = e.UpdateUri.Password;
@@ -2299,11 +2301,11 @@ namespace ObteTo.Gcb.ExcelAddIn
 			{
 				if (options.HasFlag(LoginOption.NoServer))
 				{
-					TaskDialog.Show(ResModule.LoadResString(112), TaskDialogIcon.ExclamationYellow, TaskDialogButton.OK);
+					TaskDialog.Show(ResModule.LoadResString(112), TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
 				else if (options.HasFlag(LoginOption.ChangePassword))
 				{
-					TaskDialog.Show(ResModule.LoadResString(111), TaskDialogIcon.ExclamationYellow, TaskDialogButton.OK);
+					TaskDialog.Show(ResModule.LoadResString(111), TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
 
 				// This tells the dialog that the login did not succeed.

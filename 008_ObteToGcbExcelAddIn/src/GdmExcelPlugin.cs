@@ -22,7 +22,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 	/// Excel extension that adds the curve ribbon group and the GcbReadCurveData worksheet
 	/// function. The host loads it only when CanConnect returns true.
 	/// </summary>
-	[GdmExtension("7CD5BE28-87C4-45B8-9245-F9134E5474D9", ProductKind.DevCoreGCB)]
+	[GdmExtension("7CD5BE28-87C4-45B8-9245-F9134E5474D9", ProductKind.CurveBuilder)]
 	[ComVisible(false)]
 	[CLSCompliant(false)]
 	[GroupPolicy("ObteTo\\Plugins", "DisableGcbRTPlugin")]

@@ -13,6 +13,8 @@ using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Office;
+using ObteTo.Gdm.Data;
+using Curve = ObteTo.Gcb.API.Curve;
 using Microsoft.Office.Interop.Excel;
 using Ixbetia.WinACL;
 
@@ -121,7 +123,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 
 		public static ServerUri ServerUri => IdeApp.ServerUri;
 
-		public static Version VersionInfo => IdeApp.VersionInfo;
+		public static System.Version VersionInfo => IdeApp.VersionInfo;
 
 		public static GdmBaseActions API => IdeApp.API;
 
@@ -135,7 +137,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 
 		public static PolicyControl PolicyControl => IdeApp.PolicyControl;
 
-		public static IManagedActions ManagedAPI => IdeApp.ManagedAPI;
+		public static IManagedDataActions ManagedAPI => IdeApp.ManagedAPI;
 
 		public static TransformManager Transforms => IdeApp.Transforms;
 

@@ -288,7 +288,7 @@ internal partial class frmDeleteProduct : Form
         } //if
         else
         {
-            TaskDialog.Show(ResModule.LoadResString(130), TaskDialogIcon.TaskDialogIconInformation, TaskDialogButton.OK);
+            TaskDialog.Show(ResModule.LoadResString(130), TaskDialogIcon.Information, TaskDialogButton.OK);
         } //else
     } //btnDelete_Click
 

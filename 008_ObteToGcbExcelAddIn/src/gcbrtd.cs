@@ -73,7 +73,7 @@ namespace ObteTo.Gcb.ExcelAddIn
         /// </summary>
         internal void ReSubscribeUris()
         {
-            Logger.Add(LoggingLevel.Debug, "Subscribing curve uris");
+            Logger.Add(LoggingLevel.Verbose, "Subscribing curve uris");
             try
             {
                 foreach (var uri in AllUris)
@@ -81,13 +81,13 @@ namespace ObteTo.Gcb.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exception, ex, ResModule.LoadResString(149, "subscribing curve uris"));
+                Logger.Add(LoggingLevel.Error, ex, ResModule.LoadResString(149, "subscribing curve uris"));
             }
         }
 
         internal void UnsubscribeUris()
         {
-            Logger.Add(LoggingLevel.Debug, "UnSubscribing curve uris");
+            Logger.Add(LoggingLevel.Verbose, "UnSubscribing curve uris");
             try
             {
                 foreach (var uri in AllUris)
@@ -95,7 +95,7 @@ namespace ObteTo.Gcb.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exception, ex, ResModule.LoadResString(149, "unsubscribing curve uris"));
+                Logger.Add(LoggingLevel.Error, ex, ResModule.LoadResString(149, "unsubscribing curve uris"));
             }
         }
 
@@ -129,7 +129,7 @@ namespace ObteTo.Gcb.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exception, ex, ResModule.LoadResString(149, "connecting to GcbReadData method"));
+                Logger.Add(LoggingLevel.Error, ex, ResModule.LoadResString(149, "connecting to GcbReadData method"));
             }
         }
 

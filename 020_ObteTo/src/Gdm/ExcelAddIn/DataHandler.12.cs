@@ -99,7 +99,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             maxRow = maxCol;
                             row = col;
                         }
-                        TaskDialog.Show(ResModule.LoadResString(149, maxRow.ToString(), row.ToString()), TaskDialogIcon.Denied, TaskDialogButton.Ok);
+                        TaskDialog.Show(ResModule.LoadResString(149, maxRow.ToString(), row.ToString()), TaskDialogIcon.Stop, TaskDialogButton.Ok);
                         return false;
                     }
 
@@ -369,7 +369,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             maxCol = maxRow;
                             col = row;
                         }
-                        TaskDialog.Show(ResModule.LoadResString(149, maxCol.ToString(), col.ToString()), TaskDialogIcon.Denied, TaskDialogButton.Ok);
+                        TaskDialog.Show(ResModule.LoadResString(149, maxCol.ToString(), col.ToString()), TaskDialogIcon.Stop, TaskDialogButton.Ok);
                         return false;
                     }
 

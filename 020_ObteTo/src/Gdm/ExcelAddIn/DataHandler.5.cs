@@ -344,7 +344,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 				var viewPropertyTable = MyApp.API.GetRolloverExpiryDates(new StringCollection(excelUris.Keys.ToArray()), rangeUri);
 				if (MyApp.API.HasException)
 				{
-					TaskDialog.Show("Excel Range", ResModule.LoadResString(240), MyApp.API.Exception, TaskDialogIcon.ErrorBlack, TaskDialogButton.OK, null, null);
+					TaskDialog.Show("Excel Range", ResModule.LoadResString(240), MyApp.API.Exception, TaskDialogIcon.Error, TaskDialogButton.OK, null, null);
 					return;
 				}
 				var row = 2;

@@ -221,7 +221,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					{
 						if (MyApp.API.HasException == true)
 						{
-							TaskDialog.Show("Save Data", ResModule.LoadResString(255), MyApp.API.Exception, TaskDialogIcon.TimesCircle, TaskDialogButton.Ok);
+							TaskDialog.Show("Save Data", ResModule.LoadResString(255), MyApp.API.Exception, TaskDialogIcon.Error, TaskDialogButton.Ok);
 						}
 					}
 				}

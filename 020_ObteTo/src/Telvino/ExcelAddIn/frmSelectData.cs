@@ -156,7 +156,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             }
                         }
 
-                        var ondateUri = new RangeUri(RangeKind.VECTOR);
+                        var ondateUri = new RangeUri(RangeKind.Vector);
                         // With OfficeSettings.DataRange on, the range runs from the earliest start
                         // (fragment 2) to the latest end (fragment 3) over all tenors, and null
                         // entries are skipped. For example, tenors covering days 1–10 and 5–20
@@ -1737,7 +1737,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     switch (cmbDataKind.SelectedIndex)
                     {
                         case 0:
-                            rUri = new RangeUri(range, RangeKind.VECTOR);
+                            rUri = new RangeUri(range, RangeKind.Vector);
                             break;
                         case 1:
                             rUri = new RangeUri(range, RangeKind.VERSIONS);
