@@ -110,7 +110,7 @@ namespace ObteTo.Gdm.Ide
 		///<param name="name">The DataChart name</param>
 		///<param name="layout">The layout/view of the receiver</param>
 		public DataChartTabInfo(string name, PaneTabLayout layout)
-			: this(name, null, layout, IdeTabOption.Default)
+			: this(name, null, layout, IdeTabOption.None)
 		{
 		}
 

@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.Ide
             MyApp.IdeCom.Menus.SetSocketStatus(status);
 
             // relay
-            MyApp.IdeMain.RelayMessage(new IdeMsgEventArgs(IdeMsg.WSocketStatus, IdeMsgOption.CloseDialogs, new ConnectionStatusEventArgs(status)));
+            MyApp.IdeMain.RelayMessage(new IdeMsgEventArgs(IdeMsg.SocketStatus, IdeMsgOption.CloseDialogs, new ConnectionStatusEventArgs(status)));
         }
 
         protected override void OnServerStatus(ConnectionStatus status)

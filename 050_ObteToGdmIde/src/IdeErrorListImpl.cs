@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Ide
                 form.Activate();
             }
 
-            ((IMsgProcessor)form).ProcessMessage(form, new IdeMsgEventArgs(IdeMsg.ScrollTo, e));
+            ((IMsgProcessor)form).ProcessMessage(form, new IdeMsgEventArgs(IdeMsg.ErrorListDoubleClick, e));
         }
 
         /// <summary>

@@ -1159,7 +1159,7 @@ namespace ObteTo.Gdm.Ide
     {
       // The same message object goes first to every workspace window and then to the main window,
       // so all of them see the same models and the same children flag.
-      IdeMsgEventArgs e = new IdeMsgEventArgs(IdeMsg.Synchronize, models, children);
+      IdeMsgEventArgs e = new IdeMsgEventArgs(IdeMsg.SyncWorkspace, models, children);
       foreach (Form F in MyApp.IdeWindows.GetForms(typeof(IWorkspaceCtlExt)))
         MyApp.IdeMain.SendMessage(sender, F, e);
       MyApp.IdeMain.SendMessage(sender, MyApp.IdeMain, e);

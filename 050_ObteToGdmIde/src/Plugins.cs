@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.Ide
 
             foreach (Plugin plugin in plugs)
             {
-                plugin.Handle.ProcessMessage(sender, new IdeMsgEventArgs(IdeMsg.NotificationRelayed, notification));
+                plugin.Handle.ProcessMessage(sender, new IdeMsgEventArgs(IdeMsg.RelayNotification, notification));
             }
         }
 
@@ -91,7 +91,7 @@ namespace ObteTo.Gdm.Ide
             // it.
             if (GroupPolicies.DisablePluginManager)
             {
-                ErrorDialog.Show(GenericError.FeatureDisabled);
+                ErrorDialog.Show(GenericError.FeatureDenied);
                 return;
             }
 

@@ -70,11 +70,11 @@ namespace ObteTo.Gdm.Ide
 						// plug-in can answer.
 						if (IsKeyOwned(_KeyInfo))
 						{
-							_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.OnContextMenu, _MsgArgs));
+							_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRightClick, _MsgArgs));
 						}
 						else
 						{
-							_Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.OnContextMenu, _MsgArgs), _KeyInfo);
+							_Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserRightClick, _MsgArgs), _KeyInfo);
 						}
 						
 						if (_MsgArgs.Handled)
@@ -837,11 +837,11 @@ namespace ObteTo.Gdm.Ide
                 // argument.
                 if (IsKeyOwned(_KeyInfo))
                 {
-                    _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.OnMouseUp, args));
+                    _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseUp, args));
                 }
                 else
                 {
-                    _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.OnMouseUp, args, _KeyInfo));
+                    _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserMouseUp, args, _KeyInfo));
                 }
             }
 		}

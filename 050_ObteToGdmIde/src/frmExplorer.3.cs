@@ -38,7 +38,7 @@ namespace ObteTo.Gdm.Ide
 
             if (IsKeyOwned(key))
             {
-                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRowDblClick, args));
+                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDoubleClick, args));
                 // If the browser handled the event, the modifier and folder-type handling below is
                 // skipped.
                 if (args.Handled)
@@ -249,7 +249,7 @@ namespace ObteTo.Gdm.Ide
                 }
             }
             else
-                _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserRowDblClick, args), key);
+                _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserDoubleClick, args), key);
 
         }
 
@@ -483,9 +483,9 @@ namespace ObteTo.Gdm.Ide
             if (IsActiveTab())
             {
                 if (IsKeyOwned(key))
-                    _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserStartDrag, args));
+                    _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserBeginDrag, args));
                 else
-                    _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserStartDrag, args), key);
+                    _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserBeginDrag, args), key);
             }
 
             // This is set before DoDragDrop because that call blocks until the drop ends. Move
@@ -541,9 +541,9 @@ namespace ObteTo.Gdm.Ide
             var args = new IdeBrowserToolTipEventArgs(rptModels.Columns.Find(((IReportRecordItem)e.toolTipInfo.Item).Index), e.toolTipInfo.Row, e.toolTipInfo.Item);
 
             if (IsKeyOwned(key))
-                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserGetToolTipInfo, args));
+                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRequestToolTip, args));
             else
-                _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserGetToolTipInfo, args), key);
+                _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserRequestToolTip, args), key);
 
             // The tooltip text is replaced, trimmed, only when a handler marked it handled.
             if (args.Handled)

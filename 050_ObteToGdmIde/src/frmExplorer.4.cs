@@ -48,10 +48,10 @@ namespace ObteTo.Gdm.Ide
 						}
 					}
 					else
-						_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.OnDrawBrowserItem, ide));
+						_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawItem, ide));
 				}
 				else
-					_Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.OnDrawBrowserItem, ide), ni);
+					_Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserDrawItem, ide), ni);
 
 				// Default drawing runs only when no handler marked the item handled. A throw from
 				// a handler or a plugin is swallowed, so one bad item cannot break drawing of the
@@ -74,9 +74,9 @@ namespace ObteTo.Gdm.Ide
 				// Preview rows follow the same split as DrawItem: owned nodes go to the built-in
 				// browser, others to the owning plugin.
 				if (IsKeyOwned(ni))
-					_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.OnDrawBrowserPreviewItem, ide));
+					_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawPreviewItem, ide));
 				else
-					_Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.OnDrawBrowserPreviewItem, ide), ni);
+					_Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.BrowserDrawPreviewItem, ide), ni);
 
 				e.doDefault = !ide.Handled;
 				ide.Dispose();

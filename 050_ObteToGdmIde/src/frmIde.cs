@@ -308,7 +308,7 @@ namespace ObteTo.Gdm.Ide
             if (MyApp.IsShuttingDown || MyApp.IsDisconnecting)
                 return;
 
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.MdiChildActivateBefore, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.ChildActivate, e));
             try
             {
                 // Clear doc
@@ -368,10 +368,10 @@ namespace ObteTo.Gdm.Ide
                     plugin.Handle.ProcessMessage(sender, e);
                     e.Handled = true;
                     break;
-                case IdeMsg.Subscribe:
+                case IdeMsg.Subscribed:
                     _IdeAppImpl.Subscribe(e.WParam as List<ReadOnlySubscription>);
                     break;
-                case IdeMsg.Unsubscribe:
+                case IdeMsg.Unsubscribed:
                     _IdeAppImpl.Unsubscribe(e.WParam as List<ReadOnlySubscription>);
                     break;
                 case IdeMsg.DataRegionBrowse:
@@ -409,11 +409,11 @@ namespace ObteTo.Gdm.Ide
 
             // Notify subscribers
             if (IsSubscribed(notification))
-                ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.NotificationSubscriber, notification));
+                ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.Notification, notification));
             
             // Notify plugins
             foreach (var frm in MyApp.IdeWindows.GetForms<IdeForm>(IdeMsgOption.All).Where(frm => frm is ISubscriber && ((ISubscriber)frm).IsSubscribed(notification)))
-                frm.ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.NotificationSubscriber, notification));
+                frm.ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.Notification, notification));
 
             // Relay to clients based on service types
             _IdeManager.Plugins.RelayNotification(this, notification);
@@ -489,7 +489,7 @@ namespace ObteTo.Gdm.Ide
             if (e.CmdId == (int)MenuId.ViewErrorList)
                 _IdeComImpl.Panes.TogglePane((int)MenuId.ViewErrorList);
             else if (ActiveMdiChild is IdeForm)
-                SendIdeMessage(this, (IdeForm)ActiveMdiChild, new IdeMsgEventArgs(IdeMsg.StatusPaneClicked, e));
+                SendIdeMessage(this, (IdeForm)ActiveMdiChild, new IdeMsgEventArgs(IdeMsg.StatusPaneClick, e));
             e.Handled = true;
         }
 
@@ -506,7 +506,7 @@ namespace ObteTo.Gdm.Ide
                 default:
                     // Handle IdeForm clicks
                     if (ActiveMdiChild is IdeForm)
-                        SendIdeMessage(this, (IdeForm)ActiveMdiChild, new IdeMsgEventArgs(IdeMsg.StatusPaneDoubleClicked, e));
+                        SendIdeMessage(this, (IdeForm)ActiveMdiChild, new IdeMsgEventArgs(IdeMsg.StatusPaneDoubleClick, e));
                     break;
             }
             e.Handled = true;
@@ -523,7 +523,7 @@ namespace ObteTo.Gdm.Ide
 
         private void Transforms_OnImport(object sender, ExecutionEventArgs e)
         {
-            var args = new IdeMsgEventArgs(IdeMsg.TransformImport, IdeMsgOption.All, e);
+            var args = new IdeMsgEventArgs(IdeMsg.Imported, IdeMsgOption.All, e);
             _IdeManager.Plugins.SendIdeMessage(this, args);
             SendIdeMessage(this, args);
         }
@@ -546,7 +546,7 @@ namespace ObteTo.Gdm.Ide
 
         private void IdeFolders_ItemDrag(object sender, IdeFolderDragNodeEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.FolderDragStart, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.FolderItemDrag, e));
         }
 
         private void IdeFolders_RightClick(object sender, IdeFolderNodeEventArgs e)
@@ -687,12 +687,12 @@ namespace ObteTo.Gdm.Ide
 
         private void IdeMenus_StatusPaneClick(object sender, IdeStatusPaneEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.StatusPaneClicked, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.StatusPaneClick, e));
         }
 
         private void IdeMenus_StatusPaneDoubleClick(object sender, IdeStatusPaneEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.StatusPaneDoubleClicked, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.StatusPaneDoubleClick, e));
         }
 
         /// <summary>
@@ -701,14 +701,14 @@ namespace ObteTo.Gdm.Ide
         /// </summary>
         private void IdeMenus_Execute(object sender, IdeMenuCmdEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.MenuCmdExecute, e), e.State, GetCmdActionStateFlags());
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.MenuExecute, e), e.State, GetCmdActionStateFlags());
             if (!e.Handled)
                 frmIde_IdeCmdExecuteAfter(new IdeCmdExecuteEventArgs(e));
         }
 
         private void IdeMenus_Update(object sender, IdeMenuActionEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.MenuCmdUpdate, e), e.State, e.Flags);
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.MenuUpdate, e), e.State, e.Flags);
         }
 
         private void frmIde_IdeCmdExecute(object sender, IdeCmdExecuteEventArgs e)
@@ -1529,7 +1529,7 @@ namespace ObteTo.Gdm.Ide
 
         /// <summary>
         /// Returns false when the user declines, cancels the save prompt, or a recipient of
-        /// IdeMsg.Disconnect sets Handled. Returns true once teardown has run. When silent is true,
+        /// IdeMsg.Disconnecting sets Handled. Returns true once teardown has run. When silent is true,
         /// or when not connected, no prompt is shown and the main window is hidden instead.
         /// </summary>
         private bool Disconnect(bool silent = false)
@@ -1563,7 +1563,7 @@ namespace ObteTo.Gdm.Ide
 
                 // Before dispose tasks - to allow for disconnection cleanup - Plugins
                 var notification = new HandleableEventArgs();
-                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Disconnect, IdeMsgOption.All, notification));
+                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Disconnecting, IdeMsgOption.All, notification));
                 if (notification.Handled)
                     return false;
             }
@@ -2286,7 +2286,7 @@ namespace ObteTo.Gdm.Ide
             // Reflect Mode
             MyApp.IdeCom.Menus.InsertStatusPane.Text = (_OverwriteMode) ? "OVR" : "INS";
             // Notify mode changed
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OverwriteChange, IdeMsgOption.All, EventArgs.Empty));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OverwriteMode, IdeMsgOption.All, EventArgs.Empty));
         }
 
         #endregion //Insert\Overwrite Handler

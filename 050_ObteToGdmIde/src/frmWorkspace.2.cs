@@ -77,7 +77,7 @@ namespace ObteTo.Gdm.Ide
                     // the default menu below is never built and the shared menu keeps whatever it
                     // last held.
                     IdeBrowserEventArgs args = new IdeBrowserEventArgs(hitTestInfo);
-                    _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ShowContextMenu, args));
+                    _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRightClick, args));
                     if (args.Handled) return;
 
                     // One context menu object is shared by all callers and reused on every
@@ -580,7 +580,7 @@ namespace ObteTo.Gdm.Ide
 			// The browser sees mouse-up only for buttons other than the right button. A
 			// right-click reaches it through the ShowContextMenu message above, and only in the
 			// report area.
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.MouseUp, args1));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseUp, args1));
 		}
 
 		#endregion

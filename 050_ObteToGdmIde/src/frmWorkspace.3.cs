@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.Ide
             selInfo = Folders.SelNodeInfo;
 
             args = new IdeBrowserEventArgs(rptModels.FocusedColumn, e.row, e.item);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_DblClick, args));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDoubleClick, args));
             if (args.Handled)
                 return;
 
@@ -220,7 +220,7 @@ namespace ObteTo.Gdm.Ide
         private void rptModels_ValueChanged(object sender, _DReportControlEvents_ValueChangedEvent e)
         {
             var argArgs = new IdeBrowserEventArgs(e.column, e.row, e.item);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_ValueChanging, argArgs));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserValueChanged, argArgs));
             if (argArgs.Handled)
                 return;
 
@@ -230,7 +230,7 @@ namespace ObteTo.Gdm.Ide
         private void rptModels_ValueChanging(object sender, _DReportControlEvents_ValueChangingEvent e)
         {
             var argArgs = new IdeBrowserEventArgs(e.column, e.row, e.item);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_BeforeValueChanging, argArgs));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserValueChanging, argArgs));
             if (argArgs.Handled)
                 return;
 
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Ide
         private void rptModels_InplaceButtonDown(object sender, _DReportControlEvents_InplaceButtonDownEvent e)
         {
             var argArgs = new IdeBrowserButtonClickEventArgs(e.button);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_InplaceButtonClick, argArgs));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserButtonClick, argArgs));
             if (argArgs.Handled)
                 return;
 
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Ide
         private void rptModels_RequestEdit(object sender, _DReportControlEvents_RequestEditEvent e)
         {
             var argArgs = new IdeBrowserEventArgs(e.column, e.row, e.item);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_BeforeDataEntry, argArgs));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRequestEdit, argArgs));
             // Cancel is copied only when an extension handled the request. Otherwise the grid's
             // own edit decision stands.
             if (argArgs.Handled)
@@ -262,7 +262,7 @@ namespace ObteTo.Gdm.Ide
             // The row is selected before extensions see the key, so their handlers read a
             // selection that already reflects the key.
             rptModels.SelectRow(e.GetKeyData());
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_KeyDown,
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserKeyDown,
                 new KeyEventArgs(e.GetKeyData())));
         }
 
@@ -273,14 +273,14 @@ namespace ObteTo.Gdm.Ide
             if (e.GetKeyData() == Keys.Apps)
                 rptModels.SimulateMenuEvent(e, rptModels_MouseUpEvent);
             else
-                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_KeyUp,
+                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserKeyUp,
                     new KeyEventArgs(e.GetKeyData())));
         }
 
         private void rptModels_RowExpanded(object sender, _DReportControlEvents_RowExpandedEvent e)
         {
             var argsBrowser = new IdeBrowserEventArgs(null, e.row, null);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_RowExpanded, argsBrowser));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRowExpanded, argsBrowser));
             if (argsBrowser.Handled)
                 return;
 
@@ -299,7 +299,7 @@ namespace ObteTo.Gdm.Ide
                 : Rectangle.Empty;
             // Each new press re-arms dragging, so only one DoDragDrop runs per press.
             _Dragging = false;
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_MouseDown,
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown,
                 new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0)));
         }
 
@@ -311,7 +311,7 @@ namespace ObteTo.Gdm.Ide
                 _DragBox.Contains(e.x, e.y))
                 return;
             var argArgs = new IdeBrowserDragEventArgs();
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_DragAll, argArgs));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserBeginDrag, argArgs));
             // The flag is set before DoDragDrop because DoDragDrop blocks until the drop ends.
             _Dragging = true;
             // By default the selected URIs are dragged as link or copy. An extension that handles
@@ -328,13 +328,13 @@ namespace ObteTo.Gdm.Ide
             // Group rows are removed from the selection before extensions are told, so selection
             // consumers only see item rows.
             rptModels.DeselectGroupRows();
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_SelectionChanged,
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserSelectionChanged,
                 new HandleableEventArgs()));
         }
 
         private void rptModels_SortOrderChanged(object sender, EventArgs e)
         {
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_SortOrderChanged,
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserSortOrderChanged,
                 new IdeBrowserSortOrderEventArgs(rptModels.SortOrder)));
         }
 
@@ -344,7 +344,7 @@ namespace ObteTo.Gdm.Ide
             // when an extension handled the request.
             var args = new IdeBrowserToolTipEventArgs(rptModels.Columns.Find(e.toolTipInfo.Item.Index),
                 e.toolTipInfo.Row, e.toolTipInfo.Item);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_GetToolTipInfo, args));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRequestToolTip, args));
             if (args.Handled)
                 e.toolTipInfo.Text = Strings.Trim(args.ToolTipText);
         }
@@ -359,7 +359,7 @@ namespace ObteTo.Gdm.Ide
             try
             {
                 var dItem = new IdeBrowserDrawItemEventArgs(e);
-                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_DrawItem, dItem));
+                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawItem, dItem));
                 // Default drawing is turned off only when an extension reports it drew the item.
                 e.doDefault = !dItem.Handled;
                 dItem.Dispose();
@@ -372,7 +372,7 @@ namespace ObteTo.Gdm.Ide
             try
             {
                 var dItem = new IdeBrowserDrawItemEventArgs(e);
-                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.IdeMsg_DrawPreviewItem, dItem));
+                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawPreviewItem, dItem));
                 e.doDefault = !dItem.Handled;
                 dItem.Dispose();
             }
