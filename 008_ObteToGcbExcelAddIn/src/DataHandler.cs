@@ -12,6 +12,7 @@ using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.UI;
 using Curve = ObteTo.Gcb.API.Curve;
+using Curves = ObteTo.Gcb.API.Curves;
 
 
 namespace ObteTo.Gcb.ExcelAddIn

@@ -10,6 +10,7 @@ using ObteTo.Gcb.API;
 using ObteTo.Gcb.Extensibility;
 using ObteTo.Gdm.Core;
 using Ixbetia.WinACL;
+using Curve = ObteTo.Gcb.API.Curve;
 
 namespace ObteTo.Gcb.ExcelAddIn
 {
