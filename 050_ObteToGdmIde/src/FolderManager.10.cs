@@ -259,7 +259,7 @@ namespace ObteTo.Gdm.Ide
         {
             // Only modifications trigger a refresh, and not while an F5 refresh is running, so the
             // tree is not rebuilt twice.
-            if (e.Method == ExecutionMethod.Modify && !_RefreshByF5)
+            if (e.Method == ExecutionMethod.Updated && !_RefreshByF5)
             {
                 RefreshGroups(false);
             }

@@ -135,7 +135,7 @@ namespace ObteTo.Gdm.Ide
                 return;
             switch (e.Method)
             {
-                case ExecutionMethod.Delete:
+                case ExecutionMethod.Deleted:
                     TreeNode treeNode = node.FindNode(KeyInfo.GetKey(KeyRefType.Category, (object)category.Code));
                     if (treeNode == null)
                         break;
@@ -152,7 +152,7 @@ namespace ObteTo.Gdm.Ide
                     if (!_RefreshByF5)
                         RefreshCategories(false);
                     break;
-                case ExecutionMethod.Insert:
+                case ExecutionMethod.Created:
                     if (category == null)
                         break;
                     node.Nodes.Add(KeyInfo.GetKey(KeyRefType.Category, (object)category.Code), category.DisplayName, "1120", "1120");
@@ -160,7 +160,7 @@ namespace ObteTo.Gdm.Ide
                         break;
                     Folders.RaiseOnAfterSelect();
                     break;
-                case ExecutionMethod.Update:
+                case ExecutionMethod.Updated:
                     TreeNode node1 = node.FindNode(KeyInfo.GetKey(KeyRefType.Category, (object)category.Code));
                     if (node1 == null)
                         break;
@@ -183,7 +183,7 @@ namespace ObteTo.Gdm.Ide
             if (lvlNode == null)
                 return;
             if (reset)
-                Data.ResetTypes(MetaType.DataSupplier);
+                Data.ResetTypes(MetaType.DataSuppliers);
             if (!((IdeAppOption)MyApp.IdeApp.Options).HasFlag(IdeAppOption.LoadAll) && !lvlNode.IsExpanded)
             {
                 lvlNode.Nodes.Clear();
@@ -318,7 +318,7 @@ namespace ObteTo.Gdm.Ide
             var supplier = e.Item as DataSupplier;
             switch (e.Method)
             {
-                case ExecutionMethod.Delete:
+                case ExecutionMethod.Deleted:
                     if (supplier == null)
                         break;
                     TreeNode node1 = lvlNode.FindNode(KeyInfo.GetKey(KeyRefType.DataSupplier, supplier.Id, supplier.Code), true);
@@ -333,7 +333,7 @@ namespace ObteTo.Gdm.Ide
                     if (!_RefreshByF5)
                         RefreshSuppliers(false);
                     break;
-                case ExecutionMethod.Insert:
+                case ExecutionMethod.Created:
                     // A supplier without sets is never shown, matching the filter in
                     // RefreshSuppliers.
                     if (supplier == null || !supplier.HasSets())
@@ -343,7 +343,7 @@ namespace ObteTo.Gdm.Ide
                         break;
                     Folders.RaiseOnAfterSelect();
                     break;
-                case ExecutionMethod.Update:
+                case ExecutionMethod.Updated:
                     if (supplier == null)
                         break;
                     TreeNode node2 = lvlNode.FindNode(KeyInfo.GetKey(KeyRefType.DataSupplier, supplier.Id, supplier.Code));
@@ -369,7 +369,7 @@ namespace ObteTo.Gdm.Ide
                 return;
             switch (e.Method)
             {
-                case ExecutionMethod.Delete:
+                case ExecutionMethod.Deleted:
                     TreeNode node = lvlNode.FindNode(KeyInfo.GetKey(KeyRefType.DataContent, content.Id, content.Code), true);
                     if (node == null)
                         break;
@@ -378,12 +378,12 @@ namespace ObteTo.Gdm.Ide
                         DataSupplier supplier = Types.DataSuppliers.Find(content.SupplierId);
                         if (supplier == null)
                             break;
-                        Folders_OnDataSupplier(sender, new ExecutionEventArgs(supplier, ExecutionMethod.Delete));
+                        Folders_OnDataSupplier(sender, new ExecutionEventArgs(supplier, ExecutionMethod.Deleted));
                         break;
                     }
                     node.Remove();
                     break;
-                case ExecutionMethod.Insert:
+                case ExecutionMethod.Created:
                     if (!content.HasSets)
                         break;
                     DataSupplier supplier1 = Types.DataSuppliers.Find(content.SupplierId);
@@ -395,9 +395,9 @@ namespace ObteTo.Gdm.Ide
                     if (nodeByContentSupplier != null)
                         nodeByContentSupplier.Nodes.Add(KeyInfo.GetKey(KeyRefType.DataContent, content.Id, content.Code), content.Name, "1119", "1119").AddPartialNode();
                     else
-                        Folders_OnDataSupplier(sender, new ExecutionEventArgs(supplier1, ExecutionMethod.Insert));
+                        Folders_OnDataSupplier(sender, new ExecutionEventArgs(supplier1, ExecutionMethod.Created));
                     break;
-                case ExecutionMethod.Update:
+                case ExecutionMethod.Updated:
                     TreeNode node2 = lvlNode.FindNode(KeyInfo.GetKey(KeyRefType.DataContent, content.Id, content.Code), true);
                     if (node2 == null)
                         break;
@@ -419,7 +419,7 @@ namespace ObteTo.Gdm.Ide
                 return;
             switch (e.Method)
             {
-                case ExecutionMethod.Delete:
+                case ExecutionMethod.Deleted:
                     TreeNode node1 = lvlNode.FindNode(KeyInfo.GetKey(KeyRefType.DataContentSet, set.Id, set.Code), true);
                     if (node1 == null)
                         break;
@@ -430,12 +430,12 @@ namespace ObteTo.Gdm.Ide
                         DataContent content = Types.DataSuppliers.FindContent(set.ContentId);
                         if (content == null)
                             break;
-                        Folders_OnDataContent(sender, new ExecutionEventArgs(content, ExecutionMethod.Delete));
+                        Folders_OnDataContent(sender, new ExecutionEventArgs(content, ExecutionMethod.Deleted));
                         break;
                     }
                     node1.Remove();
                     break;
-                case ExecutionMethod.Insert:
+                case ExecutionMethod.Created:
                     DataContent content1 = Types.DataSuppliers.FindContent(set.ContentId);
                     DataSupplier supplier = content1 == null ? null : Types.DataSuppliers.Find(content1.SupplierId);
                     if (content1 == null || supplier == null)
@@ -446,12 +446,12 @@ namespace ObteTo.Gdm.Ide
                         if (node2 != null)
                             node2.Nodes.Add(KeyInfo.GetKey(KeyRefType.DataContentSet, set.Id, set.Code), set.Name, "1120", "1120");
                         else
-                            Folders_OnDataContent(sender, new ExecutionEventArgs(content1, ExecutionMethod.Insert));
+                            Folders_OnDataContent(sender, new ExecutionEventArgs(content1, ExecutionMethod.Created));
                         break;
                     }
-                    Folders_OnDataSupplier(sender, new ExecutionEventArgs(supplier, ExecutionMethod.Insert));
+                    Folders_OnDataSupplier(sender, new ExecutionEventArgs(supplier, ExecutionMethod.Created));
                     break;
-                case ExecutionMethod.Update:
+                case ExecutionMethod.Updated:
                     TreeNode node3 = lvlNode.FindNode(KeyInfo.GetKey(KeyRefType.DataContentSet, set.Id, set.Code), true);
                     if (node3 == null)
                         break;
@@ -471,7 +471,7 @@ namespace ObteTo.Gdm.Ide
             if (lvlNode == null)
                 return;
             if (reset)
-                Data.ResetTypes(MetaType.DataPackage);
+                Data.ResetTypes(MetaType.DataPackages);
             if (!((IdeAppOption)MyApp.IdeApp.Options).HasFlag(IdeAppOption.LoadAll) && !lvlNode.IsExpanded)
             {
                 lvlNode.Nodes.Clear();
@@ -594,7 +594,7 @@ namespace ObteTo.Gdm.Ide
         /// </summary>
         private void Folders_OnDataPackage(object sender, ExecutionEventArgs e)
         {
-            if (e.Method == ExecutionMethod.Refresh)
+            if (e.Method == ExecutionMethod.Reset)
                 return;
             TreeNode node = Folders.AutoNode.FindNode(KeyInfo.GetKey(KeyRefType.DataPackages), true);
             if (node == null || node.IsPartialNode() || _RefreshByF5)
@@ -608,7 +608,7 @@ namespace ObteTo.Gdm.Ide
         /// </summary>
         private void Folders_OnDatasetPackage(object sender, ExecutionEventArgs e)
         {
-            if (e.Method == ExecutionMethod.Refresh)
+            if (e.Method == ExecutionMethod.Reset)
                 return;
             TreeNode node = Folders.AutoNode.FindNode(KeyInfo.GetKey(KeyRefType.DataPackages), true);
             if (node == null || node.IsPartialNode() || _RefreshByF5)

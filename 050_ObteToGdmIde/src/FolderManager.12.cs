@@ -82,16 +82,16 @@ namespace ObteTo.Gdm.Ide
       var fx0 = e.Item as FormulaInfo;
       // Add and Delete need a FormulaInfo item; only Refresh may arrive without one. An
       // unpopulated folder is skipped because it is built on first expand.
-      if (tn0 == null || tn0.IsPartialNode() || (fx0 == null && e.Method != ExecutionMethod.Refresh)) return;
+      if (tn0 == null || tn0.IsPartialNode() || (fx0 == null && e.Method != ExecutionMethod.Reset)) return;
       switch (e.Method)
       {
-        case ExecutionMethod.Add:
+        case ExecutionMethod.Created:
           tn0.Nodes.Add(KeyInfo.GetKey(KeyRefType.FormulaInfo, fx0.Id, fx0.Name), fx0.Name, "1511", "1511");
           break;
-        case ExecutionMethod.Delete:
+        case ExecutionMethod.Deleted:
           tn0.FindNode(KeyInfo.GetKey(KeyRefType.FormulaInfo, fx0.Id, fx0.Name))?.Remove();
           break;
-        case ExecutionMethod.Refresh:
+        case ExecutionMethod.Reset:
           // Skipped while _RefreshByF5 is set, so a refresh already running for F5 is not repeated
           // for each event.
           if (!_RefreshByF5) RefreshFormulas(false);
@@ -241,7 +241,7 @@ namespace ObteTo.Gdm.Ide
       if (tn0 == null) return;
       switch (e.Method)
       {
-        case ExecutionMethod.Add:
+        case ExecutionMethod.Created:
         {
           if (tn0.IsPartialNode()) return;
           if (e.Item is Template template)
@@ -274,7 +274,7 @@ namespace ObteTo.Gdm.Ide
         }
           break;
 
-        case ExecutionMethod.Update:
+        case ExecutionMethod.Updated:
         {
           if (tn0.IsPartialNode()) return;
           if (e.Item is Template template)
@@ -287,7 +287,7 @@ namespace ObteTo.Gdm.Ide
         }
           break;
 
-        case ExecutionMethod.Delete:
+        case ExecutionMethod.Deleted:
         {
           if (tn0.IsPartialNode()) return;
           if (e.Item is Template template)
@@ -300,7 +300,7 @@ namespace ObteTo.Gdm.Ide
         }
           break;
 
-        case ExecutionMethod.Refresh:
+        case ExecutionMethod.Reset:
           // Template events refresh both the views folder and the templates folder through
           // RefreshTemplates.
           if (!_RefreshByF5 && !tn0.IsPartialNode()) RefreshTemplates(false);
@@ -320,7 +320,7 @@ namespace ObteTo.Gdm.Ide
       if (tn0 == null) return;
       switch (e.Method)
       {
-        case ExecutionMethod.Add:
+        case ExecutionMethod.Created:
         {
           if (tn0.IsPartialNode()) return;
           if (e.Item is TemplateView templateView)
@@ -331,7 +331,7 @@ namespace ObteTo.Gdm.Ide
         }
           break;
 
-        case ExecutionMethod.Update:
+        case ExecutionMethod.Updated:
         {
           if (tn0.IsPartialNode()) return;
           if (e.Item is TemplateView templateView)
@@ -344,7 +344,7 @@ namespace ObteTo.Gdm.Ide
         }
           break;
 
-        case ExecutionMethod.Delete:
+        case ExecutionMethod.Deleted:
         {
           if (tn0.IsPartialNode()) return;
           if (e.Item is TemplateView templateView)
@@ -357,7 +357,7 @@ namespace ObteTo.Gdm.Ide
         }
           break;
 
-        case ExecutionMethod.Refresh:
+        case ExecutionMethod.Reset:
           if (!_RefreshByF5 && !tn0.IsPartialNode()) RefreshTemplates(false);
           break;
 

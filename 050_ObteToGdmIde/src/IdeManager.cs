@@ -228,10 +228,10 @@ namespace ObteTo.Gdm.Ide
       switch (browser.ViewMode)
       {
         case IdeViewMode.Audit:
-          Security.ShowAuditReport(browser.GetSelAuditInfos(TriState.UseDefault));
+          Security.ShowAuditReport(browser.GetSelAuditInfos(TriState.Default));
           break;
         case IdeViewMode.Notification:
-          Types.ShowNotificationsReport(browser.GetSelNotifications(TriState.UseDefault));
+          Types.ShowNotificationsReport(browser.GetSelNotifications(TriState.Default));
           break;
       }
     }

@@ -71,7 +71,7 @@ namespace ObteTo.Gdm.Ide
 		/// </summary>
 		public void DeleteIdentity()
 		{
-			var arrIds = _IdeBrowser.GetSelIdentityIds(TriState.Any).ToArray();
+			var arrIds = _IdeBrowser.GetSelIdentityIds(TriState.Default).ToArray();
 			var key = Folders.SelNodeInfo;
 			// Key Id below 1 means no concrete node is selected. An empty selection ends the
 			// method before any prompt is shown.
@@ -239,7 +239,7 @@ namespace ObteTo.Gdm.Ide
 		/// </summary>
 		public void DeleteEvent()
 		{
-			var arrIds = _IdeBrowser.GetSelEventIds(TriState.Any).ToArray();
+			var arrIds = _IdeBrowser.GetSelEventIds(TriState.Default).ToArray();
 			var key = Folders.SelNodeInfo;
 			if (key.Id < 1 || arrIds.Length == 0) { return; }
 			if (arrIds.HasOne())
@@ -415,7 +415,7 @@ namespace ObteTo.Gdm.Ide
 					return;
 				}
 			} else {
-					Data.ShowProfileProperties(_IdeBrowser.GetSelUris(TriState.Any));
+					Data.ShowProfileProperties(_IdeBrowser.GetSelUris(TriState.Default));
 			}
 		}
 
@@ -511,7 +511,7 @@ namespace ObteTo.Gdm.Ide
                 {
                     case KeyRefType.ModelsView:
                     case KeyRefType.Models:
-                        StringCollection uris = new StringCollection(_IdeBrowser.GetSelUris(TriState.Any));
+                        StringCollection uris = new StringCollection(_IdeBrowser.GetSelUris(TriState.Default));
                         if (uris.Count == 0) { break; }
                         if (uris.Count == 1)
                         {
@@ -575,11 +575,11 @@ namespace ObteTo.Gdm.Ide
 						// template properties decide whether a warning about deleting
 						// property-backed data is shown.
 						var delModel = Workspace.Models.Find(key.Id); var delModelProperties = new TemplateProperties(Types.Templates.GetDistinctProperties(delModel.TemplateId).GetProperties(BaseTypeAttribute.Secure));
-						Int32Collection delProfiles = new Int32Collection(_IdeBrowser.GetSelProfileIds(TriState.Any));
-						Int32Collection delCurves = new Int32Collection(_IdeBrowser.GetSelCurveIds(TriState.Any));
-						Int32Collection delMatrices = new Int32Collection(_IdeBrowser.GetSelMatrixIds(TriState.Any));
-						Int32Collection delOptions = new Int32Collection(_IdeBrowser.GetSelOptionIds(TriState.Any));
-						Int32Collection delStructures = new Int32Collection(_IdeBrowser.GetSelStructureIds(TriState.Any));
+						Int32Collection delProfiles = new Int32Collection(_IdeBrowser.GetSelProfileIds(TriState.Default));
+						Int32Collection delCurves = new Int32Collection(_IdeBrowser.GetSelCurveIds(TriState.Default));
+						Int32Collection delMatrices = new Int32Collection(_IdeBrowser.GetSelMatrixIds(TriState.Default));
+						Int32Collection delOptions = new Int32Collection(_IdeBrowser.GetSelOptionIds(TriState.Default));
+						Int32Collection delStructures = new Int32Collection(_IdeBrowser.GetSelStructureIds(TriState.Default));
 						int delCount = 0;
 						if (delProfiles.Count > 0) { delCount += 1; }
 						if (delCurves.Count > 0) { delCount += 1; }
@@ -589,11 +589,11 @@ namespace ObteTo.Gdm.Ide
 						// delProps becomes true if any selected item's name and data type match a
 						// secure template property. Each later check is skipped once one match is
 						// found.
-						var delProps = _IdeBrowser.GetSelProfiles(TriState.Any).Any(pf => delModelProperties.IsDefined(pf.Name, pf.DataTypeId, false));
-						if (!delProps && _IdeBrowser.GetSelCurves(TriState.Any).Any(cv => delModelProperties.IsDefined(cv.Name, cv.DataTypeId, false))) { delProps = true; }
-						if (!delProps && _IdeBrowser.GetSelMatrices(TriState.Any).Any(mx => delModelProperties.IsDefined(mx.Name, mx.DataTypeId, false))) { delProps = true; }
-						if (!delProps && _IdeBrowser.GetSelOptions(TriState.Any).Any(op => delModelProperties.IsDefined(op.Name, op.DataTypeId, false))) { delProps = true; }
-						if (!delProps && _IdeBrowser.GetSelStructures(TriState.Any).Any(op => delModelProperties.IsDefined(op.Name, op.DataTypeId, false))) { delProps = true; }
+						var delProps = _IdeBrowser.GetSelProfiles(TriState.Default).Any(pf => delModelProperties.IsDefined(pf.Name, pf.DataTypeId, false));
+						if (!delProps && _IdeBrowser.GetSelCurves(TriState.Default).Any(cv => delModelProperties.IsDefined(cv.Name, cv.DataTypeId, false))) { delProps = true; }
+						if (!delProps && _IdeBrowser.GetSelMatrices(TriState.Default).Any(mx => delModelProperties.IsDefined(mx.Name, mx.DataTypeId, false))) { delProps = true; }
+						if (!delProps && _IdeBrowser.GetSelOptions(TriState.Default).Any(op => delModelProperties.IsDefined(op.Name, op.DataTypeId, false))) { delProps = true; }
+						if (!delProps && _IdeBrowser.GetSelStructures(TriState.Default).Any(op => delModelProperties.IsDefined(op.Name, op.DataTypeId, false))) { delProps = true; }
 						// More than one kind selected gives a combined prompt. With the item
 						// counts summed, for example 2 profiles and 3 curves, the prompt shows 5.
 						// Otherwise the prompt is worded for the single kind that is selected.
@@ -1030,7 +1030,7 @@ namespace ObteTo.Gdm.Ide
 				switch (key.RefType)
 				{
 					case KeyRefType.Tenors:
-						Int32[] arrIds = _IdeBrowser.GetSelTenorVersionIds(TriState.Any).ToArray();
+						Int32[] arrIds = _IdeBrowser.GetSelTenorVersionIds(TriState.Default).ToArray();
 						if (arrIds.Length == 0) { break; }
 						if (arrIds.Length == 1)
 						{
@@ -1080,7 +1080,7 @@ namespace ObteTo.Gdm.Ide
 				switch (key.RefType)
 				{
 					case KeyRefType.TenorGroups:
-						Int32[] arrIds = _IdeBrowser.GetSelTenorIds(TriState.Any).ToArray();
+						Int32[] arrIds = _IdeBrowser.GetSelTenorIds(TriState.Default).ToArray();
 						if (arrIds.Length == 0) { break; }
 						if (arrIds.Length == 1)
 						{
@@ -1216,7 +1216,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				KeyInfo key = Folders.SelNodeInfo;
 				if (key.RefType != KeyRefType.CurveVersions) { return; }
-				int[] arrIds = _IdeBrowser.GetSelCurveVersionIds(TriState.Any).ToArray();
+				int[] arrIds = _IdeBrowser.GetSelCurveVersionIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
 				if (arrIds.HasOne()) {
 					if (TaskDialog.Show(ResModule.LoadResString(227), TaskDialogIcon.WarningShield, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No) { return; }
@@ -1320,7 +1320,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				KeyInfo key = Folders.SelNodeInfo;
 				if (key.RefType != KeyRefType.CurveDates && key.RefType != KeyRefType.CompareDates) { return; }
-				int[] arrIds = _IdeBrowser.GetSelCurveDateIds(TriState.Any).ToArray();
+				int[] arrIds = _IdeBrowser.GetSelCurveDateIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
 				if (arrIds.Length == 1)
 				{
@@ -1378,7 +1378,7 @@ namespace ObteTo.Gdm.Ide
 				switch (key.RefType)
 				{
 					case KeyRefType.Profiles:
-						Int32[] arrIds = _IdeBrowser.GetSelVersionIds(TriState.Any).ToArray();
+						Int32[] arrIds = _IdeBrowser.GetSelVersionIds(TriState.Default).ToArray();
 						if (arrIds.Length == 0) { break; }
 						if (arrIds.Length == 1)
 						{
@@ -1500,7 +1500,7 @@ namespace ObteTo.Gdm.Ide
 				switch (key.RefType)
 				{
 					case KeyRefType.MatrixTenors:
-						Int32[] arrIds = _IdeBrowser.GetSelMatrixTenorVersionIds(TriState.Any).ToArray();
+						Int32[] arrIds = _IdeBrowser.GetSelMatrixTenorVersionIds(TriState.Default).ToArray();
 						if (arrIds.Length == 0) { break; }
 						if (arrIds.Length == 1)
 						{
@@ -1547,7 +1547,7 @@ namespace ObteTo.Gdm.Ide
 				switch (key.RefType)
 				{
 					case KeyRefType.MatrixTenorGroups:
-						Int32[] arrIds = _IdeBrowser.GetSelMatrixTenorIds(TriState.Any).ToArray();
+						Int32[] arrIds = _IdeBrowser.GetSelMatrixTenorIds(TriState.Default).ToArray();
 						if (arrIds.Length == 0) { break; }
 						if (arrIds.Length == 1)
 						{
@@ -1674,7 +1674,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				KeyInfo key = Folders.SelNodeInfo;
 				if (key.RefType != KeyRefType.MatrixVersions) { return; }
-				int[] arrIds = _IdeBrowser.GetSelMatrixVersionIds(TriState.Any).ToArray();
+				int[] arrIds = _IdeBrowser.GetSelMatrixVersionIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
 				if (arrIds.Length == 1)
 				{
@@ -1773,7 +1773,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				KeyInfo key = Folders.SelNodeInfo;
 				if (key.RefType != KeyRefType.MatrixDates && key.RefType != KeyRefType.CompareMatrixDates) { return; }
-				int[] arrIds = _IdeBrowser.GetSelMatrixDateIds(TriState.Any).ToArray();
+				int[] arrIds = _IdeBrowser.GetSelMatrixDateIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
 				if (arrIds.Length == 1)
 				{
@@ -1827,7 +1827,7 @@ namespace ObteTo.Gdm.Ide
 		/// </summary>
 		public void DeleteModelLinks()
 		{
-			var arrIds = _IdeBrowser.GetSelModelIds(TriState.Any).ToArray();
+			var arrIds = _IdeBrowser.GetSelModelIds(TriState.Default).ToArray();
 			var linkIds = _SelLinks.GetLinksToModels(arrIds).GetIds().ToArray();
 			var selModel = Workspace.Models.SelModel;
 			if (arrIds.Length == 1)
@@ -1874,7 +1874,7 @@ namespace ObteTo.Gdm.Ide
 			// cursor happens outside this method.
 			WaitCursor.Show();
 			var selModel = Workspace.Models.SelModel;
-			var selModels = new ModelInfos(_IdeBrowser.GetSelModels(TriState.Any));
+			var selModels = new ModelInfos(_IdeBrowser.GetSelModels(TriState.Default));
 			// ShowModelLinks includes permission check
 			if (selModel == null || selModels.Count == 0 || Data.ShowModelLinks(selModel, selModels) != DialogResult.OK) {return ;}
 			// database row updated by ShowModelLinks
@@ -1975,7 +1975,7 @@ namespace ObteTo.Gdm.Ide
 		{
 			if (_SelPropertyTable == null) { return; }
 			// row to deleted
-			var delRows = _IdeBrowser.GetSelModelPropertyRows(TriState.Any).ToArray();
+			var delRows = _IdeBrowser.GetSelModelPropertyRows(TriState.Default).ToArray();
 			if (delRows.Length == 0) { return; }
 			if (delRows.Length == 1)
 			{
@@ -2077,7 +2077,7 @@ namespace ObteTo.Gdm.Ide
 								item.Value = Strings.Trim(pv.Value);
 							}
 							break;
-						case BaseType.Double:
+						case BaseType.Numeric:
 							if (Information.IsNumeric(item.Value)){
 								pv.ValueAsDouble = Convert.ToDouble(item.Value);
 								item.Value = pv.FormatDouble();
@@ -2153,7 +2153,7 @@ namespace ObteTo.Gdm.Ide
 								e.cancel = !ExecDocumentCmd(CommandIdType.GridDelete, ref pv);
 							}
 							break;
-						case BaseType.Double:
+						case BaseType.Numeric:
 							if (!string.IsNullOrEmpty(Convert.ToString(e.newValue)))
 							{
 								e.cancel = !Information.IsNumeric((object)e.newValue);
@@ -2445,7 +2445,7 @@ namespace ObteTo.Gdm.Ide
 			}
 			else
 			{
-				Data.ShowModelProperties(_IdeBrowser.GetSelUris(TriState.Any));
+				Data.ShowModelProperties(_IdeBrowser.GetSelUris(TriState.Default));
 			}
 		}
 
@@ -2532,7 +2532,7 @@ namespace ObteTo.Gdm.Ide
 		{
 			var key = Folders.SelNodeInfo;
 			if (key.RefType != KeyRefType.ModelsView) { return; }
-			var arrIds = _IdeBrowser.GetSelModelIds(TriState.Any).ToArray();
+			var arrIds = _IdeBrowser.GetSelModelIds(TriState.Default).ToArray();
 			if (arrIds.Length == 0) { return; }
 			// no script rules, no UI popups, no special privilege required
 			Workspace.Models.Remove(arrIds);
@@ -2624,7 +2624,7 @@ namespace ObteTo.Gdm.Ide
 		/// </summary>
 		public void DeleteModel()
 		{
-			var selModels = new ModelInfos(_IdeBrowser.GetSelModels(TriState.Any));
+			var selModels = new ModelInfos(_IdeBrowser.GetSelModels(TriState.Default));
 			// index distinguishes rules/formulas where the code cannot
 			var index = Folders.SelNodeInfo.Id;
 			if (selModels.Count == 0) { return; }
@@ -2710,7 +2710,7 @@ namespace ObteTo.Gdm.Ide
 				switch (key.RefType)
 				{
 					case KeyRefType.OptionTenors:
-						Int32[] arrIds = _IdeBrowser.GetSelOptionTenorVersionIds(TriState.Any).ToArray();
+						Int32[] arrIds = _IdeBrowser.GetSelOptionTenorVersionIds(TriState.Default).ToArray();
 						if (arrIds.Length == 0) { break; }
 						if (arrIds.Length == 1)
 						{
@@ -2757,7 +2757,7 @@ namespace ObteTo.Gdm.Ide
 				switch (key.RefType)
 				{
 					case KeyRefType.OptionTenorGroups :
-						Int32[] arrIds = _IdeBrowser.GetSelOptionTenorIds(TriState.Any).ToArray();
+						Int32[] arrIds = _IdeBrowser.GetSelOptionTenorIds(TriState.Default).ToArray();
 						if (arrIds.Length == 0) { break; }
 						if (arrIds.Length == 1)
 						{
@@ -2808,7 +2808,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				KeyInfo key = Folders.SelNodeInfo;
 				if (key.RefType != KeyRefType.OptionVersions) { return; }
-				int[] arrIds = _IdeBrowser.GetSelOptionVersionIds(TriState.Any).ToArray();
+				int[] arrIds = _IdeBrowser.GetSelOptionVersionIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
 				if (arrIds.Length == 1)
 				{
@@ -2848,7 +2848,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				KeyInfo key = Folders.SelNodeInfo;
 				if (key.RefType != KeyRefType.OptionDates && key.RefType != KeyRefType.CompareOptionDates) { return; }
-				int[] arrIds = _IdeBrowser.GetSelOptionDateIds(TriState.Any).ToArray();
+				int[] arrIds = _IdeBrowser.GetSelOptionDateIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
 				if (arrIds.Length == 1)
 				{
@@ -2888,7 +2888,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				KeyInfo key = Folders.SelNodeInfo;
 				if (key.RefType != KeyRefType.StructureVersions) { return; }
-				int[] arrIds = _IdeBrowser.GetSelStructureVersionIds(TriState.Any).ToArray();
+				int[] arrIds = _IdeBrowser.GetSelStructureVersionIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
 				if (arrIds.Length == 1)
 				{
@@ -2928,7 +2928,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				KeyInfo key = Folders.SelNodeInfo;
 				if (key.RefType != KeyRefType.StructureDates && key.RefType != KeyRefType.CompareStructureDates) { return; }
-				int[] arrIds = _IdeBrowser.GetSelStructureDateIds(TriState.Any).ToArray();
+				int[] arrIds = _IdeBrowser.GetSelStructureDateIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
 				if (arrIds.Length == 1)
 				{

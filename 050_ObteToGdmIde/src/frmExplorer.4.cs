@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.Ide
 
 		private void frmExplorer_IdeImported(object sender, ExecutionEventArgs e)
 		{
-			if (e.Method != ExecutionMethod.Import)
+			if (e.Method != ExecutionMethod.Imported)
 				return;
 
 			WaitCursor.Show();

@@ -327,10 +327,10 @@ namespace ObteTo.Gdm.Ide
 
 			switch (e.Method)
 			{
-				case ExecutionMethod.Inserting:
+				case ExecutionMethod.Created:
 					_IdeBrowser.AddFormula(e.Item as FormulaInfo, true);
 					break;
-				case ExecutionMethod.Updating:
+				case ExecutionMethod.Updated:
 					_IdeBrowser.UpdateFormula(e.Item as FormulaInfo);
 					break;
 				case ExecutionMethod.Deleted:

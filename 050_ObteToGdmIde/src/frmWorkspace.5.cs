@@ -426,15 +426,15 @@ namespace ObteTo.Gdm.Ide
             StoreData sd = new StoreData();
 
             //Set form data
-			sd.Properties.Add( new PropertyItem( "Left",   BaseType.Integer, Left ) );
-			sd.Properties.Add( new PropertyItem( "Top",	   BaseType.Integer, Top ) );
-			sd.Properties.Add( new PropertyItem( "Height", BaseType.Integer, Height ) );
-			sd.Properties.Add( new PropertyItem( "Width",  BaseType.Integer, Width ) );
+			sd.Properties.Add( new PropertyItem( "Left",   BaseType.Numeric, Left ) );
+			sd.Properties.Add( new PropertyItem( "Top",	   BaseType.Numeric, Top ) );
+			sd.Properties.Add( new PropertyItem( "Height", BaseType.Numeric, Height ) );
+			sd.Properties.Add( new PropertyItem( "Width",  BaseType.Numeric, Width ) );
             // The options enum is stored as its integer value.
-            sd.Properties.Add( new PropertyItem( "TabOptions", BaseType.Integer, Convert.ToInt32( _TabInfo.Options ) ) );
+            sd.Properties.Add( new PropertyItem( "TabOptions", BaseType.Numeric, Convert.ToInt32( _TabInfo.Options ) ) );
 
-            sd.Properties.Add( new PropertyItem( "TabLayout1", BaseType.Text, DkPane1.SaveStateToString() ) );
-            sd.Properties.Add( new PropertyItem( "TabLayout2", BaseType.Text, DkPane2.SaveStateToString() ) );
+            sd.Properties.Add( new PropertyItem( "TabLayout1", BaseType.String, DkPane1.SaveStateToString() ) );
+            sd.Properties.Add( new PropertyItem( "TabLayout2", BaseType.String, DkPane2.SaveStateToString() ) );
 
             //Get Workspace data
             StoreData workspaceData = ( ( IPersistence )Workspace ).GetPersistenceData() as StoreData;
@@ -616,7 +616,7 @@ namespace ObteTo.Gdm.Ide
             switch ( baseType )
             {
                 case BaseType.Generic:
-                case BaseType.Series:
+                case BaseType.NumericSeries:
                 case BaseType.SeriesColumn:
                 case BaseType.SeriesRow:
                 case BaseType.SeriesScalar:
@@ -626,7 +626,7 @@ namespace ObteTo.Gdm.Ide
                     // the chart defines it.
                     return ( SeriesDataChart1.AddModels( openUris, false ) );
 
-                case BaseType.Vector:
+                case BaseType.NumericVector:
                 case BaseType.VectorAtom:
                 case BaseType.VectorColumn:
                 case BaseType.VectorRow:
