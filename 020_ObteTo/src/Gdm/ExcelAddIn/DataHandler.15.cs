@@ -168,7 +168,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     values[index] = stringSeries.ToArray();
                                     break;
                                 case BaseType.Numeric:
-                                case BaseType.Numeric:
                                     var double64Series = new System.Collections.Generic.List<double>();
                                     for (var dataColumnCount = 0; dataColumnCount < arrayLength; dataColumnCount++)
                                     {

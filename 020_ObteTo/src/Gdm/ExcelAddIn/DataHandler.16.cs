@@ -222,7 +222,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         switch (data.BaseType)
                                         {
                                             case BaseType.Numeric:
-                                            case BaseType.Numeric:
                                                 {
                                                     double dataValue = data.NumericVector[index];
                                                     if (!dataValue.IsMissing())
@@ -487,7 +486,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     switch (data.BaseType)
                                     {
-                                        case BaseType.Numeric:
                                         case BaseType.Numeric:
                                             {
                                                 double dataValue = data.NumericVector[index];

@@ -334,9 +334,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 }
                                                 break;
                                             case BaseType.Numeric:
-                                            case BaseType.Numeric:
-                                            case BaseType.Numeric:
-                                            case BaseType.Numeric:
                                                 // Display missing values according to User-defined Replace Value option.
                                                 var numericValue = gds.NumericSeries[date1];
                                                 if (!numericValue.IsMissing())
@@ -647,9 +644,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 }
                                                 break;
                                             case BaseType.Numeric:
-                                            case BaseType.Numeric:
-                                            case BaseType.Numeric:
-                                            case BaseType.Numeric:
                                                 // Display missing values according to User-defined Replace Value option.
                                                 var numericValue = gds.NumericSeries[date1];
                                                 if (!numericValue.IsMissing())
@@ -802,9 +796,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                         case BaseType.DateTime:
                             datalength = d.DateSeries.Size;
                             break;
-                        case BaseType.Numeric:
-                        case BaseType.Numeric:
-                        case BaseType.Numeric:
                         case BaseType.Numeric:
                             datalength = d.NumericSeries.Size;
                             break;

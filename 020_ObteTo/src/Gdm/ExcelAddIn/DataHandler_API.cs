@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         NormeZas resultNormeZas = MyApp.API.GetNormeZas(new[] { normeZa.ModelUri }, rangeUriSel.GetUri().Trim());
                         resultNormeZa = resultNormeZas[0];
                     }
-                    else if (normeZa.ResultType == Formula)
+                    else if (normeZa.ResultType == DataResultType.Formula)
                     {
                         resultNormeZa = MyApp.API.GetNormeZaForFormula(normeZa.Tag.ToString(), rangeUriSel.GetUri());
                     }
@@ -188,13 +188,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                         while (nextRowIndex < cols)
                         {
                             //Missing or empty values are written as the replacement value
-                            if ((((normeZa.BaseType == NumericSeries || normeZa.BaseType == AggregatedCurve) && normeZa.NumericSeries.Data[sourceIndex].IsMissing()) || values.GetValue(sourceIndex).ToString() == Empty))
+                            if ((((normeZa.BaseType == BaseType.NumericSeries || normeZa.BaseType == BaseType.AggregatedCurve) && normeZa.NumericSeries.Data[sourceIndex].IsMissing()) || values.GetValue(sourceIndex).ToString() == Empty))
                             {
                                 sourceIndexes[arrayRow, nextRowIndex] = options.ReplaceValue;
                             }
                             else
                             {
-                                if (normeZa.BaseType == DateSeries)
+                                if (normeZa.BaseType == BaseType.DateSeries)
                                 {
                                     sourceIndexes[arrayRow, nextRowIndex] = (Convert.ToDateTime((values.GetValue(sourceIndex))));
                                 }
@@ -375,7 +375,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             long rows = range.Rows.Count;
             try
             {
-                if (bt == StringSeries)
+                if (bt == BaseType.StringSeries)
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -384,7 +384,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         cell.Value2 = "'" + cell.Text;
                     }
                 }
-                else if (bt == NumericSeries || bt == AggregatedCurve)
+                else if (bt == BaseType.NumericSeries || bt == BaseType.AggregatedCurve)
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -413,7 +413,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 // The forced text was needed only while reading. Each non-numeric cell is set back
                 // to its displayed text.
-                if ((bt == StringSeries || bt == NumericSeries || bt == AggregatedCurve))
+                if ((bt == BaseType.StringSeries || bt == BaseType.NumericSeries || bt == BaseType.AggregatedCurve))
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -469,7 +469,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             long columns = range.Columns.Count;
             try
             {
-                if (baseType == StringSeries)
+                if (baseType == BaseType.StringSeries)
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -478,7 +478,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         cell.Value2 = "'" + cell.Text;
                     }
                 }
-                else if (baseType == NumericSeries || baseType == AggregatedCurve)
+                else if (baseType == BaseType.NumericSeries || baseType == BaseType.AggregatedCurve)
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {
@@ -503,7 +503,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 {
                     locObjs = (object[,])range.Value2;
                 }
-                if ((baseType == StringSeries || baseType == NumericSeries || baseType == AggregatedCurve))
+                if ((baseType == BaseType.StringSeries || baseType == BaseType.NumericSeries || baseType == BaseType.AggregatedCurve))
                 {
                     foreach (Excel.Range cell in range.Cells)
                     {

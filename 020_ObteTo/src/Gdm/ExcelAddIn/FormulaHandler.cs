@@ -498,8 +498,6 @@ namespace ObteTo.Gdm.ExcelAddIn
 					break;
 				case BaseType.Numeric:
 				case BaseType.NumericAndBlanks:
-				case BaseType.Numeric:
-				case BaseType.Numeric:
 					data = normeZa.NumericSeries.Data;
 					break;
 				case BaseType.NumericVector:
@@ -620,8 +618,6 @@ namespace ObteTo.Gdm.ExcelAddIn
 								{
 									case BaseType.Numeric:
 									case BaseType.NumericAndBlanks:
-									case BaseType.Numeric:
-									case BaseType.Numeric:
 										result[j] = tempGds[j].NumericSeries.IsMissing(tempGds[j].NumericSeries[i]);
 										break;
 									case BaseType.NumericVector:

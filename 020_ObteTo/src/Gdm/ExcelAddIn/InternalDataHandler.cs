@@ -102,7 +102,6 @@ namespace ObteTo.Gdm.ExcelAddIn
 									break;
 									
 								case BaseType.Numeric: 
-								case BaseType.Numeric:
 									if (value != null)
 									{
 										// Non-numeric text leaves the numeric value unset.
