@@ -20,6 +20,7 @@ using ObteTo.Gdm.Transforms;
 using ObteTo.Gdm.Types;
 using ObteTo.Gdm.Extensibility;
 using Windows = ObteTo.Gdm.Extensibility.IdeWindows;
+using Version = System.Version;
 
 namespace ObteTo.Gdm.Ide
 {
