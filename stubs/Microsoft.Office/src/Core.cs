@@ -18,6 +18,23 @@ namespace Microsoft.Office.Core
     /// </summary>
     public interface CommandBars : IEnumerable
     {
+        CommandBar this[object Index] { get; }
+    }
+
+    public interface CommandBar
+    {
+        CommandBarControls Controls { get; }
+    }
+
+    public interface CommandBarControls : IEnumerable
+    {
+        int Count { get; }
+        CommandBarControl this[object Index] { get; }
+    }
+
+    public interface CommandBarControl
+    {
+        bool Enabled { get; set; }
     }
 
     /// <summary>

@@ -4,7 +4,9 @@
 // host (stubs/ObroVik) would hand the real application object over.
 // C# can't declare the interop's indexed properties: Range.Offset and Range.Resize are declared
 // as ranges whose default indexer ([row, column]) gives the offset or resized range, so callers
-// written as range.Offset[r, c] and range.Resize[r, c] stand as they are.
+// written as range.Offset[r, c] and range.Resize[r, c] stand as they are (Offset[r] too); the same
+// way Worksheet.Range / Application.Range give a range indexed [Cell1(, Cell2)], and Range.Address
+// a RangeAddress indexed [RowAbsolute, ColumnAbsolute, ...] giving the address text.
 using System.Collections;
 
 namespace Microsoft.Office.Interop.Excel
@@ -51,6 +53,40 @@ namespace Microsoft.Office.Interop.Excel
         xlBetween = 1
     }
 
+    public enum XlCellType
+    {
+        xlCellTypeFormulas = -4123,
+        xlCellTypeLastCell = 11
+    }
+
+    public enum XlRangeAutoFormat
+    {
+        xlRangeAutoFormatNone = -4142,
+        xlRangeAutoFormatClassic1 = 1
+    }
+
+    public enum XlReferenceStyle
+    {
+        xlA1 = 1
+    }
+
+    public enum XlCalculation
+    {
+        xlCalculationAutomatic = -4105,
+        xlCalculationManual = -4135
+    }
+
+    public enum XlMousePointer
+    {
+        xlDefault = -4143,
+        xlNorthwestArrow = 1
+    }
+
+    public enum XlPattern
+    {
+        xlPatternAutomatic = -4105
+    }
+
     /// <summary>
     /// The Excel application.
     /// </summary>
@@ -65,8 +101,28 @@ namespace Microsoft.Office.Interop.Excel
         Workbook ActiveWorkbook { get; }
         ErrorCheckingOptions ErrorCheckingOptions { get; }
         Microsoft.Office.Core.CommandBars CommandBars { get; }
+        Workbooks Workbooks { get; }
+        XlCalculation Calculation { get; set; }
+        XlMousePointer Cursor { get; set; }
+        /// <summary>
+        /// Indexed as Range[Cell1] or Range[Cell1, Cell2].
+        /// </summary>
+        Range Range { get; }
 
         Range Intersect(Range Arg1, Range Arg2, object Arg3 = null, object Arg4 = null);
+        void Calculate();
+    }
+
+    public interface Workbooks : IEnumerable
+    {
+        int Count { get; }
+        Workbook this[object Index] { get; }
+    }
+
+    public interface Sheets : IEnumerable
+    {
+        int Count { get; }
+        object this[object Index] { get; }
     }
 
     public interface Application : _Application
@@ -84,6 +140,10 @@ namespace Microsoft.Office.Interop.Excel
         string Name { get; }
         bool Saved { get; set; }
         object CustomDocumentProperties { get; }
+        string FullName { get; }
+        object ActiveSheet { get; }
+        Sheets Sheets { get; }
+        Sheets Worksheets { get; }
     }
 
     public interface Workbook : _Workbook
@@ -97,8 +157,28 @@ namespace Microsoft.Office.Interop.Excel
         Names Names { get; }
         Range Rows { get; }
         Range Columns { get; }
+        Range UsedRange { get; }
+        Hyperlinks Hyperlinks { get; }
+        Comments Comments { get; }
+        bool EnableCalculation { get; set; }
+        /// <summary>
+        /// Indexed as Range[Cell1] or Range[Cell1, Cell2].
+        /// </summary>
+        Range Range { get; }
 
         object DropDowns(object Index);
+        object Evaluate(object Name);
+    }
+
+    public interface Hyperlinks : IEnumerable
+    {
+        object Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null);
+    }
+
+    public interface Comments : IEnumerable
+    {
+        int Count { get; }
+        Comment this[int Index] { get; }
     }
 
     public interface Worksheet : _Worksheet
@@ -135,12 +215,57 @@ namespace Microsoft.Office.Interop.Excel
         Range Resize { get; }
 
         Range this[object RowIndex, object ColumnIndex] { get; }
+        Range this[object RowIndex] { get; }
+
+        string Text { get; }
+        object NumberFormat { get; set; }
+        object Formula { get; set; }
+        object FormulaArray { get; set; }
+        bool HasFormula { get; }
+        object HasArray { get; }
+        Range Rows { get; }
+        Range Columns { get; }
+        Range EntireRow { get; }
+        Range EntireColumn { get; }
+        Range CurrentArray { get; }
+        Areas Areas { get; }
+        Interior Interior { get; }
+        object WrapText { get; set; }
+        /// <summary>
+        /// Indexed as Address[RowAbsolute, ColumnAbsolute, ReferenceStyle, External, RelativeTo].
+        /// </summary>
+        RangeAddress Address { get; }
+
+        string get_Address(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1, object External = null, object RelativeTo = null);
+        object AutoFormat(XlRangeAutoFormat Format = XlRangeAutoFormat.xlRangeAutoFormatClassic1, object Number = null, object Font = null, object Alignment = null, object Border = null, object Pattern = null, object Width = null);
+        object Calculate();
+        Range SpecialCells(XlCellType Type, object Value = null);
+        Range FindNext(object After = null);
 
         Range Find(object What, object After = null, object LookIn = null, object LookAt = null, object SearchOrder = null,
             XlSearchDirection SearchDirection = XlSearchDirection.xlNext, object MatchCase = null, object MatchByte = null, object SearchFormat = null);
         object ClearContents();
         object ClearComments();
         Comment AddComment(object Text = null);
+    }
+
+    /// <summary>
+    /// The address text of a range, as Range.Address[...] gives it.
+    /// </summary>
+    public interface RangeAddress
+    {
+        string this[object RowAbsolute, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1, object External = null, object RelativeTo = null] { get; }
+    }
+
+    public interface Areas : IEnumerable
+    {
+        int Count { get; }
+        Range this[int Index] { get; }
+    }
+
+    public interface Interior
+    {
+        object Color { get; set; }
     }
 
     public interface Font
