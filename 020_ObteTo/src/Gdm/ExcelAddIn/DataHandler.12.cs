@@ -226,7 +226,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     switch (gd.BaseType)
                                     {
                                         case BaseType.Global:
-                                        case BaseType.Single:
+                                        case BaseType.Numeric:
                                             for (var i2 = 0; i2 < indexes.Length; i2++)
                                             {
                                                 var dataValue = gd.SparseNumericSeries[i2];
@@ -481,7 +481,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     switch (gd.BaseType)
                                     {
                                         case BaseType.Global:
-                                        case BaseType.Single:
+                                        case BaseType.Numeric:
 
                                             for (var i2 = 0; i2 < indexes.Length; i2++)
                                             {
@@ -705,7 +705,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         break;
 
                     case BaseType.Global:
-                    case BaseType.Single:
+                    case BaseType.Numeric:
                         var singleSeriesArray = new List<double>();
                         for (; j < m; j++)
                         {

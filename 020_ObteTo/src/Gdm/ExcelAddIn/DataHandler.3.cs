@@ -94,7 +94,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 return;
             }
             
-            if (typeAttribute == BaseTypeAttribute.List || options.Type == BaseTypeAttribute.List)
+            if (typeAttribute == BaseTypeAttribute.Collection || options.Type == BaseTypeAttribute.Collection)
             {
                 SaveVerticalVectors(range,possibleUris, excelUris, options);
             }
@@ -477,7 +477,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     tempRangeUri.SetUri(rangeUri);
 
                     if (!tempRangeUri.GetOriginalUri().Equals(RangeUri.GetDefault(), StringComparison.OrdinalIgnoreCase))
-                        options.Type = RangeUri.GetKind(rangeUri) == RangeKind.Transaction ? BaseTypeAttribute.Cube : (RangeUri.GetKind(rangeUri) == RangeKind.Actual ? BaseTypeAttribute.List : options.Type);
+                        options.Type = RangeUri.GetKind(rangeUri) == RangeKind.Transaction ? BaseTypeAttribute.Cube : (RangeUri.GetKind(rangeUri) == RangeKind.Actual ? BaseTypeAttribute.Collection : options.Type);
                     options.Range = tempRangeUri.GetOriginalUri();
                 }
                 else

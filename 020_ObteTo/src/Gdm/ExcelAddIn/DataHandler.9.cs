@@ -318,7 +318,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                     data[i, dataIndex] = options.ReplaceValue;
                                                 }
                                                 break;
-                                            case BaseType.Flag:
+                                            case BaseType.Boolean:
                                                 var bvalue = gds.BooleanSeries[date1];
                                                 data[i, dataIndex] = bvalue;
                                                 break;
@@ -628,7 +628,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                     data[rowIndex, i] = options.ReplaceValue;
                                                 }
                                                 break;
-                                            case BaseType.Flag:
+                                            case BaseType.Boolean:
                                                 var bvalue = gds.BooleanSeries[date1];
                                                 data[rowIndex, i] = bvalue;
                                                 break;
@@ -790,7 +790,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         case BaseType.Category:
                             datalength = d.StringSeries.Size;
                             break;
-                        case BaseType.Flag:
+                        case BaseType.Boolean:
                             datalength = d.BooleanSeries.Size;
                             break;
                         case BaseType.DateTime:

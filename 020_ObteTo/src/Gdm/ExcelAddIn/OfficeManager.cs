@@ -1095,12 +1095,12 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     case BaseTypeAttribute.Scripts:
                     case BaseTypeAttribute.Transformations:
-                    case BaseTypeAttribute.Pivots:
+                    case BaseTypeAttribute.MultiDimension:
                     case BaseTypeAttribute.Charts:
 
                         // Scripts, transformations and charts take a single URI. A notice is shown
                         // if more were given, and only the first is fetched.
-                        if (type != BaseTypeAttribute.Pivots)
+                        if (type != BaseTypeAttribute.MultiDimension)
                         {
                             if (uris.Count > 1)
                             {
