@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 		DgProfile
 	}
 
-	/// <summary>Layout of written data; the "displaymode" preference and frmSelectData give the int (0 Vertical, 1 Horizontal, 2/3 intraday).</summary>
+	/// <summary>Layout of written data; the "displaymode" preference and frmSelectData give the int (0 Vertical, 1 Horizontal, 2/3 intraday); None is "not chosen", which ExcelHandler turns into Horizontal for property and horizontal profile regions.</summary>
 	public enum DisplayType
 	{
 		None = -1,
@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
 		public string OriginalRange { get; set; } = string.Empty;
 
-		public DisplayType DisplayMode { get; set; } = DisplayType.Vertical;
+		public DisplayType DisplayMode { get; set; } = DisplayType.None;
 
 		public CurveIndexesOption CurveIndexes { get; set; } = CurveIndexesOption.Default;
 
