@@ -165,6 +165,11 @@ namespace ObteTo.Gdm
         NodeItem = 147,
         P_Formulas = 148,
         P_Templates = 149,
+        // The quality manager's and data content trees (026, 018).
+        QualityChecks = 150,
+        DataSuspects = 151,
+        DataModel = 152,
+        DataContentSet = 153,
     }
 
     /// <summary>The parts of a <see cref="KeyInfo"/> a comparison looks at.</summary>
