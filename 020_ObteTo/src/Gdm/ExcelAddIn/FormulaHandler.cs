@@ -785,13 +785,13 @@ namespace ObteTo.Gdm.ExcelAddIn
 						viewType = CurveDataViewType.Tenors;
 						break;
 					case CurveIndexesOption.AbsoluteTenors:
-						viewType = CurveDataViewType.AbsoluteTenors;
+						viewType = CurveDataViewType.Absolutes;
 						break;
 					case CurveIndexesOption.RelativeTenors:
-						viewType = CurveDataViewType.RelativeTenors;
+						viewType = CurveDataViewType.Relatives;
 						break;
 					case CurveIndexesOption.DeliveryDates:
-						viewType = CurveDataViewType.DeliveryDates;
+						viewType = CurveDataViewType.Dates;
 						break;
 					default:
 						viewType = CurveDataViewType.Tenors;
@@ -808,16 +808,16 @@ namespace ObteTo.Gdm.ExcelAddIn
 											gds.Count + 1];
 					switch (viewType)
 					{
-						case CurveDataViewType.AbsoluteTenors:
+						case CurveDataViewType.Absolutes:
 							curveArray[showHeader, 0] = "AbsoluteTenors";
 							break;
-						case CurveDataViewType.RelativeTenors:
+						case CurveDataViewType.Relatives:
 							curveArray[showHeader, 0] = "RelativeTenors";
 							break;
 						case CurveDataViewType.Tenors:
 							curveArray[showHeader, 0] = "Tenors";
 							break;
-						case CurveDataViewType.DeliveryDates:
+						case CurveDataViewType.Dates:
 							curveArray[showHeader, 0] = "DeliveryDates";
 							break;
 						default:

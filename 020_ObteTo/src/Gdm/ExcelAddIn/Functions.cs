@@ -1165,9 +1165,9 @@ namespace ObteTo.Gdm.ExcelAddIn
           // absolute tenors, and Relative to relative tenors. Any other enum value falls back to
           // Tenors.
           sdOptions.CurveIndexes =
-            curveDataViewType == CurveDataViewType.ProfileDates ? CurveIndexesOption.DeliveryDates :
-            curveDataViewType == CurveDataViewType.Maturities ? CurveIndexesOption.AbsoluteTenors :
-            curveDataViewType == CurveDataViewType.Relative ? CurveIndexesOption.RelativeTenors : CurveIndexesOption.Tenors;
+            curveDataViewType == CurveDataViewType.Dates ? CurveIndexesOption.DeliveryDates :
+            curveDataViewType == CurveDataViewType.Absolutes ? CurveIndexesOption.AbsoluteTenors :
+            curveDataViewType == CurveDataViewType.Relatives ? CurveIndexesOption.RelativeTenors : CurveIndexesOption.Tenors;
           {
             object[,] dataArray = FormulaHandler.FillCurveArray(normeZas, "GdmCurveArray", sdOptions);
             return dataArray;

@@ -88,10 +88,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Transform to the right matrix
                     CurveDataViewType viewType =
                         options.CurveIndexes == CurveIndexesOption.AbsoluteTenors
-                            ? CurveDataViewType.AbsoluteBuckets
+                            ? CurveDataViewType.Absolutes
                             : (options.CurveIndexes == CurveIndexesOption.RelativeTenors
-                                ? CurveDataViewType.RelativeBuckets
-                                : CurveDataViewType.SettlementDates);
+                                ? CurveDataViewType.Relatives
+                                : CurveDataViewType.Dates);
                     // The matrix view is picked from the chosen index option, and the user's tenor
                     // filter and order apply only here.
                     MatrixData transformed = new CurveDatas(curves.GetCurveDatas()).AsMatrix(viewType,
@@ -533,7 +533,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Delivery dates always use every tenor category in ascending order. The
                     // user's tenor filter and sort order apply only to the settlement-date and
                     // tenor views.
-                    MatrixData transformed = new CurveDatas(curves.GetCurveDatas()).AsMatrix(CurveDataViewType.DeliveryDates,
+                    MatrixData transformed = new CurveDatas(curves.GetCurveDatas()).AsMatrix(CurveDataViewType.Dates,
                         TenorCategory.All, TenorSortOrder.Ascending);
 
                     StringCollection rows = transformed.RowNames;

@@ -2367,7 +2367,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             item2.Constraints.Add(TenorSortOrder.ReverseChronological.ToString(), (int)TenorSortOrder.ReverseChronological);
                             item2.Constraints.Add(TenorSortOrder.AbsoluteChronological.ToString(), (int)TenorSortOrder.AbsoluteChronological);
                             item2.Constraints.Add(TenorSortOrder.ReverseAbsoluteChronological.ToString(), (int)TenorSortOrder.ReverseAbsoluteChronological);
-                            item2.Constraints.Add(TenorSortOrder.NoSort.ToString(), (int)TenorSortOrder.NoSort);
+                            item2.Constraints.Add(TenorSortOrder.None.ToString(), (int)TenorSortOrder.None);
 
                         PropertyGridItem item3 = child.AddChildItem(PropertyItemType.PropertyItemString, "Filter Tenors", options.TenorFilterCategories.Categories.ToString());
                             var button = item3.AddInplaceButton(1780);
