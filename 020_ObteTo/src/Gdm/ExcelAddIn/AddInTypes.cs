@@ -250,6 +250,26 @@ namespace ObteTo.Gdm.ExcelAddIn
 
 		public bool IsQueryResult { get; set; }
 
+		public SelectDataOptions()
+		{
+		}
+
+		/// <summary>Options for a new data region of the given name.</summary>
+		public SelectDataOptions(string name)
+		{
+			Name = name;
+		}
+
+		/// <summary>Back to the options of a new selection (the last choices are forgotten).</summary>
+		public void Reset()
+		{
+			var fresh = new SelectDataOptions();
+			foreach (var property in typeof(SelectDataOptions).GetProperties())
+			{
+				if (property.CanWrite) property.SetValue(this, property.GetValue(fresh));
+			}
+		}
+
 		public SelectDataOptions Clone()
 		{
 			var clone = (SelectDataOptions)MemberwiseClone();

@@ -39,7 +39,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 if (MyApp.Manager.SelNormeZas.Count > 0 && MyApp.Manager.SelNormeZas[0].HasException)
                 {
-                    ExcelExtensions.AddCellComment(options.DisplayMode == DisplayMode.Horizontally 
+                    ExcelExtensions.AddCellComment(options.DisplayMode == DisplayType.Horizontal 
                         ? range.Offset[0, 1] 
                         : range.Offset[1], MyApp.Manager.SelNormeZas[0].Exception);
                 }
@@ -47,7 +47,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // The target cell is registered as an exception cell even when no exception text
                 // is available, and the method returns true for this case, unlike the write paths,
                 // which return false.
-                MyApp.Manager.ExceptionCells.Add(options.DisplayMode == DisplayMode.Horizontally 
+                MyApp.Manager.ExceptionCells.Add(options.DisplayMode == DisplayType.Horizontal 
                     ? range.Offset[0, 1] 
                     : range.Offset[1]);
                 return true;
@@ -73,7 +73,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     pt = MyApp.API.GetAllModelProperties(new StringCollection(gds[0].ModelUri));
                 }
 
-                if (options.DisplayMode == DisplayMode.Horizontally)
+                if (options.DisplayMode == DisplayType.Horizontal)
                 {
                     // Horizontal layout writes count rows below the anchor plus the label row, so
                     // the write is refused when that would run past the last worksheet row.
