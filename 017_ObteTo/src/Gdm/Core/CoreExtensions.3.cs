@@ -90,6 +90,18 @@ namespace ObteTo.Gdm.Core
         public static IEnumerable<string> Like(this IEnumerable<string> source, string pattern, bool ignoreCase = false)
             => source.Where(value => Strings.Like(value, pattern, ignoreCase));
 
+        /// <summary>
+        /// The items that start with the text, in order.
+        /// </summary>
+        public static IEnumerable<string> StartingWith(this IEnumerable<string> source, string value, bool ignoreCase = true) => source.StartingWith(item => item, value, ignoreCase);
+
+        public static bool ContainsStartingWith(this IEnumerable<string> source, string value, bool ignoreCase = true) => source.ContainsStartingWith(item => item, value, ignoreCase);
+
+        /// <summary>
+        /// Removes the items that start with the text.
+        /// </summary>
+        public static void RemoveStartingWith(this CollectionBase<string> source, string value, bool ignoreCase = true) => source.Remove(source.StartingWith(value, ignoreCase));
+
         public static bool StartsWithDigit(this string value) => !string.IsNullOrEmpty(value) && char.IsDigit(value[0]);
 
         /// <summary>
