@@ -1,13 +1,18 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using Xunit;
 
 namespace ObteTo.Gdm.ExcelAddIn.Tests
 {
     // A workbook's custom document properties, as Excel keeps them for the add-in's refresh settings.
-    class Book : Workbook, DocumentProperties
+    // The workbook answers only CustomDocumentProperties (a proxy, so it stands whatever else the
+    // interop interface declares).
+    class Book : RealProxy
     {
         class Property : DocumentProperty
         {
@@ -15,21 +20,33 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
             public object Value { get; set; }
         }
 
-        readonly List<DocumentProperty> _Properties = new List<DocumentProperty>();
-
-        public Application Application => null;
-        public string Name => "Book1";
-        public bool Saved { get; set; }
-        public object CustomDocumentProperties => this;
-
-        public DocumentProperty Add(string Name, bool LinkToContent, object Type = null, object Value = null, object LinkSource = null)
+        class Properties : DocumentProperties
         {
-            var p = new Property { Name = Name, Value = Value };
-            _Properties.Add(p);
-            return p;
+            readonly List<DocumentProperty> _Items = new List<DocumentProperty>();
+
+            public DocumentProperty Add(string Name, bool LinkToContent, object Type = null, object Value = null, object LinkSource = null)
+            {
+                var p = new Property { Name = Name, Value = Value };
+                _Items.Add(p);
+                return p;
+            }
+
+            public IEnumerator GetEnumerator() => _Items.GetEnumerator();
         }
 
-        public IEnumerator GetEnumerator() => _Properties.GetEnumerator();
+        readonly Properties _Properties = new Properties();
+
+        Book() : base(typeof(Workbook)) { }
+
+        public static Workbook Create() => (Workbook)new Book().GetTransparentProxy();
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            if (call.MethodName == "get_CustomDocumentProperties")
+                return new ReturnMessage(_Properties, null, 0, call.LogicalCallContext, call);
+            return new ReturnMessage(new NotSupportedException(call.MethodName), call);
+        }
     }
 
     public class ExcelConfigTests
@@ -38,7 +55,7 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
         [Fact]
         public void RefreshSettingsTravelWithTheWorkbook()
         {
-            var book = new Book();
+            var book = Book.Create();
             var config = new ExcelConfig(book)
             {
                 ServerUri = "http://localhost/gdm-ws/",
@@ -63,7 +80,7 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
         [Fact]
         public void SheetSelection()
         {
-            var config = new ExcelConfig(new Book());
+            var config = new ExcelConfig(Book.Create());
             config.SetSheetState("-1", true);
             Assert.True(config.GetSheetState("7"));
             Assert.Equal("-1", config.SheetsValue);
