@@ -553,7 +553,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 Logger.Add(LoggingLevel.Verbose, "Workbook opened: " + workbook.FullName);
 
-                MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookOpened, new MsgEventArgs(hostObj, workbook)));
+                MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookOpen, new MsgEventArgs(hostObj, workbook)));
                 // Process if not processed earlier
                 if (_ProcessedWorkbooks.Contains(workbook.FullName))
                     return;
@@ -703,7 +703,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 ChangeButtonState(true);
                 RefreshButtonState(); // Connect is always enabled. Only other actions require active server instance
-                MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookActivated, new MsgEventArgs(hostObj)));
+                MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookActivate, new MsgEventArgs(hostObj)));
                 CheckGlobalCache();
             }
             catch (Exception ex)
@@ -781,7 +781,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             ReleaseObjects();
             try
             {
-                MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookDeactivated, new MsgEventArgs(hostObj)));
+                MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookDeactivate, new MsgEventArgs(hostObj)));
 
                 // The cache is checked on both activate and deactivate, so helpers for closed
                 // workbooks are dropped at the next workbook switch.
@@ -800,7 +800,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             try
             {
                 var args = new MsgEventArgs(e.HostObject);
-                MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookClosing, args));
+                MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.WorkbookBeforeClose, args));
                 // A plugin that handles the closing message decides whether the close is
                 // cancelled, and the timer check below is skipped.
                 if (args.Handled)

@@ -1715,7 +1715,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 DataHandler.Statuses.Initialize();
             }
 
-            MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.UpdateOptions, e));
+            MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.SettingsChanged, e));
         }
 
         private void Settings_OnPageAction(object sender, OptionPageEventArgs e)
