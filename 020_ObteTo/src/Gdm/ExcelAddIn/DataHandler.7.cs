@@ -368,7 +368,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     PropertyTable pTable = null;
 
                     // Model properties are fetched only when custom header names will be shown.
-                    if (options.ShowHeader && options.SelHeader.HasCustomNames())
+                    if (options.ShowHeader && DataProperties.HasCustomNames(options.SelHeader))
                         pTable = MyApp.API.GetAllModelProperties(new StringCollection(normeZas[0].ModelUri, " ", SplitOptions.None));
 
                     NumericVector valuesValues = matrix.Values;

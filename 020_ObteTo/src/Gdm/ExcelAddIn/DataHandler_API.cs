@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     }
 
                     PropertyTable outputTable = null;
-                    if (options.ShowHeader && options.SelHeader.HasCustomNames())
+                    if (options.ShowHeader && DataProperties.HasCustomNames(options.SelHeader))
                     {
                         outputTable = MyApp.API.GetAllModelProperties(new StringCollection(normeZa.ModelUri));
                     }

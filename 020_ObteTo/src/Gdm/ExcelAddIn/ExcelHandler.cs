@@ -1082,7 +1082,7 @@ if (IsFunction(formula, "GdmDataOptions"))
 		/// when the text is not found. A qualified call must have the name start at position 37.
 		/// The prefix fills positions 1 to 34.
 		/// </summary>
-		internal static bool IsFunction(string cellFormula, string function)
+		internal static bool IsFunction(this string cellFormula, string function)
 		{
 			bool isFunction = false;	
 			if(!IsGdmFunction(cellFormula))

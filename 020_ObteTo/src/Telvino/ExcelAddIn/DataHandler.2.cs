@@ -66,7 +66,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 PropertyTable allModelProperties = null;
                 // All model properties are fetched only when the header uses custom names.
                 // Otherwise null is passed on and the standard properties are used.
-                if (options.ShowHeader && options.SelHeader.HasCustomNames())
+                if (options.ShowHeader && DataProperties.HasCustomNames(options.SelHeader))
                 {
                     allModelProperties = MyApp.API.GetAllModelProperties(curves.GetUris());
                 }
