@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             RangeUri rangeUri = new RangeUri();
             rangeUri.SetUri(normeZa.RangeUri);
-            if (rangeUri.TimeZone.IsNullOrEmpty()) rangeUri.TimeZone = MyApp.IdeApp.TimeZone;
+            if (string.IsNullOrEmpty(rangeUri.TimeZone)) rangeUri.TimeZone = MyApp.IdeApp.TimeZone;
             string uri = excelUris[normeZa.Tag.ToString()][0].Uri;
             // Only natural-frequency ranges are spread into a day-by-hour grid. Any other
             // frequency just writes the URI and a cell note.

@@ -46,7 +46,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 // profile. All columns are then saved with that one zone.
                 if (rangeUriValue.IsIntraday && !rangeUriValue.HasTimeZone) {
                     var firstProfile = MyApp.API.GetProfileInfo(validUris[0]);
-                    if (firstProfile?.TimeZone.IsNotNullOrEmpty() == true) {
+                    if (!string.IsNullOrEmpty(firstProfile?.TimeZone)) {
                         rangeUriValue.TimeZone = firstProfile.TimeZone;
                         rangeUri = rangeUriValue.GetUri();
                     }
