@@ -295,7 +295,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 	        				{
 	        					if (rightRange.Value2 != null)
 	        					{
-	        						Calendar calendar = CalendarInfo.GetCalendar(rightRange.Value2.ToString());
+	        						CalendarInfo calendar = CalendarInfo.GetCalendar(rightRange.Value2.ToString());
 	        						if (calendar.IsValid)
 	        						{
 	        							regionInfo.RegionType = RegionType.ProfileVertical;
@@ -346,7 +346,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 	        				{
 	        					if (rightRange.Value2 != null)
 	        					{
-	        						Calendar calendar = CalendarInfo.GetCalendar(rightRange.Value2.ToString());
+	        						CalendarInfo calendar = CalendarInfo.GetCalendar(rightRange.Value2.ToString());
 	        						if (calendar.IsValid)
 	        						{
 	        							regionInfo.RegionType = RegionType.ProfileVertical;
