@@ -77,13 +77,13 @@ namespace ObteTo.Gdm.Ide
 		{
 			Key = key;
 			//--         From registry, get the extensions name.
-			Name = Convert.ToString(reg.GetValue("Name", null));
+			Name = Convert.ToString(reg.GetValue("Name"));
 			//--         From registry, get the extensions description.
-			Description = Convert.ToString(reg.GetValue("Description", null));
+			Description = Convert.ToString(reg.GetValue("Description"));
 			//--         From registry, get the extensions assembly name.
-			AssemblyName = Convert.ToString(reg.GetValue("AssemblyName", null));
+			AssemblyName = Convert.ToString(reg.GetValue("AssemblyName"));
 			//--         From registry, get the extensions assembly path.
-			var location = Convert.ToString(reg.GetValue("AssemblyPath", null));
+			var location = Convert.ToString(reg.GetValue("AssemblyPath"));
 			//--         Set the extenions location, defaulting to the GDM/bin folder.
 			Location = System.IO.Path.Combine(!string.IsNullOrEmpty(Strings.Trim(location)) ? location : GdmGlobals.BinFolder, AssemblyName);
 			//--         Is the extenion available?
