@@ -456,7 +456,7 @@ namespace ObteTo.Gdm.Ide
     /// </summary>
     public bool OpenFile(string filename)
     {
-      return OpenFile(filename, IdeTabOption.Default);
+      return OpenFile(filename, IdeTabOption.None);
     }
 
     /// <summary>

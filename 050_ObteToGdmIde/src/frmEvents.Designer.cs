@@ -143,15 +143,15 @@ namespace ObteTo.Gdm.Ide
 
             bar.AddEx(XTPControlType.xtpControlButton, (int)DlgCmds.CMD_REPORT_SHOW, "Show Report");
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_INJECT_SEL_ROW, "Inject Events", CommandBarControlOption.cbrfBeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_INJECT_SEL_ROW, "Inject Events", CommandBarControlOption.BeginGroup);
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_COPY_SEL, "Copy", CommandBarControlOption.cbrfBeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_COPY_SEL, "Copy", CommandBarControlOption.BeginGroup);
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_SEL_RULES, "Selection Rules...", CommandBarControlOption.cbrfBeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_SEL_RULES, "Selection Rules...", CommandBarControlOption.BeginGroup);
 
             bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_INVERT_SELECTION, "Invert Selection");
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_DELETE_SEL_ROWS, "Remove Selection", CommandBarControlOption.cbrfBeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_DELETE_SEL_ROWS, "Remove Selection", CommandBarControlOption.BeginGroup);
 
             bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_DELETE_ALL, "Remove All");
 

@@ -608,7 +608,7 @@ namespace ObteTo.Gdm.Ide
 								_CtxMenu.AddEx(XTPControlType.xtpControlButton, CommandIDs.EditSelCol, CommandBarControlOption.BeginGroup);
 								_CtxMenu.AddEx(XTPControlType.xtpControlButton, CommandIDs.EditDeselectCol);
 							}
-                            if (_SearchInfo.SearchFor == SearchKind.Notif)
+                            if (_SearchInfo.SearchFor == SearchKind.Notifications)
                             {
 								_CtxMenu.AddEx(XTPControlType.xtpControlButton, CommandIDs.SearchClearNotif, "Dismiss Notifications");
 							}

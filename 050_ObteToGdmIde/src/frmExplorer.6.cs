@@ -63,13 +63,13 @@ namespace ObteTo.Gdm.Ide
           // SearchKind leaves the caption unchanged.
           switch (this._SearchInfo.SearchFor)
           {
-            case SearchKind.Model:
+            case SearchKind.Models:
               this.cbModels.SetCaption("Search Results - Models", selImage);
               return;
-            case SearchKind.Group:
+            case SearchKind.Groups:
               this.cbModels.SetCaption("Search Results - Groups", selImage);
               return;
-            case SearchKind.Template:
+            case SearchKind.Templates:
               this.cbModels.SetCaption("Search Results - Templates", selImage);
               return;
             case SearchKind.Auditing:

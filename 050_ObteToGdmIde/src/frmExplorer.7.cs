@@ -571,27 +571,27 @@ namespace ObteTo.Gdm.Ide
 
                     switch (newTag)
                     {
-                        case SearchKind.Model:
+                        case SearchKind.Models:
                             cbModels.Text = "Search Results - Models";
                             _IdeBrowser.ShowColumns(ObteTo.Gdm.Extensibility.IdeViewMode.Models);
                             break;
 
-                        case SearchKind.Group:
+                        case SearchKind.Groups:
                             cbModels.Text = "Search Results - Groups";
                             _IdeBrowser.ShowColumns(ObteTo.Gdm.Extensibility.IdeViewMode.Break);
                             break;
 
-                        case SearchKind.Template:
+                        case SearchKind.Templates:
                             cbModels.Text = "Search Results - Template";
                             _IdeBrowser.ShowColumns(ObteTo.Gdm.Extensibility.IdeViewMode.Template);
                             break;
 
-                        case SearchKind.Audit:
+                        case SearchKind.Auditing:
                             cbModels.Text = "Search Results - Auditing";
                             _IdeBrowser.ShowColumns(ObteTo.Gdm.Extensibility.IdeViewMode.Audit);
                             break;
 
-                        case SearchKind.Notification:
+                        case SearchKind.Notifications:
                             cbModels.Text = "Search Results - Notifications";
                             _IdeBrowser.ShowColumns(ObteTo.Gdm.Extensibility.IdeViewMode.Notifications);
                             break;
@@ -618,7 +618,7 @@ namespace ObteTo.Gdm.Ide
             _SearchInfo.Status = false;
             _SearchInfo.SearchBy = SearchBar.SelSearchByData;
 
-            if (_SearchInfo.SearchFor == SearchKind.Model)
+            if (_SearchInfo.SearchFor == SearchKind.Models)
             {
                 if (_SearchInfo.SearchMode == SearchOption.NewSearch &&
                     (_SearchBy == 1217 || _SearchBy == 1229))

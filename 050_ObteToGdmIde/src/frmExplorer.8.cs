@@ -746,7 +746,7 @@ namespace ObteTo.Gdm.Ide
                                         // search targets models, versions, properties or property
                                         // values.
                                         ObteTo.Gdm.API.SearchKind searchFor = _SearchInfo.SearchFor;
-                                        if (searchFor == ObteTo.Gdm.API.SearchKind.Model || searchFor == ObteTo.Gdm.API.SearchKind.Version || searchFor == ObteTo.Gdm.API.SearchKind.Property || searchFor == ObteTo.Gdm.API.SearchKind.PropertyValue)
+                                        if (searchFor == ObteTo.Gdm.API.SearchKind.Models || searchFor == ObteTo.Gdm.API.SearchKind.Version || searchFor == ObteTo.Gdm.API.SearchKind.Property || searchFor == ObteTo.Gdm.API.SearchKind.PropertyValue)
                                         {
                                             e.Enabled = _IdeBrowser.SelRowsSize > 0;
                                             break;
@@ -894,7 +894,7 @@ namespace ObteTo.Gdm.Ide
                                     case KeyRefType.FunctionSig:
                                         // A function signature is accepted only when the search is
                                         // for models.
-                                        e.Enabled = (_SearchInfo.SearchFor == ObteTo.Gdm.API.SearchKind.Model && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (_SearchInfo.SearchFor == ObteTo.Gdm.API.SearchKind.Models && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     default:
                                         e.Enabled = false;
@@ -958,7 +958,7 @@ namespace ObteTo.Gdm.Ide
                         case KeyRefType.FunctionSig:
                             // For function signatures, this command also needs a search whose
                             // Status is true.
-                            e.Enabled = _SearchInfo.Status && _SearchInfo.SearchFor == ObteTo.Gdm.API.SearchKind.Model && _IdeBrowser.SelRowsSize > 0;
+                            e.Enabled = _SearchInfo.Status && _SearchInfo.SearchFor == ObteTo.Gdm.API.SearchKind.Models && _IdeBrowser.SelRowsSize > 0;
                             break;
                         default:
                             e.Enabled = false;
@@ -967,7 +967,7 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 case 621:
-                    e.Enabled = (selNodeInfo.RefType == KeyRefType.FunctionSig && _SearchInfo.Status && _SearchInfo.SearchFor == ObteTo.Gdm.API.SearchKind.Model);
+                    e.Enabled = (selNodeInfo.RefType == KeyRefType.FunctionSig && _SearchInfo.Status && _SearchInfo.SearchFor == ObteTo.Gdm.API.SearchKind.Models);
                     e.Handled = true;
                     break;
                 case 518:

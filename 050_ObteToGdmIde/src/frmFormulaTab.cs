@@ -2083,7 +2083,7 @@ namespace ObteTo.Gdm.Ide
                     // between callers. Enabled state comes from frmFormulaTab_IdeCmdUpdate.
                     cb.Clear();
                     cb.AddEx(XTPControlType.xtpControlButton, 2117);
-                    cb.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.FirstInGroup);
+                    cb.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.BeginGroup);
                     cb.ShowPopup();
                     cb.Clear();
 

@@ -412,7 +412,7 @@ namespace ObteTo.Gdm.Ide
                 ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.Notification, notification));
             
             // Notify plugins
-            foreach (var frm in MyApp.IdeWindows.GetForms<IdeForm>(IdeMsgOption.All).Where(frm => frm is ISubscriber && ((ISubscriber)frm).IsSubscribed(notification)))
+            foreach (var frm in MyApp.IdeWindows.GetForms<IdeForm>(IdeMsgOption.AllRecipients).Where(frm => frm is ISubscriber && ((ISubscriber)frm).IsSubscribed(notification)))
                 frm.ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.Notification, notification));
 
             // Relay to clients based on service types
@@ -518,19 +518,19 @@ namespace ObteTo.Gdm.Ide
         /// </summary>
         private void API_OnSyncPolicies(object sender, EventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.PoliciesChanged, IdeMsgOption.All, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.PoliciesChanged, IdeMsgOption.AllRecipients, e));
         }
 
         private void Transforms_OnImport(object sender, ExecutionEventArgs e)
         {
-            var args = new IdeMsgEventArgs(IdeMsg.Imported, IdeMsgOption.All, e);
+            var args = new IdeMsgEventArgs(IdeMsg.Imported, IdeMsgOption.AllRecipients, e);
             _IdeManager.Plugins.SendIdeMessage(this, args);
             SendIdeMessage(this, args);
         }
 
         private void Settings_OnChange(object sender, SettingEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.SettingsChanged, IdeMsgOption.All, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.SettingsChanged, IdeMsgOption.AllRecipients, e));
         }
         #region IdeFolders Relaying
         //
@@ -731,7 +731,7 @@ namespace ObteTo.Gdm.Ide
                     CloseAll();
                     break;
                 case (int)MenuId.FileSaveAll:
-                    Windows.SaveAllForms(IdeMsgOption.All);
+                    Windows.SaveAllForms(IdeMsgOption.AllRecipients);
                     break;
                 case (int)MenuId.CreateCSharpScript:
                     _IdeManager.NewFile(FileTabInfo.NewCSharpScript());
@@ -1498,7 +1498,7 @@ namespace ObteTo.Gdm.Ide
                 // Check license expiry date
                 ShowLicenseExpiry();
                 // Notify Connected
-                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Connected, IdeMsgOption.All));
+                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Connected, IdeMsgOption.AllRecipients));
                 // Folders must be initialized (root nodes)
                 _IdeComImpl.Folders.InitializeRootFolders();
                 // Folders pane
@@ -1563,7 +1563,7 @@ namespace ObteTo.Gdm.Ide
 
                 // Before dispose tasks - to allow for disconnection cleanup - Plugins
                 var notification = new HandleableEventArgs();
-                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Disconnecting, IdeMsgOption.All, notification));
+                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Disconnecting, IdeMsgOption.AllRecipients, notification));
                 if (notification.Handled)
                     return false;
             }
@@ -1593,11 +1593,11 @@ namespace ObteTo.Gdm.Ide
                 if (Connected)
                 {
                     IdeAppEvents.RaiseOnDisconnect();
-                    SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Disconnected, IdeMsgOption.All));
+                    SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Disconnected, IdeMsgOption.AllRecipients));
                 }
 
                 // Dispose all forms
-                Windows.DisposeAllForms(CloseReason.MdiFormClosing, silent, IdeMsgOption.All);
+                Windows.DisposeAllForms(CloseReason.MdiFormClosing, silent, IdeMsgOption.AllRecipients);
                 Application.DoEvents();
                 // Disable hot deployment of plugins
                 _IdeManager.Plugins.DisableHotDeploy();
@@ -1697,7 +1697,7 @@ namespace ObteTo.Gdm.Ide
             // IsDisconnecting is set for the close, so the activate and select relays stay quiet
             // while each form closes. The activation below then runs once for the final state.
             MyApp.IsDisconnecting = true;
-            Windows.CloseAll(CloseReason.UserClosing, IdeMsgOption.All);
+            Windows.CloseAll(CloseReason.UserClosing, IdeMsgOption.AllRecipients);
             MyApp.IsDisconnecting = false;
             frmIde_MdiChildActivate(this, EventArgs.Empty);
             // Restore - selected node
@@ -1712,10 +1712,10 @@ namespace ObteTo.Gdm.Ide
         /// </summary>
         private bool SaveChangedForms(TriState state)
         {
-            if (!Windows.HasFormsChanged(state, IdeMsgOption.All))
+            if (!Windows.HasFormsChanged(state, IdeMsgOption.AllRecipients))
                 return false;
 
-            var result = Windows.ShowSaveChanges(state, IdeMsgOption.All, null);
+            var result = Windows.ShowSaveChanges(state, IdeMsgOption.AllRecipients, null);
             if (result == DialogResult.Cancel)
             {
                 Application.DoEvents();
@@ -1724,7 +1724,7 @@ namespace ObteTo.Gdm.Ide
             if (result == DialogResult.Yes)
             {
                 Application.DoEvents();
-                Windows.SaveAllForms(IdeMsgOption.All);
+                Windows.SaveAllForms(IdeMsgOption.AllRecipients);
             }
             return false;
         }
@@ -2286,7 +2286,7 @@ namespace ObteTo.Gdm.Ide
             // Reflect Mode
             MyApp.IdeCom.Menus.InsertStatusPane.Text = (_OverwriteMode) ? "OVR" : "INS";
             // Notify mode changed
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OverwriteMode, IdeMsgOption.All, EventArgs.Empty));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OverwriteMode, IdeMsgOption.AllRecipients, EventArgs.Empty));
         }
 
         #endregion //Insert\Overwrite Handler

@@ -46,7 +46,7 @@ namespace ObteTo.Gdm.Ide
                 info.Options |= IdeTabOption.External;
 
                 if (chkOwned.Checked)
-                    info.Options |= IdeTabOption.OwnedWindow;
+                    info.Options |= IdeTabOption.Owned;
             }
 
             if (string.IsNullOrEmpty(info.Name))

@@ -71,7 +71,7 @@ internal class frmNewWorkspace : Form
         workspaceTabInfo.Options |= IdeTabOption.Explorer;
         if (chkOwned.Checked)
         {
-            workspaceTabInfo.Options |= IdeTabOption.OwnedWindow;
+            workspaceTabInfo.Options |= IdeTabOption.Owned;
         }
         // The result goes to the manager before DialogResult is set, so the caller can read
         // SelWorkspace once the dialog returns OK.
