@@ -443,9 +443,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                             foreach (var item in datas) {
                                 switch (item.BaseType) {
                                     case BaseType.NumericSeries:
-                                    case BaseType.RangedNumericSeries:
-                                    case BaseType.NumericCurve:
-                                    case BaseType.RangedNumericCurve:
+                                    case BaseType.CurveNumericSeries:
                                         missing = item.NumericSeries.IsMissing(item.NumericSeries[i]);
                                         break;
                                     case BaseType.StringSeries:
@@ -477,9 +475,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                             bool value;
                             switch (normeZaFirst.BaseType) {
                                 case BaseType.NumericSeries:
-                                case BaseType.RangedNumericSeries:
-                                case BaseType.NumericCurve:
-                                case BaseType.RangedNumericCurve:
+                                case BaseType.CurveNumericSeries:
                                     value = normeZaFirst.NumericSeries.IsMissing(normeZaFirst.NumericSeries[i]);
                                     break;
                                 case BaseType.StringSeries:
@@ -511,9 +507,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                             for (var j = 0; j < datas.Count; j++)
                                 switch (datas[j].BaseType) {
                                     case BaseType.NumericSeries:
-                                    case BaseType.RangedNumericSeries:
-                                    case BaseType.NumericCurve:
-                                    case BaseType.RangedNumericCurve:
+                                    case BaseType.CurveNumericSeries:
                                         hasValue[j] =
                                             datas[j].NumericSeries.IsMissing(datas[j].NumericSeries[i]);
                                         break;

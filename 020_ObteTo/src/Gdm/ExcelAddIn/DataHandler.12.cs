@@ -225,7 +225,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     switch (gd.BaseType)
                                     {
-                                        case BaseType.Global:
                                         case BaseType.Numeric:
                                             for (var i2 = 0; i2 < indexes.Length; i2++)
                                             {
@@ -480,7 +479,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     switch (gd.BaseType)
                                     {
-                                        case BaseType.Global:
                                         case BaseType.Numeric:
 
                                             for (var i2 = 0; i2 < indexes.Length; i2++)
@@ -704,7 +702,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                         refreshedData.SparseStringSeries = new SparseStringSeries(validind, strSeriesArray.ToArray());
                         break;
 
-                    case BaseType.Global:
                     case BaseType.Numeric:
                         var singleSeriesArray = new List<double>();
                         for (; j < m; j++)

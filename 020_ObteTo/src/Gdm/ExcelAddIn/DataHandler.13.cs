@@ -70,7 +70,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                         break;
 
                     case BaseType.Numeric:
-                    case BaseType.Index:
                         List<double> _DoubleValues = new List<double>();
 
                         for (; _Index < _Count; _Index++)
@@ -516,7 +515,6 @@ namespace ObteTo.Gdm.ExcelAddIn
 
             switch (normeZa.BaseType)
             {
-                case BaseType.Index:
                 case BaseType.Numeric:
                     _Indexes = normeZa.SparseNumericSeries.Indexes;
                     break;

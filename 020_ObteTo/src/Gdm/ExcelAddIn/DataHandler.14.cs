@@ -237,7 +237,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                             break;
 
                                         case BaseType.Numeric:
-                                        case BaseType.Delta:
                                             for (int i = 0; i < col.Size; i++)
                                             {
                                                 if (!col.NumericColumn.Data[i].IsMissing())
@@ -422,7 +421,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                             break;
 
                                         case BaseType.Numeric:
-                                        case BaseType.Delta:
                                             for (int i = 0; i < col.Size; i++)
                                             {
                                                 if (!col.NumericColumn.Data[i].IsMissing())
@@ -722,7 +720,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         data[index] = sl.ToArray();
                                         break;
 
-                                    case BaseType.Delta:
                                     case BaseType.Numeric:
                                         List<double> dl = new List<double>();
                                         for (int i = 0; i < length; i++)

@@ -413,7 +413,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                         SetDateVectorData(ref normeZa, rangeUri, excelData);
                         break;
 	                case BaseType.NumericVector:
-                    case BaseType.Exact:
                         if (normeZa.Size == 0)
                             normeZa.NumericVector = new NumericVector();
                         SetNumericVectorData(ref normeZa, rangeUri, excelData, overwrite);
@@ -431,9 +430,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Rollover, vSeries and vCubeSeries are all stored as numeric series and take
                     // the overwrite flag.
                     case BaseType.NumericSeries:
-                    case BaseType.Rollover:
-                    case BaseType.vSeries:
-                    case BaseType.vCubeSeries:
                         if (normeZa.Size == 0)
                             normeZa.NumericSeries = new NumericSeries();
                         SetNumericSeriesData(ref normeZa, rangeUri, excelData, overwrite);

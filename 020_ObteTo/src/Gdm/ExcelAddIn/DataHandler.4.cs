@@ -32,13 +32,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                     return
                         normeZa.DateVector.Data;
                 case BaseType.NumericSeries:
-                case BaseType.NumericExtended:
-                case BaseType.NumericToDatedSeries:
-                case BaseType.NumericTimeLinked:
                     return
                         normeZa.NumericSeries.Data;
                 case BaseType.NumericVector:
-                case BaseType.NumericModelOutput:
                     return
                         normeZa.NumericVector.Data;
                 case BaseType.StringSeries:
@@ -62,14 +58,12 @@ namespace ObteTo.Gdm.ExcelAddIn
             BaseTypeAttribute baseTypeAttribute = BaseTypeAttribute.None;
             switch (baseType)
             {
-                case BaseType.NumericExtended:
                 case BaseType.StringSeries:
                 case BaseType.BooleanSeries:
                 case BaseType.DateSeries:
                 case BaseType.NumericSeries:
                     baseTypeAttribute = BaseTypeAttribute.Series;
                     break;
-                case BaseType.NumericModelOutput:
                 case BaseType.StringVector:
                 case BaseType.BooleanVector:
                 case BaseType.DateVector:

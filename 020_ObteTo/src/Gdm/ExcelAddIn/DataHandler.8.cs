@@ -158,7 +158,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 break;
 
                             case BaseType.Numeric:
-                            case BaseType.Quotation:
                                 var getDouble = new List<double>();
 
                                 for (var j = 0; j < rowValue; j++)
@@ -394,7 +393,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 break;
 
                             case BaseType.Numeric:
-                            case BaseType.Quotation:
                                 var getDouble = new List<double>();
 
                                 for (var j = 0; j < colValue; j++)

@@ -217,8 +217,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                     switch (options.Type)
                     {
                         case BaseTypeAttribute.Series:
-                        case BaseTypeAttribute.Ordered:
-                        case BaseTypeAttribute.Change:
                             hasException = LoadSeriesData(range, excelUris, options);
                             break;
                         case BaseTypeAttribute.Vector:
@@ -441,8 +439,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                     switch (type)
                     {
                         case BaseTypeAttribute.Series:
-                        case BaseTypeAttribute.Ordered:
-                        case BaseTypeAttribute.Change:
                             isSuccess = LoadSeriesData(range, excelUris, options);
                             break;
                         case BaseTypeAttribute.Vector:

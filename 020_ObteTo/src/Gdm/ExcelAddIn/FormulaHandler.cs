@@ -497,11 +497,9 @@ namespace ObteTo.Gdm.ExcelAddIn
 					data = normeZa.DateVector.Data;
 					break;
 				case BaseType.Numeric:
-				case BaseType.NumericAndBlanks:
 					data = normeZa.NumericSeries.Data;
 					break;
 				case BaseType.NumericVector:
-				case BaseType.NumericVectorAndBlanks:
 					data = normeZa.NumericVector.Data;
 					break;
 				case BaseType.String:
@@ -617,11 +615,9 @@ namespace ObteTo.Gdm.ExcelAddIn
 								switch (tempGds[j].BaseType)
 								{
 									case BaseType.Numeric:
-									case BaseType.NumericAndBlanks:
 										result[j] = tempGds[j].NumericSeries.IsMissing(tempGds[j].NumericSeries[i]);
 										break;
 									case BaseType.NumericVector:
-									case BaseType.NumericVectorAndBlanks:
 										result[j] = tempGds[j].NumericVector.IsMissing(tempGds[j].NumericVector[i]);
 										break;
 									case BaseType.String:

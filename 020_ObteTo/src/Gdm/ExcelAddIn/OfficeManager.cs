@@ -1093,10 +1093,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         }
                         break;
 
-                    case BaseTypeAttribute.Scripts:
-                    case BaseTypeAttribute.Transformations:
                     case BaseTypeAttribute.MultiDimension:
-                    case BaseTypeAttribute.Charts:
 
                         // Scripts, transformations and charts take a single URI. A notice is shown
                         // if more were given, and only the first is fetched.

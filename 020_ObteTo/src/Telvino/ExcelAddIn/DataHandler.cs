@@ -360,7 +360,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                         result = indexes.Any(idx => idx.Year == tempDate.Year);
                         break;
 
-                    case FrequencyMethod.IntradayDaily:
                     case FrequencyMethod.Daily:
                         if (indexes.Any(idx => idx.Date == tempDate.Date))
                         {
@@ -374,11 +373,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         result = indexes.Any(idx => idx.Date == tempDate.Date && idx.Hour == tempDate.Hour);
                         break;
 
-                    case FrequencyMethod.IntradayIndicative:
                     case FrequencyMethod.Hourly:
-                    case FrequencyMethod.SixHourly:
-                    case FrequencyMethod.QuarterDaily:
-                    case FrequencyMethod.ThirdDaily:
                         result = indexes.Any(idx => idx.Date == tempDate.Date && idx.Hour == tempDate.Hour);
                         break;
 
