@@ -4,6 +4,8 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Settings;
 using System;
 using System.Diagnostics;
+using WinACL = Ixbetia.WinACL;
+using WinAGL = Ixbetia.WinAGL;
 
 namespace ObteTo.Gdm.Ide
 {
@@ -495,7 +497,7 @@ namespace ObteTo.Gdm.Ide
             {
                 case 1:
                     {
-                        var plg = item.Tag as Extensibility.Plugin;
+                        var plg = item.Tag as Plugin;
                         txtDetails.Text = plg.Description;
                         pbIcon.Image = plg.Icon?.ToBitmap() ?? Resources.GlobalResources.LoadGlbResImage((int)GlobalImages.IDE_Application, ImageSize.Image32);
                         break;
@@ -503,7 +505,7 @@ namespace ObteTo.Gdm.Ide
 
                 case 2:
                     {
-                        var ext = item.Tag as Extensibility.Extension;
+                        var ext = item.Tag as Extension;
                         txtDetails.Text = ext.Description;
                         if (string.Compare(ext.Key, "Scripting", StringComparison.OrdinalIgnoreCase) == 0)
                             pbIcon.Image = Resources.GlobalResources.LoadGlbResImage((int)GlobalImages.IDE_Scripting, ImageSize.Image32);
@@ -547,7 +549,7 @@ namespace ObteTo.Gdm.Ide
                 // hide unsupported options
                 btnLicenseInfo.Visible = true;
                 btnLegalInfo.Visible = MyApp.API.SupportsAgreements;
-                btnServerInfo.Visible = !Settings.GroupPolicies.HideServerUrls;
+                btnServerInfo.Visible = !GroupPolicies.HideServerUrls;
                 if (!btnLegalInfo.Visible)
                 {
                     btnServerInfo.Location = btnLegalInfo.Location;
