@@ -89,7 +89,7 @@ namespace ObteTo.Gdm.Ide
         {
             switch (cmdId)
             {
-                case (int)CommonCmds.SEL_DELETE_SEL_ROWS:
+                case CmdIds.DeleteSelected:
                     var collection = new HashSet<ReadOnlyNotification>();
 
                     for (var i = 0; i < dgEvents.SelectedRows.Count; i++)
@@ -106,7 +106,7 @@ namespace ObteTo.Gdm.Ide
 
                     break;
 
-                case (int)CommonCmds.SEL_DELETE_ALL:
+                case CmdIds.DeleteAll:
                     _Notifications.Clear();
                     dgEvents.RowCount = _Notifications.Count;
 
@@ -141,48 +141,48 @@ namespace ObteTo.Gdm.Ide
 
             bar.Clear();
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)DlgCmds.CMD_REPORT_SHOW, "Show Report");
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Report, "Show Report");
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_INJECT_SEL_ROW, "Inject Events", CommandBarControlOption.BeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.InjectEvent, "Inject Events", CommandBarControlOption.BeginGroup);
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_COPY_SEL, "Copy", CommandBarControlOption.BeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, "Copy", CommandBarControlOption.BeginGroup);
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_SEL_RULES, "Selection Rules...", CommandBarControlOption.BeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.SelectionRule, "Selection Rules...", CommandBarControlOption.BeginGroup);
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_INVERT_SELECTION, "Invert Selection");
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.InvertSelected, "Invert Selection");
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_DELETE_SEL_ROWS, "Remove Selection", CommandBarControlOption.BeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteSelected, "Remove Selection", CommandBarControlOption.BeginGroup);
 
-            bar.AddEx(XTPControlType.xtpControlButton, (int)CommonCmds.SEL_DELETE_ALL, "Remove All");
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All");
 
             switch (bar.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnCmd))
             {
-                case (int)CommonCmds.SEL_INJECT_SEL_ROW:
+                case CmdIds.InjectEvent:
                     InjectEvents();
                     break;
 
-                case (int)DlgCmds.CMD_REPORT_SHOW:
+                case CmdIds.Report:
                     ShowReport();
                     break;
 
-                case (int)CommonCmds.SEL_COPY_SEL:
+                case CmdIds.Copy:
                     dgEvents.CopyToClipboard();
                     break;
 
-                case (int)CommonCmds.SEL_SEL_RULES:
+                case CmdIds.SelectionRule:
                     ShowSelectionRules();
                     break;
 
-                case (int)CommonCmds.SEL_INVERT_SELECTION:
+                case CmdIds.InvertSelected:
                     InvertSelection();
                     break;
 
-                case (int)CommonCmds.SEL_DELETE_ALL:
-                    DeleteEvents((int)CommonCmds.SEL_DELETE_ALL);
+                case CmdIds.DeleteAll:
+                    DeleteEvents(CmdIds.DeleteAll);
                     break;
 
-                case (int)CommonCmds.SEL_DELETE_SEL_ROWS:
-                    DeleteEvents((int)CommonCmds.SEL_DELETE_SEL_ROWS);
+                case CmdIds.DeleteSelected:
+                    DeleteEvents(CmdIds.DeleteSelected);
                     break;
             }
 
