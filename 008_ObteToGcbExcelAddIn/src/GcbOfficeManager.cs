@@ -399,10 +399,10 @@ namespace ObteTo.Gcb.ExcelAddIn
 						{
 							Curve curve = MyApp.Curves[curveUri.Uri];
 
-							DisplayLiveCurve(curve, range.get_Offset(1, 0), columns);
+							DisplayLiveCurve(curve, range.Offset[1, 0], columns);
 							// The next curve starts one column to the right of this block's last
 							// column, leaving a blank column between blocks.
-							range = range.get_Offset(0, columns.ToString().Split(',').Length + 1);
+							range = range.Offset[0, columns.ToString().Split(',').Length + 1];
 						}
 					}
 				}
@@ -871,7 +871,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 					}
 
 					Curve curve = MyApp.Curves[uri];
-					DisplayLiveCurve(curve, range.get_Offset(1, 0), columns);
+					DisplayLiveCurve(curve, range.Offset[1, 0], columns);
 				}
 				else
 				{
@@ -892,12 +892,12 @@ namespace ObteTo.Gcb.ExcelAddIn
 					// single curve.
 					if (IsRootCell(range, "curve://") || IsRootCell(range, "curvedefinition://"))
 					{
-						Microsoft.Office.Interop.Excel.Range leftCell = range.Column != 1 ? range.get_Offset(0, -1) : null;
+						Microsoft.Office.Interop.Excel.Range leftCell = range.Column != 1 ? range.Offset[0, -1] : null;
 						string lc = leftCell != null && leftCell.Value2 != null ? leftCell.Value2.ToString().ToLower() : string.Empty;
 						while (lc != string.Empty && (lc.Contains("curve://") || lc.Contains("curvedefinition://")))
 						{
 							refresh = false;
-							leftCell = leftCell.Column != 1 ? leftCell.get_Offset(0, -1) : null;
+							leftCell = leftCell.Column != 1 ? leftCell.Offset[0, -1] : null;
 							lc = leftCell != null && leftCell.Value2 != null ? leftCell.Value2.ToString() : string.Empty;
 						}
 
@@ -908,7 +908,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 
 						if (refresh)
 						{
-							Microsoft.Office.Interop.Excel.Range rightCell = range.get_Offset(0, 1);
+							Microsoft.Office.Interop.Excel.Range rightCell = range.Offset[0, 1];
 							if (rightCell.Value2 != null)
 							{
 								if (IsRootCell(rightCell, "curve://") || IsRootCell(rightCell, "curvedefinition://"))
@@ -977,20 +977,20 @@ namespace ObteTo.Gcb.ExcelAddIn
 						// This walks left to the "Tenors" or "Series" root cell, then collects
 						// every curve uri to its right. Where a cell holds a formula, the formula
 						// is kept so it can be written back unchanged.
-						Microsoft.Office.Interop.Excel.Range leftCell = range.get_Offset(0, -1);
+						Microsoft.Office.Interop.Excel.Range leftCell = range.Offset[0, -1];
 
 						while (leftCell.Value2 != null && (!IsRootCell(leftCell, "Tenors") && !IsRootCell(leftCell, "Series")))
 						{
-							leftCell = leftCell.get_Offset(0, -1);
+							leftCell = leftCell.Offset[0, -1];
 						}
 						range = leftCell;
 
-						Microsoft.Office.Interop.Excel.Range rightCell = range.get_Offset(0, 1);
+						Microsoft.Office.Interop.Excel.Range rightCell = range.Offset[0, 1];
 						while (rightCell.Value2 != null && (IsRootCell(rightCell, "curve://") || IsRootCell(rightCell, "curvedefinition://")))
 						{
 							uris.Add(rightCell.Value2.ToString());
 							actualUris.Add(rightCell.HasFormula ? rightCell.Formula.ToString() : rightCell.Value2.ToString());
-							rightCell = rightCell.get_Offset(0, 1);
+							rightCell = rightCell.Offset[0, 1];
 						}
 
 						if (range.Value2 == null)
@@ -1200,7 +1200,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 		internal Columns GetSelectedColumns(Microsoft.Office.Interop.Excel.Range range, out Microsoft.Office.Interop.Excel.Range refRange)
 		{
 			Columns columns = Columns.None;
-			Microsoft.Office.Interop.Excel.Range leftCell = range.get_Offset(0, -1);
+			Microsoft.Office.Interop.Excel.Range leftCell = range.Offset[0, -1];
 			refRange = leftCell;
 			bool exit = false;
 
@@ -1229,10 +1229,10 @@ namespace ObteTo.Gcb.ExcelAddIn
 						break;
 					}
 
-					leftCell = leftCell.get_Offset(0, -1);
+					leftCell = leftCell.Offset[0, -1];
 				}
 
-				leftCell = range.get_Offset(0, 1);
+				leftCell = range.Offset[0, 1];
 				exit = false;
 
 				while (leftCell.Value2 != null)
@@ -1282,7 +1282,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 						break;
 					}
 
-					leftCell = leftCell.get_Offset(0, 1);
+					leftCell = leftCell.Offset[0, 1];
 				}
 			}
 			catch (Exception e)
@@ -1380,7 +1380,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 					return;
 				}
 
-				Microsoft.Office.Interop.Excel.Range row2Cell = range.get_Offset(1, 1);
+				Microsoft.Office.Interop.Excel.Range row2Cell = range.Offset[1, 1];
 				string product = string.Empty;
 				string profile = string.Empty;
 				if (row2Cell.Value2 != null)
@@ -1441,7 +1441,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 					counter++;
 				}
 
-				range.get_Offset(1, 1).get_Resize(products.Count, 13 + properties.Count).Value2 = matrix;
+				range.Offset[1, 1].Resize[products.Count, 13 + properties.Count].Value2 = matrix;
 			}
 			catch (Exception e)
 			{
@@ -1508,7 +1508,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 							}
 						}
 
-						range.get_Resize(matrix.ColumnHeaders.Count + 1, matrix.RowHeaders.Count + 1).Value2 = vals;
+						range.Resize[matrix.ColumnHeaders.Count + 1, matrix.RowHeaders.Count + 1].Value2 = vals;
 					}
 					else
 					{
@@ -1562,8 +1562,8 @@ namespace ObteTo.Gcb.ExcelAddIn
 						}
 					}
 
-					range.get_Resize(indexes.Length + 2, valArrayLength).Value2 = matrix;
-					range.get_Offset(2, 0).get_Resize(indexes.Length, 1).NumberFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + ' ' + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
+					range.Resize[indexes.Length + 2, valArrayLength].Value2 = matrix;
+					range.Offset[2, 0].Resize[indexes.Length, 1].NumberFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + ' ' + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
 				}
 			}
 		}
@@ -1633,15 +1633,15 @@ namespace ObteTo.Gcb.ExcelAddIn
 					}
 				}
 
-				range.get_Resize(matrix.RowHeaders.Count + 1, matrix.ColumnHeaders.Count + 1).Value2 = vals;
-				range.get_Offset(-1, 1).get_Resize(1, matrix.ColumnHeaders.Count).Value2 = headers;
+				range.Resize[matrix.RowHeaders.Count + 1, matrix.ColumnHeaders.Count + 1].Value2 = vals;
+				range.Offset[-1, 1].Resize[1, matrix.ColumnHeaders.Count].Value2 = headers;
 
 				CheckCurveExceptions(matrix, range);
 
 				// Clear below
-				range = range.get_Offset(matrix.RowHeaders.Count + 1, 0);
+				range = range.Offset[matrix.RowHeaders.Count + 1, 0];
 				// The cleared width covers only this block's columns.
-				range.get_Resize(range.Worksheet.Rows.Count - range.Row, matrix.ColumnHeaders.Count + 1).ClearContents();
+				range.Resize[range.Worksheet.Rows.Count - range.Row, matrix.ColumnHeaders.Count + 1].ClearContents();
 			}
 			catch (Exception e)
 			{
@@ -1657,12 +1657,12 @@ namespace ObteTo.Gcb.ExcelAddIn
 				Curve curve = matrix.Curves[j];
 				// Comments from an earlier display are cleared, so only current exceptions remain
 				// attached to the header cells.
-				range.get_Offset(0, j + 1).ClearComments();
+				range.Offset[0, j + 1].ClearComments();
 
 				if (curve.HasException)
 				{
 					contains = true;
-					range.get_Offset(0, j + 1).AddComment(curve.Exception);
+					range.Offset[0, j + 1].AddComment(curve.Exception);
 				}
 			}
 
@@ -1760,7 +1760,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 						header[0, headerCounter] = Columns.ComplianceColumn.ToString();
 					}
 
-					rng.get_Resize(1, length).Value2 = header;
+					rng.Resize[1, length].Value2 = header;
 
 					int rowsCount = 0;
 					object[,] tenors = new object[fwdCurve.Tenors.Count, 1];
@@ -1772,17 +1772,17 @@ namespace ObteTo.Gcb.ExcelAddIn
 							rowsCount++;
 						}
 					}
-					rng.get_Offset(1, 0).get_Resize(fwdCurve.Tenors.Count, 1).Value2 = tenors;
+					rng.Offset[1, 0].Resize[fwdCurve.Tenors.Count, 1].Value2 = tenors;
 
-					Microsoft.Office.Interop.Excel.Range firstCell = rng.get_Offset(1, 1);
-					Microsoft.Office.Interop.Excel.Range tenor0Cell = rng.get_Offset(1, 0);
-					Microsoft.Office.Interop.Excel.Range headerCell = rng.get_Offset(0, 1);
+					Microsoft.Office.Interop.Excel.Range firstCell = rng.Offset[1, 1];
+					Microsoft.Office.Interop.Excel.Range tenor0Cell = rng.Offset[1, 0];
+					Microsoft.Office.Interop.Excel.Range headerCell = rng.Offset[0, 1];
 
 					// A1 is uri whereas B2 is first cell in this example:
 					// 'GcbReadCurveData($A$1,B$1,$A2)'
 
 					firstCell.Value2 =
-						@"=" + "GcbReadCurveData" + "(" + rng.get_Offset(-1, 0).get_Address(Type.Missing, Type.Missing,
+						@"=" + "GcbReadCurveData" + "(" + rng.Offset[-1, 0].get_Address(Type.Missing, Type.Missing,
 						Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, Type.Missing, Type.Missing) + ","
 						+ headerCell.get_Address(true, false, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, Type.Missing, Type.Missing) + ","
 						+ tenor0Cell.get_Address(false, true, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, Type.Missing, Type.Missing) + ")";
@@ -1792,7 +1792,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 					// and down with AutoFill then makes each cell pick up its own header and its
 					// own tenor. For example, with the formula cell in A1 and the header in row 2,
 					// cell B3 reads =GcbReadCurveData($A$1,B$2,$A3).
-					Microsoft.Office.Interop.Excel.Range horizRange = firstCell.get_Resize(1, length - 1);
+					Microsoft.Office.Interop.Excel.Range horizRange = firstCell.Resize[1, length - 1];
 					if (horizRange.Count > 1)
 					{
 						firstCell.AutoFill(horizRange, XlAutoFillType.xlFillCopy);
@@ -1800,8 +1800,8 @@ namespace ObteTo.Gcb.ExcelAddIn
 
 					// The vertical fill copies the whole first row of formulas, so it must run
 					// after the horizontal fill.
-					firstCell = firstCell.get_Resize(1, length - 1);
-					Microsoft.Office.Interop.Excel.Range vertRange = firstCell.get_Resize(fwdCurve.Tenors.Count, length - 1);
+					firstCell = firstCell.Resize[1, length - 1];
+					Microsoft.Office.Interop.Excel.Range vertRange = firstCell.Resize[fwdCurve.Tenors.Count, length - 1];
 					if (vertRange.Count > 1)
 					{
 						firstCell.AutoFill(vertRange, XlAutoFillType.xlFillCopy);
@@ -1891,18 +1891,18 @@ namespace ObteTo.Gcb.ExcelAddIn
 					counter++;
 				}
 
-				rng.get_Resize(rowsCount + 1, columnCount + 1).Value2 = vals;
+				rng.Resize[rowsCount + 1, columnCount + 1].Value2 = vals;
 
 				if (rng.Row != 1)
 				{
-					rng.get_Offset(-1, 0).get_Resize(1, columnCount + 1).Value2 = headers;
+					rng.Offset[-1, 0].Resize[1, columnCount + 1].Value2 = headers;
 				}
 
-				rng.get_Offset(1, 0).get_Resize(rowsCount, 1).NumberFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + ' ' + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
+				rng.Offset[1, 0].Resize[rowsCount, 1].NumberFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + ' ' + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
 
 				// Clear below
-				rng = rng.get_Offset(rowsCount + 1, 0);
-				rng.get_Resize(rng.Worksheet.Rows.Count - rng.Row, columnCount + 1).ClearContents();
+				rng = rng.Offset[rowsCount + 1, 0];
+				rng.Resize[rng.Worksheet.Rows.Count - rng.Row, columnCount + 1].ClearContents();
 			}
 			catch (Exception e)
 			{
@@ -2179,29 +2179,29 @@ namespace ObteTo.Gcb.ExcelAddIn
 				}
 
 				// The extra column, for the value, is why the width is length + 1.
-				rng.get_Resize(fwdCurve.Tenors.Count + 1, length + 1).Value2 = headers;
+				rng.Resize[fwdCurve.Tenors.Count + 1, length + 1].Value2 = headers;
 
 				if (rng.Row != 1)
 				{
-					rng.get_Offset(-1, valueColumn).Value2 = GetHeader(curve);
+					rng.Offset[-1, valueColumn].Value2 = GetHeader(curve);
 				}
 
 				foreach (int column in dTypes)
 				{
-					rng.get_Offset(1, column).get_Resize(fwdCurve.Tenors.Count, 1).NumberFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + ' ' + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
+					rng.Offset[1, column].Resize[fwdCurve.Tenors.Count, 1].NumberFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + ' ' + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
 				}
 
 				if (statusColumn != -1)
 				{
-					Microsoft.Office.Interop.Excel.Range statcol = rng.get_Offset(1, statusColumn).get_Resize(fwdCurve.Tenors.Count, 1);
+					Microsoft.Office.Interop.Excel.Range statcol = rng.Offset[1, statusColumn].Resize[fwdCurve.Tenors.Count, 1];
 					ShowStatuses(statcol, statuses);
 				}
 
 				// Clear below
-				rng = rng.get_Offset(fwdCurve.Tenors.Count + 1, 0);
+				rng = rng.Offset[fwdCurve.Tenors.Count + 1, 0];
 				// This clears everything below the block down to the last sheet row, so that rows
 				// left over from a longer earlier block do not remain.
-				rng.get_Resize(rng.Worksheet.Rows.Count - rng.Row, length + 1).ClearContents();
+				rng.Resize[rng.Worksheet.Rows.Count - rng.Row, length + 1].ClearContents();
 			}
 			catch (Exception e)
 			{

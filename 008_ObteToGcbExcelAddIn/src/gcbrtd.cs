@@ -357,7 +357,7 @@ namespace ObteTo.Gcb.ExcelAddIn
                 // get_Range.
                 var sheetName = e.Argument.ToString();
                 if (!MyApp.RtdDatas.ContainsKey(sheetName)) return;
-                var r = (Range)GcbFunctions.CurrentInstance.ExcelApp.get_Range(sheetName, System.Type.Missing);
+                var r = (Range)GcbFunctions.CurrentInstance.ExcelApp.Range[sheetName, System.Type.Missing];
                 ExcelData rtdData = MyApp.RtdDatas[sheetName];
                 // Column offset from the anchor cell. It starts at 1, so the first URI goes one
                 // column to the right of the anchor. It grows for every URI, even ones skipped as
@@ -372,7 +372,7 @@ namespace ObteTo.Gcb.ExcelAddIn
                         // lacks is written as an empty string.
                         var values = new object[rtdData.tenors.Count, 1];
                         var curve = MyApp.CurvesQueue[uri];
-                        var r2 = r.get_Offset(0, c);
+                        var r2 = r.Offset[0, c];
                         var ct = 0;
                         foreach (string s in rtdData.tenors)
                         {

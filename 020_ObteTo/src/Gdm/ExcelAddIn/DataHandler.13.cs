@@ -47,7 +47,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 // The range is shrunk to its first cell and each value is read by offset from it,
                 // so the count must be taken before this resize.
-                range = range.get_Resize(1, 1);
+                range = range.Resize[1, 1];
 
                 switch (baseType)
                 {
@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         for (; _Index < _Count; _Index++)
                         {
-                            object _ExcelData = range.get_Offset(0, _Index).Value2;
+                            object _ExcelData = range.Offset[0, _Index].Value2;
 
                             // When the local zone has no daylight saving no index was dropped, so
                             // every cell is taken; otherwise a cell is kept only if its date
@@ -80,7 +80,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 // the whole series is abandoned by returning null; the caller then
                                 // leaves this URI out of the save.
                                 if (!AddValidSparseDataToColln(
-                                    range.get_Offset(0, _Index).Value2,
+                                    range.Offset[0, _Index].Value2,
                                     ref _DoubleValues
                                     ))
                                     return null;
@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         {
                             if ((!TimeZoneInfo.Local.SupportsDaylightSavingTime) || (_Indexes.Contains(indexes[_Index])))
                             {
-                                object _ExcelData = range.get_Offset(0, _Index).Value2;
+                                object _ExcelData = range.Offset[0, _Index].Value2;
 
                                 // Excel hands back serial dates as doubles; text that parses as a
                                 // date is accepted too, and anything else is stored as
@@ -121,7 +121,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         {
                             if ((!TimeZoneInfo.Local.SupportsDaylightSavingTime) || (_Indexes.Contains(indexes[_Index])))
                             {
-                                object _ExcelData = range.get_Offset(0, _Index).Value2;
+                                object _ExcelData = range.Offset[0, _Index].Value2;
 
                                 // Only the exact strings "True" and "False" count as text
                                 // booleans; any non-zero number is true, and blanks, zero and
@@ -207,14 +207,14 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // Offset of the header row within the current region, counted from one; with the
                 // header on the region's first row this is 1, so a 10-row region leaves 9 data
                 // rows.
-                int _Relative = (range.Row - range.CurrentRegion.get_Resize(1, 1).Row) + 1;
+                int _Relative = (range.Row - range.CurrentRegion.Resize[1, 1].Row) + 1;
 
                 // Nothing below the header means there is nothing to save, and no dialog is shown.
                 if ((_DataRange.Rows.Count - _Relative) == 0)
                     return;
 
-                _DataRange = _DataRange.get_Resize(_DataRange.Rows.Count - _Relative, _DataRange.Columns.Count);
-                _DataRange = _DataRange.get_Offset(_Relative, 0);
+                _DataRange = _DataRange.Resize[_DataRange.Rows.Count - _Relative, _DataRange.Columns.Count];
+                _DataRange = _DataRange.Offset[_Relative, 0];
 
                 DateTime[] _Indexes = new DateTime[_DataRange.Rows.Count];
 
@@ -223,7 +223,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // a message.
                 for (int i = 1; i <= _DataRange.Count; i++)
                 {
-                    object _ExcelData = range.get_Offset(i, 0).Text;
+                    object _ExcelData = range.Offset[i, 0].Text;
 
                     if (_ExcelData is double _Date)
                         _Indexes[i - 1] = DateTime.FromOADate(_Date);
@@ -261,7 +261,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Plain URIs and URIs with conversion parameters cannot be written back, so
                     // the cell gets a note and the series is skipped.
                     if (!UriBase.IsModelOrAliasUri(_Uris[i]) || _ModelUri.HasConversionParameters)
-                        range.get_Offset(0, _Index + 1).AddCellComment(ResModule.LoadResString(153));
+                        range.Offset[0, _Index + 1].AddCellComment(ResModule.LoadResString(153));
 
                     else
                     {
@@ -313,7 +313,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 NormeZa _NormeZa =
                                     RefreshVerticalSparseData(
-                                    range.get_Offset(1, _Index + 1).get_Resize(_DataRange.Rows.Count, 1),
+                                    range.Offset[1, _Index + 1].Resize[_DataRange.Rows.Count, 1],
                                     _Indexes,
                                     _BaseType
                                     );
@@ -375,12 +375,12 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 // Offset of the URI column within the current region, counted from one; the data
                 // area starts that many columns to the right.
-                int _Relative = (range.Column - range.CurrentRegion.get_Resize(1, 1).Column) + 1;
+                int _Relative = (range.Column - range.CurrentRegion.Resize[1, 1].Column) + 1;
 
                 // Unlike the vertical case there is no check for zero data columns before
                 // resizing.
-                _DataRange = _DataRange.get_Resize(_DataRange.Rows.Count, _DataRange.Columns.Count - _Relative);
-                _DataRange = _DataRange.get_Offset(0, _Relative);
+                _DataRange = _DataRange.Resize[_DataRange.Rows.Count, _DataRange.Columns.Count - _Relative];
+                _DataRange = _DataRange.Offset[0, _Relative];
 
                 DateTime[] _Indexes = new DateTime[_DataRange.Columns.Count];
 
@@ -388,7 +388,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // step.
                 for (int i = 1; i <= _DataRange.Count; i++)
                 {
-                    object _ExcelData = range.get_Offset(0, i).Text;
+                    object _ExcelData = range.Offset[0, i].Text;
 
                     if (_ExcelData is double _Date)
                         _Indexes[i - 1] = DateTime.FromOADate(_Date);
@@ -418,7 +418,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     // The row is the URI position plus one below the date row.
                     if (!UriBase.IsModelOrAliasUri(_Uris[i]) || _ModelUri.HasConversionParameters)
-                        range.get_Offset(_Index + 1, 0).AddCellComment(ResModule.LoadResString(153));
+                        range.Offset[_Index + 1, 0].AddCellComment(ResModule.LoadResString(153));
 
                     else
                     {
@@ -465,7 +465,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 // columns as there are dates.
                                 NormeZa _NormeZa =
                                     RefreshHorizontalSparseData(
-                                    range.get_Offset(_Index + 1, 1).get_Resize(1, _DataRange.Columns.Count),
+                                    range.Offset[_Index + 1, 1].Resize[1, _DataRange.Columns.Count],
                                     _Indexes,
                                     _BaseType
                                     );

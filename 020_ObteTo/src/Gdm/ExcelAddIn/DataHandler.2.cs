@@ -178,7 +178,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // One-based position of the cell holding the uris within its current region.
                     // For example, a region starting in column B with the uris in column D gives 4
                     // - 2 + 1 = 3.
-                    var DateCol = range.Column - range.CurrentRegion.Resize(1, 1).Column + 1;
+                    var DateCol = range.Column - range.CurrentRegion.Resize[1, 1].Column + 1;
 
                     if (Range.Columns.Count - DateCol == 0)
                     {
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     // The region is cut to the columns to the right of the uri cell. A uri cell in
                     // the last column leaves no date columns, and the command returns above.
-                    Range = Range.Resize(Range.Rows.Count, Range.Columns.Count - DateCol);
+                    Range = Range.Resize[Range.Rows.Count, Range.Columns.Count - DateCol];
                     Range = Range.Offset[0, DateCol];
 
                     var IsValidDate = true;

@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 dates[l, 0] = date2;
                             }
                         }
-                        var datesrange = range.get_Offset(1, 0).get_Resize(seriesIndex.Count, 1);
+                        var datesrange = range.Offset[1, 0].Resize[seriesIndex.Count, 1];
                         if (series.Count > 0)
                         {
                             datesrange.Value2 = dates;
@@ -205,7 +205,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         {
                             // When no valid model is left, the URI row is cleared, the routine
                             // stops, and dates that were already written stay on the sheet.
-                            range.get_Offset(0, startIndex + 1).get_Resize(1, totalDataToLoad).Clear();
+                            range.Offset[0, startIndex + 1].Resize[1, totalDataToLoad].Clear();
                             return isThereException;
                         }
                     }
@@ -245,7 +245,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     rngColIndex = colIndex;
                                 }
-                                var rng = range.get_Offset(0, (rngColIndex + 1));
+                                var rng = range.Offset[0, (rngColIndex + 1)];
                                 // Comments left by an earlier auto-refresh are cleared from this
                                 // URI cell before new ones are added.
                                 rng.ClearCellComments("GDM_AUTOREFRESH");
@@ -253,7 +253,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 // row 1, and also for failed series.
                                 if (options.ShowHeader && !gds.HasException && range.Row != 1)
                                 {
-                                    var cellrange = range.get_Offset(-1, rngColIndex + 1);
+                                    var cellrange = range.Offset[-1, rngColIndex + 1];
                                     if (OfficeSettings.WrapText)
                                     {
                                         cellrange.WrapText = true;
@@ -358,7 +358,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         }
                                         i++;
                                     }
-                                    AddInfoComment(gds, range.get_Offset(0, (rngColIndex + 1)),
+                                    AddInfoComment(gds, range.Offset[0, (rngColIndex + 1)],
                                                    VersionBase.IsSourceFormula(gds.Tag.ToString()));
                                 }
                                 else
@@ -393,13 +393,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                     }
 
                     // Add model URI's from second column.
-                    range.get_Offset(0, startIndex + 1).get_Resize(1, totalDataToLoad).Value2 = propertyData;
+                    range.Offset[0, startIndex + 1].Resize[1, totalDataToLoad].Value2 = propertyData;
 
                     // If property table creates headers
                     if (range.Row != 1)
                     {
-                        var headerrange = range.get_Offset(-1, startIndex + 1)
-                                               .get_Resize(1, totalDataToLoad);
+                        var headerrange = range.Offset[-1, startIndex + 1]
+                                               .Resize[1, totalDataToLoad];
                         if (options.ShowHeader)
                         {
                             headerrange.Value2 = headerData;
@@ -420,8 +420,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Update GDM data in excel.
                     if (seriesIndex.Count > 0)
                     {
-                        Range valrange = range.get_Offset(1, startIndex + 1)
-                                              .get_Resize(seriesIndex.Count, totalDataToLoad);
+                        Range valrange = range.Offset[1, startIndex + 1]
+                                              .Resize[seriesIndex.Count, totalDataToLoad];
 
                         // ClearSelection already emptied the area when ClearContents is set.
                         // Otherwise only the value block is cleared here.
@@ -447,7 +447,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         {
                             foreach (var dt in dateIndexes)
                             {
-                                range.get_Offset(1, dt + 1).get_Resize(seriesIndex.Count, 1).NumberFormat = OfficeSettings.ShortDateTimeFormat;
+                                range.Offset[1, dt + 1].Resize[seriesIndex.Count, 1].NumberFormat = OfficeSettings.ShortDateTimeFormat;
                             }
                         }
 
@@ -461,7 +461,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Each query result generates its own Named Region.
                     // If query is saved as tip, it will be used for update query result again.
                     ExcelExtensions.AddRegion(MyApp.ExcelApp, options.Name,
-                                              range.get_Resize(seriesIndex.Count + 1, totalDataToLoad + 1));
+                                              range.Resize[seriesIndex.Count + 1, totalDataToLoad + 1]);
                 }
                 else
                 {
@@ -505,7 +505,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 dates[0, l] = date2;
                             }
                         }
-                        var datesrange = range.get_Offset(0, 1).get_Resize(1, seriesIndex.Count);
+                        var datesrange = range.Offset[0, 1].Resize[1, seriesIndex.Count];
                         if (series.Count > 0)
                         {
                             datesrange.Value2 = dates;
@@ -533,7 +533,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         excelUris = RemoveInvalidModels(excelUris, series);
                         if (excelUris.Count == 0)
                         {
-                            range.get_Offset(startIndex + 1, 0).get_Resize(totalDataToLoad, 1).Clear();
+                            range.Offset[startIndex + 1, 0].Resize[totalDataToLoad, 1].Clear();
                             return isThereException;
                         }
                     }
@@ -566,13 +566,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     rngRowIndex = colIndex;
                                 }
-                                var rng = range.get_Offset(rngRowIndex + 1, 0);
+                                var rng = range.Offset[rngRowIndex + 1, 0];
                                 rng.ClearCellComments("GDM_AUTOREFRESH");
                                 // Headers go in the column left of the anchor, so they are skipped
                                 // in column A.
                                 if (options.ShowHeader && !gds.HasException && range.Column != 1)
                                 {
-                                    var cellrange = range.get_Offset(rngRowIndex + 1, -1);
+                                    var cellrange = range.Offset[rngRowIndex + 1, -1];
                                     if (OfficeSettings.WrapText)
                                     {
                                         cellrange.WrapText = true;
@@ -665,7 +665,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         }
                                         i++;
                                     }
-                                    AddInfoComment(gds, range.get_Offset((rngRowIndex + 1), 0),
+                                    AddInfoComment(gds, range.Offset[(rngRowIndex + 1), 0],
                                                    VersionBase.IsSourceFormula(gds.Tag.ToString()));
                                 }
                                 else
@@ -694,13 +694,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                     }
 
                     // Add model URI's from second column.
-                    range.get_Offset(startIndex + 1, 0).get_Resize(totalDataToLoad, 1).Value2 = propertyData;
+                    range.Offset[startIndex + 1, 0].Resize[totalDataToLoad, 1].Value2 = propertyData;
 
                     // If property table creates headers
                     if (range.Column != 1)
                     {
-                        var headerrange = range.get_Offset(startIndex + 1, -1)
-                                               .get_Resize(totalDataToLoad, 1);
+                        var headerrange = range.Offset[startIndex + 1, -1]
+                                               .Resize[totalDataToLoad, 1];
                         if (options.ShowHeader)
                         {
                             headerrange.Value2 = headerData;
@@ -720,8 +720,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Update GDM data in excel.
                     if (seriesIndex.Count > 0)
                     {
-                        Range valrange = range.get_Offset(startIndex + 1, 1)
-                                              .get_Resize(totalDataToLoad, seriesIndex.Count);
+                        Range valrange = range.Offset[startIndex + 1, 1]
+                                              .Resize[totalDataToLoad, seriesIndex.Count];
 
                         if (!options.ClearContents)
                         {
@@ -741,7 +741,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         {
                             foreach (var dt in dataIndexes)
                             {
-                                range.get_Offset(dt + 1, 1).get_Resize(1, seriesIndex.Count).NumberFormat = OfficeSettings.ShortDateTimeFormat;
+                                range.Offset[dt + 1, 1].Resize[1, seriesIndex.Count].NumberFormat = OfficeSettings.ShortDateTimeFormat;
                             }
                         }
 
@@ -754,7 +754,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Each query result generates its own Named Region.
                     // If query is saved as tip, it will be used for update query result again.
                     ExcelExtensions.AddRegion(MyApp.ExcelApp, options.Name,
-                                              range.get_Resize(totalDataToLoad + 1, seriesIndex.Count + 1));
+                                              range.Resize[totalDataToLoad + 1, seriesIndex.Count + 1]);
                 }
             }
             catch (Exception ex)

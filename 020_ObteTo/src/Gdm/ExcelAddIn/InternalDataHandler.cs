@@ -67,7 +67,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					
 					if (dateIndex != -1)
 					{
-						exposureDate = Convert.ToDateTime(range.get_Offset(dateIndex, 0).Text);
+						exposureDate = Convert.ToDateTime(range.Offset[dateIndex, 0].Text);
 					}
 					
 					StringCollection profileNames = GetProfileNames(range, dateIndex);
@@ -82,7 +82,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					foreach (String name in propertyNames)
 					{
 						String value = null;
-						Range dataRange = range.get_Offset(i, 1);
+						Range dataRange = range.Offset[i, 1];
 						TemplateProperty theTemplateProperty = scalarProperties.Find(name, FindByMethod.Name);
 						if (dataRange.Value2 != null)
 						{
@@ -210,7 +210,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					{
 						// The cell at the date row is the anchor: profile names lie to its right
 						// and period rows below it.
-						result = SaveNormeZa(profileNames, allUris, range.get_Offset(dateIndex, 0), exposureDate, new TemplateProperties(distinctProperties.GetProperties(BaseTypeAttribute.IsScalar)));
+						result = SaveNormeZa(profileNames, allUris, range.Offset[dateIndex, 0], exposureDate, new TemplateProperties(distinctProperties.GetProperties(BaseTypeAttribute.IsScalar)));
 					}
 					if (result == true)
 					{
@@ -237,11 +237,11 @@ namespace ObteTo.Gdm.ExcelAddIn
 		{
 			Int32 i = 1;
 			StringCollection profileNames = new StringCollection();
-			Range dataRange = range.get_Offset(dateIndex, 0);
+			Range dataRange = range.Offset[dateIndex, 0];
 			// Profile names are read rightwards along the date row until the first empty cell.
 			for (; i <= range.Worksheet.Columns.Count; i++)
 			{
-				dataRange = dataRange.get_Offset(0, 1);
+				dataRange = dataRange.Offset[0, 1];
 				if (dataRange.Value2 == null) break;
 				profileNames.Add(dataRange.Value2.ToString());
 			}
@@ -266,7 +266,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						fullUris.Add(uri.GetUri());
 						// Row j+1 is the j-th period row under the date row; column index+1 is the
 						// profile's column right of the anchor.
-						normeZas.Add(CreateNormeZa(exposureDate, range.get_Offset(j + 1, index + 1).Resize[1, 1].Value2));
+						normeZas.Add(CreateNormeZa(exposureDate, range.Offset[j + 1, index + 1].Resize[1, 1].Value2));
 					}
 				}
 			}
@@ -302,7 +302,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			// first empty cell.
 			for (Int32 j = dateIndex + 1; j <= range.Worksheet.Rows.Count; j++)
 			{
-				Range dataRange = range.get_Offset(j, 0);
+				Range dataRange = range.Offset[j, 0];
 				if (dataRange.Value2 == null) break;
 				periodCodes.Add(dataRange.Value2.ToString());
 			}
@@ -352,7 +352,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			StringCollection propNames = new StringCollection();
 			for (Int32 i = 1; i <= range.Worksheet.Rows.Count; i++)
 			{
-				Range dataRange = range.get_Offset(i, 0);
+				Range dataRange = range.Offset[i, 0];
 				// The name list ends at the first empty cell or the first cell whose text reads as
 				// a date; that row offset becomes the date row.
 				if (dataRange.Value2 == null || ((String)dataRange.Text).IsDate() == true)
