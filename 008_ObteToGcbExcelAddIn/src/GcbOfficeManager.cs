@@ -2277,7 +2277,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			LoginOption options;
 			if (MyApp.IdeApp.PerformLoginTasks(uri, e, out options))
 			{
-				if (options.HasFlag(LoginOption.ChangePassword) && e.Update && e.UpdateUri != null)
+				if (options.HasFlag(LoginOption.ChangePasswordAtNextLogon) && e.Update && e.UpdateUri != null)
 				{
 					TaskDialog.Show("Change Password", ResModule.LoadResString(110), TaskDialogIcon.Information, TaskDialogButton.OK);
 					// After a password change the new password is copied into the uri before
@@ -2303,7 +2303,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				{
 					TaskDialog.Show(ResModule.LoadResString(112), TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
-				else if (options.HasFlag(LoginOption.ChangePassword))
+				else if (options.HasFlag(LoginOption.ChangePasswordAtNextLogon))
 				{
 					TaskDialog.Show(ResModule.LoadResString(111), TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}
