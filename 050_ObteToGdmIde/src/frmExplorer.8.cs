@@ -1,6 +1,7 @@
 using System;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Dialogs;
 
 namespace ObteTo.Gdm.Ide
 {

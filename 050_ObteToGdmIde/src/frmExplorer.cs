@@ -7,6 +7,8 @@ using ObteTo.Gdm.Security;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.Ide
 {
@@ -16,8 +18,8 @@ namespace ObteTo.Gdm.Ide
     /// Exploration interface.
     /// </summary>
     internal partial class frmExplorer :
-        ObteTo.Gdm.Extensibility.IdeFormExt, ObteTo.Gdm.Extensibility.IBrowserCtlExt,
-        ObteTo.Gdm.Extensibility.IWorkspaceCtlExt, IPersistenceStore, IPersistence,
+        ObteTo.Gdm.Extensibility.IdeFormExt, IBrowserCtlExt,
+        IWorkspaceCtlExt, IPersistenceStore, IPersistence,
         IDataChartCtlExt
     {
         private Plugins _Plugins;

@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.Web.Services3;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Base;
 namespace ObteTo.Gdm.Ide
 {
 	internal partial class frmWorkspace : ObteTo.Gdm.Extensibility.IdeFormExt, IBrowserCtlExt, IWorkspaceCtlExt, IPersistenceStore, IPersistence, IDataChartCtlExt

@@ -7,6 +7,8 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.Ide
 {

@@ -24,6 +24,7 @@ using XtremeReportControl;
 using XtremeTaskPanel;
 
 using AxXtremeReportControl;
+using ObteTo.Gdm.Base;
 
 #endregion
 

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using XtremeDockingPane;
 using XtremeReportControl;
+using ObteTo.Gdm.Dialogs;
 
 namespace ObteTo.Gdm.Ide
 {

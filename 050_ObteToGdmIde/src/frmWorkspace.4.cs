@@ -8,6 +8,7 @@ using ObteTo.Gdm.Types;
 using XtremeCommandBars;
 using XtremeDockingPane;
 using XtremeReportControl;
+using ObteTo.Gdm.Dialogs;
 
 namespace ObteTo.Gdm.Ide;
 
@@ -364,7 +365,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
   /// through the pane. Any other node closes it and empties its filters. ki is read with no null
   /// check, so callers must pass a node.
   /// </summary>
-  private void HideFiltersPane(KeyInfo ki = null)
+  private void HideFiltersPane(KeyInfo ki = default)
   {
     switch (ki.RefType)
     {

@@ -15,6 +15,7 @@ using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Transforms;
+using ObteTo.Gdm.Dialogs;
 
 // ReSharper disable InconsistentNaming
 

@@ -1,4 +1,6 @@
 using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.Ide
 {

@@ -11,6 +11,7 @@ using ObteTo.Gdm.UI;
 using System;
 using System.Windows.Forms;
 using XtremeDockingPane;
+using ObteTo.Gdm.Dialogs;
 
 namespace ObteTo.Gdm.Ide
 {

@@ -29,6 +29,7 @@ using ActiproSoftware.Windows.Extensions;
 using ActiproSoftware.Text;
 using ActiproSoftware.Shared.UI.Docking;
 using Ixbetia;
+using ObteTo.Gdm.Dialogs;
 
 #endregion
 
