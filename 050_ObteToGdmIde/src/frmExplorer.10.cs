@@ -23,6 +23,7 @@ using ObteTo.Gdm.WebSockets;
 
 using XtremeReportControl;
 using XtremeDockingPane;
+using SearchOption = ObteTo.Gdm.Extensibility.SearchOption;
 using Integration = AxXtremeDockingPane;
 using ReportControl = AxXtremeReportControl;
 

@@ -23,6 +23,7 @@ using System.Xml;
 using System.Xml.Linq;
 using XtremeCommandBars;
 using XtremeDockingPane;
+using SearchOption = ObteTo.Gdm.Extensibility.SearchOption;
 
 namespace ObteTo.Gdm.Ide
 {
