@@ -121,11 +121,9 @@ namespace ObteTo.Gdm.Extensibility
                             // so a curve date whose CurveId does not resolve throws there and
                             // lands in the catch block.
                             SetSelProfileModel(this._SelCurve = this.FindCurve(this._SelCurveDate.CurveId));
-                            // Versions under a date are loaded only for the MOST_RECENT accessor
-                            // type; for other types the date node keeps the children it already
-                            // has.
-                            if(this.Types.GetAccessorType(this._SelCurve.DataTypeId) == AccessorType.MOST_RECENT)
-                                this.LoadCurveVersions(e.Node, this._SelCurveDate);
+                            // Versions under a date are loaded on select (013 names no MOST_RECENT
+                            // accessor kind to limit this to); versions already held are reused.
+                            this.LoadCurveVersions(e.Node, this._SelCurveDate);
                         }
                         break;
                     case KeyRefType.CurveDates:
@@ -147,8 +145,7 @@ namespace ObteTo.Gdm.Extensibility
                         {
                             this._SelUri = this._SelTenor.Uri;
                             SetSelProfileModel(this._SelCurve = this.FindCurve(this._SelTenor.CurveId));
-                            if(this.Types.GetAccessorType(this._SelCurve.DataTypeId) == AccessorType.MOST_RECENT)
-                                this.LoadTenorVersions(e.Node, this._SelTenor);
+                            this.LoadTenorVersions(e.Node, this._SelTenor);
                         }
                         break;
                     case KeyRefType.CurveVersion:

@@ -260,7 +260,7 @@ namespace ObteTo.Gdm.Extensibility
                 SetProfileStatus(curveNode, curve, string.Compare(curve.Name, model.DefaultProfile, StringComparison.OrdinalIgnoreCase) == 0);
                 // Loaded or non-simulated curves are filled at once. Simulated curves with nothing
                 // loaded get a placeholder, which LoadCurveDatesAndTenors replaces on demand.
-                if (curve.HasCurveDates || curve.HasTenors || Types.GetAccessorType(curve.DataTypeId) != AccessorType.Simulated)
+                if (curve.HasCurveDates || curve.HasTenors || !IsSimulated(curve.DataTypeId))
                 {
                     AddCurveDates(curveNode, curve);
                     AddCurveTenors(curveNode, curve);
@@ -279,7 +279,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             // Only simulated curves are loaded lazily. Other accessor types are filled when the
             // tree is built.
-            if (Types.GetAccessorType(curve.DataTypeId) != AccessorType.Simulated)
+            if (!IsSimulated(curve.DataTypeId))
                 return;
 
             KeyInfo info = new KeyInfo(parent.Name);
@@ -360,7 +360,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="curve">Specifies the curve.</param>
         private void AddCurveDates(TreeNode parent, Curve curve)
         {
-            bool simulated = Types.GetAccessorType(curve.DataTypeId) == AccessorType.Simulated;
+            bool simulated = IsSimulated(curve.DataTypeId);
 
             if (_Options.HasFlag(IdeModelOption.CategorizeOnDates))
             {
@@ -493,7 +493,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="curve">Specifies the curve.</param>
         private void AddCurveTenors(TreeNode parent, Curve curve)
         {
-            bool simulated = Types.GetAccessorType(curve.DataTypeId) == AccessorType.Simulated;
+            bool simulated = IsSimulated(curve.DataTypeId);
             TreeNode tenorsNode = parent.Nodes.Add(KeyInfo.GetKey(KeyRefType.CurveTenors, curve.Id), "Tenors", "1241", "1241");
             foreach (Tenor tenor in curve.Tenors)
             {

@@ -34,9 +34,9 @@ namespace ObteTo.Gdm.Extensibility
 				// profile, ignoring case.
 				SetProfileStatus(node, curve, string.Compare(curve.Name, model.DefaultProfile, StringComparison.OrdinalIgnoreCase) == 0);
 
-				// Only curves with dates, tenors or a non-PointTime accessor get child nodes; the
+				// Only curves with dates, tenors or a non-simulated (point-time) accessor get child nodes; the
 				// rest are reduced to a single partial node and have their children cleared.
-				if (curve.HasCurveDates || curve.HasTenors || Types.GetAccessorType(curve.DataTypeId) != AccessorType.PointTime)
+				if (curve.HasCurveDates || curve.HasTenors || !IsSimulated(curve.DataTypeId))
 				{
 					node.Name = curveName;
 					

@@ -295,5 +295,13 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         #endregion
+
+        /// <summary>
+        /// Tells whether a curve's data type reads through a simulated (or point-time) accessor,
+        /// whose dates, tenors and versions are fetched lazily when its node expands. 013's
+        /// AccessorType has no such kind (the server's accessor ids for them are not known), so
+        /// no curve is taken as one: every curve is filled when the tree is built.
+        /// </summary>
+        private bool IsSimulated(int dataTypeId) => false;
     }
 }
