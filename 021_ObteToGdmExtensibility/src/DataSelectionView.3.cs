@@ -8,6 +8,7 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.API;
 using XtremeReportControl;
+using ObteTo.Gdm.Dialogs;
 
 namespace ObteTo.Gdm.Extensibility
 {
@@ -240,7 +241,7 @@ namespace ObteTo.Gdm.Extensibility
 			return
 				(
 					from item in GetSelItems()
-					where !item.Value.IsSourceFormula()
+					where !VersionBase.IsSourceFormula(item.Value)
 					let uri = new ModelUri(item.Value)
 					where uri.HasProfile &&
 						  _Models.ContainsKey(uri.GetModelUri()) &&
@@ -261,7 +262,7 @@ namespace ObteTo.Gdm.Extensibility
 			// tried when the first one has no match.
 			return (
 				from item in GetSelItems()
-				where !item.Value.IsSourceFormula()
+				where !VersionBase.IsSourceFormula(item.Value)
 				let uri = new ModelUri(item.Value)
 				where uri.HasProfile &&
 					  _Models.ContainsKey(uri.GetModelUri()) &&
@@ -315,7 +316,7 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			return
 				from item in GetSelItems()
-				where item.Value.IsSourceFormula()
+				where VersionBase.IsSourceFormula(item.Value)
 				select item.Value;
 		}
 
