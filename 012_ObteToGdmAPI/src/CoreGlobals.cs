@@ -133,12 +133,12 @@ namespace ObteTo.Gdm.API
 
     /// <summary>
     /// Flags: members can be combined, for example Models | Groups = 0x3. Each value must stay a
-    /// single bit.
+    /// single bit; the kinds outgrow 32 bits, so the enum is a long.
     /// </summary>
     [Serializable]
     [Flags]
     [Guid("1ABADDEB-A61F-4e5c-A0F4-4D3D99F47B46")]
-    public enum SearchKind
+    public enum SearchKind : long
     {
         /// <summary>
         /// No kind chosen.
@@ -171,6 +171,41 @@ namespace ObteTo.Gdm.API
         /// The highest bit in use; a new kind takes the next free single bit.
         /// </summary>
         FormulaModels = 0x20000,
+        /// <summary>
+        /// Kinds of the search screen and its option pages; each takes the next free single bit.
+        /// </summary>
+        Series = 0x40000L,
+        Catalogues = 0x80000L,
+        TemplateViews = 0x100000L,
+        AdHocModels = 0x200000L,
+        SharedGroups = 0x400000L,
+        QuickModels = 0x800000L,
+        QuickGroups = 0x1000000L,
+        QuickSearch = 0x2000000L,
+        OneClickSearch = 0x4000000L,
+        Profiles = 0x8000000L,
+        Datasets = 0x10000000L,
+        DataPackages = 0x20000000L,
+        Configurations = 0x40000000L,
+        Entity = 0x80000000L,
+        Form = 0x100000000L,
+        Container = 0x200000000L,
+        ViewData = 0x400000000L,
+        Basic = 0x800000000L,
+        Name = 0x1000000000L,
+        Text = 0x2000000000L,
+        Detail = 0x4000000000L,
+        Numerical = 0x8000000000L,
+        Logical = 0x10000000000L,
+        Files = 0x20000000000L,
+        KeyRing = 0x40000000000L,
+        Packages = 0x80000000000L,
+        Security = 0x100000000000L,
+        ManagedFeatures = 0x200000000000L,
+        ManagedProcesses = 0x400000000000L,
+        AuditProcesses = 0x800000000000L,
+        Services = 0x1000000000000L,
+        Devices = 0x2000000000000L,
     }
 
     /// <summary>
