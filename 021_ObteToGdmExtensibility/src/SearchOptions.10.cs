@@ -353,9 +353,9 @@ public partial class SearchOptions : UserControl, IAppExt {
             // The grid is rebuilt only when its Tag does not already mark Template; otherwise the
             // existing items and any entered values are kept and only view mode and selection are
             // refreshed.
-            if (Convert.ToInt32(Conversion.Val(pgStandard.Tag)) != (int)SearchKind.Template)
+            if (Convert.ToInt32(Conversion.Val(pgStandard.Tag)) != (int)SearchKind.Templates)
             {
-                pgStandard.Tag = SearchKind.Template;
+                pgStandard.Tag = SearchKind.Templates;
                 pgStandard.Categories.Clear();
                 tvColumns.Nodes.Clear();
                 // Redraw stays locked while categories and items are added so the grid does not

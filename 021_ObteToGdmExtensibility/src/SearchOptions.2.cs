@@ -530,7 +530,7 @@ namespace ObteTo.Gdm.Extensibility
 
                                             break;
                                         }
-                                    case SearchKind.AuditTrail:
+                                    case SearchKind.Auditing:
                                         {
                                             // A node whose parent has no tag is treated as a
                                             // shared audit field, not a property of an audited
@@ -724,7 +724,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Autocomplete is only offered for the audit trail. The wait cursor is released on
                 // return.
-                if (this._Kind != SearchKind.AuditTrail)
+                if (this._Kind != SearchKind.Auditing)
                 {
                     return;
                 }

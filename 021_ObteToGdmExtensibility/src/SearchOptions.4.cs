@@ -62,7 +62,7 @@ namespace ObteTo.Gdm.Extensibility
 				case BaseType.Numeric:
 					switch (_Kind)
 					{
-						case SearchKind.DataSeries:
+						case SearchKind.Series:
 						case SearchKind.ManagedFeatures:
 						case SearchKind.ManagedProcesses:
 							switch (prop.Name)
@@ -389,7 +389,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		public void ResetOptions()
 		{
-			_Kind = SearchKind.DataSeries;
+			_Kind = SearchKind.Series;
 			_Origin = OriginKind.Data;
 			_IsView = false;
 			_Advanced = false;

@@ -105,7 +105,7 @@ namespace ObteTo.Gdm.Extensibility
             if (this._Advanced == true)
             {
                 pnlAdvanced.Visible = true;
-                if (this._Kind == SearchKind.Audit)
+                if (this._Kind == SearchKind.Auditing)
                 {
                     // Add reparents pnlBrowse, taking it out of pnlStandard. The Contains check
                     // skips re-adding it when it is already in this panel.
@@ -131,7 +131,7 @@ namespace ObteTo.Gdm.Extensibility
             else
             {
                 pnlStandard.Visible = true;
-                if (this._Kind == SearchKind.Audit)
+                if (this._Kind == SearchKind.Auditing)
                 {
                     if (!pnlStandard.Contains(pnlBrowse))
                     {

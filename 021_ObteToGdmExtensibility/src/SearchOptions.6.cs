@@ -20,9 +20,9 @@ namespace ObteTo.Gdm.Extensibility
 			// The grid is rebuilt only when the tag shows another kind, so switching back to Audit
 			// keeps the built fields and whatever was typed into them; view mode and selection are
 			// reset on every call.
-			if (Convert.ToInt32(Conversion.Val(this.pgStandard.Tag)) != (int)SearchKind.Audit)
+			if (Convert.ToInt32(Conversion.Val(this.pgStandard.Tag)) != (int)SearchKind.Auditing)
 			{
-				this.pgStandard.Tag = SearchKind.Audit;
+				this.pgStandard.Tag = SearchKind.Auditing;
 				this.pgStandard.Categories.Clear();
 				this.tvColumns.Nodes.Clear();
 				this.pgStandard.VariableItemsHeight = true;
@@ -239,9 +239,9 @@ namespace ObteTo.Gdm.Extensibility
 		private void ShowEventOptions()
 		{
 			// As with audit, the event grid is rebuilt only when the kind changes.
-			if (Convert.ToInt32(Conversion.Val(this.pgStandard.Tag)) != (int)SearchKind.Event)
+			if (Convert.ToInt32(Conversion.Val(this.pgStandard.Tag)) != (int)SearchKind.Events)
 			{
-				this.pgStandard.Tag = SearchKind.Event;
+				this.pgStandard.Tag = SearchKind.Events;
 				this.pgStandard.Categories.Clear();
 				this.tvColumns.Nodes.Clear();
 				this.pgStandard.Categories.Clear();

@@ -29,11 +29,11 @@ namespace ObteTo.Gdm.Extensibility
             // The grid is rebuilt only when its Tag does not already hold the group kind, so
             // repeated calls keep the user's entered filters; selection and view mode are still
             // refreshed on every call.
-            if (System.Convert.ToInt32(ObteTo.Gdm.Core.Conversion.Val(pgStandard.Tag)) != (int)SearchKind.Group)
+            if (System.Convert.ToInt32(ObteTo.Gdm.Core.Conversion.Val(pgStandard.Tag)) != (int)SearchKind.Groups)
             {
                 // The Tag is set before the rebuild so a later call sees the group layout as
                 // already built.
-                pgStandard.Tag = SearchKind.Group;
+                pgStandard.Tag = SearchKind.Groups;
                 pgStandard.Categories.Clear();
                 tvColumns.Nodes.Clear();
                 // Redraw stays locked while categories and items are added and is released once

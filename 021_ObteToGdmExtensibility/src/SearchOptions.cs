@@ -152,7 +152,7 @@ namespace ObteTo.Gdm.Extensibility
                     _Options = criteria.TemplateCriteria.StrictMatch ? _Options | SearchOption.StrictMatch : _Options & ~SearchOption.StrictMatch;
                     break;
 
-                case SearchKind.Properties:
+                case SearchKind.ModelProperties:
                     if (criteria.PropertyCriteria == null)
                         criteria.PropertyCriteria = new PropertySearchCriteria();
                     _Advanced = criteria.PropertyCriteria.Custom;
@@ -175,7 +175,7 @@ namespace ObteTo.Gdm.Extensibility
                     _Options = criteria.EventCriteria.StrictMatch ? _Options | SearchOption.StrictMatch : _Options & ~SearchOption.StrictMatch;
                     break;
 
-                case SearchKind.Audits:
+                case SearchKind.Auditing:
                     if (criteria.AuditCriteria == null)
                         criteria.AuditCriteria = new AuditSearchCriteria();
                     _Advanced = criteria.AuditCriteria.Custom;
@@ -212,7 +212,7 @@ namespace ObteTo.Gdm.Extensibility
                 case SearchKind.Templates:
                     return GetTemplateOptions();
 
-                case SearchKind.Properties:
+                case SearchKind.ModelProperties:
                     return GetTemplatePropertyOptions();
 
                 case SearchKind.Groups:
@@ -221,7 +221,7 @@ namespace ObteTo.Gdm.Extensibility
                 case SearchKind.Events:
                     return GetEventOptions();
 
-                case SearchKind.Audits:
+                case SearchKind.Auditing:
                     return GetAuditOptions();
 
                 case SearchKind.Notifications:
@@ -254,7 +254,7 @@ namespace ObteTo.Gdm.Extensibility
                     SetTemplateOptions(criteria.TemplateCriteria);
                     break;
 
-                case SearchKind.Properties:
+                case SearchKind.ModelProperties:
                     var propertyCriteria = criteria.PropertyCriteria;
                     // A properties search shows nothing unless it has a template code that
                     // resolves to a view or a template. The resolved entry is inserted before the
@@ -297,7 +297,7 @@ namespace ObteTo.Gdm.Extensibility
                     SetEventOptions(criteria.EventCriteria);
                     break;
 
-                case SearchKind.Audits:
+                case SearchKind.Auditing:
                     ShowAuditOptions();
                     SetAuditOptions(criteria.AuditCriteria);
                     break;
@@ -542,7 +542,7 @@ namespace ObteTo.Gdm.Extensibility
                                     }
                                     break;
 
-                                case SearchKind.Audits:
+                                case SearchKind.Auditing:
                                     s = string.Format(s, condition, op, expression);
                                     break;
 

@@ -94,7 +94,7 @@ namespace ObteTo.Gdm.Extensibility
                     }
                 case (int) MenuIdents.RenameModel:
                     {
-                        c.Enabled = (_SearchFor == SearchKind.Model)
+                        c.Enabled = (_SearchFor == SearchKind.Models)
                                         && (_IdeBrowser.SelRowsSize > 0);
                         break;
                     }
@@ -142,7 +142,7 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         // The query icon is swapped only for model searches, and only when it
                         // differs, so other kinds keep their own icon.
-                        if (_SearchFor == SearchKind.Model)
+                        if (_SearchFor == SearchKind.Models)
                         {
                             if (_SearchMode == SearchOption.QueryMode)
                             {
@@ -587,12 +587,12 @@ namespace ObteTo.Gdm.Extensibility
 				}
 				switch (_SearchFor)
 				{
-					case SearchKind.Model:
+					case SearchKind.Models:
                         {
                             switch (FindBy)
 						    {
 							    case (int)MenuIdents.PrimaryAttributes:
-								    c = new SearchCriteria(SearchKind.Model
+								    c = new SearchCriteria(SearchKind.Models
 								        ,_SearchMode == SearchOption.PropertyMode);
 								    break;
 							    case (int)MenuIdents.QueryByForm:
@@ -638,8 +638,8 @@ namespace ObteTo.Gdm.Extensibility
 							    break;
 					    }
 					    break;
-				    case SearchKind.Formula:
-					    c = new SearchCriteria(SearchKind.Formula, 
+				    case SearchKind.FormulaModels:
+					    c = new SearchCriteria(SearchKind.FormulaModels, 
 						      _SearchMode == SearchOption.PropertyMode);
 					    break;
                 }

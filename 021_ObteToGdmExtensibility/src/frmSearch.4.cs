@@ -91,7 +91,7 @@ namespace ObteTo.Gdm.Extensibility
             // template, and the template code is found among the templates or template views. An
             // unknown code leaves the mode above unchanged.
             if (_Criteria != null && _Options.HasFlag(SearchOption.HideSearchTypeControl) &&
-                _Criteria.Kind == SearchKind.Template)
+                _Criteria.Kind == SearchKind.Templates)
             {
                 if (!string.IsNullOrEmpty(_Criteria.ModelCriteria.TemplateCode))
                 {
@@ -129,7 +129,7 @@ namespace ObteTo.Gdm.Extensibility
                 return;
             switch (_Criteria.Kind)
             {
-                case SearchKind.Template:
+                case SearchKind.Templates:
                 {
                     // In folder mode, selecting the first node leaves the search to the tree's
                     // selection handling. The search runs directly only when there is no node to
@@ -147,7 +147,7 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
-                case SearchKind.Model:
+                case SearchKind.Models:
                 {
                     this.ExecSearch(true);
                     break;

@@ -30,7 +30,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 switch (_SearchFor)
                 {
-                    case ObteTo.Gdm.API.SearchKind.SearchQuick:
+                    case ObteTo.Gdm.API.SearchKind.QuickSearch:
                         // A bitmask of visible quick-search folders, read from settings with
                         // QS_ALL as the default when no value is stored.
                         _QuickViews = SettingsManager.GetRegValueAsInteger("Settings", "QuickSearchGroups", QS_ALL);
@@ -65,7 +65,7 @@ namespace ObteTo.Gdm.Extensibility
                         ToggleQuickViews();
                         break;
 
-                    case ObteTo.Gdm.API.SearchKind.SearchGroups:
+                    case ObteTo.Gdm.API.SearchKind.Groups:
                         tvFolders.Nodes.Add(KeyInfo.GetKey(KeyRefType.LocalGroup), "My Groups", "708", "708");
                         TreeNode sharedsk = tvFolders.Nodes.Add(KeyInfo.GetKey(KeyRefType.SharedGroup), "Shared Groups", "710", "710");
 
@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Extensibility
                         tvFolders.Nodes.Add(KeyInfo.GetKey(KeyRefType.GlobalGroup), "Global Groups", "712", "712");
                         break;
 
-                    case ObteTo.Gdm.API.SearchKind.SearchTemplates:
+                    case ObteTo.Gdm.API.SearchKind.Templates:
                         tvFolders.Nodes.Add(KeyInfo.GetKey(KeyRefType.Template), "All Templates", "1201", "1201");
                         break;
                 }

@@ -142,11 +142,9 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         private void ShowNotificationOptions()
         {
-            // The tag is read as a SearchOption number but written below as a SearchKind. The
-            // rebuild is skipped only if the two enum values coincide.
-            if (Convert.ToInt32(Conversion.Val(pgStandard.Tag)) != (int)SearchOption.Notification)
+            if (Convert.ToInt32(Conversion.Val(pgStandard.Tag)) != (int)SearchKind.Notifications)
             {
-                pgStandard.Tag = SearchKind.Notification;
+                pgStandard.Tag = SearchKind.Notifications;
                 pgStandard.Categories.Clear();
                 tvColumns.Nodes.Clear();
                 pgStandard.VariableItemsHeight = true;

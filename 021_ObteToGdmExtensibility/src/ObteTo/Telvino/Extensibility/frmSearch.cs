@@ -411,7 +411,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		public frmSearch(ToolsManager manager, SearchCriteria criteria,
 			SearchKind searchBy, SearchOption options)
-			: this(manager, SearchKind.Models, SearchKind.Models | SearchKind.Properties | SearchKind.Events, OriginKind.None, options)
+			: this(manager, SearchKind.Models, SearchKind.Models | SearchKind.ModelProperties | SearchKind.Events, OriginKind.None, options)
 		{
 			// A null criteria gives a null _Criteria unless ByPassCriteria is set, which
 			// substitutes an empty Models criteria; a supplied criteria is cloned so the dialog
@@ -430,23 +430,23 @@ namespace ObteTo.Gdm.Extensibility
 			switch(_Criteria.Kind)
 			{
 				case SearchKind.Models:
-				case SearchKind.Properties:
+				case SearchKind.ModelProperties:
 				case SearchKind.QuickModels:
 				case SearchKind.QuickGroups:
 
 					// A searchBy with none of the Models, Properties or Events bits is widened to
 					// all three, so there is always a usable find-by choice.
 					if(searchBy == SearchKind.None || (searchBy &
-								(SearchKind.Models | SearchKind.Properties | SearchKind.Events)) == 0)
+								(SearchKind.Models | SearchKind.ModelProperties | SearchKind.Events)) == 0)
 					{
-						searchBy = SearchKind.Models | SearchKind.Properties | SearchKind.Events;
+						searchBy = SearchKind.Models | SearchKind.ModelProperties | SearchKind.Events;
 					}
 
 					_SearchFor = SearchKind.Models;
 					_SearchBy = searchBy;
 					_Origin = OriginKind.None;
 
-					if(_SearchBy == SearchKind.Properties)
+					if(_SearchBy == SearchKind.ModelProperties)
 					{
 						// A properties-only search has no expression box or popup menu; if neither
 						// models nor templates is selected, both are enabled so the search has a
