@@ -101,10 +101,10 @@ namespace ObteTo.Gdm.Run
             var ext = new Extension
             {
                 Key = key,
-                AssemblyName = Convert.ToString(reg.GetValue("AssemblyName", null)),
-                AssemblyPath = Convert.ToString(reg.GetValue("AssemblyPath", null)),
-                Name = Convert.ToString(reg.GetValue("Name", null)),
-                Description = Convert.ToString(reg.GetValue("Description", null)),
+                AssemblyName = Convert.ToString(reg.GetValue("AssemblyName")),
+                AssemblyPath = Convert.ToString(reg.GetValue("AssemblyPath")),
+                Name = Convert.ToString(reg.GetValue("Name")),
+                Description = Convert.ToString(reg.GetValue("Description")),
             };
 
             // A blank or whitespace-only AssemblyPath falls back to the bin folder. For example,
