@@ -138,7 +138,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Order matters: translate, keep the valid ones, then drop those without access
             // rights, so nothing below ever sees an address the user cannot open.
-            uris = new StringCollection(_IdeApp.PolicyControl.FilterUris(ModelUri.GetValidUris(_IdeApp.API.TranslateUris(uris)), Permission.Access));
+            uris = new StringCollection(_IdeApp.PolicyControl.FilterUris(ModelUri.GetValidUris(_IdeApp.API.TranslateUris(uris)), Permission.Read));
 
             // Only addresses whose model is not yet cached go to the server; an empty result skips
             // the whole load step and leaves the return value false.
@@ -148,8 +148,8 @@ namespace ObteTo.Gdm.Extensibility
             {
                 //validate and load the complete template uris
                 var list = AllowSelectTemplates ?
-                    new StringCollection(LoadUris(newItems, ValidationCriteriaOption.AllowTempaltes)) :
-                    LoadCompleteUris(newItems, ValidationCriteriaOption.AllowModels | (ShowDatedVersions ? ValidationCriteriaOption.AllowVersions : ValidationCriteriaOption.NONE));
+                    new StringCollection(LoadUris(newItems, ValidationCriteriaOption.CompleteUris)) :
+                    LoadCompleteUris(newItems, ValidationCriteriaOption.ModelUris | (ShowDatedVersions ? ValidationCriteriaOption.DatedVersions : ValidationCriteriaOption.None));
 
                 //handle reference curves
                 list = HandleReferenceCurves(list);
@@ -318,35 +318,25 @@ namespace ObteTo.Gdm.Extensibility
                     tasks.AddRange(
                         batches.SelectMany(batch => Task.Run(() =>
                         {
-                            var validTemplates = _IdeApp.API.ValidateUris(batch, ValidationCriteriaOption.AllowTempaltes).ToArray();
+                            var validTemplates = _IdeApp.API.ValidateUris(batch, ValidationCriteriaOption.CompleteUris).ToArray();
                             if (validTemplates.Length == 0)
                             {
                                 // A batch with no valid templates adds no work at all.
                                 return new Task<string[]>[] { };
                             }
 
-                            // Model addresses use a fixed batch size of 30, while the other kinds
-                            // use ONDATES_BATCH_SIZE.
-                            var tasksModels = ModelUri.GetModelInfoUris(ModelUri.GetModelUris(validTemplates, BaseTypeAttribute.Models)).Split(30)
+                            // Model addresses use a fixed batch size of 30, while curves (loaded
+                            // with their on-dates) use ONDATES_BATCH_SIZE. 013 names none of the
+                            // other kinds these batches were cut by (version selection rules,
+                            // serial test files, model features), so those models go with the rest.
+                            var tasksModels = ModelUri.GetModelInfoUris(ModelUri.GetModelUris(validTemplates, BaseTypeAttribute.None).Except(ModelUri.GetModelUris(validTemplates, BaseTypeAttribute.Curve), StringComparer.OrdinalIgnoreCase)).Split(30)
                                 .Select(b => Task.Run(() => _IdeApp.API.ValidateUris(b, option).ToArray(), _CancelSource.Token));
 
                             //Curve On Dates
-                            var tasksOnDates = ModelUri.GetModelInfoUris(ModelUri.GetModelUris(validTemplates, BaseTypeAttribute.OnDates)).Split(ONDATES_BATCH_SIZE)
+                            var tasksOnDates = ModelUri.GetModelInfoUris(ModelUri.GetModelUris(validTemplates, BaseTypeAttribute.Curve)).Split(ONDATES_BATCH_SIZE)
                                 .Select(b => Task.Run(() => _IdeApp.API.ValidateUris(b, option).ToArray(), _CancelSource.Token));
 
-                            //Version SelRules
-                            var tasksVersionsWithSelRule = ModelUri.GetModelInfoUris(ModelUri.GetModelUris(validTemplates, BaseTypeAttribute.Versions)).Split(ONDATES_BATCH_SIZE)
-                                .Select(b => Task.Run(() => _IdeApp.API.ValidateUris(b, option).ToArray(), _CancelSource.Token));
-
-                            //Searial Testfiles
-                            var tasksSerialTestfiles = ModelUri.GetModelInfoUris(ModelUri.GetModelUris(validTemplates, BaseType.SerialTestfile)).Split(ONDATES_BATCH_SIZE)
-                                .Select(b => Task.Run(() => _IdeApp.API.ValidateUris(b, option).ToArray(), _CancelSource.Token));
-
-                            //Model Features
-                            var tasksModelFeatures = ModelUri.GetModelInfoUris(ModelUri.GetModelUris(validTemplates, BaseType.ModelFeatures)).Split(ONDATES_BATCH_SIZE)
-                                .Select(b => Task.Run(() => _IdeApp.API.ValidateUris(b, option).ToArray(), _CancelSource.Token));
-
-                            return tasksModels.Concat(tasksOnDates).Concat(tasksVersionsWithSelRule).Concat(tasksSerialTestfiles).Concat(tasksModelFeatures);
+                            return tasksModels.Concat(tasksOnDates);
                         }, _CancelSource.Token).Result)
                     );
 
@@ -558,7 +548,7 @@ namespace ObteTo.Gdm.Extensibility
             tbRemove.Enabled = rptItems.SelectedRows.Count > 0;
             // Conversions are allowed only for a single leaf row whose value is not a source
             // formula.
-            tbConversions.Enabled = rptItems.SelectedRows.Count == 1 && rptItems.SelectedRows.Row[0].Record.Childs.Count == 0 && !VersionBase.IsSourceFormula(((PropertyItem)rptItems.SelectedRows.Row[0].Record.Tag).Value);
+            tbConversions.Enabled = rptItems.SelectedRows.Count == 1 && rptItems.SelectedRows.get_Row(0).Record.Childs.Count == 0 && !VersionBase.IsSourceFormula(((PropertyItem)rptItems.SelectedRows.get_Row(0).Record.Tag).Value);
         }
 
         private void rptItems_RowDblClick(object sender, _DReportControlEvents_RowDblClickEvent e)

@@ -522,7 +522,7 @@ namespace ObteTo.Gdm.Extensibility
 				// profiles.
 				var pu = p.Value.Uri;
 				// 2. If default take the only profile
-				if (dp == TriState.ByProfile) profileName = pu.Profile;
+				if (dp == TriState.True) profileName = pu.Profile;
 				// 3. Compare case
 				if (!pu.Profile.Like(dp == TriState.Default ? GetDefaultProfile(pu) : profileName, true))
 					continue;
@@ -530,7 +530,7 @@ namespace ObteTo.Gdm.Extensibility
 				foreach (ModelUri vu in p.Value.Uris)
 				{
 					// 5. If default take the only version
-					if (dv == TriState.ByProfile) versionName = vu.Version;
+					if (dv == TriState.True) versionName = vu.Version;
 					// 6. Compare case
 					if (!vu.Version.Like(dv == TriState.Default ? GetDefaultVersion(vu) : versionName, true))
 						continue;
@@ -617,7 +617,7 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				var pu = p.Value.Uri;
 				// 2. If default take the only profile
-				if (dp == TriState.ByProfile) profileName = pu.Profile;
+				if (dp == TriState.True) profileName = pu.Profile;
 				// 3. Compare case
 				if (!pu.Profile.Like((dp == TriState.Default) ? GetDefaultProfile(pu) : profileName, true))
 					continue;

@@ -43,7 +43,7 @@ namespace ObteTo.Gdm.Extensibility {
                 // UseDefault asks GetDefaultVersion. Free leaves v null, so the caller's pattern
                 // is used.
                 var v = dv switch {
-                    TriState.Swung => this._Models[uri.GetModelUri()].Profiles[uri.Profile].DefaultVersion,
+                    TriState.True => this._Models[uri.GetModelUri()].Profiles[uri.Profile].DefaultVersion,
                     TriState.Default => this.GetDefaultVersion(uri),
                     _ => null
                 };
@@ -93,7 +93,7 @@ namespace ObteTo.Gdm.Extensibility {
                 name = "*";
                 return TriState.Default;
             }
-            return name == "#" ? TriState.Swung : TriState.Free;
+            return name == "#" ? TriState.True : TriState.False;
         }
 
         /// <summary>

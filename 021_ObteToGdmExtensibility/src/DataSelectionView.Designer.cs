@@ -30,7 +30,7 @@ namespace ObteTo.Gdm.Extensibility
             InitializeControls();
 
             _Models = new System.Collections.Generic.Dictionary<string, ModelItemInfo>(300, System.StringComparer.OrdinalIgnoreCase);
-            _Attributes = BaseTypeAttribute.ValidImport;
+            _Attributes = BaseTypeAttribute.None; // 013 has no ValidImport attribute; nothing reads the field
         }
 
         #endregion Constructor

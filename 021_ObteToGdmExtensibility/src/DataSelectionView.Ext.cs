@@ -21,6 +21,16 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         private enum TemplOrFolder { SelectTemplate = -3, SelectView = -2 }
 
+        /// <summary>
+        /// Adds the formula the formula viewer returned as a formula row.
+        /// </summary>
+        private void AddFormula(string formula)
+        {
+            if (string.IsNullOrEmpty(formula)) return;
+
+            PopulateItems(new PropertyItems(new[] { new PropertyItem(string.Empty, BaseType.Formula, formula) }), new StringCollection());
+        }
+
         private void ExecPopulateUris(StringCollection uris)
         {
             ExecPopulate(new ValidateUrisInfo { Uris = uris, Action = "Uris" });

@@ -188,7 +188,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			// Conversions need a profile and a series, curve or conversion type. Any other row
 			// only gets the warning.
-			if (uri.HasProfile && (item.Type.IsSeries() || item.Type.IsCurve() || item.Type == BaseType.Conversion))
+			if (uri.HasProfile && (item.Type.IsSeries() || item.Type.IsCurve() || item.Type == BaseType.Formula))
 			{
 				if (_IdeApp.Tools.ShowConversions(uri) != DialogResult.OK) return;
 
@@ -244,7 +244,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			if (AllowSelectTemplates)
 			{
-				var criteria = new SearchCriteria(SearchKind.Model)
+				var criteria = new SearchCriteria(SearchKind.Models)
 				{
 					ModelCriteria =
 					{
@@ -255,7 +255,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (string.IsNullOrEmpty(criteria.ModelCriteria.TemplateCode))
 					criteria.ModelCriteria.TemplateCode = _IdeApp.Types.TemplateViews.GetCode(_SelTemplateId);
 
-				if (_IdeApp.Tools.ShowSearch(criteria, SearchOption.BasicMask) == DialogResult.OK)
+				if (_IdeApp.Tools.ShowSearch(criteria, SearchOption.Simple) == DialogResult.OK)
 					ExecPopulateUris(_IdeApp.Tools.SelUris);
 			}
 			else if (_IdeApp.Tools.ShowSearchModels(_SearchBy, _SearchOptions) == DialogResult.OK)
@@ -558,7 +558,7 @@ namespace ObteTo.Gdm.Extensibility
 
 					// Formula rows are added only when formulas are allowed and the item is typed
 					// as Conversion. Other items are dropped without notice.
-					if (AllowFormulas && pi.Type == BaseType.Conversion && VersionBase.IsSourceFormula(pi.Value))
+					if (AllowFormulas && pi.Type == BaseType.Formula && VersionBase.IsSourceFormula(pi.Value))
 					{
 						var label = GetNewLabel("F", Strings.Trim(pi.Name));
 
@@ -578,7 +578,7 @@ namespace ObteTo.Gdm.Extensibility
 						record.AddItem(string.Empty).Icon = 1719;
 						record[6].Tooltip = "Edit Formula";
 
-						record.Tag = new PropertyItem(record[2].Value.ToString(), BaseType.Conversion, fml);
+						record.Tag = new PropertyItem(record[2].Value.ToString(), BaseType.Formula, fml);
 
 						anyAdded = true;
 					}
