@@ -84,7 +84,6 @@ public partial class SearchOptions : UserControl, IAppExt {
                         }
                     case BaseType.String:
                     case BaseType.Numeric:
-                    case BaseType.NullableInt:
                         {
                             var item = parent.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, p.DisplayName, string.Empty);
                             item.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
@@ -92,7 +91,7 @@ public partial class SearchOptions : UserControl, IAppExt {
                             item.AutoComplete = true;
                             // A non-blank default of a nullable int is offered as a pick, beside a
                             // blank that clears the filter; whitespace-only defaults are ignored.
-                            if (p.BaseType == BaseType.NullableInt && Strings.Trim(p.DefaultValue).Length > 0)
+                            if (p.BaseType == BaseType.Numeric && Strings.Trim(p.DefaultValue).Length > 0)
                             {
                                 item.Constraints.Add(string.Empty, -1);
                                 item.Constraints.Add(Strings.Trim(p.DefaultValue), 0);

@@ -117,7 +117,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // The checked state is passed to child and parent nodes, so the tree reflects
                 // whether any condition is set below or above this node.
-                node.SetNodesCheckedState(node.Checked, DirectionMethod.Both);
+                node.SetNodesCheckedState(node.Checked, DirectionMethod.UpDown);
                 this.mnuReplace.Enabled = this.tsbDelete.Enabled;
                 this.mnuDelete.Enabled = this.tsbDelete.Enabled;
                 this.mnuDeleteAll.Enabled = this.tsbDelete.Enabled;

@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Extensibility
                         item.Value = string.Empty;
                     }
                     break;
-                case BaseType.t_Amount:
+                case BaseType.Numeric:
                     // Numerical searches keep amounts as doubles, while other kinds keep them as
                     // integers. In both cases the cell shows the formatted value, and text that is
                     // not numeric clears the item.
