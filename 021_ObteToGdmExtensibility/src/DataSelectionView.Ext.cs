@@ -175,7 +175,8 @@ namespace ObteTo.Gdm.Extensibility
 
         /// <summary>
         /// Fills the profile cell's drop-down with the model's profiles and selects the address's
-        /// profile, or the model's default one, writing it into the address.
+        /// profile, or the model's default one; a flat row's address takes it (an expandable row
+        /// stands for the whole model, its address stays as requested).
         /// </summary>
         private void SelectProfiles(ReportRecordItem item, ModelUri uri)
         {
@@ -189,7 +190,7 @@ namespace ObteTo.Gdm.Extensibility
             if (string.IsNullOrEmpty(profile) && model.Profiles.Count > 0) profile = model.Profiles.Keys.First();
             if (string.IsNullOrEmpty(profile)) return;
 
-            uri.Profile = profile;
+            if (!AllowExpand) uri.Profile = profile;
             item.SelectItemByText(profile, true);
         }
 
@@ -200,7 +201,7 @@ namespace ObteTo.Gdm.Extensibility
         private void SelectVersions(ReportRecordItem item, ModelUri uri)
         {
             item.EditOptions.Constraints.DeleteAll();
-            var profile = GetProfileInfo(uri, uri.Profile);
+            var profile = GetProfileInfo(uri, uri.HasProfile ? uri.Profile : GetDefaultProfile(uri));
             if (profile == null) return;
 
             var versions = profile.Uris.Select(vu => vu.Version).Where(v => !string.IsNullOrEmpty(v)).Distinct().ToList();
@@ -210,7 +211,7 @@ namespace ObteTo.Gdm.Extensibility
             if (string.IsNullOrEmpty(version) && versions.Count > 0) version = versions[0];
             if (string.IsNullOrEmpty(version)) return;
 
-            uri.Version = version;
+            if (!AllowExpand) uri.Version = version;
             item.SelectItemByText(version, true);
         }
 
@@ -247,6 +248,7 @@ namespace ObteTo.Gdm.Extensibility
                 child.AddItem(cu.GetUri(false));
                 child.AddItem(kv.Key).Editable = false;
                 SelectVersions(child.AddItem(string.Empty), cu);
+                if (!string.IsNullOrEmpty(kv.Value.DefaultVersion)) cu.Version = kv.Value.DefaultVersion;
                 child.AddItem(string.Empty).Icon = -1;
                 child.Tag = new PropertyItem(child[2].Value.ToString(), kv.Value.BaseType, cu.GetUri());
                 SetTypeIcon(child, kv.Value.BaseType);
