@@ -30,6 +30,54 @@ namespace ObteTo.Gdm.Extensibility
 {
     internal partial class frmSearch : Form, IAppExt, IApp, IGdmAPI, IGdmBaseAPI
     {
+        /// <summary>
+        /// The screen's command, pane and find-by ids: 011's CmdIds where the command is the same
+        /// (the ids its ribbon sends), ids of its own (36001 on, past CmdIds' controls) for the rest.
+        /// </summary>
+        private enum MenuIdents
+        {
+            ExecuteSearch = CmdIds.Find,
+            QueryOpt = CmdIds.SearchOptions,
+            QueryOptSave = CmdIds.SaveSearch,
+            QueryOptSaveAs = CmdIds.SaveAs,
+            MdlFltText = CmdIds.FilterResults,
+            ViewAll = CmdIds.ShowAll,
+            RenameModel = CmdIds.Rename,
+            Query = CmdIds.SearchQuery,
+            AppHelp = CmdIds.Help,
+            First = CmdIds.FirstPtr,
+            PrevPage = CmdIds.PreviousPtr,
+            GoTo = CmdIds.FetchPtr,
+            NextPage = CmdIds.NextPtr,
+            CustomMode = CmdIds.CustomSearch,
+            SearchLocGrp = CmdIds.LocalGroups,
+            SearchSharedGrp = CmdIds.SharedGroups,
+            SearchGlobalGrp = CmdIds.GlobalGroups,
+            ActOpen = CmdIds.Open,
+            ActEdit = CmdIds.EditItem,
+            ActClose = CmdIds.Close,
+            QuickModelView = 36001,
+            ViewModel,
+            Next,
+            PrevView,
+            NextView,
+            IdsMode,
+            QueryMode,
+            MultiMode,
+            OptWIP,
+            FldLocal,
+            FldShared,
+            MdlLocal,
+            MdlShared,
+            MdlGlobal,
+            MdlForms,
+            ModelUriPane,
+            PrimaryAttributes,
+            QueryByForm,
+            ModelPropertyOptUser,
+            ContainerPropertySiteSvc,
+        }
+
         #region fields and properties
         private readonly IdeAppExt _IdeApp;
         private readonly ToolsManager _MngRef;
