@@ -22,18 +22,18 @@ namespace ObteTo.Gdm.Extensibility
 	{
 		private void rptModels_ValueChanging(object sender, _DReportControlEvents_ValueChangingEvent e)
 		{
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ValueChanging, new IdeBrowserEventArgs(e.column, e.row, e.item)));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserValueChanging, new IdeBrowserEventArgs(e.column, e.row, e.item)));
 		}
 
 		private void rptModels_InplaceButtonDown(object sender, _DReportControlEvents_InplaceButtonDownEvent e)
 		{
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.InplaceButtonDown, new IdeBrowserButtonClickEventArgs(e.button)));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserButtonClick, new IdeBrowserButtonClickEventArgs(e.button)));
 		}
 
 		private void rptModels_RequestEdit(object sender, _DReportControlEvents_RequestEditEvent e)
 		{
 			var args = new IdeBrowserEventArgs(e.column, e.row, e.item);
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.RequestEdit, args));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRequestEdit, args));
 			// The cancel flag is copied back only when the browser marked the event handled, so an
 			// unhandled request leaves the grid's own edit decision untouched.
 			if (args.Handled)
@@ -43,12 +43,12 @@ namespace ObteTo.Gdm.Extensibility
 		private void rptModels_KeyDownEvent(object sender, _DReportControlEvents_KeyDownEvent e)
 		{
 			rptModels.SelectRow(e.GetKeyData());
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.KeyDown, new KeyEventArgs(e.GetKeyData())));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserKeyDown, new KeyEventArgs(e.GetKeyData())));
 		}
 
 		private void rptModels_KeyUpEvent(object sender, _DReportControlEvents_KeyUpEvent e)
 		{
-			var args = new IdeMsgEventArgs(IdeMsg.KeyUp, new KeyEventArgs(e.GetKeyData()));
+			var args = new IdeMsgEventArgs(IdeMsg.BrowserKeyUp, new KeyEventArgs(e.GetKeyData()));
 			_IdeBrowser.ProcessEvents(args);
 			// Unhandled key-ups fall through to the mouse-up handler, so the context-menu key
 			// opens the same popup a right click would.
@@ -58,7 +58,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		private void rptModels_RowExpanded(object sender, _DReportControlEvents_RowExpandedEvent e)
 		{
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.RecordsetMoved,
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRowExpanded,
 				new IdeBrowserEventArgs(null, e.row, null)));
 		}
 
@@ -80,7 +80,7 @@ namespace ObteTo.Gdm.Extensibility
 			// Reset here so every press can start at most one new drag; the move handler sets it
 			// once DoDragDrop begins.
 			_Dragging = false;
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.MouseDown, new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0)));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown, new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0)));
 		}
 
 		private void rptModels_MouseMoveEvent(object sender, _DReportControlEvents_MouseMoveEvent e)
@@ -90,7 +90,7 @@ namespace ObteTo.Gdm.Extensibility
 			if (!_Dragging && e.GetMouseButtons() == MouseButtons.Left && _DragBox != Rectangle.Empty && !_DragBox.Contains(e.x, e.y))
 			{
 				var args = new IdeBrowserDragEventArgs();
-				_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BeginDrag, args));
+				_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserBeginDrag, args));
 				// Set before DoDragDrop because that call blocks until the drop ends, and the drop
 				// handlers of the selection list read this flag to tell a drag from this window
 				// apart from one from elsewhere.
@@ -109,18 +109,18 @@ namespace ObteTo.Gdm.Extensibility
 			// Group rows are removed from the selection before the browser sees it, so the browser
 			// works only with model rows.
 			rptModels.DeselectGroupRows();
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.SelectionChanged, new HandleableEventArgs()));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserSelectionChanged, new HandleableEventArgs()));
 		}
 
 		private void rptModels_SortOrderChanged(object sender, EventArgs e)
 		{
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.SortOrderChanged, new IdeBrowserSortOrderEventArgs(rptModels.SortOrder)));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserSortOrderChanged, new IdeBrowserSortOrderEventArgs(rptModels.SortOrder)));
 		}
 
 		private void rptModels_GetToolTipInfo(object sender, _DReportControlEvents_GetToolTipInfoEvent e)
 		{
 			var args = new IdeBrowserToolTipEventArgs(rptModels.Columns.Find(e.toolTipInfo.Item.Index), e.toolTipInfo.Row, e.toolTipInfo.Item);
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ToolTipInfo, args));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRequestToolTip, args));
 			if (args.Handled)
 				e.toolTipInfo.Text = Strings.Trim(args.ToolTipText);
 		}
@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.Extensibility
 			try
 			{
 				var args = new IdeBrowserDrawItemEventArgs(e);
-				_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BeginDrawItem, args));
+				_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawItem, args));
 				// A handled event means the browser drew the item itself, so the default drawing
 				// is turned off.
 				e.doDefault = !args.Handled;
@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.Extensibility
 			try
 			{
 				var args = new IdeBrowserDrawItemEventArgs(e);
-				_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BeginDrawPreviewItem, args));
+				_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawPreviewItem, args));
 				e.doDefault = !args.Handled;
 				args.Dispose();
 			}
@@ -175,7 +175,7 @@ namespace ObteTo.Gdm.Extensibility
 					// follows does not act on rows the user did not click.
 					if (hitTest.Row == null) rptSelModels.ExecSelCmd(ListSelectMethod.Clear);
 					var args = new IdeBrowserEventArgs(hitTest);
-					_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ContextMenu, args));
+					_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRightClick, args));
 					// If the browser showed its own context menu, the default popup is skipped.
 					if (args.Handled) return;
 					_CmdPopup.Clear();
@@ -200,36 +200,36 @@ namespace ObteTo.Gdm.Extensibility
 				return;
 			}
 			var e2 = new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0);
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.MouseUp, e2));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseUp, e2));
 		}
 
 		private void rptSelModels_RowDblClick(object sender, _DReportControlEvents_RowDblClickEvent e)
 		{
 			// Group rows are headers and open nothing.
 			if (e.IsGroupRow()) return;
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.OpenModels,
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDoubleClick,
 				new IdeBrowserEventArgs(rptSelModels.FocusedColumn, e.row, e.item)));
 		}
 
 		private void rptSelModels_ValueChanged(object sender, _DReportControlEvents_ValueChangedEvent e)
 		{
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ValueChanged, new IdeBrowserEventArgs(e.column, e.row, e.item)));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserValueChanged, new IdeBrowserEventArgs(e.column, e.row, e.item)));
 		}
 
 		private void rptSelModels_ValueChanging(object sender, _DReportControlEvents_ValueChangingEvent e)
 		{
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ValueChanging, new IdeBrowserEventArgs(e.column, e.row, e.item)));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserValueChanging, new IdeBrowserEventArgs(e.column, e.row, e.item)));
 		}
 
 		private void rptSelModels_InplaceButtonDown(object sender, _DReportControlEvents_InplaceButtonDownEvent e)
 		{
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.InplaceButtonDown, new IdeBrowserButtonClickEventArgs(e.button)));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserButtonClick, new IdeBrowserButtonClickEventArgs(e.button)));
 		}
 
 		private void rptSelModels_RequestEdit(object sender, _DReportControlEvents_RequestEditEvent e)
 		{
 			var args = new IdeBrowserEventArgs(e.column, e.row, e.item);
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.RequestEdit, args));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRequestEdit, args));
 			if (args.Handled)
 				e.cancel = args.Cancel;
 		}
@@ -237,12 +237,12 @@ namespace ObteTo.Gdm.Extensibility
 		private void rptSelModels_KeyDownEvent(object sender, _DReportControlEvents_KeyDownEvent e)
 		{
 			rptSelModels.SelectRow(e.GetKeyData());
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.KeyDown, new KeyEventArgs(e.GetKeyData())));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserKeyDown, new KeyEventArgs(e.GetKeyData())));
 		}
 
 		private void rptSelModels_KeyUpEvent(object sender, _DReportControlEvents_KeyUpEvent e)
 		{
-			var args = new IdeMsgEventArgs(IdeMsg.KeyUp, new KeyEventArgs(e.GetKeyData()));
+			var args = new IdeMsgEventArgs(IdeMsg.BrowserKeyUp, new KeyEventArgs(e.GetKeyData()));
 			_SelBrowser.ProcessEvents(args);
 			if (!args.Handled)
 				rptSelModels.SimulateMenuEvent(e, rptSelModels_MouseUpEvent);
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		private void rptSelModels_RowExpanded(object sender, _DReportControlEvents_RowExpandedEvent e)
 		{
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.RecordsetMoved,
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRowExpanded,
 				new IdeBrowserEventArgs(null, e.row, null)));
 		}
 
@@ -267,7 +267,7 @@ namespace ObteTo.Gdm.Extensibility
 			else
 				_DragBox = Rectangle.Empty;
 			_Dragging = false;
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.MouseDown, new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0)));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown, new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0)));
 		}
 
 		private void rptSelModels_MouseMoveEvent(object sender, _DReportControlEvents_MouseMoveEvent e)
@@ -275,7 +275,7 @@ namespace ObteTo.Gdm.Extensibility
 			if (!_Dragging && e.GetMouseButtons() == MouseButtons.Left && _DragBox != Rectangle.Empty && !_DragBox.Contains(e.x, e.y))
 			{
 				var args = new IdeBrowserDragEventArgs();
-				_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BeginDrag, args));
+				_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserBeginDrag, args));
 				_Dragging = true;
 				if (args.Handled)
 					DoDragDrop(args.Data, args.AllowedEffect);
@@ -287,18 +287,18 @@ namespace ObteTo.Gdm.Extensibility
 		private void rptSelModels_SelectionChanged(object sender, EventArgs e)
 		{
 			rptSelModels.DeselectGroupRows();
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.SelectionChanged, new HandleableEventArgs()));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserSelectionChanged, new HandleableEventArgs()));
 		}
 
 		private void rptSelModels_SortOrderChanged(object sender, EventArgs e)
 		{
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.SortOrderChanged, new IdeBrowserSortOrderEventArgs(rptSelModels.SortOrder)));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserSortOrderChanged, new IdeBrowserSortOrderEventArgs(rptSelModels.SortOrder)));
 		}
 
 		private void rptSelModels_GetToolTipInfo(object sender, _DReportControlEvents_GetToolTipInfoEvent e)
 		{
 			var args = new IdeBrowserToolTipEventArgs(rptSelModels.Columns.Find(e.toolTipInfo.Item.Index), e.toolTipInfo.Row, e.toolTipInfo.Item);
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ToolTipInfo, args));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRequestToolTip, args));
 			if (args.Handled)
 				e.toolTipInfo.Text = Strings.Trim(args.ToolTipText);
 		}
@@ -308,7 +308,7 @@ namespace ObteTo.Gdm.Extensibility
 			try
 			{
 				var args = new IdeBrowserDrawItemEventArgs(e);
-				_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BeginDrawItem, args));
+				_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawItem, args));
 				e.doDefault = !args.Handled;
 				args.Dispose();
 			}
@@ -320,7 +320,7 @@ namespace ObteTo.Gdm.Extensibility
 			try
 			{
 				var args = new IdeBrowserDrawItemEventArgs(e);
-				_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BeginDrawPreviewItem, args));
+				_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawPreviewItem, args));
 				e.doDefault = !args.Handled;
 				args.Dispose();
 			}

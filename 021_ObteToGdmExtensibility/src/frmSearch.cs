@@ -824,7 +824,7 @@ namespace ObteTo.Gdm.Extensibility
                         rptModels.ExecSelCmd(ListSelectMethod.Clear);
 
                     IdeBrowserEventArgs args = new IdeBrowserEventArgs(hti);
-                    _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ClickRight, args));
+                    _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRightClick, args));
                     // The browser may handle the right-click itself. In that case the default
                     // popup is not shown.
                     if (((HandleableEventArgs)args).Handled) return;
@@ -884,7 +884,7 @@ namespace ObteTo.Gdm.Extensibility
                 // Other buttons are passed on as a MouseUp message. The button value is cast
                 // directly to MouseButtons.
                 MouseEventArgs args = new MouseEventArgs((MouseButtons) Convert.ToInt32(e.button), 0, e.x, e.y, 0);
-                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.MouseUp, args));
+                _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseUp, args));
             }
         }
 
@@ -894,7 +894,7 @@ namespace ObteTo.Gdm.Extensibility
             if (e.IsGroupRow()) return;
 
             IdeBrowserEventArgs args = new IdeBrowserEventArgs(rptModels.FocusedColumn, e.row, e.item);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.Click, args));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDoubleClick, args));
             if (((HandleableEventArgs)args).Handled) return;
 
             // In selection mode a double-click does nothing beyond the browser's handling.
@@ -923,7 +923,7 @@ namespace ObteTo.Gdm.Extensibility
         private void rptModels_ValueChanged(object sender, _DReportControlEvents_ValueChangedEvent e)
         {
             IdeBrowserEventArgs args = new IdeBrowserEventArgs(e.column, e.row, e.item);
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.ValueChange, args));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserValueChanged, args));
         }
         #endregion
     }
