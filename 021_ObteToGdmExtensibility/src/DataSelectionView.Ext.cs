@@ -104,27 +104,32 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         /// <summary>
-        /// Removes the selected top-level rows (a child row removes its whole model row).
+        /// Removes the selected rows (a selected model row takes its profile rows with it); the
+        /// label and, for a model row, the address become free again.
         /// </summary>
         public void ClearSelection()
         {
-            var records = rptItems.SelectedRows.Cast<ReportRow>()
-                                  .Select(rw => { var rc = rw.Record; while (rc.ParentRecord != null) rc = rc.ParentRecord; return rc; })
-                                  .Distinct().ToList();
+            var records = rptItems.SelectedRows.Cast<ReportRow>().Select(rw => rw.Record).ToList();
+            // A row whose parent is removed too goes with it.
+            records = records.Where(rc => rc.ParentRecord == null || !records.Contains(rc.ParentRecord)).ToList();
             if (records.Count == 0) return;
 
             foreach (var record in records)
             {
-                _Uris.Remove(Convert.ToString(record[3].Value));
+                var parent = record.ParentRecord;
+                var list = parent != null ? parent.Childs : rptItems.Records;
+
                 _Labels.Remove(Convert.ToString(record[2].Value));
-                for (var i = rptItems.Records.Count - 1; i >= 0; i--)
+                foreach (ReportRecord child in record.Childs) _Labels.Remove(Convert.ToString(child[2].Value));
+                if (parent == null) _Uris.Remove(Convert.ToString(record[3].Value));
+
+                for (var i = list.Count - 1; i >= 0; i--)
                 {
-                    if (ReferenceEquals(rptItems.Records[i], record) || rptItems.Records[i].Equals(record))
-                    {
-                        rptItems.Records.RemoveAt(i);
-                        break;
-                    }
+                    if (!ReferenceEquals(list[i], record) && !list[i].Equals(record)) continue;
+                    list.RemoveAt(i);
+                    break;
                 }
+                if (parent != null && parent.Childs.Count > 0) UpdateCheckParent(parent.Childs[0]);
             }
 
             UpdateCheckHeader();
