@@ -310,17 +310,17 @@ namespace ObteTo.Gdm.Extensibility
             // The popup is rebuilt on every request so the formula entry follows the current API
             // support, and cleared again after showing so no stale controls remain.
             _CmdPopup.Clear();
-            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.SearchLocGrp, CommandBarControlOption.Checkable)).Parameter = QS_LOCALGRPS.ToString();
-            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.SearchSharedGrp, CommandBarControlOption.Checkable)).Parameter = QS_SHAREDGRPS.ToString();
-            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.SearchGlobalGrp, CommandBarControlOption.Checkable)).Parameter = QS_GLOBALGRPS.ToString();
-            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.MdlLocal, CommandBarControlOption.Checkable | CommandBarControlOption.BeginGroup)).Parameter = 1.ToString();
-            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.MdlShared, CommandBarControlOption.Checkable | CommandBarControlOption.BeginGroup)).Parameter = 2.ToString();
-            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.MdlGlobal, CommandBarControlOption.Checkable)).Parameter = 16.ToString();
-            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.FldLocal, CommandBarControlOption.Checkable | CommandBarControlOption.BeginGroup)).Parameter = 4.ToString();
-            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.FldShared, CommandBarControlOption.Checkable)).Parameter = 8.ToString();
+            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.SearchLocGrp, CommandBarControlOption.Toggleable)).Parameter = QS_LOCALGRPS.ToString();
+            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.SearchSharedGrp, CommandBarControlOption.Toggleable)).Parameter = QS_SHAREDGRPS.ToString();
+            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.SearchGlobalGrp, CommandBarControlOption.Toggleable)).Parameter = QS_GLOBALGRPS.ToString();
+            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.MdlLocal, CommandBarControlOption.Toggleable | CommandBarControlOption.BeginGroup)).Parameter = 1.ToString();
+            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.MdlShared, CommandBarControlOption.Toggleable | CommandBarControlOption.BeginGroup)).Parameter = 2.ToString();
+            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.MdlGlobal, CommandBarControlOption.Toggleable)).Parameter = 16.ToString();
+            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.FldLocal, CommandBarControlOption.Toggleable | CommandBarControlOption.BeginGroup)).Parameter = 4.ToString();
+            ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.FldShared, CommandBarControlOption.Toggleable)).Parameter = 8.ToString();
             if (API.SupportsFormulas)
             {
-                ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.MdlForms, CommandBarControlOption.Checkable | CommandBarControlOption.BeginGroup)).Parameter = QS_FORMULAS.ToString();
+                ((XtremeCommandBars.ICommandBarControl)_CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, (int)MenuIdents.MdlForms, CommandBarControlOption.Toggleable | CommandBarControlOption.BeginGroup)).Parameter = QS_FORMULAS.ToString();
             }
 			_CmdPopup.ShowPopup();
             _CmdPopup.Clear();
@@ -432,17 +432,17 @@ namespace ObteTo.Gdm.Extensibility
 			if (_Origin == OriginKind.Shared)
 			{
 				rptSelModels.Columns.DeleteAll();
-				rptSelModels.Columns.Add(0,"Icon",0,string.Empty, ReportColumnOption.Custom);
+				rptSelModels.Columns.Add(0,"Icon",0,string.Empty, ReportColumnOption.None);
 				rptSelModels.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.Default);
-				rptSelModels.Columns.Add(2, "Id", 30, ReportColumnOption.DisableResize);
-				rptSelModels.Columns.Add(3, "Name", 100, ReportColumnOption.TreeContentShow);
+				rptSelModels.Columns.Add(2, "Id", 30, ReportColumnOption.None);
+				rptSelModels.Columns.Add(3, "Name", 100, ReportColumnOption.TreeColumn);
 				rptSelModels.Columns.Add(4, "Type", 100);
 				rptSelModels.Columns.Add(5, "Provider", 75);
 				rptSelModels.Columns.Add(6, "Currency", 75);
 				rptSelModels.Columns.Add(7, "Unit", 75);
 				rptSelModels.Columns.Add(8, "Time Zone", 50);
-				rptSelModels.Columns.Add(9, "Uri", 100, ReportColumnOption.TreeContentHorz);
-				rptSelModels.Columns.Add(10, "Description", 100, ReportColumnOption.TreeContentHorz);
+				rptSelModels.Columns.Add(9, "Uri", 100, ReportColumnOption.None);
+				rptSelModels.Columns.Add(10, "Description", 100, ReportColumnOption.None);
 			}
 			rptSelModels.Populate();
 		}

@@ -166,12 +166,12 @@ namespace ObteTo.Gdm.Extensibility
 			// the code after this branch uses all of them without null checks.
 			if (GlobalSettings.RibbonUI)
 			{
-				RibbonBar ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.NoCaption | RibbonBarOption.NoMinimize | RibbonBarOption.NoQuickAccess | RibbonBarOption.NoResize);
+				RibbonBar ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.HideMinimize | RibbonBarOption.HideQuickAccess);
 				// The theme is applied again once the ribbon exists, so the ribbon also picks up
 				// the theme.
 				SettingsManager.ApplyTheme(CmdBar1);
 				RibbonTab ribbonTab = ribbonBar.AddTab(309, "&Home", RibbonTabOption.None);
-				RibbonGroup ribbonGroup = ribbonTab.AddGroup("Selection", 754, RibbonGroupOption.NoCustomize);
+				RibbonGroup ribbonGroup = ribbonTab.AddGroup("Selection", 754, RibbonGroupOption.None);
 				// Get, Add and Remove Selected appear only in pick mode. View-only and
 				// edit-criteria windows have nothing to pass on.
 				if (!_Options.HasFlag(SearchOption.ViewOnly) && !_Options.HasFlag(SearchOption.EditCriteria))
@@ -197,7 +197,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					ribbonGroup.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.Hidden);
 				}
-				ribbonGroup = ribbonTab.AddGroup("Search", 950, RibbonGroupOption.NoStretch);
+				ribbonGroup = ribbonTab.AddGroup("Search", 950, RibbonGroupOption.None);
 				_CmdFindBy = ribbonGroup.AddEx(XTPControlType.xtpControlComboBox, 963, "Search by")
 					.AsType<CommandBarComboBox>();
 				_CmdOptions = ribbonGroup.AddEx(XTPControlType.xtpControlPopup, 964, CommandBarControlOption.Enabled | CommandBarControlOption.Caption | CommandBarControlOption.Icon);
@@ -212,7 +212,7 @@ namespace ObteTo.Gdm.Extensibility
 				CommandBarControl commandBarControl4 = ribbonGroup.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.Enabled | CommandBarControlOption.Caption | CommandBarControlOption.Icon);
 				commandBarControl4.Height = (int)GdmGlobals.SetDpiY(23f);
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 804);
-				ribbonGroup = ribbonTab.AddGroup("Results", 313, RibbonGroupOption.NoStretch);
+				ribbonGroup = ribbonTab.AddGroup("Results", 313, RibbonGroupOption.None);
 				_CmdFilterExp = ribbonGroup.AddEx(XTPControlType.xtpControlEdit, 961)
 					.AsType<CommandBarEdit>();
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 954, CommandBarControlOption.Enabled);
@@ -223,14 +223,14 @@ namespace ObteTo.Gdm.Extensibility
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 960);
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 977);
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 953);
-				ribbonGroup = ribbonTab.AddGroup("Printing", 505, RibbonGroupOption.NoCustomize);
+				ribbonGroup = ribbonTab.AddGroup("Printing", 505, RibbonGroupOption.None);
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 505);
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 506);
 				// OK and Cancel exist only when editing saved criteria, because that is the only
 				// mode where the window returns a result.
 				if (_Options.HasFlag(SearchOption.EditCriteria))
 				{
-					ribbonGroup = ribbonTab.AddGroup("Commit", 1731, RibbonGroupOption.NoCustomize);
+					ribbonGroup = ribbonTab.AddGroup("Commit", 1731, RibbonGroupOption.None);
 					ribbonGroup.AddEx(XTPControlType.xtpControlButton, 1731);
 					ribbonGroup.AddEx(XTPControlType.xtpControlButton, 1732);
 				}
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			else
 			{
-				CommandBar commandBar = CmdBar1.Add("Standard", CommandBarOption.Visible | CommandBarOption.NoCustomize | CommandBarOption.NewRow | CommandBarOption.Stretch);
+				CommandBar commandBar = CmdBar1.Add("Standard", CommandBarOption.NotCustomizable | CommandBarOption.Stretched);
 				CommandBarControl commandBarControl = commandBar.AddEx(XTPControlType.xtpControlLabel, 717, CommandBarControlOption.Caption);
 				// The "Search by" label shows only for model and group searches. Template searches
 				// still get the combo, but nothing below makes it visible.
@@ -265,9 +265,9 @@ namespace ObteTo.Gdm.Extensibility
 				commandBar.AddEx(XTPControlType.xtpControlButton, 969);
 				// From here on, the filter box and paging controls carry FakeCommandBar, unlike
 				// the search controls before them.
-				_CmdFilterExp = commandBar.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.FakeCommandBar)
+				_CmdFilterExp = commandBar.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.None)
 					.AsType<CommandBarEdit>();
-				commandBar = CmdBar1.Add("Actions", CommandBarOption.Visible | CommandBarOption.NoCustomize);
+				commandBar = CmdBar1.Add("Actions", CommandBarOption.NotCustomizable);
 				if (_Options.HasFlag(SearchOption.EditCriteria))
 				{
 					commandBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.Enabled | CommandBarControlOption.Caption | CommandBarControlOption.Icon);
@@ -301,23 +301,23 @@ namespace ObteTo.Gdm.Extensibility
 				commandBar.AddEx(XTPControlType.xtpControlButton, 833, CommandBarControlOption.Enabled);
 				commandBar.AddEx(XTPControlType.xtpControlButton, 505, CommandBarControlOption.Enabled);
 				commandBar.AddEx(XTPControlType.xtpControlButton, 506);
-				CommandBarControl ex = commandBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.FakeCommandBar);
+				CommandBarControl ex = commandBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.None);
 				ex.Width = 3;
-				commandBar.AddEx(XTPControlType.xtpControlButton, 954, CommandBarControlOption.FakeCommandBar);
-				commandBar.AddEx(XTPControlType.xtpControlButton, 955, CommandBarControlOption.FakeCommandBar);
-				ex = commandBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.FakeCommandBar);
+				commandBar.AddEx(XTPControlType.xtpControlButton, 954, CommandBarControlOption.None);
+				commandBar.AddEx(XTPControlType.xtpControlButton, 955, CommandBarControlOption.None);
+				ex = commandBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.None);
 				ex.Width = 5;
-				_CmdFetchPtr = commandBar.AddEx(XTPControlType.xtpControlEdit, 956, CommandBarControlOption.FakeCommandBar | CommandBarControlOption.Enabled)
+				_CmdFetchPtr = commandBar.AddEx(XTPControlType.xtpControlEdit, 956, CommandBarControlOption.Enabled)
 					.AsType<CommandBarEdit>();
-				_CmdFetchLbl = commandBar.AddEx(XTPControlType.xtpControlLabel, 958, " of 0", CommandBarControlOption.FakeCommandBar);
-				commandBar.AddEx(XTPControlType.xtpControlButton, 959, CommandBarControlOption.FakeCommandBar | CommandBarControlOption.Enabled);
-				commandBar.AddEx(XTPControlType.xtpControlButton, 960, CommandBarControlOption.FakeCommandBar);
-				ex = commandBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.FakeCommandBar);
+				_CmdFetchLbl = commandBar.AddEx(XTPControlType.xtpControlLabel, 958, " of 0", CommandBarControlOption.None);
+				commandBar.AddEx(XTPControlType.xtpControlButton, 959, CommandBarControlOption.Enabled);
+				commandBar.AddEx(XTPControlType.xtpControlButton, 960, CommandBarControlOption.None);
+				ex = commandBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.None);
 				ex.Width = 5;
-				commandBar.AddEx(XTPControlType.xtpControlButton, 977, CommandBarControlOption.FakeCommandBar | CommandBarControlOption.Enabled);
-				ex = commandBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.FakeCommandBar);
+				commandBar.AddEx(XTPControlType.xtpControlButton, 977, CommandBarControlOption.Enabled);
+				ex = commandBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.None);
 				ex.Width = 5;
-				commandBar.AddEx(XTPControlType.xtpControlButton, 953, CommandBarControlOption.FakeCommandBar | CommandBarControlOption.Enabled);
+				commandBar.AddEx(XTPControlType.xtpControlButton, 953, CommandBarControlOption.Enabled);
 				_CmdFindBy.Width = 130;
 				_CmdSearchExp.Width = 250;
 				_CmdFilterExp.Width = 288;
@@ -335,9 +335,9 @@ namespace ObteTo.Gdm.Extensibility
 			_StatusBar = CmdBar1.StatusBar;
 			// Status panes: a stretching message pane, then a 150-wide info pane and a 90-wide
 			// progress pane.
-			_StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.Visible | StatusPaneOption.Stretch);
-			_StatusInfo = _StatusBar.AddPane(1, 150, StatusPaneOption.Visible | StatusPaneOption.Fixed);
-			_StatusProgress = _StatusBar.AddPane(2, 90, StatusPaneOption.Visible | StatusPaneOption.Fixed);
+			_StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.Stretch);
+			_StatusInfo = _StatusBar.AddPane(1, 150, StatusPaneOption.None);
+			_StatusProgress = _StatusBar.AddPane(2, 90, StatusPaneOption.None);
 			_StatusBar.Visible = true;
 			_CmdPopup = CmdBar1.Add("Shortcut", XTPBarPosition.xtpBarPopup);
 			// "Search by" entries depend on both what is searched and which kinds _SearchBy
@@ -419,7 +419,7 @@ namespace ObteTo.Gdm.Extensibility
 				_CmdOptions.AddEx(XTPControlType.xtpControlRadioButton, 968);
 			}
 			// Strict matching is greyed out for read-only searches.
-			_CmdOptions.AddEx(XTPControlType.xtpControlButton, 972, CommandBarControlOption.Track).Enabled = !_Options.HasFlag(SearchOption.ReadOnly);
+			_CmdOptions.AddEx(XTPControlType.xtpControlButton, 972, CommandBarControlOption.Toggleable).Enabled = !_Options.HasFlag(SearchOption.ReadOnly);
 			// The first allowed mode, in the order Simple, Quick, Criteria, Custom, is checked and
 			// becomes _SearchMode. Its radio item is enabled only if another mode bit in the low
 			// four is set. Each mask (0xE, 0xD, 0xB, 7) leaves out one bit, so a window with a

@@ -214,7 +214,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             if (!FiltersView1.IsBusy && !_IdeBrowser.IsBusy) return;
 
-            SetStatusText(ResModule.LoadResString(299), StatusStyle.Processing);
+            SetStatusText(ResModule.LoadResString(299), StatusStyle.Busy);
 
             FiltersView1.Abort();
             _IdeBrowser.Abort();

@@ -233,7 +233,7 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			switch(style)
 			{
-				case StatusStyle.Alert:
+				case StatusStyle.Busy:
 					SetStatusStyle(SystemColors.Highlight, SystemColors.HighlightText);
 					break;
 
@@ -241,15 +241,15 @@ namespace ObteTo.Gdm.Extensibility
 					SetStatusStyle(Color.Yellow, Color.Black);
 					break;
 
-				case StatusStyle.Ok:
+				case StatusStyle.Success:
 					SetStatusStyle(Color.Lime, Color.Black);
 					break;
 
-				case StatusStyle.Notify:
+				case StatusStyle.Error:
 					SetStatusStyle(Color.OrangeRed, Color.White);
 					break;
 
-				case StatusStyle.Note:
+				case StatusStyle.Information:
 					SetStatusStyle(Color.Turquoise, Color.Black);
 					break;
 
