@@ -40,7 +40,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     this.InitQuickSearch();
 
-                    _CmdFlags = MenuCmdFlag.FolderOnly;
+                    _CmdFlags = ObteTo.Gdm.Base.MenuCmdFlag.FolderOnly;
                     
                     _CmdSearchExp.Enabled = false;
                     this.tvFolders.Visible = true;
@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.Extensibility
                         if (_MngRef.Types.Templates.FindChild(_Criteria.ModelCriteria.TemplateCode) != null ||
                             _MngRef.Types.TemplateViews.Find(_Criteria.ModelCriteria.TemplateCode) != null)
                         {
-                            _CmdFlags = MenuCmdFlag.FolderOnly;
+                            _CmdFlags = ObteTo.Gdm.Base.MenuCmdFlag.FolderOnly;
                             _CmdSearchExp.Enabled = false;
                             tvFolders.Visible = true;
                             soCmp.Visible = false;

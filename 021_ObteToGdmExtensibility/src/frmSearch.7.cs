@@ -85,7 +85,7 @@ namespace ObteTo.Gdm.Extensibility
 			
 			// Removes nodes whose id is no longer in groups. It stops once the counts match,
 			// because the remaining nodes are then known to be current.
-			foreach (var tn in parentNode.FindNodes(refType, false).Where(tn => !groups.Contains(tn.Name.GetId())))
+			foreach (var tn in parentNode.FindNodes(refType, false).Where(tn => !groups.Contains(KeyInfo.GetId(tn.Name))))
 			{
 				tn.Remove();
 				
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.Extensibility
 					
 					if (node.Nodes.Count == lst.Count) return;
 					
-					foreach (var tn in node.FindNodes(KeyRefType.Category, false).Where(tn => !lst.Contains(tn.Name.GetCode())))
+					foreach (var tn in node.FindNodes(KeyRefType.Category, false).Where(tn => !lst.Contains(KeyInfo.GetCode(tn.Name))))
 					{
 						tn.Remove();
 						
@@ -224,7 +224,7 @@ namespace ObteTo.Gdm.Extensibility
 													
 													if (cn.Nodes.Count != dc.Sets.Count)
 													{
-														foreach (var cn1 in cn.FindNodes(KeyRefType.Category, false).Where(x => !dc.Sets.Contains(x.Name.GetId())))
+														foreach (var cn1 in cn.FindNodes(KeyRefType.Category, false).Where(x => !dc.Sets.Contains(KeyInfo.GetId(x.Name))))
 														{
 															cn1.Remove();
 															
@@ -252,7 +252,7 @@ namespace ObteTo.Gdm.Extensibility
 									{
 										foreach (var cn in tn.FindNodes(KeyRefType.Categories, false))
 										{
-											var dc = p.Contents.Find(cn.Name.GetId());
+											var dc = p.Contents.Find(KeyInfo.GetId(cn.Name));
 											
 											// A content node is dropped when its content is gone
 											// or no longer has sets, matching the filter used when
@@ -286,7 +286,7 @@ namespace ObteTo.Gdm.Extensibility
 					
 					// A supplier node is removed when the supplier is missing or has no sets. The
 					// null check covers suppliers that were deleted.
-					foreach (var tn in node.FindNodes(KeyRefType.DataSupplier, false).Where(tn => !(ps.Find(tn.Name.GetId())?.HasSets() ?? false)))
+					foreach (var tn in node.FindNodes(KeyRefType.DataSupplier, false).Where(tn => !(ps.Find(KeyInfo.GetId(tn.Name))?.HasSets() ?? false)))
 					{
 						tn.Remove();
 						
@@ -379,7 +379,7 @@ namespace ObteTo.Gdm.Extensibility
 													{
 														foreach (var cpn1 in cpn.FindNodes(KeyRefType.NodeItem, false))
 														{
-															if (cp.ChildItems.Find(cpn1.Name.GetId()) == null)
+															if (cp.ChildItems.Find(KeyInfo.GetId(cpn1.Name)) == null)
 															{
 																cpn1.Remove();
 															
@@ -408,7 +408,7 @@ namespace ObteTo.Gdm.Extensibility
 									{
 										foreach (var cpn in tn.FindNodes(KeyRefType.DataCommoditySchema, false))
 										{
-											if (p.ChildItems.Find(cpn.Name.GetId()) == null)
+											if (p.ChildItems.Find(KeyInfo.GetId(cpn.Name)) == null)
 											{
 												cpn.Remove();
 												
@@ -435,7 +435,7 @@ namespace ObteTo.Gdm.Extensibility
 					
 					if (node.Nodes.Count == ps.Count) return;
 					
-					foreach (var tn in node.FindNodes(KeyRefType.DataPackage, false).Where(tn => ps.Find(tn.Name.GetId()) == null))
+					foreach (var tn in node.FindNodes(KeyRefType.DataPackage, false).Where(tn => ps.Find(KeyInfo.GetId(tn.Name)) == null))
 					{
 						tn.Remove();
 						
@@ -483,7 +483,7 @@ namespace ObteTo.Gdm.Extensibility
 					
 					if (node.Nodes.Count == lst.Count) return;
 					
-					foreach (var tn in node.FindNodes(KeyRefType.FormulaView, false).Where(tn => !lst.Contains(tn.Name.GetCode())))
+					foreach (var tn in node.FindNodes(KeyRefType.FormulaView, false).Where(tn => !lst.Contains(KeyInfo.GetCode(tn.Name))))
 					{
 						tn.Remove();
 						
@@ -547,7 +547,7 @@ namespace ObteTo.Gdm.Extensibility
 							
 							if (node.Nodes.Count != tvs.Count)
 							{
-								foreach (var tn in node.FindNodes(KeyRefType.TemplateView, false).Where(tn => !tvs.Contains(tn.Name.GetId())))
+								foreach (var tn in node.FindNodes(KeyRefType.TemplateView, false).Where(tn => !tvs.Contains(KeyInfo.GetId(tn.Name))))
 								{
 									tn.Remove();
 									
@@ -648,7 +648,7 @@ namespace ObteTo.Gdm.Extensibility
 			
 			if (parentNode.Nodes.Count == templates.Count) return;
 			
-			foreach (var tn in parentNode.FindNodes(KeyRefType.Template, false).Where(tn => !templates.Contains(tn.Name.GetId())))
+			foreach (var tn in parentNode.FindNodes(KeyRefType.Template, false).Where(tn => !templates.Contains(KeyInfo.GetId(tn.Name))))
 			{
 				tn.Remove();
 				
