@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					// A right click on empty list space clears the selection, so the menu that
 					// follows does not act on rows the user did not click.
-					if (hitTest.Row == null) rptSelModels.ExecSelCmd(ListSelectMethod.Clear);
+					if (hitTest.Row == null) rptSelModels.ExecSelCmd(ListSelectMethod.DeselectAll);
 					var args = new IdeBrowserEventArgs(hitTest);
 					_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRightClick, args));
 					// If the browser showed its own context menu, the default popup is skipped.
@@ -508,7 +508,7 @@ namespace ObteTo.Gdm.Extensibility
 						ProcessEditCmd(e.control.Id);
 						break;
 					}
-					rptModels.ExecSelCmd(ListSelectMethod.All);
+					rptModels.ExecSelCmd(ListSelectMethod.SelectAll);
 					break;
 				case 833/*ToolsProperties*/:
 					_MngRef.Data.ShowModelProperties(_IdeBrowser.GetSelUris());

@@ -583,15 +583,15 @@ namespace ObteTo.Gdm.Extensibility
 				}
 				if (_Options.HasFlag(SearchOption.ApplyAll))
 				{
-					FiltersView1.ViewMode = FiltersViewMode.All;
+					FiltersView1.ViewMode = FiltersViewMode.Standard;
 				}
 				else if (_Options.HasFlag(SearchOption.ApplyAvail))
 				{
-					FiltersView1.ViewMode = FiltersViewMode.Compat;
+					FiltersView1.ViewMode = FiltersViewMode.Compact;
 				}
 				else if (_Options.HasFlag(SearchOption.ApplySel))
 				{
-					FiltersView1.ViewMode = FiltersViewMode.Selected;
+					FiltersView1.ViewMode = FiltersViewMode.Simple;
 				}
 				// SetCriteria runs only after _SearchMode and the filter view mode are final.
 				SetCriteria();

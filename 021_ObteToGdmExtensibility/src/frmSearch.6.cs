@@ -164,7 +164,7 @@ namespace ObteTo.Gdm.Extensibility
                             {
                                 // The icon tells editable templates from read-only ones, using the
                                 // C_Edit flag.
-                                var templateNode = template.Permission.HasFlag(ObteTo.Gdm.Base.Permission.C_Edit) ?
+                                var templateNode = template.Permission.HasFlag(ObteTo.Gdm.Base.Permission.Write) ?
                                     tvFolders.CreateNode(KeyInfo.GetKey(KeyRefType.Template, template.Id, template.Code), template.Name, "1202") :
                                     tvFolders.CreateNode(KeyInfo.GetKey(KeyRefType.Template, template.Id, template.Code), template.Name, "1221");
                                 if (template.ChildTemplates.Count > 0) templateNode.AddPartialNode();
@@ -174,7 +174,7 @@ namespace ObteTo.Gdm.Extensibility
                         case KeyRefType.Template:
                             foreach (var template in Data.Templates.FindChild(key.Id).ChildTemplates)
                             {
-                                var templateNode = template.Permission.HasFlag(ObteTo.Gdm.Base.Permission.C_Edit) ?
+                                var templateNode = template.Permission.HasFlag(ObteTo.Gdm.Base.Permission.Write) ?
                                     tvFolders.CreateNode(KeyInfo.GetKey(KeyRefType.Template, template.Id, template.Code), template.Name, "1202") :
                                     tvFolders.CreateNode(KeyInfo.GetKey(KeyRefType.Template, template.Id, template.Code), template.Name, "1221");
                                 if (template.ChildTemplates.Count > 0) templateNode.AddPartialNode();
@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.Extensibility
             var rootNode = tvFolders.Nodes.FindNode(KeyInfo.GetKey(KeyRefType.LocalGroups));
             if (rootNode == null) return;
 
-            Data.ResetGroups(ObteTo.Gdm.API.GroupKind.Local);
+            Data.ResetGroups(ObteTo.Gdm.API.GroupKind.Private);
 
             var lst = Data.LocalGroups;
 

@@ -486,19 +486,19 @@ namespace ObteTo.Gdm.Extensibility
                             case KeyRefType.LocalGroup:
                                 _IdeBrowser.ShowModels(
                                     Data.LocalGroups.FindChild(keyInfo.Id),
-                                    GroupModelKind.Descendants);
+                                    GroupModelKind.Constituents);
                                 break;
 
                             case KeyRefType.ChildSharedGroup:
                                 _IdeBrowser.ShowModels(
                                     Data.SharedGroups.FindChild(keyInfo.Id),
-                                    GroupModelKind.Descendants);
+                                    GroupModelKind.Constituents);
                                 break;
 
                             case KeyRefType.GlobalGroup:
                                 _IdeBrowser.ShowModels(
                                     Data.GlobalGroups.FindChild(keyInfo.Id),
-                                    GroupModelKind.Descendants);
+                                    GroupModelKind.Constituents);
                                 break;
 
                             case KeyRefType.ModelPropertyOrCode:
@@ -821,7 +821,7 @@ namespace ObteTo.Gdm.Extensibility
                     // A right-click on a blank row area clears the selection, so no command runs
                     // on rows that were not clicked.
                     if (hti.Row == null)
-                        rptModels.ExecSelCmd(ListSelectMethod.Clear);
+                        rptModels.ExecSelCmd(ListSelectMethod.DeselectAll);
 
                     IdeBrowserEventArgs args = new IdeBrowserEventArgs(hti);
                     _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRightClick, args));
@@ -865,9 +865,9 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     // Restoring the columns resets the sort order, and the search is then rerun. A
                     // new sort order reruns the search only when it is confirmed with OK.
-                    switch (Dialogs.ShowSelectColumns(rptModels, ColumnMenuOption.Default))
+                    switch (Dialogs.ShowSelectColumns(rptModels, ColumnMenuOption.All))
                     {
-                        case ColumnMenuOption.Restore:
+                        case ColumnMenuOption.ResetColumn:
                             _IdeBrowser.ResetSortOrder();
                             RefreshSearch();
                             break;
