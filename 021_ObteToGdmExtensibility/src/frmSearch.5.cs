@@ -32,7 +32,7 @@ namespace ObteTo.Gdm.Extensibility
 			// anchor work does not run for each control in between.
 			SuspendLayout();
 			Icon = GlobalResources.LoadGlbResIcon(834);
-			SettingsManager.RestoreState(this, 70f, 85f);
+			SettingsManager.RestoreState(this, 70, 85);
 			SettingsManager.ApplyTheme(this);
 			// Edit-criteria mode ignores _SearchFor for captions and always shows model columns in
 			// the main browser.
@@ -143,22 +143,22 @@ namespace ObteTo.Gdm.Extensibility
 			CmdBar1.AddAction(1727, "Get Selected", "", ResModule.LoadResMenuString(1727));
 			CmdBar1.AddAction(1725, "Add Selected", "", ResModule.LoadResMenuString(1725));
 			CmdBar1.AddAction(1726, "Remove Selected", "", ResModule.LoadResMenuString(1726));
-			CmdBar1.AddAction(979, "Get Criteria", "", ResModule.LoadResMenuString("Search", 979u));
+			CmdBar1.AddAction(979, "Get Criteria", "", ResModule.LoadResMenuString("Search", 979));
 			CmdBar1.AddAction(754, "&Copy", "", ResModule.LoadResMenuString(754));
 			CmdBar1.AddAction(755, "&Paste", "", ResModule.LoadResMenuString(755));
 			CmdBar1.AddAction(760, "Select &All", "", ResModule.LoadResMenuString(760));
 			CmdBar1.AddAction(505, "Print Preview", "", ResModule.LoadResMenuString(505));
 			CmdBar1.AddAction(506, "Print", "", ResModule.LoadResMenuString(506));
 			CmdBar1.AddAction(833, "&Properties", "", ResModule.LoadResMenuString(833));
-			CmdBar1.AddAction(708, "My Groups", "", ResModule.LoadResMenuString("Search", 708u));
-			CmdBar1.AddAction(710, "Shared Groups", "", ResModule.LoadResMenuString("Search", 710u));
-			CmdBar1.AddAction(712, "Global Groups", "", ResModule.LoadResMenuString("Search", 712u));
-			CmdBar1.AddAction(1119, "Categories", "", ResModule.LoadResMenuString("Search", 1119u));
-			CmdBar1.AddAction(1145, "Suppliers", "", ResModule.LoadResMenuString("Search", 1145u));
-			CmdBar1.AddAction(1148, "Packages", "", ResModule.LoadResMenuString("Search", 1148u));
-			CmdBar1.AddAction(1201, "Templates", "", ResModule.LoadResMenuString("Search", 1201u));
-			CmdBar1.AddAction(1227, "Template Views", "", ResModule.LoadResMenuString("Search", 1227u));
-			CmdBar1.AddAction(1489, "Formulas", "", ResModule.LoadResMenuString("Search", 1489u));
+			CmdBar1.AddAction(708, "My Groups", "", ResModule.LoadResMenuString("Search", 708));
+			CmdBar1.AddAction(710, "Shared Groups", "", ResModule.LoadResMenuString("Search", 710));
+			CmdBar1.AddAction(712, "Global Groups", "", ResModule.LoadResMenuString("Search", 712));
+			CmdBar1.AddAction(1119, "Categories", "", ResModule.LoadResMenuString("Search", 1119));
+			CmdBar1.AddAction(1145, "Suppliers", "", ResModule.LoadResMenuString("Search", 1145));
+			CmdBar1.AddAction(1148, "Packages", "", ResModule.LoadResMenuString("Search", 1148));
+			CmdBar1.AddAction(1201, "Templates", "", ResModule.LoadResMenuString("Search", 1201));
+			CmdBar1.AddAction(1227, "Template Views", "", ResModule.LoadResMenuString("Search", 1227));
+			CmdBar1.AddAction(1489, "Formulas", "", ResModule.LoadResMenuString("Search", 1489));
 			CmdBar1.AddAction(1731, "OK", "", ResModule.LoadResMenuString(1731));
 			CmdBar1.AddAction(1732, "Cancel", "", ResModule.LoadResMenuString(1732));
 			// There are two layouts: a ribbon or a classic toolbar. Both must assign _CmdFindBy,
@@ -348,35 +348,35 @@ namespace ObteTo.Gdm.Extensibility
 					_CmdFindBy.Visible = true;
 					if (_SearchBy.HasFlag(SearchKind.Models))
 					{
-						_ = _CmdFindBy.AddItemEx("Default", 1203);
+						_CmdFindBy.AddItemEx("Default", 1203);
 					}
 					if (_SearchBy.HasFlag(SearchKind.Events))
 					{
-						_ = _CmdFindBy.AddItemEx("Events", 1209);
+						_CmdFindBy.AddItemEx("Events", 1209);
 					}
 					// Template and view properties are offered only when _Options has a bit in
 					// mask 12 set and _SearchBy allows template views.
 					if (((int)_Options & 12) > 0 && _SearchBy.HasFlag(SearchKind.TemplateViews))
 					{
-						_ = _CmdFindBy.AddItemEx("Template Properties", 1217);
-						_ = _CmdFindBy.AddItemEx("View Properties", 1229);
+						_CmdFindBy.AddItemEx("Template Properties", 1217);
+						_CmdFindBy.AddItemEx("View Properties", 1229);
 					}
 					break;
 				case SearchKind.Groups:
 					_CmdFindBy.Visible = true;
 					if (_SearchBy.HasFlag(SearchKind.Groups))
 					{
-						_ = _CmdFindBy.AddItemEx("Default", 708);
+						_CmdFindBy.AddItemEx("Default", 708);
 					}
 					if (_SearchBy.HasFlag(SearchKind.Events))
 					{
-						_ = _CmdFindBy.AddItemEx("Events", 1209);
+						_CmdFindBy.AddItemEx("Events", 1209);
 					}
 					break;
 				case SearchKind.Templates:
 					if (_SearchBy.HasFlag(SearchKind.Templates))
 					{
-						_ = _CmdFindBy.AddItemEx("Default", 1201);
+						_CmdFindBy.AddItemEx("Default", 1201);
 					}
 					break;
 			}

@@ -130,7 +130,7 @@ namespace ObteTo.Gdm.Extensibility
                             break;
                         case KeyRefType.DataPackageCommodityNode:
                             {
-                                var commodityNode = Types.DataPackages.ToCommodities().Find(key.Id);
+                                var commodityNode = Types.DataPackages.ToCommodities().Find(key.Id, ObteTo.Gdm.Base.FindByMethod.Id);
                                 if (commodityNode != null && commodityNode.HasChildren)
                                 {
                                     foreach (var p in commodityNode.ChildItems.Where(p => p.HasChildren))
@@ -147,12 +147,12 @@ namespace ObteTo.Gdm.Extensibility
                                 // A frequency id is only looked up inside its commodity, so the
                                 // commodity id is read from the parent node's key. This assumes a
                                 // frequency node always sits directly under its commodity node.
-                                var commodityNode = Types.DataPackages.ToCommodities().Find(KeyInfo.GetId(e.Node.Parent.Name));
+                                var commodityNode = Types.DataPackages.ToCommodities().Find(KeyInfo.GetId(e.Node.Parent.Name), ObteTo.Gdm.Base.FindByMethod.Id);
                                 // If the commodity is no longer present, the node is left with no
                                 // children instead of failing.
                                 if (commodityNode == null) break;
 
-                                var freqency = commodityNode.ChildItems.Find(key.Id);
+                                var freqency = commodityNode.ChildItems.Find(key.Id, ObteTo.Gdm.Base.FindByMethod.Id);
                                 if (freqency != null && freqency.HasChildren)
                                 {
                                     children.AddRange(freqency.ChildItems.Select(ch => tvFolders.CreateNode(KeyInfo.GetKey(KeyRefType.DataPackage, ch.Id, ch.Name), ch.Value, "1120")));
