@@ -506,13 +506,13 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "Action":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        cmbExpression.Populate(Types.NotificationEvents.SelectDistinct(p => p.Action, true).OrderBy(p => p), p => new ItemData(p));
+                                                        cmbExpression.Populate(Types.NotificationEvents.SelectDistinct(p => p.Action, StringComparer.OrdinalIgnoreCase).OrderBy(p => p), p => new ItemData(p));
                                                         break;
                                                     }
                                                 case "Entity":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        cmbExpression.Populate(Types.NotificationEvents.SelectDistinct(p => p.Entity, true).OrderBy(p => p), p => new ItemData(p));
+                                                        cmbExpression.Populate(Types.NotificationEvents.SelectDistinct(p => p.Entity, StringComparer.OrdinalIgnoreCase).OrderBy(p => p), p => new ItemData(p));
                                                         break;
                                                     }
                                                 case "Uri":

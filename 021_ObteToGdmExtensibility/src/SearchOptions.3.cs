@@ -300,7 +300,7 @@ namespace ObteTo.Gdm.Extensibility
                                     case "GroupCode":
                                         // A group is stored as "typecode/groupcode", and only
                                         // groups that allow writing can be picked.
-                                        if (Data.ShowSelectGroup(GroupKind.GroupOrSubgroup, SelectOption.WriteRequired, null) != System.Windows.Forms.DialogResult.OK) {
+                                        if (Data.ShowSelectGroup(GroupKind.All, SelectOption.WriteRequired, null) != System.Windows.Forms.DialogResult.OK) {
                                             break;
                                         }
 

@@ -213,7 +213,7 @@ namespace ObteTo.Gdm.Extensibility
                 modifiedCategory.Expanded = true;
                 PropertyGridItem otherCategory = this.pgStandard.AddCategory("Others");
                 item = otherCategory.AddChildItem(PropertyItemType.PropertyItemString, "Identity type", string.Empty);
-                this.Types.PopulateTypeList(item, MetaType.Identity, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateTypeList(item, MetaType.IdentityTypes, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;

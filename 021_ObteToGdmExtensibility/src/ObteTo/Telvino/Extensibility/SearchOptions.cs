@@ -160,7 +160,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // Offers each distinct known action once, in sorted order. Every entry carries the
                 // data value 0.
-                item.Populate(Types.NotificationEvents.SelectDistinct(p => p.Action, true).OrderBy(p => p), p => new KeyValuePair<string, int>(p, 0));
+                item.Populate(Types.NotificationEvents.SelectDistinct(p => p.Action, StringComparer.OrdinalIgnoreCase).OrderBy(p => p), p => new KeyValuePair<string, int>(p, 0));
                 item.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -168,7 +168,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 item = category.AddChildItem(PropertyItemType.PropertyItemString, "Entity", string.Empty);
 
-                item.Populate(Types.NotificationEvents.SelectDistinct(p => p.Entity, true).OrderBy(p => p), p => new KeyValuePair<string, int>(p, 0));
+                item.Populate(Types.NotificationEvents.SelectDistinct(p => p.Entity, StringComparer.OrdinalIgnoreCase).OrderBy(p => p), p => new KeyValuePair<string, int>(p, 0));
                 item.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
