@@ -50,12 +50,6 @@ namespace ObteTo.Gdm.Extensibility
 					e.cancel = !Information.IsDate(e.newValue);
 					return;
 
-				case BaseType.Numeric:
-                    // Only configuration searches require a numeric value here; other kinds leave
-                    // the cancel flag as the grid set it.
-                    e.cancel = (_Kind == SearchKind.Configurations ? !Information.IsNumeric(e.newValue) : e.cancel);
-					return;
-
 				// Integer code fields are checked against the matching reference list and rejected
 				// when no entry has that code. A leading not-operator is stripped first, so "!12"
 				// is looked up as "12".
@@ -148,7 +142,11 @@ namespace ObteTo.Gdm.Extensibility
 							}
 							return;
 
+						// One numeric type stands for the integer and fractional ones: only
+						// configuration searches require a numeric value; other kinds leave the
+						// cancel flag as the grid set it.
 						default:
+							e.cancel = (_Kind == SearchKind.Configurations ? !Information.IsNumeric(e.newValue) : e.cancel);
 							return;
 					}
 
