@@ -700,7 +700,7 @@ namespace ObteTo.Gdm.Extensibility
 
         private void pgStandard_KeyUpEvent(object sender, _DPropertyGridEvents_KeyUpEvent e)
         {
-            if (e.IsCtrlPressed() && e.GetKeyCode() == Keys.F5)
+            if ((e.shift & 2) != 0 && (Keys)e.keyCode == Keys.F5) // the grid event's shift mask: 1 Shift, 2 Ctrl, 4 Alt
             {
                 // Ctrl+F5 resets the grid's Tag to 0 and rebuilds the grid from the current
                 // criteria.
