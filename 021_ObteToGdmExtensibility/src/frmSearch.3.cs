@@ -146,14 +146,14 @@ namespace ObteTo.Gdm.Extensibility
                         {
                             if (_SearchMode == SearchOption.QueryMode)
                             {
-                                if (c.IconId != (int)Icons.SearchQueryModels16x16)
+                                if (c.IconId != (int)CmdIds.Models)
                                 {
-                                    c.IconId = (int)Icons.SearchQueryModels16x16;
+                                    c.IconId = (int)CmdIds.Models;
                                 }
                             }
-                            else if (c.IconId == (int)Icons.SearchQueryModels16x16)
+                            else if (c.IconId == (int)CmdIds.Models)
                             {
-                                c.IconId = (int)Icons.SearchQuery16x16;
+                                c.IconId = (int)CmdIds.SearchQuery;
                             }
                         }
                         c.Checked = _SearchMode == SearchOption.QueryMode;
@@ -371,7 +371,7 @@ namespace ObteTo.Gdm.Extensibility
                 foreach (var m in models.Where(p => p.HasProfiles))
 				{
 					var rt = rptSelModels.Records.Add();
-					rt.AddItem(string.Empty).Icon = (int) Icons.Model16;
+					rt.AddItem(string.Empty).Icon = (int) CmdIds.Model;
                     // The shield column is shown only if at least one model reported an access
                     // level.
                     if (rt.AddItem(string.Empty).SetColumnShield(m.Permission))
@@ -393,10 +393,10 @@ namespace ObteTo.Gdm.Extensibility
 					foreach (var p in m.Profiles)
 					{
 						var rte = rt.Childs.Add();
-						rte.AddItem(string.Empty).Icon = (int) Icons.UserGroup16;
+						rte.AddItem(string.Empty).Icon = (int) CmdIds.Workgroup;
 						rte.AddItem(string.Empty);
 						rte.AddItem(p.Id);
-						rte.AddItem(Strings.Trim(p.Name)).Icon = (int) Icons.UserDefault16;
+						rte.AddItem(Strings.Trim(p.Name)).Icon = (int) CmdIds.User;
 						rte.AddItem(Strings.Trim(dataTypes.GetDisplayName(p.DataTypeId)));
 						rte.AddItem(Strings.Trim(p.Provider));
 						rte.AddItem(Strings.Trim(p.Currency));

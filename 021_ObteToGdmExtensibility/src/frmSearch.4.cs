@@ -110,7 +110,7 @@ namespace ObteTo.Gdm.Extensibility
 
                             // The template command is disabled so the search stays tied to the
                             // given template.
-                            this.CmdBar1.FindControl(XTPControlType.xtpControlButton, (int)CmdMenu.SearchTemplates, true, true).Enabled = false;
+                            this.CmdBar1.FindControl(XTPControlType.xtpControlButton, CmdIds.Templates, true, true).Enabled = false;
                             this.InitQuickTemplateSearch(_Criteria.ModelCriteria.TemplateCode);
                         }
                     }

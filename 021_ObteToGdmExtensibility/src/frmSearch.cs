@@ -837,24 +837,24 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         if (_TreeMode)
                         {
-                            _CmdPopup.AddEx(XTPControlType.Button, CommandId.BrowseBase);
+                            _CmdPopup.AddEx(XTPControlType.Button, CmdIds.Browse);
                         }
                         else
                         {
                             if (_Options.HasFlag(SearchOption.WithFormulas))
-                                _CmdPopup.AddEx(XTPControlType.Button, CommandId.BrowseBase);
+                                _CmdPopup.AddEx(XTPControlType.Button, CmdIds.Browse);
 
-                            _CmdPopup.AddEx(XTPControlType.Button, CommandId.ViewGraph, CommandBarControlOption.BeginGroup);
-                            _CmdPopup.AddEx(XTPControlType.Button, CommandId.ViewLine);
-                            _CmdPopup.AddEx(XTPControlType.Button, CommandId.ViewMetaData);
-                            _CmdPopup.AddEx(XTPControlType.Button, CommandId.ViewDataset, CommandBarControlOption.BeginGroup);
+                            _CmdPopup.AddEx(XTPControlType.Button, CmdIds.Chart, CommandBarControlOption.BeginGroup);
+                            _CmdPopup.AddEx(XTPControlType.Button, CmdIds.LineChart);
+                            _CmdPopup.AddEx(XTPControlType.Button, CmdIds.Properties);
+                            _CmdPopup.AddEx(XTPControlType.Button, CmdIds.ModelData, CommandBarControlOption.BeginGroup);
                         }
                     }
                     else
                     {
-                        _CmdPopup.AddEx(XTPControlType.Button, CommandId.ViewLine);
-                        _CmdPopup.AddEx(XTPControlType.Button, CommandId.ViewMetaData);
-                        _CmdPopup.AddEx(XTPControlType.Button, CommandId.ViewDataset, CommandBarControlOption.BeginGroup);
+                        _CmdPopup.AddEx(XTPControlType.Button, CmdIds.LineChart);
+                        _CmdPopup.AddEx(XTPControlType.Button, CmdIds.Properties);
+                        _CmdPopup.AddEx(XTPControlType.Button, CmdIds.ModelData, CommandBarControlOption.BeginGroup);
                     }
 
                     // The popup is shown only when some command was added.
