@@ -148,6 +148,131 @@ namespace ObteTo.Gdm.Extensibility
         internal AxReportControl rptSelModels;
         internal FiltersViewExt FiltersView1;
         internal SearchOptions soCmp;
+
+        /// <summary>
+        /// Builds the screen's controls: the command bars and the criteria docking pane on the form;
+        /// the criteria panel (criteria control or quick-view tree), the result panel (caption bar
+        /// over the filters/results docking panes) and the selection panel, which the docking panes
+        /// host by handle when the form loads; and the controls' event handlers.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.CmdBar1 = new AxCommandBars();
+            this.DkPane1 = new AxDockingPane();
+            this.DkPane2 = new AxDockingPane();
+            this.DkPane3 = new AxDockingPane();
+            this.pnlClient = new Panel();
+            this.pnlOptions = new Panel();
+            this.pnlBrowser = new Panel();
+            this.pnlModels = new Panel();
+            this.pnlFltBase = new Panel();
+            this.pnlRptBase = new Panel();
+            this.pnlSelModels = new Panel();
+            this.cbModels = new CaptionBar();
+            this.cbSelModels = new CaptionBar();
+            this.tvFolders = new TreeView();
+            this.rptModels = new AxReportControl();
+            this.rptSelModels = new AxReportControl();
+            this.FiltersView1 = new FiltersViewExt();
+            this.soCmp = new SearchOptions();
+            ((ISupportInitialize)this.CmdBar1).BeginInit();
+            ((ISupportInitialize)this.DkPane1).BeginInit();
+            ((ISupportInitialize)this.DkPane2).BeginInit();
+            ((ISupportInitialize)this.DkPane3).BeginInit();
+            ((ISupportInitialize)this.rptModels).BeginInit();
+            ((ISupportInitialize)this.rptSelModels).BeginInit();
+            this.SuspendLayout();
+
+            this.pnlOptions.Controls.Add(this.soCmp);
+            this.pnlOptions.Controls.Add(this.tvFolders);
+            this.tvFolders.HideSelection = false;
+            this.tvFolders.BeforeExpand += new TreeViewCancelEventHandler(this.tvFolders_BeforeExpand);
+            this.tvFolders.BeforeSelect += new TreeViewCancelEventHandler(this.tvFolders_BeforeSelect);
+
+            this.pnlFltBase.Controls.Add(this.FiltersView1);
+            this.FiltersView1.SelectionChanged += new EventHandler(this.FiltersView1_SelectionChanged);
+            this.FiltersView1.TogglePane += new EventHandler(this.FiltersView1_TogglePane);
+            this.FiltersView1.ViewChanging += new EventHandler(this.FiltersView1_ViewChanging);
+            this.FiltersView1.ViewChanged += new EventHandler(this.FiltersView1_ViewChanged);
+            this.pnlRptBase.Controls.Add(this.rptModels);
+            this.pnlModels.Controls.Add(this.DkPane3);
+            this.pnlBrowser.Controls.Add(this.pnlModels);
+            this.pnlBrowser.Controls.Add(this.cbModels);
+            this.pnlSelModels.Controls.Add(this.rptSelModels);
+            this.pnlSelModels.Controls.Add(this.cbSelModels);
+            this.pnlClient.Dock = DockStyle.Fill;
+            this.pnlClient.Controls.Add(this.DkPane2);
+
+            this.rptModels.ValueChanging += new _DReportControlEvents_ValueChangingEventHandler(this.rptModels_ValueChanging);
+            this.rptModels.ValueChanged += new _DReportControlEvents_ValueChangedEventHandler(this.rptModels_ValueChanged);
+            this.rptModels.InplaceButtonDown += new _DReportControlEvents_InplaceButtonDownEventHandler(this.rptModels_InplaceButtonDown);
+            this.rptModels.RequestEdit += new _DReportControlEvents_RequestEditEventHandler(this.rptModels_RequestEdit);
+            this.rptModels.KeyDownEvent += new _DReportControlEvents_KeyDownEventHandler(this.rptModels_KeyDownEvent);
+            this.rptModels.KeyUpEvent += new _DReportControlEvents_KeyUpEventHandler(this.rptModels_KeyUpEvent);
+            this.rptModels.RowExpanded += new _DReportControlEvents_RowExpandedEventHandler(this.rptModels_RowExpanded);
+            this.rptModels.RowDblClick += new _DReportControlEvents_RowDblClickEventHandler(this.rptModels_RowDblClick);
+            this.rptModels.MouseDownEvent += new _DReportControlEvents_MouseDownEventHandler(this.rptModels_MouseDownEvent);
+            this.rptModels.MouseMoveEvent += new _DReportControlEvents_MouseMoveEventHandler(this.rptModels_MouseMoveEvent);
+            this.rptModels.MouseUpEvent += new _DReportControlEvents_MouseUpEventHandler(this.rptModels_MouseUpEvent);
+            this.rptModels.SelectionChanged += new EventHandler(this.rptModels_SelectionChanged);
+            this.rptModels.SortOrderChanged += new EventHandler(this.rptModels_SortOrderChanged);
+            this.rptModels.GetToolTipInfo += new _DReportControlEvents_GetToolTipInfoEventHandler(this.rptModels_GetToolTipInfo);
+            this.rptModels.DrawItem += new _DReportControlEvents_DrawItemEventHandler(this.rptModels_DrawItem);
+            this.rptModels.DrawPreviewItem += new _DReportControlEvents_DrawPreviewItemEventHandler(this.rptModels_DrawPreviewItem);
+            this.rptSelModels.ValueChanging += new _DReportControlEvents_ValueChangingEventHandler(this.rptSelModels_ValueChanging);
+            this.rptSelModels.ValueChanged += new _DReportControlEvents_ValueChangedEventHandler(this.rptSelModels_ValueChanged);
+            this.rptSelModels.InplaceButtonDown += new _DReportControlEvents_InplaceButtonDownEventHandler(this.rptSelModels_InplaceButtonDown);
+            this.rptSelModels.RequestEdit += new _DReportControlEvents_RequestEditEventHandler(this.rptSelModels_RequestEdit);
+            this.rptSelModels.KeyDownEvent += new _DReportControlEvents_KeyDownEventHandler(this.rptSelModels_KeyDownEvent);
+            this.rptSelModels.KeyUpEvent += new _DReportControlEvents_KeyUpEventHandler(this.rptSelModels_KeyUpEvent);
+            this.rptSelModels.RowExpanded += new _DReportControlEvents_RowExpandedEventHandler(this.rptSelModels_RowExpanded);
+            this.rptSelModels.RowDblClick += new _DReportControlEvents_RowDblClickEventHandler(this.rptSelModels_RowDblClick);
+            this.rptSelModels.MouseDownEvent += new _DReportControlEvents_MouseDownEventHandler(this.rptSelModels_MouseDownEvent);
+            this.rptSelModels.MouseMoveEvent += new _DReportControlEvents_MouseMoveEventHandler(this.rptSelModels_MouseMoveEvent);
+            this.rptSelModels.MouseUpEvent += new _DReportControlEvents_MouseUpEventHandler(this.rptSelModels_MouseUpEvent);
+            this.rptSelModels.SelectionChanged += new EventHandler(this.rptSelModels_SelectionChanged);
+            this.rptSelModels.SortOrderChanged += new EventHandler(this.rptSelModels_SortOrderChanged);
+            this.rptSelModels.GetToolTipInfo += new _DReportControlEvents_GetToolTipInfoEventHandler(this.rptSelModels_GetToolTipInfo);
+            this.rptSelModels.DrawItem += new _DReportControlEvents_DrawItemEventHandler(this.rptSelModels_DrawItem);
+            this.rptSelModels.DrawPreviewItem += new _DReportControlEvents_DrawPreviewItemEventHandler(this.rptSelModels_DrawPreviewItem);
+            this.rptSelModels.OLEDragDrop += new _DReportControlEvents_OLEDragDropEventHandler(this.rptSelModels_OLEDragDrop);
+            this.rptSelModels.OLEDragOver += new _DReportControlEvents_OLEDragOverEventHandler(this.rptSelModels_OLEDragOver);
+
+            this.CmdBar1.Execute += new _DCommandBarsEvents_ExecuteEventHandler(this.CmdBar1_Execute);
+            this.CmdBar1.UpdateEvent += new _DCommandBarsEvents_UpdateEventHandler(this.CmdBar1_UpdateEvent);
+            this.CmdBar1.ControlNotify += new _DCommandBarsEvents_ControlNotifyEventHandler(this.CmdBar1_ControlNotify);
+            this.CmdBar1.ControlSelected += new _DCommandBarsEvents_ControlSelectedEventHandler(this.CmdBar1_ControlSelected);
+            this.CmdBar1.ResizeEvent += new EventHandler(this.CmdBar1_ResizeEvent);
+            this.DkPane1.PanePopupMenu += new _DDockingPaneEvents_PanePopupMenuEventHandler(this.DkPane1_PanePopupMenu);
+
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(900, 600);
+            this.Controls.Add(this.pnlClient);
+            this.Controls.Add(this.pnlOptions);
+            this.Controls.Add(this.pnlBrowser);
+            this.Controls.Add(this.pnlSelModels);
+            this.Controls.Add(this.pnlFltBase);
+            this.Controls.Add(this.pnlRptBase);
+            this.Controls.Add(this.DkPane1);
+            this.Controls.Add(this.CmdBar1);
+            this.KeyPreview = true;
+            this.Name = "frmSearch";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Search";
+            this.Load += new EventHandler(this.frmSearch_Load);
+            this.Shown += new EventHandler(this.frmSearch_Shown);
+            this.FormClosing += new FormClosingEventHandler(this.frmSearch_FormClosing);
+            this.FormClosed += new FormClosedEventHandler(this.frmSearch_FormClosed);
+            ((ISupportInitialize)this.CmdBar1).EndInit();
+            ((ISupportInitialize)this.DkPane1).EndInit();
+            ((ISupportInitialize)this.DkPane2).EndInit();
+            ((ISupportInitialize)this.DkPane3).EndInit();
+            ((ISupportInitialize)this.rptModels).EndInit();
+            ((ISupportInitialize)this.rptSelModels).EndInit();
+            this.ResumeLayout(false);
+        }
         #endregion
 
         #region command actions
