@@ -220,6 +220,15 @@ namespace ObteTo.Gdm.Extensibility
             _IdeBrowser.Abort();
         }
         /// <summary>
+        /// A node chosen in the quick-pick tree runs a new search for it (the quick path of
+        /// ExecSearch); RaiseOnAfterSelect calls it again to refresh the same node.
+        /// </summary>
+        private void tvFolders_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            if (e.Node == null) return;
+            ExecSearch(true);
+        }
+        /// <summary>
         /// Triggered by F5. The flag stops a second refresh from starting while one is running, and
         /// it lets other handlers tell that a change came from a refresh.
         /// </summary>

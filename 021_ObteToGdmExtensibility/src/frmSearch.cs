@@ -189,6 +189,7 @@ namespace ObteTo.Gdm.Extensibility
             this.tvFolders.HideSelection = false;
             this.tvFolders.BeforeExpand += new TreeViewCancelEventHandler(this.tvFolders_BeforeExpand);
             this.tvFolders.BeforeSelect += new TreeViewCancelEventHandler(this.tvFolders_BeforeSelect);
+            this.tvFolders.AfterSelect += new TreeViewEventHandler(this.tvFolders_AfterSelect);
 
             this.pnlFltBase.Controls.Add(this.FiltersView1);
             this.FiltersView1.SelectionChanged += new EventHandler(this.FiltersView1_SelectionChanged);
