@@ -211,10 +211,10 @@ namespace ObteTo.Gdm.Extensibility
 
             // The condition and operator lists come from '|'-separated resource strings. Index 0
             // is preselected, so each list must hold at least one entry.
-            this.cmbCondition.Populate(ResModule.LoadResString(100), "|");
+            this.cmbCondition.Items.AddRange(ResModule.LoadResString(100).Split('|'));
             this.cmbCondition.SelectedIndex = (0);
 
-            this.cmbOperator.Populate(ResModule.LoadResString(101), "|");
+            this.cmbOperator.Items.AddRange(ResModule.LoadResString(101).Split('|'));
             this.cmbOperator.SelectedIndex = (0);
 
             this.tvColumns.StateImageList = GlobalResources.NewImageList(ImageSize.Image16x16);

@@ -198,9 +198,9 @@ namespace ObteTo.Gdm.Extensibility
                 var modifiedCategory = pgStandard.AddCategory("Modified Details");
 
                 item = modifiedCategory.AddChildItem(PropertyItemType.PropertyItemString, "Modified", string.Empty);
-                // The EffectiveRange id marks this row as a date-range picker. Its From and To
+                // The date/time command id marks this row as a date-range picker. Its From and To
                 // children start read-only and are unlocked only for a custom range.
-                item.Id = (int)ResStrings.EffectiveRange;
+                item.Id = RangeDateTimeCommand;
                 item.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
 
                 {
@@ -526,7 +526,7 @@ namespace ObteTo.Gdm.Extensibility
         private void AddEffectiveItems(PropertyGridItem parent)
         {
             var eff = parent.AddChildItem(PropertyItemType.PropertyItemString, "Effective", string.Empty);
-            eff.Id = (int)ResStrings.EffectiveRange;
+            eff.Id = RangeDateTimeCommand;
             eff.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
 
             {
