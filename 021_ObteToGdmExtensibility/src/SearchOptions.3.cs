@@ -214,7 +214,7 @@ namespace ObteTo.Gdm.Extensibility
                             PropertyItem pi1 = (PropertyItem)p1.Tag;
                             PropertyItem pi2 = (PropertyItem)p2.Tag;
 
-                            if (Dialogs.ShowSelectDateTimeRange(new DateTimeCriteria(pi1.ValueAsDateTime, pi2.ValueAsDateTime)) != DialogResult.OK) {
+                            if (Dialogs.ShowSelectDate(new DateTimeCriteria(pi1.ValueAsDateTime, pi2.ValueAsDateTime)) != DialogResult.OK) {
                                 break;
                             }
 
@@ -236,7 +236,7 @@ namespace ObteTo.Gdm.Extensibility
                             bChanged = true;
                         } else {
 
-                            if (Dialogs.ShowSelectDateTime(new DateTimeCriteria(pi.ValueAsDateTime)) != DialogResult.OK) {
+                            if (Dialogs.ShowSelectDate(new DateTimeCriteria(pi.ValueAsDateTime)) != DialogResult.OK) {
                                 break;
                             }
 
