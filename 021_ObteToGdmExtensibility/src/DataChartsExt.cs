@@ -1000,7 +1000,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 using (new WaitCursor())
                 {
-                    if (Tools.ShowSearchModels(SearchOption.None, null, false) != DialogResult.OK)
+                    if (Tools.ShowSearchModels(SearchOption.All, null, false) != DialogResult.OK)
                         return this.DialogResult;
 
                     // The save goes ahead only when exactly one model is selected; any other count
