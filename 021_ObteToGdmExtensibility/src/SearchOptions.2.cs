@@ -294,7 +294,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "ContentCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateQuickList(cmbExpression, QuickType.DataSource);
+                                                        Types.PopulateQuickList(cmbExpression, QuickType.DataContents);
                                                         break;
                                                     }
                                                 case "DataPackageCode":
@@ -372,7 +372,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "VersionResource":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateQuickList(cmbExpression, QuickType.DataVersion);
+                                                        Types.PopulateQuickList(cmbExpression, QuickType.VersionTypes);
                                                         break;
                                                     }
                                                 case "ModifiedBy":

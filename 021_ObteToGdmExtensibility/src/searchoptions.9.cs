@@ -155,14 +155,14 @@ namespace ObteTo.Gdm.Extensibility
                 // string, and it matches the Long type in its Tag, so "no filter" here is the
                 // number 0 and not a blank.
                 item = versionCategory.AddChildItem(PropertyItemType.PropertyItemEnum, "Type", string.Empty);
-                this.Types.PopulateQuickList(item, QuickType.Version, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateQuickList(item, QuickType.VersionTypes, PopulateOption.IncludeUnspecified);
                 item.DefaultValue = "0";
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("VersionTypeId", BaseType.Numeric, "0");
                 item = versionCategory.AddChildItem(PropertyItemType.PropertyItemString, "Name", string.Empty);
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("VersionName", BaseType.String, string.Empty);
                 item = versionCategory.AddChildItem(PropertyItemType.PropertyItemString, "Resource", string.Empty);
-                this.Types.PopulateQuickList(item, QuickType.VersionResource, null, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateQuickList(item, QuickType.VersionTypes, null, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
