@@ -25,5 +25,7 @@ namespace ObteTo.Gdm.Extensibility
 		[Description( "Enable settings sync" )] EnableSyncSettings = 0x0080,
 		/// <summary>Connects without loading the server environment (calendars, time zones, functions).</summary>
 		[Description( "No server environment" )] NoEnvironment = 0x0100,
+		/// <summary>The search tree leaves out quick-view folders that hold nothing.</summary>
+		[Description( "Hide empty domain nodes" )] IdeOptionHideEmptyDomainNode = 0x0200,
 	}
 }

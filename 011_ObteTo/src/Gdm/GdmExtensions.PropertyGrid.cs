@@ -37,6 +37,14 @@ namespace ObteTo.Gdm
             if (keepData.HasValue) control.SelectItemByData(keepData.Value);
         }
 
+        /// <summary>Rebuilds the item's constraint list from the enum's members (name, value), less the excluded ones.</summary>
+        public static void PopulateEnum<T>(this PropertyGridItem control, T[] exclude = null, PopulateOption options = PopulateOption.Default) where T : struct, IConvertible
+        {
+            control.Populate(Enum.GetValues(typeof(T)).Cast<object>()
+                .Where(item => exclude == null || Array.IndexOf(exclude, item) == -1)
+                .Select(item => new KeyValuePair<string, int>(item.ToString(), Convert.ToInt32(item))), options);
+        }
+
         /// <summary>Rebuilds the item's constraint list from the items, each turned into (text, data) by func.</summary>
         public static void Populate<T>(this PropertyGridItem control, IEnumerable<T> items, Func<T, KeyValuePair<string, int>> func, PopulateOption options = PopulateOption.Default)
         {

@@ -360,6 +360,12 @@ namespace XtremePropertyGrid
         [DispId(2)]
         void Clear();
 
+        /// <summary>The item at the path of captions joined by "\" (category first); null when none.</summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        [DispId(3)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PropertyGridItem FindItemByPath([In, MarshalAs(UnmanagedType.BStr)] string path);
+
         [DispId(-4)]
         [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
