@@ -10,14 +10,14 @@ namespace ObteTo.Gdm.Notifications
     /// </summary>
     internal static class ResModule
     {
-        private static readonly ResourceManager _Resources;
+        private static readonly System.Resources.ResourceManager _Resources;
 
         static ResModule()
         {
             // THE BASE NAME MUST MATCH THE EMBEDDED RESOURCES OF THIS ASSEMBLY. IF IT DOES NOT,
             // ResourceManager THROWS MissingManifestResourceException ON THE FIRST LOOKUP, NOT
             // HERE.
-            _Resources = new ResourceManager("ObteTo.Gdm.Notifications.Properties.Resources", typeof(ResModule).Assembly);
+            _Resources = new System.Resources.ResourceManager("ObteTo.Gdm.Notifications.Properties.Resources", typeof(ResModule).Assembly);
         }
 
         /// <summary>
