@@ -20,7 +20,7 @@ namespace ObteTo.Gcb.Ide
     internal static class ResModule
     {
         // Private Concrete Properties
-        private static readonly ResourceManager _Resources;
+        private static readonly System.Resources.ResourceManager _Resources;
 
         private static readonly string _AppFolder; // Typically Gcb folder
         private static readonly string _BinFolder; // Typically Bin folder
@@ -213,7 +213,7 @@ namespace ObteTo.Gcb.Ide
             _AppFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // The base name must match the embedded resources name. A mismatch surfaces as
             // MissingManifestResourceException on the first lookup, not here.
-            _Resources = new ResourceManager("ObteTo.Gcb.Ide.Properties.Resources", typeof(ResModule).Assembly);
+            _Resources = new System.Resources.ResourceManager("ObteTo.Gcb.Ide.Properties.Resources", typeof(ResModule).Assembly);
             var binFolder = Path.Combine(_AppFolder, "Bin");
             // Checked once, so a Bin folder created later is ignored until restart.
             _BinFolder = Directory.Exists(binFolder) ? binFolder : GdmGlobals.BinFolder;
