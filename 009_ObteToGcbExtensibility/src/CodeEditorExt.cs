@@ -128,10 +128,10 @@ namespace ObteTo.Gcb.Extensibility
         protected ServerUri ServerUri { get { return _IdeApp.ServerUri; } }
 
         /// <summary> Gets the version. </summary>
-        Version IGdmBaseAPI.VersionInfo { get { return VersionInfo; } }
+        System.Version IGdmBaseAPI.VersionInfo { get { return VersionInfo; } }
 
         /// <summary> Gets the version. </summary>
-        protected Version VersionInfo { get { return _IdeApp.VersionInfo; } }
+        protected System.Version VersionInfo { get { return _IdeApp.VersionInfo; } }
 
         /// <summary>
         /// Here Connected means only that the editor was initialized, not that a live server

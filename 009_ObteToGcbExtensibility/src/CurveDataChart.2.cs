@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using Steema.TeeChart;
 using ObteTo.Gcb.API;
-using ObteTo.Gcb.Commodities;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;

@@ -17,8 +17,6 @@ using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Extensibility.DataChartExceptions;
-using ObteTo.Gdm.Extensibility.UnitConversionProviders;
 using ObteTo.Gdm.UI;
 using FrameworkCommand = global::ObteTo.Gdm.Localization.FrameworkCommand;
 

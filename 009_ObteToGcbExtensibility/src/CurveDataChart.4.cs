@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DataChartsExt;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;

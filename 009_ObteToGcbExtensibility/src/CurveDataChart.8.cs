@@ -11,7 +11,7 @@ using Steema.TeeChart.Tools;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
-using ObteTo.Gdm.Controls.BandList;
+using static ObteTo.Gdm.Controls.BandList;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gcb.API;

@@ -1,4 +1,6 @@
 using ObteTo.Gcb.API;
+using Curve = ObteTo.Gcb.API.Curve;
+using Curves = ObteTo.Gcb.API.Curves;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;

@@ -11,7 +11,7 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Extensibility.DataCharts;
+using static ObteTo.Gdm.Extensibility.DataCharts;
 using ObteTo.Gdm.Resources;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
@@ -20,7 +20,7 @@ using Ixbetia.WinACL;
 namespace ObteTo.Gcb.Extensibility
 {
     public partial class CurveDataChart : UserControl, IAppExt, IApp, IGcbAPI, ObteTo.Gdm.API.IGdmBaseAPI,
-        IDataChartExt, IDataChart, ObteTo.Gdm.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler
+        IDataChartExt, IDataChart, ObteTo.Gdm.Base.IPersistence, IMsgProcessor, ObteTo.Gdm.API.ISubscriber, ICmdHandler
     {
 
 	#region Member Variables
@@ -524,7 +524,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ChangeSeriesColor:
+                case (int)CmdIds.ColorSelectorControl:
 
                     // A color only exists when the command came from a color-selector control. If
                     // it came from anywhere else, the command is still marked handled, but no
@@ -533,7 +533,7 @@ namespace ObteTo.Gcb.Extensibility
                         e.Control.IsType<XtremeCommandBars.CommandBarControlColorSelector>())
                     {
                         // The selector's Color is converted to an int and passed through as is.
-                        SetSeriesColor((int)CmdIds.ChangeSeriesColor, Convert.ToInt32(e.Control.AsType<XtremeCommandBars.CommandBarControlColorSelector>().Color));
+                        SetSeriesColor((int)CmdIds.ColorSelectorControl, Convert.ToInt32(e.Control.AsType<XtremeCommandBars.CommandBarControlColorSelector>().Color));
                     }
                     e.Handled = true;
                     break;

@@ -13,11 +13,13 @@ using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Transforms;
 
 using ObteTo.Gcb.API;
+using Curve = ObteTo.Gcb.API.Curve;
+using Curves = ObteTo.Gcb.API.Curves;
 
 namespace ObteTo.Gcb.Extensibility
 {
 	public partial class GcbManager :
-		DialogsBase,
+		Ixbetia.WinACL.Dialogs,
 		IAppExt,
 		IApp,
 		IPopulateLists<QuickType>,
@@ -609,9 +611,9 @@ namespace ObteTo.Gcb.Extensibility
 
 		protected internal ServerUri ServerUri { get { return _IdeApp.ServerUri; } }
 
-		Version IGdmBaseAPI.VersionInfo { get { return VersionInfo; } }
+		System.Version IGdmBaseAPI.VersionInfo { get { return VersionInfo; } }
 
-		protected internal Version VersionInfo { get { return _IdeApp.VersionInfo; } }
+		protected internal System.Version VersionInfo { get { return _IdeApp.VersionInfo; } }
 
 		protected internal DateTime BuildDate { get { return _IdeApp.BuildDate; } }
 

@@ -21,7 +21,7 @@ using System.Xml;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    public partial class GcbManager : DialogsBase, IAppExt, IGcbAPI, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IManagedActions
+    public partial class GcbManager : Ixbetia.WinACL.Dialogs, IAppExt, IGcbAPI, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IManagedActions
     {
         #region Protected Methods
 

@@ -14,7 +14,6 @@ using ObteTo.Gcb.API;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
@@ -29,7 +28,7 @@ using TaskDialog = Ixbetia.WinACL.TaskDialog;
 using TaskDialogButton = Ixbetia.WinACL.TaskDialogButton;
 using TaskDialogIcon = Ixbetia.WinACL.TaskDialogIcon;
 
-public partial class GcbManager : DialogsBase, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, IApp, IGcbAPI, IGdmBaseAPI, IManagedActions, IDisposable
+public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, IApp, IGcbAPI, IGdmBaseAPI, IManagedActions, IDisposable
 {
     #region Embedded type(s)
 

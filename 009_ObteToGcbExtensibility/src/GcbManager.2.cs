@@ -12,13 +12,15 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Dialogs;
 
 using ObteTo.Gcb.API;
+using Curve = ObteTo.Gcb.API.Curve;
+using Curves = ObteTo.Gcb.API.Curves;
 
 namespace ObteTo.Gcb.Extensibility
 {
     /// <summary>
     /// The GCB Manager
     /// </summary>
-	public partial class GcbManager : DialogsBase, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, IGcbAPI, IManagedActions
+	public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, IGcbAPI, IManagedActions
 	{
         #region IManagedActions Members
         /// <summary>

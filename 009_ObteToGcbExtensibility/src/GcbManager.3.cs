@@ -10,7 +10,6 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Remoting;
 using ObteTo.Gcb.API;
 using Ixbetia.WinACL;
 
@@ -18,7 +17,7 @@ using Ixbetia.WinACL;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    public partial class GcbManager : DialogsBase, IAppExt, IApp, IGcbAPI, IManagedActions
+    public partial class GcbManager : Ixbetia.WinACL.Dialogs, IAppExt, IApp, IGcbAPI, IManagedActions
     {
 #pragma warning  disable VSTHRD100
         /// <summary>

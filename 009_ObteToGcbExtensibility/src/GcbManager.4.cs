@@ -14,7 +14,7 @@ using ObteTo.Gdm;
 
 namespace ObteTo.Gcb.Extensibility
 {
-  public partial class GcbManager : DialogsBase, IAppExt, IGcbAPI, IPopulateLists<QuickType>, IPopulateLists<MetaType>
+  public partial class GcbManager : Ixbetia.WinACL.Dialogs, IAppExt, IGcbAPI, IPopulateLists<QuickType>, IPopulateLists<MetaType>
   {
     #region Curve Definitions
 

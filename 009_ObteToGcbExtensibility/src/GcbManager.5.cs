@@ -15,27 +15,16 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using WebSockets = System.Net.WebSockets;
 using Ixbetia;
-using Ixbetia.Windows;
-using Ixbetia.Security;
-using Ixbetia.MathEngine;
-using Ixbetia.Forms;
 using Ixbetia.WinACL;
-using Ixbetia.IO;
-using Ixbetia.Objects;
-using Ixbetia.Net;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Security;
-using ObteTo.Gdm.Windows;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Transforms;
-using ObteTo.Gdm.Builders;
-using ObteTo.Gdm.Forms;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Editors;
-using ObteTo.Gdm.Integrations.Spreadputer;
 using CodeEditor = ActiproSoftware.SyntaxEditor.SyntaxEditor;
 using XtremeCommandBars;
 using XtremeReportControl;
@@ -45,13 +34,12 @@ using AxXtremeTaskPanel;
 using XtremeTaskPanel;
 using AxXtremePropertyGrid;
 using XtremePropertyGrid;
-using ObteTo.Gdm.Dialogs.Search;
 using WebSocketMessage = ObteTo.Gdm.WebSockets.WebSocketMessage;
 using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility {
 	/// <summary> Class to handle Global Commodity Business (GCB) functionality. </summary>
-	public partial class GcbManager : DialogsBase, ObteTo.Gdm.IPopulateLists<QuickType>, ObteTo.Gdm.IPopulateLists<MetaType>, ObteTo.Gdm.IStoreBase, IAppExt, ObteTo.Gdm.Extensibility.IApp, IGcbAPI, IGdmBaseAPI, IManagedActions, IDisposable {
+	public partial class GcbManager : Ixbetia.WinACL.Dialogs, ObteTo.Gdm.IPopulateLists<QuickType>, ObteTo.Gdm.IPopulateLists<MetaType>, ObteTo.Gdm.IStoreBase, IAppExt, ObteTo.Gdm.Extensibility.IApp, IGcbAPI, IGdmBaseAPI, IManagedActions, IDisposable {
 
 		#region Interface
 

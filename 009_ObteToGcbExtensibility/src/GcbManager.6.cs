@@ -15,7 +15,7 @@ namespace ObteTo.Gcb.Extensibility {
   using static ObteTo.Gcb.API.GcbGlobals;
   using TimeZone = ObteTo.Gdm.Base.TimeZone;
 
-  public partial class GcbManager : DialogsBase, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, IApp, IGcbAPI, IGdmBaseAPI, IManagedActions, IDisposable {
+  public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, IApp, IGcbAPI, IGdmBaseAPI, IManagedActions, IDisposable {
 
     bool IManagedActions.UpdateContractDataSeries(IEnumerable<ContractDataSeries> datas) {
       return UpdateContractDataSeries(datas);

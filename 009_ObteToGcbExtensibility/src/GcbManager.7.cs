@@ -14,7 +14,7 @@ namespace ObteTo.Gcb.Extensibility
     /// <summary>Provides GCB dialogs and management functions for rule packages and scripts</summary>
     /// <remarks>Use <see cref="GdmBaseActions"/> for managing <b>Point</b> and <b>Meta</b> types!</remarks>
     /// \ingroup extensibility
-    public partial class GcbManager : DialogsBase, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, IApp, IGcbAPI, IGdmBaseAPI, IManagedActions, IDisposable
+    public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, IApp, IGcbAPI, IGdmBaseAPI, IManagedActions, IDisposable
     {
         #region Methods
 

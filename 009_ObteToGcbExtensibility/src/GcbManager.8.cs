@@ -12,7 +12,7 @@ using GCB = ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    public partial class GcbManager : DialogsBase, IPopulateLists<QuickType>, IPopulateLists<MetaType>,
+    public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickType>, IPopulateLists<MetaType>,
         IAppExt, IStoreBase, IGcbAPI, IManagedActions
     {
         protected internal bool UpdateScript(ref GCB.Script script)
@@ -237,12 +237,12 @@ namespace ObteTo.Gcb.Extensibility
 
         protected CalendarUIOption CalendarUIOptions { get { return CalendarUIOption.OnlyExecutable; } }
 
-        bool IManagedActions.DeleteCalendarType(GCB.CalendarType type)
+        bool IManagedActions.DeleteCalendarType(ObteTo.Gdm.API.CalendarType type)
         {
             return DeleteCalendarType(type);
         }
 
-        protected internal bool DeleteCalendarType(GCB.CalendarType type)
+        protected internal bool DeleteCalendarType(ObteTo.Gdm.API.CalendarType type)
         {
             using (new WaitCursor())
             {
@@ -275,12 +275,12 @@ namespace ObteTo.Gcb.Extensibility
             return false;
         }
 
-        bool IManagedActions.UpdateCalendarType(ref GCB.CalendarType type)
+        bool IManagedActions.UpdateCalendarType(ref ObteTo.Gdm.API.CalendarType type)
         {
             return UpdateCalendarType(ref type);
         }
 
-        protected internal bool UpdateCalendarType(ref GCB.CalendarType type)
+        protected internal bool UpdateCalendarType(ref ObteTo.Gdm.API.CalendarType type)
         {
             using (new WaitCursor())
             {
@@ -289,7 +289,7 @@ namespace ObteTo.Gcb.Extensibility
                     // Cached entries are matched by Code; the returned type replaces the fields of
                     // the cached instance rather than the instance itself, so existing references
                     // to it stay current.
-                    GCB.CalendarType info = CalendarTypes.Find(type.Code);
+                    ObteTo.Gdm.API.CalendarType info = CalendarTypes.Find(type.Code);
                     if (info == null)
                         return true;
                     info.CopyFrom(type);
@@ -320,12 +320,12 @@ namespace ObteTo.Gcb.Extensibility
             return false;
         }
 
-        bool IManagedActions.CreateCalendarType(ref GCB.CalendarType type)
+        bool IManagedActions.CreateCalendarType(ref ObteTo.Gdm.API.CalendarType type)
         {
             return CreateCalendarType(ref type);
         }
 
-        protected internal bool CreateCalendarType(ref GCB.CalendarType type)
+        protected internal bool CreateCalendarType(ref ObteTo.Gdm.API.CalendarType type)
         {
             using (new WaitCursor())
             {
@@ -357,7 +357,7 @@ namespace ObteTo.Gcb.Extensibility
             return false;
         }
 
-        private void SyncCalendar(GCB.CalendarType type)
+        private void SyncCalendar(ObteTo.Gdm.API.CalendarType type)
         {
             // Skipped while the calendar list has never been loaded, so a sync never forces a
             // server fetch.
@@ -422,12 +422,12 @@ namespace ObteTo.Gcb.Extensibility
             protected internal set { _SelUnit = value; }
         }
 
-        bool IManagedActions.DeleteUnit(GCB.Unit type)
+        bool IManagedActions.DeleteUnit(ObteTo.Gdm.API.Unit type)
         {
             return DeleteUnit(type);
         }
 
-        protected internal bool DeleteUnit(GCB.Unit type)
+        protected internal bool DeleteUnit(ObteTo.Gdm.API.Unit type)
         {
             using (new WaitCursor())
             {
@@ -457,18 +457,18 @@ namespace ObteTo.Gcb.Extensibility
             return false;
         }
 
-        bool IManagedActions.UpdateUnit(ref GCB.Unit unit)
+        bool IManagedActions.UpdateUnit(ref ObteTo.Gdm.API.Unit unit)
         {
             return UpdateUnit(ref unit);
         }
 
-        protected internal bool UpdateUnit(ref GCB.Unit unit)
+        protected internal bool UpdateUnit(ref ObteTo.Gdm.API.Unit unit)
         {
             using (new WaitCursor())
             {
                 if (GcbAPI.UpdateUnit(ref unit))
                 {
-                    GCB.Unit info = Units.Find(unit.Code);
+                    ObteTo.Gdm.API.Unit info = Units.Find(unit.Code);
                     if (info == null)
                         return true;
                     info.CopyFrom(unit);
@@ -496,12 +496,12 @@ namespace ObteTo.Gcb.Extensibility
             return false;
         }
 
-        bool IManagedActions.CreateUnit(ref GCB.Unit unit)
+        bool IManagedActions.CreateUnit(ref ObteTo.Gdm.API.Unit unit)
         {
             return CreateUnit(ref unit);
         }
 
-        protected internal bool CreateUnit(ref GCB.Unit unit)
+        protected internal bool CreateUnit(ref ObteTo.Gdm.API.Unit unit)
         {
             using (new WaitCursor())
             {

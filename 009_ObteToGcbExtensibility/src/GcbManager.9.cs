@@ -12,7 +12,7 @@ namespace ObteTo.Gcb.Extensibility
   /// <summary>Represents a sub class of DialogsBase class which contains all the extended methods and events for application server management.</summary>
   /// <remarks>When the application is started, this sub-class instance will be automatically created to load all the sub-plug-ins.</remarks>
   /// <seealso cref="DialogsBase">More details about built-in class's methods and events.</seealso>
-  public partial class GcbManager : Gdm.DialogsBase, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, Gdm.Extensibility.IApp, Gcb.API.IGcbAPI, Gdm.API.IGdmBaseAPI, IManagedActions, IDisposable
+  public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickType>, IPopulateLists<MetaType>, IStoreBase, IAppExt, Gdm.Extensibility.IApp, Gcb.API.IGcbAPI, Gdm.API.IGdmBaseAPI, IManagedActions, IDisposable
   {
 
     #region Service Extension
@@ -628,7 +628,7 @@ namespace ObteTo.Gcb.Extensibility
     /// <returns>'OK' if the operation succeeded.</returns>
     /// <remarks>If the dialog is closed with success, it will create a new type in specified types collection by the type selection dialog's type as following.
     /// <see cref="FinaliserProfiles"/>, <see cref="Units"/> or <see cref="CalendarTypes"/>.</remarks>
-    public DialogResult ShowTypesManager(MetaType type = MetaType.AllTypes, IWin32Window owner = null, bool modeless = false)
+    public DialogResult ShowTypesManager(MetaType type = MetaType.All, IWin32Window owner = null, bool modeless = false)
     {
       if (GroupPolicies.DisableTypesManager || !FeatureControl.TypesManager)
       {

@@ -17,7 +17,7 @@ using Ixbetia.WinACL;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    public partial class GcbManager : DialogsBase, 
+    public partial class GcbManager : Ixbetia.WinACL.Dialogs, 
         IPopulateLists<QuickType>, IPopulateLists<MetaType>,
         IAppExt, IStoreBase, IGcbAPI, IManagedActions,
         IApp, IGdmBaseAPI, IDisposable

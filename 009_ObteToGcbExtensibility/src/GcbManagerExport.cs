@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Ixbetia.WinACL;
-using TeeChart;
 using XtremeCommandBars;
 
 using ObteTo.Gdm;
@@ -22,7 +21,6 @@ using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.DataCharts;
 
 using ObteTo.Gcb.API;
 using ObteTo.Gdm.WebSockets;

@@ -21,10 +21,10 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			public class ReportData
 			{
-				public CalendarType Type { get; }
+				public ObteTo.Gdm.API.CalendarType Type { get; }
 				public RangeUri Range { get; set; }
 
-				public ReportData(CalendarType type, RangeUri range)
+				public ReportData(ObteTo.Gdm.API.CalendarType type, RangeUri range)
 				{
 					Type = type;
 					Range = range;
@@ -35,7 +35,7 @@ namespace ObteTo.Gcb.Extensibility
 			/// Builds one sheet: the header holds a range Uri built from the calendar code and the
 			/// dates, and each following row holds one rollover's index and date.
 			/// </summary>
-			protected ExcelFileInfo ConvertToExcel(CalendarType type, RangeUri range)
+			protected ExcelFileInfo ConvertToExcel(ObteTo.Gdm.API.CalendarType type, RangeUri range)
 			{
 				XmlNode	doc = ConvertToXml(type, range);
 				ExcelFileInfo	fi = new ExcelFileInfo();

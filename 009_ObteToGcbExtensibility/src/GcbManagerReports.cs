@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Ixbetia.WinACL;
-using TeeChart;
 using ActiproSoftware.SyntaxEditor;
 
 using ObteTo.Gdm;

@@ -2861,7 +2861,7 @@ namespace ObteTo.Gcb.Extensibility
         return _IdeApp.ServerUri;
       }
     }
-    Version IGdmBaseAPI.VersionInfo
+    System.Version IGdmBaseAPI.VersionInfo
     {
       get
       {

@@ -22,12 +22,12 @@ namespace ObteTo.Gcb.Extensibility
     /// functions, the license, feature and policy controls, the stores and the dialogs of
     /// the host application.
     /// </summary>
-    public abstract class IdeAppManager : DialogsBase, IAppExt, IApp, IGcbAPI, IGdmBaseAPI, IStoreBase, IDisposable
+    public abstract class IdeAppManager : Ixbetia.WinACL.Dialogs, IAppExt, IApp, IGcbAPI, IGdmBaseAPI, IStoreBase, IDisposable
     {
         #region Override
 
         ///<summary> The version of the host application. </summary>
-        Version IGdmBaseAPI.VersionInfo
+        System.Version IGdmBaseAPI.VersionInfo
         {
             // The explicit interface member forwards to the protected property so that host code
             // reaches the value only through IGdmBaseAPI, while derived classes use the protected
@@ -36,7 +36,7 @@ namespace ObteTo.Gcb.Extensibility
         }
 
         ///<summary> The version of the host application. </summary>
-        protected internal Version VersionInfo
+        protected internal System.Version VersionInfo
         {
             // Like every forwarding property here, this dereferences _IdeApp without a check, so
             // it throws NullReferenceException before initialization, after Dispose, or when the

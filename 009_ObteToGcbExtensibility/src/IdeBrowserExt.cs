@@ -437,17 +437,17 @@ namespace ObteTo.Gcb.Extensibility
 			if(info != null) SelectCurveDefinition(info.Id);
 		}
 
-		public IEnumerable<int> GetSelCurveDefinitionIds(TriState selected = TriState.Unspecified)
+		public IEnumerable<int> GetSelCurveDefinitionIds(TriState selected = TriState.Default)
 		{
 			return GetSelCurveDefinitions(selected).GetIds();
 		}
 
-		public IEnumerable<string> GetSelCurveDefinitionUris(TriState selected = TriState.Unspecified)
+		public IEnumerable<string> GetSelCurveDefinitionUris(TriState selected = TriState.Default)
 		{
 			return GetSelCurveDefinitions(selected).GetUris();
 		}
 
-		public IEnumerable<CurveDefinitionInfo> GetSelCurveDefinitions(TriState selected = TriState.Unspecified)
+		public IEnumerable<CurveDefinitionInfo> GetSelCurveDefinitions(TriState selected = TriState.Default)
 		{
 			if(_ViewMode != IdeViewMode.CurveDefinitions)
 				return new CurveDefinitionInfo[0];
@@ -608,17 +608,17 @@ namespace ObteTo.Gcb.Extensibility
 			if(info != null) SelectShapeDefinition(info.Id);
 		}
 
-		public IEnumerable<int> GetSelShapeDefinitionIds(TriState selected = TriState.Unspecified)
+		public IEnumerable<int> GetSelShapeDefinitionIds(TriState selected = TriState.Default)
 		{
 			return GetSelShapeDefinitions(selected).GetIds();
 		}
 
-		public IEnumerable<string> GetSelShapeDefinitionUris(TriState selected = TriState.Unspecified)
+		public IEnumerable<string> GetSelShapeDefinitionUris(TriState selected = TriState.Default)
 		{
 			return GetSelShapeDefinitions(selected).GetUris();
 		}
 
-		public IEnumerable<ShapeDefinition> GetSelShapeDefinitions(TriState selected = TriState.Unspecified)
+		public IEnumerable<ShapeDefinition> GetSelShapeDefinitions(TriState selected = TriState.Default)
 		{
 			if(_ViewMode != IdeViewMode.ShapeDefinitions)
 				return new ShapeDefinition[0];
@@ -774,17 +774,17 @@ namespace ObteTo.Gcb.Extensibility
 			if(info != null) SelectRulePackage(info.Id);
 		}
 
-		public IEnumerable<int> GetSelRulePackageIds(TriState selected = TriState.Unspecified)
+		public IEnumerable<int> GetSelRulePackageIds(TriState selected = TriState.Default)
 		{
 			return GetSelRulePackages(selected).GetIds();
 		}
 
-		public IEnumerable<string> GetSelRulePackageUris(TriState selected = TriState.Unspecified)
+		public IEnumerable<string> GetSelRulePackageUris(TriState selected = TriState.Default)
 		{
 			return GetSelRulePackages(selected).GetUris();
 		}
 
-		public IEnumerable<RulePackageInfo> GetSelRulePackages(TriState selected = TriState.Unspecified)
+		public IEnumerable<RulePackageInfo> GetSelRulePackages(TriState selected = TriState.Default)
 		{
 			if(_ViewMode != IdeViewMode.CurveRules)
 				return new RulePackageInfo[0];
@@ -937,17 +937,17 @@ namespace ObteTo.Gcb.Extensibility
 			if(info != null) SelectRuleScript(info.Id);
 		}
 
-		public IEnumerable<int> GetSelRuleScriptIds(TriState selected = TriState.Unspecified)
+		public IEnumerable<int> GetSelRuleScriptIds(TriState selected = TriState.Default)
 		{
 			return GetSelRuleScripts(selected).GetIds();
 		}
 
-		public IEnumerable<string> GetSelRuleScriptUris(TriState selected = TriState.Unspecified)
+		public IEnumerable<string> GetSelRuleScriptUris(TriState selected = TriState.Default)
 		{
 			return GetSelRuleScripts(selected).GetUris();
 		}
 
-		public IEnumerable<ScriptInfo> GetSelRuleScripts(TriState selected = TriState.Unspecified)
+		public IEnumerable<ScriptInfo> GetSelRuleScripts(TriState selected = TriState.Default)
 		{
 			if(_ViewMode != IdeViewMode.CurveScripts)
 				return new ScriptInfo[0];
@@ -1040,17 +1040,17 @@ namespace ObteTo.Gcb.Extensibility
 				SelectCurveFolder(folder.Id);
 		}
 
-		public IEnumerable<int> GetSelCurveFolderIds(TriState selected = TriState.Unspecified)
+		public IEnumerable<int> GetSelCurveFolderIds(TriState selected = TriState.Default)
 		{
 			return GetSelCurveFolders(selected).GetIds();
 		}
 
-		public IEnumerable<string> GetSelCurveFolderUris(TriState selected = TriState.Unspecified)
+		public IEnumerable<string> GetSelCurveFolderUris(TriState selected = TriState.Default)
 		{
 			return GetSelCurveFolders(selected).GetUris();
 		}
 
-		public IEnumerable<CurveFolder> GetSelCurveFolders(TriState selected = TriState.Unspecified)
+		public IEnumerable<CurveFolder> GetSelCurveFolders(TriState selected = TriState.Default)
 		{
 			if(_ViewMode != IdeViewMode.CurveFolders)
 				return new CurveFolder[0];
@@ -1147,17 +1147,17 @@ namespace ObteTo.Gcb.Extensibility
 			if(group != null) SelectCurveGroup(group.Id);
 		}
 
-		public IEnumerable<int> GetSelCurveGroupIds(TriState selected = TriState.Unspecified)
+		public IEnumerable<int> GetSelCurveGroupIds(TriState selected = TriState.Default)
 		{
 			return GetSelCurveGroups(selected).GetIds();
 		}
 
-		public IEnumerable<string> GetSelCurveGroupUris(TriState selected = TriState.Unspecified)
+		public IEnumerable<string> GetSelCurveGroupUris(TriState selected = TriState.Default)
 		{
 			return GetSelCurveGroups(selected).GetUris();
 		}
 
-		public IEnumerable<CurveGroup> GetSelCurveGroups(TriState selected = TriState.Unspecified)
+		public IEnumerable<CurveGroup> GetSelCurveGroups(TriState selected = TriState.Default)
 		{
 			if(_ViewMode != IdeViewMode.CurveGroups)
 				return new CurveGroup[0];
@@ -1756,7 +1756,7 @@ namespace ObteTo.Gcb.Extensibility
 			}
 		}
 
-		Version IGdmBaseAPI.VersionInfo
+		System.Version IGdmBaseAPI.VersionInfo
 		{
 			get
 			{
@@ -1764,7 +1764,7 @@ namespace ObteTo.Gcb.Extensibility
 			}
 		}
 
-		protected Version VersionInfo
+		protected System.Version VersionInfo
 		{
 			get
 			{

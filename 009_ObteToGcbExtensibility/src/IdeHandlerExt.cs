@@ -45,7 +45,7 @@ namespace ObteTo.Gcb.Extensibility {
         public ServerUri ServerUri => _IdeApp.ServerUri;
 
         [Browsable(false)]
-        public Version VersionInfo => _IdeApp.VersionInfo;
+        public System.Version VersionInfo => _IdeApp.VersionInfo;
 
         [Browsable(false)]
         public bool Connected => _IdeApp.Connected;

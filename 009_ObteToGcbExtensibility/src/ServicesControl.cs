@@ -14,7 +14,6 @@ using Ixbetia.WinACL;
 using XtremePropertyGrid;
 using System.Drawing;
 using Ixbetia.WinADL;
-using Ixbetia.WinADL.Helpers;
 
 using GCB = ObteTo.Gcb.API;
 

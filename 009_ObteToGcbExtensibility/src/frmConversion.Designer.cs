@@ -24,7 +24,7 @@ internal class frmConversion : Form
     private int _ToDimension = -1;
     private bool _ByCode = true;
     private readonly Curve _Curve;
-    private Unit? _Unit;
+    private ObteTo.Gdm.API.Unit? _Unit;
     private IContainer components;
 
     [DebuggerNonUserCode]

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;

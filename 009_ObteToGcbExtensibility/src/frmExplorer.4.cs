@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.CommonDialogs;
 using ObteTo.Gdm.Extensibility;
 using XtremeCommandBars;
 using XtremeDockingPane;

@@ -7,8 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ObteTo.Gcb.API;
-using ObteTo.Gcb.API.Services;
-using ObteTo.Gcb.API.Utility;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Dialogs;
@@ -26,10 +24,7 @@ using XtremeDockingPane;
 
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base.API;
-using ObteTo.Gdm.Base.Settings;
 using ObteTo.Gdm.Core;
-using ObteTo.Gdm.Windows;
-using ObteTo.Gdm.Windows.Controls;
 
 namespace ObteTo.Gcb.Extensibility
 {

@@ -1,6 +1,5 @@
 using AxXtremeReportControl;
 using ObteTo.Gcb.API;
-using ObteTo.Gcb.UI;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Base.API;

@@ -12,7 +12,6 @@ using AxXtremePropertyGrid;
 using AxXtremeReportControl;
 using Newtonsoft.Json;
 using Ixbetia;
-using TeeChart;
 using XtremeReportControl;
 
 using ObteTo.Gcb.API;
