@@ -4,7 +4,6 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Data;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
-using ObteTo.Gdm.Run.My;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Transforms;
@@ -61,7 +60,7 @@ namespace ObteTo.Gdm.Run
 
         public static ServerUri ServerUri => IdeApp.ServerUri;
 
-        public static Version VersionInfo => IdeApp.VersionInfo;
+        public static System.Version VersionInfo => IdeApp.VersionInfo;
 
         public static GdmActions API => IdeApp.API;
 

@@ -664,8 +664,8 @@ namespace ObteTo.Gdm.Notifications
         ServerUri IGdmBaseAPI.ServerUri { get => ServerUri; }
         protected ServerUri ServerUri { get => MyApp.IdeApp.ServerUri; }
 
-        Version IGdmBaseAPI.VersionInfo { get => VersionInfo; }
-        protected Version VersionInfo { get => MyApp.IdeApp.VersionInfo; }
+        System.Version IGdmBaseAPI.VersionInfo { get => VersionInfo; }
+        protected System.Version VersionInfo { get => MyApp.IdeApp.VersionInfo; }
 
         GdmActions IGdmAPI.API { get => API; }
         GdmBaseActions IGdmBaseAPI.API { get => API; }
