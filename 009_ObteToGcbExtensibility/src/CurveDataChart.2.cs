@@ -11,9 +11,7 @@ using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Security;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Settings;
-using FeatureFlag = ObteTo.Gcb.Extensibility.HandlersHelper.FeatureFlag;
 using XtremeCommandBars;
-using Comp = ObteTo.Gdm.Extensibility.DataChartComponent;
 
 namespace ObteTo.Gcb.Extensibility
 {

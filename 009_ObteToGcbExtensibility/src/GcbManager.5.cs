@@ -34,7 +34,6 @@ using AxXtremeTaskPanel;
 using XtremeTaskPanel;
 using AxXtremePropertyGrid;
 using XtremePropertyGrid;
-using WebSocketMessage = ObteTo.Gdm.WebSockets.WebSocketMessage;
 using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility {
