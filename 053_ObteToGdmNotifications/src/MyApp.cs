@@ -139,20 +139,20 @@ namespace ObteTo.Gdm.Notifications
         private void MyApp_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             // LOGGING COMES FIRST, SO IT STILL HAPPENS DURING SHUTDOWN, WHEN NO DIALOG IS SHOWN.
-            Logger.Add(LoggingLevel.FORCE, e.Exception);
+            Logger.Add(LoggingLevel.Critical, e.Exception);
 
             if (IsShuttingDown) return;
 
             try
             {
                 TaskDialog.Show("Unhandled Exception", ResModule.LoadResString(103), e.Exception,
-                    TaskDialogIcon.STOP, TaskDialogButton.OK);
+                    TaskDialogIcon.Stop, TaskDialogButton.OK);
             }
             catch (Exception ex)
             {
                 // IF THE FIRST DIALOG THROWS, THIS SHOWS THE DIALOG'S OWN EXCEPTION INSTEAD. A
                 // FAILURE HERE ESCAPES THE HANDLER.
-                TaskDialog.Show("Unhandled Exception", ResModule.LoadResString(103), ex, TaskDialogIcon.STOP,
+                TaskDialog.Show("Unhandled Exception", ResModule.LoadResString(103), ex, TaskDialogIcon.Stop,
                     TaskDialogButton.OK);
             }
             finally
@@ -164,7 +164,7 @@ namespace ObteTo.Gdm.Notifications
 
         private void InvokeApplication_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            Logger.Add(LoggingLevel.FORCE, e.Exception);
+            Logger.Add(LoggingLevel.Critical, e.Exception);
 
             if (IsShuttingDown) return;
 
@@ -189,7 +189,7 @@ namespace ObteTo.Gdm.Notifications
         {
             // "as" GIVES NULL IF THE OBJECT IS NOT AN Exception. THE CAST BELOW THEN THROWS, AND
             // THE CATCH REPORTS THAT CAST ERROR INSTEAD.
-            Logger.Add(LoggingLevel.FORCE, e.ExceptionObject as Exception);
+            Logger.Add(LoggingLevel.Critical, e.ExceptionObject as Exception);
 
             if (IsShuttingDown) return;
 
@@ -237,7 +237,7 @@ namespace ObteTo.Gdm.Notifications
             if (!GroupPolicies.DisableNotificationsService) return;
             
             ErrorDialog.Show(GenericError.NotificationsServiceDisabled, 
-                    TaskDialogIcon.NONE, TaskDialogButton.OK);
+                    TaskDialogIcon.None, TaskDialogButton.OK);
             e.Cancel = true;
         }
 
@@ -287,7 +287,7 @@ namespace ObteTo.Gdm.Notifications
             {
                 // AN EXCEPTION THAT ESCAPES Run IS ONLY LOGGED, AND THE PROCESS THEN ENDS WITHOUT
                 // SHOWING ANYTHING.
-                Logger.Add(LoggingLevel.FORCE, ex);
+                Logger.Add(LoggingLevel.Critical, ex);
             }
         }
 
@@ -308,8 +308,8 @@ namespace ObteTo.Gdm.Notifications
 
             SettingsManager.Initialize(new CustomSettings()
                                        {
-                                           VisualTheme = VisualTheme.Office2019,
-                                           ColorScheme = ColorScheme.Colorful
+                                           VisualTheme = VisualTheme.Colorful,
+                                           ColorScheme = ColorScheme.Automatic
                                        });
         }
     }

@@ -227,7 +227,7 @@ namespace ObteTo.Gdm.Notifications
                 case "903": // "Options..."
                     {
                         _DlgOpened = true;
-                        Types.ShowNotificationOptions(ObteTo.Gdm.Types.NotificationOptionPage.AlertSettings, this);
+                        Types.ShowNotificationOptions(ObteTo.Gdm.Types.NotificationOptionPage.Alerts, this);
                         _DlgOpened = false;
                         break;
                     }
@@ -290,7 +290,7 @@ namespace ObteTo.Gdm.Notifications
             if (MyApp.IsShuttingDown || !_DisplayAlerts)
                 return;
             // Play notification sound
-            if (TrayAlert1.PopupState == ObteTo.Gdm.Controls.TrayAlertState.PopupFadingIn)
+            if (TrayAlert1.PopupState == ObteTo.Gdm.Controls.TrayAlertState.Expanding)
                 GdmGlobals.PlaySound(GlobalSettings.AlertSound);
         }   // TrayAlert1_PopupStateChanged
 
@@ -541,7 +541,7 @@ namespace ObteTo.Gdm.Notifications
             MyApp.IdeApp.Connect(uri);
             if (!MyApp.IdeApp.Connected)
                 return;
-            if (!MyApp.IdeApp.FeatureControl.HasPermission(ProductKind.ServerNotifications))
+            if (!MyApp.IdeApp.FeatureControl.HasPermission(ProductKind.Notifications))
             {
                 // _TskOpened disables the menu items while the license error is shown.
                 _TskOpened = true;  // prevent any conflict attempts to show taskdialog
@@ -575,11 +575,11 @@ namespace ObteTo.Gdm.Notifications
                 uri.ClientVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 if (MyApp.IdeApp.PerformLoginTasks(uri, e, out LoginOption options))
                 {
-                    if (options.HasFlag(LoginOption.ChangePassword))
+                    if (options.HasFlag(LoginOption.ChangePasswordAtNextLogon))
                     {
                         if (e.Update && e.UpdateUri is object)
                         {
-                            TaskDialog.Show("Change Password", ResModule.LoadResString(218), TaskDialogIcon.SecuritySuccessGreenBar, TaskDialogButton.OK, null, null);
+                            TaskDialog.Show("Change Password", ResModule.LoadResString(218), TaskDialogIcon.ShieldSuccessGreenBar, TaskDialogButton.OK, null, null);
                             uri.Password = e.UpdateUri.Password;
                         }
                     }
@@ -588,11 +588,11 @@ namespace ObteTo.Gdm.Notifications
                     uri.Options |= ServerOption.CorsOrigins | ServerOption.Encryption | ServerOption.CorsAllowCredentials | ServerOption.SecurityPolicyExt;
                     Connect(uri);
                 }
-                else if (options.HasFlag(LoginOption.PasswordExpired))
+                else if (options.HasFlag(LoginOption.PasswordExpires))
                 {
                     TaskDialog.Show(ResModule.LoadResString(217), TaskDialogIcon.Warning, TaskDialogButton.OK, null, null);
                 }
-                else if (options.HasFlag(LoginOption.ChangePassword))
+                else if (options.HasFlag(LoginOption.ChangePasswordAtNextLogon))
                 {
                     TaskDialog.Show(ResModule.LoadResString(216), TaskDialogIcon.Warning, TaskDialogButton.OK, null, null);
                 }
