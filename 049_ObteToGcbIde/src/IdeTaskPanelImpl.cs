@@ -35,7 +35,7 @@ namespace ObteTo.Gcb.Ide
 		///<summary>Updates the panel to the currently selected theme</summary>
 		public void UpdateTheme()
 		{
-			Gdm.Settings.SettingsManager.ApplyTheme(TaskPanel, Gdm.Settings.ThemeControlKind.TaskPane);
+			Gdm.Settings.SettingsManager.ApplyTheme(TaskPanel, Gdm.Settings.ThemeControlKind.TaskPanel);
 		}
 
 		public new void UpdateActions(Gdm.Extensibility.IdeCmdActionState flags)

@@ -89,7 +89,7 @@ namespace ObteTo.Gcb.Ide
             get { return IdeApp.ServerUri; }
         }
 
-        public static Version VersionInfo
+        public static System.Version VersionInfo
         {
             get { return IdeApp.VersionInfo; }
         }

@@ -654,8 +654,8 @@ namespace ObteTo.Gcb.Ide
         {
             switch (e.Msg)
             {
-                case IdeMsg.Subscribe: _IdeAppImpl.Subscribe(e.WParam as List<ReadOnlySubscription>); break;
-                case IdeMsg.Unsubscribe: _IdeAppImpl.Unsubscribe(e.WParam as List<ReadOnlySubscription>); break;
+                case IdeMsg.Subscribed: _IdeAppImpl.Subscribe(e.WParam as List<ReadOnlySubscription>); break;
+                case IdeMsg.Unsubscribed: _IdeAppImpl.Unsubscribe(e.WParam as List<ReadOnlySubscription>); break;
                 case IdeMsg.RelayNotification: RelayNotification(e.WParam as NotificationEventArgs); break;
             }
         }
