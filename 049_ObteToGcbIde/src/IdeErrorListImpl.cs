@@ -39,7 +39,7 @@ internal class IdeErrorListImpl : IdeErrorList
 			if (!((IdeForm)form).IsActiveTab()) {
 				form.Activate();
 			}
-			((IMsgProcessor)form).ProcessMessage(form, new IdeMsgEventArgs(IdeMsg.SelectError, e));
+			((IMsgProcessor)form).ProcessMessage(form, new IdeMsgEventArgs(IdeMsg.ErrorListDoubleClick, e));
 		}
 
 		private void IdeErrorListImpl_OnListChanged(object sender,EventArgs e)

@@ -32,7 +32,7 @@ internal class IdeFoldersImpl : IdeFolders
 		BeginUpdate();
 		Nodes.Clear();
 
-		ServerNode = Nodes.Add(KeyInfo.GetKey(KeyRefType.CBServer, MyApp.ServerUri.Server), MyApp.ServerUri.Name, "900", "900");
+		ServerNode = Nodes.Add(KeyInfo.GetKey(KeyRefType.Server, MyApp.ServerUri.Server), MyApp.ServerUri.Name, "900", "900");
 
 		// A custom colour is applied only when the server has a non-empty colour name.
 		if (!string.IsNullOrEmpty(MyApp.ServerUri.Color))
