@@ -100,9 +100,9 @@ namespace ObteTo.Gdm.Run
 
         #region Functions
 
-        public static bool HasCommandLineServer() => CommandLineArgs.Current.HasCommandLineServer();
+        public static bool HasCommandLineServer() => Base.CommandLineArgs.Current.HasCommandLineServer();
 
-        public static ServerUri GetCommandLineServer() => new ServerUri(CommandLineArgs.Current.GetCommandLineServer());
+        public static ServerUri GetCommandLineServer() => new ServerUri(Base.CommandLineArgs.Current.GetCommandLineServer());
 
         public static void Connect() => Connect(null);
 
@@ -170,12 +170,12 @@ namespace ObteTo.Gdm.Run
                             var api = new GdmActions(exportTask.Server);
                             Logger.Add("Initializing Transforms...");
                             DataManager data = new(api);
-                            data.Transforms = new TransformManager(api);
+                            ((ITransformContext)data).Transforms = new TransformManager(api);
                             Logger.Add("Running export job...");
                             // Scripting mode and suppressed dialogs let the job run unattended,
                             // with no prompt holding back the exit.
-                            exportTask.Options |= TaskOption.UseScripting | TaskOption.SuppressDialogs;
-                            data.Transforms.ShowExport(exportTask);
+                            exportTask.Options |= TaskOption.UseScripting | TaskOption.NoUI;
+                            ((ITransformContext)data).Transforms.ShowExport(exportTask);
                             result = SCRIPT_SUCCESS;
                         }
                         else
@@ -219,10 +219,10 @@ namespace ObteTo.Gdm.Run
                         var api = new GdmActions(importTask.Server);
                         Logger.Add("Initializing Transforms...");
                         DataManager data = new(api);
-                        data.Transforms = new TransformManager(api);
+                        ((ITransformContext)data).Transforms = new TransformManager(api);
                         Logger.Add("Running import job...");
-                        importTask.Options |= TaskOption.UseScripting | TaskOption.SuppressDialogs;
-                        data.Transforms.ShowImport(importTask);
+                        importTask.Options |= TaskOption.UseScripting | TaskOption.NoUI;
+                        ((ITransformContext)data).Transforms.ShowImport(importTask);
                         result = SCRIPT_SUCCESS;
                     }
                     else
@@ -322,7 +322,7 @@ namespace ObteTo.Gdm.Run
         private static int ShowNewScript()
         {
             // A cancelled dialog still counts as success, so /new exits with 0.
-            if (IdeManager.ShowNewScript().IsNotOK())
+            if (IdeManager.ShowNewScript() != DialogResult.OK)
                 return SCRIPT_SUCCESS;
 
             Application.DoEvents();
@@ -508,7 +508,7 @@ namespace ObteTo.Gdm.Run
         /// </summary>
         private void MyApp_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            Logger.Add(LoggingLevel.Exceptions, e?.Exception);
+            Logger.Add(LoggingLevel.Error, e?.Exception);
 
             if (_IsShuttingDown || e is null)
                 return;
@@ -534,7 +534,7 @@ namespace ObteTo.Gdm.Run
         private delegate void InvokeThreadException(object sender, ThreadExceptionEventArgs e);
         private void InvokeApplication_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            Logger.Add(LoggingLevel.Exceptions, e.Exception);
+            Logger.Add(LoggingLevel.Error, e.Exception);
 
             if (_IsShuttingDown)
                 return;
@@ -561,7 +561,7 @@ namespace ObteTo.Gdm.Run
         /// </summary>
         private void MpApp_DomainException(object sender, System.UnhandledExceptionEventArgs e)
         {
-            Logger.Add(LoggingLevel.Exceptions, e.ExceptionObject as Exception);
+            Logger.Add(LoggingLevel.Error, e.ExceptionObject as Exception);
 
             if (_IsShuttingDown)
                 return;
@@ -610,8 +610,8 @@ namespace ObteTo.Gdm.Run
 
             SettingsManager.Initialize(new()
             {
-                VisualTheme = VisualTheme.Office2016Black,
-                ColorScheme = ColorScheme.SlateGray,
+                VisualTheme = VisualTheme.Black,
+                ColorScheme = ColorScheme.Automatic,
                 Key = "Scripting",
                 Xml = ResModule.LoadResData("SETTINGS"),
                 HideKeys = ["Settings.RangePresets"]
@@ -706,7 +706,7 @@ namespace ObteTo.Gdm.Run
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.Exceptions, ex);
+                Logger.Add(LoggingLevel.Error, ex);
             }
         }
 

@@ -1407,7 +1407,7 @@ namespace ObteTo.Gcb.Ide
 
                 Application.DoEvents();
 
-                SettingsManager.SetColorScheme(ColorScheme.None);
+                SettingsManager.SetColorScheme(ColorScheme.Undefined);
                 this.Menus.SetConnectionColor(Color.Transparent);
 
                 // Disconnect events are raised only if a connection actually existed.
