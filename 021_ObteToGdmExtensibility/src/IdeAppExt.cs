@@ -710,9 +710,9 @@ namespace ObteTo.Gdm.Extensibility
 			foreach (string section in sections)
 			{
 				reg.Section = $@"{REG_EXTENSIONS}\{section}";
-				string name = reg.GetValue("AssemblyName", null) as string;
+				string name = reg.GetValue("AssemblyName") as string;
 				if (name is not null)
-					return Path.Combine(reg.GetValue("AssemblyPath", null) as string ?? GdmGlobals.BinFolder, name);
+					return Path.Combine(reg.GetValue("AssemblyPath") as string ?? GdmGlobals.BinFolder, name);
 			}
 
 			return null;
