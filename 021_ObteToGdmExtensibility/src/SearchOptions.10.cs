@@ -30,7 +30,7 @@ public partial class SearchOptions : UserControl, IAppExt {
         /// </summary>
         private void AddPropertyItems(XtremePropertyGrid.PropertyGridItem parent, ObteTo.Gdm.API.TemplateProperties properties)
         {
-            foreach (var p in properties.Where((tp) => {return !tp.BaseType.IsAccessor() && tp.BaseType != BaseType.File && tp.BaseType != BaseType.Image && !tp.BaseType.IsStatic();}))
+            foreach (var p in properties.Where((tp) => {return !tp.BaseType.IsAccessor() && tp.BaseType != BaseType.Document && !tp.BaseType.IsStatic();}))
             {
                 var pi = new ObteTo.Gdm.Base.PropertyItem(p.Name, p.BaseType, string.Empty);
                 switch (p.BaseType)
@@ -62,7 +62,7 @@ public partial class SearchOptions : UserControl, IAppExt {
                             break;
                         }
 
-                    case BaseType.Obj:
+                    case BaseType.Structure:
                         {
                             // An object with no child properties gets no row at all.
                             if (p.ChildProperties.Count > 0)
@@ -122,11 +122,11 @@ public partial class SearchOptions : UserControl, IAppExt {
         /// </summary>
         private static void AddPropertyItems(TreeNode parent, TemplateProperties properties)
         {
-            foreach (var p in properties.Where((tp) => {return !tp.BaseType.IsAccessor() && tp.BaseType != BaseType.File && tp.BaseType != BaseType.Image && !tp.BaseType.IsStatic();}))
+            foreach (var p in properties.Where((tp) => {return !tp.BaseType.IsAccessor() && tp.BaseType != BaseType.Document && !tp.BaseType.IsStatic();}))
             {
                 var pi = new ObteTo.Gdm.Base.PropertyItem(p.Name, p.BaseType, string.Empty);
                 var node = parent.Nodes.Add(p.Name, p.DisplayName);
-                if (pi.Type == BaseType.Obj && p.ChildProperties.Count > 0)
+                if (pi.Type == BaseType.Structure && p.ChildProperties.Count > 0)
                 {
                     AddPropertyItems(node, p.ChildProperties);
                     node.Expand();

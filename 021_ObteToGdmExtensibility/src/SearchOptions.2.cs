@@ -171,7 +171,7 @@ namespace ObteTo.Gdm.Extensibility
                             {
                                 case "GroupCode":
                                     {
-                                        if (Data.ShowSelectGroup(GroupKind.DataPackage, SelectOption.Local, null) == DialogResult.OK)
+                                        if (Data.ShowSelectGroup(GroupKind.All, SelectOption.Local, null) == DialogResult.OK)
                                         {
                                             if (cmbExpression.IndexOfData(Data.SelGroup.Id) == -1)
                                             {
@@ -252,7 +252,7 @@ namespace ObteTo.Gdm.Extensibility
             this.cmbExpression.Items.Clear();
             this.cmbExpression.Tag = (int)BaseType.None;
 
-            if (item != null && item.Type != BaseType.Object)
+            if (item != null && item.Type != BaseType.Structure)
             {
                 switch (item.Type)
                 {
@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "SupplierCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.CollectTypePackage);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.DataSuppliers);
                                                         break;
                                                     }
                                                 case "ContentCode":
@@ -330,7 +330,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "ProfileTypeCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.ProfileType);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.DataTypes);
                                                         break;
                                                     }
                                                 case "Currency":
@@ -342,7 +342,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "QuotingCalendarCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.CalendarTypes, CalendarBaseType.All);
+                                                        Types.PopulateTypeList(cmbExpression, MetaType.CalendarTypes);
                                                         break;
                                                     }
                                                 case "RolloverCalendarCode":
@@ -366,7 +366,7 @@ namespace ObteTo.Gdm.Extensibility
                                                 case "VersionTypeId":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateQuickList(cmbExpression, QuickType.LoseType);
+                                                        Types.PopulateQuickList(cmbExpression, QuickType.VersionTypes);
                                                         break;
                                                     }
                                                 case "VersionResource":
@@ -409,12 +409,6 @@ namespace ObteTo.Gdm.Extensibility
                                         {
                                             switch (item.Name)
                                             {
-                                                case "TypeCode":
-                                                    {
-                                                        this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.FileType);
-                                                        break;
-                                                    }
                                                 case "CreatedBy":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -455,12 +449,6 @@ namespace ObteTo.Gdm.Extensibility
                                         {
                                             switch (item.Name)
                                             {
-                                                case "TypeCode":
-                                                    {
-                                                        this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Types.PopulateTypeList(cmbExpression, MetaType.Serializer);
-                                                        break;
-                                                    }
                                                 case "User":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -480,13 +468,12 @@ namespace ObteTo.Gdm.Extensibility
                                                         // The Uri combo keeps the editable DropDown style,
                                                         // so a value that is not in the list can still be
                                                         // typed.
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Uri);
                                                         break;
                                                     }
                                                 case "ActionCode":
                                                     {
                                                         this.cmbExpression.DropDownStyle = ComboBoxStyle.DropDownList;
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Permission);
+                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.AuditActionKinds);
                                                         break;
                                                     }
                                                 case "User":
@@ -517,7 +504,6 @@ namespace ObteTo.Gdm.Extensibility
                                                     }
                                                 case "Uri":
                                                     {
-                                                        Security.PopulateSecurityList(cmbExpression, SecurityType.Uri);
                                                         break;
                                                     }
                                                 case "User":

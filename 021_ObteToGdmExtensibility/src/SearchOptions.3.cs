@@ -347,7 +347,7 @@ namespace ObteTo.Gdm.Extensibility
             // recover the RangeMethod with Math.Abs.
             popup.AddEx(XTPControlType.xtpControlButton, -(int)RangeMethod.Task, ((RangeMethod)RangeMethod.Task).ToString(), ObteTo.Gdm.CommandBarControlOption.BeginGroup);
             popup.AddEx(XTPControlType.xtpControlButton, -(int)RangeMethod.Stage, ((RangeMethod)RangeMethod.Stage).ToString());
-            popup.AddEx(XTPControlType.xtpControlButton, -(int)RangeMethod.CurrentDate, ((RangeMethod)RangeMethod.CurrentDate).ToString().AsBrokenWords());
+            popup.AddEx(XTPControlType.xtpControlButton, -(int)RangeMethod.Today, ((RangeMethod)RangeMethod.Today).ToString().AsBrokenWords());
             popup.AddEx(XTPControlType.xtpControlButton, -(int)RangeMethod.DayBeforeCounting, ((RangeMethod)RangeMethod.DayBeforeCounting).ToString().AsBrokenWords());
             popup.AddEx(XTPControlType.xtpControlButton, -(int)RangeMethod.WeekBeforeCounting, ((RangeMethod)RangeMethod.WeekBeforeCounting).ToString().AsBrokenWords());
             popup.AddEx(XTPControlType.xtpControlButton, -(int)RangeMethod.MonthBeforeCounting, ((RangeMethod)RangeMethod.MonthBeforeCounting).ToString().AsBrokenWords());

@@ -30,7 +30,6 @@ namespace ObteTo.Gdm.Extensibility
 				this.pgStandard.LockRedraw = true;
 				XtremePropertyGrid.PropertyGridItem detailsCategory = this.pgStandard.AddCategory("Audit Details");
 				XtremePropertyGrid.PropertyGridItem item = detailsCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Uri", string.Empty);
-				this.Security.PopulateSecurityList(item, SecurityType.Uri, PopulateOption.None);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				item.AutoComplete = true;
 				item.DefaultValue = string.Empty;
@@ -38,7 +37,7 @@ namespace ObteTo.Gdm.Extensibility
 				// the Get and Set methods switch on, so it has to match the case labels exactly.
 				item.Tag = new PropertyItem("Uri", BaseType.String, string.Empty);
 				item = detailsCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Action", string.Empty);
-				this.Security.PopulateSecurityList(item, SecurityType.Action, PopulateOption.None);
+				this.Security.PopulateSecurityList(item, SecurityType.AuditActionKinds, PopulateOption.None);
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				// Unlike Uri, Action is limited to the entries of its list.
 				item.ConstraintEdit = true;

@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Extensibility
                 item1.Expanded = true;
                 var item2 = pgStandard.AddCategory("Others");
                 itemChild = item2.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Identity type", "");
-                Types.PopulateTypeList(itemChild, MetaType.CdmObjectIdentityType, PopulateOption.None);
+                Types.PopulateTypeList(itemChild, MetaType.IdentityTypes, PopulateOption.None);
                 itemChild.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 itemChild.AutoComplete = true;
                 itemChild.DefaultValue = "";

@@ -40,7 +40,7 @@ namespace ObteTo.Gdm.Extensibility
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Supplier", string.Empty);
                 // This option, and the same option on every other list in this method, asks for an
                 // "all" entry in the pick list. It is passed to each list fill.
-                this.Types.PopulateTypeList(child, MetaType.Firm, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateTypeList(child, MetaType.DataSuppliers, PopulateOption.IncludeUnspecified);
                 // The edit flag plus the combo button let the user either type a code or pick one
                 // from the list, and auto-complete works on what is typed. DefaultValue is empty,
                 // so an untouched row sets no filter.
@@ -52,19 +52,19 @@ namespace ObteTo.Gdm.Extensibility
                 // below, so the two must be spelled alike.
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("SupplierCode", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Content", string.Empty);
-                this.Types.PopulateQuickList(child, QuickType.UsageTag, null, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateQuickList(child, QuickType.DataContents, null, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("ContentCode", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Data Package", string.Empty);
-                this.Types.PopulateTypeList(child, MetaType.FirmPackage, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateTypeList(child, MetaType.DataPackages, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("DataPackageCode", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Dataset Package", string.Empty);
-                this.Types.PopulateQuickList(child, QuickType.FirmDatasetSet, null, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateQuickList(child, QuickType.DatasetPackages, null, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
@@ -72,13 +72,13 @@ namespace ObteTo.Gdm.Extensibility
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Link Type", string.Empty);
                 // Link Type, like the quick lists for Content, Dataset Package, Category and
                 // Resource, is filled through the overload that takes an extra null argument.
-                this.Types.PopulateTypeList(child, MetaType.SeriesLink, null, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateTypeList(child, MetaType.LinkTypes, null, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("LinkTypeCode", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Category", string.Empty);
-                this.Types.PopulateQuickList(child, QuickType.SeriesCategory, null, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateQuickList(child, QuickType.Categories, null, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
@@ -88,7 +88,7 @@ namespace ObteTo.Gdm.Extensibility
                 child.DefaultValue = string.Empty;
                 child.Tag = new ObteTo.Gdm.Base.PropertyItem("Code", BaseType.String, string.Empty);
                 child = item.AddChildItem(PropertyItemType.PropertyItemString, "Type", string.Empty);
-                this.Types.PopulateTypeList(child, MetaType.Series, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateTypeList(child, MetaType.ModelTypes, PopulateOption.IncludeUnspecified);
                 child.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 child.AutoComplete = true;
                 child.DefaultValue = string.Empty;
@@ -109,7 +109,7 @@ namespace ObteTo.Gdm.Extensibility
                 // category itself is held in its own variable so that rows are added under it.
                 PropertyGridItem dataCategory = this.pgStandard.AddCategory("Data Details");
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Type", string.Empty);
-                this.Types.PopulateTypeList(item, MetaType.Profile, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateTypeList(item, MetaType.DataTypes, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -126,7 +126,7 @@ namespace ObteTo.Gdm.Extensibility
                 item = dataCategory.AddChildItem(PropertyItemType.PropertyItemString, "Quoting calendar", string.Empty);
                 // Both calendar rows draw on the Calendar type. Quoting lists every calendar base
                 // type, while Rollover is limited to rollover calendars.
-                this.Types.PopulateTypeList(item, MetaType.CalendarTypes, CalendarBaseType.All, PopulateOption.IncludeUnspecified);
+                this.Types.PopulateTypeList(item, MetaType.CalendarTypes, PopulateOption.IncludeUnspecified);
                 item.Flags = (PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton);
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;

@@ -64,6 +64,17 @@ namespace ObteTo.Gdm.Base
     /// </summary>
     RulePackage = 100,
     CurveDefinition = 101,
-    Workflow = 102
+    Workflow = 102,
+    // Search origins (the search screen's scopes; or-ed for templates)
+    Repository = 0x100,
+    Uris = 0x200,
+    Shared = 0x400,
+    Global = 0x800,
+    Folder = 0x1000,
+    All = 0x2000,
+    QuickView = 0x4000,
+    LocalTemplates = 0x8000,
+    SharedTemplates = 0x10000,
+    Data = 0x20000
   }
 }

@@ -46,6 +46,13 @@ namespace ObteTo.Gdm.Base
     TillNow = 20,
     Last72Hours = 21,
     Last48Hours = 22,
-    Last24Hours = 23
+    Last24Hours = 23,
+    Task = 24,
+    Stage = 25,
+    DayBeforeCounting = 26,
+    WeekBeforeCounting = 27,
+    MonthBeforeCounting = 28,
+    AnnualBeforeCounting = 29,
+    QuarterBeforeCounting = 30
   }
 }

@@ -24,6 +24,10 @@ namespace ObteTo.Gdm.Dialogs
         /// is more powerful in terms of flexibility where combination of any type of filter can be created. 
         /// This mode is however the most complicated.
         /// </summary>
-        Standard = 2
+        Standard = 2,
+        /// <summary>
+        /// Shows the filters as one expression (the search screen's expression pane).
+        /// </summary>
+        Expression = 3
     }
 }

@@ -176,7 +176,6 @@ namespace ObteTo.Gdm.Extensibility
 
                 item = category.AddChildItem(PropertyItemType.PropertyItemString, "Uri", string.Empty);
 
-                Security.PopulateSecurityList(item, SecurityType.Entity);
                 item.Flags = PropertyItemFlags.ItemHasEdit | PropertyItemFlags.ItemHasComboButton;
                 item.AutoComplete = true;
                 item.DefaultValue = string.Empty;
@@ -347,8 +346,7 @@ namespace ObteTo.Gdm.Extensibility
                 switch (prop.Type)
                 {
                     // Selection types are matched by integer data rather than by display text.
-                    case BaseType.Selection:
-                    case BaseType.SelectionCollection:
+                    case BaseType.Enumeration:
                         pg.SelectItemByData(prop.ValueAsInteger);
                         break;
                     default:
