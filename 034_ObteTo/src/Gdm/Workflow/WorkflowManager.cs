@@ -498,7 +498,7 @@ namespace ObteTo.Gdm.Workflow
 
             if ((int)dlg.Show() == launchDashboard)
             {
-              IdeApp.LaunchDashboard("HistoryMonitor");
+              IdeApp.LaunchDashboard("HistoryMonitor", null);
             }
 
             _LaunchGdb = true;
@@ -506,7 +506,7 @@ namespace ObteTo.Gdm.Workflow
           else if (IdeApp.IsDashboardRunning() && !_ShowGdb)
           {
             TaskDialog.Show("Workflow Explorer", ResModule.LoadResString(112));
-            IdeApp.LaunchDashboard("HistoryMonitor");
+            IdeApp.LaunchDashboard("HistoryMonitor", null);
             _ShowGdb = true;
           }
           else
