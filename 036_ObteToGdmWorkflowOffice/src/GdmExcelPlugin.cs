@@ -7,7 +7,7 @@ using ObroVik.MSO;
 
 namespace ObteTo.Gdm.Workflow.Office
 {
-	[GdmExtension( "C33A997F-9D21-491D-B8A4-5A844D9E7465", ProductKind.Excel )]
+	[GdmExtension( "C33A997F-9D21-491D-B8A4-5A844D9E7465", ProductKind.Workflow )]
 	[GroupPolicy( "ObteTo\\Plugins", "DisableWorkflowPlugin" )]
 	public sealed class GdmExcelPlugin : ExcelPlugin
 	{
