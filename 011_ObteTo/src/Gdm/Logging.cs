@@ -37,6 +37,17 @@ namespace ObteTo.Gdm
         /// <summary>The text of the entry; for an exception, its message.</summary>
         public string Message => _Message ?? Exception?.Message;
 
+        /// <summary>
+        /// A progress message for the splash screen: a plain message (no exception) of the
+        /// program's own log (Logger.Add/LogEvent; the API and IDE logs are left out) at the
+        /// Information or Status level, such as "Initializing Menus...".
+        /// </summary>
+        public bool IsSplashEvent()
+        {
+            return Exception == null && !string.IsNullOrEmpty(_Message) && (Name == null || Name == Logger.APP)
+                && (Level == LoggingLevel.Information || Level == LoggingLevel.Status);
+        }
+
         public LoggerEventArgs(string name, LoggingLevel level, string message)
         {
             Name = name;
