@@ -13,7 +13,7 @@ namespace ObteTo.Gdm.API
     /// </summary>
     [ComVisible(false)]
     public class ReadOnlyNotification : EventArgs, IReadOnlyEntity<ReadOnlyNotification>, 
-        ICloneable<ReadOnlyNotification>, IReadOnlyIdentifier
+        ICloneable<ReadOnlyNotification>, IReadOnlyIdentifier, IReadOnlyId, IReadOnlyUri
     {
         /// <summary>
         /// The instance ID

@@ -475,6 +475,8 @@ namespace ObteTo.Gdm.API
 			// A numeric error carried by the exception takes precedence; the message text is
 			// matched only when that number maps to None.
 			var result = (APIErrors)exception.GetErrorNo();
+			// An HResult that is no API error (any .NET exception carries one) counts as None.
+			if (!Enum.IsDefined(typeof(APIErrors), result)) result = APIErrors.UNKNOWN;
 			if (result != APIErrors.UNKNOWN)
 				return result;
 

@@ -94,6 +94,7 @@ namespace ObteTo.Gdm.Base.API.Tests
             Assert.Equal(APIErrors.E_FAIL, new COMException("failed", unchecked((int)0x80004005)).GetAPIError());
             Assert.Equal(APIErrors.CANNOT_RESOLVE_REMOTE_NAME, new COMException("The remote name could not be resolved: 'gdm'", 0).GetAPIError());
             Assert.Equal(APIErrors.UNKNOWN, new COMException(" ", 0).GetAPIError());
+            Assert.Equal(APIErrors.SERVER_NOT_FOUND, new ExceptionEventArgs(new WebException("Unable to connect to the remote server")).GetAPIError());
         }
 
         internal static int FreePort()
