@@ -743,7 +743,7 @@ namespace ObteTo.Gdm.Ide
         /// </summary>
         /// <param name="parent">The folder's parent</param>
         public FolderManager(IdeForm parent)
-            : base(IdeComMsg.FOLDERS_WND)
+            : base(IdeComMsg.Folders)
         {
             Logger.Add("Initializing Folder Manager...");
             // The parent is set through the property so that the browser extension is assigned

@@ -118,10 +118,10 @@ namespace ObteTo.Gdm.Ide
                         // nothing.
                         switch (info.RefType)
                         {
-                            case KeyRefType.kKeyRefType_Model:
+                            case KeyRefType.Model:
                                 CreateModelLinks(ClipboardManager.GetUris(UriBase.IsModelOrAliasUri));
                                 break;
-                            case KeyRefType.kKeyRefType_WorkspaceModels:
+                            case KeyRefType.WorkspaceModels:
                                 // Workspace only pastes model or model link URI's that are in
                                 // the Models branch of the browser.
                                 var models = Workspace.AddModels(ClipboardManager.GetUris(UriBase.IsModelOrAliasUri));
@@ -129,7 +129,7 @@ namespace ObteTo.Gdm.Ide
                                 // The selection event is raised again only when something was
                                 // added and the models branch is still selected, so a view bound
                                 // to that node reloads with the new entries.
-                                if ((models.Count > 0) && (Folders.SelNodeRefType == KeyRefType.kKeyRefType_WorkspaceModels))
+                                if ((models.Count > 0) && (Folders.SelNodeRefType == KeyRefType.WorkspaceModels))
                                 {
                                     Folders.RaiseOnAfterSelect();
                                 }
@@ -152,16 +152,16 @@ namespace ObteTo.Gdm.Ide
                     case IdeDevCmdIds.kIdeDevEditModel:
                         switch (info.RefType)
                         {
-                            case KeyRefType.kKeyRefType_Model: UpdateModel(); e.Handled = true; break;
+                            case KeyRefType.Model: UpdateModel(); e.Handled = true; break;
                             case KeyRefType.kKeyRefType_ModelProfile: UpdateProfile(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelCurve: UpdateCurve(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelTenor: UpdateTenor(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelMatrix: UpdateMatrix(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelMatrixTenor: UpdateMatrixTenor(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelOption: UpdateOption(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelStructure: UpdateStructure(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelVersion: UpdateVersion(); e.Handled = true; break;      
-                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.ModelCurve: UpdateCurve(); e.Handled = true; break;
+                            case KeyRefType.ModelTenor: UpdateTenor(); e.Handled = true; break;
+                            case KeyRefType.ModelMatrix: UpdateMatrix(); e.Handled = true; break;
+                            case KeyRefType.ModelMatrixTenor: UpdateMatrixTenor(); e.Handled = true; break;
+                            case KeyRefType.ModelOption: UpdateOption(); e.Handled = true; break;
+                            case KeyRefType.ModelStructure: UpdateStructure(); e.Handled = true; break;
+                            case KeyRefType.ModelVersion: UpdateVersion(); e.Handled = true; break;      
+                            case KeyRefType.ModelGroup:
                             case KeyRefType.kKeyRefType_ProfileGroup:
                             case KeyRefType.kKeyRefType_StructureGroup: EditGroup(); e.Handled = true; break;    
                             default: break;
@@ -173,21 +173,21 @@ namespace ObteTo.Gdm.Ide
                     case IdeDevCmdIds.kIdeDevDeleteModel:
                         switch (info.RefType)
                         {
-                            case KeyRefType.kKeyRefType_Model: DeleteModel(); e.Handled = true; break;
+                            case KeyRefType.Model: DeleteModel(); e.Handled = true; break;
                             case KeyRefType.kKeyRefType_ModelProfile: DeleteProfile(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelCurve: DeleteCurve(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelOption: DeleteOption(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelStructure: DeleteStructure(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelMatrix: DeleteMatrix(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelCurveDate: DeleteCurveDate(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelTenor: DeleteTenor(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelMatrixDate: DeleteMatrixDate(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelMatrixTenor: DeleteMatrixTenor(); e.Handled = true; break;
+                            case KeyRefType.ModelCurve: DeleteCurve(); e.Handled = true; break;
+                            case KeyRefType.ModelOption: DeleteOption(); e.Handled = true; break;
+                            case KeyRefType.ModelStructure: DeleteStructure(); e.Handled = true; break;
+                            case KeyRefType.ModelMatrix: DeleteMatrix(); e.Handled = true; break;
+                            case KeyRefType.ModelCurveDate: DeleteCurveDate(); e.Handled = true; break;
+                            case KeyRefType.ModelTenor: DeleteTenor(); e.Handled = true; break;
+                            case KeyRefType.ModelMatrixDate: DeleteMatrixDate(); e.Handled = true; break;
+                            case KeyRefType.ModelMatrixTenor: DeleteMatrixTenor(); e.Handled = true; break;
                             case KeyRefType.kKeyRefType_ModelOptionDate: DeleteOptionDate(); e.Handled = true; break;
                             case KeyRefType.kKeyRefType_ModelStructureDate: DeleteStructureDate(); e.Handled = true; break;
                             case KeyRefType.kKeyRefType_ModelOptionTenor: DeleteOptionTenor(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelVersion: DeleteVersion(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.ModelVersion: DeleteVersion(); e.Handled = true; break;
+                            case KeyRefType.ModelGroup:
                             case KeyRefType.kKeyRefType_ProfileGroup:
                             case KeyRefType.kKeyRefType_StructureGroup: DeleteGroup(); e.Handled = true; break;
                             default: break;
@@ -197,7 +197,7 @@ namespace ObteTo.Gdm.Ide
                     case IdeDevCmdIds.kIdeDevDeleteModelLink:
                         // Removing a link applies only to a model node; on other nodes the command
                         // stays unhandled.
-                        if (info.RefType == KeyRefType.kKeyRefType_Model)
+                        if (info.RefType == KeyRefType.Model)
                         {
                             RemoveModel();
                             e.Handled = true;
@@ -207,7 +207,7 @@ namespace ObteTo.Gdm.Ide
                     case IdeDevCmdIds.kIdeDevDeleteAllModelLink:
                         // Clearing all links is limited to the workspace models branch, so it
                         // cannot be set off from a single model.
-                        if (info.RefType == KeyRefType.kKeyRefType_WorkspaceModels)
+                        if (info.RefType == KeyRefType.WorkspaceModels)
                         {
                             Workspace.ClearModels();
                             e.Handled = true;
@@ -223,29 +223,29 @@ namespace ObteTo.Gdm.Ide
                     case IdeDevCmdIds.kIdeDevModelProperty:
                         switch (info.RefType)
                         {
-                            case KeyRefType.kKeyRefType_Model: ShowModelProperties(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelCurve:
-                            case KeyRefType.kKeyRefType_ModelCurveDate:
+                            case KeyRefType.Model: ShowModelProperties(); e.Handled = true; break;
+                            case KeyRefType.ModelCurve:
+                            case KeyRefType.ModelCurveDate:
                             case KeyRefType.kKeyRefType_ModelCurveTenor:
-                            case KeyRefType.kKeyRefType_ModelTenor:
+                            case KeyRefType.ModelTenor:
                             case KeyRefType.kKeyRefType_ModelTenorDate: ShowCurveProperties(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelMatrix:
-                            case KeyRefType.kKeyRefType_ModelMatrixDate:
-                            case KeyRefType.kKeyRefType_ModelMatrixTenor:
+                            case KeyRefType.ModelMatrix:
+                            case KeyRefType.ModelMatrixDate:
+                            case KeyRefType.ModelMatrixTenor:
                             case KeyRefType.kKeyRefType_ModelMatrixRow:
                             case KeyRefType.kKeyRefType_ModelMatrixColumn: ShowMatrixProperties(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelOption:
+                            case KeyRefType.ModelOption:
                             case KeyRefType.kKeyRefType_ModelOptionDate:
                             case KeyRefType.kKeyRefType_ModelOptionTenor:
                             case KeyRefType.kKeyRefType_ModelOptionStrike:
                             case KeyRefType.kKeyRefType_ModelOptionExpiry: ShowOptionProperties(); e.Handled = true; break;
                             case KeyRefType.kKeyRefType_ModelProfile:
                             // A version shares the profile property page.
-                            case KeyRefType.kKeyRefType_ModelVersion: ShowProfileProperties(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelStructure:
+                            case KeyRefType.ModelVersion: ShowProfileProperties(); e.Handled = true; break;
+                            case KeyRefType.ModelStructure:
                             case KeyRefType.kKeyRefType_ModelStructureDate:
                             case KeyRefType.kKeyRefType_ModelStructureTenor: ShowStructureProperties(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.ModelGroup:
                             case KeyRefType.kKeyRefType_ProfileGroup:
                             case KeyRefType.kKeyRefType_StructureGroup: ShowGroupProperties(); e.Handled = true; break;
                             default: break;
@@ -261,18 +261,18 @@ namespace ObteTo.Gdm.Ide
                         {
                             // Copying a model is marked handled without doing anything, so no
                             // other handler acts on it.
-                            case KeyRefType.kKeyRefType_Model: e.Handled = true; break;
+                            case KeyRefType.Model: e.Handled = true; break;
                             // The flag passed to each copy-or-move method is false for copy and
                             // true for move.
                             case KeyRefType.kKeyRefType_ModelProfile: CopyOrMoveProfile(false); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelCurve: CopyOrMoveCurve(false); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelMatrix: CopyOrMoveMatrix(false); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelOption: CopyOrMoveOption(false); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelStructure: CopyOrMoveStructure(false); e.Handled = true; break;
+                            case KeyRefType.ModelCurve: CopyOrMoveCurve(false); e.Handled = true; break;
+                            case KeyRefType.ModelMatrix: CopyOrMoveMatrix(false); e.Handled = true; break;
+                            case KeyRefType.ModelOption: CopyOrMoveOption(false); e.Handled = true; break;
+                            case KeyRefType.ModelStructure: CopyOrMoveStructure(false); e.Handled = true; break;
                             // A version is always copied, never moved; the move menu has no
                             // version case, so a move on a version stays unhandled.
-                            case KeyRefType.kKeyRefType_ModelVersion: CopyVersion(); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.ModelVersion: CopyVersion(); e.Handled = true; break;
+                            case KeyRefType.ModelGroup:
                             case KeyRefType.kKeyRefType_ProfileGroup:
                             case KeyRefType.kKeyRefType_StructureGroup: CopyOrMoveGroup(false); e.Handled = true; break;
                             default: break;
@@ -283,13 +283,13 @@ namespace ObteTo.Gdm.Ide
                         switch (info.RefType)
                         {
                             // Moving a model is likewise swallowed here.
-                            case KeyRefType.kKeyRefType_Model: e.Handled = true; break;
+                            case KeyRefType.Model: e.Handled = true; break;
                             case KeyRefType.kKeyRefType_ModelProfile: CopyOrMoveProfile(true); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelCurve: CopyOrMoveCurve(true); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelMatrix: CopyOrMoveMatrix(true); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelOption: CopyOrMoveOption(true); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelStructure: CopyOrMoveStructure(true); e.Handled = true; break;
-                            case KeyRefType.kKeyRefType_ModelGroup:
+                            case KeyRefType.ModelCurve: CopyOrMoveCurve(true); e.Handled = true; break;
+                            case KeyRefType.ModelMatrix: CopyOrMoveMatrix(true); e.Handled = true; break;
+                            case KeyRefType.ModelOption: CopyOrMoveOption(true); e.Handled = true; break;
+                            case KeyRefType.ModelStructure: CopyOrMoveStructure(true); e.Handled = true; break;
+                            case KeyRefType.ModelGroup:
                             case KeyRefType.kKeyRefType_ProfileGroup:
                             case KeyRefType.kKeyRefType_StructureGroup: CopyOrMoveGroup(true); e.Handled = true; break;
                             default: break;

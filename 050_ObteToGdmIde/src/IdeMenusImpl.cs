@@ -1157,7 +1157,7 @@ namespace ObteTo.Gdm.Ide
             {
                 // The action is added on each connect, so OnDisconnect must remove the controls
                 // for 659 to keep menus free of stale entries.
-                AddAction(659, "New Formula", String.Empty, ResModule.LoadResMenuString(659), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Idle);
+                AddAction(659, "New Formula", String.Empty, ResModule.LoadResMenuString(659), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Idle);
                 // Shift+Ctrl+L opens a new formula. It is bound only while a formula-capable
                 // connection exists.
                 AddShortcut(Keys.Shift | Keys.Control, Keys.L, 659);
@@ -1298,8 +1298,8 @@ namespace ObteTo.Gdm.Ide
             AddAction(507, "Page Set&up", String.Empty, ResModule.LoadResMenuString(507), IdeCmdActionState.Enabled);
             AddAction(505, "Print Pre&view", String.Empty, ResModule.LoadResMenuString(505), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(506, "&Print", String.Empty, ResModule.LoadResMenuString(506), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
-            AddAction(538, "C&lone", String.Empty, ResModule.LoadResMenuString(538), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(833, "&Properties", String.Empty, ResModule.LoadResMenuString(833), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(538, "C&lone", String.Empty, ResModule.LoadResMenuString(538), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(833, "&Properties", String.Empty, ResModule.LoadResMenuString(833), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(539, "Save &Table", String.Empty, ResModule.LoadResMenuString(539), IdeCmdActionState.Enabled | IdeCmdActionState.Document);       
             AddAction(522, "Browse", String.Empty, string.Empty, IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(514, "E&xit", String.Empty, ResModule.LoadResMenuString(514), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
@@ -1309,7 +1309,7 @@ namespace ObteTo.Gdm.Ide
             AddAction(753, "Cu&t", String.Empty, ResModule.LoadResMenuString(753), IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(754, "&Copy", String.Empty, ResModule.LoadResMenuString(754), IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(755, "&Paste", String.Empty, ResModule.LoadResMenuString(755), IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(758, "Open for &Editing", String.Empty, ResModule.LoadResMenuString(758), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(758, "Open for &Editing", String.Empty, ResModule.LoadResMenuString(758), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(759, "&Delete", String.Empty, ResModule.LoadResMenuString(759), IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(760, "Select &All", String.Empty, ResModule.LoadResMenuString(760), IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(762, "&Invert Selection", String.Empty, ResModule.LoadResMenuString(762), IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
@@ -1322,7 +1322,7 @@ namespace ObteTo.Gdm.Ide
             AddAction(35001, "&Customize", String.Empty, ResModule.LoadResMenuString(35001), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
             AddAction(830, "&Folders", String.Empty, ResModule.LoadResMenuString(830), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
             AddAction(831, "&Task Manager", String.Empty, ResModule.LoadResMenuString(831), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
-            AddAction(832, "&Explorer", String.Empty, ResModule.LoadResMenuString(832), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
+            AddAction(832, "&Explorer", String.Empty, ResModule.LoadResMenuString(832), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
             AddAction(400, "&Standard", String.Empty, ResModule.LoadResMenuString(400), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
             AddAction(401, "&Edit", String.Empty, ResModule.LoadResMenuString(401), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
             AddAction(402, "&View", String.Empty, ResModule.LoadResMenuString(402), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
@@ -1336,7 +1336,7 @@ namespace ObteTo.Gdm.Ide
             AddAction(804, "Refresh", String.Empty, ResModule.LoadResMenuString(804), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
             AddAction(512, "Entity &Report", String.Empty, ResModule.LoadResMenuString(512), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(1625, "Hist&ory Report", String.Empty, ResModule.LoadResMenuString(1625), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
-            AddAction(921, "View &Relationships", String.Empty, ResModule.LoadResMenuString(921), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(921, "View &Relationships", String.Empty, ResModule.LoadResMenuString(921), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(1910, "&Process Log", String.Empty, ResModule.LoadResMenuString(1910), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(2117, "View &Differences", String.Empty, ResModule.LoadResMenuString(2117), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(2119, "Previous &Versions", String.Empty, ResModule.LoadResMenuString(2119), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
@@ -1344,14 +1344,14 @@ namespace ObteTo.Gdm.Ide
             AddAction(1512, "&Run", String.Empty, ResModule.LoadResMenuString(1512), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(1501, "&Stop", String.Empty, ResModule.LoadResMenuString(1501), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(1507, "&Plugin Manager", String.Empty, ResModule.LoadResMenuString(1507), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
-            AddAction(917, "Veldelia &DashBoard", String.Empty, ResModule.LoadResMenuString(917), IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Connected);           
+            AddAction(917, "Veldelia &DashBoard", String.Empty, ResModule.LoadResMenuString(917), IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Server);           
             AddAction(914, "Server &Registrations", String.Empty, ResModule.LoadResMenuString(914), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
-            AddAction(1629, "Change &Password", String.Empty, ResModule.LoadResMenuString(1629), IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(1601, "&Audit Manager", String.Empty, ResModule.LoadResMenuString(1601), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(1560, "&Notification Manager", String.Empty, ResModule.LoadResMenuString(1560), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(1646, "&My Policies", String.Empty, ResModule.LoadResMenuString(1646), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
+            AddAction(1629, "Change &Password", String.Empty, ResModule.LoadResMenuString(1629), IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(1601, "&Audit Manager", String.Empty, ResModule.LoadResMenuString(1601), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(1560, "&Notification Manager", String.Empty, ResModule.LoadResMenuString(1560), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(1646, "&My Policies", String.Empty, ResModule.LoadResMenuString(1646), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
            
-            AddAction(1600, "&Server Administration", String.Empty, ResModule.LoadResMenuString(1600), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
+            AddAction(1600, "&Server Administration", String.Empty, ResModule.LoadResMenuString(1600), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
             AddAction(903, "&Options", String.Empty, ResModule.LoadResMenuString(903), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
             AddAction(2026, "&Import && Export Settings...", String.Empty, ResModule.LoadResMenuString(2026), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
             AddAction(2025, "&Reset Usage Data", String.Empty, ResModule.LoadResMenuString(2025), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
@@ -1412,22 +1412,22 @@ namespace ObteTo.Gdm.Ide
             // F1 uses the single-key overload, with no modifier argument.
             AddShortcut(Keys.F1, 1050);
 
-            AddAction(533, "&Batch Updates", String.Empty, ResModule.LoadResMenuString(533), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(509, "&Move To", String.Empty, ResModule.LoadResMenuString(509), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(508, "&Copy To", String.Empty, ResModule.LoadResMenuString(508), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(520, "C&lone Model", String.Empty, ResModule.LoadResMenuString(520), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(533, "&Batch Updates", String.Empty, ResModule.LoadResMenuString(533), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(509, "&Move To", String.Empty, ResModule.LoadResMenuString(509), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(508, "&Copy To", String.Empty, ResModule.LoadResMenuString(508), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(520, "C&lone Model", String.Empty, ResModule.LoadResMenuString(520), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(548, "&Open", String.Empty, ResModule.LoadResMenuString(548), IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(602, "&Group", "New Group", ResModule.LoadResMenuString(602), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(603, "&Model", "New Model", ResModule.LoadResMenuString(603), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(604, "&Profile", "New Profile", ResModule.LoadResMenuString(604), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(623, "&Curve", "New Curve", ResModule.LoadResMenuString(623), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(631, "Ma&trix", "New Matrix", ResModule.LoadResMenuString(631), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(605, "&Version", "New Version", ResModule.LoadResMenuString(605), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(606, "&Event", "New Event", ResModule.LoadResMenuString(606), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(607, "&Identity", "New Identity", ResModule.LoadResMenuString(607), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(621, "&Dynamic Group", "New Dynamic Group", ResModule.LoadResMenuString(621), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(622, "New Group", String.Empty, ResModule.LoadResMenuString(622), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(2001, "Model &Wizard", String.Empty, ResModule.LoadResMenuString(2001), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(602, "&Group", "New Group", ResModule.LoadResMenuString(602), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(603, "&Model", "New Model", ResModule.LoadResMenuString(603), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(604, "&Profile", "New Profile", ResModule.LoadResMenuString(604), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(623, "&Curve", "New Curve", ResModule.LoadResMenuString(623), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(631, "Ma&trix", "New Matrix", ResModule.LoadResMenuString(631), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(605, "&Version", "New Version", ResModule.LoadResMenuString(605), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(606, "&Event", "New Event", ResModule.LoadResMenuString(606), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(607, "&Identity", "New Identity", ResModule.LoadResMenuString(607), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(621, "&Dynamic Group", "New Dynamic Group", ResModule.LoadResMenuString(621), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(622, "New Group", String.Empty, ResModule.LoadResMenuString(622), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(2001, "Model &Wizard", String.Empty, ResModule.LoadResMenuString(2001), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(517, "Add to &Workspace", String.Empty, ResModule.LoadResMenuString(517), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(518, "&Remove from Workspace", String.Empty, ResModule.LoadResMenuString(518), IdeCmdActionState.Enabled);
             AddAction(765, "&Remove All", String.Empty, ResModule.LoadResMenuString(765), IdeCmdActionState.Enabled | IdeCmdActionState.Document | IdeCmdActionState.Idle);
@@ -1441,9 +1441,9 @@ namespace ObteTo.Gdm.Ide
             AddAction(1209, "&Events", String.Empty, ResModule.LoadResMenuString(1209), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(835, "&History", String.Empty, ResModule.LoadResMenuString(835), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(1444, "&Correction Report", String.Empty, ResModule.LoadResMenuString(1444), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
-            AddAction(1121, "Reso&urce Manager", String.Empty, ResModule.LoadResMenuString(1121), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(1100, "T&ypes Manager", String.Empty, ResModule.LoadResMenuString(1100), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(1184, "T&emplates Manager", String.Empty, ResModule.LoadResMenuString(1184), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
+            AddAction(1121, "Reso&urce Manager", String.Empty, ResModule.LoadResMenuString(1121), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(1100, "T&ypes Manager", String.Empty, ResModule.LoadResMenuString(1100), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(1184, "T&emplates Manager", String.Empty, ResModule.LoadResMenuString(1184), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
             
             AddShortcut(Keys.Shift, Keys.Return, 517);
             AddShortcut(Keys.Shift, Keys.Delete, 518);
@@ -1508,48 +1508,48 @@ namespace ObteTo.Gdm.Ide
             AddAction(1476, "Gantt", String.Empty, String.Empty, IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Document);
             AddAction(1463, "High-Low", String.Empty, String.Empty, IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Document);
 
-            AddAction(834, "&Search", String.Empty, ResModule.LoadResMenuString(834), IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(962, "Search for:", "Search for", ResModule.LoadResMenuString(962), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(963, "Search by:", "Search by", ResModule.LoadResMenuString(963), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(952, "Look for:", "Look for", ResModule.LoadResMenuString(952), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(950, "Find", "Find now", ResModule.LoadResMenuString(950), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(969, "Clear Results", "Clear search results", ResModule.LoadResMenuString(969), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(970, "Clear Settings", "Clear search settings", ResModule.LoadResMenuString(970), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(965, "&Simple Search", string.Empty, ResModule.LoadResMenuString(965), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(967, "&Criteria Search", String.Empty, ResModule.LoadResMenuString(967), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(968, "C&ustom Search", String.Empty, ResModule.LoadResMenuString(968), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
-            AddAction(972, "Use Strict &Matching", String.Empty, ResModule.LoadResMenuString(972), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
+            AddAction(834, "&Search", String.Empty, ResModule.LoadResMenuString(834), IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(962, "Search for:", "Search for", ResModule.LoadResMenuString(962), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(963, "Search by:", "Search by", ResModule.LoadResMenuString(963), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(952, "Look for:", "Look for", ResModule.LoadResMenuString(952), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(950, "Find", "Find now", ResModule.LoadResMenuString(950), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(969, "Clear Results", "Clear search results", ResModule.LoadResMenuString(969), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(970, "Clear Settings", "Clear search settings", ResModule.LoadResMenuString(970), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(965, "&Simple Search", string.Empty, ResModule.LoadResMenuString(965), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(967, "&Criteria Search", String.Empty, ResModule.LoadResMenuString(967), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(968, "C&ustom Search", String.Empty, ResModule.LoadResMenuString(968), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
+            AddAction(972, "Use Strict &Matching", String.Empty, ResModule.LoadResMenuString(972), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
             AddAction(964, "Options", String.Empty, ResModule.LoadResMenuString(964), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
 
             AddAction(1896, "Dismiss", String.Empty, ResModule.LoadResMenuString(1896), IdeCmdActionState.Always | IdeCmdActionState.Enabled | IdeCmdActionState.Document);
-            AddAction(620, "Search Window", "New search window", ResModule.LoadResMenuString(620), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(971, "Save Search", "Save search", ResModule.LoadResMenuString(971), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document);
+            AddAction(620, "Search Window", "New search window", ResModule.LoadResMenuString(620), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(971, "Save Search", "Save search", ResModule.LoadResMenuString(971), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document);
             // Two-step chord: Ctrl+W then Ctrl+S. Ctrl+W is the prefix for the new-window commands
             // (S search, C chart, W workspace).
             AddShortcut(620, "Ctrl+W, Ctrl+S");
 
-            AddAction(918, "&Formula Viewer", String.Empty, ResModule.LoadResMenuString(918), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(628, "Chart Window", "New chart window", ResModule.LoadResMenuString(628), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(536, "Existing Chart Window", String.Empty, ResModule.LoadResMenuString(536), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
+            AddAction(918, "&Formula Viewer", String.Empty, ResModule.LoadResMenuString(918), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(628, "Chart Window", "New chart window", ResModule.LoadResMenuString(628), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(536, "Existing Chart Window", String.Empty, ResModule.LoadResMenuString(536), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
             AddShortcut(628, "Ctrl+W, Ctrl+C");
-            AddAction(630, "Workspace Window", "New workspace window", ResModule.LoadResMenuString(630), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
-            AddAction(537, "Existing Workspace Window", String.Empty, ResModule.LoadResMenuString(537), IdeCmdActionState.Enabled | IdeCmdActionState.Connected);
+            AddAction(630, "Workspace Window", "New workspace window", ResModule.LoadResMenuString(630), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
+            AddAction(537, "Existing Workspace Window", String.Empty, ResModule.LoadResMenuString(537), IdeCmdActionState.Enabled | IdeCmdActionState.Server);
             AddShortcut(630, "Ctrl+W, Ctrl+W");
 
             AddAction(1405, "&Calendars", String.Empty, ResModule.LoadResMenuString(1405), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
-            AddAction(837, "View Ca&lendar", String.Empty, ResModule.LoadResMenuString(837), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(852, "Navigate &To", String.Empty, ResModule.LoadResMenuString(852), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(1324, "&Category", String.Empty, ResModule.LoadResMenuString(1324), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(1319, "&Template", String.Empty, ResModule.LoadResMenuString(1319), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(1318, "&View", String.Empty, ResModule.LoadResMenuString(1318), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(1322, "&Supplier", String.Empty, ResModule.LoadResMenuString(1322), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
-            AddAction(1323, "&Package", String.Empty, ResModule.LoadResMenuString(1323), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(837, "View Ca&lendar", String.Empty, ResModule.LoadResMenuString(837), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(852, "Navigate &To", String.Empty, ResModule.LoadResMenuString(852), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(1324, "&Category", String.Empty, ResModule.LoadResMenuString(1324), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(1319, "&Template", String.Empty, ResModule.LoadResMenuString(1319), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(1318, "&View", String.Empty, ResModule.LoadResMenuString(1318), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(1322, "&Supplier", String.Empty, ResModule.LoadResMenuString(1322), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(1323, "&Package", String.Empty, ResModule.LoadResMenuString(1323), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
 
             AddAction(649, "&File", String.Empty, ResModule.LoadResMenuString(649), IdeCmdActionState.Enabled | IdeCmdActionState.Idle);
             AddAction(1542, "New &C# Script...", String.Empty, ResModule.LoadResMenuString(1542), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
             AddAction(1541, "New &VB Script...", String.Empty, ResModule.LoadResMenuString(1541), IdeCmdActionState.Always | IdeCmdActionState.Enabled);
-            AddAction(553, "Existing &Transform", String.Empty, ResModule.LoadResMenuString(553), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Idle);
-            AddAction(554, "New &Transform", String.Empty, ResModule.LoadResMenuString(554), IdeCmdActionState.Enabled | IdeCmdActionState.Connected | IdeCmdActionState.Document | IdeCmdActionState.Idle);
+            AddAction(553, "Existing &Transform", String.Empty, ResModule.LoadResMenuString(553), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Idle);
+            AddAction(554, "New &Transform", String.Empty, ResModule.LoadResMenuString(554), IdeCmdActionState.Enabled | IdeCmdActionState.Server | IdeCmdActionState.Document | IdeCmdActionState.Idle);
             AddAction(552, "Add Reference", String.Empty, ResModule.LoadResMenuString(552), IdeCmdActionState.Enabled | IdeCmdActionState.Document);
 
             AddShortcut(Keys.Shift | Keys.Control, Keys.F, 649);
@@ -1619,20 +1619,20 @@ namespace ObteTo.Gdm.Ide
 
             // Stretched, borderless pane with no id that takes all free width, pushing the status
             // panes to the right.
-            StatusPane = StatusBar.AddPane(0, StatusPaneOption.xtpPaneNoBorders | StatusPaneOption.xtpPaneStretch);
+            StatusPane = StatusBar.AddPane(0, StatusPaneOption.NoBorders | StatusPaneOption.AutoFill);
             // Server pane, id 900, starts with icon 932 and "Not Connected", matching the
             // disconnected branch of SetServerStatus.
-            ServerStatusPane = StatusBar.AddPane(900, 932, String.Empty, "Not Connected", 22, StatusPaneOption.xtpPaneNoBorders | StatusPaneOption.xtpPaneVisible);
+            ServerStatusPane = StatusBar.AddPane(900, 932, String.Empty, "Not Connected", 22, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
             // Socket pane, id 949, starts with icon 931 and "Offline", matching the not-listening
             // branch of SetSocketStatus.
-            SocketStatusPane = StatusBar.AddPane(949, 931, String.Empty, "Offline", 22, StatusPaneOption.xtpPaneNoBorders | StatusPaneOption.xtpPaneVisible);
-            ErrorListStatusPane = StatusBar.AddPane(836, 1521, String.Empty, ResModule.LoadResMenuString(836), 22, StatusPaneOption.xtpPaneNoBorders | StatusPaneOption.xtpPaneVisible | StatusPaneOption.xtpPaneActivePushStyle);
-            LineStatusPane = StatusBar.AddPane(2156, 65, StatusPaneOption.xtpPaneNoBorders | StatusPaneOption.xtpPaneVisible);
+            SocketStatusPane = StatusBar.AddPane(949, 931, String.Empty, "Offline", 22, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
+            ErrorListStatusPane = StatusBar.AddPane(836, 1521, String.Empty, ResModule.LoadResMenuString(836), 22, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible | StatusPaneOption.xtpPaneActivePushStyle);
+            LineStatusPane = StatusBar.AddPane(2156, 65, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
             // Column pane starts hidden, since it lacks the visible flag that the line pane has.
-            ColumnStatusPane = StatusBar.AddPane(2157, 65, StatusPaneOption.xtpPaneNoBorders);
-            InsertStatusPane = StatusBar.AddPane(2158, "INS", 30, StatusPaneOption.xtpPaneNoBorders | StatusPaneOption.xtpPaneVisible);
-            InfoStatusPane = StatusBar.AddPane(2159, 300, StatusPaneOption.xtpPaneNoBorders | StatusPaneOption.xtpPaneVisible);
-            ProgressStatusPane = StatusBar.AddPane(2160, 120, StatusPaneOption.xtpPaneNoBorders | StatusPaneOption.xtpPaneVisible);
+            ColumnStatusPane = StatusBar.AddPane(2157, 65, StatusPaneOption.NoBorders);
+            InsertStatusPane = StatusBar.AddPane(2158, "INS", 30, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
+            InfoStatusPane = StatusBar.AddPane(2159, 300, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
+            ProgressStatusPane = StatusBar.AddPane(2160, 120, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
         }
 
         /// <summary>

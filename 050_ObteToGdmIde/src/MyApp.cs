@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.Ide
                     // start-up.
                     IdeRecovery.Current.Register(args);
 
-                    SettingsManager.Initialize(new CustomSettings { VisualTheme = VisualTheme.Office2016, ColorScheme = ColorScheme.Office2016White });
+                    SettingsManager.Initialize(new CustomSettings { VisualTheme = VisualTheme.xtpPaneThemeOffice2016, ColorScheme = ColorScheme.Automatic });
 
                     if (!ObteTo.Gdm.Base.CommandLineArgs.Current.IsOff("splash"))
                         ShowSplashScreen();

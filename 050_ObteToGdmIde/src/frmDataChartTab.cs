@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Ide
         {
             // Only the active tab answers the context popup, so the Rename entry never appears on
             // a background tab.
-            if (IsActiveTab() && e.Action == IdeMenuTabAction.ContextPopup)
+            if (IsActiveTab() && e.Action == IdeMenuTabAction.RightClick)
             {
                 var menu = Menus.ContextMenu;
                 menu.Clear();

@@ -21,7 +21,7 @@ namespace ObteTo.Gdm.Ide
             // and none of the built-in rules below run.
             if (IsActiveTab() && !IsKeyOwned(selNodeInfo))
             {
-                _Plugins.SendIdeMessage(sender, new ObteTo.Gdm.Extensibility.IdeMsgEventArgs(Extensibility.IdeMsg.IdeCmdUpdate, e), selNodeInfo);
+                _Plugins.SendIdeMessage(sender, new ObteTo.Gdm.Extensibility.IdeMsgEventArgs(Extensibility.IdeMsg.CmdUpdate, e), selNodeInfo);
                 if (e.Handled)
                 {
                     return;

@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.Ide
 			// results for the old folder could arrive after the new folder has been selected.
 			if (FiltersView1.IsBusy || _IdeBrowser.IsBusy)
 			{
-				SetStatusText(ResModule.LoadResString(514), StatusStyle.Working);
+				SetStatusText(ResModule.LoadResString(514), StatusStyle.Busy);
 				FiltersView1.Abort();
 				_IdeBrowser.Abort();
 			}

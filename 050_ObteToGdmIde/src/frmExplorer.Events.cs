@@ -1322,7 +1322,7 @@ namespace ObteTo.Gdm.Ide
                                             // Clearing the selection does not raise the event
                                             // here, so the handler is called by hand, as with
                                             // select-all.
-                                            GdmExtensions.ExecSelCmd(rptModels, ListSelectMethod.ClearSelection);
+                                            GdmExtensions.ExecSelCmd(rptModels, ListSelectMethod.DeselectAll);
                                             rptModels_SelectionChanged(rptModels, EventArgs.Empty);
                                         }
                                         e.Handled = true;

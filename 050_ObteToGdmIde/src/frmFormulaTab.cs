@@ -888,7 +888,7 @@ namespace ObteTo.Gdm.Ide
             // selection.
             _Formula.Branches.Remove(branch);
 
-            rptItems.ExecSelCmd(ListSelectMethod.Delete);
+            rptItems.ExecSelCmd(ListSelectMethod.Remove);
 
             _Changed = true;
             rptItems_SelectionChanged(rptItems, EventArgs.Empty);
@@ -1343,8 +1343,8 @@ namespace ObteTo.Gdm.Ide
         ///     Gets the available options for the <see cref="IVersioning" />.
         /// </summary>
         /// <value>An <see cref="VersioningOption" /> value.</value>
-        VersioningOption IVersioning.Options => VersioningOption.AllowCompare | VersioningOption.AllowDelete |
-                                                (_Acquired ? VersioningOption.AllowRevert : 0);
+        VersioningOption IVersioning.Options => VersioningOption.CanCompare | VersioningOption.CanDelete |
+                                                (_Acquired ? VersioningOption.CanRevert : 0);
 
         #endregion
 
@@ -1419,7 +1419,7 @@ namespace ObteTo.Gdm.Ide
                     {
                         if (e.CmdId == 760)
                         {
-                            rptItems.ExecSelCmd(ListSelectMethod.All);
+                            rptItems.ExecSelCmd(ListSelectMethod.SelectAll);
                         }
                         else
                         {

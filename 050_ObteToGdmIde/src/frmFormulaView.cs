@@ -181,8 +181,8 @@ namespace ObteTo.Gdm.Ide
 			// document. For any other kind the current setting is kept.
 			QuickFindReplace1.LookIn = _SelKind switch
 			{
-				RangeKind.Series => SeriesEditor1.HasSelection ? QuickFindReplace.LookInMethod.Selection : QuickFindReplace.LookInMethod.WholeDocument,
-				RangeKind.Vector => VectorEditor1.HasSelection ? QuickFindReplace.LookInMethod.Selection : QuickFindReplace.LookInMethod.WholeDocument,
+				RangeKind.Series => SeriesEditor1.HasSelection ? QuickFindReplace.LookInMethod.CurrentSelection : QuickFindReplace.LookInMethod.CurrentDocument,
+				RangeKind.Vector => VectorEditor1.HasSelection ? QuickFindReplace.LookInMethod.CurrentSelection : QuickFindReplace.LookInMethod.CurrentDocument,
 				_ => QuickFindReplace1.LookIn,
 			};
 			QuickFindReplace1.Select();

@@ -665,7 +665,7 @@ namespace ObteTo.Gdm.Ide
                     // Only a Select action recolours the tab: explorer and search tabs take their
                     // configured colours, converted to Win32 COLORREF. All other cases keep the
                     // colour they already have.
-                    e.Item.Color = e.Action == IdeMenuTabAction.Select ? (
+                    e.Item.Color = e.Action == IdeMenuTabAction.Selected ? (
                         frm is frmExplorer ? (uint)System.Drawing.ColorTranslator.ToWin32(GlobalSettings.ExplorerTabColor) :
                         frm is frmSearchTab ? (uint)System.Drawing.ColorTranslator.ToWin32(GlobalSettings.SearchTabColor) : e.Item.Color) : e.Item.Color;
                 }
@@ -1524,7 +1524,7 @@ namespace ObteTo.Gdm.Ide
                 IdeAppEvents.RaiseOnConnect();
             }
             // Append Connection\Startup exceptions to EList
-            ErrorList.AddRange(_IdeAppImpl.GetStartupExceptions(), "Connection", "Startup", ErrorKind.Aborted);
+            ErrorList.AddRange(_IdeAppImpl.GetStartupExceptions(), "Connection", "Startup", ErrorKind.Stopped);
         }
 
         /// <summary>
@@ -1586,7 +1586,7 @@ namespace ObteTo.Gdm.Ide
                 Application.DoEvents();
                 // The scheme is reset before child forms are disposed, so that colours set by
                 // Connect from ServerUri.Color don't carry over to the next server.
-                SettingsManager.SetColorScheme(ColorScheme.None);
+                SettingsManager.SetColorScheme(ColorScheme.Undefined);
                 Menus.SetConnectionColor(Color.Transparent);
 
                 // Notify Disconnected
@@ -1756,7 +1756,7 @@ namespace ObteTo.Gdm.Ide
                 return;
             }
 
-            ErrorList.Add(e, "API", "Veldelia DataManager", ErrorKind.Aborted);
+            ErrorList.Add(e, "API", "Veldelia DataManager", ErrorKind.Stopped);
         }
 
         #endregion //Exception Handling
@@ -2129,7 +2129,7 @@ namespace ObteTo.Gdm.Ide
             {
                 // Indicate client connection
                 if (Connected)
-                    flags |= IdeCmdActionState.Connected;
+                    flags |= IdeCmdActionState.Server;
                 // Indicate MDI child state
                 if (ActiveMdiChild != null)
                     flags |= IdeCmdActionState.MdiForm;

@@ -479,7 +479,7 @@ namespace ObteTo.Gdm.Ide
 
                 // Pane 0 grows to take the remaining width. Panes 1 and 2 start at 250 and 90
                 // pixels.
-                StatusBar.AddPane(0, StatusPaneOption.Grow);
+                StatusBar.AddPane(0, StatusPaneOption.AutoFill);
                 StatusBar.AddPane(1, 250, StatusPaneOption.AutoFill);
                 StatusBar.AddPane(2, 90, StatusPaneOption.AutoFill);
 

@@ -87,7 +87,7 @@ namespace ObteTo.Gdm.Ide
                     }
 
                     break;
-                case KeyRefType.KeyRefType_Version:
+                case KeyRefType.VersionModel_ Models:
                     switch (_ViewMode)
                     {
                         case IdeViewMode.IdeViewMode_All:
@@ -121,8 +121,8 @@ namespace ObteTo.Gdm.Ide
                     if (_ViewMode == IdeViewMode.IdeViewMode_All)
                         _ModelMngr.UpdateTenor();
                     break;
-                case KeyRefType.KeyRefType_User:
-                case KeyRefType.KeyRefType_Group:
+                case KeyRefType.User:
+                case KeyRefType.Group:
                     // This passes only in the Granularity view. Every other view mode leaves the
                     // switch without opening an editor.
                     if (_ViewMode == IdeViewMode.IdeViewMode_All || _ViewMode != IdeViewMode.IdeViewMode_Granularity)

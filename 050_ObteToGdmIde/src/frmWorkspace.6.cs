@@ -224,7 +224,7 @@ namespace ObteTo.Gdm.Ide
 
             foreach (var uri in e.GetUris(SkippedReason.Rights))
             {
-                ErrorList.Add(string.Concat("Permission denied for ", uri), Text, nameof(Workspace), ErrorKind.RightsSkipped);
+                ErrorList.Add(string.Concat("Permission denied for ", uri), Text, nameof(Workspace), ErrorKind.Restricted);
             }
         }
 

@@ -392,47 +392,47 @@ namespace ObteTo.Gdm.Ide
 
         private void IdeFolders_DragDrop(object sender, IdeFolderDragNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderDragDrop, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderDragDrop, e));
         }
 
         private void IdeFolders_DragOver(object sender, IdeFolderDragNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderDragOver, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderDragOver, e));
         }
 
         private void IdeFolders_ItemDrag(object sender, IdeFolderDragNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderItemDrag, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderItemDrag, e));
         }
 
         private void IdeFolders_RightClick(object sender, IdeFolderNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderRightClick, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderRightClick, e));
         }
 
         private void IdeFolders_DoubleClick(object sender, IdeFolderNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderDoubleClick, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderDoubleClick, e));
         }
 
         private void IdeFolders_Click(object sender, IdeFolderNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderClick, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderClick, e));
         }
 
         private void IdeFolders_AfterSelect(object sender, IdeFolderNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderAfterSelect, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderAfterSelect, e));
         }
 
         private void IdeFolders_BeforeSelect(object sender, IdeFolderNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderBeforeSelect, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderBeforeSelect, e));
         }
 
         private void IdeFolders_BeforeExpand(object sender, IdeFolderNodeEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderBeforeExpand, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderBeforeExpand, e));
         }
 
         /// <summary>
@@ -442,32 +442,32 @@ namespace ObteTo.Gdm.Ide
         private void IdeFolders_Focused(object sender, HandleableEventArgs e)
         {
             _ComImpl.Folders.HasFocus = true;
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeFolderFocused, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.FolderFocused, e));
         }
 
         private void IdeTskMngr_Execute(object sender, IdeTaskCmdEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeTaskExecute, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.TaskExecute, e));
         }
 
         private void IdeTskMngr_Update(object sender, IdeTaskCmdEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeTaskUpdate, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.TaskUpdate, e));
         }
 
         private void IdeMenus_Execute(object sender, IdeMenuCmdEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeMenuExecute, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.MenuExecute, e));
         }
 
         private void IdeMenus_Update(object sender, IdeMenuActionEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeMenuUpdate, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.MenuUpdate, e));
         }
 
         private void IdeMenus_Notify(object sender, IdeMenuNotifyEventArgs e)
         {
-            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.IdeMenuNotify, e));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(ObteTo.Gdm.Extensibility.IdeMsg.MenuNotify, e));
         }
 
         private void frmWorkspace_Activated(object sender, EventArgs e)
