@@ -157,7 +157,7 @@ namespace ObteTo.Gcb.Extensibility
             uris = uris.ReplacePrefix( "curvedefinition" ).ToArray();
 
             // raises on action
-            base.RaiseOnAction( this, new ExecutionEventArgs( uris.FirstOrDefault(), ExecutionMethod.Default ) );
+            base.RaiseOnAction( this, new ExecutionEventArgs( uris.FirstOrDefault(), ExecutionMethod.None ) );
 
             // done
             return string.Empty;

@@ -18,7 +18,6 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.UI;
-using FrameworkCommand = global::ObteTo.Gdm.Localization.FrameworkCommand;
 
 namespace ObteTo.Gcb.Extensibility
 {
@@ -431,7 +430,7 @@ namespace ObteTo.Gcb.Extensibility
 
 		private void DataChart_MouseLeave(object sender, EventArgs e)
 		{
-			ResetToolTips(DataChartToolTipType.Point);
+			ResetToolTips(DataChartToolTipType.Data);
 			ResetSeriesPointTool();
 			_ChartTipHit = Point.Empty;
 		}

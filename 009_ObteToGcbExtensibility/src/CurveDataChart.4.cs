@@ -194,7 +194,7 @@ namespace ObteTo.Gcb.Extensibility
 				case "Value":
 					// This parse feeds the (Double) cast in CellValuePushed. It runs only in the
 					// product view, matching the edit guard there.
-					e.ParseCellValue(BaseType.Number);
+					e.ParseCellValue(BaseType.Numeric);
 					break;
 			}
 		}
@@ -226,12 +226,12 @@ namespace ObteTo.Gcb.Extensibility
 	            // place of the cell text.
 	            case "Status":
 		            e.PaintBackground(e.ClipBounds, true);
-		            _Statuses.DrawStatusInfo(_CurveTenors[_ViewTenors[e.RowIndex]].StatusInformation, QualityStatus.Warning, e);
+		            _Statuses.DrawStatusInfo(_CurveTenors[_ViewTenors[e.RowIndex]].StatusInformation, QualityStatus.Plausible, e);
 		            e.Handled = true;
 		            break;
 	            case "FailedStatus":
 		            e.PaintBackground(e.ClipBounds, true);
-		            _Statuses.DrawStatusInfo(_CurveTenors[_ViewTenors[e.RowIndex]].StatusInformation, QualityStatus.Error, e);
+		            _Statuses.DrawStatusInfo(_CurveTenors[_ViewTenors[e.RowIndex]].StatusInformation, QualityStatus.Failed, e);
 		            e.Handled = true;
 		            break;
 			}
@@ -260,7 +260,7 @@ namespace ObteTo.Gcb.Extensibility
 			// The hit position and origin are stored before the menu opens, so menu commands act
 			// on the clicked cell.
 			_GridHitInfo = DataGrid.HitTest(e.X, e.Y);
-			_HitOrigin = DataChartViewMode.Table;
+			_HitOrigin = DataChartViewMode.Grid;
 			if (e.Button == MouseButtons.Right) ShowGridMenu();
 
 		}
@@ -484,17 +484,17 @@ namespace ObteTo.Gcb.Extensibility
         [DefaultValue(true)]
 		private bool AllowDragPoint
 		{
-			get => _Options.HasFlag(DataChartOption.AllowDragPoints);
-			set => _Options = value ? _Options | DataChartOption.AllowDragPoints : _Options & ~DataChartOption.AllowDragPoints;
+			get => _Options.HasFlag(DataChartOption.DragPoint);
+			set => _Options = value ? _Options | DataChartOption.DragPoint : _Options & ~DataChartOption.DragPoint;
 		}
 		
 		[DefaultValue(false)]
 		public bool ShowUnseenTenors
 		{
-			get => _Options.HasFlag(DataChartOption.ShowUnseenData);
+			get => _Options.HasFlag(DataChartOption.UnseenTenors);
 			// Flag-only options store the bit without refreshing the chart. Their effect shows on
 			// the next load or redraw.
-			set { if (value != ShowUnseenTenors) _Options = value ? _Options | DataChartOption.ShowUnseenData : _Options & ~DataChartOption.ShowUnseenData; }
+			set { if (value != ShowUnseenTenors) _Options = value ? _Options | DataChartOption.UnseenTenors : _Options & ~DataChartOption.UnseenTenors; }
 		}
 
 		[DefaultValue(false)]
@@ -508,26 +508,26 @@ namespace ObteTo.Gcb.Extensibility
 		[DefaultValue(false)]
 		private bool ShowStatuses
 		{
-			get => _Options.HasFlag(DataChartOption.ShowStatuses);
-			set => _Options = value ? _Options | DataChartOption.ShowStatuses : _Options & ~DataChartOption.ShowStatuses;
+			get => _Options.HasFlag(DataChartOption.Statuses);
+			set => _Options = value ? _Options | DataChartOption.Statuses : _Options & ~DataChartOption.Statuses;
 		}
 
         bool IDataChart.ShowActions { get => ShowActions; set => ShowActions = value; }
         [DefaultValue(false)]
 		private bool ShowActions
 		{
-			get => _Options.HasFlag(DataChartOption.ShowActions);
-			set => _Options = value ? _Options | DataChartOption.ShowActions : _Options & ~DataChartOption.ShowActions;
+			get => _Options.HasFlag(DataChartOption.Actions);
+			set => _Options = value ? _Options | DataChartOption.Actions : _Options & ~DataChartOption.Actions;
 		}
 
 		[DefaultValue(false)]
 		public bool ShowLabels
 		{
-			get => _Options.HasFlag(DataChartOption.ShowLabels);
+			get => _Options.HasFlag(DataChartOption.Labels);
 			set
 			{
 				if (value == ShowLabels) return;
-				_Options = value ? _Options | DataChartOption.ShowLabels : _Options & ~DataChartOption.ShowLabels;
+				_Options = value ? _Options | DataChartOption.Labels : _Options & ~DataChartOption.Labels;
 				ToggleLabels();
 			}
 		}
@@ -535,11 +535,11 @@ namespace ObteTo.Gcb.Extensibility
 		[DefaultValue(false)]
 		public bool ShowLegends
 		{
-			get => _Options.HasFlag(DataChartOption.ShowLegends);
+			get => _Options.HasFlag(DataChartOption.Legends);
 			set
 			{
 				if (value == ShowLegends) return;
-				_Options = value ? _Options | DataChartOption.ShowLegends : _Options & ~DataChartOption.ShowLegends;
+				_Options = value ? _Options | DataChartOption.Legends : _Options & ~DataChartOption.Legends;
 				ToggleLegends();
 			}
 		}
@@ -571,11 +571,11 @@ namespace ObteTo.Gcb.Extensibility
 		[DefaultValue(false)]
 		public bool AllowRotate
 		{
-			get => _Options.HasFlag(DataChartOption.AllowRotate);
+			get => _Options.HasFlag(DataChartOption.Rotate);
 			set
 			{
 				if (value == AllowRotate) return;
-				_Options = value ? _Options | DataChartOption.AllowRotate : _Options & ~DataChartOption.AllowRotate;
+				_Options = value ? _Options | DataChartOption.Rotate : _Options & ~DataChartOption.Rotate;
                 ToggleRotate();
 			}
 		}
@@ -595,11 +595,11 @@ namespace ObteTo.Gcb.Extensibility
 		[DefaultValue(false)]
 		public bool ShowHeader
         {
-			get => _Options.HasFlag(DataChartOption.ShowHeader);
+			get => _Options.HasFlag(DataChartOption.Header);
 			set
             {
 				if(value == ShowHeader) return;
-				_Options = value ? _Options | DataChartOption.ShowHeader : _Options & ~DataChartOption.ShowHeader;
+				_Options = value ? _Options | DataChartOption.Header : _Options & ~DataChartOption.Header;
                 DataChart.Header.Visible = value;
             }
         }
@@ -607,11 +607,11 @@ namespace ObteTo.Gcb.Extensibility
         [DefaultValue(false)]
 		public bool ShowFooter
         {
-			get => _Options.HasFlag(DataChartOption.ShowFooter);
+			get => _Options.HasFlag(DataChartOption.Footer);
             set
             {
 				if(value == ShowFooter) return;
-				_Options = value ? _Options | DataChartOption.ShowFooter : _Options & ~DataChartOption.ShowFooter;
+				_Options = value ? _Options | DataChartOption.Footer : _Options & ~DataChartOption.Footer;
                 DataChart.Footer.Visible = value;
             }
         }
@@ -619,8 +619,8 @@ namespace ObteTo.Gcb.Extensibility
 		[DefaultValue(true)]
 		public bool UseTextAxis
 		{
-			get => _Options.HasFlag(DataChartOption.UseTextAxis);
-			set { if (value != UseTextAxis) _Options = value ? _Options | DataChartOption.UseTextAxis : _Options & ~DataChartOption.UseTextAxis; }
+			get => _Options.HasFlag(DataChartOption.TextAxis);
+			set { if (value != UseTextAxis) _Options = value ? _Options | DataChartOption.TextAxis : _Options & ~DataChartOption.TextAxis; }
 		}
 		
 		[DefaultValue(false)]
@@ -646,18 +646,18 @@ namespace ObteTo.Gcb.Extensibility
 				ReportMode = value.HasFlag(DataChartOption.ReportMode);
 				Restricted = value.HasFlag(DataChartOption.Restricted);
 				LiveUpdates = value.HasFlag(DataChartOption.LiveUpdates);
-				UseTextAxis = value.HasFlag(DataChartOption.UseTextAxis);
-				ShowFooter = value.HasFlag(DataChartOption.ShowFooter);
-				ShowHeader = value.HasFlag(DataChartOption.ShowHeader);
-				ShowLabels = value.HasFlag(DataChartOption.ShowLabels);
-				ShowLegends = value.HasFlag(DataChartOption.ShowLegends);
-				AllowRotate = value.HasFlag(DataChartOption.AllowRotate);
+				UseTextAxis = value.HasFlag(DataChartOption.TextAxis);
+				ShowFooter = value.HasFlag(DataChartOption.Footer);
+				ShowHeader = value.HasFlag(DataChartOption.Header);
+				ShowLabels = value.HasFlag(DataChartOption.Labels);
+				ShowLegends = value.HasFlag(DataChartOption.Legends);
+				AllowRotate = value.HasFlag(DataChartOption.Rotate);
 				View3D = value.HasFlag(DataChartOption.View3D);
 				// The status and action flags are always cleared here, whatever the incoming value
 				// holds.
 				ShowStatuses = false;
 				ShowActions = false;
-				ShowUnseenTenors = value.HasFlag(DataChartOption.ShowUnseenData);
+				ShowUnseenTenors = value.HasFlag(DataChartOption.UnseenTenors);
 				ShowTenorSources = value.HasFlag(DataChartOption.ShowDataSources);
 				ZoomAnimation = value.HasFlag(DataChartOption.ZoomAnimation);
 				ZoomHistory = value.HasFlag(DataChartOption.ZoomHistory);

@@ -185,12 +185,12 @@ namespace ObteTo.Gcb.Extensibility
                 }
                 else if (chartSetting.Type == typeof(Steema.TeeChart.Legend) && string.Compare(chartSetting.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    _Options = DataChart.Legend.Visible ? _Options | DataChartOption.ShowLegend : _Options & ~DataChartOption.ShowLegend;
+                    _Options = DataChart.Legend.Visible ? _Options | DataChartOption.Legends : _Options & ~DataChartOption.Legends;
                 }
                 else if (typeof(Steema.TeeChart.Title).IsAssignableFrom(chartSetting.Type) && string.Compare(chartSetting.Name, "Visible", StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    _Options = DataChart.Header.Visible ? _Options | DataChartOption.ShowHeader : _Options & ~DataChartOption.ShowHeader;
-                    _Options = DataChart.Footer.Visible ? _Options | DataChartOption.ShowFooter : _Options & ~DataChartOption.ShowFooter;
+                    _Options = DataChart.Header.Visible ? _Options | DataChartOption.Header : _Options & ~DataChartOption.Header;
+                    _Options = DataChart.Footer.Visible ? _Options | DataChartOption.Footer : _Options & ~DataChartOption.Footer;
                 }
                 else if (typeof(Series).IsAssignableFrom(chartSetting.Type) && string.Compare(chartSetting.Name, "Color", StringComparison.OrdinalIgnoreCase) == 0)
                 {

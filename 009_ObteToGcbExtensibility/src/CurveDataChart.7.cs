@@ -696,15 +696,15 @@ public partial class CurveDataChart : UserControl, IDataChartExt, IPersistence, 
             Name = GetType().Name,
         };
 
-        data.Properties.Add(new PropertyItem("Options", BaseType.FixedPoint, Convert.ToInt32(_Options)));
-        data.Properties.Add(new PropertyItem("ChartType", BaseType.FixedPoint, Convert.ToInt32(_ChartType)));
+        data.Properties.Add(new PropertyItem("Options", BaseType.Numeric, Convert.ToInt32(_Options)));
+        data.Properties.Add(new PropertyItem("ChartType", BaseType.Numeric, Convert.ToInt32(_ChartType)));
         // Enum values are stored as integers, so reordering these enums would change what saved
         // layouts load as.
-        data.Properties.Add(new PropertyItem("SurfaceType", BaseType.FixedPoint, Convert.ToInt32(_SurfaceType)));
-        data.Properties.Add(new PropertyItem("ChartTheme", BaseType.FixedPoint, Convert.ToInt32(_ChartTheme)));
-        data.Properties.Add(new PropertyItem("ChartPalette", BaseType.FixedPoint, Convert.ToInt32(_ChartPalette)));
-        data.Properties.Add(new PropertyItem("ViewMode", BaseType.FixedPoint, Convert.ToInt32(_ViewMode)));
-        data.Properties.Add(new PropertyItem("GridPlacement", BaseType.FixedPoint, Convert.ToInt32(_GridPlacement)));
+        data.Properties.Add(new PropertyItem("SurfaceType", BaseType.Numeric, Convert.ToInt32(_SurfaceType)));
+        data.Properties.Add(new PropertyItem("ChartTheme", BaseType.Numeric, Convert.ToInt32(_ChartTheme)));
+        data.Properties.Add(new PropertyItem("ChartPalette", BaseType.Numeric, Convert.ToInt32(_ChartPalette)));
+        data.Properties.Add(new PropertyItem("ViewMode", BaseType.Numeric, Convert.ToInt32(_ViewMode)));
+        data.Properties.Add(new PropertyItem("GridPlacement", BaseType.Numeric, Convert.ToInt32(_GridPlacement)));
 
         // The uris the control was opened with are stored, not the ones currently shown.
         data.Uris = _OriginalUris;
@@ -722,11 +722,11 @@ public partial class CurveDataChart : UserControl, IDataChartExt, IPersistence, 
             var columnInfo = (DataCharts.ColumnStateInfo)entry.Value;
 
             var item = new NodeItem { Name = entry.Key.ToString() };
-            item.ChildItems.Add(new NodeItem("Color", BaseType.FixedPoint, columnInfo.Color.ToArgb()));
-            item.ChildItems.Add(new NodeItem("Width", BaseType.FixedPoint, columnInfo.Width));
-            item.ChildItems.Add(new NodeItem("DisplayIndex", BaseType.FixedPoint, columnInfo.DisplayIndex));
-            item.ChildItems.Add(new NodeItem("Visible", BaseType.Flag, columnInfo.Visible));
-            item.ChildItems.Add(new NodeItem("Type", BaseType.FixedPoint, Convert.ToInt32(columnInfo.ChartType)));
+            item.ChildItems.Add(new NodeItem("Color", BaseType.Numeric, columnInfo.Color.ToArgb()));
+            item.ChildItems.Add(new NodeItem("Width", BaseType.Numeric, columnInfo.Width));
+            item.ChildItems.Add(new NodeItem("DisplayIndex", BaseType.Numeric, columnInfo.DisplayIndex));
+            item.ChildItems.Add(new NodeItem("Visible", BaseType.Boolean, columnInfo.Visible));
+            item.ChildItems.Add(new NodeItem("Type", BaseType.Numeric, Convert.ToInt32(columnInfo.ChartType)));
             // A column without a series stores settings obtained from a null series.
             item.ChildItems.Add(new NodeItem("Settings") { ChildItems = DataCharts.GetSettings(columnInfo.Column?.Series) });
 

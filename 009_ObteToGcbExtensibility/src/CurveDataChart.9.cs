@@ -35,7 +35,7 @@ namespace ObteTo.Gcb.Extensibility
 			blTenors.Clear();
 			// "All" is always the first band entry, which the check on blTenors[0] below depends
 			// on.
-			blTenors.Add((int)TenorCategory.All, TenorCategory.All.ToString(), BandList.BandState.Select);
+			blTenors.Add((int)TenorCategory.All, TenorCategory.All.ToString(), BandList.BandState.Selected);
 			// Tenors that fall into no category hide the band instead of showing only "All".
 			if (tenorCategories != 0)
 			{
@@ -96,7 +96,7 @@ namespace ObteTo.Gcb.Extensibility
 			DataGrid.Invalidate();
 			// The chart points are only patched when _ViewMode is zero, or in chart-only mode with
 			// exactly one series; otherwise the grid repaint is the whole update.
-			if (_ViewMode != 0 && (_ViewMode != DataChartViewMode.ChartOnly || ((System.Collections.CollectionBase)(object)_SeriesList).Count != 1))
+			if (_ViewMode != 0 && (_ViewMode != DataChartViewMode.Chart || ((System.Collections.CollectionBase)(object)_SeriesList).Count != 1))
 			{
 				return;
 			}
@@ -487,7 +487,7 @@ namespace ObteTo.Gcb.Extensibility
 					break;
 				}
 			}
-			else if (_ViewMode == DataChartViewMode.ChartOnly)
+			else if (_ViewMode == DataChartViewMode.Chart)
 			{
 				RepositionBands(pnlChart);
 				DkPane1.ShowPane(1410);

@@ -101,9 +101,9 @@ namespace ObteTo.Gcb.Extensibility
                     // This is a toggle. Any mode other than ChartOnly, including ChartSurface,
                     // returns to ChartOnly, so pressing Grid while in Surface mode goes back to
                     // the chart alone and does not switch to the grid.
-                    ViewMode = (_ViewMode == DataChartViewMode.ChartOnly) ?
-                        DataChartViewMode.ChartGrid :
-                        DataChartViewMode.ChartOnly;
+                    ViewMode = (_ViewMode == DataChartViewMode.Chart) ?
+                        DataChartViewMode.Both :
+                        DataChartViewMode.Chart;
                     e.Handled = true;
                     break;
 
@@ -111,9 +111,9 @@ namespace ObteTo.Gcb.Extensibility
 
                     // This works like the grid toggle. Leaving ChartSurface or ChartGrid always
                     // returns to ChartOnly first.
-                    ViewMode = (_ViewMode == DataChartViewMode.ChartOnly) ?
+                    ViewMode = (_ViewMode == DataChartViewMode.Chart) ?
                         DataChartViewMode.ChartSurface :
-                        DataChartViewMode.ChartOnly;
+                        DataChartViewMode.Chart;
                     e.Handled = true;
                     break;
 

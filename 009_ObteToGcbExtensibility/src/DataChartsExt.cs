@@ -93,17 +93,17 @@ namespace ObteTo.Gcb.Extensibility
             options = SettingsManager.GetValueAsBoolean("ChartLabels", false) ?
                 options | DataChartOption.DataValueMarks : options & ~DataChartOption.DataValueMarks;
             options = SettingsManager.GetValueAsBoolean("ChartLegends", false) ?
-                options | DataChartOption.ViewLegends : options & ~DataChartOption.ViewLegends;
+                options | DataChartOption.Legends : options & ~DataChartOption.Legends;
             options = SettingsManager.GetValueAsBoolean("ChartRotation", false) ?
-                options | DataChartOption.Rotatable : options & ~DataChartOption.Rotatable;
+                options | DataChartOption.Rotate : options & ~DataChartOption.Rotate;
             options = SettingsManager.GetValueAsBoolean("Chart3D", false) ?
-                options | DataChartOption.View3d : options & ~DataChartOption.View3d;
+                options | DataChartOption.View3D : options & ~DataChartOption.View3D;
             options = SettingsManager.GetValueAsBoolean("ChartDragPoint", false) ?
-                options | DataChartOption.DragMode : options & ~DataChartOption.DragMode;
+                options | DataChartOption.DragPoint : options & ~DataChartOption.DragPoint;
             options = SettingsManager.GetValueAsBoolean("ChartZoomHistory", false) ?
-                options | DataChartOption.EnableZoomHistory : options & ~DataChartOption.EnableZoomHistory;
+                options | DataChartOption.ZoomHistory : options & ~DataChartOption.ZoomHistory;
             options = SettingsManager.GetValueAsBoolean("ChartZoomAnimation", false) ?
-                options | DataChartOption.EnableZoomAnimation : options & ~DataChartOption.EnableZoomAnimation;
+                options | DataChartOption.ZoomAnimation : options & ~DataChartOption.ZoomAnimation;
             // Tenor sources, strict actions, unseen tenors and live updates are read only on first
             // application; later calls keep whatever the chart already has.
             if (initial)
@@ -111,7 +111,7 @@ namespace ObteTo.Gcb.Extensibility
                 if (dataChart is CurveDataChart)
                 {
                     options = SettingsManager.GetValueAsBoolean("TenorSources", false) ?
-                        options | DataChartOption.ShowTenorSources : options & ~DataChartOption.ShowTenorSources;
+                        options | DataChartOption.TenorSources : options & ~DataChartOption.TenorSources;
                 }
                 // Restricted curve charts never take these three options from settings.
                 if (!dataChart.Restricted && dataChart is CurveDataChart)
@@ -244,7 +244,7 @@ namespace ObteTo.Gcb.Extensibility
                             e.Graphics.DrawLines(FailedPen, GetGlyphPoints(e.CellBounds));
                         }
                         break;
-                    case QualityStatus.NotChecked:
+                    case QualityStatus.Unchecked:
                         if (ShowUnchecked)
                         {
                             e.Graphics.DrawLines(UncheckedPen, GetGlyphPoints(e.CellBounds));

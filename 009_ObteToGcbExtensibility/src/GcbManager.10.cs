@@ -52,25 +52,25 @@ namespace ObteTo.Gcb.Extensibility
 
 				// Raised with Edit after the clearing, so listeners treat it as a change to the
 				// whole list rather than to one item.
-				RaiseOnFinaliserProfile(this, new ExecutionEventArgs(ExecutionMethod.Edit));
+				RaiseOnFinaliserProfile(this, new ExecutionEventArgs(ExecutionMethod.Updated));
 			}
 
-			if (type.HasFlag(MetaType.CalendarType))
+			if (type.HasFlag(MetaType.CalendarTypes))
 			{
 				_CalendarTypes = null;
 
 				_SelCalendarType = null;
 
-				RaiseOnCalendarType(this, new ExecutionEventArgs(ExecutionMethod.Edit));
+				RaiseOnCalendarType(this, new ExecutionEventArgs(ExecutionMethod.Updated));
 			}
 
-			if (type.HasFlag(MetaType.UnitType))
+			if (type.HasFlag(MetaType.Units))
 			{
 				_Units = null;
 
 				_SelUnit = null;
 
-				RaiseOnUnitType(this, new ExecutionEventArgs(ExecutionMethod.Edit));
+				RaiseOnUnitType(this, new ExecutionEventArgs(ExecutionMethod.Updated));
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace ObteTo.Gcb.Extensibility
 				// they need from it before this method returns.
 				using (frmCurveView curveForm = new frmCurveView(this, uris, options))
 				{
-					curveForm.SetShowOptions(FormShowOption.InTray | FormShowOption.Modal);
+					curveForm.SetShowOptions(FormShowOption.InTray | FormShowOption.None);
 
 					DialogResult = curveForm.ShowDialog(owner);
 				}
@@ -164,7 +164,7 @@ namespace ObteTo.Gcb.Extensibility
 			{
 				using (frmCurveView curveForm = new frmCurveView(this, curves, options))
 				{
-					curveForm.SetShowOptions(FormShowOption.InTray | FormShowOption.Modal);
+					curveForm.SetShowOptions(FormShowOption.InTray | FormShowOption.None);
 
 					DialogResult = curveForm.ShowDialog(owner);
 				}
@@ -199,7 +199,7 @@ namespace ObteTo.Gcb.Extensibility
 			{
 				using (frmCurveView curveForm = new frmCurveView(this, shape, options))
 				{
-					curveForm.SetShowOptions(FormShowOption.InTray | FormShowOption.Modal);
+					curveForm.SetShowOptions(FormShowOption.InTray | FormShowOption.None);
 
 					DialogResult = curveForm.ShowDialog(owner);
 				}
@@ -263,7 +263,7 @@ namespace ObteTo.Gcb.Extensibility
 			{
 				using (frmCurveView curveForm = new frmCurveView(this, product, ondate, options))
 				{
-					curveForm.SetShowOptions(FormShowOption.InTray | FormShowOption.Modal);
+					curveForm.SetShowOptions(FormShowOption.InTray | FormShowOption.None);
 
 					DialogResult = curveForm.ShowDialog(owner);
 				}
@@ -438,7 +438,7 @@ namespace ObteTo.Gcb.Extensibility
 				// This format is built inline rather than by its own class. The calendar type and
 				// unit handlers both use it, so it is removed only once, after both of them.
 				ImportExportFormatHandler.AddHandler(
-					ImportExportFormatHandler.NewHandler(TransformFormat.MetaType, "Meta Types", ResModule.LoadResString(113), GlobalResources.LoadGlbResIcon(1100), 1100));
+					ImportExportFormatHandler.NewHandler(TransformFormat.GDMXGD21, "Meta Types", ResModule.LoadResString(113), GlobalResources.LoadGlbResIcon(1100), 1100));
 
 				ImportExportHandler.AddHandler(new CalendarTypeImportExportHandler(this));
 
@@ -499,7 +499,7 @@ namespace ObteTo.Gcb.Extensibility
 				ImportExportHandler.RemoveHandler(typeof(UnitImportExportHandler));
 				// Removed after the unit and calendar type handlers, the last users of the
 				// MetaType format.
-				ImportExportFormatHandler.RemoveHandler(TransformFormat.MetaType);
+				ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD21);
 			}
 		}
 

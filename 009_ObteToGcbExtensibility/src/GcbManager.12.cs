@@ -47,7 +47,7 @@ public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickTy
             {
                 task.Result = ConvertToPdf(ConvertToXml(types).OuterXml, ResModule.LoadResData("CALENDARTYPES_PDF", Encoding.UTF8));
             }
-            else if ((task.Format & ReportFormat.ExcelData) != 0)
+            else if ((task.Format & ReportFormat.Excel) != 0)
             {
                 // The column order given here is the order in the Excel output: Code, BaseType,
                 // Name, Description.

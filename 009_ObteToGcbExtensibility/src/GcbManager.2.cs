@@ -66,14 +66,14 @@ namespace ObteTo.Gcb.Extensibility
                     // Listeners get the move as a Delete of the old object followed by a Create of
                     // the new one, not as an Update, so a view can drop the node from its old
                     // place and insert it under the new parent.
-                    RaiseOnCurveFolder(this, new ExecutionEventArgs(source, ExecutionMethod.Delete));
+                    RaiseOnCurveFolder(this, new ExecutionEventArgs(source, ExecutionMethod.Deleted));
                     // If the new parent is not found in the cached tree, the folder is not added
                     // to the cache, yet the Create event is still raised.
                     if (string.IsNullOrEmpty(folder.Parent))
                         GetCurveFolders(folder.Kind).Add(folder);
                     else
                         GetCurveFolders(folder.Kind).FindChild(folder.Parent)?.ChildFolders.Add(folder);
-                    RaiseOnCurveFolder(this, new ExecutionEventArgs(folder, ExecutionMethod.Create));
+                    RaiseOnCurveFolder(this, new ExecutionEventArgs(folder, ExecutionMethod.Created));
                     // The caller's reference is replaced only on success, so afterwards it points
                     // at the folder object that now sits in the cache.
                     source = folder;
@@ -263,7 +263,7 @@ namespace ObteTo.Gcb.Extensibility
                     CurveGroups.Remove(group.Code);
                     // Reading CurveGroups here may load the list from the server if the cache was
                     // reset.
-                    RaiseOnCurveGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Delete));
+                    RaiseOnCurveGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -320,7 +320,7 @@ namespace ObteTo.Gcb.Extensibility
                     // The cached instance is updated in place, so existing references held by
                     // views see the new values, and the event carries that cached instance.
                     existing.CopyFrom(group);
-                    RaiseOnCurveGroup(this, new ExecutionEventArgs(existing, ExecutionMethod.Update));
+                    RaiseOnCurveGroup(this, new ExecutionEventArgs(existing, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -369,7 +369,7 @@ namespace ObteTo.Gcb.Extensibility
                     // Reading CurveGroups may trigger a full reload, and that reload can already
                     // contain the new group before it is added here.
                     CurveGroups.Add(group);
-                    RaiseOnCurveGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Create));
+                    RaiseOnCurveGroup(this, new ExecutionEventArgs(group, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -533,7 +533,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 using (var frm = new frmValidationRpt(this, result))
                 {
-                    frm.SetShowOptions(FormShowOption.CenterParent | FormShowOption.Modal);
+                    frm.SetShowOptions(FormShowOption.OwnerCenter | FormShowOption.None);
                     frm.ShowDialog(owner);
                 }
             }
@@ -870,7 +870,7 @@ namespace ObteTo.Gcb.Extensibility
                 }
                 // The List event is raised only on the first load; later reads return the cached
                 // list silently.
-                RaiseOnShapeDefinition(this, new ExecutionEventArgs(ExecutionMethod.List));
+                RaiseOnShapeDefinition(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
                 return _ShapeDefinitions;
             }
         }

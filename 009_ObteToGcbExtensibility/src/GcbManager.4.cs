@@ -40,7 +40,7 @@ namespace ObteTo.Gcb.Extensibility
               CurveDefinitions.Remove(__def);
 
               // Raised once per removed definition, after it has left the local list.
-              RaiseOnCurveDefinition(this, new ExecutionEventArgs(__def, ExecutionMethod.Remove));
+              RaiseOnCurveDefinition(this, new ExecutionEventArgs(__def, ExecutionMethod.Deleted));
             }
           }
 
@@ -199,7 +199,7 @@ namespace ObteTo.Gcb.Extensibility
         {
           using (var __dialog = new frmCurveHierarchy(this, _infos, __xml, context, product))
           {
-            __dialog.SetShowOptions(FormShowOption.Modal | FormShowOption.ShowInTaskbar);
+            __dialog.SetShowOptions(FormShowOption.None | FormShowOption.ShowInTaskbar);
             __dialog.ShowDialog(owner);
           }
         }
@@ -335,7 +335,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       // Curve inputs are emitted before product inputs, and curve inputs whose URI is not loaded
       // are skipped.
-      foreach (var __curInput in (context.Inputs.Where(ci => ci.Type == CurveInputType.Curve)))
+      foreach (var __curInput in (context.Inputs.Where(ci => ci.Type == CurveInputType.ForwardCurve)))
       {
         if (infos.TryGetValue(__curInput.Uri, out CurveDefinitionInfo curveInfo))
         {
@@ -365,7 +365,7 @@ namespace ObteTo.Gcb.Extensibility
         }
       }
 
-      foreach (var __prdInput in (context.Inputs.Where(ci => ci.Type == CurveInputType.Product)))
+      foreach (var __prdInput in (context.Inputs.Where(ci => ci.Type == CurveInputType.ForwardContract)))
       {
         var __child = parent.AddNode("product");
 
@@ -454,7 +454,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       var __rln = new RelationshipNode(info.Name, info.Uri);
 
-      foreach (var __input in info.Inputs.Where(input => input.Type == CurveInputType.Product))
+      foreach (var __input in info.Inputs.Where(input => input.Type == CurveInputType.ForwardContract))
         __rln.Items.Add(new RelationshipItem(__input.Product, $"Role: {__input.Role}\r\nSource: {__input.Source}\r\nProfile: {__input.Profile}\r\n"));
 
       // The description is appended only if it holds more than whitespace.

@@ -54,10 +54,10 @@ namespace ObteTo.Gcb.Extensibility {
 			// Open Curve Designer needs a plugin instance, a valid curve input and a curve
 			// designer as owner. If any of these is missing the button stays disabled, so case 842
 			// is reached only when GdmPlugin.Current is set.
-			popup.AddEx(XTPControlType.xtpControlButton, 842, "Open Curve Designer", CommandBarControlOption.BeginGroup).Enabled = GdmPlugin.Current != null && inputs[0].Type == CurveInputType.Curve && inputs[0].IsValid && owner is frmCurveDesigner;
-			popup.AddEx(XTPControlType.xtpControlButton, 1124, "View Product", CommandBarControlOption.BeginGroup).Enabled = inputs[0].Type == CurveInputType.Product && inputs[0].IsValid;
-			popup.AddEx(XTPControlType.xtpControlButton, 1411, "View Contract Data").Enabled = inputs[0].Type == CurveInputType.Product && inputs[0].IsValid;
-			popup.AddEx(XTPControlType.xtpControlButton, 921, "View Relationships", CommandBarControlOption.BeginGroup).Enabled = inputs[0].Type == CurveInputType.Curve && inputs[0].IsValid;
+			popup.AddEx(XTPControlType.xtpControlButton, 842, "Open Curve Designer", CommandBarControlOption.BeginGroup).Enabled = GdmPlugin.Current != null && inputs[0].Type == CurveInputType.ForwardCurve && inputs[0].IsValid && owner is frmCurveDesigner;
+			popup.AddEx(XTPControlType.xtpControlButton, 1124, "View Product", CommandBarControlOption.BeginGroup).Enabled = inputs[0].Type == CurveInputType.ForwardContract && inputs[0].IsValid;
+			popup.AddEx(XTPControlType.xtpControlButton, 1411, "View Contract Data").Enabled = inputs[0].Type == CurveInputType.ForwardContract && inputs[0].IsValid;
+			popup.AddEx(XTPControlType.xtpControlButton, 921, "View Relationships", CommandBarControlOption.BeginGroup).Enabled = inputs[0].Type == CurveInputType.ForwardCurve && inputs[0].IsValid;
 			popup.AddEx(XTPControlType.xtpControlButton, 1902, "View Hierarchy").Enabled = inputs[0].IsValid;
 			// With TPM_RETURNCMD the chosen id is returned instead of being sent as a command. If
 			// the popup is dismissed, no case matches and the method returns false.
@@ -109,7 +109,7 @@ namespace ObteTo.Gcb.Extensibility {
 				case 1902: {
 					// Curve inputs are looked up by Uri. Product inputs use the curve definition
 					// together with the product info.
-					if (inputs[0].Type == CurveInputType.Curve) {
+					if (inputs[0].Type == CurveInputType.ForwardCurve) {
 						ShowCurveHierarchy(inputs[0].Uri, owner is frmCurveDesigner ? null : owner, (owner is frmCurveDesigner));
 					} else {
 						ShowCurveHierarchy(definition, inputs[0].GetProduct<ProductInfo>(), owner is frmCurveDesigner ? null : owner, (owner is frmCurveDesigner));
@@ -130,10 +130,10 @@ namespace ObteTo.Gcb.Extensibility {
 			popup.Clear();
 			popup.AddEx(XTPControlType.xtpControlButton, 1825, "Products");
 			popup.AddEx(XTPControlType.xtpControlButton, 1234, "Forward Curves");
-			popup.AddEx(XTPControlType.xtpControlButton, 842, "Open Curve Designer", CommandBarControlOption.BeginGroup).Enabled = GdmPlugin.Current != null && input.Type == CurveInputType.Curve && input.IsValid && owner is frmCurveDesigner;
-			popup.AddEx(XTPControlType.xtpControlButton, 1124, "View Product", CommandBarControlOption.BeginGroup).Enabled = input.Type == CurveInputType.Product && input.IsValid;
-			popup.AddEx(XTPControlType.xtpControlButton, 1411, "View Contract Data").Enabled = input.Type == CurveInputType.Product && input.IsValid;
-			popup.AddEx(XTPControlType.xtpControlButton, 921, "View Relationships", CommandBarControlOption.BeginGroup).Enabled = input.Type == CurveInputType.Curve && input.IsValid;
+			popup.AddEx(XTPControlType.xtpControlButton, 842, "Open Curve Designer", CommandBarControlOption.BeginGroup).Enabled = GdmPlugin.Current != null && input.Type == CurveInputType.ForwardCurve && input.IsValid && owner is frmCurveDesigner;
+			popup.AddEx(XTPControlType.xtpControlButton, 1124, "View Product", CommandBarControlOption.BeginGroup).Enabled = input.Type == CurveInputType.ForwardContract && input.IsValid;
+			popup.AddEx(XTPControlType.xtpControlButton, 1411, "View Contract Data").Enabled = input.Type == CurveInputType.ForwardContract && input.IsValid;
+			popup.AddEx(XTPControlType.xtpControlButton, 921, "View Relationships", CommandBarControlOption.BeginGroup).Enabled = input.Type == CurveInputType.ForwardCurve && input.IsValid;
 			popup.AddEx(XTPControlType.xtpControlButton, 1902, "View Hierarchy").Enabled = input.IsValid;
 			int idx = popup.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD);
 			popup.Clear();
@@ -169,7 +169,7 @@ namespace ObteTo.Gcb.Extensibility {
 					ShowCurveRelationships(input.Uri, owner is frmCurveDesigner ? null : owner, (owner is frmCurveDesigner));
 				} break;
 				case 1902: {
-					if (input.Type == CurveInputType.Curve) {
+					if (input.Type == CurveInputType.ForwardCurve) {
 						ShowCurveHierarchy(input.Uri, owner is frmCurveDesigner ? null : owner, (owner is frmCurveDesigner));
 					} else {
 						ShowCurveHierarchy(definition, input.GetProduct<ProductInfo>(), owner is frmCurveDesigner ? null : owner, (owner is frmCurveDesigner));
@@ -190,10 +190,10 @@ namespace ObteTo.Gcb.Extensibility {
 			ReportRecordItem item = record[0];
 			int icon;
 			switch (input.Type) {
-				case CurveInputType.Product: {
+				case CurveInputType.ForwardContract: {
 					icon = 1825;
 				} break;
-				case CurveInputType.Curve: {
+				case CurveInputType.ForwardCurve: {
 					icon = 1234;
 				} break;
 				default: {
@@ -269,14 +269,14 @@ namespace ObteTo.Gcb.Extensibility {
 		/// <summary> Shows the <see cref="frmSelectProduct"/> for picking a product. </summary>
 		public DialogResult ShowSelectProduct(IWin32Window owner = null) {
 			// Overloads that take no options allow multiple selection.
-			return ShowSelectProduct(ObteTo.Gdm.SelectOption.AllowMultiple, owner);
+			return ShowSelectProduct(ObteTo.Gdm.SelectOption.MultiSelect, owner);
 		}
 
 		/// <summary> Shows the <see cref="frmSelectProduct"/> for picking a product. </summary>
 		/// <param name="criteria"></param>
 		/// <param name="owner"></param>
 		public DialogResult ShowSelectProduct(ProductSearchCriteria criteria, IWin32Window owner = null) {
-			return ShowSelectProduct(criteria, ObteTo.Gdm.SelectOption.AllowMultiple, owner);
+			return ShowSelectProduct(criteria, ObteTo.Gdm.SelectOption.MultiSelect, owner);
 		}
 
 		/// <summary> Shows the <see cref="frmSelectProduct"/> for picking a product. </summary>
@@ -398,7 +398,7 @@ namespace ObteTo.Gcb.Extensibility {
 				// The products are sent as a list of their ToString keys.
 				if (GcbAPI.DeleteProducts(prds.QuickList(p => p.ToString(), true))) {
 					// OnProduct is raised only after the API reports success.
-					RaiseOnProduct(this, new ExecutionEventArgs(products, ExecutionMethod.Delete));
+					RaiseOnProduct(this, new ExecutionEventArgs(products, ExecutionMethod.Deleted));
 					return true;
 				}
 			}
@@ -432,7 +432,7 @@ namespace ObteTo.Gcb.Extensibility {
 		protected internal bool DeleteProduct(ProductInfo product) {
 			using (new WaitCursor()) {
 				if (GcbAPI.DeleteProduct(product.ToString())) {
-					RaiseOnProduct(this, new ExecutionEventArgs(product, ExecutionMethod.Delete));
+					RaiseOnProduct(this, new ExecutionEventArgs(product, ExecutionMethod.Deleted));
 					return true;
 				}
 			}
@@ -465,7 +465,7 @@ namespace ObteTo.Gcb.Extensibility {
 				// The product is passed by ref, so the caller receives the instance the API
 				// returns.
 				if (GcbAPI.UpdateProduct(ref product)) {
-					RaiseOnProduct(this, new ExecutionEventArgs(product, ExecutionMethod.Update));
+					RaiseOnProduct(this, new ExecutionEventArgs(product, ExecutionMethod.Updated));
 					return true;
 				}
 			}
@@ -500,7 +500,7 @@ namespace ObteTo.Gcb.Extensibility {
 				// A product is created through the batch update call with a one-element array. The
 				// ref argument is not reassigned here.
 				if (GcbAPI.UpdateProducts(new Product[] { product })) {
-					RaiseOnProduct(this, new ExecutionEventArgs(product, ExecutionMethod.Create));
+					RaiseOnProduct(this, new ExecutionEventArgs(product, ExecutionMethod.Created));
 					return true;
 				}
 			}

@@ -106,7 +106,7 @@ namespace ObteTo.Gcb.Extensibility {
 
         // Raised after the wait cursor is gone, with the list already sorted and cached, so
         // handlers see the final list.
-        RaiseOnCurrencyProvider(this, new ExecutionEventArgs(ExecutionMethod.Read));
+        RaiseOnCurrencyProvider(this, new ExecutionEventArgs(ExecutionMethod.Cataloged));
         return _CurrencyProviders;
       }
       protected internal set => _CurrencyProviders = value;
@@ -209,7 +209,7 @@ namespace ObteTo.Gcb.Extensibility {
 
       int sv;
       switch (type) {
-      case QuickType.CurrencyProvider:
+      case QuickType.CurrencyProviders:
         foreach (var e in CurrencyProviders) {
           // A null name becomes an empty string, so the list never holds a null key.
           yield return new KeyValuePair<string, int>(e.Name ?? string.Empty, e.Id);
@@ -237,14 +237,14 @@ namespace ObteTo.Gcb.Extensibility {
           }
         }
         break;
-      case QuickType.TimeZone:
+      case QuickType.TimeZones:
         foreach (var sz in TimeZone.GetCodes()) {
           // The id is derived from the code text, so the same code always maps to the same id on
           // every call.
           yield return new KeyValuePair<string, int>(sz, CoreGlobals.ComputeId(sz));
         }
         break;
-      case QuickType.UnitDimension:
+      case QuickType.UnitDimensions:
         // The filter must be numeric and a defined UnitDimension. Anything else lists all
         // dimensions instead of the convertible ones. The (int) cast unboxes, so a numeric filter
         // that is not a boxed int, such as a string or a long, throws here.
@@ -350,9 +350,9 @@ namespace ObteTo.Gcb.Extensibility {
         _SelCriteria = null;
 
         _ProductFolders.Clear();
-        RaiseOnProduct(this, new ExecutionEventArgs(ExecutionMethod.Update));
+        RaiseOnProduct(this, new ExecutionEventArgs(ExecutionMethod.Updated));
       }
-      if (type.HasFlag(QuickType.CurrencyProviderEx) || type.HasFlag(QuickType.CurrencyProvider)) {
+      if (type.HasFlag(QuickType.CurrencyProviderEx) || type.HasFlag(QuickType.CurrencyProviders)) {
         // Only the cache is dropped. The next read of CurrencyProviders reloads it and raises the
         // Read event.
         _CurrencyProviders = null;

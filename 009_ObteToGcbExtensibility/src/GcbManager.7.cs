@@ -230,7 +230,7 @@ namespace ObteTo.Gcb.Extensibility
                 // The Refresh event is raised only on the read that loaded the list, after the
                 // wait cursor is disposed. Listeners that read RulePackages get the cached list
                 // back and do not start a second load.
-                RaiseOnRulePackage(this, new ExecutionEventArgs(ExecutionMethod.Refresh));
+                RaiseOnRulePackage(this, new ExecutionEventArgs(ExecutionMethod.Reset));
                 return _RulePackages;
             }
         }
@@ -303,7 +303,7 @@ namespace ObteTo.Gcb.Extensibility
             { var state = info.Version.VersionState; info.CopyFrom(package); info.Version.VersionState = state; }
             else
             { info.CopyFrom(package); }
-            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
         }
 
         /// <param name="package">The rule package to synchronize</param>
@@ -327,7 +327,7 @@ namespace ObteTo.Gcb.Extensibility
             if (info.Version.VersionState == state)
             { return; }
             info.Version.VersionState = state;
-            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+            RaiseOnRulePackage(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
         }
 
         /// <param name="package">The rule package to create</param>
@@ -348,7 +348,7 @@ namespace ObteTo.Gcb.Extensibility
                     // The created package is added to the cached info list, so it shows up without
                     // a reload.
                     RulePackages.Add(package);
-                    RaiseOnRulePackage(this, new ExecutionEventArgs(package, ExecutionMethod.Create));
+                    RaiseOnRulePackage(this, new ExecutionEventArgs(package, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -401,7 +401,7 @@ namespace ObteTo.Gcb.Extensibility
                     var state = package.Version.VersionState == DeployState.Unknown ? old.Version.VersionState : package.Version.VersionState;
                     old.CopyFrom(package);
                     old.Version.VersionState = state;
-                    RaiseOnRulePackage(this, new ExecutionEventArgs(old, ExecutionMethod.Update));
+                    RaiseOnRulePackage(this, new ExecutionEventArgs(old, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -440,7 +440,7 @@ namespace ObteTo.Gcb.Extensibility
                     // The instance that was passed in is removed, and that same instance is sent
                     // with the Delete event.
                     RulePackages.Remove(package);
-                    RaiseOnRulePackage(this, new ExecutionEventArgs(package, ExecutionMethod.Delete));
+                    RaiseOnRulePackage(this, new ExecutionEventArgs(package, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -489,7 +489,7 @@ namespace ObteTo.Gcb.Extensibility
                         if (pkg != default(RulePackageInfo))
                         {
                             RulePackages.Remove(pkg);
-                            RaiseOnRulePackage(this, new ExecutionEventArgs(pkg, ExecutionMethod.Delete));
+                            RaiseOnRulePackage(this, new ExecutionEventArgs(pkg, ExecutionMethod.Deleted));
                         }
                     }
                     return true;
@@ -595,7 +595,7 @@ namespace ObteTo.Gcb.Extensibility
                     _Scripts.Sort();
                 }
                 // The Refresh event is raised only on the read that actually loaded the scripts.
-                RaiseOnScript(this, new ExecutionEventArgs(ExecutionMethod.Refresh));
+                RaiseOnScript(this, new ExecutionEventArgs(ExecutionMethod.Reset));
                 return _Scripts;
             }
         }
@@ -649,7 +649,7 @@ namespace ObteTo.Gcb.Extensibility
             { var state = info.Version.VersionState; info.CopyFrom(script); info.Version.VersionState = state; }
             else
             { info.CopyFrom(script); }
-            RaiseOnScript(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+            RaiseOnScript(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
         }
 
         /// <param name="script">The script to synchronize</param>
@@ -672,7 +672,7 @@ namespace ObteTo.Gcb.Extensibility
             if (info.Version.VersionState == state)
             { return; }
             info.Version.VersionState = state;
-            RaiseOnScript(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+            RaiseOnScript(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
         }
 
         /// <param name="script">The script to create</param>
@@ -693,7 +693,7 @@ namespace ObteTo.Gcb.Extensibility
                     // The created script is added to the cached list so listeners see it without a
                     // reload. Reading Scripts may load the list first.
                     Scripts.Add(script);
-                    RaiseOnScript(this, new ExecutionEventArgs(script, ExecutionMethod.Create));
+                    RaiseOnScript(this, new ExecutionEventArgs(script, ExecutionMethod.Created));
                     return true;
                 }
             }

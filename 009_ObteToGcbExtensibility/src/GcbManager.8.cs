@@ -21,7 +21,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 if (GcbAPI.UpdateScript(ref script))
                 {
-                    ScriptInfo info = Scripts.Find(script.Uri, FindByMethod.ByUri);
+                    ScriptInfo info = Scripts.Find(script.Uri, FindByMethod.Uri);
                     // The server update already succeeded; a script absent from the cached list is
                     // still a success, so no listener is notified and no error is shown.
                     if (info == null)
@@ -32,7 +32,7 @@ namespace ObteTo.Gcb.Extensibility
                     // Must follow CopyFrom, which would otherwise overwrite the state chosen
                     // above.
                     info.Version.VersionState = check;
-                    RaiseOnScript(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+                    RaiseOnScript(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -67,7 +67,7 @@ namespace ObteTo.Gcb.Extensibility
                 if (GcbAPI.DeleteScript(script.Name, string.Empty))
                 {
                     Scripts.Remove(script);
-                    RaiseOnScript(this, new ExecutionEventArgs(script, ExecutionMethod.Delete));
+                    RaiseOnScript(this, new ExecutionEventArgs(script, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -111,11 +111,11 @@ namespace ObteTo.Gcb.Extensibility
                     {
                         // Local lookup is by URI; ScriptInfo entries whose URI differs in the
                         // cache are left in place.
-                        ScriptInfo info = Scripts.Find(del, FindByMethod.ByUri);
+                        ScriptInfo info = Scripts.Find(del, FindByMethod.Uri);
                         if (info != null)
                         {
                             Scripts.Remove(info);
-                            RaiseOnScript(this, new ExecutionEventArgs(info, ExecutionMethod.Delete));
+                            RaiseOnScript(this, new ExecutionEventArgs(info, ExecutionMethod.Deleted));
                         }
                     }
                     return true;
@@ -165,7 +165,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             // A null type means a new calendar type is being added, so only that path is gated by
             // the create permission; editing an existing type is not checked here.
-            if (type == null && !PolicyControl.CanCreate(MetaType.CalendarType))
+            if (type == null && !PolicyControl.CanCreate(MetaType.CalendarTypes))
             {
                 ErrorDialog.Show(GenericError.NotCreate);
                 // The stored DialogResult is set as well as returned so callers reading the
@@ -218,7 +218,7 @@ namespace ObteTo.Gcb.Extensibility
             Callback = TypeDialog_OnAction;
             Description = ResModule.LoadResString(205);
             // Returns null whenever the user does not confirm the selection.
-            if (ShowSelectType(MetaType.CalendarType, CalendarBaseType.BaseCalendar) != DialogResult.OK)
+            if (ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.BaseCalendar) != DialogResult.OK)
                 return null;
             return SelCalendarType;
         }
@@ -254,7 +254,7 @@ namespace ObteTo.Gcb.Extensibility
                     // Pushes the changed cache into CalendarInfo after every successful create,
                     // update and delete so both stay consistent.
                     SyncCalendar(type);
-                    RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -296,7 +296,7 @@ namespace ObteTo.Gcb.Extensibility
                     SyncCalendar(type);
                     // Listeners receive the cached instance, not the object returned by the
                     // server.
-                    RaiseOnCalendarType(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+                    RaiseOnCalendarType(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -308,7 +308,7 @@ namespace ObteTo.Gcb.Extensibility
                     ErrorDialog.Show(GenericError.ExecuteUpdate, GcbAPI.Exception);
                     // After a WrongDialect failure on update or create, the cached calendar types
                     // are reset, so they are not trusted to match the server any longer.
-                    ResetTypes(MetaType.CalendarType);
+                    ResetTypes(MetaType.CalendarTypes);
                     break;
                 case APIErrors.ObjectLocked:
                     ErrorDialog.Show(GenericError.NotUpdate, GcbAPI.Exception);
@@ -335,7 +335,7 @@ namespace ObteTo.Gcb.Extensibility
                     // after a create.
                     CalendarTypes.Add(type);
                     SyncCalendar(type);
-                    RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Create));
+                    RaiseOnCalendarType(this, new ExecutionEventArgs(type, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -345,7 +345,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 case APIErrors.WrongDialect:
                     ErrorDialog.Show(GenericError.ExecuteNew, GcbAPI.Exception);
-                    ResetTypes(MetaType.CalendarType);
+                    ResetTypes(MetaType.CalendarTypes);
                     break;
                 case APIErrors.ObjectLocked:
                     ErrorDialog.Show(GenericError.NotCreate, GcbAPI.Exception);
@@ -383,7 +383,7 @@ namespace ObteTo.Gcb.Extensibility
 
         public DialogResult ShowEditUnit(Unit type, IWin32Window owner = null)
         {
-            if (type == null && !PolicyControl.CanCreate(MetaType.Unit))
+            if (type == null && !PolicyControl.CanCreate(MetaType.Units))
             {
                 ErrorDialog.Show(GenericError.NotCreate);
                 DialogResult = DialogResult.Abort;
@@ -436,7 +436,7 @@ namespace ObteTo.Gcb.Extensibility
                     // Units have no calendar sync; only the cached list is updated and listeners
                     // notified.
                     Units.Remove(type.Code);
-                    RaiseOnUnitType(this, new ExecutionEventArgs(type, ExecutionMethod.Delete));
+                    RaiseOnUnitType(this, new ExecutionEventArgs(type, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -472,7 +472,7 @@ namespace ObteTo.Gcb.Extensibility
                     if (info == null)
                         return true;
                     info.CopyFrom(unit);
-                    RaiseOnUnitType(this, new ExecutionEventArgs(info, ExecutionMethod.Update));
+                    RaiseOnUnitType(this, new ExecutionEventArgs(info, ExecutionMethod.Updated));
                     return true;
                 }
             }
@@ -484,7 +484,7 @@ namespace ObteTo.Gcb.Extensibility
                     ErrorDialog.Show(GenericError.ExecuteUpdate, GcbAPI.Exception);
                     // After a WrongDialect failure on update or create, the cached units are
                     // reset.
-                    ResetTypes(MetaType.Unit);
+                    ResetTypes(MetaType.Units);
                     break;
                 case APIErrors.ObjectLocked:
                     ErrorDialog.Show(GenericError.NotUpdate, GcbAPI.Exception);
@@ -509,7 +509,7 @@ namespace ObteTo.Gcb.Extensibility
                 {
                     // Appended without re-sorting, as with calendar types.
                     Units.Add(unit);
-                    RaiseOnUnitType(this, new ExecutionEventArgs(unit, ExecutionMethod.Create));
+                    RaiseOnUnitType(this, new ExecutionEventArgs(unit, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -519,7 +519,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 case APIErrors.WrongDialect:
                     ErrorDialog.Show(GenericError.ExecuteNew, GcbAPI.Exception);
-                    ResetTypes(MetaType.Unit);
+                    ResetTypes(MetaType.Units);
                     break;
                 case APIErrors.ObjectLocked:
                     ErrorDialog.Show(GenericError.NotCreate, GcbAPI.Exception);

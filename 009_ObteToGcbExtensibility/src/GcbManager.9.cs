@@ -130,7 +130,7 @@ namespace ObteTo.Gcb.Extensibility
         if (GcbAPI.DeleteFinaliserProfile(profile.Code))
         {
           FinaliserProfiles.Remove(profile.Code);
-          RaiseOnFinaliserProfile(this, new ExecutionEventArgs(profile, ExecutionMethod.Delete));
+          RaiseOnFinaliserProfile(this, new ExecutionEventArgs(profile, ExecutionMethod.Deleted));
           return true;
         }
       }
@@ -169,7 +169,7 @@ namespace ObteTo.Gcb.Extensibility
           if (current == null)
             return true;
           current.CopyFrom(profile);
-          RaiseOnFinaliserProfile(this, new ExecutionEventArgs(current, ExecutionMethod.Update));
+          RaiseOnFinaliserProfile(this, new ExecutionEventArgs(current, ExecutionMethod.Updated));
           return true;
         }
       }
@@ -206,7 +206,7 @@ namespace ObteTo.Gcb.Extensibility
         if (GcbAPI.CreateFinaliserProfile(ref profile))
         {
           FinaliserProfiles.Add(profile);
-          RaiseOnFinaliserProfile(this, new ExecutionEventArgs(profile, ExecutionMethod.Add));
+          RaiseOnFinaliserProfile(this, new ExecutionEventArgs(profile, ExecutionMethod.Created));
           return true;
         }
       }
@@ -352,7 +352,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       switch (type)
       {
-        case MetaType.CalendarType:
+        case MetaType.CalendarTypes:
           if (filter != null && (filter is CalendarBaseType || Gdm.Core.Information.IsNumeric(filter)))
           {
             var bt = (CalendarBaseType)filter; // calendar's type
@@ -363,7 +363,7 @@ namespace ObteTo.Gcb.Extensibility
           foreach (var cal in CalendarTypes.Where(ct => !ct.IsDummy()))
             yield return new KeyValuePair<string, int>(cal.DisplayName, cal.Id);
           yield break;
-        case MetaType.UnitType:
+        case MetaType.Units:
           IEnumerable<Gcb.API.Unit> listOfUnit = Units;
           if (filter != null)
           {
@@ -612,8 +612,8 @@ namespace ObteTo.Gcb.Extensibility
     {
       switch (type)
       {
-        case MetaType.CalendarType: return CalendarTypes;
-        case MetaType.UnitType: return Units;
+        case MetaType.CalendarTypes: return CalendarTypes;
+        case MetaType.Units: return Units;
         case MetaType.FinaliserProfile: return FinaliserProfiles;
       }
       return null;
@@ -637,7 +637,7 @@ namespace ObteTo.Gcb.Extensibility
       }
 
       DialogResult = DialogResult.Cancel;
-      if (((type &= ~(MetaType.FinaliserReader | MetaType.FinaliserRevise)) & MetaType.Any) <= MetaType.None)
+      if (((type &= ~(MetaType.FinaliserReader | MetaType.FinaliserRevise)) & MetaType.All) <= MetaType.None)
         return DialogResult.Cancel;
       WaitCursor.Show();
       DialogResult = DialogResult.None;

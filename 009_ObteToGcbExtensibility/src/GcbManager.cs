@@ -206,7 +206,7 @@ namespace ObteTo.Gcb.Extensibility
 
         public DialogResult ShowAddCurveFolder(IWin32Window owner = null)
         {
-           return ShowAddCurveFolder(null, null, CurveFolderKind.MyCurveFolder, owner);
+           return ShowAddCurveFolder(null, null, CurveFolderKind.Private, owner);
         }
 
         public DialogResult ShowAddCurveFolder(CurveFolderKind kind, IWin32Window owner = null)
@@ -299,7 +299,7 @@ namespace ObteTo.Gcb.Extensibility
             DialogResult = DialogResult.Cancel;
 
             // Only folders of the two folder kinds can be moved; anything else returns Cancel.
-            if (sourcekind != CurveFolderKind.MyCurveFolder && sourcekind != CurveFolderKind.SharedCurveFolder)
+            if (sourcekind != CurveFolderKind.Private && sourcekind != CurveFolderKind.Shared)
             {
                 return DialogResult;
             }
@@ -401,7 +401,7 @@ namespace ObteTo.Gcb.Extensibility
 
             DialogResult = DialogResult.Cancel;
 
-            if (sourcekind != CurveFolderKind.MyCurveFolder && sourcekind != CurveFolderKind.SharedCurveFolder)
+            if (sourcekind != CurveFolderKind.Private && sourcekind != CurveFolderKind.Shared)
             {
                 return DialogResult;
             }
@@ -463,7 +463,7 @@ namespace ObteTo.Gcb.Extensibility
 
             // None is accepted here because the picker can return it, for example when the root of
             // the same tree was chosen. Any other kind besides the two folder kinds is refused.
-            if (kind != CurveFolderKind.MyCurveFolder && kind != CurveFolderKind.SharedCurveFolder &&
+            if (kind != CurveFolderKind.Private && kind != CurveFolderKind.Shared &&
                 kind != CurveFolderKind.None)
             {
                 return DialogResult;
@@ -497,7 +497,7 @@ namespace ObteTo.Gcb.Extensibility
             // Any kind other than MyCurveFolder is labelled as shared. For example, a private
             // folder whose full path is "Rates\EUR" becomes "My Folders\Rates\EUR", and a null
             // folder gives just the root label.
-            var folderpath = (kind == CurveFolderKind.MyCurveFolder) ? "My Folders" : "Shared Folders";
+            var folderpath = (kind == CurveFolderKind.Private) ? "My Folders" : "Shared Folders";
 
             if (folder != null)
             {
@@ -514,12 +514,12 @@ namespace ObteTo.Gcb.Extensibility
             // in neither.
             if (LocalCurveFolders.FindChild(id) != null)
             {
-                return CurveFolderKind.MyCurveFolder;
+                return CurveFolderKind.Private;
             }
 
             if (SharedCurveFolders.FindChild(id) != null)
             {
-                return CurveFolderKind.SharedCurveFolder;
+                return CurveFolderKind.Shared;
             }
 
             return CurveFolderKind.None;
@@ -540,7 +540,7 @@ namespace ObteTo.Gcb.Extensibility
         public CurveFolders GetCurveFolders(CurveFolderKind kind)
         {
             // Every kind except MyCurveFolder maps to the shared list, including None and Private.
-            return kind == CurveFolderKind.MyCurveFolder ? LocalCurveFolders : SharedCurveFolders;
+            return kind == CurveFolderKind.Private ? LocalCurveFolders : SharedCurveFolders;
         }
 
         public CurveFolders SharedCurveFolders
@@ -647,7 +647,7 @@ namespace ObteTo.Gcb.Extensibility
                             parent.ChildFolders.Remove(folder.Code);
                     }
 
-                    RaiseOnCurveFolder(this, new ExecutionEventArgs(folder, ExecutionMethod.Delete));
+                    RaiseOnCurveFolder(this, new ExecutionEventArgs(folder, ExecutionMethod.Deleted));
                     return true;
                 }
             }
@@ -663,7 +663,7 @@ namespace ObteTo.Gcb.Extensibility
                         ErrorDialog.Show(GenericError.CouldNotDeleteCurveFolder, folder.Name, GcbAPI.Exception, default(TaskDialogIcon));
                         break;
                     case APIErrors.AccessDenied:
-                        ErrorDialog.Show(GenericError.DeleteAccessDenied, GcbAPI.Exception, default(TaskDialogIcon));
+                        ErrorDialog.Show(GenericError.DeleteDenied, GcbAPI.Exception, default(TaskDialogIcon));
                         break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception, default(TaskDialogIcon));
@@ -700,7 +700,7 @@ namespace ObteTo.Gcb.Extensibility
                     // change. The event carries that cached instance, not the returned one.
                     current.CopyFrom(folder);
 
-                    RaiseOnCurveFolder(this, new ExecutionEventArgs(current, ExecutionMethod.Update));
+                    RaiseOnCurveFolder(this, new ExecutionEventArgs(current, ExecutionMethod.Updated));
 
                     return true;
                 }
@@ -717,7 +717,7 @@ namespace ObteTo.Gcb.Extensibility
                         this.ResetCurveGroups();
                         break;
                     case APIErrors.AccessDenied:
-                        ErrorDialog.Show(GenericError.UpdateAccessDenied, GcbAPI.Exception, default(TaskDialogIcon));
+                        ErrorDialog.Show(GenericError.UpdateDenied, GcbAPI.Exception, default(TaskDialogIcon));
                         break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception, default(TaskDialogIcon));
@@ -748,7 +748,7 @@ namespace ObteTo.Gcb.Extensibility
                 {
                     if (string.IsNullOrEmpty(folder.Parent))
                     {
-                        if (folder.Kind == CurveFolderKind.MyCurveFolder)
+                        if (folder.Kind == CurveFolderKind.Private)
                         {
                             LocalCurveFolders.Add(folder);
                         }
@@ -767,7 +767,7 @@ namespace ObteTo.Gcb.Extensibility
                             parent.ChildFolders.Add(folder);
                     }
 
-                    RaiseOnCurveFolder(this, new ExecutionEventArgs(folder, ExecutionMethod.Create));
+                    RaiseOnCurveFolder(this, new ExecutionEventArgs(folder, ExecutionMethod.Created));
                     return true;
                 }
             }
@@ -781,7 +781,7 @@ namespace ObteTo.Gcb.Extensibility
                         this.ResetCurveGroups();
                         break;
                     case APIErrors.AccessDenied:
-                        ErrorDialog.Show(GenericError.CreateAccessDenied, GcbAPI.Exception, default(TaskDialogIcon));
+                        ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception, default(TaskDialogIcon));
                         break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception, default(TaskDialogIcon));

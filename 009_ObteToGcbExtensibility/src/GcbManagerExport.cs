@@ -284,7 +284,7 @@ namespace ObteTo.Gcb.Extensibility
 				// Asks the main window to execute the finished curves through the transform
 				// pipeline in import mode.
 				global.SendMessage(this, new IdeMsgEventArgs(IdeMsg.ExecuteTransform,
-					IdeMsgOption.Message, new ExecutionEventArgs(batch, typeof(Curve), ExecutionMethod.RunInImport)));
+					IdeMsgOption.Message, new ExecutionEventArgs(batch, typeof(Curve), ExecutionMethod.Imported)));
 			}
 
 			/// <summary>
@@ -463,8 +463,8 @@ namespace ObteTo.Gcb.Extensibility
 				// The parameter names here must match the names SetParams and Update read.
 				PropertyItems	ep = new PropertyItems();
 
-				ep.Add(new PropertyItem("Dependents", BaseType.Bool, SettingsManager.GetValueAsBoolean("ExportCurveDependents", false)));
-				ep.Add(new PropertyItem("Dependencies", BaseType.Bool, SettingsManager.GetValueAsBoolean("ExportCurveDependencies", false)));
+				ep.Add(new PropertyItem("Dependents", BaseType.Boolean, SettingsManager.GetValueAsBoolean("ExportCurveDependents", false)));
+				ep.Add(new PropertyItem("Dependencies", BaseType.Boolean, SettingsManager.GetValueAsBoolean("ExportCurveDependencies", false)));
 
 				_ExportParameters = ep;
 			}

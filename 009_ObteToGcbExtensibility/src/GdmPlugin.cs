@@ -22,7 +22,7 @@ using WAClTaskDialog = Ixbetia.WinACL.TaskDialog;
 
 namespace ObteTo.Gcb.Extensibility
 {
-  [GdmExtension("7CD5BE28-87C4-45B8-9245-F9134E5474D9", ProductKind.Client | ProductKind.Gcb)]
+  [GdmExtension("7CD5BE28-87C4-45B8-9245-F9134E5474D9", ProductKind.CurveBuilder)]
   [GroupPolicy(@"ObteTo\Plugins", "DisableGcbRTPlugin")]
   [CLSCompliant(false)]
   public sealed partial class GdmPlugin : IdePlugin, IHandlerExt, IAppExt, IGcbAPI, IGdmBaseAPI, IStoreBase, ISubscriber
@@ -171,7 +171,7 @@ namespace ObteTo.Gcb.Extensibility
         // the confirmation first, then the error, and nothing is deleted.
         if (!PolicyControl.CanDelete(info.Uri))
         {
-          ErrorDialog.Show(GenericError.UpdatePermissionDenied, info.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+          ErrorDialog.Show(GenericError.UpdateDenied, info.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
           return;
         } // if
       } // if
@@ -548,7 +548,7 @@ namespace ObteTo.Gcb.Extensibility
           return;
         if (!PolicyControl.CanDelete(info.Uri))
         {
-          ErrorDialog.Show(GenericError.UpdatePermissionDenied, info.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+          ErrorDialog.Show(GenericError.UpdateDenied, info.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
           return;
         } // if
       } // if
@@ -993,15 +993,15 @@ namespace ObteTo.Gcb.Extensibility
           kind = CurveFolderKind.Private;
           break;
         case KeyRefType.CurveFolderShares:
-          kind = CurveFolderKind.Public;
+          kind = CurveFolderKind.Shared;
           break;
         case KeyRefType.CurveFolderLocal:
           parent = Manager.GetCurveFolders(CurveFolderKind.Private).FindChild(node_ki.Code);
           kind = CurveFolderKind.Private;
           break;
         case KeyRefType.CurveFolderShare:
-          parent = Manager.GetCurveFolders(CurveFolderKind.Public).FindChild(node_ki.Code);
-          kind = CurveFolderKind.Public;
+          parent = Manager.GetCurveFolders(CurveFolderKind.Shared).FindChild(node_ki.Code);
+          kind = CurveFolderKind.Shared;
           break;
       } // switch
       if (Manager.ShowAddCurveFolder(parent, null, kind) != DialogResult.OK)
@@ -1061,7 +1061,7 @@ namespace ObteTo.Gcb.Extensibility
           dropNode.Nodes.Add(dragNode);
         } // if
         else
-          ErrorDialog.Show(GenericError.UpdatePermissionDenied, dragFolder.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+          ErrorDialog.Show(GenericError.UpdateDenied, dragFolder.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
         return;
       } // if ... else
       if (Manager.ShowCopyCurveFolder(dragFolder, dropFolder, dropKind) != DialogResult.OK)
@@ -1134,7 +1134,7 @@ namespace ObteTo.Gcb.Extensibility
               tnParent.Nodes.Add(tnSelFolder);
           } // else
           break;
-        case CurveFolderKind.Public:
+        case CurveFolderKind.Shared:
           tnSelFolder.Name = KeyInfo.GetKey(KeyRefType.CurveFolderShare, selFolder.Code);
           if (String.IsNullOrEmpty(selFolder.Parent))
           {
@@ -1175,7 +1175,7 @@ namespace ObteTo.Gcb.Extensibility
               refType = KeyRefType.CurveFolderLocal;
               parent = Folders[KeyRefType.CurveFolderLocals];
               break;
-            case CurveFolderKind.Public:
+            case CurveFolderKind.Shared:
               refType = KeyRefType.CurveFolderShare;
               parent = Folders[KeyRefType.CurveFolderShares];
               break;
@@ -1191,7 +1191,7 @@ namespace ObteTo.Gcb.Extensibility
                 parent = Folders[KeyRefType.CurveFolderLocals].FindNode(KeyInfo.GetKey(KeyRefType.CurveFolderLocal, privFolder.Code), true);
               refType = KeyRefType.CurveFolderLocal;
               break;
-            case CurveFolderKind.Public:
+            case CurveFolderKind.Shared:
               CurveFolder shareFolder = Manager.SharedCurveFolders.FindChild(folder.Parent);
               if (shareFolder != null)
                 parent = Folders[KeyRefType.CurveFolderShares].FindNode(KeyInfo.GetKey(KeyRefType.CurveFolderShare, shareFolder.Code), true);
@@ -1784,7 +1784,7 @@ namespace ObteTo.Gcb.Extensibility
                 dropFolder = Manager.LocalCurveFolders.FindChild(e.DropNodeInfo.Code);
                 break;
               case KeyRefType.CurveFolderShare:
-                dropFolderKind = CurveFolderKind.Public;
+                dropFolderKind = CurveFolderKind.Shared;
                 dropFolder = Manager.SharedCurveFolders.FindChild(e.DropNodeInfo.Code);
                 break;
               // Dropping on the root node leaves dropFolder null, which makes the moved or copied
@@ -1793,7 +1793,7 @@ namespace ObteTo.Gcb.Extensibility
                 dropFolderKind = CurveFolderKind.Private;
                 break;
               case KeyRefType.CurveFolderShares:
-                dropFolderKind = CurveFolderKind.Public;
+                dropFolderKind = CurveFolderKind.Shared;
                 break;
               default:
                 break;

@@ -27,7 +27,7 @@ namespace ObteTo.Gcb.Extensibility {
         /// The base handling runs first, then the notification is relayed to the current plug-in,
         /// if any.
         /// </summary>
-        protected internal override void OnNotification(NotificationEventArgs e) {
+        protected override void OnNotification(NotificationEventArgs e) {
             base.OnNotification(e);
             GdmPlugin.Current?.RelayNotification(e);
         }

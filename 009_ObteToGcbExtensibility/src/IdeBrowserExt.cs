@@ -140,15 +140,15 @@ namespace ObteTo.Gcb.Extensibility
 					var rc = SetCurveDefinition(parent.Add(), info);
 					AddProducts(info, rc);
 
-					if((info.Permission & GdmPermissions.All) != GdmPermissions.All)
+					if((info.Permission & Permission.FullControl) != Permission.FullControl)
 						isTopParent = true;
 
 					// A cyclic node is labelled as an error and is not expanded. The break also
 					// stops the remaining siblings at this level from being added.
 					if(node.GetAttributeValueAsBoolean("cyclic"))
 					{
-						((ReportRecordItemText)rc[3]).Icon = 1762;
-						((ReportRecordItemText)rc[3]).Value = info.Name + " (Cyclic Error)";
+						((ReportRecordItem)rc[3]).Icon = 1762;
+						((ReportRecordItem)rc[3]).Value = info.Name + " (Cyclic Error)";
 						break;
 					}
 					// The child rows go under this record, and the Shield flag passes upward if
@@ -209,7 +209,7 @@ namespace ObteTo.Gcb.Extensibility
 			{
 				var rc = base.Records.Add();
 				SetCurveDefinition(rc, info);
-				if((info.Permission & GdmPermissions.All) != GdmPermissions.All)
+				if((info.Permission & Permission.FullControl) != Permission.FullControl)
 					isTopParent = true;
 			}
 
@@ -266,15 +266,15 @@ namespace ObteTo.Gcb.Extensibility
 		/// </summary>
 		private void AddProducts(CurveDefinitionInfo info, ReportRecord parent)
 		{
-			foreach(var input in info.Inputs.Where(input => input.Type == CurveInputType.Product))
+			foreach(var input in info.Inputs.Where(input => input.Type == CurveInputType.ForwardContract))
 			{
 				var product = input.GetProduct<ProductInfo>();
 				var rc = parent.Childs.Add();
 
-				((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 1124;
+				((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 1124;
 				rc.AddItem(string.Empty);
 				rc.AddItem(string.Empty);
-				((ReportRecordItemText)rc.AddItem(Strings.Trim(input.Product))).Icon = 1730;
+				((ReportRecordItem)rc.AddItem(Strings.Trim(input.Product))).Icon = 1730;
 				rc.AddItem(Strings.Trim(input.Source));
 				rc.AddItem(Strings.Trim(input.Role));
 				rc.AddItem(Strings.Trim(input.Profile));
@@ -303,7 +303,7 @@ namespace ObteTo.Gcb.Extensibility
 		/// </summary>
 		private ReportRecord SetCurveDefinition(ReportRecord rc, CurveDefinitionInfo info)
 		{
-			((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 112003;
+			((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 112003;
 			rc.AddItem(string.Empty).SetColumnShield(info.Permission);
 			// The version state shown is the best version's state when there is one, otherwise the
 			// current version's.
@@ -352,18 +352,18 @@ namespace ObteTo.Gcb.Extensibility
 								{
 									if(rx == null) return;
 									rx[2].SetVersionState((info.BestVersion ?? info.Version).VersionState);
-									((ReportRecordItemText)rx[3]).Value = Strings.Trim(info.Name);
-									((ReportRecordItemText)rx[4]).Value = Strings.Trim(info.Category);
-									((ReportRecordItemText)rx[7]).Value = Strings.Trim(Manager.GetBuildType(info));
-									((ReportRecordItemText)rx[8]).Value = info.RunType.ToString();
-									((ReportRecordItemText)rx[10]).Value = Strings.Trim(info.Commodity);
-									((ReportRecordItemText)rx[11]).Value = Strings.Trim(info.Product);
-									((ReportRecordItemText)rx[12]).Value = Strings.Trim(info.MarketBasis);
-									((ReportRecordItemText)rx[13]).Value = Strings.Trim(Manager.RulePackages.GetDisplayName(info.PreRulePackage));
-									((ReportRecordItemText)rx[14]).Value = Strings.Trim(Manager.RulePackages.GetDisplayName(info.PostRulePackage));
-									((ReportRecordItemText)rx[15]).Value = Strings.Trim(Strings.Trim(Manager.ValidationRulePackages.GetDisplayName(info.ValidationConfiguration?.RulePackage)));
-									((ReportRecordItemText)rx[16]).Value = Strings.Trim(info.Description);
-									((ReportRecordItemText)rx[17]).Value = Strings.Trim(info.Uri);
+									((ReportRecordItem)rx[3]).Value = Strings.Trim(info.Name);
+									((ReportRecordItem)rx[4]).Value = Strings.Trim(info.Category);
+									((ReportRecordItem)rx[7]).Value = Strings.Trim(Manager.GetBuildType(info));
+									((ReportRecordItem)rx[8]).Value = info.RunType.ToString();
+									((ReportRecordItem)rx[10]).Value = Strings.Trim(info.Commodity);
+									((ReportRecordItem)rx[11]).Value = Strings.Trim(info.Product);
+									((ReportRecordItem)rx[12]).Value = Strings.Trim(info.MarketBasis);
+									((ReportRecordItem)rx[13]).Value = Strings.Trim(Manager.RulePackages.GetDisplayName(info.PreRulePackage));
+									((ReportRecordItem)rx[14]).Value = Strings.Trim(Manager.RulePackages.GetDisplayName(info.PostRulePackage));
+									((ReportRecordItem)rx[15]).Value = Strings.Trim(Strings.Trim(Manager.ValidationRulePackages.GetDisplayName(info.ValidationConfiguration?.RulePackage)));
+									((ReportRecordItem)rx[16]).Value = Strings.Trim(info.Description);
+									((ReportRecordItem)rx[17]).Value = Strings.Trim(info.Uri);
 								});
 					Populate();
 				}
@@ -390,18 +390,18 @@ namespace ObteTo.Gcb.Extensibility
 				if(rx != null)
 				{
 					rx[2].SetVersionState((info.BestVersion ?? info.Version).VersionState);
-					((ReportRecordItemText)rx[3]).Value = Strings.Trim(info.Name);
-					((ReportRecordItemText)rx[4]).Value = Strings.Trim(info.Category);
-					((ReportRecordItemText)rx[7]).Value = Strings.Trim(Manager.GetBuildType(info));
-					((ReportRecordItemText)rx[8]).Value = info.RunType.ToString();
-					((ReportRecordItemText)rx[10]).Value = Strings.Trim(info.Commodity);
-					((ReportRecordItemText)rx[11]).Value = Strings.Trim(info.Product);
-					((ReportRecordItemText)rx[12]).Value = Strings.Trim(info.MarketBasis);
-					((ReportRecordItemText)rx[13]).Value = Strings.Trim(Manager.RulePackages.GetDisplayName(info.PreRulePackage));
-					((ReportRecordItemText)rx[14]).Value = Strings.Trim(Manager.RulePackages.GetDisplayName(info.PostRulePackage));
-					((ReportRecordItemText)rx[15]).Value = Strings.Trim(Strings.Trim(Manager.ValidationRulePackages.GetDisplayName(info.ValidationConfiguration?.RulePackage)));
-					((ReportRecordItemText)rx[16]).Value = Strings.Trim(info.Description);
-					((ReportRecordItemText)rx[17]).Value = Strings.Trim(info.Uri);
+					((ReportRecordItem)rx[3]).Value = Strings.Trim(info.Name);
+					((ReportRecordItem)rx[4]).Value = Strings.Trim(info.Category);
+					((ReportRecordItem)rx[7]).Value = Strings.Trim(Manager.GetBuildType(info));
+					((ReportRecordItem)rx[8]).Value = info.RunType.ToString();
+					((ReportRecordItem)rx[10]).Value = Strings.Trim(info.Commodity);
+					((ReportRecordItem)rx[11]).Value = Strings.Trim(info.Product);
+					((ReportRecordItem)rx[12]).Value = Strings.Trim(info.MarketBasis);
+					((ReportRecordItem)rx[13]).Value = Strings.Trim(Manager.RulePackages.GetDisplayName(info.PreRulePackage));
+					((ReportRecordItem)rx[14]).Value = Strings.Trim(Manager.RulePackages.GetDisplayName(info.PostRulePackage));
+					((ReportRecordItem)rx[15]).Value = Strings.Trim(Strings.Trim(Manager.ValidationRulePackages.GetDisplayName(info.ValidationConfiguration?.RulePackage)));
+					((ReportRecordItem)rx[16]).Value = Strings.Trim(info.Description);
+					((ReportRecordItem)rx[17]).Value = Strings.Trim(info.Uri);
 					Populate();
 				}
 				else if(!string.IsNullOrEmpty(ki.Code))
@@ -486,10 +486,10 @@ namespace ObteTo.Gcb.Extensibility
 			foreach(var info in defs)
 			{
 				var rc = base.Records.Add();
-				((ReportRecordItemText) rc.AddItem(string.Empty)).Icon = 112008;
+				((ReportRecordItem) rc.AddItem(string.Empty)).Icon = 112008;
 				// Shape rows always pass full permissions. The flag returned from SetColumnShield
 				// decides whether the Shield column is shown.
-				if(rc.AddItem(string.Empty).SetColumnShield(GdmPermissions.All)) isTopParent = true;
+				if(rc.AddItem(string.Empty).SetColumnShield(Permission.FullControl)) isTopParent = true;
 				rc.AddItem(Strings.Trim(info.Name));
 				rc.AddItem(Strings.Trim(info.Category));
 				rc.AddItem(Strings.Trim(GetBuildType(info)));
@@ -528,8 +528,8 @@ namespace ObteTo.Gcb.Extensibility
 				return;
 
 			var rc = base.Records.Add();
-			((ReportRecordItemText) rc.AddItem(string.Empty)).Icon = 112008;
-			rc.AddItem(string.Empty).SetColumnShield(GdmPermissions.All);
+			((ReportRecordItem) rc.AddItem(string.Empty)).Icon = 112008;
+			rc.AddItem(string.Empty).SetColumnShield(Permission.FullControl);
 			rc.AddItem(Strings.Trim(info.Name));
 			rc.AddItem(Strings.Trim(info.Category));
 			rc.AddItem(Strings.Trim(GetBuildType(info)));
@@ -560,12 +560,12 @@ namespace ObteTo.Gcb.Extensibility
 				var rx = Rows.Cast<ReportRow>().FirstOrDefault(rw => !rw.GroupRow && rw.Record.Tag is ShapeDefinition && ((ShapeDefinition)rw.Record.Tag).Id == info.Id)?.Record;
 				if(rx == null)
 					return;
-				((ReportRecordItemText)rx[2]).Value = Strings.Trim(info.Name);
-				((ReportRecordItemText)rx[3]).Value = Strings.Trim(info.Category);
-				((ReportRecordItemText)rx[4]).Value = Strings.Trim(GetBuildType(info));
-				((ReportRecordItemText)rx[5]).Value = info.RunType.ToString();
-				((ReportRecordItemText)rx[6]).Value = Strings.Trim(info.Uri);
-				((ReportRecordItemText)rx[7]).Value = Strings.Trim(info.Description);
+				((ReportRecordItem)rx[2]).Value = Strings.Trim(info.Name);
+				((ReportRecordItem)rx[3]).Value = Strings.Trim(info.Category);
+				((ReportRecordItem)rx[4]).Value = Strings.Trim(GetBuildType(info));
+				((ReportRecordItem)rx[5]).Value = info.RunType.ToString();
+				((ReportRecordItem)rx[6]).Value = Strings.Trim(info.Uri);
+				((ReportRecordItem)rx[7]).Value = Strings.Trim(info.Description);
 				Populate();
 			}
 			else if(!string.IsNullOrEmpty(ki.Code))
@@ -659,8 +659,8 @@ namespace ObteTo.Gcb.Extensibility
 			foreach(var info in defs)
 			{
 				var rc = base.Records.Add();
-				((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 1265;
-				if(rc.AddItem(string.Empty).SetColumnShield(GdmPermissions.All)) isTopParent = true;
+				((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 1265;
+				if(rc.AddItem(string.Empty).SetColumnShield(Permission.FullControl)) isTopParent = true;
 				rc.AddItem(string.Empty).SetVersionState(info.Version.VersionState);
 				rc.AddItem(Strings.Trim(info.Name));
 				rc.AddItem(Strings.Trim(info.Category));
@@ -704,7 +704,7 @@ namespace ObteTo.Gcb.Extensibility
 				return;
 
 			var rc = base.Records.Add();
-			((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 1265;
+			((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 1265;
 			rc.AddItem(string.Empty);
 			rc.AddItem(string.Empty).SetVersionState((info.BestVersion ?? info.Version).VersionState);
 			rc.AddItem(Strings.Trim(info.Name));
@@ -736,13 +736,13 @@ namespace ObteTo.Gcb.Extensibility
 				if(rx == null)
 					return;
 				rx[2].SetVersionState((info.BestVersion ?? info.Version).VersionState);
-				((ReportRecordItemText)rx[3]).Value = Strings.Trim(info.Name);
-				((ReportRecordItemText)rx[4]).Value = Strings.Trim(info.Category);
-				((ReportRecordItemText)rx[5]).Value = info.Type.ToString();
-				((ReportRecordItemText)rx[6]).Value = Strings.Trim(info.Description);
-				((ReportRecordItemText)rx[7]).Value = Strings.Trim(info.Uri);
+				((ReportRecordItem)rx[3]).Value = Strings.Trim(info.Name);
+				((ReportRecordItem)rx[4]).Value = Strings.Trim(info.Category);
+				((ReportRecordItem)rx[5]).Value = info.Type.ToString();
+				((ReportRecordItem)rx[6]).Value = Strings.Trim(info.Description);
+				((ReportRecordItem)rx[7]).Value = Strings.Trim(info.Uri);
 				rx[8].SetValue((info.BestVersion ?? info.Version).ModifiedDate, GlobalSettings.ShortDateTimeFormat, autoSort: "Modified Date");
-				((ReportRecordItemText)rx[9]).Value = Strings.Trim((info.BestVersion ?? info.Version).ModifiedBy);
+				((ReportRecordItem)rx[9]).Value = Strings.Trim((info.BestVersion ?? info.Version).ModifiedBy);
 				Populate();
 			}
 			else if(!string.IsNullOrEmpty(ki.Code))
@@ -825,8 +825,8 @@ namespace ObteTo.Gcb.Extensibility
 			foreach(var info in defs)
 			{
 				var rc = base.Records.Add();
-				((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 1178;
-				if(rc.AddItem(string.Empty).SetColumnShield(GdmPermissions.All)) isTopParent = true;
+				((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 1178;
+				if(rc.AddItem(string.Empty).SetColumnShield(Permission.FullControl)) isTopParent = true;
 				rc.AddItem(string.Empty).SetVersionState(info.Version.VersionState);
 				rc.AddItem(Strings.Trim(info.Name));
 				rc.AddItem(Strings.Trim(info.Category));
@@ -867,7 +867,7 @@ namespace ObteTo.Gcb.Extensibility
 				return;
 
 			var rc = base.Records.Add();
-			((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 1178;
+			((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 1178;
 			rc.AddItem(string.Empty);
 			rc.AddItem(string.Empty).SetVersionState(info.Version.VersionState);
 			rc.AddItem(Strings.Trim(info.Name));
@@ -899,13 +899,13 @@ namespace ObteTo.Gcb.Extensibility
 				if(rx == null)
 					return;
 				rx[2].SetVersionState(info.Version.VersionState);
-				((ReportRecordItemText)rx[3]).Value = Strings.Trim(info.Name);
-				((ReportRecordItemText)rx[4]).Value = Strings.Trim(info.Category);
-				((ReportRecordItemText)rx[5]).Value = info.Type.ToString();
-				((ReportRecordItemText)rx[6]).Value = Strings.Trim(info.Description);
-				((ReportRecordItemText)rx[7]).Value = Strings.Trim(info.Uri);
+				((ReportRecordItem)rx[3]).Value = Strings.Trim(info.Name);
+				((ReportRecordItem)rx[4]).Value = Strings.Trim(info.Category);
+				((ReportRecordItem)rx[5]).Value = info.Type.ToString();
+				((ReportRecordItem)rx[6]).Value = Strings.Trim(info.Description);
+				((ReportRecordItem)rx[7]).Value = Strings.Trim(info.Uri);
 				rx[8].SetValue(info.Version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, autoSort: "Modified Date");
-				((ReportRecordItemText)rx[9]).Value = Strings.Trim(info.Version.ModifiedBy);
+				((ReportRecordItem)rx[9]).Value = Strings.Trim(info.Version.ModifiedBy);
 				Populate();
 			}
 			else if(!string.IsNullOrEmpty(ki.Code))
@@ -970,7 +970,7 @@ namespace ObteTo.Gcb.Extensibility
 			foreach(var folder in folders)
 			{
 				var rc = base.Control.Records.Add();
-				((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 702;
+				((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 702;
 				rc.AddItem(Strings.Trim(folder.Code));
 				rc.AddItem(Strings.Trim(folder.Name));
 				rc.AddItem(Strings.Trim(folder.Description));
@@ -993,7 +993,7 @@ namespace ObteTo.Gcb.Extensibility
 			if(folder == null) return;
 
 			var rc = base.Control.Records.Add();
-			((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 702;
+			((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 702;
 			rc.AddItem(Strings.Trim(folder.Code));
 			rc.AddItem(Strings.Trim(folder.Name));
 			rc.AddItem(Strings.Trim(folder.Description));
@@ -1013,8 +1013,8 @@ namespace ObteTo.Gcb.Extensibility
 			// Cells are written into the currently selected record, not into a record found by Id.
 			// The caller is expected to have selected the folder being updated.
 			if(!(rc.Tag is Gcb.API.CurveFolder)) return;
-			((ReportRecordItemText)rc[2]).Value = Strings.Trim(folder.Name);
-			((ReportRecordItemText)rc[3]).Value = Strings.Trim(folder.Description);
+			((ReportRecordItem)rc[2]).Value = Strings.Trim(folder.Name);
+			((ReportRecordItem)rc[3]).Value = Strings.Trim(folder.Description);
 			// The tag is replaced, so later selection queries return the updated object.
 			rc.Tag = folder;
 			base.Populate();
@@ -1073,7 +1073,7 @@ namespace ObteTo.Gcb.Extensibility
 			foreach(var group in groups)
 			{
 				var rc = base.Control.Records.Add();
-				((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 702;
+				((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 702;
 				rc.AddItem(Strings.Trim(group.Code));
 				rc.AddItem(Strings.Trim(group.Name));
 				rc.AddItem(Strings.Trim(group.Description));
@@ -1098,7 +1098,7 @@ namespace ObteTo.Gcb.Extensibility
 			if(group == null) return;
 
 			var rc = base.Control.Records.Add();
-			((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 702;
+			((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 702;
 			rc.AddItem(Strings.Trim(group.Code));
 			rc.AddItem(Strings.Trim(group.Name));
 			rc.AddItem(Strings.Trim(group.Description));
@@ -1120,10 +1120,10 @@ namespace ObteTo.Gcb.Extensibility
 			// The same rule applies as for folders: the selected record is the one that gets
 			// updated.
 			if(!(rc.Tag is Gcb.API.CurveGroup)) return;
-			((ReportRecordItemText)rc[2]).Value = Strings.Trim(group.Name);
-			((ReportRecordItemText)rc[3]).Value = Strings.Trim(group.Description);
-			((ReportRecordItemText)rc[4]).Value = Strings.Trim(group.FinaliserProfileName);
-			((ReportRecordItemText)rc[5]).Value = Strings.Trim(group.CutOffTime?.ToString());
+			((ReportRecordItem)rc[2]).Value = Strings.Trim(group.Name);
+			((ReportRecordItem)rc[3]).Value = Strings.Trim(group.Description);
+			((ReportRecordItem)rc[4]).Value = Strings.Trim(group.FinaliserProfileName);
+			((ReportRecordItem)rc[5]).Value = Strings.Trim(group.CutOffTime?.ToString());
 			rc.Tag = group;
 			base.Populate();
 		}
@@ -1240,7 +1240,7 @@ namespace ObteTo.Gcb.Extensibility
 			foreach(var product in products)
 			{
 				var rc = base.Control.Records.Add();
-				((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 1124;
+				((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 1124;
 				rc.AddItem(Strings.Trim(product.Category));
 				rc.AddItem(Strings.Trim(product.Code));
 				rc.AddItem(Strings.Trim(product.Name));
@@ -1274,7 +1274,7 @@ namespace ObteTo.Gcb.Extensibility
 			if(product == null) return;
 
 			var rc = base.Control.Records.Add();
-			((ReportRecordItemText)rc.AddItem(string.Empty)).Icon = 1124;
+			((ReportRecordItem)rc.AddItem(string.Empty)).Icon = 1124;
 			rc.AddItem(Strings.Trim(product.Category));
 			rc.AddItem(Strings.Trim(product.Code));
 			rc.AddItem(Strings.Trim(product.Name));
@@ -1302,18 +1302,18 @@ namespace ObteTo.Gcb.Extensibility
 			// anything other than a product are left untouched.
 			var rc = base.GetSelRecord();
 			if(!(rc.Tag is ProductInfo)) return;
-			((ReportRecordItemText)rc[1]).Value = Strings.Trim(product.Category);
-			((ReportRecordItemText)rc[2]).Value = Strings.Trim(product.Code);
-			((ReportRecordItemText)rc[3]).Value = Strings.Trim(product.Name);
-			((ReportRecordItemText)rc[4]).Value = Strings.Trim(product.Source);
-			((ReportRecordItemText)rc[5]).Value = Strings.Trim(product.Supplier);
-			((ReportRecordItemText)rc[6]).Value = Strings.Trim(product.Commodity);
-			((ReportRecordItemText)rc[7]).Value = Strings.Trim(product.Product);
-			((ReportRecordItemText)rc[8]).Value = Strings.Trim(product.MarketBasis);
-			((ReportRecordItemText)rc[9]).Value = Strings.Trim(product.DefaultProfile);
-			((ReportRecordItemText)rc[10]).Value = Strings.Trim(product.RolloverCalendar);
-			((ReportRecordItemText)rc[11]).Value = Strings.Trim(product.Currency);
-			((ReportRecordItemText)rc[12]).Value = Strings.Trim(product.Units);
+			((ReportRecordItem)rc[1]).Value = Strings.Trim(product.Category);
+			((ReportRecordItem)rc[2]).Value = Strings.Trim(product.Code);
+			((ReportRecordItem)rc[3]).Value = Strings.Trim(product.Name);
+			((ReportRecordItem)rc[4]).Value = Strings.Trim(product.Source);
+			((ReportRecordItem)rc[5]).Value = Strings.Trim(product.Supplier);
+			((ReportRecordItem)rc[6]).Value = Strings.Trim(product.Commodity);
+			((ReportRecordItem)rc[7]).Value = Strings.Trim(product.Product);
+			((ReportRecordItem)rc[8]).Value = Strings.Trim(product.MarketBasis);
+			((ReportRecordItem)rc[9]).Value = Strings.Trim(product.DefaultProfile);
+			((ReportRecordItem)rc[10]).Value = Strings.Trim(product.RolloverCalendar);
+			((ReportRecordItem)rc[11]).Value = Strings.Trim(product.Currency);
+			((ReportRecordItem)rc[12]).Value = Strings.Trim(product.Units);
 			rc.Tag = product;
 			base.Populate();
 		}
@@ -1603,7 +1603,7 @@ namespace ObteTo.Gcb.Extensibility
 						base.Control.Tag = IdeViewMode.CurveDefinitions;
 						base.Columns.DeleteAll();
 						base.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.HeaderImageLimited);
-						base.Columns.Add(1, "Shield", 1620, "Shield", ReportColumnOption.DropDown);
+						base.Columns.Add(1, "Shield", 1620, "Shield", ReportColumnOption.xtpColumnDropDown);
 						base.Columns.Add(2, "Version Status", 1781, string.Empty, ReportColumnOption.Ordinal);
 						base.Columns.Add(3, "Name", 100, ReportColumnOption.Text);
 						base.Columns.Add(4, "Category", 100, ReportColumnOption.TextLockedName);
@@ -1633,7 +1633,7 @@ namespace ObteTo.Gcb.Extensibility
 						base.Control.Tag = IdeViewMode.ShapeDefinitions;
 						base.Columns.DeleteAll();
 						base.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.HeaderImageLimited);
-						base.Columns.Add(1, "Shield", 1620, "Shield", ReportColumnOption.DropDown);
+						base.Columns.Add(1, "Shield", 1620, "Shield", ReportColumnOption.xtpColumnDropDown);
 						base.Columns.Add(2, "Name", 100, ReportColumnOption.Text);
 						base.Columns.Add(3, "Category", 100, ReportColumnOption.TextLockedName);
 						base.Columns.Add(4, "Build Type", 100, ReportColumnOption.TextLockedName);
@@ -1652,7 +1652,7 @@ namespace ObteTo.Gcb.Extensibility
 						base.Control.Tag = IdeViewMode.CurveRules;
 						base.Columns.DeleteAll();
 						base.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.HeaderImageLimited);
-						base.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.DropDown);
+						base.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.xtpColumnDropDown);
 						base.Columns.Add(2, "Version Status", 1781, string.Empty, ReportColumnOption.Ordinal);
 						base.Columns.Add(3, "Name", 100, ReportColumnOption.Text);
 						base.Columns.Add(4, "Category", 100, ReportColumnOption.TextLockedName);
@@ -1671,7 +1671,7 @@ namespace ObteTo.Gcb.Extensibility
 						base.Control.Tag = IdeViewMode.CurveScripts;
 						base.Columns.DeleteAll();
 						base.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.HeaderImageLimited);
-						base.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.DropDown);
+						base.Columns.Add(1, "Shield", 1620, string.Empty, ReportColumnOption.xtpColumnDropDown);
 						base.Columns.Add(2, "Version Status", 1781, string.Empty, ReportColumnOption.OrdinalLocked);
 						base.Columns.Add(3, "Name", 100, ReportColumnOption.Text);
 						base.Columns.Add(4, "Category", 100, ReportColumnOption.TextLockedName);

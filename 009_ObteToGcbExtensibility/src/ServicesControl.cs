@@ -184,8 +184,8 @@ namespace ObteTo.Gcb.Extensibility
                 case ParameterType.Boolean: item = parent.AddChildItem(PropertyItemType.PropertyItemBool, parameter.Name); break;
                 case ParameterType.Decimal: item = parent.AddChildItem(PropertyItemType.PropertyItemDouble, parameter.Name); break;
                 case ParameterType.Integer: item = parent.AddChildItem(PropertyItemType.PropertyItemNumber, parameter.Name); break;
-                case ParameterType.DateTime: item = parent.AddChildItem(PropertyItemType.PropertyItemDate, parameter.Name); break;
-                case ParameterType.OptionList:
+                case ParameterType.Date: item = parent.AddChildItem(PropertyItemType.PropertyItemDate, parameter.Name); break;
+                case ParameterType.Enumeration:
                     item = parent.AddChildItem(PropertyItemType.PropertyItemString, parameter.Name);
                     item.Flags = PropertyItemFlags.PropertyItemHasEdit | PropertyItemFlags.PropertyItemHasComboButton;
                     item.ConstraintEdit = true;
@@ -251,7 +251,7 @@ namespace ObteTo.Gcb.Extensibility
                 parameter.Type == ParameterType.Boolean ? ((Boolean)e.item.Value).ToString().ToLower() :
                 parameter.Type == ParameterType.Decimal ? ((Double)e.item.Value).ToString() :
                 parameter.Type == ParameterType.Integer ? ((Int32)e.item.Value).ToString() :
-                parameter.Type == ParameterType.DateTime ? ((DateTime)e.item.Value).ToString("dd-MM-yyyy") :
+                parameter.Type == ParameterType.Date ? ((DateTime)e.item.Value).ToString("dd-MM-yyyy") :
                 e.item.Value.ToString();
 
             // The grid shows the default again, while the parameter keeps the empty value just

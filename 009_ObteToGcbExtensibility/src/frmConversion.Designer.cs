@@ -153,7 +153,7 @@ internal class frmConversion : Form
             {
                 switch (item.Type)
                 {
-                    case BaseType.Double:
+                    case BaseType.Numeric:
                         uri.SetParameter(item.Name, item.ToDouble().ToString(CoreGlobals.DefaultCulture));
                         break;
                     case BaseType.Reference:
@@ -221,7 +221,7 @@ internal class frmConversion : Form
                     }
                     switch (propertyItem.Type)
                     {
-                        case BaseType.Double:
+                        case BaseType.Numeric:
                             if (!Information.IsNumeric(text))
                             {
                                 continue;
@@ -281,7 +281,7 @@ internal class frmConversion : Form
             case BaseType.Reference:
                 propertyItem.Value = _MngRef.Units.GetCode(Convert.ToInt32(Conversion.Val(e.item.Value)), "");
                 break;
-            case BaseType.Double:
+            case BaseType.Numeric:
                 if (!string.IsNullOrEmpty(Strings.Trim(Convert.ToString(e.item.Value))) && Information.IsNumeric(e.item.Value))
                 {
                     propertyItem.ValueAsDouble = Convert.ToDouble(e.item.Value);
@@ -308,7 +308,7 @@ internal class frmConversion : Form
             var item = (ItemData)cmbProvider.SelectedItem;
             if (item.GetData<int>(0) > 0)
             {
-                _ = _MngRef.PopulateQuickList(cmbCurrency, QuickType.Currency, item.ToString());
+                _ = _MngRef.PopulateQuickList(cmbCurrency, QuickType.Currencies, item.ToString());
                 if (cmbCurrency.Items.Count > 0)
                 {
                     cmbCurrency.SelectedIndex = 0;
@@ -328,7 +328,7 @@ internal class frmConversion : Form
                 if (data != _ToDimension)
                 {
                     _ToDimension = data;
-                    _ = _MngRef.PopulateTypeList(cmbUnit, MetaType.Unit, data);
+                    _ = _MngRef.PopulateTypeList(cmbUnit, MetaType.Units, data);
                     if (cmbUnit.Items.Count > 0)
                     {
                         cmbUnit.SelectedIndex = 0;
@@ -404,7 +404,7 @@ internal class frmConversion : Form
 
         if (!string.IsNullOrEmpty(Strings.Trim(_Curve.Currency)))
         {
-            _ = _MngRef.PopulateQuickList(cmbProvider, QuickType.CurrencyProvider, PopulateOption.InstanceId);
+            _ = _MngRef.PopulateQuickList(cmbProvider, QuickType.CurrencyProviders, PopulateOption.InstanceId);
             var pv = _Curve.Properties.GetValue("CurrencyProvider", true);
             txtProvider.Text = pv;
             pv = Strings.Trim(_Curve.Currency);
@@ -433,7 +433,7 @@ internal class frmConversion : Form
         {
             txtDimension.Text = _Unit.Dimension.ToString();
             txtUnit.Text = _Unit.DisplayName;
-            _ = _MngRef.PopulateQuickList(cmbDimension, QuickType.UnitDimension, PopulateOption.InstanceId);
+            _ = _MngRef.PopulateQuickList(cmbDimension, QuickType.UnitDimensions, PopulateOption.InstanceId);
             _ = cmbDimension.SelectByData(_Unit.DimensionId);
             _ = cmbUnit.SelectByData(_Unit.Id);
             SetUnitFactors(_Unit.Dimension);
@@ -481,10 +481,10 @@ internal class frmConversion : Form
                 item.CreateEditOptions();
                 item.EditOptions.AddComboButton(false);
                 item.EditOptions.ConstraintEdit = true;
-                _ = _MngRef.PopulateTypeList(item.EditOptions, MetaType.Unit, PopulateOption.InstanceId);
+                _ = _MngRef.PopulateTypeList(item.EditOptions, MetaType.Units, PopulateOption.InstanceId);
                 item.Value = _MngRef.Units.GetId(_MngRef.Units.GetName(factor.Value, ""), 0);
                 break;
-            case BaseType.Double:
+            case BaseType.Numeric:
                 item = record.AddItem(factor.ToDouble().ToString());
                 item.CreateEditOptions();
                 item.EditOptions.SelectTextOnEdit = true;

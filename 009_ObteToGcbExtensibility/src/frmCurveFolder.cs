@@ -295,7 +295,7 @@ namespace ObteTo.Gcb.Extensibility
                         // a root entry (id 0) gets its kind.
                         if (Strings.InStr(cmbLocation.GetSelItem<string>(), "My Folders", false) == 1)
                         {
-                            sel.Kind = CurveFolderKind.User;
+                            sel.Kind = CurveFolderKind.Private;
                         }
                         else
                         if (Strings.InStr(cmbLocation.GetSelItem<string>(), "Shared Folders", false) == 1)
@@ -500,7 +500,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 // For a fixed kind the location is preset and locked. For any other kind, both
                 // roots are offered and the user root is the default.
-                if (_Kind == CurveFolderKind.User || _Kind == CurveFolderKind.Shared)
+                if (_Kind == CurveFolderKind.Private || _Kind == CurveFolderKind.Shared)
                 {
                     string fullPath = _Manager.GetCurveFolderFullPath(_Kind, _SelParent);
 
@@ -522,8 +522,8 @@ namespace ObteTo.Gcb.Extensibility
                 }
                 else
                 {
-                    string userRootPath = _Manager.GetCurveFolderFullPath(CurveFolderKind.User);
-                    cmbLocation.Items.Insert(cmbLocation.Items.Count - 1, new ItemData(WinGlobals.GetTextToFit(cmbLocation, userRootPath, TextFormatFlags.PathEllipsis), 0, CurveFolderKind.User));
+                    string userRootPath = _Manager.GetCurveFolderFullPath(CurveFolderKind.Private);
+                    cmbLocation.Items.Insert(cmbLocation.Items.Count - 1, new ItemData(WinGlobals.GetTextToFit(cmbLocation, userRootPath, TextFormatFlags.PathEllipsis), 0, CurveFolderKind.Private));
 
                     string sharedRootPath = _Manager.GetCurveFolderFullPath(CurveFolderKind.Shared);
                     cmbLocation.Items.Insert(cmbLocation.Items.Count - 1, new ItemData(WinGlobals.GetTextToFit(cmbLocation, sharedRootPath, TextFormatFlags.PathEllipsis), 0, CurveFolderKind.Shared));

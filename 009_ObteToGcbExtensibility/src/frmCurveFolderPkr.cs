@@ -52,7 +52,7 @@ namespace ObteTo.Gcb.Extensibility
       {
         case KeyRefType.FolderId:
         case KeyRefType.FolderCode:
-          _Manager.SelCurveFolderKind = CurveFolderKind.Local;
+          _Manager.SelCurveFolderKind = CurveFolderKind.Private;
           break;
 
         case KeyRefType.SharedFolderId:
@@ -165,7 +165,7 @@ namespace ObteTo.Gcb.Extensibility
       Application.DoEvents();
       using (new WaitCursor())
       {
-        if (_Kind.HasFlag(CurveFolderKind.Local))
+        if (_Kind.HasFlag(CurveFolderKind.Private))
         {
           var node = tvFolders.Nodes.Add(KeyInfo.GetKey(KeyRefType.FolderId), "My Folders", "708", "708");
           node.Tag = _Manager.LocalCurveFolders;

@@ -173,7 +173,7 @@ namespace ObteTo.Gcb.Extensibility
 		/// </summary>
 		private void AddProducts(CurveDefinitionInfo info, ReportRecord parent, List<ReportRecord> contexts)
 		{
-			foreach (CurveInput input in info.Inputs.Where(input => input.Type == CurveInputType.Product))
+			foreach (CurveInput input in info.Inputs.Where(input => input.Type == CurveInputType.ForwardContract))
 			{
 				ProductInfo product = input.GetProduct<ProductInfo>();
 				ReportRecord record = parent.Childs.Add();
@@ -388,8 +388,8 @@ namespace ObteTo.Gcb.Extensibility
 
 				RibbonTab tab = ribbonBar.AddTab(309, "&Home");
 				RibbonGroup group = tab.AddGroup("View", Menus.Refresh, RibbonGroupOption.BreakAfter);
-				group.AddEx(XTPControlType.xtpControlButton, Menus.Copy, CommandBarControlOption.Image);
-				group.AddEx(XTPControlType.xtpControlButton, Menus.Paste, CommandBarControlOption.Image);
+				group.AddEx(XTPControlType.xtpControlButton, Menus.Copy, CommandBarControlOption.Icon);
+				group.AddEx(XTPControlType.xtpControlButton, Menus.Paste, CommandBarControlOption.Icon);
 				group.AddEx(XTPControlType.xtpControlButton, Menus.ExpandAll);
 				group.AddEx(XTPControlType.xtpControlButton, Menus.CollapseAll);
 				group.AddEx(XTPControlType.xtpControlButton, Menus.Refresh, CommandBarControlOption.BeginGroup);
@@ -399,8 +399,8 @@ namespace ObteTo.Gcb.Extensibility
 			else
 			{
 				CommandBar standardBar = CmdBar1.Add("Standard", CommandBarOption.HideFloating);
-				standardBar.AddEx(XTPControlType.xtpControlButton, Menus.Copy, CommandBarControlOption.Image);
-				standardBar.AddEx(XTPControlType.xtpControlButton, Menus.Paste, CommandBarControlOption.Image);
+				standardBar.AddEx(XTPControlType.xtpControlButton, Menus.Copy, CommandBarControlOption.Icon);
+				standardBar.AddEx(XTPControlType.xtpControlButton, Menus.Paste, CommandBarControlOption.Icon);
 				standardBar.AddEx(XTPControlType.xtpControlButton, Menus.ExpandAll, CommandBarControlOption.Caption | CommandBarControlOption.Managed);
 				standardBar.AddEx(XTPControlType.xtpControlButton, Menus.CollapseAll, CommandBarControlOption.Caption | CommandBarControlOption.Managed);
 				standardBar.AddEx(XTPControlType.xtpControlButton, Menus.Refresh, CommandBarControlOption.Caption | CommandBarControlOption.Managed | CommandBarControlOption.BeginGroup);
@@ -417,8 +417,8 @@ namespace ObteTo.Gcb.Extensibility
 			this._CmdFilterExp.Width = 300;
 
 			this.CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Show);
-			this.CmdBar1.StatusBar.AddPane(1, 300, StatusPaneOption.AutosizeSpring | StatusPaneOption.NoBorders);
-			this.CmdBar1.StatusBar.AddPane(2, 100, StatusPaneOption.HasBorder | StatusPaneOption.NoIcons);
+			this.CmdBar1.StatusBar.AddPane(1, 300, StatusPaneOption.Spring | StatusPaneOption.NoBorders);
+			this.CmdBar1.StatusBar.AddPane(2, 100, StatusPaneOption.Border | StatusPaneOption.NoIcons);
 			this.CmdBar1.StatusBar.Visible = true;
 
 			// The popup bar is reused for every context menu and is cleared before and after each
@@ -433,18 +433,18 @@ namespace ObteTo.Gcb.Extensibility
 			// which add 14 items each for indices 0 to 13.
 			rptCurves.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.FixedSize);
 			rptCurves.Columns.Add(1, "Version Status", 1781, string.Empty, ReportColumnOption.FixedSize | ReportColumnOption.DrawHighlight);
-			rptCurves.Columns.Add(2, "Name", 150, ReportColumnOption.FixedSize | ReportColumnOption.Treeview | ReportColumnOption.Bold | ReportColumnOption.Selectable);
-			rptCurves.Columns.Add(3, "Category", 100, ReportColumnOption.FixedSize | ReportColumnOption.HasFilter | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
-			rptCurves.Columns.Add(4, "Role", 75, ReportColumnOption.FixedSize | ReportColumnOption.HasFilter | ReportColumnOption.Selectable);
-			rptCurves.Columns.Add(5, "Profile", 75, ReportColumnOption.FixedSize | ReportColumnOption.HasFilter | ReportColumnOption.Selectable);
-			rptCurves.Columns.Add(6, "Build Type", 100, ReportColumnOption.FixedSize | ReportColumnOption.HasFilter | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
-			rptCurves.Columns.Add(7, "Run Type", 75, ReportColumnOption.FixedSize | ReportColumnOption.HasFilter | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
-			rptCurves.Columns.Add(8, "Supplier", 100, ReportColumnOption.HasFilter | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
-			rptCurves.Columns.Add(9, "Commodity", 100, ReportColumnOption.HasFilter | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
-			rptCurves.Columns.Add(10, "Product", 100, ReportColumnOption.HasFilter | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
-			rptCurves.Columns.Add(11, "Market Basis", 100, ReportColumnOption.HasFilter | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
-			rptCurves.Columns.Add(12, "Description", 100, ReportColumnOption.FixedSize | ReportColumnOption.HasFilter | ReportColumnOption.Selectable);
-			rptCurves.Columns.Add(13, "Uri", 100, ReportColumnOption.HasFilter | ReportColumnOption.Selectable);
+			rptCurves.Columns.Add(2, "Name", 150, ReportColumnOption.FixedSize | ReportColumnOption.TreeColumn | ReportColumnOption.Bold | ReportColumnOption.Selectable);
+			rptCurves.Columns.Add(3, "Category", 100, ReportColumnOption.FixedSize | ReportColumnOption.Filterable | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
+			rptCurves.Columns.Add(4, "Role", 75, ReportColumnOption.FixedSize | ReportColumnOption.Filterable | ReportColumnOption.Selectable);
+			rptCurves.Columns.Add(5, "Profile", 75, ReportColumnOption.FixedSize | ReportColumnOption.Filterable | ReportColumnOption.Selectable);
+			rptCurves.Columns.Add(6, "Build Type", 100, ReportColumnOption.FixedSize | ReportColumnOption.Filterable | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
+			rptCurves.Columns.Add(7, "Run Type", 75, ReportColumnOption.FixedSize | ReportColumnOption.Filterable | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
+			rptCurves.Columns.Add(8, "Supplier", 100, ReportColumnOption.Filterable | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
+			rptCurves.Columns.Add(9, "Commodity", 100, ReportColumnOption.Filterable | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
+			rptCurves.Columns.Add(10, "Product", 100, ReportColumnOption.Filterable | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
+			rptCurves.Columns.Add(11, "Market Basis", 100, ReportColumnOption.Filterable | ReportColumnOption.Selectable | ReportColumnOption.Groupable);
+			rptCurves.Columns.Add(12, "Description", 100, ReportColumnOption.FixedSize | ReportColumnOption.Filterable | ReportColumnOption.Selectable);
+			rptCurves.Columns.Add(13, "Uri", 100, ReportColumnOption.Filterable | ReportColumnOption.Selectable);
 			// The saved layout is restored only after all columns exist, so it can map onto them.
 			SettingsManager.RestoreState(rptCurves);
 

@@ -232,7 +232,7 @@ namespace ObteTo.Gcb.Extensibility {
 				grpPrin.AddEx(XTPControlType.xtpControlButton, 506);
 			}
 			else {
-				ICommandBar tbar = CmdBar1.Add("Chart", CommandBarOption.Standard);
+				ICommandBar tbar = CmdBar1.Add("Chart", CommandBarOption.Default);
 				tbar.AddEx(XTPControlType.xtpControlButton, 766);
 				tbar.AddEx(XTPControlType.xtpControlButton, 558);
 				tbar.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.BeginGroup);

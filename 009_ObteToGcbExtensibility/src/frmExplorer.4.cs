@@ -53,7 +53,7 @@ namespace ObteTo.Gcb.Extensibility
                 // selection while deciding whether to handle the menu. The selection is cleared
                 // again before the built-in menu appears.
                 if (hit.Row == null)
-                    rptCurves.ExecSelCmd(ListSelectMethod.lsmSelectAllRows);
+                    rptCurves.ExecSelCmd(ListSelectMethod.SelectAll);
 
                 if (IsActiveTab())
                 {

@@ -285,7 +285,7 @@ namespace ObteTo.Gcb.Extensibility
 					// plain confirmation is shown.
 					reason = string.Concat(reason, ResModule.LoadResString(305, curveNames.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyNameToClipboard)));
 
-					if (TaskDialog.Show("Delete Product", reason, TaskDialogIcon.ShieldWarning, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
+					if (TaskDialog.Show("Delete Product", reason, TaskDialogIcon.ShieldWarningBar, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
 						return;
 				}
 				else
@@ -322,7 +322,7 @@ namespace ObteTo.Gcb.Extensibility
 				{
 					msg = string.Concat(msg, ResModule.LoadResString(305, curveNames.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyNameToClipboard)));
 
-					if (TaskDialog.Show("Delete Products", msg, TaskDialogIcon.ShieldWarning, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
+					if (TaskDialog.Show("Delete Products", msg, TaskDialogIcon.ShieldWarningBar, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
 						return;
 				}
 				else
@@ -474,13 +474,13 @@ namespace ObteTo.Gcb.Extensibility
 				if (string.Compare(source, "PERSONAL", StringComparison.OrdinalIgnoreCase) == 0 ||
 					string.Compare(source, "DATAHUB", StringComparison.OrdinalIgnoreCase) == 0)
 				{
-					_ProductCmds = MenuCmdFlag.EDIT | MenuCmdFlag.DELETE | MenuCmdFlag.EXPORT;
+					_ProductCmds = MenuCmdFlag.Edit | MenuCmdFlag.Delete | MenuCmdFlag.Export;
 				}
 				else
-					_ProductCmds = MenuCmdFlag.EXPORT;
+					_ProductCmds = MenuCmdFlag.Export;
 			}
 			else
-				_ProductCmds = MenuCmdFlag.NONE;
+				_ProductCmds = MenuCmdFlag.None;
 		}
 
 		private void Manager_OnProductFilters(object sender, ExecutionEventArgs e)

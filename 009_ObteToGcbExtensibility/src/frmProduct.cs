@@ -1331,15 +1331,15 @@ internal class frmProduct : Form
         SettingsManager.RestoreState(this);
         ResumeLayout();
 
-        _Manager.PopulateQuickList(cmbCategory, QuickType.Category, typeof(ProductInfo));
-        _Manager.PopulateQuickList(cmbSupplier, QuickType.Supplier);
-        _Manager.PopulateQuickList(cmbCommodity, QuickType.Commodity);
-        _Manager.PopulateQuickList(cmbProduct, QuickType.Product);
+        _Manager.PopulateQuickList(cmbCategory, QuickType.Categories, typeof(ProductInfo));
+        _Manager.PopulateQuickList(cmbSupplier, QuickType.Suppliers);
+        _Manager.PopulateQuickList(cmbCommodity, QuickType.Commodities);
+        _Manager.PopulateQuickList(cmbProduct, QuickType.Products);
         _Manager.PopulateQuickList(cmbMarketBasis, QuickType.MarketBasis);
-        _Manager.PopulateQuickList(cmbCurrency, QuickType.Currency, PopulateOption.Fill);
-        _Manager.PopulateTypeList(cmbUnit, MetaType.Unit, PopulateOption.Fill);
-        _Manager.PopulateTypeList(cmbHoliday, MetaType.Calendar, CalendarBaseType.Undefined, PopulateOption.Fill);
-        _Manager.PopulateTypeList(cmbRollover, MetaType.Calendar, CalendarBaseType.Rollover, PopulateOption.Fill);
+        _Manager.PopulateQuickList(cmbCurrency, QuickType.Currencies, PopulateOption.Fill);
+        _Manager.PopulateTypeList(cmbUnit, MetaType.Units, PopulateOption.Fill);
+        _Manager.PopulateTypeList(cmbHoliday, MetaType.CalendarTypes, CalendarBaseType.None, PopulateOption.Fill);
+        _Manager.PopulateTypeList(cmbRollover, MetaType.CalendarTypes, CalendarBaseType.Rollover, PopulateOption.Fill);
         // These codes feed both the grid validation and the editor's autocomplete.
         _RolloverCodes.AddRange(_Manager.CalendarTypes.Where(c => c.BaseType.IsRollover()).Select(c => c.Code));
 

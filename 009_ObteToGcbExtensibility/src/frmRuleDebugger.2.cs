@@ -197,7 +197,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			// add basic execution status
 			var record = rptStatuses.Records.Add();
-			record.AddItem(string.Empty).Icon = info.Status == ExecutionStatus.Ok ? 1758 : 1762;
+			record.AddItem(string.Empty).Icon = info.Status == ExecutionStatus.Success ? 1758 : 1762;
 			record.AddItem("Status");
 			record.AddItem(info.Status.ToString());
 

@@ -54,14 +54,14 @@ namespace ObteTo.Gcb.Extensibility
           }
           else
           {
-            TaskDialog.Show("Rule Debugger", GcbAPI.Exception, TaskDialogIcon.CriticalWarning, TaskDialogButton.OK);
+            TaskDialog.Show("Rule Debugger", GcbAPI.Exception, TaskDialogIcon.Critical, TaskDialogButton.OK);
           }
 
           if (hasChanged) { SetChanged(); }
         }
         else
         {
-          TaskDialog.Show("Rule Debugger", GcbAPI.Exception, TaskDialogIcon.CriticalWarning, TaskDialogButton.OK);
+          TaskDialog.Show("Rule Debugger", GcbAPI.Exception, TaskDialogIcon.Critical, TaskDialogButton.OK);
         }
       }
       else
@@ -172,7 +172,7 @@ namespace ObteTo.Gcb.Extensibility
       }
       catch (Exception e)
       {
-        TaskDialog.Show("Rule Debugger", ResModule.LoadResString(725), e, TaskDialogIcon.CriticalWarning, TaskDialogButton.OK);
+        TaskDialog.Show("Rule Debugger", ResModule.LoadResString(725), e, TaskDialogIcon.Critical, TaskDialogButton.OK);
       }
 
       return curve;
@@ -197,7 +197,7 @@ namespace ObteTo.Gcb.Extensibility
       }
       catch (Exception e)
       {
-        TaskDialog.Show("Rule Debugger", ResModule.LoadResString(726), e, TaskDialogIcon.CriticalWarning, TaskDialogButton.OK);
+        TaskDialog.Show("Rule Debugger", ResModule.LoadResString(726), e, TaskDialogIcon.Critical, TaskDialogButton.OK);
       }
 
       return curve;

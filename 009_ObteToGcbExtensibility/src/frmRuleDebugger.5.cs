@@ -34,7 +34,7 @@ namespace ObteTo.Gcb.Extensibility
                     // A right-click on blank space inside the rows area clears the selection,
                     // which disables Delete below.
                     if (hitTest.Row == null)
-                        rptItems.ExecSelCmd(ListSelectMethod.SelectNone);
+                        rptItems.ExecSelCmd(ListSelectMethod.DeselectAll);
 
                     // The popup is shared through Dialogs, so it is cleared before use and again
                     // after, leaving no Delete item behind for the next caller.
@@ -121,7 +121,7 @@ namespace ObteTo.Gcb.Extensibility
 
             switch (prop.Type)
             {
-                case BaseType.Date:
+                case BaseType.DateTime:
                     // The property named "Date" takes a date-only picker and every other Date
                     // property takes date and time. ValueChanged likewise strips the time from
                     // "Date".
@@ -172,10 +172,10 @@ namespace ObteTo.Gcb.Extensibility
 
             switch (prop.Type)
             {
-                case BaseType.Date:
+                case BaseType.DateTime:
                     e.cancel = !Information.IsDate(e.newValue);
                     break;
-                case BaseType.Integer:
+                case BaseType.Numeric:
                     e.cancel = !Information.IsNumeric(e.newValue);
                     break;
                 case BaseType.Entity:
@@ -199,7 +199,7 @@ namespace ObteTo.Gcb.Extensibility
 
             switch (prop.Type)
             {
-                case BaseType.Date:
+                case BaseType.DateTime:
                     // If the text fails to parse, the property is reset and the cell is blanked,
                     // so the grid never shows a value that the test case does not hold.
                     if (Information.IsDate(Convert.ToString(item.Value)))
@@ -210,7 +210,7 @@ namespace ObteTo.Gcb.Extensibility
                     }
                     else { prop.Reset(); item.Value = string.Empty; }
                     break;
-                case BaseType.Integer:
+                case BaseType.Numeric:
                     if (Information.IsNumeric(Convert.ToString(item.Value)))
                     {
                         prop.ValueAsDouble = CoreGlobals.ParseDouble(Convert.ToString(item.Value));
@@ -264,7 +264,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             // This tells the designer on deactivation whether the package changed, so it can
             // update.
-            SendIdeMessage(this, typeof(frmRuleDesigner), new IdeMsgEventArgs(IdeMsg.RuleDebuggerDeactivated, IdeMsgOption.Default, _Package.Id, _PackageChanged));
+            SendIdeMessage(this, typeof(frmRuleDesigner), new IdeMsgEventArgs(IdeMsg.RuleDebuggerDeactivated, IdeMsgOption.None, _Package.Id, _PackageChanged));
         }
 
         private void frmRuleDebugger_Activated(object sender, EventArgs e)

@@ -220,9 +220,9 @@ namespace ObteTo.Gcb.Extensibility
 			_Checking = true;
 			tvSelect.BeginUpdate();
 			// Descendants are set first so that the count on the next line already includes them.
-			e.Node.SetNodesCheckedState(e.Node.Checked, ObteTo.Gdm.DirectionMethod.Descendant);
+			e.Node.SetNodesCheckedState(e.Node.Checked, ObteTo.Gdm.DirectionMethod.Down);
 			// An ancestor stays checked while at least one node below it is checked.
-			e.Node.SetNodesCheckedState(e.Node.GetCheckedNodesCount(true) > 0, ObteTo.Gdm.DirectionMethod.Ancestor);
+			e.Node.SetNodesCheckedState(e.Node.GetCheckedNodesCount(true) > 0, ObteTo.Gdm.DirectionMethod.Up);
 			tvSelect.EndUpdate();
 			_Checking = false;
 			// OK is enabled only while the single root is checked, which the ancestor pass makes

@@ -171,7 +171,7 @@ namespace ObteTo.Gcb.Extensibility
             pbProperties.Image = GlobalResources.LoadGlbResImage(833, ImageSize.Small);
             pbGroups.Image = GlobalResources.LoadGlbResImage(722, ImageSize.Small);
             pbActivation.Image = GlobalResources.LoadGlbResImage(1404, ImageSize.Small);
-            btnTimer.Image = GlobalResources.LoadGlbResImage(1136, ImageSize.Small2);
+            btnTimer.Image = GlobalResources.LoadGlbResImage(1136, ImageSize.Small);
 
             lblProperties.Text = ResModule.LoadResString(118);
             lblGroups.Text = ResModule.LoadResString(119);

@@ -141,7 +141,7 @@ namespace ObteTo.Gcb.Extensibility
                     if (silent)
                         Panes.ShowErrorListPane();
                     else
-                        status = TaskDialog.Show(ResModule.LoadResString(267), TaskDialogIcon.ErrorGlyph, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes;
+                        status = TaskDialog.Show(ResModule.LoadResString(267), TaskDialogIcon.Error, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes;
                 }
 
                 return status;
@@ -365,7 +365,7 @@ namespace ObteTo.Gcb.Extensibility
             if (!string.IsNullOrEmpty(_Script.Category))
                 return true;
 
-            TaskDialog.Show(ResModule.LoadResString(258), TaskDialogIcon.WarningGlyph, TaskDialogButton.OK);
+            TaskDialog.Show(ResModule.LoadResString(258), TaskDialogIcon.Warning, TaskDialogButton.OK);
 
             cmbCategory.Focus();
             return false;
@@ -509,12 +509,12 @@ namespace ObteTo.Gcb.Extensibility
             criteria.Targets.Add(new DiffCriteria.DiffSet(string.Format("Version {0} (Modified: {1}, {2})",
                 lftScr.Version.Version,
                 lftScr.Version.ModifiedBy,
-                lftScr.Version.ModifiedDate.ToString(GlobalSettings.ShortDateTimeFormat)), BaseGlobals.FormatJson(lftScr.ToJson(), JsonFormat.Formatted)) { ReadOnly = true });
+                lftScr.Version.ModifiedDate.ToString(GlobalSettings.ShortDateTimeFormat)), BaseGlobals.FormatJson(lftScr.ToJson(), JsonFormat.Indented)) { ReadOnly = true });
 
             criteria.Sources.Add(new DiffCriteria.DiffSet(string.Format("Version {0} (Modified: {1}, {2})",
                 rgtScr.Version.Version,
                 rgtScr.Version.ModifiedBy,
-                rgtScr.Version.ModifiedDate.ToString(GlobalSettings.ShortDateTimeFormat)), BaseGlobals.FormatJson(rgtScr.ToJson(), JsonFormat.Formatted)) { ReadOnly = true });
+                rgtScr.Version.ModifiedDate.ToString(GlobalSettings.ShortDateTimeFormat)), BaseGlobals.FormatJson(rgtScr.ToJson(), JsonFormat.Indented)) { ReadOnly = true });
 
             return Manager.ShowDiffEditor(criteria, owner, false) == DialogResult.OK;
         }
@@ -869,7 +869,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.CloseReason == CloseReason.TaskManagerClosing)
                 {
                     switch (TaskDialog.Show(ResModule.LoadResString(148, Text),
-                                                        TaskDialogIcon.WarningYellow,
+                                                        TaskDialogIcon.Warning,
                                                         TaskDialogButton.Cancel | TaskDialogButton.Yes | TaskDialogButton.No,
                                                         null,
                                                         MdiOwner))

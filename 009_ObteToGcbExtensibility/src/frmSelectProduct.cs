@@ -77,8 +77,8 @@ namespace ObteTo.Gcb.Extensibility {
 		// Core
 
 		void GetSelection(bool selected) {
-			if (_Options.HasFlag(SelectOption.MultipleSelection)) {
-				ProductInfos prodInfos = new ProductInfos(rptProducts.GetSelItems<ProductInfo>(TriState.Null));
+			if (_Options.HasFlag(SelectOption.MultiSelect)) {
+				ProductInfos prodInfos = new ProductInfos(rptProducts.GetSelItems<ProductInfo>(TriState.Default));
 				if (_Callback != null) {
 					DialogActionEventArgs ea = new DialogActionEventArgs(DialogAction.Retrieve, prodInfos);
 					_Callback(this, ea);
@@ -349,8 +349,8 @@ namespace ObteTo.Gcb.Extensibility {
 				case (int)ControlId.Copy:
 					// Both calls are kept. One hands the URIs to ClipboardManager, the other
 					// copies them through the browser.
-					ClipboardManager.SetUris(_IdeBrowser.GetSelUris(TriState.Null));
-					_IdeBrowser.CopySelUris(TriState.Null);
+					ClipboardManager.SetUris(_IdeBrowser.GetSelUris(TriState.Default));
+					_IdeBrowser.CopySelUris(TriState.Default);
 					break;
 				case (int)ControlId.Paste:
 					_IdeBrowser.SelectUris();
@@ -461,7 +461,7 @@ namespace ObteTo.Gcb.Extensibility {
 			// The key filter is attached once per edit handle. It limits the page box to digits,
 			// '-' and the letters A and L in either case.
 			if (!GdmGlobals.EditFilter.IsHooked(_CmdFetchPtr.EditHandle)) {
-				GdmGlobals.EditFilter.Attach(_CmdFetchPtr.EditHandle, EditFilterType.Numeric, "0123456789-AaLl", CharacterCasing.Normal, null, EditFilterOption.None);
+				GdmGlobals.EditFilter.Attach(_CmdFetchPtr.EditHandle, EditFilterType.Numbers, "0123456789-AaLl", CharacterCasing.Normal, null, EditFilterOption.None);
 			}
 		}
 
@@ -540,7 +540,7 @@ namespace ObteTo.Gcb.Extensibility {
 			// Group rows are deselected first so that only product rows count as the selection. In
 			// single-selection mode a double-click confirms at once.
 			rptProducts_SelectionChanged(rptProducts, EventArgs.Empty);
-			if (!_Options.HasFlag(SelectOption.MultipleSelection)) {
+			if (!_Options.HasFlag(SelectOption.MultiSelect)) {
 				GetSelection(true);
 			}
 		}
@@ -604,10 +604,10 @@ namespace ObteTo.Gcb.Extensibility {
 				XtremeCommandBars.RibbonBar ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.Contextual | RibbonBarOption.StretchButtons | RibbonBarOption.Animation);
 				SettingsManager.ApplyTheme(CmdBar1);
 				XtremeCommandBars.RibbonTab       ribHome = ribbonBar.AddTab((int)StdResId.FileMenu,      "&Home");
-				XtremeCommandBars.RibbonGroup     ribProducts = ribHome.AddGroup("Products",        (int)FrameResId.TracksMenu, RibbonGroupOption.ControlsCentering);
+				XtremeCommandBars.RibbonGroup     ribProducts = ribHome.AddGroup("Products",        (int)FrameResId.TracksMenu, RibbonGroupOption.CenterControls);
 				// The multi-selection mode offers Get Selected and Get Criteria. The
 				// single-selection mode offers only OK.
-				if (_Options.HasFlag(SelectOption.MultipleSelection)) {
+				if (_Options.HasFlag(SelectOption.MultiSelect)) {
 					ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetSelected);
 					ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetCriteria);
 				}
@@ -616,7 +616,7 @@ namespace ObteTo.Gcb.Extensibility {
 				}
 				ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Cancel);
 				ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Copy,  CommandBarControlOption.None);
-				if (_Options.HasFlag(SelectOption.MultipleSelection)) {
+				if (_Options.HasFlag(SelectOption.MultiSelect)) {
 					ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.SelAll, CommandBarControlOption.ListSelectAll);
 				}
 				ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.ViewCurveData,    CommandBarControlOption.None);
@@ -624,7 +624,7 @@ namespace ObteTo.Gcb.Extensibility {
 				XtremeCommandBars.RibbonGroup     ribSearch   = ribHome.AddGroup("Search", (int) MainResId.Search, RibbonGroupOption.ControlsGrouping | RibbonGroupOption.List);
 				_CmdSearchExp = ribSearch.AddEx(XTPControlType.xtpControlComboBox, (int)ControlId.SearchExecute, "Look for").AsType<CommandBarComboBox>();
 				ribSearch.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.SearchExecute,                  CommandBarControlOption.CapTextHide).Height = (int)GdmGlobals.SetDpiY(23f);
-				ribSearch.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.SearchClear,    CommandBarControlOption.Text).Height = (int)GdmGlobals.SetDpiY(23f);
+				ribSearch.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.SearchClear,    CommandBarControlOption.Caption).Height = (int)GdmGlobals.SetDpiY(23f);
 				XtremeCommandBars.RibbonGroup     ribResults  = ribHome.AddGroup("Results", (int)MainResId.ReportView, RibbonGroupOption.List);
 				_CmdFilterExp                                = ribResults.AddEx(XTPControlType.xtpControlEdit, (int)ControlId.FilterGetSet, CommandBarControlOption.None).AsType<CommandBarEdit>();
 				ribResults.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.FetchFirst,      CommandBarControlOption.None);
@@ -638,7 +638,7 @@ namespace ObteTo.Gcb.Extensibility {
 			}
 			else {
 				XtremeCommandBars.CommandBar      barStandard = CmdBar1.Add("Standard", CommandBarOption.RotateFloating | CommandBarOption.Tearable | CommandBarOption.Resizable);
-				if (_Options.HasFlag(SelectOption.MultipleSelection)) {
+				if (_Options.HasFlag(SelectOption.MultiSelect)) {
 					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetSelected, CommandBarControlOption.CapTextHide);
 					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetCriteria, CommandBarControlOption.CapTextHide);
 				}
@@ -646,11 +646,11 @@ namespace ObteTo.Gcb.Extensibility {
 					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Proceed,       CommandBarControlOption.CapTextHide);
 				}
 				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Cancel,        CommandBarControlOption.CapTextHide);
-				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.ViewCurveData, CommandBarControlOption.Text);
-				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Refresh,       CommandBarControlOption.Text);
+				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.ViewCurveData, CommandBarControlOption.Caption);
+				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Refresh,       CommandBarControlOption.Caption);
 				_CmdSearchExp     = barStandard.AddEx(XTPControlType.xtpControlComboBox, (int)ControlId.SearchEdit, "Look for", CommandBarControlOption.None).AsType<CommandBarComboBox>();
 				barStandard.AddEx(XTPControlType.xtpControlLabel,     0).Width     = 3;
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.SearchExecute, CommandBarControlOption.Text);
+				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.SearchExecute, CommandBarControlOption.Caption);
 				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.SearchClear,        CommandBarControlOption.None);
 				_CmdFilterExp     = barStandard.AddEx(XTPControlType.xtpControlEdit, (int)ControlId.FilterGetSet, CommandBarControlOption.Left | CommandBarControlOption.DynamicToolbarSizing).AsType<CommandBarEdit>();
 				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.FetchFirst,      CommandBarControlOption.None);
@@ -710,7 +710,7 @@ namespace ObteTo.Gcb.Extensibility {
 			paneProducts.Select();
 			// report
 			rptProducts.Icons           = ResourceManager.ReportIcons;
-			rptProducts.MultipleSelection = _Options.HasFlag(SelectOption.MultipleSelection);
+			rptProducts.MultipleSelection = _Options.HasFlag(SelectOption.MultiSelect);
 			rptProducts.SetCustomDraw(XtremeReportControl.XTPReportCustomDraw.xtpCustomDrawItem);
 			SettingsManager.RestoreState(DkPane1);
 			SettingsManager.RestoreState(this, 55, 65);

@@ -284,10 +284,10 @@ namespace ObteTo.Gcb.Extensibility
             _IsChecking = true;
             tvServices.BeginUpdate();
 
-            e.Node.SetNodesCheckedState(e.Node.Checked, DirectionMethod.Both);
+            e.Node.SetNodesCheckedState(e.Node.Checked, DirectionMethod.UpDown);
             // Order matters: the first call pushes this node's state both ways, then this call
             // sets the ancestors from whether anything under this node is still checked.
-            e.Node.SetNodesCheckedState((e.Node.GetCheckedNodesCount(true) > 0), DirectionMethod.Parent);
+            e.Node.SetNodesCheckedState((e.Node.GetCheckedNodesCount(true) > 0), DirectionMethod.Up);
 
             tvServices.EndUpdate();
             _IsChecking = false;

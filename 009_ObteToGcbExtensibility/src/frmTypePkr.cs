@@ -42,11 +42,11 @@ namespace ObteTo.Gcb.Extensibility
             _Filter = filter;
         }
         /// <summary>
-        /// Chains with MetaType.NullType, so every MetaType branch is skipped for a QuickType
+        /// Chains with MetaType.None, so every MetaType branch is skipped for a QuickType
         /// dialog and only the QuickType paths run.
         /// </summary>
         public frmTypePkr(GcbManager manager, QuickType type, object filter)
-            : this(manager, MetaType.NullType, filter)
+            : this(manager, MetaType.None, filter)
         {
             _QuickType = type;
         }
@@ -58,7 +58,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             // MetaType is tested before QuickType; when both are NullType, neither branch runs and
             // the dialog closes with OK without applying or saving anything.
-            if (_MetaType != MetaType.NullType)
+            if (_MetaType != MetaType.None)
             {
                 if (_Callback != null)
                 {
@@ -76,10 +76,10 @@ namespace ObteTo.Gcb.Extensibility
                 // take the appropriate selection action
                 switch (_MetaType)
                 {
-                    case MetaType.CalendarType:
+                    case MetaType.CalendarTypes:
                         _MngRef.SelCalendarType = ((CalendarType)lvSelect.SelectedItems[0].Tag);
                         break;
-                    case MetaType.Unit:
+                    case MetaType.Units:
                         _MngRef.SelUnit = ((Unit)lvSelect.SelectedItems[0].Tag);
                         break;
                 }
@@ -88,7 +88,7 @@ namespace ObteTo.Gcb.Extensibility
                 // keeps its own column layout. It must match the key used in frmTypePkr_Shown.
                 SettingsManager.SaveState(lvSelect.GetStateKey("M" + ((int)_MetaType).ToString()), lvSelect);
             }
-            else if (_QuickType != QuickType.NullType)
+            else if (_QuickType != QuickType.None)
             {
                 if (_Callback != null)
                 {
@@ -140,8 +140,8 @@ namespace ObteTo.Gcb.Extensibility
             // KeyPreview is on, so F5 reaches the form even while the list has focus.
             if (e.KeyCode != Keys.F5) return;
 
-            if (_MetaType != MetaType.NullType) { PopulateTypes(true); return; }
-            if (_QuickType != QuickType.NullType) PopulateQuickTypes(true);
+            if (_MetaType != MetaType.None) { PopulateTypes(true); return; }
+            if (_QuickType != QuickType.None) PopulateQuickTypes(true);
         }
 
         void frmTypePkr_Resize(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace ObteTo.Gcb.Extensibility
             // cursor.
             Application.DoEvents();
 
-            if (_MetaType != MetaType.NullType)
+            if (_MetaType != MetaType.None)
             {
                 PopulateTypes(false);
                 // The list state is restored after population, so the saved layout applies to the
@@ -165,7 +165,7 @@ namespace ObteTo.Gcb.Extensibility
                 return;
             }
 
-            if (_QuickType != QuickType.NullType)
+            if (_QuickType != QuickType.None)
             {
                 PopulateQuickTypes(false);
                 SettingsManager.RestoreState(lvSelect.GetStateKey("Q" + ((int)_QuickType).ToString()), lvSelect);
@@ -179,15 +179,15 @@ namespace ObteTo.Gcb.Extensibility
             SettingsManager.ApplyTheme(this);
             lvSelect.SmallImageList = ResourceManager.SmallImageList;
 
-            if (_MetaType != MetaType.NullType)
+            if (_MetaType != MetaType.None)
             {
                 switch (_MetaType)
                 {
-                    case MetaType.CalendarType:
+                    case MetaType.CalendarTypes:
                         Text = "Calendar Types";
                         lblDesc.Text = ResModule.LoadResString(131, new object[] { "calendar type" });
                         break;
-                    case MetaType.Unit:
+                    case MetaType.Units:
                         Text = "Unit Types";
                         lblDesc.Text = ResModule.LoadResString(131, new object[] { "unit type" });
                         break;
@@ -196,9 +196,9 @@ namespace ObteTo.Gcb.Extensibility
                 // Window size is keyed only by "M" or "Q", so all meta types share one saved size.
                 SettingsManager.RestoreState(this.GetStateKey("M"), (Form)this);
             }
-            else if (_QuickType != QuickType.NullType)
+            else if (_QuickType != QuickType.None)
             {
-                if (_QuickType == QuickType.Category)
+                if (_QuickType == QuickType.Categories)
                 {
                     Text = "Categories";
                     lblDesc.Text = ResModule.LoadResString(131, new object[] { "category" });
@@ -215,14 +215,14 @@ namespace ObteTo.Gcb.Extensibility
 
         void frmTypePkr_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_MetaType != MetaType.NullType)
+            if (_MetaType != MetaType.None)
             {
                 // These keys mirror the ones restored in frmTypePkr_Load.
                 SettingsManager.SaveState(this.GetStateKey("M"), (Form)this);
                 return;
             }
 
-            if (_QuickType != QuickType.NullType)
+            if (_QuickType != QuickType.None)
                 SettingsManager.SaveState(this.GetStateKey("Q"), (Form)this);
         }
 
@@ -282,7 +282,7 @@ namespace ObteTo.Gcb.Extensibility
 
                 switch (_MetaType)
                 {
-                    case MetaType.CalendarType:
+                    case MetaType.CalendarTypes:
                         // A null filter, or one that is neither a CalendarBaseType nor numeric,
                         // shows every calendar type.
                         if ((_Filter == null) || ((_Filter is CalendarBaseType) == false
@@ -295,9 +295,9 @@ namespace ObteTo.Gcb.Extensibility
 
                         CalendarBaseType bt = (CalendarBaseType)_Filter;
 
-                        // CalendarBaseType.NullType as the filter selects both the Wuhan and
+                        // CalendarBaseType.None as the filter selects both the Wuhan and
                         // WuhanAmend base types, not "no filter".
-                        if (bt == CalendarBaseType.NullType)
+                        if (bt == CalendarBaseType.None)
                             items.AddRange(_MngRef.CalendarTypes.Where(ct => (ct.BaseType == CalendarBaseType.Wuhan
                                 || ct.BaseType == CalendarBaseType.WuhanAmend)).Select(ct =>
                                 lvSelect.CreateItem(null, ct.Name, "1134", ct)));
@@ -306,7 +306,7 @@ namespace ObteTo.Gcb.Extensibility
                                 lvSelect.CreateItem(null, ct.Name, "1134", ct)));
                         break;
 
-                    case MetaType.Unit:
+                    case MetaType.Units:
                         IEnumerable<Unit> units = _MngRef.Units;
                         if (_Filter != null)
                         {

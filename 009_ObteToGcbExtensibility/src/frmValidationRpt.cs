@@ -275,9 +275,9 @@ namespace ObteTo.Gcb.Extensibility
             else
             {
                 CommandBar bar = CmdBar1.Add("Standard", CommandBarOption.AllowMinimize);
-                bar.AddEx(XTPControlType.xtpControlButton, 558, CommandBarControlOption.Compress | CommandBarControlOption.Hide);
-                bar.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.Compress | CommandBarControlOption.Hide | CommandBarControlOption.BeginGroup);
-                bar.AddEx(XTPControlType.xtpControlButton, 539, CommandBarControlOption.Compress | CommandBarControlOption.Hide);
+                bar.AddEx(XTPControlType.xtpControlButton, 558, CommandBarControlOption.Compress | CommandBarControlOption.Hidden);
+                bar.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.Compress | CommandBarControlOption.Hidden | CommandBarControlOption.BeginGroup);
+                bar.AddEx(XTPControlType.xtpControlButton, 539, CommandBarControlOption.Compress | CommandBarControlOption.Hidden);
             }
             CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Visible | StatusPaneOption.IsSystemPane);
             CmdBar1.StatusBar.AddPane(1, 300, StatusPaneOption.AutoSize | StatusPaneOption.Visible);

@@ -74,7 +74,7 @@ namespace ObteTo.Gcb.Extensibility
                         // Keeps the manager's cached copy at the version the service returned.
                         _Manager.SyncCurveDefinition(value); // sync cache version
                     }
-                    _Manager.RaiseOnValidationConfiguration(_Manager, new ExecutionEventArgs(results, ExecutionMethod.Update));
+                    _Manager.RaiseOnValidationConfiguration(_Manager, new ExecutionEventArgs(results, ExecutionMethod.Updated));
                 }
             }
             catch (Exception e)
@@ -514,13 +514,13 @@ namespace ObteTo.Gcb.Extensibility
                 var bar = CmdBar1.Add("Standard");
                 if (!_EditMode)
                 {
-                    bar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 503, CommandBarControlOption.CaptionBelow | CommandBarControlOption.IconAndCaption);
+                    bar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 503, CommandBarControlOption.TextBelow | CommandBarControlOption.IconAndCaption);
                 }
-                bar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1894, CommandBarControlOption.BeginGroup | CommandBarControlOption.CaptionBelow | CommandBarControlOption.IconAndCaption);
+                bar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1894, CommandBarControlOption.BeginGroup | CommandBarControlOption.TextBelow | CommandBarControlOption.IconAndCaption);
                 if (_EditMode)
                 {
-                    bar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.RightAlign | CommandBarControlOption.CaptionBelow | CommandBarControlOption.IconAndCaption);
-                    bar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1732, CommandBarControlOption.RightAlign | CommandBarControlOption.CaptionBelow | CommandBarControlOption.IconAndCaption);
+                    bar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.RightAlign | CommandBarControlOption.TextBelow | CommandBarControlOption.IconAndCaption);
+                    bar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1732, CommandBarControlOption.RightAlign | CommandBarControlOption.TextBelow | CommandBarControlOption.IconAndCaption);
                 }
             }
 
