@@ -6,6 +6,7 @@ using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using Xceed.Ftp;
 using Xceed.FileSystem.Quick;
+using AuthenticationMethod = Xceed.Ftp.AuthenticationMethod;
 using GM = ObteTo.Gdm.Core.CoreGlobals;
 using S = ObteTo.Gdm.Core.Strings;
 
@@ -204,12 +205,12 @@ namespace ObteTo.Gdm.Vba
             if (!file.Contains(","))
             {
                 return UploadFiles((file.Contains(";")) ?
-                new StringCollection(file, ";", SplitOptions.RemoveEmpty) :
+                new StringCollection(file, ";", SplitOptions.RemoveEmptyEntries) :
                     new StringCollection(new[] { file }), remotePath);
             }
 
             // Base class for array of files
-            return UploadFiles(new StringCollection(file, ",", SplitOptions.RemoveEmpty), remotePath);
+            return UploadFiles(new StringCollection(file, ",", SplitOptions.RemoveEmptyEntries), remotePath);
         }
 
         /// <summary>
@@ -223,12 +224,12 @@ namespace ObteTo.Gdm.Vba
             if (!file.Contains(","))
             {
                 return DownloadFiles((file.Contains(";")) ?
-                new StringCollection(file, ";", SplitOptions.RemoveEmpty) :
+                new StringCollection(file, ";", SplitOptions.RemoveEmptyEntries) :
                     new StringCollection(new[] { file }), localPath);
             }
 
             // Base class for array of files
-            return DownloadFiles(new StringCollection(file, ",", SplitOptions.RemoveEmpty), localPath);
+            return DownloadFiles(new StringCollection(file, ",", SplitOptions.RemoveEmptyEntries), localPath);
         }
 
         /// <summary>
@@ -241,12 +242,12 @@ namespace ObteTo.Gdm.Vba
             if (!file.Contains(","))
             {
                 return DeleteFiles((file.Contains(";")) ?
-                new StringCollection(file, ";", SplitOptions.RemoveEmpty) :
+                new StringCollection(file, ";", SplitOptions.RemoveEmptyEntries) :
                     new StringCollection(new[] { file }));
             }
 
             // Base class for array of files
-            return DeleteFiles(new StringCollection(file, ",", SplitOptions.RemoveEmpty));
+            return DeleteFiles(new StringCollection(file, ",", SplitOptions.RemoveEmptyEntries));
         }
 
         /// <summary>
@@ -264,8 +265,8 @@ namespace ObteTo.Gdm.Vba
                 QuickFtpItem[] GetItems = QuickFtp.GetFtpContents(Server, Port,
                                                 Username, Password, AuthenticationMethod,
                                                 VerificationFlags.None, null, DataChannelProtection.None,
-                                                false, null, Timeout, PassiveTransfer, RepresentationType,
-                                                null, remotePath, Recursive, null, null, null, TransferMode, null);
+                                                false, null, Timeout, PassiveTransfer, (RepresentationType)RepresentationType,
+                                                null, remotePath, Recursive, null, null, null, (TransferMode)TransferMode, null);
 
                 foreach (QuickFtpItem Item in GetItems)
                 {
@@ -298,8 +299,8 @@ namespace ObteTo.Gdm.Vba
                 QuickFtpItem[] GetItems = QuickFtp.GetFtpContents(Server, Port,
                                                 Username, Password, AuthenticationMethod,
                                                 VerificationFlags.None, null, DataChannelProtection.None,
-                                                false, null, Timeout, PassiveTransfer, RepresentationType,
-                                                null, remotePath, Recursive, null, null, null, TransferMode, null);
+                                                false, null, Timeout, PassiveTransfer, (RepresentationType)RepresentationType,
+                                                null, remotePath, Recursive, null, null, null, (TransferMode)TransferMode, null);
 
                 foreach (QuickFtpItem Item in GetItems)
                 {
@@ -332,8 +333,8 @@ namespace ObteTo.Gdm.Vba
                 QuickFtpItem[] GetItems = QuickFtp.GetFtpContents(Server, Port,
                                                 Username, Password, AuthenticationMethod,
                                                 VerificationFlags.None, null, DataChannelProtection.None,
-                                                false, null, Timeout, PassiveTransfer, RepresentationType,
-                                                null, remotePath, Recursive, null, null, null, TransferMode, null);
+                                                false, null, Timeout, PassiveTransfer, (RepresentationType)RepresentationType,
+                                                null, remotePath, Recursive, null, null, null, (TransferMode)TransferMode, null);
 
                 if (GetItems != null && GetItems.Length > 0)
                 {
@@ -369,8 +370,8 @@ namespace ObteTo.Gdm.Vba
                 QuickFtpItem[] GetItems = QuickFtp.GetFtpContents(Server, Port,
                                                 Username, Password, AuthenticationMethod,
                                                 VerificationFlags.None, null, DataChannelProtection.None,
-                                                false, null, Timeout, PassiveTransfer, RepresentationType,
-                                                null, remotePath, Recursive, null, null, null, TransferMode, null);
+                                                false, null, Timeout, PassiveTransfer, (RepresentationType)RepresentationType,
+                                                null, remotePath, Recursive, null, null, null, (TransferMode)TransferMode, null);
 
                 if (GetItems != null && GetItems.Length > 0)
                 {

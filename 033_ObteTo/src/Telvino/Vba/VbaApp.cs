@@ -44,8 +44,8 @@ namespace ObteTo.Gdm.Vba
 
             // custom settings
             var customSettings = new CustomSettings();
-            customSettings.VisualTheme = VisualTheme.HarmonyOrange;
-            customSettings.ColorScheme = ColorScheme.Default;
+            customSettings.VisualTheme = VisualTheme.Colorful;
+            customSettings.ColorScheme = ColorScheme.Automatic;
             customSettings.Key = "Scripting";
 
             // initialize settings manager
@@ -71,7 +71,7 @@ namespace ObteTo.Gdm.Vba
         public VbaTools Tools { get { if (this.Connected == false) Connect(null); return _IdeApp.VbaTools; } }
         public VbaData Data { get { if (this.Connected == false) Connect(null); return _IdeApp.VbaData; } }
         public VbaTypes Types { get { if (this.Connected == false) Connect(null); return _IdeApp.VbaTypes; } }
-        public TelvinoActions API { get { if (this.Connected == false) Connect(null); return _IdeApp.API; } }
+        public GdmActions API { get { if (this.Connected == false) Connect(null); return _IdeApp.API; } }
 
         #endregion // Specialized 
         #region * Misc *

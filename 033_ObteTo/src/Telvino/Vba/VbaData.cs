@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.Vba
         {
             // Always opens on local groups with no extra select option; SelGroupKind reports the
             // kind that was finally chosen.
-            return (VbaDialogResult)Data.ShowSelectGroup(GroupKind.Local, SelectOption.None);
+            return (VbaDialogResult)Data.ShowSelectGroup(GroupKind.Private, SelectOption.None);
         }
 
         public VbaDialogResult ShowAddGroup()
@@ -133,7 +133,7 @@ namespace ObteTo.Gdm.Vba
             get { return (VbaDialogResult)Dialogs.DialogResult; }
             // Writable only inside the assembly. The value is cast straight to the Windows Forms
             // result, so both enums must keep the same numbers.
-            protected internal set { Dialogs.DialogResult = (System.Windows.Forms.DialogResult)value; }
+            protected internal set { ((Ixbetia.WinACL.IDialogs)Dialogs).DialogResult = (System.Windows.Forms.DialogResult)value; }
         }
 
         public void Reset()

@@ -144,7 +144,7 @@ namespace ObteTo.Gdm.Vba
         public VbaDialogResult DialogResult
         {
             get { return (VbaDialogResult)Dialogs.DialogResult; }
-            protected internal set { Dialogs.DialogResult = (System.Windows.Forms.DialogResult)value; }
+            protected internal set { ((Ixbetia.WinACL.IDialogs)Dialogs).DialogResult = (System.Windows.Forms.DialogResult)value; }
         }
 
         public void Reset()
