@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.Intelligence {
         /// these handlers.
         /// </summary>
         public IntelligenceManager(IdeAppExt ideApp) : base(ideApp) {
-            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.RulePackage, "Rule Packages", GiqGlobals.LoadResString(153), GlobalResources.LoadGlbResIcon(1264), 1264));
+            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.GDMXGD27, "Rule Packages", GiqGlobals.LoadResString(153), GlobalResources.LoadGlbResIcon(1264), 1264));
             ImportExportHandler.AddHandler(new RuleImportExportHandler(this));
         }
 
@@ -185,7 +185,7 @@ namespace ObteTo.Gdm.Intelligence {
         /// </summary>
         protected internal DialogResult ShowNewRulePackageWizard(int cloneId, IWin32Window owner = null) {
             if (!ObteTo.Gdm.Intelligence.API.GiqGlobals.CanCreateRulePackages(PolicyControl)) {
-                ErrorDialog.Show(GenericError.NoPermission, TaskDialogIcon.Shield, TaskDialogButton.OK);
+                ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.Shield, TaskDialogButton.OK);
                 return DialogResult = DialogResult.Abort;
             }
             WaitCursor.Show();
@@ -324,14 +324,8 @@ namespace ObteTo.Gdm.Intelligence {
             // returned without any dialog.
             if (IntelligenceAPI.HasException)
                 switch (IntelligenceAPI.Exception.GetAPIError()) {
-                    case APIErrors.GIQDeleteRuleFailed:
-                        ErrorDialog.Show(GenericError.DataStoreError, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
-                        break;
-                    case APIErrors.InvalidQueryConnection:
-                        ErrorDialog.Show(GenericError.NoPermission, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
-                        break;
                     default:
-                        ErrorDialog.Show(GenericError.Undefined, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
+                        ErrorDialog.Show(GenericError.Unknown, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
                         break;
                 }
             return false;
@@ -351,17 +345,8 @@ namespace ObteTo.Gdm.Intelligence {
             }
             if (IntelligenceAPI.HasException)
                 switch (IntelligenceAPI.Exception.GetAPIError()) {
-                    case APIErrors.GIQDeleteRuleFailed:
-                        ErrorDialog.Show(GenericError.DeleteFailed, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
-                        break;
-                    case APIErrors.InvalidQueryConnection:
-                        ErrorDialog.Show(GenericError.NoDeletePermission, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
-                        break;
-                    case APIErrors.GDMDuplicateRuleName:
-                        ErrorDialog.Show(GenericError.MultipleRefs, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
-                        break;
                     default:
-                        ErrorDialog.Show(GenericError.Undefined, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
+                        ErrorDialog.Show(GenericError.Unknown, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
                         break;
                 }
             return false;
@@ -386,17 +371,8 @@ namespace ObteTo.Gdm.Intelligence {
             }
             if (IntelligenceAPI.HasException)
                 switch (IntelligenceAPI.Exception.GetAPIError()) {
-                    case APIErrors.GIQDeleteRuleFailed:
-                        ErrorDialog.Show(GenericError.DeleteFailed, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
-                        break;
-                    case APIErrors.InvalidQueryConnection:
-                        ErrorDialog.Show(GenericError.NoDeletePermission, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
-                        break;
-                    case APIErrors.GDMDuplicateRuleName:
-                        ErrorDialog.Show(GenericError.MultipleRefs, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
-                        break;
                     default:
-                        ErrorDialog.Show(GenericError.Undefined, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
+                        ErrorDialog.Show(GenericError.Unknown, IntelligenceAPI.Exception, TaskDialogIcon.Shield, TaskDialogButton.OK);
                         break;
                 }
             return false;
@@ -451,7 +427,7 @@ namespace ObteTo.Gdm.Intelligence {
         /// </summary>
         public override void Dispose() {
             ImportExportHandler.RemoveHandler(typeof(RuleImportExportHandler));
-            ImportExportFormatHandler.RemoveHandler(TransformFormat.RulePackage);
+            ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD27);
             _IntelligenceAPI?.Dispose();
             _IntelligenceAPI = null;
             base.Dispose();
@@ -464,7 +440,7 @@ namespace ObteTo.Gdm.Intelligence {
         private class RuleImportExportHandler : ImportExportHandler {
             readonly IntelligenceManager _Manager;
             public override TransformFormat Format {
-                get { return TransformFormat.RulePackage; }
+                get { return TransformFormat.GDMXGD27; }
             }
             public override Type Type {
                 get { return typeof(RulePackage); }

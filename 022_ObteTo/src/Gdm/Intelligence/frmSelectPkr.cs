@@ -254,8 +254,8 @@ namespace ObteTo.Gdm.Intelligence
             // The clicked node's state goes down to its children first. Then every ancestor is
             // checked if the node still counts any checked node below it, so the root ends up
             // checked whenever anything is checked.
-            e.Node.SetNodesCheckedState(e.Node.Checked, DirectionMethod.FromCurrent);
-            e.Node.SetNodesCheckedState(e.Node.GetCheckedNodesCount(true) > 0, DirectionMethod.ToParent);
+            e.Node.SetNodesCheckedState(e.Node.Checked, DirectionMethod.Down);
+            e.Node.SetNodesCheckedState(e.Node.GetCheckedNodesCount(true) > 0, DirectionMethod.Up);
             tvSelect.EndUpdate();
 
             _Checking = false;

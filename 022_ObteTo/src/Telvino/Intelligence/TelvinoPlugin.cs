@@ -1,5 +1,7 @@
 using Ixbetia.WinACL;
 using XtremeCommandBars;
+using XtremeReportControl;
+using ObteTo.Gdm.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -78,21 +80,21 @@ namespace ObteTo.Gdm.Intelligence
 					Explorer.CaptionBar.Image = Folders.ImageList.Images["1264"];
 					Explorer.CaptionBar.Text = "Rule Packages";
 
-					Explorer.Browser.ShowColumns(IdeViewMode.Definition);
+					Explorer.Browser.ShowColumns(IdeViewMode.Custom);
 					Explorer.Browser.CustomKey = "RulePackages";
 
 					var _Control = Explorer.Control;
 
-					_Control.Columns.Add(0, "Icon", 1700, String.Empty, ReportColumnOption.RM_XTP_COLUMN_VISIBLE);
-					_Control.Columns.Add(1, "Shield", 1620, String.Empty, ReportColumnOption.RM_XTP_COLUMN_RESIZABLE | ReportColumnOption.RM_XTP_COLUMN_REMOVABLE);
-					_Control.Columns.Add(2, "Version Status", 1781, String.Empty, ReportColumnOption.RM_XTP_COLUMN_VISIBLE | ReportColumnOption.RM_XTP_COLUMN_DRAGGABLE | ReportColumnOption.RM_XTP_COLUMN_REMOVABLE | ReportColumnOption.RM_XTP_COLUMN_GROUPBY);
-					_Control.Columns.Add(3, "Id", 30, ReportColumnOption.RM_XTP_COLUMN_ALIGN_RIGHT | ReportColumnOption.RM_XTP_COLUMN_DRAGGABLE | ReportColumnOption.RM_XTP_COLUMN_FILTERABLE | ReportColumnOption.RM_XTP_COLUMN_REMOVABLE | ReportColumnOption.RM_XTP_COLUMN_RESIZABLE | ReportColumnOption.RM_XTP_COLUMN_SORTABLE);
-					_Control.Columns.Add(4, "Name", 100, ReportColumnOption.RM_XTP_COLUMN_VISIBLE | ReportColumnOption.RM_XTP_COLUMN_DRAGGABLE | ReportColumnOption.RM_XTP_COLUMN_FILTERABLE | ReportColumnOption.RM_XTP_COLUMN_RESIZABLE | ReportColumnOption.RM_XTP_COLUMN_SORTABLE);
-					_Control.Columns.Add(5, "Category", 100, ReportColumnOption.RM_XTP_COLUMN_VISIBLE | ReportColumnOption.RM_XTP_COLUMN_DRAGGABLE | ReportColumnOption.RM_XTP_COLUMN_FILTERABLE | ReportColumnOption.RM_XTP_COLUMN_REMOVABLE | ReportColumnOption.RM_XTP_COLUMN_RESIZABLE | ReportColumnOption.RM_XTP_COLUMN_GROUPBY | ReportColumnOption.RM_XTP_COLUMN_SORTABLE);
-					_Control.Columns.Add(6, "Description", 100, ReportColumnOption.RM_XTP_COLUMN_VISIBLE | ReportColumnOption.RM_XTP_COLUMN_DRAGGABLE | ReportColumnOption.RM_XTP_COLUMN_FILTERABLE | ReportColumnOption.RM_XTP_COLUMN_REMOVABLE | ReportColumnOption.RM_XTP_COLUMN_RESIZABLE | ReportColumnOption.RM_XTP_COLUMN_SORTABLE);
-					_Control.Columns.Add(7, "Uri", 100, ReportColumnOption.RM_XTP_COLUMN_DRAGGABLE | ReportColumnOption.RM_XTP_COLUMN_FILTERABLE | ReportColumnOption.RM_XTP_COLUMN_REMOVABLE | ReportColumnOption.RM_XTP_COLUMN_RESIZABLE | ReportColumnOption.RM_XTP_COLUMN_SORTABLE);
-					_Control.Columns.Add(8, "Modified Date", 100, ReportColumnOption.RM_XTP_COLUMN_VISIBLE | ReportColumnOption.RM_XTP_COLUMN_DRAGGABLE | ReportColumnOption.RM_XTP_COLUMN_FILTERABLE | ReportColumnOption.RM_XTP_COLUMN_REMOVABLE | ReportColumnOption.RM_XTP_COLUMN_RESIZABLE | ReportColumnOption.RM_XTP_COLUMN_GROUPBY | ReportColumnOption.RM_XTP_COLUMN_SORTABLE);
-					_Control.Columns.Add(9, "Modified By", 100, ReportColumnOption.RM_XTP_COLUMN_VISIBLE | ReportColumnOption.RM_XTP_COLUMN_DRAGGABLE | ReportColumnOption.RM_XTP_COLUMN_FILTERABLE | ReportColumnOption.RM_XTP_COLUMN_REMOVABLE | ReportColumnOption.RM_XTP_COLUMN_RESIZABLE | ReportColumnOption.RM_XTP_COLUMN_GROUPBY | ReportColumnOption.RM_XTP_COLUMN_SORTABLE);
+					_Control.Columns.Add(0, "Icon", 1700, String.Empty, ReportColumnOption.Visible);
+					_Control.Columns.Add(1, "Shield", 1620, String.Empty, ReportColumnOption.Resizable | ReportColumnOption.Removable);
+					_Control.Columns.Add(2, "Version Status", 1781, String.Empty, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Removable | ReportColumnOption.Groupable);
+					_Control.Columns.Add(3, "Id", 30, ReportColumnOption.AlignRight | ReportColumnOption.Dragable | ReportColumnOption.Filtrable | ReportColumnOption.Removable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
+					_Control.Columns.Add(4, "Name", 100, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Filtrable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
+					_Control.Columns.Add(5, "Category", 100, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Filtrable | ReportColumnOption.Removable | ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.Sortable);
+					_Control.Columns.Add(6, "Description", 100, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Filtrable | ReportColumnOption.Removable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
+					_Control.Columns.Add(7, "Uri", 100, ReportColumnOption.Dragable | ReportColumnOption.Filtrable | ReportColumnOption.Removable | ReportColumnOption.Resizable | ReportColumnOption.Sortable);
+					_Control.Columns.Add(8, "Modified Date", 100, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Filtrable | ReportColumnOption.Removable | ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.Sortable);
+					_Control.Columns.Add(9, "Modified By", 100, ReportColumnOption.Visible | ReportColumnOption.Dragable | ReportColumnOption.Filtrable | ReportColumnOption.Removable | ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.Sortable);
 
 					Explorer.Browser.RestoreState("RulePackages");
 
@@ -122,7 +124,7 @@ namespace ObteTo.Gdm.Intelligence
 					// The Shield column is shown only when at least one package returned a shield
 					// for its permission, so a list with no restricted packages has no empty
 					// column.
-					_Control.Columns.Column[1].Visible = _ShieldIcons;
+					_Control.Columns[1].Visible = _ShieldIcons;
 
 					Explorer.Browser.Populate();
 				}
@@ -182,7 +184,7 @@ namespace ObteTo.Gdm.Intelligence
 		{
 			// Package events are ignored unless the Rule Packages folder is selected and the
 			// explorer is shown, since the rows only exist in that view.
-			if(Folders.SelNodeInfo.Prefix != "1264" || !Explorer.Shown)
+			if(Folders.SelNodeInfo.RefTypeText != "1264" || !Explorer.Shown)
 				return;
 
 			switch(e.Method)
@@ -197,7 +199,7 @@ namespace ObteTo.Gdm.Intelligence
 					ResetDocumentation();
 					UpdateRulePackage(e.Item as RulePackageInfo);
 					break;
-				case ExecutionMethod.RefreshAll:
+				case ExecutionMethod.Reset:
 					// A full refresh re-runs the folder selection, which rebuilds the whole list
 					// through ListRulePackages.
 					Folders.RaiseOnAfterSelect();
@@ -232,7 +234,7 @@ namespace ObteTo.Gdm.Intelligence
 
 		internal Boolean ShowNewRulePackage(int cloneId = 0)
 		{
-			if(API.GiqGlobals.CanCreateRulePackages(PolicyControl))
+			if(ObteTo.Gdm.Intelligence.API.GiqGlobals.CanCreateRulePackages(PolicyControl))
 			{
 				if(_Manager.ShowNewRulePackageWizard(cloneId) != DialogResult.OK)
 					return false;
@@ -248,7 +250,7 @@ namespace ObteTo.Gdm.Intelligence
 				return true;
 			}
 
-			ErrorDialog.Show(GenericError.ForbiddenRulePackageCreation, TaskDialogIcon.None, TaskDialogButton.OK, null);
+			ErrorDialog.Show(GenericError.CreateDenied, TaskDialogIcon.None, TaskDialogButton.OK, null);
 			return false;
 		}
 
@@ -263,7 +265,7 @@ namespace ObteTo.Gdm.Intelligence
 			if(ActivateDesigner(_RulePackage.Id))
 				return true;
 
-			if(API.GiqGlobals.CanUpdateRulePackages(PolicyControl) && PolicyControl.CanUpdate(_RulePackage.Uri))
+			if(ObteTo.Gdm.Intelligence.API.GiqGlobals.CanUpdateRulePackages(PolicyControl) && PolicyControl.CanUpdate(_RulePackage.Uri))
 			{
 				using(new WaitCursor())
 				{
@@ -274,7 +276,7 @@ namespace ObteTo.Gdm.Intelligence
 				return true;
 			}
 
-			ErrorDialog.Show(GenericError.ForbiddenRulePackageUpdate, _RulePackage.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null);
+			ErrorDialog.Show(GenericError.UpdateDenied, _RulePackage.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null);
 			return false;
 		}
 
@@ -290,7 +292,7 @@ namespace ObteTo.Gdm.Intelligence
 
 				if(!PolicyControl.CanRead(_RulePackage.Uri))
 				{
-					ErrorDialog.Show(GenericError.ForbiddenRulePackageOpen, _RulePackage.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null);
+					ErrorDialog.Show(GenericError.ReadDenied, _RulePackage.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null);
 					return;
 				}
 
@@ -329,7 +331,7 @@ namespace ObteTo.Gdm.Intelligence
 
 		internal void DeleteRulePackage()
 		{
-			if(API.GiqGlobals.CanDeleteRulePackages(PolicyControl))
+			if(ObteTo.Gdm.Intelligence.API.GiqGlobals.CanDeleteRulePackages(PolicyControl))
 			{
 				var _Uris = GetSelRulePackageUris().ToArray();
 				var _Ids = new List<int>(Explorer.Browser.SelRows.Cast<ReportRow>().Select(rw => ((RulePackageInfo)((ReportRecord)rw.Record).Tag).Id));
@@ -345,7 +347,7 @@ namespace ObteTo.Gdm.Intelligence
 
 					if(!PolicyControl.CanDelete(_Info.Uri))
 					{
-						ErrorDialog.Show(GenericError.ForbiddenRulePackageDeletion, _Info.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null);
+						ErrorDialog.Show(GenericError.DeleteDenied, _Info.Uri, TaskDialogIcon.None, TaskDialogButton.OK, null);
 						return;
 					}
 				}
@@ -356,7 +358,7 @@ namespace ObteTo.Gdm.Intelligence
 
 					if(!PolicyControl.CanDelete(_Uris))
 					{
-						ErrorDialog.Show(GenericError.ForbiddenRulePackagesDeletion, TaskDialogIcon.None, TaskDialogButton.OK, null);
+						ErrorDialog.Show(GenericError.DeleteRangeDenied, TaskDialogIcon.None, TaskDialogButton.OK, null);
 						return;
 					}
 				}
@@ -386,7 +388,7 @@ namespace ObteTo.Gdm.Intelligence
 				}
 			}
 			else
-				ErrorDialog.Show(GenericError.ForbiddenRulePackageDeletion, TaskDialogIcon.None, TaskDialogButton.OK, null);
+				ErrorDialog.Show(GenericError.DeleteDenied, TaskDialogIcon.None, TaskDialogButton.OK, null);
 		}
 
 		internal frmDesigner ActiveDesigner { get { return ActiveMdiChild as frmDesigner; } }
@@ -537,7 +539,7 @@ namespace ObteTo.Gdm.Intelligence
 		{
 			var _Info = Folders.SelNodeInfo;
 
-			switch(_Info.Prefix)
+			switch(_Info.RefTypeText)
 			{
 				case "1264":
 					OpenDesigner();
@@ -552,7 +554,7 @@ namespace ObteTo.Gdm.Intelligence
 
 			_Menu.Clear();
 
-			switch(_Info.Prefix)
+			switch(_Info.RefTypeText)
 			{
 				case "1264":
 					_Menu.AddEx(XTPControlType.xtpControlButton, 641, "New Rule Package");
@@ -578,7 +580,7 @@ namespace ObteTo.Gdm.Intelligence
 		{
 			var _Info = Folders.SelNodeInfo;
 
-			if(Explorer.IsActiveTab() && _Info.Prefix.Equals("1264"))
+			if(Explorer.IsActiveTab() && _Info.RefTypeText.Equals("1264"))
 			{
 				// The pane is cleared at once, but the fetch waits for the delay timer. A
 				// multi-selection stops the timer and leaves the pane empty.
@@ -612,7 +614,7 @@ namespace ObteTo.Gdm.Intelligence
 				// on the Rule Packages folder, and left unhandled otherwise for other owners.
 				case 500:
 
-					if(Explorer.IsActiveTab() && _Info.Prefix.Equals("1264"))
+					if(Explorer.IsActiveTab() && _Info.RefTypeText.Equals("1264"))
 					{
 						ShowNewRulePackage();
 						e.Handled = true;
@@ -632,7 +634,7 @@ namespace ObteTo.Gdm.Intelligence
 
 				case 758:
 
-					if(!_Info.Prefix.Equals("1264"))
+					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
 					OpenDesigner();
@@ -641,7 +643,7 @@ namespace ObteTo.Gdm.Intelligence
 
 				case 759:
 
-					if(!_Info.Prefix.Equals("1264"))
+					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
 					DeleteRulePackage();
@@ -696,7 +698,7 @@ namespace ObteTo.Gdm.Intelligence
 			{
 				case 555: // Clone Rule Package Menu Option
 				case 758:
-					if(!_Info.Prefix.Equals("1264"))
+					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
 					// Clone and Open need exactly one selected row. Delete and Copy need at least
@@ -706,7 +708,7 @@ namespace ObteTo.Gdm.Intelligence
 					break;
 
 				case 759: // Delete Rule Package Menu Option
-					if(!_Info.Prefix.Equals("1264"))
+					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
 					e.Enabled = Explorer.Browser.SelRowsSize > 0;
@@ -714,7 +716,7 @@ namespace ObteTo.Gdm.Intelligence
 					break;
 
 				case 754: // Copy Rule Package Menu Option
-					if(!_Info.Prefix.Equals("1264"))
+					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
 					e.Enabled = Explorer.Browser.SelRowsSize > 0;
@@ -722,7 +724,7 @@ namespace ObteTo.Gdm.Intelligence
 					break;
 
 				case 755: // Paste Rule Packages Menu Option
-					if(!_Info.Prefix.Equals("1264"))
+					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
 					e.Enabled = ClipboardManager.ContainsUris();
@@ -748,7 +750,7 @@ namespace ObteTo.Gdm.Intelligence
 
 		private void Plugin_IdeFolderAfterSelect(object sender, IdeFolderNodeEventArgs e)
 		{
-			switch(e.NodeInfo.Prefix)
+			switch(e.NodeInfo.RefTypeText)
 			{
 				case "1264": // Rule Packages Folder
 					ListRulePackages();
@@ -759,7 +761,7 @@ namespace ObteTo.Gdm.Intelligence
 
 		private void Plugin_IdeFolderBeforeSelect(object sender, IdeFolderNodeEventArgs e)
 		{
-			switch(e.PrevNodeInfo.Prefix)
+			switch(e.PrevNodeInfo.RefTypeText)
 			{
 				case "1264": // Rule Packages Folder
 					ClearDocumentation();
@@ -770,7 +772,7 @@ namespace ObteTo.Gdm.Intelligence
 
 		private void Plugin_IdeFolderToolTip(object sender, IdeFolderNodeToolTipEventArgs e)
 		{
-			if(!e.NodeInfo.Prefix.Equals("1264"))
+			if(!e.NodeInfo.RefTypeText.Equals("1264"))
 				return;
 
 			e.ToolTipTitle = e.Node.Text;
@@ -790,20 +792,20 @@ namespace ObteTo.Gdm.Intelligence
 				return;
 			}
 
-			ErrorList.Add(e.Exception, "API", "Veldelia Intelligence", ErrorKind.Critical);
+			ErrorList.Add(e.Exception, "API", "Veldelia Intelligence", ErrorKind.Exception);
 		}
 
 		protected override bool IsKeyOwned(KeyInfo key)
 		{
 			// Keys with prefix 1264 belong to this plug-in, ignoring case.
-			return String.Compare(key.Prefix, "1264", StringComparison.OrdinalIgnoreCase) == 0;
+			return String.Compare(key.RefTypeText, "1264", StringComparison.OrdinalIgnoreCase) == 0;
 		}
 
 		private void Plugin_IdeMessage(object sender, IdeMsgEventArgs e)
 		{
 			switch(e.Msg)
 			{
-				case GiqMsg.NewRulePackage:
+				case (IdeMsg)GiqMsg.NewRulePackage:
 					if(ShowNewRulePackage())
 					{
 						// On success the new package is returned to the sender through WParam.
@@ -811,14 +813,14 @@ namespace ObteTo.Gdm.Intelligence
 						e.Handled = true;
 					}
 					break;
-				case GiqMsg.EditRulePackage:
+				case (IdeMsg)GiqMsg.EditRulePackage:
 					e.Handled = ShowEditRulePackage(e.WParam.ToString());
 					break;
-				case GiqMsg.GetRulePackages:
+				case (IdeMsg)GiqMsg.GetRulePackages:
 					e.WParam = _Manager.RulePackages;
 					e.Handled = true;
 					break;
-				case GiqMsg.SelectRule:
+				case (IdeMsg)GiqMsg.SelectRule:
 					// The chosen rule is written back to WParam only when the dialog returned OK.
 					e.Handled = _Manager.ShowSelectRule(e.WParam.ToString(), e.LParam as IWin32Window) == DialogResult.OK;
 					if(e.Handled)
@@ -906,8 +908,8 @@ namespace ObteTo.Gdm.Intelligence
 			Menus.AddAction(103104, "&Functions", String.Empty, "View rule package functions", IdeCmdActionState.Enabled | IdeCmdActionState.Applicable | IdeCmdActionState.Visible | IdeCmdActionState.Instance);
 			Menus.AddAction(103105, "&Imports", String.Empty, "View rule package imports", IdeCmdActionState.Enabled | IdeCmdActionState.Applicable | IdeCmdActionState.Visible | IdeCmdActionState.Instance);
 
-			Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, 641, "&Rule Package", CommandBarControlOption.BeginGroup | CommandBarControlOption.KeepIcons);
-			Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, 641, "&Rule Package", CommandBarControlOption.BeginGroup | CommandBarControlOption.KeepIcons);
+			Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, 641, "&Rule Package", CommandBarControlOption.BeginGroup);
+			Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, 641, "&Rule Package", CommandBarControlOption.BeginGroup);
 
 			// Ribbon mode puts the buttons into the Home view group. Otherwise a separate toolbar
 			// is built, and UninitializeMenus undoes whichever branch ran.
@@ -915,10 +917,10 @@ namespace ObteTo.Gdm.Intelligence
 			{
 				var _Group = Menus.HomeViewGroup;
 
-				_Group.AddEx(XTPControlType.xtpControlButton, 103102, CommandBarControlOption.BeginGroup | CommandBarControlOption.KeepIcons);
-				_Group.AddEx(XTPControlType.xtpControlButton, 103103, CommandBarControlOption.BeginGroup | CommandBarControlOption.KeepIcons);
-				_Group.AddEx(XTPControlType.xtpControlButton, 103104, CommandBarControlOption.KeepIcons);
-				_Group.AddEx(XTPControlType.xtpControlButton, 103105, CommandBarControlOption.KeepIcons);
+				_Group.AddEx(XTPControlType.xtpControlButton, 103102, CommandBarControlOption.BeginGroup);
+				_Group.AddEx(XTPControlType.xtpControlButton, 103103, CommandBarControlOption.BeginGroup);
+				_Group.AddEx(XTPControlType.xtpControlButton, 103104, CommandBarControlOption.None);
+				_Group.AddEx(XTPControlType.xtpControlButton, 103105, CommandBarControlOption.None);
 			}
 			else
 			{
@@ -926,12 +928,12 @@ namespace ObteTo.Gdm.Intelligence
 				Menus.DockToRightOf(_Toolbar, Menus.ChartToolBar);
 				_Toolbar.AddEx(XTPControlType.xtpControlButton, 641);
 
-				var _RulePackageDetailsCommand = _Toolbar.AddEx(XTPControlType.xtpControlPopup, 103101, CommandBarControlOption.BeginGroup | CommandBarControlOption.ShowImageAndText);
+				var _RulePackageDetailsCommand = _Toolbar.AddEx(XTPControlType.xtpControlPopup, 103101, CommandBarControlOption.BeginGroup | CommandBarControlOption.IconAndCaption);
 				_RulePackageDetailsCommand.Width = 90;
-				_RulePackageDetailsCommand.AddEx(XTPControlType.xtpControlButton, 103102, CommandBarControlOption.KeepIcons);
-				_RulePackageDetailsCommand.AddEx(XTPControlType.xtpControlButton, 103103, CommandBarControlOption.BeginGroup | CommandBarControlOption.KeepIcons);
-				_RulePackageDetailsCommand.AddEx(XTPControlType.xtpControlButton, 103104, CommandBarControlOption.KeepIcons);
-				_RulePackageDetailsCommand.AddEx(XTPControlType.xtpControlButton, 103105, CommandBarControlOption.KeepIcons);
+				_RulePackageDetailsCommand.AddEx(XTPControlType.xtpControlButton, 103102, CommandBarControlOption.None);
+				_RulePackageDetailsCommand.AddEx(XTPControlType.xtpControlButton, 103103, CommandBarControlOption.BeginGroup);
+				_RulePackageDetailsCommand.AddEx(XTPControlType.xtpControlButton, 103104, CommandBarControlOption.None);
+				_RulePackageDetailsCommand.AddEx(XTPControlType.xtpControlButton, 103105, CommandBarControlOption.None);
 			}
 
 			AddActions(new[] { 641 });
