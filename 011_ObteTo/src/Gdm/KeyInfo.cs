@@ -970,6 +970,58 @@ namespace ObteTo.Gdm
 
         public override string ToString() => GetKey();
 
+        /// <summary>
+        /// True when the key is a node of a group of models: a group, a private (local), shared, child
+        /// shared or global group.
+        /// </summary>
+        public bool IsGroup()
+        {
+            switch (RefType)
+            {
+                case KeyRefType.Group:
+                case KeyRefType.ModelGroup:
+                case KeyRefType.LocalGroup:
+                case KeyRefType.SharedGroup:
+                case KeyRefType.ChildSharedGroup:
+                case KeyRefType.GlobalGroup:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// True when the node is of the given kind, or stands under a node of that kind (its "Parent"
+        /// parameter holds the kind's number, as "Month"/"Year" hold a date node's period).
+        /// </summary>
+        public bool BelongsTo(KeyRefType refType)
+        {
+            return RefType == refType || GetParameterAsInteger("Parent", -1) == (int)refType;
+        }
+
+        /// <summary>A command for nodes of the given kind applies to this node: it is one, or stands under one.</summary>
+        public bool IsApplicable(KeyRefType refType) => BelongsTo(refType);
+
+        /// <summary>
+        /// Where the node's items come from: the "Origin" parameter (a name or number of
+        /// <see cref="ObteTo.Gdm.Base.OriginKind"/>) when given, else a model.
+        /// </summary>
+        public ObteTo.Gdm.Base.OriginKind Origin
+        {
+            get
+            {
+                var text = GetParameter("Origin");
+                return !string.IsNullOrEmpty(text) && Enum.TryParse(text, true, out ObteTo.Gdm.Base.OriginKind origin)
+                    ? origin : ObteTo.Gdm.Base.OriginKind.Model;
+            }
+        }
+
+        /// <summary>Keys are equal when they are the same without regard to case (as <see cref="Compare(string, string)"/>).</summary>
+        public static bool operator ==(KeyInfo key1, KeyInfo key2) => Compare(key1, key2, KeyRefPart.All);
+        public static bool operator !=(KeyInfo key1, KeyInfo key2) => !Compare(key1, key2, KeyRefPart.All);
+        public override bool Equals(object obj) => obj is KeyInfo other && this == other;
+        public override int GetHashCode() => StringComparer.OrdinalIgnoreCase.GetHashCode(GetKey());
+
         #region Static helpers
 
         public static string GetKey(KeyRefType refType) => new KeyInfo(refType).GetKey();
