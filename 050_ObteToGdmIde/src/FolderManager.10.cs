@@ -38,7 +38,7 @@ namespace ObteTo.Gdm.Ide
         {
             var node = Folders.LocalNode;
             if (node == null) return;
-            if (reset) Data.ResetGroups(GroupKind.Local);
+            if (reset) Data.ResetGroups(GroupKind.Private);
             if (MyApp.IdeApp.Options.HasFlag(IdeAppOption.ExpandOnStartup) || node.IsExpanded)
             {
                 var groups = Data.LocalGroups;

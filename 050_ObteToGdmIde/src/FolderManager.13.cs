@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using ObteTo.Gdm.API;
 using ObteTo.Gdm.Extensibility;
 
 namespace ObteTo.Gdm.Ide
@@ -32,7 +33,7 @@ namespace ObteTo.Gdm.Ide
 				// the right on the specific model that owns the option, derived from the option
 				// URI. The denial message carries the date URI so the user sees which item was
 				// refused.
-				if (PolicyControl.CanUpdate(API.ModelUri.GetModelUri(option.Uri)))
+				if (PolicyControl.CanUpdate(ObteTo.Gdm.API.ModelUri.GetModelUri(option.Uri)))
 				{
 					// A false return from the delete call ends the command with no sync or
 					// refresh, leaving workspaces and the tree as they were.
@@ -75,7 +76,7 @@ namespace ObteTo.Gdm.Ide
 
 				// Permission is checked on the model owning the tenor's option; the denial names
 				// the tenor URI.
-				if (PolicyControl.CanUpdate(API.ModelUri.GetModelUri(option.Uri)))
+				if (PolicyControl.CanUpdate(ObteTo.Gdm.API.ModelUri.GetModelUri(option.Uri)))
 				{
 					if (!ManagedAPI.DeleteOptionTenor(option, tenor))
 						return;
@@ -357,7 +358,7 @@ namespace ObteTo.Gdm.Ide
 
 				// Permission is taken from the model URI derived from the profile URI, since
 				// versions live under profiles.
-				if (PolicyControl.CanUpdate(API.ModelUri.GetModelUri(profile.Uri)))
+				if (PolicyControl.CanUpdate(ObteTo.Gdm.API.ModelUri.GetModelUri(profile.Uri)))
 				{
 					if (!ManagedAPI.DeleteVersion(profile, version))
 						return;

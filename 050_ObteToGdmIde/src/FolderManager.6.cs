@@ -317,7 +317,7 @@ namespace ObteTo.Gdm.Ide
                     case KeyRefType.GlobalGroup: ClipboardManager.SetUri(Data.GlobalGroups.FindChild(hiKey.Id).Uri); return true;
                     // A category address is built from the key's code with an empty second part,
                     // and it needs no lookup.
-                    case KeyRefType.Category: ClipboardManager.SetUri(API.ModelUri.GetUri(hiKey.Code, string.Empty)); return true;
+                    case KeyRefType.Category: ClipboardManager.SetUri(ObteTo.Gdm.API.ModelUri.GetUri(hiKey.Code, string.Empty)); return true;
                     case KeyRefType.DataSupplier: ClipboardManager.SetUri(Types.DataSuppliers.Find(hiKey.Id).Uri); return true;
                     case KeyRefType.DataSubPackage: ClipboardManager.SetUri(Types.DataPackages.FindDatasetPackage(hiKey.Id).Uri); return true;
                     // Content nodes with a non-positive id break out of the switch and return

@@ -36,7 +36,7 @@ namespace ObteTo.Gdm.Ide
 						TaskPanel.AddCommand(1, 915, "Disconnect", 915, IdeCmdActionState.SecurityDenied);
 						// Change Password is offered only outside the market view and only when
 						// the server uses password authentication.
-						if (!ServerGlobals.IsMarketView && ServerUri.AuthenticationMethod == AuthenticationMethod.Password) {
+						if (!ServerGlobals.IsMarketView && ServerUri.AuthenticationMethod == AuthenticationMethod.Veldelia) {
 							TaskPanel.AddCommand(1, 1629, "Change Password", 1629, IdeCmdActionState.SecurityDenied);
 						}
 						TaskPanel.AddCommand(1, 914, "Server Registrations", 914, IdeCmdActionState.SecurityDenied);

@@ -59,7 +59,7 @@ namespace ObteTo.Gdm.Ide
             {
                 // Local groups can be moved without a policy check. Shared and global groups need
                 // update rights on their Uri.
-                if (Data.GetGroupKind(dragGroup) == GroupKind.Local || API.PolicyControl.CanUpdate(dragGroup.Uri))
+                if (Data.GetGroupKind(dragGroup) == GroupKind.Private || API.PolicyControl.CanUpdate(dragGroup.Uri))
                 {
                     if (ManagedAPI.MoveGroup(dragGroup, dropGroup, dropKind)) result = DialogResult.OK;
                 }
@@ -99,7 +99,7 @@ namespace ObteTo.Gdm.Ide
 
             switch (dropKind)
             {
-                case GroupKind.Local:
+                case GroupKind.Private:
                     node.Name = KeyInfo.GetKey(KeyRefType.LocalGroup, dragGroup.Id, dragGroup.Code);
                     if (dragGroup.ParentId == 0)
                     {
@@ -190,7 +190,7 @@ namespace ObteTo.Gdm.Ide
             // different root than the one it came from.
             switch (Data.SelGroupKind)
             {
-                case GroupKind.Local:
+                case GroupKind.Private:
                     newNode.Name = KeyInfo.GetKey(KeyRefType.LocalGroup, group.Id, group.Code);
                     if (group.ParentId == 0)
                     {
@@ -262,7 +262,7 @@ namespace ObteTo.Gdm.Ide
             // Local groups can be deleted without a policy check. Shared and global groups need
             // delete rights on their Uri. The tree node is removed only when
             // ManagedAPI.DeleteGroup reports success.
-            if (Data.GetGroupKind(group) == GroupKind.Local || API.PolicyControl.CanDelete(group.Uri))
+            if (Data.GetGroupKind(group) == GroupKind.Private || API.PolicyControl.CanDelete(group.Uri))
             {
                 if (ManagedAPI.DeleteGroup(group))
                     Folders.RemoveNode(KeyInfo.GetKey(key.RefType, group.Id, group.Code), true);
@@ -361,7 +361,7 @@ namespace ObteTo.Gdm.Ide
 
             // Local groups accept models without a policy check. Other kinds need update rights on
             // the group's Uri, and without them an error is shown.
-            if (Data.GetGroupKind(group) != GroupKind.Local && API.PolicyControl.CanUpdate(group.Uri) == false)
+            if (Data.GetGroupKind(group) != GroupKind.Private && API.PolicyControl.CanUpdate(group.Uri) == false)
             {
                 ErrorDialog.Show(GenericError.CannotAddItemsToGroup, group.Uri);
                 return;
@@ -390,7 +390,7 @@ namespace ObteTo.Gdm.Ide
                 Group group = Data.GetGroup(groupId);
                 if (group == null) return;
 
-                if (Data.GetGroupKind(group) != GroupKind.Local && API.PolicyControl.CanUpdate(group.Uri) == false)
+                if (Data.GetGroupKind(group) != GroupKind.Private && API.PolicyControl.CanUpdate(group.Uri) == false)
                 {
                     ErrorDialog.Show(GenericError.CannotAddItemsToGroup, group.Uri);
                     return;
@@ -519,7 +519,7 @@ namespace ObteTo.Gdm.Ide
             {
                 case KeyRefType.Grains:
                     refType = KeyRefType.LocalGroup;
-                    if (Data.ShowAddGroup(ObteTo.Gdm.API.GroupKind.Local) == DialogResult.OK) group = Data.SelGroup;
+                    if (Data.ShowAddGroup(ObteTo.Gdm.API.GroupKind.Private) == DialogResult.OK) group = Data.SelGroup;
                     break;
                 case KeyRefType.LocalGroup:
                     refType = KeyRefType.LocalGroup;
@@ -579,7 +579,7 @@ namespace ObteTo.Gdm.Ide
                 {
                     switch (kind)
                     {
-                        case GroupKind.Local: refType = KeyRefType.LocalGroup; parent = Folders.LocalNode; break;
+                        case GroupKind.Private: refType = KeyRefType.LocalGroup; parent = Folders.LocalNode; break;
                         // A root-level shared group is placed under the node of its shared parent
                         // group. If none is found, parent stays null and the guard below drops the
                         // node.
@@ -591,7 +591,7 @@ namespace ObteTo.Gdm.Ide
                 {
                     switch (kind)
                     {
-                        case GroupKind.Local:
+                        case GroupKind.Private:
                             ObteTo.Gdm.API.Group parentGroup = Data.LocalGroups.FindChild(group.ParentId);
                             if (parentGroup != null) parent = Folders.LocalNode.FindNode(KeyInfo.GetKey(KeyRefType.LocalGroup, parentGroup.Id, parentGroup.Code), true);
                             refType = KeyRefType.LocalGroup; break;

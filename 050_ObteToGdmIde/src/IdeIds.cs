@@ -381,6 +381,14 @@ namespace ObteTo.Gdm.Ide
         public const int StructureDataChart = 71008;
         public const int VectorDataChart = 71009;
         public const int VectorFormulaEditor = 71010;
+        public const int ViewFilters = 71099;
+        public const int FolderTreeViewPane = 71011;
+        public const int TermStructureChartPane = 71012;
+        public const int VectorChartPane = 71013;
+        public const int CurveChartPane = 71014;
+        public const int AggregatedCurveChartPane = 71015;
+        public const int MatrixChartPane = 71016;
+        public const int StructureChartPane = 71017;
     }
     /// <summary>The folder manager's model and explorer-view commands.</summary>
     public static class IdeDevCmdIds
@@ -432,5 +440,110 @@ namespace ObteTo.Gdm.Ide
         public const int ShowFindReplace = 71305;
         public const int ShowRange = 71306;
         public const int ShowSearch = 71307;
+    }
+    /// <summary>The IDE's image ids (tree and list icons) of its own: GlobalResources gives a blank image for an id it lacks.</summary>
+    public static class Forms
+    {
+        public enum GdmImage
+        {
+            DataChart = 71400,
+            DataChartFolderSaved,
+            IoGroup,
+            ModelCategories,
+            ModelDetails,
+            ModelPackages,
+            ModelSuppliers,
+            ModelTemplates,
+            ModelViews,
+            Workspace = CmdIds.Workspace,
+            WorkspaceFolderSaved = 71409,
+        }
+    }
+
+    /// <summary>The docking panes the explorer reaches by their old names: the same ids as <see cref="PaneId"/>.</summary>
+    public enum fpPanes
+    {
+        UxrAggregatedCurveDataChart = PaneId.AggregatedCurveDataChart,
+        UxrBrowser = PaneId.Browser,
+        UxrCurveDataChart = PaneId.CurveDataChart,
+        UxrMatrixDataChart = PaneId.MatrixDataChart,
+        UxrSeriesDataChart = PaneId.SeriesDataChart,
+        UxrStructureDataChart = PaneId.StructureDataChart,
+        UxrVectorDataChart = PaneId.VectorDataChart,
+        UxrViewFilters = PaneId.ViewFilters,
+    }
+
+    /// <summary>The search bar's find-by-subject command.</summary>
+    public enum fpMenus : uint
+    {
+        ShIdeFindSubj = 71420,
+    }
+
+    /// <summary>The explorer's menu-notify commands (search navigator box, filter expression box).</summary>
+    public static class Act
+    {
+        public const int SearchNavigator = 71430;
+        public const int FilterExpression = 71431;
+    }
+
+    /// <summary>Check-box icons of the report rows (021's lists use CmdIds.Checked/Unchecked the same way).</summary>
+    public enum CheckIcon
+    {
+        ItemChecked = CmdIds.Checked,
+        ItemUnchecked = CmdIds.Unchecked,
+        ItemCheckedDisabled = 71440,
+        ItemUncheckedDisabled = 71441,
+    }
+
+    /// <summary>Small row icons of the formula tab.</summary>
+    public enum ShellIcon
+    {
+        Blank = 71450,
+        Info = 71451,
+        Plus = 71452,
+        Properties = CmdIds.Properties,
+    }
+
+    public enum FileIcon
+    {
+        VeldeliaFormula = 71460,
+        VeldeliaStep = 71461,
+    }
+
+    public enum GlobalIcon
+    {
+        Branch = 71470,
+    }
+
+    /// <summary>Ribbon tabs.</summary>
+    public enum Tab
+    {
+        Home = CmdIds.Home,
+    }
+
+    public static class StrId
+    {
+        public const int Home = CmdIds.Home;
+    }
+
+    public static class Icon2
+    {
+        public const int Formula24 = CmdIds.Formula;
+    }
+
+    public enum IdResIcon
+    {
+        DeveloperTools = 71480,
+    }
+
+    /// <summary>Images of the about box's product and plug-in rows.</summary>
+    public enum GlobalImages
+    {
+        CUSTOM_Dashboard = CmdIds.Dashboard,
+        CUSTOM_Notifications = CmdIds.Notifications,
+        IDE_Application = 71490,
+        IDE_DotNetScripting = 71491,
+        IDE_Scripting = 71492,
+        MISC_ExcelXls = 71493,
     }
 }

@@ -1166,7 +1166,7 @@ namespace ObteTo.Gdm.Ide
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
 					info.ButtonLabels.Add(TaskDialogButton.Save, "&Unapprove");
-					var dialog = Types.ShowSaveDialog(info, ReasonCategory.ModelData, MyApp.IdeMain);
+					var dialog = Types.ShowSaveDialog(info, ReasonCategory.Data, MyApp.IdeMain);
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
@@ -1191,7 +1191,7 @@ namespace ObteTo.Gdm.Ide
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
 					info.ButtonLabels.Add(TaskDialogButton.Save, "&Approve");
-					var dialog = Types.ShowSaveDialog(info, ReasonCategory.ModelData, MyApp.IdeMain);
+					var dialog = Types.ShowSaveDialog(info, ReasonCategory.Data, MyApp.IdeMain);
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
@@ -1265,7 +1265,7 @@ namespace ObteTo.Gdm.Ide
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
 					info.ButtonLabels.Add(TaskDialogButton.Save, "&Unlock");
-					var dialog = Types.ShowSaveDialog(info, ReasonCategory.ModelData, MyApp.IdeMain);
+					var dialog = Types.ShowSaveDialog(info, ReasonCategory.Data, MyApp.IdeMain);
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
@@ -1290,7 +1290,7 @@ namespace ObteTo.Gdm.Ide
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
 					info.ButtonLabels.Add(TaskDialogButton.Save, "&Lock");
-					var dialog = Types.ShowSaveDialog(info, ReasonCategory.ModelData, MyApp.IdeMain);
+					var dialog = Types.ShowSaveDialog(info, ReasonCategory.Data, MyApp.IdeMain);
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
@@ -1630,7 +1630,7 @@ namespace ObteTo.Gdm.Ide
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
 					info.ButtonLabels.Add(TaskDialogButton.Save, "&Unapprove");
-					var dialog = Types.ShowSaveDialog(info, ReasonCategory.ModelData, MyApp.IdeMain);
+					var dialog = Types.ShowSaveDialog(info, ReasonCategory.Data, MyApp.IdeMain);
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
@@ -1651,7 +1651,7 @@ namespace ObteTo.Gdm.Ide
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
 					info.ButtonLabels.Add(TaskDialogButton.Save, "&Approve");
-					var dialog = Types.ShowSaveDialog(info, ReasonCategory.ModelData, MyApp.IdeMain);
+					var dialog = Types.ShowSaveDialog(info, ReasonCategory.Data, MyApp.IdeMain);
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
@@ -1722,7 +1722,7 @@ namespace ObteTo.Gdm.Ide
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
 					info.ButtonLabels.Add(TaskDialogButton.Save, "&Unlock");
-					var dialog = Types.ShowSaveDialog(info, ReasonCategory.ModelData, MyApp.IdeMain);
+					var dialog = Types.ShowSaveDialog(info, ReasonCategory.Data, MyApp.IdeMain);
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
@@ -1747,7 +1747,7 @@ namespace ObteTo.Gdm.Ide
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
 					info.ButtonLabels.Add(TaskDialogButton.Save, "&Lock");
-					var dialog = Types.ShowSaveDialog(info, ReasonCategory.ModelData, MyApp.IdeMain);
+					var dialog = Types.ShowSaveDialog(info, ReasonCategory.Data, MyApp.IdeMain);
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
@@ -2103,7 +2103,7 @@ namespace ObteTo.Gdm.Ide
 							}
 							item.Value = pv.FormatBoolean();
 							break;
-						case BaseType.ModelUri:
+						case BaseType.ModelRef:
 							pv.ValueAsModelUri = Convert.ToString(item.Value);
 							item.Value = pv.Value;
 							break;
@@ -2141,7 +2141,7 @@ namespace ObteTo.Gdm.Ide
 					e.newValue = Strings.Trim(Convert.ToString(e.newValue));
 					switch (pv.Type)
 					{
-						case BaseType.ModelUri:
+						case BaseType.ModelRef:
 							if ((string.IsNullOrEmpty(Convert.ToString(e.newValue))) && pv.HasModel)
 							{
 								e.cancel = !ExecModelRefCmd(CommandIdType.GridDelete, ref pv);
@@ -2203,7 +2203,7 @@ namespace ObteTo.Gdm.Ide
 							// mark grid data as changed
 							_Changed = true;
 							break;
-						case BaseType.ModelUri:
+						case BaseType.ModelRef:
 							XtremeCommandBars.CommandBar cmdModelRef = Dialogs.CmdPopup;
 							bool bHasModel = pv.HasModel;
 							cmdModelRef.Clear();

@@ -33,7 +33,7 @@ namespace ObteTo.Gdm.Ide
             }
         }
 
-        public API.SearchKind SearchFor
+        public ObteTo.Gdm.API.SearchKind SearchFor
         {
             get
             {
@@ -63,21 +63,21 @@ namespace ObteTo.Gdm.Ide
         { }
 
         public SearchTabInfo(string name)
-            : this(name, API.SearchKind.Isin, 1203)
+            : this(name, ObteTo.Gdm.API.SearchKind.Isin, 1203)
         { }
 
         /// <summary>
         /// The default mode combines AllWords and AnyWord as flags; 1203 is passed through
         /// unchanged as the SearchBy value.
         /// </summary>
-        public SearchTabInfo(string name, API.SearchKind searchFor, int searchBy)
+        public SearchTabInfo(string name, ObteTo.Gdm.API.SearchKind searchFor, int searchBy)
             : this(name, searchFor, searchBy, SearchOption.AllWords | SearchOption.AnyWord, IdeTabOption.None)
         { }
 
         /// <summary>
         /// Tabs built through this chain always get a null description.
         /// </summary>
-        public SearchTabInfo(string name, API.SearchKind searchFor, int searchBy, SearchOption searchMode, IdeTabOption options)
+        public SearchTabInfo(string name, ObteTo.Gdm.API.SearchKind searchFor, int searchBy, SearchOption searchMode, IdeTabOption options)
             : this(name, null, new SearchBarInfo(searchFor, searchBy, searchMode), options)
         { }
 

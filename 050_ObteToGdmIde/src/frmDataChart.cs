@@ -156,11 +156,11 @@ namespace ObteTo.Gdm.Ide
     {
       StoreData storeData = new StoreData();
 
-      storeData.Properties.Add( new PropertyItem( "Left", BaseType.Integer, this.Left ) );
-      storeData.Properties.Add( new PropertyItem( "Top", BaseType.Integer, this.Top ) );
-      storeData.Properties.Add( new PropertyItem( "Height", BaseType.Integer, this.Height ) );
-      storeData.Properties.Add( new PropertyItem( "Width", BaseType.Integer, this.Width ) );
-      storeData.Properties.Add( new PropertyItem( "TabOptions", BaseType.Integer, Convert.ToInt32( _TabInfo.Options ) ) );
+      storeData.Properties.Add( new PropertyItem( "Left", BaseType.Numeric, this.Left ) );
+      storeData.Properties.Add( new PropertyItem( "Top", BaseType.Numeric, this.Top ) );
+      storeData.Properties.Add( new PropertyItem( "Height", BaseType.Numeric, this.Height ) );
+      storeData.Properties.Add( new PropertyItem( "Width", BaseType.Numeric, this.Width ) );
+      storeData.Properties.Add( new PropertyItem( "TabOptions", BaseType.Numeric, Convert.ToInt32( _TabInfo.Options ) ) );
       // The pane layout is stored under "TabLayout", which is the property SetPersistenceData
       // looks for when restoring.
       storeData.Properties.Add( new PropertyItem( "TabLayout", BaseType.String, DkPane1.SaveStateToString() ) );
@@ -268,20 +268,20 @@ namespace ObteTo.Gdm.Ide
       if ( AddToChart( ModelUri.GetModelUris( uriList, BaseType.CurveSeries, BaseType.SpotCurves ), BaseTypeAttribute.Series ) )
         type |= BaseTypeAttribute.Series;
 
-      if ( AddToChart( ModelUri.GetVectorUris( uriList ), BaseTypeAttribute.Vectors ) )
-        type |= BaseTypeAttribute.Vectors;
+      if ( AddToChart( ModelUri.GetVectorUris( uriList ), BaseTypeAttribute.Vector ) )
+        type |= BaseTypeAttribute.Vector;
 
-      if ( AddToChart( ModelUri.GetAggregatedCurveUris( uriList ), BaseTypeAttribute.AggCurves ) )
-        type |= BaseTypeAttribute.AggCurves;
+      if ( AddToChart( ModelUri.GetAggregatedCurveUris( uriList ), BaseTypeAttribute.AggregatedCurve ) )
+        type |= BaseTypeAttribute.AggregatedCurve;
 
-      if ( AddToChart( ModelUri.GetModelUris( uriList, BaseType.Curves ), BaseTypeAttribute.Curves ) )
-        type |= BaseTypeAttribute.Curves;
+      if ( AddToChart( ModelUri.GetModelUris( uriList, BaseType.Curves ), BaseTypeAttribute.Curve ) )
+        type |= BaseTypeAttribute.Curve;
 
-      if ( AddToChart( ModelUri.GetMatrixUris( uriList ), BaseTypeAttribute.Matrices ) )
-        type |= BaseTypeAttribute.Matrices;
+      if ( AddToChart( ModelUri.GetMatrixUris( uriList ), BaseTypeAttribute.Matrix ) )
+        type |= BaseTypeAttribute.Matrix;
 
-      if ( AddToChart( ModelUri.GetStructureUris( uriList ), BaseTypeAttribute.Structures ) )
-        type |= BaseTypeAttribute.Structures;
+      if ( AddToChart( ModelUri.GetStructureUris( uriList ), BaseTypeAttribute.Structure ) )
+        type |= BaseTypeAttribute.Structure;
 
       // When several kinds were added, ActivateChartTab selects only the first tab in its own
       // order, so one pane is selected even if more charts changed.
@@ -322,7 +322,7 @@ namespace ObteTo.Gdm.Ide
 
           return VectorDataChart1.AddModels( uriList, false );
 
-        case BaseType.AggCurve:
+        case BaseType.AggregatedCurve:
 
           return AggregatedCurveDataChart1.AddModels( uriList, false );
 
@@ -358,15 +358,15 @@ namespace ObteTo.Gdm.Ide
 
       if ( attributes.HasFlag( BaseTypeAttribute.Series ) )
         return SeriesDataChart1.AddModels( uriList, false );
-      else if ( attributes.HasFlag( BaseTypeAttribute.Vectors ) )
+      else if ( attributes.HasFlag( BaseTypeAttribute.Vector ) )
         return VectorDataChart1.AddModels( uriList, false );
-      else if ( attributes.HasFlag( BaseTypeAttribute.AggCurves ) )
+      else if ( attributes.HasFlag( BaseTypeAttribute.AggregatedCurve ) )
         return AggregatedCurveDataChart1.AddModels( uriList, false );
-      else if ( attributes.HasFlag( BaseTypeAttribute.Curves ) )
+      else if ( attributes.HasFlag( BaseTypeAttribute.Curve ) )
         return CurveDataChart1.AddModels( uriList, false );
-      else if ( attributes.HasFlag( BaseTypeAttribute.Matrices ) )
+      else if ( attributes.HasFlag( BaseTypeAttribute.Matrix ) )
         return MatrixDataChart1.AddModels( uriList, false );
-      else if ( attributes.HasFlag( BaseTypeAttribute.Structures ) )
+      else if ( attributes.HasFlag( BaseTypeAttribute.Structure ) )
         return StructureDataChart1.AddModels( uriList, false );
 
       return false;
@@ -383,27 +383,27 @@ namespace ObteTo.Gdm.Ide
         DkPane1.SelectPane( SeriesDataChartPane );
         SeriesDataChart1.RecalcLayout();
       }
-      else if ( type.HasFlag( BaseTypeAttribute.Vectors ) )
+      else if ( type.HasFlag( BaseTypeAttribute.Vector ) )
       {
         DkPane1.SelectPane( VectorDataChartPane );
         VectorDataChart1.RecalcLayout();
       }
-      else if ( type.HasFlag( BaseTypeAttribute.Curves ) )
+      else if ( type.HasFlag( BaseTypeAttribute.Curve ) )
       {
         DkPane1.SelectPane( CurveDataChartPane );
         CurveDataChart1.RecalcLayout();
       }
-      else if ( type.HasFlag( BaseTypeAttribute.AggCurves ) )
+      else if ( type.HasFlag( BaseTypeAttribute.AggregatedCurve ) )
       {
         DkPane1.SelectPane( AggregatedCurveDataChartPane );
         AggregatedCurveDataChart1.RecalcLayout();
       }
-      else if ( type.HasFlag( BaseTypeAttribute.Matrices ) )
+      else if ( type.HasFlag( BaseTypeAttribute.Matrix ) )
       {
         DkPane1.SelectPane( MatrixDataChartPane );
         MatrixDataChart1.RecalcLayout();
       }
-      else if ( type.HasFlag( BaseTypeAttribute.Structures ) )
+      else if ( type.HasFlag( BaseTypeAttribute.Structure ) )
       {
         DkPane1.SelectPane( StructureDataChartPane );
         StructureDataChart1.RecalcLayout();

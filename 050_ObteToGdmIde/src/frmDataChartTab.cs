@@ -73,45 +73,45 @@ namespace ObteTo.Gdm.Ide
             {
                 // Validation is stricter or looser depending on the host version: from 4.4.4
                 // onwards all process streams are accepted, and before that only inputs.
-                uris = API.ModelUri.GetValidUris(API.ValidateUris(uris, VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.AllProcessSteams : ValidationCriteriaOption.Inputs));
+                uris = ObteTo.Gdm.API.ModelUri.GetValidUris(API.ValidateUris(uris, VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.AllProcessSteams : ValidationCriteriaOption.Inputs));
             }
 
             // Materialised once because every classifier below enumerates the same set; a lazy
             // sequence would otherwise be re-run for each kind.
             var uriArray = uris.ToArray();
-            if (AddToChart(API.ModelUri.GetSeriesUris(uriArray), BaseTypeAttribute.Series))
+            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetSeriesUris(uriArray), BaseTypeAttribute.Series))
             {
                 retval |= BaseTypeAttribute.Series;
             }
 
             // Process flows and titles are treated as series, so they also land in the series
             // chart and set the Series flag.
-            if (AddToChart(API.ModelUri.GetModelUris(uriArray, BaseType.ProcessFlow, BaseType.ProcessTitle), BaseTypeAttribute.Series))
+            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetModelUris(uriArray, BaseType.ProcessFlow, BaseType.ProcessTitle), BaseTypeAttribute.Series))
             {
                 retval |= BaseTypeAttribute.Series;
             }
 
-            if (AddToChart(API.ModelUri.GetVectorUris(uriArray), BaseTypeAttribute.Vector))
+            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetVectorUris(uriArray), BaseTypeAttribute.Vector))
             {
                 retval |= BaseTypeAttribute.Vector;
             }
 
-            if (AddToChart(API.ModelUri.GetAggregatedCurveUris(uriArray), BaseTypeAttribute.AggregatedCurve))
+            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetAggregatedCurveUris(uriArray), BaseTypeAttribute.AggregatedCurve))
             {
                 retval |= BaseTypeAttribute.AggregatedCurve;
             }
 
-            if (AddToChart(API.ModelUri.GetModelUris(uriArray, BaseType.IndividualCurve), BaseTypeAttribute.Curve))
+            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetModelUris(uriArray, BaseType.IndividualCurve), BaseTypeAttribute.Curve))
             {
                 retval |= BaseTypeAttribute.Curve;
             }
 
-            if (AddToChart(API.ModelUri.GetMatrixUris(uriArray), BaseTypeAttribute.Matrix))
+            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetMatrixUris(uriArray), BaseTypeAttribute.Matrix))
             {
                 retval |= BaseTypeAttribute.Matrix;
             }
 
-            if (AddToChart(API.ModelUri.GetStructureUris(uriArray), BaseTypeAttribute.Structure))
+            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetStructureUris(uriArray), BaseTypeAttribute.Structure))
             {
                 retval |= BaseTypeAttribute.Structure;
             }

@@ -495,7 +495,7 @@ namespace ObteTo.Gdm.Ide
             if (args.Handled)
                 DoDragDrop(args.Data, args.AllowedEffect);
             else
-                DoDragDrop(GdmExtensions.AsDataObject(_IdeBrowser.GetSelUris(TriState.Cancel)), DragDropEffects.Copy | DragDropEffects.Link);
+                DoDragDrop(GdmExtensions.AsDataObject(_IdeBrowser.GetSelUris(TriState.Default)), DragDropEffects.Copy | DragDropEffects.Link);
 
         }
 

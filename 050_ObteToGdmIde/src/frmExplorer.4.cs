@@ -511,7 +511,7 @@ namespace ObteTo.Gdm.Ide
 								_IdeBrowser.ShowTenorVersions(Workspace.Models.FindTenor(ki.Id));
 								break;
 							case IdeViewMode.ViewIdentities:
-								_ModelMngr.SelIdentities = API.GetIdentities(ki.Id, OriginKind.CurveTenorVersion);
+								_ModelMngr.SelIdentities = API.GetIdentities(ki.Id, OriginKind.TenorVersion);
 								_IdeBrowser.ShowIdentities(_ModelMngr.SelIdentities);
 								break;
 						}

@@ -608,10 +608,10 @@ namespace ObteTo.Gdm.Ide
                                     // search kinds. Other kinds do nothing.
                                     switch (_SearchInfo.SearchFor)
                                     {
-                                        case API.SearchKind.Symbol:
-                                        case API.SearchKind.Variables:
-                                        case API.SearchKind.CurveTenor:
-                                        case API.SearchKind.Alias:
+                                        case ObteTo.Gdm.API.SearchKind.Symbol:
+                                        case ObteTo.Gdm.API.SearchKind.Variables:
+                                        case ObteTo.Gdm.API.SearchKind.CurveTenor:
+                                        case ObteTo.Gdm.API.SearchKind.Alias:
                                             _ModelMngr.ShowModelProperties();
                                             break;
                                     }
@@ -1094,9 +1094,9 @@ namespace ObteTo.Gdm.Ide
                                     case KeyRefType.ModelCrosses:
                                         switch (_SearchInfo.SearchFor)
                                         {
-                                            case API.SearchKind.Symbol:
-                                            case API.SearchKind.Description:
-                                            case API.SearchKind.Name:
+                                            case ObteTo.Gdm.API.SearchKind.Symbol:
+                                            case ObteTo.Gdm.API.SearchKind.Description:
+                                            case ObteTo.Gdm.API.SearchKind.Name:
                                                 e.Handled = true;
                                                 break;
                                         }
@@ -1193,7 +1193,7 @@ namespace ObteTo.Gdm.Ide
                                     case KeyRefType.ModelCrosses:
                                         // Cross nodes qualify only when the current search is by
                                         // symbol.
-                                        e.Handled = (_SearchInfo.SearchFor == API.SearchKind.Symbol);
+                                        e.Handled = (_SearchInfo.SearchFor == ObteTo.Gdm.API.SearchKind.Symbol);
                                         break;
                                 }
                                 break;
@@ -1288,7 +1288,7 @@ namespace ObteTo.Gdm.Ide
                             //-------------------------------------------------------
                             // Report
                             //-------------------------------------------------------
-                            case FolderTreeViewPane:
+                            case PaneId.FolderTreeViewPane:
                                 switch (e.CmdId)
                                 {
                                     case Cb.ViewRefresh:
@@ -1487,29 +1487,29 @@ namespace ObteTo.Gdm.Ide
                             //-------------------------------------------------------
                             // Charts
                             //-------------------------------------------------------
-                            case TermStructureChartPane:
+                            case PaneId.TermStructureChartPane:
                                 // Chart panes get the whole event. The handled flag is set after
                                 // the switch no matter what the chart does.
                                 SeriesDataChart1.ExecCommand(e);
                                 break;
 
-                            case VectorChartPane:
+                            case PaneId.VectorChartPane:
                                 VectorDataChart1.ExecCommand(e);
                                 break;
 
-                            case CurveChartPane:
+                            case PaneId.CurveChartPane:
                                 CurveDataChart1.ExecCommand(e);
                                 break;
 
-                            case AggregatedCurveChartPane:
+                            case PaneId.AggregatedCurveChartPane:
                                 AggregatedCurveDataChart1.ExecCommand(e);
                                 break;
 
-                            case MatrixChartPane:
+                            case PaneId.MatrixChartPane:
                                 MatrixDataChart1.ExecCommand(e);
                                 break;
 
-                            case StructureChartPane:
+                            case PaneId.StructureChartPane:
                                 StructureDataChart1.ExecCommand(e);
                                 break;
                         }
@@ -1584,7 +1584,7 @@ namespace ObteTo.Gdm.Ide
                             //-------------------------------------------------------
                             // Report 1
                             //-------------------------------------------------------
-                            case FolderTreeViewPane:
+                            case PaneId.FolderTreeViewPane:
                                 switch (e.CmdId)
                                 {
                                     case Cb.PrintPreview:
@@ -1610,32 +1610,32 @@ namespace ObteTo.Gdm.Ide
                             //-------------------------------------------------------
                             // Charts
                             //-------------------------------------------------------
-                            case TermStructureChartPane:
+                            case PaneId.TermStructureChartPane:
                                 SeriesDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
 
-                            case VectorChartPane:
+                            case PaneId.VectorChartPane:
                                 VectorDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
 
-                            case CurveChartPane:
+                            case PaneId.CurveChartPane:
                                 CurveDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
 
-                            case AggregatedCurveChartPane:
+                            case PaneId.AggregatedCurveChartPane:
                                 AggregatedCurveDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
 
-                            case MatrixChartPane:
+                            case PaneId.MatrixChartPane:
                                 MatrixDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
 
-                            case StructureChartPane:
+                            case PaneId.StructureChartPane:
                                 StructureDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;

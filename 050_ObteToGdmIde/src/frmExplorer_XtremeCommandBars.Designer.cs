@@ -304,7 +304,7 @@ namespace ObteTo.Gdm.Ide {
                 this._SelNode = info;
         }
 
-        private void SelectGroup(API.GroupInfo group, API.GroupKind kind)
+        private void SelectGroup(API.GroupInfo group, ObteTo.Gdm.API.GroupKind kind)
         {
             if (group == null)
                 return;
@@ -312,17 +312,17 @@ namespace ObteTo.Gdm.Ide {
             System.Windows.Forms.TreeNode parent = null;
             KeyRefType kr = 0;
             switch (kind) {
-            case API.GroupKind.Local:
+            case ObteTo.Gdm.API.GroupKind.Private:
                 kr = KeyRefType.ModelVersionsGroupsFolder;
                 parent = base.Folders.FindNode(KeyInfo.GetKey(KeyRefType.AnalyticalModelVersionsGroupsNode), true);
                 groups = base.Data.LocalGroups;
                 break;
-            case API.GroupKind.Shared:
+            case ObteTo.Gdm.API.GroupKind.Shared:
                 kr = KeyRefType.ModelVersionsSharedGroupsFolder;
                 parent = base.Folders.FindNode(KeyInfo.GetKey(KeyRefType.ModelVersionsSharedGroupsNode), true);
                 groups = base.Data.SharedGroups;
                 break;
-            case API.GroupKind.Global:
+            case ObteTo.Gdm.API.GroupKind.Global:
                 kr = KeyRefType.AnalyticalModelVersionsGroupsFolder;
                 parent = base.Folders.FindNode(KeyInfo.GetKey(KeyRefType.ModelVersionsGlobalGroupsNode), true);
                 groups = base.Data.GlobalGroups;
@@ -339,7 +339,7 @@ namespace ObteTo.Gdm.Ide {
                     if (group != null)
                         keys.Add(KeyInfo.GetKey(kr, group.Id, group.Code));
                 }
-            if (kind == API.GroupKind.Shared && null != group) {
+            if (kind == ObteTo.Gdm.API.GroupKind.Shared && null != group) {
                 var shared = base.Data.FindSharedGroupParent(group.Id);
                 if (shared != null)
                     keys.Add(KeyInfo.GetKey(kr, shared.Id, shared.Code));

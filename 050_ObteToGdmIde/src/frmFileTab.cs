@@ -71,7 +71,7 @@ namespace ObteTo.Gdm.Ide
 				// for. The tab is still refreshed from the clone below.
 				if (!WinGlobals.ComputeHashToStr(transform.Content).Equals(WinGlobals.ComputeHashToStr(_Editor.Text)))
 				{
-					ReasonDialogResult reasonDialogResult = Types.ShowSaveDialog(new ReasonDialogInfo(ResModule.LoadResString(496, transform.Name), TaskDialogButton.Save), ReasonCategory.Generic, this);
+					ReasonDialogResult reasonDialogResult = Types.ShowSaveDialog(new ReasonDialogInfo(ResModule.LoadResString(496, transform.Name), TaskDialogButton.Save), ReasonCategory.General, this);
 					if (reasonDialogResult.Button != TaskDialogButton.Save)
 					{
 						return false;

@@ -78,7 +78,7 @@ namespace ObteTo.Gdm.Ide
         /// <summary>
         ///     Gets the target <see cref="ObteTo.Gdm.Base.RangeUri" />.
         /// </summary>
-        private RangeUri _Range = new RangeUri(RangeKind.DateTime);
+        private RangeUri _Range = new RangeUri(RangeKind.Series);
 
 
         public frmFormulaTab(Formula formula)
@@ -2133,7 +2133,7 @@ namespace ObteTo.Gdm.Ide
                 // The filter limits the in-place name editor to the characters in this pattern.
                 // Length is capped separately at 30 by the column's MaxLength.
                 GdmGlobals.EditFilter.Attach(rptItems.InplaceEditHwnd,
-                    EditFilterType.RestrictedChar | EditFilterType.ExtendedFullNoNumeric,
+                    EditFilterType.Custom | EditFilterType.Search,
                     @"[A-Z][a-z][0-9]_");
             }
         }
@@ -2317,13 +2317,13 @@ namespace ObteTo.Gdm.Ide
             // When the chart has series, its selected range seeds the range dialog.
             if (SeriesDataChart1.SeriesCount > 0)
             {
-                _Range = new RangeUri(SeriesDataChart1.SelRange, RangeKind.DateTime);
+                _Range = new RangeUri(SeriesDataChart1.SelRange, RangeKind.Series);
             }
 
             // The command is marked handled before the dialog, so a cancel still consumes it.
             e.Handled = true;
 
-            if (Dialogs.ShowSelectRange(_Range.GetOriginalUri(), RangeKind.DateTime) != DialogResult.OK)
+            if (Dialogs.ShowSelectRange(_Range.GetOriginalUri(), RangeKind.Series) != DialogResult.OK)
             {
                 return;
             }

@@ -720,7 +720,7 @@ namespace ObteTo.Gdm.Ide
 			{
 				switch (e.Key)
 				{
-					case SettingsKey.VisualThemes:
+					case SettingKeys.VisualThemeSettings:
 
 						SettingsManager.ApplyTheme(CmdBar1);
 						SettingsManager.ApplyTheme(DkPane1);
@@ -756,7 +756,7 @@ namespace ObteTo.Gdm.Ide
 						VectorDataChart1.UpdateSettings();
 						break;
 
-					case SettingsKey.CodeEditor:
+					case SettingKeys.CodeEditorSettings:
 
 						SettingsManager.ApplyTheme(SeriesEditor1);
 						SettingsManager.ApplyTheme(VectorEditor1);

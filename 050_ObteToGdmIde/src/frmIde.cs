@@ -444,7 +444,7 @@ namespace ObteTo.Gdm.Ide
         {
             if (!_IsActive && _IdeAppImpl != null && ServerUri != null
                 && ServerUri.IsClientSet
-                && ServerUri.AuthenticationMethod == AuthenticationMethod.AdfsIntegratedAutoRenew)
+                && ServerUri.AuthenticationMethod == AuthenticationMethod.OpenId)
             {
                 // The first fetch happens outside the semaphore, so two quick activations can both
                 // fetch a token. The expiry check below is the serialised part.

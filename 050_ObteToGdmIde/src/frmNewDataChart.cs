@@ -389,13 +389,13 @@ namespace ObteTo.Gdm.Ide
             // The name is trimmed first, so a name of only spaces counts as empty.
             if (string.IsNullOrEmpty(name))
             {
-                TaskDialog.Show(ResModule.LoadResString(415), TaskDialogIcon.WarningShieldIcon, TaskDialogButton.OK);
+                TaskDialog.Show(ResModule.LoadResString(415), TaskDialogIcon.ShieldWarningBar, TaskDialogButton.OK);
                 txtName.Select();
             }
 
             else if (!_MngRef.IsDataChartNameNew(name))
             {
-                TaskDialog.Show(ResModule.LoadResString(434), TaskDialogIcon.WarningShieldIcon, TaskDialogButton.OK);
+                TaskDialog.Show(ResModule.LoadResString(434), TaskDialogIcon.ShieldWarningBar, TaskDialogButton.OK);
                 txtName.Select();
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ObteTo.Gdm.Core;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -90,7 +90,7 @@ internal class frmNewWorkspace : Form
                 txtSeriesRange.Text = _MngRef.Dialogs.SelRangeUri.GetUri();
             }
         }
-        else if (sender.Equals(btnVectorRangePkr) && _MngRef.Dialogs.ShowSelectRange(Strings.Trim(txtVectorRange.Text), RangeKind.Vectors, null) == DialogResult.OK)
+        else if (sender.Equals(btnVectorRangePkr) && _MngRef.Dialogs.ShowSelectRange(Strings.Trim(txtVectorRange.Text), RangeKind.Vector, null) == DialogResult.OK)
         {
             txtVectorRange.Text = _MngRef.Dialogs.SelRangeUri.GetUri();
         }

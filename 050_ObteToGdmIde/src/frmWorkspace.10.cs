@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.Ide
 				this.TreeView.ShowRootLines = true;
 				// The models node is the single root; it is selected and expanded straight away so
 				// the tree opens showing it.
-				this.ModelsNode = this.TreeView.Nodes.Add(KeyInfo.GetKey(KeyRefType.Model_), "Models", "1203", "1203");
+				this.ModelsNode = this.TreeView.Nodes.Add(KeyInfo.GetKey(KeyRefType.Models), "Models", "1203", "1203");
 				GdmExtensions.ForceExpand(ModelsNode);
 				this.TreeView.SelectedNode = this.ModelsNode;
 				this.TreeView.ExpandAll();

@@ -87,7 +87,7 @@ namespace ObteTo.Gdm.Ide
                     }
 
                     break;
-                case KeyRefType.VersionModel_ Models:
+                case KeyRefType.Version:
                     switch (_ViewMode)
                     {
                         case IdeViewMode.IdeViewMode_All:
@@ -196,7 +196,7 @@ namespace ObteTo.Gdm.Ide
             // minimum height. The splitters are then normalised so the neighbouring panes take up
             // the freed space. This is skipped while no docking panes exist yet.
             if (DkPane3 is null || DkPane3.PanesCount == 0 ||
-                FiltersView1.ViewMode == Dialogs.FiltersViewMode.FiltersViewMode_Full)
+                FiltersView1.ViewMode == ObteTo.Gdm.Dialogs.FiltersViewMode.FiltersViewMode_Full)
                 return;
             (DkPane3.FindPane(452) as IPane).SetHeightLimit(FiltersView1.MinimumSize.Height);
             DkPane3.RecalcLayout();
@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Ide
         private void FiltersView1_ViewChanged(object sender, EventArgs e)
         {
             if (DkPane3 is null || DkPane3.PanesCount == 0 ||
-                FiltersView1.ViewMode != Dialogs.FiltersViewMode.FiltersViewMode_Full)
+                FiltersView1.ViewMode != ObteTo.Gdm.Dialogs.FiltersViewMode.FiltersViewMode_Full)
                 return;
             // Pane 452 is the same pane that is limited in FiltersView1_ViewChanging.
             IPane pane = DkPane3.FindPane(452) as IPane;

@@ -45,11 +45,11 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               // The fetched events are stored on the model manager as well as shown, so later
               // actions use the list that is on screen. The same applies to SelIdentities and
               // SelLinks below.
-              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.curve);
+              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Curve);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
             case IdeViewMode.userData:
-              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.curve);
+              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Curve);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
             case IdeViewMode.AuditInfo:
@@ -69,11 +69,11 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._IdeBrowser.ShowMatrixDates(Workspace.Models.FindMatrix(selNodeInfo.Id), selNodeInfo.GetParameterAsInteger("Month"), selNodeInfo.GetParameterAsInteger("Year"));
               return;
             case IdeViewMode.Events:
-              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.matrix);
+              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Matrix);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
             case IdeViewMode.userData:
-              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.matrix);
+              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Matrix);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
             case IdeViewMode.AuditInfo:
@@ -95,7 +95,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._IdeBrowser.ShowMatrixTenorVersions(Workspace.Models.FindMatrixTenor(selNodeInfo.Id));
               return;
             case IdeViewMode.userData:
-              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.matrixTenor);
+              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.MatrixTenor);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
             default:
@@ -138,11 +138,11 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._IdeBrowser.ShowModelLinks(Workspace.Models.SelModel, this._ModelMngr.SelLinks);
               return;
             case IdeViewMode.Events:
-              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.model);
+              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Model);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
             case IdeViewMode.userData:
-              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.model);
+              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Model);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
             case IdeViewMode.AuditInfo:
@@ -158,11 +158,11 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._IdeBrowser.ShowVersions(Workspace.Models.FindProfile(selNodeInfo.Id));
               return;
             case IdeViewMode.Events:
-              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.profile);
+              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Profile);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
             case IdeViewMode.userData:
-              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.profile);
+              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Profile);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
             case IdeViewMode.AuditInfo:
@@ -175,7 +175,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
           switch (this._ViewMode)
           {
             case IdeViewMode.Events:
-              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.version);
+              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Version);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
             case IdeViewMode.AuditInfo:
@@ -194,7 +194,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._IdeBrowser.ShowTenorVersions(Workspace.Models.FindTenor(selNodeInfo.Id));
               return;
             case IdeViewMode.userData:
-              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.tenor);
+              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Tenor);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
             default:
@@ -208,11 +208,11 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._IdeBrowser.ShowOptionDates(Workspace.Models.FindOption(selNodeInfo.Id), selNodeInfo.GetParameterAsInteger("Month"), selNodeInfo.GetParameterAsInteger("Year"));
               return;
             case IdeViewMode.Events:
-              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.option);
+              this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Option);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
             case IdeViewMode.userData:
-              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.option);
+              this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Option);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
             case IdeViewMode.AuditInfo:

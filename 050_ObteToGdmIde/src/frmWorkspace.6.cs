@@ -33,7 +33,7 @@ namespace ObteTo.Gdm.Ide
 			if (attributes.HasFlag(BaseTypeAttribute.Series))      return SeriesDataChart1.AddModels(arr, false);
 			if (attributes.HasFlag(BaseTypeAttribute.Vector))      return VectorDataChart1.AddModels(arr, false);
 			if (attributes.HasFlag(BaseTypeAttribute.Curve))	   return CurveDataChart1.AddModels(arr);
-            if (attributes.HasFlag(BaseTypeAttribute.AggrCurve))   return AggregatedCurveDataChart1.AddModels(arr, false);
+            if (attributes.HasFlag(BaseTypeAttribute.AggregatedCurve))   return AggregatedCurveDataChart1.AddModels(arr, false);
             if (attributes.HasFlag(BaseTypeAttribute.Matrix))      return MatrixDataChart1.AddModels(arr, false);
 			if (attributes.HasFlag(BaseTypeAttribute.Structure))   return StructureDataChart1.AddModels(arr, false);
 
@@ -145,7 +145,7 @@ namespace ObteTo.Gdm.Ide
 				CurveDataChart1.RecalcLayout();
 				return;
 			}
-			if (type.HasFlag(BaseTypeAttribute.AggrCurve))
+			if (type.HasFlag(BaseTypeAttribute.AggregatedCurve))
 			{
 				DkPane2.SelectPane(456);
 				AggregatedCurveDataChart1.RecalcLayout();
