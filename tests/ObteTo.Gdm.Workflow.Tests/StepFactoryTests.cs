@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using System.Linq;
+using MindFusion.Diagramming;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Workflow.JbpmXml;
+using ObteTo.Gdm.Workflow.Steps;
+using Xunit;
+
+public class StepFactoryTests
+{
+    static TransitionType To(string name, string to) => new TransitionType { Name = name, To = to };
+
+    static TableNode Table(Diagram diagram, string caption) =>
+        diagram.Items.OfType<TableNode>().FirstOrDefault(t => t.Caption == caption);
+
+    [Fact]
+    public void A_stored_workflow_is_drawn_with_its_steps_and_the_links_of_their_transitions()
+    {
+        var process = new Process { Start = new Start { Name = "Start" } };
+        process.Start.Transitions = new List<TransitionType> { To("start", "Split") };
+        process.Forks.Add(new Fork { Name = "Split", Transitions = new List<TransitionType> { To("left", "Merge"), To("right", "Merge") } });
+        process.Joins.Add(new Join { Name = "Merge", Transitions = new List<TransitionType> { To("done", "end") } });
+
+        var diagram = new Diagram();
+        new StepFactory(null, diagram).BuildDiagram(process);
+
+        var start = Table(diagram, "Start");
+        var split = Table(diagram, "Split");
+        var merge = Table(diagram, "Merge");
+        var end = Table(diagram, "End");
+        Assert.NotNull(start);
+        Assert.IsType<ForkStep>(split.Tag);
+        Assert.IsType<JoinStep>(merge.Tag);
+        Assert.IsType<EndStep>(end.Tag);
+
+        // The start links to the fork, both fork branches to the join, and "end" in any case to the End node.
+        Assert.Single(start.OutgoingLinks, l => l.Destination == split);
+        Assert.Equal(2, split.OutgoingLinks.Count(l => l.Destination == merge));
+        Assert.Single(merge.OutgoingLinks, l => l.Destination == end);
+    }
+
+    [Fact]
+    public void A_new_step_always_gets_the_next_free_numbered_name()
+    {
+        var diagram = new Diagram();
+        var factory = new StepFactory(null, diagram);
+        factory.InitializeNewDiagram();
+        Assert.NotNull(Table(diagram, "Start"));
+        Assert.NotNull(Table(diagram, "End"));
+
+        var first = factory.CreateStep(new Fork { Name = "Fork" });
+        Assert.Equal("Fork1", first.Name);
+        diagram.Items.Add(first.GetDiagramItem());
+
+        Assert.Equal("Fork2", factory.CreateStep(new Fork { Name = "Fork" }).Name);
+        Assert.Null(factory.CreateStep((Fork)null));
+    }
+
+    [Fact]
+    public void A_step_whose_transition_leads_nowhere_does_not_validate()
+    {
+        var diagram = new Diagram();
+        var factory = new StepFactory(null, diagram);
+        factory.InitializeNewDiagram();
+        var start = Table(diagram, "Start");
+        var step = (AbstractStep)start.Tag;
+
+        Assert.False(step.Validate(start, new ErrorListContext()));
+
+        diagram.Items.Add(diagram.Factory.CreateDiagramLink(start, 0, Table(diagram, "End"), 0));
+        Assert.True(step.Validate(start, new ErrorListContext()));
+    }
+}
