@@ -2116,7 +2116,16 @@ namespace ObteTo.Gdm.Extensibility
 		/// application options.
 		/// </summary>
 		/// <param name="options">One or more app customization options.</param>
-		protected IdeAppExt(IdeAppOption options) : base(options)
+		protected IdeAppExt(IdeAppOption options) : this(null, options)
+		{
+		}
+		/// <summary>
+		/// Initializes a new instance of the IdeAppExt class hosted by the specified app, with
+		/// the specified application options.
+		/// </summary>
+		/// <param name="host">The hosting app, whose dialogs and synchronizing object are taken.</param>
+		/// <param name="options">One or more app customization options.</param>
+		protected IdeAppExt(IdeApp host, IdeAppOption options) : base(host, options)
 		{
 			_Version = "-";
 			_Subscriptions = new(30);

@@ -98,7 +98,7 @@ namespace ObteTo.Gdm.Extensibility
         public void SaveState()
         {
             if ((this._ViewMode != IdeViewMode.Custom) && Enum.IsDefined(typeof(IdeViewMode), this._ViewMode))
-                SaveState(((int) _ViewMode).ToString());
+                SaveState(((long) _ViewMode).ToString());
             else if (this._CustomKey != null)
                 SaveState(this._CustomKey);
         }
@@ -109,7 +109,7 @@ namespace ObteTo.Gdm.Extensibility
         public void RestoreState()
         {
             if ((this._ViewMode != IdeViewMode.Custom) && Enum.IsDefined(typeof(IdeViewMode), this._ViewMode))
-                RestoreState(((int) _ViewMode).ToString());
+                RestoreState(((long) _ViewMode).ToString());
             else if (this._CustomKey != null)
                 RestoreState(this._CustomKey);
         }

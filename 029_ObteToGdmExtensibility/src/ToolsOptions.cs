@@ -76,6 +76,8 @@ namespace ObteTo.Gdm.Extensibility
         ApplySel = 0x1000000000000000L,
         ApplyAvail = 0x2000000000000000L,
         ApplyAll = 0x4000000000000000L,
+        /// <summary>The last free bit (outside All): stops a running search.</summary>
+        Terminate = unchecked((long)0x8000000000000000UL),
         /// <summary>   Every option. </summary>
         All = ListView | TreeView | DetailsView | PreviewPane | MultiSelect | EditCriteria | NoDefaultView | AutoSearch
             | Simple | Search | Advanced | StrictMatch | Formulas | Actuals | Forecasts | LimitToDataSets | LinkAccess

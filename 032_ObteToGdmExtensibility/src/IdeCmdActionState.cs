@@ -43,5 +43,23 @@ namespace ObteTo.Gdm.Extensibility
 		/// </summary>
 		[Description( "All states" )] AllStates = ( Enabled | Checked | Visible | Server | Active | Vba | Ide | Plugin | Parent ),
 		[Description( "All states" )] AllDelimiters = AllStates,
+		[Description( "Always" )] Always = 0x0200,
+		[Description( "Idle" )] Idle = 0x0400,
+		[Description( "Document" )] Document = 0x0800,
+		[Description( "Application active" )] AppActive = 0x1000,
+		[Description( "No selection" )] NoSelect = 0x2000,
+		[Description( "No project" )] NoProject = 0x4000,
+		[Description( "Not always enabled" )] NoAlwaysEnabled = 0x8000,
+		[Description( "Read-only" )] ReadOnly = 0x10000,
+		[Description( "Administrator only" )] AdminOnly = 0x20000,
+		[Description( "Security denied" )] SecurityDenied = 0x40000,
+		[Description( "Dynamic" )] Dynamic = 0x80000,
+		[Description( "Sub-group" )] SubGroup = 0x100000,
+		[Description( "Registered" )] Registered = 0x200000,
+		[Description( "Menu" )] Menu = 0x400000,
+		[Description( "Toolbar" )] Toolbar = 0x800000,
+		[Description( "Menu and toolbar" )] AllUi = ( Menu | Toolbar ),
+		[Description( "Instance" )] Instance = 0x1000000,
+		[Description( "Applicable" )] Applicable = 0x2000000,
 	}
 }

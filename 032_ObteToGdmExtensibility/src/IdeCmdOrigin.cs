@@ -9,5 +9,10 @@ namespace ObteTo.Gdm.Extensibility
 	{
 		[Description( "Menus" )] Menus = 0x0001,
 		[Description( "Task manager" )] TaskManager = 0x0002,
+		[Description( "Action" )] Action = 0x0003,
+		[Description( "Consolidated task panel" )] ConsolidatedTaskPanel = 0x0004,
+		[Description( "Context menu" )] ContextMenu = 0x0005,
+		[Description( "Task panel" )] TaskPanel = 0x0006,
+		[Description( "Toolbar" )] Toolbar = 0x0007,
 	}
 }

@@ -19,5 +19,7 @@ namespace ObteTo.Gdm.Extensibility
 		/// Raised by a buddy button attached to a menu control.
 		/// </summary>
 		[Description( "Button click" )] BuddyButtonClick = 0x0008,
+		[Description( "Execute command" )] ExecuteCmd = 0x0009,
+		[Description( "Selected from list" )] SelectedFromList = 0x000A,
 	}
 }

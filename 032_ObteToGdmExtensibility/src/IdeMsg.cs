@@ -143,5 +143,20 @@ namespace ObteTo.Gdm.Extensibility
 		/// The final value is 0x0052; the next new kind takes 0x0053.
 		/// </summary>
 		[Description( "Item execution" )] ItemExecution = 0x0052,
+		[Description( "Activate load" )] ActivateLoad = 0x0053,
+		[Description( "Application initialized" )] AppInitialized = 0x0054,
+		[Description( "Browser filter changing" )] BrowserFilterChanging = 0x0055,
+		[Description( "Context menu" )] ContextMenu = 0x0056,
+		[Description( "Data region browse" )] DataRegionBrowse = 0x0057,
+		[Description( "Flag refresh" )] FlagRefresh = 0x0058,
+		[Description( "Folder activated" )] FolderActivated = 0x0059,
+		[Description( "Folder close state" )] FolderCloseState = 0x005A,
+		[Description( "Folder initialize" )] FolderInit = 0x005B,
+		[Description( "Folder save state" )] FolderSaveState = 0x005C,
+		[Description( "Model" )] Model = 0x005D,
+		[Description( "Models fetched" )] ModelsFetched = 0x005E,
+		[Description( "Plugin download" )] PluginDownload = 0x005F,
+		[Description( "Plugin run state" )] PluginRunState = 0x0060,
+		[Description( "Selected node deselected" )] SelNodeDeselected = 0x0061,
 	}
 }

@@ -15,6 +15,8 @@ namespace ObteTo.Gdm.Extensibility
 		ExternalForms = 0x0004,
 		Direct = 0x0008,
 		ForceSend = 0x0010,
+		CloseDialogs = 0x0020,
+		Delete = 0x0040,
 		AllRecipients = ( MdiChildren | OwnedForms | ExternalForms )
 	}
 }

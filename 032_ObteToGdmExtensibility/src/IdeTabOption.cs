@@ -11,5 +11,8 @@ namespace ObteTo.Gdm.Extensibility
 		None=0,
 		External = 0x0001,
 		Owned = 0x0002,
+		Explorer = 0x0004,
+		Form = 0x0008,
+		Mdi = 0x0010,
 	}
 }

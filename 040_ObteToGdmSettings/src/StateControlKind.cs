@@ -17,6 +17,10 @@ namespace ObteTo.Gdm.Settings
 		DateTimePickers = 0x10,
 		TextBoxes = 0x20,
 		IntrinsicControls = CheckBoxes | RadioButtons | ListBoxes | ComboBoxes,
-		All = IntrinsicControls | DateTimePickers | TextBoxes
+		All = IntrinsicControls | DateTimePickers | TextBoxes,
+		FormWinBounds = 0x40,
+		FormWinState = 0x80,
+		MsgForm = 0x100,
+		NewSearchDialog = 0x200
 	}
 }

@@ -37,5 +37,6 @@ namespace ObteTo.Gdm.Settings
 		/// </summary>
 		IntrinsicControls = Label | Button | TextBox | List | Spinner | Picker,
 		CommonControls = IntrinsicControls | TreeView | ListView | TabControl | GroupBox,
+		SyntaxEditor = 0x200000,
 	}
 }

@@ -251,7 +251,8 @@ namespace ObteTo.Gdm.Extensibility
 		Left,
 		Top,
 		Right,
-		Bottom
+		Bottom,
+		None
 	}
 
 	/// <summary>

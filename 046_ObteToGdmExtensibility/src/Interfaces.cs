@@ -94,7 +94,9 @@ namespace ObteTo.Gdm.Extensibility
         Notification = 0x006D,
         RelayNotification = 0x006E,
         CmdActionExecute = 0x006F,
-        CmdActionUpdate = 0x0070
+        CmdActionUpdate = 0x0070,
+        /// <summary>The host tells a plugin which region is active (MsgEventArgs of range, selected).</summary>
+        ActiveStatus = 0x0071
     }
 
     #region handlers

@@ -100,6 +100,28 @@ public enum CommandBarControlOption : int {
     xtpFlagSkipFocus = 524288,
     
     xtpCommandBarControlOptionByPassKeyboard = xtpFlagSkipFocus,
+    
+    xtpOptionBeginRowGroup = 1048576,
+    
+    Tear = 2097152,
+    
+    Place = 4194304,
+    
+    Vista = 8388608,
+    
+    xtpOptionAllowReorder = 16777216,
+    
+    xtpOptionLeftAlignUnderIconText = 33554432,
+    
+    xtpOptionShowDropDown = 67108864,
+    
+    xtpOptionShowOnToolPane = 134217728,
+    
+    xtpOptionSmallIcon = 268435456,
+    
+    xtpSplitButtonGroup = 536870912,
+    
+    DontHide = 1073741824,
 }
 
 [System.Flags()]
@@ -142,6 +164,16 @@ public enum CommandBarOption : int {
     
     /// <summary>The bar may dock at the top.</summary>
     DockTopAllowed = 2048,
+    
+    Visible = 4096,
+    
+    VisibleAlways = 8192,
+    
+    MenuAnimation = 16384,
+    
+    Popup = 32768,
+    
+    xtpMenuToolbar = 65536,
 }
 
 [System.Flags()]
@@ -411,6 +443,12 @@ public enum GenericError : int {
     AccessDeniedNotAdmin = -31,
     
     RollbackDenied = -32,
+    
+    [System.ComponentModel.DescriptionAttribute("Approve Denied")]
+    AccessApproveDenied = -33,
+    
+    [System.ComponentModel.DescriptionAttribute("Lock Denied")]
+    AccessLockDenied = -34,
 }
 
 [System.Flags()]

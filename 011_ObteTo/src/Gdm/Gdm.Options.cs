@@ -67,6 +67,16 @@ namespace ObteTo.Gdm
         HideMinimize = 0x20,
         HideCustomize = 0x40,
         Hidden = 0x80,
+        AllowMinimize = 0x100,
+        ShowQuickAccess = 0x200,
+        ShowExpandButton = 0x400,
+        ShowHelpButton = 0x800,
+        Minimized = 0x1000,
+        DrawTextUnderIcons = 0x2000,
+        DrawTextRightofIcons = 0x4000,
+        xtpRibbonShowTabs = 0x8000,
+        xtpRibbonShowGroupCaptions = 0x10000,
+        xtpRibbonShowCaptionAlways = 0x20000,
     }
 
     [System.Flags]
@@ -96,6 +106,8 @@ namespace ObteTo.Gdm
         /// <summary>The option button opens the group's dialog (the dialog launcher).</summary>
         ExpandAsDialog = ShowOptionButton,
         xtpRibbonGroupShowOptionButton = ShowOptionButton,
+        IconsOnly = 0x40,
+        IconsWithText = 0x80,
     }
 
     /// <summary>How ArrangePanes places a set of docking panes.</summary>
@@ -105,6 +117,21 @@ namespace ObteTo.Gdm
         MergedTabs,
         HorizontalTabs,
         VerticalTabs,
+        AutoHideHorizontal,
+        AutoHideVertical,
+        Column,
+        Paper,
+        Ribbon,
+        Right,
+        Row,
+        Skyscraper,
+        Type1,
+        Type2,
+        Type3,
+        Type4,
+        Type5,
+        Type6,
+        Type7,
     }
 
     [System.Flags]
@@ -126,6 +153,8 @@ namespace ObteTo.Gdm
         AllowAdd = IncludeOtherLink,
         AddNewItem = IncludeOtherLink,
         Create = IncludeOtherLink,
+        /// <summary>The first entry is selected.</summary>
+        FirstIsSel = 0x10,
     }
 
     /// <summary>Selection commands of a report list.</summary>
@@ -146,6 +175,9 @@ namespace ObteTo.Gdm
         /// </summary>
         SelectPrevious,
         DelRecord = Remove,
+        MatchBloombergRows = 8,
+        MatchReferenceRows = 9,
+        lstSelectColumn = 10,
     }
 
     [System.Flags]
@@ -207,6 +239,9 @@ namespace ObteTo.Gdm
         Reorderable = Dragable,
         NoHeaderSplitters = HideHeaderDivider,
         Default = Resizable | Groupable | Dragable | Removable | Filtrable | Sortable | Visible,
+        EditOnClick = 0x800000,
+        ItemFocusable = 0x1000000,
+        Text = 0x2000000,
     }
 
     [System.Flags]
@@ -229,6 +264,9 @@ namespace ObteTo.Gdm
         xtpStatusPaneNoBorders = NoBorders,
         xtpStatusPaneBorder = Border,
         xtpStatusPaneAutoFill = AutoFill,
+        Visible = 0x10,
+        NoClip = 0x20,
+        xtpPaneActivePushStyle = 0x40,
     }
 
     /// <summary>Web browser commands (OLECMDID of the OLE command target).</summary>

@@ -109,7 +109,7 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         Range Range { get; }
 
-        Range Intersect(Range Arg1, Range Arg2, object Arg3 = null, object Arg4 = null);
+        Range Intersect(Range Arg1, Range Arg2, object Arg3 = null, object Arg4 = null, object Arg5 = null, object Arg6 = null, object Arg7 = null, object Arg8 = null, object Arg9 = null, object Arg10 = null, object Arg11 = null, object Arg12 = null, object Arg13 = null, object Arg14 = null, object Arg15 = null, object Arg16 = null, object Arg17 = null, object Arg18 = null, object Arg19 = null, object Arg20 = null, object Arg21 = null, object Arg22 = null, object Arg23 = null, object Arg24 = null, object Arg25 = null, object Arg26 = null, object Arg27 = null, object Arg28 = null, object Arg29 = null, object Arg30 = null);
         void Calculate();
     }
 
@@ -172,7 +172,16 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface Hyperlinks : IEnumerable
     {
-        object Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null);
+        /// <summary>
+        /// The interop gives object (dynamic where its types are embedded); callers take it as a Hyperlink.
+        /// </summary>
+        Hyperlink Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null);
+    }
+
+    public interface Hyperlink
+    {
+        string Address { get; set; }
+        string TextToDisplay { get; set; }
     }
 
     public interface Comments : IEnumerable
@@ -244,8 +253,10 @@ namespace Microsoft.Office.Interop.Excel
 
         Range Find(object What, object After = null, object LookIn = null, object LookAt = null, object SearchOrder = null,
             XlSearchDirection SearchDirection = XlSearchDirection.xlNext, object MatchCase = null, object MatchByte = null, object SearchFormat = null);
+        object Clear();
         object ClearContents();
         object ClearComments();
+        object Select();
         Comment AddComment(object Text = null);
     }
 
@@ -278,6 +289,10 @@ namespace Microsoft.Office.Interop.Excel
     public interface Comment
     {
         Shape Shape { get; }
+        /// <summary>
+        /// The commented cell.
+        /// </summary>
+        object Parent { get; }
 
         string Text(object Text = null, object Start = null, object Overwrite = null);
     }

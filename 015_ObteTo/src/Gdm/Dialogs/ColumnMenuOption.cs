@@ -48,6 +48,9 @@ namespace ObteTo.Gdm.Dialogs
         /// Specifies the "show/hide column" option.
         /// </summary>
         ResetColumn = 256,
+        Auto = 512,
+        PropertySel = 1024,
+        PropertyClear = 2048,
         /// <summary>
         /// Corresponds to <see cref="CopyTable"/>.
         /// </summary>

@@ -28,6 +28,7 @@ namespace ObteTo.Gdm.Dialogs
         /// <summary>
         /// Shows the filters as one expression (the search screen's expression pane).
         /// </summary>
-        Expression = 3
+        Expression = 3,
+        Filter = 4
     }
 }
