@@ -40,6 +40,25 @@ public class StepFactoryTests
     }
 
     [Fact]
+    public void A_drawn_workflow_saves_back_each_step_with_its_linked_transitions()
+    {
+        var process = new Process { Start = new Start { Name = "Start" } };
+        process.Start.Transitions = new List<TransitionType> { To("start", "Split") };
+        process.Forks.Add(new Fork { Name = "Split", Transitions = new List<TransitionType> { To("left", "End"), To("right", "End") } });
+        var diagram = new Diagram();
+        new StepFactory(null, diagram).BuildDiagram(process);
+
+        var saved = new Process();
+        foreach (var table in diagram.Items.OfType<TableNode>())
+            ((AbstractStep)table.Tag).Serialize(saved, table);
+
+        Assert.Equal("Split", Assert.Single(saved.Start.Transitions).To);
+        var fork = Assert.Single(saved.Forks);
+        Assert.Equal(new[] { "left:End", "right:End" }, fork.Transitions.Select(t => t.Name + ":" + t.To).OrderBy(t => t));
+        Assert.Equal("End", Assert.Single(saved.Ends).Name);
+    }
+
+    [Fact]
     public void A_new_step_always_gets_the_next_free_numbered_name()
     {
         var diagram = new Diagram();
