@@ -1,6 +1,7 @@
 using System;
 
 using ObteTo.Gdm;
+using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gcb.Extensibility
 {
@@ -199,5 +200,37 @@ namespace ObteTo.Gcb.Extensibility
 	internal static class FrameworkCommand
 	{
 		public const int Series_Hide = 112750;
+	}
+
+	/// <summary>
+	/// The curve builder's own pick lists and product folder kinds beside 013 QuickType (which has
+	/// no members for them), on bits outside QuickType.All. Activated carries ProductDefinition, so
+	/// resetting the activated lists also drops the product caches.
+	/// </summary>
+	internal static class GcbQuickType
+	{
+		public const QuickType ProductDefinition = (QuickType)0x00100000;
+		public const QuickType ProductGroup = (QuickType)0x00200000;
+		public const QuickType ProductFilter = (QuickType)0x00400000;
+		public const QuickType ProductFolder = (QuickType)0x00800000;
+		public const QuickType Available = (QuickType)0x01000000;
+		public const QuickType Favourite = (QuickType)0x02000000;
+		public const QuickType Folders = (QuickType)0x04000000;
+		public const QuickType Activated = ProductDefinition | (QuickType)0x08000000;
+	}
+
+	/// <summary>
+	/// The curve builder's own type kinds beside 013 MetaType (which has no members for them), on
+	/// bits outside MetaType.All; LibType is the types manager's library (calendar types, units and
+	/// finaliser profiles) and All adds these kinds to MetaType.All.
+	/// </summary>
+	internal static class GcbMetaType
+	{
+		public const MetaType FinaliserProfile = (MetaType)0x00400000;
+		public const MetaType FinaliserReader = (MetaType)0x00800000;
+		public const MetaType FinaliserRevise = (MetaType)0x01000000;
+		public const MetaType Service = (MetaType)0x02000000;
+		public const MetaType LibType = MetaType.CalendarTypes | MetaType.Units | FinaliserProfile;
+		public const MetaType All = MetaType.All | FinaliserProfile | FinaliserReader | FinaliserRevise | Service;
 	}
 }

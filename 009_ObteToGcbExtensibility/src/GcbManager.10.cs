@@ -39,7 +39,7 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			// Services and their selections are cleared together with finaliser profiles, so the
 			// service caches are tied to the profile list and must be reloaded with it.
-			if (type.HasFlag(MetaType.FinaliserProfile))
+			if (type.HasFlag(GcbMetaType.FinaliserProfile))
 			{
 				_FinaliserProfiles = null;
 
@@ -466,19 +466,19 @@ namespace ObteTo.Gcb.Extensibility
 		internal void UninitializeTransformHandlers()
 		{
 			ImportExportHandler.RemoveHandler(typeof(ShapeImportExportHandler));
-			ImportExportFormatHandler.RemoveHandler(TransformFormat.GcbShape);
+			ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD46);
 
 			ImportExportHandler.RemoveHandler(typeof(CurveImportExportHandler));
-			ImportExportFormatHandler.RemoveHandler(TransformFormat.GcbCurve);
+			ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD26A);
 
 			ImportExportHandler.RemoveHandler(typeof(ScriptImportExportHandler));
-			ImportExportFormatHandler.RemoveHandler(TransformFormat.GcbScript);
+			ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD45);
 
 			ImportExportHandler.RemoveHandler(typeof(RuleImportExportHandler));
-			ImportExportFormatHandler.RemoveHandler(TransformFormat.GcbRule);
+			ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD27A);
 
 			ImportExportHandler.RemoveHandler(typeof(CurveGroupImportExportHandler));
-			ImportExportFormatHandler.RemoveHandler(TransformFormat.GcbCurveGroup);
+			ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD50);
 
 			ReportHandler.RemoveHandler(typeof(UnitReportHandler));
 			ReportHandler.RemoveHandler(typeof(CalendarTypeReportHandler));
@@ -486,13 +486,13 @@ namespace ObteTo.Gcb.Extensibility
 			if (!AppInfo.IsGdm)
 			{
 				ImportExportHandler.RemoveHandler(typeof(GdmModelImportExportHandler));
-				ImportExportFormatHandler.RemoveHandler(TransformFormat.GdmModel);
+				ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD34);
 
 				ImportExportHandler.RemoveHandler(typeof(GdmCurveImportExportHandler));
-				ImportExportFormatHandler.RemoveHandler(TransformFormat.GdmCurve);
+				ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD26);
 
 				ImportExportHandler.RemoveHandler(typeof(GdmRuleImportExportHandler));
-				ImportExportFormatHandler.RemoveHandler(TransformFormat.GdmRule);
+				ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD27);
 
 				ImportExportHandler.RemoveHandler(typeof(CalendarTypeImportExportHandler));
 

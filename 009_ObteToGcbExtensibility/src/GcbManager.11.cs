@@ -78,11 +78,11 @@ namespace ObteTo.Gcb.Extensibility
         /// </summary>
         private readonly Dictionary<QuickType, HashSet<string>> _ProductLists = new Dictionary<QuickType, HashSet<string>>
         {
-            {QuickType.Curves,new HashSet<string>()},
-            {QuickType.Hierarchies,new HashSet<string>()},
-            {QuickType.Globals,new HashSet<string>()},
+            {QuickType.Categories,new HashSet<string>()},
+            {QuickType.Suppliers,new HashSet<string>()},
+            {QuickType.Commodities,new HashSet<string>()},
             {QuickType.Products,new HashSet<string>()},
-            {QuickType.Regions,new HashSet<string>()}
+            {QuickType.MarketBasis,new HashSet<string>()}
         };
 #endregion
         public GcbManager(GcbActions actions)

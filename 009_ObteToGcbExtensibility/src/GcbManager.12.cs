@@ -89,7 +89,7 @@ public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickTy
 
         #region Properties
 
-        public override TransformFormat Format => TransformFormat.AppMonitorCalendarXml;
+        public override TransformFormat Format => TransformFormat.GDMXGD21;
 
         public override Type Type => typeof(CalendarType);
 
@@ -129,7 +129,7 @@ public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickTy
 
         #region Properties
 
-        public override TransformFormat Format => TransformFormat.GdmCurveRuleXml;
+        public override TransformFormat Format => TransformFormat.GDMXGD27;
 
         public override ImportExportOption Options => ImportExportOption.None;
 
@@ -150,7 +150,7 @@ public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickTy
     {
         #region Properties
 
-        public override TransformFormat Format => TransformFormat.GdmCurveRuleXml;
+        public override TransformFormat Format => TransformFormat.GDMXGD27;
 
         public override Type Type => typeof (RulePackage);
 
@@ -191,7 +191,7 @@ public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickTy
 
         #region Properties
 
-        public override TransformFormat Format => TransformFormat.GdmCurveXml;
+        public override TransformFormat Format => TransformFormat.GDMXGD26;
 
         public override ImportExportOption Options => ImportExportOption.None;
 
@@ -212,7 +212,7 @@ public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickTy
     {
         #region Properties
 
-        public override TransformFormat Format => TransformFormat.GdmCurveXml;
+        public override TransformFormat Format => TransformFormat.GDMXGD26;
 
         public override Type Type => typeof (CurveDefinition);
 
@@ -239,7 +239,7 @@ public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickTy
 
         #region Properties
 
-        public override TransformFormat Format => TransformFormat.GdmModelXml;
+        public override TransformFormat Format => TransformFormat.GDMXGD34;
 
         public override string Name => "Models";
 
@@ -267,7 +267,7 @@ public partial class GcbManager : Ixbetia.WinACL.Dialogs, IPopulateLists<QuickTy
     {
         #region Properties
 
-        public override TransformFormat Format => TransformFormat.GdmModelXml;
+        public override TransformFormat Format => TransformFormat.GDMXGD34;
 
         /// <summary>
         /// Options are assigned outright rather than combined with base.Options, so models

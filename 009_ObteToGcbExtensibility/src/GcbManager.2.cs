@@ -87,11 +87,11 @@ namespace ObteTo.Gcb.Extensibility
             {
                 // A missing object means the cached groups no longer match the server, so they are
                 // dropped and reloaded on next use.
-                case APIErrors.ObjectNotFound:
+                case APIErrors.NOT_FOUND_ID:
                     ErrorDialog.Show(GenericError.CreateFailed, GcbAPI.Exception);
                     ResetCurveGroups();
                     break;
-                case APIErrors.AccessDenied:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception);
                     break;
                 default:
@@ -271,12 +271,12 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.ObjectNotFound:
+                case APIErrors.NOT_FOUND_ID:
                     // Unlike create and update, a missing object on delete does not reset the
                     // cache.
                     ErrorDialog.Show(GenericError.DeleteFailed, group.Name, GcbAPI.Exception);
                     break;
-                case APIErrors.AccessDenied:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.DeleteDenied, GcbAPI.Exception);
                     break;
                 default:
@@ -328,11 +328,11 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.ObjectNotFound:
+                case APIErrors.NOT_FOUND_ID:
                     ErrorDialog.Show(GenericError.UpdateFailed, GcbAPI.Exception);
                     ResetCurveGroups();
                     break;
-                case APIErrors.AccessDenied:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.UpdateDenied, GcbAPI.Exception);
                     break;
                 default:
@@ -377,11 +377,11 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.ObjectNotFound:
+                case APIErrors.NOT_FOUND_ID:
                     ErrorDialog.Show(GenericError.CreateFailed, GcbAPI.Exception);
                     ResetCurveGroups();
                     break;
-                case APIErrors.AccessDenied:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception);
                     break;
                 default:
@@ -733,7 +733,10 @@ namespace ObteTo.Gcb.Extensibility
                 table.TableName = "Variance";
                 tables.Add(table);
             }
-            Dialogs.ShowExportToFile(tables);
+            // One file per table (the statistics and the variance), until the user cancels.
+            foreach (var table in tables)
+                if (Dialogs.ShowExportToFile(table) != DialogResult.OK)
+                    break;
         }
         #endregion Validations ...
 

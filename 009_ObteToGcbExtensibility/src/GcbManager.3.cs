@@ -48,27 +48,9 @@ namespace ObteTo.Gcb.Extensibility
                     {
                         switch (GcbAPI.Exception!.GetAPIError())
                         {
-                            // A missing date range is dropped silently, with no dialog.
-                            case APIErrors.DATE_RANGE_REQUIRED:
-                                return;
-
-                            case APIErrors.DATE_RANGE_VALIDATION:
+                            case APIErrors.RANGE_INVALID:
                                 MessageBox.Show(GcbAPI.Exception!.Message, $"Calculate Curve - {response.ClientSourceInstanceId}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
-
-                            case APIErrors.INSUFFICIENT_CURVE_INPUTS:
-                            case APIErrors.INSUFFICIENT_CURVE_INPUTS_UNFULFILLED:
-                                MessageBox.Show(GcbAPI.Exception!.Message, $"Calculate Curve - {response.ClientSourceInstanceId}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                return;
-
-                            case APIErrors.INSUFFICIENT_CURVE_INPUTS_INVALID:
-                                MessageBox.Show(GcbAPI.Exception!.Message, $"Calculate Curve - {response.ClientSourceInstanceId}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                return;
-
-                            case APIErrors.INSUFFICIENT_CURVE_INPUTS_NOPERMISSIONS:
-                                MessageBox.Show(GcbAPI.Exception!.Message, $"Calculate Curve - {response.ClientSourceInstanceId}", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                return;
-
                             default:
                                 // Any other error for a single curve gets the same generic dialog
                                 // as the batch case.
@@ -93,10 +75,10 @@ namespace ObteTo.Gcb.Extensibility
                             return;
                         }
 
-                        // The warning is wrapped as a RequestException with APIErrors.OK and the
+                        // The warning is wrapped as a RequestException with APIErrors.UNKNOWN and the
                         // first response attached, then passed back on the second call along with
                         // the same curves and date.
-                        var ex = new RequestException(APIErrors.OK, response.Warning, "Execute");
+                        var ex = new RequestException(APIErrors.UNKNOWN, response.Warning, "Execute");
 
                         ex.Response = new ObteTo.Gdm.Remoting.IResponse(ex.HelpLink, response);
 
@@ -212,14 +194,14 @@ namespace ObteTo.Gcb.Extensibility
         /// </summary>
         internal string GetBuildType(CurveDefinitionInfo info)
         {
-            if (info.BuildType != DefinitionType.Predefined)
+            if (info.BuildType != DefinitionType.Rule)
             {
                 return info.BuildType.ToString();
             }
 
             return RulePackages.Find(info.RulePackage)?.Description
                 ?? info.RulePackage
-                ?? DefinitionType.Predefined.ToString();
+                ?? DefinitionType.Rule.ToString();
         }
 
         /// <summary>
@@ -464,11 +446,11 @@ namespace ObteTo.Gcb.Extensibility
                 {
                     // Each known API error maps to its own dialog; any other error shows the
                     // generic unknown error.
-                    case APIErrors.EXISTING_NAME:
+                    case APIErrors.DUPLICATE_KEY:
                         ErrorDialog.Show(GenericError.CurveCreateExists, GcbAPI.Exception);
                         break;
 
-                    case APIErrors.NO_PERMISSION:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.CurveCreatePolicy, GcbAPI.Exception);
                         break;
 
@@ -530,11 +512,11 @@ namespace ObteTo.Gcb.Extensibility
                 switch (GcbAPI.Exception!.GetAPIError())
                 {
 
-                    case APIErrors.EXISTING_NAME:
+                    case APIErrors.DUPLICATE_KEY:
                         ErrorDialog.Show(GenericError.CurveUpdateExists, GcbAPI.Exception);
                         break;
 
-                    case APIErrors.NO_PERMISSION:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.CurveUpdatePolicy, GcbAPI.Exception);
                         break;
 
@@ -581,19 +563,13 @@ namespace ObteTo.Gcb.Extensibility
                 switch (GcbAPI.Exception!.GetAPIError())
                 {
 
-                    case APIErrors.EXISTING_NAME:
+                    case APIErrors.DUPLICATE_KEY:
                         ErrorDialog.Show(GenericError.CurveRename, GcbAPI.Exception);
                         break;
 
-                    case APIErrors.NO_PERMISSION:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.CurveDeletePolicy, GcbAPI.Exception);
                         break;
-
-                    // A definition whose state does not allow deletion gets its own message.
-                    case APIErrors.STATE_NOT_PERMITTED:
-                        ErrorDialog.Show(GenericError.CurveDeleteState, GcbAPI.Exception);
-                        break;
-
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                         break;
@@ -669,12 +645,12 @@ namespace ObteTo.Gcb.Extensibility
             {
                 switch (GcbAPI.Exception!.GetAPIError())
                 {
-                    case APIErrors.EXISTING_NAME:
+                    case APIErrors.DUPLICATE_KEY:
                         // Shape errors reuse the curve error messages.
                         ErrorDialog.Show(GenericError.CurveCreateExists, GcbAPI.Exception);
                         break;
 
-                    case APIErrors.NO_PERMISSION:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.CurveCreatePolicy, GcbAPI.Exception);
                         break;
 
@@ -729,11 +705,11 @@ namespace ObteTo.Gcb.Extensibility
                 switch (GcbAPI.Exception!.GetAPIError())
                 {
 
-                    case APIErrors.EXISTING_NAME:
+                    case APIErrors.DUPLICATE_KEY:
                         ErrorDialog.Show(GenericError.CurveUpdateExists, GcbAPI.Exception);
                         break;
 
-                    case APIErrors.NO_PERMISSION:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.CurveUpdatePolicy, GcbAPI.Exception);
                         break;
 
@@ -777,18 +753,13 @@ namespace ObteTo.Gcb.Extensibility
             {
                 switch (GcbAPI.Exception!.GetAPIError())
                 {
-                    case APIErrors.EXISTING_NAME:
+                    case APIErrors.DUPLICATE_KEY:
                         ErrorDialog.Show(GenericError.CurveRename, GcbAPI.Exception);
                         break;
 
-                    case APIErrors.NO_PERMISSION:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.CurveDeletePolicy, GcbAPI.Exception);
                         break;
-
-                    case APIErrors.STATE_NOT_PERMITTED:
-                        ErrorDialog.Show(GenericError.CurveDeleteState, GcbAPI.Exception);
-                        break;
-
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                         break;
@@ -843,18 +814,13 @@ namespace ObteTo.Gcb.Extensibility
             {
                 switch (GcbAPI.Exception!.GetAPIError())
                 {
-                    case APIErrors.EXISTING_NAME:
+                    case APIErrors.DUPLICATE_KEY:
                         ErrorDialog.Show(GenericError.CurveRename, GcbAPI.Exception);
                         break;
 
-                    case APIErrors.NO_PERMISSION:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.CurveDeletePolicy, GcbAPI.Exception);
                         break;
-
-                    case APIErrors.STATE_NOT_PERMITTED:
-                        ErrorDialog.Show(GenericError.CurveDeleteState, GcbAPI.Exception);
-                        break;
-
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                         break;

@@ -53,18 +53,6 @@ namespace ObteTo.Gcb.Extensibility
       {
         switch (GcbAPI.Exception.GetAPIError())
         {
-          case APIErrors.CURVE_DEFINITION_IS_REFERENCED:
-            ErrorDialog.Show(GenericError.DeleteCurveDefinitionInUse, GcbAPI.Exception);
-            break;
-
-          case APIErrors.INDEX_DEFINITION_IS_REFERENCED:
-            ErrorDialog.Show(GenericError.DeleteIndexDefinitionInUse, GcbAPI.Exception);
-            break;
-
-          case APIErrors.RULE_DEFINITION_IS_REFERENCED:
-            ErrorDialog.Show(GenericError.DeleteRuleDefinitionInUse, GcbAPI.Exception);
-            break;
-
           default:
             ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
             break;
@@ -93,7 +81,7 @@ namespace ObteTo.Gcb.Extensibility
 
         foreach (var __key in inputs)
         {
-          var __uri = __key.GetUri();
+          var __uri = UriBase.GetUri(__key);
 
           // Keys whose URI names no loaded definition are ignored.
           if (__items.ContainsKey(__uri))
@@ -462,7 +450,7 @@ namespace ObteTo.Gcb.Extensibility
         __rln.Description += $"\r\n{info.Description}";
 
       // Rule-package builds show the package name instead of the build type.
-      __rln.Text = $"Type: {info.Category}\r\nBuild type: {(info.BuildType == DefinitionType.RulePackage ? info.RulePackage : info.BuildType.ToString())}\r\nRun type: {info.RunType}";
+      __rln.Text = $"Type: {info.Category}\r\nBuild type: {(info.BuildType == DefinitionType.Rule ? info.RulePackage : info.BuildType.ToString())}\r\nRun type: {info.RunType}";
       __rln.Color = RelationshipNode.DefaultColor;
 
       return __rln;
@@ -480,7 +468,7 @@ namespace ObteTo.Gcb.Extensibility
         {
           // Reduced to the plain URI so that a cyclic-tagged node still resolves to its
           // definition.
-          if (infos.TryGetValue(__child.GetAttributeValue("uri", (string)null).GetUri(), out CurveDefinitionInfo __context))
+          if (infos.TryGetValue(UriBase.GetUri(__child.GetAttributeValue("uri", (string)null)), out CurveDefinitionInfo __context))
           {
             // Nodes are found by name, so one node per distinct name is shared across paths.
             var __rln = relationships.Find(__context.Name);
@@ -513,7 +501,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       foreach (var __curInput in (node.SelectNodes("curve").Cast<XmlNode>()))
       {
-        if (infos.TryGetValue(__curInput.GetAttributeValue("uri", (string)null).GetUri(), out CurveDefinitionInfo curveInfo))
+        if (infos.TryGetValue(UriBase.GetUri(__curInput.GetAttributeValue("uri", (string)null)), out CurveDefinitionInfo curveInfo))
         {
           // A cyclic node marks the existing node with the error colour and adds each distinct
           // loop text once; there is no recursion below it.

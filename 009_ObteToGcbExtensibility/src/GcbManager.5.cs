@@ -346,19 +346,19 @@ namespace ObteTo.Gcb.Extensibility {
 		internal void SyncProductLists(ProductInfos products) {
 			foreach (var p in products) {
 				if (!string.IsNullOrWhiteSpace(p.Category)) {
-					_ProductLists[QuickType.ProductCategory].Add(p.Category);
+					_ProductLists[QuickType.Categories].Add(p.Category);
 				}
 				if (!string.IsNullOrWhiteSpace(p.Supplier)) {
-					_ProductLists[QuickType.ProductSupplier].Add(p.Supplier);
+					_ProductLists[QuickType.Suppliers].Add(p.Supplier);
 				}
 				if (!string.IsNullOrWhiteSpace(p.Commodity)) {
-					_ProductLists[QuickType.ProductCommodity].Add(p.Commodity);
+					_ProductLists[QuickType.Commodities].Add(p.Commodity);
 				}
 				if (!string.IsNullOrWhiteSpace(p.Product)) {
-					_ProductLists[QuickType.ProductName].Add(p.Product);
+					_ProductLists[QuickType.Products].Add(p.Product);
 				}
 				if (!string.IsNullOrWhiteSpace(p.MarketBasis)) {
-					_ProductLists[QuickType.ProductMarketBasis].Add(p.MarketBasis);
+					_ProductLists[QuickType.MarketBasis].Add(p.MarketBasis);
 				}
 			}
 		}
@@ -408,12 +408,6 @@ namespace ObteTo.Gcb.Extensibility {
 				// Each API error maps to one message. ObjectReferenced means the product cannot be
 				// deleted while something refers to it.
 				switch (GcbAPI.Exception.GetAPIError()) {
-					case APIErrors.ObjectReferenced:
-						ErrorDialog.Show(GenericError.CouldNotDelete, GcbAPI.Exception);
-						break;
-					case APIErrors.InvalidData:
-						ErrorDialog.Show(GenericError.NoFeatureSubscription, GcbAPI.Exception);
-						break;
 					default:
 						ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
 						break;
@@ -438,13 +432,6 @@ namespace ObteTo.Gcb.Extensibility {
 			}
 			if (GcbAPI.HasException) {
 				switch (GcbAPI.Exception.GetAPIError()) {
-					case APIErrors.ObjectReferenced:
-						// Only the single-product delete names the product in the message.
-						ErrorDialog.Show(GenericError.CouldNotDelete, product.Name, GcbAPI.Exception);
-						break;
-					case APIErrors.InvalidData:
-						ErrorDialog.Show(GenericError.NoFeatureSubscription, GcbAPI.Exception);
-						break;
 					default:
 						ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
 						break;
@@ -471,15 +458,6 @@ namespace ObteTo.Gcb.Extensibility {
 			}
 			if (GcbAPI.HasException) {
 				switch (GcbAPI.Exception.GetAPIError()) {
-					case APIErrors.ObjectReferenced:
-						ErrorDialog.Show(GenericError.CouldNotUpdate, GcbAPI.Exception);
-						// After an ObjectReferenced failure the product-name quick list is reset,
-						// so the name list is rebuilt.
-						ResetQuickLists(QuickType.ProductName);
-						break;
-					case APIErrors.InvalidData:
-						ErrorDialog.Show(GenericError.InvalidData, GcbAPI.Exception);
-						break;
 					default:
 						ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
 						break;
@@ -506,13 +484,6 @@ namespace ObteTo.Gcb.Extensibility {
 			}
 			if (GcbAPI.HasException) {
 				switch (GcbAPI.Exception.GetAPIError()) {
-					case APIErrors.ObjectReferenced:
-						ErrorDialog.Show(GenericError.CouldNotCreate, GcbAPI.Exception);
-						ResetQuickLists(QuickType.ProductName);
-						break;
-					case APIErrors.InvalidData:
-						ErrorDialog.Show(GenericError.InsufficientPermissions, GcbAPI.Exception);
-						break;
 					default:
 						ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
 						break;
@@ -536,13 +507,7 @@ namespace ObteTo.Gcb.Extensibility {
 				}
 			}
 			if (GcbAPI.HasException) {
-				// Only InvalidData gets its own message. Every other error shows the generic
-				// message.
-				if (GcbAPI.Exception.GetAPIError() == APIErrors.InvalidData) {
-					ErrorDialog.Show(GenericError.InvalidData, GcbAPI.Exception);
-				} else {
-					ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
-				}
+				ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
 				return false;
 			}
 			return false;

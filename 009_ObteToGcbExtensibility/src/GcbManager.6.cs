@@ -49,9 +49,6 @@ namespace ObteTo.Gcb.Extensibility {
       // This runs after the wait cursor scope has been disposed, so the error dialog appears with
       // the normal cursor.
       switch (GcbAPI.Exception.GetAPIError()) {
-      case APIErrors.StoreUpdateConflict:
-        ErrorDialog.Show(GenericError.DataSeriesUpdateConflict, GcbAPI.Exception);
-        break;
       default:
         ErrorDialog.Show(default(GenericError), GcbAPI.Exception);
         break;
@@ -215,7 +212,7 @@ namespace ObteTo.Gcb.Extensibility {
           yield return new KeyValuePair<string, int>(e.Name ?? string.Empty, e.Id);
         }
         break;
-      case QuickType.CurrencyProviderEx:
+      case QuickType.Currencies:
         NodeItem c;
         if (filter != null)
           c = Information.IsNumeric(filter) ? CurrencyProviders.Find(Convert.ToInt32(filter)) : CurrencyProviders.Find(Convert.ToString(filter));
@@ -260,7 +257,7 @@ namespace ObteTo.Gcb.Extensibility {
           }
         }
         break;
-      case QuickType.Curve:
+      case QuickType.Categories:
         // Curve values are 1-based positions in the sorted output, not stored ids. They change
         // whenever the list contents change, so they should not be persisted.
         sv = 0;
@@ -277,10 +274,10 @@ namespace ObteTo.Gcb.Extensibility {
           }
         }
         break;
-      case QuickType.ProductDefinition:
-      case QuickType.ProductGroup:
-      case QuickType.ProductFilter:
-      case QuickType.ProductFolder:
+      case GcbQuickType.ProductDefinition:
+      case GcbQuickType.ProductGroup:
+      case GcbQuickType.ProductFilter:
+      case GcbQuickType.ProductFolder:
         sv = 0;
         // Same positional numbering as curves. For example, a folder list of "B" and "A" yields
         // ("A",1) and ("B",2).
@@ -344,7 +341,7 @@ namespace ObteTo.Gcb.Extensibility {
     public void ResetQuickLists(QuickType type) {
       // HasFlag treats QuickType as flags, so one call can reset both product and currency lists.
       // Clearing the selections before raising Update means handlers never see stale selections.
-      if (type.HasFlag(QuickType.ProductDefinition)) {
+      if (type.HasFlag(GcbQuickType.ProductDefinition)) {
         _SelProduct = null;
         _SelProducts = null;
         _SelCriteria = null;
@@ -352,7 +349,7 @@ namespace ObteTo.Gcb.Extensibility {
         _ProductFolders.Clear();
         RaiseOnProduct(this, new ExecutionEventArgs(ExecutionMethod.Updated));
       }
-      if (type.HasFlag(QuickType.CurrencyProviderEx) || type.HasFlag(QuickType.CurrencyProviders)) {
+      if (type.HasFlag(QuickType.Currencies) || type.HasFlag(QuickType.CurrencyProviders)) {
         // Only the cache is dropped. The next read of CurrencyProviders reloads it and raises the
         // Read event.
         _CurrencyProviders = null;
@@ -392,12 +389,6 @@ namespace ObteTo.Gcb.Extensibility {
       }
       if (GcbAPI.HasException) {
         switch (GcbAPI.Exception.GetAPIError()) {
-        case APIErrors.TestcaseInUse:
-          ErrorDialog.Show(GenericError.TestCaseInUse, GcbAPI.Exception);
-          break;
-        case APIErrors.StoreUpdateConflict:
-          ErrorDialog.Show(GenericError.TestCaseDeleteConflict, GcbAPI.Exception);
-          break;
         default:
           ErrorDialog.Show(default(GenericError), GcbAPI.Exception);
           break;
@@ -415,14 +406,6 @@ namespace ObteTo.Gcb.Extensibility {
       }
       if (GcbAPI.HasException) {
         switch (GcbAPI.Exception.GetAPIError()) {
-        case APIErrors.TestcaseInUse:
-          // TestcaseInUse on update is reported as a profile access error rather than as in use,
-          // unlike DeleteTestCase.
-          ErrorDialog.Show(GenericError.ProfileAccessDenied, GcbAPI.Exception);
-          break;
-        case APIErrors.StoreUpdateConflict:
-          ErrorDialog.Show(GenericError.TestCaseUpdateConflict, GcbAPI.Exception);
-          break;
         default:
           ErrorDialog.Show(default(GenericError), GcbAPI.Exception);
           break;
@@ -440,12 +423,6 @@ namespace ObteTo.Gcb.Extensibility {
       }
       if (GcbAPI.HasException) {
         switch (GcbAPI.Exception.GetAPIError()) {
-        case APIErrors.TestcaseInUse:
-          ErrorDialog.Show(GenericError.ProfileAccessDenied, GcbAPI.Exception);
-          break;
-        case APIErrors.StoreUpdateConflict:
-          ErrorDialog.Show(GenericError.TestCaseUpdateConflict, GcbAPI.Exception);
-          break;
         default:
           ErrorDialog.Show(default(GenericError), GcbAPI.Exception);
           break;

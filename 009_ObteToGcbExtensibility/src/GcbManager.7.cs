@@ -192,7 +192,7 @@ namespace ObteTo.Gcb.Extensibility
                     // Reading RulePackages here may itself load the package list from the server
                     // and raise a Refresh event on OnRulePackage before the validation packages
                     // are fetched.
-                    String[] uris = RulePackages.Where(p => p.Type == RulePackageType.USER_DEFINED).GetUris().ToArray();
+                    String[] uris = RulePackages.Where(p => p.Type != RulePackageType.System).GetUris().ToArray();
                     // With no user-defined packages the server is not called. An empty collection
                     // is cached instead of null, so later reads return it and do not query again.
                     if (uris.Length > 0)
@@ -360,10 +360,7 @@ namespace ObteTo.Gcb.Extensibility
             // back to the generic unexpected-error dialog.
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.Conflict:
-                    ErrorDialog.Show(GenericError.CreateConflict, GcbAPI.Exception);
-                    break;
-                case APIErrors.NotPermitted:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.CreateNotPermitted, GcbAPI.Exception);
                     break;
                 default:
@@ -409,10 +406,7 @@ namespace ObteTo.Gcb.Extensibility
             { return false; }
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.Conflict:
-                    ErrorDialog.Show(GenericError.UpdateConflict, GcbAPI.Exception);
-                    break;
-                case APIErrors.NotPermitted:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.UpdateNotPermitted, GcbAPI.Exception);
                     break;
                 default:
@@ -448,16 +442,8 @@ namespace ObteTo.Gcb.Extensibility
             { return false; }
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.Conflict:
-                    ErrorDialog.Show(GenericError.DeleteConflict, GcbAPI.Exception);
-                    break;
-                case APIErrors.NotPermitted:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.DeleteNotPermitted, GcbAPI.Exception);
-                    break;
-                // Deletion can be refused because other packages depend on this one. This case
-                // gets its own message on top of the create and update cases.
-                case APIErrors.RulePackageHasDependants:
-                    ErrorDialog.Show(GenericError.RulePackageHasDependants, GcbAPI.Exception);
                     break;
                 default:
                     ErrorDialog.Show(GenericError.Unexpected, GcbAPI.Exception);
@@ -499,14 +485,8 @@ namespace ObteTo.Gcb.Extensibility
             { return false; }
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.Conflict:
-                    ErrorDialog.Show(GenericError.DeleteConflict, GcbAPI.Exception);
-                    break;
-                case APIErrors.NotPermitted:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.DeleteNotPermitted, GcbAPI.Exception);
-                    break;
-                case APIErrors.RulePackageHasDependants:
-                    ErrorDialog.Show(GenericError.RulePackageHasDependants, GcbAPI.Exception);
                     break;
                 default:
                     ErrorDialog.Show(GenericError.Unexpected, GcbAPI.Exception);
@@ -702,10 +682,7 @@ namespace ObteTo.Gcb.Extensibility
             { return false; }
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.Conflict:
-                    ErrorDialog.Show(GenericError.CreateConflict, GcbAPI.Exception);
-                    break;
-                case APIErrors.NotPermitted:
+                case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.CreateNotPermitted, GcbAPI.Exception);
                     break;
                 default:

@@ -42,10 +42,7 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteUpdate, GcbAPI.Exception);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotUpdate, GcbAPI.Exception);
                     break;
                 default:
@@ -75,14 +72,8 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteDelete, GcbAPI.Exception);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotDelete, GcbAPI.Exception);
-                    break;
-                case APIErrors.NotAllowed:
-                    ErrorDialog.Show(GenericError.NotDeleteCheckedOut, GcbAPI.Exception);
                     break;
                 default:
                     ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
@@ -125,14 +116,8 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteDelete, GcbAPI.Exception);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotDelete, GcbAPI.Exception);
-                    break;
-                case APIErrors.NotAllowed:
-                    ErrorDialog.Show(GenericError.NotDeleteCheckedOut, GcbAPI.Exception);
                     break;
                 default:
                     ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
@@ -165,7 +150,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             // A null type means a new calendar type is being added, so only that path is gated by
             // the create permission; editing an existing type is not checked here.
-            if (type == null && !PolicyControl.CanCreate(MetaType.CalendarTypes))
+            if (type == null && !GcbExtensions.CanCreate(PolicyControl, MetaType.CalendarTypes))
             {
                 ErrorDialog.Show(GenericError.NotCreate);
                 // The stored DialogResult is set as well as returned so callers reading the
@@ -262,10 +247,7 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteDelete, type.Name, GcbAPI.Exception);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotDelete, GcbAPI.Exception);
                     break;
                 default:
@@ -304,13 +286,7 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteUpdate, GcbAPI.Exception);
-                    // After a WrongDialect failure on update or create, the cached calendar types
-                    // are reset, so they are not trusted to match the server any longer.
-                    ResetTypes(MetaType.CalendarTypes);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotUpdate, GcbAPI.Exception);
                     break;
                 default:
@@ -343,11 +319,7 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteNew, GcbAPI.Exception);
-                    ResetTypes(MetaType.CalendarTypes);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotCreate, GcbAPI.Exception);
                     break;
                 default:
@@ -383,7 +355,7 @@ namespace ObteTo.Gcb.Extensibility
 
         public DialogResult ShowEditUnit(Unit type, IWin32Window owner = null)
         {
-            if (type == null && !PolicyControl.CanCreate(MetaType.Units))
+            if (type == null && !GcbExtensions.CanCreate(PolicyControl, MetaType.Units))
             {
                 ErrorDialog.Show(GenericError.NotCreate);
                 DialogResult = DialogResult.Abort;
@@ -444,10 +416,7 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteDelete, type.Name, GcbAPI.Exception);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotDelete, GcbAPI.Exception);
                     break;
                 default:
@@ -480,13 +449,7 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteUpdate, GcbAPI.Exception);
-                    // After a WrongDialect failure on update or create, the cached units are
-                    // reset.
-                    ResetTypes(MetaType.Units);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotUpdate, GcbAPI.Exception);
                     break;
                 default:
@@ -517,11 +480,7 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                case APIErrors.WrongDialect:
-                    ErrorDialog.Show(GenericError.ExecuteNew, GcbAPI.Exception);
-                    ResetTypes(MetaType.Units);
-                    break;
-                case APIErrors.ObjectLocked:
+                case APIErrors.ACCESS_LOCKED:
                     ErrorDialog.Show(GenericError.NotCreate, GcbAPI.Exception);
                     break;
                 default:

@@ -52,7 +52,7 @@ namespace ObteTo.Gcb.Extensibility
     /// <remarks>If the dialog is closed with success, it will have the loaded object in selected collection.</remarks>
     public DialogResult ShowSelectService(IWin32Window owner = null)
     {
-      return ShowSelectService(Gcb.API.FinaliserType.None, SelectOption.None, owner);
+      return ShowSelectService((Gcb.API.FinaliserType)(-1), SelectOption.None, owner);
     }
 
     /// <summary>Displays 'Service Manager Dialog'.</summary>
@@ -63,7 +63,7 @@ namespace ObteTo.Gcb.Extensibility
     /// <remarks>You can use the <paramref name="options"/> argument to switch the dialog to readonly or multi-select mode.</remarks>
     public DialogResult ShowSelectService(SelectOption options, IWin32Window owner = null)
     {
-      return ShowSelectService(Gcb.API.FinaliserType.None, options, owner);
+      return ShowSelectService((Gcb.API.FinaliserType)(-1), options, owner);
     }
 
     /// <summary>Displays 'Service Manager Dialog'.</summary>
@@ -141,10 +141,7 @@ namespace ObteTo.Gcb.Extensibility
       var error = ServerExtensions.GetAPIError(((ServiceActions)GcbAPI).Exception);
       switch (error)
       {
-        case Gdm.API.APIErrors.HasReference:
-          ErrorDialog.Show(GenericError.Profile_HasReference, profile.Name, ((ServiceActions)GcbAPI).Exception);
-          break;
-        case Gdm.API.APIErrors.ExactLocked:
+        case Gdm.API.APIErrors.ACCESS_LOCKED:
           ErrorDialog.Show(GenericError.OnDelete_ExactLocked, ((ServiceActions)GcbAPI).Exception);
           break;
         default:
@@ -180,11 +177,7 @@ namespace ObteTo.Gcb.Extensibility
       var error = ServerExtensions.GetAPIError(((ServiceActions)GcbAPI).Exception);
       switch (error)
       {
-        case Gdm.API.APIErrors.HasReference:
-          ErrorDialog.Show(GenericError.Profile_OnUpdateDups, ((ServiceActions)GcbAPI).Exception);
-          ResetTypes(MetaType.FinaliserProfile);
-          break;
-        case Gdm.API.APIErrors.ExactLocked:
+        case Gdm.API.APIErrors.ACCESS_LOCKED:
           ErrorDialog.Show(GenericError.OnUpdate_ExactLocked, ((ServiceActions)GcbAPI).Exception);
           break;
         default:
@@ -217,11 +210,7 @@ namespace ObteTo.Gcb.Extensibility
       var error = ServerExtensions.GetAPIError(((ServiceActions)GcbAPI).Exception);
       switch (error)
       {
-        case Gdm.API.APIErrors.HasReference:
-          ErrorDialog.Show(GenericError.Profile_OnAddDups, ((ServiceActions)GcbAPI).Exception);
-          ResetTypes(MetaType.FinaliserProfile);
-          break;
-        case Gdm.API.APIErrors.ExactLocked:
+        case Gdm.API.APIErrors.ACCESS_LOCKED:
           ErrorDialog.Show(GenericError.OnAdd_ExactLocked, ((ServiceActions)GcbAPI).Exception);
           break;
         default:
@@ -333,7 +322,7 @@ namespace ObteTo.Gcb.Extensibility
     /// <remarks>If the dialog is closed with success, <see cref="SelCalendarType"/> or <see cref="SelUnit"/> or <see cref="SelFinaliserProfile"/> will have the loaded object selected.</remarks>
     public DialogResult ShowSelectType(MetaType type, object filter, IWin32Window owner = null)
     {
-      if (((type &= ~(MetaType.FinaliserReader | MetaType.FinaliserRevise)) & MetaType.All) > MetaType.None)
+      if (((type &= ~(GcbMetaType.FinaliserReader | GcbMetaType.FinaliserRevise)) & GcbMetaType.All) > MetaType.None)
       {
         WaitCursor.Show();
         if (owner == null)
@@ -364,7 +353,7 @@ namespace ObteTo.Gcb.Extensibility
             yield return new KeyValuePair<string, int>(cal.DisplayName, cal.Id);
           yield break;
         case MetaType.Units:
-          IEnumerable<Gcb.API.Unit> listOfUnit = Units;
+          IEnumerable<Gdm.API.Unit> listOfUnit = Units;
           if (filter != null)
           {
             if (filter is UnitDimension)
@@ -375,7 +364,7 @@ namespace ObteTo.Gcb.Extensibility
           foreach (var u in listOfUnit)
             yield return new KeyValuePair<string, int>(u.DisplayName, u.Id);
           yield break;
-        case MetaType.FinaliserProfile:
+        case GcbMetaType.FinaliserProfile:
           foreach (var p in FinaliserProfiles)
             yield return new KeyValuePair<string, int>(p.DisplayName, p.Id);
           yield break;
@@ -614,7 +603,7 @@ namespace ObteTo.Gcb.Extensibility
       {
         case MetaType.CalendarTypes: return CalendarTypes;
         case MetaType.Units: return Units;
-        case MetaType.FinaliserProfile: return FinaliserProfiles;
+        case GcbMetaType.FinaliserProfile: return FinaliserProfiles;
       }
       return null;
     }
@@ -637,7 +626,7 @@ namespace ObteTo.Gcb.Extensibility
       }
 
       DialogResult = DialogResult.Cancel;
-      if (((type &= ~(MetaType.FinaliserReader | MetaType.FinaliserRevise)) & MetaType.All) <= MetaType.None)
+      if (((type &= ~(GcbMetaType.FinaliserReader | GcbMetaType.FinaliserRevise)) & GcbMetaType.All) <= MetaType.None)
         return DialogResult.Cancel;
       WaitCursor.Show();
       DialogResult = DialogResult.None;
@@ -655,7 +644,7 @@ namespace ObteTo.Gcb.Extensibility
           frm.Show();
         }
         else
-          frm.Restore(true, false);
+          frm.Restore(true);
       }
       else
       {

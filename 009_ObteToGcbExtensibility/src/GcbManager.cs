@@ -659,10 +659,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 switch (GcbAPI.Exception.GetAPIError())
                 {
-                    case APIErrors.IsInUse:
-                        ErrorDialog.Show(GenericError.CouldNotDeleteCurveFolder, folder.Name, GcbAPI.Exception, default(TaskDialogIcon));
-                        break;
-                    case APIErrors.AccessDenied:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.DeleteDenied, GcbAPI.Exception, default(TaskDialogIcon));
                         break;
                     default:
@@ -710,13 +707,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 switch (GcbAPI.Exception.GetAPIError())
                 {
-                    case APIErrors.IsInUse:
-                        ErrorDialog.Show(GenericError.CouldNotUpdateCurveFolder, GcbAPI.Exception, default(TaskDialogIcon));
-                        // On an in-use conflict the cached groups are reset, because the server
-                        // state may differ from what this client holds.
-                        this.ResetCurveGroups();
-                        break;
-                    case APIErrors.AccessDenied:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.UpdateDenied, GcbAPI.Exception, default(TaskDialogIcon));
                         break;
                     default:
@@ -776,11 +767,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 switch (GcbAPI.Exception.GetAPIError())
                 {
-                    case APIErrors.IsInUse:
-                        ErrorDialog.Show(GenericError.CouldNotCreateCurveFolder, GcbAPI.Exception, default(TaskDialogIcon));
-                        this.ResetCurveGroups();
-                        break;
-                    case APIErrors.AccessDenied:
+                    case APIErrors.ACCESS_ERROR:
                         ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception, default(TaskDialogIcon));
                         break;
                     default:

@@ -39,7 +39,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_43); }
+				get { return(TransformFormat.GDMXGD50); }
 			}
 
 			public override Type Type
@@ -84,7 +84,7 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_43); }
+				get { return(TransformFormat.GDMXGD50); }
 			}
 
 			public override ImportExportOption Options
@@ -129,7 +129,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_42); }
+				get { return(TransformFormat.GDMXGD46); }
 			}
 
 			public override Type Type
@@ -196,7 +196,7 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_42); }
+				get { return(TransformFormat.GDMXGD46); }
 			}
 
 			public override ImportExportOption Options
@@ -284,7 +284,7 @@ namespace ObteTo.Gcb.Extensibility
 				// Asks the main window to execute the finished curves through the transform
 				// pipeline in import mode.
 				global.SendMessage(this, new IdeMsgEventArgs(IdeMsg.ExecuteTransform,
-					IdeMsgOption.Message, new ExecutionEventArgs(batch, typeof(Curve), ExecutionMethod.Imported)));
+					IdeMsgOption.Message, new ExecutionEventArgs(batch, typeof(Gcb.API.Curve), ExecutionMethod.Imported)));
 			}
 
 			/// <summary>
@@ -313,7 +313,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_41); }
+				get { return(TransformFormat.GDMXGD26A); }
 			}
 
 			public override Type Type
@@ -386,7 +386,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_41); }
+				get { return(TransformFormat.GDMXGD26A); }
 			}
 
 			public override ImportExportOption Options
@@ -480,7 +480,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_31); }
+				get { return(TransformFormat.GDMXGD27A); }
 			}
 
 			public override Type Type
@@ -555,7 +555,7 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_31); }
+				get { return(TransformFormat.GDMXGD27A); }
 			}
 
 			public override ImportExportOption Options
@@ -602,7 +602,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_32); }
+				get { return(TransformFormat.GDMXGD45); }
 			}
 
 			public override Type Type
@@ -671,7 +671,7 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_32); }
+				get { return(TransformFormat.GDMXGD45); }
 			}
 
 			public override ImportExportOption Options

@@ -97,7 +97,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			public override TransformFormat Format
 			{
-				get { return(TransformFormat.Custom_10); }
+				get { return(TransformFormat.GDMXGD21); }
 			}
 
 			public override Type Type

@@ -161,7 +161,7 @@ namespace ObteTo.Gcb.Extensibility
         String text = ResModule.LoadResString(306, info.Code);
         if (defs.Length > 0)
         {
-          text += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.Copy));
+          text += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
           if (WAClTaskDialog.Show("Delete Curve Definition", text, TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
@@ -186,7 +186,7 @@ namespace ObteTo.Gcb.Extensibility
         String text = ResModule.LoadResString(307, infos.Length);
         if (defs.Length > 0)
         {
-          text += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.Copy));
+          text += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
           if (WAClTaskDialog.Show("Delete Curve Definitions", text, TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
@@ -540,7 +540,7 @@ namespace ObteTo.Gcb.Extensibility
         String text = ResModule.LoadResString(309, info.Name);
         if (defs.Length > 0)
         {
-          text += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.Copy));
+          text += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
           if (WAClTaskDialog.Show("Delete Rule Package", text, TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
@@ -562,7 +562,7 @@ namespace ObteTo.Gcb.Extensibility
         String text = ResModule.LoadResString(310, infos.Length);
         if (defs.Length > 0)
         {
-          text += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.Copy));
+          text += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
           if (WAClTaskDialog.Show("Delete Rule Packages", text, TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
@@ -940,10 +940,10 @@ namespace ObteTo.Gcb.Extensibility
       // Browser views outside these four keep the task's default format.
       task.Format = browser.ViewMode switch
       {
-        IdeViewMode.CurveDefinitions => TransformFormat.CurveDefinition,
-        IdeViewMode.ShapeDefinitions => TransformFormat.ShapeDefinition,
-        IdeViewMode.CurveRules => TransformFormat.Rule,
-        IdeViewMode.CurveScripts => TransformFormat.Script,
+        IdeViewMode.CurveDefinitions => TransformFormat.GDMXGD26A,
+        IdeViewMode.ShapeDefinitions => TransformFormat.GDMXGD46,
+        IdeViewMode.CurveRules => TransformFormat.GDMXGD27A,
+        IdeViewMode.CurveScripts => TransformFormat.GDMXGD45,
         _ => task.Format,
       };
       task.Uris = new StringCollection(browser.GetSelUris(TriState.True));
@@ -1689,7 +1689,7 @@ namespace ObteTo.Gcb.Extensibility
           e.Handled = true;
           break;
         case 112021:
-          Manager.ShowTypesManager(MetaType.LibType, null);
+          Manager.ShowTypesManager(GcbMetaType.LibType, null);
           e.Handled = true;
           break;
         default:
@@ -1732,18 +1732,18 @@ namespace ObteTo.Gcb.Extensibility
           // Each product level asks for a different list: Available for suppliers, Favourite for
           // commodities, and Activated for product groups. The exchange code always comes from the
           // nearest exchange ancestor.
-          foreach (ProductFolder folder in Manager.GetProductFolders(e.NodeInfo.Code, null, QuickType.Available))
+          foreach (ProductFolder folder in Manager.GetProductFolders(e.NodeInfo.Code, null, GcbQuickType.Available))
             e.Node.Nodes.Add(KeyInfo.GetKey(KeyRefType.ProductSupplier, folder.Id), folder.Description, "1146", "1146").AddPartialNode(false);
           break;
         case KeyRefType.ProductSupplier:
-          foreach (ProductFolder folder in Manager.GetProductFolders(e.Node.FindParent(KeyRefType.ProductExchange).Name.GetCode(), e.NodeInfo.Code, QuickType.Favourite))
+          foreach (ProductFolder folder in Manager.GetProductFolders(e.Node.FindParent(KeyRefType.ProductExchange).Name.GetCode(), e.NodeInfo.Code, GcbQuickType.Favourite))
             e.Node.Nodes.Add(KeyInfo.GetKey(KeyRefType.ProductCommodity, folder.Id), folder.Description, "1101", "1101").AddPartialNode(false);
           break;
         case KeyRefType.ProductCommodity:
         // Product groups can nest, so a group expands with the same query as a commodity, using
         // its own code as the parent.
         case KeyRefType.ProductGroup:
-          foreach (ProductFolder folder in Manager.GetProductFolders(e.Node.FindParent(KeyRefType.ProductExchange).Name.GetCode(), e.NodeInfo.Code, QuickType.Activated))
+          foreach (ProductFolder folder in Manager.GetProductFolders(e.Node.FindParent(KeyRefType.ProductExchange).Name.GetCode(), e.NodeInfo.Code, GcbQuickType.Activated))
             e.Node.Nodes.Add(KeyInfo.GetKey(KeyRefType.ProductGroup, folder.Id), folder.Description, "1119", "1119").AddPartialNode(false);
           break;
         case KeyRefType.CurveFolderLocal:
@@ -2480,7 +2480,7 @@ namespace ObteTo.Gcb.Extensibility
             Folders.RaiseOnAfterSelect();
             break;
           case KeyRefType.Product:
-            Manager.ResetQuickLists(QuickType.Activated);
+            Manager.ResetQuickLists(GcbQuickType.Activated);
             SyncProductFolders();
             Folders.RaiseOnAfterSelect();
             break;

@@ -131,9 +131,9 @@ namespace ObteTo.Gcb.Extensibility {
         protected override void OnUninitialize() => _IdeApp = null;
 
         /// <summary>
-        /// Without a message argument the handler is bound to OnExtCustomActionHandler.
+        /// Without a message argument the handler is bound to no IDE message group (IdeComMsg.None).
         /// </summary>
-        protected IdeHandlerExt() : base(IdeComMsg.OnExtCustomActionHandler) { }
+        protected IdeHandlerExt() : base(IdeComMsg.None) { }
 
         protected IdeHandlerExt(IdeComMsg msg) : base (msg) { }
     }

@@ -72,21 +72,12 @@ namespace ObteTo.Gcb.Extensibility
 			{
 			switch (value)
 				{
-				case CurveStatusFlags.Approved:
-					return System.Drawing.Color.Yellow;
-				case CurveStatusFlags.Validated:
-					return System.Drawing.Color.PaleTurquoise;
-				// Conflict and failed validation share red and cannot be told apart by colour
-				// alone.
-				case CurveStatusFlags.InConflict:
-				case CurveStatusFlags.ValidationFailed:
+				case CurveStatusFlags.Failed:
 					return System.Drawing.Color.Red;
-				case CurveStatusFlags.Obsoleted:
+				case CurveStatusFlags.Stale:
 					return System.Drawing.Color.Thistle;
-				case CurveStatusFlags.Schedule:
+				case CurveStatusFlags.Waiting:
 					return System.Drawing.Color.Orange;
-				case CurveStatusFlags.Backup:
-					return System.Drawing.Color.LightGreen;
 				// The switch matches exact values only, so a combination of several flags falls
 				// through to light gray just like Normal.
 				default:
@@ -98,21 +89,12 @@ namespace ObteTo.Gcb.Extensibility
 			{
 			switch (value)
 				{
-				case CurveStatusFlags.Approved:
-					// Brushes.* returns shared stock objects owned by System.Drawing; callers must
-					// never dispose them.
-					return System.Drawing.Brushes.Yellow;
-				case CurveStatusFlags.Validated:
-					return System.Drawing.Brushes.PaleTurquoise;
-				case CurveStatusFlags.InConflict:
-				case CurveStatusFlags.ValidationFailed:
+				case CurveStatusFlags.Failed:
 					return System.Drawing.Brushes.Red;
-				case CurveStatusFlags.Obsoleted:
+				case CurveStatusFlags.Stale:
 					return System.Drawing.Brushes.Thistle;
-				case CurveStatusFlags.Schedule:
+				case CurveStatusFlags.Waiting:
 					return System.Drawing.Brushes.Orange;
-				case CurveStatusFlags.Backup:
-					return System.Drawing.Brushes.LightGreen;
 				default:
 					return System.Drawing.Brushes.LightGray;
 				}
@@ -122,22 +104,13 @@ namespace ObteTo.Gcb.Extensibility
 			{
 			switch (value)
 				{
-				case CurveStatusFlags.Approved:
-					// Pens.* are shared stock pens as well: never dispose them, and never change
-					// their width or colour, since that would affect every other user.
-					return System.Drawing.Pens.Yellow;
-				case CurveStatusFlags.Validated:
-					return System.Drawing.Pens.PaleTurquoise;
-				case CurveStatusFlags.InConflict:
-				case CurveStatusFlags.ValidationFailed:
+				case CurveStatusFlags.Failed:
 					return System.Drawing.Pens.Red;
-				case CurveStatusFlags.Obsoleted:
+				case CurveStatusFlags.Stale:
 					return System.Drawing.Pens.Thistle;
-				case CurveStatusFlags.Schedule:
+				case CurveStatusFlags.Waiting:
 					return System.Drawing.Pens.Orange;
-				case CurveStatusFlags.Backup:
-					return System.Drawing.Pens.LightGreen;
-				default: //CurveStatusFlags.Normal
+				default: //CurveStatusFlags.None
 					return System.Drawing.Pens.LightGray;
 				}
 			}
@@ -153,10 +126,9 @@ namespace ObteTo.Gcb.Extensibility
 			{
 			switch (value)
 				{
-				case QualityStatusFlags.Pass: return System.Drawing.Color.LightGreen;
-				case QualityStatusFlags.Conflict: return System.Drawing.Color.PaleGoldenrod;
-				case QualityStatusFlags.Fail: return System.Drawing.Color.Red;
-				case QualityStatusFlags.Corrected: return System.Drawing.Color.WhiteSmoke;
+				case QualityStatusFlags.Valid: return System.Drawing.Color.LightGreen;
+				case QualityStatusFlags.Plausible: return System.Drawing.Color.PaleGoldenrod;
+				case QualityStatusFlags.Failed: return System.Drawing.Color.Red;
 				default: return System.Drawing.Color.LightGray;
 				}
 			}
@@ -165,10 +137,9 @@ namespace ObteTo.Gcb.Extensibility
 			{
 			switch (value)
 				{
-				case QualityStatusFlags.Pass: return System.Drawing.Brushes.LightGreen;
-				case QualityStatusFlags.Conflict: return System.Drawing.Brushes.PaleGoldenrod;
-				case QualityStatusFlags.Fail: return System.Drawing.Brushes.Red;
-				case QualityStatusFlags.Corrected: return System.Drawing.Brushes.WhiteSmoke;
+				case QualityStatusFlags.Valid: return System.Drawing.Brushes.LightGreen;
+				case QualityStatusFlags.Plausible: return System.Drawing.Brushes.PaleGoldenrod;
+				case QualityStatusFlags.Failed: return System.Drawing.Brushes.Red;
 				default: return System.Drawing.Brushes.LightGray;
 				}
 			}
@@ -177,11 +148,10 @@ namespace ObteTo.Gcb.Extensibility
 			{
 			switch (value)
 				{
-				case QualityStatusFlags.Pass: return System.Drawing.Pens.LightGreen;
-				case QualityStatusFlags.Conflict: return System.Drawing.Pens.PaleGoldenrod;
-				case QualityStatusFlags.Fail: return System.Drawing.Pens.Red;
-				case QualityStatusFlags.Corrected: return System.Drawing.Pens.WhiteSmoke;
-				default: //QualityStatusFlags.NotChecked:
+				case QualityStatusFlags.Valid: return System.Drawing.Pens.LightGreen;
+				case QualityStatusFlags.Plausible: return System.Drawing.Pens.PaleGoldenrod;
+				case QualityStatusFlags.Failed: return System.Drawing.Pens.Red;
+				default: //QualityStatusFlags.Unchecked:
 					return System.Drawing.Pens.LightGray;
 				}
 			}

@@ -46,7 +46,7 @@ namespace ObteTo.Gcb.Extensibility
         private Label lblInfo;
         private PictureBox pbFolder;
 
-        public frmCurveFolder(GcbManager manager, CurveFolder selParent, CurveFolder selItem, CurveFolderKind kind, IEnumerable<string> curves)
+        public frmCurveFolder(GcbManager manager, CurveFolder selParent, CurveFolder selItem, CurveFolderKind kind, IEnumerable<string> curves = null)
         {
             InitializeComponent();
 
@@ -265,7 +265,7 @@ namespace ObteTo.Gcb.Extensibility
                 {
                     // A duplicate name among the siblings needs the user's confirmation. Answering
                     // No returns focus to the name so it can be edited.
-                    if (_SelParent.ChildFolders.Find(name, FindByMethod.CaseInsensitiveExactMatch, mustExist: true) != null)
+                    if (_SelParent.ChildFolders.Find(name, FindByMethod.Name, mustExist: true) != null)
                     {
                         if (TaskDialog.Show(ResModule.LoadResString(162, name), TaskDialogIcon.Question, TaskDialogButton.YesNo) == TaskDialogButton.No)
                         {
@@ -337,7 +337,7 @@ namespace ObteTo.Gcb.Extensibility
 
                 // The folder's own id is excluded from the search, and a case-only rename of the
                 // same name does not prompt.
-                if (siblings.Find(name, FindByMethod.CaseInsensitiveExactMatch, _SelItem.Id, true) != null &&
+                if (siblings.Find(name, FindByMethod.Name, _SelItem.Id, true) != null &&
                     string.Compare(_SelItem.Name, name, StringComparison.OrdinalIgnoreCase) != 0)
                 {
                     if (TaskDialog.Show(ResModule.LoadResString(103, name), TaskDialogIcon.Question, TaskDialogButton.YesNo) == TaskDialogButton.No)
@@ -400,7 +400,7 @@ namespace ObteTo.Gcb.Extensibility
                 {
                     CurveFolderKind kind = _Kind;
                     // The browser has no Unknown kind, so it is widened to All.
-                    if (kind == CurveFolderKind.Unknown) kind = CurveFolderKind.All;
+                    if (kind == CurveFolderKind.None) kind = CurveFolderKind.All;
 
                     _IsDlgShown = true;
 
@@ -496,7 +496,7 @@ namespace ObteTo.Gcb.Extensibility
                 txtName.Select();
             }
             else
-            if (_Kind > CurveFolderKind.Unknown)
+            if (_Kind > CurveFolderKind.None)
             {
                 // For a fixed kind the location is preset and locked. For any other kind, both
                 // roots are offered and the user root is the default.

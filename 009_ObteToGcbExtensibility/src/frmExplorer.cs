@@ -283,7 +283,7 @@ namespace ObteTo.Gcb.Extensibility
 				{
 					// Dependent curves are listed with a copy link and a warning icon; otherwise a
 					// plain confirmation is shown.
-					reason = string.Concat(reason, ResModule.LoadResString(305, curveNames.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyNameToClipboard)));
+					reason = string.Concat(reason, ResModule.LoadResString(305, curveNames.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent)));
 
 					if (TaskDialog.Show("Delete Product", reason, TaskDialogIcon.ShieldWarningBar, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
 						return;
@@ -320,7 +320,7 @@ namespace ObteTo.Gcb.Extensibility
 
 				if (curveNames.Length != 0)
 				{
-					msg = string.Concat(msg, ResModule.LoadResString(305, curveNames.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyNameToClipboard)));
+					msg = string.Concat(msg, ResModule.LoadResString(305, curveNames.Join("\r\n"), TaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent)));
 
 					if (TaskDialog.Show("Delete Products", msg, TaskDialogIcon.ShieldWarningBar, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
 						return;
@@ -501,7 +501,7 @@ namespace ObteTo.Gcb.Extensibility
 			KeyInfo key = Folders.SelNodeInfo;
 			// The folder kind follows the selected root node; any other node yields Unknown and
 			// leaves the choice to the dialog.
-			CurveFolderKind kind = key.RefType == KeyRefType.CURVE_ROOT ? CurveFolderKind.Permanent : key.RefType == KeyRefType.SEARCH_FOLDER_ROOT ? CurveFolderKind.Search : CurveFolderKind.Unknown;
+			CurveFolderKind kind = key.RefType == KeyRefType.CURVE_ROOT ? CurveFolderKind.Permanent : key.RefType == KeyRefType.SEARCH_FOLDER_ROOT ? CurveFolderKind.Search : CurveFolderKind.None;
 			CurveFolder folder;
 
 			if (Manager.ShowAddCurveFolder(null, curves, kind) != DialogResult.OK)
@@ -523,7 +523,7 @@ namespace ObteTo.Gcb.Extensibility
 		/// <param name="curves">List of curve names</param>
 		private void AddToCurveFolder(IEnumerable<string> curves)
 		{
-			if (Manager.ShowSelectCurveFolder(CurveFolderKind.Unknown, SelectOption.Ok | SelectOption.Cancel) != DialogResult.OK)
+			if (Manager.ShowSelectCurveFolder(CurveFolderKind.None, SelectOption.Ok | SelectOption.Cancel) != DialogResult.OK)
 				return;
 
 			// The selected folder is cloned so the cached copy changes only if the update

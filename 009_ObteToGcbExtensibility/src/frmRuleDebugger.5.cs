@@ -57,7 +57,7 @@ namespace ObteTo.Gcb.Extensibility
                         case 759:
                             // StaticData packages hold formulas and the others hold rules, the
                             // same split Activated and Shown use to choose the view.
-                            if (_Package.Type == RulePackageType.StaticData) DeleteFormula();
+                            if (_Package.Type == RulePackageType.FormulaCurveConstruction) DeleteFormula();
                             else DeleteRule();
                             break;
                     }
@@ -273,7 +273,7 @@ namespace ObteTo.Gcb.Extensibility
             // stop the list from reloading before the form is ready.
             if (_SuppressActivate) return;
             if (rptItems.Columns.Count < 1) return;
-            if (_Package.Type == RulePackageType.StaticData) ShowFormulas();
+            if (_Package.Type == RulePackageType.FormulaCurveConstruction) ShowFormulas();
             else ShowRules();
         }
 
@@ -315,7 +315,7 @@ namespace ObteTo.Gcb.Extensibility
 
             using (new WaitCursor())
             {
-                if (_Package.Type == RulePackageType.StaticData) ShowFormulas();
+                if (_Package.Type == RulePackageType.FormulaCurveConstruction) ShowFormulas();
                 else ShowRules();
                 // BeginUpdate and EndUpdate bracket the fill, selection and expansion so the tree
                 // repaints only once.

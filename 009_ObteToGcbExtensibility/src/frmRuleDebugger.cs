@@ -31,7 +31,7 @@ namespace ObteTo.Gcb.Extensibility
 		private StatusBarPane _ProgressPane;
 		private StatusBarPane _MarqueePane;
 		private CommandBar _CmdPopup;
-		private PackageContentType _ViewMode = PackageContentType.Snippet;
+		private PackageContentType _ViewMode = PackageContentType.None;
 		private bool _Changed = false;
 		private bool _PackageChanged = false;
 		private ReportRow _DelayRow = null;

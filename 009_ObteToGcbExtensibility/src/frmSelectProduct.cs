@@ -517,7 +517,7 @@ namespace ObteTo.Gcb.Extensibility {
 				case KeyRefType.Supplier:
 					// Lookups below the source level take the source code from the Source
 					// ancestor's key, not from its display text.
-					Collection<ProductFolder> commodities = _Manager.GetProductFolders(KeyInfo.GetCode(e.Node.FindParent(KeyRefType.Source).Name), k.Code, QuickType.Folders);
+					Collection<ProductFolder> commodities = _Manager.GetProductFolders(KeyInfo.GetCode(e.Node.FindParent(KeyRefType.Source).Name), k.Code, GcbQuickType.Folders);
 					foreach (ProductFolder commodity in commodities) {
 						e.Node.Nodes.Add(KeyInfo.GetKey(KeyRefType.Commodity, commodity.Id), commodity.Description, "1101", "1101").AddPartialNode();
 					}

@@ -195,7 +195,7 @@ namespace ObteTo.Gcb.Extensibility
                 return;
             }
 
-            _Manager.ResetTypes(MetaType.Service);
+            _Manager.ResetTypes(GcbMetaType.Service);
             this.LoadServices();
         }
 

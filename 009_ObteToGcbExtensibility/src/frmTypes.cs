@@ -41,8 +41,7 @@ namespace ObteTo.Gcb.Extensibility
                 AddTab("Units", () => _Manager.Units, u => new[] { u.Code, u.Name },
                        () => _Manager.ShowAddUnit(this), u => _Manager.ShowEditUnit(u, this),
                        u => ((IManagedActions)_Manager).DeleteUnit(u));
-            // What the type asks beyond calendar types and units is the finaliser profiles.
-            if ((type & ~(MetaType.CalendarTypes | MetaType.Units)) != MetaType.None)
+            if (type.HasFlag(GcbMetaType.FinaliserProfile))
                 AddTab("Finaliser Profiles", () => _Manager.FinaliserProfiles, p => new[] { p.Code, p.Name, p.Description },
                        () => _Manager.ShowAddFinaliserProfile(this), p => _Manager.ShowEditFinaliserProfile(p, this),
                        p => ((IManagedActions)_Manager).DeleteFinaliserProfile(p));
