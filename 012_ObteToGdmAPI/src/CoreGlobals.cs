@@ -206,6 +206,21 @@ namespace ObteTo.Gdm.API
         AuditProcesses = 0x800000000000L,
         Services = 0x1000000000000L,
         Devices = 0x2000000000000L,
+        // The IDE's search bar kinds and search-by fields (050 explorer and search tabs).
+        Isin = 0x4000000000000L,
+        Collections = 0x8000000000000L,
+        PropertyValue = 0x10000000000000L,
+        Version = 0x20000000000000L,
+        SearchBySubject = 0x40000000000000L,
+        Symbol = 0x80000000000000L,
+        Variables = 0x100000000000000L,
+        CurveTenor = 0x200000000000000L,
+        Alias = 0x400000000000000L,
+        Description = 0x800000000000000L,
+        /// <summary>
+        /// Every kind above (bits 0x100-0x400 are unused).
+        /// </summary>
+        All = 0x0FFFFFFFFFFFF8FFL,
     }
 
     /// <summary>

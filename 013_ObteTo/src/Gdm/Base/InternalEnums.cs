@@ -631,6 +631,14 @@ namespace ObteTo.Gdm.Base
         // Summary:
         //     Password changed.
         ChangePassword = 10,
+        //
+        // Summary:
+        //     Executed (an action or command was run).
+        Execute = 11,
+        //
+        // Summary:
+        //     Open (an item is to be opened in its view).
+        Open = 12,
     }
 
     // Summary:
