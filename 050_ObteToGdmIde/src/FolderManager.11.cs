@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.Ide
             {
                 foreach (CategoryInfo info in collection)
                 {
-                    string key = KeyInfo.GetKey(KeyRefType.Category, (object)info.Code);
+                    string key = KeyInfo.GetKey(KeyRefType.Category, info.Code);
                     if (node.FindNode(key) == null)
                         node.Nodes.Add(key, info.DisplayName, "1120", "1120");
                 }
@@ -136,7 +136,7 @@ namespace ObteTo.Gdm.Ide
             switch (e.Method)
             {
                 case ExecutionMethod.Deleted:
-                    TreeNode treeNode = node.FindNode(KeyInfo.GetKey(KeyRefType.Category, (object)category.Code));
+                    TreeNode treeNode = node.FindNode(KeyInfo.GetKey(KeyRefType.Category, category.Code));
                     if (treeNode == null)
                         break;
                     treeNode.Remove();
@@ -155,13 +155,13 @@ namespace ObteTo.Gdm.Ide
                 case ExecutionMethod.Created:
                     if (category == null)
                         break;
-                    node.Nodes.Add(KeyInfo.GetKey(KeyRefType.Category, (object)category.Code), category.DisplayName, "1120", "1120");
+                    node.Nodes.Add(KeyInfo.GetKey(KeyRefType.Category, category.Code), category.DisplayName, "1120", "1120");
                     if (Folders.SelNodeRefType != KeyRefType.Categories)
                         break;
                     Folders.RaiseOnAfterSelect();
                     break;
                 case ExecutionMethod.Updated:
-                    TreeNode node1 = node.FindNode(KeyInfo.GetKey(KeyRefType.Category, (object)category.Code));
+                    TreeNode node1 = node.FindNode(KeyInfo.GetKey(KeyRefType.Category, category.Code));
                     if (node1 == null)
                         break;
                     node1.Text = category.DisplayName;
@@ -202,7 +202,7 @@ namespace ObteTo.Gdm.Ide
                         // children load on expansion.
                         foreach (DataSupplier supplier in types.Where(p => p.HasSets()))
                         {
-                            string key1 = KeyInfo.GetKey(KeyRefType.DataSupplier, (object)supplier.Id, (object)supplier.Code);
+                            string key1 = KeyInfo.GetKey(KeyRefType.DataSupplier, supplier.Id, supplier.Code);
                             TreeNode node1 = lvlNode.FindNode(key1);
                             if (node1 == null)
                             {
@@ -216,7 +216,7 @@ namespace ObteTo.Gdm.Ide
                                 {
                                     foreach (DataContent content in supplier.Contents.Where(p => p.HasSets))
                                     {
-                                        string key2 = KeyInfo.GetKey(KeyRefType.DataContent, (object)content.Id, (object)content.Code);
+                                        string key2 = KeyInfo.GetKey(KeyRefType.DataContent, content.Id, content.Code);
                                         TreeNode node2 = node1.FindNode(key2);
                                         if (node2 == null)
                                         {
@@ -230,7 +230,7 @@ namespace ObteTo.Gdm.Ide
                                             {
                                                 foreach (DataContentSet set in content.Sets)
                                                 {
-                                                    string key3 = KeyInfo.GetKey(KeyRefType.DataContentSet, (object)set.Id, (object)set.Code);
+                                                    string key3 = KeyInfo.GetKey(KeyRefType.DataContentSet, set.Id, set.Code);
                                                     TreeNode node3 = node2.FindNode(key3);
                                                     if (node3 == null)
                                                         node2.Nodes.Add(key3, set.Name, "1120", "1120");

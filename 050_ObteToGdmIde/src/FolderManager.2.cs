@@ -769,5 +769,17 @@ namespace ObteTo.Gdm.Ide
             : this(null)
         {
         }
+
+        /// <summary>The key of the folder tree's selected node (the explorer and workspace reach the tree through the manager).</summary>
+        public KeyInfo SelNodeInfo => Folders.SelNodeInfo;
+
+        /// <summary>The folder tree's plug-ins node.</summary>
+        public TreeNode PluginsNode => Folders.PluginsNode;
+
+        /// <summary>An image of the folder tree's image list by its key.</summary>
+        public System.Drawing.Image GetImage(string key) => Folders.GetImage(key);
+
+        /// <summary>Selects the folder tree's selected node again, so its views refresh.</summary>
+        public void RaiseOnAfterSelect() => Folders.RaiseOnAfterSelect();
     }
 }

@@ -366,29 +366,33 @@ namespace ObteTo.Gdm.Ide
         public const int WORKSPACE_ADD = 70833;
         public const int WORKSPACE_CLEAR = 70834;
     }
-    /// <summary>Docking-pane ids of the IDE's forms.</summary>
+    /// <summary>
+    /// Docking-pane ids of the IDE's forms: the explorer, workspace and data-chart windows create the
+    /// browser as 451, the filters as 452 and the six data charts as 453 (series) to 458 (structures);
+    /// the explorer's chart panes go by the same numbers.
+    /// </summary>
     public static class PaneId
     {
-        public const int AggregatedCurveDataChart = 71000;
-        public const int Browser = 71001;
-        public const int CurveDataChart = 71002;
+        public const int AggregatedCurveDataChart = 456;
+        public const int Browser = 451;
+        public const int CurveDataChart = 455;
         public const int DataSheetEditor = 71003;
         public const int ErrHeader = 71004;
-        public const int MatrixDataChart = 71005;
+        public const int MatrixDataChart = 457;
         public const int QuickFind = CmdIds.QuickFind;
-        public const int SeriesDataChart = 71006;
+        public const int SeriesDataChart = 453;
         public const int SeriesFormulaEditor = 71007;
-        public const int StructureDataChart = 71008;
-        public const int VectorDataChart = 71009;
+        public const int StructureDataChart = 458;
+        public const int VectorDataChart = 454;
         public const int VectorFormulaEditor = 71010;
-        public const int ViewFilters = 71099;
-        public const int FolderTreeViewPane = 71011;
-        public const int TermStructureChartPane = 71012;
-        public const int VectorChartPane = 71013;
-        public const int CurveChartPane = 71014;
-        public const int AggregatedCurveChartPane = 71015;
-        public const int MatrixChartPane = 71016;
-        public const int StructureChartPane = 71017;
+        public const int ViewFilters = 452;
+        public const int FolderTreeViewPane = 451;
+        public const int TermStructureChartPane = 453;
+        public const int VectorChartPane = 454;
+        public const int CurveChartPane = 455;
+        public const int AggregatedCurveChartPane = 456;
+        public const int MatrixChartPane = 457;
+        public const int StructureChartPane = 458;
     }
     /// <summary>The folder manager's model and explorer-view commands.</summary>
     public static class IdeDevCmdIds
@@ -474,7 +478,7 @@ namespace ObteTo.Gdm.Ide
     }
 
     /// <summary>The search bar's find-by-subject command.</summary>
-    public enum fpMenus : uint
+    public enum fpMenus
     {
         ShIdeFindSubj = 71420,
     }

@@ -1161,8 +1161,8 @@ namespace ObteTo.Gdm.Ide
       // so all of them see the same models and the same children flag.
       IdeMsgEventArgs e = new IdeMsgEventArgs(IdeMsg.SyncWorkspace, models, children);
       foreach (Form F in MyApp.IdeWindows.GetForms(typeof(IWorkspaceCtlExt)))
-        MyApp.IdeMain.SendMessage(sender, F, e);
-      MyApp.IdeMain.SendMessage(sender, MyApp.IdeMain, e);
+        ((IMsgHandler)MyApp.IdeMain).SendMessage(sender, F as IdeForm, e);
+      ((IMsgHandler)MyApp.IdeMain).SendMessage(sender, MyApp.IdeMain, e);
     }
 
     #endregion

@@ -166,6 +166,25 @@ namespace ObteTo.Gdm.Ide
             AddGoToCmds(control, type, true);
         }
 
+        /// <summary>
+        /// The Go To popup (FolderManager.GoToView runs its commands): a model's category (1324),
+        /// data supplier (1322) and data package (1323), then its template (1319) and template
+        /// view (1318); template nodes have only the last two.
+        /// </summary>
+        public static void AddGoToCmds(CommandBar control, KeyRefType type, bool beginGroup)
+        {
+            var cmd = control.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&Go To"); cmd.BeginGroup = beginGroup;
+            bool template = type == KeyRefType.Template || type == KeyRefType.TemplateView || type == KeyRefType.Templates || type == KeyRefType.TemplateViews;
+            if (!template)
+            {
+                cmd.AddEx(XTPControlType.xtpControlButton, 1324);
+                cmd.AddEx(XTPControlType.xtpControlButton, 1322);
+                cmd.AddEx(XTPControlType.xtpControlButton, 1323);
+            }
+            cmd.AddEx(XTPControlType.xtpControlButton, 1319).BeginGroup = !template;
+            cmd.AddEx(XTPControlType.xtpControlButton, 1318);
+        }
+
         #endregion
 
         #region Interface Methods
@@ -1650,7 +1669,7 @@ namespace ObteTo.Gdm.Ide
             Tabs.AutoUpdateTabCaption = true;
             Tabs.EnableMarkup = true;
             Tabs.Flags = XTPWorkspaceButtons.xtpWorkspaceHideArrows | XTPWorkspaceButtons.xtpWorkspaceHideClose | XTPWorkspaceButtons.xtpWorkspaceShowActiveFiles | XTPWorkspaceButtons.xtpWorkspaceShowCloseTab;
-            Tabs.PaintManager.ClientFrame = XTPTabClientFrame.xtpTabFrameNone;
+            Tabs.PaintManager.ClientFrame = XtremeSuiteControls.XTPTabClientFrame.xtpTabFrameNone;
             // Zero margins let documents fill the tab client area, with no frame (see the line
             // above).
             Tabs.PaintManager.ClientMargin.SetRect(0, 0, 0, 0);

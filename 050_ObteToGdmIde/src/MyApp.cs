@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Ide
                     _IdeApp = new ThreadSafeObjectProvider<IdeAppImpl>();
                     _IdeApp.GetInstance().Initialize();
                     _IdeManager = new IdeManager();
-                    _IdeManager.Initialize(_IdeCom.GetInstance(), _IdeApp.GetInstance());
+                    ((IHandler)_IdeManager).Initialize(_IdeCom.GetInstance(), _IdeApp.GetInstance());
                 }
                 catch (Exception exp) 
                 {

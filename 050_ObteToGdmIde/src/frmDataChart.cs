@@ -637,7 +637,7 @@ namespace ObteTo.Gdm.Ide
 
           // Unlike the execute handler, this switch uses GetActivePaneId, so a missing active pane
           // falls through to the default case and leaves the command unhandled.
-          switch ( this.GetActivePaneId( DkPane1 ) )
+          switch ( DkPane1.GetActivePaneId() )
           {
             case SeriesDataChartPane:
               SeriesDataChart1.UpdateCommand( e );

@@ -656,13 +656,13 @@ namespace ObteTo.Gdm.Ide
             DkPane1.Options.UseSplitterTracker = false;
             // The pane ids 453 to 458 are the key used by command routing, activation and handle
             // attachment.
-            var p01 = DkPane1.CreatePane(453, "Series", 100, 140, DockingDirection.DockTopOf).SetMinSize(300, 123);
-            var p02 = DkPane1.CreatePane(454, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1)).SetMinSize(300, 123);
-            var p03 = DkPane1.CreatePane(455, "Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(2)).SetMinSize(300, 123);
-            var p04 = DkPane1.CreatePane(456, "Aggregated Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(3)).SetMinSize(300, 123);
-            var p05 = DkPane1.CreatePane(457, "Matrices", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
+            DkPane1.CreatePane(453, "Series", 100, 140, DockingDirection.DockTopOf).SetMinSize(300, 123);
+            DkPane1.CreatePane(454, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1)).SetMinSize(300, 123);
+            DkPane1.CreatePane(455, "Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(2)).SetMinSize(300, 123);
+            DkPane1.CreatePane(456, "Aggregated Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(3)).SetMinSize(300, 123);
+            DkPane1.CreatePane(457, "Matrices", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
             // This pane is docked relative to index 4, like the matrices pane, not index 5.
-            var p06 = DkPane1.CreatePane(458, "Structures", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
+            DkPane1.CreatePane(458, "Structures", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
             // Six panes are always created here, so this is always true.
             DkPane1.PaintManager.DrawSingleTab = DkPane1.PanesCount > 1;
 

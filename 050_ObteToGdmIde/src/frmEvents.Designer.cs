@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.Ide
 
             // Process selection...
             for (var i = 0; i < _Notifications.Count; i++)
-                dgEvents.Rows[i].Selected = _SelRules.Test(_Notifications[i].ToString("long"));
+                dgEvents.Rows[i].Selected = _SelRules.Test(_Notifications[i].AsNotification().ToString("long"));
         }
 
         private void InvertSelection()

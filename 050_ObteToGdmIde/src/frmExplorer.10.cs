@@ -228,9 +228,9 @@ namespace ObteTo.Gdm.Ide
             // The ModelManager takes the browser, so _IdeBrowser must be constructed and
             // initialized first.
             _ModelMngr = new ModelManager(this, _IdeBrowser);
-            _ModelMngr.Initialize(this.IdeCom, this.IdeApp);
+            ((IHandler)_ModelMngr).Initialize(this.IdeCom, this.IdeApp);
 
-            _SearchInfo = new SearchBarInfo(SearchKind.SearchBySubject, (uint)fpMenus.ShIdeFindSubj, SearchOption.ContainsLogic);
+            _SearchInfo = new SearchBarInfo(SearchKind.SearchBySubject, (int)fpMenus.ShIdeFindSubj, SearchOption.ContainsLogic);
 
             // These subscriptions come after _IdeBrowser.Initialize, so events raised during that
             // call are not delivered to this form.

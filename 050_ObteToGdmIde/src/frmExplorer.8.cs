@@ -2,6 +2,7 @@ using System;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
+using SearchOption = ObteTo.Gdm.Extensibility.SearchOption;
 
 namespace ObteTo.Gdm.Ide
 {

@@ -413,7 +413,7 @@ namespace ObteTo.Gdm.Ide
             
             // Notify plugins
             foreach (var frm in MyApp.IdeWindows.GetForms<IdeForm>(IdeMsgOption.AllRecipients).Where(frm => frm is ISubscriber && ((ISubscriber)frm).IsSubscribed(notification)))
-                frm.ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.Notification, notification));
+                ((IMsgProcessor)frm).ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.Notification, notification));
 
             // Relay to clients based on service types
             _IdeManager.Plugins.RelayNotification(this, notification);
@@ -1505,7 +1505,7 @@ namespace ObteTo.Gdm.Ide
                 _IdeComImpl.Panes.ShowPane((int)MenuId.ViewFolders);
                 // Create IDE \ client folders app
                 _FldrMngr = new FolderManager();
-                _FldrMngr.Initialize(_IdeComImpl, _IdeAppImpl);
+                ((IHandler)_FldrMngr).Initialize(_IdeComImpl, _IdeAppImpl);
                 // Initialize Explorer
                 InitializeExplorer();
                 // Notify calendars

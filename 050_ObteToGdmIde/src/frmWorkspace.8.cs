@@ -428,10 +428,10 @@ namespace ObteTo.Gdm.Ide
 			_IdeBrowser.ShowColumns(IdeViewMode.Name);
 			FiltersView1.Initialize(base.IdeApp);
 			_FldrMngr = new FolderManager(this);
-			_FldrMngr.Initialize(_ComImpl, base.IdeApp);
+			((IHandler)_FldrMngr).Initialize(_ComImpl, base.IdeApp);
 			// The model manager takes the browser, so the browser must be created first.
 			_ModelMngr = new ModelManager(this, _IdeBrowser);
-			_ModelMngr.Initialize(_ComImpl, base.IdeApp);
+			((IHandler)_ModelMngr).Initialize(_ComImpl, base.IdeApp);
 			// Browser events are attached last, after the model manager exists, because the
 			// search-result handler writes into it.
 			_IdeBrowser.OnSearchResult += IdeBrowser_OnSearchResult;
