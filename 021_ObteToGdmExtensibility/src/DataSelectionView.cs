@@ -142,6 +142,16 @@ namespace ObteTo.Gdm.Extensibility
 		}
 
 		/// <summary>
+		/// Adds each formula as a formula row (beside AddUris, which takes the data addresses).
+		/// </summary>
+		public void AddFormulas(IEnumerable<string> formulas)
+		{
+			if (!Initialized || formulas == null) return;
+
+			foreach (var formula in formulas) AddFormula(formula);
+		}
+
+		/// <summary>
 		/// Builds a starter formula from the selected items that are not formulas already, one
 		/// assignment per item plus a return of the absolute value of their sum, and adds the
 		/// formula only if the viewer closes with OK.

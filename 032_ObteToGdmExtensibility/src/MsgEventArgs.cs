@@ -8,13 +8,14 @@ namespace ObteTo.Gdm.Extensibility
 	/// </summary>
 	public class MsgEventArgs : HandleableEventArgs
 	{
-		private readonly object _WParam;
+		private object _WParam;
 		private readonly object _LParam;
 
 		/// <summary>
-		/// Gets the data information associated with the message.
+		/// Gets the data information associated with the message; a recipient may set it to hand a
+		/// result back to the sender, which reads it after the send.
 		/// </summary>
-		public object WParam => _WParam;
+		public object WParam { get => _WParam; set => _WParam = value; }
 		/// <summary>
 		/// Gets the extended information associated with the message.
 		/// </summary>

@@ -16,9 +16,13 @@ namespace Microsoft.Office.Core
     /// <summary>
     /// The command bars of an Office application.
     /// </summary>
-    public interface CommandBars : IEnumerable
+    public interface _CommandBars : IEnumerable
     {
         CommandBar this[object Index] { get; }
+    }
+
+    public interface CommandBars : _CommandBars
+    {
     }
 
     public interface CommandBar

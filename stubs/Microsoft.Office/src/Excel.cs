@@ -94,6 +94,8 @@ namespace Microsoft.Office.Interop.Excel
     {
         Application Application { get; }
         int Hwnd { get; }
+        WorksheetFunction WorksheetFunction { get; }
+        bool ScreenUpdating { get; set; }
         bool Visible { get; set; }
         object StatusBar { get; set; }
         object ActiveSheet { get; }
@@ -111,6 +113,27 @@ namespace Microsoft.Office.Interop.Excel
 
         Range Intersect(Range Arg1, Range Arg2, object Arg3 = null, object Arg4 = null, object Arg5 = null, object Arg6 = null, object Arg7 = null, object Arg8 = null, object Arg9 = null, object Arg10 = null, object Arg11 = null, object Arg12 = null, object Arg13 = null, object Arg14 = null, object Arg15 = null, object Arg16 = null, object Arg17 = null, object Arg18 = null, object Arg19 = null, object Arg20 = null, object Arg21 = null, object Arg22 = null, object Arg23 = null, object Arg24 = null, object Arg25 = null, object Arg26 = null, object Arg27 = null, object Arg28 = null, object Arg29 = null, object Arg30 = null);
         void Calculate();
+    }
+
+    public interface WorksheetFunction
+    {
+        object RTD(object progID, object server, object topic1, object topic2 = null, object topic3 = null, object topic4 = null, object topic5 = null, object topic6 = null, object topic7 = null, object topic8 = null, object topic9 = null, object topic10 = null, object topic11 = null, object topic12 = null, object topic13 = null, object topic14 = null, object topic15 = null, object topic16 = null, object topic17 = null, object topic18 = null, object topic19 = null, object topic20 = null, object topic21 = null, object topic22 = null, object topic23 = null, object topic24 = null, object topic25 = null, object topic26 = null, object topic27 = null, object topic28 = null);
+    }
+
+    public enum XlAutoFillType
+    {
+        xlFillDefault = 0,
+        xlFillCopy = 1,
+        xlFillSeries = 2,
+        xlFillFormats = 3,
+        xlFillValues = 4,
+        xlFillDays = 5,
+        xlFillWeekdays = 6,
+        xlFillMonths = 7,
+        xlFillYears = 8,
+        xlLinearTrend = 9,
+        xlGrowthTrend = 10,
+        xlFlashFill = 11
     }
 
     public interface Workbooks : IEnumerable
@@ -158,6 +181,7 @@ namespace Microsoft.Office.Interop.Excel
         Range Rows { get; }
         Range Columns { get; }
         Range UsedRange { get; }
+        Range Cells { get; }
         Hyperlinks Hyperlinks { get; }
         Comments Comments { get; }
         bool EnableCalculation { get; set; }
@@ -254,6 +278,7 @@ namespace Microsoft.Office.Interop.Excel
         Range Find(object What, object After = null, object LookIn = null, object LookAt = null, object SearchOrder = null,
             XlSearchDirection SearchDirection = XlSearchDirection.xlNext, object MatchCase = null, object MatchByte = null, object SearchFormat = null);
         object Clear();
+        object AutoFill(Range Destination, XlAutoFillType Type = XlAutoFillType.xlFillDefault);
         object ClearContents();
         object ClearComments();
         object Select();
