@@ -692,7 +692,7 @@ namespace ObteTo.Gcb.Extensibility
                 if (this.Behavior != DataChartBehavior.SelectedObject) {
                     //====Behaviours with other than default ones==========
                     this._ByCode = true;
-                    ProfileInfos availebleProfiles = GcbAPI.GetProfiles(info.ToString());
+                    Gcb.API.ProfileInfos availebleProfiles = GcbAPI.GetProfiles(info.ToString());
 
                     //load the profiles in list view control
                     this.blProfiles.Clear();

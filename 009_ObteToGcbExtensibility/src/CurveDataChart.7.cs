@@ -452,7 +452,7 @@ public partial class CurveDataChart : UserControl, IDataChartExt, IPersistence, 
                 },
             };
 
-            var curve = JsonConvert.DeserializeObject<Curve>(content, settings);
+            var curve = JsonConvert.DeserializeObject<Gcb.API.Curve>(content, settings);
 
             SyncLiveCurveData(curve);
         }

@@ -71,12 +71,12 @@ namespace ObteTo.Gcb.Extensibility
 			Curve curve = _ViewCurves?.FirstOrDefault();
 			if (curve == null)
 			{
-				_Curves.Find(((CurveInfo)lv).Uri)?.CopyFrom(lv);
+				_Curves.Find(((Gcb.API.CurveInfo)lv).Uri)?.CopyFrom(lv);
 				return;
 			}
 			// Only an update for the viewed curve's Uri and profile (case-insensitive) may touch
 			// the view; other profiles of the same Uri are skipped.
-			if (!curve.HasForwardCurve || !curve.ForwardCurve.HasTenors || string.Compare(((CurveInfo)lv).Uri, ((CurveInfo)curve).Uri, StringComparison.OrdinalIgnoreCase) != 0 || string.Compare(((CurveInfo)lv).Profile, ((CurveInfo)curve).Profile, StringComparison.OrdinalIgnoreCase) != 0)
+			if (!curve.HasForwardCurve || !curve.ForwardCurve.HasTenors || string.Compare(((Gcb.API.CurveInfo)lv).Uri, ((Gcb.API.CurveInfo)curve).Uri, StringComparison.OrdinalIgnoreCase) != 0 || string.Compare(((Gcb.API.CurveInfo)lv).Profile, ((Gcb.API.CurveInfo)curve).Profile, StringComparison.OrdinalIgnoreCase) != 0)
 			{
 				return;
 			}

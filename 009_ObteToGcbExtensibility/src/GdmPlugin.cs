@@ -162,10 +162,10 @@ namespace ObteTo.Gcb.Extensibility
         if (defs.Length > 0)
         {
           text += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
-          if (WAClTaskDialog.Show("Delete Curve Definition", text, TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          if (WAClTaskDialog.Show("Delete Curve Definition", text, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
-        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
         // The per-item permission check runs after the confirmation. A denied user therefore sees
         // the confirmation first, then the error, and nothing is deleted.
@@ -187,10 +187,10 @@ namespace ObteTo.Gcb.Extensibility
         if (defs.Length > 0)
         {
           text += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
-          if (WAClTaskDialog.Show("Delete Curve Definitions", text, TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          if (WAClTaskDialog.Show("Delete Curve Definitions", text, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
-        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
         if (!PolicyControl.CanDelete(infos.GetUris()))
         {
@@ -201,7 +201,7 @@ namespace ObteTo.Gcb.Extensibility
       int[] ids = infos.GetIds().ToArray();
       // If any of the selected definitions is open in a designer, the user is asked again, because
       // those designers are closed after the delete.
-      if (ids.Any(id => _CurveDesigners.ContainsKey(id)) && WAClTaskDialog.Show(ResModule.LoadResString(510), TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+      if (ids.Any(id => _CurveDesigners.ContainsKey(id)) && WAClTaskDialog.Show(ResModule.LoadResString(510), TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
         return;
       // When the server delete fails, the browser and tree are left unchanged.
       if (!ManagedAPI.DeleteCurveDefinitions(infos.GetUris()))
@@ -375,7 +375,7 @@ namespace ObteTo.Gcb.Extensibility
           // Find may return null if the local list is out of date. def is then dereferenced
           // without a check.
           ShapeDefinition def = Manager.ShapeDefinitions.Find(ids[0]);
-          if (WAClTaskDialog.Show(ResModule.LoadResString(260, def.Name), TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          if (WAClTaskDialog.Show(ResModule.LoadResString(260, def.Name), TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
           if (!PolicyControl.CanDelete(def.Uri))
           {
@@ -385,7 +385,7 @@ namespace ObteTo.Gcb.Extensibility
         } // if
         else if (uris.Count > 1)
         {
-          if (WAClTaskDialog.Show(ResModule.LoadResString(261, uris.Count.ToString()), TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          if (WAClTaskDialog.Show(ResModule.LoadResString(261, uris.Count.ToString()), TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
           if (!PolicyControl.CanDelete(uris))
           {
@@ -541,10 +541,10 @@ namespace ObteTo.Gcb.Extensibility
         if (defs.Length > 0)
         {
           text += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
-          if (WAClTaskDialog.Show("Delete Rule Package", text, TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          if (WAClTaskDialog.Show("Delete Rule Package", text, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
-        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
         if (!PolicyControl.CanDelete(info.Uri))
         {
@@ -563,10 +563,10 @@ namespace ObteTo.Gcb.Extensibility
         if (defs.Length > 0)
         {
           text += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
-          if (WAClTaskDialog.Show("Delete Rule Packages", text, TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          if (WAClTaskDialog.Show("Delete Rule Packages", text, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
-        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
         if (!PolicyControl.CanDelete(infos.GetUris()))
         {
@@ -575,7 +575,7 @@ namespace ObteTo.Gcb.Extensibility
         } // if
       } // else
       int[] ids = infos.GetIds().ToArray();
-      if (ids.Any(id => _RuleDesigners.ContainsKey(id)) && WAClTaskDialog.Show(ResModule.LoadResString(145), TaskDialogIcon.Warning, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+      if (ids.Any(id => _RuleDesigners.ContainsKey(id)) && WAClTaskDialog.Show(ResModule.LoadResString(145), TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
         return;
       if (!ManagedAPI.DeleteRulePackages(infos.GetUris()))
         return;
@@ -806,7 +806,7 @@ namespace ObteTo.Gcb.Extensibility
         if (ids.Count == 1)
         {
           ScriptInfo info = this.Manager.Scripts.Find(ids[0]);
-          if (WAClTaskDialog.Show(ResModule.LoadResString(254, info.Name), TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          if (WAClTaskDialog.Show(ResModule.LoadResString(254, info.Name), TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
           if (!PolicyControl.CanDelete(info.Uri))
           {
@@ -816,7 +816,7 @@ namespace ObteTo.Gcb.Extensibility
         } // if
         else if (uris.Count > 1)
         {
-          if (WAClTaskDialog.Show(ResModule.LoadResString(255, uris.Count.ToString()), TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          if (WAClTaskDialog.Show(ResModule.LoadResString(255, uris.Count.ToString()), TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
           if (!PolicyControl.CanDelete(uris))
           {
@@ -827,7 +827,7 @@ namespace ObteTo.Gcb.Extensibility
 
         // Deleting closes any open script designers for these ids, so the user confirms that
         // first.
-        if (ids.Any(id => _ScriptDesigners.ContainsKey(id)) && WAClTaskDialog.Show(ResModule.LoadResString(257), TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        if (ids.Any(id => _ScriptDesigners.ContainsKey(id)) && WAClTaskDialog.Show(ResModule.LoadResString(257), TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
 
         if (!ManagedAPI.DeleteScripts(uris))
@@ -975,7 +975,7 @@ namespace ObteTo.Gcb.Extensibility
         folder.AddCurves(uris);
         ManagedAPI.UpdateCurveFolder(ref folder);
         // The browser is refreshed only if the changed folder is the one being shown.
-        if (Folders.SelNodeInfo == ki)
+        if (Folders.SelNodeInfo.Equals(ki))
           Folders.RaiseOnAfterSelect();
       } // using
     }
@@ -1216,7 +1216,7 @@ namespace ObteTo.Gcb.Extensibility
 
     private void DeleteCurveFolder()
     {
-      if (WAClTaskDialog.Show(ResModule.LoadResString(550), TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) != TaskDialogButton.Ok)
+      if (WAClTaskDialog.Show(ResModule.LoadResString(550), TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) != TaskDialogButton.Ok)
         return;
 
       CurveFolder folder = Manager.GetCurveFolder(Folders.HitNodeInfo.Code);
@@ -1426,7 +1426,7 @@ namespace ObteTo.Gcb.Extensibility
         group = group.Clone();
         group.AddCurves(uris);
         ManagedAPI.UpdateCurveGroup(ref group);
-        if (Folders.SelNodeInfo == ki)
+        if (Folders.SelNodeInfo.Equals(ki))
           Folders.RaiseOnAfterSelect();
       } // using
     }
@@ -1468,7 +1468,7 @@ namespace ObteTo.Gcb.Extensibility
 
     private void DeleteCurveGroup()
     {
-      if (WAClTaskDialog.Show(ResModule.LoadResString(523), TaskDialogIcon.Confirmation, TaskDialogButton.Ok + TaskDialogButton.Cancel, null, null) != TaskDialogButton.Ok)
+      if (WAClTaskDialog.Show(ResModule.LoadResString(523), TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) != TaskDialogButton.Ok)
         return;
 
       KeyInfo ki = Folders.HitNodeInfo;

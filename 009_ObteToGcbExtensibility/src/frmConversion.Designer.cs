@@ -192,12 +192,12 @@ internal class frmConversion : Form
             if (!string.IsNullOrEmpty(text) && currencyProviders.Contains(text))
             {
                 var item = currencyProviders.Find(text);
-                _ = cmbProvider.SelectByData(item.Id);
+                cmbProvider.SelectByData(item.Id);
                 text = Strings.Trim(uri.GetParameter("Currency"));
                 if (!string.IsNullOrEmpty(text) && item.ChildItems.Contains(text))
                 {
                     item = item.ChildItems.Find(text);
-                    _ = cmbCurrency.SelectByData(item.Id);
+                    cmbCurrency.SelectByData(item.Id);
                 }
                 chkCurrency.Checked = true;
             }
@@ -209,8 +209,8 @@ internal class frmConversion : Form
             if (!string.IsNullOrEmpty(text) && units.Contains(text))
             {
                 var unit = units.Find(text);
-                _ = cmbDimension.SelectByData(unit.DimensionId);
-                _ = cmbUnit.SelectByData(unit.Id);
+                cmbDimension.SelectByData(unit.DimensionId);
+                cmbUnit.SelectByData(unit.Id);
                 foreach (ReportRecord record in rptProps.Records)
                 {
                     var propertyItem = (PropertyItem)record.Tag;
@@ -268,7 +268,7 @@ internal class frmConversion : Form
         {
             return;
         }
-        _ = cmbRounding.SelectByData(roundingMethod);
+        cmbRounding.SelectByData(roundingMethod);
         chkOptions.Checked = true;
     }
 
@@ -308,7 +308,7 @@ internal class frmConversion : Form
             var item = (ItemData)cmbProvider.SelectedItem;
             if (item.GetData<int>(0) > 0)
             {
-                _ = _MngRef.PopulateQuickList(cmbCurrency, QuickType.Currencies, item.ToString());
+                _MngRef.PopulateQuickList(cmbCurrency, QuickType.Currencies, item.ToString());
                 if (cmbCurrency.Items.Count > 0)
                 {
                     cmbCurrency.SelectedIndex = 0;
@@ -328,7 +328,7 @@ internal class frmConversion : Form
                 if (data != _ToDimension)
                 {
                     _ToDimension = data;
-                    _ = _MngRef.PopulateTypeList(cmbUnit, MetaType.Units, data);
+                    _MngRef.PopulateTypeList(cmbUnit, MetaType.Units, data);
                     if (cmbUnit.Items.Count > 0)
                     {
                         cmbUnit.SelectedIndex = 0;
@@ -404,7 +404,7 @@ internal class frmConversion : Form
 
         if (!string.IsNullOrEmpty(Strings.Trim(_Curve.Currency)))
         {
-            _ = _MngRef.PopulateQuickList(cmbProvider, QuickType.CurrencyProviders, PopulateOption.InstanceId);
+            _MngRef.PopulateQuickList(cmbProvider, QuickType.CurrencyProviders, PopulateOption.InstanceId);
             var pv = _Curve.Properties.GetValue("CurrencyProvider", true);
             txtProvider.Text = pv;
             pv = Strings.Trim(_Curve.Currency);
@@ -418,8 +418,8 @@ internal class frmConversion : Form
                     {
                         continue;
                     }
-                    _ = cmbProvider.SelectByData(currencyProvider.Id);
-                    _ = cmbCurrency.SelectByData(child.Id);
+                    cmbProvider.SelectByData(currencyProvider.Id);
+                    cmbCurrency.SelectByData(child.Id);
                     break;
                 }
             }
@@ -433,9 +433,9 @@ internal class frmConversion : Form
         {
             txtDimension.Text = _Unit.Dimension.ToString();
             txtUnit.Text = _Unit.DisplayName;
-            _ = _MngRef.PopulateQuickList(cmbDimension, QuickType.UnitDimensions, PopulateOption.InstanceId);
-            _ = cmbDimension.SelectByData(_Unit.DimensionId);
-            _ = cmbUnit.SelectByData(_Unit.Id);
+            _MngRef.PopulateQuickList(cmbDimension, QuickType.UnitDimensions, PopulateOption.InstanceId);
+            cmbDimension.SelectByData(_Unit.DimensionId);
+            cmbUnit.SelectByData(_Unit.Id);
             SetUnitFactors(_Unit.Dimension);
         }
         else
@@ -444,8 +444,8 @@ internal class frmConversion : Form
             chkUnits.Enabled = false;
         }
         udPrecision.Value = 2;
-        _ = cmbRounding.PopulateEnum<RoundingMethod>(new[] { RoundingMethod.None }, PopulateOption.None);
-        _ = cmbRounding.SelectByData(RoundingMethod.Simple);
+        cmbRounding.PopulateEnum<RoundingMethod>(new[] { RoundingMethod.None }, PopulateOption.None);
+        cmbRounding.SelectByData(RoundingMethod.Simple);
         var uri = new CurveUri(_Curve.Uri);
         if (uri.HasConversionParameters)
         {
@@ -481,7 +481,7 @@ internal class frmConversion : Form
                 item.CreateEditOptions();
                 item.EditOptions.AddComboButton(false);
                 item.EditOptions.ConstraintEdit = true;
-                _ = _MngRef.PopulateTypeList(item.EditOptions, MetaType.Units, PopulateOption.InstanceId);
+                _MngRef.PopulateTypeList(item.EditOptions, MetaType.Units, PopulateOption.InstanceId);
                 item.Value = _MngRef.Units.GetId(_MngRef.Units.GetName(factor.Value, ""), 0);
                 break;
             case BaseType.Numeric:

@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using XtremeCommandBars;
 using XtremeDockingPane;
 using XtremeReportControl;
+using Rule = ObteTo.Gcb.API.Rule;
 
 namespace ObteTo.Gcb.Extensibility
 {
