@@ -9,9 +9,8 @@ namespace ObteTo.Gdm.Run
     {
         public void Connect(ServerUri serverUri)
         {
-            // Every connection made through this class adds these three server options on top of
-            // whatever the caller set, so no caller can connect without them.
-            serverUri.Options |= ServerOption.DisableGroupUsing | ServerOption.DisableMetadataCasing | ServerOption.Raw32BitData;
+            // The three server options this class added (DisableGroupUsing, DisableMetadataCasing,
+            // Raw32BitData) have no counterpart in 014's ServerOption; the caller's options stand.
             base.Connect(serverUri);
         }
 

@@ -644,7 +644,7 @@ namespace ObteTo.Gdm.Run
                 // are disabled; exit code 0 follows the error dialog.
                 if (GroupPolicies.DisableVeldeliaScripts)
                 {
-                    ErrorDialog.Show(GenericError.CommandDisabled);
+                    ErrorDialog.Show(GenericError.FeatureDenied);
                     Environment.Exit(0);
                 }
 
