@@ -109,8 +109,8 @@ namespace ObteTo.Gdm.Notifications
         /// OPTION IS A DISTINCT VALUE THAT APPEARS ONCE; A REPEATED OPTION WOULD BE COUNTED TWICE.
         /// </summary>
         public IdeAppImpl():
-            base (IdeAppOption.NONE_RETURN + Convert.ToInt32(IdeAppOption.PROCESS_NOTIFICATIONS) + 
-                  Convert.ToInt32(IdeAppOption.CONTINUE_ON_CONNECTION_ERROR))
+            base (IdeAppOption.None + Convert.ToInt32(IdeAppOption.Notifications) + 
+                  Convert.ToInt32(IdeAppOption.ContinueOnConnectionError))
         {
             
         }

@@ -236,7 +236,7 @@ namespace ObteTo.Gdm.Notifications
             // CREATED.
             if (!GroupPolicies.DisableNotificationsService) return;
             
-            ErrorDialog.Show(GenericError.NotificationsServiceDisabled, 
+            ErrorDialog.Show(GenericError.FeatureDenied, 
                     TaskDialogIcon.None, TaskDialogButton.OK);
             e.Cancel = true;
         }

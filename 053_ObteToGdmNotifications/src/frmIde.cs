@@ -104,7 +104,7 @@ namespace ObteTo.Gdm.Notifications
             if (_Aborted || _RecentList is null || _RecentList.Count == 0)
                 return;
             // The server is told first; the local list is cleared afterwards.
-            MyApp.API.DismissNotifications(_RecentList.GetIds());
+            MyApp.API.DismissNotifications(_RecentList.GetIds(), null);
             _RecentList.Clear();
         }   // BeginDismiss
 
@@ -545,7 +545,7 @@ namespace ObteTo.Gdm.Notifications
             {
                 // _TskOpened disables the menu items while the license error is shown.
                 _TskOpened = true;  // prevent any conflict attempts to show taskdialog
-                ErrorDialog.Show(GenericError.InvalidLicense, TaskDialogIcon.None, TaskDialogButton.OK, null, this);
+                ErrorDialog.Show(GenericError.ProductAccess, TaskDialogIcon.None, TaskDialogButton.OK, null, this);
                 _TskOpened = false;
                 // The server is not saved and no timer starts when the permission is missing.
                 Disconnect();
@@ -585,7 +585,8 @@ namespace ObteTo.Gdm.Notifications
                     }
 
                     WaitCursor.Show();
-                    uri.Options |= ServerOption.CorsOrigins | ServerOption.Encryption | ServerOption.CorsAllowCredentials | ServerOption.SecurityPolicyExt;
+                    // The options added here (CorsOrigins, Encryption, CorsAllowCredentials,
+                    // SecurityPolicyExt) have no counterpart in 014's ServerOption.
                     Connect(uri);
                 }
                 else if (options.HasFlag(LoginOption.PasswordExpires))
