@@ -459,9 +459,9 @@ namespace ObteTo.Gdm.Ide
                     MyApp.IdeManager.SyncWorkspaces(Parent, Workspace.Models.Find(matrix.ModelId));
                     Folders.RaiseOnAfterSelect();
                 }
-                else ErrorDialog.Show(GenericError.NoPermissionsUpdateObject, tenor.Uri);
+                else ErrorDialog.Show(GenericError.UpdateDenied, tenor.Uri);
             }
-            else ErrorDialog.Show(GenericError.NoPermissionsUpdateObject);
+            else ErrorDialog.Show(GenericError.UpdateDenied);
         }
 
         /// <summary>
@@ -502,9 +502,9 @@ namespace ObteTo.Gdm.Ide
                     MyApp.IdeManager.SyncWorkspaces(Parent, Workspace.Models.Find(matrix.ModelId));
                     Folders.RaiseOnAfterSelect();
                 }
-                else ErrorDialog.Show(GenericError.NoPermissionsUpdateObject, date.Uri);
+                else ErrorDialog.Show(GenericError.UpdateDenied, date.Uri);
             }
-            else ErrorDialog.Show(GenericError.NoPermissionsUpdateObject);
+            else ErrorDialog.Show(GenericError.UpdateDenied);
         }
 
         /// <summary>
@@ -609,9 +609,9 @@ namespace ObteTo.Gdm.Ide
                     MyApp.IdeManager.SyncWorkspaces(Parent, model);
                     Folders.RaiseOnAfterSelect();
                 }
-                else ErrorDialog.Show(GenericError.NoPermissionsUpdateObject, matrix.Uri);
+                else ErrorDialog.Show(GenericError.UpdateDenied, matrix.Uri);
             }
-            else ErrorDialog.Show(GenericError.NoPermissionsUpdateObject);
+            else ErrorDialog.Show(GenericError.UpdateDenied);
         }
     }
 }

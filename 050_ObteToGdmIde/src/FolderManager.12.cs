@@ -441,10 +441,10 @@ namespace ObteTo.Gdm.Ide
             Folders.RaiseOnAfterSelect();
         }
         else
-          ErrorDialog.Show(GenericError.NotPermitted, model.Uri);
+          ErrorDialog.Show(GenericError.AccessDenied, model.Uri);
         return;
       }
-      ErrorDialog.Show(GenericError.NotPermitted);
+      ErrorDialog.Show(GenericError.AccessDenied);
     }
 
     private void UpdateModel()
@@ -515,7 +515,7 @@ namespace ObteTo.Gdm.Ide
             {
               // The template view mode creates template models, and every other mode creates
               // concrete ones.
-              var modelKind = (Explorer.ViewMode == IdeViewMode.Template) ? GroupModelKind.Template : GroupModelKind.Concrete;
+              var modelKind = GroupModelKind.GroupModels;
               return (useWizard) ? Data.ShowNewModelWizard(ki.Id, modelKind) : Data.ShowAddModel(ki.Id, modelKind);
             }
             TaskDialog.Show(ResModule.LoadResString(459), TaskDialogIcon.Error, TaskDialogButton.OK);

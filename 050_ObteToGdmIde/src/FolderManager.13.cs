@@ -49,10 +49,10 @@ namespace ObteTo.Gdm.Ide
 					Folders.RaiseOnAfterSelect();
 				}
 				else
-					ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS, date.Uri);
+					ErrorDialog.Show(GenericError.AccessDenied, date.Uri);
 			}
 			else
-				ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS);
+				ErrorDialog.Show(GenericError.AccessDenied);
 		}
 
 		private void DeleteOptionTenor()
@@ -86,10 +86,10 @@ namespace ObteTo.Gdm.Ide
 					Folders.RaiseOnAfterSelect();
 				}
 				else
-					ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS, tenor.Uri);
+					ErrorDialog.Show(GenericError.AccessDenied, tenor.Uri);
 			}
 			else
-				ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS);
+				ErrorDialog.Show(GenericError.AccessDenied);
 		}
 		
 		private void ShowOptionProperties()
@@ -250,10 +250,10 @@ namespace ObteTo.Gdm.Ide
 					Folders.RaiseOnAfterSelect();
 				}
 				else
-					ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS, option.Uri);
+					ErrorDialog.Show(GenericError.AccessDenied, option.Uri);
 			}
 			else
-				ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS);
+				ErrorDialog.Show(GenericError.AccessDenied);
 		}
 		
 		private void UpdateOption()
@@ -368,10 +368,10 @@ namespace ObteTo.Gdm.Ide
 					Folders.RaiseOnAfterSelect();
 				}
 				else
-					ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS, version.Uri);
+					ErrorDialog.Show(GenericError.AccessDenied, version.Uri);
 			}
 			else
-				ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS);
+				ErrorDialog.Show(GenericError.AccessDenied);
 		}
 
 		private void UpdateVersion()
@@ -544,10 +544,10 @@ namespace ObteTo.Gdm.Ide
 					Folders.RaiseOnAfterSelect();
 				}
 				else
-					ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS, profile.Uri);
+					ErrorDialog.Show(GenericError.AccessDenied, profile.Uri);
 			}
 			else
-				ErrorDialog.Show(GenericError.INSUFFICIENT_PERMISSIONS);
+				ErrorDialog.Show(GenericError.AccessDenied);
 		}
 		
 		private void UpdateProfile()

@@ -46,10 +46,10 @@ namespace ObteTo.Gdm.Ide
 					Folders.RaiseOnAfterSelect();
 				}
 				else
-					ErrorDialog.Show(GenericError.CantUpdateStructure, vDate.Uri);
+					ErrorDialog.Show(GenericError.UpdateDenied, vDate.Uri);
 			}
 			else
-				ErrorDialog.Show(GenericError.CantUpdateStructure);
+				ErrorDialog.Show(GenericError.UpdateDenied);
 		}
 
         private void ShowStructureProperties()
@@ -189,10 +189,10 @@ namespace ObteTo.Gdm.Ide
 					Folders.RaiseOnAfterSelect();
 				}
 				else
-					ErrorDialog.Show(GenericError.CantUpdateStructure, vStructure.Uri);
+					ErrorDialog.Show(GenericError.UpdateDenied, vStructure.Uri);
 			}
 			else
-				ErrorDialog.Show(GenericError.CantUpdateStructure);
+				ErrorDialog.Show(GenericError.UpdateDenied);
 		}
 
 		private void UpdateStructure()

@@ -74,7 +74,7 @@ namespace ObteTo.Gdm.Ide
                                 destination = Data.SharedGroups.FindChild(e.DropNodeInfo.Id);
                                 break;
                             case KeyRefType.GlobalGroup:
-                                destinationKind = GroupKind.Reference;
+                                destinationKind = GroupKind.Global;
                                 destination = Data.GlobalGroups.FindChild(e.DropNodeInfo.Id);
                                 break;
                             // A root has no group object, so the destination stays null and only
@@ -84,7 +84,7 @@ namespace ObteTo.Gdm.Ide
                                 destinationKind = GroupKind.Private;
                                 break;
                             case KeyRefType.GlobalGroupsRoot:
-                                destinationKind = GroupKind.Reference;
+                                destinationKind = GroupKind.Global;
                                 break;
                         }
 
@@ -212,7 +212,7 @@ namespace ObteTo.Gdm.Ide
                                         break;
 
                                     case KeyRefType.GlobalGroup:
-                                        destinationKind = GroupKind.Reference;
+                                        destinationKind = GroupKind.Global;
                                         destination = Data.GlobalGroups.FindChild(e.DropNodeInfo.Id);
                                         break;
 
@@ -221,7 +221,7 @@ namespace ObteTo.Gdm.Ide
                                         break;
 
                                     case KeyRefType.GlobalGroupsRoot:
-                                        destinationKind = GroupKind.Reference;
+                                        destinationKind = GroupKind.Global;
                                         break;
                                 }
 
@@ -271,7 +271,7 @@ namespace ObteTo.Gdm.Ide
 
                                 // Whether Ctrl is held at drop time decides link or copy. Only the
                                 // valid model URIs are passed on.
-                                AddToGroup(ModelUri.GetValidUris(e.DragUris), e.DropNodeInfo.Id, GdmGlobals.IsCtrlPressed ? GroupModelKind.Link : GroupModelKind.Copy);
+                                AddToGroup(ModelUri.GetValidUris(e.DragUris), e.DropNodeInfo.Id, GdmGlobals.IsCtrlPressed ? GroupModelKind.Constituents : GroupModelKind.GroupModels);
 
                                 break;
 
@@ -517,7 +517,7 @@ namespace ObteTo.Gdm.Ide
 
                         // A curve whose accessor type is MathCurve can only be linked. A curve
                         // that is not found still gets Copy and Move.
-                        if (curveItem == null || Types.GetAccessorType(curveItem.DataTypeId) != AccessorType.MathCurve)
+                        if (curveItem == null)
                         {
                             e.AllowedEffect |= DragDropEffects.Copy | DragDropEffects.Move;
                         }

@@ -120,7 +120,7 @@ namespace ObteTo.Gdm.Ide
             }
             else
             {
-                dsSupplier = Types.DataSuppliers.FindRoot(dsPackage.Id, OriginKind.InUse);
+                dsSupplier = Types.DataSuppliers.FindRoot(dsPackage.Id, OriginKind.DatasetPackage);
                 if (dsSupplier == null) { TaskDialog.Show(ResModule.LoadResString(533, dsPackage.Code), TaskDialogIcon.Error, TaskDialogButton.Ok); return false; }
 
                 dsSet = dsSupplier.FindSet(category);
@@ -159,7 +159,7 @@ namespace ObteTo.Gdm.Ide
             API.DatasetPackage dsPackage = Types.DataPackages.FindDatasetPackage(datasetPackageId);
             if (dsPackage == null) { TaskDialog.Show(ResModule.LoadResString(535), TaskDialogIcon.Error, TaskDialogButton.Ok); return false; }
 
-            API.DataPackage dsPackageRoot = Types.DataPackages.FindRoot(dsPackage.Id, OriginKind.InUse);
+            API.DataPackage dsPackageRoot = Types.DataPackages.FindRoot(dsPackage.Id, OriginKind.DataPackage);
             if (dsPackageRoot == null) { TaskDialog.Show(ResModule.LoadResString(536, dsPackage.Code), TaskDialogIcon.Error, TaskDialogButton.Ok); return false; }
 
             Folders.RaiseOnBeforeExpand(rootNode, false);

@@ -325,7 +325,7 @@ namespace ObteTo.Gdm.Ide
       // the error even when the hit node isn't a tenor.
       if (!PolicyControl.CanUpdateModels())
       {
-        ErrorDialog.Show(GenericError.CannotUpdateModels);
+        ErrorDialog.Show(GenericError.UpdateDenied);
         return;
       }
       KeyInfo hitNodeInfo = Folders.HitNodeInfo;
@@ -344,7 +344,7 @@ namespace ObteTo.Gdm.Ide
       // the tenor's Uri.
       if (!PolicyControl.CanUpdate(ModelUri.GetModelUri(curve.Uri)))
       {
-        ErrorDialog.Show(GenericError.CannotUpdateModels, tenor.Uri);
+        ErrorDialog.Show(GenericError.UpdateDenied, tenor.Uri);
       }
       else
       {
@@ -380,7 +380,7 @@ namespace ObteTo.Gdm.Ide
       // then the prompt, then model permission, then the delete and refresh.
       if (!PolicyControl.CanUpdateModels())
       {
-        ErrorDialog.Show(GenericError.CannotUpdateModels);
+        ErrorDialog.Show(GenericError.UpdateDenied);
         return;
       }
       KeyInfo hitNodeInfo = Folders.HitNodeInfo;
@@ -394,7 +394,7 @@ namespace ObteTo.Gdm.Ide
         return;
       if (!PolicyControl.CanUpdate(ModelUri.GetModelUri(curve.Uri)))
       {
-        ErrorDialog.Show(GenericError.CannotUpdateModels, curveDate.Uri);
+        ErrorDialog.Show(GenericError.UpdateDenied, curveDate.Uri);
       }
       else
       {
@@ -503,7 +503,7 @@ namespace ObteTo.Gdm.Ide
     {
       if (!PolicyControl.CanUpdateModels())
       {
-        ErrorDialog.Show(GenericError.CannotUpdateModels);
+        ErrorDialog.Show(GenericError.UpdateDenied);
         return;
       }
       KeyInfo hitNodeInfo = Folders.HitNodeInfo;
@@ -522,7 +522,7 @@ namespace ObteTo.Gdm.Ide
       // refused. The error names the curve's Uri.
       if (!PolicyControl.CanUpdate(model.Uri))
       {
-        ErrorDialog.Show(GenericError.CannotUpdateModels, curve.Uri);
+        ErrorDialog.Show(GenericError.UpdateDenied, curve.Uri);
       }
       else
       {

@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.Ide
                 {
                     if (ManagedAPI.MoveGroup(dragGroup, dropGroup, dropKind)) result = DialogResult.OK;
                 }
-                else ErrorDialog.Show(GenericError.InsufficientPrivileges, dragGroup.Uri);
+                else ErrorDialog.Show(GenericError.UpdateDenied, dragGroup.Uri);
             }
             else
             {
@@ -267,7 +267,7 @@ namespace ObteTo.Gdm.Ide
                 if (ManagedAPI.DeleteGroup(group))
                     Folders.RemoveNode(KeyInfo.GetKey(key.RefType, group.Id, group.Code), true);
             }
-            else ErrorDialog.Show(GenericError.DeleteChildGroups, group.Uri);
+            else ErrorDialog.Show(GenericError.DeleteDenied, group.Uri);
         }
 
         private void EditGroup()
@@ -363,7 +363,7 @@ namespace ObteTo.Gdm.Ide
             // the group's Uri, and without them an error is shown.
             if (Data.GetGroupKind(group) != GroupKind.Private && API.PolicyControl.CanUpdate(group.Uri) == false)
             {
-                ErrorDialog.Show(GenericError.CannotAddItemsToGroup, group.Uri);
+                ErrorDialog.Show(GenericError.UpdateDenied, group.Uri);
                 return;
             }
 
@@ -380,7 +380,7 @@ namespace ObteTo.Gdm.Ide
                 var current = uris.AsArray();
                 // In Grains view mode the list shows grains only. Any other mode is compared as
                 // All.
-                GroupModelKind listKind = ViewMode == IdeViewMode.Grains ? GroupModelKind.Grains : GroupModelKind.All;
+                GroupModelKind listKind = ViewMode == IdeViewMode.Grains ? GroupModelKind.Constituents : GroupModelKind.GroupModels;
                 // Nothing happens when no Uris are given or the group id is below 1. Nothing
                 // happens either when the target is already the selected group and is shown with
                 // the same model kind, because adding the models to the list on screen would
@@ -392,7 +392,7 @@ namespace ObteTo.Gdm.Ide
 
                 if (Data.GetGroupKind(group) != GroupKind.Private && API.PolicyControl.CanUpdate(group.Uri) == false)
                 {
-                    ErrorDialog.Show(GenericError.CannotAddItemsToGroup, group.Uri);
+                    ErrorDialog.Show(GenericError.UpdateDenied, group.Uri);
                     return;
                 }
 

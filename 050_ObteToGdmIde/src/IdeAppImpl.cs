@@ -197,13 +197,13 @@ namespace ObteTo.Gdm.Ide
             Initialize(new IdeAppContextExt());
 
             //handlers
-            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.Settings, "Settings", ResModule.LoadResString(249), GlobalResources.LoadGlbResIcon(542), 542));
+            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.GDMXGDAPP, "Settings", ResModule.LoadResString(249), GlobalResources.LoadGlbResIcon(542), 542));
         }
 
         /// <summary>
         /// Options turn on events, tracer, server, security, errors and notifications.
         /// </summary>
-        public IdeAppImpl() : base(IdeAppOption.Events | IdeAppOption.Tracer | IdeAppOption.Server | IdeAppOption.Security | IdeAppOption.Errors | IdeAppOption.Notifications)
+        public IdeAppImpl() : base(IdeAppOption.Events | IdeAppOption.Tracer | IdeAppOption.MonitorServerStatus | IdeAppOption.Security | IdeAppOption.Errors | IdeAppOption.Notifications)
         {
         }
     }

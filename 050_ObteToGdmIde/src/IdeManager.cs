@@ -97,13 +97,13 @@ namespace ObteTo.Gdm.Ide
       // see if we are allowed to delete formulas
       if (!ServerExtensions.CanDeleteFormulas(PolicyControl))
       {
-        ErrorDialog.Show(GenericError.PermissionDenied);
+        ErrorDialog.Show(GenericError.UpdateDenied);
         return;
       }
       // see if the security system allows deletion
       if (!PolicyControl.CanDelete(info.Uri))
       {
-        ErrorDialog.Show(GenericError.PermissionDenied, info.Uri);
+        ErrorDialog.Show(GenericError.UpdateDenied, info.Uri);
         return;
       }
       // see if the formula is open, confirm closing
@@ -230,7 +230,7 @@ namespace ObteTo.Gdm.Ide
         case IdeViewMode.Audit:
           Security.ShowAuditReport(browser.GetSelAuditInfos(TriState.Default));
           break;
-        case IdeViewMode.Notification:
+        case IdeViewMode.Notifications:
           Types.ShowNotificationsReport(browser.GetSelNotifications(TriState.Default));
           break;
       }
@@ -253,7 +253,7 @@ namespace ObteTo.Gdm.Ide
         case IdeViewMode.DataTransform:
         case IdeViewMode.Holding:
         case IdeViewMode.AspectData:
-          task.Format = TransformFormat.Workbook;
+          task.Format = TransformFormat.GDMXGD34;
           task.Uris = new StringCollection(browser.GetSelUris(TriState.True));
           // Criteria are passed only for the data-style views, so the export follows the browser's
           // current filter.
@@ -261,13 +261,11 @@ namespace ObteTo.Gdm.Ide
             task.SetCriteria(browser.GetCriteria());
           break;
         case IdeViewMode.UserData:
-          task.Format = TransformFormat.Archive;
           task.Uris = new StringCollection(browser.GetSelUris(TriState.True));
           break;
         case IdeViewMode.Transform:
         case IdeViewMode.ModelAspect:
         case IdeViewMode.Aspect:
-          task.Format = TransformFormat.Archive;
           task.Uris = new StringCollection(browser.GetSelUris(TriState.True));
           break;
       }
@@ -307,7 +305,7 @@ namespace ObteTo.Gdm.Ide
     public void OpenTransform()
     {
       // allow the user to select a Transform to work on
-      if (Types.ShowSelectType(MetaType.TransformScript) != DialogResult.OK)
+      if (Types.ShowSelectType(MetaType.Transforms) != DialogResult.OK)
         return;
       // get the transform information
       TransformInfo info = Types.SelTransform;
@@ -324,15 +322,15 @@ namespace ObteTo.Gdm.Ide
         return;
       }
       // see if we are allowed
-      if (!ObteTo.Gdm.API.Extensions.CanUpdate(PolicyControl, MetaType.TransformScript))
+      if (!ObteTo.Gdm.API.Extensions.CanUpdate(PolicyControl, MetaType.Transforms))
       {
-        ErrorDialog.Show(GenericError.PermissionDeniedTransformChange);
+        ErrorDialog.Show(GenericError.UpdateDenied);
         return;
       }
       // see if we are allowed to change the selected transform
       if (!PolicyControl.CanUpdate(info.Uri))
       {
-        ErrorDialog.Show(GenericError.PermissionDeniedTransformChange, info.Uri);
+        ErrorDialog.Show(GenericError.UpdateDenied, info.Uri);
         return;
       }
       WaitCursor.Show();
@@ -370,7 +368,7 @@ namespace ObteTo.Gdm.Ide
       // is shown.
       if (GroupPolicies.DisableFileManagement)
       {
-        ErrorDialog.Show(GenericError.DisabledFunction);
+        ErrorDialog.Show(GenericError.FeatureDenied);
         return;
       }
       Dialogs.Title = "Open";
@@ -467,7 +465,7 @@ namespace ObteTo.Gdm.Ide
       // see if we are allowed to open files
       if (GroupPolicies.DisableFileManagement)
       {
-        ErrorDialog.Show(GenericError.DisabledFunction);
+        ErrorDialog.Show(GenericError.FeatureDenied);
         return false;
       }
       // see if the file is already open
@@ -508,7 +506,7 @@ namespace ObteTo.Gdm.Ide
       // see if we are allowed to manage files
       if (GroupPolicies.DisableFileManagement)
       {
-        ErrorDialog.Show(GenericError.DisabledFunction);
+        ErrorDialog.Show(GenericError.FeatureDenied);
         // Abort is stored as the result so that callers reading DialogResult or Canceled see the
         // refusal.
         return DialogResult = DialogResult.Abort;

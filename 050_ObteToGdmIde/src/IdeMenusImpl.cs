@@ -391,25 +391,25 @@ namespace ObteTo.Gdm.Ide
                 FileNewMenu = group.AddEx(XTPControlType.xtpControlSplitButtonPopup, 500).CommandBar;
                 if (CommandLineArgs.Current.IsExtendedVersion)
                 {
-                    FileOpenMenu = group.AddEx(XTPControlType.xtpControlSplitButtonPopup, 501, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption).CommandBar;
+                    FileOpenMenu = group.AddEx(XTPControlType.xtpControlSplitButtonPopup, 501, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption).CommandBar;
                     FileOpenMenu.AddEx(XTPControlType.xtpControlButton, 553);
                 }
                 else
-                    group.AddEx(XTPControlType.xtpControlButton, 501, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
+                    group.AddEx(XTPControlType.xtpControlButton, 501, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
 
-                group.AddEx(XTPControlType.xtpControlButton, 502, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
-                group.AddEx(XTPControlType.xtpControlButton, 549, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
-                group.AddEx(XTPControlType.xtpControlButton, 758, "&Edit", CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);                
-                group.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
-                group.AddEx(XTPControlType.xtpControlButton, 833, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
-                group.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
-                FileSaveAsMenu = group.AddEx(XTPControlType.xtpControlSplitButtonPopup, 504, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption).CommandBar;
+                group.AddEx(XTPControlType.xtpControlButton, 502, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 549, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 758, "&Edit", CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);                
+                group.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 833, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
+                FileSaveAsMenu = group.AddEx(XTPControlType.xtpControlSplitButtonPopup, 504, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption).CommandBar;
                 FileSaveAsMenu.AddEx(XTPControlType.xtpControlButton, 554);
-                group.AddEx(XTPControlType.xtpControlButton, 550, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 550, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
                 group.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpOptionBeginGroup);
                 
                 // Group popup: the group collapses into one button when the ribbon is too narrow.
-                HomeViewGroup = HomeTab.AddGroup("Current View", 1203, RibbonGroupOption.xtpRibbonGroupOptionGroupPopup);
+                HomeViewGroup = HomeTab.AddGroup("Current View", 1203, RibbonGroupOption.Compactable);
                 HomeViewGroup.AddEx(XTPControlType.xtpControlButton, 1203);
                 HomeViewGroup.AddEx(XTPControlType.xtpControlButton, 1224);
                 HomeViewGroup.AddEx(XTPControlType.xtpControlButton, 1316, CommandBarControlOption.xtpOptionBeginGroup);
@@ -421,7 +421,7 @@ namespace ObteTo.Gdm.Ide
                 // controls.
                 if (!ntb)
                 {
-                    group = HomeTab.AddGroup("Results", 313, RibbonGroupOption.xtpRibbonGroupOptionGroupPopup);
+                    group = HomeTab.AddGroup("Results", 313, RibbonGroupOption.Compactable);
                     // The Home tab's filter, page box and label are held in fields. The later
                     // sizing block styles them.
                     FilterExp = group.AddEx(XTPControlType.xtpControlEdit, 961).AsType<CommandBarEdit>();
@@ -438,9 +438,9 @@ namespace ObteTo.Gdm.Ide
                 }
                 
                 group = HomeTab.AddGroup("Build", 1512, RibbonGroupOption.xtpRibbonGroupOptionDefault);
-                group.AddEx(XTPControlType.xtpControlButton, 1526, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
-                group.AddEx(XTPControlType.xtpControlButton, 1512, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
-                group.AddEx(XTPControlType.xtpControlButton, 1501, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 1526, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 1512, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
+                group.AddEx(XTPControlType.xtpControlButton, 1501, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
                 
                 group = HomeTab.AddGroup("Table", 766, RibbonGroupOption.xtpRibbonGroupOptionDefault);
                 group.AddEx(XTPControlType.xtpControlButton, 766);
@@ -472,12 +472,12 @@ namespace ObteTo.Gdm.Ide
                 group.AddEx(XTPControlType.xtpControlButton, 510);
                 group.AddEx(XTPControlType.xtpControlButton, 833, CommandBarControlOption.xtpOptionBeginGroup);
 
-                group = SearchTab.AddGroup("Search", 950, RibbonGroupOption.xtpRibbonGroupOptionGroupPopup);
+                group = SearchTab.AddGroup("Search", 950, RibbonGroupOption.Compactable);
                 SearchFor = group.AddEx(XTPControlType.xtpControlComboBox, 962).AsType<CommandBarComboBox>();
                 // Small gap between the two combo boxes.
                 group.AddSpacer(2);
                 SearchBy = group.AddEx(XTPControlType.xtpControlComboBox, 963).AsType<CommandBarComboBox>();
-                var pop = group.AddEx(XTPControlType.xtpControlPopup, 964, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
+                var pop = group.AddEx(XTPControlType.xtpControlPopup, 964, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
                 // Heights are scaled for the screen DPI, so these controls line up with the combo
                 // boxes.
                 pop.Height = (int)GdmGlobals.SetDpiY(23.0F);
@@ -485,11 +485,11 @@ namespace ObteTo.Gdm.Ide
                 pop.AddEx(XTPControlType.xtpControlRadioButton, 967);
                 pop.AddEx(XTPControlType.xtpControlRadioButton, 968);
                 pop.AddEx(XTPControlType.xtpControlButton, 972, CommandBarControlOption.xtpOptionBeginGroup);
-                var btn = group.AddEx(XTPControlType.xtpControlButton, 970, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
+                var btn = group.AddEx(XTPControlType.xtpControlButton, 970, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
                 btn.Height = (int)GdmGlobals.SetDpiY(23.0F);
                 group.AddEx(XTPControlType.xtpControlButton, 969);
                 SearchExp = group.AddEx(XTPControlType.xtpControlComboBox, 952, CommandBarControlOption.xtpOptionBeginGroup).AsType<CommandBarComboBox>();
-                btn = group.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
+                btn = group.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
                 btn.Height = (int)GdmGlobals.SetDpiY(23.0F);
                 group.AddEx(XTPControlType.xtpControlButton, 804);
 
@@ -498,7 +498,7 @@ namespace ObteTo.Gdm.Ide
                     // The Search tab repeats the results controls. These copies are not held in
                     // fields. They are added to SynchronizedControls and styled here, since the
                     // sizing block below only reaches the Home tab copies.
-                    group = SearchTab.AddGroup("Results", 313, RibbonGroupOption.xtpRibbonGroupOptionDefault | RibbonGroupOption.xtpRibbonGroupOptionGroupPopup);
+                    group = SearchTab.AddGroup("Results", 313, RibbonGroupOption.xtpRibbonGroupOptionDefault | RibbonGroupOption.Compactable);
                     var ctrl = group.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.xtpOptionBeginGroup);
                     SynchronizedControls.Add(ctrl);
                     CommandBarEdit edit = ctrl.AsType<CommandBarEdit>();
@@ -554,7 +554,7 @@ namespace ObteTo.Gdm.Ide
                 group.AddSpacer(3);
                 group.AddEx(XTPControlType.xtpControlButton, 1479);
 
-                group = ChartTab.AddGroup("Chart Tools", 1215, RibbonGroupOption.xtpRibbonGroupOptionGroupPopup);
+                group = ChartTab.AddGroup("Chart Tools", 1215, RibbonGroupOption.Compactable);
                 group.AddEx(XTPControlType.xtpControlButton, 1215);
                 group.AddEx(XTPControlType.xtpControlButton, 1452);
                 group.AddEx(XTPControlType.xtpControlButton, 938);
@@ -624,14 +624,14 @@ namespace ObteTo.Gdm.Ide
                 if (CommandLineArgs.Current.IsExtendedVersion)
                 {
                     group.AddEx(XTPControlType.xtpControlButton, 649, "New &File");
-                    group.AddEx(XTPControlType.xtpControlButton, 1542, "New &C# Script", CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
-                    group.AddEx(XTPControlType.xtpControlButton, 1541, "New &VB Script", CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
+                    group.AddEx(XTPControlType.xtpControlButton, 1542, "New &C# Script", CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
+                    group.AddEx(XTPControlType.xtpControlButton, 1541, "New &VB Script", CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
                     group.AddEx(XTPControlType.xtpControlButton, 501, CommandBarControlOption.xtpOptionBeginGroup);
                     group.AddEx(XTPControlType.xtpControlButton, 502, CommandBarControlOption.xtpOptionBeginGroup);
                     group.AddEx(XTPControlType.xtpControlButton, 549);
-                    group.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
-                    group.AddEx(XTPControlType.xtpControlButton, 504, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
-                    group.AddEx(XTPControlType.xtpControlButton, 550, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
+                    group.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
+                    group.AddEx(XTPControlType.xtpControlButton, 504, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
+                    group.AddEx(XTPControlType.xtpControlButton, 550, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
                     group.AddEx(XTPControlType.xtpControlButton, 552, "Add &Reference", CommandBarControlOption.xtpOptionBeginGroup);
                     group.AddEx(XTPControlType.xtpControlButton, 2132, "Insert &File");
                 }
@@ -644,7 +644,7 @@ namespace ObteTo.Gdm.Ide
                     group.AddEx(XTPControlType.xtpControlButton, 550);
                 }
 
-                group = DevTab.AddGroup("Editor", 2133, RibbonGroupOption.xtpRibbonGroupOptionGroupPopup);
+                group = DevTab.AddGroup("Editor", 2133, RibbonGroupOption.Compactable);
                 var pot1 = group.AddEx(XTPControlType.xtpControlPopup, 2133, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionBeginGroup);
                 pot1.AddEx(XTPControlType.xtpControlButton, 2135, CommandBarControlOption.xtpOptionBeginGroup);
                 pot1.AddEx(XTPControlType.xtpControlButton, 2136);
@@ -683,11 +683,11 @@ namespace ObteTo.Gdm.Ide
                 ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 831);
                 ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 832, CommandBarControlOption.xtpOptionBeginGroup);
                 ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 836);
-                ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 1405, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
-                ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 839, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
+                ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 1405, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
+                ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 839, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
                 if (CommandLineArgs.Current.IsExtendedVersion)
                 {
-                    ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 1141, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
+                    ViewPanesGroup.AddEx(XTPControlType.xtpControlButton, 1141, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
                 }
                     
                 group = ViewTab.AddGroup("Window", 1006, RibbonGroupOption.xtpRibbonGroupOptionDefault);
@@ -699,9 +699,9 @@ namespace ObteTo.Gdm.Ide
                 cmd3.AddEx(XTPControlType.xtpControlButton, 35000);
                 // These controls sit on the ribbon's own strip rather than in a tab: help search
                 // (1057), help menu, options and the collapse button.
-                RibbonBar.AddEx(XTPControlType.xtpControlComboBox, 1057, CommandBarControlOption.xtpOptionIconsOnly);
-                RibbonBar.AddSpacer(1, CommandBarControlOption.xtpOptionIconsOnly);
-                var cmd9 = RibbonBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1050, CommandBarControlOption.xtpOptionIconsOnly);
+                RibbonBar.AddEx(XTPControlType.xtpControlComboBox, 1057, CommandBarControlOption.Icon);
+                RibbonBar.AddSpacer(1, CommandBarControlOption.Icon);
+                var cmd9 = RibbonBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1050, CommandBarControlOption.Icon);
                 cmd9.AddEx(XTPControlType.xtpControlButton, 1050);
                 cmd9.AddEx(XTPControlType.xtpControlButton, 1052, CommandBarControlOption.xtpOptionShowDropDown | CommandBarControlOption.xtpOptionBeginGroup);
                 cmd9.AddEx(XTPControlType.xtpControlButton, 1053, CommandBarControlOption.xtpOptionBeginGroup);
@@ -716,42 +716,42 @@ namespace ObteTo.Gdm.Ide
 
                     // In navigation-bar mode, ResultsToolBar holds the pane buttons and results
                     // controls. The ribbon tabs then have no results groups.
-                    ResultsToolBar = CommandBars.Add("Navigation", CommandBarOption.xtpMenuToolbar | CommandBarOption.xtpPopupToolbar);
+                    ResultsToolBar = CommandBars.Add("Navigation", CommandBarOption.xtpMenuToolbar | CommandBarOption.Popup);
                     
                     ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 830);
                     ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 831);
                     // Fields point at the navigation bar copies, which the sizing block below then
                     // styles.
-                    FilterExp = ResultsToolBar.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.xtpOptionIconsOnly).AsType<CommandBarEdit>();
+                    FilterExp = ResultsToolBar.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.Icon).AsType<CommandBarEdit>();
                     
-                    ResultsToolBar.AddSpacer(6, CommandBarControlOption.xtpOptionIconsOnly);
-                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 954, CommandBarControlOption.xtpOptionIconsOnly | CommandBarControlOption.xtpOptionBeginGroup);
-                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 955, CommandBarControlOption.xtpOptionIconsOnly);
+                    ResultsToolBar.AddSpacer(6, CommandBarControlOption.Icon);
+                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 954, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
+                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 955, CommandBarControlOption.Icon);
 
-                    ResultsToolBar.AddSpacer(6, CommandBarControlOption.xtpOptionIconsOnly);
-                    FetchPtr = ResultsToolBar.AddEx(XTPControlType.xtpControlEdit, 956, CommandBarControlOption.xtpOptionIconsOnly | CommandBarControlOption.xtpOptionBeginGroup).AsType<CommandBarEdit>();
-                    FetchLbl = ResultsToolBar.AddEx(XTPControlType.xtpControlLabel, 958, CommandBarControlOption.xtpOptionIconsOnly);
-                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 959, CommandBarControlOption.xtpOptionIconsOnly | CommandBarControlOption.xtpOptionBeginGroup);
-                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 960, CommandBarControlOption.xtpOptionIconsOnly);
+                    ResultsToolBar.AddSpacer(6, CommandBarControlOption.Icon);
+                    FetchPtr = ResultsToolBar.AddEx(XTPControlType.xtpControlEdit, 956, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup).AsType<CommandBarEdit>();
+                    FetchLbl = ResultsToolBar.AddEx(XTPControlType.xtpControlLabel, 958, CommandBarControlOption.Icon);
+                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 959, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
+                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 960, CommandBarControlOption.Icon);
 
-                    ResultsToolBar.AddSpacer(6, CommandBarControlOption.xtpOptionIconsOnly);
-                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 977, CommandBarControlOption.xtpOptionIconsOnly | CommandBarControlOption.xtpOptionBeginGroup);
+                    ResultsToolBar.AddSpacer(6, CommandBarControlOption.Icon);
+                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 977, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
 
-                    ResultsToolBar.AddSpacer(6, CommandBarControlOption.xtpOptionIconsOnly);
-                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 953, CommandBarControlOption.xtpOptionIconsOnly | CommandBarControlOption.xtpOptionBeginGroup);
+                    ResultsToolBar.AddSpacer(6, CommandBarControlOption.Icon);
+                    ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 953, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
 
-                    ResultsToolBar.AddSpacer(1, CommandBarControlOption.xtpOptionIconsOnly);
+                    ResultsToolBar.AddSpacer(1, CommandBarControlOption.Icon);
                 }
                 
-                RibbonBar.AddSpacer(1, CommandBarControlOption.xtpOptionIconsOnly);
-                var cmd1 = RibbonBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 903, CommandBarControlOption.xtpOptionIconsOnly);
+                RibbonBar.AddSpacer(1, CommandBarControlOption.Icon);
+                var cmd1 = RibbonBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 903, CommandBarControlOption.Icon);
                 cmd1.AddEx(XTPControlType.xtpControlButton, 2026);
                 cmd1.AddEx(XTPControlType.xtpControlButton, 2025);
-                RibbonBar.AddSpacer(1, CommandBarControlOption.xtpOptionIconsOnly);
+                RibbonBar.AddSpacer(1, CommandBarControlOption.Icon);
                 // Collapse-ribbon button. RestoreState swaps its action to expand (1857) when the
                 // ribbon comes back minimized.
-                RibbonBar.AddEx(XTPControlType.xtpControlButton, 1858, CommandBarControlOption.xtpOptionIconsOnly | CommandBarControlOption.xtpOptionSmallIcon);
-                RibbonBar.AddSpacer(1, CommandBarControlOption.xtpOptionIconsOnly);
+                RibbonBar.AddEx(XTPControlType.xtpControlButton, 1858, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionSmallIcon);
+                RibbonBar.AddSpacer(1, CommandBarControlOption.Icon);
             }
             else
             {
@@ -797,7 +797,7 @@ namespace ObteTo.Gdm.Ide
                 // state is restored to it.
                 _StockIds.Add("Standard");
 
-                StdToolBar = CommandBars.Add("Standard", CommandBarOption.xtpBarTop);
+                StdToolBar = CommandBars.Add("Standard", CommandBarOption.DockTopAllowed);
                 StdToolBarNewMenu = StdToolBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 500).CommandBar;
                 if (CommandLineArgs.Current.IsExtendedVersion)
                 {
@@ -809,16 +809,16 @@ namespace ObteTo.Gdm.Ide
                 StdToolBar.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.xtpOptionBeginGroup);
                 StdToolBarSaveAsMenu = StdToolBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 504).CommandBar;
                 StdToolBarSaveAsMenu.AddEx(XTPControlType.xtpControlButton, 554);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 539, CommandBarControlOption.xtpOptionHideLabel);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 539, CommandBarControlOption.Icon);
                 StdToolBar.AddEx(XTPControlType.xtpControlButton, 550);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 517, CommandBarControlOption.xtpOptionHideLabel | CommandBarControlOption.xtpOptionBeginGroup);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 518, CommandBarControlOption.xtpOptionHideLabel);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.xtpOptionHideLabel | CommandBarControlOption.xtpOptionBeginGroup);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 511, CommandBarControlOption.xtpOptionHideLabel);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 509, CommandBarControlOption.xtpOptionHideLabel | CommandBarControlOption.xtpOptionBeginGroup);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 508, CommandBarControlOption.xtpOptionHideLabel);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 505, CommandBarControlOption.xtpOptionHideLabel | CommandBarControlOption.xtpOptionBeginGroup);
-                StdToolBar.AddEx(XTPControlType.xtpControlButton, 506, CommandBarControlOption.xtpOptionHideLabel);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 517, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 518, CommandBarControlOption.Icon);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 511, CommandBarControlOption.Icon);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 509, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 508, CommandBarControlOption.Icon);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 505, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
+                StdToolBar.AddEx(XTPControlType.xtpControlButton, 506, CommandBarControlOption.Icon);
                 StdToolBar.EnableDocking(XTPToolBarFlags.xtpFlagAlignAny | XTPToolBarFlags.xtpFlagFloating | XTPToolBarFlags.xtpFlagHideWrap);
 
                 EditMenu = ActiveMenuBar.AddEx(XTPControlType.xtpControlPopup, 301).CommandBar;
@@ -858,12 +858,12 @@ namespace ObteTo.Gdm.Ide
 
                 _StockIds.Add("Edit");
 
-                EditToolBar = CommandBars.Add("Edit", CommandBarOption.xtpBarTop);
-                EditToolBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.xtpOptionHideLabel);
-                EditToolBar.AddEx(XTPControlType.xtpControlButton, 752, CommandBarControlOption.xtpOptionHideLabel);
-                EditToolBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.xtpOptionHideLabel | CommandBarControlOption.xtpOptionBeginGroup);
-                EditToolBar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.xtpOptionHideLabel);
-                EditToolBar.AddEx(XTPControlType.xtpControlButton, 755, CommandBarControlOption.xtpOptionHideLabel);
+                EditToolBar = CommandBars.Add("Edit", CommandBarOption.DockTopAllowed);
+                EditToolBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.Icon);
+                EditToolBar.AddEx(XTPControlType.xtpControlButton, 752, CommandBarControlOption.Icon);
+                EditToolBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.Icon | CommandBarControlOption.xtpOptionBeginGroup);
+                EditToolBar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.Icon);
+                EditToolBar.AddEx(XTPControlType.xtpControlButton, 755, CommandBarControlOption.Icon);
                 EditToolBar.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.xtpOptionBeginGroup);
                 EditToolBar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.xtpOptionBeginGroup);
                 EditToolBar.AddEx(XTPControlType.xtpControlButton, 759);
@@ -907,7 +907,7 @@ namespace ObteTo.Gdm.Ide
                 
                 _StockIds.Add("View");
 
-                ViewToolBar = CommandBars.Add("View", CommandBarOption.xtpBarTop);
+                ViewToolBar = CommandBars.Add("View", CommandBarOption.DockTopAllowed);
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 1203);
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 1224);
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 1316);
@@ -925,7 +925,7 @@ namespace ObteTo.Gdm.Ide
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 1526, CommandBarControlOption.xtpOptionBeginGroup);
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 1512);
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 1501);
-                ViewToolBar.AddEx(XTPControlType.xtpControlButton, 834, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
+                ViewToolBar.AddEx(XTPControlType.xtpControlButton, 834, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 830, CommandBarControlOption.xtpOptionBeginGroup);
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 831);
                 ViewToolBar.AddEx(XTPControlType.xtpControlButton, 832);
@@ -971,16 +971,16 @@ namespace ObteTo.Gdm.Ide
                 HelpMenu.AddEx(XTPControlType.xtpControlButton, 1056, CommandBarControlOption.xtpOptionBeginGroup);
 
                 // Help search box on the menu bar. Found again by id and styled after the branch.
-                ActiveMenuBar.AddEx(XTPControlType.xtpControlComboBox, 1057, CommandBarControlOption.xtpOptionIconsOnly).AsType<CommandBarComboBox>();
+                ActiveMenuBar.AddEx(XTPControlType.xtpControlComboBox, 1057, CommandBarControlOption.Icon).AsType<CommandBarComboBox>();
                 
                 _StockIds.Add("Search");
 
-                SearchToolBar = CommandBars.Add("Search", CommandBarOption.xtpBarTop);
+                SearchToolBar = CommandBars.Add("Search", CommandBarOption.DockTopAllowed);
                 SearchFor = SearchToolBar.AddEx(XTPControlType.xtpControlComboBox, 962).AsType<CommandBarComboBox>();
                 SearchToolBar.AddSpacer(2);
                 SearchBy = SearchToolBar.AddEx(XTPControlType.xtpControlComboBox, 963).AsType<CommandBarComboBox>();
                 SearchToolBar.AddSpacer(2);
-                cmd = SearchToolBar.AddEx(XTPControlType.xtpControlPopup, 964, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption);
+                cmd = SearchToolBar.AddEx(XTPControlType.xtpControlPopup, 964, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption);
                 cmd.AddEx(XTPControlType.xtpControlRadioButton, 965);
                 cmd.AddEx(XTPControlType.xtpControlRadioButton, 967);
                 cmd.AddEx(XTPControlType.xtpControlRadioButton, 968);
@@ -990,7 +990,7 @@ namespace ObteTo.Gdm.Ide
                 // Zero-id label one pixel wide, used as a small gap before the Find button.
                 SearchToolBar.AddEx(XTPControlType.xtpControlLabel, 0).Width = 1;
                 SearchToolBar.AddEx(XTPControlType.xtpControlButton, 950).Style = XTPButtonStyle.xtpButtonIconAndCaption;
-                SearchToolBar.AddEx(XTPControlType.xtpControlButton, 970, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
+                SearchToolBar.AddEx(XTPControlType.xtpControlButton, 970, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionBeginGroup);
                 SearchToolBar.AddEx(XTPControlType.xtpControlButton, 969);
                 SearchToolBar.AddEx(XTPControlType.xtpControlButton, 621, CommandBarControlOption.xtpOptionBeginGroup);
                 SearchToolBar.AddEx(XTPControlType.xtpControlButton, 620);
@@ -1003,7 +1003,7 @@ namespace ObteTo.Gdm.Ide
                
                 _StockIds.Add("Results");
 
-                ResultsToolBar = CommandBars.Add("Results", CommandBarOption.xtpBarTop);
+                ResultsToolBar = CommandBars.Add("Results", CommandBarOption.DockTopAllowed);
                 FilterExp = ResultsToolBar.AddEx(XTPControlType.xtpControlEdit, 961).AsType<CommandBarEdit>();
                 ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 954, CommandBarControlOption.xtpOptionBeginGroup);
                 ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 955);
@@ -1020,7 +1020,7 @@ namespace ObteTo.Gdm.Ide
                 
                 _StockIds.Add("Chart");
 
-                ChartToolBar = CommandBars.Add("Chart", CommandBarOption.xtpBarTop);
+                ChartToolBar = CommandBars.Add("Chart", CommandBarOption.DockTopAllowed);
                 ChartToolBar.AddEx(XTPControlType.xtpControlButton, 1404);
                 ChartToolBar.AddEx(XTPControlType.xtpControlButton, 1417, CommandBarControlOption.xtpOptionBeginGroup);
                 ChartToolBar.AddEx(XTPControlType.xtpControlButton, 558);
@@ -1153,7 +1153,7 @@ namespace ObteTo.Gdm.Ide
             _CmdConnect.Action = FindAction(915);
 
             // Change Password is offered only for foreign-account logins outside market view.
-            if (!ServerGlobals.IsMarketView && MyApp.ServerUri.AuthenticationMethod == AuthenticationMethod.ForeignAccount)
+            if (!ServerGlobals.IsMarketView && MyApp.ServerUri.AuthenticationMethod == AuthenticationMethod.Veldelia)
             {
                 // In the ribbon, the password item goes into the Connect split-button popup. In
                 // classic mode it goes into the File menu next to Server Registrations.
@@ -1190,7 +1190,7 @@ namespace ObteTo.Gdm.Ide
                         // The extended layout places New Formula right after New VB Script (1541),
                         // in the same small-icon style.
                         if (group != default(RibbonGroup))
-                            group.InsertAfter(XTPControlType.xtpControlButton, 659, "New &Formula", 1541, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpOptionShowCaption | CommandBarControlOption.xtpOptionLeftAlignUnderIconText);
+                            group.InsertAfter(XTPControlType.xtpControlButton, 659, "New &Formula", 1541, CommandBarControlOption.xtpOptionSmallIcon | CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpOptionLeftAlignUnderIconText);
                     }
                     else
                     {
@@ -1262,7 +1262,7 @@ namespace ObteTo.Gdm.Ide
             // with a foreign-account login, OnConnect has inserted "Change Password" (1629) before
             // 914. The list must then go above 1629, so the password item stays next to Server
             // Registrations.
-            int beg = MyApp.Connected && !ServerGlobals.IsMarketView && MyApp.ServerUri.AuthenticationMethod == AuthenticationMethod.ForeignAccount ? 1629 : 914;
+            int beg = MyApp.Connected && !ServerGlobals.IsMarketView && MyApp.ServerUri.AuthenticationMethod == AuthenticationMethod.Veldelia ? 1629 : 914;
             // Null when disconnected, so no recent entry matches the live connection.
             var connectedname = MyApp.Connected ? MyApp.ServerUri.Name : null;
             foreach (var servertext in DialogsManager.GetRecentServerList())
@@ -1641,17 +1641,17 @@ namespace ObteTo.Gdm.Ide
             StatusPane = StatusBar.AddPane(0, StatusPaneOption.NoBorders | StatusPaneOption.AutoFill);
             // Server pane, id 900, starts with icon 932 and "Not Connected", matching the
             // disconnected branch of SetServerStatus.
-            ServerStatusPane = StatusBar.AddPane(900, 932, String.Empty, "Not Connected", 22, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
+            ServerStatusPane = StatusBar.AddPane(900, 932, String.Empty, "Not Connected", 22, StatusPaneOption.NoBorders | StatusPaneOption.Visible);
             // Socket pane, id 949, starts with icon 931 and "Offline", matching the not-listening
             // branch of SetSocketStatus.
-            SocketStatusPane = StatusBar.AddPane(949, 931, String.Empty, "Offline", 22, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
-            ErrorListStatusPane = StatusBar.AddPane(836, 1521, String.Empty, ResModule.LoadResMenuString(836), 22, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible | StatusPaneOption.xtpPaneActivePushStyle);
-            LineStatusPane = StatusBar.AddPane(2156, 65, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
+            SocketStatusPane = StatusBar.AddPane(949, 931, String.Empty, "Offline", 22, StatusPaneOption.NoBorders | StatusPaneOption.Visible);
+            ErrorListStatusPane = StatusBar.AddPane(836, 1521, String.Empty, ResModule.LoadResMenuString(836), 22, StatusPaneOption.NoBorders | StatusPaneOption.Visible | StatusPaneOption.xtpPaneActivePushStyle);
+            LineStatusPane = StatusBar.AddPane(2156, 65, StatusPaneOption.NoBorders | StatusPaneOption.Visible);
             // Column pane starts hidden, since it lacks the visible flag that the line pane has.
             ColumnStatusPane = StatusBar.AddPane(2157, 65, StatusPaneOption.NoBorders);
-            InsertStatusPane = StatusBar.AddPane(2158, "INS", 30, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
-            InfoStatusPane = StatusBar.AddPane(2159, 300, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
-            ProgressStatusPane = StatusBar.AddPane(2160, 120, StatusPaneOption.NoBorders | StatusPaneOption.xtpPaneVisible);
+            InsertStatusPane = StatusBar.AddPane(2158, "INS", 30, StatusPaneOption.NoBorders | StatusPaneOption.Visible);
+            InfoStatusPane = StatusBar.AddPane(2159, 300, StatusPaneOption.NoBorders | StatusPaneOption.Visible);
+            ProgressStatusPane = StatusBar.AddPane(2160, 120, StatusPaneOption.NoBorders | StatusPaneOption.Visible);
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace ObteTo.Gdm.Ide
       Options.Initialize(ideApp);
 
       // Search for all (except for designs):
-      SetSearchForList(SearchKind.SearchAll);
+      SetSearchForList(SearchKind.All);
     }
 
     public void Uninitialize()

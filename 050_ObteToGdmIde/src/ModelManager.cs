@@ -96,7 +96,7 @@ namespace ObteTo.Gdm.Ide
 					// allow manual delete groups
 					// allow script delete static groups
 					// and need update privilege on group otherwise
-					if (Data.GetGroupKind(group) == GroupKind.Static || PolicyControl.CanUpdateGroups() && PolicyControl.CanUpdate(group.Uri))
+					if (PolicyControl.CanUpdateGroups() && PolicyControl.CanUpdate(group.Uri))
 					{
 						// delete identities
 						if (!ManagedAPI.DeleteIdentities(arrIds, _SelIdentities, OriginKind.Group)) { break; }
@@ -264,7 +264,7 @@ namespace ObteTo.Gdm.Ide
 					// allow manual delete groups
 					// allow script delete static groups
 					// and need update privilege on group otherwise
-					if (Data.GetGroupKind(group) == GroupKind.Static || PolicyControl.CanUpdateGroups() && PolicyControl.CanUpdate(group.Uri))
+					if (PolicyControl.CanUpdateGroups() && PolicyControl.CanUpdate(group.Uri))
 					{
 						// delete events
 						if (!ManagedAPI.DeleteEvents(arrIds, _SelEvents, OriginKind.Group)) { break; }
@@ -543,7 +543,7 @@ namespace ObteTo.Gdm.Ide
                         else
                         {
                             // not enough privilege
-                            ErrorDialog.Show(GenericError.AccessWriteDenied);
+                            ErrorDialog.Show(GenericError.UpdateDenied);
                         }
                         break;
                     default:
@@ -574,7 +574,7 @@ namespace ObteTo.Gdm.Ide
 						// delModel comes from Workspace.Models.Find with no null check. Its secure
 						// template properties decide whether a warning about deleting
 						// property-backed data is shown.
-						var delModel = Workspace.Models.Find(key.Id); var delModelProperties = new TemplateProperties(Types.Templates.GetDistinctProperties(delModel.TemplateId).GetProperties(BaseTypeAttribute.Secure));
+						var delModel = Workspace.Models.Find(key.Id); var delModelProperties = new TemplateProperties(Types.Templates.GetDistinctProperties(delModel.TemplateId));
 						Int32Collection delProfiles = new Int32Collection(_IdeBrowser.GetSelProfileIds(TriState.Default));
 						Int32Collection delCurves = new Int32Collection(_IdeBrowser.GetSelCurveIds(TriState.Default));
 						Int32Collection delMatrices = new Int32Collection(_IdeBrowser.GetSelMatrixIds(TriState.Default));
@@ -1046,7 +1046,7 @@ namespace ObteTo.Gdm.Ide
 						var curve = Workspace.Models.FindCurve(tenor.CurveId);
 						if (curve == null) { break; }
 						// check permission and model type
-						if (PolicyControl.CanUpdate(ModelUri.GetModelUri(tenor.Uri)) && Types.GetAccessorType(curve.DataTypeId) != AccessorType.Intraday)
+						if (PolicyControl.CanUpdate(ModelUri.GetModelUri(tenor.Uri)))
 						{
 							if (!ManagedAPI.DeleteTenorVersions(tenor, arrIds)) { break; }
 							// update browser dates
@@ -1099,7 +1099,7 @@ namespace ObteTo.Gdm.Ide
 						var curve = Workspace.Models.FindCurve(key.Id);
 						if (curve == null) { break; }
 						// check permission and model type
-						if (PolicyControl.CanUpdate(ModelUri.GetModelUri(curve.Uri)) && Types.GetAccessorType(curve.DataTypeId) != AccessorType.Intraday)
+						if (PolicyControl.CanUpdate(ModelUri.GetModelUri(curve.Uri)))
 						{
 							if (!ManagedAPI.DeleteTenors(curve, arrIds)) { break; }
 							// update browser dates
@@ -1161,7 +1161,7 @@ namespace ObteTo.Gdm.Ide
 			// the prompt text.
 			var dataDate = Workspace.Models.SelCurveDate;
 			if (_IdeBrowser.GetSelItem<CurveVersion>().Status.HasFlag(VersionStatus.Approved)){
-				if (PolicyControl.CanDeleteDataStatus(DataStatus.None)){
+				if (PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)){
 					var info = new ReasonDialogInfo(ResModule.LoadResString(465, dataDate.Uri), TaskDialogButton.Save | TaskDialogButton.Cancel);
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
@@ -1186,7 +1186,7 @@ namespace ObteTo.Gdm.Ide
 				}
 			}
 			else{
-				if (PolicyControl.CanUpdateDataStatus(DataStatus.None)){
+				if (PolicyControl.CanUpdateDataStatus(DataStatus.Unchecked)){
 					var info = new ReasonDialogInfo(ResModule.LoadResString(465, dataDate.Uri), TaskDialogButton.Save | TaskDialogButton.Cancel);
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
@@ -1229,7 +1229,7 @@ namespace ObteTo.Gdm.Ide
 				var curve = Workspace.Models.FindCurve(dataDate.CurveId);
 				if (curve == null) { return; }
 				// check permission and model type
-				if (PolicyControl.CanUpdate(ModelUri.GetModelUri(dataDate.Uri)) && Types.GetAccessorType(curve.DataTypeId) != AccessorType.Intraday)
+				if (PolicyControl.CanUpdate(ModelUri.GetModelUri(dataDate.Uri)))
 				{
 					if (!ManagedAPI.DeleteCurveVersions(dataDate, arrIds)) { return; }
 					// update browser dates
@@ -1260,7 +1260,7 @@ namespace ObteTo.Gdm.Ide
 			if (key.RefType != KeyRefType.CurveDates && key.RefType != KeyRefType.CompareDates) { return; }
 			var dataDate = _IdeBrowser.GetSelItem<CurveDate>();
 			if (dataDate.IsLocked){
-				if (PolicyControl.CanDeleteDataStatus(DataStatus.Checked)){
+				if (PolicyControl.CanDeleteDataStatuses()){
 					var info = new ReasonDialogInfo(ResModule.LoadResString(465, dataDate.Uri), TaskDialogButton.Save | TaskDialogButton.Cancel);
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
@@ -1285,7 +1285,7 @@ namespace ObteTo.Gdm.Ide
 			}
 			else
 			{
-				if (PolicyControl.CanUpdateDataStatus(DataStatus.Checked)){
+				if (PolicyControl.CanUpdateDataStatuses()){
 					var info = new ReasonDialogInfo(ResModule.LoadResString(465, dataDate.Uri), TaskDialogButton.Save | TaskDialogButton.Cancel);
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
@@ -1294,7 +1294,7 @@ namespace ObteTo.Gdm.Ide
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
-						if (!API.SetCurveDateStatus(_IdeBrowser.GetSelUri().SetParameter("ModifiedReason", dialog.Reason), VersionStatus.Checked)) { return; }
+						if (!API.SetCurveDateStatus(_IdeBrowser.GetSelUri().SetParameter("ModifiedReason", dialog.Reason), VersionStatus.Locked)) { return; }
 						// status changed 
 						dataDate.IsLocked = !dataDate.IsLocked;
 						dataDate.Versions = API.GetCurveVersions(dataDate.Uri);
@@ -1333,7 +1333,7 @@ namespace ObteTo.Gdm.Ide
 				var curve = Workspace.Models.FindCurve(key.Id);
 				if (curve == null) { return; }
 				// check permission and model type
-				if (PolicyControl.CanUpdate(ModelUri.GetModelUri(curve.Uri)) && Types.GetAccessorType(curve.DataTypeId) != AccessorType.Intraday)
+				if (PolicyControl.CanUpdate(ModelUri.GetModelUri(curve.Uri)))
 				{
 					if (!ManagedAPI.DeleteCurveDates(curve, arrIds)) { return; }
 					// update browser dates
@@ -1625,7 +1625,7 @@ namespace ObteTo.Gdm.Ide
 			if (key.RefType != KeyRefType.MatrixVersions) { return; }
 			var dataDate = Workspace.Models.SelMatrixDate;
 			if (_IdeBrowser.GetSelItem<MatrixVersion>().Status.HasFlag(VersionStatus.Approved)){
-				if (PolicyControl.CanDeleteDataStatus(DataStatus.None)){
+				if (PolicyControl.CanDeleteDataStatus(DataStatus.Unchecked)){
 					var info = new ReasonDialogInfo(ResModule.LoadResString(504, dataDate.Uri), TaskDialogButton.Save | TaskDialogButton.Cancel);
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
@@ -1646,7 +1646,7 @@ namespace ObteTo.Gdm.Ide
 				}
 			}
 			else{
-				if (PolicyControl.CanUpdateDataStatus(DataStatus.None)){
+				if (PolicyControl.CanUpdateDataStatus(DataStatus.Unchecked)){
 					var info = new ReasonDialogInfo(ResModule.LoadResString(504, dataDate.Uri), TaskDialogButton.Save | TaskDialogButton.Cancel);
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
@@ -1717,7 +1717,7 @@ namespace ObteTo.Gdm.Ide
 			if (key.RefType != KeyRefType.MatrixDates && key.RefType != KeyRefType.CompareMatrixDates) { return; }
 			var dataDate = _IdeBrowser.GetSelItem<MatrixDate>();
 			if (dataDate.IsLocked){
-				if (PolicyControl.CanDeleteDataStatus(DataStatus.Checked)){
+				if (PolicyControl.CanDeleteDataStatuses()){
 					var info = new ReasonDialogInfo(ResModule.LoadResString(504, dataDate.Uri), TaskDialogButton.Save | TaskDialogButton.Cancel);
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
@@ -1742,7 +1742,7 @@ namespace ObteTo.Gdm.Ide
 			}
 			else
 			{
-				if (PolicyControl.CanUpdateDataStatus(DataStatus.Checked)){
+				if (PolicyControl.CanUpdateDataStatuses()){
 					var info = new ReasonDialogInfo(ResModule.LoadResString(504, dataDate.Uri), TaskDialogButton.Save | TaskDialogButton.Cancel);
 					info.WindowTitle = "Change Status";
 					info.InstructionText = "Confirm Change Status";
@@ -1751,7 +1751,7 @@ namespace ObteTo.Gdm.Ide
 					if (dialog.Button != TaskDialogButton.Save) { return; }
 					using 	(var wc = new WaitCursor())
 					{
-						if (!API.SetMatrixDateStatus(_IdeBrowser.GetSelUri().SetParameter("ModifiedReason", dialog.Reason), VersionStatus.Checked)) { return; }
+						if (!API.SetMatrixDateStatus(_IdeBrowser.GetSelUri().SetParameter("ModifiedReason", dialog.Reason), VersionStatus.Locked)) { return; }
 						// status changed 
 						dataDate.IsLocked = !dataDate.IsLocked;
 						dataDate.Versions = API.GetMatrixVersions(dataDate.Uri);
@@ -2107,7 +2107,7 @@ namespace ObteTo.Gdm.Ide
 							pv.ValueAsModelUri = Convert.ToString(item.Value);
 							item.Value = pv.Value;
 							break;
-						case BaseType.Constraint:
+						case BaseType.Enumeration:
 							// For a constraint the stored value is the option text, found from the
 							// integer the cell holds.
 							pv.Value = item.EditOptions == null ? e.column.GetItemText(CoreGlobals.ParseInteger(Convert.ToString(item.Value))) : item.EditOptions.GetItemText(CoreGlobals.ParseInteger(Convert.ToString(item.Value)));
@@ -2248,7 +2248,7 @@ namespace ObteTo.Gdm.Ide
 			switch (cmdId)
 			{
 				case CommandIdType.GridAdd:
-					if (Tools.ShowSearchModels(SearchOption.SharedGroupMembers | SearchOption.GlobalGroupMembers | SearchOption.LocalGroupMembers | SearchOption.All, Parent, false) == DialogResult.OK)
+					if (Tools.ShowSearchModels(SearchOption.All, Parent, false) == DialogResult.OK)
 					{
 						if (Tools.SelModels != null && Tools.SelModels.Count > 0)
 						{
@@ -2392,13 +2392,13 @@ namespace ObteTo.Gdm.Ide
 				else
 				{
 					// unauthorized
-					ErrorDialog.Show(GenericError.AccessModelDenied, model.Uri);
+					ErrorDialog.Show(GenericError.AccessDenied, model.Uri);
 				}
 			}
 			else
 			{
 				// unauthorized
-				ErrorDialog.Show(GenericError.AccessModelDenied);
+				ErrorDialog.Show(GenericError.AccessDenied);
 			}
 		}
 
@@ -2466,7 +2466,7 @@ namespace ObteTo.Gdm.Ide
 			if (selGroup.Id == key.Id)
 			{
 				// Same group checks
-				if ((ViewMode == IdeViewMode.DataView && groupModelKind == GroupModelKind.Models) || (ViewMode == IdeViewMode.ModelLinks && groupModelKind == GroupModelKind.Links))
+				if ((ViewMode == IdeViewMode.DataView && groupModelKind == GroupModelKind.GroupModels) || (ViewMode == IdeViewMode.ModelLinks && groupModelKind == GroupModelKind.Constituents))
 				{
 					TaskDialog.Show(ResModule.LoadResString(222), TaskDialogIcon.Information, TaskDialogButton.OK, null, null);
 					return;
@@ -2474,7 +2474,7 @@ namespace ObteTo.Gdm.Ide
 			}
 			// Static groups skip the URI permission check. Other groups need update rights on
 			// their URI.
-			if (Data.SelGroupKind == GroupKind.Static || API.PolicyControl.CanUpdate(selGroup.Uri))
+			if (API.PolicyControl.CanUpdate(selGroup.Uri))
 			{
 				// add link records to database
 				API.AddModelsToGroup(arrIds, selGroup.Id, groupModelKind);
@@ -2482,7 +2482,7 @@ namespace ObteTo.Gdm.Ide
 			else
 			{
 				// unauthorized
-				ErrorDialog.Show(GenericError.AccessGroupDenied, selGroup.Uri);
+				ErrorDialog.Show(GenericError.DeleteDenied, selGroup.Uri);
 			}
 		}
 
@@ -2510,8 +2510,8 @@ namespace ObteTo.Gdm.Ide
 			}
 			// Dynamic groups are defined by a query, so members cannot be added to them by hand.
 			if (targetGroup == null || targetGroup.IsDynamic) { return; }
-			groupModelKind = ViewMode == IdeViewMode.ModelLinks ? GroupModelKind.Links : GroupModelKind.Models;
-			if (Data.GetGroupKind(targetGroup) == GroupKind.Static || API.PolicyControl.CanUpdate(targetGroup.Uri))
+			groupModelKind = ViewMode == IdeViewMode.ModelLinks ? GroupModelKind.Constituents : GroupModelKind.GroupModels;
+			if (API.PolicyControl.CanUpdate(targetGroup.Uri))
 			{
 				if (API.AddModelsToGroup(arrUris, targetGroup.Uri, groupModelKind))
 				{
@@ -2521,7 +2521,7 @@ namespace ObteTo.Gdm.Ide
 			else
 			{
 				// unauthorized
-				ErrorDialog.Show(GenericError.AccessGroupDenied, targetGroup.Uri);
+				ErrorDialog.Show(GenericError.DeleteDenied, targetGroup.Uri);
 			}
 		}
 
@@ -2654,9 +2654,9 @@ namespace ObteTo.Gdm.Ide
 						}
 					}
 					// DataView removes model membership. Every other view removes link membership.
-					var listMode = ViewMode == IdeViewMode.DataView ? GroupModelKind.Models : GroupModelKind.Links;
+					var listMode = ViewMode == IdeViewMode.DataView ? GroupModelKind.GroupModels : GroupModelKind.Constituents;
 					// check permission and group type (adhoc/rules) and remove models from group
-					if (Data.GetGroupKind(delGroup) == GroupKind.Static || API.PolicyControl.CanUpdate(delGroup.Uri))
+					if (API.PolicyControl.CanUpdate(delGroup.Uri))
 					{
 						if (!API.RemoveModelsFromGroup(selModels.GetIds(), index, listMode)) { break; }
 						// remove selected item(s) from browser
@@ -2665,7 +2665,7 @@ namespace ObteTo.Gdm.Ide
 					else
 					{
 						// unauthorized
-						ErrorDialog.Show(GenericError.AccessGroupDenied, delGroup.Uri);
+						ErrorDialog.Show(GenericError.DeleteDenied, delGroup.Uri);
 					}
 					break;
 				default:
@@ -2685,7 +2685,7 @@ namespace ObteTo.Gdm.Ide
 						{
 							if (TaskDialog.Show(ResModule.LoadResString(218, selModels.Count), TaskDialogIcon.WarningShield, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No) { return; }
 							if (!PolicyControl.CanDelete(selModels.GetUris())) {
-								ErrorDialog.Show(GenericError.AccessWriteDenied);
+								ErrorDialog.Show(GenericError.UpdateDenied);
 								return;
 							}
 						}

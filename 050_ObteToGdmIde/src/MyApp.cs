@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.Ide
                     // start-up.
                     IdeRecovery.Current.Register(args);
 
-                    SettingsManager.Initialize(new CustomSettings { VisualTheme = VisualTheme.xtpPaneThemeOffice2016, ColorScheme = ColorScheme.Automatic });
+                    SettingsManager.Initialize(new CustomSettings { VisualTheme = VisualTheme.Colorful, ColorScheme = ColorScheme.Automatic });
 
                     if (!ObteTo.Gdm.Base.CommandLineArgs.Current.IsOff("splash"))
                         ShowSplashScreen();

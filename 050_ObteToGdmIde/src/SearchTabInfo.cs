@@ -71,7 +71,7 @@ namespace ObteTo.Gdm.Ide
         /// unchanged as the SearchBy value.
         /// </summary>
         public SearchTabInfo(string name, ObteTo.Gdm.API.SearchKind searchFor, int searchBy)
-            : this(name, searchFor, searchBy, SearchOption.AllWords | SearchOption.AnyWord, IdeTabOption.None)
+            : this(name, searchFor, searchBy, SearchOption.FullTextSearch, IdeTabOption.None)
         { }
 
         /// <summary>

@@ -214,14 +214,11 @@ namespace ObteTo.Gdm.Ide
                     {
                     // Dual calendars count as quoting calendars. Any base type not named here
                     // appears in neither list.
-                    case CalendarBaseType.Dual:
                     case CalendarBaseType.Quoting:
                         qCals.Add(new ItemData(BaseGlobals.GetDisplayName(cal.Name, cal.Code, "{0} ({1})"), cal.Code));
                         break;
                     case CalendarBaseType.Rollover:
                     case CalendarBaseType.Holiday:
-                    case CalendarBaseType.RolloverDaily:
-                    case CalendarBaseType.SingleContract:
                         // Holiday, daily rollover and single-contract calendars all appear in the
                         // rollover list.
                         rCals.Add(new ItemData(BaseGlobals.GetDisplayName(cal.Name, cal.Code, "{0} ({1})"), cal.Code));

@@ -254,7 +254,7 @@ namespace ObteTo.Gdm.Ide
       WaitCursor.Show();
 
       if ( validate )
-        uris = ModelUri.GetValidUris( base.API.ValidateUris( uris, this.VersionInfo.IsGreaterThanEqualTo( "4.4.4" ) ? ValidationCriteriaOption.Aggressive : ValidationCriteriaOption.Default ) );
+        uris = ModelUri.GetValidUris( base.API.ValidateUris( uris, this.VersionInfo.IsGreaterThanEqualTo( "4.4.4" ) ? ValidationCriteriaOption.None : ValidationCriteriaOption.None ) );
 
       // The uris are enumerated into an array once, so that each of the filters below works on the
       // same list.
@@ -265,7 +265,7 @@ namespace ObteTo.Gdm.Ide
 
       // Curve series and spot curves are drawn in the series chart, so they set the Series flag
       // just like plain series.
-      if ( AddToChart( ModelUri.GetModelUris( uriList, BaseType.CurveSeries, BaseType.SpotCurves ), BaseTypeAttribute.Series ) )
+      if ( AddToChart( ModelUri.GetModelUris( uriList, BaseType.CurveNumericSeries ), BaseTypeAttribute.Series ) )
         type |= BaseTypeAttribute.Series;
 
       if ( AddToChart( ModelUri.GetVectorUris( uriList ), BaseTypeAttribute.Vector ) )
@@ -274,7 +274,7 @@ namespace ObteTo.Gdm.Ide
       if ( AddToChart( ModelUri.GetAggregatedCurveUris( uriList ), BaseTypeAttribute.AggregatedCurve ) )
         type |= BaseTypeAttribute.AggregatedCurve;
 
-      if ( AddToChart( ModelUri.GetModelUris( uriList, BaseType.Curves ), BaseTypeAttribute.Curve ) )
+      if ( AddToChart( ModelUri.GetModelUris( uriList, BaseType.Curve ), BaseTypeAttribute.Curve ) )
         type |= BaseTypeAttribute.Curve;
 
       if ( AddToChart( ModelUri.GetMatrixUris( uriList ), BaseTypeAttribute.Matrix ) )
@@ -303,22 +303,12 @@ namespace ObteTo.Gdm.Ide
 
       switch ( baseType )
       {
-        case BaseType.Curve:
-        case BaseType.SpotRate:
-        case BaseType.DiscountFactor:
-        case BaseType.ForwardRate:
-        case BaseType.ZeroRate:
-
-        case BaseType.Swap:
-        case BaseType.FxNdf:
+        case BaseType.NumericSeries:
+        case BaseType.CurveNumericSeries:
 
           return SeriesDataChart1.AddModels( uriList, false );
 
-        case BaseType.Vector:
-        case BaseType.Seasonal:
-        case BaseType.Average:
-        case BaseType.StdDev:
-        case BaseType.Variance:
+        case BaseType.NumericVector:
 
           return VectorDataChart1.AddModels( uriList, false );
 
@@ -326,7 +316,7 @@ namespace ObteTo.Gdm.Ide
 
           return AggregatedCurveDataChart1.AddModels( uriList, false );
 
-        case BaseType.Curves:
+        case BaseType.Curve:
 
           return CurveDataChart1.AddModels( uriList, false );
 
@@ -334,9 +324,8 @@ namespace ObteTo.Gdm.Ide
 
           return MatrixDataChart1.AddModels( uriList, false );
 
-        case BaseType.CurveFamily:
-        case BaseType.CurveCube:
-        case BaseType.CorrelationTable:
+        case BaseType.Structure:
+        case BaseType.Cube:
 
           return StructureDataChart1.AddModels( uriList, false );
 
@@ -1019,7 +1008,7 @@ namespace ObteTo.Gdm.Ide
       DkPane1.PaintManager.DrawSingleTab = DkPane1.PanesCount > 1;
       switch ( _TabInfo.Layout )
       {
-        case PaneTabLayout.Horizontal:
+        case PaneTabLayout.HorizontalTabs:
 
           // In the Horizontal layout, the Curves pane is docked below Series both before and after
           // the other panes are arranged into auto-hide.
@@ -1037,9 +1026,9 @@ namespace ObteTo.Gdm.Ide
 
           break;
 
-        case PaneTabLayout.Vertical:
+        case PaneTabLayout.VerticalTabs:
 
-          DkPane1.ArrangePanes( new int[] { SeriesDataChartPane, VectorDataChartPane, CurveDataChartPane, AggregatedCurveDataChartPane, MatrixDataChartPane, StructureDataChartPane }, PaneTabLayout.Vertical );
+          DkPane1.ArrangePanes( new int[] { SeriesDataChartPane, VectorDataChartPane, CurveDataChartPane, AggregatedCurveDataChartPane, MatrixDataChartPane, StructureDataChartPane }, PaneTabLayout.VerticalTabs );
 
           break;
 
@@ -1061,7 +1050,7 @@ namespace ObteTo.Gdm.Ide
 
           DkPane1.DockPane( CurveDataChartPane, DockingDirection.DockRightOf, SeriesDataChartPane );
           DkPane1.DockPane( VectorDataChartPane, DockingDirection.DockBottomOf, SeriesDataChartPane );
-          DkPane1.ArrangePanes( new int[] { CurveDataChartPane, AggregatedCurveDataChartPane, MatrixDataChartPane, StructureDataChartPane }, PaneTabLayout.Vertical );
+          DkPane1.ArrangePanes( new int[] { CurveDataChartPane, AggregatedCurveDataChartPane, MatrixDataChartPane, StructureDataChartPane }, PaneTabLayout.VerticalTabs );
 
           break;
 
@@ -1077,7 +1066,7 @@ namespace ObteTo.Gdm.Ide
       DkPane1.SelectPanes( new int[] { StructureDataChartPane, MatrixDataChartPane, AggregatedCurveDataChartPane, CurveDataChartPane, VectorDataChartPane, SeriesDataChartPane } );
       #endregion
 
-      SeriesDataChart1.SetRange( new RangeUri( _TabInfo.SeriesRangeUri, RangeKind.Source ) );
+      SeriesDataChart1.SetRange( new RangeUri( _TabInfo.SeriesRangeUri, RangeKind.Series ) );
       VectorDataChart1.SetRange( new RangeUri( _TabInfo.VectorRangeUri, RangeKind.Vector ) );
 
       this.ResumeLayout();

@@ -73,7 +73,7 @@ namespace ObteTo.Gdm.Ide
             {
                 // Validation is stricter or looser depending on the host version: from 4.4.4
                 // onwards all process streams are accepted, and before that only inputs.
-                uris = ObteTo.Gdm.API.ModelUri.GetValidUris(API.ValidateUris(uris, VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.AllProcessSteams : ValidationCriteriaOption.Inputs));
+                uris = ObteTo.Gdm.API.ModelUri.GetValidUris(API.ValidateUris(uris, VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.None : (ValidationCriteriaOption.CurveInputs | ValidationCriteriaOption.MatrixInputs)));
             }
 
             // Materialised once because every classifier below enumerates the same set; a lazy
@@ -84,12 +84,6 @@ namespace ObteTo.Gdm.Ide
                 retval |= BaseTypeAttribute.Series;
             }
 
-            // Process flows and titles are treated as series, so they also land in the series
-            // chart and set the Series flag.
-            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetModelUris(uriArray, BaseType.ProcessFlow, BaseType.ProcessTitle), BaseTypeAttribute.Series))
-            {
-                retval |= BaseTypeAttribute.Series;
-            }
 
             if (AddToChart(ObteTo.Gdm.API.ModelUri.GetVectorUris(uriArray), BaseTypeAttribute.Vector))
             {
@@ -101,7 +95,7 @@ namespace ObteTo.Gdm.Ide
                 retval |= BaseTypeAttribute.AggregatedCurve;
             }
 
-            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetModelUris(uriArray, BaseType.IndividualCurve), BaseTypeAttribute.Curve))
+            if (AddToChart(ObteTo.Gdm.API.ModelUri.GetModelUris(uriArray, BaseType.Curve), BaseTypeAttribute.Curve))
             {
                 retval |= BaseTypeAttribute.Curve;
             }
@@ -141,34 +135,22 @@ namespace ObteTo.Gdm.Ide
 
             switch (baseType)
             {
-                case BaseType.Series:
-                case BaseType.TimeSeries:
-                case BaseType.IrregularTimeSeries:
-                case BaseType.PeriodicSeries:
-                case BaseType.SummarySeries:
-                case BaseType.ProcessFlow:
-                case BaseType.ProcessTitle:
+                case BaseType.NumericSeries:
                     return SeriesDataChart1.AddModels(uriArray);
 
-                case BaseType.Vector:
-                case BaseType.ParetoVector:
-                case BaseType.SpectralVector:
-                case BaseType.ShockResponseSpectraVector:
-                case BaseType.FrequencyResponseVector:
+                case BaseType.NumericVector:
                     return VectorDataChart1.AddModels(uriArray);
 
                 case BaseType.AggregatedCurve:
                     return AggregatedCurveDataChart1.AddModels(uriArray);
 
-                case BaseType.IndividualCurve:
+                case BaseType.Curve:
                     return CurveDataChart1.AddModels(uriArray);
 
                 case BaseType.Matrix:
                     return MatrixDataChart1.AddModels(uriArray);
 
-                case BaseType.BlockStructure:
-                case BaseType.SegmentStructure:
-                case BaseType.FlexibleStructure:
+                case BaseType.Structure:
                     return StructureDataChart1.AddModels(uriArray);
 
                 default:
@@ -712,8 +694,8 @@ namespace ObteTo.Gdm.Ide
 
             // Each saved range URI is restored with its own kind: observation for series,
             // frequency for vectors.
-            SeriesDataChart1.SetRange(new RangeUri(_TabInfo.SeriesRangeUri, RangeKind.Observation));
-            VectorDataChart1.SetRange(new RangeUri(_TabInfo.VectorRangeUri, RangeKind.Frequency));
+            SeriesDataChart1.SetRange(new RangeUri(_TabInfo.SeriesRangeUri, RangeKind.Series));
+            VectorDataChart1.SetRange(new RangeUri(_TabInfo.VectorRangeUri, RangeKind.Vector));
             ResumeLayout();
 
             // Registers the commands this tab answers; it should stay in step with the ids in the

@@ -230,7 +230,7 @@ namespace ObteTo.Gdm.Ide
             _ModelMngr = new ModelManager(this, _IdeBrowser);
             ((IHandler)_ModelMngr).Initialize(this.IdeCom, this.IdeApp);
 
-            _SearchInfo = new SearchBarInfo(SearchKind.SearchBySubject, (int)fpMenus.ShIdeFindSubj, SearchOption.ContainsLogic);
+            _SearchInfo = new SearchBarInfo(SearchKind.SearchBySubject, (int)fpMenus.ShIdeFindSubj, SearchOption.Expression);
 
             // These subscriptions come after _IdeBrowser.Initialize, so events raised during that
             // call are not delivered to this form.

@@ -765,7 +765,7 @@ namespace ObteTo.Gdm.Ide
 
 				// Header and non-body clicks start from the default column menu options. The sort
 				// option is then removed for node kinds whose list order should not be changed.
-				ColumnMenuOption _SelectFlags = ColumnMenuOption.Default;
+				ColumnMenuOption _SelectFlags = ColumnMenuOption.All;
 
 				switch (_KeyInfo.RefType)
 				{
@@ -779,7 +779,7 @@ namespace ObteTo.Gdm.Ide
 					case KeyRefType.CopyInstrFavs:
 						// These node kinds list models in a fixed order, so the sort item is
 						// removed from the column menu.
-						_SelectFlags &= ~ColumnMenuOption.SortItems;
+						_SelectFlags &= ~ColumnMenuOption.SortOrder;
 						break;
 					
 					case KeyRefType.ProfileFamFavsFolder:
@@ -790,7 +790,7 @@ namespace ObteTo.Gdm.Ide
 						// disabled. Other Ids keep the default options.
 						if (_KeyInfo.Id > 0)
 						{
-							_SelectFlags &= ~ColumnMenuOption.SortItems;
+							_SelectFlags &= ~ColumnMenuOption.SortOrder;
 						}
 						break;
 					
@@ -798,7 +798,7 @@ namespace ObteTo.Gdm.Ide
 						// While _SearchInfo.Status is set, search results cannot be re-sorted.
 						if (_SearchInfo.Status)
 						{
-							_SelectFlags &= ~ColumnMenuOption.SortItems;
+							_SelectFlags &= ~ColumnMenuOption.SortOrder;
 						}
 						break;
 				}
@@ -812,13 +812,13 @@ namespace ObteTo.Gdm.Ide
 					// change.
 					case ColumnMenuOption.Auto:
 						_IdeBrowser.ResetSortOrder();
-						if (_SelectFlags.HasFlag(ColumnMenuOption.Sort))
+						if (_SelectFlags.HasFlag(ColumnMenuOption.Sorting))
 						{
 							BrowseModels(false);
 						}
 						break;
 					
-					case ColumnMenuOption.Sort:
+					case ColumnMenuOption.Sorting:
 						// The list is reloaded only when the user confirms the sort dialog.
 						// Cancelling leaves the current order and contents as they are.
 						if (_IdeBrowser.ShowSelectSortOrder() == DialogResult.OK)

@@ -208,14 +208,8 @@ namespace ObteTo.Gdm.Ide
                         case KeyRefType.GroupKind:
                             switch (key.Id)
                             {
-                                // The node Id selects the group kind: -2 opens drivers, -1 opens
-                                // excluded, and any other Id opens a plain group.
-                                case -2:
-                                    SelectGroup(((IReportRecord)e.row.Record).Tag as GroupInfo, GroupKind.Drivers);
-                                    break;
-                                case -1:
-                                    SelectGroup(((IReportRecord)e.row.Record).Tag as GroupInfo, GroupKind.Excluded);
-                                    break;
+                                // Drivers (-2) and excluded (-1) have no group kind on the server,
+                                // so every node opens its group under its own kind.
                                 default:
                                     SelectGroup(((IReportRecord)e.row.Record).Tag as GroupInfo);
                                     break;

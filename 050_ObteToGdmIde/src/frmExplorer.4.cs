@@ -96,7 +96,7 @@ namespace ObteTo.Gdm.Ide
 			var ni = IdeFolders.SelNodeInfo;
 			// Only a chart-definition import while a plugins group is selected can change what is
 			// shown; any other import does not reload.
-			if (tf == TransformFormat.ChartDefinition && ni.RefType == KeyRefType.PluginsGroup)
+			if (tf == TransformFormat.GDMXGDAPP && ni.RefType == KeyRefType.PluginsGroup)
 			{
 				switch(ni.Code)
 				{
@@ -365,10 +365,10 @@ namespace ObteTo.Gdm.Ide
 						switch (_ViewMode)
 						{
 							case IdeViewMode.Properties:
-								_IdeBrowser.ShowModels(Data.GlobalGroups.FindChild(ki.Id), GroupModelKind.Models);
+								_IdeBrowser.ShowModels(Data.GlobalGroups.FindChild(ki.Id), GroupModelKind.GroupModels);
 								break;
 							case IdeViewMode.VersionBrowser:
-								_IdeBrowser.ShowModels(Data.GlobalGroups.FindChild(ki.Id), GroupModelKind.Profiles);
+								_IdeBrowser.ShowModels(Data.GlobalGroups.FindChild(ki.Id), GroupModelKind.Constituents);
 								break;
 							case IdeViewMode.ViewEvents:
 								_ModelMngr.SelEvents = API.GetEvents(ki.Id, OriginKind.Group);
@@ -387,10 +387,10 @@ namespace ObteTo.Gdm.Ide
 						switch (_ViewMode)
 						{
 							case IdeViewMode.Properties:
-								_IdeBrowser.ShowModels(Data.LocalGroups.FindChild(ki.Id), GroupModelKind.Models);
+								_IdeBrowser.ShowModels(Data.LocalGroups.FindChild(ki.Id), GroupModelKind.GroupModels);
 								break;
 							case IdeViewMode.VersionBrowser:
-								_IdeBrowser.ShowModels(Data.LocalGroups.FindChild(ki.Id), GroupModelKind.Profiles);
+								_IdeBrowser.ShowModels(Data.LocalGroups.FindChild(ki.Id), GroupModelKind.Constituents);
 								break;
 							case IdeViewMode.ViewEvents:
 								_ModelMngr.SelEvents = API.GetEvents(ki.Id, OriginKind.Group);
@@ -409,10 +409,10 @@ namespace ObteTo.Gdm.Ide
 						switch (_ViewMode)
 						{
 							case IdeViewMode.Properties:
-								_IdeBrowser.ShowModels(Data.SharedGroups.FindChild(ki.Id), GroupModelKind.Models);
+								_IdeBrowser.ShowModels(Data.SharedGroups.FindChild(ki.Id), GroupModelKind.GroupModels);
 								break;
 							case IdeViewMode.VersionBrowser:
-								_IdeBrowser.ShowModels(Data.SharedGroups.FindChild(ki.Id), GroupModelKind.Profiles);
+								_IdeBrowser.ShowModels(Data.SharedGroups.FindChild(ki.Id), GroupModelKind.Constituents);
 								break;
 							case IdeViewMode.ViewEvents:
 								_ModelMngr.SelEvents = API.GetEvents(ki.Id, OriginKind.Group);

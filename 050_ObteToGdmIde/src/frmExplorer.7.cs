@@ -170,18 +170,12 @@ namespace ObteTo.Gdm.Ide
             if (validate)
             {
                 uris = ModelUri.GetValidUris(API.ValidateUris(uris,
-                    VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.Extended : ValidationCriteriaOption.None));
+                    VersionInfo.IsGreaterThanEqualTo("4.4.4") ? ValidationCriteriaOption.None : ValidationCriteriaOption.None));
             }
 
             var modelUris = uris.ToArray();
 
             if (AddToChart(ModelUri.GetSeriesUris(modelUris), BaseTypeAttribute.Series))
-            {
-                type |= BaseTypeAttribute.Series;
-            }
-
-            if (AddToChart(ModelUri.GetModelUris(modelUris, ObteTo.Gdm.Base.BaseType.Spread, ObteTo.Gdm.Base.BaseType.FxCrossRate),
-                            BaseTypeAttribute.Series))
             {
                 type |= BaseTypeAttribute.Series;
             }
@@ -230,20 +224,10 @@ namespace ObteTo.Gdm.Ide
 
             switch (baseType)
             {
-                case ObteTo.Gdm.Base.BaseType.DailyBreak:
-                case ObteTo.Gdm.Base.BaseType.Series:
-                case ObteTo.Gdm.Base.BaseType.Item:
-                case ObteTo.Gdm.Base.BaseType.Asset:
-                case ObteTo.Gdm.Base.BaseType.Index:
-                case ObteTo.Gdm.Base.BaseType.CurveSeries:
-                case ObteTo.Gdm.Base.BaseType.CurvePoint:
+                case ObteTo.Gdm.Base.BaseType.NumericSeries:
+                case ObteTo.Gdm.Base.BaseType.CurveNumericSeries:
                     return SeriesDataChart1.AddModels(array, false);
 
-                case ObteTo.Gdm.Base.BaseType.Volatility:
-                case ObteTo.Gdm.Base.BaseType.InterestRateVolatility:
-                case ObteTo.Gdm.Base.BaseType.InterestRateVolatilityAtm:
-                case ObteTo.Gdm.Base.BaseType.InterestRateVolatilitySabr:
-                case ObteTo.Gdm.Base.BaseType.FxVolatility:
                     return VectorDataChart1.AddModels(array, false);
 
                 case ObteTo.Gdm.Base.BaseType.AggregatedCurve:
@@ -252,12 +236,8 @@ namespace ObteTo.Gdm.Ide
                 case ObteTo.Gdm.Base.BaseType.Curve:
                     return CurveDataChart1.AddModels(array, false);
 
-                case ObteTo.Gdm.Base.BaseType.VolatilitySurface:
                     return MatrixDataChart1.AddModels(array, false);
 
-                case ObteTo.Gdm.Base.BaseType.InterestRateCurve:
-                case ObteTo.Gdm.Base.BaseType.FxCurve:
-                case ObteTo.Gdm.Base.BaseType.BasisCurve:
                     return StructureDataChart1.AddModels(array, false);
             }
 
@@ -343,7 +323,7 @@ namespace ObteTo.Gdm.Ide
 
                 case KeyRefType.VolatilitySurfaceTenorVersionHistory:
                     if (AddToChart(_IdeBrowser.GetSelMatrixVersionUris(ObteTo.Gdm.Base.TriState.True),
-                                    ObteTo.Gdm.Base.BaseType.VolatilitySurface))
+                                    ObteTo.Gdm.Base.BaseType.Matrix))
                     {
                         ActivateChartTab(BaseTypeAttribute.Matrix);
                     }
@@ -355,7 +335,7 @@ namespace ObteTo.Gdm.Ide
 
                 case KeyRefType.VolatilitySurfaceStrikeVersionHistory:
                     if (AddToChart(_IdeBrowser.GetSelMatrixTenorVersionUris(ObteTo.Gdm.Base.TriState.True),
-                                    ObteTo.Gdm.Base.BaseType.DailyBreak))
+                                    ObteTo.Gdm.Base.BaseType.NumericSeries))
                     {
                         ActivateChartTab(BaseTypeAttribute.Series);
                     }
@@ -376,7 +356,7 @@ namespace ObteTo.Gdm.Ide
 
                 case KeyRefType.OptionVersionHistory:
                     if (AddToChart(_IdeBrowser.GetSelOptionVersionUris(ObteTo.Gdm.Base.TriState.True),
-                                    ObteTo.Gdm.Base.BaseType.InterestRateCurve))
+                                    ObteTo.Gdm.Base.BaseType.Structure))
                     {
                         ActivateChartTab(BaseTypeAttribute.Structure);
                     }
@@ -388,7 +368,7 @@ namespace ObteTo.Gdm.Ide
 
                 case KeyRefType.OptionTenorVersionHistory:
                     if (AddToChart(_IdeBrowser.GetSelOptionTenorVersionUris(ObteTo.Gdm.Base.TriState.True),
-                                    ObteTo.Gdm.Base.BaseType.DailyBreak))
+                                    ObteTo.Gdm.Base.BaseType.NumericSeries))
                     {
                         ActivateChartTab(BaseTypeAttribute.Series);
                     }
@@ -401,7 +381,7 @@ namespace ObteTo.Gdm.Ide
 
                 case KeyRefType.VolatilitySurfaceStrikeTenorGroupVersionHistory:
                     if (AddToChart(_IdeBrowser.GetSelStructureVersionUris(ObteTo.Gdm.Base.TriState.True),
-                                    ObteTo.Gdm.Base.BaseType.FxCurve))
+                                    ObteTo.Gdm.Base.BaseType.Structure))
                     {
                         ActivateChartTab(BaseTypeAttribute.Structure);
                     }
@@ -523,7 +503,7 @@ namespace ObteTo.Gdm.Ide
             _SearchInfo.Criteria = SearchBar.GetCriteria(_SearchInfo);
             _SearchInfo.Status = true;
 
-            if (_SearchInfo.SearchMode == SearchOption.NewSearch)
+            if (_SearchInfo.SearchMode == SearchOption.Search)
             {
                 SearchBar.AddSearchExp();
             }
@@ -558,7 +538,7 @@ namespace ObteTo.Gdm.Ide
                 _SearchInfo.SearchFor = newTag;
                 SearchBar.SetSearchByList(newTag);
                 _SearchInfo.SearchBy = SearchBar.SelSearchByData;
-                _SearchInfo.SearchMode = SearchOption.NewSearch;
+                _SearchInfo.SearchMode = SearchOption.Search;
                 SearchBar.HideOptions();
 
                 KeyInfo nodeInfo = Folders.SelNodeInfo;
@@ -620,7 +600,7 @@ namespace ObteTo.Gdm.Ide
 
             if (_SearchInfo.SearchFor == SearchKind.Models)
             {
-                if (_SearchInfo.SearchMode == SearchOption.NewSearch &&
+                if (_SearchInfo.SearchMode == SearchOption.Search &&
                     (_SearchBy == 1217 || _SearchBy == 1229))
                 {
                     SearchBar.SelectSearchByItem(1203);
@@ -629,10 +609,9 @@ namespace ObteTo.Gdm.Ide
 
                 if (_SearchInfo.SearchBy == 1217 || _SearchInfo.SearchBy == 1229)
                 {
-                    if (_SearchInfo.SearchMode != SearchOption.ContainsAny &&
-                        _SearchInfo.SearchMode != SearchOption.ContainsOthers)
+                    if (_SearchInfo.SearchMode != SearchOption.ContainsView)
                     {
-                        _SearchInfo.SearchMode = SearchOption.ContainsAny;
+                        _SearchInfo.SearchMode = SearchOption.ContainsView;
                     }
                 }
 

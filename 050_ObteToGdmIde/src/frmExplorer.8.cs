@@ -748,7 +748,7 @@ namespace ObteTo.Gdm.Ide
                                         // search targets models, versions, properties or property
                                         // values.
                                         ObteTo.Gdm.API.SearchKind searchFor = _SearchInfo.SearchFor;
-                                        if (searchFor == ObteTo.Gdm.API.SearchKind.Models || searchFor == ObteTo.Gdm.API.SearchKind.Version || searchFor == ObteTo.Gdm.API.SearchKind.Property || searchFor == ObteTo.Gdm.API.SearchKind.PropertyValue)
+                                        if (searchFor == ObteTo.Gdm.API.SearchKind.Models || searchFor == ObteTo.Gdm.API.SearchKind.Version || searchFor == ObteTo.Gdm.API.SearchKind.ModelProperties || searchFor == ObteTo.Gdm.API.SearchKind.PropertyValue)
                                         {
                                             e.Enabled = _IdeBrowser.SelRowsSize > 0;
                                             break;

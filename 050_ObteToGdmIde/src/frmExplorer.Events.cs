@@ -176,20 +176,15 @@ namespace ObteTo.Gdm.Ide
                     break;
 
                 case Cb.SearchTypeMulti:
-                    if (_SearchInfo.SearchMode != SearchOption.MultiMatch)
+                    if (_SearchInfo.SearchMode != SearchOption.QualifiedMatch)
                     {
-                        _SearchInfo.SearchMode = SearchOption.MultiMatch;
+                        _SearchInfo.SearchMode = SearchOption.QualifiedMatch;
                         SetNewCriteria();
                     }
                     e.Handled = true;
                     break;
 
                 case Cb.SearchTypeWildcard:
-                    if (_SearchInfo.SearchMode != SearchOption.Wildcard)
-                    {
-                        _SearchInfo.SearchMode = SearchOption.Wildcard;
-                        SetNewCriteria();
-                    }
                     e.Handled = true;
                     break;
 
@@ -1127,7 +1122,7 @@ namespace ObteTo.Gdm.Ide
                             switch (selInfo.RefType)
                             {
                                 case KeyRefType.ExportBook:
-                                    MyApp.IdeManager.ExportData(_IdeBrowser.GetSelItems<API.DataSupplier>(TriState.True).GetUris(), TransformFormat.Batch);
+                                    MyApp.IdeManager.ExportData(_IdeBrowser.GetSelItems<API.DataSupplier>(TriState.True).GetUris(), TransformFormat.GDMXGD21);
                                     e.Handled = true;
                                     break;
 
@@ -1139,7 +1134,7 @@ namespace ObteTo.Gdm.Ide
                                         case "528":
                                         case "527":
                                             // Export saved folder to XBL file(s)
-                                            MyApp.IdeManager.ExportData(GetSavedFolderUris(), TransformFormat.Workspace);
+                                            MyApp.IdeManager.ExportData(GetSavedFolderUris(), TransformFormat.GDMXGDAPP);
                                             e.Handled = true;
                                             break;
                                     }

@@ -304,6 +304,9 @@ namespace ObteTo.Gdm.Ide {
                 this._SelNode = info;
         }
 
+        /// <summary>Selects a group's node under the tree of its own kind (private, shared or global).</summary>
+        private void SelectGroup(API.GroupInfo group) => SelectGroup(group, group == null ? ObteTo.Gdm.API.GroupKind.None : Data.GetGroupKind(group));
+
         private void SelectGroup(API.GroupInfo group, ObteTo.Gdm.API.GroupKind kind)
         {
             if (group == null)

@@ -45,14 +45,14 @@ namespace ObteTo.Gdm.Ide
 				// Saving a transform needs two update rights: one for scripting templates in
 				// general and one for this transform's own Uri. Either refusal stops the save
 				// before any dialog is shown.
-				if (!PolicyControl.CanUpdate(MetaType.ScriptingTemplate))
+				if (!PolicyControl.CanUpdate(MetaType.Transforms))
 				{
-					ErrorDialog.Show(GenericError.NoUpdatePermission);
+					ErrorDialog.Show(GenericError.UpdateDenied);
 					return false;
 				}
 				if (!PolicyControl.CanUpdate(_TabInfo.Transform.Uri))
 				{
-					ErrorDialog.Show(GenericError.NoUpdatePermission, _TabInfo.Transform.Uri);
+					ErrorDialog.Show(GenericError.UpdateDenied, _TabInfo.Transform.Uri);
 					return false;
 				}
 				// Work on a clone so that a cancelled dialog or a failed update leaves the tab's

@@ -468,7 +468,7 @@ namespace ObteTo.Gdm.Ide
 
             if (!PolicyControl.CanUpdate(_Formula.Uri))
             {
-                ErrorDialog.Show(GenericError.PermissionDenied, _Formula.Uri);
+                ErrorDialog.Show(GenericError.UpdateDenied, _Formula.Uri);
                 return false;
             }
 
@@ -1210,7 +1210,7 @@ namespace ObteTo.Gdm.Ide
         {
             if (!PolicyControl.CanUpdate(_Formula.Uri))
             {
-                ErrorDialog.Show(GenericError.PermissionDenied);
+                ErrorDialog.Show(GenericError.UpdateDenied);
                 return false;
             }
 
@@ -1783,7 +1783,7 @@ namespace ObteTo.Gdm.Ide
             {
                 // The column chooser here leaves out the grouping options.
                 Dialogs.ShowSelectColumns(rptResults,
-                    ColumnMenuOption.All & ~(ColumnMenuOption.Group | ColumnMenuOption.ShowGroupBy));
+                    ColumnMenuOption.All & ~(ColumnMenuOption.Grouping | ColumnMenuOption.ToggleGroups));
             }
         }
 
@@ -2633,7 +2633,7 @@ namespace ObteTo.Gdm.Ide
             rptResults.Columns.Add(0, "Icon", (int) ShellIcon.Blank, string.Empty, ReportColumnOption.ItemFocusable);
             rptResults.Columns.Add(1, "Label", 100, ReportColumnOption.Text | ReportColumnOption.Resizable |
                                                     ReportColumnOption.Groupable | ReportColumnOption.Draggable |
-                                                    ReportColumnOption.ItemFocusable | ReportColumnOption.TreeDisplay);
+                                                    ReportColumnOption.ItemFocusable | ReportColumnOption.TreeColumn);
             rptResults.Columns.Add(2, "Value", 100, ReportColumnOption.Text | ReportColumnOption.Resizable |
                                                     ReportColumnOption.Sortable | ReportColumnOption.Groupable |
                                                     ReportColumnOption.Draggable | ReportColumnOption.ItemFocusable);

@@ -94,7 +94,7 @@ namespace ObteTo.Gdm.Ide
 
 		private void ShowSearch()
 		{
-			if (MyApp.Tools.ShowSearchModels(SearchOption.GdmModels | SearchOption.SharePoint | SearchOption.HISTTar | SearchOption.Multiple, null, false) != System.Windows.Forms.DialogResult.OK)
+			if (MyApp.Tools.ShowSearchModels(SearchOption.SearchByModels | SearchOption.MultiSelect, null, false) != System.Windows.Forms.DialogResult.OK)
 				return;
 
 			switch (_SelKind)

@@ -379,7 +379,7 @@ namespace ObteTo.Gdm.Ide
                     // and the folders tree is rooted at the workspace. LParam must be a bool, or
                     // the cast throws.
                     if (Workspace.Models.Synchronize(e.WParam as Models, (bool)e.LParam)
-                        && Folders.RootNodeRefType == MetaType.Workspace)
+                        && Folders.RootNodeRefType == KeyRefType.Workspace)
                         Folders.RaiseOnAfterSelect();
                     break;
                 case IdeMsg.FlagRefresh:
@@ -618,7 +618,7 @@ namespace ObteTo.Gdm.Ide
             // Plugins get the command only when no IDE form handled it, no MDI child is active,
             // and a plugin registered that action id. The MdiForm bit is read from e.State, which
             // the SendIdeMessage call above received together with the current flags.
-            if (!e.Handled && !e.State.HasFlag(IdeCmdActionState.MdiForm) && _Plugins.HasAction(e.CmdId))
+            if (!e.Handled && !e.State.HasFlag(IdeCmdActionState.Active) && _Plugins.HasAction(e.CmdId))
                 _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.TaskExecute, e));
         }
 
@@ -627,7 +627,7 @@ namespace ObteTo.Gdm.Ide
             SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.TaskUpdate, e), e.State, e.Flags);
             // Update uses the flags already on the event (e.Flags) rather than fresh ones, but
             // otherwise applies the same rule for passing to plugins as Execute.
-            if (!e.Handled && !e.State.HasFlag(IdeCmdActionState.MdiForm) && _Plugins.HasAction(e.CmdId))
+            if (!e.Handled && !e.State.HasFlag(IdeCmdActionState.Active) && _Plugins.HasAction(e.CmdId))
                 _Plugins.SendIdeMessage(sender, new IdeMsgEventArgs(IdeMsg.TaskUpdate, e));
         }
         #endregion
@@ -672,7 +672,7 @@ namespace ObteTo.Gdm.Ide
                 catch { }
             }
 
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.TabAction, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.MenuTab, e));
         }
 
         private void IdeMenus_Popup(object sender, IdeMenuPopupEventArgs e)
@@ -682,7 +682,7 @@ namespace ObteTo.Gdm.Ide
 
         private void IdeMenus_Notify(object sender, IdeMenuNotifyEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.MenuStatus, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.MenuNotify, e));
         }
 
         private void IdeMenus_StatusPaneClick(object sender, IdeStatusPaneEventArgs e)
@@ -827,7 +827,7 @@ namespace ObteTo.Gdm.Ide
                     else
                     {
                         SearchBar.Show();
-                        if (SearchBar.SearchMode != SearchOption.Formula)
+                        if (SearchBar.SearchMode != SearchOption.Formulas)
                             Panes.ShowSearchPane();
                     }
                     e.Handled = true;
@@ -1428,7 +1428,7 @@ namespace ObteTo.Gdm.Ide
             // Test or update server uri?
             if (e.Testing)
             {
-                e.UpdateUri = e.ServerUri.Clone(ServerCloneOption.All);
+                e.UpdateUri = e.ServerUri.Clone(ServerCloneOption.None);
                 e.UpdateUri.ClientName = name;
                 e.UpdateUri.ClientVersion = version;
                 e.Update = true;
@@ -1447,28 +1447,18 @@ namespace ObteTo.Gdm.Ide
             if (_IdeAppImpl.PerformLoginTasks(uri, e, out LoginOption options))
             {
                 // Reauthenticate
-                if (options.HasFlag(LoginOption.PasswordExpiredReconnect) && e.Update && e.UpdateUri != null)
+                if (options.HasFlag(LoginOption.ChangePasswordAtNextLogon) && e.Update && e.UpdateUri != null)
                 {
-                    TaskDialog.Show("Change Password", ResModule.LoadResString(448), TaskDialogIcon.Password); // Reconnecting...
+                    TaskDialog.Show("Change Password", ResModule.LoadResString(448), TaskDialogIcon.ShieldSuccessGreenBar); // Reconnecting...
                     uri.Password = e.UpdateUri.Password;
                 }
                 WaitCursor.Show();
 
-                // Redirect
-                uri.Options |= ServerOption.SubscribeRedirect;
                 SetStatusText((GroupPolicies.HideServerUrls)
                     ? "Connecting: " + uri.Name
                     : "Connecting: " + uri.Name + " (" + uri.GetUri(false) + ")");
                 Connect(uri);
                 ClearStatusText();
-            }
-            else if (options.HasFlag(LoginOption.ServerUnreachable))
-            {
-                TaskDialog.Show(ResModule.LoadResString(507), TaskDialogIcon.Error);
-            }
-            else if (options.HasFlag(LoginOption.RegistrationExpired))
-            {
-                TaskDialog.Show(ResModule.LoadResString(449), TaskDialogIcon.Error);
             }
 
             e.Cancel = true;
@@ -1558,7 +1548,7 @@ namespace ObteTo.Gdm.Ide
 
                 // A true result means the user pressed Cancel in the save dialog, so disconnecting
                 // stops with nothing torn down.
-                if (SaveChangedForms(TriState.IndeterminateValue))
+                if (SaveChangedForms(TriState.True))
                     return false;
 
                 // Before dispose tasks - to allow for disconnection cleanup - Plugins
@@ -1689,7 +1679,7 @@ namespace ObteTo.Gdm.Ide
         private void CloseAll()
         {
             // A true result means the user cancelled, so no forms are closed.
-            if (SaveChangedForms(TriState.IndeterminateFalse))
+            if (SaveChangedForms(TriState.Default))
                 return;
 
             // Preserve node critical info, whilst closing the forms.
@@ -2132,7 +2122,7 @@ namespace ObteTo.Gdm.Ide
                     flags |= IdeCmdActionState.Server;
                 // Indicate MDI child state
                 if (ActiveMdiChild != null)
-                    flags |= IdeCmdActionState.MdiForm;
+                    flags |= IdeCmdActionState.Active;
                 // Indicate application state
                 if (Focused)
                     flags |= IdeCmdActionState.AppActive;
@@ -2208,10 +2198,10 @@ namespace ObteTo.Gdm.Ide
             // WM_CLOSE
             if (m.Msg == 0x0010)
             {
-                // TriState.IndeterminateFalse is passed here and in CloseAll, while Disconnect
+                // TriState.Default is passed here and in CloseAll, while Disconnect
                 // passes IndeterminateValue; the value decides which changed forms Windows treats
                 // as needing a prompt.
-                if (SaveChangedForms(TriState.IndeterminateFalse))
+                if (SaveChangedForms(TriState.Default))
                     return;
                 IdeAppEvents.RaiseOnClosing();
                 Shutdown();

@@ -45,7 +45,7 @@ internal class frmSearchOptions : Form
         SearchOptions1.Location = new Point(0, 0);
         SearchOptions1.MinimumSize = new Size(125, 340);
         SearchOptions1.Name = "SearchOptions1";
-        SearchOptions1.Options = SearchOption.Related;
+        SearchOptions1.Options = SearchOption.LinkAccess;
         SearchOptions1.Size = new Size(230, 769);
         SearchOptions1.TabIndex = 2;
         AutoScaleDimensions = new SizeF(6F, 13F);

@@ -212,7 +212,7 @@ namespace ObteTo.Gdm.Ide
                     // first.
                     RibbonBar = CommandBars.AddRibbonBar("Ribbon",
                         RibbonBarOption.ShowQuickAccess | RibbonBarOption.AllowMinimize | RibbonBarOption.ShowExpandButton |
-                        RibbonBarOption.ShowHelpButton | RibbonBarOption.FrameTheme);
+                        RibbonBarOption.ShowHelpButton | RibbonBarOption.EnableFrameTheme);
                     // In the ribbon layout the theme is applied after the ribbon exists. The
                     // toolbar layout applies it before any toolbar is added.
                     UpdateTheme();
@@ -239,16 +239,16 @@ namespace ObteTo.Gdm.Ide
 
                     HomeTab = RibbonBar.AddTab(309, "&Home", RibbonTabOption.None);
 
-                    RibbonGroup grpMain = HomeTab.AddGroup("Workspace", 500, RibbonGroupOption.ControlsCentered);
+                    RibbonGroup grpMain = HomeTab.AddGroup("Workspace", 500, RibbonGroupOption.CenterControls);
                     // The split button's drop-down CommandBar is kept so the entity "New" items
                     // can be added to it after the if/else. Both layouts share that list.
                     FileNewMenu = grpMain.AddEx(XTPControlType.xtpControlSplitButtonPopup, 500).CommandBar;
                     grpMain.AddEx(XTPControlType.xtpControlButton, 523,
                         CommandBarControlOption.Tear);
                     grpMain.AddEx(XTPControlType.xtpControlButton, 758,
-                        CommandBarControlOption.Tear | CommandBarControlOption.Show | CommandBarControlOption.Place);
-                    grpMain.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.Show | CommandBarControlOption.Place);
-                    grpMain.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.Show | CommandBarControlOption.Place);
+                        CommandBarControlOption.Tear | CommandBarControlOption.Visible | CommandBarControlOption.Place);
+                    grpMain.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.Visible | CommandBarControlOption.Place);
+                    grpMain.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.Visible | CommandBarControlOption.Place);
                     grpMain.AddEx(XTPControlType.xtpControlButton, 509, CommandBarControlOption.Tear);
                     grpMain.AddEx(XTPControlType.xtpControlButton, 508);
                     grpMain.AddEx(XTPControlType.xtpControlButton, 833,
@@ -290,7 +290,7 @@ namespace ObteTo.Gdm.Ide
                     grpResults.AddEx(XTPControlType.xtpControlButton, 977);
                     grpResults.AddEx(XTPControlType.xtpControlButton, 953);
 
-                    RibbonGroup grpReports = HomeTab.AddGroup("Reports", 512, RibbonGroupOption.ControlsCentered);
+                    RibbonGroup grpReports = HomeTab.AddGroup("Reports", 512, RibbonGroupOption.CenterControls);
                     grpReports.AddEx(XTPControlType.xtpControlButton, 512);
                     grpReports.AddEx(XTPControlType.xtpControlButton, 1625);
                     grpReports.AddEx(XTPControlType.xtpControlButton, 1444);
@@ -298,13 +298,13 @@ namespace ObteTo.Gdm.Ide
                         CommandBarControlOption.Tear);
                     grpReports.AddEx(XTPControlType.xtpControlButton, 837);
 
-                    RibbonGroup grpShow = HomeTab.AddGroup("Show", 830, RibbonGroupOption.ControlsCentered);
+                    RibbonGroup grpShow = HomeTab.AddGroup("Show", 830, RibbonGroupOption.CenterControls);
                     grpShow.AddEx(XTPControlType.xtpControlButton, 830);
                     grpShow.AddEx(XTPControlType.xtpControlButton, 831);
 
                     ChartTab = RibbonBar.AddTab(320, "&DataCharts", RibbonTabOption.None);
 
-                    RibbonGroup grpChartMain = ChartTab.AddGroup("Workspace", 523, RibbonGroupOption.ControlsCentered);
+                    RibbonGroup grpChartMain = ChartTab.AddGroup("Workspace", 523, RibbonGroupOption.CenterControls);
                     grpChartMain.AddEx(XTPControlType.xtpControlButton, 523);
                     grpChartMain.AddEx(XTPControlType.xtpControlButton, 1404,
                         CommandBarControlOption.Tear);
@@ -316,7 +316,7 @@ namespace ObteTo.Gdm.Ide
                     grpChartMain.AddEx(XTPControlType.xtpControlButton, 804,
                         CommandBarControlOption.Tear);
 
-                    RibbonGroup grpView3D = ChartTab.AddGroup("View", 1410, RibbonGroupOption.ControlsCentered);
+                    RibbonGroup grpView3D = ChartTab.AddGroup("View", 1410, RibbonGroupOption.CenterControls);
                     // The chart-type and grid-placement drop-downs are filled by DataCharts. This
                     // is why the many chart-type actions near the end of the registration list are
                     // registered without tooltip or description.
@@ -347,15 +347,15 @@ namespace ObteTo.Gdm.Ide
                     // to the ribbon bar itself, not to any tab group.
                     grpChartSettings.AddSpacer(18);
                     RibbonBar.AddEx(XTPControlType.xtpControlButton, 520,
-                        CommandBarControlOption.IconOnly);
+                        CommandBarControlOption.Icon);
                     RibbonBar.AddEx(XTPControlType.xtpControlButton, 518,
-                        CommandBarControlOption.IconOnly);
+                        CommandBarControlOption.Icon);
                     RibbonBar.AddEx(XTPControlType.xtpControlButton, 760,
-                        CommandBarControlOption.IconOnly);
+                        CommandBarControlOption.Icon);
                     // Only Collapse the Ribbon (1858) is placed here, with Show and DontHide.
                     // Expand the Ribbon (1857) is registered but is not placed on any bar.
                     RibbonBar.AddEx(XTPControlType.xtpControlButton, 1858,
-                        CommandBarControlOption.Show | CommandBarControlOption.DontHide);
+                        CommandBarControlOption.Visible | CommandBarControlOption.DontHide);
                     // The trailing spacer is also marked DontHide, so it stays with the collapse
                     // button.
                     RibbonBar.AddSpacer(1, CommandBarControlOption.DontHide);
@@ -366,7 +366,7 @@ namespace ObteTo.Gdm.Ide
 
                     // The Standard and Results toolbars are always visible.
                     StdToolBar = CommandBars.Add("Standard", CommandBarOption.VisibleAlways);
-                    FileNewMenu = StdToolBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 500, CommandBarControlOption.Show | CommandBarControlOption.Place).CommandBar;
+                    FileNewMenu = StdToolBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 500, CommandBarControlOption.Visible | CommandBarControlOption.Place).CommandBar;
                     StdToolBar.AddEx(XTPControlType.xtpControlButton, 523, CommandBarControlOption.Tear);
                     StdToolBar.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.Tear);
                     StdToolBar.AddEx(XTPControlType.xtpControlButton, 539, CommandBarControlOption.Tear);
@@ -374,11 +374,11 @@ namespace ObteTo.Gdm.Ide
                     StdToolBar.AddEx(XTPControlType.xtpControlButton, 759);
                     StdToolBar.AddEx(XTPControlType.xtpControlButton, 509, CommandBarControlOption.Tear);
                     StdToolBar.AddEx(XTPControlType.xtpControlButton, 508);
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.Tear | CommandBarControlOption.IconOnly);
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 752, CommandBarControlOption.IconOnly);
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.IconOnly);
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.IconOnly);
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 755, CommandBarControlOption.IconOnly);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.Tear | CommandBarControlOption.Icon);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 752, CommandBarControlOption.Icon);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.Icon);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.Icon);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 755, CommandBarControlOption.Icon);
                     StdToolBar.AddEx(XTPControlType.xtpControlButton, 1203, CommandBarControlOption.Tear);
                     // This keeps the toolbar layout the same as the ribbon, where 1224 also shows
                     // icon 1200.
@@ -402,13 +402,13 @@ namespace ObteTo.Gdm.Ide
                     {
                         StdToolBar.AddEx(XTPControlType.xtpControlButton, 527, CommandBarControlOption.Tear);
                     }
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 520, CommandBarControlOption.IconOnly);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 520, CommandBarControlOption.Icon);
                     // Add to Chart (523) is placed twice on this toolbar: once with a caption near
                     // the start, and once icon-only with the other item commands at the end.
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 523, CommandBarControlOption.IconOnly);
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 518, CommandBarControlOption.IconOnly);
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.IconOnly);
-                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.IconOnly);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 523, CommandBarControlOption.Icon);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 518, CommandBarControlOption.Icon);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.Icon);
+                    StdToolBar.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.Icon);
 
                     ResultsToolBar = CommandBars.Add("Results", CommandBarOption.VisibleAlways);
                     FilterExp = ResultsToolBar.AddEx(XTPControlType.xtpControlEdit, 961).

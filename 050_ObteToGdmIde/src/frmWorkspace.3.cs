@@ -57,10 +57,10 @@ namespace ObteTo.Gdm.Ide
                 case KeyRefType.KeyRefType_Database:
                     switch (_ViewMode)
                     {
-                        case IdeViewMode.IdeViewMode_All:
+                        case IdeViewMode.All:
                             _ModelMngr.UpdateModel();
                             break;
-                        case IdeViewMode.IdeViewMode_Consolidation:
+                        case IdeViewMode.Consolidation:
                             SelectConsolidatedVersion();
                             break;
                     }
@@ -69,19 +69,19 @@ namespace ObteTo.Gdm.Ide
                 case KeyRefType.KeyRefType_Data:
                     switch (_ViewMode)
                     {
-                        case IdeViewMode.IdeViewMode_All:
+                        case IdeViewMode.All:
                             _ModelMngr.UpdateModelData();
                             break;
-                        case IdeViewMode.IdeViewMode_Consolidation:
+                        case IdeViewMode.Consolidation:
                             SelectConsolidatedVersion();
                             break;
-                        case IdeViewMode.IdeViewMode_Relationship:
+                        case IdeViewMode.Relationship:
                             _ModelMngr.UpdateModelLinks();
                             break;
-                        case IdeViewMode.IdeViewMode_Evolution:
+                        case IdeViewMode.Evolution:
                             _ModelMngr.UpdateEvent();
                             break;
-                        case IdeViewMode.IdeViewMode_Granularity:
+                        case IdeViewMode.Granularity:
                             _ModelMngr.UpdateIdentity();
                             break;
                     }
@@ -90,13 +90,13 @@ namespace ObteTo.Gdm.Ide
                 case KeyRefType.Version:
                     switch (_ViewMode)
                     {
-                        case IdeViewMode.IdeViewMode_All:
+                        case IdeViewMode.All:
                             _ModelMngr.UpdateVersion();
                             break;
-                        case IdeViewMode.IdeViewMode_Evolution:
+                        case IdeViewMode.Evolution:
                             _ModelMngr.UpdateEvent();
                             break;
-                        case IdeViewMode.IdeViewMode_Granularity:
+                        case IdeViewMode.Granularity:
                             _ModelMngr.UpdateIdentity();
                             break;
                     }
@@ -106,26 +106,26 @@ namespace ObteTo.Gdm.Ide
                 case KeyRefType.KeyRefType_Smp:
                     switch (_ViewMode)
                     {
-                        case IdeViewMode.IdeViewMode_All:
+                        case IdeViewMode.All:
                             break;
-                        case IdeViewMode.IdeViewMode_Evolution:
+                        case IdeViewMode.Evolution:
                             _ModelMngr.UpdateEvent();
                             break;
-                        case IdeViewMode.IdeViewMode_Granularity:
+                        case IdeViewMode.Granularity:
                             _ModelMngr.UpdateIdentity();
                             break;
                     }
 
                     break;
                 case KeyRefType.KeyRefType_Metric:
-                    if (_ViewMode == IdeViewMode.IdeViewMode_All)
+                    if (_ViewMode == IdeViewMode.All)
                         _ModelMngr.UpdateTenor();
                     break;
                 case KeyRefType.User:
                 case KeyRefType.Group:
                     // This passes only in the Granularity view. Every other view mode leaves the
                     // switch without opening an editor.
-                    if (_ViewMode == IdeViewMode.IdeViewMode_All || _ViewMode != IdeViewMode.IdeViewMode_Granularity)
+                    if (_ViewMode == IdeViewMode.All || _ViewMode != IdeViewMode.Granularity)
                         break;
                     _ModelMngr.UpdateIdentity();
                     break;
@@ -133,31 +133,31 @@ namespace ObteTo.Gdm.Ide
                 case KeyRefType.KeyRefType_DiagPages:
                     switch (_ViewMode)
                     {
-                        case IdeViewMode.IdeViewMode_All:
+                        case IdeViewMode.All:
                             break;
-                        case IdeViewMode.IdeViewMode_Evolution:
+                        case IdeViewMode.Evolution:
                             _ModelMngr.UpdateEvent();
                             break;
-                        case IdeViewMode.IdeViewMode_Granularity:
+                        case IdeViewMode.Granularity:
                             _ModelMngr.UpdateIdentity();
                             break;
                     }
 
                     break;
                 case KeyRefType.KeyRefType_MatrixVerticalCell:
-                    if (_ViewMode == IdeViewMode.IdeViewMode_All)
+                    if (_ViewMode == IdeViewMode.All)
                         _ModelMngr.UpdateMatrixTenor();
                     break;
                 case KeyRefType.KeyRefType_Diag:
                 case KeyRefType.KeyRefType_DiagShapes:
                     switch (_ViewMode)
                     {
-                        case IdeViewMode.IdeViewMode_All:
+                        case IdeViewMode.All:
                             break;
-                        case IdeViewMode.IdeViewMode_Evolution:
+                        case IdeViewMode.Evolution:
                             _ModelMngr.UpdateEvent();
                             break;
-                        case IdeViewMode.IdeViewMode_Granularity:
+                        case IdeViewMode.Granularity:
                             _ModelMngr.UpdateIdentity();
                             break;
                     }
@@ -165,9 +165,9 @@ namespace ObteTo.Gdm.Ide
                     break;
                 case KeyRefType.KeyRefType_Instr:
                     // Instrument items open only the event editor, and only in the Evolution view.
-                    if (_ViewMode == IdeViewMode.IdeViewMode_All)
+                    if (_ViewMode == IdeViewMode.All)
                         break;
-                    if (_ViewMode == IdeViewMode.IdeViewMode_Evolution)
+                    if (_ViewMode == IdeViewMode.Evolution)
                         _ModelMngr.UpdateEvent();
                     break;
                 default:
@@ -196,7 +196,7 @@ namespace ObteTo.Gdm.Ide
             // minimum height. The splitters are then normalised so the neighbouring panes take up
             // the freed space. This is skipped while no docking panes exist yet.
             if (DkPane3 is null || DkPane3.PanesCount == 0 ||
-                FiltersView1.ViewMode == ObteTo.Gdm.Dialogs.FiltersViewMode.FiltersViewMode_Full)
+                FiltersView1.ViewMode == ObteTo.Gdm.Dialogs.FiltersViewMode.Standard)
                 return;
             (DkPane3.FindPane(452) as IPane).SetHeightLimit(FiltersView1.MinimumSize.Height);
             DkPane3.RecalcLayout();
@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Ide
         private void FiltersView1_ViewChanged(object sender, EventArgs e)
         {
             if (DkPane3 is null || DkPane3.PanesCount == 0 ||
-                FiltersView1.ViewMode != ObteTo.Gdm.Dialogs.FiltersViewMode.FiltersViewMode_Full)
+                FiltersView1.ViewMode != ObteTo.Gdm.Dialogs.FiltersViewMode.Standard)
                 return;
             // Pane 452 is the same pane that is limited in FiltersView1_ViewChanging.
             IPane pane = DkPane3.FindPane(452) as IPane;

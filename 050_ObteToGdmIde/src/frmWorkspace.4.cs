@@ -48,7 +48,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Curve);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
-            case IdeViewMode.userData:
+            case IdeViewMode.UserData:
               this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Curve);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
@@ -72,7 +72,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Matrix);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
-            case IdeViewMode.userData:
+            case IdeViewMode.UserData:
               this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Matrix);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
@@ -94,7 +94,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
             case IdeViewMode.Data:
               this._IdeBrowser.ShowMatrixTenorVersions(Workspace.Models.FindMatrixTenor(selNodeInfo.Id));
               return;
-            case IdeViewMode.userData:
+            case IdeViewMode.UserData:
               this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.MatrixTenor);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
@@ -141,7 +141,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Model);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
-            case IdeViewMode.userData:
+            case IdeViewMode.UserData:
               this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Model);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
@@ -161,7 +161,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Profile);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
-            case IdeViewMode.userData:
+            case IdeViewMode.UserData:
               this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Profile);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
@@ -193,7 +193,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
             case IdeViewMode.Data:
               this._IdeBrowser.ShowTenorVersions(Workspace.Models.FindTenor(selNodeInfo.Id));
               return;
-            case IdeViewMode.userData:
+            case IdeViewMode.UserData:
               this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Tenor);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
@@ -211,7 +211,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
               this._ModelMngr.SelEvents = this.API.GetEvents(selNodeInfo.Id, OriginKind.Option);
               this._IdeBrowser.ShowEvents(this._ModelMngr.SelEvents);
               return;
-            case IdeViewMode.userData:
+            case IdeViewMode.UserData:
               this._ModelMngr.SelIdentities = this.API.GetIdentities(selNodeInfo.Id, OriginKind.Option);
               this._IdeBrowser.ShowIdentities(this._ModelMngr.SelIdentities);
               return;
@@ -405,7 +405,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
         e.Handled = true;
         break;
       case KeyRefType.Model:
-        this._AllowedViews = IdeViewMode.Data | IdeViewMode.Versions | IdeViewMode.Links | IdeViewMode.Events | IdeViewMode.userData | IdeViewMode.AuditInfo;
+        this._AllowedViews = IdeViewMode.Data | IdeViewMode.Versions | IdeViewMode.Links | IdeViewMode.Events | IdeViewMode.UserData | IdeViewMode.AuditInfo;
         this._ViewMode = this._ViewInfo.Model;
         this.SetCaption(nodeInfo);
         this.BrowseModels();
@@ -415,7 +415,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
       case KeyRefType.Matrix:
       case KeyRefType.Option:
       case KeyRefType.Profile:
-        this._AllowedViews = IdeViewMode.Data | IdeViewMode.Events | IdeViewMode.userData | IdeViewMode.AuditInfo;
+        this._AllowedViews = IdeViewMode.Data | IdeViewMode.Events | IdeViewMode.UserData | IdeViewMode.AuditInfo;
         // Curve, matrix, option, profile and structure nodes all start from the mode saved under
         // Profile in _ViewInfo.
         this._ViewMode = this._ViewInfo.Profile;
@@ -474,7 +474,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
         break;
       case KeyRefType.MatrixTenor:
       case KeyRefType.CurveTenor:
-        this._AllowedViews = IdeViewMode.Data | IdeViewMode.userData;
+        this._AllowedViews = IdeViewMode.Data | IdeViewMode.UserData;
         // Here the allowed set is Data | userData, so HasFlag keeps only a mode that holds both
         // flags. userData on its own does not pass and is reset to Data.
         if (!this._ViewMode.HasFlag(this._AllowedViews))

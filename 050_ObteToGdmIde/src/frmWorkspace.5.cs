@@ -559,7 +559,7 @@ namespace ObteTo.Gdm.Ide
                 // From 4.4.4 onward the server validates with versioning in the format, so
                 // versioned addresses pass. Below that the format is checked without versioning.
                 // Only the addresses that pass are kept.
-                uris = ModelUri.GetValidUris( API.ValidateUris( uris, this.VersionInfo.IsGreaterThanEqualTo( "4.4.4" ) ? ValidationCriteriaOption.ValidateFormatWithVersioning : ValidationCriteriaOption.ValidateFormatWithoutVersioning ) );
+                uris = ModelUri.GetValidUris( API.ValidateUris( uris, this.VersionInfo.IsGreaterThanEqualTo( "4.4.4" ) ? ValidationCriteriaOption.DatedVersions : ValidationCriteriaOption.None ) );
             }
 
             // This is materialised once so every kind filter below reads the same list and a lazy
@@ -571,7 +571,7 @@ namespace ObteTo.Gdm.Ide
                 baseTypes |= BaseTypeAttribute.Series;
 
             //Scalars
-            if ( this.AddToChart( ModelUri.GetModelUris( seriesUris, new BaseType[] { BaseType.Identity, BaseType.String } ), BaseTypeAttribute.Series ) )
+            if ( this.AddToChart( ModelUri.GetModelUris( seriesUris, new BaseType[] { BaseType.String } ), BaseTypeAttribute.Series ) )
                 baseTypes |= BaseTypeAttribute.Series;
 
             //Vectors
@@ -615,22 +615,12 @@ namespace ObteTo.Gdm.Ide
 
             switch ( baseType )
             {
-                case BaseType.Generic:
                 case BaseType.NumericSeries:
-                case BaseType.SeriesColumn:
-                case BaseType.SeriesRow:
-                case BaseType.SeriesScalar:
-                case BaseType.SeriesPivot:
-                case BaseType.SeriesColumnPivot:
                     // The false argument is passed to every chart in the same way. It is left as
                     // the chart defines it.
                     return ( SeriesDataChart1.AddModels( openUris, false ) );
 
                 case BaseType.NumericVector:
-                case BaseType.VectorAtom:
-                case BaseType.VectorColumn:
-                case BaseType.VectorRow:
-                case BaseType.VectorMatrix:
                     return ( VectorDataChart1.AddModels( openUris, false ) );
 
                 case BaseType.Curve:
@@ -642,9 +632,7 @@ namespace ObteTo.Gdm.Ide
                 case BaseType.Matrix:
                     return ( MatrixDataChart1.AddModels( openUris, false ) );
 
-                case BaseType.Surface:
-                case BaseType.SurfaceRow:
-                case BaseType.SurfaceCube:
+                case BaseType.Structure:
                     return ( StructureDataChart1.AddModels( openUris, false ) );
             }
 

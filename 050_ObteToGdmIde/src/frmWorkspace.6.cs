@@ -65,7 +65,7 @@ namespace ObteTo.Gdm.Ide
 					break;
 
 				case KeyRefType.SeriesTenor:
-					ActivateChartTab(AddToChart(_IdeBrowser.GetSelTenorVersionUris(), BaseType.SeriesVersion)
+					ActivateChartTab(AddToChart(_IdeBrowser.GetSelTenorVersionUris(), BaseType.NumericSeries)
 																? BaseTypeAttribute.Series 
 																: BaseTypeAttribute.None);
 					break;
@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.Ide
 					break;
 
 				case KeyRefType.MatrixVersion:
-					ActivateChartTab(AddToChart(_IdeBrowser.GetSelMatrixVersionUris(), BaseType.MatrixVersion)
+					ActivateChartTab(AddToChart(_IdeBrowser.GetSelMatrixVersionUris(), BaseType.Matrix)
 																? BaseTypeAttribute.Matrix 
 																: BaseTypeAttribute.None);
 					break;
@@ -86,7 +86,7 @@ namespace ObteTo.Gdm.Ide
 					break;
 			
 				case KeyRefType.MatrixTenorTenor:
-					ActivateChartTab(AddToChart(_IdeBrowser.GetSelMatrixTenorVersionUris(), BaseType.SeriesVersion)
+					ActivateChartTab(AddToChart(_IdeBrowser.GetSelMatrixTenorVersionUris(), BaseType.NumericSeries)
 																? BaseTypeAttribute.Series
 																: BaseTypeAttribute.None);
 					break;
@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.Ide
 					break;
 
 				case KeyRefType.OptionVersion:
-					ActivateChartTab(AddToChart(_IdeBrowser.GetSelOptionVersionUris(), BaseType.OptionVersion)
+					ActivateChartTab(AddToChart(_IdeBrowser.GetSelOptionVersionUris(), BaseType.Structure)
 																? BaseTypeAttribute.Structure
 																: BaseTypeAttribute.None);
 					break;
@@ -107,7 +107,7 @@ namespace ObteTo.Gdm.Ide
 					break;
 
 				case KeyRefType.OptionTenorTenor:
-					ActivateChartTab(AddToChart(_IdeBrowser.GetSelOptionTenorVersionUris(), BaseType.SeriesVersion)
+					ActivateChartTab(AddToChart(_IdeBrowser.GetSelOptionTenorVersionUris(), BaseType.NumericSeries)
 																? BaseTypeAttribute.Series
 																: BaseTypeAttribute.None);
 					break;
@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.Ide
 					break;
 
 				case KeyRefType.StructureVersion:
-					ActivateChartTab(AddToChart(_IdeBrowser.GetSelStructureVersionUris(), BaseType.StructureVersion)
+					ActivateChartTab(AddToChart(_IdeBrowser.GetSelStructureVersionUris(), BaseType.Structure)
 																 ? BaseTypeAttribute.Structure 
 																 : BaseTypeAttribute.None);
 					break;

@@ -497,7 +497,7 @@ namespace ObteTo.Gdm.Ide
 				DkPane2.DockPane(454, DockingDirection.DockRightOf, 453);
 				break;
 			case (PaneTabLayout)2:
-				DkPane2.ArrangePanes(new int[] {451, 453, 454, 455, 456, 457, 458}, PaneTabLayout.Tabbed);
+				DkPane2.ArrangePanes(new int[] {451, 453, 454, 455, 456, 457, 458}, PaneTabLayout.MergedTabs);
 				break;
 			case (PaneTabLayout)3:
 				DkPane2.ArrangePanes(new int[] {451, 453, 454, 455, 456, 457, 458}, PaneTabLayout.Ribbon);
