@@ -147,7 +147,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             // A non-string argument becomes null through the as cast; only curve and curve
             // definition URIs are kept from the split list.
-            var uris = ( e as string ).SplitUris().GetUris( UriBase.IsCurveUri, UriBase.IsCurveDefinitionUri ).ToArray();
+            var uris = ( e as string ).SplitUris().Where( u => UriBase.IsCurveUri( u ) || UriBase.IsCurveDefinitionUri( u ) ).ToArray();
 
             // If zero URIs just return empty
             if ( uris.Length == 0 )
@@ -169,7 +169,7 @@ namespace ObteTo.Gcb.Extensibility
         public override string PageDragOver( object e )
         {
             // Calls the util method
-            if ( !( ( e as string ).SplitUris().GetUris( UriBase.IsCurveUri, UriBase.IsCurveDefinitionUri ).Any() ) )
+            if ( !( ( e as string ).SplitUris().Where( u => UriBase.IsCurveUri( u ) || UriBase.IsCurveDefinitionUri( u ) ).Any() ) )
                 return string.Empty;
 
             // Accepts the drop

@@ -233,4 +233,16 @@ namespace ObteTo.Gcb.Extensibility
 		public const MetaType LibType = MetaType.CalendarTypes | MetaType.Units | FinaliserProfile;
 		public const MetaType All = MetaType.All | FinaliserProfile | FinaliserReader | FinaliserRevise | Service;
 	}
+
+	/// <summary>Standard ribbon/menu ids of the product selection screen.</summary>
+	internal static class StdResId
+	{
+		public const int FileMenu = CmdIds.FileMenu;
+	}
+
+	/// <summary>Global images of the curve folder dialog.</summary>
+	internal static class GlbRes
+	{
+		public const int Img_OpenBoldFolder32 = CmdIds.OpenFolder;
+	}
 }

@@ -491,7 +491,7 @@ namespace ObteTo.Gcb.Extensibility
             }
         }
 
-        public string GetCurveFolderFullPath(CurveFolderKind kind, CurveFolder folder)
+        public string GetCurveFolderFullPath(CurveFolderKind kind, CurveFolder folder = null)
         {
 
             // Any kind other than MyCurveFolder is labelled as shared. For example, a private

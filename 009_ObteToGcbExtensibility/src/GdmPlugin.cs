@@ -440,7 +440,7 @@ namespace ObteTo.Gcb.Extensibility
         // After the rebuild this removes shape-category nodes whose code is not in the current
         // list. Nodes found through the recursive search that lie outside the rebuilt children are
         // covered as well.
-        foreach (TreeNode delnode in node.FindNodes(KeyRefType.ShapeCategory, true).Where(fn => !cats.Contains(fn.Name.GetCode())))
+        foreach (TreeNode delnode in node.FindNodes(KeyRefType.ShapeCategory, true).Where(fn => !cats.Contains(KeyInfo.GetCode(fn.Name))))
           delnode.Remove();
       } // using
       this.Folders.EndUpdate();
@@ -1380,7 +1380,7 @@ namespace ObteTo.Gcb.Extensibility
       KeyRefType refType = folder.Kind == CurveFolderKind.Private ? KeyRefType.CurveFolderLocal : KeyRefType.CurveFolderShare;
       // Nodes of this kind whose code is no longer a child folder are removed. The search is not
       // recursive, so only direct children are pruned.
-      foreach (TreeNode subNode in node.FindNodes(refType, false).Where(fn => !folder.ChildFolders.Contains(fn.Name.GetCode())))
+      foreach (TreeNode subNode in node.FindNodes(refType, false).Where(fn => !folder.ChildFolders.Contains(KeyInfo.GetCode(fn.Name))))
         subNode.Remove();
     }
 
@@ -1574,7 +1574,7 @@ namespace ObteTo.Gcb.Extensibility
             node.Nodes.Add(KeyInfo.GetKey(KeyRefType.ProductExchange, folder.Id), folder.Description, "1152", "1152").AddPartialNode(false);
         } // foreach
         // Exchanges that are no longer returned are removed after the add and reset pass.
-        foreach (TreeNode delnode in node.FindNodes(KeyRefType.ProductExchange, true).Where(fn => !pfs.Contains(fn.Name.GetCode())))
+        foreach (TreeNode delnode in node.FindNodes(KeyRefType.ProductExchange, true).Where(fn => !pfs.Contains(KeyInfo.GetCode(fn.Name))))
           delnode.Remove();
       } // using
       this.Folders.EndUpdate();
@@ -1736,14 +1736,14 @@ namespace ObteTo.Gcb.Extensibility
             e.Node.Nodes.Add(KeyInfo.GetKey(KeyRefType.ProductSupplier, folder.Id), folder.Description, "1146", "1146").AddPartialNode(false);
           break;
         case KeyRefType.ProductSupplier:
-          foreach (ProductFolder folder in Manager.GetProductFolders(e.Node.FindParent(KeyRefType.ProductExchange).Name.GetCode(), e.NodeInfo.Code, GcbQuickType.Favourite))
+          foreach (ProductFolder folder in Manager.GetProductFolders(KeyInfo.GetCode(e.Node.FindParent(KeyRefType.ProductExchange).Name), e.NodeInfo.Code, GcbQuickType.Favourite))
             e.Node.Nodes.Add(KeyInfo.GetKey(KeyRefType.ProductCommodity, folder.Id), folder.Description, "1101", "1101").AddPartialNode(false);
           break;
         case KeyRefType.ProductCommodity:
         // Product groups can nest, so a group expands with the same query as a commodity, using
         // its own code as the parent.
         case KeyRefType.ProductGroup:
-          foreach (ProductFolder folder in Manager.GetProductFolders(e.Node.FindParent(KeyRefType.ProductExchange).Name.GetCode(), e.NodeInfo.Code, GcbQuickType.Activated))
+          foreach (ProductFolder folder in Manager.GetProductFolders(KeyInfo.GetCode(e.Node.FindParent(KeyRefType.ProductExchange).Name), e.NodeInfo.Code, GcbQuickType.Activated))
             e.Node.Nodes.Add(KeyInfo.GetKey(KeyRefType.ProductGroup, folder.Id), folder.Description, "1119", "1119").AddPartialNode(false);
           break;
         case KeyRefType.CurveFolderLocal:
@@ -2668,7 +2668,7 @@ namespace ObteTo.Gcb.Extensibility
     }
     internal Boolean IsSubscribed(String uri)
     {
-      return (_Subscriptions.IsSubscribed(uri));
+      return (Subscriptions.IsSubscribed(_Subscriptions, uri));
     }
     bool ISubscriber.IsSubscribed(Subscription subscription)
     {
@@ -2676,7 +2676,7 @@ namespace ObteTo.Gcb.Extensibility
     }
     internal Boolean IsSubscribed(Subscription subscription)
     {
-      return (_Subscriptions.IsSubscribed(subscription));
+      return (Subscriptions.IsSubscribed(_Subscriptions, subscription));
     }
     bool ISubscriber.IsSubscribed(ReadOnlySubscription subscription)
     {
@@ -2684,7 +2684,7 @@ namespace ObteTo.Gcb.Extensibility
     }
     internal Boolean IsSubscribed(ReadOnlySubscription subscription)
     {
-      return (_Subscriptions.IsSubscribed(subscription));
+      return (Subscriptions.IsSubscribed(_Subscriptions, subscription));
     }
     bool ISubscriber.IsSubscribed(ReadOnlyNotification notification)
     {
@@ -2692,7 +2692,7 @@ namespace ObteTo.Gcb.Extensibility
     }
     internal Boolean IsSubscribed(ReadOnlyNotification notification)
     {
-      return (_Subscriptions.IsSubscribed(notification));
+      return (Subscriptions.IsSubscribed(_Subscriptions, notification));
     }
     ReadOnlySubscription[] ISubscriber.GetSubscriptions()
     {
@@ -2742,7 +2742,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       // A null result means nothing changed, and no message is sent. Otherwise the changed
       // subscriptions are relayed through ProcessMessage to the app.
-      List<ReadOnlySubscription> ps = _Subscriptions.Subscribe(subscriptions);
+      List<ReadOnlySubscription> ps = Subscriptions.Subscribe(_Subscriptions, subscriptions);
       if (null == ps)
         return (false);
       SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribe, ps));
@@ -2778,7 +2778,7 @@ namespace ObteTo.Gcb.Extensibility
     }
     internal Boolean Unsubscribe(Subscription[] subscriptions)
     {
-      List<ReadOnlySubscription> ps = _Subscriptions.Unsubscribe(subscriptions);
+      List<ReadOnlySubscription> ps = Subscriptions.Unsubscribe(_Subscriptions, subscriptions);
       if (null == ps)
         return (false);
       SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, ps));
@@ -2790,7 +2790,7 @@ namespace ObteTo.Gcb.Extensibility
     }
     internal Boolean UnsubscribeAll()
     {
-      List<ReadOnlySubscription> ps = _Subscriptions.UnsubscribeAll();
+      List<ReadOnlySubscription> ps = Subscriptions.UnsubscribeAll(_Subscriptions);
       if (null == ps)
         return (false);
       SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, ps));

@@ -61,6 +61,13 @@ namespace ObteTo.Gcb.Extensibility {
             _GcbAPI?.Disconnect();
         }
 
+        // GdmPlugin resubscribes and reinitializes the app it is bound to.
+        internal new void Reinitialize() => base.Reinitialize();
+
+        internal new void Subscribe(System.Collections.Generic.List<ReadOnlySubscription> subscriptions) => base.Subscribe(subscriptions);
+
+        internal new void Unsubscribe(System.Collections.Generic.List<ReadOnlySubscription> subscriptions) => base.Unsubscribe(subscriptions);
+
         protected override void Dispose() {
             base.Dispose();
             _Manager?.Dispose();
@@ -71,6 +78,6 @@ namespace ObteTo.Gcb.Extensibility {
 
         protected IdeAppExt(IdeAppOption options) : base(options) { }
 
-        protected IdeAppExt(IdeApp host, IdeAppOption options) : base(options) { }
+        protected IdeAppExt(IdeApp host, IdeAppOption options) : base(host, options) { }
     }
 }

@@ -668,7 +668,7 @@ namespace ObteTo.Gcb.Extensibility
 				rc.AddItem(Strings.Trim(info.Description));
 				rc.AddItem(Strings.Trim(info.Uri));
 				// Sorting on this column uses the underlying date rather than the formatted text.
-				rc.AddItem((info.BestVersion ?? info.Version).ModifiedDate, GlobalSettings.ShortDateTimeFormat, autoSort: "Modified Date");
+				rc.AddItem((info.BestVersion ?? info.Version).ModifiedDate, GlobalSettings.ShortDateTimeFormat, groupCaption: "Modified Date");
 				rc.AddItem(Strings.Trim((info.BestVersion ?? info.Version).ModifiedBy));
 				rc.Tag = info;
 				// System packages are grayed.
@@ -712,7 +712,7 @@ namespace ObteTo.Gcb.Extensibility
 			rc.AddItem(info.Type.ToString());
 			rc.AddItem(Strings.Trim(info.Description));
 			rc.AddItem(Strings.Trim(info.Uri));
-			rc.AddItem((info.BestVersion ?? info.Version).ModifiedDate, GlobalSettings.ShortDateTimeFormat, autoSort: "Modified Date");
+			rc.AddItem((info.BestVersion ?? info.Version).ModifiedDate, GlobalSettings.ShortDateTimeFormat, groupCaption: "Modified Date");
 			rc.AddItem(Strings.Trim((info.BestVersion ?? info.Version).ModifiedBy));
 			rc.Tag = info;
 
@@ -741,7 +741,7 @@ namespace ObteTo.Gcb.Extensibility
 				((ReportRecordItem)rx[5]).Value = info.Type.ToString();
 				((ReportRecordItem)rx[6]).Value = Strings.Trim(info.Description);
 				((ReportRecordItem)rx[7]).Value = Strings.Trim(info.Uri);
-				rx[8].SetValue((info.BestVersion ?? info.Version).ModifiedDate, GlobalSettings.ShortDateTimeFormat, autoSort: "Modified Date");
+				rx[8].SetValue((info.BestVersion ?? info.Version).ModifiedDate, GlobalSettings.ShortDateTimeFormat, groupCaption: "Modified Date");
 				((ReportRecordItem)rx[9]).Value = Strings.Trim((info.BestVersion ?? info.Version).ModifiedBy);
 				Populate();
 			}
@@ -833,7 +833,7 @@ namespace ObteTo.Gcb.Extensibility
 				rc.AddItem(info.Type.ToString());
 				rc.AddItem(Strings.Trim(info.Description));
 				rc.AddItem(Strings.Trim(info.Uri));
-				rc.AddItem(info.Version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, autoSort: "Modified Date");
+				rc.AddItem(info.Version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, groupCaption: "Modified Date");
 				rc.AddItem(Strings.Trim(info.Version.ModifiedBy));
 				rc.Tag = info;
 			}
@@ -875,7 +875,7 @@ namespace ObteTo.Gcb.Extensibility
 			rc.AddItem(info.Type.ToString());
 			rc.AddItem(Strings.Trim(info.Description));
 			rc.AddItem(Strings.Trim(info.Uri));
-			rc.AddItem(info.Version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, autoSort: "Modified Date");
+			rc.AddItem(info.Version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, groupCaption: "Modified Date");
 			rc.AddItem(Strings.Trim(info.Version.ModifiedBy));
 			rc.Tag = info;
 
@@ -904,7 +904,7 @@ namespace ObteTo.Gcb.Extensibility
 				((ReportRecordItem)rx[5]).Value = info.Type.ToString();
 				((ReportRecordItem)rx[6]).Value = Strings.Trim(info.Description);
 				((ReportRecordItem)rx[7]).Value = Strings.Trim(info.Uri);
-				rx[8].SetValue(info.Version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, autoSort: "Modified Date");
+				rx[8].SetValue(info.Version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, groupCaption: "Modified Date");
 				((ReportRecordItem)rx[9]).Value = Strings.Trim(info.Version.ModifiedBy);
 				Populate();
 			}

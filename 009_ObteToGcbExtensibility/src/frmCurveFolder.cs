@@ -265,7 +265,7 @@ namespace ObteTo.Gcb.Extensibility
                 {
                     // A duplicate name among the siblings needs the user's confirmation. Answering
                     // No returns focus to the name so it can be edited.
-                    if (_SelParent.ChildFolders.Find(name, FindByMethod.Name, mustExist: true) != null)
+                    if (_SelParent.ChildFolders.Find(name, FindByMethod.Name) != null)
                     {
                         if (TaskDialog.Show(ResModule.LoadResString(162, name), TaskDialogIcon.Question, TaskDialogButton.YesNo) == TaskDialogButton.No)
                         {

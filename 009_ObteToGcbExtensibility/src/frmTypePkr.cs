@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Ixbetia.WinACL;
 using Ixbetia.WinAGL;
 using ObteTo.Gdm;
+using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Settings;
