@@ -96,6 +96,25 @@ internal class FileTabInfo : IdeTabInfo
 	}
 
 	/// <summary>
+	/// A tab for a server transform (IdeManager's edit transform): the transform's file name
+	/// chooses the kind and schema as for a file; a transform without a known extension opens as
+	/// Xml. Null for no transform.
+	/// </summary>
+	public static FileTabInfo GetFileTabInfo(Transform transform)
+	{
+		if (transform == null)
+		{
+			return null;
+		}
+		FileTabInfo byName = GetFileTabInfo(transform.Filename ?? string.Empty);
+		FileTabInfo info = byName == null ? new FileTabInfo(transform, SchemaResolverKind.Xml)
+			: byName.Kind == FileKind.Xml ? new FileTabInfo(transform, byName.Schema)
+			: new FileTabInfo(transform, byName.Kind, IdeTabOption.None);
+		info.Filename = transform.Filename;
+		return info;
+	}
+
+	/// <summary>
 	/// The extension is lower-cased first, so ".XML" and ".xml" match alike. An unknown or missing
 	/// extension returns null. The tab shows only the file name while Filename keeps the full path
 	/// given.

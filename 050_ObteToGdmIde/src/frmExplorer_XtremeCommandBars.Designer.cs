@@ -495,7 +495,7 @@ namespace ObteTo.Gdm.Ide {
                 return;
             if (parent.IsPartialNode())
                 parent.Expand();
-            base.Folders.RaiseOnAfterSelect(parent.FindNode(KeyInfo.GetKey(KeyRefType.CategoryKey, Core.Strings.Trim(code.GetFragment())), false));
+            base.Folders.RaiseOnAfterSelect(parent.FindNode(KeyInfo.GetKey(KeyRefType.CategoryKey, Core.Strings.Trim(code.GetFragment(0))), false));
         }
 
         private void ListCategories()

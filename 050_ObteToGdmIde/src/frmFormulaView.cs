@@ -699,6 +699,18 @@ namespace ObteTo.Gdm.Ide
 			HelpManager.ShowHelp("idh_formulas");
 		}
 
+		/// <summary>The window comes back where and as large as it was last closed (written: the designer wires it).</summary>
+		private void frmFormulaView_Load(object sender, EventArgs e)
+		{
+			SettingsManager.RestoreState(this);
+		}
+
+		/// <summary>The window's place and size are kept for the next time (written: the designer wires it).</summary>
+		private void frmFormulaView_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			SettingsManager.SaveState(this);
+		}
+
 		private void frmFormulaView_Shown(object sender, EventArgs e)
 		{
 			// ensure redrawn

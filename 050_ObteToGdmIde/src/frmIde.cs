@@ -323,7 +323,7 @@ namespace ObteTo.Gdm.Ide
                     var frm = (IdeForm)ActiveMdiChild;
                     // Explorer and search tabs keep the search bar state; any other form resets
                     // it.
-                    if (frm.EqualsNone(typeof(frmExplorer), typeof(frmSearchTab)))
+                    if (frm.GetType().EqualsNone(typeof(frmExplorer), typeof(frmSearchTab)))
                         SearchBar.Reset();
 
                     // Initialize Child Form

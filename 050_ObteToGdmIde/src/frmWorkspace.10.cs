@@ -29,7 +29,7 @@ namespace ObteTo.Gdm.Ide
 
 			if (_ComImpl.Workspace != null) {
 				_ComImpl.Workspace.OnException -= new ObteTo.Gdm.Base.ExceptionEventHandler(Workspace_OnException);
-				_ComImpl.Workspace.OnSkippedUris -= new OnSkippedUrisEventHandler(Workspace_OnSkippedUris);
+				_ComImpl.Workspace.OnSkippedUris -= new ObteTo.Gdm.Extensibility.OnSkippedUrisEventHandler(Workspace_OnSkippedUris);
 				_ComImpl.Workspace.Uninitialize();
 			}
 
