@@ -83,7 +83,7 @@ internal class IdeAppImpl : IdeAppExt
     {
         MyApp.IdeCom.Menus.SetSocketStatus(status);
         MyApp.IdeMain.
-            RelayMessage (new IdeMsgEventArgs(IdeMsg.SocketStatus, IdeMsgOption.TreeAppEvents | IdeMsgOption.DocAppEvents, new ConnectionStatusEventArgs(status)));
+            RelayMessage (new IdeMsgEventArgs(IdeMsg.SocketStatus, IdeMsgOption.OwnedForms | IdeMsgOption.MdiChildren, new ConnectionStatusEventArgs(status)));
         
         if (status == ConnectionStatus.Connected)
         {
@@ -99,7 +99,7 @@ internal class IdeAppImpl : IdeAppExt
     {
         MyApp.IdeCom.Menus.SetServerStatus(status);
         MyApp.IdeMain.
-            RelayMessage (new IdeMsgEventArgs(IdeMsg.ServerStatus, IdeMsgOption.TreeAppEvents | IdeMsgOption.DocAppEvents, new ConnectionStatusEventArgs(base.ServerUri,status)));
+            RelayMessage (new IdeMsgEventArgs(IdeMsg.ServerStatus, IdeMsgOption.OwnedForms | IdeMsgOption.MdiChildren, new ConnectionStatusEventArgs(base.ServerUri,status)));
     }
 
     /// <summary>

@@ -401,7 +401,7 @@ namespace ObteTo.Gcb.Ide
 				{
 					_StockIds.Add("Navigation");
 
-					ResultsToolBar = CommandBars.Add("Navigation", CommandBarOption.TreeChanges | CommandBarOption.LeftDockable | CommandBarOption.RightDockable);
+					ResultsToolBar = CommandBars.Add("Navigation", CommandBarOption.TreeChanges | CommandBarOption.DockLeftAllowed | CommandBarOption.RightDockable);
 					ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 830); // CmdIDs.IdCmdUiTreeView
 					ResultsToolBar.AddEx(XTPControlType.xtpControlButton, 831); // CmdIDs.IdCmdUiTasks
 					FilterExp = ResultsToolBar.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.Hidden).AsType<CommandBarEdit>(); // CmdIDs.IdCmdUiModelGridFilter
@@ -468,12 +468,12 @@ namespace ObteTo.Gcb.Ide
 				StdToolBar.AddEx(XTPControlType.xtpControlButton, 501); // CmdIDs.IdCmdFileOpen
 				StdToolBar.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.BeginGroup); // CmdIDs.IdCmdFileSave
 				StdToolBar.AddEx(XTPControlType.xtpControlButton, 504); // CmdIDs.IdCmdFileSaveAs
-				StdToolBar.AddEx(XTPControlType.xtpControlButton, 539, CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdFileSaveTable
+				StdToolBar.AddEx(XTPControlType.xtpControlButton, 539, CommandBarControlOption.Caption); // CmdIDs.IdCmdFileSaveTable
 				StdToolBar.AddEx(XTPControlType.xtpControlButton, 550); // CmdIDs.IdCmdUiSaveAll
-				StdToolBar.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.BeginGroup | CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdFileExport
-				StdToolBar.AddEx(XTPControlType.xtpControlButton, 511, CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdFileImport
-				StdToolBar.AddEx(XTPControlType.xtpControlButton, 505, CommandBarControlOption.BeginGroup | CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdPrintPreview
-				StdToolBar.AddEx(XTPControlType.xtpControlButton, 506, CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdFilePrint
+				StdToolBar.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption); // CmdIDs.IdCmdFileExport
+				StdToolBar.AddEx(XTPControlType.xtpControlButton, 511, CommandBarControlOption.Caption); // CmdIDs.IdCmdFileImport
+				StdToolBar.AddEx(XTPControlType.xtpControlButton, 505, CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption); // CmdIDs.IdCmdPrintPreview
+				StdToolBar.AddEx(XTPControlType.xtpControlButton, 506, CommandBarControlOption.Caption); // CmdIDs.IdCmdFilePrint
 				StdToolBar.EnableDocking(XTPToolBarFlags.xtpFlagAlignAny | XTPToolBarFlags.xtpFlagFloating | XTPToolBarFlags.xtpFlagHideWrap);
 
 				EditMenu = ActiveMenuBar.AddEx(XTPControlType.xtpControlPopup, 301).CommandBar; // CmdIDs.IdCmdUiEdit
@@ -513,11 +513,11 @@ namespace ObteTo.Gcb.Ide
 				_StockIds.Add("Edit");
 
 				EditToolBar = CommandBars.Add("Edit", CommandBarOption.None);
-				EditToolBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdUndo
-				EditToolBar.AddEx(XTPControlType.xtpControlButton, 752, CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdRedo
-				EditToolBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.BeginGroup | CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdCut
-				EditToolBar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdCopy
-				EditToolBar.AddEx(XTPControlType.xtpControlButton, 755, CommandBarControlOption.ButtonCaption); // CmdIDs.IdCmdPaste
+				EditToolBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.Caption); // CmdIDs.IdCmdUndo
+				EditToolBar.AddEx(XTPControlType.xtpControlButton, 752, CommandBarControlOption.Caption); // CmdIDs.IdCmdRedo
+				EditToolBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption); // CmdIDs.IdCmdCut
+				EditToolBar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.Caption); // CmdIDs.IdCmdCopy
+				EditToolBar.AddEx(XTPControlType.xtpControlButton, 755, CommandBarControlOption.Caption); // CmdIDs.IdCmdPaste
 				EditToolBar.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.BeginGroup); // CmdIDs.IdCmdEditCopyTable
 				EditToolBar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.BeginGroup); // CmdIDs.IdCmdUiOpenForEdit
 				EditToolBar.AddEx(XTPControlType.xtpControlButton, 759); // CmdIDs.IdCmdEditDelete
@@ -743,12 +743,12 @@ namespace ObteTo.Gcb.Ide
 
 			// "Change Password..." is offered only for integrated authentication, and only when
 			// not in market view. SyncRecentServers relies on this same condition.
-			if (!ServerGlobals.IsMarketView && MyApp.ServerUri.AuthenticationMethod == AuthenticationMethod.Integrated)
+			if (!ServerGlobals.IsMarketView && MyApp.ServerUri.AuthenticationMethod == AuthenticationMethod.Windows)
 			{
 				// The ribbon keeps these items in the Connect split-button popup. The classic UI
 				// keeps them in the File menu, next to 914.
 				var cbcs = RibbonUI ? CmdConnect.CommandBar.Controls : FileMenu.Controls;
-				cbcs.InsertBefore(XTPControlType.xtpControlButton, 1629, "Change Password...", 914, CommandBarControlOption.CaptionEdited | CommandBarControlOption.DefaultButton | CommandBarControlOption.IconAndCaption);
+				cbcs.InsertBefore(XTPControlType.xtpControlButton, 1629, "Change Password...", 914, CommandBarControlOption.CaptionEdited | CommandBarControlOption.DefaultItem | CommandBarControlOption.IconAndCaption);
 
 				if (RibbonUI)
 				{
@@ -805,7 +805,7 @@ namespace ObteTo.Gcb.Ide
 			// Recent servers go just above "Change Password..." when OnConnect has added it, and
 			// above "Server Registrations..." otherwise. This test must match the one in
 			// OnConnect, or InsertBefore targets a control that does not exist.
-			int beforeId = (MyApp.Connected && !ServerGlobals.IsMarketView && MyApp.ServerUri.AuthenticationMethod == AuthenticationMethod.Integrated) ? 1629 : 914;
+			int beforeId = (MyApp.Connected && !ServerGlobals.IsMarketView && MyApp.ServerUri.AuthenticationMethod == AuthenticationMethod.Windows) ? 1629 : 914;
 			// When disconnected this is null. string.Compare then returns non-zero for every name,
 			// so every recent server is listed.
 			string currentServer = MyApp.Connected ? MyApp.ServerUri.Name : null;
@@ -1178,19 +1178,19 @@ namespace ObteTo.Gcb.Ide
 			// Create Status bar
 			//
 
-			StatusPane = StatusBar.AddPane(0, StatusPaneOption.Grow);
+			StatusPane = StatusBar.AddPane(0, StatusPaneOption.AutoFill);
 			// The starting icon and tooltip match the "Not Connected" branch of SetServerStatus,
 			// so the pane looks the same before the first status change.
-			ServerStatusPane = StatusBar.AddPane(900, 932, string.Empty, "Not Connected", 22, StatusPaneOption.Standard);
+			ServerStatusPane = StatusBar.AddPane(900, 932, string.Empty, "Not Connected", 22, StatusPaneOption.Default);
 			// The starting icon and tooltip match the final "Offline" branch of SetSocketStatus,
 			// which is used when nothing is listening.
-			SocketStatusPane = StatusBar.AddPane(949, 931, string.Empty, "Offline", 22, StatusPaneOption.Standard);
+			SocketStatusPane = StatusBar.AddPane(949, 931, string.Empty, "Offline", 22, StatusPaneOption.Default);
 			ErrorListStatusPane = StatusBar.AddPane(836, 1521, string.Empty, ResModule.LoadResMenuString(836), 22, StatusPaneOption.ButtonStyle|StatusPaneOption.IconOnly);
-			LineStatusPane = StatusBar.AddPane(2156, 65, StatusPaneOption.Standard);
+			LineStatusPane = StatusBar.AddPane(2156, 65, StatusPaneOption.Default);
 			ColumnStatusPane = StatusBar.AddPane(2157, 65, StatusPaneOption.NoBorders);
-			InsertStatusPane = StatusBar.AddPane(2158, "INS", 30, StatusPaneOption.Standard);
-			InfoStatusPane = StatusBar.AddPane(2159, 300, StatusPaneOption.Standard);
-			ProgressStatusPane = StatusBar.AddPane(2160, 120, StatusPaneOption.Standard);
+			InsertStatusPane = StatusBar.AddPane(2158, "INS", 30, StatusPaneOption.Default);
+			InfoStatusPane = StatusBar.AddPane(2159, 300, StatusPaneOption.Default);
+			ProgressStatusPane = StatusBar.AddPane(2160, 120, StatusPaneOption.Default);
 		}
 
 		public void UpdateTheme()
@@ -1209,7 +1209,7 @@ namespace ObteTo.Gcb.Ide
 			// The workspace tabs show only the active-files list and a close button on each tab.
 			// The other workspace buttons are hidden.
 			Tabs.Flags = XTPWorkspaceButtons.xtpWorkspaceHideAll | XTPWorkspaceButtons.xtpWorkspaceShowActiveFiles | XTPWorkspaceButtons.xtpWorkspaceShowCloseTab;
-			Tabs.PaintManager.ClientFrame = XTPTabClientFrame.xtpTabFrameNone;
+			Tabs.PaintManager.ClientFrame = XtremeSuiteControls.XTPTabClientFrame.xtpTabFrameNone;
 			Tabs.PaintManager.ClientMargin.SetRect(0, 0, 0, 0);
 			Tabs.PaintManager.SelectTabOnDragOver = 1;
 			Tabs.PaintManager.ShowIcons = false;

@@ -356,13 +356,13 @@ namespace ObteTo.Gcb.Ide
                     // Initialize settings early on so we can and do pick up settings so as to initialize Logger as early on as possible.
                     SettingsManager.Initialize(new CustomSettings
                                                {
-                                                   VisualTheme = VisualTheme.Native,
-                                                   ColorScheme = ColorScheme.Blue,
+                                                   VisualTheme = VisualTheme.Standard,
+                                                   ColorScheme = ColorScheme.DodgerBlue,
                                                    Xml = ResModule.LoadResData("SETTINGS")
                                                });
 
                     // Show the splash screen
-                    if (!Gdm.CommandLineArgs.Current.IsOff("splash")) ShowSplashScreen();
+                    if (!Gdm.Base.CommandLineArgs.Current.IsOff("splash")) ShowSplashScreen();
 
                     // Instantiate application
                     _MyApp = new MyApp();

@@ -305,7 +305,7 @@ namespace ObteTo.Gcb.Ide
 				{
 					// Basic and Holiday calendars go in the quoting list; the rollover and expiry
 					// types go in the rollover list. Other base types appear in neither list.
-					case CalendarBaseType.Basic:
+					case CalendarBaseType.Standard:
 						qitems.Add(
 							new ItemData(
 								BaseGlobals.GetDisplayName(cinfo.Name, cinfo.Code, "{0} ({1})"),
@@ -319,10 +319,9 @@ namespace ObteTo.Gcb.Ide
 								cinfo.Code));
 						break;
 
+					// ExpiryCycle, ExpiryDates and ExpiryRules have no counterpart in 013's
+					// CalendarBaseType.
 					case CalendarBaseType.Rollover:
-					case CalendarBaseType.ExpiryCycle:
-					case CalendarBaseType.ExpiryDates:
-					case CalendarBaseType.ExpiryRules:
 
 						ritems.Add(
 							new ItemData(

@@ -212,7 +212,7 @@ namespace ObteTo.Gcb.Ide
         private async void frmIde_Activated(object sender, System.EventArgs e)
         {
             if (!_IsActive && _IdeAppImpl != null && this.ServerUri != null && this.ServerUri.IsClientSet &&
-                this.ServerUri.AuthenticationMethod == AuthenticationMethod.Token)
+                this.ServerUri.AuthenticationMethod == AuthenticationMethod.OpenId)
             {
                 // This first fetch happens outside the semaphore. Only the expiry check and the
                 // refresh are serialized.
@@ -256,7 +256,7 @@ namespace ObteTo.Gcb.Ide
             if (MyApp.IsShuttingDown || MyApp.IsDisconnecting) 
                 return;
 
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.WindowActivated, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.ChildActivate, e));
 
             // Exceptions are swallowed so that a failing child form cannot break MDI activation.
             try
@@ -271,10 +271,10 @@ namespace ObteTo.Gcb.Ide
                     // Lazily delivers WindowLoaded, and then WindowShown, to forms that were
                     // activated before they received them.
                     if (!frm.Initialized)
-                        SendIdeMessage(this, frm, new IdeMsgEventArgs(IdeMsg.WindowLoaded, _IdeComImpl, _IdeAppImpl));
+                        SendIdeMessage(this, frm, new IdeMsgEventArgs(IdeMsg.Initialize, _IdeComImpl, _IdeAppImpl));
 
                     if (!frm.Initiated)
-                        SendIdeMessage(this, frm, new IdeMsgEventArgs(IdeMsg.WindowShown));
+                        SendIdeMessage(this, frm, new IdeMsgEventArgs(IdeMsg.Initiate));
                 }
             }
             catch { }
@@ -387,7 +387,7 @@ namespace ObteTo.Gcb.Ide
 
             _OverwriteMode = !_OverwriteMode;
             MyApp.IdeCom.Menus.InsertStatusPane.Text = _OverwriteMode ? "OVR" : "INS";
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OverwriteModeChanged, IdeMsgOption.CommonMsg, EventArgs.Empty));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.OverwriteMode, IdeMsgOption.AllRecipients, EventArgs.Empty));
         }
         /// <summary>
         /// Commands the main window handles itself. Cases that leave Handled false allow other
@@ -398,7 +398,7 @@ namespace ObteTo.Gcb.Ide
             switch (e.CmdId)
             {
                 case 502: this.Windows.CloseActiveChild(CloseReason.UserClosing); break;
-                case 550: this.Windows.SaveAllForms(IdeMsgOption.CommonMsg); break;
+                case 550: this.Windows.SaveAllForms(IdeMsgOption.AllRecipients); break;
                 case 549: CloseAll(); break;
                 case 902: ShowConnect(null, false); e.Handled = true; break;
                 case 915: Disconnect(false); e.Handled = true; break;
@@ -632,7 +632,7 @@ namespace ObteTo.Gcb.Ide
                 case 2158: frmIde_KeyUp(this, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Insert)); break;
                 default:
                     if (ActiveMdiChild is IdeForm)
-                        SendIdeMessage(this, (IdeForm)ActiveMdiChild, new IdeMsgEventArgs(IdeMsg.WindowStatusPaneDoubleClick, e));
+                        SendIdeMessage(this, (IdeForm)ActiveMdiChild, new IdeMsgEventArgs(IdeMsg.StatusPaneDoubleClick, e));
                     break;
             }
 
@@ -643,7 +643,7 @@ namespace ObteTo.Gcb.Ide
             if (e.CmdId == 836)
                 _IdeComImpl.Panes.TogglePane(836);
             else if (this.ActiveMdiChild is IdeForm)
-                SendIdeMessage(this, (IdeForm)this.ActiveMdiChild, new IdeMsgEventArgs(IdeMsg.WindowStatusPaneClick, e));
+                SendIdeMessage(this, (IdeForm)this.ActiveMdiChild, new IdeMsgEventArgs(IdeMsg.StatusPaneClick, e));
 
             e.Handled = true;
         }
@@ -664,11 +664,11 @@ namespace ObteTo.Gcb.Ide
         #region Ide Events
         private void API_OnSyncPolicies(object sender, EventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.SyncPolicies, IdeMsgOption.CommonMsg, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.PoliciesChanged, IdeMsgOption.AllRecipients, e));
         }
         private void Transforms_OnImport(object sender, ExecutionEventArgs e)
         {
-            IdeMsgEventArgs ie = new IdeMsgEventArgs(IdeMsg.TransformImported, IdeMsgOption.CommonMsg, e);
+            IdeMsgEventArgs ie = new IdeMsgEventArgs(IdeMsg.Imported, IdeMsgOption.AllRecipients, e);
             (_Plugin as IMsgDispatcher)?.SendMessage(this, ie);
             SendIdeMessage(this, ie);
         }
@@ -678,7 +678,7 @@ namespace ObteTo.Gcb.Ide
         }
         private void IdePanes_PopupMenu(object sender, IdePaneEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.PanePopup, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.PanePopupMenu, e));
         }
         private void IdePanes_Action(object sender, IdePaneActionEventArgs e)
         {
@@ -686,15 +686,15 @@ namespace ObteTo.Gcb.Ide
         }
         private void Settings_OnChange(object sender, SettingEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.SettingsChanged, IdeMsgOption.CommonMsg, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.SettingsChanged, IdeMsgOption.AllRecipients, e));
         }
         private void IdeFolders_DragDrop(object sender, IdeFolderDragNodeEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.FolderItemDrop, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.FolderDragDrop, e));
         }
         private void IdeFolders_DragOver(object sender, IdeFolderDragNodeEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.FolderItemDragOver, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.FolderDragOver, e));
         }
         private void IdeFolders_ItemDrag(object sender, IdeFolderDragNodeEventArgs e)
         {
@@ -755,14 +755,14 @@ namespace ObteTo.Gcb.Ide
         {
             this.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.TaskExecute, e), e.State, this.GetCmdActionStateFlags());
 
-            if (!e.Handled && !e.State.HasFlag(IdeCmdActionState.WndActive) && _Plugin != null && ((IMsgHandler)_Plugin).HasAction(e.CmdId))
+            if (!e.Handled && !e.State.HasFlag(IdeCmdActionState.Active) && _Plugin != null && ((IMsgHandler)_Plugin).HasAction(e.CmdId))
                 ((IMsgProcessor)_Plugin).ProcessMessage(sender, new IdeMsgEventArgs(IdeMsg.TaskExecute, e));
         }
         private void IdeTskMngr_Update(object sender, IdeTaskCmdEventArgs e)
         {
             this.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.TaskUpdate, e), e.State, e.Flags);
 
-            if (!e.Handled && !e.State.HasFlag(IdeCmdActionState.WndActive) && _Plugin != null && ((IMsgHandler)_Plugin).HasAction(e.CmdId))
+            if (!e.Handled && !e.State.HasFlag(IdeCmdActionState.Active) && _Plugin != null && ((IMsgHandler)_Plugin).HasAction(e.CmdId))
                 ((IMsgProcessor)_Plugin).ProcessMessage(sender, new IdeMsgEventArgs(IdeMsg.TaskUpdate, e));
         }
         private void IdeMenus_Execute(object sender, IdeMenuCmdEventArgs e)
@@ -782,11 +782,11 @@ namespace ObteTo.Gcb.Ide
         }
         private void IdeMenus_StatusPaneClick(object sender, IdeStatusPaneEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.WindowStatusPaneClick, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.StatusPaneClick, e));
         }
         private void IdeMenus_StatusPaneDoubleClick(object sender, IdeStatusPaneEventArgs e)
         {
-            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.WindowStatusPaneDoubleClick, e));
+            SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.StatusPaneDoubleClick, e));
         }
 
         private void IdeMenus_Tab(object sender, IdeMenuTabEventArgs e)
@@ -809,7 +809,7 @@ namespace ObteTo.Gcb.Ide
             if (MyApp.IsShuttingDown || MyApp.IsDisconnecting || !(this.ActiveMdiChild is IdeForm)) return;
 
             IdeForm frm = (IdeForm)this.ActiveMdiChild;
-            SendIdeMessage(this, frm, new IdeMsgEventArgs(IdeMsg.MdiClientEnter, new HandleableEventArgs()));
+            SendIdeMessage(this, frm, new IdeMsgEventArgs(IdeMsg.Focused, new HandleableEventArgs()));
         }
         private void IdeMdiClient_Leave(object sender, System.EventArgs e)
         {
@@ -1044,7 +1044,7 @@ namespace ObteTo.Gcb.Ide
             _IdeComImpl.InitializeShared(_IdeAppImpl);
 
             // send loaded message
-            SendIdeMessage(this, this, new IdeMsgEventArgs(IdeMsg.WindowLoaded, _IdeComImpl, _IdeAppImpl));
+            SendIdeMessage(this, this, new IdeMsgEventArgs(IdeMsg.Initialize, _IdeComImpl, _IdeAppImpl));
         }
         #endregion Ide Components
 
@@ -1073,7 +1073,7 @@ namespace ObteTo.Gcb.Ide
                 ((IMsgProcessor)_Plugin).ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.Notification, notification));
 
             // Forms that do not implement ISubscriber are skipped rather than cast.
-            foreach (IdeForm frm in MyApp.IdeWindows.GetForms<IdeForm>(IdeMsgOption.CommonMsg)
+            foreach (IdeForm frm in MyApp.IdeWindows.GetForms<IdeForm>(IdeMsgOption.AllRecipients)
                 .Where(f => f is ISubscriber && ((ISubscriber)f).IsSubscribed(notification)))
                 ((IMsgProcessor)frm).ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.Notification, notification));
         }
@@ -1154,7 +1154,7 @@ namespace ObteTo.Gcb.Ide
             // prompt.
             if (m.Msg == WM_CLOSE)
             {
-                if (this.SaveChangedForms(TriState.UseDefault)) return;
+                if (this.SaveChangedForms(TriState.Default)) return;
 
                 IdeAppEvents.RaiseOnClosing();
                 Shutdown();
@@ -1193,7 +1193,7 @@ namespace ObteTo.Gcb.Ide
 
                         // Change Password is offered only for user/password logins outside market
                         // view.
-                        if (!ServerGlobals.IsMarketView && this.ServerUri.AuthenticationMethod == AuthenticationMethod.UserPassword)
+                        if (!ServerGlobals.IsMarketView && this.ServerUri.AuthenticationMethod == AuthenticationMethod.Veldelia)
                             this.TaskPanel.AddCommand(1, 1629, "Change Password", 1629, IdeCmdActionState.Supported | IdeCmdActionState.Visible);
 
                         this.TaskPanel.AddCommand(1, 914, "Server Registrations", 914, IdeCmdActionState.Supported | IdeCmdActionState.Visible);
@@ -1285,7 +1285,7 @@ namespace ObteTo.Gcb.Ide
             // taken from the updated uri before connecting.
             if (_IdeAppImpl.PerformLoginTasks(uri, e, out LoginOption option))
             {
-                if (option.HasFlag(LoginOption.PasswordExpired) && e.Update && e.UpdateUri != null)
+                if (option.HasFlag(LoginOption.PasswordExpires) && e.Update && e.UpdateUri != null)
                 {
                     TaskDialog.Show("Change Password", ResModule.LoadResString(448),
                         TaskDialogIcon.Information, TaskDialogButton.OK);
@@ -1294,22 +1294,17 @@ namespace ObteTo.Gcb.Ide
                 }
 
                 ObteTo.Gdm.WaitCursor.Show();
-                // Fixed client options are added to whatever the uri already carries.
-                uri.Options |= ServerOption.UseObjectPooling |
-                    ServerOption.UseRouteGetNext | ServerOption.NoShowHidden |
-                    ServerOption.UseRouteGetRelReference | ServerOption.UseCookies |
-                    ServerOption.NotSynchronized | ServerOption.NoRegisterStubs |
-                    ServerOption.NoCachePrimed;
+                // The fixed client options added here (UseObjectPooling, UseRouteGetNext,
+                // NoShowHidden, UseRouteGetRelReference, UseCookies, NotSynchronized,
+                // NoRegisterStubs, NoCachePrimed) have no counterpart in 014's ServerOption.
 
                 this.SetStatusText((GroupPolicies.HideServerUrls ?
                     "Connecting: " + uri.Name : "Connecting: " + uri.Name + " (" + uri.GetUri(false) + ")"));
                 this.Connect(uri);
                 this.ClearStatusText();
             }
-            else if (option.HasFlag(LoginOption.AccountDisabled))
-                TaskDialog.Show(ResModule.LoadResString(450), TaskDialogIcon.Error, TaskDialogButton.OK);
-
-            else if (option.HasFlag(LoginOption.PasswordExpired))
+            // (A disabled-account branch, LoginOption.AccountDisabled, has no counterpart in 014.)
+            else if (option.HasFlag(LoginOption.PasswordExpires))
                 TaskDialog.Show(ResModule.LoadResString(449), TaskDialogIcon.Error, TaskDialogButton.OK);
 
             // Always cancelled. The connection is done here, not by the dialog.
@@ -1337,7 +1332,7 @@ namespace ObteTo.Gcb.Ide
                 GdmGlobals.AddAppCookie(this.Handle, "GcbServer", uri.Name);
                 // Stored so that a recovery start reconnects to this server.
                 RecoveryManager.RecoveryData.SetSerialized<ServerUri>("Server", uri);
-                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.AppConnected, IdeMsgOption.CommonMsg));
+                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Connected, IdeMsgOption.AllRecipients));
 
                 _IdeComImpl.Folders.InitializeRootFolders();
                 _IdeComImpl.Panes.ShowPane(830);
@@ -1354,7 +1349,7 @@ namespace ObteTo.Gcb.Ide
             }
 
             // display startup exceptions
-            this.ErrorList.AddRange(_IdeAppImpl.GetStartupExceptions(), "Connection", "Startup", ErrorKind.Server);
+            this.ErrorList.AddRange(_IdeAppImpl.GetStartupExceptions(), "Connection", "Startup", ErrorKind.Error);
         }
         #endregion Active Server
 
@@ -1389,7 +1384,7 @@ namespace ObteTo.Gcb.Ide
 
                 // raise close ide event
                 HandleableEventArgs e = new HandleableEventArgs();
-                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.CloseIde, IdeMsgOption.CommonMsg, e));
+                SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Closing, IdeMsgOption.AllRecipients, e));
                 if (e.Handled) return false;
             }
             else this.Hide();
@@ -1414,7 +1409,7 @@ namespace ObteTo.Gcb.Ide
                 if (this.Connected)
                 {
                     IdeAppEvents.RaiseOnDisconnect();
-                    SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.AppDisconnected, IdeMsgOption.CommonMsg));
+                    SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Disconnected, IdeMsgOption.AllRecipients));
                 }
 
                 if(_Plugin != null)
@@ -1424,7 +1419,7 @@ namespace ObteTo.Gcb.Ide
                 }
 
                 // The plugin is shut down before the remaining windows are disposed.
-                this.Windows.DisposeAllForms(CloseReason.MdiFormClosing, silent, IdeMsgOption.CommonMsg);
+                this.Windows.DisposeAllForms(CloseReason.MdiFormClosing, silent, IdeMsgOption.AllRecipients);
 
                 Application.DoEvents();
 
@@ -1494,13 +1489,13 @@ namespace ObteTo.Gcb.Ide
         /// </summary>
         private void CloseAll()
         {
-            if (this.SaveChangedForms(TriState.UseDefault)) return;
+            if (this.SaveChangedForms(TriState.Default)) return;
 
             KeyInfo nodeKey = this.Folders.SelNodeInfo;
 
             // Set so activation and selection handlers stay quiet while many windows close.
             MyApp.IsDisconnecting = true;
-            this.Windows.CloseAll(CloseReason.UserClosing, IdeMsgOption.CommonMsg);
+            this.Windows.CloseAll(CloseReason.UserClosing, IdeMsgOption.AllRecipients);
             MyApp.IsDisconnecting = false;
 
             this.frmIde_MdiChildActivate(this, EventArgs.Empty);
@@ -1513,14 +1508,14 @@ namespace ObteTo.Gcb.Ide
         /// </summary>
         private bool SaveChangedForms(TriState state)
         {
-            if (this.Windows.HasFormsChanged(state, IdeMsgOption.CommonMsg))
+            if (this.Windows.HasFormsChanged(state, IdeMsgOption.AllRecipients))
             {
-                DialogResult answer = this.Windows.ShowSaveChanges(state, IdeMsgOption.CommonMsg, null);
+                DialogResult answer = this.Windows.ShowSaveChanges(state, IdeMsgOption.AllRecipients, null);
 
                 switch (answer)
                 {
                     case DialogResult.Cancel: Application.DoEvents(); return true;
-                    case DialogResult.Yes: Application.DoEvents(); this.Windows.SaveAllForms(IdeMsgOption.CommonMsg); break;
+                    case DialogResult.Yes: Application.DoEvents(); this.Windows.SaveAllForms(IdeMsgOption.AllRecipients); break;
                 }
             }
 
@@ -1540,7 +1535,7 @@ namespace ObteTo.Gcb.Ide
             if (this.InvokeRequired)
                 this.BeginInvoke(new Action<object, ObteTo.Gdm.Base.ExceptionEventArgs>(GcbActions_OnException), sender, e);
             else
-                this.ErrorList.Add(e, "API", "Veldelia CurveBuilder", ErrorKind.Server);
+                this.ErrorList.Add(e, "API", "Veldelia CurveBuilder", ErrorKind.Error);
         }
         #endregion Server Event
 
@@ -1580,9 +1575,9 @@ namespace ObteTo.Gcb.Ide
 
             try
             {
-                if (this.Connected) flags |= IdeCmdActionState.Connected;
-                if (this.ActiveMdiChild != null) flags |= IdeCmdActionState.WndActive;
-                if (this.Focused) flags |= IdeCmdActionState.Focused;
+                if (this.Connected) flags |= IdeCmdActionState.Server;
+                if (this.ActiveMdiChild != null) flags |= IdeCmdActionState.Active;
+                if (this.Focused) flags |= IdeCmdActionState.AppActive;
             }
             catch { }
 
