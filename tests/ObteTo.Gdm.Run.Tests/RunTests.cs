@@ -89,5 +89,21 @@ namespace ObteTo.Gdm.Run.Tests
             File.WriteAllText(bad, "<nothing/>");
             Assert.Equal(1, Run("/run", bad));
         }
+        // /register writes the script file types (Mono keeps the registry under the home folder);
+        // /unregister takes the C# and VB types away again but leaves the .gdmscript entries.
+        [Fact]
+        public void RegisterAndUnregisterScriptFileTypes()
+        {
+            Assert.Equal(0, Run("/register"));
+            using (var cmd = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"ObteTo.Gdm.Run.Gdmcs\Shell\Run\Command"))
+                Assert.Contains("/run \"%1\"", (string)cmd.GetValue(null));
+            using (var ext = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(".gdmvb"))
+                Assert.Equal("ObteTo.Gdm.Run.Gdmvb", (string)ext.GetValue(null));
+
+            Assert.Equal(0, Run("/unreg"));
+            Assert.Null(Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(".gdmcs"));
+            Assert.Null(Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("ObteTo.Gdm.Run.Gdmvb"));
+            Assert.NotNull(Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(".gdmscript"));
+        }
     }
 }
