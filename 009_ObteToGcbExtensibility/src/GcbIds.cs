@@ -140,20 +140,24 @@ namespace ObteTo.Gcb.Extensibility
 		}
 	}
 
-	/// <summary>Pane ids of the rule debugger.</summary>
+	/// <summary>
+	/// Pane ids of the rule debugger: the panes its commands toggle, show and select take those
+	/// commands' ids (Statuses, Variable, ProcessLog for the error list, Input, ResultsMenu for the
+	/// results and the expectations).
+	/// </summary>
 	internal static class ePaneExIDs
 	{
 		public const int Folders = 112680;
 		public const int Actions = 112681;
 		public const int Collection = 112682;
-		public const int Debug_Log = 112683;
-		public const int Expectation = 112684;
-		public const int Input = 112685;
+		public const int Debug_Log = CmdIds.Statuses;
+		public const int Expectation = CmdIds.ResultsMenu;
+		public const int Input = CmdIds.Input;
 		public const int Options = 112686;
-		public const int Results = 112687;
-		public const int Review_List = 112688;
+		public const int Results = CmdIds.ResultsMenu;
+		public const int Review_List = CmdIds.ProcessLog;
 		public const int Script_View = 112689;
-		public const int Variables = 112690;
+		public const int Variables = CmdIds.Variable;
 	}
 
 	/// <summary>Commands of the script designer.</summary>

@@ -70,7 +70,7 @@ namespace ObteTo.Gcb.Extensibility
                     {
                         var result = ErrorDialog.Show(GenericError.BatchStart, response.Warning, TaskDialogIcon.Information, TaskDialogButton.Yes | TaskDialogButton.No, "Do you wish to continue?", owner);
 
-                        if (result != DialogResult.Yes)
+                        if (result != TaskDialogButton.Yes)
                         {
                             return;
                         }

@@ -47,7 +47,7 @@ namespace ObteTo.Gcb.Extensibility
             info.ButtonLabels.Add(TaskDialogButton.Button1, "&Approve");
             info.ButtonLabels.Add(TaskDialogButton.Button2, "&Unapprove");
 
-            ReasonDialogResult res = Dialogs.ShowReasonDialog(info, this);
+            ReasonDialogResult res = Dialogs.ShowReasonDialog(info, owner: this);
             if (res.Button == TaskDialogButton.Button1)
             {
                 // A false result with no exception recorded shows nothing to the user.
@@ -99,7 +99,7 @@ namespace ObteTo.Gcb.Extensibility
             info.ButtonLabels.Add(TaskDialogButton.Button1, "&Lock");
             info.ButtonLabels.Add(TaskDialogButton.Button2, "&Unlock");
 
-            ReasonDialogResult res = Dialogs.ShowReasonDialog(info, this);
+            ReasonDialogResult res = Dialogs.ShowReasonDialog(info, owner: this);
             if (res.Button == TaskDialogButton.Button1)
             {
                 // A false result with no exception recorded shows nothing to the user.
@@ -359,7 +359,7 @@ namespace ObteTo.Gcb.Extensibility
             if (version.Approved)
             {
                 info.ButtonLabels.Add(TaskDialogButton.Button1, "&Unapprove");
-                ReasonDialogResult res = Dialogs.ShowReasonDialog(info, this);
+                ReasonDialogResult res = Dialogs.ShowReasonDialog(info, owner: this);
                 if (res.Button != TaskDialogButton.Button1)
                 {
                     return;
@@ -380,7 +380,7 @@ namespace ObteTo.Gcb.Extensibility
             else
             {
                 info.ButtonLabels.Add(TaskDialogButton.Button1, "&Approve");
-                ReasonDialogResult res = Dialogs.ShowReasonDialog(info, this);
+                ReasonDialogResult res = Dialogs.ShowReasonDialog(info, owner: this);
                 if (res.Button != TaskDialogButton.Button1)
                 {
                     return;
@@ -419,7 +419,7 @@ namespace ObteTo.Gcb.Extensibility
             if (version.Locked)
             {
                 info.ButtonLabels.Add(TaskDialogButton.Button1, "&Unlock");
-                ReasonDialogResult res = Dialogs.ShowReasonDialog(info, this);
+                ReasonDialogResult res = Dialogs.ShowReasonDialog(info, owner: this);
                 if (res.Button != TaskDialogButton.Button1)
                 {
                     return;
@@ -440,7 +440,7 @@ namespace ObteTo.Gcb.Extensibility
             else
             {
                 info.ButtonLabels.Add(TaskDialogButton.Button1, "&Lock");
-                ReasonDialogResult res = Dialogs.ShowReasonDialog(info, this);
+                ReasonDialogResult res = Dialogs.ShowReasonDialog(info, owner: this);
                 if (res.Button != TaskDialogButton.Button1)
                 {
                     return;

@@ -66,9 +66,9 @@ namespace ObteTo.Gcb.Extensibility
 						var s = variable as string;
 						// Only JSON strings are read from fired-rule output. Their String parts
 						// are joined into one process-log text.
-						if (s == null || !s.CanParseJson()) { continue; }
+						if (s == null || !BaseGlobals.CanParseJson(s)) { continue; }
 
-						var json = s.ParseJson();
+						dynamic json = BaseGlobals.ParseJson(s);
 						if (json.String != null)
 						{
 							sb.Append(json.String);
@@ -142,7 +142,7 @@ namespace ObteTo.Gcb.Extensibility
 			{
 				// Only string variables can carry a JSON class name. Non-strings, and strings
 				// whose class name has no entry in _JItems, are added individually below.
-				var name = variable is string str ? str.ParseJsonClassName() : null;
+				var name = variable is string str ? BaseGlobals.ParseJsonClassName(str) : null;
 				if (!string.IsNullOrWhiteSpace(name) && _JItems.ContainsKey(name))
 				{
 					if (!map.ContainsKey(name))
@@ -164,7 +164,7 @@ namespace ObteTo.Gcb.Extensibility
 				// The SortedDictionary orders grouped arrays by class name. Each group becomes one
 				// JSON array record named after the class, so same-typed objects show as one
 				// table.
-				AddObject(kvp.Value.NewJsonArray(), kvp.Key, group);
+				AddObject(BaseGlobals.NewJsonArray(kvp.Value), kvp.Key, group);
 			}
 		}
 
@@ -272,16 +272,16 @@ namespace ObteTo.Gcb.Extensibility
 				// Creates a DataTable from the variable if its a data view.
 				var table = tcas is TestCase tcse
 					? tcse.Expectations == item
-						? ((ForwardContracts)item).ConvertToTable(nameof(ForwardContract.Period), nameof(ForwardContract.Value))
+						? BaseGlobals.ConvertToTable((ForwardContracts)item, nameof(ForwardContract.Period), nameof(ForwardContract.Value))
 						: tcse.Inputs == item
-							? ((ForwardContracts)item).ConvertToTable(nameof(ForwardContract.Role), nameof(ForwardContract.Period), nameof(ForwardContract.Value))
+							? BaseGlobals.ConvertToTable((ForwardContracts)item, nameof(ForwardContract.Role), nameof(ForwardContract.Period), nameof(ForwardContract.Value))
 							: null
 					: null;
 
 				dgvResults.DataSource = table ?? view.ToDataTable();
 				dgvResults.Visible = true;
 			}
-			else if (item.IsJsonArray())
+			else if (BaseGlobals.IsJsonArray(item))
 			{
 				// Arrays whose name is a known class key use that _JItems entry for the column
 				// layout. Other arrays fall back to generic conversion.
@@ -316,7 +316,7 @@ namespace ObteTo.Gcb.Extensibility
 
 		private void ShowErrors(RuleErrors errors)
 		{
-			errorListView1.AddRange(errors.Select(error => new ErrorListView.ErrorItem("RuleError", error.Message, error.Line.ParseInteger(), 0, error.RuleName, _Package.Name)));
+			errorListView1.AddRange(errors.Select(error => new ErrorListView.ErrorItem("RuleError", error.Message, error.Line.ParseInteger(), 0, error.RuleName, _Package.Name, ErrorKind.Error)));
 		}
 
 		private void AddObject(object obj, string name, string group)

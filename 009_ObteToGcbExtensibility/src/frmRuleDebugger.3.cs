@@ -69,7 +69,7 @@ namespace ObteTo.Gcb.Extensibility
 				rcd.Tag = rule;
 				if (!_Acquired)
 				{
-					rcd.SetGrayed();
+					rcd.SetGrayed(true);
 				}
 			}
 			rptItems.Populate();
@@ -192,7 +192,7 @@ namespace ObteTo.Gcb.Extensibility
 				// Rules are removed from the package before the rows are excluded, because the
 				// query reads the rows that are still selected.
 				_Package.Rules.Remove(from rw in rptItems.SelectedRows.Cast<ReportRow>() select (Rule)rw.Record.Tag);
-				rptItems.ExecSelCmd(ListSelectMethod.Exclude);
+				rptItems.ExecSelCmd(ListSelectMethod.Remove);
 				rptItems_SelectionChanged(rptItems, new EventArgs());
 				_PackageChanged = true;
 			}
@@ -200,16 +200,13 @@ namespace ObteTo.Gcb.Extensibility
 		}
 		void SelectRow(FiredRule rule)
 		{
-			// A fired rule is matched by name (ignoring case), exact Id, salience and both dates.
-			// Every matching row is selected, so there may be none or several.
+			// A fired rule is matched by name (ignoring case). Every matching row is selected, so
+			// there may be none or several.
 			var rws =
 				from rw in rptItems.Rows.Cast<ReportRow>()
 				let r = rw.Record.Tag as Rule
-				where r.Name.Equals(rule.ActivatedRule.Name, StringComparison.OrdinalIgnoreCase)
-				where r.Id.Equals(rule.ActivatedRule.Id, StringComparison.Ordinal)
-				where r.Salience == rule.ActivatedRule.Salience
-				where r.DateEffective == rule.ActivatedRule.DateEffective
-				where r.DateExpires == rule.ActivatedRule.DateExpires
+				// A fired rule carries only the name of the rule that fired (007 FiredRule.RuleName).
+				where r.Name.Equals(rule.RuleName, StringComparison.OrdinalIgnoreCase)
 				select rw;
 			foreach (var r in rws)
 			{
@@ -397,7 +394,7 @@ namespace ObteTo.Gcb.Extensibility
 				rcd.Tag = rule;
 				if (!_Acquired)
 				{
-					rcd.SetGrayed();
+					rcd.SetGrayed(true);
 				}
 			}
 			rptItems.Populate();
@@ -473,7 +470,7 @@ namespace ObteTo.Gcb.Extensibility
 			if (TaskDialog.Show(ResModule.LoadResString(289), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.Yes)
 			{
 				_Package.Rules.Remove(from rw in rptItems.SelectedRows.Cast<ReportRow>() select (Rule)rw.Record.Tag);
-				rptItems.ExecSelCmd(ListSelectMethod.Exclude);
+				rptItems.ExecSelCmd(ListSelectMethod.Remove);
 				rptItems_SelectionChanged(rptItems, new EventArgs());
 				_PackageChanged = true;
 			}

@@ -49,7 +49,7 @@ namespace ObteTo.Gcb.Extensibility
           if (!GcbAPI.HasException)
           {
             _SelTestCase.Inputs = fPoints;
-            dgvInputs.DataSource = _SelTestCase.Inputs.ConvertToTable("Role", "Period", "Value");
+            dgvInputs.DataSource = BaseGlobals.ConvertToTable(_SelTestCase.Inputs, "Role", "Period", "Value");
             hasChanged = true;
             DkPane3.SelectPane(1775);
           }
@@ -87,7 +87,7 @@ namespace ObteTo.Gcb.Extensibility
       // dgvExpected. A selection that is neither a forward curve nor a build with curve data
       // leaves the expectations unchanged.
       _SelTestCase.Expectations = new ForwardContracts(from ct in tenors select new ForwardContract { Period = ct.Tenor, Value = ct.Value });
-      dgvExpected.DataSource = _SelTestCase.Expectations.ConvertToTable("Period", "Value");
+      dgvExpected.DataSource = BaseGlobals.ConvertToTable(_SelTestCase.Expectations, "Period", "Value");
       SetChanged();
       DkPane3.SelectPane(313);
     }

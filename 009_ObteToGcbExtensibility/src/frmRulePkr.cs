@@ -298,7 +298,7 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			var root = tvSelect.Nodes.Add("1264", "Formula Packages", "1264", "1264");
 			var pkrs = _Manager.GcbAPI.GetAllRulePackages();
-			foreach (var pkr in pkrs.Where(p => p.HasFormulas))
+			foreach (var pkr in pkrs.Where(p => p.HasRules && p.Rules.GetFormulas().Any()))
 			{
 				var node = root.Nodes.Add(ObteTo.Gdm.KeyInfo.GetKey("1265", pkr.Id), pkr.Name, "1265", "1265");
 				// Formulas are Rule objects held in pkr.Rules, so btnOK_Click handles them on the
@@ -334,7 +334,7 @@ namespace ObteTo.Gcb.Extensibility
 				// no category group.
 				if (!string.IsNullOrWhiteSpace(pkr.Category))
 					keys["Categories"].Add(pkr.Category);
-				if (pkr.MetaInformation.Contains("Commodities"))
+				if (pkr.MetaInformation.Find("Commodities") != null)
 					keys["Commodities"].AddRange(pkr.MetaInformation.GetValue("Commodities", true)?.Split(new char[] { ',', ';', '|' }, StringSplitOptions.RemoveEmptyEntries));
 			}
 			if (keys["Categories"].Count > 0)
@@ -364,9 +364,9 @@ namespace ObteTo.Gcb.Extensibility
 					var node = root.Nodes.Add("919", key, "919", "919");
 					foreach (var pkr in _Manager.RulePackages)
 					{
-						if (pkr.MetaInformation.Contains("Commodities"))
+						if (pkr.MetaInformation.Find("Commodities") != null)
 						{
-							if (key.EqualsAny(true, pkr.MetaInformation.GetValue("Commodities", true)?.Split(new char[] { ',', ';', '|' }, StringSplitOptions.RemoveEmptyEntries)))
+							if (pkr.MetaInformation.GetValue("Commodities", true)?.Split(new char[] { ',', ';', '|' }, StringSplitOptions.RemoveEmptyEntries).Contains(key, StringComparer.OrdinalIgnoreCase) == true)
 							{
 								var node2 = node.Nodes.Add("1265", pkr.Name, "1265", "1265");
 								node2.Tag = pkr;

@@ -83,7 +83,7 @@ namespace ObteTo.Gcb.Extensibility
             ReasonDialogResult res = Dialogs.ShowReasonDialog(
                     new ReasonDialogInfo(ResModule.LoadResString(259, Text),
                                             ResModule.LoadResString(151),
-                                            TaskDialogButton.Continue | TaskDialogButton.Cancel), this);
+                                            TaskDialogButton.Continue | TaskDialogButton.Cancel), owner: this);
 
             if (res.Button != TaskDialogButton.Continue)
                 return false;
@@ -725,7 +725,7 @@ namespace ObteTo.Gcb.Extensibility
 
         private void frmDesigner_IdeInitialized(object sender, EventArgs e)
         {
-            IdeCom.QuickFindReplace.AddView(codeEditor1);
+            ((IQuickFindContext)IdeCom).QuickFindReplace.AddView(codeEditor1);
             codeEditor1.OverwriteMode = OverwriteMode;
         }
 
@@ -757,7 +757,7 @@ namespace ObteTo.Gcb.Extensibility
 
             Application.DoEvents();
 
-            IdeCom.QuickFindReplace.SetActiveView(codeEditor1);
+            ((IQuickFindContext)IdeCom).QuickFindReplace.SetActiveView(codeEditor1);
             codeEditor1_SelectionChanged(codeEditor1, EventArgs.Empty);
         }
 
@@ -894,7 +894,7 @@ namespace ObteTo.Gcb.Extensibility
             // plugin that this script id is closed.
             _ErrLstInfo.Clear();
 
-            IdeCom.QuickFindReplace.RemoveView(codeEditor1);
+            ((IQuickFindContext)IdeCom).QuickFindReplace.RemoveView(codeEditor1);
             Plugin.CloseScriptDesigner(_Script.Id);
         }
 
