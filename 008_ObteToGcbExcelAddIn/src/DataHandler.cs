@@ -624,7 +624,6 @@ namespace ObteTo.Gcb.ExcelAddIn
 
 				forwardCurve.Tenors = tenors;
 				curveData.ForwardCurve = forwardCurve;
-				curveData.Status = ObteTo.Gcb.API.CurveStatus.Private;
 				MyApp.GcbAPI.SaveCurve(curveData, reason);
 				if (MyApp.GcbAPI.HasException)
 				{
@@ -690,7 +689,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 					string stdef = range.Value2.ToString();
 					if (stdef.Contains("range://"))
 					{
-                        var rangeUri = new RangeUri(RangeKind.IdenticalTenors);
+                        var rangeUri = new RangeUri(RangeKind.Curve);
 						// The range URI is taken only from the second line of the selected cell.
 						// It sets calendar, start and time zone.
 						var definitions = stdef.Split('\n');
@@ -907,7 +906,6 @@ namespace ObteTo.Gcb.ExcelAddIn
                 curveData.ForwardCurve = forwardCurve;
                 // Cleared so only the forward curve is sent.
                 curveData.CurveSeries = null;
-                curveData.Status = ObteTo.Gcb.API.CurveStatus.Private;
                 MyApp.GcbAPI.SaveCurve(curveData, reason);
                 if (MyApp.GcbAPI.HasException)
                 {
@@ -1013,7 +1011,6 @@ namespace ObteTo.Gcb.ExcelAddIn
 
                     curveData.ForwardCurve = forwardCurve;
                     curveData.CurveSeries = null;
-                    curveData.Status = ObteTo.Gcb.API.CurveStatus.Private;
 
                     curves.Add(curveData);
                 }

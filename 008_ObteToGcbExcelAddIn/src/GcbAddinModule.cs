@@ -291,7 +291,7 @@ namespace ObteTo.Gcb.ExcelAddIn
             {
                 // Server actions run when the app is not in connected mode or the server reports
                 // online.
-                if (!MyApp.IdeApp.Options.HasFlag(IdeAppOption.Connected) ||
+                if (!MyApp.IdeApp.Options.HasFlag(IdeAppOption.RequiresActiveInstance) ||
                     MyApp.Manager.ServerStatus == ConnectionStatus.Online)
                 {
                     switch (component.Id)
@@ -337,7 +337,7 @@ namespace ObteTo.Gcb.ExcelAddIn
         {
             if (!MyApp.Connected)
                 MyApp.Connect();
-            else if (MyApp.Disconnect())
+            else if (MyApp.Disconnect(false))
             {
                 //unsubscribe
 

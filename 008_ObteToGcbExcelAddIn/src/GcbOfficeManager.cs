@@ -670,11 +670,11 @@ namespace ObteTo.Gcb.ExcelAddIn
 		{
 			DataTable dt = products.ToDataTable();
 			// The result has the form "Source=a,b;Supplier=…;Commodity=…;Product=…;MarketBasis=…".
-			string sos = "Source=" + string.Join(",", dt.GetValues("Source"));
-			string sup = "Supplier=" + string.Join(",", dt.GetValues("Supplier"));
-			string com = "Commodity=" + string.Join(",", dt.GetValues("Commodity"));
-			string pro = "Product=" + string.Join(",", dt.GetValues("Product"));
-			string mkt = "MarketBasis=" + string.Join(",", dt.GetValues("MarketBasis"));
+			string sos = "Source=" + string.Join(",", dt.EnumValues("Source", true));
+			string sup = "Supplier=" + string.Join(",", dt.EnumValues("Supplier", true));
+			string com = "Commodity=" + string.Join(",", dt.EnumValues("Commodity", true));
+			string pro = "Product=" + string.Join(",", dt.EnumValues("Product", true));
+			string mkt = "MarketBasis=" + string.Join(",", dt.EnumValues("MarketBasis", true));
 
 			return string.Join(";", sos, sup, com, pro, mkt);
 		}
@@ -1453,7 +1453,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 		{
 			if (string.IsNullOrEmpty(profileType) || profileType.Equals("ContractData"))
 			{
-				CurveMatrix matrix = GcbAPI.GetCombinedDatas(product, profile, startOndate, endOndate);
+				CurveMatrix matrix = GcbAPI.GetCombinedDatas(product, profile, startOndate, endOndate, null);
 
 				if (GcbAPI.HasException)
 				{
@@ -2260,7 +2260,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			{
 				// A test connection only gets a copy of the uri stamped with this client's name
 				// and version. No login takes place.
-				e.UpdateUri = e.ServerUri.Clone(ServerCloneOption.Uri);
+				e.UpdateUri = e.ServerUri.Clone(ServerCloneOption.None);
 				e.UpdateUri.ClientName = clientName;
 				e.UpdateUri.ClientVersion = clientVersion;
 				e.Update = true;
@@ -2299,11 +2299,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			}
 			else
 			{
-				if (options.HasFlag(LoginOption.NoServer))
-				{
-					TaskDialog.Show(ResModule.LoadResString(112), TaskDialogIcon.Warning, TaskDialogButton.OK);
-				}
-				else if (options.HasFlag(LoginOption.ChangePasswordAtNextLogon))
+				if (options.HasFlag(LoginOption.ChangePasswordAtNextLogon))
 				{
 					TaskDialog.Show(ResModule.LoadResString(111), TaskDialogIcon.Warning, TaskDialogButton.OK);
 				}

@@ -407,7 +407,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			// Stays false if the callback has not run by the time the check returns. The
 			// Synchronous option is what lets the result be read right after the call.
 			bool available = false;
-			ServerUri.CheckServerStatus(api.ServerUri.Merge(api.ServerInfo["GCBRT_CLIENT_URL"].Value, ServerMergeOption.Default), 3000, ServerCheckOption.Synchronous, (status, ex) =>
+			ServerUri.CheckServerStatus(api.ServerUri.Merge(api.ServerInfo["GCBRT_CLIENT_URL"].Value, ServerMergeOption.None), 3000, ServerCheckOption.Blocking, (status, ex) =>
 			{
 				// HasFlag accepts a status that has Connected set alongside other flags.
 				available = status.HasFlag(ConnectionStatus.Connected);

@@ -147,8 +147,6 @@ namespace ObteTo.Gcb.ExcelAddIn
 
         public void Connect(ServerUri uri)
         {
-            // "|=" adds to the options the caller already set.
-            uri.Options |= ServerOption.Forward | ServerOption.UserUpload | ServerOption.Parameters2;
             uri.ClientName = "GcbExcelAddIn";
             uri.ClientVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             base.Connect(uri);
@@ -190,12 +188,12 @@ namespace ObteTo.Gcb.ExcelAddIn
         }
 
         public IdeAppImpl()
-            : base(IdeAppOption.Notifications | IdeAppOption.ServerStatus)
+            : base(IdeAppOption.Notifications | IdeAppOption.MonitorServerStatus)
         {
         }
 
         public IdeAppImpl(IdeApp host)
-            : base(host, IdeAppOption.Notifications | IdeAppOption.ServerStatus)
+            : base(host, IdeAppOption.Notifications | IdeAppOption.MonitorServerStatus)
         {
         }
     }

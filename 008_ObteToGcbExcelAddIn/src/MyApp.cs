@@ -63,8 +63,8 @@ namespace ObteTo.Gcb.ExcelAddIn
 			// that follow.
 			SettingsManager.Initialize(new CustomSettings
 			{
-				VisualTheme = VisualTheme.Office2016,
-				ColorScheme = ColorScheme.White,
+				VisualTheme = VisualTheme.Colorful,
+				ColorScheme = ColorScheme.Automatic,
 				Key = "Xla",
 				Xml = ResModule.LoadResData("XLAddIn"),
 			});

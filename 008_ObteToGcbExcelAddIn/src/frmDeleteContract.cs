@@ -123,9 +123,9 @@ namespace ObteTo.Gcb.ExcelAddIn
 		{
 			this.SuspendLayout();
 
-			this.ApplyTheme();
+			SettingsManager.ApplyTheme(this);
 
-			btnSelProd.Image = GlobalResources.LoadGlbResImage(1778, ImageSize.GdmSmall);
+			btnSelProd.Image = GlobalResources.LoadGlbResImage(1778, ImageSize.Small);
 
 			rptDelEntity.Icons = ResourceManager.ReportIcons;
 			rptDelEntity.PaintManager.HorizontalGridStyle = XTPReportGridStyle.xtpGridNoLines;
@@ -437,7 +437,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 			{
 				return TriState.False;
 			}
-			return TriState.NotSet;
+			return TriState.Default;
 		}
 
 		private void rptDelEntity_RowDblClick(object sender, _DReportControlEvents_RowDblClickEvent e)

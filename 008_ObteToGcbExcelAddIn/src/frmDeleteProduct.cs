@@ -230,7 +230,7 @@ internal partial class frmDeleteProduct : Form
 
     private void btnDelete_Click(object sender, EventArgs e)
     {
-        if (TaskDialog.Show(ResModule.LoadResString(150), TaskDialogIcon.TaskDialogIconShieldQuestionWarning, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
+        if (TaskDialog.Show(ResModule.LoadResString(150), TaskDialogIcon.WarningQuestion, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
         {
             return;
         } //if
@@ -261,7 +261,7 @@ internal partial class frmDeleteProduct : Form
             // message.
             if (_Manager.GcbAPI.HasException)
             {
-                TaskDialog.Show("Products", ResModule.LoadResString(129), _Manager.GcbAPI.Exception, TaskDialogIcon.TaskDialogIconShieldStop,
+                TaskDialog.Show("Products", ResModule.LoadResString(129), _Manager.GcbAPI.Exception, TaskDialogIcon.Stop,
                     TaskDialogButton.OK);
                 return;
             } //if
@@ -477,7 +477,7 @@ internal partial class frmDeleteProduct : Form
             return TriState.False;
         } //if
 
-        return TriState.Undefined;
+        return TriState.Default;
     } //GetCheckState
 
     private void rptDelEntity_MouseUpEvent(object sender, _DReportControlEvents_MouseUpEvent e)
@@ -504,13 +504,13 @@ internal partial class frmDeleteProduct : Form
     private void btnRemove_Click(object sender, EventArgs e)
     {
         // Drops the selected rows from the list, so btnDelete_Click no longer collects them.
-        rptDelEntity.ExecSelCmd(ListSelectMethod.RemoveSelectedRows);
+        rptDelEntity.ExecSelCmd(ListSelectMethod.Remove);
     }
 
     private void frmDelete_Load(object sender, EventArgs e)
     {
         SuspendLayout();
-        this.ApplyTheme();
+        SettingsManager.ApplyTheme(this);
         rptDelEntity.Icons = ResourceManager.ReportIcons;
         // The columns from the designer state are replaced. Item indexes 0 to 12 must match the
         // AddItem order in LoadProducts, and index 1 is the check column used throughout.

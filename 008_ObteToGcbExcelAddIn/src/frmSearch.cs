@@ -723,7 +723,7 @@ namespace ObteTo.Gcb.ExcelAddIn
             if (uncheckedFound && !checkedFound && !indeterminateFound)
                 return TriState.False;
 
-            return TriState.Indeterminate;
+            return TriState.Default;
         }
 
         /// <summary>

@@ -194,14 +194,14 @@ namespace ObteTo.Gcb.ExcelAddIn
                             return
                                 CurveTenor.GetStatusInfos(tenor.StatusInformation)
                                           .ToArray()
-                                          .Where(qs => qs.Value == QualityStatus.Fail)
+                                          .Where(qs => qs.Value == QualityStatus.Failed)
                                           .Aggregate(string.Empty, (current, qs) => current + (qs.Key + "\n"))
                                           .Trim();
                         case Columns.PlausibleColumn:
                             return
                                 CurveTenor.GetStatusInfos(tenor.StatusInformation)
                                     .ToArray()
-                                    .Where(qs => qs.Value == QualityStatus.Suspect)
+                                    .Where(qs => qs.Value == QualityStatus.Plausible)
                                     .Aggregate(string.Empty, (current, qs) => current + (qs.Key + "\n"))
                                     .Trim();
                         case Columns.Value:
