@@ -17,7 +17,7 @@ namespace ObteTo.Gcb.API
     [Serializable]
     [XmlType(Namespace = "java:com.lorvidex.curvebuilder.define")]
 #pragma warning disable 1591
-    public class CurveDefinitionInfo : IEntity<CurveDefinitionInfo>, IVersioningInfo, IReadOnlyUri, _CurveDefinitionInfo
+    public class CurveDefinitionInfo : IEntity<CurveDefinitionInfo>, IVersioningInfo, IReadOnlyUri, IPermission, IReadOnlyPermission, IUri, _CurveDefinitionInfo
     {
         private string _Uri;
         private string _Code;
