@@ -107,5 +107,14 @@ namespace ObteTo.Gdm.API
             : base(category, code, name, typeId)
         {
         }
+
+        /// <summary>
+        /// The formula model of a model: the model's fields, with the given formula.
+        /// </summary>
+        public FormulaModel(ModelInfo model, string formula)
+        {
+            base.CopyFrom(model);
+            _Formula = formula;
+        }
     }
 }
