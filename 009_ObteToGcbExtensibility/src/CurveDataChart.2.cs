@@ -152,7 +152,7 @@ namespace ObteTo.Gcb.Extensibility
 					e.Handled = true;
 					break;
 				case 1429:
-					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.HorizBar;
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.HorizontalBar;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
@@ -177,7 +177,7 @@ namespace ObteTo.Gcb.Extensibility
 					e.Handled = true;
 					break;
 				case 1437:
-					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Point;
+					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Points;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
@@ -234,7 +234,7 @@ namespace ObteTo.Gcb.Extensibility
 					e.Handled = true;
 					break;
 				case 1465:
-					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Isosurface;
+					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.IsoSurface;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;

@@ -303,7 +303,7 @@ namespace ObteTo.Gcb.Extensibility
 
                 case (int)CmdIds.SetChartDoughnut:
 
-                    SetChartType(ChartType.Doughnut);
+                    SetChartType(ChartType.Donut);
                     e.Handled = true;
                     break;
                 
@@ -333,7 +333,7 @@ namespace ObteTo.Gcb.Extensibility
                 
                 case (int)CmdIds.SetChartPoint:
 
-                    SetChartType(ChartType.Point);
+                    SetChartType(ChartType.Points);
                     e.Handled = true;
                     break;
                     
