@@ -47,5 +47,6 @@ namespace ObteTo.Gdm.Extensibility
 		[Description( "Load all folder levels" )] LoadAll = 0x800000,
 		[Description( "Security" )] Security = 0x1000000,
 		[Description( "Tracer" )] Tracer = 0x2000000,
+		[Description( "Load metadata with the service" )] LoadMetaWithSvc = 0x4000000,
 	}
 }

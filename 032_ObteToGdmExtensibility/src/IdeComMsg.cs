@@ -14,6 +14,7 @@ namespace ObteTo.Gdm.Extensibility
 		[Description( "Panes" )] Panes = 0x0002,
 		[Description( "Task Manager" )] TaskManager = 0x0004,
 		[Description( "Folders" )] Folders = 0x0008,
+		[Description( "Custom action handler" )] OnExtCustomActionHandler = 0x0010,
 		/// <summary>
 		/// All is 0x000F, every group at once.
 		/// </summary>

@@ -158,5 +158,15 @@ namespace ObteTo.Gdm.Extensibility
 		[Description( "Plugin download" )] PluginDownload = 0x005F,
 		[Description( "Plugin run state" )] PluginRunState = 0x0060,
 		[Description( "Selected node deselected" )] SelNodeDeselected = 0x0061,
+		[Description( "Subscribed values" )] API_SUBSCRIBED_VALUES = 0x0062,
+		[Description( "Curve definition update" )] CurveDefinitionUpdate = 0x0063,
+		[Description( "Execute transform" )] ExecuteTransform = 0x0064,
+		[Description( "Multiple subscription" )] MultipleSubscription = 0x0065,
+		[Description( "Multiple unsubscription" )] MultipleUnsubscription = 0x0066,
+		[Description( "Rule debugger deactivated" )] RuleDebuggerDeactivated = 0x0067,
+		[Description( "Subscription added" )] SubscriptionAdded = 0x0068,
+		[Description( "Subscription removed" )] SubscriptionRemoved = 0x0069,
+		[Description( "UI item select" )] UIItemSelect = 0x006A,
+		[Description( "Up-down" )] UpDown = 0x006B,
 	}
 }

@@ -17,6 +17,8 @@ namespace ObteTo.Gdm.Extensibility
 		ForceSend = 0x0010,
 		CloseDialogs = 0x0020,
 		Delete = 0x0040,
+		Message = 0x0080,
+		Post = 0x0100,
 		AllRecipients = ( MdiChildren | OwnedForms | ExternalForms )
 	}
 }

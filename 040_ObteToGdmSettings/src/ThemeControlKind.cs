@@ -38,5 +38,6 @@ namespace ObteTo.Gdm.Settings
 		IntrinsicControls = Label | Button | TextBox | List | Spinner | Picker,
 		CommonControls = IntrinsicControls | TreeView | ListView | TabControl | GroupBox,
 		SyntaxEditor = 0x200000,
+		Form = 0x400000,
 	}
 }

@@ -172,7 +172,11 @@ namespace ObteTo.Gdm.Extensibility
 		TitleRightAxis = 0x800000,
 		WarnNoSeries = 0x1000000,
 		CanDeleteModels = 0x2000000,
-		CachedData = 0x4000000
+		CachedData = 0x4000000,
+		AsynchronousLoading = 0x1000,
+		ContractData = 0x8000000,
+		StrictActions = 0x10000000,
+		ViewDataSet = 0x20000000
 	};
 
 	/// <summary>
@@ -184,7 +188,11 @@ namespace ObteTo.Gdm.Extensibility
 		Grid,
 		Chart,
 		/// <summary>Neither the grid nor the chart is shown.</summary>
-		Empty
+		Empty,
+		ASeries,
+		ChartSurface,
+		Interactive,
+		LegendNumeric
 	};
 
 	/// <summary>
@@ -262,7 +270,14 @@ namespace ObteTo.Gdm.Extensibility
 	{
 		Simple,
 		Standard,
-		Extended
+		Extended,
+		Curve,
+		Forward,
+		Historical,
+		None,
+		Pin,
+		PinInMemory,
+		SelectedObject
 	}
 
 	/// <summary>
@@ -314,7 +329,9 @@ namespace ObteTo.Gdm.Extensibility
 		/// OneDimension is OneColumn | OneRow (0x4000 | 0x8000 = 0xC000), so HasFlag(OneDimension)
 		/// is true only when both bits are set.
 		/// </summary>
-		OneDimension = 0xC000
+		OneDimension = 0xC000,
+		FixedNumberOfCurves = 0x20000,
+		Grid3D = 0x40000
 	}
 
 	/// <summary>

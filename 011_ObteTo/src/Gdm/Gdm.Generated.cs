@@ -28,7 +28,7 @@ public enum AppHostType : int {
 }
 
 [System.Flags()]
-public enum CommandBarControlOption : int {
+public enum CommandBarControlOption : long {
         None = 0,
     
     BeginGroup = 1,
@@ -122,6 +122,26 @@ public enum CommandBarControlOption : int {
     xtpSplitButtonGroup = 536870912,
     
     DontHide = 1073741824,
+    
+    Compress = 1L << 31,
+    
+    DynamicToolbarSizing = 1L << 32,
+    
+    Left = 1L << 33,
+    
+    ListSelectAll = 1L << 34,
+    
+    Managed = 1L << 35,
+    
+    PopupIsColorMenu = 1L << 36,
+    
+    RadioCheck = 1L << 37,
+    
+    Select = 1L << 38,
+    
+    Additional = 1L << 39,
+    
+    KeepControlsTogether = 1L << 40,
 }
 
 [System.Flags()]
@@ -174,6 +194,16 @@ public enum CommandBarOption : int {
     Popup = 32768,
     
     xtpMenuToolbar = 65536,
+    
+    AllowMinimize = 131072,
+    
+    HideFloating = 262144,
+    
+    Resizable = 524288,
+    
+    RotateFloating = 1048576,
+    
+    Tearable = 2097152,
 }
 
 [System.Flags()]
@@ -269,6 +299,16 @@ public enum FormShowOption : int {
     
     /// <summary>The form opens centred on its owner.</summary>
     OwnerCenter = 128,
+    
+    InTray = 256,
+    
+    Readonly = 512,
+    
+    Reoriented = 1024,
+    
+    Singleton = 2048,
+    
+    TopMost = 4096,
 }
 
 public static class GdmConstants {
@@ -449,6 +489,24 @@ public enum GenericError : int {
     
     [System.ComponentModel.DescriptionAttribute("Lock Denied")]
     AccessLockDenied = -34,
+    
+    BatchStart = -35,
+    
+    CreateFailed = -36,
+    
+    DeleteFailed = -37,
+    
+    UpdateFailed = -38,
+    
+    ExecuteDelete = -39,
+    
+    ExecuteNew = -40,
+    
+    ExecuteUpdate = -41,
+    
+    InvalidData = -42,
+    
+    LatestVersionRolledBack = -43,
 }
 
 [System.Flags()]

@@ -77,6 +77,10 @@ namespace ObteTo.Gdm
         xtpRibbonShowTabs = 0x8000,
         xtpRibbonShowGroupCaptions = 0x10000,
         xtpRibbonShowCaptionAlways = 0x20000,
+        Animation = 0x40000,
+        Contextual = 0x80000,
+        ShowGroupsBelow = 0x100000,
+        StretchButtons = 0x200000,
     }
 
     [System.Flags]
@@ -85,6 +89,7 @@ namespace ObteTo.Gdm
         None = 0,
         Hidden = 0x1,
         Selected = 0x2,
+        Advanced = 0x4,
     }
 
     [System.Flags]
@@ -108,6 +113,10 @@ namespace ObteTo.Gdm
         xtpRibbonGroupShowOptionButton = ShowOptionButton,
         IconsOnly = 0x40,
         IconsWithText = 0x80,
+        BreakAfter = 0x100,
+        List = 0x200,
+        Managed = 0x400,
+        Optional = 0x800,
     }
 
     /// <summary>How ArrangePanes places a set of docking panes.</summary>
@@ -181,7 +190,7 @@ namespace ObteTo.Gdm
     }
 
     [System.Flags]
-    public enum ReportColumnOption
+    public enum ReportColumnOption : long
     {
         None = 0,
         AlignLeft = 0x1,
@@ -242,6 +251,29 @@ namespace ObteTo.Gdm
         EditOnClick = 0x800000,
         ItemFocusable = 0x1000000,
         Text = 0x2000000,
+        Selectable = 0x400L,
+        FixedSize = 1L << 26,
+        Fixed = 1L << 27,
+        Header = 1L << 28,
+        IconOnly = 1L << 29,
+        Bold = 1L << 30,
+        Create = 1L << 31,
+        DrawHighlight = 1L << 32,
+        HeaderImageLimited = 1L << 33,
+        Ordinal = 1L << 34,
+        OrdinalLocked = 1L << 35,
+        TabEdit = 1L << 36,
+        TabTrackLine = 1L << 37,
+        TextLocked = 1L << 38,
+        TextLockedHidden = 1L << 39,
+        TextLockedName = 1L << 40,
+        TextLockedNameHidden = 1L << 41,
+        Width = 1L << 42,
+        /// <summary>Every option bit but Hidden (callers take options away from it).</summary>
+        All = AlignLeft | AlignCenter | AlignRight | WordBreak | Resizable | Groupable | Dragable | Removable | Filtrable | Sortable
+            | Editable | SortDescending | TreeColumn | Toggleable | HideFooterDivider | HideHeaderDivider | AutoSelect | StrictEdit | AutoSize
+            | ShowInChooser | xtpColumnDropDown | EditOnClick | ItemFocusable | Text
+            | Selectable | FixedSize | Fixed | Header | IconOnly | Bold | Create | DrawHighlight | HeaderImageLimited | Ordinal | OrdinalLocked | TabEdit | TabTrackLine | TextLocked | TextLockedHidden | TextLockedName | TextLockedNameHidden | Width,
     }
 
     [System.Flags]
@@ -267,6 +299,13 @@ namespace ObteTo.Gdm
         Visible = 0x10,
         NoClip = 0x20,
         xtpPaneActivePushStyle = 0x40,
+        AutoSize = 0x80,
+        Fixed = 0x100,
+        IsIndicator = 0x200,
+        IsSystemPane = 0x400,
+        NoIcons = 0x800,
+        NoPaint = 0x1000,
+        ShowContent = 0x2000,
     }
 
     /// <summary>Web browser commands (OLECMDID of the OLE command target).</summary>

@@ -31,6 +31,9 @@ namespace ObteTo.Gdm.Dialogs
         /// The calendar view is shown in a tab control.
         /// </summary>
         InTabControl = 8,
+        Holiday = 16,
+        Rollover = 32,
+        OnlyExecutable = 64,
         All = CanShowReport | CanCopyCalendar
     }
 }

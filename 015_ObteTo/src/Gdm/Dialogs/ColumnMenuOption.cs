@@ -51,6 +51,7 @@ namespace ObteTo.Gdm.Dialogs
         Auto = 512,
         PropertySel = 1024,
         PropertyClear = 2048,
+        ItemBase = 4096,
         /// <summary>
         /// Corresponds to <see cref="CopyTable"/>.
         /// </summary>

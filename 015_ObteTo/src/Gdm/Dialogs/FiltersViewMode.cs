@@ -29,6 +29,7 @@ namespace ObteTo.Gdm.Dialogs
         /// Shows the filters as one expression (the search screen's expression pane).
         /// </summary>
         Expression = 3,
-        Filter = 4
+        Filter = 4,
+        List = 5
     }
 }
