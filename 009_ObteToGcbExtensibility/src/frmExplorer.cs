@@ -120,12 +120,12 @@ namespace ObteTo.Gcb.Extensibility
 			_CurveWorker.DoWork += (sender, e) =>
 			{
 				if (loadProfiles)
-					pfs = GcbAPI.GetProductProfiles(info);
+					pfs = GcbAPI.GetProfiles(info.ToString()).ToArray();
 				else if (!string.IsNullOrEmpty(profile))
 				{
 					// Profile names are matched through Util.IsEqual; if no profile matches, dates
 					// are fetched for the unmodified product.
-					ProfileInfo pf = ManagedAPI.GetProductProfiles(info).FirstOrDefault(p => Util.IsEqual(p.Name, profile));
+					ProfileInfo pf = GcbAPI.GetProfiles(info.ToString()).FirstOrDefault(p => string.Equals(p.Name, profile, StringComparison.OrdinalIgnoreCase));
 
 					if (pf != null)
 					{
@@ -134,10 +134,10 @@ namespace ObteTo.Gcb.Extensibility
 						info.Type = pf.Type;
 					}
 
-					var dates = GcbAPI.GetContractValidDates(info, true);
+					var dates = GcbAPI.GetContractOnDates(info.ToString(), info.DefaultProfile);
 					// A null result from the service becomes an empty array so the date picker
 					// always receives a list.
-					dts = dates.DataObject ?? new DateTime[] { };
+					dts = dates?.ToArray() ?? new DateTime[] { };
 				}
 
 				// Wrapped in a one-element array of object[]; the completion handler unwraps
@@ -151,13 +151,12 @@ namespace ObteTo.Gcb.Extensibility
 					// The worker is cancelled when a newer request replaces it; a cancelled result
 					// is dropped only while the same product is still selected, so a stale result
 					// for the current product cannot overwrite the newer one.
-					if (_CurveWorker.CancellationPending && info.ProductUri.Locator.Equals(_IdeBrowser.GetSelItem<ProductInfo>().ProductUri.Locator))
+					if (_CurveWorker.CancellationPending && string.Equals(info.ToString(), _IdeBrowser.GetSelItem<ProductInfo>()?.ToString(), StringComparison.OrdinalIgnoreCase))
 						return;
 
 					if (e.Result != null)
 					{
 						DateTime[] dates;
-						DAM.AggregatedArray<string>[] values;
 						object[] result = (object[])(e.Result as object[])[0];
 
 						// result[0] is the loadProfiles flag: true means profiles were fetched and
@@ -165,21 +164,18 @@ namespace ObteTo.Gcb.Extensibility
 						// profile.
 						if ((bool)result[0])
 						{
-							blProfiles.SelectedItems.Clear();
-							blProfiles.AddItems((ProfileInfo[])result[2], null, false);
+							// One band per profile, keyed by its name, the profile as its tag.
+							blProfiles.Clear();
+							foreach (ProfileInfo pf in (ProfileInfo[])result[2] ?? new ProfileInfo[0])
+								blProfiles.Add(pf.Name, pf.Name).Tag = pf;
 							dates = new DateTime[] { };
-							values = null;
 						}
 						else
 						{
 							dates = (DateTime[])result[1];
-							// The picker values are built from the captured dts array, which the
-							// worker fills, rather than from result[1]; both hold the same array
-							// here.
-							values = new[] { new DAM.AggregatedArray<string>(dts.Select(d => d.IsoFormat()).ToArray()) };
 						}
 
-						DatePkr.SetData(IdeDateType.StartDate, dates, values);
+						DatePkr.SetRange(dates);
 					}
 				}
 
@@ -273,10 +269,10 @@ namespace ObteTo.Gcb.Extensibility
 			if (products.Length == 1)
 			{
 				ProductInfo product = products[0];
-				// The "I" format of the product is matched against curve contract codes to list
+				// The "I" format of the product is matched against the curves' products to list
 				// curves that still use it.
 				string msg = product.ToString("I");
-				var curveNames = Manager.CurveDefinitions.Where(c => c.Contract != null && c.Contract.Code.IsEqual(msg)).Select(c => c.Name).ToArray();
+				var curveNames = Manager.CurveDefinitions.Where(c => string.Equals(c.Product, msg, StringComparison.OrdinalIgnoreCase)).Select(c => c.Name).ToArray();
 				string reason = ResModule.LoadResString(303, product.Code);
 
 				if (curveNames.Length != 0)
@@ -315,7 +311,7 @@ namespace ObteTo.Gcb.Extensibility
 				// Codes are compared case-insensitively to find curves that depend on any selected
 				// product.
 				var inputs = new HashSet<string>(products.Select(p => p.Code), StringComparer.OrdinalIgnoreCase);
-				var curveNames = Manager.CurveDefinitions.Where(c => c.Contract != null && inputs.Contains(c.Contract.Code)).Select(c => c.Name).ToArray();
+				var curveNames = Manager.CurveDefinitions.Where(c => c.Product != null && inputs.Contains(c.Product)).Select(c => c.Name).ToArray();
 				string msg = ResModule.LoadResString(304, products.Length);
 
 				if (curveNames.Length != 0)
