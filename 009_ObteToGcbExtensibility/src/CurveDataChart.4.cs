@@ -210,9 +210,7 @@ namespace ObteTo.Gcb.Extensibility
             {
 	            case "Value":
 					e.PaintBackground(e.ClipBounds, true);
-					// The fractional part of Status is dropped before drawing. For example, 2.7
-					// draws as status 2.
-					_Statuses.DrawStatuses((int)Math.Floor(_CurveTenors[_ViewTenors[e.RowIndex]].Status), e);
+					_Statuses.DrawStatuses((int)_CurveTenors[_ViewTenors[e.RowIndex]].Status, e);
 					e.PaintContent(e.ClipBounds);
                     e.Handled = true;
                     break;
@@ -386,12 +384,12 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			// The getter reads only the 3D graphics mode, while the setter writes both that mode
 			// and the aspect, so the two stay equal.
-			get => DataChart.Graphics3D.SmoothingMode;
+			get => (DataChartRenderingMode)DataChart.Graphics3D.SmoothingMode;
 			set
 			{
 				if (value == RenderingMode) return;
-				DataChart.Graphics3D.SmoothingMode = value;
-				DataChart.Aspect.SmoothingMode = value;
+				DataChart.Graphics3D.SmoothingMode = (System.Drawing.Drawing2D.SmoothingMode)value;
+				DataChart.Aspect.SmoothingMode = (System.Drawing.Drawing2D.SmoothingMode)value;
 			}
 		}
 

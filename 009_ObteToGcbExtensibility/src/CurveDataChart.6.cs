@@ -563,7 +563,7 @@ namespace ObteTo.Gcb.Extensibility
 
                 //i-removing ondate if it exist some where on the decahe and not the original,
                 //this situation armise if the yoour removing dummy cached single curves version
-                if ( !this._CachedUris.ContainsLike( string.Format("curve://*/*/*/{0:dd-MM-yyyy}/*", cuv.OnDate), true))
+                if ( !this._CachedUris.ContainsLike( u => u, string.Format("curve://*/*/*/{0:dd-MM-yyyy}/*", cuv.OnDate), true))
                 {
                   _OnDates.Remove( cuv.OnDate);
                   selectedValues.Remove( cuv.OnDate);

@@ -110,7 +110,7 @@ namespace ObteTo.Gcb.Extensibility
 
 		public bool SelectRange(RangeUri range)
 		{
-			return range != null && range.Kind == RangeKind.Ucf && this.SelectRange(range.GetSeriesIndexes().ResetTime());
+			return range != null && range.Kind == RangeKind.Ucf && this.SelectRange(range.GetSeriesIndexes().ResetTime().ToArray());
 		}
 
 		public bool SelectRange(DateTime[] onDates)
@@ -139,7 +139,7 @@ namespace ObteTo.Gcb.Extensibility
 			if (onDates.Count == 0) return false;
 			//Union
 			values = new HashSet<DateTime>(DatePkr.SelectedValues);
-			var result = values.AddRange(onDates);
+			var result = onDates.Aggregate(false, (added, date) => values.Add(date) | added);
 			if (result) DatePkr.SelectedValues = values.ToArray();
 			return result;
 		}

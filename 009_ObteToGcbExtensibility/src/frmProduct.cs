@@ -777,7 +777,7 @@ internal class frmProduct : Form
         data.Values.AddRange(
             dgvData.Rows.Cast<DataGridViewRow>()
             .Where(row => !row.IsNewRow && row.Cells[0].Value is string && row.Cells[2].Value is double)
-            .Select(row => new PeriodCodeValue((string)row.Cells[0].Value, row.Cells[1].Value as string, (double)row.Cells[2].Value) { RolloverCalendar = row.Cells[3].Value as string }));
+            .Select(row => new PeriodCodeValue { PeriodCode = (string)row.Cells[0].Value, RelativeTenor = row.Cells[1].Value as string, Value = (double)row.Cells[2].Value, RolloverCalendar = row.Cells[3].Value as string }));
 
         // This tag marks the record for SaveData.
         data.Tag = true;
@@ -1285,7 +1285,7 @@ internal class frmProduct : Form
         {
             // The code is derived from the five classification fields, joined with '|'. For
             // example, "Energy", "Spot", "Gas", "Base" and "Day" give "Energy|Spot|Gas|Base|Day".
-            txtCode.Text = CoreExtensions.Join([cmbCategory.Text.Trim(), cmbSupplier.Text.Trim(), cmbCommodity.Text.Trim(), cmbProduct.Text.Trim(), cmbMarketBasis.Text.Trim()], "|", StringSplitOptions.RemoveEmptyEntries);
+            txtCode.Text = CoreExtensions.Join([cmbCategory.Text.Trim(), cmbSupplier.Text.Trim(), cmbCommodity.Text.Trim(), cmbProduct.Text.Trim(), cmbMarketBasis.Text.Trim()], '|', StringSplitOptions.RemoveEmptyEntries);
             // Assigning txtCode.Text above re-enters this handler with txtCode as sender, which
             // sets _UserChanged to true. This reset undoes that, so a derived code does not count
             // as a user edit.
