@@ -71,15 +71,15 @@ namespace ObteTo.Gcb.Extensibility
 
 			if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
 			{
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChartLegends, "&Legends", CommandBarControlOption.Check);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChartLegends, "&Legends", CommandBarControlOption.Checked);
 				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChartLabels, "&Labels", CommandBarControlOption.RadioCheck);
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChart3D, "&3D View", CommandBarControlOption.Check);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChart3D, "&3D View", CommandBarControlOption.Checked);
 				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChartFreeRotate, "&Free Rotate", CommandBarControlOption.RadioCheck);
 			}
 
 			if (SupportsLiveUpdates)
 			{
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)AppCommand.LiveUpdates, "&Live Updates", CommandBarControlOption.Check);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)AppCommand.LiveUpdates, "&Live Updates", CommandBarControlOption.Checked);
 			}
 
 			// Hide is offered only in chart-only view, on a clicked series, and when the number of
@@ -209,7 +209,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			if (SupportsLiveUpdates)
 			{
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)AppCommand.LiveUpdates, "&Live Updates", CommandBarControlOption.Check);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)AppCommand.LiveUpdates, "&Live Updates", CommandBarControlOption.Checked);
 			}
 
 			if (!PreviewMode)

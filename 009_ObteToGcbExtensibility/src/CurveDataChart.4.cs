@@ -498,8 +498,8 @@ namespace ObteTo.Gcb.Extensibility
 		[DefaultValue(false)]
 		public bool ShowTenorSources
 		{
-			get => _Options.HasFlag(DataChartOption.ShowDataSources);
-			set { if (value != ShowTenorSources) _Options = value ? _Options | DataChartOption.ShowDataSources : _Options & ~DataChartOption.ShowDataSources; }
+			get => _Options.HasFlag(DataChartOption.TenorSources);
+			set { if (value != ShowTenorSources) _Options = value ? _Options | DataChartOption.TenorSources : _Options & ~DataChartOption.TenorSources; }
 		}
 		
 		bool IDataChart.ShowStatuses { get => ShowStatuses; set => ShowStatuses = value; }
@@ -656,7 +656,7 @@ namespace ObteTo.Gcb.Extensibility
 				ShowStatuses = false;
 				ShowActions = false;
 				ShowUnseenTenors = value.HasFlag(DataChartOption.UnseenTenors);
-				ShowTenorSources = value.HasFlag(DataChartOption.ShowDataSources);
+				ShowTenorSources = value.HasFlag(DataChartOption.TenorSources);
 				ZoomAnimation = value.HasFlag(DataChartOption.ZoomAnimation);
 				ZoomHistory = value.HasFlag(DataChartOption.ZoomHistory);
 			}

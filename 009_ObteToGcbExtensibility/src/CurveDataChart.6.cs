@@ -46,7 +46,7 @@ namespace ObteTo.Gcb.Extensibility
     private double[]                              _Values = new double[0];
     private List<int>                             _ViewIndexes = new List<int>();
 
-    private DataChartOption                       _Options = DataChartOption.ShowSeriesLegend;
+    private DataChartOption                       _Options = DataChartOption.Legends;
     private DataChartBehavior                     _Behavior = DataChartBehavior.PinInMemory;
     private DataGridPlacement                     _GridPlacement = DataGridPlacement.Bottom;
     private ChartType                             _SurfaceType = ChartType.SurfaceCustom;

@@ -273,7 +273,7 @@ public partial class CurveDataChart : UserControl, IDataChartExt, IPersistence, 
     {
         // A right-click on a series changes only that series; otherwise the chosen type becomes
         // the default for all series.
-        if (_HitOrigin == DataChartViewMode.Plot && _ChartHitInfo.Part == TeeChart.ChartClickedPartStyle.Series && _ChartHitInfo.ASeries != null)
+        if (_HitOrigin == DataChartViewMode.Chart && _ChartHitInfo.Part == TeeChart.ChartClickedPartStyle.Series && _ChartHitInfo.ASeries != null)
         {
             var series = _ChartHitInfo.ASeries;
             // The series may be replaced, so the result is written back to the hit info.

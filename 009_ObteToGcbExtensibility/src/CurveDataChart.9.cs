@@ -454,7 +454,7 @@ namespace ObteTo.Gcb.Extensibility
 
 		private void SetViewMode()
 		{
-			if (_ViewMode == DataChartViewMode.Normal)
+			if (_ViewMode == DataChartViewMode.Both)
 			{
 				// Pane 1410 holds the chart and 1411 the grid, as chart-only and grid-only modes
 				// show. Each placement docks the grid on the named side with half the base size,

@@ -96,7 +96,7 @@ namespace ObteTo.Gcb.Extensibility
 
             switch (e.CmdId)
             {
-                case (int)CmdIds.ViewChartGrid:
+                case (int)CurveChartCmdIds.ViewChartGrid:
 
                     // This is a toggle. Any mode other than ChartOnly, including ChartSurface,
                     // returns to ChartOnly, so pressing Grid while in Surface mode goes back to
@@ -107,7 +107,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ViewChartSurface:
+                case (int)CurveChartCmdIds.ViewChartSurface:
 
                     // This works like the grid toggle. Leaving ChartSurface or ChartGrid always
                     // returns to ChartOnly first.
@@ -117,13 +117,13 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.EditChartSettings:
+                case (int)CurveChartCmdIds.EditChartSettings:
 
                     ShowChartSettings();
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ViewContractConversions:
+                case (int)CurveChartCmdIds.ViewContractConversions:
 
                     ShowConversions();
                     e.Handled = true;
@@ -235,115 +235,115 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ToggleStatusColumn:
+                case (int)CurveChartCmdIds.ToggleStatusColumn:
 
                     ShowActions = !ShowActions;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ToggleStatuses:
+                case (int)CurveChartCmdIds.ToggleStatuses:
 
                     ShowStatuses = !ShowStatuses;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ToggleLiveUpdates:
+                case (int)CurveChartCmdIds.ToggleLiveUpdates:
 
                     LiveUpdates = !LiveUpdates;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ToggleShowTenorSources:
+                case (int)CurveChartCmdIds.ToggleShowTenorSources:
 
                     ShowTenorSources = !ShowTenorSources;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ToggleShowUnseenTenors:
+                case (int)CurveChartCmdIds.ToggleShowUnseenTenors:
 
                     ShowUnseenTenors = !ShowUnseenTenors;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartDot:
+                case (int)CurveChartCmdIds.SetChartDot:
 
                     SetChartType(ChartType.Dot);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartLine:
+                case (int)CurveChartCmdIds.SetChartLine:
 
                     SetChartType(ChartType.Line);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartArea:
+                case (int)CurveChartCmdIds.SetChartArea:
 
                     SetChartType(ChartType.Area);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartBar:
+                case (int)CurveChartCmdIds.SetChartBar:
 
                     SetChartType(ChartType.Bar);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartBox:
+                case (int)CurveChartCmdIds.SetChartBox:
 
                     SetChartType(ChartType.Box);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartPie:
+                case (int)CurveChartCmdIds.SetChartPie:
 
                     SetChartType(ChartType.Pie);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartDoughnut:
+                case (int)CurveChartCmdIds.SetChartDoughnut:
 
                     SetChartType(ChartType.Donut);
                     e.Handled = true;
                     break;
                 
-                case (int)CmdIds.SetChartMarksman:
+                case (int)CurveChartCmdIds.SetChartMarksman:
 
                     SetChartType(ChartType.Marksman);
                     e.Handled = true;
                     break;
                 
-                case (int)CmdIds.SetChartFunnel:
+                case (int)CurveChartCmdIds.SetChartFunnel:
 
                     SetChartType(ChartType.Funnel);
                     e.Handled = true;
                     break;
                 
-                case (int)CmdIds.SetChartPyramid:
+                case (int)CurveChartCmdIds.SetChartPyramid:
 
                     SetChartType(ChartType.Pyramid);
                     e.Handled = true;
                     break;
                 
-                case (int)CmdIds.SetChartBubble:
+                case (int)CurveChartCmdIds.SetChartBubble:
 
                     SetChartType(ChartType.Bubble);
                     e.Handled = true;
                     break;
                 
-                case (int)CmdIds.SetChartPoint:
+                case (int)CurveChartCmdIds.SetChartPoint:
 
                     SetChartType(ChartType.Points);
                     e.Handled = true;
                     break;
                     
-                case (int)CmdIds.SetChartRoulette:
+                case (int)CurveChartCmdIds.SetChartRoulette:
 
                     SetChartType(ChartType.Roulette);
                     e.Handled = true;
                     break;
                     
-                case (int)CmdIds.SetChartTagCloud:
+                case (int)CurveChartCmdIds.SetChartTagCloud:
 
                     SetChartType(ChartType.TagCloud);
                     e.Handled = true;
@@ -351,122 +351,122 @@ namespace ObteTo.Gcb.Extensibility
                     
                 // The thermometer command maps to ChartType.Circular, not to a type named after
                 // it.
-                case (int)CmdIds.SetChartTermometer:
+                case (int)CurveChartCmdIds.SetChartTermometer:
 
                     SetChartType(ChartType.Circular);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartLinearGauge:
+                case (int)CurveChartCmdIds.SetChartLinearGauge:
 
                     SetChartType(ChartType.LinearGauge);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetChartNumericGauge:
+                case (int)CurveChartCmdIds.SetChartNumericGauge:
 
                     SetChartType(ChartType.NumericGauge);
                     e.Handled = true;
                     break;
                  
-                case (int)CmdIds.SetSurfaceLine:
+                case (int)CurveChartCmdIds.SetSurfaceLine:
 
                     SurfaceType = ChartType.SurfaceLine;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfacePoint:
+                case (int)CurveChartCmdIds.SetSurfacePoint:
 
                     SurfaceType = ChartType.SurfacePoint;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfaceTriangle:
+                case (int)CurveChartCmdIds.SetSurfaceTriangle:
 
                     SurfaceType = ChartType.SurfaceTriangle;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfaceArrow:
+                case (int)CurveChartCmdIds.SetSurfaceArrow:
 
                     SurfaceType = ChartType.SurfaceArrow;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfacePolygon:
+                case (int)CurveChartCmdIds.SetSurfacePolygon:
 
                     SurfaceType = ChartType.SurfacePolygon;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfaceStar:
+                case (int)CurveChartCmdIds.SetSurfaceStar:
 
                     SurfaceType = ChartType.SurfaceStar;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfaceUnion:
+                case (int)CurveChartCmdIds.SetSurfaceUnion:
 
                     SurfaceType = ChartType.SurfaceUnion;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfaceContour:
+                case (int)CurveChartCmdIds.SetSurfaceContour:
 
                     SurfaceType = ChartType.SurfaceContour;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfaceVector:
+                case (int)CurveChartCmdIds.SetSurfaceVector:
 
                     SurfaceType = ChartType.SurfaceVector;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfaceCube:
+                case (int)CurveChartCmdIds.SetSurfaceCube:
 
                     SurfaceType = ChartType.SurfaceCube;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.SetSurfaceGrid:
+                case (int)CurveChartCmdIds.SetSurfaceGrid:
 
                     SurfaceType = ChartType.SurfaceGrid;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.CopyChartToClipboard:
+                case (int)CurveChartCmdIds.CopyChartToClipboard:
 
                     // Copies the chart as a PNG image. The grid data is not included.
                     DataChart.Export.Image.PNG.CopyToClipboard();
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ShowChartLegend:
+                case (int)CurveChartCmdIds.ShowChartLegend:
 
                     ShowLegends = !ShowLegends;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ShowChartLabels:
+                case (int)CurveChartCmdIds.ShowChartLabels:
 
                     ShowLabels = !ShowLabels;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.AllowChartRotate:
+                case (int)CurveChartCmdIds.AllowChartRotate:
 
                     AllowRotate = !AllowRotate;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ChartToggle3D:
+                case (int)CurveChartCmdIds.ChartToggle3D:
 
                     View3D = !View3D;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.UndoChartChanges:
+                case (int)CurveChartCmdIds.UndoChartChanges:
 
                     // Clearing the zoom history before Undo makes Undo fall back to the chart's
                     // unzoomed state, instead of stepping back one zoom level.
@@ -475,7 +475,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ChartZoomOut:
+                case (int)CurveChartCmdIds.ChartZoomOut:
 
                     // ZoomPercent with a value above 100 widens the visible range, which zooms
                     // out. A value below 100 zooms in, so 110 and 90 each change the view by about
@@ -484,13 +484,13 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ChartZoomIn:
+                case (int)CurveChartCmdIds.ChartZoomIn:
 
                     DataChart.Zoom.ZoomPercent(90);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.DataGridVisible:
+                case (int)CurveChartCmdIds.DataGridVisible:
 
                     // DataGridVisible sets the placement to None rather than toggling it, so this
                     // command always hides the grid.
@@ -498,29 +498,29 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.DataGridLeft:
+                case (int)CurveChartCmdIds.DataGridLeft:
 
                     GridPlacement = DataGridPlacement.Left;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.DataGridRight:
+                case (int)CurveChartCmdIds.DataGridRight:
 
                     GridPlacement = DataGridPlacement.Right;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.DataGridBottom:
+                case (int)CurveChartCmdIds.DataGridBottom:
 
                     GridPlacement = DataGridPlacement.Bottom;
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.RestoreOriginalChartColors:
+                case (int)CurveChartCmdIds.RestoreOriginalChartColors:
 
                     // The command id is passed as the mode so that SetSeriesColor can tell a
                     // restore apart from a change. The colour argument of 0 has no meaning here.
-                    SetSeriesColor((int)CmdIds.RestoreOriginalChartColors, 0);
+                    SetSeriesColor((int)CurveChartCmdIds.RestoreOriginalChartColors, 0);
                     e.Handled = true;
                     break;
 
@@ -541,8 +541,8 @@ namespace ObteTo.Gcb.Extensibility
                 default:
 
                     if (e.CmdId.IsBetween(
-                        (int)CmdIds.DataGridFieldVisibilityStart,
-                        ((int)CmdIds.DataGridFieldVisibilityStart +
+                        (int)CurveChartCmdIds.DataGridFieldVisibilityStart,
+                        ((int)CurveChartCmdIds.DataGridFieldVisibilityStart +
                         (_ColumnList.Count - 1))))
                     {
                         // The column-visibility range is sized from _ColumnList.Count, so a menu
@@ -567,26 +567,26 @@ namespace ObteTo.Gcb.Extensibility
                     }
                     else
                         if (e.CmdId.IsBetween(
-                        (int)CmdIds.ChartThemeMetro,
-                        (int)CmdIds.ChartThemeICE))
+                        (int)CurveChartCmdIds.ChartThemeMetro,
+                        (int)CurveChartCmdIds.ChartThemeICE))
                     {
                         // The theme is the command's offset from ChartThemeMetro. This relies on
                         // the theme command ids being consecutive and in the same order as the
                         // ChartTheme values. For example, ChartThemeMetro + 2 selects the theme
                         // whose value is 2. The IsBetween check has already kept the offset
                         // non-negative.
-                        ChartTheme = (ChartTheme)(Math.Abs(e.Control.Id - (int)CmdIds.ChartThemeMetro));
+                        ChartTheme = (ChartTheme)(Math.Abs(e.Control.Id - (int)CurveChartCmdIds.ChartThemeMetro));
                         e.Handled = true;
                     }
                     else
                         if (e.CmdId.IsBetween(
-                        (int)CmdIds.ChartColorPaletteiPad,
-                        (int)CmdIds.ChartColorPalettePepper))
+                        (int)CurveChartCmdIds.ChartColorPaletteiPad,
+                        (int)CurveChartCmdIds.ChartColorPalettePepper))
                     {
                         // The palette is chosen the same way, by offset from
                         // ChartColorPaletteiPad, so the palette command ids must follow the
                         // ChartPalette order.
-                        ChartPalette = (ChartPalette)(Math.Abs(e.Control.Id - (int)CmdIds.ChartColorPaletteiPad));
+                        ChartPalette = (ChartPalette)(Math.Abs(e.Control.Id - (int)CurveChartCmdIds.ChartColorPaletteiPad));
                         e.Handled = true;
                     }
 

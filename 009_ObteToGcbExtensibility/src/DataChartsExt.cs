@@ -87,11 +87,11 @@ namespace ObteTo.Gcb.Extensibility
             // chart that no setting names are kept as they are.
             var options = dataChart.Options;
             options = SettingsManager.GetValueAsBoolean("ChartFooter", false) ?
-                options | DataChartOption.CustomFooter : options & ~DataChartOption.CustomFooter;
+                options | DataChartOption.Footer : options & ~DataChartOption.Footer;
             options = SettingsManager.GetValueAsBoolean("ChartHeader", false) ?
-                options | DataChartOption.CustomHeader : options & ~DataChartOption.CustomHeader;
+                options | DataChartOption.Header : options & ~DataChartOption.Header;
             options = SettingsManager.GetValueAsBoolean("ChartLabels", false) ?
-                options | DataChartOption.DataValueMarks : options & ~DataChartOption.DataValueMarks;
+                options | DataChartOption.Labels : options & ~DataChartOption.Labels;
             options = SettingsManager.GetValueAsBoolean("ChartLegends", false) ?
                 options | DataChartOption.Legends : options & ~DataChartOption.Legends;
             options = SettingsManager.GetValueAsBoolean("ChartRotation", false) ?
@@ -119,7 +119,7 @@ namespace ObteTo.Gcb.Extensibility
                     options = SettingsManager.GetValueAsBoolean("CurveActions", false) ?
                         options | DataChartOption.StrictActions : options & ~DataChartOption.StrictActions;
                     options = SettingsManager.GetValueAsBoolean("UnseenTenors", false) ?
-                        options | DataChartOption.ShowAllTenors : options & ~DataChartOption.ShowAllTenors;
+                        options | DataChartOption.UnseenTenors : options & ~DataChartOption.UnseenTenors;
                     options = SettingsManager.GetValueAsBoolean("CurveLiveUpdates", false) ?
                         options | DataChartOption.LiveUpdates : options & ~DataChartOption.LiveUpdates;
                 }
@@ -136,7 +136,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 // A view mode already chosen is kept; the saved one applies only while it is still
                 // unknown.
-                if (dataChart.ViewMode == DataChartViewMode.Unknown)
+                if (dataChart.ViewMode == DataChartViewMode.Empty)
                 {
                     dataChart.ViewMode = (DataChartViewMode)SettingsManager.GetValueAsInteger("CurveViewMode", 0);
                 }

@@ -249,4 +249,67 @@ namespace ObteTo.Gcb.Extensibility
 	{
 		public const int Img_OpenBoldFolder32 = CmdIds.OpenFolder;
 	}
+
+	/// <summary>
+	/// The curve chart's view, chart-type, surface, palette and grid commands: where 011 CmdIds
+	/// holds the same command its value is taken, else an id of this part's own block.
+	/// </summary>
+	internal static class CurveChartCmdIds
+	{
+		public const int AllowChartRotate = CmdIds.FreeRotate;
+		public const int ChartColorPalettePepper = 112800;
+		public const int ChartColorPaletteiPad = 112801;
+		public const int ChartThemeICE = 112802;
+		public const int ChartThemeMetro = 112803;
+		public const int ChartToggle3D = CmdIds.View3D;
+		public const int ChartZoomIn = CmdIds.ZoomIn;
+		public const int ChartZoomOut = CmdIds.ZoomOut;
+		public const int CopyChartToClipboard = CmdIds.ChartToPicture;
+		public const int DataGridBottom = 112804;
+		public const int DataGridFieldVisibilityStart = 112805;
+		public const int DataGridLeft = 112806;
+		public const int DataGridRight = 112807;
+		public const int DataGridVisible = 112808;
+		public const int EditChartSettings = CmdIds.ChartSettings;
+		public const int RestoreOriginalChartColors = 112809;
+		public const int SetChartArea = CmdIds.AreaChart;
+		public const int SetChartBar = CmdIds.BarChart;
+		public const int SetChartBox = 112810;
+		public const int SetChartBubble = CmdIds.BubbleChart;
+		public const int SetChartDot = 112811;
+		public const int SetChartDoughnut = CmdIds.DonutChart;
+		public const int SetChartFunnel = 112812;
+		public const int SetChartLine = CmdIds.LineChart;
+		public const int SetChartLinearGauge = 112813;
+		public const int SetChartMarksman = 112814;
+		public const int SetChartNumericGauge = 112815;
+		public const int SetChartPie = CmdIds.PieChart;
+		public const int SetChartPoint = CmdIds.PointsChart;
+		public const int SetChartPyramid = CmdIds.PyramidChart;
+		public const int SetChartRoulette = 112816;
+		public const int SetChartTagCloud = 112817;
+		public const int SetChartTermometer = 112818;
+		public const int SetSurfaceArrow = 112819;
+		public const int SetSurfaceContour = 112820;
+		public const int SetSurfaceCube = 112821;
+		public const int SetSurfaceGrid = 112822;
+		public const int SetSurfaceLine = 112823;
+		public const int SetSurfacePoint = 112824;
+		public const int SetSurfacePolygon = 112825;
+		public const int SetSurfaceStar = 112826;
+		public const int SetSurfaceTriangle = 112827;
+		public const int SetSurfaceUnion = 112828;
+		public const int SetSurfaceVector = 112829;
+		public const int ShowChartLabels = CmdIds.Labels;
+		public const int ShowChartLegend = CmdIds.Legends;
+		public const int ToggleLiveUpdates = CmdIds.LiveUpdates;
+		public const int ToggleShowTenorSources = CmdIds.TenorSources;
+		public const int ToggleShowUnseenTenors = CmdIds.UnseenTenors;
+		public const int ToggleStatusColumn = 112830;
+		public const int ToggleStatuses = CmdIds.Statuses;
+		public const int UndoChartChanges = 112831;
+		public const int ViewChartGrid = 112832;
+		public const int ViewChartSurface = 112833;
+		public const int ViewContractConversions = 112834;
+	}
 }

@@ -171,7 +171,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 // No wizard is shown; the user sees only the policy error and the method returns
                 // Cancel.
-                ErrorDialog.Show(GenericError.CurveCreatePolicy);
+                ErrorDialog.Show(GenericError.CreateDenied);
             }
 
             return DialogResult;
@@ -447,11 +447,11 @@ namespace ObteTo.Gcb.Extensibility
                     // Each known API error maps to its own dialog; any other error shows the
                     // generic unknown error.
                     case APIErrors.DUPLICATE_KEY:
-                        ErrorDialog.Show(GenericError.CurveCreateExists, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, GcbAPI.Exception);
                         break;
 
                     case APIErrors.ACCESS_ERROR:
-                        ErrorDialog.Show(GenericError.CurveCreatePolicy, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception);
                         break;
 
                     default:
@@ -513,11 +513,11 @@ namespace ObteTo.Gcb.Extensibility
                 {
 
                     case APIErrors.DUPLICATE_KEY:
-                        ErrorDialog.Show(GenericError.CurveUpdateExists, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.UpdateConstraint, GcbAPI.Exception);
                         break;
 
                     case APIErrors.ACCESS_ERROR:
-                        ErrorDialog.Show(GenericError.CurveUpdatePolicy, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, GcbAPI.Exception);
                         break;
 
                     default:
@@ -564,11 +564,11 @@ namespace ObteTo.Gcb.Extensibility
                 {
 
                     case APIErrors.DUPLICATE_KEY:
-                        ErrorDialog.Show(GenericError.CurveRename, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.UpdateConstraint, GcbAPI.Exception);
                         break;
 
                     case APIErrors.ACCESS_ERROR:
-                        ErrorDialog.Show(GenericError.CurveDeletePolicy, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, GcbAPI.Exception);
                         break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
@@ -647,11 +647,11 @@ namespace ObteTo.Gcb.Extensibility
                 {
                     case APIErrors.DUPLICATE_KEY:
                         // Shape errors reuse the curve error messages.
-                        ErrorDialog.Show(GenericError.CurveCreateExists, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.CreateConstraint, GcbAPI.Exception);
                         break;
 
                     case APIErrors.ACCESS_ERROR:
-                        ErrorDialog.Show(GenericError.CurveCreatePolicy, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception);
                         break;
 
                     default:
@@ -706,11 +706,11 @@ namespace ObteTo.Gcb.Extensibility
                 {
 
                     case APIErrors.DUPLICATE_KEY:
-                        ErrorDialog.Show(GenericError.CurveUpdateExists, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.UpdateConstraint, GcbAPI.Exception);
                         break;
 
                     case APIErrors.ACCESS_ERROR:
-                        ErrorDialog.Show(GenericError.CurveUpdatePolicy, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.UpdateDenied, GcbAPI.Exception);
                         break;
 
                     default:
@@ -754,11 +754,11 @@ namespace ObteTo.Gcb.Extensibility
                 switch (GcbAPI.Exception!.GetAPIError())
                 {
                     case APIErrors.DUPLICATE_KEY:
-                        ErrorDialog.Show(GenericError.CurveRename, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.UpdateConstraint, GcbAPI.Exception);
                         break;
 
                     case APIErrors.ACCESS_ERROR:
-                        ErrorDialog.Show(GenericError.CurveDeletePolicy, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, GcbAPI.Exception);
                         break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
@@ -815,11 +815,11 @@ namespace ObteTo.Gcb.Extensibility
                 switch (GcbAPI.Exception!.GetAPIError())
                 {
                     case APIErrors.DUPLICATE_KEY:
-                        ErrorDialog.Show(GenericError.CurveRename, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.UpdateConstraint, GcbAPI.Exception);
                         break;
 
                     case APIErrors.ACCESS_ERROR:
-                        ErrorDialog.Show(GenericError.CurveDeletePolicy, GcbAPI.Exception);
+                        ErrorDialog.Show(GenericError.DeleteDenied, GcbAPI.Exception);
                         break;
                     default:
                         ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);

@@ -245,7 +245,7 @@ namespace ObteTo.Gcb.Extensibility {
 			// permission, and a refusal returns Abort without showing the form.
 			if (product == null) {
 				if (!PolicyControl.CanCreateProducts()) {
-					ErrorDialog.Show(GenericError.InsufficientPermissions);
+					ErrorDialog.Show(GenericError.AccessDenied);
 					return DialogResult = DialogResult.Abort;
 				}
 			}
@@ -409,7 +409,7 @@ namespace ObteTo.Gcb.Extensibility {
 				// deleted while something refers to it.
 				switch (GcbAPI.Exception.GetAPIError()) {
 					default:
-						ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
+						ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
 						break;
 				}
 				return false;
@@ -433,7 +433,7 @@ namespace ObteTo.Gcb.Extensibility {
 			if (GcbAPI.HasException) {
 				switch (GcbAPI.Exception.GetAPIError()) {
 					default:
-						ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
+						ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
 						break;
 				}
 				return false;
@@ -459,7 +459,7 @@ namespace ObteTo.Gcb.Extensibility {
 			if (GcbAPI.HasException) {
 				switch (GcbAPI.Exception.GetAPIError()) {
 					default:
-						ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
+						ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
 						break;
 				}
 				return false;
@@ -485,7 +485,7 @@ namespace ObteTo.Gcb.Extensibility {
 			if (GcbAPI.HasException) {
 				switch (GcbAPI.Exception.GetAPIError()) {
 					default:
-						ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
+						ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
 						break;
 				}
 				return false;
@@ -507,7 +507,7 @@ namespace ObteTo.Gcb.Extensibility {
 				}
 			}
 			if (GcbAPI.HasException) {
-				ErrorDialog.Show(GenericError.None, GcbAPI.Exception);
+				ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
 				return false;
 			}
 			return false;

@@ -174,7 +174,7 @@ namespace ObteTo.Gcb.Extensibility
                 { DialogResult = DialogResult.Cancel; }
             }
             else
-            { ErrorDialog.Show(GenericError.CreateNotPermitted); }
+            { ErrorDialog.Show(GenericError.CreateDenied); }
             return DialogResult;
         }
 
@@ -361,10 +361,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_ERROR:
-                    ErrorDialog.Show(GenericError.CreateNotPermitted, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.Unexpected, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -407,10 +407,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_ERROR:
-                    ErrorDialog.Show(GenericError.UpdateNotPermitted, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.UpdateDenied, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.Unexpected, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -443,10 +443,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_ERROR:
-                    ErrorDialog.Show(GenericError.DeleteNotPermitted, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.DeleteDenied, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.Unexpected, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -486,10 +486,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_ERROR:
-                    ErrorDialog.Show(GenericError.DeleteNotPermitted, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.DeleteDenied, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.Unexpected, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -552,7 +552,7 @@ namespace ObteTo.Gcb.Extensibility
                 { DialogResult = DialogResult.Cancel; }
             }
             else
-            { ErrorDialog.Show(GenericError.CreateNotPermitted); }
+            { ErrorDialog.Show(GenericError.CreateDenied); }
             return DialogResult;
         }
 
@@ -683,10 +683,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_ERROR:
-                    ErrorDialog.Show(GenericError.CreateNotPermitted, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.Unexpected, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;

@@ -43,10 +43,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotUpdate, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.UpdateFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -73,10 +73,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotDelete, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.DeleteFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -117,10 +117,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotDelete, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.DeleteFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -152,7 +152,7 @@ namespace ObteTo.Gcb.Extensibility
             // the create permission; editing an existing type is not checked here.
             if (type == null && !GcbExtensions.CanCreate(PolicyControl, MetaType.CalendarTypes))
             {
-                ErrorDialog.Show(GenericError.NotCreate);
+                ErrorDialog.Show(GenericError.CreateFailed);
                 // The stored DialogResult is set as well as returned so callers reading the
                 // property see the abort.
                 DialogResult = DialogResult.Abort;
@@ -248,10 +248,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotDelete, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.DeleteFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -287,10 +287,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotUpdate, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.UpdateFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -320,10 +320,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotCreate, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.CreateFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -357,7 +357,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             if (type == null && !GcbExtensions.CanCreate(PolicyControl, MetaType.Units))
             {
-                ErrorDialog.Show(GenericError.NotCreate);
+                ErrorDialog.Show(GenericError.CreateFailed);
                 DialogResult = DialogResult.Abort;
                 return DialogResult.Abort;
             }
@@ -417,10 +417,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotDelete, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.DeleteFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -450,10 +450,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotUpdate, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.UpdateFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;
@@ -481,10 +481,10 @@ namespace ObteTo.Gcb.Extensibility
             switch (GcbAPI.Exception.GetAPIError())
             {
                 case APIErrors.ACCESS_LOCKED:
-                    ErrorDialog.Show(GenericError.NotCreate, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.CreateFailed, GcbAPI.Exception);
                     break;
                 default:
-                    ErrorDialog.Show(GenericError.UnexpectedErrorTITLE, GcbAPI.Exception);
+                    ErrorDialog.Show(GenericError.Unknown, GcbAPI.Exception);
                     break;
             }
             return false;

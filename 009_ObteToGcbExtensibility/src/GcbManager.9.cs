@@ -142,7 +142,7 @@ namespace ObteTo.Gcb.Extensibility
       switch (error)
       {
         case Gdm.API.APIErrors.ACCESS_LOCKED:
-          ErrorDialog.Show(GenericError.OnDelete_ExactLocked, ((ServiceActions)GcbAPI).Exception);
+          ErrorDialog.Show(GenericError.DeleteLocked, ((ServiceActions)GcbAPI).Exception);
           break;
         default:
           ErrorDialog.Show(GenericError.Unknown, ((ServiceActions)GcbAPI).Exception);
@@ -178,7 +178,7 @@ namespace ObteTo.Gcb.Extensibility
       switch (error)
       {
         case Gdm.API.APIErrors.ACCESS_LOCKED:
-          ErrorDialog.Show(GenericError.OnUpdate_ExactLocked, ((ServiceActions)GcbAPI).Exception);
+          ErrorDialog.Show(GenericError.UpdateLocked, ((ServiceActions)GcbAPI).Exception);
           break;
         default:
           ErrorDialog.Show(GenericError.Unknown, ((ServiceActions)GcbAPI).Exception);
@@ -211,7 +211,7 @@ namespace ObteTo.Gcb.Extensibility
       switch (error)
       {
         case Gdm.API.APIErrors.ACCESS_LOCKED:
-          ErrorDialog.Show(GenericError.OnAdd_ExactLocked, ((ServiceActions)GcbAPI).Exception);
+          ErrorDialog.Show(GenericError.UpdateLocked, ((ServiceActions)GcbAPI).Exception);
           break;
         default:
           ErrorDialog.Show(GenericError.Unknown, ((ServiceActions)GcbAPI).Exception);
@@ -621,7 +621,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       if (GroupPolicies.DisableTypesManager || !FeatureControl.TypesManager)
       {
-        ErrorDialog.Show(GenericError.GroupPolicies_Restricted);
+        ErrorDialog.Show(GenericError.FeatureDenied);
         return DialogResult = DialogResult.Abort;
       }
 

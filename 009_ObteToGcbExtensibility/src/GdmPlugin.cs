@@ -142,7 +142,7 @@ namespace ObteTo.Gcb.Extensibility
       // further down.
       if (!PolicyControl.CanDeleteCurveDefinitions())
       {
-        ErrorDialog.Show(GenericError.InsufficientAuthorisation, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+        ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
         return;
       } // if
 
@@ -194,7 +194,7 @@ namespace ObteTo.Gcb.Extensibility
           return;
         if (!PolicyControl.CanDelete(infos.GetUris()))
         {
-          ErrorDialog.Show(GenericError.ItemsUpdatePermissionDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+          ErrorDialog.Show(GenericError.UpdateRangeDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
           return;
         } // if
       } // else
@@ -359,7 +359,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       if (!PolicyControl.CanDeleteShapeDefinitions())
       {
-        ErrorDialog.Show(GenericError.InsufficientAuthorisation, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+        ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
         return;
       } // if
       else
@@ -379,7 +379,7 @@ namespace ObteTo.Gcb.Extensibility
             return;
           if (!PolicyControl.CanDelete(def.Uri))
           {
-            ErrorDialog.Show(GenericError.InsufficientAuthorisation, def.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+            ErrorDialog.Show(GenericError.AccessDenied, def.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
             return;
           } // if
         } // if
@@ -389,7 +389,7 @@ namespace ObteTo.Gcb.Extensibility
             return;
           if (!PolicyControl.CanDelete(uris))
           {
-            ErrorDialog.Show(GenericError.ItemsUpdatePermissionDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+            ErrorDialog.Show(GenericError.UpdateRangeDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
             return;
           } // if
         } // if
@@ -524,7 +524,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       if (!PolicyControl.CanDeleteRulePackages())
       {
-        ErrorDialog.Show(GenericError.InsufficientAuthorisation, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+        ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
         return;
       } // if
 
@@ -570,7 +570,7 @@ namespace ObteTo.Gcb.Extensibility
           return;
         if (!PolicyControl.CanDelete(infos.GetUris()))
         {
-          ErrorDialog.Show(GenericError.ItemsUpdatePermissionDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+          ErrorDialog.Show(GenericError.UpdateRangeDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
           return;
         } // if
       } // else
@@ -794,7 +794,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       if (!PolicyControl.CanDeleteScripts())
       {
-        ErrorDialog.Show(GenericError.InsufficientAuthorisation, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+        ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
         return;
       } // if
       else
@@ -810,7 +810,7 @@ namespace ObteTo.Gcb.Extensibility
             return;
           if (!PolicyControl.CanDelete(info.Uri))
           {
-            ErrorDialog.Show(GenericError.InsufficientAuthorisation, info.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+            ErrorDialog.Show(GenericError.AccessDenied, info.Uri, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
             return;
           } // if
         } // if
@@ -820,7 +820,7 @@ namespace ObteTo.Gcb.Extensibility
             return;
           if (!PolicyControl.CanDelete(uris))
           {
-            ErrorDialog.Show(GenericError.ItemsUpdatePermissionDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
+            ErrorDialog.Show(GenericError.UpdateRangeDenied, TaskDialogIcon.NoEntry, TaskDialogButton.Close, null, null);
             return;
           } // if
         } // if
@@ -1638,7 +1638,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       // Shortcut-menu commands act on the node that was right-clicked, which can differ from the
       // selected node. Ribbon and toolbar commands act on the selection.
-      KeyInfo ki = e.Origin == IdeCmdOrigin.ShortcutMenu ? Folders.HitNodeInfo : Folders.SelNodeInfo;
+      KeyInfo ki = e.Origin == IdeCmdOrigin.ContextMenu ? Folders.HitNodeInfo : Folders.SelNodeInfo;
       switch (e.CmdId)
       {
         case 500:
@@ -2266,14 +2266,14 @@ namespace ObteTo.Gcb.Extensibility
         Menus.AddAction(1893, "Configure", String.Empty, ResModule.LoadResMenuString(1893), IdeCmdActionState.Enabled);
         Menus.AddAction(1894, "Run", String.Empty, ResModule.LoadResMenuString(1894), IdeCmdActionState.Enabled);
         Menus.AddAction(1895, "Analyze", String.Empty, ResModule.LoadResMenuString(1895), IdeCmdActionState.Enabled);
-        Menus.FileNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112001, CommandBarControlOption.NewGroup | CommandBarControlOption.NewRow);
-        Menus.FileNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112006, CommandBarControlOption.NewRow);
-        Menus.FileNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112009, CommandBarControlOption.NewRow);
-        Menus.FileNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112010, CommandBarControlOption.NewRow);
-        Menus.StdToolBarNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112001, CommandBarControlOption.NewGroup | CommandBarControlOption.NewRow);
-        Menus.StdToolBarNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112006, CommandBarControlOption.NewRow);
-        Menus.StdToolBarNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112009, CommandBarControlOption.NewRow);
-        Menus.StdToolBarNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112010, CommandBarControlOption.NewRow);
+        Menus.FileNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112001, CommandBarControlOption.NewGroup | CommandBarControlOption.xtpOptionBeginRowGroup);
+        Menus.FileNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112006, CommandBarControlOption.xtpOptionBeginRowGroup);
+        Menus.FileNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112009, CommandBarControlOption.xtpOptionBeginRowGroup);
+        Menus.FileNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112010, CommandBarControlOption.xtpOptionBeginRowGroup);
+        Menus.StdToolBarNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112001, CommandBarControlOption.NewGroup | CommandBarControlOption.xtpOptionBeginRowGroup);
+        Menus.StdToolBarNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112006, CommandBarControlOption.xtpOptionBeginRowGroup);
+        Menus.StdToolBarNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112009, CommandBarControlOption.xtpOptionBeginRowGroup);
+        Menus.StdToolBarNewMenu.Controls.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112010, CommandBarControlOption.xtpOptionBeginRowGroup);
         if (Menus.RibbonUI)
         {
           // Both tabs are contextual tabs under "Curve Tools". The curves tab is shown and hidden
@@ -2284,10 +2284,10 @@ namespace ObteTo.Gcb.Extensibility
           var group = tab.AddGroup("Workspace", 500, RibbonGroupOption.Default);
           var ctrl = group.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 500);
           ctrl.DescriptionText = ResModule.LoadResMenuString(500);
-          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112001, CommandBarControlOption.NewRow);
-          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112006, CommandBarControlOption.NewRow);
-          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112009, CommandBarControlOption.NewGroup | CommandBarControlOption.NewRow);
-          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112010, CommandBarControlOption.NewRow);
+          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112001, CommandBarControlOption.xtpOptionBeginRowGroup);
+          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112006, CommandBarControlOption.xtpOptionBeginRowGroup);
+          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112009, CommandBarControlOption.NewGroup | CommandBarControlOption.xtpOptionBeginRowGroup);
+          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112010, CommandBarControlOption.xtpOptionBeginRowGroup);
           group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 501, CommandBarControlOption.Default | CommandBarControlOption.NewGroup);
           group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 502, CommandBarControlOption.Default);
           group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 549, CommandBarControlOption.Default);
@@ -2350,10 +2350,10 @@ namespace ObteTo.Gcb.Extensibility
           var jGroup = tab.AddGroup("Workspace", 649, RibbonGroupOption.Default);
           ctrl = jGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 500);
           ctrl.DescriptionText = ResModule.LoadResMenuString(500);
-          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112001, CommandBarControlOption.NewRow);
-          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112006, CommandBarControlOption.NewRow);
-          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112009, CommandBarControlOption.NewGroup | CommandBarControlOption.NewRow);
-          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112010, CommandBarControlOption.NewRow);
+          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112001, CommandBarControlOption.xtpOptionBeginRowGroup);
+          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112006, CommandBarControlOption.xtpOptionBeginRowGroup);
+          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112009, CommandBarControlOption.NewGroup | CommandBarControlOption.xtpOptionBeginRowGroup);
+          ctrl.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 112010, CommandBarControlOption.xtpOptionBeginRowGroup);
           jGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 502, CommandBarControlOption.NewGroup);
           jGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 549);
           jGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 503, CommandBarControlOption.Default | CommandBarControlOption.NewGroup);
@@ -2635,7 +2635,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       switch (e.Msg)
       {
-        case IdeMsg.Socket:
+        case IdeMsg.SocketStatus:
           // The Socket message raises the server-status event and UpDown raises the socket-status
           // event. This mapping is intentional here.
           RaiseIdeServerStatus(this, e.WParam as ConnectionStatusEventArgs);
@@ -2646,10 +2646,10 @@ namespace ObteTo.Gcb.Extensibility
         case IdeMsg.Notification:
           RaiseIdeNotification(sender, e.WParam as NotificationEventArgs);
           break;
-        case IdeMsg.Subscribe:
+        case IdeMsg.Subscribed:
           _IdeApp.Subscribe(e.WParam as List<ReadOnlySubscription>);
           break;
-        case IdeMsg.Unsubscribe:
+        case IdeMsg.Unsubscribed:
           _IdeApp.Unsubscribe(e.WParam as List<ReadOnlySubscription>);
           break;
         default:
@@ -2745,7 +2745,7 @@ namespace ObteTo.Gcb.Extensibility
       List<ReadOnlySubscription> ps = Subscriptions.Subscribe(_Subscriptions, subscriptions);
       if (null == ps)
         return (false);
-      SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribe, ps));
+      SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, ps));
       return (true);
     }
     bool ISubscriber.Unsubscribe(string uri)
@@ -2781,7 +2781,7 @@ namespace ObteTo.Gcb.Extensibility
       List<ReadOnlySubscription> ps = Subscriptions.Unsubscribe(_Subscriptions, subscriptions);
       if (null == ps)
         return (false);
-      SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, ps));
+      SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, ps));
       return (true);
     }
     bool ISubscriber.UnsubscribeAll()
@@ -2793,7 +2793,7 @@ namespace ObteTo.Gcb.Extensibility
       List<ReadOnlySubscription> ps = Subscriptions.UnsubscribeAll(_Subscriptions);
       if (null == ps)
         return (false);
-      SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribe, ps));
+      SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Unsubscribed, ps));
       return (true);
     }
 

@@ -352,7 +352,7 @@ namespace ObteTo.Gcb.Extensibility
                 // get that prompt before being refused.
                 if (_ReadOnly)
                 {
-                    ErrorDialog.Show(GenericError.StateNoModificationsAllowed, _SelItem.Uri);
+                    ErrorDialog.Show(GenericError.UpdateLocked, _SelItem.Uri);
                     return;
                 }
 

@@ -416,7 +416,7 @@ namespace ObteTo.Gcb.Extensibility
 			this._CmdFilterExp.TooltipText = "Filter";
 			this._CmdFilterExp.Width = 300;
 
-			this.CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Show);
+			this.CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Visible);
 			this.CmdBar1.StatusBar.AddPane(1, 300, StatusPaneOption.Spring | StatusPaneOption.NoBorders);
 			this.CmdBar1.StatusBar.AddPane(2, 100, StatusPaneOption.Border | StatusPaneOption.NoIcons);
 			this.CmdBar1.StatusBar.Visible = true;

@@ -271,7 +271,7 @@ namespace ObteTo.Gcb.Extensibility
                 // still be refused for particular versions.
                 if (!PolicyControl.CanDelete(uris))
                 {
-                    ErrorDialog.Show(GenericError.InsufficientPolicyRightsDelete);
+                    ErrorDialog.Show(GenericError.DeleteDenied);
                     return;
                 }
 
@@ -292,7 +292,7 @@ namespace ObteTo.Gcb.Extensibility
             }
             else
             {
-                ErrorDialog.Show(GenericError.NotAuthorisedToDelete);
+                ErrorDialog.Show(GenericError.DeleteDenied);
             }
         }
 

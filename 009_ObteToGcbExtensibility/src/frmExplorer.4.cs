@@ -63,7 +63,7 @@ namespace ObteTo.Gcb.Extensibility
                     // tab and only for folders they own. Setting Handled suppresses the built-in
                     // menu.
                     if (IsKeyOwned(ki))
-                        _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserContextMenu, args));
+                        _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRightClick, args));
 
                     if (args.Handled)
                         return;
@@ -216,7 +216,7 @@ namespace ObteTo.Gcb.Extensibility
 
             var args = new IdeBrowserEventArgs(rptCurves.FocusedColumn, e.row, e.item);
 
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDblClick, args));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDoubleClick, args));
             if (args.Handled)
                 return;
 
@@ -432,7 +432,7 @@ namespace ObteTo.Gcb.Extensibility
             // The drag still starts when the tab is inactive or the folder is not owned, using the
             // default URI data.
             if (IsActiveTab() && IsKeyOwned(ki))
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDragBegin, args));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserBeginDrag, args));
 
             // Set before DoDragDrop, because DoDragDrop blocks until the drop ends and MouseMove
             // events raised inside it must see the flag.
@@ -475,7 +475,7 @@ namespace ObteTo.Gcb.Extensibility
             var args = new IdeBrowserToolTipEventArgs(rptCurves.Columns.Find(e.toolTipInfo.Item.Index), e.toolTipInfo.Row, e.toolTipInfo.Item);
 
             if (IsKeyOwned(ki))
-            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserGetToolTip, args));
+            _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserRequestToolTip, args));
 
             if (args.Handled)
             e.toolTipInfo.Text = Strings.Trim(args.ToolTipText);

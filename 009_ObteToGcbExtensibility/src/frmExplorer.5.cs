@@ -36,7 +36,7 @@ namespace ObteTo.Gcb.Extensibility
                 using (IdeBrowserDrawItemEventArgs args = new IdeBrowserDrawItemEventArgs(e))
                 {
                     if (IsKeyOwned(ki))
-                        _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.DrawBrowserItem, args));
+                        _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserDrawItem, args));
                     // Default drawing is suppressed only when the browser marked the item handled.
                     // For keys this screen does not own, default drawing is used.
                     e.doDefault = !args.Handled;

@@ -100,13 +100,13 @@ namespace ObteTo.Gcb.Extensibility
             rptVersions.PaintManager.HorizontalGridStyle = XTPReportGridStyle.xtpGridNoLines;
             // Column ids 0 to 6 are the indexes used by SortOrder and by the saved report state;
             // changing them invalidates restored layouts.
-            rptVersions.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.Sortable | ReportColumnOption.CanHide);
-            rptVersions.Columns.Add(1, "Name", 100, ReportColumnOption.Groupable | ReportColumnOption.Sortable | ReportColumnOption.CanHide | ReportColumnOption.Movable | ReportColumnOption.Width);
-            rptVersions.Columns.Add(2, "Modified By", 100, ReportColumnOption.Sortable | ReportColumnOption.CanHide | ReportColumnOption.Movable | ReportColumnOption.Width);
-            rptVersions.Columns.Add(3, "Modified Date", 100, ReportColumnOption.Sortable | ReportColumnOption.CanHide | ReportColumnOption.Movable | ReportColumnOption.Width);
-            rptVersions.Columns.Add(4, "Modified Reason", 100, ReportColumnOption.Sortable | ReportColumnOption.CanHide | ReportColumnOption.Width);
-            rptVersions.Columns.Add(5, "Build Status", 100, ReportColumnOption.Sortable | ReportColumnOption.CanHide | ReportColumnOption.Movable | ReportColumnOption.Width);
-            rptVersions.Columns.Add(6, "Quality Status", 100, ReportColumnOption.Sortable | ReportColumnOption.CanHide | ReportColumnOption.Movable | ReportColumnOption.Width);
+            rptVersions.Columns.Add(0, "Icon", 1700, "Icon", ReportColumnOption.Sortable | ReportColumnOption.Removable);
+            rptVersions.Columns.Add(1, "Name", 100, ReportColumnOption.Groupable | ReportColumnOption.Sortable | ReportColumnOption.Removable | ReportColumnOption.Movable | ReportColumnOption.Width);
+            rptVersions.Columns.Add(2, "Modified By", 100, ReportColumnOption.Sortable | ReportColumnOption.Removable | ReportColumnOption.Movable | ReportColumnOption.Width);
+            rptVersions.Columns.Add(3, "Modified Date", 100, ReportColumnOption.Sortable | ReportColumnOption.Removable | ReportColumnOption.Movable | ReportColumnOption.Width);
+            rptVersions.Columns.Add(4, "Modified Reason", 100, ReportColumnOption.Sortable | ReportColumnOption.Removable | ReportColumnOption.Width);
+            rptVersions.Columns.Add(5, "Build Status", 100, ReportColumnOption.Sortable | ReportColumnOption.Removable | ReportColumnOption.Movable | ReportColumnOption.Width);
+            rptVersions.Columns.Add(6, "Quality Status", 100, ReportColumnOption.Sortable | ReportColumnOption.Removable | ReportColumnOption.Movable | ReportColumnOption.Width);
             // Default sort is by the Name column; RestoreState further down may replace it with
             // the saved order.
             rptVersions.SortOrder.Add(rptVersions.Columns[1]);

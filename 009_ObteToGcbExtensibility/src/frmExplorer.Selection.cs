@@ -236,7 +236,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             if (!PolicyControl.CanDeleteShapeDefinitions())
             {
-                ErrorDialog.Show(GenericError.NotAuthorisedToDelete);
+                ErrorDialog.Show(GenericError.DeleteDenied);
                 return;
             }
             if (TaskDialog.Show(ResModule.LoadResString(535), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
@@ -245,7 +245,7 @@ namespace ObteTo.Gcb.Extensibility
             StringCollection uris = CopyVersions();
             if (!PolicyControl.CanDelete(uris))
             {
-                ErrorDialog.Show(GenericError.InsufficientPolicyRightsDelete);
+                ErrorDialog.Show(GenericError.DeleteDenied);
                 return;
             }
             if (GcbAPI.DeleteShapes(uris))

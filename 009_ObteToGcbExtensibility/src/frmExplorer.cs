@@ -296,7 +296,7 @@ namespace ObteTo.Gcb.Extensibility
 				if (PolicyControl.CanDeleteProducts())
 				{
 					if (!PolicyControl.CanDelete(products[0].Uri))
-						ErrorDialog.Show(GenericError.PRD_NODELETE_POLICY, products[0].Uri);
+						ErrorDialog.Show(GenericError.DeleteDenied, products[0].Uri);
 					else
 					{
 						if (ManagedAPI.DeleteProduct(products[0]))
@@ -304,7 +304,7 @@ namespace ObteTo.Gcb.Extensibility
 					}
 				}
 				else
-					ErrorDialog.Show(GenericError.PRD_NODELETE_POLICY);
+					ErrorDialog.Show(GenericError.DeleteDenied);
 			}
 			else
 			{
@@ -330,7 +330,7 @@ namespace ObteTo.Gcb.Extensibility
 				if (PolicyControl.CanDeleteProducts())
 				{
 					if (!PolicyControl.CanDelete(products.GetUris()))
-						ErrorDialog.Show(GenericError.PRD_NODELETE_POLICY_MULTIPLE);
+						ErrorDialog.Show(GenericError.DeleteRangeDenied);
 					else
 					{
 						if (ManagedAPI.DeleteProducts(products))
@@ -338,7 +338,7 @@ namespace ObteTo.Gcb.Extensibility
 					}
 				}
 				else
-					ErrorDialog.Show(GenericError.PRD_NODELETE_POLICY_MULTIPLE);
+					ErrorDialog.Show(GenericError.DeleteRangeDenied);
 			}
 		}
 

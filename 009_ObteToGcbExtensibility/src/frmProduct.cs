@@ -657,7 +657,7 @@ internal class frmProduct : Form
             }
             else
             {
-                ErrorDialog.Show(GenericError.UriCreateDenied, ResModule.LoadResString(295, item.Uri), TaskDialogIcon.None, TaskDialogButton.OK);
+                ErrorDialog.Show(GenericError.CreateDenied, ResModule.LoadResString(295, item.Uri), TaskDialogIcon.None, TaskDialogButton.OK);
                 cmbCategory.SelectAll();
                 cmbCategory.Select();
             }
@@ -694,7 +694,7 @@ internal class frmProduct : Form
             }
             else
             {
-                ErrorDialog.Show(GenericError.UriUpdateDenied, item.Uri, TaskDialogIcon.None, TaskDialogButton.OK);
+                ErrorDialog.Show(GenericError.UpdateDenied, item.Uri, TaskDialogIcon.None, TaskDialogButton.OK);
             }
         }
     }

@@ -560,7 +560,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             if (!PolicyControl.CanDelete(_Script.Uri))
             {
-                ErrorDialog.Show(GenericError.CannotDeleteLatestVersion);
+                ErrorDialog.Show(GenericError.DeleteConstraint);
                 return false;
             }
 
@@ -574,7 +574,7 @@ namespace ObteTo.Gcb.Extensibility
         {
             if (!PolicyControl.CanDelete(_Script.Uri))
             {
-                ErrorDialog.Show(GenericError.CannotDeleteLatestVersion);
+                ErrorDialog.Show(GenericError.DeleteConstraint);
                 return false;
             }
 

@@ -623,7 +623,7 @@ namespace ObteTo.Gcb.Extensibility {
 				ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Refresh,       CommandBarControlOption.None);
 				XtremeCommandBars.RibbonGroup     ribSearch   = ribHome.AddGroup("Search", (int) MainResId.Search, RibbonGroupOption.ControlsGrouping | RibbonGroupOption.List);
 				_CmdSearchExp = ribSearch.AddEx(XTPControlType.xtpControlComboBox, (int)ControlId.SearchExecute, "Look for").AsType<CommandBarComboBox>();
-				ribSearch.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.SearchExecute,                  CommandBarControlOption.CapTextHide).Height = (int)GdmGlobals.SetDpiY(23f);
+				ribSearch.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.SearchExecute,                  CommandBarControlOption.Icon).Height = (int)GdmGlobals.SetDpiY(23f);
 				ribSearch.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.SearchClear,    CommandBarControlOption.Caption).Height = (int)GdmGlobals.SetDpiY(23f);
 				XtremeCommandBars.RibbonGroup     ribResults  = ribHome.AddGroup("Results", (int)MainResId.ReportView, RibbonGroupOption.List);
 				_CmdFilterExp                                = ribResults.AddEx(XTPControlType.xtpControlEdit, (int)ControlId.FilterGetSet, CommandBarControlOption.None).AsType<CommandBarEdit>();
@@ -639,13 +639,13 @@ namespace ObteTo.Gcb.Extensibility {
 			else {
 				XtremeCommandBars.CommandBar      barStandard = CmdBar1.Add("Standard", CommandBarOption.RotateFloating | CommandBarOption.Tearable | CommandBarOption.Resizable);
 				if (_Options.HasFlag(SelectOption.MultiSelect)) {
-					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetSelected, CommandBarControlOption.CapTextHide);
-					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetCriteria, CommandBarControlOption.CapTextHide);
+					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetSelected, CommandBarControlOption.Icon);
+					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetCriteria, CommandBarControlOption.Icon);
 				}
 				else {
-					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Proceed,       CommandBarControlOption.CapTextHide);
+					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Proceed,       CommandBarControlOption.Icon);
 				}
-				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Cancel,        CommandBarControlOption.CapTextHide);
+				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Cancel,        CommandBarControlOption.Icon);
 				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.ViewCurveData, CommandBarControlOption.Caption);
 				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Refresh,       CommandBarControlOption.Caption);
 				_CmdSearchExp     = barStandard.AddEx(XTPControlType.xtpControlComboBox, (int)ControlId.SearchEdit, "Look for", CommandBarControlOption.None).AsType<CommandBarComboBox>();

@@ -264,10 +264,10 @@ namespace ObteTo.Gcb.Extensibility
             if (GlobalSettings.RibbonUI)
             {
                 RibbonBar rBar;
-                rBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.MinimizeAvailable | RibbonBarOption.Minimized | RibbonBarOption.ShowGroupsBelow | RibbonBarOption.ExpandAvailable);
+                rBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.AllowMinimize | RibbonBarOption.Minimized | RibbonBarOption.ShowGroupsBelow | RibbonBarOption.ShowExpandButton);
                 // Themed after the ribbon is added, so that the ribbon takes on the theme too.
                 SettingsManager.ApplyTheme(CmdBar1);
-                RibbonGroup group = rBar.AddTab(309, "&Home", RibbonTabOption.None).AddGroup("Report", 558, RibbonGroupOption.ControlPopup);
+                RibbonGroup group = rBar.AddTab(309, "&Home", RibbonTabOption.None).AddGroup("Report", 558, RibbonGroupOption.Compactable);
                 group.AddEx(XTPControlType.xtpControlButton, 558);
                 group.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.BeginGroup);
                 group.AddEx(XTPControlType.xtpControlButton, 539);
