@@ -19,7 +19,7 @@ public class VariableScreenTests
         using (var form = new frmVariable(manager, new Variables()))
         {
             // The screen opens (its Load fills the value kinds), the user fills it and presses OK.
-            form.GetType().GetMethod("frmVariable_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.Show();
             Field<TextBox>(form, "txtName").Text = " rate_1 ";
             Field<ComboBox>(form, "cmbKind").SelectedItem = ValueKind.Double;
             Field<TextBox>(form, "txtDescription").Text = "Daily rate";
