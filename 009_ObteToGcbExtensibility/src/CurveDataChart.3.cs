@@ -36,7 +36,7 @@ namespace ObteTo.Gcb.Extensibility
 			CommandBar menu = Dialogs.CmdPopup;
 			menu.Clear();
 
-			if (!PreviewMode && _ViewKind == ViewKind.Curve)
+			if (!PreviewMode && _ViewKind == ViewKind.Curves)
 			{
 				// The label depends on whether the first viewed curve's uri already has conversion
 				// parameters; both labels issue the same command.
@@ -167,7 +167,7 @@ namespace ObteTo.Gcb.Extensibility
 			CommandBar menu = Dialogs.CmdPopup;
 			menu.Clear();
 
-			if (!PreviewMode && _ViewKind == ViewKind.Curve)
+			if (!PreviewMode && _ViewKind == ViewKind.Curves)
 			{
 				if (_ViewCurves.Count > 0 && new API.CurveUri(_ViewCurves[0].Uri).HasConversionParameters)
 				{
@@ -189,7 +189,7 @@ namespace ObteTo.Gcb.Extensibility
 				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChart, "&Chart", CommandBarControlOption.RadioCheck);
 				DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)CurveDataChartCommand.AppCmdChartGrid, "&Grid", CommandBarControlOption.RadioCheck), this);
 
-				if (_ViewKind == ViewKind.Curve)
+				if (_ViewKind == ViewKind.Curves)
 				{
 					CommandBarControl viewMenuColumns = viewMenu.AddEx(XTPControlType.xtpControlButtonPopup, (int)CurveDataChartCommand.AppCmdChartColumns, "&Columns", CommandBarControlOption.BeginGroup);
 
@@ -357,7 +357,7 @@ namespace ObteTo.Gcb.Extensibility
 							tip.AppendLine(string.Format("Index: {0}", _Indexes[_ViewIndexes[index]].ToString(_IndexFormat)));
 							tip.Append(string.Format("Value: {0}", _Values[_ViewIndexes[index]]));
 						}
-						else if (_ViewKind == ViewKind.Curve)
+						else if (_ViewKind == ViewKind.Curves)
 						{
 							string currency = _ViewCurves[0].Currency;
 							string units = _ViewCurves[0].Units;

@@ -614,7 +614,7 @@ namespace ObteTo.Gcb.Extensibility
             }
             else 
             {
-              this.ResetToolTips(DataChartToolTipType.GridAndChart);
+              this.ResetToolTips((DataChartToolTipType.Grid | DataChartToolTipType.Chart));
             }
 
             return ondatesChanged;

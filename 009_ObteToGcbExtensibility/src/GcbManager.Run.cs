@@ -7,10 +7,16 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers in GcbManager (RunCurves raises OnRunCurve when a run was requested;
+    // Written from its callers in GcbManager and frmProduct (RunCurves raises OnRunCurve when a run was requested;
     // CheckCyclicInputs asks RecurciveInputs for the circular chain of a curve hierarchy).
     public partial class GcbManager
     {
+        /// <summary>
+        /// The value types a product's own properties may take in the property editors (as 031's
+        /// TypesManager offers them).
+        /// </summary>
+        internal static readonly BaseType[] DefaultPropertyTypes = { BaseType.String, BaseType.Numeric, BaseType.DateTime, BaseType.Boolean };
+
         private List<ExecutionEventHandler> e_OnRunCurve;
 
         /// <summary>
