@@ -105,12 +105,12 @@ namespace ObteTo.Gcb.Extensibility
 
 		public bool SelectRange(String range)
 		{
-			return this.SelectRange(new RangeUri(Strings.Trim(range), RangeKind.Ucf));
+			return this.SelectRange(new RangeUri(Strings.Trim(range), RangeKind.Curve));
 		}
 
 		public bool SelectRange(RangeUri range)
 		{
-			return range != null && range.Kind == RangeKind.Ucf && this.SelectRange(range.GetSeriesIndexes().ResetTime().ToArray());
+			return range != null && range.Kind == RangeKind.Curve && this.SelectRange(range.GetSeriesIndexes().ResetTime().ToArray());
 		}
 
 		public bool SelectRange(DateTime[] onDates)

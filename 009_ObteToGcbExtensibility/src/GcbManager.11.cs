@@ -338,7 +338,7 @@ namespace ObteTo.Gcb.Extensibility
                 {
                     var series = quoting.Clone();
                     if (series.HasIndexes)
-                        series.FrequencyMethod = FrequencyMethod.Series;
+                        series.FrequencyMethod = FrequencyMethod.Default;
                     // Intraday ranges without explicit indexes yield several times per day, so
                     // times are reset to midnight and duplicates removed; the day-level checks
                     // below only compare the date part.

@@ -95,7 +95,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 // Runs even if the service call throws, so listeners always hear that a run was
                 // invoked.
-                RaiseOnRunCurve(this, new ExecutionEventArgs(ExecutionMethod.Invoked));
+                RaiseOnRunCurve(this, new ExecutionEventArgs(ExecutionMethod.Execute));
             }
         }
 
@@ -286,7 +286,7 @@ namespace ObteTo.Gcb.Extensibility
                     _CurveDefinitions.Sort();
                     PolicyControl.ApplyPermissions(_CurveDefinitions);
                 }
-                RaiseOnCurveDefinition(this, new ExecutionEventArgs(ExecutionMethod.Invoked));
+                RaiseOnCurveDefinition(this, new ExecutionEventArgs(ExecutionMethod.Execute));
                 return _CurveDefinitions;
             }
         }
@@ -361,7 +361,7 @@ namespace ObteTo.Gcb.Extensibility
 
             // A state of None carries no deployment information, so the cached state is kept
             // across the copy. Any other state overwrites the cached one.
-            if (definition.Version.VersionState == DeployState.None)
+            if (definition.Version.VersionState == DeployState.Development)
             {
                 var state = cached.Version.VersionState;
                 cached.CopyFrom(definition);
@@ -496,7 +496,7 @@ namespace ObteTo.Gcb.Extensibility
                     // Same rule as SyncCurveDefinition: a returned state of None keeps the cached
                     // deployment state. For example, a cached state other than None survives an
                     // update whose returned state is None.
-                    var state = definition.Version.VersionState == DeployState.None
+                    var state = definition.Version.VersionState == DeployState.Development
                         ? cached.Version.VersionState
                         : definition.Version.VersionState;
 

@@ -27,7 +27,7 @@ namespace ObteTo.Gcb.Extensibility
                     if (info == null)
                         return true;
                     //keep check out status after editing..
-                    DeployState check = (script.Version.VersionState == DeployState.Active) ? info.Version.VersionState : script.Version.VersionState;
+                    DeployState check = (script.Version.VersionState == DeployState.Production) ? info.Version.VersionState : script.Version.VersionState;
                     info.CopyFrom(script);
                     // Must follow CopyFrom, which would otherwise overwrite the state chosen
                     // above.
@@ -203,7 +203,7 @@ namespace ObteTo.Gcb.Extensibility
             Callback = TypeDialog_OnAction;
             Description = ResModule.LoadResString(205);
             // Returns null whenever the user does not confirm the selection.
-            if (ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.BaseCalendar) != DialogResult.OK)
+            if (ShowSelectType(MetaType.CalendarTypes, null) != DialogResult.OK)
                 return null;
             return SelCalendarType;
         }

@@ -345,7 +345,7 @@ namespace ObteTo.Gcb.Extensibility
           if (filter != null && (filter is CalendarBaseType || Gdm.Core.Information.IsNumeric(filter)))
           {
             var bt = (CalendarBaseType)filter; // calendar's type
-            foreach (var cal in CalendarTypes.Where(ct => !ct.IsDummy() && (((int)bt == -1 && ct.BaseType.IsQuoting()) || (bt == CalendarBaseType.CandlestickData && ct.BaseType.IsRollover()) || ct.BaseType == bt)))
+            foreach (var cal in CalendarTypes.Where(ct => !ct.IsDummy() && (((int)bt == -1 && ct.BaseType.IsQuoting()) || (bt == CalendarBaseType.Rollover && ct.BaseType.IsRollover()) || ct.BaseType == bt)))
               yield return new KeyValuePair<string, int>(cal.DisplayName, cal.Id);
             yield break;
           }

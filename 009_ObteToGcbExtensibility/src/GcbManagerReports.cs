@@ -43,7 +43,7 @@ namespace ObteTo.Gcb.Extensibility
 
 				// Any result other than OK, including cancel, yields null, so callers must treat
 				// null as no copy.
-				if(_Manager.ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.Cross, null) != DialogResult.OK)
+				if(_Manager.ShowSelectType(MetaType.CalendarTypes, null, null) != DialogResult.OK)
 					return(null);
 
 				return(_Manager.SelCalendarType);

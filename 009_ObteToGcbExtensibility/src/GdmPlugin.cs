@@ -2211,7 +2211,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       // Only the finalised results refresh the designers. Any other execution method from
       // validation is ignored here.
-      if (e.Method == ExecutionMethod.GcbFinalized)
+      if (e.Method == ExecutionMethod.Updated)
         this.SyncCurveDefinitions(e.Data as CurveDefinitions);
     }
 
@@ -3121,7 +3121,7 @@ namespace ObteTo.Gcb.Extensibility
       // The check waits up to 3000 ms. The lambda writes the outer variable, so the code relies on
       // CheckServerStatus calling back before it returns. If it calls back later, authorized is
       // still false and the plug-in does not connect.
-      ServerUri.CheckServerStatus(api.ServerUri.Merge(api.ServerInfo["GCBRT_CLIENT_URL"].Value, ServerMergeOption.SchemeAuthorityAndPath), 3000, ServerCheckOption.None, (cs, ex) => authorized = cs.HasFlag(ConnectionStatus.Available));
+      ServerUri.CheckServerStatus(api.ServerUri.Merge(api.ServerInfo["GCBRT_CLIENT_URL"].Value, ServerMergeOption.ServerPortAndService), 3000, ServerCheckOption.None, (cs, ex) => authorized = cs.HasFlag(ConnectionStatus.Online));
       return (authorized);
     }
 

@@ -156,7 +156,7 @@ internal class frmConversion : Form
                     case BaseType.Numeric:
                         uri.SetParameter(item.Name, item.ToDouble().ToString(CoreGlobals.DefaultCulture));
                         break;
-                    case BaseType.Reference:
+                    case BaseType.ModelRef:
                         uri.SetParameter(item.Name, item.Value);
                         break;
                     default:
@@ -229,7 +229,7 @@ internal class frmConversion : Form
                             propertyItem.ValueAsDouble = double.Parse(text, CoreGlobals.DefaultCulture);
                             record[2].Value = propertyItem.ValueAsDouble;
                             break;
-                        case BaseType.Reference:
+                        case BaseType.ModelRef:
                             if (!units.Contains(text))
                             {
                                 continue;
@@ -263,7 +263,7 @@ internal class frmConversion : Form
         {
             return;
         }
-        var roundingMethod = Enum.GetValues(typeof(RoundingMethod)).Cast<RoundingMethod>().FirstOrDefault(v => v.EqualsNone(RoundingMethod.None, RoundingMethod.Block7, RoundingMethod.Block8) && v.ToString().Equals(text, StringComparison.OrdinalIgnoreCase));
+        var roundingMethod = Enum.GetValues(typeof(RoundingMethod)).Cast<RoundingMethod>().FirstOrDefault(v => v.EqualsNone(RoundingMethod.None) && v.ToString().Equals(text, StringComparison.OrdinalIgnoreCase));
         if (roundingMethod == RoundingMethod.None)
         {
             return;
@@ -278,7 +278,7 @@ internal class frmConversion : Form
         var propertyItem = (PropertyItem)e.row.Record.Tag;
         switch (propertyItem.Type)
         {
-            case BaseType.Reference:
+            case BaseType.ModelRef:
                 propertyItem.Value = _MngRef.Units.GetCode(Convert.ToInt32(Conversion.Val(e.item.Value)), "");
                 break;
             case BaseType.Numeric:
@@ -445,7 +445,7 @@ internal class frmConversion : Form
         }
         udPrecision.Value = 2;
         cmbRounding.PopulateEnum<RoundingMethod>(new[] { RoundingMethod.None }, PopulateOption.None);
-        cmbRounding.SelectByData(RoundingMethod.Simple);
+        cmbRounding.SelectByData(RoundingMethod.None);
         var uri = new CurveUri(_Curve.Uri);
         if (uri.HasConversionParameters)
         {
@@ -476,7 +476,7 @@ internal class frmConversion : Form
         factor.Value = _Curve.Properties.GetValue(factor.Name, true);
         switch (factor.Type)
         {
-            case BaseType.Reference:
+            case BaseType.ModelRef:
                 item = record.AddItem(0);
                 item.CreateEditOptions();
                 item.EditOptions.AddComboButton(false);

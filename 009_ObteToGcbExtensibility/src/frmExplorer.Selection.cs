@@ -261,6 +261,18 @@ namespace ObteTo.Gcb.Extensibility
 
         #endregion
 
+        /// <summary>
+        /// Whether the node is the curve root or lies under it (permanent folders), rather than
+        /// under the search folders' root.
+        /// </summary>
+        private static bool IsUnderCurveRoot(TreeNode node)
+        {
+            for (; node != null; node = node.Parent)
+                if (new KeyInfo(node.Name).RefType == KeyRefType.CURVE_ROOT)
+                    return true;
+            return false;
+        }
+
         #region Documentation
 
         /// <summary>

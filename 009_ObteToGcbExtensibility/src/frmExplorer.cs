@@ -481,7 +481,7 @@ namespace ObteTo.Gcb.Extensibility
 
 		private void Manager_OnProductFilters(object sender, ExecutionEventArgs e)
 		{
-			if (e.Method == ExecutionMethod.COMPLETED)
+			if (e.Method == ExecutionMethod.Cataloged)
 				UpdateProductFilters();
 		}
 
@@ -495,9 +495,9 @@ namespace ObteTo.Gcb.Extensibility
 		private void CreateCurveFolder(IEnumerable<string> curves = null)
 		{
 			KeyInfo key = Folders.SelNodeInfo;
-			// The folder kind follows the selected root node; any other node yields Unknown and
-			// leaves the choice to the dialog.
-			CurveFolderKind kind = key.RefType == KeyRefType.CURVE_ROOT ? CurveFolderKind.Permanent : key.RefType == KeyRefType.SEARCH_FOLDER_ROOT ? CurveFolderKind.Search : CurveFolderKind.None;
+			// A folder's kind is only private or shared (007 CurveFolderKind), which the selected
+			// root does not tell, so the choice is left to the dialog.
+			CurveFolderKind kind = CurveFolderKind.None;
 			CurveFolder folder;
 
 			if (Manager.ShowAddCurveFolder(null, curves, kind) != DialogResult.OK)
@@ -549,7 +549,7 @@ namespace ObteTo.Gcb.Extensibility
 			if (parent.IsPartialNode())
 				return;
 
-			var keyType = folder.Kind == CurveFolderKind.Permanent ? KeyRefType.PERMANENT_FOLDER : KeyRefType.SEARCH_FOLDER;
+			var keyType = IsUnderCurveRoot(parent) ? KeyRefType.PERMANENT_FOLDER : KeyRefType.SEARCH_FOLDER;
 			TreeNode node = parent.FindNode(KeyInfo.GetKey(keyType, folder.Code), true);
 
 			if (node != null)
@@ -572,7 +572,7 @@ namespace ObteTo.Gcb.Extensibility
 
 			_IdeBrowser.RemoveSelected();
 
-			var keyType = folder.Kind == CurveFolderKind.Permanent ? KeyRefType.PERMANENT_FOLDER : KeyRefType.SEARCH_FOLDER;
+			var keyType = IsUnderCurveRoot(parent) ? KeyRefType.PERMANENT_FOLDER : KeyRefType.SEARCH_FOLDER;
 			// The tree node key depends on the folder kind, matching how folder nodes are keyed.
 			parent.RemoveNode(KeyInfo.GetKey(keyType, folder.Code), true);
 		}

@@ -142,21 +142,6 @@ namespace ObteTo.Gcb.Extensibility
                     }
 
                     break;
-                case BaseType.Referenceable:
-                    if (e.button.Id == 1225)
-                        ShowUserProperties();
-                    break;
-                case BaseType.Entity:
-                    if (e.button.Id == 1234)
-                    {
-                        if (Manager.ShowSelectCurve(this) == DialogResult.OK)
-                        {
-                            CurveDefinitionInfo src = Manager.SelCurveDefinition;
-                            prop.Value = src.Uri;
-                            item.Value = src.Uri;
-                        }
-                    }
-                    break;
             }
         }
 
@@ -177,16 +162,6 @@ namespace ObteTo.Gcb.Extensibility
                     break;
                 case BaseType.Numeric:
                     e.cancel = !Information.IsNumeric(e.newValue);
-                    break;
-                case BaseType.Entity:
-                    switch (prop.Name)
-                    {
-                        case "Expiry":
-                            // Expiry must name an existing calendar type by short name, otherwise
-                            // the edit is cancelled.
-                            e.cancel = Manager.CalendarTypes.Find(e.newValue, FindByMethod.ShortNameNt, int.MinValue) == null;
-                            break;
-                    }
                     break;
             }
         }

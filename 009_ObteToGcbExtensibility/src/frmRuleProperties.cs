@@ -131,7 +131,7 @@ namespace ObteTo.Gcb.Extensibility
         private void btnTimer_Click(object sender, EventArgs e)
         {
             // The picked cron rule replaces the text only when the picker returns OK.
-            if (((CommonDialogs)_Manager.Dialogs).ShowSelectCronRule(txtTimer.Text, CronRuleOption.PERIOD, null) == DialogResult.OK)
+            if (((CommonDialogs)_Manager.Dialogs).ShowSelectCronRule(txtTimer.Text, CronRuleOption.None, null) == DialogResult.OK)
             {
                 txtTimer.Text = ((CommonDialogs)_Manager.Dialogs).SelCronRule;
             }
@@ -142,7 +142,7 @@ namespace ObteTo.Gcb.Extensibility
             string rule = txtTimer.Text.Trim();
             // Rewrites the timer in CronRule's own RuleString form when focus leaves. Blank or
             // whitespace-only text becomes empty.
-            txtTimer.Text = !string.IsNullOrWhiteSpace(rule) ? new CronRule(rule, CronRuleOption.PERIOD).RuleString : string.Empty;
+            txtTimer.Text = !string.IsNullOrWhiteSpace(rule) ? new CronRule(rule, CronRuleOption.None).RuleString : string.Empty;
         }
 
 

@@ -91,7 +91,7 @@ namespace ObteTo.Gcb.Extensibility
             scriptCopy.Version.ModifiedReason = res.Reason;
             // The verify box in the reason dialog decides whether the saved version is marked
             // Deployed; unchecked leaves NoState.
-            scriptCopy.Version.VersionState = res.VerifyChecked ? DeployState.Deployed : DeployState.NoState;
+            scriptCopy.Version.VersionState = res.VerifyChecked ? DeployState.Production : DeployState.Development;
 
             using (new WaitCursor())
             {
@@ -465,7 +465,7 @@ namespace ObteTo.Gcb.Extensibility
 
             // After the dialog, the highest state among the remaining versions is taken; for
             // example, NoState and Deployed give Deployed.
-            DeployState state = DeployState.NoState;
+            DeployState state = DeployState.Development;
             Int32Collection ids = new Int32Collection();
             foreach (var ver in _Versions)
             {

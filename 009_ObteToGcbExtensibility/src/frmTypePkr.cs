@@ -296,11 +296,9 @@ namespace ObteTo.Gcb.Extensibility
 
                         CalendarBaseType bt = (CalendarBaseType)_Filter;
 
-                        // CalendarBaseType.None as the filter selects both the Wuhan and
-                        // WuhanAmend base types, not "no filter".
+                        // CalendarBaseType.None as the filter lists every calendar type.
                         if (bt == CalendarBaseType.None)
-                            items.AddRange(_MngRef.CalendarTypes.Where(ct => (ct.BaseType == CalendarBaseType.Wuhan
-                                || ct.BaseType == CalendarBaseType.WuhanAmend)).Select(ct =>
+                            items.AddRange(_MngRef.CalendarTypes.Select(ct =>
                                 lvSelect.CreateItem(null, ct.Name, "1134", ct)));
                         else
                             items.AddRange(_MngRef.CalendarTypes.Where(ct => ct.BaseType == bt).Select(ct =>
