@@ -81,7 +81,7 @@ namespace ObteTo.Gdm.QualityManager
                     // handlers.
                     if (IsKeyOwned(info))
                     {
-                        if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.Approved) == DialogResult.OK)
+                        if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.Approve) == DialogResult.OK)
                         {
                             Refresh();
                         }
@@ -93,7 +93,7 @@ namespace ObteTo.Gdm.QualityManager
                 case 103004:
                     if (IsKeyOwned(info))
                     {
-                        if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.NonIssue) == DialogResult.OK)
+                        if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.StatusChange) == DialogResult.OK)
                         {
                             Refresh();
                         }
@@ -104,7 +104,7 @@ namespace ObteTo.Gdm.QualityManager
                 case 103005:
                     if (IsKeyOwned(info))
                     {
-                        if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.Reassigned) == DialogResult.OK)
+                        if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.Allocate) == DialogResult.OK)
                         {
                             Refresh();
                         }
@@ -115,7 +115,7 @@ namespace ObteTo.Gdm.QualityManager
                 case 103006:
                     if (IsKeyOwned(info))
                     {
-                        if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.ChaseSupplier) == DialogResult.OK)
+                        if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.ChaseVendor) == DialogResult.OK)
                         {
                             Refresh();
                         }
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.QualityManager
                     {
                         // Auto-fill applies only in the quality checks view, because the suspects
                         // view does not offer it.
-                        if (_ViewType == KeyRefType.QualityChecks && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.Filled) == DialogResult.OK)
+                        if (_ViewType == KeyRefType.QualityChecks && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.UpdateCorrection) == DialogResult.OK)
                         {
                             Refresh();
                         }
@@ -270,7 +270,7 @@ namespace ObteTo.Gdm.QualityManager
                         // Approve and Reject (103001, 103002) apply only to automatic checks. Mark
                         // as Valid and Non-Issue (103003, 103004) cover every other check type in
                         // this view.
-                        e.Enabled = check != null && check.QualityType == QualityCheckType.Automatic && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Approved);
+                        e.Enabled = check != null && check.QualityType == QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Approve);
                     }
                     else
                     {
@@ -283,7 +283,7 @@ namespace ObteTo.Gdm.QualityManager
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
-                        e.Enabled = check != null && check.QualityType == QualityCheckType.Automatic && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.NonIssue);
+                        e.Enabled = check != null && check.QualityType == QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.StatusChange);
                     }
                     else
                     {
@@ -298,14 +298,14 @@ namespace ObteTo.Gdm.QualityManager
                         case KeyRefType.DataSuspects:
                             // In the suspects view these actions depend only on a non-empty
                             // selection and the policy, not on the quality type.
-                            e.Enabled = Explorer.Browser.SelRowsSize > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Approved);
+                            e.Enabled = Explorer.Browser.SelRowsSize > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Approve);
                             e.Handled = true;
                             break;
 
                         case KeyRefType.QualityChecks:
                             {
                                 QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
-                                e.Enabled = check != null && check.QualityType != QualityCheckType.Automatic && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Approved);
+                                e.Enabled = check != null && check.QualityType != QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Approve);
                             }
                             e.Handled = true;
                             break;
@@ -321,14 +321,14 @@ namespace ObteTo.Gdm.QualityManager
                     switch (_ViewType)
                     {
                         case KeyRefType.DataSuspects:
-                            e.Enabled = Explorer.Browser.SelRowsSize > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.NonIssue);
+                            e.Enabled = Explorer.Browser.SelRowsSize > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.StatusChange);
                             e.Handled = true;
                             break;
 
                         case KeyRefType.QualityChecks:
                             {
                                 QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
-                                e.Enabled = check != null && check.QualityType != QualityCheckType.Automatic && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.NonIssue);
+                                e.Enabled = check != null && check.QualityType != QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.StatusChange);
                             }
                             e.Handled = true;
                             break;
@@ -344,7 +344,7 @@ namespace ObteTo.Gdm.QualityManager
                     switch (_ViewType)
                     {
                         case KeyRefType.DataSuspects:
-                            e.Enabled = Explorer.Browser.SelRowsSize > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Reassigned);
+                            e.Enabled = Explorer.Browser.SelRowsSize > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Allocate);
                             e.Handled = true;
                             break;
 
@@ -354,7 +354,7 @@ namespace ObteTo.Gdm.QualityManager
                                 // Reassign, Chase Supplier and Auto-Fill are also unavailable for
                                 // DataCompleteness and Model checks. The context menu leaves them
                                 // out under the same rule.
-                                e.Enabled = check != null && check.QualityType != QualityCheckType.Automatic && check.QualityType != QualityCheckType.DataCompleteness && check.QualityType != QualityCheckType.Model && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Reassigned);
+                                e.Enabled = check != null && check.QualityType != QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Allocate);
                             }
                             e.Handled = true;
                             break;
@@ -370,14 +370,14 @@ namespace ObteTo.Gdm.QualityManager
                     switch (_ViewType)
                     {
                         case KeyRefType.DataSuspects:
-                            e.Enabled = Explorer.Browser.SelRowsSize > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.ChaseSupplier);
+                            e.Enabled = Explorer.Browser.SelRowsSize > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.ChaseVendor);
                             e.Handled = true;
                             break;
 
                         case KeyRefType.QualityChecks:
                             {
                                 QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
-                                e.Enabled = check != null && check.QualityType != QualityCheckType.Automatic && check.QualityType != QualityCheckType.DataCompleteness && check.QualityType != QualityCheckType.Model && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.ChaseSupplier);
+                                e.Enabled = check != null && check.QualityType != QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.ChaseVendor);
                             }
                             e.Handled = true;
                             break;
@@ -393,7 +393,7 @@ namespace ObteTo.Gdm.QualityManager
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
-                        e.Enabled = check != null && check.QualityType != QualityCheckType.Automatic && check.QualityType != QualityCheckType.DataCompleteness && check.QualityType != QualityCheckType.Model && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Filled);
+                        e.Enabled = check != null && check.QualityType != QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.UpdateCorrection);
                     }
                     else
                     {
@@ -463,7 +463,7 @@ namespace ObteTo.Gdm.QualityManager
             else
             {
                 Menus.HideTab(1175, typeof(GdmPlugin));
-                _ViewType = KeyRefType.Unspecified;
+                _ViewType = KeyRefType.None;
             }
         }
 
@@ -497,7 +497,7 @@ namespace ObteTo.Gdm.QualityManager
                     QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
                     if (check != null)
                     {
-                        if (check.QualityType == QualityCheckType.Automatic)
+                        if (check.QualityType == QualityCheckType.PreUpdate)
                         {
                             bar.AddEx(XTPControlType.xtpControlButton, 103001, CommandBarControlOption.BeginGroup);
                             bar.AddEx(XTPControlType.xtpControlButton, 103002);
@@ -507,7 +507,6 @@ namespace ObteTo.Gdm.QualityManager
                             bar.AddEx(XTPControlType.xtpControlButton, 103003, CommandBarControlOption.BeginGroup);
                             bar.AddEx(XTPControlType.xtpControlButton, 103004);
 
-                            if (check.QualityType != QualityCheckType.DataCompleteness && check.QualityType != QualityCheckType.Model)
                             {
                                 bar.AddEx(XTPControlType.xtpControlButton, 103005, CommandBarControlOption.BeginGroup);
                                 bar.AddEx(XTPControlType.xtpControlButton, 103006, string.Empty);
@@ -624,9 +623,9 @@ namespace ObteTo.Gdm.QualityManager
                 return;
             }
 
-            if (!Extensions.CanDelete(PolicyControl, QualityCheckType.Any))
+            if (!Extensions.CanDelete(PolicyControl, QualityCheckType.Unspecified))
             {
-                ErrorDialog.Show(GenericError.ItemDeleteNotPermitted);
+                ErrorDialog.Show(GenericError.DeleteDenied);
                 return;
             }
 
@@ -694,26 +693,26 @@ namespace ObteTo.Gdm.QualityManager
 
             control.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Sortable);
             control.Columns.Add(1, "Status", 1781, string.Empty, ReportColumnOption.Groupable | ReportColumnOption.Sortable);
-            control.Columns.Add(2, "Id", 30, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Numeric);
-            control.Columns.Add(3, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(4, "Message", 200, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(5, "Test Name", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(6, "Profile", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
+            control.Columns.Add(2, "Id", 30, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.AlignRight);
+            control.Columns.Add(3, "Name", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(4, "Message", 200, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(5, "Test Name", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(6, "Profile", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
 
-            control.Columns.Add(7, "Statistics", 120, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable).MinimumWidth = 100;
-            control.Columns.Add(8, "Series", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Numeric);
-            control.Columns.Add(9, "Observations", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Numeric);
-            control.Columns.Add(10, "Suspects", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable | ReportColumnOption.Numeric);
-            control.Columns.Add(11, "New Suspects", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable | ReportColumnOption.Numeric);
-            control.Columns.Add(12, "Open Suspects", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable | ReportColumnOption.Numeric);
+            control.Columns.Add(7, "Statistics", 120, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable).MinimumWidth = 100;
+            control.Columns.Add(8, "Series", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.AlignRight);
+            control.Columns.Add(9, "Observations", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.AlignRight);
+            control.Columns.Add(10, "Suspects", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable | ReportColumnOption.AlignRight);
+            control.Columns.Add(11, "New Suspects", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable | ReportColumnOption.AlignRight);
+            control.Columns.Add(12, "Open Suspects", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable | ReportColumnOption.AlignRight);
 
-            control.Columns.Add(13, "Start Time", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
-            control.Columns.Add(14, "End Time", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
-            control.Columns.Add(15, "Start Index", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
-            control.Columns.Add(16, "End Index", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
+            control.Columns.Add(13, "Start Time", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
+            control.Columns.Add(14, "End Time", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
+            control.Columns.Add(15, "Start Index", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
+            control.Columns.Add(16, "End Index", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
 
-            control.Columns.Add(17, "Modified By", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
-            control.Columns.Add(18, "Quality Type", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
+            control.Columns.Add(17, "Modified By", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
+            control.Columns.Add(18, "Quality Type", 100, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
 
             Explorer.Browser.RestoreState("QualityChecks");
 
@@ -774,22 +773,22 @@ namespace ObteTo.Gdm.QualityManager
                 ReportRecordItem itemStatus = record.AddItem(string.Empty);
                 switch (check.Status)
                 {
-                    case QualityCheckStatus.Cancelled:
-                        itemStatus.Tooltip = QualityCheckStatus.Cancelled.ToString();
+                    case QualityCheckStatus.Failed:
+                        itemStatus.Tooltip = QualityCheckStatus.Failed.ToString();
                         // The value is the number the draw handler casts back to the status.
                         // GroupPriority sorts groups as Cancelled, Running, then Completed.
                         itemStatus.Value = -1;
                         itemStatus.GroupPriority = 1;
                         break;
 
-                    case QualityCheckStatus.Completed:
-                        itemStatus.Tooltip = QualityCheckStatus.Completed.ToString();
+                    case QualityCheckStatus.Success:
+                        itemStatus.Tooltip = QualityCheckStatus.Success.ToString();
                         itemStatus.Value = 0;
                         itemStatus.GroupPriority = 3;
                         break;
 
-                    case QualityCheckStatus.Running:
-                        itemStatus.Tooltip = QualityCheckStatus.Running.ToString();
+                    case QualityCheckStatus.Waiting:
+                        itemStatus.Tooltip = QualityCheckStatus.Waiting.ToString();
                         itemStatus.Value = 1;
                         itemStatus.GroupPriority = 2;
                         break;
@@ -889,22 +888,22 @@ namespace ObteTo.Gdm.QualityManager
             Explorer.Browser.ToolTipStyle = XTPToolTipStyle.xtpToolTipResource;
 
             control.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.Sortable);
-            control.Columns.Add(1, "Id", 18, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Numeric);
-            control.Columns.Add(2, "Status", 18, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
-            control.Columns.Add(3, "Dataset", 30, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable).AllowRemove = false;
-            control.Columns.Add(4, "Code", 30, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable).AllowRemove = false;
-            control.Columns.Add(5, "Profile", 30, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(6, "Version", 30, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(7, "Uri", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
-            control.Columns.Add(8, "Message", 60, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(9, "TestName", 30, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(10, "Index", 20, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(11, "Allocated To", 30, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
-            control.Columns.Add(12, "Test Time", 20, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable);
-            control.Columns.Add(13, "Action Message", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable);
+            control.Columns.Add(1, "Id", 18, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.AlignRight);
+            control.Columns.Add(2, "Status", 18, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
+            control.Columns.Add(3, "Dataset", 30, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable).AllowRemove = false;
+            control.Columns.Add(4, "Code", 30, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable).AllowRemove = false;
+            control.Columns.Add(5, "Profile", 30, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(6, "Version", 30, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(7, "Uri", 50, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
+            control.Columns.Add(8, "Message", 60, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(9, "TestName", 30, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(10, "Index", 20, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(11, "Allocated To", 30, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
+            control.Columns.Add(12, "Test Time", 20, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable);
+            control.Columns.Add(13, "Action Message", 100, ReportColumnOption.Resizable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable);
             // The Quality Type column is visible only when V443 is set, the same flag that
             // controls whether the Data Suspects folder is added.
-            control.Columns.Add(14, "Quality Type", 50, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Searchable | ReportColumnOption.Sortable).Visible = _Manager.V443;
+            control.Columns.Add(14, "Quality Type", 50, ReportColumnOption.Resizable | ReportColumnOption.Groupable | ReportColumnOption.ShowInFieldChooser | ReportColumnOption.AllowRemove | ReportColumnOption.AllowDrag | ReportColumnOption.Filtrable | ReportColumnOption.Sortable).Visible = _Manager.V443;
 
             Explorer.Browser.RestoreState("DataSuspects");
 
@@ -912,7 +911,8 @@ namespace ObteTo.Gdm.QualityManager
             Application.DoEvents();
             WaitCursor.Show();
 
-            _DataSuspectTable = API.GetDataSuspectFilterTable();
+            // No one check here (the folder lists the suspects of recent checks): check id 0.
+            _DataSuspectTable = API.GetDataSuspectFilterTable(0);
 
             if (_DataSuspectTable.HasValues)
             {
@@ -991,7 +991,7 @@ namespace ObteTo.Gdm.QualityManager
 
                 // Filled and reassigned suspects are shown grayed out. GetSelSuspectsState uses
                 // the same two statuses to count grayed rows.
-                record.SetGrayed(suspect.Status == SuspectStatus.Filled || suspect.Status == SuspectStatus.Reassigned);
+                record.SetGrayed(suspect.Status == SuspectStatus.Corrected || suspect.Status == SuspectStatus.Seen);
 
                 record.Tag = suspect;
             }
@@ -1012,7 +1012,7 @@ namespace ObteTo.Gdm.QualityManager
             for (int i = 0; i < rows.Count; i++)
             {
                 DataSuspect data = rows[i].Record.Tag as DataSuspect;
-                if (data.Status == SuspectStatus.Filled || data.Status == SuspectStatus.Reassigned)
+                if (data.Status == SuspectStatus.Corrected || data.Status == SuspectStatus.Seen)
                 {
                     grays++;
                 }
@@ -1256,7 +1256,7 @@ namespace ObteTo.Gdm.QualityManager
                     // In View mode, the named filter values are mapped onto typed criteria fields.
                     // Otherwise the range presets are rewritten as explicit conditions and the
                     // whole item list is passed as custom criteria.
-                    if (Explorer.Filters.ViewMode == FiltersViewMode.View)
+                    if (Explorer.Filters.ViewMode == FiltersViewMode.Standard)
                     {
                         _QualityCheckCriteria.QualityName = items.GetValue("QualityName");
                         _QualityCheckCriteria.TestName = items.GetValue("TestName");
@@ -1266,8 +1266,8 @@ namespace ObteTo.Gdm.QualityManager
 
                         // The type and status default to Any, and a value that does not parse as
                         // the enum leaves that default in place instead of failing the search.
-                        _QualityCheckCriteria.QualityType = QualityCheckType.Any;
-                        _QualityCheckCriteria.Status = QualityCheckStatus.Any;
+                        _QualityCheckCriteria.QualityType = QualityCheckType.Unspecified;
+                        _QualityCheckCriteria.Status = QualityCheckStatus.Unspecified;
 
                         string output = items.GetValue("QualityType");
                         if (!string.IsNullOrEmpty(output))
@@ -1298,7 +1298,7 @@ namespace ObteTo.Gdm.QualityManager
                             RangePreset preset = RangePreset.GetRangePreset(items.GetValue("IndexRange"));
                             if (!string.IsNullOrEmpty(preset.Range))
                             {
-                                RangeUri range = new RangeUri(preset.Range, RangeKind.DateTime);
+                                RangeUri range = new RangeUri(preset.Range, RangeKind.Series);
                                 _QualityCheckCriteria.StartIndex = range.FromDate;
                                 _QualityCheckCriteria.EndIndex = range.ToDate;
                             }
@@ -1309,7 +1309,7 @@ namespace ObteTo.Gdm.QualityManager
                             RangePreset preset = RangePreset.GetRangePreset(items.GetValue("CheckRange"));
                             if (!string.IsNullOrEmpty(preset.Range))
                             {
-                                RangeUri range = new RangeUri(preset.Range, RangeKind.DateTime);
+                                RangeUri range = new RangeUri(preset.Range, RangeKind.Series);
                                 _QualityCheckCriteria.ModifiedFrom = range.FromDate;
                                 _QualityCheckCriteria.ModifiedTo = range.ToDate;
                             }
@@ -1322,7 +1322,7 @@ namespace ObteTo.Gdm.QualityManager
                             RangePreset preset = RangePreset.GetRangePreset(items.GetValue("IndexRange"));
                             if (!string.IsNullOrEmpty(preset.Range))
                             {
-                                RangeUri range = new RangeUri(preset.Range, RangeKind.DateTime);
+                                RangeUri range = new RangeUri(preset.Range, RangeKind.Series);
                                 // The range becomes a pair of conditions, for example "AND >= "
                                 // plus the start date. The dates are formatted with
                                 // CoreGlobals.DefaultCulture, so the text does not depend on the
@@ -1340,7 +1340,7 @@ namespace ObteTo.Gdm.QualityManager
                             RangePreset preset = RangePreset.GetRangePreset(items.GetValue("CheckRange"));
                             if (!string.IsNullOrEmpty(preset.Range))
                             {
-                                RangeUri range = new RangeUri(preset.Range, RangeKind.DateTime);
+                                RangeUri range = new RangeUri(preset.Range, RangeKind.Series);
                                 items.Add(new PropertyItem("ModifiedFrom", BaseType.DateTime, "AND >= " + range.FromDate.ToString(CoreGlobals.DefaultCulture)));
                                 items.Add(new PropertyItem("ModifiedTo", BaseType.DateTime, "AND <= " + range.ToDate.ToString(CoreGlobals.DefaultCulture)));
                             }
@@ -1349,7 +1349,7 @@ namespace ObteTo.Gdm.QualityManager
 
                         _QualityCheckCriteria.Custom = true;
                         _QualityCheckCriteria.CustomCriteria = items;
-                        _QualityCheckCriteria.EvaluateCustomCriteria(EvaluateQualityCriteria, "QualityType", "Status");
+                        _QualityCheckCriteria.EvaluateCustomCriteria(EvaluateQualityCriteria, new[] { "QualityType", "Status" });
                     }
 
                     ShowResults(true);
@@ -1359,7 +1359,7 @@ namespace ObteTo.Gdm.QualityManager
                     _SelDataSuspectFilters = items.Clone();
                     _DataSuspectCriteria.Reset();
 
-                    if (Explorer.Filters.ViewMode == FiltersViewMode.View)
+                    if (Explorer.Filters.ViewMode == FiltersViewMode.Standard)
                     {
                         _DataSuspectCriteria.Dataset = items.GetValue("Dataset");
                         _DataSuspectCriteria.Code = items.GetValue("Code");
@@ -1370,7 +1370,7 @@ namespace ObteTo.Gdm.QualityManager
                         // suspect criteria.
                         _DataSuspectCriteria.ModifiedBy = items.GetValue("AllocatedTo");
 
-                        _DataSuspectCriteria.QualityType = QualityCheckType.Any;
+                        _DataSuspectCriteria.QualityType = QualityCheckType.Unspecified;
                         string output = items.GetValue("QualityType");
                         if (!string.IsNullOrEmpty(output))
                         {
@@ -1391,7 +1391,7 @@ namespace ObteTo.Gdm.QualityManager
                         }
                         else
                         {
-                            _DataSuspectCriteria.Status = SuspectStatus.Any;
+                            _DataSuspectCriteria.Status = SuspectStatus.Unspecified;
                         }
 
                         if (items.Contains("IndexRange"))
@@ -1399,7 +1399,7 @@ namespace ObteTo.Gdm.QualityManager
                             RangePreset preset = RangePreset.GetRangePreset(items.GetValue("IndexRange"));
                             if (!string.IsNullOrEmpty(preset.Range))
                             {
-                                RangeUri range = new RangeUri(preset.Range, RangeKind.DateTime);
+                                RangeUri range = new RangeUri(preset.Range, RangeKind.Series);
                                 _DataSuspectCriteria.ObsIndexFrom = range.FromDate;
                                 _DataSuspectCriteria.ObsIndexTo = range.ToDate;
                             }
@@ -1410,7 +1410,7 @@ namespace ObteTo.Gdm.QualityManager
                             RangePreset preset = RangePreset.GetRangePreset(items.GetValue("CheckRange"));
                             if (!string.IsNullOrEmpty(preset.Range))
                             {
-                                RangeUri range = new RangeUri(preset.Range, RangeKind.DateTime);
+                                RangeUri range = new RangeUri(preset.Range, RangeKind.Series);
                                 _DataSuspectCriteria.ModifiedFrom = range.FromDate;
                                 _DataSuspectCriteria.ModifiedTo = range.ToDate;
                             }
@@ -1423,7 +1423,7 @@ namespace ObteTo.Gdm.QualityManager
                             RangePreset preset = RangePreset.GetRangePreset(items.GetValue("IndexRange"));
                             if (!string.IsNullOrEmpty(preset.Range))
                             {
-                                RangeUri range = new RangeUri(preset.Range, RangeKind.DateTime);
+                                RangeUri range = new RangeUri(preset.Range, RangeKind.Series);
                                 items.Add(new PropertyItem("ObsIndexFrom", BaseType.DateTime, "AND >= " + range.FromDate.ToString(CoreGlobals.DefaultCulture)));
                                 items.Add(new PropertyItem("ObsIndexTo", BaseType.DateTime, "AND <= " + range.ToDate.ToString(CoreGlobals.DefaultCulture)));
                             }
@@ -1435,7 +1435,7 @@ namespace ObteTo.Gdm.QualityManager
                             RangePreset preset = RangePreset.GetRangePreset(items.GetValue("CheckRange"));
                             if (!string.IsNullOrEmpty(preset.Range))
                             {
-                                RangeUri range = new RangeUri(preset.Range, RangeKind.DateTime);
+                                RangeUri range = new RangeUri(preset.Range, RangeKind.Series);
                                 items.Add(new PropertyItem("ModifiedFrom", BaseType.DateTime, "AND >= " + range.FromDate.ToString(CoreGlobals.DefaultCulture)));
                                 items.Add(new PropertyItem("ModifiedTo", BaseType.DateTime, "AND <= " + range.ToDate.ToString(CoreGlobals.DefaultCulture)));
                             }
@@ -1495,19 +1495,19 @@ namespace ObteTo.Gdm.QualityManager
                 QualityCheckStatus status = (QualityCheckStatus)e.Item.Value;
                 switch (status)
                 {
-                    case QualityCheckStatus.Cancelled:
+                    case QualityCheckStatus.Failed:
                         // The image strip is ordered completed, cancelled, running, which is not
                         // the same order as the enum values.
                         e.Graphics.DrawImage(_Statuses.Images[1], e.CellBounds.X + 4, e.CellBounds.Y + 3);
                         e.Handled = true;
                         break;
 
-                    case QualityCheckStatus.Completed:
+                    case QualityCheckStatus.Success:
                         e.Graphics.DrawImage(_Statuses.Images[0], e.CellBounds.X + 4, e.CellBounds.Y + 3);
                         e.Handled = true;
                         break;
 
-                    case QualityCheckStatus.Running:
+                    case QualityCheckStatus.Waiting:
                         e.Graphics.DrawImage(_Statuses.Images[2], e.CellBounds.X + 4, e.CellBounds.Y + 3);
                         e.Handled = true;
                         break;
@@ -1640,7 +1640,7 @@ namespace ObteTo.Gdm.QualityManager
                     break;
 
                 case GqmMsg.DeleteChecks:
-                    e.Handled = Manager.DeleteQualityChecks((IEnumerable<int>)e.WParam);
+                    e.Handled = Manager.DeleteQualityChecks((IEnumerable<int>)e.WParam, QualityCheckType.Unspecified);
                     break;
 
                 case GqmMsg.UpdateChecks:
@@ -1690,11 +1690,11 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     else if (e.Uris.Count == 1)
                     {
-                        ErrorDialog.Show(GenericError.NotPermittedOnItem, e.Uris[0]);
+                        ErrorDialog.Show(GenericError.AccessDenied, e.Uris[0]);
                     }
                     else
                     {
-                        ErrorDialog.Show(GenericError.NotPermittedOnItems);
+                        ErrorDialog.Show(GenericError.AccessDenied);
                     }
                 }
                 // The event is marked handled even for other ids.
@@ -1705,7 +1705,7 @@ namespace ObteTo.Gdm.QualityManager
         private void InitializeBrowser()
         {
             Logger.Add("Initializing " + Info.Name + " Browser...");
-            AddActions(1176, 759, 804, 961, 103001, 103005, 103006, 512, 954, 955, 959, 960, 956, 103004, 103007, 977, 1910, 103003, 103002);
+            AddActions(new[] { 1176, 759, 804, 961, 103001, 103005, 103006, 512, 954, 955, 959, 960, 956, 103004, 103007, 977, 1910, 103003, 103002 });
 
             Explorer.ContextMenuActions.Add(new ModelContextMenuAction(_Manager, 103008, KeyRefType.DataModel, "Run Completeness Check", true));
 
@@ -1780,7 +1780,7 @@ namespace ObteTo.Gdm.QualityManager
 
             if (Menus.RibbonUI)
             {
-                RibbonTab tabDataQuality = Menus.RibbonBar.InsertTabEx(302, 1175, "DataQuality", RibbonTabOption.Visible | RibbonTabOption.ExpandNormal);
+                RibbonTab tabDataQuality = Menus.RibbonBar.InsertTabEx(302, 1175, "DataQuality", RibbonTabOption.None);
                 tabDataQuality.Color = XTPRibbonTabContextColor.xtpRibbonTabContextColorPurple;
                 tabDataQuality.ContextCaption = "Quality Checks";
 
@@ -1802,7 +1802,7 @@ namespace ObteTo.Gdm.QualityManager
                 // bar setting is off.
                 if (!SettingsManager.GetValueAsBoolean("MenuNavigationBar"))
                 {
-                    RibbonGroup groupResults = tabDataQuality.AddGroup("Results", 313, RibbonGroupOption.Locked);
+                    RibbonGroup groupResults = tabDataQuality.AddGroup("Results", 313, RibbonGroupOption.None);
                     CommandBarControl control = groupResults.AddEx(XTPControlType.xtpControlEdit, 961);
                     Menus.SynchronizedControls.Add(control);
 
@@ -1840,18 +1840,18 @@ namespace ObteTo.Gdm.QualityManager
                 // control 1160.
                 if (Menus.ToolsManageGroup.Find(1160) == null)
                 {
-                    Menus.ToolsManageGroup.AddEx(XTPControlType.xtpControlButton, 1175, CommandBarControlOption.BeginGroup | CommandBarControlOption.Additional | CommandBarControlOption.KeepControlsTogether);
+                    Menus.ToolsManageGroup.AddEx(XTPControlType.xtpControlButton, 1175, CommandBarControlOption.BeginGroup);
                 }
                 else
                 {
-                    Menus.ToolsManageGroup.AddEx(XTPControlType.xtpControlButton, 1175, CommandBarControlOption.Additional | CommandBarControlOption.KeepControlsTogether);
+                    Menus.ToolsManageGroup.AddEx(XTPControlType.xtpControlButton, 1175);
                 }
             }
             else
             {
-                Menus.ToolsMenu.Controls.InsertAfter(XTPControlType.xtpControlButton, 1175, 1201, CommandBarControlOption.Additional | CommandBarControlOption.KeepControlsTogether | CommandBarControlOption.ShowIcon);
+                Menus.ToolsMenu.Controls.InsertAfter(XTPControlType.xtpControlButton, 1175, 1201, CommandBarControlOption.Icon);
             }
-            AddActions(1175);
+            AddActions(new[] { 1175 });
 
             IdeMessage += Plugin_IdeMessage;
             IdeCmdExecute += Plugin_IdeCmdExecute;

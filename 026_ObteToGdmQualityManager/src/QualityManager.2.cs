@@ -225,15 +225,15 @@ namespace ObteTo.Gdm.QualityManager
 
                 // The main server address with its connection port is the default; GWF_CLIENT_URL
                 // takes precedence over GWF_SERVER_URL when both are present.
-                var workflowUri = ServerUri.Clone(ServerCloneOption.ConnectionPort);
+                var workflowUri = ServerUri.Clone(ServerCloneOption.None);
 
                 if (ServerInfo.Contains("GWF_CLIENT_URL"))
             {
-                    workflowUri = ServerUri.Merge(ServerInfo["GWF_CLIENT_URL"].Value, ServerMergeOption.Protocol | ServerMergeOption.ConnectionPort);
+                    workflowUri = ServerUri.Merge(ServerInfo["GWF_CLIENT_URL"].Value, ServerMergeOption.Port);
             }
                 else if (ServerInfo.Contains("GWF_SERVER_URL"))
                 {
-                    workflowUri = ServerUri.Merge(ServerInfo["GWF_SERVER_URL"].Value, ServerMergeOption.Protocol | ServerMergeOption.ConnectionPort);
+                    workflowUri = ServerUri.Merge(ServerInfo["GWF_SERVER_URL"].Value, ServerMergeOption.Port);
                 }
 
                 _WorkflowAPI = new WorkflowActions(API, workflowUri);

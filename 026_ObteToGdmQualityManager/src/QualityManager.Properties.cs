@@ -210,16 +210,10 @@ namespace ObteTo.Gdm.QualityManager
 			{
 				switch (API.Exception.GetAPIError())
 				{
-					case APIErrors.Cannot_Save_Transient_Version:
-						ErrorDialog.Show(GqmError.InvalidOperation, API.Exception, TaskDialogIcon.None, TaskDialogButton.OK);
-						break;
 
-					case APIErrors.TaggingSetDoesNotExist:
-						ErrorDialog.Show(GqmError.CreateAccessDenied, API.Exception, TaskDialogIcon.None, TaskDialogButton.OK);
-						break;
 
 					default:
-						ErrorDialog.Show(GenericError.None, API.Exception, TaskDialogIcon.None, TaskDialogButton.OK);
+						ErrorDialog.Show(GenericError.Unknown, API.Exception, TaskDialogIcon.None, TaskDialogButton.OK);
 						break;
 				}
 
@@ -243,16 +237,10 @@ namespace ObteTo.Gdm.QualityManager
 			{
 				switch (API.Exception.GetAPIError())
 				{
-					case APIErrors.Cannot_Save_Transient_Version:
-						ErrorDialog.Show(GqmError.InvalidOperation, API.Exception, TaskDialogIcon.None, TaskDialogButton.OK);
-						break;
 
-					case APIErrors.TaggingSetDoesNotExist:
-						ErrorDialog.Show(GqmError.CreateAccessDenied, API.Exception, TaskDialogIcon.None, TaskDialogButton.OK);
-						break;
 
 					default:
-						ErrorDialog.Show(GenericError.None, API.Exception, TaskDialogIcon.None, TaskDialogButton.OK);
+						ErrorDialog.Show(GenericError.Unknown, API.Exception, TaskDialogIcon.None, TaskDialogButton.OK);
 						break;
 				}
 

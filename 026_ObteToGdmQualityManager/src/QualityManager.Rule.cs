@@ -81,11 +81,11 @@ namespace ObteTo.Gdm.QualityManager
 				{
 					// The package names are server-side identifiers; PropertyAssignment and
 					// DataPropertyAssignment share one package.
-					case QualityCheckType.Automatic:
+					case QualityCheckType.PreUpdate:
 						customRules = IntelligenceAPI.GetLatestRulePackage("QUALITY.RULES.AUTO");
 						break;
 					
-					case QualityCheckType.AutomaticPosting:
+					case QualityCheckType.PostUpdate:
 						customRules = IntelligenceAPI.GetLatestRulePackage("QUALITY.RULES.AUTOPOST");
 						break;
 					
@@ -93,7 +93,7 @@ namespace ObteTo.Gdm.QualityManager
 						customRules = IntelligenceAPI.GetLatestRulePackage("DERIVATION.RULES");
 						break;
 
-					case QualityCheckType.Import:
+					case QualityCheckType.Integration:
 						customRules = IntelligenceAPI.GetLatestRulePackage("INTEGRATION.RULES");
 						break;
 
@@ -105,12 +105,12 @@ namespace ObteTo.Gdm.QualityManager
 						customRules = IntelligenceAPI.GetLatestRulePackage("ALERT.RULES");
 						break;
 
-					case QualityCheckType.Workflow:
+					case QualityCheckType.Approve:
 						customRules = IntelligenceAPI.GetLatestRulePackage("QUALITY.RULES.APPROVE");
 						break;
 
-					case QualityCheckType.PropertyAssignment:
-					case QualityCheckType.DataPropertyAssignment:
+					case QualityCheckType.PreUpdateProperty:
+					case QualityCheckType.PostUpdateProperty:
 						customRules = IntelligenceAPI.GetLatestRulePackage("QUALITY.RULES.PROPERTY");
 						break;
 				}

@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.QualityManager
 			if (modeless)
 			{
 				var form = new frmQualityViewer(this, check);
-				form.SetShowOptions(FormShowOption.MdiBringToFront | FormShowOption.MdiMaximise | FormShowOption.MdiShowFullPath);
+				form.SetShowOptions(FormShowOption.None);
 
 				if (owner != null)
 					 form.Show(owner);
@@ -169,22 +169,22 @@ namespace ObteTo.Gdm.QualityManager
 				string message = null;
 				switch (action)
 				{
-					case SuspectActionStatus.Approved:
+					case SuspectActionStatus.Approve:
 						message = "Approved";
 						break;
 
-					case SuspectActionStatus.ChaseDataSupplier:
+					case SuspectActionStatus.ChaseVendor:
 						message = "Chasing Data Supplier";
 						break;
 
-					case SuspectActionStatus.NonIssue:
+					case SuspectActionStatus.StatusChange:
 						message = "Non-Issue";
 						break;
 				}
 
 				// NOTE: The action parameter is used only to determine the  workflow available for this action.
 				// For actions without a workflow, please use action type 'Approved'.
-				ExecSuspectAction(SuspectActionStatus.Approved, null, suspects, message, variables);
+				ExecSuspectAction(SuspectActionStatus.Approve, null, suspects, message, variables);
 			}
 
 			return DialogResult;
@@ -208,19 +208,19 @@ namespace ObteTo.Gdm.QualityManager
 			{
 				switch (action)
 				{
-					case SuspectActionStatus.Approved:
+					case SuspectActionStatus.Approve:
 						return WorkflowAPI.GetAllWorkflowInfos().Where(p => String.Compare(p.Category, "Approve Data Suspect", StringComparison.OrdinalIgnoreCase) == 0);
 
-					case SuspectActionStatus.ChaseDataSupplier:
+					case SuspectActionStatus.ChaseVendor:
 						return WorkflowAPI.GetAllWorkflowInfos().Where(p => String.Compare(p.Category, "Chase Supplier Data Suspect", StringComparison.OrdinalIgnoreCase) == 0);
 
-					case SuspectActionStatus.Allocated:
+					case SuspectActionStatus.Allocate:
 						return WorkflowAPI.GetAllWorkflowInfos().Where(p => String.Compare(p.Category, "Allocate Data Suspect", StringComparison.OrdinalIgnoreCase) == 0);
 
-					case SuspectActionStatus.AutoCorrected:
+					case SuspectActionStatus.AutoCorrection:
 						return WorkflowAPI.GetAllWorkflowInfos().Where(p => String.Compare(p.Category, "AutoCorrect Data Suspect", StringComparison.OrdinalIgnoreCase) == 0);
 
-					case SuspectActionStatus.NonIssue:
+					case SuspectActionStatus.StatusChange:
 						return WorkflowAPI.GetAllWorkflowInfos().Where(p => String.Compare(p.Category, "Non-Issue", StringComparison.OrdinalIgnoreCase) == 0);
 				}
 			}
@@ -253,29 +253,27 @@ namespace ObteTo.Gdm.QualityManager
 
 				switch (action)
 				{
-					case SuspectActionStatus.Allocated:
+					case SuspectActionStatus.Allocate:
 						// Add extra variable for allocated
 						var allocateTo = variables["allocateTo"];
 						job.Context.Add(new Argument(allocateTo));
 						break;
 
-					case SuspectActionStatus.Approved:
+					case SuspectActionStatus.Approve:
 						break;
 
-					case SuspectActionStatus.AutoCorrected:
+					case SuspectActionStatus.AutoCorrection:
 						break;
 
-					case SuspectActionStatus.ChaseDataSupplier:
+					case SuspectActionStatus.ChaseVendor:
 						break;
 
-					case SuspectActionStatus.NonIssue:
+					case SuspectActionStatus.StatusChange:
 						break;
 
-					case SuspectActionStatus.OverRide:
+					case SuspectActionStatus.ManualCorrection:
 						break;
 
-					case SuspectActionStatus.PendingApproval:
-						break;
 				}
 
 				return WorkflowAPI.ExecuteJob(workflow.Uri, job);
@@ -304,50 +302,50 @@ namespace ObteTo.Gdm.QualityManager
 
 				switch (action)
 				{
-					case SuspectActionStatus.Allocated:
+					case SuspectActionStatus.Allocate:
 						// Throws if the caller passed no "allocateTo" variable.
 						var to = variables["allocateTo"].DefaultValue.StringValue;
 						foreach (DataSuspect suspect in suspects)
 						{
-							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.Allocated };
+							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.Allocate };
 							suspect.AllocatedTo = to;
-							suspect.Status = SuspectStatus.Allocated;
+							suspect.Status = SuspectStatus.Seen;
 							suspect.Actions.Add(action2);
 							actions.Add(suspect);
 						}
 						break;
 
-					case SuspectActionStatus.Approved:
+					case SuspectActionStatus.Approve:
 						foreach (DataSuspect suspect in suspects)
 						{
-							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.Approved };
+							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.Approve };
 							suspect.Status = SuspectStatus.Approved;
 							suspect.Actions.Add(action2);
 							actions.Add(suspect);
 						}
 						break;
 
-					case SuspectActionStatus.ChaseDataSupplier:
+					case SuspectActionStatus.ChaseVendor:
 						foreach (DataSuspect suspect in suspects)
 						{
-							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.ChaseDataSupplier };
-							suspect.Status = SuspectStatus.ChasingDataSupplier;
+							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.ChaseVendor };
+							suspect.Status = SuspectStatus.Vendor;
 							suspect.Actions.Add(action2);
 							actions.Add(suspect);
 						}
 						break;
 
-					case SuspectActionStatus.NonIssue:
+					case SuspectActionStatus.StatusChange:
 						foreach (DataSuspect suspect in suspects)
 						{
-							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.MarkedNonIssue };
+							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.StatusChange };
 							suspect.Status = SuspectStatus.NonIssue;
 							suspect.Actions.Add(action2);
 							actions.Add(suspect);
 						}
 						break;
 
-					case SuspectActionStatus.OverRide:
+					case SuspectActionStatus.ManualCorrection:
 						// If parsing fails, value stays at 0 and that 0 is written into the
 						// series.
 						normezas = GetValidNormeZas(new StringCollection(suspects.GetUris()));
@@ -356,7 +354,7 @@ namespace ObteTo.Gdm.QualityManager
 
 						foreach (DataSuspect suspect in suspects)
 						{
-							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.OverRide };
+							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.ManualCorrection };
 
 							if (normezas != null && normezas.Count > 0)
 							{
@@ -372,13 +370,13 @@ namespace ObteTo.Gdm.QualityManager
 								}
 							}
 
-							suspect.Status = SuspectStatus.OverRidden;
+							suspect.Status = SuspectStatus.Corrected;
 							suspect.Actions.Add(action2);
 							actions.Add(suspect);
 						}
 						break;
 
-					case SuspectActionStatus.AutoCorrected:
+					case SuspectActionStatus.AutoCorrection:
 						// Maps each range URI to the timestamps of its observations, compared
 						// case-insensitively; these timestamps are used to locate each suspect
 						// inside its series.
@@ -400,7 +398,7 @@ namespace ObteTo.Gdm.QualityManager
 
 						foreach (DataSuspect suspect in suspects)
 						{
-							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.AutoCorrected };
+							var action2 = new SuspectAction() { ActionTime = DateTime.Now, DataSuspectId = suspect.Id, Notes = message, TakenBy = userId, Action = SuspectActionStatus.AutoCorrection };
 
 							if (normezas != null && normezas.Count > 0)
 							{
@@ -459,7 +457,7 @@ namespace ObteTo.Gdm.QualityManager
 								}
 							}
 
-							suspect.Status = SuspectStatus.OverRidden;
+							suspect.Status = SuspectStatus.Corrected;
 							suspect.Actions.Add(action2);
 							actions.Add(suspect);
 						}
@@ -501,13 +499,10 @@ namespace ObteTo.Gdm.QualityManager
 			{
 				if (!g.HasException)
 				{
+					// The Indicator and Data kinds this switch took stand on no server (dropped cases):
+					// no result is added.
 					switch (g.BaseType)
 					{
-						case BaseType.Indicator:
-						case BaseType.Data:
-							g.Properties.SetValue("ModelUri", uris[index]);
-							result.Add(g);
-							break;
 					}
 				}
 
@@ -540,13 +535,13 @@ namespace ObteTo.Gdm.QualityManager
 			// setting enables it; every other action always shows the form.
 			switch (action)
 			{
-				case SuspectActionStatus.Approved:
+				case SuspectActionStatus.Approve:
 					return SettingsManager.GetValueAsBoolean("GqmShowApprove", false);
 
-				case SuspectActionStatus.ChaseDataSupplier:
+				case SuspectActionStatus.ChaseVendor:
 					return SettingsManager.GetValueAsBoolean("GqmShowChase", false);
 
-				case SuspectActionStatus.NonIssue:
+				case SuspectActionStatus.StatusChange:
 					return SettingsManager.GetValueAsBoolean("GqmShowNonIssue", false);
 
 				default:

@@ -11,6 +11,7 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Intelligence.API;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gdm.Settings;
@@ -56,8 +57,8 @@ namespace ObteTo.Gdm.QualityManager
       }
       else
       {
-        _Type = QualityCheckType.FollowUpMeter;
-        _Check = new AutomaticDataQuality(QualityCheckType.FollowUpMeter);
+        _Type = QualityCheckType.Unspecified;
+        _Check = new AutomaticDataQuality(QualityCheckType.Unspecified);
       }
       _Msg      = msg;
       _ReadOnly = _Check != null && _Check.Id > 0 && !_Manager.PolicyControl.CanUpdate(_Check.Uri);
@@ -84,7 +85,7 @@ namespace ObteTo.Gdm.QualityManager
           // A clone goes to the manager by ref, so a failed create leaves _Check as edited and OK
           // can be pressed again.
           AutomaticDataQuality check = _Check.Clone();
-          check.VersionState = DeployState.Ready;
+          check.VersionState = DeployState.Production;
           if (!_Manager.CreateQualityCheck(ref check))
             return;
           _Manager.SelDataQuality = check;
@@ -93,7 +94,7 @@ namespace ObteTo.Gdm.QualityManager
         }
         else
         {
-          ErrorDialog.Show(GenericError.SecurityForbidCreate, GqmGlobals.LoadResString(142, _Check.Name));
+          ErrorDialog.Show(GenericError.CreateDenied, GqmGlobals.LoadResString(142, _Check.Name));
           txtName.SelectAll();
           txtName.Select();
         }
@@ -102,19 +103,19 @@ namespace ObteTo.Gdm.QualityManager
       {
         if (_ReadOnly)
         {
-          ErrorDialog.Show(GenericError.SecurityForbidUpdateRecord, _Check.Uri);
+          ErrorDialog.Show(GenericError.UpdateDenied, _Check.Uri);
         }
         else
         {
           AutomaticDataQuality check = _Check.Clone();
           // With V44 the save dialog shows an extra option whose check state sets Ready or
           // Working. Without V44 the version state is left as it is.
-          ReasonDialogResult result = _Manager.Types.ShowSaveDialog(new ReasonDialogInfo(GqmGlobals.LoadResString(143, check.Name), _Manager.V44 ? GqmGlobals.LoadResString(150) : null, TaskDialogButton.Save | TaskDialogButton.Cancel), ReasonCategory.Edit, this);
+          ReasonDialogResult result = _Manager.Types.ShowSaveDialog(new ReasonDialogInfo(GqmGlobals.LoadResString(143, check.Name), _Manager.V44 ? GqmGlobals.LoadResString(150) : null, TaskDialogButton.Save | TaskDialogButton.Cancel), ReasonCategory.General, this);
           if (result.Button != TaskDialogButton.Save)
             return;
           check.ModifiedReason = result.Reason;
           if (_Manager.V44)
-            check.VersionState = result.VerifyChecked ? DeployState.Ready : DeployState.Working;
+            check.VersionState = result.VerifyChecked ? DeployState.Production : DeployState.Development;
           if (!_Manager.UpdateQualityCheck(ref check))
             return;
           _Manager.SelDataQuality = check;
@@ -132,7 +133,7 @@ namespace ObteTo.Gdm.QualityManager
         }
         else
         {
-          ErrorDialog.Show(GenericError.SecurityForbidCreate, GqmGlobals.LoadResString(142, _Check.Name));
+          ErrorDialog.Show(GenericError.CreateDenied, GqmGlobals.LoadResString(142, _Check.Name));
           // On a modal form, setting DialogResult closes it, so the caller sees Abort.
           DialogResult = DialogResult.Abort;
         }
@@ -163,11 +164,11 @@ namespace ObteTo.Gdm.QualityManager
       DialogResult r;
       // Both grids share these handlers; the sender tells the automatic list (pgRules) apart from
       // the approval list.
-      QualityCheckApprovalType approveType    = sender.Equals(pgRules) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual;
+      QualityCheckApprovalType approveType    = sender.Equals(pgRules) ? QualityCheckApprovalType.Valid : QualityCheckApprovalType.Manual;
       switch (e.button.Id)
       {
         case 834:
-          if (_Manager.Tools.ShowSearchModels(SearchOption.NoQueryList | SearchOption.DisableQueryList | SearchOption.Multiple, null, false) != DialogResult.OK)
+          if (_Manager.Tools.ShowSearchModels(SearchOption.MultiSelect, null, false) != DialogResult.OK)
             return;
           // The search allows several picks, but only the first URI is kept.
           e.button.Item.Value = _Manager.Tools.SelUris[0];
@@ -182,30 +183,24 @@ namespace ObteTo.Gdm.QualityManager
           pgRules_ValueChanged(sender, new _DPropertyGridEvents_ValueChangedEvent(e.button.Item));
           break;
         case 916:
-          if (_Manager.Types.ShowSelectType(MetaType.UserTransform) != DialogResult.OK)
+          if (_Manager.Types.ShowSelectType(MetaType.Transforms) != DialogResult.OK)
             return;
           e.button.Item.Value = _Manager.Types.SelTransform.Uri;
-          pgRules_ValueChanged(sender, new _DPropertyGridEvents_ValueChangedEvent(e.button.Item));
-          break;
-        case 1404:
-          if (_Manager.Dialogs.ShowSelectRange(RangeKind.Holiday) != DialogResult.OK)
-            return;
-          e.button.Item.Value = _Manager.Dialogs.SelRangeUri.GetOriginalUri();
           pgRules_ValueChanged(sender, new _DPropertyGridEvents_ValueChangedEvent(e.button.Item));
           break;
         case 1405:
           // The caption prefix picks the calendar base type, compared ordinally and
           // case-sensitively. Any other caption opens the unfiltered calendar list.
           if (e.button.Item.Caption.StartsWith("Holiday", StringComparison.Ordinal))
-            r = _Manager.Types.ShowSelectType(MetaType.Calendar, CalendarBaseType.Holiday);
+            r = _Manager.Types.ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.Holiday);
           else if (e.button.Item.Caption.StartsWith("Rollover", StringComparison.Ordinal))
-            r = _Manager.Types.ShowSelectType(MetaType.Calendar, CalendarBaseType.Rollover);
+            r = _Manager.Types.ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.Rollover);
           else if (e.button.Item.Caption.StartsWith("Standard", StringComparison.Ordinal))
-            r = _Manager.Types.ShowSelectType(MetaType.Calendar, CalendarBaseType.Standard);
+            r = _Manager.Types.ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.Standard);
           else if (e.button.Item.Caption.StartsWith("Quoting", StringComparison.Ordinal))
-            r = _Manager.Types.ShowSelectType(MetaType.Calendar, CalendarBaseType.Quoting);
+            r = _Manager.Types.ShowSelectType(MetaType.CalendarTypes, CalendarBaseType.Quoting);
           else
-            r = _Manager.Types.ShowSelectType(MetaType.Calendar);
+            r = _Manager.Types.ShowSelectType(MetaType.CalendarTypes);
           if (r != DialogResult.OK)
             return;
           e.button.Item.Value = _Manager.Types.SelCalendarType.Code;
@@ -253,10 +248,10 @@ namespace ObteTo.Gdm.QualityManager
         switch (popup.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD, koCtlPnt.X, koCtlPnt.Y))
         {
           case 640:
-            AddRule(btnAdd.Equals(btnAddRule) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
+            AddRule(btnAdd.Equals(btnAddRule) ? QualityCheckApprovalType.Valid : QualityCheckApprovalType.Manual);
             break;
           case 4401:
-            CopyRules(btnAdd.Equals(btnAddRule) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
+            CopyRules(btnAdd.Equals(btnAddRule) ? QualityCheckApprovalType.Valid : QualityCheckApprovalType.Manual);
             break;
         }
         // CmdPopup is shared, so it is emptied again after use.
@@ -264,7 +259,7 @@ namespace ObteTo.Gdm.QualityManager
       }
       else
       {
-        AddRule(btnAdd.Equals(btnAddRule) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
+        AddRule(btnAdd.Equals(btnAddRule) ? QualityCheckApprovalType.Valid : QualityCheckApprovalType.Manual);
       }
     }
 
@@ -274,8 +269,6 @@ namespace ObteTo.Gdm.QualityManager
       {
         using (new WaitCursor())
         {
-          // Redundant-meter checks pick two dataset packages; their lists are not rebuilt here.
-          if (_Type != QualityCheckType.RedundantMeter)
           {
             cmbSecondary.Items.Clear();
             cmbSecondary.DropDownWidth = cmbSecondary.Width;
@@ -285,7 +278,7 @@ namespace ObteTo.Gdm.QualityManager
             {
               case 1:
                 lblSecondary.Text = "Dataset:";
-                _Manager.Types.PopulateQuickList(cmbSecondary, QuickType.Dataset);
+                _Manager.Types.PopulateQuickList(cmbSecondary, QuickType.DataContentSets);
                 txtCodeFilter.Enabled = true;
                 break;
               case 2:
@@ -321,13 +314,13 @@ namespace ObteTo.Gdm.QualityManager
       // handled raises this event again.
       if (_IsDlgShown)
         return;
-      if (cmbSecondary.SelectedItem != null && _Type != QualityCheckType.RedundantMeter && cmbPrimary.GetSelData<int>() == 3)
+      if (cmbSecondary.SelectedItem != null && cmbPrimary.GetSelData<int>() == 3)
       {
         int id = cmbSecondary.GetSelData<int>();
         if (id == -3)
         {
           _IsDlgShown = true;
-          if (_Manager.Data.ShowSelectGroup(GroupKind.AllDatasets, SelectOption.NoQueryList) == DialogResult.OK)
+          if (_Manager.Data.ShowSelectGroup(GroupKind.All, SelectOption.NoQueryList) == DialogResult.OK)
           {
             string text   = _Manager.Data.GetGroupFullPath(_Manager.Data.SelGroupKind, _Manager.Data.SelGroup);
             _SelGroupId   = _Manager.Data.SelGroup.Id;
@@ -418,15 +411,6 @@ namespace ObteTo.Gdm.QualityManager
       txtVersionNames.Text = _Check.VersionName;
       // A redundant-meter check is driven only by its two package ids, so the other source fields
       // are cleared.
-      if (_Type == QualityCheckType.RedundantMeter)
-      {
-        _Check.GroupId = 0;
-        _Check.DataPackage = null;
-        _Check.Dataset     = null;
-        cmbPrimary.SelectByData(_Check.PrimaryDatasetPackageId);
-        cmbSecondary.SelectByData(_Check.SecondaryDatasetPackageId);
-      }
-      else
       {
         _Check.SecondaryDatasetPackageId = 0;
         // Source fields are exclusive and read in priority order: dataset, data package, group,
@@ -524,13 +508,13 @@ namespace ObteTo.Gdm.QualityManager
             cmbAllocateTo.Text = text;
         }
       }
-      InitializeRules(QualityCheckApprovalType.Automatic);
+      InitializeRules(QualityCheckApprovalType.Valid);
     }
 
     private void InitializeRules(QualityCheckApprovalType approveType)
     {
       StringCollection rules;
-      if (approveType == QualityCheckApprovalType.Automatic)
+      if (approveType == QualityCheckApprovalType.Valid)
       {
         pgRules.Categories.Clear();
         _SelRules.Clear();
@@ -548,7 +532,7 @@ namespace ObteTo.Gdm.QualityManager
         {
           // Approval rules come from the manual-finalise package, and automatic rules from the
           // package for this check type. A name may also match a standard check.
-          RulePackage rulePack = _Manager.GetRulePackage(approveType == QualityCheckApprovalType.Automatic ? _Type : QualityCheckType.Manual);
+          RulePackage rulePack = _Manager.GetRulePackage(approveType == QualityCheckApprovalType.Valid ? _Type : QualityCheckType.Manual);
           foreach (string rn in rules)
           {
             bool isValid     = false;
@@ -595,14 +579,7 @@ namespace ObteTo.Gdm.QualityManager
       _Check.VersionName          = txtVersionNames.Text.Trim();
       _Check.ModifiedBy           = _Manager.ServerUri.Username;
       _Check.ApprovalType         = (QualityCheckApprovalType)cmbApprovalType.GetSelData<int>();
-      if (_Type == QualityCheckType.RedundantMeter)
-      {
-        if (cmbPrimary.SelectedItem != null)
-          _Check.PrimaryDatasetPackageId = cmbPrimary.GetSelData<int>();
-        if (cmbSecondary.SelectedItem != null)
-          _Check.SecondaryDatasetPackageId = cmbSecondary.GetSelData<int>();
-      }
-      else if (cmbSecondary.Enabled && cmbSecondary.SelectedItem != null)
+      if (cmbSecondary.Enabled && cmbSecondary.SelectedItem != null)
       {
         // Snapshot taken before the source fields are cleared. For a check with a negative Id, a
         // secondary entry whose lookup gives nothing (such as the placeholder with data 0 added in
@@ -667,8 +644,8 @@ namespace ObteTo.Gdm.QualityManager
         }
       }
       // Approval rule lists are rebuilt only for follow-up and redundant meter checks.
-      if (_Type != QualityCheckType.FollowUpMeter && _Type != QualityCheckType.RedundantMeter)
-        return;
+      // (No such check type stands on the server: the lists are never rebuilt.)
+      return;
       _Check.ApprovalRules = new StringCollection();
       foreach (NodeItem rule in _SelApprovalRules)
       {
@@ -683,7 +660,7 @@ namespace ObteTo.Gdm.QualityManager
 
     private bool CanCommit()
     {
-      if (string.IsNullOrEmpty(_Check.Name) || cmbPrimary.SelectedItem == null || cmbSecondary.SelectedItem == null || (_Type == QualityCheckType.RedundantMeter && _Check.PrimaryDatasetPackageId == 0 && _Check.SecondaryDatasetPackageId == 0) || (_Type != QualityCheckType.RedundantMeter && _Check.DataPackage == null && _Check.Dataset == null && _Check.GroupId == 0 && _Check.PrimaryDatasetPackageId == 0))
+      if (string.IsNullOrEmpty(_Check.Name) || cmbPrimary.SelectedItem == null || cmbSecondary.SelectedItem == null || (_Check.DataPackage == null && _Check.Dataset == null && _Check.GroupId == 0 && _Check.PrimaryDatasetPackageId == 0))
       {
         TaskDialog.Show(GqmGlobals.LoadResString(132), TaskDialogIcon.Error);
         return false;
@@ -716,7 +693,7 @@ namespace ObteTo.Gdm.QualityManager
               TaskDialog.Show(GqmGlobals.LoadResString(104), TaskDialogIcon.Error);
               // propInfo[0] is the rule name. A name absent from Rules is treated as an approval
               // rule, so the matching tab is shown.
-              SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
+              SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Valid : QualityCheckApprovalType.Manual);
               return false;
             }
           }
@@ -725,14 +702,14 @@ namespace ObteTo.Gdm.QualityManager
             if (minVal == null || minVal.Trim().Length == 0)
             {
               TaskDialog.Show(GqmGlobals.LoadResString(104), TaskDialogIcon.Error);
-              SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
+              SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Valid : QualityCheckApprovalType.Manual);
               return false;
             }
           }
           if (minVal != null && maxVal != null && minVal.Trim().Length != 0 && maxVal.Trim().Length != 0 && Convert.ToDouble(minVal) > Convert.ToDouble(maxVal))
           {
             TaskDialog.Show(GqmGlobals.LoadResString(105), TaskDialogIcon.Error);
-            SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Automatic : QualityCheckApprovalType.Manual);
+            SelectRule(propInfo[0], _Check.Rules.Contains(propInfo[0]) ? QualityCheckApprovalType.Valid : QualityCheckApprovalType.Manual);
             return false;
           }
         }
@@ -740,12 +717,12 @@ namespace ObteTo.Gdm.QualityManager
       // Permissions are checked again against the API policy before the callback runs.
       if (_Check.Id < 1 && !_Manager.API.PolicyControl.CanCreate(_Check.Uri))
       {
-        ErrorDialog.Show(GenericError.SecurityForbidCreateRecord, _Check.Uri);
+        ErrorDialog.Show(GenericError.CreateDenied, _Check.Uri);
         return false;
       }
       if (_Check.Id > 0 && !_Manager.API.PolicyControl.CanUpdate(_Check.Uri))
       {
-        ErrorDialog.Show(GenericError.SecurityForbidUpdateRecord, _Check.Uri);
+        ErrorDialog.Show(GenericError.UpdateDenied, _Check.Uri);
         return false;
       }
       // Without a callback the check passes. Otherwise the callback may veto it by setting Cancel.
@@ -764,7 +741,7 @@ namespace ObteTo.Gdm.QualityManager
     {
       if (!_Manager.PolicyControl.CanExecute(_Check.Uri))
       {
-        ErrorDialog.Show(GenericError.SecurityForbidExecuteProcess);
+        ErrorDialog.Show(GenericError.ExecuteDenied);
         return;
       }
       QualityCheck check = null;
@@ -795,11 +772,11 @@ namespace ObteTo.Gdm.QualityManager
 
     private void AddRule(QualityCheckApprovalType approveType)
     {
-      if (approveType == QualityCheckApprovalType.Automatic)
+      if (approveType == QualityCheckApprovalType.Valid)
       {
         if (_Manager.ShowSelectRule(_Type) != DialogResult.OK)
           return;
-        AddRule(_Manager.SelRule, QualityCheckApprovalType.Automatic, false);
+        AddRule(_Manager.SelRule, QualityCheckApprovalType.Valid, false);
         btnOK.Enabled = true;
       }
       else
@@ -823,7 +800,7 @@ namespace ObteTo.Gdm.QualityManager
           return;
         }
       }
-      NodeItems rules = approveType == QualityCheckApprovalType.Automatic ? _SelRules : _SelApprovalRules;
+      NodeItems rules = approveType == QualityCheckApprovalType.Valid ? _SelRules : _SelApprovalRules;
       if (!rules.Contains(rule.Name))
       {
         string sc                 = null;
@@ -852,7 +829,7 @@ namespace ObteTo.Gdm.QualityManager
         }
         if (rootItem == null)
           return;
-        NodeItem xf               = new NodeItem(rule.Name, rule.Name.StartsWith("$", StringComparison.Ordinal) ? BaseType.Any : BaseType.String);
+        NodeItem xf               = new NodeItem(rule.Name, rule.Name.StartsWith("$", StringComparison.Ordinal) ? BaseType.None : BaseType.String);
         rules.Add(xf);
         PropertyGridItem item     = rootItem.AddChildItem(PropertyItemType.PropertyItemString, sc);
         item.Description          = Strings.Trim(des);
@@ -861,14 +838,6 @@ namespace ObteTo.Gdm.QualityManager
         item.Flags                = 0;
         item.Expanded             = true;
         item.Tag                   = rule;
-        // The calibration button is offered only for these three check types.
-        if (_Type == QualityCheckType.RedundantMeter || _Type == QualityCheckType.FollowUpMeter || _Type == QualityCheckType.RedundancyDMFollowUp)
-        {
-          PropertyGridInplaceButton button = item.AddInplaceButton(1779);
-          button.Id           = 1779;
-          button.IconIndex    = 1779;
-          button.Tooltip      = "Rule Calibration";
-        }
         // The remove button is offered only when the dialog is editable.
         if (!_ReadOnly && _Msg != GqmMsg.ReadOnly)
         {
@@ -915,7 +884,7 @@ namespace ObteTo.Gdm.QualityManager
 
     private void CopyRules(QualityCheckApprovalType type)
     {
-      if (type == QualityCheckApprovalType.Automatic)
+      if (type == QualityCheckApprovalType.Valid)
       {
         // Automatic rules are copied only from checks of the same type, and approval rules only
         // from follow-up meter checks.
@@ -945,7 +914,7 @@ namespace ObteTo.Gdm.QualityManager
           }
           // The grid is rebuilt from _Check, which resets _RulesChanged, so the flag is set again
           // afterwards.
-          InitializeRules(QualityCheckApprovalType.Automatic);
+          InitializeRules(QualityCheckApprovalType.Valid);
           _RulesChanged = true;
           btnOK.Enabled = true;
         }
@@ -956,7 +925,7 @@ namespace ObteTo.Gdm.QualityManager
       }
       else
       {
-        if (_Manager.ShowSelectQualityCheck(QualityCheckType.FollowUpMeter, _Check.Id) != DialogResult.OK)
+        if (_Manager.ShowSelectQualityCheck(_Type, _Check.Id) != DialogResult.OK)
           return;
         AutomaticDataQuality dq = _Manager.GetLatestAutomaticDataQuality(_Manager.SelDataQuality.Name);
         if (dq != null && dq.HasApprovalRules)
@@ -1000,12 +969,6 @@ namespace ObteTo.Gdm.QualityManager
         case BaseType.Numeric:
           item  = parent.AddChildItem(PropertyItemType.PropertyItemDouble, propertyName);
           break;
-        case BaseType.ScadaState:
-          item  = parent.AddChildItem(PropertyItemType.PropertyItemString, propertyName);
-          // ScadaState values use the calendar picker button (1405).
-          if (!_ReadOnly && _Msg != GqmMsg.ReadOnly)
-            item.AddInplaceButton(1405).IconIndex = 1779;
-          break;
         default:
           item  = parent.AddChildItem(PropertyItemType.PropertyItemString, propertyName);
           if (!_ReadOnly && _Msg != GqmMsg.ReadOnly)
@@ -1018,14 +981,8 @@ namespace ObteTo.Gdm.QualityManager
               case ValueCategory.Template:
                 item.AddInplaceButton(1202).IconIndex = 1779;
                 break;
-              case ValueCategory.Function:
-                item.AddInplaceButton(916).IconIndex = 1779;
-                break;
               case ValueCategory.Range:
                 item.AddInplaceButton(1404).IconIndex = 1779;
-                break;
-              case ValueCategory.Qualifier:
-                item.AddInplaceButton(1405).IconIndex = 1779;
                 break;
             }
           }
@@ -1073,7 +1030,7 @@ namespace ObteTo.Gdm.QualityManager
         item.Parent.Remove();
       else
         item.Remove();
-      if (approveType == QualityCheckApprovalType.Automatic)
+      if (approveType == QualityCheckApprovalType.Valid)
         _SelRules.Remove(rule.Name);
       else
         _SelApprovalRules.Remove(rule.Name);
@@ -1086,7 +1043,7 @@ namespace ObteTo.Gdm.QualityManager
       PropertyGridItem item = GetRuleItem(name, approveType);
       if (item == null)
         return;
-      if (approveType == QualityCheckApprovalType.Automatic)
+      if (approveType == QualityCheckApprovalType.Valid)
       {
         if (!tbPages.SelectedTab.Equals(tpRules))
           tbPages.SelectedTab = tpRules;
@@ -1104,17 +1061,17 @@ namespace ObteTo.Gdm.QualityManager
     {
       // Every child of a category is a rule row, so the cast of Tag to Rule holds. Names compare
       // case-insensitively.
-      return (from PropertyGridItem parent in (approveType == QualityCheckApprovalType.Automatic ? pgRules : pgApprovalRules).Categories from PropertyGridItem child in parent.Childs where string.Compare(((Rule)child.Tag).Name, name, StringComparison.OrdinalIgnoreCase) == 0 select child).FirstOrDefault();
+      return (from PropertyGridItem parent in (approveType == QualityCheckApprovalType.Valid ? pgRules : pgApprovalRules).Categories from PropertyGridItem child in parent.Childs where string.Compare(((Rule)child.Tag).Name, name, StringComparison.OrdinalIgnoreCase) == 0 select child).FirstOrDefault();
     }
 
     private bool HasRule(string name, QualityCheckApprovalType approveType)
     {
-      return (from PropertyGridItem parent in (approveType == QualityCheckApprovalType.Automatic ? pgRules : pgApprovalRules).Categories from PropertyGridItem child in parent.Childs where string.Compare(child.Caption, name, StringComparison.OrdinalIgnoreCase) == 0 select child).Any();
+      return (from PropertyGridItem parent in (approveType == QualityCheckApprovalType.Valid ? pgRules : pgApprovalRules).Categories from PropertyGridItem child in parent.Childs where string.Compare(child.Caption, name, StringComparison.OrdinalIgnoreCase) == 0 select child).Any();
     }
 
     private PropertyGridItem GetRuleRootItem(string name, QualityCheckApprovalType approveType)
     {
-      AxPropertyGrid grid     = approveType == QualityCheckApprovalType.Automatic ? pgRules : pgApprovalRules;
+      AxPropertyGrid grid     = approveType == QualityCheckApprovalType.Valid ? pgRules : pgApprovalRules;
       // Categories are matched case-insensitively and created expanded on first use.
       PropertyGridItem item   = grid.Categories.Cast<PropertyGridItem>().FirstOrDefault(p => string.Compare(p.Caption, name, StringComparison.OrdinalIgnoreCase) == 0);
       if (item != null)

@@ -184,7 +184,7 @@ namespace ObteTo.Gdm.QualityManager {
             //check table first
             if( CheckTable() ) {
                 if( !_Manager.PolicyControl.CanExecute( _Check.Uri ) ) {
-                    ErrorDialog.Show( GenericError.AuthorizationDenied, TaskDialogIcon.None );
+                    ErrorDialog.Show( GenericError.AccessDenied, TaskDialogIcon.None );
 
                     return;
                 }
@@ -380,7 +380,7 @@ namespace ObteTo.Gdm.QualityManager {
             DataGridViewColumn column = new DataGridViewTextBoxColumn();
             
             //remove "@" if exists in calibration
-            column.Name = _Calibration.Type == NodeItemType.Variable ? _Calibration.Name.Substring( 1 ) : _Calibration.Name;
+            column.Name = _Calibration.Name.StartsWith( "@", StringComparison.Ordinal ) ? _Calibration.Name.Substring( 1 ) : _Calibration.Name;
             column.HeaderText = column.Name;
             column.Frozen = true;
             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;

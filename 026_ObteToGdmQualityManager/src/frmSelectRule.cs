@@ -42,8 +42,8 @@ internal class frmSelectRule : Form
         SettingsManager.RestoreState(this);
         SettingsManager.ApplyTheme(this);
         lvRules.SmallImageList = ResourceManager.SmallImageList;
-        if (_SelType == QualityCheckType.PropertyDupChecks ||
-            _SelType == QualityCheckType.PropertyRangeChecks)
+        if (_SelType == QualityCheckType.PreUpdateProperty ||
+            _SelType == QualityCheckType.PostUpdateProperty)
         {
             /// Property level rules
             cmbCategory.Items.Add(new ItemData("Property Rules", 2));
@@ -52,12 +52,8 @@ internal class frmSelectRule : Form
         {
             // ImportReconciliation shows only standard rules, and DuplicateCheck and SummaryCheck
             // show only custom rules. Every other type gets both.
-            if (_SelType != QualityCheckType.DuplicateCheck && 
-                _SelType != QualityCheckType.SummaryCheck)
-            {
-                cmbCategory.Items.Add(new ItemData("Standard Rules", 1));
-            }
-            if (_SelType != QualityCheckType.ImportReconciliation)
+            cmbCategory.Items.Add(new ItemData("Standard Rules", 1));
+            if (_SelType != QualityCheckType.MultiSource)
             {
                 cmbCategory.Items.Add(new ItemData("Custom Rules", 2));
             }
@@ -86,7 +82,7 @@ internal class frmSelectRule : Form
             case 1:
                 // Import reconciliation lists the MultiSource standard checks. Every other type
                 // lists the Standard ones.
-                string? category = _SelType == QualityCheckType.ImportReconciliation ? "MultiSource" : "Standard";
+                string? category = _SelType == QualityCheckType.MultiSource ? "MultiSource" : "Standard";
                 foreach (StandardCheck check in _Manager.StandardChecks.Where(p =>
                     string.Compare(p.Category, category, StringComparison.OrdinalIgnoreCase) == 0))
                 {

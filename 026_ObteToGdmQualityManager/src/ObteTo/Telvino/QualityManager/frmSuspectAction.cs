@@ -14,6 +14,7 @@ using ObteTo.Gdm.Workflow.API;
 using AxXtremeReportControl;
 using XtremeReportControl;
 using Sun = Ixbetia.WinACL;
+using static Ixbetia.WinACL.ListControlExtensions;
 
 namespace ObteTo.Gdm.QualityManager
 {
@@ -108,7 +109,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case SuspectActionStatus.AutoCorrect:
+                case SuspectActionStatus.AutoCorrection:
                     if (cmbContext.SelectedItem != null)
                     {
                         // The algorithm is passed by its display text.
@@ -147,18 +148,18 @@ namespace ObteTo.Gdm.QualityManager
             // Layout control suspended for performance
             SuspendLayout();
 
-            ((Control)this).ApplyTheme();
+            SettingsManager.ApplyTheme(this);
 
-            pbAction.Image = GlobalResources.LoadGlbResImage(2303, ImageSize.Desktop);
+            pbAction.Image = GlobalResources.LoadGlbResImage(2303, ImageSize.Large);
 
             //
             // populate rptSuspects
             //
             rptSuspects.Icons = ResourceManager.ReportIcons;
-            rptSuspects.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.HideInCustomize);
-            rptSuspects.Columns.Add(1, "Uri", 100, ReportColumnOption.Group | ReportColumnOption.Sortable | ReportColumnOption.Visible);
-            rptSuspects.Columns.Add(2, "Test Name", 75, ReportColumnOption.Group | ReportColumnOption.Sortable | ReportColumnOption.Visible);
-            rptSuspects.Columns.Add(3, "Suspects", 50, ReportColumnOption.Group | ReportColumnOption.Sortable | ReportColumnOption.Visible);
+            rptSuspects.Columns.Add(0, "Icon", 1700, string.Empty, ReportColumnOption.None);
+            rptSuspects.Columns.Add(1, "Uri", 100, ReportColumnOption.Groupable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
+            rptSuspects.Columns.Add(2, "Test Name", 75, ReportColumnOption.Groupable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
+            rptSuspects.Columns.Add(3, "Suspects", 50, ReportColumnOption.Groupable | ReportColumnOption.Sortable | ReportColumnOption.Visible);
             rptSuspects.Columns.Add(4, "Message", 120, ReportColumnOption.Sortable | ReportColumnOption.Visible);
 
             // Suspects with the same Uri, TestName and Message, compared ignoring case, collapse
@@ -213,7 +214,7 @@ namespace ObteTo.Gdm.QualityManager
                     rptSuspects.Height += cmbContext.Height + 6;
                     break;
 
-                case SuspectActionStatus.Chase:
+                case SuspectActionStatus.ChaseVendor:
                     Text = "Chase Data Supplier";
                     lblInfo.Text = GqmGlobals.LoadResString(113);
                     rptSuspects.Height += cmbContext.Height + 6;
@@ -235,7 +236,7 @@ namespace ObteTo.Gdm.QualityManager
                     cmbContext.Items.AddRange(list.ToArray());
                     break;
 
-                case SuspectActionStatus.AutoCorrect:
+                case SuspectActionStatus.AutoCorrection:
                     Text = "Auto-Correct Data Suspects";
                     lblInfo.Text = GqmGlobals.LoadResString(116);
                     GlobalResources.AddFieldReqIcon(new Control[] { cmbContext }, false);
@@ -246,7 +247,7 @@ namespace ObteTo.Gdm.QualityManager
                     cmbContext.Items.Add("Linear Interpolation");
                     break;
 
-                case SuspectActionStatus.NonIssue:
+                case SuspectActionStatus.StatusChange:
                     Text = "Mark as Non-Issue";
                     lblInfo.Text = GqmGlobals.LoadResString(114);
                     rptSuspects.Height += cmbContext.Height + 6;
@@ -259,10 +260,10 @@ namespace ObteTo.Gdm.QualityManager
             if (_Manager.UseWorkflow)
             {
                 gbWorkflow.Visible = true;
-                pbWorkflow.Image = GqmGlobals.LoadResImage(@"Workflow", ImageSize.Desktop);
+                pbWorkflow.Image = GqmGlobals.LoadResImage(@"Workflow", ImageSize.Large);
                 lblWokflow.Text = GqmGlobals.LoadResString(117);
                 cmbWorkflow.Items.Clear();
-                cmbWorkflow.Populate(_Manager.GetActionWorkflows(_Action), p => new Sun.ItemData(p.DisplayName, p));
+                cmbWorkflow.Populate(_Manager.GetActionWorkflows(_Action), p => new Sun.ItemData(p.DisplayName, p), PopulateOption.Default);
                 // The workflow choice is only offered when more than one entry is listed;
                 // otherwise the combo is locked and an alert is shown.
                 if (cmbWorkflow.Items.Count > 1)
