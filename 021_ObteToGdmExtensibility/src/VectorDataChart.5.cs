@@ -2794,7 +2794,7 @@ namespace ObteTo.Gdm.Extensibility
     /// <summary>
     /// Adds the series a client formula gives over the current range.
     /// </summary>
-    internal void AddFormula(string formula)
+    public void AddFormula(string formula)
     {
       if (string.IsNullOrEmpty(formula)) return;
 

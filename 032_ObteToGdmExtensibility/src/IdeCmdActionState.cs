@@ -61,5 +61,7 @@ namespace ObteTo.Gdm.Extensibility
 		[Description( "Menu and toolbar" )] AllUi = ( Menu | Toolbar ),
 		[Description( "Instance" )] Instance = 0x1000000,
 		[Description( "Applicable" )] Applicable = 0x2000000,
+		[Description( "Valid" )] Valid = 0x4000000,
+		[Description( "Supported" )] Supported = 0x8000000,
 	}
 }

@@ -745,7 +745,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Gets the tabs.
         /// </summary>
         /// <value>The tabs.</value>
-        public XtremeCommandBars.TabWorkspace Tabs => _Tabs;
+        public XtremeCommandBars.TabWorkspace Tabs { get => _Tabs; protected set => _Tabs = value; }
         /// <summary>
         /// Shows the message bar using the specified text.
         /// </summary>

@@ -72,5 +72,9 @@ namespace XtremeCommandBars
 		[SpecialName]
 		[DispId(62)]
 		void set_ItemData(int Index, int p1);
+		[DispId(63)]
+		bool ThemedItems { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
+		[DispId(64)]
+		int TextLimit { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set; }
 	}
 }

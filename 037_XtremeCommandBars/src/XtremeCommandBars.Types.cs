@@ -2555,6 +2555,12 @@ namespace XtremeCommandBars {
         int Handle {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
         }
+        
+        [DispId(360)]
+        uint Color {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] set;
+        }
     }
     
     [Guid("C0DE1910-2AFC-C993-9C3A-A6E1C75A08F6")]

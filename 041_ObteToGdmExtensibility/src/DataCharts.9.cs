@@ -49,6 +49,37 @@ namespace ObteTo.Gdm.Extensibility
 		Gantt,
 		Volume,
 		Polar,
+		Dot,
+		Box,
+		Funnel,
+		Marksman,
+		Roulette,
+		TagCloud,
+		Circular,
+		LinearGauge,
+		NumericGauge,
+		StackedArea,
+		StackedBar,
+		StackedHorizBar,
+		Step,
+		WaterFall,
+		ColorGrid,
+		Points3D,
+		Polar3D,
+		Bar3D,
+		Vector3D,
+		SurfaceLine,
+		SurfacePoint,
+		SurfaceTriangle,
+		SurfaceArrow,
+		SurfacePolygon,
+		SurfaceStar,
+		SurfaceUnion,
+		SurfaceContour,
+		SurfaceVector,
+		SurfaceCube,
+		SurfaceGrid,
+		SurfaceCustom,
 		/// <summary>No chart kind: a series of no known style, or no type set.</summary>
 		None = -1,
 		Undefined = None
@@ -109,7 +140,8 @@ namespace ObteTo.Gdm.Extensibility
 		Android,
 		Lookout,
 		Seawash,
-		Activity
+		Activity,
+		Delta
 	};
 
 	/// <summary>

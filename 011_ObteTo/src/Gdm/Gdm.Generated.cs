@@ -142,6 +142,14 @@ public enum CommandBarControlOption : long {
     Additional = 1L << 39,
     
     KeepControlsTogether = 1L << 40,
+    
+    SplitButton = 1L << 41,
+    
+    SplitButtonPopup = 1L << 42,
+    
+    CaptionEdited = 1L << 43,
+    
+    AutomaticShowPopupBar = 1L << 44,
 }
 
 [System.Flags()]
@@ -204,6 +212,10 @@ public enum CommandBarOption : int {
     RotateFloating = 1048576,
     
     Tearable = 2097152,
+    
+    TreeChanges = 4194304,
+    
+    RightDockable = 8388608,
 }
 
 [System.Flags()]

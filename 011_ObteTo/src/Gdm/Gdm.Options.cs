@@ -81,6 +81,8 @@ namespace ObteTo.Gdm
         Contextual = 0x80000,
         ShowGroupsBelow = 0x100000,
         StretchButtons = 0x200000,
+        ShowTabsInTitleBar = 0x400000,
+        UseTextAsToolTips = 0x800000,
     }
 
     [System.Flags]
@@ -117,6 +119,8 @@ namespace ObteTo.Gdm
         List = 0x200,
         Managed = 0x400,
         Optional = 0x800,
+        ControlLargePopup = 0x1000,
+        ControlSmallToolBox = 0x2000,
     }
 
     /// <summary>How ArrangePanes places a set of docking panes.</summary>
@@ -306,6 +310,8 @@ namespace ObteTo.Gdm
         NoIcons = 0x800,
         NoPaint = 0x1000,
         ShowContent = 0x2000,
+        ButtonStyle = 0x4000,
+        IconOnly = 0x8000,
     }
 
     /// <summary>Web browser commands (OLECMDID of the OLE command target).</summary>

@@ -71,6 +71,28 @@ namespace ObteTo.Gdm
 
         }
 
+        /// <summary>
+        /// Fills the combo box with the values of the enum: the member's name as the text and its
+        /// integer value as the item data (select one with SelectByData).
+        /// </summary>
+        public static void PopulateEnum<T>(this ComboBox control, T[] exclude = null, PopulateOption options = PopulateOption.Default) where T : struct, IConvertible
+        {
+            object selected = options.HasFlag(PopulateOption.KeepSelected) ? (control.SelectedItem as Ixbetia.WinACL.ItemData)?.Data : null;
+            var items = new List<Ixbetia.WinACL.ItemData>();
+            foreach (Object item in Enum.GetValues(typeof(T)))
+            {
+                if (exclude != null && Array.IndexOf(exclude, item) != -1) continue;
+                items.Add(new Ixbetia.WinACL.ItemData(item.ToString(), Convert.ToInt32(item)));
+            }
+            if (options.HasFlag(PopulateOption.Sorted)) items.Sort((a, b) => string.Compare(Convert.ToString(a.Item), Convert.ToString(b.Item), StringComparison.CurrentCulture));
+            if (options.HasFlag(PopulateOption.IncludeUnspecified)) items.Insert(0, new Ixbetia.WinACL.ItemData(string.Empty, 0));
+            if (options.HasFlag(PopulateOption.IncludeOtherLink)) items.Add(new Ixbetia.WinACL.ItemData("<New...>", -2));
+
+            control.Items.Clear();
+            control.Items.AddRange(items.ToArray());
+            if (selected != null) Ixbetia.WinACL.ItemData.SelectByData(control, selected);
+        }
+
         #endregion
 
         #region Generic Population

@@ -62,14 +62,20 @@ namespace Steema.TeeChart.Styles
     }
 
     /// <summary>One point of a series, read and written through the series' indexer.</summary>
-    public class SeriesXYPoint
+    /// <summary>One point of a series (its colour); SeriesXYPoint adds the values and label.</summary>
+    public class SeriesPoint
     {
-        readonly Series _Series; readonly int _Index;
-        internal SeriesXYPoint(Series series, int index) { _Series = series; _Index = index; }
+        protected readonly Series _Series; protected readonly int _Index;
+        internal SeriesPoint(Series series, int index) { _Series = series; _Index = index; }
+        public Color Color { get => _Series.Colors[_Index]; set => _Series.Colors[_Index] = value; }
+    }
+
+    public class SeriesXYPoint : SeriesPoint
+    {
+        internal SeriesXYPoint(Series series, int index) : base(series, index) { }
         public double X { get => _Series.XValues[_Index]; set => _Series.XValues[_Index] = value; }
         public double Y { get => _Series.YValues[_Index]; set => _Series.YValues[_Index] = value; }
         public string Label { get => _Series.Labels[_Index]; set => _Series.Labels[_Index] = value; }
-        public Color Color { get => _Series.Colors[_Index]; set => _Series.Colors[_Index] = value; }
     }
 
     public class SeriesLegend { public bool Visible { get; set; } = true; public string Text { get; set; } }

@@ -151,7 +151,7 @@ namespace ObteTo.Gdm.Dialogs
         /// description put on the data, and selects it. Fails (false) when the object gives no
         /// data, the name is taken and overwrite is off, or the store can't write.
         /// </summary>
-        protected internal bool SaveToStore(IPersistenceStore persistable, string name, string description, bool overwrite)
+        public bool SaveToStore(IPersistenceStore persistable, string name, string description, bool overwrite)
         {
             if (!persistable.HasStore)
                 return false;
@@ -165,8 +165,15 @@ namespace ObteTo.Gdm.Dialogs
             if (!store.WriteSerialized(name, data, typeof(StoreData)))
                 return false;
             SelStoreData = data;
+            OnStore?.Invoke(this, new ExecutionEventArgs(data, ExecutionMethod.Updated));
             return true;
         }
+
+        /// <summary>
+        /// Raised when SaveToStore has written an object's data into its store (the item is the
+        /// StoreData), so views of stored items can refresh.
+        /// </summary>
+        public event ExecutionEventHandler OnStore;
 
         #endregion
 

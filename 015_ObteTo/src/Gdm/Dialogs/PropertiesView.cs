@@ -46,6 +46,9 @@ namespace ObteTo.Gdm.Dialogs
         [DefaultValue(false)]
         public bool ReuseValue { get; set; }
 
+        /// <summary>True once the user has changed a property since the properties were shown.</summary>
+        public bool Changed { get; private set; }
+
         /// <summary>Shows the list without letting it be changed.</summary>
         [DefaultValue(false)]
         public bool ReadOnly
@@ -109,6 +112,7 @@ namespace ObteTo.Gdm.Dialogs
         public void InitializeProperties(PropertyItems properties)
         {
             _Loading = true;
+            Changed = false;
             grid.Rows.Clear();
             foreach (var item in properties ?? new PropertyItems())
             {
@@ -183,7 +187,9 @@ namespace ObteTo.Gdm.Dialogs
 
         private void RaiseChange()
         {
-            if (!_Loading) OnChange?.Invoke(this, EventArgs.Empty);
+            if (_Loading) return;
+            Changed = true;
+            OnChange?.Invoke(this, EventArgs.Empty);
         }
 
         #endregion
