@@ -99,6 +99,27 @@ namespace ObteTo.Gdm.ExcelAddIn
 		TimeOnColumns = Horizontal
 	}
 
+	/// <summary>Path fragments of a model uri (model://category/code/profile), by their UriBase.GetFragment index.</summary>
+	public enum UriFragmentOption
+	{
+		Category = 0,
+		Code = 1,
+		Profile = 2
+	}
+
+	/// <summary>Uri shapes by their number of path fragments (UriBase.GetUris): a regular model uri names category, code and profile.</summary>
+	public enum UriType
+	{
+		Regular = 3
+	}
+
+	/// <summary>Time zone a read or saved range is given (the XlaReadTimezone/XlaSaveTimezone preferences hold the int): None adds no TZ parameter, any other adds its name as the range's TZ (DataHandler.AppendTimezone).</summary>
+	public enum ExcelTimezone
+	{
+		None = 0,
+		UTC = 1
+	}
+
 	/// <summary>The indexes written for curve data; the "curveindexeskind" preference and frmSelectData give the int (0-4).</summary>
 	public enum CurveIndexesOption
 	{

@@ -227,7 +227,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 				// A single daily range from the earliest to the latest lookup date covers every
 				// curve date in one call. Min and Max throw on an empty array, which happens when
 				// every date falls before CurveValueMinDate; the outer catch then logs it.
-				RangeUri range = new RangeUri(FrequencyMethod.Daily, ScaleMethod.Days, dates.Min(), dates.Max());
+				RangeUri range = new RangeUri(FrequencyMethod.Daily, ScaleMethod.Default, dates.Min(), dates.Max());
 				// The configured offset widens both ends by the same amount. For example, an
 				// offset of 2 on a range from the 10th to the 20th would reach from about the 8th
 				// to the 22nd, in whatever unit Append and Prepend use.
@@ -358,7 +358,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 				// Every distinct URI is validated in one call. The answer is matched back by
 				// index, and an empty or missing entry marks the lookup invalid.
 				if (uris.Count > 0)
-					validUris = MyApp.API.ValidateUris(uris, new ValidationCriteria(ValidationCriteriaOption.Valid | ValidationCriteriaOption.ExpandAliases | ValidationCriteriaOption.CreateRangesForCurvesAndVolSurfaces));
+					validUris = MyApp.API.ValidateUris(uris, new ValidationCriteria(ValidationCriteriaOption.AliasUris | ValidationCriteriaOption.Range));
 				// If validation did not run or returned nothing, the Valid flags keep their
 				// default values.
 				if (validUris == null)

@@ -90,7 +90,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             string uri = excelUris[normeZa.Tag.ToString()][0].Uri;
             // Only natural-frequency ranges are spread into a day-by-hour grid. Any other
             // frequency just writes the URI and a cell note.
-            if (rangeUri.FrequencyMethod != FrequencyMethod.NaturalFrequency)
+            if (rangeUri.FrequencyMethod != FrequencyMethod.Default)
             {
                 range.Value2 = uri;
                 range.AddCellComment(ResModule.LoadResString(176));
@@ -115,7 +115,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 DateTime[,] dates = GetIndexList(idxs, rangeUri, null, true, options.ReverseOrder);
                 // These dates are always in ascending order whatever ReverseOrder says. The loop
                 // below reads them by data index, so they must line up with the data array.
-                DateTime[,] originalDates = GetIndexList(idxs, rangeUri, null, true); // for calculating correct index and pivot
+                DateTime[,] originalDates = GetIndexList(idxs, rangeUri, null, true, false); // for calculating correct index and pivot
                 Array data = GetTimeSeriesData(normeZa);
                 if (data == null) return;
                 NormeZa newData = null; // for getting weighted formula's uri
@@ -148,10 +148,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                 RangeUri newUri = rangeUri.Clone();
                 // The data is fetched again at HourlyNatural frequency, and its range gives one
                 // row per day for the date column.
-                newUri.FrequencyMethod = FrequencyMethod.HourlyNatural;
+                newUri.FrequencyMethod = FrequencyMethod.Hourly;
                 switch (normeZa.ResultType)
                 {
-                    case DataResultType.Data:
+                    case DataResultType.Default:
                         newData = MyApp.API.GetNormeZas(new string[] { normeZa.ModelUri },
                             newUri.GetUri().Trim())[0];
                         break;
@@ -346,7 +346,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         TaskDialog.Show("Conversions",
                             ResModule.LoadResString(246), // Failed to retrieve conversions.
                             MyApp.API.Exception,
-                            TaskDialogIcon.UserShutdown);
+                            TaskDialogIcon.Error);
                         // The cursor is reset before this early return.
                         MyApp.ExcelApp.Cursor =
                                     XlMousePointer.xlDefault;

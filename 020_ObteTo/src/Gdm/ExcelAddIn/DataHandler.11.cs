@@ -102,7 +102,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                         modelUri.SetParameters(new ModelUri(urlToCheck).GetParameters());
                         baseType = modelUri.HasParameter("BaseType")
                             ? (BaseType) Enum.Parse(typeof(BaseType), modelUri.GetParameter("BaseType"))
-                            : BaseType.PositionSeries;
+                            : BaseType.NumericSeries;
                     }
                     else
                         baseType = modifiedModelUri.HasParameter("BaseType")
@@ -165,7 +165,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
         private static void SetNumericSeriesData(ref NormeZa normeZa, string range, object[,] excelData,
             bool overWrite) {
             var numericSeries = new NumericSeries();
-            var rangeUri = new RangeUri(RangeKind.Absolute);
+            var rangeUri = new RangeUri(RangeKind.Series);
             try {
                 rangeUri.SetUri(range);
                 // When the new range has no known scale, it keeps the scale method of the range

@@ -54,7 +54,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // The method then returns false even though nothing was loaded.
                 if (indexes == null)
                 {
-                    TaskDialog.Show(ResModule.LoadResString(247), TaskDialogIcon.Hyperlink1, TaskDialogButton.Ok);
+                    TaskDialog.Show(ResModule.LoadResString(247), TaskDialogIcon.Information, TaskDialogButton.Ok);
                     return false;
                 }
 
@@ -730,7 +730,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 // DateTime.MinValue.
                                 if (value is double)
                                 {
-                                    dateSeriesArray.Add(DateTime.FromOADate(value));
+                                    dateSeriesArray.Add(DateTime.FromOADate(Convert.ToDouble(value)));
                                 }
                                 else if (Information.IsDate(value))
                                 {

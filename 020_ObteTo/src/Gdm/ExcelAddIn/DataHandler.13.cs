@@ -145,7 +145,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.DataRequestErrors, ex, "Error while refreshing horizontal sparse series data");
+                Logger.Add(LoggingLevel.Error, ex, "Error while refreshing horizontal sparse series data");
             }
 
             return _NormeZa;
@@ -351,7 +351,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.DataRequestErrors, ex, "Error while saving vertical sparse series data");
+                Logger.Add(LoggingLevel.Error, ex, "Error while saving vertical sparse series data");
             }
         }
 
@@ -497,7 +497,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
             catch (Exception ex)
             {
-                Logger.Add(LoggingLevel.DataRequestErrors, ex, "Error while saving horizontal sparse series data");
+                Logger.Add(LoggingLevel.Error, ex, "Error while saving horizontal sparse series data");
             }
         }
 

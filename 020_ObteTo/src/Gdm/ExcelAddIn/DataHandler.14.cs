@@ -257,7 +257,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 // Null strings are checked before IsMissing so that
                                                 // a null entry also gets the replacement value
                                                 // instead of throwing.
-                                                if (col.StringColumn.Data[i] != null && !col.StringColumn.Data[i].IsMissing())
+                                                if (col.StringColumn.Data[i] != null && !RescalerBase.IsMissing(col.StringColumn.Data[i]))
                                                 {
                                                     dataBlock[i + 1, columnIndex] = col.StringColumn.Data[i];
                                                 }
@@ -438,7 +438,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         case BaseType.String:
                                             for (int i = 0; i < col.Size; i++)
                                             {
-                                                if (col.StringColumn.Data[i] != null && !col.StringColumn.Data[i].IsMissing())
+                                                if (col.StringColumn.Data[i] != null && !RescalerBase.IsMissing(col.StringColumn.Data[i]))
                                                 {
                                                     dataBlock[rowsIndex, i + 1] = col.StringColumn.Data[i];
                                                 }
@@ -794,14 +794,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         customStructureNormeZa.Append(data);
 
                         // Save data...
-                        if (baseType == BaseType.DynamicStructure)
-                        {
-                            MyApp.API.SetVeldeliaStructureData(modelUri.GetUri(), new NormeZa(customStructureNormeZa));
-                        }
-                        else
-                        {
-                            MyApp.API.SetNormeZa(modelUri.GetUri(), new NormeZa(customStructureNormeZa));
-                        }
+                        MyApp.API.SetNormeZa(modelUri.GetUri(), new NormeZa(customStructureNormeZa));
 
                         // The API reports failure through HasException instead of throwing, so the
                         // result is read after the call.

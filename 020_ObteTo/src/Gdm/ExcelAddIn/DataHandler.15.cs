@@ -237,13 +237,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     }
                     structuredSeries.Append(values);
 
-                    // The base type passed in chooses between the collection endpoint and the
-                    // single-series endpoint.
-                    if (TemplateType.StructureSeriesCollection == (TemplateType) baseType)
-                        MyApp.API.SetVeldeliaStructureData(modelUri.GetUri(),
-                        new NormeZa(structuredSeries));
-                    else
-                        MyApp.API.SetNormeZa(modelUri.GetUri(),
+                    MyApp.API.SetNormeZa(modelUri.GetUri(),
                         new NormeZa(structuredSeries));
 
                     // The API reports failure through HasException rather than by throwing, so the

@@ -40,7 +40,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // Indexes are taken from the first vector only, so every other vector is read at
                 // the same positions; ValidateDataCount below rejects vectors whose length does
                 // not match.
-                firstRangeUri = new RangeUri(vectors[0].RangeUri, RangeKind.Columns);
+                firstRangeUri = new RangeUri(vectors[0].RangeUri, RangeKind.Vector);
                 indexes = (int[])GetIndexes(firstRangeUri).ToArray(typeof(int));
                 viewIndexes = GetVectorViewIndexes(vectors, indexes, options.Skip, options.ReverseOrder);
             }

@@ -88,7 +88,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // is handled like a plain header.
                 if (!string.IsNullOrEmpty(value) && RangeUri.IsRangeUri(value) && (value.StartsWith("range://default", StringComparison.OrdinalIgnoreCase) == false))
                 {
-                    RangeUri rUri = new RangeUri(RangeKind.Integers);
+                    RangeUri rUri = new RangeUri(RangeKind.Vector);
                     rUri.SetUri(value);
                     // not valid range uri..to dynamic vectors .. then would not save
                     if (!rUri.IsValid)
@@ -326,7 +326,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 string value = range.Value2?.ToString().Trim() ?? string.Empty;
                 if (!string.IsNullOrEmpty(value) && RangeUri.IsRangeUri(value) && (value.StartsWith("range://default", StringComparison.OrdinalIgnoreCase) == false))
                 {
-                    RangeUri rUri = new RangeUri(RangeKind.Integers);
+                    RangeUri rUri = new RangeUri(RangeKind.Vector);
                     rUri.SetUri(value);
                     // not valid range uri..to dynamic vectors .. then would not save
                     if (!rUri.IsValid)
@@ -491,7 +491,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             BooleanVector booleanVector = new BooleanVector();
             RangeUri rUri = new RangeUri();
-            rUri.SetKind(RangeKind.Integers);
+            rUri.SetKind(RangeKind.Vector);
             rUri.SetUri(range);
             booleanVector.RangeUri = range;
             try
@@ -574,7 +574,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             DateVector dateVector = new DateVector();
             RangeUri rUri = new RangeUri();
-            rUri.SetKind(RangeKind.Integers);
+            rUri.SetKind(RangeKind.Vector);
             rUri.SetUri(range);            
             dateVector.RangeUri = range;
             try
@@ -646,7 +646,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         {
             NumericVector numericVec = new NumericVector();
             RangeUri rUri = new RangeUri();
-            rUri.SetKind(RangeKind.Integers);
+            rUri.SetKind(RangeKind.Vector);
             rUri.SetUri(range);
             // A range uri with no scale takes its scale method from the range already stored on
             // normeZa, so saving does not change the scaling of the existing vector.

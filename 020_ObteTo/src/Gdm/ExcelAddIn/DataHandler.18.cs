@@ -594,7 +594,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         }
 
         // A clone is passed so that the load cannot change the selection it was given.
-        e.Cancel = ! MyApp.Manager.LoadNormeZas((RangeUris)MyApp.Manager.SelUris.Clone(),
+        e.Cancel = ! MyApp.Manager.LoadNormeZas((StringCollection)MyApp.Manager.SelUris.Clone(),
                                                   MyApp.Manager.SelDataOptions.Type,
                                                   MyApp.Manager.SelDataOptions.Range);
         if (e.Cancel)
@@ -607,7 +607,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         // 
         if (MyApp.Manager.SelNormeZas != null && MyApp.Manager.SelNormeZas.Count > 0)
         {
-          var rngUri = new RangeUri(MyApp.Manager.SelNormeZas[0].RangeUri, RangeKind.DategridData);
+          var rngUri = new RangeUri(MyApp.Manager.SelNormeZas[0].RangeUri, RangeKind.Series);
           // A frequency of "Q:1" skips every size check that follows.
           if (rngUri.Frequency == "Q:1")
             return;

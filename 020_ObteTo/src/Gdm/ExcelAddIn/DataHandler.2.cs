@@ -48,11 +48,11 @@ namespace ObteTo.Gdm.ExcelAddIn
 
             // Edit rights are checked on the model info uris. Sheet uris are then kept only when
             // they start with a permitted one.
-            var finalUris = MyApp.API.PolicyControl.FilterUris(ModelUri.GetModelInfoUris(uris), Permission.UpdateValues).ToArray();
+            var finalUris = MyApp.API.PolicyControl.FilterUris(ModelUri.GetModelInfoUris(uris), Permission.Write).ToArray();
 
             if (finalUris.Length == 0)
             {
-                ErrorDialog.Show(GenericError.EditAccess, uris.ToString(Environment.NewLine), TaskDialogIcon.None, TaskDialogButton.OK);
+                ErrorDialog.Show(GenericError.UpdateDenied, uris.ToString(Environment.NewLine), TaskDialogIcon.None, TaskDialogButton.OK);
                 return;
             }
 
@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     uris.StartingWith(modelInfoUri, true));
             }
 
-            var validUris = MyApp.API.ValidateUris(UriBase.GetModelUris(getModelUris), ValidationCriteriaOption.Error | ValidationCriteriaOption.Warning);
+            var validUris = MyApp.API.ValidateUris(UriBase.GetModelUris(getModelUris), ValidationCriteriaOption.None);
 
             if (validUris.Count == 0)
             {
@@ -82,26 +82,6 @@ namespace ObteTo.Gdm.ExcelAddIn
             // The attribute comes from the first base type only, and it decides the vector and
             // updateable routes below.
             var BaseTypeAttrib = GetBaseTypeAttribute(baseTypes[0]);
-
-            if (baseTypes.IndexOf(BaseType.DailyIncLondonTimeSeries) != -1)
-            {
-                TaskDialog.Show(ResModule.LoadResString(233), TaskDialogIcon.Information, TaskDialogButton.OK);
-                return;
-            }
-
-            if (baseTypes.IndexOf(BaseType.CompositeScores) != -1)
-            {
-                // Cannot edit Composite Score time series.
-                TaskDialog.Show(ResModule.LoadResString(234), TaskDialogIcon.Information, TaskDialogButton.OK);
-                return;
-            }
-
-            if (baseTypes.IndexOf(BaseType.OptimisationDecisions) != -1)
-            {
-                // Cannot edit Optimised Decisions time series.
-                TaskDialog.Show(ResModule.LoadResString(235), TaskDialogIcon.Information, TaskDialogButton.OK);
-                return;
-            }
 
             if (BaseTypeAttrib == BaseTypeAttribute.Vector ||
                 options.Type == BaseTypeAttribute.Vector)
@@ -123,7 +103,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
             }
             else if (baseTypes[0] == BaseType.Structure ||
-                     baseTypes[0] == BaseType.StructureSeries ||
+                     baseTypes[0] == BaseType.StructuredSeries ||
                      options.Type == BaseTypeAttribute.Structure)
             {
                 // Structure and options data start one row below the uri row, and only the first
@@ -131,13 +111,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                 range = range.Offset[1];
                 SaveHorizontalStructureData(range, uris[0], baseTypes[0]);
             }
-            else if (baseTypes[0] == BaseType.Options ||
+            else if (baseTypes[0] == BaseType.Option ||
                      options.Type == BaseTypeAttribute.Structure)
             {
                 range = range.Offset[1];
                 SaveHorizontalOptionsData(range, uris[0]);
             }
-            else if (BaseTypeAttrib == BaseTypeAttribute.Updateable)
+            else if (BaseTypeAttrib == BaseTypeAttribute.Sparse)
             {
                 SaveHorizontalSparseSeriesData(range, uriRanges, validUris);
             }
@@ -146,7 +126,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 try
                 {
                     // side series does not support vector or collection of vector
-                    if (baseTypes.Contains(BaseType.NwpModelData) || baseTypes.Contains(BaseType.NwpCurveData))
+                    if (baseTypes.Contains(BaseType.CurveNumericSeries) || baseTypes.Contains(BaseType.CurvePriceSeries))
                     {
                         modelUris = new StringCollection();
                         var removedUris = new StringCollection();
@@ -159,8 +139,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 removedUris.Add(sUri.GetUri());
                             }
-                            else if (bt == BaseType.NwpModelData ||
-                                     bt == BaseType.NwpCurveData)
+                            else if (bt == BaseType.CurveNumericSeries ||
+                                     bt == BaseType.CurvePriceSeries)
                             {
                                 modelUris.Add(sUri.GetUri());
                             }
@@ -321,7 +301,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         }
 
                         //Use Calender when RangeUri is not set
-                        if (normeza == null || normeza.HasException || normeza.BaseType == BaseType.Scalar || normeza.BaseType == BaseType.Term)
+                        if (normeza == null || normeza.HasException || normeza.BaseType == BaseType.Numeric)
                         {
                             if (MyApp.Manager.ShowCalendar(IsValidDate, sRange) == DialogResult.OK)
                             {
@@ -333,7 +313,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 return;
                             }
                         }
-                        else if (normeza.BaseType != BaseType.Scalar && normeza.BaseType != BaseType.Term)
+                        else if (normeza.BaseType != BaseType.Numeric)
                         {
                             DateRangeSelected = true;
                         }
@@ -343,7 +323,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // ends the command.
                         if (selectedDates.Length == 0 && fromdate != DateTime.MinValue)
                         {
-                            sRange = new RangeUri(sRange, RangeKind.Real)
+                            sRange = new RangeUri(sRange, RangeKind.Series)
                             {
                                 FromDate = fromdate,
                                 To = null
@@ -362,7 +342,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     // The timezone is applied to the range after it is final, so every path above
                     // is covered.
-                    if (OfficeSettings.SaveTimezone != Timezone.Default)
+                    if (OfficeSettings.SaveTimezone != (int)ExcelTimezone.None)
                     {
                         sRange = AppendTimezone(sRange, OfficeSettings.SaveTimezone).GetUri();
                     }

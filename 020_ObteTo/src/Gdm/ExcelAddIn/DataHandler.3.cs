@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             // stays empty and no URIs pass the next step.
             if(ModelUri.GetModelInfoUris(uris).Any())
             {
-                accessibleUris = MyApp.API.PolicyControl.FilterUris(ModelUri.GetModelInfoUris(uris), Permission.EditAccess);
+                accessibleUris = MyApp.API.PolicyControl.FilterUris(ModelUri.GetModelInfoUris(uris), Permission.Write);
 
                 if (!accessibleUris.Any())
                 {
@@ -58,7 +58,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             StringCollection accessibleModelUris = new StringCollection();
             foreach (var item in accessibleUris)
                 accessibleModelUris.AddRange(uris.StartingWith(item));
-            StringCollection possibleUris = MyApp.API.ValidateUris(UriBase.GetModelUris(accessibleModelUris), ValidationCriteriaOption.Exist | ValidationCriteriaOption.Accessible);
+            StringCollection possibleUris = MyApp.API.ValidateUris(UriBase.GetModelUris(accessibleModelUris), ValidationCriteriaOption.None);
 
             if (possibleUris.Count == 0)
             {
@@ -76,19 +76,19 @@ namespace ObteTo.Gdm.ExcelAddIn
             var typeAttribute = GetBaseTypeAttribute(baseTypes[0]);
             // Rollover matrix, bool cube and numeric cube data cannot be saved from a vertical
             // layout. Any one of them in the selection stops the save.
-            if (baseTypes.IndexOf(BaseType.RolloverMatrix) != -1)
+            if (baseTypes.IndexOf(BaseType.Matrix) != -1)
             {
                 TaskDialog.Show(ResModule.LoadResString(237), TaskDialogIcon.Application, TaskDialogButton.Ok);
                 return;
             }
             
-            if (baseTypes.IndexOf(BaseType.BoolCube) != -1)
+            if (baseTypes.IndexOf(BaseType.Cube) != -1)
             {
                 TaskDialog.Show(ResModule.LoadResString(238), TaskDialogIcon.Application, TaskDialogButton.Ok);
                 return;
             }
 
-            if (baseTypes.IndexOf(BaseType.NumericCube) != -1)
+            if (baseTypes.IndexOf(BaseType.Cube) != -1)
             {
                 TaskDialog.Show(ResModule.LoadResString(239), TaskDialogIcon.Application, TaskDialogButton.Ok);
                 return;
@@ -119,12 +119,12 @@ namespace ObteTo.Gdm.ExcelAddIn
                     return;
                 }
             }
-            else if (baseTypes[0] == BaseType.BoolStructure || baseTypes[0] == BaseType.NumericStructure || options.Type == BaseTypeAttribute.Structure)
+            else if (baseTypes[0] == BaseType.Structure || options.Type == BaseTypeAttribute.Structure)
             {
                 range = range.Offset[0, 1];
                 SaveVerticalStructureData(range, uris[0].ToString(), baseTypes[0]);
             }
-            else if (baseTypes[0] == BaseType.OptionCalendar || options.Type == BaseTypeAttribute.Structure)
+            else if (baseTypes[0] == BaseType.Option || options.Type == BaseTypeAttribute.Structure)
             {
                 range = range.Offset[0, 1];
                 SaveVerticalOptionsData(range, uris[0].ToString());
@@ -140,7 +140,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Cube-type URIs stay in possibleUris. The vSeries and vCubeSeries URIs move
                     // to rangeUris to be saved as curve series, and all other types are dropped
                     // from possibleUris.
-                    if (baseTypes.Contains(BaseType.vSeries) || baseTypes.Contains(BaseType.vCubeSeries))
+                    if (baseTypes.Contains(BaseType.CurveNumericSeries) || baseTypes.Contains(BaseType.CurvePriceSeries))
                     {
                         rangeUris = new StringCollection();
                         StringCollection tempUris = new StringCollection();
@@ -150,7 +150,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             BaseType curType = (BaseType)Enum.Parse(typeof(BaseType), temp.GetParameter("BaseType"));
                             if (GetBaseTypeAttribute(curType) == BaseTypeAttribute.Cube)
                                 tempUris.Add(temp.GetUri());
-                            else if (curType == BaseType.vSeries || curType == BaseType.vCubeSeries)
+                            else if (curType == BaseType.CurveNumericSeries || curType == BaseType.CurvePriceSeries)
                                 rangeUris.Add(temp.GetUri());
                         }
                         possibleUris = tempUris;
@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // Data that is missing, has failed, or is a numeric series or rollover
                         // goes through the calendar dialog. There the user picks the range and the
                         // overwrite choice, and cancelling aborts the save.
-                        if (gdata[0] == null || gdata[0].HasException || gdata[0].BaseType == BaseType.NumericSeries || gdata[0].BaseType == BaseType.Rollover)
+                        if (gdata[0] == null || gdata[0].HasException || gdata[0].BaseType == BaseType.NumericSeries)
                         {
                             if (MyApp.Manager.ShowCalendar(hasDate, rangeUri) == DialogResult.OK)
                             {
@@ -298,17 +298,17 @@ namespace ObteTo.Gdm.ExcelAddIn
                             else
                                 return;
                         }//-->if this is a new series
-                        else if (gdata[0].BaseType != BaseType.NumericSeries && gdata[0].BaseType != BaseType.Rollover)
+                        else if (gdata[0].BaseType != BaseType.NumericSeries)
                         {
                             allowOverWrite = true;
                         }
 
 
                         // When no date indexes were read but a start date is known, the range
-                        // becomes a transaction range that runs open-ended from that date.
+                        // becomes a series range that runs open-ended from that date.
                         if (indexes.Length == 0 && date != DateTime.MinValue) //when no indexes are given in the excel. then.
                         {
-                            rangeUri = new RangeUri(rangeUri, RangeKind.Transaction)
+                            rangeUri = new RangeUri(rangeUri, RangeKind.Series)
                             {
                                 FromDate = date,
                                 To = null
@@ -324,7 +324,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
 
                     }//--> save options and rangeurI
-                    if (OfficeSettings.SaveTimezone != Timezone.None)
+                    if (OfficeSettings.SaveTimezone != (int)ExcelTimezone.None)
                         rangeUri = AppendTimezone(rangeUri, OfficeSettings.SaveTimezone).GetUri();
 
                     // Curve series and other series are saved separately. If both run, the result
@@ -473,7 +473,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     tempRangeUri.SetUri(rangeUri);
 
                     if (!tempRangeUri.GetOriginalUri().Equals(RangeUri.GetDefault(), StringComparison.OrdinalIgnoreCase))
-                        options.Type = RangeUri.GetKind(rangeUri) == RangeKind.Transaction ? BaseTypeAttribute.Cube : (RangeUri.GetKind(rangeUri) == RangeKind.Actual ? BaseTypeAttribute.Collection : options.Type);
+                        options.Type = RangeUri.GetKind(rangeUri) == RangeKind.Cube ? BaseTypeAttribute.Cube : options.Type;
                     options.Range = tempRangeUri.GetOriginalUri();
                 }
                 else
@@ -506,7 +506,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 //if options excel value is not rangeuri - value
                 //assign range to the excel instead of rangeuri
-                options.OriginalRange = range.HasFormula ? range.Formula : rangeUri;
+                options.OriginalRange = range.HasFormula ? (string)range.Formula : rangeUri;
 
             }
             catch (Exception ex)
@@ -596,17 +596,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// <returns></returns>
         internal static System.Collections.ArrayList GetIndexes(RangeUri rangeUri)
         {
-            // A transaction range without explicit indexes gets its indexes from the rollover
-            // lookup. Other ranges use the indexes they carry.
-            if (rangeUri.Kind == RangeKind.Transaction)
-            {
-                if (!rangeUri.HasIndexes)
-                    return new ArrayList(MyApp.API.GetRolloverIndexes(rangeUri).ToArray());
-                else
-                    return new ArrayList(rangeUri.GetSeriesIndexes());
-            }
-            else
-                return new ArrayList(rangeUri.GetVectorIndexes());
+            return new ArrayList(rangeUri.GetVectorIndexes());
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// do not agree: NumericExtended is Series here, and bid/ask types get their own kind only
         /// here. Types not listed give Unknown.
         /// </summary>
-        internal static BaseTypeAttribute GetBaseTypeAttribute(BaseType baseType)
+        internal static BaseTypeAttribute GetBaseTypeAttribute(this BaseType baseType)
         {
             BaseTypeAttribute baseTypeAttribute = BaseTypeAttribute.None;
             switch (baseType)
@@ -70,28 +70,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case BaseType.NumericVector:
                     baseTypeAttribute = BaseTypeAttribute.Vector;
                     break;
-                case BaseType.NumericRollingSeries:
-                case BaseType.NumericToDatedSeries:
-                case BaseType.NumericTimeLinked:
-                    baseTypeAttribute = BaseTypeAttribute.Curve;
-                    break;
-                case BaseType.NumericMatrix:
+                case BaseType.Matrix:
                     baseTypeAttribute = BaseTypeAttribute.Matrix;
-                    break;
-                case BaseType.BucketedSeries:
-                    baseTypeAttribute = BaseTypeAttribute.BucketedSeries;
-                    break;
-                case BaseType.NumericTimeSeriesSnapshot:
-                case BaseType.NumericSnapshot:
-                case BaseType.NumericSnapshotExtended:
-                    baseTypeAttribute = BaseTypeAttribute.Structure;
-                    break;
-                case BaseType.NumericBidAsk:
-                case BaseType.NumericBidAskTimeSeries:
-                case BaseType.NumericExtendedSnapshot:
-                case BaseType.NumericComprehensiveExtended:
-                case BaseType.NumericComprehensiveExtendedTimeSeries:
-                    baseTypeAttribute = BaseTypeAttribute.BidAsk;
                     break;
             }
             return baseTypeAttribute;
@@ -435,7 +415,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 // The server answers with its own URIs, which may carry more text after the
                 // requested one, so later matching uses prefix checks and not just exact equality.
-                StringCollection newValidatedUris = MyApp.API.ValidateUris(newUris, ValidationCriteriaOption.MergePermissions);
+                StringCollection newValidatedUris = MyApp.API.ValidateUris(newUris, ValidationCriteriaOption.None);
                 string finalConventionalUri = string.Empty;
                 // A conventional URI is needed only when the range is open-ended without the
                 // data-range setting, or the frequency is native. It is the first validated URI
@@ -656,11 +636,6 @@ namespace ObteTo.Gdm.ExcelAddIn
         internal static BaseTypeAttribute GetDataKind(string validatedUri)
         {
             BaseType type = (BaseType)UriBase.GetParameterAsInteger(validatedUri, "BaseType");
-            if (type == BaseType.NumericRollingSeries && new ModelUri(validatedUri).HasParameter("RangeURI"))
-            {
-                type = BaseType.NumericSeries;
-            }
-
             return GetDataKind(type);
         }
         /// <summary>
@@ -691,7 +666,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
             if (type.IsAggregatedCurve())
             {
-                return BaseTypeAttribute.BucketedSeries;
+                return BaseTypeAttribute.AggregatedCurve;
             }
 
             if (type.IsStructure())
@@ -717,7 +692,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 {
                     if (range.Value2 is not null)
                     {
-                        string formulaString = range.HasFormula ? range.Formula : range.Value2;
+                        string formulaString = (string)(range.HasFormula ? range.Formula : range.Value2);
                         // Once more than one group exists, a cell that itself holds a range URI
                         // ends the scan.
                         if (excelUri.Count > 1 && RangeUri.IsRangeUri(((object)range.Value2).ToString().Trim()))

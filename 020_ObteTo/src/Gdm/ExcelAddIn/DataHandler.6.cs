@@ -446,7 +446,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     }
                     else
                     {
-                        baseType = baseModel.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), baseModel.GetParameter("BaseType")) : BaseType.SeriesCollection;
+                        baseType = baseModel.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), baseModel.GetParameter("BaseType")) : BaseType.Collection;
                     }
                     if (!baseType.IsSeries())
                     {

@@ -210,7 +210,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             // others.
                             dataBaseType = mUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), mUri.GetParameter("BaseType")) : BaseType.None;
                         }
-                        else dataBaseType = valUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), valUri.GetParameter("BaseType")) : BaseType.Swap;
+                        else dataBaseType = valUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), valUri.GetParameter("BaseType")) : BaseType.None;
 
                         // Only series base types are saved here; any other curve is skipped
                         // without a comment.
@@ -560,7 +560,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // If a lookup of the URI succeeds with any result type, the save is refused and a
                 // comment is added instead.
                 if (gDatas.Count > 0 && gDatas[0].HasException == false)
-                    if (gDatas[0].ResultType != DataResultType.None)
                     {
                         range.AddCellComment(ResModule.LoadString("IDS_SAVEFAILED"));
                         return;

@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     // as an OLE Automation date.
                                     if(value is double)
                                     {
-                                        getDate.Add(DateTime.FromOADate((double)value));
+                                        getDate.Add(DateTime.FromOADate(Convert.ToDouble(value)));
                                     }
 
                                     else if(Information.IsDate(value))
@@ -432,7 +432,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                                     if (value is double)
                                     {
-                                        getDate.Add(DateTime.FromOADate((double)value));
+                                        getDate.Add(DateTime.FromOADate(Convert.ToDouble(value)));
                                     }
 
                                     else if (Information.IsDate(value))
@@ -577,7 +577,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 {
                     if (genUri.Count > OfficeSettings.BlockCount)
                     {
-                        valGenUri = MyApp.API.ValidateUris(genUri, ValidationCriteriaOption.OpenEndedRelative);
+                        valGenUri = MyApp.API.ValidateUris(genUri, ValidationCriteriaOption.Range);
 
                         var sUri = string.Empty;
 

@@ -55,18 +55,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                         var uri = new RangeUri();
                         uri.SetUri(series[0].RangeUri);
 
-                        if (uri.FrequencyMethod != FrequencyMethod.Timeframe)
-                        {
-                            // A standard frequency is accepted here only with an interval of 30;
-                            // other intervals show a message and stop without writing. Timeframe
-                            // frequencies skip this check.
-                            if (uri.FrequencyMethod == FrequencyMethod.Standard && uri.Interval != 30)
-                            {
-                                TaskDialog.Show(ResModule.LoadResString(245), TaskDialogIcon.ShieldSuccessGreenBar,
-                                                TaskDialogButton.Cancel);
-                                return false;
-                            }
-                        }
                         if (options.DisplayMode == DisplayType.IntradayHalfHourly)
                         {
                             LoadHalfHourlyIntradayData(range, series[0], options, excelUris);
@@ -307,7 +295,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     {
                                         switch (gds.BaseType)
                                         {
-                                            case BaseType.Category:
+                                            case BaseType.Enumeration:
                                                 var cvalue = gds.StringSeries[date1];
                                                 if (!string.IsNullOrEmpty(cvalue))
                                                 {
@@ -617,7 +605,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     {
                                         switch (gds.BaseType)
                                         {
-                                            case BaseType.Category:
+                                            case BaseType.Enumeration:
                                                 string cvalue = gds.StringSeries[date1];
                                                 if (!string.IsNullOrEmpty(cvalue))
                                                 {
@@ -787,7 +775,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     mu = d.ModelUri;
                     switch (d.BaseType)
                     {
-                        case BaseType.Category:
+                        case BaseType.Enumeration:
                             datalength = d.StringSeries.Size;
                             break;
                         case BaseType.Boolean:
@@ -798,19 +786,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                             break;
                         case BaseType.Numeric:
                             datalength = d.NumericSeries.Size;
-                            break;
-                        case BaseType.RealTimeAsDouble:
-                        case BaseType.RealTimeAsString:
-                            datalength = d.NumericVector.Size;
-                            break;
-                        case BaseType.RealTimeAsCategory:
-                            datalength = d.StringVector.Size;
-                            break;
-                        case BaseType.RealTimeAsFlag:
-                            datalength = d.BooleanVector.Size;
-                            break;
-                        case BaseType.RealTimeAsDate:
-                            datalength = d.DateVector.Size;
                             break;
 
                     }

@@ -103,7 +103,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // object, which may be the manager's shared one.
                 if (string.IsNullOrWhiteSpace(options.Name))
                 {
-                    options.Name = MyApp.ExcelApp.GetNewRegionName();
+                    options.Name = MyApp.ExcelApp.GetNewRegionName("R");
                 }
 
                 // With no URIs given, read them from the block at the range. The map is kept so
@@ -263,7 +263,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 var uris = new Dictionary<string, List<ExcelUri>>();
                 var handler = new CallbackHandler(range, null);
                 MyApp.Manager.Callback = new DialogActionEventHandler(handler.Data_OnAction);
-                if (MyApp.Manager.ShowSelectData(new SelectDataOptions(MyApp.ExcelApp.GetNewRegionName())) == DialogResult.OK)
+                if (MyApp.Manager.ShowSelectData(new SelectDataOptions(MyApp.ExcelApp.GetNewRegionName("R"))) == DialogResult.OK)
                 {
                     if (OfficeSettings.ClearBlock)
                     {
@@ -294,7 +294,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // nothing is loaded for them.
                     switch (MyApp.Manager.SelDataOptions.Type)
                     {
-                        case BaseTypeAttribute.Ordered:
+                        case BaseTypeAttribute.Series:
                             hasException = LoadSeriesData(range, uris, MyApp.Manager.SelDataOptions);
                             break;
                         case BaseTypeAttribute.Vector:
@@ -364,7 +364,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         {
                             // Keep the formula of the range cell when it has one, so the original
                             // text can be written back rather than its computed value.
-                            options.OriginalRange = offsetCell.HasFormula ? offsetCell.Formula : refArea;
+                            options.OriginalRange = offsetCell.HasFormula ? (string)offsetCell.Formula : refArea;
                             options.Range = refArea;
                         }
                         else

@@ -41,7 +41,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
 
             string uri = excelUris[normeZa.Tag.ToString()][0].Uri;
-            if (rangeUri.FrequencyMethod != FrequencyMethod.Adjusting && rangeUri.Interval != 30)
+            if (rangeUri.Interval != 30)
             {
                 range.Value2 = uri;
                 range.AddCellComment(ResModule.LoadResString(176));
@@ -121,9 +121,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // clone is queried with DefaultNumeric, and the indexes it returns set the
                     // rows of the grid.
                     RangeUri rangeUriSel = rangeUri.Clone();
-                    rangeUriSel.FrequencyMethod = FrequencyMethod.DefaultNumeric;
+                    rangeUriSel.FrequencyMethod = FrequencyMethod.Default;
                     NormeZa resultNormeZa = null;
-                    if (normeZa.ResultType == Json)
+                    if (normeZa.ResultType == DataResultType.Default)
                     {
                         NormeZas resultNormeZas = MyApp.API.GetNormeZas(new[] { normeZa.ModelUri }, rangeUriSel.GetUri().Trim());
                         resultNormeZa = resultNormeZas[0];
@@ -567,7 +567,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 FindMax(excelUris);
 
                 #region TimeFrequency conversion for new NormeZa
-                RangeUri rangeUriTZ = new RangeUri(rangeUri, RangeKind.DataRange);
+                RangeUri rangeUriTZ = new RangeUri(rangeUri, RangeKind.Series);
                 // An intraday range with no time zone takes the profile time zone of the first
                 // URI. If that profile has none, the URI is left unchanged.
                 if (rangeUriTZ.IsIntraday && !rangeUriTZ.HasTimeZone)
@@ -618,11 +618,11 @@ namespace ObteTo.Gdm.ExcelAddIn
                             // Alias URIs take their parameters from the alias but the address from
                             // the validated URI. When no BaseType is given, an alias defaults to
                             // Scalar and a model URI to Series.
-                            baseType = modelUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), modelUri.GetParameter("BaseType")) : Scalar;
+                            baseType = modelUri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), modelUri.GetParameter("BaseType")) : BaseType.Numeric;
                         }
                         else
                         {
-                            baseType = uri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), uri.GetParameter("BaseType")) : Series;
+                            baseType = uri.HasParameter("BaseType") ? (BaseType)Enum.Parse(typeof(BaseType), uri.GetParameter("BaseType")) : BaseType.NumericSeries;
                         }
 
                         // Only series types are written back. Other base types are skipped

@@ -577,7 +577,6 @@ namespace ObteTo.Gdm.ExcelAddIn
 								// && binds tighter than ||, so the numeric missing-value test is
 								// one alternative among the string and date tests.
 								if ((data.BaseType == BaseType.Numeric || data.BaseType == BaseType.NumericVector ||
-									 data.BaseType == BaseType.NumericAndBlanks || data.BaseType == BaseType.NumericVectorAndBlanks ||
 									 data.BaseType == BaseType.Numeric || data.BaseType == BaseType.Numeric) &&
 									Convert.ToDouble(olsDatas.GetValue(i)).IsMissing() ||
 									(data.BaseType == BaseType.String && olsDatas.GetValue(i).ToString() == string.Empty) ||
@@ -595,8 +594,6 @@ namespace ObteTo.Gdm.ExcelAddIn
 							var olsDatas = GetTimeSeriesData(tempGds[0]);
 							if ((tempGds[0].BaseType == BaseType.Numeric ||
 								 tempGds[0].BaseType == BaseType.NumericVector ||
-								 tempGds[0].BaseType == BaseType.NumericAndBlanks ||
-								 tempGds[0].BaseType == BaseType.NumericVectorAndBlanks ||
 								 tempGds[0].BaseType == BaseType.Numeric ||
 								 tempGds[0].BaseType == BaseType.Numeric) &&
 								Convert.ToDouble(olsDatas.GetValue(i)).IsMissing() ||
@@ -1077,9 +1074,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						_DateSeriesIndexes.Add(normeZas.IndexOf(normeZa) + 1);
 					}
 					else if (normeZa.BaseType == BaseType.Numeric ||
-							 normeZa.BaseType == BaseType.NumericAndBlanks ||
-							 normeZa.BaseType == BaseType.NumericVector ||
-							 normeZa.BaseType == BaseType.NumericVectorAndBlanks)
+							 normeZa.BaseType == BaseType.NumericVector)
 					{
 						_NumericSeriesIndexes.Add(normeZas.IndexOf(normeZa) + 1);
 					}
@@ -1104,8 +1099,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 									 data.GetValue(start1).ToString() == string.Empty ||
 									 Convert.ToDouble(data.GetValue(start1)).IsMissing()))
 									output[j, counter] = options.ReplaceValue;
-								else if ((normeZa.BaseType == BaseType.NumericVector ||
-										  normeZa.BaseType == BaseType.NumericVectorAndBlanks) &&
+								else if ((normeZa.BaseType == BaseType.NumericVector ) &&
 										 normeZa.NumericVector.Data[start1].IsMissing())
 									output[j, counter] = options.ReplaceValue;
 								else if ((normeZa.BaseType == BaseType.DateTime &&
@@ -1213,7 +1207,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			// The daylight time output is skipped so we will have an array of 24 columns, plus the indexes
 			var uri = new RangeUri();
 			uri.SetUri(normeZa.RangeUri);
-			if (uri.FrequencyMethod != FrequencyMethod.IntervalAndRepeat)
+			if (uri.FrequencyMethod != FrequencyMethod.Hourly)
 				return new object[,] { { ResModule.LoadResString(176) } };
 			try
 			{
@@ -1283,7 +1277,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					//In order to show only one row for each day we need to get the indexes rangeUri using the frequencyMethod as Daily
 					switch (normeZa.ResultType)
 					{
-						case DataResultType.Series:
+						case DataResultType.Default:
 							targetData = MyApp.API.GetNormeZas(new [] { normeZa.ModelUri }, rUri.GetUri())[0];
 							break;
 						case DataResultType.Formula:
@@ -1354,7 +1348,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					var current = indexesList[start, 0];
 					var daylightTime = tz.GetDaylightChanges(indexesList[start, 0].Year);
 					_NumericSeriesIndexes = new Int32Collection();
-					if (normeZa.BaseType == BaseType.Numeric || normeZa.BaseType == BaseType.NumericAndBlanks)
+					if (normeZa.BaseType == BaseType.Numeric)
 						_NumericSeriesIndexes.Add(indexesAry.Length);
 					while (start != end && start >= 0) 
 					{

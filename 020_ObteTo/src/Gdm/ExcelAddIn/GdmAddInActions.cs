@@ -132,7 +132,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         if (range != null) MyApp.Manager.ShowCreateModel(range);
                                     }
                                     else
-                                        ErrorDialog.Show(GenericError.PolicyPermissionDenied, TaskDialogIcon.None);
+                                        ErrorDialog.Show(GenericError.AccessDenied, TaskDialogIcon.None);
 
                                 }
                                 break;
@@ -142,7 +142,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     if (action.Equals("Array"))
                                     {
-                                        if (range.HasArray && range.HasFormula)
+                                        if ((bool)range.HasArray && range.HasFormula)
                                             _IsArray = true;
                                         else
                                             return;
@@ -316,7 +316,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                           DisplayMode =
                                                               DisplayType.Vertical,
                                                           Type =
-                                                              BaseTypeAttribute.Any,
+                                                              BaseTypeAttribute.None,
                                                           Name =
                                                               MyApp.ExcelApp.
                                                               GetRegionName(),
@@ -342,7 +342,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 break;
                             case "Generate Preferences":
                                 // create excel preferences based on the selection
-                                if (range != null && !range.HasArray)
+                                if (range != null && !(bool)range.HasArray)
                                 {
                                     // Preferences are read from and written to the top-left cell
                                     // only. An existing value is overwritten only after the user
@@ -363,7 +363,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                           TaskDialogButton.Yes)))
                                         range.Value2 = frmPreferences.Preferences;
                                 }
-                                else if (range != null && range.HasArray)
+                                else if (range != null && (bool)range.HasArray)
                                     TaskDialog.Show(ResModule.LoadResString(216), TaskDialogIcon.Question);
                                 break;
                         }
@@ -726,7 +726,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // For an array formula only its first cell is used, so each array adds one entry
                 // at most. A second cell of the same array produces the same key, and Add then
                 // throws.
-                foreach (var formulaRange in normalFormulas.Select(formula => (formula.HasArray ? formula.CurrentArray.Resize[1, 1] : formula.Resize[1, 1])))
+                foreach (var formulaRange in normalFormulas.Select(formula => ((bool)formula.HasArray ? formula.CurrentArray.Resize[1, 1] : formula.Resize[1, 1])))
                 {
                     Range subrange = formulaRange;
                     var info = ExcelHandler.GetRegionInfo(ref subrange, mode);
@@ -760,7 +760,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             normalFormulas.Add(formula);
                     }
 
-                    foreach (var formulaRange in normalFormulas.Select(formula => ( formula.HasArray ? formula.CurrentArray.Resize[1,1] : formula.Resize[1, 1])))
+                    foreach (var formulaRange in normalFormulas.Select(formula => ( (bool)formula.HasArray ? formula.CurrentArray.Resize[1,1] : formula.Resize[1, 1])))
                     {
                         Range subrange = formulaRange;
                         var info = ExcelHandler.GetRegionInfo(ref subrange, mode);

@@ -132,7 +132,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
             // Load 32x32 images for top level commands
             GlobalResources.AddGlbResImages(imageList2, new int[] {
-                902, 915, 834, 1203, 804, 532}, ImageSize.Medium);
+                902, 915, 834, 1203, 804, 532}, ImageSize.Large);
 
             Logger.Add(LoggingLevel.Verbose, "Initializing office components");
             MyApp.IdeExcel.Components = components;
@@ -480,7 +480,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             if (!MyApp.Connected)
                 MyApp.Connect();
             else
-                MyApp.Disconnect();
+                MyApp.Disconnect(false);
             RefreshButtonState(); // Connect is always enabled. Only other actions require active server instance
         }
 

@@ -183,7 +183,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					
 					// Partial matching with properties means a returned query may extend a model
 					// URI, hence the starts-with test below.
-					StringCollection queries = MyApp.API.ValidateUris(models.GetUris(), ValidationCriteriaOption.IgnoreModelStatus | ValidationCriteriaOption.ReturnPartialMatch | ValidationCriteriaOption.IncludeProperties);
+					StringCollection queries = MyApp.API.ValidateUris(models.GetUris(), ValidationCriteriaOption.Partial);
 					
 					// All URIs are kept apart from the models list, so data is saved for every
 					// period, including models the server already holds.
@@ -210,11 +210,11 @@ namespace ObteTo.Gdm.ExcelAddIn
 					{
 						// The cell at the date row is the anchor: profile names lie to its right
 						// and period rows below it.
-						result = SaveNormeZa(profileNames, allUris, range.Offset[dateIndex, 0], exposureDate, new TemplateProperties(distinctProperties.GetProperties(BaseTypeAttribute.IsScalar)));
+						result = SaveNormeZa(profileNames, allUris, range.Offset[dateIndex, 0], exposureDate, new TemplateProperties(distinctProperties.GetProperties(BaseTypeAttribute.Primitive)));
 					}
 					if (result == true)
 					{
-						TaskDialog.Show("Save Data", ResModule.LoadResString(254), TaskDialogIcon.TickOff, TaskDialogButton.Ok);
+						TaskDialog.Show("Save Data", ResModule.LoadResString(254), TaskDialogIcon.ShieldSuccessGreenBar, TaskDialogButton.Ok);
 					}
 					else
 					{
@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			{
 				foreach (TemplateProperty profile in profiles)
 				{
-					if (profile.BaseType == BaseType.NumericSeries || profile.BaseType == BaseType.IntegerSeries)
+					if (profile.BaseType == BaseType.NumericSeries)
 					{
 						ModelUri uri = new ModelUri(uris[j]);
 						Int32 index = profileNames.IndexOf(profile.Name);
@@ -279,7 +279,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			NumericSeries series = new NumericSeries();
 			double[] values = new double[1];
 			// Start and end are the same day, giving a single daily point on the exposure date.
-			RangeUri rangeUri = new RangeUri(FrequencyMethod.Daily, ScaleMethod.Custom, dateIndex, dateIndex);
+			RangeUri rangeUri = new RangeUri(FrequencyMethod.Daily, ScaleMethod.Default, dateIndex, dateIndex);
 			series.RangeUri = rangeUri.GetUri();
 			// Empty or non-numeric cells are stored as NaN so every profile still gets one point.
 			if (value == null || value.IsNumeric() == false)

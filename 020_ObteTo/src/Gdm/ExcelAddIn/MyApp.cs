@@ -41,8 +41,8 @@ namespace ObteTo.Gdm.ExcelAddIn
 		{
 			SettingsManager.Initialize(new CustomSettings
 			{
-				VisualTheme = VisualTheme.Office2016,
-				ColorScheme = ColorScheme.Colorful,
+				VisualTheme = VisualTheme.Colorful,
+				ColorScheme = ColorScheme.Automatic,
 				Key = "Xla",
 				Xml = ResModule.LoadResData("XLAddIn")
 			});

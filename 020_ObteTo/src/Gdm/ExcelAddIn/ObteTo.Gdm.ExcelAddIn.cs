@@ -826,7 +826,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                 var max = uris.First().Max;
                 // Tick frequency keeps the bare default range with no dates appended; other
                 // frequencies get explicit from and to dates.
-                if (freq != FrequencyMethod.Tick)
                 {
                     switch (freq)
                     {

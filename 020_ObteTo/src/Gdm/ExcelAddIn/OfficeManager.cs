@@ -360,7 +360,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// </summary>
         public TriState ShowSaveReason(ref String reason)
         {
-            ReasonDialogResult result = Types.ShowSaveDialog(new ReasonDialogInfo("Data has changed in the current range."), ReasonCategory.AdhocSectionAction);
+            ReasonDialogResult result = Types.ShowSaveDialog(new ReasonDialogInfo("Data has changed in the current range."), ReasonCategory.Data);
             if (result.ButtonId != 8192)
             {
                 return TriState.False;
@@ -442,7 +442,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             // See if user has permission to all it tried to access
             if (unauthorized.Count > 0)
             {
-                ErrorDialog.Show(GenericError.NoPermissionForUris, unauthorized.ToString(Environment.NewLine));
+                ErrorDialog.Show(GenericError.AccessDenied, unauthorized.ToString(Environment.NewLine));
             }
 
             return validUris;
@@ -672,12 +672,12 @@ namespace ObteTo.Gdm.ExcelAddIn
             var rng = new RangeUri { Uri = range };
             try
             {
-                if (type != BaseTypeAttribute.HistorySeries)
+                if (type != BaseTypeAttribute.Curve)
                 {
                     // Open-ended and event-frequency ranges need a concrete span or frequency
                     // before the request. Larger requests take it from the validated range URIs;
                     // smaller ones ask the server to rescale.
-                    if (rng.IsOpenEnded || rng.FrequencyMethod == FrequencyMethod.Event)
+                    if (rng.IsOpenEnded)
                     {
                         // Open-ended Request
                         if (uris.Count > OfficeSettings.BlockCount)
@@ -718,16 +718,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     rng.FromDate = minRangeStart;
                                     rng.ToDate = maxRangeEnd;
                                 }
-
-                                if (rng.FrequencyMethod == FrequencyMethod.Event)
-                                {
-                                    var vUri = new RangeUri();
-                                    // Assumes ValidatedUris holds at least one range URI. An empty
-                                    // list makes this index throw, and the outer catch then
-                                    // returns false.
-                                    vUri.Uri = valUris[0];
-                                    rng.FrequencyMethod = vUri.FrequencyMethod;
-                                }
                             }
                             else
                             {
@@ -736,12 +726,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 if (rng.IsOpenEnded)
                                 {
                                     rng.Uri = valUris[0];
-                                }
-                                else if (rng.FrequencyMethod == FrequencyMethod.Event)
-                                {
-                                    var vUri = new RangeUri();
-                                    vUri.Uri = valUris[0];
-                                    rng.FrequencyMethod = vUri.FrequencyMethod;
                                 }
                             }
 
@@ -769,7 +753,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 switch (type)
                 {
-                    case BaseTypeAttribute.Values:
+                    case BaseTypeAttribute.Series:
                         // check for last numbers and block count
                         var rangeRange = rng.IsRelative && ((rng.OriginalFrom != null && rng.OriginalFrom.StartsWith("L")) || (rng.OriginalTo != null && rng.OriginalTo.StartsWith("L")));
                         if (rangeRange)
@@ -942,7 +926,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         break;
 
-                    case BaseTypeAttribute.Properties:
+                    case BaseTypeAttribute.Profile:
                         offset = 0;
                         uriList = new List<String[]>();
                         allUris = new StringCollection();
@@ -1012,7 +996,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         break;
 
-                    case BaseTypeAttribute.HistorySeries:
+                    case BaseTypeAttribute.Curve:
                         rangeRange = rng.IsRelative && ((rng.OriginalFrom != null && rng.OriginalFrom.StartsWith("L")) || (rng.OriginalTo != null && rng.OriginalTo.StartsWith("L")));
                         // History series with both a from and a to date are also fetched per
                         // curve. Fixed-date ranges are switched to Relative frequency here.
@@ -1021,10 +1005,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                             uris = new StringCollection(UriBase.GetUris(tmpUris, 3, 3, true));
                             uris.RemoveDuplicates();
                             tmpUris = uris.Clone();
-                            if (!rangeRange)
-                            {
-                                rng.FrequencyMethod = FrequencyMethod.Relative;
-                            }
                             _SelUris = new StringCollection();
                         }
 
@@ -1150,7 +1130,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         break;
 
-                    case BaseTypeAttribute.Range:
+                    case BaseTypeAttribute.Vector:
 
                         offset = 0;
                         uriList = new List<String[]>();
@@ -1654,7 +1634,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
             if (validIds.Count == 0)
             {
-                ErrorDialog.Show(GenericError.NoPermissionForUri, uris.Join(Environment.NewLine));
+                ErrorDialog.Show(GenericError.AccessDenied, uris.Join(Environment.NewLine));
             }
 
             return validIds.Count == 0;
@@ -1770,8 +1750,8 @@ namespace ObteTo.Gdm.ExcelAddIn
             }
 
             PropertyItems items = new PropertyItems();
-            items.Add(new PropertyItem("Simple", BaseType.Picker, ResModule.LoadResString(201).ToUnescaped()));
-            items.Add(new PropertyItem("Standard", BaseType.Picker, ResModule.LoadResString(202).ToUnescaped()) {Id = -1});
+            items.Add(new PropertyItem("Simple", BaseType.String, UriBase.Unescape(ResModule.LoadResString(201))));
+            items.Add(new PropertyItem("Standard", BaseType.String, UriBase.Unescape(ResModule.LoadResString(202))) {Id = -1});
 
             PropertyItems defaultItems = items;
             _HeaderFormats = CommonDialogs.GetHeaderFormats("Settings.HeaderFormats", new string[] { "Settings.Xla.HeaderFormats", "Settings.XLAddIn.HeaderFormats" }, defaultItems).AsReadOnly();
@@ -2122,7 +2102,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             // the selected URI unchanged.
             if (e.Testing)
             {
-                e.UpdateUri = e.ServerUri.Clone(ServerCloneOption.All);
+                e.UpdateUri = e.ServerUri.Clone(ServerCloneOption.None);
                 e.UpdateUri.ClientName = ClientName;
                 e.UpdateUri.ClientVersion = ClientVersion;
                 e.Update = true;
@@ -2138,7 +2118,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 {
                     // After an expired password has been changed in the dialog, the new password
                     // replaces the old one before connecting.
-                    if (opts.HasFlag(LoginOption.HasExpiredPassword))
+                    if (opts.HasFlag(LoginOption.PasswordExpires))
                     {
                         if (e.Update)
                         {
@@ -2166,11 +2146,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 }
                 else
                 {
-                    if (opts.HasFlag(LoginOption.AllowImpersonation))
-                    {
-                        TaskDialog.Show(ResModule.LoadResString(209));
-                    }
-                    else if (opts.HasFlag(LoginOption.HasExpiredPassword))
+                    if (opts.HasFlag(LoginOption.PasswordExpires))
                     {
                         TaskDialog.Show(ResModule.LoadResString(116));
                     }

@@ -275,7 +275,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 		private void LoadCalendars(CalendarBaseType type) {
 			this.checkAllItems.Checked = false;
 			this.lvTypes.Items.Clear();
-			this.chkIncludeNames.Enabled = type != CalendarBaseType.HourHoliday;
+			this.chkIncludeNames.Enabled = type != CalendarBaseType.Rollover;
 
 			foreach (API.CalendarType tp in _Manager.Types.CalendarTypes.GetCalendarTypes(type)) {
 				var item = new ListViewItem{ImageIndex = 0, Text = $"{tp.Name}"};
@@ -300,9 +300,9 @@ namespace ObteTo.Gdm.ExcelAddIn {
 			if (this._Uris[0].Contains("IncludeNames")) {
 				chkIncludeNames.Checked = true;
 			}
-			var u = new RangeUri(this._Uris[0], RangeKind.Calendar);
+			var u = new RangeUri(this._Uris[0], RangeKind.Series);
 			var c = CalendarInfo.GetCalendar(u.Frequency);
-			if (c.BaseType == CalendarBaseType.HourHoliday) {
+			if (c.BaseType == CalendarBaseType.Rollover) {
 				// Checking this raises CheckedChanged, which reloads the list for rollover types
 				// before the flag below is set. The nested pass finds the radio already checked,
 				// so it does not recurse again.
@@ -318,7 +318,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 		}
 
 		private void rdRollover_CheckedChanged(object sender, EventArgs e) {
-			LoadCalendars(this.rdHoliday.Checked ? CalendarBaseType.Holiday : CalendarBaseType.HourHoliday);
+			LoadCalendars(this.rdHoliday.Checked ? CalendarBaseType.Holiday : CalendarBaseType.Rollover);
 		}
 
 		private void checkBox1_CheckedChanged(object sender, EventArgs e) {
@@ -336,7 +336,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
 		private void lvTypes_KeyUp(object sender, KeyEventArgs e) {
 			if (e.KeyCode != Keys.F5) return;
-			_Manager.Types.ResetTypes(MetaType.CalendarType);
+			_Manager.Types.ResetTypes(MetaType.CalendarTypes);
 			// The handler ignores its arguments and reloads whichever list the radio buttons
 			// select.
 			rdRollover_CheckedChanged(null, null);

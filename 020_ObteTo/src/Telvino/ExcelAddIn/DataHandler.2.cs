@@ -103,7 +103,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     string[,] colIds;
                     // ColumnsByDataTopRows puts one curve per column, with the index labels
                     // running down the first column. The else branch is the transposed layout.
-                    if (options.DisplayMode == SelectDataOptions.DataPlacement.ColumnsByDataTopRows)
+                    if (options.DisplayMode == DisplayType.Columns)
                     {
                         // Get row ids in required format
                         if (rows != null && rows.Count > 0)
@@ -539,7 +539,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     StringCollection rows = transformed.RowNames;
                     StringCollection cols = transformed.ColumnNames;
 
-                    if (options.DisplayMode == SelectDataOptions.DataPlacement.ColumnsByDataTopRows)
+                    if (options.DisplayMode == DisplayType.Columns)
                     {
                         // Get row dates in required format
                         if (rows != null && rows.Count > 0)

@@ -369,10 +369,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                         date = tempDate.Date;
                         break;
 
-                    case FrequencyMethod.MonthlyHourly:
-                        result = indexes.Any(idx => idx.Date == tempDate.Date && idx.Hour == tempDate.Hour);
-                        break;
-
                     case FrequencyMethod.Hourly:
                         result = indexes.Any(idx => idx.Date == tempDate.Date && idx.Hour == tempDate.Hour);
                         break;
@@ -404,7 +400,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// <param name="rangeUri">The range URI.</param>
         /// <param name="timezone">The timezone.</param>
         /// <returns>The range uri.</returns>
-        public static RangeUri AppendTimezone(RangeUri rangeUri, int timezone)
+        public static RangeUri AppendTimezone(this RangeUri rangeUri, int timezone)
         {
             string timeZone = string.Empty;
             if (timezone == 0 || rangeUri.HasParameter("TZ"))
@@ -431,7 +427,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         /// <param name="rangeUri">The range uri.</param>
         /// <param name="timezone">The timezone.</param>
         /// <returns>The range uri.</returns>
-        public static RangeUri AppendTimezone(string rangeUri, int timezone)
+        public static RangeUri AppendTimezone(this string rangeUri, int timezone)
         {
             RangeUri uri = new RangeUri();
             uri.SetUri(rangeUri);
@@ -517,7 +513,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 foreach (string uri in selCalendars)
                 {
-                    RangeUri ruri = new RangeUri(uri, RangeKind.GridTable);
+                    RangeUri ruri = new RangeUri(uri, RangeKind.Series);
                     if (!ruri.HasFromDate)
                     {
                         ruri.FromDate = DateTime.Now;
@@ -677,7 +673,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 if (selCalendars.Any())
                 {
-                    RangeUri ruri = new RangeUri(selCalendars[0], RangeKind.GridTable);
+                    RangeUri ruri = new RangeUri(selCalendars[0], RangeKind.Series);
                     if (!ruri.HasFromDate)
                     {
                         ruri.FromDate = DateTime.Now;

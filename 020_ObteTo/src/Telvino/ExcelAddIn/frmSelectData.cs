@@ -282,7 +282,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 profiles.SetValue(item.Name, i);
                             }
 
-                            if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.SCALAR))
+                            if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.Primitive))
                             {
                                 // Version Default: "$" is passed as the version for vectors and
                                 // scalars, and "#" for the other kinds.
@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     }
                                 }
                             }
-                            else if (_BaseType == BaseTypeAttribute.PROFORMA)
+                            else if (_BaseType == BaseTypeAttribute.Template)
                             {
                                 var strUris = new StringCollection(this.dataSelectionView1.GetAllSelUris(profiles, "#", _BaseType));
                                 foreach (var uri in strUris)
@@ -388,7 +388,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         // Formulas are appended after the dated copy filter, so they are not
                         // checked against the listed URIs.
-                        if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.SCALAR))
+                        if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.Primitive))
                         {
                             tempUris.AddRange(this.dataSelectionView1.GetSelFormulas());
                         }
@@ -502,7 +502,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         TemplateCode = options.TemplateCode,
                                         OnlyModels = true
                                     });
-                                    searchCriteria.Kind = SearchKind.MODEL;
+                                    searchCriteria.Kind = SearchKind.Models;
                                     _Manager.SelSearchCriteria = searchCriteria;
                                 }
 
@@ -523,7 +523,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         var uris = this.dataSelectionView1.GetAllSelProfileUris().Select(p => p).ToArray();
                                         foreach (ListViewItem property in this.chkProperties.CheckedItems)
                                         {
-                                            tempUris.AddRange(uris.Like(string.Format("model://*/*/{0}", property.Name), true).EndingWith(property.Name, true));
+                                            tempUris.AddRange(uris.Like(string.Format("model://*/*/{0}", property.Name), true).EndingWith(u => u, property.Name, true));
                                         }
                                         break;
                                 }
@@ -664,9 +664,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // For structure data the label depends on the selected item. Option items
                         // show "Version:", structure and option anchor items show "Ondate:", and
                         // anything else keeps the current text.
-                        this.lblVersion.Text = (this._BaseType == BaseTypeAttribute.PROFORMA) ?
-                            ((type == BaseType.PROFORMA_OPTION) ? "Version:" :
-                            ((type == BaseType.PROFORMA_STRUCTURE) || (type == BaseType.PROFORMA_OPTION_ANCHOR))
+                        this.lblVersion.Text = (this._BaseType == BaseTypeAttribute.Template) ?
+                            ((type == BaseType.Option) ? "Version:" :
+                            (type == BaseType.Structure)
                             ? "Ondate:" : this.lblVersion.Text) : this.lblVersion.Text;
                         this.SyncRange();
 
@@ -686,7 +686,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         else if (this._BaseType == BaseTypeAttribute.Curve)
                         {
                             profileNames.AddRange(this.dataSelectionView1.GetAllSelProfileNames(new BaseType[] {
-                                BaseType.CURVE_CASCADE, BaseType.CURVE_SPREAD 
+                                BaseType.Curve
                             }));
                         }
                         SyncCheckList(this.chkProfiles, profileNames, (this.cmbProfileMethod.SelectedIndex == 1));
@@ -724,7 +724,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         if (_ShowDatedCopies && ((_BaseType == BaseTypeAttribute.Curve)
                             || (_BaseType == BaseTypeAttribute.Matrix)
                             || (_BaseType == BaseTypeAttribute.AggregatedCurve)
-                            || (_BaseType == BaseTypeAttribute.PROFORMA)))
+                            || (_BaseType == BaseTypeAttribute.Template)))
                         {
                             ShowDatedCopies();
 
@@ -1026,7 +1026,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
             IEnumerable<PropertyItem> fetchedProperties;
             fetchedProperties = propKind == PropertyKind.ProfileProperties
-                ? Globals.GetStockProperties(OriginKind.PROFILE, null)
+                ? Globals.GetStockProperties(OriginKind.Profile, null)
                 : PropertyHandler.GetAttributes(propKind);
             var attrProperties = fetchedProperties.ToArray();
 
@@ -1275,7 +1275,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 || (_BaseType == BaseTypeAttribute.Curve)
                 || (_BaseType == BaseTypeAttribute.Matrix)
                 || (_BaseType == BaseTypeAttribute.AggregatedCurve)
-                || (_BaseType == BaseTypeAttribute.PROFORMA)))
+                || (_BaseType == BaseTypeAttribute.Template)))
             {
                 this.chkDatedCopies.Enabled = (this.chkDatedCpsMethod.SelectedIndex == 2);
                 this.chkDatedCpsMethod.Enabled = true;
@@ -1418,7 +1418,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             {
                 this._TemplateCode = template.Code;
                 this._IsTemplate = true;
-                collProps = _Manager.Types.Templates.GetProperties(template.Id, BaseType.COLLECTION);
+                collProps = _Manager.Types.Templates.GetProperties(template.Id, BaseType.Collection);
             }
             else
             {
@@ -1550,7 +1550,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     case PropertyKind.ModelCollection:
                         this.dataSelectionView1.AllowSelectTemplates = true;
                         this.dataSelectionView1.SearchOptions = OfficeSettings.SearchOptions;
-                        this.dataSelectionView1.SearchBy = SearchKind.ALL;
+                        this.dataSelectionView1.SearchBy = SearchKind.All;
 
                         if (this._PropKind == PropertyKind.ModelScalar)
                         {
@@ -1567,7 +1567,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     case PropertyKind.ProfileAttributes:
                         this.dataSelectionView1.AllowSelectTemplates = false;
                         this.dataSelectionView1.SearchOptions = OfficeSettings.SearchOptions;
-                        this.dataSelectionView1.SearchBy = SearchKind.ALL;
+                        this.dataSelectionView1.SearchBy = SearchKind.All;
 
                         var profileNames = new StringCollection(this.dataSelectionView1.GetAllSelProfileNames(BaseTypeAttribute.Profile));
                         SyncCheckList(this.chkProperties, profileNames, this.cmbProfileProp.SelectedIndex == 0);
@@ -1585,14 +1585,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                         break;
                     case PropertyKind.ModelEvents:
                         this.dataSelectionView1.AllowSelectTemplates = false;
-                        this.dataSelectionView1.SearchOptions = SearchOption.EventDefinitions | SearchOption.AllNames | SearchOption.StartingWith;
-                        this.dataSelectionView1.SearchBy = SearchKind.EVENT;
+                        this.dataSelectionView1.SearchBy = SearchKind.Events;
                         break;
                     case PropertyKind.ModelIdentities:
                     case PropertyKind.ModelAttributes:
                         this.dataSelectionView1.AllowSelectTemplates = false;
                         this.dataSelectionView1.SearchOptions = OfficeSettings.SearchOptions;
-                        this.dataSelectionView1.SearchBy = SearchKind.ALL;
+                        this.dataSelectionView1.SearchBy = SearchKind.All;
                         if (this._PropKind == PropertyKind.ModelAttributes)
                         {
                             SyncProfileProperties(this._PropKind);
@@ -1740,7 +1739,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             rUri = new RangeUri(range, RangeKind.Vector);
                             break;
                         case 1:
-                            rUri = new RangeUri(range, RangeKind.VERSIONS);
+                            rUri = new RangeUri(range, RangeKind.Series);
                             break;
                         case 2:
                             rUri = new RangeUri(range);
@@ -1795,20 +1794,20 @@ namespace ObteTo.Gdm.ExcelAddIn
                     ClearStatusText();
                     this.dataSelectionView1.AllowFormulas = true;
                     this.dataSelectionView1.AllowConversions = true;
-                    this.dataSelectionView1.FormulaType = BaseType.VECTOR;
+                    this.dataSelectionView1.FormulaType = BaseType.NumericVector;
                     break;
                 }
                 case 2:
                 {
                     this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.Size48);
-                    this._BaseType = BaseTypeAttribute.SCALAR;
+                    this._BaseType = BaseTypeAttribute.Primitive;
                     lblDataInfo.Text = ResModule.LoadResString(117);
                     lblProfile1.Text = "Profile:";
                     lblVersion.Text = "Version:";
                     ClearStatusText();
                     this.dataSelectionView1.AllowFormulas = true;
                     this.dataSelectionView1.AllowConversions = false;
-                    this.dataSelectionView1.FormulaType = BaseType.SCALAR;
+                    this.dataSelectionView1.FormulaType = BaseType.Numeric;
                     break;
                 }
                 case 3:
@@ -1853,7 +1852,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case 6:
                 {
                     this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.Size48);
-                    this._BaseType = BaseTypeAttribute.PROFORMA;
+                    this._BaseType = BaseTypeAttribute.Template;
                     lblDataInfo.Text = ResModule.LoadResString(117);
                     lblProfile1.Text = "Profile:";
                     lblVersion.Text = "Version:";
@@ -2284,7 +2283,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case BaseTypeAttribute.Vector:
                     this.cmbDataKind.SelectedIndex = 0;
                     break;
-                case BaseTypeAttribute.SCALAR:
+                case BaseTypeAttribute.Primitive:
                     this.cmbDataKind.SelectedIndex = 1;
                     break;
                 case BaseTypeAttribute.Curve:
@@ -2299,7 +2298,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         this.cmbDataKind.SelectedIndex = 4;
                     }
                     break;
-                case BaseTypeAttribute.PROFORMA:
+                case BaseTypeAttribute.Template:
                     if (this.cmbDataKind.Items.Count > 4)
                     {
                         this.cmbDataKind.SelectedIndex = 5;
@@ -2328,7 +2327,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             switch (_ViewMode)
             {
                 case 0:
-                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.SCALAR || _BaseType == BaseTypeAttribute.PROFORMA || _BaseType == BaseTypeAttribute.Curve)
+                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.Primitive || _BaseType == BaseTypeAttribute.Template || _BaseType == BaseTypeAttribute.Curve)
                     {
                         child = category.AddChildItem(PropertyItemType.PropertyItemString, "Range",
                             (string.IsNullOrEmpty(options.Range) 
@@ -2397,7 +2396,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     spin.Min = -1;
                     child.Tag = "precision";
 
-                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.SCALAR || _BaseType == BaseTypeAttribute.Curve || _BaseType == BaseTypeAttribute.AggregatedCurve || _BaseType == BaseTypeAttribute.PROFORMA)
+                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.Primitive || _BaseType == BaseTypeAttribute.Curve || _BaseType == BaseTypeAttribute.AggregatedCurve || _BaseType == BaseTypeAttribute.Template)
                     {
                         child = category.AddChildItem(PropertyItemType.PropertyItemEnum, "Display mode", (int)options.DisplayMode);
                             child.Constraints.Add("Vertical", 0);
