@@ -24,6 +24,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Curve = ObteTo.Gcb.API.Curve;
 using Curves = ObteTo.Gcb.API.Curves;
+using IdeAppExt = ObteTo.Gcb.Extensibility.IdeAppExt;
+using IdeAppManager = ObteTo.Gcb.Extensibility.IdeAppManager;
 
 
 namespace ObteTo.Gcb.ExcelAddIn

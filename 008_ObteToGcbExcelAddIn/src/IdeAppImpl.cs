@@ -11,6 +11,7 @@ using ObteTo.Gcb.Extensibility;
 using ObteTo.Gdm.Core;
 using Ixbetia.WinACL;
 using Curve = ObteTo.Gcb.API.Curve;
+using IdeAppExt = ObteTo.Gcb.Extensibility.IdeAppExt;
 
 namespace ObteTo.Gcb.ExcelAddIn
 {

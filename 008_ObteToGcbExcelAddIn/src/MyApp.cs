@@ -137,7 +137,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 
 		public static PolicyControl PolicyControl => IdeApp.PolicyControl;
 
-		public static IManagedDataActions ManagedAPI => IdeApp.ManagedAPI;
+		public static IManagedActions ManagedAPI => IdeApp.ManagedAPI;
 
 		public static TransformManager Transforms => IdeApp.Transforms;
 

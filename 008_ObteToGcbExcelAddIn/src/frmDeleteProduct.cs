@@ -210,7 +210,7 @@ internal partial class frmDeleteProduct : Form
             // directly in the dialog are used.
             if (cri is not null)
             {
-                res = _Manager.GcbAPI.GetProducts(cri.Source, cri).Products.ToProductInfos();
+                res = _Manager.GcbAPI.GetProducts(cri.Source, cri, 1, int.MaxValue).Products.ToProductInfos();
             } //if
             else
             {
@@ -519,17 +519,17 @@ internal partial class frmDeleteProduct : Form
         rptDelEntity.Columns.Add(1, "Check", IconUnchecked, "Check/uncheck", ReportColumnOption.FixedSize | ReportColumnOption.IconOnly);
         // Hidden columns can be shown again through the column chooser on a right-click on the
         // header.
-        rptDelEntity.Columns.Add(2, "Source", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn).Visible = false;
-        rptDelEntity.Columns.Add(3, "Category", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn);
-        rptDelEntity.Columns.Add(4, "Code", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn);
-        rptDelEntity.Columns.Add(5, "Name", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn);
-        rptDelEntity.Columns.Add(6, "Commodity", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn);
-        rptDelEntity.Columns.Add(7, "MarketBasis", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn);
-        rptDelEntity.Columns.Add(8, "Product", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn);
-        rptDelEntity.Columns.Add(9, "Supplier", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn).Visible = false;
-        rptDelEntity.Columns.Add(10, "Currency", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn).Visible = false;
-        rptDelEntity.Columns.Add(11, "Units", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn).Visible = false;
-        rptDelEntity.Columns.Add(12, "DefaultProfile", 100, ReportColumnOption.NoEditable | ReportColumnOption.NoFiltering | ReportColumnOption.NoSortable | ReportColumnOption.TreeColumn).Visible = false;
+        rptDelEntity.Columns.Add(2, "Source", 100, ReportColumnOption.TreeColumn).Visible = false;
+        rptDelEntity.Columns.Add(3, "Category", 100, ReportColumnOption.TreeColumn);
+        rptDelEntity.Columns.Add(4, "Code", 100, ReportColumnOption.TreeColumn);
+        rptDelEntity.Columns.Add(5, "Name", 100, ReportColumnOption.TreeColumn);
+        rptDelEntity.Columns.Add(6, "Commodity", 100, ReportColumnOption.TreeColumn);
+        rptDelEntity.Columns.Add(7, "MarketBasis", 100, ReportColumnOption.TreeColumn);
+        rptDelEntity.Columns.Add(8, "Product", 100, ReportColumnOption.TreeColumn);
+        rptDelEntity.Columns.Add(9, "Supplier", 100, ReportColumnOption.TreeColumn).Visible = false;
+        rptDelEntity.Columns.Add(10, "Currency", 100, ReportColumnOption.TreeColumn).Visible = false;
+        rptDelEntity.Columns.Add(11, "Units", 100, ReportColumnOption.TreeColumn).Visible = false;
+        rptDelEntity.Columns.Add(12, "DefaultProfile", 100, ReportColumnOption.TreeColumn).Visible = false;
 
         ResumeLayout();
         // This runs after the columns exist, so each record's items line up with a defined column.

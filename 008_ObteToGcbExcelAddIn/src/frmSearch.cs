@@ -106,8 +106,8 @@ namespace ObteTo.Gcb.ExcelAddIn
             rptSearch.Columns.DeleteAll();
             // Column order fixes item indexes: index 1 is the check column that rec[1] and
             // ItemIndex == 1 refer to everywhere. Records must add their items in the same order.
-            rptSearch.Columns.Add(0, "Icon", iconImage, (string.Empty), ReportColumnOption.All - ReportColumnOption.ShowInGroupByBox);
-            rptSearch.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.All - ReportColumnOption.CanSort - ReportColumnOption.ShowInGroupByBox);
+            rptSearch.Columns.Add(0, "Icon", iconImage, (string.Empty), ReportColumnOption.All - (long)ReportColumnOption.Groupable);
+            rptSearch.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.All - (long)ReportColumnOption.Sortable - (long)ReportColumnOption.Groupable);
             rptSearch.Columns.Add(2, "Uri", 100, ReportColumnOption.All);
             rptSearch.Columns.Add(3, "Name", 100, ReportColumnOption.All);
             rptSearch.Columns.Add(4, "Profile", 100, ReportColumnOption.All);
@@ -117,16 +117,16 @@ namespace ObteTo.Gcb.ExcelAddIn
             rptOndates.PaintManager.TreeIndent = 10;
             rptOndates.PaintManager.HorizontalGridStyle = XTPReportGridStyle.xtpGridNoLines;
             rptOndates.Columns.DeleteAll();
-            rptOndates.Columns.Add(0, "Icon", iconImage, (string.Empty), ReportColumnOption.All - ReportColumnOption.ShowInGroupByBox);
-            rptOndates.Columns.Add(1, "Check", 1703 , "Check/uncheck", ReportColumnOption.All - ReportColumnOption.CanSort - ReportColumnOption.ShowInGroupByBox);
-            rptOndates.Columns.Add(2, "CurveOndates", 100, ReportColumnOption.CanSelect | ReportColumnOption.CanResize | ReportColumnOption.ShowInGroupByBox);
+            rptOndates.Columns.Add(0, "Icon", iconImage, (string.Empty), ReportColumnOption.All - (long)ReportColumnOption.Groupable);
+            rptOndates.Columns.Add(1, "Check", 1703 , "Check/uncheck", ReportColumnOption.All - (long)ReportColumnOption.Sortable - (long)ReportColumnOption.Groupable);
+            rptOndates.Columns.Add(2, "CurveOndates", 100, ReportColumnOption.Selectable | ReportColumnOption.Resizable | ReportColumnOption.Groupable);
 
             rptVersions.Icons = ResourceManager.ReportIcons;
             rptVersions.PaintManager.TreeIndent = 10;
             rptVersions.PaintManager.HorizontalGridStyle = XTPReportGridStyle.xtpGridNoLines;
             rptVersions.Columns.DeleteAll();
-            rptVersions.Columns.Add(0, "Icon", iconImage, (string.Empty), ReportColumnOption.All - ReportColumnOption.ShowInGroupByBox);
-            rptVersions.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.All - ReportColumnOption.CanSort - ReportColumnOption.ShowInGroupByBox);
+            rptVersions.Columns.Add(0, "Icon", iconImage, (string.Empty), ReportColumnOption.All - (long)ReportColumnOption.Groupable);
+            rptVersions.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.All - (long)ReportColumnOption.Sortable - (long)ReportColumnOption.Groupable);
             rptVersions.Columns.Add(2, "Versions", 100, ReportColumnOption.All);
 
             // Setting this raises rbRng_CheckedChanged, which enables the range box and disables
