@@ -31,5 +31,64 @@ namespace ObteTo.Gdm.Intelligence.Tests
                 Assert.Equal(new List<ExecutionMethod> { ExecutionMethod.Cataloged, ExecutionMethod.Reset, ExecutionMethod.Cataloged }, events);
             }
         }
+
+        [Fact]
+        public void DeleteDropsTheCachedPackagesOfTheIdsGiven()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager();
+                server.FirstAnswer(Server.Infos(Server.Info(1, "Alpha"), Server.Info(2, "Beta"), Server.Info(3, "Gamma")));
+                Assert.Equal(3, manager.RulePackages.Count);
+                var deleted = new List<string>();
+                manager.OnRulePackage += (s, e) => deleted.Add(((RulePackageInfo)e.Item).Name);
+
+                var call = server.Answer(Server.Response("deleteRulePackages", ""));
+                Assert.True(manager.DeleteRulePackages(new[] { "rule://Alpha", "rule://Gamma", "rule://Missing" }, new[] { 1, 3, 9 }));
+                Assert.Contains("rule://Gamma", call.Result);
+                Assert.Equal(new[] { "Beta" }, manager.RulePackages.Select(p => p.Name));
+                Assert.Equal(new[] { "Alpha", "Gamma" }, deleted);
+            }
+        }
+
+        // A saved package in the Development state keeps the deploy state the list held; any
+        // other state is copied over.
+        [Fact]
+        public void SyncKeepsTheCachedStateForDevelopmentPackages()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager();
+                server.FirstAnswer(Server.Infos(Server.Info(1, "Alpha", (int)DeployState.Production)));
+                var cached = manager.RulePackages.Find("Alpha");
+
+                manager.SyncRulePackage(new RulePackage("Alpha") { Id = 1, Description = "new", VersionState = DeployState.Development });
+                Assert.Equal("new", cached.Description);
+                Assert.Equal(DeployState.Production, cached.VersionState);
+
+                manager.SyncRulePackage(new RulePackage("Alpha") { Id = 1, VersionState = DeployState.Test });
+                Assert.Equal(DeployState.Test, cached.VersionState);
+            }
+        }
+
+        // The rule picker lists the package's rules; OK hands the chosen one to the manager.
+        [Fact]
+        public void SelectRuleKeepsThePickedRule()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager();
+                var package = new RulePackage("Alpha") { Rules = new Rules(new[] { new Rule("Low"), new Rule("High") }) };
+                using (var form = new frmSelectRule(manager, package))
+                {
+                    form.Show();
+                    var list = form.Controls.OfType<System.Windows.Forms.ListView>().Single();
+                    Assert.Equal(new[] { "Low", "High" }, list.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text));
+                    list.Items[1].Selected = true;
+                    ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
+                    Assert.Equal("High", manager.SelRule.Name);
+                }
+            }
+        }
     }
 }
