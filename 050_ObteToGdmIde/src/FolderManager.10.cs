@@ -448,7 +448,7 @@ namespace ObteTo.Gdm.Ide
                 if (matrix is null) return;
                 var res = TaskDialog.Show(ResModule.LoadResString(501), TaskDialogIcon.Question, TaskDialogButton.YesNo, default, default);
                 if (res == TaskDialogButton.No) return;
-                if (PolicyControl.CanUpdate(matrix.Uri.GetModelUri()))
+                if (PolicyControl.CanUpdate(ModelUri.GetModelUri(matrix.Uri)))
                 {
                     // A failed delete returns without syncing or reselecting, so the tree keeps
                     // its state.
@@ -495,7 +495,7 @@ namespace ObteTo.Gdm.Ide
                 if (matrix is null) return;
                 var res = TaskDialog.Show(ResModule.LoadResString(437), TaskDialogIcon.Question, TaskDialogButton.YesNo, default, default);
                 if (res == TaskDialogButton.No) return;
-                if (PolicyControl.CanUpdate(matrix.Uri.GetModelUri()))
+                if (PolicyControl.CanUpdate(ModelUri.GetModelUri(matrix.Uri)))
                 {
                     if (!ManagedAPI.DeleteMatrixDate(matrix, date))
                         return;

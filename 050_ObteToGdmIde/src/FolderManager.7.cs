@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.Ide
 								break;
 							TaskPanel.AddDetail(localGroup.Name);
 							TaskPanel.AddDetail("Type", Data.GroupTypes.GetDisplayName(localGroup.TypeId));
-							TaskPanel.AddDetail("Modified", Convert.ToString(localGroup.ModifiedDate.FormatLongDateTime()));
+							TaskPanel.AddDetail("Modified", Convert.ToString(GlobalSettings.FormatLongDateTime(localGroup.ModifiedDate)));
 							TaskPanel.AddDetail("Description", localGroup.Description);
 							break;
 						case KeyRefType.SharedGroup:
@@ -331,7 +331,7 @@ namespace ObteTo.Gdm.Ide
 							if (sharedGroup.Id > 0) {
 								TaskPanel.AddDetail(sharedGroup.Name);
 								TaskPanel.AddDetail("Type", Data.GroupTypes.GetDisplayName(sharedGroup.TypeId));
-								TaskPanel.AddDetail("Modified", Convert.ToString(sharedGroup.ModifiedDate.FormatLongDateTime()));
+								TaskPanel.AddDetail("Modified", Convert.ToString(GlobalSettings.FormatLongDateTime(sharedGroup.ModifiedDate)));
 								TaskPanel.AddDetail("Description", sharedGroup.Description);
 							} else if (sharedGroup.Id < -1) {
 								TaskPanel.AddDetail(sharedGroup.Name);
@@ -348,7 +348,7 @@ namespace ObteTo.Gdm.Ide
 								break;
 							TaskPanel.AddDetail(globalGroup.Name);
 							TaskPanel.AddDetail("Type", Data.GroupTypes.GetDisplayName(globalGroup.TypeId));
-							TaskPanel.AddDetail("Modified", Convert.ToString(globalGroup.ModifiedDate.FormatLongDateTime()));
+							TaskPanel.AddDetail("Modified", Convert.ToString(GlobalSettings.FormatLongDateTime(globalGroup.ModifiedDate)));
 							TaskPanel.AddDetail("Description", globalGroup.Description);
 							break;
 					}

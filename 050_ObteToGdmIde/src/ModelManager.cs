@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.Ide
 			// Key Id below 1 means no concrete node is selected. An empty selection ends the
 			// method before any prompt is shown.
 			if (key.Id < 1 || arrIds.Length == 0) { return; }
-			if (arrIds.HasOne()) {
+			if (arrIds.Length == 1) {
 				if (TaskDialog.Show(ResModule.LoadResString(215), TaskDialogIcon.WarningShield, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No) {
 					return;
 				}
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Ide
 			var arrIds = _IdeBrowser.GetSelEventIds(TriState.Default).ToArray();
 			var key = Folders.SelNodeInfo;
 			if (key.Id < 1 || arrIds.Length == 0) { return; }
-			if (arrIds.HasOne())
+			if (arrIds.Length == 1)
 			{
 				if (TaskDialog.Show(ResModule.LoadResString(213), TaskDialogIcon.WarningShield, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
 				{
@@ -1218,7 +1218,7 @@ namespace ObteTo.Gdm.Ide
 				if (key.RefType != KeyRefType.CurveVersions) { return; }
 				int[] arrIds = _IdeBrowser.GetSelCurveVersionIds(TriState.Default).ToArray();
 				if (arrIds.Length == 0) { return; }
-				if (arrIds.HasOne()) {
+				if (arrIds.Length == 1) {
 					if (TaskDialog.Show(ResModule.LoadResString(227), TaskDialogIcon.WarningShield, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No) { return; }
 				}
 				else {

@@ -68,7 +68,7 @@ namespace ObteTo.Gdm.Ide
                     break;
                 case 950:
                     searchMode = _SearchInfo.SearchMode;
-                    if (searchMode == SearchOption.AdvancedVersion || searchMode == SearchOption.AdvancedModel)
+                    if (searchMode == SearchOption.Advanced || searchMode == SearchOption.SearchByModels)
                     {
                         e.Enabled = SearchBar.Options.IsCriteriaValid;
                     }
@@ -91,27 +91,26 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 case 952:
-                    e.Enabled = _SearchInfo.SearchMode == SearchOption.BasicVersion;
+                    e.Enabled = _SearchInfo.SearchMode == SearchOption.Simple;
                     e.Handled = true;
                     break;
                 case 965:
                     e.Enabled = true;
-                    e.Checked = _SearchInfo.SearchMode == SearchOption.BasicVersion;
+                    e.Checked = _SearchInfo.SearchMode == SearchOption.Simple;
                     e.Handled = true;
                     break;
                 case 967:
                     e.Enabled = true;
-                    e.Checked = _SearchInfo.SearchMode == SearchOption.AdvancedVersion;
+                    e.Checked = _SearchInfo.SearchMode == SearchOption.Advanced;
                     e.Handled = true;
                     break;
                 case 968:
                     e.Enabled = true;
-                    e.Checked = _SearchInfo.SearchMode == SearchOption.AdvancedModel;
+                    e.Checked = _SearchInfo.SearchMode == SearchOption.SearchByModels;
                     e.Handled = true;
                     break;
                 case 972:
                     e.Enabled = true;
-                    e.Checked = _SearchInfo.Options.HasFlag(SearchOption.AutoCompare);
                     e.Handled = true;
                     break;
                 case 503:

@@ -2431,14 +2431,14 @@ namespace ObteTo.Gdm.Ide
             {
                 case "Settings.VisualThemes":
                     {
-                        cbFormula.ApplyTheme();
+                        SettingsManager.ApplyTheme(cbFormula);
                         DkPane1.ApplyTheme();
-                        rptItems.ApplyTheme();
+                        SettingsManager.ApplyTheme(rptItems);
                         break;
                     }
                 case "Settings.CodeEditor":
                     {
-                        codeEditor1.ApplyTheme();
+                        SettingsManager.ApplyTheme(codeEditor1);
                         break;
                     }
                 case "Settings.ChartViewer":
@@ -2503,7 +2503,7 @@ namespace ObteTo.Gdm.Ide
 
             Icon = GlobalResources.LoadGlbResIcon(Icon2.Formula24);
             Size = MyApp.IdeCom.ClientSize;
-            this.ApplyTheme();
+            SettingsManager.ApplyTheme(this);
 
             cmbCategory.AddFieldReqIcon(false);
             // pnlBase fills the form and hosts DkPane1, which takes the Items, Code and Results
