@@ -170,7 +170,7 @@ namespace ObteTo.Gdm.Workflow.API
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getLastExecutionForJobUri", ResponseElementName="getLastExecutionForJobUriResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
-        [return: System.Xml.Serialization.XmlArrayAttribute("return")]
+        [return: System.Xml.Serialization.XmlElementAttribute("return")]
         public JobExecution GetLastExecutionForJobUri(string uri, [System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")] string[] states) {
             object[] results = (object[])this.Invoke("GetLastExecutionForJobUri", new object[] {
                         uri,
