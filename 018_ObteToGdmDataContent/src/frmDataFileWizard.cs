@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Ixbetia.WinACL;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Controls;
@@ -404,7 +405,7 @@ namespace ObteTo.Gdm.DataContent
                     }
                     else
                     {
-                        if (!this._Manager.PolicyControl.CanCreate(MetaType.Subscription))
+                        if (!this._Manager.PolicyControl.CanCreate(MetaType.DataSubscriptions))
                         {
                             result = _Manager.ShowSecurityMessage();
                         }
@@ -420,7 +421,7 @@ namespace ObteTo.Gdm.DataContent
                     if (chkBox.Checked && chkBox.Enabled)
                     {
                         var sp = _Manager.Types.DataSuppliers.FindRoot(cmbDataFile.GetSelData<int>(),
-                            OriginKind.DataFile);
+                            OriginKind.DataContentFile);
                         if (sp != null)
                             result = _Manager.ShowSecurityMessage(sp);
                     }
@@ -428,7 +429,7 @@ namespace ObteTo.Gdm.DataContent
                     {
                         // For a new data file the right checked is CanUpdate on content files,
                         // while the other two branches check CanCreate.
-                        if (!this._Manager.PolicyControl.CanUpdate(MetaType.ContentFile))
+                        if (!this._Manager.PolicyControl.CanUpdate(MetaType.DataSuppliers))
                         {
                             result = _Manager.ShowSecurityMessage();
                         }
@@ -572,7 +573,7 @@ namespace ObteTo.Gdm.DataContent
             }
 
             // The transform is matched by the fragment of its stored URI.
-            var ti = _Manager.Types.TransformTypes.GetId(_DataOutputFileInfo.TransformerUri.GetFragment());
+            var ti = _Manager.Types.TransformTypes.GetId(_DataOutputFileInfo.TransformerUri.GetFragment(0));
             cmbOutFileTransformUri.SelectByData(ti);
 
             // Get source file and set up UI properly
