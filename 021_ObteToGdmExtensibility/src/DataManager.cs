@@ -21,6 +21,98 @@ namespace ObteTo.Gdm.Data
         bool UpdateVersion(ref Version version);
 
         bool SetNormeZa(string uri, ref NormeZa normeZa);
+
+        bool DeleteCurve(ModelInfo model, CurveInfo curve);
+
+        bool DeleteCurves(ModelInfo model, IEnumerable<CurveInfo> curves);
+
+        bool DeleteCurveDate(CurveInfo curve, CurveDate curveDate);
+
+        bool DeleteCurveDates(CurveInfo curve, IEnumerable<int> ids);
+
+        bool DeleteCurveVersions(CurveDate curveDate, IEnumerable<int> ids);
+
+        bool DeleteTenor(CurveInfo curve, TenorInfo tenor);
+
+        bool DeleteTenors(CurveInfo curve, IEnumerable<int> ids);
+
+        bool DeleteTenorVersions(TenorInfo tenor, IEnumerable<int> ids);
+
+        bool DeleteMatrix(ModelInfo model, MatrixInfo matrix);
+
+        bool DeleteMatrices(ModelInfo model, IEnumerable<MatrixInfo> matrices);
+
+        bool DeleteMatrixDate(MatrixInfo matrix, MatrixDate matrixDate);
+
+        bool DeleteMatrixDates(MatrixInfo matrix, IEnumerable<int> ids);
+
+        bool DeleteMatrixVersions(MatrixDate matrixDate, IEnumerable<int> ids);
+
+        bool DeleteMatrixTenor(MatrixInfo matrix, MatrixTenorInfo tenor);
+
+        bool DeleteMatrixTenors(MatrixInfo matrix, IEnumerable<int> ids);
+
+        bool DeleteMatrixTenorVersions(MatrixTenorInfo tenor, IEnumerable<int> ids);
+
+        bool DeleteOption(ModelInfo model, OptionInfo option);
+
+        bool DeleteOptions(ModelInfo model, IEnumerable<OptionInfo> options);
+
+        bool DeleteOptionDate(OptionInfo option, OptionDate optionDate);
+
+        bool DeleteOptionDates(OptionInfo option, IEnumerable<int> ids);
+
+        bool DeleteOptionVersions(OptionDate optionDate, IEnumerable<int> ids);
+
+        bool DeleteOptionTenor(OptionInfo option, OptionTenorInfo tenor);
+
+        bool DeleteOptionTenors(OptionInfo option, IEnumerable<int> ids);
+
+        bool DeleteOptionTenorVersions(OptionTenorInfo tenor, IEnumerable<int> ids);
+
+        bool DeleteStructure(ModelInfo model, StructureInfo structure);
+
+        bool DeleteStructures(ModelInfo model, IEnumerable<StructureInfo> structures);
+
+        bool DeleteStructureDate(StructureInfo structure, StructureDate structureDate);
+
+        bool DeleteStructureDates(StructureInfo structure, IEnumerable<int> ids);
+
+        bool DeleteStructureVersions(StructureDate structureDate, IEnumerable<int> ids);
+
+        bool DeleteProfile(ModelInfo model, ProfileInfo profile);
+
+        bool DeleteProfiles(ModelInfo model, IEnumerable<ProfileInfo> profiles);
+
+        bool DeleteVersion(ProfileInfo profile, VersionInfo version);
+
+        bool DeleteVersions(ProfileInfo profile, IEnumerable<int> ids);
+
+        bool DeleteEvents(IEnumerable<int> ids, Events events, OriginKind kind);
+
+        bool DeleteIdentities(IEnumerable<int> ids, Identities identities, OriginKind kind);
+
+        bool DeleteModelLinks(IEnumerable<int> ids, ModelLinks links);
+
+        bool DeleteFormula(FormulaInfo formula);
+
+        bool DeleteGroup(GroupInfo group);
+
+        bool UpdateFormula(ref Formula formula);
+
+        bool UpdateTransform(ref Transform transform);
+
+        bool UpdateModelProperties(int modelId, ref ModelPropertyValues values);
+
+        bool UpdateModelPropertyTable(int modelId, ref ModelPropertyTable table);
+
+        bool DeleteModel(Models models, ModelInfo model);
+
+        bool MoveGroup(GroupInfo group, GroupInfo toGroup, GroupKind toKind);
+
+        ModelPropertyValues GetModelProperties(int modelId);
+
+        ModelPropertyTable GetModelPropertyTable(int modelId, string propertyName);
     }
 
     /// <summary>
@@ -41,6 +133,13 @@ namespace ObteTo.Gdm.Data
         private Event _SelEvent;
         private Identity _SelIdentity;
         private Curve _SelCurve;
+        private Matrix _SelMatrix;
+        private MatrixTenor _SelMatrixTenor;
+        private Option _SelOption;
+        private Structure _SelStructure;
+        private Tenor _SelTenor;
+        private ModelLinks _SelModelLinks;
+        private GroupModelKind _SelGroupModelKind;
         private Model _SelModel;
         private Profile _SelProfile;
         private Version _SelVersion;
@@ -95,6 +194,32 @@ namespace ObteTo.Gdm.Data
         public Identity SelIdentity => _SelIdentity;
 
         public Curve SelCurve => _SelCurve;
+
+        /// <summary>
+        /// The item made or changed by the last Show{Add,Edit,Copy,Move} of its kind that ended
+        /// with OK (null otherwise).
+        /// </summary>
+        public Matrix SelMatrix => _SelMatrix;
+
+        public MatrixTenor SelMatrixTenor => _SelMatrixTenor;
+
+        public Option SelOption => _SelOption;
+
+        public Structure SelStructure => _SelStructure;
+
+        public Tenor SelTenor => _SelTenor;
+
+        /// <summary>The links made by the last ShowModelLinks that ended with OK.</summary>
+        public ModelLinks SelModelLinks => _SelModelLinks;
+
+        /// <summary>
+        /// How models go into the group picked by the last ShowSelectGroup with
+        /// SelectOption.AllowAdd (as models or as constituents); None otherwise.
+        /// </summary>
+        public GroupModelKind SelGroupModelKind => _SelGroupModelKind;
+
+        /// <summary>Raised when a group is made, moved or deleted through this manager.</summary>
+        public event ExecutionEventHandler OnGroup;
 
         /// <summary>
         /// The model, profile and version picked in the last ShowSelectVersion (or created by the
@@ -155,9 +280,21 @@ namespace ObteTo.Gdm.Data
             if (combo.Items.Count > 0)
                 combo.SelectedIndex = 0;
 
-            var result = ShowInput(new Control[] { combo }, "Select Group", "Pick a group:", null, owner);
+            _SelGroupModelKind = GroupModelKind.None;
+            var controls = new List<Control> { combo };
+            var modelKind = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
+            if (options.HasFlag(SelectOption.AllowAdd))
+            {
+                modelKind.Items.AddRange(new object[] { new ItemData("Add as models", GroupModelKind.GroupModels), new ItemData("Add as constituents", GroupModelKind.Constituents) });
+                modelKind.SelectedIndex = 0;
+                controls.Add(modelKind);
+            }
+
+            var result = ShowInput(controls.ToArray(), "Select Group", "Pick a group:", null, owner);
             if (result == DialogResult.OK)
             {
+                if (modelKind.SelectedItem is ItemData kindItem)
+                    _SelGroupModelKind = (GroupModelKind)kindItem.Data;
                 _SelGroup = (combo.SelectedItem as ItemData)?.Data as Group;
                 if (_SelGroup == null)
                     result = DialogResult = DialogResult.Cancel;
@@ -194,9 +331,98 @@ namespace ObteTo.Gdm.Data
                     ResetGroups(groupKind);
                     _SelGroup = GetGroup(info.Id) ?? API.GetGroup(info.Id);
                     _SelGroupKind = groupKind;
+                    OnGroup?.Invoke(this, new ExecutionEventArgs(_SelGroup, ExecutionMethod.Created));
                     return result;
                 }
             }
+        }
+
+        /// <summary>
+        /// ShowAddGroup, then the models given go into the new group.
+        /// </summary>
+        public DialogResult ShowAddGroup(IEnumerable<int> modelIds, IWin32Window owner = null)
+        {
+            var result = ShowAddGroup(owner);
+            if (result == DialogResult.OK && _SelGroup != null && modelIds != null && modelIds.Any())
+                API.AddModelsToGroup(modelIds, _SelGroup.Id, GroupModelKind.GroupModels);
+            return result;
+        }
+
+        /// <summary>Lets the user rename the group; on OK SelGroup is it.</summary>
+        public DialogResult ShowEditGroup(Group group, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Group", "Give the group a name:", group.Name, owner, text =>
+            {
+                GroupInfo info = group;
+                info.Name = text;
+                if (!API.UpdateGroup(ref info))
+                    return false;
+                _SelGroup = group;
+                OnGroup?.Invoke(this, new ExecutionEventArgs(group, ExecutionMethod.Updated));
+                return true;
+            });
+        }
+
+        /// <summary>Copies the group (with its children) under toGroup, or to the top of the tree of toKind.</summary>
+        public DialogResult ShowCopyGroup(GroupInfo group, GroupInfo toGroup, GroupKind toKind, IWin32Window owner = null)
+        {
+            _SelGroup = null;
+            return ShowNamed("Copy Group", "Give the copy a name:", group.Name, owner, text =>
+            {
+                var copy = new GroupInfo(text, group.TypeId, text);
+                bool done = (toGroup != null)
+                    ? API.CopyGroup(group.Id, toGroup.Id, ref copy, CopyOption.Children)
+                    : API.CopyGroup(group.Id, toKind == GroupKind.Global ? "Global" : PolicyControl.LoginId, ref copy, CopyOption.Children);
+                if (!done)
+                    return false;
+                ResetGroups();
+                _SelGroup = GetGroup(copy.Id) ?? API.GetGroup(copy.Id);
+                _SelGroupKind = GetGroupKind(_SelGroup);
+                OnGroup?.Invoke(this, new ExecutionEventArgs(_SelGroup, ExecutionMethod.Created));
+                return true;
+            });
+        }
+
+        /// <summary>Copies the group beside itself (under its parent, or at the top of its tree).</summary>
+        public DialogResult ShowCopyGroup(Group group, IWin32Window owner = null)
+        {
+            var kind = GetGroupKind(group);
+            return ShowCopyGroup(group, group.ParentId == 0 ? null : GetGroup(group.ParentId), kind, owner);
+        }
+
+        /// <summary>Lets the user pick where the group goes (any group, or the top of a tree) and moves it there.</summary>
+        public DialogResult ShowMoveGroup(Group group, IWin32Window owner = null)
+        {
+            var result = ShowSelectGroup(GroupKind.All, SelectOption.None, owner);
+            if (result != DialogResult.OK)
+                return result;
+            var target = _SelGroup;
+            if (!MoveGroup(group, target, _SelGroupKind))
+                return DialogResult.Cancel;
+            _SelGroup = GetGroup(group.Id) ?? group;
+            return result;
+        }
+
+        /// <summary>True when the group of the id given is a dynamic group.</summary>
+        public bool IsDynamicGroup(int groupId)
+        {
+            return GetGroup(groupId)?.IsDynamic ?? false;
+        }
+
+        /// <summary>
+        /// The shared group that holds the group of the id given among its children (a shared
+        /// group at the top of its own tree still hangs under one); null if none does.
+        /// </summary>
+        public Group FindSharedGroupParent(int groupId)
+        {
+            Group parent = null;
+            foreach (var root in SharedGroups)
+                SharedGroups.EnumHierarchy(root, group =>
+                {
+                    if (parent == null && group.Id != groupId && group.ChildGroups != null && group.ChildGroups.FindChild(groupId) != null)
+                        parent = group;
+                }, true);
+            return parent;
         }
 
         /// <summary>
@@ -224,7 +450,7 @@ namespace ObteTo.Gdm.Data
         /// <summary>
         /// Which of the three trees holds the group (None if none does).
         /// </summary>
-        public GroupKind GetGroupKind(Group group)
+        public GroupKind GetGroupKind(GroupInfo group)
         {
             if (group != null)
                 foreach (var kind in new[] { GroupKind.Private, GroupKind.Shared, GroupKind.Global })
@@ -424,7 +650,16 @@ namespace ObteTo.Gdm.Data
         /// </summary>
         private DialogResult ShowAddNamed(string title, string instruction, IWin32Window owner, Func<string, bool> create, params Control[] controls)
         {
-            var name = new TextBox { Width = 360 };
+            return ShowNamed(title, instruction, string.Empty, owner, create, controls);
+        }
+
+        /// <summary>
+        /// Asks for a text (starting as text, after the controls given) until done takes it or the user cancels.
+        /// </summary>
+        private DialogResult ShowNamed(string title, string instruction, string text, IWin32Window owner, Func<string, bool> done, params Control[] controls)
+        {
+            var create = done;
+            var name = new TextBox { Width = 360, Text = text ?? string.Empty };
             for (;;)
             {
                 var result = ShowInput(controls.Concat(new Control[] { name }).ToArray(), title, instruction, null, owner);
@@ -459,6 +694,530 @@ namespace ObteTo.Gdm.Data
             foreach (var data in normeZas ?? new NormeZas())
                 list.Items.Add(data?.ToString() ?? string.Empty);
             return ShowInput(new Control[] { list }, "Corrections", "The values of the selected data:", null, owner);
+        }
+
+        public DialogResult ShowCopyCurve(ModelInfo model, Curve curve, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyCurveTo(curve, toModel, false, owner);
+        }
+
+        public DialogResult ShowMoveCurve(ModelInfo model, Curve curve, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyCurveTo(curve, toModel, true, owner);
+        }
+
+        /// <summary>Copies the curve (named by the user) into toModel; a move then deletes the original.</summary>
+        private DialogResult CopyCurveTo(Curve curve, ModelInfo toModel, bool move, IWin32Window owner)
+        {
+            _SelCurve = null;
+            return ShowNamed(move ? "Move Curve" : "Copy Curve", "Give the curve a name in the target model:", curve.Name, owner, text =>
+            {
+                var copy = new Curve { Name = text };
+                if (!API.CopyCurve(curve, toModel, ref copy, CopyOption.Children))
+                    return false;
+                if (move)
+                    API.DeleteCurve(curve);
+                _SelCurve = copy;
+                return true;
+            });
+        }
+
+        public DialogResult ShowCopyMatrix(ModelInfo model, Matrix matrix, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyMatrixTo(matrix, toModel, false, owner);
+        }
+
+        public DialogResult ShowMoveMatrix(ModelInfo model, Matrix matrix, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyMatrixTo(matrix, toModel, true, owner);
+        }
+
+        /// <summary>Copies the matrix (named by the user) into toModel; a move then deletes the original.</summary>
+        private DialogResult CopyMatrixTo(Matrix matrix, ModelInfo toModel, bool move, IWin32Window owner)
+        {
+            _SelMatrix = null;
+            return ShowNamed(move ? "Move Matrix" : "Copy Matrix", "Give the matrix a name in the target model:", matrix.Name, owner, text =>
+            {
+                var copy = new Matrix { Name = text };
+                if (!API.CopyMatrix(matrix, toModel, ref copy, CopyOption.Children))
+                    return false;
+                if (move)
+                    API.DeleteMatrix(matrix);
+                _SelMatrix = copy;
+                return true;
+            });
+        }
+
+        public DialogResult ShowCopyOption(ModelInfo model, Option option, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyOptionTo(option, toModel, false, owner);
+        }
+
+        public DialogResult ShowMoveOption(ModelInfo model, Option option, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyOptionTo(option, toModel, true, owner);
+        }
+
+        /// <summary>Copies the option (named by the user) into toModel; a move then deletes the original.</summary>
+        private DialogResult CopyOptionTo(Option option, ModelInfo toModel, bool move, IWin32Window owner)
+        {
+            _SelOption = null;
+            return ShowNamed(move ? "Move Option" : "Copy Option", "Give the option a name in the target model:", option.Name, owner, text =>
+            {
+                var copy = new Option { Name = text };
+                if (!API.CopyOption(option, toModel, ref copy, CopyOption.Children))
+                    return false;
+                if (move)
+                    API.DeleteOption(option);
+                _SelOption = copy;
+                return true;
+            });
+        }
+
+        public DialogResult ShowCopyProfile(ModelInfo model, Profile profile, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyProfileTo(profile, toModel, false, owner);
+        }
+
+        public DialogResult ShowMoveProfile(ModelInfo model, Profile profile, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyProfileTo(profile, toModel, true, owner);
+        }
+
+        /// <summary>Copies the profile (named by the user) into toModel; a move then deletes the original.</summary>
+        private DialogResult CopyProfileTo(Profile profile, ModelInfo toModel, bool move, IWin32Window owner)
+        {
+            _SelProfile = null;
+            return ShowNamed(move ? "Move Profile" : "Copy Profile", "Give the profile a name in the target model:", profile.Name, owner, text =>
+            {
+                var copy = new Profile { Name = text };
+                if (!API.CopyProfile(profile, toModel, ref copy, CopyOption.Children))
+                    return false;
+                if (move)
+                    API.DeleteProfile(profile);
+                _SelProfile = copy;
+                return true;
+            });
+        }
+
+        public DialogResult ShowCopyStructure(ModelInfo model, Structure structure, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyStructureTo(structure, toModel, false, owner);
+        }
+
+        public DialogResult ShowMoveStructure(ModelInfo model, Structure structure, ModelInfo toModel, IWin32Window owner = null)
+        {
+            return CopyStructureTo(structure, toModel, true, owner);
+        }
+
+        /// <summary>Copies the structure (named by the user) into toModel; a move then deletes the original.</summary>
+        private DialogResult CopyStructureTo(Structure structure, ModelInfo toModel, bool move, IWin32Window owner)
+        {
+            _SelStructure = null;
+            return ShowNamed(move ? "Move Structure" : "Copy Structure", "Give the structure a name in the target model:", structure.Name, owner, text =>
+            {
+                var copy = new Structure { Name = text };
+                if (!API.CopyStructure(structure, toModel, ref copy, CopyOption.Children))
+                    return false;
+                if (move)
+                    API.DeleteStructure(structure);
+                _SelStructure = copy;
+                return true;
+            });
+        }
+
+        /// <summary>Copies the version (named by the user) into toProfile.</summary>
+        public DialogResult ShowCopyVersion(ModelInfo model, ProfileInfo profile, Version version, Profile toProfile, IWin32Window owner = null)
+        {
+            _SelVersion = null;
+            return ShowNamed("Copy Version", "Give the version a name in the target profile:", version.Name, owner, text =>
+            {
+                var copy = new Version { Name = text };
+                if (!API.CopyVersion(version, toProfile, ref copy, CopyOption.Children))
+                    return false;
+                _SelVersion = copy;
+                return true;
+            });
+        }
+
+        public DialogResult ShowEditCurve(ModelInfo model, Curve item, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Curve", "Give it a name:", item.Name, owner, text =>
+            {
+                item.Name = text;
+                if (!API.UpdateCurve(ref item))
+                    return false;
+                _SelCurve = item;
+                return true;
+            });
+        }
+
+        public DialogResult ShowEditMatrix(ModelInfo model, Matrix item, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Matrix", "Give it a name:", item.Name, owner, text =>
+            {
+                item.Name = text;
+                if (!API.UpdateMatrix(ref item))
+                    return false;
+                _SelMatrix = item;
+                return true;
+            });
+        }
+
+        public DialogResult ShowEditOption(ModelInfo model, Option item, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Option", "Give it a name:", item.Name, owner, text =>
+            {
+                item.Name = text;
+                if (!API.UpdateOption(ref item))
+                    return false;
+                _SelOption = item;
+                return true;
+            });
+        }
+
+        public DialogResult ShowEditProfile(ModelInfo model, Profile item, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Profile", "Give it a name:", item.Name, owner, text =>
+            {
+                item.Name = text;
+                if (!API.UpdateProfile(ref item))
+                    return false;
+                _SelProfile = item;
+                return true;
+            });
+        }
+
+        public DialogResult ShowEditStructure(ModelInfo model, Structure item, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Structure", "Give it a name:", item.Name, owner, text =>
+            {
+                item.Name = text;
+                if (!API.UpdateStructure(ref item))
+                    return false;
+                _SelStructure = item;
+                return true;
+            });
+        }
+
+        public DialogResult ShowEditTenor(CurveInfo curve, Tenor item, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Tenor", "Give it a name:", item.Name, owner, text =>
+            {
+                item.Name = text;
+                if (!API.UpdateTenor(ref item))
+                    return false;
+                _SelTenor = item;
+                return true;
+            });
+        }
+
+        public DialogResult ShowEditMatrixTenor(MatrixInfo matrix, MatrixTenor item, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit MatrixTenor", "Give it a name:", item.Name, owner, text =>
+            {
+                item.Name = text;
+                if (!API.UpdateMatrixTenor(ref item))
+                    return false;
+                _SelMatrixTenor = item;
+                return true;
+            });
+        }
+
+        public DialogResult ShowEditVersion(ModelInfo model, ProfileInfo profile, Version version, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Version", "Give it a name:", version.Name, owner, text =>
+            {
+                version.Name = text;
+                if (!API.UpdateVersion(ref version))
+                    return false;
+                _SelVersion = version;
+                return true;
+            });
+        }
+
+        /// <summary>Lets the user rename the model at the uri; on OK SelModel is it.</summary>
+        public DialogResult ShowEditModel(Models models, string uri, IWin32Window owner = null)
+        {
+            var model = API.GetModel(uri);
+            if (model == null)
+                return DialogResult.Cancel;
+            return ShowNamed("Edit Model", "Give it a name:", model.Name, owner, text =>
+            {
+                model.Name = text;
+                if (!API.UpdateModel(ref model))
+                    return false;
+                _SelModel = model;
+                return true;
+            });
+        }
+
+        /// <summary>Copies the model (named by the user) with its data; on OK SelModel is the copy.</summary>
+        public DialogResult ShowCloneModel(ModelInfo model, IWin32Window owner = null)
+        {
+            _SelModel = null;
+            return ShowNamed("Clone Model", "Give the copy a name:", model.Name, owner, text =>
+            {
+                var copy = new Model { Name = text, Code = text };
+                if (!API.CopyModel(model, ref copy, CopyOption.Children))
+                    return false;
+                _SelModel = copy;
+                return true;
+            });
+        }
+
+        /// <summary>Adds a matrix the user names to the model; on OK SelMatrix is it.</summary>
+        public DialogResult ShowAddMatrix(ModelInfo model, IWin32Window owner = null)
+        {
+            _SelMatrix = null;
+            return ShowAddNamed("New Matrix", "Give the matrix a name:", owner, text =>
+            {
+                var matrix = new Matrix { Name = text };
+                if (!API.CreateMatrix(model.Uri, ref matrix))
+                    return false;
+                _SelMatrix = matrix;
+                return true;
+            });
+        }
+
+        public DialogResult ShowAddVersion(ModelInfo model, Profile profile, IWin32Window owner = null)
+        {
+            return ShowAddVersion(profile, owner);
+        }
+
+        public DialogResult ShowAddEvent(string uri, int refId, Events events, OriginKind origin, IWin32Window owner = null)
+        {
+            return ShowAddEvent(refId, origin, owner);
+        }
+
+        public DialogResult ShowAddIdentity(string uri, int refId, Identities identities, OriginKind origin, IWin32Window owner = null)
+        {
+            return ShowAddIdentity(refId, origin, owner);
+        }
+
+        /// <summary>Lets the user change the event's message; on OK SelEvent is it.</summary>
+        public DialogResult ShowEditEvent(string uri, int refId, Events events, Event @event, OriginKind origin, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Event", "Give the event's message:", @event.Message, owner, text =>
+            {
+                @event.Message = text;
+                if (!API.UpdateEvent(refId, ref @event, origin))
+                    return false;
+                _SelEvent = @event;
+                return true;
+            });
+        }
+
+        /// <summary>Lets the user change the identity's code; on OK SelIdentity is it.</summary>
+        public DialogResult ShowEditIdentity(string uri, int refId, Identities identities, Identity identity, OriginKind origin, IWin32Window owner = null)
+        {
+            return ShowNamed("Edit Identity", "Give the identity's code:", identity.Code, owner, text =>
+            {
+                identity.Code = text;
+                if (!API.UpdateIdentity(refId, ref identity, origin))
+                    return false;
+                _SelIdentity = identity;
+                return true;
+            });
+        }
+
+        /// <summary>
+        /// Creates a model of a template the user picks into the group (as models or as
+        /// constituents, as kind says); on OK SelModel is it.
+        /// </summary>
+        public DialogResult ShowAddModel(int groupId, GroupModelKind kind, IWin32Window owner = null)
+        {
+            _SelModel = null;
+            var template = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
+            template.Items.AddRange(Templates.Select(p => new ItemData(p.Name, p.Id)).ToArray());
+            if (template.Items.Count > 0)
+                template.SelectedIndex = 0;
+            return ShowAddNamed("New Model", "Pick the template and give the model a name:", owner, text =>
+            {
+                if (!(template.SelectedItem is ItemData item))
+                    return false;
+                var model = new Model { Name = text, Code = text, TemplateId = (int)item.Data };
+                if (!API.CreateModel(groupId, ref model, kind))
+                    return false;
+                _SelModel = API.GetModel(model.Id) ?? model;
+                return true;
+            }, template);
+        }
+
+        /// <summary>ShowAddModel into the group, then the pick of one of the new model's versions.</summary>
+        public DialogResult ShowNewModelWizard(int groupId, GroupModelKind kind, IWin32Window owner = null)
+        {
+            var callback = AcquireCallback();
+            var result = ShowAddModel(groupId, kind, owner);
+            return (result == DialogResult.OK) ? PickVersion(GetVersionItems(_SelModel).ToList(), "New Model", callback, DialogAction.TaskSelected, owner) : result;
+        }
+
+        /// <summary>
+        /// Creates a model like the one given (its template and other settings) under a name the
+        /// user gives; on OK SelModel is it.
+        /// </summary>
+        public DialogResult ShowAddModel(Model template, IWin32Window owner = null)
+        {
+            _SelModel = null;
+            return ShowAddNamed("New Model", "Give the model a name:", owner, text =>
+            {
+                var model = template.Clone();
+                model.Id = 0;
+                model.Name = text;
+                model.Code = text;
+                if (!API.CreateModel(ref model))
+                    return false;
+                _SelModel = API.GetModel(model.Id) ?? model;
+                return true;
+            });
+        }
+
+        /// <summary>ShowAddModel(template), then the pick of one of the new model's versions.</summary>
+        public DialogResult ShowNewModelWizard(Model template, IWin32Window owner = null)
+        {
+            var callback = AcquireCallback();
+            var result = ShowAddModel(template, owner);
+            return (result == DialogResult.OK) ? PickVersion(GetVersionItems(_SelModel).ToList(), "New Model", callback, DialogAction.TaskSelected, owner) : result;
+        }
+
+        public DialogResult ShowModelProperties(ModelInfo model, IWin32Window owner = null)
+        {
+            return ShowModelProperties(new[] { model.Uri }, owner);
+        }
+
+        /// <summary>Shows the corrections of the profile's versions.</summary>
+        public DialogResult ShowCorrections(Profile profile, IWin32Window owner = null)
+        {
+            return ShowCorrections(profile?.Versions ?? new Versions(), owner);
+        }
+
+        /// <summary>Shows the corrections (values and statuses) of the versions given.</summary>
+        public DialogResult ShowCorrections(Versions versions, IWin32Window owner = null)
+        {
+            return ShowCorrections(API.GetNormeZas(versions.Select(p => p.Uri)), owner);
+        }
+
+        public DialogResult ShowCurveProperties(Curve item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowCurveDateProperties(CurveDate item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowEventProperties(Event item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowGroupProperties(GroupInfo item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowIdentityProperties(Identity item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowMatrixProperties(Matrix item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowMatrixDateProperties(MatrixDate item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowOptionProperties(Option item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowOptionDateProperties(OptionDate item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowProfileProperties(Profile item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowStructureProperties(Structure item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowStructureDateProperties(StructureDate item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowTenorProperties(object item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        public DialogResult ShowVersionProperties(object item, IWin32Window owner = null)
+        {
+            return ShowItemProperties(item, owner);
+        }
+
+        /// <summary>
+        /// Shows the item's readable plain properties (text, numbers, dates, flags), read-only.
+        /// </summary>
+        private DialogResult ShowItemProperties(object item, IWin32Window owner)
+        {
+            if (item == null)
+                return DialogResult.Cancel;
+            var properties = new PropertyItems();
+            foreach (var property in item.GetType().GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
+            {
+                var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal))
+                    properties.Add(new PropertyItem(property.Name, BaseType.String, Convert.ToString(property.GetValue(item))));
+            }
+            return ShowEditProperties(properties, true, owner);
+        }
+
+        /// <summary>
+        /// Links the two models by a link type the user picks (with a description); on OK
+        /// SelModelLinks holds the new link.
+        /// </summary>
+        public DialogResult ShowModelLinks(ModelInfo fromModel, ModelInfo toModel, IWin32Window owner = null)
+        {
+            _SelModelLinks = null;
+            var type = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
+            type.Items.AddRange(LinkTypes.Select(p => new ItemData(p.Name, p.Id)).ToArray());
+            if (type.Items.Count > 0)
+                type.SelectedIndex = 0;
+            return ShowAddNamed("Link Models", $"Link {fromModel.Name} to {toModel.Name}: pick the link type and describe the link:", owner, text =>
+            {
+                if (!(type.SelectedItem is ItemData item))
+                    return false;
+                var link = new ModelLink { FromModelId = fromModel.Id, ToModelId = toModel.Id, TypeId = (int)item.Data, Description = text };
+                if (!API.CreateModelLink(ref link))
+                    return false;
+                _SelModelLinks = new ModelLinks { link };
+                return true;
+            }, type);
+        }
+
+        /// <summary>Creates a formula the user names; on OK SelFormula is it.</summary>
+        public DialogResult ShowNewFormulaWizard(IWin32Window owner = null)
+        {
+            return ShowAddNamed("New Formula", "Give the formula a name:", owner, text =>
+            {
+                var formula = new Formula { Name = text };
+                if (!API.CreateFormula(ref formula))
+                    return false;
+                SelFormula = formula;
+                return true;
+            });
         }
 
         private IEnumerable<ItemData> GetVersionItems(Model model)
@@ -511,6 +1270,260 @@ namespace ObteTo.Gdm.Data
         public bool SetNormeZa(string uri, ref NormeZa normeZa)
         {
             return API.SetNormeZa(uri, normeZa);
+        }
+
+        public bool DeleteCurve(ModelInfo model, CurveInfo curve)
+        {
+            return API.DeleteCurve(curve);
+        }
+
+        public bool DeleteCurves(ModelInfo model, IEnumerable<CurveInfo> curves)
+        {
+            return API.DeleteCurves(curves);
+        }
+
+        public bool DeleteCurveDate(CurveInfo curve, CurveDate curveDate)
+        {
+            return API.DeleteCurveDate(curveDate);
+        }
+
+        public bool DeleteCurveDates(CurveInfo curve, IEnumerable<int> ids)
+        {
+            return API.DeleteCurveDates(ids);
+        }
+
+        public bool DeleteCurveVersions(CurveDate curveDate, IEnumerable<int> ids)
+        {
+            return API.DeleteCurveVersions(ids);
+        }
+
+        public bool DeleteTenor(CurveInfo curve, TenorInfo tenor)
+        {
+            return API.DeleteTenor(tenor);
+        }
+
+        public bool DeleteTenors(CurveInfo curve, IEnumerable<int> ids)
+        {
+            return API.DeleteTenors(ids);
+        }
+
+        public bool DeleteTenorVersions(TenorInfo tenor, IEnumerable<int> ids)
+        {
+            return API.DeleteTenorVersions(ids);
+        }
+
+        public bool DeleteMatrix(ModelInfo model, MatrixInfo matrix)
+        {
+            return API.DeleteMatrix(matrix);
+        }
+
+        public bool DeleteMatrices(ModelInfo model, IEnumerable<MatrixInfo> matrices)
+        {
+            return API.DeleteMatrices(matrices);
+        }
+
+        public bool DeleteMatrixDate(MatrixInfo matrix, MatrixDate matrixDate)
+        {
+            return API.DeleteMatrixDate(matrixDate);
+        }
+
+        public bool DeleteMatrixDates(MatrixInfo matrix, IEnumerable<int> ids)
+        {
+            return API.DeleteMatrixDates(ids);
+        }
+
+        public bool DeleteMatrixVersions(MatrixDate matrixDate, IEnumerable<int> ids)
+        {
+            return API.DeleteMatrixVersions(ids);
+        }
+
+        public bool DeleteMatrixTenor(MatrixInfo matrix, MatrixTenorInfo tenor)
+        {
+            return API.DeleteMatrixTenor(tenor);
+        }
+
+        public bool DeleteMatrixTenors(MatrixInfo matrix, IEnumerable<int> ids)
+        {
+            return API.DeleteMatrixTenors(ids);
+        }
+
+        public bool DeleteMatrixTenorVersions(MatrixTenorInfo tenor, IEnumerable<int> ids)
+        {
+            return API.DeleteMatrixTenorVersions(ids);
+        }
+
+        public bool DeleteOption(ModelInfo model, OptionInfo option)
+        {
+            return API.DeleteOption(option);
+        }
+
+        public bool DeleteOptions(ModelInfo model, IEnumerable<OptionInfo> options)
+        {
+            return API.DeleteOptions(options);
+        }
+
+        public bool DeleteOptionDate(OptionInfo option, OptionDate optionDate)
+        {
+            return API.DeleteOptionDate(optionDate);
+        }
+
+        public bool DeleteOptionDates(OptionInfo option, IEnumerable<int> ids)
+        {
+            return API.DeleteOptionDates(ids);
+        }
+
+        public bool DeleteOptionVersions(OptionDate optionDate, IEnumerable<int> ids)
+        {
+            return API.DeleteOptionVersions(ids);
+        }
+
+        public bool DeleteOptionTenor(OptionInfo option, OptionTenorInfo tenor)
+        {
+            return API.DeleteOptionTenor(tenor);
+        }
+
+        public bool DeleteOptionTenors(OptionInfo option, IEnumerable<int> ids)
+        {
+            return API.DeleteOptionTenors(ids);
+        }
+
+        public bool DeleteOptionTenorVersions(OptionTenorInfo tenor, IEnumerable<int> ids)
+        {
+            return API.DeleteOptionTenorVersions(ids);
+        }
+
+        public bool DeleteStructure(ModelInfo model, StructureInfo structure)
+        {
+            return API.DeleteStructure(structure);
+        }
+
+        public bool DeleteStructures(ModelInfo model, IEnumerable<StructureInfo> structures)
+        {
+            return API.DeleteStructures(structures);
+        }
+
+        public bool DeleteStructureDate(StructureInfo structure, StructureDate structureDate)
+        {
+            return API.DeleteStructureDate(structureDate);
+        }
+
+        public bool DeleteStructureDates(StructureInfo structure, IEnumerable<int> ids)
+        {
+            return API.DeleteStructureDates(ids);
+        }
+
+        public bool DeleteStructureVersions(StructureDate structureDate, IEnumerable<int> ids)
+        {
+            return API.DeleteStructureVersions(ids);
+        }
+
+        public bool DeleteProfile(ModelInfo model, ProfileInfo profile)
+        {
+            return API.DeleteProfile(profile);
+        }
+
+        public bool DeleteProfiles(ModelInfo model, IEnumerable<ProfileInfo> profiles)
+        {
+            return API.DeleteProfiles(profiles);
+        }
+
+        public bool DeleteVersion(ProfileInfo profile, VersionInfo version)
+        {
+            return API.DeleteVersion(version);
+        }
+
+        public bool DeleteVersions(ProfileInfo profile, IEnumerable<int> ids)
+        {
+            return API.DeleteVersions(ids);
+        }
+
+        public bool DeleteEvents(IEnumerable<int> ids, Events events, OriginKind kind)
+        {
+            return API.DeleteEvents(ids, kind);
+        }
+
+        public bool DeleteIdentities(IEnumerable<int> ids, Identities identities, OriginKind kind)
+        {
+            return API.DeleteIdentities(ids, kind);
+        }
+
+        public bool DeleteModelLinks(IEnumerable<int> ids, ModelLinks links)
+        {
+            return API.DeleteModelLinks(ids);
+        }
+
+        public bool DeleteFormula(FormulaInfo formula)
+        {
+            return API.DeleteFormula(formula.Uri);
+        }
+
+        public bool DeleteGroup(GroupInfo group)
+        {
+            if (!API.DeleteGroup(group))
+                return false;
+            ResetGroups();
+            OnGroup?.Invoke(this, new ExecutionEventArgs(group, ExecutionMethod.Deleted));
+            return true;
+        }
+
+        public bool UpdateFormula(ref Formula formula)
+        {
+            return API.UpdateFormula(ref formula);
+        }
+
+        public bool UpdateTransform(ref Transform transform)
+        {
+            return API.UpdateTransform(ref transform);
+        }
+
+        public bool UpdateModelProperties(int modelId, ref ModelPropertyValues values)
+        {
+            return API.UpdateModelProperties(modelId, ref values);
+        }
+
+        public bool UpdateModelPropertyTable(int modelId, ref ModelPropertyTable table)
+        {
+            return API.UpdateModelPropertyTable(modelId, ref table);
+        }
+
+        /// <summary>
+        /// Deletes the model on the server and, when it goes, from the models given (the workspace's).
+        /// </summary>
+        public bool DeleteModel(Models models, ModelInfo model)
+        {
+            if (!API.DeleteModel(model))
+                return false;
+            var listed = models?.FirstOrDefault(p => p.Id == model.Id);
+            if (listed != null)
+                models.Remove(listed);
+            return true;
+        }
+
+        /// <summary>
+        /// Moves the group under toGroup, or to the top of the tree of toKind when there is no
+        /// toGroup (private: the login's tree; global: "Global"); the group trees are read again.
+        /// </summary>
+        public bool MoveGroup(GroupInfo group, GroupInfo toGroup, GroupKind toKind)
+        {
+            bool moved = (toGroup != null)
+                ? API.MoveGroup(group.Id, toGroup.Id)
+                : API.MoveGroup(group.Id, toKind == GroupKind.Global ? "Global" : PolicyControl.LoginId);
+            if (moved)
+            {
+                ResetGroups();
+                OnGroup?.Invoke(this, new ExecutionEventArgs(group, ExecutionMethod.Updated));
+            }
+            return moved;
+        }
+
+        public ModelPropertyValues GetModelProperties(int modelId)
+        {
+            return API.GetModelProperties(modelId);
+        }
+
+        public ModelPropertyTable GetModelPropertyTable(int modelId, string propertyName)
+        {
+            return API.GetModelPropertyTable(modelId, propertyName);
         }
 
         #endregion

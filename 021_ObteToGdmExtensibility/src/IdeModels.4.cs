@@ -355,6 +355,23 @@ namespace ObteTo.Gdm.Extensibility
          }
       }
 
+      public MatrixDate SelMatrixDate => _SelMatrixDate;
+
+      public string SelMatrixUri => _SelMatrix == null ? string.Empty : _SelMatrix.Uri;
+
+      public void SelectMatrixDate(int id)
+      {
+         SelectMatrixDate(FindMatrixDate(id));
+      }
+
+      public void SelectMatrixDate(MatrixDate matrixDate)
+      {
+         if (matrixDate != null)
+         {
+            Folders.SelectNode(ModelsNode, KeyInfo.GetKey(KeyRefType.MatrixDate, matrixDate.Id));
+         }
+      }
+
       public void SelectOptionDate(int id)
       {
          SelectOptionDate(FindOptionDate(id));
