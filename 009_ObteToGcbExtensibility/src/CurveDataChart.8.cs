@@ -340,12 +340,7 @@ namespace ObteTo.Gcb.Extensibility
 				blYears.SelectAll();
 				blYears.Visible = true;
 
-				if (method == FrequencyMethod.Dated)
-				{
-					blMonths.Clear();
-					blMonths.Visible = false;
-				}
-				else
+				// The month bands are listed for every frequency (013 FrequencyMethod has no dated kind).
 				{
 					blMonths.Clear();
 					blMonths.Add("ALL", "All", BandState.Readonly).Tag = -1;
