@@ -1207,6 +1207,24 @@ namespace ObteTo.Gdm.Data
             }, type);
         }
 
+        /// <summary>
+        /// Lets the user give the formula's parameter values (one property row each); on OK the
+        /// values go back into the parameters.
+        /// </summary>
+        public DialogResult ShowEditFormulaParameters(FormulaParameters parameters, bool readOnly, IWin32Window owner = null)
+        {
+            var items = new PropertyItems(parameters.Select(p => new PropertyItem(p.Name, BaseType.String, p.Value)));
+            var result = ShowEditProperties(items, readOnly, owner);
+            if (result == DialogResult.OK && !readOnly && SelProperties != null)
+                foreach (var parameter in parameters)
+                {
+                    var edited = SelProperties.FirstOrDefault(p => string.Equals(p.Name, parameter.Name, StringComparison.OrdinalIgnoreCase));
+                    if (edited != null)
+                        parameter.Value = Convert.ToString(edited.Value);
+                }
+            return result;
+        }
+
         /// <summary>Creates a formula the user names; on OK SelFormula is it.</summary>
         public DialogResult ShowNewFormulaWizard(IWin32Window owner = null)
         {
