@@ -15,6 +15,7 @@ namespace ObteTo.Gdm.Vba
         #region Fields
 
         private VbaTools _VbaTools;
+        private VbaData _VbaData;
         private VbaTypes _VbaTypes;
         private VbaDialogs _VbaDialogs;
         private VbaGlobals _VbaGlobals;
@@ -33,6 +34,7 @@ namespace ObteTo.Gdm.Vba
         #region Script Objects
 
         public VbaTools VbaTools => _VbaTools ??= new VbaTools(this);
+        public VbaData VbaData => _VbaData ??= new VbaData(this);
         public VbaTypes VbaTypes => _VbaTypes ??= new VbaTypes(this);
         public VbaDialogs VbaDialogs => _VbaDialogs ??= new VbaDialogs(this);
         public VbaGlobals VbaGlobals => _VbaGlobals ??= new VbaGlobals();
