@@ -179,7 +179,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 if (e.Action != DialogAction.Changed || !(e.WParam is ChartSettingEventArgs chartSetting)) return;
 
-                if (chartSetting.Type == typeof(Steema.TeeChart.Drawing.Aspect) && string.Compare(chartSetting.Name, "View3D", StringComparison.OrdinalIgnoreCase) == 0)
+                if (chartSetting.Type == DataChart.Aspect.GetType() && string.Compare(chartSetting.Name, "View3D", StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     _Options = DataChart.Aspect.View3D ? _Options | DataChartOption.View3D : _Options & ~DataChartOption.View3D;
                 }
