@@ -64,10 +64,80 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
                 case "get_Name": return "Sheet1";
                 case "get_Rows": return CellsProxy.Create(_Sheet, 1, 1, 1048576, 1);
                 case "get_Cells": return CellsProxy.Create(_Sheet, 1, 1, 1048576, 16384);
+                case "get_Comments": return new CommentsProxy(_Sheet).Transparent;
                 case "GetHashCode": return GetHashCode();
                 case "Equals": return ReferenceEquals(this, args[0]);
             }
             throw new NotSupportedException("Worksheet." + name);
+        }
+    }
+
+    // The sheet's cell comments (their text, as Excel numbers them from 1).
+    class CommentsProxy : Proxy<Comments>
+    {
+        readonly Sheet _Sheet;
+        public CommentsProxy(Sheet sheet) { _Sheet = sheet; }
+
+        protected override object Answer(string name, object[] args)
+        {
+            var texts = new List<string>(_Sheet.Comments.Values);
+            switch (name)
+            {
+                case "get_Count": return texts.Count;
+                case "get_Item": return new CommentProxy(texts[Convert.ToInt32(args[0]) - 1]).Transparent;
+            }
+            throw new NotSupportedException("Comments." + name);
+        }
+    }
+
+    class CommentProxy : Proxy<Comment>
+    {
+        readonly string _Text;
+        public CommentProxy(string text) { _Text = text; }
+
+        protected override object Answer(string name, object[] args)
+        {
+            if (name == "Text") return _Text;
+            throw new NotSupportedException("Comment." + name);
+        }
+    }
+
+    // A workbook of sheets.
+    class BookProxy : Proxy<Workbook>
+    {
+        readonly Sheet[] _Sheets;
+        BookProxy(Sheet[] sheets) { _Sheets = sheets; }
+        public static Workbook Create(params Sheet[] sheets) => new BookProxy(sheets).Transparent;
+
+        protected override object Answer(string name, object[] args)
+        {
+            switch (name)
+            {
+                case "get_Worksheets":
+                case "get_Sheets": return new SheetsProxy(_Sheets).Transparent;
+                case "get_FullName": return "Book1.xlsx";
+            }
+            throw new NotSupportedException("Workbook." + name);
+        }
+    }
+
+    class SheetsProxy : Proxy<Sheets>
+    {
+        readonly Sheet[] _Sheets;
+        public SheetsProxy(Sheet[] sheets) { _Sheets = sheets; }
+
+        protected override object Answer(string name, object[] args)
+        {
+            switch (name)
+            {
+                case "get_Count": return _Sheets.Length;
+                case "get_Item": return _Sheets[Convert.ToInt32(args[0]) - 1].Worksheet;
+                case "GetEnumerator":
+                    var list = new List<object>();
+                    foreach (var s in _Sheets) list.Add(s.Worksheet);
+                    return list.GetEnumerator();
+            }
+            throw new NotSupportedException("Sheets." + name);
         }
     }
 
