@@ -24,7 +24,7 @@ namespace ObteTo.Gdm.Data
 
         bool DeleteCurve(ModelInfo model, CurveInfo curve);
 
-        bool DeleteCurves(ModelInfo model, IEnumerable<CurveInfo> curves);
+        bool DeleteCurves(ModelInfo model, IEnumerable<int> ids);
 
         bool DeleteCurveDate(CurveInfo curve, CurveDate curveDate);
 
@@ -40,7 +40,7 @@ namespace ObteTo.Gdm.Data
 
         bool DeleteMatrix(ModelInfo model, MatrixInfo matrix);
 
-        bool DeleteMatrices(ModelInfo model, IEnumerable<MatrixInfo> matrices);
+        bool DeleteMatrices(ModelInfo model, IEnumerable<int> ids);
 
         bool DeleteMatrixDate(MatrixInfo matrix, MatrixDate matrixDate);
 
@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Data
 
         bool DeleteOption(ModelInfo model, OptionInfo option);
 
-        bool DeleteOptions(ModelInfo model, IEnumerable<OptionInfo> options);
+        bool DeleteOptions(ModelInfo model, IEnumerable<int> ids);
 
         bool DeleteOptionDate(OptionInfo option, OptionDate optionDate);
 
@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Data
 
         bool DeleteStructure(ModelInfo model, StructureInfo structure);
 
-        bool DeleteStructures(ModelInfo model, IEnumerable<StructureInfo> structures);
+        bool DeleteStructures(ModelInfo model, IEnumerable<int> ids);
 
         bool DeleteStructureDate(StructureInfo structure, StructureDate structureDate);
 
@@ -82,7 +82,7 @@ namespace ObteTo.Gdm.Data
 
         bool DeleteProfile(ModelInfo model, ProfileInfo profile);
 
-        bool DeleteProfiles(ModelInfo model, IEnumerable<ProfileInfo> profiles);
+        bool DeleteProfiles(ModelInfo model, IEnumerable<int> ids);
 
         bool DeleteVersion(ProfileInfo profile, VersionInfo version);
 
@@ -105,6 +105,18 @@ namespace ObteTo.Gdm.Data
         bool UpdateModelProperties(int modelId, ref ModelPropertyValues values);
 
         bool UpdateModelPropertyTable(int modelId, ref ModelPropertyTable table);
+
+        bool CreateDataContentFile(ref DataContentFile contentFile);
+
+        bool UpdateDataContentFile(ref DataContentFile contentFile);
+
+        bool CreateDataSubscription(ref DataSubscription subscription);
+
+        bool UpdateDataSubscription(ref DataSubscription subscription);
+
+        bool CreateDataOutputFile(ref DataOutputFile outputFile);
+
+        bool UpdateDataOutputFile(ref DataOutputFile outputFile);
 
         bool DeleteModel(Models models, ModelInfo model);
 
@@ -310,42 +322,81 @@ namespace ObteTo.Gdm.Data
         /// </summary>
         public DialogResult ShowAddGroup(IWin32Window owner = null)
         {
-            _SelGroup = null;
-            _SelGroupKind = GroupKind.None;
-            var kind = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
-            kind.Items.AddRange(new object[] { new ItemData("Private", GroupKind.Private), new ItemData("Global", GroupKind.Global) });
-            kind.SelectedIndex = 0;
-            var name = new TextBox { Width = 360 };
+            return AddGroup(GroupKind.None, null, null, null, owner);
+        }
 
-            for (;;)
-            {
-                var result = ShowInput(new Control[] { kind, name }, "New Group", "Pick the kind and give the group a name:", null, owner);
-                if (result != DialogResult.OK)
-                    return result;
-                if (name.Text.Trim().Length == 0)
-                    continue;
-                var groupKind = (GroupKind)((ItemData)kind.SelectedItem).Data;
-                var info = new GroupInfo(name.Text.Trim(), 0, name.Text.Trim());
-                if (API.CreateGroup(groupKind == GroupKind.Global ? "Global" : PolicyControl.LoginId, ref info))
-                {
-                    ResetGroups(groupKind);
-                    _SelGroup = GetGroup(info.Id) ?? API.GetGroup(info.Id);
-                    _SelGroupKind = groupKind;
-                    OnGroup?.Invoke(this, new ExecutionEventArgs(_SelGroup, ExecutionMethod.Created));
-                    return result;
-                }
-            }
+        /// <summary>A new group at the top of the tree of the kind given.</summary>
+        public DialogResult ShowAddGroup(GroupKind kind, IWin32Window owner = null)
+        {
+            return AddGroup(kind, null, null, null, owner);
+        }
+
+        /// <summary>A new group under the group given (in its tree).</summary>
+        public DialogResult ShowAddGroup(Group parent, IWin32Window owner = null)
+        {
+            return AddGroup(GroupKind.None, parent, null, null, owner);
+        }
+
+        /// <summary>A new dynamic group: its models are those the search criteria find.</summary>
+        public DialogResult ShowAddGroup(SearchCriteria criteria, IWin32Window owner = null)
+        {
+            return AddGroup(GroupKind.None, null, criteria, null, owner);
+        }
+
+        public DialogResult ShowAddGroup(GroupKind kind, SearchCriteria criteria, IWin32Window owner = null)
+        {
+            return AddGroup(kind, null, criteria, null, owner);
+        }
+
+        public DialogResult ShowAddGroup(Group parent, SearchCriteria criteria, IWin32Window owner = null)
+        {
+            return AddGroup(GroupKind.None, parent, criteria, null, owner);
+        }
+
+        /// <summary>A new group holding the models given.</summary>
+        public DialogResult ShowAddGroup(IEnumerable<int> modelIds, IWin32Window owner = null)
+        {
+            return AddGroup(GroupKind.None, null, null, modelIds, owner);
         }
 
         /// <summary>
-        /// ShowAddGroup, then the models given go into the new group.
+        /// Asks the group's name (and its tree, private or global, when neither kind nor parent
+        /// says it) and makes it: under parent when given, dynamic on criteria when given, holding
+        /// modelIds when given. On OK SelGroup and SelGroupKind are it.
         /// </summary>
-        public DialogResult ShowAddGroup(IEnumerable<int> modelIds, IWin32Window owner = null)
+        private DialogResult AddGroup(GroupKind kind, Group parent, SearchCriteria criteria, IEnumerable<int> modelIds, IWin32Window owner)
         {
-            var result = ShowAddGroup(owner);
-            if (result == DialogResult.OK && _SelGroup != null && modelIds != null && modelIds.Any())
-                API.AddModelsToGroup(modelIds, _SelGroup.Id, GroupModelKind.GroupModels);
-            return result;
+            _SelGroup = null;
+            _SelGroupKind = GroupKind.None;
+            if (parent != null)
+                kind = GetGroupKind(parent);
+            var controls = new List<Control>();
+            var kindBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
+            if (kind != GroupKind.Private && kind != GroupKind.Global && kind != GroupKind.Shared)
+            {
+                kindBox.Items.AddRange(new object[] { new ItemData("Private", GroupKind.Private), new ItemData("Global", GroupKind.Global) });
+                kindBox.SelectedIndex = 0;
+                controls.Add(kindBox);
+            }
+
+            return ShowAddNamed("New Group", "Give the group a name:", owner, text =>
+            {
+                var groupKind = (kindBox.SelectedItem is ItemData item) ? (GroupKind)item.Data : kind;
+                var root = groupKind == GroupKind.Global ? "Global" : PolicyControl.LoginId;
+                var info = new GroupInfo(text, 0, text, parent?.Id ?? 0);
+                bool created = (criteria != null)
+                    ? API.CreateDynamicGroup(root, ref info, criteria)
+                    : (modelIds != null && modelIds.Any())
+                        ? API.CreateGroup(root, ref info, modelIds, GroupModelKind.GroupModels)
+                        : API.CreateGroup(root, ref info);
+                if (!created)
+                    return false;
+                ResetGroups(groupKind);
+                _SelGroup = GetGroup(info.Id) ?? API.GetGroup(info.Id);
+                _SelGroupKind = groupKind;
+                OnGroup?.Invoke(this, new ExecutionEventArgs(_SelGroup, ExecutionMethod.Created));
+                return true;
+            }, controls.ToArray());
         }
 
         /// <summary>Lets the user rename the group; on OK SelGroup is it.</summary>
@@ -1225,6 +1276,92 @@ namespace ObteTo.Gdm.Data
             return result;
         }
 
+        public DialogResult ShowCloneModel(string uri, IWin32Window owner = null)
+        {
+            var model = API.GetModel(uri);
+            return (model == null) ? DialogResult.Cancel : ShowCloneModel(model, owner);
+        }
+
+        public DialogResult ShowEditModel(string uri, IWin32Window owner = null)
+        {
+            return ShowEditModel(null, uri, owner);
+        }
+
+        public DialogResult ShowEditModel(Models models, ModelInfo model, IWin32Window owner = null)
+        {
+            return ShowEditModel(models, model.Uri, owner);
+        }
+
+        /// <summary>Copies the structure into a model the user picks among the models given.</summary>
+        public DialogResult ShowCopyStructure(Models models, ModelInfo model, Structure structure, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyStructureTo(structure, toModel, false, owner);
+        }
+
+        /// <summary>Moves the structure into a model the user picks among the models given.</summary>
+        public DialogResult ShowMoveStructure(Models models, ModelInfo model, Structure structure, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyStructureTo(structure, toModel, true, owner);
+        }
+
+        /// <summary>Copies the version into a profile the user picks among the models' profiles.</summary>
+        public DialogResult ShowCopyVersion(Models models, ProfileInfo profile, Version version, IWin32Window owner = null)
+        {
+            var combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 420 };
+            foreach (var model in models ?? new Models())
+                foreach (var item in model.Profiles ?? new Profiles())
+                    combo.Items.Add(new ItemData($"{model.Name} / {item.Name}", item));
+            if (combo.Items.Count > 0)
+                combo.SelectedIndex = 0;
+            var result = ShowInput(new Control[] { combo }, "Copy Version", "Pick the profile to copy the version into:", null, owner);
+            if (result != DialogResult.OK || !((combo.SelectedItem as ItemData)?.Data is Profile toProfile))
+                return DialogResult.Cancel;
+            return ShowCopyVersion(null, profile, version, toProfile, owner);
+        }
+
+        /// <summary>
+        /// Asks for the model to use among the models given (other than the model given); null
+        /// when one is picked, else the dialog's result.
+        /// </summary>
+        private DialogResult? PickModel(Models models, ModelInfo model, IWin32Window owner, out ModelInfo picked)
+        {
+            picked = null;
+            var combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
+            combo.Items.AddRange((models ?? new Models()).Where(p => p.Id != model?.Id).Select(p => new ItemData(p.Name, p)).ToArray());
+            if (combo.Items.Count > 0)
+                combo.SelectedIndex = 0;
+            var result = ShowInput(new Control[] { combo }, "Select Model", "Pick the target model:", null, owner);
+            if (result != DialogResult.OK)
+                return result;
+            picked = (combo.SelectedItem as ItemData)?.Data as ModelInfo;
+            return (picked == null) ? DialogResult.Cancel : (DialogResult?)null;
+        }
+
+        /// <summary>Links the model to each of the models given, by one link type the user picks.</summary>
+        public DialogResult ShowModelLinks(ModelInfo fromModel, IEnumerable<ModelInfo> toModels, IWin32Window owner = null)
+        {
+            _SelModelLinks = null;
+            var type = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
+            type.Items.AddRange(LinkTypes.Select(p => new ItemData(p.Name, p.Id)).ToArray());
+            if (type.Items.Count > 0)
+                type.SelectedIndex = 0;
+            return ShowAddNamed("Link Models", $"Link {fromModel.Name} to the selected models: pick the link type and describe the links:", owner, text =>
+            {
+                if (!(type.SelectedItem is ItemData item))
+                    return false;
+                var links = new ModelLinks();
+                foreach (var toModel in toModels.Where(p => p.Id != fromModel.Id))
+                {
+                    var link = new ModelLink { FromModelId = fromModel.Id, ToModelId = toModel.Id, TypeId = (int)item.Data, Description = text };
+                    if (!API.CreateModelLink(ref link))
+                        return false;
+                    links.Add(link);
+                }
+                _SelModelLinks = links;
+                return true;
+            }, type);
+        }
+
         /// <summary>Creates a formula the user names; on OK SelFormula is it.</summary>
         public DialogResult ShowNewFormulaWizard(IWin32Window owner = null)
         {
@@ -1295,9 +1432,9 @@ namespace ObteTo.Gdm.Data
             return API.DeleteCurve(curve);
         }
 
-        public bool DeleteCurves(ModelInfo model, IEnumerable<CurveInfo> curves)
+        public bool DeleteCurves(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteCurves(curves);
+            return API.DeleteCurves(ids);
         }
 
         public bool DeleteCurveDate(CurveInfo curve, CurveDate curveDate)
@@ -1335,9 +1472,9 @@ namespace ObteTo.Gdm.Data
             return API.DeleteMatrix(matrix);
         }
 
-        public bool DeleteMatrices(ModelInfo model, IEnumerable<MatrixInfo> matrices)
+        public bool DeleteMatrices(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteMatrices(matrices);
+            return API.DeleteMatrices(ids);
         }
 
         public bool DeleteMatrixDate(MatrixInfo matrix, MatrixDate matrixDate)
@@ -1375,9 +1512,9 @@ namespace ObteTo.Gdm.Data
             return API.DeleteOption(option);
         }
 
-        public bool DeleteOptions(ModelInfo model, IEnumerable<OptionInfo> options)
+        public bool DeleteOptions(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteOptions(options);
+            return API.DeleteOptions(ids);
         }
 
         public bool DeleteOptionDate(OptionInfo option, OptionDate optionDate)
@@ -1415,9 +1552,9 @@ namespace ObteTo.Gdm.Data
             return API.DeleteStructure(structure);
         }
 
-        public bool DeleteStructures(ModelInfo model, IEnumerable<StructureInfo> structures)
+        public bool DeleteStructures(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteStructures(structures);
+            return API.DeleteStructures(ids);
         }
 
         public bool DeleteStructureDate(StructureInfo structure, StructureDate structureDate)
@@ -1440,9 +1577,9 @@ namespace ObteTo.Gdm.Data
             return API.DeleteProfile(profile);
         }
 
-        public bool DeleteProfiles(ModelInfo model, IEnumerable<ProfileInfo> profiles)
+        public bool DeleteProfiles(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteProfiles(profiles);
+            return API.DeleteProfiles(ids);
         }
 
         public bool DeleteVersion(ProfileInfo profile, VersionInfo version)
@@ -1502,6 +1639,42 @@ namespace ObteTo.Gdm.Data
         public bool UpdateModelPropertyTable(int modelId, ref ModelPropertyTable table)
         {
             return API.UpdateModelPropertyTable(modelId, ref table);
+        }
+
+        /// <summary>Through the types manager's action, which keeps its type list in step.</summary>
+        bool IManagedDataActions.CreateDataContentFile(ref DataContentFile contentFile)
+        {
+            return ((IManagedTypeActions)this).CreateDataContentFile(ref contentFile);
+        }
+
+        /// <summary>Through the types manager's action, which keeps its type list in step.</summary>
+        bool IManagedDataActions.UpdateDataContentFile(ref DataContentFile contentFile)
+        {
+            return ((IManagedTypeActions)this).UpdateDataContentFile(ref contentFile);
+        }
+
+        /// <summary>Through the types manager's action, which keeps its type list in step.</summary>
+        bool IManagedDataActions.CreateDataSubscription(ref DataSubscription subscription)
+        {
+            return ((IManagedTypeActions)this).CreateDataSubscription(ref subscription);
+        }
+
+        /// <summary>Through the types manager's action, which keeps its type list in step.</summary>
+        bool IManagedDataActions.UpdateDataSubscription(ref DataSubscription subscription)
+        {
+            return ((IManagedTypeActions)this).UpdateDataSubscription(ref subscription);
+        }
+
+        /// <summary>Through the types manager's action, which keeps its type list in step.</summary>
+        bool IManagedDataActions.CreateDataOutputFile(ref DataOutputFile outputFile)
+        {
+            return ((IManagedTypeActions)this).CreateDataOutputFile(ref outputFile);
+        }
+
+        /// <summary>Through the types manager's action, which keeps its type list in step.</summary>
+        bool IManagedDataActions.UpdateDataOutputFile(ref DataOutputFile outputFile)
+        {
+            return ((IManagedTypeActions)this).UpdateDataOutputFile(ref outputFile);
         }
 
         /// <summary>
