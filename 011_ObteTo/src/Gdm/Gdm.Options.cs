@@ -168,6 +168,10 @@ namespace ObteTo.Gdm
         Create = IncludeOtherLink,
         /// <summary>The first entry is selected.</summary>
         FirstIsSel = 0x10,
+        /// <summary>The list is filled anew.</summary>
+        Fill = 0x20,
+        /// <summary>The entries carry the instance id as their data.</summary>
+        InstanceId = 0x40,
     }
 
     /// <summary>Selection commands of a report list.</summary>

@@ -61,10 +61,18 @@ namespace ObteTo.Gdm
         {
             get
             {
-                try { return System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed; }
+                // The deployment type is reached in a method of its own: where the runtime lacks
+                // it (Mono), the type load fails when that method is compiled, inside this try.
+                try { return IsNetworkDeployed(); }
                 catch { return false; }
             }
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool IsNetworkDeployed() => System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool IsDeploymentFirstRun() => System.Deployment.Application.ApplicationDeployment.CurrentDeployment.IsFirstRun;
 
         /// <summary>Which kind of program hosts this code.</summary>
         public static AppHostType AppHostType
@@ -109,7 +117,7 @@ namespace ObteTo.Gdm
         {
             get
             {
-                try { return IsClickOnce && System.Deployment.Application.ApplicationDeployment.CurrentDeployment.IsFirstRun; }
+                try { return IsClickOnce && IsDeploymentFirstRun(); }
                 catch { return false; }
             }
         }

@@ -151,6 +151,10 @@ namespace ObteTo.Gdm {public abstract class VersioningBase : ObteTo.Gdm.IVersion
         OnlyWholeBuckets = 0x100,
         /// <summary>A rollback keeps the id of the version it replaces.</summary>
         CloningOnRollback = 0x200,
-        All = CanView | CanSetState | CanRevert | CanRollback | CanDelete | CanRefresh | CanCompare
+        All = CanView | CanSetState | CanRevert | CanRollback | CanDelete | CanRefresh | CanCompare,
+        ShowUndeployAction = 0x400,
+        DisableViewDetails = 0x800,
+        DisableCompare = 0x1000,
+        DisableDeploy = 0x2000,
     }
 }

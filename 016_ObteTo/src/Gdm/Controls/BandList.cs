@@ -1455,7 +1455,9 @@ namespace ObteTo.Gdm.Controls {
             CommandLink = 1 << 3,
             UseColor = 1 << 4,
             DisplayLabel = 1 << 5,
-            Disabled = 1 << 6
+            Disabled = 1 << 6,
+            Locked = 1 << 7,
+            Readonly = 1 << 8
         }
 
         #region static colors

@@ -1394,7 +1394,16 @@ namespace ObteTo.Gdm.Resources
         {
             // The icon is tried first; if there is none, a bitmap is loaded under the same
             // prefixed key, for example "I42" for id 42.
-            return LoadGlbResIconBitmap(id, size) ?? _Resources.LoadBitmap(GetIconKey(id));
+            return LoadGlbResIconBitmap(id, size) ?? _Resources.LoadBitmap(GetIconKey(id)) ?? BlankBitmap(size.GetSize());
+        }
+
+        /// <summary>
+        /// A missing image is a blank (transparent) placeholder of the asked size (16x16 when the
+        /// size gives none), so image lists and buttons still get an image.
+        /// </summary>
+        private static Bitmap BlankBitmap(Size size)
+        {
+            return new Bitmap(size.Width > 0 ? size.Width : 16, size.Height > 0 ? size.Height : 16);
         }
 
         /// <summary>
@@ -1416,7 +1425,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the image contained in the global resources</returns>
         public static Bitmap LoadGlbResBitmap(int id, Size size)
         {
-            return LoadGlbResIconBitmap(id, size) ?? _Resources.LoadBitmap(GetIconKey(id));
+            return LoadGlbResIconBitmap(id, size) ?? _Resources.LoadBitmap(GetIconKey(id)) ?? BlankBitmap(size);
         }
 
         /// <summary>
@@ -1440,7 +1449,7 @@ namespace ObteTo.Gdm.Resources
         {
             // A numeric string key is prefixed for the icon lookup only, so the bitmap fallback
             // uses the key exactly as given.
-            return LoadGlbResIconBitmap(key, size) ?? _Resources.LoadBitmap(key);
+            return LoadGlbResIconBitmap(key, size) ?? _Resources.LoadBitmap(key) ?? BlankBitmap(size.GetSize());
         }
 
         /// <summary>
@@ -1462,7 +1471,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the image contained in the global resources</returns>
         public static Bitmap LoadGlbResBitmap(string key, Size size)
         {
-            return LoadGlbResIconBitmap(key, size) ?? _Resources.LoadBitmap(key);
+            return LoadGlbResIconBitmap(key, size) ?? _Resources.LoadBitmap(key) ?? BlankBitmap(size);
         }
 
         /// <summary>
