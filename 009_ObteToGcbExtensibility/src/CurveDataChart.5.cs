@@ -580,7 +580,7 @@ namespace ObteTo.Gcb.Extensibility
             blTenors.SelectionMode = SelectionMode.MultiExtended;
             blTenors.Visible = false;
             blTenors.Clear();
-            blTenors.Add(blTenors.Count, ((Int32)TenorCategory.ContinuousContract).ToString(), TenorCategory.ContinuousContract.ToString(), BandList.BandState.Enabled | BandList.BandState.Locked);
+            blTenors.Add(blTenors.Count, ((Int32)TenorCategory.ContinuousContract).ToString(), TenorCategory.ContinuousContract.ToString(), BandList.BandState.Default | BandList.BandState.Locked);
 
             blTimeZones.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             blTimeZones.SelectionMode = SelectionMode.One;

@@ -628,7 +628,7 @@ namespace ObteTo.Gcb.Extensibility
                            VersioningOption.DisableCompare |
                            VersioningOption.DisableDeploy;
                 }
-                return VersioningOption.ShowAll;
+                return VersioningOption.All;
             }
         }
 
