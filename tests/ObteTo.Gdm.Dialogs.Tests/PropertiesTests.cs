@@ -22,8 +22,10 @@ namespace ObteTo.Gdm.Dialogs.Tests
                 frm.Show();
                 var view = frm.Controls.OfType<PropertiesView>().Single();
                 var grid = view.grid;
+                Assert.False(view.Changed);
                 var row = grid.Rows[grid.Rows.Add()];
                 row.Cells[0].Value = "multiplier";
+                Assert.True(view.Changed);
                 Assert.Equal("Numeric", row.Cells[1].Value);
                 Assert.Equal("1000", row.Cells[2].Value);
                 frm.AcceptButton.PerformClick();

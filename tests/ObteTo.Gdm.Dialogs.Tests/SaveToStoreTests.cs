@@ -25,9 +25,12 @@ namespace ObteTo.Gdm.Dialogs.Tests
             var workspace = new Workspace();
             var name = "Prices " + Guid.NewGuid().ToString("N");
             var manager = new CommonDialogs();
+            var stored = new System.Collections.Generic.List<ExecutionEventArgs>();
+            manager.OnStore += (s, e) => stored.Add(e);
             try
             {
                 Assert.True(manager.SaveToStore(workspace, name, "Closing prices", true));
+                Assert.Same(manager.SelStoreData, Assert.Single(stored).Item);
                 Assert.Equal(name, manager.SelStoreData.Name);
                 Assert.Equal("Closing prices", manager.SelStoreData.Description);
                 var saved = (StoreData)workspace.Store.ReadSerialized(name, typeof(StoreData));
@@ -35,6 +38,7 @@ namespace ObteTo.Gdm.Dialogs.Tests
                 Assert.Equal("Closing prices", saved.Description);
                 // A taken name is kept unless overwriting is allowed.
                 Assert.False(manager.SaveToStore(workspace, name, "Other", false));
+                Assert.Single(stored);
             }
             finally
             {
