@@ -15,11 +15,15 @@ namespace ObteTo.Gdm.DataContent
     /// frmDataContentManager.cs): a folder tree of the data suppliers, their contents and the
     /// contents' sets; the item list shows what the selected folder holds (a supplier's contents,
     /// a content's sets and input files); the command bar's New/Open/Delete/Refresh make, edit
-    /// (through the data file wizard) or delete input files and read the lists again.
+    /// (through the data file wizard) or delete input files and read the lists again, and its
+    /// Data Content Wizard makes or changes suppliers, contents, data sets and packages.
     /// </summary>
     internal partial class frmDataContentManager
     {
         private readonly DataContentManager _Manager;
+
+        /// <summary>The command that opens the data content wizard (suppliers, contents, data sets, packages).</summary>
+        internal const int ContentWizardCommand = 103502;
 
         public frmDataContentManager(DataContentManager manager)
         {
@@ -33,6 +37,7 @@ namespace ObteTo.Gdm.DataContent
             CmdBar1.ActiveMenuBar.Controls.Add(XTPControlType.xtpControlButton, CmdIds.Open, "&Edit Input File", false, false);
             CmdBar1.ActiveMenuBar.Controls.Add(XTPControlType.xtpControlButton, CmdIds.Delete, "&Delete Input File", false, false);
             CmdBar1.ActiveMenuBar.Controls.Add(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh", false, false);
+            CmdBar1.ActiveMenuBar.Controls.Add(XTPControlType.xtpControlButton, ContentWizardCommand, "Data &Content Wizard", false, false);
             rptItems.Columns.Add(0, "Name", 200, true);
             rptItems.Columns.Add(1, "Code", 100, true);
             rptItems.Columns.Add(2, "Kind", 100, true);
@@ -116,6 +121,14 @@ namespace ObteTo.Gdm.DataContent
                     RefreshLists();
         }
 
+        /// <summary>Opens the data content wizard; after OK the lists are read again.</summary>
+        internal void ShowContentWizard()
+        {
+            using (var wizard = new frmWizard(_Manager))
+                if (wizard.ShowDialog(this) == DialogResult.OK)
+                    RefreshLists();
+        }
+
         internal void DeleteSelectedFile()
         {
             var file = SelectedFile();
@@ -154,6 +167,9 @@ namespace ObteTo.Gdm.DataContent
                     break;
                 case CmdIds.Refresh:
                     RefreshLists();
+                    break;
+                case ContentWizardCommand:
+                    ShowContentWizard();
                     break;
             }
         }
