@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Data;
@@ -90,6 +91,45 @@ namespace ObteTo.Gdm.Extensibility.Tests
             Assert.True(_Manager.DeleteModel(models, gone));
             Assert.Same(kept, Assert.Single(models));
         }
+
+        [Fact]
+        public void AMovedCurveIsCopiedUnderTheGivenNameThenDeletedACopiedOneIsKept()
+        {
+            _Answer = request =>
+                request.Contains("copyCurve") ? "<copyCurveResponse xmlns=\"http://www.lorvidex.com\"/>" :
+                request.Contains("deleteCurve") ? "<deleteCurveResponse xmlns=\"http://www.lorvidex.com\"/>" : Version();
+            var curve = new Curve { Id = 21, Name = "Spot" };
+            var target = new Model { Id = 30, Name = "Target" };
+
+            Assert.Equal(DialogResult.OK, Answered("Spot copy", () => _Manager.ShowCopyCurve(null, curve, target)));
+            Assert.Contains(_Calls, c => c.Contains("copyCurve") && c.Contains("Spot copy"));
+            Assert.DoesNotContain(_Calls, c => c.Contains("deleteCurve"));
+
+            Assert.Equal(DialogResult.OK, Answered("Spot moved", () => _Manager.ShowMoveCurve(null, curve, target)));
+            var copy = _Calls.FindIndex(c => c.Contains("copyCurve") && c.Contains("Spot moved"));
+            var delete = _Calls.FindIndex(c => c.Contains("deleteCurve"));
+            Assert.True(copy >= 0 && delete > copy);
+        }
+
+        // Runs the dialog call, typing the text into the input dialog it opens and pressing OK.
+        private static DialogResult Answered(string text, Func<DialogResult> show)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var input = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "frmInput" && f.Visible);
+                if (input == null) return;
+                timer.Stop();
+                Boxes(input).Last().Text = text;
+                input.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            try { return show(); }
+            finally { timer.Dispose(); }
+        }
+
+        private static IEnumerable<TextBox> Boxes(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => c is TextBox box ? new[] { box } : Boxes(c));
 
         private static string Version() => "<getBuildVersionResponse xmlns=\"http://www.lorvidex.com\"><return>Version 6.1.0</return></getBuildVersionResponse>";
 
