@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Stubs;
 using Xunit;
 
@@ -20,6 +21,35 @@ namespace ObteTo.Gdm.Server.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             return port;
+        }
+
+        // The IDE's application as the IDE builds it: initialized with its API, then connected.
+        private class IdeApp : IdeAppExt
+        {
+            public IdeApp() : base(IdeAppOption.None) => Initialize(new GdmActions());
+            public void ConnectTo(ServerUri uri) => Connect(uri);
+            public void DisconnectFrom() => Disconnect();
+        }
+
+        [Fact]
+        public void IdeConnect_ReachesTheServerAndStopsAtTheLicence()
+        {
+            using (var server = new GdmServer())
+            {
+                server.Start(FreePort());
+                // The IDE's own setting: the server given on its command line as /server=<uri>.
+                string text = new CommandLineArgs(new[] { "/server=" + server.Url }).GetParamValue("/server", true);
+                var app = new IdeApp();
+
+                app.ConnectTo(new ServerUri(text));
+
+                Assert.True(app.Connected);
+                Assert.Contains("gdm/SecurityActionsService loginUser", server.Calls);
+                Assert.Contains("gdm/TypeActionsService getAllCalendarTypes", server.Calls);
+                Assert.Equal(APIErrors.LICENSE_PRODUCT_ACCESS, Record.Exception(() => app.LicenseControl)?.GetAPIError());
+                app.DisconnectFrom();
+                Assert.False(app.Connected);
+            }
         }
 
         [Fact]
