@@ -111,8 +111,40 @@ namespace ObteTo.Gdm.Extensibility.Tests
             Assert.True(copy >= 0 && delete > copy);
         }
 
+        [Fact]
+        public void APickedGroupBringsItsTreeAndHowModelsGoIn()
+        {
+            _Answer = request =>
+                request.Contains("getSharedGroups") ? Groups("getSharedGroupsResponse", (8, "TEAM", "Team")) :
+                request.Contains("getRootGroups") && request.Contains(">Global<") ? Groups("getRootGroupsResponse", (5, "DESK", "Desks")) :
+                request.Contains("getRootGroups") ? Groups("getRootGroupsResponse", (1, "MINE", "Mine")) : Version();
+
+            var result = Answered(input =>
+            {
+                var combos = Combos(input).ToList();
+                combos[0].SelectedIndex = combos[0].FindStringExact("Team");
+                combos[1].SelectedIndex = 1;
+            }, () => _Manager.ShowSelectGroup(GroupKind.All, SelectOption.AllowAdd));
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("TEAM", _Manager.SelGroup.Code);
+            Assert.Equal(GroupKind.Shared, _Manager.SelGroupKind);
+            Assert.Equal(GroupModelKind.Constituents, _Manager.SelGroupModelKind);
+
+            // Without AllowAdd there is no choice of how models go in.
+            Assert.Equal(DialogResult.OK, Answered(input => { }, () => _Manager.ShowSelectGroup(GroupKind.Global)));
+            Assert.Equal(GroupKind.Global, _Manager.SelGroupKind);
+            Assert.Equal(GroupModelKind.None, _Manager.SelGroupModelKind);
+        }
+
+        private static IEnumerable<ComboBox> Combos(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => c is ComboBox box ? new[] { box } : Combos(c));
+
         // Runs the dialog call, typing the text into the input dialog it opens and pressing OK.
-        private static DialogResult Answered(string text, Func<DialogResult> show)
+        private static DialogResult Answered(string text, Func<DialogResult> show) => Answered(input => Boxes(input).Last().Text = text, show);
+
+        // Runs the dialog call, filling the input dialog it opens and pressing OK.
+        private static DialogResult Answered(Action<Form> fill, Func<DialogResult> show)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -120,7 +152,7 @@ namespace ObteTo.Gdm.Extensibility.Tests
                 var input = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "frmInput" && f.Visible);
                 if (input == null) return;
                 timer.Stop();
-                Boxes(input).Last().Text = text;
+                fill(input);
                 input.AcceptButton.PerformClick();
             };
             timer.Start();
