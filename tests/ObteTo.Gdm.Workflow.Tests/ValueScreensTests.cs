@@ -94,3 +94,29 @@ public class ValueScreensTests
         Assert.Equal(new DateTime(2026, 3, 2, 18, 0, 0), manager.SelEndDate);
     }
 }
+
+// The workflow picker: OK is offered only once one workflow is picked, and the pick goes to the manager.
+public class SelectWorkflowScreenTests
+{
+    [Fact]
+    public void The_picked_workflow_is_handed_to_the_manager()
+    {
+        var manager = new WorkflowManager(new GdmActions());
+        manager.Workflows = new WorkflowInfos { new WorkflowInfo { Id = 4, Name = "LoadPrices" }, new WorkflowInfo { Id = 9, Name = "archive" } };
+
+        using (var form = new frmSelectWorkflow(manager))
+        {
+            form.Show();
+            var list = (ListView)typeof(frmSelectWorkflow).GetField("lvWorkflows", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            var ok = (Button)typeof(frmSelectWorkflow).GetField("btnOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            Assert.Equal("archive", list.Items[0].Text);
+            Assert.False(ok.Enabled);
+
+            list.Items[1].Selected = true;
+            Assert.True(ok.Enabled);
+            typeof(frmSelectWorkflow).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        Assert.Equal(4, manager.SelWorkflow.Id);
+    }
+}
