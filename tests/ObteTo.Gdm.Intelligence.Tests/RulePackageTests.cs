@@ -90,5 +90,33 @@ namespace ObteTo.Gdm.Intelligence.Tests
                 }
             }
         }
+
+        // Saving a package refreshes it from the server's latest copy and updates the cached
+        // entry; a package saved in the Development state keeps the deploy state the list held.
+        [Fact]
+        public void SaveRefreshesThePackageAndKeepsTheCachedDeployState()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager();
+                server.FirstAnswer(Server.Infos(Server.Info(1, "Alpha", (int)DeployState.Production)));
+                var cached = manager.RulePackages.Find("Alpha");
+                var events = new List<ExecutionMethod>();
+                manager.OnRulePackage += (s, e) => events.Add(e.Method);
+
+                var calls = server.Sequence(
+                    Server.Package("updateRulePackage", 1, "Alpha", (int)DeployState.Development, "saved"),
+                    Server.Package("getLatestRulePackage", 1, "Alpha", (int)DeployState.Development, "saved"));
+                var package = new RulePackage("Alpha") { Id = 1, Description = "edited", VersionState = DeployState.Development };
+                Assert.True(manager.UpdateRulePackage(ref package));
+
+                Assert.Contains("updateRulePackage", calls.Result[0]);
+                Assert.Contains("getLatestRulePackage", calls.Result[1]);
+                Assert.Equal("saved", package.Description);
+                Assert.Equal("saved", cached.Description);
+                Assert.Equal(DeployState.Production, cached.VersionState);
+                Assert.Equal(new List<ExecutionMethod> { ExecutionMethod.Updated, ExecutionMethod.Updated }, events);
+            }
+        }
     }
 }

@@ -52,6 +52,19 @@ namespace ObteTo.Gdm.Intelligence.Tests
             return Answer(responseBody).Result;
         });
 
+        // Answers the next calls in order, one body each; returns their requests.
+        public Task<string[]> Sequence(params string[] bodies) => Task.Run(() =>
+        {
+            var requests = new string[bodies.Length];
+            for (int i = 0; i < bodies.Length; i++)
+                requests[i] = Answer(bodies[i]).Result;
+            return requests;
+        });
+
+        // A rule package as the server returns it from a save or a read.
+        public static string Package(string method, int id, string name, int state, string description) =>
+            Response(method, "<return xmlns:t=\"java:com.lorvidex.intelligence\"><t:Id>" + id + "</t:Id><t:Name>" + name + "</t:Name><t:Description>" + description + "</t:Description><t:VersionState>" + state + "</t:VersionState></return>");
+
         // Answers the next call with the given SOAP body (or a fault) and returns the request text.
         public Task<string> Answer(string responseBody, bool fault = false) => Task.Run(() =>
         {
