@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ObteTo.Gcb.API;
 using ObteTo.Gcb.Extensibility;
+using IdeHandlerExt = ObteTo.Gcb.Extensibility.IdeHandlerExt;
 using ObteTo.Gdm;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Extensibility;

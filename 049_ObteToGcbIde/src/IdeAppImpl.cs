@@ -5,6 +5,7 @@ using ObteTo.Gdm.Controls;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.WebSockets;
 using ObteTo.Gcb.Extensibility;
+using IdeAppExt = ObteTo.Gcb.Extensibility.IdeAppExt;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -3,6 +3,7 @@ using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Resources;
 using ObteTo.Gcb.Extensibility;
+using IdeAppExt = ObteTo.Gcb.Extensibility.IdeAppExt;
 
 namespace ObteTo.Gcb.Ide;
 

@@ -357,7 +357,7 @@ namespace ObteTo.Gcb.Ide
                     SettingsManager.Initialize(new CustomSettings
                                                {
                                                    VisualTheme = VisualTheme.Standard,
-                                                   ColorScheme = ColorScheme.DodgerBlue,
+                                                   ColorScheme = ColorScheme.RoyalBlue,
                                                    Xml = ResModule.LoadResData("SETTINGS")
                                                });
 

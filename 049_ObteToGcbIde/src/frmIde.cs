@@ -554,11 +554,11 @@ namespace ObteTo.Gcb.Ide
                 {
                     case 900: this.Folders.SelectNode(this.Folders.ServerNode, false); break;
                     case 112002: this.Folders.SelectNode(this.Folders[KeyRefType.Curve], false); break;
-                    case 112025: this.Folders.SelectNode(this.Folders[KeyRefType.CurveMetaTypeAll], false); break;
+                    case 112025: this.Folders.SelectNode(this.Folders[KeyRefType.CurveHierarchy], false); break;
                     case 712: this.Folders.SelectNode(this.Folders[KeyRefType.Market], false); break;
                     case 714: this.Folders.SelectNode(this.Folders[KeyRefType.Product], false); break;
-                    case 112007: this.Folders.SelectNode(this.Folders[KeyRefType.LocalCurve], false); break;
-                    case 1264: this.Folders.SelectNode(this.Folders[KeyRefType.ValuationRule], false); break;
+                    case 112007: this.Folders.SelectNode(this.Folders[KeyRefType.ShapeCategory], false); break;
+                    case 1264: this.Folders.SelectNode(this.Folders[KeyRefType.RuleCategory], false); break;
                     case 1177: this.Folders.SelectNode(this.Folders[KeyRefType.Script], false); break;
                     case 902: ShowConnect(null, false); break;
                 }
@@ -1339,8 +1339,8 @@ namespace ObteTo.Gcb.Ide
                 
                 // A new plugin is created per connection and disposed in Disconnect.
                 _Plugin = new Extensibility.GdmPlugin();
-                _Plugin.Initialize(_IdeComImpl, _IdeAppImpl, new PluginInfo(AppInfo.Title, typeof(Extensibility.GdmPlugin)));
-                _Plugin.OnStartup(); _Plugin.ShowExplorer();
+                ((IPlugin)_Plugin).Initialize(_IdeComImpl, _IdeAppImpl, new PluginInfo(AppInfo.Title, typeof(Extensibility.GdmPlugin)));
+                ((IPlugin)_Plugin).OnStartup(); _Plugin.ShowExplorer();
 
                 _IdeCalendars.Connected();
                 _IdeAppImpl.StartNotifications(); ServiceAPI.OnException += GcbActions_OnException;
@@ -1414,7 +1414,7 @@ namespace ObteTo.Gcb.Ide
 
                 if(_Plugin != null)
                 {
-                    _Plugin.OnShutdown(0); _Plugin.Dispose();
+                    ((IPlugin)_Plugin).OnShutdown(0); ((IDisposable)_Plugin).Dispose();
                     _Plugin = null;
                 }
 
