@@ -409,8 +409,6 @@ namespace ObteTo.Gdm.QualityManager
       txtCodeFilter.Text  = _Check.CodeFilter;
       txtProfileNames.Text = _Check.Property;
       txtVersionNames.Text = _Check.VersionName;
-      // A redundant-meter check is driven only by its two package ids, so the other source fields
-      // are cleared.
       {
         _Check.SecondaryDatasetPackageId = 0;
         // Source fields are exclusive and read in priority order: dataset, data package, group,
