@@ -89,4 +89,34 @@ public class StepFactoryTests
         diagram.Items.Add(diagram.Factory.CreateDiagramLink(start, 0, Table(diagram, "End"), 0));
         Assert.True(step.Validate(start, new ErrorListContext()));
     }
+
+    static Diagram Draw(bool withFork, string joinTarget)
+    {
+        var process = new Process { Start = new Start { Name = "Start" } };
+        if (withFork)
+        {
+            process.Start.Transitions = new List<TransitionType> { To("start", "Split") };
+            process.Forks.Add(new Fork { Name = "Split", Transitions = new List<TransitionType> { To("left", "Merge"), To("right", "Merge") } });
+        }
+        else
+            process.Start.Transitions = new List<TransitionType> { To("start", "Merge") };
+        process.Joins.Add(new Join { Name = "Merge", Transitions = new List<TransitionType> { To("done", joinTarget) } });
+        var diagram = new Diagram();
+        new StepFactory(null, diagram).BuildDiagram(process);
+        return diagram;
+    }
+
+    static bool ValidJoin(Diagram diagram)
+    {
+        var merge = Table(diagram, "Merge");
+        return ((AbstractStep)merge.Tag).Validate(merge, new ErrorListContext());
+    }
+
+    [Fact]
+    public void A_join_validates_only_below_a_fork_and_without_a_link_back_to_itself()
+    {
+        Assert.True(ValidJoin(Draw(true, "End")));
+        Assert.False(ValidJoin(Draw(false, "End")));
+        Assert.False(ValidJoin(Draw(true, "Merge")));
+    }
 }
