@@ -212,6 +212,8 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
                             _Sheet[_Row + i, _Column + j] = null;
                     return null;
                 case "get_Comment": return null;
+                case "set_WrapText":
+                case "set_ColumnWidth": return null;
                 case "AddComment":
                     _Sheet.Comments[(_Row, _Column)] = Convert.ToString(args[0]);
                     return null;
