@@ -1226,13 +1226,18 @@ namespace ObteTo.Gdm.Data
             if (item == null)
                 return DialogResult.Cancel;
             var properties = new PropertyItems();
+            properties.AddRange(PlainProperties(item));
+            return ShowEditProperties(properties, true, owner);
+        }
+
+        private static IEnumerable<PropertyItem> PlainProperties(object item)
+        {
             foreach (var property in item.GetType().GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
             {
                 var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                 if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal))
-                    properties.Add(new PropertyItem(property.Name, BaseType.String, Convert.ToString(property.GetValue(item))));
+                    yield return new PropertyItem(property.Name, BaseType.String, Convert.ToString(property.GetValue(item)));
             }
-            return ShowEditProperties(properties, true, owner);
         }
 
         /// <summary>
@@ -1290,6 +1295,119 @@ namespace ObteTo.Gdm.Data
         public DialogResult ShowEditModel(Models models, ModelInfo model, IWin32Window owner = null)
         {
             return ShowEditModel(models, model.Uri, owner);
+        }
+
+        /// <summary>Copies the curve into a model the user picks among the models given.</summary>
+        public DialogResult ShowCopyCurve(Models models, ModelInfo model, Curve curve, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyCurveTo(curve, toModel, false, owner);
+        }
+
+        /// <summary>Moves the curve into a model the user picks among the models given.</summary>
+        public DialogResult ShowMoveCurve(Models models, ModelInfo model, Curve curve, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyCurveTo(curve, toModel, true, owner);
+        }
+        /// <summary>Copies the matrix into a model the user picks among the models given.</summary>
+        public DialogResult ShowCopyMatrix(Models models, ModelInfo model, Matrix matrix, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyMatrixTo(matrix, toModel, false, owner);
+        }
+
+        /// <summary>Moves the matrix into a model the user picks among the models given.</summary>
+        public DialogResult ShowMoveMatrix(Models models, ModelInfo model, Matrix matrix, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyMatrixTo(matrix, toModel, true, owner);
+        }
+        /// <summary>Copies the option into a model the user picks among the models given.</summary>
+        public DialogResult ShowCopyOption(Models models, ModelInfo model, Option option, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyOptionTo(option, toModel, false, owner);
+        }
+
+        /// <summary>Moves the option into a model the user picks among the models given.</summary>
+        public DialogResult ShowMoveOption(Models models, ModelInfo model, Option option, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyOptionTo(option, toModel, true, owner);
+        }
+        /// <summary>Copies the profile into a model the user picks among the models given.</summary>
+        public DialogResult ShowCopyProfile(Models models, ModelInfo model, Profile profile, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyProfileTo(profile, toModel, false, owner);
+        }
+
+        /// <summary>Moves the profile into a model the user picks among the models given.</summary>
+        public DialogResult ShowMoveProfile(Models models, ModelInfo model, Profile profile, IWin32Window owner = null)
+        {
+            return PickModel(models, model, owner, out var toModel) ?? CopyProfileTo(profile, toModel, true, owner);
+        }
+        /// <summary>Shows the plain properties of the profiles at the uris given, read-only.</summary>
+        public DialogResult ShowProfileProperties(IEnumerable<string> uris, IWin32Window owner = null)
+        {
+            var properties = new PropertyItems();
+            foreach (var uri in uris ?? Enumerable.Empty<string>())
+            {
+                var profile = API.GetProfile(uri);
+                if (profile != null)
+                    properties.AddRange(PlainProperties(profile));
+            }
+            return ShowEditProperties(properties, true, owner);
+        }
+
+        /// <summary>The command ids the IDE's property grid sends with a document (open, print, save as).</summary>
+        public const int DocumentOpen = 71202, DocumentPrint = 71203, DocumentSaveAs = 71204;
+
+        /// <summary>
+        /// Opens (a temporary copy started with its program), prints (the print verb) or saves
+        /// (where the user picks) the document; its content is read from the server when missing.
+        /// </summary>
+        public DialogResult ShowDocument(DocumentInfo document, int cmdId, IWin32Window owner = null)
+        {
+            if (document == null)
+                return DialogResult.Cancel;
+            if (!document.HasContent)
+                document = API.GetDocument(document) ?? document;
+            if (!document.HasContent)
+                return DialogResult.Cancel;
+
+            if (cmdId == DocumentSaveAs)
+            {
+                using (var dlg = new SaveFileDialog { FileName = document.Filename })
+                {
+                    if (dlg.ShowDialog(owner) != DialogResult.OK)
+                        return DialogResult.Cancel;
+                    return document.WriteTo(dlg.FileName) ? DialogResult.OK : DialogResult.Abort;
+                }
+            }
+
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileName(document.Filename ?? "document"));
+            if (!document.WriteTo(file))
+                return DialogResult.Abort;
+            var start = new System.Diagnostics.ProcessStartInfo(file) { UseShellExecute = true };
+            if (cmdId == DocumentPrint)
+                start.Verb = "print";
+            System.Diagnostics.Process.Start(start);
+            return DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Lets the user change the branch's name, description and effective date (shown
+        /// read-only when readOnly, which gives Cancel); OK when changed.
+        /// </summary>
+        public DialogResult ShowEditFormulaBranch(Formula formula, FormulaBranch branch, bool readOnly, IWin32Window owner = null)
+        {
+            var description = new TextBox { Width = 360, Text = branch.Description ?? string.Empty, ReadOnly = readOnly };
+            var effective = new DateTimePicker { Width = 360, Value = branch.EffectiveDate > DateTimePicker.MinimumDateTime ? branch.EffectiveDate : DateTime.Today, Enabled = !readOnly };
+            var name = new TextBox { Width = 360, Text = branch.Name ?? string.Empty, ReadOnly = readOnly };
+            var result = ShowInput(new Control[] { name, description, effective }, "Formula Branch", $"The branch of {formula?.Name}:", null, owner);
+            if (result != DialogResult.OK || readOnly)
+                return readOnly ? DialogResult.Cancel : result;
+            if (name.Text == branch.Name && description.Text == (branch.Description ?? string.Empty) && effective.Value == branch.EffectiveDate)
+                return DialogResult.Cancel;
+            branch.Name = name.Text.Trim();
+            branch.Description = description.Text;
+            branch.EffectiveDate = effective.Value;
+            return result;
         }
 
         /// <summary>Copies the structure into a model the user picks among the models given.</summary>

@@ -297,6 +297,62 @@ namespace ObteTo.Gdm.Extensibility
         #endregion
 
         /// <summary>
+        /// Keeps the workspace's list in step with an executed item: deleted models leave it, an
+        /// updated model takes the place of the one it holds.
+        /// </summary>
+        public void Synchronize(ExecutionEventArgs e)
+        {
+            var items = (e?.Item is IEnumerable<ModelInfo> many) ? many : (e?.Item is ModelInfo one) ? new[] { one } : Enumerable.Empty<ModelInfo>();
+            foreach (var item in items.ToList())
+            {
+                var held = Find(item.Id);
+                if (held == null)
+                    continue;
+                if (e.Method == ExecutionMethod.Deleted)
+                    Remove(held);
+                else if (e.Method == ExecutionMethod.Updated && item is Model model)
+                    this[IndexOf(held)] = model;
+            }
+        }
+
+        /// <summary>
+        /// Takes the fetched copies (with their children when children says so) in place of the
+        /// workspace's own; true when any workspace model was replaced.
+        /// </summary>
+        public bool Synchronize(Models models, bool children)
+        {
+            bool changed = false;
+            foreach (var fetched in models ?? new Models())
+            {
+                var held = Find(fetched.Id);
+                if (held == null || ReferenceEquals(held, fetched))
+                    continue;
+                this[IndexOf(held)] = fetched;
+                changed = true;
+            }
+            return changed;
+        }
+
+        /// <summary>
+        /// Deletes the versions at the uris through the API and gives the workspace's models they
+        /// belonged to (empty when the server deleted nothing).
+        /// </summary>
+        public Models DeleteVersions(IEnumerable<string> uris)
+        {
+            var list = (uris ?? Enumerable.Empty<string>()).ToList();
+            var result = new Models();
+            if (list.Count == 0 || !API.DeleteVersions(list))
+                return result;
+            foreach (var modelUri in list.Select(ModelUri.GetModelUri).Distinct(StringComparer.OrdinalIgnoreCase))
+            {
+                var held = this.FirstOrDefault(p => string.Equals(p.Uri, modelUri, StringComparison.OrdinalIgnoreCase));
+                if (held != null)
+                    result.Add(held);
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Tells whether a curve's data type reads through a simulated (or point-time) accessor,
         /// whose dates, tenors and versions are fetched lazily when its node expands. 013's
         /// AccessorType has no such kind (the server's accessor ids for them are not known), so
