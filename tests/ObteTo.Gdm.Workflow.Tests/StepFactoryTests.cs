@@ -119,4 +119,33 @@ public class StepFactoryTests
         Assert.False(ValidJoin(Draw(false, "End")));
         Assert.False(ValidJoin(Draw(true, "Merge")));
     }
+
+    [Fact]
+    public void An_action_step_needs_a_value_for_each_required_setting_and_input_and_saves_settings_first()
+    {
+        var diagram = new Diagram();
+        new StepFactory(null, diagram).InitializeNewDiagram();
+        var step = new ActionStep("Load", "loadPrices", "pricing")
+        {
+            Settings = new ObteTo.Gdm.Workflow.API.Variables { new ObteTo.Gdm.Workflow.API.Variable("source", "ftp") },
+            Inputs = new ObteTo.Gdm.Workflow.API.Variables { new ObteTo.Gdm.Workflow.API.Variable { Name = "day", Kind = ObteTo.Gdm.Workflow.API.ValueKind.Date } }
+        };
+        var load = (TableNode)step.GetDiagramItem();
+        diagram.Items.Add(load);
+        diagram.Items.Add(diagram.Factory.CreateDiagramLink(Table(diagram, "Start"), 0, load, 0));
+        diagram.Items.Add(diagram.Factory.CreateDiagramLink(load, 0, Table(diagram, "End"), 0));
+
+        // "day" is required and has no value.
+        Assert.False(step.Validate(load, new ErrorListContext()));
+        step.Inputs[0].IsOptional = true;
+        Assert.True(step.Validate(load, new ErrorListContext()));
+
+        var saved = new Process();
+        step.Serialize(saved, load);
+        var action = Assert.Single(saved.Actions);
+        Assert.Equal("loadPrices", action.Definition);
+        Assert.Equal("pricing", action.Deployment);
+        Assert.Equal(new[] { "source", "day" }, action.Inputs.Select(v => v.Name));
+        Assert.Equal("End", Assert.Single(action.Transitions).To);
+    }
 }
