@@ -120,3 +120,33 @@ public class SelectWorkflowScreenTests
         Assert.Equal(4, manager.SelWorkflow.Id);
     }
 }
+
+// The day view's job details: one name/value row per detail of the job.
+public class JobDetailsScreenTests
+{
+    [Fact]
+    public void The_details_list_the_job_with_its_workflow_and_flags()
+    {
+        var manager = new WorkflowManager(new GdmActions());
+        var job = new Job { Id = 30, Name = "MorningLoad", Category = "Daily", IsConcurrent = true, Workflow = new ObteTo.Gdm.Workflow.API.Workflow { Name = "LoadPrices" } };
+
+        using (var form = new frmJobDetails(manager, job))
+        {
+            form.Show();
+            var list = (ListView)typeof(frmJobDetails).GetField("lvDetails", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            string Detail(string name)
+            {
+                foreach (ListViewItem item in list.Items)
+                    if (item.Text == name) return item.SubItems[1].Text;
+                return null;
+            }
+
+            Assert.Equal("Job Details - MorningLoad", form.Text);
+            Assert.Equal("30", Detail("Id"));
+            Assert.Equal("LoadPrices", Detail("Workflow"));
+            Assert.Equal("No", Detail("Disabled"));
+            Assert.Equal("Yes", Detail("Concurrent"));
+            Assert.Equal(string.Empty, Detail("Message"));
+        }
+    }
+}
