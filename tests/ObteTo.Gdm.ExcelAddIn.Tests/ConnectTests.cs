@@ -34,6 +34,17 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
                     Assert.Contains("gdm/SecurityActionsService loginUser", server.Calls);
                     // The licence service refuses: no product is licensed, so no plug-in may start.
                     Assert.False(MyApp.LicenseControl.HasLicense(ProductKind.DataManager));
+
+                    // A properties block refreshed while the server answers no model properties:
+                    // the block's root cell tells why and the values stay as they were.
+                    var sheet = new Sheet();
+                    sheet[2, 2] = "template://CURVES";
+                    sheet[2, 3] = "model://Energy/Brent";
+                    sheet[3, 2] = "Currency";
+                    sheet[3, 3] = "USD";
+                    Assert.True(PropertyHandler.RefreshSheets(false, sheet.Cell(2, 2)));
+                    Assert.True(sheet.Comments.ContainsKey((2, 2)));
+                    Assert.Equal("USD", sheet[3, 3]);
                 }
                 finally
                 {
