@@ -382,7 +382,7 @@ namespace ObteTo.Gcb.Ide
                 {
                     // Restart Scenario: Application recovery allows us to cope with an app crash;
                     //                   else rethrow to run the error handling code...
-                    if (!System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed) throw;
+                    if (!GdmGlobals.IsClickOnce) throw;
                     // Reached only for network deployments. Other failures are rethrown to the
                     // outer catch and only logged.
                     var clickOnceLog = new Microsoft.VisualBasic.Logging.Log("ClickOnceGCB");

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using ObteTo.Gdm;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
@@ -10,9 +11,9 @@ using Xunit;
 namespace ObteTo.Gcb.Ide.Tests
 {
     /// <summary>
-    /// The Gcb IDE's start as Main builds it (its app initialized with the help topics), then the
-    /// server given on its command line as /server=...; the connect runs against the GDM server
-    /// stand-in and stops at its licence, which is refused.
+    /// The Gcb IDE's start as Main builds it, then the server given on its command line as
+    /// /server=...: the connect runs against the GDM server stand-in and stops at its licence,
+    /// which is refused; the folders tree then holds the connected server as its only root.
     /// </summary>
     public class ConnectTests
     {
@@ -34,13 +35,23 @@ namespace ObteTo.Gcb.Ide.Tests
                 var args = new CommandLineArgs(new[] { "/server=" + server.Url });
                 Assert.True(args.IsSpecified("/server", true));
 
-                var app = new IdeAppImpl();
-                app.Initialize();
+                var app = Program.Start();
                 app.Connect(new ServerUri(args.GetParamValue("/server", true)));
 
-                Assert.True(((ObteTo.Gdm.Extensibility.IdeApp)app).Connected);
+                Assert.True(MyApp.Connected);
                 Assert.Contains("gdm/SecurityActionsService loginUser", server.Calls);
-                Assert.Equal(APIErrors.LICENSE_PRODUCT_ACCESS, Record.Exception(() => app.LicenseControl)?.GetAPIError());
+                Assert.Equal(APIErrors.LICENSE_PRODUCT_ACCESS, Record.Exception(() => MyApp.LicenseControl)?.GetAPIError());
+
+                // The folders pane after the connect: the server is the one root, and selected.
+                var folders = new IdeFoldersImpl(new TreeView());
+                folders.Initialize();
+                folders.Nodes.Add("old", "Old server");
+                folders.InitializeRootFolders();
+
+                Assert.Equal(1, folders.Nodes.Count);
+                Assert.Same(folders.ServerNode, folders.Nodes[0]);
+                Assert.Equal(MyApp.ServerUri.Name, folders.ServerNode.Text);
+                Assert.Same(folders.ServerNode, folders.SelNode);
             }
         }
     }

@@ -1,0 +1,22 @@
+using System.Reflection;
+using ObteTo.Gdm.Core;
+
+namespace ObteTo.Gcb.Ide.Tests
+{
+    /// <summary>
+    /// The IDE's shared objects as Main makes them before the main form: the IdeCom and IdeApp
+    /// providers (MyApp.IdeCom/IdeApp), the app initialized.
+    /// </summary>
+    internal static class Program
+    {
+        public static IdeAppImpl Start()
+        {
+            var flags = BindingFlags.NonPublic | BindingFlags.Static;
+            typeof(MyApp).GetField("_IdeCom", flags).SetValue(null, new ThreadSafeObjectProvider<IdeComImpl>());
+            typeof(MyApp).GetField("_IdeApp", flags).SetValue(null, new ThreadSafeObjectProvider<IdeAppImpl>());
+            var app = MyApp.IdeApp;
+            if (app.API == null) app.Initialize();
+            return app;
+        }
+    }
+}
