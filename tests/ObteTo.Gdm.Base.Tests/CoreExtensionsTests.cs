@@ -20,6 +20,13 @@ namespace ObteTo.Gdm.Base.Tests
         }
 
         [Fact]
+        public void TheUninstallIconIsLeftAloneWhenNotNetworkDeployed()
+        {
+            // The IDEs call this at start; without a ClickOnce deployment (or its runtime) it does nothing.
+            Assert.Null(Record.Exception(() => ClickOnce.SetAddRemoveProgramsIcon("Ixdevia DataManager")));
+        }
+
+        [Fact]
         public void TheRelativeRuleLimitsAreTheIntervalsUpToTheLastDate()
         {
             Assert.Equal(39995, DateTime.MaxValue.GetTotalIntervals(DateInterval.Quarter));

@@ -7,11 +7,12 @@ namespace ObteTo.Gdm.Core
     {
         public static void SetAddRemoveProgramsIcon(string displayName)
         {
-            // The uninstall entry is only touched once, on the first run after a network
-            // deployment.
-            if (!System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed || !System.Deployment.Application.ApplicationDeployment.CurrentDeployment.IsFirstRun) { return; }
             try
             {
+                // The uninstall entry is only touched once, on the first run after a network
+                // deployment. The deployment type is reached in methods of their own: where the
+                // runtime lacks it (Mono), the type load fails when they are compiled, inside this try.
+                if (!IsNetworkDeployed() || !IsFirstRun()) { return; }
                 System.UriBuilder uriBuilder = new UriBuilder(System.Reflection.Assembly.GetEntryAssembly().CodeBase);
                 string applicationPath = Uri.UnescapeDataString(uriBuilder.Path);
                 // ClickOnce installs are listed per user, so only HKCU is searched.
@@ -33,5 +34,11 @@ namespace ObteTo.Gdm.Core
             catch (Exception) { }
 
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool IsNetworkDeployed() => System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool IsFirstRun() => System.Deployment.Application.ApplicationDeployment.CurrentDeployment.IsFirstRun;
     }
 }
