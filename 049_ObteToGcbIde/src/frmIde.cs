@@ -553,13 +553,13 @@ namespace ObteTo.Gcb.Ide
                 switch (cms.ShowPopup(TPM_RETURNCMD, Type.Missing, Type.Missing))
                 {
                     case 900: this.Folders.SelectNode(this.Folders.ServerNode, false); break;
-                    case 112002: this.Folders.SelectNode(this.Folders[KeyRefType.Curve], false); break;
+                    case 112002: this.Folders.SelectNode(this.Folders[KeyRefType.CurveCategory], false); break;
                     case 112025: this.Folders.SelectNode(this.Folders[KeyRefType.CurveHierarchy], false); break;
-                    case 712: this.Folders.SelectNode(this.Folders[KeyRefType.Market], false); break;
+                    case 712: this.Folders.SelectNode(this.Folders[KeyRefType.Group], false); break;
                     case 714: this.Folders.SelectNode(this.Folders[KeyRefType.Product], false); break;
                     case 112007: this.Folders.SelectNode(this.Folders[KeyRefType.ShapeCategory], false); break;
                     case 1264: this.Folders.SelectNode(this.Folders[KeyRefType.RuleCategory], false); break;
-                    case 1177: this.Folders.SelectNode(this.Folders[KeyRefType.Script], false); break;
+                    case 1177: this.Folders.SelectNode(this.Folders[KeyRefType.ScriptCategory], false); break;
                     case 902: ShowConnect(null, false); break;
                 }
 
