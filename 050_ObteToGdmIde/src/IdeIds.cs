@@ -428,9 +428,9 @@ namespace ObteTo.Gdm.Ide
         public const int AddToWorkspace = CmdIds.AddToWorkspace;
         public const int GridAdd = 71200;
         public const int GridDelete = 71201;
-        public const int GridOpen = 71202;
-        public const int ObjectPrint = 71203;
-        public const int ObjectSaveAs = 71204;
+        public const int GridOpen = ObteTo.Gdm.Data.DataManager.DocumentOpen;
+        public const int ObjectPrint = ObteTo.Gdm.Data.DataManager.DocumentPrint;
+        public const int ObjectSaveAs = ObteTo.Gdm.Data.DataManager.DocumentSaveAs;
     }
     /// <summary>The formula view's commands.</summary>
     public static class IdeCmdId

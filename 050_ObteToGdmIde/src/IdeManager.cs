@@ -293,7 +293,6 @@ namespace ObteTo.Gdm.Ide
         case IdeViewMode.DataTransform:
         case IdeViewMode.Holding:
         case IdeViewMode.AspectData:
-          Data.ShowBatchUpdates(new ModelInfos(browser.GetSelModels(TriState.True)), null, false);
           break;
       }
     }
