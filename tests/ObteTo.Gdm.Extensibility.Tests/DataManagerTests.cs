@@ -137,6 +137,28 @@ namespace ObteTo.Gdm.Extensibility.Tests
             Assert.Equal(GroupModelKind.None, _Manager.SelGroupModelKind);
         }
 
+        [Fact]
+        public void ANewGroupOfModelsIsMadeInThePickedTreeAndTold()
+        {
+            var made = new List<ExecutionEventArgs>();
+            _Manager.OnGroup += (s, e) => made.Add(e);
+            _Answer = request =>
+                request.Contains("createRootGroup") ? Groups("createRootGroupResponse", (12, "DESKA", "Desk A")) :
+                request.Contains("getRootGroups") && !request.Contains(">Global<") ? Groups("getRootGroupsResponse", (12, "DESKA", "Desk A")) :
+                request.Contains("getRootGroups") ? Groups("getRootGroupsResponse") :
+                request.Contains("getSharedGroups") ? Groups("getSharedGroupsResponse") : Version();
+
+            Assert.Equal(DialogResult.OK, Answered("Desk A", () => _Manager.ShowAddGroup(new[] { 31, 32 })));
+
+            var create = _Calls.Single(c => c.Contains("createRootGroup"));
+            Assert.Contains("Desk A", create);
+            Assert.Contains(">31<", create);
+            Assert.Contains(">32<", create);
+            Assert.Equal(12, _Manager.SelGroup.Id);
+            Assert.Equal(GroupKind.Private, _Manager.SelGroupKind);
+            Assert.Equal(ExecutionMethod.Created, Assert.Single(made).Method);
+        }
+
         private static IEnumerable<ComboBox> Combos(Control control) =>
             control.Controls.Cast<Control>().SelectMany(c => c is ComboBox box ? new[] { box } : Combos(c));
 
