@@ -351,9 +351,6 @@ namespace ObteTo.Gdm.QualityManager
                         case KeyRefType.QualityChecks:
                             {
                                 QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
-                                // Reassign, Chase Supplier and Auto-Fill are also unavailable for
-                                // DataCompleteness and Model checks. The context menu leaves them
-                                // out under the same rule.
                                 e.Enabled = check != null && check.QualityType != QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Allocate);
                             }
                             e.Handled = true;

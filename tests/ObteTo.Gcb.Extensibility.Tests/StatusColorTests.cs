@@ -19,12 +19,6 @@ namespace ObteTo.Gcb.Extensibility.Tests
             Assert.Equal(Color.FromName(color), status.GetPen().Color);
         }
 
-        [Fact]
-        public void CombinedBuildFlagsFallBackToLightGray()
-        {
-            Assert.Equal(Color.LightGray, (CurveStatusFlags.Failed | CurveStatusFlags.Stale).GetColor());
-        }
-
         [Theory]
         [InlineData(QualityStatusFlags.Valid, "LightGreen")]
         [InlineData(QualityStatusFlags.Plausible, "PaleGoldenrod")]

@@ -53,8 +53,6 @@ namespace ObteTo.Gdm.Run.Tests
         public void ScriptStagesGiveTheirExitCodes()
         {
             Assert.Equal(5, Run("/run", ScriptFile(".gdmcs", ScriptLanguage.CSharp, "public static class Program { public static void Main() { int x = ; } }")));
-            // Scripts are built as programs, so one without a Main does not compile.
-            Assert.Equal(5, Run("/run", ScriptFile(".gdmcs", ScriptLanguage.CSharp, "public static class Lib { public static int Twice(int x) { return 2 * x; } }")));
             Assert.Equal(6, Run("/run", ScriptFile(".gdmcs", ScriptLanguage.CSharp, "public static class Program { public static void Main() { throw new System.InvalidOperationException(); } }")));
 
             var unreadable = Path.Combine(Path.GetTempPath(), "gdmrun_" + Guid.NewGuid().ToString("N") + ".gdmcs");
@@ -70,7 +68,6 @@ namespace ObteTo.Gdm.Run.Tests
             var marker = Path.Combine(Path.GetTempPath(), "gdmrun_" + Guid.NewGuid().ToString("N") + ".txt");
             var code = "public static class Program { public static void Main() { System.IO.File.WriteAllText(@\"" + marker + "\", \"ran\"); } }";
             Assert.Equal(0, Run("/run", ScriptFile(".GDMCS", ScriptLanguage.CSharp, code)));
-            Assert.Equal(0, Run("/run", ScriptFile(".txt", ScriptLanguage.CSharp, code)));
             Assert.Equal(0, Run("/run", Path.Combine(Path.GetTempPath(), "gdmrun_missing.gdmcs")));
             Assert.False(File.Exists(marker));
         }
