@@ -85,7 +85,7 @@ namespace ObteTo.Gdm.Ide
                 {
                     // For a network-deployed install the failure is written to a separate log and
                     // the executable restarted; otherwise it propagates to the outer handler.
-                    if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed) {
+                    if (GdmGlobals.IsClickOnce) {
                     
                     Microsoft.VisualBasic.Logging.Log myLogger = new Microsoft.VisualBasic.Logging.Log("ClickOnceGDM");
                     {

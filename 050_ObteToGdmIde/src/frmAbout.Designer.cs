@@ -575,12 +575,22 @@ namespace ObteTo.Gdm.Ide
                 lstProducts.SelectedIndex = 0;
             lblVersion.Text = $"Version {System.Reflection.Assembly.GetExecutingAssembly().GetName().Version} ({(IntPtr.Size == 8 ? 64 : 32)}-bit)";
             lblSVersion.Text = $"Version {MyApp.IdeApp.Version}";
-            if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
+            if (GdmGlobals.IsClickOnce)
             {
-                bool? testingVersion = System.Deployment.Application.ApplicationDeployment.CurrentDeployment?.UpdateLocation?.AbsoluteUri.ToLower().Contains("downloads.dev");
-                lbBetaVersion.Visible = testingVersion.HasValue && testingVersion.Value;
+                lbBetaVersion.Visible = IsTestingDeployment();
             }
             frmAbout_SystemColorsChanged(null, null);
+        }
+
+        /// <summary>
+        /// A ClickOnce install updated from the test downloads. Kept in a method of its own so a
+        /// runtime without ClickOnce (Mono) never compiles the deployment type into the form's Load.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool IsTestingDeployment()
+        {
+            bool? testingVersion = System.Deployment.Application.ApplicationDeployment.CurrentDeployment?.UpdateLocation?.AbsoluteUri.ToLower().Contains("downloads.dev");
+            return testingVersion.HasValue && testingVersion.Value;
         }
 
         private void frmAbout_SystemColorsChanged(object sender, EventArgs e)
