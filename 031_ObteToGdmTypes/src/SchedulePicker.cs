@@ -695,6 +695,13 @@ namespace ObteTo.Gdm.Types
             btnReport.Image = GlobalResources.LoadGlbResImage(512, ImageSize.Size16);
             btnReport.TextAlign = ContentAlignment.MiddleCenter;
             btnReport.ImageAlign = ContentAlignment.MiddleLeft;
+
+            // The schedule kinds, priorities and misfire policies the picker switches on and
+            // stores; the misfire list starts with its "none" entry.
+            cmbType.Items.AddRange(new object[] { new ItemData("None", SH_NONE), new ItemData("Cron expression", SH_CRONRULE), new ItemData("Interval", SH_INTERVAL) });
+            cmbPriority.PopulateEnum(new[] { API.JobPriority.NotSet });
+            cmbMisfirePolicy.Items.Add(new ItemData(string.Empty, string.Empty));
+            cmbMisfirePolicy.Items.AddRange(API.StandardTimer.GetMisfirePolicies().Select(p => (object)new ItemData(p.Value, p.Key)).ToArray());
             ResumeLayout();
         }
 
