@@ -47,8 +47,13 @@ namespace ObteTo.Gdm.Workflow.Tests
             public override PolicyControl PolicyControl => _Policies;
         }
 
+        // Answers given to every call of a method (by its request element) whenever it comes, such as
+        // the lists a screen reads while it opens.
+        public readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> Canned = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
+
         // Answers the next call with the given SOAP body (or a fault) and returns the request text.
-        // The build-version question a new service connection may ask first is answered on the way.
+        // The build-version question a new service connection may ask first, and the canned
+        // methods, are answered on the way.
         public Task<string> Answer(string responseBody, bool fault = false) => Task.Run(() =>
         {
             for (;;)
@@ -60,6 +65,12 @@ namespace ObteTo.Gdm.Workflow.Tests
                 if (request.Contains("<getBuildVersion "))
                 {
                     Reply(context, "<getBuildVersionResponse xmlns=\"http://www.lorvidex.com\"><return>6.2.0</return></getBuildVersionResponse>", false);
+                    continue;
+                }
+                var canned = System.Linq.Enumerable.FirstOrDefault(Canned, c => request.Contains("<" + c.Key + " "));
+                if (canned.Key != null)
+                {
+                    Reply(context, canned.Value, false);
                     continue;
                 }
                 Reply(context, responseBody, fault);
