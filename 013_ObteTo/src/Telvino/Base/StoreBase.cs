@@ -979,7 +979,7 @@ namespace ObteTo.Gdm.Base
         /// <param name="pattern">A file pattern to be applied when deleting information.</param>
         private static void DeleteDirectories(IsolatedStorageFile store, string path, string pattern)
         {
-            if (!path.EndsWith("\\")) path += "\\";
+            if (!path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) path += System.IO.Path.DirectorySeparatorChar;
 
             foreach (string dir in store.GetDirectoryNames(path + "*"))
                 DeleteDirectories(store, path + dir, pattern);
@@ -1059,13 +1059,13 @@ namespace ObteTo.Gdm.Base
                 if (DirectoryExists(folder))
                 {
                     _Folder = Strings.Trim(folder);
-                    _Path = _Folder + "\\";
+                    _Path = _Folder + System.IO.Path.DirectorySeparatorChar;
                 }
                 else
                 {
                     _Folder = Strings.Trim(folder);
                     _Store.CreateDirectory(_Folder);
-                    _Path = _Folder + "\\";
+                    _Path = _Folder + System.IO.Path.DirectorySeparatorChar;
                 }
             }
             catch (Exception e)
