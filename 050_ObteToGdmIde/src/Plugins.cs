@@ -350,7 +350,7 @@ namespace ObteTo.Gdm.Ide
             if (string.IsNullOrEmpty(this.AssemblyName) || string.IsNullOrEmpty(this.ClassName))
                 return false;
 
-            this.Location = GdmGlobals.BinFolder + @"\" + this.AssemblyName;
+            this.Location = System.IO.Path.Combine(GdmGlobals.BinFolder, this.AssemblyName);
             if (!System.IO.File.Exists(this.Location))
                 return false;
 

@@ -28,13 +28,17 @@ namespace ObteTo.Gdm.Ide.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Server.Start(port);
+            App = Main();
+        }
 
-            // Main: the shared IDE objects, the application initialized.
+        /// <summary>Main: the shared IDE objects, the application initialized.</summary>
+        public static IdeAppImpl Main()
+        {
             Set("_IdeCom", new ThreadSafeObjectProvider<IdeComImpl>());
             var app = new ThreadSafeObjectProvider<IdeAppImpl>();
             Set("_IdeApp", app);
-            App = app.GetInstance();
-            App.Initialize();
+            app.GetInstance().Initialize();
+            return app.GetInstance();
         }
 
         private static void Set(string field, object value)
