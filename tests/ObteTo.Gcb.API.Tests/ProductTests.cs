@@ -1,0 +1,94 @@
+using System.Linq;
+using ObteTo.Gcb.API;
+using Xunit;
+
+namespace ObteTo.Gcb.API.Tests
+{
+    public class ProductTests
+    {
+        [Theory]
+        [InlineData("ICE:SUP|PWR|BASE|DE", "ICE", "SUP|PWR|BASE|DE", "SUP", "DE")]
+        [InlineData("SUP|PWR|BASE|DE", null, "SUP|PWR|BASE|DE", "SUP", "DE")]
+        [InlineData("ICE:SUP|PWR", "ICE", "SUP|PWR", null, null)]
+        public void GetProduct_SplitsSourceAndTheFourCodeParts(string text, string source, string code, string supplier, string marketBasis)
+        {
+            var product = ProductInfo.GetProduct<ProductInfo>(text);
+            Assert.Equal(new[] { source, code, supplier, marketBasis }, new[] { product.Source, product.Code, product.Supplier, product.MarketBasis });
+        }
+
+        [Fact]
+        public void GetContract_CarriesTheProductsMarketFields()
+        {
+            Assert.Equal("ICE|SUP|PWR|BASE|DE", ForwardContract.GetContract("ICE:SUP|PWR|BASE|DE").ToString());
+        }
+
+        [Theory]
+        [InlineData("Curves", "EOD/Close", CurveInputType.ForwardCurve)]
+        [InlineData("curves", "PORO", CurveInputType.ForwardContract)]
+        [InlineData("ICE", "EOD/Close", CurveInputType.ForwardContract)]
+        public void CurveInput_Type_IsForwardCurveOnlyForCurvesWithAPath(string source, string product, CurveInputType expected)
+        {
+            Assert.Equal(expected, new CurveInput { Source = source, Product = product }.Type);
+        }
+
+        [Fact]
+        public void CurveInput_SetContractNull_ClearsTheInput()
+        {
+            var input = new CurveInput { Source = "ICE", Product = "P", Profile = "Peak" };
+            Assert.Equal("ICE:P", input.ToString());
+            input.SetContract(null);
+            Assert.False(input.IsValid);
+            Assert.Null(input.Profile);
+        }
+
+        [Theory]
+        [InlineData("ftpPassword", ValueCategory.Password)]
+        [InlineData("userPass", ValueCategory.Password)]
+        [InlineData("sourceRangeUri", ValueCategory.Range)]
+        [InlineData("holidayCalendar", ValueCategory.Calendar)]
+        [InlineData("nightlyCronRule", ValueCategory.CronRule)]
+        [InlineData("threshold", ValueCategory.Unknown)]
+        [InlineData(null, ValueCategory.Unknown)]
+        public void FinaliserParameter_GetCategory_FollowsTheNameSuffix(string name, ValueCategory expected)
+        {
+            Assert.Equal(expected, FinaliserParameter.GetCategory(name));
+        }
+
+        private static FinaliserParameter P(string name, string finaliser, FinaliserType type, string value)
+            => new FinaliserParameter { Name = name, FinaliserName = finaliser, FinaliserType = type, Value = value };
+
+        [Fact]
+        public void SyncParameters_TakesValuesOnlyFromFullMatches()
+        {
+            var mine = new FinaliserParameters { P("host", "Ftp", FinaliserType.Output, "a"), P("port", "Ftp", FinaliserType.Output, "21") };
+            var theirs = new FinaliserParameters { P("host", "Ftp", FinaliserType.Output, "b"), P("port", "Ftp", FinaliserType.Fail, "22"), P("extra", "Ftp", FinaliserType.Output, "x") };
+            var synced = mine.SyncParameters(theirs);
+            Assert.Equal(new[] { "host=b", "port=21" }, synced.Select(p => p.Name + "=" + p.Value).ToArray());
+            Assert.Equal("a", mine[0].Value);
+        }
+
+        [Fact]
+        public void AsServiceItems_GroupsParametersByFinaliser()
+        {
+            var parameters = new FinaliserParameters { P("host", "Ftp", FinaliserType.Output, "a"), P("to", "Mail", FinaliserType.Fail, "b"), P("port", "Ftp", FinaliserType.Output, "21") };
+            var items = parameters.AsServiceItems();
+            Assert.Equal(new[] { "Ftp:2", "Mail:1" }, items.Select(i => i.Name + ":" + i.Parameters.Count).ToArray());
+        }
+
+        [Fact]
+        public void CurveTenor_GetStatusInfos_ReadsNameStatusAndParameters()
+        {
+            var infos = CurveTenor.GetStatusInfos("Spread/Failed?limit=5\r\n\r\nGap/Whatever").ToArray();
+            Assert.Equal("Spread[limit=5]", infos[0].Key);
+            Assert.Equal(QualityStatus.Failed, infos[0].Value);
+            Assert.Equal(new System.Collections.Generic.KeyValuePair<string, QualityStatus>("Gap", QualityStatus.Unchecked), infos[1]);
+            Assert.Equal(2, infos.Length);
+        }
+
+        [Fact]
+        public void DebugRuleExecution_ParseVariable_ReturnsTextItCannotParse()
+        {
+            Assert.Equal("{ not json", DebugRuleExecution.ParseVariable("{ not json"));
+        }
+    }
+}
