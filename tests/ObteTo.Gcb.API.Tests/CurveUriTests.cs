@@ -63,5 +63,24 @@ namespace ObteTo.Gcb.API.Tests
             Assert.Equal(new[] { "V1" }, CurveUri.GetCurveVersionNames(uris).ToArray());
             Assert.Equal(new[] { "T1", "T2" }, CurveUri.GetTenorVersionNames(uris).ToArray());
         }
+            [Fact]
+        public void ClearConversionParameters_KeepsOtherParameters()
+        {
+            var uri = new CurveUri("curve://PWR/DE/BASE?Unit=MWh&Density=2&Rows=5");
+            Assert.True(uri.HasConversionParameters);
+            uri.ClearConversionParameters();
+            Assert.False(uri.HasConversionParameters);
+            Assert.False(uri.HasParameter("Density"));
+            Assert.True(uri.HasParameter("Rows"));
+        }
+
+        [Theory]
+        [InlineData("curve://PWR/DE/BASE/01-02-2024", "curve://PWR/DE")]
+        [InlineData("curve://12/BASE", "curve://12")]
+        [InlineData("curve://PWR", null)]
+        public void GetCurveInfoUri_KeepsCategoryAndCodeOrTheId(string text, string expected)
+        {
+            Assert.Equal(expected, new CurveUri(text).GetCurveInfoUri());
+        }
     }
 }
