@@ -156,5 +156,28 @@ namespace ObteTo.Gdm.WebSockets.Tests
             Assert.True(events.TryTake(out var second, Wait));
             Assert.Equal(1006, ((ClosedEventArgs)second).Code);
         }
+        [Fact]
+        public void AThrowingHandlerIsReportedAsAnErrorAndTheSocketGoesOn()
+        {
+            using (var server = new LocalServer())
+            using (var opened = new ManualResetEventSlim())
+            {
+                var received = new BlockingCollection<string>();
+                var errors = new BlockingCollection<Exception>();
+                var socket = OpenTo(server, null, opened);
+                socket.Error += (s, e) => errors.Add(e.Exception);
+                socket.MessageReceived += (s, e) => { received.Add(e.Message); if (e.Kind == MessageKind.Info) throw new FormatException("bad"); };
+
+                server.SendText("info:first");
+                server.SendText("json:{}");
+
+                Assert.True(errors.TryTake(out var error, Wait));
+                Assert.IsType<FormatException>(error);
+                Assert.True(received.TryTake(out _, Wait));
+                Assert.True(received.TryTake(out var second, Wait));
+                Assert.Equal("{}", second);
+                Assert.Equal(WebSocketState.Open, socket.State);
+            }
+        }
     }
 }
