@@ -468,9 +468,10 @@ namespace ObteTo.Gcb.API {
 			// Administrators short-circuit before any policy lookup, so no policy is needed for
 			// them.
 			if (control.IsAdministrator) return true;
-			// A lone CalendarType is the recursion's base case; without it the flag branch below
-			// would call back into this method forever.
+			// A lone CalendarType or Units flag is the recursion's base case; without it the flag
+			// branch below would call back into this method forever.
 			if (type == MetaType.CalendarTypes) return control.HasFullControl(control.GetPolicy("calendartype://*"));
+			if (type == MetaType.Units) return control.HasFullControl(control.GetPolicy("unit://*"));
 			// Each required flag is checked on its own and collected in full; the first flag that
 			// lacks full control returns false at once.
 			var full = MetaType.None;
@@ -478,8 +479,7 @@ namespace ObteTo.Gcb.API {
 				if (HasFullControl(control, MetaType.CalendarTypes)) full |= MetaType.CalendarTypes;
 				else return false;
 			}
-			// DataUnit has no single-flag base case like CalendarType, so a lone DataUnit recurses
-			// into this same branch without end. Any change here must keep the recursion finite.
+			// A lone Units flag has its base case above as well, so the recursion stays finite.
 			if (type.HasFlag(MetaType.Units)) {
 				if (HasFullControl(control, MetaType.Units)) full |= MetaType.Units;
 				else return false;

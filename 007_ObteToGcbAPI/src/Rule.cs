@@ -441,7 +441,7 @@ namespace ObteTo.Gcb.API
         // an extra empty line between every pair of source lines.
         temp = temp.NormalizeNewLine();
 
-        string[] array = temp.Split('\r','\n');
+        string[] array = temp.Split(new[] { "\r\n" }, StringSplitOptions.None);
 
         foreach (string item in array)
         {
@@ -458,7 +458,7 @@ namespace ObteTo.Gcb.API
       {
         temp = temp.NormalizeNewLine();
 
-        string[] array = temp.Split('\r','\n');
+        string[] array = temp.Split(new[] { "\r\n" }, StringSplitOptions.None);
 
         foreach (string item in array)
         {
