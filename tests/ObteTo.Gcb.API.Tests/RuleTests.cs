@@ -48,9 +48,9 @@ namespace ObteTo.Gcb.API.Tests
         [Fact]
         public void GetContent_WritesSetAttributesAndIndentsClauses()
         {
-            var rule = new Rule("spread") { Salience = 5, NoLoop = true, Conditions = "a", Consequences = "c" };
+            var rule = new Rule("spread") { Salience = 5, NoLoop = true, Conditions = "a\r\nb", Consequences = "c" };
             var lines = rule.GetContent().Replace("\r\n", "\n").Split('\n');
-            Assert.Equal(new[] { "@salience 5", "@no-loop true", "rule \"spread\"", "{", "   when[{", "      a", "   }]", "   then[{", "      c", "   }]", "}", "" }, lines);
+            Assert.Equal(new[] { "@salience 5", "@no-loop true", "rule \"spread\"", "{", "   when[{", "      a", "      b", "   }]", "   then[{", "      c", "   }]", "}", "" }, lines);
         }
 
         [Fact]
