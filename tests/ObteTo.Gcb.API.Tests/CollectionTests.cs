@@ -45,5 +45,14 @@ namespace ObteTo.Gcb.API.Tests
             var rows = defs.ToFilterTable().Rows.Cast<DataRow>().Select(r => string.Join(".", r.ItemArray)).ToArray();
             Assert.Equal(new[] { "Power.Peak.Gas.X", "Power.Base.Gas.X" }, rows);
         }
+            [Theory]
+        [InlineData("Pricing", "Price rules")]
+        [InlineData("Spreads", "Spreads")]
+        [InlineData("Unknown", "Unknown")]
+        public void RulePackageInfos_GetDisplayName_IsTheDescriptionWhenGiven(string name, string expected)
+        {
+            var packages = new RulePackageInfos { new RulePackageInfo { Name = "Pricing", Description = "Price rules" }, new RulePackageInfo { Name = "Spreads", Description = " " } };
+            Assert.Equal(expected, packages.GetDisplayName(name));
+        }
     }
 }
