@@ -54,5 +54,16 @@ namespace ObteTo.Gcb.API.Tests
             var packages = new RulePackageInfos { new RulePackageInfo { Name = "Pricing", Description = "Price rules" }, new RulePackageInfo { Name = "Spreads", Description = " " } };
             Assert.Equal(expected, packages.GetDisplayName(name));
         }
+            [Fact]
+        public void StatisticsTenorXYArrays_ToDataTable_PairsXAndYUpToTheShorter()
+        {
+            var tenors = new StatisticsTenorXYArrays
+            {
+                new StatisticsTenorXYArray { Tenor = "1M", X = new[] { 1d, 2d, 3d }, Y = new[] { 10d, 20d } },
+                new StatisticsTenorXYArray { Tenor = "2M", X = new[] { 1d }, Y = new double[0] },
+            };
+            var rows = tenors.ToDataTable().Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray();
+            Assert.Equal(new[] { "1M 1 10", "1M 2 20" }, rows);
+        }
     }
 }
