@@ -90,5 +90,16 @@ namespace ObteTo.Gcb.API.Tests
         {
             Assert.Equal("{ not json", DebugRuleExecution.ParseVariable("{ not json"));
         }
+            [Fact]
+        public void Products_Find_MatchesCodeOrSourceAndCode()
+        {
+            var ice = new Product { Source = "ICE", Code = "S|C|P|M" };
+            var products = new Products { new Product { Source = "EEX", Code = "S|C|P|X" }, ice };
+            Assert.Same(ice, products.Find("ice:s|c|p|m"));
+            Assert.Same(ice, products.Find("S|C|P|M"));
+            Assert.Same(ice, products.Find(new CurveInput { Source = "ICE", Product = "S|C|P|M" }));
+            Assert.Same(ice, products.Find(ForwardContract.GetContract("ICE:S|C|P|M")));
+            Assert.Null(products.Find(new CurveInput { Source = "NYM", Product = "S|C|P|M" }));
+        }
     }
 }
