@@ -755,8 +755,12 @@ namespace ObteTo.Gdm.Dialogs
                 }
             }
 
-            // load export template
-            XslCompiledTransform xslDoc = GetNewXslDoc(ParseXmlNode(ResModule.LoadResData("CALENDARVIEW")));
+            // load export template; the stylesheet resource is not at hand here, and without it
+            // the page is blank (a missing resource is a blank placeholder)
+            string template = ResModule.LoadResData("CALENDARVIEW");
+            if (string.IsNullOrEmpty(template))
+                return string.Empty;
+            XslCompiledTransform xslDoc = GetNewXslDoc(ParseXmlNode(template));
             XmlDocument nodDoc = GetNewXmlDoc(nodRoot);
 
             // process transform template             
