@@ -13,7 +13,8 @@ namespace ObteTo.Gdm.Ide;
 /// Picks one saved workspace or data chart of the server store (IdeManager.ShowSelectWorkspace /
 /// ShowSelectDataChart). Written from its callers, as the common dialogs' store picker: the list
 /// shows the store directory's items, OK hands the picked StoreData to the manager's callback
-/// (Cancel keeps the dialog open, Handled closes it without OK) and else stores it in SelValue.
+/// (Cancel keeps the dialog open, Handled closes it without OK) and else stores its name in SelValue
+/// (the callers open or find the picked item by that name).
 /// Built in code (no designer part stands for it).
 /// </summary>
 internal class frmSelectPkr : Form
@@ -86,7 +87,7 @@ internal class frmSelectPkr : Form
                 return;
             }
         }
-        _MngRef.SelValue = selStoInfo;
+        _MngRef.SelValue = selStoInfo.Name;
         DialogResult = DialogResult.OK;
         Close();
     }

@@ -6,6 +6,7 @@ using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Dialogs;
+using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Stubs;
 
 namespace ObteTo.Gdm.Ide.Tests
@@ -31,13 +32,17 @@ namespace ObteTo.Gdm.Ide.Tests
             App = Main();
         }
 
-        /// <summary>Main: the shared IDE objects, the application initialized.</summary>
+        /// <summary>Main: the shared IDE objects, the application initialized, the IDE manager on both.</summary>
         public static IdeAppImpl Main()
         {
-            Set("_IdeCom", new ThreadSafeObjectProvider<IdeComImpl>());
+            var com = new ThreadSafeObjectProvider<IdeComImpl>();
+            Set("_IdeCom", com);
             var app = new ThreadSafeObjectProvider<IdeAppImpl>();
             Set("_IdeApp", app);
             app.GetInstance().Initialize();
+            var manager = new IdeManager();
+            Set("_IdeManager", manager);
+            ((IHandler)manager).Initialize(com.GetInstance(), app.GetInstance());
             return app.GetInstance();
         }
 
