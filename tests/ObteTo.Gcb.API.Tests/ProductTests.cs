@@ -101,5 +101,24 @@ namespace ObteTo.Gcb.API.Tests
             Assert.Same(ice, products.Find(ForwardContract.GetContract("ICE:S|C|P|M")));
             Assert.Null(products.Find(new CurveInput { Source = "NYM", Product = "S|C|P|M" }));
         }
+            [Theory]
+        [InlineData("curves", "EOD/Close", "curvedefinition://EOD/Close")]
+        [InlineData("ICE", "S|C|P|M", "S|C|P|M")]
+        public void CurveInput_Uri_IsACurveDefinitionOnlyForCurves(string source, string product, string expected)
+        {
+            Assert.Equal(expected, new CurveInput { Source = source, Product = product }.Uri);
+        }
+
+        [Theory]
+        [InlineData("Built in 1250ms", 1250)]
+        [InlineData("No timing", 0)]
+        [InlineData(null, 0)]
+        public void CurveBuildStatus_GetInfo_ReadsTheBuildTimeAndFlags(string message, int builtIn)
+        {
+            var info = new CurveBuildStatus { Message = message, Status = CurveStatus.Stale, QualityStatus = QualityStatus.Plausible }.GetInfo();
+            Assert.Equal(builtIn, info.BuiltIn);
+            Assert.Equal(CurveStatusFlags.Stale, info.CurveStatus);
+            Assert.Equal(QualityStatusFlags.Plausible, info.QualityStatus);
+        }
     }
 }
