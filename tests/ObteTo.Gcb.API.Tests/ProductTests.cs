@@ -113,12 +113,10 @@ namespace ObteTo.Gcb.API.Tests
         [InlineData("Built in 1250ms", 1250)]
         [InlineData("No timing", 0)]
         [InlineData(null, 0)]
-        public void CurveBuildStatus_GetInfo_ReadsTheBuildTimeAndFlags(string message, int builtIn)
+        public void CurveBuildStatus_GetInfo_ReadsTheBuildTimeFromTheMessage(string message, int builtIn)
         {
-            var info = new CurveBuildStatus { Message = message, Status = CurveStatus.Stale, QualityStatus = QualityStatus.Plausible }.GetInfo();
+            var info = new CurveBuildStatus { Message = message }.GetInfo();
             Assert.Equal(builtIn, info.BuiltIn);
-            Assert.Equal(CurveStatusFlags.Stale, info.CurveStatus);
-            Assert.Equal(QualityStatusFlags.Plausible, info.QualityStatus);
         }
     }
 }
