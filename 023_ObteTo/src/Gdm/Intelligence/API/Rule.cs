@@ -426,7 +426,7 @@ namespace ObteTo.Gdm.Intelligence.API
         // an extra empty line between every pair of source lines.
         temp = temp.NormalizeNewLine();
 
-        string[] array = temp.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        string[] array = temp.Split('\r','\n');
 
         foreach (string item in array)
         {
@@ -443,7 +443,7 @@ namespace ObteTo.Gdm.Intelligence.API
       {
         temp = temp.NormalizeNewLine();
 
-        string[] array = temp.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        string[] array = temp.Split('\r','\n');
 
         foreach (string item in array)
         {
