@@ -1235,7 +1235,7 @@ public class ContractDataInfos : Entities<ContractDataInfos, ContractDataInfo>, 
         /// </summary>
         private string GetRangeUri(string timeZone)
         {
-            return new RangeUri(_Calendar, "default", _Start, _Start) { TimeZone = timeZone }.Append(_Values.Length).GetUri();
+            return new RangeUri(_Calendar, "default", _Start, _Start) { TimeZone = timeZone }.Append(Math.Max(_Values.Length - 1, 0)).GetUri();
         }  
         #endregion
     }
