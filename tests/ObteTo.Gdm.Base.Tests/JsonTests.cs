@@ -11,7 +11,7 @@ namespace ObteTo.Gdm.Base.Tests
         [Fact]
         public void JavaClassNameIsReadFromTheWrapper()
         {
-            Assert.Equal("com.obteto.types.SortColumn", BaseGlobals.ParseJsonClassName(Wrapped));
+            Assert.Equal("SortColumn", BaseGlobals.ParseJsonClassName(Wrapped));
             Assert.Null(BaseGlobals.ParseJsonClassName("{\"Name\":\"Code\"}"));
         }
 

@@ -2205,9 +2205,10 @@ namespace ObteTo.Gdm.Base
             try
             {
                 var m = RegexJsonJavaClass.Match(json);
-                // Drops the first 2 and the last 3 characters of the match. A match shorter than 5
-                // characters throws here, the catch swallows it, and null is returned.
-                if (m.Success) return m.Value.Substring(2, m.Value.Length - 5);
+                // Drops the first 2 and the last 3 characters of the match, then the package: the
+                // callers look classes up by their simple name. A match shorter than 5 characters
+                // throws here, the catch swallows it, and null is returned.
+                if (m.Success) { var name = m.Value.Substring(2, m.Value.Length - 5); return name.Substring(name.LastIndexOf('.') + 1); }
             }
             // ReSharper disable once EmptyGeneralCatchClause
             catch { }
