@@ -1,0 +1,45 @@
+using System.Linq;
+using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Core;
+using ObteTo.Gdm.Ide;
+using Xunit;
+
+namespace ObteTo.Gdm.Ide.Tests
+{
+    /// <summary>
+    /// The calendar viewer pane, on connect, lists the server's calendars: quoting ones in the
+    /// first list, rollover and holiday ones in the second, each after a blank entry, the
+    /// "default" calendar in neither; a calendar type's uri selects its calendar.
+    /// </summary>
+    public class CalendarViewTests
+    {
+        [Fact]
+        public void ConnectedViewerListsTheCalendarsAndShowsTheOneAsked()
+        {
+            using (var ide = new IdeStart())
+            using (var view = new frmCalendarView())
+            {
+                view.Initialize(ide.App.Types);
+                ide.Connect();
+                // The calendars the server sent (the stand-in sends none).
+                CalendarInfo.SyncCalendars(new[]
+                {
+                    new CalendarInfo(CalendarBaseType.Quoting, "LME", "London Metal Exchange", "weekdays", null),
+                    new CalendarInfo(CalendarBaseType.Quoting, "default", "Default", "weekdays", null),
+                    new CalendarInfo(CalendarBaseType.Holiday, "UKH", "UK Holidays", "weekdays", null),
+                    new CalendarInfo(CalendarBaseType.Rollover, "MROLL", "Monthly Roll", "weekdays", null),
+                });
+                view.Connected();
+
+                Assert.Equal(new[] { "", "London Metal Exchange (LME)" }, view.cmbQuoting.Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Equal(3, view.cmbRollover.Items.Count);
+                Assert.Equal(0, view.cmbQuoting.SelectedIndex);
+
+                view.ShowCalendar("calendartype://LME");
+
+                Assert.Equal("London Metal Exchange (LME)", view.cmbQuoting.SelectedItem.ToString());
+                Assert.Equal(0, view.cmbRollover.SelectedIndex);
+            }
+        }
+    }
+}
