@@ -118,5 +118,20 @@ namespace ObteTo.Gcb.API.Tests
             var info = new CurveBuildStatus { Message = message }.GetInfo();
             Assert.Equal(builtIn, info.BuiltIn);
         }
+            [Fact]
+        public void ContractDataSeries_ToDataTable_OneDatePerValue()
+        {
+            var series = new ContractDataSeries { Calendar = "daily", Start = new System.DateTime(2024, 1, 1), TimeZone = "UTC", Values = new[] { 1d, double.NegativeInfinity, 3d } };
+            var rows = series.ToDataTable().Rows.Cast<System.Data.DataRow>().ToArray();
+            Assert.Equal(new[] { 1, 2, 3 }, rows.Select(r => ((System.DateTime)r["Index"]).Day).ToArray());
+            Assert.Equal(new object[] { 1d, System.DBNull.Value, 3d }, rows.Select(r => r["Value"]).ToArray());
+        }
+
+        [Fact]
+        public void DebugRuleExecution_ParseVariable_BuildsTheNamedGcbType()
+        {
+            var value = DebugRuleExecution.ParseVariable("{\"com.lorvidex.curvebuilder.entity.ForwardContract\":{\"source\":\"ICE\",\"product\":\"P\"}}");
+            Assert.Equal("ICE", Assert.IsType<ForwardContract>(value).Source);
+        }
     }
 }
