@@ -133,5 +133,11 @@ namespace ObteTo.Gcb.API.Tests
             var value = DebugRuleExecution.ParseVariable("{\"com.lorvidex.curvebuilder.entity.ForwardContract\":{\"source\":\"ICE\",\"product\":\"P\"}}");
             Assert.Equal("ICE", Assert.IsType<ForwardContract>(value).Source);
         }
+            [Fact]
+        public void CurveSeries_GetIndexes_OneDatePerValueFromStart()
+        {
+            var series = new CurveSeries { Calendar = "daily", Start = new System.DateTime(2024, 3, 30), TimeZone = "UTC", Values = new[] { 1d, 2d, 3d } };
+            Assert.Equal(new[] { "30-03", "31-03", "01-04" }, series.GetIndexes().Select(d => d.ToString("dd-MM")).ToArray());
+        }
     }
 }
