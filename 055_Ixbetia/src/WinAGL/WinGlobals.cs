@@ -3189,7 +3189,10 @@ namespace Ixbetia.WinAGL
 
         public static void SetCueBanner(IntPtr handle, string text)
         {
-            WinDeclarations.SendMessage(handle, 0x1501, 0, Marshal.StringToBSTR(text));
+            // The cue banner is only a hint; where the Win32 call is not there (Mono) it is left out.
+            try { WinDeclarations.SendMessage(handle, 0x1501, 0, Marshal.StringToBSTR(text)); }
+            catch (EntryPointNotFoundException) { }
+            catch (DllNotFoundException) { }
         }
 
         public static void FlashWindow(this Form form, int count)
