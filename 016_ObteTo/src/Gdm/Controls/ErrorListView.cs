@@ -655,10 +655,9 @@ namespace ObteTo.Gdm.Controls
 	        // UpdateIndexes works out positions from the new _List.Count.
 	        _List.AddRange(errors);
 	        tsCmds.SuspendLayout();
-	        // The counters are reset here, then counted again from the items passed to
-	        // UpdateStatistics.
+	        // The counters are reset here, then counted again over the whole list.
 	        ClearStatistics(false);
-	        UpdateStatistics(errors);
+	        UpdateStatistics(_List);
 	        UpdateIndexes(errors);
 	        tsCmds.ResumeLayout();
         }
