@@ -23,6 +23,19 @@ namespace ObteTo.Gdm.Controls.Tests
         }
 
         [Fact]
+        public void KindsAreCountedByGroup()
+        {
+            var list = Filled();
+
+            Assert.Equal(4, list.Count);
+            Assert.True(list.HasErrors);
+            Assert.True(list.HasWarnings);
+            Assert.True(list.HasLogs);
+            Assert.False(list.HasMessages);
+            Assert.Equal(4, Rows(list));
+        }
+
+        [Fact]
         public void RemovingAKindGroupDropsOnlyItsItems()
         {
             var list = Filled();
