@@ -788,12 +788,28 @@ namespace ObteTo.Gdm.Extensibility
                 _Attributes |= DataChartAttribute.DatedCopy | DataChartAttribute.ReadOnly;
             }
 
+            switch (_MatrixData.ResultType)
+            {
+                case DataResultType.Formula:
+                    if (!_Attributes.HasFlag(DataChartAttribute.Allow3D))
+                    {
+                        _Attributes |= DataChartAttribute.Disabled3D;
+                    }
+                    break;
+            }
+
             // Scalar results and dated copies get no per-type series suppression.
             if (_Attributes.HasFlag(DataChartAttribute.DatedCopy))
             {
                 return;
             }
 
+            switch (_MatrixData.ResultType)
+            {
+                case DataResultType.Formula:
+                    _Attributes |= DataChartAttribute.SuppressLines;
+                    break;
+            }
         }
 
         private void RedrawChart()

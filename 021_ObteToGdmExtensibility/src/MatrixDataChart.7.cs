@@ -490,6 +490,17 @@ namespace ObteTo.Gdm.Extensibility
 						TaskDialog.Show(String.Format("A {0} chart needs more than {1} x {2} values.", _SurfaceType, 2, 2), (TaskDialogIcon)UInt16.MaxValue, TaskDialogButton.OK);
 						SurfaceType = ChartType.Line;
 					}
+					// Enforce Statistical content restrictions
+					else if (_Attributes.HasFlag(DataChartAttribute.Statistics) && (DataCharts.IsSingleColumn(_SurfaceType) == false))
+					{
+						TaskDialog.Show(String.Format("A {0} chart needs more than {1} x {2} values.", _SurfaceType, 1, 1), (TaskDialogIcon)UInt16.MaxValue, TaskDialogButton.OK);
+						SurfaceType = ChartType.ManhattanPlot;
+					}
+					else if (_Attributes.HasFlag(DataChartAttribute.ColumnNames) && (DataCharts.IsSingleRow(_SurfaceType) == false))
+					{
+						TaskDialog.Show(String.Format("A {0} chart needs more than {1} x {2} values.", _SurfaceType, 1, 1), (TaskDialogIcon)UInt16.MaxValue, TaskDialogButton.OK);
+						SurfaceType = ChartType.ManhattanPlot;
+					}
 				}
 
 				if (_SurfaceType == ChartType.Line)

@@ -216,6 +216,14 @@ namespace ObteTo.Gdm.Extensibility
         ChartType = ChartType.HorizontalBar;
         e.Handled = true;
         break;
+      case CmdIds.StackedColumnChart:
+        ChartType = ChartType.StackedBar;
+        e.Handled = true;
+        break;
+      case CmdIds.StackedAreaChart:
+        ChartType = ChartType.StackedArea;
+        e.Handled = true;
+        break;
       case CmdIds.AreaChart:
         ChartType = ChartType.Area;
         e.Handled = true;
@@ -224,12 +232,69 @@ namespace ObteTo.Gdm.Extensibility
         ChartType = ChartType.Polar;
         e.Handled = true;
         break;
+      case CmdIds.CylinderChart:
+        ChartType = ChartType.Cylinder;
+        e.Handled = true;
+        break;
+      case CmdIds.PolarLineChart:
+        ChartType = ChartType.PolarLine;
+        e.Handled = true;
+        break;
+      case CmdIds.PolarBarChart:
+        ChartType = ChartType.PolarBar;
+        e.Handled = true;
+        break;
+      case CmdIds.PolarPieChart:
+        ChartType = ChartType.PolarPie;
+        e.Handled = true;
+        break;
+      case CmdIds.PolarColumnChart:
+        ChartType = ChartType.PolarColumn;
+        e.Handled = true;
+        break;
       case CmdIds.TowerChart:
         this.SurfaceType = ChartType.Tower;
         e.Handled = true;
         break;
+      case CmdIds.FunnelChart:
+        this.SurfaceType = ChartType.Funnel;
+        e.Handled = true;
+        break;
+      case CmdIds.RibbonChart:
+        this.SurfaceType = ChartType.Ribbon;
+        e.Handled = true;
+        break;
+      case CmdIds.PressChart:
+        this.SurfaceType = ChartType.Press;
+        e.Handled = true;
+        break;
+      case CmdIds.WaterfallChart:
+        this.SurfaceType = ChartType.WaterFall;
+        e.Handled = true;
+        break;
+      case CmdIds.PlanarChart:
+        this.SurfaceType = ChartType.Planar;
+        e.Handled = true;
+        break;
+      case CmdIds.MeterChart:
+        // The Meter command maps to the Gauge chart type, not to a type named Meter.
+        this.SurfaceType = ChartType.Gauge;
+        e.Handled = true;
+        break;
       case CmdIds.ContourChart:
         this.SurfaceType = ChartType.Contour;
+        e.Handled = true;
+        break;
+      case CmdIds.ColorGridChart:
+        this.SurfaceType = ChartType.ColorGrid;
+        e.Handled = true;
+        break;
+      case CmdIds.PolarStackChart:
+        this.SurfaceType = ChartType.PolarStack;
+        e.Handled = true;
+        break;
+      case CmdIds.SurfaceTapeChart:
+        this.SurfaceType = ChartType.SurfaceTape;
         e.Handled = true;
         break;
       case CmdIds.ChartToPicture:
@@ -351,6 +416,13 @@ namespace ObteTo.Gdm.Extensibility
         break;
       // These commands are always disabled in this control but are still marked handled, so that
       // no other handler enables them.
+      case CmdIds.DocLabels:
+      case CmdIds.DocLegend:
+      case CmdIds.ViewProperty:
+      case CmdIds.NoConnections:
+        e.Enabled = false;
+        e.Handled = true;
+        break;
       case CmdIds.PasteUri:
         e.Enabled = ObteTo.Gdm.ClipboardManager.ContainsUris(ObteTo.Gdm.Base.UriBase.IsModelOrAliasUri);
         e.Handled = true;
@@ -395,6 +467,10 @@ namespace ObteTo.Gdm.Extensibility
         e.Enabled = _ColumnList.Count > 1;
         e.Handled = true;
         break;
+      case CmdIds.Rotate:
+        e.Enabled = (_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart);
+        e.Handled = true;
+        break;
       case CmdIds.SurfaceChart:
         // The checked state is set only when no series was hit in the chart. Otherwise e.Checked
         // keeps whatever value it came in with, so a context menu opened over a series does not
@@ -402,6 +478,15 @@ namespace ObteTo.Gdm.Extensibility
         if (_ChartHitInfo.ASeries == null)
           e.Checked = (_SurfaceType == ChartType.Surface);
         e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.WaterfallChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.WaterFall);
+        // Waterfall, Tower, Funnel and Ribbon also need the Matrix attribute and must not have
+        // MeterStyle or PolarStyle set. The other surface types need only Matrix and a visible
+        // chart.
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_Attributes & (DataChartAttribute.MeterStyle | DataChartAttribute.PolarStyle)) == 0) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
         e.Handled = true;
         break;
       case CmdIds.ContourChart:
@@ -413,7 +498,55 @@ namespace ObteTo.Gdm.Extensibility
       case CmdIds.TowerChart:
         if (_ChartHitInfo.ASeries == null)
           e.Checked = (_SurfaceType == ChartType.Tower);
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_Attributes & (DataChartAttribute.MeterStyle | DataChartAttribute.PolarStyle)) == 0) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.ColorGridChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.ColorGrid);
         e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.MeterChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.Gauge);
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.FunnelChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.Funnel);
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_Attributes & (DataChartAttribute.MeterStyle | DataChartAttribute.PolarStyle)) == 0) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.PolarStackChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.PolarStack);
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.PressChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.Press);
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.SurfaceTapeChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.SurfaceTape);
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.PlanarChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.Planar);
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
+        e.Handled = true;
+        break;
+      case CmdIds.RibbonChart:
+        if (_ChartHitInfo.ASeries == null)
+          e.Checked = (_SurfaceType == ChartType.Ribbon);
+        e.Enabled = _Attributes.HasFlag(DataChartAttribute.SurfaceMode) && ((_Attributes & (DataChartAttribute.MeterStyle | DataChartAttribute.PolarStyle)) == 0) && ((_ViewMode == DataChartViewMode.Both) || (_ViewMode == DataChartViewMode.Chart));
         e.Handled = true;
         break;
       case CmdIds.View3D:
@@ -444,6 +577,7 @@ namespace ObteTo.Gdm.Extensibility
         break;
       case CmdIds.Undo:
       case CmdIds.Clear:
+      case CmdIds.BoxChart:
       case CmdIds.HistogramChart:
         e.Enabled = false;
         e.Handled = true;
@@ -496,6 +630,15 @@ namespace ObteTo.Gdm.Extensibility
       case CmdIds.PyramidChart:
       case CmdIds.LineChart:
       case CmdIds.HorizontalBarChart:
+      case CmdIds.StackedColumnChart:
+      case CmdIds.StackedAreaChart:
+        // Plain series chart types are always disabled here, even though ExecCommand still applies
+        // them when they are invoked directly. ChartArea, Cone, Cylinder and the polar series
+        // types have no case, so their state is left to other handlers.
+        e.Checked = false;
+        e.Enabled = false;
+        e.Handled = true;
+        break;
       default:
         if (DataCharts.IsChartThemeCmdId(e.CmdId)) {
           // The theme or palette that matches the current one is shown checked, so that the

@@ -326,6 +326,22 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
+                case CmdIds.EditCells:
+                {
+                    Dialogs.ShowCopyToClipboard(DataGrid, null);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.SelectCells:
+                {
+                    DataGrid.SelectAll();
+                    e.Handled = true;
+
+                    break;
+                }
+
                 #endregion Clipboard
 
                 #region Saving
@@ -463,9 +479,105 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
+                case CmdIds.StepChart:
+                {
+                    SetChartType(ChartType.Step);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.HighLowSeriesChart:
+                {
+                    SetChartType(ChartType.HighLow);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.ErrorBarChart:
+                {
+                    SetChartType(ChartType.ErrorBar);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.ErrorRangeChart:
+                {
+                    SetChartType(ChartType.ErrorRange);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.ErrorShapeChart:
+                {
+                    SetChartType(ChartType.ErrorShape);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.TickBirdChart:
+                {
+                    SetChartType(ChartType.TickBird);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.IndexChart:
+                {
+                    SetChartType(ChartType.Index);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.RigByTideChart:
+                {
+                    SetChartType(ChartType.RigByTide);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.PointChart:
+                {
+                    SetChartType(ChartType.Points);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.RoseChart:
+                {
+                    SetChartType(ChartType.Rose);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.WindRoseChart:
+                {
+                    SetChartType(ChartType.WindRose);
+                    e.Handled = true;
+
+                    break;
+                }
+
                 case CmdIds.PieChart:
                 {
                     SetChartType(ChartType.Pie);
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.AreaTableChart:
+                {
+                    SetChartType(ChartType.AreaTable);
                     e.Handled = true;
 
                     break;
@@ -814,6 +926,7 @@ namespace ObteTo.Gdm.Extensibility
                 case CmdIds.Copy:
                 case CmdIds.Paste:
                 case CmdIds.Clear:
+                case CmdIds.EditCells:
                 case CmdIds.CopyUri:
                 case CmdIds.Refresh:
                 {
@@ -938,11 +1051,191 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 }
 
+                case CmdIds.StepChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.Step);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.HighLowSeriesChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.HighLow);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.PointChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.Points);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.ErrorBarChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.ErrorBar);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.ErrorRangeChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.ErrorRange);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.ErrorShapeChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.ErrorShape);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.TickBirdChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.TickBird);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.IndexChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.Index);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.RigByTideChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.RigByTide);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.RoseChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.Rose);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.WindRoseChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.WindRose);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
                 case CmdIds.PieChart:
                 {
                     if (_ChartHitInfo.ASeries == null)
                     {
                         e.Checked = (_ChartType == ChartType.Pie);
+                    }
+
+                    e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
+                                 (_ViewMode == DataChartViewMode.Both));
+
+                    e.Handled = true;
+
+                    break;
+                }
+
+                case CmdIds.AreaTableChart:
+                {
+                    if (_ChartHitInfo.ASeries == null)
+                    {
+                        e.Checked = (_ChartType == ChartType.AreaTable);
                     }
 
                     e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||

@@ -210,6 +210,12 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 break;
 
 
+            case CmdIds.SaveToFile:
+                // The save-to-file command opens the copy dialog for the grid. It reuses that
+                // dialog instead of a separate file writer.
+                Dialogs.ShowCopyToClipboard(DataGrid, null); 
+                e.Handled = true;
+                break;
             case CmdIds.SelectAll:
                 this.DataGrid.SelectAll(); 
                 e.Handled = true;
@@ -287,10 +293,25 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 e.Handled = true;
                 break;
 
+            case CmdIds.SmoothLineChart:
+                this.SetChartType(ChartType.SmoothLine);
+                e.Handled = true;
+                break;
+
+            case CmdIds.LineScatterChart:
+                this.SetChartType(ChartType.LineScatter);
+                e.Handled = true;
+                break;
+
 
 
             case CmdIds.AreaChart:
                 this.SetChartType(ChartType.Area);
+                e.Handled = true;
+                break;
+
+            case CmdIds.StackedAreaChart:
+                this.SetChartType(ChartType.StackedArea);
                 e.Handled = true;
                 break;
 
@@ -307,6 +328,26 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
 
             case CmdIds.GanttChart:
                 this.SetChartType(ChartType.Gantt);
+                e.Handled = true;
+                break;
+
+            case CmdIds.PieTrendChart:
+                this.SetChartType(ChartType.PieTrend);
+                e.Handled = true;
+                break;
+
+            case CmdIds.ErrorBarChart:
+                this.SetChartType(ChartType.ErrorBar);
+                e.Handled = true;
+                break;
+
+            case CmdIds.ProportionalChart:
+                this.SetChartType(ChartType.SimpleProportional);
+                e.Handled = true;
+                break;
+
+            case CmdIds.FlowChart:
+                this.SetChartType(ChartType.Flow);
                 e.Handled = true;
                 break;
 
@@ -517,6 +558,7 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
             case CmdIds.Copy:
             case CmdIds.Cut:
             case CmdIds.Paste:
+            case CmdIds.SaveToFile:
             case CmdIds.CopyUri:
             case CmdIds.Refresh:
             case CmdIds.CorrectionReport:
@@ -562,10 +604,28 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
                 e.Handled = true;
                 break;
 
+            case CmdIds.SmoothLineChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.SmoothLine);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
+                e.Handled = true;
+                break;
+
+            case CmdIds.LineScatterChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.LineScatter);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
+                e.Handled = true;
+                break;
+
 
 
             case CmdIds.AreaChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Area);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
+                e.Handled = true;
+                break;
+
+            case CmdIds.StackedAreaChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.StackedArea);
                 e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
@@ -584,6 +644,30 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
 
             case CmdIds.GanttChart:
                 if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Gantt);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
+                e.Handled = true;
+                break;
+
+            case CmdIds.PieTrendChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.PieTrend);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
+                e.Handled = true;
+                break;
+
+            case CmdIds.ErrorBarChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.ErrorBar);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
+                e.Handled = true;
+                break;
+
+            case CmdIds.ProportionalChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.SimpleProportional);
+                e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
+                e.Handled = true;
+                break;
+
+            case CmdIds.FlowChart:
+                if (_ChartHitInfo.ASeries == null) e.Checked = (_ChartType == ChartType.Flow);
                 e.Enabled = (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart);
                 e.Handled = true;
                 break;
@@ -700,6 +784,24 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
             case CmdIds.Find:
             case CmdIds.Replace:
                 // These commands are always unavailable in this view.
+                e.Enabled = false;
+                e.Handled = true;
+                break;
+
+            case CmdIds.IvpChart:
+            case CmdIds.IvnpChart:
+            case CmdIds.Black:
+            case CmdIds.White:
+            case CmdIds.Red:
+            case CmdIds.Green:
+            case CmdIds.UnitProperties:
+            case CmdIds.MoveUp:
+            case CmdIds.MoveDown:
+            case CmdIds.Output:
+            case CmdIds.VectorBarChart:
+                // These commands are listed so they are both unchecked and disabled here. Marking
+                // them handled keeps any other handler from enabling them.
+                e.Checked = false;
                 e.Enabled = false;
                 e.Handled = true;
                 break;

@@ -80,6 +80,32 @@ namespace ObteTo.Gdm.Extensibility
 		SurfaceCube,
 		SurfaceGrid,
 		SurfaceCustom,
+		SmoothLine,
+		LineScatter,
+		PieTrend,
+		ErrorBar,
+		SimpleProportional,
+		Flow,
+		ErrorRange,
+		ErrorShape,
+		TickBird,
+		Index,
+		RigByTide,
+		Rose,
+		WindRose,
+		AreaTable,
+		Cylinder,
+		PolarLine,
+		PolarBar,
+		PolarPie,
+		PolarColumn,
+		Ribbon,
+		Press,
+		Planar,
+		Gauge,
+		PolarStack,
+		SurfaceTape,
+		ManhattanPlot,
 		/// <summary>No chart kind: a series of no known style, or no type set.</summary>
 		None = -1,
 		Undefined = None
@@ -363,7 +389,14 @@ namespace ObteTo.Gdm.Extensibility
 		/// </summary>
 		OneDimension = 0xC000,
 		FixedNumberOfCurves = 0x20000,
-		Grid3D = 0x40000
+		Grid3D = 0x40000,
+		Allow3D = 0x80000,
+		Statistics = 0x100000,
+		ColumnNames = 0x200000,
+		MeterStyle = 0x400000,
+		PolarStyle = 0x800000,
+		Disabled3D = 0x1000000,
+		SuppressLines = 0x2000000
 	}
 
 	/// <summary>

@@ -156,6 +156,7 @@ namespace ObteTo.Gdm {
 		public const int SaveRulePackage = 559;
 		public const int Upload = 560;
 		public const int AutoSave = 561;
+		public const int SaveToFile = 562;				// <OPTIONAL> the data charts' grid copy dialog
 		/// <summary>
 		/// The gap between 561 and 599 is still free for file commands. NewOverlay is placed so
 		/// that it comes directly before the New block.
@@ -307,6 +308,13 @@ namespace ObteTo.Gdm {
 		public const int EditFile = 780;					// <OPTIONAL>
 		public const int EditSetting = 781;					// <OPTIONAL>
 		/// <summary>
+		/// The data charts' own edit commands take 782 on, past the edit block.
+		/// </summary>
+		public const int EditCells = 782;				// <OPTIONAL>
+		public const int SelectCells = 783;				// <OPTIONAL>
+		public const int MoveUp = 784;					// <OPTIONAL>
+		public const int MoveDown = 785;				// <OPTIONAL>
+		/// <summary>
 		/// View commands take 801 to 852. Numbers 806 to 829 are not assigned.
 		/// </summary>
 		public const int ActivePanes = 801;
@@ -314,6 +322,12 @@ namespace ObteTo.Gdm {
 		public const int StatusBar = 803;
 		public const int Refresh = 804;					// <OPTIONAL>
 		public const int Invert = 805;					// <OPTIONAL>
+		public const int DocLabels = 806;				// <OPTIONAL>
+		public const int DocLegend = 807;				// <OPTIONAL>
+		public const int ViewProperty = 808;				// <OPTIONAL>
+		public const int NoConnections = 809;				// <OPTIONAL>
+		public const int Rotate = 810;					// <OPTIONAL>
+		public const int UnitProperties = 811;				// <OPTIONAL>
 		public const int FoldersPane = 830;
 		public const int TaskManager = 831;
 		public const int Explorer = 832;
@@ -676,7 +690,41 @@ namespace ObteTo.Gdm {
 		public const int GoToDataPackage = 1323;// <OPTIONAL>
 		public const int GoToCategory = 1324;// <OPTIONAL>
 		/// <summary>
-		/// Chart ids take 1400 to 1480. Numbers 1481 to 1486 are not assigned before Code at 1487.
+		/// Chart kinds past 1486 (the chart block is full) take 1325 on, below ChartType.
+		/// </summary>
+		public const int ErrorRangeChart = 1325;			// <OPTIONAL>
+		public const int ErrorShapeChart = 1326;			// <OPTIONAL>
+		public const int TickBirdChart = 1327;			// <OPTIONAL>
+		public const int IndexChart = 1328;			// <OPTIONAL>
+		public const int RigByTideChart = 1329;			// <OPTIONAL>
+		public const int RoseChart = 1330;			// <OPTIONAL>
+		public const int WindRoseChart = 1331;			// <OPTIONAL>
+		public const int AreaTableChart = 1332;			// <OPTIONAL>
+		public const int ProportionalChart = 1333;			// <OPTIONAL>
+		public const int FlowChart = 1334;			// <OPTIONAL>
+		public const int IvpChart = 1335;			// <OPTIONAL>
+		public const int IvnpChart = 1336;			// <OPTIONAL>
+		public const int VectorBarChart = 1337;			// <OPTIONAL>
+		public const int StackedColumnChart = 1338;			// <OPTIONAL>
+		public const int CylinderChart = 1339;			// <OPTIONAL>
+		public const int PolarLineChart = 1340;			// <OPTIONAL>
+		public const int PolarBarChart = 1341;			// <OPTIONAL>
+		public const int PolarPieChart = 1342;			// <OPTIONAL>
+		public const int PolarColumnChart = 1343;			// <OPTIONAL>
+		public const int FunnelChart = 1344;			// <OPTIONAL>
+		public const int RibbonChart = 1345;			// <OPTIONAL>
+		public const int PressChart = 1346;			// <OPTIONAL>
+		public const int WaterfallChart = 1347;			// <OPTIONAL>
+		public const int PlanarChart = 1348;			// <OPTIONAL>
+		public const int MeterChart = 1349;			// <OPTIONAL>
+		public const int ColorGridChart = 1350;			// <OPTIONAL>
+		public const int PolarStackChart = 1351;			// <OPTIONAL>
+		public const int SurfaceTapeChart = 1352;			// <OPTIONAL>
+		public const int BoxChart = 1353;			// <OPTIONAL>
+		public const int PointChart = 1354;			// <OPTIONAL> the series chart's points (1456 is unsupported there)
+		public const int HighLowSeriesChart = 1355;			// <OPTIONAL> the series chart's high-low (1463 is unsupported there)
+		/// <summary>
+		/// Chart ids take 1400 to 1486, before Code at 1487.
 		/// </summary>
 		public const int ChartType = 1400;				// <OPTIONAL>
 		public const int DatePicker = 1401;				// <OPTIONAL> calendar popup
@@ -763,6 +811,12 @@ namespace ObteTo.Gdm {
         public const int PolarChart = 1478;                      // <OPTIONAL>
         public const int ChartSettings = 1479;                      // <OPTIONAL>
         public const int EraseChart = 1480;                      // <OPTIONAL>
+        public const int SmoothLineChart = 1481;                      // <OPTIONAL>
+        public const int LineScatterChart = 1482;                      // <OPTIONAL>
+        public const int StackedAreaChart = 1483;                      // <OPTIONAL>
+        public const int PieTrendChart = 1484;                      // <OPTIONAL>
+        public const int ErrorBarChart = 1485;                      // <OPTIONAL>
+        public const int StepChart = 1486;                      // <OPTIONAL>
         public const int Code = 1487;
 		public const int Assembly = 1488;
 		public const int Formulas = 1489;
@@ -1319,6 +1373,8 @@ namespace ObteTo.Gdm {
 		public const int Magenta = 3905;    				// <OPTIONAL>
 		public const int DarkOrange = 3906;    				// <OPTIONAL>
 		public const int BlueViolet = 3907;    				// <OPTIONAL>
+		public const int Black = 3908;    					// <OPTIONAL>
+		public const int White = 3909;    					// <OPTIONAL>
 		public const int Seasons = 4001;    				// <OPTIONAL>
 		public const int UK = 4021;    						// <OPTIONAL>
 		public const int Spring = 4301;    					// <OPTIONAL>
