@@ -196,7 +196,8 @@ namespace ObteTo.DataLibrary
         /// </summary>
         AllowDuplicates,
         Overwrite,
-        Daily
+        Daily,
+        Transactional
     }
     #endregion
 }

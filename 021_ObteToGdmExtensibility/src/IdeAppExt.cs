@@ -355,6 +355,23 @@ namespace ObteTo.Gdm.Extensibility
 						if (uris.ContainsLike(u => u, "group://*", true))
 							Data.ResetGroups(GroupKind.All);
 						break;
+					case TransformFormat.SettingStore:
+						Types.ResetQuickLists(QuickType.Preference | QuickType.SettingStore | QuickType.SettingItem);
+						break;
+					case TransformFormat.Tool:
+						// Each chart kind keeps its own action scripts cache, so only the kinds
+						// whose scripts were imported are refreshed.
+						if (uris.ContainsLike(u => u, "actionscript://series/*", true))
+							SeriesDataChart.RefreshActionScripts();
+						if (uris.ContainsLike(u => u, "actionscript://curve/*", true))
+							CurveDataChart.RefreshActionScripts();
+						if (uris.ContainsLike(u => u, "actionscript://matrix/*", true))
+							MatrixDataChart.RefreshActionScripts();
+						if (uris.ContainsLike(u => u, "actionscript://structure/*", true))
+							StructureDataChart.RefreshActionScripts();
+						if (uris.ContainsLike(u => u, "actionscript://vector/*", true))
+							VectorDataChart.RefreshActionScripts();
+						break;
 				}
 			}
 		}
@@ -2009,6 +2026,8 @@ namespace ObteTo.Gdm.Extensibility
 
 			// Allow the API to handle App OpenID states.
 			OpenIDClient.SetSyncProvider(this);
+
+			ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.Tool, "Settings", ResModule.LoadResString(103), GlobalResources.LoadGlbResIcon(542), 542));
 
 			if (Options.HasFlag(IdeAppOption.BuildActions))
 				ExecBuildActions();

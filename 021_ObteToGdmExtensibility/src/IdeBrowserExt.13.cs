@@ -152,9 +152,16 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				item.EditOptions.SelectTextOnEdit = true;
 				item.Value = value.FormatDouble(String.Empty);
 			break;
+			case BaseType.Formula:
+				item.CreateEditOptions();
+				item.EditOptions.AddComboButton(false);
+				item.EditOptions.SelectTextOnEdit = true;
+				item.Value = Strings.Trim(value.Value);
+			break;
 			case BaseType.String:
 				item.CreateEditOptions();
 				item.EditOptions.AddComboButton(false);
+				item.EditOptions.MaxLength = 200;
 				item.EditOptions.SelectTextOnEdit = true;
 				item.Value = Strings.Trim(value.Value);
 			break;
@@ -263,8 +270,13 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 				column.EditOptions.AddComboButton(true);
 				column.EditOptions.SelectTextOnEdit = true;
 			break;
+			case BaseType.Formula:
+				column.EditOptions.AddComboButton(true);
+				column.EditOptions.SelectTextOnEdit = true;
+			break;
 			case BaseType.String:
 				column.EditOptions.AddComboButton(true);
+				column.EditOptions.MaxLength = 200;
 				column.EditOptions.SelectTextOnEdit = true;
 			break;
 			case BaseType.Binary:

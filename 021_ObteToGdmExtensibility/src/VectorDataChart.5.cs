@@ -2394,6 +2394,14 @@ namespace ObteTo.Gdm.Extensibility
     internal static ActionScriptManager ActionScripts =>
       _ActionScripts ?? (_ActionScripts = new ActionScriptManager());
 
+    internal static void RefreshActionScripts()
+    {
+      if (GroupPolicies.DisableActionScripts || _ActionScripts == null) return;
+      // Pending window messages are processed before the rebuild starts.
+      Application.DoEvents();
+      _ActionScripts.RebuildActions();
+    }
+
     private bool HasEnforcedActions()
     {
       return _Actions.Count > 0 && _Actions.Exists(ax => !ax.Disabled && ax.Selected);

@@ -829,6 +829,7 @@ namespace ObteTo.Gdm.Types
                         {
                             if (_SelType == BaseType.Matrix)
                             {
+                                cmbUpdateStrategy.SelectByData((int)StructureUpdateStrategy.Transactional); // Dropped Manual in 4.2
                                 cmbUpdateStrategy.Enabled = false;
                             }
                             else
@@ -842,7 +843,7 @@ namespace ObteTo.Gdm.Types
                         else // Property is a structural component
                         {
                             TemplateProperty parentProp = _Props.Find(_SelItem.ParentId);
-                            cmbUpdateStrategy.SelectByData((int)parentProp.StructureUpdateStrategy);
+                            cmbUpdateStrategy.SelectByData(_SelParentType == BaseType.Matrix ? (int)StructureUpdateStrategy.Transactional : (int)parentProp.StructureUpdateStrategy);
                             cmbPartitionType.SelectByData((int)parentProp.StructurePartitionType);
                             udPartitionSize.SetValue(parentProp.MaxPartitionSize);
                         }
@@ -951,14 +952,23 @@ namespace ObteTo.Gdm.Types
         }
 
         /// <summary>
-        /// Also wired to the partition and column combos. The partition size applies only when a
-        /// partition type past index 0 is chosen.
+        /// Also wired to the partition and column combos. Transactional forces partition index 1
+        /// and locks it. The partition size applies only when a partition type past index 0 is
+        /// chosen.
         /// </summary>
         private void cmbUpdateStrategy_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (sender.Equals(cmbUpdateStrategy) && cmbUpdateStrategy.SelectedItem != null)
             {
-                cmbPartitionType.Enabled = true; // Enabled for all structures
+                if (cmbUpdateStrategy.GetSelData(0) == (int)StructureUpdateStrategy.Transactional)
+                {
+                    cmbPartitionType.SelectedIndex = 1; // Containers
+                    cmbPartitionType.Enabled = false;
+                }
+                else
+                {
+                    cmbPartitionType.Enabled = true; // Enabled for all structures
+                }
             }
 
             udPartitionSize.Enabled = cmbPartitionType.Enabled && cmbPartitionType.SelectedIndex > 0;

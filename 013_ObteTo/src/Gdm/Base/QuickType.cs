@@ -36,6 +36,9 @@ namespace ObteTo.Gdm.Base
     MarketBasis = 131072,
     Suppliers = 262144,
     Sources = 524288,
+    Preference = 1048576,
+    SettingStore = 2097152,
+    SettingItem = 4194304,
     /// <summary>
     /// All is 1048559, which is every bit from 1 to 524288 except the unused 16. It therefore
     /// covers every defined type.

@@ -63,6 +63,10 @@ namespace ObteTo.Gdm.Base
     [Description("Security Administration")]
     GDMXGD41 = 100,
     [Description("Application Settings")]
-    GDMXGDAPP = 300
+    GDMXGDAPP = 300,
+    [Description("Setting Stores")]
+    SettingStore = 301,
+    [Description("Tools")]
+    Tool = 302
   }
 }
