@@ -143,7 +143,8 @@ namespace ObteTo.Gdm.Transforms
                 // Falls back to Auto when no handler claims the task. The handler is looked up
                 // from Format, so this order matters.
                 if (!HasFormat) Format = ImportExportFormatHandler.GetHandlers().FirstOrDefault(handler => handler.CanHandle(this))?.Format ?? TransformFormat.None;
-                if (!HasHandler) Handler = ImportExportFormatHandler.GetHandler(Format);
+                // A format set after the uris were resolved (ExportData's) takes its own handler.
+                if (!HasHandler || Handler.Format != Format) Handler = ImportExportFormatHandler.GetHandler(Format);
             }
             catch (System.Exception e)
             {

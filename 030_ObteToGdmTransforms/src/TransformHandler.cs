@@ -142,6 +142,9 @@ namespace ObteTo.Gdm.Transforms
             ReportHandler.AddHandler(new DoubleReportHandler());
             ReportHandler.AddHandler(new DateTimeReportHandler());
             ReportHandler.AddHandler(new BooleanReportHandler());
+            // The batch book (the explorer's export book of data suppliers) is exported by the
+            // server as it stands: no item handler lists or merges its content here.
+            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.Batch, "Batch", "Data suppliers as a batch book"));
         }
 
         /// <summary>

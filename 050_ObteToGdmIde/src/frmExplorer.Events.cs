@@ -1122,7 +1122,7 @@ namespace ObteTo.Gdm.Ide
                             switch (selInfo.RefType)
                             {
                                 case KeyRefType.ExportBook:
-                                    MyApp.IdeManager.ExportData(_IdeBrowser.GetSelItems<API.DataSupplier>(TriState.True).GetUris(), TransformFormat.GDMXGD21);
+                                    MyApp.IdeManager.ExportData(_IdeBrowser.GetSelItems<API.DataSupplier>(TriState.True).GetUris(), TransformFormat.Batch);
                                     e.Handled = true;
                                     break;
 

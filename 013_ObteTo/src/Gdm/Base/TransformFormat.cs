@@ -58,6 +58,12 @@ namespace ObteTo.Gdm.Base
     [Description("Query Reporting")]
     GDMXGD23 = 70,
     /// <summary>
+    /// The batch book of data suppliers (the explorer's export book). Its server format code is
+    /// not known here: the member's name is sent as it stands, and its number is one of its own.
+    /// </summary>
+    [Description("Batch")]
+    Batch = 80,
+    /// <summary>
     /// Security takes 100 and application settings take 300, leaving room between the bands.
     /// </summary>
     [Description("Security Administration")]

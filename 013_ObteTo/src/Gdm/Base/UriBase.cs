@@ -2792,6 +2792,8 @@ namespace ObteTo.Gdm.Base
                     return new Func<string, bool>[] { IsSecurityUri };
                 case TransformFormat.GDMXGD23:
                     return new Func<string, bool>[] { IsQueryUri };
+                case TransformFormat.Batch:
+                    return new Func<string, bool>[] { IsDataSupplierUri };
                 case TransformFormat.GDMXGD34:
                 case TransformFormat.GDMXGD35:
                 case TransformFormat.GDMXGD36:
