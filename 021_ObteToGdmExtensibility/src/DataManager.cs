@@ -1533,6 +1533,57 @@ namespace ObteTo.Gdm.Data
 
         #endregion
 
+        #region Batch updates and property versioning
+
+        /// <summary>
+        /// Opens the batch-update screen with no models: the user picks a template and its models.
+        /// </summary>
+        public DialogResult ShowBatchUpdates(IWin32Window owner = null, bool modeless = false)
+        {
+            return ShowBatchUpdates(null, owner, modeless);
+        }
+
+        /// <summary>
+        /// Opens the batch-update screen for the models given: the values entered for their
+        /// template's properties are sent for all checked models at once (the server's bulk
+        /// model update). Modeless, the screen is shown and None returned.
+        /// </summary>
+        public DialogResult ShowBatchUpdates(ModelInfos models, IWin32Window owner = null, bool modeless = false)
+        {
+            var frm = new frmBatchUpdates(this, API, models);
+            if (modeless)
+            {
+                if (owner != null)
+                    frm.Show(owner);
+                else
+                    frm.Show();
+                return DialogResult = DialogResult.None;
+            }
+            owner ??= Form.ActiveForm;
+            using (frm)
+                return DialogResult = frm.ShowDialog(owner);
+        }
+
+        /// <summary>
+        /// For a versioning property of the template (its parents and views included), asks when
+        /// the edited value takes effect and why it changed, and sets both on the value; the
+        /// value's save then sends them. Other properties show nothing and give None.
+        /// </summary>
+        public DialogResult ShowPropertyVersioning(int templateId, ModelPropertyValue value, IWin32Window owner = null)
+        {
+            DialogResult = DialogResult.None;
+            if (value == null || Templates.FindChild(templateId) == null)
+                return DialogResult;
+            var property = Templates.GetVersioningProperties(templateId).FirstOrDefault(p => string.Equals(p.Name, value.Name, StringComparison.OrdinalIgnoreCase));
+            if (property == null)
+                return DialogResult;
+            owner ??= Form.ActiveForm;
+            using (var frm = new frmPropertyVersioning(property, value))
+                return DialogResult = frm.ShowDialog(owner);
+        }
+
+        #endregion
+
         #region IManagedDataActions
 
         public bool UpdateVersion(ref Version version)

@@ -293,6 +293,7 @@ namespace ObteTo.Gdm.Ide
         case IdeViewMode.DataTransform:
         case IdeViewMode.Holding:
         case IdeViewMode.AspectData:
+          Data.ShowBatchUpdates(new ModelInfos(browser.GetSelModels(TriState.True)), null, false);
           break;
       }
     }

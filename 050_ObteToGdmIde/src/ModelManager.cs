@@ -2058,6 +2058,13 @@ namespace ObteTo.Gdm.Ide
 				case KeyRefType.ModelPropertyTable :
 					ModelPropertyValue pv = item.Tag as ModelPropertyValue;
 					if (pv == null) { return; }
+					// Only the property grid asks for versioning details. Table cells skip that
+					// step.
+					if (_SelProperties != null)
+					{
+						// user dims and versioning data ignored on grid
+						Data.ShowPropertyVersioning(Workspace.Models.SelModel.TemplateId, pv, MyApp.IdeMain);
+					}
 					switch (pv.Type)
 					{
 						case BaseType.DateTime:
@@ -2183,6 +2190,11 @@ namespace ObteTo.Gdm.Ide
 						case BaseType.DateTime:
 							if (Dialogs.ShowPickDateTime(new DateTimeCriteria(item.Value)) != DialogResult.OK) { return; }
 							DateTime dt = Dialogs.SelStartDate;
+							// user dims entry and versioning required?
+							if (_SelProperties != null)
+							{
+								Data.ShowPropertyVersioning(Workspace.Models.SelModel.TemplateId, pv, MyApp.IdeMain);
+							}
 							pv.ValueAsDateTime = dt;
 							pv.Changed = true;
 							item.Value = pv.FormatDateTime(GlobalSettings.ShortDateTimeFormat);

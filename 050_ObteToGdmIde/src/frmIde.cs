@@ -997,6 +997,10 @@ namespace ObteTo.Gdm.Ide
                         Transforms.ShowImportSettings(this, true);
                     e.Handled = true;
                     break;
+                case (int)MenuId.CreateBatchUpdates:
+                    Data.ShowBatchUpdates(this, true);
+                    e.Handled = true;
+                    break;
                 case (int)MenuId.CreateWorkspace:
                     _IdeManager.NewWorkspace();
                     e.Handled = true;
