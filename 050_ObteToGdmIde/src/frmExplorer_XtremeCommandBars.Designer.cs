@@ -291,6 +291,7 @@ namespace ObteTo.Gdm.Ide {
                 if (this._Plugins.IsKeyOwned(info)) {
                     this._AllowedViews = Extensibility.IdeViewMode.None;
                     this._ViewMode = Extensibility.IdeViewMode.None;
+                    base.Menus.PopulateAvailableCommands(info, this);
                     this._SelNode = info;
                     this.cbModels.Reset();
                     this._IdeBrowser.Reset();
