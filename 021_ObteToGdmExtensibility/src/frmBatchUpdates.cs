@@ -70,8 +70,16 @@ namespace ObteTo.Gdm.Data
             lstModels.Items.Clear();
             if (!((cboTemplate.SelectedItem as ItemData)?.Data is Template template))
                 return;
-            foreach (var model in _API.GetModels(template.Code) ?? new Models())
-                lstModels.Items.Add(new ItemData(model.Name, model), true);
+            try
+            {
+                foreach (var model in _API.GetModels(template.Code) ?? new Models())
+                    lstModels.Items.Add(new ItemData(model.Name, model), true);
+                lblStatus.Text = _API.Exception?.Message;
+            }
+            catch (Exception ex)
+            {
+                lblStatus.Text = ex.Message;
+            }
             ListProperties(new[] { template.Id });
         }
 
