@@ -1,4 +1,5 @@
 using Microsoft.Win32;
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using ObteTo.Gdm.Settings;
@@ -7,26 +8,33 @@ using Xunit;
 namespace ObteTo.Gdm.Settings.Tests
 {
     /// <summary>
-    /// A settings job through SettingsManager: definitions given as XML are loaded, an out-of-range
-    /// value is refused (the item keeps its default), a valid one is taken and saved to the
-    /// registry under the settings key, where the saved value can be read back.
+    /// The settings start as the IDE's Main starts them: the built-in definitions (APPSETTINGS)
+    /// with the IDE's theme, here under a settings key of their own and from an empty registry
+    /// branch, so a run leaves a user's settings alone.
     /// </summary>
     public class SettingsJobTests
     {
         private const string Xml =
             "<appsettings><settingnodes>" +
-            "<settingnode key='Settings.Formatting' title='Formatting' flags='1'>" +
-            "<settingitem key='OverrideFormatting' title='Override' type='1' defaultvalue='0' flags='1'/>" +
-            "</settingnode>" +
             "<settingnode key='Settings.General' title='General' flags='1'>" +
             "<settingitem key='TestPageSize' title='Page size' type='4' defaultvalue='50' min='10' max='500' flags='1'/>" +
             "<settingitem key='TestAutoConnect' title='Connect' type='1' defaultvalue='0' flags='1'/>" +
             "</settingnode></settingnodes></appsettings>";
 
+        static SettingsJobTests()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(SettingsManager.AppRootPath + "\\Settings\\" + Reader.Key, false);
+            SettingsManager.Initialize(Reader.IdeSettings());
+        }
+
+        /// <summary>
+        /// Definitions attached as XML are loaded, an out-of-range value is refused (the item keeps
+        /// its default), a valid one is taken and saved to the registry under the settings key.
+        /// </summary>
         [Fact]
         public void DefinedSettingsAreValidatedSavedAndStored()
         {
-            SettingsManager.Initialize(new CustomSettings("UnitTest", Xml));
+            Assert.True(SettingsManager.Attach(Xml));
             Assert.True(SettingsManager.ContainsKey("TestPageSize"));
 
             SettingsManager.SetValue("TestPageSize", 1000);
@@ -47,33 +55,93 @@ namespace ObteTo.Gdm.Settings.Tests
         }
 
         /// <summary>
-        /// The options dialog lists the visible nodes, gives the Formatting node its built-in page
-        /// and a node without a page one editor per item, and OK closes it with OK.
+        /// Tools > Options lists the built-in pages (Task Panels holds only theme values and is not
+        /// shown); Formatting, File Locations and Error Reporting get their own pages, Environment
+        /// one editor per setting.
         /// </summary>
         [Fact]
-        public void OptionsDialogShowsPagesOfTheNodes()
+        public void OptionsListsItsPages()
         {
-            SettingsManager.Initialize(new CustomSettings("UnitTest", Xml));
             string seen = null;
+            ShowOptions((tree, pages) =>
+            {
+                seen = string.Join("|", tree.Nodes.Cast<TreeNode>().Take(7).Select(n => n.Text + n.Nodes.Count));
+                foreach (string key in new[] { "Formatting", "FileLocations", "ErrorReporting", "Environment", "VisualThemes" })
+                {
+                    tree.SelectedNode = tree.Nodes["Settings." + key];
+                    Control page = ShownPage(pages);
+                    seen += ":" + page.GetType().Name + (page.Controls.Count == 1 ? page.Controls[0].Controls.Count.ToString() : "");
+                }
+            });
+            // Environment: five labelled editors and three check boxes; Visual Themes: three lists
+            // and twelve check boxes.
+            Assert.Equal("Environment0|Formatting0|File Locations0|Error Reporting0|Chart Viewer1|Visual Themes4|Alerts0" +
+                ":OPFormatting:OPFileLocations:OPErrorReporting:ItemsPage13:ItemsPage18", seen);
+        }
+
+        /// <summary>
+        /// Override ticked and "-" picked as date separator on the Formatting page, then OK: the
+        /// short date GlobalSettings reads is the default one with dashes, and a fresh start of the
+        /// settings (another application domain) reads the same from the saved settings.
+        /// </summary>
+        [Fact]
+        public void FormattingSetInOptionsIsReadAndKept()
+        {
+            ShowOptions((tree, pages) =>
+            {
+                tree.SelectedNode = tree.Nodes["Settings.Formatting"];
+                Control page = ShownPage(pages);
+                page.Controls.OfType<CheckBox>().Single().Checked = true;
+                page.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<ComboBox>().ElementAt(3).SelectedIndex = 1;
+            });
+            Assert.Equal("MM-dd-yyyy", GlobalSettings.ShortDateFormat);
+
+            AppDomain domain = AppDomain.CreateDomain("Restart", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var reader = (Reader)domain.CreateInstanceAndUnwrap(typeof(Reader).Assembly.FullName, typeof(Reader).FullName);
+                Assert.Equal("MM-dd-yyyy", reader.ShortDateFormat());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static Control ShownPage(Panel pages) => pages.Controls.Cast<Control>().Single(c => c.Visible);
+
+        /// <summary>
+        /// Opens Options as Tools > Options does, hands its tree and page panel to the action once
+        /// it is shown, then presses OK.
+        /// </summary>
+        private static void ShowOptions(Action<TreeView, Panel> action)
+        {
             var timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
                 timer.Stop();
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "frmOptions");
-                if (form == null)
-                    return;
-                TreeView tree = form.Controls.OfType<TreeView>().First();
-                Panel pages = form.Controls.OfType<Panel>().First();
-                seen = tree.Nodes.Count + ":" + pages.Controls[0].GetType().Name;
-                tree.SelectedNode = tree.Nodes[1];
-                seen += ":" + pages.Controls.Cast<Control>().Single(c => c.Visible).Controls[0].Controls.Count;
+                Form form = Application.OpenForms.Cast<Form>().First(f => f.Name == "frmOptions");
+                action(form.Controls.OfType<TreeView>().First(), form.Controls.OfType<Panel>().First());
                 form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
             };
             timer.Start();
             Assert.Equal(DialogResult.OK, SettingsManager.ShowOptions());
-            // Two nodes; the first page is OPFormatting; the General page holds the page size label and
-            // spinner and the connect check box.
-            Assert.Equal("2:OPFormatting:3", seen);
+        }
+    }
+
+    /// <summary>
+    /// Starts the settings in another application domain as the IDE does and reads them back.
+    /// </summary>
+    public class Reader : MarshalByRefObject
+    {
+        internal const string Key = "UnitTest";
+
+        internal static CustomSettings IdeSettings() => new CustomSettings(Key) { VisualTheme = VisualTheme.Colorful, ColorScheme = ColorScheme.Automatic };
+
+        public string ShortDateFormat()
+        {
+            SettingsManager.Initialize(IdeSettings());
+            return GlobalSettings.ShortDateFormat;
         }
     }
 }
