@@ -46,7 +46,7 @@ namespace ObteTo.Gdm.Settings.Tests
             Assert.True(SettingsManager.GetValueAsBoolean("TestAutoConnect", false));
             Assert.True(SettingsManager.Save());
 
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsManager.AppRootPath + "\\Settings\\UnitTest\\General"))
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsManager.AppRootPath + "\\Settings\\" + Reader.Key + "\\General"))
             {
                 Assert.NotNull(key);
                 Assert.Equal(120, key.GetValue("TestPageSize"));
@@ -134,7 +134,7 @@ namespace ObteTo.Gdm.Settings.Tests
     /// </summary>
     public class Reader : MarshalByRefObject
     {
-        internal const string Key = "UnitTest";
+        internal const string Key = "SettingsTests";
 
         internal static CustomSettings IdeSettings() => new CustomSettings(Key) { VisualTheme = VisualTheme.Colorful, ColorScheme = ColorScheme.Automatic };
 
