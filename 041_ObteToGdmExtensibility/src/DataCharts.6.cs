@@ -609,7 +609,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 			else if (info.PropertyType.IsEnum)
 			{
-				setting.ValueAsInteger = GetPropertyValue<int>(info, obj);
+				setting.ValueAsInteger = Convert.ToInt32(GetPropertyValue<object>(info, obj));
 			}
 			else
 			{

@@ -14,7 +14,7 @@ namespace ObteTo.Gdm.DataCharts.Tests
         [Fact]
         public void NewSeriesTakesTheSavedSettings()
         {
-            var saved = new Line { Title = "Close", Color = Color.Red, Stairs = true };
+            var saved = new Line { Title = "Close", Color = Color.Red, Stairs = true, TreatNulls = TreatNullsStyle.DoNotPaint };
             saved.LinePen.Width = 3;
             saved.Marks.Visible = true;
             saved.Pointer.HorizSize = 7;
@@ -30,6 +30,7 @@ namespace ObteTo.Gdm.DataCharts.Tests
             Assert.Equal(3, line.LinePen.Width);
             Assert.True(line.Marks.Visible);
             Assert.Equal(7, line.Pointer.HorizSize);
+            Assert.Equal(TreatNullsStyle.DoNotPaint, line.TreatNulls);
         }
     }
 }
