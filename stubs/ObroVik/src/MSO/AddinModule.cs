@@ -1,7 +1,9 @@
 // Stand-in for the Office add-in host framework (ObroVik.MSO): the COM add-in module that Office
 // loads, its Excel application events and its command bar (context menu) components. Office and
-// COM registration can't be had here, so the host never starts the module or raises its events;
-// only the members the suite's code calls are declared.
+// COM registration can't be had here: a host (examples/ExcelHost) makes Office's calls on the
+// module itself (connection, startup complete, a ribbon control's action, disconnection), and
+// each does what the framework does with the module. Only these calls and the members the
+// suite's code calls are declared; the host raises no Excel application events.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -135,6 +137,53 @@ namespace ObroVik.MSO
 		/// </summary>
 		protected virtual void OnHostApplicationInitialized()
 		{
+		}
+
+		/// <summary>
+		/// Office connects the add-in (IDTExtensibility2.OnConnection): the module gets the host
+		/// application and raises AddinInitialize.
+		/// </summary>
+		public void OnConnection(object application)
+		{
+			this.hostApplication = application;
+			OnHostApplicationInitialized();
+			AddinInitialize?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Office has finished starting (IDTExtensibility2.OnStartupComplete).
+		/// </summary>
+		public void OnStartupComplete()
+		{
+			AddinStartupComplete?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Office calls back when a ribbon control is clicked, with the control's Id: the module's
+		/// button or split button of that Id raises OnClick. An Id the module has not does nothing.
+		/// </summary>
+		public void OnRibbonAction(IRibbonControl control, bool pressed)
+		{
+			foreach (IComponent component in GetContainer().Components)
+			{
+				OBDELIXRibbonControl ribbonControl = component as OBDELIXRibbonControl;
+				if (ribbonControl != null && ribbonControl.Id == control.Id)
+				{
+					ribbonControl.RaiseOnClick(control, pressed);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Office unloads the add-in (IDTExtensibility2.OnDisconnection): the module raises
+		/// AddinFinalize, lets go of the host application and is disposed.
+		/// </summary>
+		public void OnDisconnection()
+		{
+			AddinFinalize?.Invoke(this, EventArgs.Empty);
+			this.hostApplication = null;
+			Dispose();
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the Office add-in host framework (ObroVik.MSO): the ribbon components an add-in
 // module declares. Office can't be had here, so nothing is shown in a ribbon; the components
-// only hold their settings and child controls. Only the members the suite's code calls are
+// hold their settings and child controls, and a button raises OnClick when the host reports its
+// action (OBDELIXAddinModule.OnRibbonAction). Only the members the suite's code calls are
 // declared.
 using System;
 using System.Collections.ObjectModel;
@@ -122,6 +123,13 @@ namespace ObroVik.MSO
 		string IRibbonControl.Tag
 		{
 			get { return this.tag.ToString(); }
+		}
+
+		/// <summary>
+		/// Raises the control's click event; controls that have none do nothing.
+		/// </summary>
+		internal virtual void RaiseOnClick(IRibbonControl control, bool pressed)
+		{
 		}
 	}
 
@@ -293,6 +301,10 @@ namespace ObroVik.MSO
 			set { this.size = value; }
 		}
 
+		internal override void RaiseOnClick(IRibbonControl control, bool pressed)
+		{
+			OnClick?.Invoke(this, control, pressed);
+		}
 	}
 
 	/// <summary>
@@ -319,6 +331,10 @@ namespace ObroVik.MSO
 			set { this.size = value; }
 		}
 
+		internal override void RaiseOnClick(IRibbonControl control, bool pressed)
+		{
+			OnClick?.Invoke(this, control, pressed);
+		}
 	}
 
 	[ToolboxItem(false)]

@@ -1,10 +1,13 @@
 // Stand-in for the Office add-in host framework (ObroVik.MSO): the XLL module through which an
 // add-in declares Excel worksheet functions, and the values Excel passes to them. Excel can't
-// be had here, so nothing is registered with it; only the members the suite's code calls are
-// declared.
+// be had here, so nothing is registered with it: a host (examples/ExcelHost) makes Excel's calls
+// on the module itself (the XLL's open and close, a worksheet function for a cell), and each
+// does what the framework does with the module. Only these calls and the members the suite's
+// code calls are declared.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Reflection;
 
 namespace ObroVik.MSO
 {
@@ -233,6 +236,7 @@ namespace ObroVik.MSO
 		private static ADXXLLModule currentInstance;
 		private object hostApplication;
 		private string addinName = string.Empty;
+		private OBDELIXExcelRef caller;
 
 		public ADXXLLModule()
 		{
@@ -272,11 +276,83 @@ namespace ObroVik.MSO
 		}
 
 		/// <summary>
-		/// Calls one of Excel's own functions. Without Excel there is no caller or sheet to ask,
-		/// so the result is Excel's #N/A.
+		/// Excel opens the XLL (xlAutoOpen): the module gets the Excel application.
+		/// </summary>
+		public void AutoOpen(object application)
+		{
+			this.hostApplication = application;
+		}
+
+		/// <summary>
+		/// Excel calculates a cell that calls one of the module's worksheet functions: the function
+		/// declared under that name (in a category of the module's container) runs as the public
+		/// static method of the module's XLLContainer class, with the arguments given and the
+		/// omitted ones as Missing; during the call the Caller function gives the cell. A name the
+		/// module does not declare gives #NAME?, a function that throws #VALUE!.
+		/// </summary>
+		public object CallFunction(string functionName, OBDELIXExcelRef cell, params object[] arguments)
+		{
+			MethodInfo method = null;
+			foreach (IComponent component in GetContainer().Components)
+			{
+				OBDELIXExcelFunctionCategory category = component as OBDELIXExcelFunctionCategory;
+				if (category == null)
+				{
+					continue;
+				}
+				foreach (OBDELIXExcelFunctionDescriptor function in category.FunctionDescriptors)
+				{
+					if (string.Equals(function.FunctionName, functionName, StringComparison.OrdinalIgnoreCase))
+					{
+						Type container = GetType().GetNestedType("XLLContainer", BindingFlags.Public | BindingFlags.NonPublic);
+						method = container == null ? null : container.GetMethod(function.FunctionName, BindingFlags.Public | BindingFlags.Static);
+					}
+				}
+			}
+			if (method == null)
+			{
+				return OBDELIXExcelError.xlErrorName;
+			}
+			object[] values = new object[method.GetParameters().Length];
+			for (int i = 0; i < values.Length; i++)
+			{
+				values[i] = i < arguments.Length ? arguments[i] : Missing.Value;
+			}
+			this.caller = cell;
+			try
+			{
+				return method.Invoke(null, values);
+			}
+			catch (TargetInvocationException)
+			{
+				return OBDELIXExcelError.xlErrorValue;
+			}
+			finally
+			{
+				this.caller = null;
+			}
+		}
+
+		/// <summary>
+		/// Excel closes the XLL (xlAutoClose): the module lets go of Excel and is disposed.
+		/// </summary>
+		public void AutoClose()
+		{
+			this.hostApplication = null;
+			Dispose();
+		}
+
+		/// <summary>
+		/// Calls one of Excel's own functions: Caller gives the cell whose worksheet function is
+		/// running (CallFunction's cell). Outside such a call, and for the other functions, which
+		/// this stand-in does not run, the result is Excel's #N/A.
 		/// </summary>
 		public object CallWorksheetFunction(OBDELIXExcelWorksheetFunction function, params object[] arguments)
 		{
+			if (function == OBDELIXExcelWorksheetFunction.Caller && this.caller != null)
+			{
+				return this.caller;
+			}
 			return OBDELIXExcelError.xlErrorNA;
 		}
 
