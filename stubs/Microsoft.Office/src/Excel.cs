@@ -115,6 +115,18 @@ namespace Microsoft.Office.Interop.Excel
         void Calculate();
     }
 
+    /// <summary>
+    /// Excel's side of a real-time-data server: the server calls UpdateNotify when it has new
+    /// values, and Excel then asks for them (RefreshData).
+    /// </summary>
+    public interface IRTDUpdateEvent
+    {
+        int HeartbeatInterval { get; set; }
+
+        void UpdateNotify();
+        void Disconnect();
+    }
+
     public interface WorksheetFunction
     {
         object RTD(object progID, object server, object topic1, object topic2 = null, object topic3 = null, object topic4 = null, object topic5 = null, object topic6 = null, object topic7 = null, object topic8 = null, object topic9 = null, object topic10 = null, object topic11 = null, object topic12 = null, object topic13 = null, object topic14 = null, object topic15 = null, object topic16 = null, object topic17 = null, object topic18 = null, object topic19 = null, object topic20 = null, object topic21 = null, object topic22 = null, object topic23 = null, object topic24 = null, object topic25 = null, object topic26 = null, object topic27 = null, object topic28 = null);
