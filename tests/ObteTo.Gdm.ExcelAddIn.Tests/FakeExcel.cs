@@ -102,6 +102,27 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
         }
     }
 
+    // Excel as it starts an add-in: no workbook open yet (no command bars either).
+    class ExcelProxy : Proxy<Application>
+    {
+        protected override object Answer(string name, object[] args)
+        {
+            switch (name)
+            {
+                case "get_Workbooks": return new BooksProxy().Transparent;
+                case "get_ActiveWorkbook":
+                case "get_CommandBars": return null;
+            }
+            throw new NotSupportedException("Application." + name);
+        }
+
+        class BooksProxy : Proxy<Workbooks>
+        {
+            protected override object Answer(string name, object[] args)
+                => name == "get_Count" ? 0 : throw new NotSupportedException("Workbooks." + name);
+        }
+    }
+
     // A workbook of sheets.
     class BookProxy : Proxy<Workbook>
     {
