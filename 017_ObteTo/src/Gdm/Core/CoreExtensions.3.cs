@@ -306,10 +306,14 @@ namespace ObteTo.Gdm.Core
         #region Registry
 
         /// <summary>
-        /// The value kept under the name as text, or the default when there is none.
+        /// The value kept under the name as text, or the default when there is none. Binary data
+        /// (as the server list writes its list) is read as UTF-8 text.
         /// </summary>
         public static string GetValueAsString(this Microsoft.Win32.RegistryKey key, string name, string defaultValue)
-            => Convert.ToString(key.GetValue(name, defaultValue), CultureInfo.InvariantCulture) ?? defaultValue;
+        {
+            var value = key.GetValue(name, defaultValue);
+            return value is byte[] bytes ? System.Text.Encoding.UTF8.GetString(bytes) : Convert.ToString(value, CultureInfo.InvariantCulture) ?? defaultValue;
+        }
 
         public static bool GetValueAsBoolean(this Microsoft.Win32.RegistryKey key, string name, bool defaultValue)
             => CoreGlobals.ParseBoolean(key.GetValue(name, defaultValue), defaultValue);
