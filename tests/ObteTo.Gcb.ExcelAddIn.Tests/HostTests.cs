@@ -1,33 +1,56 @@
+using System;
 using System.Linq;
 using ObroVik.MSO;
 using ObteTo.Gdm.ExcelAddIn.Tests;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Stubs;
 using Xunit;
 
 namespace ObteTo.Gcb.ExcelAddIn.Tests
 {
-    // The curve add-in started as Office starts it: its connection hands Excel to the add-in's IDE,
-    // and its ribbon's Connect runs the add-in's connect, which asks for the server in its connection
-    // dialog (its server list is an ActiveX control: under Mono the dialog stops there).
+    // The curve add-in started as Office starts it: its connection hands Excel to the add-in's
+    // IDE, and with the user's settings (the server stand-in the default server, auto-connect on)
+    // its ribbon's Connect connects to the default server and logs in there. Office gives the
+    // add-in a domain of its own, so it starts there on its own, not hosted as in PluginTests.
     public class HostTests
     {
         [Fact]
         public void StartedThroughTheHostCalls()
         {
-            var excel = new ExcelProxy().Transparent;
-            var module = new GcbAddinModule();
-            module.OnConnection(excel);
-            module.OnStartupComplete();
-            Assert.Same(module, GcbAddinModule.CurrentInstance);
-            Assert.Same(excel, MyApp.ExcelApp);
-            Assert.NotNull(MyApp.Manager);
+            var domain = AppDomain.CreateDomain("Excel add-in", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(Start);
+        }
 
-            var connect = module.GetContainer().Components.OfType<OBDELIXRibbonButton>().Single(b => b.Caption == "Connect");
-            var stop = Record.Exception(() => module.OnRibbonAction(connect, false));
-            Assert.Contains("DialogsManager.ShowSelectServer", stop.StackTrace);
-            Assert.False(MyApp.Connected);
+        static void Start()
+        {
+            using (var server = new GdmServer())
+            {
+                server.Start(UserSettings.FreePort());
+                var excel = new ExcelProxy().Transparent;
+                var module = new GcbAddinModule();
+                module.OnConnection(excel);
+                module.OnStartupComplete();
+                Assert.Same(module, GcbAddinModule.CurrentInstance);
+                Assert.Same(excel, MyApp.ExcelApp);
+                Assert.NotNull(MyApp.Manager);
 
-            module.OnDisconnection();
-            Assert.Null(GcbAddinModule.CurrentInstance);
+                UserSettings.SaveDefaultServer(server.Url, "Gcb add-in tests");
+                try
+                {
+                    var connect = module.GetContainer().Components.OfType<OBDELIXRibbonButton>().Single(b => b.Caption == "Connect");
+                    module.OnRibbonAction(connect, false);
+                    Assert.True(MyApp.Connected);
+                    Assert.Contains("gdm/SecurityActionsService loginUser", server.Calls);
+                }
+                finally
+                {
+                    SettingsManager.SetValue("AutoConnect", false);
+                }
+
+                module.OnDisconnection();
+                Assert.False(MyApp.Connected);
+                Assert.Null(GcbAddinModule.CurrentInstance);
+            }
         }
     }
 }

@@ -1,32 +1,47 @@
 using System.Linq;
 using ObroVik.MSO;
+using ObteTo.Gdm.Settings;
+using ObteTo.Gdm.Stubs;
 using Xunit;
 
 namespace ObteTo.Gdm.ExcelAddIn.Tests
 {
     // The add-in started as Office starts it: its connection hands Excel to the add-in's IDE, and
-    // its ribbon's Connect runs the add-in's connect, which asks for the server in its connection
-    // dialog (its server list is an ActiveX control: under Mono the dialog stops there).
+    // with the user's settings (the server stand-in the default server, auto-connect on) its
+    // ribbon's Connect connects to the default server and logs in there.
     public class HostTests
     {
         [Fact]
         public void StartedThroughTheHostCalls()
         {
-            var excel = new ExcelProxy().Transparent;
-            var module = new GdmAddinModule();
-            module.OnConnection(excel);
-            module.OnStartupComplete();
-            Assert.Same(module, GdmAddinModule.CurrentInstance);
-            Assert.Same(excel, MyApp.ExcelApp);
-            Assert.NotNull(MyApp.Manager);
+            using (var server = new GdmServer())
+            {
+                server.Start(UserSettings.FreePort());
+                var excel = new ExcelProxy().Transparent;
+                var module = new GdmAddinModule();
+                module.OnConnection(excel);
+                module.OnStartupComplete();
+                Assert.Same(module, GdmAddinModule.CurrentInstance);
+                Assert.Same(excel, MyApp.ExcelApp);
+                Assert.NotNull(MyApp.Manager);
 
-            var connect = module.GetContainer().Components.OfType<OBDELIXRibbonButton>().Single(b => b.Caption == "Connect");
-            var stop = Record.Exception(() => module.OnRibbonAction(connect, false));
-            Assert.Contains("DialogsManager.ShowSelectServer", stop.StackTrace);
-            Assert.False(MyApp.Connected);
+                UserSettings.SaveDefaultServer(server.Url, "Gdm add-in tests");
+                try
+                {
+                    var connect = module.GetContainer().Components.OfType<OBDELIXRibbonButton>().Single(b => b.Caption == "Connect");
+                    module.OnRibbonAction(connect, false);
+                    Assert.True(MyApp.Connected);
+                    Assert.Contains("gdm/SecurityActionsService loginUser", server.Calls);
+                }
+                finally
+                {
+                    SettingsManager.SetValue("AutoConnect", false);
+                }
 
-            module.OnDisconnection();
-            Assert.Null(GdmAddinModule.CurrentInstance);
+                module.OnDisconnection();
+                Assert.False(MyApp.Connected);
+                Assert.Null(GdmAddinModule.CurrentInstance);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 // Does Excel's part for the Excel add-ins, and no more: hands them a minimal Excel (Excel.cs),
-// starts the Gdm and Gcb add-in modules through the Office calls of stubs/ObroVik, presses each
-// ribbon's Connect, calculates one cell with a worksheet function of each XLL module (the Gcb one
+// starts the Gdm and Gcb add-in modules through the Office calls of stubs/ObroVik, leaves the
+// settings a user would have left (the server given saved as the default server, auto-connect on),
+// presses each ribbon's Connect, calculates one cell with a worksheet function of each XLL module (the Gcb one
 // asks Excel's RTD for a topic of GcbRtd), prints what came back and shuts the add-ins down.
 // Where a step stops (at the licence, or at an ActiveX control, which Mono can't run), it prints
 // where and goes on; the add-ins' own error and plug-in log lines are printed as they come.
@@ -9,13 +10,17 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using ObroVik.MSO;
 using ObteTo.Gcb.ExcelAddIn;
 using ObteTo.Gdm;
+using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.ExcelAddIn;
+using ObteTo.Gdm.Settings;
 
 namespace ExcelHost
 {
@@ -43,12 +48,15 @@ namespace ExcelHost
 					Console.WriteLine("  add-in log: {0} {1}", e.Context, e.Message);
 			};
 			RegisterWorkflowPlugin();
+			AnswerMessageBoxes();
 			var excel = new Excel();
 			excel.Register(typeof(GcbRtd));
 
 			Console.WriteLine("== Gdm add-in");
 			var gdm = Step("start", () => Start(new GdmAddinModule(), excel));
+			Step("user settings", () => SaveUserSettings(args[0]));
 			Press(gdm, "Connect", args[0]);
+			Step("licence", () => Licence(typeof(GdmAddinModule)));
 			Ribbon(gdm, "Run Workflow", "the Workflow plug-in, started once connected with its licence");
 			var functions = new Functions();
 			functions.AutoOpen(excel.Application);
@@ -58,6 +66,7 @@ namespace ExcelHost
 			Console.WriteLine("== Gcb add-in");
 			var gcb = Step("start", () => Start(new GcbAddinModule(), excel));
 			Press(gcb, "Connect", args[0]);
+			Step("licence", () => Licence(typeof(GcbAddinModule)));
 			var gcbFunctions = new GcbFunctions();
 			gcbFunctions.AutoOpen(excel.Application);
 			excel.Values[(2, 1)] = "gcb://curve/Brent";
@@ -121,8 +130,28 @@ namespace ExcelHost
 		}
 
 		/// <summary>
-		/// The user presses the button; the add-in's connect asks in its server dialog for the server
-		/// to connect to, where the user would pick the given one.
+		/// What a user leaves behind in the add-ins' connection dialog (frmConnection, whose server list
+		/// is an ActiveX control) and options: the given server registered and set as the default
+		/// (042's ServerList, internal to it, through its own members, as the dialog saves them) and
+		/// auto-connect on, so Connect goes to the default server without the dialog. The settings
+		/// the add-in started are the ones set, so this runs after its start.
+		/// </summary>
+		static string SaveUserSettings(string server)
+		{
+			var uri = new ServerUri(server) { Name = "Server stand-in" };
+			var type = typeof(DialogsManager).Assembly.GetType("ObteTo.Gdm.Dialogs.ServerList");
+			var servers = Activator.CreateInstance(type);
+			object Call(string name, params object[] args) => type.GetMethod(name, args.Select(a => a.GetType()).ToArray()).Invoke(servers, args);
+			int index = (int)Call("IndexOfName", uri.Name);
+			if (index == -1) Call("Add", uri); else Call("Update", index, uri);
+			Call("SetDefaultIndex", (int)Call("IndexOfName", uri.Name));
+			SettingsManager.SetValue("AutoConnect", true);
+			return string.Format("default server '{0}' {1}, auto-connect {2}", uri.Name, ((ServerUri)Call("GetDefaultServer")).Uri, SettingsManager.GetValueAsBoolean("AutoConnect", false) ? "on" : "off");
+		}
+
+		/// <summary>
+		/// The user presses the button; the add-in's connect goes to the default server, as the
+		/// user's settings say.
 		/// </summary>
 		static void Press(OBDELIXAddinModule module, string caption, string server)
 		{
@@ -134,6 +163,36 @@ namespace ExcelHost
 			}
 			Step("press '" + caption + "' to connect to " + server, () => { module.OnRibbonAction(new Clicked(control.Id), false); return "done"; });
 			Console.WriteLine("connection: {0} (the ribbon button reads '{1}')", control.Caption == "Disconnect" ? "connected" : "not connected", control.Caption);
+		}
+
+		/// <summary>
+		/// The licensed products the add-in's connection read from the server (its MyApp, internal
+		/// to the add-in); the server stand-in's licence service refuses, which stops here.
+		/// </summary>
+		static string Licence(Type addIn)
+		{
+			var app = addIn.Assembly.GetType(addIn.Namespace + ".MyApp");
+			var licence = (LicenseControl)app.GetProperty("LicenseControl").GetValue(null);
+			return "licensed products: " + string.Join(", ", licence.GetLicensedProducts());
+		}
+
+		/// <summary>
+		/// The user answers the message boxes the add-ins show (the task dialogs' fallback under
+		/// Mono): each one's text is printed and OK pressed.
+		/// </summary>
+		static void AnswerMessageBoxes()
+		{
+			var timer = new Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+				{
+					var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box);
+					Console.WriteLine("  message box '{0}': {1}", box.Text, string.Join(" ", (text ?? "").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)));
+					box.DialogResult = DialogResult.OK;
+				}
+			};
+			timer.Start();
 		}
 
 		static void Calculate(Excel excel, ADXXLLModule module, int row, int column, string function, params object[] arguments)
