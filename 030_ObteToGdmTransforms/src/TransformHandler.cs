@@ -145,6 +145,11 @@ namespace ObteTo.Gdm.Transforms
             // The batch book (the explorer's export book of data suppliers) is exported by the
             // server as it stands: no item handler lists or merges its content here.
             ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.Batch, "Batch", "Data suppliers as a batch book"));
+            // The explorer's data views, its user data, transform and aspect views, and its saved
+            // folders are exported the same way, as a workbook, an archive and a workspace.
+            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.Workbook, "Workbook", "Selected data as a workbook"));
+            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.Archive, "Archive", "Selected items as an archive"));
+            ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.Workspace, "Workspace", "Saved folders as a workspace"));
         }
 
         /// <summary>

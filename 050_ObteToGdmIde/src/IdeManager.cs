@@ -253,7 +253,7 @@ namespace ObteTo.Gdm.Ide
         case IdeViewMode.DataTransform:
         case IdeViewMode.Holding:
         case IdeViewMode.AspectData:
-          task.Format = TransformFormat.GDMXGD34;
+          task.Format = TransformFormat.Workbook;
           task.Uris = new StringCollection(browser.GetSelUris(TriState.True));
           // Criteria are passed only for the data-style views, so the export follows the browser's
           // current filter.
@@ -261,11 +261,13 @@ namespace ObteTo.Gdm.Ide
             task.SetCriteria(browser.GetCriteria());
           break;
         case IdeViewMode.UserData:
+          task.Format = TransformFormat.Archive;
           task.Uris = new StringCollection(browser.GetSelUris(TriState.True));
           break;
         case IdeViewMode.Transform:
         case IdeViewMode.ModelAspect:
         case IdeViewMode.Aspect:
+          task.Format = TransformFormat.Archive;
           task.Uris = new StringCollection(browser.GetSelUris(TriState.True));
           break;
       }

@@ -1134,7 +1134,7 @@ namespace ObteTo.Gdm.Ide
                                         case "528":
                                         case "527":
                                             // Export saved folder to XBL file(s)
-                                            MyApp.IdeManager.ExportData(GetSavedFolderUris(), TransformFormat.GDMXGDAPP);
+                                            MyApp.IdeManager.ExportData(GetSavedFolderUris(), TransformFormat.Workspace);
                                             e.Handled = true;
                                             break;
                                     }

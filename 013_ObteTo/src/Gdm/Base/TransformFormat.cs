@@ -64,6 +64,16 @@ namespace ObteTo.Gdm.Base
     [Description("Batch")]
     Batch = 80,
     /// <summary>
+    /// The explorer's other exports: data views as a workbook, user data, transforms and aspects
+    /// as an archive, saved folders as a workspace. Like Batch, their names are sent as they stand.
+    /// </summary>
+    [Description("Workbook")]
+    Workbook = 81,
+    [Description("Archive")]
+    Archive = 82,
+    [Description("Workspace")]
+    Workspace = 83,
+    /// <summary>
     /// Security takes 100 and application settings take 300, leaving room between the bands.
     /// </summary>
     [Description("Security Administration")]
