@@ -72,6 +72,7 @@ namespace ObteTo.Gdm.Ide
             // Reset drops the cached quick lists first, so the collection read below is fetched
             // again rather than reused.
             if (reset)
+                Data.ResetQuickLists(QuickType.Column);
             // Unless the LoadAll option is set, a collapsed branch is emptied and given a
             // placeholder so it can be filled on first expansion instead of now.
             if (!((IdeAppOption)MyApp.IdeApp.Options).HasFlag(IdeAppOption.LoadAll) && !node.IsExpanded)

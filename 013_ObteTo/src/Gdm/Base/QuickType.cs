@@ -39,6 +39,7 @@ namespace ObteTo.Gdm.Base
     Preference = 1048576,
     SettingStore = 2097152,
     SettingItem = 4194304,
+    Column = 8388608,
     /// <summary>
     /// All is 1048559, which is every bit from 1 to 524288 except the unused 16. It therefore
     /// covers every defined type.
