@@ -132,6 +132,8 @@ namespace ObteTo.Gdm.API
                     // Convert.ToInt32 runs once per element and throws if the expression is not
                     // convertible to an integer.
                     return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
+                case FindByMethod.IdExclude:
+                    return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression) && p.Id != excludeId);
                 case FindByMethod.Code:
                     return this.FirstOrDefault(p => string.Compare(p.Code, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
                 case FindByMethod.Name:

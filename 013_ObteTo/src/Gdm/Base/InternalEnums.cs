@@ -729,6 +729,10 @@ namespace ObteTo.Gdm.Base
         // Summary:
         //     The user named on an audit record. Client-side finds.
         User = 12,
+        //
+        // Summary:
+        //     ID, leaving out the entry whose id is excluded. Client-side finds.
+        IdExclude = 13,
     }
 
     // Summary:
