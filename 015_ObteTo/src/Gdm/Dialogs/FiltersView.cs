@@ -3270,8 +3270,8 @@ namespace ObteTo.Gdm.Dialogs
             pnlSimple.SetBounds(0, 0, Width, pnlSimple.Height);
             pnlSimple.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
-            pbIcon.Image = null /* no image id known for FilterSmall: blank */;
-            pbGo.Image = null /* no image id known for Search: blank */;
+            pbIcon.Image = RC.LoadGlbResImage(GlobalSysImages.FilterSmall, ImageSize.Small);
+            pbGo.Image = RC.LoadGlbResImage(GlobalSysImages.Search, ImageSize.Small);
 
             lblSimpleFilter.Padding = new Padding(0, 2, 16, 2);
             lblSimpleFilter.Controls.Add(tbSimpleFilterMenu);

@@ -224,7 +224,7 @@ namespace ObteTo.Gdm.Dialogs
                 foreach (SortColumn column in _SortOrder)
                 {
                     ReportRecord newRecord = rptOrder.Records.Add();
-                    newRecord.AddItem(string.Empty).Icon = CmdIds.Checked;
+                    newRecord.AddItem(string.Empty).Icon = gdmXrcImage.uimgRptTrue;
                     // Shows the alias when it is non-blank after trimming, otherwise the name.
                     newRecord.AddItem(Strings.Trim(!string.IsNullOrEmpty(Strings.Trim(column.AliasName)) ? column.AliasName : column.Name));
                     // The icon index equals the popup command id (Asc or Desc), and 0 means no
@@ -255,13 +255,13 @@ namespace ObteTo.Gdm.Dialogs
             // format form background color
             SettingsManager.ApplyTheme(this);
 
-            btnUp.Image = null /* no image id known for uimgGridMoveUp: blank */;
-            btnDown.Image = null /* no image id known for uimgGridMoveDown: blank */;
+            btnUp.Image = GlobalResources.LoadGlbResImage(gdmXrcImage.uimgGridMoveUp, ImageSize.Image16);
+            btnDown.Image = GlobalResources.LoadGlbResImage(gdmXrcImage.uimgGridMoveDown, ImageSize.Image16);
 
             // The trailing spaces leave room for the right-aligned image. MouseUp treats that
             // right edge as the drop-down area.
             btnOrder.Text = "Order" + Strings.Space(4);
-            btnOrder.Image = null /* no image id known for uimgSymbolSort: blank */;
+            btnOrder.Image = GlobalResources.LoadGlbResImage(gdmXrcImage.uimgSymbolSort, ImageSize.Image16);
             btnOrder.ImageAlign = ContentAlignment.MiddleRight;
 
             _ToolTip = new ToolTip();
@@ -285,7 +285,7 @@ namespace ObteTo.Gdm.Dialogs
             // setup the image list
             rptOrder.Icons = ResourceManager.ReportIcons;
 
-            rptOrder.Columns.Add(0, "Icon", -1 /* no image id known for uimgLockedRow */, "Icon", ReportColumnOption.None);
+            rptOrder.Columns.Add(0, "Icon", (int)gdmXrcImage.uimgLockedRow, "Icon", ReportColumnOption.None);
             // The column indices must match the AddItem order in LoadSortOrder; record[2] relies
             // on it.
             rptOrder.Columns.Add(1, "Column", 150, ReportColumnOption.AutoSize);
