@@ -40,7 +40,7 @@ namespace ObteTo.Gdm.QualityManager
 					ResetQualityTypes(QualityCheckType.Unspecified);
 
 					form = new frmQualityManager(this);
-					form.SetShowOptions(FormShowOption.None);
+					form.SetShowOptions(FormShowOption.MdiBringToFront | FormShowOption.MdiFillMain);
 					form.Show();
 				}
 				else
@@ -55,7 +55,7 @@ namespace ObteTo.Gdm.QualityManager
 
 				using (var form = new frmQualityManager(this))
 				{
-					form.SetShowOptions(FormShowOption.None);
+					form.SetShowOptions(FormShowOption.MdiBringToFront | FormShowOption.MdiFillMain | FormShowOption.MdiShowStatus);
 					form.ShowDialog(owner);
 				}
 			}

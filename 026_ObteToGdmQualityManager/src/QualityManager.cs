@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.QualityManager
 			if (modeless)
 			{
 				var form = new frmQualityViewer(this, check);
-				form.SetShowOptions(FormShowOption.None);
+				form.SetShowOptions(FormShowOption.MdiBringToFront | FormShowOption.MdiMaximise | FormShowOption.MdiShowFullPath);
 
 				if (owner != null)
 					 form.Show(owner);

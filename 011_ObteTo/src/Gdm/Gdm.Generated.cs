@@ -321,6 +321,22 @@ public enum FormShowOption : int {
     Singleton = 2048,
     
     TopMost = 4096,
+    
+    StartupLocation = 8192,
+    
+    NoShowCenter = 16384,
+    
+    NoShowInTaskbar = 32768,
+    
+    MdiBringToFront = 65536,
+    
+    MdiFillMain = 131072,
+    
+    MdiShowStatus = 262144,
+    
+    MdiMaximise = 524288,
+    
+    MdiShowFullPath = 1048576,
 }
 
 public static class GdmConstants {

@@ -498,7 +498,8 @@ namespace ObteTo.Gdm.Dialogs
                 if (dlgForm == null)
                 {
                     dlgForm = new frmTaskList(_MngRef);
-                    dlgForm.SetShowOptions(FormShowOption.None);
+                    dlgForm.SetShowOptions(FormShowOption.StartupLocation |
+                                           FormShowOption.NoShowCenter);
                     dlgForm.Show();
                 }
                 else
@@ -510,7 +511,8 @@ namespace ObteTo.Gdm.Dialogs
             else
             {
                 var dlgForm = new frmTaskList(_MngRef);
-                dlgForm.SetShowOptions(FormShowOption.OwnerCenter);
+                dlgForm.SetShowOptions(FormShowOption.NoShowInTaskbar |
+                                       FormShowOption.OwnerCenter);
                 // A modeless list leaves the result at None because Show returns at once; only the
                 // modal path records the dialog's outcome.
                 _MngRef.DialogResult = dlgForm.ShowDialog(owner);
