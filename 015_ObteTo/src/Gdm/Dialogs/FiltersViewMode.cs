@@ -30,6 +30,10 @@ namespace ObteTo.Gdm.Dialogs
         /// </summary>
         Expression = 3,
         Filter = 4,
-        List = 5
+        List = 5,
+        /// <summary>
+        /// Shows the filters as search criteria (the job executions window's filter pane).
+        /// </summary>
+        Search = 6
     }
 }

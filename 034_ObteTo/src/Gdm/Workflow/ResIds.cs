@@ -39,4 +39,12 @@ namespace ObteTo.Gdm.Workflow
    {
       internal const int INFORMATION = CmdIds.Information;
    }
+
+   /// <summary>
+   /// Global menu icon ids used by the job executions window.
+   /// </summary>
+   internal static class GlbMenuIcons
+   {
+      internal const int JOB_EXEC = CmdIds.JobExecutions;
+   }
 }

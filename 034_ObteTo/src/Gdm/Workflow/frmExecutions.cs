@@ -1674,6 +1674,7 @@ namespace ObteTo.Gdm.Workflow
         private void frmExecutions_Load(Object sender, EventArgs e) {
             SuspendLayout();
             SettingsManager.RestoreState(this, 60, 70);
+            Icon = GlobalResources.LoadGlbResIcon(GlbMenuIcons.JOB_EXEC);
             SettingsManager.ApplyTheme(this);
 
             CmdBar1.Icons = ResourceManager.MenuIcons;
@@ -1839,6 +1840,7 @@ namespace ObteTo.Gdm.Workflow
             rptDetails.GroupsOrder.Add(rptDetails.Columns.get_Column(1));
             SettingsManager.RestoreState(rptDetails);
 
+            FiltersView1.ViewMode = FiltersViewMode.Search;
             FiltersView1.AllowViews = false;
             FiltersView1.DisableView = true;
             FiltersView1.UseAsyncTasks = true;
