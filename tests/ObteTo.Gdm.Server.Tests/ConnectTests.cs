@@ -79,6 +79,8 @@ namespace ObteTo.Gdm.Server.Tests
                     Exception refused = Record.Exception(() => api.LicenseControl);
                     Assert.NotNull(refused);
                     Assert.Equal(APIErrors.LICENSE_PRODUCT_ACCESS, refused.GetAPIError());
+                    // So is the work behind it: a model read stops at the same refusal.
+                    Assert.Equal(APIErrors.LICENSE_PRODUCT_ACCESS, Record.Exception(() => api.GetModel("model://Energy/Brent"))?.GetAPIError());
 
                     Assert.True(api.LogoffUser(false));
                 }

@@ -3,8 +3,9 @@
 // calls from its start through connect and login: the build version, login and logoff, and the
 // lists read at connect, as empty lists. It holds no data, no database and no licence: the licence
 // service always refuses with the fault the client reads as "no valid licence", and any other
-// method is answered with a SOAP fault. Run it as a program (GdmServer.exe [port]) or start it from
-// a test with new GdmServer().Start(port).
+// method is refused with that same licence fault, as an unlicensed server refuses the work behind
+// its licence. Run it as a program (GdmServer.exe [port]) or start it from a test with
+// new GdmServer().Start(port).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,7 +23,7 @@ namespace ObteTo.Gdm.Stubs
         /// <summary>The build text getBuildVersion returns; the client parses it with its REGEX_VERSION.</summary>
         public const string BuildText = "Version 5.0.0";
 
-        /// <summary>The fault text of the licence service; ServerExtensions.GetAPIError maps it to LICENSE_PRODUCT_ACCESS.</summary>
+        /// <summary>The fault text of the licence service and of every method not served; ServerExtensions.GetAPIError maps it to LICENSE_PRODUCT_ACCESS.</summary>
         public const string NoLicence = "LicenseError: Product does not have a valid license";
 
         /// <summary>
@@ -126,7 +127,7 @@ namespace ObteTo.Gdm.Stubs
                 else if (EmptyAnswers.Contains(method))
                     Write(response, 200, Result(call, string.Empty));
                 else
-                    Write(response, 500, Fault("No such method on this stand-in: " + path + " " + method));
+                    Write(response, 500, Fault(NoLicence));
             }
             catch (Exception exc)
             {
