@@ -39,11 +39,19 @@ namespace ObteTo.Gcb.Extensibility {
         protected override void Initialize() => Initialize(new GcbActions(this));
 
         /// <summary>
-        /// Initializes the Gdm app, then takes the given Gcb actions and makes the manager.
+        /// Takes the given Gcb actions, then initializes the app (the manager is made there).
         /// </summary>
         protected virtual void Initialize(GcbActions actions) {
             _GcbAPI = actions;
             base.Initialize();
+        }
+
+        /// <summary>
+        /// Makes the Gcb actions when none were given, initializes the Gdm app, then makes the manager.
+        /// </summary>
+        protected override void Initialize(IdeAppContextExt context) {
+            _GcbAPI = _GcbAPI ?? new GcbActions(this);
+            base.Initialize(context);
             _Manager = new GcbManager(this);
         }
 

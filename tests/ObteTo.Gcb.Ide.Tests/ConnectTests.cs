@@ -11,9 +11,10 @@ using Xunit;
 namespace ObteTo.Gcb.Ide.Tests
 {
     /// <summary>
-    /// The Gcb IDE's start as Main builds it, then the server given on its command line as
-    /// /server=...: the connect runs against the GDM server stand-in and stops at its licence,
-    /// which is refused; the folders tree then holds the connected server as its only root.
+    /// The Gcb IDE's start as Main builds it, up to where the ActiveX limit stops it, then the
+    /// server given on its command line as /server=...: the connect runs the Gdm and Gcb APIs
+    /// against the GDM server stand-in and stops at its licence, which is refused; the folders
+    /// tree then holds the connected server as its only root.
     /// </summary>
     public class ConnectTests
     {
@@ -36,11 +37,17 @@ namespace ObteTo.Gcb.Ide.Tests
                 Assert.True(args.IsSpecified("/server", true));
 
                 var app = Program.Start();
+                // The ActiveX limit: the start stops at the manager's report icons, after both APIs are made.
+                Assert.IsType<DllNotFoundException>(Program.InitializeStop.GetBaseException());
+                Assert.Contains("ResourceManager.get_ReportIcons", Program.InitializeStop.StackTrace);
+                Assert.Null(app.Manager);
                 app.Connect(new ServerUri(args.GetParamValue("/server", true)));
 
                 Assert.True(MyApp.Connected);
+                Assert.True(MyApp.GcbAPI.Connected); // what frmIde.Connect reads next
                 Assert.Contains("gdm/SecurityActionsService loginUser", server.Calls);
                 Assert.Equal(APIErrors.LICENSE_PRODUCT_ACCESS, Record.Exception(() => MyApp.LicenseControl)?.GetAPIError());
+                Assert.Equal(APIErrors.LICENSE_PRODUCT_ACCESS, Record.Exception(() => MyApp.GcbAPI.GetCurve("curve://BRENT"))?.GetAPIError());
 
                 // The folders pane after the connect: the server is the one root, and selected.
                 var folders = new IdeFoldersImpl(new TreeView());
