@@ -37,6 +37,25 @@ namespace ObteTo.Gdm.Transforms.Tests
             }
         }
 
+        // The wizards' format lists: each registered format with its icon (a blank where none
+        // stands in a file), then the saved job to open.
+        [Fact]
+        public void FormatListsHoldTheFormatsAndTheJob()
+        {
+            Manager.New();
+            using (var list = new ImportExportList())
+            {
+                list.CreateControl(); // its Load sets the grid up, as when a wizard shows it
+                foreach (var action in new[] { TaskAction.Export, TaskAction.Import })
+                {
+                    list.ShowFormats(action);
+                    Assert.Equal(ImportExportFormatHandler.GetHandlers(action).Count() + 1, list.dgFormats.RowCount);
+                    using (var bitmap = new System.Drawing.Bitmap(list.Width, list.Height)) // each row draws its icon
+                        list.dgFormats.DrawToBitmap(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, list.Size));
+                }
+            }
+        }
+
         // An export of uris takes the format whose handler claims them.
         [Fact]
         public void UrisPickTheirFormat()

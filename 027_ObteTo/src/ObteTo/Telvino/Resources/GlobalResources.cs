@@ -1039,10 +1039,10 @@ namespace ObteTo.Gdm.Resources
         {
             // A primary icon is converted at its own size; a global icon is used only when the
             // primary set has none.
-            var bitmap = primary.LoadResIcon(key)?.ToBitmap();
+            var bitmap = primary.LoadIcon(key)?.ToBitmap();
             if (bitmap == null)
             {
-                var icon = LoadGlbResIcon(key);
+                var icon = FindGlbResIcon(key);
                 if (icon == null) return null;
                 bitmap = icon.ToBitmap();
             }
@@ -1075,7 +1075,7 @@ namespace ObteTo.Gdm.Resources
         {
             // The primary icon is tried first, then the global icon with the same key, and both
             // are converted to the requested size.
-            return primary.LoadResIcon(key)?.ToBitmap(size) ?? Resources.GlobalResources.LoadGlbResIcon(key)?.ToBitmap(size);
+            return primary.LoadIcon(key)?.ToBitmap(size) ?? FindGlbResIcon(key)?.ToBitmap(size);
         }
 
         /// <summary>
@@ -1103,10 +1103,10 @@ namespace ObteTo.Gdm.Resources
         {
             // Only a global icon is resized here. A primary icon loaded at the size is converted
             // as it comes back.
-            var bitmap = primary.LoadResIcon(key, size)?.ToBitmap();
+            var bitmap = primary.LoadIcon(key, size)?.ToBitmap();
             if (bitmap == null)
             {
-                var icon = Resources.GlobalResources.LoadGlbResIcon(key);
+                var icon = FindGlbResIcon(key);
                 if (icon == null) return null;
                 bitmap = icon.ToBitmap(size);
             }
@@ -1491,7 +1491,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the image contained in the global resources</returns>
         public static Bitmap LoadGlbResIconBitmap(int id)
         {
-            return LoadGlbResIcon(id)?.ToBitmap();
+            return FindGlbResIcon(id)?.ToBitmap();
         }
 
         /// <summary>
@@ -1513,7 +1513,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the image contained in the global resources</returns>
         public static Bitmap LoadGlbResIconBitmap(int id, ImageSize size)
         {
-            var icon = LoadGlbResIcon(id);
+            var icon = FindGlbResIcon(id);
             return icon?.ToBitmap(size);
         }
 
@@ -1536,7 +1536,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the image contained in the global resources</returns>
         public static Bitmap LoadGlbResIconBitmap(int id, Size size)
         {
-            var icon = LoadGlbResIcon(id);
+            var icon = FindGlbResIcon(id);
             return icon?.ToBitmap(size);
         }
 
@@ -1557,7 +1557,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the image contained in the global resources</returns>
         public static Bitmap LoadGlbResIconBitmap(string key)
         {
-            return LoadGlbResIcon(key)?.ToBitmap();
+            return FindGlbResIcon(key)?.ToBitmap();
         }
 
         /// <summary>
@@ -1579,7 +1579,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the image contained in the global resources</returns>
         public static Bitmap LoadGlbResIconBitmap(string key, ImageSize size)
         {
-            var icon = LoadGlbResIcon(key);
+            var icon = FindGlbResIcon(key);
             return icon?.ToBitmap(size);
         }
 
@@ -1602,7 +1602,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the image contained in the global resources</returns>
         public static Bitmap LoadGlbResIconBitmap(string key, Size size)
         {
-            var icon = LoadGlbResIcon(key);
+            var icon = FindGlbResIcon(key);
             return icon?.ToBitmap(size);
         }
 
@@ -1614,7 +1614,7 @@ namespace ObteTo.Gdm.Resources
         public static Icon LoadGlbResIcon(int id)
         {
             // Numeric ids always get the icon prefix: id 42 is looked up as "I42".
-            return _Resources.LoadIcon(GetIconKey(id));
+            return FindGlbResIcon(id) ?? BlankIcon(Size.Empty);
         }
 
         /// <summary>
@@ -1625,7 +1625,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the icon contained in the global resources</returns>
         public static Icon LoadGlbResIcon(int id, ImageSize size)
         {
-            return _Resources.LoadIcon(GetIconKey(id), size);
+            return _Resources.LoadIcon(GetIconKey(id), size) ?? BlankIcon(size.GetSize());
         }
 
         /// <summary>
@@ -1636,7 +1636,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the icon contained in the global resources</returns>
         public static Icon LoadGlbResIcon(int id, Size size)
         {
-            return _Resources.LoadIcon(GetIconKey(id), size);
+            return _Resources.LoadIcon(GetIconKey(id), size) ?? BlankIcon(size);
         }
 
         /// <summary>
@@ -1646,7 +1646,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the icon contained in the global resources</returns>
         public static Icon LoadGlbResIcon(string key)
         {
-            return _Resources.LoadIcon(GetIconKey(key));
+            return FindGlbResIcon(key) ?? BlankIcon(Size.Empty);
         }
 
         /// <summary>
@@ -1657,7 +1657,7 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the icon contained in the global resources</returns>
         public static Icon LoadGlbResIcon(string key, ImageSize size)
         {
-            return _Resources.LoadIcon(GetIconKey(key), size);
+            return _Resources.LoadIcon(GetIconKey(key), size) ?? BlankIcon(size.GetSize());
         }
 
         /// <summary>
@@ -1668,7 +1668,21 @@ namespace ObteTo.Gdm.Resources
         /// <returns>the icon contained in the global resources</returns>
         public static Icon LoadGlbResIcon(string key, Size size)
         {
-            return _Resources.LoadIcon(GetIconKey(key), size);
+            return _Resources.LoadIcon(GetIconKey(key), size) ?? BlankIcon(size);
+        }
+
+        // The stored icon or null: the image loaders go on to a bitmap of the key, then a blank image.
+        private static Icon FindGlbResIcon(int id) => _Resources.LoadIcon(GetIconKey(id));
+
+        private static Icon FindGlbResIcon(string key) => _Resources.LoadIcon(GetIconKey(key));
+
+        /// <summary>
+        /// A missing icon is the blank placeholder icon (I0) at the asked size (16x16 when the size
+        /// gives none), as a missing image is a blank bitmap.
+        /// </summary>
+        private static Icon BlankIcon(Size size)
+        {
+            return _Resources.LoadIcon(GetIconKey(0)).ToIcon(size.IsEmpty ? new Size(16, 16) : size);
         }
 
         /// <summary>
