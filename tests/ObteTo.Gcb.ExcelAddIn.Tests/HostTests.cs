@@ -1,56 +1,29 @@
 using System;
-using System.Linq;
-using ObroVik.MSO;
 using ObteTo.Gdm.ExcelAddIn.Tests;
-using ObteTo.Gdm.Settings;
-using ObteTo.Gdm.Stubs;
 using Xunit;
 
 namespace ObteTo.Gcb.ExcelAddIn.Tests
 {
-    // The curve add-in started as Office starts it: its connection hands Excel to the add-in's
-    // IDE, and with the user's settings (the server stand-in the default server, auto-connect on)
-    // its ribbon's Connect connects to the default server and logs in there. Office gives the
-    // add-in a domain of its own, so it starts there on its own, not hosted as in PluginTests.
+    // The curve add-in started as Office starts it: its connection starts the add-in's IDE
+    // (MyApp), which makes the Gcb manager; the manager's report icons are an ActiveX object Mono
+    // can't create, so the start stops there (the ActiveX limit), before the ribbon's Connect.
+    // Office gives the add-in a domain of its own: it starts there on its own, and its statics
+    // don't reach PluginTests, where the Gdm add-in hosts it.
     public class HostTests
     {
         [Fact]
         public void StartedThroughTheHostCalls()
         {
-            var domain = AppDomain.CreateDomain("Excel add-in", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.DoCallBack(Start);
+            AppDomain.CreateDomain("Excel add-in", null, AppDomain.CurrentDomain.SetupInformation).DoCallBack(Start);
         }
 
         static void Start()
         {
-            using (var server = new GdmServer())
-            {
-                server.Start(UserSettings.FreePort());
-                var excel = new ExcelProxy().Transparent;
-                var module = new GcbAddinModule();
-                module.OnConnection(excel);
-                module.OnStartupComplete();
-                Assert.Same(module, GcbAddinModule.CurrentInstance);
-                Assert.Same(excel, MyApp.ExcelApp);
-                Assert.NotNull(MyApp.Manager);
-
-                UserSettings.SaveDefaultServer(server.Url, "Gcb add-in tests");
-                try
-                {
-                    var connect = module.GetContainer().Components.OfType<OBDELIXRibbonButton>().Single(b => b.Caption == "Connect");
-                    module.OnRibbonAction(connect, false);
-                    Assert.True(MyApp.Connected);
-                    Assert.Contains("gdm/SecurityActionsService loginUser", server.Calls);
-                }
-                finally
-                {
-                    SettingsManager.SetValue("AutoConnect", false);
-                }
-
-                module.OnDisconnection();
-                Assert.False(MyApp.Connected);
-                Assert.Null(GcbAddinModule.CurrentInstance);
-            }
+            var module = new GcbAddinModule();
+            var stop = Record.Exception(() => module.OnConnection(new ExcelProxy().Transparent));
+            Assert.IsType<DllNotFoundException>(stop.GetBaseException());
+            Assert.Contains("GcbManager..ctor", stop.ToString());
+            Assert.Throws<TypeInitializationException>(() => MyApp.Manager);
         }
     }
 }

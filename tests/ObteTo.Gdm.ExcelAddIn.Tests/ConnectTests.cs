@@ -10,7 +10,7 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
     // the server's lists, finds no licence, and lets go of the server on disconnect.
     public class ConnectTests
     {
-        static int FreePort()
+        internal static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -248,34 +248,3 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
         }
     }
 }
-
-namespace ObteTo.Gdm.ExcelAddIn.Tests
-{
-    // The settings a user leaves in the add-ins' connection dialog (its server list is an ActiveX
-    // control) and options: a server registered and set as the default through 042's ServerList
-    // (internal to it) as the dialog saves it, and auto-connect on; set after the add-in started
-    // the settings.
-    static class UserSettings
-    {
-        public static int FreePort()
-        {
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        public static void SaveDefaultServer(string url, string name)
-        {
-            var uri = new global::ObteTo.Gdm.API.ServerUri(url) { Name = name };
-            var type = typeof(global::ObteTo.Gdm.Dialogs.DialogsManager).Assembly.GetType("ObteTo.Gdm.Dialogs.ServerList");
-            var servers = Activator.CreateInstance(type);
-            object Call(string method, params object[] args) => type.GetMethod(method, Array.ConvertAll(args, a => a.GetType())).Invoke(servers, args);
-            int index = (int)Call("IndexOfName", name);
-            if (index == -1) Call("Add", uri); else Call("Update", index, uri);
-            Call("SetDefaultIndex", (int)Call("IndexOfName", name));
-            global::ObteTo.Gdm.Settings.SettingsManager.SetValue("AutoConnect", true);
-        }
-    }
-}

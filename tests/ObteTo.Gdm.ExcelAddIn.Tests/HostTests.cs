@@ -1,5 +1,8 @@
+using System;
 using System.Linq;
 using ObroVik.MSO;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Dialogs;
 using ObteTo.Gdm.Settings;
 using ObteTo.Gdm.Stubs;
 using Xunit;
@@ -16,7 +19,7 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
         {
             using (var server = new GdmServer())
             {
-                server.Start(UserSettings.FreePort());
+                server.Start(ConnectTests.FreePort());
                 var excel = new ExcelProxy().Transparent;
                 var module = new GdmAddinModule();
                 module.OnConnection(excel);
@@ -25,7 +28,7 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
                 Assert.Same(excel, MyApp.ExcelApp);
                 Assert.NotNull(MyApp.Manager);
 
-                UserSettings.SaveDefaultServer(server.Url, "Gdm add-in tests");
+                SaveUserSettings(server.Url);
                 try
                 {
                     var connect = module.GetContainer().Components.OfType<OBDELIXRibbonButton>().Single(b => b.Caption == "Connect");
@@ -42,6 +45,21 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
                 Assert.False(MyApp.Connected);
                 Assert.Null(GdmAddinModule.CurrentInstance);
             }
+        }
+
+        // What the user leaves in the connection dialog (its server list is an ActiveX control)
+        // and the options: the server registered and set as the default through 042's ServerList
+        // (internal to it) as the dialog saves it, and auto-connect on.
+        static void SaveUserSettings(string url)
+        {
+            var uri = new ServerUri(url) { Name = "Gdm add-in tests" };
+            var type = typeof(DialogsManager).Assembly.GetType("ObteTo.Gdm.Dialogs.ServerList");
+            var servers = Activator.CreateInstance(type);
+            object Call(string method, params object[] args) => type.GetMethod(method, Array.ConvertAll(args, a => a.GetType())).Invoke(servers, args);
+            int index = (int)Call("IndexOfName", uri.Name);
+            if (index == -1) Call("Add", uri); else Call("Update", index, uri);
+            Call("SetDefaultIndex", (int)Call("IndexOfName", uri.Name));
+            SettingsManager.SetValue("AutoConnect", true);
         }
     }
 }

@@ -66,7 +66,8 @@ namespace ExcelHost
 			Console.WriteLine("== Gcb add-in");
 			var gcb = Step("start", () => Start(new GcbAddinModule(), excel));
 			Press(gcb, "Connect", args[0]);
-			Step("licence", () => Licence(typeof(GcbAddinModule)));
+			if (gcb != null)
+				Step("licence", () => Licence(typeof(GcbAddinModule)));
 			var gcbFunctions = new GcbFunctions();
 			gcbFunctions.AutoOpen(excel.Application);
 			excel.Values[(2, 1)] = "gcb://curve/Brent";
@@ -105,12 +106,17 @@ namespace ExcelHost
 			}
 			catch (Exception e)
 			{
-				while (e.InnerException != null) e = e.InnerException;
+				// Where: the first of the project's frames, of the innermost exception that has one.
+				string where = null;
+				for (; e.InnerException != null; e = e.InnerException)
+					where = Where(e) ?? where;
 				Console.WriteLine("{0}: stopped: {1}: {2}", what, e.GetType().Name, e.Message);
-				Console.WriteLine("  {0}", e.StackTrace?.Split('\n').Select(l => l.Trim().Split('[')[0]).FirstOrDefault(l => l.Contains(" ObteTo.")));
+				Console.WriteLine("  {0}", Where(e) ?? where);
 				return null;
 			}
 		}
+
+		static string Where(Exception e) => e.StackTrace?.Split('\n').Select(l => l.Trim().Split('[')[0]).FirstOrDefault(l => l.Contains(" ObteTo."));
 
 		static OBDELIXAddinModule Start(OBDELIXAddinModule module, Excel excel)
 		{
