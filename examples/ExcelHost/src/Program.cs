@@ -1,8 +1,9 @@
 // Does Excel's part for the Excel add-ins, and no more: hands them a minimal Excel (Excel.cs),
 // starts the Gdm and Gcb add-in modules through the Office calls of stubs/ObroVik, leaves the
-// settings a user would have left (the server given saved as the default server, auto-connect on),
-// presses each ribbon's Connect, calculates one cell with a worksheet function of each XLL module (the Gcb one
-// asks Excel's RTD for a topic of GcbRtd), prints what came back and shuts the add-ins down.
+// settings a user would have left (the server given as the default server, auto-connect on),
+// presses each ribbon's Connect, calculates one cell with a worksheet function of each XLL module
+// (the Gcb one asks Excel's RTD for a topic of GcbRtd), prints what came back (the connection,
+// the licence) and shuts the add-ins down.
 // Where a step stops (at the licence, or at an ActiveX control, which Mono can't run), it prints
 // where and goes on; the add-ins' own error and plug-in log lines are printed as they come.
 // Usage: ExcelHost.exe <server uri>, e.g. http://127.0.0.1:8099/ (the server stand-in)
@@ -136,8 +137,8 @@ namespace ExcelHost
 		}
 
 		/// <summary>
-		/// What a user leaves behind in the add-ins' connection dialog (frmConnection, whose server list
-		/// is an ActiveX control) and options: the given server registered and set as the default
+		/// What a user leaves behind in the add-ins' connection dialog (frmConnection, whose server
+		/// list is an ActiveX control) and options: the given server registered and set as the default
 		/// (042's ServerList, internal to it, through its own members, as the dialog saves them) and
 		/// auto-connect on, so Connect goes to the default server without the dialog. The settings
 		/// the add-in started are the ones set, so this runs after its start.
