@@ -140,6 +140,15 @@ namespace ObteTo.Gdm.Extensibility
 
         #endregion Designer Members
 
+        public SeriesDataChart()
+        {
+            InitializeComponent();
+
+            _ColumnList = DataGrid.Columns;
+            _SeriesList = DataChart.Series;
+            _Statuses = new DataChartsExt.StatusesInfoExt(this);
+        }
+
         #region Other Definitions
 
         /// <summary>

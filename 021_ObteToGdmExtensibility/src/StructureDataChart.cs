@@ -314,8 +314,36 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Chart types
 
+      case CmdIds.StackedAreaChart: {
+        SetChartType(ChartType.StackedArea);
+        e.Handled = true;
+
+        break;
+      }
+
       case CmdIds.AreaChart: {
         SetChartType(ChartType.Area);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.AreaPercentChart: {
+        SetChartType(ChartType.AreaPercent);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.BarBundleChart: {
+        SetChartType(ChartType.BarBundle);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.StackedColumnChart: {
+        SetChartType(ChartType.StackedBar);
         e.Handled = true;
 
         break;
@@ -328,8 +356,58 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
+      case CmdIds.BarJoinChart: {
+        SetChartType(ChartType.BarJoin);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.CandleBarChart: {
+        SetChartType(ChartType.CandleBar);
+
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.CandleStickChart: {
+        SetChartType(ChartType.Candle);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.CandleStickLineChart: {
+        SetChartType(ChartType.CandleStickLine);
+        e.Handled = true;
+
+        break;
+      }
+
       case CmdIds.HistogramChart: {
         SetChartType(ChartType.Histogram);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.HistogramPercentChart: {
+        SetChartType(ChartType.HistogramPercent);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.HistogramLineChart: {
+        SetChartType(ChartType.HistogramLine);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.LineStackedChart: {
+        SetChartType(ChartType.LineStacked);
         e.Handled = true;
 
         break;
@@ -342,6 +420,19 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
+      case CmdIds.PercentAreasChart: {
+        SetChartType(ChartType.PercentAreas);
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.PointChart: {
+        SetChartType(ChartType.Points);
+        e.Handled = true;
+
+        break;
+      }
       #endregion
 
       #region Export commands
@@ -412,6 +503,13 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region DataGrid placement commands
 
+      case CmdIds.HideGrid: {
+        GridPlacement = DataGridPlacement.None;
+        e.Handled = true;
+
+        break;
+      }
+
       case CmdIds.DockBottom: {
         GridPlacement = DataGridPlacement.Bottom;
         e.Handled = true;
@@ -421,6 +519,13 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       case CmdIds.DockRight: {
         GridPlacement = DataGridPlacement.Right;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.FloatGrid: {
+        GridPlacement = DataGridPlacement.Floated;
         e.Handled = true;
 
         break;
@@ -611,10 +716,61 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Chart types
 
+      case CmdIds.StackedAreaChart: {
+
+        // The check mark reflects the chart-wide type only when no series was hit by the last
+        // click. When a series was hit, Checked is left as set upstream, so per-series menus are
+        // not overridden.
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.StackedArea;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
       case CmdIds.AreaChart: {
 
         if(_ChartHitInfo.ASeries == null) {
           e.Checked = _ChartType == ChartType.Area;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.AreaPercentChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.AreaPercent;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.BarBundleChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.BarBundle;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.StackedColumnChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.StackedBar;
         }
 
         e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
@@ -635,6 +791,54 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
+      case CmdIds.BarJoinChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.BarJoin;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.CandleStickChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.Candle;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.CandleBarChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.CandleBar;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.CandleStickLineChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.CandleStickLine;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
       case CmdIds.HistogramChart: {
 
         if(_ChartHitInfo.ASeries == null) {
@@ -647,10 +851,70 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
+      case CmdIds.HistogramPercentChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.HistogramPercent;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.HistogramLineChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.HistogramLine;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.LineStackedChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.LineStacked;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
       case CmdIds.LineChart: {
 
         if(_ChartHitInfo.ASeries == null) {
           e.Checked = _ChartType == ChartType.Line;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.PercentAreasChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.PercentAreas;
+        }
+
+        e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.PointChart: {
+
+        if(_ChartHitInfo.ASeries == null) {
+          e.Checked = _ChartType == ChartType.Points;
         }
 
         e.Enabled = _ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart;
@@ -704,6 +968,15 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
         break;
       }
 
+      case CmdIds.HideGrid: {
+        e.Checked = _GridPlacement == DataGridPlacement.None;
+        // Grid placement choices are enabled only in Flat mode.
+        e.Enabled = _ViewMode == DataChartViewMode.Both;
+        e.Handled = true;
+
+        break;
+      }
+
       case CmdIds.DockRight: {
         e.Checked = _GridPlacement == DataGridPlacement.Right;
         e.Enabled = _ViewMode == DataChartViewMode.Both;
@@ -714,6 +987,14 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       case CmdIds.DockBottom: {
         e.Checked = _GridPlacement == DataGridPlacement.Bottom;
+        e.Enabled = _ViewMode == DataChartViewMode.Both;
+        e.Handled = true;
+
+        break;
+      }
+
+      case CmdIds.FloatGrid: {
+        e.Checked = _GridPlacement == DataGridPlacement.Floated;
         e.Enabled = _ViewMode == DataChartViewMode.Both;
         e.Handled = true;
 

@@ -98,6 +98,15 @@ public partial class VectorDataChart : UserControl, IDataChartExt, IMsgProcessor
     private readonly DataGridViewCellStyle _EditedCellStyle = new DataGridViewCellStyle();
     #endregion
 
+    public VectorDataChart()
+    {
+        InitializeComponent();
+
+        _ColumnList = DataGrid.Columns;
+        _SeriesList = DataChart.Series;
+        _Statuses = new DataChartsExt.StatusesInfoExt(this);
+    }
+
     #region Command Execution
 
     /// <summary>

@@ -106,6 +106,15 @@ namespace ObteTo.Gdm.Extensibility
 		PolarStack,
 		SurfaceTape,
 		ManhattanPlot,
+		AreaPercent,
+		BarBundle,
+		BarJoin,
+		CandleBar,
+		CandleStickLine,
+		HistogramPercent,
+		HistogramLine,
+		LineStacked,
+		PercentAreas,
 		/// <summary>No chart kind: a series of no known style, or no type set.</summary>
 		None = -1,
 		Undefined = None
@@ -318,7 +327,8 @@ namespace ObteTo.Gdm.Extensibility
 		Top,
 		Right,
 		Bottom,
-		None
+		None,
+		Floated
 	}
 
 	/// <summary>

@@ -721,8 +721,20 @@ namespace ObteTo.Gdm {
 		public const int PolarStackChart = 1351;			// <OPTIONAL>
 		public const int SurfaceTapeChart = 1352;			// <OPTIONAL>
 		public const int BoxChart = 1353;			// <OPTIONAL>
-		public const int PointChart = 1354;			// <OPTIONAL> the series chart's points (1456 is unsupported there)
+		public const int PointChart = 1354;			// <OPTIONAL> the series and structure charts' points (1456 is unsupported there)
 		public const int HighLowSeriesChart = 1355;			// <OPTIONAL> the series chart's high-low (1463 is unsupported there)
+		public const int AreaPercentChart = 1356;			// <OPTIONAL>
+		public const int BarBundleChart = 1357;			// <OPTIONAL>
+		public const int BarJoinChart = 1358;			// <OPTIONAL>
+		public const int CandleBarChart = 1359;			// <OPTIONAL>
+		public const int CandleStickLineChart = 1360;			// <OPTIONAL>
+		public const int HistogramPercentChart = 1361;			// <OPTIONAL>
+		public const int HistogramLineChart = 1362;			// <OPTIONAL>
+		public const int LineStackedChart = 1363;			// <OPTIONAL>
+		public const int PercentAreasChart = 1364;			// <OPTIONAL>
+		public const int CandleStickChart = 1365;			// <OPTIONAL> the structure chart's candles (1473 is unsupported there)
+		public const int HideGrid = 1366;			// <OPTIONAL> the structure chart's grid placements past DockLeft to DockBottom
+		public const int FloatGrid = 1367;			// <OPTIONAL>
 		/// <summary>
 		/// Chart ids take 1400 to 1486, before Code at 1487.
 		/// </summary>
