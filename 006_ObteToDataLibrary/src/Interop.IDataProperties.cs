@@ -111,7 +111,8 @@ namespace ObteTo.DataLibrary
         Index,
         Dimension,
         Measure,
-        Status
+        Status,
+        Year
     }
 
     #endregion
@@ -173,7 +174,8 @@ namespace ObteTo.DataLibrary
         /// </summary>
         None,
         Days,
-        Rows
+        Rows,
+        Year
     }
 
     #endregion

@@ -217,10 +217,13 @@ namespace ObteTo.Gdm.API
         CurveTenor = 0x200000000000000L,
         Alias = 0x400000000000000L,
         Description = 0x800000000000000L,
+        // The model search kinds of the browser and the tools' search screen.
+        Constants = 0x1000000000000000L,
+        Curves = 0x2000000000000000L,
         /// <summary>
         /// Every kind above (bits 0x100-0x400 are unused).
         /// </summary>
-        All = 0x0FFFFFFFFFFFF8FFL,
+        All = 0x3FFFFFFFFFFFF8FFL,
     }
 
     /// <summary>

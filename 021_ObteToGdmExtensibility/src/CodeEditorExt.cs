@@ -298,6 +298,7 @@ namespace ObteTo.Gdm.Extensibility
 					return;
 				MemberList.AddRange(
 					Enum.GetValues(typeof(RangeMethod)).Cast<RangeMethod>()
+					.Where(rm => rm.EqualsNone(RangeMethod.SelectedRange, RangeMethod.EndOfRange, RangeMethod.StartOfRange))
 					.Select(rm => new IntelliPromptMemberListItem(rm.ToString(), (int)MemberListKind.Column, string.Empty, string.Empty, RangeUri.GetRange(rm))).ToArray()
 				);
 			}

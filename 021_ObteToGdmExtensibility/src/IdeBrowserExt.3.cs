@@ -189,6 +189,8 @@ namespace ObteTo.Gdm.Extensibility
             switch (_Criteria.Kind)
             {
                 case SearchKind.Models:
+                case SearchKind.Variables:
+                case SearchKind.Constants:
                     ShowColumns(IdeViewMode.Models);
                     break;
 
@@ -334,6 +336,8 @@ namespace ObteTo.Gdm.Extensibility
             switch (result.Kind)
             {
                 case SearchKind.Models:
+                case SearchKind.Variables:
+                case SearchKind.Constants:
                     AddModels(result.ModelInfos);
                     break;
                 case SearchKind.Groups:
@@ -525,6 +529,8 @@ namespace ObteTo.Gdm.Extensibility
             switch (criteria.Kind)
             {
                 case SearchKind.Models:
+                case SearchKind.Variables:
+                case SearchKind.Constants:
                 case SearchKind.Groups:
                 case SearchKind.Templates:
                 case SearchKind.Events:
@@ -593,6 +599,8 @@ namespace ObteTo.Gdm.Extensibility
             switch (_Criteria.Kind)
             {
                 case SearchKind.Models:
+                case SearchKind.Variables:
+                case SearchKind.Constants:
                     // Only the columns the user left enabled are sent with the search.
                     _Criteria.ModelCriteria.SortOrder = new SortColumns(GetSortOrder().Where(p => p.Enabled));
                     break;

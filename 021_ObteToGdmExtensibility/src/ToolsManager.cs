@@ -1027,6 +1027,8 @@ namespace ObteTo.Gdm.Extensibility
             switch (kind)
             {
                 case SearchKind.Models:
+                case SearchKind.Series:
+                case SearchKind.Curves:
                     searchBy = ModelSearchKinds;
                     break;
                 case SearchKind.Groups:

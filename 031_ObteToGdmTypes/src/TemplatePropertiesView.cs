@@ -652,6 +652,17 @@ namespace ObteTo.Gdm.Types
 					prop.Size = 0;
 				}
 
+				// A structure partitioned by year needs at least one child that is not dropped and
+				// whose column type is Year.
+				if (prop.BaseType == BaseType.Structure && prop.StructurePartitionType == StructurePartitionType.Year)
+				{
+					if (!prop.ChildProperties.Any(cp => !cp.DropProperty && cp.StructureColumnType == StructureColumnType.Year))
+					{
+						TaskDialog.Show(ResModule.LoadResString(318, prop.Name), TaskDialogIcon.Error);
+						SelectPropRecItem(rec);
+						return false;
+					}
+				}
 
 				// An OptionTree needs three entries, one per group: CALLPUT as String, STRIKE or
 				// DELTA as Decimal, and PREMIUM or IMPVOL as Decimal. Dropped children do not

@@ -132,6 +132,9 @@ namespace ObteTo.Gdm.Types
                 _Resources = null;
                 RaiseOnResource(this, new ExecutionEventArgs(ExecutionMethod.Reset));
             }
+            // Any one of these three flags resets the whole DataType list.
+            if ((type & (QuickType.FuelTypes | QuickType.CImporterType | QuickType.OutageNameContract)) > 0)
+                ResetTypes(MetaType.DataTypes);
 
             if (type.HasFlag(QuickType.ForwardContracts))
                 _ForwardContracts=null;

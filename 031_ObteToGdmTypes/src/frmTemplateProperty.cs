@@ -1093,11 +1093,14 @@ namespace ObteTo.Gdm.Types
         }
 
         /// <summary>
-        /// The type list is refreshed after each data-type operation.
+        /// The type list is refreshed only once a data-type operation completes.
         /// </summary>
         private void Sync_OnDataType(object sender, ExecutionEventArgs e)
         {
-            _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.Synchronize);
+            if (e.Method == ExecutionMethod.Complete)
+            {
+                _MngRef.PopulateTypeList(cmbDataType, MetaType.DataTypes, PopulateOption.Synchronize);
+            }
         }
 
         /// <summary>
@@ -1232,6 +1235,7 @@ namespace ObteTo.Gdm.Types
                     {
                         if (_SelType == BaseType.Matrix)
                         {
+                            cmbUpdateStrategy.SelectByData((int)StructureUpdateStrategy.Transactional); // Dropped Manual in 4.2
                             cmbUpdateStrategy.Enabled = false;
                         }
                         else
@@ -1245,7 +1249,7 @@ namespace ObteTo.Gdm.Types
                     else // Property is a structural component
                     {
                         var parentProp = _Props.Find(_SelItem.ParentId);
-                        cmbUpdateStrategy.SelectByData((int)parentProp.StructureUpdateStrategy);
+                        cmbUpdateStrategy.SelectByData(_SelParentType == BaseType.Matrix ? (int)StructureUpdateStrategy.Transactional : (int)parentProp.StructureUpdateStrategy);
                         cmbPartitionType.SelectByData((int)parentProp.StructurePartitionType);
                         udPartitionSize.SetValue(parentProp.MaxPartitionSize);
                     }

@@ -243,7 +243,8 @@ namespace ObteTo.Gdm.Extensibility
 		AsynchronousLoading = 0x1000,
 		ContractData = 0x8000000,
 		StrictActions = 0x10000000,
-		ViewDataSet = 0x20000000
+		ViewDataSet = 0x20000000,
+		LabelButton = 0x40000000
 	};
 
 	/// <summary>

@@ -639,6 +639,10 @@ namespace ObteTo.Gdm.Base
         // Summary:
         //     Open (an item is to be opened in its view).
         Open = 12,
+        //
+        // Summary:
+        //     Complete (an operation has finished).
+        Complete = 13,
     }
 
     // Summary:

@@ -39,6 +39,9 @@ namespace ObteTo.Gdm.Base
     Preference = 1048576,
     SettingStore = 2097152,
     SettingItem = 4194304,
+    FuelTypes = 8388608,
+    CImporterType = 16777216,
+    OutageNameContract = 33554432,
     /// <summary>
     /// All is 1048559, which is every bit from 1 to 524288 except the unused 16. It therefore
     /// covers every defined type.

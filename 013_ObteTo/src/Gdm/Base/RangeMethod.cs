@@ -53,6 +53,9 @@ namespace ObteTo.Gdm.Base
     WeekBeforeCounting = 27,
     MonthBeforeCounting = 28,
     AnnualBeforeCounting = 29,
-    QuarterBeforeCounting = 30
+    QuarterBeforeCounting = 30,
+    SelectedRange = 31,
+    EndOfRange = 32,
+    StartOfRange = 33
   }
 }

@@ -48,7 +48,7 @@ namespace ObteTo.Gdm.Extensibility {
             // 
             this.MatrixDataChart1.Location = new System.Drawing.Point(12, 42);
             this.MatrixDataChart1.Name = "MatrixDataChart1";
-            this.MatrixDataChart1.Options = ObteTo.Gdm.Extensibility.DataChartOption.None;
+            this.MatrixDataChart1.Options = ObteTo.Gdm.Extensibility.DataChartOption.LabelButton;
             this.MatrixDataChart1.Size = new System.Drawing.Size(710, 436);
             this.MatrixDataChart1.TabIndex = 1;
             // 

@@ -189,7 +189,9 @@ namespace ObteTo.Gdm.Extensibility
 			// Copies the caller's sequence once, so later changes to it don't reach the chart. A
 			// null sequence stays null and the form then opens without adding any models.
 			_Uris = (uris != null) ? new StringCollection(uris) : null;
-			_Options = options;
+			// LabelButton is always forced on, whatever the caller passes. For example, passing no
+			// options still gives LabelButton.
+			_Options = options | DataChartOption.LabelButton;
 		}
 
 		// ***************************************************************************
