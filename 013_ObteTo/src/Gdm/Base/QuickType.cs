@@ -39,9 +39,10 @@ namespace ObteTo.Gdm.Base
     Preference = 1048576,
     SettingStore = 2097152,
     SettingItem = 4194304,
-    FuelTypes = 8388608,
-    CImporterType = 16777216,
-    OutageNameContract = 33554432,
+    Column = 8388608,
+    FuelTypes = 16777216,
+    CImporterType = 33554432,
+    OutageNameContract = 67108864,
     /// <summary>
     /// All is 1048559, which is every bit from 1 to 524288 except the unused 16. It therefore
     /// covers every defined type.
