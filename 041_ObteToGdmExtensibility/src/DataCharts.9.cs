@@ -106,6 +106,15 @@ namespace ObteTo.Gdm.Extensibility
 		PolarStack,
 		SurfaceTape,
 		ManhattanPlot,
+		AreaPercent,
+		BarBundle,
+		BarJoin,
+		CandleBar,
+		CandleStickLine,
+		HistogramPercent,
+		HistogramLine,
+		LineStacked,
+		PercentAreas,
 		/// <summary>No chart kind: a series of no known style, or no type set.</summary>
 		None = -1,
 		Undefined = None
@@ -234,7 +243,8 @@ namespace ObteTo.Gdm.Extensibility
 		AsynchronousLoading = 0x1000,
 		ContractData = 0x8000000,
 		StrictActions = 0x10000000,
-		ViewDataSet = 0x20000000
+		ViewDataSet = 0x20000000,
+		LabelButton = 0x40000000
 	};
 
 	/// <summary>
@@ -318,7 +328,8 @@ namespace ObteTo.Gdm.Extensibility
 		Top,
 		Right,
 		Bottom,
-		None
+		None,
+		Floated
 	}
 
 	/// <summary>
