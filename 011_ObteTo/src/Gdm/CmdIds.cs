@@ -1388,6 +1388,7 @@ namespace ObteTo.Gdm {
 		public const int Black = 3908;    					// <OPTIONAL>
 		public const int White = 3909;    					// <OPTIONAL>
 		public const int JobExecutions = 3950;    			// <OPTIONAL>
+		public const int PrintPreview = 3951;    			// <OPTIONAL>
 		public const int Seasons = 4001;    				// <OPTIONAL>
 		public const int UK = 4021;    						// <OPTIONAL>
 		public const int Spring = 4301;    					// <OPTIONAL>

@@ -60,7 +60,7 @@ namespace ObteTo.Gdm.Dialogs
         {
             SuspendLayout();
 
-            Icon = null; // no image id known for GdmImages.PrintPreview: the default icon
+            Icon = GlobalResources.LoadGlbResIcon(GlobalResources.GdmImages.PrintPreview);
 
             // Restores the saved bounds. SaveState in FormClosing writes them back.
             SettingsManager.RestoreState(this, 55, 65);

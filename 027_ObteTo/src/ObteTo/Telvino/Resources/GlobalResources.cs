@@ -16,6 +16,14 @@ namespace ObteTo.Gdm.Resources
     /// </summary>
     public static class GlobalResources
     {
+        /// <summary>
+        /// The global image ids that the dialogs name (011 CmdIds numbers).
+        /// </summary>
+        public static class GdmImages
+        {
+            public const int PrintPreview = ObteTo.Gdm.CmdIds.PrintPreview;
+        }
+
         #region Constructors
 
         /// <summary>
