@@ -10,8 +10,7 @@ namespace ObteTo.Gdm.Ide.Tests
 {
     /// <summary>
     /// New Workspace opens with a fresh name and lists the workspace layouts, each with the layout
-    /// value the workspace reads back. (Its OK then stops at the reserved tab names, string 100 of
-    /// 032's resources, which stand in no file.)
+    /// value the workspace reads back.
     /// </summary>
     public class NewWorkspaceTests
     {
