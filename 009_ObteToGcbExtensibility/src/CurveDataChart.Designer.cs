@@ -12,7 +12,7 @@ namespace ObteTo.Gcb.Extensibility
 {
     // The curve chart's designer part (written from InitializeControls, which lays out, docks and
     // fills these controls, and from the handlers its other parts declare): creates the controls
-    // and binds the handlers.
+    // and binds the handlers (the drag handlers to both panels, as 021's AggregatedCurveDataChart).
     public partial class CurveDataChart
     {
         private void InitializeComponent()
@@ -46,6 +46,9 @@ namespace ObteTo.Gcb.Extensibility
             this.DataChart.KeyUp += this.DataChart_KeyUp;
             this.DataChart.MouseDoubleClick += this.DataChart_MouseDoubleClick;
             this.pnlChart.Name = "pnlChart";
+            this.pnlChart.AllowDrop = true;
+            this.pnlChart.DragDrop += this.pnlGrid_DragDrop;
+            this.pnlChart.DragOver += this.pnlGrid_DragOver;
             this.pnlChart.Controls.Add(this.DataChart);
 
             // Data pane (1411): the band lists over the virtual grid.
@@ -71,6 +74,9 @@ namespace ObteTo.Gcb.Extensibility
             this.blYears.BandClick += this.blYears_BandClick;
             this.blMonths.Name = "blMonths";
             this.pnlGrid.Name = "pnlGrid";
+            this.pnlGrid.AllowDrop = true;
+            this.pnlGrid.DragDrop += this.pnlGrid_DragDrop;
+            this.pnlGrid.DragOver += this.pnlGrid_DragOver;
             this.pnlGrid.Controls.Add(this.DataGrid);
             this.pnlGrid.Controls.Add(this.blMonths);
             this.pnlGrid.Controls.Add(this.blYears);

@@ -234,6 +234,21 @@ namespace ObteTo.Gdm.Data
         public event ExecutionEventHandler OnGroup;
 
         /// <summary>
+        /// Raised when an item of the kind is made, changed, copied, moved or deleted through this
+        /// manager, with the item and Created, Updated or Deleted (a move: the copy made and the
+        /// original deleted; a delete by ids: each id as an item of the kind holding it).
+        /// </summary>
+        public event ExecutionEventHandler OnModel, OnProfile, OnVersion;
+
+        public event ExecutionEventHandler OnCurve, OnCurveDate, OnCurveVersion, OnTenor, OnTenorVersion;
+
+        public event ExecutionEventHandler OnOption, OnOptionDate, OnOptionVersion, OnOptionTenor, OnOptionTenorVersion;
+
+        public event ExecutionEventHandler OnMatrix, OnMatrixDate, OnMatrixVersion, OnMatrixTenor, OnMatrixTenorVersion;
+
+        public event ExecutionEventHandler OnStructure, OnStructureDate, OnStructureVersion;
+
+        /// <summary>
         /// The model, profile and version picked in the last ShowSelectVersion (or created by the
         /// last ShowNewModelWizard).
         /// </summary>
@@ -566,6 +581,7 @@ namespace ObteTo.Gdm.Data
                     if (API.CreateModel(ref model))
                     {
                         _SelModel = API.GetModel(model.Id) ?? model;
+                        OnModel?.Invoke(this, new ExecutionEventArgs(_SelModel, ExecutionMethod.Created));
                         return PickVersion(GetVersionItems(_SelModel).ToList(), "New Model", callback, DialogAction.TaskSelected, owner);
                     }
                 }
@@ -596,6 +612,7 @@ namespace ObteTo.Gdm.Data
                     if (API.CreateModel(ref model))
                     {
                         _SelModel = API.GetModel(model.Id) ?? model;
+                        OnModel?.Invoke(this, new ExecutionEventArgs(_SelModel, ExecutionMethod.Created));
                         return result;
                     }
                 }
@@ -614,6 +631,8 @@ namespace ObteTo.Gdm.Data
                 if (!API.CreateProfile(model.Uri, ref profile))
                     return false;
                 _SelProfile = profile;
+                model.Profiles.Add(profile);
+                OnProfile?.Invoke(this, new ExecutionEventArgs(profile, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -630,6 +649,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.CreateVersion(profile.Uri, ref version))
                     return false;
                 _SelVersion = version;
+                OnVersion?.Invoke(this, new ExecutionEventArgs(version, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -646,6 +666,8 @@ namespace ObteTo.Gdm.Data
                 if (!API.CreateCurve(model.Uri, ref curve))
                     return false;
                 _SelCurve = curve;
+                model.Curves.Add(curve);
+                OnCurve?.Invoke(this, new ExecutionEventArgs(curve, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -766,9 +788,10 @@ namespace ObteTo.Gdm.Data
                 var copy = new Curve { Name = text };
                 if (!API.CopyCurve(curve, toModel, ref copy, CopyOption.Children))
                     return false;
-                if (move)
-                    API.DeleteCurve(curve);
+                if (move && API.DeleteCurve(curve))
+                    OnCurve?.Invoke(this, new ExecutionEventArgs(curve, ExecutionMethod.Deleted));
                 _SelCurve = copy;
+                OnCurve?.Invoke(this, new ExecutionEventArgs(copy, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -792,9 +815,10 @@ namespace ObteTo.Gdm.Data
                 var copy = new Matrix { Name = text };
                 if (!API.CopyMatrix(matrix, toModel, ref copy, CopyOption.Children))
                     return false;
-                if (move)
-                    API.DeleteMatrix(matrix);
+                if (move && API.DeleteMatrix(matrix))
+                    OnMatrix?.Invoke(this, new ExecutionEventArgs(matrix, ExecutionMethod.Deleted));
                 _SelMatrix = copy;
+                OnMatrix?.Invoke(this, new ExecutionEventArgs(copy, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -818,9 +842,10 @@ namespace ObteTo.Gdm.Data
                 var copy = new Option { Name = text };
                 if (!API.CopyOption(option, toModel, ref copy, CopyOption.Children))
                     return false;
-                if (move)
-                    API.DeleteOption(option);
+                if (move && API.DeleteOption(option))
+                    OnOption?.Invoke(this, new ExecutionEventArgs(option, ExecutionMethod.Deleted));
                 _SelOption = copy;
+                OnOption?.Invoke(this, new ExecutionEventArgs(copy, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -844,9 +869,10 @@ namespace ObteTo.Gdm.Data
                 var copy = new Profile { Name = text };
                 if (!API.CopyProfile(profile, toModel, ref copy, CopyOption.Children))
                     return false;
-                if (move)
-                    API.DeleteProfile(profile);
+                if (move && API.DeleteProfile(profile))
+                    OnProfile?.Invoke(this, new ExecutionEventArgs(profile, ExecutionMethod.Deleted));
                 _SelProfile = copy;
+                OnProfile?.Invoke(this, new ExecutionEventArgs(copy, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -870,9 +896,10 @@ namespace ObteTo.Gdm.Data
                 var copy = new Structure { Name = text };
                 if (!API.CopyStructure(structure, toModel, ref copy, CopyOption.Children))
                     return false;
-                if (move)
-                    API.DeleteStructure(structure);
+                if (move && API.DeleteStructure(structure))
+                    OnStructure?.Invoke(this, new ExecutionEventArgs(structure, ExecutionMethod.Deleted));
                 _SelStructure = copy;
+                OnStructure?.Invoke(this, new ExecutionEventArgs(copy, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -887,6 +914,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.CopyVersion(version, toProfile, ref copy, CopyOption.Children))
                     return false;
                 _SelVersion = copy;
+                OnVersion?.Invoke(this, new ExecutionEventArgs(copy, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -899,6 +927,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateCurve(ref item))
                     return false;
                 _SelCurve = item;
+                OnCurve?.Invoke(this, new ExecutionEventArgs(item, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -911,6 +940,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateMatrix(ref item))
                     return false;
                 _SelMatrix = item;
+                OnMatrix?.Invoke(this, new ExecutionEventArgs(item, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -923,6 +953,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateOption(ref item))
                     return false;
                 _SelOption = item;
+                OnOption?.Invoke(this, new ExecutionEventArgs(item, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -935,6 +966,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateProfile(ref item))
                     return false;
                 _SelProfile = item;
+                OnProfile?.Invoke(this, new ExecutionEventArgs(item, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -947,6 +979,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateStructure(ref item))
                     return false;
                 _SelStructure = item;
+                OnStructure?.Invoke(this, new ExecutionEventArgs(item, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -959,6 +992,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateTenor(ref item))
                     return false;
                 _SelTenor = item;
+                OnTenor?.Invoke(this, new ExecutionEventArgs(item, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -971,6 +1005,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateMatrixTenor(ref item))
                     return false;
                 _SelMatrixTenor = item;
+                OnMatrixTenor?.Invoke(this, new ExecutionEventArgs(item, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -983,6 +1018,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateVersion(ref version))
                     return false;
                 _SelVersion = version;
+                OnVersion?.Invoke(this, new ExecutionEventArgs(version, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -999,6 +1035,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.UpdateModel(ref model))
                     return false;
                 _SelModel = model;
+                OnModel?.Invoke(this, new ExecutionEventArgs(model, ExecutionMethod.Updated));
                 return true;
             });
         }
@@ -1013,6 +1050,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.CopyModel(model, ref copy, CopyOption.Children))
                     return false;
                 _SelModel = copy;
+                OnModel?.Invoke(this, new ExecutionEventArgs(copy, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -1027,6 +1065,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.CreateMatrix(model.Uri, ref matrix))
                     return false;
                 _SelMatrix = matrix;
+                OnMatrix?.Invoke(this, new ExecutionEventArgs(matrix, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -1091,6 +1130,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.CreateModel(groupId, ref model, kind))
                     return false;
                 _SelModel = API.GetModel(model.Id) ?? model;
+                OnModel?.Invoke(this, new ExecutionEventArgs(_SelModel, ExecutionMethod.Created));
                 return true;
             }, template);
         }
@@ -1119,6 +1159,7 @@ namespace ObteTo.Gdm.Data
                 if (!API.CreateModel(ref model))
                     return false;
                 _SelModel = API.GetModel(model.Id) ?? model;
+                OnModel?.Invoke(this, new ExecutionEventArgs(_SelModel, ExecutionMethod.Created));
                 return true;
             });
         }
@@ -1598,167 +1639,167 @@ namespace ObteTo.Gdm.Data
 
         public bool DeleteCurve(ModelInfo model, CurveInfo curve)
         {
-            return API.DeleteCurve(curve);
+            return Told(API.DeleteCurve(curve), OnCurve, curve);
         }
 
         public bool DeleteCurves(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteCurves(ids);
+            return Told(API.DeleteCurves(ids), OnCurve, ids.Select(id => new Curve { Id = id }).ToArray());
         }
 
         public bool DeleteCurveDate(CurveInfo curve, CurveDate curveDate)
         {
-            return API.DeleteCurveDate(curveDate);
+            return Told(API.DeleteCurveDate(curveDate), OnCurveDate, curveDate);
         }
 
         public bool DeleteCurveDates(CurveInfo curve, IEnumerable<int> ids)
         {
-            return API.DeleteCurveDates(ids);
+            return Told(API.DeleteCurveDates(ids), OnCurveDate, ids.Select(id => new CurveDate { Id = id }).ToArray());
         }
 
         public bool DeleteCurveVersions(CurveDate curveDate, IEnumerable<int> ids)
         {
-            return API.DeleteCurveVersions(ids);
+            return Told(API.DeleteCurveVersions(ids), OnCurveVersion, ids.Select(id => new CurveVersion { Id = id }).ToArray());
         }
 
         public bool DeleteTenor(CurveInfo curve, TenorInfo tenor)
         {
-            return API.DeleteTenor(tenor);
+            return Told(API.DeleteTenor(tenor), OnTenor, tenor);
         }
 
         public bool DeleteTenors(CurveInfo curve, IEnumerable<int> ids)
         {
-            return API.DeleteTenors(ids);
+            return Told(API.DeleteTenors(ids), OnTenor, ids.Select(id => new Tenor { Id = id }).ToArray());
         }
 
         public bool DeleteTenorVersions(TenorInfo tenor, IEnumerable<int> ids)
         {
-            return API.DeleteTenorVersions(ids);
+            return Told(API.DeleteTenorVersions(ids), OnTenorVersion, ids.Select(id => new TenorVersion { Id = id }).ToArray());
         }
 
         public bool DeleteMatrix(ModelInfo model, MatrixInfo matrix)
         {
-            return API.DeleteMatrix(matrix);
+            return Told(API.DeleteMatrix(matrix), OnMatrix, matrix);
         }
 
         public bool DeleteMatrices(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteMatrices(ids);
+            return Told(API.DeleteMatrices(ids), OnMatrix, ids.Select(id => new Matrix { Id = id }).ToArray());
         }
 
         public bool DeleteMatrixDate(MatrixInfo matrix, MatrixDate matrixDate)
         {
-            return API.DeleteMatrixDate(matrixDate);
+            return Told(API.DeleteMatrixDate(matrixDate), OnMatrixDate, matrixDate);
         }
 
         public bool DeleteMatrixDates(MatrixInfo matrix, IEnumerable<int> ids)
         {
-            return API.DeleteMatrixDates(ids);
+            return Told(API.DeleteMatrixDates(ids), OnMatrixDate, ids.Select(id => new MatrixDate { Id = id }).ToArray());
         }
 
         public bool DeleteMatrixVersions(MatrixDate matrixDate, IEnumerable<int> ids)
         {
-            return API.DeleteMatrixVersions(ids);
+            return Told(API.DeleteMatrixVersions(ids), OnMatrixVersion, ids.Select(id => new MatrixVersion { Id = id }).ToArray());
         }
 
         public bool DeleteMatrixTenor(MatrixInfo matrix, MatrixTenorInfo tenor)
         {
-            return API.DeleteMatrixTenor(tenor);
+            return Told(API.DeleteMatrixTenor(tenor), OnMatrixTenor, tenor);
         }
 
         public bool DeleteMatrixTenors(MatrixInfo matrix, IEnumerable<int> ids)
         {
-            return API.DeleteMatrixTenors(ids);
+            return Told(API.DeleteMatrixTenors(ids), OnMatrixTenor, ids.Select(id => new MatrixTenor { Id = id }).ToArray());
         }
 
         public bool DeleteMatrixTenorVersions(MatrixTenorInfo tenor, IEnumerable<int> ids)
         {
-            return API.DeleteMatrixTenorVersions(ids);
+            return Told(API.DeleteMatrixTenorVersions(ids), OnMatrixTenorVersion, ids.Select(id => new MatrixTenorVersion { Id = id }).ToArray());
         }
 
         public bool DeleteOption(ModelInfo model, OptionInfo option)
         {
-            return API.DeleteOption(option);
+            return Told(API.DeleteOption(option), OnOption, option);
         }
 
         public bool DeleteOptions(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteOptions(ids);
+            return Told(API.DeleteOptions(ids), OnOption, ids.Select(id => new Option { Id = id }).ToArray());
         }
 
         public bool DeleteOptionDate(OptionInfo option, OptionDate optionDate)
         {
-            return API.DeleteOptionDate(optionDate);
+            return Told(API.DeleteOptionDate(optionDate), OnOptionDate, optionDate);
         }
 
         public bool DeleteOptionDates(OptionInfo option, IEnumerable<int> ids)
         {
-            return API.DeleteOptionDates(ids);
+            return Told(API.DeleteOptionDates(ids), OnOptionDate, ids.Select(id => new OptionDate { Id = id }).ToArray());
         }
 
         public bool DeleteOptionVersions(OptionDate optionDate, IEnumerable<int> ids)
         {
-            return API.DeleteOptionVersions(ids);
+            return Told(API.DeleteOptionVersions(ids), OnOptionVersion, ids.Select(id => new OptionVersion { Id = id }).ToArray());
         }
 
         public bool DeleteOptionTenor(OptionInfo option, OptionTenorInfo tenor)
         {
-            return API.DeleteOptionTenor(tenor);
+            return Told(API.DeleteOptionTenor(tenor), OnOptionTenor, tenor);
         }
 
         public bool DeleteOptionTenors(OptionInfo option, IEnumerable<int> ids)
         {
-            return API.DeleteOptionTenors(ids);
+            return Told(API.DeleteOptionTenors(ids), OnOptionTenor, ids.Select(id => new OptionTenor { Id = id }).ToArray());
         }
 
         public bool DeleteOptionTenorVersions(OptionTenorInfo tenor, IEnumerable<int> ids)
         {
-            return API.DeleteOptionTenorVersions(ids);
+            return Told(API.DeleteOptionTenorVersions(ids), OnOptionTenorVersion, ids.Select(id => new OptionTenorVersion { Id = id }).ToArray());
         }
 
         public bool DeleteStructure(ModelInfo model, StructureInfo structure)
         {
-            return API.DeleteStructure(structure);
+            return Told(API.DeleteStructure(structure), OnStructure, structure);
         }
 
         public bool DeleteStructures(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteStructures(ids);
+            return Told(API.DeleteStructures(ids), OnStructure, ids.Select(id => new Structure { Id = id }).ToArray());
         }
 
         public bool DeleteStructureDate(StructureInfo structure, StructureDate structureDate)
         {
-            return API.DeleteStructureDate(structureDate);
+            return Told(API.DeleteStructureDate(structureDate), OnStructureDate, structureDate);
         }
 
         public bool DeleteStructureDates(StructureInfo structure, IEnumerable<int> ids)
         {
-            return API.DeleteStructureDates(ids);
+            return Told(API.DeleteStructureDates(ids), OnStructureDate, ids.Select(id => new StructureDate { Id = id }).ToArray());
         }
 
         public bool DeleteStructureVersions(StructureDate structureDate, IEnumerable<int> ids)
         {
-            return API.DeleteStructureVersions(ids);
+            return Told(API.DeleteStructureVersions(ids), OnStructureVersion, ids.Select(id => new StructureVersion { Id = id }).ToArray());
         }
 
         public bool DeleteProfile(ModelInfo model, ProfileInfo profile)
         {
-            return API.DeleteProfile(profile);
+            return Told(API.DeleteProfile(profile), OnProfile, profile);
         }
 
         public bool DeleteProfiles(ModelInfo model, IEnumerable<int> ids)
         {
-            return API.DeleteProfiles(ids);
+            return Told(API.DeleteProfiles(ids), OnProfile, ids.Select(id => new Profile { Id = id }).ToArray());
         }
 
         public bool DeleteVersion(ProfileInfo profile, VersionInfo version)
         {
-            return API.DeleteVersion(version);
+            return Told(API.DeleteVersion(version), OnVersion, version);
         }
 
         public bool DeleteVersions(ProfileInfo profile, IEnumerable<int> ids)
         {
-            return API.DeleteVersions(ids);
+            return Told(API.DeleteVersions(ids), OnVersion, ids.Select(id => new Version { Id = id }).ToArray());
         }
 
         public bool DeleteEvents(IEnumerable<int> ids, Events events, OriginKind kind)
@@ -1856,6 +1897,7 @@ namespace ObteTo.Gdm.Data
             var listed = models?.FirstOrDefault(p => p.Id == model.Id);
             if (listed != null)
                 models.Remove(listed);
+            OnModel?.Invoke(this, new ExecutionEventArgs(model, ExecutionMethod.Deleted));
             return true;
         }
 
@@ -1874,6 +1916,18 @@ namespace ObteTo.Gdm.Data
                 OnGroup?.Invoke(this, new ExecutionEventArgs(group, ExecutionMethod.Updated));
             }
             return moved;
+        }
+
+        /// <summary>
+        /// When the server deleted them, tells the listeners that each of the items was deleted;
+        /// gives done.
+        /// </summary>
+        private bool Told(bool done, ExecutionEventHandler handler, params object[] items)
+        {
+            if (done)
+                foreach (var item in items)
+                    handler?.Invoke(this, new ExecutionEventArgs(item, ExecutionMethod.Deleted));
+            return done;
         }
 
         public ModelPropertyValues GetModelProperties(int modelId)

@@ -33,8 +33,32 @@ namespace ObteTo.Gdm.Extensibility
             e_OnException = new List<ExceptionEventHandler>();
             e_OnSkippedUris = new List<OnSkippedUrisEventHandler>();
             _Initialized = (ideCom != null && ideApp != null);
-            if (_Initialized)
-                ideCom.Folders.IdeFolderAfterSelect += Folders_AfterSelect;
+            if (!_Initialized)
+                return;
+            ideCom.Folders.IdeFolderAfterSelect += Folders_AfterSelect;
+            ideCom.Folders.IdeFolderBeforeExpand += Folders_BeforeExpand;
+            var data = ideApp.Data;
+            data.OnModel += Data_OnModel;
+            data.OnProfile += Data_OnProfile;
+            data.OnVersion += Data_OnVersion;
+            data.OnCurve += Data_OnCurve;
+            data.OnCurveDate += Data_OnCurveDate;
+            data.OnCurveVersion += Data_OnCurveVersion;
+            data.OnTenor += Data_OnTenor;
+            data.OnTenorVersion += Data_OnTenorVersion;
+            data.OnOption += Data_OnOption;
+            data.OnOptionDate += Data_OnOptionDate;
+            data.OnOptionVersion += Data_OnOptionVersion;
+            data.OnOptionTenor += Data_OnOptionTenor;
+            data.OnOptionTenorVersion += Data_OnOptionTenorVersion;
+            data.OnMatrix += Data_OnMatrix;
+            data.OnMatrixDate += Data_OnMatrixDate;
+            data.OnMatrixVersion += Data_OnMatrixVersion;
+            data.OnMatrixTenor += Data_OnMatrixTenor;
+            data.OnMatrixTenorVersion += Data_OnMatrixTenorVersion;
+            data.OnStructure += Data_OnStructure;
+            data.OnStructureDate += Data_OnStructureDate;
+            data.OnStructureVersion += Data_OnStructureVersion;
         }
 
         /// <summary>
@@ -44,7 +68,35 @@ namespace ObteTo.Gdm.Extensibility
         {
             Abort();
             if (_IdeCom?.Folders != null)
+            {
                 _IdeCom.Folders.IdeFolderAfterSelect -= Folders_AfterSelect;
+                _IdeCom.Folders.IdeFolderBeforeExpand -= Folders_BeforeExpand;
+            }
+            var data = _IdeApp?.Data;
+            if (data != null)
+            {
+                data.OnModel -= Data_OnModel;
+                data.OnProfile -= Data_OnProfile;
+                data.OnVersion -= Data_OnVersion;
+                data.OnCurve -= Data_OnCurve;
+                data.OnCurveDate -= Data_OnCurveDate;
+                data.OnCurveVersion -= Data_OnCurveVersion;
+                data.OnTenor -= Data_OnTenor;
+                data.OnTenorVersion -= Data_OnTenorVersion;
+                data.OnOption -= Data_OnOption;
+                data.OnOptionDate -= Data_OnOptionDate;
+                data.OnOptionVersion -= Data_OnOptionVersion;
+                data.OnOptionTenor -= Data_OnOptionTenor;
+                data.OnOptionTenorVersion -= Data_OnOptionTenorVersion;
+                data.OnMatrix -= Data_OnMatrix;
+                data.OnMatrixDate -= Data_OnMatrixDate;
+                data.OnMatrixVersion -= Data_OnMatrixVersion;
+                data.OnMatrixTenor -= Data_OnMatrixTenor;
+                data.OnMatrixTenorVersion -= Data_OnMatrixTenorVersion;
+                data.OnStructure -= Data_OnStructure;
+                data.OnStructureDate -= Data_OnStructureDate;
+                data.OnStructureVersion -= Data_OnStructureVersion;
+            }
             _Initialized = false;
             _IdeCom = null;
             _IdeApp = null;
