@@ -620,7 +620,8 @@ namespace ObteTo.Gdm.Data
         }
 
         /// <summary>
-        /// Adds a profile the user names to the model; on OK SelProfile is it.
+        /// Adds a profile the user names to the model (and to its profiles, which the models tree
+        /// reads); on OK SelProfile is it.
         /// </summary>
         public DialogResult ShowAddProfile(Model model, IWin32Window owner = null)
         {
@@ -655,7 +656,8 @@ namespace ObteTo.Gdm.Data
         }
 
         /// <summary>
-        /// Adds a curve the user names to the model; on OK SelCurve is it.
+        /// Adds a curve the user names to the model (and to its curves, which the models tree
+        /// reads); on OK SelCurve is it.
         /// </summary>
         public DialogResult ShowAddCurve(Model model, IWin32Window owner = null)
         {
