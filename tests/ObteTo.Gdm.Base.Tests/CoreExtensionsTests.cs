@@ -102,6 +102,9 @@ namespace ObteTo.Gdm.Base.Tests
             ((System.Xml.XmlElement)root).SetAttribute("on", "true");
             Assert.True(root.GetAttributeValueAsBoolean("on"));
             Assert.Equal("true", doc.GetInnerText("//Types/@on"));
+            var detached = new System.Xml.XmlDocument().CreateElement("Gdm");   // as the report handlers' root, not yet in its document
+            detached.AppendChild(detached.OwnerDocument.CreateElement("Units")).AddNodeAtRoot("Calendars");
+            Assert.Equal("<Gdm><Units /><Calendars /></Gdm>", detached.OuterXml);
         }
     
         [Fact]

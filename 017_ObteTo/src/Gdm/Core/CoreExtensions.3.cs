@@ -272,13 +272,16 @@ namespace ObteTo.Gdm.Core
             => parent.SelectSingleNode((descendants ? ".//" : string.Empty) + name) ?? parent.AddNode(name);
 
         /// <summary>
-        /// Adds an element under the document element of the node's document; in a document with
-        /// no element yet, the new element becomes the document element.
+        /// Adds an element under the root of the node's tree: the document element of a document
+        /// (in a document with no element yet, the new element becomes the document element), else
+        /// the node's topmost element, also when that element is not yet in its document.
         /// </summary>
         public static XmlNode AddNodeAtRoot(this XmlNode node, string name)
         {
-            var document = node.GetDocument();
-            return ((XmlNode)document.DocumentElement ?? document).AddNode(name);
+            var root = node is XmlDocument document ? (XmlNode)document.DocumentElement ?? document : node;
+            while (root.ParentNode != null && !(root.ParentNode is XmlDocument))
+                root = root.ParentNode;
+            return root.AddNode(name);
         }
 
         /// <summary>
