@@ -755,12 +755,8 @@ namespace ObteTo.Gdm.Dialogs
                 }
             }
 
-            // load export template; the stylesheet resource is not at hand here, and without it
-            // the page is blank (a missing resource is a blank placeholder)
-            string template = ResModule.LoadResData("CALENDARVIEW");
-            if (string.IsNullOrEmpty(template))
-                return string.Empty;
-            XslCompiledTransform xslDoc = GetNewXslDoc(ParseXmlNode(template));
+            // load export template
+            XslCompiledTransform xslDoc = GetNewXslDoc(ParseXmlNode(ResModule.LoadResData("CALENDARVIEW")));
             XmlDocument nodDoc = GetNewXmlDoc(nodRoot);
 
             // process transform template             
