@@ -10,8 +10,7 @@ namespace ObteTo.Gdm.Ide.Tests
 {
     /// <summary>
     /// New Data Chart opens with a fresh name and lists the data chart layouts, each with the
-    /// layout value the data chart tab arranges (Type1 to Type7). (Its OK then stops at the
-    /// reserved tab names, as New Workspace's does.)
+    /// layout value the data chart tab arranges (Type1 to Type7).
     /// </summary>
     public class NewDataChartTests
     {
@@ -55,7 +54,7 @@ namespace ObteTo.Gdm.Ide.Tests
                 {
                     Assert.Equal(DialogResult.Cancel, MyApp.IdeManager.ShowAddDataChart());
                     Assert.Equal("DataChart1", name);
-                    Assert.Equal(Enumerable.Range((int)PaneTabLayout.Type1, 7), layouts);
+                    Assert.Equal(new[] { PaneTabLayout.Type1, PaneTabLayout.Type2, PaneTabLayout.Type3, PaneTabLayout.Type4, PaneTabLayout.Type5, PaneTabLayout.Type6, PaneTabLayout.Type7 }.Select(l => (int)l), layouts);
                 }
                 finally
                 {

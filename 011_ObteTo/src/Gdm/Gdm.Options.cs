@@ -138,13 +138,14 @@ namespace ObteTo.Gdm
         Right,
         Row,
         Skyscraper,
-        Type1,
-        Type2,
-        Type3,
-        Type4,
-        Type5,
-        Type6,
-        Type7,
+        // The data chart tab's names of the layouts frmDataChart arranges the same way.
+        Type1 = HorizontalTabs,
+        Type2 = Skyscraper,
+        Type3 = VerticalTabs,
+        Type4 = AutoHideVertical,
+        Type5 = AutoHideHorizontal,
+        Type6 = Column,
+        Type7 = Paper,
     }
 
     [System.Flags]
