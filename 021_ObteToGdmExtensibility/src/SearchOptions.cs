@@ -32,10 +32,10 @@ namespace ObteTo.Gdm.Extensibility
         private SearchOption _Options;
         private bool _IsDlgShown;
         /// <summary>
-        /// Splits a display fragment into the text before the last bracketed part and the bracketed
-        /// content.
+        /// Splits a stored fragment into its condition, operator and value; built from SEARCH_FRAGMENT
+        /// on first use (FragmentParser).
         /// </summary>
-        private static System.Text.RegularExpressions.Regex _FragmentParser = new System.Text.RegularExpressions.Regex(@"(\s.+\s?)\((.+)\)");
+        private static System.Text.RegularExpressions.Regex _FragmentParser;
 
         #endregion FIELDS
 
