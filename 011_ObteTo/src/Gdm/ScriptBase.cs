@@ -49,6 +49,7 @@ namespace ObteTo.Gdm
         private static readonly string[] _ReferencedAssemblies =
         {
             "ObteTo.Gdm.Core.dll", "ObteTo.Gdm.Base.dll", "ObteTo.Gdm.dll", "ObteTo.Gdm.Base.API.dll", "ObteTo.Gdm.API.dll",
+            "ObteTo.Gdm.UI.dll", "ObteTo.Gdm.DataCharts.dll", "ObteTo.Gdm.Extensibility.dll",
         };
 
         [NonSerialized] private Exception _Exception;
