@@ -138,8 +138,13 @@ namespace ObteTo.Gdm.Settings
 
         private bool ApplyPages()
         {
+            // A page keeps its own edits with Commit (the header formats, the range presets),
+            // then applies them.
             foreach (OptionPage page in _Pages.Values.Where(page => page.Changed))
+            {
+                page.Commit();
                 page.Apply();
+            }
             SettingsManager.Save();
             btnApply.Enabled = false;
             return true;

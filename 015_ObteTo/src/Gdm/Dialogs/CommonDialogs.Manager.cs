@@ -1,6 +1,7 @@
 namespace ObteTo.Gdm.Dialogs
 {
     using ObteTo.Gdm.Base;
+    using ObteTo.Gdm.Settings;
 
     using System;
     using System.Collections.Generic;
@@ -71,11 +72,12 @@ namespace ObteTo.Gdm.Dialogs
         }
 
         /// <summary>
-        /// Lets go of the manager: its selections, and the hidden window holding the shared
-        /// shortcut menu.
+        /// Lets go of the manager: its option pages, its selections, and the hidden window
+        /// holding the shared shortcut menu.
         /// </summary>
         public virtual void Dispose()
         {
+            SettingsManager.OnPageReq -= Settings_OnPageReq;
             Reset();
             SelUris = null;
             SelProperties = null;

@@ -4,6 +4,7 @@ namespace ObteTo.Gdm.Dialogs
 
     using ObteTo.Gdm.Base;
     using ObteTo.Gdm.Core;
+    using ObteTo.Gdm.Settings;
 
     using Ixbetia.WinACL;
 
@@ -27,6 +28,25 @@ namespace ObteTo.Gdm.Dialogs
         private CommandBar _CmdPopup;
 
         #endregion
+
+        /// <summary>
+        /// The manager gives the option pages of the settings it keeps: the header formats and
+        /// the range presets.
+        /// </summary>
+        public CommonDialogs()
+        {
+            SettingsManager.OnPageReq += Settings_OnPageReq;
+        }
+
+        private void Settings_OnPageReq(object sender, SettingEventArgs e)
+        {
+            // Several managers may be alive; the first one asked gives the page.
+            if (e.Page != null) return;
+            if (e.Key == SettingKeys.HeaderFormatSettings)
+                e.Page = new OPHeaderFormats(this, e.Key);
+            else if (e.Key == SettingKeys.RangePresetSettings)
+                e.Page = new OPRangePresets(this);
+        }
 
         #region Selections
 

@@ -117,7 +117,7 @@ namespace ObteTo.Gdm.Dialogs
                 // ignoring case. "My Range" and "myrange" both give "MyRange"/"myrange", so the
                 // second is rejected. Setting Cancel keeps the picker open so the user can choose
                 // another name.
-                if (!_Presets.All(preset => string.Compare(preset.Code, sv, StringComparison.OrdinalIgnoreCase) != 0)) return;
+                if (_Presets.All(preset => string.Compare(preset.Code, sv, StringComparison.OrdinalIgnoreCase) != 0)) return;
                 TaskDialog.Show(ResModule.LoadResString(371, ru.GetParameter("PresetName")), TaskDialogIcon.Information, TaskDialogButton.OK, null, null);
                 e.Cancel = true;
             }
