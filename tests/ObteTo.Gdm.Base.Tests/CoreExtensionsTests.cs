@@ -104,6 +104,7 @@ namespace ObteTo.Gdm.Base.Tests
             Assert.Equal("true", doc.GetInnerText("//Types/@on"));
             var detached = new System.Xml.XmlDocument().CreateElement("Gdm");   // as the report handlers' root, not yet in its document
             detached.AppendChild(detached.OwnerDocument.CreateElement("Units")).AddNodeAtRoot("Calendars");
+            Assert.Same(detached.AddNodeAtRoot("Units"), detached.FirstChild);
             Assert.Equal("<Gdm><Units /><Calendars /></Gdm>", detached.OuterXml);
         }
     

@@ -274,14 +274,15 @@ namespace ObteTo.Gdm.Core
         /// <summary>
         /// Adds an element under the root of the node's tree: the document element of a document
         /// (in a document with no element yet, the new element becomes the document element), else
-        /// the node's topmost element, also when that element is not yet in its document.
+        /// the node's topmost element, also when that element is not yet in its document. An element
+        /// of that name already there is given back instead.
         /// </summary>
         public static XmlNode AddNodeAtRoot(this XmlNode node, string name)
         {
             var root = node is XmlDocument document ? (XmlNode)document.DocumentElement ?? document : node;
             while (root.ParentNode != null && !(root.ParentNode is XmlDocument))
                 root = root.ParentNode;
-            return root.AddNode(name);
+            return root.GetOrAddNode(name);
         }
 
         /// <summary>
