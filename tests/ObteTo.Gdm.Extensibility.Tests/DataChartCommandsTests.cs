@@ -19,6 +19,7 @@ namespace ObteTo.Gdm.Extensibility.Tests
                 Assert.True(limit == null || limit is System.EntryPointNotFoundException, limit?.ToString());
                 var grid = Controls(chart).OfType<DataGridView>().Single();
                 grid.Columns.Add("Price", "Price");
+                grid.Visible = false;   // not painted: the chart keeps no column info for a column added here
 
                 string[] offered = null;
                 var timer = new Timer { Interval = 50 };
