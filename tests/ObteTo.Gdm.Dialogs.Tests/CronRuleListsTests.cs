@@ -44,7 +44,10 @@ namespace ObteTo.Gdm.Dialogs.Tests
         {
             using (var frm = new frmCronRule(new CommonDialogs(), "0 0 0 * * ? *", CronRuleOption.QuartzSpecific))
             {
-                frm.Show();
+                // Its Load, as Show runs it, without a window: under Mono the Load stops at the ActiveX
+                // task panel, and a shown form's pending messages would reach it after the test.
+                var load = typeof(frmCronRule).GetMethod("frmCronRule_Load", BindingFlags.NonPublic | BindingFlags.Instance);
+                Record.Exception(() => load.Invoke(frm, new object[] { frm, System.EventArgs.Empty }));
                 var rules = frm.cmbPreset.Items.Cast<ItemData>().Select(i => (string)i.Data).ToArray();
                 Assert.NotEmpty(rules);
                 Assert.All(rules, rule => Assert.Equal(rule, new CronRule(rule).RuleString));
