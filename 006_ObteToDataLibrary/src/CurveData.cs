@@ -225,6 +225,10 @@ namespace ObteTo.DataLibrary
 				var d = copy.Daycount.Data;
 				Array.Resize(ref d, index);
 				copy.Daycount.Data = d;
+
+				var v = copy.Values.Data;
+				Array.Resize(ref v, index);
+				copy.Values.Data = v;
 			}
 			return copy;
 		}
@@ -248,9 +252,14 @@ namespace ObteTo.DataLibrary
 				case CurveDataViewType.Relatives:
 					if (clone.HasTenors && clone.HasValues)
 					{
-						var tenors = clone.GetTenors(view.GetTenorType(), sortOrder);
+						var tenorType = view.GetTenorType();
+						var tenors = clone.GetTenors(tenorType, sortOrder);
 						matrix.RowNames.Capacity = tenors.Length;
 						matrix.RowNames.AddRange(tenors);
+						var values = new double[tenors.Length];
+						for (var i = 0; i < tenors.Length; i++)
+							values[i] = clone.GetValue(tenors[i], tenorType);
+						clone.Values = new NumericVector(string.Format("range://1/{0}", values.Length), values);
 					}	
 					break;
 				default:
@@ -266,7 +275,7 @@ namespace ObteTo.DataLibrary
 					break;
 			}
 
-			matrix.Values = _Values.Clone();
+			matrix.Values = clone.Values;
 			matrix.Properties = clone.Properties;
 
 			return matrix;
