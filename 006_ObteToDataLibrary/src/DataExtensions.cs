@@ -57,14 +57,21 @@ namespace ObteTo.DataLibrary
     {
       // The first item with the requested type fixes the reference range and expected size; each
       // later item must match both.
+      if (!baseType.IsSeries() && !baseType.IsVector())
+      {
+        foreach (var item in list.Where(p => p.BaseType == baseType).GetIdentical())
+          yield return item;
+        yield break;
+      }
+
       RangeUri rng = null;
       var sz = 0;
       foreach (var gd in list.Where(p => p.BaseType == baseType))
       {
         if (rng == null)
         {
-          // Only series and vector types build a reference range here. Any other type leaves rng
-          // null when GetIndexesSize is called.
+          // Only series and vector types reach this point and build a reference range here; other
+          // types are compared by the type-based GetIdentical above.
           if (baseType.IsSeries()) rng = new RangeUri(gd.RangeUri, RangeKind.Series);
           else if (baseType.IsVector()) rng = new RangeUri(gd.RangeUri, RangeKind.Vector);
           // The size always comes from the range indexes, even when the range has none;
