@@ -171,6 +171,8 @@ namespace ObteTo.DataLibrary
             RangeUri = series.RangeUri;
             // The cloned array still goes through the Data setter, so its dates are converted to
             // this series' TimeZone.
+            _OldValues?.Clear();
+            _Changed = false;
             Data = (DateTime[]) series.Data.Clone();
         }
 
@@ -467,6 +469,7 @@ namespace ObteTo.DataLibrary
             // or sets Changed.
             if (_Data[index].Equals(newValue))
                 return;
+            if (_OldValues == null) { _Data[index] = newValue; return; }
             // Only the first edit of an index stores the original. Later edits leave that stored
             // original as it is.
             if (_OldValues.ContainsKey(index))   // already changed
@@ -509,9 +512,9 @@ namespace ObteTo.DataLibrary
 
         public DateTime OldValue(int index)
         {
-            // Outside revertible mode this returns the default DateTime, which IsMissing treats as
-            // missing. In revertible mode, an index with no entry throws KeyNotFoundException.
-            return _OldValues?[index] ?? new DateTime();
+            // Outside revertible mode, or for an index with no entry, this returns the default
+            // DateTime, which IsMissing treats as missing.
+            return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) ? oldValue : new DateTime();
         }
 
         [XmlIgnore]
