@@ -150,6 +150,8 @@ namespace ObteTo.DataLibrary
             RangeUri = series.RangeUri;
             // DateTime is a value type, so cloning the array gives fully separate values; the Data
             // setter then converts them to this vector's time zone.
+            _OldValues?.Clear();
+            _Changed = false;
             Data = (DateTime[])series.Data.Clone();
         }
         public virtual void CopyTo(DateVector series)
@@ -402,7 +404,7 @@ namespace ObteTo.DataLibrary
         }
         private Dictionary<int, DateTime> _OldValues;
         /// <summary>
-        /// Only valid while Revertible is true; otherwise _OldValues is null and this throws.
+        /// While Revertible is false the value is simply written.
         /// DateTime.Equals compares ticks only, so two values at the same instant with different
         /// Kind count as equal.
         /// </summary>
@@ -413,6 +415,8 @@ namespace ObteTo.DataLibrary
                 // New value is the same as the old value, so skip the setter
                 return;
             }
+
+            if (_OldValues == null) { _Data[index] = newValue; return; }
 
             // Setting an index back to its recorded original drops the entry, so the index is no
             // longer changed.
@@ -465,9 +469,10 @@ namespace ObteTo.DataLibrary
 
         public DateTime OldValue(int index)
         {
-            // Without tracking this returns default(DateTime); with tracking, an index that has no
-            // entry throws KeyNotFoundException.
-            return _OldValues?[index] ?? default(DateTime);
+            // Without tracking, or for an index that has no entry, this returns default(DateTime).
+            DateTime oldValue = default(DateTime);
+            if (_OldValues != null) _OldValues.TryGetValue(index, out oldValue);
+            return oldValue;
         }
         public override bool HasChanged(int index)
         {
