@@ -239,6 +239,7 @@ namespace ObteTo.DataLibrary
             ClassName = info.ClassName;
             Category = info.Category;
             Name = info.Name;
+            AliasName = info.AliasName;
             Parameters = info.Parameters;
             Example = info.Example;
             Description = info.Description;
