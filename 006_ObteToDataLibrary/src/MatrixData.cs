@@ -390,8 +390,11 @@ namespace ObteTo.DataLibrary
         /// <returns>The index of the value.</returns>
         public int IndexOf(string columnName, string rowName)
         {
-            // Name lookups use the same row-major layout as the numeric overload.
-            return RowNames.IndexOf(rowName, true) * ColumnCount + ColumnNames.IndexOf(columnName, true);
+            // Name lookups use the same row-major layout as the numeric overload. An unknown name
+            // gives -1.
+            int rowIndex = RowNames.IndexOf(rowName, true);
+            int columnIndex = ColumnNames.IndexOf(columnName, true);
+            return rowIndex < 0 || columnIndex < 0 ? -1 : rowIndex * ColumnCount + columnIndex;
         }
 
         /// <summary>
