@@ -215,7 +215,7 @@ namespace ObteTo.DataLibrary
         /// Builds a matrix holding only the diagonal, subtracts it, and checks that the remainder
         /// is all zeros.
         /// </summary>
-        public bool IsDiagonal() { return Clone().Subtract(Diag(DiagVector())).IsEqual(new MatrixTable(Rows, Columns)); }
+        public bool IsDiagonal() { return IsSquare() && Clone().Subtract(Diag(DiagVector())).IsEqual(new MatrixTable(Rows, Columns)); }
 
         public MatrixTable Diag(MatrixTable vector)
         {
@@ -297,7 +297,7 @@ namespace ObteTo.DataLibrary
 
         public bool IsSymmetric()
         {
-            if (!HasData) return false;
+            if (!IsSquare()) return false;
             for (var y = 0; y < Rows; y++)
             for (var x = 0; x < Columns; x++)
                 if (this[y, x] != this[x, y])
@@ -380,7 +380,7 @@ namespace ObteTo.DataLibrary
         {
             _Rows = rows;
             _Columns = columns;
-            _Values = new double[_Rows * _Columns + 1];
+            _Values = new double[_Rows * _Columns];
         }
 
         public void Initialize(int rows, int columns, double[] values)
@@ -389,7 +389,7 @@ namespace ObteTo.DataLibrary
             _Columns = columns;
             // A supplied array is stored without being copied, so later changes to the caller's
             // array show up in this matrix.
-            _Values = values ?? new double[_Rows * _Columns + 1];
+            _Values = values ?? new double[_Rows * _Columns];
         }
 
         public void Initialize(int rows, int columns, NumericSeries series)
@@ -397,14 +397,14 @@ namespace ObteTo.DataLibrary
             _Rows = rows;
             _Columns = columns;
             // The series data array is referenced rather than copied.
-            _Values = series != null ? series.Data : new double[_Rows * _Columns + 1];
+            _Values = series != null ? series.Data : new double[_Rows * _Columns];
         }
 
         public void Initialize(int rows, int columns, NumericVector vector)
         {
             _Rows = rows;
             _Columns = columns;
-            _Values = vector != null ? vector.Data : new double[_Rows * _Columns + 1];
+            _Values = vector != null ? vector.Data : new double[_Rows * _Columns];
         }
 
         #endregion
