@@ -153,7 +153,9 @@ namespace ObteTo.DataLibrary
             RangeUri = series.RangeUri;
 
             // The array is copied, so the two vectors never share storage. Revert state is not
-            // copied: the target keeps its own Revertible flag and old values.
+            // copied: the target keeps its own Revertible flag, and its old values are dropped.
+            _OldValues?.Clear();
+            _Changed = false;
             Data = (double[])series.Data.Clone();
         }
 
@@ -419,7 +421,13 @@ namespace ObteTo.DataLibrary
                 return;
             }
 
-            // This path dereferences _OldValues, which is null unless Revertible is true.
+            if (_OldValues == null)
+            {
+                _Data[index] = newValue;
+
+                return;
+            }
+
             if (_OldValues.ContainsKey(index))
             {
                 // value may have been changed back...
@@ -468,9 +476,8 @@ namespace ObteTo.DataLibrary
 
         public double OldValue(int index)
         {
-            // With no tracking this returns 0.0. With tracking, an index that has no record throws
-            // KeyNotFoundException.
-            return _OldValues == null ? default(double) : _OldValues[index];
+            // With no tracking, or for an index that has no record, this returns 0.0.
+            return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) ? oldValue : default(double);
         }
 
         #endregion
