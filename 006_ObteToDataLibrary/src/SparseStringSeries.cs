@@ -72,9 +72,9 @@ public class SparseStringSeries : StringSeries, IEntity<SparseStringSeries>, IRe
       aRow["Index"] = this._Indexes[x];			// Write the current index value.
 
       aString = this.Data[x];					// Get the current value
-      // There is no missing-value marker for text: every value, null included, goes into the row
-      // as it is.
-      aRow["Value"] = aString;					// Write the current value.
+      // There is no missing-value marker for text: every value goes into the row as it is, and a
+      // null is stored as DBNull.
+      aRow["Value"] = (object)aString ?? DBNull.Value;	// Write the current value.
 
       aTable.Rows.Add(aRow);					// Add the row to the table
     };											// End of the for-loop.
