@@ -64,7 +64,7 @@ namespace ObteTo.DataLibrary
             {
                 var row = dataTable.NewRow();
                 row["Index"] = indexes[i];
-                row["Value"] = _Data[i];
+                row["Value"] = (object)_Data[i] ?? DBNull.Value;
                 dataTable.Rows.Add(row);
             }
             return dataTable;
@@ -116,6 +116,8 @@ namespace ObteTo.DataLibrary
             // The array is cloned so the two series never share value storage. The strings
             // themselves are immutable, so sharing them is harmless.
             Data = (String[])series.Data.Clone();
+            _OldValues = _Revertible ? new Dictionary<int, string>() : null;
+            _Changed = false;
         }
 
         public virtual void CopyTo(StringSeries series)
@@ -382,6 +384,7 @@ namespace ObteTo.DataLibrary
             // Assigning the value already stored is a no-op, so the cache and the change flag stay
             // untouched and no old value is recorded for an unchanged slot.
             if (String.CompareOrdinal(_Data[index], newValue) == 0) { return; }
+            if (_OldValues == null) { _Data[index] = newValue; return; }
             // The cache keeps only the first value an index had since the last commit or revert,
             // so later edits overwrite the data but never the cached original.
             if (_OldValues.ContainsKey(index))
@@ -419,9 +422,8 @@ namespace ObteTo.DataLibrary
 
         public string OldValue(int index)
         {
-            // Throws when tracking is on but the index has no cached entry; null is returned only
-            // when tracking is off.
-            return _OldValues != null ? _OldValues[index] : null;
+            // Null is returned when tracking is off or the index has no cached entry.
+            return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) ? oldValue : null;
         }
 
         #endregion
