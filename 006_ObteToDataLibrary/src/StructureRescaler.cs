@@ -40,7 +40,7 @@ namespace ObteTo.DataLibrary
 						destColumn.StringColumn.Data = svalues;
 						break;
 					case BaseType.DateTime:
-						DateTime[] dvalues = destColumn.DateColumn.Data;
+						DateTime[] dvalues = sourceColumn.ColumnType == StructureColumnType.Index ? destColumn.IndexColumn.Data : destColumn.DateColumn.Data;
 						
 						// DateTime columns keep their values in either the index storage or the
 						// date storage, depending on the column type.
