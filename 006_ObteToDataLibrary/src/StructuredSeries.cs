@@ -52,7 +52,7 @@ namespace ObteTo.DataLibrary
                 // Table column c corresponds to _Columns[c], because the schema was added in the
                 // same order.
                 for (int c = 0; c < _Columns.Count; c++)
-                    dataRow[c] = _Columns[c][i];
+                    dataRow[c] = _Columns[c][i] ?? DBNull.Value;
 
                 dataTable.Rows.Add(dataRow);
             }
@@ -252,7 +252,7 @@ namespace ObteTo.DataLibrary
         public bool HasPermission(Permission permission) => (Permission & permission) == permission;
 
         [XmlIgnore]
-        public bool ReadOnly => !Permission.HasFlag(Permission.Read);
+        public bool ReadOnly => !Permission.HasFlag(Permission.Write);
 
         string IReadOnlyUri.Uri => ModelUri;
 
