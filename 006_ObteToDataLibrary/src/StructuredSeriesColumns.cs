@@ -191,7 +191,7 @@ namespace ObteTo.DataLibrary
         public override StructuredSeriesColumn Find(
                                              object expression,
                                              FindByMethod findBy,
-                                             int excludeId = -0x80000000,
+                                             int excludeId = int.MinValue,
                                              bool ignoreCase = true
                                              )
         {
