@@ -1080,7 +1080,7 @@ namespace ObteTo.Gcb.API
         public static string GetCurveInfoUri(string uri)
         {
             CurveUri curveUri = new CurveUri(uri);
-            return GetUri(curveUri.Category, curveUri.Code);
+            return GetUri(curveUri.HasId ? curveUri.Id.ToString() : curveUri.Category, curveUri.Code);
         }
 
         #endregion
