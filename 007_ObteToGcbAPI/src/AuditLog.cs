@@ -66,7 +66,7 @@ namespace ObteTo.Gcb.API
         /// </summary>
         public virtual void CopyFrom(AuditLog log)
         {
-            this._AuditDate = log.AuditDate;
+            this.AuditDate  = log.AuditDate;
             this._Node      = log._Node;
             this._Cluster   = log._Cluster;
             this._Entity    = log._Entity;
