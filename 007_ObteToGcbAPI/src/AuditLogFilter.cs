@@ -60,8 +60,8 @@ namespace ObteTo.Gcb.API
         public virtual void CopyFrom(AuditLogFilter filter)
         {
             this._Company       = filter._Company;
-            this._ModifiedFrom  = filter.ModifiedFrom;
-            this._ModifiedTo    = filter.ModifiedTo;
+            this.ModifiedFrom   = filter.ModifiedFrom;
+            this.ModifiedTo     = filter.ModifiedTo;
             this._Uri           = filter._Uri;
             this._OnDate        = filter._OnDate;
             this._Level         = filter._Level;
