@@ -166,7 +166,7 @@ namespace ObteTo.Gcb.API
 
             // Removal ignores case, so removing "general/poro" also removes an entry stored as
             // "General/PORO".
-            HashSet<string> curveSet = new HashSet<string>(Content, StringComparer.OrdinalIgnoreCase); 
+            HashSet<string> curveSet = new HashSet<string>(ValidateCurves(Content), StringComparer.OrdinalIgnoreCase);
             foreach (var c in curves)
             {
                 string context = UriBase.GetFragment(c, 0), logicalType = UriBase.GetFragment(c, 1);
@@ -218,13 +218,24 @@ namespace ObteTo.Gcb.API
 
         /// <summary>
         /// Deserialization goes through CopyFrom, so Tag and anything else CopyFrom does not copy
-        /// keep their current values on this instance.
+        /// keep their current values on this instance. Permission, excluded from XML, keeps its
+        /// value too.
         /// </summary>
-        public virtual void FromXml(string xml) => CopyFrom(BaseGlobals.ConvertFromXml<CurveFolder>(xml));
+        public virtual void FromXml(string xml)
+        {
+            var permission = _Permission;
+            CopyFrom(BaseGlobals.ConvertFromXml<CurveFolder>(xml));
+            _Permission = permission;
+        }
 
         public virtual string ToJson() => BaseGlobals.ConvertToJson<CurveFolder>(this);
 
-        public virtual void FromJson(string json) => CopyFrom(BaseGlobals.ConvertFromJson<CurveFolder>(json));
+        public virtual void FromJson(string json)
+        {
+            var permission = _Permission;
+            CopyFrom(BaseGlobals.ConvertFromJson<CurveFolder>(json));
+            _Permission = permission;
+        }
 
         public CurveFolder Clone()
         {
