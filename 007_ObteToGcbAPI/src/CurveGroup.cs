@@ -33,7 +33,13 @@ namespace ObteTo.Gcb.API
         /// Deserialize the entity from XML
         /// </summary>
         /// <param name="xml">Xml</param>
-        public virtual void FromXml(string xml) => CopyFrom(BaseGlobals.ConvertFromXml<CurveGroup>(xml));
+        public virtual void FromXml(string xml)
+        {
+            // Permission, being excluded from XML, keeps this instance's value.
+            var permission = _Permission;
+            CopyFrom(BaseGlobals.ConvertFromXml<CurveGroup>(xml));
+            _Permission = permission;
+        }
 
         /// <summary>
         /// Serialise the entity to Json
@@ -45,7 +51,12 @@ namespace ObteTo.Gcb.API
         /// Deserialize the entity from Json
         /// </summary>
         /// <param name="json">Json</param>
-        public virtual void FromJson(string json) => CopyFrom(BaseGlobals.ConvertFromJson<CurveGroup>(json));
+        public virtual void FromJson(string json)
+        {
+            var permission = _Permission;
+            CopyFrom(BaseGlobals.ConvertFromJson<CurveGroup>(json));
+            _Permission = permission;
+        }
 
         #endregion
 
@@ -314,7 +325,7 @@ namespace ObteTo.Gcb.API
 
             // Starts from the current content with case-insensitive matching, so "EOD/Close" and
             // "eod/close" count as one curve and duplicates collapse.
-            var list = new HashSet<string>(_Content, StringComparer.OrdinalIgnoreCase);
+            var list = new HashSet<string>(Content, StringComparer.OrdinalIgnoreCase);
             foreach (var curve in curves)
             {
                 // Each input is reduced to "profile/name"; an input missing either fragment is
@@ -350,7 +361,7 @@ namespace ObteTo.Gcb.API
             if (curves == null) return;
             // Removal matches case-insensitively, so removing "EOD/Close" also drops a stored
             // "eod/close".
-            var list = new HashSet<string>(_Content, StringComparer.OrdinalIgnoreCase);
+            var list = new HashSet<string>(ValidateCurves(Content), StringComparer.OrdinalIgnoreCase);
             foreach (var curve in curves)
             {
                 var profile = UriBase.GetFragment(curve, 0);
