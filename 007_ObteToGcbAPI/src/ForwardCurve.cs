@@ -72,9 +72,13 @@ namespace ObteTo.Gcb.API {
 		}
 
 		public override void CopyTo(CurveData data) {
-			// This overload copies this instance's base values back onto itself and never writes
-			// into the argument; only the typed overload below copies into a target.
-			base.CopyFrom(this);
+			// A forward curve target receives all values; any other curve receives the base values.
+			ForwardCurve curve = data as ForwardCurve;
+			if (curve != null) {
+				curve.CopyFrom(this);
+			} else {
+				data.CopyFrom(this);
+			}
 		}
 
 		public virtual void CopyTo(ForwardCurve curve) {
