@@ -31,8 +31,10 @@ namespace ObteTo.Gcb.API
         public virtual void FromXml(string xml)
         {
             // Deserializes into a temporary and copies it in through CopyFrom. Tag is kept.
-            // Permission, being excluded from XML, takes the temporary's value.
+            // Permission, being excluded from XML, keeps this instance's value.
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<ScriptInfo>(xml));
+            _Permission = permission;
         }
 
         public virtual string ToJson()
@@ -42,7 +44,9 @@ namespace ObteTo.Gcb.API
 
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<ScriptInfo>(json));
+            _Permission = permission;
         }
 
         public ScriptInfo Clone()
