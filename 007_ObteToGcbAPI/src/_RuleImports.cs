@@ -33,6 +33,8 @@ namespace ObteTo.Gcb.API {
 		/// </summary>
 		RuleImport Find(System.Object expression, ObteTo.Gdm.Base.FindByMethod findBy, int excludeId = System.Int32.MinValue, bool ignoreCase = true);
 
+		void Add(RuleImport import);
+
 		void AddRange(RuleImports imports);
 
 		void Insert(int index, RuleImport import);
