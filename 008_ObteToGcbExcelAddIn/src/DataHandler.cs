@@ -106,7 +106,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				var product = MyApp.GcbManager.SelProduct;
 				var profiles = MyApp.GcbAPI.GetProfiles(product.ToString());
 				// A product with no profiles gets the "ContractData" layout.
-				var profileType = profiles.Count > 0 ? profiles.Find(product.DefaultProfile)?.Type : "ContractData";
+				var profileType = profiles.Count > 0 ? profiles.Find(product.DefaultProfile)?.Type ?? "ContractData" : "ContractData";
 				if (range.Cells.Count > 1)
 				{
 					range = range.Resize[1, 1];
@@ -163,8 +163,8 @@ namespace ObteTo.Gcb.ExcelAddIn
 					range.Offset[0, 1].Value2 = "curve://CATEGORY/CODE/PROFILE/ONDATE";
 					range.Offset[0, 2].Value2 = "Source";
 					range.Offset[0, 3].Value2 = "Compliance";
-					range.Offset[0, 3].Value2 = "Start Date";
-					range.Offset[0, 3].Value2 = "End Date";
+					range.Offset[0, 4].Value2 = "Start Date";
+					range.Offset[0, 5].Value2 = "End Date";
 					range.Resize[1, 4].AutoFitCells();
 					range.WrapText = true;
 				}
@@ -191,7 +191,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 		{
 			try
 			{
-				if (!range.Value2.ToString().StartsWith("Product://", StringComparison.Ordinal))
+				if (!(range.Value2?.ToString().StartsWith("Product://", StringComparison.Ordinal) ?? false))
 				{
 					// When the selected cell is not the anchor, the region is searched backwards
 					// for the prefix. Find returns null when nothing matches.
@@ -528,7 +528,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				var values = new DoubleCollection();
 				// Empty cells are skipped, not stored as NaN, so gaps close up. A column of 1,
 				// blank, 3 saves as [1, 3].
-				for (int i = 0, loopTo1 = iLastRow - 1; i <= loopTo1; i++)
+				for (int i = 0, loopTo1 = iLastRow - 3; i <= loopTo1; i++)
 				{
 					var data = iProp.Offset[i + 1, 0];
 					if (data.Value2 != null)
@@ -1031,7 +1031,7 @@ namespace ObteTo.Gcb.ExcelAddIn
                         {
                             range.ClearComments();
                             // When every curve succeeded, no comments or dialog are added.
-                            if (!dlg.Result.Any(c => c.HasException))
+                            if (!dlg.Result.Any(c => c.HasException) && dlg.Result.Count >= curves.Count)
                             {
                                 return;
                             }
