@@ -64,7 +64,10 @@ namespace ObteTo.Gcb.ExcelAddIn
 					p => string.Compare(p.Type, "ContractData", StringComparison.OrdinalIgnoreCase) == 0 ||
 					string.Compare(p.Type, "ContractDataSeries", StringComparison.OrdinalIgnoreCase) == 0),
 					p => new ItemData(p.Name, p.Type, p));
-				cmbProfile.SelectedIndex = 0;
+				if (cmbProfile.Items.Count > 0)
+				{
+					cmbProfile.SelectedIndex = 0;
+				}
 			}
 		}
 
@@ -208,6 +211,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 
 			if (rptDelEntity.Records.Count == 0)
 			{
+				rptDelEntity.Populate();
 				TaskDialog.Show(ResModule.LoadResString(126));
 				return;
 			}
