@@ -243,7 +243,7 @@ internal partial class frmDeleteProduct : Form
             // The check state lives only in the icon of item 1. Hidden and unchecked records are
             // left out; only top-level records are scanned, so checked child records are never
             // sent.
-            if (rec[1].Icon == IconChecked)
+            if (rec.Visible && rec[1].Icon == IconChecked)
             {
                 var prd = rec.Tag as ProductInfo;
                 // Keys come from ProductInfo.ToString, so that format is what the server delete
