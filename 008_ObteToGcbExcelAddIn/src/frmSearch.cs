@@ -815,6 +815,8 @@ namespace ObteTo.Gcb.ExcelAddIn
                     }
                     else
                     {
+                        if (OptionProperties.Contains("range"))
+                            OptionProperties.Remove(OptionProperties["range"]);
                         _Uris.Clear();
                         // Parents count when fully or partly checked (1702 or 1747). Their
                         // children count only when fully checked.
@@ -897,6 +899,8 @@ namespace ObteTo.Gcb.ExcelAddIn
                             OptionProperties.SetValueAsBoolean("virtual", true);
 
                     }
+                    else if (OptionProperties.Contains("virtual"))
+                        OptionProperties.SetValueAsBoolean("virtual", false);
                     break;
                 case PageView.Options:
                     if (!OptionProperties.Contains("sort"))
@@ -929,10 +933,14 @@ namespace ObteTo.Gcb.ExcelAddIn
                             else
                                 OptionProperties.SetValue("filter", txtExpr.Text);
                         }
+                        else if (OptionProperties.Contains("filter"))
+                            OptionProperties.Remove(OptionProperties["filter"]);
                     }
                     else
                     {
                         OptionProperties.SetValue("index", cmbIndex.SelectedIndex == 1 ? "A" : "D");
+                        if (OptionProperties.Contains("filter"))
+                            OptionProperties.Remove(OptionProperties["filter"]);
                     }
 
                     // Calendar and scale method are sent only with delivery-date indexing, which
@@ -953,6 +961,13 @@ namespace ObteTo.Gcb.ExcelAddIn
                         else
                             OptionProperties.SetValue("scalemethod", (cmbScaleMethod.SelectedItem as ItemData).Data.ToString());
                     }
+                    else
+                    {
+                        if (OptionProperties.Contains("calendar"))
+                            OptionProperties.Remove(OptionProperties["calendar"]);
+                        if (OptionProperties.Contains("scalemethod"))
+                            OptionProperties.Remove(OptionProperties["scalemethod"]);
+                    }
 
                     if (chkReverse.Checked)
                     {
@@ -969,6 +984,8 @@ namespace ObteTo.Gcb.ExcelAddIn
                             OptionProperties.SetValueAsBoolean("virtual", true);
 
                     }
+                    else if (OptionProperties.Contains("virtual"))
+                        OptionProperties.SetValueAsBoolean("virtual", false);
                     if (!OptionProperties.Contains("ondatesort"))
                     {
                         OptionProperties.Add(new PropertyItem("ondatesort"));
@@ -1127,6 +1144,8 @@ namespace ObteTo.Gcb.ExcelAddIn
                     }
                     else
                     {
+                        if(_CurveOnDates[curveUri].Count == 0)
+                            return;
                         base_uri = curveUri + "/" + _CurveOnDates[curveUri][0].ToString("dd-MM-yyyy");
                     }
                 }
@@ -1256,6 +1275,7 @@ namespace ObteTo.Gcb.ExcelAddIn
             // Text that is not numeric is ignored, and the current page stays.
             if(!tsTxtBox.Text.IsNumeric())
                 return;
+            SaveCurrentPage();
             _CurrentUrisPage = Convert.ToInt32(tsTxtBox.Text);
             Paging(_CurrentUrisPage);
         }
