@@ -643,6 +643,9 @@ namespace ObteTo.Gcb.Extensibility
 				PreviewMode = value.HasFlag(DataChartOption.PreviewMode);
 				ReportMode = value.HasFlag(DataChartOption.ReportMode);
 				Restricted = value.HasFlag(DataChartOption.Restricted);
+				DisableMenu = value.HasFlag(DataChartOption.DisableMenu);
+				DisableView = value.HasFlag(DataChartOption.DisableView);
+				AllowDragPoint = value.HasFlag(DataChartOption.DragPoint);
 				LiveUpdates = value.HasFlag(DataChartOption.LiveUpdates);
 				UseTextAxis = value.HasFlag(DataChartOption.TextAxis);
 				ShowFooter = value.HasFlag(DataChartOption.Footer);
