@@ -252,9 +252,9 @@ namespace ObteTo.Gcb.Extensibility
 
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            #region WM_CHAR | WM_SYSCHAR | WM_IME_CHAR
+            #region WM_KEYDOWN | WM_SYSKEYDOWN
 
-            if (!m.Msg.EqualsNone(0x0102, 0x0106, 0x0286)) return base.ProcessKeyPreview(ref m);
+            if (m.Msg.EqualsNone(0x0100, 0x0104)) return base.ProcessKeyPreview(ref m);
 
             KeyEventArgs keyData = new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys);
             if (keyData.Modifiers != Keys.None || keyData.KeyCode != Keys.F9) return base.ProcessKeyPreview(ref m);
