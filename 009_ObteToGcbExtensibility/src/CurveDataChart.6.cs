@@ -713,7 +713,7 @@ namespace ObteTo.Gcb.Extensibility
                     //selevt one
                     if (!string.IsNullOrEmpty( info.DefaultProfile))
                         this.blProfiles.SetSelectedByKey(info.DefaultProfile, true);
-                    else
+                    else if (availebleProfiles.Any())
                         this.blProfiles[0].Selected = true;//first one
 
                     this.ShowProfiles();
