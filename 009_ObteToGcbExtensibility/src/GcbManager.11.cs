@@ -211,6 +211,8 @@ namespace ObteTo.Gcb.Extensibility
 
                 string code = node.GetInnerText("//CalendarType/@Code", "");
                 var holidays = node.SelectSingleNode("//Holidays");
+                if (holidays is null)
+                    return excelFile;
 
                 // FromDate and ToDate are read back from the XML just built, so their format must
                 // stay parseable by GetValueAsDateTime.
