@@ -463,6 +463,7 @@ namespace ObteTo.Gcb.Extensibility
         var __child = __node.ParentNode;
         // Links point from each ancestor down to the curve just below it, starting at the context.
         var __last = context.Name;
+        var __lastNode = __node;
 
         while (__child != null && __child.Name.Equals("curve"))
         {
@@ -485,12 +486,13 @@ namespace ObteTo.Gcb.Extensibility
             {
               __rln.Links.Add(new RelationshipLink(__last)
               {
-                Description = (!string.IsNullOrEmpty(__node.GetAttributeValue("role", (string)null)) ?
-                  $"Role: { __node.GetAttributeValue("role", (string)null) }\r\nProfile: { __node.GetAttributeValue("profile", (string)null) }" : null)
+                Description = (!string.IsNullOrEmpty(__lastNode.GetAttributeValue("role", (string)null)) ?
+                  $"Role: { __lastNode.GetAttributeValue("role", (string)null) }\r\nProfile: { __lastNode.GetAttributeValue("profile", (string)null) }" : null)
               });
             }
 
             __last = __context.Name;
+            __lastNode = __child;
             __child = __child.ParentNode;
           }
         }
