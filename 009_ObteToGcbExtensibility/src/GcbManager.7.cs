@@ -199,7 +199,7 @@ namespace ObteTo.Gcb.Extensibility
                     {
                         _ValidationRulePackages = GcbAPI.GetRulePackages(uris);
                         // Reset permissions: Operator would mark all package INACTIVATED otherwise after Unlock()
-                        PolicyControl.ApplyPermissions(_RulePackages);
+                        PolicyControl.ApplyPermissions(_ValidationRulePackages);
                         _ValidationRulePackages.Sort();
                     }
                     else
