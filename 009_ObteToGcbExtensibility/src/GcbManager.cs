@@ -331,7 +331,7 @@ namespace ObteTo.Gcb.Extensibility
                 // with the source path, so the destination is the source itself or lies below it.
                 // For example, source "A\B" and destination "A\B\C" gives 1, and the move is
                 // refused because a folder cannot go inside its own subtree.
-                if (Strings.InStr(destpath, parentpath, true) == 1)
+                if (Strings.InStr(destpath + "\\", parentpath + "\\", true) == 1)
                 {
                     if (destpath == parentpath)
                     {
@@ -374,7 +374,7 @@ namespace ObteTo.Gcb.Extensibility
             // selection and its kind.
             if (!MoveCurveFolder(ref source, destination, destkind))
             {
-                return DialogResult;
+                return DialogResult = DialogResult.Abort;
             }
 
             SelCurveFolder = source;
@@ -429,7 +429,7 @@ namespace ObteTo.Gcb.Extensibility
                 var parentpath = GetCurveFolders(sourcekind).GetFullPath(source);
                 var destpath = GetCurveFolders(destkind).GetFullPath(destination);
 
-                if (Strings.InStr(destpath, parentpath, true) == 1)
+                if (Strings.InStr(destpath + "\\", parentpath + "\\", true) == 1)
                 {
                     if (destpath == parentpath)
                     {
