@@ -84,10 +84,10 @@ namespace ObteTo.Gcb.Extensibility
 						hierNodes.Add(hierNodeSelected);
 					}
 				}
-				hierNodeSelected = hierNodes.Last();
+				hierNodeSelected = hierNodes.LastOrDefault();
 
 				// Remove never matched siblings
-				for(; hierNodeSelected.ParentNode != null; hierNodeSelected = hierNodeSelected.ParentNode)
+				for(; hierNodeSelected?.ParentNode != null; hierNodeSelected = hierNodeSelected.ParentNode)
 				{
 					for(var n = 0; n < hierNodeSelected.ParentNode.ChildNodes.Count; n++)
 					{
@@ -103,7 +103,7 @@ namespace ObteTo.Gcb.Extensibility
 
 				// Rows start at the selected curve, and its inputs and dependencies become child
 				// rows beneath it.
-				isTopParent = AddCurveDefinitions(dictNodes, new[] { hierNodes.First() }, base.Records);
+				isTopParent = AddCurveDefinitions(dictNodes, hierNodes.Take(1), base.Records);
 			}
 			else if(uris.Count == 1)
 			{
@@ -143,13 +143,12 @@ namespace ObteTo.Gcb.Extensibility
 					if((info.Permission & Permission.FullControl) != Permission.FullControl)
 						isTopParent = true;
 
-					// A cyclic node is labelled as an error and is not expanded. The break also
-					// stops the remaining siblings at this level from being added.
+					// A cyclic node is labelled as an error and is not expanded.
 					if(node.GetAttributeValueAsBoolean("cyclic"))
 					{
 						((ReportRecordItem)rc[3]).Icon = 1762;
 						((ReportRecordItem)rc[3]).Value = info.Name + " (Cyclic Error)";
-						break;
+						continue;
 					}
 					// The child rows go under this record, and the Shield flag passes upward if
 					// any descendant lacks full permissions.
@@ -382,6 +381,12 @@ namespace ObteTo.Gcb.Extensibility
 
 				if(!viewable)
 				{
+					var rw = Rows.Cast<ReportRow>().FirstOrDefault(row => !row.GroupRow && row.Record.Tag is CurveDefinitionInfo && ((CurveDefinitionInfo)row.Record.Tag).Id == info.Id);
+					if(rw != null && !string.IsNullOrEmpty(ki.Code))
+					{
+						Control.RemoveRowEx(rw);
+						Populate();
+					}
 					return;
 				}
 
