@@ -330,7 +330,7 @@ namespace ObteTo.Gcb.Extensibility {
         /// </summary>
         protected internal void RaiseIdeNotification(object sender,
             NotificationEventArgs e)
-            => e_IdeNotification?.ForEach(h => h?.Invoke(sender, e));
+            => e_IdeNotification?.ToList().ForEach(h => h?.Invoke(sender, e));
 
         public event ConnectionStatusEventHandler IdeSocketStatus {
             add => (e_IdeSocketStatus ?? (
@@ -358,8 +358,7 @@ namespace ObteTo.Gcb.Extensibility {
 
         /// <summary>
         /// For the three status and notification messages RaiseIdeMessage runs inside the case and
-        /// again after the switch unless a handler set Cancel, so listeners can see the same
-        /// message twice.
+        /// processing ends there, so listeners see each message once.
         /// </summary>
         protected override void ProcessMessage(object sender,
             IdeMsgEventArgs e)
@@ -370,21 +369,21 @@ namespace ObteTo.Gcb.Extensibility {
                     // cast throws InvalidCastException.
                     RaiseIdeServerStatus(this, (ConnectionStatusEventArgs)e.WParam);
                     RaiseIdeMessage(sender, e);
-                    break;
+                    return;
                 case IdeMsg.SocketStatus:
                     RaiseIdeSocketStatus(this, (ConnectionStatusEventArgs)e.WParam);
                     RaiseIdeMessage(sender, e);
-                    break;
+                    return;
                 case IdeMsg.Notification:
                     ProcessNotification(sender, e);
                     RaiseIdeMessage(sender, e);
-                    break;
+                    return;
                 default:
                     base.ProcessMessage(sender, e);
                     break;
             }
 
-            // A handler that sets Cancel stops the final RaiseIdeMessage for every message type.
+            // A handler that sets Cancel stops the final RaiseIdeMessage for the other message types.
             if (e.Cancel)
                 return; //cancelled - stop processing
 
