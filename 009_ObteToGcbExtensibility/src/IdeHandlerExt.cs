@@ -104,7 +104,7 @@ namespace ObteTo.Gcb.Extensibility {
         /// </summary>
         protected internal void RaiseIdeNotification(object sender, 
             NotificationEventArgs e) 
-            => e_IdeNotification?.ForEach(h => h?.Invoke(sender, e));
+            => e_IdeNotification?.ToList().ForEach(h => h?.Invoke(sender, e));
 
         #endregion
 
