@@ -336,8 +336,9 @@ namespace ObteTo.Gcb.Extensibility
             // The profile must be set before services are added, because AddParameters reads
             // stored values from it.
             _Profile = profile;
-            foreach (ServiceItem service in services)
-                AddService(service);
+            if (services != null)
+                foreach (ServiceItem service in services)
+                    AddService(service);
         }
         public void InitializeServices(ServiceInfos services, FinaliserProfile profile = null)
         {
