@@ -362,7 +362,7 @@ namespace ObteTo.Gcb.Extensibility
 
                 if (_Callback != null)
                 {
-                    DialogActionEventArgs ea = new DialogActionEventArgs(DialogAction.Create, sel);
+                    DialogActionEventArgs ea = new DialogActionEventArgs(DialogAction.Update, sel);
 
                     _Callback.Invoke(this, ea);
 
