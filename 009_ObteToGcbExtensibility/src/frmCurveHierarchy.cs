@@ -159,7 +159,7 @@ namespace ObteTo.Gcb.Extensibility
 						record[2].Icon = 1762;
 						record[2].Value = info.Name + " (Cyclic Error)";
 						contexts.Add(record);
-						return;
+						continue;
 					}
 
 					AddCurves(xn.ChildNodes.Cast<XmlNode>(), record.Childs, contexts);
