@@ -184,7 +184,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 // A worker that was cancelled or replaced by a newer ShowCurve call must not touch
                 // the UI, or a slow earlier load could overwrite the current curve's dates.
-                if ((_CurveWorker == null) || _CurveWorker.CancellationPending)
+                if ((_CurveWorker == null) || !ReferenceEquals(s, _CurveWorker) || _CurveWorker.CancellationPending)
                 {
                     return;
                 }
