@@ -669,7 +669,7 @@ internal class frmProduct : Form
             {
                 if (_Callback != null)
                 {
-                    var cbkargs = new DialogActionEventArgs(DialogAction.Create, item);
+                    var cbkargs = new DialogActionEventArgs(DialogAction.Update, item);
                     _Callback(this, cbkargs);
                     if (cbkargs.Cancel)
                     {
@@ -761,9 +761,11 @@ internal class frmProduct : Form
             return;
         }
 
-        if (_Manager.UpdateContractDataSeries(_ProfileSeries.Values))
+        // Only series that exist and were edited are sent.
+        var changed = _ProfileSeries.Values.Where(cd => cd != null && cd.Tag is true).ToList();
+        if (changed.Count > 0 && _Manager.UpdateContractDataSeries(changed))
         {
-            _ProfileSeries.Values.ForEach(cd => cd.Tag = false);
+            changed.ForEach(cd => cd.Tag = false);
         }
     }
 
