@@ -103,7 +103,7 @@ namespace ObteTo.Gcb.Extensibility
 
             // Nothing is written to the rule until both name checks pass, so Cancel or a failed
             // check leaves it unchanged.
-            _SelRule.Name = txtName.Text;
+            _SelRule.Name = name;
             _SelRule.Description = txtDescription.Text;
             _SelRule.Dialect = cmbDialect.Text;
             _SelRule.Salience = (int)udSalience.Value;
