@@ -385,6 +385,8 @@ namespace ObteTo.Gcb.Extensibility
             using (new WaitCursor())
             {
                 Script package = ManagedAPI.GetLatestScript(_Script.Name);
+                if (package == null)
+                    return;
                 _Script = package;
 
                 ShowDetails();
@@ -875,7 +877,11 @@ namespace ObteTo.Gcb.Extensibility
                                                         MdiOwner))
                     {
                         case TaskDialogButton.Yes:
-                            SaveScript();
+                            if (!SaveScript())
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
                             break;
 
                         case TaskDialogButton.Cancel:
