@@ -37,6 +37,7 @@ namespace ObteTo.Gcb.Extensibility {
 		readonly IdeBrowserExt        _IdeBrowser;
 		readonly SelectOption         _Options;
 		ProductInfo                   _SelDataInfo;
+		ProductInfo                   _ViewedInfo;
 
 		CommandBarComboBox            _CmdSearchExp;
 		CommandBarEdit                _CmdFilterExp;
@@ -101,8 +102,8 @@ namespace ObteTo.Gcb.Extensibility {
 			else {
 				ProductInfo prodInfo = rptProducts.GetSelItem<ProductInfo>();
 				// A default profile picked in the curve viewer (see ViewCurveData) is copied onto
-				// whichever row is selected now, not necessarily the row that was viewed.
-				if (!string.IsNullOrWhiteSpace(_SelDataInfo?.DefaultProfile)) {
+				// the selected row only when it is the row that was viewed.
+				if (prodInfo != null && ReferenceEquals(prodInfo, _ViewedInfo) && !string.IsNullOrWhiteSpace(_SelDataInfo?.DefaultProfile)) {
 					prodInfo.DefaultProfile = _SelDataInfo.DefaultProfile;
 				}
 				if (_Callback != null) {
@@ -125,8 +126,8 @@ namespace ObteTo.Gcb.Extensibility {
 
 		/// <summary>
 		/// Builds criteria from the selected tree node, which must not be null. Load always selects
-		/// the root node. Source and Supplier come from ancestor display text here, whereas
-		/// tvFolders_AfterSelect passes the source code taken from the node key. A Folder node
+		/// the root node. Source, Supplier and Commodity come from the node keys, as in
+		/// tvFolders_AfterSelect. A Folder node
 		/// carries only Source and its key code, with no Supplier or Commodity. Unknown key types
 		/// give empty criteria.
 		/// </summary>
@@ -141,28 +142,28 @@ namespace ObteTo.Gcb.Extensibility {
 					};
 				case KeyRefType.Source:
 					return new ProductSearchCriteria {
-						Source            = tn.Text,
+						Source            = k.Code,
 						Expression        = _CmdSearchExp.Text,
 						ExcludeProperties = true
 					};
 				case KeyRefType.Supplier:
 					return new ProductSearchCriteria {
-						Source            = tn.FindParent(KeyRefType.Source).Text,
-						Supplier          = tn.Text,
+						Source            = KeyInfo.GetCode(tn.FindParent(KeyRefType.Source).Name),
+						Supplier          = k.Code,
 						Expression        = _CmdSearchExp.Text,
 						ExcludeProperties = true
 					};
 				case KeyRefType.Commodity:
 					return new ProductSearchCriteria {
-						Source            = tn.FindParent(KeyRefType.Source).Text,
-						Supplier          = tn.FindParent(KeyRefType.Supplier).Text,
-						Commodity         = tn.Text,
+						Source            = KeyInfo.GetCode(tn.FindParent(KeyRefType.Source).Name),
+						Supplier          = KeyInfo.GetCode(tn.FindParent(KeyRefType.Supplier).Name),
+						Commodity         = k.Code.Substring(k.Code.LastIndexOf('|') + 1),
 						Expression        = _CmdSearchExp.Text,
 						ExcludeProperties = true
 					};
 				case KeyRefType.Folder:
 					return new ProductSearchCriteria {
-						Source            = tn.FindParent(KeyRefType.Source).Text,
+						Source            = KeyInfo.GetCode(tn.FindParent(KeyRefType.Source).Name),
 						Expression        = _CmdSearchExp.Text,
 						Folder            = k.Code,
 						ExcludeProperties = true
@@ -373,8 +374,10 @@ namespace ObteTo.Gcb.Extensibility {
 				case (int)ControlId.ViewCurveData:
 					// The viewed product is kept only when the viewer returns OK. GetSelection
 					// later uses its DefaultProfile.
-					if (_Manager.ShowCurveViewer(rptProducts.GetSelItem<ProductInfo>(), DateTime.MinValue, DataChartOption.ViewDataSet, this, false) == DialogResult.OK) {
+					ProductInfo viewed = rptProducts.GetSelItem<ProductInfo>();
+					if (_Manager.ShowCurveViewer(viewed, DateTime.MinValue, DataChartOption.ViewDataSet, this, false) == DialogResult.OK) {
 						_SelDataInfo = _Manager.SelProduct;
+						_ViewedInfo  = viewed;
 					}
 					break;
 			}
