@@ -65,7 +65,7 @@ namespace ObteTo.Gcb.Extensibility
                         (filters.ContainsKey("Name") ? filters["Name"].Contains((string)dr["Name"]) : true) &&
                         (filters.ContainsKey("Profile") ? filters["Profile"].Contains((string)dr["Profile"]) : true) &&
                         (filters.ContainsKey("Date") ? filters["Date"].Contains((string)dr["Date"]) : true) &&
-                        ((string)(dr["StatusInformation"] ?? string.Empty)).Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries).Select(sv => new { sv, check = UriBase.GetFragment(sv, 0) }).Select(c => new { c, status = UriBase.GetFragment(c.sv, 1) }).Where(c => (filters.ContainsKey("Check") ? filters["Check"].Contains(c.c.check) : true) && (filters.ContainsKey("Status") ? filters["Status"].Contains(c.status) : true)).Select(c => c.c.check).Any())
+                        (dr["StatusInformation"] as string ?? string.Empty).Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries).Select(sv => new { sv, check = UriBase.GetFragment(sv, 0) }).Select(c => new { c, status = UriBase.GetFragment(c.sv, 1) }).Where(c => (filters.ContainsKey("Check") ? filters["Check"].Contains(c.c.check) : true) && (filters.ContainsKey("Status") ? filters["Status"].Contains(c.status) : true)).Select(c => c.c.check).Any())
                     {
                         DataRow row = data.NewRow();
                         // The shown Curve column is rebuilt from category, code, profile and date.
