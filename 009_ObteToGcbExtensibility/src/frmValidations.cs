@@ -224,6 +224,9 @@ namespace ObteTo.Gcb.Extensibility
                             cidx = 0;
                         }
                     }
+                }
+                if (package != null)
+                {
                     patterns.AddRange(config.Parameters.QuickList(p => p.TenorPattern, true));
                 }
             }
