@@ -32,7 +32,7 @@ namespace ObteTo.Gdm
 
 			( (XtremeReportControl.IReportInplaceButton)button).GetRect(ref x, ref y, ref w, ref h);
 
-			return new Rectangle(x, y, w, h);
+			return Rectangle.FromLTRB(x, y, w, h);
 		}
 
 		public static Rectangle GetRect(this XtremeReportControl.ReportGroupRow row)
@@ -41,7 +41,7 @@ namespace ObteTo.Gdm
 
 			( (XtremeReportControl.IReportGroupRow)row).GetRect(ref x, ref y, ref w, ref h);
 
-			return new Rectangle(x, y, w, h);
+			return Rectangle.FromLTRB(x, y, w, h);
 		}
 
 		public static Rectangle GetItemRect(this XtremeReportControl.ReportRow row, XtremeReportControl.ReportRecordItem item)
@@ -50,7 +50,7 @@ namespace ObteTo.Gdm
 
 			( (XtremeReportControl.IReportRow)row).GetItemRect(item, ref x, ref y, ref w, ref h);
 
-			return new Rectangle(x, y, w, h);
+			return Rectangle.FromLTRB(x, y, w, h);
 		}
 
 		/// <summary>
@@ -63,7 +63,7 @@ namespace ObteTo.Gdm
 
 			( (XtremeReportControl.IReportRow)row).GetItemRectAsMerged(item, ref x, ref y, ref w, ref h, merged);
 
-			return new Rectangle(x, y, w, h);
+			return Rectangle.FromLTRB(x, y, w, h);
 		}
 
 		/// <summary>
