@@ -431,10 +431,9 @@ public static partial class GdmExtensions {
 	{
 		try
 		{
-			using (MemoryStream stream = store.ReadStream(path))
-			{
-				return Image.FromStream(stream);
-			}
+			// The stream is left open because GDI+ reads from it for the image's whole lifetime.
+			MemoryStream stream = store.ReadStream(path);
+			return Image.FromStream(stream);
 		}
 		catch (Exception ex)
 		{
