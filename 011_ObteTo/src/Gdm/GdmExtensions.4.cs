@@ -74,9 +74,9 @@ namespace ObteTo.Gdm
 
             if (displayView)
             {
-                // The second bound is the displayed column count minus one, not an index offset by
-                // the first displayed column.
-                if (columnIndex.IsBetween(control.FirstDisplayedScrollingColumnIndex, control.DisplayedColumnCount(false) - 1)) return;
+                // The second bound is the last displayed column index, offset by the first
+                // displayed column.
+                if (columnIndex.IsBetween(control.FirstDisplayedScrollingColumnIndex, control.FirstDisplayedScrollingColumnIndex + control.DisplayedColumnCount(false) - 1)) return;
                 // Scrolling right puts the target column at the right edge: with column 10 and 5
                 // columns displayed, the first displayed column becomes 6. Scrolling left leaves
                 // one column of margin before it.
@@ -105,7 +105,7 @@ namespace ObteTo.Gdm
 
             if (displayView)
             {
-                if (rowIndex.IsBetween(control.FirstDisplayedScrollingRowIndex, control.DisplayedRowCount(false) - 1)) return;
+                if (rowIndex.IsBetween(control.FirstDisplayedScrollingRowIndex, control.FirstDisplayedScrollingRowIndex + control.DisplayedRowCount(false) - 1)) return;
                 // Scrolling down leaves one row of margin below the target: with row 20 and 10
                 // rows displayed, the first displayed row becomes 12. Scrolling up leaves two rows
                 // above it.
@@ -671,9 +671,9 @@ namespace ObteTo.Gdm
 
         public static Pane CreatePane(this AxDockingPane control, int id, string title, int width, int height, DockingDirection direction, Pane neighbor, PaneOptions options)
         {
-            // Width and height are scaled for the current DPI. The neighbor and options arguments
-            // are not used when the pane is created.
-            var pane = control.CreatePane(id, (int)GdmGlobals.SetDpiX(width), (int)GdmGlobals.SetDpiY(height), direction, 0);
+            // Width and height are scaled for the current DPI. The pane is docked relative to the
+            // neighbor when one is given.
+            var pane = control.CreatePane(id, (int)GdmGlobals.SetDpiX(width), (int)GdmGlobals.SetDpiY(height), direction, (object)neighbor ?? 0);
             pane.Title = title;
             // Zero options leave the pane's defaults untouched.
             if (Convert.ToInt32(options) != 0) pane.Options = options;
