@@ -276,8 +276,8 @@ namespace ObteTo.Gdm
         public static void SetSizeLimit(this IPane pane, int minWidth, int minHeight, int maxWidth, int maxHeight)
         {
             // Sizes are passed through GdmGlobals.SetDpiX/SetDpiY before being applied.
-            pane.SetMinSize((int)GdmGlobals.SetDpiX(minWidth), (int)GdmGlobals.SetDpiY(minHeight));
-            pane.SetMaxSize((int)GdmGlobals.SetDpiX(maxWidth), (int)GdmGlobals.SetDpiY(maxHeight));
+            pane.SetMinSize(minWidth, minHeight);
+            pane.SetMaxSize(maxWidth, maxHeight);
         }
 
         public static void SetMinSize(this IPane pane, Size size)
