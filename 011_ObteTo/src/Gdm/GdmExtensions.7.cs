@@ -78,10 +78,10 @@ namespace ObteTo.Gdm
         {
             level = (level < 1) ? 0 : (level - 1);
             int pl = 0;
-            // Only expanded rows with children are taken, and only if they sit at the top of a
+            // Only collapsed rows with children are taken, and only if they sit at the top of a
             // tree, meaning their parent is a group row or has no record.
             foreach (ReportRecord record in (from rw in control.Rows.Cast<ReportRow>()
-                                             where rw.Expanded && rw.Record.HasChildren() && (rw.Parent.GroupRow || rw.Parent.Record == null) && rw.Level == level
+                                             where !rw.Expanded && rw.Record.HasChildren() && (rw.Parent.GroupRow || rw.Parent.Record == null) && rw.Level == level
                                              select rw.Record))
             {
                 pl = (record.GetParentLevel() + 1);
