@@ -291,7 +291,15 @@ namespace ObteTo.Gdm
         {
             // Lines are joined with CRLF, with no trailing line break; an empty selection puts an
             // empty string on the clipboard.
-            Clipboard.SetText(control.GetSelUris(selected).Join("\r\n"));
+            var text = control.GetSelUris(selected).Join("\r\n");
+            if (string.IsNullOrEmpty(text))
+            {
+                Clipboard.SetDataObject(new DataObject(DataFormats.UnicodeText, string.Empty));
+            }
+            else
+            {
+                Clipboard.SetText(text);
+            }
         }
         public static string GetSelUri(this AxXtremeReportControl.AxReportControl control)
         {
@@ -330,13 +338,9 @@ namespace ObteTo.Gdm
         {
             // Addresses are compared case-insensitively, so two rows whose addresses differ only
             // in case yield one entry; the first row in grid order wins.
-            var hs = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            // The result is lazy and the set is shared by every enumeration, so enumerating it a
-            // second time yields nothing, because every address is already in the set; call ToList
-            // before reusing it.
             return control.GetSelItems<IReadOnlyUri>(selected)
-                .Where(item => hs.Add(item.Uri))
-                .Select(item => item.Uri);
+                .Select(item => item.Uri)
+                .Distinct(StringComparer.OrdinalIgnoreCase);
         }
         public static void SelectUri(this AxXtremeReportControl.AxReportControl control, string uri)
         {
