@@ -42,8 +42,7 @@ namespace ObteTo.Gdm
         {
             // The set drops repeated ids while keeping the order in which each id first appears.
             // For example, items with ids 5, 3, 5 yield 5, 3.
-            HashSet<int> hs = new HashSet<int>();
-            return control.GetSelItems<IReadOnlyId>(selected).Where(item => hs.Add(item.Id)).Select(item => item.Id);
+            return control.GetSelItems<IReadOnlyId>(selected).Select(item => item.Id).Distinct();
         }
 
         public static void SelectId(this AxXtremeReportControl.AxReportControl control, int id)
@@ -64,9 +63,9 @@ namespace ObteTo.Gdm
             foreach (var row in control.Rows.Cast<ReportRow>().Where(rw => !rw.GroupRow && rw.Record.Tag is IReadOnlyId))
             {
                 row.Selected = hs.Contains(((IReadOnlyId)row.Record.Tag).Id);
-                // With single selection, the loop stops after the first eligible row, so only that
+                // With single selection, the loop stops after the first selected row, so only that
                 // row can end up selected.
-                if (!multiple) break;
+                if (!multiple && row.Selected) break;
             }
             // Only the first selected row is scrolled into view.
             if (control.SelectedRows.Count > 0) control.SelectedRows[0].EnsureVisible();
@@ -88,7 +87,7 @@ namespace ObteTo.Gdm
             foreach (var row in control.Rows.Cast<ReportRow>().Where(rw => !rw.GroupRow && rw.Record.Tag is IReadOnlyId && type.IsInstanceOfType(rw.Record.Tag)))
             {
                 row.Selected = hs.Contains(((IReadOnlyId)row.Record.Tag).Id);
-                if (!multiple) break;
+                if (!multiple && row.Selected) break;
             }
             if (control.SelectedRows.Count > 0) control.SelectedRows[0].EnsureVisible();
         }
