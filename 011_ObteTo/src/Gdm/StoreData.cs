@@ -368,10 +368,10 @@ public virtual bool IsEmpty() {
         }
 
         public T GetObject<T>(string key, T defaultValue) {
-            T value = this.GetObject<T>(key);
+            object value = this.GetObject(key);
             
-            return ((value != null)
-                        ? value
+            return ((value is T)
+                        ? ((T)(value))
                         : defaultValue);
         }
 
@@ -414,10 +414,10 @@ public virtual bool IsEmpty() {
         }
 
         public T RemoveObject<T>(string key, T defaultValue) {
-            T value = this.RemoveObject<T>(key);
+            object value = this.RemoveObject(key);
             
-            return ((value != null)
-                        ? value
+            return ((value is T)
+                        ? ((T)(value))
                         : defaultValue);
         }
 
@@ -444,10 +444,10 @@ public virtual bool IsEmpty() {
         }
 
         public T GetSerialized<T>(string key, T defaultValue) {
-            T value = this.GetSerialized<T>(key);
+            object value = this.GetSerialized(key, typeof(T));
             
-            return ((value != null)
-                        ? value
+            return ((value is T)
+                        ? ((T)(value))
                         : defaultValue);
         }
 
@@ -494,10 +494,10 @@ public virtual bool IsEmpty() {
         }
 
         public T RemoveSerialized<T>(string key, T defaultValue) {
-            T value = this.RemoveSerialized<T>(key);
+            object value = this.RemoveSerialized(key, typeof(T));
             
-            return ((value != null)
-                        ? value
+            return ((value is T)
+                        ? ((T)(value))
                         : defaultValue);
         }
 
