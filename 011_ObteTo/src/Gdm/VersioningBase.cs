@@ -93,7 +93,7 @@ namespace ObteTo.Gdm {public abstract class VersioningBase : ObteTo.Gdm.IVersion
 
     string IVersioning.Text => Text;
 
-    protected string Text => null;
+    protected virtual string Text => null;
 
     protected VersioningBase() {
     }
