@@ -110,7 +110,7 @@ namespace ObteTo.Gdm
         }
 
         /// <summary>
-        /// Accepts either inline XML or a file path. A string holding "&lt;helptopics&gt;" in any
+        /// Accepts either inline XML or a file path. A string holding "&lt;helptopics" in any
         /// case is parsed as XML; otherwise it is loaded only if a file exists at that path.
         /// </summary>
         public static void SetHelpTopics(string xml)
@@ -125,7 +125,7 @@ namespace ObteTo.Gdm
                 // Setting XmlResolver to null stops external entities and DTDs from being fetched
                 // while the XML is parsed.
                 var xd = new XmlDocument { XmlResolver = null };
-                if (xml.IndexOf("<helptopics>", StringComparison.OrdinalIgnoreCase) > -1)
+                if (xml.IndexOf("<helptopics", StringComparison.OrdinalIgnoreCase) > -1)
                 {
                     xd.LoadXml(xml);
                 }
