@@ -197,13 +197,14 @@ namespace ObteTo.Gdm
         }
 
         private static List<OnLoggerEventHandler> e_OnLogging;
+        private static readonly object _OnLoggingLock = new object();
 
         public static event OnLoggerEventHandler OnLogging
         {
             // Handlers are kept in a list, so adding the same handler twice makes it run twice per
-            // entry. The list is not locked against concurrent changes.
-            add => (e_OnLogging ?? (e_OnLogging = new List<OnLoggerEventHandler>())).Add(value);
-            remove => e_OnLogging?.Remove(value);
+            // entry. Changes to the list are made under a lock.
+            add { lock (_OnLoggingLock) { (e_OnLogging ?? (e_OnLogging = new List<OnLoggerEventHandler>())).Add(value); } }
+            remove { lock (_OnLoggingLock) { e_OnLogging?.Remove(value); } }
         }
 
         public static void RaiseLogEvent(LoggerEventArgs e)
@@ -213,7 +214,18 @@ namespace ObteTo.Gdm
 
         public static void RaiseLogEvent(object sender, LoggerEventArgs e)
         {
-            e_OnLogging?.ForEach(h => h?.Invoke(sender, e));
+            OnLoggerEventHandler[] handlers;
+            lock (_OnLoggingLock)
+            {
+                handlers = e_OnLogging?.ToArray();
+            }
+            if (handlers != null)
+            {
+                foreach (var h in handlers)
+                {
+                    h?.Invoke(sender, e);
+                }
+            }
         }
 
         public static void LogEvent(string message)
@@ -389,7 +401,7 @@ namespace ObteTo.Gdm
 
         public static bool Contains(string name)
         {
-            return _Loggers.ContainsKey(name);
+            return _Loggers != null && _Loggers.ContainsKey(name);
         }
 
         public static void Flush()
