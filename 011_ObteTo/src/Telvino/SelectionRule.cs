@@ -273,9 +273,8 @@ public class SelectionRule : IEntity<SelectionRule>
     {
         get
         {
-            // bool.Parse reads only "True" or "False", but the setter stores "1" or "0", so a
-            // value written here throws when read back.
-            return bool.Parse(_LeftValue);
+            // The setter stores "1" or "0"; any other text is read with bool.Parse.
+            return _LeftValue == "1" || (_LeftValue != "0" && bool.Parse(_LeftValue));
         }
         set
         {
@@ -327,7 +326,7 @@ public class SelectionRule : IEntity<SelectionRule>
     {
         get
         {
-            return bool.Parse(_RightValue);
+            return _RightValue == "1" || (_RightValue != "0" && bool.Parse(_RightValue));
         }
         set
         {
