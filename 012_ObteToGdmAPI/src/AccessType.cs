@@ -51,9 +51,13 @@ namespace ObteTo.Gdm.API
         public virtual void FromXml(string xml)
         {
             // Deserializes into a temporary instance and copies its fields in, so this object
-            // keeps its identity. Tag is not copied, and neither is Permission, since it is
-            // ignored by XML and has no DataMember.
+            // keeps its identity. Tag is not copied, and Permission and IsSystem, which are
+            // ignored by XML, keep their current values.
+            var permission = _Permission;
+            var isSystem = _IsSystem;
             CopyFrom(BaseGlobals.ConvertFromXml<AccessType>(xml));
+            _Permission = permission;
+            _IsSystem = isSystem;
         }
 
         public virtual string ToJson()
@@ -63,7 +67,9 @@ namespace ObteTo.Gdm.API
 
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<AccessType>(json));
+            _Permission = permission;
         }
 
         public AccessType Clone()
