@@ -213,6 +213,11 @@ namespace ObteTo.Gdm.API
             {
                 _Service = new DocumentActionsService(uri);
             }
+            else
+            {
+                _Service?.Dispose();
+                _Service = null;
+            }
 
             base.Connect(uri);
         }
