@@ -369,6 +369,11 @@ namespace ObteTo.Gdm.API
                 // base.Connect runs. Otherwise Service creates it on first access.
                 _Service = new EventActionsService(uri);
             }
+            else
+            {
+                _Service?.Dispose();
+                _Service = null;
+            }
 
             base.Connect(uri);
 
