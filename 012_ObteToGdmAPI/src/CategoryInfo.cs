@@ -53,8 +53,13 @@ namespace ObteTo.Gdm.API
         public virtual void FromXml(string xml)
         {
             // Deserialising builds a separate instance and copies its fields in, so this object
-            // keeps its identity and Tag, which CopyFrom does not touch.
+            // keeps its identity and Tag, which CopyFrom does not touch. Permission and IsSystem are
+            // not in the xml, so their current values are kept.
+            var permission = _Permission;
+            var isSystem = _IsSystem;
             this.CopyFrom((CategoryInfo)BaseGlobals.ConvertFromXml(xml, typeof(CategoryInfo)));
+            _Permission = permission;
+            _IsSystem = isSystem;
         }
 
         /// <summary>
@@ -73,8 +78,10 @@ namespace ObteTo.Gdm.API
         public virtual void FromJson(string json)
         {
             // As with FromXml, the parsed result is copied field by field into this instance
-            // rather than replacing it.
+            // rather than replacing it; Permission is not in the json, so it is kept.
+            var permission = _Permission;
             this.CopyFrom((CategoryInfo)BaseGlobals.ConvertFromJson(json, typeof(CategoryInfo)));
+            _Permission = permission;
         }
 
         /// <summary>
