@@ -124,9 +124,9 @@ namespace ObteTo.Gdm.API
         #region Properties
         /// <summary>
         /// Hides object.GetType, so a call through a ContractActions reference reports
-        /// IdentityActions while a call through object reports the real type.
+        /// ContractActions while a call through object reports the real type.
         /// </summary>
-        public new Type GetType() { return typeof(IdentityActions); }
+        public new Type GetType() { return typeof(ContractActions); }
     /// <summary>
     /// Lazily created, so a late-bound connection opens no client until the first call, and one is
     /// rebuilt after Disconnect.
@@ -139,6 +139,8 @@ namespace ObteTo.Gdm.API
         {
             // Early binding builds the service client now; otherwise the Service getter creates it
             // on first use from ServerUri.
+            _Service?.Dispose();
+            _Service = null;
             if (uri.EarlyBinding) _Service = new ContractActionsService(uri);
             base.Connect(uri);
         }
