@@ -191,7 +191,7 @@ namespace ObteTo.Gdm.API
 					// rejects falls through to the break below and returns null.
 					if( Information.IsDate( expression ) )
 					{
-						DateTime dt = (DateTime)expression;
+						DateTime dt = Convert.ToDateTime( expression );
 						// DateTime equality compares ticks, so a value with a time part does not
 						// match an OnDate at midnight. The default excludeId of Int32.MinValue
 						// excludes no element unless one carries that Id.
