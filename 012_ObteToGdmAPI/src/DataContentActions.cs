@@ -1645,9 +1645,10 @@ namespace ObteTo.Gdm.API
 		public override void Connect(ServerUri uri)
 		{
 			// An early-bound connection builds the proxy at once, replacing any earlier one.
-			// Otherwise the existing proxy is left as it is, and a proxy built for an earlier uri
-			// stays in use until Disconnect clears it.
+			// Otherwise any existing proxy is disposed and cleared, so the next call through
+			// Service builds one from the new uri.
 			if (uri.EarlyBinding) _Service = new DataContentActionsService(uri);
+			else { _Service?.Dispose(); _Service = null; }
 
 			// The base call comes after the proxy swap, so anything the base does on connect
 			// already sees the proxy for the new uri.
