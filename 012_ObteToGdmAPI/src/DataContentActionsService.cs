@@ -1184,7 +1184,7 @@ namespace ObteTo.Gdm.API {
             // The string passed to Invoke selects the proxy method whose SOAP metadata is used for
             // the request and response. The cast below expects the reply to deserialize to
             // DataSupplierInfo.
-            object[] results = this.Invoke("GetDataSupplierForCode", new object[] {
+            object[] results = this.Invoke("GetDataSupplierInfoForCode", new object[] {
                         code});
             return ((DataSupplierInfo)(results[0]));
         }
