@@ -86,9 +86,9 @@ namespace ObteTo.Gdm.API
             _FileLoadStartTo = criteria.FileLoadStartTo;
             _FileLoadEndFrom = criteria.FileLoadEndFrom;
             _FileLoadEndTo = criteria.FileLoadEndTo;
-            // Properties are cloned so the two criteria share no list. A null source gives an
-            // empty collection, not null.
-            _Properties = criteria.Properties != null ? criteria.Properties.Clone() : new ObteTo.Gdm.Base.PropertyItems();
+            // Properties are cloned so the two criteria share no list. A null source gives null,
+            // as Reset does.
+            _Properties = criteria.Properties != null ? criteria.Properties.Clone() : null;
         }
 
         public virtual void CopyTo(DataLoadSearchCriteria criteria)
@@ -238,7 +238,7 @@ namespace ObteTo.Gdm.API
             _ModelCount = default(bool);
             _ProfileCount = default(bool);
             _FileSize = default(bool);
-            // Unlike CopyFrom, Reset leaves Properties null rather than empty.
+            // Like CopyFrom from a null source, Reset leaves Properties null rather than empty.
             _Properties = default(PropertyItems);
             _LoadName = null;
             _FileLoadStartFrom = default(DateTime);
