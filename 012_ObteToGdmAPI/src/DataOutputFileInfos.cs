@@ -104,7 +104,7 @@ namespace ObteTo.Gdm.API
                     return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
                 case FindByMethod.Uri:
-                    return this.FirstOrDefault(p => string.Compare(p.ContentUri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
+                    return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
 
                 case FindByMethod.DisplayName:
                     string nameOrCode = Strings.Trim(Convert.ToString(expression)).GetEnclosed('(', ')');
