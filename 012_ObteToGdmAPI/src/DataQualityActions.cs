@@ -25,9 +25,10 @@ namespace ObteTo.Gdm.API
                 // The count query runs only when FetchSize is set or on page 1. Later pages skip
                 // the extra round trip. Errors from either lambda are recorded inside the called
                 // overloads, so this catch mostly covers a null criteria.
+                ExceptionEventArgs firstError = null;
                 return SearchResult<QualityChecks>.Execute(
-                    () => SearchQualityChecksCount(criteria.Criteria),
-                    () => SearchQualityChecks(criteria.Criteria, criteria.Page, criteria.PageSize),
+                    () => { int count = SearchQualityChecksCount(criteria.Criteria); firstError = firstError ?? Exception; Exception = firstError; return count; },
+                    () => { var checks = SearchQualityChecks(criteria.Criteria, criteria.Page, criteria.PageSize); firstError = firstError ?? Exception; Exception = firstError; return checks; },
                     criteria.FetchSize || criteria.Page == 1);
             }
             catch (Exception ex)
@@ -327,9 +328,10 @@ namespace ObteTo.Gdm.API
             {
                 // This uses the same paging rule as SearchQualityChecks: the total count is
                 // fetched only for page 1 or when FetchSize is requested.
+                ExceptionEventArgs firstError = null;
                 return SearchResult<DataSuspects>.Execute(
-                    () => SearchDataSuspectsCount(criteria.Criteria),
-                    () => SearchDataSuspects(criteria.Criteria, criteria.Page, criteria.PageSize),
+                    () => { int count = SearchDataSuspectsCount(criteria.Criteria); firstError = firstError ?? Exception; Exception = firstError; return count; },
+                    () => { var suspects = SearchDataSuspects(criteria.Criteria, criteria.Page, criteria.PageSize); firstError = firstError ?? Exception; Exception = firstError; return suspects; },
                     criteria.FetchSize || criteria.Page == 1);
             }
             catch (Exception ex)
@@ -1046,6 +1048,11 @@ namespace ObteTo.Gdm.API
             if (uri.EarlyBinding)
             {
                 _Service = new DataQualityActionsService(uri);
+            }
+            else
+            {
+                _Service?.Dispose();
+                _Service = null;
             }
 
             // The base Connect runs after the proxy is set up, so any base logic that reaches
