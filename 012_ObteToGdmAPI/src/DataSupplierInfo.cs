@@ -37,13 +37,26 @@ namespace ObteTo.Gdm.API
 
 		/// <summary>
 		/// Deserializes into a temporary instance, then copies its fields onto this one, so
-		/// existing references to this object see the loaded values.
+		/// existing references to this object see the loaded values. IsSystem is not in the XML, so
+		/// it is kept.
 		/// </summary>
-		public virtual void FromXml(string xml) => CopyFrom(BaseGlobals.ConvertFromXml<DataSupplierInfo>(xml));
+		public virtual void FromXml(string xml)
+		{
+			var isSystem = _IsSystem;
+			CopyFromKeepingPermission(BaseGlobals.ConvertFromXml<DataSupplierInfo>(xml));
+			_IsSystem = isSystem;
+		}
 
 		public virtual string ToJson() => BaseGlobals.ConvertToJson(this);
 
-		public virtual void FromJson(string json) => CopyFrom(BaseGlobals.ConvertFromJson<DataSupplierInfo>(json));
+		public virtual void FromJson(string json) => CopyFromKeepingPermission(BaseGlobals.ConvertFromJson<DataSupplierInfo>(json));
+
+		private void CopyFromKeepingPermission(DataSupplierInfo supplier)
+		{
+			var permission = _Permission;
+			CopyFrom(supplier);
+			_Permission = permission;
+		}
 
 		/// <summary>
 		/// Copies through CopyTo, so the clone gets the same fields CopyFrom copies and starts with
@@ -63,8 +76,8 @@ namespace ObteTo.Gdm.API
 			_Name = supplier.Name;
 			_Details = supplier.Details;
 			_IsSystem = supplier.IsSystem;
-			// Permission is copied with the data fields so clones and XML or JSON round-trips keep
-			// access rights; Tag is never copied.
+			// Permission is copied with the data fields so clones keep access rights; FromXml and
+			// FromJson keep the existing rights, since Permission is not serialized. Tag is never copied.
 			_Permission = supplier.Permission;
 		}
 
