@@ -398,8 +398,8 @@ public class DataSuspectCriteria : IEntity<DataSuspectCriteria>, IReplicable, IC
     public Boolean IsEmpty()
         {
         // Emptiness is decided by a case-insensitive comparison of this object's XML with the XML
-        // of a new QualityCheckSearchCriteria, so members ignored by XML do not affect the result.
-        return String.Compare(ToXml(), new QualityCheckSearchCriteria().ToXml(), StringComparison.OrdinalIgnoreCase) == 0;
+        // of a new DataSuspectCriteria, so members ignored by XML do not affect the result.
+        return String.Compare(ToXml(), new DataSuspectCriteria().ToXml(), StringComparison.OrdinalIgnoreCase) == 0;
         }
 
     /// <inheritdoc/>
