@@ -117,11 +117,11 @@ namespace ObteTo.Gdm.API
         /// <returns>The document info matching the specified predicate expression; otherwise <c>null</c> if no match is found.</returns>
         public DocumentInfo Find(object expression, FindByMethod findBy, string excludeId = null, bool ignoreCase = true)
         {
-            // findBy is ignored: matching is always on Id, with the expression converted to a
-            // string. A null excludeId and an empty one are treated the same, so with no exclusion
+            // Matching is on Filename when findBy is Name and on Id otherwise, with the expression
+            // converted to a string. A null excludeId and an empty one are treated the same, so with no exclusion
             // a document whose Id is null or empty is skipped. The first match in list order wins,
             // so duplicate ids hide later entries.
-            return this.FirstOrDefault(p => (string.Compare(p.Id, Convert.ToString(expression), ignoreCase) == 0) && ((p.Id ?? string.Empty) != (excludeId ?? string.Empty)));
+            return this.FirstOrDefault(p => (string.Compare(findBy == FindByMethod.Name ? p.Filename : p.Id, Convert.ToString(expression), ignoreCase) == 0) && ((p.Id ?? string.Empty) != (excludeId ?? string.Empty)));
         }
 
         /// <summary>Gets the document with the specified identifier.</summary>
