@@ -69,17 +69,16 @@ namespace ObteTo.Gdm.API
 		public virtual void CopyFrom(EventSearchCriteria criteria)
 		{
 			_TypeCode = criteria.TypeCode;
-			// Times are read through their getters and stored in the fields directly, without
-			// passing through GetLocalDateTime.
-			_StartTime = criteria.StartTime;
-			_EndTime = criteria.EndTime;
+			// Times are copied field to field, so they keep their local-time form.
+			_StartTime = criteria._StartTime;
+			_EndTime = criteria._EndTime;
 			_Message = criteria.Message;
 			_User = criteria.User;
 			_Expression = criteria.Expression;
 			_Custom = criteria.Custom;
 			_ModifiedRange = criteria.ModifiedRange;
-			_ModifiedFrom = criteria.ModifiedFrom;
-			_ModifiedTo = criteria.ModifiedTo;
+			_ModifiedFrom = criteria._ModifiedFrom;
+			_ModifiedTo = criteria._ModifiedTo;
 			_OriginId = criteria.OriginId;
 			_StrictMatch = criteria.StrictMatch;
 			// The custom criteria and sort order are cloned so the two instances never share
