@@ -111,9 +111,19 @@ namespace ObteTo.Gdm.API
         public override Event Find(object expression, FindByMethod findBy, 
             int excludeId = Int32.MinValue, bool ignoreCase = true)
         {
-            // Matches on Id only, whatever findBy, excludeId or ignoreCase say; the expression
-            // must convert to an int, and Convert.ToInt32 throws on text that is not numeric.
-            return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
+            // Matches on Uri when asked, otherwise on Id; the event with excludeId is skipped.
+            // For an Id match the expression must convert to an int.
+            switch (findBy)
+            {
+                case FindByMethod.Uri:
+                    string uri = Convert.ToString(expression);
+                    return this.FirstOrDefault(p => p.Id != excludeId && String.Compare(p.Uri, uri,
+                        ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal) == 0);
+
+                default:
+                    int id = Convert.ToInt32(expression);
+                    return this.FirstOrDefault(p => p.Id != excludeId && p.Id == id);
+            }
         }
         #endregion
 
