@@ -391,7 +391,7 @@ namespace ObteTo.Gdm.API
             if (!e.HasReqParameters || e.ReqParameters.Length != 1 || !e.HasResParameters || e.ResParameters[0] == null)
                 return false;
 
-            if (!(e.ReqParameters[0] is string && UriBase.IsModelUri((string)e.ReqParameters[0])) && !(e.ReqParameters[0] is string[] && UriBase.IsModelUri(((string[])e.ReqParameters[0])[0])))
+            if (!(e.ReqParameters[0] is string && UriBase.IsModelUri((string)e.ReqParameters[0])) && !(e.ReqParameters[0] is string[] && ((string[])e.ReqParameters[0]).Length > 0 && UriBase.IsModelUri(((string[])e.ReqParameters[0])[0])))
                 return false;
 
             object req = e.ReqParameters[0], rtn = e.ResParameters[0];
