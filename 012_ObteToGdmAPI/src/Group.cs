@@ -32,7 +32,9 @@ namespace ObteTo.Gdm.API
 		/// <param name="xml">The XML document containing the data that used to re-create this instance.</param>
 		public override void FromXml(string xml)
 		{
-			CopyFrom(BaseGlobals.ConvertFromXml<Group>(xml));
+			var permission = Permission;
+			CopyFrom(BaseGlobals.ConvertFromXml<Group>(xml), true);
+			Permission = permission;
 		}
 		/// <summary>
 		/// Creates a new JSON representation of this instance.
@@ -47,7 +49,9 @@ namespace ObteTo.Gdm.API
 		/// <param name="json">The string containing the data that used to re-create this instance.</param>
 		public override void FromJson(string json)
 		{
-			CopyFrom(BaseGlobals.ConvertFromJson<Group>(json));
+			var permission = Permission;
+			CopyFrom(BaseGlobals.ConvertFromJson<Group>(json), true);
+			Permission = permission;
 		}
 		/// <overloads>
 		/// Copies a <see cref="Group" /> objects properties to another <see cref="Group" />.
