@@ -1116,9 +1116,12 @@ namespace ObteTo.Gdm.API
 		public override void Connect(ServerUri uri)
 		{
 			// With early binding, the proxy is rebuilt now for the new URI. Otherwise the existing
-			// proxy is kept, or a later Service access creates one.
+			// proxy is released, and a later Service access creates one.
 			if (uri.EarlyBinding) {
 				_Service = new GroupActionsService(uri);
+			} else {
+				_Service?.Dispose();
+				_Service = null;
 			}
 			base.Connect(uri);
 		}
