@@ -440,6 +440,9 @@ namespace ObteTo.Gdm.API
 			// Service.
 			if (uri.EarlyBinding) {
 				_Service = new IdentityActionsService(uri);
+			} else {
+				_Service?.Dispose();
+				_Service = null;
 			}
 			base.Connect(uri);
 		}
