@@ -73,11 +73,11 @@ namespace ObteTo.Gdm.API
                 case FindByMethod.Name:
                     {
                         // Name means OnDate here. Non-date input falls through to the null at the
-                        // end instead of throwing, and the cast is only reached after IsDate
+                        // end instead of throwing, and the conversion is only reached after IsDate
                         // passes.
                         if (Information.IsDate(expression))
                         {
-                            DateTime dt = (DateTime)expression;
+                            DateTime dt = Convert.ToDateTime(expression);
                             // Exact DateTime equality, so a time part must match as well as the
                             // day.
                             return this.FirstOrDefault(p => p.OnDate == dt && p.Id != excludeId);
