@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.API
 
         /// <summary>
         /// Builds a table whose columns come from the first entry's property values, cloned and
-        /// reset, with one row per entry. The columns therefore assume that every entry has the
+        /// reset, with one row per entry that has property values. The columns therefore assume that every entry has the
         /// same properties, in the same order, as the first.
         /// </summary>
         public ModelPropertyTable ToPropertyTable()
@@ -108,7 +108,7 @@ namespace ObteTo.Gdm.API
                 t.Columns.Add(c);
                 }
             foreach(var model in this)
-                t.AddRow(model.Properties.Clone());
+                if(model.HasProperties) t.AddRow(model.Properties.Clone());
             return t;
             }
 
