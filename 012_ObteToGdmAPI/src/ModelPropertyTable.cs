@@ -575,17 +575,15 @@ namespace ObteTo.Gdm.API {
         {
             if (HasValues && testColumns != null && testColumns.HasChildren && action != null)
             {
-                int columnWithValueCount = testColumns.ChildItems.Count;
+                int columnWithValueCount = testColumns.ChildItems.Count(p => p.HasChildren);
 
                 for (int r = 0; r < RowCount; r++)
                 {
                     var row = Rows[r];
 
                     // A row matches only when every column in testColumns holds one of that
-                    // column's child values. The match count is compared against ChildItems.Count,
-                    // which includes entries that have no children. Any such entry stops every row
-                    // from matching. Example: with three entries, two of which have children, the
-                    // count can reach at most 2 and never equals 3.
+                    // column's child values. The match count is compared against the number of
+                    // entries that have children, so entries without children are ignored.
                     if (testColumns.ChildItems.Where(p => p.HasChildren).Count(cl => cl.ChildItems
                         .Any(vl => string.Compare(row.Values[cl.Name].Value,
                                                   vl.Value, ignoreCase) == 0)) == columnWithValueCount)
