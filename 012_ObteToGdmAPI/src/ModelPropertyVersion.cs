@@ -87,8 +87,8 @@ namespace ObteTo.Gdm.API
         public virtual void CopyFrom(ModelPropertyVersion version)
         {
             // The backing fields are written directly, so the property setters, including the
-            // local date conversion, are bypassed. The dates are read through the getters, though,
-            // so what is stored here is the serializable form.
+            // local date conversion, are bypassed. The dates are read from the backing fields too,
+            // so what is stored here is the same stored form.
             _Id = version.Id;
             _ModelId = version.ModelId;
             _PropertyId = version.PropertyId;
@@ -96,10 +96,10 @@ namespace ObteTo.Gdm.API
             _Version = version.Version;
             _ModifiedBy = version.ModifiedBy;
             _ModifiedReason = version.ModifiedReason;
-            _EffectiveDate = version.EffectiveDate;
+            _EffectiveDate = version._EffectiveDate;
             // Tag is not copied, so clones and objects loaded from XML or JSON keep their own Tag.
             // Passing a null version throws NullReferenceException.
-            _ModifiedDate = version.ModifiedDate;
+            _ModifiedDate = version._ModifiedDate;
         }
 
         /// <summary>
