@@ -169,10 +169,10 @@ namespace ObteTo
 					HashSet<String> hs = new HashSet<string>(uris, StringComparer.OrdinalIgnoreCase);
 					foreach (var m in this)
 					{
-						// Subscriptions is settable and can be null, in which case Any throws.
+						// Subscriptions is settable and can be null, so it is checked before Any.
 						if (hs.Contains(m.Uri) || hs.Contains(m.ContentUri) || hs.Contains(m.TransformerUri))
 							yield return m;
-						else if (m.Subscriptions.Any(ds => hs.Contains(ds.Uri)))
+						else if (m.HasSubscriptions && m.Subscriptions.Any(ds => hs.Contains(ds.Uri)))
 							yield return m;
 					}
 				}
@@ -269,8 +269,13 @@ namespace ObteTo
 				public override void FromXml(string xml)
 				{
 					// The XML is parsed into a temporary object and copied into this instance, so
-					// existing references to this object stay valid.
+					// existing references to this object stay valid. Permission and IsSystem, which the XML
+					// does not carry, are kept.
+					var permission = Permission;
+					var isSystem = IsSystem;
 					CopyFrom(Base.BaseGlobals.ConvertFromXml<DataOutputFile>(xml));
+					Permission = permission;
+					IsSystem = isSystem;
 				}
 				
 				public override string ToJson()
@@ -280,7 +285,9 @@ namespace ObteTo
 				
 				public override void FromJson(string json)
 				{
+					var permission = Permission;
 					CopyFrom(Base.BaseGlobals.ConvertFromJson<DataOutputFile>(json));
+					Permission = permission;
 				}
 				
 				public DataOutputFile Clone()
