@@ -44,7 +44,9 @@ public class OnDateBase : IEntity<OnDateBase>, IOnDateInfo, IPermission
   /// <param name="xml"></param>
   public virtual void FromXml(string xml)
   {
+    var permission = _Permission;
     CopyFrom(BaseGlobals.ConvertFromXml<OnDateBase>(xml));
+    _Permission = permission;
   }
 
   /// <summary>
@@ -61,7 +63,9 @@ public class OnDateBase : IEntity<OnDateBase>, IOnDateInfo, IPermission
   /// <param name="json"></param>
   public virtual void FromJson(string json)
   {
+    var permission = _Permission;
     CopyFrom(BaseGlobals.ConvertFromJson<OnDateBase>(json));
+    _Permission = permission;
   }
 
   #endregion
@@ -131,9 +135,9 @@ public class OnDateBase : IEntity<OnDateBase>, IOnDateInfo, IPermission
   public OnDateBase(DateTime onDate, bool isArchived)
     : this()
   {
-    // Assigned to the field directly, so the conversion done by the OnDate setter is not applied
+    // Assigned through the OnDate setter, so the same local to universal conversion is applied
     // here.
-    _OnDate = onDate;
+    OnDate = onDate;
     _IsArchived = isArchived;
   }
 
