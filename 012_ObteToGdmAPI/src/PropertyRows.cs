@@ -123,7 +123,8 @@ namespace ObteTo.Gdm.API
 					{
 						foreach (PropertyItem item in this[0].Values)
 						{
-							table.Columns.Add(new DataColumn(item.Name, typeof(string)));
+							// A name already in use gets a default column name, so the position is kept.
+							table.Columns.Add(!string.IsNullOrEmpty(item.Name) && table.Columns.Contains(item.Name) ? null : item.Name, typeof(string));
 						}
 					}
 				}
@@ -183,7 +184,7 @@ namespace ObteTo.Gdm.API
 					{
 						foreach (PropertyItem item in this[0].Values)
 						{
-							table.Columns.Add(new DataColumn(item.Name, typeof(string)));
+							table.Columns.Add(!string.IsNullOrEmpty(item.Name) && table.Columns.Contains(item.Name) ? null : item.Name, typeof(string));
 						}
 
 						foreach (PropertyRow row1 in this)
