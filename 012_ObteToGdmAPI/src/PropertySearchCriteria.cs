@@ -226,7 +226,7 @@ namespace ObteTo.Gdm.API
             set { _StrictMatch = value; }
         }
 
-        [XmlElement(IsNullable = true)]
+        [XmlIgnore()]
         [DataMember()]
         public string ModelUri
         {
@@ -250,6 +250,18 @@ namespace ObteTo.Gdm.API
                 else
                     _ModelUris.Add(value);
             }
+        }
+
+        /// <summary>
+        /// Writes ModelUri to the XML in its place. On reading the value is left to ModelUris,
+        /// which holds it as its first entry, so it is not added a second time.
+        /// </summary>
+        [XmlElement("ModelUri", IsNullable = true)]
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public string ModelUriXml
+        {
+            get { return ModelUri; }
+            set { }
         }
 
         [XmlElement(IsNullable = true)]
