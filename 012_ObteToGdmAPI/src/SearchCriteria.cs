@@ -211,7 +211,7 @@ namespace ObteTo.Gdm.API
         /// <summary>
         /// Returns the model search criteria.
         /// </summary>
-        /// <remarks>If a call is made to set the model criteria, the kind is automatically set to <see cref="ObteTo.Gdm.API.SearchKind.Models"/></remarks>
+        /// <remarks>If a call is made to set the model criteria, the kind is automatically set to <see cref="ObteTo.Gdm.API.SearchKind.Models"/> unless it is already a model-based kind</remarks>
         [DataMember]
         [XmlElement(IsNullable = true)]
         public ModelSearchCriteria ModelCriteria
@@ -222,11 +222,11 @@ namespace ObteTo.Gdm.API
             }
             set
             {
-                // A non-null value overrides whatever kind was set, while null leaves the kind
-                // alone. When loading from XML or JSON, the final kind therefore depends on order:
-                // a stored GroupModels kind survives only if Type is applied after this property.
+                // A non-null value sets the kind to Models unless the kind already uses this
+                // sub-criteria, while null leaves the kind alone. A stored GroupModels kind
+                // therefore survives loading from XML or JSON whatever the order.
                 // The same holds for every sub-criteria setter below.
-                if ((_ModelCriteria = value) != null)
+                if ((_ModelCriteria = value) != null && Kind != SearchKind.GroupModels && Kind != SearchKind.GroupConstituents && Kind != SearchKind.FormulaModels)
                     _KindId = (int)(SearchKind.Models);
             }
         }
@@ -291,7 +291,7 @@ namespace ObteTo.Gdm.API
         /// <summary>
         /// Returns the property search criteria.
         /// </summary>
-        /// <remarks>If a call is made to set the property criteria, the kind is automatically set to <see cref="ObteTo.Gdm.API.SearchKind.ModelProperties"/></remarks>
+        /// <remarks>If a call is made to set the property criteria, the kind is automatically set to <see cref="ObteTo.Gdm.API.SearchKind.ModelProperties"/> unless it is already <see cref="ObteTo.Gdm.API.SearchKind.PropertyTable"/></remarks>
         [DataMember]
         [XmlElement(IsNullable = true)]
         public PropertySearchCriteria PropertyCriteria
@@ -302,9 +302,9 @@ namespace ObteTo.Gdm.API
             }
             set
             {
-                // This setter always picks ModelProperties, never PropertyTable, even though both
-                // kinds use this field.
-                if ((_PropertyCriteria = value) != null)
+                // This setter picks ModelProperties unless the kind is already PropertyTable, as
+                // both kinds use this field.
+                if ((_PropertyCriteria = value) != null && Kind != SearchKind.PropertyTable)
                     _KindId = (int)(SearchKind.ModelProperties);
             }
         }
