@@ -425,7 +425,7 @@ namespace ObteTo.Gdm.API
         /// <param name="modelUri">The model uri.</param>
         public void EnforceRelations(int modelId, string modelUri)
         {
-            this.ForEach(p => p.EnforceRelations(modelId, modelUri));
+            this.ForEach(p => p.EnforceRelations(p.Id, modelUri));
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace ObteTo.Gdm.API
         /// <param name="modelUri">The model uri.</param>
         public static void EnforceRelations(System.Collections.Generic.IEnumerable<Structure> structures, int modelId, string modelUri)
         {
-            structures.ForEach(p => p.EnforceRelations(modelId, modelUri));
+            structures.ForEach(p => p.EnforceRelations(p.Id, modelUri));
         }
 
         #endregion Methods
@@ -556,7 +556,7 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
-            this.CopyFrom(BaseGlobals.ConvertFromXml<Structure>(xml));
+            this.CopyFrom(BaseGlobals.ConvertFromXml<Structure>(xml), true);
         }
 
         public override string ToJson()
@@ -566,7 +566,7 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
-            this.CopyFrom(BaseGlobals.ConvertFromJson<Structure>(json));
+            this.CopyFrom(BaseGlobals.ConvertFromJson<Structure>(json), true);
         }
 
         #endregion Overrideables
