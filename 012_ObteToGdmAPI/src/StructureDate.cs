@@ -28,7 +28,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
-            CopyFrom(BaseGlobals.ConvertFromXml<StructureDate>(xml));
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromXml<StructureDate>(xml), true);
+            Permission = permission;
         }
 
         #endregion
@@ -42,7 +44,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
-            CopyFrom(BaseGlobals.ConvertFromJson<StructureDate>(json));
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromJson<StructureDate>(json), true);
+            Permission = permission;
         }
 
         #endregion
