@@ -129,10 +129,10 @@ namespace ObteTo.Gdm.API
                 case FindByMethod.Name:
                     if (Information.IsDate(expression))
                     {
-                        // The expression is cast straight to DateTime, so a date held in another
-                        // type, such as a string, would raise an InvalidCastException. The dates
+                        // The expression is converted to DateTime, so a date held in another
+                        // type, such as a string, is accepted as well. The dates
                         // must match exactly, time part included.
-                        var dt = (DateTime)expression;
+                        var dt = Convert.ToDateTime(expression);
                         return this.FirstOrDefault(p => p.OnDate == dt && p.Id != excludeId);
                     }
                     break;
