@@ -74,9 +74,14 @@ namespace ObteTo.Gdm.API
         /// <param name="xml">Indicates the input XML string.</param>
         public override void FromXml(string xml)
         {
-            // The parsed template is copied in without children, so child templates in the XML are
-            // not applied to this instance. Any children it already has are kept.
-            CopyFrom(BaseGlobals.ConvertFromXml<Template>(xml));
+            // The parsed template is copied in with its children, so child templates in the XML
+            // replace the ones this instance already has. Permission and IsSystem are not in the
+            // XML, so they are kept.
+            var permission = Permission;
+            var isSystem = IsSystem;
+            CopyFrom(BaseGlobals.ConvertFromXml<Template>(xml), true);
+            Permission = permission;
+            IsSystem = isSystem;
         }
 
         /// <summary>
@@ -93,9 +98,11 @@ namespace ObteTo.Gdm.API
         /// <param name="json">Indicates the input JSON string.</param>
         public override void FromJson(string json)
         {
-            // As in FromXml, child templates in the JSON are not copied in, and existing children
-            // remain.
-            CopyFrom(BaseGlobals.ConvertFromJson<Template>(json));
+            // As in FromXml, child templates in the JSON are copied in and replace existing
+            // children; Permission is kept.
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromJson<Template>(json), true);
+            Permission = permission;
         }
         #endregion
 
