@@ -175,11 +175,9 @@ namespace ObteTo.Gdm.API
             if (view == null || !view.HasProperties)
                 return Enumerable.Empty<TemplateProperty>();
 
-            // The set keeps only the first property for each name, ignoring case. The filter runs
-            // lazily, so each fresh enumeration builds on the same set and a second pass over one
-            // returned sequence yields nothing.
-            var hs = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            return view.GetBrowsableProperties().Where(tp => hs.Add(tp.Name));
+            // Only the first property for each name is kept, ignoring case. The filter runs
+            // lazily and starts afresh on each enumeration of the returned sequence.
+            return view.GetBrowsableProperties().GroupBy(tp => tp.Name, StringComparer.OrdinalIgnoreCase).Select(g => g.First());
         }
 
         /// <summary>
@@ -199,10 +197,8 @@ namespace ObteTo.Gdm.API
             if (view == null || !view.HasProperties)
                 return Enumerable.Empty<TemplateProperty>();
 
-            // Same first-by-name filter as above, and it is consumed the same way, so enumerate
-            // the result only once.
-            var hs = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            return view.GetFilterableProperties().Where(tp => hs.Add(tp.Name));
+            // Same first-by-name filter as above.
+            return view.GetFilterableProperties().GroupBy(tp => tp.Name, StringComparer.OrdinalIgnoreCase).Select(g => g.First());
         }
 
         /// <summary>
@@ -222,10 +218,8 @@ namespace ObteTo.Gdm.API
             if (view == null || !view.HasProperties)
                 return Enumerable.Empty<TemplateProperty>();
 
-            // Same first-by-name filter as above, and it is consumed the same way, so enumerate
-            // the result only once.
-            var hs = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            return view.GetStaticProperties().Where(tp => hs.Add(tp.Name));
+            // Same first-by-name filter as above.
+            return view.GetStaticProperties().GroupBy(tp => tp.Name, StringComparer.OrdinalIgnoreCase).Select(g => g.First());
         }
 
         /// <summary>
