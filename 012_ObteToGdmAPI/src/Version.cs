@@ -118,9 +118,11 @@ namespace ObteTo.Gdm.API
 		public virtual void FromXml(string xml)
 		{
 			// Deserializes into a temporary instance and copies it in, so this object keeps its
-			// identity. Only the fields assigned in CopyFrom are replaced; Tag and ParentId keep
-			// their current values.
+			// identity. Only the fields assigned in CopyFrom are replaced; Tag keeps its current
+			// value, and so does Permission, which is not in the XML or JSON.
+			var permission = _Permission;
 			CopyFrom(BaseGlobals.ConvertFromXml<VersionBase>(xml));
+			_Permission = permission;
 		}
 
 		/// <summary>
@@ -138,7 +140,9 @@ namespace ObteTo.Gdm.API
 		{
 			// Same pattern as FromXml: only the fields assigned in CopyFrom are taken from the
 			// parsed JSON.
+			var permission = _Permission;
 			CopyFrom(BaseGlobals.ConvertFromJson<VersionBase>(json));
+			_Permission = permission;
 		}
 
 		/// <summary>
@@ -167,6 +171,7 @@ namespace ObteTo.Gdm.API
 			_ModifiedReason = version.ModifiedReason;
 			_ModifiedDate = version.ModifiedDate;
 			_RangeUri = version.RangeUri;
+			_ParentId = version.ParentId;
 			// Only the parent part of the source URI is stored, because the Uri getter appends the
 			// current Name to _Uri on every read. Storing the full URI here would give the name
 			// twice once it is read back.
