@@ -309,13 +309,15 @@ namespace ObteTo.Gdm.API {
         [return: XmlArrayItem("JavaLangstring")]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public string[] GetSources(int dataclass, string resource, string sourceCriteria, int page, int pageSize) {
-            // Only dataclass, resource and sourceCriteria go into the request array. The SOAP
-            // message therefore carries exactly these three values. An empty reply becomes an
+            // All five parameters go into the request array in declaration order. The SOAP
+            // message therefore carries the paging values as well. An empty reply becomes an
             // empty array.
             return ((string[])(Invoke("GetSources", new object[] {
                         dataclass,
                         resource,
-                        sourceCriteria})[0])) ?? new string[0];
+                        sourceCriteria,
+                        page,
+                        pageSize})[0])) ?? new string[0];
         }
     }
 }
