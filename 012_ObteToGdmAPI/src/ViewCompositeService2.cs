@@ -285,11 +285,13 @@ namespace ObteTo.Gdm.API
         [SoapDocumentMethod("", RequestElementName="getSources", ResponseElementName="getSourcesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
         [return: XmlElement("return")]
         public string[] GetSources(int dataclass, string resource, string sourceCriteria, int page, int pageSize) {
-            // Only dataclass, resource and sourceCriteria are placed in the argument array.
+            // All five parameters are placed in the argument array, in declaration order.
             object[] results = Invoke("GetSources", new object[] {
                         dataclass,
                         resource,
-                        sourceCriteria});
+                        sourceCriteria,
+                        page,
+                        pageSize});
 			return ((results[0] != null) ? ((string[])(results[0])) : (new string[0]));
         }
 
