@@ -137,9 +137,9 @@ namespace ObteTo.Gdm.API
             _ModelId = row.ModelId;
             this._ModelUri = row.ModelUri;
             _DropRow = row.DropRow;
-            // The array is cloned so the two rows do not share values. This throws when the source
-            // Values is null.
-            _Values = (String[])row.Values.Clone();
+            // The array is cloned so the two rows do not share values. A null source Values stays
+            // null.
+            _Values = (row.Values == null) ? null : (String[])row.Values.Clone();
         }
 
         /// <summary>
