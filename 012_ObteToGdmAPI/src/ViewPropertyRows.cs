@@ -195,11 +195,11 @@ namespace ObteTo.Gdm.API
         /// <param name="columnIndex"></param>
         public void Sort(SortByMethod sortBy, int columnIndex)
         {
+            // columnIndex is stored for the duration of this sort. -1 sorts by id or uri.
+            _SortColumn = columnIndex;
+            base.Sort(sortBy);
             // Be sure not to resort based on column index when method calls base.Sort
             _SortColumn = -1;
-            // columnIndex is not stored. _SortColumn stays -1, so the sort always runs by id or
-            // uri.
-            base.Sort(sortBy);
         }
 
         /// <summary>
