@@ -473,8 +473,8 @@ namespace ObteTo.Gdm.Base
         /// </summary>
         public static BaseTypeAttribute GetAccessorAttributes(this BaseType type)
         {
-            // None is returned only for BaseType.None. Any type without an accessor mapping,
-            // including Cube and AggregatedCurve, falls to Primitive.
+            // None is returned only for BaseType.None. Any type without an accessor mapping
+            // falls to Primitive.
             if (type == BaseType.None)
             {
                 return BaseTypeAttribute.None;
@@ -510,6 +510,12 @@ namespace ObteTo.Gdm.Base
 
                 case BaseType.Matrix:
                     return BaseTypeAttribute.Matrix;
+
+                case BaseType.Cube:
+                    return BaseTypeAttribute.Cube;
+
+                case BaseType.AggregatedCurve:
+                    return BaseTypeAttribute.AggregatedCurve;
 
                 case BaseType.StructuredSeries:
                 case BaseType.Option:
