@@ -225,7 +225,7 @@ namespace ObteTo.Gdm.Base
         public static BaseType GetBaseType(Type type)
         {
             // IsPrimitive is false for decimal, so decimal falls through to String.
-            if (type.IsPrimitive)
+            if (type.IsPrimitive && typeof(bool) != type)
                 return BaseType.Numeric;
 
             if (typeof(DateTime) == type)
@@ -779,10 +779,11 @@ namespace ObteTo.Gdm.Base
                     yield return (int)UnitDimension.Volume;
                     yield return (int)UnitDimension.Energy;
                     break;
-                // Energy lists Mass, Volume and itself but not Power, whereas Power, Mass and
-                // Volume all include Energy.
+                // Energy lists Mass, Power, Volume and itself, as Power, Mass and Volume all
+                // include Energy.
                 case UnitDimension.Energy:
                     yield return (int)UnitDimension.Mass;
+                    yield return (int)UnitDimension.Power;
                     yield return (int)UnitDimension.Volume;
                     yield return (int)UnitDimension.Energy;
                     break;
@@ -1636,7 +1637,7 @@ namespace ObteTo.Gdm.Base
                 // The override replaces the root element name of type for this serializer only.
                 attrs.XmlRoot = new XmlRootAttribute(rootName);
                 attrOverrides.Add(type, attrs);
-                var objSer = new XmlSerializer(type, attrOverrides);
+                var objSer = GetXmlSerializer(type, Tuple.Create(rootName), attrOverrides);
 
                 objSer.Serialize(memStream, value);
                 return Encoding.UTF8.GetString(memStream.ToArray());
@@ -1665,7 +1666,7 @@ namespace ObteTo.Gdm.Base
         {
             using (var memStream = new MemoryStream())
             {
-                var objSer = new XmlSerializer(type, overrides);
+                var objSer = GetXmlSerializer(type, overrides, overrides);
                 objSer.Serialize(memStream, value);
                 return Encoding.UTF8.GetString(memStream.ToArray());
             }
@@ -1724,7 +1725,7 @@ namespace ObteTo.Gdm.Base
                 var attrOverrides = new XmlAttributeOverrides();
                 attrs.XmlRoot = new XmlRootAttribute(rootName);
                 attrOverrides.Add(type, attrs);
-                var objSer = new XmlSerializer(type, attrOverrides);
+                var objSer = GetXmlSerializer(type, Tuple.Create(rootName), attrOverrides);
 
                 return objSer.Deserialize(mStream);
             }
@@ -1752,8 +1753,36 @@ namespace ObteTo.Gdm.Base
         {
             using (var mStream = new MemoryStream(Encoding.UTF8.GetBytes(xml)))
             {
-                var objSer = new XmlSerializer(type, overrides);
+                var objSer = GetXmlSerializer(type, overrides, overrides);
                 return objSer.Deserialize(mStream);
+            }
+        }
+
+        /// <summary>
+        /// The XML serializers created with overrides, reused per type and key.
+        /// </summary>
+        private static readonly Dictionary<Tuple<Type, object>, XmlSerializer> _XmlSerializers = new Dictionary<Tuple<Type, object>, XmlSerializer>();
+
+        /// <summary>
+        /// Gets a reusable XML serializer for the type and key.
+        /// </summary>
+        /// <param name="type">The type.</param>
+        /// <param name="key">The key identifying the overrides.</param>
+        /// <param name="overrides">The overrides.</param>
+        /// <returns>XmlSerializer.</returns>
+        private static XmlSerializer GetXmlSerializer(Type type, object key, XmlAttributeOverrides overrides)
+        {
+            var cacheKey = Tuple.Create(type, key);
+            lock (_XmlSerializers)
+            {
+                XmlSerializer ser;
+                if (!_XmlSerializers.TryGetValue(cacheKey, out ser))
+                {
+                    ser = new XmlSerializer(type, overrides);
+                    _XmlSerializers.Add(cacheKey, ser);
+                }
+
+                return ser;
             }
         }
 
