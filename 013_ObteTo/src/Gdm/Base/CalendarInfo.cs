@@ -415,12 +415,12 @@ namespace ObteTo.Gdm.Base
                                 }
                                 else
                                 {
-                                    // The existing code and base type are kept. Name, algorithm
-                                    // and description are replaced by the trimmed values from the
-                                    // sync item.
+                                    // The existing code, base type and flags are kept. Name,
+                                    // algorithm and description are replaced by the trimmed values
+                                    // from the sync item.
                                     calendars[i] = new CalendarInfo(ci.BaseType, ci.Code, Strings.Trim(sci.Name),
                                                                     Strings.Trim(sci.Algorithm),
-                                                                    Strings.Trim(sci.Description));
+                                                                    Strings.Trim(sci.Description)) { Flags = ci.Flags };
                                 }
                             }
                             found = true;
