@@ -383,7 +383,7 @@ namespace ObteTo.Gdm.Base
 			}
 			else
 			{
-				return GetParamValue(param);
+				return GetParamValue(param, @default);
 			}
 
 			return @default;
