@@ -351,7 +351,7 @@ namespace ObteTo.Gdm.Base
         /// <param name="options">Options that determine how calculations are performed.</param>
         public DateTime[] GetRuleDates(int fromYear, int toYear, CronRuleOption options)
         {
-            return GetRuleDates(new DateTime(fromYear, 1, 1), new DateTime(toYear, 12, 31), options);
+            return GetRuleDates(new DateTime(fromYear, 1, 1), new DateTime(toYear, 12, 31, 23, 59, 59), options);
         }
 
         /// <summary>
