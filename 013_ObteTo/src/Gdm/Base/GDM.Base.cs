@@ -1039,9 +1039,11 @@ namespace ObteTo.Gdm.Base
 
 		private static DateTime AlignQuarterly(DateTime value, RangeUri range, bool forward)
 		{
-			// The quarter count since January is taken modulo Interval, but the result is
-			// subtracted as months, not quarters.
-			value = value.AddMonths(-Convert.ToInt32(DateAndTime.DateDiff(DateInterval.Quarter, new DateTime(value.Year, 1, 1), value) % range.Interval));
+			// The quarter count since January is taken modulo Interval and subtracted as whole
+			// quarters, together with the months already into the current quarter. Forward ends
+			// on the last day of that quarter's third month.
+			value = value.AddMonths(-(Convert.ToInt32(DateAndTime.DateDiff(DateInterval.Quarter, new DateTime(value.Year, 1, 1), value) % range.Interval) * 3 + (value.Month - 1) % 3));
+			if (forward) value = value.AddMonths(2);
 			return forward
 				? new DateTime(value.Year, value.Month, DateTime.DaysInMonth(value.Year, value.Month), 23, 59, 59, value.Kind)
 				: new DateTime(value.Year, value.Month, 1, 0, 0, 0, value.Kind);
@@ -1867,10 +1869,13 @@ namespace ObteTo.Gdm.Base
 					{
 						sortedDictionary.Add(num, new SortedDictionary<int, RangeUri>());
 					}
-					// Ranges with the same frequency and Interval share a key, so
-					// SortedDictionary.Add throws on such a duplicate. Within one frequency,
-					// entries are ordered by Interval.
-					sortedDictionary[num].Add(timeSeriesRange.Interval, timeSeriesRange);
+					// Ranges with the same frequency and Interval share a key, so only the
+					// first of such ranges is kept. Within one frequency, entries are ordered
+					// by Interval.
+					if (!sortedDictionary[num].ContainsKey(timeSeriesRange.Interval))
+					{
+						sortedDictionary[num].Add(timeSeriesRange.Interval, timeSeriesRange);
+					}
 				}
 			}
 			// When no range has a rankable frequency, the input is returned in its original order.
@@ -1991,7 +1996,10 @@ namespace ObteTo.Gdm.Base
 					// Takes frequency and scale from the first range in the list, with the
 					// earliest From and latest To across all ranges. When the list is empty,
 					// range2 is still null here.
-					range2 = new RangeUri(range2.Frequency, range2.Scale, minDate, maxDate);
+					if (range2 != null)
+					{
+						range2 = new RangeUri(range2.Frequency, range2.Scale, minDate, maxDate);
+					}
 					break;
 			}
 			if (range2 != null)
