@@ -480,9 +480,9 @@ namespace ObteTo.Gdm.Base
 
       if(indefinitely)
       {
-        // The first rule of the group stands in for all of them. ResetRange is called on that same
-        // instance, so the caller's rule is changed too.
-        var rule = list[0];
+        // The first rule of the group stands in for all of them. ResetRange is called on a clone
+        // of it, so the caller's rule is left as it is.
+        var rule = list[0].Clone();
         rule.ResetRange();
         retVal.Add(rule);
       }
