@@ -159,7 +159,7 @@ namespace ObteTo.Gdm.Base
 
     public void FromText(string text, string delimiter = " ")
     {
-      FromArray(Strings.Split(text, delimiter, StringSplitOptions.None));
+      FromArray(Strings.Split(text, delimiter, StringSplitOptions.RemoveEmptyEntries));
     }
 
     public void FromArray(IEnumerable<double> values)
