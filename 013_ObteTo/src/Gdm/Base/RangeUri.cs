@@ -1891,7 +1891,7 @@ namespace ObteTo.Gdm.Base
             {
                 // The short forms are rewritten to their SH or SM equivalents; with too few parts,
                 // a one-step interval is used.
-                items = items.Length > 3 ? new string[] { items[0].Replace("SHPK", "SH"), items[1] } : new string[] { "SH:1" };
+                items = items.Length > 1 ? new string[] { items[0].Replace("SHPK", "SH"), items[1] } : new string[] { "SH:1" };
             }
             else if( items[0].StartsWith("SMPK", StringComparison.OrdinalIgnoreCase) )
             {
