@@ -308,8 +308,7 @@ public class ReadOnlyNodeItem : IReadOnlyEntity<ReadOnlyNodeItem>, ICloneable<Re
     /// </returns>
     public virtual string FormatBoolean(string style = "")
     {
-        // The value is parsed first and then formatted, so a value that cannot be parsed as a
-        // Boolean throws here rather than returning text.
+        // The value is parsed first and then formatted.
         return CoreGlobals.FormatBoolean(ToBoolean(), style);
     }
 
@@ -426,10 +425,9 @@ public class ReadOnlyNodeItem : IReadOnlyEntity<ReadOnlyNodeItem>, ICloneable<Re
     /// </returns>
     public virtual bool ToBoolean()
     {
-         // Unlike the property item, this uses bool.Parse directly, so only "True" or "False" (any
-         // case, surrounding whitespace allowed) succeed; an empty value, a null value or any
-         // other text throws.
-         return bool.Parse(_Value);
+         // This goes through the shared parser, as the property item does, so "1" and "0" read
+         // as flags and an empty or null value yields false.
+         return CoreGlobals.ParseBoolean(_Value);
     }
 
     /// <summary>
