@@ -357,9 +357,9 @@ namespace ObteTo.Gdm.Base
 				case RangeMethod.LastMonth:
 					return "T-1MD1h0m0s0/T-1MD31h23m59s59";
 				case RangeMethod.ThisWeek:
-					return "T+d1h0m0s0/S+1Wd1h23m59s59";
+					return "T+d1h0m0s0/S+6Dh23m59s59";
 				case RangeMethod.LastWeek:
-					return "T-1Wd1h0m0s0/S+1Wd1h23m59s59";
+					return "T-1Wd1h0m0s0/S+6Dh23m59s59";
 				case RangeMethod.Today:
 					return "T+h0m0s0/T+h23m59s59";
 				case RangeMethod.TillToday:
