@@ -132,9 +132,9 @@ namespace ObteTo.Gdm.Base
                     break;
                 case ScaleMethod.Averaged:
                     {
-                        // cnt counts usable points, and also missing points when IgnoreMissing is
-                        // off. The divisor can therefore include gaps even though their values are
-                        // not in the sum. For example, {1, NaN, 2, 3} gives (2 + 3) / 4 = 1.25.
+                        // cnt counts the usable points in the current sum. When IgnoreMissing is
+                        // off, a gap clears cnt together with the sum. For example, {1, NaN, 2, 3}
+                        // gives (2 + 3) / 2 = 2.5.
                         int cnt = 0;
                         result = double.NaN;
                         for (int i = 0; i < values.Length; i++)
@@ -152,9 +152,9 @@ namespace ObteTo.Gdm.Base
                             }
                             else if (!options.HasFlag(RescalingOption.IgnoreMissing))
                             {
-                                cnt++;
+                                cnt = 0;
                                 // This reset behaves like the one in Summed. Values before the gap
-                                // are dropped, but they stay in cnt.
+                                // are dropped from both the sum and cnt.
                                 result = double.NaN;
                             }
 
@@ -422,13 +422,12 @@ namespace ObteTo.Gdm.Base
             // decimal separator is not ".", neither value splits and rs comes back unrounded.
             string[] vals1 = Strings.Split(v1.ToString(), ".", StringSplitOptions.None);
             string[] vals2 = Strings.Split(v2.ToString(), ".", StringSplitOptions.None);
-            // When both values have a fraction, the number of places is the absolute difference of
-            // their fraction lengths. For example, 1.5 and 2.25 give |1 - 2| = 1 place. Equal
-            // lengths round to 0 places.
+            // When both values have a fraction, the number of places is the larger of their
+            // fraction lengths. For example, 1.5 and 2.25 give 2 places.
             if (vals1.Length == 2 && vals1.Length == vals2.Length)
             {
                 rs = Math.Round(rs,
-                                Math.Abs(Strings.Len(vals1[1]) - Strings.Len(vals2[1])));
+                                Math.Max(Strings.Len(vals1[1]), Strings.Len(vals2[1])));
             }
             else if (vals1.Length == 2)
             {
