@@ -57,7 +57,9 @@ namespace ObteTo.Gdm.Base
         /// <param name="xml">The XML representation of object.</param>
         public virtual void FromXml(String xml)
         {
+            var permission = this._Permission;
             this.CopyFrom(BaseGlobals.ConvertFromXml<TypeBase>(xml));
+            this._Permission = permission;
         }
 
         /// <summary>
@@ -75,7 +77,9 @@ namespace ObteTo.Gdm.Base
         /// <param name="json">JSON representation of current state.</param>
         public virtual void FromJson(String json)
         {
+            var permission = this._Permission;
             this.CopyFrom(BaseGlobals.ConvertFromJson<TypeBase>(json));
+            this._Permission = permission;
         }
         #endregion
 
