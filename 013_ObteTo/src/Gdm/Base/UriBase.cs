@@ -225,11 +225,8 @@ namespace ObteTo.Gdm.Base
         /// <returns></returns>
         public static IEnumerable<string> GetUris(IEnumerable<string> uris, Func<string, bool> predicate)
         {
-            var hs = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-
-            // The de-duplicating set is created once per call and shared by the lazy result.
-            // Enumerating the same result again yields only values the set has not already seen.
-            return uris.Where(uri => predicate(uri) && hs.Add(uri)); ;
+            // Duplicates that differ only in case are dropped, on every enumeration of the result.
+            return uris.Where(predicate).Distinct(StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -240,11 +237,9 @@ namespace ObteTo.Gdm.Base
         /// <returns></returns>
         public static IEnumerable<string> GetUris(IEnumerable<string> uris, Func<string, bool>[] predicate)
         {
-            var hs = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-
             // The same rule applies as in the single-predicate overload. A value is kept when any
             // predicate accepts it, and duplicates that differ only in case are dropped.
-            return uris.Where(uri => predicate.Any(fn => fn(uri)) && hs.Add(uri)); ;
+            return uris.Where(uri => predicate.Any(fn => fn(uri))).Distinct(StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -2651,9 +2646,17 @@ namespace ObteTo.Gdm.Base
                 }
             }
 
-            // Parameters go through the instance setter, so they are escaped when
-            // URI_ESCAPEPARAMETERS is set. Empty values are not stored.
-            SetParameters(ps);
+            // Parameters are stored as given, because the text already carries any escaping.
+            // Empty values are not stored.
+            foreach (var item in ps.Split(PARAMETER_DELIMITER))
+            {
+                var n = item.IndexOf(PARAMVALUE_SEPARATOR);
+                if (n <= 0) continue;
+
+                var value = item.Substring(n + 1);
+                if (string.IsNullOrEmpty(value)) RemoveParameter(item.Substring(0, n));
+                else Parameters[item.Substring(0, n)] = value;
+            }
             Validate();
         }
 
@@ -3286,11 +3289,9 @@ namespace ObteTo.Gdm.Base
 
         public static IEnumerable<string> GetModelUris(IEnumerable<string> uris, bool skipAlias)
         {
-            var hs = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-
             // The duplicate test runs before the kind test, so a value that is not a model still
-            // takes its spot in the set. Duplicates are dropped ignoring case.
-            return uris.Where(uri => hs.Add(uri) && (IsModelUri(uri) || !skipAlias && IsAliasUri(uri)));
+            // takes its spot. Duplicates are dropped ignoring case.
+            return uris.Distinct(StringComparer.OrdinalIgnoreCase).Where(uri => IsModelUri(uri) || !skipAlias && IsAliasUri(uri));
         }
 
         public static bool AreModelUris(IEnumerable<string> uris)
