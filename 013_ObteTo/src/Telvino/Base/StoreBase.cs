@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.Base
                     var file = OpenFile(path, FileAccess.Read);
                     if (file != null)
                     {
-                        var data = new byte[Convert.ToInt32(file.Length) + 1];
+                        var data = new byte[Convert.ToInt32(file.Length)];
                         file.Read(data, 0, Convert.ToInt32(file.Length));
                         file.Close();
                         file.Dispose();
@@ -223,7 +223,7 @@ namespace ObteTo.Gdm.Base
                 var file = OpenFile(path, FileAccess.Read);
                 if (file != null)
                 {
-                    byte[] data = new byte[Convert.ToInt32(file.Length) + 1];
+                    byte[] data = new byte[Convert.ToInt32(file.Length)];
                     file.Read(data, 0, Convert.ToInt32(file.Length));
                     file.Dispose();
                     file.Close();
@@ -278,7 +278,7 @@ namespace ObteTo.Gdm.Base
                     if (compressed)
                         Compress(memory.ToArray(), out buffer);
                     else
-                        buffer = memory.GetBuffer();
+                        buffer = memory.ToArray();
 
                     // Save file
                     var file = CreateFile(path, FileAccess.Write);
@@ -346,7 +346,7 @@ namespace ObteTo.Gdm.Base
                 var file = OpenFile(path, FileAccess.Read);
                 if (file != null)
                 {
-                    byte[] data = new byte[Convert.ToInt32(file.Length) + 1];
+                    byte[] data = new byte[Convert.ToInt32(file.Length)];
                     file.Read(data, 0, Convert.ToInt32(file.Length));
                     file.Dispose();
                     file.Close();
@@ -423,7 +423,7 @@ namespace ObteTo.Gdm.Base
                     // Compress if needed
                     if (compressed)
                         Compress(memory.ToArray(), out buffer);
-                    else buffer = memory.GetBuffer();
+                    else buffer = memory.ToArray();
 
                     // Save file
                     var file = CreateFile(path, FileAccess.Write);
@@ -457,7 +457,7 @@ namespace ObteTo.Gdm.Base
                 var file = OpenFile(path, FileAccess.Read);
                 if (file != null)
                 {
-                    byte[] data = new byte[Convert.ToInt32(file.Length) + 1];
+                    byte[] data = new byte[Convert.ToInt32(file.Length)];
                     file.Read(data, 0, Convert.ToInt32(file.Length));
                     file.Close();
                     file.Dispose();
@@ -723,7 +723,7 @@ namespace ObteTo.Gdm.Base
         /// <param name="fileShare">The requested sharing mode for the file.</param>
         /// <returns>A System.IDisposable object that represents the opened file.</returns>
         public IsolatedStorageFileStream OpenFile(string path, FileAccess access, FileShare fileShare)
-            => CreateFile(path, FileMode.OpenOrCreate, access, fileShare);
+            => CreateFile(path, FileMode.Open, access, fileShare);
 
         /// <summary>
         /// Method for creating and obtaining a file in an local store.
@@ -943,7 +943,7 @@ namespace ObteTo.Gdm.Base
                     if (r != null)
                     {
                         var w = destination.GetStreamWriter(path);
-                        w.Write(r.ReadToEnd());
+                        r.BaseStream.CopyTo(w.BaseStream);
                         w.Close();
                     }
                     r.Close();
