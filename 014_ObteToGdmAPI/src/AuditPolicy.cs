@@ -176,10 +176,10 @@ namespace ObteTo.Gdm.API
                     // Convert.ToInt32 runs for each element and throws on an expression that isn't
                     // numeric, for example "abc". A null expression converts to zero, so it
                     // matches an unassigned Id.
-                    result = this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
+                    result = this.FirstOrDefault(p => p.Id != excludeId && p.Id == Convert.ToInt32(expression));
                     break;
                 case FindByMethod.Uri:
-                    result = this.FirstOrDefault(p => String.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0);
+                    result = this.FirstOrDefault(p => p.Id != excludeId && String.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0);
                     break;
                 default:
                     // Values that look numeric are searched as an Id, and anything else as a Uri.
