@@ -304,11 +304,14 @@ namespace ObteTo.Gdm.API
         public override void Connect(ServerUri uri)
         {
             // An early-bound URI replaces the proxy right away; otherwise any proxy already held
-            // is kept and only the base connection changes, so a later-bound proxy may still point
-            // at the server it was first built for.
+            // is cleared, so the next use of Service builds one for the new server.
             if (uri.EarlyBinding)
             {
                 _Service = new FormulaActionsService(uri);
+            }
+            else
+            {
+                _Service = null;
             }
             base.Connect(uri);
         }
