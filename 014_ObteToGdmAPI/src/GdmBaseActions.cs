@@ -382,7 +382,7 @@ namespace ObteTo.Gdm.API
 		{
 			if ((e_OnSyncPolicies != null))
 			{
-				e_OnSyncPolicies.ForEach(h => { if (h != null) h(sender, e); });
+				e_OnSyncPolicies.ToList().ForEach(h => { if (h != null) h(sender, e); });
 			}
 		}
 
