@@ -67,7 +67,7 @@ namespace ObteTo.Gdm.API
 		/// <param name="event">The event.</param>
 		public virtual void CopyFrom( NotificationEvent @event )
 		{
-			// Only these fields are copied. IsSystem, Permission and Tag stay as they were on the
+			// Only these fields are copied. Permission and Tag stay as they were on the
 			// target, so a clone starts with them at their defaults.
 			this._Id = @event.Id;
 			this._Name = @event.Name;
@@ -75,6 +75,7 @@ namespace ObteTo.Gdm.API
 			this._Module = @event.Module;
 			this._Entity = @event.Entity;
 			this._IsPersisted = @event.IsPersisted;
+			this._IsSystem = @event.IsSystem;
 			this._IconId = @event.IconId;
 			this._Lifespan = @event.Lifespan;
 			this._ArchivePolicy = @event.ArchivePolicy;
