@@ -35,8 +35,8 @@ namespace ObteTo.Gdm.API {
 			try {
 				// The total is fetched only when FetchSize is set or Page is 1. Other pages reuse
 				// the caller's known count.
-				return SearchResult<Notifications>.Execute(() => { return SearchNotificationsCount(criteria.Criteria); },
-														   () => { return SearchNotifications(criteria.Criteria, criteria.Page, criteria.PageSize); },
+				return SearchResult<Notifications>.Execute(() => { return Service.SearchNotificationsCount(criteria.Criteria); },
+														   () => { Notifications n = new Notifications(Service.SearchNotifications(criteria.Criteria, criteria.Page, criteria.PageSize)); n.EnforceStatuses(); return n; },
 														   criteria.FetchSize || criteria.Page == 1);
 			} catch (Exception e) {
 				// Errors are recorded in Exception, and an empty result is returned instead of
@@ -444,9 +444,10 @@ namespace ObteTo.Gdm.API {
 		public new Type GetType() { return typeof(NotificationActions); }
 		public NotificationActionsService Service { get { return _Service ?? (_Service = new NotificationActionsService(ServerUri)); } }
 		public override void Connect(ServerUri uri) {
-			// Early binding builds the proxy immediately. Otherwise Service creates it on first
-			// use.
+			// Early binding builds the proxy immediately. Otherwise the old one is dropped and
+			// Service creates one on first use.
 			if (uri.EarlyBinding) _Service = new NotificationActionsService(uri);
+			else _Service = null;
 			base.Connect(uri);
 		}
 		public override void Disconnect() {
