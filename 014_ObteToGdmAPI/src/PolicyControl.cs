@@ -74,9 +74,9 @@ namespace ObteTo.Gdm.API
             // Settings must be read first. InitFlags uses the admin group and market-view flag,
             // and InitPolicies uses the compare type.
             InitSettings(settings);
-            // The roles are the names of every workgroup passed in. The policy groups come from
-            // GetPolicyGroups for this user.
-            InitPolicyControl(MergePolicies(workgroups.GetPolicyGroups(_User)), workgroups.Select(wg => wg.Name).ToArray());
+            // The roles are the names of the workgroups this user belongs to. The policy groups
+            // come from GetPolicyGroups for this user.
+            InitPolicyControl(MergePolicies(workgroups.GetPolicyGroups(_User)), workgroups.GetWorkgroups(_User).Select(wg => wg.Name).ToArray());
         }
 
         protected internal PolicyControl(User user, PolicyGroups policyGroups)
