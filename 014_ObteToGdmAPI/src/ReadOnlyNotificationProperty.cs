@@ -54,9 +54,8 @@ namespace ObteTo.Gdm.API
         /// <returns>A clone of this read-only notification property</returns>
         public ReadOnlyNotificationProperty Clone()
         {
-            // The clone goes through the name/value constructor, so ID becomes zero and the type
-            // ID is derived again from the string value rather than copied from this instance.
-            return new ReadOnlyNotificationProperty(_Name, _Value);
+            // The clone copies the ID, name, type ID and value of this instance.
+            return new ReadOnlyNotificationProperty(_Id, _Name, (BaseType)_TypeId, _Value);
         }
 
         #endregion // --- Public Methods ---
