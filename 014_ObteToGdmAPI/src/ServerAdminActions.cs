@@ -354,9 +354,11 @@ namespace ObteTo.Gdm.API
         public override void Connect(ServerUri uri)
         {
             // With early binding the proxy is created now for the new URI; otherwise the previous
-            // one is kept until the lazy getter runs.
+            // one is dropped and the lazy getter creates a new one on first use.
             if (uri.EarlyBinding)
                 _Service = new ServerAdminActionsService(uri);
+            else
+                _Service = null;
             base.Connect(uri);
         }
 
