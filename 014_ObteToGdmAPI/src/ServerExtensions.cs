@@ -325,16 +325,6 @@ namespace ObteTo.Gdm.API
 						else
 							return false;
 					}
-					// This test is true for any non-zero type, so every composite reaching it also
-					// needs full control of Write; it adds the Role bit, which Role and Write
-					// share through the same policy group.
-					if (Convert.ToBoolean(type))
-					{
-						if (HasFullControl(control, SecurityType.PolicyGroups))
-							result |= SecurityType.PolicyGroups;
-						else
-							return false;
-					}
 					if (type.HasFlag(SecurityType.Workgroups))
 					{
 						if (HasFullControl(control, SecurityType.Workgroups))
