@@ -269,7 +269,7 @@ namespace ObteTo.Gdm.API
 			return _ClientHeader?.CloneNode(true);
 		}
 		public static bool IsSslValidationOverriden
-			=> _OldSslCallback == null;
+			=> _IsSslOverridden;
 		public static void OverrideSslValidation()
 		{
 			// This guard stops a second call from saving this class's own callback as the old one,
