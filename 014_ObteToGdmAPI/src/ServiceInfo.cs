@@ -302,7 +302,7 @@ namespace ObteTo.Gdm.API
         {
             var set = new HashSet<string>();
             var list = new SortedList<string, string>();
-            foreach (var p in FindType(type).Value)
+            foreach (var p in FindType(type).Value ?? new KeyValuePair<string, string>[0])
             {
                 if (set.Add(p.Key))
                 {
