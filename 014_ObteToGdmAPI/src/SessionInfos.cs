@@ -122,8 +122,8 @@ namespace ObteTo.Gdm.API
 
 		#region ## public_methods ##
 		/// <summary>
-		/// Because of the override below, this lookup compares the IP address, so Remove, Contains
-		/// and the indexer all act on IP address too.
+		/// Because of the override below, this lookup compares the session id, so Remove, Contains
+		/// and the indexer all act on the session id too.
 		/// </summary>
 		public SessionInfo Find(string id)
 		{
@@ -131,14 +131,14 @@ namespace ObteTo.Gdm.API
 		}
 
 		/// <summary>
-		/// With FindByMethod.Id the match is made on IPAddress, not on Id; any other method matches
+		/// With FindByMethod.Id the match is made on Id; any other method matches
 		/// on Username. Only the first match is returned, or null if none; excludeId is not used
 		/// here.
 		/// </summary>
 		public override SessionInfo Find(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
 		{
 			if (findBy == FindByMethod.Id)
-				return (this.FirstOrDefault(p => String.Compare(p.IPAddress, System.Convert.ToString(expression), ignoreCase) == 0));
+				return (this.FirstOrDefault(p => String.Compare(p.Id, System.Convert.ToString(expression), ignoreCase) == 0));
 			else
 				return (this.FirstOrDefault(p => String.Compare(p.Username, System.Convert.ToString(expression), ignoreCase) == 0));
 		}
