@@ -164,6 +164,7 @@ namespace ObteTo.Gdm.API
             // Subscriptions is not null afterwards. A clone is assigned instead of the source's
             // own collection reference.
             _Subscriptions = subscriber.Subscriptions != null ? subscriber.Subscriptions.Clone() : new StringCollection();
+            _Policies = subscriber.Policies != null ? subscriber.Policies.Clone() : new StringCollection();
         }
 
         /// <summary>
