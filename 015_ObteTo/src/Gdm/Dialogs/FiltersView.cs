@@ -58,11 +58,9 @@ namespace ObteTo.Gdm.Dialogs
             public void AddToCache(CacheItem item)
             {
                 if (item is null) return;
-                // Replaces any existing entry of the same Type whose Id or Code matches. An item
-                // stored by code has Id 0, so two code-keyed items of the same Type both match on
-                // Id == 0, and the new one evicts the old one even when their codes differ. If
-                // nothing matches, Remove(null) is a no-op.
-                _CacheList.Remove(_CacheList.FirstOrDefault(p => p.Type == item.Type && (p.Id == item.Id || string.CompareOrdinal(p.Code, item.Code) == 0)));
+                // Replaces any existing entry of the same Type with the same key: the Code when the
+                // item has one, otherwise the Id. If nothing matches, Remove(null) is a no-op.
+                _CacheList.Remove(_CacheList.FirstOrDefault(p => p.Type == item.Type && (item.Code == null ? p.Code == null && p.Id == item.Id : string.CompareOrdinal(p.Code, item.Code) == 0)));
                 _CacheList.Add(item);
             } // AddToCache
 
@@ -1694,7 +1692,7 @@ namespace ObteTo.Gdm.Dialogs
                 return;
             } // if
 
-            _Table = table;
+            _Table = table ?? new DataTable();
             _StaticFilters = staticFilters;
 
             Logger.StartTimer("FiltersView.InitializeFilters");
@@ -1736,9 +1734,8 @@ namespace ObteTo.Gdm.Dialogs
                 Logger.Add(e, "FiltersView.InitializeFilters");
             }
 
-            // Uses the table argument. Its null case returns early above, so the argument is
-            // non-null here.
-            Logger.StopTimer("FiltersView.InitializeFilters", table.Columns.Count, table.Rows.Count);
+            // Uses the table argument, which can be null when only static filters are given.
+            Logger.StopTimer("FiltersView.InitializeFilters", table?.Columns.Count ?? 0, table?.Rows.Count ?? 0);
 
             Status &= ~ActionStatus.Initializing;
             pnlStatus.Visible = false;
@@ -2301,12 +2298,14 @@ namespace ObteTo.Gdm.Dialogs
                 {
                     cl.FireSelEvent = false;
                     rtlPanel.Controls.Remove(cl);
+                    cl.Dispose();
                 } // foreach
 
                 foreach (Column cl in _FilterColumns)
                 {
                     cl.FireSelEvent = false;
                     rtlPanel.Controls.Remove(cl);
+                    cl.Dispose();
                 } // foreach
 
                 rtlPanel.Controls.Remove(_SavedViewColumn);
