@@ -331,7 +331,7 @@ namespace ObteTo.Gdm.Dialogs
         {
         }
         public TextToTable(String data, String colDelimiter, StringSplitOptions options)
-            : this(data, "\r\n", colDelimiter, 0, options)
+            : this(data, new[] { "\r\n", "\r", "\n" }, new[] { colDelimiter }, 0, options)
         {
         }
         public TextToTable(String data, String colDelimiter, int maxCols)
@@ -339,7 +339,7 @@ namespace ObteTo.Gdm.Dialogs
         {
         }
         public TextToTable(String data, String colDelimiter, int maxCols, StringSplitOptions options)
-            : this(data, "\r\n", colDelimiter, maxCols, options)
+            : this(data, new[] { "\r\n", "\r", "\n" }, new[] { colDelimiter }, maxCols, options)
         {
         }
         public TextToTable(String data, String rowDelimiter, String colDelimiter)
