@@ -608,7 +608,7 @@ public struct NumberCriteria
 	/// Initializes a new instance of the <see cref="NumberCriteria"/> struct.
 	/// </summary>
 	/// <param name="startValue">The startValue<see cref="object"/>.</param>
-	public NumberCriteria(object startValue) : this(startValue, false)
+	public NumberCriteria(object startValue) : this(startValue, startValue)
 	{
 	}
 
