@@ -52,7 +52,7 @@ namespace ObteTo.Gdm.Dialogs
             // without storing SelEnumerations.
             if (_Callback is object)
             {
-                var eArgs = new DialogActionEventArgs(DialogAction.Load, _Enumerations);
+                var eArgs = new DialogActionEventArgs(DialogAction.OK, _Enumerations);
                 _Callback(this, eArgs);
                 if (eArgs.Cancel)
                 {
