@@ -106,7 +106,7 @@ namespace ObteTo.Gdm.Dialogs
             }
             // With ForceReason the accept button is enabled only while a list item is selected, so
             // typed text alone never enables it.
-            if (_TaskInfo.ForceReason && AcceptButton != null)
+            if (_TaskInfo.ForceReason && _Reasons != null && AcceptButton != null)
             {
                 ((Button)AcceptButton).Enabled = cmbReason.SelectedIndex > -1;
             }
@@ -251,7 +251,7 @@ namespace ObteTo.Gdm.Dialogs
             pbFooter.Image = GlobalResources.LoadGlbResIconImage("1759", ImageSize.Large);
             lblFooter.Text = string.IsNullOrEmpty(_TaskInfo.FooterText) ? ResModule.LoadResString(367) : _TaskInfo.FooterText;
 
-            if (_TaskInfo.ForceReason && AcceptButton != null)
+            if (_TaskInfo.ForceReason && _Reasons != null && AcceptButton != null)
             {
                 ((Button)AcceptButton).Enabled = cmbReason.SelectedIndex > -1;
             }
