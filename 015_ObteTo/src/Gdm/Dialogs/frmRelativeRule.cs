@@ -209,9 +209,9 @@ namespace ObteTo.Gdm.Dialogs
 			}
 			else if (name.StartsWith("udInterval", StringComparison.Ordinal))
 			{
-				// A non-empty or changed interval clears the whole table, because an interval rule
-				// takes no table offsets.
-				ResetTable();
+				// A non-empty interval clears the whole table, because an interval rule takes no
+				// table offsets.
+				if (control.GetText() != "") ResetTable();
 			}
 			if (label is not null)
 			{
@@ -270,7 +270,7 @@ namespace ObteTo.Gdm.Dialogs
 
 		private void Prefix_TextChanged(object sender, EventArgs e)
 		{
-			SyncSelectedRule();
+			if (_ByUser) SyncSelectedRule();
 		}
 
 		private void txtRule_KeyPress(object sender, KeyPressEventArgs e)
