@@ -33,6 +33,11 @@ namespace ObteTo.Gdm.Dialogs
             var options = SelectionRuleOption.None;
             if (chkResetSelection.Checked) options |= SelectionRuleOption.ResetSelection;
 
+            // Take the rule order from the grid, which reflects moves and drops.
+            _SelRules.Clear();
+            for (var i = 0; i < rptRules.Rows.Count; i++)
+                _SelRules.Add((SelectionRule)rptRules.Rows.get_Row(i).Record.Tag);
+
             // Invoke the callback if any.
             if (_Callback != null)
             {
@@ -585,8 +590,7 @@ namespace ObteTo.Gdm.Dialogs
             rptRules.MultipleSelection = false;
             rptRules.ShowRowFocus = false;
             rptRules.PreviewMode = true;
-            // Drag and drop reorders rows only in the grid; order in _SelRules is not changed by
-            // it here.
+            // Drag and drop reorders rows only in the grid; OK takes the rule order from the grid.
             rptRules.EnableDragDrop("gdm.dialogs.selrules", XTPReportDragDrop.xtpReportAllowDragCopy | XTPReportDragDrop.xtpReportAllowDrop);
             rptRules.PaintManager.SetPreviewIndent(20, 0, 75, 4);
             rptRules.Icons = ResourceManager.ReportIcons;
