@@ -110,8 +110,10 @@ partial class frmTaskList : Form
         if ((task != null) || (frmTask.DialogResult != DialogResult.OK) || (frmTask.SelTask == null)) return;
         var rc = UpdateRecord(frmTask.SelTask, null);
         if (rc == null) return;
-        // rc.Index addresses the row because Populate has just run inside UpdateRecord.
-        Rpt1.FocusedRow = Rpt1.Rows[rc.Index];
+        // The row is looked up from the record, since sorting and filtering reorder the rows.
+        var row = Rpt1.Rows.FindRow(rc);
+        if (row == null) return;
+        Rpt1.FocusedRow = row;
         Rpt1.SelectedRows.DeleteAll();
         Rpt1.SelectedRows.Add(Rpt1.FocusedRow);
         SetHdrChkState();
@@ -243,7 +245,9 @@ partial class frmTaskList : Form
     void Rpt1_RowDblClick(object sender, _DReportControlEvents_RowDblClickEvent e)
     {
         if (e.IsGroupRow()) return;
+        _Idle = false;
         EditTask();
+        _Idle = true;
     }
 
     void Rpt1_MouseDownEvent(object sender, _DReportControlEvents_MouseDownEvent e)
@@ -253,7 +257,7 @@ partial class frmTaskList : Form
         {
             // A click in the Enabled column toggles that row, or all rows when the header was hit
             // and hti.Row is null.
-            if ((Rpt1.Records.Count > 0) && (hti.Column != null) && (hti.Column.ItemIndex == iaItem)) SetChkState(hti.Row);
+            if ((Rpt1.Records.Count > 0) && (hti.Column != null) && (hti.Column.ItemIndex == iaItem) && ((hti.Row != null) || (hti.GetLocation() == xtpHitTestHeader))) SetChkState(hti.Row);
         }
     }
 
@@ -420,7 +424,7 @@ partial class frmTaskList : Form
             // unless the list is already empty.
             if (Rpt1.Records.Count == GetTaskCount())
             {
-                // With several rows selected, the selection is captured by index before the row
+                // With several rows selected, the selection is captured by record before the row
                 // updates and then re-applied. The other branch leaves the selection untouched.
                 if (Rpt1.SelectedRows.Count > 1)
                 {
@@ -428,7 +432,8 @@ partial class frmTaskList : Form
 
                     foreach (ReportRecord rc in Rpt1.Records)
                     {
-                        if (Rpt1.Rows[rc.Index].Selected) selRows.Add(rc.Index);
+                        var row = Rpt1.Rows.FindRow(rc);
+                        if ((row != null) && row.Selected) selRows.Add(rc);
 
                         var tsk = (Task)rc.Tag;
                         tsk.Reopen();
@@ -438,7 +443,11 @@ partial class frmTaskList : Form
                     SetHdrChkState();
 
                     Rpt1.SelectedRows.DeleteAll();
-                    foreach (int selRow in selRows) Rpt1.SelectedRows.Add(Rpt1.Rows[selRow]);
+                    foreach (ReportRecord selRc in selRows)
+                    {
+                        var selRow = Rpt1.Rows.FindRow(selRc);
+                        if (selRow != null) Rpt1.SelectedRows.Add(selRow);
+                    }
                 }
                 else
                 {
