@@ -213,6 +213,7 @@ namespace ObteTo.Gdm.Dialogs
       var versions = new List<IVersioningInfo>(
         rptVersions.SelectedRows.Cast<ReportRow>()
           .Select(rw => (IVersioningInfo)rw.Record.Tag));
+      var records = rptVersions.SelectedRows.Cast<ReportRow>().Select(rw => rw.Record).ToList();
 
       // Versions[0] is the live version. A selection that includes it is rejected as a whole, and
       // nothing is deleted.
@@ -232,6 +233,8 @@ namespace ObteTo.Gdm.Dialogs
         {
           if (!_Versioning.Delete(versions[0])) return;
           _Versioning.Versions.Remove(versions[0]);
+          foreach (var rec in records) rptVersions.RemoveRecordEx(rec);
+          rptVersions.Populate();
           // The selection moves to the last row so the command states refresh against a valid row.
           rptVersions.ExecSelCmd(ListSelectMethod.Last);
           _DialogResult = DialogResult.OK;
@@ -240,6 +243,8 @@ namespace ObteTo.Gdm.Dialogs
         {
           if (!_Versioning.Delete(versions)) return;
           foreach (var ver in versions) _Versioning.Versions.Remove(ver);
+          foreach (var rec in records) rptVersions.RemoveRecordEx(rec);
+          rptVersions.Populate();
           rptVersions.ExecSelCmd(ListSelectMethod.Last);
           _DialogResult = DialogResult.OK;
         }
