@@ -260,7 +260,8 @@ namespace ObteTo.Gdm.Dialogs
                 }
 
                 // wait for busy state to clear
-                while (wbCal.IsBusy && wbCal.ReadyState == WebBrowserReadyState.Loading) ;
+                while (wbCal.IsBusy && wbCal.ReadyState == WebBrowserReadyState.Loading)
+                    Application.DoEvents();
 
                 // apply the navigation visiblity
                 ToggleNavigation();
