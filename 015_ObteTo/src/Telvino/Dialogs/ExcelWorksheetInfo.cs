@@ -30,7 +30,7 @@ namespace ObteTo.Gdm.Dialogs
         public IEnumerable<ExcelCellInfo> Cells => Row.Cells.Cast<ExcelCell>().Select(cell => new ExcelCellInfo(cell));
 
         public IEnumerable<ExcelCellInfo> GetUsedCells(bool ignoreEmptyCells) =>
-            Row.AllocatedCells.Cast<ExcelCell>().Select(cell => new ExcelCellInfo(cell));
+            Row.AllocatedCells.Cast<ExcelCell>().Where(cell => !ignoreEmptyCells || cell.Value != null).Select(cell => new ExcelCellInfo(cell));
 
         public string GetValueAsString(int columnIndex) => ExcelCellInfo.ParseString(Row.Cells[columnIndex]);
         public int GetValueAsInteger(int columnIndex) => ExcelCellInfo.ParseInteger(Row.Cells[columnIndex]);
@@ -155,9 +155,9 @@ namespace ObteTo.Gdm.Dialogs
                 var rowOutput = new System.Text.StringBuilder(1024);
                 for (var j = cells.FirstColumnIndex; j <= cells.LastColumnIndex; j++)
                 {
-                    // Column 0 is written without a leading delimiter; every other column gets one
+                    // The first used column is written without a leading delimiter; every other column gets one
                     // before its value. A null value leaves just the delimiter.
-                    if (j > 0)
+                    if (j > cells.FirstColumnIndex)
                     {
                         rowOutput.Append(strDelimiter + cells[i, j].Value?.ToString());
                     }
