@@ -104,7 +104,8 @@ namespace ObteTo.Gdm.Dialogs
                 AddItem(pi);
             }
 
-            pgCtl.Categories[1].Childs[1].Selected = true;
+            if (_Items.Count > 0)
+                pgCtl.Categories[1].Childs[1].Selected = true;
             pgCtl.Select();
             // OK stays disabled until the grid reports a value change or an edit request.
             btnOK.Enabled = false;
@@ -117,8 +118,8 @@ namespace ObteTo.Gdm.Dialogs
             var itemCategory = AddCategory(attribute.Category);
             // An empty attribute Name falls back to the member name. The getter's return type is
             // passed on to build the item.
-            var item = AddProperty(itemCategory, string.IsNullOrEmpty(attribute.Name) ? info.Name : attribute.Name, info.GetGetMethod().ReturnType, attribute);
-            SetValue(item, info.GetGetMethod().ReturnType, attribute, info.GetValue(_Source, null));
+            var item = AddProperty(itemCategory, string.IsNullOrEmpty(attribute.Name) ? info.Name : attribute.Name, info.GetGetMethod(true).ReturnType, attribute);
+            SetValue(item, info.GetGetMethod(true).ReturnType, attribute, info.GetValue(_Source, null));
             item.Tag = info;
             _Items.Add(item, info);
             itemCategory.Expanded = true;
