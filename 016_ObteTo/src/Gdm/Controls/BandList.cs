@@ -1216,13 +1216,12 @@ namespace ObteTo.Gdm.Controls {
                     for (int x = 0; x < _BandRects.Count; x++) {
                         Rectangle rect = _BandRects[x];
                         if (e.X >= rect.X && e.X <= rect.Right && e.Y >= rect.Y && e.Y <= rect.Bottom) {
-                            // _BandRects is indexed from the first visible band, but _Bands[x] is
-                            // read with the rectangle index, so this lookup uses the band list
-                            // position, not the visible band.
-                            if (!String.IsNullOrEmpty(_Bands[x].ToolTipText)) {
+                            // _BandRects is indexed from the first visible band, so rectangle x
+                            // maps to band x + _BandOffset - 1, as in OnMouseUp.
+                            if (!String.IsNullOrEmpty(_Bands[x + _BandOffset - 1].ToolTipText)) {
                                 if (x != _PrevIndex) {
                                     _PrevIndex = x;
-                                    _ToolTip.ToolTipText = _Bands[x].ToolTipText;
+                                    _ToolTip.ToolTipText = _Bands[x + _BandOffset - 1].ToolTipText;
                                 }
                             } else {
                                 _PrevIndex = -1;
