@@ -126,9 +126,10 @@ namespace ObteTo.Gdm.Controls
             else
             {
                 // The bitmap is registered under 1575 so the popup's image item shows it.
-                // GetHbitmap is called twice here, and each call yields a separate GDI handle.
-                TrayPopup.Icons.AddBitmap(bitmap.GetHbitmap().ToInt32(), 1575, XTPImageState.xtpImageNormal, true);
-                ShowPopup(title, description, action, bitmap.GetHbitmap());
+                // GetHbitmap is called once here, and the same GDI handle is passed on.
+                IntPtr hbmp = bitmap.GetHbitmap();
+                TrayPopup.Icons.AddBitmap(hbmp.ToInt32(), 1575, XTPImageState.xtpImageNormal, true);
+                ShowPopup(title, description, action, hbmp);
             }
         }
 
@@ -149,8 +150,9 @@ namespace ObteTo.Gdm.Controls
             {
                 // The cast assumes the Image is a Bitmap; any other Image subtype throws
                 // InvalidCastException here.
-                TrayPopup.Icons.AddBitmap(((Bitmap)image).GetHbitmap().ToInt32(), 1575, XTPImageState.xtpImageNormal, true);
-                ShowPopup(title, description, action, ((Bitmap)image).GetHbitmap());
+                IntPtr hbmp = ((Bitmap)image).GetHbitmap();
+                TrayPopup.Icons.AddBitmap(hbmp.ToInt32(), 1575, XTPImageState.xtpImageNormal, true);
+                ShowPopup(title, description, action, hbmp);
             }
         }
 
@@ -607,7 +609,7 @@ namespace ObteTo.Gdm.Controls
                 itm = TrayPopup.AddItem(TrayPopup.CtlWidth - 20 , 5 , TrayPopup.CtlWidth - 3 , 20 , string.Empty, null, null); //create a new popup item
                 itm.Id = 1732;
                 itm.IconIndex = 1732;
-                itm.Button = false; //the close button
+                itm.Button = true; //the close button
                 itm.HyperLink = false;
 
                 // The title spans from x 26, after the header icon, to 22 px short of the right
