@@ -184,7 +184,10 @@ namespace ObteTo.Gdm.Controls
 			// A tooltip bound to another window handle (the bar itself) is replaced, because it
 			// can only serve one parent window.
 			if (this._ContextToolTip == null || !this._ContextToolTip.Parent.Equals(this.txtExpression.Handle))
+			{
+				if (this._ContextToolTip != null) this._ContextToolTip.Dispose();
 				this._ContextToolTip = new ContextToolTip(this.txtExpression.Handle) { Active = false };
+			}
 		}
 
 		private void txtExpression_MouseLeave(object sender, EventArgs e)
@@ -198,7 +201,10 @@ namespace ObteTo.Gdm.Controls
 		private void txtExpression_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (this._ContextToolTip == null || !this._ContextToolTip.Parent.Equals(this.txtExpression.Handle))
+			{
+				if (this._ContextToolTip != null) this._ContextToolTip.Dispose();
 				this._ContextToolTip = new ContextToolTip(this.txtExpression.Handle);
+			}
 
 			if (this._ContextToolTip.IsVisible) return;
 
@@ -212,7 +218,10 @@ namespace ObteTo.Gdm.Controls
 			// The bar and the search box share one tooltip field; whichever window the mouse
 			// enters rebinds it.
 			if (this._ContextToolTip == null || !this._ContextToolTip.Parent.Equals(this.Handle))
+			{
+				if (this._ContextToolTip != null) this._ContextToolTip.Dispose();
 				this._ContextToolTip = new ContextToolTip(this.Handle) { Active = false };
+			}
 
 			base.OnMouseEnter(e);
 		}
@@ -231,7 +240,10 @@ namespace ObteTo.Gdm.Controls
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			if (this._ContextToolTip == null || !this._ContextToolTip.Parent.Equals(this.Handle))
+			{
+				if (this._ContextToolTip != null) this._ContextToolTip.Dispose();
 				this._ContextToolTip = new ContextToolTip(this.Handle);
+			}
 
 			// GetChildAtPoint only finds direct children, so Find and Clear (children of the text
 			// box) are never hit here.
@@ -247,9 +259,8 @@ namespace ObteTo.Gdm.Controls
 				// hidden, to avoid flicker on every mouse move.
 				if ((String.Compare(toolTipText, _ContextToolTip.ToolTipText, StringComparison.OrdinalIgnoreCase) != 0) || !this._ContextToolTip.IsVisible)
 				{
-					// This casts to ToolButton even when the child is the TextBox, which would
-					// throw for the text box.
-					this._ContextToolTip.ToolTipText = ((ToolButton)child).ToolTipText;
+					// The text computed above serves both buttons and the text box.
+					this._ContextToolTip.ToolTipText = toolTipText;
 					this._ContextToolTip.Active = true;
 				}
 			}
