@@ -30,9 +30,8 @@ namespace ObteTo.Gdm.Core
         /// <returns>The converted <see cref="Enum"/> value</returns>
         public static T Convert(long value)
         {
-            // The boxed long unboxes only when T's underlying type is long; an int-backed enum
-            // throws here.
-            return (T)(object)value;
+            // Enum.ToObject converts the long to T's underlying type, whatever that type is.
+            return (T)Enum.ToObject(typeof(T), value);
         }
 
         #endregion
@@ -132,7 +131,7 @@ namespace ObteTo.Gdm.Core
         public static bool TryParse(string value, bool ignoreCase, out T result)
         {
             // Parse the specified value when possible.
-            if (Enum.IsDefined(typeof(T), value))
+            if (value != null && Enum.IsDefined(typeof(T), value))
             {
                 // IsDefined matched the exact name or a numeric string of a defined value, so this
                 // parse cannot throw.
