@@ -26,6 +26,7 @@ namespace ObteTo.Gdm.DataContent
         private DataLoadSearchCriteria _DataLoadCriteria;
         private ContentSearchCriteria _ContentCriteria;
         private Color _BorderClr;
+        private bool _ClearingExpression;
         /// <summary>
         /// Occurs when the user pressed the 'Find' button.
         /// </summary>
@@ -258,15 +259,20 @@ namespace ObteTo.Gdm.DataContent
         {
             // Wired to both TextChanged and SelectedIndexChanged. Typing or picking an expression
             // switches to simple mode, and rdSimple_CheckedChanged then blanks every grid value.
-            rdSimple.Checked = true;
+            if (!_ClearingExpression)
+            {
+                rdSimple.Checked = true;
+            }
         }
 
         private void rdSimple_CheckedChanged(object sender, EventArgs e)
         {
             if (rdSimple.Checked)
             {
-                // Only the grid display is blanked. The stored criteria keep their values, but
-                // GetDataLoadCriteria and GetContentCriteria ignore them in simple mode.
+                // The grid display is blanked and the stored criteria are replaced, so the grid
+                // and the criteria agree when advanced mode is chosen again.
+                _DataLoadCriteria = new DataLoadSearchCriteria();
+                _ContentCriteria = new ContentSearchCriteria();
                 foreach (PropertyGridItem item in pgCriteria.Categories.Cast<PropertyGridItem>().SelectMany(pg => pg.Childs.Cast<PropertyGridItem>()))
                 {
                     item.Value = null;
@@ -274,7 +280,9 @@ namespace ObteTo.Gdm.DataContent
             }
             else
             {
+                _ClearingExpression = true;
                 cmbExpression.Text = String.Empty;
+                _ClearingExpression = false;
             }
         }
 
