@@ -169,8 +169,8 @@ namespace ObteTo.DataLibrary
             // Revert tracking is not copied, and a Clone starts non-revertible.
             Properties = series.Properties == null ? new DataProperties() : series.Properties.Clone();
             RangeUri = series.RangeUri;
-            // Assigning through Data bypasses revert tracking. Originals already recorded on this
-            // series stay keyed to indexes of the new array.
+            _OldValues?.Clear();
+            _Changed = false;
             Data = (bool[]) series.Data.Clone();
         }
 
@@ -455,6 +455,7 @@ namespace ObteTo.DataLibrary
             // or sets Changed.
             if (_Data[index].Equals(newValue))
                 return;
+            if (_OldValues == null) { _Data[index] = newValue; return; }
             // Only the first edit of an index stores the original. Later edits leave that stored
             // original as it is.
             if (_OldValues.ContainsKey(index))   // already changed
@@ -505,7 +506,7 @@ namespace ObteTo.DataLibrary
         {
             if (_OldValues == null)
                 return false;
-            return _OldValues[index];
+            return _OldValues.TryGetValue(index, out var oldValue) && oldValue;
         }
 
         [XmlIgnore]
