@@ -152,6 +152,8 @@ namespace ObteTo.DataLibrary
             RangeUri = series.RangeUri;
             // The array is cloned so later edits to either vector do not show in the other; this
             // throws if the source Data is null.
+            _OldValues?.Clear();
+            _Changed = false;
             Data = (bool[])series.Data.Clone();
         }
         public virtual void CopyTo(BooleanVector series)
@@ -393,7 +395,7 @@ namespace ObteTo.DataLibrary
         }
         private Dictionary<int, bool> _OldValues;
         /// <summary>
-        /// Only valid while Revertible is true; otherwise _OldValues is null and this throws.
+        /// While Revertible is false the value is simply written.
         /// _OldValues keeps the value each index had before its first change since tracking began
         /// or the last Commit.
         /// </summary>
@@ -404,6 +406,8 @@ namespace ObteTo.DataLibrary
                 // New value is the same as the old value, so skip the setter
                 return;
             }
+
+            if (_OldValues == null) { _Data[index] = newValue; return; }
 
             // Example: original false, set to true records false; setting back to false finds the
             // recorded false and drops the entry, so the index is no longer changed.
@@ -456,9 +460,8 @@ namespace ObteTo.DataLibrary
 
         public bool OldValue(int index)
         {
-            // Without tracking this returns false; with tracking, an index that has no entry
-            // throws KeyNotFoundException.
-            return _OldValues == null ? false : _OldValues[index];
+            // Without tracking, or for an index that has no entry, this returns false.
+            return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) && oldValue;
         }
         public override bool HasChanged(int index)
         {
