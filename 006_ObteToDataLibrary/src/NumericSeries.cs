@@ -124,6 +124,8 @@ namespace ObteTo.DataLibrary
             RangeUri = series.RangeUri;
             // The array is cloned so the two series never share storage. A null source Data throws
             // here.
+            _OldValues?.Clear();
+            _Changed = false;
             Data = (double[])series.Data.Clone();
         }
 
@@ -415,9 +417,8 @@ namespace ObteTo.DataLibrary
         /// <inheritdoc />
         public double OldValue(int index)
         {
-            // This returns 0 only when tracking is off. An untracked index with tracking on throws
-            // KeyNotFoundException.
-            return _OldValues?[index] ?? 0D;
+            // This returns 0 when tracking is off or the index has no entry.
+            return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) ? oldValue : 0D;
         }
 
         #endregion
