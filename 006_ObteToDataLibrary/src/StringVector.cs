@@ -93,9 +93,9 @@ namespace ObteTo.DataLibrary
 
                 row["Index"] = indexes[i];
                 
-                // A null string is stored as a null cell value. Unlike the numeric table, no value
-                // is mapped to missing here.
-                row["Value"] = _Data[i];
+                // A null string is stored as DBNull. Unlike the numeric table, no value is mapped to
+                // missing here.
+                row["Value"] = (object)_Data[i] ?? DBNull.Value;
 
                 table.Rows.Add(row);
             }
@@ -147,6 +147,8 @@ namespace ObteTo.DataLibrary
 
             // This is a shallow array copy, so the copy and the source never share the array.
             // Revert state is not copied.
+            _OldValues?.Clear();
+            _Changed = false;
             Data = (string[])series.Data.Clone();
         }
 
@@ -365,8 +367,8 @@ namespace ObteTo.DataLibrary
 
         /// <summary>
         /// Equality is ordinal. The first change at an index saves the old value. Setting the saved
-        /// original again removes the record and can clear Changed. Requires Revertible, since
-        /// _OldValues is null otherwise.
+        /// original again removes the record and can clear Changed. Without Revertible the value
+        /// is simply written.
         /// </summary>
         public void SetRevertibleValue(int index, string newValue)
         {
@@ -374,6 +376,8 @@ namespace ObteTo.DataLibrary
             {
                 return;
             }
+
+            if (_OldValues == null) { _Data[index] = newValue; return; }
 
             if (_OldValues.ContainsKey(index))
             {
@@ -423,9 +427,8 @@ namespace ObteTo.DataLibrary
 
         public string OldValue(int index)
         {
-            // Returns null when tracking is off. When tracking is on, an index with no record
-            // throws KeyNotFoundException.
-            return _OldValues?[index];
+            // Returns null when tracking is off or the index has no record.
+            return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) ? oldValue : null;
         }
 
         #endregion
