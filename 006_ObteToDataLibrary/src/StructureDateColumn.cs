@@ -491,11 +491,12 @@ namespace ObteTo.DataLibrary {
         /// </remarks>
         public void SetRevertibleValue(int index, DateTime newValue) {
             // A value equal to the current one is ignored, so re-setting an unchanged index never
-            // creates a revert entry. This method expects Revertible to be on; with it off the
-            // tracking dictionary is null.
+            // creates a revert entry. With Revertible off the value is simply written.
             if (_Data[index].Equals(newValue)) {
                 return;
             }
+
+            if (_OldValues == null) { _Data[index] = newValue; return; }
 
             // Only the first change at an index stores the old value, so the revert entry always
             // holds the value from before tracking began, however many times the index is changed
@@ -554,9 +555,8 @@ namespace ObteTo.DataLibrary {
         /// <param name="index">The index number to access the value</param>
         /// <returns>Original <see cref="DateTime"/> value at the given <paramref name="index"/>.</returns>
         public DateTime OldValue(int index) {
-            // With tracking off this returns DateTime.MinValue rather than throwing; with tracking on, an
-            // index that has no entry throws KeyNotFoundException from the dictionary.
-            return _OldValues != null ? _OldValues[index] : DateTime.MinValue;
+            // With tracking off, or for an index that has no entry, this returns DateTime.MinValue.
+            return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) ? oldValue : DateTime.MinValue;
         }
 
         /// <summary>
