@@ -337,6 +337,8 @@ namespace ObteTo.DataLibrary
             // for it.
             if (string.CompareOrdinal(_Data[index], newValue) == 0) return;
 
+            if (_OldValues == null) { _Data[index] = newValue; return; }
+
             // Do we need to add an old value.
             if (_OldValues.ContainsKey(index))
             {
@@ -389,7 +391,7 @@ namespace ObteTo.DataLibrary
         /// Returns null when the column is not revertible. The dictionary indexer throws if the
         /// index has no recorded change.
         /// </summary>
-        public string OldValue(int index) { return _OldValues?[index]; }
+        public string OldValue(int index) { return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) ? oldValue : null; }
 
         #endregion
 
