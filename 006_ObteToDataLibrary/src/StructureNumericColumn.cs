@@ -321,9 +321,8 @@ namespace ObteTo.DataLibrary
         }
         public double OldValue(int index)
         {
-            // Untracked indexes and a column without tracking report 0 rather than throwing. With
-            // tracking on, a key that is not present still throws from the dictionary indexer.
-            return _OldValues?[index] ?? 0;
+            // Untracked indexes and a column without tracking report 0 rather than throwing.
+            return _OldValues != null && _OldValues.TryGetValue(index, out var oldValue) ? oldValue : 0;
         }
         #endregion
 
