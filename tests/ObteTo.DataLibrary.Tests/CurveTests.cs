@@ -1,5 +1,6 @@
 using System.Data;
 using System.Linq;
+using ObteTo.Gdm.Base;
 using Xunit;
 
 namespace ObteTo.DataLibrary.Tests
@@ -35,6 +36,18 @@ namespace ObteTo.DataLibrary.Tests
         {
             var table = Curve(new[] { "M1", "M2" }, new double[] { 10, 20 }).ToDataTable(CurveDataViewType.Tenors);
             Assert.Equal(new object[] { "M2", 20.0 }, table.Rows.Cast<DataRow>().Single(r => (string)r[0] == "M2").ItemArray);
+        }
+
+        [Fact]
+        public void MatrixByTenorKeepsEachValueWithItsLabel()
+        {
+            var matrix = Curve(new[] { "Y1", "M1" }, new double[] { 5, 1 }).AsMatrix(CurveDataViewType.Tenors, TenorSortOrder.Labels);
+            Assert.Equal(new[] { "M1", "Y1" }, matrix.RowNames.ToArray());
+            Assert.Equal(1, matrix["Value", "M1"]);
+            Assert.Equal(5, matrix["Value", "Y1"]);
+
+            // A curve without values gives a matrix without values.
+            Assert.Null(new CurveData().AsMatrix().Values);
         }
 
         [Fact]

@@ -21,6 +21,12 @@ namespace ObteTo.DataLibrary.Tests
         }
 
         [Fact]
+        public void AnUnknownNameFindsNoCell()
+        {
+            Assert.Equal(-1, Matrix().IndexOf("C", "r2"));
+        }
+
+        [Fact]
         public void TableHasOneRowPerRowName()
         {
             var table = Matrix().ToDataTable();

@@ -70,6 +70,19 @@ namespace ObteTo.DataLibrary.Tests
             Assert.Equal(new object[] { new DateTime(2024, 1, 9), 9.0, 3.0 }, table.Rows[1].ItemArray);
         }
 
+        [Fact]
+        public void LoadingNewDataDropsEditsOfTheOldData()
+        {
+            var series = new StringSeries(Days, new[] { "a", "b", "c", "d", "e" }) { Revertible = true };
+            series[0] = "x";
+            series.FromXml(new StringSeries(Days, new[] { "v", "w", "x", "y", "z" }).ToXml());
+
+            // The edit belonged to the old values: nothing is left to revert into the new ones.
+            Assert.False(series.Changed);
+            series.RevertAll();
+            Assert.Equal(new[] { "v", "w", "x", "y", "z" }, series.Data);
+        }
+
         private static NormeZa Item(string name, NumericSeries series) => Item(name, new NormeZa(series));
 
         private static NormeZa Item(string name, NormeZa item)
