@@ -30,8 +30,10 @@ namespace ObteTo.Gcb.API
         public override void FromXml(string xml)
         {
             // Deserializes as Script, so the Script overload of CopyFrom runs and Content is taken
-            // as well.
+            // as well. Permission, being excluded from XML, keeps this instance's value.
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<Script>(xml));
+            Permission = permission;
         }
 
         public override string ToJson()
@@ -41,7 +43,9 @@ namespace ObteTo.Gcb.API
 
         public override void FromJson(string json)
         {
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<Script>(json));
+            Permission = permission;
         }
 
         /// <summary>
