@@ -77,7 +77,7 @@ namespace ObteTo.Gcb.API
 			_Status = entry.Status;
 			_Action = entry.Action;
 			_Message = entry.Message;
-			_Timestamp = entry.Timestamp;
+			Timestamp = entry.Timestamp;
 		}
 
 		public virtual void CopyTo(LogEntry entry)
