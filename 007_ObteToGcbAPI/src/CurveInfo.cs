@@ -89,7 +89,7 @@ namespace ObteTo.Gcb.API
             _QualityStatus = curve.QualityStatus;
             // The Timestamp getter converts to the serialisable form and the setter converts back
             // to local time, so the copy goes through that pair of conversions.
-            _Timestamp = curve.Timestamp;
+            Timestamp = curve.Timestamp;
             _Message = curve.Message;
         }
 
