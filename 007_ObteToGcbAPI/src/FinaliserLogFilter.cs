@@ -681,7 +681,7 @@ namespace ObteTo.Gcb.API
             _OnDate = log.OnDate;
             _Trigger = log.Trigger;
             _Uri = log.Uri;
-            _Timestamp = log.Timestamp;
+            Timestamp = log.Timestamp;
 
             // Id is copied as stored data, unlike FinaliserLogItem.Id, which is computed.
             _Id = log.Id;
