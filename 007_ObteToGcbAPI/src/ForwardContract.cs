@@ -68,7 +68,7 @@ namespace ObteTo.Gcb.API
 			this._period = contract.Period;
 			this._product = contract.Product;
 			this._profile = contract.Profile;
-			this._updateTime = contract.UpdateTime;
+			this.UpdateTime = contract.UpdateTime;
 			this._priceType = contract.PriceType;
 			this._value = contract.Value;
 			this._orderNo = contract.OrderNo;
