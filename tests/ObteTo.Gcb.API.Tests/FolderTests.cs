@@ -1,5 +1,6 @@
 using System.Linq;
 using ObteTo.Gcb.API;
+using ObteTo.Gdm.Base;
 using Xunit;
 
 namespace ObteTo.Gcb.API.Tests
@@ -33,6 +34,28 @@ namespace ObteTo.Gcb.API.Tests
             Assert.Equal(new[] { "EOD/Close", "General/PORO" }, group.Content.Cast<string>().OrderBy(s => s).ToArray());
             group.RemoveCurves(new[] { "curve://eod/CLOSE" });
             Assert.Equal(new[] { "General/PORO" }, group.Content.Cast<string>().ToArray());
+        }
+
+        [Fact]
+        public void RemoveCurve_MatchesAnEntryStoredWithItsScheme()
+        {
+            var folder = new CurveFolder { Content = new StringCollection(new[] { "curvedefinition://General/PORO" }) };
+            var group = new CurveGroup { Content = new StringCollection(new[] { "curvedefinition://EOD/Close" }) };
+            folder.RemoveCurve("General/PORO");
+            group.RemoveCurve("EOD/Close");
+            Assert.Empty(folder.Content);
+            Assert.Empty(group.Content);
+        }
+
+        [Fact]
+        public void CurveGroup_WithNoContent_AddsAndRemovesCurves()
+        {
+            var group = new CurveGroup { Content = null };
+            group.AddCurve("EOD/Close");
+            Assert.Equal(new[] { "EOD/Close" }, group.Content.Cast<string>().ToArray());
+            group.Content = null;
+            group.RemoveCurve("EOD/Close");
+            Assert.Empty(group.Content);
         }
     }
 }
