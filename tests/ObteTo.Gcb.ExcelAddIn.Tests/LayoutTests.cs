@@ -35,5 +35,17 @@ namespace ObteTo.Gcb.ExcelAddIn.Tests
             // The given properties get no value placeholders.
             Assert.Null(sheet[2, 15]);
         }
+
+        [Fact]
+        public void SingleCurveLayoutHasEachColumnTheSaveReads()
+        {
+            var sheet = new Sheet();
+            DataHandler.DisplayCurveLayout(sheet.Cell(1, 1), true);
+
+            Assert.Equal("Source", sheet[1, 3]);
+            Assert.Equal("Compliance", sheet[1, 4]);
+            Assert.Equal("Start Date", sheet[1, 5]);
+            Assert.Equal("End Date", sheet[1, 6]);
+        }
     }
 }
