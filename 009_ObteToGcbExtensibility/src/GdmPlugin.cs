@@ -2812,7 +2812,7 @@ namespace ObteTo.Gcb.Extensibility
     {
       // Handlers are called in the order they were added. A handler that throws stops the
       // remaining ones.
-      _IdeNotification?.ForEach(h => h?.Invoke(sender, e));
+      _IdeNotification?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
 
     public event ConnectionStatusEventHandler IdeSocketStatus
