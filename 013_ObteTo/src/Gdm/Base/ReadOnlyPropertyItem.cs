@@ -365,8 +365,7 @@ public class ReadOnlyPropertyItem : IReadOnlyEntity<ReadOnlyPropertyItem>, IClon
     /// </returns>
     public virtual bool ToBoolean()
     {
-        // This goes through the shared parser, unlike the node item, which calls bool.Parse
-        // directly; the two can therefore disagree for the same text.
+        // This goes through the shared parser, as the node item does.
         return CoreGlobals.ParseBoolean(_Value);
     }
 
