@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 
 namespace ObteTo.Gdm
@@ -28,9 +29,9 @@ namespace ObteTo.Gdm
     /// </summary>
     protected internal static void RaiseOnStartup(object sender, EventArgs e)
     {
-      // Handlers run in order with no locking. A throwing handler stops the later ones, and
-      // changing subscriptions during a raise throws InvalidOperationException.
-      e_OnStartup?.ForEach(h => h?.Invoke(sender, e));
+      // Handlers run in order with no locking. A throwing handler stops the later ones. Each raise
+      // runs over a copy of the list, so a handler may change subscriptions during it.
+      e_OnStartup?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
 
     private static List<EventHandler> e_OnLoading;
@@ -43,7 +44,7 @@ namespace ObteTo.Gdm
 
     protected internal static void RaiseOnLoading(object sender, EventArgs e)
     {
-      e_OnLoading?.ForEach(h => h?.Invoke(sender, e));
+      e_OnLoading?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
 
     private static List<EventHandler> e_OnConnect;
@@ -56,7 +57,7 @@ namespace ObteTo.Gdm
 
     protected internal static void RaiseOnConnect(object sender, EventArgs e)
     {
-      e_OnConnect?.ForEach(h => h?.Invoke(sender, e));
+      e_OnConnect?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
 
     private static List<EventHandler> e_OnServerOnline;
@@ -69,7 +70,7 @@ namespace ObteTo.Gdm
 
     protected internal static void RaiseOnServerOnline(object sender, EventArgs e)
     {
-      e_OnServerOnline?.ForEach(h => h?.Invoke(sender, e));
+      e_OnServerOnline?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
 
     private static List<EventHandler> e_OnServerOffline;
@@ -82,7 +83,7 @@ namespace ObteTo.Gdm
 
     protected internal static void RaiseOnServerOffline(object sender, EventArgs e)
     {
-      e_OnServerOffline?.ForEach(h => h?.Invoke(sender, e));
+      e_OnServerOffline?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
 
     private static List<EventHandler> e_OnDisconnect;
@@ -95,7 +96,7 @@ namespace ObteTo.Gdm
 
     protected internal static void RaiseOnDisconnect(object sender, EventArgs e)
     {
-      e_OnDisconnect?.ForEach(h => h?.Invoke(sender, e));
+      e_OnDisconnect?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
 
     private static List<EventHandler> e_OnClosing;
@@ -108,7 +109,7 @@ namespace ObteTo.Gdm
 
     protected internal static void RaiseOnClosing(object sender, EventArgs e)
     {
-      e_OnClosing?.ForEach(h => h?.Invoke(sender, e));
+      e_OnClosing?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
 
     private static List<EventHandler> e_OnShutdown;
@@ -121,7 +122,7 @@ namespace ObteTo.Gdm
 
     protected internal static void RaiseOnShutdown(object sender, EventArgs e)
     {
-      e_OnShutdown?.ForEach(h => h?.Invoke(sender, e));
+      e_OnShutdown?.ToList().ForEach(h => h?.Invoke(sender, e));
     }
   }
 }
