@@ -26,5 +26,20 @@ namespace ObteTo.Gdm.Base.Tests
             Assert.Equal(21, SeriesIndexer.GetIndexes(range).Length);
             Assert.Equal(new DateTime(2024, 3, 29, 23, 59, 59), range.ToDate);
         }
+
+        [Fact]
+        public void QuarterlyRangeSnapsToTheWholeQuarter()
+        {
+            var range = new RangeUri("MQ:1", "", "15-05-2024", "15-05-2024");
+            Assert.Equal(FrequencyMethod.Quarterly, range.FrequencyMethod);
+            Assert.Equal(new DateTime(2024, 4, 1), range.FromDate);
+            Assert.Equal(new DateTime(2024, 6, 30, 23, 59, 59), range.ToDate);
+        }
+
+        [Fact]
+        public void AveragedScaleUpRestartsItsCountAfterAGap()
+        {
+            Assert.Equal(2.5, RescalerBase.ScaleUp(ScaleMethod.Averaged, new[] { 1d, double.NaN, 2d, 3d }, RescalingOption.None));
+        }
     }
 }

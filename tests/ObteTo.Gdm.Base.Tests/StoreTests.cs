@@ -28,5 +28,27 @@ namespace ObteTo.Gdm.Base.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ASavedObjectReadsBackAndAMissingFileStaysMissing()
+        {
+            var folder = "StoreTests" + Guid.NewGuid().ToString("N");
+            using (var store = new StoreBase(folder))
+            {
+                try
+                {
+                    Assert.True(store.WriteSerialized("Dates.xml", new[] { 1, 2, 3 }, typeof(int[])));
+                    Assert.Equal(new[] { 1, 2, 3 }, (int[])store.ReadSerialized("Dates.xml", typeof(int[])));
+                    Assert.DoesNotContain((byte)0, store.ReadStream("Dates.xml").ToArray());
+                    Assert.Null(store.ReadText("Missing.xml"));
+                    Assert.False(store.FileExists("Missing.xml"));
+                }
+                finally
+                {
+                    StoreBase.ClearStore(folder, "*");
+                    using (var root = new StoreBase()) root.DeleteDirectory(folder);
+                }
+            }
+        }
     }
 }
