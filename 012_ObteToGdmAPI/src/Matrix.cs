@@ -39,9 +39,9 @@ namespace ObteTo.Gdm.API
         }
         public override void FromXml(string xml)
         {
-            // Copies header fields only and keeps this matrix's current children, so child data in
-            // the XML is dropped; FromJson behaves the same.
-            this.CopyFrom(BaseGlobals.ConvertFromXml<Matrix>(xml));
+            // Copies the children too, so child data in the XML replaces this matrix's current
+            // children; FromJson behaves the same.
+            this.CopyFrom(BaseGlobals.ConvertFromXml<Matrix>(xml), true);
         }
 
         public override string ToJson()
@@ -50,7 +50,7 @@ namespace ObteTo.Gdm.API
         }
         public override void FromJson(string json)
         {
-            this.CopyFrom(BaseGlobals.ConvertFromJson<Matrix>(json));
+            this.CopyFrom(BaseGlobals.ConvertFromJson<Matrix>(json), true);
         }
 
         /// <summary>
