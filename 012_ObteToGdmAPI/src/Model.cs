@@ -143,11 +143,13 @@ namespace ObteTo.Gdm.API
 		/// <param name="xml">Is the XML string.</param>
 		public override void FromXml(string xml)
 		{
-			// The round trip goes through CopyFrom(Model) and so through CopyFrom(model, false).
-			// Profiles, curves and the other child collections from the XML are not applied to
-			// this instance, and only the entity fields and properties are. The JSON path below
-			// behaves the same way.
-			CopyFrom(BaseGlobals.ConvertFromXml<Model>(xml));
+			// The round trip goes through CopyFrom(model, true), so profiles, curves and the other
+			// child collections from the XML are applied to this instance along with the entity
+			// fields and properties. The JSON path below behaves the same way. Permission is not
+			// in the text, so it is kept.
+			var permission = Permission;
+			CopyFrom(BaseGlobals.ConvertFromXml<Model>(xml), true);
+			Permission = permission;
 		}
 
 		/// <summary>
@@ -165,9 +167,10 @@ namespace ObteTo.Gdm.API
 		/// <param name="json">Is the JSON string.</param>
 		public override void FromJson(string json)
 		{
-			// Like FromXml, this copies only the base fields and the property values. To take the
-			// children as well, this would need CopyFrom with children set to true.
-			CopyFrom(BaseGlobals.ConvertFromJson<Model>(json));
+			// Like FromXml, this copies the base fields, the property values and the children.
+			var permission = Permission;
+			CopyFrom(BaseGlobals.ConvertFromJson<Model>(json), true);
+			Permission = permission;
 		}
 		#endregion
 
