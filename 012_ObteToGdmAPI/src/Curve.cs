@@ -32,9 +32,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
-            // CopyFrom without children keeps only the CurveInfo properties from the parsed curve.
-            // This curve keeps its current curve dates, tenors, identities and events.
-            CopyFrom(Base.BaseGlobals.ConvertFromXml<Curve>(xml));
+            // CopyFrom with children takes the CurveInfo properties and the curve dates, tenors,
+            // identities and events of the parsed curve.
+            CopyFrom(Base.BaseGlobals.ConvertFromXml<Curve>(xml), true);
         }
 
         public override string ToJson()
@@ -46,9 +46,8 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
-            // Like FromXml, this copies only the CurveInfo properties. The child collections
-            // already on this curve stay as they are.
-            CopyFrom(Base.BaseGlobals.ConvertFromJson<Curve>(json));
+            // Like FromXml, this copies the CurveInfo properties and the child collections.
+            CopyFrom(Base.BaseGlobals.ConvertFromJson<Curve>(json), true);
         }
 
         #endregion
