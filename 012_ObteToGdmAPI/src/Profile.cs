@@ -27,9 +27,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
-            // Deserializes into a temporary profile and copies from it without children, so this
-            // instance keeps its own identities, events and versions.
-            CopyFrom(BaseGlobals.ConvertFromXml<Profile>(xml));
+            // Deserializes into a temporary profile and copies from it with children, so its
+            // identities, events and versions replace this instance's own.
+            CopyFrom(BaseGlobals.ConvertFromXml<Profile>(xml), true);
         }
 
         #endregion
@@ -43,7 +43,7 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
-            CopyFrom(BaseGlobals.ConvertFromJson<Profile>(json));
+            CopyFrom(BaseGlobals.ConvertFromJson<Profile>(json), true);
         }
 
         #endregion
