@@ -35,9 +35,11 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
-            // Deserializes into a temporary instance and copies only the base fields; events in
-            // the XML are not carried over because children is false.
-            CopyFrom(BaseGlobals.ConvertFromXml<Version>(xml));
+            // Deserializes into a temporary instance and copies the base fields and the events; the
+            // Permission, which is not serialized, is kept.
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromXml<Version>(xml), true);
+            Permission = permission;
         }
 
         public override string ToJson()
@@ -47,8 +49,10 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
-            // As with XML, only the base fields survive; events in the JSON are dropped.
-            CopyFrom(BaseGlobals.ConvertFromJson<Version>(json));
+            // As with XML, the base fields and the events are taken.
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromJson<Version>(json), true);
+            Permission = permission;
         }
 
         /// <summary>
