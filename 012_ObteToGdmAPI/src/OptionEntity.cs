@@ -23,12 +23,12 @@ namespace ObteTo.Gdm.API
 		// xml
 		public override string ToXml() => ObteTo.Gdm.Base.BaseGlobals.ConvertToXml(this);
 		/// <summary>
-		/// FromXml and FromJson go through CopyFrom without children. The child collections in the
-		/// text are not taken over, and this option keeps its current ones.
+		/// FromXml and FromJson go through CopyFrom with children, so the child collections in the
+		/// text replace this option's current ones.
 		/// </summary>
-		public override void FromXml(string xml) => CopyFrom(ObteTo.Gdm.Base.BaseGlobals.ConvertFromXml<Option>(xml));
+		public override void FromXml(string xml) => CopyFrom(ObteTo.Gdm.Base.BaseGlobals.ConvertFromXml<Option>(xml), true);
 		public override string ToJson() => ObteTo.Gdm.Base.BaseGlobals.ConvertToJson(this);
-		public override void FromJson(string json) => CopyFrom(ObteTo.Gdm.Base.BaseGlobals.ConvertFromJson<Option>(json));
+		public override void FromJson(string json) => CopyFrom(ObteTo.Gdm.Base.BaseGlobals.ConvertFromJson<Option>(json), true);
 		// copy
 		public Option Clone() => Clone(false);
 		/// <summary>
