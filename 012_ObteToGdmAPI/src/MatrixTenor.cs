@@ -28,7 +28,7 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
-            CopyFrom(BaseGlobals.ConvertFromXml<MatrixTenor>(xml));
+            CopyFrom(BaseGlobals.ConvertFromXml<MatrixTenor>(xml), true);
         }
 
         public override string ToJson()
@@ -38,7 +38,7 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
-            CopyFrom(BaseGlobals.ConvertFromJson<MatrixTenor>(json));
+            CopyFrom(BaseGlobals.ConvertFromJson<MatrixTenor>(json), true);
         }
 
         public new MatrixTenor Clone()
