@@ -31,12 +31,11 @@ namespace ObteTo.Gdm.API
 		}
 
 		/// <summary>
-		/// Copies without children, so versions in the text are not taken. Existing versions stay,
-		/// or an empty collection is made.
+		/// Copies with children, so versions in the text replace the existing ones.
 		/// </summary>
 		public override void FromXml(string xml)
 		{
-			CopyFrom(BaseGlobals.ConvertFromXml<OptionTenor>(xml));
+			CopyFrom(BaseGlobals.ConvertFromXml<OptionTenor>(xml), true);
 		}
 
 		#region IJsonSerializer
@@ -47,7 +46,7 @@ namespace ObteTo.Gdm.API
 
 		public override void FromJson(string json)
 		{
-			CopyFrom(BaseGlobals.ConvertFromJson<OptionTenor>(json));
+			CopyFrom(BaseGlobals.ConvertFromJson<OptionTenor>(json), true);
 		}
 		#endregion
 
