@@ -28,7 +28,7 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
-            CopyFrom(BaseGlobals.ConvertFromXml<Tenor>(xml));
+            CopyFrom(BaseGlobals.ConvertFromXml<Tenor>(xml), true);
         }
 
         public override string ToJson()
@@ -38,7 +38,7 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
-            CopyFrom(BaseGlobals.ConvertFromJson<Tenor>(json));
+            CopyFrom(BaseGlobals.ConvertFromJson<Tenor>(json), true);
         }
 
         public new Tenor Clone()
