@@ -25,9 +25,11 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
-            // Copies without children, so Versions in the parsed XML are not taken. This instance
-            // keeps its own list, or an empty one if it had none.
-            CopyFrom(BaseGlobals.ConvertFromXml<MatrixDate>(xml));
+            // Copies with children, so Versions in the parsed XML replace this instance's list.
+            // Permission is not in the xml, so it is kept.
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromXml<MatrixDate>(xml), true);
+            Permission = permission;
         }
 
         public override string ToJson()
@@ -37,8 +39,10 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
-            // Same as FromXml: the Versions in the parsed JSON are not taken.
-            CopyFrom(BaseGlobals.ConvertFromJson<MatrixDate>(json));
+            // Same as FromXml: the Versions in the parsed JSON are taken.
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromJson<MatrixDate>(json), true);
+            Permission = permission;
         }
 
         public MatrixDate Clone()
