@@ -26,13 +26,20 @@ namespace ObteTo.Gdm.API
     #region Implements IEntity<OptionDate>
 
     /// <summary>
-    /// XML and JSON load through CopyFrom without children. Only the base fields are taken, and
-    /// this instance keeps its own version list.
+    /// XML and JSON load through CopyFrom with children, so the base fields and the version list
+    /// are taken; Permission is not in the text, so it is kept.
     /// </summary>
     public override string ToXml() => BaseGlobals.ConvertToXml<OptionDate>(this);
-    public override void FromXml(string xml) => CopyFrom(BaseGlobals.ConvertFromXml<OptionDate>(xml));
+    public override void FromXml(string xml) => CopyFromKeepingPermission(BaseGlobals.ConvertFromXml<OptionDate>(xml));
     public override string ToJson() => BaseGlobals.ConvertToJson<OptionDate>(this);
-    public override void FromJson(string json) => CopyFrom(BaseGlobals.ConvertFromJson<OptionDate>(json));
+    public override void FromJson(string json) => CopyFromKeepingPermission(BaseGlobals.ConvertFromJson<OptionDate>(json));
+
+    private void CopyFromKeepingPermission(OptionDate optionDate)
+    {
+      var permission = Permission;
+      CopyFrom(optionDate, true);
+      Permission = permission;
+    }
 
     /// <summary>Clone a copy of this object</summary>
     public OptionDate Clone()
