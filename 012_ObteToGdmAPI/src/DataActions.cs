@@ -1131,10 +1131,12 @@ namespace ObteTo.Gdm.API
 		/// <param name="uri"></param>
 		public override void Connect(ServerUri uri)
 		{
-			// With early binding the proxy is created now. Otherwise it is created on first access
-			// of Service. The proxy is set up before base.Connect runs.
+			// With early binding the proxy is created now. Otherwise any earlier proxy is released
+			// and one is created on first access of Service. The proxy is set up before
+			// base.Connect runs.
 			if (uri.EarlyBinding)
 				_Service = new DataActionsService(uri);
+			else { _Service?.Dispose(); _Service = null; }
 			base.Connect(uri);
 		}
 
