@@ -5747,6 +5747,7 @@ namespace ObteTo.Gdm.API
         {
             if (uri.EarlyBinding)
                 _Service = new ModelActionsService(uri);
+            else { _Service?.Dispose(); _Service = null; }
             base.Connect(uri);
         }
         /// <summary>
