@@ -208,11 +208,16 @@ namespace ObteTo.Gdm.API
 
     public override void Connect(ServerUri uri)
     {
-      // With early binding the service is built now for this uri. Otherwise the Service getter
-      // builds it on first use.
+      // With early binding the service is built now for this uri. Otherwise any earlier service
+      // is released and the Service getter builds it on first use.
       if (uri.EarlyBinding)
       {
         _Service = new TemplateActionsService(uri);
+      }
+      else
+      {
+        _Service?.Dispose();
+        _Service = null;
       }
 
       base.Connect(uri);
