@@ -2005,6 +2005,12 @@ namespace ObteTo.Gdm.API
 				// base.Connect does. It replaces any earlier proxy without disposing it.
 				_Service = new TypeActionsService(uri);
 			}
+			else
+			{
+				// Released, so the Service getter builds a proxy for the new uri.
+				_Service?.Dispose();
+				_Service = null;
+			}
 
 			base.Connect(uri);
 		}
