@@ -1443,10 +1443,15 @@ namespace ObteTo.Gdm.API
         public override void Connect(ServerUri uri)
         {
             // With early binding, the service is built right away for the new uri. Otherwise any
-            // existing service is kept until Disconnect clears it.
+            // existing service is released, and the Service getter builds one for the new uri.
             if (uri.EarlyBinding)
             {
                 _Service = new ViewActionsService(uri);
+            }
+            else
+            {
+                _Service?.Dispose();
+                _Service = null;
             }
             base.Connect(uri);
         }
