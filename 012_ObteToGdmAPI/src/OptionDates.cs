@@ -81,7 +81,7 @@ namespace ObteTo.Gdm.API
         case FindByMethod.Name:
           if (Information.IsDate(expression))
           {
-            DateTime dt = (DateTime)expression;
+            DateTime dt = Convert.ToDateTime(expression);
             return this.FirstOrDefault(p => p.OnDate == dt && p.Id != excludeId);
           }
           break;
