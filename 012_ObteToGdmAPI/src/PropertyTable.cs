@@ -254,7 +254,8 @@ namespace ObteTo.Gdm.API
                     // Add dynamic columns.
                     foreach (PropertyItem column in _Columns)
                     {
-                        DataColumn dataColumn = new DataColumn(column.Name, typeof(System.String));
+                        // A name already in use gets a default column name, so the position is kept.
+                        DataColumn dataColumn = new DataColumn(!string.IsNullOrEmpty(column.Name) && table.Columns.Contains(column.Name) ? null : column.Name, typeof(System.String));
                         table.Columns.Add(dataColumn);
                     }
 
@@ -310,7 +311,8 @@ namespace ObteTo.Gdm.API
                     // Add dynamic columns.
                     foreach (PropertyItem column in _Columns)
                     {
-                        DataColumn dataColumn = new DataColumn(column.Name, typeof(System.String));
+                        // A name already in use gets a default column name, so the position is kept.
+                        DataColumn dataColumn = new DataColumn(!string.IsNullOrEmpty(column.Name) && table.Columns.Contains(column.Name) ? null : column.Name, typeof(System.String));
                         table.Columns.Add(dataColumn);
                     }
 
