@@ -1159,10 +1159,14 @@ namespace ObteTo.Gdm.API
     public override void Connect(ServerUri uri)
     {
       // With early binding the service is rebuilt here for the new uri. Otherwise any cached
-      // service is kept, and the Service getter creates one from ServerUri on first use.
+      // service is dropped, and the Service getter creates one from ServerUri on first use.
       if (uri.EarlyBinding == true)
       {
         _Service = new SecurityActionsService(uri);
+      }
+      else
+      {
+        _Service = null;
       }
 
       // The service is replaced before the base connect runs, so the base class sees this class
