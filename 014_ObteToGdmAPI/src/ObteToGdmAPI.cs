@@ -613,6 +613,10 @@ namespace ObteTo.Gdm.API
 			{
 				_Service = new TransformActionsService(uri);
 			}
+			else
+			{
+				_Service = null;
+			}
 
 			base.Connect(uri);
 		}
