@@ -202,9 +202,10 @@ namespace ObteTo.Gdm.API {
 		public new Type GetType() { return typeof(AuditActions); }
 		public AuditActionsService Service { get { return _Service ?? (_Service = new AuditActionsService(ServerUri)); } }
 		public override void Connect(ServerUri uri) {
-			// With early binding the proxy is built now. Otherwise it waits until Service is first
-			// used.
+			// With early binding the proxy is built now. Otherwise the old one is dropped and the
+			// next use of Service builds one.
 			if (uri.EarlyBinding) _Service = new AuditActionsService(uri);
+			else _Service = null;
 			base.Connect(uri);
 		}
 		public override void Disconnect() {
