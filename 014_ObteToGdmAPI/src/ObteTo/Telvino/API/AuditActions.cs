@@ -31,8 +31,8 @@ namespace ObteTo.Gdm.API {
 			try {
 				// The count query runs only when FetchSize is set or this is page 1. Later pages
 				// reuse the total the caller already holds, which saves a round trip.
-				return SearchResult<AuditInfos>.Execute(() => { return SearchAuditCount(criteria.Criteria); },
-														() => { return SearchAudit(criteria.Criteria, criteria.Page, criteria.PageSize); },
+				return SearchResult<AuditInfos>.Execute(() => { return Service.SearchAuditCount(criteria.Criteria); },
+														() => { return new AuditInfos(Service.SearchAudit(criteria.Criteria, criteria.Page, criteria.PageSize)); },
 														criteria.FetchSize || criteria.Page == 1);
 			} catch (Exception e) {
 				// Failures never throw to the caller. The exception is stored for inspection and
