@@ -34,5 +34,19 @@ namespace ObteTo.Gdm.Base.API.Tests
             Assert.True(control.IsAdministrator);
             Assert.True(control.HasFullControl("curve://GAS/SPOT"));
         }
+
+        [Fact]
+        public void OnlyTheUsersOwnWorkgroupsAreItsRoles()
+        {
+            var user = new User("jsmith", "John", "Smith");
+            var members = new Users();
+            members.Add(user);
+            var workgroups = new Workgroups();
+            workgroups.Add(new Workgroup(PolicyControl.SEC_ADMIN_GROUP, new Users(), "admins"));
+            workgroups.Add(new Workgroup("Traders", members, "traders"));
+            var control = PolicyControl.Create(user, workgroups);
+            Assert.False(control.IsAdministrator);
+            Assert.False(control.HasFullControl("curve://GAS/SPOT"));
+        }
     }
 }
