@@ -275,15 +275,15 @@ namespace ObteTo.Gdm.Extensibility
             case IdeMsg.ServerStatus:
                 RaiseIdeServerStatus(this, (ConnectionStatusEventArgs)e.WParam);
                 RaiseIdeMessage(sender, e);
-                break;
+                return;
             case IdeMsg.SocketStatus:
                 RaiseIdeSocketStatus(this, (ConnectionStatusEventArgs)e.WParam);
                 RaiseIdeMessage(sender, e);
-                break;
+                return;
             case IdeMsg.Notification:
                 ProcessNotification(sender, e);
                 RaiseIdeMessage(sender, e);
-                break;
+                return;
             // All other messages are left to the base form's processing.
             default:
                 base.ProcessMessage(sender, e);
