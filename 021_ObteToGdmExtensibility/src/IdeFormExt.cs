@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Null handlers are skipped. Handlers run in the order they were added.
         /// </summary>
         protected internal void RaiseIdeNotification(object sender, NotificationEventArgs e)
-        { if (e_IdeNotification != null) e_IdeNotification.ForEach(h => { if (h != null) h(sender, e); }); }
+        { if (e_IdeNotification != null) e_IdeNotification.ToList().ForEach(h => { if (h != null) h(sender, e); }); }
 
         public event ConnectionStatusEventHandler IdeSocketStatus
         {
