@@ -127,13 +127,13 @@ namespace ObteTo.Gdm.Extensibility
         }
         /// <summary>
         /// Handlers run in the order they were added, on the caller's thread. If one handler
-        /// throws, the handlers after it are skipped. Changing the handler list from inside a
-        /// handler makes List.ForEach throw InvalidOperationException.
+        /// throws, the handlers after it are skipped. They run over a copy of the handler list,
+        /// so a handler may add or remove handlers while it runs.
         /// </summary>
         protected internal void RaiseIdeNotification(object sender, NotificationEventArgs e)
         {
             if (e_IdeNotification != null)
-                e_IdeNotification.ForEach(h => { if (h != null) h(sender, e); });
+                new List<NotificationEventHandler>(e_IdeNotification).ForEach(h => { if (h != null) h(sender, e); });
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace ObteTo.Gdm.Extensibility
         protected internal void RaiseIdeNotification(object sender, NotificationEventArgs e)
         {
             if (e_IdeNotification != null)
-                e_IdeNotification.ForEach(h => { if (h != null) h(sender, e); });
+                new List<NotificationEventHandler>(e_IdeNotification).ForEach(h => { if (h != null) h(sender, e); });
         }
 
         private List<ConnectionStatusEventHandler> e_IdeSocketStatus;
