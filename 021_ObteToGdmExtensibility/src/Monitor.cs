@@ -407,11 +407,11 @@ namespace ObteTo.Gdm.Extensibility
         {
             if (_Options.HasFlag(MonitorOption.Asynchronous))
             {
-                if (e_IdeNotification != null) e_IdeNotification.ForEach(h => { if (h != null) h.BeginInvoke(sender, e, null, null); });
+                if (e_IdeNotification != null) e_IdeNotification.ToList().ForEach(h => { if (h != null) h.BeginInvoke(sender, e, null, null); });
             }
             else
             {
-                if (e_IdeNotification != null) e_IdeNotification.ForEach(h => { if (h != null) h(sender, e); });
+                if (e_IdeNotification != null) e_IdeNotification.ToList().ForEach(h => { if (h != null) h(sender, e); });
             }
         }
 
