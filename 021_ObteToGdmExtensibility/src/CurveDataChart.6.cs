@@ -850,9 +850,9 @@ namespace ObteTo.Gdm.Extensibility
 
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            // Only character-type key messages are handled here; all others pass straight to the
-            // base.
-            if (!m.Msg.EqualsNone(0x0102, 0x0106, 0x0286))
+            // Only key-down messages (WM_KEYDOWN, WM_SYSKEYDOWN) are handled here; all others pass
+            // straight to the base.
+            if (m.Msg.EqualsNone(0x0100, 0x0104))
                 return base.ProcessKeyPreview(ref m);
 
             // WParam is combined with the current modifier keys so F9 counts only when pressed on
