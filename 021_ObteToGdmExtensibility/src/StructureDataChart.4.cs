@@ -304,9 +304,9 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            // Only key messages that are not character messages (WM_CHAR, WM_SYSCHAR, WM_IME_CHAR)
-            // are checked, so typing in a grid cell is not taken as F9.
-            if (m.Msg.EqualsNone(0x0102, 0x0106, 0x0286))
+            // Only key-down messages (WM_KEYDOWN, WM_SYSKEYDOWN) are checked, so typing in a grid
+            // cell is not taken as F9 and releasing F9 does not toggle again.
+            if (m.Msg.EqualsAny(0x0100, 0x0104))
             {
                 // The key code from WParam is combined with the current modifier state, so
                 // Shift+F9 or Ctrl+F9 fail the Keys.None test below and are passed through.
