@@ -2277,9 +2277,9 @@ namespace ObteTo.Gdm.Extensibility
 
       protected override bool ProcessKeyPreview(ref Message m)
       {
-         // Only the three listed window messages are checked for F9. All other messages go to the
-         // base handler unchanged.
-         if (!((int)m.Msg).EqualsNone(0x102, 0x106, 0x286))
+         // Only key-down messages (WM_KEYDOWN, WM_SYSKEYDOWN) are checked for F9. All other
+         // messages go to the base handler unchanged.
+         if (((int)m.Msg).EqualsNone(0x100, 0x104))
             return base.ProcessKeyPreview(ref m);
 
          var e = new KeyEventArgs((Keys)(int)m.WParam | ModifierKeys);
