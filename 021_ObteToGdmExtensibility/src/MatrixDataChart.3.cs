@@ -710,13 +710,12 @@ namespace ObteTo.Gdm.Extensibility
 
 		protected override bool ProcessKeyPreview(ref Message m)
 		{
-			// WM_CHAR, WM_SYSCHAR, WM_IME_CHAR
-			if (!m.Msg.EqualsNone(0x0102, 0x0106, 0x0286))
+			// WM_KEYDOWN, WM_SYSKEYDOWN
+			if (m.Msg.EqualsNone(0x0100, 0x0104))
 				return base.ProcessKeyPreview(ref m);
 
-			// WParam carries the character code of a WM_CHAR, WM_SYSCHAR or WM_IME_CHAR message;
-			// the current modifier keys are OR-ed in so a plain F9 can be told apart from a
-			// modified one.
+			// WParam carries the key code of a WM_KEYDOWN or WM_SYSKEYDOWN message; the current
+			// modifier keys are OR-ed in so a plain F9 can be told apart from a modified one.
 			var args = new KeyEventArgs((Keys)((int)(long)m.WParam | (int)ModifierKeys));
 			// Only an unmodified F9 toggles full screen; any other key, or F9 with Shift, Ctrl or
 			// Alt, goes on to the base handler.
