@@ -2366,9 +2366,9 @@ namespace ObteTo.Gdm.Extensibility
 
     protected override bool ProcessKeyPreview(ref Message m)
     {
-      // EqualsNone holds when the message is none of the listed codes, so those message types are
-      // excluded from the F9 check.
-      if (m.Msg.EqualsNone(0x102, 0x106, 0x286))
+      // Only key-down messages (WM_KEYDOWN, WM_SYSKEYDOWN) are checked for F9, so releasing the
+      // key does not toggle again.
+      if (m.Msg.EqualsAny(0x100, 0x104))
       {
         // WParam goes through long before int so the conversion also works on 64-bit processes.
         var e = new KeyEventArgs((Keys)(int)(long)m.WParam | ModifierKeys);
