@@ -94,10 +94,11 @@ namespace ObteTo.Gdm.API
 		/// <param name="xml">The XML string representation of the object.</param>
 		public override void FromXml( String xml )
 		{
-			// CopyFrom is called without children, so only the base values of the parsed object
-			// are taken over. This instance keeps its own Versions, and the parsed versions are
-			// dropped.
-			CopyFrom( BaseGlobals.ConvertFromXml<CurveDate>( xml ) );
+			// CopyFrom is called with children, so the base values and the Versions of the parsed
+			// object are taken over. Permission is not in the xml, so it is kept.
+			var permission = Permission;
+			CopyFrom( BaseGlobals.ConvertFromXml<CurveDate>( xml ), true );
+			Permission = permission;
 		}
 
 		/// <summary>
@@ -115,9 +116,10 @@ namespace ObteTo.Gdm.API
 		/// <param name="json">The JSON string representation of the object.</param>
 		public override void FromJson( String json )
 		{
-			// As with FromXml, only base values are taken over; Versions parsed from the JSON are
-			// dropped.
-			CopyFrom( BaseGlobals.ConvertFromJson<CurveDate>( json ) );
+			// As with FromXml, the base values and the Versions parsed from the JSON are taken over.
+			var permission = Permission;
+			CopyFrom( BaseGlobals.ConvertFromJson<CurveDate>( json ), true );
+			Permission = permission;
 		}
 
 		/// <summary>
