@@ -812,15 +812,29 @@ namespace ObteTo.Gdm.API
 		/// <param name="uri">the uri of the server to connect to</param>
 		public override void Connect( ServerUri uri )
 		{
-			// With early binding the main service is created now. Otherwise it waits for the first
-			// access to Service.
+			// With early binding the main service is created now. Otherwise any earlier one is
+			// released and the first access to Service creates it.
 			if ( uri.EarlyBinding )
 			{
 				_Service = new ImportExportActionsService( uri );
 			}
+			else if ( _Service != null )
+			{
+				_Service.Dispose();
+				_Service = null;
+			}
 
-			// The main service is replaced before base.Connect runs. The subsidiary services are
-			// left as they are and are built only on first use.
+			// The subsidiary services built for an earlier uri are released as well, so each is
+			// built again on first use from the new one. All this is done before base.Connect runs.
+			foreach ( ImportExportActionsService service in new[] { _GcbService, _GmbService, _GiqService, _GwfService, _GqrService } )
+			{
+				if ( service != null )
+				{
+					service.Dispose();
+				}
+			}
+
+			_GcbService = _GmbService = _GiqService = _GwfService = _GqrService = null;
 			base.Connect( uri );
 		}
 
