@@ -333,8 +333,10 @@ namespace ObteTo.Gdm.API
         public virtual void FromXml(string xml)
         {
             // Deserialises into a temporary unit and copies its fields so this instance keeps its
-            // identity and Tag.
+            // identity and Tag. Permission is not in the xml, so it is kept too.
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<Unit>(xml));
+            _Permission = permission;
         }
 
         public virtual string ToJson()
@@ -344,7 +346,9 @@ namespace ObteTo.Gdm.API
 
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<Unit>(json));
+            _Permission = permission;
         }
 
         public Unit Clone()
