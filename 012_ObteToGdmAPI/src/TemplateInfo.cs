@@ -49,11 +49,16 @@ namespace ObteTo.Gdm.API
 
         /// <summary>
         /// Deserialises into a temporary instance and copies its values in, so this object keeps
-        /// its identity for existing references.
+        /// its identity for existing references. Permission is not in the xml or json, so it is kept;
+        /// IsSystem is not in the xml, so FromXml keeps it too.
         /// </summary>
         public virtual void FromXml(string xml)
         {
+            var permission = _Permission;
+            var isSystem = _IsSystem;
             this.CopyFrom(BaseGlobals.ConvertFromXml<TemplateInfo>(xml));
+            _Permission = permission;
+            _IsSystem = isSystem;
         }
 
         public virtual string ToJson()
@@ -63,7 +68,9 @@ namespace ObteTo.Gdm.API
 
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             this.CopyFrom(BaseGlobals.ConvertFromJson<TemplateInfo>(json));
+            _Permission = permission;
         }
 
         #endregion
@@ -163,8 +170,8 @@ namespace ObteTo.Gdm.API
         }
         
         /// <summary>
-        /// Excluded from XML but kept in the data contract, so IsSystem survives JSON but is lost
-        /// in an XML round trip.
+        /// Excluded from XML but kept in the data contract, so IsSystem is written to JSON but not
+        /// to XML; FromXml keeps the current value.
         /// </summary>
         [XmlIgnore]
         [DataMember]
