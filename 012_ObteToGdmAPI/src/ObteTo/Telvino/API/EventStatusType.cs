@@ -106,13 +106,13 @@ namespace ObteTo.Gdm.API
 
 		/// <summary>
 		/// Deserializes into a temporary object, then copies its fields over this one so existing
-		/// references stay valid.
+		/// references stay valid. Permission is not in the xml or json, so it is kept.
 		/// </summary>
-		public virtual void FromXml(string xml) { this.CopyFrom(ConvertFromXml<EventStatusType>(xml)); }
+		public virtual void FromXml(string xml) { var permission = _Permission; this.CopyFrom(ConvertFromXml<EventStatusType>(xml)); _Permission = permission; }
 
 		public virtual string ToJson() { return ConvertToJson(this); }
 
-		public virtual void FromJson(string json) { this.CopyFrom(ConvertFromJson<EventStatusType>(json)); }
+		public virtual void FromJson(string json) { var permission = _Permission; this.CopyFrom(ConvertFromJson<EventStatusType>(json)); _Permission = permission; }
 
 
 		public EventStatusType() { }
