@@ -332,7 +332,7 @@ namespace ObteTo
 				public Base.Permission Permission
 				{
 					get { return _Permission; }
-					// Permission is not serialized to XML, but CopyFrom carries it across.
+					// Permission is not serialized to XML, but CopyFrom carries it across; FromXml and FromJson keep it.
 					protected internal set { _Permission = value; }
 				}
 				
@@ -375,7 +375,11 @@ namespace ObteTo
 				
 				public virtual void FromXml(string xml)
 				{
+					var permission = _Permission;
+					var isSystem = _IsSystem;
 					CopyFrom(Base.BaseGlobals.ConvertFromXml<DataPackageInfo>(xml));
+					_Permission = permission;
+					_IsSystem = isSystem;
 				}
 				
 				public virtual string ToJson()
@@ -385,7 +389,9 @@ namespace ObteTo
 				
 				public virtual void FromJson(string json)
 				{
+					var permission = _Permission;
 					CopyFrom(Base.BaseGlobals.ConvertFromJson<DataPackageInfo>(json));
+					_Permission = permission;
 				}
 				
 				public virtual DataPackageInfo Clone()
