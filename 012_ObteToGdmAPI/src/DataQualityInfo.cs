@@ -61,8 +61,11 @@ public class DataQualityInfo : IEntity<DataQualityInfo>, IReadOnlyUri, IUri, IRe
     public virtual void FromXml(String xml)
         {
         // A fresh instance is deserialized first and then copied over this one, so this object
-        // keeps its identity and references to it stay valid.
+        // keeps its identity and references to it stay valid. Permission is not in the xml, so it
+        // is kept.
+        var permission = _Permission;
         CopyFrom(BaseGlobals.ConvertFromXml<DataQualityInfo>(xml));
+        _Permission = permission;
         }
 
     /// <summary>
@@ -82,7 +85,9 @@ public class DataQualityInfo : IEntity<DataQualityInfo>, IReadOnlyUri, IUri, IRe
         {
         // Same pattern as FromXml: deserialize to a temporary instance, then copy its values in
         // place.
+        var permission = _Permission;
         CopyFrom(BaseGlobals.ConvertFromJson<DataQualityInfo>(json));
+        _Permission = permission;
         }
 
     #endregion IReplicable
@@ -129,8 +134,8 @@ public class DataQualityInfo : IEntity<DataQualityInfo>, IReadOnlyUri, IUri, IRe
         // The raw int is copied so that a value outside the DeployState enum survives the copy
         // unchanged.
         _VersionState = dataQuality.VersionStateAsInt;
-        // Permission is copied even though it is ignored by XML, so after FromXml it is reset to
-        // the default of the deserialized temporary.
+        // Permission is copied even though it is ignored by XML; FromXml and FromJson keep the
+        // current one.
         _Permission = dataQuality.Permission;
         }
 
