@@ -25,8 +25,7 @@ namespace ObteTo.Gdm.API
         private int _Status;
         /// <summary>
         /// New instances grant every permission until it is lowered. Permission is not a DataMember
-        /// and is ignored by XML, so FromXml and FromJson take it from the freshly deserialized
-        /// instance, not from the text.
+        /// and is ignored by XML, so FromXml and FromJson keep the current one.
         /// </summary>
         private Base.Permission _Permission = Base.Permission.FullControl;
         private object _Tag;
@@ -77,7 +76,9 @@ namespace ObteTo.Gdm.API
 
         public virtual void FromXml(string xml)
         {
+            var permission = _Permission;
             CopyFrom(Base.BaseGlobals.ConvertFromXml<ModelInfo>(xml));
+            _Permission = permission;
         }
 
         public virtual string ToJson()
@@ -87,7 +88,9 @@ namespace ObteTo.Gdm.API
 
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             CopyFrom(Base.BaseGlobals.ConvertFromJson<ModelInfo>(json));
+            _Permission = permission;
         }
 
         public ModelInfo Clone()
