@@ -255,7 +255,9 @@ namespace ObteTo.Gdm.API
         public virtual void
         FromXml(String xml)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<ModelPropertyValue>(xml));
+            _Permission = permission;
         }
 
         public virtual String
@@ -267,7 +269,9 @@ namespace ObteTo.Gdm.API
         public virtual void
         FromJson(String json)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<ModelPropertyValue>(json));
+            _Permission = permission;
         }
 
         public ModelPropertyValue
