@@ -32,18 +32,24 @@ namespace ObteTo.Gdm.API
             => BaseGlobals.ConvertToXml(this);
 
         /// <summary>
-        /// Every field except Tag is replaced. Permission is XmlIgnore, so the deserialized
-        /// instance holds its initializer value Full, and this call always leaves the permission at
-        /// Full whatever it was before.
+        /// Every field except Tag and Permission is replaced. Permission is XmlIgnore, so the
+        /// current one is kept.
         /// </summary>
         public virtual void FromXml(string xml)
-            => CopyFrom(BaseGlobals.ConvertFromXml<DatasetPackage>(xml));
+            => CopyFromKeepingPermission(BaseGlobals.ConvertFromXml<DatasetPackage>(xml));
 
         public virtual string ToJson()
             => BaseGlobals.ConvertToJson(this);
 
         public virtual void FromJson(string json)
-            => CopyFrom(BaseGlobals.ConvertFromJson<DatasetPackage>(json));
+            => CopyFromKeepingPermission(BaseGlobals.ConvertFromJson<DatasetPackage>(json));
+
+        private void CopyFromKeepingPermission(DatasetPackage datasetPackage)
+        {
+            var permission = _Permission;
+            CopyFrom(datasetPackage);
+            _Permission = permission;
+        }
 
         /// <summary>
         /// The copy goes through CopyFrom, so Tag is not carried over and the clone starts with a
