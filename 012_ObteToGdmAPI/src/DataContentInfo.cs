@@ -23,13 +23,20 @@ namespace ObteTo.Gdm.API
 
         /// <summary>
         /// Overwrites this instance through CopyFrom instead of returning a new object, so existing
-        /// references see the parsed values.
+        /// references see the parsed values. Permission is not in the xml or json, so it is kept.
         /// </summary>
-        public virtual void FromXml(string xml) => CopyFrom(BaseGlobals.ConvertFromXml<DataContentInfo>(xml));
+        public virtual void FromXml(string xml) => CopyFromKeepingPermission(BaseGlobals.ConvertFromXml<DataContentInfo>(xml));
 
         public virtual string ToJson() => BaseGlobals.ConvertToJson(this);
 
-        public virtual void FromJson(string json) => CopyFrom(BaseGlobals.ConvertFromJson<DataContentInfo>(json));
+        public virtual void FromJson(string json) => CopyFromKeepingPermission(BaseGlobals.ConvertFromJson<DataContentInfo>(json));
+
+        private void CopyFromKeepingPermission(DataContentInfo content)
+        {
+            var permission = _Permission;
+            CopyFrom(content);
+            _Permission = permission;
+        }
 
         /// <summary>
         /// The clone is filled through CopyFrom, so it gets the same fields as CopyFrom copies and
