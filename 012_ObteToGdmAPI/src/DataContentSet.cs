@@ -253,7 +253,9 @@ namespace ObteTo.Gdm.API
         /// <param name="xml">The serialized XML document.</param>
         public virtual void FromXml(string xml)
         {
+            var permission = _Permission;
             this.CopyFrom(BaseGlobals.ConvertFromXml<DataContentSet>(xml));
+            _Permission = permission;
         }
 
         /// <summary>
@@ -271,7 +273,9 @@ namespace ObteTo.Gdm.API
         /// <param name="json">The serialized JSON document.</param>
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             this.CopyFrom(BaseGlobals.ConvertFromJson<DataContentSet>(json));
+            _Permission = permission;
         }
 
         #endregion
