@@ -32,8 +32,8 @@ namespace ObteTo.Gdm.API
         private string _Message;
         private int _OutputFileId;
         /// <summary>
-        /// Marked XmlIgnore but DataMember, so it survives JSON and data contract copies but not
-        /// XML.
+        /// Marked XmlIgnore but DataMember, so it is written to JSON and data contract copies but
+        /// not to XML; FromXml keeps the current value.
         /// </summary>
         private bool _IsSystem;
         /// <summary>
@@ -48,17 +48,27 @@ namespace ObteTo.Gdm.API
             => BaseGlobals.ConvertToXml(this);
 
         /// <summary>
-        /// IsSystem and Permission are both XmlIgnore, so after this call IsSystem is always false
-        /// and Permission always Full, regardless of the earlier state. Tag is kept.
+        /// IsSystem and Permission are both XmlIgnore, so IsSystem, Permission and Tag are kept.
         /// </summary>
         public virtual void FromXml(string xml)
-            => CopyFrom(BaseGlobals.ConvertFromXml<DataSubscription>(xml));
+        {
+            var isSystem = _IsSystem;
+            CopyFromKeepingPermission(BaseGlobals.ConvertFromXml<DataSubscription>(xml));
+            _IsSystem = isSystem;
+        }
 
         public virtual string ToJson()
             => BaseGlobals.ConvertToJson(this);
 
         public virtual void FromJson(string json)
-            => CopyFrom(BaseGlobals.ConvertFromJson<DataSubscription>(json));
+            => CopyFromKeepingPermission(BaseGlobals.ConvertFromJson<DataSubscription>(json));
+
+        private void CopyFromKeepingPermission(DataSubscription subscription)
+        {
+            var permission = _Permission;
+            CopyFrom(subscription);
+            _Permission = permission;
+        }
 
         /// <summary>
         /// Properties are cloned, so editing the clone's property items does not touch this
