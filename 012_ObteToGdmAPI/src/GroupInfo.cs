@@ -288,11 +288,14 @@ namespace ObteTo.Gdm.API
 
         /// <summary>
         /// Parses into a temporary instance and copies it over this one, so callers keep the same
-        /// object reference. FromJson below works the same way.
+        /// object reference. FromJson below works the same way. Permission is not in the text, so
+        /// it is kept.
         /// </summary>
         public virtual void FromXml(string xml)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<GroupInfo>(xml));
+            _Permission = permission;
         }
 
         public virtual string ToJson()
@@ -302,7 +305,9 @@ namespace ObteTo.Gdm.API
 
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<GroupInfo>(json));
+            _Permission = permission;
         }
 
         #endregion
