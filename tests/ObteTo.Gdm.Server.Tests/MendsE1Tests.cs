@@ -12,7 +12,7 @@ namespace ObteTo.Gdm.Server.Tests
         [Fact]
         public void FromXmlAndJson_KeepTheNarrowedPermission()
         {
-            IPermission[] entities = { new AccessType { Name = "Prices" }, new CategoryInfo { Code = "OIL" }, new DataSupplierInfo { Code = "ICE" } };
+            IPermission[] entities = { new AccessType { Name = "Prices" }, new CategoryInfo { Code = "OIL" }, new DataSupplierInfo { Code = "ICE" }, new GroupInfo { Code = "G" }, new DatasetPackage { Code = "P" } };
             foreach (IPermission entity in entities)
             {
                 entity.Permission = Permission.Read;
@@ -43,6 +43,16 @@ namespace ObteTo.Gdm.Server.Tests
                 actions[i].Connect(second);
                 Assert.Contains(":8002/", urls[i]());
             }
+        }
+
+        // ImportExportActions keeps its main proxy in its own field: a reconnect moves it too.
+        [Fact]
+        public void Connect_ToAnotherServerMovesTheImportExportService()
+        {
+            var actions = new ImportExportActions(new ServerUri("http://127.0.0.1:8001/"));
+            Assert.Contains(":8001/", actions.Service.Url);
+            actions.Connect(new ServerUri("http://127.0.0.1:8002/"));
+            Assert.Contains(":8002/", actions.Service.Url);
         }
 
         [Fact]
