@@ -2378,11 +2378,9 @@ namespace ObteTo.Gcb.API
             try
             {
                 // The total count is fetched only when FetchSize is set or on the first page,
-                // which saves a count query on every later page. Both delegates call overloads
-                // that catch their own errors and reset Exception at their start. So after this
-                // returns, Exception reflects the last inner call that ran, and the catch here
-                // only sees errors raised by Execute itself.
-                return SearchResult<ObteTo.Gcb.API.ProductInfos>.Execute(() => SearchProductsCount(criteria.Criteria), () => SearchProducts(criteria.Criteria, criteria.Page, criteria.PageSize), criteria.FetchSize || criteria.Page == 1);
+                // which saves a count query on every later page. Both delegates call the service
+                // directly, so an error in either reaches the catch here and stays in Exception.
+                return SearchResult<ObteTo.Gcb.API.ProductInfos>.Execute(() => Service.SearchProductsCount(criteria.Criteria), () => new ObteTo.Gcb.API.ProductInfos(Service.SearchProducts(criteria.Criteria, criteria.Page, criteria.PageSize)), criteria.FetchSize || criteria.Page == 1);
             }
             catch (Exception ex)
             {
@@ -2784,8 +2782,8 @@ namespace ObteTo.Gcb.API
             try
             {
                 // Same paging pattern as SearchProducts: the count runs only on page 1 or when
-                // FetchSize is set, and each inner call manages Exception itself.
-                return SearchResult<ObteTo.Gcb.API.AuditLogs>.Execute(() => SearchAuditCount(criteria.Criteria), () => SearchAudit(criteria.Criteria, criteria.Page, criteria.PageSize), criteria.FetchSize || criteria.Page == 1);
+                // FetchSize is set, and an error in either call reaches the catch here.
+                return SearchResult<ObteTo.Gcb.API.AuditLogs>.Execute(() => Service.SearchAuditCount(criteria.Criteria), () => new ObteTo.Gcb.API.AuditLogs(Service.SearchAudit(criteria.Criteria, criteria.Page, criteria.PageSize)), criteria.FetchSize || criteria.Page == 1);
             }
             catch (Exception ex)
             {
@@ -3253,10 +3251,12 @@ namespace ObteTo.Gcb.API
 
         public override void Connect(ServerUri uri)
         {
-            // With early binding the proxy is made at connect time. Otherwise it is made on first
-            // use through Service.
+            // With early binding the proxy is made at connect time. Otherwise the old one is
+            // dropped and a new one is made on first use through Service.
             if (uri.EarlyBinding)
                 _Service = new CurveActionsService(uri);
+            else
+                _Service = null;
             base.Connect(uri);
         }
 
