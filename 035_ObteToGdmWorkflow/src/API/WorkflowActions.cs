@@ -487,19 +487,18 @@ namespace ObteTo.Gdm.Workflow.API
 
         public SearchResult<Jobs> SearchJobs(SearchCriteria<JobSearchCriteria> criteria)
         {
-            // The catch below only sees failures from reading criteria, which includes a null
-            // criteria, or from Execute itself. Service errors are handled inside the inner calls.
+            // The catch below sees failures from reading criteria, which includes a null
+            // criteria, from Execute itself, and service errors from either lambda.
             ClearException();
             try
             {
                 // The third argument is true when the caller asks for the size or this is the
                 // first page. For example, page 1 gives true whatever FetchSize is, and page 3
-                // with FetchSize false gives false. Both lambdas call methods that catch their own
-                // failures and reset Exception, so a failed count arrives here as 0 and a failed
-                // page as an empty Jobs, not as an exception.
+                // with FetchSize false gives false. Both lambdas call the service directly, so a
+                // failed count or page arrives here as an exception and is kept in Exception.
                 return SearchResult<Jobs>.Execute(
-                    () => SearchJobsCount(criteria.Criteria),
-                    () => SearchJobs(criteria.Criteria, criteria.Page, criteria.PageSize),
+                    () => Service.SearchJobsCount(criteria.Criteria),
+                    () => new Jobs(Service.SearchJobs(criteria.Criteria, criteria.Page, criteria.PageSize)),
                     criteria.FetchSize || criteria.Page.Equals(1));
             }
             catch (Exception ex)
@@ -554,8 +553,8 @@ namespace ObteTo.Gdm.Workflow.API
                 // FetchSize is set. The count call reuses the executions count, because infos and
                 // full executions are filtered by the same criteria.
                 return SearchResult<JobExecutionInfos>.Execute(
-                    () => SearchJobExecutionsCount(criteria.Criteria),
-                    () => SearchJobExecutionInfos(criteria.Criteria, criteria.Page, criteria.PageSize),
+                    () => Service.SearchJobExecutionsCount(criteria.Criteria),
+                    () => new JobExecutionInfos(Service.SearchJobExecutionInfos(criteria.Criteria, criteria.Page, criteria.PageSize)),
                     criteria.FetchSize || criteria.Page.Equals(1));
             }
             catch (Exception ex)
@@ -581,8 +580,8 @@ namespace ObteTo.Gdm.Workflow.API
                 // fullDetails is passed through to the page query only. The count does not depend
                 // on it, so totals match for either setting.
                 return SearchResult<JobExecutions>.Execute(
-                    () => SearchJobExecutionsCount(criteria.Criteria),
-                    () => SearchJobExecutions(criteria.Criteria, fullDetails, criteria.Page, criteria.PageSize),
+                    () => Service.SearchJobExecutionsCount(criteria.Criteria),
+                    () => new JobExecutions(Service.SearchJobExecutions(criteria.Criteria, fullDetails, criteria.Page, criteria.PageSize)),
                     criteria.FetchSize || criteria.Page.Equals(1));
             }
             catch (Exception ex)
@@ -862,11 +861,13 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // With early binding the service is built from the uri argument before base.Connect
             // runs. It therefore does not read ServerUri, which base.Connect may not have set yet.
+            // Otherwise the old one is dropped, and Service builds one for the new uri.
             if (uri.EarlyBinding)
             {
                 _Service = new WorkflowActionsService(uri);
                 if (uri.Options > 0) { _Service.OnAfterInvoke += OnAfterInvoke; }
             }
+            else { _Service = null; }
             base.Connect(uri);
         }
 
