@@ -838,7 +838,7 @@ namespace ObteTo.Gdm.Intelligence.API
         #region Events
         /// <summary>
         /// With early binding the service is built now rather than on first access. Without it,
-        /// _Service keeps whatever it held before, and the Service getter builds it later.
+        /// _Service is cleared, and the Service getter builds it later for the new uri.
         /// </summary>
         public override void Connect(ServerUri uri)
         {
@@ -851,6 +851,10 @@ namespace ObteTo.Gdm.Intelligence.API
                 {
                     _Service.OnAfterInvoke += OnAfterInvoke;
                 }
+            }
+            else
+            {
+                _Service = null;
             }
             // The base connect runs after the service is built, so ServerUri and base state
             // reflect the new uri afterwards.
