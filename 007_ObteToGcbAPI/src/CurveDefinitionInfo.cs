@@ -62,8 +62,10 @@ namespace ObteTo.Gcb.API
         {
             // Deserializes into a temporary instance and copies it in, so this instance stays the
             // same object for COM clients and collections that hold it. Permission is XmlIgnore,
-            // so after FromXml it takes the temporary instance's default, Active.
+            // so it keeps this instance's value.
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<CurveDefinitionInfo>(xml));
+            _Permission = permission;
         }
 
         public virtual string ToJson()
@@ -73,7 +75,9 @@ namespace ObteTo.Gcb.API
 
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<CurveDefinitionInfo>(json));
+            _Permission = permission;
         }
 
         /// <summary>
