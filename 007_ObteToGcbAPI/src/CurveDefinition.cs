@@ -64,8 +64,11 @@ namespace ObteTo.Gcb.API
         public override void FromXml(string xml)
         {
             // Deserialises into a new instance and copies its values in, so this object keeps its
-            // identity and references to it stay valid.
+            // identity and references to it stay valid. Permission, excluded from XML, keeps
+            // this instance's value.
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<CurveDefinition>(xml));
+            Permission = permission;
         }
 
         public override string ToJson()
@@ -76,7 +79,9 @@ namespace ObteTo.Gcb.API
         public override void FromJson(string json)
         {
             // Same as FromXml: values from the parsed instance are copied onto this one.
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<CurveDefinition>(json));
+            Permission = permission;
         }
 
         public CurveDefinition Clone()
