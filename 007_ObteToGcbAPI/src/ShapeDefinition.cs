@@ -46,7 +46,12 @@ namespace ObteTo.Gcb.API
         /// <exception cref="Exception">
         /// A problem occurred while de-serializing or deserializing.
         /// </exception>
-        public virtual void FromXml(string xml) => CopyFrom(BaseGlobals.ConvertFromXml<ShapeDefinition>(xml));
+        public virtual void FromXml(string xml)
+        {
+            var permission = _Permission;
+            CopyFrom(BaseGlobals.ConvertFromXml<ShapeDefinition>(xml));
+            _Permission = permission;
+        }
 
         /// <summary>
         /// Serialize this object into a json string.
@@ -63,7 +68,12 @@ namespace ObteTo.Gcb.API
         /// <exception cref="Exception">
         /// A problem occurred while de-serializing or deserializing.
         /// </exception>
-        public virtual void FromJson(string json) => CopyFrom(BaseGlobals.ConvertFromJson<ShapeDefinition>(json));
+        public virtual void FromJson(string json)
+        {
+            var permission = _Permission;
+            CopyFrom(BaseGlobals.ConvertFromJson<ShapeDefinition>(json));
+            _Permission = permission;
+        }
 
         #region -- Clone --
 
@@ -107,8 +117,8 @@ namespace ObteTo.Gcb.API
             // instead of allocating an empty set, and copies it through Clone rather than sharing
             // the source's object.
             _Properties = definition._Properties?.Clone();
-            // Permission is XmlIgnore, so after FromXml this takes the value the deserialized
-            // instance was created with, not one read from the xml.
+            // Permission is XmlIgnore; FromXml and FromJson put this instance's value back after
+            // the copy.
             _Permission = definition.Permission;
         }
 
