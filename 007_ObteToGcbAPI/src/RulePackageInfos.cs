@@ -266,7 +266,9 @@ namespace ObteTo.Gcb.API
 
 		public virtual void FromXml(string xml)
 		{
+			var permission = _Permission;
 			CopyFrom(BaseGlobals.ConvertFromXml<RulePackageInfo>(xml));
+			_Permission = permission;
 		}
 
 		public virtual string ToJson()
@@ -276,7 +278,9 @@ namespace ObteTo.Gcb.API
 
 		public virtual void FromJson(string json)
 		{
+			var permission = _Permission;
 			CopyFrom(BaseGlobals.ConvertFromJson<RulePackageInfo>(json));
+			_Permission = permission;
 		}
 
 		public RulePackageInfo Clone()
@@ -291,8 +295,8 @@ namespace ObteTo.Gcb.API
 		/// RuleVersion on the source. MetaInformation goes through its getter, which gives the
 		/// source an empty set if it had none, so the copy's MetaInformation is never null. Uri is
 		/// read through its getter, so a Uri derived from Name becomes a fixed Uri in the copy. Tag
-		/// is not copied. Permission is XmlIgnore, so FromXml takes the deserialized object's
-		/// Permission, which starts as All.
+		/// is not copied. Permission is XmlIgnore, so FromXml and FromJson keep this instance's
+		/// Permission.
 		/// </summary>
 		public virtual void CopyFrom(RulePackageInfo package)
 		{
