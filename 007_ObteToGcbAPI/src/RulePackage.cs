@@ -22,11 +22,21 @@ namespace ObteTo.Gcb.API
 
         public override string ToXml() => BaseGlobals.ConvertToXml(this);
 
-        public override void FromXml(string xml) => CopyFrom(BaseGlobals.ConvertFromXml<RulePackage>(xml));
+        public override void FromXml(string xml)
+        {
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromXml<RulePackage>(xml));
+            Permission = permission;
+        }
 
         public override string ToJson() => BaseGlobals.ConvertToJson(this);
 
-        public override void FromJson(string json) => CopyFrom(BaseGlobals.ConvertFromJson<RulePackage>(json));
+        public override void FromJson(string json)
+        {
+            var permission = Permission;
+            CopyFrom(BaseGlobals.ConvertFromJson<RulePackage>(json));
+            Permission = permission;
+        }
 
         public new RulePackage Clone()
         {
