@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.Intelligence.API
 
         /// <summary>
         /// Not serialized. New instances start with All, and only the setter or CopyFrom changes
-        /// it.
+        /// it; FromXml and FromJson keep it.
         /// </summary>
         private Permission _Permission = Permission.FullControl;
 
@@ -318,7 +318,9 @@ namespace ObteTo.Gdm.Intelligence.API
         /// <param name="xml">The XML string.</param>
         public virtual void FromXml(string xml)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<RulePackageInfo>(xml));
+            _Permission = permission;
         }
 
         /// <summary>Serializes this rule package's info into an JSON string.</summary>
@@ -332,7 +334,9 @@ namespace ObteTo.Gdm.Intelligence.API
         /// <param name="json">The JSON string.</param>
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<RulePackageInfo>(json));
+            _Permission = permission;
         }
 
         /// <summary>Clones this rule package info.</summary>
@@ -364,8 +368,8 @@ namespace ObteTo.Gdm.Intelligence.API
             _ModifiedDate	= package.ModifiedDate;
             _ModifiedBy		= package.ModifiedBy;
             _ModifiedReason	= package.ModifiedReason;
-            // Permission has no XML form, so after FromXml it takes whatever the deserialized
-            // instance held.
+            // Permission has no XML form; FromXml and FromJson put this instance's value back
+            // after the copy.
             _Permission		= package.Permission;
         }
 
