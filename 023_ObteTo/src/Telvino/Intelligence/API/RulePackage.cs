@@ -96,8 +96,11 @@ namespace ObteTo.Gdm.Intelligence.API
         public override void FromXml(string xml)
         {
             // The argument is typed RulePackage, so the RulePackage overload of CopyFrom runs and
-            // rules, imports and functions are replaced too.
+            // rules, imports and functions are replaced too. Permission keeps this instance's
+            // value.
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<RulePackage>(xml));
+            Permission = permission;
         }
 
         /// <summary>Serializes this rule package's info into an JSON string.</summary>
@@ -111,7 +114,9 @@ namespace ObteTo.Gdm.Intelligence.API
         /// <param name="json">The JSON string.</param>
         public override void FromJson(string json)
         {
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<RulePackage>(json));
+            Permission = permission;
         }
 
         /// <summary>Clones this rule package info.</summary>
