@@ -29,7 +29,11 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
+            var permission = Permission;
+            var isSystem = IsSystem;
             CopyFrom(BaseGlobals.ConvertFromXml<TemplateView>(xml));
+            Permission = permission;
+            IsSystem = isSystem;
         }
 
         public override string ToJson()
@@ -39,7 +43,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<TemplateView>(json));
+            Permission = permission;
         }
 
         public new TemplateView Clone()
