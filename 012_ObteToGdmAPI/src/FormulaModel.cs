@@ -29,7 +29,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<FormulaModel>(xml));
+            Permission = permission;
         }
 
         public override string ToJson()
@@ -39,7 +41,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<FormulaModel>(json));
+            Permission = permission;
         }
 
         public new FormulaModel Clone()
