@@ -52,8 +52,10 @@ namespace ObteTo.Gdm.API
 		public override void FromXml(string xml)
 		{
 			// Deserializes into a temporary instance and copies it in, so this object keeps its
-			// identity.
+			// identity. Permission is not in the xml, so it is kept.
+			var permission = Permission;
 			CopyFrom(BaseGlobals.ConvertFromXml<DataQuality>(xml));
+			Permission = permission;
 		}
 		
 		/// <summary>
@@ -71,7 +73,9 @@ namespace ObteTo.Gdm.API
 		/// <param name="json">The Json string to read the DataQuality information from</param>
 		public override void FromJson(string json)
 		{
+			var permission = Permission;
 			CopyFrom(BaseGlobals.ConvertFromJson<DataQuality>(json));
+			Permission = permission;
 		}
 		
 		/// <summary>
