@@ -50,7 +50,9 @@ namespace ObteTo.Gdm.API
         /// <param name="xml">The serialized XML document.</param>
         public override void FromXml(string xml)
         {
+            var permission = this.Permission;
             this.CopyFrom(BaseGlobals.ConvertFromXml<DataContent>(xml));
+            this.Permission = permission;
         }
 
         /// <summary>
@@ -68,7 +70,9 @@ namespace ObteTo.Gdm.API
         /// <param name="json">The serialized JSON document.</param>
         public override void FromJson(string json)
         {
+            var permission = this.Permission;
             this.CopyFrom(BaseGlobals.ConvertFromJson<DataContent>(json));
+            this.Permission = permission;
         }
 
         /// <summary>
