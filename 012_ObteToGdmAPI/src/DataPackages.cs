@@ -829,9 +829,15 @@ namespace ObteTo.Gdm.API
         public override string ToXml() => BaseGlobals.ConvertToXml(this);
 
         /// <summary>
-        /// From a serializable XML.
+        /// From a serializable XML. Permission (not in the XML or JSON) and IsSystem (not in the
+        /// XML) are kept.
         /// </summary>
-        public override void FromXml(string xml) => CopyFrom(BaseGlobals.ConvertFromXml<DataPackage>(xml));
+        public override void FromXml(string xml)
+        {
+            var isSystem = IsSystem;
+            CopyFromKeepingPermission(BaseGlobals.ConvertFromXml<DataPackage>(xml));
+            IsSystem = isSystem;
+        }
 
         /// <summary>
         /// To a serializable JSON.
@@ -841,7 +847,14 @@ namespace ObteTo.Gdm.API
         /// <summary>
         /// From a serializable JSON.
         /// </summary>
-        public override void FromJson(string json) => CopyFrom(BaseGlobals.ConvertFromJson<DataPackage>(json));
+        public override void FromJson(string json) => CopyFromKeepingPermission(BaseGlobals.ConvertFromJson<DataPackage>(json));
+
+        private void CopyFromKeepingPermission(DataPackage package)
+        {
+            var permission = Permission;
+            CopyFrom(package);
+            Permission = permission;
+        }
 
         #endregion
 
