@@ -12,7 +12,8 @@ namespace ObteTo.Gdm.Server.Tests
         [Fact]
         public void FromXmlAndJson_KeepTheNarrowedPermission()
         {
-            IPermission[] entities = { new AccessType { Name = "Prices" }, new CategoryInfo { Code = "OIL" }, new DataSupplierInfo { Code = "ICE" }, new GroupInfo { Code = "G" }, new DatasetPackage { Code = "P" } };
+            var template = new Template { Code = "T", IsSystem = true };
+            IPermission[] entities = { new AccessType { Name = "Prices" }, new CategoryInfo { Code = "OIL" }, new DataSupplierInfo { Code = "ICE" }, new GroupInfo { Code = "G" }, new DatasetPackage { Code = "P" }, template };
             foreach (IPermission entity in entities)
             {
                 entity.Permission = Permission.Read;
@@ -22,6 +23,7 @@ namespace ObteTo.Gdm.Server.Tests
                 reloaded.FromJson(reloaded.ToJson());
                 Assert.Equal(Permission.Read, entity.Permission);
             }
+            Assert.True(template.IsSystem);
         }
 
         // Connect to another server moves the later calls of a late-bound actions object there.
