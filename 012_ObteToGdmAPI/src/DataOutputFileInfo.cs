@@ -38,9 +38,13 @@ namespace ObteTo.Gdm.API
 
         public virtual void FromXml(string xml)
         {
-            // Replaces this object's state with the parsed copy. Id, Permission and the other
-            // members are taken through CopyFrom.
+            // Replaces this object's state with the parsed copy. Id and the other members are taken
+            // through CopyFrom; Permission and IsSystem are not in the XML, so they are kept.
+            var permission = _Permission;
+            var isSystem = _IsSystem;
             CopyFrom(BaseGlobals.ConvertFromXml<DataOutputFileInfo>(xml));
+            _Permission = permission;
+            _IsSystem = isSystem;
         }
 
         public virtual string ToJson()
@@ -50,7 +54,9 @@ namespace ObteTo.Gdm.API
 
         public virtual void FromJson(string json)
         {
+            var permission = _Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<DataOutputFileInfo>(json));
+            _Permission = permission;
         }
 
         public DataOutputFileInfo Clone()
@@ -177,8 +183,8 @@ namespace ObteTo.Gdm.API
         }
 
         /// <summary>
-        /// Sent through DataContract JSON but excluded from XML, so IsSystem does not survive a
-        /// ToXml/FromXml round trip and reads back false.
+        /// Sent through DataContract JSON but excluded from XML, so FromXml keeps the current
+        /// IsSystem.
         /// </summary>
         [XmlIgnore(), DataMember(Name = "IsSystem"), GdmElement(GdmElementFlags.IO)]
         public bool IsSystem
