@@ -35,11 +35,14 @@ namespace ObteTo.Gdm.API
 
         /// <summary>
         /// The XML is deserialized into a temporary instance whose values are copied into this
-        /// object, so existing references see the new values.
+        /// object, so existing references see the new values. Permission is not in the XML or
+        /// JSON, so it is kept.
         /// </summary>
         public override void FromXml(string xml)
         {
+            var permission = Permission;
             CopyFrom(Base.BaseGlobals.ConvertFromXml<MatrixVersion>(xml));
+            Permission = permission;
         }
 
         public override string ToJson()
@@ -49,7 +52,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
+            var permission = Permission;
             CopyFrom(Base.BaseGlobals.ConvertFromJson<MatrixVersion>(json));
+            Permission = permission;
         }
 
         public MatrixVersion Clone()
