@@ -27,7 +27,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromXml(string xml)
         {
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromXml<VersionInfo>(xml));
+            Permission = permission;
         }
 
         public override string ToJson()
@@ -37,7 +39,9 @@ namespace ObteTo.Gdm.API
 
         public override void FromJson(string json)
         {
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<VersionInfo>(json));
+            Permission = permission;
         }
 
         public VersionInfo Clone()
