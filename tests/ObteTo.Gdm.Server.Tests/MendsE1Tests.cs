@@ -13,7 +13,7 @@ namespace ObteTo.Gdm.Server.Tests
         public void FromXmlAndJson_KeepTheNarrowedPermission()
         {
             var template = new Template { Code = "T", IsSystem = true };
-            IPermission[] entities = { new AccessType { Name = "Prices" }, new CategoryInfo { Code = "OIL" }, new DataSupplierInfo { Code = "ICE" }, new GroupInfo { Code = "G" }, new DatasetPackage { Code = "P" }, template };
+            IPermission[] entities = { new AccessType { Name = "Prices" }, new CategoryInfo { Code = "OIL" }, new DataSupplierInfo { Code = "ICE" }, new GroupInfo { Code = "G" }, new DatasetPackage { Code = "P" }, new DataOutputFileInfo { Code = "F" }, new VersionInfo { Name = "V" }, template };
             foreach (IPermission entity in entities)
             {
                 entity.Permission = Permission.Read;
