@@ -29,8 +29,12 @@ namespace ObteTo.Gdm.API
         public override void FromXml(string xml)
         {
             // Deserialises into a temporary supplier and copies it in, so this instance stays the
-            // one callers hold.
+            // one callers hold. Permission and IsSystem, which the XML does not carry, are kept.
+            var permission = Permission;
+            var isSystem = IsSystem;
             CopyFrom(BaseGlobals.ConvertFromXml<DataSupplier>(xml));
+            Permission = permission;
+            IsSystem = isSystem;
         }
 
         public override string ToJson()
@@ -41,8 +45,10 @@ namespace ObteTo.Gdm.API
         public override void FromJson(string json)
         {
             // Same pattern as FromXml: parse into a new supplier, then copy its state over this
-            // one.
+            // one, keeping the Permission.
+            var permission = Permission;
             CopyFrom(BaseGlobals.ConvertFromJson<DataSupplier>(json));
+            Permission = permission;
         }
 
         /// <summary>
