@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Extensibility
         /// Null handlers are skipped. Handlers run in the order they were added.
         /// </summary>
         protected internal void RaiseIdeNotification(object sender, NotificationEventArgs e)
-        { if (e_IdeNotification != null) e_IdeNotification.ForEach(h => { if (h != null) h(sender, e); }); }
+        { if (e_IdeNotification != null) e_IdeNotification.ToList().ForEach(h => { if (h != null) h(sender, e); }); }
 
         public event ConnectionStatusEventHandler IdeSocketStatus
         {
@@ -275,15 +275,15 @@ namespace ObteTo.Gdm.Extensibility
             case IdeMsg.ServerStatus:
                 RaiseIdeServerStatus(this, (ConnectionStatusEventArgs)e.WParam);
                 RaiseIdeMessage(sender, e);
-                break;
+                return;
             case IdeMsg.SocketStatus:
                 RaiseIdeSocketStatus(this, (ConnectionStatusEventArgs)e.WParam);
                 RaiseIdeMessage(sender, e);
-                break;
+                return;
             case IdeMsg.Notification:
                 ProcessNotification(sender, e);
                 RaiseIdeMessage(sender, e);
-                break;
+                return;
             // All other messages are left to the base form's processing.
             default:
                 base.ProcessMessage(sender, e);

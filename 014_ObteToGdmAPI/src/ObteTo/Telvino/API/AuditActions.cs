@@ -31,8 +31,8 @@ namespace ObteTo.Gdm.API {
 			try {
 				// The count query runs only when FetchSize is set or this is page 1. Later pages
 				// reuse the total the caller already holds, which saves a round trip.
-				return SearchResult<AuditInfos>.Execute(() => { return SearchAuditCount(criteria.Criteria); },
-														() => { return SearchAudit(criteria.Criteria, criteria.Page, criteria.PageSize); },
+				return SearchResult<AuditInfos>.Execute(() => { return Service.SearchAuditCount(criteria.Criteria); },
+														() => { return new AuditInfos(Service.SearchAudit(criteria.Criteria, criteria.Page, criteria.PageSize)); },
 														criteria.FetchSize || criteria.Page == 1);
 			} catch (Exception e) {
 				// Failures never throw to the caller. The exception is stored for inspection and
@@ -202,9 +202,10 @@ namespace ObteTo.Gdm.API {
 		public new Type GetType() { return typeof(AuditActions); }
 		public AuditActionsService Service { get { return _Service ?? (_Service = new AuditActionsService(ServerUri)); } }
 		public override void Connect(ServerUri uri) {
-			// With early binding the proxy is built now. Otherwise it waits until Service is first
-			// used.
+			// With early binding the proxy is built now. Otherwise the old one is dropped and the
+			// next use of Service builds one.
 			if (uri.EarlyBinding) _Service = new AuditActionsService(uri);
+			else _Service = null;
 			base.Connect(uri);
 		}
 		public override void Disconnect() {
