@@ -343,7 +343,7 @@ namespace ObteTo.Gdm.Extensibility
                break;
             case ( IdeCmd.ToggleCase ):
                ChangeCase(
-                  Enum<CharacterCasing>.Convert( -1 ) );
+                  Enum<CharacterCasing>.Convert( -2 ) );
                e.Handled = true;
                break;
             case ( IdeCmd.Lowercase ):
@@ -360,7 +360,7 @@ namespace ObteTo.Gdm.Extensibility
                break;
             case ( IdeCmd.SentenceCase ):
                ChangeCase( 
-                  Enum<CharacterCasing>.Convert( -2 ) );
+                  Enum<CharacterCasing>.Convert( -1 ) );
                e.Handled = true;
                break;
             // Escape is sent to the editor window so any open popup closes. Handled is left false,
@@ -516,9 +516,9 @@ namespace ObteTo.Gdm.Extensibility
          }
          try
          {
-            // Matching runs on text with CR LF line ends, so match offsets line up with document
-            // offsets only when the document counts line breaks the same way.
-            for( Match m = Regex.Match( Document.GetText( LineTerminator.CarriageReturnNewline ), pattern, RegexOptions.Multiline ); m.Success; m = m.NextMatch() )
+            // Matching runs on text with single-character line ends, so match offsets line up with
+            // document offsets.
+            for( Match m = Regex.Match( Document.GetText( LineTerminator.Newline ), pattern, RegexOptions.Multiline ); m.Success; m = m.NextMatch() )
             {
                layer.Add( new ReadOnlySpanIndicator( "readonly",
                   ControlPaint.LightLight( SystemColors.ControlLight ) ), m.Index, m.Length );
