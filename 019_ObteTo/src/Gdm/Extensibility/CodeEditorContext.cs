@@ -622,6 +622,7 @@ namespace ObteTo.Gdm.Extensibility
                     if (parts[n].EndsWith("[]", StringComparison.Ordinal))
                     { isArray = true; parts[n] = parts[n].Replace("[]", string.Empty); }
 
+                    if (objType.IsArray) objType = objType.GetElementType();
                     memberInfo = objType.GetMembers().FirstOrDefault(mx => mx.Name.Equals(parts[n]));
 
                     if (memberInfo != null)
@@ -819,7 +820,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             StringBuilder builder = new StringBuilder();
 
-            if (info.FieldType.IsEnum)
+            if (info.FieldType.IsEnum && info.IsLiteral)
                 builder.Append(string.Format("{0} = {1}", info.Name, info.GetRawConstantValue()));
             else if (info.IsLiteral)
                 builder.Append(string.Format("{0}{1} {2} = {3}", info.IsStatic ? "static " : "public ",
