@@ -1747,14 +1747,14 @@ public class DiffEditor : UserControl, IDiffEditor, IEditor, ICmdHandler
                 {
                     // Lines are removed at StartA repeatedly, because each removal shifts the next
                     // line into that index. When the block reaches the end of the document, the
-                    // whole document is cleared instead.
+                    // text from line StartA to the end is deleted instead.
                     if (_SourceDoc.Lines.Count > info.StartA + info.DeletedA)
                     {
                         for (int i = info.StartA; i < info.StartA + info.DeletedA; i++)
                             _SourceDoc.Lines.RemoveAt(info.StartA);
                     }
                     else
-                        _SourceDoc.DeleteText(DocumentModificationType.BeforeValidation, 0, _SourceDoc.Length);
+                        _SourceDoc.DeleteText(DocumentModificationType.BeforeValidation, _SourceDoc.Lines[info.StartA].StartOffset, _SourceDoc.Length - _SourceDoc.Lines[info.StartA].StartOffset);
                 }
 
                 int i0 = info.StartB;
@@ -1797,7 +1797,7 @@ public class DiffEditor : UserControl, IDiffEditor, IEditor, ICmdHandler
                             _TargetDoc.Lines.RemoveAt(info.StartA);
                     }
                     else
-                        _TargetDoc.DeleteText(DocumentModificationType.BeforeValidation, 0, _TargetDoc.Length);
+                        _TargetDoc.DeleteText(DocumentModificationType.BeforeValidation, _TargetDoc.Lines[info.StartA].StartOffset, _TargetDoc.Length - _TargetDoc.Lines[info.StartA].StartOffset);
                 }
 
                 int i0 = info.StartB;
@@ -1847,7 +1847,7 @@ public class DiffEditor : UserControl, IDiffEditor, IEditor, ICmdHandler
                 if (_SourceDoc.Lines.Count != _TargetDoc.Lines.Count)
                 {
                     int firstLine = _TargetView.FirstVisibleDisplayLineIndex;
-                    int lastLine = firstLine + _TargetView.VisibleDisplayLineCount;
+                    int lastLine = Math.Min(firstLine + _TargetView.VisibleDisplayLineCount, _TargetDoc.Lines.Count);
                     List<Ixbetia.WinACL.DiffEngine.DiffInfo> visible = new List<Ixbetia.WinACL.DiffEngine.DiffInfo>();
                     // Collects the info of each glyph line in view. Only block-start lines carry
                     // glyphs.
@@ -1902,7 +1902,7 @@ public class DiffEditor : UserControl, IDiffEditor, IEditor, ICmdHandler
                 if (_SourceDoc.Lines.Count != _TargetDoc.Lines.Count)
                 {
                     int firstLine = _SourceView.FirstVisibleDisplayLineIndex;
-                    int lastLine = firstLine + _SourceView.VisibleDisplayLineCount;
+                    int lastLine = Math.Min(firstLine + _SourceView.VisibleDisplayLineCount, _SourceDoc.Lines.Count);
                     List<Ixbetia.WinACL.DiffEngine.DiffInfo> visible = new List<Ixbetia.WinACL.DiffEngine.DiffInfo>();
                     for (; firstLine < lastLine; firstLine++)
                     {
