@@ -178,7 +178,7 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     var results = _Script.Run(ScriptEditor1.Language, ScriptEditor1.Text);
 
-                    if (results.Errors.Count == 0)
+                    if (!results.ContainsErrors())
                     {
                         if (System.IO.File.Exists(results.PathToAssembly))
                             _Process = Process.Start(results.PathToAssembly);
@@ -284,7 +284,7 @@ namespace ObteTo.Gdm.Extensibility
 
         /// <summary>
         /// Tries a graceful close first, but only when the process has a main window. If it is
-        /// still alive after that, it is killed. Both paths wait for exit, so the UI blocks until
+        /// still alive after a limited wait, it is killed and waited for, so the UI blocks until
         /// the process ends.
         /// </summary>
         private void Stop()
@@ -301,7 +301,7 @@ namespace ObteTo.Gdm.Extensibility
                         if (IntPtr.Zero != _Process.MainWindowHandle)
                         {
                             _Process.CloseMainWindow();
-                            _Process.WaitForExit();
+                            _Process.WaitForExit(5000);
                         }
                     }
 
