@@ -1,4 +1,5 @@
 using System.IO;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using ActiproSoftware.SyntaxEditor;
 using System;
@@ -241,21 +242,23 @@ namespace ObteTo.Gdm.Extensibility
         }
         public static void BuildCache(DotNetProjectResolver resolver, bool async)
         {
-            // The static flag is shared by every resolver, so while any build runs a call for
-            // another resolver is silently skipped. The check and the set are separate steps, so
-            // two threads can both pass before either sets the flag.
-            if (_IsBuilding)
-                return;
+            // Builds are tracked per resolver, so a call for a resolver that is already building
+            // is skipped while other resolvers can still build.
+            lock (_BuildLock)
+            {
+                if (!_Building.Add(resolver))
+                    return;
+                _IsBuilding = true;
+            }
             try
             {
                 var sw = new Stopwatch();
                 sw.Start();
-                _IsBuilding = true;
                 Logger.Add("Building scripting cache...");
                 if (async)
                 {
-                    // The flag stays set until the background task finishes; the catch below only
-                    // covers failures while starting the task, not errors inside it.
+                    // The resolver stays marked until the background task finishes; the catch below
+                    // only covers failures while starting the task, not errors inside it.
                     Task.Run(() =>
                     {
                         LoadDefaultReferences(resolver);
@@ -263,7 +266,7 @@ namespace ObteTo.Gdm.Extensibility
                         Logger.Add($"Building scripting cache completed in {sw.Elapsed}");
                         // LoadDefaultReferences logs its own failures, so this line is reached
                         // even when loading failed partway.
-                        _IsBuilding = false;
+                        EndBuild(resolver);
                     });
                 }
                 else
@@ -271,13 +274,21 @@ namespace ObteTo.Gdm.Extensibility
                     LoadDefaultReferences(resolver);
                     sw.Stop();
                     Logger.Add($"Building scripting cache completed in {sw.Elapsed}");
-                    _IsBuilding = false;
+                    EndBuild(resolver);
                 }
             }
             catch (Exception ex)
             {
-                _IsBuilding = false;
+                EndBuild(resolver);
                 Logger.Add(ex, "BuildCache");
+            }
+        }
+        static void EndBuild(DotNetProjectResolver resolver)
+        {
+            lock (_BuildLock)
+            {
+                _Building.Remove(resolver);
+                _IsBuilding = _Building.Count > 0;
             }
         }
 
@@ -353,5 +364,7 @@ namespace ObteTo.Gdm.Extensibility
         CodeSnippetFolder _CSharpSnippets;
 
         static bool _IsBuilding, _IsPruning;
+        static readonly object _BuildLock = new object();
+        static readonly HashSet<DotNetProjectResolver> _Building = new HashSet<DotNetProjectResolver>();
     }
 }
