@@ -263,7 +263,7 @@ namespace ObteTo.Gdm.Extensibility {
                 // does not run it.
                 case IdeCmd.ZoomIn:
                 case IdeCmd.ZoomOut:
-                    e.Enabled = Focused;
+                    e.Enabled = ContainsFocus;
                     e.Handled = true;
                     break;
             }
