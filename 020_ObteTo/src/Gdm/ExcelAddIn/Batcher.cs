@@ -340,7 +340,8 @@ namespace ObteTo.Gdm.ExcelAddIn {
 				_Lookups.Clear();
 				// The lookup set is rebuilt from scratch on each full scan. Only these four
 				// function names are collected.
-				foreach (Worksheet ws in _Wb.Sheets) {
+				foreach (object sheet in _Wb.Sheets) {
+					Worksheet ws = sheet as Worksheet;
 					Range usedRange = ws?.UsedRange;
 					if ((usedRange == null) || (usedRange.Rows.Count < 1))
 						continue;
