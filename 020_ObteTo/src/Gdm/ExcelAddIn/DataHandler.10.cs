@@ -185,7 +185,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 DateTime previous, value;
                 previous = originalDates[index, 0];
                 value = originalDates[index, 0];
-                DaylightTime daylights = tzInfo.GetDaylightChanges(originalDates[index, 0].Year);
+                DaylightTime daylights = tzInfo.SupportsDaylightSavingTime ? tzInfo.GetDaylightChanges(originalDates[index, 0].Year) : null;
                 // The outer loop runs until the data index leaves the array. Each pass of the
                 // inner loop fills one grid row.
                 while (index != length && index >= 0)
@@ -241,8 +241,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // Old grid contents are cleared before writing so that a shorter series leaves no
                 // stale cells.
                 if (options.ClearContents)
-                    range.Offset[1, 1].
-                        Resize[dates.Length, range.Worksheet.Columns.Count - range.Column].ClearContents();
+                    range.Offset[1, 0].
+                        Resize[range.Worksheet.Rows.Count - range.Row, range.Worksheet.Columns.Count - range.Column + 1].ClearContents();
                 if (OfficeSettings.WrapText) range.EntireColumn.WrapText = true;
                 range.Value2 = uri;
                 // A source formula replaces the plain URI text in the anchor cell.
