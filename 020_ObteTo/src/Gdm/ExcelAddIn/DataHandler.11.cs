@@ -38,6 +38,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 
             try {
                 var updatedUris = new StringCollection();
+                var savedValidatedUris = new StringCollection();
                 // Must run before the column loop, which reads the column positions held in
                 // excelUris.
                 FindMax(excelUris);
@@ -120,6 +121,9 @@ namespace ObteTo.Gdm.ExcelAddIn {
                     // updatedUris is filled in the same order as updatedDatas, so position i in
                     // one matches position i in the other.
                     updatedUris.Add(modelUri.GetUri());
+                    savedValidatedUris.Add(!validUris[i].IsAliasUri()
+                        ? validatedUris.StartingWith(urlToCheck).First()
+                        : validatedUris[i]);
                 }
 
                 if (updatedDatas.Count == 0)
@@ -131,7 +135,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
                 var tenorOutput = new NormeZas();
                 for (var i = 0; i < updatedDatas.Count; i++) {
                     updatedDatas[i].Properties.SetValue("ModelUri", updatedUris[i]);
-                    if (new ModelUri(validatedUris[i]).HasParameter("IsTenor"))
+                    if (new ModelUri(savedValidatedUris[i]).HasParameter("IsTenor"))
                         tenorOutput.Add(updatedDatas[i]);
                     else
                         output.Add(updatedDatas[i]);
