@@ -221,7 +221,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // Each data row's date is read from the column of the given range, one row below
                 // the header per step; a single cell that is not a date stops the whole save with
                 // a message.
-                for (int i = 1; i <= _DataRange.Count; i++)
+                for (int i = 1; i <= _DataRange.Rows.Count; i++)
                 {
                     object _ExcelData = range.Offset[i, 0].Text;
 
@@ -386,7 +386,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                 // Dates are read along the header row, one column right of the given range per
                 // step.
-                for (int i = 1; i <= _DataRange.Count; i++)
+                for (int i = 1; i <= _DataRange.Columns.Count; i++)
                 {
                     object _ExcelData = range.Offset[0, i].Text;
 
