@@ -637,8 +637,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     for (int i = 0; i < length; i++)
                                     {
                                         // Text is a string, so the double test never succeeds and
-                                        // only parseable date text is added; a row that is not a
-                                        // date makes vDates shorter than length.
+                                        // parseable date text is added; a row that is not a date
+                                        // gets a placeholder so vDates keeps one entry per row.
                                         object value = range.Offset[(i + 1), (j + 1)].Text;
                                         if (value is double)
                                         {
@@ -648,6 +648,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         else if (Information.IsDate(value))
                                         {
                                             vDates.Add(Convert.ToDateTime(value));
+                                        }
+                                        else
+                                        {
+                                            vDates.Add(DateTime.MinValue);
                                         }
 
                                     }
@@ -725,7 +729,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         for (int i = 0; i < length; i++)
                                         {
                                             bool checkTime = true;
-                                            object value = range.Offset[(i + 1), j + 1].Text;
+                                            object value = range.Offset[(i + 1), j + 1].Value2;
                                             if (!check)
                                             {
                                                 checkTime = !TimeZoneInfo.Local.IsInvalidTime(vDates[i]);
@@ -735,7 +739,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 // Values that are not numeric, are negative
                                                 // infinity, or read "true" are saved as NaN so the
                                                 // row count stays the same.
-                                                if (Information.IsNumeric(value) &&
+                                                if (!(value is int) && Information.IsNumeric(value) &&
                                                     !Convert.ToDouble(value).Equals (double.NegativeInfinity) &&
                                                     !value.ToString().Equals("true", StringComparison.OrdinalIgnoreCase))
                                                 {
@@ -772,10 +776,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 }
                                                 else
                                                 {
-                                                    // The first cell that is not a date ends this
-                                                    // column, so it can come out shorter than the other
-                                                    // columns.
-                                                    break;
+                                                    // A cell that is not a date gets a placeholder so
+                                                    // this column keeps the same length as the others.
+                                                    dtl.Add(DateTime.MinValue);
                                                 }
                                             }
                                         }
