@@ -86,6 +86,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     {
                                         indexDates.Add(Convert.ToDateTime(value));
                                     }
+                                    else
+                                    {
+                                        indexDates.Add(DateTime.MinValue);
+                                    }
                                 }
                                 // Only the first header that matches the index column name
                                 // supplies dates.
@@ -172,14 +176,14 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     for (var dataColumnCount = 0; dataColumnCount < arrayLength; dataColumnCount++)
                                     {
                                         var isValid = true;
-                                        object value = range.Offset[k + 1, dataColumnCount + 1].Text;
+                                        object value = range.Offset[k + 1, dataColumnCount + 1].Value2;
                                         if (!hasInvalidTimeProblem)
                                         {
                                             isValid = !TimeZoneInfo.Local.IsInvalidTime(indexDates[dataColumnCount]);
                                         }
                                         if (isValid)
                                         {
-                                            if (Information.IsNumeric(value))
+                                            if (!(value is int) && Information.IsNumeric(value))
                                             {
                                                 // Negative infinity and the text "true" are stored
                                                 // as NaN, like any non-numeric cell.
