@@ -349,7 +349,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 // Date formatting is applied after the block number format so that
                                 // it overrides it in date columns.
-                                range.Offset[1, dateColumn + 1].Resize[viewIndexes.Count, 1].NumberFormat = OfficeSettings.ShortDateTimeFormat;
+                                range.Offset[1, columnIndex + dateColumn + 1].Resize[viewIndexes.Count, 1].NumberFormat = OfficeSettings.ShortDateTimeFormat;
                             }
                         }
                         if (OfficeSettings.ShowStatus && (statusValues != null))
@@ -598,7 +598,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     {
                         foreach (int dateRow in dateRows)
                         {
-                            range.Offset[dateRow + 1, 1].Resize[1, viewIndexes.Count].NumberFormat = OfficeSettings.ShortDateTimeFormat;
+                            range.Offset[columnIndex + dateRow + 1, 1].Resize[1, viewIndexes.Count].NumberFormat = OfficeSettings.ShortDateTimeFormat;
                         }
                     }
                     if (OfficeSettings.ShowStatus && (statusValues != null))
