@@ -107,15 +107,15 @@ namespace ObteTo.Gdm.ExcelAddIn
                      options.Type == BaseTypeAttribute.Structure)
             {
                 // Structure and options data start one row below the uri row, and only the first
-                // uri is passed.
+                // valid uri is passed.
                 range = range.Offset[1];
-                SaveHorizontalStructureData(range, uris[0], baseTypes[0]);
+                SaveHorizontalStructureData(range, validUris[0], baseTypes[0]);
             }
             else if (baseTypes[0] == BaseType.Option ||
                      options.Type == BaseTypeAttribute.Structure)
             {
                 range = range.Offset[1];
-                SaveHorizontalOptionsData(range, uris[0]);
+                SaveHorizontalOptionsData(range, validUris[0]);
             }
             else if (BaseTypeAttrib == BaseTypeAttribute.Sparse)
             {
@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     var IsValidDate = true;
                     var DateRangeSelected = true;
                     var selectedDates = new DateTime[Range.Columns.Count];
-                    for (var i = 1; i <= Range.Count; i++)
+                    for (var i = 1; i <= Range.Columns.Count; i++)
                     {
                         // Header dates are read from the row of the uri cell, one cell at a time
                         // to its right, using the displayed text rather than the stored value.
@@ -264,7 +264,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // the saved range always has a start.
                         if (!rangeUri.HasFromDate)
                         {
-                            sRange = string.Format("{0}/{1:dd-MM-yyyy hh:mm:ss}", rangeUri.Uri, fromdate);
+                            sRange = string.Format("{0}/{1:dd-MM-yyyy HH:mm:ss}", rangeUri.Uri, fromdate);
                         }
 
                         sideSeriesFlag = true;
@@ -350,15 +350,16 @@ namespace ObteTo.Gdm.ExcelAddIn
                     //Curve Series
                     if (modelUris != null && modelUris.Count > 0)
                     {
-                        // When both curve series and plain series are present, the result of the
-                        // second save replaces the first, so only the later error is reported.
+                        // When both curve series and plain series are present, an error from the
+                        // first save is kept, so it is reported even if the second save succeeds.
                         exceptionArgs = SaveHorizontalCurveSeriesData(range, modelUris, uriRanges, sRange, selectedDates, DateRangeSelected, Range.Columns.Count, options, sReason);
                     }
 
                     // NO VALIDATION REQUIRED FOR SIDE SERIES
                     if (validUris.Count > 0)
                     {
-                        exceptionArgs = SaveHorizontalNormeZa(range, validUris, uriRanges, sRange, selectedDates, sideSeriesFlag, DateRangeSelected, Range.Columns.Count, options, sReason);
+                        var seriesArgs = SaveHorizontalNormeZa(range, validUris, uriRanges, sRange, selectedDates, sideSeriesFlag, DateRangeSelected, Range.Columns.Count, options, sReason);
+                        exceptionArgs = exceptionArgs ?? seriesArgs;
                     }
 
                     // Errors are told apart by the start of their message. A missing observed
