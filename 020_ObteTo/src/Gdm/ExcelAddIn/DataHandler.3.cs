@@ -101,9 +101,9 @@ namespace ObteTo.Gdm.ExcelAddIn
             else if (typeAttribute == BaseTypeAttribute.Matrix || options.Type == BaseTypeAttribute.Matrix)
             {
                 // For matrix, structure and option data, the range moves one column right of the
-                // header before saving, and only the first URI is used.
+                // header before saving, and only the first valid URI is used.
                 range = range.Offset[0, 1];
-                SaveMatrixData(range, uris[0].ToString());
+                SaveMatrixData(range, possibleUris[0]);
             }
             else if (baseTypes[0] == BaseType.Curve || options.Type == BaseTypeAttribute.Curve)
             {
@@ -122,12 +122,12 @@ namespace ObteTo.Gdm.ExcelAddIn
             else if (baseTypes[0] == BaseType.Structure || options.Type == BaseTypeAttribute.Structure)
             {
                 range = range.Offset[0, 1];
-                SaveVerticalStructureData(range, uris[0].ToString(), baseTypes[0]);
+                SaveVerticalStructureData(range, possibleUris[0], baseTypes[0]);
             }
             else if (baseTypes[0] == BaseType.Option || options.Type == BaseTypeAttribute.Structure)
             {
                 range = range.Offset[0, 1];
-                SaveVerticalOptionsData(range, uris[0].ToString());
+                SaveVerticalOptionsData(range, possibleUris[0]);
             }
             else if (typeAttribute == BaseTypeAttribute.Sparse)
             {
@@ -179,7 +179,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // The loop reads cells under the header cell, not from dataRange. The first
                     // non-date cell either aborts the save (when it is the first row) or switches
                     // to saving without date indexes.
-                    for (int i = 1; i <= dataRange.Count; i++)
+                    for (int i = 1; i <= dataRange.Rows.Count; i++)
                     {
                         var val = range.Offset[i, 0].Text;
 
@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						// its start.
 						if (!temp.HasFromDate)
 						{
-							rangeUri = string.Format("{0}/{1:dd-MM-yyyy hh:mm:ss}", temp.Uri, date);
+							rangeUri = string.Format("{0}/{1:dd-MM-yyyy HH:mm:ss}", temp.Uri, date);
 						}
                         
 
@@ -327,12 +327,12 @@ namespace ObteTo.Gdm.ExcelAddIn
                     if (OfficeSettings.SaveTimezone != (int)ExcelTimezone.None)
                         rangeUri = AppendTimezone(rangeUri, OfficeSettings.SaveTimezone).GetUri();
 
-                    // Curve series and other series are saved separately. If both run, the result
-                    // of the second save replaces the first in ex.
+                    // Curve series and other series are saved separately. If both run, a failure
+                    // of either one is kept in ex.
                     if (rangeUris != null && rangeUris.Count > 0)
                         ex = SaveVerticalCurveSeriesData(range, rangeUris, excelUris, rangeUri, indexes, allowOverWrite, dataRange.Rows.Count, options, saveOperation);
                     if (possibleUris.Count > 0)
-                        ex = SaveVerticalNormeZa(range, possibleUris, excelUris, rangeUri, indexes, isRangeUri, allowOverWrite, dataRange.Rows.Count, options, saveOperation);
+                        ex = SaveVerticalNormeZa(range, possibleUris, excelUris, rangeUri, indexes, isRangeUri, allowOverWrite, dataRange.Rows.Count, options, saveOperation) ?? ex;
 
                     // Known failure messages get the general range error text. Any other failure
                     // gets the generic message, and success shows the confirmation.
