@@ -169,7 +169,14 @@ namespace ObteTo.Gdm.ExcelAddIn
 				int col = 0;
 				if (maxRows > 0)
 				{
-					var array = new object[maxRows + 1, hasIncludeNames ? maxColumns * 2 : maxColumns];
+					// Without a selection, maxColumns already includes the name columns unless it
+					// came from the selected reference count.
+					var outputColumns = !hasIncludeNames
+						? maxColumns
+						: options.IsSelection
+							? maxColumns + 1
+							: OfficeSettings.ClearInvalidModel ? maxColumns * 2 : maxColumns;
+					var array = new object[maxRows + 1, outputColumns];
 					int uriIndex = 0;
 					foreach (var indexes in uris.Select(pair =>
 					{
@@ -237,7 +244,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						firstIndex = GetAllUriIndexes(uris[uris.Keys.ToArray()[0]])[0];
 					}
 
-					Microsoft.Office.Interop.Excel.Range range = rng.Offset[1, firstIndex + 1].Resize[maxRows, hasIncludeNames ? maxColumns * 2 : maxColumns];
+					Microsoft.Office.Interop.Excel.Range range = rng.Offset[1, firstIndex + 1].Resize[maxRows, outputColumns];
 					if (OfficeSettings.ClearContents)
 					{
 						ClearSelection(uris, options.IsSelection, rng, true);
@@ -254,7 +261,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						rng.Offset[-1, 1].EntireRow.WrapText = true;
 					}
 
-					rng.Offset[0, 1].Resize[maxRows + 1, hasIncludeNames ? maxColumns * 2 : maxColumns].AutoFormat(XlRangeAutoFormat.xlRangeAutoFormatClassic1, false, false, false, false, false, true);
+					rng.Offset[0, 1].Resize[maxRows + 1, outputColumns].AutoFormat(XlRangeAutoFormat.xlRangeAutoFormatClassic1, false, false, false, false, false, true);
 				}
 
 				if (uris.Count > 0)
