@@ -91,10 +91,10 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     if (options.ClearContents)
                     {
-                        // Clears four columns from the row below the anchor down to the sheet's
-                        // last row, starting at the anchor column. Note that the data itself is
-                        // written one column further right, in five columns from Offset[1, 1].
-                        range.Offset[1].Resize[range.Worksheet.Rows.Count - range.Row, 4].ClearContents();
+                        // Clears five columns from the row below the anchor down to the sheet's
+                        // last row, starting one column right of the anchor, where the data is
+                        // written from Offset[1, 1].
+                        range.Offset[1, 1].Resize[range.Worksheet.Rows.Count - range.Row, 5].ClearContents();
                     }
 
                     // The header goes into the row above the URI cell, so there is no header on
@@ -211,9 +211,9 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     if (options.ClearContents)
                     {
-                        // Mirrors the horizontal clear, covering four rows from the anchor row to
-                        // the right edge of the sheet.
-                        range.Offset[0, 1].Resize[4, range.Worksheet.Columns.Count - range.Column].ClearContents();
+                        // Mirrors the horizontal clear, covering five rows from the row below the
+                        // anchor to the right edge of the sheet.
+                        range.Offset[1, 1].Resize[5, range.Worksheet.Columns.Count - range.Column].ClearContents();
                     }
 
                     if (range.Column != 1)
