@@ -49,7 +49,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             curRegion = curRegion.Offset[0, valueColumn];
 
             string[] indexes = new string[curRegion.Columns.Count];
-            for (int i = 1; i <= curRegion.Count; i++)
+            for (int i = 1; i <= indexes.Length; i++)
             {
                 // Index labels are read as displayed text from the clicked row, starting one cell
                 // to the right.
