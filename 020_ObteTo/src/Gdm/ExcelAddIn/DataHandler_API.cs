@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // only when the loop crosses into a new year.
                     var prevDate = dates1[sourceIndex, 0];
                     var currDate = dates1[sourceIndex, 0];
-                    var dlSavingChanges = timeZoneInfo.GetDaylightChanges(dates1[sourceIndex, 0].Year);
+                    var dlSavingChanges = timeZoneInfo.SupportsDaylightSavingTime ? timeZoneInfo.GetDaylightChanges(dates1[sourceIndex, 0].Year) : null;
                     // The outer loop moves one grid row at a time. It ends when sourceIndex leaves
                     // the values in either direction.
                     while (sourceIndex != length && sourceIndex >= 0)
@@ -266,10 +266,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                     #endregion
                     if (options.ClearContents)
                     {
-                        // This clears only the data area right of the URI column and below the
-                        // header row. It covers as many rows as there are dates and extends to the
-                        // sheet's last column.
-                        range.Offset[1, 1].Resize[dates.Length, range.Worksheet.Columns.Count - range.Column].ClearContents();
+                        // This clears everything below the URI cell, dates included, down to the
+                        // sheet's last row and out to its last column, so a shorter series leaves
+                        // no stale rows.
+                        range.Offset[1, 0].Resize[range.Worksheet.Rows.Count - range.Row, range.Worksheet.Columns.Count - range.Column + 1].ClearContents();
                     }
 
                     if (OfficeSettings.WrapText)
@@ -564,6 +564,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             try
             {
                 var modelUris = new StringCollection();
+                var savedValidatedUris = new StringCollection();
                 FindMax(excelUris);
 
                 #region TimeFrequency conversion for new NormeZa
@@ -637,6 +638,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 datas.Add(normeZa);
                                 modelUris.Add(modelUri.GetUri());
+                                savedValidatedUris.Add(!UriBase.IsAliasUri(uris[i])
+                                    ? validatedUris.StartingWith(strValidatedUri, true).First()
+                                    : validatedUris[i]);
                             }
                         }
                     }
@@ -663,7 +667,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         #region symcodeid
                         // Tenor data and series data go to separate service calls.
-                        if (new ModelUri(validatedUris[i]).HasParameter("IsTenor"))
+                        if (new ModelUri(savedValidatedUris[i]).HasParameter("IsTenor"))
                         {
                             dataTenorNormeZas.Add(datas[i]);
                         }
