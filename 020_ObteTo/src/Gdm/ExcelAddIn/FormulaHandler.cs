@@ -1251,7 +1251,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 								firstIndex = hoursCount - indexesAry[0, 0].Hour - 2;
 						}
 						else
-							firstIndex = hoursCount - indexesAry[0, 0].Hour - 2;
+							firstIndex = hoursCount - indexesAry[0, 0].Hour - 1;
 					}
 					else
 					{
@@ -1346,7 +1346,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
 					var previous = indexesList[start, 0];
 					var current = indexesList[start, 0];
-					var daylightTime = tz.GetDaylightChanges(indexesList[start, 0].Year);
+					var daylightTime = tz.SupportsDaylightSavingTime ? tz.GetDaylightChanges(indexesList[start, 0].Year) : null;
 					_NumericSeriesIndexes = new Int32Collection();
 					if (normeZa.BaseType == BaseType.Numeric)
 						_NumericSeriesIndexes.Add(indexesAry.Length);
