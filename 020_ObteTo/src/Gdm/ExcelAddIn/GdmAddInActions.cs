@@ -221,9 +221,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 }
                                 break;
                             case "Refresh":
-                                // _IsBusy is static and blocks re-entry across instances. Note the
-                                // return inside when no config is chosen: it skips resetting
-                                // _IsBusy and restoring the calculation mode.
+                                // _IsBusy is static and blocks re-entry across instances. When no
+                                // config is chosen, the return inside first resets _IsBusy and
+                                // restores the calculation mode.
                                 if (!_IsBusy)
                                 {
                                     _IsBusy = true;
@@ -237,7 +237,11 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         {
                                             var config = MyApp.Manager.RefreshOptions.SelExcelConfig;
                                             if (config == null)
+                                            {
+                                                app.Calculation = cs;
+                                                _IsBusy = false;
                                                 return;
+                                            }
                                             if (config.DataKind == RefreshDataKind.RiskReport)
                                             {
                                                 MyApp.Plugins.SendIdeMessage(RiskResultsClsId, new OfficeCmdActionEventArgs(control));
