@@ -88,7 +88,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						{
 							value = dataRange.Value2.ToString().Trim();
 						}
-						if (theTemplateProperty != null)
+						if (theTemplateProperty != null && name != "PERIODCD")
 						{
 							PropertyItem propertyItem = new PropertyItem(theTemplateProperty.Name, theTemplateProperty.BaseType);
 							switch (propertyItem.Type)
@@ -165,7 +165,15 @@ namespace ObteTo.Gdm.ExcelAddIn
 					foreach (String peridodCode in periodCodes)
 					{
 						//Set the period code
-						propValues["PERIODCD"].Value = peridodCode;
+						ModelPropertyValues modelValues = new ModelPropertyValues();
+						foreach (ModelPropertyValue propValue in propValues)
+						{
+							modelValues.Add(propValue);
+						}
+						TemplateProperty periodProperty = scalarProperties.Find("PERIODCD", FindByMethod.Name);
+						PropertyItem periodItem = new PropertyItem(periodProperty.Name, periodProperty.BaseType);
+						periodItem.Value = peridodCode;
+						modelValues.Add(new ModelPropertyValue(periodItem));
 						// Code is COMMODITY.PRODUCT.MARKETBASIS.period, e.g. "C.P.M" plus period
 						// "Q1" gives "C.P.M.Q1"; it also serves as name and description.
 						String code = (propValues["COMMODITY"].Value + "." + propValues["PRODUCT"].Value + "." + propValues["MARKETBASIS"].Value + "." + peridodCode).Trim();
@@ -176,7 +184,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 							TemplateId = mainTemplate.Id, 
 							Name = code, 
 							Description = code, 
-							Properties = propValues
+							Properties = modelValues
 						};
 						models.Add(model);
 					}
@@ -260,6 +268,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					{
 						ModelUri uri = new ModelUri(uris[j]);
 						Int32 index = profileNames.IndexOf(profile.Name);
+						if (index == -1) continue;
 
 						uri.Profile = profile.Name;
 
