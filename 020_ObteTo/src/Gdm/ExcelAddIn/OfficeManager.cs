@@ -729,9 +729,12 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 }
                             }
 
-                            // Whichever branch ran above, the first validated range URI replaces
-                            // the range here, including the dates or frequency just set.
-                            rng.Uri = valUris[0];
+                            // When DataRange is off, the first validated range URI replaces
+                            // the range here, including the frequency just set.
+                            if (!OfficeSettings.DataRange)
+                            {
+                                rng.Uri = valUris[0];
+                            }
                         }
                         else if (!rng.HasParameter("Rescale"))
                         {
@@ -824,9 +827,6 @@ namespace ObteTo.Gdm.ExcelAddIn
                             TaskDialog.Show("OnExecute", ResModule.LoadResString(265), ex);
                         }
 
-                        // A failed batch is reported and skipped, so the combined result can have
-                        // fewer entries than uris. The index-based tagging below assumes the
-                        // counts match.
                         foreach (var task in tasks)
                         {
                             if (task.Exception == null)
@@ -837,6 +837,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 TaskDialog.Show("OnComplete", ResModule.LoadResString(265), task.Exception);
                             }
+                            // A batch that failed or came back short keeps its uris' places with
+                            // failed results, so the tagging by position below stays in step.
+                            while (!rangeRange && normeZas.Count < uriList.Take(tasks.IndexOf(task) + 1).Sum(b => b.Length))
+                                normeZas.Add(new NormeZa { Exception = "No valid data found" });
                         }
 
                         if (OfficeSettings.ShowStatus)
@@ -967,6 +971,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 TaskDialog.Show("OnComplete", ResModule.LoadResString(265), task.Exception);
                             }
+                            // A batch that failed or came back short keeps its uris' places with
+                            // failed results, so the tagging by position below stays in step.
+                            while (normeZas.Count < uriList.Take(tasks.IndexOf(task) + 1).Sum(b => b.Length))
+                                normeZas.Add(new NormeZa { Exception = "No valid data found" });
                         }
 
                         if (normeZas.Count > 0)
@@ -1041,6 +1049,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 TaskDialog.Show("OnComplete", ResModule.LoadResString(265), task.Exception);
                             }
+                            // A batch that failed or came back short keeps its uris' places with
+                            // failed results, so the tagging by position below stays in step.
+                            while (!(rangeRange || (rng.HasFromDate && rng.HasToDate)) && normeZas.Count < uriList.Take(tasks.IndexOf(task) + 1).Sum(b => b.Length))
+                                normeZas.Add(new NormeZa { Exception = "No valid data found" });
                         }
 
                         if (rangeRange || (rng.HasFromDate && rng.HasToDate))
@@ -1188,6 +1200,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                             {
                                 TaskDialog.Show("OnComplete", ResModule.LoadResString(265), task.Exception);
                             }
+                            // A batch that failed or came back short keeps its uris' places with
+                            // failed results, so the tagging by position below stays in step.
+                            while (normeZas.Count < uriList.Take(tasks.IndexOf(task) + 1).Sum(b => b.Length))
+                                normeZas.Add(new NormeZa { Exception = "No valid data found" });
                         }
 
                         if (OfficeSettings.ShowStatus)
@@ -1386,8 +1402,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         }
 
         /// <summary>
-        /// Passes mode 1, the same mode as ShowSelectProperties, while the overload without names
-        /// uses mode 2.
+        /// Passes mode 2, the same mode as the overload without names.
         /// </summary>
         public DialogResult ShowSelectAttributes(StringCollection uris, SelectDataOptions options, StringCollection names)
         {
@@ -1396,7 +1411,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             _SelUris = null;
             _SelProperties = null;
             _SelSearchCriteria = null;
-            using (frmSelectData form = new frmSelectData(this, uris, options, 1, names))
+            using (frmSelectData form = new frmSelectData(this, uris, options, 2, names))
             {
                 DialogResult = form.ShowDialog();
                 return DialogResult;
@@ -1820,8 +1835,9 @@ namespace ObteTo.Gdm.ExcelAddIn
 
         /// <summary>
         /// Removes results that carry an exception before loading, stepping the index back after
-        /// each removal so none is skipped. Each remaining result is keyed by display name, and two
-        /// results with the same name make Dictionary.Add throw.
+        /// each removal so none is skipped. Each remaining result is keyed by display name; a name
+        /// already taken gets the result's position added, so each result keeps its own column,
+        /// headed by its name.
         /// </summary>
         public void LoadSeriesData(Excel.Range range, NormeZas normeZas, SelectDataOptions options)
         {
@@ -1832,8 +1848,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                 NormeZa normeZa = normeZas[offset];
                 if (!normeZa.HasException)
                 {
-                    normeZa.Tag = normeZa.DisplayName;
-                    collections.Add(normeZa.Tag.ToString(), new List<ExcelUri> { new ExcelUri(normeZa.Tag.ToString(), offset) });
+                    normeZa.Tag = collections.ContainsKey(normeZa.DisplayName) ? normeZa.DisplayName + "#" + offset : normeZa.DisplayName;
+                    collections.Add(normeZa.Tag.ToString(), new List<ExcelUri> { new ExcelUri(normeZa.DisplayName, offset) });
                 }
                 else
                 {
