@@ -309,6 +309,7 @@ namespace ObteTo.Gdm.ExcelAddIn {
 				this.rdRollover.Checked = true;
 				this._ByUser = true;
 			}
+			this._ByUser = true;
 			if (!u.FromDate.Date.IsMissing()) {
 				this.dtpFrom.Value = u.FromDate;
 			}
