@@ -43,11 +43,10 @@ namespace ObteTo.Gdm.ExcelAddIn
             // In the case of Series...
             if (curves.Count > 0 && curves[0].IsSeries)
             {
-                // A Series selection is handed off as a whole and this method reports no errors
-                // for it, whatever LoadSeriesData finds. The AllTenors branch below does return
+                // A Series selection is handed off as a whole and this method reports whatever
+                // errors LoadSeriesData finds. The AllTenors branch below also returns
                 // that result.
-                LoadSeriesData(range, excelUris, options);
-                return false;
+                return LoadSeriesData(range, excelUris, options);
             }
 
             // hasErrors becomes true only when a curve carries an exception. Early exits for sheet
