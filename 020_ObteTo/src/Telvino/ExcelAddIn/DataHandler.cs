@@ -384,7 +384,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         result = indexes.Any(idx => idx.Date == tempDate.Date && idx.Hour == tempDate.Hour && idx.Minute == tempDate.Minute && idx.Second == tempDate.Second);
                         break;
                     case FrequencyMethod.Weekly:
-                        result = indexes.Any(idx => idx.WeekOfYear() + 1 == tempDate.WeekOfYear() && idx.Year == tempDate.Year);
+                        result = indexes.Any(idx => idx.WeekOfYear() == tempDate.WeekOfYear() && idx.Year == tempDate.Year);
                         break;
                     default:
                         break;
@@ -598,7 +598,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         }
                         else
                         {
-                            dRng.Resize[((_Worksheet)dRng.Worksheet).Rows.Count - dRng.Row, dRng.Column].Clear();
+                            dRng.Resize[((_Worksheet)dRng.Worksheet).Rows.Count - dRng.Row, dRng.Columns.Count].Clear();
                         }
 
                         dRng.NumberFormat = OfficeSettings.ShortDateFormat;
@@ -662,7 +662,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         }
                         else
                         {
-                            dRng.Resize[((_Worksheet)dRng.Worksheet).Rows.Count - dRng.Row, dRng.Column].Clear();
+                            dRng.Resize[((_Worksheet)dRng.Worksheet).Rows.Count - dRng.Row, dRng.Columns.Count].Clear();
                         }
 
                         dRng.NumberFormat = OfficeSettings.ShortDateFormat;
