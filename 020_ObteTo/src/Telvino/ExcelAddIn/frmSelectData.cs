@@ -184,7 +184,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                             ondateUri.FromDate = minDate;
                             ondateUri.ToDate = maxDate;
                         }
-                        else
+                        else if (ondates.Count > 0)
                         {
                             ondateUri.SetUri(ondates[0]);
                         }
