@@ -396,7 +396,7 @@ namespace ObteTo.Gdm.Extensibility
 									// member error.
 									var mi = info.HasType ? info.Type.GetMember(parts[1], BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase) : null;
 									// The error points just past the dot, at the member name.
-									if (mi != null && mi.Length != 1)
+									if (mi != null && mi.Length == 0)
 										lst.Add(new KeyValuePair<Point, string>(new Point(m.Groups["function"].Index + parts[0].Length + 1, li), ResModule.LoadResString(41010, parts[0], parts[1])));
 								}
 								else
