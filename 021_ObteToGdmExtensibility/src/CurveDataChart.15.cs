@@ -687,7 +687,7 @@ namespace ObteTo.Gdm.Extensibility
 						_Assembly = results.CompiledAssembly;
 						// Only the first exported type whose direct base is Action is used; a type
 						// that derives from Action through an intermediate class is not matched.
-						Type type = _Assembly.GetExportedTypes().FirstOrDefault(p => p.BaseType.FullName.Equals(typeof(Action).FullName));
+						Type type = _Assembly.GetExportedTypes().FirstOrDefault(p => p.BaseType != null && p.BaseType.FullName.Equals(typeof(Action).FullName));
 						_TypeName = type?.FullName;
 					}
 					else
@@ -791,7 +791,7 @@ namespace ObteTo.Gdm.Extensibility
 						Assembly httpApp = Assembly.ReflectionOnlyLoadFrom(results.PathToAssembly);
 						// A script must export exactly one public type derived directly from
 						// Action; zero or several such types are both reported as compile errors.
-						Int32 tCount = httpApp.GetExportedTypes().Count(tp => tp.BaseType.FullName.Equals(typeof(Action).FullName));
+						Int32 tCount = httpApp.GetExportedTypes().Count(tp => tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName));
 						if (tCount == 0)
 						{
 							results.Errors.Add(new CompilerError(string.Empty, 0, 0, "AS:0001", ResModule.LoadResString(241, "CurveDataChart.Action")));
@@ -917,19 +917,21 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					ActionScript script = Find(name);
 					ScriptBase copy = _IdeApp.Tools.SelScript;
-					// After a rename the file under the old name is deleted before the script is
+					// After a rename the file under the old name is deleted once the script is
 					// saved under its new name; otherwise both files would remain and be loaded
 					// twice on rebuild.
-					if (String.CompareOrdinal(copy.Name, name) != 0)
-					{
-						_Store.DeleteFile(script.Name);
-					}
+					String oldName = script.Name;
+					Boolean renamed = String.CompareOrdinal(copy.Name, name) != 0;
 					script.CopyFrom(copy);
 					// If the write fails, the in-memory script has already taken the edited
 					// values, but the cached assembly is not reset and no update is raised.
 					if (!_Store.WriteText(script.Name, script.ToXml()))
 					{
 						return;
+					}
+					if (renamed && String.Compare(oldName, script.Name, StringComparison.OrdinalIgnoreCase) != 0)
+					{
+						_Store.DeleteFile(oldName);
 					}
 					// The edited code must be recompiled on its next use, so the cached assembly
 					// is dropped only after the script has been stored.
