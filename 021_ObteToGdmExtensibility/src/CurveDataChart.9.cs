@@ -799,8 +799,8 @@ namespace ObteTo.Gdm.Extensibility
             // default chart type for every column.
             if (_HitOrigin == DataChartViewMode.Chart && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series && _ChartHitInfo.ASeries != null)
             {
-                // GetDataColumn can return null when no column matches, and that would throw here.
-                GetDataColumn(_ChartHitInfo.ASeries).SetChartType(type, _Options);
+                // GetDataColumn can return null when no column matches, and then nothing changes.
+                GetDataColumn(_ChartHitInfo.ASeries)?.SetChartType(type, _Options);
 
                 DataChart.Invalidate();
             }
