@@ -26,10 +26,9 @@ namespace ObteTo.Gdm.Extensibility {
             var dv = DataSelectionView.ParseDefaultName(ref versionName);
 
             // Sorts the caller's array in place, so the caller sees its order changed.
-            // BinarySearch below needs this order, and it searches with OrdinalIgnoreCase while
-            // Array.Sort uses the default comparer, so names that differ only in case can sort in
-            // a way the search does not expect.
-            Array.Sort(profileNames);
+            // BinarySearch below needs this order, so the sort and the search both use
+            // OrdinalIgnoreCase.
+            Array.Sort(profileNames, StringComparer.OrdinalIgnoreCase);
 
             // Removes duplicates case-insensitively while keeping this method lazy: each address
             // is yielded on first sight, and nothing runs until the result is enumerated.
@@ -63,22 +62,22 @@ namespace ObteTo.Gdm.Extensibility {
             // Both arrays are sorted in place so the BinarySearch calls can work. Unlike the
             // pattern overloads, versions here must match a listed name exactly (ignoring case);
             // no wildcard or default-version handling is done.
-            Array.Sort(profileNames);
-            Array.Sort(versionNames);
+            Array.Sort(profileNames, StringComparer.OrdinalIgnoreCase);
+            Array.Sort(versionNames, StringComparer.OrdinalIgnoreCase);
             return this.GetAllSelProfiles().Where(kv => Array.BinarySearch(profileNames, kv.Key, StringComparer.OrdinalIgnoreCase) > -1).SelectMany(kv => kv.Value.Uris).Where(uri => Array.BinarySearch(versionNames, uri.Version, StringComparer.OrdinalIgnoreCase) > -1).Select(uri => uri.GetUri(false)).Distinct(true);
         }
 
         public IEnumerable<string> GetAllSelUris(string[] profileNames, string[] versionNames, BaseType type) => this.GetAllSelUris(profileNames, versionNames, new BaseType[] { type });
 
         public IEnumerable<string> GetAllSelUris(string[] profileNames, string[] versionNames, BaseType[] types) {
-            Array.Sort(profileNames);
-            Array.Sort(versionNames);
+            Array.Sort(profileNames, StringComparer.OrdinalIgnoreCase);
+            Array.Sort(versionNames, StringComparer.OrdinalIgnoreCase);
             return this.GetAllSelProfiles().Where(kv => kv.Value.BaseType.EqualsAny(types) && Array.BinarySearch(profileNames, kv.Key, StringComparer.OrdinalIgnoreCase) > -1).SelectMany(kv => kv.Value.Uris).Where(uri => Array.BinarySearch(versionNames, uri.Version, StringComparer.OrdinalIgnoreCase) > -1).Select(uri => uri.GetUri(false)).Distinct(true);
         }
 
         public IEnumerable<string> GetAllSelUris(string[] profileNames, string[] versionNames, BaseTypeAttribute attributes) {
-            Array.Sort(profileNames);
-            Array.Sort(versionNames);
+            Array.Sort(profileNames, StringComparer.OrdinalIgnoreCase);
+            Array.Sort(versionNames, StringComparer.OrdinalIgnoreCase);
             return this.GetAllSelProfiles().Where(kv => kv.Value.BaseType.HasAttributes(attributes) && Array.BinarySearch(profileNames, kv.Key, StringComparer.OrdinalIgnoreCase) > -1).SelectMany(kv => kv.Value.Uris).Where(uri => Array.BinarySearch(versionNames, uri.Version, StringComparer.OrdinalIgnoreCase) > -1).Select(uri => uri.GetUri(false)).Distinct(true);
         }
 
