@@ -529,7 +529,10 @@ namespace ObteTo.Gdm.Extensibility
             switch (((XtremeReportControl.ReportRecordItem)e.item).Index)
             {
                 case 2: // Label...
+                    if (P.Name != null)
+                        _Labels.Remove(P.Name);
                     P.Name = ObteTo.Gdm.Core.Strings.Trim(System.Convert.ToString(e.item.Value));
+                    _Labels.Add(P.Name);
                     RaiseSelectionChanged(this, System.EventArgs.Empty);
                     break;
                 case 4: // Model...
