@@ -514,9 +514,9 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					if (!VersionBase.IsSourceFormula(pi.Value) && (UriBase.IsModelUri(pi.Value) || UriBase.IsAliasUri(pi.Value)))
 					{
-						if (UriBase.IsAliasUri(pi.Value) && uriIndex < uris.Count)
+						if (uriIndex < uris.Count)
 						{
-							pi.Value = uris[uriIndex];
+							if (UriBase.IsAliasUri(pi.Value)) pi.Value = uris[uriIndex];
 							uriIndex++;
 						}
 
