@@ -400,7 +400,7 @@ namespace ObteTo.Gdm.Extensibility
                     var models = new StringCollection();
                     // Accettiamo solamente modelli normali o formule
                     // I modelli di tipo calcolo non riescono a restituire le source
-                    var infos = new SortedList<String, ColumnInfo>();
+                    var infos = new SortedList<String, List<ColumnInfo>>();
                     // Columns whose model is a calculation cannot return their sources, so only
                     // formula columns with a formula URI and columns that are neither formula nor
                     // dataset are requested.
@@ -411,10 +411,14 @@ namespace ObteTo.Gdm.Extensibility
                             info.ResultType != DataResultType.Formula)
                         {
                             var uri = new ModelUri(info.Uri);
-                            models.Add(uri.GetUri());
-                            // SortedList.Add throws on a duplicate key, so two columns with the
-                            // same model URI would end the redraw with an exception.
-                            infos.Add(uri.GetUri(), info);
+                            // Columns that share a model URI are grouped under one key, so the
+                            // model is requested once and every such column gets its statuses.
+                            if (!infos.ContainsKey(uri.GetUri()))
+                            {
+                                models.Add(uri.GetUri());
+                                infos.Add(uri.GetUri(), new List<ColumnInfo>());
+                            }
+                            infos[uri.GetUri()].Add(info);
                         }
                     }
                     if (infos.Count > 0)
@@ -433,7 +437,8 @@ namespace ObteTo.Gdm.Extensibility
                                 data.Properties.SetValue("ModelUri", UriBase.RemoveParameters(data.ModelUri, new[] { "Status", "SeriesInfo" }));
                                 if (data.HasStatuses && infos.ContainsKey(data.ModelUri))
                                 {
-                                    infos[data.ModelUri].SetStatuses(data.Statuses, data.StatusInfos);
+                                    foreach (ColumnInfo target in infos[data.ModelUri])
+                                        target.SetStatuses(data.Statuses, data.StatusInfos);
                                 }
                             }
                         }
