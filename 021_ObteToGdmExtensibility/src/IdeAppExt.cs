@@ -899,7 +899,7 @@ namespace ObteTo.Gdm.Extensibility
 		private void SuperFetch_OnException(object sender, ExceptionEventArgs e)
 		{
 			Logger.Add(e);
-			_Exceptions.Add(e);
+			_Exceptions.Add(e.Exception);
 		}
 
 #endregion
@@ -1849,7 +1849,7 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					// Without ConnectOnline, notifications start here; with it, they start when
 					// StartServerMonitor raises Online.
-					if (_Subscriber.IsDirect && _Subscriber.HasSubscriptions)
+					if (!_Subscriber.IsDirect || _Subscriber.HasSubscriptions)
 						StartNotifications();
 				}
 			}
