@@ -66,7 +66,7 @@ namespace ObteTo.Gdm.Extensibility
       // Edits the currently selected record rather than searching by id, so the caller must have
       // the target row selected.
       ReportRecord rec = GetSelRecord();
-      if (!(rec.Tag is Profile))
+      if (!(rec?.Tag is Profile))
       { return; }
 
       rec[2].Value = Strings.Trim(profile.Name);
