@@ -30,6 +30,7 @@ namespace ObteTo.Gdm.Extensibility
 			var record = Control.Records.Add();
 			record.AddItem(string.Empty).Icon = 1218;
 
+			var i = 1;
 			foreach (ModelPropertyValue value in row.Values)
 			{
 				switch (value.Type)
@@ -47,13 +48,14 @@ namespace ObteTo.Gdm.Extensibility
 						break;
 
 					case BaseType.Enumeration:
-						record.AddItem(0).Tag = value;
+						record.AddItem(Control.Columns.get_Column(i).GetItemData(value.Value, true)).Tag = value;
 						break;
 
 					default:
 						record.AddItem(Strings.Trim(value.Value)).Tag = value;
 						break;
 				}
+				i++;
 			}
 			record.Tag = row;
 
@@ -102,8 +104,7 @@ namespace ObteTo.Gdm.Extensibility
 
 				case BaseType.Enumeration:
 					// Enum cells hold the item data looked up from the cell's list, not the raw
-					// text. AddModelProperty seeds them with 0, so they show nothing until a
-					// lookup sets them.
+					// text. AddModelProperty sets them the same way through the column.
 					item.Value = record[2].GetItemData(value.Value, true);
 					break;
 
@@ -121,8 +122,13 @@ namespace ObteTo.Gdm.Extensibility
 				return;
 			}
 
-			// Writes into the selected record on the assumption that it is the row being updated.
+			// Writes into the selected record only when it holds this same row.
 			// Cells are rewritten in place and re-tagged with the new values.
+			var sel_row = SelModelPropertyRow;
+			if (sel_row == null || !sel_row.Equals(row))
+			{
+				return;
+			}
 			var record = GetSelRecord();
 
 			var i = 1;
@@ -244,9 +250,8 @@ namespace ObteTo.Gdm.Extensibility
 
 		public void ShowModelLinks(ModelInfo model)
 		{
-			// Throws if the id or uri resolves to null, because model.Id is read before any null
-			// check.
-			ShowModelLinks(model, API.GetLinksFromModel(model.Id));
+			// If the id or uri resolves to null, no links are fetched and the view ends up empty.
+			ShowModelLinks(model, (model != null) ? API.GetLinksFromModel(model.Id) : null);
 		}
 
 		public void ShowModelLinks(ModelInfo model, ModelLinks links)
@@ -405,7 +410,7 @@ namespace ObteTo.Gdm.Extensibility
 				return;
 			}
 			var record = GetSelRecord();
-			var model = record.Tag as ModelInfo;
+			var model = record?.Tag as ModelInfo;
 			// Updates only when the selected row is the link's target and the link starts at
 			// fromModel. Any other link is ignored.
 			if ((model == null) || (link.FromModelId != fromModel.Id) || (link.ToModelId != model.Id))
