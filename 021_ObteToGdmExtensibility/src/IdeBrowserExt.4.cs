@@ -68,13 +68,13 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         Profile GetContextProfile(Profile @default = null)
         {
-            if (HasWorkspace && Workspace.Models.SelProfile != null)
+            if (HasWorkspace && Workspace != null && Workspace.Models.SelProfile != null)
                 return Workspace.Models.SelProfile;
             return @default;
         }
         Model GetContextModel(Model @default = null)
         {
-            if (HasWorkspace && Workspace.Models.SelModel != null)
+            if (HasWorkspace && Workspace != null && Workspace.Models.SelModel != null)
                 return Workspace.Models.SelModel;
             return @default;
         }
@@ -312,7 +312,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             if (_ViewMode != IdeViewMode.StructureVersions || version == null) return;
             ReportRecord record = GetSelRecord();
-            if (!(record.Tag is StructureVersion)) return;
+            if (record == null || !(record.Tag is StructureVersion)) return;
             SetVersionStatus(record[0], version, false);
             record[1].Value = version.Id;
             record[2].Value = Strings.Trim(version.Name);
@@ -487,7 +487,7 @@ namespace ObteTo.Gdm.Extensibility
             // Changes only the selected row, and only when it already holds a StructureDate.
             if (_ViewMode != IdeViewMode.StructureDates || structureDate == null) return;
             ReportRecord record = GetSelRecord();
-            if (!(record.Tag is StructureDate)) return;
+            if (record == null || !(record.Tag is StructureDate)) return;
             record[0].Icon = 1308;
             record[1].Value = structureDate.Id;
             record[2].SetValue(structureDate.OnDate, GlobalSettings.OnDateFormat,
