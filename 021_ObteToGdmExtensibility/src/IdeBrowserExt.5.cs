@@ -167,7 +167,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // This updates the currently selected row, not a row looked up by the structure's id.
             var record = GetSelRecord();
-            if (!(record.Tag is Matrix))
+            if (!(record?.Tag is Structure))
             {
                 return;
             }
@@ -457,7 +457,7 @@ namespace ObteTo.Gdm.Extensibility
             // This updates the selected row. The version's id is written into column 1, so the row
             // takes the id of the argument.
             var record = GetSelRecord();
-            if (!(record.Tag is MatrixTenorVersion))
+            if (!(record?.Tag is MatrixTenorVersion))
             {
                 return;
             }
