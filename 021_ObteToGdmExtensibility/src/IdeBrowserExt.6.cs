@@ -184,9 +184,9 @@ namespace ObteTo.Gdm.Extensibility
             if (_ViewMode != IdeViewMode.MatrixTenors || tenor == null) return;
 
             var record = GetSelRecord();
-            // This update only proceeds when the selected row's tag is a Tenor; the row is then
+            // This update only proceeds when the selected row's tag is a MatrixTenor; the row is then
             // re-tagged with the MatrixTenor passed in.
-            if (!(record?.Tag is Tenor)) return;
+            if (!(record?.Tag is MatrixTenor)) return;
 
             // Cell positions must match the order AddMatrixTenors adds items in: icon, id, name,
             // data type, provider, currency, unit, uri, default version.
