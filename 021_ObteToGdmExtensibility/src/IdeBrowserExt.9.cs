@@ -104,7 +104,7 @@ namespace ObteTo.Gdm.Extensibility
             // no matching row exists; only the selected record is rewritten.
             if (!_ViewMode.HasFlag(IdeViewMode.Options) || option == null) return;
             ReportRecord record = GetSelRecord();
-            if (!(record.Tag is Matrix)) return;
+            if (!(record?.Tag is Option)) return;
             // Index 0 holds the icon and index 1 the id. Neither is rewritten, so the id shown
             // stays that of the record being replaced.
             record[2].Value = Strings.Trim(option.Name);
@@ -255,7 +255,7 @@ namespace ObteTo.Gdm.Extensibility
             ReportRecord record = GetSelRecord();
             // Only a selected row tagged with a TenorVersion is overwritten. Rows of any other
             // kind are left unchanged.
-            if (!(record.Tag is TenorVersion)) return;
+            if (!(record?.Tag is TenorVersion)) return;
             // Every column, including the status icon and id, is rewritten in the same order as in
             // AddTenorVersions. Index 10 is the status text column.
             SetVersionStatus(record[0], version, false);
