@@ -526,10 +526,10 @@ namespace ObteTo.Gdm.Extensibility
                 return;
             }
 
-            // Unlike formulas, a template update rewrites the currently selected row, not the row
-            // matching the template's id; it returns without change if nothing is selected or the
-            // selected row is not a template.
-            var rr = GetSelRecord();
+            // As with formulas, a template update rewrites the row matching the template's id; it
+            // returns without change if no such row is in the grid or the found row is not a
+            // template.
+            var rr = Control.FindRecord(template.Id);
 
             if (!(rr?.Tag is TemplateInfo))
             {
