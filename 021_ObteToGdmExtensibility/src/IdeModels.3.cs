@@ -368,10 +368,10 @@ namespace ObteTo.Gdm.Extensibility
                             if (mtvNode != null && tenor != null)
                             {
                                 mtvNode.Text = mtv.Name;
-                                // This searches the children of the version node itself, not its
-                                // siblings, so the status of the other versions of the tenor is
-                                // not recomputed here.
-                                foreach (var node in mtvNode.FindNodes(KeyRefType.MatrixTenorVersion, false))
+                                // This searches the children of the tenor node, so the status of
+                                // this version and of the other versions of the tenor is
+                                // recomputed here.
+                                foreach (var node in mtvNode.Parent.FindNodes(KeyRefType.MatrixTenorVersion, false))
                                 {
                                     var mtv2 = FindMatrixTenorVersion(KeyInfo.GetId(node.Name)) ?? new MatrixTenorVersion();
                                     SetVersionStatus(node, mtv2, string.Compare(mtv2.Name, tenor.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
