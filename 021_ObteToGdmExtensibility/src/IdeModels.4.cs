@@ -108,7 +108,7 @@ namespace ObteTo.Gdm.Extensibility
                {
                   // The new tenor goes under the matrix's Tenors folder. If either the matrix or
                   // that folder is missing from the tree, nothing is added.
-                  var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Matrix, tenor.MatrixId), true)?.FindNode(KeyInfo.GetKey(KeyRefType.MatrixTenors));
+                  var node = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Matrix, tenor.MatrixId), true)?.FindNode(KeyInfo.GetKey(KeyRefType.MatrixTenors, tenor.MatrixId));
                   node?.Nodes.Add(KeyInfo.GetKey(KeyRefType.MatrixTenor, tenor.Id), tenor.Name, "1298",
                      "1298");
 
