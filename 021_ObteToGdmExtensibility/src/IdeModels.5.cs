@@ -237,7 +237,7 @@ namespace ObteTo.Gdm.Extensibility {
 						var t = FindOptionTenor(oav.TenorId);
 						if(n != null && t != null) {
 							n.Text = oav.Name;
-							foreach(var node in n.FindNodes(KeyRefType.OptionTenorVersion, false)) {
+							foreach(var node in n.Parent.FindNodes(KeyRefType.OptionTenorVersion, false)) {
 								var oav2 = FindOptionTenorVersion(KeyInfo.GetId(node.Name)) ?? new OptionTenorVersion();
 								SetVersionStatus(node, oav2, string.Compare(oav2.Name, t.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
 							}
@@ -279,7 +279,7 @@ namespace ObteTo.Gdm.Extensibility {
 						var o = FindOptionDate(oav.OptionDateId);
 						if(n != null && o != null) {
 							n.Text = oav.Name;
-							foreach(var node in n.FindNodes(KeyRefType.OptionVersion, false)) {
+							foreach(var node in n.Parent.FindNodes(KeyRefType.OptionVersion, false)) {
 								var oav2 = FindOptionVersion(KeyInfo.GetId(node.Name)) ?? new OptionVersion();
 								SetVersionStatus(node, oav2, string.Compare(oav2.Name, o.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
 							}
@@ -303,7 +303,7 @@ namespace ObteTo.Gdm.Extensibility {
 						// A tenor is added only when its option node and tenors node are already
 						// in the tree. Otherwise the insert is dropped.
 						var on = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Option, ot.OptionId), true);
-						var tn = on?.FindNode(KeyInfo.GetKey(KeyRefType.OptionTenors));
+						var tn = on?.FindNode(KeyInfo.GetKey(KeyRefType.OptionTenors, ot.OptionId));
 						if(tn == null)
 							break;
 						tn.Nodes.Add(KeyInfo.GetKey(KeyRefType.OptionTenor, ot.Id), ot.Name, "1289", "1289");
