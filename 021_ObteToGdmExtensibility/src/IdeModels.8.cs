@@ -172,10 +172,10 @@ using Version = ObteTo.Gdm.API.Version;
                                 tnModel = firstGroup == null ? tnModel.Nodes.Add(KeyInfo.GetKey(KeyRefType.Curve, curve!.Id), properties.GetDisplayName(curve!.Name, curve!.DataTypeId, false), "1235", "1235") :
                                     tnModel.Nodes.Insert(firstGroup.Index, KeyInfo.GetKey(KeyRefType.Curve, curve!.Id), properties.GetDisplayName(curve!.Name, curve!.DataTypeId, false), "1235", "1235");
 
-                                // Every new curve gets a Tenors child keyed by the curve id.
+                                // Every new curve gets a Tenors child.
                                 // Data_OnTenor looks for this child when adding a tenor, so
                                 // without it new tenors would not appear.
-                                tnModel.Nodes.Add(KeyInfo.GetKey(KeyRefType.StaticTenors, curve!.Id), "Tenors", "1241", "1241");
+                                tnModel.Nodes.Add(KeyInfo.GetKey(KeyRefType.StaticTenors), "Tenors", "1241", "1241");
                                 SetProfileStatus(tnModel, curve, String.Compare(curve!.Name, model!.DefaultProfile, StringComparison.OrdinalIgnoreCase) == 0);
 
                                 // The model subtree is rebuilt after the insert so the rest of the
@@ -414,7 +414,7 @@ using Version = ObteTo.Gdm.API.Version;
                             {
                                 tnVersion!.Text = version!.Name;
 
-                                foreach (TreeNode tnNode in tnVersion.FindNodes(KeyRefType.Version, false))
+                                foreach (TreeNode tnNode in tnVersion.Parent!.FindNodes(KeyRefType.Version, false))
                                 {
                                     Version version_ = FindVersion(KeyInfo.GetId(tnNode.Name)) ?? new Version();
                                     SetVersionStatus(tnNode, version_, String.Compare(version_!.Name, profile!.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
