@@ -343,7 +343,7 @@ namespace ObteTo.Gdm.Extensibility
                         if (node != null && structureDate != null)
                         {
                             node.Text = version.Name;
-                            foreach (var node2 in node.FindNodes(KeyRefType.Version, false))
+                            foreach (var node2 in node.Parent.FindNodes(KeyRefType.Version, false))
                             {
                                 var v = FindStructureVersion(KeyInfo.GetId(node2.Name)) ?? new StructureVersion();
                                 SetVersionStatus(node2, v, string.Compare(v.Name, structureDate.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
