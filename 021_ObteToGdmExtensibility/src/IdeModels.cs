@@ -204,9 +204,8 @@ namespace ObteTo.Gdm.Extensibility
             if (models.Count == 0)
                 return models;
 
-            // The loaded models are added without the duplicate check used by AddRange.
-            base.AddRange(models);
-            AddToWorkspace(models);
+            // The loaded models are added through AddRange so models already in the list are skipped.
+            AddRange(models);
 
             return models;
         }
