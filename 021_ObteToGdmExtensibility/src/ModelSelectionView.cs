@@ -245,7 +245,7 @@ namespace ObteTo.Gdm.Extensibility {
             }
 
             // When no new children were added, only the selected root rows are opened. Otherwise
-            // all selected rows that are already expanded are re-expanded after the list has
+            // all selected root rows are expanded after the list has
             // changed.
             if (!expandAll) {
                 foreach (var row in rows) {
@@ -255,7 +255,7 @@ namespace ObteTo.Gdm.Extensibility {
                 }
             }
             else {
-                foreach (var row in GetSelRows()) {
+                foreach (var row in rows) {
                     row.Expanded = true;
                 }
             }
@@ -384,12 +384,12 @@ namespace ObteTo.Gdm.Extensibility {
         private void rptItems_MouseUpEvent(object sender, _DReportControlEvents_MouseUpEvent e) {
             var hitTest = rptItems.HitTest(e.x, e.y);
 
-            if ((e.GetMouseButtons() != MouseButtons.Left)
+            if ((e.GetMouseButtons() != MouseButtons.Right)
                 || (hitTest.GetLocation() != XTPReportHitTestInfoCode.xtpHitTestHeader)) {
                 return;
             }
 
-            // A left button release on any header opens the column menu. Choosing the
+            // A right button release on any header opens the column menu. Choosing the
             // selection-rules entry runs the same path as the toolbar button.
             if (_IdeApp.Dialogs.ShowSelectColumns(rptItems,
                 ColumnMenuOption.SelectionRules) == ColumnMenuOption.SelectionRules) {
