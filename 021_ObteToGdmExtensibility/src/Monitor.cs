@@ -550,7 +550,7 @@ namespace ObteTo.Gdm.Extensibility
 
         protected internal void RaiseIdeInitialized(object sender, EventArgs e)
         {
-            if (e_IdeInitialized != null) e_IdeInitialized.ForEach(h => { if (h != null) h(sender, e); });
+            if (e_IdeInitialized != null) e_IdeInitialized.ToList().ForEach(h => { if (h != null) h(sender, e); });
         }
 
         private List<IdeMsgEventHandler> e_IdeMessage;
@@ -673,11 +673,12 @@ namespace ObteTo.Gdm.Extensibility
         {
             // The returned list is the changed subscriptions, or null when nothing changed. Only a
             // non-null list is sent to the owner, so the host hears only about real changes.
+            if (!_Initialized) return false;
             var li = Subscriptions.Subscribe(_Subscriptions, subscriptions);
             if (li == null) return false;
 
-            // Needs an initialized monitor; before Initialize there is no instance, so _Instance
-            // is null here.
+            // Needs an initialized monitor; before Initialize there is no instance, so nothing is
+            // subscribed until then.
             _Instance.Owner.SendIdeMessage(this, new IdeMsgEventArgs(IdeMsg.Subscribed, li));
             return true;
         }
