@@ -98,9 +98,8 @@ namespace ObteTo.Gdm.Extensibility
                         if (string.IsNullOrEmpty(Strings.Trim(criteria.Action))) continue;
 
                         prop.Value = criteria.Action;
-                        // The grid shows Action as an integer, so the saved text must convert with
-                        // Convert.ToInt32. Text that is not a number throws here.
-                        pg.Value = Convert.ToInt32(criteria.Action);
+                        // The grid shows Action as text, so the saved name is set as it is.
+                        pg.Value = prop.Value;
                         break;
                     case "Entity":
                         if (string.IsNullOrEmpty(Strings.Trim(criteria.Entity))) continue;
