@@ -575,9 +575,9 @@ namespace ObteTo.Gdm.Extensibility
 
                     // period code
                     selItem = Strings.Trim(uri.GetParameter("PeriodCode"));
-                    // A period is applied only if the provider selection above left the period
-                    // combo enabled, that is, for providers starting with FWD_.
-                    if (!string.IsNullOrEmpty(selItem) && cmbPeriod.Enabled && _MngRef.Types.PeriodCodes.Contains(selItem))
+                    // A period is applied only for providers starting with FWD_, the ones whose
+                    // period combo is enabled by the provider selection.
+                    if (!string.IsNullOrEmpty(selItem) && Strings.InStr(Strings.Trim(cmbProvider.Text), "FWD_") == 1 && _MngRef.Types.PeriodCodes.Contains(selItem))
                     {
                         cmbPeriod.SelectByItem(selItem);
                     }
