@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Extensibility
                         // The condition text holds one condition per line, and lvQuery shows one
                         // row per line in the same order, so the selected row's index is also the
                         // line index to remove.
-                        StringCollection values = new StringCollection(item.Value, "\n");
+                        StringCollection values = new StringCollection(item.Value, new[] { "\r\n", "\r", "\n" }, SplitOptions.RemoveEmptyEntries);
                         values.RemoveAt(selItem.Index);
                         // Leading whitespace is trimmed so that removing the first line does not
                         // leave the remaining text starting with a line break.
@@ -105,7 +105,7 @@ namespace ObteTo.Gdm.Extensibility
                     _Changed = true;
                     RaiseOnChange(this, EventArgs.Empty);
                 }
-                else if (lvQuery.Items.Count > 0)
+                else if (lvQuery.Items.Count > 0 && deleteAll)
                 {
                     lvQuery.Items.Clear();
                     item.Value = null;
