@@ -82,6 +82,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 if (disposing)
                 {
+                    SettingsManager.OnChange -= new OnSettingPageEventHandler(this.Settings_Change);
                     if (components != null)
                     {
                         components.Dispose();
@@ -222,7 +223,7 @@ namespace ObteTo.Gdm.Extensibility
 
             this.ResumeLayout();
 
-            // This handler is attached to a static-looking manager event. It is not removed in
+            // This handler is attached to a static-looking manager event. It is removed in
             // Dispose.
             SettingsManager.OnChange += new OnSettingPageEventHandler(this.Settings_Change);
         }
