@@ -374,9 +374,9 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     case BaseType.String:
                         // Strings.InStr("LIKE", op) is nonzero whenever op is a substring of
-                        // "LIKE", so LIKE itself, and any operator text contained in it, is
-                        // refused for string fields here.
-                        if (Strings.InStr("LIKE", op, false) == 0)
+                        // "LIKE", so partial operator text contained in it is refused for string
+                        // fields here, while LIKE itself is accepted.
+                        if (Strings.InStr("LIKE", op, false) == 0 || string.Equals(op, "LIKE", StringComparison.OrdinalIgnoreCase))
                         {
                             // With a DropDownList the fragment stores the looked-up item data, not
                             // the displayed text.
@@ -391,10 +391,14 @@ namespace ObteTo.Gdm.Extensibility
                                 // in the same stored form.
                                 s = string.Format(s, condition, op, double.Parse(expression).ToString(CoreGlobals.DefaultCulture));
                             }
+                            else if (expression.Length > 0)
+                            {
+                                s = string.Format(s, condition, op, expression);
+                            }
                             else
                             {
-                                // An entry that is neither a list item nor numeric adds nothing;
-                                // the text is selected so the user can retype it.
+                                // An empty entry adds nothing; the text is selected so the user
+                                // can retype it.
                                 cmbExpression.Select();
                                 cmbExpression.SelectAll();
                                 return;
