@@ -83,7 +83,7 @@ namespace ObteTo.Gdm.Extensibility
               // null throws here.
               _NumericSeries[ dataIndexes[i] ] = ( double )values[i];
 
-              if( hasCharted )
+              if( hasCharted && viewIndexes[i] > -1 )
               {
                 var value = _NumericSeries[ dataIndexes[i] ];
                 // NaN never equals itself under ==, so Equals is used; a NaN value becomes a null
