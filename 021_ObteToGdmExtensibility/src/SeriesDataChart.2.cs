@@ -284,10 +284,10 @@ namespace ObteTo.Gdm.Extensibility
         if (_SeriesList[0].FirstVisibleIndex > 0)
         {
           _ZoomOffset = _SeriesList[0].FirstVisibleIndex;
-          // The count is last minus first without adding one. For example, visible indexes 50..60
-          // give 10 rows, so the last visible point has no grid row. A negative difference is
+          // The count is last minus first plus one. For example, visible indexes 50..60
+          // give 11 rows, so the last visible point has a grid row. A negative count is
           // clamped to zero rows.
-          var rowCount = _SeriesList[0].LastVisibleIndex - _ZoomOffset;
+          var rowCount = _SeriesList[0].LastVisibleIndex - _ZoomOffset + 1;
 
           DataGrid.RowCount = rowCount > -1 ? rowCount : 0;
         }
