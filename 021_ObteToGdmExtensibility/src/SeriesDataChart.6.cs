@@ -98,7 +98,7 @@ namespace ObteTo.Gdm.Extensibility
 
               // Only months 1, 4, 7 and 10 map to a quarter band (1 to 4). Other months in the
               // walk select nothing. When toDate's month is lower, the range crosses a year end
-              // and the walk runs from toDate's month upward instead.
+              // and the walk wraps from December to January.
               if (toDate.Month >= fromDate.Month)
               {
                 for (var i = fromDate.Month; i <= toDate.Month; i++)
@@ -126,7 +126,7 @@ namespace ObteTo.Gdm.Extensibility
               }
               else
               {
-                for (var i = toDate.Month; i <= fromDate.Month; i++)
+                for (var i = fromDate.Month; i != (toDate.Month % 12) + 1; i = (i % 12) + 1)
                 {
                   switch (i)
                   {
@@ -302,11 +302,10 @@ namespace ObteTo.Gdm.Extensibility
                     blHours.DeselectAll();
                     _RangeInfo.SetAllHours(false);
 
-                    // Hour band keys are one higher than the hour. Example: hour 0 uses key "1".
-                    // _RangeInfo still takes the plain hour.
+                    // Hour band keys are the plain hour, as _RangeInfo takes it.
                     for (var date = new DateTime(fromDate.Year, fromDate.Month, fromDate.Day, fromDate.Hour, 0, 0); date < toDate; date = date.AddHours(1.0))
                     {
-                      blHours.FindByKey((date.Hour + 1).ToString()).Selected = true;
+                      blHours.FindByKey(date.Hour.ToString()).Selected = true;
                       _RangeInfo.SetHour(date.Hour, true);
                     }
 
