@@ -854,7 +854,7 @@ namespace ObteTo.Gdm.Extensibility
                         // Only a type whose direct base type has Action's full name is picked,
                         // compared by name. A class that derives from a subclass of Action is not
                         // found, and the first match wins.
-                        System.Type type = _Assembly.GetExportedTypes().FirstOrDefault(tp => tp.BaseType.FullName.Equals(typeof(Action).FullName));
+                        System.Type type = _Assembly.GetExportedTypes().FirstOrDefault(tp => tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName));
                         _TypeName = (Object.ReferenceEquals(type, null) ? null : type.FullName);
                     }
                     else
@@ -956,7 +956,7 @@ namespace ObteTo.Gdm.Extensibility
                     AppDomain.CurrentDomain.ReflectionOnlyAssemblyResolve += new ResolveEventHandler(ResolveEventHandler);
                     try
                     {
-                        int count = Assembly.ReflectionOnlyLoadFrom(results.PathToAssembly).GetExportedTypes().Count(tp => (tp.BaseType.FullName.Equals(typeof(Action).FullName)));
+                        int count = Assembly.ReflectionOnlyLoadFrom(results.PathToAssembly).GetExportedTypes().Count(tp => (tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName)));
                         if (count == 0)
                         {
                             results.Errors.Add(new CompilerError(string.Empty, 0, 0, "AS:0001", ResModule.LoadResString(241, new object[] { "SeriesDataChart.Action" })));
@@ -1156,15 +1156,16 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     ActionScript script = Find(name);
                     ScriptBase source = _IdeApp.Tools.SelScript;
-                    // On a rename (compared case-sensitively here) the file under the old name is
-                    // deleted before the new one is written.
-                    if (string.CompareOrdinal(source.Name, name) != 0)
-                    {
-                        _Store.DeleteFile(script.Name);
-                    }
+                    string oldName = script.Name;
                     script.CopyFrom(source);
                     if (_Store.WriteText(script.Name, script.ToXml()) == false)
                         return;
+                    // On a rename the file under the old name is deleted once the new one is
+                    // written.
+                    if (string.Compare(oldName, script.Name, StringComparison.OrdinalIgnoreCase) != 0)
+                    {
+                        _Store.DeleteFile(oldName);
+                    }
                     // The cached assembly is dropped so the edited code is compiled on next use.
                     script.ResetAssembly();
                     RaiseOnActionScript(new ActionScriptEventArgs<ActionScript>(script, name, ExecutionMethod.Updated));
@@ -1198,6 +1199,10 @@ namespace ObteTo.Gdm.Extensibility
                     // yet stored is accepted; any other existing name is rejected.
                     if ((string.Compare(_Name, scriptName, StringComparison.OrdinalIgnoreCase) == 0) || !_Store.FileExists(scriptName))
                         return;
+                }
+                else if (!_Store.FileExists(scriptName))
+                {
+                    return;
                 }
                 TaskDialog.Show(ResModule.LoadResString(243, new object[] { scriptName }), TaskDialogIcon.Information, TaskDialogButton.OK);
                 // Cancelling the validation keeps the editor open so the user can pick another
