@@ -267,7 +267,7 @@ namespace ObteTo.Gdm.Extensibility
 
       /// <summary>
       /// Keeps the grid in step with the chart zoom. Grid row r shows chart point r + _ZoomOffset,
-      /// so after zooming to points 20..50 the offset becomes 20 and the grid gets 50 - 20 = 30
+      /// so after zooming to points 20..50 the offset becomes 20 and the grid gets 50 - 20 + 1 = 31
       /// rows. When the first visible point is 0, the full view is restored and every entry of
       /// _ViewIndexes gets a row again.
       /// </summary>
@@ -288,7 +288,7 @@ namespace ObteTo.Gdm.Extensibility
 
                int offset = _SeriesList[0].LastVisibleIndex - _ZoomOffset;
                // A negative span would be an invalid RowCount, so it is clamped to zero.
-               DataGrid.RowCount = offset > -1 ? offset : 0;
+               DataGrid.RowCount = offset > -1 ? offset + 1 : 0;
             }
             else
             {
