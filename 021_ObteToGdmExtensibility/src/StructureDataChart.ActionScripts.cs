@@ -99,13 +99,17 @@ namespace ObteTo.Gdm.Extensibility
 
                     ScriptBase script = _IdeApp.Tools.SelScript;
 
-                    // A rename deletes the old file before the new one is written. If the write
-                    // then fails, the script is left without a stored file under either name.
-                    if (String.CompareOrdinal(script.Name, name) != 0) _Store.DeleteFile(actionScript.Name);
+                    // The edited script is written first. On a rename, the old file is deleted
+                    // only after that write succeeded, and the list entry is updated afterwards.
+                    var edited = new ActionScript();
+
+                    edited.CopyFrom(script);
+
+                    if (!_Store.WriteText(edited.Name, edited.ToXml())) return;
+
+                    if (String.Compare(edited.Name, actionScript.Name, StringComparison.OrdinalIgnoreCase) != 0) _Store.DeleteFile(actionScript.Name);
 
                     actionScript.CopyFrom(script);
-
-                    if (!_Store.WriteText(actionScript.Name, actionScript.ToXml())) return;
 
                     // After the store write, ResetAssembly drops the loaded assembly, and
                     // listeners receive the previous name together with the edited script.
