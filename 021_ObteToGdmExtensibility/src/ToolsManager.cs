@@ -868,14 +868,13 @@ namespace ObteTo.Gdm.Extensibility
             options |= SearchOption.EditCriteria;
             // Criteria editing is a single-selection, list-style dialog, so the tree view,
             // multi-select, no-default-view and auto-search flags are always stripped, whatever
-            // the caller passed. If that leaves no view flag, the options are replaced outright by
-            // DefaultViewOptions rather than merged. For example, TreeView | MultiSelect becomes
-            // ListView | DetailsView | PreviewPane | EditCriteria, and then EditCriteria is
-            // dropped by the reassignment on the next line.
+            // the caller passed. If that leaves no view flag, DefaultViewOptions is merged into
+            // the options. For example, TreeView | MultiSelect becomes
+            // ListView | DetailsView | PreviewPane | EditCriteria.
             options &= ~(SearchOption.TreeView | SearchOption.MultiSelect | SearchOption.NoDefaultView | SearchOption.AutoSearch);
-            // This assignment replaces the whole value, so EditCriteria set just above is lost
-            // whenever no view flag survives the mask.
-            if ((options & ViewOptions) == 0) options = DefaultViewOptions;
+            // This merge keeps EditCriteria set just above whenever no view flag survives the
+            // mask.
+            if ((options & ViewOptions) == 0) options |= DefaultViewOptions;
             if (owner == null) owner = Form.ActiveForm;
             using (frmSearch dlg = new frmSearch(this, criteria, searchBy, options) { MinimizeBox = false, MaximizeBox = false, StartPosition = FormStartPosition.CenterScreen })
                 return (DialogResult = dlg.ShowDialog(owner));
