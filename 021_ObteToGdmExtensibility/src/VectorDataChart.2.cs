@@ -292,12 +292,12 @@ namespace ObteTo.Gdm.Extensibility
 
 				// When zoomed, the grid shows only the visible span of the first series. For
 				// example, a first visible index of 100 and a last of 150 gives an offset of 100
-				// and 50 rows. A negative span gives 0 rows.
+				// and 51 rows. A negative span gives 0 rows.
 				if (_SeriesList[0].FirstVisibleIndex > 0)
 				{
 					_ZoomOffset = _SeriesList[0].FirstVisibleIndex;
 
-					var count = _SeriesList[0].LastVisibleIndex - _ZoomOffset;
+					var count = _SeriesList[0].LastVisibleIndex - _ZoomOffset + 1;
 					DataGrid.RowCount = count > -1 ? count : 0;
 				}
 				else
