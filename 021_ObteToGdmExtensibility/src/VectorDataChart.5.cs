@@ -687,6 +687,7 @@ namespace ObteTo.Gdm.Extensibility
                     if (_Range.StartValue != range.StartValue || _Range.EndValue != range.EndValue || _Range.StepValue != range.StepValue)
                     {
                         SetRange(range);
+                        return;
                     }
                     AddDataChart(datas);
                 }
