@@ -537,7 +537,7 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         _Assembly = compiled.CompiledAssembly;
                         var result = _Assembly.GetExportedTypes().FirstOrDefault(
-                            delegate(Type tp) { return tp.BaseType.FullName.Equals(typeof(Action).FullName); });
+                            delegate(Type tp) { return tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName); });
                         _TypeName = result == null ? null : result.FullName;
                     }
                     else
@@ -619,7 +619,7 @@ namespace ObteTo.Gdm.Extensibility
                     try
                     {
                         int count = Assembly.ReflectionOnlyLoadFrom(results.PathToAssembly).GetExportedTypes().Count(
-                            delegate(Type tp) { return tp.BaseType.FullName.Equals(typeof(Action).FullName); });
+                            delegate(Type tp) { return tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName); });
                         if (count == 0)
                             results.Errors.Add(new CompilerError(string.Empty, 0, 0, "AS:0001",
                                 ResModule.LoadResString(241, "VectorDataChart.Action")));
