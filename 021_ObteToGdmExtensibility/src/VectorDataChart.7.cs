@@ -94,6 +94,7 @@ namespace ObteTo.Gdm.Extensibility
                     // or if no file has the new name.
                     if (string.Compare(_Name, name, StringComparison.OrdinalIgnoreCase) == 0 || !_Store.FileExists(name)) return;
                 }
+                else if (!_Store.FileExists(name)) return;
 
                 TaskDialog.Show(ResModule.LoadResString(243, name), TaskDialogIcon.Info, TaskDialogButton.OK);
                 // Cancelling the initialize action stops the editor from going on with the
@@ -141,18 +142,16 @@ namespace ObteTo.Gdm.Extensibility
                 {
                     var actionScript = Find(name);
                     var copy = _IdeApp.Tools.SelScript;
-					// Ordinal here, unlike the case-insensitive lookup: even a change of case only
-					// deletes the old file before the copy is written under its new name.
-					if (string.CompareOrdinal(copy.Name, name) != 0)
-					{
-                        _Store.DeleteFile(actionScript.Name);
-					}
+                    var oldName = actionScript.Name;
                     // The existing object is updated in place, so holders of the reference see the
                     // new content, and its name takes the copied name before the write.
                     actionScript.CopyFrom(copy);
                     // If the write fails, the assembly is not reset and no event is raised, so the
                     // in-memory script is left ahead of the store.
                     if (!_Store.WriteText(actionScript.Name, actionScript.ToXml())) return;
+                    // On a rename the file under the old name is deleted once the new one is
+                    // written.
+                    if (string.Compare(oldName, actionScript.Name, StringComparison.OrdinalIgnoreCase) != 0) _Store.DeleteFile(oldName);
                     // Drops the compiled assembly so the edited source is built again on next use.
                     actionScript.ResetAssembly();
                     // The event carries the name before the edit, so listeners can match the old
@@ -302,7 +301,7 @@ namespace ObteTo.Gdm.Extensibility
                             // The cast throws if a boxed value is not a double, for example a
                             // boxed int.
                             _NumericVector[dataIndexes[i]] = (double)values[i];
-                            if (hasCharted)
+                            if (hasCharted && viewIndexes[i] > -1)
                             {
                                 // Equals is used because NaN == NaN is false; a NaN value becomes
                                 // a null point rather than a plotted value.
