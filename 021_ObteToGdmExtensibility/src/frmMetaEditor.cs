@@ -223,6 +223,8 @@ namespace ObteTo.Gdm.Extensibility
 							return;
 						DataGrid.Columns[colIndex].Name = msg;
 						DataGrid.Columns[colIndex].HeaderText = msg;
+						_Edited = true;
+						_Changed = true;
 						break;
 					}
 
@@ -367,7 +369,9 @@ namespace ObteTo.Gdm.Extensibility
 
 				case ".xml":
 					{
-						return ImportMetadata(ExcelFileInfo.Open(filename));
+						XmlDocument xmldoc = new XmlDocument();
+						xmldoc.Load(filename);
+						return ImportMetadata(xmldoc);
 					}
 			}
 
