@@ -305,7 +305,8 @@ namespace ObteTo.Gdm.Extensibility
                     // or several selected, the manager copies the list as tab-delimited text.
                     if (lv.SelectedItems.Count == 1)
                     {
-                        Clipboard.SetText(lv.SelectedItems[0].SubItems[1].Text);
+                        String text = lv.SelectedItems[0].SubItems[1].Text;
+                        if (!String.IsNullOrEmpty(text)) Clipboard.SetText(text);
                     }
                     else
                     {
