@@ -120,8 +120,7 @@ namespace ObteTo.Gdm.Extensibility
         private void ToggleQuickViews()
         {
             // With the hide-empty option on, a folder whose source collection has no items counts
-            // as off even if its bit is set; the flag is only used for whether to add a
-            // placeholder child.
+            // as off even if its bit is set; the flag decides whether the folder is shown.
             Boolean hideEmptyNodes = IdeApp.Options.HasFlag(IdeAppOption.IdeOptionHideEmptyDomainNode);
             Boolean qslocalgroup    = (_QuickViews.HasFlag(QS_LOCALGRPS)  &&  (!hideEmptyNodes || Data.LocalGroups.Count > 0)),
                     qssharedgroup   = (_QuickViews.HasFlag(QS_SHAREDGRPS) &&  (!hideEmptyNodes || Data.SharedGroups.Count > 0)),
@@ -166,24 +165,21 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         /// <summary>
-        /// Adds or removes one folder according to its bit in _QuickViews; children decides whether
-        /// an expandable placeholder is added.
+        /// Adds or removes one folder according to children, which already combines its bit in
+        /// _QuickViews with the hide-empty option; an added folder gets an expandable placeholder.
         /// </summary>
         private void ToggleQuickView(Int32 view, TreeNode node, Boolean children)
         {
-            if (_QuickViews.HasFlag(view) && !tvFolders.Nodes.Contains(node))
+            if (children && !tvFolders.Nodes.Contains(node))
             {
                 // Drops children left from an earlier expand so the node reloads from its
                 // placeholder.
                 node.Nodes.Clear();
                 tvFolders.Nodes.Add(node);
-                if (children)
-                {
-                    node.AddPartialNode(false);
-                }
+                node.AddPartialNode(false);
             }
             
-            else if (!_QuickViews.HasFlag(view) && tvFolders.Nodes.Contains(node))
+            else if (!children && tvFolders.Nodes.Contains(node))
             {
                 tvFolders.Nodes.Remove(node);
                 // Children are cleared after removal so that re-enabling the folder starts it
