@@ -197,7 +197,7 @@ namespace ObteTo.Gdm.Intelligence
                         break;
 
                     default:
-                        var pkgInfo = tvSelect.SelectedNode.Tag as RulePackage;
+                        var pkgInfo = tvSelect.SelectedNode.Tag as RulePackageInfo;
                         if (_Callback != null)
                         {
                             var eventargs = new DialogActionEventArgs(DialogAction.Select, pkgInfo);
