@@ -452,15 +452,17 @@ namespace ObteTo.Gdm.Intelligence
 
 				_DocWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs e)
 				{
-					// Text is applied only if this worker was not cancelled. _Info is the
-					// selection captured when the fetch started, so the key matches the text.
-					if(_DocWorker != null && !_DocWorker.CancellationPending && e.Result is String)
+					// Text is applied only if this worker is still the current one and was not
+					// cancelled. _Info is the selection captured when the fetch started, so the
+					// key matches the text.
+					if(_DocWorker != null && s == _DocWorker && !_DocWorker.CancellationPending && e.Result is String)
 					{
 						_DocViewInfo = new DocViewContext(DocView, _Info.Uri);
 						_DocViewInfo.SetText((String)e.Result);
 					}
 
-					CancelDocWorker();
+					if(s == _DocWorker)
+						CancelDocWorker();
 				};
 
 				_DocWorker.RunWorkerAsync();
