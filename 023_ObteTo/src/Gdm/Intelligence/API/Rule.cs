@@ -341,10 +341,13 @@ namespace ObteTo.Gdm.Intelligence.API
     public string GetDescription()
     {
       // A leading "//" comment line in Conditions acts as the description. The three characters
-      // "// " are dropped and the text runs up to the first newline.
+      // "// " are dropped and the text runs up to the first newline, or to the end if there is none.
       if (_Conditions != null && _Conditions.StartsWith("//",StringComparison.Ordinal))
       {
-        return _Conditions.Substring(3,_Conditions.IndexOf("\n",StringComparison.Ordinal) - 3);
+        int end = _Conditions.IndexOf("\n",StringComparison.Ordinal);
+        if (end == -1)
+          end = _Conditions.Length;
+        return _Conditions.Substring(3,end - 3);
       }
       return null;
     }
