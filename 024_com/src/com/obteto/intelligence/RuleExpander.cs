@@ -40,8 +40,9 @@ namespace com.obteto.intelligence
 		/// <returns> true if both are the same, false otherwise </returns>
 		public virtual bool equals(java.lang.Object obj)
 		{
-			// Always true, even for null or an unrelated type.
-			return true;
+			// False for null and any other object: a rule expander is no java.lang.Object, so none
+			// can be passed here.
+			return obj is RuleExpander;
 		}
 
 		/// <summary>
