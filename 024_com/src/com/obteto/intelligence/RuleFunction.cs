@@ -28,16 +28,26 @@ namespace com.obteto.intelligence
 		/// <returns> <code>true</code> if the two objects are equal </returns>
 		public virtual bool equals(java.lang.Object obj)
 		{
-			// Always true, even for null or an object of another type.
-			return true;
+			// True only when the object is this same function.
+			return ReferenceEquals(obj, this);
 		}
 
 		/// <returns> <code>true</code> if the array contains a function with identical name and method signature </returns>
 		public virtual bool equals(RuleFunction[] functions)
 		{
-			// Always true, even for a null or empty array, so it cannot be used to detect
-			// duplicates.
-			return true;
+			// False for a null or empty array; otherwise true when the array holds this function.
+			if (functions == null)
+			{
+				return false;
+			}
+			foreach (RuleFunction function in functions)
+			{
+				if (ReferenceEquals(function, this))
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
