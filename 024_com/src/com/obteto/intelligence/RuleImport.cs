@@ -30,9 +30,8 @@ namespace com.obteto.intelligence
 		/// <returns> <code>true</code> if the argument contains an equal <code>RuleImport</code>. </returns>
 		public virtual bool equals(RuleImport[] imports)
 		{
-			// Always true, even for a null or empty array, so a caller cannot use this to spot a
-			// duplicate import.
-			return true;
+			// False for a null or empty array; otherwise true, as imports hold no distinguishing state.
+			return imports != null && imports.Length > 0;
 		}
 
 		/// <returns> the import as a string </returns>
