@@ -47,18 +47,18 @@ namespace java.security
 		public void deleteEntry(java.lang.String alias) { }
 
 		/// <summary>
-		/// containsAlias, isCertificateEntry and isKeyEntry all return true, so one alias counts as
-		/// both kinds of entry.
+		/// containsAlias, isCertificateEntry and isKeyEntry all return false, as the store holds
+		/// no entries.
 		/// </summary>
-		public bool containsAlias(java.lang.String alias) { return true; }
+		public bool containsAlias(java.lang.String alias) { return false; }
 
 		public java.util.Date getCreationDate(java.lang.String alias) { return null; }
 
 		public static java.lang.String getDefaultType() { return null; }
 
-		public bool isCertificateEntry(java.lang.String alias) { return true; }
+		public bool isCertificateEntry(java.lang.String alias) { return false; }
 
-		public bool isKeyEntry(java.lang.String alias) { return true; }
+		public bool isKeyEntry(java.lang.String alias) { return false; }
 		#endregion Methods
 	}
 	#endregion KeyStore
