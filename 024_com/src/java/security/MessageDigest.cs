@@ -48,9 +48,16 @@ namespace java.security
 		public java.lang.String getAlgorithm() { return null; }
 
 		/// <summary>
-		/// Always true, even for arrays of different length or null.
+		/// True only when both arrays have the same length and contents.
 		/// </summary>
-		public static bool  isEqual(byte[] digesta, byte[] digestb) { return true; }
+		public static bool  isEqual(byte[] digesta, byte[] digestb)
+		{
+			if (digesta == digestb) return true;
+			if (digesta == null || digestb == null || digesta.Length != digestb.Length) return false;
+			int result = 0;
+			for (int i = 0; i < digesta.Length; i++) result |= digesta[i] ^ digestb[i];
+			return result == 0;
+		}
 
 		public Provider getProvider() { return null; }
 
