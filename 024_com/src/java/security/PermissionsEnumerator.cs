@@ -4,14 +4,14 @@ using System.Security;
 namespace java.security
 {
     /// <summary>
-    /// hasMoreElements is always true while nextElement returns null, so a loop on hasMoreElements
-    /// never ends.
+    /// hasMoreElements is always false while nextElement returns null, so the enumeration
+    /// is empty.
     /// </summary>
     public class PermissionsEnumerator : java.util.Enumeration
     {
         public bool hasMoreElements()
         {
-            return Convert.ToBoolean(1);
+            return Convert.ToBoolean(0);
         }
         public Permission nextElement()
         {
