@@ -20,11 +20,11 @@ namespace java.security
             return null;
         }
         /// <summary>
-        /// Always true, granting any permission to any domain.
+        /// Always false, granting no permission to any domain.
         /// </summary>
         public bool implies(ProtectionDomain p1, Permission p2)
         {
-            return Convert.ToBoolean(1);
+            return false;
         }
         public java.lang.String getType()
         {
