@@ -43,8 +43,11 @@ namespace ObteTo.Gdm.OpenID
         using(var browser = new WebBrowserEx { ScriptErrorsSuppressed = true })
         {
           var signal = new SemaphoreSlim(0, 1);
+          var completed = false;
           browser.DocumentCompleted += (s, e) =>
           {
+            if(completed) return;
+            completed = true;
             Result.ResultType = BrowserResultType.Success;
             signal.Release();
           };
