@@ -162,9 +162,10 @@ namespace ObteTo.Gdm.OpenID
                 AppLogger.Add("Refreshing OpenID token...");
                 // Uses the newest refresh token; a successful refresh replaces the login token as
                 // the source for the next one.
-                _RefreshResult = await _Client.RefreshTokenAsync(_RefreshResult?.RefreshToken ?? _LoginResult.RefreshToken);
-                if (!_RefreshResult.IsError)
+                var result = await _Client.RefreshTokenAsync(_RefreshResult?.RefreshToken ?? _LoginResult.RefreshToken);
+                if (!result.IsError)
                 {
+                    _RefreshResult = result;
                     AppLogger.Add("Successfully refreshed OpenID token");
                     // Keys ending in "Token" are kept out of the log.
                     AppLogger.Add($"OpenID.Refresh: {GetRefreshProperties().Where(p => !p.Key.EndsWith("Token", StringComparison.Ordinal)).Select(p => $"{p.Key}: {p.Value}").Join(", ")}");
@@ -173,11 +174,11 @@ namespace ObteTo.Gdm.OpenID
                 }
                 else
                 {
-                    _Exception = new Exception(_RefreshResult.Error);
+                    _Exception = new Exception(result.Error);
                     AppLogger.Add(_Exception, "OpenID.RefreshTokenAsync");
                     // An expired token or an "invalid_grant" error cannot be fixed by retrying, so
                     // login state is dropped and the client waits for a new login.
-                    if (IsExpired || _RefreshResult.Error.IndexOf("invalid_grant", StringComparison.OrdinalIgnoreCase) > -1)
+                    if (IsExpired || result.Error.IndexOf("invalid_grant", StringComparison.OrdinalIgnoreCase) > -1)
                     {
                         AppLogger.Add($"Aborting refreshing OpenID token and entering into standby mode...");
                         // Abort and enter into standby mode
@@ -339,9 +340,9 @@ namespace ObteTo.Gdm.OpenID
         public async Task LogoutAsync()
         {
             ClearException();
-            // Logout is skipped when there is no live session. With no client, no login or an
-            // expired token, Reset is not run.
-            if (_Client == null || _LoginResult == null || IsExpired) return;
+            // Logout is skipped when there is no session. With no client or no login, Reset is
+            // not run.
+            if (_Client == null || _LoginResult == null) return;
 
             try
             {
