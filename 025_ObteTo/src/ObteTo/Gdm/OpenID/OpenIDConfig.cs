@@ -96,9 +96,9 @@ namespace ObteTo.Gdm.OpenID
       if(!match.Success)
         return OpenIDConfigKind.Production;
       var value = match.Groups["kind"].Value;
-      // The switch compares case-sensitively, so a group captured in upper case under IgnoreCase
-      // falls through to Production.
-      switch (value)
+      // The kind is lower-cased before the switch, so a group captured in upper case under IgnoreCase
+      // still matches its case.
+      switch (value.ToLowerInvariant())
       {
         case "alpha":
         case "qa":
