@@ -1183,16 +1183,20 @@ namespace ObteTo.Gdm.QualityManager
         {
             // The result type tells which list to populate. A worker that returned early leaves
             // Result null and adds no rows.
-            if (e.Result is QualityChecks)
+            if (e.Error == null && e.Result is QualityChecks)
             {
                 PopulateQualityChecks((QualityChecks)e.Result);
             }
-            else if (e.Result is DataSuspects)
+            else if (e.Error == null && e.Result is DataSuspects)
             {
                 PopulateDataSuspects((DataSuspects)e.Result);
             }
+            else if (e.Error != null)
+            {
+                Logger.Add(e.Error);
+            }
 
-            if (!_Worker.CancellationPending && !_Aborted)
+            if (e.Error == null && !_Worker.CancellationPending && !_Aborted)
             {
                 ExecCriteriaRange();
             }
@@ -1382,9 +1386,15 @@ namespace ObteTo.Gdm.QualityManager
 
                         if (items.Contains("Status"))
                         {
-                            // Unlike QualityType, this parse has no catch, so a Status value that
-                            // is not a SuspectStatus name throws here.
-                            _DataSuspectCriteria.Status = (SuspectStatus)Enum.Parse(typeof(SuspectStatus), items.GetValue("Status"));
+                            // A Status value that is not a SuspectStatus name falls back to Unspecified (any status).
+                            try
+                            {
+                                _DataSuspectCriteria.Status = (SuspectStatus)Enum.Parse(typeof(SuspectStatus), items.GetValue("Status"));
+                            }
+                            catch
+                            {
+                                _DataSuspectCriteria.Status = SuspectStatus.Unspecified;
+                            }
                         }
                         else
                         {
