@@ -531,7 +531,7 @@ namespace ObteTo.Gdm.QualityManager
           // Approval rules come from the manual-finalise package, and automatic rules from the
           // package for this check type. A name may also match a standard check.
           RulePackage rulePack = _Manager.GetRulePackage(approveType == QualityCheckApprovalType.Valid ? _Type : QualityCheckType.Manual);
-          foreach (string rn in rules)
+          foreach (string rn in rules.Cast<string>().ToArray())
           {
             bool isValid     = false;
             Rule rule        = rulePack?.Rules.FirstOrDefault(p => p.Name.Equals(rn));
