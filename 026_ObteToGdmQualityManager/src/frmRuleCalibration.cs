@@ -430,17 +430,16 @@ namespace ObteTo.Gdm.QualityManager {
                 }
             }
             else {
-                // Step names come from the first parameter only. A step stored only under another
-                // parameter gets no row.
-                foreach( var st in _Calibration.ChildItems[ 0 ].ChildItems ) {
+                // Step names come from all parameters, so every stored step gets one row.
+                foreach( var stName in _Calibration.ChildItems.SelectMany( pm => pm.ChildItems ).Select( xn => xn.Name ).Distinct() ) {
                     //values
                     dataRow = dataGridView1.Rows[ dataGridView1.Rows.Add() ];
-                    dataRow.Cells[ 0 ].Value = st.Name;
+                    dataRow.Cells[ 0 ].Value = stName;
 
                     c = 1;
 
                     foreach( var pm in _Calibration.ChildItems ) {
-                        dataRow.Cells[ c ].Value = pm.ChildItems.GetValueAsDouble( st.Name );
+                        dataRow.Cells[ c ].Value = pm.ChildItems.GetValueAsDouble( stName );
                         c++;
                     }
                 }
