@@ -113,8 +113,8 @@ internal class frmSelectRule : Form
         }
         lvRules.Items.AddRange(items.ToArray());
         WinGlobals.SetExtendedFlags(lvRules, ListViewStyle.SelectFirst, null, null);
-        // OK stays disabled until a rule is selected again in the new list.
-        btnOK.Enabled = false;
+        // OK is enabled only when a rule is selected in the new list.
+        btnOK.Enabled = lvRules.SelectedItems.Count == 1;
     }
 
     private void lvRules_SelectedIndexChanged(object sender, EventArgs e)
