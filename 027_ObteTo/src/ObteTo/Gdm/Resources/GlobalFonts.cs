@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Resources
                 //pass the font to the font collection
                 _Fonts.AddMemoryFont(ptrFont, length);
 
-                Marshal.FreeCoTaskMem(ptrFont); //free the unmanaged memory
+                AppDomain.CurrentDomain.ProcessExit += (s, e) => Marshal.FreeCoTaskMem(ptrFont); //free the unmanaged memory when the process exits
 
                 // The key minus its last four characters is the family name to match:
                 // "CalibriFont" gives "Calibri", compared ignoring case against family names with
