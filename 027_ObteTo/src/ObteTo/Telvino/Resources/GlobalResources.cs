@@ -213,7 +213,7 @@ namespace ObteTo.Gdm.Resources
 
             // The image size comes from the strip height, so a strip 16 pixels high is cut into
             // 16x16 images.
-            var list = NewImageList(new Size(image.Height, image.Height));
+            var list = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(image.Height, image.Height), TransparentColor = Color.Transparent };
             list.Images.AddStrip(image);
             return list;
         }
@@ -304,6 +304,7 @@ namespace ObteTo.Gdm.Resources
         /// </summary>
         public static ImageList NewImageStrip(this Image image, ColorDepth depth, Color transparentColor)
         {
+            if (image == null) return new ImageList {ColorDepth = depth, TransparentColor = transparentColor};
             return NewImageStrip(image, 
                     image != null ? new Size(image.Height, image.Height) : Size.Empty, 
                     depth, transparentColor);
