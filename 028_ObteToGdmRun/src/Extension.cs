@@ -55,13 +55,13 @@ namespace ObteTo.Gdm.Run
         /// <summary>
         /// Functional implementation for method <c>Lookup()</c>.
         /// </summary>
-        private bool fnPredicate_1(string key) => !Contains(key) && string.Compare(key, "Scripting", System.StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(key, ".NET Scripting", System.StringComparison.OrdinalIgnoreCase) == 0;
+        private bool fnPredicate_1(string key) => !Contains(key) && string.Compare(key, "Scripting", System.StringComparison.OrdinalIgnoreCase) != 0 && string.Compare(key, ".NET Scripting", System.StringComparison.OrdinalIgnoreCase) != 0;
 
 
         /// <summary>
         /// Functional implementation for method <c>Lookup()</c>.
         /// </summary>
-        private bool fnPredicate_2(string key) => !Contains(key) && string.Compare(key, "Scripting", System.StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(key, ".NET Scripting", System.StringComparison.OrdinalIgnoreCase) == 0;
+        private bool fnPredicate_2(string key) => !Contains(key) && string.Compare(key, "Scripting", System.StringComparison.OrdinalIgnoreCase) != 0 && string.Compare(key, ".NET Scripting", System.StringComparison.OrdinalIgnoreCase) != 0;
 
 
         /// <summary>
