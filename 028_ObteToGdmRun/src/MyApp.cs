@@ -272,9 +272,9 @@ namespace ObteTo.Gdm.Run
                 catch { return SCRIPT_ERROR_BUILDING; } // indicate that something went wrong building the code where we can not see (not sure how this would even happen)
                 try // run the code
                 {
-                    // Compiler warnings are also counted in Errors, so a script that compiles with
-                    // warnings still returns SCRIPT_ERROR_COMPILING.
-                    if (result.Errors.Count > 0)
+                    // Compiler warnings are also listed in Errors, so only real errors return
+                    // SCRIPT_ERROR_COMPILING.
+                    if (result.Errors.HasErrors)
                         // indicate that the script could not compile
                         return SCRIPT_ERROR_COMPILING;
 
