@@ -20,6 +20,7 @@ namespace ObteTo.Gdm.Transforms
         private void ExportTaskDlgExt_OnClosing(object sender, EventArgs e)
         {
             _Task.Interactive = chkInteractive.Checked;
+            _Task.Options &= ~TaskOption.Silent;
             if(_Task.Interactive)
             {
                 if(chkSilent.Checked)
