@@ -67,9 +67,8 @@ namespace ObteTo.Gdm.Transforms
 		public override void Search()
 		{
 			var items = FormatHandler.Search().ToArray();
-			// The predicate tests the first item rather than i, so item is the first result
-			// whenever the first result is a criteria URI, and null otherwise.
-			var item = items.FirstOrDefault(i => items[0].Uri.Like("criteria://*"));
+			// item is the first result with a criteria URI, and null when there is none.
+			var item = items.FirstOrDefault(i => i.Uri.Like("criteria://*"));
 			if (item != null)
 			{
 				var existing = GetRootUris();
