@@ -279,6 +279,7 @@ namespace ObteTo.Gdm.Transforms
             // Columns
             dgFormats.Columns.Clear();
             dgFormats.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Name" });
+            dgFormats.RowCount = this._Formats.Count;
 
         }
         #endregion
