@@ -537,6 +537,11 @@ namespace ObteTo.Gdm.Transforms
       // not revisited here.
       foreach (XtremeReportControl.ReportRecord record in _Control.Records)
       {
+        if (record.Childs.Count == 0)
+        {
+          continue;
+        }
+
         switch (GetCheckState(record))
         {
           case GdmBase.TriState.True:
