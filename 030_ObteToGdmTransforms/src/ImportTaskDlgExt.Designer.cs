@@ -33,6 +33,7 @@ namespace ObteTo.Gdm.Transforms
             }
 
             this._Task.Interactive = chkInteractive.Checked;
+            _Task.Options &= ~TaskOption.Silent;
             if(this._Task.Interactive)
             {
                 if(chkSilent.Checked)
