@@ -48,7 +48,7 @@ static internal class ResModule
             TaskStatus.Running => 1512,
             TaskStatus.Success => 1731,
             TaskStatus.Failed => 1732,
-            _ => record.AddItem(item.StatusText).Icon
+            _ => statusItem.Icon
         };
 
         // This two-way link lets UpdateTaskItem find the row from the item without searching the
