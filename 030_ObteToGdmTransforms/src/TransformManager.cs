@@ -91,6 +91,8 @@ namespace ObteTo.Gdm.Transforms
             _Importer = null;
             _Formatter = null;
 
+            if (_Dialogs != null)
+                _Dialogs.OnCronRuleReport -= Dialogs_OnCronRuleReport;
             _Dialogs = null;
             _API = null;
             GC.SuppressFinalize(this);
@@ -540,7 +542,7 @@ namespace ObteTo.Gdm.Transforms
             ShowProcessLogReport(new ProcessLogReportHandler.ReportData(processLog), owner, modeless);
 
         public System.Windows.Forms.DialogResult ShowProcessLogReport(ProcessLogReportHandler.ReportData data, System.Windows.Forms.IWin32Window owner = null, bool modeless = false) =>
-            DialogResult = ShowReport(new ReportTask(data, new ProcessLogReportHandler()));
+            DialogResult = ShowReport(new ReportTask(data, new ProcessLogReportHandler()), owner, modeless);
 
         public System.Windows.Forms.DialogResult ShowCronRuleReport(string rule, RangeUri range = null, System.Windows.Forms.IWin32Window owner = null, bool modeless = false) =>
             ShowCronRuleReport(new CronRule(rule), range, owner, modeless);
@@ -552,7 +554,7 @@ namespace ObteTo.Gdm.Transforms
             // An explicit range shows the firing report at once. Without one, the user picks
             // dates, starting from the rule's sampling range.
             if (range != null)
-                return DialogResult = ShowReport(new ReportTask(new CronFiringReportHandler.ReportData(rule, range), new CronFiringReportHandler()));
+                return DialogResult = ShowReport(new ReportTask(new CronFiringReportHandler.ReportData(rule, range), new CronFiringReportHandler()), owner, modeless);
 
             range = ObteTo.Gdm.Base.CronRule.GetSamplingRange(rule);
             // Cancelling the date picker returns None and shows no report.
@@ -566,7 +568,7 @@ namespace ObteTo.Gdm.Transforms
                 FrequencyMethod.Daily, ScaleMethod.Default, Dialogs.SelStartDate, Dialogs.SelEndDate);
 
             return DialogResult = ShowReport(new ReportTask(
-                new CronFiringReportHandler.ReportData(rule, range), new CronFiringReportHandler()));
+                new CronFiringReportHandler.ReportData(rule, range), new CronFiringReportHandler()), owner, modeless);
         }
 
         public System.Windows.Forms.DialogResult ShowExportToFile(ReportTask task) =>
