@@ -104,7 +104,7 @@ namespace ObteTo.Gdm.Transforms
             get { return Exception; }
             // Wraps a plain exception in ExceptionEventArgs, so the getter always yields an
             // ExceptionEventArgs or null.
-            set { Exception = value is ExceptionEventArgs ? (ExceptionEventArgs)value : new ExceptionEventArgs(value); }
+            set { Exception = value == null || value is ExceptionEventArgs ? (ExceptionEventArgs)value : new ExceptionEventArgs(value); }
         }
 
         public bool HasException { get { return _Exception != null; } }
