@@ -92,11 +92,14 @@ namespace ObteTo.Gdm.Transforms
                     }
                     break;
                 case 1:
-                    pnlOptions.Visible = true;
-                    pnlData.Visible = false;
-                    _Step = 2;
-                    SetPageInfo();
-                    btnNext.Text = "&Finish";
+                    if (IsDataSet())
+                    {
+                        pnlOptions.Visible = true;
+                        pnlData.Visible = false;
+                        _Step = 2;
+                        SetPageInfo();
+                        btnNext.Text = "&Finish";
+                    }
                     break;
                 case 2:
                     // Only the last page finishes. A callback can veto with Cancel, which keeps
@@ -134,6 +137,9 @@ namespace ObteTo.Gdm.Transforms
                 case 1:
                     pnlMain.Visible = true;
                     pnlData.Visible = false;
+                    // A loaded job shows its data file in the source box, so the job path is put back.
+                    if (lstFormat.SelectedItem == TransformFormat.None && txtSource.Tag != null)
+                        txtSource.Text = Convert.ToString(txtSource.Tag);
                     _Step = 0;
                     SetPageInfo();
                     btnBack.Enabled = false;
