@@ -74,9 +74,9 @@ namespace ObteTo.Gdm.Types
                 }
             }
 
-            // Only a null item reaches the create call further down; a negative Id skips the
-            // create and keeps its Id.
-            if (_SelItem is null || _SelItem.Id < 0)
+            // Only a null item or an Id of zero reaches the create call further down; a negative
+            // Id skips the create and keeps its Id.
+            if (_SelItem is null || _SelItem.Id <= 0)
             {
                 // A code made only of a number is rejected, so codes cannot look like ids.
                 if (Information.IsNumeric(csetCode))
@@ -132,7 +132,7 @@ namespace ObteTo.Gdm.Types
                     }
                 }
 
-                // Inside this branch the Id is never zero, so only a null item is created here.
+                // A null item or an Id of zero is created here.
                 if (_SelItem is null || _SelItem.Id == 0)
                 {
                     if (!_MngRef.CreateDataContentSet(_Content, ref content))
