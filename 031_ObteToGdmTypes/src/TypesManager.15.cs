@@ -58,7 +58,7 @@ namespace ObteTo.Gdm.Types
                         // Any other positive filter is read as a set of BaseTypeAttribute flags,
                         // and every one of them must be present on a base type for it to be
                         // listed.
-                        var fa = (BaseTypeAttribute)filter;
+                        var fa = (BaseTypeAttribute)Convert.ToInt32(filter);
                         foreach (BaseType bt in Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(vr) && (bt.GetAttributes() & fa) == fa))
                         {
                             yield return new KeyValuePair<string, int>(bt.ToString(), (int)bt);
@@ -100,7 +100,7 @@ namespace ObteTo.Gdm.Types
                         {
                             if (Convert.ToInt32(filter) > 0)
                             {
-                                var ba = (BaseTypeAttribute)filter;
+                                var ba = (BaseTypeAttribute)Convert.ToInt32(filter);
                                 foreach (var acc in AccessTypes.Where(acc => (acc.Attributes & ba) == ba))
                                 {
                                     yield return new KeyValuePair<string, int>(acc.Name ?? string.Empty, acc.Id);
@@ -153,7 +153,7 @@ namespace ObteTo.Gdm.Types
                     else
                     {
                         var vr = VersionInfo;
-                        var ba = (BaseTypeAttribute)filter;
+                        var ba = (BaseTypeAttribute)Convert.ToInt32(filter);
                         foreach (DataType dt in DataTypes.Where(dt => dt.BaseType.IsSupported(vr) && (dt.Attributes & ba) == ba))
                         {
                             yield return new KeyValuePair<string, int>(dt.DisplayName, dt.Id);
@@ -255,10 +255,9 @@ namespace ObteTo.Gdm.Types
                     }
                     else if (Information.IsNumeric(filter))
                     {
-                        // The (int) cast unboxes the filter, so it only succeeds when the boxed
-                        // value is exactly an int, even though IsNumeric may accept other numeric
-                        // forms.
-                        arc = arc.Where(p => p.Type.Id == (int)filter);
+                        // The filter is converted to an int, so any numeric form that IsNumeric
+                        // accepts can be used.
+                        arc = arc.Where(p => p.Type.Id == Convert.ToInt32(filter));
                     }
                 }
                 foreach (EventStatusType aet in arc)
@@ -276,7 +275,7 @@ namespace ObteTo.Gdm.Types
                         // A numeric filter is read as a CalendarBaseType value. ALL lists the
                         // quoting calendars, ASX also takes in the rollover calendars, and
                         // otherwise the base type must match exactly.
-                        var bt = (CalendarBaseType)filter;
+                        var bt = (CalendarBaseType)Convert.ToInt32(filter);
                         foreach (CalendarType act in CalendarTypes.Where(cal => (bt == CalendarBaseType.Quoting && cal.BaseType.IsQuoting()) || (bt == CalendarBaseType.Rollover && cal.BaseType.IsRollover()) || (cal.BaseType == bt)))
                         {
                             yield return new KeyValuePair<string, int>(act.DisplayName, act.Id);
@@ -342,9 +341,9 @@ namespace ObteTo.Gdm.Types
                     {
                         acs = acs.Where(p => p.Dimension == (UnitDimension)filter);
                     }
-                    else if (Information.IsNumeric(filter) && Enum.IsDefined(typeof(UnitDimension), (int)filter))
+                    else if (Information.IsNumeric(filter) && Enum.IsDefined(typeof(UnitDimension), Convert.ToInt32(filter)))
                     {
-                        acs = acs.Where(p => (int)p.Dimension == (int)filter);
+                        acs = acs.Where(p => (int)p.Dimension == Convert.ToInt32(filter));
                     }
                 }
                 foreach (Unit ac in acs)
