@@ -583,7 +583,7 @@ namespace ObteTo.Gdm.Types {
                 node = new RelationshipNode {
                     Id = id,
                     Name = outputFile.Name,
-                    Text = string.Format("Code: {0}\r\nSubscriptions: {1}", outputFile.Code, this.OutputFiles.Find(outputFile.Id).Subscriptions?.Count ?? 0),
+                    Text = string.Format("Code: {0}\r\nSubscriptions: {1}", outputFile.Code, this.OutputFiles.Find(outputFile.Id)?.Subscriptions?.Count ?? 0),
                     Description = outputFile.Uri + "\r\n" + outputFile.Details,
                     Color = nodes.Count == 0 ? RelationshipNode.ContextColor : Color.FromArgb(100, 210, 174, 109),
                     ImageIndex = 6
