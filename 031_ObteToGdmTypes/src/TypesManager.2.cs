@@ -453,10 +453,8 @@ namespace ObteTo.Gdm.Types
             {
                 if (this.API.DeleteDataSubscription(subscription.Id))
                 {
-                    // The subscription id is removed from DataPackages, not DataSubscriptions, so
-                    // the cached DataSubscriptions list still holds the deleted entry until it is
-                    // reset or reloaded.
-                    this.DataPackages.Remove(subscription.Id);
+                    // The subscription id is removed from the cached DataSubscriptions list.
+                    this.DataSubscriptions.Remove(subscription.Id);
                     this.RaiseOnDataSubscription(this, new Base.ExecutionEventArgs(subscription, Base.ExecutionMethod.Deleted));
 
                     return true;
