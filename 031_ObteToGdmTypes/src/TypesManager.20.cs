@@ -245,9 +245,13 @@ namespace ObteTo.Gdm.Types {
         var lstSrc = source.SelectSingleNode("templates");
         var lstDst = destination.SelectSingleNode("templates");
 
-        // Recursion stops at any level where either side lacks a nested templates list. In that
-        // case the source's children at that level are not copied.
-        if (lstDst == null || lstSrc == null) {
+        // Recursion stops at any level where the source lacks a nested templates list. Where only
+        // the destination lacks one, the source's list is copied in whole.
+        if (lstSrc == null) {
+          return;
+        }
+        if (lstDst == null) {
+          destination.AppendChild(lstSrc.CloneNode(true));
           return;
         }
         foreach (XmlNode xn in lstSrc) {
