@@ -439,10 +439,12 @@ namespace ObteTo.Gdm.Types {
 					var node = ExportToXml(parentNode.AddNode(elementName, null, false), current);
 					// HashSet.Add returns false for an id already seen, so each event type is
 					// written once however many statuses share it. The EventTypeId attribute is
-					// added only on that first sighting: with three statuses of type 7, the first
-					// carries EventTypeId="7" and the other two carry none.
-					if (current.Type != null && typeIds.Add(current.Type.Id)) {
-						ExportToXml(typeParentNode.AddNode("EventType", null, false), current.Type);
+					// added to every status that has a type: with three statuses of type 7, all
+					// three carry EventTypeId="7".
+					if (current.Type != null) {
+						if (typeIds.Add(current.Type.Id)) {
+							ExportToXml(typeParentNode.AddNode("EventType", null, false), current.Type);
+						}
 						node.AddAttribute("EventTypeId", current.Type.Id.ToString());
 					}
 				}
