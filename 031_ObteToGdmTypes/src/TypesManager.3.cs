@@ -517,7 +517,8 @@ namespace ObteTo.Gdm.Types
         protected internal void RaiseOnDatasetPackage(object sender, ExecutionEventArgs e)
         {
             // Raise the OnDatasetPackage event
-            e_OnDatasetPackage?.ForEach(h => h?.Invoke(sender, e));
+            var handlers = e_OnDatasetPackage?.ToArray();
+            if (handlers != null) foreach (var h in handlers) h?.Invoke(sender, e);
         }
         #endregion
 
