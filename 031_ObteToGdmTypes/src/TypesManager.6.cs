@@ -314,11 +314,11 @@ namespace ObteTo.Gdm.Types
                     {
                         // A numeric filter that names a defined unit dimension narrows the list to
                         // the dimensions convertible with it. Any other filter lists every
-                        // dimension. The value is unboxed as an int, so the filter has to be a
-                        // boxed int for this path.
-                        if (filter != null && Information.IsNumeric(filter) && Enum.IsDefined(typeof(UnitDimension), (int)filter))
+                        // dimension. The value is converted to an int, so any numeric filter
+                        // works for this path.
+                        if (filter != null && Information.IsNumeric(filter) && Enum.IsDefined(typeof(UnitDimension), Convert.ToInt32(filter)))
                         {
-                            foreach (int value in Globals.GetConvertibleDimensions((UnitDimension)filter))
+                            foreach (int value in Globals.GetConvertibleDimensions((UnitDimension)Convert.ToInt32(filter)))
                             {
                                 yield return new KeyValuePair<string, int>(((UnitDimension)value).ToString(), value);
                             }
@@ -445,9 +445,9 @@ namespace ObteTo.Gdm.Types
                         }
                         else
                         {
-                            // The guard tests HasSets before the content's files are listed.
+                            // The guard tests for files before the content's files are listed.
                             DataContent content = Information.IsNumeric(filter) ? DataSuppliers.FindContent(Convert.ToInt32(filter)) : DataSuppliers.FindContent(Convert.ToString(filter));
-                            if (content != null && content.HasSets)
+                            if (content != null && content.HasFiles)
                             {
                                 foreach (var item in content.Files.OrderBy(df => df.Name))
                                 {
