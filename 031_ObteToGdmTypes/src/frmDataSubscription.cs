@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.Types
 
             // A null item or a negative Id takes the create path, and so does an Id of 0. Any
             // positive Id takes the edit path.
-            if (_SelItem == null || _SelItem.Id < 0)
+            if (_SelItem == null || _SelItem.Id <= 0)
             {
                 /* Creating new item */
                 if (Information.IsNumeric(vCode))
