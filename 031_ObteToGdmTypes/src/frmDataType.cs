@@ -181,7 +181,7 @@ namespace ObteTo.Gdm.Types
 
                 if (_Callback != null)
                 {
-                    var actionArgs = new DialogActionEventArgs(DialogAction.Create, localUpdItem);
+                    var actionArgs = new DialogActionEventArgs(DialogAction.Update, localUpdItem);
                     _Callback(this, actionArgs);
                     if (actionArgs.Cancel)
                         return;
