@@ -178,7 +178,7 @@ namespace ObteTo.Gdm.Types
 				// invoke callback
 				if (_Callback is object)
 				{
-					var e1 = new DialogActionEventArgs(DialogAction.Create, item2);
+					var e1 = new DialogActionEventArgs(DialogAction.Update, item2);
 					_Callback(this, e1);
 					if (e1.Cancel)
 					{
