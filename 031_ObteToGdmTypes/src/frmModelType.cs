@@ -156,7 +156,7 @@ internal partial class frmModelType : Form
 
                 if (_Callback is not null)
                 {
-                    var e2 = new DialogActionEventArgs(DialogAction.Create, clone);
+                    var e2 = new DialogActionEventArgs(DialogAction.Update, clone);
                     _Callback(this, e2);
                     if (e2.Cancel)
                         return; // ** Abort further processing
