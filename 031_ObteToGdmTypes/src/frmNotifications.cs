@@ -398,9 +398,13 @@ namespace ObteTo.Gdm.Types
                 if (!ntEvents.Contains(ntEvent.Id))
                 {
                     // The event is looked up in the manager's full catalog so the row shows its
-                    // Module, Entity and Action. The value Find returns is added without a null
-                    // check.
-                    ntEvents.Add(_MngRef.NotificationEvents.Find(ntEvent.Id));
+                    // Module, Entity and Action. Events no longer in the catalog are skipped.
+                    var ntEventFull = _MngRef.NotificationEvents.Find(ntEvent.Id);
+
+                    if (ntEventFull != null)
+                    {
+                        ntEvents.Add(ntEventFull);
+                    }
                 }
             }
 
