@@ -1109,6 +1109,7 @@ namespace ObteTo.Gdm.Types
         private void ShowProperty()
         {
             _SelType = _SelItem.BaseType;
+            _Enumerations = null;
             // 0 means "no parent". The versioning and structure rules compare against it.
             _SelParentType = _SelItem.ParentId != 0 ? _Props.Find(_SelItem.ParentId).BaseType : 0;
 
@@ -1281,6 +1282,7 @@ namespace ObteTo.Gdm.Types
                 cmbVerMethod.SelectedIndex = 0;
                 cmbStatus.SelectedIndex = 0;
                 txtDefVerName.Text = null;
+                chkPurge.Checked = false;
 
                 // Delegate updates to control when fired
                 if (_SelType.IsAccessor())
