@@ -200,7 +200,7 @@ namespace ObteTo.Gdm.Types
 
             if (_Callback != null)
             {
-                DialogActionEventArgs args = new(DialogAction.Create, v);
+                DialogActionEventArgs args = new(DialogAction.Update, v);
                 _Callback.Invoke(this, args);
 
                 if (args.Cancel)
