@@ -352,7 +352,7 @@ namespace ObteTo.Gdm.Types
                             else
                             {
                                 DataContent content = Information.IsNumeric(_Filter) ? _MngRef.DataSuppliers.FindContent(Convert.ToInt32(_Filter)) : _MngRef.DataSuppliers.FindContent(Convert.ToString(_Filter));
-                                if (content is object && content.HasSets)
+                                if (content is object && content.HasFiles)
                                     items.AddRange(content.Files.Select(df => lvSelect.CreateItem(null, df.DisplayName, "1174", df)));
                             }
 
@@ -427,7 +427,7 @@ namespace ObteTo.Gdm.Types
                                 if (Convert.ToInt32(_Filter) > 0)
                                 {
                                     System.Version ver = _MngRef.VersionInfo;
-                                    var attrFilter = (BaseTypeAttribute)_Filter;
+                                    var attrFilter = (BaseTypeAttribute)Convert.ToInt32(_Filter);
                                     items.AddRange(Enum.GetValues(typeof(BaseType)).Cast<BaseType>().Where(bt => bt.IsSupported(ver) && (bt.GetAttributes() & attrFilter) == attrFilter).Select(bt => lvSelect.CreateItem(null, bt.ToString(), "1700", (int)bt)));
 
                                     break;
@@ -453,7 +453,7 @@ namespace ObteTo.Gdm.Types
                             }
                             else if (_Filter is object && (_Filter is BaseTypeAttribute || Information.IsNumeric(_Filter)) && Convert.ToInt32(_Filter) > 0)
                             {
-                                var attrFilter = (BaseTypeAttribute)_Filter;
+                                var attrFilter = (BaseTypeAttribute)Convert.ToInt32(_Filter);
                                 items.AddRange(_MngRef.AccessTypes.Where(type => (type.Attributes & attrFilter) == attrFilter).Select(type => lvSelect.CreateItem(null, type.Name, "1102", type)));
                             }
                             else if (_Filter is object && !Information.IsNumeric(_Filter) && !string.IsNullOrEmpty(ObteTo.Gdm.Core.Strings.Trim(Convert.ToString(_Filter))))
@@ -480,7 +480,7 @@ namespace ObteTo.Gdm.Types
                                 if (Convert.ToInt32(_Filter) > 0)
                                 {
                                     System.Version ver = _MngRef.VersionInfo;
-                                    var attrFilter = (BaseTypeAttribute)_Filter;
+                                    var attrFilter = (BaseTypeAttribute)Convert.ToInt32(_Filter);
                                     items.AddRange(_MngRef.DataTypes.Where(dt => dt.BaseType.IsSupported(ver) && (dt.Attributes & attrFilter) == attrFilter).Select(dt => lvSelect.CreateItem(null, dt.DisplayName, "1104", dt)));
 
                                     break;
@@ -557,7 +557,7 @@ namespace ObteTo.Gdm.Types
                                 }
                                 else if (Information.IsNumeric(_Filter))
                                 {
-                                    source = source.Where(p => p.Type.Id == (int)_Filter);
+                                    source = source.Where(p => p.Type.Id == Convert.ToInt32(_Filter));
                                 }
                             }
 
@@ -572,7 +572,7 @@ namespace ObteTo.Gdm.Types
                             // a number.
                             if (_Filter is object && (_Filter is CalendarBaseType || Information.IsNumeric(_Filter)))
                             {
-                                var calType = (CalendarBaseType)_Filter;
+                                var calType = (CalendarBaseType)Convert.ToInt32(_Filter);
 
                                 // Any other value keeps only calendars of exactly that base type.
                                 // A value with no calendars gives an empty list.
@@ -626,9 +626,9 @@ namespace ObteTo.Gdm.Types
                                 {
                                     source = source.Where(p => p.Dimension == (UnitDimension)_Filter);
                                 }
-                                else if (Information.IsNumeric(_Filter) && Enum.IsDefined(typeof(UnitDimension), (int)_Filter))
+                                else if (Information.IsNumeric(_Filter) && Enum.IsDefined(typeof(UnitDimension), Convert.ToInt32(_Filter)))
                                 {
-                                    source = source.Where(p => (int)p.Dimension == (int)_Filter);
+                                    source = source.Where(p => (int)p.Dimension == Convert.ToInt32(_Filter));
                                 }
                             }
 
