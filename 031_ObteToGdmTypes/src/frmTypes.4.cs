@@ -405,19 +405,24 @@ namespace ObteTo.Gdm.Types
       _IsBusy = true;
       using (new WaitCursor())
       {
-        // The selected id is kept across the reset; 0 means nothing was selected and nothing is
-        // reselected.
-        var id = rptClient.GetSelId();
-        // The cache for this type is reset before loading, so the list is read again from the
-        // source rather than from stale data.
-        _MngRef.ResetTypes(_SelType);
-        LoadTypes();
-        if (id != 0 && rptClient.Rows.Count > 0)
-          rptClient.SelectRow(r => !r.GroupRow && r.Record.GetId() == id);
-
-        // The flag is cleared before calling the selection handler, which would otherwise return
-        // at once.
-        _IsBusy = false;
+        try
+        {
+          // The selected id is kept across the reset; 0 means nothing was selected and nothing is
+          // reselected.
+          var id = rptClient.GetSelId();
+          // The cache for this type is reset before loading, so the list is read again from the
+          // source rather than from stale data.
+          _MngRef.ResetTypes(_SelType);
+          LoadTypes();
+          if (id != 0 && rptClient.Rows.Count > 0)
+            rptClient.SelectRow(r => !r.GroupRow && r.Record.GetId() == id);
+        }
+        finally
+        {
+          // The flag is cleared before calling the selection handler, which would otherwise return
+          // at once.
+          _IsBusy = false;
+        }
         rptClient_SelectionChanged(null, null);
       }
     }
