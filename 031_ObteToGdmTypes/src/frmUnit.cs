@@ -152,7 +152,7 @@ namespace ObteTo.Gdm.Types
 
 				if (_Callback != null)
 				{
-					var args = new Ixbetia.WinACL.DialogActionEventArgs(Ixbetia.WinACL.DialogAction.Add, updateItem);
+					var args = new Ixbetia.WinACL.DialogActionEventArgs(Ixbetia.WinACL.DialogAction.Update, updateItem);
 					_Callback(this, args);
 					if (args.Cancel) return;
 					if (args.Handled)
