@@ -86,9 +86,8 @@ namespace ObteTo.Gdm.Extensibility
 
             this._Row = info.Row;
             this._Column = info.Column;
-            // The hit-test info gives no item here, so the field is set from its own property and
-            // stays null.
-            this._Item = this.Item;
+            // The item comes from the hit-test info; it is null when no cell item was hit.
+            this._Item = info.Item;
             // The record comes from the row; a null row leaves the record null too.
             this._Record = this._Row?.Record;
         }
