@@ -375,7 +375,7 @@ namespace ObteTo.Gdm.Extensibility
                     found = true;
                     cNode.Expand();
                 }
-                else if (!SelNode.Equals(cNode) && cNode.FindNode(SelNodeKey, true) == null)
+                else if (!cNode.Equals(SelNode) && cNode.FindNode(SelNodeKey, true) == null)
                 {
                     cNode.Collapse();
                 }
@@ -390,9 +390,8 @@ namespace ObteTo.Gdm.Extensibility
                 node != null;
                 node = GetPreviousNode(node))
             {
-                // Text is lowered and matched with Strings.Like's default comparison. FindText
-                // matches with the case-insensitive flag instead.
-                if (String.IsNullOrEmpty(node.Text) || !Strings.Like(node.Text.ToLower(), expression)) continue;
+                // Text is matched with Strings.Like's case-insensitive flag, as FindText does.
+                if (String.IsNullOrEmpty(node.Text) || !Strings.Like(node.Text, expression, true)) continue;
                 SelNode = node;
                 return;
             }
@@ -404,7 +403,7 @@ namespace ObteTo.Gdm.Extensibility
                 node != null;
                 node = GetNextNode(node))
             {
-                if (String.IsNullOrEmpty(node.Text) || !Strings.Like(node.Text.ToLower(), expression)) continue;
+                if (String.IsNullOrEmpty(node.Text) || !Strings.Like(node.Text, expression, true)) continue;
                 SelNode = node;
                 return;
             }
@@ -429,7 +428,7 @@ namespace ObteTo.Gdm.Extensibility
                     node != null;
                     node = GetNextNode(node))
                 {
-                    if (String.IsNullOrEmpty(node.Text) || !Strings.Like(node.Text.ToLower(), expression)) continue;
+                    if (String.IsNullOrEmpty(node.Text) || !Strings.Like(node.Text, expression, true)) continue;
                     next = true;
                     break;
                 }
@@ -439,7 +438,7 @@ namespace ObteTo.Gdm.Extensibility
                     node != null;
                     node = GetPreviousNode(node))
                 {
-                    if (String.IsNullOrEmpty(node.Text) || !Strings.Like(node.Text.ToLower(), expression)) continue;
+                    if (String.IsNullOrEmpty(node.Text) || !Strings.Like(node.Text, expression, true)) continue;
                     prev = true;
                     break;
                 }
@@ -483,41 +482,15 @@ namespace ObteTo.Gdm.Extensibility
         }
 
         /// <summary>
-        /// Searches for the last node in depth-first order. It scans sibling groups from the last
-        /// one backwards for a nested child that has children, and falls back to the last leaf at
-        /// the end of the sibling chain.
+        /// Searches for the last node in depth-first order under the given node by following the
+        /// last child down to a leaf.
         /// </summary>
         private static TreeNode GetLastNestedNode(TreeNode node)
         {
-            TreeNode result = null;
-
-            for (var pNode = node.LastNode; pNode != null; pNode = pNode.PrevNode)
+            TreeNode result = node;
+            while (result.Nodes.Count > 0)
             {
-                foreach (TreeNode cNode in pNode.Nodes.Cast<TreeNode>().Where(xn => xn.Nodes.Count != 0))
-                {
-                    result = GetLastNestedNode(cNode);
-                    if (result != null) break;
-                }
-
-                if (result == null) continue;
-                node = result;
-                break;
-            }
-
-            result = null;
-            foreach (TreeNode cNode in node.Nodes.Cast<TreeNode>().Where(xn => xn.Nodes.Count != 0))
-            {
-                result = GetLastNestedNode(cNode);
-                if (result != null) break;
-            }
-
-            if (result != null) return result;
-            if (node.Nodes.Count > 0) return node.LastNode;
-
-            result = node;
-            while (result.NextNode != null)
-            {
-                result = result.NextNode;
+                result = result.LastNode;
             }
 
             return result;
@@ -708,9 +681,9 @@ namespace ObteTo.Gdm.Extensibility
 
         public void ClearHistory()
         {
-            // ClearHistory assumes the nav bar was initialized; _History is created only in
-            // InitializeNavigationBar.
-            _History.Clear();
+            // _History is created only in InitializeNavigationBar, so it is null without a nav
+            // bar.
+            _History?.Clear();
             ResetHistory();
         }
 
@@ -1225,12 +1198,12 @@ namespace ObteTo.Gdm.Extensibility
             Point pt = _TreeView.PointToClient(new Point(e.X, e.Y));
             // Cursor distance from the bottom edge. In the lower half of the view the next node is
             // scrolled into view, in the upper half the previous one. With Height 200 and Y 150,
-            // diff is 50 and the tree scrolls down. This assumes a node lies under the cursor.
+            // diff is 50 and the tree scrolls down. Nothing scrolls when no node lies under the cursor.
             int diff = _TreeView.Height - pt.Y;
             if (diff < (_TreeView.Height / 2d) && diff > 0)
-                _TreeView.GetNodeAt(pt.X, pt.Y).NextVisibleNode?.EnsureVisible();
+                _TreeView.GetNodeAt(pt.X, pt.Y)?.NextVisibleNode?.EnsureVisible();
             if (diff > (_TreeView.Height / 2d) && diff < _TreeView.Height)
-                _TreeView.GetNodeAt(pt.X, pt.Y).PrevVisibleNode?.EnsureVisible();
+                _TreeView.GetNodeAt(pt.X, pt.Y)?.PrevVisibleNode?.EnsureVisible();
 
             var node = _TreeView.GetNodeAt(pt);
             if (node != null)
@@ -1254,7 +1227,7 @@ namespace ObteTo.Gdm.Extensibility
                     // A move onto the node's current parent would change nothing, so it is
                     // refused.
                     if ((arg.AllowedEffect & DragDropEffects.Move) == DragDropEffects.Move
-                        && arg.DragNode.Parent.Equals(arg.DropNode))
+                        && Equals(arg.DragNode.Parent, arg.DropNode))
                     {
                         arg.DragEventArgs.Effect = DragDropEffects.None;
                         allow = false;
@@ -1554,10 +1527,10 @@ namespace ObteTo.Gdm.Extensibility
         private void Folders_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             _ResetToolTip = true;
-            // Only left clicks on the label count. Synthetic clicks at (0,0) from RaiseOnNodeClick
-            // pass only if that point hits a label.
+            // Only left clicks on the label count. Synthetic clicks from RaiseOnNodeClick carry
+            // zero clicks and skip the label check.
             if (e.Button != MouseButtons.Left ||
-                TreeView.HitTest(e.Location).Location != TreeViewHitTestLocations.Label)
+                (e.Clicks > 0 && TreeView.HitTest(e.Location).Location != TreeViewHitTestLocations.Label))
                 return;
 
             _SelNode = e.Node;
@@ -1581,8 +1554,8 @@ namespace ObteTo.Gdm.Extensibility
             if (node == null) return;
 
             // A node that is not yet selected is selected instead, which raises AfterSelect and
-            // not Click. This assumes _SelNode is set.
-            if (_SelNode.Equals(node))
+            // not Click. This also applies when nothing is selected yet.
+            if (node.Equals(_SelNode))
                 Folders_NodeMouseClick(this, new TreeNodeMouseClickEventArgs(node,
                     MouseButtons.Left, 0, 0, 0));
             else
@@ -1659,7 +1632,7 @@ namespace ObteTo.Gdm.Extensibility
         public void RaiseOnAfterSelect(TreeNode node)
         {
             if (node == null || !Equals(_TreeView, node.TreeView)) return;
-            if (_SelNode.Equals(node))
+            if (node.Equals(_SelNode))
                 Folders_AfterSelect(this, new TreeViewEventArgs(node));
             else
                 SelNode = node;
