@@ -41,20 +41,20 @@ namespace ObteTo.Gdm.Extensibility
         /// Returns the IDE main form or null reference if not present.
         /// </summary>
         [Browsable(false)]
-        public virtual IdeForm MdiOwner => _IdeCom.MdiOwner;
+        public virtual IdeForm MdiOwner => _IdeCom?.MdiOwner;
 
         /// <summary>
         /// Returns the IDE MdiClient reference or null if not present.
         /// </summary>
         [Browsable(false)]
-        public virtual MdiClient MdiClient => _IdeCom.MdiClient;
+        public virtual MdiClient MdiClient => _IdeCom?.MdiClient;
 
         /// <summary>
         /// Returns the IDE main menu or null reference if not present.
         /// </summary>
         [CLSCompliant(false)]
         [Browsable(false)]
-        public virtual IdeMenus Menus => _IdeCom.Menus;
+        public virtual IdeMenus Menus => _IdeCom?.Menus;
 
         /// <summary>
         /// Returns the IDE panes or null reference if not present.
@@ -103,7 +103,7 @@ namespace ObteTo.Gdm.Extensibility
         /// </summary>
         [CLSCompliant(false)]
         [Browsable(false)]
-        public virtual IdeFolders Folders => _IdeCom.Folders;
+        public virtual IdeFolders Folders => _IdeCom?.Folders;
 
         /// <summary>
         /// Returns the IDE Windows Explorer window or null reference if not present.
@@ -938,7 +938,7 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="e"></param>
         protected internal void RaiseIdeInitialized(object sender, EventArgs e)
         {
-            e_IdeInitialized?.ForEach(h => h?.Invoke(sender, e));
+            e_IdeInitialized?.ToList().ForEach(h => h?.Invoke(sender, e));
         }
 
         /// <summary>
@@ -1757,7 +1757,7 @@ namespace ObteTo.Gdm.Extensibility
             // filter when MdiChildren is set.
             if (e.Options.HasFlag(IdeMsgOption.ForceSend) || !e.Handled)
             {
-                if (e.Options.HasFlag(IdeMsgOption.MdiChildren))
+                if (MainForm != null && e.Options.HasFlag(IdeMsgOption.MdiChildren))
                 {
                     foreach (Form form in MainForm.MdiChildren)
                     {
