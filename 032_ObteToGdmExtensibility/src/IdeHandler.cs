@@ -695,7 +695,7 @@ namespace ObteTo.Gdm.Extensibility
         protected internal void RaiseIdeInitialized(object sender, EventArgs e)
         {
             if (e_IdeInitialized != null)
-                e_IdeInitialized.ForEach(h => 
+                new List<EventHandler>(e_IdeInitialized).ForEach(h => 
                 {
                     if (h != null) h(sender, e);
                 });
