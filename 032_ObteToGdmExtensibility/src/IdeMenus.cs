@@ -1390,9 +1390,8 @@ namespace ObteTo.Gdm.Extensibility
         /// <param name="description">The description.</param>
         public void UpdateAction(XtremeCommandBars.CommandBarAction action, int iconId, string caption, string toolTipText, string description)
         {
-            // The update is skipped when the icon id is unchanged, so caption and tip changes
-            // given with the same icon id are not applied.
-            if (action == null || action.IconId == iconId)
+            // The update is skipped only when there is no action.
+            if (action == null)
                 return;
             action.IconId = iconId;
             action.Caption = caption;
