@@ -41,7 +41,7 @@ namespace ObteTo.Gdm.Extensibility
 
 			// The context Id is stored as item data; removal and selection match on it, not on the
 			// text.
-			_SearchFor.AddItemEx(Strings.Trim(context.SearchFor), context.Id);
+			_SearchFor?.AddItemEx(Strings.Trim(context.SearchFor), context.Id);
 
 			SearchContexts.Add(context);
 
@@ -57,7 +57,7 @@ namespace ObteTo.Gdm.Extensibility
 			}
 
 			// Combo box items are 1-based, so the loop runs from 1 through ListCount inclusive.
-			for (var ii = 1; ii < _SearchFor.ListCount + 1; ii++)
+			for (var ii = 1; _SearchFor != null && ii < _SearchFor.ListCount + 1; ii++)
 			{
 				if (_SearchFor.get_ItemData(ii).Equals(info.Id))
 				{
