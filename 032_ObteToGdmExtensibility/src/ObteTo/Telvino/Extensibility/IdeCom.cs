@@ -287,9 +287,10 @@ public abstract class IdeCom : ISynchronizeInvoke
                     // A handle that is not one of the client's children is swallowed here and
                     // never reaches the default handler.
                     if (index < 0) return;
+                    if (_Client.Controls.Count < 2) break;
 
-                    // Index 0 reads Controls[1], so this path needs at least two children; with a
-                    // single child it would index past the end.
+                    // Index 0 reads Controls[1], so this path needs at least two children; a
+                    // single child is left to the default handler.
                     Control newActive = index == 0
                         ? _Client.Controls[1] : _Client.Controls[index - 1];
 
