@@ -220,18 +220,6 @@ namespace ObteTo.Gdm.Extensibility
         {
             btnActivate.Enabled = lvWindows.SelectedItems.Count == 1;
             btnClose.Enabled = lvWindows.SelectedItems.Count > 0;
-            if (lvWindows.SelectedItems.Count > 1)
-            {
-                btnCascade.Enabled = true;
-                btnTileHorz.Enabled = true;
-                btnTileVert.Enabled = true;
-            }
-            else
-            {
-                btnCascade.Enabled = false;
-                btnTileHorz.Enabled = false;
-                btnTileVert.Enabled = false;
-            }
         }
         private void frmWindows_Load(object sender, EventArgs e)
         {
