@@ -220,9 +220,9 @@ namespace ObteTo.Gdm.Vba
             // NaN and both infinities count as missing doubles.
             if (value is Double) return Double.IsNaN(Convert.ToDouble(value)) ||
                 Double.IsInfinity(Convert.ToDouble(value));
-            if (value is Boolean) return true;
+            if (value is Boolean) return false;
 
-            return value is DateTime;
+            return value is DateTime && (DateTime)value == NullDate;
         }
 
         #endregion
