@@ -261,6 +261,10 @@ namespace ObteTo.Gdm.Vba
                 // Send synchronous or asynchronously
                 if (async)
                 {
+                    _Smtpc.SendCompleted += (sender, e) =>
+                    {
+                        if (e.Error != null) _Exception = e.Error;
+                    };
                     _Smtpc.SendAsync(_MailMsg, null);
                 }
                 else
