@@ -115,7 +115,7 @@ namespace ObteTo.Gdm.Vba
             }
             else
             {
-                _StrBldr.Replace(oldValue, newValue, startIndex, count);
+                _StrBldr.Replace(oldValue, newValue, startIndex, count == -1 ? _StrBldr.Length - startIndex : count);
             }
         }
 
@@ -136,7 +136,7 @@ namespace ObteTo.Gdm.Vba
             }
 
             // Return with indexes in mind
-            return _StrBldr.ToString(startIndex, length);
+            return _StrBldr.ToString(startIndex, length == -1 ? _StrBldr.Length - startIndex : length);
         }
 
         /// <summary>
