@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Workflow
                 menu.Clear();
                 menu.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1501, "Stop").Enabled = runnableIds.Count > 0;
 
-                if(menu.ShowPopup(XtremeCommandBars.XTPTrackPopupFlags.TPM_RETURNCMD) == 1501)
+                if(menu.ShowPopup(XtremeCommandBars.XTPTrackPopupFlags.TPM_RETURNCMD) == 1501 && _Actions != null)
                 {
                     if(GwfGlobals.CanExecuteJobs(PolicyControl))
                     {
@@ -211,7 +211,7 @@ namespace ObteTo.Gdm.Workflow
 
         private void rptMonitor_RowDblClick(object sender, AxXtremeReportControl._DReportControlEvents_RowDblClickEvent e)
         {
-            if(e.IsGroupRow())
+            if(e.IsGroupRow() || _Manager == null)
             {
                 return;
             }
