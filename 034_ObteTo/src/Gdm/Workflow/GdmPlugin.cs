@@ -129,10 +129,16 @@ namespace ObteTo.Gdm.Workflow
                     return;
                 }
 
-                // Find is dereferenced directly, so a job whose workflow is not in
-                // Manager.Workflows throws here.
-                var id = (string.IsNullOrEmpty(job.WorkflowName)) ? _Manager.Workflows.Find(job.WorkflowId).Id :
-                    _Manager.Workflows.Find(job.WorkflowName).Id;
+                // A job whose workflow is not in Manager.Workflows has nothing to open.
+                var jobWorkflow = (string.IsNullOrEmpty(job.WorkflowName)) ? _Manager.Workflows.Find(job.WorkflowId) :
+                    _Manager.Workflows.Find(job.WorkflowName);
+
+                if (jobWorkflow == null)
+                {
+                    return;
+                }
+
+                var id = jobWorkflow.Id;
 
                 if (ActivateDesigner(id))
                 {
