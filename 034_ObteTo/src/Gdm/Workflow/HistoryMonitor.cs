@@ -153,7 +153,21 @@ namespace ObteTo.Gdm.Workflow
                 rc.AddItem(GroupPolicies.HideServerUrls ? "" : Strings.Trim(jx.ServerUrl));
                 rc.AddItem(Strings.Trim(jx.Reason));
                 rc.AddItem(Strings.Trim(jx.Message));
-                rc.Tag = jx;
+                rc.Tag = new JobExecutionInfo
+                {
+                    Id = jx.Id,
+                    Priority = jx.Job.Priority,
+                    State = jx.State,
+                    JobCategory = jx.Job.Category,
+                    JobName = jx.Job.Name,
+                    WorkflowName = jx.Job.Workflow?.Name,
+                    Created = jx.Created,
+                    Start = jx.Start,
+                    End = jx.End,
+                    ServerUrl = jx.ServerUrl,
+                    Reason = jx.Reason,
+                    Message = jx.Message
+                };
             }
             rptMonitor.Populate();
         }
