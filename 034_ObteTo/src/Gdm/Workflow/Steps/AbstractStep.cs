@@ -865,8 +865,8 @@ namespace ObteTo.Gdm.Workflow.Steps
         {
             // One TransitionType is produced for each outgoing link, not for each row. A row
             // linked to two steps yields two entries with the same Name, and a row with no link
-            // yields none. The destination must be a TableNode, because its Caption is read
-            // without a null check.
+            // yields none. A TableNode destination gives its Caption; any other node gives the
+            // name of the step in its Tag.
             var transitions = new List<TransitionType>();
             for (int i = 0; i < table.RowCount; i++)
             {
@@ -877,7 +877,7 @@ namespace ObteTo.Gdm.Workflow.Steps
                     var transition = new TransitionType();
                     transitions.Add(transition);
                     transition.Name = from;
-                    transition.To = node.Caption;
+                    transition.To = node != null ? node.Caption : (link.Destination.Tag as AbstractStep)?.Name;
                 }
             }
             return transitions;
