@@ -162,9 +162,9 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                                 for (var j = 0; j < rowValue; j++)
                                 {
-                                    var value = range.Offset[j + 1, i + 1].Text;
+                                    var value = range.Offset[j + 1, i + 1].Value2;
 
-                                    if (Information.IsNumeric(value))
+                                    if (!(value is int) && Information.IsNumeric(value))
                                     {
                                         // Negative infinity and a literal "true" are rejected even
                                         // though they pass the numeric test. They are stored as
@@ -397,9 +397,9 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                                 for (var j = 0; j < colValue; j++)
                                 {
-                                    var value = range.Offset[i + 1, j + 1].Text;
+                                    var value = range.Offset[i + 1, j + 1].Value2;
 
-                                    if (Information.IsNumeric(value))
+                                    if (!(value is int) && Information.IsNumeric(value))
                                     {
                                         if (!Convert.ToDouble(value).Equals(double.NegativeInfinity) && !value.ToString().Equals("true", StringComparison.OrdinalIgnoreCase))
                                         {
