@@ -69,7 +69,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 // The indexes are read from the cells next to the header. A single non-numeric
                 // cell empties the array, which then selects the plain start-value form of the
                 // range uri below.
-                for (int i = 1; i <= regionRange.Count; i++)
+                for (int i = 1; i <= regionRange.Columns.Count; i++)
                 {
                     object item = range.Offset[0, i].Value2;
                     if (Information.IsNumeric(item))
@@ -309,7 +309,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 int[] excelindexes = new int[regionRange.Rows.Count];
                 // The indexes are read from the cells below the header. One non-numeric cell
                 // empties the array.
-                for (int i = 1; i <= regionRange.Count; i++)
+                for (int i = 1; i <= regionRange.Rows.Count; i++)
                 {
                     object item = range.Offset[i, 0].Value2;
                     if (Information.IsNumeric(item))
