@@ -65,6 +65,19 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
                 case "get_Rows": return CellsProxy.Create(_Sheet, 1, 1, 1048576, 1);
                 case "get_Cells": return CellsProxy.Create(_Sheet, 1, 1, 1048576, 16384);
                 case "get_Comments": return new CommentsProxy(_Sheet).Transparent;
+                case "get_UsedRange":
+                    int top = int.MaxValue, left = int.MaxValue, bottom = 0, right = 0;
+                    foreach (var cell in _Sheet.Values.Keys)
+                    {
+                        top = Math.Min(top, cell.Item1); left = Math.Min(left, cell.Item2);
+                        bottom = Math.Max(bottom, cell.Item1); right = Math.Max(right, cell.Item2);
+                    }
+                    return bottom == 0 ? CellsProxy.Create(_Sheet, 1, 1, 1, 1) : CellsProxy.Create(_Sheet, top, left, bottom - top + 1, right - left + 1);
+                // Only text literals are evaluated, as Excel gives them: without their quotes.
+                case "Evaluate":
+                    var text = Convert.ToString(args[0]);
+                    if (text.Length > 1 && text.StartsWith("\"") && text.EndsWith("\"")) return text.Substring(1, text.Length - 2);
+                    throw new NotSupportedException("Worksheet.Evaluate " + text);
                 case "GetHashCode": return GetHashCode();
                 case "Equals": return ReferenceEquals(this, args[0]);
             }
@@ -123,12 +136,15 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
         }
     }
 
-    // A workbook of sheets.
+    // A chart sheet: Excel lists it among a workbook's sheets, but it is no worksheet.
+    class ChartSheet { }
+
+    // A workbook of sheets (worksheets, and chart sheets as they come).
     class BookProxy : Proxy<Workbook>
     {
-        readonly Sheet[] _Sheets;
-        BookProxy(Sheet[] sheets) { _Sheets = sheets; }
-        public static Workbook Create(params Sheet[] sheets) => new BookProxy(sheets).Transparent;
+        readonly object[] _Sheets;
+        BookProxy(object[] sheets) { _Sheets = sheets; }
+        public static Workbook Create(params object[] sheets) => new BookProxy(sheets).Transparent;
 
         protected override object Answer(string name, object[] args)
         {
@@ -144,18 +160,20 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
 
     class SheetsProxy : Proxy<Sheets>
     {
-        readonly Sheet[] _Sheets;
-        public SheetsProxy(Sheet[] sheets) { _Sheets = sheets; }
+        readonly object[] _Sheets;
+        public SheetsProxy(object[] sheets) { _Sheets = sheets; }
+
+        static object Item(object sheet) => sheet is Sheet s ? s.Worksheet : sheet;
 
         protected override object Answer(string name, object[] args)
         {
             switch (name)
             {
                 case "get_Count": return _Sheets.Length;
-                case "get_Item": return _Sheets[Convert.ToInt32(args[0]) - 1].Worksheet;
+                case "get_Item": return Item(_Sheets[Convert.ToInt32(args[0]) - 1]);
                 case "GetEnumerator":
                     var list = new List<object>();
-                    foreach (var s in _Sheets) list.Add(s.Worksheet);
+                    foreach (var s in _Sheets) list.Add(Item(s));
                     return list.GetEnumerator();
             }
             throw new NotSupportedException("Sheets." + name);
@@ -198,6 +216,9 @@ namespace ObteTo.Gdm.ExcelAddIn.Tests
                 case "get_Offset": return new CellsProxy(_Sheet, _Row, _Column, _Rows, _Columns, Kind.Offset).Transparent;
                 case "get_Resize": return new CellsProxy(_Sheet, _Row, _Column, _Rows, _Columns, Kind.Resize).Transparent;
                 case "get_Cells": return Create(_Sheet, _Row, _Column, _Rows, _Columns);
+                // Its rows or its columns, as far as their count goes.
+                case "get_Rows": return Create(_Sheet, _Row, _Column, _Rows, 1);
+                case "get_Columns": return Create(_Sheet, _Row, _Column, 1, _Columns);
                 case "get_Row": return _Row;
                 case "get_Column": return _Column;
                 case "get_Count": return _Rows * _Columns;
