@@ -1492,7 +1492,7 @@ namespace ObteTo.Gdm.Extensibility
 
         protected internal void RaiseIdeInitialized(Object sender, EventArgs e)
         {
-            e_IdeInitialized?.ForEach(h =>
+            e_IdeInitialized?.ToList().ForEach(h =>
             {
                 h?.Invoke(sender, e);
             });
