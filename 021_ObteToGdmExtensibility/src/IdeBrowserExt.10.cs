@@ -27,10 +27,9 @@ namespace ObteTo.Gdm.Extensibility
             if (version == null)
                 return;
 
-            // GetSelRecord is dereferenced without a null check, so a row must be selected before
-            // this is called.
+            // With no row selected, nothing is rewritten.
             var rec = GetSelRecord();
-            if (!(rec.Tag is CurveVersion))
+            if (!(rec?.Tag is CurveVersion))
                 return;
 
             // Column order must match the CurveVersions layout set by ShowColumns; index 0 carries
@@ -225,7 +224,7 @@ namespace ObteTo.Gdm.Extensibility
                 return;
 
             var rec = GetSelRecord();
-            if (!(rec.Tag is Tenor))
+            if (!(rec?.Tag is Tenor))
                 return;
 
             rec[0].Icon = 1242;
@@ -451,9 +450,9 @@ namespace ObteTo.Gdm.Extensibility
             if (curveDate == null)
                 return;
 
-            // A row must be selected; the record is used without a null check.
+            // With no row selected, nothing is rewritten.
             var rec = GetSelRecord();
-            if (!(rec.Tag is CurveDate))
+            if (!(rec?.Tag is CurveDate))
                 return;
 
             rec[0].Icon = curveDate.IsLocked ? 1274 : 1239;
