@@ -75,6 +75,27 @@ namespace ObteTo.Gdm.Extensibility.Tests
             }
         }
 
+        [Fact]
+        public void AVersionRenamedAwayFromTheDefaultIsNoLongerShownAsTheDefault()
+        {
+            using (var tree = new TreeView())
+            {
+                var modelsNode = tree.Nodes.Add("Models", "Models");
+                var app = new App(new GdmActions(_Uri));
+                var workspace = new Workspace(new Com(new Folders(tree, modelsNode)), app);
+                var version = new API.Version { Id = 31, Name = "Base", ProfileId = 5 };
+                var profile = new Profile { Id = 5, Name = "Daily", ModelId = 7, DefaultVersion = "Base", Versions = new Versions { version } };
+                var model = new Model { Id = 7, Name = "Power", Profiles = new Profiles { profile } };
+                workspace.AddModel(model);
+                var versionNode = modelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Version, 31), true);
+                var shownAsDefault = versionNode.ImageKey;
+
+                Assert.Equal(DialogResult.OK, Answered("Old", () => app.Data.ShowEditVersion(model, profile, version)));
+                Assert.Equal("Old", versionNode.Text);
+                Assert.NotEqual(shownAsDefault, versionNode.ImageKey);
+            }
+        }
+
         // Runs the dialog call, typing the text into the input dialog it opens and pressing OK.
         private static DialogResult Answered(string text, Func<DialogResult> show)
         {
@@ -99,6 +120,9 @@ namespace ObteTo.Gdm.Extensibility.Tests
             request.Contains("createCurveForURI") ? "<createCurveForURIResponse xmlns=\"http://www.lorvidex.com\"><return>" +
                 "<Id xmlns=\"java:com.lorvidex.gdm.model\">21</Id><Name xmlns=\"java:com.lorvidex.gdm.model\">Spot</Name>" +
                 "<ModelId xmlns=\"java:com.lorvidex.gdm.model\">7</ModelId></return></createCurveForURIResponse>" :
+            request.Contains("updateVersion") ? "<updateVersionResponse xmlns=\"http://www.lorvidex.com\"><return>" +
+                "<Id xmlns=\"java:com.lorvidex.gdm.model\">31</Id><Name xmlns=\"java:com.lorvidex.gdm.model\">Old</Name>" +
+                "<ProfileId xmlns=\"java:com.lorvidex.gdm.model\">5</ProfileId></return></updateVersionResponse>" :
             request.Contains("deleteCurve") ? "<deleteCurveResponse xmlns=\"http://www.lorvidex.com\"/>" :
             request.Contains("getBuildVersion") ? "<getBuildVersionResponse xmlns=\"http://www.lorvidex.com\"><return>Version 6.1.0</return></getBuildVersionResponse>" : null;
 
