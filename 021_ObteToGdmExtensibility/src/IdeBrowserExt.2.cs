@@ -74,10 +74,8 @@ public partial class IdeBrowserExt: IdeBrowser, IGdmAPI
       // Nothing happens outside template-view mode or for a null view.
       if( _ViewMode != IdeViewMode.TemplateViews || view == null )
          return;
-      // The selected row is rewritten whatever its Id is. The Id in column 2 is never changed, so
-      // passing a view that belongs to another row leaves that row's Id paired with this view's
-      // other fields.
-      var row = GetSelRecord();
+      // The row matching the view's Id is rewritten; the Id in column 2 is left as it is.
+      var row = Control.FindRecord( view.Id );
       if( row == null || !( row.Tag is TemplateInfo ) )
          return;
       // Indexes 3 to 9 must match the item order in AddTemplateView.
