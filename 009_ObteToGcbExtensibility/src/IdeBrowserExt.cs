@@ -1017,7 +1017,7 @@ namespace ObteTo.Gcb.Extensibility
 			var rc = base.GetSelRecord();
 			// Cells are written into the currently selected record, not into a record found by Id.
 			// The caller is expected to have selected the folder being updated.
-			if(!(rc.Tag is Gcb.API.CurveFolder)) return;
+			if(!(rc?.Tag is Gcb.API.CurveFolder)) return;
 			((ReportRecordItem)rc[2]).Value = Strings.Trim(folder.Name);
 			((ReportRecordItem)rc[3]).Value = Strings.Trim(folder.Description);
 			// The tag is replaced, so later selection queries return the updated object.
@@ -1124,7 +1124,7 @@ namespace ObteTo.Gcb.Extensibility
 			var rc = base.GetSelRecord();
 			// The same rule applies as for folders: the selected record is the one that gets
 			// updated.
-			if(!(rc.Tag is Gcb.API.CurveGroup)) return;
+			if(!(rc?.Tag is Gcb.API.CurveGroup)) return;
 			((ReportRecordItem)rc[2]).Value = Strings.Trim(group.Name);
 			((ReportRecordItem)rc[3]).Value = Strings.Trim(group.Description);
 			((ReportRecordItem)rc[4]).Value = Strings.Trim(group.FinaliserProfileName);
@@ -1306,7 +1306,7 @@ namespace ObteTo.Gcb.Extensibility
 			// The same rule applies here: the selected record is updated, and rows tagged with
 			// anything other than a product are left untouched.
 			var rc = base.GetSelRecord();
-			if(!(rc.Tag is ProductInfo)) return;
+			if(!(rc?.Tag is ProductInfo)) return;
 			((ReportRecordItem)rc[1]).Value = Strings.Trim(product.Category);
 			((ReportRecordItem)rc[2]).Value = Strings.Trim(product.Code);
 			((ReportRecordItem)rc[3]).Value = Strings.Trim(product.Name);
