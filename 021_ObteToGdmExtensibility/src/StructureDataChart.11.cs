@@ -112,7 +112,7 @@ namespace ObteTo.Gdm.Extensibility
                             // The value is read back from the column after the write, so the chart
                             // shows what the column actually holds. NaN becomes a null point,
                             // leaving a gap instead of a plotted value.
-                            if (charted)
+                            if (charted && viewIndexes[index] > -1)
                                 if (!_NumericColumn[dataIndexes[index]].Equals(Double.NaN))
                                     Series[viewIndexes[index]].Y = _NumericColumn[dataIndexes[index]];
                                 else
