@@ -165,7 +165,7 @@ namespace ObteTo.Gdm.Extensibility
 						// Only the first exported type whose direct base is Action is taken; a
 						// class deriving from Action through an intermediate type is not matched,
 						// and none found leaves the type name null so loading reports failure.
-						_TypeName = _Assembly.GetExportedTypes().FirstOrDefault(tp => (tp.BaseType.FullName.Equals(typeof(Action).FullName)))?.FullName;
+						_TypeName = _Assembly.GetExportedTypes().FirstOrDefault(tp => (tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName)))?.FullName;
 					}
 					else
 					{
@@ -262,7 +262,7 @@ namespace ObteTo.Gdm.Extensibility
 						int _actionCount =
 						(
 							from tp in Assembly.ReflectionOnlyLoadFrom(compiled.PathToAssembly).GetExportedTypes()
-							where tp.BaseType.FullName.Equals(typeof(Action).FullName)
+							where tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName)
 							select tp
 						).Count();
 
@@ -392,16 +392,16 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					ActionScript _script = Find(name);
 					ScriptBase script = _IdeApp.Tools.SelScript;
-
-					// A rename deletes the old stored file before the new one is written; if that
-					// write then fails, the script is left with neither file.
-					if (String.CompareOrdinal(script.Name, name) != 0)
-						_Store.DeleteFile(_script.Name);
+					string oldName = _script.Name;
 
 					_script.CopyFrom(script);
 
 					if (_Store.WriteText(_script.Name, _script.ToXml()) == false)
 						return;
+
+					// A rename deletes the old stored file once the new one is written.
+					if (String.Compare(oldName, _script.Name, StringComparison.OrdinalIgnoreCase) != 0)
+						_Store.DeleteFile(oldName);
 
 					// The cached assembly is dropped so the edited code is recompiled on next use;
 					// listeners receive the old name to match the renamed entry.
