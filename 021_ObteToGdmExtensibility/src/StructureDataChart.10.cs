@@ -1289,7 +1289,7 @@ namespace ObteTo.Gdm.Extensibility {
                         // Only the first exported type whose direct base type is Action is kept;
                         // if none matches, the type name stays null and loading reports failure
                         // even though compilation succeeded.
-                        _TypeName = _Assembly.GetExportedTypes().FirstOrDefault(tp => tp.BaseType.FullName.Equals(typeof(Action).FullName))?.FullName;
+                        _TypeName = _Assembly.GetExportedTypes().FirstOrDefault(tp => tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName))?.FullName;
                     }
                     else {
                         StringBuilder builder = new StringBuilder(1024);
@@ -1417,7 +1417,7 @@ namespace ObteTo.Gdm.Extensibility {
                     try {
                         // check if the result's type is derived from Action...
                         int count = System.Reflection.Assembly.ReflectionOnlyLoadFrom(results.PathToAssembly).GetExportedTypes().Count(
-                            tp => tp.BaseType.FullName.Equals(typeof(Action).FullName));
+                            tp => tp.BaseType != null && tp.BaseType.FullName.Equals(typeof(Action).FullName));
                         if (count == 0)
                             results.Errors.Add(new System.CodeDom.Compiler.CompilerError(string.Empty, 0, 0, "AS:0001",
                                 ResModule.LoadResString(241, "StructureDataChart.Action")));
