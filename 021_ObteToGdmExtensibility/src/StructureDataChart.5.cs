@@ -486,7 +486,7 @@ namespace ObteTo.Gdm.Extensibility
 			// default type for all columns.
 			if (_HitOrigin == DataChartViewMode.Both && _ChartHitInfo.Part == ChartClickedPartStyle.Series && _ChartHitInfo.ASeries != null) {
 				// setting chart type on a single column so...
-				GetDataColumn(_ChartHitInfo.ASeries).SetChartType(type, _Options);
+				GetDataColumn(_ChartHitInfo.ASeries)?.SetChartType(type, _Options);
 				DataChart.Invalidate();
 			} else {
 				// setting chart type on all columns
