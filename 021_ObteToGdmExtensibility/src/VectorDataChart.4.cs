@@ -918,7 +918,7 @@ namespace ObteTo.Gdm.Extensibility
 				&& _ChartHitInfo.Part == ChartClickedPartStyle.Series
 				&& _ChartHitInfo.ASeries != null)
 			{
-				GetDataColumn(_ChartHitInfo.ASeries).SetChartType(type, _Options);
+				GetDataColumn(_ChartHitInfo.ASeries)?.SetChartType(type, _Options);
 				DataChart.Invalidate();
 			}
 			else
