@@ -412,7 +412,7 @@ namespace ObteTo.Gdm.Extensibility
 				if (_Statuses.ShowStatuses)
 				{
 					var sourcesUri = new StringCollection();
-					var columns = new SortedList<string, ColumnInfo>();
+					var columns = new SortedList<string, List<ColumnInfo>>();
 
 					// Add information for each source (column)
 					for (var i = 1; i < _ColumnList.Count; i++)
@@ -425,10 +425,14 @@ namespace ObteTo.Gdm.Extensibility
 						{
 							var modelUri = new ModelUri(columnInfo.Uri);
 
-							sourcesUri.Add(modelUri.GetUri());
-							// SortedList.Add throws on a duplicate key, so two columns with the
-							// same model URI would fail here.
-							columns.Add(modelUri.GetUri(), columnInfo);
+							// Columns that share a model URI are grouped under one key, so the
+							// model is requested once and every such column gets its statuses.
+							if (!columns.ContainsKey(modelUri.GetUri()))
+							{
+								sourcesUri.Add(modelUri.GetUri());
+								columns.Add(modelUri.GetUri(), new List<ColumnInfo>());
+							}
+							columns[modelUri.GetUri()].Add(columnInfo);
 						}
 					}
 
@@ -451,7 +455,8 @@ namespace ObteTo.Gdm.Extensibility
 								// We may not have requested all the series
 								if (gData.HasStatuses && columns.ContainsKey(gData.ModelUri))
 								{
-									columns[gData.ModelUri].SetStatuses(gData.Statuses, gData.StatusInfos);
+									foreach (var target in columns[gData.ModelUri])
+										target.SetStatuses(gData.Statuses, gData.StatusInfos);
 								}
 							}
 						}
