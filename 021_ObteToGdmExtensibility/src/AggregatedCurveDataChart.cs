@@ -2412,7 +2412,7 @@ namespace ObteTo.Gdm.Extensibility
             }
 
             // Check for non-curve uris.
-            string hour = "00";
+            string hour = (uris.Count > 0 ? new ModelUri(uris[0]).Hour : "00");
 
             if (validate && uris.Count > 0)
             {
@@ -2882,8 +2882,9 @@ namespace ObteTo.Gdm.Extensibility
          if (AllowRotate && _RotateTool is null)
          {
             // Free rotation needs 3D. The flag is set directly, without going through View3D, so
-            // ToggleView3D does not run here.
+            // ToggleView3D does not run here and the chart's 3D view is switched on with it.
             _Options |= DataChartOption.View3D;
+            DataChart.Aspect.View3D = true;
 
             _RotateTool = new Rotate();
             DataChart.Tools.Add(_RotateTool);
