@@ -21,5 +21,19 @@ namespace ObteTo.Gdm.Extensibility.Tests
 
             Assert.False(results.Errors.HasErrors, string.Join("\n", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.CodeDom.Compiler.CompilerError>(results.Errors), e => e.ErrorNumber + " " + e.ErrorText)));
         }
+
+        [Fact]
+        public void AVectorScriptThatAlsoExportsAnInterfaceBuildsAsItsActionScript()
+        {
+            typeof(GdmGlobals).GetField("_BinFolder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .SetValue(null, System.AppDomain.CurrentDomain.BaseDirectory);
+            var script = new VectorDataChart.ActionScript();
+            // An interface has no base type; the search for the one Action must pass it by.
+            var code = script.GetTemplate(ScriptLanguage.CSharp) + "\npublic interface IStep { }\n";
+
+            var results = script.TestRun(ScriptLanguage.CSharp, code);
+
+            Assert.False(results.Errors.HasErrors, string.Join("\n", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.CodeDom.Compiler.CompilerError>(results.Errors), e => e.ErrorNumber + " " + e.ErrorText)));
+        }
     }
 }
