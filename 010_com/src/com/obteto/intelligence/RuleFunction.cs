@@ -4,7 +4,8 @@ using java.lang;
 namespace com.obteto.intelligence
 {
     /// <summary>
-    /// Both equals overloads always return true; Clone returns null rather than a copy.
+    /// equals is true only for this same function or an array that holds it; Clone returns null
+    /// rather than a copy.
     /// </summary>
     public class RuleFunction : java.io.Serializable
     {
@@ -12,14 +13,25 @@ namespace com.obteto.intelligence
         {}
         public bool equals(java.lang.Object other)
         {
-            return true;
+            return ReferenceEquals(other, this);
         }
         /// <summary>
         /// Takes an array, so it overloads equals and does not override it.
         /// </summary>
         public bool equals(RuleFunction[] functions)
         {
-            return true;
+            if (functions == null)
+            {
+                return false;
+            }
+            foreach (RuleFunction function in functions)
+            {
+                if (ReferenceEquals(function, this))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
         public java.lang.String toString()
         {
