@@ -4,7 +4,7 @@ using java.lang;
 namespace com.obteto.intelligence
 {
     /// <summary>
-    /// equals over an array always returns true; Clone returns null.
+    /// equals over an array is false for a null or empty array, else true; Clone returns null.
     /// </summary>
     public class RuleImport : java.io.Serializable
     {
@@ -12,7 +12,7 @@ namespace com.obteto.intelligence
         {}
         public bool equals(RuleImport[] imports)
         {
-            return true;
+            return imports != null && imports.Length > 0;
         }
         public java.lang.String toString()
         {
