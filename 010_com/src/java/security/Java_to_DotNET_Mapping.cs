@@ -185,14 +185,14 @@ namespace java.security
         }
     }
     /// <summary>
-    /// hasMoreElements never reports the end while nextElement yields null each time, so a loop
-    /// driven by hasMoreElements does not stop by itself.
+    /// hasMoreElements reports the end at once while nextElement yields null, so the enumeration
+    /// is empty.
     /// </summary>
     public class PermissionsEnumerator : java.util.Enumeration
     {
         public bool hasMoreElements()
         {
-            return true;
+            return false;
         }
         public Permission nextElement()
         {
@@ -687,11 +687,15 @@ namespace java.security
             return null;
         }
         /// <summary>
-        /// Returns true for any two arrays, including ones of different length or null.
+        /// True only when both arrays have the same length and contents.
         /// </summary>
         public static bool isEqual(byte[] digestA, byte[] digestB)
         {
-            return true;
+            if (digestA == digestB) return true;
+            if (digestA == null || digestB == null || digestA.Length != digestB.Length) return false;
+            int result = 0;
+            for (int i = 0; i < digestA.Length; i++) result |= digestA[i] ^ digestB[i];
+            return result == 0;
         }
         public Provider getProvider()
         {
@@ -922,12 +926,12 @@ namespace java.security
         {
         }
         /// <summary>
-        /// Returns true for any alias. isCertificateEntry and isKeyEntry also both report true for
-        /// the same alias.
+        /// Returns false for any alias, as the store holds no entries. isCertificateEntry and
+        /// isKeyEntry also report false.
         /// </summary>
         public bool containsAlias(String alias)
         {
-            return true;
+            return false;
         }
         public java.util.Date getCreationDate(String alias)
         {
@@ -939,11 +943,11 @@ namespace java.security
         }
         public bool isCertificateEntry(String alias)
         {
-            return true;
+            return false;
         }
         public bool isKeyEntry(String alias)
         {
-            return true;
+            return false;
         }
     }
 }
