@@ -29,10 +29,10 @@ namespace ObteTo.Gdm.Extensibility
         public const int InsertSnippet = 1535;
         public const int Indent = 2110;
         public const int Unindent = 2111;
-        public const int Lowercase = 2125;
-        public const int ToggleCase = 2126;
+        public const int SentenceCase = 2125;
+        public const int Lowercase = 2126;
         public const int Uppercase = 2127;
-        public const int SentenceCase = 2128;
+        public const int ToggleCase = 2128;
         public const int TitleCase = 2129;
         public const int Tabify = 2135;
         public const int Untabify = 2136;
