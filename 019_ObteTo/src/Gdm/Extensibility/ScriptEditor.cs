@@ -255,9 +255,9 @@ namespace ObteTo.Gdm.Extensibility
 					e.Handled = true;
 					break;
 				case IdeCmd.ToggleCase:
-					// Minus one is not a real CharacterCasing member; ChangeCase reads this
-					// converted value as the sentence-case request.
-					this.ChangeCase(Enum<CharacterCasing>.Convert(-1));
+					// Minus two is not a real CharacterCasing member; ChangeCase reads this
+					// converted value as the request to toggle the case of each character.
+					this.ChangeCase(Enum<CharacterCasing>.Convert(-2));
 					e.Handled = true;
 					break;
 				case IdeCmd.Lowercase:
@@ -269,14 +269,12 @@ namespace ObteTo.Gdm.Extensibility
 					e.Handled = true;
 					break;
 				case IdeCmd.SentenceCase:
-					// CharacterCasing.Normal is passed through to the view's own case change, not
-					// the sentence-case path above.
-					this.ChangeCase(CharacterCasing.Normal);
+					// Minus one is likewise a marker value that ChangeCase reads as the
+					// sentence-case request.
+					this.ChangeCase(Enum<CharacterCasing>.Convert(-1));
 					e.Handled = true;
 					break;
 				case IdeCmd.InvertCase:
-					// Minus two is likewise a private marker value that ChangeCase maps to
-					// toggling the case of each character.
 					this.ChangeCase(Enum<CharacterCasing>.Convert(-2));
 					e.Handled = true;
 					break;
