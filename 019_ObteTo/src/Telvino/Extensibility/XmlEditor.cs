@@ -364,13 +364,13 @@ namespace ObteTo.Gdm.Extensibility
                 case IdeCmd.Tabify: Tabify(); e.Handled = true; break;
                 case IdeCmd.Untabify: Untabify(); e.Handled = true; break;
 
-                // Title case is passed as a CharacterCasing value outside the named members, which
-                // ChangeCase recognises by the same conversion.
-                case IdeCmd.TitleCase: ChangeCase(Enum<CharacterCasing>.Convert(-1)); e.Handled = true; break;
+                // Sentence and toggle case are passed as CharacterCasing values outside the named
+                // members, which ChangeCase recognises by the same conversion.
+                case IdeCmd.TitleCase: ChangeCase(CharacterCasing.Normal); e.Handled = true; break;
                 case IdeCmd.Lowercase: ChangeCase(CharacterCasing.Lower); e.Handled = true; break;
                 case IdeCmd.Uppercase: ChangeCase(CharacterCasing.Upper); e.Handled = true; break;
                 case IdeCmd.ToggleCase: ChangeCase(Enum<CharacterCasing>.Convert(-2)); e.Handled = true; break;
-                case IdeCmd.SentenceCase: ChangeCase(CharacterCasing.Normal); e.Handled = true; break;
+                case IdeCmd.SentenceCase: ChangeCase(Enum<CharacterCasing>.Convert(-1)); e.Handled = true; break;
 
                 // This id is forwarded as an Escape keystroke to the editor window and
                 // deliberately leaves Handled unset, so callers may process it further.
