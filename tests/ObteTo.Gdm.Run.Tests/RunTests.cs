@@ -48,6 +48,16 @@ namespace ObteTo.Gdm.Run.Tests
             Assert.Equal(0, Run("/run", file));
             Assert.Equal("ran", File.ReadAllText(marker));
         }
+        // A script that compiles with only a warning (an unused variable) still runs.
+        [Fact]
+        public void ScriptWithOnlyWarningsRuns()
+        {
+            var marker = Path.Combine(Path.GetTempPath(), "gdmrun_" + Guid.NewGuid().ToString("N") + ".txt");
+            var file = ScriptFile(".gdmcs", ScriptLanguage.CSharp,
+                "public static class Program { public static void Main() { int unused = 1; System.IO.File.WriteAllText(@\"" + marker + "\", \"ran\"); } }");
+            Assert.Equal(0, Run("/run", file));
+            Assert.Equal("ran", File.ReadAllText(marker));
+        }
         // Each stage of /run gives its own exit code so a caller can tell which stage failed.
         [Fact]
         public void ScriptStagesGiveTheirExitCodes()
