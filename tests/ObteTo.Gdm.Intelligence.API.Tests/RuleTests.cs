@@ -46,5 +46,11 @@ namespace ObteTo.Gdm.Intelligence.API.Tests
             Assert.Equal("checks spikes", new Rule("r") { Conditions = "// checks spikes\nTick()" }.GetDescription());
             Assert.Null(new Rule("r") { Conditions = "Tick()" }.GetDescription());
         }
+
+        [Fact]
+        public void AOneLineCommentIsTheWholeDescription()
+        {
+            Assert.Equal("checks spikes", new Rule("r") { Conditions = "// checks spikes" }.GetDescription());
+        }
     }
 }
