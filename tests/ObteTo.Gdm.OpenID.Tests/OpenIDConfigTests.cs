@@ -13,6 +13,7 @@ namespace ObteTo.Gdm.OpenID.Tests
         [InlineData("http://qa.example.com:8080/gdm-ws", OpenIDConfigKind.Development)]
         [InlineData("https://gdm-staging.example.com/gdm-ws", OpenIDConfigKind.Testing)]
         [InlineData("gdm-staging.example.com/gdm-ws", OpenIDConfigKind.Testing)]
+        [InlineData("https://GDM-STAGING.example.com/gdm-ws", OpenIDConfigKind.Testing)]
         [InlineData("https://uat.example.com/gdm-ws", OpenIDConfigKind.Production)]
         [InlineData("http://localhost:80/gdm-ws/", OpenIDConfigKind.Production)]
         [InlineData("", OpenIDConfigKind.Production)]
