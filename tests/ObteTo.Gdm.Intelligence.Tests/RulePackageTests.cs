@@ -91,6 +91,24 @@ namespace ObteTo.Gdm.Intelligence.Tests
             }
         }
 
+        // The package picker lists the manager's packages; OK hands the chosen one to the manager.
+        [Fact]
+        public void SelectPackageKeepsThePickedPackage()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager();
+                server.FirstAnswer(Server.Infos(Server.Info(1, "Alpha"), Server.Info(2, "Beta")));
+                using (var form = new frmSelectPkr(manager, PackageContentType.None, SelectOption.None))
+                {
+                    form.Show();
+                    form.tvSelect.SelectedNode = form.tvSelect.Nodes[0].Nodes[1];
+                    form.btnOK.PerformClick();
+                    Assert.Equal("Beta", manager.SelRulePackage.Name);
+                }
+            }
+        }
+
         // Saving a package refreshes it from the server's latest copy and updates the cached
         // entry; a package saved in the Development state keeps the deploy state the list held.
         [Fact]
