@@ -587,7 +587,7 @@ namespace ObteTo.Gdm.Ide
 					if (_TabInfo.Kind == FileTabInfo.FileKind.Script)
 					{
 						CompilerResults compilerResults = ScriptBase.BuildFromCode(_TabInfo.Language, _Editor.Text);
-						if (compilerResults.Errors.Count != 0)
+						if (compilerResults.ContainsErrors())
 						{
 							PopulateErrors(compilerResults);
 							Panes.ShowErrorListPane();
@@ -642,9 +642,7 @@ namespace ObteTo.Gdm.Ide
 						if (!IntPtr.Zero.Equals(_Process.MainWindowHandle))
 						{
 							_Process.CloseMainWindow();
-							// WaitForExit has no timeout, so this blocks until the script closes
-							// its window.
-							_Process.WaitForExit();
+							_Process.WaitForExit(5000);
 						}
 					}
 					if (!_Process.HasExited)
