@@ -310,12 +310,13 @@ namespace ObteTo.Gcb.Extensibility
             _DocWorker.RunWorkerCompleted += (s, e) =>
             {
                 // Only the latest, not cancelled fetch writes to the pane.
-                if (_DocWorker != null && !_DocWorker.CancellationPending && e.Result is string text)
+                if (_DocWorker != null && s == _DocWorker && !_DocWorker.CancellationPending && e.Result is string text)
                 {
                     _DocViewInfo = new DocViewContext(DocView, uri);
                     _DocViewInfo.SetText(text);
                 }
-                CancelDocWorker();
+                if (s == _DocWorker)
+                    CancelDocWorker();
             };
             _DocWorker.RunWorkerAsync();
         }
