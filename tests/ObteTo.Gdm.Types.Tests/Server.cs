@@ -40,12 +40,16 @@ namespace ObteTo.Gdm.Types.Tests
         }
 
         // Answers the next call with the given SOAP body (or a fault) and returns the request text.
-        public Task<string> Answer(string responseBody, bool fault = false) => Task.Run(() =>
+        public Task<string> Answer(string responseBody, bool fault = false) => Answer(request => responseBody, fault);
+
+        // Answers the next call with the body made from its request.
+        public Task<string> Answer(System.Func<string, string> respond, bool fault = false) => Task.Run(() =>
         {
             var context = _Listener.GetContext();
             string request;
             using (var reader = new StreamReader(context.Request.InputStream))
                 request = reader.ReadToEnd();
+            var responseBody = respond(request);
             var body = Encoding.UTF8.GetBytes(
                 "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
                 (fault ? "<soap:Fault><faultcode>soap:Server</faultcode><faultstring>" + responseBody + "</faultstring></soap:Fault>" : responseBody) +

@@ -1,0 +1,75 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using ObteTo.Gdm.API;
+using ObteTo.Gdm.Transforms;
+using Xunit;
+
+namespace ObteTo.Gdm.Types.Tests
+{
+    // A data set not yet saved (Id 0) is created with the code typed in; a template export keeps
+    // the nested templates an existing template lacks; the event status report names the event
+    // type of every status.
+    public class Issue63Tests
+    {
+        [Fact]
+        public void AnUnsavedDataSetIsCreatedWithTheEditedCode()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager(administrator: true);
+                var content = new DataContent { Id = 5, Code = "PRICES", Name = "Prices" };
+                manager.DataSuppliers = new DataSuppliers(new[] { new DataSupplier { Id = 1, Code = "EXCH", Name = "Exchange", Contents = new DataContents(new[] { content }) } });
+                manager.Categories = new CategoryInfos();
+                var draft = new DataContentSet { Id = 0, Code = "DRAFT", Name = "Euro set", ContentId = 5 };
+                // The save and the server version it reads.
+                string Respond(string request) => request.Contains("getBuildVersion")
+                    ? "<getBuildVersionResponse xmlns=\"http://www.lorvidex.com\"><return>Version 6.1.0</return></getBuildVersionResponse>"
+                    : "<updateDataContentSetResponse xmlns=\"http://www.lorvidex.com\"><return xmlns:t=\"java:com.lorvidex.datacontent\">" +
+                      "<t:Id>31</t:Id><t:Code>EUR_SET</t:Code><t:Name>Euro set</t:Name></return></updateDataContentSetResponse>";
+                var requests = new System.Collections.Concurrent.ConcurrentQueue<string>();
+                System.Threading.Tasks.Task.Run(() => { while (true) requests.Enqueue(server.Answer(Respond).Result); });
+
+                using (var form = new frmDataContentSet(manager, null, content, draft))
+                {
+                    form.Show();
+                    var code = (TextBox)typeof(frmDataContentSet).GetField("txtCode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    code.Text = "EUR_SET";
+                    typeof(frmDataContentSet).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+
+                Assert.Contains(requests, request => request.Contains("updateDataContentSet") && request.Contains(">EUR_SET<"));
+                Assert.Equal(31, manager.SelDataContentSet.Id);
+            }
+        }
+
+        [Fact]
+        public void AMergedTemplateGetsTheNestedTemplatesItLacked()
+        {
+            using (var server = new Server())
+            {
+                server.NewManager();
+                var export = new XmlDocument();
+                export.LoadXml("<Gdm><templates><template code=\"CURVE\"/></templates></Gdm>");
+                var incoming = new XmlDocument();
+                incoming.LoadXml("<Gdm><templates><template code=\"CURVE\"><templates><template code=\"DAILY\"/></templates></template></templates></Gdm>");
+
+                ImportExportHandler.GetHandler(typeof(Template)).Merge(export, export.ImportNode(incoming.DocumentElement, true));
+
+                Assert.NotNull(export.SelectSingleNode("/Gdm/templates/template[@code='CURVE']/templates/template[@code='DAILY']"));
+            }
+        }
+
+        [Fact]
+        public void TheEventStatusReportNamesTheEventTypeOfEveryStatus()
+        {
+            var handler = (ReportHandler)Activator.CreateInstance(typeof(TypesManager).GetNestedType("EventStatusTypeReportHandler", BindingFlags.NonPublic), true);
+            var trade = new EventType { Id = 7, Code = "TRADE", Name = "Trade" };
+            var task = new ReportTask(new EventStatusTypes(new[] { new EventStatusType { Id = 1, Code = "OPEN", Name = "Open", Type = trade }, new EventStatusType { Id = 2, Code = "DONE", Name = "Done", Type = trade } }), handler, ReportFormat.Html);
+
+            Assert.True(handler.Transform(task));
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches((string)task.Result, "<td>Trade</td>").Count);
+        }
+    }
+}
