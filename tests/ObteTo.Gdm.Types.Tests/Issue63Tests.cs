@@ -2,15 +2,16 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
+using Ixbetia.WinACL;
 using ObteTo.Gdm.API;
 using ObteTo.Gdm.Transforms;
 using Xunit;
 
 namespace ObteTo.Gdm.Types.Tests
 {
-    // A data set not yet saved (Id 0) is created with the code typed in; a template export keeps
-    // the nested templates an existing template lacks; the event status report names the event
-    // type of every status.
+    // A data set not yet saved (Id 0) is created with the code typed in; an edit screen tells its
+    // callback that an edit is an update; a template export keeps the nested templates an
+    // existing template lacks; the event status report names the event type of every status.
     public class Issue63Tests
     {
         [Fact]
@@ -41,6 +42,28 @@ namespace ObteTo.Gdm.Types.Tests
 
                 Assert.Contains(requests, request => request.Contains("updateDataContentSet") && request.Contains(">EUR_SET<"));
                 Assert.Equal(31, manager.SelDataContentSet.Id);
+            }
+        }
+
+        [Fact]
+        public void TheCallbackIsToldAnEditedLinkTypeIsAnUpdate()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager(administrator: true);
+                var parent = new LinkType { Id = 12, Code = "PARENT", Name = "Parent of" };
+                manager.LinkTypes = new LinkTypes(new[] { parent });
+                DialogAction action = DialogAction.None;
+                manager.Callback = (s, e) => { action = e.Action; e.Handled = true; };
+
+                using (var form = new frmLinkType(manager, parent))
+                {
+                    form.Show();
+                    form.txtName.Text = "Parent model";
+                    typeof(frmLinkType).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+
+                Assert.Equal(DialogAction.Update, action);
             }
         }
 
