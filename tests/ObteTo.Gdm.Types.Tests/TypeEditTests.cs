@@ -12,7 +12,7 @@ namespace ObteTo.Gdm.Types.Tests
     // A data set not yet saved (Id 0) is created with the code typed in; an edit screen tells its
     // callback that an edit is an update; a template export keeps the nested templates an
     // existing template lacks; the event status report names the event type of every status.
-    public class Issue63Tests
+    public class TypeEditTests
     {
         [Fact]
         public void AnUnsavedDataSetIsCreatedWithTheEditedCode()

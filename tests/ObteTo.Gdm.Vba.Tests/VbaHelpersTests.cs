@@ -7,7 +7,7 @@ namespace ObteTo.Gdm.Vba.Tests
 {
     // A script's booleans and ordinary dates are not missing values; the string builder reads and
     // replaces from an index to its end; an asynchronous mail failure is kept.
-    public class Issue63Tests
+    public class VbaHelpersTests
     {
         [Fact]
         public void Globals_ABooleanIsNotMissing()
