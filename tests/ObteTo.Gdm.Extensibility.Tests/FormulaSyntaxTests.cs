@@ -20,5 +20,17 @@ namespace ObteTo.Gdm.Extensibility.Tests
                 Assert.Equal(new[] { new Point(7, 2) }, errors.Select(e => e.Key).ToArray());
             }
         }
+
+        [Fact]
+        public void AnOverloadedMemberOfATypedVariableIsNoError()
+        {
+            using (var editor = new CodeEditorExt())
+            {
+                editor.Context.AddVariable("S", typeof(string));
+                editor.Text = "A = S.IndexOf(\"x\");\nreturn A;";
+
+                Assert.Empty(editor.GetSyntaxErrors());
+            }
+        }
     }
 }
