@@ -714,10 +714,10 @@ namespace ObteTo.Gdm.Ide
           TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
           return false;
       }
-      string[] fnames = MyApp.IdeWindows.GetFormNames(typeof(frmDataChart));
-      // BinarySearch only gives correct answers if fnames is ordered under the same
-      // case-insensitive comparer. A name that is currently open in a window blocks the whole
-      // delete, so nothing is removed while a chart is in use.
+      string[] fnames = MyApp.IdeWindows.GetFormNames(typeof(frmDataChart)).OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray();
+      // fnames is ordered under the case-insensitive comparer BinarySearch uses. A name that is
+      // currently open in a window blocks the whole delete, so nothing is removed while a chart
+      // is in use.
       if (names.Any(fn => System.Array.BinarySearch(fnames, fn, StringComparer.OrdinalIgnoreCase) > -1))
       {
         TaskDialog.Show((names.Length == 1 ? ResModule.LoadResString(453, names.FirstOrDefault()) : 
@@ -1037,7 +1037,7 @@ namespace ObteTo.Gdm.Ide
           TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
           return false;
       }
-      string[] fnames = MyApp.IdeWindows.GetFormNames(typeof(frmWorkspace));
+      string[] fnames = MyApp.IdeWindows.GetFormNames(typeof(frmWorkspace)).OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray();
       // Same rule as for data charts. A single open workspace among the names cancels the whole
       // delete before any file is touched.
       if (names.Any(fn => System.Array.BinarySearch(fnames, fn, StringComparer.OrdinalIgnoreCase) > -1))
