@@ -200,9 +200,9 @@ namespace ObteTo.Gdm.Workflow.Steps
 		/// <remarks>Only the steps associated with actions and tasks are updated.</remarks>
 		internal void SyncDiagram(Gdm.Workflow.JbpmXml.Process process, WorkflowStep workflow)
 		{
-			// Only the inputs are cleared before the outputs are appended. The outputs accumulate
-			// across repeated calls.
+			// The inputs and outputs are both cleared before the new values are appended.
 			workflow.Inputs.Clear();
+			workflow.Outputs.Clear();
 
 			// A failure part way through leaves the inputs partly filled, and the exception is
 			// dropped.
