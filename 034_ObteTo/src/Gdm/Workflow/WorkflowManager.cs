@@ -562,6 +562,11 @@ namespace ObteTo.Gdm.Workflow
         return false;
       }
 
+      if (job == null)
+      {
+        return false;
+      }
+
       // An empty reason leaves any reason already on the job as it was.
       if (!string.IsNullOrEmpty(result.Reason))
       {
@@ -1991,6 +1996,8 @@ namespace ObteTo.Gdm.Workflow
 
         if (proc.HasStart && proc.Start.HasTransitions && proc.HasActions)
         {
+          _DashboardVisited = new HashSet<object>();
+
           EnumDashboardSteps(proc, proc.Start.Transitions, result);
         }
       }
@@ -2001,12 +2008,15 @@ namespace ObteTo.Gdm.Workflow
       return result;
     }
 
+    [ThreadStatic]
+    private static HashSet<object> _DashboardVisited;
+
     private void EnumDashboardSteps(JbpmXml.Process workflow, IEnumerable<JbpmXml.TransitionType> transitions
       , PropertyItems steps)
     {
-      // Targets already in the result are skipped; this also stops recursion through cycles among
-      // steps that are collected.
-      foreach (var transition in transitions.Where(tx => !steps.Contains(tx.To)))
+      // Targets already in the result or already visited are skipped; this stops recursion
+      // through cycles among steps, collected or not.
+      foreach (var transition in transitions.Where(tx => !steps.Contains(tx.To) && _DashboardVisited.Add(tx.To)))
       {
         var step = workflow.Actions.Find(transition.To);
 
