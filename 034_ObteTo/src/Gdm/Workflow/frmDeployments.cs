@@ -50,7 +50,7 @@ internal partial class frmDeployments : Form
     private void UpdateItem()
     {
         // Does nothing unless the selected node carries a Deployment.
-        if (tvDeployments.SelectedNode.Tag is Deployment deployment)
+        if (tvDeployments.SelectedNode?.Tag is Deployment deployment)
         {
             UpdateItem(deployment);
         }
@@ -229,7 +229,7 @@ internal partial class frmDeployments : Form
         rptParameters.Records.DeleteAll();
         // Only a single selected row with at least one input fills the list. Otherwise the list
         // stays empty after the clear above.
-        if (rptActions.SelectedRows.Count == 1 && (((ReportRecord)rptActions.SelectedRows[0].Record).Tag as ObteTo.Gdm.Workflow.API.Action).Inputs is Variables variables && variables.Count > 0)
+        if (rptActions.SelectedRows.Count == 1 && (((ReportRecord)rptActions.SelectedRows[0].Record).Tag as ObteTo.Gdm.Workflow.API.Action)?.Inputs is Variables variables && variables.Count > 0)
         {
             foreach (Variable variable in variables)
             {
