@@ -993,6 +993,8 @@ namespace ObteTo.Gdm.Workflow {
 
         //Drag Drop a step (action, router, split/join)
         private void diagramView1_DragEnter(object sender, DragEventArgs e) {
+            if(!e.Data.GetDataPresent(typeof(ActionBrowser.DragActionInfo)))
+                return;
             var actionInfo = (ActionBrowser.DragActionInfo)e.Data.GetData(typeof(ActionBrowser.DragActionInfo));
             // Drops are accepted only for a real action id and only when the designer is editable.
             if(actionInfo.ActionId != 0 && !_ReadOnly)
@@ -1205,7 +1207,7 @@ namespace ObteTo.Gdm.Workflow {
                     workflow.Text = Encoding.Default.GetString(memoryStream.ToArray()).GetAsGdmxText();
                     workflow.Diagram = diagram1.SaveToString().CompressDiagram();
                     int oldId = workflow.Id;
-                    if(workflow.Id < 0) {
+                    if(workflow.Id < 1) {
                         if(!_Manager.CreateWorkflow(ref workflow, IsValid()))
                             return;
                     } else if(!_Manager.UpdateWorkflow(ref workflow, IsValid()))
@@ -1262,6 +1264,10 @@ namespace ObteTo.Gdm.Workflow {
                 switch(TaskDialog.Show(ResModule.LoadResString(134, Text), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No | TaskDialogButton.Cancel)) {
                     case TaskDialogButton.Yes:
                         SaveWorkflow();
+                        if(_Changed) {
+                            e.Cancel = true;
+                            return;
+                        }
                         break;
                     case TaskDialogButton.Cancel:
                         e.Cancel = true;
