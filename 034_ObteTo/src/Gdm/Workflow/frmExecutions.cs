@@ -567,13 +567,13 @@ namespace ObteTo.Gdm.Workflow
 
             _Navigator.StartTimer();
             if (_Manager.V590) {
-                var criteria = new SearchCriteria<JobExecutionSearchCriteria>(_Criteria, _Navigator.CurrentPage, _Navigator.PageSize);
+                var criteria = new SearchCriteria<JobExecutionSearchCriteria>(_Criteria, _Page, _Navigator.PageSize);
                 e.Result = _Manager.WorkflowAPI.SearchJobExecutionInfos(criteria).Result;
                 _Navigator.StopTimer();
                 _ExecPage = _Page;
             }
             else {
-                var criteria = new SearchCriteria<JobExecutionSearchCriteria>(_Criteria, _Navigator.CurrentPage, _Navigator.PageSize);
+                var criteria = new SearchCriteria<JobExecutionSearchCriteria>(_Criteria, _Page, _Navigator.PageSize);
                 e.Result = _Manager.WorkflowAPI.SearchJobExecutions(criteria).Result;
                 _Navigator.StopTimer();
                 _ExecPage = _Page;
@@ -589,6 +589,11 @@ namespace ObteTo.Gdm.Workflow
             // The result type follows the API branch taken in DoWork. Info results come from the
             // V590 path and full executions from the other path, and each has its own
             // ShowExecutions overload.
+            if (e.Error != null) {
+                TaskDialog.Show(e.Error, TaskDialogIcon.Warning);
+                CancelSearchWorker();
+                return;
+            }
             if (e.Result is JobExecutionInfos) {
                 ShowExecutions(e.Result as JobExecutionInfos);
             }
@@ -750,6 +755,11 @@ namespace ObteTo.Gdm.Workflow
                 catch (Exception ex) { e.Result = ex; }
             };
             _ExecutionWorker.RunWorkerCompleted += (s, e) => {
+                // A load that was replaced or dropped leaves the view to the current one.
+                if (!ReferenceEquals(s, _ExecutionWorker)) {
+                    if (_ExecutionWorker == null) WaitCursor.Reset();
+                    return;
+                }
                 // The view is cleared whatever the outcome, so a failed load never leaves an
                 // earlier diagram on screen.
                 ClearExecutionView();
@@ -1110,9 +1120,8 @@ namespace ObteTo.Gdm.Workflow
                     prev = step;
                     // Maps each drawn node to the step record that ran on it, for clicks and
                     // drill-down. A step name that occurs twice in exec.step finds the same node,
-                    // so Add throws on the duplicate key. The outer catch then shows the message
-                    // and the remaining steps are not coloured.
-                    _ExecutionSteps.Add(node, step);
+                    // and the later step record replaces the earlier one.
+                    _ExecutionSteps[node] = step;
                 }
             }
             catch (Exception ex) {
@@ -1566,7 +1575,7 @@ namespace ObteTo.Gdm.Workflow
         /// <param name="e">The <see cref="DiagramEventArgs" /> instance containing the event data.</param>
         private void diagram1_Clicked(Object sender, DiagramEventArgs e) {
             // A click on empty space returns the details pane to the run-level view.
-            if (_SelExecution == null) return;
+            if (_SelExecution == null || _ActiveExecution == null) return;
             ResetStepInfo();
             ShowExecutionLog();
         }
