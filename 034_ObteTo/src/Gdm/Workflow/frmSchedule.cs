@@ -105,6 +105,9 @@ namespace ObteTo.Gdm.Workflow
             if (_Manager.ShowArguments(act, _Job.Context, _ReadOnly ? ArgumentContext.RunWith : ArgumentContext.Schedule, null) != DialogResult.OK)
                 return;
 
+            if (_ReadOnly)
+                return;
+
             _Job.Context = _Manager.SelArguments;
             btnOK.Enabled = true;
         }
