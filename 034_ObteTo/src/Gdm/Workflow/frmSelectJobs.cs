@@ -385,7 +385,7 @@ namespace ObteTo.Gdm.Workflow
 
 			ReportHitTestInfo ht = rptJobs.HitTest(e.x, e.y);
 			// A header hit has no row, so SetChkState toggles the whole list.
-			if (ht.Column != null && (ht.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestReportArea || ht.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader))
+			if (ht.Column != null && ht.Column.ItemIndex == 1 && (ht.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestReportArea || ht.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader))
 			{
 				SetChkState(ht.Row);
 
