@@ -43,7 +43,7 @@ namespace ObteTo.Gdm.Workflow.Steps
 			set { _ClassName = value; }
 		}
 
-		private Variables _Settings = null;
+		private Variables _Settings = new Variables();
 		/// <summary>
 		/// Gets or sets the settings to be passed to the activity.
 		/// </summary>
