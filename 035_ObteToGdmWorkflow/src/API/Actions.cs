@@ -100,7 +100,9 @@ namespace ObteTo.Gdm.Workflow.API
                         // Any other findBy value picks Id or Name from whether expression looks
                         // numeric, then recurses with that explicit method, so it recurses at most
                         // once.
-                        return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
+                        return Information.IsNumeric(expression)
+                            ? Find(Convert.ToInt32(expression), FindByMethod.Id, excludeId, ignoreCase)
+                            : Find(expression, FindByMethod.Name, excludeId, ignoreCase);
                     }
             }
         }
