@@ -79,10 +79,11 @@ namespace ObteTo.Gdm.Workflow.API
             {
                 case FindByMethod.Id:
                     {
-                        // The cast throws if expression is not a boxed int, so callers must pass
-                        // an int for FindByMethod.Id.
+                        // The expression is converted to int, so numeric strings and other
+                        // numeric types are accepted for FindByMethod.Id.
+                        int id = Convert.ToInt32(expression);
                         return (from p in this
-                               where p.Id == (int)expression
+                               where p.Id == id
                                select p).FirstOrDefault<Activation>();
                     }
 
