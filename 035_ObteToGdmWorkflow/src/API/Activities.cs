@@ -153,8 +153,13 @@ namespace ObteTo.Gdm.Workflow.API
 						p.Id != excludeId);
 					break;
 				default:
-					foundItem = Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name,
-						excludeId, ignoreCase);
+					if (Information.IsNumeric(expression))
+					{
+						double number = Convert.ToDouble(expression);
+						foundItem = this.FirstOrDefault(p => p.Id == number);
+					}
+					else
+						foundItem = Find(expression, FindByMethod.Name, excludeId, ignoreCase);
 					break;
 			}
 
