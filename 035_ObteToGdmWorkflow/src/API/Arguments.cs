@@ -149,7 +149,11 @@ namespace ObteTo.Gdm.Workflow.API
 			if (argument != null)
 				argument.Value = variable.DefaultValue.Clone();
 			else
-				Add(new Argument(variable));
+			{
+				argument = new Argument(variable);
+				argument.Value = variable.DefaultValue.Clone();
+				Add(argument);
+			}
 		}
 
 		public void Remove(string name)
