@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.Workflow.API
             {
                 // Upper-casing lets lowercase ASCII letters through. Other letters such as 'é'
                 // stay outside A–Z and are rejected. The caller's string is not changed.
-                name = name.ToUpper();
+                name = name.ToUpperInvariant();
                 if (name[0] < 'A' || name[0] > 'Z')
                 {
                     reason = context + " name must start with a letter";
@@ -114,7 +114,7 @@ namespace ObteTo.Gdm.Workflow.API
                     case ValueKind.Custom:
                         return null;
                     default:
-                        return kind.ToString().ToLower();
+                        return kind.ToString().ToLowerInvariant();
                 }
             }
 
