@@ -53,7 +53,9 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // Deserializes into a separate instance and copies it in, so references to this object
             // stay valid and Tag is kept.
-            this.CopyFrom(Gdm.Base.BaseGlobals.ConvertFromXml<JobInfo>(xml));
+            JobInfo job = Gdm.Base.BaseGlobals.ConvertFromXml<JobInfo>(xml);
+            job.Permission = _Permission;
+            this.CopyFrom(job);
         }
         /// <summary>Converts an object to an Json string.</summary>
         /// <returns>An Json string.</returns>
@@ -65,9 +67,10 @@ namespace ObteTo.Gdm.Workflow.API
         /// <param name="json">An Json string.</param>
         public virtual void FromJson(string json)
         {
-            // Same path as FromXml, including Permission being taken from the deserialized
-            // instance.
-            this.CopyFrom(Gdm.Base.BaseGlobals.ConvertFromJson<JobInfo>(json));
+            // Same path as FromXml, including this instance's Permission being kept.
+            JobInfo job = Gdm.Base.BaseGlobals.ConvertFromJson<JobInfo>(json);
+            job.Permission = _Permission;
+            this.CopyFrom(job);
         }
         /// <summary>Clones this instance. Generates a new instance with the same attribute values.</summary>
         /// <returns>A new JobInfo.</returns>
@@ -103,8 +106,7 @@ namespace ObteTo.Gdm.Workflow.API
             _IsAutoRecoverable = job.IsAutoRecoverable;
             _IsJobLevelDebug = job.IsJobLevelDebug;
             // Permission is neither an XML element nor a data member. FromXml and FromJson
-            // therefore replace this instance's permission with whatever the freshly deserialized
-            // object holds.
+            // therefore give the deserialized object this instance's permission before copying.
             _Permission = job.Permission;
             // The timer is cloned so source and copy never share one Timer instance. Assigning
             // through the property means a null source timer clears this one.
