@@ -66,6 +66,8 @@ namespace ObteTo.Gdm.Workflow.API
 			if (this.SortBy == SortByMethod.CategoryAndName)
 			{
 				result = string.Compare(x.Category, y.Category, StringComparison.OrdinalIgnoreCase);
+				if (result == 0)
+					result = string.Compare(x.Name, y.Name, StringComparison.OrdinalIgnoreCase);
 			}
 			else
 			{
