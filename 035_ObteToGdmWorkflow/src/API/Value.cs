@@ -572,7 +572,10 @@ namespace ObteTo.Gdm.Workflow.API
 								// Any other kind, including an unset one, is forced to String and
 								// read from StringValue.
 								Kind = ValueKind.String;
-								_StringValue = vr.StringValue.Value;
+								if (vr.StringValue != null)
+								{
+									_StringValue = vr.StringValue.Value;
+								}
 							}
 							break;
 					}
