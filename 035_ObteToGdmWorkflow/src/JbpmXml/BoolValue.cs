@@ -39,6 +39,9 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
             string svalue = reader.GetAttribute("value");
             if(!String.IsNullOrEmpty(svalue))
                 this._Value = (svalue == "true") ? true : false;
+
+            // Move past this element so the caller continues with the next sibling.
+            reader.Skip();
         }
 
         void IXmlSerializable.WriteXml(XmlWriter writer)
