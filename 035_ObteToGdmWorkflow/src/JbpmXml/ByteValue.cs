@@ -38,12 +38,17 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
             s = reader.GetAttribute("value");
             // An absent or empty "value" attribute ends the read and keeps the current Value.
             if(String.IsNullOrEmpty(s))
+            {
+                reader.Skip();
                 return;
+            }
 
             // An unparsable value is ignored without an exception rather than resetting Value to
             // null.
             if (byte.TryParse(s, out t))
                 this.Value = t;
+
+            reader.Skip();
         }
 
         void IXmlSerializable.WriteXml(XmlWriter writer)
