@@ -44,7 +44,10 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
             string svalue = reader.GetAttribute("value");
             // An absent or empty "value" attribute ends the read and keeps the current Value.
             if(String.IsNullOrEmpty(svalue))
+            {
+                reader.Skip();
                 return;
+            }
 
             try
             {
@@ -55,6 +58,7 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
             catch
             {
             }
+            reader.Skip();
         }
 
         void IXmlSerializable.WriteXml(XmlWriter writer)
