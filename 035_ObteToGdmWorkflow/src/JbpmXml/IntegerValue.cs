@@ -45,6 +45,7 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
 					Value = I;
 				  }
 			  }
+			reader.Skip();
 		}
 		/// <summary>
 		/// Attributes with no value are omitted, so reading the output back leaves them null, which
