@@ -47,6 +47,7 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
 					Value = L;
 				  }
 			  }
+			reader.Skip();
 		}
 		/// <summary>
 		/// Null properties produce no attribute, so reading the output back keeps them null.
