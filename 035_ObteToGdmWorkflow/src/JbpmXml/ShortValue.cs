@@ -32,12 +32,15 @@ namespace ObteTo.Gdm.Workflow.JbpmXml {
 				this.Var = xmlUint;
 
 			string strValue = reader.GetAttribute("value");
-			if (string.IsNullOrEmpty(strValue))
+			if (string.IsNullOrEmpty(strValue)) {
+				reader.Skip();
 				return;
+			}
 			// A value that does not parse as a short is silently ignored, so Value keeps its
 			// previous state, null on a new instance.
 			if (short.TryParse(strValue, out xmlUint))
 				this.Value = xmlUint;
+			reader.Skip();
 		}
 
 		void IXmlSerializable.WriteXml(XmlWriter writer) {
