@@ -158,7 +158,7 @@ namespace ObteTo.Gdm.Workflow.API
 
 		/// <summary>
 		/// The loop repeats only after the default case picks a method; every other path returns.
-		/// The expression is cast, not converted, so Id needs a boxed int and Name or Uri needs a
+		/// The expression is converted to an int for Id, and cast for Name or Uri, which need a
 		/// string.
 		/// </summary>
 		private Workflow _FindChild(Workflows parent, object expression, FindByMethod findBy, int excludeId = int.MinValue, bool ignoreCase = true)
@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Workflow.API
 						foreach (var workflow in parent)
 						{
 							// As in Find, an Id match ignores excludeId.
-							if ((int)expression == workflow.Id)
+							if (Convert.ToInt32(expression) == workflow.Id)
 							{
 								return workflow;
 							}
