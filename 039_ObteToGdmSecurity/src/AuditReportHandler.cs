@@ -65,11 +65,9 @@ namespace ObteTo.Gdm.Security
 
     protected override void CmdNotify(CommandBarControl control, XTPControlNotify code)
     {
-      // Only typed edits to the page box are acted on; its text is reset to FromPage before
-      // running the command.
+      // Only typed edits to the page box are acted on; the command runs on the typed text.
       if (control.Id != 956 || code != XTPControlNotify.xtpEditChanged)
         return;
-      control.AsType<CommandBarEdit>().Text = _Navigator.FromPage.ToString();
       CmdExecute(control);
     }
 
@@ -197,7 +195,7 @@ namespace ObteTo.Gdm.Security
     {
       // A null or non-AuditInfos result (cancelled or failed page) is skipped, so Task.Data holds
       // only the pages that actually arrived.
-      if (e.Result is AuditInfos)
+      if (e.Error == null && !e.Cancelled && e.Result is AuditInfos)
         Task.Data.AsType<AuditInfos>().AddRange(e.Result.AsType<AuditInfos>());
       // Each completed page starts the next one from here, so pages are fetched strictly one after
       // another on the same worker and arrive in page order.
