@@ -75,6 +75,18 @@ namespace ObteTo.Gdm.Security
         /// </summary>
         private bool SavePolicy()
         {
+            if (_SelAuditPolicy == null)
+            {
+                foreach (ReportRow rw in rptClient.SelectedRows)
+                {
+                    AuditPolicy policy = (AuditPolicy)rw.Record.Tag;
+                    policy.Enabled = rw.Record[1].Icon == 1702;
+                    if (!_MngRef.UpdateAuditPolicy(ref policy)) return false;
+                    rw.Record.Tag = policy;
+                }
+                _CmdFlags &= ~MenuCmdFlag.Save;
+                return true;
+            }
             AuditEvents events = _SelAuditPolicy.Events;
             foreach (ReportRecord rc in rptItems.Records)
             {
@@ -764,7 +776,7 @@ namespace ObteTo.Gdm.Security
                 }
                 _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 754, CommandBarControlOption.None);
                 _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 755);
-                _CmdPopup.Clear();
+                _CmdPopup.ShowPopup();
             }
             else if (info.GetLocation() == XtremeReportControl.XTPReportHitTestInfoCode.xtpHitTestHeader) ((Dialogs.CommonDialogs)_MngRef.Dialogs).ShowSelectColumns(rptClient);
         }
