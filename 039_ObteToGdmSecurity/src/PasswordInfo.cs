@@ -274,9 +274,8 @@ namespace ObteTo.Gdm.Security
                 // Minimum length default
                 _MinLength = DefaultMinLength;
             }
-            // Any value outside Weak..Medium is reset to NA. By that test, a Strong policy value
-            // from the server or from a caller becomes NA.
-            if (_Strength < PasswordStrength.Weak || _Strength > PasswordStrength.Medium)
+            // Any value outside Weak..Strong is reset to NA.
+            if (_Strength < PasswordStrength.Weak || _Strength > PasswordStrength.Strong)
             {
                 // Default NA Strength policy
                 _Strength = PasswordStrength.None;

@@ -4,7 +4,7 @@ using Xunit;
 namespace ObteTo.Gdm.Security.Tests
 {
     // A new password is rated before it is accepted: too short is not rated, a name in it keeps
-    // it from Strong, and a policy outside Weak..Medium or without a minimum length is normalised.
+    // it from Strong, and a policy outside Weak..Strong or without a minimum length is normalised.
     public class PasswordStrengthTests
     {
         [Fact]
@@ -24,7 +24,7 @@ namespace ObteTo.Gdm.Security.Tests
             var info = new PasswordInfo();
             info.SetPasswordPolicy(0, PasswordStrength.Strong);
             Assert.Equal(PasswordInfo.DefaultMinLength, info.MinLength);
-            Assert.Equal(PasswordStrength.None, info.Strength);
+            Assert.Equal(PasswordStrength.Strong, info.Strength);
             Assert.True(info.HasPasswordPolicy);
             info.SetPasswordPolicy(9, PasswordStrength.Medium);
             Assert.Equal(9, info.MinLength);
