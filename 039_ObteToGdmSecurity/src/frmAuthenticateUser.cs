@@ -35,7 +35,7 @@ namespace ObteTo.Gdm.Security
 			string? uname = Strings.Trim(txtUsername.Text), passwd = txtPassword.Text;
 			ServerUri svr_uri = _Uri.Clone();
 			// The name is trimmed but the password is not; a password of only spaces is rejected.
-			if (string.IsNullOrEmpty(uname) || string.IsNullOrWhiteSpace(passwd))
+			if (string.IsNullOrEmpty(uname) || (txtPassword.Enabled && string.IsNullOrWhiteSpace(passwd)))
 			{
 				TaskDialog.Show(ResModule.LoadResString(100));
 				return;
