@@ -125,8 +125,8 @@ namespace ObteTo.Gdm.Security {
                     r.AddItem(Strings.Trim(pg.Description));
                     if (pg.IsSystem) {
                         // System policy groups shown for a system workgroup get the locked icons.
-                        // 1702 becomes 1704 and 1703 becomes 1705. Neither locked icon equals
-                        // 1702, so SaveWorkgroupMappings treats these rows as unmapped.
+                        // 1702 becomes 1704 and 1703 becomes 1705. SaveWorkgroupMappings treats
+                        // 1704 as mapped, like 1702.
                         if (_SelWorkgroup.IsSystem) {
                             r[1].Icon = (r[1].Icon == 1702) ? 1704 : 1705;
                         }
@@ -156,10 +156,10 @@ namespace ObteTo.Gdm.Security {
                     var lst = new System.Collections.Generic.HashSet<PolicyGroup>();
                     foreach (var r in rptItems.Records.Cast<XtremeReportControl.ReportRecord>()) {
                         var pg = (PolicyGroup)r.Tag;
-                        // Only rows whose icon is exactly 1702 count as mapped. Each row is
+                        // Only rows whose icon is 1702 or the locked 1704 count as mapped. Each row is
                         // compared with the workgroup's current list, so only real changes go into
                         // mapIds or unmapIds.
-                        if (r[1].Icon == 1702) {
+                        if (r[1].Icon == 1702 || r[1].Icon == 1704) {
                             if (!_SelWorkgroup.PolicyGroups.Contains(pg.Id)) {
                                 mapIds.Add(pg.Id);
                             }
