@@ -336,6 +336,7 @@ internal partial class frmServerSetting
     {
         lblSetting.Text = _SelItem.DisplayName;
         cmbNewValue.Items.Clear();
+        cmbNewValue.DropDownStyle = ComboBoxStyle.DropDown;
         cmbNewValue.Text = null;
 
         // A setting whose display name mentions a cron rule is shown as a cron rule whatever its
