@@ -159,7 +159,7 @@ namespace ObteTo.Gdm.Security
                 }
                 if (_Callback != null)
                 {
-                    var arg = new DialogActionEventArgs(DialogAction.Create, user);
+                    var arg = new DialogActionEventArgs(DialogAction.Update, user);
                     _Callback(this, arg);
                     if (arg.Cancel)
                         return;
