@@ -196,7 +196,7 @@ namespace ObteTo.Gdm.Security
 				{
 					if (_Callback != null)
 					{
-                        DialogActionEventArgs e1 = new DialogActionEventArgs(Ixbetia.WinACL.DialogAction.Added, wg);
+                        DialogActionEventArgs e1 = new DialogActionEventArgs(Ixbetia.WinACL.DialogAction.Update, wg);
 						_Callback(this, e1);
 
 						if (e1.Cancel)
