@@ -384,11 +384,11 @@ namespace ObteTo.Gdm.Settings
                     case SettingItemType.Double:
                     case SettingItemType.Spinner:
                     case SettingItemType.Slider:
-                        target = CoreGlobals.ParseDouble(value, CoreGlobals.DefaultCulture, 0).ToString();
+                        target = CoreGlobals.ParseDouble(value, CoreGlobals.DefaultCulture, 0).ToString(CoreGlobals.DefaultCulture);
                         break;
 
                     case SettingItemType.DatePicker:
-                        target = CoreGlobals.ParseDateTime(value, CoreGlobals.DefaultCulture, default(DateTime)).ToString();
+                        target = CoreGlobals.ParseDateTime(value, CoreGlobals.DefaultCulture, default(DateTime)).ToString(CoreGlobals.DefaultCulture);
                         break;
 
                     default:
