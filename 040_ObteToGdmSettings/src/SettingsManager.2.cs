@@ -474,7 +474,11 @@ namespace ObteTo.Gdm.Settings
             // The first pass reads the settingnodes section together with the settings lists, the
             // second reads settingnode elements placed directly under the root, which have no
             // settings lists.
-            BuildSettingNodes(_Nodes, root.SelectSingleNode("settingnodes"), root.SelectSingleNode("settings"), list);
+            var settingNodes = root.SelectSingleNode("settingnodes");
+            if (settingNodes != null)
+            {
+                BuildSettingNodes(_Nodes, settingNodes, root.SelectSingleNode("settings"), list);
+            }
             BuildSettingNodes(_Nodes, root, null, list);
             _Nodes.EnforceRelations(null);
         }
