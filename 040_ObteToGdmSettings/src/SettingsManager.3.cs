@@ -610,7 +610,7 @@ namespace ObteTo.Gdm.Settings {
                 if (GlobalSettings.SmartLists && control.HeaderStyle == ColumnHeaderStyle.None && !control.MultiSelect) {
                     if (control.SelectedItems.Count == 1)
                         SetRegValue(StateInfoKey, GetKeyHash(key), control.SelectedItems[0].Text, false);
-                } else if (GlobalSettings.RememberView && control.HeaderStyle != ColumnHeaderStyle.None && control.SelectedItems.Count > 1) {
+                } else if (GlobalSettings.RememberView && control.HeaderStyle != ColumnHeaderStyle.None) {
                     // The registry value name is a hash of the key, and the layout is stored as
                     // compressed JSON.
                     SetRegValue(StateInfoKey, GetKeyHash(key), CompressState(SaveStateInfo(control).ConvertToJson()), true);
