@@ -325,9 +325,9 @@ namespace ObteTo.Gdm.Settings
 
 				control.ShowLines = false; //Gets hidden by expanding arrows
 				control.FullRowSelect = true;
-				// The stored SingleSelection value is passed as the MultiSelect extended-style
-				// flag.
-				WinGlobals.SetExtendedStyle(control.Handle, TreeViewStyle.MultiSelect, GetValueAsBoolean("SingleSelection", false));
+				// The inverse of the stored SingleSelection value is passed as the MultiSelect
+				// extended-style flag.
+				WinGlobals.SetExtendedStyle(control.Handle, TreeViewStyle.MultiSelect, !GetValueAsBoolean("SingleSelection", false));
 				WinGlobals.SetExtendedStyle(control.Handle, TreeViewStyle.GridLines, true);
 				WinGlobals.SetExtendedStyle(control.Handle, TreeViewStyle.DoubleBuffer, true);
 				// The Explorer window theme gives the tree its expand arrows, which is why
