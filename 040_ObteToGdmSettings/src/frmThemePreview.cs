@@ -263,6 +263,7 @@ namespace ObteTo.Gdm.Settings {
     /// </summary>
     protected override void Dispose(bool disposing) {
       if (disposing) {
+        SettingsManager.OnChange -= new OnSettingPageEventHandler(SettingsManager_OnChange);
         if (components != null) {
           components.Dispose();
         }
