@@ -539,7 +539,7 @@ namespace ObteTo.Gdm.Extensibility
 								// Wrap to the next line only if the chunk overflows, is not
 								// already at the row start, and at least two more font lines fit
 								// in the area's height; otherwise it stays on the current row.
-								if (!area.Contains(rect) && rect.X > area.X && area.Y - y + InfoFont.Height * 2 < area.Height) {
+								if (!area.Contains(rect) && rect.X > area.X && y - area.Y + InfoFont.Height * 2 < area.Height) {
 									x = area.X;
 									y += InfoFont.Height;
 									rect = new Rectangle(x, y, Convert.ToInt32(size.Width) + 1, Convert.ToInt32(size.Height) + 1);
@@ -596,7 +596,7 @@ namespace ObteTo.Gdm.Extensibility
 								// Same wrap rule as the image branch: move to a new row only when
 								// the chunk does not fit, x has moved past the left edge, and two
 								// more font lines fit.
-								if (!area.Contains(rect) && rect.X > area.X && area.Y - y + InfoFont.Height * 2 < area.Height) {
+								if (!area.Contains(rect) && rect.X > area.X && y - area.Y + InfoFont.Height * 2 < area.Height) {
 									x = area.X;
 									y += InfoFont.Height;
 									rect = new Rectangle(x, y, Convert.ToInt32(size.Width) + 1, Convert.ToInt32(size.Height) + 1);
@@ -715,6 +715,7 @@ namespace ObteTo.Gdm.Extensibility
 						// BottomLeft uses a strip SIMG_HIGH (14) pixels high at the bottom of the
 						// cell and does not subtract the value width.
 						area.Y = area.Bottom - SIMG_HIGH;
+						area.Height = SIMG_HIGH;
 
 						area.X = area.X + e.CellStyle.Padding.Left + 1;
 						area.Width = area.Width - (e.CellStyle.Padding.Left + e.CellStyle.Padding.Right + 7);
