@@ -23,9 +23,9 @@ namespace ObteTo.Gdm.Dialogs
             {
                 var name = args.GetParamValue("ServerName", true);
                 // Matches the registered server by name ignoring case; the first match wins when
-                // names repeat, and no match leaves uri null.
+                // names repeat, and no match leaves uri empty.
                 uri = DialogsManager.GetServerList().Select(sv => new ServerUri(sv))
-                    .FirstOrDefault(p => String.Compare(p.Name, name, StringComparison.OrdinalIgnoreCase) == 0);
+                    .FirstOrDefault(p => String.Compare(p.Name, name, StringComparison.OrdinalIgnoreCase) == 0) ?? new ServerUri();
             }
             else
             {
