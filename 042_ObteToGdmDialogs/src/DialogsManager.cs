@@ -93,15 +93,15 @@ namespace ObteTo.Gdm.Dialogs
                 // On a failed test the user is offered the selection dialog, unless the uri asks
                 // to abort on failure.
                 if (!ServiceActions.TestConnection(uri, out var exception))
-                    return uri.GetParameterAsBoolean("AbortOnFailure") ? DialogResult.Abort : ShowSelectServer(owner);
+                    return uri.GetParameterAsBoolean("AbortOnFailure") ? (DialogResult = DialogResult.Abort) : ShowSelectServer(owner);
                 // The selection and recent list change only after a successful test; handlers get
                 // a second event once connected.
                 SelServerUri = uri;
                 RaiseOnConnection(new ConnectionEventArgs(uri));
                 ServerList.UpdateRecentList(uri.Name);
             }
-            // This path returns OK without setting the DialogResult property.
-            return DialogResult.OK;
+            // This path returns OK and sets the DialogResult property.
+            return DialogResult = DialogResult.OK;
         }
 
         public DialogResult ShowExportServers(IWin32Window owner = null)
