@@ -589,7 +589,7 @@ namespace ObteTo.Gdm.Dialogs
 			_ProxyPort				= settings.ProxyPort;
 			_TimeOut				= settings.Timeout;
 			_EnableCompression		= settings.EnableCompression;
-			_ShowConnectionDialog	= settings.ShowConnectionDialog;
+			ShowConnectionDialog	= settings.ShowConnectionDialog;
 		}
 
 		public static bool ImportServers(string[] uris, ServerList servers, ServerAdvancedSettings settings, ServerImpExpOption options)
