@@ -134,6 +134,10 @@ namespace ObteTo.Gdm.Dialogs
                     // items, not batches.
                     Increment(batch.Length);
                 }
+                else if (State == ProgressDialogState.Paused)
+                {
+                    return;
+                }
 
                 // The index only advances while another batch remains, so it never passes the last
                 // valid position; the last completion fills the bar and closes instead.
