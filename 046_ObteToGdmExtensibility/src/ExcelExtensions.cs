@@ -108,9 +108,9 @@ namespace ObteTo.Gdm.Extensibility
             }
 
             // Adds the number of rows between the found top cell and the starting row, inclusive.
-            // For example, a range starting at row 10 with the walk ending at row 4 adds 4 - 10 +
-            // 1 = -5 to count, so the caller must be ready for a negative step.
-            count += range.Row - pop + 1;
+            // For example, a range starting at row 10 with the walk ending at row 4 adds 10 - 4 +
+            // 1 = 7 to count.
+            count += pop - range.Row + 1;
 
             return range;
         }
@@ -125,8 +125,9 @@ namespace ObteTo.Gdm.Extensibility
             foreach (Name name in ws.Names)
             {
                 // Sheet-scoped names come back prefixed with the sheet name and "!", so one more
-                // character than the sheet name is stripped.
-                yield return name.Name.Substring(ws.Name.Length + 1);
+                // character than the sheet name is stripped, and a quoted sheet name's "'!" too.
+                var n_name = name.Name.Substring(ws.Name.Length + 1);
+                yield return n_name.StartsWith("'!", System.StringComparison.OrdinalIgnoreCase) ? n_name.Substring(2) : n_name;
             }
         }
 
@@ -137,11 +138,11 @@ namespace ObteTo.Gdm.Extensibility
                 return null;
             }
 
-            // An existing region with this name leads to deletion of whatever region the new range
-            // intersects, not necessarily the one with this name.
-            if (GetRegion(excelApp, name) != null)
+            // An existing region with this name is deleted before the new one is added.
+            var existing = GetRegion(excelApp, name);
+            if (existing != null)
             {
-                DeleteRegion(excelApp, range);
+                existing.Delete();
             }
 
             // The name is added on the range's own worksheet, while the lookup above uses the
@@ -170,8 +171,12 @@ namespace ObteTo.Gdm.Extensibility
             foreach (Name reginame in ws.Names)
             {
                 // The match is case-insensitive and ignores the sheet prefix.
-                if (reginame.Name.Substring((ws.Name + "!").Length)
-                    .Equals(name, System.StringComparison.OrdinalIgnoreCase))
+                string n_name = reginame.Name.Substring((ws.Name + "!").Length);
+                if (n_name.StartsWith("'!", System.StringComparison.OrdinalIgnoreCase))
+                {
+                    n_name = n_name.Substring(2);
+                }
+                if (n_name.Equals(name, System.StringComparison.OrdinalIgnoreCase))
                 {
                     return reginame;
                 }
@@ -201,7 +206,8 @@ namespace ObteTo.Gdm.Extensibility
                     // can't be resolved throw, and those are skipped by the empty catch.
                     if (excelApp.Intersect(range, reginame.RefersToRange) != null)
                     {
-                        return reginame.Name.Substring((ws.Name + "!").Length);
+                        var n_name = reginame.Name.Substring((ws.Name + "!").Length);
+                        return n_name.StartsWith("'!", System.StringComparison.OrdinalIgnoreCase) ? n_name.Substring(2) : n_name;
                     }
                 }
                 catch
@@ -310,10 +316,9 @@ namespace ObteTo.Gdm.Extensibility
 
         public static void AutoFitCells(this Range range)
         {
-            for (int i = 1; i <= range.Cells.Count; i++)
+            for (int i = 1; i <= range.Columns.Count; i++)
             {
-                // Walks along the first row of the range, one column per cell, using the total
-                // cell count as the column count.
+                // Walks along the first row of the range, one column per cell.
                 Range cell = range.Cells[1, i] as Range;
                 cell.ColumnWidth = CalCellWidth(cell);
             }
