@@ -39,7 +39,11 @@ namespace ObteTo.Gdm.Extensibility
         public static int GetPrecision(string format)
         {
             // This reads back formats built by GetNumberFormat: "0.00" has length 4, so it returns
-            // 2. Any other shape returns -1.
+            // 2. The integer format "0" returns 0; any other shape returns -1.
+            if (format == "0")
+            {
+                return 0;
+            }
             if (format.StartsWith("0.", StringComparison.OrdinalIgnoreCase))
             {
                 return format.Length - 2;
