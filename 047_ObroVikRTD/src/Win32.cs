@@ -109,7 +109,7 @@ namespace ObroVik.RTD
 		[DllImport("uxtheme.dll")]
 		public static extern void DrawThemeParentBackground(IntPtr hWnd, IntPtr hDC, ref RECT rect);
 		
-		[DllImport("uxtheme.dll")]
+		[DllImport("uxtheme.dll", CharSet=CharSet.Unicode)]
 		public static extern void SetWindowTheme(IntPtr hWnd, string subAppName, string subIdList);
 
 		/// <summary>
@@ -144,12 +144,12 @@ namespace ObroVik.RTD
 			}
 
 			/// <summary>
-			/// Passes Right as the width and Bottom-1 as the height, so the result equals the
-			/// original rectangle only when Left and Top are zero.
+			/// Converts the edges back to a position with width and height, so the result equals
+			/// the original rectangle.
 			/// </summary>
 			public Rectangle ToRectangle()
 			{
-				return new Rectangle(this.Left, this.Top, this.Right, this.Bottom - 1);
+				return new Rectangle(this.Left, this.Top, this.Right - this.Left, this.Bottom - this.Top);
 			}
 		}
 	}
