@@ -1048,7 +1048,7 @@ namespace ObteTo.Gcb.Ide
 			AddShortcut(Keys.Control | Keys.Shift, Keys.C, 112001);
 			AddShortcut(Keys.Control | Keys.Shift, Keys.H, 112006);
 			AddShortcut(Keys.Control | Keys.Shift, Keys.R, 112009);
-			AddShortcut(Keys.Control | Keys.Shift, Keys.S, 112010);
+			AddShortcut(Keys.Control | Keys.Shift, Keys.T, 112010);
 
 			// Charting menus
 
