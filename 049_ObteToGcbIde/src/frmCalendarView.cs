@@ -427,7 +427,7 @@ namespace ObteTo.Gcb.Ide
 				}
 				else if (e.Data.GetDataPresent(typeof(string[])))
 				{
-					svs = new StringCollection((string)e.Data.GetData(typeof(string)), " ");
+					svs = new StringCollection((string[])e.Data.GetData(typeof(string[])));
 				}
 
 				if (svs != null)
@@ -472,7 +472,7 @@ namespace ObteTo.Gcb.Ide
 				}
 				else if (e.Data.GetDataPresent(typeof(string[])))
 				{
-					svs = new StringCollection((string)e.Data.GetData(typeof(string)), " ");
+					svs = new StringCollection((string[])e.Data.GetData(typeof(string[])));
 				}
 
 				if ((svs != null && UriBase.ContainsCalendarTypeUris(svs))
