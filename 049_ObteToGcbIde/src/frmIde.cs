@@ -400,7 +400,9 @@ namespace ObteTo.Gcb.Ide
                 case 502: this.Windows.CloseActiveChild(CloseReason.UserClosing); break;
                 case 550: this.Windows.SaveAllForms(IdeMsgOption.AllRecipients); break;
                 case 549: CloseAll(); break;
-                case 902: ShowConnect(null, false); e.Handled = true; break;
+                case 902:
+                    if (!this.Connected || Disconnect(false)) { Application.DoEvents(); ShowConnect(null, false); }
+                    e.Handled = true; break;
                 case 915: Disconnect(false); e.Handled = true; break;
                 case 914: this.Dialogs.ShowRegisterServers(null); e.Handled = true; break;
                 case 933:
