@@ -286,9 +286,8 @@ namespace ObteTo.Gdm.Ide
             var expand = MyApp.IdeApp.Options.HasFlag(IdeAppOption.ExpandOnStartup);
             // BeginUpdate and EndUpdate bracket all node changes so the tree repaints once.
             Folders.BeginUpdate();
-            // The shared node has its own check below, but it is only reached when a local, saved
-            // or global node exists, and the group event is hooked only in that case too.
-            if (Folders.HasLocalNode || Folders.HasSavedNode || Folders.HasGlobalNode)
+            // The group event is hooked when any local, saved, shared or global node exists.
+            if (Folders.HasLocalNode || Folders.HasSavedNode || Folders.HasSharedNode || Folders.HasGlobalNode)
             {
                 if (Folders.HasLocalNode)
                 {
