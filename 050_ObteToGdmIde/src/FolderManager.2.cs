@@ -408,16 +408,19 @@ namespace ObteTo.Gdm.Ide
 
             bool ret = true;
 
-            // The flag is set before any refresh work starts. It is reset only after the using
-            // block, so an exception thrown inside the block leaves the flag set and makes every
-            // later call return false.
+            // The flag is set before any refresh work starts. It is reset in the finally block
+            // below, so an exception thrown during the refresh does not leave the flag set.
             _RefreshByF5 = true;
 
+            try
+            {
             using (new WaitCursor())
             {
-                // BeginUpdate stops the tree from repainting during the rebuild. It must be paired
-                // with the EndUpdate below, and an exception would skip that call.
+                // BeginUpdate stops the tree from repainting during the rebuild. It is paired
+                // with the EndUpdate in the finally block below.
                 Folders.BeginUpdate();
+                try
+                {
 
                 KeyInfo key = Folders.SelNodeInfo;
                 switch (key.RefType)
@@ -668,10 +671,17 @@ namespace ObteTo.Gdm.Ide
                         break;
                 }
 
-                Folders.EndUpdate();
+                }
+                finally
+                {
+                    Folders.EndUpdate();
+                }
             }
-
-            _RefreshByF5 = false;
+            }
+            finally
+            {
+                _RefreshByF5 = false;
+            }
 
             return ret;
         }
