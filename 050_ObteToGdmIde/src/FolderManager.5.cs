@@ -123,7 +123,7 @@ namespace ObteTo.Gdm.Ide
                                     // values are passed on unchecked.
                                     Profile source = Workspace.Models.FindProfile(e.DragNodeInfo.Id);
                                     Model destination = Workspace.Models.Find(e.DropNodeInfo.Id);
-                                    CopyOrMoveProfile(e.AllowedEffect == DragDropEffects.Move, source, destination);
+                                    CopyOrMoveProfile(e.DragEventArgs.Effect == DragDropEffects.Move, source, destination);
                                 }
 
                                 e.Handled = true;
@@ -136,7 +136,7 @@ namespace ObteTo.Gdm.Ide
                                 {
                                     Curve source = Workspace.Models.FindCurve(e.DragNodeInfo.Id);
                                     Model destination = Workspace.Models.Find(e.DropNodeInfo.Id);
-                                    CopyOrMoveCurve(e.AllowedEffect == DragDropEffects.Move, source, destination);
+                                    CopyOrMoveCurve(e.DragEventArgs.Effect == DragDropEffects.Move, source, destination);
                                 }
 
                                 e.Handled = true;
@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.Ide
                                 {
                                     Matrix source = Workspace.Models.FindMatrix(e.DragNodeInfo.Id);
                                     Model destination = Workspace.Models.Find(e.DropNodeInfo.Id);
-                                    CopyOrMoveMatrix(e.AllowedEffect == DragDropEffects.Move, source, destination);
+                                    CopyOrMoveMatrix(e.DragEventArgs.Effect == DragDropEffects.Move, source, destination);
                                 }
 
                                 e.Handled = true;
@@ -162,7 +162,7 @@ namespace ObteTo.Gdm.Ide
                                 {
                                     Option source = Workspace.Models.FindOption(e.DragNodeInfo.Id);
                                     Model destination = Workspace.Models.Find(e.DropNodeInfo.Id);
-                                    CopyOrMoveOption(e.AllowedEffect == DragDropEffects.Move, source, destination);
+                                    CopyOrMoveOption(e.DragEventArgs.Effect == DragDropEffects.Move, source, destination);
                                 }
 
                                 e.Handled = true;
@@ -175,7 +175,7 @@ namespace ObteTo.Gdm.Ide
                                 {
                                     Structure source = Workspace.Models.FindStructure(e.DragNodeInfo.Id);
                                     Model destination = Workspace.Models.Find(e.DropNodeInfo.Id);
-                                    CopyOrMoveStructure(e.AllowedEffect == DragDropEffects.Move, source, destination);
+                                    CopyOrMoveStructure(e.DragEventArgs.Effect == DragDropEffects.Move, source, destination);
                                 }
 
                                 e.Handled = true;
@@ -336,7 +336,7 @@ namespace ObteTo.Gdm.Ide
                             else
                             {
                                 // Without Ctrl the default is Move. The drop handler moves only if
-                                // the allowed effect is exactly Move.
+                                // the drop effect is Move.
                                 e.DragEventArgs.Effect = GdmGlobals.IsCtrlPressed ? DragDropEffects.Copy : DragDropEffects.Move;
                             }
                         }
@@ -363,10 +363,14 @@ namespace ObteTo.Gdm.Ide
                                 DataTypes dataTypes = Types.DataTypes;
 
                                 // Copy is offered only when both profiles share a base data type.
-                                // Otherwise the effect is left as it was, not set to None.
+                                // Otherwise the effect is set to None.
                                 if (dataTypes.GetBaseType(sourceProfile.DataTypeId) == dataTypes.GetBaseType(destinationProfile.DataTypeId))
                                 {
                                     e.DragEventArgs.Effect = DragDropEffects.Copy;
+                                }
+                                else
+                                {
+                                    e.DragEventArgs.Effect = DragDropEffects.None;
                                 }
                             }
                             catch
@@ -641,7 +645,7 @@ namespace ObteTo.Gdm.Ide
                             return GoToTemplate(templateInfo.Id);
 
                         case 1318:
-                            return GoToTemplateView(templateInfo.Id);
+                            return GoToTemplateView(source is TemplateView ? templateInfo.Id : Types.Templates.GetViews(templateInfo.Id)?.FirstOrDefault()?.Id ?? 0);
                     }
                 }
             }
