@@ -2361,8 +2361,9 @@ namespace ObteTo.Gdm.Ide
 					switch (key.RefType)
 					{
 						case KeyRefType.ModelProperties:
-							// _SelProperties is dereferenced here before the null test on the next
-							// line. That test therefore only guards the update call.
+							// _SelProperties is null when no property values are loaded, and the
+							// save is then skipped.
+							if (_SelProperties == null) { break; }
 							changesProps = new ModelPropertyValues(_SelProperties.GetChangedValues());
 							if (_SelProperties != null && ManagedAPI.UpdateModelProperties(model.Id, ref changesProps))
 							{
