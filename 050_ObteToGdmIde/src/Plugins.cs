@@ -312,6 +312,12 @@ namespace ObteTo.Gdm.Ide
             catch (Exception exp)
             {
                 Logger.Add(exp);
+                if (_Handle != null)
+                {
+                    try { _Handle.Dispose(); }
+                    catch (Exception disposeExp) { Logger.Add(disposeExp); }
+                    _Handle = null;
+                }
                 TaskDialog.Show("Plugin Manager", ResModule.LoadResString(429, this.Name), exp);
             }
             return false;
