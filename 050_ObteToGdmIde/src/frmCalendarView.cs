@@ -47,6 +47,7 @@ namespace ObteTo.Gdm.Ide
                                 quoting = f;
                                 break;
                             case CalendarBaseType.Rollover:
+                            case CalendarBaseType.Holiday:
                                 rollover = f;
                                 break;
                             }
@@ -353,7 +354,7 @@ namespace ObteTo.Gdm.Ide
                     }
                 else if (e.Data.GetDataPresent(typeof(string[])))
                     {
-                    coll = new StringCollection((string)e.Data.GetData(typeof(string)), " ");
+                    coll = new StringCollection((string[])e.Data.GetData(typeof(string[])));
                     }
                 if (coll != null)
                     {
@@ -389,7 +390,7 @@ namespace ObteTo.Gdm.Ide
                     }
                 else if (e.Data.GetDataPresent(typeof(string[])))
                     {
-                    coll = new StringCollection((string)e.Data.GetData(typeof(string)), " ");
+                    coll = new StringCollection((string[])e.Data.GetData(typeof(string[])));
                     }
                 if ((coll != null && UriBase.ContainsCalendarTypeUris(coll)) || UriBase.ContainsModelUris(coll))
                     {
