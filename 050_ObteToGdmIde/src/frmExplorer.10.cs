@@ -218,7 +218,7 @@ namespace ObteTo.Gdm.Ide
             // Must be assigned before the OnChanged subscription at the end of this method.
             _Plugins = MyApp.IdeManager.Plugins;
 
-            _IdeBrowser = new IdeBrowserExt(this.rptModels, IdeViewMode.ViewByFolders);
+            _IdeBrowser = new IdeBrowserExt(this.rptModels, _ViewMode);
             _IdeBrowser.Initialize(this.IdeCom, this.IdeApp);
             // Starts at page index 0 with the default page size.
             _IdeBrowser.SetPageInfo(GlobalSettings.DefaultPageSize, 0);
