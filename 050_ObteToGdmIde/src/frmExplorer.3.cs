@@ -451,9 +451,9 @@ namespace ObteTo.Gdm.Ide
             _Dragging = false;
 
             KeyInfo key = IdeFolders.SelNodeInfo;
-            // The mouse button value is cast straight to MouseButtons. Clicks and wheel delta are
+            // The mouse button value is converted to MouseButtons. Clicks and wheel delta are
             // passed as zero.
-            var args = new MouseEventArgs((MouseButtons)System.Convert.ToInt32(e.button), 0, e.x, e.y, 0);
+            var args = new MouseEventArgs(GdmExtensions.GetMouseButtons(e), 0, e.x, e.y, 0);
 
             if (IsKeyOwned(key))
                 _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown, args));
