@@ -494,15 +494,17 @@ namespace ObteTo.Gdm.Ide
                 // Create options
                 //--------------------------------------------------------------
                 case Cb.Folders_NewIdentity:
-                    // These two cases do not set e.Handled. The command stays unhandled after the
-                    // identity or event is created.
+                    // These two cases mark the command handled once the identity or event is
+                    // created.
                     ViewMode = IdeViewMode.OptionInfo;
                     _ModelMngr.CreateIdentity();
+                    e.Handled = true;
                     break;
 
                 case Cb.Folders_NewOption:
                     ViewMode = IdeViewMode.ModelEdit;
                     _ModelMngr.CreateEvent();
+                    e.Handled = true;
                     break;
 
                 //===========================================================
