@@ -353,6 +353,8 @@ namespace ObteTo.Gdm.Ide {
             foreach (string s in keys)
             {
                 parent = parent.FindNode(s, false);
+                if (parent == null)
+                    break;
                 if (parent != null)
                 {
                     if (String.CompareOrdinal(parent.Name, key) == 0)
