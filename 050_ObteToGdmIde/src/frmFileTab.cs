@@ -1052,10 +1052,14 @@ namespace ObteTo.Gdm.Ide
 			// closes, such as application shutdown, skip it.
 			if (_Changed && (e.CloseReason == CloseReason.TaskManagerClosing || e.CloseReason == CloseReason.UserClosing))
 			{
-				switch (TaskDialog.Show(ResModule.LoadResString(494, _TabInfo.Name), TaskDialogIcon.Information, TaskDialogButton.Yes | TaskDialogButton.No))
+				switch (TaskDialog.Show(ResModule.LoadResString(494, _TabInfo.Name), TaskDialogIcon.Information, TaskDialogButton.Yes | TaskDialogButton.No | TaskDialogButton.Cancel))
 				{
 					case TaskDialogButton.Yes:
-						SaveFile();
+						if (!SaveFile())
+						{
+							e.Cancel = true;
+							return;
+						}
 						break;
 					case TaskDialogButton.Cancel:
 						e.Cancel = true;
