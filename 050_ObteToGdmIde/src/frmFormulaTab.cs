@@ -494,7 +494,7 @@ namespace ObteTo.Gdm.Ide
                 // API hands back, not on the clone that was sent.
                 if (!ManagedAPI.UpdateFormula(ref formula))
                 {
-                    return true;
+                    return false;
                 }
 
                 _Changed = false;
@@ -2709,11 +2709,16 @@ namespace ObteTo.Gdm.Ide
                 {
                     switch (
                         TaskDialog.Show(ResModule.LoadResString(239, Text), TaskDialogIcon.Question,
-                            TaskDialogButton.Yes | TaskDialogButton.No))
+                            TaskDialogButton.Yes | TaskDialogButton.No | TaskDialogButton.Cancel))
                     {
                         case TaskDialogButton.Yes:
                         {
-                            SaveFormula();
+                            if (!SaveFormula())
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
+
                             break;
                         }
                         case TaskDialogButton.Cancel:
