@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Ide
 			if (_CmdRun.Enabled == false || CheckSyntax() == false)
 				return;  // nothing to do
 
-			// Run stays disabled for the whole run. Because the catch below swallows every
+			// Run stays disabled for the whole run. Because the catch below reports and handles every
 			// failure, the button is re-enabled afterwards even when the chart throws.
 			_CmdRun.Enabled = false;
 			try
@@ -85,8 +85,9 @@ namespace ObteTo.Gdm.Ide
 						break;
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				System.Windows.Forms.MessageBox.Show(this, ex.Message, Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 
 			_CmdRun.Enabled = true;
