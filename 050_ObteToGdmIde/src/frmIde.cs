@@ -446,17 +446,17 @@ namespace ObteTo.Gdm.Ide
                 && ServerUri.IsClientSet
                 && ServerUri.AuthenticationMethod == AuthenticationMethod.OpenId)
             {
-                // The first fetch happens outside the semaphore, so two quick activations can both
-                // fetch a token. The expiry check below is the serialised part.
-                if (_CacheSecurityToken == null)
-                    _CacheSecurityToken = await ServerUri.GetSecurityTokenAsync();
-
                 try
                 {
                     // SemaphoreSlim(1) lets only one activation renew an expired token at a time.
                     // WaitAsync is called inside the try, so Release in finally also runs if the
                     // wait itself throws.
                     await _SemaphoreSlim.WaitAsync();
+
+                    // The first fetch also happens inside the semaphore, so two quick activations
+                    // can't both fetch a token.
+                    if (_CacheSecurityToken == null)
+                        _CacheSecurityToken = await ServerUri.GetSecurityTokenAsync();
 
                     // Revalidate active token
                     if (_CacheSecurityToken.IsExpired)
@@ -469,6 +469,8 @@ namespace ObteTo.Gdm.Ide
                 }
                 finally
                 {
+                    Application.UseWaitCursor = false;
+                    _IsActive = true;
                     _SemaphoreSlim.Release();
                 }
             }
