@@ -577,7 +577,7 @@ namespace ObteTo.Gdm.Ide
             // Buttons other than the right button are forwarded to the browser as a standard
             // MouseEventArgs. The click count and wheel delta are passed as 0, and the coordinates
             // are passed through unchanged.
-            MouseEventArgs args1 = new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0);
+            MouseEventArgs args1 = new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0);
 			// The browser sees mouse-up only for buttons other than the right button. A
 			// right-click reaches it through the ShowContextMenu message above, and only in the
 			// report area.
