@@ -329,12 +329,14 @@ namespace ObteTo.Gdm.ActiveSetup
                 // On a 64-bit process both the 64- and 32-bit HKLM views are searched, so 32-bit
                 // Office on 64-bit Windows is found too. The same version seen in both views
                 // yields two entries, and ManageXLOpen then handles each one. A missing Office key
-                // makes rootKey null, and the outer catch returns whatever has been collected so
-                // far.
+                // makes rootKey null, and that view is skipped.
                 foreach (RegistryKey baseKey in GetRegistryViews(RegistryHive.LocalMachine))
                 {
                     using (RegistryKey rootKey = baseKey.OpenSubKey(REG_OFFICE))
                     {
+                        if (rootKey == null)
+                            continue;
+
                         // Only subkey names that parse as a Version, such as "16.0", are treated
                         // as Office versions. Other subkeys are skipped.
                         foreach (var subKey in rootKey.GetSubKeyNames().Where(sv => Version.TryParse(sv, out _)).Select(sv => new Version(sv)))
