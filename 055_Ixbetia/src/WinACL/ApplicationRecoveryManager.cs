@@ -82,10 +82,10 @@ namespace Ixbetia.WinACL
             try
             {
                 // After dueTime ms and then every period ms, a thread-pool thread sets operations
-                // to the negation of the query result. Meanwhile func runs on the calling thread.
+                // to the query result. Meanwhile func runs on the calling thread.
                 using (new Timer(s =>
                 {
-                    operations = !ApplicationRecoveryInProgress();
+                    operations = ApplicationRecoveryInProgress();
                 }, null, dueTime, period))
                 {
                     // operations is read before func runs, so if a tick has already cleared it,
@@ -121,7 +121,7 @@ namespace Ixbetia.WinACL
             // A negative result is taken to mean the call was made outside the recovery callback.
             if (WinDeclarations.ApplicationRecoveryInProgress(out bool cancelled) < 0)
                 throw new InvalidOperationException("This method must be called from the registered callback method.");
-            return cancelled;
+            return !cancelled;
         }
 
         /// <summary>
