@@ -272,7 +272,7 @@ public class EditFilter : IDisposable
             for (int i = 0; i < text.Length; i++)
             {
                 string text3 = text.Substring(i, 1);
-                if (_Text.IndexOf(text3, 0, _Compare) > -1)
+                if (string.IsNullOrEmpty(_Text) || _Text.IndexOf(text3, 0, _Compare) > -1)
                 {
                     text2 += text3;
                 }
@@ -343,7 +343,8 @@ public class EditFilter : IDisposable
     {
         ResetToolTip();
         InitFilter();
-        EditHook.Attach(control.Handle);
+        _HostHandle = control.Handle;
+        EditHook.Attach(WinDeclarations.FindWindowEx(_HostHandle, IntPtr.Zero, "EDIT", null));
         // Runs after hooking because it needs EditHook.Handle.
         InitTextCasing();
     }
