@@ -116,7 +116,7 @@ namespace Ixbetia.WinACL
 
         internal static void RaiseAvailabilityChanged(object sender, NetworkStatusArgs e)
         {
-            _Handler(sender, e);
+            _Handler?.Invoke(sender, e);
         }
 
         // API
