@@ -50,9 +50,9 @@ namespace Ixbetia.WinACL
 
         protected internal void RaiseSplitClick(object sender, EventArgs e)
         {
-            // The list is copied to nothing first, so a handler that adds or removes a SplitClick
-            // handler while it runs breaks ForEach.
-            e_SplitClick?.ForEach(delegate (EventHandler h)
+            // The list is copied first, so a handler that adds or removes a SplitClick
+            // handler while it runs does not break ForEach.
+            e_SplitClick?.GetRange(0, e_SplitClick.Count).ForEach(delegate (EventHandler h)
             {
                 if (h != null)
                 {
