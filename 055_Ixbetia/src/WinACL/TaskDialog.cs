@@ -966,6 +966,11 @@ namespace Ixbetia.WinACL
             (_CustomButtons ?? (_CustomButtons = new OrderedDictionary(10))).Add(id, text);
         }
 
+        private void SetFixedButton(int id, string text)
+        {
+            (_CustomButtons ?? (_CustomButtons = new OrderedDictionary(10)))[id] = text;
+        }
+
         /// <summary>
         /// Removes a custom button.
         /// </summary>
@@ -1998,33 +2003,33 @@ namespace Ixbetia.WinACL
             // comes back as that ID. Compound names go through AsBrokenWords for their caption.
             // They are added to the same list as the caller's custom buttons, after them.
             if (_Buttons.HasFlag(TaskDialogButton.Apply))
-                AddCustomButton(64, TaskDialogButton.Apply.ToString());
+                SetFixedButton(64, TaskDialogButton.Apply.ToString());
             if (_Buttons.HasFlag(TaskDialogButton.Save))
-                AddCustomButton(8192, TaskDialogButton.Save.ToString());
+                SetFixedButton(8192, TaskDialogButton.Save.ToString());
             if (_Buttons.HasFlag(TaskDialogButton.SaveAll))
-                AddCustomButton(16384, TaskDialogButton.SaveAll.ToString().AsBrokenWords());
+                SetFixedButton(16384, TaskDialogButton.SaveAll.ToString().AsBrokenWords());
             if (_Buttons.HasFlag(TaskDialogButton.Overwrite))
-                AddCustomButton(32768, TaskDialogButton.Overwrite.ToString());
+                SetFixedButton(32768, TaskDialogButton.Overwrite.ToString());
             if (_Buttons.HasFlag(TaskDialogButton.Continue))
-                AddCustomButton(4096, TaskDialogButton.Continue.ToString().AsBrokenWords());
+                SetFixedButton(4096, TaskDialogButton.Continue.ToString().AsBrokenWords());
             if (_Buttons.HasFlag(TaskDialogButton.IgnoreAll))
-                AddCustomButton(1024, TaskDialogButton.IgnoreAll.ToString().AsBrokenWords());
+                SetFixedButton(1024, TaskDialogButton.IgnoreAll.ToString().AsBrokenWords());
             if (_Buttons.HasFlag(TaskDialogButton.IgnoreAlways))
-                AddCustomButton(2048, TaskDialogButton.IgnoreAlways.ToString().AsBrokenWords());
+                SetFixedButton(2048, TaskDialogButton.IgnoreAlways.ToString().AsBrokenWords());
             if (_Buttons.HasFlag(TaskDialogButton.Skip))
-                AddCustomButton(128, TaskDialogButton.Skip.ToString());
+                SetFixedButton(128, TaskDialogButton.Skip.ToString());
             if (_Buttons.HasFlag(TaskDialogButton.SkipAll))
-                AddCustomButton(256, TaskDialogButton.SkipAll.ToString().AsBrokenWords());
+                SetFixedButton(256, TaskDialogButton.SkipAll.ToString().AsBrokenWords());
             if (_Buttons.HasFlag(TaskDialogButton.SkipAlways))
-                AddCustomButton(512, TaskDialogButton.SkipAlways.ToString().AsBrokenWords());
+                SetFixedButton(512, TaskDialogButton.SkipAlways.ToString().AsBrokenWords());
             if (_Buttons.HasFlag(TaskDialogButton.Run))
-                AddCustomButton(262144, TaskDialogButton.Run.ToString());
+                SetFixedButton(262144, TaskDialogButton.Run.ToString());
             if (_Buttons.HasFlag(TaskDialogButton.RunAll))
-                AddCustomButton(524288, TaskDialogButton.RunAll.ToString().AsBrokenWords());
+                SetFixedButton(524288, TaskDialogButton.RunAll.ToString().AsBrokenWords());
             if (_Buttons.HasFlag(TaskDialogButton.Button1))
-                AddCustomButton((int)TaskDialogButton.Button1, TaskDialogButton.Button1.ToString());
+                SetFixedButton((int)TaskDialogButton.Button1, TaskDialogButton.Button1.ToString());
             if (_Buttons.HasFlag(TaskDialogButton.Button2))
-                AddCustomButton((int)TaskDialogButton.Button2, TaskDialogButton.Button2.ToString());
+                SetFixedButton((int)TaskDialogButton.Button2, TaskDialogButton.Button2.ToString());
             try
             {
                 var buttons = GetCustomButtons();
