@@ -475,9 +475,7 @@ namespace Ixbetia.WinACL
 
                 if (set.Contains(GetItemText(e.Item))) @return.Add(i);
 
-                // The scan stops early once as many items as values were found. Values that differ
-                // only in case count twice here, so they force a full scan.
-                if (values.Length == @return.Count) break;
+                // Every item is visited, since one value may match several items.
             }
             return @return.OrderBy(i => i).ToArray();
         }
@@ -506,10 +504,7 @@ namespace Ixbetia.WinACL
                         StringComparison.OrdinalIgnoreCase) == 0) { @return.Add(i); break; }
 
                     if (e.Item == values[j]) { @return.Add(i); break; }
-
-                    if (values.Length == @return.Count) break;
                 }
-                if (values.Length == @return.Count) break;
             }
             return @return.OrderBy(i => i).ToArray();
         }
@@ -673,6 +668,7 @@ namespace Ixbetia.WinACL
         {
             // The host is asked for the item on every paint. Nothing is cached, so the host's
             // answer must stay stable for a given index.
+            if (e.Index < 0) return;
             var ea = new VirtualItemEventArgs(e.Index, e.State);
 
             OnVirtualItemNeeded(ea);
