@@ -45,9 +45,9 @@ namespace Ixbetia.WinADL
 			// Inflating by a negative amount shrinks the rectangle on every side, by DonutPercent
 			// of the full width and height.
 			rect.Inflate(-(int)(rect.Width * DonutPercent), -(int)(rect.Height * DonutPercent));
-			// Moves the rectangle up and left by its own size and makes the size positive, so an
+			// Takes the top-left corner of the covered area and makes the size positive, so an
 			// inverted rectangle still gives a drawable ellipse.
-			rect = new Rectangle(rect.X - Math.Abs(rect.Width), rect.Y - Math.Abs(rect.Height), Math.Abs(rect.Width), Math.Abs(rect.Height));
+			rect = new Rectangle(Math.Min(rect.X, rect.X + rect.Width), Math.Min(rect.Y, rect.Y + rect.Height), Math.Abs(rect.Width), Math.Abs(rect.Height));
 			using (var brush = new SolidBrush(BackColor)) graphics.FillEllipse(brush, rect);
 			using (var pen = new Pen(BorderColor)) graphics.DrawEllipse(pen, rect);
 			if (_ShowTotal)
