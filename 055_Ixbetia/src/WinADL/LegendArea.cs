@@ -106,10 +106,10 @@ namespace Ixbetia.WinADL
 					// Measured unwrapped so the next horizontal entry starts after the full label
 					// width.
 					var labelWidth = (int)graphics.MeasureString(label, font, int.MaxValue).Width;
-					// The label starts after the marker and left spacing; its width is the whole
-					// row, so in single-row mode a long label is trimmed only at the area edge.
+					// The label starts after the marker and left spacing; its width runs to the
+					// area's right edge, so a long label is trimmed at the area edge.
 					var layout = new RectangleF(LegendRect.X + markerRect.Width + Spacing.Left,
-						LegendRect.Y, LegendRect.Width, LegendRect.Height);
+						LegendRect.Y, rect.Right - (LegendRect.X + markerRect.Width + Spacing.Left), LegendRect.Height);
 					using (var brush = new SolidBrush(foreColor)) graphics.DrawString(label, font, brush, layout, format);
 					// Multiline stacks entries downward by one row pitch; otherwise entries
 					// continue to the right after the label and right spacing.
