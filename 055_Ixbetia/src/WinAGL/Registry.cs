@@ -354,8 +354,8 @@ public class Registry : IDisposable
             catch (Exception ex)
             {
                 _Exception = ex;
-                // On failure this falls back to CurrentUser, and the error stays recorded.
-                _RegHive = Microsoft.Win32.Registry.CurrentUser;
+                // On failure no hive is opened, so the next access tries again, and the error stays recorded.
+                _RegHive = null;
             }
             return _RegHive;
         }
