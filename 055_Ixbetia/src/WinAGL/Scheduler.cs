@@ -321,9 +321,10 @@ namespace Ixbetia.WinAGL
                     var riid = Marshal.GenerateGuidForType(typeof(ITask));
                     s.Activate(name, ref riid, ref o);
                     var x = o as ITask;
-                    // The scheduler is released here and again in finally, so on success it is
-                    // released twice.
+                    // The scheduler is released here, and the reference is cleared so finally
+                    // does not release it again.
                     Marshal.ReleaseComObject(s);
+                    s = null;
 
                     // task exists if valid
                     return (x != null);
