@@ -691,7 +691,7 @@ namespace Ixbetia.WinAGL
             _TaskTrigger = null;
             // Size must match the marshalled structure, because the scheduler checks it. Invalid
             // hour or minute values leave that field at 0.
-            _Trigger = new TASKTRIGGER() { Size = Convert.ToInt16(Marshal.SizeOf(typeof(TASKTRIGGER))), Type = (int)type };
+            _Trigger = new TASKTRIGGER() { Size = Convert.ToInt16(Marshal.SizeOf(typeof(TASKTRIGGER))), Type = (int)type, BeginYear = Convert.ToInt16(DateTime.Today.Year), BeginMonth = Convert.ToInt16(DateTime.Today.Month), BeginDay = Convert.ToInt16(DateTime.Today.Day) };
             if (hour >= 0 & hour <= 23)
                 _Trigger.StartHour = Convert.ToInt16(hour);
             if (minutes >= 0 & minutes <= 59)
