@@ -14,6 +14,7 @@ namespace Ixbetia.WinAGL;
 public class XmlRegistry : IDisposable
 {
     private System.Timers.Timer FlushTmr;
+    private System.Threading.SynchronizationContext _FlushCtx;
     private System.Xml.XmlDocument _XmlEvents;
     private string _XmlSource;
     private XmlDocument _XmlDoc;
@@ -25,7 +26,22 @@ public class XmlRegistry : IDisposable
     private string _Key;
 
     private const string DEF_KEY = "Default";
-    private const string XP_QUERY = "{0}[translate({1},'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')='{2}']";
+    private const string XP_QUERY = "{0}[translate({1},'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')={2}]";
+
+    /// <summary>
+    /// Builds the XPath literal for XP_QUERY. Only ASCII letters are lowered, as translate() does.
+    /// </summary>
+    private static string XpLit(string s)
+    {
+        char[] c = s.ToCharArray();
+        for (int i = 0; i < c.Length; i++)
+            if (c[i] >= 'A' && c[i] <= 'Z')
+                c[i] = (char)(c[i] + 32);
+        string t = new(c);
+        if (!t.Contains('\''))
+            return "'" + t + "'";
+        return "concat('" + t.Replace("'", "',\"'\",'") + "')";
+    }
 
     private System.Xml.XmlDocument XmlEvents
     {
@@ -76,6 +92,7 @@ public class XmlRegistry : IDisposable
             if (FlushTmr is not null)
                 return;
             // 180000 ms is 3 minutes.
+            _FlushCtx = System.Threading.SynchronizationContext.Current;
             FlushTmr = new System.Timers.Timer() { Interval = 180000 };
             FlushTmr.Elapsed += FlushTmr_Elapsed;
             FlushTmr.Start();
@@ -91,13 +108,20 @@ public class XmlRegistry : IDisposable
     }
 
     /// <summary>
-    /// System.Timers.Timer raises Elapsed on a thread-pool thread.
+    /// System.Timers.Timer raises Elapsed on a thread-pool thread, so the save is posted to the
+    /// context that started the timer when there is one.
     /// </summary>
-    private void FlushTmr_Elapsed(object sender, ElapsedEventArgs e) => Save();
+    private void FlushTmr_Elapsed(object sender, ElapsedEventArgs e)
+    {
+        if (_FlushCtx is not null)
+            _FlushCtx.Post(_ => Save(), null);
+        else
+            Save();
+    }
 
     public void DeleteKey(string name)
     {
-        XmlNode xn = _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", name.ToLower()));
+        XmlNode xn = _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", XpLit(name)));
         if (xn is null)
             return;
         _XmlSec.RemoveChild(xn);
@@ -107,7 +131,7 @@ public class XmlRegistry : IDisposable
 
     public void DeleteSection(string name)
     {
-        XmlNode xn = _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "section", "@name", name.ToLower()));
+        XmlNode xn = _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "section", "@name", XpLit(name)));
         // When the section is missing, null != 0 is true, so this returns. Sections that contain
         // nested sections are also left in place.
         if (xn?.SelectNodes("section").Count != 0)
@@ -120,7 +144,7 @@ public class XmlRegistry : IDisposable
     {
         if (children)
         {
-            XmlNode xn = _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "section", "@name", name.ToLower()));
+            XmlNode xn = _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "section", "@name", XpLit(name)));
             if (xn is null)
                 return;
             _XmlSec.RemoveChild(xn);
@@ -138,7 +162,7 @@ public class XmlRegistry : IDisposable
     public object GetValue(string key, object @default = null, bool binary = false)
     {
         if (!string.IsNullOrEmpty(Strings.Trim(key)))
-            return _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", key.ToLower()))?.InnerText ?? @default;
+            return _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", XpLit(key)))?.InnerText ?? @default;
         // An empty key reads the section's Default attribute.
         return _XmlSec.Attributes.GetNamedItem(DEF_KEY)?.InnerText ?? @default;
     }
@@ -153,7 +177,7 @@ public class XmlRegistry : IDisposable
             InitSection();
         }
         if (!string.IsNullOrEmpty(Strings.Trim(key)))
-            return _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", key.ToLower()))?.InnerText ?? @default;
+            return _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", XpLit(key)))?.InnerText ?? @default;
         return _XmlSec.Attributes.GetNamedItem(DEF_KEY)?.InnerText ?? @default;
     }
 
@@ -203,7 +227,7 @@ public class XmlRegistry : IDisposable
         set { GetKeyNode(_Key).InnerText = Convert.ToString(value); InitFlushTmr(); }
     }
 
-    public bool KeyExist => _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", _Key.ToLower())) is not null;
+    public bool KeyExist => _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", XpLit(_Key))) is not null;
 
     public void CopyTo(XmlRegistry registry)
     {
@@ -232,7 +256,7 @@ public class XmlRegistry : IDisposable
             xn = _XmlSec;
         else
         {
-            xn = _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", key.ToLower()));
+            xn = _XmlSec.SelectSingleNode(string.Format(XP_QUERY, "key", "@name", XpLit(key)));
             if (xn is null)
             {
                 xn = WinGlobals.AddXmlNode(_XmlSec, "key");
@@ -266,7 +290,7 @@ public class XmlRegistry : IDisposable
         if (!string.IsNullOrEmpty(_Section))
         {
             string[] secs = _Section.Split('\\');
-            XmlNode xn = _XmlRoot.SelectSingleNode(string.Format(XP_QUERY, "section", "@name", secs[0].ToLower()));
+            XmlNode xn = _XmlRoot.SelectSingleNode(string.Format(XP_QUERY, "section", "@name", XpLit(secs[0])));
             // If the first segment is missing, none of the deeper ones can exist, so the whole
             // chain is created without lookups.
             if (xn is null)
@@ -282,7 +306,7 @@ public class XmlRegistry : IDisposable
             {
                 for (int i = 1; i < secs.Length; i++)
                 {
-                    XmlNode xs = xn.SelectSingleNode(string.Format(XP_QUERY, "section", "@name", secs[i].ToLower()));
+                    XmlNode xs = xn.SelectSingleNode(string.Format(XP_QUERY, "section", "@name", XpLit(secs[i])));
                     if (xs is null)
                     {
                         xs = WinGlobals.AddXmlNode(xn, "section");
@@ -331,7 +355,8 @@ public class XmlRegistry : IDisposable
         // Writes only when there are changes, and returns true whenever it tried.
         if (!Changed)
             return false;
-        Save(_XmlSource);
+        if (!Save(_XmlSource))
+            return true;
         Changed = false;
         InitFlushTmr();
         return true;
@@ -395,6 +420,9 @@ public class XmlRegistry : IDisposable
     {
         // Pending changes are written to XmlSource.
         Save();
+        // A failed save keeps Changed set, so the timer is released here rather than in Save.
+        FlushTmr?.Dispose();
+        FlushTmr = null;
         GC.SuppressFinalize(this);
     }
 
