@@ -175,7 +175,7 @@ namespace Xceed.Utils.Storage
     {
       // The "IsSameAs" method is private, so call it through reflection.
       MethodInfo isSameAsMethod = target.GetType().GetMethod( "IsSameAs",
-        BindingFlags.NonPublic );
+        BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic );
 
       if( isSameAsMethod == null )
         return false;
@@ -189,7 +189,7 @@ namespace Xceed.Utils.Storage
       // instance; call it through reflection.
 
       MethodInfo originalFileFullPathMethod = m_matchingFile.GetType().GetMethod(
-        "IsPathRooted", BindingFlags.NonPublic );
+        "IsPathRooted", BindingFlags.Instance | BindingFlags.NonPublic );
 
       if( originalFileFullPathMethod == null )
         return false;
@@ -301,7 +301,10 @@ namespace Xceed.Utils.Storage
             {
               // We cannot rename the original file. Let's create a temp file alongside it and hope the caller
               // will finish by a CommitWrite...
-              m_writingFile = m_alternateWorkingFolder.CreateTempFile();
+              AbstractFolder workingFolder = ( m_alternateWorkingFolder != null )
+                ? m_alternateWorkingFolder
+                : m_matchingFile.ParentFolder;
+              m_writingFile = workingFolder.CreateTempFile();
               Stream openWriteStream = m_writingFile.OpenWrite( true, FileShare.None );
               return openWriteStream;
             }
