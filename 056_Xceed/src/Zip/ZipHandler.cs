@@ -772,6 +772,14 @@ namespace Xceed.Zip
         {
           this.ClearSfxPrefix();
 
+          if(disposing)
+          {
+            foreach(Stream cachedStream in m_cachedStreams)
+              cachedStream.Close();
+            foreach(Stream busyStream in m_busyStreams)
+              busyStream.Close();
+          }
+
           m_cachedStreams = null;
           m_busyStreams = null;
 
@@ -1504,7 +1512,16 @@ namespace Xceed.Zip
 
         // Refresh runs while the table lock is still held, so a second caller for the same file
         // cannot get the handler before its contents are loaded.
-        newHandler.Refresh(session);
+        try
+        {
+          newHandler.Refresh(session);
+        }
+        catch
+        {
+          mg_zipHandlerTable.Remove(zipFileKey);
+          newHandler.Dispose();
+          throw;
+        }
 
         return newHandler;
       }
