@@ -627,13 +627,13 @@ namespace Xceed.Zip
 				throw new ArgumentNullException( "endHeader" );
 
 			int centralHeaderSize = 0;
+			// This is read before the header is written, so a disk change during the write
+			// is detected below.
+			uint previousCentralDiskNumber = m_zipHandler.CurrentDiskNumber;
 			// The offset is captured before the size counters are updated, so the first header's
 			// offset marks where the central directory starts.
 			long centralHeaderOffset = m_header.WriteCentralHeader( stream, out centralHeaderSize );
 
-			// This is read right after the header is written, so it always equals
-			// CurrentDiskNumber and the new-disk branch never runs.
-			uint previousCentralDiskNumber = m_zipHandler.CurrentDiskNumber;
 			// for the first central header
 			if (endHeader.CentralHeadersTotal == 0)
 			{
@@ -774,7 +774,7 @@ namespace Xceed.Zip
 				}
 				// For example, "report.txt" gives the template "report({0}).txt", then
 				// "report(1).txt", "report(2).txt" and so on.
-				m_copyTemplate = String.Format("{0}({{0}}){1}",fileName, extension);
+				m_copyTemplate = String.Format("{0}({{0}}){1}",fileName.Replace("{", "{{").Replace("}", "}}"), extension.Replace("{", "{{").Replace("}", "}}"));
 			}
 			m_header.FileName = String.Format( m_copyTemplate, m_copyIndex.ToString());
 		}
