@@ -37,4 +37,18 @@ public class DashboardStepsTests
         Assert.Empty(manager.GetDashboardSteps(new ObteTo.Gdm.Workflow.API.Workflow { Text = "<not a workflow" }));
         Assert.Empty(manager.GetDashboardSteps((ObteTo.Gdm.Workflow.API.Workflow)null));
     }
+
+    [Fact]
+    public void A_loop_through_unmonitored_steps_ends()
+    {
+        var process = new Process { Start = new Start { Name = "Start" } };
+        process.Start.Transitions = new List<TransitionType> { new TransitionType { Name = "start", To = "Wait" } };
+        process.Actions.Add(Step("Wait", false, "Poll"));
+        process.Actions.Add(Step("Poll", null, "Wait", "Publish"));
+        process.Actions.Add(Step("Publish", true, "end"));
+
+        var steps = new WorkflowManager(new GdmActions()).GetDashboardSteps(new ObteTo.Gdm.Workflow.API.Workflow { Text = process.ToXml() });
+
+        Assert.Equal(new[] { "Publish" }, steps.Cast<ObteTo.Gdm.Base.PropertyItem>().Select(p => p.Name));
+    }
 }
