@@ -148,4 +148,18 @@ public class StepFactoryTests
         Assert.Equal(new[] { "source", "day" }, action.Inputs.Select(v => v.Name));
         Assert.Equal("End", Assert.Single(action.Transitions).To);
     }
+
+    [Fact]
+    public void Syncing_a_workflow_again_keeps_one_copy_of_each_output()
+    {
+        var process = new Process();
+        process.Outputs.Add(new SettingVariablesType { Name = "total", StringValue = new StringValue("0") });
+        var workflow = new WorkflowStep();
+        var factory = new StepFactory(null, new Diagram());
+
+        factory.SyncDiagram(process, workflow);
+        factory.SyncDiagram(process, workflow);
+
+        Assert.Equal("total", Assert.Single(workflow.Outputs).Name);
+    }
 }
