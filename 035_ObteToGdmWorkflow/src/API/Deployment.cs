@@ -240,14 +240,24 @@ namespace ObteTo.Gdm.Workflow.API
         public virtual string ToXml() => this.ConvertToXml();
 
         /// <summary>Restore this deployment instance from the property-value pair XML text.</summary>
-        public virtual void FromXml(string xml) => CopyFrom(xml.ConvertFromXml<Deployment>());
+        public virtual void FromXml(string xml)
+        {
+            var permission = Permission;
+            CopyFrom(xml.ConvertFromXml<Deployment>());
+            Permission = permission;
+        }
 
         /// <summary>Convert this deployment instance to the JSON text.</summary>
         /// <returns>The JSON string.</returns>
         public virtual string ToJson() => this.ConvertToJson();
 
         /// <summary>Restore this deployment instance from the JSON text.</summary>
-        public virtual void FromJson(string json) => CopyFrom(json.ConvertFromJson<Deployment>());
+        public virtual void FromJson(string json)
+        {
+            var permission = Permission;
+            CopyFrom(json.ConvertFromJson<Deployment>());
+            Permission = permission;
+        }
 
         #endregion
     }
