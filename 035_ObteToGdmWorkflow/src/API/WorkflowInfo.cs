@@ -33,14 +33,24 @@ namespace ObteTo.Gdm.Workflow.API
         public override string ToXml() => this.ConvertToXml();
 
         /// <summary>Restore the workflow instance from the property-value pair XML text.</summary>
-        public override void FromXml(string xml) => CopyFrom(xml.ConvertFromXml<WorkflowInfo>());
+        public override void FromXml(string xml)
+        {
+            var permission = Permission;
+            CopyFrom(xml.ConvertFromXml<WorkflowInfo>());
+            Permission = permission;
+        }
 
         /// <summary>Convert the workflow instance to a JSON string.</summary>
         /// <returns>The JSON text.</returns>
         public override string ToJson() => this.ConvertToJson();
 
         /// <summary>Restore the workflow instance from the JSON text.</summary>
-        public override void FromJson(string json) => CopyFrom(json.ConvertFromJson<WorkflowInfo>());
+        public override void FromJson(string json)
+        {
+            var permission = Permission;
+            CopyFrom(json.ConvertFromJson<WorkflowInfo>());
+            Permission = permission;
+        }
 
         #endregion
 
@@ -80,7 +90,7 @@ namespace ObteTo.Gdm.Workflow.API
             _VersionState = workflow.VersionStateAsInt;
 
             // Permission is copied even though XmlSerializer and DataContractSerializer skip it.
-            // FromXml and FromJson therefore overwrite it with whatever the parsed instance holds.
+            // FromXml and FromJson therefore put this instance's permission back after the copy.
             _Permission = workflow.Permission;
         }
 
