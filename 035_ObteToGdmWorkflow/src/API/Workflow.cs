@@ -37,7 +37,9 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // Deserialization yields a separate instance; copying from it updates this object in
             // place, so existing references to it remain valid.
+            var permission = Permission;
             CopyFrom( BaseGlobals.ConvertFromXml<Workflow>( xml ) );
+            Permission = permission;
         }
 
         public override string ToJson()
@@ -47,7 +49,9 @@ namespace ObteTo.Gdm.Workflow.API
 
         public override void FromJson( string json )
         {
+            var permission = Permission;
             this.CopyFrom( BaseGlobals.ConvertFromJson<Workflow>( json ) );
+            Permission = permission;
         }
 
         /// <summary>
