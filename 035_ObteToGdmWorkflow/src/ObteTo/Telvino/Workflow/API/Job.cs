@@ -55,7 +55,9 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     {
         // This parses into a temporary Job and then copies it over this instance, so the object
         // identity is kept and its references stay valid.
+        var permission = Permission;
         CopyFrom(BaseGlobals.ConvertFromXml<Job>(xml));
+        Permission = permission;
     }
 
     /// <summary>
@@ -81,7 +83,9 @@ public class Job : RuntimeActivity, IEntity<Job>, IPermission, IUri, _Job
     {
         // As with FromXml, the parsed result is copied in and not swapped in. A member that
         // CopyFrom(Job) does not assign keeps its current value.
+        var permission = Permission;
         CopyFrom(BaseGlobals.ConvertFromJson<Job>(json));
+        Permission = permission;
     }
 
     /// <summary>
