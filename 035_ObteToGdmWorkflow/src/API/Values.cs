@@ -131,11 +131,12 @@ namespace ObteTo.Gdm.Workflow.API
             switch (findBy)
             {
                 case FindByMethod.Type:
-                    // The expression must be a string here and must be a ValueKind in the Kind
-                    // case, or the cast throws. The first match in collection order wins.
+                    // The expression must be a string here, or the cast throws; the Kind case converts
+                    // it, so a number or a numeric string also works there. The first match in
+                    // collection order wins.
                     return this.FirstOrDefault(p => string.Compare(p.Type, (string)expression, ignoreCase) == 0);
                 case FindByMethod.Code: // the value kind (Base has no Kind member)
-                    return this.FirstOrDefault(p => p.Kind == (ValueKind)expression);
+                    return this.FirstOrDefault(p => p.Kind == (ValueKind)Convert.ToInt32(expression));
                 case FindByMethod.Value:
                     foreach (var v in this)
                     {
