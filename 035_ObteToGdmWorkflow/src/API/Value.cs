@@ -1034,9 +1034,9 @@ namespace ObteTo.Gdm.Workflow.API
 					}
 				case FindByMethod.Code: // the value kind (Base has no Kind member)
 					{
-						// The expression must be a ValueKind or a boxed value of its underlying
-						// type, or the unboxing cast throws.
-						return this.FirstOrDefault(p => p.Kind == (ValueKind)expression);
+						// The expression is converted, so a ValueKind, a number or a numeric
+						// string.
+						return this.FirstOrDefault(p => p.Kind == (ValueKind)Convert.ToInt32(expression));
 					}
 			}
 
