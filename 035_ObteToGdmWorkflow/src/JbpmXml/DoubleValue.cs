@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Globalization;
 using System.Xml.Serialization;
 using System.Xml;
 using System.Xml.Schema;
@@ -30,20 +31,23 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
 
             // Read Attributes
             s = reader.GetAttribute("var");
-            // double.TryParse uses the current culture, so text such as "1.5" may not parse under
-            // a comma-decimal culture and Var then stays unchanged.
-            if (!String.IsNullOrEmpty(s) && double.TryParse(s, out t))
+            // double.TryParse uses the invariant culture; unparsable text leaves Var unchanged.
+            if (!String.IsNullOrEmpty(s) && double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out t))
                 this.Var = t;
 
             s = reader.GetAttribute("value");
             // An absent or empty "value" attribute ends the read and keeps the current Value.
             if(String.IsNullOrEmpty(s))
+            {
+                reader.Skip();
                 return;
+            }
 
             // An unparsable value is ignored without an exception rather than resetting Value to
             // null.
-            if (double.TryParse(s, out t))
+            if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out t))
                 this.Value = t;
+            reader.Skip();
         }
 
         void IXmlSerializable.WriteXml(XmlWriter writer)
@@ -51,9 +55,8 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
             if (this._Var != null)
             {
                 writer.WriteStartAttribute("var");
-                // ToString uses the current culture, so the written text matches what TryParse
-                // expects only under the same culture.
-                writer.WriteString(this._Var.Value.ToString());
+                // Invariant-culture ToString; the text reads back under any culture.
+                writer.WriteString(this._Var.Value.ToString(CultureInfo.InvariantCulture));
                 writer.WriteEndAttribute();
             }
 
@@ -61,7 +64,7 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
                 return;
 
             writer.WriteStartAttribute("value");
-            writer.WriteString(this._Value.Value.ToString());
+            writer.WriteString(this._Value.Value.ToString(CultureInfo.InvariantCulture));
             writer.WriteEndAttribute();
         }
         #endregion
