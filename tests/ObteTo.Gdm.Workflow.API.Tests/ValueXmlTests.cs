@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using ObteTo.Gdm.Workflow.JbpmXml;
@@ -30,6 +31,29 @@ namespace ObteTo.Gdm.Workflow.API.Tests
             var list = process.Actions.Single().Inputs.Single().ListValue;
             Assert.Equal(new int?[] { 1, 5 }, list.IntegerValues.Select(v => v.Value).ToArray());
             Assert.Equal(0.5, list.DoubleValues.Single().Value);
+        }
+
+        [Fact]
+        public void Decimal_settings_read_and_write_with_a_dot_under_a_comma_culture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var process = Process.Deserialize(Definition(
+                    "<in name=\"Rate\"><float value=\"2.5\" /></in><in name=\"Factor\"><double value=\"0.75\" /></in>"));
+                var inputs = process.Actions.Single().Inputs;
+                Assert.Equal(2.5f, inputs[0].FloatValue.Value);
+                Assert.Equal(0.75, inputs[1].DoubleValue.Value);
+
+                var xml = process.ToXml();
+                Assert.Contains("value=\"2.5\"", xml);
+                Assert.Contains("value=\"0.75\"", xml);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
