@@ -55,5 +55,15 @@ namespace ObteTo.Gdm.Workflow.API.Tests
                 Thread.CurrentThread.CurrentCulture = culture;
             }
         }
+
+        [Fact]
+        public void String_output_without_a_value_loads_empty()
+        {
+            var output = Process.Deserialize(Definition("<out name=\"Curve\" />")).Actions.Single().Outputs.Single();
+            var value = new Value(ValueKind.String);
+            value.SetValue(output);
+            Assert.Equal(ValueKind.String, value.Kind);
+            Assert.Null(value.StringValue);
+        }
     }
 }
