@@ -451,12 +451,12 @@ namespace ObteTo.Gdm.Settings
         case SettingItemType.Slider:
           if (SettingsManager.IsValid(item, (object) value, true))
             break;
-          value = item.DefaultValue != null ? item.DefaultValue.ParseDouble().ToString() : item.Min.ParseDouble().ToString();
+          value = item.DefaultValue != null ? item.DefaultValue.ParseDouble().ToString(CoreGlobals.DefaultCulture) : item.Min.ParseDouble().ToString(CoreGlobals.DefaultCulture);
           break;
         case SettingItemType.DatePicker:
           if (SettingsManager.IsValid(item, (object) value, true))
             break;
-          value = item.DefaultValue != null ? item.DefaultValue.ParseDateTime().ToString() : item.Min.ParseDateTime().ToString();
+          value = item.DefaultValue != null ? item.DefaultValue.ParseDateTime().ToString(CoreGlobals.DefaultCulture) : item.Min.ParseDateTime().ToString(CoreGlobals.DefaultCulture);
           break;
         default:
           break;
