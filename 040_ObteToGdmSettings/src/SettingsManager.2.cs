@@ -110,11 +110,9 @@ namespace ObteTo.Gdm.Settings
                                         {
                                             if (kind == LoadSettingKind.Loading || kind == LoadSettingKind.Attaching)
                                             {
-                                                // Doubles are written as strings using the current
-                                                // culture. On a machine with a comma as decimal
-                                                // separator, 1.5 is stored as "1,5", so reading back
-                                                // depends on the same culture.
-                                                subKey.SetValue(item.Key, item.ValueAsDouble.ToString());
+                                                // Doubles are written as strings in the default
+                                                // culture, the one they are read back with.
+                                                subKey.SetValue(item.Key, item.ValueAsDouble.ToString(CoreGlobals.DefaultCulture));
                                             }
                                         }
                                         break;
@@ -331,7 +329,7 @@ namespace ObteTo.Gdm.Settings
                             case SettingItemType.Double:
                             case SettingItemType.Spinner:
                             case SettingItemType.Slider:
-                                rk.SetValue(item.Key, item.ValueAsDouble.ToString());
+                                rk.SetValue(item.Key, item.ValueAsDouble.ToString(CoreGlobals.DefaultCulture));
                                 break;
 
                             case SettingItemType.DatePicker:
