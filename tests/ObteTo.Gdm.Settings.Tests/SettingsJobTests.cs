@@ -108,6 +108,18 @@ namespace ObteTo.Gdm.Settings.Tests
             }
         }
 
+        /// <summary>
+        /// Definitions whose setting nodes stand straight under the root, with no settingnodes
+        /// section, are attached too.
+        /// </summary>
+        [Fact]
+        public void NodesUnderTheRootAreAttached()
+        {
+            Assert.True(SettingsManager.Attach("<appsettings><settingnode key='Settings.RootNodes' title='Root Nodes' flags='1'>" +
+                "<settingitem key='TestRootItem' title='Item' type='4' value='7' defaultvalue='7' flags='1'/></settingnode></appsettings>"));
+            Assert.Equal(7, SettingsManager.GetValueAsInteger("TestRootItem", -1));
+        }
+
         private static Control ShownPage(Panel pages) => pages.Controls.Cast<Control>().Single(c => c.Visible);
 
         /// <summary>
