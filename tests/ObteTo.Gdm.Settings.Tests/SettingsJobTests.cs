@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using ObteTo.Gdm.Settings;
@@ -118,6 +119,31 @@ namespace ObteTo.Gdm.Settings.Tests
             Assert.True(SettingsManager.Attach("<appsettings><settingnode key='Settings.RootNodes' title='Root Nodes' flags='1'>" +
                 "<settingitem key='TestRootItem' title='Item' type='4' value='7' defaultvalue='7' flags='1'/></settingnode></appsettings>"));
             Assert.Equal(7, SettingsManager.GetValueAsInteger("TestRootItem", -1));
+        }
+
+        /// <summary>
+        /// 1.5 set on a Double setting while the user's culture writes a decimal comma reads back
+        /// as 1.5, and is saved in the culture it is read back with.
+        /// </summary>
+        [Fact]
+        public void AFractionSetUnderACommaCultureIsKept()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.True(SettingsManager.Attach("<appsettings><settingnodes><settingnode key='Settings.Ratios' title='Ratios' flags='1'>" +
+                    "<settingitem key='TestRatio' title='Ratio' type='5' value='0.5' defaultvalue='0.5' flags='1'/></settingnode></settingnodes></appsettings>"));
+                SettingsManager.SetValue("TestRatio", 1.5);
+                Assert.Equal(1.5, SettingsManager.GetValueAsDouble("TestRatio", -1));
+                Assert.True(SettingsManager.Save());
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsManager.AppRootPath + "\\Settings\\" + Reader.Key + "\\Ratios"))
+                    Assert.Equal("1.5", key.GetValue("TestRatio"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         private static Control ShownPage(Panel pages) => pages.Controls.Cast<Control>().Single(c => c.Visible);
