@@ -831,7 +831,7 @@ namespace ObteTo.Gdm.Ide
             else
             {
                 // Forward to active browser
-                var args = new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0);
+                var args = new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0);
                 // Non-right buttons follow the same ownership rule as the context menu. Here the
                 // key info goes inside IdeMsgEventArgs instead of being passed as a separate
                 // argument.
