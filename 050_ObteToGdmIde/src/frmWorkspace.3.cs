@@ -301,7 +301,7 @@ namespace ObteTo.Gdm.Ide
             // Each new press re-arms dragging, so only one DoDragDrop runs per press.
             _Dragging = false;
             _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown,
-                new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0)));
+                new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0)));
         }
 
         private void rptModels_MouseMoveEvent(object sender, _DReportControlEvents_MouseMoveEvent e)
