@@ -438,7 +438,7 @@ namespace ObteTo.Gdm.Ide
 						// Yes saves the model properties and No closes without saving. The Cancel
 						// branch cancels the close and returns before any plugin message or
 						// unsubscription.
-						switch (TaskDialog.Show(txt, TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No))
+						switch (TaskDialog.Show(txt, TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No | TaskDialogButton.Cancel))
 						{
 							case TaskDialogButton.Yes:
 								_ModelMngr.SaveModelProperties();
