@@ -1,4 +1,7 @@
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Core;
 using ObteTo.Gdm.Ide;
@@ -39,6 +42,29 @@ namespace ObteTo.Gdm.Ide.Tests
 
                 Assert.Equal("London Metal Exchange (LME)", view.cmbQuoting.SelectedItem.ToString());
                 Assert.Equal(0, view.cmbRollover.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void AHolidayCalendarDroppedAsAStringArrayIsShownInTheSecondList()
+        {
+            using (var ide = new IdeStart())
+            using (var view = new frmCalendarView())
+            {
+                view.Initialize(ide.App.Types);
+                ide.Connect();
+                CalendarInfo.SyncCalendars(new[] { new CalendarInfo(CalendarBaseType.Holiday, "UKH", "UK Holidays", "weekdays", null) });
+                view.Connected();
+
+                var data = new DataObject(new[] { "calendartype://UKH" });
+                var over = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+                typeof(Control).GetMethod("OnDragOver", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { over });
+                Assert.Equal(DragDropEffects.Copy, over.Effect);
+
+                // The view then asks the server for the rollover dates, which it refuses for the licence.
+                var refused = Record.Exception(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { over }));
+                Assert.Equal(APIErrors.LICENSE_PRODUCT_ACCESS, refused?.InnerException?.GetAPIError());
+                Assert.Equal("UK Holidays (UKH)", view.cmbRollover.SelectedItem.ToString());
             }
         }
     }
