@@ -95,7 +95,7 @@ protected void RaiseItemCheck(object sender, ItemCheckEventArgs e) {
   if (e_ItemCheck != null) {
     // Handlers run in subscription order and share one event args, so a later handler sees an
     // earlier one's NewValue. A handler added twice runs twice.
-    e_ItemCheck.ForEach(h => { h?.Invoke(sender, e); });
+    e_ItemCheck.GetRange(0, e_ItemCheck.Count).ForEach(h => { h?.Invoke(sender, e); });
   }
 }
 
