@@ -262,7 +262,7 @@ namespace Ixbetia.WinACL
         /// <summary>
         /// Handlers run in the order they were added, and null entries are skipped.
         /// </summary>
-        protected internal void RaiseUserResize(object sender, EventArgs e) => e_UserResize?.ForEach(h => h?.Invoke(sender, e));
+        protected internal void RaiseUserResize(object sender, EventArgs e) => e_UserResize?.GetRange(0, e_UserResize.Count).ForEach(h => h?.Invoke(sender, e));
         protected internal virtual void OnUserResize(EventArgs e) => RaiseUserResize(this, e);
         #endregion
 
