@@ -124,7 +124,7 @@ namespace Ixbetia.WinACL
             remove => e_VirtualItemNeeded?.Remove(value);
         }
         protected void RaiseVirtualItemNeeded(object sender, VirtualItemEventArgs e)
-            => e_VirtualItemNeeded?.ForEach((h) => h?.Invoke(sender, e));
+            => e_VirtualItemNeeded?.GetRange(0, e_VirtualItemNeeded.Count).ForEach((h) => h?.Invoke(sender, e));
 
         /// <summary>
         /// Every lookup by index, text or object raises this once per visited item, so scans cost
