@@ -195,11 +195,11 @@ namespace Ixbetia.WinACL
           }
 
         /// <summary>
-        /// Handlers run in subscription order, and an exception stops the rest. A handler that
-        /// subscribes or unsubscribes during the call makes List.ForEach throw
-        /// InvalidOperationException. Null handlers are skipped.
+        /// Handlers run in subscription order, and an exception stops the rest. The list is copied
+        /// first, so a handler that subscribes or unsubscribes during the call does not break
+        /// List.ForEach. Null handlers are skipped.
         /// </summary>
-        protected internal void RaiseVirtualItemNeeded(object sender, VirtualItemEventArgs e) => e_VirtualItemNeeded?.ForEach(h => h?.Invoke(sender, e));
+        protected internal void RaiseVirtualItemNeeded(object sender, VirtualItemEventArgs e) => e_VirtualItemNeeded?.GetRange(0, e_VirtualItemNeeded.Count).ForEach(h => h?.Invoke(sender, e));
         protected virtual void OnVirtualItemNeeded(VirtualItemEventArgs e) => RaiseVirtualItemNeeded(this, e);
         #endregion
         #region Hidden new members
