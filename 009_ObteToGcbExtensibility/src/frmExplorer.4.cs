@@ -193,7 +193,7 @@ namespace ObteTo.Gcb.Extensibility
             {
                 // Releases other than the right button go to the plug-in without the ownership
                 // check that the other events apply.
-                var me = new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0);
+                var me = new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0);
                 _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseUp, me));
             }
         }
@@ -404,7 +404,7 @@ namespace ObteTo.Gcb.Extensibility
             _Dragging = false;
 
             KeyInfo ki = Folders.SelNodeInfo;
-            var me = new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0);
+            var me = new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0);
 
             if (IsKeyOwned(ki))
             _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown, me));
