@@ -80,7 +80,7 @@ namespace ObteTo.Gdm.Extensibility
 			// Reset here so every press can start at most one new drag; the move handler sets it
 			// once DoDragDrop begins.
 			_Dragging = false;
-			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown, new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0)));
+			_IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown, new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0)));
 		}
 
 		private void rptModels_MouseMoveEvent(object sender, _DReportControlEvents_MouseMoveEvent e)
@@ -199,7 +199,7 @@ namespace ObteTo.Gdm.Extensibility
 				// forwarded.
 				return;
 			}
-			var e2 = new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0);
+			var e2 = new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0);
 			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseUp, e2));
 		}
 
@@ -267,7 +267,7 @@ namespace ObteTo.Gdm.Extensibility
 			else
 				_DragBox = Rectangle.Empty;
 			_Dragging = false;
-			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown, new MouseEventArgs((MouseButtons)Convert.ToInt32(e.button), 0, e.x, e.y, 0)));
+			_SelBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseDown, new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0)));
 		}
 
 		private void rptSelModels_MouseMoveEvent(object sender, _DReportControlEvents_MouseMoveEvent e)
