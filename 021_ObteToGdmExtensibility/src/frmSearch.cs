@@ -1009,7 +1009,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Other buttons are passed on as a MouseUp message. The button value is cast
                 // directly to MouseButtons.
-                MouseEventArgs args = new MouseEventArgs((MouseButtons) Convert.ToInt32(e.button), 0, e.x, e.y, 0);
+                MouseEventArgs args = new MouseEventArgs(e.GetMouseButtons(), 0, e.x, e.y, 0);
                 _IdeBrowser.ProcessEvents(new IdeMsgEventArgs(IdeMsg.BrowserMouseUp, args));
             }
         }
