@@ -197,6 +197,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			catch (Exception exp)
 			{
 				Logger.Add(exp);
+				_Running = false;
 				TaskDialog.Show("Plugin Manager", ResModule.LoadResString(429, this.Name), exp);
 			}
 			return false;
