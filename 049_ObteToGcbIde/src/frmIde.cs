@@ -214,14 +214,14 @@ namespace ObteTo.Gcb.Ide
             if (!_IsActive && _IdeAppImpl != null && this.ServerUri != null && this.ServerUri.IsClientSet &&
                 this.ServerUri.AuthenticationMethod == AuthenticationMethod.OpenId)
             {
-                // This first fetch happens outside the semaphore. Only the expiry check and the
-                // refresh are serialized.
-                if (_CacheSecurityToken == null)
-                    _CacheSecurityToken = await this.ServerUri.GetSecurityTokenAsync();
-
                 try
                 {
                     await _SemaphoreSlim.WaitAsync();
+
+                    // The first fetch also happens inside the semaphore, so two quick activations
+                    // can't both fetch a token.
+                    if (_CacheSecurityToken == null)
+                        _CacheSecurityToken = await this.ServerUri.GetSecurityTokenAsync();
 
                     if (_CacheSecurityToken.IsExpired)
                     {
@@ -233,6 +233,8 @@ namespace ObteTo.Gcb.Ide
                 }
                 finally
                 {
+                    Application.UseWaitCursor = false;
+                    _IsActive = true;
                     _SemaphoreSlim.Release();
                 }
             }
