@@ -572,7 +572,10 @@ namespace ObteTo.Gdm.Workflow.API
 								// Any other kind, including an unset one, is forced to String and
 								// read from StringValue.
 								Kind = ValueKind.String;
-								_StringValue = vr.StringValue.Value;
+								if (vr.StringValue != null)
+								{
+									_StringValue = vr.StringValue.Value;
+								}
 							}
 							break;
 					}
@@ -1031,9 +1034,9 @@ namespace ObteTo.Gdm.Workflow.API
 					}
 				case FindByMethod.Code: // the value kind (Base has no Kind member)
 					{
-						// The expression must be a ValueKind or a boxed value of its underlying
-						// type, or the unboxing cast throws.
-						return this.FirstOrDefault(p => p.Kind == (ValueKind)expression);
+						// The expression is converted, so a ValueKind, a number or a numeric
+						// string.
+						return this.FirstOrDefault(p => p.Kind == (ValueKind)Convert.ToInt32(expression));
 					}
 			}
 

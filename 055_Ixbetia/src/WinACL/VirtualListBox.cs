@@ -124,7 +124,7 @@ namespace Ixbetia.WinACL
             remove => e_VirtualItemNeeded?.Remove(value);
         }
         protected void RaiseVirtualItemNeeded(object sender, VirtualItemEventArgs e)
-            => e_VirtualItemNeeded?.ForEach((h) => h?.Invoke(sender, e));
+            => e_VirtualItemNeeded?.GetRange(0, e_VirtualItemNeeded.Count).ForEach((h) => h?.Invoke(sender, e));
 
         /// <summary>
         /// Every lookup by index, text or object raises this once per visited item, so scans cost
@@ -475,9 +475,7 @@ namespace Ixbetia.WinACL
 
                 if (set.Contains(GetItemText(e.Item))) @return.Add(i);
 
-                // The scan stops early once as many items as values were found. Values that differ
-                // only in case count twice here, so they force a full scan.
-                if (values.Length == @return.Count) break;
+                // Every item is visited, since one value may match several items.
             }
             return @return.OrderBy(i => i).ToArray();
         }
@@ -506,10 +504,7 @@ namespace Ixbetia.WinACL
                         StringComparison.OrdinalIgnoreCase) == 0) { @return.Add(i); break; }
 
                     if (e.Item == values[j]) { @return.Add(i); break; }
-
-                    if (values.Length == @return.Count) break;
                 }
-                if (values.Length == @return.Count) break;
             }
             return @return.OrderBy(i => i).ToArray();
         }
@@ -673,6 +668,7 @@ namespace Ixbetia.WinACL
         {
             // The host is asked for the item on every paint. Nothing is cached, so the host's
             // answer must stay stable for a given index.
+            if (e.Index < 0) return;
             var ea = new VirtualItemEventArgs(e.Index, e.State);
 
             OnVirtualItemNeeded(ea);
