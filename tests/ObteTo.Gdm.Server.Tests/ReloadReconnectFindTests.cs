@@ -5,8 +5,8 @@ using Xunit;
 
 namespace ObteTo.Gdm.Server.Tests
 {
-    // Issue 61: reloading an entity, reconnecting the late-bound actions, finds and empty criteria.
-    public class MendsE1Tests
+    // Reloading an entity, reconnecting the late-bound actions, finds and empty criteria.
+    public class ReloadReconnectFindTests
     {
         // Reloading from XML or JSON keeps the rights the client narrowed: they are not in the text.
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 namespace ObteTo.Gdm.Server.Tests
 {
     // Loading, finding and calling with the API's entities and actions as a script does.
-    public class MendsE2Tests
+    public class ApiScriptUseTests
     {
         [Fact]
         public void FromXml_TakesTheChildren()
