@@ -78,34 +78,34 @@ namespace ObteTo.DataLibrary
         /// </summary>
         protected override int Compare(MatrixData x, MatrixData y)
         {
-            int num;
+            int result;
             switch (base.SortBy)
             {
                 case SortByMethod.TypeId:
-                    num = x.BaseType.CompareTo(y.BaseType);
+                    result = x.BaseType.CompareTo(y.BaseType);
                     break;
                 default:
                     if (base.SortBy == SortByMethod.DisplayName)
                     {
                         // Only fragment 0 of each ModelUri is compared, so items that share that
                         // fragment count as equal in this order.
-                        num = string.Compare(UriBase.GetFragment(x.ModelUri, 0), UriBase.GetFragment(y.ModelUri, 0), StringComparison.OrdinalIgnoreCase);
+                        result = string.Compare(UriBase.GetFragment(x.ModelUri, 0), UriBase.GetFragment(y.ModelUri, 0), StringComparison.OrdinalIgnoreCase);
                     }
                     else if (base.SortBy == SortByMethod.Uri)
                     {
-                        num = string.Compare(x.ModelUri, y.ModelUri, StringComparison.OrdinalIgnoreCase);
+                        result = string.Compare(x.ModelUri, y.ModelUri, StringComparison.OrdinalIgnoreCase);
                     }
                     else if (base.SortBy == SortByMethod.OnDate)
                     {
-                        num = x.OnDate.CompareTo(y.OnDate);
+                        result = x.OnDate.CompareTo(y.OnDate);
                     }
                     else
                     {
-                        num = string.Compare(x.ModelName, y.ModelName, StringComparison.OrdinalIgnoreCase);
+                        result = string.Compare(x.ModelName, y.ModelName, StringComparison.OrdinalIgnoreCase);
                     }
                     break;
             }
-            return num;
+            return result;
         }
 
         public MatrixData Find(string uri)
