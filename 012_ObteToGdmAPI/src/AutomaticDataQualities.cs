@@ -101,41 +101,41 @@ namespace ObteTo.Gdm.API
         {
             // The sort key comes from SortBy. Any value not listed here, including Name, falls
             // through to the case-insensitive name comparison.
-            int num;
+            int result;
             switch (this.SortBy)
             {
                 case SortByMethod.Id:
-                    num = x.Id.CompareTo(y.Id);
+                    result = x.Id.CompareTo(y.Id);
                     break;
 
                 case SortByMethod.Type:
-                    num = x.Type.CompareTo(y.Type);
+                    result = x.Type.CompareTo(y.Type);
                     break;
 
                 case SortByMethod.Version:
-                    num = x.Version.CompareTo(y.Version);
+                    result = x.Version.CompareTo(y.Version);
                     break;
 
                 case SortByMethod.ModifiedDate:
-                    num = x.ModifiedDate.CompareTo(y.ModifiedDate);
+                    result = x.ModifiedDate.CompareTo(y.ModifiedDate);
                     break;
 
                 case SortByMethod.ModifiedBy:
                     // Ordinal ignore-case comparison gives the same order under every culture. A
                     // null string sorts before any non-null string.
-                    num = string.Compare(x.ModifiedBy, y.ModifiedBy, StringComparison.OrdinalIgnoreCase);
+                    result = string.Compare(x.ModifiedBy, y.ModifiedBy, StringComparison.OrdinalIgnoreCase);
                     break;
 
                 case SortByMethod.Uri:
-                    num = string.Compare(x.Uri, y.Uri, StringComparison.OrdinalIgnoreCase);
+                    result = string.Compare(x.Uri, y.Uri, StringComparison.OrdinalIgnoreCase);
                     break;
 
                 default:
-                    num = string.Compare(x.Name, y.Name, StringComparison.OrdinalIgnoreCase);
+                    result = string.Compare(x.Name, y.Name, StringComparison.OrdinalIgnoreCase);
                     break;
             }
 
-            return num;
+            return result;
         }
 
         /// <summary>Returns reference to the first <see cref="AutomaticDataQuality"/> object with <b>Id = <paramref name="id"/></b></summary>
