@@ -446,38 +446,38 @@ namespace ObteTo.Gdm
 			{
 				return @default;
 			}
-			object obj = null;
+			object value = null;
 			// Only these five types are converted through CoreGlobals. Any other T gets the raw
 			// registry object only if it is already a T, or if T is object.
 			if (typeof(T) == typeof(string))
 			{
-				obj = CoreGlobals.GetRegValueAsString(policy.Value);
+				value = CoreGlobals.GetRegValueAsString(policy.Value);
 			}
 			else if (typeof(T) == typeof(bool))
 			{
-				obj = CoreGlobals.GetRegValueAsBoolean(policy.Value);
+				value = CoreGlobals.GetRegValueAsBoolean(policy.Value);
 			}
 			else if (typeof(T) == typeof(int))
 			{
-				obj = CoreGlobals.GetRegValueAsInteger(policy.Value);
+				value = CoreGlobals.GetRegValueAsInteger(policy.Value);
 			}
 			else if (typeof(T) == typeof(double))
 			{
-				obj = CoreGlobals.GetRegValueAsDouble(policy.Value);
+				value = CoreGlobals.GetRegValueAsDouble(policy.Value);
 			}
 			else if (typeof(T) == typeof(DateTime))
 			{
-				obj = CoreGlobals.GetRegValueAsDateTime(policy.Value);
+				value = CoreGlobals.GetRegValueAsDateTime(policy.Value);
 			}
 			else if (policy.Value is T || typeof(T) == typeof(object))
 			{
-				obj = policy.Value;
+				value = policy.Value;
 			}
 			// A null result means no branch matched T, so the default is returned instead of
 			// casting null.
-			if (obj != null)
+			if (value != null)
 			{
-				return (T)obj;
+				return (T)value;
 			}
 			return @default;
 		}
@@ -595,15 +595,15 @@ namespace ObteTo.Gdm
 		{
 			// Groups policies by registry section, ignoring case, so each section key is opened
 			// once per hive. Invalid policies are skipped entirely and are not reset.
-			Dictionary<string, List<GroupPolicyAttribute>> dictionary = new Dictionary<string, List<GroupPolicyAttribute>>(StringComparer.OrdinalIgnoreCase);
-			int num = 0;
+			Dictionary<string, List<GroupPolicyAttribute>> policiesBySection = new Dictionary<string, List<GroupPolicyAttribute>>(StringComparer.OrdinalIgnoreCase);
+			int hivesWithValues = 0;
 			foreach (GroupPolicyAttribute item in policies.Where((GroupPolicyAttribute pl) => pl.IsValid))
 			{
-				if (!dictionary.ContainsKey(item.Section))
+				if (!policiesBySection.ContainsKey(item.Section))
 				{
-					dictionary.Add(item.Section, new List<GroupPolicyAttribute>());
+					policiesBySection.Add(item.Section, new List<GroupPolicyAttribute>());
 				}
-				dictionary[item.Section].Add(item);
+				policiesBySection[item.Section].Add(item);
 				// Reset sets Kind to None and Value to DefaultValue. Only policies with Kind None
 				// are filled below, so this is what makes a refresh re-read them.
 				item.Reset();
@@ -611,20 +611,20 @@ namespace ObteTo.Gdm
 			// The order sets precedence. A value found under machine policies marks its policy as
 			// Machine, so later hives skip it. Machine policies therefore override user policies,
 			// which override user preferences.
-			if (InitializePolicies(Registry.LocalMachine, dictionary, GroupPolicyKind.Machine))
+			if (InitializePolicies(Registry.LocalMachine, policiesBySection, GroupPolicyKind.Machine))
 			{
-				num++;
+				hivesWithValues++;
 			}
-			if (InitializePolicies(Registry.CurrentUser, dictionary, GroupPolicyKind.User))
+			if (InitializePolicies(Registry.CurrentUser, policiesBySection, GroupPolicyKind.User))
 			{
-				num++;
+				hivesWithValues++;
 			}
-			if (InitializePolicies(Registry.CurrentUser, dictionary, GroupPolicyKind.Preference))
+			if (InitializePolicies(Registry.CurrentUser, policiesBySection, GroupPolicyKind.Preference))
 			{
-				num++;
+				hivesWithValues++;
 			}
 			// True when any hive supplied at least one value.
-			return num > 0;
+			return hivesWithValues > 0;
 		}
 
 		/// <summary>
