@@ -276,7 +276,7 @@ namespace ObteTo.DataLibrary
 			for (int i = 0; i < values.Length; i++) 
 			{
 				StructuredSeriesColumn scol = series.Columns[i];				
-				object obj = values[i];
+				object columnValues = values[i];
 				
 				switch (scol.BaseType) 
 				{					
@@ -285,57 +285,57 @@ namespace ObteTo.DataLibrary
 						List<double> arr = new List<double>();
 						// A null argument, or one of a type not listed below, yields an empty
 						// list, and that column is later padded entirely with fill values.
-						if (obj != null) 
+						if (columnValues != null) 
 						{
-							if (obj is double[]) 
+							if (columnValues is double[]) 
 							{
-								arr.AddRange((double[])obj);
+								arr.AddRange((double[])columnValues);
 							} 
-							else if (obj is double) 
+							else if (columnValues is double) 
 							{
-								arr.Add((double)obj);
+								arr.Add((double)columnValues);
 							}
-							else if (obj is int[] && ((int[])obj).Length != 0)
+							else if (columnValues is int[] && ((int[])columnValues).Length != 0)
 							{
-								double[] darr = new double[((int[])obj).Length];
-								Array.Copy((int[])obj, darr, darr.Length);
+								double[] darr = new double[((int[])columnValues).Length];
+								Array.Copy((int[])columnValues, darr, darr.Length);
 								arr.AddRange(darr);
 							}
-							else if (obj is short[] && ((short[])obj).Length != 0)
+							else if (columnValues is short[] && ((short[])columnValues).Length != 0)
 							{
-								double[] darr = new double[((short[])obj).Length];
-								Array.Copy((short[])obj, darr, darr.Length);
+								double[] darr = new double[((short[])columnValues).Length];
+								Array.Copy((short[])columnValues, darr, darr.Length);
 								arr.AddRange(darr);
 							}
-							else if (obj is byte[] && ((byte[])obj).Length != 0)
+							else if (columnValues is byte[] && ((byte[])columnValues).Length != 0)
 							{
-								double[] darr = new double[((byte[])obj).Length];
-								Array.Copy((byte[])obj, darr, darr.Length);
+								double[] darr = new double[((byte[])columnValues).Length];
+								Array.Copy((byte[])columnValues, darr, darr.Length);
 								arr.AddRange(darr);
 							}
-							else if (obj is int || obj is short || obj is byte) 
+							else if (columnValues is int || columnValues is short || columnValues is byte) 
 							{
-								arr.Add(Convert.ToDouble(obj));
+								arr.Add(Convert.ToDouble(columnValues));
 							}
-							else if (obj is List<double>)
+							else if (columnValues is List<double>)
 							{
-								arr.AddRange(((List<double>)obj).ToArray());
+								arr.AddRange(((List<double>)columnValues).ToArray());
 							}
-							else if (obj is NumericSeries)
+							else if (columnValues is NumericSeries)
 							{
-								arr.AddRange(((NumericSeries)obj).Data);
+								arr.AddRange(((NumericSeries)columnValues).Data);
 							}
-							else if (obj is NumericVector)
+							else if (columnValues is NumericVector)
 							{
-								arr.AddRange(((NumericVector)obj).Data);
+								arr.AddRange(((NumericVector)columnValues).Data);
 							}
-							else if (obj is StructureNumericColumn) 
+							else if (columnValues is StructureNumericColumn) 
 							{
-								arr.AddRange(((StructureNumericColumn)obj).Data);
+								arr.AddRange(((StructureNumericColumn)columnValues).Data);
 							}
-							else if ((obj as StructuredSeriesColumn)?.NumericColumn != null) 
+							else if ((columnValues as StructuredSeriesColumn)?.NumericColumn != null) 
 							{
-								arr.AddRange(((StructuredSeriesColumn)obj).NumericColumn.Data);
+								arr.AddRange(((StructuredSeriesColumn)columnValues).NumericColumn.Data);
 							}
 						}
 						
@@ -344,35 +344,35 @@ namespace ObteTo.DataLibrary
 						break;
 					case BaseType.String:
 						List<string> region = new List<string>();
-						if (obj != null) 
+						if (columnValues != null) 
 						{
-							if (obj is string[]) 
+							if (columnValues is string[]) 
 							{
-								region.AddRange((string[])obj);
+								region.AddRange((string[])columnValues);
 							} 
-							else if (obj is string) 
+							else if (columnValues is string) 
 							{
-								region.Add((string)obj);
+								region.Add((string)columnValues);
 							}
-							else if (obj is List<string>)
+							else if (columnValues is List<string>)
 							{
-								region.AddRange(((List<string>)obj).ToArray());
+								region.AddRange(((List<string>)columnValues).ToArray());
 							}
-							else if (obj is StringSeries)
+							else if (columnValues is StringSeries)
 							{
-								region.AddRange(((StringSeries)obj).Data);
+								region.AddRange(((StringSeries)columnValues).Data);
 							}
-							else if (obj is StringVector)
+							else if (columnValues is StringVector)
 							{
-								region.AddRange(((StringVector)obj).Data);
+								region.AddRange(((StringVector)columnValues).Data);
 							}
-							else if (obj is StructureStringColumn) 
+							else if (columnValues is StructureStringColumn) 
 							{
-								region.AddRange(((StructureStringColumn)obj).Data);
+								region.AddRange(((StructureStringColumn)columnValues).Data);
 							}
-							else if ((obj as StructuredSeriesColumn)?.StringColumn != null) 
+							else if ((columnValues as StructuredSeriesColumn)?.StringColumn != null) 
 							{
-								region.AddRange(((StructuredSeriesColumn)obj).StringColumn.Data);
+								region.AddRange(((StructuredSeriesColumn)columnValues).StringColumn.Data);
 							}
 						}
 						
@@ -381,39 +381,39 @@ namespace ObteTo.DataLibrary
 						break;
 					case BaseType.DateTime:
 						List<DateTime> dateTime = new List<DateTime>();
-						if (obj != null) 
+						if (columnValues != null) 
 						{
-							if (obj is DateTime[]) 
+							if (columnValues is DateTime[]) 
 							{
-								dateTime.AddRange((DateTime[])obj);
+								dateTime.AddRange((DateTime[])columnValues);
 							} 
-							else if (obj is DateTime) 
+							else if (columnValues is DateTime) 
 							{
-								dateTime.Add((DateTime)obj);
+								dateTime.Add((DateTime)columnValues);
 							}
-							else if (obj is List<DateTime>)
+							else if (columnValues is List<DateTime>)
 							{
-								dateTime.AddRange(((List<DateTime>)obj).ToArray());
+								dateTime.AddRange(((List<DateTime>)columnValues).ToArray());
 							}
-							else if (obj is DateSeries)
+							else if (columnValues is DateSeries)
 							{
-								dateTime.AddRange(((DateSeries)obj).Data);
+								dateTime.AddRange(((DateSeries)columnValues).Data);
 							}
-							else if (obj is DateVector)
+							else if (columnValues is DateVector)
 							{
-								dateTime.AddRange(((DateVector)obj).Data);
+								dateTime.AddRange(((DateVector)columnValues).Data);
 							}
-							else if (obj is StructureDateColumn) 
+							else if (columnValues is StructureDateColumn) 
 							{
-								dateTime.AddRange(((StructureDateColumn)obj).Data);
+								dateTime.AddRange(((StructureDateColumn)columnValues).Data);
 							}
-							else if ((obj as StructuredSeriesColumn)?.IndexColumn != null) 
+							else if ((columnValues as StructuredSeriesColumn)?.IndexColumn != null) 
 							{
-								dateTime.AddRange(((StructuredSeriesColumn)obj).IndexColumn.Data);
+								dateTime.AddRange(((StructuredSeriesColumn)columnValues).IndexColumn.Data);
 							}
-							else if ((obj as StructuredSeriesColumn)?.DateColumn != null) 
+							else if ((columnValues as StructuredSeriesColumn)?.DateColumn != null) 
 							{
-								dateTime.AddRange(((StructuredSeriesColumn)obj).DateColumn.Data);
+								dateTime.AddRange(((StructuredSeriesColumn)columnValues).DateColumn.Data);
 							}
 						}
 						
@@ -422,35 +422,35 @@ namespace ObteTo.DataLibrary
 						break;
 					case BaseType.Boolean:
 						List<bool> result = new List<bool>();
-						if (obj != null) 
+						if (columnValues != null) 
 						{
-							if (obj is bool[]) 
+							if (columnValues is bool[]) 
 							{
-								result.AddRange((bool[])obj);
+								result.AddRange((bool[])columnValues);
 							} 
-							else if (obj is bool) 
+							else if (columnValues is bool) 
 							{
-								result.Add((bool)obj);
+								result.Add((bool)columnValues);
 							}
-							else if (obj is List<bool>)
+							else if (columnValues is List<bool>)
 							{
-								result.AddRange(((List<bool>)obj).ToArray());
+								result.AddRange(((List<bool>)columnValues).ToArray());
 							}
-							else if (obj is BooleanSeries)
+							else if (columnValues is BooleanSeries)
 							{
-								result.AddRange(((BooleanSeries)obj).Data);
+								result.AddRange(((BooleanSeries)columnValues).Data);
 							}
-							else if (obj is BooleanVector)
+							else if (columnValues is BooleanVector)
 							{
-								result.AddRange(((BooleanVector)obj).Data);
+								result.AddRange(((BooleanVector)columnValues).Data);
 							}
-							else if (obj is StructureBooleanColumn) 
+							else if (columnValues is StructureBooleanColumn) 
 							{
-								result.AddRange(((StructureBooleanColumn)obj).Data);
+								result.AddRange(((StructureBooleanColumn)columnValues).Data);
 							}
-							else if ((obj as StructuredSeriesColumn)?.BooleanColumn != null) 
+							else if ((columnValues as StructuredSeriesColumn)?.BooleanColumn != null) 
 							{
-								result.AddRange(((StructuredSeriesColumn)obj).BooleanColumn.Data);
+								result.AddRange(((StructuredSeriesColumn)columnValues).BooleanColumn.Data);
 							}
 						}
 						
