@@ -771,14 +771,14 @@ namespace ObteTo.Gdm.Base
 
                 day = day + weekSpan;
 
-                // num is the week of the month that day falls in, rounded up. For example, day 10
+                // weekOfMonth is the week of the month that day falls in, rounded up. For example, day 10
                 // gives 2. With k = 3 the date moves one more week, to day 17.
-                int num = (day / 7);
+                int weekOfMonth = (day / 7);
                 if ((day % 7) > 0)
                 {
-                    num = num + 1;
+                    weekOfMonth = weekOfMonth + 1;
                 }
-                weekSpan = ((_WeekdayPart.LastInterval - num) * 7);
+                weekSpan = ((_WeekdayPart.LastInterval - weekOfMonth) * 7);
                 day = (day + weekSpan);
 
                 // need to add this mainly for saturday... since it begins at one.
@@ -851,7 +851,7 @@ namespace ObteTo.Gdm.Base
             int[] intervals = _DayPart.GetIntervals(result.Day);
             int firstInterval = result.Day;
             int month = result.Month;
-            int num = month;
+            int startMonth = month;
             int lastInterval = -1;
 
             // ITS A DAY RULE!!!!
@@ -924,7 +924,7 @@ namespace ObteTo.Gdm.Base
                 month += 1;
             }
 
-            if (firstInterval != lastInterval || month != num)
+            if (firstInterval != lastInterval || month != startMonth)
             {
                 // A month past December rolls over to 1 January of the next year.
                 if (month > 12)
@@ -2849,8 +2849,8 @@ namespace ObteTo.Gdm.Base
                 Match match = System.Text.RegularExpressions.Regex.Match(rule, @"(\dW)|(W\d)");
                 if (match.Success)
                 {
-                    int num = CoreGlobals.ParseInteger(match.Value.Replace("W", string.Empty));
-                    string str = (num == 1) ? "first weekday" : $"weekday nearest day {num}";
+                    int nearestDay = CoreGlobals.ParseInteger(match.Value.Replace("W", string.Empty));
+                    string str = (nearestDay == 1) ? "first weekday" : $"weekday nearest day {nearestDay}";
                     return ", on the " + str + " of the month";
                 }
                 else

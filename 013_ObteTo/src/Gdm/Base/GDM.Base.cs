@@ -1840,13 +1840,13 @@ namespace ObteTo.Gdm.Base
 		#region Static GetSortedDictionary Methods
 		internal static IEnumerable<RangeUri> SortByFrequency(IEnumerable<RangeUri> rangeList)
 		{
-			var array = rangeList.AsArray();
+			var ranges = rangeList.AsArray();
 			var sortedDictionary = new SortedDictionary<int, SortedDictionary<int, RangeUri>>();
-			foreach (var timeSeriesRange in array)
+			foreach (var timeSeriesRange in ranges)
 			{
 				// Rank from finest to coarsest frequency. Business ranks after Daily and before
 				// Weekly; any other method gets -1 and is dropped from the sorted result.
-				var num = timeSeriesRange.FrequencyMethod == FrequencyMethod.Secondly
+				var rank = timeSeriesRange.FrequencyMethod == FrequencyMethod.Secondly
 					? 0
 					: (timeSeriesRange.FrequencyMethod == FrequencyMethod.Minutely
 					? 1
@@ -1863,25 +1863,25 @@ namespace ObteTo.Gdm.Base
 					: (timeSeriesRange.FrequencyMethod == FrequencyMethod.Quarterly
 					? 7
 					: (timeSeriesRange.FrequencyMethod == FrequencyMethod.Annually ? 8 : -1))))))));
-				if (num > -1)
+				if (rank > -1)
 				{
-					if (!sortedDictionary.ContainsKey(num))
+					if (!sortedDictionary.ContainsKey(rank))
 					{
-						sortedDictionary.Add(num, new SortedDictionary<int, RangeUri>());
+						sortedDictionary.Add(rank, new SortedDictionary<int, RangeUri>());
 					}
 					// Ranges with the same frequency and Interval share a key, so only the
 					// first of such ranges is kept. Within one frequency, entries are ordered
 					// by Interval.
-					if (!sortedDictionary[num].ContainsKey(timeSeriesRange.Interval))
+					if (!sortedDictionary[rank].ContainsKey(timeSeriesRange.Interval))
 					{
-						sortedDictionary[num].Add(timeSeriesRange.Interval, timeSeriesRange);
+						sortedDictionary[rank].Add(timeSeriesRange.Interval, timeSeriesRange);
 					}
 				}
 			}
 			// When no range has a rankable frequency, the input is returned in its original order.
 			if (sortedDictionary.Count == 0)
 			{
-				return array;
+				return ranges;
 			}
 			var list = new List<RangeUri>();
 			foreach (var current in sortedDictionary)

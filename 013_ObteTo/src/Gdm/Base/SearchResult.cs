@@ -48,16 +48,16 @@ namespace ObteTo.Gdm.Base
             // The count query and the page query run in parallel on pool threads, so both
             // delegates must be safe to call concurrently. If either throws, WaitAll raises an
             // AggregateException.
-            var array = new Task<Object>[]
+            var tasks = new Task<Object>[]
             {
                 Task.Run<Object>(() => count()),
                 Task.Run<Object>(() => result())
             };
 
-            Task.WaitAll(array);
+            Task.WaitAll(tasks);
 
             // The index order matters: slot 0 holds the count and slot 1 holds the page.
-            return new SearchResult<T>((T)array[1].Result, (Int32)array[0].Result);
+            return new SearchResult<T>((T)tasks[1].Result, (Int32)tasks[0].Result);
         }
         #endregion
 

@@ -316,8 +316,8 @@ namespace ObteTo.Gdm.Base
         /// <returns>If successful, the object if it exists or null, otherwise.</returns>
         public T ReadData<T>(string path, bool compressed)
         {
-            var obj = ReadSerialized(path, typeof(T), compressed);
-            if (obj is T data) return data;
+            var deserialized = ReadSerialized(path, typeof(T), compressed);
+            if (deserialized is T data) return data;
             return default;
         }
 
