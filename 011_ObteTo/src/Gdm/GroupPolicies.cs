@@ -493,80 +493,80 @@ namespace ObteTo.Gdm
 			Logger.Add("Initializing Group Policies...");
 			// Field lookup ignores case, so a BackingField name given in different case still
 			// resolves.
-			Dictionary<string, FieldInfo> dictionary = new Dictionary<string, FieldInfo>(StringComparer.OrdinalIgnoreCase);
-			List<GroupPolicyAttribute> list = new List<GroupPolicyAttribute>();
+			Dictionary<string, FieldInfo> fieldsByName = new Dictionary<string, FieldInfo>(StringComparer.OrdinalIgnoreCase);
+			List<GroupPolicyAttribute> policies = new List<GroupPolicyAttribute>();
 			bool result = false;
 			FieldInfo[] fields = type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 			foreach (FieldInfo fieldInfo in fields)
 			{
-				dictionary.Add(fieldInfo.Name, fieldInfo);
+				fieldsByName.Add(fieldInfo.Name, fieldInfo);
 			}
-			foreach (PropertyInfo item in from info in type.GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+			foreach (PropertyInfo property in from info in type.GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
 				where info.IsDefined(typeof(GroupPolicyAttribute))
 				select info)
 			{
-				GroupPolicyAttribute customAttribute = item.GetCustomAttribute<GroupPolicyAttribute>();
+				GroupPolicyAttribute attribute = property.GetCustomAttribute<GroupPolicyAttribute>();
 				// An attribute given only a section takes the property name as its registry value
 				// name. For example, DisableDashboard is read from the value "DisableDashboard".
-				if (string.IsNullOrEmpty(customAttribute.Key))
+				if (string.IsNullOrEmpty(attribute.Key))
 				{
-					customAttribute.SetKey(item.Name);
+					attribute.SetKey(property.Name);
 				}
 				// A field named exactly like the property is preferred over the "_"-prefixed one.
-				if (string.IsNullOrEmpty(customAttribute.BackingField))
+				if (string.IsNullOrEmpty(attribute.BackingField))
 				{
-					if (dictionary.ContainsKey(item.Name))
+					if (fieldsByName.ContainsKey(property.Name))
 					{
-						customAttribute.SetBackingField(item.Name);
+						attribute.SetBackingField(property.Name);
 					}
-					else if (dictionary.ContainsKey("_" + item.Name))
+					else if (fieldsByName.ContainsKey("_" + property.Name))
 					{
-						customAttribute.SetBackingField("_" + item.Name);
+						attribute.SetBackingField("_" + property.Name);
 					}
 				}
-				list.Add(customAttribute);
+				policies.Add(attribute);
 			}
 			// The return value is not used. Policies missing from every hive keep the Value set by
 			// Reset, which is their DefaultValue, and that value is still written to the field
 			// below.
-			InitializePolicies(list);
+			InitializePolicies(policies);
 			// Properties with no matching field are read but never stored.
-			foreach (GroupPolicyAttribute item2 in list.Where((GroupPolicyAttribute pl) => !string.IsNullOrEmpty(pl.BackingField) && dictionary.ContainsKey(pl.BackingField)))
+			foreach (GroupPolicyAttribute policy in policies.Where((GroupPolicyAttribute pl) => !string.IsNullOrEmpty(pl.BackingField) && fieldsByName.ContainsKey(pl.BackingField)))
 			{
-				FieldInfo fieldInfo2 = dictionary[item2.BackingField];
+				FieldInfo backingField = fieldsByName[policy.BackingField];
 				try
 				{
 					// Only string, bool, int, double, DateTime and object fields are filled. A
 					// field of any other type keeps its previous value and does not set the
 					// result.
-					if (fieldInfo2.FieldType == typeof(string))
+					if (backingField.FieldType == typeof(string))
 					{
-						fieldInfo2.SetValue(null, CoreGlobals.GetRegValueAsString(item2.Value));
+						backingField.SetValue(null, CoreGlobals.GetRegValueAsString(policy.Value));
 						result = true;
 					}
-					else if (fieldInfo2.FieldType == typeof(bool))
+					else if (backingField.FieldType == typeof(bool))
 					{
-						fieldInfo2.SetValue(null, CoreGlobals.GetRegValueAsBoolean(item2.Value));
+						backingField.SetValue(null, CoreGlobals.GetRegValueAsBoolean(policy.Value));
 						result = true;
 					}
-					else if (fieldInfo2.FieldType == typeof(int))
+					else if (backingField.FieldType == typeof(int))
 					{
-						fieldInfo2.SetValue(null, CoreGlobals.GetRegValueAsInteger(item2.Value));
+						backingField.SetValue(null, CoreGlobals.GetRegValueAsInteger(policy.Value));
 						result = true;
 					}
-					else if (fieldInfo2.FieldType == typeof(double))
+					else if (backingField.FieldType == typeof(double))
 					{
-						fieldInfo2.SetValue(null, CoreGlobals.GetRegValueAsDouble(item2.Value));
+						backingField.SetValue(null, CoreGlobals.GetRegValueAsDouble(policy.Value));
 						result = true;
 					}
-					else if (fieldInfo2.FieldType == typeof(DateTime))
+					else if (backingField.FieldType == typeof(DateTime))
 					{
-						fieldInfo2.SetValue(null, CoreGlobals.GetRegValueAsDateTime(item2.Value));
+						backingField.SetValue(null, CoreGlobals.GetRegValueAsDateTime(policy.Value));
 						result = true;
 					}
-					else if (fieldInfo2.FieldType == typeof(object))
+					else if (backingField.FieldType == typeof(object))
 					{
-						fieldInfo2.SetValue(null, item2.Value);
+						backingField.SetValue(null, policy.Value);
 						result = true;
 					}
 				}
@@ -574,13 +574,13 @@ namespace ObteTo.Gdm
 				{
 					// If conversion fails, the field falls back to the attribute's default when
 					// that default has the field's exact type.
-					if (item2.DefaultValue != null && item2.DefaultValue.GetType() == fieldInfo2.FieldType)
+					if (policy.DefaultValue != null && policy.DefaultValue.GetType() == backingField.FieldType)
 					{
-						fieldInfo2.SetValue(null, item2.DefaultValue);
+						backingField.SetValue(null, policy.DefaultValue);
 					}
 					else
 					{
-						fieldInfo2.SetValue(null, null);
+						backingField.SetValue(null, null);
 					}
 				}
 			}
