@@ -16,10 +16,10 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getAllTemplates", ResponseElementName="getAllTemplatesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public Template[] GetAllTemplates()
 		{
-			object[] array1 = (object[])base.Invoke("GetAllTemplates", new object[0]);
+			object[] results = (object[])base.Invoke("GetAllTemplates", new object[0]);
 			// A missing or empty array in the response deserializes to null, so callers always get
 			// an array here, possibly of length zero, and never need a null check.
-			return (Template[])array1[0] ?? new Template[0];
+			return (Template[])results[0] ?? new Template[0];
 		}
 
 		/// <summary>
@@ -34,26 +34,26 @@ namespace ObteTo.Gdm.API
 			// Invoke takes the method name here rather than the SOAP element name; the
 			// SoapDocumentMethod attribute maps it to "searchTemplateURIs" on the wire. Arguments
 			// must follow the parameter order.
-			object[] array1 = (object[])base.Invoke("SearchTemplateUris", new object[]
+			object[] results = (object[])base.Invoke("SearchTemplateUris", new object[]
 			{
 				criteria,
 				page,
 				pageSize
 			});
-			return (string[])array1[0] ?? new string[0];
+			return (string[])results[0] ?? new string[0];
 		}
 
 		[return: XmlArray("return")]
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="searchTemplates", ResponseElementName="searchTemplatesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public TemplateInfo[] SearchTemplates(TemplateSearchCriteria criteria, int page, int pageSize)
 		{
-			object[] array1 = (object[])base.Invoke("SearchTemplates", new object[]
+			object[] results = (object[])base.Invoke("SearchTemplates", new object[]
 			{
 				criteria,
 				page,
 				pageSize
 			});
-			return (TemplateInfo[])array1[0] ?? new TemplateInfo[0];
+			return (TemplateInfo[])results[0] ?? new TemplateInfo[0];
 		}
 
 		/// <summary>
@@ -64,24 +64,24 @@ namespace ObteTo.Gdm.API
 		[return: XmlArray("return")]
 		public NodeItem[] GetTemplatePropertiesValuesForUri(string uri, [XmlArrayItem("JavaLangstring")] string[] propertyNames)
 		{
-			object[] array1 = (object[])base.Invoke("GetTemplatePropertiesValuesForUri", new object[]
+			object[] results = (object[])base.Invoke("GetTemplatePropertiesValuesForUri", new object[]
 			{
 				uri,
 				propertyNames
 			});
-			return (NodeItem[])array1[0] ?? new NodeItem[0];
+			return (NodeItem[])results[0] ?? new NodeItem[0];
 		}
 
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertiesValues", ResponseElementName="getTemplatePropertiesValuesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		[return: XmlArray("return")]
 		public NodeItem[] GetTemplatePropertiesValues(int templateId, [XmlArrayItem("JavaLangstring")] string[] propertyNames)
 		{
-			object[] array1 = (object[])base.Invoke("GetTemplatePropertiesValues", new object[]
+			object[] results = (object[])base.Invoke("GetTemplatePropertiesValues", new object[]
 			{
 				templateId,
 				propertyNames
 			});
-			return (NodeItem[])array1[0] ?? new NodeItem[0];
+			return (NodeItem[])results[0] ?? new NodeItem[0];
 		}
 
 		[return: XmlArray("return")]
@@ -89,20 +89,20 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertyValues", ResponseElementName="getTemplatePropertyValuesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public string[] GetTemplatePropertyValues(int templateId, string propertyName)
 		{
-			object[] array1 = (object[])base.Invoke("GetTemplatePropertyValues", new object[]
+			object[] results = (object[])base.Invoke("GetTemplatePropertyValues", new object[]
 			{
 				templateId,
 				propertyName
 			});
-			return (string[])array1[0] ?? new string[0];
+			return (string[])results[0] ?? new string[0];
 		}
 
 		[return: XmlArray("return")]
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getAllTemplateViews", ResponseElementName="getAllTemplateViewsResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public TemplateView[] GetAllTemplateViews()
 		{
-			object[] array1 = (object[])base.Invoke("GetAllTemplateViews", new object[0]);
-			return (TemplateView[])array1[0] ?? new TemplateView[0];
+			object[] results = (object[])base.Invoke("GetAllTemplateViews", new object[0]);
+			return (TemplateView[])results[0] ?? new TemplateView[0];
 		}
 
 		/// <summary>
@@ -124,78 +124,78 @@ namespace ObteTo.Gdm.API
 		[return: XmlElement("return")]
 		public Template[] GetAllTemplates()
 		{
-			object[] array1 = (object[])base.Invoke("GetAllTemplates", new object[0]);
-			return (Template[])array1[0] ?? new Template[0];
+			object[] results = (object[])base.Invoke("GetAllTemplates", new object[0]);
+			return (Template[])results[0] ?? new Template[0];
 		}
 
 		[return: XmlElement("return")]
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="searchTemplateURIs", ResponseElementName="searchTemplateURIsResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public string[] SearchTemplateUris(TemplateSearchCriteria criteria, int page, int pageSize)
 		{
-			object[] array1 = (object[])base.Invoke("SearchTemplateUris", new object[]
+			object[] results = (object[])base.Invoke("SearchTemplateUris", new object[]
 			{
 				criteria,
 				page,
 				pageSize
 			});
-			return (string[])array1[0] ?? new string[0];
+			return (string[])results[0] ?? new string[0];
 		}
 
 		[return: XmlElement("return")]
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="searchTemplates", ResponseElementName="searchTemplatesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public TemplateInfo[] SearchTemplates(TemplateSearchCriteria criteria, int page, int pageSize)
 		{
-			object[] array1 = (object[])base.Invoke("SearchTemplates", new object[]
+			object[] results = (object[])base.Invoke("SearchTemplates", new object[]
 			{
 				criteria,
 				page,
 				pageSize
 			});
-			return (TemplateInfo[])array1[0] ?? new TemplateInfo[0];
+			return (TemplateInfo[])results[0] ?? new TemplateInfo[0];
 		}
 
 		[return: XmlElement("return")]
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertiesValuesForUri", ResponseElementName="getTemplatePropertiesValuesForUriResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public NodeItem[] GetTemplatePropertiesValuesForUri(string uri, [XmlElement] string[] propertyNames)
 		{
-			object[] array1 = (object[])base.Invoke("GetTemplatePropertiesValuesForUri", new object[]
+			object[] results = (object[])base.Invoke("GetTemplatePropertiesValuesForUri", new object[]
 			{
 				uri,
 				propertyNames
 			});
-			return (NodeItem[])array1[0] ?? new NodeItem[0];
+			return (NodeItem[])results[0] ?? new NodeItem[0];
 		}
 
 		[return: XmlElement("return")]
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertiesValues", ResponseElementName="getTemplatePropertiesValuesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public NodeItem[] GetTemplatePropertiesValues(int templateId, [XmlElement] string[] propertyNames)
 		{
-			object[] array1 = (object[])base.Invoke("GetTemplatePropertiesValues", new object[]
+			object[] results = (object[])base.Invoke("GetTemplatePropertiesValues", new object[]
 			{
 				templateId,
 				propertyNames
 			});
-			return (NodeItem[])array1[0] ?? new NodeItem[0];
+			return (NodeItem[])results[0] ?? new NodeItem[0];
 		}
 
 		[return: XmlElement("return")]
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertyValues", ResponseElementName="getTemplatePropertyValuesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public string[] GetTemplatePropertyValues(int templateId, string propertyName)
 		{
-			object[] array1 = (object[])base.Invoke("GetTemplatePropertyValues", new object[]
+			object[] results = (object[])base.Invoke("GetTemplatePropertyValues", new object[]
 			{
 				templateId,
 				propertyName
 			});
-			return (string[])array1[0] ?? new string[0];
+			return (string[])results[0] ?? new string[0];
 		}
 
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getAllTemplateViews", ResponseElementName="getAllTemplateViewsResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		[return: XmlElement("return")]
 		public TemplateView[] GetAllTemplateViews()
 		{
-			object[] array1 = (object[])base.Invoke("GetAllTemplateViews", new object[0]);
-			return (TemplateView[])array1[0] ?? new TemplateView[0];
+			object[] results = (object[])base.Invoke("GetAllTemplateViews", new object[0]);
+			return (TemplateView[])results[0] ?? new TemplateView[0];
 		}
 
 		public TemplateCompositeService2(ServiceAPI service) : base(service)
