@@ -16,7 +16,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getAllTemplates", ResponseElementName="getAllTemplatesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public Template[] GetAllTemplates()
 		{
-			object[] results = (object[])base.Invoke("GetAllTemplates", new object[0]);
+			object[] results = base.Invoke("GetAllTemplates", new object[0]);
 			// A missing or empty array in the response deserializes to null, so callers always get
 			// an array here, possibly of length zero, and never need a null check.
 			return (Template[])results[0] ?? new Template[0];
@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.API
 			// Invoke takes the method name here rather than the SOAP element name; the
 			// SoapDocumentMethod attribute maps it to "searchTemplateURIs" on the wire. Arguments
 			// must follow the parameter order.
-			object[] results = (object[])base.Invoke("SearchTemplateUris", new object[]
+			object[] results = base.Invoke("SearchTemplateUris", new object[]
 			{
 				criteria,
 				page,
@@ -47,7 +47,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="searchTemplates", ResponseElementName="searchTemplatesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public TemplateInfo[] SearchTemplates(TemplateSearchCriteria criteria, int page, int pageSize)
 		{
-			object[] results = (object[])base.Invoke("SearchTemplates", new object[]
+			object[] results = base.Invoke("SearchTemplates", new object[]
 			{
 				criteria,
 				page,
@@ -64,7 +64,7 @@ namespace ObteTo.Gdm.API
 		[return: XmlArray("return")]
 		public NodeItem[] GetTemplatePropertiesValuesForUri(string uri, [XmlArrayItem("JavaLangstring")] string[] propertyNames)
 		{
-			object[] results = (object[])base.Invoke("GetTemplatePropertiesValuesForUri", new object[]
+			object[] results = base.Invoke("GetTemplatePropertiesValuesForUri", new object[]
 			{
 				uri,
 				propertyNames
@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.API
 		[return: XmlArray("return")]
 		public NodeItem[] GetTemplatePropertiesValues(int templateId, [XmlArrayItem("JavaLangstring")] string[] propertyNames)
 		{
-			object[] results = (object[])base.Invoke("GetTemplatePropertiesValues", new object[]
+			object[] results = base.Invoke("GetTemplatePropertiesValues", new object[]
 			{
 				templateId,
 				propertyNames
@@ -89,7 +89,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertyValues", ResponseElementName="getTemplatePropertyValuesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public string[] GetTemplatePropertyValues(int templateId, string propertyName)
 		{
-			object[] results = (object[])base.Invoke("GetTemplatePropertyValues", new object[]
+			object[] results = base.Invoke("GetTemplatePropertyValues", new object[]
 			{
 				templateId,
 				propertyName
@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getAllTemplateViews", ResponseElementName="getAllTemplateViewsResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public TemplateView[] GetAllTemplateViews()
 		{
-			object[] results = (object[])base.Invoke("GetAllTemplateViews", new object[0]);
+			object[] results = base.Invoke("GetAllTemplateViews", new object[0]);
 			return (TemplateView[])results[0] ?? new TemplateView[0];
 		}
 
@@ -124,7 +124,7 @@ namespace ObteTo.Gdm.API
 		[return: XmlElement("return")]
 		public Template[] GetAllTemplates()
 		{
-			object[] results = (object[])base.Invoke("GetAllTemplates", new object[0]);
+			object[] results = base.Invoke("GetAllTemplates", new object[0]);
 			return (Template[])results[0] ?? new Template[0];
 		}
 
@@ -132,7 +132,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="searchTemplateURIs", ResponseElementName="searchTemplateURIsResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public string[] SearchTemplateUris(TemplateSearchCriteria criteria, int page, int pageSize)
 		{
-			object[] results = (object[])base.Invoke("SearchTemplateUris", new object[]
+			object[] results = base.Invoke("SearchTemplateUris", new object[]
 			{
 				criteria,
 				page,
@@ -145,7 +145,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="searchTemplates", ResponseElementName="searchTemplatesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public TemplateInfo[] SearchTemplates(TemplateSearchCriteria criteria, int page, int pageSize)
 		{
-			object[] results = (object[])base.Invoke("SearchTemplates", new object[]
+			object[] results = base.Invoke("SearchTemplates", new object[]
 			{
 				criteria,
 				page,
@@ -158,7 +158,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertiesValuesForUri", ResponseElementName="getTemplatePropertiesValuesForUriResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public NodeItem[] GetTemplatePropertiesValuesForUri(string uri, [XmlElement] string[] propertyNames)
 		{
-			object[] results = (object[])base.Invoke("GetTemplatePropertiesValuesForUri", new object[]
+			object[] results = base.Invoke("GetTemplatePropertiesValuesForUri", new object[]
 			{
 				uri,
 				propertyNames
@@ -170,7 +170,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertiesValues", ResponseElementName="getTemplatePropertiesValuesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public NodeItem[] GetTemplatePropertiesValues(int templateId, [XmlElement] string[] propertyNames)
 		{
-			object[] results = (object[])base.Invoke("GetTemplatePropertiesValues", new object[]
+			object[] results = base.Invoke("GetTemplatePropertiesValues", new object[]
 			{
 				templateId,
 				propertyNames
@@ -182,7 +182,7 @@ namespace ObteTo.Gdm.API
 		[System.Web.Services.Protocols.SoapDocumentMethod("", RequestElementName="getTemplatePropertyValues", ResponseElementName="getTemplatePropertyValuesResponse", RequestNamespace="http://www.lorvidex.com", ResponseNamespace="http://www.lorvidex.com")]
 		public string[] GetTemplatePropertyValues(int templateId, string propertyName)
 		{
-			object[] results = (object[])base.Invoke("GetTemplatePropertyValues", new object[]
+			object[] results = base.Invoke("GetTemplatePropertyValues", new object[]
 			{
 				templateId,
 				propertyName
@@ -194,7 +194,7 @@ namespace ObteTo.Gdm.API
 		[return: XmlElement("return")]
 		public TemplateView[] GetAllTemplateViews()
 		{
-			object[] results = (object[])base.Invoke("GetAllTemplateViews", new object[0]);
+			object[] results = base.Invoke("GetAllTemplateViews", new object[0]);
 			return (TemplateView[])results[0] ?? new TemplateView[0];
 		}
 
