@@ -1782,10 +1782,10 @@ namespace ObteTo.Gdm.Base
         {
             // ToArray makes a full copy before Clear runs. The Distinct query is lazy, so
             // enumerating it after Clear would read the emptied collection and add nothing back.
-            var array = source.Distinct(ignoreCase).ToArray();
+            var distinct = source.Distinct(ignoreCase).ToArray();
 
             source.Clear();
-            source.AddRange(array);
+            source.AddRange(distinct);
         }
         
         //
