@@ -48,7 +48,7 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public static string GetStatusText(this VersionStatus status)
         {
-            string text;
+            string label;
 
             // Both flags are tested first. If Approved were tested alone first, an approved and
             // locked status would get the label without "Locked".
@@ -58,13 +58,13 @@ namespace ObteTo.Gdm.API
                 switch (status.GetVersionState())
                 {
                     case VersionState.Failed:
-                        text = "Failed, Approved and Locked";
+                        label = "Failed, Approved and Locked";
                         break;
                     case VersionState.Valid:
-                        text = "Valid, Approved and Locked";
+                        label = "Valid, Approved and Locked";
                         break;
                     default:
-                        text = "Unchecked, Approved and Locked";
+                        label = "Unchecked, Approved and Locked";
                         break;
                 }
             }
@@ -73,13 +73,13 @@ namespace ObteTo.Gdm.API
                 switch (status.GetVersionState())
                 {
                     case VersionState.Failed:
-                        text = "Failed and Approved";
+                        label = "Failed and Approved";
                         break;
                     case VersionState.Valid:
-                        text = "Valid and Approved";
+                        label = "Valid and Approved";
                         break;
                     default:
-                        text = "Unchecked and Approved";
+                        label = "Unchecked and Approved";
                         break;
                 }
             }
@@ -88,18 +88,18 @@ namespace ObteTo.Gdm.API
                 switch (status.GetVersionState())
                 {
                     case VersionState.Failed:
-                        text = "Failed";
+                        label = "Failed";
                         break;
                     case VersionState.Valid:
-                        text = "Valid";
+                        label = "Valid";
                         break;
                     default:
-                        text = "Unchecked";
+                        label = "Unchecked";
                         break;
                 }
             }
 
-            return text;
+            return label;
         }
 
         /// <summary>
