@@ -436,18 +436,15 @@ public class SelectionRule : IEntity<SelectionRule>
         {
             case 10:
                 {
-                    bool result2 = TestNumber(expression, this);
-                    return result2;
+                    return TestNumber(expression, this);
                 }
             case 13:
                 {
-                    bool result = TestDateTime(expression, this);
-                    return result;
+                    return TestDateTime(expression, this);
                 }
             default:
                 {
-                    bool result3 = TestString(expression, this);
-                    return result3;
+                    return TestString(expression, this);
                 }
         }
     }
