@@ -434,11 +434,11 @@ public class SelectionRule : IEntity<SelectionRule>
         // constructor default of 11, is compared as text.
         switch (_TypeId)
         {
-            case 10:
+            case (int)BaseType.Numeric:
                 {
                     return TestNumber(expression, this);
                 }
-            case 13:
+            case (int)BaseType.DateTime:
                 {
                     return TestDateTime(expression, this);
                 }
