@@ -65,8 +65,7 @@ namespace ObteTo.DataLibrary
         {
             // The base result is passed back unchanged so COM callers can tell whether the swap
             // happened.
-            var result = base.Swap(fromIndex, toIndex);
-            return result;
+            return base.Swap(fromIndex, toIndex);
         }
 
         void _AggregatedCurveDatas.RemoveRange(int index, int count)

@@ -118,8 +118,7 @@ namespace ObteTo.DataLibrary
         #region Implementation of corrected JSON serialization methods
         public override string ToJson()
         {
-            var Json = Gdm.Base.BaseGlobals.ConvertToJson(this);
-            return Json;
+            return Gdm.Base.BaseGlobals.ConvertToJson(this);
         }
 
         public override void FromJson(string json)
