@@ -17,8 +17,7 @@ namespace ObteTo.Gdm
         {
             var record = control.FindSelRecord(uri);
             // Null when no selected row matches the address or its Tag is not a T.
-            var result = (record?.Tag is T) ? (T)record.Tag : default(T);
-            return result;
+            return (record?.Tag is T) ? (T)record.Tag : default(T);
         }
         public static IEnumerable<T> FindSelItems<T>(this AxXtremeReportControl.AxReportControl control, IEnumerable<int> ids)
         {
@@ -41,14 +40,12 @@ namespace ObteTo.Gdm
         public static T FindItem<T>(this AxXtremeReportControl.AxReportControl control, int id)
         {
             var record = control.FindRecord(id);
-            var result = (record?.Tag is T) ? (T)record.Tag : default(T);
-            return result;
+            return (record?.Tag is T) ? (T)record.Tag : default(T);
         }
         public static T FindItem<T>(this AxXtremeReportControl.AxReportControl control, string uri)
         {
             var record = control.FindRecord(uri);
-            var result = (record?.Tag is T) ? (T)record.Tag : default(T);
-            return result;
+            return (record?.Tag is T) ? (T)record.Tag : default(T);
         }
         public static IEnumerable<T> FindItems<T>(this AxXtremeReportControl.AxReportControl control, IEnumerable<int> ids)
         {
@@ -74,8 +71,7 @@ namespace ObteTo.Gdm
         public static T GetItem<T>(this XtremeReportControl.ReportRecord record)
         {
             // A Tag of another type gives default(T) rather than a cast failure.
-            var result = (record.Tag is T) ? (T)record.Tag : default(T);
-            return result;
+            return (record.Tag is T) ? (T)record.Tag : default(T);
         }
         public static void ClearSelection(this AxXtremeReportControl.AxReportControl control)
         {
