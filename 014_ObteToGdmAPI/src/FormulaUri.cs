@@ -102,8 +102,7 @@ namespace ObteTo.Gdm.API
 			{
 				Validate();
 				
-				var value = !string.IsNullOrEmpty(Name);
-				return value;
+				return !string.IsNullOrEmpty(Name);
 			}
 		}
 		#endregion Properties
