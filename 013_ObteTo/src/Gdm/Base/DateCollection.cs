@@ -93,8 +93,7 @@ namespace ObteTo.Gdm.Base
     public DataSet ToDataSet()
     {
       var table = ToDataTable();
-      var dataSet = table.AsDataSet();
-      return dataSet;
+      return table.AsDataSet();
     }
 
     public ReadOnlyDateCollection AsReadOnly()

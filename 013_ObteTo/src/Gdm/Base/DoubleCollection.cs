@@ -94,8 +94,7 @@ namespace ObteTo.Gdm.Base
     public DataSet ToDataSet()
     {
       var table = ToDataTable();
-      var dataSet = table.AsDataSet();
-      return dataSet;
+      return table.AsDataSet();
     }
 
     public ReadOnlyDoubleCollection AsReadOnly()
