@@ -434,20 +434,17 @@ public class SelectionRule : IEntity<SelectionRule>
         // constructor default of 11, is compared as text.
         switch (_TypeId)
         {
-            case 10:
+            case (int)BaseType.Numeric:
                 {
-                    bool result2 = TestNumber(expression, this);
-                    return result2;
+                    return TestNumber(expression, this);
                 }
-            case 13:
+            case (int)BaseType.DateTime:
                 {
-                    bool result = TestDateTime(expression, this);
-                    return result;
+                    return TestDateTime(expression, this);
                 }
             default:
                 {
-                    bool result3 = TestString(expression, this);
-                    return result3;
+                    return TestString(expression, this);
                 }
         }
     }
