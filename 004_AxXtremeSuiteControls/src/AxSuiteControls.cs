@@ -29,16 +29,16 @@ namespace AxXtremeSuiteControls
 				string directoryName = Path.GetDirectoryName(typeof(SuiteControlsGlobalSettings).Assembly.Location);
 				// The x64 file names are picked when pointers are 8 bytes, meaning a 64-bit
 				// process.
-				string text = Path.Combine(directoryName, "Codejock.Controls." + (IntPtr.Size == 8 ? "x64." : string.Empty) + "v19.1.0.ocx");
-				string text2 = Path.Combine(directoryName, "Codejock.Controls." + (IntPtr.Size == 8 ? "x64." : string.Empty) + "v19.1.0.manifest");
+				string ocxPath = Path.Combine(directoryName, "Codejock.Controls." + (IntPtr.Size == 8 ? "x64." : string.Empty) + "v19.1.0.ocx");
+				string manifestPath = Path.Combine(directoryName, "Codejock.Controls." + (IntPtr.Size == 8 ? "x64." : string.Empty) + "v19.1.0.manifest");
 				// The manifest wrapper is used only when both files exist. Otherwise activation
 				// relies on system registration.
-				if (File.Exists(text) && File.Exists(text2))
+				if (File.Exists(ocxPath) && File.Exists(manifestPath))
 				{
 					_Wrapper = ((Func<object> function) =>
 					{
 						object wrapperInstance = null;
-						AxContext.InitializeManifest(text2, () => wrapperInstance = function());
+						AxContext.InitializeManifest(manifestPath, () => wrapperInstance = function());
 						return wrapperInstance;
 					});
 				}
