@@ -17,8 +17,7 @@ namespace AxXtremeSuiteControls
 		public static object CreateComObject(Guid guid)
 		{
 			Type type = Type.GetTypeFromCLSID(guid);
-			object result = _Wrapper(() => Activator.CreateInstance(type));
-			return result;
+			return _Wrapper(() => Activator.CreateInstance(type));
 		}
 		
 		static AxSuiteControls()
