@@ -72,8 +72,7 @@ public static object CreateComObject(Guid guid)
    var type = Type.GetTypeFromCLSID(guid);
    // Creation goes through _Wrapper, so the manifest context applies here, to the licence object
    // and to AxHost's own creation in CreateInstanceCore.
-   var instance = _Wrapper(() => Activator.CreateInstance(type));
-   return instance;
+   return _Wrapper(() => Activator.CreateInstance(type));
 }
         /// <summary>
         /// Runs once per AppDomain, before the first instance or static call. It chooses how COM
