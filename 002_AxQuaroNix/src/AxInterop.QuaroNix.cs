@@ -79,8 +79,7 @@ namespace AxQuaroNix
             // GetTypeFromCLSID gives back a type without checking that the CLSID can be activated.
             // A missing or unregistered control therefore fails in CreateInstance below, not here.
             var type = Type.GetTypeFromCLSID(guid);
-            object result = _Wrapper(() => Activator.CreateInstance(type));
-            return result;
+            return _Wrapper(() => Activator.CreateInstance(type));
         }
 
         /// <summary>
