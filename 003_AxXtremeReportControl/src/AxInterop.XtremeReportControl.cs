@@ -53,8 +53,7 @@ namespace AxXtremeReportControl
 		{
 			// The factory lambda is passed in unevaluated. This lets the wrapper decide where the
 			// activation runs: directly, or inside the manifest context.
-			var @object = _Wrapper(() => Activator.CreateInstance(Type.GetTypeFromCLSID(guid)));
-			return @object;
+			return _Wrapper(() => Activator.CreateInstance(Type.GetTypeFromCLSID(guid)));
 		}
 
 		/// <summary>
