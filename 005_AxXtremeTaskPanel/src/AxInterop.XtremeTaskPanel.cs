@@ -89,8 +89,7 @@ namespace AxXtremeTaskPanel
             System.Type type = System.Type.GetTypeFromCLSID(guid);
             // The lambda defers CreateInstance so that _Wrapper can run it inside the activation
             // context.
-            object returnValue = _Wrapper(() => System.Activator.CreateInstance(type));
-            return returnValue;
+            return _Wrapper(() => System.Activator.CreateInstance(type));
         }
 
         /// <summary>
