@@ -66,7 +66,7 @@ namespace XtremeReportControl
             add
             {
                 _DFieldChooserEvents_SinkHelper pSink;
-                int num;
+                int cookie;
                 bool lockTaken = false;
                 try
                 {
@@ -78,13 +78,13 @@ namespace XtremeReportControl
                         this.Init();
                     }
                     pSink = new _DFieldChooserEvents_SinkHelper();
-                    num = 0;
+                    cookie = 0;
                     // Advise runs before the delegate is stored, so a callback arriving in between
                     // finds a null delegate and is ignored by the check in the sink. Every
                     // subscription gets its own sink and cookie, so adding the same handler twice
                     // advises twice.
-                    this.m_ConnectionPoint.Advise(pSink, out num);
-                    pSink.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(pSink, out cookie);
+                    pSink.m_dwCookie = cookie;
                     pSink.m_ReCreatedDelegate = value;
                     this.m_aEventSinkHelpers.Add(pSink);
                 }
@@ -109,19 +109,19 @@ namespace XtremeReportControl
                     if (this.m_aEventSinkHelpers != null)
                     {
                         count = this.m_aEventSinkHelpers.Count;
-                        int num2 = 0;
+                        int index = 0;
                         if (0 < count)
                         {
                             while (true)
                             {
-                                helper = (_DFieldChooserEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                                helper = (_DFieldChooserEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                                 // Delegate Equals compares target and method, so a new delegate
                                 // built from the same method still matches. Only the first
                                 // matching sink is removed, which undoes one add. An unmatched
                                 // handler leaves everything unchanged.
                                 if ((helper.m_ReCreatedDelegate != null) && helper.m_ReCreatedDelegate.Equals(value))
                                 {
-                                    this.m_aEventSinkHelpers.RemoveAt(num2);
+                                    this.m_aEventSinkHelpers.RemoveAt(index);
                                     this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                     // count was read before RemoveAt, so a value of 1 means the
                                     // list is now empty. The connection point is released and both
@@ -134,8 +134,8 @@ namespace XtremeReportControl
                                     }
                                     break;
                                 }
-                                num2++;
-                                if (num2 >= count)
+                                index++;
+                                if (index >= count)
                                 {
                                     break;
                                 }
@@ -158,7 +158,7 @@ namespace XtremeReportControl
             add
             {
                 _DFieldChooserEvents_SinkHelper pSink;
-                int num;
+                int cookie;
                 bool lockTaken = false;
                 try
                 {
@@ -168,9 +168,9 @@ namespace XtremeReportControl
                         this.Init();
                     }
                     pSink = new _DFieldChooserEvents_SinkHelper();
-                    num = 0;
-                    this.m_ConnectionPoint.Advise(pSink, out num);
-                    pSink.m_dwCookie = num;
+                    cookie = 0;
+                    this.m_ConnectionPoint.Advise(pSink, out cookie);
+                    pSink.m_dwCookie = cookie;
                     pSink.m_SelectionChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(pSink);
                 }
@@ -195,19 +195,19 @@ namespace XtremeReportControl
                     if (this.m_aEventSinkHelpers != null)
                     {
                         count = this.m_aEventSinkHelpers.Count;
-                        int num2 = 0;
+                        int index = 0;
                         if (0 < count)
                         {
                             while (true)
                             {
-                                helper = (_DFieldChooserEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                                helper = (_DFieldChooserEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                                 // Delegate Equals compares target and method, so a new delegate
                                 // built from the same method still matches. Only the first
                                 // matching sink is removed, which undoes one add. An unmatched
                                 // handler leaves everything unchanged.
                                 if ((helper.m_SelectionChangedDelegate != null) && helper.m_SelectionChangedDelegate.Equals(value))
                                 {
-                                    this.m_aEventSinkHelpers.RemoveAt(num2);
+                                    this.m_aEventSinkHelpers.RemoveAt(index);
                                     this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                     // count was read before RemoveAt, so a value of 1 means the
                                     // list is now empty. The connection point is released and both
@@ -220,8 +220,8 @@ namespace XtremeReportControl
                                     }
                                     break;
                                 }
-                                num2++;
-                                if (num2 >= count)
+                                index++;
+                                if (index >= count)
                                 {
                                     break;
                                 }
