@@ -39,7 +39,7 @@ namespace AxXtremeCommandBars
 				// the control's handle is created.
 				if (ocx == null)
 					throw new InvalidActiveXStateException("Icons", ActiveXInvokeKind.PropertyGet);
-				return (XtremeCommandBars.ImageManagerIcons)(ocx.Icons);
+				return ocx.Icons;
 			}
 			set
 			{
@@ -52,8 +52,7 @@ namespace AxXtremeCommandBars
 		{
 			if (ocx == null)
 				throw new InvalidActiveXStateException("IsAlphaIconsSupported", ActiveXInvokeKind.MethodInvoke);
-			// The COM result comes back as object and must be unboxed to bool.
-			bool retVal = (bool)ocx.IsAlphaIconsSupported();
+			bool retVal = ocx.IsAlphaIconsSupported();
 			return retVal;
 		}
 		public virtual void AboutBox()
