@@ -121,7 +121,7 @@ namespace AxXtremeSuiteControls
                 }
                 // GetPictureFromIPicture converts the native picture to a managed Image on each
                 // read, so a new Image comes back every time.
-                return ((Image)(GetPictureFromIPicture(this.ocx.Region)));
+                return GetPictureFromIPicture(this.ocx.Region);
             }
             set
             {
