@@ -169,7 +169,7 @@ namespace AxXtremeSuiteControls
                 }
                 // The COM side holds an IPicture. It is converted to a System.Drawing.Image for
                 // callers.
-                return ((System.Drawing.Image)(GetPictureFromIPicture(this.ocx.Picture)));
+                return GetPictureFromIPicture(this.ocx.Picture);
             }
             set
             {
