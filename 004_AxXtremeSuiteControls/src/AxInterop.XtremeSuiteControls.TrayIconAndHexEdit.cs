@@ -83,7 +83,7 @@ namespace AxXtremeSuiteControls
                 }
                 // The control exchanges pictures as OLE IPicture objects, so both directions go
                 // through the AxHost conversion helpers.
-                return (System.Drawing.Image)AxHost.GetPictureFromIPicture(ocx.Icon);
+                return AxHost.GetPictureFromIPicture(ocx.Icon);
             }
             set
             {
@@ -91,7 +91,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("Icon", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                ocx.Icon = (stdole.StdPicture)AxHost.GetIPictureFromPicture((System.Drawing.Image)value);
+                ocx.Icon = (stdole.StdPicture)AxHost.GetIPictureFromPicture(value);
             }
         }
 
@@ -264,7 +264,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("UseVisualStyle", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.UseVisualStyle;
+                return ocx.UseVisualStyle;
             }
             set
             {
@@ -285,7 +285,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowAddress", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.ShowAddress;
+                return ocx.ShowAddress;
             }
             set
             {
@@ -306,7 +306,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowHex", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.ShowHex;
+                return ocx.ShowHex;
             }
             set
             {
@@ -327,7 +327,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowAscii", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.ShowAscii;
+                return ocx.ShowAscii;
             }
             set
             {
@@ -348,7 +348,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("WideAddress", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.WideAddress;
+                return ocx.WideAddress;
             }
             set
             {
@@ -369,7 +369,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("BytePerRow", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (int)ocx.BytePerRow;
+                return ocx.BytePerRow;
             }
             set
             {
@@ -390,7 +390,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("Locked", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.Locked;
+                return ocx.Locked;
             }
             set
             {
@@ -411,7 +411,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("MaxLength", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (int)ocx.MaxLength;
+                return ocx.MaxLength;
             }
             set
             {
@@ -432,7 +432,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("Appearance", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (XtremeSuiteControls.AppearanceStyle)ocx.Appearance;
+                return ocx.Appearance;
             }
             set
             {
@@ -454,7 +454,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("hWnd", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (int)ocx.hWnd;
+                return ocx.hWnd;
             }
             set
             {
@@ -559,7 +559,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowBorder", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.ShowBorder;
+                return ocx.ShowBorder;
             }
             set
             {
@@ -580,7 +580,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("UpdateBackColorOnAppearanceChange", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.UpdateBackColorOnAppearanceChange;
+                return ocx.UpdateBackColorOnAppearanceChange;
             }
             set
             {
@@ -601,7 +601,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("UpdateForeColorOnAppearanceChange", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.UpdateForeColorOnAppearanceChange;
+                return ocx.UpdateForeColorOnAppearanceChange;
             }
             set
             {
@@ -622,7 +622,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("ReCreateReparented", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (bool)ocx.ReCreateReparented;
+                return ocx.ReCreateReparented;
             }
             set
             {
@@ -647,7 +647,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("Length", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (int)ocx.Length;
+                return ocx.Length;
             }
         }
 
