@@ -87,7 +87,7 @@ namespace AxXtremeSuiteControls
                 {
                     // The control holds an OLE font, so it is converted to a System.Drawing.Font
                     // on the way out and back through GetIFontFromFont on the way in.
-                    return AxHost.GetFontFromIFont((object)ocx.Font);
+                    return AxHost.GetFontFromIFont(ocx.Font);
                 }
                 return base.Font;
             }
@@ -572,7 +572,7 @@ namespace AxXtremeSuiteControls
             {
                 if (ocx != null && PropsValid())
                 {
-                    return AxHost.GetFontFromIFont((object)ocx.Font);
+                    return AxHost.GetFontFromIFont(ocx.Font);
                 }
                 return base.Font;
             }
