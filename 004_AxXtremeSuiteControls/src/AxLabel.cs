@@ -104,7 +104,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("Caption", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                ocx.Caption = ((string)(value));
+                ocx.Caption = value;
             }
         }
         
@@ -160,9 +160,9 @@ namespace AxXtremeSuiteControls
                 base.Font = value;
                 if ((ocx != null))
                 {
-                    // The IFont returned by AxHost is cast through object to the StdFont coclass
+                    // The IFont returned by AxHost is cast to the StdFont coclass
                     // type that the interop interface declares.
-                    ocx.Font = ((StdFont)(((object)(AxHost.GetIFontFromFont(value)))));
+                    ocx.Font = ((StdFont)(AxHost.GetIFontFromFont(value)));
                 }
             }
         }
@@ -213,7 +213,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("Alignment", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                ocx.Alignment = ((XtremeSuiteControls.AlignmentStyle)(value));
+                ocx.Alignment = value;
             }
         }
         
@@ -381,7 +381,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("Icon", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                ocx.Icon = ((XtremeSuiteControls.ImageManagerIcon)(value));
+                ocx.Icon = value;
             }
         }
         
@@ -425,7 +425,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("ControlToolTip", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                ocx.ControlToolTip = ((string)(value));
+                ocx.ControlToolTip = value;
             }
         }
         
