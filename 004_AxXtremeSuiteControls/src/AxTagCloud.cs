@@ -194,7 +194,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("BackgroundGradientColorLight", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return ((System.Drawing.Color)(GetColorFromOleColor(this.ocx.BackgroundGradientColorLight)));
+                return GetColorFromOleColor(this.ocx.BackgroundGradientColorLight);
             }
             set
             {
@@ -217,7 +217,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("BackgroundGradientColorDark", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return ((System.Drawing.Color)(GetColorFromOleColor(this.ocx.BackgroundGradientColorDark)));
+                return GetColorFromOleColor(this.ocx.BackgroundGradientColorDark);
             }
             set
             {
@@ -266,7 +266,7 @@ namespace AxXtremeSuiteControls
                 {
                     throw new AxHost.InvalidActiveXStateException("BorderColor", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return ((System.Drawing.Color)(GetColorFromOleColor(this.ocx.BorderColor)));
+                return GetColorFromOleColor(this.ocx.BorderColor);
             }
             set
             {
