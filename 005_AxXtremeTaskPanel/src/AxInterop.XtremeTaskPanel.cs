@@ -285,7 +285,7 @@ namespace AxXtremeTaskPanel
                 {
                     throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CaptionFont", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.CaptionFont)));
+                return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.CaptionFont);
             }
             set
             {
@@ -310,7 +310,7 @@ namespace AxXtremeTaskPanel
                 {
                     throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ItemsFont", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.ItemsFont)));
+                return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.ItemsFont);
             }
             set
             {
