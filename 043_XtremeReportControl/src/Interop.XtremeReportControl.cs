@@ -294,7 +294,7 @@ namespace XtremeReportControl
 				0x3a
 			});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-            this.m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+            this.m_ConnectionPoint = connectionPoint;
             // A fresh list goes with each new connection point. Cookies from an earlier connection
             // point are never reused.
             this.m_aEventSinkHelpers = new ArrayList();
