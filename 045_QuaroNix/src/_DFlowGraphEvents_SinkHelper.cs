@@ -50,29 +50,29 @@ namespace QuaroNix
 
 			public int m_dwCookie;
 
-            public void MouseMove(short a, short b, int c, int d)
+            public void MouseMove(short button, short shift, int x, int y)
             {
                 if (m_MouseMoveDelegate != null)
                 {
-                    m_MouseMoveDelegate(a, b, c, d);
+                    m_MouseMoveDelegate(button, shift, x, y);
                     return;
                 }
             }
 
-            public void MouseDown(short a, short b, int c, int d)
+            public void MouseDown(short button, short shift, int x, int y)
             {
                 if (m_MouseDownDelegate != null)
                 {
-                    m_MouseDownDelegate(a, b, c, d);
+                    m_MouseDownDelegate(button, shift, x, y);
                     return;
                 }
             }
 
-            public void MouseUp(short a, short b, int c, int d)
+            public void MouseUp(short button, short shift, int x, int y)
             {
                 if (m_MouseUpDelegate != null)
                 {
-                    m_MouseUpDelegate(a, b, c, d);
+                    m_MouseUpDelegate(button, shift, x, y);
                     return;
                 }
             }
@@ -86,11 +86,11 @@ namespace QuaroNix
                 }
             }
 
-            public void ConnectionChanged(FlowGraphConnection a, int b)
+            public void ConnectionChanged(FlowGraphConnection connection, int action)
             {
                 if (m_ConnectionChangedDelegate != null)
                 {
-                    m_ConnectionChangedDelegate(a, b);
+                    m_ConnectionChangedDelegate(connection, action);
                     return;
                 }
             }
@@ -122,11 +122,11 @@ namespace QuaroNix
                 }
             }
 
-            public void NodeLocationChanged(FlowGraphNode a)
+            public void NodeLocationChanged(FlowGraphNode node)
             {
                 if (m_NodeLocationChangedDelegate != null)
                 {
-                    m_NodeLocationChangedDelegate(a);
+                    m_NodeLocationChangedDelegate(node);
                     return;
                 }
             }
@@ -140,47 +140,47 @@ namespace QuaroNix
                 }
             }
 
-            public void EndLabelEdit(FlowGraphElement a, ref string b, ref bool c)
+            public void EndLabelEdit(FlowGraphElement item, ref string newString, ref bool cancel)
             {
                 if (m_EndLabelEditDelegate != null)
                 {
                     // The label text and flag are passed by ref, so whatever the handler writes
                     // into them reaches the component. With no handler, both go back exactly as
                     // they came in.
-                    m_EndLabelEditDelegate(a, ref b, ref c);
+                    m_EndLabelEditDelegate(item, ref newString, ref cancel);
                     return;
                 }
             }
 
-            public void ConnectionChanging(FlowGraphConnection a, FlowGraphConnectionPoint b, ref bool c)
+            public void ConnectionChanging(FlowGraphConnection connection, FlowGraphConnectionPoint inputConnectionPoint, ref bool cancel)
             {
                 if (m_ConnectionChangingDelegate != null)
                 {
-                    // c is passed by ref, so the handler's value returns to the component. With no
-                    // handler, c comes back unchanged.
-                    m_ConnectionChangingDelegate(a, b, ref c);
+                    // cancel is passed by ref, so the handler's value returns to the component. With no
+                    // handler, cancel comes back unchanged.
+                    m_ConnectionChangingDelegate(connection, inputConnectionPoint, ref cancel);
                     return;
                 }
             }
 
-            public void OLEDragOver(DataObject a, ref int b, short c, short d, int e, int f, short g)
+            public void OLEDragOver(DataObject data, ref int effect, short button, short shift, int x, int y, short state)
             {
                 if (m_OLEDragOverDelegate != null)
                 {
-                    // The handler may rewrite b, and that value goes back to the component.
-                    // Without a handler, b is returned as received.
-                    m_OLEDragOverDelegate(a, ref b, c, d, e, f, g);
+                    // The handler may rewrite effect, and that value goes back to the component.
+                    // Without a handler, effect is returned as received.
+                    m_OLEDragOverDelegate(data, ref effect, button, shift, x, y, state);
                     return;
                 }
             }
 
-            public void OLEDragDrop(DataObject a, ref int b, short c, short d, int e, int f)
+            public void OLEDragDrop(DataObject data, ref int effect, short button, short shift, int x, int y)
             {
                 if (m_OLEDragDropDelegate != null)
                 {
-                    // This follows the same by-ref rule as OLEDragOver: b carries the handler's
+                    // This follows the same by-ref rule as OLEDragOver: effect carries the handler's
                     // value back to the component.
-                    m_OLEDragDropDelegate(a, ref b, c, d, e, f);
+                    m_OLEDragDropDelegate(data, ref effect, button, shift, x, y);
                     return;
                 }
             }
