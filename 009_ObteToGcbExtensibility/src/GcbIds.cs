@@ -5,9 +5,9 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gcb.Extensibility
 {
-	// Command, pane and image ids the screens of this part name and that stand in no folder
-	// (written per the id ruling): where 011 CmdIds holds the same command its value is taken,
-	// else an id of this part's own block, 112600 and up (GcbCmdIds uses 112000-112026).
+	// Command, pane and image ids the screens of this part name: where 011 CmdIds holds the same
+	// command its value is taken, else an id of this part's own block, 112600 and up (GcbCmdIds
+	// uses 112000-112026).
 
 	/// <summary>Standard edit/file commands of the curve data chart.</summary>
 	internal static class StdIds

@@ -4,10 +4,9 @@ using ObteTo.Gdm;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // The explorer's context-menu command ids the plug-in names (written per the id ruling from the
-    // explorer's menus and its command handler in frmExplorer.3.cs): each is the id that handler
-    // runs for the item (GcbCmdIds, or the approve/lock ids it handles), else an id of this part's
-    // own block.
+    // The explorer's context-menu command ids the plug-in names: each is the id the explorer's
+    // command handler (frmExplorer.CmdExecute.cs) runs for the item (GcbCmdIds, or the approve/lock
+    // ids it handles), else an id of this part's own block.
     public sealed partial class GdmPlugin
     {
         internal int CM_NEW_PRODUCT => GcbCmdIds.NewDataSource;

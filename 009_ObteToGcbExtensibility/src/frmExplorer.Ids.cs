@@ -4,9 +4,8 @@ using ObteTo.Gdm;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // The explorer's context-menu item ids (written per the id ruling from its menus): where its
-    // command handler (frmExplorer.3.cs) or 011 CmdIds holds the same command that id is taken,
-    // else an id of this part's own block.
+    // The explorer's context-menu item ids: where its command handler (frmExplorer.CmdExecute.cs)
+    // or 011 CmdIds holds the same command that id is taken, else an id of this part's own block.
     partial class frmExplorer
     {
         private const int ID_Save = CmdIds.Save;

@@ -19,10 +19,9 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // The explorer's selection, worker and documentation members its other parts call (written
-    // from those callers: ShowCurve, the folder and filter handlers, Load/FormClosing, the command
-    // handler and the manager's events), in the style of the curve handling of frmExplorer.2.cs and
-    // of the documentation pane of 022's plug-in.
+    // The explorer's selection, worker and documentation members its other parts call (ShowCurve,
+    // the folder and filter handlers, Load/FormClosing, the command handler and the manager's
+    // events).
     partial class frmExplorer
     {
         #region Workers and timer
