@@ -35,16 +35,16 @@ namespace ObteTo.Gcb.Extensibility
 
             switch (e.CmdId)
             {
-                case 953:
+                case CmdIds.Stop:
                     if (!IsActiveTab()) break;
                     // Abort runs before the edit command is passed on, so any work in progress on
                     // this tab stops first.
                     Abort();
-                    GdmGlobals.ProcessEditCmd(953);
+                    GdmGlobals.ProcessEditCmd(CmdIds.Stop);
                     e.Handled = true;
                     break;
 
-                case 500:
+                case CmdIds.New:
                     if (!IsActiveTab()) break;
                     switch (_ViewMode)
                     {
@@ -79,7 +79,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 758:
+                case CmdIds.OpenEdit:
                     switch (_ViewMode)
                     {
                         case IdeViewMode.CurveProducts:
@@ -113,7 +113,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 759:
+                case CmdIds.Delete:
                     switch (_ViewMode)
                     {
                         case IdeViewMode.CurveProducts:
@@ -168,7 +168,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 837:
+                case CmdIds.ViewCalendar:
                     switch (_ViewMode)
                     {
                         case IdeViewMode.CurveDefinitions:
@@ -187,12 +187,12 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 921:
+                case CmdIds.Relationships:
                     Manager.ShowCurveRelationships(_IdeBrowser.GetSelItem<CurveDefinitionInfo>(), MdiOwner, true);
                     e.Handled = true;
                     break;
 
-                case 510:
+                case CmdIds.Export:
                     // Export needs this tab to be active and at least one selected row. With
                     // SelRowsSize of 0 the command stays unhandled and nothing is exported.
                     if (!IsActiveTab() || _IdeBrowser.SelRowsSize <= 0) break;
@@ -212,7 +212,7 @@ namespace ObteTo.Gcb.Extensibility
                         Plugin.ExportData(_IdeBrowser);
                     break;
 
-                case 762:
+                case CmdIds.InvertSelected:
                     // After the invert, the selection-changed handler is called by hand so that
                     // dependent panes update.
                     rptCurves.ExecSelCmd(ListSelectMethod.Invert);
@@ -221,16 +221,16 @@ namespace ObteTo.Gcb.Extensibility
                     break;
 
                 // Both ids run the same search. They leave Handled unset, as does clear search.
-                case 950:
-                case 952:
+                case CmdIds.Find:
+                case CmdIds.SearchExpression:
                     ExecSearch(true);
                     break;
 
-                case 969:
+                case CmdIds.ClearSearch:
                     ClearSearch();
                     break;
 
-                case 956:
+                case CmdIds.FetchPtr:
                     // The page text typed in the fetch box is applied. If SetPage rejects it, the
                     // box is reset to the browser's current page text, so it never shows a page
                     // that was not loaded.
@@ -246,7 +246,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 977:
+                case CmdIds.ShowAll:
                     // Shows all pages. On failure the fetch box is restored, the same way as for a
                     // typed page.
                     if (_IdeBrowser.SetAllPages())
@@ -259,7 +259,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 954:
+                case CmdIds.FirstPtr:
                     // Paging commands move the browser first and then redraw only in the products
                     // view, the same as with SetPage.
                     _IdeBrowser.MoveFirst();
@@ -268,21 +268,21 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 955:
+                case CmdIds.PreviousPtr:
                     _IdeBrowser.MovePrevious();
                     if (_ViewMode == IdeViewMode.CurveProducts)
                         _IdeBrowser.ShowResults();
                     e.Handled = true;
                     break;
 
-                case 959:
+                case CmdIds.NextPtr:
                     _IdeBrowser.MoveNext();
                     if (_ViewMode == IdeViewMode.CurveProducts)
                         _IdeBrowser.ShowResults();
                     e.Handled = true;
                     break;
 
-                case 960:
+                case CmdIds.LastPtr:
                     _IdeBrowser.MoveLast();
                     if (_ViewMode == IdeViewMode.CurveProducts)
                         _IdeBrowser.ShowResults();
@@ -291,7 +291,7 @@ namespace ObteTo.Gcb.Extensibility
 
                 // Run depends on the tree node type, not on the view mode. Node types not listed
                 // do nothing but are still handled.
-                case 1512:
+                case CmdIds.Run:
                     switch (kp.RefType)
                     {
                         case KeyRefType.CurveGroups:
@@ -332,27 +332,27 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 112014:
+                case GcbCmdIds.NewDataSource:
                     CreateProduct();
                     e.Handled = true;
                     break;
-                case 112026:
+                case GcbCmdIds.CloneProduct:
                     CreateProduct(true);
                     e.Handled = true;
                     break;
-                case 112015:
+                case GcbCmdIds.NewCurveGroup:
                     CreateCurveGroup();
                     e.Handled = true;
                     break;
-                case 112022:
+                case GcbCmdIds.NewCurveFolder:
                     CreateCurveFolder();
                     e.Handled = true;
                     break;
-                case 112018:
+                case GcbCmdIds.RunAction:
                     RunGroupFinalizers();
                     e.Handled = true;
                     break;
-                case 112019:
+                case GcbCmdIds.Snapshots:
                     switch (kp.RefType)
                     {
                         case KeyRefType.CurveGroups:
@@ -371,38 +371,38 @@ namespace ObteTo.Gcb.Extensibility
                     }
                     e.Handled = true;
                     break;
-                case 112004:
+                case GcbCmdIds.CloneCurveDefinition:
                     // Creates a new curve under the current node, seeded from the selected curve's
                     // Id, or 0 when nothing is selected.
                     Plugin.ShowNewCurve(kp, _IdeBrowser.GetSelItem<CurveDefinitionInfo>()?.Id ?? 0);
                     e.Handled = true;
                     break;
-                case 112011:
+                case GcbCmdIds.CloneRulePackage:
                     // A new rule is seeded from the selected package Id. The plain new-rule
                     // command passes 0.
                     Plugin.ShowNewRule(_IdeBrowser.GetSelItem<RulePackageInfo>()?.Id ?? 0, this);
                     e.Handled = true;
                     break;
-                case 112001:
+                case GcbCmdIds.NewCurveDefinition:
                     Plugin.ShowNewCurve(kp);
                     e.Handled = true;
                     break;
-                case 112006:
+                case GcbCmdIds.NewShapeDefinition:
                     if (Manager.ShowAddShapeDefinition(this) == DialogResult.OK)
                         Plugin.SyncShapeCategories();
                     e.Handled = true;
                     break;
-                case 112009:
+                case GcbCmdIds.NewRulePackage:
                     Plugin.ShowNewRule(0, this);
                     e.Handled = true;
                     break;
-                case 112010:
+                case GcbCmdIds.NewRuleScript:
                     Plugin.ShowNewScript(this);
                     e.Handled = true;
                     break;
                 // Approve and lock act on curves or on groups depending on the view. Other views
                 // consume the command with no effect.
-                case 1798:
+                case CmdIds.Approve:
                     switch (_ViewMode)
                     {
                         case IdeViewMode.CurveDefinitions:
@@ -414,7 +414,7 @@ namespace ObteTo.Gcb.Extensibility
                     }
                     e.Handled = true;
                     break;
-                case 1827:
+                case CmdIds.Lock:
                     switch (_ViewMode)
                     {
                         case IdeViewMode.CurveDefinitions:
@@ -426,39 +426,39 @@ namespace ObteTo.Gcb.Extensibility
                     }
                     e.Handled = true;
                     break;
-                case 112016:
+                case GcbCmdIds.NewCurveGroupModels:
                     CreateCurveGroup(_IdeBrowser.GetSelCurveDefinitionUris());
                     e.Handled = true;
                     break;
-                case 112023:
+                case GcbCmdIds.NewCurveFolderModels:
                     CreateCurveFolder(_IdeBrowser.GetSelCurveDefinitionUris());
                     e.Handled = true;
                     break;
-                case 112017:
+                case GcbCmdIds.AddToCurveGroup:
                     AddToCurveGroup(_IdeBrowser.GetSelCurveDefinitionUris());
                     e.Handled = true;
                     break;
-                case 112024:
+                case GcbCmdIds.AddToCurveFolder:
                     AddToCurveFolder(_IdeBrowser.GetSelCurveDefinitionUris());
                     e.Handled = true;
                     break;
-                case 1893:
+                case CmdIds.ConfigureValidate:
                     Manager.ShowValidations(_IdeBrowser.GetSelCurveDefinitionUris(), MdiOwner);
                     e.Handled = true;
                     break;
-                case 1894:
+                case CmdIds.RunValidate:
                     // Definitions are fetched for the selected URIs before the test validation
                     // dialog opens. Plain validations receive the URIs themselves.
                     Manager.ShowTestValidations(GcbAPI.GetCurveDefinitions(_IdeBrowser.GetSelCurveDefinitionUris()), this);
                     e.Handled = true;
                     break;
-                case 1895:
+                case CmdIds.FindValidate:
                     Manager.ShowAnalyzeCurve(_IdeBrowser.GetSelUri(), this);
                     e.Handled = true;
                     break;
                 // The hierarchy is opened for a product or a curve, chosen by the selected record
                 // type in the definitions view.
-                case 1902:
+                case CmdIds.Hierarchy:
                     switch (_ViewMode)
                     {
                         case IdeViewMode.CurveDefinitions:
@@ -474,16 +474,16 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 539:
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 760:
-                case 766:
-                case 804:
-                case 1910:
+                case CmdIds.SaveTable:
+                case CmdIds.Undo:
+                case CmdIds.Redo:
+                case CmdIds.Cut:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.SelectAll:
+                case CmdIds.CopyTable:
+                case CmdIds.Refresh:
+                case CmdIds.ProcessLog:
                     // This handler also receives these shared edit commands for other tabs. It
                     // leaves them unhandled unless this tab is active and a pane is active, so the
                     // other tabs still get them. The handler always reads ActivePane.Id, so the
@@ -494,15 +494,15 @@ namespace ObteTo.Gcb.Extensibility
                         case 451:
                             switch (e.CmdId)
                             {
-                                case 804:
+                                case CmdIds.Refresh:
                                     Plugin.RefreshFolders();
                                     break;
-                                case 760:
+                                case CmdIds.SelectAll:
                                     // When the filters view has focus, the command is passed on as
                                     // a plain edit operation so it acts on the filter text, not on
                                     // the curve list.
                                     if (FiltersView1.ContainsFocus)
-                                        GdmGlobals.ProcessEditCmd(760);
+                                        GdmGlobals.ProcessEditCmd(CmdIds.SelectAll);
                                     else
                                     {
                                         // Selecting all through ExecSelCmd is followed by an
@@ -513,15 +513,15 @@ namespace ObteTo.Gcb.Extensibility
                                     }
                                     e.Handled = true;
                                     break;
-                                case 754:
+                                case CmdIds.Copy:
                                     if (FiltersView1.ContainsFocus)
-                                        GdmGlobals.ProcessEditCmd(754);
+                                        GdmGlobals.ProcessEditCmd(CmdIds.Copy);
                                     else
                                         ClipboardManager.SetUris(_IdeBrowser.GetSelUris());
                                     break;
-                                case 755:
+                                case CmdIds.Paste:
                                     if (FiltersView1.ContainsFocus)
-                                        GdmGlobals.ProcessEditCmd(755);
+                                        GdmGlobals.ProcessEditCmd(CmdIds.Paste);
                                     else
                                     {
                                         // Paste into a group or folder happens only when the
@@ -552,15 +552,15 @@ namespace ObteTo.Gcb.Extensibility
                                             _IdeBrowser.SelectUris();
                                     }
                                     break;
-                                case 539:
+                                case CmdIds.SaveTable:
                                     Dialogs.ShowExportToFile(rptCurves);
                                     break;
-                                case 766:
+                                case CmdIds.CopyTable:
                                     Dialogs.ShowCopyToClipboard(rptCurves);
                                     break;
-                                case 751:
-                                case 752:
-                                case 753:
+                                case CmdIds.Undo:
+                                case CmdIds.Redo:
+                                case CmdIds.Cut:
                                     if (FiltersView1.ContainsFocus)
                                         GdmGlobals.ProcessEditCmd(e.CmdId);
                                     break;
@@ -569,27 +569,27 @@ namespace ObteTo.Gcb.Extensibility
                         case 453:
                             switch (e.CmdId)
                             {
-                                case 804:
+                                case CmdIds.Refresh:
                                     Plugin.RefreshFolders();
                                     break;
-                                case 760:
+                                case CmdIds.SelectAll:
                                     rptVersions.ExecSelCmd(ListSelectMethod.SelectAll);
                                     rptVersions_SelectionChanged(rptCurves, EventArgs.Empty);
                                     e.Handled = true;
                                     break;
-                                case 754:
+                                case CmdIds.Copy:
                                     ClipboardManager.SetUris(CopyVersions());
                                     break;
-                                case 755:
+                                case CmdIds.Paste:
                                     rptVersions.SelectUris();
                                     break;
-                                case 539:
+                                case CmdIds.SaveTable:
                                     Dialogs.ShowExportToFile(rptVersions);
                                     break;
-                                case 766:
+                                case CmdIds.CopyTable:
                                     Dialogs.ShowCopyToClipboard(rptVersions);
                                     break;
-                                case 1910:
+                                case CmdIds.ProcessLog:
                                     ShowProcessLog();
                                     break;
                             }
@@ -606,60 +606,60 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case 505:
-                case 506:
-                case 558:
-                case 905:
-                case 910:
-                case 938:
-                case 1007:
-                case 1008:
-                case 1009:
-                case 1010:
-                case 1215:
-                case 1400:
-                case 1404:
-                case 1410:
-                case 1411:
-                case 1412:
-                case 1413:
-                case 1414:
-                case 1415:
-                case 1417:
-                case 1418:
-                case 1420:
-                case 1421:
-                case 1422:
-                case 1423:
-                case 1424:
-                case 1425:
-                case 1429:
-                case 1430:
-                case 1431:
-                case 1432:
-                case 1433:
-                case 1434:
-                case 1435:
-                case 1436:
-                case 1437:
-                case 1438:
-                case 1439:
-                case 1444:
-                case 1452:
-                case 1454:
-                case 1455:
-                case 1456:
-                case 1457:
-                case 1463:
-                case 1464:
-                case 1465:
-                case 1473:
-                case 1474:
-                case 1475:
-                case 1476:
-                case 1477:
-                case 1478:
-                case 1479:
+                case CmdIds.Preview:
+                case CmdIds.Print:
+                case CmdIds.ExportToExcel:
+                case CmdIds.Functions:
+                case CmdIds.Convert:
+                case CmdIds.LiveDataUpdates:
+                case CmdIds.DockLeft:
+                case CmdIds.DockTop:
+                case CmdIds.DockRight:
+                case CmdIds.DockBottom:
+                case CmdIds.Actions:
+                case CmdIds.ChartType:
+                case CmdIds.Range:
+                case CmdIds.Chart:
+                case CmdIds.Grid:
+                case CmdIds.FreeRotate:
+                case CmdIds.Legends:
+                case CmdIds.ZoomIn:
+                case CmdIds.ZoomOut:
+                case CmdIds.ChartToPicture:
+                case CmdIds.View3D:
+                case CmdIds.AreaChart:
+                case CmdIds.FastLineChart:
+                case CmdIds.PieChart:
+                case CmdIds.VerticalBarChart:
+                case CmdIds.HorizontalBarChart:
+                case CmdIds.DonutChart:
+                case CmdIds.LineChart:
+                case CmdIds.BubbleChart:
+                case CmdIds.RadarChart:
+                case CmdIds.ScatterChart:
+                case CmdIds.SurfaceChart:
+                case CmdIds.BarChart:
+                case CmdIds.HistogramChart:
+                case CmdIds.PyramidChart:
+                case CmdIds.BezierChart:
+                case CmdIds.Labels:
+                case CmdIds.Zoom100Percent:
+                case CmdIds.CorrectionReport:
+                case CmdIds.Statuses:
+                case CmdIds.VectorChart:
+                case CmdIds.TriSurfaceChart:
+                case CmdIds.PointsChart:
+                case CmdIds.IsoSurfaceChart:
+                case CmdIds.HighLowChart:
+                case CmdIds.ContourChart:
+                case CmdIds.TowerChart:
+                case CmdIds.CandleChart:
+                case CmdIds.SmithChart:
+                case CmdIds.ArrowChart:
+                case CmdIds.GanttChart:
+                case CmdIds.VolumeChart:
+                case CmdIds.PolarChart:
+                case CmdIds.ChartSettings:
                     // No active-tab check is made here. The only guard is the null check on the
                     // active pane. Only 505 and 506 on pane 451 set Handled locally; pane 455
                     // leaves that decision to the chart.
@@ -669,11 +669,11 @@ namespace ObteTo.Gcb.Extensibility
                         case 451:
                             switch (e.CmdId)
                             {
-                                case 505:
+                                case CmdIds.Preview:
                                     rptCurves.PrintPreview(true);
                                     e.Handled = true;
                                     break;
-                                case 506:
+                                case CmdIds.Print:
                                     rptCurves.PrintReport2(true);
                                     e.Handled = true;
                                     break;
