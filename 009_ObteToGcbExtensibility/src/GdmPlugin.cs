@@ -1641,7 +1641,7 @@ namespace ObteTo.Gcb.Extensibility
       KeyInfo ki = e.Origin == IdeCmdOrigin.ContextMenu ? Folders.HitNodeInfo : Folders.SelNodeInfo;
       switch (e.CmdId)
       {
-        case 500:
+        case CmdIds.New:
           if (Explorer.IsActiveTab())
           {
             if (ki.RefType == KeyRefType.RuleCategory)
@@ -1668,27 +1668,27 @@ namespace ObteTo.Gcb.Extensibility
             } // else if
           } // if
           break;
-        case 112001:
+        case GcbCmdIds.NewCurveDefinition:
           ShowNewCurve(KeyInfo.Empty);
           e.Handled = true;
           break;
-        case 112006:
+        case GcbCmdIds.NewShapeDefinition:
           Manager.ShowAddShapeDefinition();
           e.Handled = true;
           break;
-        case 112009:
+        case GcbCmdIds.NewRulePackage:
           ShowNewRule();
           e.Handled = true;
           break;
-        case 112010:
+        case GcbCmdIds.NewRuleScript:
           ShowNewScript();
           e.Handled = true;
           break;
-        case 112020:
+        case GcbCmdIds.Dashboard:
           ShowDashboard();
           e.Handled = true;
           break;
-        case 112021:
+        case GcbCmdIds.TypesManager:
           Manager.ShowTypesManager(GcbMetaType.LibType, null);
           e.Handled = true;
           break;
@@ -1699,7 +1699,7 @@ namespace ObteTo.Gcb.Extensibility
             // not the active tab. Otherwise command 804 is left for the explorer to refresh its
             // own view.
             if (Folders.Focused || !IsExplorerActive)
-              e.Handled = (e.CmdId == 804) ? RefreshFolders() : e.Handled;
+              e.Handled = (e.CmdId == CmdIds.Refresh) ? RefreshFolders() : e.Handled;
           } // if
           break;
       } // switch
