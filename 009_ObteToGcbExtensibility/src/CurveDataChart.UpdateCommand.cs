@@ -33,88 +33,88 @@ namespace ObteTo.Gcb.Extensibility
 
 			switch (e.CmdId)
 			{
-				case 1417:
+				case CmdIds.ChartToPicture:
 					// Needs a chart-capable view mode and at least one series, since the command
 					// has nothing to act on in an empty chart.
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries) && _SeriesList.Count > 0;
 					e.Handled = true;
 					break;
-				case 1410:
+				case CmdIds.Chart:
 					e.Checked = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Enabled = true;
 					e.Handled = true;
 					break;
-				case 1411:
+				case CmdIds.Grid:
 					e.Checked = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.LegendNumeric);
 					e.Enabled = true;
 					e.Handled = true;
 					break;
-				case 1479:
+				case CmdIds.ChartSettings:
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 905:
-				case 1404:
-				case 1444:
+				case CmdIds.Functions:
+				case CmdIds.Range:
+				case CmdIds.CorrectionReport:
 					e.Enabled = false;
 					e.Handled = true;
 					break;
-				case 558:
-				case 754:
-				case 766:
-				case 804:
+				case CmdIds.ExportToExcel:
+				case CmdIds.Copy:
+				case CmdIds.CopyTable:
+				case CmdIds.Refresh:
 					// Curves loaded in any view kind are enough. In the Products and Shapes views
 					// the grid rows count as well, so the command stays available there with no
 					// curves as long as the grid has rows.
 					e.Enabled = _Curves.Count > 0 || (((_ViewKind == ViewKind.Products || _ViewKind == ViewKind.Shapes) && DataGrid.RowCount > 0));
 					e.Handled = true;
 					break;
-				case 767:
+				case CmdIds.CopyUri:
 					// Only a null check is made on _CurveTenors, so an empty non-null collection
 					// still enables the command. Products and Shapes views enable it whether or
 					// not tenors exist.
 					e.Enabled = _CurveTenors != null || (_ViewKind == ViewKind.Products || _ViewKind == ViewKind.Shapes);
 					e.Handled = true;
 					break;
-				case 768:
+				case CmdIds.PasteUri:
 					// Enabled when the clipboard holds either curve URIs or shape URIs. The
 					// clipboard is read on every update request.
 					e.Enabled = ClipboardManager.ContainsUris(UriBase.IsCurveUri) || ClipboardManager.ContainsUris(UriBase.IsShapeUri);
 					e.Handled = true;
 					break;
-				case 765:
+				case CmdIds.DeleteAll:
 					e.Enabled = _Curves.Count > 0 || _OnDates.Count > 0 || _ViewKind == ViewKind.Products;
 					e.Handled = true;
 					break;
-				case 1910:
+				case CmdIds.ProcessLog:
 					e.Enabled = _Curves.Count > 0 || _ViewKind == ViewKind.Shapes;
 					e.Handled = true;
 					break;
-				case 910:
+				case CmdIds.Convert:
 					e.Enabled = _ViewCurves.Count > 0;
 					e.Handled = true;
 					break;
-				case 833:
+				case CmdIds.Properties:
 					e.Enabled = _Curves.Count > 0;
 					e.Handled = true;
 					break;
-				case 753:
-				case 755:
+				case CmdIds.Cut:
+				case CmdIds.Paste:
 					// Needs at least two columns. With a single column there is nothing to reorder
 					// or compare against.
 					e.Enabled = _ColumnList.Count > 1;
 					e.Handled = true;
 					break;
-				case 505:
-				case 506:
+				case CmdIds.Preview:
+				case CmdIds.Print:
 					e.Enabled = _SeriesList.Count > 0;
 					e.Handled = true;
 					break;
-				case 1400:
+				case CmdIds.ChartType:
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1421:
+				case CmdIds.FastLineChart:
 					// The tick shows the view-wide chart type only when no series is under the hit
 					// point. When a series is hit, Checked is left as it arrived, so a per-series
 					// state set elsewhere is not overwritten. This rule holds for every chart and
@@ -126,170 +126,170 @@ namespace ObteTo.Gcb.Extensibility
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1420:
+				case CmdIds.AreaChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Line;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1425:
+				case CmdIds.DonutChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Pie;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1424:
+				case CmdIds.HorizontalBarChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackedArea;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1423:
+				case CmdIds.VerticalBarChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Area;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1422:
+				case CmdIds.PieChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Arrow;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1429:
+				case CmdIds.LineChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.HorizontalBar;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1431:
+				case CmdIds.RadarChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackedBar;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1432:
+				case CmdIds.ScatterChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Step;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1436:
+				case CmdIds.PyramidChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.StackedHorizBar;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1434:
+				case CmdIds.BarChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.FastLine;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1437:
+				case CmdIds.BezierChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Points;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1435:
+				case CmdIds.HistogramChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Bubble;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1477:
+				case CmdIds.VolumeChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.HighLow;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1475:
+				case CmdIds.ArrowChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Gantt;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1478:
+				case CmdIds.PolarChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Histogram;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1474:
+				case CmdIds.SmithChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _ChartType == ChartType.Candle;
 					e.Enabled = !_Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1433:
+				case CmdIds.SurfaceChart:
 					// Surface commands compare against _SurfaceType, not _ChartType. The 3D
 					// selection is therefore tracked apart from the 2D chart type.
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Surface;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1455:
+				case CmdIds.TriSurfaceChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.WaterFall;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1456:
+				case CmdIds.PointsChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.ColorGrid;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1457:
+				case CmdIds.IsoSurfaceChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Tower;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1464:
+				case CmdIds.ContourChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.TriSurface;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1465:
+				case CmdIds.TowerChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.IsoSurface;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1454:
+				case CmdIds.VectorChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Contour;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1430:
+				case CmdIds.BubbleChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Points3D;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1473:
+				case CmdIds.CandleChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Polar3D;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1476:
+				case CmdIds.GanttChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Bar3D;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1463:
+				case CmdIds.HighLowChart:
 					if (_ChartHitInfo.ASeries == null) e.Checked = _SurfaceType == ChartType.Vector3D;
 					e.Enabled = _Attributes.HasFlag(DataChartAttribute.Grid3D) && (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1418:
+				case CmdIds.View3D:
 					e.Checked = View3D;
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1412:
+				case CmdIds.FreeRotate:
 					e.Checked = AllowRotate;
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1438:
+				case CmdIds.Labels:
 					e.Checked = ShowLabels;
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1413:
+				case CmdIds.Legends:
 					e.Checked = ShowLegends;
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1448:
+				case CmdIds.FillMethod:
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries);
 					e.Handled = true;
 					break;
-				case 1414:
-				case 1415:
-				case 1439:
+				case CmdIds.ZoomIn:
+				case CmdIds.ZoomOut:
+				case CmdIds.Zoom100Percent:
 					e.Enabled = (_ViewMode == DataChartViewMode.Interactive || _ViewMode == DataChartViewMode.ASeries) && _SeriesList.Count > 0;
 					e.Handled = true;
 					break;
@@ -316,23 +316,23 @@ namespace ObteTo.Gcb.Extensibility
 					e.Enabled = _ViewMode == DataChartViewMode.Interactive;
 					e.Handled = true;
 					break;
-				case 938:
+				case CmdIds.LiveDataUpdates:
 					e.Enabled = SupportsLiveUpdates;
 					// Checked is tied to Enabled so that a view unable to take live updates never
 					// shows the command ticked, even if LiveUpdates is true.
 					e.Checked = LiveUpdates && e.Enabled;
 					e.Handled = true;
 					break;
-				case 1215:
-				case 1452:
+				case CmdIds.Actions:
+				case CmdIds.Statuses:
 					e.Checked = false;
 					e.Enabled = false;
 					e.Handled = true;
 					break;
-				case 751:
-				case 752:
-				case 1522:
-				case 1523:
+				case CmdIds.Undo:
+				case CmdIds.Redo:
+				case CmdIds.Comment:
+				case CmdIds.Uncomment:
 					e.Enabled = false;
 					e.Handled = true;
 					break;
