@@ -42,92 +42,92 @@ namespace ObteTo.Gcb.Extensibility
 				// parameters; both labels issue the same command.
 				if (_ViewCurves.Count > 0 && new API.CurveUri(_ViewCurves[0].Uri).HasConversionParameters)
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdPerf, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
+					menu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdPerf, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
 				}
 				else
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdPerf, "Apply &Conversion...", CommandBarControlOption.BeginGroup);
+					menu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdPerf, "Apply &Conversion...", CommandBarControlOption.BeginGroup);
 				}
 			}
 
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdConfig, "&Settings...", CommandBarControlOption.BeginGroup);
-			DataCharts.AddChartTypes(menu.AddEx(XTPControlType.xtpControlButtonPopup, (int)CurveDataChartCommand.AppMnuChartType, "&Type"), this);
-			DataCharts.AddChartThemes(menu.AddEx(XTPControlType.xtpControlButtonPopup, (int)CurveDataChartCommand.AppMnuChartTheme, "&Theme"), this);
-			DataCharts.AddChartPalettes(menu.AddEx(XTPControlType.xtpControlButtonPopup, (int)CurveDataChartCommand.AppMnuChartPalette, "&Palette"), this);
+			menu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdConfig, "&Settings...", CommandBarControlOption.BeginGroup);
+			DataCharts.AddChartTypes(menu.AddEx(XTPControlType.xtpControlButtonPopup, CurveDataChartCommand.AppMnuChartType, "&Type"), this);
+			DataCharts.AddChartThemes(menu.AddEx(XTPControlType.xtpControlButtonPopup, CurveDataChartCommand.AppMnuChartTheme, "&Theme"), this);
+			DataCharts.AddChartPalettes(menu.AddEx(XTPControlType.xtpControlButtonPopup, CurveDataChartCommand.AppMnuChartPalette, "&Palette"), this);
 
 			// The color selector is shown only when the right click landed on a series.
 			if (_ChartHitInfo.Part == ChartClickedPartStyle.Series)
 			{
-				Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, (int)CurveDataChartCommand.AppMnuChartSeriesColor, "&Color", CommandBarControlOption.PopupIsColorMenu));
+				Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, CurveDataChartCommand.AppMnuChartSeriesColor, "&Color", CommandBarControlOption.PopupIsColorMenu));
 			}
 
-			CommandBarControl viewMenu = menu.AddEx(XTPControlType.xtpControlButtonPopup, (int)CommonDialogsCommand.FrameworkCmdPopupSubMenuId, "&View");
+			CommandBarControl viewMenu = menu.AddEx(XTPControlType.xtpControlButtonPopup, CommonDialogsCommand.FrameworkCmdPopupSubMenuId, "&View");
 
 			if (!DisableView)
 			{
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChart, "&Chart", CommandBarControlOption.RadioCheck);
-				DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)CurveDataChartCommand.AppCmdChartGrid, "&Grid", CommandBarControlOption.RadioCheck), this);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdChart, "&Chart", CommandBarControlOption.RadioCheck);
+				DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, CurveDataChartCommand.AppCmdChartGrid, "&Grid", CommandBarControlOption.RadioCheck), this);
 			}
 
 			if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
 			{
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChartLegends, "&Legends", CommandBarControlOption.Checked);
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChartLabels, "&Labels", CommandBarControlOption.RadioCheck);
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChart3D, "&3D View", CommandBarControlOption.Checked);
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChartFreeRotate, "&Free Rotate", CommandBarControlOption.RadioCheck);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdChartLegends, "&Legends", CommandBarControlOption.Checked);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdChartLabels, "&Labels", CommandBarControlOption.RadioCheck);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdChart3D, "&3D View", CommandBarControlOption.Checked);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdChartFreeRotate, "&Free Rotate", CommandBarControlOption.RadioCheck);
 			}
 
 			if (SupportsLiveUpdates)
 			{
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)AppCommand.LiveUpdates, "&Live Updates", CommandBarControlOption.Checked);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, AppCommand.LiveUpdates, "&Live Updates", CommandBarControlOption.Checked);
 			}
 
 			// Hide is offered only in chart-only view, on a clicked series, and when the number of
 			// curves is not fixed.
 			if (!_Attributes.HasFlag(DataChartAttribute.FixedNumberOfCurves) && ViewMode == DataChartViewMode.Chart && _ChartHitInfo.Part == ChartClickedPartStyle.Series)
 			{
-				menu.AddEx(XTPControlType.xtpControlButton, (int)FrameworkCommand.Series_Hide, "Hide");
+				menu.AddEx(XTPControlType.xtpControlButton, FrameworkCommand.Series_Hide, "Hide");
 			}
 
 			if (!PreviewMode)
 			{
-				menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdCopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
-				menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdPasteUri, "Paste Uri");
+				menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdCopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+				menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdPasteUri, "Paste Uri");
 			}
 
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdCopyPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdExportExcel, "&Export to Excel");
+			menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdCopyPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
+			menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdExportExcel, "&Export to Excel");
 
 			if (!PreviewMode)
 			{
 				// Refresh is left out in report mode and when the set of curves is fixed.
 				if (!ReportMode && !_Attributes.HasFlag(DataChartAttribute.FixedNumberOfCurves))
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)DesktopCommand.DesktopCmdRefresh, "&Refresh");
+					menu.AddEx(XTPControlType.xtpControlButton, DesktopCommand.DesktopCmdRefresh, "&Refresh");
 				}
 
 				if (_ViewKind == ViewKind.Products)
 				{
 					// Save appears only for products and is enabled only while there are unsaved
 					// changes.
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdSave, "Save", CommandBarControlOption.BeginGroup).Enabled = Changed;
+					menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdSave, "Save", CommandBarControlOption.BeginGroup).Enabled = Changed;
 				}
 
 				if (!ReportMode)
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
+					menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
 				}
 			}
 			else
 			{
 				if (!ReportMode)
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
+					menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
 				}
 			}
 
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdProcessLog, "Process &Log", CommandBarControlOption.BeginGroup);
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.CmdProperties, "&Properties");
+			menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdProcessLog, "Process &Log", CommandBarControlOption.BeginGroup);
+			menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.CmdProperties, "&Properties");
 
 			// Runs UpdateCommand over every item before the popup opens, so enabled and checked
 			// states are already right when the menu appears.
@@ -171,27 +171,27 @@ namespace ObteTo.Gcb.Extensibility
 			{
 				if (_ViewCurves.Count > 0 && new API.CurveUri(_ViewCurves[0].Uri).HasConversionParameters)
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdPerf, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
+					menu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdPerf, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
 				}
 				else
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdPerf, "Apply &Conversion...", CommandBarControlOption.BeginGroup);
+					menu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdPerf, "Apply &Conversion...", CommandBarControlOption.BeginGroup);
 				}
 			}
 
-			CommandBarControl viewMenu = menu.AddEx(XTPControlType.xtpControlButtonPopup, (int)CommonDialogsCommand.FrameworkCmdPopupSubMenuId, "&View");
+			CommandBarControl viewMenu = menu.AddEx(XTPControlType.xtpControlButtonPopup, CommonDialogsCommand.FrameworkCmdPopupSubMenuId, "&View");
 
 			// The separator above View is drawn only when at least one series exists.
 			viewMenu.BeginGroup = (_SeriesList.Count > 0);
 
 			if (!DisableView)
 			{
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)CurveDataChartCommand.AppCmdChart, "&Chart", CommandBarControlOption.RadioCheck);
-				DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)CurveDataChartCommand.AppCmdChartGrid, "&Grid", CommandBarControlOption.RadioCheck), this);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, CurveDataChartCommand.AppCmdChart, "&Chart", CommandBarControlOption.RadioCheck);
+				DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, CurveDataChartCommand.AppCmdChartGrid, "&Grid", CommandBarControlOption.RadioCheck), this);
 
 				if (_ViewKind == ViewKind.Curves)
 				{
-					CommandBarControl viewMenuColumns = viewMenu.AddEx(XTPControlType.xtpControlButtonPopup, (int)CurveDataChartCommand.AppCmdChartColumns, "&Columns", CommandBarControlOption.BeginGroup);
+					CommandBarControl viewMenuColumns = viewMenu.AddEx(XTPControlType.xtpControlButtonPopup, CurveDataChartCommand.AppCmdChartColumns, "&Columns", CommandBarControlOption.BeginGroup);
 
 					// Frozen columns are left out of the Columns submenu, so they cannot be hidden
 					// from here.
@@ -209,45 +209,45 @@ namespace ObteTo.Gcb.Extensibility
 
 			if (SupportsLiveUpdates)
 			{
-				viewMenu.AddEx(XTPControlType.xtpControlButton, (int)AppCommand.LiveUpdates, "&Live Updates", CommandBarControlOption.Checked);
+				viewMenu.AddEx(XTPControlType.xtpControlButton, AppCommand.LiveUpdates, "&Live Updates", CommandBarControlOption.Checked);
 			}
 
 			if (!PreviewMode)
 			{
-				menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdCopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
-				menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdPasteUri, "Paste Uri");
+				menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdCopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+				menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdPasteUri, "Paste Uri");
 			}
 
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdCopyTable, "Copy Table", CommandBarControlOption.BeginGroup);
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdExportExcel, "&Export to Excel");
+			menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdCopyTable, "Copy Table", CommandBarControlOption.BeginGroup);
+			menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdExportExcel, "&Export to Excel");
 
 			if (!PreviewMode)
 			{
 				if (!ReportMode)
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)DesktopCommand.DesktopCmdRefresh, "&Refresh");
+					menu.AddEx(XTPControlType.xtpControlButton, DesktopCommand.DesktopCmdRefresh, "&Refresh");
 				}
 
 				if (_ViewKind == ViewKind.Products)
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdSave, "Save", CommandBarControlOption.BeginGroup).Enabled = Changed;
+					menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdSave, "Save", CommandBarControlOption.BeginGroup).Enabled = Changed;
 				}
 
 				if (!ReportMode)
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
+					menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
 				}
 			}
 			else
 			{
 				if (!ReportMode)
 				{
-					menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
+					menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdRemoveAll, "Remove All", CommandBarControlOption.BeginGroup);
 				}
 			}
 
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.FrameworkCmdProcessLog, "Process &Log", CommandBarControlOption.BeginGroup);
-			menu.AddEx(XTPControlType.xtpControlButton, (int)CommonDialogsCommand.CmdProperties, "&Properties");
+			menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.FrameworkCmdProcessLog, "Process &Log", CommandBarControlOption.BeginGroup);
+			menu.AddEx(XTPControlType.xtpControlButton, CommonDialogsCommand.CmdProperties, "&Properties");
 
 			IdeMenus.UpdateActions(menu.Controls, UpdateCommand);
 

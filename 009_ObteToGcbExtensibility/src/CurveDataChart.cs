@@ -96,7 +96,7 @@ namespace ObteTo.Gcb.Extensibility
 
             switch (e.CmdId)
             {
-                case (int)CurveChartCmdIds.ViewChartGrid:
+                case CurveChartCmdIds.ViewChartGrid:
 
                     // This is a toggle. Any mode other than ChartOnly, including ChartSurface,
                     // returns to ChartOnly, so pressing Grid while in Surface mode goes back to
@@ -107,7 +107,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ViewChartSurface:
+                case CurveChartCmdIds.ViewChartSurface:
 
                     // This works like the grid toggle. Leaving ChartSurface or ChartGrid always
                     // returns to ChartOnly first.
@@ -117,59 +117,59 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.EditChartSettings:
+                case CurveChartCmdIds.EditChartSettings:
 
                     ShowChartSettings();
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ViewContractConversions:
+                case CurveChartCmdIds.ViewContractConversions:
 
                     ShowConversions();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.EditProperties:
+                case StdIds.EditProperties:
 
                     ShowProperties();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.ViewProcessLog:
+                case StdIds.ViewProcessLog:
 
                     ShowProcessLog();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.FileRefresh:
+                case StdIds.FileRefresh:
 
                     RefreshData();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.FileExport:
+                case StdIds.FileExport:
 
                     Export();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.PrintPreview:
+                case StdIds.PrintPreview:
 
                     PrintPreview();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.Print:
+                case StdIds.Print:
 
                     Print();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.EditUndo:
-                case (int)StdIds.EditRedo:
-                case (int)StdIds.EditCopy:
-                case (int)StdIds.EditPaste:
-                case (int)StdIds.EditCut:
+                case StdIds.EditUndo:
+                case StdIds.EditRedo:
+                case StdIds.EditCopy:
+                case StdIds.EditPaste:
+                case StdIds.EditCut:
 
                     // While a cell is being edited, the clipboard and undo commands go to the cell
                     // editor through GdmGlobals. Otherwise only Copy and Paste act on the grid as
@@ -183,13 +183,13 @@ namespace ObteTo.Gcb.Extensibility
                     {
                         switch (e.CmdId)
                         {
-                            case (int)StdIds.EditCopy:
+                            case StdIds.EditCopy:
 
                                 // Copying without an editor copies the current grid selection.
                                 DataGrid.CopyToClipboard();
                                 break;
 
-                            case (int)StdIds.EditPaste:
+                            case StdIds.EditPaste:
 
                                 DataGrid.PasteFromClipboard();
                                 break;
@@ -199,151 +199,151 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.CopyToClipboard:
+                case StdIds.CopyToClipboard:
 
                     Dialogs.ShowCopyToClipboard(DataGrid);
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.SelectAll:
+                case StdIds.SelectAll:
 
                     DataGrid.SelectAll();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.FileSave:
+                case StdIds.FileSave:
 
                     Save();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.ClearAll:
+                case StdIds.ClearAll:
 
                     ClearAll();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.CopyUris:
+                case StdIds.CopyUris:
 
                     CopyUris();
                     e.Handled = true;
                     break;
 
-                case (int)StdIds.PasteUris:
+                case StdIds.PasteUris:
 
                     PasteUris();
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ToggleStatusColumn:
+                case CurveChartCmdIds.ToggleStatusColumn:
 
                     ShowActions = !ShowActions;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ToggleStatuses:
+                case CurveChartCmdIds.ToggleStatuses:
 
                     ShowStatuses = !ShowStatuses;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ToggleLiveUpdates:
+                case CurveChartCmdIds.ToggleLiveUpdates:
 
                     LiveUpdates = !LiveUpdates;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ToggleShowTenorSources:
+                case CurveChartCmdIds.ToggleShowTenorSources:
 
                     ShowTenorSources = !ShowTenorSources;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ToggleShowUnseenTenors:
+                case CurveChartCmdIds.ToggleShowUnseenTenors:
 
                     ShowUnseenTenors = !ShowUnseenTenors;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartDot:
+                case CurveChartCmdIds.SetChartDot:
 
                     SetChartType(ChartType.Dot);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartLine:
+                case CurveChartCmdIds.SetChartLine:
 
                     SetChartType(ChartType.Line);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartArea:
+                case CurveChartCmdIds.SetChartArea:
 
                     SetChartType(ChartType.Area);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartBar:
+                case CurveChartCmdIds.SetChartBar:
 
                     SetChartType(ChartType.Bar);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartBox:
+                case CurveChartCmdIds.SetChartBox:
 
                     SetChartType(ChartType.Box);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartPie:
+                case CurveChartCmdIds.SetChartPie:
 
                     SetChartType(ChartType.Pie);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartDoughnut:
+                case CurveChartCmdIds.SetChartDoughnut:
 
                     SetChartType(ChartType.Donut);
                     e.Handled = true;
                     break;
                 
-                case (int)CurveChartCmdIds.SetChartMarksman:
+                case CurveChartCmdIds.SetChartMarksman:
 
                     SetChartType(ChartType.Marksman);
                     e.Handled = true;
                     break;
                 
-                case (int)CurveChartCmdIds.SetChartFunnel:
+                case CurveChartCmdIds.SetChartFunnel:
 
                     SetChartType(ChartType.Funnel);
                     e.Handled = true;
                     break;
                 
-                case (int)CurveChartCmdIds.SetChartPyramid:
+                case CurveChartCmdIds.SetChartPyramid:
 
                     SetChartType(ChartType.Pyramid);
                     e.Handled = true;
                     break;
                 
-                case (int)CurveChartCmdIds.SetChartBubble:
+                case CurveChartCmdIds.SetChartBubble:
 
                     SetChartType(ChartType.Bubble);
                     e.Handled = true;
                     break;
                 
-                case (int)CurveChartCmdIds.SetChartPoint:
+                case CurveChartCmdIds.SetChartPoint:
 
                     SetChartType(ChartType.Points);
                     e.Handled = true;
                     break;
                     
-                case (int)CurveChartCmdIds.SetChartRoulette:
+                case CurveChartCmdIds.SetChartRoulette:
 
                     SetChartType(ChartType.Roulette);
                     e.Handled = true;
                     break;
                     
-                case (int)CurveChartCmdIds.SetChartTagCloud:
+                case CurveChartCmdIds.SetChartTagCloud:
 
                     SetChartType(ChartType.TagCloud);
                     e.Handled = true;
@@ -351,122 +351,122 @@ namespace ObteTo.Gcb.Extensibility
                     
                 // The thermometer command maps to ChartType.Circular, not to a type named after
                 // it.
-                case (int)CurveChartCmdIds.SetChartTermometer:
+                case CurveChartCmdIds.SetChartTermometer:
 
                     SetChartType(ChartType.Circular);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartLinearGauge:
+                case CurveChartCmdIds.SetChartLinearGauge:
 
                     SetChartType(ChartType.LinearGauge);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetChartNumericGauge:
+                case CurveChartCmdIds.SetChartNumericGauge:
 
                     SetChartType(ChartType.NumericGauge);
                     e.Handled = true;
                     break;
                  
-                case (int)CurveChartCmdIds.SetSurfaceLine:
+                case CurveChartCmdIds.SetSurfaceLine:
 
                     SurfaceType = ChartType.SurfaceLine;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfacePoint:
+                case CurveChartCmdIds.SetSurfacePoint:
 
                     SurfaceType = ChartType.SurfacePoint;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfaceTriangle:
+                case CurveChartCmdIds.SetSurfaceTriangle:
 
                     SurfaceType = ChartType.SurfaceTriangle;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfaceArrow:
+                case CurveChartCmdIds.SetSurfaceArrow:
 
                     SurfaceType = ChartType.SurfaceArrow;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfacePolygon:
+                case CurveChartCmdIds.SetSurfacePolygon:
 
                     SurfaceType = ChartType.SurfacePolygon;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfaceStar:
+                case CurveChartCmdIds.SetSurfaceStar:
 
                     SurfaceType = ChartType.SurfaceStar;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfaceUnion:
+                case CurveChartCmdIds.SetSurfaceUnion:
 
                     SurfaceType = ChartType.SurfaceUnion;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfaceContour:
+                case CurveChartCmdIds.SetSurfaceContour:
 
                     SurfaceType = ChartType.SurfaceContour;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfaceVector:
+                case CurveChartCmdIds.SetSurfaceVector:
 
                     SurfaceType = ChartType.SurfaceVector;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfaceCube:
+                case CurveChartCmdIds.SetSurfaceCube:
 
                     SurfaceType = ChartType.SurfaceCube;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.SetSurfaceGrid:
+                case CurveChartCmdIds.SetSurfaceGrid:
 
                     SurfaceType = ChartType.SurfaceGrid;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.CopyChartToClipboard:
+                case CurveChartCmdIds.CopyChartToClipboard:
 
                     // Copies the chart as a PNG image. The grid data is not included.
                     DataChart.Export.Image.PNG.CopyToClipboard();
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ShowChartLegend:
+                case CurveChartCmdIds.ShowChartLegend:
 
                     ShowLegends = !ShowLegends;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ShowChartLabels:
+                case CurveChartCmdIds.ShowChartLabels:
 
                     ShowLabels = !ShowLabels;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.AllowChartRotate:
+                case CurveChartCmdIds.AllowChartRotate:
 
                     AllowRotate = !AllowRotate;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ChartToggle3D:
+                case CurveChartCmdIds.ChartToggle3D:
 
                     View3D = !View3D;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.UndoChartChanges:
+                case CurveChartCmdIds.UndoChartChanges:
 
                     // Clearing the zoom history before Undo makes Undo fall back to the chart's
                     // unzoomed state, instead of stepping back one zoom level.
@@ -475,7 +475,7 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ChartZoomOut:
+                case CurveChartCmdIds.ChartZoomOut:
 
                     // ZoomPercent with a value above 100 widens the visible range, which zooms
                     // out. A value below 100 zooms in, so 110 and 90 each change the view by about
@@ -484,13 +484,13 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.ChartZoomIn:
+                case CurveChartCmdIds.ChartZoomIn:
 
                     DataChart.Zoom.ZoomPercent(90);
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.DataGridVisible:
+                case CurveChartCmdIds.DataGridVisible:
 
                     // DataGridVisible sets the placement to None rather than toggling it, so this
                     // command always hides the grid.
@@ -498,33 +498,33 @@ namespace ObteTo.Gcb.Extensibility
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.DataGridLeft:
+                case CurveChartCmdIds.DataGridLeft:
 
                     GridPlacement = DataGridPlacement.Left;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.DataGridRight:
+                case CurveChartCmdIds.DataGridRight:
 
                     GridPlacement = DataGridPlacement.Right;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.DataGridBottom:
+                case CurveChartCmdIds.DataGridBottom:
 
                     GridPlacement = DataGridPlacement.Bottom;
                     e.Handled = true;
                     break;
 
-                case (int)CurveChartCmdIds.RestoreOriginalChartColors:
+                case CurveChartCmdIds.RestoreOriginalChartColors:
 
                     // The command id is passed as the mode so that SetSeriesColor can tell a
                     // restore apart from a change. The colour argument of 0 has no meaning here.
-                    SetSeriesColor((int)CurveChartCmdIds.RestoreOriginalChartColors, 0);
+                    SetSeriesColor(CurveChartCmdIds.RestoreOriginalChartColors, 0);
                     e.Handled = true;
                     break;
 
-                case (int)CmdIds.ColorSelectorControl:
+                case CmdIds.ColorSelectorControl:
 
                     // A color only exists when the command came from a color-selector control. If
                     // it came from anywhere else, the command is still marked handled, but no
@@ -533,7 +533,7 @@ namespace ObteTo.Gcb.Extensibility
                         e.Control.IsType<XtremeCommandBars.CommandBarControlColorSelector>())
                     {
                         // The selector's Color is converted to an int and passed through as is.
-                        SetSeriesColor((int)CmdIds.ColorSelectorControl, Convert.ToInt32(e.Control.AsType<XtremeCommandBars.CommandBarControlColorSelector>().Color));
+                        SetSeriesColor(CmdIds.ColorSelectorControl, Convert.ToInt32(e.Control.AsType<XtremeCommandBars.CommandBarControlColorSelector>().Color));
                     }
                     e.Handled = true;
                     break;
@@ -541,8 +541,8 @@ namespace ObteTo.Gcb.Extensibility
                 default:
 
                     if (e.CmdId.IsBetween(
-                        (int)CurveChartCmdIds.DataGridFieldVisibilityStart,
-                        ((int)CurveChartCmdIds.DataGridFieldVisibilityStart +
+                        CurveChartCmdIds.DataGridFieldVisibilityStart,
+                        (CurveChartCmdIds.DataGridFieldVisibilityStart +
                         (_ColumnList.Count - 1))))
                     {
                         // The column-visibility range is sized from _ColumnList.Count, so a menu
@@ -567,26 +567,26 @@ namespace ObteTo.Gcb.Extensibility
                     }
                     else
                         if (e.CmdId.IsBetween(
-                        (int)CurveChartCmdIds.ChartThemeMetro,
-                        (int)CurveChartCmdIds.ChartThemeICE))
+                        CurveChartCmdIds.ChartThemeMetro,
+                        CurveChartCmdIds.ChartThemeICE))
                     {
                         // The theme is the command's offset from ChartThemeMetro. This relies on
                         // the theme command ids being consecutive and in the same order as the
                         // ChartTheme values. For example, ChartThemeMetro + 2 selects the theme
                         // whose value is 2. The IsBetween check has already kept the offset
                         // non-negative.
-                        ChartTheme = (ChartTheme)(Math.Abs(e.Control.Id - (int)CurveChartCmdIds.ChartThemeMetro));
+                        ChartTheme = (ChartTheme)(Math.Abs(e.Control.Id - CurveChartCmdIds.ChartThemeMetro));
                         e.Handled = true;
                     }
                     else
                         if (e.CmdId.IsBetween(
-                        (int)CurveChartCmdIds.ChartColorPaletteiPad,
-                        (int)CurveChartCmdIds.ChartColorPalettePepper))
+                        CurveChartCmdIds.ChartColorPaletteiPad,
+                        CurveChartCmdIds.ChartColorPalettePepper))
                     {
                         // The palette is chosen the same way, by offset from
                         // ChartColorPaletteiPad, so the palette command ids must follow the
                         // ChartPalette order.
-                        ChartPalette = (ChartPalette)(Math.Abs(e.Control.Id - (int)CurveChartCmdIds.ChartColorPaletteiPad));
+                        ChartPalette = (ChartPalette)(Math.Abs(e.Control.Id - CurveChartCmdIds.ChartColorPaletteiPad));
                         e.Handled = true;
                     }
 

@@ -558,22 +558,22 @@ namespace ObteTo.Gcb.Extensibility
         {
             if ((version.Approved && version.Locked))
             {
-                item.Icon = (int)IdeIcon.Approve_Lock;
+                item.Icon = IdeIcon.Approve_Lock;
                 item.Tooltip = "Approved and Locked";
             }
             else if (version.Approved)
             {
-                item.Icon = (int)IdeIcon.Approve;
+                item.Icon = IdeIcon.Approve;
                 item.Tooltip = "Approved";
             }
             else if (version.Locked)
             {
-                item.Icon = (int)IdeIcon.Lock;
+                item.Icon = IdeIcon.Lock;
                 item.Tooltip = "Locked";
             }
             else
             {
-                item.Icon = (int)IdeIcon.Empty;
+                item.Icon = IdeIcon.Empty;
                 item.Tooltip = String.Empty;
             }
         }

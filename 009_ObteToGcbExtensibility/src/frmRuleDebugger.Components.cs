@@ -41,11 +41,11 @@ namespace ObteTo.Gcb.Extensibility
 			// map keep the handle they already had.
 			e.item.Handle = e.item.Id switch
 			{
-				(int)ePaneExIDs.Folders => pnlFolders.Handle.ToInt32(),
-				(int)ePaneExIDs.Actions => pnlTasks.Handle.ToInt32(),
-				(int)ePaneExIDs.Variables => pnlVariables.Handle.ToInt32(),
-				(int)ePaneExIDs.Debug_Log => pnlStatuses.Handle.ToInt32(),
-				(int)ePaneExIDs.Review_List => errorListView1.Handle.ToInt32(),
+				ePaneExIDs.Folders => pnlFolders.Handle.ToInt32(),
+				ePaneExIDs.Actions => pnlTasks.Handle.ToInt32(),
+				ePaneExIDs.Variables => pnlVariables.Handle.ToInt32(),
+				ePaneExIDs.Debug_Log => pnlStatuses.Handle.ToInt32(),
+				ePaneExIDs.Review_List => errorListView1.Handle.ToInt32(),
 				_ => e.item.Handle,
 			};
 		}
@@ -54,9 +54,9 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			e.item.Handle = e.item.Id switch
 			{
-				(int)ePaneExIDs.Collection => rptItems.Handle.ToInt32(),
-				(int)ePaneExIDs.Script_View => codeEditor1.Handle.ToInt32(),
-				(int)ePaneExIDs.Results => pnlResults.Handle.ToInt32(),
+				ePaneExIDs.Collection => rptItems.Handle.ToInt32(),
+				ePaneExIDs.Script_View => codeEditor1.Handle.ToInt32(),
+				ePaneExIDs.Results => pnlResults.Handle.ToInt32(),
 				_ => e.item.Handle,
 			};
 		}
@@ -65,9 +65,9 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			e.item.Handle = e.item.Id switch
 			{
-				(int)ePaneExIDs.Options => pnlSettings.Handle.ToInt32(),
-				(int)ePaneExIDs.Input => dgvInputs.Handle.ToInt32(),
-				(int)ePaneExIDs.Expectation => dgvExpected.Handle.ToInt32(),
+				ePaneExIDs.Options => pnlSettings.Handle.ToInt32(),
+				ePaneExIDs.Input => dgvInputs.Handle.ToInt32(),
+				ePaneExIDs.Expectation => dgvExpected.Handle.ToInt32(),
 				_ => e.item.Handle,
 			};
 		}

@@ -292,86 +292,86 @@ namespace ObteTo.Gcb.Extensibility {
 
 		void CmdBar1_Execute(object sender, AxXtremeCommandBars._DCommandBarsEvents_ExecuteEvent e) {
 			switch (e.control.Id) {
-				case (int)ControlId.SearchExecute:
+				case ControlId.SearchExecute:
 				// The toolbar search combo uses SearchEdit and the ribbon combo uses
 				// SearchExecute, so both ways of entering a search run the same new search.
-				case (int)ControlId.SearchEdit:
+				case ControlId.SearchEdit:
 					ExecSearch(true);
 					break;
-				case (int)ControlId.SearchClear:
+				case ControlId.SearchClear:
 					ClearSearch();
 					break;
-				case (int)ControlId.FetchGetSet:
+				case ControlId.FetchGetSet:
 					// SetPage accepts or rejects the typed page text. When a range is accepted,
 					// the Remove buddy button is shown so the range can be dropped. Rejected text
 					// is replaced with the current page text.
 					if (_IdeBrowser.SetPage(_CmdFetchPtr.Text)) {
-						_CmdFetchPtr.BuddyButtonId = _IdeBrowser.IsRange ? (int) FrameResId.Remove : 0;
+						_CmdFetchPtr.BuddyButtonId = _IdeBrowser.IsRange ? FrameResId.Remove : 0;
 						_IdeBrowser.ShowResults();
 					}
 					else {
 						_CmdFetchPtr.Text = _IdeBrowser.PageText;
 					}
 					break;
-				case (int)ControlId.FetchFirst:
+				case ControlId.FetchFirst:
 					_IdeBrowser.MoveFirst();
 					_IdeBrowser.ShowResults();
 					break;
-				case (int)ControlId.FetchPrevious:
+				case ControlId.FetchPrevious:
 					_IdeBrowser.MovePrevious();
 					_IdeBrowser.ShowResults();
 					break;
-				case (int)ControlId.FetchNext:
+				case ControlId.FetchNext:
 					_IdeBrowser.MoveNext();
 					_IdeBrowser.ShowResults();
 					break;
-				case (int)ControlId.FetchLast:
+				case ControlId.FetchLast:
 					_IdeBrowser.MoveLast();
 					_IdeBrowser.ShowResults();
 					break;
-				case (int)ControlId.FetchStop:
+				case ControlId.FetchStop:
 					_IdeBrowser.Abort();
 					ObteTo.Gdm.GdmGlobals.ProcessEditCmd(953);
 					break;
-				case (int)ControlId.FetchShowAll:
+				case ControlId.FetchShowAll:
 					if (_IdeBrowser.SetAllPages()) {
-						_CmdFetchPtr.BuddyButtonId = _IdeBrowser.IsRange ? (int) FrameResId.Remove : 0;
+						_CmdFetchPtr.BuddyButtonId = _IdeBrowser.IsRange ? FrameResId.Remove : 0;
 						_IdeBrowser.ShowResults();
 					}
 					else {
 						_CmdFetchPtr.Text = _IdeBrowser.PageText;
 					}
 					break;
-				case (int)ControlId.Refresh:
+				case ControlId.Refresh:
 					// Refresh replays the node selection, which reloads the folder's products
 					// rather than re-running a typed search.
 					tvFolders_AfterSelect(tvFolders, new TreeViewEventArgs(tvFolders.SelectedNode));
 					break;
-				case (int)ControlId.Copy:
+				case ControlId.Copy:
 					// Both calls are kept. One hands the URIs to ClipboardManager, the other
 					// copies them through the browser.
 					ClipboardManager.SetUris(_IdeBrowser.GetSelUris(TriState.Default));
 					_IdeBrowser.CopySelUris(TriState.Default);
 					break;
-				case (int)ControlId.Paste:
+				case ControlId.Paste:
 					_IdeBrowser.SelectUris();
 					break;
-				case (int)ControlId.SelAll:
+				case ControlId.SelAll:
 					rptProducts.ExecSelCmd(ListSelectMethod.SelectAll);
 					break;
-				case (int)ControlId.Proceed:
-				case (int)ControlId.GetSelected:
+				case ControlId.Proceed:
+				case ControlId.GetSelected:
 					GetSelection(true);
 					break;
-				case (int)ControlId.GetCriteria:
+				case ControlId.GetCriteria:
 					GetSelection(false);
 					break;
-				case (int)ControlId.Cancel:
+				case ControlId.Cancel:
 					// Closes without setting DialogResult, so a modal caller gets Cancel and
 					// nothing is stored on the manager.
 					Close();
 					break;
-				case (int)ControlId.ViewCurveData:
+				case ControlId.ViewCurveData:
 					// The viewed product is kept only when the viewer returns OK. GetSelection
 					// later uses its DefaultProfile.
 					ProductInfo viewed = rptProducts.GetSelItem<ProductInfo>();
@@ -386,41 +386,41 @@ namespace ObteTo.Gcb.Extensibility {
 		void CmdBar1_UpdateEvent(object sender, AxXtremeCommandBars._DCommandBarsEvents_UpdateEvent e) {
 			KeyInfo k = new KeyInfo(tvFolders.SelectedNode?.Name);
 			switch (e.control.Id) {
-				case (int)ControlId.Copy:
+				case ControlId.Copy:
 					e.control.Enabled = _IdeBrowser.SelRowsSize > 0;
 					break;
-				case (int)ControlId.SearchExecute:
-				case (int)ControlId.SearchEdit:
-				case (int)ControlId.SearchClear:
+				case ControlId.SearchExecute:
+				case ControlId.SearchEdit:
+				case ControlId.SearchClear:
 					// Searching is disabled on the root node. GetCriteria would give a criteria
 					// object with no source there.
 					e.control.Enabled = k.RefType != KeyRefType.Root;
 					break;
-				case (int)ControlId.FetchShowAll:
+				case ControlId.FetchShowAll:
 					e.control.Enabled = !_IdeBrowser.IsBusy && _IdeBrowser.HasPages && !_IdeBrowser.IsAll;
 					break;
-				case (int)ControlId.FetchGetSet:
-				case (int)ControlId.FetchPage:
+				case ControlId.FetchGetSet:
+				case ControlId.FetchPage:
 					e.control.Enabled = !_IdeBrowser.IsBusy && _IdeBrowser.HasPages;
 					break;
-				case (int)ControlId.FetchFirst:
-				case (int)ControlId.FetchPrevious:
+				case ControlId.FetchFirst:
+				case ControlId.FetchPrevious:
 					// Single-step paging is disabled while a page range is shown. FetchGetSet's
 					// buddy button leaves range mode.
 					e.control.Enabled = !_IdeBrowser.IsRange && !_IdeBrowser.IsFirst;
 					break;
-				case (int)ControlId.FetchNext:
-				case (int)ControlId.FetchLast:
+				case ControlId.FetchNext:
+				case ControlId.FetchLast:
 					e.control.Enabled = !_IdeBrowser.IsRange && !_IdeBrowser.IsLast;
 					break;
-				case (int)ControlId.Proceed:
-				case (int)ControlId.GetSelected:
-				case (int)ControlId.GetCriteria:
+				case ControlId.Proceed:
+				case ControlId.GetSelected:
+				case ControlId.GetCriteria:
 					// Returning a result requires at least one selected row. Viewing data requires
 					// exactly one.
 					e.control.Enabled = rptProducts.GetSelRowsSize() > 0;
 					break;
-				case (int)ControlId.ViewCurveData:
+				case ControlId.ViewCurveData:
 					e.control.Enabled = rptProducts.GetSelRowsSize() == 1;
 					break;
 			}
@@ -428,12 +428,12 @@ namespace ObteTo.Gcb.Extensibility {
 
 		void CmdBar1_ControlNotify(object sender, AxXtremeCommandBars._DCommandBarsEvents_ControlNotifyEvent e) {
 			switch (e.control.Id) {
-				case (int)ControlId.FilterGetSet:
+				case ControlId.FilterGetSet:
 					if (e.code == NotifyEditChanged) {
 						// The filter is applied live on each text change. The Remove buddy button
 						// is shown only while there is filter text.
 						_CmdFilterExp.BuddyButtonId = !string.IsNullOrEmpty(_CmdFilterExp.Text)
-							                              ? (int)FrameResId.Remove
+							                              ? FrameResId.Remove
 							                              : 0;
 						rptProducts.FilterText = _CmdFilterExp.Text;
 						rptProducts.Populate();
@@ -446,7 +446,7 @@ namespace ObteTo.Gcb.Extensibility {
 						CmdBar1_ControlNotify(sender, new AxXtremeCommandBars._DCommandBarsEvents_ControlNotifyEvent(e.control, NotifyEditChanged, null, null));
 					}
 					break;
-				case (int)ControlId.FetchGetSet:
+				case ControlId.FetchGetSet:
 					if (e.code == NotifyBuddyButtonClick) {
 						// Dropping a range shows its first page again by running FetchGetSet on
 						// that page number.
@@ -458,7 +458,7 @@ namespace ObteTo.Gcb.Extensibility {
 		}
 
 		void CmdBar1_ControlSelected(object sender, AxXtremeCommandBars._DCommandBarsEvents_ControlSelectedEvent e) {
-			if (e.control == null || e.control.Id != (int)ControlId.FetchGetSet || _CmdFetchPtr == null) {
+			if (e.control == null || e.control.Id != ControlId.FetchGetSet || _CmdFetchPtr == null) {
 				return;
 			}
 			// The key filter is attached once per edit handle. It limits the page box to digits,
@@ -582,117 +582,117 @@ namespace ObteTo.Gcb.Extensibility {
 			// menu
 			CmdBar1.Icons = ResourceManager.MenuIcons;
 			CmdBar1.EnableActions();
-			CmdBar1.AddAction((int)ControlId.Copy,          "&Copy",         string.Empty, ResModule.LoadResMenuString((int)ControlId.Copy),        true, false, true);
-			CmdBar1.AddAction((int)ControlId.Paste,         "&Paste",        string.Empty, ResModule.LoadResMenuString((int)ControlId.Paste),       true, false, true);
-			CmdBar1.AddAction((int)ControlId.SelAll,       "Select &All",   string.Empty, ResModule.LoadResMenuString((int)ControlId.SelAll),      true, false, true);
-			CmdBar1.AddAction((int)ControlId.Refresh,       "Refresh",       string.Empty, ResModule.LoadResMenuString((int)ControlId.Refresh),     true, false, true);
-			CmdBar1.AddAction((int)ControlId.Proceed,       "OK",            string.Empty, ResModule.LoadResMenuString("SelectProduct", 1731),      true, false, true);
-			CmdBar1.AddAction((int)ControlId.Cancel,        "Cancel",        string.Empty, ResModule.LoadResMenuString("SelectProduct", 1732),      true, false, true);
-			CmdBar1.AddAction((int)ControlId.GetSelected,   "Get Selected",  string.Empty, ResModule.LoadResMenuString((int)ControlId.GetSelected), true, false, true);
-			CmdBar1.AddAction((int)ControlId.GetCriteria,   "Get Criteria",  string.Empty, ResModule.LoadResMenuString("SelectProduct", 979),       true, false, true);
-			CmdBar1.AddAction((int)ControlId.ViewCurveData, "View Data",     string.Empty, ResModule.LoadResMenuString((int)ControlId.Proceed),     true, false, true);
-			CmdBar1.AddAction((int)ControlId.SearchEdit,    "Look for:",     "Look for",   ResModule.LoadResMenuString((int)ControlId.SearchEdit),  true, false, true);
-			CmdBar1.AddAction((int)ControlId.SearchExecute, "Find",          "Find now",   ResModule.LoadResMenuString((int)ControlId.SearchExecute),true,false, true);
-			CmdBar1.AddAction((int)ControlId.SearchClear,   "Clear Results", "Clear search results", ResModule.LoadResMenuString((int)ControlId.SearchClear), true, false, true);
-			CmdBar1.AddAction((int)ControlId.FilterGetSet,  "Filter",        "Results Filter",        ResModule.LoadResMenuString((int)ControlId.FilterGetSet),  true, false, true);
-			CmdBar1.AddAction((int)ControlId.FetchFirst,    "First",         string.Empty, ResModule.LoadResMenuString((int)ControlId.FetchFirst),     true, false, true);
-			CmdBar1.AddAction((int)ControlId.FetchPrevious, "Previous",      string.Empty, ResModule.LoadResMenuString((int)ControlId.FetchPrevious),  true, false, true);
-			CmdBar1.AddAction((int)ControlId.FetchGetSet,   "Page:",         "Current Page",       ResModule.LoadResMenuString((int)ControlId.FetchGetSet),  true, false, true);
-			CmdBar1.AddAction((int)ControlId.FetchPage,     " of 0",         "Available Pages",    ResModule.LoadResMenuString((int)ControlId.FetchPage),    true, false, true);
-			CmdBar1.AddAction((int)ControlId.FetchNext,     "Next",          string.Empty, ResModule.LoadResMenuString((int)ControlId.FetchNext),      true, false, true);
-			CmdBar1.AddAction((int)ControlId.FetchLast,     "Last",          string.Empty, ResModule.LoadResMenuString((int)ControlId.FetchLast),      true, false, true);
-			CmdBar1.AddAction((int)ControlId.FetchShowAll,  "Show All",      string.Empty, ResModule.LoadResMenuString((int)ControlId.FetchShowAll),   true, false, true);
-			CmdBar1.AddAction((int)ControlId.FetchStop,     "Stop",          string.Empty, ResModule.LoadResMenuString((int)ControlId.FetchStop),      true, false, true);
+			CmdBar1.AddAction(ControlId.Copy,          "&Copy",         string.Empty, ResModule.LoadResMenuString(ControlId.Copy),        true, false, true);
+			CmdBar1.AddAction(ControlId.Paste,         "&Paste",        string.Empty, ResModule.LoadResMenuString(ControlId.Paste),       true, false, true);
+			CmdBar1.AddAction(ControlId.SelAll,       "Select &All",   string.Empty, ResModule.LoadResMenuString(ControlId.SelAll),      true, false, true);
+			CmdBar1.AddAction(ControlId.Refresh,       "Refresh",       string.Empty, ResModule.LoadResMenuString(ControlId.Refresh),     true, false, true);
+			CmdBar1.AddAction(ControlId.Proceed,       "OK",            string.Empty, ResModule.LoadResMenuString("SelectProduct", 1731),      true, false, true);
+			CmdBar1.AddAction(ControlId.Cancel,        "Cancel",        string.Empty, ResModule.LoadResMenuString("SelectProduct", 1732),      true, false, true);
+			CmdBar1.AddAction(ControlId.GetSelected,   "Get Selected",  string.Empty, ResModule.LoadResMenuString(ControlId.GetSelected), true, false, true);
+			CmdBar1.AddAction(ControlId.GetCriteria,   "Get Criteria",  string.Empty, ResModule.LoadResMenuString("SelectProduct", 979),       true, false, true);
+			CmdBar1.AddAction(ControlId.ViewCurveData, "View Data",     string.Empty, ResModule.LoadResMenuString(ControlId.Proceed),     true, false, true);
+			CmdBar1.AddAction(ControlId.SearchEdit,    "Look for:",     "Look for",   ResModule.LoadResMenuString(ControlId.SearchEdit),  true, false, true);
+			CmdBar1.AddAction(ControlId.SearchExecute, "Find",          "Find now",   ResModule.LoadResMenuString(ControlId.SearchExecute),true,false, true);
+			CmdBar1.AddAction(ControlId.SearchClear,   "Clear Results", "Clear search results", ResModule.LoadResMenuString(ControlId.SearchClear), true, false, true);
+			CmdBar1.AddAction(ControlId.FilterGetSet,  "Filter",        "Results Filter",        ResModule.LoadResMenuString(ControlId.FilterGetSet),  true, false, true);
+			CmdBar1.AddAction(ControlId.FetchFirst,    "First",         string.Empty, ResModule.LoadResMenuString(ControlId.FetchFirst),     true, false, true);
+			CmdBar1.AddAction(ControlId.FetchPrevious, "Previous",      string.Empty, ResModule.LoadResMenuString(ControlId.FetchPrevious),  true, false, true);
+			CmdBar1.AddAction(ControlId.FetchGetSet,   "Page:",         "Current Page",       ResModule.LoadResMenuString(ControlId.FetchGetSet),  true, false, true);
+			CmdBar1.AddAction(ControlId.FetchPage,     " of 0",         "Available Pages",    ResModule.LoadResMenuString(ControlId.FetchPage),    true, false, true);
+			CmdBar1.AddAction(ControlId.FetchNext,     "Next",          string.Empty, ResModule.LoadResMenuString(ControlId.FetchNext),      true, false, true);
+			CmdBar1.AddAction(ControlId.FetchLast,     "Last",          string.Empty, ResModule.LoadResMenuString(ControlId.FetchLast),      true, false, true);
+			CmdBar1.AddAction(ControlId.FetchShowAll,  "Show All",      string.Empty, ResModule.LoadResMenuString(ControlId.FetchShowAll),   true, false, true);
+			CmdBar1.AddAction(ControlId.FetchStop,     "Stop",          string.Empty, ResModule.LoadResMenuString(ControlId.FetchStop),      true, false, true);
 			if (GlobalSettings.RibbonUI) {
 				XtremeCommandBars.RibbonBar ribbonBar = CmdBar1.AddRibbonBar("Ribbon", RibbonBarOption.Contextual | RibbonBarOption.StretchButtons | RibbonBarOption.Animation);
 				SettingsManager.ApplyTheme(CmdBar1);
-				XtremeCommandBars.RibbonTab       ribHome = ribbonBar.AddTab((int)StdResId.FileMenu,      "&Home");
-				XtremeCommandBars.RibbonGroup     ribProducts = ribHome.AddGroup("Products",        (int)FrameResId.TracksMenu, RibbonGroupOption.CenterControls);
+				XtremeCommandBars.RibbonTab       ribHome = ribbonBar.AddTab(StdResId.FileMenu,      "&Home");
+				XtremeCommandBars.RibbonGroup     ribProducts = ribHome.AddGroup("Products",        FrameResId.TracksMenu, RibbonGroupOption.CenterControls);
 				// The multi-selection mode offers Get Selected and Get Criteria. The
 				// single-selection mode offers only OK.
 				if (_Options.HasFlag(SelectOption.MultiSelect)) {
-					ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetSelected);
-					ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetCriteria);
+					ribProducts.AddEx(XTPControlType.xtpControlButton, ControlId.GetSelected);
+					ribProducts.AddEx(XTPControlType.xtpControlButton, ControlId.GetCriteria);
 				}
 				else {
-					ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Proceed);
+					ribProducts.AddEx(XTPControlType.xtpControlButton, ControlId.Proceed);
 				}
-				ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Cancel);
-				ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Copy,  CommandBarControlOption.None);
+				ribProducts.AddEx(XTPControlType.xtpControlButton, ControlId.Cancel);
+				ribProducts.AddEx(XTPControlType.xtpControlButton, ControlId.Copy,  CommandBarControlOption.None);
 				if (_Options.HasFlag(SelectOption.MultiSelect)) {
-					ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.SelAll, CommandBarControlOption.ListSelectAll);
+					ribProducts.AddEx(XTPControlType.xtpControlButton, ControlId.SelAll, CommandBarControlOption.ListSelectAll);
 				}
-				ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.ViewCurveData,    CommandBarControlOption.None);
-				ribProducts.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Refresh,       CommandBarControlOption.None);
-				XtremeCommandBars.RibbonGroup     ribSearch   = ribHome.AddGroup("Search", (int) MainResId.Search, RibbonGroupOption.ControlsGrouping | RibbonGroupOption.List);
-				_CmdSearchExp = ribSearch.AddEx(XTPControlType.xtpControlComboBox, (int)ControlId.SearchExecute, "Look for").AsType<CommandBarComboBox>();
-				ribSearch.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.SearchExecute,                  CommandBarControlOption.Icon).Height = (int)GdmGlobals.SetDpiY(23f);
-				ribSearch.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.SearchClear,    CommandBarControlOption.Caption).Height = (int)GdmGlobals.SetDpiY(23f);
-				XtremeCommandBars.RibbonGroup     ribResults  = ribHome.AddGroup("Results", (int)MainResId.ReportView, RibbonGroupOption.List);
-				_CmdFilterExp                                = ribResults.AddEx(XTPControlType.xtpControlEdit, (int)ControlId.FilterGetSet, CommandBarControlOption.None).AsType<CommandBarEdit>();
-				ribResults.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.FetchFirst,      CommandBarControlOption.None);
-				ribResults.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.FetchPrevious);
-				_CmdFetchPtr                                = (CommandBarEdit) ribResults.AddEx(XTPControlType.xtpControlEdit, (int)ControlId.FetchGetSet);
-				_CmdFetchLbl                                = ribResults.AddEx(XTPControlType.xtpControlLabel, (int)ControlId.FetchPage, " of 0");
-				ribResults.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.FetchNext);
-				ribResults.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.FetchLast);
-				ribResults.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.FetchShowAll);
-				ribResults.AddEx(XTPControlType.xtpControlButton,   (int)ControlId.FetchStop);
+				ribProducts.AddEx(XTPControlType.xtpControlButton, ControlId.ViewCurveData,    CommandBarControlOption.None);
+				ribProducts.AddEx(XTPControlType.xtpControlButton, ControlId.Refresh,       CommandBarControlOption.None);
+				XtremeCommandBars.RibbonGroup     ribSearch   = ribHome.AddGroup("Search", MainResId.Search, RibbonGroupOption.ControlsGrouping | RibbonGroupOption.List);
+				_CmdSearchExp = ribSearch.AddEx(XTPControlType.xtpControlComboBox, ControlId.SearchExecute, "Look for").AsType<CommandBarComboBox>();
+				ribSearch.AddEx(XTPControlType.xtpControlButton,   ControlId.SearchExecute,                  CommandBarControlOption.Icon).Height = (int)GdmGlobals.SetDpiY(23f);
+				ribSearch.AddEx(XTPControlType.xtpControlButton,   ControlId.SearchClear,    CommandBarControlOption.Caption).Height = (int)GdmGlobals.SetDpiY(23f);
+				XtremeCommandBars.RibbonGroup     ribResults  = ribHome.AddGroup("Results", MainResId.ReportView, RibbonGroupOption.List);
+				_CmdFilterExp                                = ribResults.AddEx(XTPControlType.xtpControlEdit, ControlId.FilterGetSet, CommandBarControlOption.None).AsType<CommandBarEdit>();
+				ribResults.AddEx(XTPControlType.xtpControlButton,   ControlId.FetchFirst,      CommandBarControlOption.None);
+				ribResults.AddEx(XTPControlType.xtpControlButton,   ControlId.FetchPrevious);
+				_CmdFetchPtr                                = (CommandBarEdit) ribResults.AddEx(XTPControlType.xtpControlEdit, ControlId.FetchGetSet);
+				_CmdFetchLbl                                = ribResults.AddEx(XTPControlType.xtpControlLabel, ControlId.FetchPage, " of 0");
+				ribResults.AddEx(XTPControlType.xtpControlButton,   ControlId.FetchNext);
+				ribResults.AddEx(XTPControlType.xtpControlButton,   ControlId.FetchLast);
+				ribResults.AddEx(XTPControlType.xtpControlButton,   ControlId.FetchShowAll);
+				ribResults.AddEx(XTPControlType.xtpControlButton,   ControlId.FetchStop);
 			}
 			else {
 				XtremeCommandBars.CommandBar      barStandard = CmdBar1.Add("Standard", CommandBarOption.RotateFloating | CommandBarOption.Tearable | CommandBarOption.Resizable);
 				if (_Options.HasFlag(SelectOption.MultiSelect)) {
-					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetSelected, CommandBarControlOption.Icon);
-					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.GetCriteria, CommandBarControlOption.Icon);
+					barStandard.AddEx(XTPControlType.xtpControlButton, ControlId.GetSelected, CommandBarControlOption.Icon);
+					barStandard.AddEx(XTPControlType.xtpControlButton, ControlId.GetCriteria, CommandBarControlOption.Icon);
 				}
 				else {
-					barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Proceed,       CommandBarControlOption.Icon);
+					barStandard.AddEx(XTPControlType.xtpControlButton, ControlId.Proceed,       CommandBarControlOption.Icon);
 				}
-				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Cancel,        CommandBarControlOption.Icon);
-				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.ViewCurveData, CommandBarControlOption.Caption);
-				barStandard.AddEx(XTPControlType.xtpControlButton, (int)ControlId.Refresh,       CommandBarControlOption.Caption);
-				_CmdSearchExp     = barStandard.AddEx(XTPControlType.xtpControlComboBox, (int)ControlId.SearchEdit, "Look for", CommandBarControlOption.None).AsType<CommandBarComboBox>();
+				barStandard.AddEx(XTPControlType.xtpControlButton, ControlId.Cancel,        CommandBarControlOption.Icon);
+				barStandard.AddEx(XTPControlType.xtpControlButton, ControlId.ViewCurveData, CommandBarControlOption.Caption);
+				barStandard.AddEx(XTPControlType.xtpControlButton, ControlId.Refresh,       CommandBarControlOption.Caption);
+				_CmdSearchExp     = barStandard.AddEx(XTPControlType.xtpControlComboBox, ControlId.SearchEdit, "Look for", CommandBarControlOption.None).AsType<CommandBarComboBox>();
 				barStandard.AddEx(XTPControlType.xtpControlLabel,     0).Width     = 3;
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.SearchExecute, CommandBarControlOption.Caption);
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.SearchClear,        CommandBarControlOption.None);
-				_CmdFilterExp     = barStandard.AddEx(XTPControlType.xtpControlEdit, (int)ControlId.FilterGetSet, CommandBarControlOption.Left | CommandBarControlOption.DynamicToolbarSizing).AsType<CommandBarEdit>();
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.FetchFirst,      CommandBarControlOption.None);
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.FetchPrevious);
-				_CmdFetchPtr = barStandard.AddEx(XTPControlType.xtpControlEdit, (int)ControlId.FetchGetSet, CommandBarControlOption.None).AsType<CommandBarEdit>();
-				_CmdFetchLbl    = barStandard.AddEx(XTPControlType.xtpControlLabel, (int)ControlId.FetchPage, " of 0");
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.FetchNext,   CommandBarControlOption.None);
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.FetchLast);
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.FetchShowAll, CommandBarControlOption.None);
-				barStandard.AddEx(XTPControlType.xtpControlButton,    (int)ControlId.FetchStop,    CommandBarControlOption.None);
+				barStandard.AddEx(XTPControlType.xtpControlButton,    ControlId.SearchExecute, CommandBarControlOption.Caption);
+				barStandard.AddEx(XTPControlType.xtpControlButton,    ControlId.SearchClear,        CommandBarControlOption.None);
+				_CmdFilterExp     = barStandard.AddEx(XTPControlType.xtpControlEdit, ControlId.FilterGetSet, CommandBarControlOption.Left | CommandBarControlOption.DynamicToolbarSizing).AsType<CommandBarEdit>();
+				barStandard.AddEx(XTPControlType.xtpControlButton,    ControlId.FetchFirst,      CommandBarControlOption.None);
+				barStandard.AddEx(XTPControlType.xtpControlButton,    ControlId.FetchPrevious);
+				_CmdFetchPtr = barStandard.AddEx(XTPControlType.xtpControlEdit, ControlId.FetchGetSet, CommandBarControlOption.None).AsType<CommandBarEdit>();
+				_CmdFetchLbl    = barStandard.AddEx(XTPControlType.xtpControlLabel, ControlId.FetchPage, " of 0");
+				barStandard.AddEx(XTPControlType.xtpControlButton,    ControlId.FetchNext,   CommandBarControlOption.None);
+				barStandard.AddEx(XTPControlType.xtpControlButton,    ControlId.FetchLast);
+				barStandard.AddEx(XTPControlType.xtpControlButton,    ControlId.FetchShowAll, CommandBarControlOption.None);
+				barStandard.AddEx(XTPControlType.xtpControlButton,    ControlId.FetchStop,    CommandBarControlOption.None);
 			}
-			CmdBar1.AddShortcut(Keys.Control, Keys.C, (int)ControlId.Copy);
-			CmdBar1.AddShortcut(Keys.Control, Keys.V, (int)ControlId.Paste);
-			CmdBar1.AddShortcut(Keys.Control, Keys.A, (int)ControlId.SelAll);
-			CmdBar1.AddShortcut(Keys.Alt, Keys.Return, (int)ControlId.Proceed);
-			CmdBar1.AddShortcut(Keys.Alt, Keys.Home, (int)ControlId.FetchFirst);
-			CmdBar1.AddShortcut(Keys.Alt, Keys.End, (int)ControlId.FetchLast);
-			CmdBar1.AddShortcut(Keys.Alt, Keys.PageUp, (int)ControlId.FetchPrevious);
-			CmdBar1.AddShortcut(Keys.Alt, Keys.PageDown, (int)ControlId.FetchNext);
-			CmdBar1.AddShortcut(Keys.F5, (int)ControlId.Refresh);
-			CmdBar1.AddShortcut(Keys.Escape, (int)ControlId.FetchStop);
+			CmdBar1.AddShortcut(Keys.Control, Keys.C, ControlId.Copy);
+			CmdBar1.AddShortcut(Keys.Control, Keys.V, ControlId.Paste);
+			CmdBar1.AddShortcut(Keys.Control, Keys.A, ControlId.SelAll);
+			CmdBar1.AddShortcut(Keys.Alt, Keys.Return, ControlId.Proceed);
+			CmdBar1.AddShortcut(Keys.Alt, Keys.Home, ControlId.FetchFirst);
+			CmdBar1.AddShortcut(Keys.Alt, Keys.End, ControlId.FetchLast);
+			CmdBar1.AddShortcut(Keys.Alt, Keys.PageUp, ControlId.FetchPrevious);
+			CmdBar1.AddShortcut(Keys.Alt, Keys.PageDown, ControlId.FetchNext);
+			CmdBar1.AddShortcut(Keys.F5, ControlId.Refresh);
+			CmdBar1.AddShortcut(Keys.Escape, ControlId.FetchStop);
 			// toolbar
 			_CmdSearchExp.EditHint        = "Type an expression to search";
-			_CmdSearchExp.EditIconId      = (int)ControlId.SearchEdit;
+			_CmdSearchExp.EditIconId      = ControlId.SearchEdit;
 			_CmdSearchExp.AutoComplete    = true;
 			_CmdSearchExp.DropDownListStyle = true;
 			_CmdSearchExp.Width           = 300;
-			_CmdFilterExp.EditIconId      = (int)FrameResId.Filter2;
+			_CmdFilterExp.EditIconId      = FrameResId.Filter2;
 			_CmdFilterExp.EditHint        = "Type expression to filter results";
 			_CmdFilterExp.TooltipText     = "Filter";
 			_CmdFilterExp.Width           = 278;
 			_CmdFetchPtr.Text             = "0";
 			_CmdFetchPtr.EditStyle        = XTPCommandBarEditStyle.xtpEditStyleRight;
 			_CmdFetchPtr.Width            = 75;
-			_CmdFetchLbl.DescriptionText  = ResModule.LoadResMenuString((int)ControlId.FetchPage);
+			_CmdFetchLbl.DescriptionText  = ResModule.LoadResMenuString(ControlId.FetchPage);
 			_CmdFetchLbl.Width            = 65;
-			CmdBar1.AddShortcut(Keys.Control, Keys.C, (int)ControlId.Copy);
-			CmdBar1.AddShortcut(Keys.Control, Keys.V, (int)ControlId.Paste);
-			CmdBar1.AddShortcut(Keys.F5, (int)ControlId.Refresh);
+			CmdBar1.AddShortcut(Keys.Control, Keys.C, ControlId.Copy);
+			CmdBar1.AddShortcut(Keys.Control, Keys.V, ControlId.Paste);
+			CmdBar1.AddShortcut(Keys.F5, ControlId.Refresh);
 
 			// status bar
 			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Default);
@@ -702,11 +702,11 @@ namespace ObteTo.Gcb.Extensibility {
 			DkPane1.SetCommandBars(CmdBar1.GetDispatch());
 			DkPane1.Options.DefaultPaneOptions = XtremeDockingPane.PaneOptions.PaneNoCloseable | XtremeDockingPane.PaneOptions.PaneNoFloatable;
 			DkPane1.Options.HideClient         = true;
-			XtremeDockingPane.Pane paneFolders = DkPane1.CreatePane((int)ObjectResId.Folder, 210, 210, XtremeDockingPane.DockingDirection.DockLeftOf, null);
+			XtremeDockingPane.Pane paneFolders = DkPane1.CreatePane(ObjectResId.Folder, 210, 210, XtremeDockingPane.DockingDirection.DockLeftOf, null);
 			paneFolders.Title                  = "Folders";
 			paneFolders.SetMinSize(100, 100);
 			paneFolders.Select();
-			XtremeDockingPane.Pane paneProducts = DkPane1.CreatePane((int)MainResId.CurveProduct, 500, 500, XtremeDockingPane.DockingDirection.DockRightOf, null);
+			XtremeDockingPane.Pane paneProducts = DkPane1.CreatePane(MainResId.CurveProduct, 500, 500, XtremeDockingPane.DockingDirection.DockRightOf, null);
 			paneProducts.Options                = XtremeDockingPane.PaneOptions.PaneNoCaption;
 			paneProducts.Title                  = "Browse";
 			paneProducts.SetMinSize(200, 200);
@@ -750,10 +750,10 @@ namespace ObteTo.Gcb.Extensibility {
 			// Hosts the tree and the results panel in the docking panes created in Load, matched
 			// by pane id.
 			switch (e.item.Id) {
-				case (int) ObjectResId.Folder:
+				case ObjectResId.Folder:
 					item.Handle    = tvFolders.Handle.ToInt32();
 					break;
-				case (int) MainResId.CurveProduct:
+				case MainResId.CurveProduct:
 					item.Handle    = pnlClient.Handle.ToInt32();
 					break;
 				default:
