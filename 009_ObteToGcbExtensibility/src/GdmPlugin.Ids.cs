@@ -12,8 +12,8 @@ namespace ObteTo.Gcb.Extensibility
         internal int CM_NEW_PRODUCT => GcbCmdIds.NewDataSource;
         internal int CM_CLONE_PRODUCT => GcbCmdIds.CloneProduct;
         internal int CM_NEW_DASHBOARD_GROUP => GcbCmdIds.NewCurveGroup;
-        internal int CM_DASHBOARD_APPROVE => 1798;
-        internal int CM_DASHBOARD_LOCK => 1827;
+        internal int CM_DASHBOARD_APPROVE => CmdIds.Approve;
+        internal int CM_DASHBOARD_LOCK => CmdIds.Lock;
         internal int CM_NEW_CURVE_FOLDER => GcbCmdIds.NewCurveFolder;
         internal int CM_NEW_CURVE => GcbCmdIds.NewCurveDefinition;
         internal int CM_CLONE_CURVE => GcbCmdIds.CloneCurveDefinition;

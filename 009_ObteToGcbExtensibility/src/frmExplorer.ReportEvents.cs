@@ -100,7 +100,7 @@ namespace ObteTo.Gcb.Extensibility
                             NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Reports_CreateDefault, CommandBarControlOption.xtpOptionNone);
                             NewMenu.AddEx(XTPControlType.xtpControlButton, Plugin.CM_DASHBOARD_LOCK);
                         NewMenu.AddEx(XTPControlType.xtpControlButton, Plugin.CM_DASHBOARD_APPROVE, "Approve/Unapprove", CommandBarControlOption.xtpOptionNone);
-                            NewMenu.AddEx(XTPControlType.xtpControlButton, 1827, "Lock/Unlock"); 
+                            NewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Lock, "Lock/Unlock"); 
                         NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Save, CommandBarControlOption.xtpOptionNone);
                             NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Save_As);
                             NewMenu.AddEx(XTPControlType.xtpControlButton, ID_DeleteProduct, CommandBarControlOption.xtpOptionNone);
