@@ -95,7 +95,7 @@ namespace ObteTo.Gcb.Extensibility
 
                     case KeyRefType.DashboardGroups:
                             NewMenu.AddEx(XTPControlType.xtpControlButton, Plugin.CM_NEW_DASHBOARD_GROUP, "New Dashboard Group");
-                            NewMenu.AddEx(XTPControlType.xtpControlButton, 1512, "Run Dashboard Group Curves", CommandBarControlOption.xtpOptionNone);
+                            NewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Run, "Run Dashboard Group Curves", CommandBarControlOption.xtpOptionNone);
                         NewMenu.AddEx(XTPControlType.xtpControlButton, ID_ExportXMLDashboardGroup);
                             NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Reports_CreateDefault, CommandBarControlOption.xtpOptionNone);
                             NewMenu.AddEx(XTPControlType.xtpControlButton, Plugin.CM_DASHBOARD_LOCK);
@@ -122,7 +122,7 @@ namespace ObteTo.Gcb.Extensibility
                     case KeyRefType.BaseCurves:
                             NewMenu.AddEx(XTPControlType.xtpControlButton, Plugin.CM_NEW_CURVE, "New Curve Definition");
                             NewMenu.AddEx(XTPControlType.xtpControlButton, Plugin.CM_CLONE_CURVE, "Clone Curve Definition");
-                            NewMenu.AddEx(XTPControlType.xtpControlButton, 1512, "Run Curve");
+                            NewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Run, "Run Curve");
                         NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Reports_CreateDefault, CommandBarControlOption.xtpOptionNone);
                             NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Permissions, CommandBarControlOption.xtpOptionNone);
                             NewMenu.AddEx(XTPControlType.xtpControlButton, ID_RealTimeResults);
@@ -145,7 +145,7 @@ namespace ObteTo.Gcb.Extensibility
 
                     case KeyRefType.ShapeSets:
                             NewMenu.AddEx(XTPControlType.xtpControlButton, Plugin.CM_NEW_SHAPE_DEFINITION, "New Shape Definition");
-                            NewMenu.AddEx(XTPControlType.xtpControlButton, 1512, "Run Shape");
+                            NewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Run, "Run Shape");
                         NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Reports_CreateDefault, CommandBarControlOption.xtpOptionNone);
                         NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Save, CommandBarControlOption.xtpOptionNone);
                         NewMenu.AddEx(XTPControlType.xtpControlButton, ID_Save_As);
