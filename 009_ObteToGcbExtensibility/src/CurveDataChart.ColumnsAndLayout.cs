@@ -105,24 +105,24 @@ namespace ObteTo.Gcb.Extensibility
 			// _ViewTenors maps each plotted point to its index in _CurveTenors, so point 0 may be
 			// tenor 5 once filters apply. Both bounds are checked in case the series and the
 			// filter list differ in length.
-			for (int num = 0; num < _ViewTenors.Count && num < series.Count; num++)
+			for (int index = 0; index < _ViewTenors.Count && index < series.Count; index++)
 			{
-				double value = ((System.Collections.ObjectModel.Collection<CurveTenor>)(object)_CurveTenors)[_ViewTenors[num]].Value;
+				double value = ((System.Collections.ObjectModel.Collection<CurveTenor>)(object)_CurveTenors)[_ViewTenors[index]].Value;
 				if (!double.IsNegativeInfinity(value))
 				{
 					if (!double.IsNaN(value) && !double.IsInfinity(value))
 					{
-						series[num].Y = value;
+						series[index].Y = value;
 					}
 					else
 					{
-						series.SetNull(num);
+						series.SetNull(index);
 					}
 				}
 				else
 				{
-					series.SetNull(num);
-					((Steema.TeeChart.Styles.SeriesPoint)series[num]).Color = Color.Transparent;
+					series.SetNull(index);
+					((Steema.TeeChart.Styles.SeriesPoint)series[index]).Color = Color.Transparent;
 				}
 			}
 			series.EndUpdate();
@@ -540,61 +540,61 @@ namespace ObteTo.Gcb.Extensibility
 		{
 			// Only the panel that currently hosts the bands reserves space for them; elsewhere the
 			// offset is 0.
-			int num = (pnlChart.Controls.Contains((Control)DatePkr) ? SetBandListView(pnlChart.Width) : 0);
-			DataChart.SetBounds(1, num + 1, pnlChart.Width - 2, pnlChart.Height - num - 2);
+			int bandsHeight = (pnlChart.Controls.Contains(DatePkr) ? SetBandListView(pnlChart.Width) : 0);
+			DataChart.SetBounds(1, bandsHeight + 1, pnlChart.Width - 2, pnlChart.Height - bandsHeight - 2);
 		}
 
 		private void pnlGrid_Resize(object sender, EventArgs e)
 		{
-			int num = (pnlGrid.Controls.Contains((Control)DatePkr) ? SetBandListView(pnlGrid.Width) : 0);
+			int bandsHeight = (pnlGrid.Controls.Contains(DatePkr) ? SetBandListView(pnlGrid.Width) : 0);
 			// The grid starts one pixel higher to overlap the last band's bottom border.
-			DataGrid.SetBounds(0, num - 1, pnlGrid.Width, pnlGrid.Height - num + 1);
+			DataGrid.SetBounds(0, bandsHeight - 1, pnlGrid.Width, pnlGrid.Height - bandsHeight + 1);
 		}
 
 		private void CurveDataChart_Resize(object sender, EventArgs e)
 		{
-			int num = (Controls.Contains((Control)DatePkr) ? SetBandListView(Width) : 0);
-			pnlBase.SetBounds(0, num, Width, Height - num);
+			int bandsHeight = (Controls.Contains(DatePkr) ? SetBandListView(Width) : 0);
+			pnlBase.SetBounds(0, bandsHeight, Width, Height - bandsHeight);
 		}
 
 		private int SetBandListView(int panelWidth)
 		{
-			int num = 0;
+			int top = 0;
 			// Each 15-pixel band advances the offset by 14, so neighbouring borders overlap by one
 			// pixel. For example, profiles and tenors alone give 14 + 14 = 28. The date picker
 			// advances by its own height minus one.
 			if (blProfiles.Shown)
 			{
-				blProfiles.SetBounds(0, num, panelWidth, 15);
+				blProfiles.SetBounds(0, top, panelWidth, 15);
 				// Profiles is always the first band, so the offset is set rather than added to.
-				num = 14;
+				top = 14;
 			}
 			if (DatePkr.Shown)
 			{
-				DatePkr.SetBounds(0, num, panelWidth, 15);
-				num += DatePkr.Height - 1;
+				DatePkr.SetBounds(0, top, panelWidth, 15);
+				top += DatePkr.Height - 1;
 			}
 			if (blTenors.Shown)
 			{
-				blTenors.SetBounds(0, num, panelWidth, 15);
-				num += 14;
+				blTenors.SetBounds(0, top, panelWidth, 15);
+				top += 14;
 			}
 			if (blTimeZones.Shown)
 			{
-				blTimeZones.SetBounds(0, num, panelWidth, 15);
-				num += 14;
+				blTimeZones.SetBounds(0, top, panelWidth, 15);
+				top += 14;
 			}
 			if (blYears.Shown)
 			{
-				blYears.SetBounds(0, num, panelWidth, 15);
-				num += 14;
+				blYears.SetBounds(0, top, panelWidth, 15);
+				top += 14;
 			}
 			if (blMonths.Shown)
 			{
-				blMonths.SetBounds(0, num, panelWidth, 15);
-				num += 14;
+				blMonths.SetBounds(0, top, panelWidth, 15);
+				top += 14;
 			}
-			return num;
+			return top;
 		}
 
 		private void pnlGrid_DragDrop(object sender, DragEventArgs e)

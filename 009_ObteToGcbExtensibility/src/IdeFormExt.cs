@@ -396,30 +396,30 @@ namespace ObteTo.Gcb.Extensibility {
         /// </summary>
         private bool ProcessNotification(object sender, IdeMsgEventArgs e)
         {
-            var x = (NotificationEventArgs)e.WParam;
+            var notification = (NotificationEventArgs)e.WParam;
 
-            var b = false;
+            var handled = false;
 
             //check if this object is subscribed for the incoming notification
             //via `Subscribe(String[] uris)`
-            if (Subscriptions.IsSubscribed(_Subscriptions, x)) {
+            if (Subscriptions.IsSubscribed(_Subscriptions, notification)) {
                 // The form's own listeners are raised first, then the matching child subscribers.
-                RaiseIdeNotification(sender, x);
-                b = true;
+                RaiseIdeNotification(sender, notification);
+                handled = true;
             }
 
             if (!HasSubscribers)
-                return b;
+                return handled;
 
             //invoke subscribers that are subscribed to this message
             //via `Subscribe(ISubscriber subscriber)`
             foreach (var sb in _Subscribers.Where(
-                sb => (sb is IMsgProcessor) && sb.IsSubscribed(x))) {
+                sb => (sb is IMsgProcessor) && sb.IsSubscribed(notification))) {
                 ((IMsgProcessor)sb).ProcessMessage(this, e);
-                b = true;
+                handled = true;
             }
 
-            return b;
+            return handled;
         }
         #endregion
 
