@@ -158,14 +158,14 @@ namespace ObteTo.Gcb.Extensibility
         // "curves:Power/DE". Their names are listed so the user can see what depends on the curve.
         String[] defs = Manager.CurveDefinitions.Where(def => def.Inputs.Any(input => String.Compare(input.ToString(), curve, StringComparison.OrdinalIgnoreCase) == 0)).Select(def => def.Name).ToArray();
 
-        String text = ResModule.LoadResString(306, info.Code);
+        String message = ResModule.LoadResString(306, info.Code);
         if (defs.Length > 0)
         {
-          text += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
-          if (WAClTaskDialog.Show("Delete Curve Definition", text, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          message += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
+          if (WAClTaskDialog.Show("Delete Curve Definition", message, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
-        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        else if (WAClTaskDialog.Show(message, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
         // The per-item permission check runs after the confirmation. A denied user therefore sees
         // the confirmation first, then the error, and nothing is deleted.
@@ -183,14 +183,14 @@ namespace ObteTo.Gcb.Extensibility
         // be left with a missing input are listed.
         defs = defs.Where(def => !infos.Contains(info => String.Compare(info.Name, def, StringComparison.OrdinalIgnoreCase) == 0)).ToArray();
 
-        String text = ResModule.LoadResString(307, infos.Length);
+        String message = ResModule.LoadResString(307, infos.Length);
         if (defs.Length > 0)
         {
-          text += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
-          if (WAClTaskDialog.Show("Delete Curve Definitions", text, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          message += ResModule.LoadResString(308, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
+          if (WAClTaskDialog.Show("Delete Curve Definitions", message, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
-        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        else if (WAClTaskDialog.Show(message, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
         if (!PolicyControl.CanDelete(infos.GetUris()))
         {
@@ -537,14 +537,14 @@ namespace ObteTo.Gcb.Extensibility
         // null, and the comparison then treats it as no match.
         String[] defs = Manager.CurveDefinitions.Where(def => (String.Compare(def.RulePackage, info.Name, StringComparison.OrdinalIgnoreCase) == 0) || (String.Compare(def.PostRulePackage, info.Name, StringComparison.OrdinalIgnoreCase) == 0) || (String.Compare(def.PreRulePackage, info.Name, StringComparison.OrdinalIgnoreCase) == 0) || (String.Compare(def.ValidationConfiguration?.RulePackage, info.Name, StringComparison.OrdinalIgnoreCase) == 0)).Select(def => def.Name).ToArray();
 
-        String text = ResModule.LoadResString(309, info.Name);
+        String message = ResModule.LoadResString(309, info.Name);
         if (defs.Length > 0)
         {
-          text += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
-          if (WAClTaskDialog.Show("Delete Rule Package", text, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          message += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
+          if (WAClTaskDialog.Show("Delete Rule Package", message, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
-        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        else if (WAClTaskDialog.Show(message, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
         if (!PolicyControl.CanDelete(info.Uri))
         {
@@ -559,14 +559,14 @@ namespace ObteTo.Gcb.Extensibility
         // set of the selected package names.
         String[] defs = Manager.CurveDefinitions.Where(def => pkgs.Contains(def.RulePackage) || pkgs.Contains(def.PostRulePackage) || pkgs.Contains(def.PreRulePackage) || pkgs.Contains(def.ValidationConfiguration?.RulePackage)).Select(def => def.Name).ToArray();
 
-        String text = ResModule.LoadResString(310, infos.Length);
+        String message = ResModule.LoadResString(310, infos.Length);
         if (defs.Length > 0)
         {
-          text += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
-          if (WAClTaskDialog.Show("Delete Rule Packages", text, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+          message += ResModule.LoadResString(311, defs.Join("\r\n"), WAClTaskDialog.CreateHyperlink("Copy", TaskDialogHyperlink.CopyContent));
+          if (WAClTaskDialog.Show("Delete Rule Packages", message, TaskDialogIcon.Warning, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
             return;
         } // if
-        else if (WAClTaskDialog.Show(text, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
+        else if (WAClTaskDialog.Show(message, TaskDialogIcon.Confirmation, TaskDialogButton.Ok | TaskDialogButton.Cancel, null, null) == TaskDialogButton.Cancel)
           return;
         if (!PolicyControl.CanDelete(infos.GetUris()))
         {
