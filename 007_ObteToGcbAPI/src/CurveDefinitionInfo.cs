@@ -86,9 +86,9 @@ namespace ObteTo.Gcb.API
         /// </summary>
         public CurveDefinitionInfo Clone()
         {
-            var obj = new CurveDefinitionInfo();
-            CopyTo(obj);
-            return obj;
+            var clone = new CurveDefinitionInfo();
+            CopyTo(clone);
+            return clone;
         }
 
         public virtual void CopyFrom(CurveDefinitionInfo definition)
