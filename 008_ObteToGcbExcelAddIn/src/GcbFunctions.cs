@@ -382,9 +382,9 @@ namespace ObteTo.Gcb.ExcelAddIn
         {
             var uris = new StringCollection();
 
-            foreach (object o in range)
+            foreach (object cell in range)
             {
-                uris.Add(o.ToString());
+                uris.Add(cell.ToString());
             }
 
             return uris;

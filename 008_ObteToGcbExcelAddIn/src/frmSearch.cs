@@ -137,108 +137,108 @@ namespace ObteTo.Gcb.ExcelAddIn
             // Columns page is never shown.
             lvColumns.Columns.Add("Columns").Width = 200;
             // Tenors is always checked, and lvColumns_ItemCheck keeps it that way.
-            var item1 = new ListViewItem("Tenors")
+            var tenorsItem = new ListViewItem("Tenors")
             {
                 Checked = true,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item1);
+            lvColumns.Items.Add(tenorsItem);
             _Columns = _Columns | Columns.Tenor;
-            var item2 = new ListViewItem("Absolute Tenors")
+            var absTenorsItem = new ListViewItem("Absolute Tenors")
             {
                 Checked = OfficeSettings.AbsTenor,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item2);
-            if (item2.Checked)
+            lvColumns.Items.Add(absTenorsItem);
+            if (absTenorsItem.Checked)
                 _Columns = _Columns | Columns.AbsoluteTenor;
-            var item3 = new ListViewItem("Expiry")
+            var expiryItem = new ListViewItem("Expiry")
             {
                 Checked = OfficeSettings.Expiry,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item3);
-            if (item3.Checked)
+            lvColumns.Items.Add(expiryItem);
+            if (expiryItem.Checked)
                 _Columns = _Columns | Columns.Expiry;
-            var item4 = new ListViewItem("Start Date")
+            var startDateItem = new ListViewItem("Start Date")
             {
                 Checked = OfficeSettings.Start,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item4);
-            if (item4.Checked)
+            lvColumns.Items.Add(startDateItem);
+            if (startDateItem.Checked)
                 _Columns = _Columns | Columns.Start;
-            var item5 = new ListViewItem("End Date")
+            var endDateItem = new ListViewItem("End Date")
             {
                 Checked = OfficeSettings.End,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item5);
-            if (item5.Checked)
+            lvColumns.Items.Add(endDateItem);
+            if (endDateItem.Checked)
                 _Columns = _Columns | Columns.End;
-            var item6 = new ListViewItem("Change")
+            var changeItem = new ListViewItem("Change")
             {
                 Checked = OfficeSettings.Change,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item6);
-            if (item6.Checked)
+            lvColumns.Items.Add(changeItem);
+            if (changeItem.Checked)
                 _Columns = _Columns | Columns.Change;
-            var item7 = new ListViewItem("Source")
+            var sourceItem = new ListViewItem("Source")
             {
                 Checked = OfficeSettings.Source,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item7);
-            if (item7.Checked)
+            lvColumns.Items.Add(sourceItem);
+            if (sourceItem.Checked)
                 _Columns = _Columns | Columns.Source;
-            var item8 = new ListViewItem("Price Type")
+            var priceTypeItem = new ListViewItem("Price Type")
             {
                 Checked = OfficeSettings.PriceType,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item8);
-            if (item8.Checked)
+            lvColumns.Items.Add(priceTypeItem);
+            if (priceTypeItem.Checked)
                 _Columns = _Columns | Columns.PriceType;
-            var item9 = new ListViewItem("Compliance")
+            var complianceItem = new ListViewItem("Compliance")
             {
                 Checked = OfficeSettings.ComplianceColumn,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item9);
-            if (item9.Checked)
+            lvColumns.Items.Add(complianceItem);
+            if (complianceItem.Checked)
                 _Columns |= Columns.ComplianceColumn;
-            var item10 = new ListViewItem("Status")
+            var statusItem = new ListViewItem("Status")
             {
                 Checked = OfficeSettings.QualityStatus,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item10);
-            if (item10.Checked)
+            lvColumns.Items.Add(statusItem);
+            if (statusItem.Checked)
                 _Columns |= Columns.Status;
-            var item11 = new ListViewItem("Status Information")
+            var statusInfoItem = new ListViewItem("Status Information")
             {
                 Checked = OfficeSettings.StatusInfo,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item11);
-            if (item11.Checked)
+            lvColumns.Items.Add(statusInfoItem);
+            if (statusInfoItem.Checked)
                 _Columns |= Columns.StatusInformation;
-            var item12 = new ListViewItem("Failed Status")
+            var failedStatusItem = new ListViewItem("Failed Status")
             {
                 Checked = OfficeSettings.FailedInfo,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item12);
-            if (item12.Checked)
+            lvColumns.Items.Add(failedStatusItem);
+            if (failedStatusItem.Checked)
                 _Columns |= Columns.FailedColumn;
-            var item13 = new ListViewItem("Plausible Status")
+            var plausibleStatusItem = new ListViewItem("Plausible Status")
             {
                 Checked = OfficeSettings.PlausibleInfo,
                 ImageIndex = 2
             };
-            lvColumns.Items.Add(item13);
-            if (item13.Checked)
+            lvColumns.Items.Add(plausibleStatusItem);
+            if (plausibleStatusItem.Checked)
                 _Columns |= Columns.PlausibleColumn;
            
             cmbIndex.Items.Add("Relative Tenors");
