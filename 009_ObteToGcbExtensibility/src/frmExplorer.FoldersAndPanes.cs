@@ -304,21 +304,21 @@ namespace ObteTo.Gcb.Extensibility
 
         private void SetCaption(ObteTo.Gdm.KeyInfo ki)
         {
-            string text = Folders.SelNode?.Text ?? string.Empty;
+            string caption = Folders.SelNode?.Text ?? string.Empty;
             Image image = Folders.SelImage;
 
             switch (ki.RefType)
             {
                 case ObteTo.Gdm.KeyRefType.Source:
                 case ObteTo.Gdm.KeyRefType.Collection:
-                    CaptionBar.SetCaption(text, image);
+                    CaptionBar.SetCaption(caption, image);
                     break;
                 case ObteTo.Gdm.KeyRefType.ProductFolders:
                 case ObteTo.Gdm.KeyRefType.Source3rd:
                 case ObteTo.Gdm.KeyRefType.CollectionFolder:
                 case ObteTo.Gdm.KeyRefType.Collection3rdFolder:
                 case ObteTo.Gdm.KeyRefType.CollectionFolder3rd:
-                    CaptionBar.SetCaption(text, image);
+                    CaptionBar.SetCaption(caption, image);
                     break;
                 case ObteTo.Gdm.KeyRefType.CurveGroups:
                 case ObteTo.Gdm.KeyRefType.DefByAttrFolder:
@@ -328,14 +328,14 @@ namespace ObteTo.Gcb.Extensibility
                 case ObteTo.Gdm.KeyRefType.CurveFolders:
                 case ObteTo.Gdm.KeyRefType.SharedCrvFolders:
                 case ObteTo.Gdm.KeyRefType.SharedDefFolder:
-                    CaptionBar.SetCaption(text, image);
+                    CaptionBar.SetCaption(caption, image);
                     break;
                 case ObteTo.Gdm.KeyRefType.RulePackages:
                 case ObteTo.Gdm.KeyRefType.Scripts:
-                    CaptionBar.SetCaption(text, image);
+                    CaptionBar.SetCaption(caption, image);
                     break;
                 case ObteTo.Gdm.KeyRefType.ShapeDefFolder:
-                    CaptionBar.SetCaption(text, image);
+                    CaptionBar.SetCaption(caption, image);
                     break;
                 default:
                     break;

@@ -980,8 +980,8 @@ internal class frmProduct : Form
                 cell.ErrorText = null;
                 // The error is cleared first, so a corrected cell loses its mark. An empty code is
                 // allowed.
-                var str = cell.Value?.ToString();
-                if (!string.IsNullOrEmpty(str) && !_RolloverCodes.Contains(str))
+                var code = cell.Value?.ToString();
+                if (!string.IsNullOrEmpty(code) && !_RolloverCodes.Contains(code))
                 {
                     cell.ErrorText = "Rollover code is invalid!";
                 }

@@ -208,23 +208,23 @@ namespace ObteTo.Gcb.Extensibility
 			item.AddItem(Strings.Trim(info.Message));
 
 			// add time stamps
-			var item2 = rptStatuses.Records.Add();
-			item2.AddItem(string.Empty).Icon = 1880;
-			item2.AddItem("Start time");
-			item2.AddItem(info.StartTime, GlobalSettings.ShortDateTimeFormat);
+			var startRecord = rptStatuses.Records.Add();
+			startRecord.AddItem(string.Empty).Icon = 1880;
+			startRecord.AddItem("Start time");
+			startRecord.AddItem(info.StartTime, GlobalSettings.ShortDateTimeFormat);
 			// Populate runs after each record here, and once more at the end.
 			rptStatuses.Populate();
 
-			var item3 = rptStatuses.Records.Add();
-			item3.AddItem(string.Empty).Icon = 1880;
-			item3.AddItem("End time");
-			item3.AddItem(info.EndTime, GlobalSettings.ShortDateTimeFormat);
+			var endRecord = rptStatuses.Records.Add();
+			endRecord.AddItem(string.Empty).Icon = 1880;
+			endRecord.AddItem("End time");
+			endRecord.AddItem(info.EndTime, GlobalSettings.ShortDateTimeFormat);
 			rptStatuses.Populate();
 
-			var item4 = rptStatuses.Records.Add();
-			item4.AddItem(string.Empty).Icon = 1745;
-			item4.AddItem("Duration");
-			item4.AddItem($"{info.ExecutionTime} milliseconds");
+			var durationRecord = rptStatuses.Records.Add();
+			durationRecord.AddItem(string.Empty).Icon = 1745;
+			durationRecord.AddItem("Duration");
+			durationRecord.AddItem($"{info.ExecutionTime} milliseconds");
 			rptStatuses.Populate();
 		}
 

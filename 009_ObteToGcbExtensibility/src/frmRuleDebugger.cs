@@ -192,9 +192,9 @@ namespace ObteTo.Gcb.Extensibility
 						TreeNode selNode = null;
 						// Reads the captured list rather than e.Result; both refer to the same
 						// object when DoWork finishes without an exception.
-						foreach (object obj in results)
+						foreach (object result in results)
 						{
-							if (obj is KeyValuePair<TestCase, DebugRuleExecution> entry)
+							if (result is KeyValuePair<TestCase, DebugRuleExecution> entry)
 							{
 								TreeNode nd = AddDebugSession(entry.Key, entry.Value, select: false);
 								// The first successful session is selected once the loop ends, so
@@ -202,7 +202,7 @@ namespace ObteTo.Gcb.Extensibility
 								if (selNode == null)
 									selNode = nd;
 							}
-							else if (obj is ExceptionEventArgs error)
+							else if (result is ExceptionEventArgs error)
 								errorListView1.Add(error, ErrorKind.Error);
 						}
 						if (selNode != null)
@@ -228,10 +228,10 @@ namespace ObteTo.Gcb.Extensibility
 			tvFolders.BeginUpdate();
 			// A session goes under its test case node if one is found, otherwise under the root.
 			var nDate = tvFolders.Nodes[0].FindNode(KeyInfo.GetKey(KeyRefType.TestCase, testCase.Id), true) ?? tvFolders.Nodes[0];
-			string text = $"Session {info.StartTime:dd-MM-yyyy HH:mm:ss}";
+			string nodeText = $"Session {info.StartTime:dd-MM-yyyy HH:mm:ss}";
 			// Sessions are inserted at index 0, so the newest comes first and LastNode is the
 			// oldest.
-			TreeNode nd = nDate.Nodes.Insert(0, KeyInfo.GetKey(KeyRefType.Session), text, "1882", "1882");
+			TreeNode nd = nDate.Nodes.Insert(0, KeyInfo.GetKey(KeyRefType.Session), nodeText, "1882", "1882");
 			nd.Tag = info;
 			// Only one node is removed per call, so the cap holds only if each call adds at most
 			// one session beyond it.
