@@ -441,9 +441,9 @@ namespace ObteTo.Gcb.API
         // an extra empty line between every pair of source lines.
         temp = temp.NormalizeNewLine();
 
-        string[] array = temp.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        string[] lines = temp.Split(new[] { "\r\n" }, StringSplitOptions.None);
 
-        foreach (string item in array)
+        foreach (string item in lines)
         {
           sb.AppendLine("      " + item);
         }
@@ -458,9 +458,9 @@ namespace ObteTo.Gcb.API
       {
         temp = temp.NormalizeNewLine();
 
-        string[] array = temp.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        string[] lines = temp.Split(new[] { "\r\n" }, StringSplitOptions.None);
 
-        foreach (string item in array)
+        foreach (string item in lines)
         {
           sb.AppendLine("      " + item);
         }
