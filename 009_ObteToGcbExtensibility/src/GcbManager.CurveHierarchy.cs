@@ -276,38 +276,38 @@ namespace ObteTo.Gcb.Extensibility
 
       list = __list;
 
-      var __x = new XmlDocument();
+      var __doc = new XmlDocument();
 
-      __x.LoadXml(@"<curves/>");
+      __doc.LoadXml(@"<curves/>");
 
       // Collects every URI that appears as some curve's input, plus a "cyclic" variant for any URI
       // found repeated on its own ancestor path.
-      var __hds = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+      var __inputUris = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
       // Every definition first gets a top-level node; the loop after this prunes the ones that
       // also appear nested under another curve.
       foreach (var __info in infos)
       {
-        var __node = __x.DocumentElement.AddNode("curve");
+        var __node = __doc.DocumentElement.AddNode("curve");
 
         __node.SetAttributeValue("uri", __info.Uri);
 
-        BuildCurveDescendants(__list, __node, __info, __hds);
+        BuildCurveDescendants(__list, __node, __info, __inputUris);
       }
 
       // Remove nodes without cyclic references
 
-      for (var i = 0; i < __x.DocumentElement.ChildNodes.Count; i++)
+      for (var i = 0; i < __doc.DocumentElement.ChildNodes.Count; i++)
       {
-        var __childNode = __x.DocumentElement.ChildNodes[i];
+        var __childNode = __doc.DocumentElement.ChildNodes[i];
 
         // A top-level node is removed when its URI is already an input of another curve, unless
         // that URI was also marked cyclic; cyclic ones stay at the root so a loop, where every
         // member is some curve's input, still shows.
-        if (__hds.Contains(__childNode.GetAttributeValue("uri", (string)null)) &&
-            !__hds.Contains(__childNode.GetAttributeValue("uri", (string)null).SetParameter("cyclic", "true")))
+        if (__inputUris.Contains(__childNode.GetAttributeValue("uri", (string)null)) &&
+            !__inputUris.Contains(__childNode.GetAttributeValue("uri", (string)null).SetParameter("cyclic", "true")))
         {
-          __x.DocumentElement.RemoveChild(__childNode);
+          __doc.DocumentElement.RemoveChild(__childNode);
 
           // Steps the index back because RemoveChild shifts the following siblings down by one.
           i--;
@@ -316,10 +316,10 @@ namespace ObteTo.Gcb.Extensibility
 
       Logger.StopTimer("GcbManager.BuildCurveHierarchy");
 
-      return __x.DocumentElement;
+      return __doc.DocumentElement;
     }
 
-    private static void BuildCurveDescendants(IReadOnlyDictionary<string, CurveDefinitionInfo> infos, XmlNode parent, CurveDefinitionInfo context, HashSet<string> hds)
+    private static void BuildCurveDescendants(IReadOnlyDictionary<string, CurveDefinitionInfo> infos, XmlNode parent, CurveDefinitionInfo context, HashSet<string> inputUris)
     {
       // Curve inputs are emitted before product inputs, and curve inputs whose URI is not loaded
       // are skipped.
@@ -327,7 +327,7 @@ namespace ObteTo.Gcb.Extensibility
       {
         if (infos.TryGetValue(__curInput.Uri, out CurveDefinitionInfo curveInfo))
         {
-          hds.Add(curveInfo.Uri);
+          inputUris.Add(curveInfo.Uri);
 
           var __child = parent.AddNode("curve");
 
@@ -341,14 +341,14 @@ namespace ObteTo.Gcb.Extensibility
           {
             var __cyclic = curveInfo.Uri.SetParameter("cyclic", "true");
 
-            hds.Add(__cyclic);
+            inputUris.Add(__cyclic);
 
             __child.SetAttributeValue("uri", __cyclic);
             __child.SetAttributeValue("cyclic", true);
           }
           else
           {
-            BuildCurveDescendants(infos, __child, curveInfo, hds);
+            BuildCurveDescendants(infos, __child, curveInfo, inputUris);
           }
         }
       }
