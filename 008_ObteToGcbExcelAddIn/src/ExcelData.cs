@@ -3,7 +3,7 @@ using ObteTo.Gdm.Base;
 namespace ObteTo.Gcb.ExcelAddIn
 {
     /// <summary>
-    /// What one calling cell of the live-curve worksheet function asked for (written from its
+    /// What one calling cell of the live-curve worksheet function asked for (by its
     /// callers): the curve uris and the tenors; GcbFunctions keeps it under the cell's address and
     /// the RTD server writes the tenors' values under each uri when the curve changes.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace ObteTo.Gcb.ExcelAddIn
 {
 	/// <summary>
-	/// Shared report icons the delete dialogs use by name (written from frmDeleteContract, its caller;
+	/// Shared report icons the delete dialogs use by name (used by frmDeleteContract;
 	/// the numbers are the global resource icons frmDeleteProduct names as constants): the row icon,
 	/// the checked, unchecked and mixed check states.
 	/// </summary>
