@@ -10,8 +10,8 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.RunCurves, which awaits a curve run request, asks the user
-    // to confirm a warning and then follows the request): the run request goes to the Gcb server
+    // Used by GcbManager.RunCurves, which awaits a curve run request, asks the user
+    // to confirm a warning and then follows the request: the run request goes to the Gcb server
     // actions' BuildCurves for the on-date; a failure is left in the actions' Exception as for
     // every other call. BuildCurves asks no confirmation, so a request ends as Success or Error.
 
@@ -95,7 +95,7 @@ namespace ObteTo.Gcb.Extensibility
 namespace ObteTo.Gdm.Remoting
 {
     /// <summary>
-    /// The answer a confirmed request carries back (written from GcbManager.RunCurves).
+    /// The answer a confirmed request carries back to GcbManager.RunCurves.
     /// </summary>
     public class IResponse
     {

@@ -10,9 +10,9 @@ using ObteTo.Gdm.Controls;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // The curve chart's designer part (written from InitializeControls, which lays out, docks and
-    // fills these controls, and from the handlers its other parts declare): creates the controls
-    // and binds the handlers (the drag handlers to both panels, as 021's AggregatedCurveDataChart).
+    // The curve chart's designer part (used by InitializeControls, which lays out, docks and
+    // fills these controls, and by the handlers its other parts declare): creates the controls
+    // and binds the handlers (the drag handlers to both panels).
     public partial class CurveDataChart
     {
         private void InitializeComponent()

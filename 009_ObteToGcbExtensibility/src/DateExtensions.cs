@@ -2,8 +2,8 @@ using System;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (GcbManager.RunCurves, GdmPlugin and the explorer take today rolled
-    // to a business day as the default build date).
+    // GcbManager.RunCurves, GdmPlugin and the explorer take today rolled
+    // to a business day as the default build date.
     internal static class DateExtensions
     {
         /// <summary>

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace ObteTo.Gcb.Extensibility
 {
     // The plain base of the curve builder's small dialogs that GcbManager opens and that stand in
-    // no folder (written from GcbManager's Show* methods): a content area over an OK/Cancel bar.
+    // no folder (opened by GcbManager's Show* methods): a content area over an OK/Cancel bar.
     // OK runs Commit; the dialog closes with OK only when Commit succeeds.
 
     /// <summary>

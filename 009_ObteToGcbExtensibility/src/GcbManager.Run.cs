@@ -7,7 +7,7 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers in GcbManager and frmProduct (RunCurves raises OnRunCurve when a run was requested;
+    // Used by GcbManager and frmProduct (RunCurves raises OnRunCurve when a run was requested;
     // CheckCyclicInputs asks RecurciveInputs for the circular chain of a curve hierarchy).
     public partial class GcbManager
     {

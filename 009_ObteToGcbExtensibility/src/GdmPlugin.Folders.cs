@@ -7,8 +7,8 @@ using ObteTo.Gdm.Extensibility;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (InitializeFolders/UninitializeFolders bind it to the folder tree's
-    // right-click) and from Plugin_IdeCmdExecute, which runs the shortcut-menu commands on the
+    // InitializeFolders/UninitializeFolders bind it to the folder tree's
+    // right-click, and Plugin_IdeCmdExecute runs the shortcut-menu commands on the
     // right-clicked node: New (500) on the curve, shape, rule and script categories, and Refresh
     // (804) on every node the plug-in owns.
     public sealed partial class GdmPlugin

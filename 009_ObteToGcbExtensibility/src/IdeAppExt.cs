@@ -7,8 +7,8 @@ using ObteTo.Gdm.Extensibility;
 using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility {
-    // Written from its callers (IdeAppImpl, IdeAppManager, the handlers, forms and browsers of
-    // this part, the Gcb IDE and add-in): the Gdm app (connection, login, notifications, stores,
+    // Used by IdeAppImpl, IdeAppManager, the handlers, forms and browsers of
+    // this part, the Gcb IDE and add-in: the Gdm app (connection, login, notifications, stores,
     // dialogs, security, transforms) plus the curve builder's actions and manager.
 
     /// <summary>

@@ -11,7 +11,7 @@ using ObteTo.Gdm.Transforms;
 using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility {
-    // Written from the classes of this part that implement these interfaces (explicit members in
+    // Implemented by classes of this part (explicit members in
     // IdeAppManager, IdeBrowserExt, CodeEditorExt, CurveDataChart, GcbManager, GdmPlugin ...):
     // the curve builder's counterparts of ObteTo.Gdm.Extensibility.IAppExt/IHandlerExt, on the Gcb
     // API and its manager.

@@ -5,8 +5,8 @@ using XtremeReportControl;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (the rule debugger turns the check icon of a column on all, or on
-    // the selected, rule rows and updates each rule with it).
+    // The rule debugger turns the check icon of a column on all, or on
+    // the selected, rule rows and updates each rule with it.
     internal static class ReportExtensions
     {
         /// <summary>

@@ -6,8 +6,8 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (the rule debugger and the rule picker list a package's formulas
-    // apart from its rules; the debugger creates a formula as a rule of the "formula" dialect).
+    // The rule debugger and the rule picker list a package's formulas
+    // apart from its rules; the debugger creates a formula as a rule of the "formula" dialect.
     internal static class RuleExtensions
     {
         private const string FormulaDialect = "formula";

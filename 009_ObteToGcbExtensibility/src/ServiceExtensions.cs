@@ -6,9 +6,9 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (ServicesControl turns the services the user picks into a profile's
+    // ServicesControl turns the services the user picks into a profile's
     // service items and a profile's items into finaliser parameters, and lays the values the
-    // profile holds over the parameters the services declare).
+    // profile holds over the parameters the services declare.
     internal static class ServiceExtensions
     {
         /// <summary>

@@ -5,8 +5,8 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (the validations screen reads and writes a validation parameter of
-    // a configuration by its name and tenor pattern).
+    // The validations screen reads and writes a validation parameter of
+    // a configuration by its name and tenor pattern.
     internal static class ValidationExtensions
     {
         private static ValidationParameter Find(ValidationParameters parameters, string name, string pattern)

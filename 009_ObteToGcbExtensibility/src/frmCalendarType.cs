@@ -4,7 +4,7 @@ using ObteTo.Gdm.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowEditCalendarType): a new calendar type or a copy of
+    // Shown by GcbManager.ShowEditCalendarType: a new calendar type or a copy of
     // an existing one, edited in a grid; OK creates or updates it and sets SelCalendarType.
 
     /// <summary>

@@ -7,9 +7,9 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (GdmPlugin opens one per curve definition as an MDI tab, forwards
+    // GdmPlugin opens one per curve definition as an MDI tab, forwards
     // IdeMsg.CurveDefinitionUpdate to it and drops it from its map on close; GcbManager's curve
-    // input menus test for it as owner). A plain designer window built in code: the definition's
+    // input menus test for it as owner. A plain designer window built in code: the definition's
     // properties, refreshed when the plug-in sends the updated definition.
 
     /// <summary>

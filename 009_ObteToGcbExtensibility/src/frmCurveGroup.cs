@@ -5,7 +5,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowEditCurveGroup): a new group (with the given curves)
+    // Shown by GcbManager.ShowEditCurveGroup: a new group (with the given curves)
     // or a copy of an existing one, edited in a grid; OK creates or updates it and sets
     // SelCurveGroup.
 

@@ -6,7 +6,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowSelectCurveGroup): picks one of the manager's curve
+    // Shown by GcbManager.ShowSelectCurveGroup: picks one of the manager's curve
     // groups; OK sets SelCurveGroup.
 
     /// <summary>

@@ -6,7 +6,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowSelectCurve): picks one of the manager's curve
+    // Shown by GcbManager.ShowSelectCurve: picks one of the manager's curve
     // definitions; OK sets SelCurveDefinition.
 
     /// <summary>

@@ -5,7 +5,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowNewCurve): a new curve definition, blank or a copy of
+    // Shown by GcbManager.ShowNewCurve: a new curve definition, blank or a copy of
     // the definition with the clone id (its category and code are to be changed), edited in a grid;
     // OK creates it and sets SelCurveDefinition.
 

@@ -8,8 +8,8 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GdmPlugin.ShowDashboard opens it once as an MDI tab and forgets it
-    // when it closes). A plain window built in code: the curve definitions the manager holds, by
+    // GdmPlugin.ShowDashboard opens it once as an MDI tab and forgets it
+    // when it closes. A plain window built in code: the curve definitions the manager holds, by
     // category, code and name; Refresh reads them again.
 
     /// <summary>

@@ -8,8 +8,8 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (GcbManager.ShowAnalyzeCurve for one curve, ShowTestValidations for
-    // a set of definitions): asks how many on-dates to check, runs the validation report (curve)
+    // Shown by GcbManager.ShowAnalyzeCurve for one curve, ShowTestValidations for
+    // a set of definitions: asks how many on-dates to check, runs the validation report (curve)
     // or the validation test (definitions) on the server and shows the result in the validation
     // report.
 

@@ -11,7 +11,7 @@ using ObteTo.Gdm.Dialogs;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // The explorer's designer part (written from its Load, which lays out and docks these
+    // The explorer's designer part (used by its Load, which lays out and docks these
     // controls, its attach handlers, which put the panels into the panes, and the handlers its
     // other parts declare): creates the controls and binds the handlers.
     partial class frmExplorer

@@ -4,7 +4,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowEditFinaliserProfile): a new finaliser profile or a
+    // Shown by GcbManager.ShowEditFinaliserProfile: a new finaliser profile or a
     // copy of an existing one, edited in a grid; OK creates or updates it and sets
     // SelFinaliserProfile.
 

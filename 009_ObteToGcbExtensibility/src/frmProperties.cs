@@ -2,7 +2,7 @@ using System;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowProperties): shows an object's properties, read-only.
+    // Shown by GcbManager.ShowProperties: shows an object's properties, read-only.
 
     /// <summary>
     /// The properties of any object, read-only.

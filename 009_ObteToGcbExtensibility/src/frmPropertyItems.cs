@@ -6,7 +6,7 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowEditProperties): lists a property set by name and
+    // Shown by GcbManager.ShowEditProperties: lists a property set by name and
     // value; the selected item is edited in a grid unless read-only. OK hands the set to the
     // manager as SelProperties.
 

@@ -12,9 +12,9 @@ using ObteTo.Gdm.Settings;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // The rule debugger's Load and command-update handlers (its designer binds them; written from
+    // The rule debugger's Load and command-update handlers (its designer binds them; they set up
     // the commands CmdBar1_Execute runs, the panes the attach handlers fill and the status panes,
-    // progress bar and shortcut menu the test runs use), in the style of frmValidations.
+    // progress bar and shortcut menu the test runs use).
     internal partial class frmRuleDebugger
     {
         private void frmRuleDebugger_Load(object sender, EventArgs e)

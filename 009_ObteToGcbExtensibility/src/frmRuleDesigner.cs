@@ -7,8 +7,8 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (GdmPlugin opens one per rule package as an MDI tab and drops it from
-    // its map on close; the rule debugger tells it on deactivation whether it changed the package).
+    // GdmPlugin opens one per rule package as an MDI tab and drops it from
+    // its map on close; the rule debugger tells it on deactivation whether it changed the package.
     // A plain designer window built in code: the package's properties, read again from the server
     // when the debugger reports a change.
 

@@ -5,7 +5,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowNewRulePackage): a new rule package, blank or a copy
+    // Shown by GcbManager.ShowNewRulePackage: a new rule package, blank or a copy
     // of the package with the clone id, edited in a grid; OK creates it and sets SelRulePackage.
 
     /// <summary>

@@ -4,7 +4,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowNewScript): a new script edited in a grid; OK creates
+    // Shown by GcbManager.ShowNewScript: a new script edited in a grid; OK creates
     // it and sets SelScript.
 
     /// <summary>

@@ -6,7 +6,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowSelectRule): picks one rule of a package; OK sets
+    // Shown by GcbManager.ShowSelectRule: picks one rule of a package; OK sets
     // SelRule.
 
     /// <summary>

@@ -6,8 +6,8 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (the picker's Shown handler and its F5 refresh, after the manager's
-    // service list was reset): the manager's services of the picker's finaliser type (any type
+    // Filled by the picker's Shown handler and its F5 refresh, after the manager's
+    // service list was reset: the manager's services of the picker's finaliser type (any type
     // when the type is (FinaliserType)(-1)), one group node per type with the services under it.
     internal partial class frmServicePkr
     {

@@ -4,7 +4,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowEditShapeDefinition): a new shape definition or a
+    // Shown by GcbManager.ShowEditShapeDefinition: a new shape definition or a
     // copy of an existing one, edited in a grid; OK creates or updates it and sets
     // SelShapeDefinition.
 

@@ -8,8 +8,8 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its callers (GcbManager.ShowSnapshots, from the explorer for a curve or a curve
-    // group): takes a snapshot of the curve or of every curve of the group now, and for a group
+    // Shown by GcbManager.ShowSnapshots, from the explorer for a curve or a curve
+    // group: takes a snapshot of the curve or of every curve of the group now, and for a group
     // deletes its latest snapshots, with a reason, through the Gcb server actions.
 
     /// <summary>

@@ -4,7 +4,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowEditTestCase): a test case edited in a grid; a new
+    // Shown by GcbManager.ShowEditTestCase: a test case edited in a grid; a new
     // one (no id) or a clone is created, an existing one updated; OK sets SelTestCase.
 
     /// <summary>

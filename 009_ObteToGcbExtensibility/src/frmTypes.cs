@@ -10,7 +10,7 @@ using ObteTo.Gcb.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowTypesManager, modal or as one modeless window): the
+    // Shown by GcbManager.ShowTypesManager, modal or as one modeless window: the
     // calendar types, units and finaliser profiles the type asks for, one tab each, with add, edit
     // and delete through the manager.
 

@@ -4,7 +4,7 @@ using ObteTo.Gdm.API;
 
 namespace ObteTo.Gcb.Extensibility
 {
-    // Written from its caller (GcbManager.ShowEditUnit): a new unit or a copy of an existing one,
+    // Shown by GcbManager.ShowEditUnit: a new unit or a copy of an existing one,
     // edited in a grid; OK creates or updates it and sets SelUnit.
 
     /// <summary>
