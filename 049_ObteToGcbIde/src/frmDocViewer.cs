@@ -5,7 +5,7 @@ namespace ObteTo.Gcb.Ide
 {
     /// <summary>
     /// Document viewer pane of the IDE (frmIde docks it as pane 839): the rich-text box that
-    /// IdeDocViewImpl writes documents into. Written from frmIde's calls.
+    /// IdeDocViewImpl writes documents into. Used by frmIde.
     /// </summary>
     internal class frmDocViewer : Form
     {

@@ -6,7 +6,7 @@ namespace ObteTo.Gcb.Ide
 {
     /// <summary>
     /// Error list pane of the IDE (frmIde docks it as pane 836): the list that IdeErrorListImpl
-    /// fills. Written from frmIde's calls.
+    /// fills. Used by frmIde.
     /// </summary>
     internal class frmErrorList : Form
     {

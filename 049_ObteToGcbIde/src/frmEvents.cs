@@ -8,7 +8,7 @@ namespace ObteTo.Gcb.Ide
     /// <summary>
     /// Event viewer pane of the extended IDE (frmIde logs each relayed server notification here):
     /// the newest notification first, one row each, with its action, entity, uri, user, time and
-    /// details. Written from frmIde's calls (Initialize, AddEvent, ClearEvents).
+    /// details. Used by frmIde (Initialize, AddEvent, ClearEvents).
     /// </summary>
     internal class frmEvents : Form
     {

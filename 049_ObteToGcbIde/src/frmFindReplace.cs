@@ -6,7 +6,7 @@ namespace ObteTo.Gcb.Ide
 {
     /// <summary>
     /// Quick find/replace pane of the IDE (frmIde docks it as pane 1532): hosts the find/replace
-    /// control that IdeComImpl hands to the editors. Written from frmIde's calls.
+    /// control that IdeComImpl hands to the editors. Used by frmIde.
     /// </summary>
     internal class frmFindReplace : Form
     {

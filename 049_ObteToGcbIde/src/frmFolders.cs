@@ -6,7 +6,7 @@ namespace ObteTo.Gcb.Ide
 {
     /// <summary>
     /// Folders pane of the IDE (frmIde docks it as pane 830): the navigation bar over the folders
-    /// tree that IdeFoldersImpl fills. Written from frmIde's calls.
+    /// tree that IdeFoldersImpl fills. Used by frmIde.
     /// </summary>
     internal class frmFolders : Form
     {

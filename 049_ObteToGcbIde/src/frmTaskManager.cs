@@ -6,7 +6,7 @@ namespace ObteTo.Gcb.Ide
 {
     /// <summary>
     /// Task manager pane of the IDE (frmIde docks it as pane 831): hosts the task panel that
-    /// IdeTaskPanelImpl drives. Written from frmIde's calls.
+    /// IdeTaskPanelImpl drives. Used by frmIde.
     /// </summary>
     internal class frmTaskManager : Form
     {
