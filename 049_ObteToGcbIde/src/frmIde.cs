@@ -399,55 +399,55 @@ namespace ObteTo.Gcb.Ide
         {
             switch (e.CmdId)
             {
-                case 502: this.Windows.CloseActiveChild(CloseReason.UserClosing); break;
-                case 550: this.Windows.SaveAllForms(IdeMsgOption.AllRecipients); break;
-                case 549: CloseAll(); break;
-                case 902:
+                case CmdIds.Close: this.Windows.CloseActiveChild(CloseReason.UserClosing); break;
+                case CmdIds.SaveAll: this.Windows.SaveAllForms(IdeMsgOption.AllRecipients); break;
+                case CmdIds.CloseAll: CloseAll(); break;
+                case CmdIds.Connect:
                     if (!this.Connected || Disconnect(false)) { Application.DoEvents(); ShowConnect(null, false); }
                     e.Handled = true; break;
-                case 915: Disconnect(false); e.Handled = true; break;
-                case 914: this.Dialogs.ShowRegisterServers(null); e.Handled = true; break;
-                case 933:
+                case CmdIds.Disconnect: Disconnect(false); e.Handled = true; break;
+                case CmdIds.ServerRegistrations: this.Dialogs.ShowRegisterServers(null); e.Handled = true; break;
+                case CmdIds.ConnectServer:
                     // Connecting to another server first disconnects. If the user cancels the
                     // disconnect, the new connection is not attempted.
                     if (!this.Connected || (this.Connected && Disconnect(false))) { Application.DoEvents(); ShowConnect(e.Control.Parameter, true); }
                     e.Handled = true; break;
-                case 903: SettingsManager.ShowOptions(this); e.Handled = true; break;
-                case 832: _Plugin.ShowExplorer(); e.Handled = true; break;
-                case 917: _Plugin.ShowDashboard(); e.Handled = true; break;
-                case 507: this.Dialogs.ShowPageSetup(); e.Handled = true; break;
-                case 751: case 752: case 753: case 754: case 755: case 760:
+                case CmdIds.Options: SettingsManager.ShowOptions(this); e.Handled = true; break;
+                case CmdIds.Explorer: _Plugin.ShowExplorer(); e.Handled = true; break;
+                case CmdIds.Dashboard: _Plugin.ShowDashboard(); e.Handled = true; break;
+                case CmdIds.PageSetup: this.Dialogs.ShowPageSetup(); e.Handled = true; break;
+                case CmdIds.Undo: case CmdIds.Redo: case CmdIds.Cut: case CmdIds.Copy: case CmdIds.Paste: case CmdIds.SelectAll:
                     // Edit commands go to the global edit processor only when a tool pane other
                     // than the folders has focus. Otherwise they stay unhandled so the active
                     // document can take them.
                     if (!FoldersFocused && Focused) { GdmGlobals.ProcessEditCmd(e.CmdId); e.Handled = true; }
                     break;
-                case 830: case 831: case 836: case 839:
-                case 1141: case 1405: case 1532: this.Panes.ShowPane(e.CmdId); e.Handled = true; break;
-                case 803: this.Menus.StatusBar.Visible = !this.Menus.StatusBar.Visible; e.Handled = true; break;
-                case 514: this.Close(); e.Handled = true; break;
-                case 1100: this.Manager.ShowTypesManager(MetaType.All, this, true); e.Handled = true; break;
-                case 1601: this.Security.ShowAuditingManager(this, true); e.Handled = true; break;
-                case 1600: this.Security.ShowSecurityManager(this, true); e.Handled = true; break;
-                case 1646: this.Security.ShowUserPolicies(this, true); e.Handled = true; break;
-                case 1629: this.Security.ShowChangeUserPassword(null); e.Handled = true; break;
+                case CmdIds.FoldersPane: case CmdIds.TaskManager: case CmdIds.ErrorList: case CmdIds.ViewDocument:
+                case CmdIds.NotificationEvents: case CmdIds.Calendar: case CmdIds.QuickFind: this.Panes.ShowPane(e.CmdId); e.Handled = true; break;
+                case CmdIds.StatusBar: this.Menus.StatusBar.Visible = !this.Menus.StatusBar.Visible; e.Handled = true; break;
+                case CmdIds.Exit: this.Close(); e.Handled = true; break;
+                case CmdIds.TypesManager: this.Manager.ShowTypesManager(MetaType.All, this, true); e.Handled = true; break;
+                case CmdIds.Auditing: this.Security.ShowAuditingManager(this, true); e.Handled = true; break;
+                case CmdIds.Security: this.Security.ShowSecurityManager(this, true); e.Handled = true; break;
+                case CmdIds.UserPolicies: this.Security.ShowUserPolicies(this, true); e.Handled = true; break;
+                case CmdIds.Password: this.Security.ShowChangeUserPassword(null); e.Handled = true; break;
                 case 2026: SettingsManager.ShowImportExportWizard(this); e.Handled = true; break;
-                case 2025: SettingsManager.ShowResetStateInfo(this); e.Handled = true; break;
-                case 1002: this.LayoutMdi(MdiLayout.TileHorizontal); e.Handled = true; break;
-                case 1003: this.LayoutMdi(MdiLayout.TileVertical); e.Handled = true; break;
-                case 1005: this.LayoutMdi(MdiLayout.Cascade); e.Handled = true; break;
-                case 1004: this.LayoutMdi(MdiLayout.ArrangeIcons); e.Handled = true; break;
-                case 1006: _IdeManager.ShowWindows(); e.Handled = true; break;
+                case CmdIds.ResetSettings: SettingsManager.ShowResetStateInfo(this); e.Handled = true; break;
+                case CmdIds.TileHorizontal: this.LayoutMdi(MdiLayout.TileHorizontal); e.Handled = true; break;
+                case CmdIds.TileVertical: this.LayoutMdi(MdiLayout.TileVertical); e.Handled = true; break;
+                case CmdIds.Cascade: this.LayoutMdi(MdiLayout.Cascade); e.Handled = true; break;
+                case CmdIds.Arrange: this.LayoutMdi(MdiLayout.ArrangeIcons); e.Handled = true; break;
+                case CmdIds.Windows: _IdeManager.ShowWindows(); e.Handled = true; break;
                 // Help requires a connection. A connect dialog is offered first, and if it fails
                 // the command is left unhandled.
-                case 1050:
+                case CmdIds.Help:
                     if (!this.IdeApp.Connected)
                     {
                         ShowConnect(null, false);
                         if (!this.IdeApp.Connected) break;
                     }
                     HelpManager.ShowHelp(); e.Handled = true; break;
-                case 1057:
+                case CmdIds.KeywordHelp:
                     CommandBarComboBox comboBox = e.Control.AsType<CommandBarComboBox>();
                     string helpText = Strings.Trim(comboBox.Text);
                     if (!string.IsNullOrEmpty(helpText))
@@ -457,17 +457,17 @@ namespace ObteTo.Gcb.Ide
                         if (comboBox.ListIndex == 0) comboBox.AddItem(helpText, Type.Missing);
                     }
                     e.Handled = true; break;
-                case 1053: HelpManager.ShowSupportLink(); e.Handled = true; break;
-                case 1054: HelpManager.ShowLicensingLink(); e.Handled = true; break;
-                case 1056: _IdeManager.ShowAppAbout(null); e.Handled = true; break;
+                case CmdIds.TechnicalSupport: HelpManager.ShowSupportLink(); e.Handled = true; break;
+                case CmdIds.ProductLicensing: HelpManager.ShowLicensingLink(); e.Handled = true; break;
+                case CmdIds.AppAbout: _IdeManager.ShowAppAbout(null); e.Handled = true; break;
                 // Ribbon minimize and restore swap the control's action each time, so one button
                 // toggles between 1857 and 1858.
-                case 1858:
+                case CmdIds.CollapseChevron:
                     this.Menus.ActiveRibbonBar.Minimized = true;
-                    e.Control.Action = this.Menus.FindAction(1857); break;
-                case 1857:
+                    e.Control.Action = this.Menus.FindAction(CmdIds.ExpandChevron); break;
+                case CmdIds.ExpandChevron:
                     this.Menus.ActiveRibbonBar.Minimized = false;
-                    e.Control.Action = this.Menus.FindAction(1858); break;
+                    e.Control.Action = this.Menus.FindAction(CmdIds.CollapseChevron); break;
             }
         }
         /// <summary>
@@ -478,8 +478,8 @@ namespace ObteTo.Gcb.Ide
         {
             switch (e.CmdId)
             {
-                case 510: this.Transforms.ShowExportWizard(this, true); e.Handled = true; break;
-                case 511: this.Transforms.ShowImportWizard(this, true); e.Handled = true; break;
+                case CmdIds.Export: this.Transforms.ShowExportWizard(this, true); e.Handled = true; break;
+                case CmdIds.Import: this.Transforms.ShowImportWizard(this, true); e.Handled = true; break;
             }
         }
         /// <summary>
@@ -490,34 +490,34 @@ namespace ObteTo.Gcb.Ide
         {
             switch (e.CmdId)
             {
-                case 500: e.Handled = true; break;
+                case CmdIds.New: e.Handled = true; break;
 
                 case 112001: case 112006:
                 case 112009: case 112010:
                     e.Enabled = this.Connected; e.Handled = true; break;
 
-                case 502: e.Enabled = this.MdiChildren.Length > 0; e.Handled = true; break;
-                case 902: case 915:
+                case CmdIds.Close: e.Enabled = this.MdiChildren.Length > 0; e.Handled = true; break;
+                case CmdIds.Connect: case CmdIds.Disconnect:
                     // Task panel items are enabled directly. The menu version updates the shared
                     // connect command. Neither path sets Handled.
                     if (e.Origin == IdeCmdOrigin.TaskPanel) ((XtremeTaskPanel.ITaskPanelGroupItem)e.Item).Enabled = !_Connecting;
                     else _IdeComImpl.Menus.CmdConnect.Enabled = !_Connecting; break;
-                case 549: case 550: e.Enabled = true; e.Handled = true; break;
-                case 914: e.Enabled = !GroupPolicies.DisableServerRegistrations; e.Handled = true; break;
-                case 832: case 917: e.Enabled = this.Connected; e.Handled = true; break;
-                case 1100: e.Enabled = this.Connected && !GroupPolicies.DisableTypesManager && this.FeatureControl.TypesManager; e.Handled = true; break;
-                case 1629: e.Enabled = this.Connected; e.Handled = true; break;
-                case 1601: e.Enabled = this.Connected && !GroupPolicies.DisableAuditManager && this.FeatureControl.Auditing; e.Handled = true; break;
-                case 1600: e.Enabled = this.Connected && !GroupPolicies.DisableServerAdministration && this.FeatureControl.ServerAdministration; e.Handled = true; break;
-                case 1646: e.Enabled = this.Connected; e.Handled = true; break;
-                case 511: e.Enabled = this.Connected && !GroupPolicies.DisableImportWizard && this.FeatureControl.Importing; e.Handled = true; break;
-                case 510: e.Enabled = this.Connected && !GroupPolicies.DisableExportWizard && this.FeatureControl.Exporting; e.Handled = true; break;
-                case 803: e.Checked = this.Menus.StatusBar.Visible; e.Handled = true; break;
+                case CmdIds.CloseAll: case CmdIds.SaveAll: e.Enabled = true; e.Handled = true; break;
+                case CmdIds.ServerRegistrations: e.Enabled = !GroupPolicies.DisableServerRegistrations; e.Handled = true; break;
+                case CmdIds.Explorer: case CmdIds.Dashboard: e.Enabled = this.Connected; e.Handled = true; break;
+                case CmdIds.TypesManager: e.Enabled = this.Connected && !GroupPolicies.DisableTypesManager && this.FeatureControl.TypesManager; e.Handled = true; break;
+                case CmdIds.Password: e.Enabled = this.Connected; e.Handled = true; break;
+                case CmdIds.Auditing: e.Enabled = this.Connected && !GroupPolicies.DisableAuditManager && this.FeatureControl.Auditing; e.Handled = true; break;
+                case CmdIds.Security: e.Enabled = this.Connected && !GroupPolicies.DisableServerAdministration && this.FeatureControl.ServerAdministration; e.Handled = true; break;
+                case CmdIds.UserPolicies: e.Enabled = this.Connected; e.Handled = true; break;
+                case CmdIds.Import: e.Enabled = this.Connected && !GroupPolicies.DisableImportWizard && this.FeatureControl.Importing; e.Handled = true; break;
+                case CmdIds.Export: e.Enabled = this.Connected && !GroupPolicies.DisableExportWizard && this.FeatureControl.Exporting; e.Handled = true; break;
+                case CmdIds.StatusBar: e.Checked = this.Menus.StatusBar.Visible; e.Handled = true; break;
                 // Tiling and cascading only make sense with at least two children.
-                case 1002: case 1003: case 1004: case 1005: e.Enabled = this.MdiChildren.Length > 1; e.Handled = true; break;
-                case 507: e.Enabled = true; e.Handled = true; break;
-                case 505: case 506: e.Enabled = false; e.Handled = true; break;
-                case 751: case 752: case 753: case 754: case 755: case 760:
+                case CmdIds.TileHorizontal: case CmdIds.TileVertical: case CmdIds.Arrange: case CmdIds.Cascade: e.Enabled = this.MdiChildren.Length > 1; e.Handled = true; break;
+                case CmdIds.PageSetup: e.Enabled = true; e.Handled = true; break;
+                case CmdIds.Preview: case CmdIds.Print: e.Enabled = false; e.Handled = true; break;
+                case CmdIds.Undo: case CmdIds.Redo: case CmdIds.Cut: case CmdIds.Copy: case CmdIds.Paste: case CmdIds.SelectAll:
                     // Mirrors the execute rule above, so edit commands are enabled only where they
                     // would actually be processed here.
                     if (!FoldersFocused && Focused) { e.Enabled = true; e.Handled = true; } break;
