@@ -379,7 +379,7 @@ namespace ObteTo.Gdm.Extensibility
 
                             // The count is read again on each pass because items are removed
                             // during the loop.
-                            for (int i = 0; i < (int) list.Count; i++)
+                            for (int i = 0; i < list.Count; i++)
                             {
                                 ModelInfo mdlInfo = list[i];
                                 if (sels.Contains(mdlInfo.Id))
@@ -414,7 +414,7 @@ namespace ObteTo.Gdm.Extensibility
                     GroupInfos list = new GroupInfos(_IdeBrowser.GetSelGroups(TriState.Default));
                     GroupInfos sels = new GroupInfos(_SelBrowser.GetSelGroups(TriState.Default));
 
-                    for (int i = 0; i < (int) list.Count; i++)
+                    for (int i = 0; i < list.Count; i++)
                     {
                         GroupInfo groupInfo = list[i];
                         if (sels.Contains(groupInfo.Id))
@@ -435,7 +435,7 @@ namespace ObteTo.Gdm.Extensibility
                     TemplateInfos list = new TemplateInfos(_IdeBrowser.GetSelTemplates(TriState.Default));
                     TemplateInfos sels = new TemplateInfos(_SelBrowser.GetSelTemplates(TriState.Default));
 
-                    for (int i = 0; i < (int) list.Count; i++)
+                    for (int i = 0; i < list.Count; i++)
                     {
                         TemplateInfo tplInfo = list[i];
                         if (sels.Contains(tplInfo.Id))
