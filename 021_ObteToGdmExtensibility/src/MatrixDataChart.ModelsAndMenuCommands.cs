@@ -26,10 +26,10 @@ namespace ObteTo.Gdm.Extensibility
 		/// <summary/>
 		public bool AddModels(IEnumerable<MatrixData> matrixDatas)
 		{
-			MatrixData[] array = matrixDatas.ToArray();
+			MatrixData[] matrixDataItems = matrixDatas.ToArray();
 			// An empty input returns false without touching the caches or the cursor.
-			return array.Length > 0 
-				? AddModels(new NormeZas(array.Select(md => new NormeZa(md)))) 
+			return matrixDataItems.Length > 0 
+				? AddModels(new NormeZas(matrixDataItems.Select(md => new NormeZa(md)))) 
 				: false;
 		}
 		/// <summary/>
