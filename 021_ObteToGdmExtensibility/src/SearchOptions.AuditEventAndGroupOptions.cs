@@ -49,7 +49,7 @@ namespace ObteTo.Gdm.Extensibility
 				item = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified", string.Empty);
 				// Audit and event grids both give the Modified parent item this Id, so both grids
 				// carry the same value for it.
-				item.Id = 1404;
+				item.Id = RangeDateTimeCommand;
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				XtremePropertyGrid.PropertyGridItem rangeItem = item.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "From", string.Empty);
 				rangeItem.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
@@ -270,7 +270,7 @@ namespace ObteTo.Gdm.Extensibility
 				detailsCategory.Expanded = true;
 				XtremePropertyGrid.PropertyGridItem modifiedCategory = this.pgStandard.AddCategory("Modified Details");
 				item = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified", string.Empty);
-				item.Id = 1404;
+				item.Id = RangeDateTimeCommand;
 				item.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;
 				XtremePropertyGrid.PropertyGridItem rangeItem = item.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "From", string.Empty);
 				rangeItem.Flags = XtremePropertyGrid.PropertyItemFlags.pgiHasEdit | XtremePropertyGrid.PropertyItemFlags.pgiHasComboButton;

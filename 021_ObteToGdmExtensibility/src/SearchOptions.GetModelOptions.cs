@@ -61,26 +61,26 @@ namespace ObteTo.Gdm.Extensibility
                 itemChild.DefaultValue = "";
                 itemChild.Tag = new ObteTo.Gdm.Base.PropertyItem("Description", BaseType.String);
                 item.Expanded = true;
-                var item1 = pgStandard.AddCategory("Modified Details");
-                itemChild = item1.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified", "");
+                var modifiedCategory = pgStandard.AddCategory("Modified Details");
+                itemChild = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified", "");
                 // This fixed Id marks the modified-range item so other handlers can find it;
                 // changing it detaches that handling.
-                itemChild.Id = 1404;
+                itemChild.Id = RangeDateTimeCommand;
                 itemChild.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
-                var itemChild1 = itemChild.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "From", "");
-                itemChild1.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
+                var fromItem = itemChild.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "From", "");
+                fromItem.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 // From and To are read-only text; their values come through the combo button, and
                 // the Description carries the date base type as text.
-                itemChild1.ReadOnly = true;
-                itemChild1.DefaultValue = "";
-                itemChild1.Description = BaseType.DateTime.ToString();
-                itemChild1.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.DateTime);
-                var itemChild2 = itemChild.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "To", "");
-                itemChild2.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
-                itemChild2.ReadOnly = true;
-                itemChild2.DefaultValue = "";
-                itemChild2.Description = BaseType.DateTime.ToString();
-                itemChild2.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedTo", BaseType.DateTime);
+                fromItem.ReadOnly = true;
+                fromItem.DefaultValue = "";
+                fromItem.Description = BaseType.DateTime.ToString();
+                fromItem.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.DateTime);
+                var toItem = itemChild.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "To", "");
+                toItem.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
+                toItem.ReadOnly = true;
+                toItem.DefaultValue = "";
+                toItem.Description = BaseType.DateTime.ToString();
+                toItem.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedTo", BaseType.DateTime);
                 // The range item is not expandable, so its From and To children stay out of view
                 // in the grid while still being created.
                 itemChild.Expandable = false;
@@ -89,7 +89,7 @@ namespace ObteTo.Gdm.Extensibility
                 // none of the three has a case in GetModelOptions, so they fall to
                 // GetCriteriaOptions.
                 itemChild.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedRange", BaseType.String);
-                itemChild = item1.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", "");
+                itemChild = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", "");
                 Security.PopulateSecurityList(itemChild, SecurityType.Users, PopulateOption.None);
                 // Unlike Type and Identity type, this item has only a combo button and no edit
                 // flag.
@@ -98,15 +98,15 @@ namespace ObteTo.Gdm.Extensibility
                 // The "Modified by" item is tagged "CreatedBy", not "ModifiedBy", so it does not
                 // take the ModifiedBy case below and goes to GetCriteriaOptions instead.
                 itemChild.Tag = new ObteTo.Gdm.Base.PropertyItem("CreatedBy", BaseType.String);
-                item1.Expanded = true;
-                var item2 = pgStandard.AddCategory("Others");
-                itemChild = item2.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Identity type", "");
+                modifiedCategory.Expanded = true;
+                var otherCategory = pgStandard.AddCategory("Others");
+                itemChild = otherCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Identity type", "");
                 Types.PopulateTypeList(itemChild, MetaType.IdentityTypes, PopulateOption.None);
                 itemChild.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 itemChild.AutoComplete = true;
                 itemChild.DefaultValue = "";
                 itemChild.Tag = new ObteTo.Gdm.Base.PropertyItem("IdentityTypeCode", BaseType.String);
-                item2.Expanded = true;
+                otherCategory.Expanded = true;
                 pgStandard.LockRedraw = false;
                 // The column tree repeats the grid's categories and Tag names; each node key
                 // equals its PropertyItem name.

@@ -357,21 +357,21 @@ namespace ObteTo.Gdm.Extensibility
             // The range row is switched to Custom only when explicit From or To dates were saved.
             if (!criteria.Properties.Contains("$EffectiveFrom") && !criteria.Properties.Contains("$EffectiveTo")) return;
 
-            var item1 = pgStandard.Categories.FindItemByPath("Effective Details\\Effective");
+            var effectiveItem = pgStandard.Categories.FindItemByPath("Effective Details\\Effective");
 
-            if (item1 == null) return;
-            var itm1 = (PropertyItem)item1.Tag;
+            if (effectiveItem == null) return;
+            var effectiveProperty = (PropertyItem)effectiveItem.Tag;
             // A preset or relative range already describes the dates, so it is left unchanged.
-            if (SeriesIndexer.IsPreset(itm1.Value) || SeriesIndexer.IsRelative(itm1.Value)) return;
+            if (SeriesIndexer.IsPreset(effectiveProperty.Value) || SeriesIndexer.IsRelative(effectiveProperty.Value)) return;
 
-            item1.Value = "Custom";
+            effectiveItem.Value = "Custom";
 
             // Childs[1] and Childs[2] are the From and To rows added by AddEffectiveItems. They
             // are unlocked so custom dates can be edited; the indexing relies on that child order.
-            item1.Childs[1].ReadOnly = false;
-            item1.Childs[2].ReadOnly = false;
+            effectiveItem.Childs[1].ReadOnly = false;
+            effectiveItem.Childs[2].ReadOnly = false;
 
-            item1.Expanded = true;
+            effectiveItem.Expanded = true;
         }
 
         /// <summary>

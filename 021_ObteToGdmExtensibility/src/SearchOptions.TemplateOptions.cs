@@ -40,7 +40,7 @@ public partial class SearchOptions : UserControl, IAppExt {
                             var item = parent.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, p.DisplayName, string.Empty);
                             // Marks the row as a date entry, the same id used for the Modified row
                             // in ShowTemplateOptions.
-                            item.Id = 1404;
+                            item.Id = RangeDateTimeCommand;
                             item.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
                             item.DefaultValue = string.Empty;
                             item.Tag = pi;
@@ -381,39 +381,39 @@ public partial class SearchOptions : UserControl, IAppExt {
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("Description", BaseType.String, string.Empty);
                 root.Expanded = true;
 
-                var root2 = pgStandard.AddCategory("Modified Details");
-                item = root2.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified", string.Empty);
+                var modifiedCategory = pgStandard.AddCategory("Modified Details");
+                item = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified", string.Empty);
                 // Id 1404 is also given to date items in AddPropertyItems, so both kinds of row
                 // share the same marker.
-                item.Id = 1404;
+                item.Id = RangeDateTimeCommand;
                 item.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
-                var item2 = item.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "From", string.Empty);
-                item2.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
+                var fromItem = item.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "From", string.Empty);
+                fromItem.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
                 // From and To are read-only, so their values can only come through the combo
                 // button, not typed text.
-                item2.ReadOnly = true;
-                item2.DefaultValue = string.Empty;
-                item2.Description = BaseType.DateTime.ToString();
-                item2.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.DateTime, string.Empty);
-                var item3 = item.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "To", string.Empty);
-                item3.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
-                item3.ReadOnly = true;
-                item3.DefaultValue = string.Empty;
-                item3.Description = BaseType.DateTime.ToString();
-                item3.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedTo", BaseType.DateTime, string.Empty);
+                fromItem.ReadOnly = true;
+                fromItem.DefaultValue = string.Empty;
+                fromItem.Description = BaseType.DateTime.ToString();
+                fromItem.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.DateTime, string.Empty);
+                var toItem = item.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "To", string.Empty);
+                toItem.Flags = (XtremePropertyGrid.PropertyItemFlags.PropertyItemHasEdit | XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton);
+                toItem.ReadOnly = true;
+                toItem.DefaultValue = string.Empty;
+                toItem.Description = BaseType.DateTime.ToString();
+                toItem.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedTo", BaseType.DateTime, string.Empty);
                 // The range row is shown without an expander; its From and To children hold the
                 // actual dates.
                 item.Expandable = false;
                 item.DefaultValue = string.Empty;
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedRange", BaseType.String, string.Empty);
-                item = root2.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", string.Empty);
+                item = modifiedCategory.AddChildItem(XtremePropertyGrid.PropertyItemType.PropertyItemString, "Modified by", string.Empty);
                 this.Security.PopulateSecurityList(item, ObteTo.Gdm.Base.SecurityType.Users, ObteTo.Gdm.PopulateOption.None | ObteTo.Gdm.PopulateOption.None);
                 item.Flags = XtremePropertyGrid.PropertyItemFlags.PropertyItemHasComboButton;
                 item.DefaultValue = string.Empty;
                 // The "Modified by" row is tagged CreatedBy, so the user chosen here lands in
                 // TemplateSearchCriteria.CreatedBy.
                 item.Tag = new ObteTo.Gdm.Base.PropertyItem("CreatedBy", BaseType.String, string.Empty);
-                root2.Expanded = true;
+                modifiedCategory.Expanded = true;
                 pgStandard.LockRedraw = false;
 
                 TreeNode node;
