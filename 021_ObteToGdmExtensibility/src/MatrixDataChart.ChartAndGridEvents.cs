@@ -555,11 +555,11 @@ namespace ObteTo.Gdm.Extensibility
       {
         // Ctrl+V and Ctrl+C go through the same commands as the menu entries.
         case Keys.V when e.Control:
-          ExecCommand(new IdeCmdExecuteEventArgs((int) CmdIds.Paste));
+          ExecCommand(new IdeCmdExecuteEventArgs(CmdIds.Paste));
           break;
 
         case Keys.C when e.Control:
-          ExecCommand(new IdeCmdExecuteEventArgs((int)CmdIds.Copy));
+          ExecCommand(new IdeCmdExecuteEventArgs(CmdIds.Copy));
           break;
       }
     }
@@ -745,57 +745,57 @@ namespace ObteTo.Gdm.Extensibility
       commandBar.Clear();
 
       //// Settings
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.ChartSettings, "&Settings...");
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartSettings, "&Settings...");
 
       //// Charts
-      DataCharts.AddChartTypes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) CmdIds.ChartType, "&Type"), this);
-      DataCharts.AddChartThemes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) CmdIds.ChartTheme, "&Theme"), this);
-      DataCharts.AddChartPalettes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, (int) CmdIds.ChartPalette, "&Palette"), this);
+      DataCharts.AddChartTypes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartType, "&Type"), this);
+      DataCharts.AddChartThemes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartTheme, "&Theme"), this);
+      DataCharts.AddChartPalettes(commandBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartPalette, "&Palette"), this);
 
       //// Panels
       var viewMenu = commandBar.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
       {
         if (!DisableView)
         {
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
-          DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int) CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
+          DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
         }
         // Legend, label and 3D entries appear only when the chart or analyzer view is active.
         if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
         {
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Legends, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Labels, "&Labels", CommandBarControlOption.Toggleable);
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.View3D, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.FreeRotate, "&Free Rotate", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Legends, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Labels, "&Labels", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.View3D, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.FreeRotate, "&Free Rotate", CommandBarControlOption.Toggleable);
         }
 
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
         if (SupportsLiveUpdates)
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
       }
       // The Uri copy and paste entries are hidden in preview mode.
       if (!PreviewMode)
       {
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.PasteUri, "Paste Uri");
+        commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+        commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri, "Paste Uri");
       }
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.ChartToPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.ExportToExcel, "&Export to Excel");
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartToPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
       if (!PreviewMode)
       {
         // Revert is enabled only when Changed is true.
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
+        commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
         if (!ReportMode)
-          commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Refresh, "&Refresh");
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Save, "Save", CommandBarControlOption.BeginGroup);
+          commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh");
+        commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup);
         if (!ReportMode)
-          commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
+          commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
       }
       else if (!ReportMode)
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup);
+        commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup);
 
       //// Check if any updates are required
       IdeMenus.UpdateActions(commandBar.Controls, UpdateCommand);
@@ -832,36 +832,36 @@ namespace ObteTo.Gdm.Extensibility
       {
         if (!DisableView)
         {
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
-          DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int) CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
+          DataCharts.AddGridPlacements(viewMenu.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
         }
 
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-        viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
         if (SupportsLiveUpdates)
-          viewMenu.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
+          viewMenu.AddEx(XTPControlType.xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
       }
       // Copy Uri and Copy Table are enabled only when there is more than one column.
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup).Enabled = _ColumnList.Count > 1;
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.PasteUri, "Paste Uri").Enabled = ClipboardManager.ContainsUris(UriBase.IsModelOrAliasUri);
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.CopyTable, "Copy Table", CommandBarControlOption.BeginGroup).Enabled = _ColumnList.Count > 1;
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup).Enabled = _ColumnList.Count > 1;
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri, "Paste Uri").Enabled = ClipboardManager.ContainsUris(UriBase.IsModelOrAliasUri);
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyTable, "Copy Table", CommandBarControlOption.BeginGroup).Enabled = _ColumnList.Count > 1;
       // Export needs matrix data to be present.
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.ExportToExcel, "&Export to Excel").Enabled = _MatrixData != null;
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel").Enabled = _MatrixData != null;
       if (!PreviewMode)
       {
         // Revert follows the selection when a cell was hit; otherwise it follows Changed as a
         // whole.
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = canRevert;
+        commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = canRevert;
         if (!ReportMode)
-          commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Refresh, "&Refresh");
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.Save, "Save", CommandBarControlOption.BeginGroup);
+          commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh");
+        commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup);
         if (!ReportMode)
-          commandBar.AddEx(XTPControlType.xtpControlButton, (int) CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
+          commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
       }
       else if (!ReportMode)
-        commandBar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
-      commandBar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup);
+        commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
+      commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup);
 
       //// Check if any updates are required
       IdeMenus.UpdateActions(commandBar.Controls, UpdateCommand);

@@ -64,29 +64,29 @@ namespace ObteTo.Gdm.Extensibility
 			// that refer to its id. Both layouts use only ids registered here.
 			CmdBar1.EnableActions();
 
-			CmdBar1.AddAction((int)CmdIds.ChartToPicture, "Copy as &Picture", string.Empty, ResModule.LoadResMenuString(CmdIds.ChartToPicture), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.CopyTable, "Copy &Table", string.Empty, ResModule.LoadResMenuString(CmdIds.CopyTable), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.Excel, "&Export to Excel", string.Empty, ResModule.LoadResMenuString(CmdIds.Excel), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.Refresh, "&Refresh", string.Empty, ResModule.LoadResMenuString(CmdIds.Refresh), true, false, true);
+			CmdBar1.AddAction(CmdIds.ChartToPicture, "Copy as &Picture", string.Empty, ResModule.LoadResMenuString(CmdIds.ChartToPicture), true, false, true);
+			CmdBar1.AddAction(CmdIds.CopyTable, "Copy &Table", string.Empty, ResModule.LoadResMenuString(CmdIds.CopyTable), true, false, true);
+			CmdBar1.AddAction(CmdIds.Excel, "&Export to Excel", string.Empty, ResModule.LoadResMenuString(CmdIds.Excel), true, false, true);
+			CmdBar1.AddAction(CmdIds.Refresh, "&Refresh", string.Empty, ResModule.LoadResMenuString(CmdIds.Refresh), true, false, true);
 
-			CmdBar1.AddAction((int)CmdIds.Chart, "Chart", "Show/hide chart", ResModule.LoadResMenuString(CmdIds.Chart), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.Grid, "Grid", "Show/hide grid", ResModule.LoadResMenuString(CmdIds.Grid), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.ChartSettings, "Chart Settings", "Displays chart settings", ResModule.LoadResMenuString(CmdIds.ChartSettings), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.Legends, "Legends", "Show/hide legends", ResModule.LoadResMenuString(CmdIds.Legends), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.Labels, "Labels", "Show/hide labels", ResModule.LoadResMenuString(CmdIds.Labels), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.View3D, "3D View", "Enable/disable 3D View", ResModule.LoadResMenuString(CmdIds.View3D), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.FreeRotate, "Free Rotate", "Enable/disable free rotate", ResModule.LoadResMenuString(CmdIds.FreeRotate), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.ZoomIn, "Zoom In", string.Empty, ResModule.LoadResMenuString(CmdIds.ZoomIn), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.ZoomOut, "Zoom Out", string.Empty, ResModule.LoadResMenuString(CmdIds.ZoomOut), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.Zoom100Percent, "Zoom 100%", string.Empty, ResModule.LoadResMenuString(CmdIds.Zoom100Percent), true, false, true);
+			CmdBar1.AddAction(CmdIds.Chart, "Chart", "Show/hide chart", ResModule.LoadResMenuString(CmdIds.Chart), true, false, true);
+			CmdBar1.AddAction(CmdIds.Grid, "Grid", "Show/hide grid", ResModule.LoadResMenuString(CmdIds.Grid), true, false, true);
+			CmdBar1.AddAction(CmdIds.ChartSettings, "Chart Settings", "Displays chart settings", ResModule.LoadResMenuString(CmdIds.ChartSettings), true, false, true);
+			CmdBar1.AddAction(CmdIds.Legends, "Legends", "Show/hide legends", ResModule.LoadResMenuString(CmdIds.Legends), true, false, true);
+			CmdBar1.AddAction(CmdIds.Labels, "Labels", "Show/hide labels", ResModule.LoadResMenuString(CmdIds.Labels), true, false, true);
+			CmdBar1.AddAction(CmdIds.View3D, "3D View", "Enable/disable 3D View", ResModule.LoadResMenuString(CmdIds.View3D), true, false, true);
+			CmdBar1.AddAction(CmdIds.FreeRotate, "Free Rotate", "Enable/disable free rotate", ResModule.LoadResMenuString(CmdIds.FreeRotate), true, false, true);
+			CmdBar1.AddAction(CmdIds.ZoomIn, "Zoom In", string.Empty, ResModule.LoadResMenuString(CmdIds.ZoomIn), true, false, true);
+			CmdBar1.AddAction(CmdIds.ZoomOut, "Zoom Out", string.Empty, ResModule.LoadResMenuString(CmdIds.ZoomOut), true, false, true);
+			CmdBar1.AddAction(CmdIds.Zoom100Percent, "Zoom 100%", string.Empty, ResModule.LoadResMenuString(CmdIds.Zoom100Percent), true, false, true);
 
-			CmdBar1.AddAction((int)CmdIds.Preview, "Print Preview", string.Empty, ResModule.LoadResMenuString(CmdIds.Preview), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.Print, "Print", string.Empty, ResModule.LoadResMenuString(CmdIds.Print), true, false, true);
+			CmdBar1.AddAction(CmdIds.Preview, "Print Preview", string.Empty, ResModule.LoadResMenuString(CmdIds.Preview), true, false, true);
+			CmdBar1.AddAction(CmdIds.Print, "Print", string.Empty, ResModule.LoadResMenuString(CmdIds.Print), true, false, true);
 
-			CmdBar1.AddAction((int)CmdIds.DockLeft, "Dock &Left", string.Empty, ResModule.LoadResMenuString(CmdIds.DockLeft), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.DockRight, "Dock &Right", string.Empty, ResModule.LoadResMenuString(CmdIds.DockRight), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.DockTop, "Dock &Top", string.Empty, ResModule.LoadResMenuString(CmdIds.DockTop), true, false, true);
-			CmdBar1.AddAction((int)CmdIds.DockBottom, "Dock &Bottom", string.Empty, ResModule.LoadResMenuString(CmdIds.DockBottom), true, false, true);
+			CmdBar1.AddAction(CmdIds.DockLeft, "Dock &Left", string.Empty, ResModule.LoadResMenuString(CmdIds.DockLeft), true, false, true);
+			CmdBar1.AddAction(CmdIds.DockRight, "Dock &Right", string.Empty, ResModule.LoadResMenuString(CmdIds.DockRight), true, false, true);
+			CmdBar1.AddAction(CmdIds.DockTop, "Dock &Top", string.Empty, ResModule.LoadResMenuString(CmdIds.DockTop), true, false, true);
+			CmdBar1.AddAction(CmdIds.DockBottom, "Dock &Bottom", string.Empty, ResModule.LoadResMenuString(CmdIds.DockBottom), true, false, true);
 
 			// The ribbon and the floating toolbar hold the same commands. A new command must be
 			// added to both branches to appear in either layout.
@@ -98,64 +98,64 @@ namespace ObteTo.Gdm.Extensibility
 				// the earlier call on the form ran before there was a ribbon to style.
 				Settings.SettingsManager.ApplyTheme(CmdBar1);
 
-				var homeTab = ribbonBar.AddTab((int)CmdIds.Home, "&Home");
+				var homeTab = ribbonBar.AddTab(CmdIds.Home, "&Home");
 
-				var groupData = homeTab.AddGroup("Data", (int)CmdIds.CopyTable, RibbonGroupOption.ShowOptionButton);
-				groupData.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.CopyTable);
-				groupData.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Excel);
-				groupData.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.TextBelow);
+				var groupData = homeTab.AddGroup("Data", CmdIds.CopyTable, RibbonGroupOption.ShowOptionButton);
+				groupData.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyTable);
+				groupData.AddEx(XTPControlType.xtpControlButton, CmdIds.Excel);
+				groupData.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.TextBelow);
 
-				var groupView = homeTab.AddGroup("View", (int)CmdIds.Chart, RibbonGroupOption.ShowOptionButton);
-				groupView.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Chart, CommandBarControlOption.TextBelow);
-				var it = groupView.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)CmdIds.Grid);
+				var groupView = homeTab.AddGroup("View", CmdIds.Chart, RibbonGroupOption.ShowOptionButton);
+				groupView.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, CommandBarControlOption.TextBelow);
+				var it = groupView.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid);
 				// The grid button is a split popup. Its dropdown lists where the grid can be
 				// placed relative to the chart.
 				DataCharts.AddGridPlacements(it, AggregatedCurveDataChart1);
 				groupView.AddSpacer(3);
-				groupView.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartSettings);
+				groupView.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartSettings);
 
-				var groupChartTools = homeTab.AddGroup("Chart Tools", (int)CmdIds.Legends, RibbonGroupOption.None);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Legends);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Labels);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.View3D, CommandBarControlOption.TextBelow);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.FreeRotate);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ZoomIn, CommandBarControlOption.TextBelow);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ZoomOut);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Zoom100Percent);
-				groupChartTools.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartToPicture, CommandBarControlOption.TextBelow);
+				var groupChartTools = homeTab.AddGroup("Chart Tools", CmdIds.Legends, RibbonGroupOption.None);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, CmdIds.Legends);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, CmdIds.Labels);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, CmdIds.View3D, CommandBarControlOption.TextBelow);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, CmdIds.FreeRotate);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.TextBelow);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomOut);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, CmdIds.Zoom100Percent);
+				groupChartTools.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartToPicture, CommandBarControlOption.TextBelow);
 
-				var groupPrint = homeTab.AddGroup("Print", (int)CmdIds.Preview, RibbonGroupOption.ShowOptionButton);
-				groupPrint.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Preview, CommandBarControlOption.TextBelow);
-				groupPrint.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Print);
+				var groupPrint = homeTab.AddGroup("Print", CmdIds.Preview, RibbonGroupOption.ShowOptionButton);
+				groupPrint.AddEx(XTPControlType.xtpControlButton, CmdIds.Preview, CommandBarControlOption.TextBelow);
+				groupPrint.AddEx(XTPControlType.xtpControlButton, CmdIds.Print);
 			}
 			else
 			{
 				var commandBar1Chart = CmdBar1.Add("Chart", XTPBarPosition.xtpBarPopup, CommandBarOption.Floating);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.CopyTable);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Excel);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyTable);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.Excel);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.TextBelow);
 
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Chart, CommandBarControlOption.TextBelow);
-				var it = commandBar1Chart.AddEx(XTPControlType.xtpControlSplitButtonPopup, (int)CmdIds.Grid);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, CommandBarControlOption.TextBelow);
+				var it = commandBar1Chart.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid);
 				DataCharts.AddGridPlacements(it, AggregatedCurveDataChart1);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartSettings, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartSettings, CommandBarControlOption.TextBelow);
 
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Legends, CommandBarControlOption.TextBelow);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Labels);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.View3D, CommandBarControlOption.TextBelow);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.FreeRotate);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ZoomIn, CommandBarControlOption.TextBelow);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ZoomOut);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Zoom100Percent);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.ChartToPicture, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.Legends, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.Labels);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.View3D, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.FreeRotate);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomOut);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.Zoom100Percent);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartToPicture, CommandBarControlOption.TextBelow);
 
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Preview, CommandBarControlOption.TextBelow);
-				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Print);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.Preview, CommandBarControlOption.TextBelow);
+				commandBar1Chart.AddEx(XTPControlType.xtpControlButton, CmdIds.Print);
 			}
 
 			// F5 runs the same command id as the Refresh button, so it goes through the same chart
 			// handler.
-			CmdBar1.AddShortcut(Keys.F5, (int)CmdIds.Refresh);
+			CmdBar1.AddShortcut(Keys.F5, CmdIds.Refresh);
 			// Pane 0 stretches over the free width, and panes 1 and 2 keep fixed widths of 150 and
 			// 90.
 			CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Stretch);

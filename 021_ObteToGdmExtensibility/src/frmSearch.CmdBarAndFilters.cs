@@ -146,14 +146,14 @@ namespace ObteTo.Gdm.Extensibility
                         {
                             if (_SearchMode == SearchOption.QueryMode)
                             {
-                                if (c.IconId != (int)CmdIds.Models)
+                                if (c.IconId != CmdIds.Models)
                                 {
-                                    c.IconId = (int)CmdIds.Models;
+                                    c.IconId = CmdIds.Models;
                                 }
                             }
-                            else if (c.IconId == (int)CmdIds.Models)
+                            else if (c.IconId == CmdIds.Models)
                             {
-                                c.IconId = (int)CmdIds.SearchQuery;
+                                c.IconId = CmdIds.SearchQuery;
                             }
                         }
                         c.Checked = _SearchMode == SearchOption.QueryMode;
@@ -371,7 +371,7 @@ namespace ObteTo.Gdm.Extensibility
                 foreach (var m in models.Where(p => p.HasProfiles))
 				{
 					var rt = rptSelModels.Records.Add();
-					rt.AddItem(string.Empty).Icon = (int) CmdIds.Model;
+					rt.AddItem(string.Empty).Icon = CmdIds.Model;
                     // The shield column is shown only if at least one model reported an access
                     // level.
                     if (rt.AddItem(string.Empty).SetColumnShield(m.Permission))
@@ -393,10 +393,10 @@ namespace ObteTo.Gdm.Extensibility
 					foreach (var p in m.Profiles)
 					{
 						var rte = rt.Childs.Add();
-						rte.AddItem(string.Empty).Icon = (int) CmdIds.Workgroup;
+						rte.AddItem(string.Empty).Icon = CmdIds.Workgroup;
 						rte.AddItem(string.Empty);
 						rte.AddItem(p.Id);
-						rte.AddItem(Strings.Trim(p.Name)).Icon = (int) CmdIds.User;
+						rte.AddItem(Strings.Trim(p.Name)).Icon = CmdIds.User;
 						rte.AddItem(Strings.Trim(dataTypes.GetDisplayName(p.DataTypeId)));
 						rte.AddItem(Strings.Trim(p.Provider));
 						rte.AddItem(Strings.Trim(p.Currency));
