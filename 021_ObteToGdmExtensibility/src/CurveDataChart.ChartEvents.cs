@@ -53,11 +53,11 @@ namespace ObteTo.Gdm.Extensibility
                 // Conversion is offered only in the Absolutes and Relatives views; a convertible
                 // column gets Edit, otherwise Apply, which also needs the column to be updateable.
                 if(attribs.HasFlag(DataChartAttribute.CanConvert))
-                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.Caption).Enabled = (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Convert, "Edit &Conversion...", CommandBarControlOption.Caption).Enabled = (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
                 else
-                    cmd.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanLiveUpdate) && (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Convert, "Apply &Conversion...", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanLiveUpdate) && (_ViewKind==CurveViewKind.Dates || _ViewKind==CurveViewKind.Tenors);
 
-                var ctlChgStatuss = cmd.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status");
+                var ctlChgStatuss = cmd.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChangeStatuses, "Change Status");
                 ctlChgStatuss.Enabled = canCpyStatus && this.PolicyControl.CanUpdateDataStatuses();
                 // The status popup is built but kept hidden; its enabled state still decides
                 // whether the status commands are filled in.
@@ -75,7 +75,7 @@ namespace ObteTo.Gdm.Extensibility
 
             // Color applies only to a column header hit (row -1) on a colorable column.
             if (_GridHitInfo.RowIndex == -1 && attribs.HasFlag(DataChartAttribute.HasChart))
-                ((ObteTo.Gdm.Dialogs.CommonDialogs)this.Dialogs).CreateColorSelector(cmd.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
+                ((ObteTo.Gdm.Dialogs.CommonDialogs)this.Dialogs).CreateColorSelector(cmd.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.PenColor, "&Color"), CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
 
             var popCurView = cmd.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
             // View starts a new group unless it directly follows the Color item added just above.
@@ -83,8 +83,8 @@ namespace ObteTo.Gdm.Extensibility
 
             if (!this.DisableView)
             {
-                popCurView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.IconAndCaption);
-                DataCharts.AddGridPlacements(popCurView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.IconAndCaption), this);
+                popCurView.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.IconAndCaption);
+                DataCharts.AddGridPlacements(popCurView.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.IconAndCaption), this);
             }
             
             popCurView.AddEx(XTPControlType.xtpControlRadioButton, -83001, "Dates", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
@@ -96,9 +96,9 @@ namespace ObteTo.Gdm.Extensibility
             if (this.VersionInfo.IsGreaterThanEqualTo("4.4.4"))
             {
                 popGridView.AddEx(XTPControlType.xtpControlLabel, 0, "View Type").IconId = 840;
-                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1472, "Original", CommandBarControlOption.IconAndCaption);
-                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1470, "Absolutes", CommandBarControlOption.IconAndCaption);
-                popGridView.AddEx(XTPControlType.xtpControlRadioButton, 1471, "Relatives", CommandBarControlOption.IconAndCaption);
+                popGridView.AddEx(XTPControlType.xtpControlRadioButton, CmdIds.Original, "Original", CommandBarControlOption.IconAndCaption);
+                popGridView.AddEx(XTPControlType.xtpControlRadioButton, CmdIds.Absolutes, "Absolutes", CommandBarControlOption.IconAndCaption);
+                popGridView.AddEx(XTPControlType.xtpControlRadioButton, CmdIds.Relatives, "Relatives", CommandBarControlOption.IconAndCaption);
             }
             popGridView.AddEx(XTPControlType.xtpControlLabel, 0, "Sort Order").IconId = 1860;
             popGridView.AddEx(XTPControlType.xtpControlRadioButton, -83021, "None", CommandBarControlOption.IconAndCaption);
@@ -109,35 +109,35 @@ namespace ObteTo.Gdm.Extensibility
             popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82999, "Date Point", CommandBarControlOption.IconAndCaption);
             popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82998, "Tenor History", CommandBarControlOption.IconAndCaption);
             popCurView.AddEx(XTPControlType.xtpControlRadioButton, -82997, "Date History", CommandBarControlOption.IconAndCaption);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 1469, "Tenor Sources", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 1468, "Unseen Tenors", CommandBarControlOption.IconAndCaption);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Icon);
-            popCurView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Icon);
+            popCurView.AddEx(XTPControlType.xtpControlButton, CmdIds.TenorSources, "Tenor Sources", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
+            popCurView.AddEx(XTPControlType.xtpControlButton, CmdIds.UnseenTenors, "Unseen Tenors", CommandBarControlOption.IconAndCaption);
+            popCurView.AddEx(XTPControlType.xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.IconAndCaption | CommandBarControlOption.Caption);
+            popCurView.AddEx(XTPControlType.xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Icon);
+            popCurView.AddEx(XTPControlType.xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Icon);
 
             if (!this.PreviewMode)
             {
-                cmd.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.Caption);
-                cmd.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
+                cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.Caption);
+                cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri, "Paste Uri");
             }
-            cmd.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.Caption);
-            cmd.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
+            cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyTable, "Copy Table", CommandBarControlOption.Caption);
+            cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
             
             if (!this.PreviewMode)
             {
-                cmd.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.Caption).Enabled = canRevert;
+                cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.Caption).Enabled = canRevert;
                 if (!this.ReportMode)
-                    cmd.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh").Enabled = _ColumnList.Count > 1;
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh").Enabled = _ColumnList.Count > 1;
 
                 // Save is enabled per column in Absolutes/Relatives when a data column (not column
                 // 0) is hit, per row in History when a row is hit, and for the whole control
                 // otherwise.
                 if ((_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors) && _GridHitInfo.ColumnIndex > 0)
-                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.Changed);
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.Changed);
                 else if (_ViewKind == CurveViewKind.DatePoints && _GridHitInfo.RowIndex > -1)
-                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = _CurveDatas[_GridHitInfo.RowIndex].Values.Changed;
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.Caption).Enabled = _CurveDatas[_GridHitInfo.RowIndex].Values.Changed;
                 else
-                    cmd.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.Caption).Enabled = this.Changed;
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.Caption).Enabled = this.Changed;
 
                 if (!this.ReportMode)
                 {
@@ -147,20 +147,20 @@ namespace ObteTo.Gdm.Extensibility
                     {
                         case CurveViewKind.Dates:
                         case CurveViewKind.Tenors:
-                            cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
+                            cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, "Remove", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
                             break;
                         case CurveViewKind.DatePoints:
                         case CurveViewKind.DateHistory:
                         case CurveViewKind.TenorHistory:
-                            cmd.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1;
+                            cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, "Remove", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1;
                             break;
                     }
-                    cmd.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All");
                 }
             }
             else if (!this.ReportMode)
             {
-                cmd.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.Caption);
+                cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.Caption);
             }
 
             // Process Log and Properties follow the same per-view rules as Remove; other view
@@ -169,14 +169,14 @@ namespace ObteTo.Gdm.Extensibility
             {
                 case CurveViewKind.Dates:
                 case CurveViewKind.Tenors:
-                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
-                    cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.ProcessLog, "Process &Log", CommandBarControlOption.Caption).Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties").Enabled = attribs.HasFlag(DataChartAttribute.CanExecute);
                     break;
                 case CurveViewKind.DatePoints:
                 case CurveViewKind.DateHistory:
                 case CurveViewKind.TenorHistory:
-                    cmd.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1 && attribs.HasFlag(DataChartAttribute.CanExecute);
-                    cmd.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = _GridHitInfo.RowIndex > -1;
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.ProcessLog, "Process &Log", CommandBarControlOption.Caption).Enabled = _GridHitInfo.RowIndex > -1 && attribs.HasFlag(DataChartAttribute.CanExecute);
+                    cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties").Enabled = _GridHitInfo.RowIndex > -1;
                     break;
             }
             

@@ -40,30 +40,30 @@ namespace ObteTo.Gdm.Extensibility
                 // and it is only enabled when the series allows one. Both keep command id 910, so
                 // one handler serves either caption.
                 if (flags.HasFlag(DataChartAttribute.Transformed) == true)
-                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup).Enabled = _ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors;
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Convert, "Edit &Conversion...", CommandBarControlOption.BeginGroup).Enabled = _ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors;
                 else
-                    popup.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Transformed)  && (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors);
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Convert, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Transformed)  && (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors);
             }
 
-            popup.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
+            popup.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartSettings, "&Settings...", CommandBarControlOption.BeginGroup);
 
-            DataCharts.AddChartTypes(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1400, "&Type"), this);
-            DataCharts.AddChartThemes(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1459, "&Theme"), this);
-            DataCharts.AddChartPalettes(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1460, "&Palette"), this);
+            DataCharts.AddChartTypes(popup.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartType, "&Type"), this);
+            DataCharts.AddChartThemes(popup.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartTheme, "&Theme"), this);
+            DataCharts.AddChartPalettes(popup.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartPalette, "&Palette"), this);
 
             // The colour picker only applies to a single series, so it is added only when the
             // click landed on one.
             if (_ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series)
             {
-                Dialogs.CreateColorSelector(popup.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Caption);
+                Dialogs.CreateColorSelector(popup.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.PenColor, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Caption);
             }
        
             var viewPopup = popup.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 
             if (DisableView == false)
             {
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Caption);
-                DataCharts.AddGridPlacements(viewPopup.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Caption), this);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Caption);
+                DataCharts.AddGridPlacements(viewPopup.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Caption), this);
             }
 
             // Negative ids are used for the Dates and Tenors view choices and the tenor sort
@@ -76,9 +76,9 @@ namespace ObteTo.Gdm.Extensibility
             if (CoreExtensions.IsGreaterThanEqualTo(VersionInfo, "4.4.4"))
             {
                 tenorPopup.AddEx(XTPControlType.xtpControlLabel, 0, "View Type").IconId = 840;
-                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1472, "Original", CommandBarControlOption.Caption);
-                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1470, "Absolutes", CommandBarControlOption.Caption);
-                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, 1471, "Relatives", CommandBarControlOption.Caption);
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, CmdIds.Original, "Original", CommandBarControlOption.Caption);
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, CmdIds.Absolutes, "Absolutes", CommandBarControlOption.Caption);
+                tenorPopup.AddEx(XTPControlType.xtpControlRadioButton, CmdIds.Relatives, "Relatives", CommandBarControlOption.Caption);
             }
 
             tenorPopup.AddEx(XTPControlType.xtpControlLabel, 0, "Sort Order").IconId = 1860;
@@ -92,69 +92,69 @@ namespace ObteTo.Gdm.Extensibility
             viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82998, "Tenor History", CommandBarControlOption.Caption);
             viewPopup.AddEx(XTPControlType.xtpControlRadioButton, -82997, "Date History", CommandBarControlOption.Caption);
 
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 1469, "Tenor Sources", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 1468, "Unseen Tenors", CommandBarControlOption.Caption);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.TenorSources, "Tenor Sources", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.UnseenTenors, "Unseen Tenors", CommandBarControlOption.Caption);
             
             // Legends, labels, 3D and rotation are offered only in the Standard and AutoCurve view
             // modes.
             if (_ViewMode == DataChartViewMode.Both || _ViewMode == DataChartViewMode.Chart)
             {
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.Caption);
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
-                viewPopup.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Caption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Legends, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Labels, "&Labels", CommandBarControlOption.Caption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.View3D, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
+                viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.FreeRotate, "&Free Rotate", CommandBarControlOption.Caption);
             }
 
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Default);
-            viewPopup.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Default);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Caption);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Default);
+            viewPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Default);
 
             if (PreviewMode == false)
             {
-                popup.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
-                popup.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
+                popup.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+                popup.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri, "Paste Uri");
             }
 
-            popup.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.BeginGroup);
-            popup.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
+            popup.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartToPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
+            popup.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
 
             if (PreviewMode == false)
             {
                 // With an editable chart and a clicked series, Revert follows that series'
                 // Modified flag; otherwise it falls back to the chart-wide Changed state.
                 if (_Attributes.HasFlag(DataChartAttribute.ReadOnly) == false && _ChartHitInfo.ASeries != null)
-                    popup.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Changed);
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Changed);
                 else
-                    popup.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
 
                 if (ReportMode == false && _Attributes.HasFlag(DataChartAttribute.ReadOnly) == false)
                 {
-                    popup.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh");
                 }
 
                 // Save follows the same rule as Revert, so the two are always enabled together.
                 if (_Attributes.HasFlag(DataChartAttribute.ReadOnly) == false && _ChartHitInfo.ASeries != null)
-                    popup.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Changed);
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup).Enabled = flags.HasFlag(DataChartAttribute.Changed);
                 else
-                    popup.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = Changed;
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup).Enabled = Changed;
 
                 if (ReportMode == false)
                 {
                     // Single removal needs a writable chart and a clicked series; Remove All is
                     // always enabled here.
-                    popup.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = _Attributes.HasFlag(DataChartAttribute.ReadOnly) == false && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
-                    popup.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, "Remove", CommandBarControlOption.BeginGroup).Enabled = _Attributes.HasFlag(DataChartAttribute.ReadOnly) == false && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All");
                 }
             }
             else if (ReportMode == false)
             {
-                popup.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
+                popup.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
             }
 
             // Log and Properties need a clicked series and a Formatted or Variable view, the same
             // view kinds that Conversion requires.
-            popup.AddEx(XTPControlType.xtpControlButton, 1910, "Process &Log", CommandBarControlOption.BeginGroup).Enabled = (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
-            popup.AddEx(XTPControlType.xtpControlButton, 833, "&Properties").Enabled = (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+            popup.AddEx(XTPControlType.xtpControlButton, CmdIds.ProcessLog, "Process &Log", CommandBarControlOption.BeginGroup).Enabled = (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
+            popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties").Enabled = (_ViewKind == CurveViewKind.Dates || _ViewKind == CurveViewKind.Tenors) && _ChartHitInfo.Part == Steema.TeeChart.ChartClickedPartStyle.Series;
 
 
             // Initial checked and enabled states are pushed through UpdateCommand before display,

@@ -142,11 +142,11 @@ namespace ObteTo.Gdm.Extensibility
 			ActionInstance act = idx > -1 ? _Actions[idx] : null;
 			var cmd = Dialogs.CmdPopup;
 			cmd.Clear();
-			cmd.AddEx(XTPControlType.xtpControlButton, 1548, "&Configure Action...").Enabled = act != null && act.Configurable;
-			cmd.AddEx(XTPControlType.xtpControlButton, 608, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
-			cmd.AddEx(XTPControlType.xtpControlButton, 1546, "&Edit Action...").Enabled = idx > -1;
-			cmd.AddEx(XTPControlType.xtpControlButton, 1547, "&Delete Action").Enabled = idx > -1;
-			cmd.AddEx(XTPControlType.xtpControlButton, 1549, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
+			cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.ConfigureAction, "&Configure Action...").Enabled = act != null && act.Configurable;
+			cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.NewAction, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
+			cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.EditAction, "&Edit Action...").Enabled = idx > -1;
+			cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAction, "&Delete Action").Enabled = idx > -1;
+			cmd.AddEx(XTPControlType.xtpControlButton, CmdIds.RefreshActions, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
 			// With TPM_RETURNCMD the chosen command id is returned instead of being dispatched.
 			// Dismissing the menu matches no case and does nothing.
 			switch (cmd.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD))

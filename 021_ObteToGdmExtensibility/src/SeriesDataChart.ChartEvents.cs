@@ -40,87 +40,87 @@ namespace ObteTo.Gdm.Extensibility
       popup.Clear();
 
       if (!ReportMode)
-        popup.AddEx(xtpControlButton, 1404, "&Range Picker...");
+        popup.AddEx(xtpControlButton, CmdIds.Range, "&Range Picker...");
        
       if (!PreviewMode)
       {
          if (attributes.HasFlag(DataChartAttribute.Conversion))
-           popup.AddEx(xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
+           popup.AddEx(xtpControlButton, CmdIds.Convert, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
          else
-           popup.AddEx(xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.CanConvert);
+           popup.AddEx(xtpControlButton, CmdIds.Convert, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.CanConvert);
 
          if (attributes.HasFlag(DataChartAttribute.Formula))
            popup.AddEx(xtpControlButton, 905, attributes.HasFlag(DataChartAttribute.Formula) ? "Edit &Formula..." : "Apply &Formula...");
       }
 
-      popup.AddEx(xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
+      popup.AddEx(xtpControlButton, CmdIds.ChartSettings, "&Settings...", CommandBarControlOption.BeginGroup);
 
-      DataCharts.AddChartTypes(popup.AddEx(xtpControlButtonPopup, 1400, "&Type"), this);
-      DataCharts.AddChartThemes(popup.AddEx(xtpControlButtonPopup, 1459, "&Theme"), this);
-      DataCharts.AddChartPalettes(popup.AddEx(xtpControlButtonPopup, 1460, "&Palette"), this);
+      DataCharts.AddChartTypes(popup.AddEx(xtpControlButtonPopup, CmdIds.ChartType, "&Type"), this);
+      DataCharts.AddChartThemes(popup.AddEx(xtpControlButtonPopup, CmdIds.ChartTheme, "&Theme"), this);
+      DataCharts.AddChartPalettes(popup.AddEx(xtpControlButtonPopup, CmdIds.ChartPalette, "&Palette"), this);
 
       if (_ChartHitInfo.Part == ChartClickedPartStyle.Series)
-        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.Toggleable);
+        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, CmdIds.PenColor, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.Toggleable);
 
       var viewMenu = popup.AddEx(xtpControlButtonPopup, 0, "&View");
       if (!DisableView)
       {
-        viewMenu.AddEx(xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
-        DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
+        viewMenu.AddEx(xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
+        DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
       }
 
       if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
       {
-        viewMenu.AddEx(xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-        viewMenu.AddEx(xtpControlButton, 1438, "&Labels", CommandBarControlOption.Toggleable);
-        viewMenu.AddEx(xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-        viewMenu.AddEx(xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, CmdIds.Legends, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, CmdIds.Labels, "&Labels", CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, CmdIds.View3D, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, CmdIds.FreeRotate, "&Free Rotate", CommandBarControlOption.Toggleable);
       }
 
-      viewMenu.AddEx(xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-      viewMenu.AddEx(xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
       if (SupportsLiveUpdates)
-        viewMenu.AddEx(xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
-      viewMenu.AddEx(xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, CmdIds.ExtendedRange, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
       if (!PreviewMode)
       {
-        popup.AddEx(xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
-        popup.AddEx(xtpControlButton, 768, "Paste Uri");
+        popup.AddEx(xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+        popup.AddEx(xtpControlButton, CmdIds.PasteUri, "Paste Uri");
       }
 
-      popup.AddEx(xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.BeginGroup);
-      popup.AddEx(xtpControlButton, 558, "&Export to Excel");
+      popup.AddEx(xtpControlButton, CmdIds.ChartToPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
+      popup.AddEx(xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
 
       if (!PreviewMode)
       {
-        popup.AddEx(xtpControlButton, 1444, "C&orrection Report");
+        popup.AddEx(xtpControlButton, CmdIds.CorrectionReport, "C&orrection Report");
         // Revert and Save follow the clicked series' adjusted flag when a series was hit.
         // Otherwise they follow the whole control's Changed state.
-        popup.AddEx(xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
+        popup.AddEx(xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
         if (!ReportMode)
-          popup.AddEx(xtpControlButton, 804, "&Refresh").Enabled = _SeriesList.Count > 0 && !attributes.HasFlag(DataChartAttribute.Static);
+          popup.AddEx(xtpControlButton, CmdIds.Refresh, "&Refresh").Enabled = _SeriesList.Count > 0 && !attributes.HasFlag(DataChartAttribute.Static);
 
-        popup.AddEx(xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
+        popup.AddEx(xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
-        var saveMenu = popup.AddEx(xtpControlPopup, 504, "Save To");
+        var saveMenu = popup.AddEx(xtpControlPopup, CmdIds.SaveAs, "Save To");
         saveMenu.Enabled = _ChartHitInfo.ASeries != null && !attributes.HasFlag(DataChartAttribute.Static);
-        saveMenu.AddEx(xtpControlButton, 603, "&New Model...");
-        saveMenu.AddEx(xtpControlButton, 1204, "&Existing Model...");
+        saveMenu.AddEx(xtpControlButton, CmdIds.NewModel, "&New Model...");
+        saveMenu.AddEx(xtpControlButton, CmdIds.Model, "&Existing Model...");
 
         if (!ReportMode)
         {
-          popup.AddEx(xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
+          popup.AddEx(xtpControlButton, CmdIds.Delete, "Remove", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
           // Remove All is offered only for a fixed, closed, absolute range.
-          popup.AddEx(xtpControlButton, 765, "Remove All").Enabled = !_Range.IsDefault && !_Range.IsOpenEnded && !_Range.IsRelative;
+          popup.AddEx(xtpControlButton, CmdIds.DeleteAll, "Remove All").Enabled = !_Range.IsDefault && !_Range.IsOpenEnded && !_Range.IsRelative;
         }
       }
       else
         if (!ReportMode)
-          popup.AddEx(xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
+          popup.AddEx(xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
 
-      popup.AddEx(xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
+      popup.AddEx(xtpControlButton, CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup).Enabled = _ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
 
       // Action state is refreshed before showing the menu, so the Enabled values set above may be
       // overridden by UpdateCommand.
@@ -150,19 +150,19 @@ namespace ObteTo.Gdm.Extensibility
       popup.Clear();
 
       if (!ReportMode)
-        popup.AddEx(xtpControlButton, 1404, "&Range Picker...");
+        popup.AddEx(xtpControlButton, CmdIds.Range, "&Range Picker...");
 
       if (!PreviewMode)
       {
         if (attributes.HasFlag(DataChartAttribute.Conversion))
-          popup.AddEx(xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
+          popup.AddEx(xtpControlButton, CmdIds.Convert, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
         else
-          popup.AddEx(xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.CanConvert);
+          popup.AddEx(xtpControlButton, CmdIds.Convert, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.CanConvert);
 
         if (attributes.HasFlag(DataChartAttribute.Formula))
           popup.AddEx(xtpControlButton, 905, attributes.HasFlag(DataChartAttribute.Formula) ? "Edit &Formula..." : "Apply &Formula...");
 
-        var statuses = popup.AddEx(xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.BeginGroup);
+        var statuses = popup.AddEx(xtpControlButtonPopup, CmdIds.ChangeStatuses, "Change Status", CommandBarControlOption.BeginGroup);
         // The assignment is intended. It both enables the status submenu and decides whether its
         // entries are built at all.
         if (statuses.Enabled = changeStatus && PolicyControl.CanUpdateDataStatuses())
@@ -176,7 +176,7 @@ namespace ObteTo.Gdm.Extensibility
       // The colour picker appears only for a column header click (row -1) on a column that has a
       // colour.
       if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.HasChart))
-        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.Toggleable);
+        Dialogs.CreateColorSelector(popup.AddEx(xtpControlButtonPopup, CmdIds.PenColor, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.Toggleable);
 
       var viewMenu = popup.AddEx(xtpControlButtonPopup, 0, "&View");
       // The View menu starts a group only when no colour picker was added above it.
@@ -184,55 +184,55 @@ namespace ObteTo.Gdm.Extensibility
 
       if (!DisableView)
       {
-        viewMenu.AddEx(xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
-        DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
+        viewMenu.AddEx(xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
+        DataCharts.AddGridPlacements(viewMenu.AddEx(xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
       }
 
-      viewMenu.AddEx(xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-      viewMenu.AddEx(xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
       if (SupportsLiveUpdates)
-        viewMenu.AddEx(xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
+        viewMenu.AddEx(xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
 
-      viewMenu.AddEx(xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+      viewMenu.AddEx(xtpControlButton, CmdIds.ExtendedRange, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
       if (!PreviewMode)
       {
-        popup.AddEx(xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
-        popup.AddEx(xtpControlButton, 768, "Paste Uri");
+        popup.AddEx(xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+        popup.AddEx(xtpControlButton, CmdIds.PasteUri, "Paste Uri");
       }
 
-      popup.AddEx(xtpControlButton, 766, "Copy Table", CommandBarControlOption.BeginGroup);
-      popup.AddEx(xtpControlButton, 558, "&Export to Excel");
+      popup.AddEx(xtpControlButton, CmdIds.CopyTable, "Copy Table", CommandBarControlOption.BeginGroup);
+      popup.AddEx(xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
 
       if (!PreviewMode)
       {
-        popup.AddEx(xtpControlButton, 1444, "C&orrection Report");
-        popup.AddEx(xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = revertChanges;
+        popup.AddEx(xtpControlButton, CmdIds.CorrectionReport, "C&orrection Report");
+        popup.AddEx(xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = revertChanges;
 
         if (!ReportMode)
-          popup.AddEx(xtpControlButton, 804, "&Refresh").Enabled = _ColumnList.Count > 1 && !attributes.HasFlag(DataChartAttribute.Static);
+          popup.AddEx(xtpControlButton, CmdIds.Refresh, "&Refresh").Enabled = _ColumnList.Count > 1 && !attributes.HasFlag(DataChartAttribute.Static);
 
         // Column 0 is the index column, so a save of a specific series requires a column index
         // greater than 0.
-        popup.AddEx(xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled = _GridHitInfo.ColumnIndex > 0 ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
+        popup.AddEx(xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup).Enabled = _GridHitInfo.ColumnIndex > 0 ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
-        var saveMenu = popup.AddEx(xtpControlPopup, 504, "Save To");
+        var saveMenu = popup.AddEx(xtpControlPopup, CmdIds.SaveAs, "Save To");
         saveMenu.Enabled = _GridHitInfo.ColumnIndex > 0 && !attributes.HasFlag(DataChartAttribute.Static);
-        saveMenu.AddEx(xtpControlButton, 603, "&New Model...");
-        saveMenu.AddEx(xtpControlButton, 1204, "&Existing Model...");
+        saveMenu.AddEx(xtpControlButton, CmdIds.NewModel, "&New Model...");
+        saveMenu.AddEx(xtpControlButton, CmdIds.Model, "&Existing Model...");
 
         if (!ReportMode)
         {
-          popup.AddEx(xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
-          popup.AddEx(xtpControlButton, 765, "Remove All");
+          popup.AddEx(xtpControlButton, CmdIds.Delete, "Remove", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
+          popup.AddEx(xtpControlButton, CmdIds.DeleteAll, "Remove All");
         }
       }
       else
         if (!ReportMode)
-          popup.AddEx(xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
+          popup.AddEx(xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
 
-      popup.AddEx(xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
+      popup.AddEx(xtpControlButton, CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup).Enabled = attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
 
       IdeMenus.UpdateActions(popup.Controls, UpdateCommand);
       popup.ShowPopup(c => ExecCommand(new IdeCmdExecuteEventArgs(c)), c => UpdateCommand(new IdeCmdUpdateEventArgs(c)));

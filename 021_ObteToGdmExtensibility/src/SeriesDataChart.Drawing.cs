@@ -31,7 +31,7 @@ namespace ObteTo.Gdm.Extensibility {
             global::XtremeCommandBars.CommandBar
             cmdPopup = Dialogs.CmdPopup;
             cmdPopup.Clear();
-            cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1404, "&Range Picker");
+            cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Range, "&Range Picker");
             if (canSelectAlternate) {
                 // Seasons are offered only on the month list, and only when it has more than 12
                 // bands. In that case Select Odd is always enabled, while elsewhere it needs more
@@ -42,25 +42,25 @@ namespace ObteTo.Gdm.Extensibility {
                     // The Category string "4021" is read back in the season case and passed to
                     // SetSeasons as the country id, which acts only on 4021.
                     commandBar.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "United &Kingdom")
-                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 4301, "&Spring").Category = "4021";
+                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Spring, "&Spring").Category = "4021";
                     commandBar.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "United &Kingdom")
-                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 4302, "Su&mmer").Category = "4021";
+                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Summer, "Su&mmer").Category = "4021";
                     commandBar.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "United &Kingdom")
-                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 4303, "&Autumn").Category = "4021";
+                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Autumn, "&Autumn").Category = "4021";
                     commandBar.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "United &Kingdom")
-                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 4304, "&Winter").Category = "4021";
-                    cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1426, "Select &Odd").Enabled = true;
+                    .AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Winter, "&Winter").Category = "4021";
+                    cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.SelectOdd, "Select &Odd").Enabled = true;
                 } else {
-                    cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1426, "Select &Odd",
+                    cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.SelectOdd, "Select &Odd",
                     global::ObteTo.Gdm.CommandBarControlOption.BeginGroup).Enabled = bandCount > 2;
                 }
-                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1427, "Select &Even").Enabled = bandCount > 2;
-                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 760, "Select &All").Enabled = bandCount > 2;
+                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.SelectEven, "Select &Even").Enabled = bandCount > 2;
+                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.SelectAll, "Select &All").Enabled = bandCount > 2;
             } else {
-                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 760, "Select &All",
+                cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.SelectAll, "Select &All",
                 global::ObteTo.Gdm.CommandBarControlOption.BeginGroup).Enabled = bandCount > 2;
             }
-            cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, 1428, "Extended Range",
+            cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ExtendedRange, "Extended Range",
             global::ObteTo.Gdm.CommandBarControlOption.BeginGroup).Checked = ExtendedRange;
             // With ReturnCmd the popup returns the chosen id instead of firing it; 0 means the
             // menu was dismissed.

@@ -893,11 +893,11 @@ namespace ObteTo.Gdm.Extensibility
 
       var m = ((ObteTo.Gdm.Dialogs.CommonDialogs)Dialogs).CmdPopup;
       m.Clear();
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1548, "&Configure Action...").Enabled = ai != null && ai.Configurable;
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 608, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1546, "&Edit Action...").Enabled = (index > -1);
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1547, "&Delete Action").Enabled = (index > -1);
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1549, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ConfigureAction, "&Configure Action...").Enabled = ai != null && ai.Configurable;
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewAction, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.EditAction, "&Edit Action...").Enabled = (index > -1);
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.DeleteAction, "&Delete Action").Enabled = (index > -1);
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.RefreshActions, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
       switch (m.ShowPopup((XtremeCommandBars.XTPTrackPopupFlags)256))
       {
         case 608:

@@ -674,7 +674,7 @@ namespace ObteTo.Gdm.Extensibility
         {
           if (e.Band.Key == "1404")
           {
-            ExecCommand(new IdeCmdExecuteEventArgs(1404));
+            ExecCommand(new IdeCmdExecuteEventArgs(CmdIds.Range));
           }
           else
           {

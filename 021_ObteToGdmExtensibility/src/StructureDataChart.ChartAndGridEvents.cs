@@ -46,76 +46,76 @@ namespace ObteTo.Gdm.Extensibility
 
          if (!ReportMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker...");
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Range, "&Range Picker...");
 
             if (_StructuredSeries != null && _StructuredSeries.BaseType == BaseType.DateTime)
-               menu.AddEx(XTPControlType.xtpControlButton, 1868, "Columns...").Enabled = _Range != null;
+               menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Columns, "Columns...").Enabled = _Range != null;
          }
 
-         menu.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
+         menu.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartSettings, "&Settings...", CommandBarControlOption.BeginGroup);
 
-         CommandBarControl mnuType = menu.AddEx(XTPControlType.xtpControlButtonPopup, 1400, "&Type");
+         CommandBarControl mnuType = menu.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartType, "&Type");
 
          DataCharts.AddChartTypes(mnuType, this);
-         DataCharts.AddChartThemes(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1459, "&Theme"), this);
-         DataCharts.AddChartPalettes(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1460, "&Palette"), this);
+         DataCharts.AddChartThemes(menu.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartTheme, "&Theme"), this);
+         DataCharts.AddChartPalettes(menu.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartPalette, "&Palette"), this);
 
          // The colour selector is offered only when the right-click landed on a series.
          if (_ChartHitInfo.Part == ChartClickedPartStyle.Series)
-            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.None);
+            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.PenColor, "&Color"), CommandBarControlOption.Toggleable | CommandBarControlOption.None);
 
          CommandBarControl mnuView = menu.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 
          if (!DisableView)
          {
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
 
-            DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
+            DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
          }
 
          // Legend, label, 3D and rotation options only apply when the chart is visible.
          if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
          {
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.Legends, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.Labels, "&Labels", CommandBarControlOption.Toggleable);
 
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.View3D, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.FreeRotate, "&Free Rotate", CommandBarControlOption.Toggleable);
          }
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
          if (SupportsLiveUpdates)
-            mnuView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.ExtendedRange, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
-            menu.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri, "Paste Uri");
          }
          
-         menu.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.BeginGroup);
-         menu.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
+         menu.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartToPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
+         menu.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = Changed;
             
             if (!ReportMode)
-               menu.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
+               menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh");
            
-            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup);
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup);
             
             if (!ReportMode)
-               menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All").Enabled = _StructuredSeries != null;
+               menu.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All").Enabled = _StructuredSeries != null;
          }
          else if (ReportMode)
-            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
 
-         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup);
+         menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup);
          
          // Enabled and checked states are set before the popup is shown, so the first display is
          // already correct.
@@ -150,15 +150,15 @@ namespace ObteTo.Gdm.Extensibility
 
          if (!ReportMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker...");
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Range, "&Range Picker...");
 
             if (_StructuredSeries != null && _StructuredSeries.BaseType == BaseType.DateTime)
-               menu.AddEx(XTPControlType.xtpControlButton, 1868, "Columns...").Enabled = _Range != null;
+               menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Columns, "Columns...").Enabled = _Range != null;
          }
 
          if (!PreviewMode)
          {
-            CommandBarControl mnuStatus = menu.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.BeginGroup);
+            CommandBarControl mnuStatus = menu.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChangeStatuses, "Change Status", CommandBarControlOption.BeginGroup);
             // Status changes require both a changeable selection and policy permission. The
             // submenu is filled only when it is enabled.
             mnuStatus.Enabled = canChgStatus && PolicyControl.CanUpdateDataStatuses();
@@ -178,7 +178,7 @@ namespace ObteTo.Gdm.Extensibility
 
          // The colour selector is offered only on the header of a column marked as coloured.
          if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.HasChart))
-            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable | CommandBarControlOption.None));
+            Dialogs.CreateColorSelector(menu.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.PenColor, "&Color", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable | CommandBarControlOption.None));
 
          CommandBarControl mnuView = menu.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
          // A separator is needed before View only when no Color item precedes it.
@@ -187,45 +187,45 @@ namespace ObteTo.Gdm.Extensibility
 
          if (!DisableView)
          {
-            mnuView.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
 
-            DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
+            DataCharts.AddGridPlacements(mnuView.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
          }
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
          if (SupportsLiveUpdates)
-            mnuView.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
+            mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
 
-         mnuView.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+         mnuView.AddEx(XTPControlType.xtpControlButton, CmdIds.ExtendedRange, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
-            menu.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri, "Paste Uri");
          }
 
-         menu.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.BeginGroup);
+         menu.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyTable, "Copy Table", CommandBarControlOption.BeginGroup);
          
-         menu.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
+         menu.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
          
          if (!PreviewMode)
          {
-            menu.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = canRevert;
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = canRevert;
             
             if (!ReportMode)
-               menu.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh");
+               menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh");
 
-            menu.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup);
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup);
             
             if (!ReportMode)
-               menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
+               menu.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All");
          }
          else if (!ReportMode)
-            menu.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
+            menu.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
 
-         menu.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup);
+         menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup);
          
          IdeMenus.UpdateActions(menu.Controls, UpdateCommand);
          menu.ShowPopup((c) =>

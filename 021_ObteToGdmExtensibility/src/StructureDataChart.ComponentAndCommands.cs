@@ -605,11 +605,11 @@ namespace ObteTo.Gdm.Extensibility
 
 			XCB.CommandBar m = ((ObteTo.Gdm.Dialogs.CommonDialogs)Dialogs).CmdPopup;
 			m.Clear();
-			m.AddEx(XCB.XTPControlType.xtpControlButton, 1548, "&Configure Action...").Enabled = ai != null ? ai.Configurable : false;
-			m.AddEx(XCB.XTPControlType.xtpControlButton, 608, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
-			m.AddEx(XCB.XTPControlType.xtpControlButton, 1546, "&Edit Action...").Enabled = (index > -1);
-			m.AddEx(XCB.XTPControlType.xtpControlButton, 1547, "&Delete Action").Enabled = (index > -1);
-			m.AddEx(XCB.XTPControlType.xtpControlButton, 1549, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
+			m.AddEx(XCB.XTPControlType.xtpControlButton, CmdIds.ConfigureAction, "&Configure Action...").Enabled = ai != null ? ai.Configurable : false;
+			m.AddEx(XCB.XTPControlType.xtpControlButton, CmdIds.NewAction, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
+			m.AddEx(XCB.XTPControlType.xtpControlButton, CmdIds.EditAction, "&Edit Action...").Enabled = (index > -1);
+			m.AddEx(XCB.XTPControlType.xtpControlButton, CmdIds.DeleteAction, "&Delete Action").Enabled = (index > -1);
+			m.AddEx(XCB.XTPControlType.xtpControlButton, CmdIds.RefreshActions, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
 			switch (m.ShowPopup((XCB.XTPTrackPopupFlags)256)) {
 				case 608:
 					ActionScripts.CreateAction(ParentForm);

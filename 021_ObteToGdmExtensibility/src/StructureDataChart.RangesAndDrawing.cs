@@ -696,11 +696,11 @@ namespace ObteTo.Gdm.Extensibility
             var intCount = ((BandList)sender).Count;
             var cbPopup = Dialogs.CmdPopup;
             cbPopup.Clear();
-            cbPopup.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker...").Enabled =
+            cbPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Range, "&Range Picker...").Enabled =
                 _Range != null;
-            cbPopup.AddEx(XTPControlType.xtpControlButton, 760, "Select &All",
+            cbPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.SelectAll, "Select &All",
                 CommandBarControlOption.BeginGroup).Enabled = intCount > 2;
-            cbPopup.AddEx(XTPControlType.xtpControlButton, 1428, "Extended Range",
+            cbPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.ExtendedRange, "Extended Range",
                 CommandBarControlOption.BeginGroup).Checked = ExtendedRange;
             var intID = cbPopup.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD);
             if (intID != 0)

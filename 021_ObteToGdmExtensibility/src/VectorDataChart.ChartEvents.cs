@@ -33,14 +33,14 @@ namespace ObteTo.Gdm.Extensibility
 			cmdBar.Clear();
 
 			if (!ReportMode)
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker...");
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Range, "&Range Picker...");
 
 			if (!PreviewMode)
 			{
 				if (attributes.HasFlag(DataChartAttribute.Conversion))
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Convert, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
 				else
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Convert, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled =
 						attributes.HasFlag(DataChartAttribute.CanConvert);
 
 				if (attributes.HasFlag(DataChartAttribute.Formula))
@@ -48,80 +48,80 @@ namespace ObteTo.Gdm.Extensibility
 						string.Format("{0} &Formula...", attributes.HasFlag(DataChartAttribute.Formula) ? "Edit" : "Apply"));
 			}
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 1479, "&Settings...", CommandBarControlOption.BeginGroup);
+			cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartSettings, "&Settings...", CommandBarControlOption.BeginGroup);
 
-			DataCharts.AddChartTypes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1400, "&Type"), this);
-			DataCharts.AddChartThemes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1459, "&Theme"), this);
-			DataCharts.AddChartPalettes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1460, "&Palette"), this);
+			DataCharts.AddChartTypes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartType, "&Type"), this);
+			DataCharts.AddChartThemes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartTheme, "&Theme"), this);
+			DataCharts.AddChartPalettes(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChartPalette, "&Palette"), this);
 
 			if (_ChartHitInfo.Part == ChartClickedPartStyle.Series)
-				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Toggleable);
+				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.PenColor, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Toggleable);
 
 			var viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 
 			if (!DisableView)
 			{
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
-				DataCharts.AddGridPlacements(viewctl.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
+				DataCharts.AddGridPlacements(viewctl.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
 			}
 
 			if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both)
 			{
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1413, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1438, "&Labels", CommandBarControlOption.Toggleable);
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1418, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1412, "&Free Rotate", CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Legends, "&Legends", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Labels, "&Labels", CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.View3D, "&3D View", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.FreeRotate, "&Free Rotate", CommandBarControlOption.Toggleable);
 			}
 
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
+			viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+			viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
 			if (SupportsLiveUpdates)
-				viewctl.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
 
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+			viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.ExtendedRange, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
 			if (!PreviewMode)
 			{
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri, "Paste Uri");
 			}
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 1417, "Copy as &Picture", CommandBarControlOption.BeginGroup);
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
+			cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ChartToPicture, "Copy as &Picture", CommandBarControlOption.BeginGroup);
+			cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
 
 			if (!PreviewMode)
 			{
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 1444, "C&orrection Report");
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CorrectionReport, "C&orrection Report");
 				// With a series under the cursor, Revert and Save follow that series' Changed
 				// flag; on empty chart space they follow the chart-wide Changed state.
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled =
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled =
 					_ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
 				if (!ReportMode)
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh").Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh").Enabled =
 						(_SeriesList.Count > 0 && !attributes.HasFlag(DataChartAttribute.Static));
 
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled =
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup).Enabled =
 					_ChartHitInfo.ASeries != null ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
-				viewctl = cmdBar.AddEx(XTPControlType.xtpControlPopup, 504, "Save To");
+				viewctl = cmdBar.AddEx(XTPControlType.xtpControlPopup, CmdIds.SaveAs, "Save To");
 				viewctl.Enabled = _ChartHitInfo.ASeries != null && !attributes.HasFlag(DataChartAttribute.Static);
-				viewctl.AddEx(XTPControlType.xtpControlButton, 603, "&New Model...");
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1204, "&Existing Model...");
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.NewModel, "&New Model...");
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Model, "&Existing Model...");
 
 				if (!ReportMode)
 				{
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, "Remove", CommandBarControlOption.BeginGroup).Enabled =
 						_ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
 
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All");
 				}
 			}
 			else if (!ReportMode)
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled =
+			cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup).Enabled =
 				_ChartHitInfo.Part == ChartClickedPartStyle.Series && !attributes.HasFlag(DataChartAttribute.Static);
 
 			// Enabled and checked states are set before showing, so the first paint of the popup
@@ -153,22 +153,22 @@ namespace ObteTo.Gdm.Extensibility
 			cmdBar.Clear();
 
 			if (!ReportMode)
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker...");
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Range, "&Range Picker...");
 
 			CommandBarControl viewctl;
 			if (!PreviewMode)
 			{
 				if (attributes.HasFlag(DataChartAttribute.Conversion))
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Convert, "Edit &Conversion...", CommandBarControlOption.BeginGroup);
 				else
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 910, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Convert, "Apply &Conversion...", CommandBarControlOption.BeginGroup).Enabled =
 						attributes.HasFlag(DataChartAttribute.CanConvert);
 
 				if (attributes.HasFlag(DataChartAttribute.Formula))
 					cmdBar.AddEx(XTPControlType.xtpControlButton, 905,
 						string.Format("{0} &Formula...", attributes.HasFlag(DataChartAttribute.Formula) ? "Edit" : "Apply"));
 
-				viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1466, "Change Status", CommandBarControlOption.BeginGroup);
+				viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ChangeStatuses, "Change Status", CommandBarControlOption.BeginGroup);
 				viewctl.Enabled = statusChange && Extensions.CanUpdateDataStatuses(PolicyControl);
 
 				if (viewctl.Enabled)
@@ -187,7 +187,7 @@ namespace ObteTo.Gdm.Extensibility
 			// Row index -1 is the column header, so Color is offered only when right-clicking the
 			// header of a column that has the All attribute.
 			if (_GridHitInfo.RowIndex == -1 && attributes.HasFlag(DataChartAttribute.HasChart))
-				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 1419, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Toggleable);
+				((ObteTo.Gdm.Dialogs.CommonDialogs) Dialogs).CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.PenColor, "&Color"), CommandBarControlOption.None | CommandBarControlOption.Toggleable);
 
 			viewctl = cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 0, "&View");
 			// A separator goes before View only when the Color item above it was left out.
@@ -195,56 +195,56 @@ namespace ObteTo.Gdm.Extensibility
 
 			if (!DisableView)
 			{
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1410, "&Chart", CommandBarControlOption.Toggleable);
-				DataCharts.AddGridPlacements(viewctl.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1411, "&Grid", CommandBarControlOption.Toggleable), this);
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Chart, "&Chart", CommandBarControlOption.Toggleable);
+				DataCharts.AddGridPlacements(viewctl.AddEx(XTPControlType.xtpControlSplitButtonPopup, CmdIds.Grid, "&Grid", CommandBarControlOption.Toggleable), this);
 			}
 
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1215, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1452, "&Statuses", CommandBarControlOption.Toggleable);
+			viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Actions, "&Actions", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+			viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Statuses, "&Statuses", CommandBarControlOption.Toggleable);
 
 			if (SupportsLiveUpdates)
-				viewctl.AddEx(XTPControlType.xtpControlButton, 938, "&Live Updates", CommandBarControlOption.Toggleable);
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.LiveDataUpdates, "&Live Updates", CommandBarControlOption.Toggleable);
 
-			viewctl.AddEx(XTPControlType.xtpControlButton, 1428, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
+			viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.ExtendedRange, "&Extended Range", CommandBarControlOption.BeginGroup | CommandBarControlOption.Toggleable);
 
 			if (!PreviewMode)
 			{
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 767, "Copy Uri", CommandBarControlOption.BeginGroup);
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 768, "Paste Uri");
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyUri, "Copy Uri", CommandBarControlOption.BeginGroup);
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.PasteUri, "Paste Uri");
 			}
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 766, "Copy Table", CommandBarControlOption.BeginGroup);
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 558, "&Export to Excel");
+			cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyTable, "Copy Table", CommandBarControlOption.BeginGroup);
+			cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel, "&Export to Excel");
 
 			if (!PreviewMode)
 			{
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 1444, "C&orrection Report");
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 764, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = revert;
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CorrectionReport, "C&orrection Report");
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Revert, "Re&vert", CommandBarControlOption.BeginGroup).Enabled = revert;
 
 				if (!ReportMode)
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh").Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh").Enabled =
 						(_ColumnList.Count > 1 && !attributes.HasFlag(DataChartAttribute.Static));
 
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 503, "Save", CommandBarControlOption.BeginGroup).Enabled =
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "Save", CommandBarControlOption.BeginGroup).Enabled =
 					_GridHitInfo.ColumnIndex > 0 ? attributes.HasFlag(DataChartAttribute.Changed) : Changed;
 
-				viewctl = cmdBar.AddEx(XTPControlType.xtpControlPopup, 504, "Save To");
+				viewctl = cmdBar.AddEx(XTPControlType.xtpControlPopup, CmdIds.SaveAs, "Save To");
 				viewctl.Enabled = _GridHitInfo.ColumnIndex > 0 && !attributes.HasFlag(DataChartAttribute.Static);
-				viewctl.AddEx(XTPControlType.xtpControlButton, 603, "&New Model...");
-				viewctl.AddEx(XTPControlType.xtpControlButton, 1204, "&Existing Model...");
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.NewModel, "&New Model...");
+				viewctl.AddEx(XTPControlType.xtpControlButton, CmdIds.Model, "&Existing Model...");
 
 				if (!ReportMode)
 				{
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 759, "Remove", CommandBarControlOption.BeginGroup).Enabled =
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, "Remove", CommandBarControlOption.BeginGroup).Enabled =
 						attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
 
-					cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All");
+					cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All");
 				}
 			}
 			else if (!ReportMode)
-				cmdBar.AddEx(XTPControlType.xtpControlButton, 765, "Remove All", CommandBarControlOption.BeginGroup);
+				cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteAll, "Remove All", CommandBarControlOption.BeginGroup);
 
-			cmdBar.AddEx(XTPControlType.xtpControlButton, 833, "&Properties", CommandBarControlOption.BeginGroup).Enabled =
+			cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Properties, "&Properties", CommandBarControlOption.BeginGroup).Enabled =
 				attributes.HasFlag(DataChartAttribute.HasData) && !attributes.HasFlag(DataChartAttribute.Static);
 
 			IdeMenus.UpdateActions(cmdBar.Controls, UpdateCommand);

@@ -607,9 +607,9 @@ namespace ObteTo.Gdm.Extensibility
             int count = ((BandList)sender).Count;
             CommandBar cmdBar = ((CommonDialogs)Dialogs).CmdPopup;
             cmdBar.Clear();
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1404, "&Range Picker");
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 760, "Select &All", CommandBarControlOption.None).Enabled = count > 2;
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1428, "Extended Range", CommandBarControlOption.None).Checked = ExtendedRange;
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Range, "&Range Picker");
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.SelectAll, "Select &All", CommandBarControlOption.None).Enabled = count > 2;
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ExtendedRange, "Extended Range", CommandBarControlOption.None).Checked = ExtendedRange;
             int value = cmdBar.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnCmd, Type.Missing, Type.Missing);
             if (value != 0)
             {
@@ -2602,11 +2602,11 @@ namespace ObteTo.Gdm.Extensibility
 
       var m = ((ObteTo.Gdm.Dialogs.CommonDialogs)Dialogs).CmdPopup;
       m.Clear();
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1548, "&Configure Action...").Enabled = ai != null && ai.Configurable;
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 608, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1546, "&Edit Action...").Enabled = (index > -1);
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1547, "&Delete Action").Enabled = (index > -1);
-      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1549, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ConfigureAction, "&Configure Action...").Enabled = ai != null && ai.Configurable;
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewAction, "&New Action...", CommandBarControlOption.BeginGroup).Enabled = ActionScripts.HasAccess;
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.EditAction, "&Edit Action...").Enabled = (index > -1);
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.DeleteAction, "&Delete Action").Enabled = (index > -1);
+      m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.RefreshActions, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
       switch (m.ShowPopup((XtremeCommandBars.XTPTrackPopupFlags)256))
       {
         case 608:
