@@ -780,12 +780,12 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Command 1416 opens the colour picker, and the colour changes only on OK. Command
                 // 34999 takes the colour passed in as a Win32 value.
-                case 1416:
+                case CmdIds.ColorPicker:
                     if (Dialogs.ShowSelectColor() == System.Windows.Forms.DialogResult.OK)
                         column.Color = Dialogs.Color;
                     break;
 
-                case 34999:
+                case CmdIds.ColorSelectorControl:
                     column.Color = ColorTranslator.FromWin32(color);
                     break;
             }

@@ -189,11 +189,11 @@ namespace ObteTo.Gdm.Extensibility
         {
             //Paste
             if (e.Control && e.KeyCode == Keys.V)
-                ExecCommand(new IdeCmdExecuteEventArgs(755));
+                ExecCommand(new IdeCmdExecuteEventArgs(CmdIds.Paste));
 
             //Copy
             if (e.Control && e.KeyCode == Keys.C)
-                ExecCommand(new IdeCmdExecuteEventArgs(754));
+                ExecCommand(new IdeCmdExecuteEventArgs(CmdIds.Copy));
         }
 
         private void DataGrid_CellMouseLeave(object sender, DataGridViewCellEventArgs e)

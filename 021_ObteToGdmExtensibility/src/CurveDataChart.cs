@@ -85,59 +85,59 @@ namespace ObteTo.Gdm.Extensibility
 				int cmdId = e.CmdId;
 				switch (cmdId)
 				{
-				case 1410:
+				case CmdIds.Chart:
 					// The toggle goes from Curve to Tenor and from any other mode back to Curve.
 					// From Perspective it therefore returns to Curve rather than going to Tenor.
 					this.ViewMode = ((this._ViewMode == DataChartViewMode.Both) ? DataChartViewMode.Grid : DataChartViewMode.Both);
 					e.Handled = true;
 					return;
-				case 1411:
+				case CmdIds.Grid:
 					// Works the same way as the tenor toggle but switches between Curve and
 					// Perspective.
 					this.ViewMode = ((this._ViewMode == DataChartViewMode.Both) ? DataChartViewMode.Chart : DataChartViewMode.Both);
 					e.Handled = true;
 					return;
-				case 1479:
+				case CmdIds.ChartSettings:
 					this.ShowChartSettings();
 					e.Handled = true;
 					return;
-				case 910:
+				case CmdIds.Convert:
 					this.ShowConversions();
 					e.Handled = true;
 					return;
-				case 833:
+				case CmdIds.Properties:
 					this.ShowProperties();
 					e.Handled = true;
 					return;
-				case 1910:
+				case CmdIds.ProcessLog:
 					this.ShowProcessLog();
 					e.Handled = true;
 					return;
-				case 804:
+				case CmdIds.Refresh:
 					this.RefreshData();
 					e.Handled = true;
 					return;
-				case 764:
+				case CmdIds.Revert:
 					this.Revert();
 					e.Handled = true;
 					return;
-				case 558:
+				case CmdIds.ExportToExcel:
 					this.Export();
 					e.Handled = true;
 					return;
-				case 505:
+				case CmdIds.Preview:
 					this.PrintPreview();
 					e.Handled = true;
 					return;
-				case 506:
+				case CmdIds.Print:
 					this.Print();
 					e.Handled = true;
 					return;
-				case 751:
-				case 752:
-				case 753:
-				case 754:
-				case 755:
+				case CmdIds.Undo:
+				case CmdIds.Redo:
+				case CmdIds.Cut:
+				case CmdIds.Copy:
+				case CmdIds.Paste:
 					// While a grid cell is being edited, all five edit ids go to the shared editor
 					// handling, so keyboard-style edits act on the cell text rather than the grid.
 					// Outside edit mode only 754 (copy) and 755 (paste) do anything here; 751, 752
@@ -150,248 +150,248 @@ namespace ObteTo.Gdm.Extensibility
 					{
 						switch (e.CmdId)
 						{
-						case 754:
+						case CmdIds.Copy:
 							this.DataGrid.CopyToClipboard();
 							break;
-						case 755:
+						case CmdIds.Paste:
 							this.DataGrid.PasteFromClipboard();
 							break;
 						}
 					}
 					e.Handled = true;
 					return;
-				case 766:
+				case CmdIds.CopyTable:
 					this.Dialogs.ShowCopyToClipboard(this.DataGrid, (IWin32Window)null);
 					e.Handled = true;
 					return;
-				case 760:
+				case CmdIds.SelectAll:
 					this.DataGrid.SelectAll();
 					e.Handled = true;
 					return;
-				case 503:
+				case CmdIds.Save:
 					this.Save();
 					e.Handled = true;
 					return;
-				case 759:
+				case CmdIds.Delete:
 					this.Remove();
 					e.Handled = true;
 					return;
-				case 765:
+				case CmdIds.DeleteAll:
 					this.ClearAll();
 					e.Handled = true;
 					return;
-				case 767:
+				case CmdIds.CopyUri:
 					this.CopyUris();
 					e.Handled = true;
 					return;
-				case 768:
+				case CmdIds.PasteUri:
 					this.PasteUris();
 					e.Handled = true;
 					return;
-				case 1215:
+				case CmdIds.Actions:
 					this.ShowActions = !this.ShowActions;
 					e.Handled = true;
 					return;
-				case 1452:
+				case CmdIds.Statuses:
 					this.ShowStatuses = !this.ShowStatuses;
 					e.Handled = true;
 					return;
-				case 938:
+				case CmdIds.LiveDataUpdates:
 					this.LiveUpdates = !this.LiveUpdates;
 					e.Handled = true;
 					return;
-				case 1469:
+				case CmdIds.TenorSources:
 					this.ShowTenorSources = !this.ShowTenorSources;
 					e.Handled = true;
 					return;
-				case 1468:
+				case CmdIds.UnseenTenors:
 					this.ShowUnseenTenors = !this.ShowUnseenTenors;
 					e.Handled = true;
 					return;
-				case 1421:
+				case CmdIds.FastLineChart:
 					this.SetChartType(ChartType.Line);
 					e.Handled = true;
 					return;
-				case 1420:
+				case CmdIds.AreaChart:
 					this.SetChartType(ChartType.Area);
 					e.Handled = true;
 					return;
-				case 1425:
+				case CmdIds.DonutChart:
 					this.SetChartType(ChartType.Bar);
 					e.Handled = true;
 					return;
-				case 1424:
+				case CmdIds.HorizontalBarChart:
 					this.SetChartType(ChartType.HorizontalBar);
 					e.Handled = true;
 					return;
-				case 1423:
+				case CmdIds.VerticalBarChart:
 					this.SetChartType(ChartType.VerticalBar);
 					e.Handled = true;
 					return;
-				case 1422:
+				case CmdIds.PieChart:
 					this.SetChartType(ChartType.Pie);
 					e.Handled = true;
 					return;
-				case 1429:
+				case CmdIds.LineChart:
 					this.SetChartType(ChartType.Line);
 					e.Handled = true;
 					return;
-				case 1431:
+				case CmdIds.RadarChart:
 					this.SetChartType(ChartType.Radar);
 					e.Handled = true;
 					return;
-				case 1432:
+				case CmdIds.ScatterChart:
 					this.SetChartType(ChartType.Scatter);
 					e.Handled = true;
 					return;
-				case 1436:
+				case CmdIds.PyramidChart:
 					this.SetChartType(ChartType.Pyramid);
 					e.Handled = true;
 					return;
-				case 1434:
+				case CmdIds.BarChart:
 					this.SetChartType(ChartType.Bar);
 					e.Handled = true;
 					return;
-				case 1437:
+				case CmdIds.BezierChart:
 					this.SetChartType(ChartType.Bezier);
 					e.Handled = true;
 					return;
-				case 1435:
+				case CmdIds.HistogramChart:
 					this.SetChartType(ChartType.Smith);
 					e.Handled = true;
 					return;
-				case 1477:
+				case CmdIds.VolumeChart:
 					this.SetChartType(ChartType.Polar);
 					e.Handled = true;
 					return;
-				case 1475:
+				case CmdIds.ArrowChart:
 					this.SetChartType(ChartType.Radar);
 					e.Handled = true;
 					return;
-				case 1478:
+				case CmdIds.PolarChart:
 					this.SetChartType(ChartType.Pie);
 					e.Handled = true;
 					return;
-				case 1474:
+				case CmdIds.SmithChart:
 					this.SetChartType(ChartType.Smith);
 					e.Handled = true;
 					return;
-				case 1433:
+				case CmdIds.SurfaceChart:
 					// Surface and point-based chart kinds are set through SurfaceType, not
 					// SetChartType.
 					this.SurfaceType = ChartType.Surface;
 					e.Handled = true;
 					return;
-				case 1455:
+				case CmdIds.TriSurfaceChart:
 					this.SurfaceType = ChartType.TriSurface;
 					e.Handled = true;
 					return;
-				case 1457:
+				case CmdIds.IsoSurfaceChart:
 					this.SurfaceType = ChartType.IsoSurface;
 					e.Handled = true;
 					return;
-				case 1456:
+				case CmdIds.PointsChart:
 					this.SurfaceType = ChartType.Points;
 					e.Handled = true;
 					return;
-				case 1464:
+				case CmdIds.ContourChart:
 					this.SurfaceType = ChartType.Contour;
 					e.Handled = true;
 					return;
-				case 1465:
+				case CmdIds.TowerChart:
 					this.SurfaceType = ChartType.Tower;
 					e.Handled = true;
 					return;
-				case 1454:
+				case CmdIds.VectorChart:
 					this.SurfaceType = ChartType.Vector;
 					e.Handled = true;
 					return;
-				case 1430:
+				case CmdIds.BubbleChart:
 					this.SurfaceType = ChartType.Bubble;
 					e.Handled = true;
 					return;
-				case 1473:
+				case CmdIds.CandleChart:
 					this.SurfaceType = ChartType.Points;
 					e.Handled = true;
 					return;
-				case 1476:
+				case CmdIds.GanttChart:
 					this.SurfaceType = ChartType.Gantt;
 					e.Handled = true;
 					return;
-				case 1463:
+				case CmdIds.HighLowChart:
 					this.SurfaceType = ChartType.HighLow;
 					e.Handled = true;
 					return;
-				case 1417:
+				case CmdIds.ChartToPicture:
 					this.DataChart.Export.Image.PNG.CopyToClipboard();
 					e.Handled = true;
 					return;
-				case 1413:
+				case CmdIds.Legends:
 					this.ShowLegends = !this.ShowLegends;
 					e.Handled = true;
 					return;
-				case 1438:
+				case CmdIds.Labels:
 					this.ShowLabels = !this.ShowLabels;
 					e.Handled = true;
 					return;
-				case 1412:
+				case CmdIds.FreeRotate:
 					this.AllowRotate = !this.AllowRotate;
 					e.Handled = true;
 					return;
-				case 1418:
+				case CmdIds.View3D:
 					this.View3D = !this.View3D;
 					e.Handled = true;
 					return;
-				case 1439:
+				case CmdIds.Zoom100Percent:
 					// The zoom history is emptied before Undo, so this undo does not step back
 					// through earlier zooms one at a time.
 					this.DataChart.Zoom.HistorySteps.Clear();
 					this.DataChart.Zoom.Undo();
 					e.Handled = true;
 					return;
-				case 1414:
+				case CmdIds.ZoomIn:
 					// ZoomPercent above 100 zooms in and below 100 zooms out; 110 and 90 give
 					// roughly symmetric 10 percent steps.
 					this.DataChart.Zoom.ZoomPercent(110.0);
 					e.Handled = true;
 					return;
-				case 1415:
+				case CmdIds.ZoomOut:
 					this.DataChart.Zoom.ZoomPercent(90.0);
 					e.Handled = true;
 					return;
-				case 1007:
+				case CmdIds.DockLeft:
 					this.GridPlacement = DataGridPlacement.Left;
 					e.Handled = true;
 					return;
-				case 1009:
+				case CmdIds.DockRight:
 					this.GridPlacement = DataGridPlacement.Right;
 					e.Handled = true;
 					return;
-				case 1008:
+				case CmdIds.DockTop:
 					this.GridPlacement = DataGridPlacement.Bottom;
 					e.Handled = true;
 					return;
-				case 1010:
+				case CmdIds.DockBottom:
 					this.GridPlacement = DataGridPlacement.Top;
 					e.Handled = true;
 					return;
-				case 1472:
+				case CmdIds.Original:
 					this.TenorView = TenorViewKind.Original;
 					e.Handled = true;
 					return;
-				case 1470:
+				case CmdIds.Absolutes:
 					this.TenorView = TenorViewKind.Absolutes;
 					e.Handled = true;
 					return;
-				case 1471:
+				case CmdIds.Relatives:
 					this.TenorView = TenorViewKind.Relatives;
 					e.Handled = true;
 					return;
-				case 1416:
-					this.SetColumnColor(1416, 0);
+				case CmdIds.ColorPicker:
+					this.SetColumnColor(CmdIds.ColorPicker, 0);
 					e.Handled = true;
 					return;
-				case 34999:
+				case CmdIds.ColorSelectorControl:
 					// Only a colour-selector control carries a colour. Any other control, or none,
 					// leaves the column colour as it is, but the command still counts as handled.
 					if (e.Control != null && e.Control.IsType<CommandBarControlColorSelector>())
@@ -399,7 +399,7 @@ namespace ObteTo.Gdm.Extensibility
 						// The selector's Color is passed as an int, while the 1416 case passes 0.
 						// The command id goes along so SetColumnColor can tell the two requests
 						// apart.
-						this.SetColumnColor(34999, Convert.ToInt32(e.Control.AsType<CommandBarControlColorSelector>().Color));
+						this.SetColumnColor(CmdIds.ColorSelectorControl, Convert.ToInt32(e.Control.AsType<CommandBarControlColorSelector>().Color));
 					}
 					e.Handled = true;
 					return;
