@@ -151,21 +151,21 @@ namespace ObteTo.Gdm.Extensibility
 			// Dismissing the menu matches no case and does nothing.
 			switch (cmd.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD))
 			{
-				case 608:
+				case CmdIds.NewAction:
 					ActionScripts.CreateAction(ParentForm);
 					return;
-				case 1548:
+				case CmdIds.ConfigureAction:
 					// Configure is enabled only when act is not null, so idx is a valid action
 					// index here.
 					PerformConfigure(_Actions[idx]);
 					return;
-				case 1546:
+				case CmdIds.EditAction:
 					ActionScripts.EditAction(e.Band.Text, ParentForm);
 					return;
-				case 1547:
+				case CmdIds.DeleteAction:
 					ActionScripts.DeleteAction(e.Band.Text);
 					return;
-				case 1549:
+				case CmdIds.RefreshActions:
 					ActionScripts.RebuildActions();
 					return;
 			}

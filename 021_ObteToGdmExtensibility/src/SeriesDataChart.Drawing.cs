@@ -70,13 +70,13 @@ namespace ObteTo.Gdm.Extensibility {
                 global::XtremeCommandBars.CommandBarControl
                 item = cmdPopup.Controls.Find(Missing.Value, commandId, Missing.Value, true);
                 switch (item.Id) {
-                case 4301:
-                case 4302:
-                case 4303:
-                case 4304:
+                case CmdIds.Spring:
+                case CmdIds.Summer:
+                case CmdIds.Autumn:
+                case CmdIds.Winter:
                     SetSeasons(Convert.ToInt32(ObteTo.Gdm.Core.Conversion.Val(item.Category)), item.Id);
                     break;
-                case 1426:
+                case CmdIds.SelectOdd:
                 {
                     // Band 0 is always cleared and skipped. Only bands from index 1 on are tested,
                     // and by their Tag value, not their position. For example, year 2023 is
@@ -145,7 +145,7 @@ namespace ObteTo.Gdm.Extensibility {
                     DrawDataChart();
                     break;
                 }
-                case 1427: {
+                case CmdIds.SelectEven: {
                     // Same as Select Odd with the parity reversed: Tag values divisible by 2 are
                     // selected.
                     int index = 1;
@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.Extensibility {
                     DrawDataChart();
                     break;
                 }
-                case 760:
+                case CmdIds.SelectAll:
                     if (sender.Equals((object)blYears)) {
                         blYears.SelectAll();
                         _RangeInfo.SetAllYears(true);
@@ -255,25 +255,25 @@ namespace ObteTo.Gdm.Extensibility {
                 _RangeInfo.SetAllMonths(false);
                 blMonths.DeselectAll();
                 switch (seasonId) {
-                case 4301:
+                case CmdIds.Spring:
                     _RangeInfo.SetMonths(3, 5, true);
                     blMonths.SetSelectedByKey("3", true);
                     blMonths.SetSelectedByKey("4", true);
                     blMonths.SetSelectedByKey("5", true);
                     break;
-                case 4302:
+                case CmdIds.Summer:
                     _RangeInfo.SetMonths(6, 8, true);
                     blMonths.SetSelectedByKey("6", true);
                     blMonths.SetSelectedByKey("7", true);
                     blMonths.SetSelectedByKey("8", true);
                     break;
-                case 4303:
+                case CmdIds.Autumn:
                     _RangeInfo.SetMonths(9, 11, true);
                     blMonths.SetSelectedByKey("9", true);
                     blMonths.SetSelectedByKey("10", true);
                     blMonths.SetSelectedByKey("11", true);
                     break;
-                case 4304:
+                case CmdIds.Winter:
                     // Winter spans the year end (12, 1, 2), so it is set as the range 1..2 plus
                     // month 12 on its own, not as one range.
                     _RangeInfo.SetMonths(1, 2, true);

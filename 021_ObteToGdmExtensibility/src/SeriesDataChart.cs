@@ -885,8 +885,8 @@ namespace ObteTo.Gdm.Extensibility
 
                 case CmdIds.Cut:
                 case CmdIds.SelectAll:
-                case 1522:
-                case 1523:
+                case CmdIds.Comment:
+                case CmdIds.Uncomment:
                 {
                     e.Enabled = false;
                     e.Handled = true;
@@ -1315,7 +1315,7 @@ namespace ObteTo.Gdm.Extensibility
 
                 // This numeric id has no named constant. It follows the same rule as the other
                 // chart commands and is enabled only while the chart is visible.
-                case 1400:
+                case CmdIds.ChartType:
                 {
                     e.Enabled = ((_ViewMode == DataChartViewMode.Chart) ||
                                  (_ViewMode == DataChartViewMode.Both));
@@ -1350,17 +1350,17 @@ namespace ObteTo.Gdm.Extensibility
 
                 // These ids are always shown unchecked and disabled for this chart, whatever the
                 // view state.
-                case 1430:
-                case 1433:
-                case 1454:
-                case 1455:
-                case 1456:
-                case 1457:
-                case 1463:
-                case 1464:
-                case 1465:
-                case 1473:
-                case 1476:
+                case CmdIds.BubbleChart:
+                case CmdIds.SurfaceChart:
+                case CmdIds.VectorChart:
+                case CmdIds.TriSurfaceChart:
+                case CmdIds.PointsChart:
+                case CmdIds.IsoSurfaceChart:
+                case CmdIds.HighLowChart:
+                case CmdIds.ContourChart:
+                case CmdIds.TowerChart:
+                case CmdIds.CandleChart:
+                case CmdIds.GanttChart:
                 {
                     e.Checked = false;
                     e.Enabled = false;

@@ -611,21 +611,21 @@ namespace ObteTo.Gdm.Extensibility
 			m.AddEx(XCB.XTPControlType.xtpControlButton, CmdIds.DeleteAction, "&Delete Action").Enabled = (index > -1);
 			m.AddEx(XCB.XTPControlType.xtpControlButton, CmdIds.RefreshActions, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
 			switch (m.ShowPopup((XCB.XTPTrackPopupFlags)256)) {
-				case 608:
+				case CmdIds.NewAction:
 					ActionScripts.CreateAction(ParentForm);
 					break;
-				case 1548:
+				case CmdIds.ConfigureAction:
 					// This is reachable only when Configure was enabled, which requires ai to be
 					// non-null, so index is at least 0 here.
 					PerformConfigure(_Actions[index]);
 					break;
-				case 1546:
+				case CmdIds.EditAction:
 					ActionScripts.EditAction(e.Band.Text, ParentForm);
 					break;
-				case 1547:
+				case CmdIds.DeleteAction:
 					ActionScripts.DeleteAction(e.Band.Text);
 					break;
-				case 1549:
+				case CmdIds.RefreshActions:
 					ActionScripts.RebuildActions();
 					break;
 			}

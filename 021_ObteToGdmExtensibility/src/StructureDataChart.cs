@@ -1032,8 +1032,8 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       case CmdIds.Undo:
       case CmdIds.Redo:
-      case 1522:
-      case 1523: {
+      case CmdIds.Comment:
+      case CmdIds.Uncomment: {
         // Undo and Redo are always reported disabled here. Execute still forwards them to the cell
         // editor while a cell is in edit mode.
         e.Enabled = false;
@@ -1052,20 +1052,20 @@ public partial class StructureDataChart : UserControl, IAppExt, IApp, IGdmAPI, I
 
       #region Unsupported commands
 
-      case 905:
-      case 910:
-      case 1430:
-      case 1433:
-      case 1444:
-      case 1454:
-      case 1455:
-      case 1456:
-      case 1457:
-      case 1463:
-      case 1464:
-      case 1465:
-      case 1473:
-      case 1476: {
+      case CmdIds.Functions:
+      case CmdIds.Convert:
+      case CmdIds.BubbleChart:
+      case CmdIds.SurfaceChart:
+      case CmdIds.CorrectionReport:
+      case CmdIds.VectorChart:
+      case CmdIds.TriSurfaceChart:
+      case CmdIds.PointsChart:
+      case CmdIds.IsoSurfaceChart:
+      case CmdIds.HighLowChart:
+      case CmdIds.ContourChart:
+      case CmdIds.TowerChart:
+      case CmdIds.CandleChart:
+      case CmdIds.GanttChart: {
         // These command ids are reported unchecked and disabled and are marked handled, so no
         // other handler can enable them for this view.
         e.Checked = false;

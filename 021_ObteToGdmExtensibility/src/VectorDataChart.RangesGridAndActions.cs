@@ -2609,19 +2609,19 @@ namespace ObteTo.Gdm.Extensibility
       m.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.RefreshActions, "&Refresh Actions", CommandBarControlOption.BeginGroup).Enabled = !GroupPolicies.DisableActionScripts;
       switch (m.ShowPopup((XtremeCommandBars.XTPTrackPopupFlags)256))
       {
-        case 608:
+        case CmdIds.NewAction:
           ActionScripts.CreateAction(ParentForm);
           break;
-        case 1548:
+        case CmdIds.ConfigureAction:
           PerformConfigure(_Actions[index]);
           break;
-        case 1546:
+        case CmdIds.EditAction:
           ActionScripts.EditAction(e.Band.Text, ParentForm);
           break;
-        case 1547:
+        case CmdIds.DeleteAction:
           ActionScripts.DeleteAction(e.Band.Text);
           break;
-        case 1549:
+        case CmdIds.RefreshActions:
           ActionScripts.RebuildActions();
           break;
       }

@@ -894,14 +894,14 @@ namespace ObteTo.Gdm.Extensibility
 
 			switch (cmdId)
 			{
-				case 1416:
+				case CmdIds.ColorPicker:
 					if (Dialogs.ShowSelectColor() == DialogResult.OK)
 					{
 						info.Color = Dialogs.Color;
 					}
 					break;
 
-				case 34999:
+				case CmdIds.ColorSelectorControl:
 					info.Color = ColorTranslator.FromWin32(color);
 					break;
 			}
