@@ -289,24 +289,24 @@ namespace ObteTo.Gdm.Extensibility
                     break;
                 // These ids are always reported as disabled while this box handles commands, so
                 // they stay inactive whenever it has focus.
-                case 1522:
-                case 1523:
-                case 1527:
-                case 1528:
-                case 1529:
-                case 1531:
-                case 1533:
-                case 1535:
-                case 2110:
-                case 2111:
-                case 2124:
-                case 2125:
-                case 2126:
-                case 2127:
-                case 2128:
-                case 2129:
-                case 2135:
-                case 2136:
+                case IdeCmd.Comment:
+                case IdeCmd.Uncomment:
+                case IdeCmd.FormatDocument:
+                case IdeCmd.FormatSelection:
+                case IdeCmd.GoToLine:
+                case IdeCmd.ParameterInfo:
+                case IdeCmd.QuickInfo:
+                case IdeCmd.InsertSnippet:
+                case IdeCmd.Indent:
+                case IdeCmd.Unindent:
+                case CmdIds.CharacterCasing:
+                case IdeCmd.SentenceCase:
+                case IdeCmd.Lowercase:
+                case IdeCmd.Uppercase:
+                case IdeCmd.ToggleCase:
+                case IdeCmd.TitleCase:
+                case IdeCmd.Tabify:
+                case IdeCmd.Untabify:
                     e.Enabled = false;
                     e.Handled = true;
                     break;

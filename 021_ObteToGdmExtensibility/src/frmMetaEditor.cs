@@ -228,7 +228,7 @@ namespace ObteTo.Gdm.Extensibility
 						break;
 					}
 
-				case 1739:
+				case CmdIds.InsertRight:
 					{
 						// The suggested name is based on the column count. With 3 columns it
 						// suggests "Column4", even if that name is already in use.
@@ -249,7 +249,7 @@ namespace ObteTo.Gdm.Extensibility
 						break;
 					}
 
-				case 1738:
+				case CmdIds.InsertLeft:
 					{
 						string msg = "Column" + (DataGrid.ColumnCount + 1).ToString();
 						if (GdmGlobals.InputBox("New column name", "Column", ref msg) != DialogResult.OK)
@@ -266,7 +266,7 @@ namespace ObteTo.Gdm.Extensibility
 						break;
 					}
 
-				case 1848:
+				case CmdIds.DeleteColumn:
 					{
 						DataGrid.Columns.RemoveAt(colIndex);
 						break;
@@ -278,19 +278,19 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			switch (cmdId)
 			{
-				case 1736:
+				case CmdIds.InsertAbove:
 					{
 						DataGrid.Rows.Insert(rowIndex, 1);
 						break;
 					}
 
-				case 1737:
+				case CmdIds.InsertBelow:
 					{
 						DataGrid.Rows.Insert(rowIndex + 1, 1);
 						break;
 					}
 
-				case 1847:
+				case CmdIds.DeleteRow:
 					{
 						// When rows are selected, the clicked row is ignored and every selected
 						// row is deleted instead. The new-row placeholder is always skipped
@@ -540,25 +540,25 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			switch (e.control.Id)
 			{
-				case 500:
+				case CmdIds.New:
 					NewMetadata();
 					break;
-				case 501:
+				case CmdIds.Open:
 					OpenMetadata();
 					break;
-				case 504:
+				case CmdIds.SaveAs:
 					SaveMetadata();
 					break;
-				case 766:
+				case CmdIds.CopyTable:
 					_MngRef.Dialogs.ShowCopyToClipboard(DataGrid);
 					break;
-				case 558:
+				case CmdIds.ExportToExcel:
 					_MngRef.Dialogs.ShowExportToFile(DataGrid);
 					break;
-				case 1731:
+				case CmdIds.OK:
 					SetMetadata();
 					break;
-				case 1732:
+				case CmdIds.Cancel:
 					Close();
 					break;
 			}
@@ -568,8 +568,8 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			switch (e.control.Id)
 			{
-				case 500:
-				case 501:
+				case CmdIds.New:
+				case CmdIds.Open:
 					{
 						// Only New and Open are disabled in read-only mode. Save, copy, export and
 						// OK remain available.
@@ -577,7 +577,7 @@ namespace ObteTo.Gdm.Extensibility
 						break;
 					}
 
-				case 1731:
+				case CmdIds.OK:
 					{
 						// OK stays disabled until the table has been edited, opened or created
 						// new.
