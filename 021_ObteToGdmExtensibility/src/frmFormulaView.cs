@@ -382,15 +382,15 @@ namespace ObteTo.Gdm.Extensibility
             // Ids not matched below fall to the default branch and go to the active chart.
             switch (e.control.Id)
             {
-                case 1512: // exec formula
+                case CmdIds.Run: // exec formula
                     ExecFormula();
                     break;
-                case 834: // search
+                case CmdIds.SearchBar: // search
                     ShowSearch();
                     break;
                 // Forwarded to the chart as command 603; the update handler enables it only when
                 // the chart has more than one column.
-                case 504: // open grid
+                case CmdIds.SaveAs: // open grid
                     switch (_SelKind)
                     {
                         case Base.RangeKind.Series:
@@ -401,22 +401,22 @@ namespace ObteTo.Gdm.Extensibility
                             break;
                     }
                     break;
-                case 1731: // select formula
+                case CmdIds.OK: // select formula
                     SelectFormula();
                     break;
-                case 1732: // close formula viewer
+                case CmdIds.Cancel: // close formula viewer
                     Close();
                     break;
                 // Find next goes to the find/replace control whatever has focus.
-                case 777:
+                case CmdIds.FindNext:
                     QuickFindReplace1.FindNext();
                     break;
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case CmdIds.Undo:
+                case CmdIds.Redo:
+                case CmdIds.Cut:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.Delete:
                     // While find/replace has focus, these edit commands act on its text boxes
                     // instead of the editor or chart.
                     if (QuickFindReplace1.ContainsFocus)
@@ -453,8 +453,8 @@ namespace ObteTo.Gdm.Extensibility
                         }
                     }
                     break;
-                case 505:
-                case 506:
+                case CmdIds.Preview:
+                case CmdIds.Print:
                     switch (_SelKind)
                     {
                         case Base.RangeKind.Series:
@@ -479,19 +479,19 @@ namespace ObteTo.Gdm.Extensibility
                             break;
                     }
                     break;
-                case 1522:
-                case 1523:
-                case 1529:
-                case 1530:
-                case 2110:
-                case 2111:
-                case 2125:
-                case 2126:
-                case 2127:
-                case 2128:
-                case 2129:
-                case 2135:
-                case 2136:
+                case CmdIds.Comment:
+                case CmdIds.Uncomment:
+                case CmdIds.GoToLine:
+                case CmdIds.ListMembers:
+                case CmdIds.Indent:
+                case CmdIds.Unindent:
+                case CmdIds.SentenceCase:
+                case CmdIds.LowerCase:
+                case CmdIds.UpperCase:
+                case CmdIds.ToggleCase:
+                case CmdIds.WordCase:
+                case CmdIds.Tabify:
+                case CmdIds.Untabify:
                     // These commands go only to the editor; unlike the update handler this does
                     // not check which inner pane is active.
                     switch (_SelKind)
@@ -504,10 +504,10 @@ namespace ObteTo.Gdm.Extensibility
                             break;
                     }
                     break;
-                case 1532: // find & replace
+                case CmdIds.QuickFind: // find & replace
                     ToggleFindReplace();
                     break;
-                case 836: // error list
+                case CmdIds.ErrorList: // error list
                     ToggleErrorList();
                     break;
                 default:
@@ -531,8 +531,8 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (e.control.Id)
             {
-                case 1512: // exec formula
-                case 1731: // select formula
+                case CmdIds.Run: // exec formula
+                case CmdIds.OK: // select formula
                     // Exec and select need text in the active editor and no run in progress.
                     e.control.Enabled = _SelKind switch
                     {
@@ -541,11 +541,11 @@ namespace ObteTo.Gdm.Extensibility
                         _ => false
                     };
                     break;
-                case 834: // search
+                case CmdIds.SearchBar: // search
                     // The search button depends only on the options passed in by the caller.
                     e.control.Enabled = !_Options.HasFlag(SelectOption.NoSearch);
                     break;
-                case 504: // open grid
+                case CmdIds.SaveAs: // open grid
                     e.control.Enabled = _SelKind switch
                     {
                         Base.RangeKind.Series => SeriesDataChart1.ColumnCount > 1,
@@ -553,12 +553,12 @@ namespace ObteTo.Gdm.Extensibility
                         _ => false
                     };
                     break;
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case CmdIds.Undo:
+                case CmdIds.Redo:
+                case CmdIds.Cut:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.Delete:
                     // Always enabled while find/replace has focus so its text boxes get the edit
                     // commands.
                     if (QuickFindReplace1.ContainsFocus)
@@ -593,8 +593,8 @@ namespace ObteTo.Gdm.Extensibility
                         }
                     }
                     break;
-                case 505:
-                case 506:
+                case CmdIds.Preview:
+                case CmdIds.Print:
                     switch (_SelKind)
                     {
                         case Base.RangeKind.Series:
@@ -619,19 +619,19 @@ namespace ObteTo.Gdm.Extensibility
                             break;
                     }
                     break;
-                case 1522:
-                case 1523:
-                case 1529:
-                case 1530:
-                case 2110:
-                case 2111:
-                case 2125:
-                case 2126:
-                case 2127:
-                case 2128:
-                case 2129:
-                case 2135:
-                case 2136:
+                case CmdIds.Comment:
+                case CmdIds.Uncomment:
+                case CmdIds.GoToLine:
+                case CmdIds.ListMembers:
+                case CmdIds.Indent:
+                case CmdIds.Unindent:
+                case CmdIds.SentenceCase:
+                case CmdIds.LowerCase:
+                case CmdIds.UpperCase:
+                case CmdIds.ToggleCase:
+                case CmdIds.WordCase:
+                case CmdIds.Tabify:
+                case CmdIds.Untabify:
                     switch (_SelKind)
                     {
                         case Base.RangeKind.Series:
@@ -779,11 +779,11 @@ namespace ObteTo.Gdm.Extensibility
             switch (e.pane.Id)
             {
                 // Find/replace is re-bound to the editor of the newly active kind.
-                case 453: // series
+                case CmdIds.SeriesPane: // series
                     _SelKind = Base.RangeKind.Series;
                     QuickFindReplace1.Initialize(SeriesEditor1, _CmdPopup);
                     break;
-                case 454: // vector
+                case CmdIds.VectorsPane: // vector
                     _SelKind = Base.RangeKind.Vector;
                     QuickFindReplace1.Initialize(VectorEditor1, _CmdPopup);
                     break;
