@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.Extensibility
 						.Select(cell => new
 						{
 							cell,
-							info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex]
+							info = (ColumnInfo)_ColumnList[cell.ColumnIndex]
 						}).Where(b => b.info.HasStatuses && !b.info.HasStatusChanged(_Indexes[b.cell.RowIndex]) &&
 						              !PolicyControl.CanDeleteDataActionState(
 							              b.info.GetActionState(_Indexes[b.cell.RowIndex]))).Select(b => b.cell).Any())
@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Extensibility
 						.Select(cell => new
 						{
 							cell,
-							info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex]
+							info = (ColumnInfo)_ColumnList[cell.ColumnIndex]
 						}).Where(b => b.info.HasStatuses && !b.info.HasStatusChanged(GetTenor(b.cell.RowIndex)) &&
 						              !PolicyControl.CanDeleteDataActionState(
 							              b.info.GetActionState(GetTenor(b.cell.RowIndex)))).Select(b => b.cell).Any())
@@ -59,7 +59,7 @@ namespace ObteTo.Gdm.Extensibility
 						.Select(cell => new
 						{
 							cell,
-							info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex]
+							info = (ColumnInfo)_ColumnList[cell.ColumnIndex]
 						}).Where(b => b.info.ContainsStatuses(b.cell.RowIndex)).Select(b => new
 						{
 							b.cell,
@@ -75,7 +75,7 @@ namespace ObteTo.Gdm.Extensibility
 						.Select(cell => new
 						{
 							cell,
-							info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex]
+							info = (ColumnInfo)_ColumnList[cell.ColumnIndex]
 						}).Where(b => b.info.ContainsStatuses(b.cell.RowIndex)).Select(b => new
 						{
 							b.cell,
@@ -97,7 +97,7 @@ namespace ObteTo.Gdm.Extensibility
 					case CurveViewKind.Dates:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
-							ColumnInfo info=(ColumnInfo)(object)_ColumnList[cell.ColumnIndex];
+							ColumnInfo info=(ColumnInfo)_ColumnList[cell.ColumnIndex];
 							if (info.HasStatuses)
 							{
 								info.SetActionState(_Indexes[cell.RowIndex], cell.RowIndex, state);
@@ -108,7 +108,7 @@ namespace ObteTo.Gdm.Extensibility
 					case CurveViewKind.Tenors:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
-							ColumnInfo info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex];
+							ColumnInfo info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
 							if (info.HasStatuses)
 							{
 								info.SetActionState(GetTenor(cell.RowIndex), cell.RowIndex, state);
@@ -120,7 +120,7 @@ namespace ObteTo.Gdm.Extensibility
 					case CurveViewKind.TenorHistory:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
-							ColumnInfo info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex];
+							ColumnInfo info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
 							if (info.ContainsStatuses(cell.RowIndex))
 							{
 								int n = info.IndexOf(cell.RowIndex, GetTenor(cell.ColumnIndex-1));
@@ -135,7 +135,7 @@ namespace ObteTo.Gdm.Extensibility
 					case CurveViewKind.DateHistory:
 						foreach (var cell in DataGrid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.ColumnIndex > 0))
 						{
-							ColumnInfo info = (ColumnInfo)(object)_ColumnList[cell.ColumnIndex];
+							ColumnInfo info = (ColumnInfo)_ColumnList[cell.ColumnIndex];
 							if (info.ContainsStatuses(cell.RowIndex))
 							{
 								int n = info.IndexOf(cell.RowIndex, _Indexes[cell.ColumnIndex - 1]);

@@ -182,7 +182,7 @@ namespace ObteTo.Gdm.Extensibility
 								code = Data.SelTemplateView.Name;
 								// A newly picked record is inserted before the last item so that
 								// "<Browse...>" stays at the end of the list.
-								cmbBrowse.Items.Insert(cmbBrowse.Items.Count - 1, new ItemData((object)code, (object)Data.SelTemplateView.Id, (object)Data.SelTemplateView.Code));
+								cmbBrowse.Items.Insert(cmbBrowse.Items.Count - 1, new ItemData(code, Data.SelTemplateView.Id, Data.SelTemplateView.Code));
 							}
 							_SelItemId = Data.SelTemplateView.Id;
 							cmbBrowse.SelectByData(_SelItemId);
@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.Extensibility
 								code = Data.Templates.GetFullPath(Data.SelTemplate);
 								// Template paths are shortened with a path ellipsis so they fit
 								// the combo's width; the full path is not kept in the item.
-								cmbBrowse.Items.Insert(cmbBrowse.Items.Count - 1, new ItemData((object)WinGlobals.GetTextToFit(cmbBrowse, code, TextFormatFlags.PathEllipsis), (object)Data.SelTemplate.Id, (object)Data.SelTemplate.Code));
+								cmbBrowse.Items.Insert(cmbBrowse.Items.Count - 1, new ItemData(WinGlobals.GetTextToFit(cmbBrowse, code, TextFormatFlags.PathEllipsis), Data.SelTemplate.Id, Data.SelTemplate.Code));
 							}
 							_SelItemId = Data.SelTemplate.Id;
 							cmbBrowse.SelectByData(_SelItemId);

@@ -21,9 +21,9 @@ namespace ObteTo.Gdm.Extensibility {
             bool canSelectAlternate = true;
             // Odd/even selection is left out for weekdays and statuses, and for months when the
             // range uses the MultipleDays frequency; those menus offer only Select All.
-            if (sender.Equals((object)blMonths) && _Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.Quarterly) {
+            if (sender.Equals(blMonths) && _Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.Quarterly) {
                 canSelectAlternate = false;
-            } else if (sender.Equals((object)blWeekdays) || sender.Equals((object)blStatuses)) {
+            } else if (sender.Equals(blWeekdays) || sender.Equals(blStatuses)) {
                 canSelectAlternate = false;
             }
             // The popup is a shared object, so it is cleared before building and again after use
@@ -36,7 +36,7 @@ namespace ObteTo.Gdm.Extensibility {
                 // Seasons are offered only on the month list, and only when it has more than 12
                 // bands. In that case Select Odd is always enabled, while elsewhere it needs more
                 // than 2 bands.
-                if (sender.Equals((object)blMonths) && bandCount > 12) {
+                if (sender.Equals(blMonths) && bandCount > 12) {
                     global::XtremeCommandBars.CommandBarControl
                     commandBar = cmdPopup.AddEx(global::XtremeCommandBars.XTPControlType.xtpControlButtonPopup, 4021, "&Seasons", global::ObteTo.Gdm.CommandBarControlOption.BeginGroup);
                     // The Category string "4021" is read back in the season case and passed to
@@ -82,7 +82,7 @@ namespace ObteTo.Gdm.Extensibility {
                     // and by their Tag value, not their position. For example, year 2023 is
                     // selected and month 4 is cleared.
                     int index = 1;
-                    if (sender.Equals((object)blYears)) {
+                    if (sender.Equals(blYears)) {
                         // The band list and _RangeInfo are updated together so the drawn filter
                         // matches what the bands show.
                         blYears[0].Selected = false;
@@ -98,7 +98,7 @@ namespace ObteTo.Gdm.Extensibility {
                                 _RangeInfo.SetYear(year, false);
                             }
                         }
-                    } else if (sender.Equals((object)blMonths)) {
+                    } else if (sender.Equals(blMonths)) {
                         blMonths[0].Selected = false;
                         for (; index < blMonths.Count; index++) {
                             ObteTo.Gdm.Controls.BandList.BandInfo
@@ -112,7 +112,7 @@ namespace ObteTo.Gdm.Extensibility {
                                 _RangeInfo.SetMonth(month, false);
                             }
                         }
-                    } else if (sender.Equals((object)blDays)) {
+                    } else if (sender.Equals(blDays)) {
                         blDays[0].Selected = false;
                         for (; index < blDays.Count; index++) {
                             ObteTo.Gdm.Controls.BandList.BandInfo
@@ -126,7 +126,7 @@ namespace ObteTo.Gdm.Extensibility {
                                 _RangeInfo.SetDay(day, false);
                             }
                         }
-                    } else if (sender.Equals((object)blHours)) {
+                    } else if (sender.Equals(blHours)) {
                         blHours[0].Selected = false;
                         for (; index < blHours.Count; index++) {
                             ObteTo.Gdm.Controls.BandList.BandInfo
@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.Extensibility {
                     // Same as Select Odd with the parity reversed: Tag values divisible by 2 are
                     // selected.
                     int index = 1;
-                    if (sender.Equals((object)blYears)) {
+                    if (sender.Equals(blYears)) {
                         blYears[0].Selected = false;
                         for (; index < blYears.Count; index++) {
                             ObteTo.Gdm.Controls.BandList.BandInfo
@@ -163,7 +163,7 @@ namespace ObteTo.Gdm.Extensibility {
                                 _RangeInfo.SetYear(year, false);
                             }
                         }
-                    } else if (sender.Equals((object)blMonths)) {
+                    } else if (sender.Equals(blMonths)) {
                         blMonths[0].Selected = false;
                         for (; index < blMonths.Count; index++) {
                             ObteTo.Gdm.Controls.BandList.BandInfo
@@ -177,7 +177,7 @@ namespace ObteTo.Gdm.Extensibility {
                                 _RangeInfo.SetMonth(month, false);
                             }
                         }
-                    } else if (sender.Equals((object)blDays)) {
+                    } else if (sender.Equals(blDays)) {
                         blDays[0].Selected = false;
                         for (; index < blDays.Count; index++) {
                             ObteTo.Gdm.Controls.BandList.BandInfo
@@ -191,7 +191,7 @@ namespace ObteTo.Gdm.Extensibility {
                                 _RangeInfo.SetDay(day, false);
                             }
                         }
-                    } else if (sender.Equals((object)blHours)) {
+                    } else if (sender.Equals(blHours)) {
                         blHours[0].Selected = false;
                         for (; index < blHours.Count; index++) {
                             ObteTo.Gdm.Controls.BandList.BandInfo
@@ -210,13 +210,13 @@ namespace ObteTo.Gdm.Extensibility {
                     break;
                 }
                 case CmdIds.SelectAll:
-                    if (sender.Equals((object)blYears)) {
+                    if (sender.Equals(blYears)) {
                         blYears.SelectAll();
                         _RangeInfo.SetAllYears(true);
-                    } else if (sender.Equals((object)blMonths)) {
+                    } else if (sender.Equals(blMonths)) {
                         blMonths.SelectAll();
                         _RangeInfo.SetAllMonths(true);
-                    } else if (sender.Equals((object)blWeekdays)) {
+                    } else if (sender.Equals(blWeekdays)) {
                         blWeekdays.SelectAll();
                         if (_Range.FrequencyMethod == ObteTo.Gdm.Base.FrequencyMethod.Weekly) {
                             _RangeInfo.SetAllWeeks(e.Band.Selected);
@@ -224,13 +224,13 @@ namespace ObteTo.Gdm.Extensibility {
                         {
                             _RangeInfo.SetAllWeekdays(e.Band.Selected);
                         }
-                    } else if (sender.Equals((object)blDays)) {
+                    } else if (sender.Equals(blDays)) {
                         blDays.SelectAll();
                         _RangeInfo.SetAllDays(e.Band.Selected);
-                    } else if (sender.Equals((object)blHours)) {
+                    } else if (sender.Equals(blHours)) {
                         blHours.SelectAll();
                         _RangeInfo.SetAllHours(true);
-                    } else if (sender.Equals((object)blStatuses)) {
+                    } else if (sender.Equals(blStatuses)) {
                         blStatuses.SelectAll();
                         _Statuses.SetAllStatuses(true);
                     }

@@ -276,7 +276,7 @@ namespace ObteTo.Gdm.Extensibility
                 // list is emptied.
                 if (id > 0)
                 {
-                    Data.PopulateQuickList(cmbCurrency, QuickType.Currencies, ((object)item).ToString());
+                    Data.PopulateQuickList(cmbCurrency, QuickType.Currencies, item.ToString());
                     if (cmbCurrency.Items.Count > 0) cmbCurrency.SelectedIndex = 0;
                 }
                 else
