@@ -82,8 +82,7 @@ namespace ObteTo.Gdm.Extensibility
 			this.RaiseCmdExecute(this, e);
 			if (!e.Handled)
 			{
-				int cmdId = e.CmdId;
-				switch (cmdId)
+				switch (e.CmdId)
 				{
 				case CmdIds.Chart:
 					// The toggle goes from Curve to Tenor and from any other mode back to Curve.
