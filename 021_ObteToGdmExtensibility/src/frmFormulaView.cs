@@ -903,13 +903,13 @@ namespace ObteTo.Gdm.Extensibility
             cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Paste);
             cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Comment, CommandBarControlOption.BeginGroup);
             cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.Uncomment);
-            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 834, CommandBarControlOption.BeginGroup);
-            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1512);
-            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 504);
-            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
-            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 836);
-            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
-            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.SearchBar, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Run);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.SaveAs);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.QuickFind, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ErrorList);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.OK, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Cancel, CommandBarControlOption.DefaultItem);
 
             CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
             CmdBar1.AddShortcut(Keys.F3, 777);

@@ -599,9 +599,9 @@ namespace ObteTo.Gdm.Extensibility
 				return;
 			_CmdPopup.Clear();
 			_CmdPopup.AddEx(XTPControlType.xtpControlButton, 763);
-			_CmdPopup.AddEx(XTPControlType.xtpControlButton, 1739, CommandBarControlOption.BeginGroup);
-			_CmdPopup.AddEx(XTPControlType.xtpControlButton, 1738);
-			_CmdPopup.AddEx(XTPControlType.xtpControlButton, 1848, CommandBarControlOption.BeginGroup).Enabled = DataGrid.ColumnCount > 1;
+			_CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.InsertRight, CommandBarControlOption.BeginGroup);
+			_CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.InsertLeft);
+			_CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteColumn, CommandBarControlOption.BeginGroup).Enabled = DataGrid.ColumnCount > 1;
 			ExecColumnCmd(_CmdPopup.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnSelected), e.ColumnIndex);
 		}
 
@@ -613,9 +613,9 @@ namespace ObteTo.Gdm.Extensibility
 			// inserted below the placeholder, and it cannot be deleted on its own.
 			bool newRow = !DataGrid.Rows[e.RowIndex].IsNewRow;
 			_CmdPopup.Clear();
-			_CmdPopup.AddEx(XTPControlType.xtpControlButton, 1736);
-			_CmdPopup.AddEx(XTPControlType.xtpControlButton, 1737).Enabled = newRow;
-			_CmdPopup.AddEx(XTPControlType.xtpControlButton, 1847, CommandBarControlOption.BeginGroup).Enabled = DataGrid.SelectedRows.Count > 1 | newRow;
+			_CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.InsertAbove);
+			_CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.InsertBelow).Enabled = newRow;
+			_CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteRow, CommandBarControlOption.BeginGroup).Enabled = DataGrid.SelectedRows.Count > 1 | newRow;
 			ExecRowCmd(_CmdPopup.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnSelected), e.RowIndex);
 		}
 
@@ -700,26 +700,26 @@ namespace ObteTo.Gdm.Extensibility
 				SettingsManager.ApplyTheme(CmdBar1);
 				var tabHome = ribbonBar.AddTab(309, "&Home");
 				var gpTable = tabHome.AddGroup("Table", 500);
-				gpTable.AddEx(XTPControlType.xtpControlButton, 500);
-				gpTable.AddEx(XTPControlType.xtpControlButton, 501);
-				gpTable.AddEx(XTPControlType.xtpControlButton, 504, CommandBarControlOption.BeginGroup);
+				gpTable.AddEx(XTPControlType.xtpControlButton, CmdIds.New);
+				gpTable.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
+				gpTable.AddEx(XTPControlType.xtpControlButton, CmdIds.SaveAs, CommandBarControlOption.BeginGroup);
 				var gpExport = tabHome.AddGroup("Table", 766);
-				gpExport.AddEx(XTPControlType.xtpControlButton, 766);
-				gpExport.AddEx(XTPControlType.xtpControlButton, 558);
+				gpExport.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyTable);
+				gpExport.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel);
 				var gpCommit = tabHome.AddGroup("Commit", 1731);
-				gpCommit.AddEx(XTPControlType.xtpControlButton, 1731);
-				gpCommit.AddEx(XTPControlType.xtpControlButton, 1732);
+				gpCommit.AddEx(XTPControlType.xtpControlButton, CmdIds.OK);
+				gpCommit.AddEx(XTPControlType.xtpControlButton, CmdIds.Cancel);
 			}
 			else
 			{
 				var stdBar = CmdBar1.Add("Standard", CommandBarOption.None);
-				stdBar.AddEx(XTPControlType.xtpControlButton, 500);
-				stdBar.AddEx(XTPControlType.xtpControlButton, 501);
-				stdBar.AddEx(XTPControlType.xtpControlButton, 504, CommandBarControlOption.BeginGroup);
-				stdBar.AddEx(XTPControlType.xtpControlButton, 766, CommandBarControlOption.BeginGroup);
-				stdBar.AddEx(XTPControlType.xtpControlButton, 558);
-				stdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.RightAlign | CommandBarControlOption.BeginGroup);
-				stdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.RightAlign);
+				stdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.New);
+				stdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
+				stdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.SaveAs, CommandBarControlOption.BeginGroup);
+				stdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.CopyTable, CommandBarControlOption.BeginGroup);
+				stdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ExportToExcel);
+				stdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.OK, CommandBarControlOption.RightAlign | CommandBarControlOption.BeginGroup);
+				stdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Cancel, CommandBarControlOption.RightAlign);
 			}
 
 			// Add Shortcuts
