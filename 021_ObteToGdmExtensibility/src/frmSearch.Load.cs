@@ -204,13 +204,13 @@ namespace ObteTo.Gdm.Extensibility
 				// Heights are scaled for DPI, so the large buttons line up with the two stacked
 				// combos beside them on high-DPI screens.
 				_CmdOptions.Height = (int)GdmGlobals.SetDpiY(23f);
-				CommandBarControl commandBarControl3 = ribbonGroup.AddEx(XTPControlType.xtpControlButton, 970, CommandBarControlOption.Enabled | CommandBarControlOption.Caption | CommandBarControlOption.Icon);
-				commandBarControl3.Height = (int)GdmGlobals.SetDpiY(23f);
+				CommandBarControl clearButton = ribbonGroup.AddEx(XTPControlType.xtpControlButton, 970, CommandBarControlOption.Enabled | CommandBarControlOption.Caption | CommandBarControlOption.Icon);
+				clearButton.Height = (int)GdmGlobals.SetDpiY(23f);
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 969);
 				_CmdSearchExp = ribbonGroup.AddEx(XTPControlType.xtpControlComboBox, 952, "Look for", CommandBarControlOption.Enabled)
 					.AsType<CommandBarComboBox>();
-				CommandBarControl commandBarControl4 = ribbonGroup.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.Enabled | CommandBarControlOption.Caption | CommandBarControlOption.Icon);
-				commandBarControl4.Height = (int)GdmGlobals.SetDpiY(23f);
+				CommandBarControl findButton = ribbonGroup.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.Enabled | CommandBarControlOption.Caption | CommandBarControlOption.Icon);
+				findButton.Height = (int)GdmGlobals.SetDpiY(23f);
 				ribbonGroup.AddEx(XTPControlType.xtpControlButton, 804);
 				ribbonGroup = ribbonTab.AddGroup("Results", 313, RibbonGroupOption.None);
 				_CmdFilterExp = ribbonGroup.AddEx(XTPControlType.xtpControlEdit, 961)
@@ -279,9 +279,9 @@ namespace ObteTo.Gdm.Extensibility
 				{
 					if (_Options.HasFlag(SearchOption.QuickFind))
 					{
-						CommandBarControl commandBarControl2 = commandBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1727, CommandBarControlOption.Caption | CommandBarControlOption.Icon);
-						_ = commandBarControl2.AddEx(XTPControlType.xtpControlButton, 1727);
-						_ = commandBarControl2.AddEx(XTPControlType.xtpControlButton, 979);
+						CommandBarControl getSelectedPopup = commandBar.AddEx(XTPControlType.xtpControlSplitButtonPopup, 1727, CommandBarControlOption.Caption | CommandBarControlOption.Icon);
+						_ = getSelectedPopup.AddEx(XTPControlType.xtpControlButton, 1727);
+						_ = getSelectedPopup.AddEx(XTPControlType.xtpControlButton, 979);
 					}
 					else
 					{
@@ -426,41 +426,41 @@ namespace ObteTo.Gdm.Extensibility
 			// single mode cannot switch away from it.
 			if (_Options.HasFlag(SearchOption.Simple))
 			{
-				CommandBarControl commandBarControl3 = _CmdOptions.Controls.Find(XTPControlType.xtpControlRadioButton, 965, Type.Missing, true);
-				if (commandBarControl3 != null)
+				CommandBarControl simpleModeItem = _CmdOptions.Controls.Find(XTPControlType.xtpControlRadioButton, 965, Type.Missing, true);
+				if (simpleModeItem != null)
 				{
-					commandBarControl3.Checked = true;
-					commandBarControl3.Enabled = ((int)_Options & 0xE) > 0;
+					simpleModeItem.Checked = true;
+					simpleModeItem.Enabled = ((int)_Options & 0xE) > 0;
 				}
 				_SearchMode = SearchOption.Simple;
 			}
 			else if (_Options.HasFlag(SearchOption.Quick))
 			{
-				CommandBarControl commandBarControl4 = _CmdOptions.Controls.Find(XTPControlType.xtpControlRadioButton, 966, Type.Missing, true);
-				if (commandBarControl4 != null)
+				CommandBarControl quickModeItem = _CmdOptions.Controls.Find(XTPControlType.xtpControlRadioButton, 966, Type.Missing, true);
+				if (quickModeItem != null)
 				{
-					commandBarControl4.Checked = true;
-					commandBarControl4.Enabled = ((int)_Options & 0xD) > 0;
+					quickModeItem.Checked = true;
+					quickModeItem.Enabled = ((int)_Options & 0xD) > 0;
 				}
 				_SearchMode = SearchOption.Quick;
 			}
 			else if (_Options.HasFlag(SearchOption.Criteria))
 			{
-				CommandBarControl commandBarControl5 = _CmdOptions.Controls.Find(XTPControlType.xtpControlRadioButton, 967, Type.Missing, true);
-				if (commandBarControl5 != null)
+				CommandBarControl criteriaModeItem = _CmdOptions.Controls.Find(XTPControlType.xtpControlRadioButton, 967, Type.Missing, true);
+				if (criteriaModeItem != null)
 				{
-					commandBarControl5.Checked = true;
-					commandBarControl5.Enabled = ((int)_Options & 0xB) > 0;
+					criteriaModeItem.Checked = true;
+					criteriaModeItem.Enabled = ((int)_Options & 0xB) > 0;
 				}
 				_SearchMode = SearchOption.Criteria;
 			}
 			else if (_Options.HasFlag(SearchOption.Custom))
 			{
-				CommandBarControl commandBarControl6 = _CmdOptions.Controls.Find(XTPControlType.xtpControlRadioButton, 968, Type.Missing, true);
-				if (commandBarControl6 != null)
+				CommandBarControl customModeItem = _CmdOptions.Controls.Find(XTPControlType.xtpControlRadioButton, 968, Type.Missing, true);
+				if (customModeItem != null)
 				{
-					commandBarControl6.Checked = true;
-					commandBarControl6.Enabled = ((int)_Options & 7) > 0;
+					customModeItem.Checked = true;
+					customModeItem.Enabled = ((int)_Options & 7) > 0;
 				}
 				_SearchMode = SearchOption.Custom;
 			}
