@@ -123,10 +123,10 @@ namespace ObteTo.Gdm.Extensibility {
                     case ExecutionMethod.Updated:
                     var mpanel = Find(o.ModelId);
                     var tProperties = Types.Templates.GetDistinctProperties(mpanel.TemplateId);
-                    var node2 = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Structure, o.Id), true);
+                    var structureNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.Structure, o.Id), true);
                     // The display name comes from the model's template properties, keyed by name
                     // and data type, so it matches the text used when the node was added.
-                    if (node2 != null) node2.Text = tProperties.GetDisplayName(o.Name, o.DataTypeId);
+                    if (structureNode != null) structureNode.Text = tProperties.GetDisplayName(o.Name, o.DataTypeId);
                     break;
 
                     case ExecutionMethod.Deleted:

@@ -380,8 +380,8 @@ namespace ObteTo.Gdm.Extensibility
                             break;
                         }
                     case ExecutionMethod.Deleted:
-                        var node2 = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixTenorVersion, mtv.Id), true);
-                        node2?.Remove();
+                        var versionNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.MatrixTenorVersion, mtv.Id), true);
+                        versionNode?.Remove();
                         break;
                 }
             }

@@ -497,11 +497,11 @@ namespace ObteTo.Gdm.Extensibility
 
          foreach (var tenor in option.Tenors)
          {
-            var node1 = node.Nodes.Add(KeyInfo.GetKey(KeyRefType.OptionTenor, tenor.Id), tenor.Name, "1289", "1289");
+            var tenorNode = node.Nodes.Add(KeyInfo.GetKey(KeyRefType.OptionTenor, tenor.Id), tenor.Name, "1289", "1289");
 
             if (_Options.HasFlag(IdeModelOption.ShowOptionTenorVersions))
             {
-               AddOptionTenorVersions(node1, tenor);
+               AddOptionTenorVersions(tenorNode, tenor);
             }
          }
       }

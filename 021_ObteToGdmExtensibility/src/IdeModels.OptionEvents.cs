@@ -98,17 +98,17 @@ namespace ObteTo.Gdm.Extensibility {
 							month = od.OnDate.Month;
 							monthKeys.Add(key);
 						}
-						var key2 = KeyInfo.GetKey(KeyRefType.OptionDate, od.Id);
-						var node2 = monthNode.FindNode(key2);
-						if(node2 == null)
-							node2 = monthNode.Nodes.Insert(dayP, key2, od.OnDate.ToString(_OnDayFormat), "1283", "1283");
+						var dayKey = KeyInfo.GetKey(KeyRefType.OptionDate, od.Id);
+						var dayNode = monthNode.FindNode(dayKey);
+						if(dayNode == null)
+							dayNode = monthNode.Nodes.Insert(dayP, dayKey, od.OnDate.ToString(_OnDayFormat), "1283", "1283");
 						else
-							node2.Text = od.OnDate.ToString(_OnDayFormat);
+							dayNode.Text = od.OnDate.ToString(_OnDayFormat);
 						if(_Options.HasFlag(IdeModelOption.ShowOptionVersions))
-							RefreshOptionVersions(node2, od);
+							RefreshOptionVersions(dayNode, od);
 						dayP++;
 						c++;
-						dayKeys.Add(key2);
+						dayKeys.Add(dayKey);
 					}
 					// The last year and month are never closed inside the loop, so they are pruned
 					// here.

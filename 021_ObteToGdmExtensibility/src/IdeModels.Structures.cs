@@ -224,17 +224,17 @@ namespace ObteTo.Gdm.Extensibility
                             dMonth++;
                             addedMonths.Add(key);
                         }
-                        var key1 = KeyInfo.GetKey(KeyRefType.OnDate, od.Id);
-                        var node1 = monthNode.FindNode(key1, false);
-                        if (node1 == null)
-                            node1 = monthNode.Nodes.Insert(dDate, key1, od.OnDate.ToString(_OnDayFormat), "1308", "1308");
+                        var dayKey = KeyInfo.GetKey(KeyRefType.OnDate, od.Id);
+                        var dayNode = monthNode.FindNode(dayKey, false);
+                        if (dayNode == null)
+                            dayNode = monthNode.Nodes.Insert(dDate, dayKey, od.OnDate.ToString(_OnDayFormat), "1308", "1308");
                         else
-                            node1.Text = od.OnDate.ToString(_OnDayFormat);
+                            dayNode.Text = od.OnDate.ToString(_OnDayFormat);
                         if (_Options.HasFlag(IdeModelOption.ShowStructureVersions))
-                            RefreshStructureVersions(node1, od);
+                            RefreshStructureVersions(dayNode, od);
                         dDate++;
                         d++;
-                        addedOnDates.Add(key1);
+                        addedOnDates.Add(dayKey);
                     }
                     // The loop only sweeps a year or month when it moves to the next one. These
                     // final sweeps clean up the last year and month visited.
@@ -321,20 +321,20 @@ namespace ObteTo.Gdm.Extensibility
                 switch (e.Method)
                 {
                     case ExecutionMethod.Created:
-                        var node1 = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OnDate, version.StructureDateId), true);
-                        var structureDate1 = FindStructureDate(version.StructureDateId);
-                        if (node1 != null && structureDate1 != null)
+                        var dateNode = ModelsNode.FindNode(KeyInfo.GetKey(KeyRefType.OnDate, version.StructureDateId), true);
+                        var ownerDate = FindStructureDate(version.StructureDateId);
+                        if (dateNode != null && ownerDate != null)
                         {
                             // Sibling statuses are refreshed before the new node is added, because
                             // the new version may change which sibling counts as the default.
-                            foreach (var node2 in node1.FindNodes(KeyRefType.Version, false))
+                            foreach (var versionNode in dateNode.FindNodes(KeyRefType.Version, false))
                             {
                                 // A version that cannot be found is treated as an empty
                                 // StructureVersion, so its status is still set and not skipped.
-                                var v = FindStructureVersion(KeyInfo.GetId(node2.Name)) ?? new StructureVersion();
-                                SetVersionStatus(node2, v, string.Compare(v.Name, structureDate1.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
+                                var v = FindStructureVersion(KeyInfo.GetId(versionNode.Name)) ?? new StructureVersion();
+                                SetVersionStatus(versionNode, v, string.Compare(v.Name, ownerDate.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
                             }
-                            SetVersionStatus(node1.Nodes.Add(KeyInfo.GetKey(KeyRefType.Version, version.Id), version.Name), version, string.Compare(version.Name, structureDate1.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
+                            SetVersionStatus(dateNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Version, version.Id), version.Name), version, string.Compare(version.Name, ownerDate.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
                         }
                         break;
                     case ExecutionMethod.Synchronize:
@@ -343,10 +343,10 @@ namespace ObteTo.Gdm.Extensibility
                         if (node != null && structureDate != null)
                         {
                             node.Text = version.Name;
-                            foreach (var node2 in node.Parent.FindNodes(KeyRefType.Version, false))
+                            foreach (var versionNode in node.Parent.FindNodes(KeyRefType.Version, false))
                             {
-                                var v = FindStructureVersion(KeyInfo.GetId(node2.Name)) ?? new StructureVersion();
-                                SetVersionStatus(node2, v, string.Compare(v.Name, structureDate.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
+                                var v = FindStructureVersion(KeyInfo.GetId(versionNode.Name)) ?? new StructureVersion();
+                                SetVersionStatus(versionNode, v, string.Compare(v.Name, structureDate.DefaultVersion, StringComparison.OrdinalIgnoreCase) == 0);
                             }
                         }
                         break;

@@ -424,12 +424,12 @@ public partial class SearchOptions : UserControl, IAppExt {
                 node.Nodes.Add("Description", "Description").Tag = new ObteTo.Gdm.Base.PropertyItem("Description", BaseType.String, string.Empty);
                 node.Expand();
 
-                var node2 = tvColumns.Nodes.Add("Modified Details");
+                var modifiedNode = tvColumns.Nodes.Add("Modified Details");
                 // The column tree offers only the "Modified on" column, keyed ModifiedFrom; there
                 // is no separate column for the range end.
-                node2.Nodes.Add("ModifiedFrom", "Modified on").Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.DateTime, string.Empty);
-                node2.Nodes.Add("CreatedBy", "Modified by").Tag = new ObteTo.Gdm.Base.PropertyItem("CreatedBy", BaseType.String, string.Empty);
-                node2.Expand();
+                modifiedNode.Nodes.Add("ModifiedFrom", "Modified on").Tag = new ObteTo.Gdm.Base.PropertyItem("ModifiedFrom", BaseType.DateTime, string.Empty);
+                modifiedNode.Nodes.Add("CreatedBy", "Modified by").Tag = new ObteTo.Gdm.Base.PropertyItem("CreatedBy", BaseType.String, string.Empty);
+                modifiedNode.Expand();
             }
 
             // These run on every call, including when the grid was not rebuilt.
