@@ -525,11 +525,11 @@ namespace ObteTo.Gdm.Extensibility
             Transforms.ShowExportToFile(new ReportTask(list.GetCurves(),ReportFormat.Xls),FileSaveOption.Automatic);
           break;
         default:
-          ReportTask task1 = new ReportTask(_CurveDatas,ReportFormat.Xls);
+          ReportTask exportTask = new ReportTask(_CurveDatas,ReportFormat.Xls);
           // Grid view exports as vertical curves, and the other multi-curve views export as
           // absolute tenors.
-          task1.Parameters.SetValueAsInteger("ViewType",_ViewKind == CurveViewKind.DateHistory ? (int)CurveDataViewType.Dates : (int)CurveDataViewType.Absolutes);
-          Transforms.ShowExportToFile(task1,FileSaveOption.Automatic);
+          exportTask.Parameters.SetValueAsInteger("ViewType",_ViewKind == CurveViewKind.DateHistory ? (int)CurveDataViewType.Dates : (int)CurveDataViewType.Absolutes);
+          Transforms.ShowExportToFile(exportTask,FileSaveOption.Automatic);
           break;
       }
     }

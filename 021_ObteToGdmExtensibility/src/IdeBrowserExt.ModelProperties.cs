@@ -42,61 +42,61 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 		record.Childs.DeleteAll();
 		if (versions.Count > 0) {
 			foreach (ModelPropertyVersion version in versions) {
-				ReportRecord record1 = record.Childs.Add();
-				record1.AddItem(String.Empty);
-				record1.AddItem(String.Empty);
-				ReportRecordItem item = record1.AddItem(String.Empty);
+				ReportRecord versionRecord = record.Childs.Add();
+				versionRecord.AddItem(String.Empty);
+				versionRecord.AddItem(String.Empty);
+				ReportRecordItem item = versionRecord.AddItem(String.Empty);
 				item.ForeColor = foreColor;
 				item.Icon = CmdIds.Lock;
 				switch (value.Type) {
 				case BaseType.Boolean:
-					item = record1.AddItem(CoreGlobals.FormatBoolean(version.Value, String.Empty));
+					item = versionRecord.AddItem(CoreGlobals.FormatBoolean(version.Value, String.Empty));
 				break;
 				case BaseType.DateTime:
 					// Version values are stored as text in the fixed form yyyyMMddHHmmssfff, for
 					// example "20240131154502123", and parsed with the default culture; any other
 					// form makes ParseExact throw.
-					item = record1.AddItem(DateTime.ParseExact(version.Value, "yyyyMMddHHmmssfff", CoreGlobals.DefaultCulture), GlobalSettings.ShortDateTimeFormat);
+					item = versionRecord.AddItem(DateTime.ParseExact(version.Value, "yyyyMMddHHmmssfff", CoreGlobals.DefaultCulture), GlobalSettings.ShortDateTimeFormat);
 				break;
 				case BaseType.Numeric:
 					// The stored number is parsed with the default culture and then formatted
 					// again, so a value stored as "1234.5" is shown in the user's own number
 					// format.
-					item = record1.AddItem(CoreGlobals.FormatDouble(CoreGlobals.ParseDouble(version.Value, CoreGlobals.DefaultCulture), String.Empty));
+					item = versionRecord.AddItem(CoreGlobals.FormatDouble(CoreGlobals.ParseDouble(version.Value, CoreGlobals.DefaultCulture), String.Empty));
 				break;
 				default:
-					item = record1.AddItem(version.Value.Trim());
+					item = versionRecord.AddItem(version.Value.Trim());
 				break;
 				}
 				item.Editable = false;
 				item.ForeColor = foreColor;
 				// EffectiveDate is shown under the caption "Effective Until", so each version row
 				// gives the date up to which that value applied.
-				item = record1.AddItem(version.EffectiveDate, GlobalSettings.ShortDateTimeFormat, "Effective Until");
+				item = versionRecord.AddItem(version.EffectiveDate, GlobalSettings.ShortDateTimeFormat, "Effective Until");
 				item.ForeColor = foreColor;
-				item = record1.AddItem(version.ModifiedReason.Trim());
+				item = versionRecord.AddItem(version.ModifiedReason.Trim());
 				item.ForeColor = foreColor;
-				item = record1.AddItem(users.GetDisplayName(version.ModifiedBy));
+				item = versionRecord.AddItem(users.GetDisplayName(version.ModifiedBy));
 				item.ForeColor = foreColor;
-				item = record1.AddItem(version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, "Modified Date");
+				item = versionRecord.AddItem(version.ModifiedDate, GlobalSettings.ShortDateTimeFormat, "Modified Date");
 				item.ForeColor = foreColor;
-				record1.Tag = version;
+				versionRecord.Tag = version;
 			}
 		}
 		else {
 			// The empty case still adds one child with the full number of items, so the expanded
 			// row keeps the same shape as a row holding real versions.
-			ReportRecord record1 = record.Childs.Add();
-			record1.AddItem(String.Empty);
-			record1.AddItem(String.Empty);
-			ReportRecordItem item = record1.AddItem("There are no versions");
+			ReportRecord noVersionsRecord = record.Childs.Add();
+			noVersionsRecord.AddItem(String.Empty);
+			noVersionsRecord.AddItem(String.Empty);
+			ReportRecordItem item = noVersionsRecord.AddItem("There are no versions");
 			item.Icon = CmdIds.Lock;
 			item.ForeColor = foreColor;
-			record1.AddItem(String.Empty);
-			record1.AddItem(String.Empty);
-			record1.AddItem(String.Empty);
-			record1.AddItem(String.Empty);
-			record1.AddItem(String.Empty);
+			noVersionsRecord.AddItem(String.Empty);
+			noVersionsRecord.AddItem(String.Empty);
+			noVersionsRecord.AddItem(String.Empty);
+			noVersionsRecord.AddItem(String.Empty);
+			noVersionsRecord.AddItem(String.Empty);
 		}
 		Populate();
 	}
@@ -208,15 +208,15 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 			// Versioned properties get one empty child row whose Unassigned icon marks the
 			// versions as not yet loaded; ShowModelPropertyVersions replaces it.
 			if (templateProp.EnableVersioning) {
-				ReportRecord record1 = record.Childs.Add();
-				record1.AddItem(String.Empty);
-				record1.AddItem(String.Empty).Icon = CmdIds.BuildWaiting;
-				record1.AddItem(String.Empty);
-				record1.AddItem(String.Empty);
-				record1.AddItem(String.Empty);
-				record1.AddItem(String.Empty);
-				record1.AddItem(String.Empty);
-				record1.AddItem(String.Empty);
+				ReportRecord placeholderRecord = record.Childs.Add();
+				placeholderRecord.AddItem(String.Empty);
+				placeholderRecord.AddItem(String.Empty).Icon = CmdIds.BuildWaiting;
+				placeholderRecord.AddItem(String.Empty);
+				placeholderRecord.AddItem(String.Empty);
+				placeholderRecord.AddItem(String.Empty);
+				placeholderRecord.AddItem(String.Empty);
+				placeholderRecord.AddItem(String.Empty);
+				placeholderRecord.AddItem(String.Empty);
 			}
 			// Static types are shown grayed and only their value cell is made read-only.
 			if (value.Type.IsStatic()) {

@@ -209,12 +209,12 @@ namespace ObteTo.Gdm.Extensibility
                         // indexed from 1 here, so [1] and [2] are the only two entries. Any other
                         // count means a plain date item.
                         if (item.Childs.Count == 2) {
-                            XtremePropertyGrid.PropertyGridItem p1 = item.Childs[1];
-                            XtremePropertyGrid.PropertyGridItem p2 = item.Childs[2];
-                            PropertyItem pi1 = (PropertyItem)p1.Tag;
-                            PropertyItem pi2 = (PropertyItem)p2.Tag;
+                            XtremePropertyGrid.PropertyGridItem fromItem = item.Childs[1];
+                            XtremePropertyGrid.PropertyGridItem toItem = item.Childs[2];
+                            PropertyItem fromProperty = (PropertyItem)fromItem.Tag;
+                            PropertyItem toProperty = (PropertyItem)toItem.Tag;
 
-                            if (Dialogs.ShowSelectDate(new DateTimeCriteria(pi1.ValueAsDateTime, pi2.ValueAsDateTime)) != DialogResult.OK) {
+                            if (Dialogs.ShowSelectDate(new DateTimeCriteria(fromProperty.ValueAsDateTime, toProperty.ValueAsDateTime)) != DialogResult.OK) {
                                 break;
                             }
 
@@ -223,14 +223,14 @@ namespace ObteTo.Gdm.Extensibility
                             ResetRangeItem(item);
                             pi.Value = "Custom";
                             item.Value = pi.Value;
-                            pi1.ValueAsDateTime = Dialogs.SelStartDate;
-                            p1.Value = Dialogs.SelStartDate;
-                            pi2.ValueAsDateTime = Dialogs.SelEndDate;
-                            p2.Value = Dialogs.SelEndDate;
+                            fromProperty.ValueAsDateTime = Dialogs.SelStartDate;
+                            fromItem.Value = Dialogs.SelStartDate;
+                            toProperty.ValueAsDateTime = Dialogs.SelEndDate;
+                            toItem.Value = Dialogs.SelEndDate;
                             // Children are read-only unless the range is "Custom".
                             // ResetRangeChildren sets them back to read-only.
-                            p1.ReadOnly = false;
-                            p2.ReadOnly = false;
+                            fromItem.ReadOnly = false;
+                            toItem.ReadOnly = false;
                             item.Expanded = true;
                             item.Expandable = true;
                             bChanged = true;
@@ -456,24 +456,24 @@ namespace ObteTo.Gdm.Extensibility
         /// when the item does not have exactly two children.
         /// </summary>
         private static void ResetRangeChildren(XtremePropertyGrid.PropertyGridItem item) {
-            XtremePropertyGrid.PropertyGridItem p1, p2;
-            PropertyItem pi1, pi2;
+            XtremePropertyGrid.PropertyGridItem fromItem, toItem;
+            PropertyItem fromProperty, toProperty;
 
             if (item.Childs.Count != 2) {
                 return;
             }
 
-            p1 = item.Childs[1];
-            p2 = item.Childs[2];
-            pi1 = (PropertyItem)p1.Tag;
-            pi2 = (PropertyItem)p2.Tag;
+            fromItem = item.Childs[1];
+            toItem = item.Childs[2];
+            fromProperty = (PropertyItem)fromItem.Tag;
+            toProperty = (PropertyItem)toItem.Tag;
 
-            pi1.Reset();
-            p1.Value = string.Empty;
-            p1.ReadOnly = true;
-            pi2.Reset();
-            p2.Value = string.Empty;
-            p2.ReadOnly = true;
+            fromProperty.Reset();
+            fromItem.Value = string.Empty;
+            fromItem.ReadOnly = true;
+            toProperty.Reset();
+            toItem.Value = string.Empty;
+            toItem.ReadOnly = true;
             item.Expanded = false;
             item.Expandable = false;
         }

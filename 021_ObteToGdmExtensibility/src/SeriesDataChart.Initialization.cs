@@ -733,14 +733,14 @@ namespace ObteTo.Gdm.Extensibility
     {
       if (_ColumnList.Count <= 1 || !HasEnforcedActions()) return;
 
-      var e2 = new DataCellPaintEventArgs(_Indexes[viewIndex],
+      var paintArgs = new DataCellPaintEventArgs(_Indexes[viewIndex],
         new DataRowInfo(this, _Indexes[viewIndex], GetRowCells(viewIndex).AsReadOnly()),
         new DataCellInfo(this, -1, viewIndex, column, e.CellStyle));
       foreach (var ax in _Actions)
       {
-        if (ax.Disabled || !ax.Selected || e2.Suppress) continue;
-        ax.InvokeOnDataCellPaint(e2);
-        if (e2.Cancel) return;
+        if (ax.Disabled || !ax.Selected || paintArgs.Suppress) continue;
+        ax.InvokeOnDataCellPaint(paintArgs);
+        if (paintArgs.Cancel) return;
       }
     }
 
@@ -748,13 +748,13 @@ namespace ObteTo.Gdm.Extensibility
     {
       if (_ColumnList.Count <= 1 || !HasEnforcedActions()) return;
 
-      var e2 = new IndexCellPaintEventArgs(new DataRowInfo(this, _Indexes[viewIndex], GetRowCells(viewIndex).AsReadOnly()),
+      var paintArgs = new IndexCellPaintEventArgs(new DataRowInfo(this, _Indexes[viewIndex], GetRowCells(viewIndex).AsReadOnly()),
         new IndexCellInfo(this, _Indexes[viewIndex], e.CellStyle));
       foreach (var ax in _Actions)
       {
-        if (ax.Disabled || !ax.Selected || e2.Suppress) continue;
-        ax.InvokeOnIndexCellPaint(e2);
-        if (e2.Cancel) return;
+        if (ax.Disabled || !ax.Selected || paintArgs.Suppress) continue;
+        ax.InvokeOnIndexCellPaint(paintArgs);
+        if (paintArgs.Cancel) return;
       }
     }
 

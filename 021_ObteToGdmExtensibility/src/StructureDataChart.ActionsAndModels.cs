@@ -73,18 +73,18 @@ namespace ObteTo.Gdm.Extensibility
                     new DataGridViewCellStyle()));
             }
 
-            var e2 = _IndexType == BaseType.DateTime
+            var paintArgs = _IndexType == BaseType.DateTime
                 ? new DataCellPaintEventArgs(_DateIndexes[viewIndex],
                     new DataRowInfo(this, _DateIndexes[viewIndex], coll.AsReadOnly()),
                     new DataCellInfo(this, -1, viewIndex, column, e.CellStyle))
                 : new DataCellPaintEventArgs(_RowIndexes[viewIndex],
                     new DataRowInfo(this, _RowIndexes[viewIndex], coll.AsReadOnly()),
                     new DataCellInfo(this, -1, viewIndex, column, e.CellStyle));
-            foreach (var ax in _Actions.Where(ax => !ax.Disabled && ax.Selected && !e2.Suppress))
+            foreach (var ax in _Actions.Where(ax => !ax.Disabled && ax.Selected && !paintArgs.Suppress))
             {
-                ax.InvokeOnDataCellPaint(e2);
+                ax.InvokeOnDataCellPaint(paintArgs);
                 // Cancel returns at once, so later actions do not paint this cell.
-                if (e2.Cancel) return;
+                if (paintArgs.Cancel) return;
             }
         }
 
@@ -101,16 +101,16 @@ namespace ObteTo.Gdm.Extensibility
                     new DataGridViewCellStyle()));
             }
 
-            var e2 = _IndexType == BaseType.DateTime
+            var paintArgs = _IndexType == BaseType.DateTime
                 ? new IndexCellPaintEventArgs(new DataRowInfo(this, _DateIndexes[viewIndex], coll.AsReadOnly()),
                     new IndexCellInfo(this, _DateIndexes[viewIndex], e.CellStyle))
                 : new IndexCellPaintEventArgs(new DataRowInfo(this, _RowIndexes[viewIndex], coll.AsReadOnly()),
                     new IndexCellInfo(this, _RowIndexes[viewIndex], e.CellStyle));
 
-            foreach (var ax in _Actions.Where(ax => !ax.Disabled && ax.Selected && !e2.Suppress))
+            foreach (var ax in _Actions.Where(ax => !ax.Disabled && ax.Selected && !paintArgs.Suppress))
             {
-                ax.InvokeOnIndexCellPaint(e2);
-                if (e2.Cancel) return;
+                ax.InvokeOnIndexCellPaint(paintArgs);
+                if (paintArgs.Cancel) return;
             }
         }
 

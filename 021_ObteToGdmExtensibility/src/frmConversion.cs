@@ -431,12 +431,12 @@ namespace ObteTo.Gdm.Extensibility
             // on the manager.
             if (_Callback != null)
             {
-                var e1 = new DialogActionEventArgs(DialogAction.Commit, uri);
-                _Callback(this, e1);
+                var commitArgs = new DialogActionEventArgs(DialogAction.Commit, uri);
+                _Callback(this, commitArgs);
 
-                if (e1.Cancel) return;
+                if (commitArgs.Cancel) return;
 
-                if (e1.Handled)
+                if (commitArgs.Handled)
                 {
                     DialogResult = DialogResult.None;
                     Close();
