@@ -12,7 +12,7 @@ using XtremeReportControl;
 namespace ObteTo.Gdm.Extensibility
 {
     // The background loading, the row building and the label/profile/version helpers of the view,
-    // written from their callers in the other pieces: the worker validates and loads the addresses
+    // which the other pieces call: the worker validates and loads the addresses
     // (ValidateUris) off the UI thread and PopulateItems builds the rows when it completes.
     public partial class DataSelectionView
     {
