@@ -19,7 +19,7 @@ namespace ObteTo.Gdm.Ide
   {
     /// <summary>
     /// Decides enabled, checked and label state for one command id; every branch that sets state
-    /// also sets Handled, except where the active pane is null for 751–755, and the default case
+    /// also sets Handled, except where the active pane is null for Undo to Paste, and the default case
     /// when the folder tree has focus or the id is unlisted, so those return with the event
     /// untouched.
     /// </summary>
@@ -32,52 +32,52 @@ namespace ObteTo.Gdm.Ide
       // condition for the remaining ids.
       switch (e.CmdId)
       {
-        // The three ids share one view and node check; 519 and 523 differ from 517 in which node
+        // The three ids share one view and node check; AddToGroup and AddToChart differ from AddToWorkspace in which node
         // types allow them.
-        case 517:
-        case 519:
-        case 523:
+        case CmdIds.AddToWorkspace:
+        case CmdIds.AddToGroup:
+        case CmdIds.AddToChart:
           switch (this._ViewMode)
           {
             case IdeViewMode.EditTable:
               switch (keyInfo.RefType)
               {
                 case KeyRefType.Folder:
-                  // On a Folder node only 519 and 523 can be enabled, and only with at least one
-                  // selected grid row; 517 is always disabled in EditTable.
-                  e.Enabled = (e.CmdId == 519 || e.CmdId == 523) && this._IdeBrowser.SelRowsSize > 0;
+                  // On a Folder node only AddToGroup and AddToChart can be enabled, and only with at least one
+                  // selected grid row; AddToWorkspace is always disabled in EditTable.
+                  e.Enabled = (e.CmdId == CmdIds.AddToGroup || e.CmdId == CmdIds.AddToChart) && this._IdeBrowser.SelRowsSize > 0;
                   break;
                 case KeyRefType.Model:
                 case KeyRefType.ModelAlias:
-                  // Model, alias, curve, matrix, structure and series nodes allow only 523, each
+                  // Model, alias, curve, matrix, structure and series nodes allow only AddToChart, each
                   // needing at least one selected row.
-                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  e.Enabled = e.CmdId == CmdIds.AddToChart && this._IdeBrowser.SelRowsSize > 0;
                   break;
                 case KeyRefType.CurveOnDates:
                 case KeyRefType.CurveVersions:
                 case KeyRefType.CurveValues:
                 case KeyRefType.CurveTenorVersions:
                 case KeyRefType.CurveTenors:
-                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  e.Enabled = e.CmdId == CmdIds.AddToChart && this._IdeBrowser.SelRowsSize > 0;
                   break;
                 case KeyRefType.MatrixOnDates:
                 case KeyRefType.MatrixVersions:
                 case KeyRefType.MatrixValues:
                 case KeyRefType.MatrixTenorVersions:
                 case KeyRefType.MatrixTenors:
-                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  e.Enabled = e.CmdId == CmdIds.AddToChart && this._IdeBrowser.SelRowsSize > 0;
                   break;
                 case KeyRefType.StructureOnDates:
                 case KeyRefType.StructureVersions:
                 case KeyRefType.StructureValues:
                 case KeyRefType.StructureTenorVersions:
                 case KeyRefType.StructureTenors:
-                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  e.Enabled = e.CmdId == CmdIds.AddToChart && this._IdeBrowser.SelRowsSize > 0;
                   break;
                 case KeyRefType.SeriesOnDates:
                 case KeyRefType.SeriesVersions:
                 case KeyRefType.SeriesValues:
-                  e.Enabled = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  e.Enabled = e.CmdId == CmdIds.AddToChart && this._IdeBrowser.SelRowsSize > 0;
                   break;
                 default:
                   e.Enabled = false;
@@ -91,8 +91,8 @@ namespace ObteTo.Gdm.Ide
               {
                 case KeyRefType.Model:
                 case KeyRefType.Folder:
-                  // Hierarchical view allows only 523, on Model or Folder nodes with a selection.
-                  flag = e.CmdId == 523 && this._IdeBrowser.SelRowsSize > 0;
+                  // Hierarchical view allows only AddToChart, on Model or Folder nodes with a selection.
+                  flag = e.CmdId == CmdIds.AddToChart && this._IdeBrowser.SelRowsSize > 0;
                   break;
                 default:
                   flag = false;
@@ -111,7 +111,7 @@ namespace ObteTo.Gdm.Ide
           }
           e.Handled = true;
           break;
-        case 1625:
+        case CmdIds.AuditReport:
           // Uses the browser's own view mode here, unlike the other cases, which read _ViewMode.
           switch (this._IdeBrowser.ViewMode)
           {
@@ -133,64 +133,64 @@ namespace ObteTo.Gdm.Ide
           e.Enabled = e.Enabled && !GroupPolicies.DisableHistoryReport && (this.FeatureControl.AuditHistory);
           e.Handled = true;
           break;
-        case 503:
+        case CmdIds.Save:
           // Enabled only while the model manager reports unsaved changes.
           e.Enabled = this._ModelMngr.Changed;
           e.Handled = true;
           break;
-        case 606:
+        case CmdIds.NewEvent:
           e.Enabled = keyInfo.IsApplicable(KeyRefType.Formula);
           e.Handled = true;
           break;
-        case 607:
+        case CmdIds.NewIdentity:
           e.Enabled = keyInfo.IsApplicable(KeyRefType.Calendar);
           e.Handled = true;
           break;
-        case 760:
-        case 762:
+        case CmdIds.SelectAll:
+        case CmdIds.InvertSelected:
           e.Enabled = this._IdeBrowser.Size > 0;
           e.Handled = true;
           break;
-        case 512:
+        case CmdIds.Report:
           // Always disabled, but marked handled so no other handler can enable it.
           e.Enabled = false;
           e.Handled = true;
           break;
-        case 1203:
+        case CmdIds.Models:
           switch (keyInfo.RefType)
           {
             case KeyRefType.Model:
-              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1237, "&Data", "Model Data", "View Model Data");
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, CmdIds.ModelData, "&Data", "Model Data", "View Model Data");
               break;
             case KeyRefType.CurveVersions:
             case KeyRefType.MatrixVersions:
             case KeyRefType.StructureVersions:
             case KeyRefType.ModelAlias:
             case KeyRefType.SeriesVersions:
-              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1207, "&Versions", "Versions", "View Versions");
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, CmdIds.Versions, "&Versions", "Versions", "View Versions");
               break;
             case KeyRefType.MatrixTenorVersions:
             case KeyRefType.StructureTenorVersions:
             case KeyRefType.CurveTenorVersions:
-              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1207, "&Versions", "Versions", "View Versions");
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, CmdIds.Versions, "&Versions", "Versions", "View Versions");
               break;
             case KeyRefType.CurveOnDates:
             case KeyRefType.MatrixOnDates:
             case KeyRefType.StructureOnDates:
             case KeyRefType.SeriesOnDates:
-              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1259, "On&Dates", "OnDates", "View OnDates");
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, CmdIds.OnDates, "On&Dates", "OnDates", "View OnDates");
               break;
             case KeyRefType.MatrixTenors:
             case KeyRefType.StructureTenors:
             case KeyRefType.CurveTenors:
-              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1241, "&Tenors", "Tenors", "View Tenors");
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, CmdIds.Tenors, "&Tenors", "Tenors", "View Tenors");
               break;
             case KeyRefType.ModelProperties:
             case KeyRefType.ModelPropertyValues:
               ((IdeMenus) this.Menus).UpdateAction(e.Action, 1217, "&Properties", "Properties", "View Properties");
               break;
             default:
-              ((IdeMenus) this.Menus).UpdateAction(e.Action, 1203, "&Models", "Models", ResModule.LoadResMenuString(1203));
+              ((IdeMenus) this.Menus).UpdateAction(e.Action, CmdIds.Models, "&Models", "Models", ResModule.LoadResMenuString(1203));
               break;
           }
           // View toggles are enabled by membership in the _AllowedViews flags and checked when
@@ -200,143 +200,143 @@ namespace ObteTo.Gdm.Ide
           e.Checked = this._ViewMode == IdeViewMode.EditTable;
           e.Handled = true;
           break;
-        case 1224:
+        case CmdIds.GroupModels:
           e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.Hierarchical);
           e.Checked = this._ViewMode == IdeViewMode.Hierarchical;
           e.Handled = true;
           break;
-        case 1316:
+        case CmdIds.LinkedModels:
           e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.TreeView);
           e.Checked = this._ViewMode == IdeViewMode.TreeView;
           e.Handled = true;
           break;
-        case 1209:
+        case CmdIds.Events:
           e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.GridView);
           e.Checked = this._ViewMode == IdeViewMode.GridView;
           e.Handled = true;
           break;
-        case 1211:
+        case CmdIds.Identities:
           e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.SelectView);
           e.Checked = this._ViewMode == IdeViewMode.SelectView;
           e.Handled = true;
           break;
-        case 835:
+        case CmdIds.History:
           // The NewGridView toggle is subject to the same history policy and feature flag as
-          // command 1625.
+          // AuditReport.
           e.Enabled = this._AllowedViews.HasFlag(IdeViewMode.NewGridView) && !GroupPolicies.DisableHistoryReport && (this.FeatureControl.AuditHistory);
           e.Checked = this._ViewMode == IdeViewMode.NewGridView;
           e.Handled = true;
           break;
-        case 961:
+        case CmdIds.FilterResults:
           // Always enabled.
           e.Enabled = true;
           e.Handled = true;
           break;
-        case 977:
+        case CmdIds.ShowAll:
           // Paging to all pages is blocked while the browser is busy, when there are no pages, or
           // when all are already shown.
           e.Enabled = !this._IdeBrowser.IsBusy && this._IdeBrowser.HasPages && !this._IdeBrowser.IsAll;
           e.Handled = true;
           break;
-        case 956:
-        case 958:
+        case CmdIds.FetchPtr:
+        case CmdIds.LabelPtr:
           e.Enabled = !this._IdeBrowser.IsBusy && this._IdeBrowser.HasPages;
           e.Handled = true;
           break;
-        case 954:
-        case 955:
+        case CmdIds.FirstPtr:
+        case CmdIds.PreviousPtr:
           // Backward navigation is off while a range is shown or on the first page.
           e.Enabled = !this._IdeBrowser.IsRange && !this._IdeBrowser.IsFirst;
           e.Handled = true;
           break;
-        case 959:
-        case 960:
+        case CmdIds.NextPtr:
+        case CmdIds.LastPtr:
           // Forward navigation is off while a range is shown or on the last page.
           e.Enabled = !this._IdeBrowser.IsRange && !this._IdeBrowser.IsLast;
           e.Handled = true;
           break;
-        case 539:
+        case CmdIds.SaveTable:
           // Enabled only with the browser grid pane active and a non-empty browser.
-          e.Enabled = this.DkPane2.GetActivePaneId() == 451 && this._IdeBrowser.Size > 0;
+          e.Enabled = this.DkPane2.GetActivePaneId() == PaneId.Browser && this._IdeBrowser.Size > 0;
           e.Handled = true;
           break;
-        case 505:
-        case 506:
-        case 558:
-        case 766:
-        case 905:
-        case 910:
-        case 938:
-        case 1007:
-        case 1008:
-        case 1009:
-        case 1010:
-        case 1215:
-        case 1400:
-        case 1404:
-        case 1410:
-        case 1411:
-        case 1412:
-        case 1413:
-        case 1414:
-        case 1415:
-        case 1417:
-        case 1418:
-        case 1420:
-        case 1421:
-        case 1422:
-        case 1423:
-        case 1424:
-        case 1425:
-        case 1429:
-        case 1430:
-        case 1431:
-        case 1432:
-        case 1433:
-        case 1434:
-        case 1435:
-        case 1436:
-        case 1437:
-        case 1438:
-        case 1439:
-        case 1444:
-        case 1452:
-        case 1454:
-        case 1455:
-        case 1456:
-        case 1457:
-        case 1463:
-        case 1464:
-        case 1465:
-        case 1473:
-        case 1474:
-        case 1475:
-        case 1476:
-        case 1477:
-        case 1478:
-        case 1479:
+        case CmdIds.Preview:
+        case CmdIds.Print:
+        case CmdIds.ExportToExcel:
+        case CmdIds.CopyTable:
+        case CmdIds.Functions:
+        case CmdIds.Convert:
+        case CmdIds.LiveDataUpdates:
+        case CmdIds.DockLeft:
+        case CmdIds.DockTop:
+        case CmdIds.DockRight:
+        case CmdIds.DockBottom:
+        case CmdIds.Actions:
+        case CmdIds.ChartType:
+        case CmdIds.Range:
+        case CmdIds.Chart:
+        case CmdIds.Grid:
+        case CmdIds.FreeRotate:
+        case CmdIds.Legends:
+        case CmdIds.ZoomIn:
+        case CmdIds.ZoomOut:
+        case CmdIds.ChartToPicture:
+        case CmdIds.View3D:
+        case CmdIds.AreaChart:
+        case CmdIds.FastLineChart:
+        case CmdIds.PieChart:
+        case CmdIds.VerticalBarChart:
+        case CmdIds.HorizontalBarChart:
+        case CmdIds.DonutChart:
+        case CmdIds.LineChart:
+        case CmdIds.BubbleChart:
+        case CmdIds.RadarChart:
+        case CmdIds.ScatterChart:
+        case CmdIds.SurfaceChart:
+        case CmdIds.BarChart:
+        case CmdIds.HistogramChart:
+        case CmdIds.PyramidChart:
+        case CmdIds.BezierChart:
+        case CmdIds.Labels:
+        case CmdIds.Zoom100Percent:
+        case CmdIds.CorrectionReport:
+        case CmdIds.Statuses:
+        case CmdIds.VectorChart:
+        case CmdIds.TriSurfaceChart:
+        case CmdIds.PointsChart:
+        case CmdIds.IsoSurfaceChart:
+        case CmdIds.HighLowChart:
+        case CmdIds.ContourChart:
+        case CmdIds.TowerChart:
+        case CmdIds.CandleChart:
+        case CmdIds.SmithChart:
+        case CmdIds.ArrowChart:
+        case CmdIds.GanttChart:
+        case CmdIds.VolumeChart:
+        case CmdIds.PolarChart:
+        case CmdIds.ChartSettings:
           // One shared list of ids, routed by the active docked pane: 451 is the browser grid,
           // 453–458 forward to the matching data chart control, which sets the state itself.
           switch (this.DkPane2.GetActivePaneId())
           {
-            // In the grid pane only 505, 506, 766 and 1444 can be enabled; every other id in the
+            // In the grid pane only Preview, Print, CopyTable and CorrectionReport can be enabled; every other id in the
             // list is disabled.
-            case 451:
+            case PaneId.Browser:
               switch (e.CmdId)
               {
-                case 505:
-                case 506:
+                case CmdIds.Preview:
+                case CmdIds.Print:
                   e.Enabled = true;
                   e.Handled = true;
                   break;
-                case 766:
+                case CmdIds.CopyTable:
                   e.Enabled = this._IdeBrowser.Size > 0;
                   e.Handled = true;
                   break;
-                case 1444:
+                case CmdIds.CorrectionReport:
                   IdeCmdUpdateEventArgs e2 = e;
                   bool flag;
-                  // 1444 in EditTable needs exactly one selected row on a Model node but two or
+                  // CorrectionReport in EditTable needs exactly one selected row on a Model node but two or
                   // more on a ModelAlias node; all other views disable it.
                   if (this._ViewMode == IdeViewMode.EditTable)
                   {
@@ -364,27 +364,27 @@ namespace ObteTo.Gdm.Ide
                   break;
               }
               break;
-            case 453:
+            case PaneId.SeriesDataChart:
               this.SeriesDataChart1.UpdateCommand(e);
               e.Handled = true;
               break;
-            case 454:
+            case PaneId.VectorDataChart:
               this.VectorDataChart1.UpdateCommand(e);
               e.Handled = true;
               break;
-            case 455:
+            case PaneId.CurveDataChart:
               this.CurveDataChart1.UpdateCommand(e);
               e.Handled = true;
               break;
-            case 456:
+            case PaneId.AggregatedCurveDataChart:
               this.AggregatedCurveDataChart1.UpdateCommand(e);
               e.Handled = true;
               break;
-            case 457:
+            case PaneId.MatrixDataChart:
               this.MatrixDataChart1.UpdateCommand(e);
               e.Handled = true;
               break;
-            case 458:
+            case PaneId.StructureDataChart:
               this.StructureDataChart1.UpdateCommand(e);
               e.Handled = true;
               break;
@@ -405,8 +405,8 @@ namespace ObteTo.Gdm.Ide
           {
             switch (e.CmdId)
             {
-              case 603:
-              case 2001:
+              case CmdIds.NewModel:
+              case CmdIds.ModelWizard:
                 IdeCmdUpdateEventArgs e3 = e;
                 IdeViewMode viewMode = this._ViewMode;
                 bool flag1;
@@ -429,32 +429,32 @@ namespace ObteTo.Gdm.Ide
                 e3.Enabled = flag1;
                 e.Handled = true;
                 return;
-              case 604:
+              case CmdIds.NewProfile:
                 e.Enabled = keyInfo.IsApplicable(KeyRefType.ModelAlias);
                 e.Handled = true;
                 return;
-              case 623:
+              case CmdIds.NewCurve:
                 e.Enabled = keyInfo.IsApplicable(KeyRefType.CurveOnDates);
                 e.Handled = true;
                 return;
-              case 631:
+              case CmdIds.NewMatrix:
                 e.Enabled = keyInfo.IsApplicable(KeyRefType.MatrixOnDates);
                 e.Handled = true;
                 return;
-              case 605:
+              case CmdIds.NewVersion:
                 e.Enabled = keyInfo.IsApplicable(KeyRefType.Schedule);
                 e.Handled = true;
                 return;
-              case 751:
-              case 752:
-              case 753:
+              case CmdIds.Undo:
+              case CmdIds.Redo:
+              case CmdIds.Cut:
                 // A null active pane returns without setting Handled, leaving the command state to
                 // whoever else handles the event.
                 if (this.DkPane2.ActivePane == null)
                   return;
-                // Pane 451 is the browser grid; any other active pane enables the command outright
+                // PaneId.Browser is the browser grid; any other active pane enables the command outright
                 // and leaves the decision to that pane's own handling.
-                if (this.DkPane2.ActivePane.Id == 451)
+                if (this.DkPane2.ActivePane.Id == PaneId.Browser)
                 {
                   if (this._ViewMode == IdeViewMode.EditTable)
                   {
@@ -476,11 +476,11 @@ namespace ObteTo.Gdm.Ide
                   e.Enabled = true;
                 e.Handled = true;
                 return;
-              case 754:
+              case CmdIds.Copy:
                 // Same null-pane early return as above, Handled stays false.
                 if (this.DkPane2.ActivePane == null)
                   return;
-                if (this.DkPane2.ActivePane.Id == 451)
+                if (this.DkPane2.ActivePane.Id == PaneId.Browser)
                 {
                   switch (this._ViewMode)
                   {
@@ -540,11 +540,11 @@ namespace ObteTo.Gdm.Ide
                   e.Enabled = true;
                 e.Handled = true;
                 return;
-              case 755:
+              case CmdIds.Paste:
                 // Same null-pane early return as above, Handled stays false.
                 if (this.DkPane2.ActivePane == null)
                   return;
-                if (this.DkPane2.ActivePane.Id == 451)
+                if (this.DkPane2.ActivePane.Id == PaneId.Browser)
                 {
                   switch (this._ViewMode)
                   {
@@ -580,7 +580,7 @@ namespace ObteTo.Gdm.Ide
                   e.Enabled = true;
                 e.Handled = true;
                 return;
-              case 758:
+              case CmdIds.OpenEdit:
                 switch (this._ViewMode)
                 {
                   case IdeViewMode.EditTable:
@@ -625,7 +625,7 @@ namespace ObteTo.Gdm.Ide
                 }
                 e.Handled = true;
                 return;
-              case 759:
+              case CmdIds.Delete:
                 switch (this._ViewMode)
                 {
                   case IdeViewMode.EditTable:
@@ -693,7 +693,7 @@ namespace ObteTo.Gdm.Ide
                 }
                 e.Handled = true;
                 return;
-              case 520:
+              case CmdIds.CloneModel:
                 IdeCmdUpdateEventArgs e4 = e;
                 bool flag2;
                 if (this._ViewMode == IdeViewMode.EditTable)
@@ -703,7 +703,7 @@ namespace ObteTo.Gdm.Ide
                 e4.Enabled = flag2;
                 e.Handled = true;
                 return;
-              case 833:
+              case CmdIds.Properties:
                 switch (this._ViewMode)
                 {
                   case IdeViewMode.EditTable:
@@ -760,7 +760,7 @@ namespace ObteTo.Gdm.Ide
                 }
                 e.Handled = true;
                 return;
-              case 508:
+              case CmdIds.CopyTo:
                 if (this._ViewMode == IdeViewMode.EditTable)
                 {
                   switch (keyInfo.RefType)
@@ -780,7 +780,7 @@ namespace ObteTo.Gdm.Ide
                   e.Enabled = false;
                 e.Handled = true;
                 return;
-              case 509:
+              case CmdIds.MoveTo:
                 IdeCmdUpdateEventArgs e5 = e;
                 bool flag3;
                 if (this._ViewMode == IdeViewMode.EditTable)
@@ -790,7 +790,7 @@ namespace ObteTo.Gdm.Ide
                 e5.Enabled = flag3;
                 e.Handled = true;
                 return;
-              case 518:
+              case CmdIds.DeleteFromWorkspace:
                 IdeCmdUpdateEventArgs e6 = e;
                 bool flag4;
                 if (this._ViewMode == IdeViewMode.EditTable)
@@ -800,7 +800,7 @@ namespace ObteTo.Gdm.Ide
                 e6.Enabled = flag4;
                 e.Handled = true;
                 return;
-              case 765:
+              case CmdIds.DeleteAll:
                 IdeCmdUpdateEventArgs e7 = e;
                 bool flag5;
                 if (this._ViewMode == IdeViewMode.EditTable)
@@ -810,7 +810,7 @@ namespace ObteTo.Gdm.Ide
                 e7.Enabled = flag5;
                 e.Handled = true;
                 return;
-              case 837:
+              case CmdIds.ViewCalendar:
                 switch (this._ViewMode)
                 {
                   case IdeViewMode.EditTable:
@@ -863,7 +863,7 @@ namespace ObteTo.Gdm.Ide
                 }
                 e.Handled = true;
                 return;
-              case 921:
+              case CmdIds.Relationships:
                 IdeCmdUpdateEventArgs e8 = e;
                 bool flag6;
                 switch (this._ViewMode)
@@ -883,12 +883,12 @@ namespace ObteTo.Gdm.Ide
                 e8.Enabled = flag6;
                 e.Handled = true;
                 return;
-              case 852:
-              case 1318:
-              case 1319:
-              case 1322:
-              case 1323:
-              case 1324:
+              case CmdIds.GoTo:
+              case CmdIds.GoToTemplateView:
+              case CmdIds.GoToTemplate:
+              case CmdIds.GoToDataSupplier:
+              case CmdIds.GoToDataPackage:
+              case CmdIds.GoToCategory:
                 // These ids need exactly one selected row in any view; zero or several rows
                 // disable them.
                 e.Enabled = this._IdeBrowser.SelRowsSize == 1;
