@@ -85,20 +85,19 @@ namespace ObteTo.Gdm.Ide
               }
               break;
             case IdeViewMode.Hierarchical:
-              IdeCmdUpdateEventArgs e1 = e;
-              bool flag;
+              bool canAdd;
               switch (keyInfo.RefType)
               {
                 case KeyRefType.Model:
                 case KeyRefType.Folder:
                   // Hierarchical view allows only AddToChart, on Model or Folder nodes with a selection.
-                  flag = e.CmdId == CmdIds.AddToChart && this._IdeBrowser.SelRowsSize > 0;
+                  canAdd = e.CmdId == CmdIds.AddToChart && this._IdeBrowser.SelRowsSize > 0;
                   break;
                 default:
-                  flag = false;
+                  canAdd = false;
                   break;
               }
-              e1.Enabled = flag;
+              e.Enabled = canAdd;
               break;
             case IdeViewMode.TreeView:
               // TreeView enables all three ids whenever any row is selected, whatever the node
@@ -334,8 +333,7 @@ namespace ObteTo.Gdm.Ide
                   e.Handled = true;
                   break;
                 case CmdIds.CorrectionReport:
-                  IdeCmdUpdateEventArgs e2 = e;
-                  bool flag;
+                  bool canReport;
                   // CorrectionReport in EditTable needs exactly one selected row on a Model node but two or
                   // more on a ModelAlias node; all other views disable it.
                   if (this._ViewMode == IdeViewMode.EditTable)
@@ -343,19 +341,19 @@ namespace ObteTo.Gdm.Ide
                     switch (keyInfo.RefType)
                     {
                       case KeyRefType.Model:
-                        flag = this._IdeBrowser.SelRowsSize == 1;
+                        canReport = this._IdeBrowser.SelRowsSize == 1;
                         break;
                       case KeyRefType.ModelAlias:
-                        flag = this._IdeBrowser.SelRowsSize > 1;
+                        canReport = this._IdeBrowser.SelRowsSize > 1;
                         break;
                       default:
-                        flag = false;
+                        canReport = false;
                         break;
                     }
                   }
                   else
-                    flag = false;
-                  e2.Enabled = flag;
+                    canReport = false;
+                  e.Enabled = canReport;
                   e.Handled = true;
                   break;
                 default:
@@ -407,26 +405,25 @@ namespace ObteTo.Gdm.Ide
             {
               case CmdIds.NewModel:
               case CmdIds.ModelWizard:
-                IdeCmdUpdateEventArgs e3 = e;
                 IdeViewMode viewMode = this._ViewMode;
-                bool flag1;
+                bool canCreateModel;
                 switch (viewMode)
                 {
                   case IdeViewMode.EditTable:
                     // The second test repeats the case label and is always true here; the result
                     // rests on the IsApplicable check alone.
-                    flag1 = keyInfo.IsApplicable(KeyRefType.Model) && this._ViewMode == IdeViewMode.EditTable;
+                    canCreateModel = keyInfo.IsApplicable(KeyRefType.Model) && this._ViewMode == IdeViewMode.EditTable;
                     break;
                   case IdeViewMode.Hierarchical:
-                    flag1 = false;
+                    canCreateModel = false;
                     break;
                   default:
                     // Views other than EditTable and Hierarchical keep whatever Enabled value the
                     // event already carried, so an earlier handler's decision stands.
-                    flag1 = e.Enabled;
+                    canCreateModel = e.Enabled;
                     break;
                 }
-                e3.Enabled = flag1;
+                e.Enabled = canCreateModel;
                 e.Handled = true;
                 return;
               case CmdIds.NewProfile:
@@ -694,13 +691,12 @@ namespace ObteTo.Gdm.Ide
                 e.Handled = true;
                 return;
               case CmdIds.CloneModel:
-                IdeCmdUpdateEventArgs e4 = e;
-                bool flag2;
+                bool canClone;
                 if (this._ViewMode == IdeViewMode.EditTable)
-                  flag2 = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.CanEdit();
+                  canClone = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.CanEdit();
                 else
-                  flag2 = false;
-                e4.Enabled = flag2;
+                  canClone = false;
+                e.Enabled = canClone;
                 e.Handled = true;
                 return;
               case CmdIds.Properties:
@@ -781,33 +777,30 @@ namespace ObteTo.Gdm.Ide
                 e.Handled = true;
                 return;
               case CmdIds.MoveTo:
-                IdeCmdUpdateEventArgs e5 = e;
-                bool flag3;
+                bool canMove;
                 if (this._ViewMode == IdeViewMode.EditTable)
-                  flag3 = keyInfo.RefType == KeyRefType.Model && this._IdeBrowser.SelRowsSize == 1;
+                  canMove = keyInfo.RefType == KeyRefType.Model && this._IdeBrowser.SelRowsSize == 1;
                 else
-                  flag3 = false;
-                e5.Enabled = flag3;
+                  canMove = false;
+                e.Enabled = canMove;
                 e.Handled = true;
                 return;
               case CmdIds.DeleteFromWorkspace:
-                IdeCmdUpdateEventArgs e6 = e;
-                bool flag4;
+                bool canRemove;
                 if (this._ViewMode == IdeViewMode.EditTable)
-                  flag4 = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.SelRowsSize > 0;
+                  canRemove = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.SelRowsSize > 0;
                 else
-                  flag4 = e.Enabled;
-                e6.Enabled = flag4;
+                  canRemove = e.Enabled;
+                e.Enabled = canRemove;
                 e.Handled = true;
                 return;
               case CmdIds.DeleteAll:
-                IdeCmdUpdateEventArgs e7 = e;
-                bool flag5;
+                bool canRemoveAll;
                 if (this._ViewMode == IdeViewMode.EditTable)
-                  flag5 = keyInfo.RefType == KeyRefType.Folder && Workspace.HasModels;
+                  canRemoveAll = keyInfo.RefType == KeyRefType.Folder && Workspace.HasModels;
                 else
-                  flag5 = e.Enabled;
-                e7.Enabled = flag5;
+                  canRemoveAll = e.Enabled;
+                e.Enabled = canRemoveAll;
                 e.Handled = true;
                 return;
               case CmdIds.ViewCalendar:
@@ -864,23 +857,22 @@ namespace ObteTo.Gdm.Ide
                 e.Handled = true;
                 return;
               case CmdIds.Relationships:
-                IdeCmdUpdateEventArgs e8 = e;
-                bool flag6;
+                bool canShowRelationships;
                 switch (this._ViewMode)
                 {
                   case IdeViewMode.EditTable:
                     // In EditTable only a Folder node with a single selected row qualifies;
                     // TreeView needs one selected row on any node.
-                    flag6 = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.SelRowsSize == 1;
+                    canShowRelationships = keyInfo.RefType == KeyRefType.Folder && this._IdeBrowser.SelRowsSize == 1;
                     break;
                   case IdeViewMode.TreeView:
-                    flag6 = this._IdeBrowser.SelRowsSize == 1;
+                    canShowRelationships = this._IdeBrowser.SelRowsSize == 1;
                     break;
                   default:
-                    flag6 = false;
+                    canShowRelationships = false;
                     break;
                 }
-                e8.Enabled = flag6;
+                e.Enabled = canShowRelationships;
                 e.Handled = true;
                 return;
               case CmdIds.GoTo:
