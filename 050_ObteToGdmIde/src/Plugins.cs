@@ -285,10 +285,10 @@ namespace ObteTo.Gdm.Ide
                 var asm = CommandLineArgs.Current.IsHotDeployEnabled ? System.Reflection.Assembly.Load(
                 System.IO.File.ReadAllBytes(this.Location)) : System.Reflection.Assembly.LoadFrom(this.Location);
 
-                object obj = asm.CreateInstance(this.ClassName);
-                if (obj is IPlugin)
+                object instance = asm.CreateInstance(this.ClassName);
+                if (instance is IPlugin)
                 {
-                    var plugin = (IPlugin)obj;
+                    var plugin = (IPlugin)instance;
                     if (plugin.CanConnect(MyApp.IdeApp))
                     {
                         // The handle is set before Initialize and OnStartup, so IsRunning is

@@ -33,17 +33,17 @@ namespace ObteTo.Gdm.Ide
       Image selImage = ((IdeFolders) this.Folders).SelImage;
       // Empty text when nothing is selected, so the plain-title cases never pass null to
       // SetCaption.
-      string str1 = selNode != null ? selNode.Text : string.Empty;
+      string caption = selNode != null ? selNode.Text : string.Empty;
       switch (ki.RefType)
       {
         case KeyRefType.DataChart:
-          this.cbModels.SetCaption(str1, selImage);
+          this.cbModels.SetCaption(caption, selImage);
           return;
         case KeyRefType.Plugin:
           this.cbModels.SetCaption("Plugins", selImage);
           return;
         case KeyRefType.Workspace:
-          this.cbModels.SetCaption(str1, selImage);
+          this.cbModels.SetCaption(caption, selImage);
           return;
         case KeyRefType.DataSupplier:
           // A positive id names one content entry and gets a "Models by Content" title with its
@@ -56,7 +56,7 @@ namespace ObteTo.Gdm.Ide
             this.cbModels.SetCaption("Models by Content", dataContent.Uri, ((IdeFolders) this.Folders).GetImage("1203"));
             return;
           }
-          this.cbModels.SetCaption(str1, selImage);
+          this.cbModels.SetCaption(caption, selImage);
           return;
         case KeyRefType.Search:
           // The search caption follows what the last search looked for, not the node. An unlisted
@@ -109,7 +109,7 @@ namespace ObteTo.Gdm.Ide
         case KeyRefType.SharedGroups:
         case KeyRefType.Templates:
         case KeyRefType.TemplateViews:
-          this.cbModels.SetCaption(str1, selImage);
+          this.cbModels.SetCaption(caption, selImage);
           return;
         case KeyRefType.Category:
           this.cbModels.SetCaption("Models by Category", "model://" + ki.Code, ((IdeFolders) this.Folders).GetImage("1203"));
@@ -180,7 +180,7 @@ namespace ObteTo.Gdm.Ide
           }
           else
           {
-            this.cbModels.SetCaption("Shared Groups", str1, selImage);
+            this.cbModels.SetCaption("Shared Groups", caption, selImage);
             return;
           }
         case KeyRefType.Versions:
@@ -189,7 +189,7 @@ namespace ObteTo.Gdm.Ide
           switch (this._ViewMode)
           {
             case IdeViewMode.Content:
-              this.cbModels.SetCaption(str1, selImage);
+              this.cbModels.SetCaption(caption, selImage);
               return;
             case IdeViewMode.Options:
               this.cbModels.SetCaption("Consolidated Versions", ((IdeFolders) this.Folders).GetImage("1207"));
@@ -433,10 +433,10 @@ namespace ObteTo.Gdm.Ide
           return;
         // A result that is not a StoreData is treated like no saved workspace and leaves the
         // current layout as it is.
-        StoreData obj = this.ServerStore.ReadSerialized("_DefaultWorkspace", typeof (StoreData)) as StoreData;
-        if (obj == null)
+        StoreData defaultWorkspace = this.ServerStore.ReadSerialized("_DefaultWorkspace", typeof (StoreData)) as StoreData;
+        if (defaultWorkspace == null)
           return;
-        this.SetPersistenceData((object) obj);
+        this.SetPersistenceData((object) defaultWorkspace);
       }
       catch
       {
@@ -492,17 +492,17 @@ namespace ObteTo.Gdm.Ide
     /// </summary>
     private void SetPersistenceData(object data)
     {
-      StoreData obj = data as StoreData;
+      StoreData storeData = data as StoreData;
       // Null or a non-StoreData argument is ignored and leaves every part unchanged.
-      if (obj == null)
+      if (storeData == null)
         return;
-      ((IPersistence) this.Workspace).SetPersistenceData((object) (obj.GetSerialized("IdeWorkspace", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.SeriesDataChart1).SetPersistenceData((object) (obj.GetSerialized("SeriesDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.VectorDataChart1).SetPersistenceData((object) (obj.GetSerialized("VectorDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.CurveDataChart1).SetPersistenceData((object) (obj.GetSerialized("CurveDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.AggregatedCurveDataChart1).SetPersistenceData((object) (obj.GetSerialized("AggregatedCurveDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.MatrixDataChart1).SetPersistenceData((object) (obj.GetSerialized("MatrixDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.StructureDataChart1).SetPersistenceData((object) (obj.GetSerialized("StructureDataChart", typeof (StoreData)) as StoreData));
+      ((IPersistence) this.Workspace).SetPersistenceData((object) (storeData.GetSerialized("IdeWorkspace", typeof (StoreData)) as StoreData));
+      ((IPersistence) this.SeriesDataChart1).SetPersistenceData((object) (storeData.GetSerialized("SeriesDataChart", typeof (StoreData)) as StoreData));
+      ((IPersistence) this.VectorDataChart1).SetPersistenceData((object) (storeData.GetSerialized("VectorDataChart", typeof (StoreData)) as StoreData));
+      ((IPersistence) this.CurveDataChart1).SetPersistenceData((object) (storeData.GetSerialized("CurveDataChart", typeof (StoreData)) as StoreData));
+      ((IPersistence) this.AggregatedCurveDataChart1).SetPersistenceData((object) (storeData.GetSerialized("AggregatedCurveDataChart", typeof (StoreData)) as StoreData));
+      ((IPersistence) this.MatrixDataChart1).SetPersistenceData((object) (storeData.GetSerialized("MatrixDataChart", typeof (StoreData)) as StoreData));
+      ((IPersistence) this.StructureDataChart1).SetPersistenceData((object) (storeData.GetSerialized("StructureDataChart", typeof (StoreData)) as StoreData));
     }
 
     /// <summary>

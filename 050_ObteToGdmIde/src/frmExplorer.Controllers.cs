@@ -215,9 +215,9 @@ namespace ObteTo.Gdm.Ide
 
         public bool AddToChart(IEnumerable<string> uris, ObteTo.Gdm.Base.BaseType baseType)
         {
-            var array = uris.AsArray();
+            var uriArray = uris.AsArray();
 
-            if (array.Length == 0)
+            if (uriArray.Length == 0)
             {
                 return false;
             }
@@ -226,19 +226,19 @@ namespace ObteTo.Gdm.Ide
             {
                 case ObteTo.Gdm.Base.BaseType.NumericSeries:
                 case ObteTo.Gdm.Base.BaseType.CurveNumericSeries:
-                    return SeriesDataChart1.AddModels(array, false);
+                    return SeriesDataChart1.AddModels(uriArray, false);
 
-                    return VectorDataChart1.AddModels(array, false);
+                    return VectorDataChart1.AddModels(uriArray, false);
 
                 case ObteTo.Gdm.Base.BaseType.AggregatedCurve:
-                    return AggregatedCurveDataChart1.AddModels(array, false);
+                    return AggregatedCurveDataChart1.AddModels(uriArray, false);
 
                 case ObteTo.Gdm.Base.BaseType.Curve:
-                    return CurveDataChart1.AddModels(array, false);
+                    return CurveDataChart1.AddModels(uriArray, false);
 
-                    return MatrixDataChart1.AddModels(array, false);
+                    return MatrixDataChart1.AddModels(uriArray, false);
 
-                    return StructureDataChart1.AddModels(array, false);
+                    return StructureDataChart1.AddModels(uriArray, false);
             }
 
             return false;
@@ -246,41 +246,41 @@ namespace ObteTo.Gdm.Ide
 
         public bool AddToChart(IEnumerable<string> uris, BaseTypeAttribute attributes)
         {
-            var array = uris.AsArray();
+            var uriArray = uris.AsArray();
 
-            if (array.Length == 0)
+            if (uriArray.Length == 0)
             {
                 return false;
             }
 
             if (attributes.HasFlag(BaseTypeAttribute.Series))
             {
-                return SeriesDataChart1.AddModels(array, false);
+                return SeriesDataChart1.AddModels(uriArray, false);
             }
 
             if (attributes.HasFlag(BaseTypeAttribute.Vector))
             {
-                return VectorDataChart1.AddModels(array, false);
+                return VectorDataChart1.AddModels(uriArray, false);
             }
 
             if (attributes.HasFlag(BaseTypeAttribute.AggregatedCurve))
             {
-                return AggregatedCurveDataChart1.AddModels(array, false);
+                return AggregatedCurveDataChart1.AddModels(uriArray, false);
             }
 
             if (attributes.HasFlag(BaseTypeAttribute.Curve))
             {
-                return CurveDataChart1.AddModels(array, false);
+                return CurveDataChart1.AddModels(uriArray, false);
             }
 
             if (attributes.HasFlag(BaseTypeAttribute.Matrix))
             {
-                return MatrixDataChart1.AddModels(array, false);
+                return MatrixDataChart1.AddModels(uriArray, false);
             }
 
             if (attributes.HasFlag(BaseTypeAttribute.Structure))
             {
-                return StructureDataChart1.AddModels(array, false);
+                return StructureDataChart1.AddModels(uriArray, false);
             }
 
             return false;

@@ -123,20 +123,20 @@ namespace ObteTo.Gdm.Ide
                     }
                     break;
                 case KeyRefType.SavedStoreFolders:
-                    string str;
-                    str = ResModule.LoadResString(442);
+                    string description;
+                    description = ResModule.LoadResString(442);
                     ReportRecord reportRecord3 = rptModels.Records.Add();
                     reportRecord3.AddItem(string.Empty).Icon = (int)Forms.GdmImage.DataChartFolderSaved;
                     reportRecord3.AddItem("DataCharts");
-                    reportRecord3.AddItem(str);
+                    reportRecord3.AddItem(description);
                     // Each folder row carries a SavedStores key whose code picks the directory
                     // listed when that key becomes the selection.
                     reportRecord3.Tag = KeyInfo.GetKey(KeyRefType.SavedStores, "528");
-                    str = ResModule.LoadResString(443);
+                    description = ResModule.LoadResString(443);
                     ReportRecord reportRecord2 = rptModels.Records.Add();
                     reportRecord2.AddItem(string.Empty).Icon = (int)Forms.GdmImage.WorkspaceFolderSaved;
                     reportRecord2.AddItem("Workspaces");
-                    reportRecord2.AddItem(str);
+                    reportRecord2.AddItem(description);
                     reportRecord2.Tag = KeyInfo.GetKey(KeyRefType.SavedStores, "527");
                     break;
             }

@@ -322,7 +322,7 @@ namespace ObteTo.Gdm.Ide
 		private void InsertFile()
 		{
 			string filter;
-			string str;
+			string scriptFilter;
 			Dialogs.Title = "Insert";
 			DialogsManager dialogs = Dialogs;
 			switch (_TabInfo.Kind)
@@ -337,16 +337,16 @@ namespace ObteTo.Gdm.Ide
 					switch (_TabInfo.Language)
 					{
 						case ScriptLanguage.VisualBasic:
-							str = ResModule.LoadResString(480);
+							scriptFilter = ResModule.LoadResString(480);
 							break;
 						case ScriptLanguage.CSharp:
-							str = ResModule.LoadResString(481);
+							scriptFilter = ResModule.LoadResString(481);
 							break;
 						default:
-							str = Dialogs.Filter;
+							scriptFilter = Dialogs.Filter;
 							break;
 					}
-					filter = str;
+					filter = scriptFilter;
 					break;
 				default:
 					filter = Dialogs.Filter;
@@ -449,20 +449,20 @@ namespace ObteTo.Gdm.Ide
 					filter = ResModule.LoadResString(479);
 					break;
 				case FileTabInfo.FileKind.Script:
-					string str;
+					string scriptFilter;
 					switch (_TabInfo.Language)
 					{
 						case ScriptLanguage.VisualBasic:
-							str = ResModule.LoadResString(480);
+							scriptFilter = ResModule.LoadResString(480);
 							break;
 						case ScriptLanguage.CSharp:
-							str = ResModule.LoadResString(481);
+							scriptFilter = ResModule.LoadResString(481);
 							break;
 						default:
-							str = Dialogs.Filter;
+							scriptFilter = Dialogs.Filter;
 							break;
 					}
-					filter = str;
+					filter = scriptFilter;
 					break;
 				default:
 					filter = Dialogs.Filter;

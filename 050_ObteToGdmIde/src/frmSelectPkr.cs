@@ -76,11 +76,11 @@ internal class frmSelectPkr : Form
         var selStoInfo = (StoreData)lvSelect.SelectedItems[0].Tag;
         if (_Callback != null)
         {
-            var e1 = new DialogActionEventArgs(DialogAction.Acquire, selStoInfo);
-            _Callback(this, e1);
-            if (e1.Cancel)
+            var acquireArgs = new DialogActionEventArgs(DialogAction.Acquire, selStoInfo);
+            _Callback(this, acquireArgs);
+            if (acquireArgs.Cancel)
                 return;
-            if (e1.Handled)
+            if (acquireArgs.Handled)
             {
                 DialogResult = DialogResult.None;
                 Close();

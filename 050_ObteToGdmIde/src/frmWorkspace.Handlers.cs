@@ -623,35 +623,35 @@ namespace ObteTo.Gdm.Ide
 		private void DkPane2_AttachPaneEvent(object sender, _DDockingPaneEvents_AttachPaneEvent e)
 		{
 			Pane item = e.item;
-			int num;
+			int handle;
 			switch (e.item.Id)
 			{
 			case 451:
-				num = pnlBrowser.Handle.ToInt32();
+				handle = pnlBrowser.Handle.ToInt32();
 				break;
 			case 453:
-				num = SeriesDataChart1.Handle.ToInt32();
+				handle = SeriesDataChart1.Handle.ToInt32();
 				break;
 			case 454:
-				num = VectorDataChart1.Handle.ToInt32();
+				handle = VectorDataChart1.Handle.ToInt32();
 				break;
 			case 455:
-				num = CurveDataChart1.Handle.ToInt32();
+				handle = CurveDataChart1.Handle.ToInt32();
 				break;
 			case 456:
-				num = AggregatedCurveDataChart1.Handle.ToInt32();
+				handle = AggregatedCurveDataChart1.Handle.ToInt32();
 				break;
 			case 457:
-				num = MatrixDataChart1.Handle.ToInt32();
+				handle = MatrixDataChart1.Handle.ToInt32();
 				break;
 			case 458:
-				num = StructureDataChart1.Handle.ToInt32();
+				handle = StructureDataChart1.Handle.ToInt32();
 				break;
 			default:
-				num = e.item.Handle;
+				handle = e.item.Handle;
 				break;
 			}
-			item.Handle = num;
+			item.Handle = handle;
 		}
 	}
 }
