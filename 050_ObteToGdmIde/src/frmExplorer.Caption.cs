@@ -436,7 +436,7 @@ namespace ObteTo.Gdm.Ide
         StoreData defaultWorkspace = this.ServerStore.ReadSerialized("_DefaultWorkspace", typeof (StoreData)) as StoreData;
         if (defaultWorkspace == null)
           return;
-        this.SetPersistenceData((object) defaultWorkspace);
+        this.SetPersistenceData(defaultWorkspace);
       }
       catch
       {
@@ -496,13 +496,13 @@ namespace ObteTo.Gdm.Ide
       // Null or a non-StoreData argument is ignored and leaves every part unchanged.
       if (storeData == null)
         return;
-      ((IPersistence) this.Workspace).SetPersistenceData((object) (storeData.GetSerialized("IdeWorkspace", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.SeriesDataChart1).SetPersistenceData((object) (storeData.GetSerialized("SeriesDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.VectorDataChart1).SetPersistenceData((object) (storeData.GetSerialized("VectorDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.CurveDataChart1).SetPersistenceData((object) (storeData.GetSerialized("CurveDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.AggregatedCurveDataChart1).SetPersistenceData((object) (storeData.GetSerialized("AggregatedCurveDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.MatrixDataChart1).SetPersistenceData((object) (storeData.GetSerialized("MatrixDataChart", typeof (StoreData)) as StoreData));
-      ((IPersistence) this.StructureDataChart1).SetPersistenceData((object) (storeData.GetSerialized("StructureDataChart", typeof (StoreData)) as StoreData));
+      ((IPersistence) this.Workspace).SetPersistenceData(storeData.GetSerialized("IdeWorkspace", typeof (StoreData)) as StoreData);
+      ((IPersistence) this.SeriesDataChart1).SetPersistenceData(storeData.GetSerialized("SeriesDataChart", typeof (StoreData)) as StoreData);
+      ((IPersistence) this.VectorDataChart1).SetPersistenceData(storeData.GetSerialized("VectorDataChart", typeof (StoreData)) as StoreData);
+      ((IPersistence) this.CurveDataChart1).SetPersistenceData(storeData.GetSerialized("CurveDataChart", typeof (StoreData)) as StoreData);
+      ((IPersistence) this.AggregatedCurveDataChart1).SetPersistenceData(storeData.GetSerialized("AggregatedCurveDataChart", typeof (StoreData)) as StoreData);
+      ((IPersistence) this.MatrixDataChart1).SetPersistenceData(storeData.GetSerialized("MatrixDataChart", typeof (StoreData)) as StoreData);
+      ((IPersistence) this.StructureDataChart1).SetPersistenceData(storeData.GetSerialized("StructureDataChart", typeof (StoreData)) as StoreData);
     }
 
     /// <summary>
