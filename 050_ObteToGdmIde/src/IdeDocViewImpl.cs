@@ -35,7 +35,7 @@ namespace ObteTo.Gdm.Ide
 
         public override void Close()
         {
-            MyApp.IdeCom.Panes.ClosePane(839);
+            MyApp.IdeCom.Panes.ClosePane(CmdIds.ViewDocument);
         }
         public override void Hide()
         {
@@ -43,7 +43,7 @@ namespace ObteTo.Gdm.Ide
         }
         public override void Show()
         {
-            MyApp.IdeCom.Panes.ShowPane(839);
+            MyApp.IdeCom.Panes.ShowPane(CmdIds.ViewDocument);
         }
 
         private void IdeDocViewerImpl_OnLinkClicked(object sender, LinkClickedEventArgs e)

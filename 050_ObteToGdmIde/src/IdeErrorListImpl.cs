@@ -37,7 +37,7 @@ namespace ObteTo.Gdm.Ide
 
         public override void Close()
         {
-            MyApp.IdeCom.Panes.ClosePane(836);
+            MyApp.IdeCom.Panes.ClosePane(CmdIds.ErrorList);
         }
         public override void Hide()
         {
@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Ide
         }
         public override void Show()
         {
-            MyApp.IdeCom.Panes.ShowPane(836);
+            MyApp.IdeCom.Panes.ShowPane(CmdIds.ErrorList);
         }
 
         private void IdeErrorListImpl_OnItemDoubleClick(object sender, ErrorListEventArgs e)

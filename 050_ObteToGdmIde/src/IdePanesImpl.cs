@@ -105,7 +105,7 @@ internal class IdePanesImpl : IdePanesExt
 		_StockIds.Add(1532);
 		// Each pane is created first so a saved layout has a default to fall back on; the created
 		// objects are replaced below by FindPane once the layout is restored.
-		base.FoldersPane = base.DockingPane.CreatePane(830, 280, 200, DockingDirection.DockLeftOf, null);
+		base.FoldersPane = base.DockingPane.CreatePane(CmdIds.FoldersPane, 280, 200, DockingDirection.DockLeftOf, null);
 		base.FoldersPane.Title = "Folders";
 		base.FoldersPane.IconId = 830;
 		base.FoldersPane.Options = PaneOptions.PaneNoCaption;
@@ -113,7 +113,7 @@ internal class IdePanesImpl : IdePanesExt
 		base.FoldersPane.MinTrackSize.Height = 150;
 		base.FoldersPane.MaxTrackSize.Width = 470;
 		base.FoldersPane.Select();
-		base.TaskPane = base.DockingPane.CreatePane(831, 280, 200, DockingDirection.DockBottomOf, base.FoldersPane);
+		base.TaskPane = base.DockingPane.CreatePane(CmdIds.TaskManager, 280, 200, DockingDirection.DockBottomOf, base.FoldersPane);
 		base.TaskPane.Title = "Task Manager";
 		base.TaskPane.IconId = 831;
 		base.TaskPane.MinTrackSize.Width = 150;
@@ -122,7 +122,7 @@ internal class IdePanesImpl : IdePanesExt
 		base.TaskPane.Select();
 		// Panes created with a null neighbour dock against the frame edge rather than beside
 		// another pane.
-		base.ErrorListPane = base.DockingPane.CreatePane(836, 150, 100, DockingDirection.DockBottomOf, null);
+		base.ErrorListPane = base.DockingPane.CreatePane(CmdIds.ErrorList, 150, 100, DockingDirection.DockBottomOf, null);
 		base.ErrorListPane.Title = "Error List";
 		base.ErrorListPane.IconId = 836;
 		base.ErrorListPane.MinTrackSize.Width = 150;
@@ -130,14 +130,14 @@ internal class IdePanesImpl : IdePanesExt
 		base.ErrorListPane.Select();
 		// Created then closed so the pane exists for the layout but stays hidden until asked for.
 		base.ErrorListPane.Close();
-		_EventsPane = base.DockingPane.CreatePane(1141, 150, 100, DockingDirection.DockBottomOf, null);
+		_EventsPane = base.DockingPane.CreatePane(CmdIds.NotificationEvents, 150, 100, DockingDirection.DockBottomOf, null);
 		_EventsPane.Title = "Active Events";
 		_EventsPane.IconId = 1141;
 		_EventsPane.MinTrackSize.Width = 150;
 		_EventsPane.MinTrackSize.Height = 100;
 		_EventsPane.Select();
 		_EventsPane.Close();
-		base.SearchPane = base.DockingPane.CreatePane(834, 225, 200, DockingDirection.DockRightOf, null);
+		base.SearchPane = base.DockingPane.CreatePane(CmdIds.SearchBar, 225, 200, DockingDirection.DockRightOf, null);
 		base.SearchPane.Title = "Search Options";
 		base.SearchPane.IconId = 834;
 		base.SearchPane.Options = PaneOptions.PaneNoCloseable;
@@ -146,21 +146,21 @@ internal class IdePanesImpl : IdePanesExt
 		base.SearchPane.MaxTrackSize.Width = 470;
 		base.SearchPane.Select();
 		base.SearchPane.Close();
-		base.CalendarsPane = base.DockingPane.CreatePane(1405, 150, 100, DockingDirection.DockRightOf, null);
+		base.CalendarsPane = base.DockingPane.CreatePane(CmdIds.Calendar, 150, 100, DockingDirection.DockRightOf, null);
 		base.CalendarsPane.Title = "Calendars";
 		base.CalendarsPane.IconId = 1405;
 		base.CalendarsPane.MinTrackSize.Width = 238;
 		base.CalendarsPane.MinTrackSize.Height = 347;
 		base.CalendarsPane.Select();
 		base.CalendarsPane.Close();
-		base.DocViewPane = base.DockingPane.CreatePane(839, 225, 200, DockingDirection.DockRightOf, null);
+		base.DocViewPane = base.DockingPane.CreatePane(CmdIds.ViewDocument, 225, 200, DockingDirection.DockRightOf, null);
 		base.DocViewPane.Title = "Documentation";
 		base.DocViewPane.IconId = 839;
 		base.DocViewPane.MinTrackSize.Width = 150;
 		base.DocViewPane.MinTrackSize.Height = 100;
 		base.DocViewPane.Select();
 		base.DocViewPane.Close();
-		base.QuickFindPane = base.DockingPane.CreatePane(1532, 275, 200, DockingDirection.DockRightOf, null);
+		base.QuickFindPane = base.DockingPane.CreatePane(CmdIds.QuickFind, 275, 200, DockingDirection.DockRightOf, null);
 		base.QuickFindPane.Title = "Quick Find/Replace";
 		base.QuickFindPane.IconId = 1532;
 		base.QuickFindPane.MinTrackSize.Width = 275;
@@ -171,14 +171,14 @@ internal class IdePanesImpl : IdePanesExt
 		// by id afterwards; a pane missing from the restored layout leaves its property null.
 		ObteTo.Gdm.Settings.SettingsManager.RestoreState(base.DockingPane);
 		DestroyNonStockPanes();
-		base.FoldersPane = base.DockingPane.FindPane(830);
-		base.TaskPane = base.DockingPane.FindPane(831);
-		base.ErrorListPane = base.DockingPane.FindPane(836);
-		_EventsPane = base.DockingPane.FindPane(1141);
-		base.SearchPane = base.DockingPane.FindPane(834);
-		base.CalendarsPane = base.DockingPane.FindPane(1405);
-		base.DocViewPane = base.DockingPane.FindPane(839);
-		base.QuickFindPane = base.DockingPane.FindPane(1532);
+		base.FoldersPane = base.DockingPane.FindPane(CmdIds.FoldersPane);
+		base.TaskPane = base.DockingPane.FindPane(CmdIds.TaskManager);
+		base.ErrorListPane = base.DockingPane.FindPane(CmdIds.ErrorList);
+		_EventsPane = base.DockingPane.FindPane(CmdIds.NotificationEvents);
+		base.SearchPane = base.DockingPane.FindPane(CmdIds.SearchBar);
+		base.CalendarsPane = base.DockingPane.FindPane(CmdIds.Calendar);
+		base.DocViewPane = base.DockingPane.FindPane(CmdIds.ViewDocument);
+		base.QuickFindPane = base.DockingPane.FindPane(CmdIds.QuickFind);
 		// Outside the extended version the events pane is closed even when the saved layout had it
 		// open.
 		if (!CommandLineArgs.Current.IsExtendedVersion)

@@ -123,7 +123,7 @@ namespace ObteTo.Gdm.Ide
           // charts with no pane, so the layout captured just before the load is put back. These
           // three ids are AggregatedCurveDataChartPane, MatrixDataChartPane and
           // StructureDataChartPane.
-          if ( ( DkPane1.FindPane( 456 ) == null ) || ( DkPane1.FindPane( 457 ) == null ) || ( DkPane1.FindPane( 458 ) == null ) )
+          if ( ( DkPane1.FindPane( AggregatedCurveDataChartPane ) == null ) || ( DkPane1.FindPane( MatrixDataChartPane ) == null ) || ( DkPane1.FindPane( StructureDataChartPane ) == null ) )
           {
             DkPane1.LoadStateFromString( paneState );
           }

@@ -428,27 +428,27 @@ namespace ObteTo.Gdm.Ide
                     {
                         switch (DkPane1.ActivePane.Id)
                         {
-                            case 453:
+                            case PaneId.SeriesDataChart:
                                 SeriesDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 454:
+                            case PaneId.VectorDataChart:
                                 VectorDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 455:
+                            case PaneId.CurveDataChart:
                                 CurveDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 456:
+                            case PaneId.AggregatedCurveDataChart:
                                 AggregatedCurveDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 457:
+                            case PaneId.MatrixDataChart:
                                 MatrixDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 458:
+                            case PaneId.StructureDataChart:
                                 StructureDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
@@ -537,27 +537,27 @@ namespace ObteTo.Gdm.Ide
                     {
                         switch (DkPane1.ActivePane.Id)
                         {
-                            case 453:
+                            case PaneId.SeriesDataChart:
                                 SeriesDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 454:
+                            case PaneId.VectorDataChart:
                                 VectorDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 455:
+                            case PaneId.CurveDataChart:
                                 CurveDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 456:
+                            case PaneId.AggregatedCurveDataChart:
                                 AggregatedCurveDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 457:
+                            case PaneId.MatrixDataChart:
                                 MatrixDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 458:
+                            case PaneId.StructureDataChart:
                                 StructureDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
@@ -638,13 +638,13 @@ namespace ObteTo.Gdm.Ide
             DkPane1.Options.UseSplitterTracker = false;
             // The pane ids 453 to 458 are the key used by command routing, activation and handle
             // attachment.
-            DkPane1.CreatePane(453, "Series", 100, 140, DockingDirection.DockTopOf).SetMinSize(300, 123);
-            DkPane1.CreatePane(454, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1)).SetMinSize(300, 123);
-            DkPane1.CreatePane(455, "Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(2)).SetMinSize(300, 123);
-            DkPane1.CreatePane(456, "Aggregated Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(3)).SetMinSize(300, 123);
-            DkPane1.CreatePane(457, "Matrices", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.SeriesDataChart, "Series", 100, 140, DockingDirection.DockTopOf).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.VectorDataChart, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.CurveDataChart, "Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(2)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.AggregatedCurveDataChart, "Aggregated Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(3)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.MatrixDataChart, "Matrices", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
             // This pane is docked relative to index 4, like the matrices pane, not index 5.
-            DkPane1.CreatePane(458, "Structures", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.StructureDataChart, "Structures", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
             // Six panes are always created here, so this is always true.
             DkPane1.PaintManager.DrawSingleTab = DkPane1.PanesCount > 1;
 
@@ -718,27 +718,27 @@ namespace ObteTo.Gdm.Ide
             var pane = e.item;
             switch (e.item.Id)
             {
-                case 453:
+                case PaneId.SeriesDataChart:
                     pane.Handle = SeriesDataChart1.Handle.ToInt32();
                     break;
 
-                case 454:
+                case PaneId.VectorDataChart:
                     pane.Handle = VectorDataChart1.Handle.ToInt32();
                     break;
 
-                case 455:
+                case PaneId.CurveDataChart:
                     pane.Handle = CurveDataChart1.Handle.ToInt32();
                     break;
 
-                case 456:
+                case PaneId.AggregatedCurveDataChart:
                     pane.Handle = AggregatedCurveDataChart1.Handle.ToInt32();
                     break;
 
-                case 457:
+                case PaneId.MatrixDataChart:
                     pane.Handle = MatrixDataChart1.Handle.ToInt32();
                     break;
 
-                case 458:
+                case PaneId.StructureDataChart:
                     pane.Handle = StructureDataChart1.Handle.ToInt32();
                     break;
 

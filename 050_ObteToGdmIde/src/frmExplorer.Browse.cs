@@ -148,7 +148,7 @@ namespace ObteTo.Gdm.Ide
 
 			// Leaving filter mode: first let the filters pane shrink to the filters view's own
 			// minimum height, then relayout so the splitters match.
-			DkPane2.FindPane(452).SetHeightLimit(FiltersView1.MinimumSize.Height);
+			DkPane2.FindPane(PaneId.ViewFilters).SetHeightLimit(FiltersView1.MinimumSize.Height);
 			DkPane2.RecalcLayout();
 			DkPane2.NormalizeSplitters();
 		}
@@ -160,7 +160,7 @@ namespace ObteTo.Gdm.Ide
 
 			// Entering filter mode: pin the pane to 76 so the relayout snaps to that height, then
 			// widen the limit to 76..180 so the user can drag it up to 180.
-			var dp = DkPane2.FindPane(452);
+			var dp = DkPane2.FindPane(PaneId.ViewFilters);
 			dp.SetHeightLimit(76);
 			DkPane2.RecalcLayout();
 			DkPane2.NormalizeSplitters();
@@ -627,13 +627,13 @@ namespace ObteTo.Gdm.Ide
 		{
 			// Pane 452 holds the filters view; it counts as shown only if it exists and is not
 			// closed.
-			var dp = DkPane2.FindPane(452);
+			var dp = DkPane2.FindPane(PaneId.ViewFilters);
 			return dp != null && !dp.Closed;
 		}
 
 		public void ShowFiltersPane()
 		{
-			var dp = DkPane2.FindPane(452);
+			var dp = DkPane2.FindPane(PaneId.ViewFilters);
 			// No pane, or already open: nothing to do, which avoids a second layout pass.
 			if (dp == null || !dp.Closed) return;
 			DkPane2.ShowPane(dp.Id);
@@ -661,7 +661,7 @@ namespace ObteTo.Gdm.Ide
 				case KeyRefType.TemplateView:
 					break;
 				default:
-					var dp = DkPane2.FindPane(452);
+					var dp = DkPane2.FindPane(PaneId.ViewFilters);
 					if (dp != null && !dp.Closed)
 					{
 						dp.Close();

@@ -130,7 +130,7 @@ namespace ObteTo.Gdm.Ide
                     {
                         // Pane 451 is the browser pane. Any other active pane enables the command
                         // unconditionally.
-                        if (DkPane1.ActivePane.Id == 451)
+                        if (DkPane1.ActivePane.Id == PaneId.Browser)
                         {
                             refType = selNodeInfo.RefType;
                             if (refType == KeyRefType.PropertyValue || refType == KeyRefType.PropertyValueHistory)
@@ -155,7 +155,7 @@ namespace ObteTo.Gdm.Ide
                 case 753:
                     if (IsActiveTab() && DkPane1.ActivePane != null)
                     {
-                        if (DkPane1.ActivePane.Id == 451)
+                        if (DkPane1.ActivePane.Id == PaneId.Browser)
                         {
                             refType = selNodeInfo.RefType;
                             switch (refType)
@@ -188,7 +188,7 @@ namespace ObteTo.Gdm.Ide
                 case 755:
                     if (IsActiveTab() && DkPane1.ActivePane != null)
                     {
-                        if (DkPane1.ActivePane.Id == 451)
+                        if (DkPane1.ActivePane.Id == PaneId.Browser)
                         {
                             switch (_ViewMode)
                             {
@@ -241,7 +241,7 @@ namespace ObteTo.Gdm.Ide
                 case 754:
                     if (IsActiveTab() && DkPane1.ActivePane != null)
                     {
-                        if (DkPane1.ActivePane.Id == 451)
+                        if (DkPane1.ActivePane.Id == PaneId.Browser)
                         {
                             switch (_ViewMode)
                             {
@@ -1177,7 +1177,7 @@ namespace ObteTo.Gdm.Ide
                     {
                         // The inner Handled is set again just below. The result is the same on
                         // either path.
-                        if (DkPane1.ActivePane.Id == 451)
+                        if (DkPane1.ActivePane.Id == PaneId.Browser)
                         {
                             e.Enabled = (_IdeBrowser.Size > 0);
                             e.Handled = true;
@@ -1275,7 +1275,7 @@ namespace ObteTo.Gdm.Ide
                 case 539:
                     if (DkPane1.ActivePane != null)
                     {
-                        if (DkPane1.ActivePane.Id == 451)
+                        if (DkPane1.ActivePane.Id == PaneId.Browser)
                         {
                             e.Enabled = (_IdeBrowser.Size > 0);
                             e.Handled = true;
@@ -1299,31 +1299,31 @@ namespace ObteTo.Gdm.Ide
                         // chart pane sets the command state itself.
                         switch (DkPane1.ActivePane.Id)
                         {
-                            case 451:
+                            case PaneId.Browser:
                                 e.Enabled = (_IdeBrowser.Size > 0);
                                 e.Handled = true;
                                 break;
-                            case 453:
+                            case PaneId.SeriesDataChart:
                                 SeriesDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 454:
+                            case PaneId.VectorDataChart:
                                 VectorDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 455:
+                            case PaneId.CurveDataChart:
                                 CurveDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 456:
+                            case PaneId.AggregatedCurveDataChart:
                                 AggregatedCurveDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 457:
+                            case PaneId.MatrixDataChart:
                                 MatrixDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 458:
+                            case PaneId.StructureDataChart:
                                 StructureDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
@@ -1400,7 +1400,7 @@ namespace ObteTo.Gdm.Ide
                     {
                         switch (DkPane1.ActivePane.Id)
                         {
-                            case 451:
+                            case PaneId.Browser:
                                 if (cmdId == 505 || cmdId == 506)
                                 {
                                     e.Enabled = true;
@@ -1433,27 +1433,27 @@ namespace ObteTo.Gdm.Ide
                                     e.Handled = true;
                                 }
                                 break;
-                            case 453:
+                            case PaneId.SeriesDataChart:
                                 SeriesDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 454:
+                            case PaneId.VectorDataChart:
                                 VectorDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 455:
+                            case PaneId.CurveDataChart:
                                 CurveDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 456:
+                            case PaneId.AggregatedCurveDataChart:
                                 AggregatedCurveDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 457:
+                            case PaneId.MatrixDataChart:
                                 MatrixDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 458:
+                            case PaneId.StructureDataChart:
                                 StructureDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;

@@ -630,31 +630,31 @@ namespace ObteTo.Gdm.Ide
 			DkPane1.Options.HideClient = true;
 			
 			// Browser
-			Pane Pane2 = DkPane1.CreatePane(451, "Browser", 150, 149, DockingDirection.DockTopOf);
+			Pane Pane2 = DkPane1.CreatePane(PaneId.Browser, "Browser", 150, 149, DockingDirection.DockTopOf);
 			Pane2.SetMinSize(300, 100);
 
 			// Series.
-			Pane Pane5 = DkPane1.CreatePane(453, "Series", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
+			Pane Pane5 = DkPane1.CreatePane(PaneId.SeriesDataChart, "Series", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
 			Pane5.SetMinSize(300, 123);
 
 			// Vectors
-			Pane Pane7 = DkPane1.CreatePane(454, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
+			Pane Pane7 = DkPane1.CreatePane(PaneId.VectorDataChart, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
 			Pane7.SetMinSize(300, 123);
 
 			// Curves
-			Pane Pane8 = DkPane1.CreatePane(455, "Curves", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
+			Pane Pane8 = DkPane1.CreatePane(PaneId.CurveDataChart, "Curves", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
 			Pane8.SetMinSize(300, 123);
 
 			// Agg.Curves
-			Pane Pane11 = DkPane1.CreatePane(456, "Aggregated Curves", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
+			Pane Pane11 = DkPane1.CreatePane(PaneId.AggregatedCurveDataChart, "Aggregated Curves", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
 			Pane11.SetMinSize(300, 123);
 
 			// Matrices
-			Pane Pane9 = DkPane1.CreatePane(457, "Matrices", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
+			Pane Pane9 = DkPane1.CreatePane(PaneId.MatrixDataChart, "Matrices", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
 			Pane9.SetMinSize(300, 123);
 
 			// Structures
-			Pane Pane10 = DkPane1.CreatePane(458, "Structures", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
+			Pane Pane10 = DkPane1.CreatePane(PaneId.StructureDataChart, "Structures", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1));
 			Pane10.SetMinSize(300, 123);
 
 			// Single tab does not show on the IDE Libraries folder type.
@@ -677,13 +677,13 @@ namespace ObteTo.Gdm.Ide
 
 			// The Filters pane is created at the filter view's minimum height and capped to it. It
 			// is selected and then closed, so it exists but starts hidden.
-			var pane1 = DkPane2.CreatePane(452, "Filters", FiltersView1.MinimumSize.Height, FiltersView1.MinimumSize.Height, DockingDirection.DockTopOf);
+			var pane1 = DkPane2.CreatePane(PaneId.ViewFilters, "Filters", FiltersView1.MinimumSize.Height, FiltersView1.MinimumSize.Height, DockingDirection.DockTopOf);
 			pane1.SetHeightLimit(FiltersView1.MinimumSize.Height);
 			pane1.Select();
 			pane1.Close();
 
 			// Create the rest of the tabbed panes
-			var Pane6 = DkPane2.CreatePane(451, "Models", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1));
+			var Pane6 = DkPane2.CreatePane(PaneId.Browser, "Models", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1));
 			Pane6.Select();
 
 			// Set the filter view to the default option, Advanced or Basic.

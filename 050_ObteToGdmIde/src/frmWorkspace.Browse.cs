@@ -352,7 +352,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
   /// </summary>
   private void ShowFiltersPane()
   {
-    Pane pane = this.DkPane3.FindPane(452);
+    Pane pane = this.DkPane3.FindPane(PaneId.ViewFilters);
     if (pane == null || !pane.Closed)
       return;
     this.DkPane3.ShowPane(pane.Id);
@@ -374,7 +374,7 @@ internal partial class frmWorkspace : IdeFormExt, IBrowserCtlExt, IWorkspaceCtlE
       case KeyRefType.Filter:
         break;
       default:
-        Pane pane = this.DkPane3.FindPane(452);
+        Pane pane = this.DkPane3.FindPane(PaneId.ViewFilters);
         if (pane == null || pane.Closed)
           break;
         pane.Close();

@@ -384,9 +384,9 @@ namespace ObteTo.Gdm.Ide
                     DkPane2.LoadStateFromString( sd.Properties.GetValue( "TabLayout2", true ) );
 
                     //Verify that the tabpanes are shown, if not revert to backup
-                    if ( ( DkPane2.FindPane( 456 ) == null ) ||
-                         ( DkPane2.FindPane( 457 ) == null ) ||
-                         ( DkPane2.FindPane( 458 ) == null )
+                    if ( ( DkPane2.FindPane( PaneId.AggregatedCurveDataChart ) == null ) ||
+                         ( DkPane2.FindPane( PaneId.MatrixDataChart ) == null ) ||
+                         ( DkPane2.FindPane( PaneId.StructureDataChart ) == null )
                         )
                         DkPane2.LoadStateFromString( backupLayout2 );
                 }

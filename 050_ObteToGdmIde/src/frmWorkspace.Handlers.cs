@@ -470,13 +470,13 @@ namespace ObteTo.Gdm.Ide
 			DkPane2.Options.DefaultPaneOptions = (PaneOptions.PaneNoCloseable | PaneOptions.PaneNoFloatable | PaneOptions.PaneNoCaption);
 			DkPane2.Options.HideClient = true;
 			// Pane 451 must be created first because every later pane docks relative to Panes(1).
-			DkPane2.CreatePane(451, "Browser", 150, 157, DockingDirection.DockTopOf).SetMinSize(300, 100);
-			DkPane2.CreatePane(453, "Series", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
-			DkPane2.CreatePane(454, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
-			DkPane2.CreatePane(455, "Curves", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
-			DkPane2.CreatePane(456, "Aggregated Curves", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
-			DkPane2.CreatePane(457, "Matrices", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
-			DkPane2.CreatePane(458, "Structures", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
+			DkPane2.CreatePane(PaneId.Browser, "Browser", 150, 157, DockingDirection.DockTopOf).SetMinSize(300, 100);
+			DkPane2.CreatePane(PaneId.SeriesDataChart, "Series", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
+			DkPane2.CreatePane(PaneId.VectorDataChart, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
+			DkPane2.CreatePane(PaneId.CurveDataChart, "Curves", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
+			DkPane2.CreatePane(PaneId.AggregatedCurveDataChart, "Aggregated Curves", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
+			DkPane2.CreatePane(PaneId.MatrixDataChart, "Matrices", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
+			DkPane2.CreatePane(PaneId.StructureDataChart, "Structures", 100, 140, DockingDirection.DockBottomOf, DkPane2.get_Panes(1)).SetMinSize(300, 123);
 			// A single tab is drawn only when there is more than one pane.
 			DkPane2.PaintManager.DrawSingleTab = DkPane2.PanesCount > 1;
 			PaneTabLayout layout = _TabInfo.Layout;
@@ -517,13 +517,13 @@ namespace ObteTo.Gdm.Ide
 			DkPane3.PaintManager.HighlightActiveCaption = false;
 			// The filter pane is given the filter view's minimum height, and that height is also
 			// its limit, so it cannot be resized.
-			Pane pane = DkPane3.CreatePane(452, "Filters", FiltersView1.MinimumSize.Height, FiltersView1.MinimumSize.Height, DockingDirection.DockTopOf);
+			Pane pane = DkPane3.CreatePane(PaneId.ViewFilters, "Filters", FiltersView1.MinimumSize.Height, FiltersView1.MinimumSize.Height, DockingDirection.DockTopOf);
 			pane.SetHeightLimit(FiltersView1.MinimumSize.Height);
 			pane.Select();
 			// The filter pane is created, selected and then closed, so it exists but starts
 			// hidden.
 			pane.Close();
-			DkPane3.CreatePane(451, "Models", 100, 140, DockingDirection.DockBottomOf, DkPane3.get_Panes(1)).Select();
+			DkPane3.CreatePane(PaneId.Browser, "Models", 100, 140, DockingDirection.DockBottomOf, DkPane3.get_Panes(1)).Select();
 			FiltersView1.ViewMode = (FiltersViewMode)SettingsManager.GetValueAsInteger("DefaultFiltersView", 0);
 			SeriesDataChart1.SetRange(new RangeUri(_TabInfo.SeriesRangeUri, (RangeKind)1));
 			VectorDataChart1.SetRange(new RangeUri(_TabInfo.VectorRangeUri, (RangeKind)2));
@@ -599,7 +599,7 @@ namespace ObteTo.Gdm.Ide
 		{
 			// The folders report focus only while pane 830 is being activated; any other action
 			// clears the flag.
-			_ComImpl.Folders.HasFocus = (e.pane.Id == 830 && e.action == DockingPaneAction.PaneActionActivated);
+			_ComImpl.Folders.HasFocus = (e.pane.Id == CmdIds.FoldersPane && e.action == DockingPaneAction.PaneActionActivated);
 		}
 
 		private void DkPane2_Action(object sender, _DDockingPaneEvents_ActionEvent e)
@@ -610,7 +610,7 @@ namespace ObteTo.Gdm.Ide
 			}
 			// When the browser pane activates while the folder tree holds focus, focus moves to
 			// the model list so keyboard input goes to it.
-			if (e.pane.Id == 451 && base.Folders.Focused)
+			if (e.pane.Id == PaneId.Browser && base.Folders.Focused)
 			{
 				rptModels.Focus();
 			}
@@ -626,25 +626,25 @@ namespace ObteTo.Gdm.Ide
 			int handle;
 			switch (e.item.Id)
 			{
-			case 451:
+			case PaneId.Browser:
 				handle = pnlBrowser.Handle.ToInt32();
 				break;
-			case 453:
+			case PaneId.SeriesDataChart:
 				handle = SeriesDataChart1.Handle.ToInt32();
 				break;
-			case 454:
+			case PaneId.VectorDataChart:
 				handle = VectorDataChart1.Handle.ToInt32();
 				break;
-			case 455:
+			case PaneId.CurveDataChart:
 				handle = CurveDataChart1.Handle.ToInt32();
 				break;
-			case 456:
+			case PaneId.AggregatedCurveDataChart:
 				handle = AggregatedCurveDataChart1.Handle.ToInt32();
 				break;
-			case 457:
+			case PaneId.MatrixDataChart:
 				handle = MatrixDataChart1.Handle.ToInt32();
 				break;
-			case 458:
+			case PaneId.StructureDataChart:
 				handle = StructureDataChart1.Handle.ToInt32();
 				break;
 			default:

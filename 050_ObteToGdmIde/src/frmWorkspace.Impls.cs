@@ -151,14 +151,14 @@ namespace ObteTo.Gdm.Ide
 				// Pane ids 830 and 831 must match the ids used by IsPaneClosed and FindPane. The
 				// task pane is docked below the folders pane, so the folders pane must be created
 				// first.
-				this.FoldersPane = this.DockingPane.CreatePane(830, 225, 200, XtremeDockingPane.DockingDirection.DockLeftOf, null);
+				this.FoldersPane = this.DockingPane.CreatePane(CmdIds.FoldersPane, 225, 200, XtremeDockingPane.DockingDirection.DockLeftOf, null);
 				this.FoldersPane.Title = "Folders";
 				this.FoldersPane.IconId = 830;
 				this.FoldersPane.MinTrackSize.Width = 150;
 				this.FoldersPane.MinTrackSize.Height = 150;
 				this.FoldersPane.MaxTrackSize.Width = 470;
 				this.FoldersPane.Select();
-				this.TaskPane = this.DockingPane.CreatePane(831, 225, 200, XtremeDockingPane.DockingDirection.DockBottomOf, this.FoldersPane);
+				this.TaskPane = this.DockingPane.CreatePane(CmdIds.TaskManager, 225, 200, XtremeDockingPane.DockingDirection.DockBottomOf, this.FoldersPane);
 				this.TaskPane.Title = "Task Manager";
 				this.TaskPane.IconId = 831;
 				this.TaskPane.MinTrackSize.Width = 150;
@@ -167,8 +167,8 @@ namespace ObteTo.Gdm.Ide
 				this.TaskPane.Select();
 				// Both pane references are looked up again by id after creation, so later code
 				// uses the objects the docking pane itself returns for those ids.
-				this.FoldersPane = this.DockingPane.FindPane(830);
-				this.TaskPane = this.DockingPane.FindPane(831);
+				this.FoldersPane = this.DockingPane.FindPane(CmdIds.FoldersPane);
+				this.TaskPane = this.DockingPane.FindPane(CmdIds.TaskManager);
 			}
 			public void Uninitialize()
 			{

@@ -41,10 +41,10 @@ namespace ObteTo.Gdm.Ide
             // handle the pane already has.
             switch (e.item.Id)
             {
-                case 830:
+                case CmdIds.FoldersPane:
                     tHandle = TreeView1.Handle.ToInt32();
                     break;
-                case 831:
+                case CmdIds.TaskManager:
                     tHandle = TskMngr1.Handle.ToInt32();
                     break;
                 default:
@@ -70,10 +70,10 @@ namespace ObteTo.Gdm.Ide
             // it.
             switch (e.item.Id)
             {
-                case 451:
+                case PaneId.Browser:
                     tHandle = pnlRptBase.Handle.ToInt32();
                     break;
-                case 452:
+                case PaneId.ViewFilters:
                     tHandle = pnlFltBase.Handle.ToInt32();
                     break;
                 default:

@@ -198,7 +198,7 @@ namespace ObteTo.Gdm.Ide
             if (DkPane3 is null || DkPane3.PanesCount == 0 ||
                 FiltersView1.ViewMode == ObteTo.Gdm.Dialogs.FiltersViewMode.Standard)
                 return;
-            (DkPane3.FindPane(452) as IPane).SetHeightLimit(FiltersView1.MinimumSize.Height);
+            (DkPane3.FindPane(PaneId.ViewFilters) as IPane).SetHeightLimit(FiltersView1.MinimumSize.Height);
             DkPane3.RecalcLayout();
             DkPane3.NormalizeSplitters();
         }
@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.Ide
                 FiltersView1.ViewMode != ObteTo.Gdm.Dialogs.FiltersViewMode.Standard)
                 return;
             // Pane 452 is the same pane that is limited in FiltersView1_ViewChanging.
-            IPane pane = DkPane3.FindPane(452) as IPane;
+            IPane pane = DkPane3.FindPane(PaneId.ViewFilters) as IPane;
             // The pane is first pinned to 76 and the layout is recalculated, so it starts at that
             // height. The second call then lets the user resize it between 76 and 180.
             pane.SetHeightLimit(76);
