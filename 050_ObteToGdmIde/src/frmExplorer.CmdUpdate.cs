@@ -35,38 +35,38 @@ namespace ObteTo.Gdm.Ide
             KeyRefType refType;
             switch (cmdId)
             {
-                case 977:
+                case CmdIds.ShowAll:
                     e.Enabled = !_IdeBrowser.IsBusy && _IdeBrowser.HasPages && !_IdeBrowser.IsAll;
                     e.Handled = true;
                     break;
-                case 956:
-                case 958:
+                case CmdIds.FetchPtr:
+                case CmdIds.LabelPtr:
                     e.Enabled = !_IdeBrowser.IsBusy && _IdeBrowser.HasPages;
                     e.Handled = true;
                     break;
-                case 954:
-                case 955:
+                case CmdIds.FirstPtr:
+                case CmdIds.PreviousPtr:
                     e.Enabled = !_IdeBrowser.IsRange && !_IdeBrowser.IsFirst;
                     e.Handled = true;
                     break;
-                case 959:
-                case 960:
+                case CmdIds.NextPtr:
+                case CmdIds.LastPtr:
                     e.Enabled = !_IdeBrowser.IsRange && !_IdeBrowser.IsLast;
                     e.Handled = true;
                     break;
-                case 512:
+                case CmdIds.Report:
                     e.Enabled = _IdeBrowser.ViewMode.EqualsAny(Extensibility.IdeViewMode.Aggregated, Extensibility.IdeViewMode.Formatted);
                     e.Handled = true;
                     break;
-                case 1896:
+                case CmdIds.Dismiss:
                     e.Enabled = _IdeBrowser.ViewMode == Extensibility.IdeViewMode.Formatted && _IdeBrowser.GetSelRowsSize() > 0;
                     e.Handled = true;
                     break;
-                case 762:
+                case CmdIds.InvertSelected:
                     e.Enabled = _IdeBrowser.Size > 0;
                     e.Handled = true;
                     break;
-                case 950:
+                case CmdIds.Find:
                     searchMode = _SearchInfo.SearchMode;
                     if (searchMode == SearchOption.Advanced || searchMode == SearchOption.SearchByModels)
                     {
@@ -78,7 +78,7 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 969:
+                case CmdIds.ClearSearch:
                     refType = selNodeInfo.RefType;
                     if (refType == KeyRefType.Function || refType == KeyRefType.FunctionSig)
                     {
@@ -90,39 +90,39 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 952:
+                case CmdIds.SearchExpression:
                     e.Enabled = _SearchInfo.SearchMode == SearchOption.Simple;
                     e.Handled = true;
                     break;
-                case 965:
+                case CmdIds.SimpleSearch:
                     e.Enabled = true;
                     e.Checked = _SearchInfo.SearchMode == SearchOption.Simple;
                     e.Handled = true;
                     break;
-                case 967:
+                case CmdIds.SearchCriteria:
                     e.Enabled = true;
                     e.Checked = _SearchInfo.SearchMode == SearchOption.Advanced;
                     e.Handled = true;
                     break;
-                case 968:
+                case CmdIds.CustomSearch:
                     e.Enabled = true;
                     e.Checked = _SearchInfo.SearchMode == SearchOption.SearchByModels;
                     e.Handled = true;
                     break;
-                case 972:
+                case CmdIds.StrictMatch:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
-                case 503:
+                case CmdIds.Save:
                     e.Enabled = _ModelMngr.Changed;
                     e.Handled = true;
                     break;
-                case 961:
+                case CmdIds.FilterResults:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
-                case 751:
-                case 752:
+                case CmdIds.Undo:
+                case CmdIds.Redo:
                     // In the cut/copy group, nothing is set and the event stays unhandled unless
                     // this tab is active and a pane is active. The command then reaches the
                     // plug-in check at the end.
@@ -152,7 +152,7 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 753:
+                case CmdIds.Cut:
                     if (IsActiveTab() && DkPane1.ActivePane != null)
                     {
                         if (DkPane1.ActivePane.Id == PaneId.Browser)
@@ -185,7 +185,7 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 755:
+                case CmdIds.Paste:
                     if (IsActiveTab() && DkPane1.ActivePane != null)
                     {
                         if (DkPane1.ActivePane.Id == PaneId.Browser)
@@ -238,7 +238,7 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 754:
+                case CmdIds.Copy:
                     if (IsActiveTab() && DkPane1.ActivePane != null)
                     {
                         if (DkPane1.ActivePane.Id == PaneId.Browser)
@@ -351,19 +351,19 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 852:
-                case 1318:
-                case 1319:
-                case 1322:
-                case 1323:
-                case 1324:
+                case CmdIds.GoTo:
+                case CmdIds.GoToTemplateView:
+                case CmdIds.GoToTemplate:
+                case CmdIds.GoToDataSupplier:
+                case CmdIds.GoToDataPackage:
+                case CmdIds.GoToCategory:
                     // These commands act on exactly one selected row. Zero rows or several rows
                     // disable them.
                     e.Enabled = _IdeBrowser.SelRowsSize == 1;
                     e.Handled = true;
                     break;
-                case 837:
-                    // Commands 837 and 921 share their rules. The tree view allows many node
+                case CmdIds.ViewCalendar:
+                    // ViewCalendar and Relationships share their rules. The tree view allows many node
                     // types, the tabbed view allows only folders, portfolios and tags with Id > 0,
                     // and the selection view needs one row. Without an active tab and pane, the
                     // event stays unhandled.
@@ -463,7 +463,7 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 921:
+                case CmdIds.Relationships:
                     if (IsActiveTab() && DkPane1.ActivePane != null)
                     {
                         switch (_ViewMode)
@@ -536,7 +536,7 @@ namespace ObteTo.Gdm.Ide
                     break;
                 // Edit rules depend on _IdeBrowser.CanEdit rather than the row count. The event is
                 // always handled, so views other than tree and tabbed leave it disabled.
-                case 520:
+                case CmdIds.CloneModel:
                     switch (_ViewMode)
                     {
                         case Extensibility.IdeViewMode.NodeTree:
@@ -582,13 +582,13 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 548:
+                case CmdIds.OpenSavedItem:
                     // Requires the form's own view to be the tree view and the selected node to be
                     // an aggregation.
                     e.Enabled = (_ViewMode == Extensibility.IdeViewMode.NodeTree && selNodeInfo.RefType == KeyRefType.Aggregation && _IdeBrowser.CanEdit());
                     e.Handled = true;
                     break;
-                case 758:
+                case CmdIds.OpenEdit:
                     switch (_ViewMode)
                     {
                         case Extensibility.IdeViewMode.NodeTree:
@@ -679,7 +679,7 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 833:
+                case CmdIds.Properties:
                     switch (_ViewMode)
                     {
                         case Extensibility.IdeViewMode.NodeTree:
@@ -802,7 +802,7 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 508:
+                case CmdIds.CopyTo:
                     if (_ViewMode == Extensibility.IdeViewMode.NodeTree)
                     {
                         refType = selNodeInfo.RefType;
@@ -821,13 +821,13 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 509:
+                case CmdIds.MoveTo:
                     e.Enabled = (_ViewMode == Extensibility.IdeViewMode.NodeTree && selNodeInfo.RefType == KeyRefType.Model && _IdeBrowser.SelRowsSize == 1);
                     e.Handled = true;
                     break;
-                case 517:
-                case 519:
-                case 523:
+                case CmdIds.AddToWorkspace:
+                case CmdIds.AddToGroup:
+                case CmdIds.AddToChart:
                     switch (_ViewMode)
                     {
                         case Extensibility.IdeViewMode.NodeTree:
@@ -836,43 +836,43 @@ namespace ObteTo.Gdm.Ide
                                 switch (refType)
                                 {
                                     case KeyRefType.ModelSet:
-                                        // Commands 517, 519 and 523 share one case. A model set
-                                        // allows 519 and 523. Models and the version, property,
-                                        // value, attribute and on-date types allow only 523. For
+                                        // AddToWorkspace, AddToGroup and AddToChart share one case. A model set
+                                        // allows AddToGroup and AddToChart. Models and the version, property,
+                                        // value, attribute and on-date types allow only AddToChart. For
                                         // the other node types, the id does not matter.
-                                        e.Enabled = ((e.CmdId == 519 || e.CmdId == 523) && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = ((e.CmdId == CmdIds.AddToGroup || e.CmdId == CmdIds.AddToChart) && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.Model:
-                                        e.Enabled = (e.CmdId == 523 && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (e.CmdId == CmdIds.AddToChart && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.CalcVersion:
                                     case KeyRefType.DerivedVersion:
                                     case KeyRefType.ForeignVersion:
                                     case KeyRefType.Property:
                                     case KeyRefType.StdVersion:
-                                        e.Enabled = (e.CmdId == 523 && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (e.CmdId == CmdIds.AddToChart && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.CalcProperty:
                                     case KeyRefType.CalcValue:
                                     case KeyRefType.CalcAttribute:
                                     case KeyRefType.CalcOnDate:
-                                        e.Enabled = (e.CmdId == 523 && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (e.CmdId == CmdIds.AddToChart && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.DerivedProperty:
                                     case KeyRefType.DerivedValue:
                                     case KeyRefType.DerivedAttribute:
                                     case KeyRefType.DerivedOnDate:
-                                        e.Enabled = (e.CmdId == 523 && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (e.CmdId == CmdIds.AddToChart && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.ForeignProperty:
                                     case KeyRefType.ForeignValue:
                                     case KeyRefType.ForeignAttribute:
                                     case KeyRefType.ForeignOnDate:
-                                        e.Enabled = (e.CmdId == 523 && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (e.CmdId == CmdIds.AddToChart && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.StdProperty:
                                     case KeyRefType.StdValue:
-                                        e.Enabled = (e.CmdId == 523 && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (e.CmdId == CmdIds.AddToChart && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.Workspace:
                                     case KeyRefType.Folder:
@@ -909,10 +909,10 @@ namespace ObteTo.Gdm.Ide
                                 switch (refType)
                                 {
                                     case KeyRefType.ModelSet:
-                                        e.Enabled = (e.CmdId == 523 && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (e.CmdId == CmdIds.AddToChart && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.Model:
-                                        e.Enabled = (e.CmdId == 523 && _IdeBrowser.SelRowsSize > 0);
+                                        e.Enabled = (e.CmdId == CmdIds.AddToChart && _IdeBrowser.SelRowsSize > 0);
                                         break;
                                     case KeyRefType.Folder:
                                     case KeyRefType.Portfolio:
@@ -934,7 +934,7 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 622:
+                case CmdIds.NewGroupModels:
                     refType = selNodeInfo.RefType;
                     switch (refType)
                     {
@@ -967,11 +967,11 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 621:
+                case CmdIds.NewDynamicGroup:
                     e.Enabled = (selNodeInfo.RefType == KeyRefType.FunctionSig && _SearchInfo.Status && _SearchInfo.SearchFor == ObteTo.Gdm.API.SearchKind.Models);
                     e.Handled = true;
                     break;
-                case 518:
+                case CmdIds.DeleteFromWorkspace:
                     // Outside the tree view, Enabled keeps its incoming value but the event is
                     // still marked handled.
                     if (_ViewMode == Extensibility.IdeViewMode.NodeTree)
@@ -980,7 +980,7 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 765:
+                case CmdIds.DeleteAll:
                     // This works the same way, but it counts every row in the browser rather than
                     // the selected rows.
                     if (_ViewMode == Extensibility.IdeViewMode.NodeTree)
@@ -989,7 +989,7 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 759:
+                case CmdIds.Delete:
                     // Without an active tab, this command stays unhandled and can fall through to
                     // the plug-in check.
                     if (IsActiveTab())
@@ -1103,7 +1103,7 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 1625:
+                case CmdIds.AuditReport:
                     // The history report needs two things: the group policy must not disable it,
                     // and the audit history feature must be on. If either condition fails, the
                     // command is disabled whatever the view.
@@ -1132,8 +1132,8 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 603:
-                case 2001:
+                case CmdIds.NewModel:
+                case CmdIds.ModelWizard:
                     switch (_IdeBrowser.ViewMode)
                     {
                         case Extensibility.IdeViewMode.NodeTree:
@@ -1148,31 +1148,31 @@ namespace ObteTo.Gdm.Ide
                     }
                     e.Handled = true;
                     break;
-                case 604:
+                case CmdIds.NewProfile:
                     e.Enabled = selNodeInfo.IsApplicable(KeyRefType.Property);
                     e.Handled = true;
                     break;
-                case 623:
+                case CmdIds.NewCurve:
                     e.Enabled = selNodeInfo.IsApplicable(KeyRefType.CalcVersion);
                     e.Handled = true;
                     break;
-                case 631:
+                case CmdIds.NewMatrix:
                     e.Enabled = selNodeInfo.IsApplicable(KeyRefType.DerivedVersion);
                     e.Handled = true;
                     break;
-                case 605:
+                case CmdIds.NewVersion:
                     e.Enabled = selNodeInfo.IsApplicable(KeyRefType.ResultCube);
                     e.Handled = true;
                     break;
-                case 606:
+                case CmdIds.NewEvent:
                     e.Enabled = selNodeInfo.IsApplicable(KeyRefType.Type);
                     e.Handled = true;
                     break;
-                case 607:
+                case CmdIds.NewIdentity:
                     e.Enabled = selNodeInfo.IsApplicable(KeyRefType.Event);
                     e.Handled = true;
                     break;
-                case 760:
+                case CmdIds.SelectAll:
                     if (IsActiveTab() && DkPane1.ActivePane != null)
                     {
                         // The inner Handled is set again just below. The result is the same on
@@ -1190,7 +1190,7 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 1203:
+                case CmdIds.Models:
                     refType = selNodeInfo.RefType;
                     switch (refType)
                     {
@@ -1198,37 +1198,37 @@ namespace ObteTo.Gdm.Ide
                             // This retitles the first view command after the child level of the
                             // selected node. For example, a model node shows its data, and a
                             // version node shows its on-dates.
-                            Menus.UpdateAction(e.Action, 1237, "&Data", "Model Data", "View Model Data");
+                            Menus.UpdateAction(e.Action, CmdIds.ModelData, "&Data", "Model Data", "View Model Data");
                             break;
                         case KeyRefType.CalcProperty:
                         case KeyRefType.DerivedProperty:
                         case KeyRefType.ForeignProperty:
                         case KeyRefType.Property:
                         case KeyRefType.StdProperty:
-                            Menus.UpdateAction(e.Action, 1207, "&Versions", "Versions", "View Versions");
+                            Menus.UpdateAction(e.Action, CmdIds.Versions, "&Versions", "Versions", "View Versions");
                             break;
                         case KeyRefType.DerivedAttribute:
                         case KeyRefType.ForeignAttribute:
                         case KeyRefType.CalcAttribute:
-                            Menus.UpdateAction(e.Action, 1207, "&Versions", "Versions", "View Versions");
+                            Menus.UpdateAction(e.Action, CmdIds.Versions, "&Versions", "Versions", "View Versions");
                             break;
                         case KeyRefType.CalcVersion:
                         case KeyRefType.DerivedVersion:
                         case KeyRefType.ForeignVersion:
                         case KeyRefType.StdVersion:
-                            Menus.UpdateAction(e.Action, 1259, "On&Dates", "OnDates", "View OnDates");
+                            Menus.UpdateAction(e.Action, CmdIds.OnDates, "On&Dates", "OnDates", "View OnDates");
                             break;
                         case KeyRefType.DerivedOnDate:
                         case KeyRefType.ForeignOnDate:
                         case KeyRefType.CalcOnDate:
-                            Menus.UpdateAction(e.Action, 1241, "&Tenors", "Tenors", "View Tenors");
+                            Menus.UpdateAction(e.Action, CmdIds.Tenors, "&Tenors", "Tenors", "View Tenors");
                             break;
                         case KeyRefType.PropertyValue:
                         case KeyRefType.PropertyValueHistory:
                             Menus.UpdateAction(e.Action, 1217, "&Properties", "Properties", "View Properties");
                             break;
                         default:
-                            Menus.UpdateAction(e.Action, 1203, "&Models", "Models", ResModule.LoadResMenuString(1203));
+                            Menus.UpdateAction(e.Action, CmdIds.Models, "&Models", "Models", ResModule.LoadResMenuString(1203));
                             break;
                     }
                     // View switch commands are enabled by the _AllowedViews flags and are checked
@@ -1237,42 +1237,42 @@ namespace ObteTo.Gdm.Ide
                     e.Checked = (_ViewMode == Extensibility.IdeViewMode.NodeTree);
                     e.Handled = true;
                     break;
-                case 1224:
+                case CmdIds.GroupModels:
                     if (selNodeInfo.BelongsTo(KeyRefType.Family))
                     {
-                        Menus.UpdateAction(e.Action, 1200, "&Versions", "Consolidated Versions", ResModule.LoadResMenuString(1200));
+                        Menus.UpdateAction(e.Action, CmdIds.ModelVersions, "&Versions", "Consolidated Versions", ResModule.LoadResMenuString(1200));
                     }
                     else
                     {
-                        Menus.UpdateAction(e.Action, 1224, "&Group Models", "Group Models", ResModule.LoadResMenuString(1224));
+                        Menus.UpdateAction(e.Action, CmdIds.GroupModels, "&Group Models", "Group Models", ResModule.LoadResMenuString(1224));
                     }
                     e.Enabled = _AllowedViews.HasFlag(Extensibility.IdeViewMode.Tabbed);
                     e.Checked = _ViewMode == Extensibility.IdeViewMode.Tabbed;
                     e.Handled = true;
                     break;
-                case 1316:
+                case CmdIds.LinkedModels:
                     e.Enabled = _AllowedViews.HasFlag(Extensibility.IdeViewMode.Selection);
                     e.Checked = _ViewMode == Extensibility.IdeViewMode.Selection;
                     e.Handled = true;
                     break;
-                case 1209:
+                case CmdIds.Events:
                     e.Enabled = _AllowedViews.HasFlag(Extensibility.IdeViewMode.Grid);
                     e.Checked = _ViewMode == Extensibility.IdeViewMode.Grid;
                     e.Handled = true;
                     break;
-                case 1211:
+                case CmdIds.Identities:
                     e.Enabled = _AllowedViews.HasFlag(Extensibility.IdeViewMode.FlexGrid);
                     e.Checked = _ViewMode == Extensibility.IdeViewMode.FlexGrid;
                     e.Handled = true;
                     break;
-                case 835:
+                case CmdIds.History:
                     // The aggregated view uses the same policy and feature gates as the history
                     // report.
                     e.Enabled = _AllowedViews.HasFlag(Extensibility.IdeViewMode.Aggregated) && !GroupPolicies.DisableHistoryReport && FeatureControl.AuditHistory;
                     e.Checked = _ViewMode == Extensibility.IdeViewMode.Aggregated;
                     e.Handled = true;
                     break;
-                case 539:
+                case CmdIds.SaveTable:
                     if (DkPane1.ActivePane != null)
                     {
                         if (DkPane1.ActivePane.Id == PaneId.Browser)
@@ -1292,7 +1292,7 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 766:
+                case CmdIds.CopyTable:
                     if (DkPane1.ActivePane != null)
                     {
                         // The pane id selects the handler. The browser pane needs rows, and each
@@ -1339,69 +1339,69 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                     }
                     break;
-                case 505:
-                case 506:
-                case 558:
-                case 905:
-                case 910:
-                case 938:
-                case 1007:
-                case 1008:
-                case 1009:
-                case 1010:
-                case 1215:
-                case 1400:
-                case 1404:
-                case 1410:
-                case 1411:
-                case 1412:
-                case 1413:
-                case 1414:
-                case 1415:
-                case 1417:
-                case 1418:
-                case 1420:
-                case 1421:
-                case 1422:
-                case 1423:
-                case 1424:
-                case 1425:
-                case 1429:
-                case 1430:
-                case 1431:
-                case 1432:
-                case 1433:
-                case 1434:
-                case 1435:
-                case 1436:
-                case 1437:
-                case 1438:
-                case 1439:
-                case 1444:
-                case 1452:
-                case 1454:
-                case 1455:
-                case 1456:
-                case 1457:
-                case 1463:
-                case 1464:
-                case 1465:
-                case 1473:
-                case 1474:
-                case 1475:
-                case 1476:
-                case 1477:
-                case 1478:
-                case 1479:
-                    // In this chart command group, the browser pane allows only 505 and 506
-                    // unconditionally, plus 1444 under node rules. Every other id is disabled
+                case CmdIds.Preview:
+                case CmdIds.Print:
+                case CmdIds.ExportToExcel:
+                case CmdIds.Functions:
+                case CmdIds.Convert:
+                case CmdIds.LiveDataUpdates:
+                case CmdIds.DockLeft:
+                case CmdIds.DockTop:
+                case CmdIds.DockRight:
+                case CmdIds.DockBottom:
+                case CmdIds.Actions:
+                case CmdIds.ChartType:
+                case CmdIds.Range:
+                case CmdIds.Chart:
+                case CmdIds.Grid:
+                case CmdIds.FreeRotate:
+                case CmdIds.Legends:
+                case CmdIds.ZoomIn:
+                case CmdIds.ZoomOut:
+                case CmdIds.ChartToPicture:
+                case CmdIds.View3D:
+                case CmdIds.AreaChart:
+                case CmdIds.FastLineChart:
+                case CmdIds.PieChart:
+                case CmdIds.VerticalBarChart:
+                case CmdIds.HorizontalBarChart:
+                case CmdIds.DonutChart:
+                case CmdIds.LineChart:
+                case CmdIds.BubbleChart:
+                case CmdIds.RadarChart:
+                case CmdIds.ScatterChart:
+                case CmdIds.SurfaceChart:
+                case CmdIds.BarChart:
+                case CmdIds.HistogramChart:
+                case CmdIds.PyramidChart:
+                case CmdIds.BezierChart:
+                case CmdIds.Labels:
+                case CmdIds.Zoom100Percent:
+                case CmdIds.CorrectionReport:
+                case CmdIds.Statuses:
+                case CmdIds.VectorChart:
+                case CmdIds.TriSurfaceChart:
+                case CmdIds.PointsChart:
+                case CmdIds.IsoSurfaceChart:
+                case CmdIds.HighLowChart:
+                case CmdIds.ContourChart:
+                case CmdIds.TowerChart:
+                case CmdIds.CandleChart:
+                case CmdIds.SmithChart:
+                case CmdIds.ArrowChart:
+                case CmdIds.GanttChart:
+                case CmdIds.VolumeChart:
+                case CmdIds.PolarChart:
+                case CmdIds.ChartSettings:
+                    // In this chart command group, the browser pane allows only Preview and Print
+                    // unconditionally, plus CorrectionReport under node rules. Every other id is disabled
                     // there, and chart panes delegate to their chart control.
                     if (DkPane1.ActivePane != null)
                     {
                         switch (DkPane1.ActivePane.Id)
                         {
                             case PaneId.Browser:
-                                if (cmdId == 505 || cmdId == 506)
+                                if (cmdId == CmdIds.Preview || cmdId == CmdIds.Print)
                                 {
                                     e.Enabled = true;
                                     e.Handled = true;
@@ -1414,7 +1414,7 @@ namespace ObteTo.Gdm.Ide
                                 else
                                 {
                                     bool enabled = false;
-                                    // 1444 needs the tree view. A model needs exactly one selected
+                                    // CorrectionReport needs the tree view. A model needs exactly one selected
                                     // row and a property needs more than one. Other node types
                                     // leave it disabled.
                                     if (_ViewMode == Extensibility.IdeViewMode.NodeTree)
