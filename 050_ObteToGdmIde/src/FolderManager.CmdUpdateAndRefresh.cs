@@ -24,7 +24,7 @@ namespace ObteTo.Gdm.Ide
             {
                 switch (cmdId)
                 {
-                    case 754:
+                    case CmdIds.Copy:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.Chart:
@@ -74,7 +74,7 @@ namespace ObteTo.Gdm.Ide
                         // ids that reach the default case are left unhandled for other handlers.
                         e.Handled = true;
                         break;
-                    case 755:
+                    case CmdIds.Paste:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.Model:
@@ -99,7 +99,7 @@ namespace ObteTo.Gdm.Ide
                         }
                         e.Handled = true;
                         break;
-                    case 602:
+                    case CmdIds.NewGroup:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.GlobalGrpsRoot:
@@ -120,23 +120,23 @@ namespace ObteTo.Gdm.Ide
                         }
                         e.Handled = true;
                         break;
-                    case 603:
-                    case 2001:
+                    case CmdIds.NewModel:
+                    case CmdIds.ModelWizard:
                         // IsApplicable(KeyRefType.Model) is used instead of a direct RefType
                         // comparison, so the outcome depends on IsApplicable rather than only on
                         // an exact Model node.
                         e.Enabled = selKey.IsApplicable(KeyRefType.Model);
                         e.Handled = true;
                         break;
-                    case 520:
-                    case 604:
-                    case 623:
-                    case 631:
+                    case CmdIds.CloneModel:
+                    case CmdIds.NewProfile:
+                    case CmdIds.NewCurve:
+                    case CmdIds.NewMatrix:
                         // These commands need the selected node to be exactly a Model node.
                         e.Enabled = selKey.RefType == KeyRefType.Model;
                         e.Handled = true;
                         break;
-                    case 837:
+                    case CmdIds.ViewCalendar:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.Model:
@@ -155,7 +155,7 @@ namespace ObteTo.Gdm.Ide
                         }
                         e.Handled = true;
                         break;
-                    case 921:
+                    case CmdIds.Relationships:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.Model:
@@ -171,32 +171,32 @@ namespace ObteTo.Gdm.Ide
                         }
                         e.Handled = true;
                         break;
-                    case 605:
+                    case CmdIds.NewVersion:
                         e.Enabled = selKey.RefType == KeyRefType.Report;
                         e.Handled = true;
                         break;
-                    case 606:
+                    case CmdIds.NewEvent:
                         // The command also needs the explorer to be shown, so it stays disabled
                         // while the explorer is hidden even when the node qualifies.
                         e.Enabled = selKey.IsApplicable(KeyRefType.DataSeries) && Explorer.Shown;
                         e.Handled = true;
                         break;
-                    case 607:
+                    case CmdIds.NewIdentity:
                         e.Enabled = selKey.IsApplicable(KeyRefType.Dataset) && Explorer.Shown;
                         e.Handled = true;
                         break;
-                    case 765:
+                    case CmdIds.DeleteAll:
                         // The command needs both the models root node and a workspace that has
                         // models, so an empty models root leaves it disabled.
                         e.Enabled = selKey.RefType == KeyRefType.ModelsRoot && Workspace.HasModels;
                         e.Handled = true;
                         break;
-                    case 518:
+                    case CmdIds.DeleteFromWorkspace:
                         e.Enabled = selKey.RefType == KeyRefType.Model;
                         e.Handled = true;
                         break;
-                    case 758:
-                    case 759:
+                    case CmdIds.OpenEdit:
+                    case CmdIds.Delete:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.Chart:
@@ -220,7 +220,7 @@ namespace ObteTo.Gdm.Ide
                                 // 758 and 759 share this switch, and for these node kinds only 759
                                 // is enabled. The test reads e.CmdId rather than the cmdId local,
                                 // and both hold the same value.
-                                e.Enabled = e.CmdId == 759;
+                                e.Enabled = e.CmdId == CmdIds.Delete;
                                 break;
                             case KeyRefType.GlobalFormaulaGroup:
                             case KeyRefType.LocalFormaulaGroup:
@@ -235,7 +235,7 @@ namespace ObteTo.Gdm.Ide
                         }
                         e.Handled = true;
                         break;
-                    case 833:
+                    case CmdIds.Properties:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.Model:
@@ -280,18 +280,18 @@ namespace ObteTo.Gdm.Ide
                         }
                         e.Handled = true;
                         break;
-                    case 852:
-                    case 1318:
-                    case 1319:
-                    case 1322:
-                    case 1323:
-                    case 1324:
+                    case CmdIds.GoTo:
+                    case CmdIds.GoToTemplateView:
+                    case CmdIds.GoToTemplate:
+                    case CmdIds.GoToDataSupplier:
+                    case CmdIds.GoToDataPackage:
+                    case CmdIds.GoToCategory:
                         // These commands are always enabled while an owned folder node is in
                         // context, whatever the node kind.
                         e.Enabled = true;
                         e.Handled = true;
                         break;
-                    case 508:
+                    case CmdIds.CopyTo:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.Chart:
@@ -313,7 +313,7 @@ namespace ObteTo.Gdm.Ide
                         }
                         e.Handled = true;
                         break;
-                    case 509:
+                    case CmdIds.MoveTo:
                         switch (selKey.RefType)
                         {
                             case KeyRefType.Chart:
@@ -334,9 +334,9 @@ namespace ObteTo.Gdm.Ide
                         }
                         e.Handled = true;
                         break;
-                    case 751:
-                    case 752:
-                    case 753:
+                    case CmdIds.Undo:
+                    case CmdIds.Redo:
+                    case CmdIds.Cut:
                         // While an owned node is in context these commands are forced off. The
                         // else branch below turns them on when the folder context does not apply.
                         e.Enabled = false;
@@ -352,12 +352,12 @@ namespace ObteTo.Gdm.Ide
                 // whatever node is selected.
                 switch (cmdId)
                 {
-                    case 751:
-                    case 752:
-                    case 753:
-                    case 754:
-                    case 755:
-                    case 760:
+                    case CmdIds.Undo:
+                    case CmdIds.Redo:
+                    case CmdIds.Cut:
+                    case CmdIds.Copy:
+                    case CmdIds.Paste:
+                    case CmdIds.SelectAll:
                         e.Enabled = true;
                         e.Handled = true;
                         break;

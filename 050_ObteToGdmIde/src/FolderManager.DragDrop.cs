@@ -614,20 +614,20 @@ namespace ObteTo.Gdm.Ide
 
                     switch (cmdId)
                     {
-                        case 1324:
+                        case CmdIds.GoToCategory:
                             return GoToCategory(modelInfo.Category);
 
-                        case 1322:
+                        case CmdIds.GoToDataSupplier:
                             // Supplier navigation needs both the package id and the category.
                             return GoToDataSupplier(modelInfo.DatasetPackageId, modelInfo.Category);
 
-                        case 1323:
+                        case CmdIds.GoToDataPackage:
                             return GoToDataPackage(modelInfo.DatasetPackageId);
 
-                        case 1319:
+                        case CmdIds.GoToTemplate:
                             return GoToTemplate(modelInfo.TemplateId);
 
-                        case 1318:
+                        case CmdIds.GoToTemplateView:
 
                             IEnumerable<TemplateView> views = Types.Templates.GetViews(modelInfo.TemplateId);
                             // Opens the template's first view. A template with no views, or a null
@@ -641,10 +641,10 @@ namespace ObteTo.Gdm.Ide
 
                     switch (cmdId)
                     {
-                        case 1319:
+                        case CmdIds.GoToTemplate:
                             return GoToTemplate(templateInfo.Id);
 
-                        case 1318:
+                        case CmdIds.GoToTemplateView:
                             return GoToTemplateView(source is TemplateView ? templateInfo.Id : Types.Templates.GetViews(templateInfo.Id)?.FirstOrDefault()?.Id ?? 0);
                     }
                 }

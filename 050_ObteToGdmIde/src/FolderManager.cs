@@ -34,7 +34,7 @@ namespace ObteTo.Gdm.Ide
             else
                 info = Folders.SelNodeInfo;
 
-            if (e.CmdId == 602)
+            if (e.CmdId == CmdIds.NewGroup)
             {
                 CreateGroup();
                 e.Handled = true;
@@ -76,7 +76,7 @@ namespace ObteTo.Gdm.Ide
                         e.Handled = true;
                         break;
 
-                    case 520:
+                    case CmdIds.CloneModel:
                         CloneModel();
                         e.Handled = true;
                         break;
@@ -316,19 +316,19 @@ namespace ObteTo.Gdm.Ide
                 {
                     // These ids are marked handled here, which stops any other handler from acting
                     // on them.
-                    case 751:
-                    case 752:
-                    case 753:
-                    case 754:
-                    case 755:
-                    case 760:
+                    case CmdIds.Undo:
+                    case CmdIds.Redo:
+                    case CmdIds.Cut:
+                    case CmdIds.Copy:
+                    case CmdIds.Paste:
+                    case CmdIds.SelectAll:
                         GdmGlobals.ProcessEditCmd(e.CmdId);
                         e.Handled = true;
                         break;
 
-                    // Command 953 is passed on but left unhandled, so later handlers still see it
+                    // Stop is passed on but left unhandled, so later handlers still see it
                     // after the edit processor has run.
-                    case 953:
+                    case CmdIds.Stop:
                         GdmGlobals.ProcessEditCmd(e.CmdId);
                         break;
                 }

@@ -577,7 +577,7 @@ namespace ObteTo.Gdm.Ide
     {
       switch (cmdId)
       {
-        case 523: // Chart Current
+        case CmdIds.AddToChart: // Chart Current
           // When the explorer is visible, the items go into its own chart. Otherwise a new chart
           // is created, which first asks the user for its details.
           if (Explorer.Shown)
@@ -585,11 +585,11 @@ namespace ObteTo.Gdm.Ide
           else
             NewDataChart(uris);
           break;
-        case 628: // Chart Selected
+        case CmdIds.NewChart: // Chart Selected
           NewDataChart(uris);
           break;
-        case 524: // Add Current Chart
-        case 525:
+        case CmdIds.AddToChartTab: // Add Current Chart
+        case CmdIds.AddToChartWindow:
           IdeForm fForm = MyApp.IdeWindows.FindIdeForm(name); // open mdi chart
           if (fForm != null && ((IMsgHandler)fForm).IsOfType(typeof(IDataChartCtlExt)))
           {
@@ -597,7 +597,7 @@ namespace ObteTo.Gdm.Ide
             ((IDataChartCtlExt)fForm).AddToChart(uris);
           }
           break;
-        case 536: // Add To Chart
+        case CmdIds.AddToExistingChart: // Add To Chart
           if (ShowSelectDataChart() == DialogResult.OK)
           {
             name = SelValue as string;

@@ -450,20 +450,20 @@ namespace ObteTo.Gdm.Ide
                             e.Handled = MyApp.IdeManager.ShowRelationships(_IdeBrowser.GetSelItem<object>());
                             break;
 
-                        case 1318:
-                        case 1319:
-                        case 1322:
-                        case 1323:
-                        case 1324:
+                        case CmdIds.GoToTemplateView:
+                        case CmdIds.GoToTemplate:
+                        case CmdIds.GoToDataSupplier:
+                        case CmdIds.GoToDataPackage:
+                        case CmdIds.GoToCategory:
                             MyApp.IdeFolders.GoToView(e.CmdId, _IdeBrowser.GetSelItem<object>());
                             e.Handled = true;
                             break;
 
-                        case 751:
-                        case 752:
-                        case 753:
-                        case 754:
-                        case 755:
+                        case CmdIds.Undo:
+                        case CmdIds.Redo:
+                        case CmdIds.Cut:
+                        case CmdIds.Copy:
+                        case CmdIds.Paste:
                             // This uses the same active-pane dispatch as the print and export
                             // group. It is marked handled whenever a pane is active, even if the
                             // selected node type matches no case and nothing happens.
@@ -474,7 +474,7 @@ namespace ObteTo.Gdm.Ide
                                     case PaneId.Browser:
                                         switch (e.CmdId)
                                         {
-                                            case 751:
+                                            case CmdIds.Undo:
                                                 if (_ViewMode == IdeViewMode.Data)
                                                 {
                                                     switch (oKey.RefType)
@@ -487,7 +487,7 @@ namespace ObteTo.Gdm.Ide
                                                 }
                                                 break;
 
-                                            case 752:
+                                            case CmdIds.Redo:
                                                 if (_ViewMode == IdeViewMode.Data)
                                                 {
                                                     switch (oKey.RefType)
@@ -500,7 +500,7 @@ namespace ObteTo.Gdm.Ide
                                                 }
                                                 break;
 
-                                            case 753:
+                                            case CmdIds.Cut:
                                                 if (_ViewMode == IdeViewMode.Data)
                                                 {
                                                     switch (oKey.RefType)
@@ -517,7 +517,7 @@ namespace ObteTo.Gdm.Ide
                                             // the browser as 751, not as 755. On a Model node it
                                             // instead adds the model or alias URIs from the
                                             // clipboard to the workspace.
-                                            case 755:
+                                            case CmdIds.Paste:
                                                 switch (_ViewMode)
                                                 {
                                                     case IdeViewMode.Data:
@@ -555,7 +555,7 @@ namespace ObteTo.Gdm.Ide
                                             // Data, 754 puts the selected URIs on the shared
                                             // clipboard. That is the source that the 755 paste
                                             // branch reads back.
-                                            case 754:
+                                            case CmdIds.Copy:
                                                 if (_ViewMode == IdeViewMode.Data)
                                                 {
                                                     switch (oKey.RefType)

@@ -33,8 +33,8 @@ namespace ObteTo.Gdm.Ide
 		{
 			switch (e.CmdId)
 			{
-			case 956:
-				// Command 956 runs the selected item only when it was picked from the list, but
+			case CmdIds.FetchPtr:
+				// FetchPtr runs the selected item only when it was picked from the list, but
 				// the notification is marked handled in every case so no other handler acts on it.
 				if (e.Msg == IdeMenuNotifyMsg.SelectedFromList)
 				{
@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Ide
 				}
 				e.Handled = true;
 				break;
-			case 961:
+			case CmdIds.FilterResults:
 				Menus.UpdateFilter(e);
 				// The browser filter is applied after the menu updates its filter box, because it
 				// reads the text from that box.
