@@ -723,39 +723,39 @@ namespace ObteTo.Gdm.Ide
 		{
 			switch (e.CmdId)
 			{
-				case 503:
+				case CmdIds.Save:
 					SaveFile();
 					e.Handled = true;
 					break;
-				case 504:
+				case CmdIds.SaveAs:
 					SaveFileAs();
 					e.Handled = true;
 					break;
-				case 1512:
+				case CmdIds.Run:
 					Run();
 					e.Handled = true;
 					break;
-				case 1501:
+				case CmdIds.StopMacro:
 					Stop();
 					e.Handled = true;
 					break;
-				case 1526:
+				case CmdIds.Compile:
 					Compile();
 					e.Handled = true;
 					break;
-				case 2132:
+				case CmdIds.InsertFile:
 					InsertFile();
 					e.Handled = true;
 					break;
-				case 2117:
+				case CmdIds.DiffEditor:
 					ViewDifferences();
 					e.Handled = true;
 					break;
-				case 554:
+				case CmdIds.SaveTransform:
 					SaveAsTransform();
 					e.Handled = true;
 					break;
-				case 552:
+				case CmdIds.AddReference:
 					AddReference();
 					e.Handled = true;
 					break;
@@ -771,34 +771,34 @@ namespace ObteTo.Gdm.Ide
 		{
 			switch (e.CmdId)
 			{
-				case 503:
+				case CmdIds.Save:
 					e.Enabled = _Changed || _IsNew;
 					e.Handled = true;
 					break;
-				case 504:
-				case 2117:
-				case 2132:
-				case 2133:
+				case CmdIds.SaveAs:
+				case CmdIds.DiffEditor:
+				case CmdIds.InsertFile:
+				case CmdIds.EditorOptions:
 					e.Enabled = true;
 					e.Handled = true;
 					break;
-				case 1512:
+				case CmdIds.Run:
 					e.Enabled = CanRun;
 					e.Handled = true;
 					break;
-				case 1501:
+				case CmdIds.StopMacro:
 					e.Enabled = CanStop;
 					e.Handled = true;
 					break;
-				case 1526:
+				case CmdIds.Compile:
 					e.Enabled = CanCompile;
 					e.Handled = true;
 					break;
-				case 554:
+				case CmdIds.SaveTransform:
 					e.Enabled = _TabInfo.Kind != FileTabInfo.FileKind.Script && Connected;
 					e.Handled = true;
 					break;
-				case 552:
+				case CmdIds.AddReference:
 					e.Enabled = _TabInfo.Kind == FileTabInfo.FileKind.Script;
 					e.Handled = true;
 					break;
@@ -848,8 +848,8 @@ namespace ObteTo.Gdm.Ide
 		{
 			switch (e.CmdId)
 			{
-				case 2156:
-				case 2157:
+				case CmdIds.LineStatus:
+				case CmdIds.ColumnStatus:
 					if (_Editor.CanGoToLine)
 					{
 						_Editor.GoToLine();
