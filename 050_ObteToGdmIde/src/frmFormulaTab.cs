@@ -1361,14 +1361,14 @@ namespace ObteTo.Gdm.Ide
         {
             switch (e.CmdId)
             {
-                case 503:
+                case CmdIds.Save:
                 {
                     SaveFormula();
                     e.Handled = true;
                     break;
                 }
-                case 505:
-                case 506:
+                case CmdIds.Preview:
+                case CmdIds.Print:
                 {
                     // Print and print preview act on the active pane. Pane 451 holds the branch
                     // grid, 459 the code editor and 313 the results panel, as created in
@@ -1377,7 +1377,7 @@ namespace ObteTo.Gdm.Ide
                     {
                         case 451:
                         {
-                            if (e.CmdId == 505)
+                            if (e.CmdId == CmdIds.Preview)
                             {
                                 rptItems.PrintPreview(true);
                             }
@@ -1404,20 +1404,20 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 }
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 760:
-                case 953:
+                case CmdIds.Undo:
+                case CmdIds.Redo:
+                case CmdIds.Cut:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.SelectAll:
+                case CmdIds.Stop:
                 {
                     // Edit commands go to whichever control has focus, checked in this order:
                     // branch grid, code editor, then the chart when the results pane is active.
                     // Command 760 on the branch grid selects every row.
                     if (rptItems.Focused || rptItems.ContainsFocus)
                     {
-                        if (e.CmdId == 760)
+                        if (e.CmdId == CmdIds.SelectAll)
                         {
                             rptItems.ExecSelCmd(ListSelectMethod.SelectAll);
                         }
@@ -1442,13 +1442,13 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 }
-                case 759:
+                case CmdIds.Delete:
                 {
                     DeleteBranch();
                     e.Handled = true;
                     break;
                 }
-                case 804:
+                case CmdIds.Refresh:
                 {
                     // With Ctrl held, command 804 runs the formula with the parameter prompt.
                     // Otherwise it reloads the formula from the API, which replaces unsaved edits
@@ -1465,104 +1465,104 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 }
-                case 1512:
+                case CmdIds.Run:
                 {
                     // This runs without the parameter prompt.
                     RunFormula(false);
                     e.Handled = true;
                     break;
                 }
-                case 2117:
+                case CmdIds.DiffEditor:
                 {
                     CompareBranches();
                     e.Handled = true;
                     break;
                 }
-                case 2119:
+                case CmdIds.VersionDiff:
                 {
                     ShowVersions();
                     e.Handled = true;
                     break;
                 }
                 // code editor commands
-                case 1522:
-                case 1523:
-                case 1527:
-                case 1528:
-                case 1529:
-                case 1530:
-                case 1531:
-                case 1533:
-                case 1535:
-                case 2110:
-                case 2111:
-                case 2125:
-                case 2126:
-                case 2127:
-                case 2128:
-                case 2129:
-                case 2133:
-                case 2134:
-                case 2135:
-                case 2136:
+                case CmdIds.Comment:
+                case CmdIds.Uncomment:
+                case CmdIds.FormatDocument:
+                case CmdIds.FormatSelection:
+                case CmdIds.GoToLine:
+                case CmdIds.ListMembers:
+                case CmdIds.ParameterInfo:
+                case CmdIds.QuickInfo:
+                case CmdIds.Snippet:
+                case CmdIds.Indent:
+                case CmdIds.Unindent:
+                case CmdIds.SentenceCase:
+                case CmdIds.LowerCase:
+                case CmdIds.UpperCase:
+                case CmdIds.ToggleCase:
+                case CmdIds.WordCase:
+                case CmdIds.EditorOptions:
+                case CmdIds.Intellisense:
+                case CmdIds.Tabify:
+                case CmdIds.Untabify:
                 {
                     codeEditor1.ExecCommand(e);
                     e.Handled = true;
                     break;
                 }
                 // chart commands
-                case 558:
-                case 766:
-                case 905:
-                case 910:
-                case 1007:
-                case 1008:
-                case 1009:
-                case 1010:
-                case 1215:
-                case 1400:
-                case 1404:
-                case 1410:
-                case 1411:
-                case 1412:
-                case 1413:
-                case 1414:
-                case 1415:
-                case 1417:
-                case 1418:
-                case 1420:
-                case 1421:
-                case 1422:
-                case 1423:
-                case 1424:
-                case 1425:
-                case 1429:
-                case 1430:
-                case 1431:
-                case 1432:
-                case 1433:
-                case 1434:
-                case 1435:
-                case 1436:
-                case 1437:
-                case 1438:
-                case 1439:
-                case 1444:
-                case 1452:
-                case 1454:
-                case 1455:
-                case 1456:
-                case 1457:
-                case 1463:
-                case 1464:
-                case 1465:
-                case 1473:
-                case 1474:
-                case 1475:
-                case 1476:
-                case 1477:
-                case 1478:
-                case 1479:
+                case CmdIds.ExportToExcel:
+                case CmdIds.CopyTable:
+                case CmdIds.Functions:
+                case CmdIds.Convert:
+                case CmdIds.DockLeft:
+                case CmdIds.DockTop:
+                case CmdIds.DockRight:
+                case CmdIds.DockBottom:
+                case CmdIds.Actions:
+                case CmdIds.ChartType:
+                case CmdIds.Range:
+                case CmdIds.Chart:
+                case CmdIds.Grid:
+                case CmdIds.FreeRotate:
+                case CmdIds.Legends:
+                case CmdIds.ZoomIn:
+                case CmdIds.ZoomOut:
+                case CmdIds.ChartToPicture:
+                case CmdIds.View3D:
+                case CmdIds.AreaChart:
+                case CmdIds.FastLineChart:
+                case CmdIds.PieChart:
+                case CmdIds.VerticalBarChart:
+                case CmdIds.HorizontalBarChart:
+                case CmdIds.DonutChart:
+                case CmdIds.LineChart:
+                case CmdIds.BubbleChart:
+                case CmdIds.RadarChart:
+                case CmdIds.ScatterChart:
+                case CmdIds.SurfaceChart:
+                case CmdIds.BarChart:
+                case CmdIds.HistogramChart:
+                case CmdIds.PyramidChart:
+                case CmdIds.BezierChart:
+                case CmdIds.Labels:
+                case CmdIds.Zoom100Percent:
+                case CmdIds.CorrectionReport:
+                case CmdIds.Statuses:
+                case CmdIds.VectorChart:
+                case CmdIds.TriSurfaceChart:
+                case CmdIds.PointsChart:
+                case CmdIds.IsoSurfaceChart:
+                case CmdIds.HighLowChart:
+                case CmdIds.ContourChart:
+                case CmdIds.TowerChart:
+                case CmdIds.CandleChart:
+                case CmdIds.SmithChart:
+                case CmdIds.ArrowChart:
+                case CmdIds.GanttChart:
+                case CmdIds.VolumeChart:
+                case CmdIds.PolarChart:
+                case CmdIds.ChartSettings:
                 {
                     SeriesDataChart1.ExecCommand(e);
                     e.Handled = true;
@@ -1582,7 +1582,7 @@ namespace ObteTo.Gdm.Ide
         {
             switch (e.CmdId)
             {
-                case 503:
+                case CmdIds.Save:
                 {
                     // Saving needs both update permission and pending changes, the same rule as
                     // the Changed property.
@@ -1590,8 +1590,8 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 }
-                case 505:
-                case 506:
+                case CmdIds.Preview:
+                case CmdIds.Print:
                 {
                     switch (DkPane1.GetActivePaneId())
                     {
@@ -1615,21 +1615,21 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 }
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 760:
-                case 804:
-                case 1526:
-                case 1538:
+                case CmdIds.Undo:
+                case CmdIds.Redo:
+                case CmdIds.Cut:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.SelectAll:
+                case CmdIds.Refresh:
+                case CmdIds.Compile:
+                case CmdIds.TestEditor:
                 {
                     e.Enabled = true;
                     e.Handled = true;
                     break;
                 }
-                case 759:
+                case CmdIds.Delete:
                 {
                     // Deleting needs update permission and exactly one selected branch, which
                     // DeleteBranch relies on when it reads the selected item.
@@ -1637,8 +1637,8 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 }
-                case 1512:
-                case 2119:
+                case CmdIds.Run:
+                case CmdIds.VersionDiff:
                 {
                     // Running and versioning work on a single branch selection, which sets
                     // _SelBranch.
@@ -1646,33 +1646,33 @@ namespace ObteTo.Gdm.Ide
                     e.Handled = true;
                     break;
                 }
-                case 2117:
+                case CmdIds.DiffEditor:
                 {
                     e.Enabled = rptItems.SelectedRows.Count == 2;
                     e.Handled = true;
                     break;
                 }
                 // code editor commands
-                case 1522:
-                case 1523:
-                case 1527:
-                case 1528:
-                case 1529:
-                case 1530:
-                case 1531:
-                case 1533:
-                case 1535:
-                case 2110:
-                case 2111:
-                case 2125:
-                case 2126:
-                case 2127:
-                case 2128:
-                case 2129:
-                case 2133:
-                case 2134:
-                case 2135:
-                case 2136:
+                case CmdIds.Comment:
+                case CmdIds.Uncomment:
+                case CmdIds.FormatDocument:
+                case CmdIds.FormatSelection:
+                case CmdIds.GoToLine:
+                case CmdIds.ListMembers:
+                case CmdIds.ParameterInfo:
+                case CmdIds.QuickInfo:
+                case CmdIds.Snippet:
+                case CmdIds.Indent:
+                case CmdIds.Unindent:
+                case CmdIds.SentenceCase:
+                case CmdIds.LowerCase:
+                case CmdIds.UpperCase:
+                case CmdIds.ToggleCase:
+                case CmdIds.WordCase:
+                case CmdIds.EditorOptions:
+                case CmdIds.Intellisense:
+                case CmdIds.Tabify:
+                case CmdIds.Untabify:
                 {
                     // Editor commands are enabled only while the editor holds focus, so they
                     // cannot act on a hidden caret.
@@ -1689,58 +1689,58 @@ namespace ObteTo.Gdm.Ide
                     break;
                 }
                 // chart commands
-                case 558:
-                case 766:
-                case 905:
-                case 910:
-                case 1007:
-                case 1008:
-                case 1009:
-                case 1010:
-                case 1215:
-                case 1400:
-                case 1404:
-                case 1410:
-                case 1411:
-                case 1412:
-                case 1413:
-                case 1414:
-                case 1415:
-                case 1417:
-                case 1418:
-                case 1420:
-                case 1421:
-                case 1422:
-                case 1423:
-                case 1424:
-                case 1425:
-                case 1429:
-                case 1430:
-                case 1431:
-                case 1432:
-                case 1433:
-                case 1434:
-                case 1435:
-                case 1436:
-                case 1437:
-                case 1438:
-                case 1439:
-                case 1444:
-                case 1452:
-                case 1454:
-                case 1455:
-                case 1456:
-                case 1457:
-                case 1463:
-                case 1464:
-                case 1465:
-                case 1473:
-                case 1474:
-                case 1475:
-                case 1476:
-                case 1477:
-                case 1478:
-                case 1479:
+                case CmdIds.ExportToExcel:
+                case CmdIds.CopyTable:
+                case CmdIds.Functions:
+                case CmdIds.Convert:
+                case CmdIds.DockLeft:
+                case CmdIds.DockTop:
+                case CmdIds.DockRight:
+                case CmdIds.DockBottom:
+                case CmdIds.Actions:
+                case CmdIds.ChartType:
+                case CmdIds.Range:
+                case CmdIds.Chart:
+                case CmdIds.Grid:
+                case CmdIds.FreeRotate:
+                case CmdIds.Legends:
+                case CmdIds.ZoomIn:
+                case CmdIds.ZoomOut:
+                case CmdIds.ChartToPicture:
+                case CmdIds.View3D:
+                case CmdIds.AreaChart:
+                case CmdIds.FastLineChart:
+                case CmdIds.PieChart:
+                case CmdIds.VerticalBarChart:
+                case CmdIds.HorizontalBarChart:
+                case CmdIds.DonutChart:
+                case CmdIds.LineChart:
+                case CmdIds.BubbleChart:
+                case CmdIds.RadarChart:
+                case CmdIds.ScatterChart:
+                case CmdIds.SurfaceChart:
+                case CmdIds.BarChart:
+                case CmdIds.HistogramChart:
+                case CmdIds.PyramidChart:
+                case CmdIds.BezierChart:
+                case CmdIds.Labels:
+                case CmdIds.Zoom100Percent:
+                case CmdIds.CorrectionReport:
+                case CmdIds.Statuses:
+                case CmdIds.VectorChart:
+                case CmdIds.TriSurfaceChart:
+                case CmdIds.PointsChart:
+                case CmdIds.IsoSurfaceChart:
+                case CmdIds.HighLowChart:
+                case CmdIds.ContourChart:
+                case CmdIds.TowerChart:
+                case CmdIds.CandleChart:
+                case CmdIds.SmithChart:
+                case CmdIds.ArrowChart:
+                case CmdIds.GanttChart:
+                case CmdIds.VolumeChart:
+                case CmdIds.PolarChart:
+                case CmdIds.ChartSettings:
                 {
                     SeriesDataChart1.UpdateCommand(e);
                     e.Handled = true;
@@ -2378,7 +2378,7 @@ namespace ObteTo.Gdm.Ide
         {
             int cmdId = e.CmdId;
 
-            if ((cmdId == 2156 || cmdId == 2157) && codeEditor1.ContainsFocus && codeEditor1.CanGoToLine)
+            if ((cmdId == CmdIds.LineStatus || cmdId == CmdIds.ColumnStatus) && codeEditor1.ContainsFocus && codeEditor1.CanGoToLine)
             {
                 codeEditor1.GoToLine();
             }
