@@ -289,12 +289,12 @@ namespace ObteTo.Gdm.Ide
 				// Inside the find/replace box these ids go to the shared edit handler, so they act
 				// on that box's text and not on the editor. Otherwise they go to the editor when
 				// its DataSheetEditor pane is active, and to the chart when it is not.
-				case 751:
-				case 752:
-				case 753:
-				case 754:
-				case 755:
-				case 759:
+				case CmdIds.Undo:
+				case CmdIds.Redo:
+				case CmdIds.Cut:
+				case CmdIds.Copy:
+				case CmdIds.Paste:
+				case CmdIds.Delete:
 
 					if (QuickFindReplace1.ContainsFocus)
 					{
@@ -324,8 +324,8 @@ namespace ObteTo.Gdm.Ide
 
 					break;
 
-				case 505:
-				case 506:
+				case CmdIds.Preview:
+				case CmdIds.Print:
 
 					switch (_SelKind)
 					{
@@ -350,19 +350,19 @@ namespace ObteTo.Gdm.Ide
 
 				// These ids always run in the active editor. The update handler disables them
 				// whenever the editor pane is not active.
-				case 1522:
-				case 1523:
-				case 1529:
-				case 1530:
-				case 2110:
-				case 2111:
-				case 2125:
-				case 2126:
-				case 2127:
-				case 2128:
-				case 2129:
-				case 2135:
-				case 2136:
+				case CmdIds.Comment:
+				case CmdIds.Uncomment:
+				case CmdIds.GoToLine:
+				case CmdIds.ListMembers:
+				case CmdIds.Indent:
+				case CmdIds.Unindent:
+				case CmdIds.SentenceCase:
+				case CmdIds.LowerCase:
+				case CmdIds.UpperCase:
+				case CmdIds.ToggleCase:
+				case CmdIds.WordCase:
+				case CmdIds.Tabify:
+				case CmdIds.Untabify:
 
 					switch (_SelKind)
 					{
@@ -426,12 +426,12 @@ namespace ObteTo.Gdm.Ide
 
 					break;
 
-				case 751:
-				case 752:
-				case 753:
-				case 754:
-				case 755:
-				case 759:
+				case CmdIds.Undo:
+				case CmdIds.Redo:
+				case CmdIds.Cut:
+				case CmdIds.Copy:
+				case CmdIds.Paste:
+				case CmdIds.Delete:
 
 					if (QuickFindReplace1.ContainsFocus)
 					{
@@ -463,8 +463,8 @@ namespace ObteTo.Gdm.Ide
 					}
 					break;
 
-				case 505:
-				case 506:
+				case CmdIds.Preview:
+				case CmdIds.Print:
 
 					switch (_SelKind)
 					{
@@ -488,19 +488,19 @@ namespace ObteTo.Gdm.Ide
 					}
 					break;
 
-				case 1522:
-				case 1523:
-				case 1529:
-				case 1530:
-				case 2110:
-				case 2111:
-				case 2125:
-				case 2126:
-				case 2127:
-				case 2128:
-				case 2129:
-				case 2135:
-				case 2136:
+				case CmdIds.Comment:
+				case CmdIds.Uncomment:
+				case CmdIds.GoToLine:
+				case CmdIds.ListMembers:
+				case CmdIds.Indent:
+				case CmdIds.Unindent:
+				case CmdIds.SentenceCase:
+				case CmdIds.LowerCase:
+				case CmdIds.UpperCase:
+				case CmdIds.ToggleCase:
+				case CmdIds.WordCase:
+				case CmdIds.Tabify:
+				case CmdIds.Untabify:
 
 					switch (_SelKind)
 					{
