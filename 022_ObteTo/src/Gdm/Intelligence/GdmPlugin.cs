@@ -602,7 +602,7 @@ namespace ObteTo.Gdm.Intelligence
 
 		private void Plugin_IdePaneAction(object sender, IdePaneActionEventArgs e)
 		{
-			if(e.Pane.Id == 839)
+			if(e.Pane.Id == CmdIds.ViewDocument)
 				ShowDocumentation();
 		}
 
@@ -612,9 +612,9 @@ namespace ObteTo.Gdm.Intelligence
 
 			switch(e.CmdId)
 			{
-				// Command 500 is shared. It is handled here only when the explorer tab is active
+				// The New command is shared. It is handled here only when the explorer tab is active
 				// on the Rule Packages folder, and left unhandled otherwise for other owners.
-				case 500:
+				case CmdIds.New:
 
 					if(Explorer.IsActiveTab() && _Info.RefTypeText.Equals("1264"))
 					{
@@ -624,17 +624,17 @@ namespace ObteTo.Gdm.Intelligence
 
 					break;
 
-				case 641: // New Rule Package Menu Option and ToolBar Button
+				case CmdIds.NewRulePackage: // New Rule Package Menu Option and ToolBar Button
 					ShowNewRulePackage();
 					e.Handled = true;
 					break;
 
-				case 555: // Clone Rule Package Menu Option
+				case CmdIds.CloneRulePackage: // Clone Rule Package Menu Option
 					ShowNewRulePackage(GetSelRulePackageId());
 					e.Handled = true;
 					break;
 
-				case 758:
+				case CmdIds.OpenEdit:
 
 					if(!_Info.RefTypeText.Equals("1264"))
 						break;
@@ -643,7 +643,7 @@ namespace ObteTo.Gdm.Intelligence
 					e.Handled = true;
 					break;
 
-				case 759:
+				case CmdIds.Delete:
 
 					if(!_Info.RefTypeText.Equals("1264"))
 						break;
@@ -652,7 +652,7 @@ namespace ObteTo.Gdm.Intelligence
 					e.Handled = true;
 					break;
 
-				case 754:
+				case CmdIds.Copy:
 
 					if(!_Info.Code.Equals("1264"))
 						break;
@@ -661,7 +661,7 @@ namespace ObteTo.Gdm.Intelligence
 					e.Handled = true;
 					break;
 
-				case 755:
+				case CmdIds.Paste:
 
 					if(!_Info.Code.Equals("1264"))
 						break;
@@ -670,7 +670,7 @@ namespace ObteTo.Gdm.Intelligence
 					e.Handled = true;
 					break;
 
-				case 510:
+				case CmdIds.Export:
 
 					if(_Info.Code.Equals("1264"))
 					{
@@ -680,7 +680,7 @@ namespace ObteTo.Gdm.Intelligence
 
 					break;
 
-				case 804:
+				case CmdIds.Refresh:
 
 					if(_Info.Code.Equals("1264") && Explorer.IsActiveTab())
 					{
@@ -698,8 +698,8 @@ namespace ObteTo.Gdm.Intelligence
 
 			switch(e.CmdId)
 			{
-				case 555: // Clone Rule Package Menu Option
-				case 758:
+				case CmdIds.CloneRulePackage: // Clone Rule Package Menu Option
+				case CmdIds.OpenEdit:
 					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
@@ -709,7 +709,7 @@ namespace ObteTo.Gdm.Intelligence
 					e.Handled = true;
 					break;
 
-				case 759: // Delete Rule Package Menu Option
+				case CmdIds.Delete: // Delete Rule Package Menu Option
 					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
@@ -717,7 +717,7 @@ namespace ObteTo.Gdm.Intelligence
 					e.Handled = true;
 					break;
 
-				case 754: // Copy Rule Package Menu Option
+				case CmdIds.Copy: // Copy Rule Package Menu Option
 					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
@@ -725,7 +725,7 @@ namespace ObteTo.Gdm.Intelligence
 					e.Handled = true;
 					break;
 
-				case 755: // Paste Rule Packages Menu Option
+				case CmdIds.Paste: // Paste Rule Packages Menu Option
 					if(!_Info.RefTypeText.Equals("1264"))
 						break;
 
@@ -733,12 +733,12 @@ namespace ObteTo.Gdm.Intelligence
 					e.Handled = true;
 					break;
 
-				case 961:
+				case CmdIds.FilterResults:
 					e.Enabled = true;
 					e.Handled = true;
 					break;
 
-				case 804:
+				case CmdIds.Refresh:
 
 					if(_Info.Code.Equals("1264"))
 					{
