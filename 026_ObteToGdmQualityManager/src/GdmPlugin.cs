@@ -68,15 +68,15 @@ namespace ObteTo.Gdm.QualityManager
             KeyInfo info = Folders.SelNodeInfo;
             switch (e.CmdId)
             {
-                case 1175:
+                case CmdIds.QualityManager:
                     _Manager.ShowQualityManager(MdiOwner);
                     e.Handled = true;
                     break;
 
-                case 103001:
-                case 103003:
-                    // The command ids are shared by the two actions: 103001 and 103003 both
-                    // approve, and 103002 and 103004 both mark as non-issue. Which one is shown
+                case GqmCmdIds.Approve:
+                case GqmCmdIds.Accept:
+                    // The command ids are shared by the two actions: Approve and Accept both
+                    // approve, and Reject and Ignore both mark as non-issue. Which one is shown
                     // depends on the check type, as decided in the update and context-menu
                     // handlers.
                     if (IsKeyOwned(info))
@@ -89,8 +89,8 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 103002:
-                case 103004:
+                case GqmCmdIds.Reject:
+                case GqmCmdIds.Ignore:
                     if (IsKeyOwned(info))
                     {
                         if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.StatusChange) == DialogResult.OK)
@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 103005:
+                case GqmCmdIds.Reassign:
                     if (IsKeyOwned(info))
                     {
                         if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.Allocate) == DialogResult.OK)
@@ -112,7 +112,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 103006:
+                case GqmCmdIds.Chase:
                     if (IsKeyOwned(info))
                     {
                         if ((_ViewType == KeyRefType.QualityChecks || _ViewType == KeyRefType.DataSuspects) && _Manager.ShowSuspectAction(GetSelectedSuspects(), SuspectActionStatus.ChaseVendor) == DialogResult.OK)
@@ -123,7 +123,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 103007:
+                case GqmCmdIds.SetDefaults:
                     if (IsKeyOwned(info))
                     {
                         // Auto-fill applies only in the quality checks view, because the suspects
@@ -136,7 +136,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 1176:
+                case CmdIds.QualityViewer:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         ShowQualityViewer();
@@ -144,7 +144,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 759:
+                case CmdIds.Delete:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         DeleteQualityCheck();
@@ -152,7 +152,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 512:
+                case CmdIds.Report:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         _Manager.ShowProcessLogReport(Explorer.Browser.GetSelItem<QualityCheck>().Id);
@@ -160,7 +160,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 1910:
+                case CmdIds.ProcessLog:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         _Manager.ShowProcessLog(Explorer.Browser.GetSelItem<QualityCheck>().Id);
@@ -168,7 +168,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 804:
+                case CmdIds.Refresh:
                     if (Explorer.IsActiveTab() && IsKeyOwned(info))
                     {
                         Refresh();
@@ -176,31 +176,31 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 954:
+                case CmdIds.FirstPtr:
                     Explorer.Browser.MoveFirst();
                     ShowResults(false);
                     e.Handled = true;
                     break;
 
-                case 955:
+                case CmdIds.PreviousPtr:
                     Explorer.Browser.MovePrevious();
                     ShowResults(false);
                     e.Handled = true;
                     break;
 
-                case 959:
+                case CmdIds.NextPtr:
                     Explorer.Browser.MoveNext();
                     ShowResults(false);
                     e.Handled = true;
                     break;
 
-                case 960:
+                case CmdIds.LastPtr:
                     Explorer.Browser.MoveLast();
                     ShowResults(false);
                     e.Handled = true;
                     break;
 
-                case 956:
+                case CmdIds.FetchPtr:
                     // If the typed page number is rejected, the box is reset to the current page
                     // text instead of keeping the invalid entry.
                     if (Explorer.Browser.SetPage(Menus.FetchPtr.Text))
@@ -214,7 +214,7 @@ namespace ObteTo.Gdm.QualityManager
                     e.Handled = true;
                     break;
 
-                case 977:
+                case CmdIds.ShowAll:
                     if (Explorer.Browser.SetAllPages())
                     {
                         ShowResults(false);
@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.QualityManager
         {
             switch (e.CmdId)
             {
-                case 1176:
+                case CmdIds.QualityViewer:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         // The viewer needs exactly one selected check that has new suspects,
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 759:
+                case CmdIds.Delete:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize > 0;
@@ -250,8 +250,8 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 512:
-                case 1910:
+                case CmdIds.Report:
+                case CmdIds.ProcessLog:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
@@ -263,12 +263,12 @@ namespace ObteTo.Gdm.QualityManager
                     e.Handled = true;
                     break;
 
-                case 103001:
+                case GqmCmdIds.Approve:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
-                        // Approve and Reject (103001, 103002) apply only to automatic checks. Mark
-                        // as Valid and Non-Issue (103003, 103004) cover every other check type in
+                        // Approve and Reject apply only to automatic checks. Mark
+                        // as Valid and Non-Issue (Accept, Ignore) cover every other check type in
                         // this view.
                         e.Enabled = check != null && check.QualityType == QualityCheckType.PreUpdate && check.NewSuspectCount > 0 && PolicyControl.CanExecuteQualityTask(SuspectActionStatus.Approve);
                     }
@@ -279,7 +279,7 @@ namespace ObteTo.Gdm.QualityManager
                     e.Handled = true;
                     break;
 
-                case 103002:
+                case GqmCmdIds.Reject:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.QualityManager
                     e.Handled = true;
                     break;
 
-                case 103003:
+                case GqmCmdIds.Accept:
                     switch (_ViewType)
                     {
                         case KeyRefType.DataSuspects:
@@ -317,7 +317,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 103004:
+                case GqmCmdIds.Ignore:
                     switch (_ViewType)
                     {
                         case KeyRefType.DataSuspects:
@@ -340,7 +340,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 103005:
+                case GqmCmdIds.Reassign:
                     switch (_ViewType)
                     {
                         case KeyRefType.DataSuspects:
@@ -363,7 +363,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 103006:
+                case GqmCmdIds.Chase:
                     switch (_ViewType)
                     {
                         case KeyRefType.DataSuspects:
@@ -386,7 +386,7 @@ namespace ObteTo.Gdm.QualityManager
                     }
                     break;
 
-                case 103007:
+                case GqmCmdIds.SetDefaults:
                     if (_ViewType == KeyRefType.QualityChecks)
                     {
                         QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
@@ -399,37 +399,37 @@ namespace ObteTo.Gdm.QualityManager
                     e.Handled = true;
                     break;
 
-                case 961:
+                case CmdIds.FilterResults:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
 
-                case 977:
+                case CmdIds.ShowAll:
                     e.Enabled = !_IsBusy && Explorer.Browser.HasPages && !Explorer.Browser.IsAll;
                     e.Handled = true;
                     break;
 
-                case 956:
-                case 958:
+                case CmdIds.FetchPtr:
+                case CmdIds.LabelPtr:
                     e.Enabled = !_IsBusy && Explorer.Browser.HasPages;
                     e.Handled = true;
                     break;
 
-                case 954:
-                case 955:
+                case CmdIds.FirstPtr:
+                case CmdIds.PreviousPtr:
                     // The step buttons are disabled during a multi-page range, since that range is
                     // displayed as a single result.
                     e.Enabled = !Explorer.Browser.IsRange && !Explorer.Browser.IsFirst;
                     e.Handled = true;
                     break;
 
-                case 959:
-                case 960:
+                case CmdIds.NextPtr:
+                case CmdIds.LastPtr:
                     e.Enabled = !Explorer.Browser.IsRange && !Explorer.Browser.IsLast;
                     e.Handled = true;
                     break;
 
-                case 804:
+                case CmdIds.Refresh:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
@@ -482,32 +482,32 @@ namespace ObteTo.Gdm.QualityManager
             switch (_ViewType)
             {
                 case KeyRefType.DataSuspects:
-                    bar.AddEx(XTPControlType.xtpControlButton, 103003);
-                    bar.AddEx(XTPControlType.xtpControlButton, 103004);
-                    bar.AddEx(XTPControlType.xtpControlButton, 103005, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Accept);
+                    bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Ignore);
+                    bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Reassign, CommandBarControlOption.BeginGroup);
                     // The empty string is passed as caption text, unlike the neighbouring calls.
-                    bar.AddEx(XTPControlType.xtpControlButton, 103006, string.Empty);
+                    bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Chase, string.Empty);
                     break;
 
                 case KeyRefType.QualityChecks:
-                    bar.AddEx(XTPControlType.xtpControlButton, 1176);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.QualityViewer);
                     QualityCheck check = Explorer.Browser.GetSelItem<QualityCheck>();
                     if (check != null)
                     {
                         if (check.QualityType == QualityCheckType.PreUpdate)
                         {
-                            bar.AddEx(XTPControlType.xtpControlButton, 103001, CommandBarControlOption.BeginGroup);
-                            bar.AddEx(XTPControlType.xtpControlButton, 103002);
+                            bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Approve, CommandBarControlOption.BeginGroup);
+                            bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Reject);
                         }
                         else
                         {
-                            bar.AddEx(XTPControlType.xtpControlButton, 103003, CommandBarControlOption.BeginGroup);
-                            bar.AddEx(XTPControlType.xtpControlButton, 103004);
+                            bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Accept, CommandBarControlOption.BeginGroup);
+                            bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Ignore);
 
                             {
-                                bar.AddEx(XTPControlType.xtpControlButton, 103005, CommandBarControlOption.BeginGroup);
-                                bar.AddEx(XTPControlType.xtpControlButton, 103006, string.Empty);
-                                bar.AddEx(XTPControlType.xtpControlButton, 103007, CommandBarControlOption.BeginGroup);
+                                bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Reassign, CommandBarControlOption.BeginGroup);
+                                bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.Chase, string.Empty);
+                                bar.AddEx(XTPControlType.xtpControlButton, GqmCmdIds.SetDefaults, CommandBarControlOption.BeginGroup);
                             }
                         }
                     }
