@@ -429,9 +429,9 @@ namespace ObteTo.Gdm.Intelligence.API
         // an extra empty line between every pair of source lines.
         temp = temp.NormalizeNewLine();
 
-        string[] array = temp.Split('\r','\n');
+        string[] lines = temp.Split('\r','\n');
 
-        foreach (string item in array)
+        foreach (string item in lines)
         {
           sb.AppendLine("      " + item);
         }
@@ -446,9 +446,9 @@ namespace ObteTo.Gdm.Intelligence.API
       {
         temp = temp.NormalizeNewLine();
 
-        string[] array = temp.Split('\r','\n');
+        string[] lines = temp.Split('\r','\n');
 
-        foreach (string item in array)
+        foreach (string item in lines)
         {
           sb.AppendLine("      " + item);
         }
