@@ -628,9 +628,9 @@ namespace ObteTo.Gdm.QualityManager
 
             // The ids are taken before RemoveSelected runs, because the selection is gone once the
             // rows are removed.
-            int[] array = Explorer.Browser.GetSelItems<QualityCheck>().GetIds().ToArray();
+            int[] ids = Explorer.Browser.GetSelItems<QualityCheck>().GetIds().ToArray();
             // The user gets a second confirmation when any selected check has an open viewer.
-            if (array.Any((int id) => _Viewers.ContainsKey(id)) && TaskDialog.Show(GqmGlobals.LoadResString(146), TaskDialogIcon.Question, TaskDialogButton.OKCancel) == TaskDialogButton.Cancel)
+            if (ids.Any((int id) => _Viewers.ContainsKey(id)) && TaskDialog.Show(GqmGlobals.LoadResString(146), TaskDialogIcon.Question, TaskDialogButton.OKCancel) == TaskDialogButton.Cancel)
             {
                 return;
             }
@@ -638,13 +638,13 @@ namespace ObteTo.Gdm.QualityManager
             using (new WaitCursor())
             {
                 // If the server delete fails, the rows and viewers are left as they are.
-                if (!_Manager.API.DeleteQualityChecks(array))
+                if (!_Manager.API.DeleteQualityChecks(ids))
                 {
                     return;
                 }
 
                 Explorer.Browser.RemoveSelected();
-                foreach (int key in array)
+                foreach (int key in ids)
                 {
                     if (_Viewers.ContainsKey(key))
                     {
