@@ -86,13 +86,13 @@ namespace ObteTo.Gdm.Notifications
             get { return MyApp.IsShuttingDown; }
         }
 
-        public void SetSynchronizingObject(System.ComponentModel.ISynchronizeInvoke obj)
+        public void SetSynchronizingObject(System.ComponentModel.ISynchronizeInvoke synchronizingObject)
         {
             // ONLY THE FIRST OBJECT IS KEPT. LATER CALLS ARE IGNORED, SO THE FIRST MAIN FORM STAYS
             // THE TARGET EVEN IF ANOTHER FORM IS CREATED.
             if (base.SynchronizingObject == null)
             {
-                SynchronizingObject = obj;
+                SynchronizingObject = synchronizingObject;
             }
         }
 
