@@ -26,7 +26,7 @@ namespace ObteTo.Gdm.Ide
     /// </summary>
     private void SetCaption(KeyInfo ki)
     {
-      // SelNode can be null. The general captions then fall back to an empty string through str1,
+      // SelNode can be null. The general captions then fall back to an empty string through caption,
       // but the Tenors, MatrixTenors, OptionTenors, Properties and Property cases read
       // selNode.Parent directly, so they rely on a selected node that has a parent.
       TreeNode selNode = ((IdeFolders) this.Folders).SelNode;
