@@ -361,94 +361,94 @@ namespace ObteTo.Gdm.Ide
             // no active pane, or an unknown pane id, the event stays unhandled.
             switch (e.CmdId)
             {
-                case 505:
-                case 506:
-                case 558:
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 760:
-                case 766:
-                case 804:
-                case 905:
-                case 910:
-                case 938:
-                case 1007:
-                case 1008:
-                case 1009:
-                case 1010:
-                case 1215:
-                case 1400:
-                case 1404:
-                case 1410:
-                case 1411:
-                case 1412:
-                case 1413:
-                case 1414:
-                case 1415:
-                case 1417:
-                case 1418:
-                case 1420:
-                case 1421:
-                case 1422:
-                case 1423:
-                case 1424:
-                case 1425:
-                case 1429:
-                case 1430:
-                case 1431:
-                case 1432:
-                case 1433:
-                case 1434:
-                case 1435:
-                case 1436:
-                case 1437:
-                case 1438:
-                case 1439:
-                case 1444:
-                case 1452:
-                case 1454:
-                case 1455:
-                case 1456:
-                case 1457:
-                case 1463:
-                case 1464:
-                case 1465:
-                case 1473:
-                case 1474:
-                case 1475:
-                case 1476:
-                case 1477:
-                case 1478:
-                case 1479:
+                case CmdIds.Preview:
+                case CmdIds.Print:
+                case CmdIds.ExportToExcel:
+                case CmdIds.Undo:
+                case CmdIds.Redo:
+                case CmdIds.Cut:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.SelectAll:
+                case CmdIds.CopyTable:
+                case CmdIds.Refresh:
+                case CmdIds.Functions:
+                case CmdIds.Convert:
+                case CmdIds.LiveDataUpdates:
+                case CmdIds.DockLeft:
+                case CmdIds.DockTop:
+                case CmdIds.DockRight:
+                case CmdIds.DockBottom:
+                case CmdIds.Actions:
+                case CmdIds.ChartType:
+                case CmdIds.Range:
+                case CmdIds.Chart:
+                case CmdIds.Grid:
+                case CmdIds.FreeRotate:
+                case CmdIds.Legends:
+                case CmdIds.ZoomIn:
+                case CmdIds.ZoomOut:
+                case CmdIds.ChartToPicture:
+                case CmdIds.View3D:
+                case CmdIds.AreaChart:
+                case CmdIds.FastLineChart:
+                case CmdIds.PieChart:
+                case CmdIds.VerticalBarChart:
+                case CmdIds.HorizontalBarChart:
+                case CmdIds.DonutChart:
+                case CmdIds.LineChart:
+                case CmdIds.BubbleChart:
+                case CmdIds.RadarChart:
+                case CmdIds.ScatterChart:
+                case CmdIds.SurfaceChart:
+                case CmdIds.BarChart:
+                case CmdIds.HistogramChart:
+                case CmdIds.PyramidChart:
+                case CmdIds.BezierChart:
+                case CmdIds.Labels:
+                case CmdIds.Zoom100Percent:
+                case CmdIds.CorrectionReport:
+                case CmdIds.Statuses:
+                case CmdIds.VectorChart:
+                case CmdIds.TriSurfaceChart:
+                case CmdIds.PointsChart:
+                case CmdIds.IsoSurfaceChart:
+                case CmdIds.HighLowChart:
+                case CmdIds.ContourChart:
+                case CmdIds.TowerChart:
+                case CmdIds.CandleChart:
+                case CmdIds.SmithChart:
+                case CmdIds.ArrowChart:
+                case CmdIds.GanttChart:
+                case CmdIds.VolumeChart:
+                case CmdIds.PolarChart:
+                case CmdIds.ChartSettings:
 
                     if (DkPane1.ActivePane != null)
                     {
                         switch (DkPane1.ActivePane.Id)
                         {
-                            case 453:
+                            case PaneId.SeriesDataChart:
                                 SeriesDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 454:
+                            case PaneId.VectorDataChart:
                                 VectorDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 455:
+                            case PaneId.CurveDataChart:
                                 CurveDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 456:
+                            case PaneId.AggregatedCurveDataChart:
                                 AggregatedCurveDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 457:
+                            case PaneId.MatrixDataChart:
                                 MatrixDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 458:
+                            case PaneId.StructureDataChart:
                                 StructureDataChart1.ExecCommand(e);
                                 e.Handled = true;
                                 break;
@@ -468,96 +468,96 @@ namespace ObteTo.Gdm.Ide
             // known pane is active.
             switch (e.CmdId)
             {
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 760:
+                case CmdIds.Undo:
+                case CmdIds.Redo:
+                case CmdIds.Cut:
+                case CmdIds.Copy:
+                case CmdIds.Paste:
+                case CmdIds.SelectAll:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
-                case 505:
-                case 506:
-                case 558:
-                case 766:
-                case 804:
-                case 905:
-                case 910:
-                case 938:
-                case 1007:
-                case 1008:
-                case 1009:
-                case 1010:
-                case 1215:
-                case 1400:
-                case 1404:
-                case 1410:
-                case 1411:
-                case 1412:
-                case 1413:
-                case 1414:
-                case 1415:
-                case 1417:
-                case 1418:
-                case 1420:
-                case 1421:
-                case 1422:
-                case 1423:
-                case 1424:
-                case 1425:
-                case 1429:
-                case 1430:
-                case 1431:
-                case 1432:
-                case 1433:
-                case 1434:
-                case 1435:
-                case 1436:
-                case 1437:
-                case 1438:
-                case 1439:
-                case 1444:
-                case 1452:
-                case 1454:
-                case 1455:
-                case 1456:
-                case 1457:
-                case 1463:
-                case 1464:
-                case 1465:
-                case 1473:
-                case 1474:
-                case 1475:
-                case 1476:
-                case 1477:
-                case 1478:
-                case 1479:
+                case CmdIds.Preview:
+                case CmdIds.Print:
+                case CmdIds.ExportToExcel:
+                case CmdIds.CopyTable:
+                case CmdIds.Refresh:
+                case CmdIds.Functions:
+                case CmdIds.Convert:
+                case CmdIds.LiveDataUpdates:
+                case CmdIds.DockLeft:
+                case CmdIds.DockTop:
+                case CmdIds.DockRight:
+                case CmdIds.DockBottom:
+                case CmdIds.Actions:
+                case CmdIds.ChartType:
+                case CmdIds.Range:
+                case CmdIds.Chart:
+                case CmdIds.Grid:
+                case CmdIds.FreeRotate:
+                case CmdIds.Legends:
+                case CmdIds.ZoomIn:
+                case CmdIds.ZoomOut:
+                case CmdIds.ChartToPicture:
+                case CmdIds.View3D:
+                case CmdIds.AreaChart:
+                case CmdIds.FastLineChart:
+                case CmdIds.PieChart:
+                case CmdIds.VerticalBarChart:
+                case CmdIds.HorizontalBarChart:
+                case CmdIds.DonutChart:
+                case CmdIds.LineChart:
+                case CmdIds.BubbleChart:
+                case CmdIds.RadarChart:
+                case CmdIds.ScatterChart:
+                case CmdIds.SurfaceChart:
+                case CmdIds.BarChart:
+                case CmdIds.HistogramChart:
+                case CmdIds.PyramidChart:
+                case CmdIds.BezierChart:
+                case CmdIds.Labels:
+                case CmdIds.Zoom100Percent:
+                case CmdIds.CorrectionReport:
+                case CmdIds.Statuses:
+                case CmdIds.VectorChart:
+                case CmdIds.TriSurfaceChart:
+                case CmdIds.PointsChart:
+                case CmdIds.IsoSurfaceChart:
+                case CmdIds.HighLowChart:
+                case CmdIds.ContourChart:
+                case CmdIds.TowerChart:
+                case CmdIds.CandleChart:
+                case CmdIds.SmithChart:
+                case CmdIds.ArrowChart:
+                case CmdIds.GanttChart:
+                case CmdIds.VolumeChart:
+                case CmdIds.PolarChart:
+                case CmdIds.ChartSettings:
                     if (DkPane1.ActivePane != null)
                     {
                         switch (DkPane1.ActivePane.Id)
                         {
-                            case 453:
+                            case PaneId.SeriesDataChart:
                                 SeriesDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 454:
+                            case PaneId.VectorDataChart:
                                 VectorDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 455:
+                            case PaneId.CurveDataChart:
                                 CurveDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 456:
+                            case PaneId.AggregatedCurveDataChart:
                                 AggregatedCurveDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 457:
+                            case PaneId.MatrixDataChart:
                                 MatrixDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
-                            case 458:
+                            case PaneId.StructureDataChart:
                                 StructureDataChart1.UpdateCommand(e);
                                 e.Handled = true;
                                 break;
@@ -638,13 +638,13 @@ namespace ObteTo.Gdm.Ide
             DkPane1.Options.UseSplitterTracker = false;
             // The pane ids 453 to 458 are the key used by command routing, activation and handle
             // attachment.
-            DkPane1.CreatePane(453, "Series", 100, 140, DockingDirection.DockTopOf).SetMinSize(300, 123);
-            DkPane1.CreatePane(454, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1)).SetMinSize(300, 123);
-            DkPane1.CreatePane(455, "Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(2)).SetMinSize(300, 123);
-            DkPane1.CreatePane(456, "Aggregated Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(3)).SetMinSize(300, 123);
-            DkPane1.CreatePane(457, "Matrices", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.SeriesDataChart, "Series", 100, 140, DockingDirection.DockTopOf).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.VectorDataChart, "Vectors", 100, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(1)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.CurveDataChart, "Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(2)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.AggregatedCurveDataChart, "Aggregated Curves", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(3)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.MatrixDataChart, "Matrices", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
             // This pane is docked relative to index 4, like the matrices pane, not index 5.
-            DkPane1.CreatePane(458, "Structures", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
+            DkPane1.CreatePane(PaneId.StructureDataChart, "Structures", 150, 140, DockingDirection.DockBottomOf, DkPane1.get_Panes(4)).SetMinSize(300, 123);
             // Six panes are always created here, so this is always true.
             DkPane1.PaintManager.DrawSingleTab = DkPane1.PanesCount > 1;
 
@@ -718,27 +718,27 @@ namespace ObteTo.Gdm.Ide
             var pane = e.item;
             switch (e.item.Id)
             {
-                case 453:
+                case PaneId.SeriesDataChart:
                     pane.Handle = SeriesDataChart1.Handle.ToInt32();
                     break;
 
-                case 454:
+                case PaneId.VectorDataChart:
                     pane.Handle = VectorDataChart1.Handle.ToInt32();
                     break;
 
-                case 455:
+                case PaneId.CurveDataChart:
                     pane.Handle = CurveDataChart1.Handle.ToInt32();
                     break;
 
-                case 456:
+                case PaneId.AggregatedCurveDataChart:
                     pane.Handle = AggregatedCurveDataChart1.Handle.ToInt32();
                     break;
 
-                case 457:
+                case PaneId.MatrixDataChart:
                     pane.Handle = MatrixDataChart1.Handle.ToInt32();
                     break;
 
-                case 458:
+                case PaneId.StructureDataChart:
                     pane.Handle = StructureDataChart1.Handle.ToInt32();
                     break;
 

@@ -322,7 +322,7 @@ namespace ObteTo.Gdm.Ide
 		private void InsertFile()
 		{
 			string filter;
-			string str;
+			string scriptFilter;
 			Dialogs.Title = "Insert";
 			DialogsManager dialogs = Dialogs;
 			switch (_TabInfo.Kind)
@@ -337,16 +337,16 @@ namespace ObteTo.Gdm.Ide
 					switch (_TabInfo.Language)
 					{
 						case ScriptLanguage.VisualBasic:
-							str = ResModule.LoadResString(480);
+							scriptFilter = ResModule.LoadResString(480);
 							break;
 						case ScriptLanguage.CSharp:
-							str = ResModule.LoadResString(481);
+							scriptFilter = ResModule.LoadResString(481);
 							break;
 						default:
-							str = Dialogs.Filter;
+							scriptFilter = Dialogs.Filter;
 							break;
 					}
-					filter = str;
+					filter = scriptFilter;
 					break;
 				default:
 					filter = Dialogs.Filter;
@@ -449,20 +449,20 @@ namespace ObteTo.Gdm.Ide
 					filter = ResModule.LoadResString(479);
 					break;
 				case FileTabInfo.FileKind.Script:
-					string str;
+					string scriptFilter;
 					switch (_TabInfo.Language)
 					{
 						case ScriptLanguage.VisualBasic:
-							str = ResModule.LoadResString(480);
+							scriptFilter = ResModule.LoadResString(480);
 							break;
 						case ScriptLanguage.CSharp:
-							str = ResModule.LoadResString(481);
+							scriptFilter = ResModule.LoadResString(481);
 							break;
 						default:
-							str = Dialogs.Filter;
+							scriptFilter = Dialogs.Filter;
 							break;
 					}
-					filter = str;
+					filter = scriptFilter;
 					break;
 				default:
 					filter = Dialogs.Filter;
@@ -723,39 +723,39 @@ namespace ObteTo.Gdm.Ide
 		{
 			switch (e.CmdId)
 			{
-				case 503:
+				case CmdIds.Save:
 					SaveFile();
 					e.Handled = true;
 					break;
-				case 504:
+				case CmdIds.SaveAs:
 					SaveFileAs();
 					e.Handled = true;
 					break;
-				case 1512:
+				case CmdIds.Run:
 					Run();
 					e.Handled = true;
 					break;
-				case 1501:
+				case CmdIds.StopMacro:
 					Stop();
 					e.Handled = true;
 					break;
-				case 1526:
+				case CmdIds.Compile:
 					Compile();
 					e.Handled = true;
 					break;
-				case 2132:
+				case CmdIds.InsertFile:
 					InsertFile();
 					e.Handled = true;
 					break;
-				case 2117:
+				case CmdIds.DiffEditor:
 					ViewDifferences();
 					e.Handled = true;
 					break;
-				case 554:
+				case CmdIds.SaveTransform:
 					SaveAsTransform();
 					e.Handled = true;
 					break;
-				case 552:
+				case CmdIds.AddReference:
 					AddReference();
 					e.Handled = true;
 					break;
@@ -771,34 +771,34 @@ namespace ObteTo.Gdm.Ide
 		{
 			switch (e.CmdId)
 			{
-				case 503:
+				case CmdIds.Save:
 					e.Enabled = _Changed || _IsNew;
 					e.Handled = true;
 					break;
-				case 504:
-				case 2117:
-				case 2132:
-				case 2133:
+				case CmdIds.SaveAs:
+				case CmdIds.DiffEditor:
+				case CmdIds.InsertFile:
+				case CmdIds.EditorOptions:
 					e.Enabled = true;
 					e.Handled = true;
 					break;
-				case 1512:
+				case CmdIds.Run:
 					e.Enabled = CanRun;
 					e.Handled = true;
 					break;
-				case 1501:
+				case CmdIds.StopMacro:
 					e.Enabled = CanStop;
 					e.Handled = true;
 					break;
-				case 1526:
+				case CmdIds.Compile:
 					e.Enabled = CanCompile;
 					e.Handled = true;
 					break;
-				case 554:
+				case CmdIds.SaveTransform:
 					e.Enabled = _TabInfo.Kind != FileTabInfo.FileKind.Script && Connected;
 					e.Handled = true;
 					break;
-				case 552:
+				case CmdIds.AddReference:
 					e.Enabled = _TabInfo.Kind == FileTabInfo.FileKind.Script;
 					e.Handled = true;
 					break;
@@ -848,8 +848,8 @@ namespace ObteTo.Gdm.Ide
 		{
 			switch (e.CmdId)
 			{
-				case 2156:
-				case 2157:
+				case CmdIds.LineStatus:
+				case CmdIds.ColumnStatus:
 					if (_Editor.CanGoToLine)
 					{
 						_Editor.GoToLine();
