@@ -6,7 +6,7 @@ namespace ObteTo.Gdm.Ide;
 /// <summary>
 /// The formula tab's check-box column helpers (frmFormulaTab): set one icon in a column of many
 /// rows and tell each changed item, so the branches behind the rows follow the check state.
-/// Written from their callers (039's SetCheckIcon sets the icon only).
+/// (039's SetCheckIcon sets the icon only.)
 /// </summary>
 internal static class IdeExtensions
 {

@@ -10,7 +10,7 @@ namespace ObteTo.Gdm.Ide;
 /// The window of a new search (IdeManager.NewSearch): its name is the search's, and it holds the
 /// search options set to what the search is for and how it matches. IdeTabOption.Form opens it as
 /// a form of its own (owned by the main window when Mdi is set too); else frmSearchTab opens it as
-/// a tab of the main window. Written from its callers (no part holds it); built in code.
+/// a tab of the main window. Built in code.
 /// </summary>
 internal class frmSearch : Form
 {

@@ -11,7 +11,7 @@ namespace ObteTo.Gdm.Ide;
 
 /// <summary>
 /// Picks one saved workspace or data chart of the server store (IdeManager.ShowSelectWorkspace /
-/// ShowSelectDataChart). Written from its callers, as the common dialogs' store picker: the list
+/// ShowSelectDataChart), like the common dialogs' store picker: the list
 /// shows the store directory's items, OK hands the picked StoreData to the manager's callback
 /// (Cancel keeps the dialog open, Handled closes it without OK) and else stores its name in SelValue
 /// (the callers open or find the picked item by that name).
