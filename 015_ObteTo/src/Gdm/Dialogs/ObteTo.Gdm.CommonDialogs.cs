@@ -103,19 +103,19 @@ namespace ObteTo.Gdm.Dialogs
 
 		private void btnOK_Click(object sender, EventArgs e)
 		{
-			string text = Strings.Trim(txtProgram.Text);
-			string text2 = Strings.Trim(txtParameters.Text);
-			string text3 = Strings.Trim(txtName.Text);
-			string text4 = Strings.Trim(txtComments.Text);
+			string program = Strings.Trim(txtProgram.Text);
+			string parameters = Strings.Trim(txtParameters.Text);
+			string name = Strings.Trim(txtName.Text);
+			string comments = Strings.Trim(txtComments.Text);
 			string username = txtUsername.Text;
 			string password = txtPassword.Text;
-			if (string.IsNullOrEmpty(text))
+			if (string.IsNullOrEmpty(program))
 			{
 				TaskDialog.Show(ResModule.LoadResString(312), TaskDialogIcon.Error);
 				txtProgram.Select();
 				return;
 			}
-			if (!File.Exists(text))
+			if (!File.Exists(program))
 			{
 				TaskDialog.Show(ResModule.LoadResString(313), TaskDialogIcon.Error);
 				txtProgram.Select();
@@ -125,13 +125,13 @@ namespace ObteTo.Gdm.Dialogs
 			// cannot change.
 			if (object.Equals(_Task, null))
 			{
-				if (string.IsNullOrEmpty(text3))
+				if (string.IsNullOrEmpty(name))
 				{
 					TaskDialog.Show(ResModule.LoadResString(310), TaskDialogIcon.Error);
 					txtName.Select();
 					return;
 				}
-				if (!object.Equals(FindTask(text3), null))
+				if (!object.Equals(FindTask(name), null))
 				{
 					TaskDialog.Show(ResModule.LoadResString(311), TaskDialogIcon.Error);
 					txtName.Select();
@@ -162,7 +162,7 @@ namespace ObteTo.Gdm.Dialogs
 				{
 					// The prefix added here must match the one FindTask compares against and the
 					// one stripped on load, or duplicate checks and editing stop lining up.
-					task = _Tasks.Add("GDM6H38D0_" + text3, text, text2, Path.GetDirectoryName(_ScriptPath), username, password);
+					task = _Tasks.Add("GDM6H38D0_" + name, program, parameters, Path.GetDirectoryName(_ScriptPath), username, password);
 				}
 				catch (UnauthorizedAccessException)
 				{
@@ -180,22 +180,22 @@ namespace ObteTo.Gdm.Dialogs
 				// closes with OK and SelTask stays null.
 				if (!object.Equals(task, null))
 				{
-					task.Comment = text4;
+					task.Comment = comments;
 					task.Save();
 					_Task = task;
 				}
 			}
 			else
 			{
-				_Task.Comment = text4;
+				_Task.Comment = comments;
 				try
 				{
 					// Enabled account fields mean program or parameters were edited; otherwise
 					// only the comment changes and the plain Save keeps the stored account.
 					if (txtUsername.Enabled)
 					{
-						_Task.Program = text;
-						_Task.Parameters = text2;
+						_Task.Program = program;
+						_Task.Parameters = parameters;
 						// _ScriptPath is set only by Browse, so an edit typed by hand keeps the
 						// existing working directory.
 						if (_ScriptPath != null)
@@ -216,9 +216,9 @@ namespace ObteTo.Gdm.Dialogs
 					txtUsername.SelectAll();
 					return;
 				}
-				catch (Exception ex2)
+				catch (Exception ex)
 				{
-					TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(323), ex2, TaskDialogIcon.Error);
+					TaskDialog.Show("Scheduled Tasks", ResModule.LoadResString(323), ex, TaskDialogIcon.Error);
 					return;
 				}
 			}
@@ -239,8 +239,8 @@ namespace ObteTo.Gdm.Dialogs
 			string filename = _MngRef.Filename;
 			// Outside the main application the extension is null, so every file falls to the
 			// default case and is run directly.
-			string text = AppInfo.IsGdm ? Strings.LCase(Path.GetExtension(filename)) : null;
-			switch (text)
+			string extension = AppInfo.IsGdm ? Strings.LCase(Path.GetExtension(filename)) : null;
+			switch (extension)
 			{
 			case ".gdmcs":
 			case ".gdmvb":
