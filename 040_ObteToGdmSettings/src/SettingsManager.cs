@@ -216,26 +216,26 @@ namespace ObteTo.Gdm.Settings
     /// </summary>
     public static int GetValueAsInteger(string key, int defaultValue = 0)
     {
-      object obj = SettingsManager.GetValue(key, (object) defaultValue);
-      return obj is int ? (int) obj : obj.ParseInteger(0);
+      object value = SettingsManager.GetValue(key, (object) defaultValue);
+      return value is int ? (int) value : value.ParseInteger(0);
     }
 
     public static double GetValueAsDouble(string key, double defaultValue = 0.0)
     {
-      object obj = SettingsManager.GetValue(key, (object) defaultValue);
-      return obj is double ? (double) obj : obj.ParseDouble(0.0);
+      object value = SettingsManager.GetValue(key, (object) defaultValue);
+      return value is double ? (double) value : value.ParseDouble(0.0);
     }
 
     public static bool GetValueAsBoolean(string key, bool defaultValue = false)
     {
-      object obj = SettingsManager.GetValue(key, (object) defaultValue);
-      return obj is bool ? (bool) obj : obj.ParseBoolean(false);
+      object value = SettingsManager.GetValue(key, (object) defaultValue);
+      return value is bool ? (bool) value : value.ParseBoolean(false);
     }
 
     public static DateTime GetValueAsDateTime(string key, DateTime defaultValue = default (DateTime))
     {
-      object obj = SettingsManager.GetValue(key, (object) defaultValue);
-      return obj is DateTime ? (DateTime) obj : obj.ParseDateTime(default (DateTime));
+      object value = SettingsManager.GetValue(key, (object) defaultValue);
+      return value is DateTime ? (DateTime) value : value.ParseDateTime(default (DateTime));
     }
 
     /// <summary>
@@ -338,16 +338,15 @@ namespace ObteTo.Gdm.Settings
       try
       {
         // The key is opened read-only, so a missing section gives null instead of being created.
-        using (RegistryKey registryKey1 = Registry.CurrentUser.OpenSubKey(SettingsManager.AppRootPath + SettingsManager.AddSlash(section), RegistryKeyPermissionCheck.ReadSubTree))
+        using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(SettingsManager.AppRootPath + SettingsManager.AddSlash(section), RegistryKeyPermissionCheck.ReadSubTree))
         {
-          RegistryKey registryKey2 = registryKey1;
-          if (registryKey2 != null)
+          if (registryKey != null)
           {
-            object obj = registryKey2.GetValue(key);
+            object value = registryKey.GetValue(key);
             // Binary values come back as a string so that a SetRegValue call with binary set
             // round-trips. Other registry kinds are returned in their native type.
-            if (obj != null)
-              return obj is byte[] bytes ? (object) WinGlobals.ByteArrayToString(bytes) : obj;
+            if (value != null)
+              return value is byte[] bytes ? (object) WinGlobals.ByteArrayToString(bytes) : value;
           }
         }
       }
@@ -364,10 +363,9 @@ namespace ObteTo.Gdm.Settings
     {
       try
       {
-        using (RegistryKey registryKey1 = Registry.CurrentUser.OpenSubKey(SettingsManager.AppRootPath + SettingsManager.AddSlash(section), RegistryKeyPermissionCheck.ReadSubTree))
+        using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(SettingsManager.AppRootPath + SettingsManager.AddSlash(section), RegistryKeyPermissionCheck.ReadSubTree))
         {
-          RegistryKey registryKey2 = registryKey1;
-          return registryKey2 != null && registryKey2.ContainsValue(key);
+          return registryKey != null && registryKey.ContainsValue(key);
         }
       }
       catch
@@ -474,12 +472,12 @@ namespace ObteTo.Gdm.Settings
         case SettingItemType.Number:
           if (!string.IsNullOrWhiteSpace(item.Min) && !string.IsNullOrWhiteSpace(item.Max))
           {
-            int num1 = item.Min.ParseInteger();
-            int num2 = item.Max.ParseInteger();
-            if (!((double) value.ParseInteger(0)).IsBetween((double) num1, (double) num2))
+            int min = item.Min.ParseInteger();
+            int max = item.Max.ParseInteger();
+            if (!((double) value.ParseInteger(0)).IsBetween((double) min, (double) max))
             {
               if (!silent)
-                TaskDialog.Show(ResModule.LoadResString((short) 150, (object) num1, (object) num2));
+                TaskDialog.Show(ResModule.LoadResString((short) 150, (object) min, (object) max));
               return false;
             }
             break;
@@ -490,12 +488,12 @@ namespace ObteTo.Gdm.Settings
           // is only consulted when the item has no range.
           if (!string.IsNullOrWhiteSpace(item.Min) && !string.IsNullOrWhiteSpace(item.Max))
           {
-            int num3 = item.Min.ParseInteger();
-            int num4 = item.Max.ParseInteger();
-            if (!((double) value.ParseInteger(0)).IsBetween((double) num3, (double) num4))
+            int min = item.Min.ParseInteger();
+            int max = item.Max.ParseInteger();
+            if (!((double) value.ParseInteger(0)).IsBetween((double) min, (double) max))
             {
               if (!silent)
-                TaskDialog.Show(ResModule.LoadResString((short) 150, (object) num3, (object) num4));
+                TaskDialog.Show(ResModule.LoadResString((short) 150, (object) min, (object) max));
               return false;
             }
             break;
@@ -514,12 +512,12 @@ namespace ObteTo.Gdm.Settings
         case SettingItemType.Slider:
           if (!string.IsNullOrWhiteSpace(item.Min) && !string.IsNullOrWhiteSpace(item.Max))
           {
-            double num5 = item.Min.ParseDouble();
-            double num6 = item.Max.ParseDouble();
-            if (!value.ParseDouble(0.0).IsBetween(num5, num6))
+            double min = item.Min.ParseDouble();
+            double max = item.Max.ParseDouble();
+            if (!value.ParseDouble(0.0).IsBetween(min, max))
             {
               if (!silent)
-                TaskDialog.Show(ResModule.LoadResString((short) 150, (object) num5, (object) num6));
+                TaskDialog.Show(ResModule.LoadResString((short) 150, (object) min, (object) max));
               return false;
             }
             break;
@@ -528,14 +526,14 @@ namespace ObteTo.Gdm.Settings
         case SettingItemType.DatePicker:
           if (!string.IsNullOrWhiteSpace(item.Min) && !string.IsNullOrWhiteSpace(item.Max))
           {
-            DateTime dateTime1 = item.Min.ParseDateTime();
-            DateTime dateTime2 = item.Max.ParseDateTime();
-            DateTime dateTime3 = value.ParseDateTime(default (DateTime));
+            DateTime minDate = item.Min.ParseDateTime();
+            DateTime maxDate = item.Max.ParseDateTime();
+            DateTime date = value.ParseDateTime(default (DateTime));
             // The range is not enforced when either bound parses to DateTime.MinValue or MaxValue.
-            if (!dateTime1.IsMinOrMax() && !dateTime2.IsMinOrMax() && !dateTime3.IsBetween(dateTime1, dateTime2))
+            if (!minDate.IsMinOrMax() && !maxDate.IsMinOrMax() && !date.IsBetween(minDate, maxDate))
             {
               if (!silent)
-                TaskDialog.Show(ResModule.LoadResString((short) 150, (object) dateTime1, (object) dateTime2));
+                TaskDialog.Show(ResModule.LoadResString((short) 150, (object) minDate, (object) maxDate));
               return false;
             }
             break;
@@ -607,25 +605,25 @@ namespace ObteTo.Gdm.Settings
     {
       if (keys == null || keys.Length == 0 || SettingsManager._Nodes.Count == 0)
         return false;
-      bool flag = false;
+      bool matched = false;
       // A snapshot of all nodes is taken once and reused for every pattern.
-      SettingNode[] array = SettingsManager._Nodes.GetNodes().ToArray<SettingNode>();
+      SettingNode[] nodes = SettingsManager._Nodes.GetNodes().ToArray<SettingNode>();
       foreach (string key in keys)
       {
-        foreach (SettingNode settingNode in ((IEnumerable<SettingNode>) array).Where<SettingNode>((Func<SettingNode, bool>) (node => Strings.Like(node.Key, key))))
+        foreach (SettingNode settingNode in ((IEnumerable<SettingNode>) nodes).Where<SettingNode>((Func<SettingNode, bool>) (node => Strings.Like(node.Key, key))))
         {
           // Visible and Hidden are kept mutually exclusive: one flag is set and the other is
           // cleared.
           settingNode.Options = state ? (settingNode.Options | SettingNodeOption.Visible) & ~SettingNodeOption.Hidden : (settingNode.Options | SettingNodeOption.Hidden) & ~SettingNodeOption.Visible;
-          flag = true;
+          matched = true;
         }
         foreach (SettingItem settingItem in ((IEnumerable<KeyValuePair<string, SettingItem>>) SettingsManager._Items).Where<KeyValuePair<string, SettingItem>>((Func<KeyValuePair<string, SettingItem>, bool>) (kv => Strings.Like(kv.Key, key))).Select<KeyValuePair<string, SettingItem>, SettingItem>((Func<KeyValuePair<string, SettingItem>, SettingItem>) (kv => kv.Value)))
         {
           settingItem.Options = state ? (settingItem.Options | SettingItemOption.Visible) & ~SettingItemOption.Hidden : (settingItem.Options | SettingItemOption.Hidden) & ~SettingItemOption.Visible;
-          flag = true;
+          matched = true;
         }
       }
-      return flag;
+      return matched;
     }
 
     /// <summary>
@@ -656,7 +654,7 @@ namespace ObteTo.Gdm.Settings
     {
       try
       {
-        bool flag = false;
+        bool detached = false;
         XmlNode documentElement = (XmlNode) null;
         try
         {
@@ -673,25 +671,25 @@ namespace ObteTo.Gdm.Settings
           foreach (XmlNode xmlNode in documentElement.SelectNodes("settingnodes/descendant::settingitem"))
           {
             if (SettingsManager.DetachItem(SettingsManager.GetNodeKey(xmlNode)))
-              flag = true;
+              detached = true;
           }
           foreach (XmlNode xmlNode in documentElement.SelectNodes("settings/descendant::settingitem"))
           {
             if (SettingsManager.DetachItem(SettingsManager.GetNodeKey(xmlNode)))
-              flag = true;
+              detached = true;
           }
         }
         else
         {
           // Given a plain key, both a node and an item with that key are detached.
           if (SettingsManager.DetachNode(keyOrXml))
-            flag = true;
+            detached = true;
           if (SettingsManager.DetachItem(keyOrXml))
-            flag = true;
+            detached = true;
         }
         // The quick lists, help texts and reset texts are only pruned when something was actually
         // removed.
-        if (flag)
+        if (detached)
           SettingsManager.CleanupLists();
         return true;
       }
