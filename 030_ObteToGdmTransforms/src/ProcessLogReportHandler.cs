@@ -87,27 +87,27 @@ namespace ObteTo.Gdm.Transforms
         {
             XmlNode xmlNode = CreateRootNode();
             XmlNode node = xmlNode.AddNode("ProcessLogs");
-            string text = data.ProcessLog ?? string.Empty;
-            if (!string.IsNullOrEmpty(text))
+            string processLog = data.ProcessLog ?? string.Empty;
+            if (!string.IsNullOrEmpty(processLog))
             {
                 // Line endings are normalized before splitting on "\r\n", and blank lines are
                 // dropped.
-                text = text.NormalizeNewLine();
+                processLog = processLog.NormalizeNewLine();
             }
-            string[] array = text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-            foreach (string text2 in array)
+            string[] lines = processLog.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            foreach (string line in lines)
             {
-                if (text2.Length != 0 && text2.Contains(":"))
+                if (line.Length != 0 && line.Contains(":"))
                 {
                     // Splits at the first colon, so "2:time: 10:00" gives type "2" and text "time:
                     // 10:00".
-                    int num = text2.IndexOf(":", StringComparison.Ordinal);
+                    int colon = line.IndexOf(":", StringComparison.Ordinal);
                     // Lines whose prefix is not numeric are skipped without notice.
-                    if (Information.IsNumeric(text2.Substring(0, num)))
+                    if (Information.IsNumeric(line.Substring(0, colon)))
                     {
                         // Removes any leftover CR or LF so each entry stays on one line.
-                        string text3 = Strings.Replace(Strings.Replace(text2.Substring(num + 1), "\r", string.Empty, 1, -1, false), "\n", string.Empty, 1, -1, false);
-                        node.AddNode("ProcessLog", text3, true).AddAttribute("Type", text2.Substring(0, num));
+                        string entry = Strings.Replace(Strings.Replace(line.Substring(colon + 1), "\r", string.Empty, 1, -1, false), "\n", string.Empty, 1, -1, false);
+                        node.AddNode("ProcessLog", entry, true).AddAttribute("Type", line.Substring(0, colon));
                     }
                 }
             }

@@ -163,11 +163,11 @@ namespace ObteTo.Gdm.Transforms
 			{
 				var doc = GetNewXmlDoc(xml);
 				var proc = GetNewXslDoc(xsl);
-				var text = new StringBuilder(5120);
+				var html = new StringBuilder(5120);
 				// The writer takes the stylesheet's own OutputSettings, so encoding, indentation
 				// and method come from the xsl:output element rather than from code here.
-				proc.Transform(doc, XmlWriter.Create(text, proc.OutputSettings));
-				return text.ToString();
+				proc.Transform(doc, XmlWriter.Create(html, proc.OutputSettings));
+				return html.ToString();
 			}
 			catch (Exception error)
 			{
@@ -269,7 +269,7 @@ namespace ObteTo.Gdm.Transforms
 			try
 			{
 				// Capacity only presizes the buffer; longer output still grows the builder.
-				var text = new StringBuilder(65525);
+				var output = new StringBuilder(65525);
 				string separator = GetSeparator(delimiter);
 				var info = new List<PropertyInfo>(50);
 				var line = new StringBuilder(1024);
@@ -295,7 +295,7 @@ namespace ObteTo.Gdm.Transforms
 					}
 					// The header line is written even when no property matched, so an empty
 					// selection yields a single empty line.
-					text.AppendLine(line.ToString());
+					output.AppendLine(line.ToString());
 				}
 				else
 				{
@@ -325,12 +325,12 @@ namespace ObteTo.Gdm.Transforms
 							i++;
 						}
 					}
-					text.AppendLine(line.ToString());
+					output.AppendLine(line.ToString());
 				}
 
 				// nothing to export
 				if (info.Count == 0)
-					return text.ToString();
+					return output.ToString();
 
 				// now export all cells
 				foreach (T item in list)
@@ -348,9 +348,9 @@ namespace ObteTo.Gdm.Transforms
 						else
 							line.Append(value);
 					}
-					text.AppendLine(line.ToString());
+					output.AppendLine(line.ToString());
 				}
-				return text.ToString();
+				return output.ToString();
 			}
 			catch (Exception error)
 			{
