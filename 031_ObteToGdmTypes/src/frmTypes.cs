@@ -229,9 +229,9 @@ namespace ObteTo.Gdm.Types
 					// A deleted item can be any row, so the whole list is reloaded. The selected
 					// Id is read before the reload and then selected again, so the selection stays
 					// in place unless the deleted item was the selected one.
-					int num3 = GdmExtensions.GetSelId(rptClient);
+					int selId = GdmExtensions.GetSelId(rptClient);
 					LoadTypes();
-					GdmExtensions.SelectId(rptClient, num3);
+					GdmExtensions.SelectId(rptClient, selId);
 					break;
 				}
 				}
@@ -341,9 +341,9 @@ namespace ObteTo.Gdm.Types
 				break;
 			case ExecutionMethod.Deleted:
 			{
-				int num3 = GdmExtensions.GetSelId(rptClient);
+				int selId = GdmExtensions.GetSelId(rptClient);
 				LoadTypes();
-				GdmExtensions.SelectId(rptClient, num3);
+				GdmExtensions.SelectId(rptClient, selId);
 				break;
 			}
 			}
@@ -460,9 +460,9 @@ namespace ObteTo.Gdm.Types
 				break;
 			case ExecutionMethod.Deleted:
 			{
-				int num3 = GdmExtensions.GetSelId(rptClient);
+				int selId = GdmExtensions.GetSelId(rptClient);
 				LoadTypes();
-				GdmExtensions.SelectId(rptClient, num3);
+				GdmExtensions.SelectId(rptClient, selId);
 				break;
 			}
 			}
