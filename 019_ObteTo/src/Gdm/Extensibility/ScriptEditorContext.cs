@@ -50,18 +50,18 @@ namespace ObteTo.Gdm.Extensibility
                 // The instance is created lazily without locking, so concurrent first calls may
                 // each build one and the last write wins. It shares DefaultProjectResolver and
                 // starts no cache build.
-                var obj = _Default;
-                if (obj == null)
+                var context = _Default;
+                if (context == null)
                 {
-                    obj = new ScriptEditorContext
+                    context = new ScriptEditorContext
                     {
                         ProjectResolver = DefaultProjectResolver,
                         CSharpSnippets = DefaultCSharpSnippets,
                         VBSnippets = DefaultVBSnippets
                     };
-                    _Default = obj;
+                    _Default = context;
                 }
-                return obj;
+                return context;
             }
         }
 
@@ -168,15 +168,15 @@ namespace ObteTo.Gdm.Extensibility
         {
             get
             {
-                var obj = _DefaultProjectResolver;
-                if (obj == null)
+                var resolver = _DefaultProjectResolver;
+                if (resolver == null)
                 {
                     // Same settings as NewProjectResolver, but this one instance is reused by the
                     // static helpers and Default.
-                    obj = new DotNetProjectResolver { CachePath = DefaultCachePath };
-                    _DefaultProjectResolver = obj;
+                    resolver = new DotNetProjectResolver { CachePath = DefaultCachePath };
+                    _DefaultProjectResolver = resolver;
                 }
-                return obj;
+                return resolver;
             }
         }
 
