@@ -85,9 +85,9 @@ namespace ObteTo.Gdm.Types
                     return;
                 }
 
-                object obj = _MngRef.DataSubscriptions.Find(vName, FindByMethod.Name);
+                object existing = _MngRef.DataSubscriptions.Find(vName, FindByMethod.Name);
 
-                if (obj != null)
+                if (existing != null)
                 { 
                     if (TaskDialog.Show(ResModule.LoadResString(396, vName), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
                     {
@@ -162,11 +162,11 @@ namespace ObteTo.Gdm.Types
             else
             {
                 /* Editing selected Item */
-                object obj = _MngRef.DataSubscriptions.Find(vName, FindByMethod.Name, _SelItem.Id);
+                object existing = _MngRef.DataSubscriptions.Find(vName, FindByMethod.Name, _SelItem.Id);
 
                 // The Find excludes the item's own Id. The question is also skipped when the name
                 // is unchanged apart from case, so saving without renaming never prompts.
-                if (obj != null && string.Compare(_SelItem.Name, vName, StringComparison.OrdinalIgnoreCase) != 0)
+                if (existing != null && string.Compare(_SelItem.Name, vName, StringComparison.OrdinalIgnoreCase) != 0)
                 {
                     if (TaskDialog.Show(ResModule.LoadResString(396, vName), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No) == TaskDialogButton.No)
                     {

@@ -146,10 +146,10 @@ namespace ObteTo.Gdm.Types
 			else
 			{
 				// check if name is unique
-				var item1 = _MngRef.LinkTypes.StartingWith(p => p.Name, name).FirstOrDefault(p => p.Id != _SelItem.Id);
+				var existing = _MngRef.LinkTypes.StartingWith(p => p.Name, name).FirstOrDefault(p => p.Id != _SelItem.Id);
 				// Keeping the current name, ignoring case, never triggers the prompt; the question
 				// is asked only when the name is changed and a match is found.
-				if (item1 is object && 0 != string.Compare(_SelItem.Name, name, StringComparison.OrdinalIgnoreCase))
+				if (existing is object && 0 != string.Compare(_SelItem.Name, name, StringComparison.OrdinalIgnoreCase))
 				{
 					// Link Type name already exists
 					if (TaskDialog.Show(ResModule.LoadResString(259, name), TaskDialogIcon.Question, TaskDialogButton.Yes | TaskDialogButton.No, null, null) == TaskDialogButton.No)
@@ -169,16 +169,16 @@ namespace ObteTo.Gdm.Types
 				}
 
 				// update type
-				var item2 = _SelItem.Clone();
+				var updated = _SelItem.Clone();
 				// Changes go to a clone, so _SelItem is untouched if the callback cancels or the
 				// update fails.
-				item2.Name = name;
-				item2.Description = desc;
+				updated.Name = name;
+				updated.Description = desc;
 
 				// invoke callback
 				if (_Callback is object)
 				{
-					var e1 = new DialogActionEventArgs(DialogAction.Update, item2);
+					var e1 = new DialogActionEventArgs(DialogAction.Update, updated);
 					_Callback(this, e1);
 					if (e1.Cancel)
 					{
@@ -193,13 +193,13 @@ namespace ObteTo.Gdm.Types
 				}
 
 				// update
-				if (_MngRef.UpdateLinkType(ref item2) == false)
+				if (_MngRef.UpdateLinkType(ref updated) == false)
 				{
 					return;
 				}
 
 				// set selection
-				_MngRef.SelLinkType = _MngRef.LinkTypes.Find(item2.Id);
+				_MngRef.SelLinkType = _MngRef.LinkTypes.Find(updated.Id);
 
 				// exit
 				this.DialogResult = DialogResult.OK;
