@@ -92,8 +92,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (_DocView == null)
                     return null;
 
-                string text = _DocView.RtfText;
-                return text;
+                return _DocView.RtfText;
             }
         }
 
@@ -104,8 +103,7 @@ namespace ObteTo.Gdm.Extensibility
                 if (_DocView == null)
                     return null;
 
-                string text = _DocView.Text;
-                return text;
+                return _DocView.Text;
             }
         }
 
