@@ -1181,52 +1181,52 @@ namespace ObteTo.Gdm.Extensibility
 					return false;
 				}
 				//
-				object obj = DataCharts.GetPropertyValue<object>(Property, Obj);
+				object current = DataCharts.GetPropertyValue<object>(Property, Obj);
 				//
-				if (obj != null && Value != null)
+				if (current != null && Value != null)
 				{
 					if (Property.PropertyType == typeof(Color))
 					{
 						// Each typed comparison returns early on equality. Values that differ fall
 						// through to a string or reference comparison before being reported as
 						// changed.
-						if (DataCharts.GetSettingValue(Value, Color.Empty) == DataCharts.GetSettingValue(obj, Color.Empty)) return false;
+						if (DataCharts.GetSettingValue(Value, Color.Empty) == DataCharts.GetSettingValue(current, Color.Empty)) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(bool))
 					{
-						if (DataCharts.GetSettingValue(Value, false) == DataCharts.GetSettingValue(obj, false)) return false;
+						if (DataCharts.GetSettingValue(Value, false) == DataCharts.GetSettingValue(current, false)) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(short))
 					{
-						if (DataCharts.GetSettingValue(Value, default(short)) == DataCharts.GetSettingValue(obj, default(short))) return false;
+						if (DataCharts.GetSettingValue(Value, default(short)) == DataCharts.GetSettingValue(current, default(short))) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(int))
 					{
-						if (DataCharts.GetSettingValue(Value, default(int)) == DataCharts.GetSettingValue(obj, default(int))) return false;
+						if (DataCharts.GetSettingValue(Value, default(int)) == DataCharts.GetSettingValue(current, default(int))) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(float))
 					{
-						if (DataCharts.GetSettingValue(Value, default(float)) == DataCharts.GetSettingValue(obj, default(float))) return false;
+						if (DataCharts.GetSettingValue(Value, default(float)) == DataCharts.GetSettingValue(current, default(float))) return false;
 					}
 					//
 					if (Property.PropertyType == typeof(double))
 					{
-						if (DataCharts.GetSettingValue(Value, default(double)) == DataCharts.GetSettingValue(obj, default(double))) return false;
+						if (DataCharts.GetSettingValue(Value, default(double)) == DataCharts.GetSettingValue(current, default(double))) return false;
 					}
 					//
 					if ( Property.PropertyType.IsEnum)
 					{
-						if (DataCharts.GetSettingValue(Value, default(int)) == DataCharts.GetSettingValue(obj, default(int))) return false;
+						if (DataCharts.GetSettingValue(Value, default(int)) == DataCharts.GetSettingValue(current, default(int))) return false;
 					}
 					//
-					if((Value.ToString() == obj.ToString()) || Value == obj) return false;
+					if((Value.ToString() == current.ToString()) || Value == current) return false;
 				}
 				//
-				Value = obj;
+				Value = current;
 				//
 				return true;
 			}
