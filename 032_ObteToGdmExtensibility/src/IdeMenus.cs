@@ -627,24 +627,24 @@ namespace ObteTo.Gdm.Extensibility
         {
             // Counts how many colors were really set; Empty or Transparent means use the default
             // taken from the progress pane.
-            var b = 0;
+            var colorsSet = 0;
             if (backColor.Equals(Color.Empty) || backColor.Equals(Color.Transparent))
                 StatusPane.BackgroundColor = ProgressStatusPane.BackgroundColor;
             else
             {
-                ++b;
+                ++colorsSet;
                 StatusPane.BackgroundColor = Convert.ToUInt32(ColorTranslator.ToWin32(backColor));
             }
             if (foreColor.Equals(Color.Empty) || foreColor.Equals(Color.Transparent))
                 StatusPane.TextColor = ProgressStatusPane.TextColor;
             else
             {
-                ++b;
+                ++colorsSet;
                 StatusPane.TextColor = Convert.ToUInt32(ColorTranslator.ToWin32(foreColor));
             }
             // The style counts as changed only when at least one given color was real, and only
             // then does control selection reset it.
-            _StatusStyleChanged = b > 0;
+            _StatusStyleChanged = colorsSet > 0;
         }
         /// <summary>
         /// Resets the status style.

@@ -429,12 +429,12 @@ namespace ObteTo.Gdm.Extensibility
 
             foreach (string tn in GetFormNames())
             {
-                var num = 0;
+                var number = 0;
                 if (tn.EndsWith(ext, StringComparison.OrdinalIgnoreCase))
-                    num = Convert.ToInt32(Conversion.Val(tn.Substring(0, tn.Length - ext.Length).GetEndingDigits()));
+                    number = Convert.ToInt32(Conversion.Val(tn.Substring(0, tn.Length - ext.Length).GetEndingDigits()));
                 else if (tn.EndsWith(ext + "*", StringComparison.OrdinalIgnoreCase))
-                    num = Convert.ToInt32(Conversion.Val(tn.Substring(0, tn.Length - ext.Length - 1).GetEndingDigits()));
-                if (num > lst) lst = num;
+                    number = Convert.ToInt32(Conversion.Val(tn.Substring(0, tn.Length - ext.Length - 1).GetEndingDigits()));
+                if (number > lst) lst = number;
             }
 
             string fn = name.Substring(0, name.Length - ext.Length);
