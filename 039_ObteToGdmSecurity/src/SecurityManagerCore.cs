@@ -200,23 +200,23 @@ namespace ObteTo.Gdm.Security
         else
         {
           sb.AppendLine("Policies:  " + policyGroup.Policies.Count);
-          string a = null;
+          string line = null;
           // Uris are sorted before packing, and each line is lowercased, so the text is stable for
           // the same set of policies.
           foreach (Policy policy in policyGroup.Policies.OrderBy(pl => pl.Uri))
           {
-            string b = Strings.LCase(policy.Uri);
-            if (string.IsNullOrEmpty(a)) { a = b; }
-            else if ((a + ",  " + b).Length < 61) { a += ",  " + b; }
+            string uri = Strings.LCase(policy.Uri);
+            if (string.IsNullOrEmpty(line)) { line = uri; }
+            else if ((line + ",  " + uri).Length < 61) { line += ",  " + uri; }
             else
             {
-              sb.AppendLine(a);
-              a = b;
+              sb.AppendLine(line);
+              line = uri;
             }
           }
-          // Writes the last line that is still being built. When there are no policies, a stays
+          // Writes the last line that is still being built. When there are no policies, line stays
           // null and only the count line is written.
-          if (a != null) { sb.AppendLine(a); }
+          if (line != null) { sb.AppendLine(line); }
         }
 
         nodes.Add(node = new RelationshipNode

@@ -335,21 +335,21 @@ namespace ObteTo.Gdm.Security
 		private void SyncPolicies(Policies policies)
 		{
 			Policies coll = _MngRef.Policies;
-			bool b = false;
-			var l = new List<string>(policies.Count);
+			bool added = false;
+			var uris = new List<string>(policies.Count);
 
 			// Only URIs not already in the collection are appended. Autocomplete and the sort are
 			// touched only when something was actually added.
 			foreach (Policy p in policies.Where(pl => !coll.Contains(pl.Uri)))
 			{
 				coll.Add(p);
-				l.Add(p.Uri);
-				b = true;
+				uris.Add(p.Uri);
+				added = true;
 			}
 
-			if (!b) return;
+			if (!added) return;
 
-			txtPolicy.AutoCompleteCustomSource.AddRange(l.ToArray());
+			txtPolicy.AutoCompleteCustomSource.AddRange(uris.ToArray());
 			coll.Sort();
 		}
 
