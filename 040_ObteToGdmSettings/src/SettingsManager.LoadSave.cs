@@ -540,10 +540,10 @@ namespace ObteTo.Gdm.Settings
         {
             // The key is put into the XPath unescaped, so a key that contains an apostrophe makes
             // the query throw.
-            var list1 = settings?.SelectSingleNode($"settinglist[@key='{key}']");
-            if (list1 != null)
+            var settingList = settings?.SelectSingleNode($"settinglist[@key='{key}']");
+            if (settingList != null)
             {
-                BuildSettingItems(node.Items, list1, list);
+                BuildSettingItems(node.Items, settingList, list);
             }
 
             BuildSettingItems(node.Items, xn, list);
