@@ -383,18 +383,18 @@ namespace ObteTo.Gdm.Types
                 return;
 
             string filename = txtFilename.Text.Trim();
-            string text = _Content ?? (File.Exists(filename) ? File.ReadAllText(filename) : _SelItem?.Content) ?? string.Empty;
+            string content = _Content ?? (File.Exists(filename) ? File.ReadAllText(filename) : _SelItem?.Content) ?? string.Empty;
             var options = _ReadOnly ? EditorOption.ReadOnly : EditorOption.None;
 
             DialogResult result;
             switch (cmd)
             {
-                case 2121: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.Xml, text, options, this); break;
-                case 2122: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XmlSchema, text, options, this); break;
-                case 2120: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XHTML, text, options, this); break;
-                case 2130: result = _MngRef.Tools.ShowMetadataEditor(text, options, this); break;
-                case 2131: result = _MngRef.Tools.ShowTextEditor(text, options, this); break;
-                default: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XSLT, text, options, this); break;
+                case 2121: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.Xml, content, options, this); break;
+                case 2122: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XmlSchema, content, options, this); break;
+                case 2120: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XHTML, content, options, this); break;
+                case 2130: result = _MngRef.Tools.ShowMetadataEditor(content, options, this); break;
+                case 2131: result = _MngRef.Tools.ShowTextEditor(content, options, this); break;
+                default: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XSLT, content, options, this); break;
             }
 
             if (result != DialogResult.OK || _ReadOnly)
