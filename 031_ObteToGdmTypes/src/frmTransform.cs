@@ -389,11 +389,11 @@ namespace ObteTo.Gdm.Types
             DialogResult result;
             switch (cmd)
             {
-                case 2121: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.Xml, content, options, this); break;
-                case 2122: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XmlSchema, content, options, this); break;
-                case 2120: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XHTML, content, options, this); break;
-                case 2130: result = _MngRef.Tools.ShowMetadataEditor(content, options, this); break;
-                case 2131: result = _MngRef.Tools.ShowTextEditor(content, options, this); break;
+                case CmdIds.XmlEditor: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.Xml, content, options, this); break;
+                case CmdIds.XsdEditor: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XmlSchema, content, options, this); break;
+                case CmdIds.HtmlEditor: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XHTML, content, options, this); break;
+                case CmdIds.MetaEditor: result = _MngRef.Tools.ShowMetadataEditor(content, options, this); break;
+                case CmdIds.TextEditor: result = _MngRef.Tools.ShowTextEditor(content, options, this); break;
                 default: result = _MngRef.Tools.ShowXmlEditor(SchemaResolverKind.XSLT, content, options, this); break;
             }
 
@@ -415,12 +415,12 @@ namespace ObteTo.Gdm.Types
                 CommandBar pop = _MngRef.CmdPopup;
                 pop.Clear();
 
-                pop.AddEx(XTPControlType.xtpControlButton, 2121, "XML Editor");
-                pop.AddEx(XTPControlType.xtpControlButton, 2123, "XSLT Editor");
-                pop.AddEx(XTPControlType.xtpControlButton, 2122, "XML Schema Editor");
-                pop.AddEx(XTPControlType.xtpControlButton, 2120, "HTML Editor", CommandBarControlOption.None);
-                pop.AddEx(XTPControlType.xtpControlButton, 2130, "Metadata Editor");
-                pop.AddEx(XTPControlType.xtpControlButton, 2131, "Text Editor", CommandBarControlOption.None);
+                pop.AddEx(XTPControlType.xtpControlButton, CmdIds.XmlEditor, "XML Editor");
+                pop.AddEx(XTPControlType.xtpControlButton, CmdIds.XsltEditor, "XSLT Editor");
+                pop.AddEx(XTPControlType.xtpControlButton, CmdIds.XsdEditor, "XML Schema Editor");
+                pop.AddEx(XTPControlType.xtpControlButton, CmdIds.HtmlEditor, "HTML Editor", CommandBarControlOption.None);
+                pop.AddEx(XTPControlType.xtpControlButton, CmdIds.MetaEditor, "Metadata Editor");
+                pop.AddEx(XTPControlType.xtpControlButton, CmdIds.TextEditor, "Text Editor", CommandBarControlOption.None);
 
                 Point p = gbDetails.PointToScreen(new Point(btnEditor.Left, btnEditor.Bottom));
                 // The popup is placed under the button's bottom-left corner, converted from
