@@ -99,9 +99,9 @@ namespace ObteTo.Gdm.Transforms
             node.AddAttribute("ToDate", end.ToString("dd-MMM-yyyy HH:mm:ss"));
             foreach (DateTime date in rule.GetRuleDates(start, end))
             {
-                XmlNode node2 = node.AddNode("FiringTime");
-                node2.AddAttribute("Date", date.ToString("dd-MMM-yyyy HH:mm:ss"));
-                node2.AddAttribute("Value", date.ToString("dddd, MMMM dd, yyyy 'at' hh:mm:ss tt"));
+                XmlNode firingTime = node.AddNode("FiringTime");
+                firingTime.AddAttribute("Date", date.ToString("dd-MMM-yyyy HH:mm:ss"));
+                firingTime.AddAttribute("Value", date.ToString("dddd, MMMM dd, yyyy 'at' hh:mm:ss tt"));
             }
             return xmlNode;
         }
@@ -120,25 +120,21 @@ namespace ObteTo.Gdm.Transforms
             DateTime toDate = firingnode.GetValueAsDateTime("@ToDate");
             // The only header is a range URI built from the rule and bounds, so AutoFitColumns
             // covers one column.
-            string[] array = new string[]
+            string[] headers = new string[]
             {
                 "range://" + cronRule + "/default/" + fromDate.ToString("dd-MM-yyyy HH:mm:ss") + "/" + toDate.ToString("dd-MM-yyyy HH:mm:ss")
             };
-            worksheet.SetHeaderValues(array);
+            worksheet.SetHeaderValues(headers);
             worksheet.GetColumn(0).NumberFormat = "*dd-MM-yyyy HH:mm:ss";
             // Row 0 holds the header, so firing times start at row 1.
-            int num = 1;
-            foreach (XmlNode xmlNode2 in firingnode.SelectNodes("FiringTime"))
+            int row = 1;
+            foreach (XmlNode firingTime in firingnode.SelectNodes("FiringTime"))
             {
-                ExcelWorksheetInfo worksheet2 = worksheet;
-                int commonRow = num;
-                XmlNode xmlNode3 = xmlNode2;
-                DateTime defaultValue = default(DateTime);
                 // A Date attribute that cannot be read gives default(DateTime) instead of failing.
-                worksheet2.SetValue(commonRow, 0, xmlNode3.GetAttributeValueAsDateTime("Date", defaultValue).ToString("dd-MM-yyyy HH:mm:ss"));
-                num++;
+                worksheet.SetValue(row, 0, firingTime.GetAttributeValueAsDateTime("Date", default(DateTime)).ToString("dd-MM-yyyy HH:mm:ss"));
+                row++;
             }
-            worksheet.AutoFitColumns(array.Length);
+            worksheet.AutoFitColumns(headers.Length);
             return excelFileInfo;
         }
 

@@ -169,18 +169,18 @@ namespace ObteTo.Gdm.Transforms
         {
             ExcelFileInfo excelFileInfo = new ExcelFileInfo();
             ExcelWorksheetInfo worksheet = excelFileInfo.Add("Sheet1");
-            DateTime[] array = list.AsArray();
+            DateTime[] dates = list.AsArray();
             // Time of day is shown only when the dates include one; otherwise values are date
             // only, e.g. "05-03-2024".
-            string text = (array.IsIntraday() ? "*dd-MM-yyyy HH:mm:ss" : "*dd-MM-yyyy");
-            worksheet.GetColumn(0).NumberFormat = text;
+            string format = (dates.IsIntraday() ? "*dd-MM-yyyy HH:mm:ss" : "*dd-MM-yyyy");
+            worksheet.GetColumn(0).NumberFormat = format;
             // Drops the leading '*' so the pattern works with DateTime.ToString.
-            text = text.Substring(1);
+            format = format.Substring(1);
             int currRow = 0;
-            foreach (DateTime obj in array)
+            foreach (DateTime date in dates)
             {
                 // Dates are written as formatted text, not as date values.
-                worksheet.SetValue(currRow + 1, 0, obj.ToString(text));
+                worksheet.SetValue(currRow + 1, 0, date.ToString(format));
                 currRow++;
             }
             worksheet.AutoFitColumns(1);
