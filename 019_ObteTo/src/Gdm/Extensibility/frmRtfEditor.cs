@@ -509,10 +509,10 @@ namespace ObteTo.Gdm.Extensibility
 
         private static bool TryGetWebLink(string linkText, out Uri uri)
         {
-            var text = (linkText ?? string.Empty).Trim();
-            if (!Uri.TryCreate(text, UriKind.Absolute, out uri))
+            var link = (linkText ?? string.Empty).Trim();
+            if (!Uri.TryCreate(link, UriKind.Absolute, out uri))
             {
-                Uri.TryCreate(Uri.UriSchemeHttp + Uri.SchemeDelimiter + text, UriKind.Absolute, out uri);
+                Uri.TryCreate(Uri.UriSchemeHttp + Uri.SchemeDelimiter + link, UriKind.Absolute, out uri);
             }
 
             return uri is not null
