@@ -1923,36 +1923,36 @@ namespace ObteTo.Gdm.Controls
 	        var items = new List<ErrorItem>(500);
 	        // Line endings are made uniform first, so a split on CRLF finds every line.
 	        processLog = processLog.NormalizeNewLine();
-	        foreach (var s in processLog.Split(new[] {"\r\n"}, StringSplitOptions.RemoveEmptyEntries))
+	        foreach (var line in processLog.Split(new[] {"\r\n"}, StringSplitOptions.RemoveEmptyEntries))
 	        {
 		        // Each line is read as "code:text", split at the first colon. Lines with no colon
 		        // or with only blank text after it are skipped.
-		        var index = s.IndexOf(":", StringComparison.Ordinal);
+		        var index = line.IndexOf(":", StringComparison.Ordinal);
 		        if (index == -1)
 			        continue;
-		        var text = s.Substring(index + 1);
-		        if (string.IsNullOrWhiteSpace(text))
+		        var message = line.Substring(index + 1);
+		        if (string.IsNullOrWhiteSpace(message))
 			        continue;
 		        // Conversion.Val reads the leading number and gives 0 for text, which falls to
 		        // Information. For example, "2:Disk low" becomes a Warning with the text "Disk
 		        // low".
-		        var kind = (int)Conversion.Val(s.Substring(0, index));
+		        var kind = (int)Conversion.Val(line.Substring(0, index));
 		        switch (kind)
 		        {
 			        // Codes 1 and 4 both become Error, 2 Warning, 5 Debug, and every other code
 			        // Information.
 			        case 1:
 			        case 4:
-				        items.Add(new ErrorItem(text, ErrorKind.Error));
+				        items.Add(new ErrorItem(message, ErrorKind.Error));
 				        break;
 			        case 2:
-				        items.Add(new ErrorItem(text, ErrorKind.Warning));
+				        items.Add(new ErrorItem(message, ErrorKind.Warning));
 				        break;
 			        case 5:
-				        items.Add(new ErrorItem(text, ErrorKind.Debug));
+				        items.Add(new ErrorItem(message, ErrorKind.Debug));
 				        break;
 			        default:
-				        items.Add(new ErrorItem(text, ErrorKind.Information));
+				        items.Add(new ErrorItem(message, ErrorKind.Information));
 				        break;
 		        }
 	        }
