@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Dialogs
         /// </summary>
         public void PopulateList(ComboBox control, IEnumerable<string> items, PopulateOption options = PopulateOption.None)
         {
-            var text = control.Text;
+            var shownText = control.Text;
             var list = (items ?? Enumerable.Empty<string>()).Where(s => !string.IsNullOrWhiteSpace(s)).Distinct(StringComparer.CurrentCultureIgnoreCase);
             if (options.HasFlag(PopulateOption.Sorted)) list = list.OrderBy(s => s, StringComparer.CurrentCultureIgnoreCase);
             control.BeginUpdate();
@@ -54,7 +54,7 @@ namespace ObteTo.Gdm.Dialogs
             control.Items.AddRange(list.Cast<object>().ToArray());
             if (options.HasFlag(PopulateOption.IncludeOtherLink)) control.Items.Add("<New...>");
             control.EndUpdate();
-            if (options.HasFlag(PopulateOption.KeepSelected)) control.Text = text;
+            if (options.HasFlag(PopulateOption.KeepSelected)) control.Text = shownText;
         }
 
         /// <summary>

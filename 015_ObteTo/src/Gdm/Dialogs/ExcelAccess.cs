@@ -228,11 +228,11 @@ namespace ObteTo.Gdm.Dialogs
                                      where Attribute.IsDefined(info, typeof(GdmElementAttribute))
                                      select info)
                 {
-                    var flag = true;
+                    var browsable = true;
                     if (Attribute.IsDefined(info, typeof(EditorBrowsableAttribute)))
-                        flag = ((EditorBrowsableAttribute)Attribute.GetCustomAttribute(info, typeof(EditorBrowsableAttribute))).State != EditorBrowsableState.Never;
+                        browsable = ((EditorBrowsableAttribute)Attribute.GetCustomAttribute(info, typeof(EditorBrowsableAttribute))).State != EditorBrowsableState.Never;
                     var attr = (GdmElementAttribute)Attribute.GetCustomAttribute(info, typeof(GdmElementAttribute));
-                    if (!flag)
+                    if (!browsable)
                         continue;
                     if (!attr.Column)
                         continue;

@@ -170,8 +170,8 @@ namespace ObteTo.Gdm.Dialogs
 
         private BaseType GetRowType(DataGridViewRow row)
         {
-            var text = Convert.ToString(row.Cells[colType.Index].Value);
-            return Enum.TryParse(text, out BaseType type) ? type : _Types.DefaultIfEmpty(BaseType.String).First();
+            var typeName = Convert.ToString(row.Cells[colType.Index].Value);
+            return Enum.TryParse(typeName, out BaseType type) ? type : _Types.DefaultIfEmpty(BaseType.String).First();
         }
 
         private void ApplyOptions()
