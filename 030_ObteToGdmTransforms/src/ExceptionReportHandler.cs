@@ -51,11 +51,11 @@ namespace ObteTo.Gdm.Transforms
             XmlNode xmlNode = CreateRootNode();
             // Inner exceptions are nested under the outer node in the order of the chain, each as
             // a sibling of the others.
-            XmlNode xmlNode1 = xmlNode.AddNode("Exception", exception.StackTrace, true);
-            ConvertToXml(xmlNode1, exception);
-            for (Exception exception1 = exception.InnerException; exception1 != null; exception1 = exception1.InnerException)
+            XmlNode exceptionNode = xmlNode.AddNode("Exception", exception.StackTrace, true);
+            ConvertToXml(exceptionNode, exception);
+            for (Exception inner = exception.InnerException; inner != null; inner = inner.InnerException)
             {
-                ConvertToXml(xmlNode1.AddNode("InnerException", exception1.StackTrace, true), exception1);
+                ConvertToXml(exceptionNode.AddNode("InnerException", inner.StackTrace, true), inner);
             }
             return xmlNode;
         }

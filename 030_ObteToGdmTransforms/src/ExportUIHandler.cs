@@ -134,16 +134,16 @@ namespace ObteTo.Gdm.Transforms
 
 		private void CheckUris(IEnumerable<string> uris)
 		{
-			string[] array = uris.AsArray();
-			if (array.Length == 0) return;
+			string[] uriArray = uris.AsArray();
+			if (uriArray.Length == 0) return;
 			foreach (ImportExportHandler handler in ImportExportHandler.GetHandlers(Format).Where(handler => handler.Options.HasFlag(ImportExportOption.Browsable)))
 			{
 				// Looks for URIs matching the handler's wildcard; only when none match is the
 				// handler asked to pick its own URIs out of the list.
-				string[] matches = array.Like(handler.Uri.ClearParameters(), true).ToArray();
+				string[] matches = uriArray.Like(handler.Uri.ClearParameters(), true).ToArray();
 				if (matches.Length == 0)
 				{
-					matches = handler.GetUris(array).ToArray();
+					matches = handler.GetUris(uriArray).ToArray();
 				}
 				if (matches.Length != 0)
 				{
@@ -155,18 +155,18 @@ namespace ObteTo.Gdm.Transforms
 		private void CheckUris(IEnumerable<string> uris, string wildcard)
 		{
 			ReportRecord rootRecord = FindRoot(wildcard);
-			string[] array = uris.AsArray();
-			if (array.Length == 0 || rootRecord == null) return;
+			string[] uriArray = uris.AsArray();
+			if (uriArray.Length == 0 || rootRecord == null) return;
 			wildcard = wildcard.ClearParameters();
 			// A URI equal to the whole wildcard marks the root itself, so its children are neither
 			// expanded nor ticked one by one.
-			if (array.Contains(wildcard, true))
+			if (uriArray.Contains(wildcard, true))
 			{
 				SetCheckIcon(wildcard, ICON_ID, false);
 				return;
 			}
 			if (Expand(rootRecord)) Populate();
-			SetCheckIcon(rootRecord.Childs, array, ICON_ID, true);
+			SetCheckIcon(rootRecord.Childs, uriArray, ICON_ID, true);
 		}
 
 		public override void Expand()

@@ -592,8 +592,8 @@ namespace ObteTo.Gdm.Transforms
 						// tests below are tried in order, and the first match decides the output.
 						if (attr.Transform)
 						{
-							object obj2 = item.GetValue(obj, null);
-							if (obj2 != null)
+							object value = item.GetValue(obj, null);
+							if (value != null)
 							{
 								// check we are a xml document
 								if (attr.Xml)
@@ -601,13 +601,13 @@ namespace ObteTo.Gdm.Transforms
 									// Xml content is inserted as markup, so the text must be
 									// well-formed XML or the assignment throws and the whole
 									// export stops.
-									node.AddNode(item.Name).InnerXml = obj2.ToString();
+									node.AddNode(item.Name).InnerXml = value.ToString();
 								}
 
 								// now check if we are a json document
 								else if (attr.Json)
 								{
-									FormatJsonNode(node, item.Name, obj2.ToString());
+									FormatJsonNode(node, item.Name, value.ToString());
 								}
 
 								// check if we are a binary document
@@ -615,29 +615,29 @@ namespace ObteTo.Gdm.Transforms
 								{
 									// Binary and Base64 values become element text; Base64 takes
 									// the UTF-8 bytes of ToString.
-									node.AddNode(item.Name, obj2.ToString(), true);
+									node.AddNode(item.Name, value.ToString(), true);
 								}
 
 								// now check if we are now base64 encoded
 								else if (attr.Base64)
 								{
-									node.AddNode(item.Name, Convert.ToBase64String(Encoding.UTF8.GetBytes(obj2.ToString())), true);
+									node.AddNode(item.Name, Convert.ToBase64String(Encoding.UTF8.GetBytes(value.ToString())), true);
 								}
 
 								// check if we are a collection 
-								else if ((obj2 is ICollection) && (!obj2.GetType().IsArray))
+								else if ((value is ICollection) && (!value.GetType().IsArray))
 								{
 									// add the children
 									if (options.HasFlag(ExporterOption.Children))
 									{
-										if (((ICollection)obj2).Count > 0)
+										if (((ICollection)value).Count > 0)
 										{
 											// create the root node for the collection
-											var tmp = node.AddNode(item.Name);
+											var collectionNode = node.AddNode(item.Name);
 
 											// create the root node for this item in the collection
-											foreach (object item2 in (ICollection)obj2)
-												ExportToXml(tmp.AddNode(item2.GetType().Name), item2, options);
+											foreach (object element in (ICollection)value)
+												ExportToXml(collectionNode.AddNode(element.GetType().Name), element, options);
 										}
 									}
 								}
@@ -647,14 +647,14 @@ namespace ObteTo.Gdm.Transforms
 								{
 									// add the class properties
 									if (options.HasFlag(ExporterOption.Classes))
-										ExportToXml(node, obj2, options);
+										ExportToXml(node, value, options);
 								}
 
 								// add the bare property values after trying to extract as json
 								else if (options.HasFlag(ExporterOption.PrettyJson))
-									FormatJsonAttribute(node, item.Name, obj2.ToString());
+									FormatJsonAttribute(node, item.Name, value.ToString());
 								else // set the property value as an attribute
-									node.AddAttribute(item.Name, obj2.ToString());
+									node.AddAttribute(item.Name, value.ToString());
 							}
 							// check we are not a collection and that the type is not a class 
 							// or it is a class of type string, we need to add the output incase it is needed for processing
@@ -688,9 +688,9 @@ namespace ObteTo.Gdm.Transforms
 			// Text that does not parse as JSON is stored as is and gets no _Json_ marker.
 			if (!FormatJson(ref value))
 				return node.AddNode(name, value, true);
-			var node2 = node.AddNode(name, value, true);
-			node2.AddAttribute("_Json_", "1");
-			return node2;
+			var jsonNode = node.AddNode(name, value, true);
+			jsonNode.AddAttribute("_Json_", "1");
+			return jsonNode;
 		}
 
 		/// <summary>
@@ -827,16 +827,16 @@ namespace ObteTo.Gdm.Transforms
 		/// <returns>One of the <see cref="ReportFormat"/> values.</returns>
 		public static ReportFormat GetFormat(string code)
 		{
-			string[] array = Strings.Split(Strings.Trim(code), ".", StringSplitOptions.None);
+			string[] parts = Strings.Split(Strings.Trim(code), ".", StringSplitOptions.None);
 			// At least three dot-separated parts are needed; the third is compared with format
 			// names ignoring case.
-			if (array.Length > 2)
+			if (parts.Length > 2)
 			{
-				foreach (string text in Enum.GetNames(typeof(ReportFormat)))
+				foreach (string name in Enum.GetNames(typeof(ReportFormat)))
 				{
 					// check for a format code in the string
-					if (string.Compare(array[2], text, StringComparison.OrdinalIgnoreCase) == 0)
-						return (ReportFormat)Enum.Parse(typeof(ReportFormat), text, true);
+					if (string.Compare(parts[2], name, StringComparison.OrdinalIgnoreCase) == 0)
+						return (ReportFormat)Enum.Parse(typeof(ReportFormat), name, true);
 				}
 			}
 			// With no match, -1 converted to ReportFormat is returned.
@@ -873,12 +873,12 @@ namespace ObteTo.Gdm.Transforms
 		/// <returns>One of the <see cref="ReportLanguage"/> values.</returns>
 		public static ReportLanguage GetLanguage(string code)
 		{
-			string[] array = Strings.Split(Strings.Trim(code), ".", StringSplitOptions.None);
+			string[] parts = Strings.Split(Strings.Trim(code), ".", StringSplitOptions.None);
 			// A code with no dot has no language part.
-			if (array.Length <= 1)
+			if (parts.Length <= 1)
 				return ReportLanguage.None;
-			string text = array[1].Trim().ToLower();
-			return text == "en" ? ReportLanguage.English : ReportLanguage.None;
+			string language = parts[1].Trim().ToLower();
+			return language == "en" ? ReportLanguage.English : ReportLanguage.None;
 		}
 
 		#endregion // Stylesheet Conversion
