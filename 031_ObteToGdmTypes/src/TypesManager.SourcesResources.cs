@@ -261,14 +261,14 @@ namespace ObteTo.Gdm.Types
             {
                 // The sources are materialised once, so the same set is sent to the server and
                 // used for the events.
-                string[] array = sources.AsArray();
+                string[] sourceArray = sources.AsArray();
 
                 // One server call deletes the whole batch. Delete events are raised for each
                 // source only when the call succeeds; a failed batch raises none.
-                if (API.DeleteNormeZas(accessTypeId, resource, array))
+                if (API.DeleteNormeZas(accessTypeId, resource, sourceArray))
                 {
-                    foreach (string i in array)
-                        RaiseOnSource(this, new ExecutionEventArgs(new NodeItem(resource, i), accessTypeId, ExecutionMethod.Deleted));
+                    foreach (string source in sourceArray)
+                        RaiseOnSource(this, new ExecutionEventArgs(new NodeItem(resource, source), accessTypeId, ExecutionMethod.Deleted));
 
                     return true;
                 }
