@@ -70,17 +70,17 @@ namespace ObteTo.Gdm.Settings
         {
             lvFileTypes.SmallImageList = GlobalResources.GetGlbResImageList(new[] { "702" }, ImageSize.Small);
 
-            var item1 = lvFileTypes.Items.Add("DataLocation", "Data", "702");
-            item1.SubItems.Add(SettingsManager.GetValueAsString("DataLocation", ""));
-            item1.Tag = "DataLocation";
+            var dataItem = lvFileTypes.Items.Add("DataLocation", "Data", "702");
+            dataItem.SubItems.Add(SettingsManager.GetValueAsString("DataLocation", ""));
+            dataItem.Tag = "DataLocation";
 
-            var item2 = lvFileTypes.Items.Add("ProjectsLocation", "Projects", "702");
-            item2.SubItems.Add(SettingsManager.GetValueAsString("ProjectsLocation", ""));
-            item2.Tag = "ProjectsLocation";
+            var projectsItem = lvFileTypes.Items.Add("ProjectsLocation", "Projects", "702");
+            projectsItem.SubItems.Add(SettingsManager.GetValueAsString("ProjectsLocation", ""));
+            projectsItem.Tag = "ProjectsLocation";
 
-            var item3 = lvFileTypes.Items.Add("ScriptsLocation", "Scripts", "702");
-            item3.SubItems.Add(SettingsManager.GetValueAsString("ScriptsLocation", ""));
-            item3.Tag = "ScriptsLocation";
+            var scriptsItem = lvFileTypes.Items.Add("ScriptsLocation", "Scripts", "702");
+            scriptsItem.SubItems.Add(SettingsManager.GetValueAsString("ScriptsLocation", ""));
+            scriptsItem.Tag = "ScriptsLocation";
 
             // Preselecting the first row lets Modify work before the user clicks a row.
             lvFileTypes.Items[0].Selected = true;
