@@ -264,10 +264,10 @@ namespace ObteTo.Gdm.Dialogs
 			case ".gdmej":
 			case ".gdmij":
 			{
-				string path2 = Path.Combine(GdmGlobals.BinFolder, "ObteTo.Gdm.Run.exe");
-				if (File.Exists(path2))
+				string path = Path.Combine(GdmGlobals.BinFolder, "ObteTo.Gdm.Run.exe");
+				if (File.Exists(path))
 				{
-					txtProgram.Text = path2;
+					txtProgram.Text = path;
 					// Job files get /NoUI as well, so a scheduled run shows no window.
 					txtParameters.Text = "/run \"" + filename + "\" /NoUI";
 				}
