@@ -178,23 +178,23 @@ namespace ObteTo.Gdm.Dialogs
             {
                 // toggle: ascending -> descending -> none -> ascending
                 if (column.Enabled)
-                    UpdateOrder(column.Ascending ? (int)CmdIds.SortDesc : 0);
+                    UpdateOrder(column.Ascending ? CmdIds.SortDesc : 0);
                 else
-                    UpdateOrder((int)CmdIds.SortAsc);
+                    UpdateOrder(CmdIds.SortAsc);
             }
             else
             {
                 switch (order)
                 {
-                    case (int)CmdIds.SortAsc:
+                    case CmdIds.SortAsc:
                         column.Ascending = true;
                         column.Enabled = true;
-                        record[2].Icon = (int)CmdIds.SortAsc;
+                        record[2].Icon = CmdIds.SortAsc;
                         break;
-                    case (int)CmdIds.SortDesc:
+                    case CmdIds.SortDesc:
                         column.Descending = true;
                         column.Enabled = true;
-                        record[2].Icon = (int)CmdIds.SortDesc;
+                        record[2].Icon = CmdIds.SortDesc;
                         break;
                     default:
                         // Clearing leaves Ascending as it was.
@@ -229,7 +229,7 @@ namespace ObteTo.Gdm.Dialogs
                     newRecord.AddItem(Strings.Trim(!string.IsNullOrEmpty(Strings.Trim(column.AliasName)) ? column.AliasName : column.Name));
                     // The icon index equals the popup command id (Asc or Desc), and 0 means no
                     // sort.
-                    newRecord.AddItem(string.Empty).Icon = column.Enabled ? column.Ascending ? (int)CmdIds.SortAsc : (int)CmdIds.SortDesc : 0;
+                    newRecord.AddItem(string.Empty).Icon = column.Enabled ? column.Ascending ? CmdIds.SortAsc : CmdIds.SortDesc : 0;
                     newRecord.Tag = column;
                 }
 
@@ -374,8 +374,8 @@ namespace ObteTo.Gdm.Dialogs
                 CommandBar popup = _MngRef.CmdPopup;
                 // The popup belongs to the manager, so it is cleared before and after use.
                 popup.Clear();
-                popup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.SortAsc, "Ascending");
-                popup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.SortDesc, "Descending");
+                popup.AddEx(XTPControlType.xtpControlButton, CmdIds.SortAsc, "Ascending");
+                popup.AddEx(XTPControlType.xtpControlButton, CmdIds.SortDesc, "Descending");
                 popup.AddEx(XTPControlType.xtpControlButton, 0, "None");
                 var pt = PointToScreen(new Point(btnOrder.Left, btnOrder.Bottom));
                 // The returned id is passed as is. "None" has id 0, which UpdateOrder treats as
