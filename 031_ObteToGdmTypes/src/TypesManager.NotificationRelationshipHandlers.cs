@@ -88,8 +88,8 @@ namespace ObteTo.Gdm.Types
 
             public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(NotificationAlert); } }
-            public override Int32 ListIcon { get { return (Int32)CmdIds.AlertGroups; } }
-            public override Int32 ItemIcon { get { return (Int32)CmdIds.AlertGroup; } }
+            public override Int32 ListIcon { get { return CmdIds.AlertGroups; } }
+            public override Int32 ItemIcon { get { return CmdIds.AlertGroup; } }
             public override String KeyName { get { return "name"; } }
 
             #endregion
@@ -98,7 +98,7 @@ namespace ObteTo.Gdm.Types
             public override IEnumerable<ItemInfo> GetItems()
             {
                 // Every alert group is listed with the single-alert icon, not ListIcon.
-                return _Manager.AlertGroups.Select(type => new ItemInfo(type.Name, type.Uri, (Int32)CmdIds.AlertGroup));
+                return _Manager.AlertGroups.Select(type => new ItemInfo(type.Name, type.Uri, CmdIds.AlertGroup));
             }
 
             #endregion
@@ -175,8 +175,8 @@ namespace ObteTo.Gdm.Types
 
             public override TransformFormat Format { get { return TransformFormat.GDMXGD21; } }
             public override Type Type { get { return typeof(NotificationEvent); } }
-            public override Int32 ListIcon { get { return (Int32)CmdIds.NotificationEvents; } }
-            public override Int32 ItemIcon { get { return (Int32)CmdIds.NotificationEvent; } }
+            public override Int32 ListIcon { get { return CmdIds.NotificationEvents; } }
+            public override Int32 ItemIcon { get { return CmdIds.NotificationEvent; } }
 
             #endregion
             #region Exporter Members
@@ -281,20 +281,20 @@ namespace ObteTo.Gdm.Types
             }
             protected override void InitializeActions(CommandBarActions control)
             {
-                control.Add((Int32)CmdIds.Dismiss, "Dismiss", String.Empty, ResModule.LoadResMenuString("Report", (Int32)CmdIds.Dismiss), true, false, true);
+                control.Add(CmdIds.Dismiss, "Dismiss", String.Empty, ResModule.LoadResMenuString("Report", CmdIds.Dismiss), true, false, true);
             }
             protected override void InitializeRibbonBar(RibbonTab control)
             {
-                control.AddGroup("Notifications", NotificationsGroupId).AddEx(XTPControlType.xtpControlButton, (Int32)CmdIds.Dismiss).Width = 70;
+                control.AddGroup("Notifications", NotificationsGroupId).AddEx(XTPControlType.xtpControlButton, CmdIds.Dismiss).Width = 70;
             }
             protected override void InitializeToolBar(CommandBar control)
             {
-                control.AddEx(XTPControlType.xtpControlButton, (Int32)CmdIds.Dismiss,
+                control.AddEx(XTPControlType.xtpControlButton, CmdIds.Dismiss,
                     CommandBarControlOption.xtpFlagLeftPopup);
             }
             protected override void CmdExecute(CommandBarControl control)
             {
-                if (control.Id == (Int32)CmdIds.Dismiss)
+                if (control.Id == CmdIds.Dismiss)
                 {
                     DismissNotifications();
                 }
@@ -304,7 +304,7 @@ namespace ObteTo.Gdm.Types
                 // Because && binds tighter than ||, a single Notification always enables Dismiss,
                 // while a collection enables it only when it has at least one item. Other commands
                 // keep their current Enabled state.
-                control.Enabled = control.Id == (Int32)CmdIds.Dismiss
+                control.Enabled = control.Id == CmdIds.Dismiss
                     ? Task.Data is Notification || Task.Data is IEnumerable<Notification> && (Task.Data as IEnumerable<Notification>).Any()
                     : control.Enabled;
             }

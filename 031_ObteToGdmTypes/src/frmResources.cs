@@ -594,11 +594,11 @@ namespace ObteTo.Gdm.Types
                 // The popup is rebuilt before each show and emptied afterwards so commands are not
                 // duplicated on the next right click.
                 _CmdPopup.Clear();
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.NewDataResource);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Delete, CommandBarControlOption.BeginGroup);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Copy, CommandBarControlOption.BeginGroup);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Paste);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.BeginGroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewDataResource);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.BeginGroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.BeginGroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Paste);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.BeginGroup);
                 _CmdPopup.ShowPopup();
                 _CmdPopup.Clear();
             }
@@ -679,13 +679,13 @@ namespace ObteTo.Gdm.Types
         {
             switch (e.control.Id)
             {
-                case (int)CmdIds.Filter:
+                case CmdIds.Filter:
                     if (e.code == NotifyEditChanged)
                     {
                         // The buddy button shows only while there is filter text, and clicking it
                         // clears the filter.
                         _CmdFilter.BuddyButtonId = !String.IsNullOrEmpty(_CmdFilter.Text)
-                            ? (int)CmdIds.FilterResults : 0;
+                            ? CmdIds.FilterResults : 0;
                         rptSources.FilterText = _CmdFilter.Text;
                         rptSources.Populate();
                     }
@@ -704,7 +704,7 @@ namespace ObteTo.Gdm.Types
         {
             switch (e.control.Id)
             {
-                case (int)CmdIds.New:
+                case CmdIds.New:
                     if (_SelKeyInfo.RefType == KeyRefType.Type)
                     {
                         CreateResource();
@@ -714,13 +714,13 @@ namespace ObteTo.Gdm.Types
                         CreateSource();
                     }
                     break;
-                case (int)CmdIds.NewDataResource:
+                case CmdIds.NewDataResource:
                     CreateResource();
                     break;
-                case (int)CmdIds.NewDataSource:
+                case CmdIds.NewDataSource:
                     CreateSource();
                     break;
-                case (int)CmdIds.Delete:
+                case CmdIds.Delete:
                     if (_SelKeyInfo.RefType == KeyRefType.Type)
                     {
                         DeleteResource();
@@ -730,16 +730,16 @@ namespace ObteTo.Gdm.Types
                         DeleteSource();
                     }
                     break;
-                case (int)CmdIds.History:
+                case CmdIds.History:
                     _MngRef.Security.ShowAuditReport(_SelType.Uri, null, true);
                     break;
-                case (int)CmdIds.Copy:
+                case CmdIds.Copy:
                     CopyToClipboard();
                     break;
-                case (int)CmdIds.Paste:
+                case CmdIds.Paste:
                     PasteFromClipboard();
                     break;
-                case (int)CmdIds.Refresh:
+                case CmdIds.Refresh:
                     RefreshResources();
                     break;
             }
@@ -751,31 +751,31 @@ namespace ObteTo.Gdm.Types
 
             switch (e.control.Id)
             {
-                case (int)CmdIds.New:
+                case CmdIds.New:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode);
                     break;
-                case (int)CmdIds.NewDataResource:
+                case CmdIds.NewDataResource:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode) && _SelKeyInfo.RefType == KeyRefType.Type;
                     break;
-                case (int)CmdIds.NewDataSource:
+                case CmdIds.NewDataSource:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode) && _SelKeyInfo.RefType == KeyRefType.Resource;
                     break;
-                case (int)CmdIds.Delete:
+                case CmdIds.Delete:
                     // Deleting sources allows any non-empty selection; deleting a resource needs
                     // exactly one selected row because DeleteResource reads only the first.
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.SourceSelect) && (_SelKeyInfo.RefType == KeyRefType.Resource
                         ? rptSources.SelectedRows.Count > 0 : _SelKeyInfo.RefType == KeyRefType.Type ? rptSources.SelectedRows.Count == 1 : false);
                     break;
-                case (int)CmdIds.Copy:
+                case CmdIds.Copy:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.SourceCopy) && rptSources.SelectedRows.Count > 0;
                     break;
-                case (int)CmdIds.Paste:
+                case CmdIds.Paste:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.SourcePaste) && ClipboardManager.ContainsUris();
                     break;
-                case (int)CmdIds.Refresh:
+                case CmdIds.Refresh:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode);
                     break;
-                case (int)CmdIds.History:
+                case CmdIds.History:
                     item.Enabled = _CmdFlags.HasFlag(MenuCmdFlag.NotNullNode) && _MngRef.FeatureControl.AuditHistory
                         && !GroupPolicies.DisableHistoryReport;
                     break;
@@ -799,13 +799,13 @@ namespace ObteTo.Gdm.Types
 
             CmdBar1.Icons = ResourceManager.MenuIcons;
             CmdBar1.EnableActions();
-            CmdBar1.AddAction((int)CmdIds.NewDataResource, "New", String.Empty, ResModule.LoadResMenuString((int)CmdIds.NewDataResource), true, false, true);
-            CmdBar1.AddAction((int)CmdIds.Delete, "Delete", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Delete), true, false, true);
-            CmdBar1.AddAction((int)CmdIds.Copy, "Copy", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Copy), true, false, true);
-            CmdBar1.AddAction((int)CmdIds.Paste, "Paste", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Paste), true, false, true);
-            CmdBar1.AddAction((int)CmdIds.History, "History Report", String.Empty, ResModule.LoadResMenuString((int)CmdIds.History), true, false, true);
-            CmdBar1.AddAction((int)CmdIds.Refresh, "Refresh", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Refresh), true, false, true);
-            CmdBar1.AddAction((int)CmdIds.Filter, "Filter", String.Empty, ResModule.LoadResMenuString((int)CmdIds.Filter), true, false, true);
+            CmdBar1.AddAction(CmdIds.NewDataResource, "New", String.Empty, ResModule.LoadResMenuString(CmdIds.NewDataResource), true, false, true);
+            CmdBar1.AddAction(CmdIds.Delete, "Delete", String.Empty, ResModule.LoadResMenuString(CmdIds.Delete), true, false, true);
+            CmdBar1.AddAction(CmdIds.Copy, "Copy", String.Empty, ResModule.LoadResMenuString(CmdIds.Copy), true, false, true);
+            CmdBar1.AddAction(CmdIds.Paste, "Paste", String.Empty, ResModule.LoadResMenuString(CmdIds.Paste), true, false, true);
+            CmdBar1.AddAction(CmdIds.History, "History Report", String.Empty, ResModule.LoadResMenuString(CmdIds.History), true, false, true);
+            CmdBar1.AddAction(CmdIds.Refresh, "Refresh", String.Empty, ResModule.LoadResMenuString(CmdIds.Refresh), true, false, true);
+            CmdBar1.AddAction(CmdIds.Filter, "Filter", String.Empty, ResModule.LoadResMenuString(CmdIds.Filter), true, false, true);
 
             if (GlobalSettings.RibbonUI)
             {
@@ -814,29 +814,29 @@ namespace ObteTo.Gdm.Types
 
                 RibbonTab tab = ribbon.AddTab(309, "&Home", RibbonTabOption.None);
 
-                RibbonGroup group = tab.AddGroup("Resource Management", (int)CmdIds.NewDataResource, RibbonGroupOption.None);
-                group.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.NewDataResource);
-                group.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Delete, CommandBarControlOption.BeginGroup);
-                group.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.BeginGroup);
+                RibbonGroup group = tab.AddGroup("Resource Management", CmdIds.NewDataResource, RibbonGroupOption.None);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.NewDataResource);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.BeginGroup);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.BeginGroup);
 
-                group = tab.AddGroup("Reports", (int)CmdIds.History, RibbonGroupOption.None);
-                group.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.History);
+                group = tab.AddGroup("Reports", CmdIds.History, RibbonGroupOption.None);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.History);
 
                 group = tab.AddGroup("Results", 313, RibbonGroupOption.Compact);
                 _CmdUri = group.AddEx(XTPControlType.xtpControlEdit, 0).AsType<CommandBarEdit>();
                 _CmdUri.Width = 250;
-                _CmdFilter = group.AddEx(XTPControlType.xtpControlEdit, (int)CmdIds.Filter, CommandBarControlOption.BeginGroup).AsType<CommandBarEdit>();
+                _CmdFilter = group.AddEx(XTPControlType.xtpControlEdit, CmdIds.Filter, CommandBarControlOption.BeginGroup).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
             }
             else
             {
                 CommandBar bar = CmdBar1.Add("Standard", CommandBarOption.Default);
-                bar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.NewDataResource,
+                bar.AddEx(XTPControlType.xtpControlButton, CmdIds.NewDataResource,
                     CommandBarControlOption.BeginGroup | CommandBarControlOption.IconAndCaption);
-                bar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Delete, CommandBarControlOption.BeginGroup);
-                bar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.Refresh, CommandBarControlOption.BeginGroup);
-                bar.AddEx(XTPControlType.xtpControlButton, (int)CmdIds.History, CommandBarControlOption.BeginGroup);
-                _CmdFilter = bar.AddEx(XTPControlType.xtpControlEdit, (int)CmdIds.Filter,
+                bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.BeginGroup);
+                bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.BeginGroup);
+                bar.AddEx(XTPControlType.xtpControlButton, CmdIds.History, CommandBarControlOption.BeginGroup);
+                _CmdFilter = bar.AddEx(XTPControlType.xtpControlEdit, CmdIds.Filter,
                     CommandBarControlOption.BeginGroup).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
                 _CmdUri = bar.AddEx(XTPControlType.xtpControlEdit, 0,
@@ -844,7 +844,7 @@ namespace ObteTo.Gdm.Types
             }
 
             _CmdFilter.EditIconId = 1780;
-            _CmdFilter.BuddyButtonId = (int)CmdIds.FilterResults;
+            _CmdFilter.BuddyButtonId = CmdIds.FilterResults;
             _CmdFilter.EditHint = "Type expression to filter results";
 
             _CmdUri.EditIconId = 1740;
@@ -852,11 +852,11 @@ namespace ObteTo.Gdm.Types
             _CmdUri.TooltipText = "Uri";
             _CmdUri.Text = @"accessor://";
 
-            CmdBar1.AddShortcut(Keys.Control, Keys.N, (int)CmdIds.NewDataResource);
-            CmdBar1.AddShortcut(Keys.Control, Keys.C, (int)CmdIds.Copy);
-            CmdBar1.AddShortcut(Keys.Control, Keys.V, (int)CmdIds.Paste);
-            CmdBar1.AddShortcut(Keys.Control, Keys.Delete, (int)CmdIds.Delete);
-            CmdBar1.AddShortcut(Keys.F5, (int)CmdIds.Refresh);
+            CmdBar1.AddShortcut(Keys.Control, Keys.N, CmdIds.NewDataResource);
+            CmdBar1.AddShortcut(Keys.Control, Keys.C, CmdIds.Copy);
+            CmdBar1.AddShortcut(Keys.Control, Keys.V, CmdIds.Paste);
+            CmdBar1.AddShortcut(Keys.Control, Keys.Delete, CmdIds.Delete);
+            CmdBar1.AddShortcut(Keys.F5, CmdIds.Refresh);
 
             CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Stretch);
             CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.None);

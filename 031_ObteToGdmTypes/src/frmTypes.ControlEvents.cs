@@ -36,7 +36,7 @@ namespace ObteTo.Gdm.Types
           // Items are added in column order: icon, blank, id, code, name, base type, access type.
           // The Edit branch writes by index 3 to 6, so both must change together.
           var newRecord = rptClient.Records.Add();
-          newRecord.AddItem(String.Empty).Icon = (Int32)CmdIds.DataType;
+          newRecord.AddItem(String.Empty).Icon = CmdIds.DataType;
           newRecord.AddItem(String.Empty);
           newRecord.AddItem(newDataType.Id);
           newRecord.AddItem(Strings.Trim(newDataType.Code));
