@@ -438,42 +438,42 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (e.control.Id)
             {
-                case 1512: // Run
+                case CmdIds.Run: // Run
                     Run();
                     break;
                 case 1501: // Stop
                     Stop();
                     break;
-                case 1526: // Compile
+                case CmdIds.Compile: // Compile
                     Compile(false);
                     break;
-                case 1537: // Test Run
+                case CmdIds.RunTest: // Test Run
                     TestRun(false);
                     break;
-                case 1532: // Find and Replace...
+                case IdeCmd.Find: // Find and Replace...
                     ShowFindReplace();
                     break;
-                case 836:
+                case CmdIds.ErrorList:
                     ShowErrorList();
                     break;
                 case 1102: // Language
                     ChangeLanguage();
                     break;
-                case 1731: // Save
+                case CmdIds.OK: // Save
                     SaveScript();
                     break;
-                case 1732: // Cancel
+                case CmdIds.Cancel: // Cancel
                     Close();
                     break;
-                case 777: // Find Next
+                case CmdIds.FindNext: // Find Next
                     QuickFindReplace1.FindNext();
                     break;
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case IdeCmd.Undo:
+                case IdeCmd.Redo:
+                case IdeCmd.Cut:
+                case IdeCmd.Copy:
+                case IdeCmd.Paste:
+                case IdeCmd.Delete:
                     // While the find/replace panel has focus, these edit commands act on its text
                     // boxes instead of the script editor.
                     if (QuickFindReplace1.ContainsFocus)
@@ -491,30 +491,30 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (e.control.Id)
             {
-                case 500:
-                case 501:
-                case 2132:
+                case CmdIds.New:
+                case CmdIds.Open:
+                case CmdIds.InsertFile:
                     // These controls follow only the read-only flag, never the editor state.
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 1512: // Run
+                case CmdIds.Run: // Run
                     e.control.Enabled = CanRun;
                     break;
                 case 1501: // Stop
                     e.control.Enabled = CanStop;
                     break;
-                case 1526: // Compile
+                case CmdIds.Compile: // Compile
                     e.control.Enabled = CanCompile;
                     break;
-                case 1537: // Test Run
+                case CmdIds.RunTest: // Test Run
                     e.control.Enabled = CanTestRun;
                     break;
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case IdeCmd.Undo:
+                case IdeCmd.Redo:
+                case IdeCmd.Cut:
+                case IdeCmd.Copy:
+                case IdeCmd.Paste:
+                case IdeCmd.Delete:
                     if (QuickFindReplace1.ContainsFocus)
                         e.control.Enabled = true;
                     else
@@ -635,15 +635,15 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.AddAction(IdeCmd.Comment, "Comment", string.Empty, ResModule.LoadResMenuString(IdeCmd.Comment));
             CmdBar1.AddAction(IdeCmd.Uncomment, "Uncomment", string.Empty, ResModule.LoadResMenuString(IdeCmd.Uncomment));
             CmdBar1.AddAction(IdeCmd.GoToLine, "Go To Line", string.Empty, ResModule.LoadResMenuString(IdeCmd.GoToLine));
-            CmdBar1.AddAction(1526, "Compile", string.Empty, ResModule.LoadResMenuString(1526));
-            CmdBar1.AddAction(1537, "Test Run", string.Empty, ResModule.LoadResMenuString(1537));
-            CmdBar1.AddAction(1512, "Run", string.Empty, ResModule.LoadResMenuString(1512));
+            CmdBar1.AddAction(CmdIds.Compile, "Compile", string.Empty, ResModule.LoadResMenuString(CmdIds.Compile));
+            CmdBar1.AddAction(CmdIds.RunTest, "Test Run", string.Empty, ResModule.LoadResMenuString(CmdIds.RunTest));
+            CmdBar1.AddAction(CmdIds.Run, "Run", string.Empty, ResModule.LoadResMenuString(CmdIds.Run));
             CmdBar1.AddAction(1501, "Stop", string.Empty, ResModule.LoadResMenuString(1501));
-            CmdBar1.AddAction(1532, "Find and Replace", string.Empty, ResModule.LoadResMenuString(1532));
-            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
-            CmdBar1.AddAction(836, "Error List", string.Empty, ResModule.LoadResMenuString(836));
-            CmdBar1.AddAction(1731, "OK", string.Empty, ResModule.LoadResMenuString(1731));
-            CmdBar1.AddAction(1732, "Cancel", string.Empty, ResModule.LoadResMenuString(1732));
+            CmdBar1.AddAction(IdeCmd.Find, "Find and Replace", string.Empty, ResModule.LoadResMenuString(IdeCmd.Find));
+            CmdBar1.AddAction(CmdIds.FindNext, "Find Next", string.Empty, ResModule.LoadResMenuString(CmdIds.FindNext));
+            CmdBar1.AddAction(CmdIds.ErrorList, "Error List", string.Empty, ResModule.LoadResMenuString(CmdIds.ErrorList));
+            CmdBar1.AddAction(CmdIds.OK, "OK", string.Empty, ResModule.LoadResMenuString(CmdIds.OK));
+            CmdBar1.AddAction(CmdIds.Cancel, "Cancel", string.Empty, ResModule.LoadResMenuString(CmdIds.Cancel));
 
             // The script's own fields come first, on a bar of their own, when it manages them.
             if (_Script.ManageInfo)
@@ -673,18 +673,18 @@ namespace ObteTo.Gdm.Extensibility
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Comment, CommandBarControlOption.BeginGroup);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Uncomment);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1526, CommandBarControlOption.BeginGroup);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1537);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1512);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Compile, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.RunTest);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Run);
             cmdBar.AddEx(XTPControlType.xtpControlButton, 1501);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 836);
-            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Find, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.ErrorList);
+            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.OK, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Cancel, CommandBarControlOption.DefaultItem);
 
-            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
-            CmdBar1.AddShortcut(Keys.F3, 777);
-            CmdBar1.AddShortcut(Keys.F5, 1512);
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, IdeCmd.Find);
+            CmdBar1.AddShortcut(Keys.F3, CmdIds.FindNext);
+            CmdBar1.AddShortcut(Keys.F5, CmdIds.Run);
             CmdBar1.AddShortcut(Keys.Control, Keys.G, IdeCmd.GoToLine);
 
             _StatusBar = CmdBar1.StatusBar;

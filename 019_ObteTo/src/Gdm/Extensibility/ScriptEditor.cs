@@ -409,7 +409,7 @@ namespace ObteTo.Gdm.Extensibility
 					break;
 				// This numeric command shares the change-case enabled state but has no matching
 				// case in ExecCommand.
-				case 2124:
+				case CmdIds.CharacterCasing:
 				case IdeCmd.ToggleCase:
 				case IdeCmd.Lowercase:
 				case IdeCmd.Uppercase:

@@ -437,16 +437,16 @@ namespace ObteTo.Gdm.Extensibility
 
                 // These ids share the case-change enablement rule: a non-empty selection in a
                 // writable document.
-                case 2124:
+                case CmdIds.CharacterCasing:
                 case IdeCmd.TitleCase:
                 case IdeCmd.Lowercase:
                 case IdeCmd.Uppercase:
                 case IdeCmd.ToggleCase:
                 case IdeCmd.SentenceCase: e.Enabled = CanChangeCase; e.Handled = true; break;
 
-                case 2133:
+                case CmdIds.EditorOptions:
                 // These ids are enabled only while the inner editor itself holds focus.
-                case 2134: e.Enabled = Focused; e.Handled = true; break;
+                case CmdIds.Intellisense: e.Enabled = Focused; e.Handled = true; break;
             }
         }
 

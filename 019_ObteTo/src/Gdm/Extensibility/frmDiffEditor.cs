@@ -190,34 +190,34 @@ namespace ObteTo.Gdm.Extensibility
                     SelectTarget(_CmdTarget.ListIndex - 1);
                     break;
                     // Find & Replace
-                case 1532:
+                case IdeCmd.Find:
                     ShowFindReplace();
                     break;
                     // Undo, Redo and File status 
                 case 505:
                 case 506:
-                case 1529:
+                case IdeCmd.GoToLine:
                     DiffEditor1.ExecCommand(new IdeCmdExecuteEventArgs(e.control));
                     break;
                     // OK
-                case 1731:
+                case CmdIds.OK:
                     SaveDiff();
                     break;
                     // Cancel
-                case 1732:
+                case CmdIds.Cancel:
                     Close();
                     break;
                     // Find Next
-                case 777:
+                case CmdIds.FindNext:
                     QuickFindReplace1.FindNext();
                     break;
                     // Cut, Copy, Paste, Delete and Select All
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case IdeCmd.Undo:
+                case IdeCmd.Redo:
+                case IdeCmd.Cut:
+                case IdeCmd.Copy:
+                case IdeCmd.Paste:
+                case IdeCmd.Delete:
                     // While the find box has focus, clipboard and select-all commands act on it
                     // instead of on the diff editor.
                     if (QuickFindReplace1.ContainsFocus)
@@ -234,12 +234,12 @@ namespace ObteTo.Gdm.Extensibility
             switch (e.control.Id)
             {
                     // Cut, Copy, Paste, Delete and Select All
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case IdeCmd.Undo:
+                case IdeCmd.Redo:
+                case IdeCmd.Cut:
+                case IdeCmd.Copy:
+                case IdeCmd.Paste:
+                case IdeCmd.Delete:
                     // Edit commands stay enabled for the find box, because the editor's state says
                     // nothing about its text box.
                     if (QuickFindReplace1.ContainsFocus)
@@ -252,7 +252,7 @@ namespace ObteTo.Gdm.Extensibility
                     // Undo, Redo and File status 
                 case 505:
                 case 506:
-                case 1529:
+                case IdeCmd.GoToLine:
                     DiffEditor1.UpdateCommand(new IdeCmdUpdateEventArgs(e.control));
                     break;
             }
@@ -352,20 +352,20 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.AddAction(4402, "Target", string.Empty, ResModule.LoadResMenuString(4402));
             CmdBar1.AddAction(505, "Undo", string.Empty, ResModule.LoadResMenuString(505));
             CmdBar1.AddAction(506, "Redo", string.Empty, ResModule.LoadResMenuString(506));
-            CmdBar1.AddAction(1529, "Go To Line", string.Empty, ResModule.LoadResMenuString(1529));
-            CmdBar1.AddAction(1532, "Find and Replace", string.Empty, ResModule.LoadResMenuString(1532));
-            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
-            CmdBar1.AddAction(1731, "OK", string.Empty, ResModule.LoadResMenuString(1731));
-            CmdBar1.AddAction(1732, "Cancel", string.Empty, ResModule.LoadResMenuString(1732));
+            CmdBar1.AddAction(IdeCmd.GoToLine, "Go To Line", string.Empty, ResModule.LoadResMenuString(IdeCmd.GoToLine));
+            CmdBar1.AddAction(IdeCmd.Find, "Find and Replace", string.Empty, ResModule.LoadResMenuString(IdeCmd.Find));
+            CmdBar1.AddAction(CmdIds.FindNext, "Find Next", string.Empty, ResModule.LoadResMenuString(CmdIds.FindNext));
+            CmdBar1.AddAction(CmdIds.OK, "OK", string.Empty, ResModule.LoadResMenuString(CmdIds.OK));
+            CmdBar1.AddAction(CmdIds.Cancel, "Cancel", string.Empty, ResModule.LoadResMenuString(CmdIds.Cancel));
 
             var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
             _CmdSource = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 4401).AsType<CommandBarComboBox>();
             _CmdTarget = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 4402).AsType<CommandBarComboBox>();
             cmdBar.AddEx(XTPControlType.xtpControlButton, 505, CommandBarControlOption.BeginGroup);
             cmdBar.AddEx(XTPControlType.xtpControlButton, 506);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
-            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Find, CommandBarControlOption.BeginGroup);
+            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.OK, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Cancel, CommandBarControlOption.DefaultItem);
 
             // The combos list the sets in order, so ListIndex is the set index plus one.
             _CmdSource.DropDownListStyle = true;
@@ -377,9 +377,9 @@ namespace ObteTo.Gdm.Extensibility
                 _CmdTarget.AddItem(set.ToString());
             _CmdTarget.ListIndex = _TargetIndex + 1;
 
-            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
-            CmdBar1.AddShortcut(Keys.F3, 777);
-            CmdBar1.AddShortcut(Keys.Control, Keys.G, 1529);
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, IdeCmd.Find);
+            CmdBar1.AddShortcut(Keys.F3, CmdIds.FindNext);
+            CmdBar1.AddShortcut(Keys.Control, Keys.G, IdeCmd.GoToLine);
 
             _StatusBar = CmdBar1.StatusBar;
             _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);

@@ -75,26 +75,26 @@ namespace ObteTo.Gdm.Extensibility
             switch (e.control.Id)
             {
                 // File
-                case 504: //ID_FILE_SAVE_AS
+                case CmdIds.SaveAs: //ID_FILE_SAVE_AS
                     SaveFileAs();
                     break;
 
                 // Edit
-                case 1532:
+                case IdeCmd.Find:
                     ShowFindReplace();
                     break;
 
-                case 777:
+                case CmdIds.FindNext:
                     QuickFindReplace1.FindNext();
                     break;
 
                 // Common edit menu items
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case IdeCmd.Undo:
+                case IdeCmd.Redo:
+                case IdeCmd.Cut:
+                case IdeCmd.Copy:
+                case IdeCmd.Paste:
+                case IdeCmd.Delete:
                     // While the find/replace box has focus, the shared edit commands act on it
                     // instead of on the editor.
                     if (QuickFindReplace1.ContainsFocus)
@@ -117,12 +117,12 @@ namespace ObteTo.Gdm.Extensibility
             switch (e.control.Id)
             {
                 // Common edit menu items
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case IdeCmd.Undo:
+                case IdeCmd.Redo:
+                case IdeCmd.Cut:
+                case IdeCmd.Copy:
+                case IdeCmd.Paste:
+                case IdeCmd.Delete:
                     // The find box gets these commands enabled unconditionally.
                     // GdmGlobals.ProcessEditCmd does the actual work.
                     if (QuickFindReplace1.ContainsFocus)
@@ -197,23 +197,23 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.Icons = Resources.ResourceManager.MenuIcons;
             CmdBar1.EnableActions();
 
-            CmdBar1.AddAction(504, "Save As", string.Empty, ResModule.LoadResMenuString(504));
+            CmdBar1.AddAction(CmdIds.SaveAs, "Save As", string.Empty, ResModule.LoadResMenuString(CmdIds.SaveAs));
             CmdBar1.AddAction(IdeCmd.Copy, "Copy", string.Empty, ResModule.LoadResMenuString(IdeCmd.Copy));
             CmdBar1.AddAction(IdeCmd.SelectAll, "Select All", string.Empty, ResModule.LoadResMenuString(IdeCmd.SelectAll));
-            CmdBar1.AddAction(1529, "Go To Line", string.Empty, ResModule.LoadResMenuString(1529));
-            CmdBar1.AddAction(1532, "Find", string.Empty, ResModule.LoadResMenuString(1532));
-            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
+            CmdBar1.AddAction(IdeCmd.GoToLine, "Go To Line", string.Empty, ResModule.LoadResMenuString(IdeCmd.GoToLine));
+            CmdBar1.AddAction(IdeCmd.Find, "Find", string.Empty, ResModule.LoadResMenuString(IdeCmd.Find));
+            CmdBar1.AddAction(CmdIds.FindNext, "Find Next", string.Empty, ResModule.LoadResMenuString(CmdIds.FindNext));
 
             var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 504);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.SaveAs);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy, CommandBarControlOption.BeginGroup);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.SelectAll);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1529);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Find, CommandBarControlOption.BeginGroup);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.GoToLine);
 
-            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
-            CmdBar1.AddShortcut(Keys.F3, 777);
-            CmdBar1.AddShortcut(Keys.Control, Keys.G, 1529);
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, IdeCmd.Find);
+            CmdBar1.AddShortcut(Keys.F3, CmdIds.FindNext);
+            CmdBar1.AddShortcut(Keys.Control, Keys.G, IdeCmd.GoToLine);
 
             _StatusBar = CmdBar1.StatusBar;
             _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);

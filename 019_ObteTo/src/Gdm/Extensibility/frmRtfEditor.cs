@@ -201,17 +201,17 @@ namespace ObteTo.Gdm.Extensibility
         private void SetDefaultColor(int cmdId)
         {
             // UseDefaultColor
-            ChangeColor(cmdId, cmdId == 2112 ? RichTextBox1.BackColor : RichTextBox1.ForeColor);
+            ChangeColor(cmdId, cmdId == CmdIds.BackColor ? RichTextBox1.BackColor : RichTextBox1.ForeColor);
         }
 
         private void ChangeColor(int cmdId, Color color)
         {
             switch (cmdId)
             {
-                case 2112:
+                case CmdIds.BackColor:
                     RichTextBox1.SelectionBackColor = color;
                     break;
-                case 2113:
+                case CmdIds.ForeColor:
                     RichTextBox1.SelectionColor = color;
                     break;
             }
@@ -221,78 +221,78 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (e.control.Id)
             {
-                case 500:
+                case CmdIds.New:
                     NewFile();
                     break;
-                case 501:
+                case CmdIds.Open:
                     OpenFile();
                     break;
 
-                case 504:
+                case CmdIds.SaveAs:
                     SaveFileAs();
                     break;
 
-                case 751:
+                case IdeCmd.Undo:
                     RichTextBox1.Undo();
                     break;
-                case 752:
+                case IdeCmd.Redo:
                     RichTextBox1.Redo();
                     break;
 
-                case 753:
+                case IdeCmd.Cut:
                     RichTextBox1.Cut();
                     break;
-                case 754:
+                case IdeCmd.Copy:
                     RichTextBox1.Copy();
                     break;
 
-                case 755:
+                case IdeCmd.Paste:
                     RichTextBox1.Paste();
                     break;
 
-                case 760:
+                case IdeCmd.SelectAll:
                     RichTextBox1.SelectAll();
                     break;
 
-                case 2114:
+                case CmdIds.FontFace:
                     ChangeFontFace();
                     break;
-                case 2115:
+                case CmdIds.FontSize:
                     ChangeFontSize();
                     break;
 
-                case 2100:
+                case CmdIds.Bold:
                     ChangeFontStyle(FontStyle.Bold);
                     break;
-                case 2101:
+                case CmdIds.Italic:
                     ChangeFontStyle(FontStyle.Italic);
                     break;
-                case 2102:
+                case CmdIds.Underline:
                     ChangeFontStyle(FontStyle.Underline);
                     break;
-                case 2103:
+                case CmdIds.Strikeout:
                     ChangeFontStyle(FontStyle.Strikeout);
                     break;
-                case 2104:
+                case CmdIds.AlignLeft:
                     RichTextBox1.SelectionAlignment = HorizontalAlignment.Left;
                     break;
-                case 2105:
+                case CmdIds.AlignCenter:
                     RichTextBox1.SelectionAlignment = HorizontalAlignment.Center;
                     break;
-                case 2106:
+                case CmdIds.AlignRight:
                     RichTextBox1.SelectionAlignment = HorizontalAlignment.Right;
                     break;
 
-                case 2109:
+                case CmdIds.Bullets:
                     // The Checked state of the control is read before the toggle is applied, so
                     // clicking sets the opposite of what UpdateEvent last showed.
                     RichTextBox1.SelectionBullet = !e.control.Checked;
                     break;
-                case 2110:
+                case IdeCmd.Indent:
                     // Indent steps are 30 pixels. Decreasing below zero is not clamped here.
                     RichTextBox1.SelectionIndent += 30;
                     break;
-                case 2111:
+                case IdeCmd.Unindent:
                     RichTextBox1.SelectionIndent -= 30;
                     break;
 
@@ -310,28 +310,28 @@ namespace ObteTo.Gdm.Extensibility
                 case 1797:
                     SetDefaultColor(CoreGlobals.ParseInteger(e.control.Parameter));
                     break;
-                case 2125:
+                case IdeCmd.SentenceCase:
                     // Assigning SelectedText replaces the selection, which resets its formatting
                     // to that at the insertion point. An empty selection makes this a no-op.
                     RichTextBox1.SelectedText = RichTextBox1.SelectedText.ToSentenceCase();
                     break;
-                case 2126:
+                case IdeCmd.Lowercase:
                     RichTextBox1.SelectedText = RichTextBox1.SelectedText.ToLower();
                     break;
-                case 2127:
+                case IdeCmd.Uppercase:
                     RichTextBox1.SelectedText = RichTextBox1.SelectedText.ToUpper();
                     break;
-                case 2129:
+                case IdeCmd.TitleCase:
                     RichTextBox1.SelectedText = RichTextBox1.SelectedText.ToTitleCase();
                     break;
-                case 2128:
+                case IdeCmd.ToggleCase:
                     RichTextBox1.SelectedText = RichTextBox1.SelectedText.ToToggleCase();
                     break;
 
-                case 1731:
+                case CmdIds.OK:
                     SaveText();
                     break;
-                case 1732:
+                case CmdIds.Cancel:
                     Close();
                     break;
             }
@@ -341,42 +341,42 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (e.control.Id)
             {
-                case 500:
-                case 501:
+                case CmdIds.New:
+                case CmdIds.Open:
                     // These enable rules run on the command bar's periodic update. In read-only
                     // mode the controls that change content stay disabled, while Copy stays
                     // available.
                     e.control.Enabled = !_ReadOnly;
                     break;
 
-                case 751:
+                case IdeCmd.Undo:
                     e.control.Enabled = !_ReadOnly & RichTextBox1.CanUndo;
                     break;
 
-                case 752:
+                case IdeCmd.Redo:
                     e.control.Enabled = !_ReadOnly & RichTextBox1.CanRedo;
                     break;
 
-                case 754:
+                case IdeCmd.Copy:
                     e.control.Enabled = RichTextBox1.SelectionLength > 0;
                     break;
-                case 753:
-                case 759:
+                case IdeCmd.Cut:
+                case IdeCmd.Delete:
                     e.control.Enabled = !_ReadOnly & RichTextBox1.SelectionLength > 0;
                     break;
 
-                case 755:
+                case IdeCmd.Paste:
                     // Paste is offered when the clipboard has either RTF or plain text.
                     e.control.Enabled = !_ReadOnly & (RichTextBox1.CanPaste(DataFormats.GetFormat(DataFormats.Rtf)) | RichTextBox1.CanPaste(DataFormats.GetFormat(DataFormats.Text)));
                     break;
 
-                case 2114:
+                case CmdIds.FontFace:
                     // FindItem looks up the font name among the installed families. For a mixed
                     // selection (null font), the first item is shown.
                     _CmdFontFace.ListIndex = RichTextBox1.SelectionFont is not null ? _CmdFontFace.FindItem(RichTextBox1.SelectionFont.Name) : 0;
                     _CmdFontFace.Enabled = !_ReadOnly;
                     break;
-                case 2115:
+                case CmdIds.FontSize:
                     // The size is rounded to whole points before the lookup, so 11.25pt displays
                     // as "11". Sizes not in the fixed list depend on what FindItem returns when
                     // there is no match.
@@ -384,51 +384,51 @@ namespace ObteTo.Gdm.Extensibility
                     _CmdFontSize.Enabled = !_ReadOnly;
                     break;
 
-                case 2100:
+                case CmdIds.Bold:
                     e.control.Checked = RichTextBox1.SelectionFont is not null && RichTextBox1.SelectionFont.Bold;
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 2101:
+                case CmdIds.Italic:
                     e.control.Checked = RichTextBox1.SelectionFont is not null && RichTextBox1.SelectionFont.Italic;
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 2102:
+                case CmdIds.Underline:
                     e.control.Checked = RichTextBox1.SelectionFont is not null && RichTextBox1.SelectionFont.Underline;
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 2103:
+                case CmdIds.Strikeout:
                     e.control.Checked = RichTextBox1.SelectionFont is not null && RichTextBox1.SelectionFont.Strikeout;
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 2124:
+                case CmdIds.CharacterCasing:
                     e.control.Enabled = RichTextBox1.SelectionLength > 0 & !_ReadOnly;
                     break;
 
-                case 2104:
+                case CmdIds.AlignLeft:
                     e.control.Checked = RichTextBox1.SelectionAlignment == HorizontalAlignment.Left;
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 2105:
+                case CmdIds.AlignCenter:
                     e.control.Checked = RichTextBox1.SelectionAlignment == HorizontalAlignment.Center;
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 2106:
+                case CmdIds.AlignRight:
                     e.control.Checked = RichTextBox1.SelectionAlignment == HorizontalAlignment.Right;
                     e.control.Enabled = !_ReadOnly;
                     break;
 
-                case 2109:
+                case CmdIds.Bullets:
                     e.control.Checked = RichTextBox1.SelectionBullet;
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 2108:
+                case CmdIds.Numbering:
                     e.control.Checked = false;
                     e.control.Enabled = !_ReadOnly;
                     break;
-                case 2110:
-                case 2111:
-                case 2112:
-                case 2113:
+                case IdeCmd.Indent:
+                case IdeCmd.Unindent:
+                case CmdIds.BackColor:
+                case CmdIds.ForeColor:
                     e.control.Enabled = !_ReadOnly;
                     break;
             }
@@ -477,12 +477,12 @@ namespace ObteTo.Gdm.Extensibility
             // The popup is rebuilt each time and cleared again after ShowPopup returns, so the
             // shared "Shortcut" bar holds no controls between uses.
             _CmdPopup.Clear();
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 751, "Undo");
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 752, "Redo");
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 753, "Cut", CommandBarControlOption.BeginGroup);
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 754, "Copy");
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 755, "Paste");
-            _CmdPopup.AddEx(XTPControlType.xtpControlButton, 760, "Select All", CommandBarControlOption.BeginGroup);
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo, "Undo");
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo, "Redo");
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, "Cut", CommandBarControlOption.BeginGroup);
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy, "Copy");
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste, "Paste");
+            _CmdPopup.AddEx(XTPControlType.xtpControlButton, IdeCmd.SelectAll, "Select All", CommandBarControlOption.BeginGroup);
             _CmdPopup.ShowPopup();
             _CmdPopup.Clear();
         }
@@ -558,38 +558,38 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.EnableActions();
 
             // AddActions
-            CmdBar1.AddAction(500, "New", string.Empty, ResModule.LoadResMenuString("RtfEditor", 500));
-            CmdBar1.AddAction(501, "Open", string.Empty, ResModule.LoadResMenuString("RtfEditor", 501));
-            CmdBar1.AddAction(504, "Save As", string.Empty, ResModule.LoadResMenuString("RtfEditor", 504));
-            CmdBar1.AddAction(2114, "Font", string.Empty, ResModule.LoadResMenuString(2114));
-            CmdBar1.AddAction(2115, "Font Size", string.Empty, ResModule.LoadResMenuString(2115));
-            CmdBar1.AddAction(2100, "Bold", string.Empty, ResModule.LoadResMenuString(2100));
-            CmdBar1.AddAction(2101, "Italic", string.Empty, ResModule.LoadResMenuString(2101));
-            CmdBar1.AddAction(2102, "Underline", string.Empty, ResModule.LoadResMenuString(2102));
-            CmdBar1.AddAction(2103, "Strikethrough", string.Empty, ResModule.LoadResMenuString(2103));
-            CmdBar1.AddAction(2124, "Change Case", string.Empty, ResModule.LoadResMenuString(2124));
-            CmdBar1.AddAction(2112, "Highlight Color", string.Empty, ResModule.LoadResMenuString(2112));
-            CmdBar1.AddAction(2113, "Text Color", string.Empty, ResModule.LoadResMenuString(2113));
-            CmdBar1.AddAction(751, "Undo", string.Empty, ResModule.LoadResMenuString(751));
-            CmdBar1.AddAction(752, "Redo", string.Empty, ResModule.LoadResMenuString(752));
-            CmdBar1.AddAction(753, "Cut", string.Empty, ResModule.LoadResMenuString(753));
-            CmdBar1.AddAction(754, "Copy", string.Empty, ResModule.LoadResMenuString(754));
-            CmdBar1.AddAction(755, "Paste", string.Empty, ResModule.LoadResMenuString(755));
-            CmdBar1.AddAction(760, "Select All", string.Empty, ResModule.LoadResMenuString(760));
-            CmdBar1.AddAction(2104, "Align Text Left", string.Empty, ResModule.LoadResMenuString(2104));
-            CmdBar1.AddAction(2105, "Center", string.Empty, ResModule.LoadResMenuString(2105));
-            CmdBar1.AddAction(2106, "Align Text Right", string.Empty, ResModule.LoadResMenuString(2106));
-            CmdBar1.AddAction(2109, "Bullets", string.Empty, ResModule.LoadResMenuString(2109));
-            CmdBar1.AddAction(2110, "Increase Indent", string.Empty, ResModule.LoadResMenuString(2110));
-            CmdBar1.AddAction(2111, "Decrease Indent", string.Empty, ResModule.LoadResMenuString(2111));
+            CmdBar1.AddAction(CmdIds.New, "New", string.Empty, ResModule.LoadResMenuString("RtfEditor", 500));
+            CmdBar1.AddAction(CmdIds.Open, "Open", string.Empty, ResModule.LoadResMenuString("RtfEditor", 501));
+            CmdBar1.AddAction(CmdIds.SaveAs, "Save As", string.Empty, ResModule.LoadResMenuString("RtfEditor", 504));
+            CmdBar1.AddAction(CmdIds.FontFace, "Font", string.Empty, ResModule.LoadResMenuString(CmdIds.FontFace));
+            CmdBar1.AddAction(CmdIds.FontSize, "Font Size", string.Empty, ResModule.LoadResMenuString(CmdIds.FontSize));
+            CmdBar1.AddAction(CmdIds.Bold, "Bold", string.Empty, ResModule.LoadResMenuString(CmdIds.Bold));
+            CmdBar1.AddAction(CmdIds.Italic, "Italic", string.Empty, ResModule.LoadResMenuString(CmdIds.Italic));
+            CmdBar1.AddAction(CmdIds.Underline, "Underline", string.Empty, ResModule.LoadResMenuString(CmdIds.Underline));
+            CmdBar1.AddAction(CmdIds.Strikeout, "Strikethrough", string.Empty, ResModule.LoadResMenuString(CmdIds.Strikeout));
+            CmdBar1.AddAction(CmdIds.CharacterCasing, "Change Case", string.Empty, ResModule.LoadResMenuString(CmdIds.CharacterCasing));
+            CmdBar1.AddAction(CmdIds.BackColor, "Highlight Color", string.Empty, ResModule.LoadResMenuString(CmdIds.BackColor));
+            CmdBar1.AddAction(CmdIds.ForeColor, "Text Color", string.Empty, ResModule.LoadResMenuString(CmdIds.ForeColor));
+            CmdBar1.AddAction(IdeCmd.Undo, "Undo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Undo));
+            CmdBar1.AddAction(IdeCmd.Redo, "Redo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Redo));
+            CmdBar1.AddAction(IdeCmd.Cut, "Cut", string.Empty, ResModule.LoadResMenuString(IdeCmd.Cut));
+            CmdBar1.AddAction(IdeCmd.Copy, "Copy", string.Empty, ResModule.LoadResMenuString(IdeCmd.Copy));
+            CmdBar1.AddAction(IdeCmd.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(IdeCmd.Paste));
+            CmdBar1.AddAction(IdeCmd.SelectAll, "Select All", string.Empty, ResModule.LoadResMenuString(IdeCmd.SelectAll));
+            CmdBar1.AddAction(CmdIds.AlignLeft, "Align Text Left", string.Empty, ResModule.LoadResMenuString(CmdIds.AlignLeft));
+            CmdBar1.AddAction(CmdIds.AlignCenter, "Center", string.Empty, ResModule.LoadResMenuString(CmdIds.AlignCenter));
+            CmdBar1.AddAction(CmdIds.AlignRight, "Align Text Right", string.Empty, ResModule.LoadResMenuString(CmdIds.AlignRight));
+            CmdBar1.AddAction(CmdIds.Bullets, "Bullets", string.Empty, ResModule.LoadResMenuString(CmdIds.Bullets));
+            CmdBar1.AddAction(IdeCmd.Indent, "Increase Indent", string.Empty, ResModule.LoadResMenuString(IdeCmd.Indent));
+            CmdBar1.AddAction(IdeCmd.Unindent, "Decrease Indent", string.Empty, ResModule.LoadResMenuString(IdeCmd.Unindent));
             CmdBar1.AddAction(1797, "Automatic", string.Empty, ResModule.LoadResMenuString("RtfEditor", 1797));
-            CmdBar1.AddAction(2125, "&Sentence case", string.Empty, ResModule.LoadResMenuString(2125));
-            CmdBar1.AddAction(2126, "&lower case", string.Empty, ResModule.LoadResMenuString(2126));
-            CmdBar1.AddAction(2127, "&UPPER CASE", string.Empty, ResModule.LoadResMenuString(2127));
-            CmdBar1.AddAction(2129, "&Capitalize Each Word", string.Empty, ResModule.LoadResMenuString(2129));
-            CmdBar1.AddAction(2128, "tO&GGLE cASE", string.Empty, ResModule.LoadResMenuString(2128));
-            CmdBar1.AddAction(1731, "OK", string.Empty, ResModule.LoadResMenuString(1731));
-            CmdBar1.AddAction(1732, "Cancel", string.Empty, ResModule.LoadResMenuString(1732));
+            CmdBar1.AddAction(IdeCmd.SentenceCase, "&Sentence case", string.Empty, ResModule.LoadResMenuString(IdeCmd.SentenceCase));
+            CmdBar1.AddAction(IdeCmd.Lowercase, "&lower case", string.Empty, ResModule.LoadResMenuString(IdeCmd.Lowercase));
+            CmdBar1.AddAction(IdeCmd.Uppercase, "&UPPER CASE", string.Empty, ResModule.LoadResMenuString(IdeCmd.Uppercase));
+            CmdBar1.AddAction(IdeCmd.TitleCase, "&Capitalize Each Word", string.Empty, ResModule.LoadResMenuString(IdeCmd.TitleCase));
+            CmdBar1.AddAction(IdeCmd.ToggleCase, "tO&GGLE cASE", string.Empty, ResModule.LoadResMenuString(IdeCmd.ToggleCase));
+            CmdBar1.AddAction(CmdIds.OK, "OK", string.Empty, ResModule.LoadResMenuString(CmdIds.OK));
+            CmdBar1.AddAction(CmdIds.Cancel, "Cancel", string.Empty, ResModule.LoadResMenuString(CmdIds.Cancel));
 
             if (GlobalSettings.RibbonUI)
             {
@@ -602,75 +602,75 @@ namespace ObteTo.Gdm.Extensibility
                 // Home
                 var tabHome = ribbonBar.AddTab(309, "&Home");
                 var groupCtrl = tabHome.AddGroup("File", 500, RibbonGroupOption.None);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 500);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 501);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 504);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.New);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.SaveAs);
                 groupCtrl = tabHome.AddGroup("Edit", 751, RibbonGroupOption.None);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.BeginGroup);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 752);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.BeginGroup);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 754);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 755);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo, CommandBarControlOption.BeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, CommandBarControlOption.BeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste);
                 groupCtrl = tabHome.AddGroup("Format", 303, RibbonGroupOption.None);
-                _CmdFontFace = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, 2114, CommandBarControlOption.BeginGroup).AsType<CommandBarComboBox>();
-                _CmdFontSize = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, 2115).AsType<CommandBarComboBox>();
-                _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(groupCtrl.AddEx(XTPControlType.xtpControlButtonPopup, 2112, CommandBarControlOption.BeginGroup));
-                _CmdForeColor = _MngRef.Dialogs.CreateColorSelector(groupCtrl.AddEx(XTPControlType.xtpControlButtonPopup, 2113));
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2100, CommandBarControlOption.BeginGroup);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2101);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2102);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2103, CommandBarControlOption.BeginGroup);
-                var cmdChngCase = groupCtrl.AddEx(XTPControlType.xtpControlPopup, 2124, CommandBarControlOption.DefaultItem);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2125);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2126);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2127);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2129);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2128);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2104, CommandBarControlOption.BeginGroup);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2105);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2106);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2109, CommandBarControlOption.BeginGroup);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2111, CommandBarControlOption.BeginGroup);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 2110);
+                _CmdFontFace = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, CmdIds.FontFace, CommandBarControlOption.BeginGroup).AsType<CommandBarComboBox>();
+                _CmdFontSize = groupCtrl.AddEx(XTPControlType.xtpControlComboBox, CmdIds.FontSize).AsType<CommandBarComboBox>();
+                _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(groupCtrl.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.BackColor, CommandBarControlOption.BeginGroup));
+                _CmdForeColor = _MngRef.Dialogs.CreateColorSelector(groupCtrl.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ForeColor));
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.Bold, CommandBarControlOption.BeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.Italic);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.Underline);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.Strikeout, CommandBarControlOption.BeginGroup);
+                var cmdChngCase = groupCtrl.AddEx(XTPControlType.xtpControlPopup, CmdIds.CharacterCasing, CommandBarControlOption.DefaultItem);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.SentenceCase);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.Lowercase);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.Uppercase);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.TitleCase);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.ToggleCase);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.AlignLeft, CommandBarControlOption.BeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.AlignCenter);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.AlignRight);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.Bullets, CommandBarControlOption.BeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, IdeCmd.Unindent, CommandBarControlOption.BeginGroup);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, IdeCmd.Indent);
                 groupCtrl = tabHome.AddGroup("Commit", 1731, RibbonGroupOption.None);
-                _CmdOK = groupCtrl.AddEx(XTPControlType.xtpControlButton, 1731);
-                groupCtrl.AddEx(XTPControlType.xtpControlButton, 1732);
+                _CmdOK = groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.OK);
+                groupCtrl.AddEx(XTPControlType.xtpControlButton, CmdIds.Cancel);
             }
             else
             {
                 var cmdBar = CmdBar1.Add("Standard", CommandBarOption.DockLeftAllowed | CommandBarOption.DockTopAllowed);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 501);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 504);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 751, CommandBarControlOption.BeginGroup);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 752);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 753, CommandBarControlOption.BeginGroup);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 754);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 755);
-                _CmdFontFace = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 2114, CommandBarControlOption.BeginGroup).AsType<CommandBarComboBox>();
-                _CmdFontSize = cmdBar.AddEx(XTPControlType.xtpControlComboBox, 2115).AsType<CommandBarComboBox>();
-                _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 2112, CommandBarControlOption.BeginGroup));
-                _CmdForeColor = _MngRef.Dialogs.CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, 2113));
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2100, CommandBarControlOption.BeginGroup);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2101);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2102);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2103, CommandBarControlOption.BeginGroup);
-                var cmdChngCase = cmdBar.AddEx(XTPControlType.xtpControlPopup, 2124, CommandBarControlOption.DefaultItem);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2125);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2126);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2127);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2129);
-                cmdChngCase.AddEx(XTPControlType.xtpControlButton, 2128);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2104, CommandBarControlOption.BeginGroup);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2105);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2106);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2109, CommandBarControlOption.BeginGroup);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2111, CommandBarControlOption.BeginGroup);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 2110);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.SaveAs);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo, CommandBarControlOption.BeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, CommandBarControlOption.BeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste);
+                _CmdFontFace = cmdBar.AddEx(XTPControlType.xtpControlComboBox, CmdIds.FontFace, CommandBarControlOption.BeginGroup).AsType<CommandBarComboBox>();
+                _CmdFontSize = cmdBar.AddEx(XTPControlType.xtpControlComboBox, CmdIds.FontSize).AsType<CommandBarComboBox>();
+                _CmdBackColor = _MngRef.Dialogs.CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.BackColor, CommandBarControlOption.BeginGroup));
+                _CmdForeColor = _MngRef.Dialogs.CreateColorSelector(cmdBar.AddEx(XTPControlType.xtpControlButtonPopup, CmdIds.ForeColor));
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Bold, CommandBarControlOption.BeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Italic);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Underline);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Strikeout, CommandBarControlOption.BeginGroup);
+                var cmdChngCase = cmdBar.AddEx(XTPControlType.xtpControlPopup, CmdIds.CharacterCasing, CommandBarControlOption.DefaultItem);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.SentenceCase);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.Lowercase);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.Uppercase);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.TitleCase);
+                cmdChngCase.AddEx(XTPControlType.xtpControlButton, IdeCmd.ToggleCase);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.AlignLeft, CommandBarControlOption.BeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.AlignCenter);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.AlignRight);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Bullets, CommandBarControlOption.BeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Unindent, CommandBarControlOption.BeginGroup);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Indent);
                 // A hidden one-pixel label separates the formatting buttons from OK and Cancel on
                 // the toolbar.
                 cmdBar.AddEx(XTPControlType.xtpControlLabel, 0, CommandBarControlOption.Hidden | CommandBarControlOption.xtpFlagSkipFocus).Width = 1;
-                _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.DefaultItem);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+                _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.OK, CommandBarControlOption.DefaultItem);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Cancel, CommandBarControlOption.DefaultItem);
             }
 
             _CmdFontFace.DropDownListStyle = false;
@@ -707,22 +707,22 @@ namespace ObteTo.Gdm.Extensibility
             _CmdBackColor.CommandBar.Controls[1].BeginGroup = true;
             var cmdAuto = _CmdBackColor.InsertBefore(XTPControlType.xtpControlButton, 1797, 34999, CommandBarControlOption.None);
             cmdAuto.Width = 148;
-            const int backColorId = 2112;
+            const int backColorId = CmdIds.BackColor;
             cmdAuto.Parameter = backColorId.ToString();
             _CmdForeColor.CommandBar.Controls[1].BeginGroup = true;
             cmdAuto = _CmdForeColor.InsertBefore(XTPControlType.xtpControlButton, 1797, 34999, CommandBarControlOption.None);
             cmdAuto.Width = 148;
-            const int foreColorId = 2113;
+            const int foreColorId = CmdIds.ForeColor;
             cmdAuto.Parameter = foreColorId.ToString();
-            CmdBar1.AddShortcut(Keys.Control, Keys.B, 2100);
-            CmdBar1.AddShortcut(Keys.Control, Keys.I, 2101);
-            CmdBar1.AddShortcut(Keys.Control, Keys.U, 2102);
-            CmdBar1.AddShortcut(Keys.Control, Keys.C, 754);
-            CmdBar1.AddShortcut(Keys.Control, Keys.X, 753);
-            CmdBar1.AddShortcut(Keys.Control, Keys.V, 755);
-            CmdBar1.AddShortcut(Keys.Control, Keys.Z, 751);
-            CmdBar1.AddShortcut(Keys.Control, Keys.Y, 752);
-            CmdBar1.AddShortcut(Keys.Control, Keys.A, 760);
+            CmdBar1.AddShortcut(Keys.Control, Keys.B, CmdIds.Bold);
+            CmdBar1.AddShortcut(Keys.Control, Keys.I, CmdIds.Italic);
+            CmdBar1.AddShortcut(Keys.Control, Keys.U, CmdIds.Underline);
+            CmdBar1.AddShortcut(Keys.Control, Keys.C, IdeCmd.Copy);
+            CmdBar1.AddShortcut(Keys.Control, Keys.X, IdeCmd.Cut);
+            CmdBar1.AddShortcut(Keys.Control, Keys.V, IdeCmd.Paste);
+            CmdBar1.AddShortcut(Keys.Control, Keys.Z, IdeCmd.Undo);
+            CmdBar1.AddShortcut(Keys.Control, Keys.Y, IdeCmd.Redo);
+            CmdBar1.AddShortcut(Keys.Control, Keys.A, IdeCmd.SelectAll);
 
             _StatusBar = CmdBar1.StatusBar;
             _StatusMsg = _StatusBar.AddPane(0, StatusPaneOption.AutoFill);

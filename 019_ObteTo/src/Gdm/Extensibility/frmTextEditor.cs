@@ -241,60 +241,60 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (e.control.Id)
             {
-                case 500:
+                case CmdIds.New:
                     {
                         NewFile();
                         break;
                     }
 
-                case 501:
+                case CmdIds.Open:
                     {
                         OpenFile();
                         break;
                     }
 
-                case 2132:
+                case CmdIds.InsertFile:
                     {
                         InsertFile();
                         break;
                     }
 
-                case 504:
+                case CmdIds.SaveAs:
                     {
                         SaveFileAs();
                         break;
                     }
 
-                case 1532:
+                case IdeCmd.Find:
                     {
                         ShowFindReplace();
                         break;
                     }
 
-                case 1731:
+                case CmdIds.OK:
                     {
                         SaveText();
                         break;
                     }
 
-                case 1732:
+                case CmdIds.Cancel:
                     {
                         Close();
                         break;
                     }
 
-                case 777:
+                case CmdIds.FindNext:
                     {
                         QuickFindReplace1.FindNext();
                         break;
                     }
 
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case IdeCmd.Undo:
+                case IdeCmd.Redo:
+                case IdeCmd.Cut:
+                case IdeCmd.Copy:
+                case IdeCmd.Paste:
+                case IdeCmd.Delete:
                     {
                         // While the find/replace panel has focus, these edit commands go to the
                         // globally focused control through GdmGlobals instead of the editor.
@@ -323,9 +323,9 @@ namespace ObteTo.Gdm.Extensibility
         {
             switch (e.control.Id)
             {
-                case 500:
-                case 501:
-                case 2132:
+                case CmdIds.New:
+                case CmdIds.Open:
+                case CmdIds.InsertFile:
                     {
                         // New, Open and Insert change the whole text, so they are disabled in
                         // read-only mode. Save As and Find stay available.
@@ -333,12 +333,12 @@ namespace ObteTo.Gdm.Extensibility
                         break;
                     }
 
-                case 751:
-                case 752:
-                case 753:
-                case 754:
-                case 755:
-                case 759:
+                case IdeCmd.Undo:
+                case IdeCmd.Redo:
+                case IdeCmd.Cut:
+                case IdeCmd.Copy:
+                case IdeCmd.Paste:
+                case IdeCmd.Delete:
                     {
                         // The commands stay enabled whenever the find panel has focus, because the
                         // editor's own update logic would judge them by the editor's selection.
@@ -444,10 +444,10 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.Icons = ResourceManager.MenuIcons;
             CmdBar1.EnableActions();
 
-            CmdBar1.AddAction(500, "New", string.Empty, ResModule.LoadResMenuString(500));
-            CmdBar1.AddAction(501, "Open", string.Empty, ResModule.LoadResMenuString(501));
-            CmdBar1.AddAction(2132, "Insert File", string.Empty, ResModule.LoadResMenuString(2132));
-            CmdBar1.AddAction(504, "Save As", string.Empty, ResModule.LoadResMenuString(504));
+            CmdBar1.AddAction(CmdIds.New, "New", string.Empty, ResModule.LoadResMenuString(CmdIds.New));
+            CmdBar1.AddAction(CmdIds.Open, "Open", string.Empty, ResModule.LoadResMenuString(CmdIds.Open));
+            CmdBar1.AddAction(CmdIds.InsertFile, "Insert File", string.Empty, ResModule.LoadResMenuString(CmdIds.InsertFile));
+            CmdBar1.AddAction(CmdIds.SaveAs, "Save As", string.Empty, ResModule.LoadResMenuString(CmdIds.SaveAs));
             CmdBar1.AddAction(IdeCmd.Undo, "Undo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Undo));
             CmdBar1.AddAction(IdeCmd.Redo, "Redo", string.Empty, ResModule.LoadResMenuString(IdeCmd.Redo));
             CmdBar1.AddAction(IdeCmd.Cut, "Cut", string.Empty, ResModule.LoadResMenuString(IdeCmd.Cut));
@@ -456,27 +456,27 @@ namespace ObteTo.Gdm.Extensibility
             CmdBar1.AddAction(IdeCmd.Delete, "Delete", string.Empty, ResModule.LoadResMenuString(IdeCmd.Delete));
             CmdBar1.AddAction(IdeCmd.SelectAll, "Select All", string.Empty, ResModule.LoadResMenuString(IdeCmd.SelectAll));
             CmdBar1.AddAction(IdeCmd.GoToLine, "Go To Line", string.Empty, ResModule.LoadResMenuString(IdeCmd.GoToLine));
-            CmdBar1.AddAction(1532, "Find and Replace", string.Empty, ResModule.LoadResMenuString(1532));
-            CmdBar1.AddAction(777, "Find Next", string.Empty, ResModule.LoadResMenuString(777));
-            CmdBar1.AddAction(1731, "OK", string.Empty, ResModule.LoadResMenuString(1731));
-            CmdBar1.AddAction(1732, "Cancel", string.Empty, ResModule.LoadResMenuString(1732));
+            CmdBar1.AddAction(IdeCmd.Find, "Find and Replace", string.Empty, ResModule.LoadResMenuString(IdeCmd.Find));
+            CmdBar1.AddAction(CmdIds.FindNext, "Find Next", string.Empty, ResModule.LoadResMenuString(CmdIds.FindNext));
+            CmdBar1.AddAction(CmdIds.OK, "OK", string.Empty, ResModule.LoadResMenuString(CmdIds.OK));
+            CmdBar1.AddAction(CmdIds.Cancel, "Cancel", string.Empty, ResModule.LoadResMenuString(CmdIds.Cancel));
 
             var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 500);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 501);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 2132);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 504);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.New);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Open);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.InsertFile);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.SaveAs);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Undo, CommandBarControlOption.BeginGroup);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Redo);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Cut, CommandBarControlOption.BeginGroup);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Copy);
             cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Paste);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1532, CommandBarControlOption.BeginGroup);
-            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, 1731, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
-            cmdBar.AddEx(XTPControlType.xtpControlButton, 1732, CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, IdeCmd.Find, CommandBarControlOption.BeginGroup);
+            _CmdOK = cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.OK, CommandBarControlOption.BeginGroup | CommandBarControlOption.DefaultItem);
+            cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Cancel, CommandBarControlOption.DefaultItem);
 
-            CmdBar1.AddShortcut(Keys.Control, Keys.F, 1532);
-            CmdBar1.AddShortcut(Keys.F3, 777);
+            CmdBar1.AddShortcut(Keys.Control, Keys.F, IdeCmd.Find);
+            CmdBar1.AddShortcut(Keys.F3, CmdIds.FindNext);
             CmdBar1.AddShortcut(Keys.Control, Keys.G, IdeCmd.GoToLine);
 
             _StatusBar = CmdBar1.StatusBar;
