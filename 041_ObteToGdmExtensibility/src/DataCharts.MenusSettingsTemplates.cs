@@ -133,23 +133,23 @@ namespace ObteTo.Gdm.Extensibility
 		[CLSCompliant(false)]
 		public static void AddGridPlacements(CommandBarControl control, IDataChart type)
 		{
-			var subitem = control.AddEx(XTPControlType.xtpControlButton, 1007, "Dock &Left");
+			var subitem = control.AddEx(XTPControlType.xtpControlButton, CmdIds.DockLeft, "Dock &Left");
 			subitem.Checked = type.GridPlacement == DataGridPlacement.Left;
 			// Docking the grid only makes sense when both the chart and the grid are shown, so the
 			// entries are disabled in every other view mode.
 			subitem.Enabled = type.ViewMode == DataChartViewMode.Both;
 
-			subitem = control.AddEx(XTPControlType.xtpControlButton, 1009, "Dock &Right");
+			subitem = control.AddEx(XTPControlType.xtpControlButton, CmdIds.DockRight, "Dock &Right");
 			subitem.Checked = type.GridPlacement == DataGridPlacement.Right;
 			subitem.Enabled = type.ViewMode == DataChartViewMode.Both;
 
 			// BeginGroup draws a separator between the left/right entries and the top/bottom
 			// entries.
-			subitem = control.AddEx(XTPControlType.xtpControlButton, 1008, "Dock &Top", CommandBarControlOption.BeginGroup | CommandBarControlOption.Visible | CommandBarControlOption.Enabled);
+			subitem = control.AddEx(XTPControlType.xtpControlButton, CmdIds.DockTop, "Dock &Top", CommandBarControlOption.BeginGroup | CommandBarControlOption.Visible | CommandBarControlOption.Enabled);
 			subitem.Checked = type.GridPlacement == DataGridPlacement.Top;
 			subitem.Enabled = type.ViewMode == DataChartViewMode.Both;
 
-			subitem = control.AddEx(XTPControlType.xtpControlButton, 1010, "Dock &Bottom");
+			subitem = control.AddEx(XTPControlType.xtpControlButton, CmdIds.DockBottom, "Dock &Bottom");
 			subitem.Checked = type.GridPlacement == DataGridPlacement.Bottom;
 			subitem.Enabled = type.ViewMode == DataChartViewMode.Both;
 		}
@@ -159,10 +159,10 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			// This overload adds the same command ids with no checked or enabled state, for use
 			// when there is no chart to read that state from.
-			control.AddEx(XTPControlType.xtpControlButton, 1007, "Dock &Left");
-			control.AddEx(XTPControlType.xtpControlButton, 1009, "Dock &Right");
-			control.AddEx(XTPControlType.xtpControlButton, 1008, "Dock &Top", CommandBarControlOption.BeginGroup | CommandBarControlOption.Visible | CommandBarControlOption.Enabled);
-			control.AddEx(XTPControlType.xtpControlButton, 1010, "Dock &Bottom");
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.DockLeft, "Dock &Left");
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.DockRight, "Dock &Right");
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.DockTop, "Dock &Top", CommandBarControlOption.BeginGroup | CommandBarControlOption.Visible | CommandBarControlOption.Enabled);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.DockBottom, "Dock &Bottom");
 		}
 
 		#endregion

@@ -216,23 +216,23 @@ namespace ObteTo.Gdm.Extensibility
 		{
 			// The command ids are the values the menu sends back when an item is chosen. The
 			// id-to-name pairs must stay identical to those in the IDataChart overload below.
-			control.AddEx(XTPControlType.xtpControlButton, 1421, "Fast Line", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1429, "Line", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1420, "Area", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1434, "Bar", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1437, "Bezier", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1435, "Histogram", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1423, "Vertical Bar", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1424, "Horizontal Bar", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1432, "Scatter", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1475, "Arrow", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1436, "Pyramid", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1477, "Volume", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1425, "Donut", CommandBarControlOption.None | CommandBarControlOption.StartGroup);
-			control.AddEx(XTPControlType.xtpControlButton, 1422, "Pie", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1431, "Radar", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1478, "Polar", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1474, "Smith", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.FastLineChart, "Fast Line", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.LineChart, "Line", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.AreaChart, "Area", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.BarChart, "Bar", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.BezierChart, "Bezier", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.HistogramChart, "Histogram", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.VerticalBarChart, "Vertical Bar", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.HorizontalBarChart, "Horizontal Bar", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.ScatterChart, "Scatter", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.ArrowChart, "Arrow", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.PyramidChart, "Pyramid", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.VolumeChart, "Volume", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.DonutChart, "Donut", CommandBarControlOption.None | CommandBarControlOption.StartGroup);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.PieChart, "Pie", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.RadarChart, "Radar", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.PolarChart, "Polar", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.SmithChart, "Smith", CommandBarControlOption.None);
 
 			// Without SurfaceMode, the menu ends after the 2D and polar types.
 			if (!attributes.HasFlag(DataChartAttribute.SurfaceMode))
@@ -242,17 +242,17 @@ namespace ObteTo.Gdm.Extensibility
 
 			// StartGroup draws a separator before this item, splitting the surface group from the
 			// items above. The same applies to Donut and Points.
-			control.AddEx(XTPControlType.xtpControlButton, 1433, "Surface", CommandBarControlOption.None | CommandBarControlOption.StartGroup);
-			control.AddEx(XTPControlType.xtpControlButton, 1455, "Tri-Surface", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1457, "Iso-Surface", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1430, "Bubble", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1464, "Contour", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1465, "Tower", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1456, "Points", CommandBarControlOption.None | CommandBarControlOption.StartGroup);
-			control.AddEx(XTPControlType.xtpControlButton, 1454, "Vector", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1473, "Candle", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1476, "Gantt", CommandBarControlOption.None);
-			control.AddEx(XTPControlType.xtpControlButton, 1463, "High-Low", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.SurfaceChart, "Surface", CommandBarControlOption.None | CommandBarControlOption.StartGroup);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.TriSurfaceChart, "Tri-Surface", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.IsoSurfaceChart, "Iso-Surface", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.BubbleChart, "Bubble", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.ContourChart, "Contour", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.TowerChart, "Tower", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.PointsChart, "Points", CommandBarControlOption.None | CommandBarControlOption.StartGroup);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.VectorChart, "Vector", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.CandleChart, "Candle", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.GanttChart, "Gantt", CommandBarControlOption.None);
+			control.AddEx(XTPControlType.xtpControlButton, CmdIds.HighLowChart, "High-Low", CommandBarControlOption.None);
 		}
 
 		/// <summary>
@@ -281,23 +281,23 @@ namespace ObteTo.Gdm.Extensibility
 			{
 				// At most one item ends up checked, because every item compares against the same
 				// chartType. If the current type is not in this list, nothing is checked.
-				control.AddEx(XTPControlType.xtpControlButton, 1421, "Fast Line", CommandBarControlOption.None).Checked = (chartType == ChartType.FastLine);
-				control.AddEx(XTPControlType.xtpControlButton, 1429, "Line", CommandBarControlOption.None).Checked = (chartType == ChartType.Line);
-				control.AddEx(XTPControlType.xtpControlButton, 1420, "Area", CommandBarControlOption.None).Checked = (chartType == ChartType.Area);
-				control.AddEx(XTPControlType.xtpControlButton, 1434, "Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.Bar);
-				control.AddEx(XTPControlType.xtpControlButton, 1437, "Bezier", CommandBarControlOption.None).Checked = (chartType == ChartType.Bezier);
-				control.AddEx(XTPControlType.xtpControlButton, 1435, "Histogram", CommandBarControlOption.None).Checked = (chartType == ChartType.Histogram);
-				control.AddEx(XTPControlType.xtpControlButton, 1423, "Vertical Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.VerticalBar);
-				control.AddEx(XTPControlType.xtpControlButton, 1424, "Horizontal Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.HorizontalBar);
-				control.AddEx(XTPControlType.xtpControlButton, 1432, "Scatter", CommandBarControlOption.None).Checked = (chartType == ChartType.Scatter);
-				control.AddEx(XTPControlType.xtpControlButton, 1475, "Arrow", CommandBarControlOption.None).Checked = (chartType == ChartType.Arrow);
-				control.AddEx(XTPControlType.xtpControlButton, 1436, "Pyramid", CommandBarControlOption.None).Checked = (chartType == ChartType.Pyramid);
-				control.AddEx(XTPControlType.xtpControlButton, 1477, "Volume", CommandBarControlOption.None).Checked = (chartType == ChartType.Volume);
-				control.AddEx(XTPControlType.xtpControlButton, 1425, "Donut", CommandBarControlOption.None | CommandBarControlOption.StartGroup).Checked = (chartType == ChartType.Donut);
-				control.AddEx(XTPControlType.xtpControlButton, 1422, "Pie", CommandBarControlOption.None).Checked = (chartType == ChartType.Pie);
-				control.AddEx(XTPControlType.xtpControlButton, 1431, "Radar", CommandBarControlOption.None).Checked = (chartType == ChartType.Radar);
-				control.AddEx(XTPControlType.xtpControlButton, 1478, "Polar", CommandBarControlOption.None).Checked = (chartType == ChartType.Polar);
-				control.AddEx(XTPControlType.xtpControlButton, 1474, "Smith", CommandBarControlOption.None).Checked = (chartType == ChartType.Smith);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.FastLineChart, "Fast Line", CommandBarControlOption.None).Checked = (chartType == ChartType.FastLine);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.LineChart, "Line", CommandBarControlOption.None).Checked = (chartType == ChartType.Line);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.AreaChart, "Area", CommandBarControlOption.None).Checked = (chartType == ChartType.Area);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.BarChart, "Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.Bar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.BezierChart, "Bezier", CommandBarControlOption.None).Checked = (chartType == ChartType.Bezier);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.HistogramChart, "Histogram", CommandBarControlOption.None).Checked = (chartType == ChartType.Histogram);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.VerticalBarChart, "Vertical Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.VerticalBar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.HorizontalBarChart, "Horizontal Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.HorizontalBar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.ScatterChart, "Scatter", CommandBarControlOption.None).Checked = (chartType == ChartType.Scatter);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.ArrowChart, "Arrow", CommandBarControlOption.None).Checked = (chartType == ChartType.Arrow);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.PyramidChart, "Pyramid", CommandBarControlOption.None).Checked = (chartType == ChartType.Pyramid);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.VolumeChart, "Volume", CommandBarControlOption.None).Checked = (chartType == ChartType.Volume);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.DonutChart, "Donut", CommandBarControlOption.None | CommandBarControlOption.StartGroup).Checked = (chartType == ChartType.Donut);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.PieChart, "Pie", CommandBarControlOption.None).Checked = (chartType == ChartType.Pie);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.RadarChart, "Radar", CommandBarControlOption.None).Checked = (chartType == ChartType.Radar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.PolarChart, "Polar", CommandBarControlOption.None).Checked = (chartType == ChartType.Polar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.SmithChart, "Smith", CommandBarControlOption.None).Checked = (chartType == ChartType.Smith);
 
 				// Returning here keeps the matrix and structure lists from being appended as well.
 				return;
@@ -309,38 +309,38 @@ namespace ObteTo.Gdm.Extensibility
 				// falls through to the same 2D list as above.
 				if (attributes2.HasFlag(DataChartAttribute.SurfaceMode))
 				{
-					control.AddEx(XTPControlType.xtpControlButton, 1433, "Surface", CommandBarControlOption.None).Checked = (chartType == ChartType.Surface);
-					control.AddEx(XTPControlType.xtpControlButton, 1455, "Tri-Surface", CommandBarControlOption.None).Checked = (chartType == ChartType.TriSurface);
-					control.AddEx(XTPControlType.xtpControlButton, 1457, "Iso-Surface", CommandBarControlOption.None).Checked = (chartType == ChartType.IsoSurface);
-					control.AddEx(XTPControlType.xtpControlButton, 1430, "Bubble", CommandBarControlOption.None).Checked = (chartType == ChartType.Bubble);
-					control.AddEx(XTPControlType.xtpControlButton, 1464, "Contour", CommandBarControlOption.None).Checked = (chartType == ChartType.Contour);
-					control.AddEx(XTPControlType.xtpControlButton, 1465, "Tower", CommandBarControlOption.None).Checked = (chartType == ChartType.Tower);
-					control.AddEx(XTPControlType.xtpControlButton, 1456, "Points", CommandBarControlOption.None | CommandBarControlOption.StartGroup).Checked = (chartType == ChartType.Points);
-					control.AddEx(XTPControlType.xtpControlButton, 1454, "Vector", CommandBarControlOption.None).Checked = (chartType == ChartType.Vector);
-					control.AddEx(XTPControlType.xtpControlButton, 1473, "Candle", CommandBarControlOption.None).Checked = (chartType == ChartType.Candle);
-					control.AddEx(XTPControlType.xtpControlButton, 1476, "Gantt", CommandBarControlOption.None).Checked = (chartType == ChartType.Gantt);
-					control.AddEx(XTPControlType.xtpControlButton, 1463, "High-Low", CommandBarControlOption.None).Checked = (chartType == ChartType.HighLow);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.SurfaceChart, "Surface", CommandBarControlOption.None).Checked = (chartType == ChartType.Surface);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.TriSurfaceChart, "Tri-Surface", CommandBarControlOption.None).Checked = (chartType == ChartType.TriSurface);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.IsoSurfaceChart, "Iso-Surface", CommandBarControlOption.None).Checked = (chartType == ChartType.IsoSurface);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.BubbleChart, "Bubble", CommandBarControlOption.None).Checked = (chartType == ChartType.Bubble);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.ContourChart, "Contour", CommandBarControlOption.None).Checked = (chartType == ChartType.Contour);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.TowerChart, "Tower", CommandBarControlOption.None).Checked = (chartType == ChartType.Tower);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.PointsChart, "Points", CommandBarControlOption.None | CommandBarControlOption.StartGroup).Checked = (chartType == ChartType.Points);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.VectorChart, "Vector", CommandBarControlOption.None).Checked = (chartType == ChartType.Vector);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.CandleChart, "Candle", CommandBarControlOption.None).Checked = (chartType == ChartType.Candle);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.GanttChart, "Gantt", CommandBarControlOption.None).Checked = (chartType == ChartType.Gantt);
+					control.AddEx(XTPControlType.xtpControlButton, CmdIds.HighLowChart, "High-Low", CommandBarControlOption.None).Checked = (chartType == ChartType.HighLow);
 
 					return;
 				}
 
-				control.AddEx(XTPControlType.xtpControlButton, 1421, "Fast Line", CommandBarControlOption.None).Checked = (chartType == ChartType.FastLine);
-				control.AddEx(XTPControlType.xtpControlButton, 1429, "Line", CommandBarControlOption.None).Checked = (chartType == ChartType.Line);
-				control.AddEx(XTPControlType.xtpControlButton, 1420, "Area", CommandBarControlOption.None).Checked = (chartType == ChartType.Area);
-				control.AddEx(XTPControlType.xtpControlButton, 1434, "Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.Bar);
-				control.AddEx(XTPControlType.xtpControlButton, 1437, "Bezier", CommandBarControlOption.None).Checked = (chartType == ChartType.Bezier);
-				control.AddEx(XTPControlType.xtpControlButton, 1435, "Histogram", CommandBarControlOption.None).Checked = (chartType == ChartType.Histogram);
-				control.AddEx(XTPControlType.xtpControlButton, 1423, "Vertical Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.VerticalBar);
-				control.AddEx(XTPControlType.xtpControlButton, 1424, "Horizontal Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.HorizontalBar);
-				control.AddEx(XTPControlType.xtpControlButton, 1432, "Scatter", CommandBarControlOption.None).Checked = (chartType == ChartType.Scatter);
-				control.AddEx(XTPControlType.xtpControlButton, 1475, "Arrow", CommandBarControlOption.None).Checked = (chartType == ChartType.Arrow);
-				control.AddEx(XTPControlType.xtpControlButton, 1436, "Pyramid", CommandBarControlOption.None).Checked = (chartType == ChartType.Pyramid);
-				control.AddEx(XTPControlType.xtpControlButton, 1477, "Volume", CommandBarControlOption.None).Checked = (chartType == ChartType.Volume);
-				control.AddEx(XTPControlType.xtpControlButton, 1425, "Donut", CommandBarControlOption.None | CommandBarControlOption.StartGroup).Checked = (chartType == ChartType.Donut);
-				control.AddEx(XTPControlType.xtpControlButton, 1422, "Pie", CommandBarControlOption.None).Checked = (chartType == ChartType.Pie);
-				control.AddEx(XTPControlType.xtpControlButton, 1431, "Radar", CommandBarControlOption.None).Checked = (chartType == ChartType.Radar);
-				control.AddEx(XTPControlType.xtpControlButton, 1478, "Polar", CommandBarControlOption.None).Checked = (chartType == ChartType.Polar);
-				control.AddEx(XTPControlType.xtpControlButton, 1474, "Smith", CommandBarControlOption.None).Checked = (chartType == ChartType.Smith);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.FastLineChart, "Fast Line", CommandBarControlOption.None).Checked = (chartType == ChartType.FastLine);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.LineChart, "Line", CommandBarControlOption.None).Checked = (chartType == ChartType.Line);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.AreaChart, "Area", CommandBarControlOption.None).Checked = (chartType == ChartType.Area);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.BarChart, "Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.Bar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.BezierChart, "Bezier", CommandBarControlOption.None).Checked = (chartType == ChartType.Bezier);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.HistogramChart, "Histogram", CommandBarControlOption.None).Checked = (chartType == ChartType.Histogram);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.VerticalBarChart, "Vertical Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.VerticalBar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.HorizontalBarChart, "Horizontal Bar", CommandBarControlOption.None).Checked = (chartType == ChartType.HorizontalBar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.ScatterChart, "Scatter", CommandBarControlOption.None).Checked = (chartType == ChartType.Scatter);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.ArrowChart, "Arrow", CommandBarControlOption.None).Checked = (chartType == ChartType.Arrow);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.PyramidChart, "Pyramid", CommandBarControlOption.None).Checked = (chartType == ChartType.Pyramid);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.VolumeChart, "Volume", CommandBarControlOption.None).Checked = (chartType == ChartType.Volume);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.DonutChart, "Donut", CommandBarControlOption.None | CommandBarControlOption.StartGroup).Checked = (chartType == ChartType.Donut);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.PieChart, "Pie", CommandBarControlOption.None).Checked = (chartType == ChartType.Pie);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.RadarChart, "Radar", CommandBarControlOption.None).Checked = (chartType == ChartType.Radar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.PolarChart, "Polar", CommandBarControlOption.None).Checked = (chartType == ChartType.Polar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.SmithChart, "Smith", CommandBarControlOption.None).Checked = (chartType == ChartType.Smith);
 
 				return;
 			}
@@ -348,32 +348,32 @@ namespace ObteTo.Gdm.Extensibility
 			// If none of the tested flags is set, the menu is left unchanged.
 			if (attributes.HasFlag(BaseTypeAttribute.Structure))
 			{
-				var surface = control.AddEx(XTPControlType.xtpControlButton, 1433, "Surface", CommandBarControlOption.None);
+				var surface = control.AddEx(XTPControlType.xtpControlButton, CmdIds.SurfaceChart, "Surface", CommandBarControlOption.None);
 				surface.Checked = (chartType == ChartType.Surface);
 				// The surface-style items stay visible but are disabled for one-dimensional data,
 				// because they need a second dimension. Tower, Vertical Bar, Points and Vector
 				// stay enabled.
 				surface.Enabled = ((attributes2 & DataChartAttribute.OneDimension) == 0);
 
-				var triSurface = control.AddEx(XTPControlType.xtpControlButton, 1455, "Tri-Surface", CommandBarControlOption.None);
+				var triSurface = control.AddEx(XTPControlType.xtpControlButton, CmdIds.TriSurfaceChart, "Tri-Surface", CommandBarControlOption.None);
 				triSurface.Checked = (chartType == ChartType.TriSurface);
 				triSurface.Enabled = ((attributes2 & DataChartAttribute.OneDimension) == 0);
 
-				var isoSurface = control.AddEx(XTPControlType.xtpControlButton, 1457, "Iso-Surface", CommandBarControlOption.None);
+				var isoSurface = control.AddEx(XTPControlType.xtpControlButton, CmdIds.IsoSurfaceChart, "Iso-Surface", CommandBarControlOption.None);
 				isoSurface.Checked = (chartType == ChartType.IsoSurface);
 				isoSurface.Enabled = ((attributes2 & DataChartAttribute.OneDimension) == 0);
 
-				var contour = control.AddEx(XTPControlType.xtpControlButton, 1464, "Contour", CommandBarControlOption.None);
+				var contour = control.AddEx(XTPControlType.xtpControlButton, CmdIds.ContourChart, "Contour", CommandBarControlOption.None);
 				contour.Checked = (chartType == ChartType.Contour);
 				contour.Enabled = ((attributes2 & DataChartAttribute.OneDimension) == 0);
 
-				control.AddEx(XTPControlType.xtpControlButton, 1465, "Tower", CommandBarControlOption.None).Checked = (chartType == ChartType.Tower);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.TowerChart, "Tower", CommandBarControlOption.None).Checked = (chartType == ChartType.Tower);
 				// Vertical Bar opens a new group in this list. Points and Vector follow it in the
 				// same group, with no separator of their own.
-				control.AddEx(XTPControlType.xtpControlButton, 1423, "Vertical Bar", CommandBarControlOption.None | CommandBarControlOption.StartGroup).Checked = (chartType == ChartType.VerticalBar);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.VerticalBarChart, "Vertical Bar", CommandBarControlOption.None | CommandBarControlOption.StartGroup).Checked = (chartType == ChartType.VerticalBar);
 
-				control.AddEx(XTPControlType.xtpControlButton, 1456, "Points", CommandBarControlOption.None).Checked = (chartType == ChartType.Points);
-				control.AddEx(XTPControlType.xtpControlButton, 1454, "Vector", CommandBarControlOption.None).Checked = (chartType == ChartType.Vector);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.PointsChart, "Points", CommandBarControlOption.None).Checked = (chartType == ChartType.Points);
+				control.AddEx(XTPControlType.xtpControlButton, CmdIds.VectorChart, "Vector", CommandBarControlOption.None).Checked = (chartType == ChartType.Vector);
 			}
 		}
 	}
