@@ -97,27 +97,27 @@ namespace ObteTo.Gdm.Transforms
 
       switch (id)
       {
-        case 503:
+        case CmdIds.Save:
           _MngRef.ShowSaveReport(_Task, wbReport.DocumentTitle);
           break;
 
-        case 754:
+        case CmdIds.Copy:
           wbReport.ExecCmd(OLECMDID.OLECMDID_COPY);
           break;
 
-        case 760:
+        case CmdIds.SelectAll:
           wbReport.ExecCmd(OLECMDID.OLECMDID_SELECTALL);
           break;
 
-        case 950:
+        case CmdIds.Find:
           wbReport.ExecCmd(OLECMDID.OLECMDID_FIND);
           break;
 
-        case 505:
+        case CmdIds.Preview:
           wbReport.ShowPrintPreviewDialog();
           break;
 
-        case 506:
+        case CmdIds.Print:
           wbReport.ShowPrintDialog();
           break;
 
@@ -184,12 +184,12 @@ namespace ObteTo.Gdm.Transforms
       CmdBar1.Icons = ResourceManager.MenuIcons;
       CmdBar1.EnableActions();
 
-      CmdBar1.AddAction(503, "Save"  , String.Empty, ResModule.LoadResMenuString("Report", 503), true);
-      CmdBar1.AddAction(506, "Print" , String.Empty, ResModule.LoadResMenuString("Report", 506) , true);
-      CmdBar1.AddAction(505, "Preview",String.Empty, ResModule.LoadResMenuString("Report", 505), true);
-      CmdBar1.AddAction(754, "Copy"  , String.Empty, ResModule.LoadResMenuString(754), true);
-      CmdBar1.AddAction(760, "Select All", String.Empty, ResModule.LoadResMenuString(760), true);
-      CmdBar1.AddAction(950, "Find", String.Empty, ResModule.LoadResMenuString(950), true);
+      CmdBar1.AddAction(CmdIds.Save, "Save"  , String.Empty, ResModule.LoadResMenuString("Report", 503), true);
+      CmdBar1.AddAction(CmdIds.Print, "Print" , String.Empty, ResModule.LoadResMenuString("Report", 506) , true);
+      CmdBar1.AddAction(CmdIds.Preview, "Preview",String.Empty, ResModule.LoadResMenuString("Report", 505), true);
+      CmdBar1.AddAction(CmdIds.Copy, "Copy"  , String.Empty, ResModule.LoadResMenuString(CmdIds.Copy), true);
+      CmdBar1.AddAction(CmdIds.SelectAll, "Select All", String.Empty, ResModule.LoadResMenuString(CmdIds.SelectAll), true);
+      CmdBar1.AddAction(CmdIds.Find, "Find", String.Empty, ResModule.LoadResMenuString(CmdIds.Find), true);
 
       _HandlerUI?.InitializeActions(CmdBar1.Actions);
 
@@ -202,45 +202,45 @@ namespace ObteTo.Gdm.Transforms
         var tab0 = bar.AddTab(309, "&Home");
 
         var grp0 = tab0.AddGroup("Report", 503);
-        grp0.AddEx(XTPControlType.xtpControlButton, 503);
+        grp0.AddEx(XTPControlType.xtpControlButton, CmdIds.Save);
         _HandlerUI?.InitializeRibbonBar(tab0);
 
         var grp1 = tab0.AddGroup("Print", 505);
-        grp1.AddEx(XTPControlType.xtpControlButton, 505);
-        grp1.AddEx(XTPControlType.xtpControlButton, 506);
+        grp1.AddEx(XTPControlType.xtpControlButton, CmdIds.Preview);
+        grp1.AddEx(XTPControlType.xtpControlButton, CmdIds.Print);
 
-        bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.Default);
-        bar.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.Default);
-        bar.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.SelectAll, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Find, CommandBarControlOption.Default);
 
         // Ids 1414 and 1415 are added to both layouts but have no action registered here. Their
         // handling falls to the handler's UI through the default branch.
-        bar.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Default);
-        bar.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomOut, CommandBarControlOption.Default);
       }
       else
       {
         var bar = CmdBar1.Add("Standard", CommandBarOption.Default);
 
-        bar.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.IconAndCaption);
-        bar.AddEx(XTPControlType.xtpControlButton, 506, CommandBarControlOption.IconAndCaption | CommandBarControlOption.BeginGroup);
-        bar.AddEx(XTPControlType.xtpControlButton, 505);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, CommandBarControlOption.IconAndCaption);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Print, CommandBarControlOption.IconAndCaption | CommandBarControlOption.BeginGroup);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Preview);
         
-        bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.Default);
-        bar.AddEx(XTPControlType.xtpControlButton, 760, CommandBarControlOption.Default);
-        bar.AddEx(XTPControlType.xtpControlButton, 950, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.SelectAll, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Find, CommandBarControlOption.Default);
 
-        bar.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Default);
-        bar.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.Default);
+        bar.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomOut, CommandBarControlOption.Default);
 
         _HandlerUI?.InitializeToolBar(bar);
       }
 
-      CmdBar1.AddShortcut(Keys.Control, Keys.S, 503);
-      CmdBar1.AddShortcut(Keys.Control, Keys.P, 506);
-      CmdBar1.AddShortcut(Keys.Control, Keys.C, 754);
-      CmdBar1.AddShortcut(Keys.Control, Keys.A, 760);
-      CmdBar1.AddShortcut(Keys.Control, Keys.F, 950);
+      CmdBar1.AddShortcut(Keys.Control, Keys.S, CmdIds.Save);
+      CmdBar1.AddShortcut(Keys.Control, Keys.P, CmdIds.Print);
+      CmdBar1.AddShortcut(Keys.Control, Keys.C, CmdIds.Copy);
+      CmdBar1.AddShortcut(Keys.Control, Keys.A, CmdIds.SelectAll);
+      CmdBar1.AddShortcut(Keys.Control, Keys.F, CmdIds.Find);
 
       _HandlerUI?.InitializeShortcuts(CmdBar1.KeyBindings);
 
