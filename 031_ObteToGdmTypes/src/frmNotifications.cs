@@ -761,29 +761,29 @@ namespace ObteTo.Gdm.Types
 
                 _CmdPopup.Clear();
 
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 652);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.None);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 759);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.NewAlertGroup);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.None);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
 
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1572, CommandBarControlOption.None);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1626);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.AddDeleteNotificationEvents, CommandBarControlOption.None);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.AddDeletePolicies);
 
                 if (_MngRef.API.Is5X)
                 {
                     _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1609);
                 }
 
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1563, CommandBarControlOption.None);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.AlertOptions, CommandBarControlOption.None);
 
-                var ctrEnabled = _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1786);
+                var ctrEnabled = _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Enable);
 
                 // The checked state must be set here, because CmdBar1_Execute reads it to decide
                 // the toggle direction.
                 ctrEnabled.Checked = GetEnabledState();
 
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.None);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 755);
-                _CmdPopup.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.None);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.None);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Paste);
+                _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.None);
 
                 _CmdPopup.ShowPopup();
                 _CmdPopup.Clear();
@@ -908,11 +908,11 @@ namespace ObteTo.Gdm.Types
             switch (e.pane.Id)
             {
                 case 1209:
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1572, string.Empty);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.AddDeleteNotificationEvents, string.Empty);
                     break;
 
                 case 1604:
-                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, 1626, string.Empty);
+                    _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.AddDeletePolicies, string.Empty);
                     break;
 
                 case 1609:
@@ -928,31 +928,31 @@ namespace ObteTo.Gdm.Types
         {
             switch (e.control.Id)
             {
-                case 652:
+                case CmdIds.NewAlertGroup:
                     NewAlertGroup();
                     break;
 
-                case 758:
+                case CmdIds.OpenEdit:
                     EditAlertGroup();
                     break;
 
-                case 759:
+                case CmdIds.Delete:
                     DeleteAlertGroup();
                     break;
 
-                case 754:
+                case CmdIds.Copy:
                     rptAlerts.CopySelUris();
                     break;
 
-                case 755:
+                case CmdIds.Paste:
                     rptAlerts.SelectUris();
                     break;
 
-                case 1572:
+                case CmdIds.AddDeleteNotificationEvents:
                     AddRemoveEvents();
                     break;
 
-                case 1626:
+                case CmdIds.AddDeletePolicies:
                     AddRemovePolicies();
                     break;
 
@@ -960,25 +960,25 @@ namespace ObteTo.Gdm.Types
                     SelectUsers();
                     break;
 
-                case 1563:
+                case CmdIds.AlertOptions:
                     EditAlertOptions();
                     break;
 
-                case 1786:
+                case CmdIds.Enable:
                     // Toggles. If the item was checked (all enabled) the groups are disabled,
                     // otherwise all are enabled.
                     EnableAlertGroups(!e.control.Checked);
                     break;
 
-                case 903:
+                case CmdIds.Options:
                     _MngRef.ShowNotificationOptions();
                     break;
 
-                case 510:
+                case CmdIds.Export:
                     _MngRef.Transforms.ShowExportWizard(rptAlerts.GetSelUris(), this, false);
                     break;
 
-                case 804:
+                case CmdIds.Refresh:
                     RefreshAlertGroups();
                     break;
             }
@@ -988,9 +988,9 @@ namespace ObteTo.Gdm.Types
         {
             switch (e.control.Id)
             {
-                case 758:
-                case 1572:
-                case 1626:
+                case CmdIds.OpenEdit:
+                case CmdIds.AddDeleteNotificationEvents:
+                case CmdIds.AddDeletePolicies:
                     // Edit, Events and Policies need exactly one group that the user can update.
                     // _ReadOnly is worked out in rptAlerts_SelectionChanged.
                     e.control.Enabled = rptAlerts.SelectedRows.Count == 1 && !_ReadOnly;
@@ -1003,24 +1003,24 @@ namespace ObteTo.Gdm.Types
                         == NotificationAlertType.Public && !_ReadOnly;
                     break;
 
-                case 1563:
+                case CmdIds.AlertOptions:
                     e.control.Enabled = rptAlerts.SelectedRows.Count > 0 && !_ReadOnly;
                     break;
 
-                case 754:
-                case 759:
-                case 1786:
+                case CmdIds.Copy:
+                case CmdIds.Delete:
+                case CmdIds.Enable:
                     // Copy, Delete and Enabled are not limited by _ReadOnly. Delete and Enabled
                     // check permission when they run.
                     e.control.Enabled = rptAlerts.SelectedRows.Count > 0;
                     break;
 
-                case 510:
+                case CmdIds.Export:
                     e.control.Enabled = rptAlerts.SelectedRows.Count > 0 && _MngRef.FeatureControl.Exporting &&
                         !GroupPolicies.DisableExportWizard;
                     break;
 
-                case 755:
+                case CmdIds.Paste:
                     e.control.Enabled = ClipboardManager.ContainsUris();
                     break;
             }
@@ -1030,7 +1030,7 @@ namespace ObteTo.Gdm.Types
         {
             switch (e.control.Id)
             {
-                case 961:
+                case CmdIds.FilterResults:
                     switch (e.code)
                     {
                         case 768:
@@ -1088,19 +1088,19 @@ namespace ObteTo.Gdm.Types
             // and every menu built afterwards.
             CmdBar1.EnableActions();
 
-            CmdBar1.AddAction(652, "New", string.Empty, ResModule.LoadResMenuString(652));
-            CmdBar1.AddAction(758, "Edit", string.Empty, ResModule.LoadResMenuString(758));
-            CmdBar1.AddAction(759, "Delete", string.Empty, ResModule.LoadResMenuString(759));
-            CmdBar1.AddAction(754, "Copy", "", ResModule.LoadResMenuString(754));
-            CmdBar1.AddAction(755, "Paste", string.Empty, ResModule.LoadResMenuString(755));
-            CmdBar1.AddAction(1572, "Add/Remove Events...", "Add/Remove Events", ResModule.LoadResMenuString(1572));
-            CmdBar1.AddAction(1626, "Add/Remove Policies...", "Add/Remove Policies", ResModule.LoadResMenuString(1626));
-            CmdBar1.AddAction(510, "Export", string.Empty, ResModule.LoadResMenuString(510));
-            CmdBar1.AddAction(804, "Refresh", string.Empty, ResModule.LoadResMenuString(804));
-            CmdBar1.AddAction(1563, "Alert Options...", string.Empty, ResModule.LoadResMenuString(1563));
-            CmdBar1.AddAction(1786, "Enabled", string.Empty, ResModule.LoadResMenuString("Notifications", 1786));
-            CmdBar1.AddAction(903, "Options", string.Empty, ResModule.LoadResMenuString("Notifications", 903));
-            CmdBar1.AddAction(961, "Filter", string.Empty, ResModule.LoadResMenuString(961));
+            CmdBar1.AddAction(CmdIds.NewAlertGroup, "New", string.Empty, ResModule.LoadResMenuString(CmdIds.NewAlertGroup));
+            CmdBar1.AddAction(CmdIds.OpenEdit, "Edit", string.Empty, ResModule.LoadResMenuString(CmdIds.OpenEdit));
+            CmdBar1.AddAction(CmdIds.Delete, "Delete", string.Empty, ResModule.LoadResMenuString(CmdIds.Delete));
+            CmdBar1.AddAction(CmdIds.Copy, "Copy", "", ResModule.LoadResMenuString(CmdIds.Copy));
+            CmdBar1.AddAction(CmdIds.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(CmdIds.Paste));
+            CmdBar1.AddAction(CmdIds.AddDeleteNotificationEvents, "Add/Remove Events...", "Add/Remove Events", ResModule.LoadResMenuString(CmdIds.AddDeleteNotificationEvents));
+            CmdBar1.AddAction(CmdIds.AddDeletePolicies, "Add/Remove Policies...", "Add/Remove Policies", ResModule.LoadResMenuString(CmdIds.AddDeletePolicies));
+            CmdBar1.AddAction(CmdIds.Export, "Export", string.Empty, ResModule.LoadResMenuString(CmdIds.Export));
+            CmdBar1.AddAction(CmdIds.Refresh, "Refresh", string.Empty, ResModule.LoadResMenuString(CmdIds.Refresh));
+            CmdBar1.AddAction(CmdIds.AlertOptions, "Alert Options...", string.Empty, ResModule.LoadResMenuString(CmdIds.AlertOptions));
+            CmdBar1.AddAction(CmdIds.Enable, "Enabled", string.Empty, ResModule.LoadResMenuString("Notifications", 1786));
+            CmdBar1.AddAction(CmdIds.Options, "Options", string.Empty, ResModule.LoadResMenuString("Notifications", 903));
+            CmdBar1.AddAction(CmdIds.FilterResults, "Filter", string.Empty, ResModule.LoadResMenuString(CmdIds.FilterResults));
 
             if (_MngRef.API.Is5X)
             {
@@ -1119,48 +1119,48 @@ namespace ObteTo.Gdm.Types
                 var tabHome = barRibbon.AddTab(309, "&Home");
                 var grpAlert = tabHome.AddGroup("Alert Groups", 652, RibbonGroupOption.None);
 
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 652, "New Alert Group");
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.None);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.None);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 1572, "Events", CommandBarControlOption.None);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 1626, "Policies", CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, CmdIds.NewAlertGroup, "New Alert Group");
+                grpAlert.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, CmdIds.AddDeleteNotificationEvents, "Events", CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, CmdIds.AddDeletePolicies, "Policies", CommandBarControlOption.None);
 
                 if (_MngRef.API.Is5X)
                 {
                     grpAlert.AddEx(XTPControlType.xtpControlButton, 1609, "Users", CommandBarControlOption.None);
                 }
 
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 903, CommandBarControlOption.None);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.None);
-                grpAlert.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, CmdIds.Options, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, CmdIds.Export, CommandBarControlOption.None);
+                grpAlert.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.None);
 
                 grpAlert = tabHome.AddGroup("Results", 313, RibbonGroupOption.ShowOptionButton);
 
-                _CmdFilter = grpAlert.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.None).AsType<CommandBarEdit>();
+                _CmdFilter = grpAlert.AddEx(XTPControlType.xtpControlEdit, CmdIds.FilterResults, CommandBarControlOption.None).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
             }
             else
             {
                 var cmdBar = CmdBar1.Add("Standard", CommandBarOption.None);
 
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 652, CommandBarControlOption.None);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.None);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 759);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 1572, CommandBarControlOption.None);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 1626);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.NewAlertGroup, CommandBarControlOption.None);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.None);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.AddDeleteNotificationEvents, CommandBarControlOption.None);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.AddDeletePolicies);
 
                 if (_MngRef.API.Is5X)
                 {
                     cmdBar.AddEx(XTPControlType.xtpControlButton, 1609);
                 }
 
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 510, CommandBarControlOption.None);
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.None);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Export, CommandBarControlOption.None);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.None);
 
-                _CmdFilter = cmdBar.AddEx(XTPControlType.xtpControlEdit, 961, CommandBarControlOption.xtpFlagShowCaption).AsType<CommandBarEdit>();
+                _CmdFilter = cmdBar.AddEx(XTPControlType.xtpControlEdit, CmdIds.FilterResults, CommandBarControlOption.xtpFlagShowCaption).AsType<CommandBarEdit>();
                 _CmdFilter.Width = 250;
 
-                cmdBar.AddEx(XTPControlType.xtpControlButton, 903, CommandBarControlOption.xtpFlagRight);
+                cmdBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Options, CommandBarControlOption.xtpFlagRight);
             }
 
             // Set after both branches because either one assigns _CmdFilter. With no branch taken
@@ -1168,12 +1168,12 @@ namespace ObteTo.Gdm.Types
             _CmdFilter.EditIconId = 1780;
             _CmdFilter.EditHint = "Type expression to filter results";
 
-            CmdBar1.AddShortcut(Keys.Control, Keys.N, 652);
-            CmdBar1.AddShortcut(Keys.Control, Keys.Enter, 758);
-            CmdBar1.AddShortcut(Keys.Control, Keys.Delete, 759);
-            CmdBar1.AddShortcut(Keys.Control, Keys.C, 754);
-            CmdBar1.AddShortcut(Keys.Control, Keys.V, 755);
-            CmdBar1.AddShortcut(Keys.F5, 804);
+            CmdBar1.AddShortcut(Keys.Control, Keys.N, CmdIds.NewAlertGroup);
+            CmdBar1.AddShortcut(Keys.Control, Keys.Enter, CmdIds.OpenEdit);
+            CmdBar1.AddShortcut(Keys.Control, Keys.Delete, CmdIds.Delete);
+            CmdBar1.AddShortcut(Keys.Control, Keys.C, CmdIds.Copy);
+            CmdBar1.AddShortcut(Keys.Control, Keys.V, CmdIds.Paste);
+            CmdBar1.AddShortcut(Keys.F5, CmdIds.Refresh);
 
             CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Default);
             CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.Expand);

@@ -91,7 +91,7 @@ namespace ObteTo.Gdm.Types
     {
       switch (e.control.Id)
         {
-          case 500:
+          case CmdIds.New:
             switch (_SelType)
             {
               case MetaType.DataTypes: _MngRef.ShowAddDataType(); break;
@@ -108,7 +108,7 @@ namespace ObteTo.Gdm.Types
             }
             break;
 
-          case 758:
+          case CmdIds.OpenEdit:
             // Group rows carry no typed tag, so editing needs exactly one real record selected.
             if (rptClient.SelectedRows.Count != 1 || rptClient.SelectedRows[0].GroupRow) break;
             var editRecord = rptClient.SelectedRows[0].Record;
@@ -128,7 +128,7 @@ namespace ObteTo.Gdm.Types
             }
             break;
 
-          case 759:
+          case CmdIds.Delete:
             switch (_SelType)
             {
               case MetaType.DataTypes: DeleteDataType(); break;
@@ -145,16 +145,16 @@ namespace ObteTo.Gdm.Types
             }
             break;
 
-          case 754:
+          case CmdIds.Copy:
             rptClient.CopySelUris();
             break;
 
-          case 755:
+          case CmdIds.Paste:
             rptClient.SelectUris();
             break;
 
           // Report option click event
-          case 512:
+          case CmdIds.Report:
             switch (_SelType)
             {
               // Access types have a report but no add, edit or delete branch, and transforms have
@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Types
             }
             break;
 
-          case 1625:
+          case CmdIds.AuditReport:
             switch (_SelType)
             {
               case MetaType.AccessTypes: _MngRef.Security.ShowAuditReport("accessor://*"); break;
@@ -197,11 +197,11 @@ namespace ObteTo.Gdm.Types
               ShowDependentUnits();
             break;
 
-          case 510:
+          case CmdIds.Export:
             ExportTypes();
             break;
 
-          case 804:
+          case CmdIds.Refresh:
             RefreshTypes();
             break;
         }
@@ -213,15 +213,15 @@ namespace ObteTo.Gdm.Types
       // unchanged.
       e.control.Enabled = e.control.Id switch
       {
-        500 => _CmdFlags.HasFlag(MenuCmdFlag.Add),
-        758 => _CmdFlags.HasFlag(MenuCmdFlag.Edit) && rptClient.SelectedRows.Count == 1,
-        759 => _CmdFlags.HasFlag(MenuCmdFlag.Delete) && rptClient.SelectedRows.Count > 0,
-        754 => _CmdFlags.HasFlag(MenuCmdFlag.CopySel) && rptClient.SelectedRows.Count > 0,
-        755 => _CmdFlags.HasFlag(MenuCmdFlag.SelectUris) && ClipboardManager.ContainsUris(),
-        510 => _CmdFlags.HasFlag(MenuCmdFlag.Export) && _MngRef.FeatureControl.Exporting && !GroupPolicies.DisableExportWizard,
-        804 => _SelType != MetaType.None,
-        1625 => _SelType != MetaType.None && _MngRef.FeatureControl.AuditHistory && !GroupPolicies.DisableHistoryReport,
-        512 => _SelType != MetaType.None && _SelType != MetaType.Transforms,
+        CmdIds.New => _CmdFlags.HasFlag(MenuCmdFlag.Add),
+        CmdIds.OpenEdit => _CmdFlags.HasFlag(MenuCmdFlag.Edit) && rptClient.SelectedRows.Count == 1,
+        CmdIds.Delete => _CmdFlags.HasFlag(MenuCmdFlag.Delete) && rptClient.SelectedRows.Count > 0,
+        CmdIds.Copy => _CmdFlags.HasFlag(MenuCmdFlag.CopySel) && rptClient.SelectedRows.Count > 0,
+        CmdIds.Paste => _CmdFlags.HasFlag(MenuCmdFlag.SelectUris) && ClipboardManager.ContainsUris(),
+        CmdIds.Export => _CmdFlags.HasFlag(MenuCmdFlag.Export) && _MngRef.FeatureControl.Exporting && !GroupPolicies.DisableExportWizard,
+        CmdIds.Refresh => _SelType != MetaType.None,
+        CmdIds.AuditReport => _SelType != MetaType.None && _MngRef.FeatureControl.AuditHistory && !GroupPolicies.DisableHistoryReport,
+        CmdIds.Report => _SelType != MetaType.None && _SelType != MetaType.Transforms,
         _ => e.control.Enabled
       };
     }
@@ -234,7 +234,7 @@ namespace ObteTo.Gdm.Types
       // 961, leaves after one pass.
       while (true)
       {
-        if (e.control.Id != 961) break;
+        if (e.control.Id != CmdIds.FilterResults) break;
         if (e.code == 768)
         {
           // The buddy button is shown only while filter text exists; an empty box hides it by
@@ -287,7 +287,7 @@ namespace ObteTo.Gdm.Types
       if (_SelType == MetaType.None)
         tvTypes.SelectedNode = tvTypes.Nodes[0].Nodes[(String)e.row.Record.Tag];
       else
-        CmdBar1.FindControl(XTPControlType.xtpControlButton, 758, true, true).Execute();
+        CmdBar1.FindControl(XTPControlType.xtpControlButton, CmdIds.OpenEdit, true, true).Execute();
     }
 
     private void rptClient_SelectionChanged(Object sender, EventArgs e)
@@ -347,16 +347,16 @@ namespace ObteTo.Gdm.Types
           rptClient.SelectedRows.DeleteAll();
 
         _CmdPopup.Clear();
-        _CmdPopup.AddEx(XTPControlType.xtpControlButton, 500);
-        _CmdPopup.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.xtpFlagRightAlign);
-        _CmdPopup.AddEx(XTPControlType.xtpControlButton, 759);
-        _CmdPopup.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.xtpFlagRightAlign);
-        _CmdPopup.AddEx(XTPControlType.xtpControlButton, 755);
+        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.New);
+        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.xtpFlagRightAlign);
+        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
+        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.xtpFlagRightAlign);
+        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Paste);
         // Dependent units is enabled only for one selected unit that actually has dependants.
         if (_SelType == MetaType.Units)
           _CmdPopup.AddEx(XTPControlType.xtpControlButton, 516, CommandBarControlOption.xtpFlagRightAlign).Enabled =
             rptClient.GetSelRowsSize() == 1 && _MngRef.Units.GetDependentUnits(rptClient.GetSelItem<Unit>()).Any();
-        _CmdPopup.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpFlagRightAlign);
+        _CmdPopup.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.xtpFlagRightAlign);
         _CmdPopup.ShowPopup();
         // The popup is cleared after showing so its controls are rebuilt on every click with
         // current state.

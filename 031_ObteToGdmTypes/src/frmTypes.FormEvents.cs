@@ -119,17 +119,17 @@ namespace ObteTo.Gdm.Types
             CmdBar1.EnableActions();
 
             // Add icon for "new" menu item
-            CmdBar1.AddAction(500, "New", string.Empty, ResModule.LoadResMenuString("Types", 500), true, false, true);
-            CmdBar1.AddAction(758, "Edit", string.Empty, ResModule.LoadResMenuString(758), true, false, true);
-            CmdBar1.AddAction(759, "Delete", string.Empty, ResModule.LoadResMenuString(759), true, false, true);
-            CmdBar1.AddAction(754, "Copy", string.Empty, ResModule.LoadResMenuString(754), true, false, true);
-            CmdBar1.AddAction(755, "Paste", string.Empty, ResModule.LoadResMenuString(755), true, false, true);
-            CmdBar1.AddAction(512, "Entity Report", string.Empty, ResModule.LoadResMenuString(512), true, false, true);
-            CmdBar1.AddAction(1625, "History Report", string.Empty, ResModule.LoadResMenuString(1625), true, false, true);
+            CmdBar1.AddAction(CmdIds.New, "New", string.Empty, ResModule.LoadResMenuString("Types", 500), true, false, true);
+            CmdBar1.AddAction(CmdIds.OpenEdit, "Edit", string.Empty, ResModule.LoadResMenuString(CmdIds.OpenEdit), true, false, true);
+            CmdBar1.AddAction(CmdIds.Delete, "Delete", string.Empty, ResModule.LoadResMenuString(CmdIds.Delete), true, false, true);
+            CmdBar1.AddAction(CmdIds.Copy, "Copy", string.Empty, ResModule.LoadResMenuString(CmdIds.Copy), true, false, true);
+            CmdBar1.AddAction(CmdIds.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(CmdIds.Paste), true, false, true);
+            CmdBar1.AddAction(CmdIds.Report, "Entity Report", string.Empty, ResModule.LoadResMenuString(CmdIds.Report), true, false, true);
+            CmdBar1.AddAction(CmdIds.AuditReport, "History Report", string.Empty, ResModule.LoadResMenuString(CmdIds.AuditReport), true, false, true);
             CmdBar1.AddAction(516, "View Dependent Units", string.Empty, ResModule.LoadResMenuString("Types", 516), true, false, true);
-            CmdBar1.AddAction(510, "Export", string.Empty, ResModule.LoadResMenuString(510), true, false, true);
-            CmdBar1.AddAction(804, "Refresh", string.Empty, ResModule.LoadResMenuString(804), true, false, true);
-            CmdBar1.AddAction(961, "Filter", string.Empty, ResModule.LoadResMenuString(961), true, false, true);
+            CmdBar1.AddAction(CmdIds.Export, "Export", string.Empty, ResModule.LoadResMenuString(CmdIds.Export), true, false, true);
+            CmdBar1.AddAction(CmdIds.Refresh, "Refresh", string.Empty, ResModule.LoadResMenuString(CmdIds.Refresh), true, false, true);
+            CmdBar1.AddAction(CmdIds.FilterResults, "Filter", string.Empty, ResModule.LoadResMenuString(CmdIds.FilterResults), true, false, true);
 
             // Add "Ribbon" or a "Standard Toolbar" options to Forms' menu
             XtremeCommandBars.CommandBar cmdForm;
@@ -145,14 +145,14 @@ namespace ObteTo.Gdm.Types
 
                 XtremeCommandBars.RibbonTab cmdRibbonTabNavigation = cmdRibbon.AddTab(309, "&Home", RibbonTabOption.None);
                 XtremeCommandBars.RibbonGroup cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Types Management", 500, RibbonGroupOption.None);
-                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 500, "New Type");
-                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 758, CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpFlagBeginGroup | CommandBarControlOption.xtpFlagRightAlign);
-                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759, CommandBarControlOption.xtpFlagBeginGroup | CommandBarControlOption.xtpFlagRightAlign);
-                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 510, CommandBarControlOption.xtpFlagShowCaption);
-                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpFlagShowCaption);
+                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.New, "New Type");
+                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpFlagBeginGroup | CommandBarControlOption.xtpFlagRightAlign);
+                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.xtpFlagBeginGroup | CommandBarControlOption.xtpFlagRightAlign);
+                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Export, CommandBarControlOption.xtpFlagShowCaption);
+                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.xtpFlagShowCaption);
                 cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Reports", 512, RibbonGroupOption.None);
-                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 512);
-                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1625);
+                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Report);
+                cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.AuditReport);
 
                 // Add results commandbar edit control..
                 cmdRibbonGroup = cmdRibbonTabNavigation.AddGroup("Results", 313, RibbonGroupOption.None);
@@ -164,22 +164,22 @@ namespace ObteTo.Gdm.Types
                 _CmdUri.Width = 250;
 
                 // Filter textbox
-                _CmdFilter = cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, 961, CommandBarControlOption.xtpFlagShowCaption).AsType<XtremeCommandBars.CommandBarEdit>();
+                _CmdFilter = cmdRibbonGroup.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, CmdIds.FilterResults, CommandBarControlOption.xtpFlagShowCaption).AsType<XtremeCommandBars.CommandBarEdit>();
                 _CmdFilter.Width = 250;
             }
             else
             {
                 cmdForm = CmdBar1.Add("Standard", CommandBarOption.Default);
-                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 500, CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpFlagBeginGroup | CommandBarControlOption.xtpFlagRightAlign);
-                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 758, CommandBarControlOption.xtpFlagShowCaption);
-                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759);
-                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 510, CommandBarControlOption.xtpFlagShowCaption);
-                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 512, CommandBarControlOption.xtpFlagShowCaption);
-                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1625);
-                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, CommandBarControlOption.xtpFlagShowCaption);
+                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.New, CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpFlagBeginGroup | CommandBarControlOption.xtpFlagRightAlign);
+                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.xtpFlagShowCaption);
+                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Delete);
+                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Export, CommandBarControlOption.xtpFlagShowCaption);
+                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Report, CommandBarControlOption.xtpFlagShowCaption);
+                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.AuditReport);
+                cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.xtpFlagShowCaption);
 
                 // Filter textbox
-                _CmdFilter = cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, 961, CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpFlagRightAlign).AsType<XtremeCommandBars.CommandBarEdit>();
+                _CmdFilter = cmdForm.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, CmdIds.FilterResults, CommandBarControlOption.xtpFlagShowCaption | CommandBarControlOption.xtpFlagRightAlign).AsType<XtremeCommandBars.CommandBarEdit>();
                 _CmdFilter.Width = 250;
 
                 // Uri readonly textbox
@@ -200,14 +200,14 @@ namespace ObteTo.Gdm.Types
             _CmdUri.Text = "type://";
 
             // Create shortcuts
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.N, 500);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Return, 758);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Delete, 759);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.C, 754);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.V, 755);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.N, CmdIds.New);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Return, CmdIds.OpenEdit);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Delete, CmdIds.Delete);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.C, CmdIds.Copy);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.V, CmdIds.Paste);
             // F5 maps to the same Refresh action id (804) as the ribbon and toolbar button, so all
             // three paths run one handler.
-            CmdBar1.AddShortcut(Keys.F5, 804);
+            CmdBar1.AddShortcut(Keys.F5, CmdIds.Refresh);
 
             // Add status bar panes
             CmdBar1.StatusBar.AddPane(0, StatusPaneOption.xtpStatusPaneStretch);
