@@ -41,23 +41,23 @@ namespace ObteTo.Gdm.Security
     {
       switch (control.Id)
       {
-        case 956:
-        case 958:
+        case CmdIds.FetchPtr:
+        case CmdIds.LabelPtr:
           // Range and export commands stay disabled while a background fetch runs, so a second
           // worker is never started over the first.
           control.Enabled = !_Running && _Navigator.HasPages;
           return;
-        case 977:
+        case CmdIds.ShowAll:
           control.Enabled = !_Running && _Navigator.HasPages && !_Navigator.IsAll;
           return;
-        case 954:
-        case 955:
+        case CmdIds.FirstPtr:
+        case CmdIds.PreviousPtr:
           // Single-page stepping is disabled while a range is shown, since there is no current
           // page to step from.
           control.Enabled = !_Navigator.IsRange && !_Navigator.IsFirst;
           return;
-        case 959:
-        case 960:
+        case CmdIds.NextPtr:
+        case CmdIds.LastPtr:
           control.Enabled = !_Navigator.IsRange && !_Navigator.IsLast;
           return;
       }
@@ -66,14 +66,14 @@ namespace ObteTo.Gdm.Security
     protected override void CmdNotify(CommandBarControl control, XTPControlNotify code)
     {
       // Only typed edits to the page box are acted on; the command runs on the typed text.
-      if (control.Id != 956 || code != XTPControlNotify.xtpEditChanged)
+      if (control.Id != CmdIds.FetchPtr || code != XTPControlNotify.xtpEditChanged)
         return;
       CmdExecute(control);
     }
 
     protected override void CmdSelected(CommandBarControl control)
     {
-      if (control == null || control.Id != 956 || _FetchPtr == null)
+      if (control == null || control.Id != CmdIds.FetchPtr || _FetchPtr == null)
         return;
       // The filter is attached only once per edit handle and limits typing to digits, '-' and the
       // letters A and L.

@@ -619,10 +619,10 @@ namespace ObteTo.Gdm.Security
         {
             switch (e.control.Id)
             {
-                case 503: SaveContext(); break;
-                case 759: DeletePolicy(); break;
-                case 754: rptClient.CopySelUris(); break;
-                case 755:
+                case CmdIds.Save: SaveContext(); break;
+                case CmdIds.Delete: DeletePolicy(); break;
+                case CmdIds.Copy: rptClient.CopySelUris(); break;
+                case CmdIds.Paste:
                     if (txtPolicy.Focused || cmbUri.Focused || cmbUser.Focused) GdmGlobals.ProcessEditCmd(755);
                     else rptClient.SelectUris();
                     break;
@@ -631,9 +631,9 @@ namespace ObteTo.Gdm.Security
                     // exactly one row is selected.
                     e.control.Enabled = rptClient.SelectedRows.Count == 1;
                     break;
-                case 804: ResetAll(); break;
-                case 1625: ShowReport(); break;
-                case 970: ResetReportOptions(false); break;
+                case CmdIds.Refresh: ResetAll(); break;
+                case CmdIds.AuditReport: ShowReport(); break;
+                case CmdIds.ClearCriteria: ResetReportOptions(false); break;
             }
         }
 
@@ -641,10 +641,10 @@ namespace ObteTo.Gdm.Security
         {
             e.control.Enabled = e.control.Id switch
             {
-                503 => _CmdFlags.HasFlag(MenuCmdFlag.Save),
-                759 => _CmdFlags.HasFlag(MenuCmdFlag.Delete) && rptClient.SelectedRows.Count > 0,
-                754 => _CmdFlags.HasFlag(MenuCmdFlag.Copy) && rptClient.SelectedRows.Count > 0,
-                755 => _CmdFlags.HasFlag(MenuCmdFlag.Paste) && ClipboardManager.ContainsUris(),
+                CmdIds.Save => _CmdFlags.HasFlag(MenuCmdFlag.Save),
+                CmdIds.Delete => _CmdFlags.HasFlag(MenuCmdFlag.Delete) && rptClient.SelectedRows.Count > 0,
+                CmdIds.Copy => _CmdFlags.HasFlag(MenuCmdFlag.Copy) && rptClient.SelectedRows.Count > 0,
+                CmdIds.Paste => _CmdFlags.HasFlag(MenuCmdFlag.Paste) && ClipboardManager.ContainsUris(),
                 505 => rptClient.SelectedRows.Count == 1,
                 _ => e.control.Enabled,
             };
@@ -654,7 +654,7 @@ namespace ObteTo.Gdm.Security
         {
             switch (e.control.Id)
             {
-                case 961:
+                case CmdIds.FilterResults:
                     switch (e.code)
                     {
                         case 768:
@@ -771,11 +771,11 @@ namespace ObteTo.Gdm.Security
                     case "1234":
                     case "1250":
                     case "0":
-                        _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759);
+                        _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Delete);
                         break;
                 }
-                _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 754, CommandBarControlOption.None);
-                _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 755);
+                _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.None);
+                _CmdPopup.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Paste);
                 _CmdPopup.ShowPopup();
             }
             else if (info.GetLocation() == XtremeReportControl.XTPReportHitTestInfoCode.xtpHitTestHeader) ((Dialogs.CommonDialogs)_MngRef.Dialogs).ShowSelectColumns(rptClient);
@@ -947,22 +947,22 @@ namespace ObteTo.Gdm.Security
 
             CmdBar1.Icons = ResourceManager.MenuIcons;
             CmdBar1.EnableActions();
-            CmdBar1.AddAction(503, "&Save", string.Empty, ResModule.LoadResMenuString(503));
-            CmdBar1.AddAction(759, "&Delete", string.Empty, ResModule.LoadResMenuString(759));
-            CmdBar1.AddAction(754, "&Copy", string.Empty, ResModule.LoadResMenuString(754));
-            CmdBar1.AddAction(755, "Paste", string.Empty, ResModule.LoadResMenuString(755));
-            CmdBar1.AddAction(804, "&Refresh", string.Empty, ResModule.LoadResMenuString(804));
-            CmdBar1.AddAction(1625, "&History Report", string.Empty, ResModule.LoadResMenuString(1625));
-            CmdBar1.AddAction(970, "C&lear Criteria", string.Empty, ResModule.LoadResMenuString(970));
-            CmdBar1.AddAction(961, "Filter", string.Empty, ResModule.LoadResMenuString(961));
+            CmdBar1.AddAction(CmdIds.Save, "&Save", string.Empty, ResModule.LoadResMenuString(CmdIds.Save));
+            CmdBar1.AddAction(CmdIds.Delete, "&Delete", string.Empty, ResModule.LoadResMenuString(CmdIds.Delete));
+            CmdBar1.AddAction(CmdIds.Copy, "&Copy", string.Empty, ResModule.LoadResMenuString(CmdIds.Copy));
+            CmdBar1.AddAction(CmdIds.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(CmdIds.Paste));
+            CmdBar1.AddAction(CmdIds.Refresh, "&Refresh", string.Empty, ResModule.LoadResMenuString(CmdIds.Refresh));
+            CmdBar1.AddAction(CmdIds.AuditReport, "&History Report", string.Empty, ResModule.LoadResMenuString(CmdIds.AuditReport));
+            CmdBar1.AddAction(CmdIds.ClearCriteria, "C&lear Criteria", string.Empty, ResModule.LoadResMenuString(CmdIds.ClearCriteria));
+            CmdBar1.AddAction(CmdIds.FilterResults, "Filter", string.Empty, ResModule.LoadResMenuString(CmdIds.FilterResults));
 
             var cbSTD = CmdBar1.Add("Standard", XtremeCommandBars.XTPBarPosition.xtpBarTop);
-            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 503);
-            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759);
-            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
-            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 755);
-            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, CommandBarControlOption.BeginGroup);
-            _CmdFilter = (XtremeCommandBars.CommandBarEdit)cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, 961, CommandBarControlOption.BeginGroup);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Save);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Delete);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.BeginGroup);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Paste);
+            cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.BeginGroup);
+            _CmdFilter = (XtremeCommandBars.CommandBarEdit)cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, CmdIds.FilterResults, CommandBarControlOption.BeginGroup);
             _CmdFilter.EditIconId = 1780;
             _CmdFilter.EditHint = "Type expression to filter results";
             _CmdFilter.Width = 200;
@@ -970,9 +970,9 @@ namespace ObteTo.Gdm.Security
             // The two report bars are shown only where audit history may be reported
             // (ShowAuditCmdBars); the criteria panel below the lists goes with them.
             _RptCmdBar1 = CmdBar1.Add("Report", XtremeCommandBars.XTPBarPosition.xtpBarTop);
-            _RptCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1625, "&History Report", XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+            _RptCmdBar1.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.AuditReport, "&History Report", XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
             _RptCmdBar2 = CmdBar1.Add("Criteria", XtremeCommandBars.XTPBarPosition.xtpBarTop);
-            _RptCmdBar2.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 970, "C&lear Criteria", XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+            _RptCmdBar2.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.ClearCriteria, "C&lear Criteria", XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
 
             _CmdPopup = CmdBar1.Add("Shortcut", XtremeCommandBars.XTPBarPosition.xtpBarPopup);
 

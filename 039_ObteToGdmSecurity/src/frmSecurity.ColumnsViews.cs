@@ -553,7 +553,7 @@ namespace ObteTo.Gdm.Security
             // the generic ones dispatch on the selected tree key.
             switch (e.control.Id)
             {
-                case 500:
+                case CmdIds.New:
                     switch (_SelKey.RefType)
                     {
                         case KeyRefType.Company:
@@ -576,22 +576,22 @@ namespace ObteTo.Gdm.Security
                             break;
                     }
                     break;
-                case 611:
+                case CmdIds.NewPolicyGroup:
                     AddPolicyGroup();
                     break;
-                case 613:
+                case CmdIds.NewWorkgroup:
                     AddWorkgroup();
                     break;
-                case 655:
+                case CmdIds.NewCompany:
                     AddCompany();
                     break;
-                case 612:
+                case CmdIds.NewUser:
                     AddUser();
                     break;
-                case 503:
+                case CmdIds.Save:
                     SaveContext(false);
                     break;
-                case 758:
+                case CmdIds.OpenEdit:
                     switch (_SelKey.RefType)
                     {
                         case KeyRefType.PolicyGroup:
@@ -615,11 +615,11 @@ namespace ObteTo.Gdm.Security
                     // Needs a selected user, because PasswordInfo is built from _SelUser.
                     _MngRef.ShowResetUserPassword(new PasswordInfo(_SelUser), null);
                     break;
-                case 1629:
+                case CmdIds.Password:
                     // Passes the current server password along with the selected user.
                     _MngRef.ShowChangeUserPassword(new PasswordInfo(_SelUser, _MngRef.ServerUri.Password), null);
                     break;
-                case 759:
+                case CmdIds.Delete:
                     switch (_SelKey.RefType)
                     {
                         case KeyRefType.PolicyGroup:
@@ -657,7 +657,7 @@ namespace ObteTo.Gdm.Security
                             break;
                     }
                     break;
-                case 754:
+                case CmdIds.Copy:
                     // Copy acts on whichever grid holds the focus. Nothing happens if none of them
                     // has it.
                     if (rptClient.ContainsFocus)
@@ -673,7 +673,7 @@ namespace ObteTo.Gdm.Security
                         rptPolicies.CopySelUris(TriState.True);
                     }
                     break;
-                case 755:
+                case CmdIds.Paste:
                     if (txtPolicy.Focused)
                     {
                         GdmGlobals.ProcessEditCmd(txtPolicy.Handle, 755);
@@ -714,16 +714,16 @@ namespace ObteTo.Gdm.Security
                 case 1604:
                     ImportPolicies(e.control.Id);
                     break;
-                case 512:
+                case CmdIds.Report:
                     ShowReport();
                     break;
-                case 921:
+                case CmdIds.Relationships:
                     ShowRelationships();
                     break;
-                case 804:
+                case CmdIds.Refresh:
                     RefreshAll();
                     break;
-                case 1625:
+                case CmdIds.AuditReport:
                     ShowAuditReport();
                     break;
             }

@@ -32,7 +32,7 @@ namespace ObteTo.Gdm.Security
             // into a text-changed notification and goes round again, so clearing filters the list
             // the same way typing does. Any other code, or any control other than the filter edit
             // (961), leaves through the break or never enters the loop.
-            while (e.control.Id == 961)
+            while (e.control.Id == CmdIds.FilterResults)
             {
                 if (e.code == FilterTextChangedCode)
                 {
@@ -83,28 +83,28 @@ namespace ObteTo.Gdm.Security
             CmdBar1.Icons = ResourceManager.MenuIcons;
             CmdBar1.EnableActions();
 
-            CmdBar1.AddAction(500, "New", string.Empty, ResModule.LoadResMenuString(500));
-            CmdBar1.AddAction(655, "New &Company", string.Empty, ResModule.LoadResMenuString(655));
-            CmdBar1.AddAction(611, "New &Policy Group", string.Empty, ResModule.LoadResMenuString(611));
-            CmdBar1.AddAction(613, "New &Workgroup", string.Empty, ResModule.LoadResMenuString(613));
-            CmdBar1.AddAction(612, "New &User", string.Empty, ResModule.LoadResMenuString(612));
-            CmdBar1.AddAction(503, "&Save", string.Empty, ResModule.LoadResMenuString(503));
-            CmdBar1.AddAction(758, "&Edit", string.Empty, ResModule.LoadResMenuString(758));
-            CmdBar1.AddAction(759, "&Delete", string.Empty, ResModule.LoadResMenuString(759));
-            CmdBar1.AddAction(754, "&Copy", string.Empty, ResModule.LoadResMenuString(754));
-            CmdBar1.AddAction(755, "Paste", string.Empty, ResModule.LoadResMenuString(755));
-            CmdBar1.AddAction(512, "Entity &Report", string.Empty, ResModule.LoadResMenuString(512));
-            CmdBar1.AddAction(1625, "&History Report", string.Empty, ResModule.LoadResMenuString(1625));
-            CmdBar1.AddAction(804, "&Refresh", string.Empty, ResModule.LoadResMenuString(804));
+            CmdBar1.AddAction(CmdIds.New, "New", string.Empty, ResModule.LoadResMenuString(CmdIds.New));
+            CmdBar1.AddAction(CmdIds.NewCompany, "New &Company", string.Empty, ResModule.LoadResMenuString(CmdIds.NewCompany));
+            CmdBar1.AddAction(CmdIds.NewPolicyGroup, "New &Policy Group", string.Empty, ResModule.LoadResMenuString(CmdIds.NewPolicyGroup));
+            CmdBar1.AddAction(CmdIds.NewWorkgroup, "New &Workgroup", string.Empty, ResModule.LoadResMenuString(CmdIds.NewWorkgroup));
+            CmdBar1.AddAction(CmdIds.NewUser, "New &User", string.Empty, ResModule.LoadResMenuString(CmdIds.NewUser));
+            CmdBar1.AddAction(CmdIds.Save, "&Save", string.Empty, ResModule.LoadResMenuString(CmdIds.Save));
+            CmdBar1.AddAction(CmdIds.OpenEdit, "&Edit", string.Empty, ResModule.LoadResMenuString(CmdIds.OpenEdit));
+            CmdBar1.AddAction(CmdIds.Delete, "&Delete", string.Empty, ResModule.LoadResMenuString(CmdIds.Delete));
+            CmdBar1.AddAction(CmdIds.Copy, "&Copy", string.Empty, ResModule.LoadResMenuString(CmdIds.Copy));
+            CmdBar1.AddAction(CmdIds.Paste, "Paste", string.Empty, ResModule.LoadResMenuString(CmdIds.Paste));
+            CmdBar1.AddAction(CmdIds.Report, "Entity &Report", string.Empty, ResModule.LoadResMenuString(CmdIds.Report));
+            CmdBar1.AddAction(CmdIds.AuditReport, "&History Report", string.Empty, ResModule.LoadResMenuString(CmdIds.AuditReport));
+            CmdBar1.AddAction(CmdIds.Refresh, "&Refresh", string.Empty, ResModule.LoadResMenuString(CmdIds.Refresh));
             CmdBar1.AddAction(1607, "Copy From Policy Group", string.Empty, ResModule.LoadResMenuString("Security", 1607));
             CmdBar1.AddAction(1609, "Copy From Workgroup", string.Empty, ResModule.LoadResMenuString("Security", 1609));
             CmdBar1.AddAction(768, "Copy From Clipboard", string.Empty, ResModule.LoadResMenuString("Security", 768));
             CmdBar1.AddAction(1604, "Import From Global Cache", string.Empty, ResModule.LoadResMenuString("Security", 1604));
             CmdBar1.AddAction(501, "Import From File", string.Empty, ResModule.LoadResMenuString("Security", 501));
-            CmdBar1.AddAction(1629, "C&hange Password", string.Empty, ResModule.LoadResMenuString("Security", 1629));
+            CmdBar1.AddAction(CmdIds.Password, "C&hange Password", string.Empty, ResModule.LoadResMenuString("Security", 1629));
             CmdBar1.AddAction(764, "Rese&t Password", string.Empty, ResModule.LoadResMenuString("Security", 764));
-            CmdBar1.AddAction(921, "View &Relationships", string.Empty, ResModule.LoadResMenuString(921));
-            CmdBar1.AddAction(961, "Filter", string.Empty, ResModule.LoadResMenuString(961));
+            CmdBar1.AddAction(CmdIds.Relationships, "View &Relationships", string.Empty, ResModule.LoadResMenuString(CmdIds.Relationships));
+            CmdBar1.AddAction(CmdIds.FilterResults, "Filter", string.Empty, ResModule.LoadResMenuString(CmdIds.FilterResults));
 
             // The same action ids are placed either on a ribbon tab or on a standard toolbar. Both
             // branches must assign _CmdFilter, because it is used right after the if/else.
@@ -114,62 +114,62 @@ namespace ObteTo.Gdm.Security
                 SettingsManager.ApplyTheme(CmdBar1);
                 var tab = ribbon.AddTab(309, ResModule.LoadResMenuString(309));
 
-                var group = tab.AddGroup(ResModule.LoadResMenuString(500), 500);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlPopup, 500, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
-                if (ServerGlobals.IsMultiTenant) group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 655);
+                var group = tab.AddGroup(ResModule.LoadResMenuString(CmdIds.New), 500);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlPopup, CmdIds.New, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
+                if (ServerGlobals.IsMultiTenant) group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewCompany);
                 // In composite view, policy groups are left out of the ribbon, the toolbar and the
                 // tree. The Ctrl+Shift+P shortcut is still registered.
-                if (!_CompositeView) group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 611, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 613, null, _CompositeView ? XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption : XtremeCommandBars.XTPButtonStyle.xtpButtonCaptionBelow);
+                if (!_CompositeView) group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewPolicyGroup, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewWorkgroup, null, _CompositeView ? XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption : XtremeCommandBars.XTPButtonStyle.xtpButtonCaptionBelow);
                 // On a market view server there is no user command, so users cannot be created
                 // from here.
-                if (!ServerGlobals.IsMarketView) group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 612);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 503, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 758, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+                if (!ServerGlobals.IsMarketView) group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewUser);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Save, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.OpenEdit, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Delete, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Refresh, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
 
-                group = tab.AddGroup(ResModule.LoadResMenuString(512), 512);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 512, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1625);
-                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 921, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+                group = tab.AddGroup(ResModule.LoadResMenuString(CmdIds.Report), 512);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Report, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.AuditReport);
+                group.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Relationships, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
 
                 group = tab.AddGroup(ResModule.LoadResMenuString(313), 313);
-                _CmdFilter = (XtremeCommandBars.CommandBarEdit)group.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, 961);
+                _CmdFilter = (XtremeCommandBars.CommandBarEdit)group.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, CmdIds.FilterResults);
             }
             else
             {
                 var cbSTD = CmdBar1.Add("Standard", XtremeCommandBars.XTPBarPosition.xtpBarTop);
-                var newBtn = cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, 500);
-                if (ServerGlobals.IsMultiTenant) newBtn.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 655, "&Company");
-                if (!_CompositeView) newBtn.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 611, "&Policy Group");
-                newBtn.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 613, "&Workgroup", _CompositeView ? XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption : XtremeCommandBars.XTPButtonStyle.xtpButtonCaptionBelow);
-                if (!ServerGlobals.IsMarketView) newBtn.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 612, "&User");
-                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 503);
-                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 758);
-                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 759);
-                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 512, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
-                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1625);
-                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 921);
-                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 804, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
-                _CmdFilter = (XtremeCommandBars.CommandBarEdit)cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, 961);
+                var newBtn = cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlSplitButtonPopup, CmdIds.New);
+                if (ServerGlobals.IsMultiTenant) newBtn.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewCompany, "&Company");
+                if (!_CompositeView) newBtn.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewPolicyGroup, "&Policy Group");
+                newBtn.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewWorkgroup, "&Workgroup", _CompositeView ? XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption : XtremeCommandBars.XTPButtonStyle.xtpButtonCaptionBelow);
+                if (!ServerGlobals.IsMarketView) newBtn.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.NewUser, "&User");
+                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Save);
+                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.OpenEdit);
+                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Delete);
+                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Report, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaptionBelow);
+                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.AuditReport);
+                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Relationships);
+                cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, CmdIds.Refresh, null, XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption);
+                _CmdFilter = (XtremeCommandBars.CommandBarEdit)cbSTD.AddEx(XtremeCommandBars.XTPControlType.xtpControlEdit, CmdIds.FilterResults);
             }
 
             _CmdFilter.EditIconId = 1780;
             _CmdFilter.EditHint = "Type expression to filter results";
             _CmdFilter.Width = 250;
             
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.N | Keys.Control, 500);
-            if (ServerGlobals.IsMultiTenant) CmdBar1.AddShortcut(System.Windows.Forms.Keys.C | Keys.Shift | Keys.Control, 655);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.P | Keys.Shift | Keys.Control, 611);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.W | Keys.Shift | Keys.Control, 613);
-            if (!ServerGlobals.IsMarketView) CmdBar1.AddShortcut(System.Windows.Forms.Keys.U | Keys.Shift | Keys.Control, 612);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.C | Keys.Control, 754);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.V | Keys.Control, 755);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.S | Keys.Control, 503);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Enter | Keys.Control, 758);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Delete | Keys.Control, 759);
-            CmdBar1.AddShortcut(System.Windows.Forms.Keys.F5, 804);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.N | Keys.Control, CmdIds.New);
+            if (ServerGlobals.IsMultiTenant) CmdBar1.AddShortcut(System.Windows.Forms.Keys.C | Keys.Shift | Keys.Control, CmdIds.NewCompany);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.P | Keys.Shift | Keys.Control, CmdIds.NewPolicyGroup);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.W | Keys.Shift | Keys.Control, CmdIds.NewWorkgroup);
+            if (!ServerGlobals.IsMarketView) CmdBar1.AddShortcut(System.Windows.Forms.Keys.U | Keys.Shift | Keys.Control, CmdIds.NewUser);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.C | Keys.Control, CmdIds.Copy);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.V | Keys.Control, CmdIds.Paste);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.S | Keys.Control, CmdIds.Save);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Enter | Keys.Control, CmdIds.OpenEdit);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.Delete | Keys.Control, CmdIds.Delete);
+            CmdBar1.AddShortcut(System.Windows.Forms.Keys.F5, CmdIds.Refresh);
 
             CmdBar1.StatusBar.AddPane(0);
             CmdBar1.StatusBar.AddPane(1, 120, StatusPaneOption.None);

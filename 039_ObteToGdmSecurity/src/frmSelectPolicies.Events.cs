@@ -207,7 +207,7 @@ namespace ObteTo.Gdm.Security
                 popup.AddEx(XTPControlType.xtpControlButton, 1604, "Import From Global Cache", CommandBarControlOption.Default);
                 popup.AddEx(XTPControlType.xtpControlButton, 501, "Import From File");
                 // Delete is offered only while rows are selected.
-                popup.AddEx(XTPControlType.xtpControlButton, 759, "&Delete", CommandBarControlOption.Default).Enabled = rptItems.SelectedRows.Count > 0;
+                popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, "&Delete", CommandBarControlOption.Default).Enabled = rptItems.SelectedRows.Count > 0;
 
                 int sel = popup.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnCmd);
 
@@ -221,7 +221,7 @@ namespace ObteTo.Gdm.Security
                     case 1604:
                         ImportPolicies(sel);
                         break;
-                    case 759:
+                    case CmdIds.Delete:
                         DeletePolicies();
                         break;
                 }
