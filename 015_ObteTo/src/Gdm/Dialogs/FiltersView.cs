@@ -3328,8 +3328,8 @@ namespace ObteTo.Gdm.Dialogs
             if (CanSaveView && rtlPanel.Visible)
             {
                 bool hasEntity = !String.IsNullOrEmpty(_Table?.TableName);
-                cp.AddEx(XTPControlType.xtpControlButton, 544, "Save View").Enabled = _IsFiltered && hasEntity;
-                cp.AddEx(XTPControlType.xtpControlButton, 545, "Delete View").Enabled = _SavedViewColumn.IsFiltered() && hasEntity;
+                cp.AddEx(XTPControlType.xtpControlButton, CmdIds.SaveView, "Save View").Enabled = _IsFiltered && hasEntity;
+                cp.AddEx(XTPControlType.xtpControlButton, CmdIds.DeleteSavedView, "Delete View").Enabled = _SavedViewColumn.IsFiltered() && hasEntity;
             } // if
 
             if (!_DisableView)
@@ -3339,10 +3339,10 @@ namespace ObteTo.Gdm.Dialogs
                 cp.AddEx(XTPControlType.xtpControlRadioButton, 968, "Standard").Checked = _ViewMode == FiltersViewMode.Standard;
             } // if
 
-            if (rtlPanel.Visible) cp.AddEx(XTPControlType.xtpControlButton, 1849, "Auto Fit", CommandBarControlOption.TextBelow).Enabled = _ViewMode != FiltersViewMode.Simple;
+            if (rtlPanel.Visible) cp.AddEx(XTPControlType.xtpControlButton, CmdIds.BestFit, "Auto Fit", CommandBarControlOption.TextBelow).Enabled = _ViewMode != FiltersViewMode.Simple;
 
             cp.AddEx(XTPControlType.xtpControlButton, 761, "Reset").BeginGroup = !rtlPanel.Visible;
-            if (_AllowRefresh) cp.AddEx(XTPControlType.xtpControlButton, 804, "Refresh", CommandBarControlOption.TextBelow);
+            if (_AllowRefresh) cp.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "Refresh", CommandBarControlOption.TextBelow);
 
             // TPM_RETURNCMD returns the chosen id instead of posting a command. A dismissed menu
             // returns an id with no case, so nothing happens.
@@ -3351,11 +3351,11 @@ namespace ObteTo.Gdm.Dialogs
             
             switch (id)
             {
-                case 544:
+                case CmdIds.SaveView:
                     SaveView();
                     break;
 
-                case 545:
+                case CmdIds.DeleteSavedView:
                     DeleteView();
                     break;
 
@@ -3376,12 +3376,12 @@ namespace ObteTo.Gdm.Dialogs
                     if (_SavedViewColumn.HasItems) _SavedViewColumn.SelectedIndex = 0;
                     break;
 
-                case 1849:
+                case CmdIds.BestFit:
                     rtlPanel.AutoFitColumns();
                     SaveLayout();
                     break;
 
-                case 804:
+                case CmdIds.Refresh:
                     RaiseRefreshFilters(this, EventArgs.Empty);
                     break;
             } // switch

@@ -47,13 +47,13 @@ namespace ObteTo.Gdm.Dialogs
         {
             switch (e.control.Id)
             {
-                case 503: //save
+                case CmdIds.Save: //save
                     SaveDiagram();
                     break;
-                case 506: // print
+                case CmdIds.Print: // print
                     _MngRef.ShowPrintPreview(fgCtl.CreatePrintView() as IPrintView, this, false);
                     break;
-                case 1004: // arrange
+                case CmdIds.Arrange: // arrange
                     fgCtl.Arrange();
                     break;
                 case 1439:// zoomtofit
@@ -64,12 +64,12 @@ namespace ObteTo.Gdm.Dialogs
                     else
                         fgCtl.ZoomToSelection();
                     break;
-                case 1414: // zoom
+                case CmdIds.ZoomIn: // zoom
                     // Zoom changes in steps of 0.1. The Update handler disables these commands at
                     // the limits of 5 and 0.2.
                     fgCtl.ActivePage.ZoomLevel += .1d;
                     break;
-                case 1415: // unzoom
+                case CmdIds.ZoomOut: // unzoom
                     fgCtl.ActivePage.ZoomLevel -= .1d;
                     break;
                 // Ids not matched here go to the handler, so handler-defined commands must use
@@ -83,10 +83,10 @@ namespace ObteTo.Gdm.Dialogs
         {
             switch (e.control.Id)
             {
-                case 1414:
+                case CmdIds.ZoomIn:
                     e.control.Enabled = fgCtl.Visible && fgCtl.ActivePage != null && fgCtl.ActivePage.ZoomLevel < 5;
                     break;
-                case 1415:
+                case CmdIds.ZoomOut:
                     e.control.Enabled = fgCtl.Visible && fgCtl.ActivePage != null && fgCtl.ActivePage.ZoomLevel > 0.2;
                     break;
                 case 1439:
@@ -138,12 +138,12 @@ namespace ObteTo.Gdm.Dialogs
             // are added.
             CmdBar1.EnableActions();
 
-            CmdBar1.AddAction(1004, "Arrange", string.Empty, ResModule.LoadResMenuString("Relationships", 1004));
+            CmdBar1.AddAction(CmdIds.Arrange, "Arrange", string.Empty, ResModule.LoadResMenuString("Relationships", 1004));
             CmdBar1.AddAction(1439, "Zoom to Fit", string.Empty, ResModule.LoadResMenuString("Relationships", 1439));
-            CmdBar1.AddAction(1414, "Zoom In", string.Empty, ResModule.LoadResMenuString("Relationships", 1414));
-            CmdBar1.AddAction(1415, "Zoom Out", string.Empty, ResModule.LoadResMenuString("Relationships", 1415));
-            CmdBar1.AddAction(503, "Save", string.Empty, ResModule.LoadResMenuString("Relationships", 503));
-            CmdBar1.AddAction(506, "Print", string.Empty, ResModule.LoadResMenuString("Relationships", 506));
+            CmdBar1.AddAction(CmdIds.ZoomIn, "Zoom In", string.Empty, ResModule.LoadResMenuString("Relationships", 1414));
+            CmdBar1.AddAction(CmdIds.ZoomOut, "Zoom Out", string.Empty, ResModule.LoadResMenuString("Relationships", 1415));
+            CmdBar1.AddAction(CmdIds.Save, "Save", string.Empty, ResModule.LoadResMenuString("Relationships", 503));
+            CmdBar1.AddAction(CmdIds.Print, "Print", string.Empty, ResModule.LoadResMenuString("Relationships", 506));
 
             // The handler registers its own actions before any bar is built, so its controls can
             // refer to them.
@@ -167,15 +167,15 @@ namespace ObteTo.Gdm.Dialogs
 
                 // Home - Print
                 RibbonGroup gr00 = rt0.AddGroup("Diagram", 503, RibbonGroupOption.CenterControls);
-                gr00.AddEx(XTPControlType.xtpControlButton, 503);
-                gr00.AddEx(XTPControlType.xtpControlButton, 506);
+                gr00.AddEx(XTPControlType.xtpControlButton, CmdIds.Save);
+                gr00.AddEx(XTPControlType.xtpControlButton, CmdIds.Print);
 
                 // Home - Layout
                 RibbonGroup gr01 = rt0.AddGroup("Layout", 1414, RibbonGroupOption.CenterControls);
-                gr01.AddEx(XTPControlType.xtpControlButton, 1414);
-                gr01.AddEx(XTPControlType.xtpControlButton, 1415);
+                gr01.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomIn);
+                gr01.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomOut);
                 gr01.AddEx(XTPControlType.xtpControlButton, 1439, CommandBarControlOption.BeginGroup);
-                gr01.AddEx(XTPControlType.xtpControlButton, 1004);
+                gr01.AddEx(XTPControlType.xtpControlButton, CmdIds.Arrange);
 
                 #endregion
                 #endregion
@@ -186,12 +186,12 @@ namespace ObteTo.Gdm.Dialogs
                 CommandBar barStd = CmdBar1.Add("Standard", CommandBarOption.Floating | CommandBarOption.ShowGrabber | CommandBarOption.ToolTips);
                 _Handler.InitializeToolBar(barStd);
 
-                barStd.AddEx(XTPControlType.xtpControlButton, 503, CommandBarControlOption.BeginGroup);
-                barStd.AddEx(XTPControlType.xtpControlButton, 506);
-                barStd.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.BeginGroup);
-                barStd.AddEx(XTPControlType.xtpControlButton, 1415);
+                barStd.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, CommandBarControlOption.BeginGroup);
+                barStd.AddEx(XTPControlType.xtpControlButton, CmdIds.Print);
+                barStd.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.BeginGroup);
+                barStd.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomOut);
                 barStd.AddEx(XTPControlType.xtpControlButton, 1439, CommandBarControlOption.BeginGroup);
-                barStd.AddEx(XTPControlType.xtpControlButton, 1004);
+                barStd.AddEx(XTPControlType.xtpControlButton, CmdIds.Arrange);
             }
 
             // Status bar    
