@@ -222,13 +222,13 @@ namespace ObteTo.Gdm.Types
                 ReportRecord rc = rptItems.Records.Add();
 
                 rc.AddItem(string.Empty).Icon = 1165;
-                rc.AddItem(string.Empty).Icon = _ReadOnly ? 1705 : 1703;
+                rc.AddItem(string.Empty).Icon = _ReadOnly ? CmdIds.UncheckGray : CmdIds.Unchecked;
                 rc.AddItem(Strings.Trim(df.Code));
                 rc.AddItem(Strings.Trim(df.Name));
                 rc.Tag = df;
             }
 
-            SetCheckHeaderIcon(_ReadOnly ? 1705 : 1703);
+            SetCheckHeaderIcon(_ReadOnly ? CmdIds.UncheckGray : CmdIds.Unchecked);
             rptItems.Enabled = rptItems.Records.Count > 0;
             rptItems.Populate();
         }
@@ -243,13 +243,13 @@ namespace ObteTo.Gdm.Types
                 ReportRecord rc = rptItems.Records.Add();
 
                 rc.AddItem(string.Empty).Icon = 1163;
-                rc.AddItem(string.Empty).Icon = _ReadOnly ? 1705 : 1703;
+                rc.AddItem(string.Empty).Icon = _ReadOnly ? CmdIds.UncheckGray : CmdIds.Unchecked;
                 rc.AddItem(Strings.Trim(ds.Code));
                 rc.AddItem(Strings.Trim(ds.Name));
                 rc.Tag = ds;
             }
 
-            SetCheckHeaderIcon(_ReadOnly ? 1705 : 1703);
+            SetCheckHeaderIcon(_ReadOnly ? CmdIds.UncheckGray : CmdIds.Unchecked);
             rptItems.Enabled = rptItems.Records.Count > 0;
             rptItems.Populate();
         }
@@ -388,7 +388,7 @@ namespace ObteTo.Gdm.Types
             {
                 // A header showing 1702 means every visible row is checked, so the click unchecks;
                 // any other header state checks all.
-                if (hit.Column.Icon == 1702)
+                if (hit.Column.Icon == CmdIds.Checked)
                     UncheckAll();
                 else
                     CheckAll();
@@ -452,11 +452,11 @@ namespace ObteTo.Gdm.Types
             {
                 case CheckState.Checked:
                     // Visibility tests only the editable icons 1702 and 1703.
-                    rptItems.Records.Cast<ReportRecord>().ForEach(rc => rc.Visible = rc[1].Icon == 1702);
+                    rptItems.Records.Cast<ReportRecord>().ForEach(rc => rc.Visible = rc[1].Icon == CmdIds.Checked);
                     break;
 
                 case CheckState.Unchecked:
-                    rptItems.Records.Cast<ReportRecord>().ForEach(rc => rc.Visible = rc[1].Icon == 1703);
+                    rptItems.Records.Cast<ReportRecord>().ForEach(rc => rc.Visible = rc[1].Icon == CmdIds.Unchecked);
                     break;
 
                 default:
@@ -486,7 +486,7 @@ namespace ObteTo.Gdm.Types
                 // effect. Rows that fail are left as they are.
                 foreach (var rw in rptItems.Rows.Cast<ReportRow>().Where(rw => rw.Record.Visible && _SelRules.Test(rw.Record)))
                 {
-                    SetCheckIcon(rw, 1702);
+                    SetCheckIcon(rw, CmdIds.Checked);
                 }
 
                 UpdateCheckHeader();
@@ -509,7 +509,7 @@ namespace ObteTo.Gdm.Types
             foreach (ReportRow row in rptItems.Rows.Cast<ReportRow>()
                                                    .Where(row => ids.Contains(((IMetaType)row.Record.Tag).Code)))
             {
-                SetCheckIcon(row, _ReadOnly ? 1704 : 1702);
+                SetCheckIcon(row, _ReadOnly ? CmdIds.CheckGray : CmdIds.Checked);
                 first ??= row.Record;
                 modified = true;
             }
@@ -527,7 +527,7 @@ namespace ObteTo.Gdm.Types
         private void ToggleCheck(ReportRow row)
         {
             // Any icon other than 1702 toggles to checked.
-            SetCheckIcon(row, row.Record[1].Icon != 1702 ? 1702 : 1703);
+            SetCheckIcon(row, row.Record[1].Icon != CmdIds.Checked ? CmdIds.Checked : CmdIds.Unchecked);
             UpdateCheckHeader();
             rptItems.Populate();
 
@@ -539,13 +539,13 @@ namespace ObteTo.Gdm.Types
             switch (GetCheckState())
             {
                 case TriState.True:
-                    SetCheckHeaderIcon(_ReadOnly ? 1704 : 1702);
+                    SetCheckHeaderIcon(_ReadOnly ? CmdIds.CheckGray : CmdIds.Checked);
                     break;
                 case TriState.False:
-                    SetCheckHeaderIcon(_ReadOnly ? 1705 : 1703);
+                    SetCheckHeaderIcon(_ReadOnly ? CmdIds.UncheckGray : CmdIds.Unchecked);
                     break;
                 default:
-                    SetCheckHeaderIcon(_ReadOnly ? 1748 : 1747);
+                    SetCheckHeaderIcon(_ReadOnly ? CmdIds.IndeterminateGray : CmdIds.Indeterminate);
                     break;
             }
         }
@@ -569,18 +569,18 @@ namespace ObteTo.Gdm.Types
             {
                 switch (record[1].Icon)
                 {
-                    case 1702:
-                    case 1704:
+                    case CmdIds.Checked:
+                    case CmdIds.CheckGray:
                         check = true;
                         break;
 
-                    case 1703:
-                    case 1705:
+                    case CmdIds.Unchecked:
+                    case CmdIds.UncheckGray:
                         uncheck = true;
                         break;
 
-                    case 1747:
-                    case 1748:
+                    case CmdIds.Indeterminate:
+                    case CmdIds.IndeterminateGray:
                         other = true;
                         break;
                 }
@@ -597,8 +597,8 @@ namespace ObteTo.Gdm.Types
         private void CheckAll()
         {
             // Check all covers hidden rows as well, while UncheckAll affects only visible rows.
-            rptItems.Rows.Cast<ReportRow>().ForEach(rw => SetCheckIcon(rw, 1702));
-            SetCheckHeaderIcon(1702);
+            rptItems.Rows.Cast<ReportRow>().ForEach(rw => SetCheckIcon(rw, CmdIds.Checked));
+            SetCheckHeaderIcon(CmdIds.Checked);
             rptItems.Populate();
 
             btnOK.Enabled = !_ReadOnly;
@@ -608,9 +608,9 @@ namespace ObteTo.Gdm.Types
         {
             rptItems.Rows.Cast<ReportRow>()
                 .Where(rw => rw.Record.Visible)
-                .ForEach(rw => SetCheckIcon(rw, 1703));
+                .ForEach(rw => SetCheckIcon(rw, CmdIds.Unchecked));
 
-            SetCheckHeaderIcon(1703);
+            SetCheckHeaderIcon(CmdIds.Unchecked);
             rptItems.Populate();
 
             btnOK.Enabled = !_ReadOnly;
@@ -619,8 +619,8 @@ namespace ObteTo.Gdm.Types
         private void ResetChecks()
         {
             // Passes updateState false so only the icons change and the state sets are kept.
-            rptItems.Rows.Cast<ReportRow>().ForEach(rw => SetCheckIcon(rw, _ReadOnly ? 1705 : 1703, false));
-            SetCheckHeaderIcon(_ReadOnly ? 1705 : 1703);
+            rptItems.Rows.Cast<ReportRow>().ForEach(rw => SetCheckIcon(rw, _ReadOnly ? CmdIds.UncheckGray : CmdIds.Unchecked, false));
+            SetCheckHeaderIcon(_ReadOnly ? CmdIds.UncheckGray : CmdIds.Unchecked);
             rptItems.Populate();
         }
 
@@ -636,7 +636,7 @@ namespace ObteTo.Gdm.Types
             if (!updateState)
                 return;
 
-            if (icon == 1702 || icon == 1704)
+            if (icon == CmdIds.Checked || icon == CmdIds.CheckGray)
                 _SelStates[_SelCode].Add(((IMetaType)record.Tag).Code);
             else
                 _SelStates[_SelCode].Remove(((IMetaType)record.Tag).Code);
@@ -809,7 +809,7 @@ namespace ObteTo.Gdm.Types
             // Column indexes are fixed because the handlers refer to column 1 as the check column
             // and to record[1].
             rptItems.Columns.Add(0, "Icon",  1700, "Icon", ReportColumnOption.None);
-            rptItems.Columns.Add(1, "Check", 1703, "Check/uncheck", ReportColumnOption.None);
+            rptItems.Columns.Add(1, "Check", CmdIds.Unchecked, "Check/uncheck", ReportColumnOption.None);
             rptItems.Columns.Add(2, "Code",  60, ReportColumnOption.None);
             rptItems.Columns.Add(3, "Name",  60, ReportColumnOption.None);
         }
