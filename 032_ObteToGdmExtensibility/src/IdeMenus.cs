@@ -1449,7 +1449,7 @@ namespace ObteTo.Gdm.Extensibility
             if (_StatusStyleChanged)
                 ResetStatusStyle();
             // Edit filtering is attached only for the page-number edit with id 956.
-            if (e.control == null || e.control.Id != 956)
+            if (e.control == null || e.control.Id != CmdIds.FetchPtr)
                 return;
             if (e.control.Equals(_FetchPtr))
             {
@@ -1462,7 +1462,7 @@ namespace ObteTo.Gdm.Extensibility
             {
                 // Copies of the page edit on other bars need their own filter, because each copy
                 // has its own edit window handle.
-                var ctl = _SyncCtls?.FirstOrDefault(p => p.Id == 956 && p is XtremeCommandBars.CommandBarEdit && e.control.Equals(p));
+                var ctl = _SyncCtls?.FirstOrDefault(p => p.Id == CmdIds.FetchPtr && p is XtremeCommandBars.CommandBarEdit && e.control.Equals(p));
                 if (ctl == null)
                     return;
                 var editHandle = ((XtremeCommandBars.CommandBarEdit)ctl).EditHandle;
