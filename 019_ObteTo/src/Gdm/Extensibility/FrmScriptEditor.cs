@@ -548,7 +548,7 @@ namespace ObteTo.Gdm.Extensibility
             // enabled. The insert pane toggles overwrite mode through a simulated Insert key.
             if (pane.Id == 1 || pane.Id == 2)
             {
-                var ctl = CmdBar1.FindControl(XTPControlType.xtpControlButton, 1529, true, true);
+                var ctl = CmdBar1.FindControl(XTPControlType.xtpControlButton, IdeCmd.GoToLine, true, true);
 
                 if ((ctl != null) && ctl.Enabled)
                     ctl.Execute();

@@ -310,7 +310,7 @@ namespace ObteTo.Gdm.Extensibility
             // toolbar, and only if it is enabled.
             if (pane.Id == 1 || pane.Id == 2)
             {
-                var cmd = CmdBar1.FindControl(XTPControlType.xtpControlButton, 1529, true, true);
+                var cmd = CmdBar1.FindControl(XTPControlType.xtpControlButton, IdeCmd.GoToLine, true, true);
                 if (cmd != null && cmd.Enabled)
                     cmd.Execute();
                 return;

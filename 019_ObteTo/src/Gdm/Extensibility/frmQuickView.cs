@@ -144,7 +144,7 @@ namespace ObteTo.Gdm.Extensibility
             // Pane 1 or 2 runs button 1529 only if it is found and enabled.
             if (pane.Id == 1 || pane.Id == 2)
             {
-                CommandBarControl ctrl = CmdBar1.FindControl(XtremeCommandBars.XTPControlType.xtpControlButton, 1529, true, true);
+                CommandBarControl ctrl = CmdBar1.FindControl(XtremeCommandBars.XTPControlType.xtpControlButton, IdeCmd.GoToLine, true, true);
                 if (ctrl != null && ctrl.Enabled)
                     ctrl.Execute();
             }
