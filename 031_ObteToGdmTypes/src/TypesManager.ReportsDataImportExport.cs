@@ -423,14 +423,14 @@ namespace ObteTo.Gdm.Types
 
             protected override void InitializeActions(Xt.CommandBarActions control)
             {
-                // Command id 837 must match the id checked in CmdExecute, or the Show action does
+                // The ViewCalendar command id must match the id checked in CmdExecute, or the Show action does
                 // nothing.
-                GdmExtensions.Add(control, 837, "Show", string.Empty, ResModule.LoadResMenuString("Report", 837), true, false, true);
+                GdmExtensions.Add(control, CmdIds.ViewCalendar, "Show", string.Empty, ResModule.LoadResMenuString("Report", 837), true, false, true);
             }
 
             protected override void CmdExecute(Xt.CommandBarControl control)
             {
-                if (control.Id == 837 && Validate())
+                if (control.Id == CmdIds.ViewCalendar && Validate())
                 {
                     ShowCalendar();
                 }
