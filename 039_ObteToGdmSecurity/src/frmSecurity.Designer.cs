@@ -229,7 +229,7 @@ namespace ObteTo.Gdm.Security
 		/// True when the policy group belongs to the selected tenant, compared case-insensitively.
 		/// In single-tenant mode it is always true.
 		/// </summary>
-		private bool cz(API.PolicyGroup pg)
+		private bool IsInSelectedCompany(API.PolicyGroup pg)
 		{
 			return !IsMultiTenant || string.Compare(_SelKey.Code, pg.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0;
 		}
@@ -238,12 +238,12 @@ namespace ObteTo.Gdm.Security
 		/// System groups, and groups the policy control will not let be deleted, are kept from
 		/// deletion.
 		/// </summary>
-		private bool da(API.PolicyGroup pg)
+		private bool IsProtected(API.PolicyGroup pg)
 		{
 			return pg.IsSystem || !_MngRef.PolicyControl.CanDelete(pg.Uri);
 		}
 
-		private bool db(API.Workgroup wg)
+		private bool IsInSelectedCompany(API.Workgroup wg)
 		{
 			return !IsMultiTenant || string.Compare(_SelKey.Code, wg.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0;
 		}
@@ -265,12 +265,12 @@ namespace ObteTo.Gdm.Security
 			return (permission | tmp).GetValueOrDefault();
 		}
 
-		private bool df(API.Workgroup wg)
+		private bool IsProtected(API.Workgroup wg)
 		{
 			return wg.IsSystem || !_MngRef.PolicyControl.CanDelete(wg.Uri);
 		}
 
-		private bool dg(API.User user)
+		private bool IsInSelectedCompany(API.User user)
 		{
 			return !IsMultiTenant || string.Compare(_SelKey.Code, user.CompanyCode, StringComparison.OrdinalIgnoreCase) == 0;
 		}
@@ -282,14 +282,14 @@ namespace ObteTo.Gdm.Security
 			return (permission | tmp).GetValueOrDefault();
 		}
 
-		private bool di(API.User user)
+		private bool IsProtected(API.User user)
 		{
 			// The signed-in user's own account counts as protected alongside system accounts, so
 			// an administrator cannot delete their own account.
 			return user.IsSystem || user.Id == this._MngRef.PolicyControl.UserId || !_MngRef.PolicyControl.CanDelete(user.Uri);
 		}
 
-		private bool dj(API.User user)
+		private bool IsCurrentUser(API.User user)
 		{
 			return user.Id == this._MngRef.PolicyControl.UserId;
 		}
@@ -297,7 +297,7 @@ namespace ObteTo.Gdm.Security
 		/// <summary>
 		/// True when the company is not the signed-in user's company, compared case-insensitively.
 		/// </summary>
-		private bool dq(API.CompanyInfo info)
+		private bool IsOtherCompany(API.CompanyInfo info)
 		{
 			return string.Compare(info.Code, this._MngRef.PolicyControl.CompanyCode, StringComparison.OrdinalIgnoreCase) != 0;
 		}
