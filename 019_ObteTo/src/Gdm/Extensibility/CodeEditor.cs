@@ -788,22 +788,22 @@ namespace ObteTo.Gdm.Extensibility
             return;
          EditorContext.StreamInfo streamInfo = GetStreamInfo( e.HitTestResult.Offset );
          Point point = e.HitTestResult.Point;
-         String text = streamInfo.Stream.TokenText;
+         String tokenText = streamInfo.Stream.TokenText;
          // The tip is offset 10 pixels right and down from the hit point so it does not sit under
          // the mouse pointer.
          point.Offset( 10, 10 );
 
          // Lookup order is context functions, then context variables, then variables declared in
          // the document, and last member descriptions. The first match wins.
-         if( Context.HasFunctions && Context.Functions.Keys.Contains( text ) )
+         if( Context.HasFunctions && Context.Functions.Keys.Contains( tokenText ) )
          {
-            IntelliPromptMemberListItem item = Context.Functions[text];
+            IntelliPromptMemberListItem item = Context.Functions[tokenText];
             _ParameterInfo.Info.Add( item.Description );
             _ParameterInfo.Show( point );
          }
-         else if( Context.HasVariables && Context.Variables.Keys.Contains( text ) )
+         else if( Context.HasVariables && Context.Variables.Keys.Contains( tokenText ) )
          {
-            EditorContext.VariableInfo variableInfo = Context.Variables[text];
+            EditorContext.VariableInfo variableInfo = Context.Variables[tokenText];
             _ParameterInfo.Info.Add( variableInfo.TypeName );
             _ParameterInfo.Show( point );
          }
@@ -811,9 +811,9 @@ namespace ObteTo.Gdm.Extensibility
          {
             //parse variables for type info
             EditorContext.VariableInfo variableInfo = GetVariables().Values.FirstOrDefault(
-               p => p.Name.Equals( text ) && !string.IsNullOrEmpty( p.TypeName ) );
+               p => p.Name.Equals( tokenText ) && !string.IsNullOrEmpty( p.TypeName ) );
             //compare
-            if( string.CompareOrdinal( variableInfo.Name, text ) == 0 )
+            if( string.CompareOrdinal( variableInfo.Name, tokenText ) == 0 )
             {
                _ParameterInfo.Info.Add( variableInfo.TypeName );
                _ParameterInfo.Show( point );
