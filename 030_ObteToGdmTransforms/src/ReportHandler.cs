@@ -775,14 +775,14 @@ namespace ObteTo.Gdm.Transforms
 		{
 			// Language goes before format, giving "code.lang.format"; GetLanguage and GetFormat
 			// read parts 1 and 2 on that basis.
-			var text = Strings.Trim(code);
+			var styleCode = Strings.Trim(code);
 			string value = GetLanguageCode(language);
 			if (value != null)
-				text += "." + value;
+				styleCode += "." + value;
 			value = GetFormatCode(format);
 			if (value != null)
-				text += "." + value;
-			return text;
+				styleCode += "." + value;
+			return styleCode;
 		}
 
 		/// <summary>
