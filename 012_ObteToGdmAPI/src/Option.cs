@@ -1,7 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using ObteTo.Gdm.Core;
@@ -9,189 +8,251 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.API
 {
+	/// <summary>
+	/// An OptionInfo extended with option dates, tenors, identities and events, exposed to COM only
+	/// through the empty _Option interface.
+	/// </summary>
 	[Serializable]
-	[GuidAttribute("6B105FEB-FF90-464F-A458-0DEAAE017711")]
-	[ComDefaultInterfaceAttribute(typeof(_Options))]
-	[ClassInterfaceAttribute(ClassInterfaceType.None)]
-	public class Options : Entities<Options, Option>, _Options
+	[DataContractAttribute]
+	[GuidAttribute("C20CA34E-AAAB-43AB-B604-D6D51EDB1938")]
+	[ComDefaultInterfaceAttribute(typeof(_Option))]
+	[ClassInterface(ClassInterfaceType.None)]
+	[XmlType(Namespace = "java:com.lorvidex.gdm.model")]
+	public class Option : OptionInfo, IEntity<Option>, IReadOnlyEntity<Option>, ICloneable<Option>, ICopyable<Option>, IReplicable, IIdentities, IEvents, _Option
 	{
-		// enumeration interface
-		System.Collections.IEnumerator _Options.GetEnumerator()
+		// xml
+		public override string ToXml() => ObteTo.Gdm.Base.BaseGlobals.ConvertToXml(this);
+		/// <summary>
+		/// FromXml and FromJson go through CopyFrom with children, so the child collections in the
+		/// text replace this option's current ones.
+		/// </summary>
+		public override void FromXml(string xml) => CopyFrom(ObteTo.Gdm.Base.BaseGlobals.ConvertFromXml<Option>(xml), true);
+		public override string ToJson() => ObteTo.Gdm.Base.BaseGlobals.ConvertToJson(this);
+		public override void FromJson(string json) => CopyFrom(ObteTo.Gdm.Base.BaseGlobals.ConvertFromJson<Option>(json), true);
+		// copy
+		public Option Clone() => Clone(false);
+		/// <summary>
+		/// Without children, the new option keeps the empty collections from the field initializers
+		/// and shares nothing with the source.
+		/// </summary>
+		public Option Clone(bool children)
 		{
-			return base.GetEnumerator();
+			var option = new Option();
+			CopyTo(option, children);
+			return option;
 		}
-		void _Options.FromArray(ref Option[] options)
+		public virtual void CopyFrom(Option option)
 		{
-			base.FromArray(options);
-		}
-		void _Options.AddRange(Options options)
-		{
-			base.AddRange(options);
-		}
-		void _Options.InsertRange(int index, Options options)
-		{
-			base.InsertRange(index, options);
-		}
-		Options _Options.GetRange(int index, int count)
-		{
-			// Wraps the base range in a new Options so COM callers receive this collection type.
-			return new Options(base.GetRange(index, count));
-		}
-		Int32Collection _Options.GetIds()
-		{
-			return new Int32Collection(this.GetIds());
-		}
-		StringCollection _Options.GetUris()
-		{
-			return new StringCollection(this.GetUris());
+			CopyFrom(option, false);
 		}
 		/// <summary>
-		/// Uri and Name sort case-insensitively by ordinal; any SortBy without a case here sorts by
-		/// Name.
+		/// With children, each non-null source collection is cloned. Otherwise the current
+		/// collection stays and is only replaced by an empty one when null. After this call none of
+		/// the four collections is null.
 		/// </summary>
-		protected override int Compare(Option x, Option y)
+		public virtual void CopyFrom(Option option, bool children)
 		{
-			switch (SortBy)
+			// Must run first, because EnforceRelations below reads the Id and Uri set here.
+			base.CopyFrom(option);
+			if (children && option.OptionDates != null) 
 			{
-				case SortByMethod.Uri:
-					return string.Compare(x.Uri, y.Uri, StringComparison.OrdinalIgnoreCase);
-				
-				case SortByMethod.Id:
-					return (x.Id.CompareTo(y.Id));
-
-				case SortByMethod.TypeId:
-					return x.DataTypeId.CompareTo(y.DataTypeId);
-
-				default:
-					return string.Compare(x.Name, y.Name, StringComparison.OrdinalIgnoreCase);
-			}    
-		}
-		// helper methods
-		public Option Find(int id) => Find(id, FindByMethod.Id);
-		public Option Find(string name) => Find(name, FindByMethod.Name);
-		/// <summary>
-		/// Id lookup ignores excludeId. Name, TypeId and Uri lookups skip the item whose Id equals
-		/// excludeId, so a duplicate check can leave out the item itself. With the Int32.MinValue
-		/// default, only an item with that Id is excluded.
-		/// </summary>
-		public override Option Find(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
-		{
-			switch (findBy)
+				_OptionDates = option.OptionDates.Clone();
+			} 
+			else if (_OptionDates == null) 
 			{
-				case FindByMethod.Id:
-					// Convert.ToInt32 runs per element and throws for a non-numeric string once an
-					// element is tested; an empty collection returns null without converting.
-					return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
-				case FindByMethod.Name:
-					// These string matches use culture-sensitive comparison, while Compare sorts
-					// with OrdinalIgnoreCase.
-					return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-				case FindByMethod.Type:
-					return this.FirstOrDefault(p => p.DataTypeId == Convert.ToInt32(expression) && p.Id != excludeId);
-				case FindByMethod.Uri:
-					return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-				default:
-					// Any other mode becomes Id or Name depending on whether the expression is
-					// numeric, so the recursion ends after one step.
-					return Find(expression, Information.IsNumeric(expression) ? FindByMethod.Id : FindByMethod.Name, excludeId, ignoreCase);
+				_OptionDates = new OptionDates();
+			}
+			if (children && option.Tenors != null) 
+			{
+				_Tenors = option.Tenors.Clone();
+			} 
+			else if (_Tenors == null)
+			{
+				_Tenors = new OptionTenors();
+			}
+			if (children && option.Identities != null) 
+			{
+				_Identities = option.Identities.Clone();
+			} 
+			else if (_Identities == null)
+			{
+				_Identities = new Identities();
+			}
+			if (children && option.Events != null) 
+			{
+				_Events = option.Events.Clone();
+			} 
+			else if (_Events == null)
+			{
+				_Events = new Events();
+			}
+			// enforce relations
+			if (children)
+			{
+				EnforceRelations();
 			}
 		}
-		// option date
+		public virtual void CopyTo(Option option)
+		{
+			CopyTo(option, false);
+		}
+		/// <summary>
+		/// Delegates to the target's CopyFrom so that an override on the target decides the copy.
+		/// </summary>
+		public virtual void CopyTo(Option option, bool children)
+		{
+			option.CopyFrom(this, children);
+		}
+		// object ids
+		public override void ResetIds()
+		{
+			base.ResetIds();
+			// Null checks are needed because the public setters can leave a collection null.
+			_OptionDates?.ResetIds();
+			_Tenors?.ResetIds();
+			_Identities?.ResetIds();
+			_Events?.ResetIds();
+		}
+		// option dates
 		public OptionDate FindOptionDate(int id) => FindOptionDate(id, FindByMethod.Id);
 		public OptionDate FindOptionDate(DateTime onDate) => FindOptionDate(onDate, FindByMethod.Name);
-		public OptionDate FindOptionDate(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
-		{ 
-			// Returns the first non-null child hit in collection order. Options whose lookup
-			// yields null, such as one with a null child collection, are passed over.
-			return this.Select(option => option.FindOptionDate(expression, findBy, excludeId, ignoreCase)).FirstOrDefault(cd => cd != null);
-		}
+		/// <summary>
+		/// A null uri throws NullReferenceException before any search.
+		/// </summary>
+		public OptionDate FindOptionDate(ModelUri uri) => FindOptionDate(uri.GetUri(), FindByMethod.Uri);
+		public OptionDate FindOptionDate(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true) => _OptionDates?.Find(expression, findBy, excludeId, ignoreCase);
 		// tenor
 		public OptionTenor FindTenor(int id) => FindTenor(id, FindByMethod.Id);
 		public OptionTenor FindTenor(string name) => FindTenor(name, FindByMethod.Name);
-		public OptionTenor FindTenor(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
-		{ 
-			return this.Select(option => option.FindTenor(expression, findBy, excludeId, ignoreCase)).FirstOrDefault(tn => tn != null);
-		}
+		public OptionTenor FindTenor(ModelUri uri) => FindTenor(uri.GetUri(), FindByMethod.Uri);
+		public OptionTenor FindTenor(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true) => _Tenors?.Find(expression, findBy, excludeId, ignoreCase);
 		// option version
 		public OptionVersion FindOptionVersion(int id) => FindOptionVersion(id, FindByMethod.Id);
 		public OptionVersion FindOptionVersion(string name) => FindOptionVersion(name, FindByMethod.Name);
-		public OptionVersion FindOptionVersion(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
-		{ 
-			return this.Select(option => option.FindOptionVersion(expression, findBy, excludeId, ignoreCase)).FirstOrDefault(cv => cv != null);
-		}
+		public OptionVersion FindOptionVersion(ModelUri uri) => FindOptionVersion(uri.GetUri(), FindByMethod.Uri);
+		/// <summary>
+		/// Option versions are searched through the option dates and tenor versions through the
+		/// tenors.
+		/// </summary>
+		public OptionVersion FindOptionVersion(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true) => _OptionDates?.FindVersion(expression, findBy, excludeId, ignoreCase);
 		// tenor version
 		public OptionTenorVersion FindTenorVersion(int id) => FindTenorVersion(id, FindByMethod.Id);
 		public OptionTenorVersion FindTenorVersion(string name) => FindTenorVersion(name, FindByMethod.Name);
-		public OptionTenorVersion FindTenorVersion(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
+		public OptionTenorVersion FindTenorVersion(ModelUri uri) => FindTenorVersion(uri.GetUri(), FindByMethod.Uri);
+		public OptionTenorVersion FindTenorVersion(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true) => _Tenors?.FindVersion(expression, findBy, excludeId, ignoreCase);
+		// has versions
+		public bool HasOptionVersions()
 		{
-			return this.Select(option => option.FindTenorVersion(expression, findBy, excludeId, ignoreCase)).FirstOrDefault(tv => tv != null);
+			if (HasOptionDates)
+			{
+				return OptionDates.Contains(p => p.HasVersions);
+			}
+			return false;
 		}
-		// copy
-		public override Options Clone()
+		public bool HasOptionTenorVersions()
 		{
-			// Each option is cloned with children=true, not copied field-only.
-			return new Options(this.Select(p => p.Clone(true)));
-		}
-		// cast
-		public OptionInfos ToOptionInfos()
-		{
-			// The cast makes the call bind to OptionInfo's Clone instead of Option.Clone.
-			return new OptionInfos(this.Select(p => ((OptionInfo)p).Clone()));
-		}
-		// ids
-		public virtual void ResetIds()
-		{
-			this.ForEach(p => p.ResetIds());
-		}
-		public void EnforceRelations()
-		{
-			this.ForEach(p => p.EnforceRelations());
-		}
-		/// <summary>
-		/// modelId is written as OptionId on the children of every option, replacing each option's
-		/// own Id.
-		/// </summary>
-		public void EnforceRelations(int modelId, string modelUri)
-		{
-			this.ForEach(p => p.EnforceRelations(modelId, modelUri));
-		}
-		/// <summary>
-		/// The static forms apply the same to any sequence of options, not only an Options
-		/// instance.
-		/// </summary>
-		public static void EnforceRelations(IEnumerable<Option> options)
-		{
-			options.ForEach(p => p.EnforceRelations());
-		}
-		public static void EnforceRelations(IEnumerable<Option> options, int modelId, string modelUri)
-		{
-			options.ForEach(p => p.EnforceRelations(modelId, modelUri));
+			if (HasTenors)
+			{
+				return Tenors.Contains(p => p.HasVersions);
+			}
+			return false;
 		}
 
 		// properties
-		public Option this[string name] => Find(name);
+		[DataMember]
+		[GdmElement(GdmElementFlags.ReadOnly)]
+		[XmlElement(IsNullable = true)]
+		public OptionDates OptionDates
+		{
+			get { return _OptionDates; }
+			set { _OptionDates = value; }
+		}
+		[DataMember]
+		[GdmElement(GdmElementFlags.ReadOnly)]
+		[XmlElement(IsNullable = true)]
+		public OptionTenors Tenors
+		{
+			get { return _Tenors; }
+			set { _Tenors = value; }
+		}
+		// identities
+		[DataMember]
+		[GdmElement(GdmElementFlags.ReadOnly)]
+		[XmlElement(IsNullable = true)]
+		public Identities Identities
+		{
+			get { return _Identities; }
+			set { _Identities = value; }
+		}
+		// events
+		[DataMember]
+		[GdmElement(GdmElementFlags.ReadOnly)]
+		[XmlElement(IsNullable = true)]
+		public Events Events
+		{
+			get { return _Events; }
+			set { _Events = value; }
+		}
+		[XmlIgnore]
+		public bool HasOptionDates => _OptionDates != null && _OptionDates.Count > 0;
+		[XmlIgnore]
+		public bool HasTenors => _Tenors != null && _Tenors.Count > 0;
+		[XmlIgnore]
+		public bool HasEvents => _Events != null && _Events.Count > 0;
+		[XmlIgnore]
+		public bool HasIdentities => _Identities != null && _Identities.Count > 0;
+		// enforce relations
+		public void EnforceRelations() => EnforceRelations(Id, Uri);
+		/// <summary>
+		/// Only option dates and tenors are relinked; identities and events are left unchanged.
+		/// Each child then relinks its own children.
+		/// </summary>
+		public void EnforceRelations(int optionId, string modelUri)
+		{
+			if (_OptionDates != null) 
+			{
+				foreach (OptionDate item in _OptionDates)
+				{
+					item.OptionId = optionId;
+					item.Uri = modelUri;
+					item.EnforceRelations();
+				}
+			}
+			if (_Tenors != null) 
+			{
+				foreach (OptionTenor item in _Tenors)
+				{
+					item.OptionId = optionId;
+					item.Uri = modelUri;
+					item.EnforceRelations();
+				}
+			}
+		}
 
-		// helper methods
-		public void Remove(int id) => Remove(Find(id));
-		public void Remove(string name) => Remove(Find(name));
-		public bool Contains(int id) => Find(id) != null;
-		public bool Contains(string name) => Find(name) != null;
+		// fields
+		OptionDates _OptionDates = new OptionDates();
+		OptionTenors _Tenors = new OptionTenors();
+		Events _Events = new Events();
+		Identities _Identities = new Identities();
 
 		// constructors
-		public Options() : base(10)
-		{
-		}
-		public Options(int capacity) : base(capacity)
-		{
-		}
-		public Options(IEnumerable<Option> options) : base(options)
+		public Option()
 		{
 		}
 		/// <summary>
-		/// Each info is wrapped by Option(OptionInfo), which copies only base fields, so child
-		/// collections start empty.
+		/// Copies only the base fields; the child collections stay empty.
 		/// </summary>
-		public Options(IEnumerable<OptionInfo> options) : base(options.Select(option => new Option(option)))
+		public Option(OptionInfo option)
+		{
+			base.CopyFrom(option);
+		}
+		public Option(string name, int typeId) : base(name, typeId)
+		{
+		}
+		public Option(string name, int typeId, string currency, string provider) : base(name, typeId, currency, provider)
+		{
+		}
+		public Option(string name, int typeId, string currency, string provider, string unit) : base(name, typeId, currency, provider, unit)
 		{
 		}
 	}
