@@ -661,12 +661,12 @@ namespace ObteTo.Gdm.Workflow
                 {
                     // Run With on one job opens the single-job dialog with its JobInfo, and on
                     // several the multi-job dialog. A plain run passes only the ids.
-                    var b = bRunWith ? ids.Length == 1 
+                    var started = bRunWith ? ids.Length == 1 
                         ? _Manager.ShowRunJob(_Manager.Jobs.Find(ids[0]), MdiOwner) 
                         : _Manager.ShowRunJobs(_Manager.Jobs.GetJobs(ids), MdiOwner) 
                         : _Manager.ShowRunJobs(ids, MdiOwner);
 
-                    if (b)
+                    if (started)
                     {
                         if (IdeAppExt.IsExtensionInstalled("Dashboard"))
                         {

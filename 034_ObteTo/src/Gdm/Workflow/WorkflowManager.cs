@@ -340,16 +340,16 @@ namespace ObteTo.Gdm.Workflow
         {
           // The server copy is merged into the cached object so existing references see the
           // change; a deployment that is not cached is left alone.
-          var obj = Deployments.Find(deployment.Id);
+          var cachedDeployment = Deployments.Find(deployment.Id);
 
-          if (obj == null)
+          if (cachedDeployment == null)
           {
             return true;
           }
 
-          obj.CopyFrom(deployment);
+          cachedDeployment.CopyFrom(deployment);
 
-          RaiseOnDeployment(this, new ExecutionEventArgs(obj, ExecutionMethod.Updated));
+          RaiseOnDeployment(this, new ExecutionEventArgs(cachedDeployment, ExecutionMethod.Updated));
 
           return true;
         }
@@ -938,11 +938,11 @@ namespace ObteTo.Gdm.Workflow
       {
         if (WorkflowAPI.CreateJob(ref job, start))
         {
-          var obj = new JobInfo(job);
+          var jobInfo = new JobInfo(job);
 
-          Jobs.Add(obj);
+          Jobs.Add(jobInfo);
 
-          RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Created));
+          RaiseOnJob(this, new ExecutionEventArgs(jobInfo, ExecutionMethod.Created));
 
           return true;
         }
@@ -977,16 +977,16 @@ namespace ObteTo.Gdm.Workflow
       {
         if (WorkflowAPI.UpdateJob(ref job, start))
         {
-          var obj = Jobs.Find(job.Id);
+          var cachedJob = Jobs.Find(job.Id);
 
-          if (obj == null)
+          if (cachedJob == null)
           {
             return true;
           }
 
-          obj.CopyFrom(job);
+          cachedJob.CopyFrom(job);
 
-          RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Updated));
+          RaiseOnJob(this, new ExecutionEventArgs(cachedJob, ExecutionMethod.Updated));
 
           return true;
         }
@@ -1047,13 +1047,13 @@ namespace ObteTo.Gdm.Workflow
         {
           foreach (var id in arr)
           {
-            var obj = Jobs.Find(id);
+            var cachedJob = Jobs.Find(id);
 
-            if (obj != null)
+            if (cachedJob != null)
             {
-              Jobs.Remove(obj.Id);
+              Jobs.Remove(cachedJob.Id);
 
-              RaiseOnJob(this, new ExecutionEventArgs(obj, ExecutionMethod.Deleted));
+              RaiseOnJob(this, new ExecutionEventArgs(cachedJob, ExecutionMethod.Deleted));
             }
           }
 
@@ -1277,9 +1277,9 @@ namespace ObteTo.Gdm.Workflow
 
       // Only workflows already in the cached list are synced, matched by name; an unknown name is
       // ignored and no event is raised.
-      var obj = Workflows.Find(workflow.Name);
+      var cachedWorkflow = Workflows.Find(workflow.Name);
 
-      if (obj == null)
+      if (cachedWorkflow == null)
       {
         return;
       }
@@ -1288,18 +1288,18 @@ namespace ObteTo.Gdm.Workflow
       // version state and takes every other field from the server copy.
       if (workflow.VersionState == DeployState.Unknown)
       {
-        var vern = obj.VersionState;
+        var versionState = cachedWorkflow.VersionState;
 
-        obj.CopyFrom(workflow);
+        cachedWorkflow.CopyFrom(workflow);
 
-        obj.VersionState = vern;
+        cachedWorkflow.VersionState = versionState;
       }
       else
       {
-        obj.CopyFrom(workflow);
+        cachedWorkflow.CopyFrom(workflow);
       }
 
-      RaiseOnWorkflow(this, new ExecutionEventArgs(obj, ExecutionMethod.Updated));
+      RaiseOnWorkflow(this, new ExecutionEventArgs(cachedWorkflow, ExecutionMethod.Updated));
     }
 
     /// <summary>
@@ -1354,16 +1354,16 @@ namespace ObteTo.Gdm.Workflow
       {
         if (WorkflowAPI.UpdateWorkflow(ref workflow, isValid))
         {
-          var obj = Workflows.Find(workflow.Id);
+          var cachedWorkflow = Workflows.Find(workflow.Id);
 
-          if (obj == null)
+          if (cachedWorkflow == null)
           {
             return true;
           }
 
-          obj.CopyFrom(workflow);
+          cachedWorkflow.CopyFrom(workflow);
 
-          RaiseOnWorkflow(this, new ExecutionEventArgs(obj, ExecutionMethod.Updated));
+          RaiseOnWorkflow(this, new ExecutionEventArgs(cachedWorkflow, ExecutionMethod.Updated));
 
           return true;
         }

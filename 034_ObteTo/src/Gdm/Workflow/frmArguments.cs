@@ -360,7 +360,7 @@ namespace ObteTo.Gdm.Workflow
 
 			var name = pgCtl.Selected.Caption;
 			var variable = pgCtl.Selected.Tag as Variable;
-			var text = Clipboard.GetText();
+			var clipboardText = Clipboard.GetText();
 			bool success = false;
 
 			switch (variable.Kind)
@@ -383,7 +383,7 @@ namespace ObteTo.Gdm.Workflow
 						{
 							// The whole clipboard text becomes the collection value of every
 							// selected job that has the argument.
-							argument.Value = new Value(variable.Kind, text);
+							argument.Value = new Value(variable.Kind, clipboardText);
 							success = true;
 						}
 					}
@@ -395,7 +395,7 @@ namespace ObteTo.Gdm.Workflow
 					break;
 				case ValueKind.Map:
 					{
-						var rows = text.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+						var rows = clipboardText.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 						var keys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
 						foreach (var row in rows)
@@ -456,14 +456,14 @@ namespace ObteTo.Gdm.Workflow
 								{
 									if (argument.HasValue && argument.Value.MapEntries != null)
 									{
-										foreach (Value tuple in new Value(variable.Kind, text).MapEntries)
+										foreach (Value tuple in new Value(variable.Kind, clipboardText).MapEntries)
 										{
 											argument.Value.SetMap(tuple);
 										}
 									}
 									else
 									{
-										argument.Value = new Value(variable.Kind, text);
+										argument.Value = new Value(variable.Kind, clipboardText);
 									}
 
 									success = true;
@@ -481,7 +481,7 @@ namespace ObteTo.Gdm.Workflow
 					{
 						// Values split on line breaks, ';' and ','. Example: "a;b" with three jobs
 						// selected gives job 1 "a" and job 2 "b", and leaves job 3 untouched.
-						var rows = text.Split(new[] { "\r\n", "\r", "\n", ";", "," }, StringSplitOptions.RemoveEmptyEntries);
+						var rows = clipboardText.Split(new[] { "\r\n", "\r", "\n", ";", "," }, StringSplitOptions.RemoveEmptyEntries);
 						var values = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
 						// A single value is repeated for every selected job.
