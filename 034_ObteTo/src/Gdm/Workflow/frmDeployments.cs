@@ -254,8 +254,7 @@ internal partial class frmDeployments : Form
             object tag;
             if (rptParameters.FocusedRow == null)
             {
-                object obj = null;
-                tag = obj;
+                tag = null;
             }
             else
             {
@@ -272,9 +271,9 @@ internal partial class frmDeployments : Form
             }
             // A failed transform that carries an exception shows the exception as HTML. A failure
             // without one blanks the pane.
-            if (((TransformTask)reportTask).HasException)
+            if (reportTask.HasException)
             {
-                wbDetails.DocumentText = ReportHandler.ConvertToHtml(((TransformTask)reportTask).Exception);
+                wbDetails.DocumentText = ReportHandler.ConvertToHtml(reportTask.Exception);
                 return;
             }
             wbDetails.DocumentText = string.Empty;
