@@ -191,7 +191,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     string modifiedReason = normeZa.Properties.GetValue("ModifiedReason", true);
                     string modifiedDate = normeZa.Properties.GetValue("ModifiedDate", true);
 
-                    // Bug#70205 - Incorrect date values reflected in audit tab based on the time zone 
+                    // The modified date is shown in the local time zone, not the server's.
                     // If the difference in time between the server time zone and the local time zone is 8 hrs, the modified date should match the local date and time. 
                     // Here by default in Excel it displays the server date which is between the server's time zone.
                     const string formatForParsingDate = @"dd-MM-yyyy HH:mm:ss";
