@@ -149,18 +149,18 @@ namespace ObteTo.Gdm.ExcelAddIn
 						rng.Offset[-1, columnIndex + 1].Value2 = calendar.Name;
 					}
 
-					DateTime[] array;
+					DateTime[] holidays;
 					if (!hasIncludeNames)
 					{
-						array = rangeUri.GetHolidays();
+						holidays = rangeUri.GetHolidays();
 					}
 					else
 					{
 						var holidayList = rangeUri.GetHolidayList();
-						array = holidayList.Keys.ToArray();
+						holidays = holidayList.Keys.ToArray();
 						holidayNames.Add(holidayList.Values.ToList());
 					}
-					dateArrays.Add(array);
+					dateArrays.Add(holidays);
 				}
 
 				// Adding maxRows (0) to the sequence keeps Max from throwing when there are no
@@ -176,7 +176,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						: options.IsSelection
 							? maxColumns + 1
 							: OfficeSettings.ClearInvalidModel ? maxColumns * 2 : maxColumns;
-					var array = new object[maxRows + 1, outputColumns];
+					var cellValues = new object[maxRows + 1, outputColumns];
 					int uriIndex = 0;
 					foreach (var indexes in uris.Select(pair =>
 					{
@@ -204,18 +204,18 @@ namespace ObteTo.Gdm.ExcelAddIn
 									// as text so they are not misread.
 									if (date.Year < 1900)
 									{
-										array[dateIndex, col] = date.ToString();
+										cellValues[dateIndex, col] = date.ToString();
 									}
 									else
 									{
-										array[dateIndex, col] = date;
+										cellValues[dateIndex, col] = date;
 									}
 
 									if (hasIncludeNames)
 									{
 										// The names list holds one entry per date, in the same
 										// order as the keys returned by GetHolidayList.
-										array[dateIndex, col + 1] = holidayNames[uriIndex][dateIndex];
+										cellValues[dateIndex, col + 1] = holidayNames[uriIndex][dateIndex];
 									}
 
 									++dateIndex;
@@ -255,7 +255,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 					}
 
 					range.NumberFormat = OfficeSettings.ShortDateFormat;
-					range.Value2 = array;
+					range.Value2 = cellValues;
 					if (OfficeSettings.WrapText)
 					{
 						rng.Offset[-1, 1].EntireRow.WrapText = true;
@@ -309,7 +309,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 			var strings = MyApp.Manager.SelUris;
 			// The anchor text is captured before rng moves. If the cell is empty, the first
 			// selected reference is used instead.
-			var str = rng.Value2 != null ? rng.HasFormula ? rng.Formula.ToString() : rng.Value2.ToString() : strings[0];
+			var anchorText = rng.Value2 != null ? rng.HasFormula ? rng.Formula.ToString() : rng.Value2.ToString() : strings[0];
 			var rangeUri = new RangeUri(strings[0], RangeKind.Series);
 			if (!rangeUri.HasFromDate)
 			{
@@ -359,12 +359,12 @@ namespace ObteTo.Gdm.ExcelAddIn
 				// Layout is row 0 for the calendar name, row 1 for the reference, and rows 2
 				// onward for dates. Hence RowCount+2 rows.
 				var values = new object[viewPropertyTable.RowCount + 2, 1];
-				values[1, 0] = str;
+				values[1, 0] = anchorText;
 				// The anchor column is filled from whichever column the table lists first.
 				var dates = uriCalendarValues[uriCalendarValues.Keys.ToArray()[0]];
-				foreach (var obj in dates)
+				foreach (var date in dates)
 				{
-					values[row, 0] = obj;
+					values[row, 0] = date;
 					++row;
 				}
 				rng.Offset[-1].Resize[viewPropertyTable.RowCount + 2, 1].Value2 = values;
@@ -396,11 +396,11 @@ namespace ObteTo.Gdm.ExcelAddIn
 							values[1, col] = excelUris[key].Find(eu => eu.Index == idx)?.Uri;
 						}
 						row = 2;
-						foreach (var obj in dates)
+						foreach (var date in dates)
 						{
 							// Values must be dd-MM-yyyy text. Anything else throws, and the outer
 							// catch stops the whole write.
-							values[row, col] = DateTime.ParseExact(obj.ToString(), "dd-MM-yyyy", CultureInfo.CurrentCulture);
+							values[row, col] = DateTime.ParseExact(date.ToString(), "dd-MM-yyyy", CultureInfo.CurrentCulture);
 							++row;
 						}
 						++col;
@@ -498,7 +498,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 						// come from the anchor's reference.
 						rangeUri.Frequency = current.Value2.ToString().Trim();
 						var originalUri = rangeUri.GetOriginalUri();
-						var text = rangeUri.Frequency;
+						var uriText = rangeUri.Frequency;
 
 						if (!CalendarInfo.GetCalendar(rangeUri.Frequency).IsValid ||
 						    !RangeUri.IsRangeUri(originalUri))
@@ -512,19 +512,19 @@ namespace ObteTo.Gdm.ExcelAddIn
 						{
 							// A formula is stored in place of its result, so rewriting the sheet
 							// keeps the formula.
-							text = current.Formula.ToString();
+							uriText = current.Formula.ToString();
 						}
 
 						if (!calendarUris.ContainsKey(originalUri))
 						{
 							// column-1 makes indexes relative to the first cell after the anchor.
 							// This matches the +1 offset used when writing.
-							calendarUris.Add(originalUri, new List<ExcelUri> { new ExcelUri(text, column - 1) });
+							calendarUris.Add(originalUri, new List<ExcelUri> { new ExcelUri(uriText, column - 1) });
 						}
 						else
 						{
 							var uriList = calendarUris[originalUri];
-							uriList.Add(new ExcelUri(text, column - 1));
+							uriList.Add(new ExcelUri(uriText, column - 1));
 							calendarUris[originalUri] = uriList;
 						}
 					}
@@ -558,8 +558,8 @@ namespace ObteTo.Gdm.ExcelAddIn
 							{
 								// Unboxing requires a boxed double, so an int or a string throws.
 								// The outer catch then ends all colouring.
-								var num = (double) statuses[row, column];
-								((Microsoft.Office.Interop.Excel.Range)range.Cells[row + 1, column + 1]).Interior.Color = Statuses.GetColor(DataStatuses.GetCheckState(num));
+								var status = (double) statuses[row, column];
+								((Microsoft.Office.Interop.Excel.Range)range.Cells[row + 1, column + 1]).Interior.Color = Statuses.GetColor(DataStatuses.GetCheckState(status));
 							}
 						}
 					}
@@ -576,8 +576,8 @@ namespace ObteTo.Gdm.ExcelAddIn
 								// the first column are skipped.
 								if (statuses[row, column] != null)
 								{
-									var num = (double) statuses[row, column];
-									((Microsoft.Office.Interop.Excel.Range)range.Cells[row + 1, column + 1]).Interior.Color = Statuses.GetColor(DataStatuses.GetCheckState(num));
+									var status = (double) statuses[row, column];
+									((Microsoft.Office.Interop.Excel.Range)range.Cells[row + 1, column + 1]).Interior.Color = Statuses.GetColor(DataStatuses.GetCheckState(status));
 								}
 							}
 						}

@@ -127,7 +127,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         statuses = new object[indexes.Length, headerAccumulate];
                     }
 
-                    var i1 = 0;
+                    var uriPosition = 0;
 
                     var uriArray = new object[1, headerAccumulate];
                     var headerArray = new object[1, headerAccumulate];
@@ -136,20 +136,20 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                     {
                         var isDate = false;
-                        //2014-07-24 fix for Mantis 1697. Data in wrong column.  Check if indexed uri is in excelUris.
+                        // Only uris found in excelUris are written, each at its indexed column.
                         if (excelUris.ContainsKey(gd.Tag.ToString()))
                         {
                             foreach (var rngPositionIndex in GetAllUriIndexes(excelUris[gd.Tag.ToString()]))
                             {
                                 int rngColIndex;
-                                // When this is not a selection, or the indexes start at 0, i1
+                                // When this is not a selection, or the indexes start at 0, uriPosition
                                 // jumps to the uri's own index and the data lands in that index's
-                                // column. Otherwise i1 keeps counting up from its previous value,
+                                // column. Otherwise uriPosition keeps counting up from its previous value,
                                 // so the series are packed side by side in loop order.
                                 if (!options.IsSelection || entireMinuriIndex == 0)
                                 {
-                                    i1 = rngPositionIndex;
-                                    rngColIndex = i1;
+                                    uriPosition = rngPositionIndex;
+                                    rngColIndex = uriPosition;
                                 }
                                 else
                                 {
@@ -168,9 +168,9 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     uri = ExcelHandler.AddFormula("GdmUri", "FORMULA", gd.Tag.ToString());
                                 }
-                                // The uri goes to slot i1, the same slot used for its data, so the
+                                // The uri goes to slot uriPosition, the same slot used for its data, so the
                                 // uri row and the data columns stay lined up.
-                                uriArray.SetValue(uri, 0, i1);
+                                uriArray.SetValue(uri, 0, uriPosition);
 
                                 AddInfoComment(gd, rngColumn, VersionBase.IsSourceFormula(gd.Tag.ToString()));
 
@@ -198,7 +198,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         }
                                         else
                                         {
-                                            headerArray.SetValue(propValue, 0, i1);
+                                            headerArray.SetValue(propValue, 0, uriPosition);
                                         }
 
                                         
@@ -226,61 +226,61 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     switch (gd.BaseType)
                                     {
                                         case BaseType.Numeric:
-                                            for (var i2 = 0; i2 < indexes.Length; i2++)
+                                            for (var dateIndex = 0; dateIndex < indexes.Length; dateIndex++)
                                             {
-                                                var dataValue = gd.SparseNumericSeries[i2];
+                                                var dataValue = gd.SparseNumericSeries[dateIndex];
                                                 if (!dataValue.IsMissing())
                                                 {
-                                                    dataValues[i2, i1] = dataValue;
+                                                    dataValues[dateIndex, uriPosition] = dataValue;
                                                 }
                                                 else
                                                 {
-                                                    dataValues[i2, i1] = options.ReplaceValue;
+                                                    dataValues[dateIndex, uriPosition] = options.ReplaceValue;
                                                 }
 
                                                 //get the status value
                                                 if (OfficeSettings.ShowStatus && gd.HasStatuses)
                                                 {
-                                                    statuses[i2, i1] = gd.SparseStatuses[i2];
+                                                    statuses[dateIndex, uriPosition] = gd.SparseStatuses[dateIndex];
                                                 }
                                             }
 
                                             break;
 
                                         case BaseType.Boolean:
-                                            for (var i2 = 0; i2 < indexes.Length; i2++)
+                                            for (var dateIndex = 0; dateIndex < indexes.Length; dateIndex++)
                                             {
-                                                var dataValue = gd.SparseBooleanSeries[i2];
-                                                dataValues[i2, i1] = dataValue;
+                                                var dataValue = gd.SparseBooleanSeries[dateIndex];
+                                                dataValues[dateIndex, uriPosition] = dataValue;
                                             }
                                             break;
 
                                         case BaseType.DateTime:
-                                            for (var i2 = 0; i2 < indexes.Length; i2++)
+                                            for (var dateIndex = 0; dateIndex < indexes.Length; dateIndex++)
                                             {
-                                                var dataValue = gd.SparseDateSeries[i2];
+                                                var dataValue = gd.SparseDateSeries[dateIndex];
                                                 if (!dataValue.IsMissing())
                                                 {
-                                                    dataValues[i2, i1] = dataValue;
+                                                    dataValues[dateIndex, uriPosition] = dataValue;
                                                 }
                                                 else
                                                 {
-                                                    dataValues[i2, i1] = options.ReplaceValue;
+                                                    dataValues[dateIndex, uriPosition] = options.ReplaceValue;
                                                 }
                                             }
                                             break;
 
                                         case BaseType.String:
-                                            for (var i2 = 0; i2 < indexes.Length; i2++)
+                                            for (var dateIndex = 0; dateIndex < indexes.Length; dateIndex++)
                                             {
-                                                var dataValue = gd.SparseStringSeries[i2];
+                                                var dataValue = gd.SparseStringSeries[dateIndex];
                                                 if (!string.IsNullOrEmpty(dataValue))
                                                 {
-                                                    dataValues[i2, i1] = dataValue;
+                                                    dataValues[dateIndex, uriPosition] = dataValue;
                                                 }
                                                 else
                                                 {
-                                                    dataValues[i2, i1] = options.ReplaceValue;
+                                                    dataValues[dateIndex, uriPosition] = options.ReplaceValue;
                                                 }
                                             }
                                             break;
@@ -302,7 +302,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     rngColumn.AddCellComment(ResModule.LoadResString(127, "Series"));
                                 }
-                                i1++;
+                                uriPosition++;
                             }
                         }
                     }
@@ -395,7 +395,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         statuses = new object[headerAccumulate, indexes.Length];
                     }
 
-                    var i1 = 0;
+                    var uriPosition = 0;
 
                     var uriArray = new object[headerAccumulate, 1];
                     var headerArray = new object[headerAccumulate, 1];
@@ -403,20 +403,20 @@ namespace ObteTo.Gdm.ExcelAddIn
                     foreach (var gd in normeZas)
                     {
                         var isDate = false;
-                        //2014-07-24 fix for Mantis 1697. Data in wrong column.  Check if indexed uri is in excelUris.
+                        // Only uris found in excelUris are written, each at its indexed row.
                         if (excelUris.ContainsKey(gd.Tag.ToString()))
                         {
                             foreach (var rngPositionIndex in GetAllUriIndexes(excelUris[gd.Tag.ToString()]))
                             {
                                 int rngRowIndex;
-                                // When this is not a selection, or the indexes start at 0, i1
+                                // When this is not a selection, or the indexes start at 0, uriPosition
                                 // jumps to the uri's own index and the data lands in that index's
-                                // row. Otherwise i1 keeps counting up from its previous value, so
+                                // row. Otherwise uriPosition keeps counting up from its previous value, so
                                 // the series are packed one under another in loop order.
                                 if (!options.IsSelection || entireMinuriIndex == 0)
                                 {
-                                    i1 = rngPositionIndex;
-                                    rngRowIndex = i1;
+                                    uriPosition = rngPositionIndex;
+                                    rngRowIndex = uriPosition;
                                 }
                                 else
                                 {
@@ -433,7 +433,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     uri = ExcelHandler.AddFormula("GdmUri", "FORMULA", gd.Tag.ToString());
                                 }
 
-                                uriArray.SetValue(uri, i1, 0);
+                                uriArray.SetValue(uri, uriPosition, 0);
 
                                 AddInfoComment(gd, rngRow, VersionBase.IsSourceFormula(gd.Tag.ToString()));
 
@@ -456,7 +456,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                         }
                                         else
                                         {
-                                            headerArray.SetValue(propValue, i1, 0);
+                                            headerArray.SetValue(propValue, uriPosition, 0);
                                         }
 
 
@@ -481,60 +481,60 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     {
                                         case BaseType.Numeric:
 
-                                            for (var i2 = 0; i2 < indexes.Length; i2++)
+                                            for (var dateIndex = 0; dateIndex < indexes.Length; dateIndex++)
                                             {
-                                                var dataValue = gd.SparseNumericSeries[i2];
+                                                var dataValue = gd.SparseNumericSeries[dateIndex];
                                                 if (!dataValue.IsMissing())
                                                 {
-                                                    dataValues[i1, i2] = dataValue;
+                                                    dataValues[uriPosition, dateIndex] = dataValue;
                                                 }
                                                 else
                                                 {
-                                                    dataValues[i1, i2] = options.ReplaceValue;
+                                                    dataValues[uriPosition, dateIndex] = options.ReplaceValue;
                                                 }
 
                                                 //get the status value
                                                 if (OfficeSettings.ShowStatus && gd.HasStatuses)
                                                 {
-                                                    statuses[i1, i2] = gd.SparseStatuses[i2];
+                                                    statuses[uriPosition, dateIndex] = gd.SparseStatuses[dateIndex];
                                                 }
                                             }
                                             break;
 
                                         case BaseType.Boolean:
-                                            for (var i2 = 0; i2 < indexes.Length; i2++)
+                                            for (var dateIndex = 0; dateIndex < indexes.Length; dateIndex++)
                                             {
-                                                var dataValue = gd.SparseBooleanSeries[i2];
-                                                dataValues[i1, i2] = dataValue;
+                                                var dataValue = gd.SparseBooleanSeries[dateIndex];
+                                                dataValues[uriPosition, dateIndex] = dataValue;
                                             }
                                             break;
 
                                         case BaseType.DateTime:
-                                            for (var i2 = 0; i2 < indexes.Length; i2++)
+                                            for (var dateIndex = 0; dateIndex < indexes.Length; dateIndex++)
                                             {
-                                                var dataValue = gd.SparseDateSeries[i2];
+                                                var dataValue = gd.SparseDateSeries[dateIndex];
                                                 if (!dataValue.IsMissing())
                                                 {
-                                                    dataValues[i1, i2] = dataValue;
+                                                    dataValues[uriPosition, dateIndex] = dataValue;
                                                 }
                                                 else
                                                 {
-                                                    dataValues[i1, i2] = options.ReplaceValue;
+                                                    dataValues[uriPosition, dateIndex] = options.ReplaceValue;
                                                 }
                                             }
                                             break;
 
                                         case BaseType.String:
-                                            for (var i2 = 0; i2 < indexes.Length; i2++)
+                                            for (var dateIndex = 0; dateIndex < indexes.Length; dateIndex++)
                                             {
-                                                var dataValue = gd.SparseStringSeries[i2];
+                                                var dataValue = gd.SparseStringSeries[dateIndex];
                                                 if (!string.IsNullOrEmpty(dataValue))
                                                 {
-                                                    dataValues[i1, i2] = dataValue;
+                                                    dataValues[uriPosition, dateIndex] = dataValue;
                                                 }
                                                 else
                                                 {
-                                                    dataValues[i1, i2] = options.ReplaceValue;
+                                                    dataValues[uriPosition, dateIndex] = options.ReplaceValue;
                                                 }
                                             }
                                             break;
@@ -550,7 +550,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 {
                                     rngRow.AddCellComment(ResModule.LoadResString(127, "Series"));
                                 }
-                                i1++;
+                                uriPosition++;
                             }
                         }
                     }

@@ -241,10 +241,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                                                 }
                                             case BaseType.String:
                                                 {
-                                                    string text = data.StringVector[index];
-                                                    if (!string.IsNullOrEmpty(text))
+                                                    string stringValue = data.StringVector[index];
+                                                    if (!string.IsNullOrEmpty(stringValue))
                                                     {
-                                                        dataValues[row, column] = text;
+                                                        dataValues[row, column] = stringValue;
                                                     }
                                                     else
                                                     {
@@ -507,10 +507,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                                             }
                                         case BaseType.String:
                                             {
-                                                string text = data.StringVector[index];
-                                                if (!string.IsNullOrEmpty(text))
+                                                string stringValue = data.StringVector[index];
+                                                if (!string.IsNullOrEmpty(stringValue))
                                                 {
-                                                    dataValues[rowIndex, columnPosition] = text;
+                                                    dataValues[rowIndex, columnPosition] = stringValue;
                                                 }
                                                 else
                                                 {
@@ -688,8 +688,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Empty cells stay null in the values array.
                     if (cellValues[i + 1, 1] != null)
                     {
-                        string text = cellValues[i + 1, 1].ToString().Trim();
-                        if (Information.IsError(cellValues[i + 1, 1]) || text.Equals(string.Empty) || text == replaceValue)
+                        string cellText = cellValues[i + 1, 1].ToString().Trim();
+                        if (Information.IsError(cellValues[i + 1, 1]) || cellText.Equals(string.Empty) || cellText == replaceValue)
                         {
                             values[i, 1] = null;
                         }
@@ -769,8 +769,8 @@ namespace ObteTo.Gdm.ExcelAddIn
                     // Value2 arrays are 1-based, so cell i is found at [1, i + 1].
                     if (cellValues[1, i + 1] != null)
                     {
-                        string text = cellValues[1, i + 1].ToString().Trim();
-                        if (Information.IsError(cellValues[1, i + 1]) || text.Equals(string.Empty) || text == replaceValue)
+                        string cellText = cellValues[1, i + 1].ToString().Trim();
+                        if (Information.IsError(cellValues[1, i + 1]) || cellText.Equals(string.Empty) || cellText == replaceValue)
                         {
                             values[i, 1] = null;
                         }

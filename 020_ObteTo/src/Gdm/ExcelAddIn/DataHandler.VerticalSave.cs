@@ -553,13 +553,13 @@ namespace ObteTo.Gdm.ExcelAddIn
                 {
                     // The left half takes the floored half of the column count, so an odd column
                     // goes to the right half.
-                    Range subRange = region.Resize[values.GetUpperBound(0) + 1, (values.GetUpperBound(1) + 1) / 2];
+                    Range leftRange = region.Resize[values.GetUpperBound(0) + 1, (values.GetUpperBound(1) + 1) / 2];
                     // The right block starts where the left one ends and covers the leftover
                     // columns, so the two blocks together match the shape of the values exactly.
-                    Range subRange2 = region.Offset[0, subRange.Columns.Count].Resize[values.GetUpperBound(0) + 1, values.GetUpperBound(1) + 1 - (values.GetUpperBound(1) + 1) / 2];
+                    Range rightRange = region.Offset[0, leftRange.Columns.Count].Resize[values.GetUpperBound(0) + 1, values.GetUpperBound(1) + 1 - (values.GetUpperBound(1) + 1) / 2];
 
-                    var array1 = new object[values.GetUpperBound(0) + 1, (values.GetUpperBound(1) + 1) / 2];
-                    var array2 = new object[values.GetUpperBound(0) + 1, values.GetUpperBound(1) + 1 - (values.GetUpperBound(1) + 1) / 2];
+                    var leftValues = new object[values.GetUpperBound(0) + 1, (values.GetUpperBound(1) + 1) / 2];
+                    var rightValues = new object[values.GetUpperBound(0) + 1, values.GetUpperBound(1) + 1 - (values.GetUpperBound(1) + 1) / 2];
 
                     for (int i = 0; i <= values.GetUpperBound(0); i++)
                     {
@@ -568,14 +568,14 @@ namespace ObteTo.Gdm.ExcelAddIn
                             // Column j goes to the left array while it fits there. Otherwise it is
                             // shifted left by the width of the left array. For example, with a
                             // left width of 2, j = 3 lands at index 1 of the right array.
-                            if (j <= array1.GetUpperBound(1))
-                                array1[i, j] = values[i, j];
+                            if (j <= leftValues.GetUpperBound(1))
+                                leftValues[i, j] = values[i, j];
                             else
-                                array2[i, j - (array1.GetUpperBound(1) + 1)] = values[i, j];
+                                rightValues[i, j - (leftValues.GetUpperBound(1) + 1)] = values[i, j];
                         }
                     }
-                    subRange.Value2 = array1;
-                    subRange2.Value2 = array2;
+                    leftRange.Value2 = leftValues;
+                    rightRange.Value2 = rightValues;
                 }
                 else
                     region.Value2 = values;

@@ -1719,16 +1719,16 @@ namespace ObteTo.Gdm.ExcelAddIn
 					{
 						for (int j = 0; j < arry.GetLength(1); j++)
 						{
-							object obj = arry.GetValue(i + 1, j + 1);
+							object cellValue = arry.GetValue(i + 1, j + 1);
 							// Dates in the index column, below the two label rows, are converted
 							// so Excel stores real dates.
-							if (i > 1 && j == showHeader && Information.IsDate(obj))
+							if (i > 1 && j == showHeader && Information.IsDate(cellValue))
 							{
-								outputArr[i, j] = Convert.ToDateTime(obj);
+								outputArr[i, j] = Convert.ToDateTime(cellValue);
 								continue;
 							}
 							
-							outputArr[i, j] = obj;
+							outputArr[i, j] = cellValue;
 						}
 					}
 					if (options.ClearContents)
