@@ -82,7 +82,7 @@ public class EditFilter : IDisposable
                 _ToolTip.ToolTipTitle = "Invalid Input";
                 // A custom ToolTipText wins. Otherwise 151 is used for pastes and 152 for typed
                 // characters, both formatted with _Filter.
-                _ToolTip.ToolTipText = (string.IsNullOrEmpty(_ToolTipText) ? ResModule.LoadResString(cmd == 770 ? 151 : 152, _Filter) : _ToolTipText);
+                _ToolTip.ToolTipText = (string.IsNullOrEmpty(_ToolTipText) ? ResModule.LoadResString(cmd == Constants.WM_PASTE ? 151 : 152, _Filter) : _ToolTipText);
             }
             catch
             {
@@ -109,38 +109,38 @@ public class EditFilter : IDisposable
         switch (message.Msg)
         {
             // WM_CHAR.
-            case 258:
+            case Constants.WM_CHAR:
                 ResetToolTip();
                 // Codes up to 27 (Backspace 8, Enter 13, Escape 27) always pass, and an empty
                 // _Text lets every key through. Typed characters are matched ordinally, whatever
                 // _Compare is.
                 if ((int)message.WParam > 27 && !string.IsNullOrEmpty(_Text) && _Text.IndexOf(((char)(int)message.WParam).ToString(), 0, StringComparison.Ordinal) == -1)
                 {
-                    ShowFeedback(258);
+                    ShowFeedback(Constants.WM_CHAR);
                     e.Cancel = true;
                 }
                 break;
             // WM_PASTE: only the allowed characters of the clipboard text are inserted.
-            case 770:
+            case Constants.WM_PASTE:
                 {
                     ResetToolTip();
                     bool invalid = false;
-                    string text = Clipboard.GetText();
+                    string clipText = Clipboard.GetText();
                     // With the Numbers filter, "12a3" yields "123" and sets invalid.
-                    string text2 = FilterClipText(text, ref invalid);
-                    if (!string.IsNullOrEmpty(text2))
+                    string filteredText = FilterClipText(clipText, ref invalid);
+                    if (!string.IsNullOrEmpty(filteredText))
                     {
                         int wParam = 1;
                         // EM_REPLACESEL with wParam 1 makes the insertion undoable.
-                        WinDeclarations.SendMessage(EditHook.Handle, 194, ref wParam, text2);
+                        WinDeclarations.SendMessage(EditHook.Handle, Constants.EM_REPLACESEL, ref wParam, filteredText);
                         if (invalid)
                         {
-                            ShowFeedback(770);
+                            ShowFeedback(Constants.WM_PASTE);
                         }
                     }
-                    else if (!string.IsNullOrEmpty(text))
+                    else if (!string.IsNullOrEmpty(clipText))
                     {
-                        ShowFeedback(770);
+                        ShowFeedback(Constants.WM_PASTE);
                     }
                     // The default paste is always cancelled, even when nothing was inserted.
                     e.Cancel = true;
@@ -266,15 +266,15 @@ public class EditFilter : IDisposable
     /// </summary>
     private string FilterClipText(string text, ref bool invalid)
     {
-        string text2 = string.Empty;
+        string filteredText = string.Empty;
         if (text != null)
         {
             for (int i = 0; i < text.Length; i++)
             {
-                string text3 = text.Substring(i, 1);
-                if (string.IsNullOrEmpty(_Text) || _Text.IndexOf(text3, 0, _Compare) > -1)
+                string character = text.Substring(i, 1);
+                if (string.IsNullOrEmpty(_Text) || _Text.IndexOf(character, 0, _Compare) > -1)
                 {
-                    text2 += text3;
+                    filteredText += character;
                 }
                 else
                 {
@@ -285,11 +285,11 @@ public class EditFilter : IDisposable
         switch (_TextCase)
         {
             case CharacterCasing.Upper:
-                return text2.ToUpper();
+                return filteredText.ToUpper();
             case CharacterCasing.Lower:
-                return text2.ToLower();
+                return filteredText.ToLower();
             default:
-                return text2;
+                return filteredText;
         }
     }
 
