@@ -416,9 +416,9 @@ namespace Ixbetia.WinACL
             // Packs the coordinates as y in the high 16 bits and x in the low 16, e.g. (100, 50)
             // gives 50*65536+100 = 3276900; negative or very large values spill into the other
             // half.
-            int num = y * 65536;
-            num += x;
-            SendMessageByVal(_Handle, 1042, 0, num);
+            int position = y * 65536;
+            position += x;
+            SendMessageByVal(_Handle, 1042, 0, position);
         }
 
         public void Show()
@@ -472,15 +472,15 @@ namespace Ixbetia.WinACL
 
         public void Initialize(IntPtr parent)
         {
-            int num = 4353;
+            int flags = 4353;
             // AutoPop uses one flag set (16) and tracking another (160); these only take effect
             // when Initialize runs again.
-            num |= (_AutoPop ? 16 : 160);
+            flags |= (_AutoPop ? 16 : 160);
             if (_CenterTip)
             {
-                num |= 2;
+                flags |= 2;
             }
-            Initialize(parent, num);
+            Initialize(parent, flags);
         }
 
         public void Initialize(IntPtr parent, int flags)
@@ -495,31 +495,31 @@ namespace Ixbetia.WinACL
             _Info.lpszText = ToolTipText;
             // cbSize must match the marshalled struct size or the control ignores the tool.
             _Info.cbSize = Marshal.SizeOf<TOOLINFO>(_Info);
-            int num = 256;
+            int windowStyle = 256;
             if (_IsBalloon)
             {
-                num |= 64;
+                windowStyle |= 64;
             }
             if (_ShowAlways)
             {
-                num |= 1;
+                windowStyle |= 1;
             }
             if (!_UseAnimation)
             {
-                num |= 16;
+                windowStyle |= 16;
             }
             if (!_UseFading)
             {
-                num |= 32;
+                windowStyle |= 32;
             }
             if (!_StripAmpersands)
             {
-                num |= 2;
+                windowStyle |= 2;
             }
             // Destroys any earlier window so calling Initialize again replaces it.
             Uninitialize();
             // The four equal values pass the default position and size to CreateWindowEx.
-            _Handle = CreateWindowEx(0, "ToolTips_class32", null, num, -2147483648, -2147483648, -2147483648, -2147483648, _Parent, IntPtr.Zero, IntPtr.Zero, 0);
+            _Handle = CreateWindowEx(0, "ToolTips_class32", null, windowStyle, -2147483648, -2147483648, -2147483648, -2147483648, _Parent, IntPtr.Zero, IntPtr.Zero, 0);
             if (_Handle == IntPtr.Zero)
             {
                 return;
@@ -532,10 +532,8 @@ namespace Ixbetia.WinACL
             SendMessageByVal(_Handle, 1027, 1, _ReshowDelay);
             SendMessageByVal(_Handle, 1043, ColorTranslator.ToWin32(_BackColor), 0);
             SendMessageByVal(_Handle, 1044, ColorTranslator.ToWin32(_ForeColor), 0);
-            IntPtr handle = _Handle;
-            int msg = 48;
             Font font = _Font;
-            SendMessage(handle, msg, (font != null) ? font.ToHfont() : IntPtr.Zero, 1);
+            SendMessage(_Handle, Constants.WM_SETFONT, (font != null) ? font.ToHfont() : IntPtr.Zero, 1);
             SendMessageByStr(_Handle, 1056, (int)_ToolTipIcon, _ToolTipTitle);
             if (_MaxWidth > -1)
             {
