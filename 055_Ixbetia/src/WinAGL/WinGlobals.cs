@@ -77,13 +77,13 @@ namespace Ixbetia.WinAGL
                     return unchecked((int)0x80070057);
                 }
 
-                var num = 0;
+                var fetched = 0;
                 // Stops at whichever comes first, the end of the array or celt copied items. A
                 // cursor already past the end copies nothing.
-                while (_Index < _Values.Length && num < celt)
+                while (_Index < _Values.Length && fetched < celt)
                 {
-                    rgelt[num] = _Values[_Index];
-                    ++num;
+                    rgelt[fetched] = _Values[_Index];
+                    ++fetched;
                     ++_Index;
                 }
 
@@ -91,10 +91,10 @@ namespace Ixbetia.WinAGL
                 // supplies one.
                 if (pceltFetched != IntPtr.Zero)
                 {
-                    Marshal.WriteInt32(pceltFetched, num);
+                    Marshal.WriteInt32(pceltFetched, fetched);
                 }
 
-                if (num != celt)
+                if (fetched != celt)
                 {
                     return 1;
                 }
@@ -455,21 +455,21 @@ namespace Ixbetia.WinAGL
                 ps++;
             }
 
-            var array = new int[result];
+            var indices = new int[result];
             result = 0;
             ps = 0;
             while (mask >> ps > 0)
             {
                 if ((1 & mask >> ps) == 1)
                 {
-                    array[result] = ps + 1;
+                    indices[result] = ps + 1;
                     result += 1;
                 }
 
                 ps++;
             }
 
-            return array;
+            return indices;
         }
 
         #endregion
@@ -800,80 +800,80 @@ namespace Ixbetia.WinAGL
         public static string SoundEx(string expression)
         {
             expression = Strings.Trim(expression).ToUpper();
-            var text = expression.Substring(0, 1);
+            var code = expression.Substring(0, 1);
             var ps = 1;
-            while (text.Length != 4 && ps < expression.Length - 1)
+            while (code.Length != 4 && ps < expression.Length - 1)
             {
-                var value = expression.Substring(ps, 1);
-                var value2 = expression.Substring(ps - 1, 1);
-                if (value == value2)
+                var letter = expression.Substring(ps, 1);
+                var previousLetter = expression.Substring(ps - 1, 1);
+                if (letter == previousLetter)
                 {
                     ps++;
                 }
-                else if ("BFPV".IndexOf(value, StringComparison.Ordinal) > -1)
+                else if ("BFPV".IndexOf(letter, StringComparison.Ordinal) > -1)
                 {
-                    if ("BFPV".IndexOf(value2, StringComparison.Ordinal) > -1)
+                    if ("BFPV".IndexOf(previousLetter, StringComparison.Ordinal) > -1)
                     {
                         ps++;
                     }
                 }
-                else if ("CGJKQSXZ".IndexOf(value, StringComparison.Ordinal) > -1)
+                else if ("CGJKQSXZ".IndexOf(letter, StringComparison.Ordinal) > -1)
                 {
-                    if ("CGJKQSXZ".IndexOf(value2, StringComparison.Ordinal) > -1)
+                    if ("CGJKQSXZ".IndexOf(previousLetter, StringComparison.Ordinal) > -1)
                     {
                         ps++;
                     }
                 }
-                else if ("DT".IndexOf(value, StringComparison.Ordinal) > -1)
+                else if ("DT".IndexOf(letter, StringComparison.Ordinal) > -1)
                 {
-                    if ("DT".IndexOf(value2, StringComparison.Ordinal) > -1)
+                    if ("DT".IndexOf(previousLetter, StringComparison.Ordinal) > -1)
                     {
                         ps++;
                     }
                 }
-                else if ("MN".IndexOf(value, StringComparison.Ordinal) > -1 &&
-                         "MN".IndexOf(value2, StringComparison.Ordinal) > -1)
+                else if ("MN".IndexOf(letter, StringComparison.Ordinal) > -1 &&
+                         "MN".IndexOf(previousLetter, StringComparison.Ordinal) > -1)
                 {
                     ps++;
                 }
 
                 if (ps > expression.Length)
                 {
-                    text += @"0";
+                    code += @"0";
                 }
                 else
                 {
-                    value = expression.Substring(ps, 1);
-                    if ("BFPV".IndexOf(value, StringComparison.Ordinal) > -1)
+                    letter = expression.Substring(ps, 1);
+                    if ("BFPV".IndexOf(letter, StringComparison.Ordinal) > -1)
                     {
-                        text += @"1";
+                        code += @"1";
                     }
-                    else if ("CGJKQSXZ".IndexOf(value, StringComparison.Ordinal) > -1)
+                    else if ("CGJKQSXZ".IndexOf(letter, StringComparison.Ordinal) > -1)
                     {
-                        text += @"2";
+                        code += @"2";
                     }
-                    else if ("DT".IndexOf(value, StringComparison.Ordinal) > -1)
+                    else if ("DT".IndexOf(letter, StringComparison.Ordinal) > -1)
                     {
-                        text += @"3";
+                        code += @"3";
                     }
-                    else if ("L".IndexOf(value, StringComparison.Ordinal) > -1)
+                    else if ("L".IndexOf(letter, StringComparison.Ordinal) > -1)
                     {
-                        text += @"4";
+                        code += @"4";
                     }
-                    else if ("MN".IndexOf(value, StringComparison.Ordinal) > -1)
+                    else if ("MN".IndexOf(letter, StringComparison.Ordinal) > -1)
                     {
-                        text += @"5";
+                        code += @"5";
                     }
-                    else if ("R".IndexOf(value, StringComparison.Ordinal) > -1)
+                    else if ("R".IndexOf(letter, StringComparison.Ordinal) > -1)
                     {
-                        text += @"6";
+                        code += @"6";
                     }
                 }
 
                 ps++;
             }
 
-            return text;
+            return code;
         }
 
         public static void SplitTimeId(string timeId, out DateTime value)
@@ -2822,7 +2822,7 @@ namespace Ixbetia.WinAGL
             }
 
             var handle = control.Handle;
-            var itemCount = WinDeclarations.SendMessage(handle, 395);
+            var itemCount = WinDeclarations.SendMessage(handle, Constants.LB_GETCOUNT);
             if (itemCount < 1)
             {
                 return;
@@ -2831,38 +2831,38 @@ namespace Ixbetia.WinAGL
             switch (state)
             {
                 case ListItemsState.SelectAll:
-                    WinDeclarations.SendMessageByVal(handle, 387, 0, itemCount);
+                    WinDeclarations.SendMessageByVal(handle, Constants.LB_SELITEMRANGEEX, 0, itemCount);
                     break;
                 case ListItemsState.DeselectAll:
-                    WinDeclarations.SendMessageByVal(handle, 387, itemCount, 0);
+                    WinDeclarations.SendMessageByVal(handle, Constants.LB_SELITEMRANGEEX, itemCount, 0);
                     break;
                 case ListItemsState.InvertSelection:
-                    var numSelected = WinDeclarations.SendMessage(handle, 400);
+                    var numSelected = WinDeclarations.SendMessage(handle, Constants.LB_GETSELCOUNT);
                     if (numSelected > 0)
                     {
                         // The selected indices are fetched before anything changes, since the
                         // calls below alter the selection.
-                        var array = new int[numSelected + 1];
-                        var num3 = WinDeclarations.SendMessage(handle, 401, ref numSelected, ref array[0]);
-                        if (num3 > 0)
+                        var selectedIndexes = new int[numSelected + 1];
+                        var fetchedCount = WinDeclarations.SendMessage(handle, Constants.LB_GETSELITEMS, ref numSelected, ref selectedIndexes[0]);
+                        if (fetchedCount > 0)
                         {
-                            if (num3 == itemCount)
+                            if (fetchedCount == itemCount)
                             {
-                                WinDeclarations.SendMessageByVal(handle, 387, itemCount, 0);
+                                WinDeclarations.SendMessageByVal(handle, Constants.LB_SELITEMRANGEEX, itemCount, 0);
                             }
                             else
                             {
-                                WinDeclarations.SendMessageByVal(handle, 387, 0, itemCount);
-                                for (var ix = 0; ix < num3; ix++)
+                                WinDeclarations.SendMessageByVal(handle, Constants.LB_SELITEMRANGEEX, 0, itemCount);
+                                for (var ix = 0; ix < fetchedCount; ix++)
                                 {
-                                    WinDeclarations.SendMessageByVal(handle, 389, 0, array[ix]);
+                                    WinDeclarations.SendMessageByVal(handle, Constants.LB_SETSEL, 0, selectedIndexes[ix]);
                                 }
                             }
                         }
                     }
                     else
                     {
-                        WinDeclarations.SendMessageByVal(handle, 387, 0, itemCount);
+                        WinDeclarations.SendMessageByVal(handle, Constants.LB_SELITEMRANGEEX, 0, itemCount);
                     }
 
                     break;
