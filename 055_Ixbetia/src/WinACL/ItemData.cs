@@ -2098,11 +2098,11 @@ namespace Ixbetia.WinACL
 			{
 				// SelectedIndices is read in selection-index order, so results come out in list
 				// order, not in the order the user clicked.
-				object obj = control.Items[control.SelectedIndices[i]];
-				if (obj is T)
-					yield return (T)obj;
-				else if (obj is ItemData)
-					yield return ((ItemData)obj).GetItem<T>();
+				object item = control.Items[control.SelectedIndices[i]];
+				if (item is T)
+					yield return (T)item;
+				else if (item is ItemData)
+					yield return ((ItemData)item).GetItem<T>();
 				else if (control.SelectedIndices[i] is T)
 					yield return (T)(object)control.SelectedIndices[i];
 			}
@@ -2118,10 +2118,10 @@ namespace Ixbetia.WinACL
 		{
 			for (int i = 0; i < control.SelectedIndices.Count; i++)
 			{
-				object obj = control.Items[control.SelectedIndices[i]];
+				object item = control.Items[control.SelectedIndices[i]];
 				// Selected entries that are not ItemData are skipped, so the sequence can be
 				// shorter than the selection.
-				if (obj is ItemData) yield return ((ItemData)obj).GetData<T>();
+				if (item is ItemData) yield return ((ItemData)item).GetData<T>();
 			};
 		}
 
@@ -2135,8 +2135,8 @@ namespace Ixbetia.WinACL
 		{
 			for (int i = 0; i < control.SelectedIndices.Count; i++)
 			{
-				object obj = control.Items[control.SelectedIndices[i]];
-				if (obj is ItemData) yield return ((ItemData)obj).GetTag<T>();
+				object item = control.Items[control.SelectedIndices[i]];
+				if (item is ItemData) yield return ((ItemData)item).GetTag<T>();
 			};
 		}
 		#endregion

@@ -28,16 +28,16 @@ namespace Ixbetia.WinACL
 
 		public static string LoadResString(int id, params object[] args)
 		{
-			string text;
-			if (!_Messages.TryGetValue(id, out text))
+			string message;
+			if (!_Messages.TryGetValue(id, out message))
 				return string.Empty;
-			return args == null || args.Length == 0 ? text : string.Format(CultureInfo.CurrentCulture, text, args);
+			return args == null || args.Length == 0 ? message : string.Format(CultureInfo.CurrentCulture, message, args);
 		}
 
 		public static string LoadResString(string name)
 		{
-			string text;
-			return _Strings.TryGetValue(name, out text) ? text : string.Empty;
+			string value;
+			return _Strings.TryGetValue(name, out value) ? value : string.Empty;
 		}
 	}
 }

@@ -1982,8 +1982,8 @@ namespace Ixbetia.WinACL
             // both give "Shield".
             if (string.IsNullOrEmpty(_MainInstructionText) && _MainIcon.ToString().EndsWith("Banner"))
             {
-                string str = _MainIcon == TaskDialogIcon.ShellBanner ? TaskDialogIcon.ShieldBanner.ToString() : _MainIcon.ToString();
-                info.pszMainInstruction = str.Substring(0, str.Length - 6);
+                string iconName = _MainIcon == TaskDialogIcon.ShellBanner ? TaskDialogIcon.ShieldBanner.ToString() : _MainIcon.ToString();
+                info.pszMainInstruction = iconName.Substring(0, iconName.Length - 6);
             }
             if (_CustomMainIcon is object)
             {
