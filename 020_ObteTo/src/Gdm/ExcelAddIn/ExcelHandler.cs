@@ -209,7 +209,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         		    if (range.Value2 == null)
         		        return regionInfo;
 
-	        		string value2 = range.Value2.ToString().Trim();
+	        		string cellText = range.Value2.ToString().Trim();
 	        		
 	        		string formula = (bool)range.HasFormula ? range.Formula.ToString() : string.Empty;
 	        		
@@ -313,25 +313,25 @@ namespace ObteTo.Gdm.ExcelAddIn
 	        				regionInfo = FindRegion(ref range, mode);
 	        			}
 	        		}
-	        		else if (range.Column == 1 && range.Row == 1 && UriBase.IsModelOrAliasUri(value2))
+	        		else if (range.Column == 1 && range.Row == 1 && UriBase.IsModelOrAliasUri(cellText))
 	        		{
 	        			regionInfo.RegionType = RegionType.Invalid;
 	        		}
-	        		else if (UriBase.IsModelOrAliasUri(value2))
+	        		else if (UriBase.IsModelOrAliasUri(cellText))
 	        		{
 	        			regionInfo = FindRegion(ref range, mode);
 	        		}
 	        		else
 	        		{
-	        			if (RangeUri.IsRangeUri(value2))
+	        			if (RangeUri.IsRangeUri(cellText))
 	        			{
 	        				// A range URI in the cell is itself the header. The same
 	        				// right-then-below test used for GdmDataOptions decides the
 	        				// orientation.
-	        				regionInfo.Options.Range = value2;
+	        				regionInfo.Options.Range = cellText;
 	        				regionInfo.Options.OriginalRange = formula;
 	        				
-	        				if (RangeUri.IsVectorRange(value2))
+	        				if (RangeUri.IsVectorRange(cellText))
 	        					regionInfo.Options.Type = BaseTypeAttribute.Vector;
 	        				
 	        				if ((rightRange.Value2 != null && UriBase.IsModelOrAliasUri(rightRange.Value2.ToString())) || ((bool)rightRange.HasFormula && rightRange.Formula.ToString().StartsWith("=Gdm", StringComparison.OrdinalIgnoreCase)))
@@ -359,9 +359,9 @@ namespace ObteTo.Gdm.ExcelAddIn
 	        				if (regionInfo.RegionType == RegionType.NotApplicable)
 	        					regionInfo.RegionType = RegionType.Invalid;
 	        			}
-						else if (UriBase.IsTemplateUri(value2))
+						else if (UriBase.IsTemplateUri(cellText))
 			        		regionInfo.RegionType = RegionType.Properties;
-			            else if (value2.StartsWith("RiskPosition://", StringComparison.Ordinal))
+			            else if (cellText.StartsWith("RiskPosition://", StringComparison.Ordinal))
                             regionInfo.RegionType = RegionType.RiskSimulator;
                         else
                         {
@@ -369,21 +369,21 @@ namespace ObteTo.Gdm.ExcelAddIn
                             // kind, line 2 is a TenorSortOrder name, and line 3 is a
                             // TenorCategory. Blank lines are dropped, so "Tenors\n\nReversed"
                             // reads Reversed as the second line.
-                            string[] vals = value2.Split(new[] { '\r', '\n' }).Where(s => !string.IsNullOrEmpty(s)).ToArray();
-                            string value4 = string.Empty;
-                            string value5 = string.Empty;
+                            string[] vals = cellText.Split(new[] { '\r', '\n' }).Where(s => !string.IsNullOrEmpty(s)).ToArray();
+                            string sortOrderName = string.Empty;
+                            string categoryName = string.Empty;
                             if (vals.Length > 0)
                             {
-                                value2 = vals[0];
+                                cellText = vals[0];
 
                                 if (vals.Length > 1)
-                                    value4 = vals[1];
+                                    sortOrderName = vals[1];
 
                                 if (vals.Length > 2)
-                                    value5 = vals[2];
+                                    categoryName = vals[2];
                             }
 
-                            switch (value2)
+                            switch (cellText)
                             {
                                 case "AbsoluteTenors":
                                 case "DeliveryDates":
@@ -404,36 +404,36 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                                     if (regionInfo.RegionType != RegionType.Invalid)
                                     {
-                                        if (value2.Equals("AbsoluteTenors"))
+                                        if (cellText.Equals("AbsoluteTenors"))
                                             regionInfo.Options.CurveIndexes = CurveIndexesOption.AbsoluteTenors;
-                                        else if (value2.Equals("DeliveryDates"))
+                                        else if (cellText.Equals("DeliveryDates"))
                                             regionInfo.Options.CurveIndexes = CurveIndexesOption.DeliveryDates;
-                                        else if (value2.Equals("Tenors"))
+                                        else if (cellText.Equals("Tenors"))
                                             regionInfo.Options.CurveIndexes = CurveIndexesOption.Tenors;
-                                        else if (value2.Equals("RelativeTenors"))
+                                        else if (cellText.Equals("RelativeTenors"))
                                             regionInfo.Options.CurveIndexes = CurveIndexesOption.RelativeTenors;
-                                        else if (value2.Equals("AllTenors"))
+                                        else if (cellText.Equals("AllTenors"))
                                             regionInfo.Options.CurveIndexes = CurveIndexesOption.AllTenors;
 
                                         // The sort order must match the enum name exactly and is
                                         // case-sensitive. Any other text leaves TenorOrder
                                         // unchanged.
-                                        if (value4.Equals(TenorSortOrder.Reversed.ToString()))
+                                        if (sortOrderName.Equals(TenorSortOrder.Reversed.ToString()))
                                             regionInfo.Options.TenorOrder = TenorSortOrder.Reversed;
-                                        else if (value4.Equals(TenorSortOrder.Reversed_DeliveryDates.ToString()))
+                                        else if (sortOrderName.Equals(TenorSortOrder.Reversed_DeliveryDates.ToString()))
                                             regionInfo.Options.TenorOrder = TenorSortOrder.Reversed_DeliveryDates;
-                                        else if (value4.Equals(TenorSortOrder.Standard.ToString()))
+                                        else if (sortOrderName.Equals(TenorSortOrder.Standard.ToString()))
                                             regionInfo.Options.TenorOrder = TenorSortOrder.Standard;
-                                        else if (value4.Equals(TenorSortOrder.Standard_DeliveryDates.ToString()))
+                                        else if (sortOrderName.Equals(TenorSortOrder.Standard_DeliveryDates.ToString()))
                                             regionInfo.Options.TenorOrder = TenorSortOrder.Standard_DeliveryDates;
-                                        else if (value4.Equals(TenorSortOrder.None.ToString()))
+                                        else if (sortOrderName.Equals(TenorSortOrder.None.ToString()))
                                             regionInfo.Options.TenorOrder = TenorSortOrder.None;
 
                                         TenorCategory categories;
                                         // Enum.TryParse also accepts numeric text and
                                         // comma-separated flag names. An empty or unknown third
                                         // line leaves the categories unchanged.
-                                        if (Enum.TryParse(value5, out categories))
+                                        if (Enum.TryParse(categoryName, out categories))
                                             regionInfo.Options.TenorFilterCategories.Categories = categories;
                                     }
 
@@ -467,7 +467,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 	        				// A calendar name inside a vertical region: the code walks left to the
 	        				// nearest range-URI cell, or to the first empty cell, and uses that as
 	        				// the root.
-	        				if (CalendarInfo.GetCalendar(value2).IsValid)
+	        				if (CalendarInfo.GetCalendar(cellText).IsValid)
 	        				{
 	        					while (leftRange.Value2 != null && !RangeUri.IsRangeUri(leftRange.Value2.ToString().Trim()))
 	        						leftRange = leftRange.Offset[0, -1];
@@ -582,17 +582,17 @@ namespace ObteTo.Gdm.ExcelAddIn
                     else
                     {
                         string[] vals = value.Split(new[] { '\r', '\n' }).Where(s => !string.IsNullOrEmpty(s)).ToArray();
-						string value4 = string.Empty;
-						string value5 = string.Empty;
+						string sortOrderName = string.Empty;
+						string categoryName = string.Empty;
 						if (vals.Length > 0)
 						{
 							value = vals[0];
 							
 							if (vals.Length > 1)
-								value4 = vals[1];
+								sortOrderName = vals[1];
 							
 							if (vals.Length > 2)
-								value5 = vals[2];
+								categoryName = vals[2];
 						}
 						
                         switch (value)
@@ -616,19 +616,19 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 else if (value.Equals("AllTenors"))
                                     regionInfo.Options.CurveIndexes = CurveIndexesOption.AllTenors;
 
-                                if (value4.Equals(TenorSortOrder.Reversed.ToString()))
+                                if (sortOrderName.Equals(TenorSortOrder.Reversed.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Reversed;
-								else if (value4.Equals(TenorSortOrder.Reversed_DeliveryDates.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Reversed_DeliveryDates.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Reversed_DeliveryDates;
-								else if (value4.Equals(TenorSortOrder.Standard.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Standard.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Standard;
-								else if (value4.Equals(TenorSortOrder.Standard_DeliveryDates.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Standard_DeliveryDates.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Standard_DeliveryDates;
-								else if (value4.Equals(TenorSortOrder.None.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.None.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.None;
 
                                 TenorCategory categories;
-                                if (Enum.TryParse(value5, out categories))
+                                if (Enum.TryParse(categoryName, out categories))
                                     regionInfo.Options.TenorFilterCategories.Categories = categories;
                                 break;
                             case "modelevent://*":
@@ -769,17 +769,17 @@ if (IsFunction(formula, "GdmDataOptions"))
                     else
                     {
                         string[] vals = value.Split(new[] { '\r', '\n' }).Where(s => !string.IsNullOrEmpty(s)).ToArray();
-						string value4 = string.Empty;
-						string value5 = string.Empty;
+						string sortOrderName = string.Empty;
+						string categoryName = string.Empty;
 						if (vals.Length > 0)
 						{
 							value = vals[0];
 							
 							if (vals.Length > 1)
-								value4 = vals[1];
+								sortOrderName = vals[1];
 							
 							if (vals.Length > 2)
-								value5 = vals[2];
+								categoryName = vals[2];
 						}
 						
 						switch (value)
@@ -802,19 +802,19 @@ if (IsFunction(formula, "GdmDataOptions"))
                                 else if (value.Equals("AllTenors"))
                                     regionInfo.Options.CurveIndexes = CurveIndexesOption.AllTenors;
                                 
-								if (value4.Equals(TenorSortOrder.Reversed.ToString()))
+								if (sortOrderName.Equals(TenorSortOrder.Reversed.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Reversed;
-								else if (value4.Equals(TenorSortOrder.Reversed_DeliveryDates.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Reversed_DeliveryDates.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Reversed_DeliveryDates;
-								else if (value4.Equals(TenorSortOrder.Standard.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Standard.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Standard;
-								else if (value4.Equals(TenorSortOrder.Standard_DeliveryDates.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Standard_DeliveryDates.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Standard_DeliveryDates;
-								else if (value4.Equals(TenorSortOrder.None.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.None.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.None;
 								
 								TenorCategory categories;
-								if (Enum.TryParse(value5, out categories))
+								if (Enum.TryParse(categoryName, out categories))
 									regionInfo.Options.TenorFilterCategories.Categories = categories;
 								break;
 						}
@@ -878,17 +878,17 @@ if (IsFunction(formula, "GdmDataOptions"))
 					else
                     {
                         string[] vals = value.Split(new[] { '\r', '\n' }).Where(s => !string.IsNullOrEmpty(s)).ToArray();
-						string value4 = string.Empty;
-						string value5 = string.Empty;
+						string sortOrderName = string.Empty;
+						string categoryName = string.Empty;
 						if (vals.Length > 0)
 						{
 							value = vals[0];
 							
 							if (vals.Length > 1)
-								value4 = vals[1];
+								sortOrderName = vals[1];
 							
 							if (vals.Length > 2)
-								value5 = vals[2];
+								categoryName = vals[2];
 						}
 						
 						switch (value)
@@ -911,19 +911,19 @@ if (IsFunction(formula, "GdmDataOptions"))
                                 else if (value.Equals("AllTenors"))
                                     regionInfo.Options.CurveIndexes = CurveIndexesOption.AllTenors;
                                 
-								if (value4.Equals(TenorSortOrder.Reversed.ToString()))
+								if (sortOrderName.Equals(TenorSortOrder.Reversed.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Reversed;
-								else if (value4.Equals(TenorSortOrder.Reversed_DeliveryDates.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Reversed_DeliveryDates.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Reversed_DeliveryDates;
-								else if (value4.Equals(TenorSortOrder.Standard.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Standard.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Standard;
-								else if (value4.Equals(TenorSortOrder.Standard_DeliveryDates.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.Standard_DeliveryDates.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.Standard_DeliveryDates;
-								else if (value4.Equals(TenorSortOrder.None.ToString()))
+								else if (sortOrderName.Equals(TenorSortOrder.None.ToString()))
 									regionInfo.Options.TenorOrder = TenorSortOrder.None;
 								
 								TenorCategory categories;
-								if (Enum.TryParse(value5, out categories))
+								if (Enum.TryParse(categoryName, out categories))
 									regionInfo.Options.TenorFilterCategories.Categories = categories;
 								break;
 						}
