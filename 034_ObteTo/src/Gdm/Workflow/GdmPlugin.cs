@@ -1323,19 +1323,19 @@ namespace ObteTo.Gdm.Workflow
 
             switch (cmdId)
             {
-                case 1603:
+                case CmdIds.User:
                     if (Security.ShowSelectUser(SelectOption.FilterByName) == DialogResult.OK)
                     {
                         assignedTo = Security.SelUser.Username;
                     }
                     break;
-                case 1609:
+                case CmdIds.Workgroup:
                     if (Security.ShowSelectWorkgroup(SelectOption.FilterByName) == DialogResult.OK)
                     {
                         assignedTo = Security.SelWorkgroup.Name;
                     }
                     break;
-                case 101036:
+                case GwfCmdIds.MuSelf:
                     assignedTo = Security.Users.Find(PolicyControl.UserId).Username;
                     break;
             }
@@ -1348,7 +1348,7 @@ namespace ObteTo.Gdm.Workflow
 
             // Taking the task for oneself skips the comment prompt. An empty comment is not
             // stored.
-            if (cmdId != 101036)
+            if (cmdId != GwfCmdIds.MuSelf)
             {
                 var comments = string.Empty;
 
@@ -1615,7 +1615,7 @@ namespace ObteTo.Gdm.Workflow
 
             switch (e.CmdId)
             {
-                case 500:
+                case CmdIds.New:
                     switch (key.RefTypeText)
                     {
                         case "101000":
@@ -1635,12 +1635,12 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
                     
-                case 101003:
+                case GwfCmdIds.NewWorkflow:
                     OpenDesigner(new Workflow());
                     e.Handled = true;
                     break;
 
-                case 101005:
+                case GwfCmdIds.NewJob:
                     switch (key.RefTypeText)
                     {
                         case "101030":
@@ -1654,7 +1654,7 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 101007:
+                case GwfCmdIds.OpenDesigner:
 
                     switch (key.RefTypeText)
                     {
@@ -1670,7 +1670,7 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 101039:
+                case GwfCmdIds.Configure:
                     switch (key.RefTypeText)
                     {
                         case "101030":
@@ -1681,7 +1681,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 101047:
+                case GwfCmdIds.ExecHistory:
 
                     // History is scoped to the selected job only from the context menu with
                     // exactly one row. The ribbon or toolbar shows all history.
@@ -1697,9 +1697,9 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 1603:
-                case 1609:
-                case 101036:
+                case CmdIds.User:
+                case CmdIds.Workgroup:
+                case GwfCmdIds.MuSelf:
                     
                     if (key.RefTypeText.Equals("101031"))
                     {
@@ -1709,64 +1709,64 @@ namespace ObteTo.Gdm.Workflow
 
                     break;
 
-                case 101032:
-                case 101033:
+                case GwfCmdIds.MyTasks:
+                case GwfCmdIds.TeamTasks:
                     if (key.RefTypeText.Equals("101031"))
                     {
                         // 101032 selects My Tasks and 101033 selects workgroup tasks.
-                        _MyTasks = e.CmdId == 101032;
+                        _MyTasks = e.CmdId == GwfCmdIds.MyTasks;
                         RefreshWorkflows();
                         e.Handled = true;
                     }
                     break;
 
-                case 101024:
+                case GwfCmdIds.CloneWorkflow:
                     OpenDesigner(true);
                     e.Handled = true;
                     break;
 
-                case 101028:
+                case GwfCmdIds.CloneJob:
                     EditJob(true);
                     e.Handled = true;
                     break;
 
-                case 101025:
-                case 101037:
+                case GwfCmdIds.RunWorkflow:
+                case GwfCmdIds.RunWith:
 
                     switch (key.RefTypeText)
                     {
                         case "101030":
                         case "101001":
-                            RunSelectedJobs(e.CmdId == 101037);
+                            RunSelectedJobs(e.CmdId == GwfCmdIds.RunWith);
                             e.Handled = true;
                             break;
                     }
 
                     break;
 
-                case 101027:
+                case GwfCmdIds.JobScheduler:
                     ScheduleSelectedJobs();
                     e.Handled = true;
                     break;
 
-                case 101029:
+                case GwfCmdIds.JobState:
                     EnableSelectedJobs();
                     e.Handled = true;
                     break;
 
-                case 101023:
+                case GwfCmdIds.Deployments:
                     _Manager.ShowDeployments(MdiOwner, true);
                     e.Handled = true;
                     break;
 
-                case 101022:
+                case GwfCmdIds.ToolBox:
                     ShowToolbox();
                     e.Handled = true;
                     break;
 
                 // Refresh acts only while the explorer tab is active, so refresh in a designer tab
                 // falls through to other handlers.
-                case 804:
+                case CmdIds.Refresh:
                     if (!Explorer.IsActiveTab())
                     {
                         break;
@@ -1784,7 +1784,7 @@ namespace ObteTo.Gdm.Workflow
 
                     break;
 
-                case 754:
+                case CmdIds.Copy:
                     switch (key.RefTypeText)
                     {
                         case "101000":
@@ -1796,7 +1796,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 758:
+                case CmdIds.OpenEdit:
                     switch (key.RefTypeText)
                     {
                         case "101001":
@@ -1807,7 +1807,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 759:
+                case CmdIds.Delete:
                     switch (key.RefTypeText)
                     {
                         case "101000":
@@ -1823,7 +1823,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 510:
+                case CmdIds.Export:
                     var xprtr = Transforms;
                     
                     switch (key.RefTypeText)
@@ -1853,7 +1853,7 @@ namespace ObteTo.Gdm.Workflow
 
             switch (e.CmdId)
             {
-                case 754:
+                case CmdIds.Copy:
 
                     switch (key.RefTypeText)
                     {
@@ -1867,7 +1867,7 @@ namespace ObteTo.Gdm.Workflow
 
                     break;
 
-                case 758:
+                case CmdIds.OpenEdit:
                     if (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
@@ -1875,12 +1875,12 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
                
-                case 961:
+                case CmdIds.FilterResults:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
 
-                case 101039:
+                case GwfCmdIds.Configure:
                     if (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize > 0;
@@ -1888,13 +1888,13 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 101027:                    
+                case GwfCmdIds.JobScheduler:                    
                     e.Enabled = (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030")) &&
                         Explorer.Browser.SelRowsSize > 0;
                     e.Handled = true;
                     break;
 
-                case 101007:
+                case GwfCmdIds.OpenDesigner:
                     if (key.RefTypeText.Equals("101000") || key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
@@ -1902,7 +1902,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 101028:
+                case GwfCmdIds.CloneJob:
                     e.Enabled = (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030")) &&
                         Explorer.Browser.SelRowsSize == 1;
                     e.Handled = true;
@@ -1910,12 +1910,12 @@ namespace ObteTo.Gdm.Workflow
 
                 // Enabled with one selected row whatever folder is shown, though execution acts on
                 // the selected workflow.
-                case 101024:
+                case GwfCmdIds.CloneWorkflow:
                     e.Enabled = Explorer.Browser.SelRowsSize == 1;
                     e.Handled = true;
                     break;
 
-                case 101025:
+                case GwfCmdIds.RunWorkflow:
                     switch (key.RefTypeText)
                     {
                         case "101030":
@@ -1930,7 +1930,7 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 101037:
+                case GwfCmdIds.RunWith:
                     switch (key.RefTypeText)
                     {
                         case "101030":
@@ -1947,16 +1947,16 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 1603:
-                case 1609:
-                case 101036:
-                case 101044:
+                case CmdIds.User:
+                case CmdIds.Workgroup:
+                case GwfCmdIds.MuSelf:
+                case GwfCmdIds.AssignTo:
                     switch (key.RefTypeText)
                     {
                         case "101031":
                             e.Enabled = Explorer.Browser.SelRowsSize == 1;
 
-                            if (e.CmdId == 101036)
+                            if (e.CmdId == GwfCmdIds.MuSelf)
                             {
                                 // Assigning to oneself is offered only in the workgroup view,
                                 // since tasks in My Tasks are already one's own.
@@ -1972,12 +1972,12 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 101029:
+                case GwfCmdIds.JobState:
                     e.Enabled = Explorer.Browser.SelRowsSize > 0;
                     e.Handled = true;
                     break;
 
-                case 759:                    
+                case CmdIds.Delete:                    
                     if (key.RefTypeText.Equals("101000"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
@@ -1991,19 +1991,19 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 101032:
+                case GwfCmdIds.MyTasks:
                     e.Enabled = key.RefTypeText.Equals("101031");
                     e.Checked = _MyTasks;
                     e.Handled = true;
                     break;
 
-                case 101033:
+                case GwfCmdIds.TeamTasks:
                     e.Enabled = key.RefTypeText.Equals("101031");
                     e.Checked = !_MyTasks;
                     e.Handled = true;
                     break;
 
-                case 804:
+                case CmdIds.Refresh:
                     if (key.RefTypeText.Equals("101000") || key.RefTypeText.Equals("101001"))
                     {
                         e.Enabled = true;
@@ -2644,23 +2644,23 @@ namespace ObteTo.Gdm.Workflow
 
             switch (bar.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD))
             {
-                case 101023:
+                case GwfCmdIds.Deployments:
                     _Manager.ShowDeployments(MdiOwner, true);
                     break;
 
-                case 101041:
+                case GwfCmdIds.ActionCategoryView:
                     _ActionBrowser.ActionView = ActionViewKind.Category;
                     break;
 
-                case 101042:
+                case GwfCmdIds.ActionLibraryView:
                     _ActionBrowser.ActionView = ActionViewKind.Library;
                     break;
 
-                case 101043:
+                case GwfCmdIds.ActionTypeView:
                     _ActionBrowser.ActionView = ActionViewKind.Type;
                     break;
 
-                case 804:
+                case CmdIds.Refresh:
                     _ActionBrowser.RefreshActions();
                     break;
             }
