@@ -131,7 +131,7 @@ namespace ObteTo.Gdm.Workflow.API
             // Settings are cloned rather than shared, so later edits to the copy never touch the
             // source; a null source becomes an empty collection, so after a copy Settings is never
             // null.
-            Settings = action.Settings is object ? (Variables)action.Settings.Clone() : new Variables();
+            Settings = action.Settings is object ? action.Settings.Clone() : new Variables();
         }
 
         public virtual void CopyTo(Action action)

@@ -89,7 +89,7 @@ namespace ObteTo.Gdm.Workflow.API
 		public virtual void CopyFrom(TaskExecution execution)
 		{
 			// Base fields are copied first, so the fields below are the last ones written.
-			base.CopyFrom((RuntimeActivity)execution);
+			base.CopyFrom(execution);
 
 			this._State = execution._State;
 			this._User = execution._User;

@@ -185,8 +185,8 @@ namespace ObteTo.Gdm.Workflow.API
 		{
 			// Read and write both convert, so the stored date is kept as local time while
 			// serializers see the serializable form.
-			get { return _DateValue.HasValue ? CoreGlobals.GetSerializableDateTime(_DateValue.Value) : (DateTime?)null; }
-            set { _DateValue = value.HasValue ? CoreGlobals.GetLocalDateTime(value.Value) : (DateTime?)null; }            
+			get { return _DateValue.HasValue ? CoreGlobals.GetSerializableDateTime(_DateValue.Value) : null; }
+            set { _DateValue = value.HasValue ? CoreGlobals.GetLocalDateTime(value.Value) : null; }            
 		}
 		
 		/// <summary>

@@ -586,7 +586,7 @@ namespace ObteTo.Gdm.Workflow.API
       // in step breaks the call. Index 0 holds the single return value.
       return (TaskExecution) this.Invoke(nameof (UpdateTask), new object[1]
       {
-        (object) taskExecution
+        taskExecution
       })[0];
     }
 
@@ -598,7 +598,7 @@ namespace ObteTo.Gdm.Workflow.API
       // the method signature, because Invoke maps the values by position.
       return (TaskExecution) this.Invoke(nameof (GetTask), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -634,8 +634,8 @@ namespace ObteTo.Gdm.Workflow.API
       // send each value under the other's element.
       return (string) this.Invoke(nameof (TestAction), new object[2]
       {
-        (object) action,
-        (object) text
+        action,
+        text
       })[0];
     }
 
@@ -645,7 +645,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Action) this.Invoke(nameof (GetAction), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -655,8 +655,8 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Action) this.Invoke(nameof (GetActionForName), new object[2]
       {
-        (object) deployment,
-        (object) name
+        deployment,
+        name
       })[0];
     }
 
@@ -690,7 +690,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Activation) this.Invoke(nameof (GetActivation), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -700,8 +700,8 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Activation) this.Invoke(nameof (GetActivationForName), new object[2]
       {
-        (object) deployment,
-        (object) name
+        deployment,
+        name
       })[0];
     }
 
@@ -723,7 +723,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Deployment) this.Invoke(nameof (GetDeploymentForName), new object[1]
       {
-        (object) name
+        name
       })[0];
     }
 
@@ -733,7 +733,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Deployment) this.Invoke(nameof (GetDeployment), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -744,7 +744,7 @@ namespace ObteTo.Gdm.Workflow.API
       // and any fault comes back as an exception from Invoke.
       this.Invoke(nameof (DeleteDeployment), new object[1]
       {
-        (object) id
+        id
       });
     }
 
@@ -754,7 +754,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Deployment) this.Invoke(nameof (UpdateDeployment), new object[1]
       {
-        (object) deployment
+        deployment
       })[0];
     }
 
@@ -893,8 +893,8 @@ namespace ObteTo.Gdm.Workflow.API
       // one call.
       return (Job) this.Invoke(nameof (UpdateJob), new object[2]
       {
-        (object) job,
-        (object) start
+        job,
+        start
       })[0];
     }
 
@@ -904,7 +904,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Job) this.Invoke(nameof (DeleteJob), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -916,7 +916,7 @@ namespace ObteTo.Gdm.Workflow.API
       // throw InvalidCastException.
       return (int) this.Invoke(nameof (SearchJobsCount), new object[1]
       {
-        (object) criteria
+        criteria
       })[0];
     }
 
@@ -926,7 +926,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Job) this.Invoke(nameof (GetJob), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -936,7 +936,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (JobExecution) this.Invoke(nameof (GetJobExecution), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -947,8 +947,8 @@ namespace ObteTo.Gdm.Workflow.API
       // The workflow URI goes first and the job second, the order the operation expects.
       return (JobExecution) this.Invoke(nameof (ExecuteJob), new object[2]
       {
-        (object) workflowUri,
-        (object) job
+        workflowUri,
+        job
       })[0];
     }
 
@@ -959,8 +959,8 @@ namespace ObteTo.Gdm.Workflow.API
       // The log comes back as a single string. debugLevel is passed to the server unchecked.
       return (string) this.Invoke(nameof (GetExecutionLog), new object[2]
       {
-        (object) executionId,
-        (object) debugLevel
+        executionId,
+        debugLevel
       })[0];
     }
 
@@ -1036,8 +1036,8 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (JobExecution) this.Invoke(nameof (TestWorkflow), new object[2]
       {
-        (object) workflow,
-        (object) job
+        workflow,
+        job
       })[0];
     }
 
@@ -1047,8 +1047,8 @@ namespace ObteTo.Gdm.Workflow.API
       // The versionState integer is passed through as is, with no range check on the client side.
       this.Invoke(nameof (SetWorkflowVersionState), new object[2]
       {
-        (object) id,
-        (object) versionState
+        id,
+        versionState
       });
     }
 
@@ -1057,7 +1057,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       this.Invoke(nameof (RollbackWorkflow), new object[1]
       {
-        (object) id
+        id
       });
     }
 
@@ -1069,8 +1069,8 @@ namespace ObteTo.Gdm.Workflow.API
       // request. The returned Workflow is the server's copy, not the object that was passed in.
       return (Workflow) this.Invoke(nameof (UpdateWorkflow), new object[2]
       {
-        (object) definition,
-        (object) deploy
+        definition,
+        deploy
       })[0];
     }
 
@@ -1083,7 +1083,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       this.Invoke(nameof (DeleteWorkflowForUri), new object[1]
       {
-        (object) workflowUri
+        workflowUri
       });
     }
 
@@ -1092,7 +1092,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       this.Invoke(nameof (DeleteWorkflow), new object[1]
       {
-        (object) id
+        id
       });
     }
 
@@ -1104,7 +1104,7 @@ namespace ObteTo.Gdm.Workflow.API
       // cast to Workflow.
       return (Workflow) this.Invoke(nameof (GetWorkflowVersion), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -1114,7 +1114,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Workflow) this.Invoke(nameof (GetBestWorkflow), new object[1]
       {
-        (object) uri
+        uri
       })[0];
     }
 
@@ -1124,7 +1124,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Workflow) this.Invoke(nameof (GetWorkflow), new object[1]
       {
-        (object) id
+        id
       })[0];
     }
 
@@ -1138,7 +1138,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (Workflow) this.Invoke(nameof (GetWorkflowForUri), new object[1]
       {
-        (object) workflowUri
+        workflowUri
       })[0];
     }
 
@@ -1148,7 +1148,7 @@ namespace ObteTo.Gdm.Workflow.API
     {
       return (int) this.Invoke(nameof (SearchJobExecutionsCount), new object[1]
       {
-        (object) criteria
+        criteria
       })[0];
     }
 
@@ -1197,7 +1197,7 @@ namespace ObteTo.Gdm.Workflow.API
         // WorkflowCompositeService2 when it is true, WorkflowCompositeService1 otherwise. The
         // choice is cached in _CompositeAPI, so a later change to Is5X has no effect until
         // ResetCompositeAPI clears the cache.
-        this._CompositeAPI = !this.Is5X ? (ObteTo.Gdm.API.ServiceAPI) new WorkflowCompositeService1(this) : (ObteTo.Gdm.API.ServiceAPI) new WorkflowCompositeService2(this);
+        this._CompositeAPI = !this.Is5X ? new WorkflowCompositeService1(this) : new WorkflowCompositeService2(this);
         return this._CompositeAPI;
       }
     }
@@ -1218,7 +1218,7 @@ namespace ObteTo.Gdm.Workflow.API
       this._CompositeAPI.Dispose();
       // Clearing the field makes HasCompositeAPI false and makes the next CompositeAPI access
       // build a new composite, again chosen from the current Is5X.
-      this._CompositeAPI = (ObteTo.Gdm.API.ServiceAPI) null;
+      this._CompositeAPI = null;
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ namespace ObteTo.Gdm.Workflow.API
             // The string passed to Invoke has to name a method of this class exactly, because the
             // base looks up the SOAP metadata by that name. If a method is renamed without
             // updating this string, the call breaks at runtime, not at compile time.
-            object[] results = (object[])this.Invoke("GetAllTasks", new object[0]);
+            object[] results = this.Invoke("GetAllTasks", new object[0]);
             // The cast comes before the null-coalescing, so a null reply becomes an empty array. A
             // reply of the wrong type still throws InvalidCastException.
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
@@ -29,14 +29,14 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getMyWorkgroupTasks", ResponseElementName="getMyWorkgroupTasksResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public TaskExecution[] GetMyWorkgroupTasks() {
-            object[] results = (object[])this.Invoke("GetMyWorkgroupTasks", new object[0]);
+            object[] results = this.Invoke("GetMyWorkgroupTasks", new object[0]);
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getMyTasks", ResponseElementName="getMyTasksResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public TaskExecution[] GetMyTasks() {
-            object[] results = (object[])this.Invoke("GetMyTasks", new object[0]);
+            object[] results = this.Invoke("GetMyTasks", new object[0]);
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
         }
         
@@ -45,7 +45,7 @@ namespace ObteTo.Gdm.Workflow.API
         public TaskExecution[] GetWorkgroupTasks(string workgroup) {
             // The parameters object array must list the arguments in the same order as the method
             // signature. The serializer matches them by position, not by name.
-            object[] results = (object[])this.Invoke("GetWorkgroupTasks", new object[] {
+            object[] results = this.Invoke("GetWorkgroupTasks", new object[] {
                         workgroup});
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
         }
@@ -53,7 +53,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getTasks", ResponseElementName="getTasksResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public TaskExecution[] GetTasks([System.Xml.Serialization.XmlArrayItemAttribute("JavaLangint")] int[] ids) {
-            object[] results = (object[])this.Invoke("GetTasks", new object[] {
+            object[] results = this.Invoke("GetTasks", new object[] {
                         ids});
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
         }
@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.Workflow.API
         public TaskExecution[] UpdateTasks(TaskExecution[] taskExecutions) {
             // The server returns the tasks after it updates them. Callers should use those
             // returned objects rather than the array they passed in.
-            object[] results = (object[])this.Invoke("UpdateTasks", new object[] {
+            object[] results = this.Invoke("UpdateTasks", new object[] {
                         taskExecutions});
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
         }
@@ -71,7 +71,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getUserTasks", ResponseElementName="getUserTasksResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public TaskExecution[] GetUserTasks(string username) {
-            object[] results = (object[])this.Invoke("GetUserTasks", new object[] {
+            object[] results = this.Invoke("GetUserTasks", new object[] {
                         username});
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
         }
@@ -79,7 +79,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getExecutionTasks", ResponseElementName="getExecutionTasksResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public TaskExecution[] GetExecutionTasks(Execution execution) {
-            object[] results = (object[])this.Invoke("GetExecutionTasks", new object[] {
+            object[] results = this.Invoke("GetExecutionTasks", new object[] {
                         execution});
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
         }
@@ -87,7 +87,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getWorkflowTasks", ResponseElementName="getWorkflowTasksResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public TaskExecution[] GetWorkflowTasks(string workflowUri) {
-            object[] results = (object[])this.Invoke("GetWorkflowTasks", new object[] {
+            object[] results = this.Invoke("GetWorkflowTasks", new object[] {
                         workflowUri});
             return ((TaskExecution[])(results[0]) ?? new TaskExecution[0]);
         }
@@ -95,7 +95,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllActions", ResponseElementName="getAllActionsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Action[] GetAllActions() {
-            object[] results = (object[])this.Invoke("GetAllActions", new object[0]);
+            object[] results = this.Invoke("GetAllActions", new object[0]);
             return ((Action[])(results[0]) ?? new Action[0]);
         }
         
@@ -103,14 +103,14 @@ namespace ObteTo.Gdm.Workflow.API
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         [return: System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")]
         public string[] GetAllActionCategories() {
-            object[] results = (object[])this.Invoke("GetAllActionCategories", new object[0]);
+            object[] results = this.Invoke("GetAllActionCategories", new object[0]);
             return ((string[])(results[0]) ?? new string[0]);
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllActionsForCategory", ResponseElementName="getAllActionsForCategoryResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Action[] GetAllActionsForCategory(string category) {
-            object[] results = (object[])this.Invoke("GetAllActionsForCategory", new object[] {
+            object[] results = this.Invoke("GetAllActionsForCategory", new object[] {
                         category});
             return ((Action[])(results[0]) ?? new Action[0]);
         }
@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getActions", ResponseElementName="getActionsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Action[] GetActions([System.Xml.Serialization.XmlArrayItemAttribute("JavaLangint")] int[] ids) {
-            object[] results = (object[])this.Invoke("GetActions", new object[] {
+            object[] results = this.Invoke("GetActions", new object[] {
                         ids});
             return ((Action[])(results[0]) ?? new Action[0]);
         }
@@ -126,14 +126,14 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllActivations", ResponseElementName="getAllActivationsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Activation[] GetAllActivations() {
-            object[] results = (object[])this.Invoke("GetAllActivations", new object[0]);
+            object[] results = this.Invoke("GetAllActivations", new object[0]);
             return ((Activation[])(results[0]) ?? new Activation[0]);
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getActivations", ResponseElementName="getActivationsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Activation[] GetActivations([System.Xml.Serialization.XmlArrayItemAttribute("JavaLangint")] int[] ids) {
-            object[] results = (object[])this.Invoke("GetActivations", new object[] {
+            object[] results = this.Invoke("GetActivations", new object[] {
                         ids});
             return ((Activation[])(results[0]) ?? new Activation[0]);
         }
@@ -142,14 +142,14 @@ namespace ObteTo.Gdm.Workflow.API
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         [return: System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")]
         public string[] GetAllActivationCategories() {
-            object[] results = (object[])this.Invoke("GetAllActivationCategories", new object[0]);
+            object[] results = this.Invoke("GetAllActivationCategories", new object[0]);
             return ((string[])(results[0]) ?? new string[0]);
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllActivationsForCategory", ResponseElementName="getAllActivationsForCategoryResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Activation[] GetAllActivationsForCategory(string category) {
-            object[] results = (object[])this.Invoke("GetAllActivationsForCategory", new object[] {
+            object[] results = this.Invoke("GetAllActivationsForCategory", new object[] {
                         category});
             return ((Activation[])(results[0]) ?? new Activation[0]);
         }
@@ -157,14 +157,14 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllDeployments", ResponseElementName="getAllDeploymentsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Deployment[] GetAllDeployments() {
-            object[] results = (object[])this.Invoke("GetAllDeployments", new object[0]);
+            object[] results = this.Invoke("GetAllDeployments", new object[0]);
             return ((Deployment[])(results[0]) ?? new Deployment[0]);
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getDeployments", ResponseElementName="getDeploymentsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Deployment[] GetDeployments([System.Xml.Serialization.XmlArrayItemAttribute("JavaLangint")] int[] ids) {
-            object[] results = (object[])this.Invoke("GetDeployments", new object[] {
+            object[] results = this.Invoke("GetDeployments", new object[] {
                         ids});
             return ((Deployment[])(results[0]) ?? new Deployment[0]);
         }
@@ -172,7 +172,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getLastExecutionForJobUri", ResponseElementName="getLastExecutionForJobUriResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlElementAttribute("return")]
         public JobExecution GetLastExecutionForJobUri(string uri, [System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")] string[] states) {
-            object[] results = (object[])this.Invoke("GetLastExecutionForJobUri", new object[] {
+            object[] results = this.Invoke("GetLastExecutionForJobUri", new object[] {
                         uri,
                         states});
             // There is no empty fallback here. If no execution matches, the result is null and
@@ -183,7 +183,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="searchJobExecutionInfos", ResponseElementName="searchJobExecutionInfosResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public JobExecutionInfo[] SearchJobExecutionInfos(JobExecutionSearchCriteria criteria, int page, int pageSize) {
-            object[] results = (object[])this.Invoke("SearchJobExecutionInfos", new object[] {
+            object[] results = this.Invoke("SearchJobExecutionInfos", new object[] {
                         criteria,
                         page,
                         pageSize});
@@ -195,7 +195,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="searchJobExecutions", ResponseElementName="searchJobExecutionsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public JobExecution[] SearchJobExecutions(JobExecutionSearchCriteria criteria, bool fullDetails, int page, int pageSize) {
-            object[] results = (object[])this.Invoke("SearchJobExecutions", new object[] {
+            object[] results = this.Invoke("SearchJobExecutions", new object[] {
                         criteria,
                         fullDetails,
                         page,
@@ -206,7 +206,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="executeJobOnce", ResponseElementName="executeJobOnceResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlElementAttribute("return")]
         public JobExecution ExecuteJobOnce(string workflowUri, string jobUri, Argument[] arguments) {
-            object[] results = (object[])this.Invoke("ExecuteJobOnce", new object[] {
+            object[] results = this.Invoke("ExecuteJobOnce", new object[] {
                         workflowUri,
                         jobUri,
                         arguments});
@@ -219,14 +219,14 @@ namespace ObteTo.Gdm.Workflow.API
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         [return: System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")]
         public string[] GetAllJobCategories() {
-            object[] results = (object[])this.Invoke("GetAllJobCategories", new object[0]);
+            object[] results = this.Invoke("GetAllJobCategories", new object[0]);
             return ((string[])(results[0]) ?? new string[0]);
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="deleteJobs", ResponseElementName="deleteJobsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Job[] DeleteJobs([System.Xml.Serialization.XmlArrayItemAttribute("JavaLanglong")] int[] ids) {
-            object[] results = (object[])this.Invoke("DeleteJobs", new object[] {
+            object[] results = this.Invoke("DeleteJobs", new object[] {
                         ids});
             return ((Job[])(results[0]) ?? new Job[0]);
         }
@@ -240,7 +240,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="executeJobs", ResponseElementName="executeJobsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public JobExecution[] ExecuteJobs([System.Xml.Serialization.XmlArrayItemAttribute("JavaLanglong")] int[] ids) {
-            object[] results = (object[])this.Invoke("ExecuteJobs", new object[] {
+            object[] results = this.Invoke("ExecuteJobs", new object[] {
                         ids});
             return ((JobExecution[])(results[0]) ?? new JobExecution[0]);
         }
@@ -248,7 +248,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="executeJobsForUris", ResponseElementName="executeJobsForUrisResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public JobExecution[] ExecuteJobsForUris([System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")] string[] uris) {
-            object[] results = (object[])this.Invoke("ExecuteJobsForUris", new object[] {
+            object[] results = this.Invoke("ExecuteJobsForUris", new object[] {
                         uris});
             return ((JobExecution[])(results[0]) ?? new JobExecution[0]);
         }
@@ -256,7 +256,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="executeJobsWithContext", ResponseElementName="executeJobsWithContextResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public JobExecution[] ExecuteJobsWithContext(Job[] jobs) {
-            object[] results = (object[])this.Invoke("ExecuteJobsWithContext", new object[] {
+            object[] results = this.Invoke("ExecuteJobsWithContext", new object[] {
                         jobs});
             return ((JobExecution[])(results[0]) ?? new JobExecution[0]);
         }
@@ -264,7 +264,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getJobContexts", ResponseElementName="getJobContextsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Job[] GetJobContexts([System.Xml.Serialization.XmlArrayItemAttribute("JavaLanglong")] int[] ids) {
-            object[] results = (object[])this.Invoke("GetJobContexts", new object[] {
+            object[] results = this.Invoke("GetJobContexts", new object[] {
                         ids});
             return ((Job[])(results[0]) ?? new Job[0]);
         }
@@ -292,7 +292,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="updateJobs", ResponseElementName="updateJobsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Job[] UpdateJobs(Job[] jobs, bool start) {
-            object[] results = (object[])this.Invoke("UpdateJobs", new object[] {
+            object[] results = this.Invoke("UpdateJobs", new object[] {
                         jobs,
                         start});
             return ((Job[])(results[0]) ?? new Job[0]);
@@ -301,7 +301,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getJobs", ResponseElementName="getJobsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Job[] GetJobs([System.Xml.Serialization.XmlArrayItemAttribute("JavaLanglong")] int[] ids) {
-            object[] results = (object[])this.Invoke("GetJobs", new object[] {
+            object[] results = this.Invoke("GetJobs", new object[] {
                         ids});
             return ((Job[])(results[0]) ?? new Job[0]);
         }
@@ -309,21 +309,21 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllJobInfos", ResponseElementName="getAllJobInfosResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public JobInfo[] GetAllJobInfos() {
-            object[] results = (object[])this.Invoke("GetAllJobInfos", new object[0]);
+            object[] results = this.Invoke("GetAllJobInfos", new object[0]);
             return ((JobInfo[])(results[0]) ?? new JobInfo[0]);
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllJobs", ResponseElementName="getAllJobsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Job[] GetAllJobs() {
-            object[] results = (object[])this.Invoke("GetAllJobs", new object[0]);
+            object[] results = this.Invoke("GetAllJobs", new object[0]);
             return ((Job[])(results[0]) ?? new Job[0]);
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="searchJobs", ResponseElementName="searchJobsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Job[] SearchJobs(JobSearchCriteria criteria, int page, int pageSize) {
-            object[] results = (object[])this.Invoke("SearchJobs", new object[] {
+            object[] results = this.Invoke("SearchJobs", new object[] {
                         criteria,
                         page,
                         pageSize});
@@ -333,7 +333,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllJobsForCategory", ResponseElementName="getAllJobsForCategoryResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Job[] GetAllJobsForCategory(string category) {
-            object[] results = (object[])this.Invoke("GetAllJobsForCategory", new object[] {
+            object[] results = this.Invoke("GetAllJobsForCategory", new object[] {
                         category});
             return ((Job[])(results[0]) ?? new Job[0]);
         }
@@ -341,14 +341,14 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllWorkflowInfos", ResponseElementName="getAllWorkflowInfosResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public WorkflowInfo[] GetAllWorkflowInfos() {
-            object[] results = (object[])this.Invoke("GetAllWorkflowInfos", new object[0]);
+            object[] results = this.Invoke("GetAllWorkflowInfos", new object[0]);
             return ((WorkflowInfo[])(results[0]) ?? new WorkflowInfo[0]);
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getWorkflowVersions", ResponseElementName="getWorkflowVersionsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public WorkflowInfo[] GetWorkflowVersions(int id) {
-            object[] results = (object[])this.Invoke("GetWorkflowVersions", new object[] {
+            object[] results = this.Invoke("GetWorkflowVersions", new object[] {
                         id});
             return ((WorkflowInfo[])(results[0]) ?? new WorkflowInfo[0]);
         }
@@ -356,14 +356,14 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllWorkflows", ResponseElementName="getAllWorkflowsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Workflow[] GetAllWorkflows() {
-            object[] results = (object[])this.Invoke("GetAllWorkflows", new object[0]);
+            object[] results = this.Invoke("GetAllWorkflows", new object[0]);
             return ((Workflow[])(results[0]) ?? new Workflow[0]);
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllWorkflowsForCategory", ResponseElementName="getAllWorkflowsForCategoryResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Workflow[] GetAllWorkflowsForCategory(string category) {
-            object[] results = (object[])this.Invoke("GetAllWorkflowsForCategory", new object[] {
+            object[] results = this.Invoke("GetAllWorkflowsForCategory", new object[] {
                         category});
             return ((Workflow[])(results[0]) ?? new Workflow[0]);
         }
@@ -371,7 +371,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getWorkflows", ResponseElementName="getWorkflowsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Workflow[] GetWorkflows([System.Xml.Serialization.XmlArrayItemAttribute("JavaLanglong")] int[] ids) {
-            object[] results = (object[])this.Invoke("GetWorkflows", new object[] {
+            object[] results = this.Invoke("GetWorkflows", new object[] {
                         ids});
             return ((Workflow[])(results[0]) ?? new Workflow[0]);
         }
@@ -379,7 +379,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getWorkflowsForURIs", ResponseElementName="getWorkflowsForURIsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Workflow[] GetWorkflowsForUris([System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")] string[] workflowUris) {
-            object[] results = (object[])this.Invoke("GetWorkflowsForUris", new object[] {
+            object[] results = this.Invoke("GetWorkflowsForUris", new object[] {
                         workflowUris});
             return ((Workflow[])(results[0]) ?? new Workflow[0]);
         }
@@ -387,7 +387,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getBestWorkflows", ResponseElementName="getBestWorkflowsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Workflow[] GetBestWorkflows([System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")] string[] uris) {
-            object[] results = (object[])this.Invoke("GetBestWorkflows", new object[] {
+            object[] results = this.Invoke("GetBestWorkflows", new object[] {
                         uris});
             return ((Workflow[])(results[0]) ?? new Workflow[0]);
         }
@@ -407,7 +407,7 @@ namespace ObteTo.Gdm.Workflow.API
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="getAllLatestWorkflows", ResponseElementName="getAllLatestWorkflowsResponse", RequestNamespace="http://www.vendor.example", ResponseNamespace="http://www.vendor.example")]
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         public Workflow[] GetAllLatestWorkflows() {
-            object[] results = (object[])this.Invoke("GetAllLatestWorkflows", new object[0]);
+            object[] results = this.Invoke("GetAllLatestWorkflows", new object[0]);
             return ((Workflow[])(results[0]) ?? new Workflow[0]);
         }
         
@@ -415,7 +415,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: System.Xml.Serialization.XmlArrayAttribute("return")]
         [return: System.Xml.Serialization.XmlArrayItemAttribute("JavaLangstring")]
         public string[] GetAllWorkflowCategories() {
-            object[] results = (object[])this.Invoke("GetAllWorkflowCategories", new object[0]);
+            object[] results = this.Invoke("GetAllWorkflowCategories", new object[0]);
             return ((string[])(results[0]) ?? new string[0]);
         }
         /// <summary>

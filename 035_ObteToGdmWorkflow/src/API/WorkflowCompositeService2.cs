@@ -47,7 +47,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // A null response array becomes an empty array, so callers can iterate without a null
             // check. The same rule holds for every array-returning method here.
-            return ((TaskExecution[])(((object[])this.Invoke("GetAllTasks", new object[0]))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("GetAllTasks", new object[0])[0] ?? new TaskExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getMyWorkgroupTasks", ResponseElementName = "getMyWorkgroupTasksResponse",
@@ -55,7 +55,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public TaskExecution[] GetMyWorkgroupTasks()
         {
-            return ((TaskExecution[])(((object[])this.Invoke("GetMyWorkgroupTasks", new object[0]))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("GetMyWorkgroupTasks", new object[0])[0] ?? new TaskExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getMyTasks", ResponseElementName = "getMyTasksResponse",
@@ -63,7 +63,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public TaskExecution[] GetMyTasks()
         {
-            return ((TaskExecution[])(((object[])this.Invoke("GetMyTasks", new object[0]))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("GetMyTasks", new object[0])[0] ?? new TaskExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getWorkgroupTasks", ResponseElementName = "getWorkgroupTasksResponse",
@@ -72,7 +72,7 @@ namespace ObteTo.Gdm.Workflow.API
         public TaskExecution[] GetWorkgroupTasks(string workgroup)
         {
             // A null workgroup is still sent to the server; it is not checked here.
-            return ((TaskExecution[])(((object[])this.Invoke("GetWorkgroupTasks", new object[] { workgroup }))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("GetWorkgroupTasks", new object[] { workgroup })[0] ?? new TaskExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getTasks", ResponseElementName = "getTasksResponse",
@@ -82,7 +82,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // Only the task array is coalesced. Individual entries inside it may still be null if
             // the server sends them.
-            return ((TaskExecution[])(((object[])this.Invoke("GetTasks", new object[] { ids }))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("GetTasks", new object[] { ids })[0] ?? new TaskExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "updateTasks", ResponseElementName = "updateTasksResponse",
@@ -92,7 +92,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // The server returns the tasks after the update. The result can differ in length or
             // order from taskExecutions, so do not match results by index without checking.
-            return ((TaskExecution[])(((object[])this.Invoke("UpdateTasks", new object[] { taskExecutions }))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("UpdateTasks", new object[] { taskExecutions })[0] ?? new TaskExecution[0]));
 
         }
 
@@ -101,7 +101,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public TaskExecution[] GetUserTasks(string username)
         {
-            return ((TaskExecution[])(((object[])this.Invoke("GetUserTasks", new object[] { username }))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("GetUserTasks", new object[] { username })[0] ?? new TaskExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getExecutionTasks", ResponseElementName = "getExecutionTasksResponse",
@@ -110,7 +110,7 @@ namespace ObteTo.Gdm.Workflow.API
         public TaskExecution[] GetExecutionTasks(Execution execution)
         {
             // The whole Execution object is serialized into the request, not just an id.
-            return ((TaskExecution[])(((object[])this.Invoke("GetExecutionTasks", new object[] { execution }))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("GetExecutionTasks", new object[] { execution })[0] ?? new TaskExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getWorkflowTasks", ResponseElementName = "getWorkflowTasksResponse",
@@ -118,7 +118,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public TaskExecution[] GetWorkflowTasks(string workflowUri)
         {
-            return ((TaskExecution[])(((object[])this.Invoke("GetWorkflowTasks", new object[] { workflowUri }))[0] ?? new TaskExecution[0]));
+            return ((TaskExecution[])(this.Invoke("GetWorkflowTasks", new object[] { workflowUri })[0] ?? new TaskExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllActions",
@@ -127,7 +127,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Action[] GetAllActions()
         {
-            return ((Action[])(((object[])this.Invoke("GetAllActions", new object[0]))[0] ?? new Action[0]));
+            return ((Action[])(this.Invoke("GetAllActions", new object[0])[0] ?? new Action[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllActionCategories",
@@ -138,7 +138,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // Category lists are plain strings, which are also the category arguments taken by the
             // GetAll...ForCategory methods.
-            return ((string[])(((object[])this.Invoke("GetAllActionCategories", new object[0]))[0] ?? new string[0]));
+            return ((string[])(this.Invoke("GetAllActionCategories", new object[0])[0] ?? new string[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllActionsForCategory",
@@ -149,7 +149,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // An unknown category gives an empty array rather than an error, because a null result
             // is coalesced.
-            return ((Action[])(((object[])this.Invoke("GetAllActionsForCategory", new object[] { category }))[0] ?? new Action[0]));
+            return ((Action[])(this.Invoke("GetAllActionsForCategory", new object[] { category })[0] ?? new Action[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getActions", ResponseElementName = "getActionsResponse",
@@ -157,7 +157,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Action[] GetActions([XmlElement] int[] ids)
         {
-            return ((Action[])(((object[])this.Invoke("GetActions", new object[] { ids }))[0] ?? new Action[0]));
+            return ((Action[])(this.Invoke("GetActions", new object[] { ids })[0] ?? new Action[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllActivations", ResponseElementName = "getAllActivationsResponse",
@@ -165,7 +165,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Activation[] GetAllActivations()
         {
-            return ((Activation[])(((object[])this.Invoke("GetAllActivations", new object[0]))[0] ?? new Activation[0]));
+            return ((Activation[])(this.Invoke("GetAllActivations", new object[0])[0] ?? new Activation[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getActivations", ResponseElementName = "getActivationsResponse",
@@ -173,7 +173,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Activation[] GetActivations([XmlElement] int[] ids)
         {
-            return ((Activation[])(((object[])this.Invoke("GetActivations", new object[] { ids }))[0] ?? new Activation[0]));
+            return ((Activation[])(this.Invoke("GetActivations", new object[] { ids })[0] ?? new Activation[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllActivationCategories", ResponseElementName = "getAllActivationCategoriesResponse",
@@ -181,7 +181,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public string[] GetAllActivationCategories()
         {
-            return ((string[])(((object[])this.Invoke("GetAllActivationCategories", new object[0]))[0] ?? new string[0]));
+            return ((string[])(this.Invoke("GetAllActivationCategories", new object[0])[0] ?? new string[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllActivationsForCategory", ResponseElementName = "getAllActivationsForCategoryResponse",
@@ -189,7 +189,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Activation[] GetAllActivationsForCategory(string category)
         {
-            return ((Activation[])(((object[])this.Invoke("GetAllActivationsForCategory", new object[] { category }))[0] ?? new Activation[0]));
+            return ((Activation[])(this.Invoke("GetAllActivationsForCategory", new object[] { category })[0] ?? new Activation[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllDeployments", ResponseElementName = "getAllDeploymentsResponse",
@@ -197,7 +197,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Deployment[] GetAllDeployments()
         {
-            return ((Deployment[])(((object[])this.Invoke("GetAllDeployments", new object[0]))[0] ?? new Deployment[0]));
+            return ((Deployment[])(this.Invoke("GetAllDeployments", new object[0])[0] ?? new Deployment[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getDeployments", ResponseElementName = "getDeploymentsResponse",
@@ -205,7 +205,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Deployment[] GetDeployments([XmlElement] int[] ids)
         {
-            return ((Deployment[])(((object[])this.Invoke("GetDeployments", new object[] { ids }))[0] ?? new Deployment[0]));
+            return ((Deployment[])(this.Invoke("GetDeployments", new object[] { ids })[0] ?? new Deployment[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getLastExecutionForJobUri", ResponseElementName = "getLastExecutionForJobUriResponse",
@@ -215,7 +215,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // Unlike the array methods, this single result is not coalesced. A null JobExecution
             // reaches the caller when the server returns nothing.
-            return ((JobExecution)((object[])this.Invoke("GetLastExecutionForJobUri", new object[] { uri, states }))[0]);
+            return ((JobExecution)this.Invoke("GetLastExecutionForJobUri", new object[] { uri, states })[0]);
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "searchJobExecutionInfos", ResponseElementName = "searchJobExecutionInfosResponse",
@@ -224,7 +224,7 @@ namespace ObteTo.Gdm.Workflow.API
         public JobExecutionInfo[] SearchJobExecutionInfos(JobExecutionSearchCriteria criteria, int page, int pageSize)
         {
             // An empty array can mean either no matches or a page past the end.
-            return ((JobExecutionInfo[])(((object[])this.Invoke("SearchJobExecutionInfos", new object[] { criteria, page, pageSize }))[0] ?? new JobExecutionInfo[0]));
+            return ((JobExecutionInfo[])(this.Invoke("SearchJobExecutionInfos", new object[] { criteria, page, pageSize })[0] ?? new JobExecutionInfo[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "searchJobExecutions", ResponseElementName = "searchJobExecutionsResponse",
@@ -232,7 +232,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public JobExecution[] SearchJobExecutions(JobExecutionSearchCriteria criteria, bool fullDetails, int page, int pageSize)
         {
-            return ((JobExecution[])(((object[])this.Invoke("SearchJobExecutions", new object[] { criteria, fullDetails, page, pageSize }))[0] ?? new JobExecution[0]));
+            return ((JobExecution[])(this.Invoke("SearchJobExecutions", new object[] { criteria, fullDetails, page, pageSize })[0] ?? new JobExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "executeJobOnce", ResponseElementName = "executeJobOnceResponse",
@@ -242,7 +242,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // This can return null, just like GetLastExecutionForJobUri; there is no empty
             // fallback for a single object.
-            return ((JobExecution)((object[])this.Invoke("ExecuteJobOnce", new object[] { workflowUri, jobUri, arguments }))[0]);
+            return ((JobExecution)this.Invoke("ExecuteJobOnce", new object[] { workflowUri, jobUri, arguments })[0]);
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllJobCategories",
@@ -251,7 +251,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public string[] GetAllJobCategories()
         {
-            return ((string[])(((object[])this.Invoke("GetAllJobCategories", new object[0]))[0] ?? new string[0]));
+            return ((string[])(this.Invoke("GetAllJobCategories", new object[0])[0] ?? new string[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "deleteJobs", ResponseElementName = "deleteJobsResponse",
@@ -261,7 +261,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // The server returns the deleted jobs. Any ids that are missing from the result were
             // not deleted or did not exist.
-            return ((Job[])(((object[])this.Invoke("DeleteJobs", new object[] { ids }))[0] ?? new Job[0]));
+            return ((Job[])(this.Invoke("DeleteJobs", new object[] { ids })[0] ?? new Job[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "abortJobExecutions", ResponseElementName = "abortJobExecutionsResponse",
@@ -277,7 +277,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public JobExecution[] ExecuteJobs([XmlElement] int[] ids)
         {
-            return ((JobExecution[])(((object[])this.Invoke("ExecuteJobs", new object[] { ids }))[0] ?? new JobExecution[0]));
+            return ((JobExecution[])(this.Invoke("ExecuteJobs", new object[] { ids })[0] ?? new JobExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "executeJobsForUris", ResponseElementName = "executeJobsForUrisResponse",
@@ -285,7 +285,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public JobExecution[] ExecuteJobsForUris([XmlElement] string[] uris)
         {
-            return ((JobExecution[])(((object[])this.Invoke("ExecuteJobsForUris", new object[] { uris }))[0] ?? new JobExecution[0]));
+            return ((JobExecution[])(this.Invoke("ExecuteJobsForUris", new object[] { uris })[0] ?? new JobExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "executeJobsWithContext", ResponseElementName = "executeJobsWithContextResponse",
@@ -295,7 +295,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // The jobs carry their own context. Compare this with ExecuteJobs, which runs by id
             // using the context stored on the server.
-            return ((JobExecution[])(((object[])this.Invoke("ExecuteJobsWithContext", new object[] { jobs }))[0] ?? new JobExecution[0]));
+            return ((JobExecution[])(this.Invoke("ExecuteJobsWithContext", new object[] { jobs })[0] ?? new JobExecution[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getJobContexts", ResponseElementName = "getJobContextsResponse",
@@ -303,7 +303,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Job[] GetJobContexts([XmlElement] int[] ids)
         {
-            return ((Job[])(((object[])this.Invoke("GetJobContexts", new object[] { ids }))[0] ?? new Job[0]));
+            return ((Job[])(this.Invoke("GetJobContexts", new object[] { ids })[0] ?? new Job[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "scheduleJobs", ResponseElementName = "scheduleJobsResponse",
@@ -333,7 +333,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Job[] UpdateJobs([XmlElement] Job[] jobs, bool start)
         {
-            return ((Job[])(((object[])this.Invoke("UpdateJobs", new object[] { jobs, start }))[0] ?? new Job[0]));
+            return ((Job[])(this.Invoke("UpdateJobs", new object[] { jobs, start })[0] ?? new Job[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getJobs", ResponseElementName = "getJobsResponse",
@@ -341,7 +341,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Job[] GetJobs([XmlElement] int[] ids)
         {
-            return ((Job[])(((object[])this.Invoke("GetJobs", new object[] { ids }))[0] ?? new Job[0]));
+            return ((Job[])(this.Invoke("GetJobs", new object[] { ids })[0] ?? new Job[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllJobInfos", ResponseElementName = "getAllJobInfosResponse",
@@ -349,7 +349,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public JobInfo[] GetAllJobInfos()
         {
-            return ((JobInfo[])(((object[])this.Invoke("GetAllJobInfos", new object[0]))[0] ?? new JobInfo[0]));
+            return ((JobInfo[])(this.Invoke("GetAllJobInfos", new object[0])[0] ?? new JobInfo[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllJobs", ResponseElementName = "getAllJobsResponse",
@@ -357,7 +357,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Job[] GetAllJobs()
         {
-            return ((Job[])(((object[])this.Invoke("GetAllJobs", new object[0]))[0] ?? new Job[0]));
+            return ((Job[])(this.Invoke("GetAllJobs", new object[0])[0] ?? new Job[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "searchJobs", ResponseElementName = "searchJobsResponse",
@@ -365,7 +365,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Job[] SearchJobs(JobSearchCriteria criteria, int page, int pageSize)
         {
-            return ((Job[])(((object[])this.Invoke("SearchJobs", new object[] { criteria, page, pageSize }))[0] ?? new Job[0]));
+            return ((Job[])(this.Invoke("SearchJobs", new object[] { criteria, page, pageSize })[0] ?? new Job[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllJobsForCategory",
@@ -374,7 +374,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Job[] GetAllJobsForCategory(string category)
         {
-            return ((Job[])(((object[])this.Invoke("GetAllJobsForCategory", new object[] { category }))[0] ?? new Job[0]));
+            return ((Job[])(this.Invoke("GetAllJobsForCategory", new object[] { category })[0] ?? new Job[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getWorkflowVersions", ResponseElementName = "getWorkflowVersionsResponse",
@@ -382,7 +382,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public WorkflowInfo[] GetWorkflowVersions(int id)
         {
-            return ((WorkflowInfo[])(((object[])this.Invoke("GetWorkflowVersions", new object[] { id }))[0] ?? new WorkflowInfo[0]));
+            return ((WorkflowInfo[])(this.Invoke("GetWorkflowVersions", new object[] { id })[0] ?? new WorkflowInfo[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllWorkflowInfos", ResponseElementName = "getAllWorkflowInfosResponse",
@@ -390,7 +390,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public WorkflowInfo[] GetAllWorkflowInfos()
         {
-            return ((WorkflowInfo[])(((object[])this.Invoke("GetAllWorkflowInfos", new object[0]))[0] ?? new WorkflowInfo[0]));
+            return ((WorkflowInfo[])(this.Invoke("GetAllWorkflowInfos", new object[0])[0] ?? new WorkflowInfo[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllWorkflows", ResponseElementName = "getAllWorkflowsResponse",
@@ -398,7 +398,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Workflow[] GetAllWorkflows()
         {
-            return ((Workflow[])(((object[])this.Invoke("GetAllWorkflows", new object[0]))[0] ?? new Workflow[0]));
+            return ((Workflow[])(this.Invoke("GetAllWorkflows", new object[0])[0] ?? new Workflow[0]));
 
         }
 
@@ -408,7 +408,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Workflow[] GetAllWorkflowsForCategory(string category)
         {
-            return ((Workflow[])(((object[])this.Invoke("GetAllWorkflowsForCategory", new object[] { category }))[0] ?? new Workflow[0]));
+            return ((Workflow[])(this.Invoke("GetAllWorkflowsForCategory", new object[] { category })[0] ?? new Workflow[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getWorkflows", ResponseElementName = "getWorkflowsResponse",
@@ -419,7 +419,7 @@ namespace ObteTo.Gdm.Workflow.API
 
             // Unknown ids give fewer entries rather than a fault, as far as this client is
             // concerned.
-            return ((Workflow[])(((object[])this.Invoke("GetWorkflows", new object[] { ids }))[0] ?? new Workflow[0]));
+            return ((Workflow[])(this.Invoke("GetWorkflows", new object[] { ids })[0] ?? new Workflow[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getWorkflowsForURIs", ResponseElementName = "getWorkflowsForURIsResponse",
@@ -429,7 +429,7 @@ namespace ObteTo.Gdm.Workflow.API
         {
             // The URIs are sent as repeated elements. The C# name spells Uris, but the wire
             // element is getWorkflowsForURIs, so keep the attribute as it is.
-            return ((Workflow[])(((object[])this.Invoke("GetWorkflowsForUris", new object[] { workflowUris }))[0] ?? new Workflow[0]));
+            return ((Workflow[])(this.Invoke("GetWorkflowsForUris", new object[] { workflowUris })[0] ?? new Workflow[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "deleteWorkflows", ResponseElementName = "deleteWorkflowsResponse",
@@ -446,7 +446,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public Workflow[] GetAllLatestWorkflows()
         {
-            return ((Workflow[])(((object[])this.Invoke("GetAllLatestWorkflows", new object[0]))[0] ?? new Workflow[0]));
+            return ((Workflow[])(this.Invoke("GetAllLatestWorkflows", new object[0])[0] ?? new Workflow[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "getAllWorkflowCategories",
@@ -455,7 +455,7 @@ namespace ObteTo.Gdm.Workflow.API
         [return: XmlElement("return")]
         public string[] GetAllWorkflowCategories()
         {
-            return ((string[])(((object[])this.Invoke("GetAllWorkflowCategories", new object[0]))[0] ?? new string[0]));
+            return ((string[])(this.Invoke("GetAllWorkflowCategories", new object[0])[0] ?? new string[0]));
         }
 
         [SoapDocumentMethodAttribute("", RequestElementName = "deleteWorkflowVersions",
@@ -472,7 +472,7 @@ namespace ObteTo.Gdm.Workflow.API
         public Workflow[] GetBestWorkflows([XmlElement] string[] uris)
         {
             // Which workflow counts as best for each URI is decided by the server.
-            return ((Workflow[])(((object[])this.Invoke("GetBestWorkflows", new object[] { uris }))[0] ?? new Workflow[0]));
+            return ((Workflow[])(this.Invoke("GetBestWorkflows", new object[] { uris })[0] ?? new Workflow[0]));
         }
 
         /// <summary>
