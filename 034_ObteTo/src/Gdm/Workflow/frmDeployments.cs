@@ -200,23 +200,23 @@ internal partial class frmDeployments : Form
             // matching column indexes 0 to 4 set in Load. Tag lets the selection handlers get back
             // to the object.
             ReportRecord reportRecord = rptActions.Records.Add();
-            ((ReportRecordItem)reportRecord.AddItem(string.Empty)).Icon = 1216;
-            ((ReportRecord)reportRecord).AddItem((object)Strings.Trim(action.Name));
-            ((ReportRecord)reportRecord).AddItem((object)"Action");
-            ((ReportRecord)reportRecord).AddItem((object)Strings.Trim(action.DisplayCategory));
-            ((ReportRecord)reportRecord).AddItem((object)Strings.Trim(action.Description));
-            ((ReportRecord)reportRecord).Tag = action;
+            reportRecord.AddItem(string.Empty).Icon = 1216;
+            reportRecord.AddItem(Strings.Trim(action.Name));
+            reportRecord.AddItem("Action");
+            reportRecord.AddItem(Strings.Trim(action.DisplayCategory));
+            reportRecord.AddItem(Strings.Trim(action.Description));
+            reportRecord.Tag = action;
         }
         deployment.Activations.Sort();
         foreach (Activation activation in deployment.Activations)
         {
-            ReportRecord reportRecord2 = rptActions.Records.Add();
-            ((ReportRecordItem)reportRecord2.AddItem(string.Empty)).Icon = 1210;
-            ((ReportRecord)reportRecord2).AddItem((object)Strings.Trim(activation.Name));
-            ((ReportRecord)reportRecord2).AddItem((object)"Activation");
-            ((ReportRecord)reportRecord2).AddItem((object)Strings.Trim(activation.DisplayCategory));
-            ((ReportRecord)reportRecord2).AddItem((object)Strings.Trim(activation.Description));
-            ((ReportRecord)reportRecord2).Tag = activation;
+            ReportRecord activationRecord = rptActions.Records.Add();
+            activationRecord.AddItem(string.Empty).Icon = 1210;
+            activationRecord.AddItem(Strings.Trim(activation.Name));
+            activationRecord.AddItem("Activation");
+            activationRecord.AddItem(Strings.Trim(activation.DisplayCategory));
+            activationRecord.AddItem(Strings.Trim(activation.Description));
+            activationRecord.Tag = activation;
         }
         rptActions.Populate();
         // Runs the selection handler so the parameter list follows the rebuilt action list.
@@ -229,17 +229,17 @@ internal partial class frmDeployments : Form
         rptParameters.Records.DeleteAll();
         // Only a single selected row with at least one input fills the list. Otherwise the list
         // stays empty after the clear above.
-        if (rptActions.SelectedRows.Count == 1 && (((ReportRecord)rptActions.SelectedRows[0].Record).Tag as ObteTo.Gdm.Workflow.API.Action)?.Inputs is Variables variables && variables.Count > 0)
+        if (rptActions.SelectedRows.Count == 1 && (rptActions.SelectedRows[0].Record.Tag as ObteTo.Gdm.Workflow.API.Action)?.Inputs is Variables variables && variables.Count > 0)
         {
             foreach (Variable variable in variables)
             {
                 // Items follow the parameter columns 0 to 3: icon, name, type and description.
                 ReportRecord reportRecord = rptParameters.Records.Add();
-                ((ReportRecordItem)reportRecord.AddItem(string.Empty)).Icon = 1226;
-                ((ReportRecord)reportRecord).AddItem((object)Strings.Trim(variable.Name));
-                ((ReportRecord)reportRecord).AddItem((object)Strings.Trim(variable.Type));
-                ((ReportRecord)reportRecord).AddItem((object)Strings.Trim(variable.DisplayDescription));
-                ((ReportRecord)reportRecord).Tag = variable;
+                reportRecord.AddItem(string.Empty).Icon = 1226;
+                reportRecord.AddItem(Strings.Trim(variable.Name));
+                reportRecord.AddItem(Strings.Trim(variable.Type));
+                reportRecord.AddItem(Strings.Trim(variable.DisplayDescription));
+                reportRecord.Tag = variable;
             }
         }
         rptParameters.Populate();
@@ -250,7 +250,7 @@ internal partial class frmDeployments : Form
         if (rptActions.FocusedRow != null)
         {
             // The focused action row, not the selection, picks the action whose details are shown.
-            ObteTo.Gdm.Workflow.API.Action action = ((ReportRecord)rptActions.FocusedRow.Record).Tag as ObteTo.Gdm.Workflow.API.Action;
+            ObteTo.Gdm.Workflow.API.Action action = rptActions.FocusedRow.Record.Tag as ObteTo.Gdm.Workflow.API.Action;
             object tag;
             if (rptParameters.FocusedRow == null)
             {
@@ -258,7 +258,7 @@ internal partial class frmDeployments : Form
             }
             else
             {
-                tag = ((ReportRecord)rptParameters.FocusedRow.Record).Tag;
+                tag = rptParameters.FocusedRow.Record.Tag;
             }
             Variable parameter = tag as Variable;
             // An activation row gives a null action, which the report renders with empty action
@@ -380,30 +380,30 @@ internal partial class frmDeployments : Form
         // With HideClient set, the two panes fill the form: the tree on the left and pnlClient to
         // its right. DkPane1_AttachPaneEvent binds the pane ids to these controls.
         DkPane1.Options.HideClient = true;
-        Pane pane3 = DkPane1.CreatePane(1, 200, 100, DockingDirection.DockLeftOf, null);
-        ((Pane)pane3).MinTrackSize.Width = 200;
-        ((Pane)pane3).Select();
-        Pane pane4 = DkPane1.CreatePane(2, 600, 100, DockingDirection.DockRightOf, DkPane1.get_Panes(1));
-        ((Pane)pane4).MinTrackSize.Width = 200;
-        ((Pane)pane4).Select();
+        Pane treePane = DkPane1.CreatePane(1, 200, 100, DockingDirection.DockLeftOf, null);
+        treePane.MinTrackSize.Width = 200;
+        treePane.Select();
+        Pane clientPane = DkPane1.CreatePane(2, 600, 100, DockingDirection.DockRightOf, DkPane1.get_Panes(1));
+        clientPane.MinTrackSize.Width = 200;
+        clientPane.Select();
 
         DkPane2.Options.DefaultPaneOptions = PaneOptions.PaneNoCloseable | PaneOptions.PaneNoHideable | PaneOptions.PaneNoFloatable | PaneOptions.PaneNoFloatableByTabDoubleClick;
         // Inside pnlClient, actions sit on top, parameters below them and details at the bottom.
         // Pane 3 is the one toggled by command 1824, and its height is held between 50 and 300.
         DkPane2.Options.HideClient = true;
-        Pane pane5 = DkPane2.CreatePane(1, 200, 100, DockingDirection.DockTopOf, null);
-        ((Pane)pane5).Options = PaneOptions.PaneNoCaption;
-        ((Pane)pane5).MinTrackSize.Height = 153;
-        ((Pane)pane5).Select();
-        Pane pane6 = DkPane2.CreatePane(2, 500, 195, DockingDirection.DockBottomOf, DkPane2.get_Panes(1));
-        ((Pane)pane6).Title = "Parameters";
-        ((Pane)pane6).MinTrackSize.Height = 150;
-        ((Pane)pane6).Select();
-        Pane pane7 = DkPane2.CreatePane(3, 500, 75, DockingDirection.DockBottomOf, DkPane2.get_Panes(2));
-        ((Pane)pane7).Title = "Details";
-        ((Pane)pane7).MinTrackSize.Height = 50;
-        ((Pane)pane7).MaxTrackSize.Height = 300;
-        ((Pane)pane7).Select();
+        Pane actionsPane = DkPane2.CreatePane(1, 200, 100, DockingDirection.DockTopOf, null);
+        actionsPane.Options = PaneOptions.PaneNoCaption;
+        actionsPane.MinTrackSize.Height = 153;
+        actionsPane.Select();
+        Pane parametersPane = DkPane2.CreatePane(2, 500, 195, DockingDirection.DockBottomOf, DkPane2.get_Panes(1));
+        parametersPane.Title = "Parameters";
+        parametersPane.MinTrackSize.Height = 150;
+        parametersPane.Select();
+        Pane detailsPane = DkPane2.CreatePane(3, 500, 75, DockingDirection.DockBottomOf, DkPane2.get_Panes(2));
+        detailsPane.Title = "Details";
+        detailsPane.MinTrackSize.Height = 50;
+        detailsPane.MaxTrackSize.Height = 300;
+        detailsPane.Select();
 
         rptActions.MultipleSelection = false;
         rptActions.Icons = ResourceManager.ReportIcons;
@@ -457,27 +457,27 @@ internal partial class frmDeployments : Form
         Pane item = e.item;
         // Pane ids from Load are bound to controls by window handle. An unknown id keeps the
         // pane's own handle.
-        int Handle = ((Pane)e.item).Id switch
+        int paneHandle = e.item.Id switch
         {
-            1 => ((Control)tvDeployments).Handle.ToInt32(),
-            2 => ((Control)pnlClient).Handle.ToInt32(),
-            _ => ((Pane)e.item).Handle,
+            1 => tvDeployments.Handle.ToInt32(),
+            2 => pnlClient.Handle.ToInt32(),
+            _ => e.item.Handle,
         };
-        ((Pane)item).Handle = Handle;
+        item.Handle = paneHandle;
     }
 
     private void DkPane2_AttachPaneEvent(object sender, _DDockingPaneEvents_AttachPaneEvent e)
     {
         Pane item = e.item;
         // Ids 1 to 3 match the actions, parameters and details panes created in Load.
-        int Handle = ((Pane)e.item).Id switch
+        int paneHandle = e.item.Id switch
         {
-            1 => ((Control)rptActions).Handle.ToInt32(),
-            2 => ((Control)pnlRptClient).Handle.ToInt32(),
-            3 => ((Control)pnlDetails).Handle.ToInt32(),
-            _ => ((Pane)e.item).Handle,
+            1 => rptActions.Handle.ToInt32(),
+            2 => pnlRptClient.Handle.ToInt32(),
+            3 => pnlDetails.Handle.ToInt32(),
+            _ => e.item.Handle,
         };
-        ((Pane)item).Handle = Handle;
+        item.Handle = paneHandle;
     }
 
     private void frmDeployments_FormClosing(object sender, FormClosingEventArgs e)
