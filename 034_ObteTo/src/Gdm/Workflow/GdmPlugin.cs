@@ -1685,7 +1685,7 @@ namespace ObteTo.Gdm.Workflow
 
                     // History is scoped to the selected job only from the context menu with
                     // exactly one row. The ribbon or toolbar shows all history.
-                    if (((ICommandBarControl)e.Control).Parent == Menus.ContextMenu && Explorer.Browser.SelRowsSize == 1)
+                    if (e.Control.Parent == Menus.ContextMenu && Explorer.Browser.SelRowsSize == 1)
                     {
                         _Manager.ShowExecutionHistory(Explorer.Browser.GetSelItem<JobInfo>(), MdiOwner, true);
                     }

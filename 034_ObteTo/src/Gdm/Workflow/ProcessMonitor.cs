@@ -66,7 +66,7 @@ namespace ObteTo.Gdm.Workflow
         protected override DateTime BuildDate => _Manager?.WorkflowAPI.BuildDate ?? DateTime.MinValue;
 
         protected override string BuildVersion => _Manager == null 
-            ? string.Empty : ((ServiceActions)_Manager.WorkflowAPI).BuildVersion;
+            ? string.Empty : _Manager.WorkflowAPI.BuildVersion;
 
         #endregion
 

@@ -46,8 +46,8 @@ internal partial class frmDeployments
             xmlNode2.SetAttributeValue("ParameterDescription", string.Empty);
             if (action != null)
             {
-                xmlNode2.SetAttributeValue("ActionName", ((Activity)action).Name);
-                xmlNode2.SetAttributeValue("ActionDescription", ((Activity)action).Description);
+                xmlNode2.SetAttributeValue("ActionName", action.Name);
+                xmlNode2.SetAttributeValue("ActionDescription", action.Description);
             }
             if (parameter == null)
             {

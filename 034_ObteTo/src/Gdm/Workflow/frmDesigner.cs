@@ -713,7 +713,7 @@ namespace ObteTo.Gdm.Workflow {
         private void ValidateLink(DiagramLink link) {
             // Each row of the origin table node may carry at most one outgoing link. A new or
             // moved link is removed when another outgoing link already starts from the same row.
-            foreach(var outLink in ((DiagramNode)link.Origin as TableNode).GetAllOutgoingLinks().Cast<DiagramLink>()) {
+            foreach(var outLink in (link.Origin as TableNode).GetAllOutgoingLinks().Cast<DiagramLink>()) {
                 if(link != outLink && link.OriginConnection.Row == outLink.OriginConnection.Row)
                     diagram1.Links.Remove(link);
             }

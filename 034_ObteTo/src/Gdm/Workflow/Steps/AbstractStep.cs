@@ -109,8 +109,8 @@ namespace ObteTo.Gdm.Workflow.Steps
             _Name = step.Name;
             _Description = step.Description;
             _InternalName = step.InternalName;
-            _Inputs = (Variables)step._Inputs?.Clone();
-            _Outputs = (Variables)step._Outputs?.Clone();
+            _Inputs = step._Inputs?.Clone();
+            _Outputs = step._Outputs?.Clone();
             _Transitions = step._Transitions?.Clone();
         }
 

@@ -343,13 +343,13 @@ namespace ObteTo.Gdm.Workflow.Steps
 			// Only variables missing by name are added, so values the user already set are kept;
 			// this needs _Settings to be non-null whenever an action is found.
 			foreach (Variable variable in action.Settings.Where(vr => !_Settings.Contains(vr.Name)))
-				_Settings.Add((Variable)variable.Clone());
+				_Settings.Add(variable.Clone());
 
 			foreach (Variable variable in action.Inputs.Where(vr => !Inputs.Contains(vr.Name)))
-				Inputs.Add((Variable)variable.Clone());
+				Inputs.Add(variable.Clone());
 
 			foreach (Variable variable in action.Outputs.Where(vr => !Outputs.Contains(vr.Name)))
-				Outputs.Add((Variable)variable.Clone());
+				Outputs.Add(variable.Clone());
 		}
 
 		internal void SetSettingValue(String name, Object value)

@@ -220,7 +220,7 @@ namespace ObteTo.Gdm.Workflow.Steps
 				{
 					try
 					{
-						var action = (Gdm.Workflow.JbpmXml.Action)
+						var action =
 							GwfGlobals.Find(process.Actions, ((ActionStep)node.Tag).Name);
 						// continue skips to the next node, so an action missing from the process
 						// leaves that node's step untouched.
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Workflow.Steps
 				{
 					try
 					{
-						var task = (Gdm.Workflow.JbpmXml.Task)GwfGlobals.Find(process.Tasks, ((TaskStep)node.Tag).Name);
+						var task = GwfGlobals.Find(process.Tasks, ((TaskStep)node.Tag).Name);
 						if (task == null) continue;
 						// A fresh Task is used only as a container. The task step's inputs are
 						// fully replaced by the inputs declared on the process task.
@@ -387,7 +387,7 @@ namespace ObteTo.Gdm.Workflow.Steps
 					{
 						// The start node is created before ClearAll's results can be repopulated
 						// and is the only node not looked up by name.
-						var linkStart = (DiagramLink)_Diagram.Factory.CreateDiagramLink((TableNode)nodeStart, 0, nodeEnd, 0);
+						var linkStart = _Diagram.Factory.CreateDiagramLink((TableNode)nodeStart, 0, nodeEnd, 0);
 						_Diagram.Items.Add(linkStart);
 					}
 				}
