@@ -216,7 +216,7 @@ namespace Ixbetia.WinACL
         /// <param name="values">To remove.</param>
         /// <returns></returns>
         public static string[] UnsetParamArray(string[] args, params string[] values) =>
-            (values == null ? (IEnumerable<string>)args : args.Where(s => !HasParam(values, s))).Select(s => s.Contains(' ') ? "\"" + s + "\"" : s).ToArray();
+            (values == null ? args : args.Where(s => !HasParam(values, s))).Select(s => s.Contains(' ') ? "\"" + s + "\"" : s).ToArray();
 
         /// <summary>
         /// Search out command line options.

@@ -174,10 +174,10 @@ namespace Ixbetia.WinACL
                                     writer.Write((byte)Reserved);
                                     writer.Write((short)Planes);
                                     writer.Write((short)BitCount);
-                                    writer.Write((Int32)BytesInRes);
+                                    writer.Write(BytesInRes);
                                     // Image data follows right after the single directory entry: 6
                                     // + 16 = 22.
-                                    writer.Write((Int32)22); // FileOffset = ico header 6 + ico directory entry 16 = 22
+                                    writer.Write(22); // FileOffset = ico header 6 + ico directory entry 16 = 22
 
                                     byte[] buffer = new byte[BytesInRes];
                                     stream.Position = ImageOffset;

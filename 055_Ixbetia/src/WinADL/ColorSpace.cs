@@ -56,7 +56,7 @@ namespace Ixbetia.WinADL
         {
             // ToWin32 packs only R, G and B into an int with red in the low byte. The colour
             // returned below always has alpha 255, whatever the input had.
-            int col = (int)ColorTranslator.ToWin32(color);
+            int col = ColorTranslator.ToWin32(color);
             col = SetColorHue(col, percent);
 
             return ColorTranslator.FromWin32(col);
@@ -314,7 +314,7 @@ namespace Ixbetia.WinADL
         /// </summary>
         public static HSL RgbToHsl(Color color)
         {
-            return RgbToHsl((int)color.R, (int)color.G, (int)color.B);
+            return RgbToHsl(color.R, color.G, color.B);
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace Ixbetia.WinADL
         /// </summary>
         public static HSB RgbToHsb(Color color)
         {
-            return RgbToHsb((int)color.R, (int)color.G, (int)color.B);
+            return RgbToHsb(color.R, color.G, color.B);
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace Ixbetia.WinADL
         /// </summary>
         public static CMYK RgbToCmyk(Color color)
         {
-            return RgbToCmyk((int)color.R, (int)color.G, (int)color.B);
+            return RgbToCmyk(color.R, color.G, color.B);
         }
 
         /// <summary>
@@ -505,7 +505,7 @@ namespace Ixbetia.WinADL
         /// </summary>
         public static YUV RgbToYuv(Color color)
         {
-            return RgbToYuv((int)color.R, (int)color.G, (int)color.B);
+            return RgbToYuv(color.R, color.G, color.B);
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace Ixbetia.WinADL
         /// </summary>
         public static CIEXYZ RgbToXyz(Color color)
         {
-            return RgbToXyz((int)color.R, (int)color.G, (int)color.B);
+            return RgbToXyz(color.R, color.G, color.B);
         }
 
         /// <summary>
@@ -578,7 +578,7 @@ namespace Ixbetia.WinADL
         /// </summary>
         public static CIELab RgbToLab(Color color)
         {
-            return XyzToLab(RgbToXyz((int)color.R, (int)color.G, (int)color.B));
+            return XyzToLab(RgbToXyz(color.R, color.G, color.B));
         }
 
         /// <summary>
@@ -602,7 +602,7 @@ namespace Ixbetia.WinADL
         /// </summary>
         public static string RgbToHex(Color color)
         {
-            return RgbToHex((int)color.R, (int)color.G, (int)color.B);
+            return RgbToHex(color.R, color.G, color.B);
         }
 
         /// <summary>

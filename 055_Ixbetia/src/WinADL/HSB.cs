@@ -27,7 +27,7 @@ namespace Ixbetia.WinADL
 				// Out-of-range hue is clamped, not wrapped: 370 becomes 360 and -10 becomes 0. 0
 				// and 360 stay distinct values, so == treats them as different. NaN fails both
 				// tests and is stored as is.
-				_Hue = value > (double)360 ? 360 : value < 0 ? 0 : value;
+				_Hue = value > 360 ? 360 : value < 0 ? 0 : value;
 			}
 		}
 		public double Saturation
@@ -180,7 +180,7 @@ namespace Ixbetia.WinADL
 		public HSB(double hue, double saturation, double brightness)
 		{
 			// Same clamping as the property setters, so every constructor path ends in range.
-			_Hue = hue > (double)360 ? 360 : hue < 0 ? 0 : hue;
+			_Hue = hue > 360 ? 360 : hue < 0 ? 0 : hue;
 			_Saturation = saturation > 1 ? 1 : saturation < 0 ? 0 : saturation;
 			_Brightness = brightness > 1 ? 1 : brightness < 0 ? 0 : brightness;
 		}

@@ -26,7 +26,7 @@ namespace Ixbetia.WinADL
 			{
 				// Out-of-range hue is clamped, not wrapped: 370 becomes 360 and -10 becomes 0. NaN
 				// passes through unchanged because both comparisons are false.
-				_Hue = value > (double)360 ? 360 : value < 0 ? 0 : value;
+				_Hue = value > 360 ? 360 : value < 0 ? 0 : value;
 			}
 		}
 		public double Saturation
@@ -177,7 +177,7 @@ namespace Ixbetia.WinADL
 		public HSL(double hue, double saturation, double luminance)
 		{
 			// Same clamping as the property setters.
-			_Hue = hue > (double)360 ? 360 : hue < 0 ? 0 : hue;
+			_Hue = hue > 360 ? 360 : hue < 0 ? 0 : hue;
 			_Saturation = saturation > 1 ? 1 : saturation < 0 ? 0 : saturation;
 			_Luminance = luminance > 1 ? 1 : luminance < 0 ? 0 : luminance;
 		}

@@ -17,7 +17,7 @@ namespace Ixbetia.WinAGL
 			if (_TriggerList.Count <= list.Length - index) 
 			{
 				for(int i = 0; i < _TriggerList.Count; i++)
-					list.SetValue(((Trigger)_TriggerList[i]).Clone(), index + i); 
+					list.SetValue(_TriggerList[i].Clone(), index + i); 
 			}
 			else throw new System.ArgumentException("Array has insufficient space to copy the collection.");
 	   }
@@ -88,7 +88,7 @@ namespace Ixbetia.WinAGL
 				Trigger trigger = new Trigger();
         
 				ushort  index;
-				((ITask)_ITask).CreateTrigger(out index, ref iTaskTrigger);
+				_ITask.CreateTrigger(out index, ref iTaskTrigger);
 
 				trigger.Bind(iTaskTrigger);
 				_TriggerList.Add(trigger);
@@ -114,7 +114,7 @@ namespace Ixbetia.WinAGL
 					ITaskTrigger  iTaskTrigger = null;
         
 					ushort  index;
-					((ITask)_ITask).CreateTrigger(out index, ref iTaskTrigger);
+					_ITask.CreateTrigger(out index, ref iTaskTrigger);
 
 					trigger.Bind(iTaskTrigger);
 					_TriggerList.Add(trigger);
@@ -136,7 +136,7 @@ namespace Ixbetia.WinAGL
 		public Trigger Add(short hour, short minutes)
 		{
 			// A daily trigger repeating every 1 day.
-			return Add(new Trigger(hour, minutes, (short)1));
+			return Add(new Trigger(hour, minutes, 1));
 		}
 
 		public Trigger Add(short hour, short minutes, short daysInterval)
@@ -147,7 +147,7 @@ namespace Ixbetia.WinAGL
 		public Trigger Add(short hour, short minutes, DaysOfWeek daysOfWeek)
 		{
 			// A weekly trigger repeating every 1 week.
-			return Add(new Trigger(hour, minutes, daysOfWeek, (short)1));
+			return Add(new Trigger(hour, minutes, daysOfWeek, 1));
 		}
 
 		public Trigger Add(short hour, short minutes, DaysOfWeek daysOfWeek, short weeksInterval)
@@ -213,7 +213,7 @@ namespace Ixbetia.WinAGL
 				{
 					_TriggerList[index].Unbind();
 					_TriggerList.RemoveAt(index);
-					((ITask)_ITask).DeleteTrigger(Convert.ToUInt16(index));
+					_ITask.DeleteTrigger(Convert.ToUInt16(index));
 				}
 			}
 			catch(Exception exception) 
@@ -249,12 +249,12 @@ namespace Ixbetia.WinAGL
 				//Build Triggers
 
 				ushort triggerCount;
-				((ITask)_ITask).GetTriggerCount(out triggerCount);
+				_ITask.GetTriggerCount(out triggerCount);
 				_TriggerList = new System.Collections.Generic.List<Trigger>(triggerCount);
 				for(int i = 0; i < triggerCount; i++)
 				{
 					ITaskTrigger iTaskTrigger = null;
-					((ITask)_ITask).GetTrigger(Convert.ToUInt16(i), ref iTaskTrigger);
+					_ITask.GetTrigger(Convert.ToUInt16(i), ref iTaskTrigger);
 					if (iTaskTrigger!=null)
 						_TriggerList.Add(new Trigger(iTaskTrigger));
 				}
