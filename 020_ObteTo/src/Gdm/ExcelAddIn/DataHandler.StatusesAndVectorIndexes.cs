@@ -594,7 +594,7 @@ namespace ObteTo.Gdm.ExcelAddIn
         }
 
         // A clone is passed so that the load cannot change the selection it was given.
-        e.Cancel = ! MyApp.Manager.LoadNormeZas((StringCollection)MyApp.Manager.SelUris.Clone(),
+        e.Cancel = ! MyApp.Manager.LoadNormeZas(MyApp.Manager.SelUris.Clone(),
                                                   MyApp.Manager.SelDataOptions.Type,
                                                   MyApp.Manager.SelDataOptions.Range);
         if (e.Cancel)

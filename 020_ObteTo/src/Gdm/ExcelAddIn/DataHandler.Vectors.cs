@@ -342,7 +342,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         }
                         // A precision of -1 means no fixed precision, so the General format is
                         // used.
-                        dataRange.NumberFormat = (options.Precision != -1) ? OfficeGlobals.GetNumberFormat((double)options.Precision) : "General";
+                        dataRange.NumberFormat = (options.Precision != -1) ? OfficeGlobals.GetNumberFormat(options.Precision) : "General";
                         if (dateColumns.Count > 0)
                         {
                             foreach (int dateColumn in dateColumns)
@@ -593,7 +593,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     {
                         dataRange.AutoFormat(XlRangeAutoFormat.xlRangeAutoFormatNone, true, false, false, false, false, false);
                     }
-                    dataRange.NumberFormat = (options.Precision != -1) ? OfficeGlobals.GetNumberFormat((double)options.Precision) : "General";
+                    dataRange.NumberFormat = (options.Precision != -1) ? OfficeGlobals.GetNumberFormat(options.Precision) : "General";
                     if (dateRows.Count > 0)
                     {
                         foreach (int dateRow in dateRows)

@@ -194,12 +194,12 @@ namespace ObteTo.Gdm.ExcelAddIn
 		/// </summary>
 		public static bool Connected
 		{
-			get => ((Extensibility.IdeApp)IdeApp).Connected;
+			get => IdeApp.Connected;
 		}
 
 		public static bool Listening
 		{
-			get => ((Extensibility.IdeApp)IdeApp).Listening;
+			get => IdeApp.Listening;
 		}
 
 		public static ConnectionStatus ServerStatus

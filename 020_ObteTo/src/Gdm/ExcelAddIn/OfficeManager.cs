@@ -1625,7 +1625,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         default:
                             // Commas in the tenor filter become '|', to match the decoding in
                             // GetPreferences.
-                            itemValue = ((Object)children.Tag).Equals("tenorfilter") ? children.Value.ToString().Replace(',', '|') : children.Value;
+                            itemValue = children.Tag.Equals("tenorfilter") ? children.Value.ToString().Replace(',', '|') : children.Value;
                             break;
                     }
 
