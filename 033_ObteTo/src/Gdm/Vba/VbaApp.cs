@@ -76,11 +76,11 @@ namespace ObteTo.Gdm.Vba
         #endregion // Specialized 
         #region * Misc *
 
-        public string Version { get { if (this.Connected == false) Connect(null); return ((IdeApp)_IdeApp).Version; } }
+        public string Version { get { if (this.Connected == false) Connect(null); return _IdeApp.Version; } }
         /// <summary>
         /// Reads the connection state without attempting a connection.
         /// </summary>
-        public bool Connected { get { return ((IdeApp)_IdeApp).Connected; } }
+        public bool Connected { get { return _IdeApp.Connected; } }
 
         #endregion // Misc
         #region * Simplified *
