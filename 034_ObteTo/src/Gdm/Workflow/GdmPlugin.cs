@@ -1550,50 +1550,50 @@ namespace ObteTo.Gdm.Workflow
             switch (key.RefTypeText)
             {
                 case "101000":
-                    bar.AddEx(XTPControlType.xtpControlButton, 101003, "New Workflow");
-                    bar.AddEx(XTPControlType.xtpControlButton, 101024);
-                    bar.AddEx(XTPControlType.xtpControlButton, 101007, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow, "New Workflow");
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.CloneWorkflow);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner, CommandBarControlOption.BeginGroup);
                     bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
                     bar.AddEx(XTPControlType.xtpControlButton, 759);
                     break;
 
                 case "101001":
                 case "101030":
-                    bar.AddEx(XTPControlType.xtpControlButton, 101005, "New Job");
-                    bar.AddEx(XTPControlType.xtpControlButton, 101028);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob, "New Job");
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.CloneJob);
                     
                     // The Ops build has no plain Run, so Run With opens the group there.
                     if (!ResModule.IsOpsVersion)
                     {
-                        bar.AddEx(XTPControlType.xtpControlButton, 101025, "Run", CommandBarControlOption.BeginGroup);
-                        bar.AddEx(XTPControlType.xtpControlButton, 101037, "Run With...");
+                        bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWorkflow, "Run", CommandBarControlOption.BeginGroup);
+                        bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith, "Run With...");
                     }
                     else
                     {
-                        bar.AddEx(XTPControlType.xtpControlButton, 101037, "Run With...", CommandBarControlOption.BeginGroup);
+                        bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith, "Run With...", CommandBarControlOption.BeginGroup);
                     }
 
                     bar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.BeginGroup);
-                    bar.AddEx(XTPControlType.xtpControlButton, 101007);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner);
 
                     if (ResModule.IsOpsVersion && _Manager.V444)
                     {
-                        bar.AddEx(XTPControlType.xtpControlButton, 101039);
+                        bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Configure);
                     }
 
-                    bar.AddEx(XTPControlType.xtpControlButton, 101027, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.JobScheduler, CommandBarControlOption.BeginGroup);
                     // The Enable item shows checked only when every selected job is enabled.
-                    bar.AddEx(XTPControlType.xtpControlButton, 101029).Checked = GetSelectedJobStates() == TriState.True;
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.JobState).Checked = GetSelectedJobStates() == TriState.True;
                     bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
                     bar.AddEx(XTPControlType.xtpControlButton, 759);
-                    bar.AddEx(XTPControlType.xtpControlButton, 101047, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ExecHistory, CommandBarControlOption.BeginGroup);
                     break;
 
                 case "101031":
-                    var popup = bar.AddEx(XTPControlType.xtpControlPopup, 101044, "Assign To");
+                    var popup = bar.AddEx(XTPControlType.xtpControlPopup, GwfCmdIds.AssignTo, "Assign To");
                     popup.AddEx(XTPControlType.xtpControlButton, 1603, "User");
                     popup.AddEx(XTPControlType.xtpControlButton, 1609, "Workgroup");
-                    popup.AddEx(XTPControlType.xtpControlButton, 101036, "Myself", CommandBarControlOption.BeginGroup);
+                    popup.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MuSelf, "Myself", CommandBarControlOption.BeginGroup);
                     break;
             }
 
@@ -2336,59 +2336,59 @@ namespace ObteTo.Gdm.Workflow
 
             #region Actions
 
-            Menus.AddAction(101003, "&Workflow", null,
+            Menus.AddAction(GwfCmdIds.NewWorkflow, "&Workflow", null,
                 ResModule.LoadResMenuString(101003), IdeCmdActionState.Visible);
 
-            Menus.AddAction(101005, "&Job", null,
+            Menus.AddAction(GwfCmdIds.NewJob, "&Job", null,
                 ResModule.LoadResMenuString(101005), IdeCmdActionState.Visible);
 
-            Menus.AddAction(101047, "Execution &History", null,
+            Menus.AddAction(GwfCmdIds.ExecHistory, "Execution &History", null,
                 ResModule.LoadResMenuString(101047), IdeCmdActionState.Visible);
 
-            Menus.AddAction(101007, "&Open Workflow", null,
+            Menus.AddAction(GwfCmdIds.OpenDesigner, "&Open Workflow", null,
                 ResModule.LoadResMenuString(101007), IdeCmdActionState.Enabled);
-            Menus.AddAction(101008, "&Layout", null,
+            Menus.AddAction(GwfCmdIds.DesignLayout, "&Layout", null,
                 ResModule.LoadResMenuString(101008), IdeCmdActionState.Enabled);
-            Menus.AddAction(101009, "&Reverse Anchors", null,
+            Menus.AddAction(GwfCmdIds.ReverseAnchors, "&Reverse Anchors", null,
                 ResModule.LoadResMenuString(101009), IdeCmdActionState.Enabled);
-            Menus.AddAction(101021, "&Auto Route", null,
+            Menus.AddAction(GwfCmdIds.LayoutAutoRoute, "&Auto Route", null,
                 ResModule.LoadResMenuString(101021), IdeCmdActionState.Enabled);
 
 
-            Menus.AddAction(101025, "&Run", @"Run Workflow",
+            Menus.AddAction(GwfCmdIds.RunWorkflow, "&Run", @"Run Workflow",
                 ResModule.LoadResMenuString(101025), IdeCmdActionState.Enabled);
-            Menus.AddAction(101037, "Run With...", null,
+            Menus.AddAction(GwfCmdIds.RunWith, "Run With...", null,
                 ResModule.LoadResMenuString(101037), IdeCmdActionState.Enabled);
-            Menus.AddAction(101046, "&Test With...", null,
+            Menus.AddAction(GwfCmdIds.TestWith, "&Test With...", null,
                 ResModule.LoadResMenuString(101046), IdeCmdActionState.Enabled);
-            Menus.AddAction(101045, "&Test", null,
+            Menus.AddAction(GwfCmdIds.Test, "&Test", null,
                 ResModule.LoadResMenuString(101045), IdeCmdActionState.Enabled);
-            Menus.AddAction(101029, "&Enable", null,
+            Menus.AddAction(GwfCmdIds.JobState, "&Enable", null,
                 ResModule.LoadResMenuString(101029), IdeCmdActionState.Enabled);
-            Menus.AddAction(101028, "&Clone Job", null,
+            Menus.AddAction(GwfCmdIds.CloneJob, "&Clone Job", null,
                 ResModule.LoadResMenuString(101028), IdeCmdActionState.Enabled);
-            Menus.AddAction(101024, "&Clone Workflow", null,
+            Menus.AddAction(GwfCmdIds.CloneWorkflow, "&Clone Workflow", null,
                 ResModule.LoadResMenuString(101024), IdeCmdActionState.Enabled);
-            Menus.AddAction(101027, "&Schedule Job", null,
+            Menus.AddAction(GwfCmdIds.JobScheduler, "&Schedule Job", null,
                 ResModule.LoadResMenuString(101027), IdeCmdActionState.Enabled);
-            Menus.AddAction(101032, "&My Tasks", null,
+            Menus.AddAction(GwfCmdIds.MyTasks, "&My Tasks", null,
                 ResModule.LoadResMenuString(101032), IdeCmdActionState.Enabled);
-            Menus.AddAction(101033, "My &Workgroup Tasks", null,
+            Menus.AddAction(GwfCmdIds.TeamTasks, "My &Workgroup Tasks", null,
                 ResModule.LoadResMenuString(101033), IdeCmdActionState.Enabled);
-            Menus.AddAction(101039, "&Configure...", null,
+            Menus.AddAction(GwfCmdIds.Configure, "&Configure...", null,
                 ResModule.LoadResMenuString(101039), IdeCmdActionState.Enabled);
-            Menus.AddAction(101044, "Assign To", null, null, IdeCmdActionState.Enabled);
+            Menus.AddAction(GwfCmdIds.AssignTo, "Assign To", null, null, IdeCmdActionState.Enabled);
             Menus.AddAction(1603, "User", null, null, IdeCmdActionState.Enabled);
             Menus.AddAction(1609, "Workgroup", null, null, IdeCmdActionState.Enabled);
-            Menus.AddAction(101036, "Myself", null, null, IdeCmdActionState.Enabled);
-            Menus.AddAction(101022, "&Action Toolbox", null,
+            Menus.AddAction(GwfCmdIds.MuSelf, "Myself", null, null, IdeCmdActionState.Enabled);
+            Menus.AddAction(GwfCmdIds.ToolBox, "&Action Toolbox", null,
                 ResModule.LoadResMenuString(101022), IdeCmdActionState.Visible);
             
             // The Deployments Manager action is registered only when the feature is on, and the
             // toolbar button below follows the same check.
             if (FeatureControl.Deployments)
             {
-                Menus.AddAction(101023, "&Deployments Manager", string.Empty,
+                Menus.AddAction(GwfCmdIds.Deployments, "&Deployments Manager", string.Empty,
                     ResModule.LoadResMenuString(101023), IdeCmdActionState.Visible);
             }
 
@@ -2396,16 +2396,16 @@ namespace ObteTo.Gdm.Workflow
 
             #region File New menu
 
-            Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, 101003,
+            Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow,
                 CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
 
-            Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, 101005,
+            Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob,
                CommandBarControlOption.Icon);
                         
-            Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, 101003, 
+            Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow, 
                 CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
 
-            Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, 101005,
+            Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob,
                CommandBarControlOption.Icon);
 
             #endregion
@@ -2422,44 +2422,44 @@ namespace ObteTo.Gdm.Workflow
 
                 //Workflow Group
                 var group = tab.AddGroup("Workflow", 101003, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 101003, "New Workflow");
-                group.AddEx(XTPControlType.xtpControlButton, 101007, CommandBarControlOption.BeginGroup);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow, "New Workflow");
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner, CommandBarControlOption.BeginGroup);
                 group.AddEx(XTPControlType.xtpControlButton, 503, "&Save Workflow");
 
                 //Job Group
                 group = tab.AddGroup("Job", 101005, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 101005, "New Job");
-                group.AddEx(XTPControlType.xtpControlButton, 101027);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob, "New Job");
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.JobScheduler);
 
                 //Tasks Group
                 group = tab.AddGroup("Tasks", 101044, RibbonGroupOption.CenterControls);
 
-                var menu = group.AddEx(XTPControlType.xtpControlButtonPopup, 101044);
+                var menu = group.AddEx(XTPControlType.xtpControlButtonPopup, GwfCmdIds.AssignTo);
                 menu.AddEx(XTPControlType.xtpControlButton, 1603);
                 menu.AddEx(XTPControlType.xtpControlButton, 1609);
-                menu.AddEx(XTPControlType.xtpControlButton, 101036, CommandBarControlOption.BeginGroup);
+                menu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MuSelf, CommandBarControlOption.BeginGroup);
 
-                group.AddEx(XTPControlType.xtpControlButton, 101032);
-                group.AddEx(XTPControlType.xtpControlButton, 101033);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MyTasks);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.TeamTasks);
 
                 //Execution Group
                 group = tab.AddGroup("Execution", 101047, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 101047);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ExecHistory);
 
                 if (_Manager.V590)
                 {
-                    group.AddEx(XTPControlType.xtpControlButton, 101045, CommandBarControlOption.BeginGroup);
-                    group.AddEx(XTPControlType.xtpControlButton, 101046);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Test, CommandBarControlOption.BeginGroup);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.TestWith);
                 }
 
                 if (!ResModule.IsOpsVersion)
                 {
-                    group.AddEx(XTPControlType.xtpControlButton, 101025, CommandBarControlOption.BeginGroup);
-                    group.AddEx(XTPControlType.xtpControlButton, 101037);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWorkflow, CommandBarControlOption.BeginGroup);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith);
                 }
                 else
                 {
-                    group.AddEx(XTPControlType.xtpControlButton, 101037, CommandBarControlOption.BeginGroup);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith, CommandBarControlOption.BeginGroup);
                 }
 
                 #region Search
@@ -2486,7 +2486,7 @@ namespace ObteTo.Gdm.Workflow
                 AddLayouts(group.AddEx(XTPControlType.xtpControlPopup,
                   101008, @"Arrange Layout", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
 
-                group.AddEx(XTPControlType.xtpControlButton, 101009, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ReverseAnchors, CommandBarControlOption.Icon);
 
                 group.AddSpacer(5);
 
@@ -2500,8 +2500,8 @@ namespace ObteTo.Gdm.Workflow
 
                 //Deployments Group
                 group = tab.AddGroup("Deployments", 101023, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 101023);
-                group.AddEx(XTPControlType.xtpControlButton, 101022,
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Deployments);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ToolBox,
                     CommandBarControlOption.BeginGroup);
             } 
             else
@@ -2512,52 +2512,52 @@ namespace ObteTo.Gdm.Workflow
                 _Toolbar = Menus.AddToolBar(@"Workflow", XTPBarPosition.xtpBarTop);
                 Menus.DockToRightOf(_Toolbar, Menus.ChartToolBar);
 
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101003,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow,
                     CommandBarControlOption.Icon);
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101005,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob,
                     CommandBarControlOption.Icon);
 
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101047,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ExecHistory,
                     CommandBarControlOption.Icon);
 
                 if (_Manager.V590)
                 {
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101045,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Test,
                         CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101046,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.TestWith,
                         CommandBarControlOption.Icon);
                 }
 
                 if (!ResModule.IsOpsVersion)
                 {
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101025,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWorkflow,
                         CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101037,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith,
                         CommandBarControlOption.Icon);
                 }
                 else
                 {
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101037,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith,
                         CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                 }
 
-                AddLayouts(_Toolbar.AddEx(XTPControlType.xtpControlPopup, 101008,
+                AddLayouts(_Toolbar.AddEx(XTPControlType.xtpControlPopup, GwfCmdIds.DesignLayout,
                     CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
 
                 _Toolbar.Controls.Insert(XTPControlType.xtpControlButton, 101009, 628);
 
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101032,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MyTasks,
                     CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101033,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.TeamTasks,
                     CommandBarControlOption.Icon);
 
                 if (FeatureControl.Deployments)
                 {
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101023,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Deployments,
                         CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                 }
 
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101022,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ToolBox,
                     CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
             }
             #endregion
@@ -2629,15 +2629,15 @@ namespace ObteTo.Gdm.Workflow
 
             if (FeatureControl.Deployments) 
             {                
-                bar.AddEx(XTPControlType.xtpControlButton, 101023, "&Deployments");
+                bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Deployments, "&Deployments");
             }
 
-            var view = bar.AddEx(XTPControlType.xtpControlButtonPopup, 101040, "&Group By", CommandBarControlOption.BeginGroup);
-            view.AddEx(XTPControlType.xtpControlRadioButton, 101041, "&Category").Checked =
+            var view = bar.AddEx(XTPControlType.xtpControlButtonPopup, GwfCmdIds.ActionView, "&Group By", CommandBarControlOption.BeginGroup);
+            view.AddEx(XTPControlType.xtpControlRadioButton, GwfCmdIds.ActionCategoryView, "&Category").Checked =
                     _ActionBrowser.ActionView == ActionViewKind.Category;
-            view.AddEx(XTPControlType.xtpControlRadioButton, 101042, "&Library").Checked =
+            view.AddEx(XTPControlType.xtpControlRadioButton, GwfCmdIds.ActionLibraryView, "&Library").Checked =
                 _ActionBrowser.ActionView == ActionViewKind.Library;
-            view.AddEx(XTPControlType.xtpControlRadioButton, 101043, "&Type").Checked =
+            view.AddEx(XTPControlType.xtpControlRadioButton, GwfCmdIds.ActionTypeView, "&Type").Checked =
                 _ActionBrowser.ActionView == ActionViewKind.Type;
 
             bar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh", CommandBarControlOption.BeginGroup);
@@ -2773,18 +2773,18 @@ namespace ObteTo.Gdm.Workflow
 
         internal void AddLayouts(CommandBarControl control)
         {
-            control.AddEx(XTPControlType.xtpControlButton, 101010, "Flow", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101011, "Flow Chart", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101012, "Anneal", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101013, "Circular", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101014, "Grid", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101015, "Layered", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101016, "Orthogonal", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101017, "Spring", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101018, "Topological", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101019, "Tree", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101020, "Re-Route", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101021, CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutFlow, "Flow", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutFlowChart, "Flow Chart", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutAnneal, "Anneal", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutCircular, "Circular", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutGrid, "Grid", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutLayered, "Layered", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutOrthogonal, "Orthogonal", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutSpring, "Spring", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutTopological, "Topological", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutTree, "Tree", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutReroute, "Re-Route", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutAutoRoute, CommandBarControlOption.Icon);
         }
 
         #endregion
