@@ -153,17 +153,17 @@ internal partial class frmDeployments : Form
 
         switch (control.Id)
         {
-            case 500:
+            case CmdIds.New:
                 // Null asks the manager for a new deployment.
                 UpdateItem(null);
                 break;
-            case 758:
+            case CmdIds.OpenEdit:
                 UpdateItem();
                 break;
-            case 759:
+            case CmdIds.Delete:
                 DeleteItem();
                 break;
-            case 1824:
+            case CmdIds.Details:
                 // Toggles the details pane (DkPane2 pane 3). CmdBar1_UpdateEvent keeps the
                 // button's check mark in step with it.
                 if (DkPane2.IsPaneClosed(3))
@@ -175,7 +175,7 @@ internal partial class frmDeployments : Form
                     DkPane2.ClosePane(3);
                 }
                 break;
-            case 804:
+            case CmdIds.Refresh:
                 ResetAll();
                 break;
         }
@@ -185,7 +185,7 @@ internal partial class frmDeployments : Form
     {
         // Only the details command has its check state driven here; every other control keeps its
         // own.
-        e.control.Checked = ((e.control.Id != 1824) ? e.control.Checked : (!DkPane2.IsPaneClosed(3)));
+        e.control.Checked = ((e.control.Id != CmdIds.Details) ? e.control.Checked : (!DkPane2.IsPaneClosed(3)));
     }
 
     private void tvDeployments_AfterSelect(object sender, TreeViewEventArgs e)
@@ -337,11 +337,11 @@ internal partial class frmDeployments : Form
         CmdBar1.EnableActions();
         // The actions are registered before the bars are built, because the controls added by id
         // below refer to them. CmdBar1_Execute switches on the same ids.
-        CmdBar1.AddAction(500, "&New", string.Empty, ResModule.LoadResMenuString("Deployments", 500));
-        CmdBar1.AddAction(758, "&Edit", string.Empty, ResModule.LoadResMenuString("Deployments", 758));
-        CmdBar1.AddAction(759, "&Delete", string.Empty, ResModule.LoadResMenuString("Deployments", 759));
-        CmdBar1.AddAction(1824, "&Details", "Show/hide details pane", ResModule.LoadResMenuString("Deployments", 1824));
-        CmdBar1.AddAction(804, "&Refresh", string.Empty, ResModule.LoadResMenuString("Deployments", 804));
+        CmdBar1.AddAction(CmdIds.New, "&New", string.Empty, ResModule.LoadResMenuString("Deployments", 500));
+        CmdBar1.AddAction(CmdIds.OpenEdit, "&Edit", string.Empty, ResModule.LoadResMenuString("Deployments", 758));
+        CmdBar1.AddAction(CmdIds.Delete, "&Delete", string.Empty, ResModule.LoadResMenuString("Deployments", 759));
+        CmdBar1.AddAction(CmdIds.Details, "&Details", "Show/hide details pane", ResModule.LoadResMenuString("Deployments", 1824));
+        CmdBar1.AddAction(CmdIds.Refresh, "&Refresh", string.Empty, ResModule.LoadResMenuString("Deployments", 804));
         // The ribbon and the standard toolbar carry the same command ids, so CmdBar1_Execute
         // serves both.
         if (GlobalSettings.RibbonUI)
@@ -350,25 +350,25 @@ internal partial class frmDeployments : Form
             SettingsManager.ApplyTheme(CmdBar1);
             RibbonTab ribbonTab = ribbonBar.AddTab(309, "&Home", RibbonTabOption.None);
             RibbonGroup ribbonGroup = ribbonTab.AddGroup("Deployments", 500, RibbonGroupOption.Default);
-            ribbonGroup.AddEx(XTPControlType.xtpControlButton, 500);
-            ribbonGroup.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.IconAndCaption | CommandBarControlOption.BeginGroup);
-            ribbonGroup.AddEx(XTPControlType.xtpControlButton, 759, CommandBarControlOption.IconAndCaption);
-            ribbonGroup.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.BeginGroup);
-            ribbonTab.AddGroup("View", 1824, RibbonGroupOption.Default).AddEx(XTPControlType.xtpControlButton, 1824);
+            ribbonGroup.AddEx(XTPControlType.xtpControlButton, CmdIds.New);
+            ribbonGroup.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.IconAndCaption | CommandBarControlOption.BeginGroup);
+            ribbonGroup.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete, CommandBarControlOption.IconAndCaption);
+            ribbonGroup.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.BeginGroup);
+            ribbonTab.AddGroup("View", 1824, RibbonGroupOption.Default).AddEx(XTPControlType.xtpControlButton, CmdIds.Details);
         }
         else
         {
             CommandBar commandBar = CmdBar1.Add("Standard", CommandBarOption.Default);
-            commandBar.AddEx(XTPControlType.xtpControlButton, 500, CommandBarControlOption.IconAndCaption);
-            commandBar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.BeginGroup);
-            commandBar.AddEx(XTPControlType.xtpControlButton, 759);
-            commandBar.AddEx(XTPControlType.xtpControlButton, 804, CommandBarControlOption.BeginGroup);
-            commandBar.AddEx(XTPControlType.xtpControlButton, 1824, CommandBarControlOption.BeginGroup);
+            commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.New, CommandBarControlOption.IconAndCaption);
+            commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.BeginGroup);
+            commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
+            commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, CommandBarControlOption.BeginGroup);
+            commandBar.AddEx(XTPControlType.xtpControlButton, CmdIds.Details, CommandBarControlOption.BeginGroup);
         }
         // Ctrl+N creates, Ctrl+Delete deletes and F5 refreshes.
-        CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.N, 500);
-        CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Delete, 759);
-        CmdBar1.AddShortcut(System.Windows.Forms.Keys.F5, 804);
+        CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.N, CmdIds.New);
+        CmdBar1.AddShortcut(System.Windows.Forms.Keys.Control, System.Windows.Forms.Keys.Delete, CmdIds.Delete);
+        CmdBar1.AddShortcut(System.Windows.Forms.Keys.F5, CmdIds.Refresh);
         // Pane 0 stretches to fill the bar. Panes 1 and 2 are fixed at 150 and 90 wide.
         CmdBar1.StatusBar.AddPane(0, StatusPaneOption.Stretch);
         CmdBar1.StatusBar.AddPane(1, 150, StatusPaneOption.Border);
