@@ -1553,8 +1553,8 @@ namespace ObteTo.Gdm.Workflow
                     bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow, "New Workflow");
                     bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.CloneWorkflow);
                     bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner, CommandBarControlOption.BeginGroup);
-                    bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
-                    bar.AddEx(XTPControlType.xtpControlButton, 759);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
                     break;
 
                 case "101001":
@@ -1573,7 +1573,7 @@ namespace ObteTo.Gdm.Workflow
                         bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith, "Run With...", CommandBarControlOption.BeginGroup);
                     }
 
-                    bar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.BeginGroup);
                     bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner);
 
                     if (ResModule.IsOpsVersion && _Manager.V444)
@@ -1584,15 +1584,15 @@ namespace ObteTo.Gdm.Workflow
                     bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.JobScheduler, CommandBarControlOption.BeginGroup);
                     // The Enable item shows checked only when every selected job is enabled.
                     bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.JobState).Checked = GetSelectedJobStates() == TriState.True;
-                    bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
-                    bar.AddEx(XTPControlType.xtpControlButton, 759);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
                     bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ExecHistory, CommandBarControlOption.BeginGroup);
                     break;
 
                 case "101031":
                     var popup = bar.AddEx(XTPControlType.xtpControlPopup, GwfCmdIds.AssignTo, "Assign To");
-                    popup.AddEx(XTPControlType.xtpControlButton, 1603, "User");
-                    popup.AddEx(XTPControlType.xtpControlButton, 1609, "Workgroup");
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.User, "User");
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Workgroup, "Workgroup");
                     popup.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MuSelf, "Myself", CommandBarControlOption.BeginGroup);
                     break;
             }
@@ -2378,8 +2378,8 @@ namespace ObteTo.Gdm.Workflow
             Menus.AddAction(GwfCmdIds.Configure, "&Configure...", null,
                 ResModule.LoadResMenuString(101039), IdeCmdActionState.Enabled);
             Menus.AddAction(GwfCmdIds.AssignTo, "Assign To", null, null, IdeCmdActionState.Enabled);
-            Menus.AddAction(1603, "User", null, null, IdeCmdActionState.Enabled);
-            Menus.AddAction(1609, "Workgroup", null, null, IdeCmdActionState.Enabled);
+            Menus.AddAction(CmdIds.User, "User", null, null, IdeCmdActionState.Enabled);
+            Menus.AddAction(CmdIds.Workgroup, "Workgroup", null, null, IdeCmdActionState.Enabled);
             Menus.AddAction(GwfCmdIds.MuSelf, "Myself", null, null, IdeCmdActionState.Enabled);
             Menus.AddAction(GwfCmdIds.ToolBox, "&Action Toolbox", null,
                 ResModule.LoadResMenuString(101022), IdeCmdActionState.Visible);
@@ -2424,7 +2424,7 @@ namespace ObteTo.Gdm.Workflow
                 var group = tab.AddGroup("Workflow", 101003, RibbonGroupOption.CenterControls);
                 group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow, "New Workflow");
                 group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner, CommandBarControlOption.BeginGroup);
-                group.AddEx(XTPControlType.xtpControlButton, 503, "&Save Workflow");
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "&Save Workflow");
 
                 //Job Group
                 group = tab.AddGroup("Job", 101005, RibbonGroupOption.CenterControls);
@@ -2435,8 +2435,8 @@ namespace ObteTo.Gdm.Workflow
                 group = tab.AddGroup("Tasks", 101044, RibbonGroupOption.CenterControls);
 
                 var menu = group.AddEx(XTPControlType.xtpControlButtonPopup, GwfCmdIds.AssignTo);
-                menu.AddEx(XTPControlType.xtpControlButton, 1603);
-                menu.AddEx(XTPControlType.xtpControlButton, 1609);
+                menu.AddEx(XTPControlType.xtpControlButton, CmdIds.User);
+                menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Workgroup);
                 menu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MuSelf, CommandBarControlOption.BeginGroup);
 
                 group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MyTasks);
@@ -2468,7 +2468,7 @@ namespace ObteTo.Gdm.Workflow
                 {
                     group = tab.AddGroup("Results", 313, RibbonGroupOption.None);
 
-                    var c = group.AddEx(XTPControlType.xtpControlEdit, 961);
+                    var c = group.AddEx(XTPControlType.xtpControlEdit, CmdIds.FilterResults);
                     Menus.SynchronizedControls.Add(c);
                     var edit = c.AsType<CommandBarEdit>();
 
@@ -2480,23 +2480,23 @@ namespace ObteTo.Gdm.Workflow
 
                 //Designer Group
                 group = tab.AddGroup("Designer", 101007, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 804);
-                group.AddEx(XTPControlType.xtpControlButton, 2119, CommandBarControlOption.BeginGroup);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.VersionDiff, CommandBarControlOption.BeginGroup);
 
                 AddLayouts(group.AddEx(XTPControlType.xtpControlPopup,
-                  101008, @"Arrange Layout", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
+                  GwfCmdIds.DesignLayout, @"Arrange Layout", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
 
                 group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ReverseAnchors, CommandBarControlOption.Icon);
 
                 group.AddSpacer(5);
 
-                group.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Icon);
-                group.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.Icon);
-                group.AddEx(XTPControlType.xtpControlButton, 1439, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomOut, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.Zoom100Percent, CommandBarControlOption.Icon);
 
-                group.AddEx(XTPControlType.xtpControlButton, 770, CommandBarControlOption.BeginGroup);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.BringToFront, CommandBarControlOption.BeginGroup);
                 
-                group.AddEx(XTPControlType.xtpControlButton, 769);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.SendToBack);
 
                 //Deployments Group
                 group = tab.AddGroup("Deployments", 101023, RibbonGroupOption.CenterControls);
@@ -2640,7 +2640,7 @@ namespace ObteTo.Gdm.Workflow
             view.AddEx(XTPControlType.xtpControlRadioButton, GwfCmdIds.ActionTypeView, "&Type").Checked =
                 _ActionBrowser.ActionView == ActionViewKind.Type;
 
-            bar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh", CommandBarControlOption.BeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh", CommandBarControlOption.BeginGroup);
 
             switch (bar.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD))
             {
