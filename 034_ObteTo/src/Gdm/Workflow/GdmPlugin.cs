@@ -661,12 +661,12 @@ namespace ObteTo.Gdm.Workflow
                 {
                     // Run With on one job opens the single-job dialog with its JobInfo, and on
                     // several the multi-job dialog. A plain run passes only the ids.
-                    var b = bRunWith ? ids.Length == 1 
+                    var started = bRunWith ? ids.Length == 1 
                         ? _Manager.ShowRunJob(_Manager.Jobs.Find(ids[0]), MdiOwner) 
                         : _Manager.ShowRunJobs(_Manager.Jobs.GetJobs(ids), MdiOwner) 
                         : _Manager.ShowRunJobs(ids, MdiOwner);
 
-                    if (b)
+                    if (started)
                     {
                         if (IdeAppExt.IsExtensionInstalled("Dashboard"))
                         {
@@ -1323,19 +1323,19 @@ namespace ObteTo.Gdm.Workflow
 
             switch (cmdId)
             {
-                case 1603:
+                case CmdIds.User:
                     if (Security.ShowSelectUser(SelectOption.FilterByName) == DialogResult.OK)
                     {
                         assignedTo = Security.SelUser.Username;
                     }
                     break;
-                case 1609:
+                case CmdIds.Workgroup:
                     if (Security.ShowSelectWorkgroup(SelectOption.FilterByName) == DialogResult.OK)
                     {
                         assignedTo = Security.SelWorkgroup.Name;
                     }
                     break;
-                case 101036:
+                case GwfCmdIds.MuSelf:
                     assignedTo = Security.Users.Find(PolicyControl.UserId).Username;
                     break;
             }
@@ -1348,7 +1348,7 @@ namespace ObteTo.Gdm.Workflow
 
             // Taking the task for oneself skips the comment prompt. An empty comment is not
             // stored.
-            if (cmdId != 101036)
+            if (cmdId != GwfCmdIds.MuSelf)
             {
                 var comments = string.Empty;
 
@@ -1550,50 +1550,50 @@ namespace ObteTo.Gdm.Workflow
             switch (key.RefTypeText)
             {
                 case "101000":
-                    bar.AddEx(XTPControlType.xtpControlButton, 101003, "New Workflow");
-                    bar.AddEx(XTPControlType.xtpControlButton, 101024);
-                    bar.AddEx(XTPControlType.xtpControlButton, 101007, CommandBarControlOption.BeginGroup);
-                    bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
-                    bar.AddEx(XTPControlType.xtpControlButton, 759);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow, "New Workflow");
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.CloneWorkflow);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
                     break;
 
                 case "101001":
                 case "101030":
-                    bar.AddEx(XTPControlType.xtpControlButton, 101005, "New Job");
-                    bar.AddEx(XTPControlType.xtpControlButton, 101028);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob, "New Job");
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.CloneJob);
                     
                     // The Ops build has no plain Run, so Run With opens the group there.
                     if (!ResModule.IsOpsVersion)
                     {
-                        bar.AddEx(XTPControlType.xtpControlButton, 101025, "Run", CommandBarControlOption.BeginGroup);
-                        bar.AddEx(XTPControlType.xtpControlButton, 101037, "Run With...");
+                        bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWorkflow, "Run", CommandBarControlOption.BeginGroup);
+                        bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith, "Run With...");
                     }
                     else
                     {
-                        bar.AddEx(XTPControlType.xtpControlButton, 101037, "Run With...", CommandBarControlOption.BeginGroup);
+                        bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith, "Run With...", CommandBarControlOption.BeginGroup);
                     }
 
-                    bar.AddEx(XTPControlType.xtpControlButton, 758, CommandBarControlOption.BeginGroup);
-                    bar.AddEx(XTPControlType.xtpControlButton, 101007);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.OpenEdit, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner);
 
                     if (ResModule.IsOpsVersion && _Manager.V444)
                     {
-                        bar.AddEx(XTPControlType.xtpControlButton, 101039);
+                        bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Configure);
                     }
 
-                    bar.AddEx(XTPControlType.xtpControlButton, 101027, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.JobScheduler, CommandBarControlOption.BeginGroup);
                     // The Enable item shows checked only when every selected job is enabled.
-                    bar.AddEx(XTPControlType.xtpControlButton, 101029).Checked = GetSelectedJobStates() == TriState.True;
-                    bar.AddEx(XTPControlType.xtpControlButton, 754, CommandBarControlOption.BeginGroup);
-                    bar.AddEx(XTPControlType.xtpControlButton, 759);
-                    bar.AddEx(XTPControlType.xtpControlButton, 101047, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.JobState).Checked = GetSelectedJobStates() == TriState.True;
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Copy, CommandBarControlOption.BeginGroup);
+                    bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Delete);
+                    bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ExecHistory, CommandBarControlOption.BeginGroup);
                     break;
 
                 case "101031":
-                    var popup = bar.AddEx(XTPControlType.xtpControlPopup, 101044, "Assign To");
-                    popup.AddEx(XTPControlType.xtpControlButton, 1603, "User");
-                    popup.AddEx(XTPControlType.xtpControlButton, 1609, "Workgroup");
-                    popup.AddEx(XTPControlType.xtpControlButton, 101036, "Myself", CommandBarControlOption.BeginGroup);
+                    var popup = bar.AddEx(XTPControlType.xtpControlPopup, GwfCmdIds.AssignTo, "Assign To");
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.User, "User");
+                    popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Workgroup, "Workgroup");
+                    popup.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MuSelf, "Myself", CommandBarControlOption.BeginGroup);
                     break;
             }
 
@@ -1615,7 +1615,7 @@ namespace ObteTo.Gdm.Workflow
 
             switch (e.CmdId)
             {
-                case 500:
+                case CmdIds.New:
                     switch (key.RefTypeText)
                     {
                         case "101000":
@@ -1635,12 +1635,12 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
                     
-                case 101003:
+                case GwfCmdIds.NewWorkflow:
                     OpenDesigner(new Workflow());
                     e.Handled = true;
                     break;
 
-                case 101005:
+                case GwfCmdIds.NewJob:
                     switch (key.RefTypeText)
                     {
                         case "101030":
@@ -1654,7 +1654,7 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 101007:
+                case GwfCmdIds.OpenDesigner:
 
                     switch (key.RefTypeText)
                     {
@@ -1670,7 +1670,7 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 101039:
+                case GwfCmdIds.Configure:
                     switch (key.RefTypeText)
                     {
                         case "101030":
@@ -1681,11 +1681,11 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 101047:
+                case GwfCmdIds.ExecHistory:
 
                     // History is scoped to the selected job only from the context menu with
                     // exactly one row. The ribbon or toolbar shows all history.
-                    if (((ICommandBarControl)e.Control).Parent == Menus.ContextMenu && Explorer.Browser.SelRowsSize == 1)
+                    if (e.Control.Parent == Menus.ContextMenu && Explorer.Browser.SelRowsSize == 1)
                     {
                         _Manager.ShowExecutionHistory(Explorer.Browser.GetSelItem<JobInfo>(), MdiOwner, true);
                     }
@@ -1697,9 +1697,9 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 1603:
-                case 1609:
-                case 101036:
+                case CmdIds.User:
+                case CmdIds.Workgroup:
+                case GwfCmdIds.MuSelf:
                     
                     if (key.RefTypeText.Equals("101031"))
                     {
@@ -1709,64 +1709,64 @@ namespace ObteTo.Gdm.Workflow
 
                     break;
 
-                case 101032:
-                case 101033:
+                case GwfCmdIds.MyTasks:
+                case GwfCmdIds.TeamTasks:
                     if (key.RefTypeText.Equals("101031"))
                     {
                         // 101032 selects My Tasks and 101033 selects workgroup tasks.
-                        _MyTasks = e.CmdId == 101032;
+                        _MyTasks = e.CmdId == GwfCmdIds.MyTasks;
                         RefreshWorkflows();
                         e.Handled = true;
                     }
                     break;
 
-                case 101024:
+                case GwfCmdIds.CloneWorkflow:
                     OpenDesigner(true);
                     e.Handled = true;
                     break;
 
-                case 101028:
+                case GwfCmdIds.CloneJob:
                     EditJob(true);
                     e.Handled = true;
                     break;
 
-                case 101025:
-                case 101037:
+                case GwfCmdIds.RunWorkflow:
+                case GwfCmdIds.RunWith:
 
                     switch (key.RefTypeText)
                     {
                         case "101030":
                         case "101001":
-                            RunSelectedJobs(e.CmdId == 101037);
+                            RunSelectedJobs(e.CmdId == GwfCmdIds.RunWith);
                             e.Handled = true;
                             break;
                     }
 
                     break;
 
-                case 101027:
+                case GwfCmdIds.JobScheduler:
                     ScheduleSelectedJobs();
                     e.Handled = true;
                     break;
 
-                case 101029:
+                case GwfCmdIds.JobState:
                     EnableSelectedJobs();
                     e.Handled = true;
                     break;
 
-                case 101023:
+                case GwfCmdIds.Deployments:
                     _Manager.ShowDeployments(MdiOwner, true);
                     e.Handled = true;
                     break;
 
-                case 101022:
+                case GwfCmdIds.ToolBox:
                     ShowToolbox();
                     e.Handled = true;
                     break;
 
                 // Refresh acts only while the explorer tab is active, so refresh in a designer tab
                 // falls through to other handlers.
-                case 804:
+                case CmdIds.Refresh:
                     if (!Explorer.IsActiveTab())
                     {
                         break;
@@ -1784,7 +1784,7 @@ namespace ObteTo.Gdm.Workflow
 
                     break;
 
-                case 754:
+                case CmdIds.Copy:
                     switch (key.RefTypeText)
                     {
                         case "101000":
@@ -1796,7 +1796,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 758:
+                case CmdIds.OpenEdit:
                     switch (key.RefTypeText)
                     {
                         case "101001":
@@ -1807,7 +1807,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 759:
+                case CmdIds.Delete:
                     switch (key.RefTypeText)
                     {
                         case "101000":
@@ -1823,7 +1823,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 510:
+                case CmdIds.Export:
                     var xprtr = Transforms;
                     
                     switch (key.RefTypeText)
@@ -1853,7 +1853,7 @@ namespace ObteTo.Gdm.Workflow
 
             switch (e.CmdId)
             {
-                case 754:
+                case CmdIds.Copy:
 
                     switch (key.RefTypeText)
                     {
@@ -1867,7 +1867,7 @@ namespace ObteTo.Gdm.Workflow
 
                     break;
 
-                case 758:
+                case CmdIds.OpenEdit:
                     if (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
@@ -1875,12 +1875,12 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
                
-                case 961:
+                case CmdIds.FilterResults:
                     e.Enabled = true;
                     e.Handled = true;
                     break;
 
-                case 101039:
+                case GwfCmdIds.Configure:
                     if (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize > 0;
@@ -1888,13 +1888,13 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 101027:                    
+                case GwfCmdIds.JobScheduler:                    
                     e.Enabled = (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030")) &&
                         Explorer.Browser.SelRowsSize > 0;
                     e.Handled = true;
                     break;
 
-                case 101007:
+                case GwfCmdIds.OpenDesigner:
                     if (key.RefTypeText.Equals("101000") || key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
@@ -1902,7 +1902,7 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 101028:
+                case GwfCmdIds.CloneJob:
                     e.Enabled = (key.RefTypeText.Equals("101001") || key.RefTypeText.Equals("101030")) &&
                         Explorer.Browser.SelRowsSize == 1;
                     e.Handled = true;
@@ -1910,12 +1910,12 @@ namespace ObteTo.Gdm.Workflow
 
                 // Enabled with one selected row whatever folder is shown, though execution acts on
                 // the selected workflow.
-                case 101024:
+                case GwfCmdIds.CloneWorkflow:
                     e.Enabled = Explorer.Browser.SelRowsSize == 1;
                     e.Handled = true;
                     break;
 
-                case 101025:
+                case GwfCmdIds.RunWorkflow:
                     switch (key.RefTypeText)
                     {
                         case "101030":
@@ -1930,7 +1930,7 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 101037:
+                case GwfCmdIds.RunWith:
                     switch (key.RefTypeText)
                     {
                         case "101030":
@@ -1947,16 +1947,16 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 1603:
-                case 1609:
-                case 101036:
-                case 101044:
+                case CmdIds.User:
+                case CmdIds.Workgroup:
+                case GwfCmdIds.MuSelf:
+                case GwfCmdIds.AssignTo:
                     switch (key.RefTypeText)
                     {
                         case "101031":
                             e.Enabled = Explorer.Browser.SelRowsSize == 1;
 
-                            if (e.CmdId == 101036)
+                            if (e.CmdId == GwfCmdIds.MuSelf)
                             {
                                 // Assigning to oneself is offered only in the workgroup view,
                                 // since tasks in My Tasks are already one's own.
@@ -1972,12 +1972,12 @@ namespace ObteTo.Gdm.Workflow
                     e.Handled = true;
                     break;
 
-                case 101029:
+                case GwfCmdIds.JobState:
                     e.Enabled = Explorer.Browser.SelRowsSize > 0;
                     e.Handled = true;
                     break;
 
-                case 759:                    
+                case CmdIds.Delete:                    
                     if (key.RefTypeText.Equals("101000"))
                     {
                         e.Enabled = Explorer.Browser.SelRowsSize == 1;
@@ -1991,19 +1991,19 @@ namespace ObteTo.Gdm.Workflow
                     }
                     break;
 
-                case 101032:
+                case GwfCmdIds.MyTasks:
                     e.Enabled = key.RefTypeText.Equals("101031");
                     e.Checked = _MyTasks;
                     e.Handled = true;
                     break;
 
-                case 101033:
+                case GwfCmdIds.TeamTasks:
                     e.Enabled = key.RefTypeText.Equals("101031");
                     e.Checked = !_MyTasks;
                     e.Handled = true;
                     break;
 
-                case 804:
+                case CmdIds.Refresh:
                     if (key.RefTypeText.Equals("101000") || key.RefTypeText.Equals("101001"))
                     {
                         e.Enabled = true;
@@ -2336,59 +2336,59 @@ namespace ObteTo.Gdm.Workflow
 
             #region Actions
 
-            Menus.AddAction(101003, "&Workflow", null,
+            Menus.AddAction(GwfCmdIds.NewWorkflow, "&Workflow", null,
                 ResModule.LoadResMenuString(101003), IdeCmdActionState.Visible);
 
-            Menus.AddAction(101005, "&Job", null,
+            Menus.AddAction(GwfCmdIds.NewJob, "&Job", null,
                 ResModule.LoadResMenuString(101005), IdeCmdActionState.Visible);
 
-            Menus.AddAction(101047, "Execution &History", null,
+            Menus.AddAction(GwfCmdIds.ExecHistory, "Execution &History", null,
                 ResModule.LoadResMenuString(101047), IdeCmdActionState.Visible);
 
-            Menus.AddAction(101007, "&Open Workflow", null,
+            Menus.AddAction(GwfCmdIds.OpenDesigner, "&Open Workflow", null,
                 ResModule.LoadResMenuString(101007), IdeCmdActionState.Enabled);
-            Menus.AddAction(101008, "&Layout", null,
+            Menus.AddAction(GwfCmdIds.DesignLayout, "&Layout", null,
                 ResModule.LoadResMenuString(101008), IdeCmdActionState.Enabled);
-            Menus.AddAction(101009, "&Reverse Anchors", null,
+            Menus.AddAction(GwfCmdIds.ReverseAnchors, "&Reverse Anchors", null,
                 ResModule.LoadResMenuString(101009), IdeCmdActionState.Enabled);
-            Menus.AddAction(101021, "&Auto Route", null,
+            Menus.AddAction(GwfCmdIds.LayoutAutoRoute, "&Auto Route", null,
                 ResModule.LoadResMenuString(101021), IdeCmdActionState.Enabled);
 
 
-            Menus.AddAction(101025, "&Run", @"Run Workflow",
+            Menus.AddAction(GwfCmdIds.RunWorkflow, "&Run", @"Run Workflow",
                 ResModule.LoadResMenuString(101025), IdeCmdActionState.Enabled);
-            Menus.AddAction(101037, "Run With...", null,
+            Menus.AddAction(GwfCmdIds.RunWith, "Run With...", null,
                 ResModule.LoadResMenuString(101037), IdeCmdActionState.Enabled);
-            Menus.AddAction(101046, "&Test With...", null,
+            Menus.AddAction(GwfCmdIds.TestWith, "&Test With...", null,
                 ResModule.LoadResMenuString(101046), IdeCmdActionState.Enabled);
-            Menus.AddAction(101045, "&Test", null,
+            Menus.AddAction(GwfCmdIds.Test, "&Test", null,
                 ResModule.LoadResMenuString(101045), IdeCmdActionState.Enabled);
-            Menus.AddAction(101029, "&Enable", null,
+            Menus.AddAction(GwfCmdIds.JobState, "&Enable", null,
                 ResModule.LoadResMenuString(101029), IdeCmdActionState.Enabled);
-            Menus.AddAction(101028, "&Clone Job", null,
+            Menus.AddAction(GwfCmdIds.CloneJob, "&Clone Job", null,
                 ResModule.LoadResMenuString(101028), IdeCmdActionState.Enabled);
-            Menus.AddAction(101024, "&Clone Workflow", null,
+            Menus.AddAction(GwfCmdIds.CloneWorkflow, "&Clone Workflow", null,
                 ResModule.LoadResMenuString(101024), IdeCmdActionState.Enabled);
-            Menus.AddAction(101027, "&Schedule Job", null,
+            Menus.AddAction(GwfCmdIds.JobScheduler, "&Schedule Job", null,
                 ResModule.LoadResMenuString(101027), IdeCmdActionState.Enabled);
-            Menus.AddAction(101032, "&My Tasks", null,
+            Menus.AddAction(GwfCmdIds.MyTasks, "&My Tasks", null,
                 ResModule.LoadResMenuString(101032), IdeCmdActionState.Enabled);
-            Menus.AddAction(101033, "My &Workgroup Tasks", null,
+            Menus.AddAction(GwfCmdIds.TeamTasks, "My &Workgroup Tasks", null,
                 ResModule.LoadResMenuString(101033), IdeCmdActionState.Enabled);
-            Menus.AddAction(101039, "&Configure...", null,
+            Menus.AddAction(GwfCmdIds.Configure, "&Configure...", null,
                 ResModule.LoadResMenuString(101039), IdeCmdActionState.Enabled);
-            Menus.AddAction(101044, "Assign To", null, null, IdeCmdActionState.Enabled);
-            Menus.AddAction(1603, "User", null, null, IdeCmdActionState.Enabled);
-            Menus.AddAction(1609, "Workgroup", null, null, IdeCmdActionState.Enabled);
-            Menus.AddAction(101036, "Myself", null, null, IdeCmdActionState.Enabled);
-            Menus.AddAction(101022, "&Action Toolbox", null,
+            Menus.AddAction(GwfCmdIds.AssignTo, "Assign To", null, null, IdeCmdActionState.Enabled);
+            Menus.AddAction(CmdIds.User, "User", null, null, IdeCmdActionState.Enabled);
+            Menus.AddAction(CmdIds.Workgroup, "Workgroup", null, null, IdeCmdActionState.Enabled);
+            Menus.AddAction(GwfCmdIds.MuSelf, "Myself", null, null, IdeCmdActionState.Enabled);
+            Menus.AddAction(GwfCmdIds.ToolBox, "&Action Toolbox", null,
                 ResModule.LoadResMenuString(101022), IdeCmdActionState.Visible);
             
             // The Deployments Manager action is registered only when the feature is on, and the
             // toolbar button below follows the same check.
             if (FeatureControl.Deployments)
             {
-                Menus.AddAction(101023, "&Deployments Manager", string.Empty,
+                Menus.AddAction(GwfCmdIds.Deployments, "&Deployments Manager", string.Empty,
                     ResModule.LoadResMenuString(101023), IdeCmdActionState.Visible);
             }
 
@@ -2396,16 +2396,16 @@ namespace ObteTo.Gdm.Workflow
 
             #region File New menu
 
-            Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, 101003,
+            Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow,
                 CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
 
-            Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, 101005,
+            Menus.FileNewMenu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob,
                CommandBarControlOption.Icon);
                         
-            Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, 101003, 
+            Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow, 
                 CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
 
-            Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, 101005,
+            Menus.StdToolBarNewMenu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob,
                CommandBarControlOption.Icon);
 
             #endregion
@@ -2422,44 +2422,44 @@ namespace ObteTo.Gdm.Workflow
 
                 //Workflow Group
                 var group = tab.AddGroup("Workflow", 101003, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 101003, "New Workflow");
-                group.AddEx(XTPControlType.xtpControlButton, 101007, CommandBarControlOption.BeginGroup);
-                group.AddEx(XTPControlType.xtpControlButton, 503, "&Save Workflow");
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow, "New Workflow");
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.OpenDesigner, CommandBarControlOption.BeginGroup);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.Save, "&Save Workflow");
 
                 //Job Group
                 group = tab.AddGroup("Job", 101005, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 101005, "New Job");
-                group.AddEx(XTPControlType.xtpControlButton, 101027);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob, "New Job");
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.JobScheduler);
 
                 //Tasks Group
                 group = tab.AddGroup("Tasks", 101044, RibbonGroupOption.CenterControls);
 
-                var menu = group.AddEx(XTPControlType.xtpControlButtonPopup, 101044);
-                menu.AddEx(XTPControlType.xtpControlButton, 1603);
-                menu.AddEx(XTPControlType.xtpControlButton, 1609);
-                menu.AddEx(XTPControlType.xtpControlButton, 101036, CommandBarControlOption.BeginGroup);
+                var menu = group.AddEx(XTPControlType.xtpControlButtonPopup, GwfCmdIds.AssignTo);
+                menu.AddEx(XTPControlType.xtpControlButton, CmdIds.User);
+                menu.AddEx(XTPControlType.xtpControlButton, CmdIds.Workgroup);
+                menu.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MuSelf, CommandBarControlOption.BeginGroup);
 
-                group.AddEx(XTPControlType.xtpControlButton, 101032);
-                group.AddEx(XTPControlType.xtpControlButton, 101033);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MyTasks);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.TeamTasks);
 
                 //Execution Group
                 group = tab.AddGroup("Execution", 101047, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 101047);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ExecHistory);
 
                 if (_Manager.V590)
                 {
-                    group.AddEx(XTPControlType.xtpControlButton, 101045, CommandBarControlOption.BeginGroup);
-                    group.AddEx(XTPControlType.xtpControlButton, 101046);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Test, CommandBarControlOption.BeginGroup);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.TestWith);
                 }
 
                 if (!ResModule.IsOpsVersion)
                 {
-                    group.AddEx(XTPControlType.xtpControlButton, 101025, CommandBarControlOption.BeginGroup);
-                    group.AddEx(XTPControlType.xtpControlButton, 101037);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWorkflow, CommandBarControlOption.BeginGroup);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith);
                 }
                 else
                 {
-                    group.AddEx(XTPControlType.xtpControlButton, 101037, CommandBarControlOption.BeginGroup);
+                    group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith, CommandBarControlOption.BeginGroup);
                 }
 
                 #region Search
@@ -2468,7 +2468,7 @@ namespace ObteTo.Gdm.Workflow
                 {
                     group = tab.AddGroup("Results", 313, RibbonGroupOption.None);
 
-                    var c = group.AddEx(XTPControlType.xtpControlEdit, 961);
+                    var c = group.AddEx(XTPControlType.xtpControlEdit, CmdIds.FilterResults);
                     Menus.SynchronizedControls.Add(c);
                     var edit = c.AsType<CommandBarEdit>();
 
@@ -2480,28 +2480,28 @@ namespace ObteTo.Gdm.Workflow
 
                 //Designer Group
                 group = tab.AddGroup("Designer", 101007, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 804);
-                group.AddEx(XTPControlType.xtpControlButton, 2119, CommandBarControlOption.BeginGroup);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.VersionDiff, CommandBarControlOption.BeginGroup);
 
                 AddLayouts(group.AddEx(XTPControlType.xtpControlPopup,
-                  101008, @"Arrange Layout", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
+                  GwfCmdIds.DesignLayout, @"Arrange Layout", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
 
-                group.AddEx(XTPControlType.xtpControlButton, 101009, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ReverseAnchors, CommandBarControlOption.Icon);
 
                 group.AddSpacer(5);
 
-                group.AddEx(XTPControlType.xtpControlButton, 1414, CommandBarControlOption.Icon);
-                group.AddEx(XTPControlType.xtpControlButton, 1415, CommandBarControlOption.Icon);
-                group.AddEx(XTPControlType.xtpControlButton, 1439, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomIn, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.ZoomOut, CommandBarControlOption.Icon);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.Zoom100Percent, CommandBarControlOption.Icon);
 
-                group.AddEx(XTPControlType.xtpControlButton, 770, CommandBarControlOption.BeginGroup);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.BringToFront, CommandBarControlOption.BeginGroup);
                 
-                group.AddEx(XTPControlType.xtpControlButton, 769);
+                group.AddEx(XTPControlType.xtpControlButton, CmdIds.SendToBack);
 
                 //Deployments Group
                 group = tab.AddGroup("Deployments", 101023, RibbonGroupOption.CenterControls);
-                group.AddEx(XTPControlType.xtpControlButton, 101023);
-                group.AddEx(XTPControlType.xtpControlButton, 101022,
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Deployments);
+                group.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ToolBox,
                     CommandBarControlOption.BeginGroup);
             } 
             else
@@ -2512,52 +2512,52 @@ namespace ObteTo.Gdm.Workflow
                 _Toolbar = Menus.AddToolBar(@"Workflow", XTPBarPosition.xtpBarTop);
                 Menus.DockToRightOf(_Toolbar, Menus.ChartToolBar);
 
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101003,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewWorkflow,
                     CommandBarControlOption.Icon);
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101005,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.NewJob,
                     CommandBarControlOption.Icon);
 
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101047,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ExecHistory,
                     CommandBarControlOption.Icon);
 
                 if (_Manager.V590)
                 {
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101045,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Test,
                         CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101046,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.TestWith,
                         CommandBarControlOption.Icon);
                 }
 
                 if (!ResModule.IsOpsVersion)
                 {
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101025,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWorkflow,
                         CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101037,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith,
                         CommandBarControlOption.Icon);
                 }
                 else
                 {
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101037,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.RunWith,
                         CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                 }
 
-                AddLayouts(_Toolbar.AddEx(XTPControlType.xtpControlPopup, 101008,
+                AddLayouts(_Toolbar.AddEx(XTPControlType.xtpControlPopup, GwfCmdIds.DesignLayout,
                     CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon));
 
                 _Toolbar.Controls.Insert(XTPControlType.xtpControlButton, 101009, 628);
 
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101032,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.MyTasks,
                     CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101033,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.TeamTasks,
                     CommandBarControlOption.Icon);
 
                 if (FeatureControl.Deployments)
                 {
-                    _Toolbar.AddEx(XTPControlType.xtpControlButton, 101023,
+                    _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Deployments,
                         CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
                 }
 
-                _Toolbar.AddEx(XTPControlType.xtpControlButton, 101022,
+                _Toolbar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.ToolBox,
                     CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
             }
             #endregion
@@ -2629,38 +2629,38 @@ namespace ObteTo.Gdm.Workflow
 
             if (FeatureControl.Deployments) 
             {                
-                bar.AddEx(XTPControlType.xtpControlButton, 101023, "&Deployments");
+                bar.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.Deployments, "&Deployments");
             }
 
-            var view = bar.AddEx(XTPControlType.xtpControlButtonPopup, 101040, "&Group By", CommandBarControlOption.BeginGroup);
-            view.AddEx(XTPControlType.xtpControlRadioButton, 101041, "&Category").Checked =
+            var view = bar.AddEx(XTPControlType.xtpControlButtonPopup, GwfCmdIds.ActionView, "&Group By", CommandBarControlOption.BeginGroup);
+            view.AddEx(XTPControlType.xtpControlRadioButton, GwfCmdIds.ActionCategoryView, "&Category").Checked =
                     _ActionBrowser.ActionView == ActionViewKind.Category;
-            view.AddEx(XTPControlType.xtpControlRadioButton, 101042, "&Library").Checked =
+            view.AddEx(XTPControlType.xtpControlRadioButton, GwfCmdIds.ActionLibraryView, "&Library").Checked =
                 _ActionBrowser.ActionView == ActionViewKind.Library;
-            view.AddEx(XTPControlType.xtpControlRadioButton, 101043, "&Type").Checked =
+            view.AddEx(XTPControlType.xtpControlRadioButton, GwfCmdIds.ActionTypeView, "&Type").Checked =
                 _ActionBrowser.ActionView == ActionViewKind.Type;
 
-            bar.AddEx(XTPControlType.xtpControlButton, 804, "&Refresh", CommandBarControlOption.BeginGroup);
+            bar.AddEx(XTPControlType.xtpControlButton, CmdIds.Refresh, "&Refresh", CommandBarControlOption.BeginGroup);
 
             switch (bar.ShowPopup(XTPTrackPopupFlags.TPM_RETURNCMD))
             {
-                case 101023:
+                case GwfCmdIds.Deployments:
                     _Manager.ShowDeployments(MdiOwner, true);
                     break;
 
-                case 101041:
+                case GwfCmdIds.ActionCategoryView:
                     _ActionBrowser.ActionView = ActionViewKind.Category;
                     break;
 
-                case 101042:
+                case GwfCmdIds.ActionLibraryView:
                     _ActionBrowser.ActionView = ActionViewKind.Library;
                     break;
 
-                case 101043:
+                case GwfCmdIds.ActionTypeView:
                     _ActionBrowser.ActionView = ActionViewKind.Type;
                     break;
 
-                case 804:
+                case CmdIds.Refresh:
                     _ActionBrowser.RefreshActions();
                     break;
             }
@@ -2773,18 +2773,18 @@ namespace ObteTo.Gdm.Workflow
 
         internal void AddLayouts(CommandBarControl control)
         {
-            control.AddEx(XTPControlType.xtpControlButton, 101010, "Flow", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101011, "Flow Chart", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101012, "Anneal", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101013, "Circular", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101014, "Grid", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101015, "Layered", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101016, "Orthogonal", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101017, "Spring", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101018, "Topological", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101019, "Tree", CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101020, "Re-Route", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
-            control.AddEx(XTPControlType.xtpControlButton, 101021, CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutFlow, "Flow", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutFlowChart, "Flow Chart", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutAnneal, "Anneal", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutCircular, "Circular", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutGrid, "Grid", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutLayered, "Layered", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutOrthogonal, "Orthogonal", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutSpring, "Spring", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutTopological, "Topological", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutTree, "Tree", CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutReroute, "Re-Route", CommandBarControlOption.BeginGroup | CommandBarControlOption.Icon);
+            control.AddEx(XTPControlType.xtpControlButton, GwfCmdIds.LayoutAutoRoute, CommandBarControlOption.Icon);
         }
 
         #endregion
