@@ -4,7 +4,7 @@ using ObteTo.Gdm.Base;
 
 namespace ObteTo.Gdm.ExcelAddIn
 {
-	// The add-in's own option types, written from their callers (no folder declared them).
+	// The add-in's own option types.
 
 	/// <summary>What a refresh reads; stored as an int in the workbook ("GdmDataKind"), in the order of frmRefresh's choices.</summary>
 	public enum RefreshDataKind

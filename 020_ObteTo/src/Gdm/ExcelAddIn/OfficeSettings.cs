@@ -5,7 +5,7 @@ using ObteTo.Gdm.Settings;
 namespace ObteTo.Gdm.ExcelAddIn
 {
     /// <summary>
-    /// The add-in's settings, written from their callers in the style of the Gcb add-in's OfficeSettings:
+    /// The add-in's settings, as the Gcb add-in's OfficeSettings keeps its own:
     /// Initialize reads each one from the settings store (the "Xla" keys); until then and for a key
     /// not stored they hold their defaults.
     /// </summary>

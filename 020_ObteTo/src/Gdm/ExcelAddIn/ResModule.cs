@@ -5,7 +5,7 @@ using ObteTo.Gdm.Resources;
 namespace ObteTo.Gdm.ExcelAddIn
 {
     /// <summary>
-    /// The add-in's resource entry-point, written from its callers: every member passes this
+    /// The add-in's resource entry-point: every member passes this
     /// assembly's own resource table to the shared GlobalResources loader, which falls back to the
     /// global resources for a key or id this assembly does not hold.
     /// </summary>
