@@ -89,8 +89,7 @@ namespace AxXtremeTaskPanel
             System.Type type = System.Type.GetTypeFromCLSID(guid);
             // The lambda defers CreateInstance so that _Wrapper can run it inside the activation
             // context.
-            object returnValue = _Wrapper(() => System.Activator.CreateInstance(type));
-            return returnValue;
+            return _Wrapper(() => System.Activator.CreateInstance(type));
         }
 
         /// <summary>
@@ -286,7 +285,7 @@ namespace AxXtremeTaskPanel
                 {
                     throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CaptionFont", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.CaptionFont)));
+                return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.CaptionFont);
             }
             set
             {
@@ -311,7 +310,7 @@ namespace AxXtremeTaskPanel
                 {
                     throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ItemsFont", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.ItemsFont)));
+                return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.ItemsFont);
             }
             set
             {

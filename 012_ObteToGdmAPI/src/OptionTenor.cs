@@ -1,122 +1,193 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Xml.Serialization;
 using System.Runtime.InteropServices;
-using ObteTo.Gdm.Core;
+using System.Runtime.Serialization;
+using System.Xml;
+using System.Xml.Serialization;
 using ObteTo.Gdm.Base;
+using ObteTo.DataLibrary;
 
 namespace ObteTo.Gdm.API
 {
-	[Serializable]
-	[GuidAttribute("DE020745-18CE-4E5E-8594-1A3043E87871")]
-	[ComDefaultInterfaceAttribute(typeof(_OptionTenorInfos))]
+	#region OptionTenor
+	
+#pragma warning disable CS1591
+	// Option tenor that owns its versions. EnforceRelations links each version back through
+	// TenorId and Uri.
+	[Serializable, DataContract]
+	[Guid("4D556515-BFEB-4F02-8966-0B6C38F99E6C")]
+	[ComDefaultInterface(typeof(_OptionTenor))]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class OptionTenorInfos : ObteTo.Gdm.Base.Entities<OptionTenorInfos, OptionTenorInfo>, _OptionTenorInfos
+	#region XmlSchemaAttribute
+	[XmlType(Namespace = "java:com.lorvidex.gdm.model")]
+	#endregion
+	public class OptionTenor : OptionTenorInfo,
+			IEntity<OptionTenor>, IReadOnlyEntity<OptionTenor>, ICloneable<OptionTenor>, ICopyable<OptionTenor>, IReplicable, _OptionTenor
 	{
-		// COM interface
-		System.Collections.IEnumerator _OptionTenorInfos.GetEnumerator()
+		private OptionTenorVersions _Versions;
+
+		public override string ToXml()
 		{
-			return base.GetEnumerator();
+			return BaseGlobals.ConvertToXml<OptionTenor>(this);
 		}
-		void _OptionTenorInfos.FromArray(ref OptionTenorInfo[] tenors)
-		{
-			base.FromArray(tenors);
-		}
-		void _OptionTenorInfos.AddRange(OptionTenorInfos tenors)
-		{
-			base.AddRange(tenors);
-		}
-		void _OptionTenorInfos.InsertRange(int index, OptionTenorInfos tenors)
-		{
-			base.InsertRange(index, tenors);
-		}
-		OptionTenorInfos _OptionTenorInfos.GetRange(int index, int count)
-		{
-			// Wraps the base range in a new OptionTenorInfos so COM callers receive this
-			// collection type.
-			return new OptionTenorInfos(base.GetRange(index, count));
-		}
-		Int32Collection _OptionTenorInfos.GetIds()
-		{
-			return new Int32Collection(this.GetIds());
-		}
-		StringCollection _OptionTenorInfos.GetUris()
-		{
-			return new StringCollection(this.GetUris());
-		}
+
 		/// <summary>
-		/// Uri and Name sort case-insensitively by ordinal; any SortBy without a case here sorts by
-		/// Name.
+		/// Copies with children, so versions in the text replace the existing ones.
 		/// </summary>
-		protected override int Compare(OptionTenorInfo x, OptionTenorInfo y)
+		public override void FromXml(string xml)
 		{
-			switch (SortBy)
-			{
-				case ObteTo.Gdm.Base.SortByMethod.Uri:
-					return string.Compare(x.Uri, y.Uri, StringComparison.OrdinalIgnoreCase);
-
-				case ObteTo.Gdm.Base.SortByMethod.Id:
-					return (x.Id.CompareTo(y.Id));
-
-				case ObteTo.Gdm.Base.SortByMethod.TypeId:
-					return x.DataTypeId.CompareTo(y.DataTypeId);
-
-				default:
-					return string.Compare(x.Name, y.Name, StringComparison.OrdinalIgnoreCase);
-			}    
+			CopyFrom(BaseGlobals.ConvertFromXml<OptionTenor>(xml), true);
 		}
-		// helper methods
-		public OptionTenorInfo Find(int id) => Find(id, ObteTo.Gdm.Base.FindByMethod.Id);
-		public OptionTenorInfo Find(string name) => Find(name, ObteTo.Gdm.Base.FindByMethod.Name);
-		/// <summary>
-		/// There is no TypeId case, so a TypeId request falls to the default and is resolved as Id
-		/// or Name by whether the expression is numeric, even though Compare can sort by TypeId.
-		/// </summary>
-		public override OptionTenorInfo Find(object expression, ObteTo.Gdm.Base.FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
+
+		#region IJsonSerializer
+		public override string ToJson()
 		{
-			switch (findBy)
+			return BaseGlobals.ConvertToJson<OptionTenor>(this);
+		}
+
+		public override void FromJson(string json)
+		{
+			CopyFrom(BaseGlobals.ConvertFromJson<OptionTenor>(json), true);
+		}
+		#endregion
+
+		#region ICloneable<OptionTenor>
+		public OptionTenor Clone()
+		{
+			return Clone(false);
+		}
+
+		/// <summary>
+		/// With children false, the clone gets a fresh empty version collection, not the source's.
+		/// </summary>
+		public OptionTenor Clone(bool children)
+		{
+			var c = new OptionTenor();
+			CopyTo(c, children);
+			return c;
+		}
+
+		public virtual void CopyFrom(OptionTenor tenor)
+		{
+			CopyFrom(tenor, false);
+		}
+
+		/// <summary>
+		/// Versions is never null after this call. With children, the source's versions are cloned.
+		/// If the source has none, the current ones are kept. Either way they are then relinked to
+		/// this tenor.
+		/// </summary>
+		public virtual void CopyFrom(OptionTenor tenor, bool children)
+		{
+			base.CopyFrom(tenor);
+
+			if (children && tenor.Versions != null)
 			{
-				case ObteTo.Gdm.Base.FindByMethod.Id:
-					// Id lookup ignores excludeId.
-					return this.FirstOrDefault(p => p.Id == Convert.ToInt32(expression));
-				case ObteTo.Gdm.Base.FindByMethod.Name:
-					// Name and Uri matches skip the item whose Id equals excludeId and compare
-					// using the current culture.
-					return this.FirstOrDefault(p => string.Compare(p.Name, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-				case ObteTo.Gdm.Base.FindByMethod.Uri:
-					return this.FirstOrDefault(p => string.Compare(p.Uri, Convert.ToString(expression), ignoreCase) == 0 && p.Id != excludeId);
-				default:
-					// The recursion ends after one step because Id and Name are handled above.
-					return Find(expression, Information.IsNumeric(expression) ? ObteTo.Gdm.Base.FindByMethod.Id : ObteTo.Gdm.Base.FindByMethod.Name, excludeId, ignoreCase);
+				_Versions = tenor.Versions.Clone();
+			}
+			else if (_Versions == null)
+			{
+				_Versions = new OptionTenorVersions();
+			}
+
+			if (children)
+			{
+				// Runs after the base copy, so versions take Id and Uri as they stand after it.
+				EnforceRelations();
 			}
 		}
-		// ids
-		public virtual void ResetIds()
-		{
-			this.ForEach(p => p.ResetIds());
-		}
-		// properties
-		public OptionTenorInfo this[string name] => Find(name);
 
-		// helper methods
-		public void Remove(int id) => Remove(Find(id));
+		public virtual void CopyTo(OptionTenor tenor)
+		{
+			CopyTo(tenor, false);
+		}
+
+		public virtual void CopyTo(OptionTenor tenor, bool children)
+		{
+			tenor.CopyFrom(this, children);
+		}
+		#endregion
+
+		public override void ResetIds()
+		{
+			base.ResetIds();
+
+			if (_Versions != null) _Versions.ResetIds();
+		}
+
+		public OptionTenorVersion FindVersion(int id)
+		{
+			return FindVersion(id, FindByMethod.Id);
+		}
+
+		public OptionTenorVersion FindVersion(string name)
+		{
+			return FindVersion(name, FindByMethod.Name);
+		}
+
 		/// <summary>
-		/// An unknown id or name passes null on to Remove.
+		/// Returns null when there is no version collection.
 		/// </summary>
-		public void Remove(string name) => Remove(Find(name));
-		public bool Contains(int id) => Find(id) != null;
-		public bool Contains(string name) => Find(name) != null;
+		public OptionTenorVersion FindVersion(object expression, FindByMethod findBy, int excludeId = Int32.MinValue, bool ignoreCase = true)
+		{
+			return _Versions != null ? _Versions.Find(expression, findBy, excludeId, ignoreCase) : null;
+		}
 
-		// constructors
-		public OptionTenorInfos() : base(15)
+	#region Child Relations
+	
+
+		[XmlElement(IsNullable = true)]
+		[DataMember]
+		[GdmElement(GdmElementFlags.Deep)]
+		public OptionTenorVersions Versions
 		{
+			get { return _Versions; }
+			set { _Versions = value; }
 		}
-		public OptionTenorInfos(int capacity) : base(capacity)
+
+		// Helper method to return if the property has a collection that contains any item
+		[XmlIgnore]
+		public bool HasVersions
 		{
+			get { return Versions != null && Versions.Count > 0; }
 		}
-		public OptionTenorInfos(IEnumerable<OptionTenorInfo> tenors) : base(tenors)
+
+
+		public void EnforceRelations()
 		{
+			EnforceRelations(Id, Uri);
 		}
+
+		public void EnforceRelations(int tenorId, string tenorUri)
+		{
+			if (Versions == null) return;
+
+			// Overwrites every version's link, whatever tenor it named before.
+			foreach (var i in Versions)
+			{
+				i.TenorId = tenorId;
+				i.Uri = tenorUri;
+			}
+		}
+
+        #endregion //Child Relations
+
+		#region Constructors
+		public OptionTenor() { }
+		/// <summary>
+		/// Copies only the info fields. Versions stays null until set.
+		/// </summary>
+		public OptionTenor(OptionTenorInfo tenor) : base() { base.CopyFrom(tenor); }
+		public OptionTenor(string name, int typeId)
+			: base(name, typeId) { }
+		public OptionTenor(string name, int typeId, string defaultVersion)
+			: base(name, typeId, defaultVersion) { }
+		public OptionTenor(string name, int typeId, string currency, string provider, string defaultVersion)
+			: base(name, typeId, currency, provider, defaultVersion) { }
+		public OptionTenor(string name, int typeId, string currency, string provider, string unit, string defaultVersion)
+			: base(name, typeId, currency, provider, unit, defaultVersion) { }
+		#endregion //Constructors
 	}
+	#endregion  // OptionTenor
+
+#pragma warning restore CS1591
 }
