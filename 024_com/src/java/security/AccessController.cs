@@ -18,9 +18,9 @@ namespace java.security
 		#region Methods
 
 		/// <summary>
-		/// Never throws, so every permission passes the check.
+		/// Throws SecurityException for every permission, as no policy here grants any.
 		/// </summary>
-		public static void checkPermission(Permission perm) { }
+		public static void checkPermission(Permission perm) { throw new System.Security.SecurityException("access denied"); }
 
 		public static AccessControlContext getContext() { return null; }
 
