@@ -5,8 +5,8 @@ using System.Security.Policy;
 namespace java.security
 {
     /// <summary>
-    /// checkPermission never throws, so every permission passes; equals is always true and hashCode
-    /// is always 1.
+    /// checkPermission throws SecurityException for every permission, as the context keeps no
+    /// domains; equals is always true and hashCode is always 1.
     /// </summary>
     public class AccessControlContext
     {
@@ -26,6 +26,7 @@ namespace java.security
         }
         public void checkPermission(Permission p1)
         {
+            throw new SecurityException("access denied");
         }
         public DomainCombiner getDomainCombiner()
         {
