@@ -5,7 +5,7 @@ using System.Security;
 namespace java.security
 {
     /// <summary>
-    /// checkGuard never throws, so a guard built on this type never denies.
+    /// checkGuard asks AccessController.checkPermission, which denies every permission.
     /// </summary>
     public abstract class Permission : Guard,Serializable
     {
@@ -29,6 +29,7 @@ namespace java.security
         }
         public void checkGuard(java.lang.Object p1)
         {
+            AccessController.checkPermission(this);
         }
     }
 }
