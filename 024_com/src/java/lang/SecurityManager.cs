@@ -3,16 +3,16 @@ using System;
 namespace java.lang
 {
     /// <summary>
-    /// Signature-only declaration; every check method returns without throwing, so nothing is ever
-    /// denied.
+    /// Signature-only declaration; both checkPermission overloads ask AccessController, which denies
+    /// every permission; every other check method returns without throwing.
     /// </summary>
     public class SecurityManager
     {
         public SecurityManager() { }
 
         public void checkPackageAccess(String p1) { }
-        public void checkPermission(java.security.Permission p1, Object p2) { }
-        public void checkPermission(java.security.Permission p1) { }
+        public void checkPermission(java.security.Permission p1, Object p2) { java.security.AccessController.checkPermission(p1); }
+        public void checkPermission(java.security.Permission p1) { java.security.AccessController.checkPermission(p1); }
         public void checkCreateClassLoader() { }
         public void checkPropertiesAccess() { }
         public void checkPropertyAccess(String p1) { }
