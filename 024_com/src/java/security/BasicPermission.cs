@@ -5,8 +5,8 @@ using java.io;
 namespace java.security
 {
     /// <summary>
-    /// Every subtype compares equal to anything and implies any permission; newPermissionCollection
-    /// returns null.
+    /// Every subtype compares equal to anything; as no name is kept, implies holds only for the same
+    /// instance; newPermissionCollection returns null.
     /// </summary>
     public abstract class BasicPermission : Permission, Serializable
     {
@@ -27,7 +27,7 @@ namespace java.security
         }
         public bool implies(Permission p1)
         {
-            return Convert.ToBoolean(1);
+            return p1 == this;
             
         }
         public PermissionCollection newPermissionCollection()
@@ -38,7 +38,7 @@ namespace java.security
         protected  BasicPermission(){        }
     }
     /// <summary>
-    /// add keeps nothing, elements returns null, and implies is always true.
+    /// add keeps nothing, elements returns null, and implies is always false.
     /// </summary>
     public class UnresolvedPermissionCollection: PermissionCollection, Serializable
     {
@@ -54,7 +54,7 @@ namespace java.security
         }
         public bool implies(Permission p1)
         {
-            return Convert.ToBoolean(1);
+            return false;
         }
     }
 }
