@@ -6,7 +6,7 @@ using java.util;
 namespace java.security
 {
     /// <summary>
-    /// add keeps nothing, elements returns null, and implies is always true.
+    /// add keeps nothing, elements returns null, and implies is always false, as nothing is held.
     /// </summary>
     public class Permissions : PermissionCollection, Serializable
     {
@@ -22,7 +22,7 @@ namespace java.security
         }
         public bool implies(Permission p1)
         {
-            return Convert.ToBoolean(1);
+            return false;
         }
     }
 }
