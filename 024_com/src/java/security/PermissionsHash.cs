@@ -5,7 +5,7 @@ using java.util;
 namespace java.security
 {
     /// <summary>
-    /// add keeps nothing, elements returns null, and implies is always true.
+    /// add keeps nothing, elements returns null, and implies is always false, as nothing is held.
     /// </summary>
     public class PermissionsHash:PermissionCollection, Serializable
     {
@@ -18,7 +18,7 @@ namespace java.security
         }
         public bool implies(Permission p1)
         {
-            return Convert.ToBoolean(1);
+            return false;
         }
     }
 }
