@@ -12,7 +12,7 @@ namespace java.security
 		#region Constructors
 
 		/// <summary>
-		/// add stores nothing and elements returns null, yet implies below always returns true.
+		/// add stores nothing and elements returns null, so implies below always returns false.
 		/// </summary>
 		public AllPermissionCollection() { }
 
@@ -25,9 +25,9 @@ namespace java.security
 		public java.util.Enumeration elements() { return null; }
 
 		/// <summary>
-		/// Always true, whatever permission is passed, including null.
+		/// Always false, as no AllPermission is ever held.
 		/// </summary>
-		public bool  implies(Permission permission) { return true; }
+		public bool  implies(Permission permission) { return false; }
 		#endregion Methods
 	}
 	#endregion AllPermissionCollection
