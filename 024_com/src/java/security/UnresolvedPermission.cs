@@ -18,8 +18,8 @@ namespace java.security
 		#region Methods
 
 		/// <summary>
-		/// equals and implies always return true, so any permission compares equal to and is
-		/// implied by this one.
+		/// equals always returns true, so any permission compares equal to this one; implies always
+		/// returns false, as an unresolved permission grants nothing.
 		/// </summary>
 		public bool equals(java.lang.Object obj) { return true; }
 
@@ -29,7 +29,7 @@ namespace java.security
 
 		public java.lang.String getActions() { return null; }
 
-		public bool  implies(Permission p) { return true; }
+		public bool  implies(Permission p) { return false; }
 
 		public PermissionCollection newPermissionCollection() { return null; }
 
