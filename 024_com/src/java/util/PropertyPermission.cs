@@ -13,7 +13,8 @@ namespace java.util
 		#region Constructors
 
 		/// <summary>
-		/// equals and implies always return true, so every property permission matches every other.
+		/// equals always returns true, so every property permission equals every other; as no name
+		/// is kept, implies holds only for the same instance.
 		/// </summary>
 		public PropertyPermission() { }
 
@@ -27,7 +28,7 @@ namespace java.util
 
 		public java.lang.String getActions() { return null; }
 
-		public bool implies(java.security.Permission p) { return true; }
+		public bool implies(java.security.Permission p) { return p == this; }
 
 		/// <summary>
 		/// Returns null, so adding to the result throws NullReferenceException.
