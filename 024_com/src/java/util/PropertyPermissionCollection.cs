@@ -18,16 +18,16 @@ namespace java.util
 		#region Methods
 
 		/// <summary>
-		/// add stores nothing, yet implies below returns true.
+		/// add stores nothing, so implies below returns false.
 		/// </summary>
 		public void add(java.security.Permission permission) { }
 
 		public java.util.Enumeration elements() { return null; }
 
 		/// <summary>
-		/// Always true for any permission, including null.
+		/// Always false for any permission, including null, as nothing is held.
 		/// </summary>
-		public bool  implies(java.security.Permission permission) { return true; }
+		public bool  implies(java.security.Permission permission) { return false; }
 		#endregion Methods
 	}
 	#endregion PropertyPermissionCollection
