@@ -8,7 +8,7 @@ using Object = java.lang.Object;
 namespace java.security
 {
     /// <summary>
-    /// add discards its argument, elements returns null, and implies returns true for any
+    /// add discards its argument, elements returns null, and implies returns false for any
     /// permission, null included.
     /// </summary>
     public class UnresolvedPermissionCollection : PermissionCollection, java.io.Serializable
@@ -22,7 +22,7 @@ namespace java.security
         }
         public bool implies(Permission permission)
         {
-            return true;
+            return false;
         }
     }
     /// <summary>
@@ -265,7 +265,7 @@ namespace java.security
         }
     }
     /// <summary>
-    /// Nothing is stored, and implies returns true for any permission.
+    /// Nothing is stored, and implies returns false for any permission.
     /// </summary>
     public class PermissionsHash : PermissionCollection, java.io.Serializable
     {
@@ -278,7 +278,7 @@ namespace java.security
         }
         public bool implies(Permission permission)
         {
-            return true;
+            return false;
         }
     }
     public abstract class KeyPairGenerator : KeyPairGeneratorSpi
@@ -393,7 +393,7 @@ namespace java.security
         }
         public bool implies(Permission permission)
         {
-            return true;
+            return false;
         }
     }
     public abstract class Signer : Identity
@@ -579,11 +579,11 @@ namespace java.security
             return null;
         }
         /// <summary>
-        /// Returns true for any permission, null included.
+        /// Returns false for any permission, null included, as an unresolved permission grants nothing.
         /// </summary>
         public bool implies(Permission permission)
         {
-            return true;
+            return false;
         }
         /// <summary>
         /// Hides Permission.newPermissionCollection because neither is virtual. Both return null.
@@ -631,10 +631,11 @@ namespace java.security
             return null;
         }
         /// <summary>
-        /// Never throws, whatever object is passed.
+        /// Asks AccessController.checkPermission, which denies every permission.
         /// </summary>
         public void checkGuard(Object obj)
         {
+            AccessController.checkPermission(this);
         }
     }
     public abstract class MessageDigest : MessageDigestSpi
@@ -780,10 +781,11 @@ namespace java.security
     public class AccessController
     {
         /// <summary>
-        /// Never throws, so every permission check passes.
+        /// Throws SecurityException for every permission, as no policy here grants any.
         /// </summary>
         public static void checkPermission(Permission permission)
         {
+            throw new System.Security.SecurityException("access denied");
         }
         public static AccessControlContext getContext()
         {
