@@ -128,6 +128,12 @@ namespace ObteTo.Gdm.QualityManager
 
 		internal bool EnableQualityChecks(System.Collections.Generic.IEnumerable<int> ids, bool enable, QualityCheckType type)
 		{
+			if (!API.PolicyControl.CanUpdateChecks(type))
+			{
+				ErrorDialog.Show(GenericError.UpdateDenied, TaskDialogIcon.None, TaskDialogButton.OK);
+				return false;
+			}
+
 			var idarray = ids.AsArray();
 
 			// The server may fail without setting an exception; in that case false is returned and
