@@ -54,5 +54,35 @@ namespace ObteTo.Gdm.QualityManager.Tests
                 Assert.Equal(new[] { "Volumes" }, manager.DataQualities.Cast<DataQualityInfo>().Select(c => c.Name));
             }
         }
+
+        // A user who may read but not update the pre-update checks.
+        private sealed class ReaderActions : GdmActions
+        {
+            private readonly PolicyControl _Policies = PolicyControl.Create(new Policies { new Policy("preupdatecheck://*", Permission.Read) }, new[] { "Analysts" });
+            public ReaderActions(ServerUri uri) : base(uri) { }
+            public override PolicyControl PolicyControl => _Policies;
+        }
+
+        [Fact]
+        public void DisablingWithoutTheUpdateRightIsRefusedAndTheCheckStaysEnabled()
+        {
+            using (var server = new Server())
+            {
+                var manager = new QualityManager(new ReaderActions(server.Uri));
+                var load = server.FirstAnswer(Server.Checks(Server.Check(1, "Prices", QualityCheckType.PreUpdate)));
+                Assert.Equal(1, manager.DataQualities.Count);
+                load.Wait();
+                // Answered only if the change goes to the server; the refusal is answered with OK.
+                var call = server.Answer(Server.Response("enableAutoQualityChecks", ""));
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray()) box.DialogResult = DialogResult.OK; };
+                timer.Start();
+                var enabled = manager.EnableQualityChecks(new[] { 1 }, false, QualityCheckType.PreUpdate);
+                timer.Dispose();
+                Assert.False(enabled);
+                Assert.False(call.IsCompleted);
+                Assert.False(manager.DataQualities.Find(1).IsDisabled);
+            }
+        }
     }
 }
