@@ -95,11 +95,11 @@ namespace ObteTo.Gdm.API
                     return String.Compare(x.Value, y.Value, StringComparison.OrdinalIgnoreCase);
                 // This case compares ModifiedDate values, which are read through the property
                 // getter rather than taken from the stored field.
-                case SortByMethod.ModifiedBy:
+                case SortByMethod.ModifiedDate:
                     return x.ModifiedDate.CompareTo(y.ModifiedDate);
                 // This case compares ModifiedBy strings, using the same ordinal, case-insensitive
                 // rule as the Value case.
-                case SortByMethod.ModifiedDate:
+                case SortByMethod.ModifiedBy:
                     return String.Compare(x.ModifiedBy, y.ModifiedBy, StringComparison.OrdinalIgnoreCase);
                 default:
                     return x.Version.CompareTo(y.Version);
