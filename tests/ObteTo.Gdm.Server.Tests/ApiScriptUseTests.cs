@@ -76,6 +76,17 @@ namespace ObteTo.Gdm.Server.Tests
         }
 
         [Fact]
+        public void PropertyVersions_SortByModifiedDate_OrdersByDate()
+        {
+            var versions = new ModelPropertyVersions();
+            versions.Add(new ModelPropertyVersion { ModifiedBy = "ann", ModifiedDate = new DateTime(2024, 3, 2) });
+            versions.Add(new ModelPropertyVersion { ModifiedBy = "bob", ModifiedDate = new DateTime(2024, 3, 1) });
+
+            versions.Sort(SortByMethod.ModifiedDate);
+            Assert.Equal(new[] { "bob", "ann" }, versions.Select(v => v.ModifiedBy));
+        }
+
+        [Fact]
         public void Connect_ToAnotherServer_LateBoundCallsGoThere()
         {
             var actions = new GroupActions(new ServerUri("http://127.0.0.1:8001/"));
