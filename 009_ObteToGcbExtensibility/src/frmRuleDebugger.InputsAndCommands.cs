@@ -307,13 +307,13 @@ namespace ObteTo.Gcb.Extensibility
     {
       TreeNode node = e.Node;
       // The loop walks up until it finds the owning test case, so fired-rule and execution nodes
-      // still resolve to their test case. It assumes every selectable node has a TestCase
-      // ancestor; a node without one would reach a null parent and throw.
-      while (!(node.Tag is TestCase))
+      // still resolve to their test case. A node without a TestCase ancestor (the test set node)
+      // leaves no test case selected.
+      while (node != null && !(node.Tag is TestCase))
       {
         node = node.Parent;
       }
-      _SelTestCase = (TestCase)node.Tag;
+      _SelTestCase = (TestCase)node?.Tag;
 
       // The branch tests e.Node, not the ancestor found above, so the pane chosen depends on what
       // was clicked while _SelTestCase always holds the enclosing case.
