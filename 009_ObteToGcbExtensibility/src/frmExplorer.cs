@@ -151,7 +151,7 @@ namespace ObteTo.Gcb.Extensibility
 					// The worker is cancelled when a newer request replaces it; a cancelled result
 					// is dropped only while the same product is still selected, so a stale result
 					// for the current product cannot overwrite the newer one.
-					if (_CurveWorker.CancellationPending && string.Equals(info.ToString(), _IdeBrowser.GetSelItem<ProductInfo>()?.ToString(), StringComparison.OrdinalIgnoreCase))
+					if (((BackgroundWorker)sender).CancellationPending && string.Equals(info.ToString(), _IdeBrowser.GetSelItem<ProductInfo>()?.ToString(), StringComparison.OrdinalIgnoreCase))
 						return;
 
 					if (e.Result != null)
@@ -179,9 +179,10 @@ namespace ObteTo.Gcb.Extensibility
 					}
 				}
 
-				// Cleared on every completion, including errors, so CancelCurveWorker sees no
-				// running worker afterwards.
-				_CurveWorker = null;
+				// Cleared when the current worker completes, including on errors, so
+				// CancelCurveWorker sees no running worker afterwards; a replaced worker's
+				// completion leaves the newer worker in place.
+				if (sender == _CurveWorker) _CurveWorker = null;
 			};
 			_CurveWorker.RunWorkerAsync();
 		}
