@@ -250,6 +250,8 @@ namespace ObteTo.Gcb.Extensibility
                 // is cleared.
                 if (lvSelect.SelectedItems.Count > 0) selection = lvSelect.SelectedItems[0].Text;
                 lvSelect.Items.Clear();
+                // The manager's quick list for the type, each entry tagged as the name and id pair.
+                lvSelect.Items.AddRange(((IPopulateLists<QuickType>)_MngRef).EnumList(_QuickType, _Filter).Select(p => lvSelect.CreateItem(null, p.Key, null, new ItemData(p.Key, p.Value))).ToArray());
 
                 if (selection != null)
                 {
