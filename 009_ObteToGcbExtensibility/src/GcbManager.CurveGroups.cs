@@ -85,11 +85,11 @@ namespace ObteTo.Gcb.Extensibility
                 return false;
             switch (GcbAPI.Exception.GetAPIError())
             {
-                // A missing object means the cached groups no longer match the server, so they are
-                // dropped and reloaded on next use.
+                // A missing object means the cached curve folders no longer match the server, so
+                // they are dropped and reloaded on next use.
                 case APIErrors.NOT_FOUND_ID:
                     ErrorDialog.Show(GenericError.CreateFailed, GcbAPI.Exception);
-                    ResetCurveGroups();
+                    ResetCurveFolders();
                     break;
                 case APIErrors.ACCESS_ERROR:
                     ErrorDialog.Show(GenericError.CreateDenied, GcbAPI.Exception);
