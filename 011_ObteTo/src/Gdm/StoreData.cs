@@ -608,7 +608,7 @@ public virtual bool IsEmpty() {
             
             try {
                                 using (System.IO.MemoryStream stream = new System.IO.MemoryStream(System.Convert.FromBase64String(this.Value), false)) {
-                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ValueBinder() };
                     
                     return serializer.Deserialize(stream);
                 }
@@ -737,6 +737,24 @@ public virtual bool IsEmpty() {
             _Key = key;
             
             SetSerialized(value, type);
+        }
+
+        /// <summary>
+        /// Item values come from imported XML or JSON, so GetObject may make only these plain value
+        /// types (and arrays of them); any other type throws, and GetObject gives null.
+        /// </summary>
+        private sealed class ValueBinder : System.Runtime.Serialization.SerializationBinder {
+            private static readonly System.Type[] _AllowedTypes = {
+                typeof(bool), typeof(char), typeof(sbyte), typeof(byte), typeof(short), typeof(ushort), typeof(int), typeof(uint), typeof(long), typeof(ulong),
+                typeof(float), typeof(double), typeof(decimal), typeof(string), typeof(System.DateTime), typeof(System.TimeSpan), typeof(System.Guid)
+            };
+
+            public override System.Type BindToType(string assemblyName, string typeName) {
+                foreach (System.Type type in _AllowedTypes)
+                    if (string.Equals(type.FullName, typeName, System.StringComparison.Ordinal)) return type;
+
+                throw new System.Runtime.Serialization.SerializationException("Unexpected type in a store data item: " + typeName);
+            }
         }
     }
 }}
