@@ -1,0 +1,32 @@
+using System;
+using ObteTo.Gdm;
+using Xunit;
+
+namespace ObteTo.Gdm.Base.API.Tests
+{
+    public class StoreDataTests
+    {
+        /// <summary>
+        /// Store data saved and loaded again through its XML import: the plain values stored as
+        /// objects read back, a stored object of any other type is not made.
+        /// </summary>
+        [Fact]
+        public void ImportedItemValuesMakeOnlyPlainValues()
+        {
+            var data = new StoreData("Layout", null);
+            data.SetObject("Count", 42);
+            data.SetObject("Names", new[] { "Brent", "WTI" });
+            data.SetObject("Saved", new DateTime(2024, 5, 1));
+            data.SetObject("Version", new Version(1, 2));
+
+            var imported = new StoreData();
+            imported.FromXml(data.ToXml());
+
+            Assert.Equal(42, imported.GetObject("Count"));
+            Assert.Equal(new[] { "Brent", "WTI" }, imported.GetObject<string[]>("Names"));
+            Assert.Equal(new DateTime(2024, 5, 1), imported.GetObject("Saved"));
+            Assert.NotNull(imported.GetText("Version"));
+            Assert.Null(imported.GetObject("Version"));
+        }
+    }
+}
