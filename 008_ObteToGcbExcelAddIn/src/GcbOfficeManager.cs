@@ -203,10 +203,11 @@ namespace ObteTo.Gcb.ExcelAddIn
 			#endregion
 
 			#region Methods
-			public void Initialize()
+			public void Initialize(bool reload = false)
 			{
-				// This runs only once per process, and later calls return immediately.
-				if (_Initialized)
+				// This runs only once per process, and later calls return immediately unless
+				// reload is asked for, as after the options dialog.
+				if (_Initialized && !reload)
 				{
 					return;
 				}
@@ -351,7 +352,7 @@ namespace ObteTo.Gcb.ExcelAddIn
 				SettingsManager.ShowOptions();
 
 				OfficeSettings.Initialize();
-				Statuses.Initialize();
+				Statuses.Initialize(true);
 			}
 			catch (Exception e)
 			{
