@@ -195,13 +195,14 @@ namespace ObteTo.Gdm.ExcelAddIn
       }
 
       /// <summary>
-      /// Runs once only, because later calls return at the guard and so do not overwrite colours
-      /// changed since. The literal colours set here are then replaced by the ones from
-      /// OfficeSettings, so the settings decide what the user sees.
+      /// Runs once only unless reload is asked for, as when the status settings change: other
+      /// calls return at the guard and so do not overwrite colours changed since. The literal
+      /// colours set here are then replaced by the ones from OfficeSettings, so the settings
+      /// decide what the user sees.
       /// </summary>
-      public void Initialize()
+      public void Initialize(bool reload = false)
       {
-        if (_Initialized)
+        if (_Initialized && !reload)
           return;
 
         // NB. These should follow the same logic as ObteTo.Gdm.Statuses but have Excel-specific values.
