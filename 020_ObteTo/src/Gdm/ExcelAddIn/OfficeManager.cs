@@ -1704,7 +1704,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             if (e.Key == "Settings.ChartViewer.Statuses")
             {
                 // Update Statuses in COM
-                DataHandler.Statuses.Initialize();
+                DataHandler.Statuses.Initialize(true);
             }
 
             MyApp.Plugins.SendIdeMessage(new OfficeMsgEventArgs(OfficeMsg.SettingsChanged, e));
