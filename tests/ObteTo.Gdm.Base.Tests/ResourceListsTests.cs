@@ -43,5 +43,17 @@ namespace ObteTo.Gdm.Base.Tests
             // "hourly" is a standard calendar, not a holiday one for its first letter.
             Assert.True(new RangeUri("hourly", "", "01-01-2024", "02-01-2024").IsStandard);
         }
+
+        [Fact]
+        public void SyncedCalendarsKeepTheStockOnes()
+        {
+            try
+            {
+                CalendarInfo.SyncCalendars(new[] { new CalendarInfo(CalendarBaseType.Holiday, "UKH", "UK Holidays", "weekdays", null) });
+                Assert.Contains(CalendarInfo.Calendars, c => c.Code == "UKH");
+                Assert.Contains(CalendarInfo.Calendars, c => c.Code == "daily" && c.IsStock);
+            }
+            finally { CalendarInfo.SyncCalendars(new CalendarInfo[0]); }
+        }
     }
 }

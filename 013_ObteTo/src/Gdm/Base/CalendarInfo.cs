@@ -365,11 +365,12 @@ namespace ObteTo.Gdm.Base
             List<CalendarInfo> list = new List<CalendarInfo>(syncItems);
             if (list.Count > 0)
             {
-                // The rebuilt list starts from the current non-standard calendars whose code and
-                // base type both match an item in syncList. Non-standard calendars that are not
-                // matched, and all standard ones, are left out, so after a sync the collection
-                // holds only matched or newly added entries.
+                // The rebuilt list starts from all current standard calendars and the current
+                // non-standard calendars whose code and base type both match an item in syncList.
+                // Non-standard calendars that are not matched are left out, so after a sync the
+                // collection holds the standard, matched or newly added entries.
                 List<CalendarInfo> calendars = new List<CalendarInfo>(30);
+                calendars.AddRange(Calendars.Where(p => p.BaseType == CalendarBaseType.Standard));
 
                 foreach (CalendarInfo ci in Calendars.Where(p => !(p.BaseType == CalendarBaseType.Standard)))
                 {
