@@ -109,6 +109,13 @@ namespace ObteTo.Gdm.Base.Tests
         }
     
         [Fact]
+        public void DatesWithTimesReadBackFromTheirSpacedText()
+        {
+            var dates = new DateCollection(new[] { new DateTime(2024, 1, 2, 10, 30, 0), new DateTime(2024, 1, 3, 11, 0, 0) });
+            Assert.Equal(dates, new DateCollection(dates.ToText(" ")));
+        }
+
+        [Fact]
         public void ServerNamesAreFoundAndRemovedIgnoringCase()
         {
             var list = new ObteTo.Gdm.Base.StringCollection(new[] { "Alpha", "Beta", "alpha" });

@@ -228,13 +228,23 @@ namespace ObteTo.Gdm.Base
 
     public void FromText(string text, string delimiter = " ")
     {
-      FromArray(Strings.Split(text, delimiter, StringSplitOptions.None));
+      FromText(text, null, delimiter);
     }
 
     public void FromText(string text, IFormatProvider provider, string delimiter = " ")
     {
-      // The provider controls how date text is read, for example day and month order.
-      FromArray(Strings.Split(text, delimiter, StringSplitOptions.None), provider);
+      // The provider controls how date text is read, for example day and month order. A value's
+      // own text may hold the delimiter (the space between date and time), so a part is joined
+      // to the one before it while the two still read as one date.
+      var values = new List<string>();
+      foreach (var part in Strings.Split(text, delimiter, StringSplitOptions.None))
+      {
+        if (values.Count > 0 && DateTime.TryParse(values[values.Count - 1] + delimiter + part, provider, System.Globalization.DateTimeStyles.None, out _))
+          values[values.Count - 1] += delimiter + part;
+        else
+          values.Add(part);
+      }
+      FromArray(values, provider);
     }
 
     public void FromArray(IEnumerable<string> values)

@@ -54,8 +54,8 @@ namespace ObteTo.Gdm.Base
     /// </summary>
     void FromArray(ref DateTime[] values);
     /// <summary>
-    /// Inverse of ToText. The delimiter defaults to a single space, so dates whose text form
-    /// contains spaces need a different delimiter on both sides.
+    /// Inverse of ToText. The delimiter defaults to a single space; parts split inside a date's
+    /// own text (a space before its time) are joined back while they still read as one date.
     /// </summary>
     void FromText(string text, string delimiter = " ");
     /// <summary>
