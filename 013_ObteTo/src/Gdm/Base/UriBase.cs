@@ -2411,7 +2411,7 @@ namespace ObteTo.Gdm.Base
         {
             // Only the Uri text is marked for serialisation. Tag, Id and the format settings are
             // not written out.
-            return BaseGlobals.ConvertToXml(this);
+            return BaseGlobals.ConvertToXml(this, GetType());
         }
 
         /// <summary>
@@ -2420,9 +2420,10 @@ namespace ObteTo.Gdm.Base
         /// <param name="xml"></param>
         public virtual void FromXml(string xml)
         {
-            // The text is read as a UriBase and applied through SetUri, so a read-only instance
-            // ignores it and the format of this instance decides the fragment count.
-            SetUri(BaseGlobals.ConvertFromXml<UriBase>(xml).GetUri());
+            // The text is read as this instance's own type and applied through SetUri, so a
+            // read-only instance ignores it and the format of this instance decides the fragment
+            // count.
+            SetUri(((UriBase)BaseGlobals.ConvertFromXml(xml, GetType())).GetUri());
         }
 
         /// <summary>
@@ -2441,7 +2442,7 @@ namespace ObteTo.Gdm.Base
         public virtual void FromJson(string json)
         {
             // This follows the same path as FromXml. Only the Uri text is taken over.
-            SetUri(BaseGlobals.ConvertFromJson<UriBase>(json).GetUri());
+            SetUri(((UriBase)BaseGlobals.ConvertFromJson(json, GetType())).GetUri());
         }
 
         /// <summary>
