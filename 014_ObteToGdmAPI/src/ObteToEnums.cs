@@ -41,7 +41,7 @@ namespace ObteTo.Gdm.API {
     [Guid("545CF59A-1447-413E-9F80-9D41662DA29A")]
     public enum StandardJobType {
         BuildCurve = 1,
-        BuildMatrix = BuildCurve
+        BuildMatrix = 2
     }
 
     [Serializable]
