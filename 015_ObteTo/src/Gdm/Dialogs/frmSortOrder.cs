@@ -376,11 +376,12 @@ namespace ObteTo.Gdm.Dialogs
                 popup.Clear();
                 popup.AddEx(XTPControlType.xtpControlButton, CmdIds.SortAsc, "Ascending");
                 popup.AddEx(XTPControlType.xtpControlButton, CmdIds.SortDesc, "Descending");
-                popup.AddEx(XTPControlType.xtpControlButton, 0, "None");
+                popup.AddEx(XTPControlType.xtpControlButton, CmdIds.Clear, "None");
                 var pt = PointToScreen(new Point(btnOrder.Left, btnOrder.Bottom));
-                // The returned id is passed as is. "None" has id 0, which UpdateOrder treats as
-                // clear.
-                UpdateOrder(popup.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnSelected, pt.X, pt.Y));
+                // The popup returns 0 when dismissed, which leaves the order as it is. "None" has
+                // its own id, which UpdateOrder treats as clear.
+                var order = popup.ShowPopup(XTPTrackPopupFlags.xtpTrackPopupReturnSelected, pt.X, pt.Y);
+                if (order != 0) UpdateOrder(order);
                 popup.Clear();
             }
             else
