@@ -489,9 +489,9 @@ namespace ObteTo.Gdm.Extensibility {
                     list[i].Series.BeginUpdate();
                     list[i].Series.Clear();
                 }
-                // Points are added only when the view mode is Grid or Both; otherwise the series
+                // Points are added only when the view mode is Chart or Both; otherwise the series
                 // are left cleared.
-                if (_ViewMode == DataChartViewMode.Grid || _ViewMode == DataChartViewMode.Both) {
+                if (_ViewMode == DataChartViewMode.Chart || _ViewMode == DataChartViewMode.Both) {
                     // A text axis labels points with the index formatted by _IndexFormat;
                     // otherwise the DateTime index is the x value.
                     if (UseTextAxis) {

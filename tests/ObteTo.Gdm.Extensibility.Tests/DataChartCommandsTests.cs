@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using ObteTo.Gdm.API;
+using ObteTo.Gdm.Base;
 using Xunit;
 
 namespace ObteTo.Gdm.Extensibility.Tests
@@ -40,6 +41,25 @@ namespace ObteTo.Gdm.Extensibility.Tests
 
                 Assert.True(cmd.Handled);
                 Assert.Equal(new[] { "Price" }, offered);
+            }
+        }
+
+        [Fact]
+        public void TheSeriesChartAloneIsDrawnWithTheSeriesPoints()
+        {
+            using (var chart = new SeriesDataChart())
+            {
+                // The mode is taken before the docking pane (ActiveX, not under Mono) shows it.
+                Record.Exception(() => chart.ViewMode = DataChartViewMode.Chart);
+                var grid = Controls(chart).OfType<DataGridView>().Single();
+                grid.AllowUserToAddRows = false;   // the grid defaults and index column the chart's grid lacks here
+                grid.Columns.Add("Index", "Index");
+                var days = new RangeUri(FrequencyMethod.Daily, ScaleMethod.None, new System.DateTime(2024, 1, 1), new System.DateTime(2024, 1, 3));
+                chart.SetRange(days);
+                chart.AddModel(new ObteTo.DataLibrary.NormeZa(new ObteTo.DataLibrary.SparseNumericSeries(days, new double[] { 1, 2, 3 })));
+
+                var drawn = Controls(chart).OfType<Steema.TeeChart.TChart>().Single().Series[0];
+                Assert.Equal(new double[] { 1, 2, 3 }, drawn.YValues);
             }
         }
 
