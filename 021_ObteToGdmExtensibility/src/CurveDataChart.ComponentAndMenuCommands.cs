@@ -319,52 +319,57 @@ namespace ObteTo.Gdm.Extensibility
         return;
       // Clear
       _IsBusy = true;
-      ClearGrid();
-      ClearChart();
-      // Reload data in case data are out-of-date
-      string uri = null;
-      switch(_ViewKind)
+      try
       {
-        case CurveViewKind.Dates:
-        case CurveViewKind.DatePoints:
-          ColumnInfo column;
-          if((column = GetHitColumn() ?? GetSelColumn()) != null)
-            uri = column.ModelUri;
-          break;
-        case CurveViewKind.TenorHistory:
-        case CurveViewKind.Tenors:
-        case CurveViewKind.DateHistory:
-          int index = -1;
-          // A grid hit uses the row index; a chart hit counts only on a legend entry in
-          // MultiCharts view, where the series order matches _CurveDatas.
-          if(_HitOrigin == DataChartViewMode.Grid)
-          {
-            if(_GridHitInfo != null && _GridHitInfo.RowIndex > -1)
-              index = _GridHitInfo.RowIndex;
-          }
-          else if(_ViewKind == CurveViewKind.TenorHistory && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
-            index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
-          // The index must stay below _CurveDatas.Count; it is taken straight from the hit row or
-          // series position.
-          if(index > -1)
-            uri = _CurveDatas[index].ModelUri;
-          break;
+        ClearGrid();
+        ClearChart();
+        // Reload data in case data are out-of-date
+        string uri = null;
+        switch(_ViewKind)
+        {
+          case CurveViewKind.Dates:
+          case CurveViewKind.DatePoints:
+            ColumnInfo column;
+            if((column = GetHitColumn() ?? GetSelColumn()) != null)
+              uri = column.ModelUri;
+            break;
+          case CurveViewKind.TenorHistory:
+          case CurveViewKind.Tenors:
+          case CurveViewKind.DateHistory:
+            int index = -1;
+            // A grid hit uses the row index; a chart hit counts only on a legend entry in
+            // MultiCharts view, where the series order matches _CurveDatas.
+            if(_HitOrigin == DataChartViewMode.Grid)
+            {
+              if(_GridHitInfo != null && _GridHitInfo.RowIndex > -1)
+                index = _GridHitInfo.RowIndex;
+            }
+            else if(_ViewKind == CurveViewKind.TenorHistory && _ChartHitInfo.Part == ChartClickedPartStyle.Legend)
+              index = _SeriesList.IndexOf(_ChartHitInfo.ASeries);
+            // The index must stay below _CurveDatas.Count; it is taken straight from the hit row or
+            // series position.
+            if(index > -1)
+              uri = _CurveDatas[index].ModelUri;
+            break;
+        }
+        // With no single hit curve, every curve in the current view is dropped from the veldelia list,
+        // so LoadModels fetches all of them again.
+        if(string.IsNullOrEmpty(uri))
+          _NormeZas.Remove(_ViewDatas.Select(gd => gd.ModelUri));
+        else
+          _NormeZas.Remove(uri);
+        // The context and curve lists are cleared after the veldelia removal, because the removal reads
+        // ModelUri values from _ViewDatas.
+        _DataContext.Clear();
+        _CurveDatas.Clear();
+        _ViewDatas.Clear();
+        LoadModels();
       }
-      // With no single hit curve, every curve in the current view is dropped from the veldelia list,
-      // so LoadModels fetches all of them again.
-      if(string.IsNullOrEmpty(uri))
-        _NormeZas.Remove(_ViewDatas.Select(gd => gd.ModelUri));
-      else
-        _NormeZas.Remove(uri);
-      // The context and curve lists are cleared after the veldelia removal, because the removal reads
-      // ModelUri values from _ViewDatas.
-      _DataContext.Clear();
-      _CurveDatas.Clear();
-      _ViewDatas.Clear();
-      LoadModels();
-      // An exception in LoadModels leaves _IsBusy set, and later refreshes and reloads then return
-      // at once.
-      _IsBusy = false;
+      finally
+      {
+        // Reset even when LoadModels throws, so later refreshes and reloads still run.
+        _IsBusy = false;
+      }
     }
     /// <summary>
     /// Reloads all data
@@ -375,15 +380,21 @@ namespace ObteTo.Gdm.Extensibility
         return;
       // Clear
       _IsBusy = true;
-      ClearGrid();
-      ClearChart();
-      _DataContext.Clear();
-      _CurveDatas.Clear();
-      _ViewDatas.Clear();
-      // Reload
-      _NormeZas.Clear();
-      LoadModels();
-      _IsBusy = false;
+      try
+      {
+        ClearGrid();
+        ClearChart();
+        _DataContext.Clear();
+        _CurveDatas.Clear();
+        _ViewDatas.Clear();
+        // Reload
+        _NormeZas.Clear();
+        LoadModels();
+      }
+      finally
+      {
+        _IsBusy = false;
+      }
     }
     /// <summary>
     /// Shows the contextual properties

@@ -476,30 +476,42 @@ namespace ObteTo.Gdm.Extensibility
 				if (!Save())
 					return;
 			_IsBusy = true;
-			ClearGrid();
-			ClearChart();
-			// Only the visible matrices are dropped, so they are fetched again while other cached
-			// ones stay.
-			_MatrixDatas.Remove(_ViewDatas.Select(md => md.ModelUri));
-			_ViewDatas.Clear();
-			_LiveIndexes.Clear();
-			// reload
-			LoadModels();
-			_IsBusy = false;
+			try
+			{
+				ClearGrid();
+				ClearChart();
+				// Only the visible matrices are dropped, so they are fetched again while other
+				// cached ones stay.
+				_MatrixDatas.Remove(_ViewDatas.Select(md => md.ModelUri));
+				_ViewDatas.Clear();
+				_LiveIndexes.Clear();
+				// reload
+				LoadModels();
+			}
+			finally
+			{
+				_IsBusy = false;
+			}
 		}
 		private void ReloadData()
 		{
 			if (ReportMode || _IsBusy)
 				return;
 			_IsBusy = true;
-			ClearGrid();
-			ClearChart();
-			_ViewDatas.Clear();
-			// Unlike RefreshData, this drops every in-memory matrix and asks no save question.
-			_MatrixDatas.Clear();
-			_LiveIndexes.Clear();
-			LoadModels();
-			_IsBusy = false;
+			try
+			{
+				ClearGrid();
+				ClearChart();
+				_ViewDatas.Clear();
+				// Unlike RefreshData, this drops every in-memory matrix and asks no save question.
+				_MatrixDatas.Clear();
+				_LiveIndexes.Clear();
+				LoadModels();
+			}
+			finally
+			{
+				_IsBusy = false;
+			}
 		}
 		private void ShowProperties()
 		{

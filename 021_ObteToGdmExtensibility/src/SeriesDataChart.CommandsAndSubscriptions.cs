@@ -136,25 +136,26 @@ namespace ObteTo.Gdm.Extensibility {
                 return;
             }
 
-            // This flag guards against re-entry while a refresh is under way. It is not reset if
-            // RefreshColumn or ReloadData throws, and later refreshes then return early.
+            // This flag guards against re-entry while a refresh is under way. It is reset even if
+            // RefreshColumn or ReloadData throws, so a failed refresh does not block later ones.
             _IsBusy = true;
-
-            // For point ranges only the hit or selected column is refreshed. Without such a
-            // column, the full reload happens only when data columns exist; index 0 of _ColumnList
-            // is not a data column.
-            if (_IndexType == BaseTypeAttribute.Primitive) {
-                var column = GetHitColumn() ?? GetSelColumn();
-                if (column != null) {
-                    RefreshColumn(column);
-                } else if (_ColumnList.Count > 1) {
+            try {
+                // For point ranges only the hit or selected column is refreshed. Without such a
+                // column, the full reload happens only when data columns exist; index 0 of
+                // _ColumnList is not a data column.
+                if (_IndexType == BaseTypeAttribute.Primitive) {
+                    var column = GetHitColumn() ?? GetSelColumn();
+                    if (column != null) {
+                        RefreshColumn(column);
+                    } else if (_ColumnList.Count > 1) {
+                        ReloadData();
+                    }
+                } else {
                     ReloadData();
                 }
-            } else {
-                ReloadData();
+            } finally {
+                _IsBusy = false;
             }
-
-            _IsBusy = false;
         }
         #endregion
         #region ReloadData

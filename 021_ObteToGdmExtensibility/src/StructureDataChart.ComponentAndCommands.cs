@@ -335,13 +335,17 @@ namespace ObteTo.Gdm.Extensibility
 			}
 
 			_IsBusy = true;
-			WaitCursor.Show();
+			try {
+				WaitCursor.Show();
 
-			// make a clone of the cur uri, then clear out the control and reload
-			var CurUri = _SelUri.Clone();
-			ClearAll();
-			AddModel(CurUri);
-			_IsBusy = false;
+				// make a clone of the cur uri, then clear out the control and reload
+				var CurUri = _SelUri.Clone();
+				ClearAll();
+				AddModel(CurUri);
+			}
+			finally {
+				_IsBusy = false;
+			}
 		}
 
 		private void Revert()

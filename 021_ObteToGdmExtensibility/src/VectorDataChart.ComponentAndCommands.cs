@@ -553,19 +553,24 @@ namespace ObteTo.Gdm.Extensibility
         {
             if (ReportMode || _IsBusy)
                 return;
-            // This flag guards against re-entry while a refresh is running.
+            // This flag guards against re-entry while a refresh is running. It is reset even
+            // when the refresh throws.
             _IsBusy = true;
-
-            ColumnInfo hitcolumn = (GetHitColumn() ?? GetSelColumn());
-            if (hitcolumn != null)
-                RefreshColumn(hitcolumn);
-            else
+            try
             {
-                if (_ColumnList.Count > 1)
-                    ReloadData();
+                ColumnInfo hitcolumn = (GetHitColumn() ?? GetSelColumn());
+                if (hitcolumn != null)
+                    RefreshColumn(hitcolumn);
+                else
+                {
+                    if (_ColumnList.Count > 1)
+                        ReloadData();
+                }
             }
-
-            _IsBusy = false;
+            finally
+            {
+                _IsBusy = false;
+            }
         }
         /// <summary>
         /// Reloads all the ranges values.

@@ -47,20 +47,49 @@ namespace ObteTo.Gdm.Extensibility.Tests
         [Fact]
         public void TheSeriesChartAloneIsDrawnWithTheSeriesPoints()
         {
-            using (var chart = new SeriesDataChart())
+            using (var chart = SeriesChart(DataChartViewMode.Chart, out _))
             {
-                // The mode is taken before the docking pane (ActiveX, not under Mono) shows it.
-                Record.Exception(() => chart.ViewMode = DataChartViewMode.Chart);
-                var grid = Controls(chart).OfType<DataGridView>().Single();
-                grid.AllowUserToAddRows = false;   // the grid defaults and index column the chart's grid lacks here
-                grid.Columns.Add("Index", "Index");
-                var days = new RangeUri(FrequencyMethod.Daily, ScaleMethod.None, new System.DateTime(2024, 1, 1), new System.DateTime(2024, 1, 3));
-                chart.SetRange(days);
-                chart.AddModel(new ObteTo.DataLibrary.NormeZa(new ObteTo.DataLibrary.SparseNumericSeries(days, new double[] { 1, 2, 3 })));
-
                 var drawn = Controls(chart).OfType<Steema.TeeChart.TChart>().Single().Series[0];
                 Assert.Equal(new double[] { 1, 2, 3 }, drawn.YValues);
             }
+        }
+
+        [Fact]
+        public void TheSeriesChartIsNotLeftBusyByAFailedRefresh()
+        {
+            using (var chart = SeriesChart(DataChartViewMode.Both, out var grid))
+            {
+                // Here the reload fails after clearing the chart: without settings there is no default range.
+                Assert.NotNull(Record.Exception(() => chart.ExecCommand(new IdeCmdExecuteEventArgs(CmdIds.Refresh))));
+                chart.SetRange(Days);
+                chart.AddModel(Series());
+                Record.Exception(() => chart.ExecCommand(new IdeCmdExecuteEventArgs(CmdIds.Refresh)));
+
+                Assert.Equal(new[] { "Index" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            }
+        }
+
+        // A series chart over three days that shows one series, in the given view mode.
+        private static SeriesDataChart SeriesChart(DataChartViewMode mode, out DataGridView grid)
+        {
+            var chart = new SeriesDataChart();
+            // The mode is taken before the docking pane (ActiveX, not under Mono) shows it.
+            Record.Exception(() => chart.ViewMode = mode);
+            grid = Controls(chart).OfType<DataGridView>().Single();
+            grid.AllowUserToAddRows = false;   // the grid defaults and index column the chart's grid lacks here
+            grid.Columns.Add("Index", "Index");
+            chart.SetRange(Days);
+            chart.AddModel(Series());
+            return chart;
+        }
+
+        private static readonly RangeUri Days = new RangeUri(FrequencyMethod.Daily, ScaleMethod.None, new System.DateTime(2024, 1, 1), new System.DateTime(2024, 1, 3));
+
+        private static ObteTo.DataLibrary.NormeZa Series()
+        {
+            var item = new ObteTo.DataLibrary.NormeZa(new ObteTo.DataLibrary.SparseNumericSeries(Days, new double[] { 1, 2, 3 }));
+            item.Properties.SetValue("ModelUri", "model://M/Price");
+            return item;
         }
 
         [Fact]
