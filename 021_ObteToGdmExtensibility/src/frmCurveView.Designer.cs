@@ -167,6 +167,8 @@ namespace ObteTo.Gdm.Extensibility
                               ResModule.LoadResMenuString(1479), true, false, true);
             CmdBar1.AddAction(1215, "Actions", "Show/hide actions",
                               ResModule.LoadResMenuString(1215), true, false, true);
+            CmdBar1.AddAction(1452, "Statuses", "Show/hide statuses",
+                              ResModule.LoadResMenuString(1452), true, false, true);
             CmdBar1.AddAction(1413, "Legends", @"Show/hide legends",
                               ResModule.LoadResMenuString(1413), true, false, true);
             CmdBar1.AddAction(1438, "Labels", @"Show/hide labels",

@@ -60,6 +60,7 @@ namespace ObteTo.Gdm.Extensibility
 			CmdBar1.AddAction(1411, "Grid", "Show/hide grid", ResModule.LoadResMenuString(1411), true, false);
 			CmdBar1.AddAction(1479, "Chart Settings", "Displays chart settings", ResModule.LoadResMenuString(1479), true, false);
 			CmdBar1.AddAction(1215, "Actions", "Show/hide actions", ResModule.LoadResMenuString(1215), true, false);
+			CmdBar1.AddAction(1452, "Statuses", "Show/hide statuses", ResModule.LoadResMenuString(1452), true, false);
 			CmdBar1.AddAction(1413, "Legends", "Show/hide legends", ResModule.LoadResMenuString(1413), true, false);
 			CmdBar1.AddAction(1438, "Labels", "Show/hide labels", ResModule.LoadResMenuString(1438), true, false);
 			CmdBar1.AddAction(1418, "3D View", "Enable/disable 3D View", ResModule.LoadResMenuString(1418), true, false);
@@ -96,7 +97,6 @@ namespace ObteTo.Gdm.Extensibility
 				xCmdGrp12.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1479);
 				var xCmdGrp13 = xCmdTab1.AddGroup("Chart Tools", 1215, RibbonGroupOption.ShowOptionButton);
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1215);
-				// The id 1452 has no AddAction call above.
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1452);
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1413, CommandBarControlOption.Icon);
 				xCmdGrp13.AddEx(XtremeCommandBars.XTPControlType.xtpControlButton, 1438);
