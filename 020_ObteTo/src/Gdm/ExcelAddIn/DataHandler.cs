@@ -290,8 +290,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     }
                     bool hasException;
                     MyApp.Manager.ExceptionCells.Clear();
-                    // Unlike SelectDataForUris, TimeSeries and Change fall to default here, so
-                    // nothing is loaded for them.
+                    // Types with no case here fall to default, so nothing is loaded for them.
                     switch (MyApp.Manager.SelDataOptions.Type)
                     {
                         case BaseTypeAttribute.Series:

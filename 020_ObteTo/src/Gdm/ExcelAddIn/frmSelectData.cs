@@ -282,10 +282,10 @@ namespace ObteTo.Gdm.ExcelAddIn
                                 profiles.SetValue(item.Name, i);
                             }
 
-                            if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.Primitive))
+                            if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.Series))
                             {
                                 // Version Default: "$" is passed as the version for vectors and
-                                // scalars, and "#" for the other kinds.
+                                // series, and "#" for the other kinds.
                                 tempUris = new StringCollection(this.dataSelectionView1.GetAllSelUris(profiles, "$", _BaseType));
                                 if (_BaseType == BaseTypeAttribute.Vector)
                                 {
@@ -314,7 +314,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                                     }
                                 }
                             }
-                            else if (_BaseType == BaseTypeAttribute.Template)
+                            else if (_BaseType == BaseTypeAttribute.Structure)
                             {
                                 var strUris = new StringCollection(this.dataSelectionView1.GetAllSelUris(profiles, "#", _BaseType));
                                 foreach (var uri in strUris)
@@ -388,7 +388,7 @@ namespace ObteTo.Gdm.ExcelAddIn
 
                         // Formulas are appended after the dated copy filter, so they are not
                         // checked against the listed URIs.
-                        if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.Primitive))
+                        if ((_BaseType == BaseTypeAttribute.Vector) || (_BaseType == BaseTypeAttribute.Series))
                         {
                             tempUris.AddRange(this.dataSelectionView1.GetSelFormulas());
                         }
@@ -664,7 +664,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         // For structure data the label depends on the selected item. Option items
                         // show "Version:", structure and option anchor items show "Ondate:", and
                         // anything else keeps the current text.
-                        this.lblVersion.Text = (this._BaseType == BaseTypeAttribute.Template) ?
+                        this.lblVersion.Text = (this._BaseType == BaseTypeAttribute.Structure) ?
                             ((type == BaseType.Option) ? "Version:" :
                             (type == BaseType.Structure)
                             ? "Ondate:" : this.lblVersion.Text) : this.lblVersion.Text;
@@ -724,7 +724,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         if (_ShowDatedCopies && ((_BaseType == BaseTypeAttribute.Curve)
                             || (_BaseType == BaseTypeAttribute.Matrix)
                             || (_BaseType == BaseTypeAttribute.AggregatedCurve)
-                            || (_BaseType == BaseTypeAttribute.Template)))
+                            || (_BaseType == BaseTypeAttribute.Structure)))
                         {
                             ShowDatedCopies();
 
@@ -1275,7 +1275,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 || (_BaseType == BaseTypeAttribute.Curve)
                 || (_BaseType == BaseTypeAttribute.Matrix)
                 || (_BaseType == BaseTypeAttribute.AggregatedCurve)
-                || (_BaseType == BaseTypeAttribute.Template)))
+                || (_BaseType == BaseTypeAttribute.Structure)))
             {
                 this.chkDatedCopies.Enabled = (this.chkDatedCpsMethod.SelectedIndex == 2);
                 this.chkDatedCpsMethod.Enabled = true;
@@ -1727,7 +1727,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             switch (e.button.Id)
             {
                 // 1404 is the button ShowProperties puts on the Range item. The combo index picks
-                // the range kind: 0 vectors, 1 scalars (versions), 2 curves, 5 structures.
+                // the range kind: 0 vectors, 1 series, 2 curves, 5 structures.
                 // Matrices and aggregated curves open no dialog.
                 case 1404:
                 {
@@ -1800,7 +1800,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case 2:
                 {
                     this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.Size48);
-                    this._BaseType = BaseTypeAttribute.Primitive;
+                    this._BaseType = BaseTypeAttribute.Series;
                     lblDataInfo.Text = ResModule.LoadResString(117);
                     lblProfile1.Text = "Profile:";
                     lblVersion.Text = "Version:";
@@ -1852,7 +1852,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case 6:
                 {
                     this.pbData.Image = global::ObteTo.Gdm.Resources.GlobalResources.LoadGlbResImage(1205, ImageSize.Size48);
-                    this._BaseType = BaseTypeAttribute.Template;
+                    this._BaseType = BaseTypeAttribute.Structure;
                     lblDataInfo.Text = ResModule.LoadResString(117);
                     lblProfile1.Text = "Profile:";
                     lblVersion.Text = "Version:";
@@ -2283,7 +2283,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                 case BaseTypeAttribute.Vector:
                     this.cmbDataKind.SelectedIndex = 0;
                     break;
-                case BaseTypeAttribute.Primitive:
+                case BaseTypeAttribute.Series:
                     this.cmbDataKind.SelectedIndex = 1;
                     break;
                 case BaseTypeAttribute.Curve:
@@ -2298,7 +2298,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                         this.cmbDataKind.SelectedIndex = 4;
                     }
                     break;
-                case BaseTypeAttribute.Template:
+                case BaseTypeAttribute.Structure:
                     if (this.cmbDataKind.Items.Count > 4)
                     {
                         this.cmbDataKind.SelectedIndex = 5;
@@ -2327,7 +2327,7 @@ namespace ObteTo.Gdm.ExcelAddIn
             switch (_ViewMode)
             {
                 case 0:
-                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.Primitive || _BaseType == BaseTypeAttribute.Template || _BaseType == BaseTypeAttribute.Curve)
+                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.Series || _BaseType == BaseTypeAttribute.Structure || _BaseType == BaseTypeAttribute.Curve)
                     {
                         child = category.AddChildItem(PropertyItemType.PropertyItemString, "Range",
                             (string.IsNullOrEmpty(options.Range) 
@@ -2396,7 +2396,7 @@ namespace ObteTo.Gdm.ExcelAddIn
                     spin.Min = -1;
                     child.Tag = "precision";
 
-                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.Primitive || _BaseType == BaseTypeAttribute.Curve || _BaseType == BaseTypeAttribute.AggregatedCurve || _BaseType == BaseTypeAttribute.Template)
+                    if (_BaseType == BaseTypeAttribute.Vector || _BaseType == BaseTypeAttribute.Series || _BaseType == BaseTypeAttribute.Curve || _BaseType == BaseTypeAttribute.AggregatedCurve || _BaseType == BaseTypeAttribute.Structure)
                     {
                         child = category.AddChildItem(PropertyItemType.PropertyItemEnum, "Display mode", (int)options.DisplayMode);
                             child.Constraints.Add("Vertical", 0);
