@@ -3,15 +3,15 @@ using java.util;
 namespace com.lorvidex.data
 {
     /// <summary>
-    /// Iterator over series elements; hasNext is always true and next returns null.
+    /// Iterator over series elements; it holds none, so hasNext is false and next returns null.
     /// </summary>
     public class TimeSeriesIterator : Iterator {
         public TimeSeriesIterator(TimeSeries timeSeriesIn) { }
         public TimeSeriesIterator() { }
         /// <summary>
-        /// Never returns false, so a loop relying on it alone runs forever.
+        /// Always false: there is no element to step to, so a loop relying on it ends at once.
         /// </summary>
-        public bool hasNext() { return true; }
+        public bool hasNext() { return false; }
         public TimeSeriesElement next() { return null; }
         public void remove() { }
     }

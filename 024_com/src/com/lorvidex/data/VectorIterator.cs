@@ -3,15 +3,15 @@ using java.util;
 namespace com.lorvidex.data
 {
     /// <summary>
-    /// Iterator over vector elements; hasNext always returns true while next returns null.
+    /// Iterator over vector elements; it holds none, so hasNext is false and next returns null.
     /// </summary>
     public class VectorIterator : Iterator {
         public VectorIterator(DataVector dataVector) { }
         public VectorIterator() { }
         /// <summary>
-        /// Never becomes false, so a loop driven by hasNext alone does not end.
+        /// Always false: there is no element to step to, so a loop driven by hasNext ends at once.
         /// </summary>
-        public bool hasNext() { return true; }
+        public bool hasNext() { return false; }
         public VeldeliaVectorElement next() { return null; }
         public void remove() { }
     }

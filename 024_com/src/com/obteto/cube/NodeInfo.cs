@@ -12,10 +12,10 @@ namespace com.obteto.cube
         public NodeInfo(java.lang.String p1, java.lang.String p2) { }
         public NodeInfo() { }
         /// <summary>
-        /// equals returns true for every object, including null. hashCode returns 1 for all
-        /// instances. Together these make every NodeInfo equal to every other in hash collections.
+        /// A node info keeps no state, so equals is true only for this same object, false for null
+        /// and any other. hashCode returns 1 for all instances, which stays consistent with it.
         /// </summary>
-        public bool equals(java.lang.Object p1) { return true; }
+        public bool equals(java.lang.Object p1) { return ReferenceEquals(p1, this); }
         public int hashCode() { return 1; }
         public java.lang.String getValue() { return default(java.lang.String); }
         public void setValue(java.lang.String p1) { }
