@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using ObteTo.Gdm.API;
 using ObteTo.Gdm.Base;
+using ObteTo.Gdm.Extensibility;
 using ObteTo.Gdm.Intelligence.API;
+using ObteTo.Gdm.Transforms;
 using Xunit;
 
 namespace ObteTo.Gdm.Intelligence.Tests
@@ -10,6 +13,28 @@ namespace ObteTo.Gdm.Intelligence.Tests
     // reset, pruned by id after a delete, and kept in step with saved packages.
     public class RulePackageTests
     {
+        private sealed class App : IdeAppExt
+        {
+            public App(GdmActions api) : base(IdeAppOption.None) => Initialize(api);
+        }
+
+        // Disposing a manager made from an actions object leaves the rule package format and
+        // handler that the IDE's manager registered; disposing that manager removes them.
+        [Fact]
+        public void DisposeRemovesOnlyTheHandlersItsManagerRegistered()
+        {
+            using (var server = new Server())
+            {
+                var registered = new IntelligenceManager(new App(new GdmActions(server.Uri)));
+                server.NewManager().Dispose();
+                Assert.True(ImportExportHandler.HasHandler(typeof(RulePackage)));
+                Assert.True(ImportExportFormatHandler.HasHandler(TransformFormat.GDMXGD27));
+
+                registered.Dispose();
+                Assert.False(ImportExportHandler.HasHandler(typeof(RulePackage)));
+            }
+        }
+
         [Fact]
         public void PackagesAreFetchedOnceSortedAndRefetchedAfterReset()
         {

@@ -59,8 +59,8 @@ namespace ObteTo.Gdm.Intelligence {
 
         /// <summary>
         /// Only this constructor registers the rule package format and handler, and Dispose removes
-        /// them by format and type. The other constructors leave registration to whoever else adds
-        /// these handlers.
+        /// them only while the registered handler is this manager's. The other constructors leave
+        /// registration to whoever else adds these handlers.
         /// </summary>
         public IntelligenceManager(IdeAppExt ideApp) : base(ideApp) {
             ImportExportFormatHandler.AddHandler(ImportExportFormatHandler.NewHandler(TransformFormat.GDMXGD27, "Rule Packages", GiqGlobals.LoadResString(153), GlobalResources.LoadGlbResIcon(1264), 1264));
@@ -423,11 +423,13 @@ namespace ObteTo.Gdm.Intelligence {
 
         /// <summary>
         /// Handlers are unregistered before the actions object is disposed, so import and export no
-        /// longer reach this manager.
+        /// longer reach this manager; those another manager registered are left in place.
         /// </summary>
         public override void Dispose() {
-            ImportExportHandler.RemoveHandler(typeof(RuleImportExportHandler));
-            ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD27);
+            if ((ImportExportHandler.GetHandler(typeof(RuleImportExportHandler)) as RuleImportExportHandler)?._Manager == this) {
+                ImportExportHandler.RemoveHandler(typeof(RuleImportExportHandler));
+                ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD27);
+            }
             _IntelligenceAPI?.Dispose();
             _IntelligenceAPI = null;
             base.Dispose();
@@ -438,7 +440,7 @@ namespace ObteTo.Gdm.Intelligence {
         /// enumeration can fetch the list.
         /// </summary>
         private class RuleImportExportHandler : ImportExportHandler {
-            readonly IntelligenceManager _Manager;
+            internal readonly IntelligenceManager _Manager;
             public override TransformFormat Format {
                 get { return TransformFormat.GDMXGD27; }
             }
