@@ -182,9 +182,8 @@ namespace ObteTo.Gdm.QualityManager
 						break;
 				}
 
-				// NOTE: The action parameter is used only to determine the  workflow available for this action.
-				// For actions without a workflow, please use action type 'Approved'.
-				ExecSuspectAction(SuspectActionStatus.Approve, null, suspects, message, variables);
+				// No workflow is chosen here, so the action is applied to the suspects directly.
+				ExecSuspectAction(action, null, suspects, message, variables);
 			}
 
 			return DialogResult;

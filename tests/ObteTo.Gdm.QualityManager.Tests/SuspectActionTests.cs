@@ -27,5 +27,24 @@ namespace ObteTo.Gdm.QualityManager.Tests
                 Assert.All(suspects.Cast<DataSuspect>(), s => Assert.Equal("Approved", s.Actions.Cast<SuspectAction>().Single().Notes));
             }
         }
+
+        // Chasing the supplier without the form records the chase, not an approval.
+        [Fact]
+        public void ChaseWithoutTheFormRecordsTheChase()
+        {
+            using (var server = new Server())
+            {
+                var suspect = new DataSuspect { Id = 1, Uri = "gdm://model/Brent", Status = SuspectStatus.New };
+                var suspects = new DataSuspects();
+                suspects.Add(suspect);
+
+                var call = server.FirstAnswer(Server.Response("updateDataSuspects", ""));
+                server.NewManager().ShowSuspectAction(suspects, SuspectActionStatus.ChaseVendor);
+
+                Assert.Contains("updateDataSuspects", call.Result);
+                Assert.Equal(SuspectStatus.Vendor, suspect.Status);
+                Assert.Equal(SuspectActionStatus.ChaseVendor, suspect.Actions.Cast<SuspectAction>().Single().Action);
+            }
+        }
     }
 }
