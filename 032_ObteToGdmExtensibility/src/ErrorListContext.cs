@@ -165,6 +165,7 @@ namespace ObteTo.Gdm.Extensibility
         public bool HasErrors()
         {
             return HasItems(
+                ErrorKind.Error |
                 ErrorKind.Exception |
                 ErrorKind.Failed);
         }
@@ -172,7 +173,6 @@ namespace ObteTo.Gdm.Extensibility
         public bool HasMessages()
         {
             return HasItems(
-                ErrorKind.Error |
                 ErrorKind.Information |
                 ErrorKind.Success);
         }
@@ -190,19 +190,24 @@ namespace ObteTo.Gdm.Extensibility
                 ErrorKind.Debug);
         }
         /// <summary>
-        /// Without a key the requested kind is ignored and any item of any kind in the whole list
-        /// counts.
+        /// Without a key the whole list counts, asked by the groups the requested kinds fall in.
         /// </summary>
         public bool HasItems(ErrorKind kind)
         {
             if (_ErrorList == null)
                 return false;
+            // The list matches an item only when it has every bit asked, so each kind is asked alone.
             if (_Key != null)
-                return _ErrorList.HasItems(Key, kind);
-            return _ErrorList.HasErrors ||
-                   _ErrorList.HasWarnings ||
-                   _ErrorList.HasMessages ||
-                   _ErrorList.HasLogs;
+            {
+                foreach (ErrorKind k in Enum.GetValues(typeof(ErrorKind)))
+                    if (k != ErrorKind.None && (kind & k) == k && _ErrorList.HasItems(Key, k))
+                        return true;
+                return false;
+            }
+            return ((kind & ErrorKind.AllErrors) != 0 && _ErrorList.HasErrors) ||
+                   ((kind & ErrorKind.AllWarnings) != 0 && _ErrorList.HasWarnings) ||
+                   ((kind & ErrorKind.AllMessages) != 0 && _ErrorList.HasMessages) ||
+                   ((kind & ErrorKind.AllLogs) != 0 && _ErrorList.HasLogs);
         }
 
         /// <summary>

@@ -38,6 +38,30 @@ namespace ObteTo.Gdm.Extensibility.Tests
             public void Clear() => ClearAll();
         }
 
+        private sealed class Errors : IdeErrorList
+        {
+            public Errors(ObteTo.Gdm.Controls.ErrorListView list) : base(list) { }
+            public override bool Shown => true;
+            public override bool Hidden => false;
+            public override bool Closed => false;
+            public override void Close() { }
+            public override void Hide() { }
+            public override void Show() { }
+        }
+
+        [Fact]
+        public void PlainErrorOfAContextCountsAsAnError()
+        {
+            using (var list = new ObteTo.Gdm.Controls.ErrorListView())
+            {
+                var context = new ErrorListContext(new Errors(list), "Formula", "k1");
+                context.Add("bad call");
+
+                Assert.True(context.HasErrors());
+                Assert.False(context.HasMessages());
+            }
+        }
+
         [Fact]
         public void OneShotInitializedHandlerLeavesTheNextOneHeard()
         {
