@@ -659,10 +659,10 @@ namespace ObteTo.Gdm.Types
                     var parent = DataPackages.Find(package.Id);
                     if (parent != null)
                     {
-                        // The cached entry takes the new values. EnforceRelations then runs on the
-                        // returned instance, and only when a cached entry was found.
-                        parent.CopyFrom(package);
+                        // EnforceRelations runs on the returned instance, and only when a cached
+                        // entry was found; the cached entry then takes the new values.
                         package.EnforceRelations();
+                        parent.CopyFrom(package);
                     }
 
                     RaiseOnDataPackage(this, new ExecutionEventArgs(package, ExecutionMethod.Updated));

@@ -6,7 +6,8 @@ using Xunit;
 namespace ObteTo.Gdm.Types.Tests
 {
     // The types manager deletes a group type on the server first, then drops it from its cached
-    // list and tells its listeners.
+    // list and tells its listeners; an updated data supplier's cached copy takes the server's
+    // contacts tied to it.
     public class GroupTypeTests
     {
         [Fact]
@@ -31,6 +32,24 @@ namespace ObteTo.Gdm.Types.Tests
                 Assert.NotNull(manager.GroupTypes.Find(8));
                 Assert.Single(events);
                 Assert.Equal(ExecutionMethod.Deleted, events[0].Method);
+            }
+        }
+
+        [Fact]
+        public void AnUpdatedSupplierCachedCopyHasItsContactsTiedToIt()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager();
+                manager.DataSuppliers = new DataSuppliers(new[] { new DataSupplier { Id = 1, Code = "EXCH", Name = "Exchange" } });
+                var call = server.Answer("<updateDataSupplierResponse xmlns=\"http://www.lorvidex.com\"><return xmlns:t=\"java:com.lorvidex.datacontent\">" +
+                    "<t:Id>1</t:Id><t:Code>EXCH</t:Code><t:Name>Exchange</t:Name><t:Contacts><t:FirstName>Ann</t:FirstName></t:Contacts></return></updateDataSupplierResponse>");
+                var supplier = new DataSupplier { Id = 1, Code = "EXCH", Name = "Exchange" };
+
+                Assert.True(((IManagedTypeActions)manager).UpdateDataSupplier(ref supplier));
+
+                Assert.True(call.Wait(10000));
+                Assert.Equal(1, manager.DataSuppliers.Find(1).Contacts[0].SupplierId);
             }
         }
     }
