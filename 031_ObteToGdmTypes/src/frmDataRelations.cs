@@ -145,7 +145,7 @@ namespace ObteTo.Gdm.Types
             switch (_Type)
             {
                 case KeyRefType.DataOutputFile:
-                    if (_MngRef.ShowSelectType(MetaType.DataSubscriptions) != DialogResult.OK)
+                    if (_MngRef.ShowSelectType(QuickType.DataContentFiles) != DialogResult.OK)
                         break;
                     Application.DoEvents();
                     using (new WaitCursor())

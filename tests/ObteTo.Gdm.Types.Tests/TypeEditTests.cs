@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -10,8 +11,9 @@ using Xunit;
 namespace ObteTo.Gdm.Types.Tests
 {
     // A data set not yet saved (Id 0) is created with the code typed in; an edit screen tells its
-    // callback that an edit is an update; a template export keeps the nested templates an
-    // existing template lacks; the event status report names the event type of every status.
+    // callback that an edit is an update; a content file's relations copy from the content file
+    // picked; a template export keeps the nested templates an existing template lacks; the event
+    // status report names the event type of every status.
     public class TypeEditTests
     {
         [Fact]
@@ -64,6 +66,41 @@ namespace ObteTo.Gdm.Types.Tests
                 }
 
                 Assert.Equal(DialogAction.Update, action);
+            }
+        }
+
+        [Fact]
+        public void ContentFileRelationsCopyFromThePickedContentFile()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager(administrator: true);
+                var file = new DataContentFile { Id = 9, Code = "EOD_FILE", Name = "End of day" };
+                var content = new DataContent { Id = 5, Code = "PRICES", Name = "Prices", Files = new DataContentFiles(new[] { file }) };
+                manager.DataSuppliers = new DataSuppliers(new[] { new DataSupplier { Id = 1, Code = "EXCH", Name = "Exchange", Contents = new DataContents(new[] { content }) } });
+                manager.DataSubscriptions = new DataSubscriptions(new[] { new DataSubscription { Id = 2, Code = "SUB", Name = "Sub" } });
+                var requests = new System.Collections.Concurrent.ConcurrentQueue<string>();
+                System.Threading.Tasks.Task.Run(() => { while (true) requests.Enqueue(server.Answer(r => r.Contains("getBuildVersion")
+                    ? "<getBuildVersionResponse xmlns=\"http://www.lorvidex.com\"><return>Version 6.1.0</return></getBuildVersionResponse>" : "<none/>").Result); });
+                // The picker, once filled, takes its first entry.
+                EventHandler pick = (s, e) =>
+                {
+                    foreach (var pkr in Application.OpenForms.OfType<frmTypePkr>().Where(f => f.Visible && f.lvSelect.Items.Count > 0).ToArray())
+                    {
+                        pkr.lvSelect.Items[0].Selected = true;
+                        typeof(frmTypePkr).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pkr, new object[] { null, EventArgs.Empty });
+                    }
+                };
+                Application.Idle += pick;
+                using (var form = new frmDataRelations(manager, file, null, false))
+                {
+                    typeof(frmDataRelations).GetField("_Type", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, KeyRefType.DataOutputFile);
+                    // The copied codes are then checked on the ActiveX list, which stops it under Mono.
+                    Record.Exception(() => typeof(frmDataRelations).GetMethod("ShowCopyFrom", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
+                }
+                Application.Idle -= pick;
+
+                Assert.Contains(requests, request => request.Contains("getDataOutputFileForContentUri") && request.Contains(">datacontentfile://EOD_FILE<"));
             }
         }
 
