@@ -107,8 +107,8 @@ namespace ObteTo.Gdm.Security {
 					rrd.AddItem(Strings.Trim(wkg.Description));
 					if(wkg.IsSystem) {
 						// System workgroups show the system form of the check icon only when the
-						// selected user is also a system user; the save step tests only
-						// XP_CHECKED, so the system form always counts as unchecked there.
+						// selected user is also a system user; the save step counts the system
+						// checked form as checked.
 						if(this._SelUser.IsSystem) rrd[1].Icon = rrd[1].Icon == CmdIds.Checked ? CmdIds.CheckGray : CmdIds.UncheckGray;
 						rrd.SetGrayed(true);
 						rrd.SetBold(true);
@@ -131,7 +131,7 @@ namespace ObteTo.Gdm.Security {
 					lst = new HashSet<Workgroup>();
 					foreach(ReportRecord rrd in this.rptItems.Records) {
 						Workgroup wkg = (Workgroup)rrd.Tag;
-						if(rrd[1].Icon == CmdIds.Checked) {
+						if(rrd[1].Icon == CmdIds.Checked || rrd[1].Icon == CmdIds.CheckGray) {
 							if(!wkg.Users.Contains(this._SelUser.Id)) add.Add(wkg.Id);
 						} else if(wkg.Users.Contains(this._SelUser.Id)) del.Add(wkg.Id);
 						lst.Add(wkg);
