@@ -293,8 +293,8 @@ namespace ObteTo.Gdm.Types
                     var local = DataSuppliers.Find(supplier.Id);
                     if (local != null)
                     {
-                        local.CopyFrom(supplier);
                         supplier.EnforceRelations();
+                        local.CopyFrom(supplier);
                     }
 
                     RaiseOnDataSupplier(this, new ExecutionEventArgs(supplier, ExecutionMethod.Updated));
