@@ -80,8 +80,9 @@ namespace ObteTo.Gdm.Types.Tests
                 manager.DataSuppliers = new DataSuppliers(new[] { new DataSupplier { Id = 1, Code = "EXCH", Name = "Exchange", Contents = new DataContents(new[] { content }) } });
                 manager.DataSubscriptions = new DataSubscriptions(new[] { new DataSubscription { Id = 2, Code = "SUB", Name = "Sub" } });
                 var requests = new System.Collections.Concurrent.ConcurrentQueue<string>();
-                System.Threading.Tasks.Task.Run(() => { while (true) requests.Enqueue(server.Answer(r => r.Contains("getBuildVersion")
-                    ? "<getBuildVersionResponse xmlns=\"http://www.lorvidex.com\"><return>Version 6.1.0</return></getBuildVersionResponse>" : "<none/>").Result); });
+                // Each request is kept before it is answered.
+                System.Threading.Tasks.Task.Run(() => { while (true) server.Answer(r => { requests.Enqueue(r); return r.Contains("getBuildVersion")
+                    ? "<getBuildVersionResponse xmlns=\"http://www.lorvidex.com\"><return>Version 6.1.0</return></getBuildVersionResponse>" : "<none/>"; }).Wait(); });
                 // The picker, once filled, takes its first entry.
                 EventHandler pick = (s, e) =>
                 {
