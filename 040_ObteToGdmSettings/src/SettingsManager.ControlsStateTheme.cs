@@ -355,9 +355,10 @@ namespace ObteTo.Gdm.Settings
               // matches the text exactly, so a reordered list still selects the same item by its
               // text.
               var index = comboBox.FindStringExact(childNode.InnerText);
-              if (index == -1) index = childNode.GetAttributeValueAsInteger("selindex", 0);
+              if (index == -1) index = childNode.GetAttributeValueAsInteger("selindex", -1);
               // An index that is at or beyond the item count is ignored and leaves the current
-              // selection unchanged; a stored index of -1 clears the selection.
+              // selection unchanged; a stored index of -1, or none (saved with no selection), clears
+              // the selection.
               if (index < comboBox.Items.Count)
                 comboBox.SelectedIndex = index;
 

@@ -146,6 +146,21 @@ namespace ObteTo.Gdm.Settings.Tests
             }
         }
 
+        /// <summary>
+        /// A list combo saved with nothing selected is restored with nothing selected.
+        /// </summary>
+        [Fact]
+        public void AComboSavedWithNoSelectionIsRestoredSo()
+        {
+            var panel = new Panel();
+            var combo = new ComboBox { Name = "cboTest", DropDownStyle = ComboBoxStyle.DropDownList };
+            combo.Items.AddRange(new object[] { "a", "b" });
+            panel.Controls.Add(combo);
+            SettingsManager.SaveState("ComboStateTest", panel, StateControlKind.ComboBoxes);
+            SettingsManager.RestoreState("ComboStateTest", panel, StateControlKind.ComboBoxes);
+            Assert.Equal(-1, combo.SelectedIndex);
+        }
+
         private static Control ShownPage(Panel pages) => pages.Controls.Cast<Control>().Single(c => c.Visible);
 
         /// <summary>
