@@ -246,10 +246,13 @@ namespace ObteTo.Gdm.Extensibility
 		/// <param name="e"><see cref="DataGridViewCellFormattingEventArgs"/> object containing value to format.</param>
 		public static void SetCellFormat(this DataGridViewCellFormattingEventArgs e)
 		{
-			// The "R" round-trip format applies only to Double, Single and Decimal values; other
-			// types keep their cell style format.
-			if (e.Value is Double || e.Value is Single || e.Value is Decimal)
+			// The "R" round-trip format applies only to Double and Single values; Decimal, which
+			// has no "R" format, takes "G", which keeps all its digits; other types keep their
+			// cell style format.
+			if (e.Value is Double || e.Value is Single)
 				e.CellStyle.Format = "R";
+			else if (e.Value is Decimal)
+				e.CellStyle.Format = "G";
 		}
 	}
 }

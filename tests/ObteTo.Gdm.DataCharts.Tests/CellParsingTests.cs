@@ -40,6 +40,15 @@ namespace ObteTo.Gdm.DataCharts.Tests
         }
 
         [Fact]
+        public void ADecimalCellShowsAllItsDigits()
+        {
+            var grid = new DataGridView { ColumnCount = 1 };
+            grid.CellFormatting += (s, e) => e.SetCellFormat();
+            grid.Rows.Add(1.0000000001m);
+            Assert.Equal(1.0000000001m.ToString(CultureInfo.CurrentCulture), grid[0, 0].FormattedValue);
+        }
+
+        [Fact]
         public void TypesWithoutARuleAreLeftToTheGrid()
         {
             var e = Parse("x", BaseType.Formula, typeof(string));
