@@ -1174,9 +1174,9 @@ namespace ObteTo.Gdm.Extensibility
 			//
 			public bool HasChanged()
 			{
-				// Only owners whose type is not a class are snapshotted, so for class-typed owners
-				// this always reports no change and SyncProperty leaves those items alone.
-				if (Property == null || Obj == null || Obj.GetType().IsClass)
+				// The category and the branches (a nested object, which Obj then is, as in
+				// DataCharts.EnumProperties) have no value of their own and never report a change.
+				if (Property == null || Obj == null || (Property.PropertyType.IsClass && Property.PropertyType != typeof(string)))
 				{
 					return false;
 				}
@@ -1237,7 +1237,7 @@ namespace ObteTo.Gdm.Extensibility
 				Node = node;
 				Obj = obj;
 				//
-				if (obj != null && !obj.GetType().IsClass)
+				if (obj != null && property != null && (!property.PropertyType.IsClass || property.PropertyType == typeof(string)))
 				{
 					Value = DataCharts.GetPropertyValue<object>(property, obj);
 				}
