@@ -514,9 +514,9 @@ namespace ObteTo.Gdm.Ide
                                                 break;
 
                                             // In Data view on property rows, 755 is forwarded to
-                                            // the browser as 751, not as 755. On a Model node it
-                                            // instead adds the model or alias URIs from the
-                                            // clipboard to the workspace.
+                                            // the browser. On a Model node it instead adds the
+                                            // model or alias URIs from the clipboard to the
+                                            // workspace.
                                             case CmdIds.Paste:
                                                 switch (_ViewMode)
                                                 {
@@ -525,7 +525,7 @@ namespace ObteTo.Gdm.Ide
                                                         {
                                                             case KeyRefType.ModelPropertyRow:
                                                             case KeyRefType.ModelProperties:
-                                                                _IdeBrowser.ProcessEditCmd(751);
+                                                                _IdeBrowser.ProcessEditCmd(755);
                                                                 break;
 
                                                             case KeyRefType.Model:
