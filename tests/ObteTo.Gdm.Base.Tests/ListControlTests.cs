@@ -39,5 +39,11 @@ namespace ObteTo.Gdm.Base.Tests
                 Assert.Null(item.ListView);
             }
         }
+
+        [Fact]
+        public void ItemCloneKeepsItsTag()
+        {
+            Assert.Equal("t", new ItemData("a", 1, "t").Clone().Tag);
+        }
     }
 }

@@ -94,6 +94,7 @@ namespace Ixbetia.WinACL
 		{
 			this.Item = item.Item;
 			this.Data = item.Data;
+			this.Tag = item.Tag;
 		}
 		/// <summary>
 		/// Copies the ItemData instance to the specified item.
