@@ -2,12 +2,36 @@ using System.Collections.Generic;
 using ObteTo.Gdm.Base;
 using ObteTo.Gdm.Workflow.API;
 using ObteTo.Gdm.Workflow.Tests;
+using ObteTo.Gdm.Extensibility;
+using ObteTo.Gdm.Transforms;
 using Xunit;
 
 // Deleting and scheduling the jobs selected in the explorer: the workflow service is asked, then
 // the manager's job list follows and its listeners hear of each job changed.
 public class JobListTests
 {
+    private sealed class App : IdeAppExt
+    {
+        public App(ObteTo.Gdm.API.GdmActions api) : base(IdeAppOption.None) => Initialize(api);
+    }
+
+    // Disposing a manager made from an actions object leaves the workflow format and handlers
+    // that the IDE's manager registered; disposing that manager removes them.
+    [Fact]
+    public void Dispose_removes_only_the_handlers_its_manager_registered()
+    {
+        using (var server = new Server())
+        {
+            var registered = new ObteTo.Gdm.Workflow.WorkflowManager(new App(new ObteTo.Gdm.API.GdmActions()));
+            server.NewManager().Dispose();
+            Assert.True(ImportExportHandler.HasHandler(typeof(Job)));
+            Assert.True(ImportExportFormatHandler.HasHandler(TransformFormat.GDMXGD25));
+
+            registered.Dispose();
+            Assert.False(ImportExportHandler.HasHandler(typeof(Job)));
+        }
+    }
+
     [Fact]
     public void Deleted_jobs_leave_the_list_and_are_announced_unknown_ids_are_skipped()
     {

@@ -158,12 +158,15 @@ namespace ObteTo.Gdm.Workflow
     ///
     public override void Dispose()
     {
-      // The handlers and format registered in the IdeAppExt constructor are removed here; the
-      // other constructors do not register them, and this removal runs whichever constructor was
-      // used.
-      ImportExportHandler.RemoveHandler(typeof(JobImportExportHandler));
-      ImportExportHandler.RemoveHandler(typeof(WorkflowImportExportHandler));
-      ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD25);
+      // The handlers and format registered in the IdeAppExt constructor are removed here, only
+      // while the registered handler is this manager's; the other constructors do not register
+      // them, so those another manager registered stay.
+      if ((ImportExportHandler.GetHandler(typeof(WorkflowImportExportHandler)) as WorkflowImportExportHandler)?._Manager == this)
+      {
+        ImportExportHandler.RemoveHandler(typeof(JobImportExportHandler));
+        ImportExportHandler.RemoveHandler(typeof(WorkflowImportExportHandler));
+        ImportExportFormatHandler.RemoveHandler(TransformFormat.GDMXGD25);
+      }
       _WorkflowAPI?.Dispose();
       _WorkflowAPI = null;
 
@@ -230,7 +233,7 @@ namespace ObteTo.Gdm.Workflow
 
     private class WorkflowImportExportHandler : ImportExportHandler
     {
-      private readonly WorkflowManager _Manager;
+      internal readonly WorkflowManager _Manager;
 
       public override TransformFormat Format => TransformFormat.GDMXGD25;
       public override Type Type => typeof(ObteTo.Gdm.Workflow.API.Workflow);
