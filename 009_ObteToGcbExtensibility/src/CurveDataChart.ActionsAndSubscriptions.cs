@@ -87,7 +87,7 @@ public partial class CurveDataChart : UserControl, IDataChartExt, IPersistence, 
 
     void RefreshData()
     {
-        // The busy flag stops re-entry while a refresh is running; it is not reset if drawing
+        // The busy flag stops re-entry while a refresh is running; it is reset even if drawing
         // throws.
         if (ReportMode || _IsBusy)
         {
@@ -95,35 +95,39 @@ public partial class CurveDataChart : UserControl, IDataChartExt, IPersistence, 
         }
 
         _IsBusy = true;
-
-        // A shown curve is reloaded by clearing everything and adding it again by its uri, so the
-        // uri is read before the clear.
-        if (_ViewCurves.Count > 0)
+        try
         {
-            var uri = _ViewCurves[0].Uri;
-
-            ClearAll();
-
-            AddCurve(uri);
-        }
-        else if (_ViewKind == ViewKind.Products)
-        {
-            if (_ContractData != null)
+            // A shown curve is reloaded by clearing everything and adding it again by its uri, so the
+            // uri is read before the clear.
+            if (_ViewCurves.Count > 0)
             {
-                DrawContractDataChart(_ContractData.OnDate);
-            }
-            else if (_Product != null)
-            {
-                // Without index dates the minimum date is passed.
-                AddContractData(_Product, _Indexes.Length > 0 ? _Indexes.First() : DateTime.MinValue);
-            }
-        }
-        else if (_ViewKind == ViewKind.Shapes)
-        {
-            DrawShapeDataChart(DatePkr.SelectedValue);
-        }
+                var uri = _ViewCurves[0].Uri;
 
-        _IsBusy = false;
+                ClearAll();
+
+                AddCurve(uri);
+            }
+            else if (_ViewKind == ViewKind.Products)
+            {
+                if (_ContractData != null)
+                {
+                    DrawContractDataChart(_ContractData.OnDate);
+                }
+                else if (_Product != null)
+                {
+                    // Without index dates the minimum date is passed.
+                    AddContractData(_Product, _Indexes.Length > 0 ? _Indexes.First() : DateTime.MinValue);
+                }
+            }
+            else if (_ViewKind == ViewKind.Shapes)
+            {
+                DrawShapeDataChart(DatePkr.SelectedValue);
+            }
+        }
+        finally
+        {
+            _IsBusy = false;
+        }
     }
 
     void ReloadData()
