@@ -286,8 +286,8 @@ namespace ObteTo.Gdm.Types
         /// </summary>
         private void RefreshAlertGroups()
         {
-            // Guards against reentry, for example F5 pressed while a load is running. If
-            // LoadAlertGroups throws, _IsBusy stays true and later refreshes do nothing.
+            // Guards against reentry, for example F5 pressed while a load is running. It is
+            // reset even if LoadAlertGroups throws, so later refreshes still run.
             if (_IsBusy)
             {
                 return;
@@ -295,39 +295,44 @@ namespace ObteTo.Gdm.Types
 
             _IsBusy = true;
 
-            using (new WaitCursor())
+            try
             {
-                var ids = new HashSet<int>(rptAlerts.SelectedRows.Cast<ReportRow>()
-                    .Select(rw => ((NotificationAlert)rw.Record.Tag).Id));
-
-                _MngRef.ResetTypes(MetaType.NotificationAlerts | MetaType.NotificationEvents);
-
-                rptPolicies.Records.DeleteAll();
-                rptPolicies.Populate();
-
-                rptEvents.Records.DeleteAll();
-                rptEvents.Populate();
-
-                rptAlerts.Records.DeleteAll();
-                rptAlerts.Populate();
-
-                LoadAlertGroups();
-
-                // When nothing was selected, the selection is left as it is after the reload.
-                if (ids.Count > 0)
+                using (new WaitCursor())
                 {
-                    rptAlerts.SelectedRows.DeleteAll();
-                    // Group rows have no NotificationAlert in Tag, so they are left out before the
-                    // cast.
-                    rptAlerts.SelectedRows.AddRange(rptAlerts.Rows.Cast<ReportRow>().Where(rw => !rw.GroupRow && 
-                        ids.Contains(((NotificationAlert)rw.Record.Tag).Id)));
+                    var ids = new HashSet<int>(rptAlerts.SelectedRows.Cast<ReportRow>()
+                        .Select(rw => ((NotificationAlert)rw.Record.Tag).Id));
+
+                    _MngRef.ResetTypes(MetaType.NotificationAlerts | MetaType.NotificationEvents);
+
+                    rptPolicies.Records.DeleteAll();
+                    rptPolicies.Populate();
+
+                    rptEvents.Records.DeleteAll();
+                    rptEvents.Populate();
+
+                    rptAlerts.Records.DeleteAll();
+                    rptAlerts.Populate();
+
+                    LoadAlertGroups();
+
+                    // When nothing was selected, the selection is left as it is after the reload.
+                    if (ids.Count > 0)
+                    {
+                        rptAlerts.SelectedRows.DeleteAll();
+                        // Group rows have no NotificationAlert in Tag, so they are left out before the
+                        // cast.
+                        rptAlerts.SelectedRows.AddRange(rptAlerts.Rows.Cast<ReportRow>().Where(rw => !rw.GroupRow && 
+                            ids.Contains(((NotificationAlert)rw.Record.Tag).Id)));
+                    }
+
+                    // The detail panes are rebuilt for the restored selection. This runs even when no
+                    // Ids were kept.
+                    rptAlerts_SelectionChanged(rptAlerts, EventArgs.Empty);
                 }
-
-                // The detail panes are rebuilt for the restored selection. This runs even when no
-                // Ids were kept.
-                rptAlerts_SelectionChanged(rptAlerts, EventArgs.Empty);
-
-                _IsBusy = false;
+            }
+            finally
+            {
+                    _IsBusy = false;
             }
         }
 

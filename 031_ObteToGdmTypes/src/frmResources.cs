@@ -1049,100 +1049,104 @@ namespace ObteTo.Gdm.Types
 
             _IsBusy = true;
 
-            using (new WaitCursor())
+            try
             {
-                tvResources.BeginUpdate();
-
-                _MngRef.ResetQuickLists(QuickType.Resources);
-
-                // Tree rebuild happens only when a type or the root is selected; resource nodes
-                // are treated as leaves whose children are never shown in the tree.
-                if (_SelKeyInfo.RefType != KeyRefType.Resource)
+                using (new WaitCursor())
                 {
-                    foreach (AccessType type in _MngRef.AccessTypes.Where(type => _MngRef.GetResources(type.Id) != null))
+                    tvResources.BeginUpdate();
+
+                    _MngRef.ResetQuickLists(QuickType.Resources);
+
+                    // Tree rebuild happens only when a type or the root is selected; resource nodes
+                    // are treated as leaves whose children are never shown in the tree.
+                    if (_SelKeyInfo.RefType != KeyRefType.Resource)
                     {
-                        NodeItems items = _MngRef.GetResources(type.Id);
-                        TreeNode parentNode = tvResources.Nodes[0].FindNode(KeyInfo.GetKey(KeyRefType.Type, type.Id, type.Accessor), true);
-
-                        if (items != null)
+                        foreach (AccessType type in _MngRef.AccessTypes.Where(type => _MngRef.GetResources(type.Id) != null))
                         {
-                            foreach (NodeItem rc in items)
+                            NodeItems items = _MngRef.GetResources(type.Id);
+                            TreeNode parentNode = tvResources.Nodes[0].FindNode(KeyInfo.GetKey(KeyRefType.Type, type.Id, type.Accessor), true);
+
+                            if (items != null)
                             {
-                                string itemKey = KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name);
-                                string itemUri = UriBase.GetUri(MetaType.AccessTypes, type.Name, rc.Name);
-                                TreeNode node = parentNode.FindNode(itemKey, false);
-
-                                if (node != null)
+                                foreach (NodeItem rc in items)
                                 {
-                                    node.Text = rc.Name;
+                                    string itemKey = KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name);
+                                    string itemUri = UriBase.GetUri(MetaType.AccessTypes, type.Name, rc.Name);
+                                    TreeNode node = parentNode.FindNode(itemKey, false);
 
-                                    if (PolicyControl.HasPermission(itemUri, Permission.Read | Permission.Execute))
+                                    if (node != null)
                                     {
-                                        node.ImageKey = "1123";
-                                        node.SelectedImageKey = "1123";
+                                        node.Text = rc.Name;
+
+                                        if (PolicyControl.HasPermission(itemUri, Permission.Read | Permission.Execute))
+                                        {
+                                            node.ImageKey = "1123";
+                                            node.SelectedImageKey = "1123";
+                                        }
+                                        else
+                                        {
+                                            node.ImageKey = "1131";
+                                            node.SelectedImageKey = "1131";
+                                        }
                                     }
                                     else
                                     {
-                                        node.ImageKey = "1131";
-                                        node.SelectedImageKey = "1131";
+                                        if (PolicyControl.HasPermission(itemUri, Permission.Read | Permission.Execute))
+                                        {
+                                            parentNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name), rc.Name, "1123", "1123");
+                                        }
+                                        else
+                                        {
+                                            parentNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name), rc.Name, "1131", "1131");
+                                        }
                                     }
                                 }
-                                else
+
+                                // Stale nodes are pruned only when the count differs, so a rename that
+                                // keeps the count equal relies on the Text update above rather than
+                                // removal.
+                                if (parentNode.Nodes.Count != items.Count)
                                 {
-                                    if (PolicyControl.HasPermission(itemUri, Permission.Read | Permission.Execute))
+                                    // Removes resource nodes whose code is no longer returned,
+                                    // stopping as soon as the child count matches the item count.
+                                    foreach (TreeNode tn in parentNode.FindNodes(KeyRefType.Resource, false).Where(tn => !items.Contains(KeyInfo.GetCode(tn.Name))))
                                     {
-                                        parentNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name), rc.Name, "1123", "1123");
-                                    }
-                                    else
-                                    {
-                                        parentNode.Nodes.Add(KeyInfo.GetKey(KeyRefType.Resource, type.Id, rc.Name), rc.Name, "1131", "1131");
+                                        tn.Remove();
+                                        if (parentNode.Nodes.Count == items.Count) { break; }
                                     }
                                 }
                             }
-
-                            // Stale nodes are pruned only when the count differs, so a rename that
-                            // keeps the count equal relies on the Text update above rather than
-                            // removal.
-                            if (parentNode.Nodes.Count != items.Count)
+                            else
                             {
-                                // Removes resource nodes whose code is no longer returned,
-                                // stopping as soon as the child count matches the item count.
-                                foreach (TreeNode tn in parentNode.FindNodes(KeyRefType.Resource, false).Where(tn => !items.Contains(KeyInfo.GetCode(tn.Name))))
-                                {
-                                    tn.Remove();
-                                    if (parentNode.Nodes.Count == items.Count) { break; }
-                                }
+                                parentNode.Nodes.Clear();
                             }
                         }
-                        else
+
+                        // Refresh nodes in sources view...
+
+                        if (_SelKeyInfo.RefType == KeyRefType.Type)
                         {
-                            parentNode.Nodes.Clear();
+                            // Re-runs the selection handler on the current node so the list on the
+                            // right is rebuilt from the refreshed tree; only a type node needs this
+                            // here because resource nodes take the other branch.
+                            tvResources_AfterSelect(tvResources, new TreeViewEventArgs(_SelNode));
                         }
                     }
-
-                    // Refresh nodes in sources view...
-
-                    if (_SelKeyInfo.RefType == KeyRefType.Type)
+                    else
                     {
-                        // Re-runs the selection handler on the current node so the list on the
-                        // right is rebuilt from the refreshed tree; only a type node needs this
-                        // here because resource nodes take the other branch.
+                        // With a resource selected the tree is left alone and only the source list for
+                        // that resource is reloaded.
                         tvResources_AfterSelect(tvResources, new TreeViewEventArgs(_SelNode));
                     }
-                }
-                else
-                {
-                    // With a resource selected the tree is left alone and only the source list for
-                    // that resource is reloaded.
-                    tvResources_AfterSelect(tvResources, new TreeViewEventArgs(_SelNode));
-                }
 
-                tvResources.EndUpdate();
+                    tvResources.EndUpdate();
+                }
             }
-
-            // Not reached if anything above throws, in which case _IsBusy stays true and later
-            // refreshes return at once.
-            _IsBusy = false;
+            finally
+            {
+                // Reset even if anything above throws, so later refreshes still run.
+                _IsBusy = false;
+            }
         }
 
         private void LoadDBResources()
