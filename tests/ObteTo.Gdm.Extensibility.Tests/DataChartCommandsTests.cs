@@ -80,6 +80,8 @@ namespace ObteTo.Gdm.Extensibility.Tests
             grid.Columns.Add("Index", "Index");
             chart.SetRange(Days);
             chart.AddModel(Series());
+            // The setup's pending window messages go first, as the IDE's message loop takes them.
+            for (var i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
             return chart;
         }
 
