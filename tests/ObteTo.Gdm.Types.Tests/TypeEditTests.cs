@@ -93,6 +93,8 @@ namespace ObteTo.Gdm.Types.Tests
                     }
                 };
                 Application.Idle += pick;
+                // Earlier cases' pending window messages go first, as the IDE's message loop takes them.
+                for (var i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                 using (var form = new frmDataRelations(manager, file, null, false))
                 {
                     typeof(frmDataRelations).GetField("_Type", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, KeyRefType.DataOutputFile);
