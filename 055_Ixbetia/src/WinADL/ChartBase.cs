@@ -21,7 +21,7 @@ namespace Ixbetia.WinADL
 		/// </summary>
 		DataPoints _Points = new DataPoints(30);
 		/// <summary>
-		/// NaN and zero values are skipped by default by the legend and the sparkline.
+		/// NaN and zero values are skipped by default by the legend, NaN values by the sparkline.
 		/// </summary>
 		ChartOption _ChartOptions = ChartOption.SkipNaNs;
 

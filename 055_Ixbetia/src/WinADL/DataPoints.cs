@@ -7,7 +7,7 @@ using System.Linq;
 namespace Ixbetia.WinADL
 {
 	/// <summary>
-	/// Chart behaviour flags; SkipNaNs leaves NaN and zero values out of the legend and sparkline.
+	/// Chart behaviour flags; SkipNaNs leaves NaN and zero values out of the legend and NaN values out of the sparkline.
 	/// </summary>
 	[Flags]
 	public enum ChartOption

@@ -57,8 +57,8 @@ namespace Ixbetia.WinADL
 				// marker with a 16-pixel font and spacing 4 gives 20.
 				int pitch = Math.Max(_MarkerSize, font.Height) + Spacing.Bottom;
 				var LegendRect = rect; LegendRect.Height = pitch;
-				// With SkipNaNs set, NaN and zero values get no entry, matching what the sparkline
-				// plots; with it cleared every point is listed.
+				// With SkipNaNs set, NaN and zero values get no entry; with it cleared every point is
+				// listed.
 				foreach (var p in Points
 					.Where(dp => !_Chart.ChartOptions.HasFlag(ChartOption.SkipNaNs) || !double.IsNaN(dp.Y))
 					.Where(dp => !_Chart.ChartOptions.HasFlag(ChartOption.SkipNaNs) || dp.Y != 0).ToArray())

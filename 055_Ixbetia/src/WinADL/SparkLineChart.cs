@@ -44,10 +44,9 @@ namespace Ixbetia.WinADL
 			var rect = ClipRectangle;
 			if (!BackColor.IsEmpty)
 				using (var brush = new SolidBrush(BackColor)) graphics.FillRectangle(brush, ClipRectangle);
-			// With SkipNaNs set, NaN and zero values are dropped before scaling; otherwise a NaN
-			// here would spoil min, max and average.
+			// With SkipNaNs set, NaN values are dropped before scaling; otherwise a NaN here would
+			// spoil min, max and average. Zero values are plotted.
 			var values = Points.Where(dp => !ChartOptions.HasFlag(ChartOption.SkipNaNs) || !double.IsNaN(dp.Y))
-					.Where(dp => !ChartOptions.HasFlag(ChartOption.SkipNaNs) || dp.Y != 0)
 					.Select(dp => dp.Y).ToArray();
 			// A line needs two values; with fewer, only the background and border are drawn.
 			if (values.Length > 1)
