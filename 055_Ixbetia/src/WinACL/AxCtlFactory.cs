@@ -34,9 +34,9 @@ namespace Ixbetia.WinACL {
         }
 
         public object CreateComObject(string progId) {
-            Type type = Type.GetTypeFromProgID(progId);
-
             return _Wrapper(() => {
+                Type type = Type.GetTypeFromProgID(progId);
+
                 return Activator.CreateInstance(type);
             });
         }
