@@ -456,10 +456,7 @@ protected override void OnKeyPress(KeyPressEventArgs e) {
   if ((e.KeyChar == ' ') && (SelectionMode != SelectionMode.None)) {
     ProcessSelChange();
   }
-  // KeyPress is passed on to base only when FormattingEnabled is true.
-  if (FormattingEnabled) {
-    base.OnKeyPress(e);
-  }
+  base.OnKeyPress(e);
 }
 
 protected override void OnClick(EventArgs e) {
