@@ -412,8 +412,9 @@ namespace Xceed.Zip
     }
 
     /// <summary>
-    /// When spanning is allowed, an IOException is treated as a full disk. The same whole buffer is
-    /// then retried on the next volume. Without spanning, the exception propagates unchanged.
+    /// When spanning is allowed, an IOException is treated as a full disk. The rest of the buffer,
+    /// past what the full volume took, is then retried on the next volume. Without spanning, the
+    /// exception propagates unchanged.
     /// </summary>
     private void InternalWrite( byte[] buffer, int offset, int count )
     {
@@ -444,6 +445,11 @@ namespace Xceed.Zip
         {
           if( !m_handler.AllowSpanning )
             throw;
+
+          // Bytes the full volume already took are not written again on the next one.
+          int written = checked( ( int )( InnerPosition - initialInnerPosition ) );
+          offset += written;
+          count -= written;
 
           ChangeDisk( checked( DiskNumber + 1 ), DiskRequiredReason.DiskFull );
           retry = true;
