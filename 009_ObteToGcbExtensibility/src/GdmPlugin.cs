@@ -2636,12 +2636,12 @@ namespace ObteTo.Gcb.Extensibility
       switch (e.Msg)
       {
         case IdeMsg.SocketStatus:
-          // The Socket message raises the server-status event and UpDown raises the socket-status
-          // event. This mapping is intentional here.
-          RaiseIdeServerStatus(this, e.WParam as ConnectionStatusEventArgs);
+          // The Socket message raises the socket-status event and UpDown raises the server-status
+          // event.
+          RaiseIdeSocketStatus(this, e.WParam as ConnectionStatusEventArgs);
           break;
         case IdeMsg.UpDown:
-          RaiseIdeSocketStatus(this, e.WParam as ConnectionStatusEventArgs);
+          RaiseIdeServerStatus(this, e.WParam as ConnectionStatusEventArgs);
           break;
         case IdeMsg.Notification:
           RaiseIdeNotification(sender, e.WParam as NotificationEventArgs);

@@ -36,5 +36,21 @@ namespace ObteTo.Gcb.Extensibility.Tests
                 Assert.Same(package, designer.Package);
             }
         }
+
+        [Fact]
+        public void SocketStatusRaisesTheSocketStatusEvent()
+        {
+            using (var plugin = new GdmPlugin())
+            {
+                int sockets = 0, servers = 0;
+                plugin.IdeSocketStatus += (s, e) => sockets++;
+                plugin.IdeServerStatus += (s, e) => servers++;
+
+                ((IMsgProcessor)plugin).ProcessMessage(this, new IdeMsgEventArgs(IdeMsg.SocketStatus, new ConnectionStatusEventArgs(ConnectionStatus.Online)));
+
+                Assert.Equal(1, sockets);
+                Assert.Equal(0, servers);
+            }
+        }
     }
 }
