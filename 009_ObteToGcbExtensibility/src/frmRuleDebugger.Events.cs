@@ -67,7 +67,7 @@ namespace ObteTo.Gcb.Extensibility
                 else if (hitTest.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestHeader)
                     Dialogs.ShowSelectColumns(rptItems);
             }
-            else if (hitTest.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestRows && hitTest.Column != null &&
+            else if (hitTest.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestRows && hitTest.Column != null && hitTest.Item != null &&
                     _ViewMode == PackageContentType.Rules && hitTest.Item.Index == 10 && hitTest.Item.Icon == 1719)
                 ShowRuleProperties(hitTest.Row);
         }

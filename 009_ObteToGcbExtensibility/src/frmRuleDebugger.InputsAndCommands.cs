@@ -634,7 +634,7 @@ namespace ObteTo.Gcb.Extensibility
 
       XtremeReportControl.ReportHitTestInfo test = rptItems.HitTest(e.x, e.y);
       // Toggling isEnabled column
-      if (test.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestReportArea && test.Column != null)
+      if (test.GetLocation() == XTPReportHitTestInfoCode.xtpHitTestReportArea && test.Column != null && test.Item != null)
       {
         if (_ViewMode == PackageContentType.Rules)
         {
