@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using ObteTo.Gdm;
+using ObteTo.Gdm.Base;
 using Xunit;
 
 namespace ObteTo.Gdm.Base.API.Tests
@@ -27,6 +29,29 @@ namespace ObteTo.Gdm.Base.API.Tests
             Assert.Equal(new DateTime(2024, 5, 1), imported.GetObject("Saved"));
             Assert.NotNull(imported.GetText("Version"));
             Assert.Null(imported.GetObject("Version"));
+        }
+
+        /// <summary>
+        /// Store data read from a store folder by a pattern: only the records it selects.
+        /// </summary>
+        [Fact]
+        public void StoreDatasReadOnlyTheRecordsThePatternSelects()
+        {
+            var folder = "StoreDataTests" + Guid.NewGuid().ToString("N");
+            using (var store = new StoreBase(folder))
+            {
+                try
+                {
+                    Assert.True(store.WriteData("Brent.xml", new StoreData("Brent", null)));
+                    Assert.True(store.WriteData("WTI.xml", new StoreData("WTI", null)));
+                    Assert.Equal(new[] { "Brent" }, store.GetStoreDatas("B*").Select(d => d.Name));
+                }
+                finally
+                {
+                    StoreBase.ClearStore(folder, "*");
+                    using (var root = new StoreBase()) root.DeleteDirectory(folder);
+                }
+            }
         }
     }
 }

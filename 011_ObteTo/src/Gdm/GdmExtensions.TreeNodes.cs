@@ -552,9 +552,9 @@ public static partial class GdmExtensions {
 
 	public static IEnumerable<StoreData> GetStoreDatas(this StoreBase store, String pattern)
 	{
-		// Every file name the store returns is deserialized. OfType drops results that are null or
-		// not StoreData, so unreadable files are skipped without an error.
-		return store.GetFileNames().Select(fn => store.ReadSerialized(fn, typeof(StoreData))).OfType<StoreData>();
+		// Every file name matching the pattern is deserialized. OfType drops results that are null
+		// or not StoreData, so unreadable files are skipped without an error.
+		return store.GetFileNames(pattern).Select(fn => store.ReadSerialized(fn, typeof(StoreData))).OfType<StoreData>();
 	}
 	#endregion
 
