@@ -1360,14 +1360,12 @@ namespace ObteTo.Gdm.API
                             return false;
                         }
                     }
-                    // Property and Dimension share one right, but only Property is added to the
-                    // result. So a combination that includes Dimension never equals the result,
-                    // and the check fails.
+                    // Property and Dimension share one right, so both are added to the result.
                     if (type.HasFlag(MetaType.Templates) == true || type.HasFlag(MetaType.TemplateViews) == true)
                     {
                         if (control.HasFullControl(MetaType.Templates) == true)
                         {
-                            full |= MetaType.Templates;
+                            full |= MetaType.Templates | MetaType.TemplateViews;
                         }
                         else
                         {
@@ -1545,12 +1543,11 @@ namespace ObteTo.Gdm.API
                     {
                         o |= MetaType.Units;
                     }
-                    // Only Property is added to the result, so a request that includes Dimension
-                    // leaves that bit unset and the check fails.
+                    // Property and Dimension share one right, so both are added to the result.
                     if ((type & (MetaType.Templates | MetaType.TemplateViews)) > 0 &&
                         control.HasPermission(MetaType.Templates, permission) == true)
                     {
-                        o |= MetaType.Templates;
+                        o |= MetaType.Templates | MetaType.TemplateViews;
                     }
 
                     return (type & o) == type;
