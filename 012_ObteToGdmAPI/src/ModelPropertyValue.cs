@@ -379,9 +379,9 @@ namespace ObteTo.Gdm.API
         {
             get
             {
-                // This reports the linked model's Uri, not the stored Value text. With no model it
-                // returns an empty string, never null.
-                if (_Model == null) return String.Empty;
+                // This reports the linked model's Uri. With no model it returns the stored Value
+                // text, or an empty string, never null.
+                if (_Model == null) return _Value ?? String.Empty;
                 return _Model.Uri;
             }
             set
