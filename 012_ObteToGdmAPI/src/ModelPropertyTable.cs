@@ -418,7 +418,7 @@ namespace ObteTo.Gdm.API {
         {
             int resultIndex, testIndex;
             // GetColIndexes matches the test name against string.Empty, so only resultIndex is
-            // used. It is -1 when no column has this name, and Enumerate then passes every row.
+            // used. It is -1 when no column has this name, and Enumerate then passes no row.
             GetColIndexes(testColumn, string.Empty, out resultIndex, out testIndex);
 
             return GetPropertyTable(resultIndex, testValue, ignoreCase);
@@ -639,11 +639,10 @@ namespace ObteTo.Gdm.API {
                     }
                 }
             }
-            else if(action != null)
+            else if(action != null && testValues == null)
             {
-                // An unknown column index (-1 from a failed name lookup), null testValues or an
-                // empty table all pass every row. So filtering on a misspelled column name returns
-                // all rows rather than none.
+                // Only null testValues (no filter) pass every row. An unknown column index (-1
+                // from a failed name lookup) passes none.
                 for (int i = 0; i < RowCount; i++)
                 {
                     action(i);

@@ -326,7 +326,7 @@ namespace ObteTo.Gdm.API
         public ViewPropertyTable GetPropertyTable(string testColumn, string testValue, bool ignoreCase = true)
         {
             // Only the first name is looked up; an unknown name gives -1, and the index overloads
-            // then treat the filter as absent and return every row.
+            // then return no row.
             GetColIndexes(testColumn, string.Empty, out int testIndex, out _);
 
             return GetPropertyTable(testIndex, testValue, ignoreCase);
@@ -537,10 +537,9 @@ namespace ObteTo.Gdm.API
 
                 return;
             }
-            // Same fallback as the name/value overload: an invalid column index, null test values
-            // or an empty table make the action run on every row, so an unknown column name
-            // selects the whole table.
-            if(action != null)
+            // Only null test values (no filter) make the action run on every row; an invalid
+            // column index, such as an unknown column name's, selects no row.
+            if(action != null && testValues == null)
             {
                 for(int i = 0; i < RowCount; i++) action(i);
             }

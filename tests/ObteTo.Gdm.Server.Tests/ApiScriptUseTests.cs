@@ -87,6 +87,31 @@ namespace ObteTo.Gdm.Server.Tests
         }
 
         [Fact]
+        public void TemplateRights_CoverACombinationWithDimension()
+        {
+            var control = PolicyControl.Create(new Policies { new Policy("template://*", Permission.FullControl) });
+            Assert.True(control.HasFullControl(MetaType.Templates | MetaType.TemplateViews));
+            Assert.True(control.HasPermission(MetaType.Templates | MetaType.TemplateViews, Permission.Read));
+        }
+
+        [Fact]
+        public void ValueAsModelUri_ReadsBackTheUriSet()
+        {
+            var value = new ModelPropertyValue("Curve", BaseType.ModelRef);
+            value.ValueAsModelUri = "model://123";
+            Assert.Equal("model://123", value.ValueAsModelUri);
+        }
+
+        [Fact]
+        public void PropertyTable_FilterByMissingColumn_GivesNoRows()
+        {
+            var table = new ModelPropertyTable(new ModelPropertyValues { new ModelPropertyValue("Hub", BaseType.String) });
+            table.AddRow().Values[0].Value = "NBP";
+            Assert.Equal(1, table.GetPropertyTable("Hub", "NBP").RowCount);
+            Assert.Equal(0, table.GetPropertyTable("Region", "NBP").RowCount);
+        }
+
+        [Fact]
         public void Connect_ToAnotherServer_LateBoundCallsGoThere()
         {
             var actions = new GroupActions(new ServerUri("http://127.0.0.1:8001/"));
