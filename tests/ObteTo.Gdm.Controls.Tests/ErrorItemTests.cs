@@ -14,5 +14,15 @@ namespace ObteTo.Gdm.Controls.Tests
             // A known position is kept as it is.
             Assert.Equal(3, ErrorListView.ErrorItem.GetLineNumber("line 12", 3));
         }
+
+        [Fact]
+        public void CopyToFillsTheCallersItem()
+        {
+            var source = new ErrorListView.ErrorItem("k", "missing ;", 4, 2, "Main.cs", "Build", ErrorKind.Error);
+            var target = new ErrorListView.ErrorItem("other", ErrorKind.Information);
+            source.CopyTo(ref target);
+            Assert.Equal("missing ;", target.Description);
+            Assert.Equal(ErrorKind.Error, target.Kind);
+        }
     }
 }

@@ -58,7 +58,7 @@ namespace ObteTo.Gdm.Controls
                 _Column = item.Column;
             }
 
-            public void CopyTo(ErrorItem item)
+            public void CopyTo(ref ErrorItem item)
             {
                 item.CopyFrom(this);
             }
