@@ -161,5 +161,24 @@ namespace ObteTo.Gdm.Intelligence.Tests
                 Assert.Equal(new List<ExecutionMethod> { ExecutionMethod.Updated, ExecutionMethod.Updated }, events);
             }
         }
+
+        // A new package saved while no list is cached is found in the list that the fetch after
+        // the save loads, and is not added a second time.
+        [Fact]
+        public void SavingANewPackageWithNoCachedListKeepsOneEntry()
+        {
+            using (var server = new Server())
+            {
+                var manager = server.NewManager();
+                server.Sequence(
+                    Server.Package("updateRulePackage", 0, "Delta", 0, "saved"),
+                    Server.Package("getLatestRulePackage", 4, "Delta", 0, "saved"),
+                    Server.Response("getBuildVersion", "<return>6.0.0</return>"),
+                    Server.Infos(Server.Info(4, "Delta")));
+                var package = new RulePackage("Delta");
+                Assert.True(manager.UpdateRulePackage(ref package));
+                Assert.Equal(new[] { "Delta" }, manager.RulePackages.Select(p => p.Name));
+            }
+        }
     }
 }

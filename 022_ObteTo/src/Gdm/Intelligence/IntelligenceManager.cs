@@ -291,11 +291,13 @@ namespace ObteTo.Gdm.Intelligence {
                     if (update != null) {
                         // An Id below 1 marks a package that had not been saved before, so its
                         // latest copy is inserted into the cache instead of updating an existing
-                        // entry.
+                        // entry, unless the fetch above first loaded the list, which holds it.
                         if (package.Id < 1) {
                             package.CopyFrom(update);
-                            RulePackages.Add(update);
-                            RaiseOnRulePackage(this, new ExecutionEventArgs(update, ExecutionMethod.Created));
+                            if (RulePackages.Find(update.Name) == null) {
+                                RulePackages.Add(update);
+                                RaiseOnRulePackage(this, new ExecutionEventArgs(update, ExecutionMethod.Created));
+                            }
                             reset = true;
                         } else {
                             RulePackageInfo p = RulePackages.Find(update.Name);
