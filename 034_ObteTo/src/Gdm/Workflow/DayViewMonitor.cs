@@ -339,7 +339,10 @@ namespace ObteTo.Gdm.Workflow
             catch(Exception ex)
             {
                 // An exception from either search is handed to the completion handler as the
-                // Result instead of escaping from the background thread.
+                // Result instead of escaping from the background thread. Both lists are dropped,
+                // so no rows of an earlier search are shown as this one's.
+                _Jobs = null;
+                _Executions = null;
                 e.Result = ex;
             }
         }
@@ -412,6 +415,13 @@ namespace ObteTo.Gdm.Workflow
                         }
 
                         rptMonitor.Populate();
+
+                        // A failed search is reported, as the execution view reports a failed
+                        // load.
+                        if(e.Result is Exception)
+                        {
+                            TaskDialog.Show(e.Result as Exception, TaskDialogIcon.Warning);
+                        }
                     }
                 }
             }
