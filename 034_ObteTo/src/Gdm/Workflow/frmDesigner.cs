@@ -1101,7 +1101,12 @@ namespace ObteTo.Gdm.Workflow {
                             _StepFactory.SyncDiagram(process, _Workflow);
                             _StepFactory.ArrangeLayout(WorkflowLayout.FlowChart, _AutoRoute);
                         }
-                    } catch { } //If diagram loading causes an exception, ignore it!
+                    } catch(Exception x) {
+                        // A process that can't be read or synced is reported, so the diagram
+                        // shown below is not taken for the stored workflow.
+                        WaitCursor.Reset();
+                        TaskDialog.Show("Workflow Designer", ResModule.LoadResString(152), x, TaskDialogIcon.Exclamation, TaskDialogButton.Ok);
+                    }
                 }
 
                 // A workflow with no nodes after loading, whether new or unreadable, gets a fresh
