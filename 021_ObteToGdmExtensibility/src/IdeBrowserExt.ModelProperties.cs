@@ -250,10 +250,9 @@ public partial class IdeBrowserExt : IdeBrowser, IAppExt {
 		this.Control.Columns.Add(0, "Icon", 0, String.Empty, ReportColumnOption.ShowInFieldChooser);
 		int col = 1;
 		foreach (ModelPropertyValue value in table.Columns) {
-			// Accessor columns still advance col, so each column index keeps matching the position
-			// of its value in the table.
+			// Accessor columns get no column and do not advance col, as their rows get no item, so
+			// each column index keeps matching the position of its item in the row.
 			if (value.Type.IsAccessor()) {
-				col += 1;
 				continue;
 			}
 			ReportColumn column = this.Control.Columns.Add(col, value.DisplayName, 100, ReportColumnOption.Default);
