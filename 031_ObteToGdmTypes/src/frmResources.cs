@@ -291,9 +291,9 @@ namespace ObteTo.Gdm.Types
             {
                 Permission permission = PolicyControl.GetPermission(uri);
                 
-                // HasFlag needs all three bits set, so a source that grants only some of Retrieve,
-                // Update and Execute is refused.
-                if (permission.HasFlag(Permission.Read | Permission.Write | Permission.Execute))
+                // The preview only reads, so it needs Retrieve and Execute, as the tree does to
+                // show a resource as accessible; a source that lacks either is refused.
+                if (permission.HasFlag(Permission.Read | Permission.Execute))
                 {
                     using (new WaitCursor())
                     {
