@@ -7,6 +7,7 @@ using ObteTo.Gdm.WebSockets;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using XtremeReportControl;
 
 namespace ObteTo.Gdm.Extensibility
@@ -31,7 +32,7 @@ namespace ObteTo.Gdm.Extensibility
 			record.AddItem(string.Empty).Icon = 1218;
 
 			var i = 1;
-			foreach (ModelPropertyValue value in row.Values)
+			foreach (ModelPropertyValue value in row.Values.Where(p => !p.Type.IsAccessor()))
 			{
 				switch (value.Type)
 				{
@@ -132,10 +133,10 @@ namespace ObteTo.Gdm.Extensibility
 			var record = GetSelRecord();
 
 			var i = 1;
-			foreach (var value in row.Values)
+			foreach (var value in row.Values.Where(p => !p.Type.IsAccessor()))
 			{
-				// Cell 0 is the icon, so value k lands in cell k+1. IsModelPropertyValid has
-				// already checked that the counts match.
+				// Cell 0 is the icon, so value k (accessors have no cell) lands in cell k+1.
+				// IsModelPropertyValid has already checked that the counts match.
 				var item = record[i];
 				switch (value.Type)
 				{
@@ -170,8 +171,10 @@ namespace ObteTo.Gdm.Extensibility
 
 		private bool IsModelPropertyValid(ModelPropertyRow row)
 		{
-			//first column is the model name/link
-			if (_ViewMode != IdeViewMode.Models || row == null || Control.Columns.Count != row.Values.Count + 1)
+			//first column is the model name/link; the property table's view, which ShowModelProperties
+			// and the table search show in mode None, has no column for an accessor value
+			var values = row?.Values.Where(p => !p.Type.IsAccessor()).ToArray();
+			if (_ViewMode != IdeViewMode.None || row == null || Control.Columns.Count != values.Length + 1)
 			{
 				return false;
 			}
@@ -180,7 +183,7 @@ namespace ObteTo.Gdm.Extensibility
 			for (var i = 1; i < Control.Columns.Count; i++)
 			{
 				var value = Control.Columns.get_Column(i).Tag as ModelPropertyValue;
-				if (value == null || value.Id != row.Values[i - 1].Id)
+				if (value == null || value.Id != values[i - 1].Id)
 				{
 					return false;
 				}
@@ -206,7 +209,7 @@ namespace ObteTo.Gdm.Extensibility
 			return true;
 		}
 
-		public ModelPropertyRow SelModelPropertyRow => (_ViewMode == IdeViewMode.Models) ? GetSelRecord()?.Tag as ModelPropertyRow : null;
+		public ModelPropertyRow SelModelPropertyRow => (_ViewMode == IdeViewMode.None) ? GetSelRecord()?.Tag as ModelPropertyRow : null;
 
 		public IEnumerable<int> GetSelModelPropertyRowIds(TriState selected = TriState.Default)
 		{
@@ -220,7 +223,7 @@ namespace ObteTo.Gdm.Extensibility
 
 		public IEnumerable<ModelPropertyRow> GetSelModelPropertyRows(TriState selected = TriState.Default)
 		{
-			return (_ViewMode != IdeViewMode.Models) ? new ModelPropertyRow[0] : GetSelItems<ModelPropertyRow>(selected);
+			return (_ViewMode != IdeViewMode.None) ? new ModelPropertyRow[0] : GetSelItems<ModelPropertyRow>(selected);
 		}
 
 		public ModelPropertyValue SelModelProperty => (_ViewMode == IdeViewMode.Models) ? GetSelRecord()?.Tag as ModelPropertyValue : null;
