@@ -41,6 +41,28 @@ namespace ObteTo.Gdm.Base.Tests
         }
 
         [Fact]
+        public void ComboGetItemReadsTheAskedEntry()
+        {
+            using (var combo = new ComboBox())
+            {
+                combo.Items.AddRange(new object[] { "a", "b", "c" });
+                combo.SelectedIndex = 0;
+                Assert.Equal("c", ItemData.GetItem<string>(combo, 2));
+            }
+        }
+
+        [Fact]
+        public void ListGetItemReadsTheAskedEntry()
+        {
+            using (var list = new ListBox())
+            {
+                list.Items.AddRange(new object[] { "a", "b", "c" });
+                list.SelectedIndex = 0;
+                Assert.Equal("c", ItemData.GetItem<string>(list, 2));
+            }
+        }
+
+        [Fact]
         public void ItemCloneKeepsItsTag()
         {
             Assert.Equal("t", new ItemData("a", 1, "t").Clone().Tag);

@@ -932,7 +932,7 @@ namespace Ixbetia.WinACL
 			// The index is checked against the item count first, so a negative or too-large index
 			// returns @default without throwing.
 			if (index < 0 || index >= control.Items.Count) return @default;
-			if (control.SelectedItem is T) return (T)control.SelectedItem;
+			if (control.Items[index] is T) return (T)control.Items[index];
 			return (control.Items[index] is ItemData) ? ((ItemData)control.Items[index]).GetItem(@default) : @default;
 		}
 
@@ -1303,7 +1303,7 @@ namespace Ixbetia.WinACL
 		public static T GetItem<T>(ListBox control, int index, T @default = default(T))
 		{
 			if (index < 0 || index >= control.Items.Count) return @default;
-			if (control.SelectedItem is T) return (T)control.SelectedItem;
+			if (control.Items[index] is T) return (T)control.Items[index];
 			return (control.Items[index] is ItemData) ? ((ItemData)control.Items[index]).GetItem(@default) : @default;
 		}
 

@@ -168,9 +168,9 @@ namespace Ixbetia.WinAGL
 
         public static string NewBaseAddress()
         {
-            // Multiplying by 65536 leaves the low 16 bits zero, so the hex text always ends in
-            // four zeros.
-            return "0x" + (Convert.ToInt32(32513 * Rnd.Next() + 256) * 65536).ToString("x").ToLower();
+            // A value from 256 to 32767 times 65536: 0x1000000 to 0x7fff0000, so the hex text
+            // always ends in four zeros.
+            return "0x" + (Convert.ToInt32(32511 * Rnd.NextDouble() + 256) * 65536).ToString("x").ToLower();
         }
 
         internal static bool VistaOrHigher()
@@ -497,7 +497,9 @@ namespace Ixbetia.WinAGL
         public static int CalTextWidth(IntPtr hWnd, string text)
         {
             var size = new SIZE();
-            WinDeclarations.GetTextExtentPoint32(WinDeclarations.GetDC(hWnd), text, text.Length, ref size);
+            var hDC = WinDeclarations.GetDC(hWnd);
+            WinDeclarations.GetTextExtentPoint32(hDC, text, text.Length, ref size);
+            WinDeclarations.ReleaseDC(hWnd, hDC);
             // Width in pixels as measured in the window's device context; the height of the extent
             // is dropped.
             return size.cX;
@@ -794,15 +796,15 @@ namespace Ixbetia.WinAGL
 
         /// <summary>
         /// The result starts with the first character unchanged, followed by digit codes: BFPV 1,
-        /// CGJKQSXZ 2, DT 3, L 4, MN 5, R 6. It holds at most four characters, and letters outside
-        /// these groups add nothing.
+        /// CGJKQSXZ 2, DT 3, L 4, MN 5, R 6. It holds at most four characters, letters outside
+        /// these groups add nothing, and a doubled last letter adds 0.
         /// </summary>
         public static string SoundEx(string expression)
         {
             expression = Strings.Trim(expression).ToUpper();
             var code = expression.Substring(0, 1);
             var ps = 1;
-            while (code.Length != 4 && ps < expression.Length - 1)
+            while (code.Length != 4 && ps < expression.Length)
             {
                 var letter = expression.Substring(ps, 1);
                 var previousLetter = expression.Substring(ps - 1, 1);
@@ -837,7 +839,7 @@ namespace Ixbetia.WinAGL
                     ps++;
                 }
 
-                if (ps > expression.Length)
+                if (ps >= expression.Length)
                 {
                     code += @"0";
                 }
@@ -1246,7 +1248,9 @@ namespace Ixbetia.WinAGL
                 reader.ReadUInt32();
                 reader.ReadUInt16();
                 reader.ReadUInt16();
-                var dataDirectoryStart = Convert.ToUInt16(Convert.ToUInt16(stream.Position) + 96);
+                // The optional header's magic tells PE32 (0x10b) from PE32+ (0x20b), whose data
+                // directories start 16 bytes later.
+                var dataDirectoryStart = Convert.ToUInt16(Convert.ToUInt16(stream.Position) + (reader.ReadUInt16() == 0x20b ? 112 : 96));
                 stream.Position = dataDirectoryStart;
                 // Data directory entries are 8 bytes each, an address then a size. Only the first
                 // 15 are read, and entry 14 decides the result.
@@ -3119,7 +3123,7 @@ namespace Ixbetia.WinAGL
 
         public static void ApplyAppWindowStyle(IntPtr handle)
         {
-            WinDeclarations.SetWindowLong(handle, -16, 0x00040000, true);
+            WinDeclarations.SetWindowLong(handle, -20, 0x00040000, true);
         }
 
         public static void ShowBalloonTip(this TextBox control, string title, string text, BalloonTipIcon icon)
@@ -3422,7 +3426,7 @@ namespace Ixbetia.WinAGL
             }
 
             for (var ctl = control.GetNextControl(control, forward);
-                ctl != null; ctl = ctl.GetNextControl(ctl, true))
+                ctl != null; ctl = control.GetNextControl(ctl, forward))
             {
                 var sub = GetNextFocusableControl(ctl, forward);
                 if (sub != null)

@@ -193,6 +193,9 @@ namespace Ixbetia.WinAPI
 		[DllImport("user32.dll")]
 		public static extern IntPtr GetDC(IntPtr hWnd);
 
+		[DllImport("user32.dll")]
+		public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+
 		[DllImport("user32.dll", CharSet = CharSet.Unicode)]
 		public static extern IntPtr GetProp(IntPtr hWnd, string lpString);
 
