@@ -178,8 +178,11 @@ namespace ObteTo.Gdm.API
         /// </summary>
         public override void ResetIds()
         {
-            // The reset runs through the properties and child templates. Views are not reset here.
+            // The reset runs through the views, properties and child templates.
             base.ResetIds();
+
+            if (_Views != null)
+                _Views.ResetIds();
 
             if (_Properties != null)
                 _Properties.ResetIds();

@@ -15,5 +15,14 @@ namespace ObteTo.Gdm.Server.Tests
             Assert.Equal("CURVES", templates.Find(7, FindByMethod.IdExclude, 8).Code);
             Assert.Null(templates.Find(7, FindByMethod.IdExclude, 7));
         }
+
+        [Fact]
+        public void ResetIdsClearsTheViewIds()
+        {
+            var template = new Template("CURVES", "Curves", 1) { Id = 7 };
+            template.Views.Add(new TemplateView { Id = 12 });
+            template.ResetIds();
+            Assert.Equal(0, template.Views[0].Id);
+        }
     }
 }

@@ -57,6 +57,23 @@ namespace ObteTo.Gdm.Workflow.API.Tests
         }
 
         [Fact]
+        public void Date_setting_reads_back_under_a_dot_time_culture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fi-FI");
+            try
+            {
+                var copy = new DateValue();
+                copy.FromXml(new DateValue(new DateTime(2024, 3, 5, 10, 15, 30)).ToXml());
+                Assert.Equal(new DateTime(2024, 3, 5, 10, 15, 30), copy.Value);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void String_output_without_a_value_loads_empty()
         {
             var output = Process.Deserialize(Definition("<out name=\"Curve\" />")).Actions.Single().Outputs.Single();

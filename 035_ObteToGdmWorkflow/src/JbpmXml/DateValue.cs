@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using System.Xml;
@@ -68,7 +69,7 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
                 writer.WriteStartAttribute("var");
                 // The format has no fraction and no zone, so milliseconds and DateTimeKind are
                 // dropped; 10:15:30.750 UTC is written as "…T10:15:30".
-                writer.WriteString(this._Var.Value.ToString("yyyy-MM-ddTHH:mm:ss"));
+                writer.WriteString(this._Var.Value.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture));
                 writer.WriteEndAttribute();
             }
 
@@ -78,7 +79,7 @@ namespace ObteTo.Gdm.Workflow.JbpmXml
             writer.WriteStartAttribute("value");
             // Same format as Var, so a value read back can differ from the written one by its
             // sub-second part.
-            writer.WriteString(this._Value.Value.ToString("yyyy-MM-ddTHH:mm:ss"));
+            writer.WriteString(this._Value.Value.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture));
             writer.WriteEndAttribute();
         }
         #endregion
