@@ -137,12 +137,12 @@ namespace ObteTo.Gdm.Extensibility
 
         public void SelectOption(Option option)
         {
-            if (option != null) SelectMatrix(option.Id);
+            if (option != null) SelectOption(option.Id);
         }
 
         public void SelectOption(OptionInfo option)
         {
-            if (option != null) SelectMatrix(option.Id);
+            if (option != null) SelectOption(option.Id);
         }
 
         public Option SelOption

@@ -238,7 +238,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             if (structure != null)
             {
-                SelectMatrix(structure.Id);
+                SelectStructure(structure.Id);
             }
         }
 
@@ -250,7 +250,7 @@ namespace ObteTo.Gdm.Extensibility
         {
             if (structure != null)
             {
-                SelectMatrix(structure.Id);
+                SelectStructure(structure.Id);
             }
         }
 
