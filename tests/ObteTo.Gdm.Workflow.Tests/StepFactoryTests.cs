@@ -150,6 +150,24 @@ public class StepFactoryTests
     }
 
     [Fact]
+    public void An_action_step_given_no_settings_saves_its_inputs()
+    {
+        var diagram = new Diagram();
+        new StepFactory(null, diagram).InitializeNewDiagram();
+        var step = new ActionStep("Load", "loadPrices", "pricing")
+        {
+            Settings = null,
+            Inputs = new ObteTo.Gdm.Workflow.API.Variables { new ObteTo.Gdm.Workflow.API.Variable("day", "today") }
+        };
+        var load = (TableNode)step.GetDiagramItem();
+        diagram.Items.Add(load);
+
+        var saved = new Process();
+        step.Serialize(saved, load);
+        Assert.Equal(new[] { "day" }, Assert.Single(saved.Actions).Inputs.Select(v => v.Name));
+    }
+
+    [Fact]
     public void Syncing_a_workflow_again_keeps_one_copy_of_each_output()
     {
         var process = new Process();

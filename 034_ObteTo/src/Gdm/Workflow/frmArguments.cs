@@ -213,17 +213,16 @@ namespace ObteTo.Gdm.Workflow
 					var kv = _Workflows.ContainsKey(info.WorkflowName) ? _Workflows[info.WorkflowName] : _Workflows[info.WorkflowId.ToString()];
 					Job job = kv.Value[info.Id];
 
-					if (job.HasTimer)
-					{
-						value = job.HasTimer ? new Value(job.Timer.CronExpression) : new Value();
-						// Timers are compared by a hash of their XML form; jobs without a timer
-						// add nothing to the set.
-						set.Add(WinGlobals.ComputeHashToStr(value.ToXml()));
-					}
-					if (set.Count == 1)
-					{
-						scheduler.DefaultValue = value;
-					}
+					value = job.HasTimer ? new Value(job.Timer.CronExpression) : new Value();
+					// Timers are compared by a hash of their XML form; a job without a timer
+					// adds the hash of an empty value.
+					set.Add(WinGlobals.ComputeHashToStr(value.ToXml()));
+				}
+
+				// The timer is shown only when every selected job has the same one.
+				if (set.Count == 1)
+				{
+					scheduler.DefaultValue = value;
 				}
 
 				var category = pgCtl.AddCategory("Scheduler");

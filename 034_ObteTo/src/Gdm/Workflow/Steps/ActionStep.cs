@@ -45,12 +45,12 @@ namespace ObteTo.Gdm.Workflow.Steps
 
 		private Variables _Settings = new Variables();
 		/// <summary>
-		/// Gets or sets the settings to be passed to the activity.
+		/// Gets or sets the settings to be passed to the activity; null is kept as an empty collection.
 		/// </summary>
 		public Variables Settings
 		{
 			get { return _Settings; }
-			set { _Settings = value; }
+			set { _Settings = value ?? new Variables(); }
 		}
 
 		/// <summary>
@@ -98,8 +98,8 @@ namespace ObteTo.Gdm.Workflow.Steps
 			_Deployment = action.Deployment;
 			_ClassName = action.ClassName;
 			// Settings are cloned rather than shared so edits to the copy never change the source;
-			// a null source leaves the copy null.
-			_Settings = action._Settings?.Clone();
+			// a null source gives the copy an empty collection.
+			_Settings = action._Settings?.Clone() ?? new Variables();
 		}
 
 		public API.Action GetAction()
@@ -340,8 +340,7 @@ namespace ObteTo.Gdm.Workflow.Steps
 			if (action == null)
 				return;
 
-			// Only variables missing by name are added, so values the user already set are kept;
-			// this needs _Settings to be non-null whenever an action is found.
+			// Only variables missing by name are added, so values the user already set are kept.
 			foreach (Variable variable in action.Settings.Where(vr => !_Settings.Contains(vr.Name)))
 				_Settings.Add(variable.Clone());
 
@@ -407,8 +406,7 @@ namespace ObteTo.Gdm.Workflow.Steps
 			step.Description = Description;
 			step.Definition = Definition;
 			step.Deployment = Deployment;
-			// Settings are written first and then inputs, in one input list; Settings must be
-			// non-null here.
+			// Settings are written first and then inputs, in one input list.
 			step.Inputs = Settings.ToInputs();
 			step.Inputs.AddRange(Inputs.ToInputs());
 			step.Outputs = Outputs.ToOutputs();
