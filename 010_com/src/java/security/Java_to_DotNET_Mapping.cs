@@ -41,13 +41,13 @@ namespace java.security
         {
         }
         /// <summary>
-        /// Reports every object as equal, null included. hashCode returns 1 for every instance,
-        /// which keeps the pair consistent. These lowercase names do not override
+        /// True only for this same object, false for null and any other. hashCode returns 1 for every
+        /// instance, which keeps the pair consistent. These lowercase names do not override
         /// System.Object.Equals or GetHashCode, so .NET collections never call them.
         /// </summary>
         public bool equals(Object obj)
         {
-            return true;
+            return ReferenceEquals(obj, this);
         }
         public String toString(bool detailed)
         {
@@ -96,18 +96,18 @@ namespace java.security
             return null;
         }
         /// <summary>
-        /// Returns 1 on every call and never -1, so a loop that reads until -1 does not end.
+        /// No stream is kept, so there is nothing to read: returns -1, end of stream.
         /// </summary>
         public int read()
         {
-            return 1;
+            return -1;
         }
         /// <summary>
-        /// Writes nothing into buffer, yet reports one byte read whatever offset and length are.
+        /// Writes nothing into buffer and reports end of stream (-1) whatever offset and length are.
         /// </summary>
         public int read(byte[] buffer, int offset, int length)
         {
-            return 1;
+            return -1;
         }
         public MessageDigest getMessageDigest()
         {

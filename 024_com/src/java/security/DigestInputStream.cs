@@ -4,7 +4,8 @@ using java.io;
 namespace java.security
 {
     /// <summary>
-    /// The constructor keeps neither stream nor digest; reads report 1 byte and update no digest.
+    /// The constructor keeps neither stream nor digest, so there is nothing to read: reads report end
+    /// of stream (-1) and update no digest.
     /// </summary>
     public class DigestInputStream:FilterInputStream
     {
@@ -17,11 +18,11 @@ namespace java.security
         }
         public int read()
         {
-            return 1;
+            return -1;
         }
         public int read(byte[] p1, int p2, int p3)
         {
-            return 1;
+            return -1;
         }
         public MessageDigest getMessageDigest()
         {

@@ -3,8 +3,9 @@ using System;
 namespace java.security
 {
     /// <summary>
-    /// equals is always true and hashCode always 1; the constructors keep neither name nor scope,
-    /// so getName returns null.
+    /// An identity keeps no state, so equals is true only for this same object, false for null and
+    /// any other; hashCode is always 1, which stays consistent with it. The constructors keep
+    /// neither name nor scope, so getName returns null.
     /// </summary>
     public abstract class Identity:Principal, java.io.Serializable
     {
@@ -19,7 +20,7 @@ namespace java.security
         }
         public bool equals(java.lang.Object p1)
         {
-            return Convert.ToBoolean(1);
+            return ReferenceEquals(p1, this);
         }
         public java.lang.String toString(bool p1)
         {
