@@ -364,7 +364,7 @@ namespace ObteTo.Gdm.Types
 
         private void ShowDBResources()
         {
-            NodeItems resources = _MngRef.GetResources(_SelType.Id);
+            NodeItems resources = _MngRef.GetResources(_SelType.Id) ?? new NodeItems();
 
             ShowDataGrid = false;
             ClearDataList();

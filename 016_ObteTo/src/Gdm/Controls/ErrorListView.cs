@@ -1773,8 +1773,8 @@ namespace ObteTo.Gdm.Controls
 	        _Dragging = true;
 			DataGrid.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
 			// The dragged data is only the URIs found in the text of the selected cells, one per
-			// line. It is an empty string when none are found.
-			DataGrid.DoDragDrop(ParseUris(DataGrid.GetClipboardContent().GetText()), DragDropEffects.Copy | DragDropEffects.Link);
+			// line. It is an empty string when none are found or no cell is selected.
+			DataGrid.DoDragDrop(ParseUris(DataGrid.GetClipboardContent()?.GetText() ?? string.Empty), DragDropEffects.Copy | DragDropEffects.Link);
         }
 
         private void DataGrid_MouseDown(object sender, MouseEventArgs e)

@@ -162,18 +162,19 @@ namespace ObteTo.Gdm.Extensibility
         {
             // ChangeFontSize
             Font font;
+            // The size comes from the editable combo text. Non-numeric text reads as 0, and a
+            // size of zero or less, which the Font constructor refuses, leaves the font as it is.
+            float size = CoreGlobals.ParseSingle(_CmdFontSize.Text);
+            if (size <= 0) return;
             if ((RichTextBox1.SelectionFont != null))
             {
                 font = RichTextBox1.SelectionFont;
-                // The size comes from the editable combo text. What ParseSingle returns for
-                // non-numeric input decides whether the Font constructor accepts it, because a
-                // size of zero or less makes it throw.
-                RichTextBox1.SelectionFont = new Font(font.FontFamily, CoreGlobals.ParseSingle(_CmdFontSize.Text), font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
+                RichTextBox1.SelectionFont = new Font(font.FontFamily, size, font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
             }
             else
             {
                 font = RichTextBox1.Font;
-                RichTextBox1.SelectionFont = new Font(font.FontFamily, CoreGlobals.ParseSingle(_CmdFontSize.Text), font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
+                RichTextBox1.SelectionFont = new Font(font.FontFamily, size, font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
             }
         }
 

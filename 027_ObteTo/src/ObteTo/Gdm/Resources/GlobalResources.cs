@@ -387,15 +387,15 @@ namespace ObteTo.Gdm.Resources
 
         /// <summary>
         /// The icon for the key is tried first. Only when it is missing is a bitmap added, and that
-        /// bitmap is looked up by the numeric id rather than by the key.
+        /// bitmap is looked up by the key as well.
         /// </summary>
         [CLSCompliant(false)]
         public static void AddGlbResImage(this XtremeCommandBars.IImageManagerIcons icons, string key, int id,
             ImageSize size = default(ImageSize))
         {
-            var icon = LoadGlbResIcon(key);
+            var icon = FindGlbResIcon(key);
             if (icon != null) icons.AddIcon(icon, id, size);
-            else icons.AddBitmap(LoadGlbResBitmap(id, size), id);
+            else icons.AddBitmap(LoadGlbResBitmap(key, size), id);
         }
 
         [CLSCompliant(false)]
@@ -459,15 +459,15 @@ namespace ObteTo.Gdm.Resources
         }
 
         /// <summary>
-        /// The icon for the key is tried first, then a bitmap looked up by the numeric id.
+        /// The icon for the key is tried first, then a bitmap looked up by the key.
         /// </summary>
         [CLSCompliant(false)]
         public static void AddGlbResImage(this XtremeDockingPane.IImageManagerIcons icons, string key, int id,
             ImageSize size = default(ImageSize))
         {
-            var icon = LoadGlbResIcon(key);
+            var icon = FindGlbResIcon(key);
             if (icon != null) icons.AddIcon(icon, id, size);
-            else icons.AddBitmap(LoadGlbResBitmap(id, size), id);
+            else icons.AddBitmap(LoadGlbResBitmap(key, size), id);
         }
 
         [CLSCompliant(false)]
@@ -529,15 +529,15 @@ namespace ObteTo.Gdm.Resources
         }
 
         /// <summary>
-        /// The icon for the key is tried first, then a bitmap looked up by the numeric id.
+        /// The icon for the key is tried first, then a bitmap looked up by the key.
         /// </summary>
         [CLSCompliant(false)]
         public static void AddGlbResImage(this XtremeReportControl.IImageManagerIcons icons, string key, int id,
             ImageSize size = default(ImageSize))
         {
-            var icon = LoadGlbResIcon(key);
+            var icon = FindGlbResIcon(key);
             if (icon != null) icons.AddIcon(icon, id, size);
-            else icons.AddBitmap(LoadGlbResBitmap(id, size), id);
+            else icons.AddBitmap(LoadGlbResBitmap(key, size), id);
         }
 
         [CLSCompliant(false)]
@@ -599,15 +599,15 @@ namespace ObteTo.Gdm.Resources
         }
 
         /// <summary>
-        /// The icon for the key is tried first, then a bitmap looked up by the numeric id.
+        /// The icon for the key is tried first, then a bitmap looked up by the key.
         /// </summary>
         [CLSCompliant(false)]
         public static void AddGlbResImage(this XtremePropertyGrid.IImageManagerIcons icons, string key, int id,
             ImageSize size = default(ImageSize))
         {
-            var icon = LoadGlbResIcon(key);
+            var icon = FindGlbResIcon(key);
             if (icon != null) icons.AddIcon(icon, id, size);
-            else icons.AddBitmap(LoadGlbResBitmap(id, size), id);
+            else icons.AddBitmap(LoadGlbResBitmap(key, size), id);
         }
 
         [CLSCompliant(false)]
@@ -669,15 +669,15 @@ namespace ObteTo.Gdm.Resources
         }
 
         /// <summary>
-        /// The icon for the key is tried first, then a bitmap looked up by the numeric id.
+        /// The icon for the key is tried first, then a bitmap looked up by the key.
         /// </summary>
         [CLSCompliant(false)]
         public static void AddGlbResImage(this XtremeTaskPanel.IImageManagerIcons icons, string key, int id,
             ImageSize size = default(ImageSize))
         {
-            var icon = LoadGlbResIcon(key);
+            var icon = FindGlbResIcon(key);
             if (icon != null) icons.AddIcon(icon, id, size);
-            else icons.AddBitmap(LoadGlbResBitmap(id, size), id);
+            else icons.AddBitmap(LoadGlbResBitmap(key, size), id);
         }
 
         [CLSCompliant(false)]
@@ -740,15 +740,15 @@ namespace ObteTo.Gdm.Resources
         }
 
         /// <summary>
-        /// The icon for the key is tried first, then a bitmap looked up by the numeric id.
+        /// The icon for the key is tried first, then a bitmap looked up by the key.
         /// </summary>
         [CLSCompliant(false)]
         public static void AddGlbResImage(this XtremeSuiteControls.IImageManagerIcons icons, string key, int id,
             ImageSize size = default(ImageSize))
         {
-            var icon = LoadGlbResIcon(key);
+            var icon = FindGlbResIcon(key);
             if (icon != null) icons.AddIcon(icon, id, size);
-            else icons.AddBitmap(LoadGlbResBitmap(id, size), id);
+            else icons.AddBitmap(LoadGlbResBitmap(key, size), id);
         }
 
         [CLSCompliant(false)]
